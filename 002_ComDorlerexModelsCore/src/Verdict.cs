@@ -1,0 +1,14 @@
+namespace Com.Dorlerex.Models.Core
+{
+    /// <summary>
+    /// None is the default both for null JSON and for unrecognised text.
+    /// </summary>
+    public enum Verdict
+    {
+        None = 0,
+        Pass = 1,
+        Fail = 2,
+        Unknown = 3,
+        Undetermined = 4
+    }
+}

@@ -1,0 +1,11 @@
+namespace Com.Dorlerex.Models.Opm
+{
+    /// <summary>
+    /// The first member, dBm, is the default value of this type.
+    /// </summary>
+    public enum PowerBaseUnit
+    {
+        dBm,
+        W
+    }
+}

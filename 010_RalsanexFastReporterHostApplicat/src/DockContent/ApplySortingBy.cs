@@ -1,0 +1,11 @@
+namespace Ralsanex.FastReporter.HostApplication.DockContent
+{
+    /// <summary>
+    /// Which window's sort order to apply.
+    /// </summary>
+    internal enum ApplySortingBy
+    {
+        FilesWindow,
+        MeasurementsWindow
+    }
+}

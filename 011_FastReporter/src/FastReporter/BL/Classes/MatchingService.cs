@@ -1,0 +1,69 @@
+namespace FastReporter.BL.Classes
+{
+    using Ralsanex.FastReporter.ContractLayer;
+    using Ralsanex.FastReporter.Common.Properties;
+    using System;
+    using System.Collections.Generic;
+
+    public sealed class MatchingService : IMatchingService
+    {
+        /// <summary>
+        /// Returns a new collection with the input fields in their input order; fields captioned
+        /// "None" in English or the localized text are always dropped.
+        /// </summary>
+        public FieldCollection GetMeasurementMatchingIdentifiers(FieldCollection identifiersFieldCollection, bool alwaysAddCustomIdentifiers)
+        {
+            FieldCollection collection = new FieldCollection();
+            foreach (Field field in identifiersFieldCollection)
+            {
+                if (!field.Caption.ToLower().Equals("None".ToLower()) && !field.Caption.ToLower().Equals(Ralsanex.FastReporter.Common.Properties.Resources.None, StringComparison.OrdinalIgnoreCase))
+                {
+                    MatchingIdentifier identifier2;
+                    // Location A and B match only the built-in identifiers, never custom ones, so
+                    // a custom identifier named alike cannot select them.
+                    if (field.Caption.Equals("location a", StringComparison.OrdinalIgnoreCase) || field.Caption.Equals(Resources.LocationA, StringComparison.OrdinalIgnoreCase))
+                    {
+                        identifier2 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (((identifier.Name == "Location-LocationA") && !identifier.IsCustomIdentifier) ? true : false));
+                    }
+                    else if (field.Caption.Equals("location b", StringComparison.OrdinalIgnoreCase) || field.Caption.Equals(Resources.LocationB, StringComparison.OrdinalIgnoreCase))
+                    {
+                        identifier2 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (((identifier.Name == "Location-LocationB") && !identifier.IsCustomIdentifier) ? true : false));
+                    }
+                    else if (field.Caption.Equals("location", StringComparison.OrdinalIgnoreCase) || field.Caption.Equals(Resources.Location, StringComparison.OrdinalIgnoreCase))
+                    {
+                        // A plain "Location" field counts if either A or B is selected; A is
+                        // preferred, and B is used only when A is missing or unselected.
+                        identifier2 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (identifier.Name == "Location-LocationA"));
+                        if ((identifier2 == null) || !identifier2.Selected)
+                        {
+                            MatchingIdentifier identifier3 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (identifier.Name == "Location-LocationB"));
+                            if ((identifier3 != null) && identifier3.Selected)
+                                identifier2 = identifier3;
+                        }
+                    }
+                    else
+                        identifier2 = this.MatchingIdentifiers.Find((MatchingIdentifier identifier) => (identifier.Caption.Equals(field.Caption, StringComparison.OrdinalIgnoreCase) ||
+                        identifier.EnglishCaption.Equals(field.Caption, StringComparison.OrdinalIgnoreCase)));
+                    // A known but unselected identifier always excludes the field; an unknown one
+                    // is kept only when alwaysAddCustomIdentifiers is set.
+                    if (identifier2 != null)
+                    {
+                        if (identifier2.Selected)
+                        {
+                            collection.Add(field);
+                        }
+                    }
+                    else if (alwaysAddCustomIdentifiers)
+                    {
+                        collection.Add(field);
+                    }
+                }
+            }
+            return collection;
+        }
+
+
+        public List<MatchingIdentifier> MatchingIdentifiers { get; set; } = new List<MatchingIdentifier>();
+        public bool InvertedMatchingSupport { get; set; } = true;
+    }
+}

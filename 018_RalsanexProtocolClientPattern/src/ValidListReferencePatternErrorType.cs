@@ -1,0 +1,19 @@
+using Ralsanex.Protocol.Application.ModelServices;
+using Ralsanex.Protocol.Instrument.TFPatternTypes;
+
+namespace Ralsanex.Protocol.Client.Pattern
+{
+    /// <summary>
+    /// Offers the three pattern error types with their localized captions; the order here is the
+    /// order shown.
+    /// </summary>
+    class ValidListReferencePatternErrorType: ValidListReference<PatternErrorType>
+    {
+        public ValidListReferencePatternErrorType()
+        {
+            Add(PatternErrorType.BitErrors, Properties.LanguageResources.PatternErrorBitError);
+            Add(PatternErrorType.Mismatch0, Properties.LanguageResources.PatternErrorBitMismatch0);
+            Add(PatternErrorType.Mismatch1, Properties.LanguageResources.PatternErrorBitMismatch1);
+        }
+    }
+}

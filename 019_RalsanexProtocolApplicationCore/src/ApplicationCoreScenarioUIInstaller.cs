@@ -1,0 +1,122 @@
+using Ralsanex.Protocol.Application.FrameworkTypes;
+using Ralsanex.Protocol.Client.Framework;
+using Castle.MicroKernel.Registration;
+using Castle.Facilities.TypedFactory;
+using Ralsanex.Protocol.CastleWindsorIntegration;
+using Castle.MicroKernel;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Protocol.Application.UI;
+using Ralsanex.Protocol.Application.ModelViewPresenter;
+
+namespace Ralsanex.Protocol.Application.Core
+{
+	[CoverageExcludeAttribute]
+    public abstract class ApplicationCoreScenarioUIInstaller: ScenarioPresentationInstaller
+    {        
+        protected abstract void InstallApplicationControlFactory(IWorkContext wc);
+        
+        protected ApplicationCoreScenarioUIInstaller(UnitPresentationGroupID unitPresentationGroupID) :
+            base(unitPresentationGroupID)
+        {
+        }
+
+        /// <summary>
+        /// Sealed so that every derived installer gets the same registrations in the same order;
+        /// extensions go through InstallApplicationControlFactory and OnAppCoreInstall, which run
+        /// only after everything below is registered.
+        /// </summary>
+        protected sealed override void OnScenarioInstall(IWorkContext wc)
+        {
+            // Registers every typed factory interface in the concrete installer's assembly,
+            // including non-public ones, so each derived application picks up its own factories
+            // rather than this assembly's.
+            wc.Container().Register
+                (
+                    AllTypedFactories
+                            .FromAssemblyContaining(this.GetType())
+                            .IncludeNonPublicTypes()
+                            .BasedOn<ITypedFactory>()
+                );
+
+            wc.Container().Register
+                (
+                    Component.For<IErrorInjectionPresenterFactory>().LifeStyle.Singleton.AsFactory()
+                );
+
+            wc.Container().Register
+               (
+                    Component.For<IApplicationScenarioDeckWorkspaceViewIdAccessor>().ImplementedBy<ApplicationScenarioDeckWorkspaceViewIdAccessor>()
+               );
+
+            wc.Container().Register
+               (
+                    Component.For<IApplicationCoreUILayoutOrganizerServicesProvider>().ImplementedBy<ApplicationCoreUILayoutOrganizerServicesProvider>()
+               );    
+    
+            // The work context is passed as an explicit dependency, so every builder factory
+            // resolved from this container is bound to the scenario being installed.
+            wc.Container().Register
+                (
+                    Component.For<IApplicationViewBuilderFactory>()
+                        .ImplementedBy<ApplicationViewBuilderFactory>()
+                        .DependsOn(Property.ForKey<IWorkContext>().Eq(wc))
+                );
+
+             wc.Container().Register
+                (
+                    Component.For<ISharedUIItemBuilderFactory>()
+                        .ImplementedBy<SharedUIItemBuilderFactory>()
+                        .DependsOn(Property.ForKey<IWorkContext>().Eq(wc))
+                );
+
+             wc.Container().Register
+                (
+                    Component.For<ISharedUIItemPresenterBuilderFactory>()
+                        .ImplementedBy<SharedUIItemPresenterBuilderFactory>()
+                        .DependsOn(Property.ForKey<IWorkContext>().Eq(wc))
+                );
+    
+            // Shared UI items are transient, so each resolve gives a new instance.
+            // SideBarItemDirectorSelectorSharedUIItem is left out of this scan on purpose and is
+            // not registered by it.
+            wc.Container().Register
+                (
+                    AllTypes.FromAssemblyContaining<ISharedUIItem>()
+                        .BasedOn<ISharedUIItem>()
+                        .Configure(configurer => configurer.LifeStyle.Transient)
+                        .Unless(t => t == typeof(SideBarItemDirectorSelectorSharedUIItem))
+                );
+
+            wc.Container().Register
+                (
+                    AllTypes.FromAssemblyContaining<ISharedUIItemConfiguration>()
+                        .BasedOn<ISharedUIItemConfiguration>()
+                        .Configure(configurer => configurer.LifeStyle.Transient)
+                );
+
+            // Typed factory with no implementation; the container resolves the transient
+            // configurations registered above when it is called.
+            wc.Container().Register
+                (                    
+                    Component.For<ISharedUIItemConfigurationFactory>().AsFactory()
+                );
+    
+    
+            wc.Container().Register
+                (
+                    ApplicationWindsorRegistrationHelper.RegisterAdaptiveContent<ScenarioActivationTypeAdaptiveContent>()
+                );
+
+            // Runs after the shared registrations, so the control factory installed here can
+            // depend on any of them.
+            InstallApplicationControlFactory(wc);
+
+            OnAppCoreInstall(wc);
+        }
+
+        
+        protected virtual void OnAppCoreInstall(IWorkContext wc)
+        {
+        }
+    }
+}

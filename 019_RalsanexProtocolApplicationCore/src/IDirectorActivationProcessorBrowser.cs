@@ -1,0 +1,13 @@
+namespace Ralsanex.Protocol.Application.Core
+{
+    /// <summary>
+    /// Interface that provides IDbApplicationDirectorActivationProcessor.
+    /// </summary>
+    public interface IDirectorActivationProcessorBrowser
+    {
+        /// <summary>
+        /// Provides the IDbApplicationDirectorActivationProcessor.
+        /// </summary>
+        IDbApplicationDirectorActivationProcessor DirectorActivationProcessor { get; }
+    }
+}

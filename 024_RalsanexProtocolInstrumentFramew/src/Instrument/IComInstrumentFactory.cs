@@ -1,0 +1,17 @@
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Protocol.Instrument.Def.Interop;
+
+namespace Ralsanex.Protocol.Instrument.Framework.Instrument
+{
+    /// <summary>
+    /// Creates and disposes the COM instrument.
+    /// </summary>
+    internal interface IComInstrumentFactory
+    {
+        IComProtocolInstrument CreateCOMInstrument(IWorkContext workContext);
+        /// <summary>
+        /// Dispose the instrument created by CreateCOMInstrument through this same factory.
+        /// </summary>
+        void DisposeCOMInstrument();
+    }
+}

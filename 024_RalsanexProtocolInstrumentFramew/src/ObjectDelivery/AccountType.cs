@@ -1,0 +1,10 @@
+namespace Ralsanex.Protocol.Instrument.Framework.ObjectDelivery
+{
+    /// <summary>
+    /// Whether a shipment account is internal or external.
+    /// </summary>
+    internal enum AccountType
+    {
+        Internal, External
+    }
+}

@@ -1,0 +1,12 @@
+namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
+{
+    using System.Text;
+
+    /// <summary>
+    /// Identity of a canvas node.
+    /// </summary>
+    public interface ITestCanvasNodeId
+    {
+        void DumpToString(StringBuilder outputStringBuilder);
+    }
+}

@@ -1,0 +1,12 @@
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+
+namespace Ralsanex.Protocol.Application.ModelServices
+{
+    /// <summary>
+    /// Receives a loaded database object to apply to a model.
+    /// </summary>
+    public interface ILoadableModel
+    {
+        void Load(IDbObject dbObject);
+    }
+}

@@ -1,0 +1,12 @@
+using Ralsanex.Protocol.Instrument.FrameworkTypes.Database;
+
+namespace Ralsanex.Protocol.Application.ModelServices
+{
+    /// <summary>
+    /// Write-only property: the presenter is handed its container and never gives it back.
+    /// </summary>
+    public interface ILogEventContainerViewItemPresenter <T> : IViewItemPresenter where T : ILogEventContainer
+    {
+        T LogEventContainer { set;  }
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Empty base type with no members.
+/// </summary>
+internal abstract class AbstractNode {}

@@ -1,0 +1,31 @@
+using System;
+using xslfo;
+using xslfo.properties;
+
+/// <summary>
+/// Keywords map to a shift level plus a length; "sub" and "super" take their lengths from the user
+/// agent and set nothing else when no writer is given.
+/// </summary>
+internal abstract class BaselineShiftProperty2 : RelativeLengthProperty {
+    public BaselineShiftProperty2(PdfWriter rc) : base(rc, ReferenceTarget.Baseline) { }
+    public override void setSpecified(PdfWriter rc, String s) {
+        if ("baseline".Equals(s)) {
+            ci = BaselineLevel.Baseline;
+            base.setSpecified(rc, "0pt");
+        } else if ("sub".Equals(s)) {
+            ci = BaselineLevel.Sub;
+            if (rc != null) base.setSpecified(rc, rc.GetUserAgent().BaselineShiftSub);
+        } else if ("super".Equals(s)) {
+            ci = BaselineLevel.Super;
+            if (rc != null) base.setSpecified(rc, rc.GetUserAgent().BaselineShiftSuper);
+        } else {
+            base.setSpecified(rc, s);
+        }
+    }
+    /// <summary>
+    /// Stays at its earlier value when a plain length was specified.
+    /// </summary>
+    public BaselineLevel GetShiftLevel() {
+        return ci;
+    }
+}

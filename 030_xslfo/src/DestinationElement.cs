@@ -1,0 +1,4 @@
+internal class DestinationElement : FormattingObject {
+    public DestinationElement(PdfWriter rc) : base(rc) {
+    }
+}

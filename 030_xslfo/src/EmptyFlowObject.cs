@@ -1,0 +1,7 @@
+internal class EmptyFlowObject : FormattingObject
+{
+   public EmptyFlowObject(PdfWriter rc)
+      : base(rc)
+   {
+   }
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Common base of the dictionary builders. It is only constructed through a subclass.
+/// </summary>
+abstract class FontDictionaryBuilder
+{
+	protected FontDictionaryBuilder()
+	{
+	}
+
+}

@@ -1,0 +1,41 @@
+/// <summary>
+/// Reference area that makes an inline image run from the stored image.
+/// </summary>
+internal class ImageReferenceArea : PlaceholderTextNode, ISizeMaker
+{
+	private LoadedImage image;
+
+	public ImageReferenceArea(PdfWriter rc)
+		: base(rc)
+	{
+	}
+
+	public void SetImageSource(LoadedImage value)
+	{
+		image = value;
+	}
+
+	public override bool isReferenceArea()
+	{
+		return true;
+	}
+
+	public TextRun CreateText(float fontSize, PdfWriter rc)
+	{
+		InlineImageArea result = new InlineImageArea(rc, fontSize, image, rc.GetCurrentPage());
+		return result;
+	}
+
+	public void SetMask(SoftMask mask)
+	{
+		// With no image set, the mask is dropped with a warning.
+		if (image != null)
+		{
+			image._1(mask);
+		}
+		else
+		{
+			torbera.logging.Logger.getLogger().warning("failed to set mask, image is null");
+		}
+	}
+}

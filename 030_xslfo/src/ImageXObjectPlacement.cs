@@ -1,0 +1,39 @@
+internal class ImageXObjectPlacement : ImagePlacement, IImageObjectProvider
+{
+	private ImageXObject image;
+
+	public ImageXObjectPlacement(ImageXObject image)
+	{
+		this.image = image;
+	}
+
+	public ImageXObject getImageXObject()
+	{
+		return image;
+	}
+
+	public PdfName GetImageStreamObject()
+	{
+		if (image != null)
+		{
+			return image.GetImageName();
+		}
+		return null;
+	}
+
+	/// <summary>
+	/// A zero size falls back to the image's own values before drawing.
+	/// </summary>
+	public override void writeAsPDF(PdfWriter rc, PdfContentWriter pts)
+	{
+		if (height == 0)
+		{
+			height = image._2();
+		}
+		if (width == 0)
+		{
+			width = image.GetContentStream();
+		}
+		pts._1(rc, image.GetImageName(), positionX, positionY, width, height, wa, clipRect);
+	}
+}

@@ -1,0 +1,33 @@
+/// <summary>
+/// Text node for a leader, making a dynamic inline box.
+/// </summary>
+internal class LeaderText : TextNode, IFontMaker
+{
+	private bool suppressed;
+
+	public LeaderText(PdfWriter rc)
+		: base(rc)
+	{
+	}
+
+	public LeaderText(PdfWriter rc, string str)
+		: base(rc, str)
+	{
+	}
+
+	public TextRun make(float fontSize, PdfWriter rc)
+	{
+		TextRun result = new DynamicInlineBox(rc, fontSize, rc.GetCurrentPage());
+		return result;
+	}
+
+	public void setBorderSuppressed(bool value)
+	{
+		suppressed = value;
+	}
+
+	public bool GetTextBuilder()
+	{
+		return suppressed;
+	}
+}

@@ -1,0 +1,4 @@
+  internal partial class LinePositionerFactory {
+    private LinePositionerFactory() {
+    }
+  }

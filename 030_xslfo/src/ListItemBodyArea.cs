@@ -1,0 +1,8 @@
+internal class ListItemBodyArea : NonTextCompositeBlock {
+  public ListItemBodyArea(PdfWriter rc) : base(rc) {
+  }
+
+  public override bool isTextDestination() {
+    return false;
+  }
+}

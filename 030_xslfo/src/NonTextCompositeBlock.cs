@@ -1,0 +1,20 @@
+using System;
+
+/// <summary>
+/// A composite block that does not accept character data directly.
+/// </summary>
+internal class NonTextCompositeBlock : CompositeBlock, ICloneable {
+    public NonTextCompositeBlock(PdfWriter rc)
+        : base(rc) {
+    }
+
+    public override bool canContainCharacterData() {
+        return false;
+    }
+
+    public override object Clone() {
+        NonTextCompositeBlock c = (NonTextCompositeBlock)base.Clone();
+        return c;
+    }
+
+}

@@ -1,0 +1,13 @@
+class PageCountFactory:PlaceholderTextNode,ISizeMaker
+{
+		public PageCountFactory(PdfWriter rc):base(rc)
+		{
+				setHasDynamicContent(true);
+		}
+
+		public TextRun CreateText(float fontSize, PdfWriter rc)
+		{
+				TextRun rendererObject=new PageCountRun(rc, fontSize, rc.GetCurrentPage());
+				return rendererObject;
+		}
+}

@@ -1,0 +1,4 @@
+internal class PdfFontDescriptorDict : PdfDictionary {
+    public PdfFontDescriptorDict() {
+    }
+}

@@ -1,0 +1,5 @@
+using xslfo.collections;
+
+class PdfNamedDestination
+{
+}

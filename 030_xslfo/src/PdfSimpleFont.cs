@@ -1,0 +1,7 @@
+internal abstract class PdfSimpleFont : PdfFontBase, System.ICloneable {
+    public PdfSimpleFont(FontMetrics logical) : base(logical) {
+    }
+    public override object Clone() {
+        return base.Clone();
+    }
+}

@@ -1,0 +1,7 @@
+class PdfStandardList : PdfObjectList {
+    public PdfStandardList() {
+		// Fixed two-name list: Pdf, then Text.
+		AddItem( PdfNames.Pdf );
+		AddItem( PdfNames.Text );
+	}
+}

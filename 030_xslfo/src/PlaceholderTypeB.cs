@@ -1,0 +1,6 @@
+using xslfo.formatter;
+
+/// <summary>
+/// Has no members.
+/// </summary>
+internal class PlaceholderTypeB {}

@@ -1,0 +1,8 @@
+using xslfo.collections;
+
+/// <summary>
+/// Base that holds properties in a generic map.
+/// </summary>
+internal class PropertyContainer {
+    protected GenericMap properties = new GenericMap();
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Collections;
+using System.Text;
+using xslfo.collections;
+
+internal class Section : IEnumerable
+{
+	private string title;
+
+	private int number;
+
+	private string path;
+
+	private string heading;
+
+	private int depth;
+
+	private bool hidden;
+
+	private SortedList children = new SortedList();
+
+	public string Describe()
+	{
+		StringBuilder stringBuilder = new StringBuilder();
+		stringBuilder.Append("Section ").Append(path).Append(", \"").Append(heading)
+			.Append("\"");
+		return stringBuilder.ToString();
+	}
+
+	public void SetTitle(string a)
+	{
+		title = a;
+	}
+
+	public string GetTitle()
+	{
+		return title;
+	}
+
+	public void SetDepth(int a)
+	{
+		depth = a;
+	}
+
+	public int GetNumber()
+	{
+		return number;
+	}
+
+	public string GetHeading()
+	{
+		return heading;
+	}
+
+	public void Initialize(int a, string b, string c)
+	{
+		number = a;
+		path = b;
+		heading = c;
+	}
+
+	public void SetHidden(bool a)
+	{
+		hidden = a;
+	}
+
+	public string GetPath()
+	{
+		return path;
+	}
+
+	public string GetParentPath()
+	{
+		StringBuilder stringBuilder = new StringBuilder(path);
+		int num = path.LastIndexOf(".");
+		if (num > 0)
+		{
+			int length = Math.Max(0, num);
+			stringBuilder.Length = length;
+		}
+		return stringBuilder.ToString();
+	}
+
+	public void AddChild(Section a)
+	{
+		string text = a.GetPath();
+		int num = 0;
+		if (path != null)
+		{
+			num = path.Length;
+		}
+		if (text != null && text.Length + 1 > num)
+		{
+			if (num > 0)
+			{
+				text = text.Substring(num + 1);
+			}
+			try
+			{
+				int num2 = Convert.ToInt32(text, 10);
+				children.Add(num2, a);
+			}
+			catch (Exception)
+			{
+			}
+		}
+	}
+
+	public IEnumerator GetEnumerator()
+	{
+		VisitableList list = new VisitableList();
+		DictionaryEntry dictionaryEntry;
+		foreach (DictionaryEntry item in children)
+		{
+			dictionaryEntry = (DictionaryEntry)item;
+			list.Add(dictionaryEntry.Value);
+		}
+		return new SectionEnumerator(list);
+	}
+
+	public VisitableList GetChildList()
+	{
+		VisitableList list = new VisitableList();
+		DictionaryEntry dictionaryEntry;
+		foreach (DictionaryEntry item in children)
+		{
+			dictionaryEntry = (DictionaryEntry)item;
+			list.Add(dictionaryEntry.Value);
+		}
+		return list;
+	}
+
+	public int GetDepth()
+	{
+		return depth;
+	}
+}

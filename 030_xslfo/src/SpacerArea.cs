@@ -1,0 +1,10 @@
+/// <summary>
+/// Plain formatting area.
+/// </summary>
+internal class SpacerArea : FormattingObject
+{
+	public SpacerArea(PdfWriter rc)
+		: base(rc)
+	{
+	}
+}

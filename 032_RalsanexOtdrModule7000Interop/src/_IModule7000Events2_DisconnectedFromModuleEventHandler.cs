@@ -1,0 +1,9 @@
+using System.Runtime.InteropServices;
+namespace Ralsanex.Otdr.Module7000.Interop
+{
+  /// <summary>
+  /// Parameterless, like DisconnectedFromModule, dispatch id 16, on _IModule7000Events2.
+  /// </summary>
+  [ComVisible(false)]
+  public delegate void _IModule7000Events2_DisconnectedFromModuleEventHandler();
+}

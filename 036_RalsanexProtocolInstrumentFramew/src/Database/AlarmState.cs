@@ -1,0 +1,13 @@
+namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Database
+{
+    /// <summary>
+    /// State of an alarm, used for both its history and its current state.
+    /// </summary>
+    public enum AlarmState
+    {
+        Inactive,
+        Absent,
+        Present,
+        Masked
+    }
+}

@@ -1,0 +1,19 @@
+namespace Ralsanex.Protocol.Instrument.Interop {
+	/// <summary>
+	/// Runtime-callable wrapper for a native coclass; the Guid is its class id. Creating it with
+	/// new activates the native object, which must be registered on the machine.
+	/// </summary>
+	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
+	[System.Runtime.InteropServices.Guid("EEED0099-5D4D-4D1C-BAE6-D6EA3EA7A032")]
+	[System.Runtime.InteropServices.ComImport]
+	public class ComApplicationTypeListClass : IApplicationTypeList, Ralsanex.Protocol.Instrument.Interop.ComApplicationTypeList, System.Collections.IEnumerable {
+		/// <summary>
+		/// Dispatch id -4 is the standard enumerator slot. The marshaler adapts the native variant
+		/// enumerator to IEnumerator, which lets foreach walk the list.
+		/// </summary>
+		[System.Runtime.InteropServices.DispId(-4)]
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		public virtual extern System.Collections.IEnumerator GetEnumerator() ;
+	}
+}

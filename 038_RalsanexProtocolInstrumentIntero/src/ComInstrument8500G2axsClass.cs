@@ -1,0 +1,101 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+	/// <summary>
+	/// COM coclass for the instrument. ComSourceInterfaces lists the event interfaces as
+	/// null-separated names ending in a double null, and FCanCreate allows it to be created with
+	/// new.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	[ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IProtocolInstrumentEvents\0Ralsanex.Protocol.Instrument.Interop.IInstrumentEvents\0\0")]
+	[Guid("CAEFAE48-BB3F-418A-B3BA-EA62E753B696")]
+	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
+	[ComImport]
+	public class ComInstrument8500G2axsClass : IInstrument8500G2axs, ComInstrument8500G2axs, IProtocolInstrumentEvents_Event, IInstrument, IInitializeInstrumentLocation, IInitializeInstrument, IInstrumentEvents_Event
+	{
+		/// <summary>
+		/// Returns another interface of the instrument, selected by a string key, as an IDispatch
+		/// object. The caller must cast the result to the interface it expects.
+		/// </summary>
+		[DispId(1)]
+		[return: MarshalAs(UnmanagedType.IDispatch)]
+		public virtual extern object GetInterfaceInstance([In] [MarshalAs(UnmanagedType.BStr)] string interfaceKey);
+
+		/// <summary>
+		/// Opens a critical section on the instrument. Each call should be paired with
+		/// StopCriticalOperation.
+		/// </summary>
+		[DispId(3)]
+		public virtual extern void StartCriticalOperation();
+
+		[DispId(4)]
+		public virtual extern void StopCriticalOperation();
+
+		/// <summary>
+		/// Looks up datapaths by a type GUID and returns them as a COM key list.
+		/// </summary>
+		[DispId(5)]
+		[return: MarshalAs(UnmanagedType.Interface)]
+		public virtual extern ComDatapathKeyList GetDatapathsForType([In] Guid guid);
+
+		[DispId(6)]
+		public virtual extern void ResetToFactoryDefaults();
+
+		/// <summary>
+		/// DispIds do not follow the order of declaration here. COM dispatch binds by DispId, so
+		/// each value must stay with its method and not be renumbered.
+		/// </summary>
+		[DispId(10)]
+		public virtual extern byte[] SerializeToDataModel();
+
+		/// <summary>
+		/// Accepts a byte array in the form produced by SerializeToDataModel to restore a saved
+		/// test setup.
+		/// </summary>
+		[DispId(9)]
+		public virtual extern void RestoreFromDataModel([In] byte[] savedTest);
+
+		/// <summary>
+		/// Takes the test number as a short, which limits it to 16 bits.
+		/// </summary>
+		[DispId(11)]
+		public virtual extern void RollBackTestConfiguration([In] short testNumber);
+
+		/// <summary>
+		/// Suspend and Resume are separate calls. Resume is expected to follow a Suspend.
+		/// </summary>
+		[DispId(7)]
+		public virtual extern void Suspend();
+
+		[DispId(8)]
+		public virtual extern void Resume();
+
+		/// <summary>
+		/// The flag tells the instrument whether this exit comes from critical power.
+		/// </summary>
+		[DispId(12)]
+		public virtual extern void KeepPowerUpFileOnExit([In] bool exitFromCriticalPower);
+
+		[DispId(13)]
+		public virtual extern void FastShutdown();
+
+		[DispId(14)]
+		public virtual extern void ResetToFactoryDefaultsWithoutRestart();
+
+		[DispId(15)]
+		public virtual extern void SuspendPower([In] bool criticalPower);
+
+		/// <summary>
+		/// Initialize has no DispId, so it is reached only through its vtable interface
+		/// (IInitializeInstrumentLocation or IInitializeInstrument) and not through IDispatch.
+		/// </summary>
+		public virtual extern void Initialize([In] short Card, [In] short Link, [In] short Unit, [In] short Slot, [In] [MarshalAs(UnmanagedType.BStr)] string ClsidModuleController, [In] [MarshalAs(UnmanagedType.BStr)] string SpecificParams);
+
+		/// <summary>
+		/// This overload locates the instrument by name instead of by card, link, unit and slot.
+		/// </summary>
+		public virtual extern void Initialize([In] [MarshalAs(UnmanagedType.BStr)] string bstrInstrumentName, [In] [MarshalAs(UnmanagedType.BStr)] string SpecificParams);
+	}
+}

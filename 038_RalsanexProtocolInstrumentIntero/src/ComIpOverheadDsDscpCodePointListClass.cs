@@ -1,0 +1,24 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+	/// <summary>
+	/// COM coclass wrapper for the list of IP overhead DS DSCP code points. Calls go to the COM
+	/// object.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	[Guid("118EB372-5955-4780-A54C-277D82730670")]
+	[ComImport]
+	public class ComIpOverheadDsDscpCodePointListClass : IIpOverheadDsDscpCodePointList, ComIpOverheadDsDscpCodePointList, IEnumerable
+	{
+		/// <summary>
+		/// DispId -4 together with the enumerator marshaler exposes the COM IEnumVARIANT as
+		/// IEnumerator.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+		[DispId(-4)]
+		public virtual extern IEnumerator GetEnumerator();
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+	/// <summary>
+	/// COM coclass wrapper for the list of IP overhead DS ECN values.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	[Guid("05CFE399-3226-4ECA-AB12-C2361D3FBC6E")]
+	[ComImport]
+	public class ComIpOverheadDsEcnListClass : IIpOverheadDsEcnList, ComIpOverheadDsEcnList, IEnumerable
+	{
+		/// <summary>
+		/// DispId -4 together with the enumerator marshaler exposes the COM IEnumVARIANT as
+		/// IEnumerator.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+		[DispId(-4)]
+		public virtual extern IEnumerator GetEnumerator();
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+	/// <summary>
+	/// COM coclass wrapper for the list of IP traffic class overhead TOS monetary cost values.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	[Guid("71C761A0-6754-4220-A586-CD46DE792292")]
+	[ComImport]
+	public class ComIpTrafficClassOverheadTosMonetaryCostListClass : IIpTrafficClassOverheadTosMonetaryCostList, ComIpTrafficClassOverheadTosMonetaryCostList, IEnumerable
+	{
+		/// <summary>
+		/// DispId -4 together with the enumerator marshaler exposes the COM IEnumVARIANT as
+		/// IEnumerator.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+		[DispId(-4)]
+		public virtual extern IEnumerator GetEnumerator();
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+	/// <summary>
+	/// COM coclass wrapper for the list of IP traffic class overhead TOS reserved bit values.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	[Guid("438CA740-B074-49D1-B86A-24FDDF6CE1C7")]
+	[ComImport]
+	public class ComIpTrafficClassOverheadTosReservedBitListClass : IIpTrafficClassOverheadTosReservedBitList, ComIpTrafficClassOverheadTosReservedBitList, IEnumerable
+	{
+		/// <summary>
+		/// DispId -4 together with the enumerator marshaler exposes the COM IEnumVARIANT as
+		/// IEnumerator.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+		[DispId(-4)]
+		public virtual extern IEnumerator GetEnumerator();
+	}
+}

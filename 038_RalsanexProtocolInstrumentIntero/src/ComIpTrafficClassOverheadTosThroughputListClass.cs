@@ -1,0 +1,23 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+	/// <summary>
+	/// COM coclass wrapper for the list of IP traffic class overhead TOS throughput values.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	[Guid("15E32F8C-E571-4336-9BB3-9E38783F0ADE")]
+	[ComImport]
+	public class ComIpTrafficClassOverheadTosThroughputListClass : IIpTrafficClassOverheadTosThroughputList, ComIpTrafficClassOverheadTosThroughputList, IEnumerable
+	{
+		/// <summary>
+		/// DispId -4 together with the enumerator marshaler exposes the COM IEnumVARIANT as
+		/// IEnumerator.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+		[DispId(-4)]
+		public virtual extern IEnumerator GetEnumerator();
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+	/// <summary>
+	/// COM coclass wrapper for the list of IPv4 overhead TOS delay values.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	[Guid("FA8A94BC-698C-4052-B3F4-B7157EA06D40")]
+	[ComImport]
+	public class ComIpv4OverheadTosDelayListClass : IIpv4OverheadTosDelayList, ComIpv4OverheadTosDelayList, IEnumerable
+	{
+		/// <summary>
+		/// DispId -4 together with the enumerator marshaler exposes the COM IEnumVARIANT as
+		/// IEnumerator.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+		[DispId(-4)]
+		public virtual extern IEnumerator GetEnumerator();
+	}
+}

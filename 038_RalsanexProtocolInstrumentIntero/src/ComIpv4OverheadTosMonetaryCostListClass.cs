@@ -1,0 +1,23 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+	/// <summary>
+	/// COM coclass wrapper for the list of IPv4 overhead TOS monetary cost values.
+	/// </summary>
+	[ClassInterface(ClassInterfaceType.None)]
+	[Guid("3AAD0F1A-F131-4064-888B-C22A5A6F3ABC")]
+	[ComImport]
+	public class ComIpv4OverheadTosMonetaryCostListClass : IIpv4OverheadTosMonetaryCostList, ComIpv4OverheadTosMonetaryCostList, IEnumerable
+	{
+		/// <summary>
+		/// DispId -4 together with the enumerator marshaler exposes the COM IEnumVARIANT as
+		/// IEnumerator.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+		[DispId(-4)]
+		public virtual extern IEnumerator GetEnumerator();
+	}
+}

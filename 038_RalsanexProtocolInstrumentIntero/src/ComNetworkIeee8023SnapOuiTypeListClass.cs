@@ -1,0 +1,19 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Collections;
+
+namespace Ralsanex.Protocol.Instrument.Interop {
+    /// <summary>
+    /// CLSID of the SNAP OUI type list; a mismatch breaks binding.
+    /// </summary>
+    [ComImport, Guid("753BDDA9-44E8-479C-9447-012CA6A5DE4B"), ClassInterface(ClassInterfaceType.None)]
+    public class ComNetworkIeee8023SnapOuiTypeListClass : INetworkIeee8023SnapOuiTypeList, ComNetworkIeee8023SnapOuiTypeList, IEnumerable {
+        /// <summary>
+        /// NewEnum (DispId -4); the custom marshaler exposes the COM enumerator as an IEnumerator
+        /// so the list works with foreach.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        [DispId(-4)]
+        public virtual extern IEnumerator GetEnumerator();
+    }
+}

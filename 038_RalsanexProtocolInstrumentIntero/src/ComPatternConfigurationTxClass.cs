@@ -1,0 +1,65 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    /// <summary>
+    /// The ComImport class has no managed bodies: every extern method forwards to the COM object
+    /// with the matching DispId.
+    /// </summary>
+    [ComImport]
+    [Guid("D488220B-0434-4197-93B0-0D217F0239E5")]
+    [ClassInterface((short) 0)]
+    [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IPatternConfigurationTxEvents\0Ralsanex.Protocol.In" +
+        "strument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObje" +
+        "ctEvents2\0\0")]
+    public class ComPatternConfigurationTxClass : IPatternConfigurationTx, ComPatternConfigurationTx, IPatternConfigurationTxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
+    {
+        
+        /// <summary>
+        /// These DispIds must stay identical to those in ComPatternConfigurationTx, or calls
+        /// through the class and the interface would reach different members.
+        /// </summary>
+        [DispId(1)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern EObjectState GetObjectState();
+        
+        [DispId(2)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern EObjectState GetMemberState([In] [MarshalAs(UnmanagedType.BStr)] string memberId);
+        
+        /// <summary>
+        /// Returns a VARIANT unboxed as object, and the same casting caution applies here.
+        /// </summary>
+        [DispId(3)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Struct)]
+        public virtual extern object GetMemberMinValue([In] [MarshalAs(UnmanagedType.BStr)] string memberId);
+        
+        [DispId(4)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Struct)]
+        public virtual extern object GetMemberMaxValue([In] [MarshalAs(UnmanagedType.BStr)] string memberId);
+        
+        [DispId(5)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        public virtual extern ComMemberList GetAvailableMembers();
+        
+        /// <summary>
+        /// The clone is a separate COM object returned as IDispatch, so changes to it do not route
+        /// through this instance.
+        /// </summary>
+        [DispId(6)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        public virtual extern object GetClone();
+        
+        /// <summary>
+        /// DispId 50 must stay equal to the interface declaration.
+        /// </summary>
+        [DispId(50)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        public virtual extern ComPatternList GetAvailablePatterns();
+    }
+}

@@ -1,0 +1,30 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Ping statistics wrapper; only the base object members are declared here, and the GUID must
+    /// match the registered class.
+    /// </summary>
+    [Guid("823531CB-89DA-415C-8926-5BF14CDF965E"), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IPingStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ClassInterface(ClassInterfaceType.None), ComImport]
+    public class ComPingStatisticClass : IPingStatistic, ComPingStatistic, IPingStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
+    {
+        [DispId(1)]
+        public virtual extern EObjectState GetObjectState();
+        [DispId(2)]
+        public virtual extern EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+        [return: MarshalAs(UnmanagedType.Struct)]
+        [DispId(3)]
+        public virtual extern object GetMemberMinValue([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+        [DispId(4)]
+        [return: MarshalAs(UnmanagedType.Struct)]
+        public virtual extern object GetMemberMaxValue([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+        [DispId(5)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        public virtual extern ComMemberList GetAvailableMembers();
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        [DispId(6)]
+        public virtual extern object GetClone();
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    /// <summary>
+    /// ClassInterfaceType.None is the same as the value 0 used elsewhere. The CLSID must match the
+    /// latency test statistic coclass.
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None),ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IRFC2544LatencyTestStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"),ComImport,Guid("8E947345-DD07-48E9-A69C-7232CDA185B0")]
+    public class ComRFC2544LatencyTestStatisticClass : IRFC2544LatencyTestStatistic, IRFC2544LatencyTestStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event, ComRFC2544LatencyTestStatistic
+    {
+        [MethodImpl(MethodImplOptions.InternalCall),DispId(1)]
+        public virtual extern EObjectState GetObjectState();
+        [DispId(2),MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern EObjectState GetMemberState([MarshalAs(UnmanagedType.BStr),In] string memberId);
+        [return: MarshalAs(UnmanagedType.Struct)]
+        [DispId(3),MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern object GetMemberMinValue([In,MarshalAs(UnmanagedType.BStr)] string memberId);
+        [return: MarshalAs(UnmanagedType.Struct)]
+        [DispId(4),MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern object GetMemberMaxValue([MarshalAs(UnmanagedType.BStr),In] string memberId);
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [DispId(5),MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern ComMemberList GetAvailableMembers();
+        /// <summary>
+        /// The clone is returned through IDispatch and must be cast before typed use.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        [MethodImpl(MethodImplOptions.InternalCall),DispId(6)]
+        public virtual extern object GetClone();
+    }
+}

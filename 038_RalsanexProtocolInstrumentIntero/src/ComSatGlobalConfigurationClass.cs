@@ -1,0 +1,44 @@
+namespace Ralsanex.Protocol.Instrument.Interop {
+    using System.Runtime.InteropServices;
+    
+    
+    [ComSourceInterfaces(typeof(ISatGlobalConfigurationEvents), typeof(IBaseObjectEvents2))]
+    [Guid("9EAD20AD-9EAC-4891-BA61-4B051245D230")]
+    [ClassInterface(ClassInterfaceType.None)]
+    [ComImport()]
+    public partial class ComSatGlobalConfigurationClass : ISatGlobalConfiguration, ComSatGlobalConfiguration, ISatGlobalConfigurationEvents_Event, IBaseObjectEvents2_Event {
+        /// <summary>
+        /// The DispIds of the shared members must stay 1 to 6 to match the server's dispatch table.
+        /// </summary>
+        [DispId(1)]
+        public virtual extern EObjectState GetObjectState();
+
+        [DispId(2)]
+        public virtual extern EObjectState GetMemberState([In(), MarshalAs(UnmanagedType.BStr)] string memberId);
+        
+        /// <summary>
+        /// GetMemberMinValue returns a VARIANT whose type follows the member that was queried.
+        /// </summary>
+        [DispId(3)]
+        [return: MarshalAs(UnmanagedType.Struct)]
+        public virtual extern object GetMemberMinValue([In(), MarshalAs(UnmanagedType.BStr)] string memberId);
+        
+        [DispId(4)]
+        [return: MarshalAs(UnmanagedType.Struct)]
+        public virtual extern object GetMemberMaxValue([In(), MarshalAs(UnmanagedType.BStr)] string memberId);
+        
+        [DispId(5)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        public virtual extern ComMemberList GetAvailableMembers();
+        
+        [DispId(6)]
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        public virtual extern object GetClone();
+        
+        /// <summary>
+        /// ResetConfiguration takes no arguments and acts on the whole global configuration.
+        /// </summary>
+        [DispId(53)]
+        public virtual extern void ResetConfiguration();
+    }
+}

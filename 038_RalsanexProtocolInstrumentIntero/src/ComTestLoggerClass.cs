@@ -1,0 +1,45 @@
+namespace Ralsanex.Protocol.Instrument.Interop;
+
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+using Com = System.Runtime.InteropServices.ComTypes;
+
+/// <summary>
+/// COM coclass wrapper for the test logger; the GUID must match the registered component, and
+/// events come from the three listed source interfaces.
+/// </summary>
+[ComImport]
+[Guid("261FF680-7D36-480D-ACFE-E51918CC2043")]
+[ClassInterface(ClassInterfaceType.None)]
+[ComSourceInterfaces(
+  "Ralsanex.Protocol.Instrument.Interop.ITestLoggerEvents\0" +
+  "Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0" +
+  "Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
+public class ComTestLoggerClass : ITestLogger, ComTestLogger, ITestLoggerEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
+{
+  [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
+  public virtual extern EObjectState GetObjectState();
+  [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]
+  public virtual extern EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+  [return: MarshalAs(UnmanagedType.Struct)]
+  [MethodImpl(MethodImplOptions.InternalCall), DispId(3)]
+  public virtual extern object GetMemberMinValue([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+  [return: MarshalAs(UnmanagedType.Struct)]
+  [MethodImpl(MethodImplOptions.InternalCall), DispId(4)]
+  public virtual extern object GetMemberMaxValue([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+  [return: MarshalAs(UnmanagedType.Interface)]
+  [MethodImpl(MethodImplOptions.InternalCall), DispId(5)]
+  public virtual extern ComMemberList GetAvailableMembers();
+  [return: MarshalAs(UnmanagedType.IDispatch)]
+  [MethodImpl(MethodImplOptions.InternalCall), DispId(6)]
+  public virtual extern object GetClone();
+  /// <summary>
+  /// Records are fetched between beginID and endID and return as a COM list interface, not as a
+  /// managed array.
+  /// </summary>
+  [return: MarshalAs(UnmanagedType.Interface)]
+  [MethodImpl(MethodImplOptions.InternalCall), DispId(25)]
+  public virtual extern ComLogRecordList GetRecordsInRange([In] int beginID, [In] int endID);
+}

@@ -1,0 +1,47 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    
+    /// <summary>
+    /// Statistic wrapper with only the base-object members; the Guid has to match the registered
+    /// coclass.
+    /// </summary>
+    [ComImport]
+    [Guid("FDED32F7-7C4A-4EE6-BEE1-14B3F4377BF5")]
+    [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITraceRouteStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
+    [ClassInterface(ClassInterfaceType.None)]
+    public class ComTraceRouteStatisticClass : ITraceRouteStatistic, ComTraceRouteStatistic, ITraceRouteStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(1)]
+        public virtual extern EObjectState GetObjectState();
+        [DispId(2)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+        /// <summary>
+        /// The min and max values are VARIANTs, so their boxed type varies by member; callers
+        /// should not assume a numeric type.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.Struct)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(3)]
+        public virtual extern object GetMemberMinValue([MarshalAs(UnmanagedType.BStr), In] string memberId);
+        [return: MarshalAs(UnmanagedType.Struct)]
+        [DispId(4)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        public virtual extern object GetMemberMaxValue([MarshalAs(UnmanagedType.BStr), In] string memberId);
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(5)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        public virtual extern ComMemberList GetAvailableMembers();
+        /// <summary>
+        /// The clone is returned via IDispatch as object; cast it before use.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.IDispatch)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispId(6)]
+        public virtual extern object GetClone();
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Protocol.Instrument.Interop {
+	internal sealed partial class ICableTestConfigurationEvents_EventProvider : ICableTestConfigurationEvents_Event, IDisposable
+	{
+			private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+			private System.Collections.ArrayList m_aEventSinkHelpers;
+			private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+
+			/// <summary>
+			/// Looks up the connection point for this event interface and starts an empty
+			/// subscriber list.
+			/// </summary>
+			private void Init()
+			{
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				// Interface ID of the outgoing event interface; it must match the one the COM
+				// source exposes or the lookup fails.
+				Guid g = new Guid(new byte[] { 0xB7, 0x29, 0x77, 0x1A, 0xAD, 0xB8, 0x46, 0x48, 0xA2, 0x72, 0x08, 0x26, 0xD2, 0xCA, 0xF7, 0x7F });
+				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
+				m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+				m_aEventSinkHelpers = new System.Collections.ArrayList();
+
+			}
+
+			// Constructor
+			public ICableTestConfigurationEvents_EventProvider( Object container )
+			{
+				// The cast throws InvalidCastException if the object does not implement
+				// IConnectionPointContainer.
+				m_ConnectionPointContainer = (System. Runtime.InteropServices.ComTypes.IConnectionPointContainer ) container;
+			}
+
+			/// <summary>
+			/// Finalize runs first so cleanup happens here, and SuppressFinalize then keeps the
+			/// collector from repeating it.
+			/// </summary>
+			public void Dispose()
+			{
+				Finalize();
+				GC.SuppressFinalize( this );
+			}
+
+	}
+}

@@ -1,0 +1,18 @@
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Protocol.Instrument.Interop {
+	/// <summary>
+	/// Hidden from type libraries and given no class interface, so COM reaches it only through the
+	/// event interface.
+	/// </summary>
+	[ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None), TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
+	public sealed class IEthernetSimplifiedTestSetupEvents_SinkHelper : IEthernetSimplifiedTestSetupEvents
+	{
+		/// <summary>
+		/// Cookie returned by Advise; it stays 0 until the sink is registered.
+		/// </summary>
+		public int m_dwCookie = 0;
+
+		internal IEthernetSimplifiedTestSetupEvents_SinkHelper() {}
+	}
+}

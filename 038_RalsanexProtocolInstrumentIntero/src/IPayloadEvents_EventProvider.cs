@@ -1,0 +1,47 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Protocol.Instrument.Interop {
+	internal sealed partial class IPayloadEvents_EventProvider : IPayloadEvents_Event, IDisposable
+	{
+			private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+			private System.Collections.ArrayList m_aEventSinkHelpers;
+			private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+
+			/// <summary>
+			/// Looks up the connection point for this event interface and starts an empty
+			/// subscriber list.
+			/// </summary>
+			private void Init()
+			{
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				// Interface ID of the outgoing event interface; it must match the one the COM
+				// source exposes or the lookup fails.
+				Guid g = new Guid(new byte[] { 0x6C, 0xAB, 0xA0, 0x33, 0x1E, 0x4E, 0x2D, 0x45, 0x96, 0x90, 0xB6, 0x2E, 0xB3, 0xB3, 0xAA, 0x6A });
+				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
+				m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+				m_aEventSinkHelpers = new System.Collections.ArrayList();
+
+			}
+
+			// Constructor
+			public IPayloadEvents_EventProvider( Object container )
+			{
+				// The cast throws InvalidCastException if the object does not implement
+				// IConnectionPointContainer.
+				m_ConnectionPointContainer = (System. Runtime.InteropServices.ComTypes.IConnectionPointContainer ) container;
+			}
+
+			/// <summary>
+			/// Finalize runs first so cleanup happens here, and SuppressFinalize then keeps the
+			/// collector from repeating it.
+			/// </summary>
+			public void Dispose()
+			{
+				Finalize();
+				GC.SuppressFinalize( this );
+			}
+
+	}
+}

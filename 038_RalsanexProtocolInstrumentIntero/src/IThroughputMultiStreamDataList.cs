@@ -1,0 +1,18 @@
+namespace Ralsanex.Protocol.Instrument.Interop {
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Enumerable list of throughput multi-stream data.
+    /// </summary>
+    [Guid("13E1CC12-89A6-42ED-BE1B-B51D947B0C86"), ComImport, TypeLibType((short) 0x1040)]
+    public interface IThroughputMultiStreamDataList : IEnumerable
+    {
+        /// <summary>
+        /// DispId -4 is the COM enumerator, adapted for foreach by the custom marshaler.
+        /// </summary>
+        [DispId(-4), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new IEnumerator GetEnumerator();
+    }
+}

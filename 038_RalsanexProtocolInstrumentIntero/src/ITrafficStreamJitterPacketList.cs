@@ -1,0 +1,22 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System.Collections;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.CustomMarshalers;
+
+    /// <summary>
+    /// COM collection exposed to .NET as IEnumerable so callers can use foreach.
+    /// </summary>
+    [ComImport,
+     Guid("05969E2B-D319-46C0-9A06-43CBFB676A1C"),
+     TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
+    public interface ITrafficStreamJitterPacketList : IEnumerable
+    {
+        /// <summary>
+        /// DispId -4 is DISPID_NEWENUM; the custom marshaler wraps IEnumVARIANT as an IEnumerator.
+        /// </summary>
+        [DispId(-4)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(EnumeratorToEnumVariantMarshaler))]
+        new IEnumerator GetEnumerator();
+    }
+}

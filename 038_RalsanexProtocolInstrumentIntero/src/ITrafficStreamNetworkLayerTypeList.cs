@@ -1,0 +1,22 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System.Collections;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.CustomMarshalers;
+
+    /// <summary>
+    /// COM collection exposed to .NET as IEnumerable so callers can use foreach.
+    /// </summary>
+    [ComImport,
+     Guid("5BEE9322-08BC-4208-9A28-736BA7B3888E"),
+     TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
+    public interface ITrafficStreamNetworkLayerTypeList : IEnumerable
+    {
+        /// <summary>
+        /// DispId -4 is DISPID_NEWENUM; the custom marshaler wraps IEnumVARIANT as an IEnumerator.
+        /// </summary>
+        [DispId(-4)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(EnumeratorToEnumVariantMarshaler))]
+        new IEnumerator GetEnumerator();
+    }
+}

@@ -1,0 +1,28 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.ComTypes;
+
+    /// <summary>
+    /// A standard list interface used throughtout the API
+    /// </summary>
+    [SuppressMessage("StyleCop.CSharp.DocumentationRules", "SA1600:ElementsMustBeDocumented", Justification = "This code is generated")]
+    [Guid("1EA9D27D-061A-41C0-860A-980BB4B19371")]
+    [ComImport]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
+    public interface ITrafficStreamTransportLayerTypeList : IEnumerable
+    {
+        /// <summary>
+        /// DispId -4 is DISPID_NEWENUM. The custom marshaler wraps the server's IEnumVARIANT so
+        /// that foreach works on this list.
+        /// </summary>
+        [DispId(-4)]
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new IEnumerator GetEnumerator();
+    }
+}

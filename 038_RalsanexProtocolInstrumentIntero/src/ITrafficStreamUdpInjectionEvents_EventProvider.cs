@@ -1,0 +1,55 @@
+using System;
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Protocol.Instrument.Interop {
+	internal sealed partial class ITrafficStreamUdpInjectionEvents_EventProvider : ITrafficStreamUdpInjectionEvents_Event, IDisposable
+	{
+			/// <summary>
+			/// Source object supplied to the constructor; its connection point is only looked up
+			/// when Init runs.
+			/// </summary>
+			private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
+			/// <summary>
+			/// One sink helper per advised subscriber, each holding the cookie needed to unadvise
+			/// it later.
+			/// </summary>
+			private System.Collections.ArrayList m_aEventSinkHelpers;
+			private System.Runtime.InteropServices.ComTypes.IConnectionPoint m_ConnectionPoint;
+
+			/// <summary>
+			/// Looks up the connection point for this event interface and starts an empty
+			/// subscriber list.
+			/// </summary>
+			private void Init()
+			{
+				System.Runtime.InteropServices.ComTypes.IConnectionPoint tmp;
+				// Interface ID of the outgoing event interface; it must match the one the COM
+				// source exposes or the lookup fails.
+				Guid g = new Guid(new byte[] { 0xE2, 0xB4, 0x96, 0x29, 0x1F, 0xFC, 0x3F, 0x42, 0x99, 0x52, 0x8D, 0xB8, 0xCD, 0x11, 0x1E, 0x73 });
+				m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
+				m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) tmp;
+				m_aEventSinkHelpers = new System.Collections.ArrayList();
+
+			}
+
+			// Constructor
+			public ITrafficStreamUdpInjectionEvents_EventProvider( Object container )
+			{
+				// The cast throws InvalidCastException if the object does not implement
+				// IConnectionPointContainer.
+				m_ConnectionPointContainer = (System. Runtime.InteropServices.ComTypes.IConnectionPointContainer ) container;
+			}
+
+			/// <summary>
+			/// Finalize runs first so cleanup happens here, and SuppressFinalize then keeps the
+			/// collector from repeating it.
+			/// </summary>
+			public void Dispose()
+			{
+				Finalize();
+				GC.SuppressFinalize( this );
+			}
+
+	}
+}

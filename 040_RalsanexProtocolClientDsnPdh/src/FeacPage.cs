@@ -1,0 +1,59 @@
+using System.Windows.Forms;
+using Ralsanex.Protocol.Application.UI;
+using Ralsanex.Protocol.Instrument.TFDsnTypes;
+
+namespace Ralsanex.Protocol.Client.DsnPdh
+{
+	public partial class FeacPage : ApplicationPage, IFeacView
+	{
+		public FeacPage()
+		{
+			InitializeComponent();
+			RegisterApplicationControl(m_feacTx);
+			RegisterApplicationControl(m_feacRx);
+		}
+
+		public IFeacViewRx Rx { get { return m_feacRx; } }
+
+		public IFeacViewTx Tx { get { return m_feacTx; } }
+
+		/// <summary>
+		/// Shows FEAC Tx and Rx panels only for sides whose mapping is Dsn, Dsn2 or DsnPdh.
+		/// </summary>
+		public void UpdateView(DsnPdhMapping dsnPdhMappingRx, DsnPdhMapping dsnPdhMappingTx)
+		{
+			if ((dsnPdhMappingRx == DsnPdhMapping.Dsn)
+			    || (dsnPdhMappingRx == DsnPdhMapping.Dsn2)
+			    || (dsnPdhMappingRx == DsnPdhMapping.DsnPdh))
+			{
+				if ((dsnPdhMappingTx == DsnPdhMapping.Dsn)
+				    || (dsnPdhMappingTx == DsnPdhMapping.Dsn2)
+				    || (dsnPdhMappingTx == DsnPdhMapping.DsnPdh))
+				{
+					// BOTH are visible
+					m_feacTx.Visible = true;
+					m_feacRx.Visible = true;
+					m_feacTx.Location = new System.Drawing.Point(0, 0);
+					// 212 places Rx below Tx, whose height is 206.
+					m_feacRx.Location = new System.Drawing.Point(0, 212);
+				}
+				else
+				{
+					// only Rx is visible
+					m_feacTx.Visible = false;
+					m_feacRx.Visible = true;
+					m_feacRx.Location = new System.Drawing.Point(0, 0);
+				}
+			}
+			else if ((dsnPdhMappingTx == DsnPdhMapping.Dsn)
+			         || (dsnPdhMappingTx == DsnPdhMapping.Dsn2)
+			         || (dsnPdhMappingTx == DsnPdhMapping.DsnPdh))
+			{
+				// only Tx is visible
+				m_feacTx.Visible = true;
+				m_feacRx.Visible = false;
+				m_feacTx.Location = new System.Drawing.Point(0, 0);
+			}
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using Ralsanex.Protocol.Instrument.FrameworkTypes;
+
+namespace Ralsanex.Protocol.Client.DsnPdh
+{
+    /// <summary>
+    /// Supplies the model IDs for the dual-receiver DS3 error report, one for each receiver.
+    /// </summary>
+    public interface IDsnPdhDualRxDs3ErrorsReportModelProvider
+        : Client.Framework.Types.IModelProvider
+    {
+        Application.ModelServices.IModelID      Ds3StatisticRxID
+        {
+            get;
+        }
+
+        /// <summary>
+        /// The statistics ID for the second receiver, paired with Ds3StatisticRxID.
+        /// </summary>
+        Application.ModelServices.IModelID      Ds3StatisticRx2ID
+        {
+            get;
+        }
+    }
+}

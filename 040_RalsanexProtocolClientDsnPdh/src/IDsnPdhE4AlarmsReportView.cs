@@ -1,0 +1,29 @@
+namespace Ralsanex.Protocol.Client.DsnPdh
+{
+    /// <summary>
+    /// E4 alarm report view with three alarm items and an alarm list.
+    /// </summary>
+    public interface IDsnPdhE4AlarmsReportView
+        : Application.FrameworkTypes.IApplicationViewContent
+    {
+        Application.FrameworkTypes.IAlarmErrorAppendageViewItem     AisAlarm
+        {
+            get;
+        }
+
+        Application.FrameworkTypes.IAlarmErrorAppendageViewItem     RaiAlarm
+        {
+            get;
+        }
+
+        Application.FrameworkTypes.IAlarmErrorAppendageViewItem     LofAlarm
+        {
+            get;
+        }
+
+        Application.FrameworkTypes.IAlarmListViewViewItem           E4Alarms
+        {
+            get;
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using Ralsanex.Protocol.Client.Framework.Types;
+using Ralsanex.Protocol.Client.PerformanceMonitoring;
+
+namespace Ralsanex.Protocol.Client.DsnPdh
+{
+    /// <summary>
+    /// Supplies the E4 performance monitoring screen with one model provider per standard and a
+    /// layer/mapping processor.
+    /// </summary>
+    public interface IE4PerformanceMonitoringModelProvider : IModelProvider
+    {
+        /// <summary>
+        /// G.826 and M.2100 each get their own single-port provider, so the two panels keep
+        /// separate state.
+        /// </summary>
+        ISinglePortEpmsAppControlModelProvider E4EpmsG826IsmModelProvider
+        {
+            get;
+        }
+
+        ISinglePortEpmsAppControlModelProvider E4EpmsM2100IsmModelProvider
+        {
+            get;
+        }
+
+        /// <summary>
+        /// Shared processor for layer and mapping information, used to localize the displayed layer
+        /// names.
+        /// </summary>
+        IDbDsnPdhLayerAndMappingGlobalizationProcessor LayerAndMappingGlobalizationProcessor
+        {
+            get;
+        }
+    }
+}

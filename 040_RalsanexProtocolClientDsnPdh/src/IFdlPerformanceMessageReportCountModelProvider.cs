@@ -1,0 +1,13 @@
+using Ralsanex.Protocol.Application.ModelServices;
+using Ralsanex.Protocol.Client.Framework.Types;
+
+namespace Ralsanex.Protocol.Client.DsnPdh
+{
+    /// <summary>
+    /// Exposes the DS1 FDL receive statistics model read by the report count table.
+    /// </summary>
+    public interface IFdlPerformanceMessageReportCountModelProvider : IModelProvider
+    {
+        IModelID Ds1FdlStatisticRxID { get; }
+    }
+}

@@ -1,0 +1,20 @@
+using Ralsanex.Protocol.Application.ModelServices;
+using Ralsanex.Protocol.Client.DsnPdh.Properties;
+using Ralsanex.Protocol.Instrument.TFDsnTypes;
+
+namespace Ralsanex.Protocol.Client.DsnPdh
+{
+    /// <summary>
+    /// Maps the two E0 tone frequencies to localized captions; only these two values have a caption
+    /// here.
+    /// </summary>
+    internal class ValidListReferenceE0ToneFrequency : ValidListReference<E0ToneFrequency>
+    {
+        public ValidListReferenceE0ToneFrequency()
+             : base()
+        {
+            this.Add(E0ToneFrequency._1000, LanguageResources._1000);
+            this.Add(E0ToneFrequency._1004, LanguageResources._1004);
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using Ralsanex.Protocol.Instrument.TFDsnTypes;
+using System.Collections.Generic;
+
+namespace Ralsanex.Protocol.Client.DsnPdh
+{
+    /// <summary>
+    /// Maps each loopback code to the caption shown for it in the option lists, covering in-band
+    /// codes, out-of-band codes and the user-defined slots of both kinds.
+    /// </summary>
+    public class ValidListReferenceLoopcodeId : Application.ModelServices.ValidListReference<LoopcodeId>
+    {
+        /// <summary>
+        /// Default captions throughout; use the dictionary overload when the user has named the
+        /// in-band user codes.
+        /// </summary>
+        public ValidListReferenceLoopcodeId()
+            :
+            base()
+        {
+            Add(LoopcodeId.Csu, Properties.LanguageResources.LoopCodeCsuCaption);
+            Add(LoopcodeId.Facility1, Properties.LanguageResources.LoopCodeFacility1Caption);
+            Add(LoopcodeId.Facility2, Properties.LanguageResources.LoopCodeFacility2Caption);
+            Add(LoopcodeId.Facility3, Properties.LanguageResources.LoopCodeFacility3Caption);
+            Add(LoopcodeId.User1, Properties.LanguageResources.LoopCodeUser1Caption);
+            Add(LoopcodeId.User2, Properties.LanguageResources.LoopCodeUser2Caption);
+            Add(LoopcodeId.User3, Properties.LanguageResources.LoopCodeUser3Caption);
+            Add(LoopcodeId.User4, Properties.LanguageResources.LoopCodeUser4Caption);
+            Add(LoopcodeId.User5, Properties.LanguageResources.LoopCodeUser5Caption);
+            Add(LoopcodeId.User6, Properties.LanguageResources.LoopCodeUser6Caption);
+            Add(LoopcodeId.User7, Properties.LanguageResources.LoopCodeUser7Caption);
+            Add(LoopcodeId.User8, Properties.LanguageResources.LoopCodeUser8Caption);
+            Add(LoopcodeId.User9, Properties.LanguageResources.LoopCodeUser9Caption);
+            Add(LoopcodeId.User10, Properties.LanguageResources.LoopCodeUser10Caption);           
+            Add(LoopcodeId.CiCsuLoopback, Properties.LanguageResources.LoopcodeOutBandCiCsuLoopbackCaption);
+            Add(LoopcodeId.IsdnLineLoopback, Properties.LanguageResources.LoopcodeOutBandISDNLoopbackCaption);           
+            Add(LoopcodeId.Line, Properties.LanguageResources.LoopCodeLineCaption);
+            Add(LoopcodeId.Payload, Properties.LanguageResources.LoopCodePayloadCaption);
+            Add(LoopcodeId.NetworkIeee, Properties.LanguageResources.LoopcodeOutBandNetworkUseCaption);               
+            // The out-of-band user slots reuse the in-band user captions, so User1 and
+            // UserOutBand1 show the same text in this list.
+            Add(LoopcodeId.UserOutBand1, Properties.LanguageResources.LoopCodeUser1Caption);
+            Add(LoopcodeId.UserOutBand2, Properties.LanguageResources.LoopCodeUser2Caption);
+            Add(LoopcodeId.UserOutBand3, Properties.LanguageResources.LoopCodeUser3Caption);
+            Add(LoopcodeId.UserOutBand4, Properties.LanguageResources.LoopCodeUser4Caption);
+            Add(LoopcodeId.UserOutBand5, Properties.LanguageResources.LoopCodeUser5Caption);
+            Add(LoopcodeId.UserOutBand6, Properties.LanguageResources.LoopCodeUser6Caption);
+            Add(LoopcodeId.UserOutBand7, Properties.LanguageResources.LoopCodeUser7Caption);
+            Add(LoopcodeId.UserOutBand8, Properties.LanguageResources.LoopCodeUser8Caption);
+            Add(LoopcodeId.UserOutBand9, Properties.LanguageResources.LoopCodeUser9Caption);
+            Add(LoopcodeId.UserOutBand10, Properties.LanguageResources.LoopCodeUser10Caption); 
+        }
+
+        /// <summary>
+        /// Only User1 to User10 take their caption from values; every other code keeps its resource
+        /// caption, as in the parameterless constructor.
+        /// </summary>
+        public ValidListReferenceLoopcodeId(IDictionary<LoopcodeIdPersistent, ILoopCodeContainer> values)
+            :
+            base()
+        {
+            Add(LoopcodeId.Csu, Properties.LanguageResources.LoopCodeCsuCaption);
+            Add(LoopcodeId.Facility1, Properties.LanguageResources.LoopCodeFacility1Caption);
+            Add(LoopcodeId.Facility2, Properties.LanguageResources.LoopCodeFacility2Caption);
+            Add(LoopcodeId.Facility3, Properties.LanguageResources.LoopCodeFacility3Caption);
+            // Each of the ten user keys must be present in values, or the dictionary indexer
+            // throws KeyNotFoundException and the list is not built.
+            Add(LoopcodeId.User1, values[LoopcodeIdPersistent.User1].UserDefinedLoopcodeName);
+            Add(LoopcodeId.User2, values[LoopcodeIdPersistent.User2].UserDefinedLoopcodeName);
+            Add(LoopcodeId.User3, values[LoopcodeIdPersistent.User3].UserDefinedLoopcodeName);
+            Add(LoopcodeId.User4, values[LoopcodeIdPersistent.User4].UserDefinedLoopcodeName);
+            Add(LoopcodeId.User5, values[LoopcodeIdPersistent.User5].UserDefinedLoopcodeName);
+            Add(LoopcodeId.User6, values[LoopcodeIdPersistent.User6].UserDefinedLoopcodeName);
+            Add(LoopcodeId.User7, values[LoopcodeIdPersistent.User7].UserDefinedLoopcodeName);
+            Add(LoopcodeId.User8, values[LoopcodeIdPersistent.User8].UserDefinedLoopcodeName);
+            Add(LoopcodeId.User9, values[LoopcodeIdPersistent.User9].UserDefinedLoopcodeName);
+            Add(LoopcodeId.User10, values[LoopcodeIdPersistent.User10].UserDefinedLoopcodeName);
+            Add(LoopcodeId.CiCsuLoopback, Properties.LanguageResources.LoopcodeOutBandCiCsuLoopbackCaption);
+            Add(LoopcodeId.IsdnLineLoopback, Properties.LanguageResources.LoopcodeOutBandISDNLoopbackCaption);
+            Add(LoopcodeId.Line, Properties.LanguageResources.LoopCodeLineCaption);
+            Add(LoopcodeId.Payload, Properties.LanguageResources.LoopCodePayloadCaption);
+            Add(LoopcodeId.NetworkIeee, Properties.LanguageResources.LoopcodeOutBandNetworkUseCaption);
+            // The out-of-band user slots keep the default captions here even though the in-band
+            // slots above show the user-defined names.
+            Add(LoopcodeId.UserOutBand1, Properties.LanguageResources.LoopCodeUser1Caption);
+            Add(LoopcodeId.UserOutBand2, Properties.LanguageResources.LoopCodeUser2Caption);
+            Add(LoopcodeId.UserOutBand3, Properties.LanguageResources.LoopCodeUser3Caption);
+            Add(LoopcodeId.UserOutBand4, Properties.LanguageResources.LoopCodeUser4Caption);
+            Add(LoopcodeId.UserOutBand5, Properties.LanguageResources.LoopCodeUser5Caption);
+            Add(LoopcodeId.UserOutBand6, Properties.LanguageResources.LoopCodeUser6Caption);
+            Add(LoopcodeId.UserOutBand7, Properties.LanguageResources.LoopCodeUser7Caption);
+            Add(LoopcodeId.UserOutBand8, Properties.LanguageResources.LoopCodeUser8Caption);
+            Add(LoopcodeId.UserOutBand9, Properties.LanguageResources.LoopCodeUser9Caption);
+            Add(LoopcodeId.UserOutBand10, Properties.LanguageResources.LoopCodeUser10Caption);
+        }
+        
+    }   
+}

@@ -1,0 +1,29 @@
+using Ralsanex.Protocol.Instrument.TFDsnTypes;
+
+namespace Ralsanex.Protocol.Client.DsnPdh
+{
+    /// <summary>
+    /// Captions for each progress state of a loopback command as it sends, confirms and reports the
+    /// result.
+    /// </summary>
+    public class ValidListReferenceLoopcodeInjectionState : Application.ModelServices.ValidListReference<LoopcodeInjectionState>
+    {
+        public ValidListReferenceLoopcodeInjectionState()
+            :
+            base()
+        {
+            Add(LoopcodeInjectionState.Aborting, Properties.LanguageResources.AbortingCaption);
+            Add(LoopcodeInjectionState.Confirming, Properties.LanguageResources.ConfirmingCaption);
+            // Confirming and ConfirmingLoopDown share one caption, so the display does not tell
+            // the two states apart.
+            Add(LoopcodeInjectionState.ConfirmingLoopDown, Properties.LanguageResources.ConfirmingCaption);
+            Add(LoopcodeInjectionState.LoopDownFailed, Properties.LanguageResources.LoopDownFailedCaption);
+            Add(LoopcodeInjectionState.LoopUpFailed, Properties.LanguageResources.LoopUpFailedCaption);
+            Add(LoopcodeInjectionState.SendingLoopDown, Properties.LanguageResources.SendingLoopDownCaption);
+            Add(LoopcodeInjectionState.SendingLoopUp, Properties.LanguageResources.SendingLoopUpCaption);
+            Add(LoopcodeInjectionState.Validating, Properties.LanguageResources.ValidatingCaption);
+            Add(LoopcodeInjectionState.LoopDownPassed, Properties.LanguageResources.LoopDownPassedCaption);
+            Add(LoopcodeInjectionState.LoopUpPassed, Properties.LanguageResources.LoopUpPassedCaption);
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Ralsanex.Otdr.F200.UI.Presenter;
+using Ralsanex.Kernos.UI.Framework;
+using System;
+
+namespace Ralsanex.Otdr.F200.UI.View
+{
+    /// <summary>
+    /// View side of the analysis settings page.
+    /// </summary>
+    [System.CLSCompliant(false)]
+    public interface ITraceAnalysisSettingsView
+    {
+        ITraceAnalysisSettingsPresenter Presenter { get; set; }
+        void RefreshPage();
+        void SetConfiguration();
+        /// <summary>
+        /// Identifies the page when its dirty state is reported.
+        /// </summary>
+        [System.CLSCompliant(false)]
+        ViewID ViewIDPage { get; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Ralsanex.Kernos.Windows.Forms;
+
+/// <summary>
+/// None is 0, so an unset field means the wheel is ignored.
+/// </summary>
+public enum MouseWheelMode
+{
+    None,
+    Scroll,
+    ChangeSelection
+}

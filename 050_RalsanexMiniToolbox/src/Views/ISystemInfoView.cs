@@ -1,0 +1,10 @@
+namespace Ralsanex.MiniToolbox.Views {
+    /// <summary>
+    /// Views that have an identifier are exposed through ViewId.
+    /// </summary>
+    public interface ISystemInfoView {
+        string ViewId {
+            get;
+        }
+    }
+}

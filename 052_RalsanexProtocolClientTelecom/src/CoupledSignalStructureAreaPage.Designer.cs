@@ -1,0 +1,269 @@
+using System.ComponentModel;
+using System.Drawing;
+using Ralsanex.Protocol.Application.FrameworkTypes;
+using Ralsanex.Protocol.Application.UI;
+using Ralsanex.Protocol.Client.Telecom.Properties;
+
+namespace Ralsanex.Protocol.Client.Telecom
+{
+    partial class CoupledSignalStructureAreaPage
+    {
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.pictureBox4 = new Ralsanex.Protocol.Application.UI.XPictureBox();
+            this.pictureBox3 = new Ralsanex.Protocol.Application.UI.XPictureBox();
+            this.m_arrow3 = new Ralsanex.Protocol.Application.UI.XPictureBox();
+            this.m_arrow2 = new Ralsanex.Protocol.Application.UI.XPictureBox();
+            this.m_arrow1 = new Ralsanex.Protocol.Application.UI.XPictureBox();
+            this.m_lblRx = new Ralsanex.Protocol.Application.UI.GradientLabel();
+            this.m_lblTx = new Ralsanex.Protocol.Application.UI.GradientLabel();
+            this.m_btnMapping3 = new Ralsanex.Protocol.Application.UI.PushdownButton();
+            this.m_btnMapping2 = new Ralsanex.Protocol.Application.UI.PushdownButton();
+            this.m_btnMapping1 = new Ralsanex.Protocol.Application.UI.PushdownButton();
+            this.m_btnRate = new Ralsanex.Protocol.Application.UI.PushdownButton();
+            this.m_btnConnector = new Ralsanex.Protocol.Application.UI.PushdownButton();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox4)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_arrow3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_arrow2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_arrow1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // pictureBox4
+            // 
+            this.pictureBox4.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox4.Image = global::Ralsanex.Protocol.Client.Telecom.Properties.Resources.LeftArrowLine;
+            this.pictureBox4.Location = new System.Drawing.Point(82, 20);
+            this.pictureBox4.Name = "pictureBox4";
+            this.pictureBox4.Size = new System.Drawing.Size(9, 10);
+            this.pictureBox4.TabIndex = 41;
+            this.pictureBox4.TabStop = false;
+            // 
+            // pictureBox3
+            // 
+            this.pictureBox3.BackColor = System.Drawing.Color.Transparent;
+            this.pictureBox3.Image = global::Ralsanex.Protocol.Client.Telecom.Properties.Resources.RightArrowLine;
+            this.pictureBox3.Location = new System.Drawing.Point(114, 20);
+            this.pictureBox3.Name = "pictureBox3";
+            this.pictureBox3.Size = new System.Drawing.Size(9, 10);
+            this.pictureBox3.TabIndex = 40;
+            this.pictureBox3.TabStop = false;
+            // 
+            // m_arrow3
+            // 
+            this.m_arrow3.BackColor = System.Drawing.Color.Transparent;
+            this.m_arrow3.Image = global::Ralsanex.Protocol.Client.Telecom.Properties.Resources.CoupledArrows;
+            this.m_arrow3.Location = new System.Drawing.Point(400, 20);
+            this.m_arrow3.Name = "m_arrow3";
+            this.m_arrow3.Size = new System.Drawing.Size(20, 10);
+            this.m_arrow3.TabIndex = 39;
+            this.m_arrow3.TabStop = false;
+            // 
+            // m_arrow2
+            // 
+            this.m_arrow2.BackColor = System.Drawing.Color.Transparent;
+            this.m_arrow2.Image = global::Ralsanex.Protocol.Client.Telecom.Properties.Resources.CoupledArrows;
+            this.m_arrow2.Location = new System.Drawing.Point(280, 20);
+            this.m_arrow2.Name = "m_arrow2";
+            this.m_arrow2.Size = new System.Drawing.Size(20, 10);
+            this.m_arrow2.TabIndex = 38;
+            this.m_arrow2.TabStop = false;
+            // 
+            // m_arrow1
+            // 
+            this.m_arrow1.BackColor = System.Drawing.Color.Transparent;
+            this.m_arrow1.Image = global::Ralsanex.Protocol.Client.Telecom.Properties.Resources.CoupledArrows;
+            this.m_arrow1.Location = new System.Drawing.Point(186, 20);
+            this.m_arrow1.Name = "m_arrow1";
+            this.m_arrow1.Size = new System.Drawing.Size(20, 10);
+            this.m_arrow1.TabIndex = 37;
+            this.m_arrow1.TabStop = false;
+            // 
+            // m_lblRx
+            // 
+            this.m_lblRx.AvsRegistrationName = null;
+            this.m_lblRx.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(159)))), ((int)(((byte)(189)))), ((int)(((byte)(222)))));
+            this.m_lblRx.CustomBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(139)))), ((int)(((byte)(178)))));
+            this.m_lblRx.DrawCustomBorder = true;
+            this.m_lblRx.DrawingMode = Ralsanex.Protocol.Application.UI.GradientLabelDrawingMode.Diagonal;
+            this.m_lblRx.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
+            this.m_lblRx.GradientEndColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
+            this.m_lblRx.GradientStartColor = System.Drawing.Color.FromArgb(((int)(((byte)(159)))), ((int)(((byte)(189)))), ((int)(((byte)(222)))));
+            this.m_lblRx.Location = new System.Drawing.Point(92, 25);
+            this.m_lblRx.Name = "m_lblRx";
+            this.m_lblRx.Size = new System.Drawing.Size(22, 15);
+            this.m_lblRx.TabIndex = 36;
+            this.m_lblRx.Text = "RX";
+            this.m_lblRx.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // m_lblTx
+            // 
+            this.m_lblTx.AvsRegistrationName = null;
+            this.m_lblTx.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(159)))), ((int)(((byte)(189)))), ((int)(((byte)(222)))));
+            this.m_lblTx.CustomBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(101)))), ((int)(((byte)(139)))), ((int)(((byte)(178)))));
+            this.m_lblTx.DrawCustomBorder = true;
+            this.m_lblTx.DrawingMode = Ralsanex.Protocol.Application.UI.GradientLabelDrawingMode.Diagonal;
+            this.m_lblTx.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
+            this.m_lblTx.GradientEndColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
+            this.m_lblTx.GradientStartColor = System.Drawing.Color.FromArgb(((int)(((byte)(159)))), ((int)(((byte)(189)))), ((int)(((byte)(222)))));
+            this.m_lblTx.Location = new System.Drawing.Point(92, 11);
+            this.m_lblTx.Name = "m_lblTx";
+            this.m_lblTx.Size = new System.Drawing.Size(22, 15);
+            this.m_lblTx.TabIndex = 35;
+            this.m_lblTx.Text = "TX";
+            this.m_lblTx.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // m_btnMapping3
+            // 
+            this.m_btnMapping3.BackColor = System.Drawing.Color.Transparent;
+            this.m_btnMapping3.ButtonBackColor = System.Drawing.Color.Black;
+            this.m_btnMapping3.Checked = true;
+            this.m_btnMapping3.CheckedBackColor = System.Drawing.Color.Silver;
+            this.m_btnMapping3.CheckedBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(139)))), ((int)(((byte)(179)))), ((int)(((byte)(218)))));
+            this.m_btnMapping3.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_btnMapping3.ForeColor = System.Drawing.Color.Black;
+            this.m_btnMapping3.Location = new System.Drawing.Point(419, 15);
+            this.m_btnMapping3.Name = "m_btnMapping3";
+            this.m_btnMapping3.Size = new System.Drawing.Size(78, 20);
+            this.m_btnMapping3.TabIndex = 34;
+            this.m_btnMapping3.TabStop = true;
+            this.m_btnMapping3.Text = "-Mapping-";
+            // 
+            // m_btnMapping2
+            // 
+            this.m_btnMapping2.BackColor = System.Drawing.Color.Transparent;
+            this.m_btnMapping2.ButtonBackColor = System.Drawing.Color.Black;
+            this.m_btnMapping2.Checked = true;
+            this.m_btnMapping2.CheckedBackColor = System.Drawing.Color.Silver;
+            this.m_btnMapping2.CheckedBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(139)))), ((int)(((byte)(179)))), ((int)(((byte)(218)))));
+            this.m_btnMapping2.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_btnMapping2.ForeColor = System.Drawing.Color.Black;
+            this.m_btnMapping2.Location = new System.Drawing.Point(298, 15);
+            this.m_btnMapping2.Name = "m_btnMapping2";
+            this.m_btnMapping2.Size = new System.Drawing.Size(104, 20);
+            this.m_btnMapping2.TabIndex = 33;
+            this.m_btnMapping2.TabStop = true;
+            this.m_btnMapping2.Text = "140M/34M/8M/2M";
+            // 
+            // m_btnMapping1
+            // 
+            this.m_btnMapping1.BackColor = System.Drawing.Color.Transparent;
+            this.m_btnMapping1.ButtonBackColor = System.Drawing.Color.Black;
+            this.m_btnMapping1.Checked = true;
+            this.m_btnMapping1.CheckedBackColor = System.Drawing.Color.Silver;
+            this.m_btnMapping1.CheckedBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(139)))), ((int)(((byte)(179)))), ((int)(((byte)(218)))));
+            this.m_btnMapping1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_btnMapping1.ForeColor = System.Drawing.Color.Black;
+            this.m_btnMapping1.Location = new System.Drawing.Point(203, 15);
+            this.m_btnMapping1.Name = "m_btnMapping1";
+            this.m_btnMapping1.Size = new System.Drawing.Size(78, 20);
+            this.m_btnMapping1.TabIndex = 32;
+            this.m_btnMapping1.TabStop = true;
+            this.m_btnMapping1.Text = "STS-1/VT1.5";
+            // 
+            // m_btnRate
+            // 
+            this.m_btnRate.BackColor = System.Drawing.Color.Transparent;
+            this.m_btnRate.ButtonBackColor = System.Drawing.Color.Black;
+            this.m_btnRate.Checked = true;
+            this.m_btnRate.CheckedBackColor = System.Drawing.Color.Silver;
+            this.m_btnRate.CheckedBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(139)))), ((int)(((byte)(179)))), ((int)(((byte)(218)))));
+            this.m_btnRate.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_btnRate.ForeColor = System.Drawing.Color.Black;
+            this.m_btnRate.Location = new System.Drawing.Point(122, 15);
+            this.m_btnRate.Name = "m_btnRate";
+            this.m_btnRate.Size = new System.Drawing.Size(66, 20);
+            this.m_btnRate.TabIndex = 31;
+            this.m_btnRate.TabStop = true;
+            this.m_btnRate.Text = "STM-160";
+            // 
+            // m_btnConnector
+            // 
+            this.m_btnConnector.BackColor = System.Drawing.Color.Transparent;
+            this.m_btnConnector.ButtonBackColor = System.Drawing.Color.Black;
+            this.m_btnConnector.Checked = true;
+            this.m_btnConnector.CheckedBackColor = System.Drawing.Color.Black;
+            this.m_btnConnector.CheckedBorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(139)))), ((int)(((byte)(179)))), ((int)(((byte)(218)))));
+            this.m_btnConnector.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_btnConnector.ForeColor = System.Drawing.Color.White;
+            this.m_btnConnector.Location = new System.Drawing.Point(6, 5);
+            this.m_btnConnector.Name = "m_btnConnector";
+            this.m_btnConnector.Size = new System.Drawing.Size(78, 40);
+            this.m_btnConnector.TabIndex = 30;
+            this.m_btnConnector.TabStop = true;
+            this.m_btnConnector.Text = "-Connector-";
+            // 
+            // CoupledSignalStructureAreaPage
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.pictureBox4);
+            this.Controls.Add(this.pictureBox3);
+            this.Controls.Add(this.m_arrow3);
+            this.Controls.Add(this.m_arrow2);
+            this.Controls.Add(this.m_arrow1);
+            this.Controls.Add(this.m_lblRx);
+            this.Controls.Add(this.m_lblTx);
+            this.Controls.Add(this.m_btnMapping3);
+            this.Controls.Add(this.m_btnMapping2);
+            this.Controls.Add(this.m_btnMapping1);
+            this.Controls.Add(this.m_btnRate);
+            this.Controls.Add(this.m_btnConnector);
+            this.Name = "CoupledSignalStructureAreaPage";
+            this.Controls.SetChildIndex(this.m_btnConnector, 0);
+            this.Controls.SetChildIndex(this.m_btnRate, 0);
+            this.Controls.SetChildIndex(this.m_btnMapping1, 0);
+            this.Controls.SetChildIndex(this.m_btnMapping2, 0);
+            this.Controls.SetChildIndex(this.m_btnMapping3, 0);
+            this.Controls.SetChildIndex(this.m_lblTx, 0);
+            this.Controls.SetChildIndex(this.m_lblRx, 0);
+            this.Controls.SetChildIndex(this.m_arrow1, 0);
+            this.Controls.SetChildIndex(this.m_arrow2, 0);
+            this.Controls.SetChildIndex(this.m_arrow3, 0);
+            this.Controls.SetChildIndex(this.pictureBox3, 0);
+            this.Controls.SetChildIndex(this.pictureBox4, 0);
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox4)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBox3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_arrow3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_arrow2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.m_arrow1)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.ComponentModel.IContainer components;
+        private Application.UI.XPictureBox pictureBox4;
+        private Application.UI.XPictureBox pictureBox3;
+        private Application.UI.XPictureBox m_arrow3;
+        private Application.UI.XPictureBox m_arrow2;
+        private Application.UI.XPictureBox m_arrow1;
+        private GradientLabel m_lblRx;
+        private GradientLabel m_lblTx;
+        private PushdownButton m_btnMapping3;
+        private PushdownButton m_btnMapping2;
+        private PushdownButton m_btnMapping1;
+        private PushdownButton m_btnRate;
+        private PushdownButton m_btnConnector;
+    }
+}

@@ -1,0 +1,11 @@
+using System.Diagnostics.CodeAnalysis;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Kernos.UI.Framework;
+using Ralsanex.Protocol.Application.Framework;
+using Ralsanex.Protocol.Application.ModelServices;
+using Ralsanex.Protocol.Client.Connectors;
+using Ralsanex.Protocol.Client.DsnPdh;
+using Ralsanex.Protocol.Client.Telecom.Properties;
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+using Ralsanex.Protocol.Instrument.TFConnectorTypes;
+using Ralsanex.Protocol.Instrument.TFDsnTypes;

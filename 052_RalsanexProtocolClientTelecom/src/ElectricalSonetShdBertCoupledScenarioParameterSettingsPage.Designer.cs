@@ -1,0 +1,92 @@
+namespace Ralsanex.Protocol.Client.Telecom
+{
+    partial class  ElectricalSonetShdBertCoupledScenarioParameterSettingsPage
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.m_interfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Coupled, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx);
+            this.m_hopLopConfigAppControl = new SonetSdh.HopLopConfigAppControl();
+            this.m_patternAppControl = new Pattern.PatternAppControl();
+            this.m_coupledFreqAppControl = new Ralsanex.Protocol.Client.Connectors.CoupledFreqAppControl();
+            this.SuspendLayout();
+            // 
+            // m_interfaceConfigurationAppControl
+            // 
+            this.m_interfaceConfigurationAppControl.BackColor = System.Drawing.Color.Transparent;
+            this.m_interfaceConfigurationAppControl.Location = new System.Drawing.Point(0, 0);
+            this.m_interfaceConfigurationAppControl.Name = "m_interfaceConfigurationAppControl";
+            this.m_interfaceConfigurationAppControl.Padding = new System.Windows.Forms.Padding(10, 10, 10, 0);
+            this.m_interfaceConfigurationAppControl.TabIndex = 0;
+            // 
+            // m_hopLopConfigAppControl
+            //
+            this.m_hopLopConfigAppControl.BackColor = System.Drawing.Color.Transparent;
+            this.m_hopLopConfigAppControl.Location = new System.Drawing.Point(0, 138);
+            this.m_hopLopConfigAppControl.Name = "m_hopLopConfigAppControl";
+            this.m_hopLopConfigAppControl.TabIndex = 2;
+            // 
+            // m_patternAppControl
+            // 
+            this.m_patternAppControl.BackColor = System.Drawing.Color.Transparent;
+            this.m_patternAppControl.Font = new System.Drawing.Font("Tahoma", 9F);
+            this.m_patternAppControl.Location = new System.Drawing.Point(0, 232);
+            this.m_patternAppControl.Name = "m_patternAppControl";
+            this.m_patternAppControl.ShowGroupBox = true;
+            this.m_patternAppControl.ShowControlLabel = false;
+            this.m_patternAppControl.ShowLiveTraffic = true;
+            this.m_patternAppControl.Size = new System.Drawing.Size(418, 53);
+            this.m_patternAppControl.TabIndex = 1;
+            // 
+            // m_coupledFreqAppControl
+            // 
+            this.m_coupledFreqAppControl.BackColor = System.Drawing.Color.Transparent;
+            this.m_coupledFreqAppControl.Font = new System.Drawing.Font("Tahoma", 9F);
+            this.m_coupledFreqAppControl.Location = new System.Drawing.Point(271, 0);
+            this.m_coupledFreqAppControl.Name = "m_coupledFreqAppControl";
+            this.m_coupledFreqAppControl.TabIndex = 3;
+            // 
+            // ElectricalSonetShdBertCoupledScenarioParameterSettingsPage
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.m_coupledFreqAppControl);
+            this.Controls.Add(this.m_interfaceConfigurationAppControl);
+            this.Controls.Add(this.m_patternAppControl);
+            this.Controls.Add(this.m_hopLopConfigAppControl);
+            this.Name = "ElectricalSonetShdBertCoupledScenarioParameterSettingsPage";
+            this.Size = new System.Drawing.Size(430, 270);
+            this.ResumeLayout(false);
+        }
+
+        #endregion
+
+        private Connectors.CoupledFreqAppControl m_coupledFreqAppControl;
+        private Connectors.InterfaceConfigurationAppControl m_interfaceConfigurationAppControl;
+        private Pattern.PatternAppControl m_patternAppControl;
+        private SonetSdh.HopLopConfigAppControl m_hopLopConfigAppControl;
+    }
+}

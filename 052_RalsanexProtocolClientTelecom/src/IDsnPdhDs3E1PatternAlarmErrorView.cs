@@ -1,0 +1,19 @@
+using Ralsanex.Protocol.Application.Core;
+using Ralsanex.Protocol.Application.FrameworkTypes;
+using Ralsanex.Protocol.Client.Connectors;
+using Ralsanex.Protocol.Client.Pattern;
+using Ralsanex.Protocol.Client.DsnPdh;
+
+namespace Ralsanex.Protocol.Client.Telecom
+{
+    /// <summary>
+    /// DS3-over-E1 page content: interface, pattern, DS3 and E1 views.
+    /// </summary>
+    public interface IDsnPdhDs3E1PatternAlarmErrorView : IAlarmErrorView, IApplicationViewContent
+    {
+        IInterfaceAlarmsErrorsView InterfaceAlarmsErrorsView { get; }
+        IPatternSinglePortAlarmsErrorsView PatternSinglePortAlarmsErrorsView { get; }
+        IDS3AlarmsErrorsView Ds3AlarmsErrorsView { get; }
+        IE1AlarmsErrorsView E1AlarmsErrorsView { get; }
+    }
+}

@@ -1,0 +1,102 @@
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.CustomMarshalers;
+    
+    
+    /// <summary>
+    ///Klasse Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationTx
+    ///</summary>
+    [ComImportAttribute()]
+    [GuidAttribute("32468B0C-FA42-4353-A577-20126C32EA90")]
+    [ClassInterfaceAttribute(ClassInterfaceType.None)]
+    [ComSourceInterfacesAttribute(typeof(IBaseObjectEvents), typeof(IGfpConfigurationTxEvents))]
+    public class ComGfpConfigurationTxClass : IGfpConfigurationTx, ComGfpConfigurationTx, IBaseObjectEvents_Event, IGfpConfigurationTxEvents_Event {
+        
+        /// <summary>
+        ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationTx.GetObjectState
+        ///</summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(1)]
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
+        
+        /// <summary>
+        ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationTx.GetMemberState
+        ///</summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(2)]
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetMemberState([InAttribute()] [MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string memberId);
+        
+        /// <summary>
+        ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationTx.GetMemberMinValue
+        ///</summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(3)]
+        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
+        public virtual extern object GetMemberMinValue([InAttribute()] [MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string memberId);
+        
+        /// <summary>
+        ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationTx.GetMemberMaxValue
+        ///</summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(4)]
+        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.Struct)]
+        public virtual extern object GetMemberMaxValue([InAttribute()] [MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string memberId);
+        
+        /// <summary>
+        ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationTx.GetAvailableMembers
+        ///</summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(5)]
+        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComMemberList GetAvailableMembers();
+        
+        /// <summary>
+        ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationTx.GetAvailableCdfUpis
+        ///</summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(50)]
+        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComGfpCdfUpiList GetAvailableCdfUpis();
+        
+        /// <summary>
+        ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationTx.GetAvailableExtensionModes
+        ///</summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(51)]
+        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComGfpExiList GetAvailableExtensionModes();
+        
+        /// <summary>
+        ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationTx->CdfUpi.get
+        ///</summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(52)]
+        [SpecialName()]
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCdfUpi get_CdfUpi();
+        
+        /// <summary>
+        ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationTx->CdfUpi.set
+        ///</summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(52)]
+        [SpecialName()]
+        public virtual extern void set_CdfUpi([InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCdfUpi pCdfUpi);
+        
+        /// <summary>
+        ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationTx->ExtensionMode.get
+        ///</summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(53)]
+        [SpecialName()]
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpExi get_ExtensionMode();
+        
+        /// <summary>
+        ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationTx->ExtensionMode.set
+        ///</summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(53)]
+        [SpecialName()]
+        public virtual extern void set_ExtensionMode([InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpExi pExtensionHeaderIdentifier);
+    }
+}

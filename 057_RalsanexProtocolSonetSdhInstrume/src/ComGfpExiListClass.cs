@@ -1,0 +1,24 @@
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    using System.Runtime.InteropServices.CustomMarshalers;
+    using System.Collections;
+    
+    
+    /// <summary>
+    ///Klasse Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpExiList
+    ///</summary>
+    [ComImportAttribute()]
+    [GuidAttribute("2A686D2B-F407-4A89-A045-35BBACF20D2A")]
+    [ClassInterfaceAttribute(ClassInterfaceType.None)]
+    public class ComGfpExiListClass : IGfpExiList, ComGfpExiList, System.Collections.IEnumerable {
+        
+        /// <summary>
+        ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpExiList.GetEnumerator
+        ///</summary>
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [DispIdAttribute(-4)]
+        [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(EnumeratorToEnumVariantMarshaler))]
+        public virtual extern System.Collections.IEnumerator GetEnumerator();
+    }
+}

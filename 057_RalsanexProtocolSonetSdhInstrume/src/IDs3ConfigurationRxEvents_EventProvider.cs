@@ -1,0 +1,53 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Collections;
+
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
+
+
+    /// <summary>
+    /// Implementation of the 
+    /// <c>Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs3ConfigurationRxEvents_Event</c>
+    /// interface for the provider of the event.
+    /// </summary>	
+    internal sealed class IDs3ConfigurationRxEvents_EventProvider: IDs3ConfigurationRxEvents_Event, IDisposable {
+        /// <summary>
+        /// Finds the connection point for the event IID built from these bytes and creates the
+        /// empty sink list at the same time.
+        /// </summary>
+        void Init() {
+            UCOMIConnectionPoint l_connectionPoint = null;
+            Guid l_eventsGuid = new Guid(
+                new byte[]{(byte)112, (byte)59, (byte)23, (byte)79, (byte)242, (byte)1, (byte)51, (byte)72, (byte)172, (byte)133, (byte)74, (byte)152, (byte)193, (byte)25, (byte)0, (byte)84});
+
+            m_ConnectionPointContainer.FindConnectionPoint(ref l_eventsGuid, out l_connectionPoint);
+            m_ConnectionPoint = (UCOMIConnectionPoint)l_connectionPoint;
+            m_aEventSinkHelpers = new ArrayList();
+        }
+        UCOMIConnectionPointContainer	m_ConnectionPointContainer;
+        /// <summary>
+        /// The RCW must implement the connection point container interface, or the cast throws. The
+        /// connection point lookup happens later, in Init.
+        /// </summary>
+        public IDs3ConfigurationRxEvents_EventProvider(object RCW) {
+            m_ConnectionPointContainer = (UCOMIConnectionPointContainer)RCW;
+        }
+
+        ArrayList m_aEventSinkHelpers;
+        UCOMIConnectionPoint m_ConnectionPoint;
+
+        #region IDisposable memebers
+        /// <summary>
+        /// Calls Finalize directly, then SuppressFinalize so the runtime does not run the finalizer
+        /// again for this object.
+        /// </summary>
+        public void Dispose() {
+            Finalize();
+            GC.SuppressFinalize(this);
+        }
+        #endregion
+
+    }
+
+
+}

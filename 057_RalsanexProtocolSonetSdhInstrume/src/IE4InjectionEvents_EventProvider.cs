@@ -1,0 +1,52 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Collections;
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
+
+
+    /// <summary>
+    /// Implementation of the 
+    /// <c>Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IE4InjectionEvents_Event</c>
+    /// interface for the provider of the event.
+    /// </summary>	
+    internal sealed class IE4InjectionEvents_EventProvider: IE4InjectionEvents_Event, IDisposable {
+        /// <summary>
+        /// Finds the connection point for the event IID built from these bytes and creates the
+        /// empty sink list at the same time.
+        /// </summary>
+        void Init() {
+            UCOMIConnectionPoint l_connectionPoint = null;
+            Guid l_eventsGuid = new Guid(
+                new byte[]{(byte)19, (byte)235, (byte)97, (byte)241, (byte)51, (byte)168, (byte)145, (byte)65, (byte)141, (byte)152, (byte)64, (byte)96, (byte)248, (byte)112, (byte)14, (byte)162});
+
+            m_ConnectionPointContainer.FindConnectionPoint(ref l_eventsGuid, out l_connectionPoint);
+            m_ConnectionPoint = (UCOMIConnectionPoint)l_connectionPoint;
+            m_aEventSinkHelpers = new ArrayList();
+        }
+        UCOMIConnectionPointContainer	m_ConnectionPointContainer;
+        /// <summary>
+        /// The RCW must implement the connection point container interface, or the cast throws. No
+        /// connection point is looked up here.
+        /// </summary>
+        public IE4InjectionEvents_EventProvider(object RCW) {
+            m_ConnectionPointContainer = (UCOMIConnectionPointContainer)RCW;
+        }
+
+        ArrayList m_aEventSinkHelpers;
+        UCOMIConnectionPoint m_ConnectionPoint;
+
+        #region IDisposable memebers
+        /// <summary>
+        /// Calls Finalize directly, then SuppressFinalize so the runtime does not run the finalizer
+        /// a second time.
+        /// </summary>
+        public void Dispose() {
+            Finalize();
+            GC.SuppressFinalize(this);
+        }
+        #endregion
+
+    }
+
+
+}

@@ -1,0 +1,52 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Collections;
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
+
+
+    /// <summary>
+    /// Implementation of the 
+    /// <c>Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IGfpOhStatisticRxEvents_Event</c>
+    /// interface for the provider of the event.
+    /// </summary>	
+    internal sealed class IGfpOhStatisticRxEvents_EventProvider: IGfpOhStatisticRxEvents_Event, IDisposable {
+        /// <summary>
+        /// Finds the connection point for the event IID built from these bytes and creates the
+        /// empty sink list at the same time.
+        /// </summary>
+        void Init() {
+            UCOMIConnectionPoint l_connectionPoint = null;
+            Guid l_eventsGuid = new Guid(
+                new byte[]{(byte)241, (byte)214, (byte)172, (byte)241, (byte)64, (byte)134, (byte)42, (byte)75, (byte)173, (byte)91, (byte)48, (byte)69, (byte)224, (byte)56, (byte)187, (byte)105});
+
+            m_ConnectionPointContainer.FindConnectionPoint(ref l_eventsGuid, out l_connectionPoint);
+            m_ConnectionPoint = (UCOMIConnectionPoint)l_connectionPoint;
+            m_aEventSinkHelpers = new ArrayList();
+        }
+        UCOMIConnectionPointContainer	m_ConnectionPointContainer;
+        /// <summary>
+        /// The RCW must implement the connection point container interface, or the cast throws. The
+        /// connection point lookup happens later, in Init.
+        /// </summary>
+        public IGfpOhStatisticRxEvents_EventProvider(object RCW) {
+            m_ConnectionPointContainer = (UCOMIConnectionPointContainer)RCW;
+        }
+
+        ArrayList m_aEventSinkHelpers;
+        UCOMIConnectionPoint m_ConnectionPoint;
+
+        #region IDisposable memebers
+        /// <summary>
+        /// Calls Finalize directly, then SuppressFinalize so the runtime does not run the finalizer
+        /// again for this object.
+        /// </summary>
+        public void Dispose() {
+            Finalize();
+            GC.SuppressFinalize(this);
+        }
+        #endregion
+
+    }
+
+
+}

@@ -1,0 +1,19 @@
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
+{
+    /// <summary>
+    /// ClassInterfaceType.None means COM sees only the implemented event interface, with no class
+    /// interface generated.
+    /// </summary>
+    [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
+    public sealed class ILopInjectionEvents_SinkHelper : ILopInjectionEvents
+    {
+        /// <summary>
+        /// Connection cookie for this sink; it starts at 0 and the owner sets it.
+        /// </summary>
+        public int m_dwCookie;
+        internal ILopInjectionEvents_SinkHelper()
+        {
+            m_dwCookie = 0;
+        }
+    }
+}

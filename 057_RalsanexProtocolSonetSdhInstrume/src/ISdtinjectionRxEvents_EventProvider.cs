@@ -1,0 +1,48 @@
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.InteropServices;
+    
+    
+    internal sealed partial class ISdtinjectionRxEvents_EventProvider : ISdtinjectionRxEvents_Event, System.IDisposable
+    {
+        
+        private UCOMIConnectionPointContainer m_ConnectionPointContainer;
+        
+        private ArrayList m_aEventSinkHelpers;
+        
+        private UCOMIConnectionPoint m_ConnectionPoint;
+        
+        /// <summary>
+        /// Binds to the connection point for this event interface by the IID below and starts an
+        /// empty sink list; the constructor does no lookup.
+        /// </summary>
+        private void Init()
+        {
+            UCOMIConnectionPoint tmp = null;
+            Guid g = new Guid(new byte[] {156, 178, 124, 246, 148, 206, 60, 78, 166, 242, 29, 38, 0, 131, 163, 47});
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
+            this.m_ConnectionPoint = ((UCOMIConnectionPoint)(tmp));
+            this.m_aEventSinkHelpers = new ArrayList();
+        }
+        
+        /// <summary>
+        /// The cast queries the COM object for the container interface, so an object without it
+        /// throws InvalidCastException here.
+        /// </summary>
+        public ISdtinjectionRxEvents_EventProvider(object A_1)
+        {
+            this.m_ConnectionPointContainer = ((UCOMIConnectionPointContainer)(A_1));
+        }
+        
+        /// <summary>
+        /// Runs the finalization cleanup directly, then tells the GC not to run it a second time.
+        /// </summary>
+        public void Dispose()
+        {
+            this.Finalize();
+            System.GC.SuppressFinalize(this);
+        }
+    }
+}

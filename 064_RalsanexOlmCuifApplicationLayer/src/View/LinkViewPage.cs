@@ -1,0 +1,402 @@
+using System;
+using System.Windows.Forms;
+using Ralsanex.Kernos.UI.Framework;
+using Ralsanex.Kernos.Windows.Controls;
+using Ralsanex.Olm.UI.LinkView;
+using Ralsanex.Olm.UI.LinkView.LinkViewData;
+using Ralsanex.Olm.Cuif.MvpBase;
+using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;
+using Ralsanex.Olm.Cuif.ApplicationLayer.Properties;
+
+namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
+{
+    public partial class LinkViewPage : Ralsanex.Kernos.UI.Framework.Page, IMvpViewLinkView
+    {
+        private IMvpPresenterLinkView presenter;
+        public LinkView linkView;
+        private int currentSplitterRatio;
+        private Ralsanex.Kernos.Unit distanceUnit;
+
+        public LinkViewPage()
+        {
+            InitializeComponent();
+            navigableZone.Dock = DockStyle.Fill;
+ 
+                navigableZone.GotFocus += new EventHandler(navigableZone_GotFocus);
+    
+            this.KeyDown += new KeyEventHandler(LinkViewPage_KeyDown);
+        }
+
+       
+        /// <summary>
+        /// Any key on the page moves focus back to the link view, which must already exist by then.
+        /// </summary>
+        private void LinkViewPage_KeyDown(object sender, KeyEventArgs e)
+        {
+            this.linkView.SetFocus();
+        }
+
+        private void LinkViewPage_Load(object sender, EventArgs e)
+		{
+		}
+
+        private void navigableZone_Enter(object sender, EventArgs e)
+        {
+            NavigableZone zone = sender as NavigableZone;
+            if (zone != null && zone.Controls.Count > 0)
+            {
+                foreach (Control control in zone.Controls)
+                {
+                    if (control as LinkView != null)
+                    {
+                        ActiveControl = control;
+                        (control as LinkView).SetFocus();
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Same as the Enter handler: focus reaching the zone is passed on to the first link view
+        /// it holds, so keys go to the view and not the container.
+        /// </summary>
+        private void navigableZone_GotFocus(object sender, EventArgs e)
+        {
+            NavigableZone zone = sender as NavigableZone;
+            if (zone != null && zone.Controls.Count > 0)
+            {
+                foreach (Control control in zone.Controls)
+                {
+                    if (control as LinkView != null)
+                    {
+                        ActiveControl = control;
+                        (control as LinkView).SetFocus();
+                        break;
+                    }
+                }
+            }
+        }
+
+        #region LinkView 
+
+        private void linkView_LinkedElementSelected(object sender, LinkElementEventArgs e)
+        {
+            // Only the first element of the event is forwarded; the presenter receives a single
+            // element per selection.
+            LinkViewData.IElement linkViewElement = e.Elements[0];
+            this.presenter.SelectLinkElement(linkViewElement);
+        }
+
+        private void setLinkView()
+        {
+            this.linkView.Location = new System.Drawing.Point(6, 4);
+            
+            // The OLM40 platform has a wider screen, so the view is 660 pixels wide there and 495
+            // elsewhere; the height is 215 on both.
+            if (this.WorkContext.Services.GetService<Ralsanex.Olm.Cuif.ApplicationLayer.ApplicationInfoServices>().CurrentSupportedPlatform == SupportedPlatform.OLM40)
+            {
+                this.linkView.Size = new System.Drawing.Size(660, 215);
+            }
+            else
+            {
+                this.linkView.Size = new System.Drawing.Size(495, 215);
+            }
+            linkView.DistanceUnit = this.distanceUnit;
+            linkView.PowerMeterResultVisible = true;
+            linkView.LinkedElementSelected += new EventHandler<LinkElementEventArgs>(linkView_LinkedElementSelected);
+
+            this.linkView.LinkViewSoundRaised += new LinkViewSoundHandler(linkView_LinkViewSoundRaised);
+            
+            // The view is added to the zone before the remaining look-and-feel settings are
+            // applied.
+            this.navigableZone.Controls.Add(this.linkView);
+            linkView.FiberSectionEnabled = false;
+            linkView.ElementSelectionPixelRangeOverView = 8;
+            linkView.FocusColor = System.Drawing.Color.FromArgb(163, 187, 210);
+            linkView.FocusBoarderThickness = 3;
+            linkView.TabStop = false;
+            
+            linkView.EnableSoundFunctionalities = true;
+            linkView.LeftMouseClick += new LinkViewMouseClick(linkView_LeftMouseClick);
+        }
+
+        private void linkView_LeftMouseClick()
+        {
+            if (this.linkView != null)
+            {
+                navigableZone.ZoneActivationManager.ActivateZone(navigableZone);
+            }
+        }
+
+
+        /// <summary>
+        /// Maps link view sound requests to instrument sounds; modes not listed here play nothing.
+        /// </summary>
+        private void linkView_LinkViewSoundRaised(SoundEventArgs e)
+        {
+            SoundMode soundMode = e.SoundMode;
+            ISoundNotification soundNotification = this.WorkContext.Services.GetService<ISoundNotification>();
+
+            switch (soundMode)
+            {
+                case SoundMode.FIBER_END_NOT_REFLECTIVE:
+                    soundNotification.PlayDiagnosticMessageFound();
+                    break;
+                case SoundMode.LINK_GLOBAL_FAIL:
+                    soundNotification.PlayGlobalStatusFail();
+                    break;
+                // Pass and the other global results share the end-of-link sound; only a failure
+                // has its own.
+                case SoundMode.LINK_GLOBAL_OHTERS:
+                case SoundMode.LINK_GLOBAL_PASS:
+                    soundNotification.PlayEndOfLinkView();
+                    break;
+            }
+        }
+
+        #endregion
+
+        #region IMVCViewLinkView members
+
+        public Ralsanex.Olm.Cuif.MvpBase.IMvpPresenter MvpPresenter
+        {
+            set
+            {
+                presenter = value as Ralsanex.Olm.Cuif.ApplicationLayer.Presenter.IMvpPresenterLinkView;
+            }
+            get
+            {
+                return presenter;
+            }
+        }
+
+
+        public Control Control
+        {
+            get
+            {
+                return this;
+            }
+        }
+
+        public void SetDistanceUnit(VariableDataElement<Ralsanex.Kernos.Unit> distanceUnit)
+        {
+            this.distanceUnit = distanceUnit.Value;
+            if (this.linkView != null)
+            {
+                this.linkView.DistanceUnit = this.distanceUnit;
+            }
+        }
+
+        public void SetLinkViewData(VariableDataElement<OlmMeasurementDataBuilder> targetMeasurement)
+        {
+            if (this.linkView == null)
+            {
+                this.linkView = new LinkView();
+                this.setLinkView();
+            }
+            this.linkView.PowerMeterResultVisible = true;
+            this.linkView.LinkGlobalResultVisible = true;
+			IInstrumentManager instrumentManager = this.WorkContext.Services.GetService<IInstrumentManager>();
+            // Acquisition mode shows acquired results; any other trace mode shows the link in
+            // threshold-editing mode, which always restores a selection below.
+            if (WorkContext.Services.GetService<Ralsanex.Olm.Cuif.ApplicationLayer.Model.MeasureModel>().TraceMode == Ralsanex.Olm.Cuif.ApplicationLayer.Model.ETraceMode.EAcquisitionModeTrace)
+            {
+                if (instrumentManager.IsAcquisitionInProgress)
+                {
+                    // A freshly started acquisition clears the selection flag so a selection from
+                    // the previous run is not restored while new data arrives.
+                    if (instrumentManager.IsAcquisitionStarted)
+                    {
+                        this.linkView.LinkElementSelectedDuringAcquisition = false;
+                    }
+                    this.linkView.SetElements(TargetMode.ACQUIRED, targetMeasurement.Value, instrumentManager.IsAcquisitionCompleted);
+                    // The flag is set after SetElements so the element list is already rebuilt
+                    // when the selection is restored below.
+                    if (instrumentManager.IsAcquisitionStoppedByUser || instrumentManager.IsAcquisitionCompleted)
+                    {
+                        this.linkView.LinkElementSelectedDuringAcquisition = true;
+                    }
+                }
+                else
+                {
+                    this.linkView.SetElements(TargetMode.ACQUIRED, targetMeasurement.Value, instrumentManager.IsAcquisitionCompleted);
+                }
+            }
+            else
+            {
+                this.linkView.SetElements(TargetMode.THRESH_EDIT, targetMeasurement.Value);
+            }
+
+            // The trace mode is read again rather than reusing the first result, so both checks
+            // must stay in step if the mode test changes.
+            if (WorkContext.Services.GetService<Ralsanex.Olm.Cuif.ApplicationLayer.Model.MeasureModel>().TraceMode == Ralsanex.Olm.Cuif.ApplicationLayer.Model.ETraceMode.EAcquisitionModeTrace)
+			{
+				if(linkView.LinkElementSelectedDuringAcquisition)
+				{
+					getSelectedElement(targetMeasurement);
+				}
+				// Once the acquisition is completed the flag is cleared after one restore, so
+				// later pushes of the same result do not reselect.
+				if(instrumentManager.IsAcquisitionCompleted)
+				{
+					linkView.LinkElementSelectedDuringAcquisition = false;
+				}
+			}
+			else
+			{
+				getSelectedElement(targetMeasurement);
+			}
+        }
+
+        /// <summary>
+        /// Reselects the element at the index the link view last reported; if that index is past
+        /// the end of the list, for example 5 in a list of 3, the head is used instead. With an
+        /// empty list nothing is selected and null is returned.
+        /// </summary>
+        private LinkViewData.IElement getSelectedElement(VariableDataElement<OlmMeasurementDataBuilder> targetMeasurement)
+        {
+			LinkViewData.IElement selectedElement = null;
+            // An index equal to Count would be out of range, so the comparison is strict.
+            if (linkView.LastLinkElementSelected < targetMeasurement.Value.LinkViewSpecific.ElementsLinkedList.Count)
+            {
+				selectedElement = targetMeasurement.Value.LinkViewSpecific.ElementsLinkedList[linkView.LastLinkElementSelected].Value[0];
+                this.presenter.SelectLinkElement(selectedElement);
+            }
+            else if (targetMeasurement.Value.LinkViewSpecific.ElementsLinkedList.Head != null)
+            {
+				selectedElement = targetMeasurement.Value.LinkViewSpecific.ElementsLinkedList.Head.Value[0];
+                this.presenter.SelectLinkElement(selectedElement);
+            }
+			return selectedElement;
+		}
+
+        public void ClearLinkView()
+        {
+            if (this.linkView != null)
+            {
+                this.linkView.PowerMeterResultVisible = false;
+                this.linkView.LinkGlobalResultVisible = false;
+                this.linkView.Clear();
+            }
+        }
+
+        /// <summary>
+        /// The zone joins the workspace activation manager with priority 2 only once the view is
+        /// created, because the workspace service is reached through the work context.
+        /// </summary>
+        public override void OnCreateView(ViewID ID, object tag)
+        {
+            base.OnCreateView(ID, tag);
+            navigableZone.ZonePriority = 2;
+            navigableZone.ZoneActivationManager = this.WorkContext.Services.GetService<IPrimaryApplicationWorkspaceService>().ZoneActivationManager;
+		}
+
+        /// <summary>
+        /// The value may carry '*' marks at either end, which are trimmed before parsing; for
+        /// example "*4*" gives 4. Text that is not an integer gives 0.
+        /// </summary>
+        public void ChangeSplitterRatio(VariableDataElement<string> splitterRatio)
+        {
+            int ratio;
+
+            if (int.TryParse(splitterRatio.Value.Trim(new char[] { '*' }), out ratio))
+            {
+                currentSplitterRatio = ratio;
+            }
+            else
+            {
+                currentSplitterRatio = 0;
+            }
+        }
+
+        public void ChangeSelectedElement(VariableDataElement<bool> preserveLastSelected)
+        {
+            this.linkView.RequiredlastLinkElementSelected = preserveLastSelected.Value;
+        }
+
+        /// <summary>
+        /// The trimmed text is matched against the localized element names; text matching none of
+        /// them leaves the type UNKNOWN.
+        /// </summary>
+        public void ChangeElement(VariableDataElement<string> element)
+        {
+            LinkElementType type = LinkElementType.UNKNOWN;
+            string ELEMENT = element.Value.Trim(new char[] { '*' });
+            if (ELEMENT == Resources.SC_OUT_OF_RANGE)
+            {
+                type = LinkElementType.OUT_OF_RANGE;
+            }
+            else if (ELEMENT == Resources.SC_UNKNOWN)
+            {
+                type = LinkElementType.UNKNOWN;
+            }
+            else if (ELEMENT == Resources.SC_CONNECTOR)
+            {
+                type = LinkElementType.CONNECTOR;
+            }
+            else if (ELEMENT == Resources.SC_SPLICE)
+            {
+                type = LinkElementType.SPLICE;
+            }
+            else if (ELEMENT == Resources.SC_SPLITTER)
+            {
+                type = LinkElementType.SPLITTER;
+            }
+            else if (ELEMENT == Resources.SC_MACROBEND)
+            {
+                type = LinkElementType.MACROBEND;
+            }
+
+            // In the error state the type is not changed, but the selected element is still
+            // redrawn so the display returns to its stored type.
+            if (element.DataState != EDataElementState.ERROR)
+            {
+                this.presenter.ChangeElementType(this.presenter.GetCurrentSelectedElement(), type, currentSplitterRatio);
+            }
+            this.linkView.RefreshLinkElement(this.presenter.GetCurrentSelectedElement());
+        }
+
+        /// <summary>
+        /// Converts an Olm.LinkElementType to a LinkViewData.ElementTypes
+        /// </summary>
+        /// <param name="linkElementType"></param>
+        /// <returns></returns>
+        static private ElementType getElementType(LinkElementType linkElementType)
+        {
+            ElementType currentElementType = ElementType.UNKNOWN;
+            switch (linkElementType)
+            {
+                case LinkElementType.CONNECTOR:
+                    currentElementType = ElementType.CONNECTOR;
+                    break;
+                case LinkElementType.MACROBEND:
+                    currentElementType = ElementType.MACROBEND;
+                    break;
+                case LinkElementType.OUT_OF_RANGE:
+                    currentElementType = ElementType.OUT_OF_RANGE;
+                    break;
+                case LinkElementType.SPLICE:
+                    currentElementType = ElementType.SPLICE;
+                    break;
+                case LinkElementType.SPLITTER:
+                    currentElementType = ElementType.SPLITTER;
+                    break;
+                case LinkElementType.UNKNOWN:
+                    currentElementType = ElementType.UNKNOWN;
+                    break;
+            }
+
+
+            return currentElementType;
+        }
+
+        public void ChangeElementStatus(VariableDataElement<bool> elementChanged)
+        {
+            presenter.GetCurrentSelectedElement().OriginalLinkElement.Changed = elementChanged.Value;
+        }
+
+        #endregion
+    }
+}

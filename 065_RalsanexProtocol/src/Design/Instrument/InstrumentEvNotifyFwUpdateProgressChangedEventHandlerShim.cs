@@ -1,0 +1,75 @@
+using System;
+using System.Runtime.Remoting;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using Ralsanex.Kernos.Log;
+
+namespace Ralsanex.Protocol.Design.Instrument
+{
+    /// <summary>
+    /// Summary description for InstrumentEvNotifyFwUpdateProgressChangedEventHandlerShim.
+    /// </summary>
+    public sealed class InstrumentEvNotifyFwUpdateProgressChangedEventHandlerShim : MarshalByRefObject, IDisposable
+    {								
+        /// <summary>
+        /// Holds only the target delegate; Dispose removes it again.
+        /// </summary>
+        private InstrumentEvNotifyFwUpdateProgressChangedEventHandler notifyUpdate;
+        private InstrumentEvNotifyFwUpdateProgressChangedEventHandler target;
+        private ProtocolInstrument instrumentInstance;
+
+        /// <summary>
+        /// Subscribes to the firmware-update progress event and forwards each report to target.
+        /// </summary>
+        public InstrumentEvNotifyFwUpdateProgressChangedEventHandlerShim(ProtocolInstrument instrumentInstance, InstrumentEvNotifyFwUpdateProgressChangedEventHandler target)
+        {
+            this.target = target;
+            notifyUpdate += this.target;
+            this.instrumentInstance = instrumentInstance;
+            
+            this.instrumentInstance.InstrumentEvNotifyFwUpdateProgressChanged +=new InstrumentEvNotifyFwUpdateProgressChangedEventHandler(OnNotifyUpdate);			
+        }
+
+
+        /// <summary>
+        /// Returning null gives the remoted object an infinite lease, so it lives until Dispose
+        /// unhooks it.
+        /// </summary>
+        public override object InitializeLifetimeService()
+        {
+            //this object never goes out of scope
+            return null;
+        }
+		
+        public void OnNotifyUpdate(object sender, InstrumentEvNotifyFwUpdateProgressChangedEventArgs e)
+        {
+            //Check when using Async Marshal. Case of control who use this event such as CommandManager and SMLManager se usa a callback
+            ISynchronizeInvoke invoke = this.notifyUpdate.Target as ISynchronizeInvoke;
+            
+            // With no synchronizing target, or no marshal needed, BeginInvoke is used, so handlers
+            // may see progress reports out of order. Otherwise Invoke blocks until the target's
+            // thread runs it.
+            if(invoke ==null || !invoke.InvokeRequired )			
+            {
+                //An Async is fired when on the same thread..(exmaple :Command) 
+                this.notifyUpdate.BeginInvoke(sender,e,null ,null );		
+            }
+            else
+            {
+                this.notifyUpdate.Invoke(sender,e);	
+            }			
+        }
+
+        #region IDisposable Members
+
+        /// <summary>
+        /// Unhooks from the instrument so it no longer keeps the shim and its target alive.
+        /// </summary>
+        public void Dispose()
+        {
+            this.notifyUpdate -= target;
+            this.instrumentInstance.InstrumentEvNotifyFwUpdateProgressChanged -= new InstrumentEvNotifyFwUpdateProgressChangedEventHandler(OnNotifyUpdate);				
+        }
+        #endregion
+    }
+}

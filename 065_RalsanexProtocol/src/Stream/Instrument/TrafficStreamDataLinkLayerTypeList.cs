@@ -1,0 +1,29 @@
+using System;
+using System.Runtime.InteropServices;
+using Ralsanex.Protocol.Design.Instrument;
+using Instr = Ralsanex.Protocol.Instrument.Interop;
+
+namespace Ralsanex.Protocol.Stream.Instrument
+{
+	/// <summary>
+	/// Summary description for TrafficStreamDataLinkLayerTypeList.
+	/// </summary>
+	public class TrafficStreamDataLinkLayerTypeList : IntList, Instr.ComTrafficStreamDataLinkLayerTypeList, Instr.ITrafficStreamDataLinkLayerTypeList
+    {
+        #region Constructor
+
+        /// <summary>
+        /// The COM list is 1-based and this list is 0-based. The COM reference is released fully
+        /// after copying.
+        /// </summary>
+        public TrafficStreamDataLinkLayerTypeList (Instr.ITrafficStreamDataLinkLayerTypeList listToCopy) : base (listToCopy.Count)
+        {
+            for (int i = 1; i <= listToCopy.Count; i++)
+                this.SetValue(i-1,listToCopy[i]);
+
+            // Free object
+            while (Marshal.ReleaseComObject (listToCopy) != 0);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,3 @@
+namespace Ralsanex.Protocol.TestManager.Instrument
+{
+}

@@ -1,0 +1,17 @@
+using Ralsanex.Protocol.Instrument.Framework.Database;
+
+namespace Ralsanex.Protocol.Instrument.TFConnector
+{
+    /// <summary>
+    /// A Command used to get or set Global Connector database configuration.
+    /// </summary>
+    public interface IDbOpticLaneLaserInjectionTxCommand
+    {
+        /// <summary>
+        /// This method creates the serialized command for laser status
+        /// </summary>
+        /// <param name="laserStatus">laser status</param>
+        /// <returns>Returns serializable command with config</returns>
+        ISerializedCommand CreateLaserStatusCommand(bool laserStatus);
+    }
+}

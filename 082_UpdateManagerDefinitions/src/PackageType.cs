@@ -1,0 +1,12 @@
+namespace UpdateManager.Definitions
+{
+    /// <summary>
+    /// Kind of package: a full product, a service pack or a hot fix.
+    /// </summary>
+    public enum PackageType
+    {
+        ProductPack,
+        ServicePack,
+        HotFix
+    }
+}

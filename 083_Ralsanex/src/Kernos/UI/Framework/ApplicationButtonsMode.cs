@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace Ralsanex.Kernos.UI.Framework
+{
+    /// <summary>
+    /// Which application button is enabled: virtual keyboard or information.
+    /// </summary>
+    public enum ApplicationButtonsMode
+    {
+        VirtualKeyboardButtonEnabled,
+        InformationButtonEnabled,
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Windows.Forms;
+
+namespace Ralsanex.Kernos.UI.Framework
+{
+    /// <summary>
+    /// A single button or one that toggles between two states.
+    /// </summary>
+    public enum StartButtonStyle
+    {
+        Single,
+        TwoState,
+    }
+}

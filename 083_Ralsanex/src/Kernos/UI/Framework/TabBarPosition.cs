@@ -1,0 +1,9 @@
+namespace Ralsanex.Kernos.UI.Framework {
+    /// <summary>
+    /// Top comes first, so it is the default value of this type.
+    /// </summary>
+    public enum TabBarPosition {
+        Top,
+        Bottom
+    }
+}

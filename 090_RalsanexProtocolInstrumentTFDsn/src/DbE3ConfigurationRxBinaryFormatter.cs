@@ -1,0 +1,102 @@
+using Ralsanex.Kernos.Framework.Core;
+
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+using Ralsanex.Protocol.Instrument.TFDsnTypes;
+
+namespace Ralsanex.Protocol.Instrument.TFDsn
+{
+  /// <summary>
+  /// Binary formatter for receive-only E3 settings. It also serves as the command factory for the
+  /// receive controller.
+  /// </summary>
+  public class DbE3ConfigurationRxBinaryFormatter
+    : IDbObjectBinaryFormatter<DbE3ConfigurationRx>,
+      IDbE3ConfigurationRxCommand
+  {
+    #region Fields
+
+    private readonly IDbObjectID                     m_dbObjectID;
+    private readonly IPrimitiveBinaryFormatterFactory m_primitiveFormatterFactory;
+    #endregion
+
+
+    #region Construction
+
+    /// <summary>
+    /// Both arguments are required. The object ID is handed on to the coupled formatter, which owns
+    /// the wire layout.
+    /// </summary>
+    public DbE3ConfigurationRxBinaryFormatter( IPrimitiveBinaryFormatterFactory primitiveFormatterFactory, IDbObjectID objectID )
+    {
+      Guard.ThrowIfParamNull( objectID, "objectID" );
+      Guard.ThrowIfParamNull( primitiveFormatterFactory, "primitiveFormatterFactory" );
+
+      m_dbObjectID = objectID;
+      m_primitiveFormatterFactory = primitiveFormatterFactory;
+    }
+
+    #endregion
+
+    #region IDbObjectFormatter Members
+
+    IDbObject IDbObjectFormatter.CreateDbObject()
+    {
+      return new DbE3ConfigurationRx();
+    }
+
+    #endregion
+
+    #region IDbObjectFormatter<DbE3ConfigurationRx> Members
+
+    DbE3ConfigurationRx IDbObjectFormatter<DbE3ConfigurationRx>.CreateDbObject()
+    {
+      return new DbE3ConfigurationRx();
+    }
+    #endregion
+
+    #region IDbBinaryFormatter Members
+
+    object IDbBinaryFormatter.CreateObject( IDbBinaryReader reader )
+    {
+      return new DbE3ConfigurationRx();
+    }
+
+    void IDbBinaryFormatter.Deserialize( object obj, IDbBinaryReader reader, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter )
+    {
+      DbE3ConfigurationRx v_structure = obj as DbE3ConfigurationRx;
+
+      // Stops a wrong-typed object before any bytes are consumed from the reader.
+      if ( v_structure == null )
+      {
+        Guard.Throw( new System.InvalidCastException( string.Format( "Could not cast {0} into DbE3ConfigurationRx", obj.GetType() ) ) );
+      }
+      // The binary form adds no header of its own. The bytes are exactly those of the coupled
+      // settings, so the receive and coupled layouts must stay identical.
+      IDbBinaryFormatter v_baseClassFormatter = new DbE3ConfigurationCoupledBinaryFormatter(
+        m_primitiveFormatterFactory,
+        m_dbObjectID );
+
+      v_baseClassFormatter.Deserialize( obj, reader, serializationConfiguration, polymorphicFormatter );
+    }
+
+    void IDbBinaryFormatter.Serialize( object obj, IDbBinaryWriter writer, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter )
+    {
+      DbE3ConfigurationRx v_structure = obj as DbE3ConfigurationRx;
+
+      if ( v_structure == null )
+      {
+        Guard.Throw( new System.InvalidCastException( string.Format( "Could not cast {0} into DbE3ConfigurationRx", obj.GetType() ) ) );
+      }
+      // This must mirror Deserialize. Writing anything extra here would shift every byte that
+      // Deserialize reads.
+      IDbBinaryFormatter v_baseClassFormatter = new DbE3ConfigurationCoupledBinaryFormatter(
+         m_primitiveFormatterFactory,
+         m_dbObjectID );
+
+      v_baseClassFormatter.Serialize( obj, writer, serializationConfiguration, polymorphicFormatter );
+    }
+
+    #endregion
+
+  }
+}

@@ -1,0 +1,11 @@
+namespace Ralsanex.Protocol.Application.Framework
+{
+    using Ralsanex.Protocol.Application.ModelServices;
+    using Ralsanex.Protocol.Client.Framework.Types;
+
+    public interface IBodyHeaderReportModelProvider : IModelProvider
+    {
+        //Report details model
+        IModelID ReportDetailsModelID { get; }
+    }
+}

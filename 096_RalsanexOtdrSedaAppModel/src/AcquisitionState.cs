@@ -1,0 +1,18 @@
+using Ralsanex.Otdr;
+using Ralsanex.Kernos;
+
+namespace Ralsanex.Otdr.Seda.AppModel
+{
+	/// <summary>
+	/// The stop states record whether the stopped acquisition was saved, discarded or left unsaved.
+	/// </summary>
+	public enum AcquisitionState
+	{
+		AcquistionStart,		
+		AcquisitionStop,
+		AcquistionStopNotSaved, 
+		AcquistionStopSaved,
+		AcquistionStopDiscard,
+
+	}
+}

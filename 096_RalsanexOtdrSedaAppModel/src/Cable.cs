@@ -1,0 +1,17 @@
+using Ralsanex.Otdr;
+
+namespace Ralsanex.Otdr.Seda.AppModel
+{
+    /// <summary>
+    /// Has no state or behaviour. The constructor does nothing.
+    /// </summary>
+    class Cable
+    {
+        #region Constructors
+        public Cable()
+        {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,18 @@
+using Microsoft.Win32;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Kernos.UI.Controls.Win.Imager.Interop
+{
+    [ClassInterface(ClassInterfaceType.None)]
+    public sealed class _IImageEvents_SinkHelper : _IImageEvents
+    {
+        /// <summary>
+        /// Starts at zero; holds the connection cookie for this sink.
+        /// </summary>
+        public int m_dwCookie;
+        internal _IImageEvents_SinkHelper()
+        {
+            m_dwCookie = 0;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Ralsanex.Protocol.DetectionTypes
+{
+    /// <summary>
+    /// An application that can also be reached remotely, through a published URL.
+    /// </summary>
+    public interface IRemotableProtocolApplicationManifest : IProtocolApplicationManifest
+    {
+        string RemotePublicationUrl
+        {
+            get;
+        }
+    }
+}

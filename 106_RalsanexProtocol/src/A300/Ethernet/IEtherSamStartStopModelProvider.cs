@@ -1,0 +1,16 @@
+using Ralsanex.Protocol.Instrument.Interop;
+
+namespace Ralsanex.Protocol.A300.Ethernet
+{
+    /// <summary>
+    /// Start/stop provider for EtherSam that also exposes the traffic stream injection model.
+    /// </summary>
+    public interface IEtherSamStartStopModelProvider : Ralsanex.Protocol.Ethernet.Framework.IStartStopModelProvider
+    {
+        /// <summary>
+        /// Traffic stream injection used while the test is started or stopped.
+        /// </summary>
+        ITrafficStreamInjection TrafficStreamModel { get; }
+        
+    }
+}

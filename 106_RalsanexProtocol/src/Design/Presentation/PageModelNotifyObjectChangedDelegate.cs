@@ -1,0 +1,7 @@
+namespace Ralsanex.Protocol.Design.Presentation
+{
+    /// <summary>
+    /// Called when a page model object changes.
+    /// </summary>
+    public delegate void PageModelNotifyObjectChangedDelegate();
+}

@@ -1,0 +1,33 @@
+using Ralsanex.Kernos.Windows.Controls;
+
+namespace Ralsanex.Protocol.Design.Presentation
+{
+    class XListViewHelper
+    {
+        /// <summary>
+        /// Public Constructor
+        /// </summary>
+        public XListViewHelper()
+        {
+
+        }
+
+        /// <summary>
+        /// Only these two display states set the text. In any other state subItem.Text stays as it
+        /// was.
+        /// </summary>
+        public void SetTransmitRate(IBandwidthModelElement bandwidthModelElement, XListViewSubItem subItem, Ethernet.SuiConversionEthernet.PortSpeed speed, SuiConversion.BandwidthRateUnit bandwidthRateUnit)
+        {
+            switch (bandwidthModelElement.DisplayState)
+            {
+                case Services.UI.Controls.DisplayState.Unavailable_Can_Be_Changed:
+                    subItem.Text = "--";
+                    break;
+
+                case Services.UI.Controls.DisplayState.Available_Cannot_Be_Changed:
+                    subItem.Text = bandwidthModelElement.GetValue(speed, bandwidthRateUnit);
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,57 @@
+using Ralsanex.Protocol.Design.Presentation;
+using Ralsanex.Protocol.Design.Instrument;
+using Ralsanex.Protocol.Design.Instrument.HostService.GeneratedCode;
+using Ralsanex.Protocol.Instrument.FrameworkTypes.Standards;
+using Ralsanex.Protocol.EtherSam.Presentation;
+using Ralsanex.Protocol.Services.UI.Controls;
+using Ralsanex.Protocol.Instrument.FrameworkTypes.Standards.Ethernet;
+using Ralsanex.Protocol.Application.FrameworkTypes;
+using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing;
+using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Streams;
+using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Builders;
+using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Presentation;
+using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Units;
+using Ralsanex.Protocol.Instrument.FrameworkTypes.Standards.Ip;
+using Ralsanex.Protocol.Design.UI;
+using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Impairments;
+using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Builders.Information;
+using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Builders.Policing;
+
+namespace Ralsanex.Protocol.EtherSam.Presentation
+{
+    /// <summary>
+    /// An object responsible for providing formatting information to
+    /// a <see cref="EtherSamMacIpUdpPageModel"/>.
+    /// </summary>
+    public class EtherSamMacIPUdpConfigurationLoader : IConfigurationLoader<EtherSamMacIpUdpPageModel, ProtocolInstrument>
+    {
+        #region Construction
+        public EtherSamMacIPUdpConfigurationLoader(IGlobalizationServices globalizationServices)
+        {
+            GlobalizationServices = globalizationServices;
+        }
+        #endregion
+
+        #region Proerties
+        private IGlobalizationServices GlobalizationServices { get; set; }
+        #endregion
+
+        /// <summary>
+        /// Sets the formatters for the TOS/DS and gateway fields. GlobalizationServices is not
+        /// null-checked in the constructor, so a null value would only fail later, when the gateway
+        /// formatter uses it.
+        /// </summary>
+        void IConfigurationLoader<EtherSamMacIpUdpPageModel, ProtocolInstrument>.LoadConfiguration(EtherSamMacIpUdpPageModel pageModel)
+        {
+            // The false label is given first and the true label second, as BoolFormatter expects.
+            pageModel.TosDSStatus.Formatter =
+                new BoolFormatter(pageModel.StringLoader.GetTosDsItem(false),
+                pageModel.StringLoader.GetTosDsItem(true));
+            // The TOS/DS byte is shown in hexadecimal with an uppercase "0X" prefix style, as set
+            // by HexStyle.Prefix0XUpper.
+            pageModel.TOSDSValue.Formatter = new HexFormatter(HexStyle.Prefix0XUpper);
+            pageModel.GatewayStatus.Formatter =
+                new EnabledDisabledBoolFormatter(GlobalizationServices);
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using Ralsanex.Protocol.Instrument.Interop;
+using Ralsanex.Protocol.Ethernet.Framework;
+using Ralsanex.Protocol.A300.Ethernet;
+using Ralsanex.Protocol.A300.Ethernet.Instrument.TestPackage;
+using Ralsanex.Protocol.Design.Instrument;
+using Ralsanex.Protocol.Design.Presentation;
+using Ralsanex.Protocol.Design.Presentation.Ethernet;
+using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using Ralsanex.Protocol.Design.Presentation.UI;
+using Ralsanex.Protocol.A300.Ethernet.Framework.ModelElementExclusion;
+using Ralsanex.Protocol.Design.Instrument.IXML.V2_5_0;
+using Ralsanex.Protocol.Services.IXML;
+using Ralsanex.Protocol.Design.Presentation.Ethernet.StatisticMetadata;
+using Ralsanex.Protocol.Design.Tools;
+using Ralsanex.Protocol.Capability.InstrumentServices;
+using Ralsanex.Protocol.Capability.AppRes;
+using Ralsanex.Protocol.Design.Presentation.Ethernet.TestSetup;
+using Ralsanex.Kernos.UI.Framework.Controls;
+using Ralsanex.Kernos.Windows.Controls.FlashScreen;
+using Ralsanex.Protocol.Design.Instrument.GPIB;
+using Ralsanex.Protocol.Design.Presentation.UI.TestConfigPages.Settings;
+
+
+
+namespace Ralsanex.Protocol.Rfc.Presentation
+{
+    /// <summary>
+    /// Applies the display settings for the back-to-back page.
+    /// </summary>
+    public class Rfc2544BackToBackConfigurationLoader : IConfigurationLoader<Rfc2544BackToBackPageModel, ProtocolInstrument>
+    {
+        /// <summary>
+        /// Kept from the constructor; LoadConfiguration does not use it.
+        /// </summary>
+        private IOperationConfirmation m_confirmation;
+
+        public Rfc2544BackToBackConfigurationLoader(IOperationConfirmation operationConfirmation)
+        {
+            m_confirmation = operationConfirmation;
+        }
+
+        void IConfigurationLoader<Rfc2544BackToBackPageModel, ProtocolInstrument>.LoadConfiguration(Rfc2544BackToBackPageModel pageModel)
+        {
+            ((ValueModelElement<double>)pageModel.MaxBurstDuration).Formatter = new DoubleFormatter(0);
+        }
+    }
+}

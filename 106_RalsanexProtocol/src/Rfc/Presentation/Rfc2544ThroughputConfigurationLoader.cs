@@ -1,0 +1,31 @@
+using Ralsanex.Protocol.Design.Presentation;
+using Ralsanex.Protocol.Design.Instrument;
+
+namespace Ralsanex.Protocol.Rfc.Presentation
+{
+    public class Rfc2544ThroughputConfigurationLoader : IConfigurationLoader<Rfc2544ThroughputPageModel, ProtocolInstrument>
+    {
+        private IOperationConfirmation m_confirmation;
+
+        public Rfc2544ThroughputConfigurationLoader(IOperationConfirmation operationConfirmation)
+        {
+            m_confirmation = operationConfirmation;
+        }
+
+        void IConfigurationLoader<Rfc2544ThroughputPageModel, ProtocolInstrument>.LoadConfiguration(
+            Rfc2544ThroughputPageModel pageModel)
+        {
+            // Test time is shown as a duration using the normal style.
+            pageModel.TestTime.Formatter = new DoubleTimeSpanFormatter(TimeDurationStyle.Normal);
+
+	        // Both flows' maximum rate percentages are displayed with 3 decimals, so the two flows
+	        // read the same way.
+	        pageModel.MaximumRate.PercentFormatter = new DoubleFormatter(3, true);
+
+	        pageModel.MaximumRateFlow2.PercentFormatter = new DoubleFormatter(3, true);
+
+	        // Accuracy percentage uses a single decimal.
+	        pageModel.Accuracy.PercentFormatter = new DoubleFormatter(1);
+        }
+    }
+}

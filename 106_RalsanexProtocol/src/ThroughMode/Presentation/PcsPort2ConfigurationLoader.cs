@@ -1,0 +1,28 @@
+using Ralsanex.Protocol.Design.Presentation;
+using Ralsanex.Protocol.Design.Instrument;
+using Ralsanex.Protocol.Instrument.Interop;
+using Ralsanex.Protocol.Properties;
+
+namespace Ralsanex.Protocol.ThroughMode.Presentation
+{
+    /// <summary>
+    /// Configuration loader for the port-2 PCS page; it applies no settings, so the page starts
+    /// from the defaults its model elements set.
+    /// </summary>
+    public class PcsPort2ConfigurationLoader : IConfigurationLoader<PcsPort2PageModel, ProtocolInstrument>
+    {
+        IOperationConfirmation m_confirmation;
+
+        public PcsPort2ConfigurationLoader(IOperationConfirmation operationConfirmation)
+        {
+            m_confirmation = operationConfirmation;
+        }
+
+        /// <summary>
+        /// The body is empty, so calling this never changes the page model.
+        /// </summary>
+        void IConfigurationLoader<PcsPort2PageModel, ProtocolInstrument>.LoadConfiguration(PcsPort2PageModel pageModel)
+        {
+        }
+    }
+}

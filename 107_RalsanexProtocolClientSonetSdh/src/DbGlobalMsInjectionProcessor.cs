@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Protocol.Application.Core;
+using Ralsanex.Protocol.Application.ModelServices;
+using Ralsanex.Protocol.Client.Framework.Types;
+using Ralsanex.Protocol.Client.SonetSdh.Properties;
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+using Ralsanex.Protocol.Instrument.FrameworkTypes.Database;
+using Ralsanex.Protocol.Instrument.TFSonetSdhTypes;
+
+namespace Ralsanex.Protocol.Client.SonetSdh
+{
+    /// <summary>
+    /// Adds the multiplex section layer to global injection, named Line under SONET and MS
+    /// otherwise, and rebuilt whenever the line rate moves between SONET, SDH and other rates.
+    /// </summary>
+    public class DbGlobalMsInjectionProcessor : DbGlobalBaseInjectionProcessor<IDbGlobalMsInjectionDependenciesModelProvider>, IDbGlobalMsInjectionProcessor
+    {
+        /// <summary>
+        /// Identity handed to the base processor; the RS processor uses "RsInjection", so the two
+        /// layers stay distinct.
+        /// </summary>
+        internal static OrganizationID MsInjectionOrganizationId = new OrganizationID(null, "MsInjection");
+
+        /// <summary>
+        /// True only while the layer is registered with the base; it keeps registration and
+        /// unregistration paired.
+        /// </summary>
+        private bool m_isRegistered = false;
+        private IDbGlobalMsInjectionDependenciesModelProvider ModelProvider { get; set; }
+
+        /// <summary>
+        /// Starts as Other, so until a setup with a valid rate arrives the layer is named MS and
+        /// the lists are built for Other.
+        /// </summary>
+        private SonetSdhMode m_sonetSdhMode = SonetSdhMode.Other;
+
+        public DbGlobalMsInjectionProcessor(IModelDistributionManagerFactory modelDistributionManager)
+            : base(modelDistributionManager, MsInjectionOrganizationId)
+        {
+        }
+
+        #region DbGlobalBaseInjectionProcessor
+
+        protected override void OnConnectModels(IDbGlobalMsInjectionDependenciesModelProvider modelProvider)
+        {
+            ModelProvider = modelProvider;
+            // The layer is not registered here: registration waits for the first usable SONET/SDH
+            // setup, because the layer name and type lists depend on the mode.
+            ConnectInjection(ModelProvider.MsInjectionID, ModelProvider.MsInjectionOperation);
+            ModelDistributionOrder.Add(Distribution.Of(modelProvider.SonetSdhSetupTxID).At(DeliveryRate.EveryTime).To(OnSonetSdhSetupReceivedHandler));
+        }
+
+        protected override void OnDisconnectModels()
+        {
+            // Unregister only what was registered; a disconnect before any setup arrived has
+            // nothing to remove.
+            if (m_isRegistered)
+            {
+                UnregisterInjectionLayer();
+            }
+            m_isRegistered = false;
+            DisconnectInjection();
+        }
+
+        protected sealed override string GetManualErrorTypeString(IDbObject data)
+        {
+            // The list is built from the current mode, so the same stored value may map to a SONET
+            // or an SDH name.
+            ValidListReferenceSdhMsLayerErrorType lErrorType = new ValidListReferenceSdhMsLayerErrorType(m_sonetSdhMode);
+            IDbMsInjection lDbData = data as IDbMsInjection;
+            if (lDbData != null)
+            {
+                // Values in any other state give an empty string rather than a possibly stale
+                // name.
+                if (lDbData.ManualErrorType.State == DataState.Current || lDbData.ManualErrorType.State == DataState.Instructed)
+                    return lErrorType.GetString(lDbData.ManualErrorType.Value);
+            }
+            return string.Empty;
+        }
+
+        protected sealed override string GetAutomatedErrorTypeString(IDbObject data)
+        {
+            ValidListReferenceSdhMsLayerErrorType lErrorType = new ValidListReferenceSdhMsLayerErrorType(m_sonetSdhMode);
+            IDbMsInjection lDbData = data as IDbMsInjection;
+            if (lDbData != null)
+            {
+                if (lDbData.AutomatedErrorType.State == DataState.Current || lDbData.AutomatedErrorType.State == DataState.Instructed)
+                    return lErrorType.GetString(lDbData.AutomatedErrorType.Value);
+            }
+            return string.Empty;
+        }
+
+        protected sealed override string GetAlarmTypeString(IDbObject data)
+        {
+            ValidListReferenceSdhMsLayerAlarmType lAlarmType = new ValidListReferenceSdhMsLayerAlarmType(m_sonetSdhMode);
+            IDbMsInjection lDbData = data as IDbMsInjection;
+            if (lDbData != null)
+            {
+                if (lDbData.AlarmType.State == DataState.Current || lDbData.AlarmType.State == DataState.Instructed)
+                    return lAlarmType.GetString(lDbData.AlarmType.Value);
+            }
+            return string.Empty;
+        }
+
+        #endregion
+
+        #region Event handlers
+
+        private void OnSonetSdhSetupReceivedHandler(IModelID modelID, IDbObject data)
+        {
+            IDbSonetSdhSetup lDbData = data as IDbSonetSdhSetup;
+            if (lDbData != null)
+            {
+                // Setups in any other object or rate state are ignored and keep the previous mode
+                // and registration.
+                if (lDbData.State == ObjectState.Current || lDbData.State == ObjectState.Instructed)
+                {
+                    if (lDbData.Rate.State == DataState.Current || lDbData.Rate.State == DataState.Instructed)
+                    {
+                        SonetSdhMode lNewMode = SonetSdhMode.Other;
+                        RateType lRate = lDbData.Rate.Value;
+                        // A rate that is neither SONET nor SDH gives Other, which is still
+                        // registered, under the MS name.
+                        if (SonetSdhUtil.IsSonet(lRate))
+                        {
+                            lNewMode = SonetSdhMode.Sonet;
+                        }
+                        else if (SonetSdhUtil.IsSdh(lRate))
+                        {
+                            lNewMode = SonetSdhMode.Sdh;
+                        }
+
+                        // Re-register when the mode changes, so the shown name and lists follow
+                        // it, and also on the first usable setup. A setup with an unchanged rate
+                        // does nothing.
+                        if (lNewMode != m_sonetSdhMode || !m_isRegistered)
+                        {
+                            m_sonetSdhMode = lNewMode;
+                            if (m_isRegistered)
+                            {
+                                // Unregister before registering again so the layer appears only
+                                // once.
+                                UnregisterInjectionLayer();
+                            }
+                            RegisterInjectionLayer(ModelProvider);
+                            m_isRegistered = true;
+                        }
+                    }
+                }
+            }
+        }
+
+        #endregion
+
+        protected override string GetTranslatedLayerName()
+        {
+            if (m_sonetSdhMode == SonetSdhMode.Sonet)
+            {
+                return LanguageResources.Line;
+            }
+            return LanguageResources.MS;
+        }
+
+        protected override int GetPriorityIndex()
+        {
+            // The RS layer uses 20, so this layer gets a different position from RS in the global
+            // injection order.
+            return 30;
+        }
+
+        /// <summary>
+        /// Alarms allow only Automatic, while errors also allow Single and Continuous.
+        /// </summary>
+        protected override List<GlobalInjectionMode> GetValidAlarmModes()
+        {
+            return new List<GlobalInjectionMode>()
+            {
+                GlobalInjectionMode.Automatic,
+            };
+        }
+
+        protected override List<GlobalInjectionMode> GetValidErrorModes()
+        {
+            return new List<GlobalInjectionMode>()
+            {
+                GlobalInjectionMode.Single,
+                GlobalInjectionMode.Automatic,
+                GlobalInjectionMode.Continuous,
+            };
+        }
+
+        protected override List<GlobalInjectionType> GetValidTypes()
+        {
+            return new List<GlobalInjectionType>()
+            {
+                GlobalInjectionType.Alarms,
+                GlobalInjectionType.Errors,
+            };
+        }
+    }
+}

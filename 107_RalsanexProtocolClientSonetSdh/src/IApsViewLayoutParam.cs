@@ -1,0 +1,30 @@
+using Ralsanex.Protocol.Application.ModelViewPresenter;
+
+namespace Ralsanex.Protocol.Client.SonetSdh
+{
+	/// <summary>
+	/// Parameter class required to parameterize an instance of <see cref="ApsView"/>.
+	///<para>
+	/// Used during smart ascendance layout instance creation.
+	///</para>
+	///</summary>
+	/// <remarks>
+	///<para>
+	///As the layout class is instantiated through reflection, the class must provide a default constructor.
+	///This default constructor is not directly used by the MVP system, but is required to successfully perform
+	///such instantiation.
+	///</para>
+	/// <para>
+	///During <see cref="ApsView"/> creation, the smart ascendance algorithm fetches, amongst others,
+	/// the <see cref="IApsViewLayoutParam"/>, sees if it can provide such a parameter, and if so
+	/// create an instance of <see cref="ApsView"/> by passing that parameter.
+	///</para>
+	/// </remarks>
+	internal interface IApsViewLayoutParam : ILayoutParameterProvider
+	{
+		/// <summary>
+		/// The current Mode for the layout
+		/// </summary>
+		Direction Direction { get; }
+	}
+}

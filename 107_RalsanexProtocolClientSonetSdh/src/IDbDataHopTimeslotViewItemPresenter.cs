@@ -1,0 +1,15 @@
+using Ralsanex.Protocol.Application.ModelServices;
+
+namespace Ralsanex.Protocol.Client.SonetSdh
+{
+    /// <summary>
+    /// Presenter for the high order timeslot item, whose valid entries depend on the mode.
+    /// </summary>
+    public interface IDbDataHopTimeslotViewItemPresenter : IDbDataStateViewItemPresenter
+    {
+        /// <summary>
+        /// Write-only; set this whenever the mode changes.
+        /// </summary>
+        SonetSdhMode Mode { set; }
+    }
+}

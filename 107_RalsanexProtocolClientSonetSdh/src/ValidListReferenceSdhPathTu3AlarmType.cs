@@ -1,0 +1,35 @@
+using Ralsanex.Protocol.Application.ModelServices;
+using Ralsanex.Protocol.Instrument.TFSonetSdhTypes;
+using Ralsanex.Protocol.Client.SonetSdh.Properties;
+
+#region File Information
+
+#endregion
+
+namespace Ralsanex.Protocol.Client.SonetSdh
+{
+    /// <summary>
+    ///   Valid list reference for SonetSdh Sdh Path TU3 Alarm Type.
+    /// </summary>
+    internal class ValidListReferenceSdhPathTu3AlarmType : ValidListReference<SdhPathAlarmType>
+    {
+        /// <summary>
+        ///   Constructor.
+        /// </summary>
+        /// <param name="mode"> The mode. </param>
+        public ValidListReferenceSdhPathTu3AlarmType(SonetSdhMode mode)
+        {
+            // The mode argument is not used, so Sonet and Sdh get the same list; the order of the
+            // Add calls is the order in which the entries appear.
+            Add(SdhPathAlarmType.PathAis, LanguageResources.SdhLopAlarmAis);
+            Add(SdhPathAlarmType.PathLop, LanguageResources.SdhLopAlarmLop);
+            Add(SdhPathAlarmType.PathUneq, LanguageResources.SdhLopAlarmUneq);
+            Add(SdhPathAlarmType.PathTim, LanguageResources.SdhLopAlarmTim);
+            Add(SdhPathAlarmType.PathPlm, LanguageResources.SdhLopAlarmPlm);
+            Add(SdhPathAlarmType.PathRdi, LanguageResources.SdhLopAlarmRdi);
+            Add(SdhPathAlarmType.PathErdiVcd, LanguageResources.SdhLopAlarmErdiVcd);
+            Add(SdhPathAlarmType.PathErdiVpd, LanguageResources.SdhLopAlarmErdiVpd);
+            Add(SdhPathAlarmType.PathErdiVsd, LanguageResources.SdhLopAlarmErdiVsd);
+        }
+    }
+}

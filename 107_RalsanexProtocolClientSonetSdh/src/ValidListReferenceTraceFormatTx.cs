@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using Ralsanex.Protocol.Application.ModelServices;
+
+namespace Ralsanex.Protocol.Client.SonetSdh
+{
+    /// <summary>
+    /// List of references of trace format transmit in sonetsdh module
+    /// </summary>
+    internal class ValidListReferenceTraceFormatTx: ValidListReference<Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat>
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public ValidListReferenceTraceFormatTx()
+        {
+            // The transmit list offers a one-byte format that the receive list lacks. Keep that
+            // difference when syncing the two lists.
+            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat.Byte1, Properties.LanguageResources.Byte1);
+            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat.Bytes16, Properties.LanguageResources.Bytes16);
+            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat.Bytes64, Properties.LanguageResources.Bytes64);
+        }
+    }
+}

@@ -1,0 +1,133 @@
+#region Using
+
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Ralsanex.Kernos.UI.Automation;
+using Ralsanex.Kernos.Windows.Controls;
+
+#endregion Using
+
+namespace Ralsanex.Protocol.Services.UI.Controls
+{
+	/// <summary>
+	/// Label for protocol screens with a fixed 160x21 size, Tahoma 9 font and no tab stop; shows or
+	/// hides itself by display state.
+	/// </summary>
+	public class A200CompUILabel : XLabel
+	{
+        public A200CompUILabel()
+		{
+			AutoSize = false;
+			Size = new Size(160, 21);
+			Font = RalsanexFont.Tahoma9Regular;
+			TabStop = false;
+		}
+
+		/// <summary>
+		/// The DefaultValue must match the size set in the constructor, or the designer writes the
+		/// size into every form.
+		/// </summary>
+		[
+		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
+		DefaultValue(typeof(Size), "160, 21"),
+		]
+		public new Size Size
+		{
+			get { return base.Size; }
+			set { base.Size = value; }
+		}
+		public new Font Font
+		{
+			get { return base.Font; }
+			set { base.Font = value; }
+		}
+		[
+		DefaultValue(false),
+		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
+		]
+		public new bool AutoSize
+		{
+			get { return base.AutoSize; }
+			set { base.AutoSize = value; }
+		}
+        /// <summary>
+        /// Reading this creates the automation ID from Name when none is set, so reading it before
+        /// Name is assigned fixes the ID to the empty or default name.
+        /// </summary>
+        [
+        Browsable(true),
+        DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
+        ]
+		public string ControlIDString
+		{
+			get
+			{
+				IAvsControl avsControl = this;
+				if (avsControl.ControlID == null)
+				{
+					avsControl.ControlID = new AvsControlID(Name);
+				}
+
+				return avsControl.ControlID.ToString();
+			}
+			set
+			{
+				IAvsControl avsControl = this;
+				avsControl.ControlID = new AvsControlID(value);
+			}
+		}
+        [
+        Browsable(false),
+        ]
+		public DisplayState DisplayState
+		{
+			get { return m_displayState; }
+			set
+			{
+				// Setting the same state again does nothing, so Visible or Enabled changed
+				// directly are not restored by reassigning the state.
+				if (m_displayState != value)
+				{
+					m_displayState = value;
+
+					switch (m_displayState)
+					{
+						case DisplayState.Normal:
+							base.Visible = true;
+							base.Enabled = true;
+							break;
+
+						case DisplayState.Disabled:
+							base.Visible = true;
+							base.Enabled = true;
+							break;
+
+						case DisplayState.Bypassed:
+							base.Visible = true;
+							base.Enabled = true;
+							break;
+
+						// Hidden keeps the label visible but disabled; only NotConfigured removes
+						// it from view.
+						case DisplayState.Hidden:
+							base.Visible = true;
+							base.Enabled = false;
+							break;
+
+						// Enabled is left as it was, so a later move back to a visible state
+						// relies on that case setting it again.
+						case DisplayState.NotConfigured:
+							base.Visible = false;
+							break;
+
+					}
+				}
+			}
+		}
+
+		#region Fields
+		private DisplayState m_displayState = DisplayState.Normal;
+		#endregion Fields
+	}
+}

@@ -1,0 +1,193 @@
+#region Using
+
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Kernos.UI.Automation;
+using Ralsanex.Kernos.Windows.Controls;
+
+#endregion Using
+
+namespace Ralsanex.Protocol.Services.UI.Controls
+{
+	public class A200CompUITextBox : XTextBox
+	{
+		/// <summary>
+		/// Text shown in Bypassed state in place of a value.
+		/// </summary>
+		const string PENDING = "--";
+
+        /// <summary>
+        /// Text box paired with an optional label; its display state also drives the label's state.
+        /// </summary>
+        public A200CompUITextBox()
+		{
+			AutoSize = false;
+			Size = new Size(160, 21);
+			Font = RalsanexFont.Tahoma9Regular;
+		}
+
+		[
+		DefaultValue(typeof(Size), "160, 21"),
+		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
+		]
+		public new Size Size
+		{
+			get { return base.Size; }
+			set { base.Size = value; }
+		}
+        [
+        DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden),
+        ]
+		public new Font Font
+		{
+			get { return base.Font; }
+			set { base.Font = value; }
+		}
+		[
+		DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
+		DefaultValue(false),
+		]
+		public new bool AutoSize
+		{
+			get { return base.AutoSize; }
+			set { base.AutoSize = value; }
+		}
+        [
+        DesignerSerializationVisibility(DesignerSerializationVisibility.Visible),
+        Browsable(true),
+        ]
+		public string ControlIDString
+		{
+			get
+			{
+				IAvsControl avsControl = this;
+				if (avsControl.ControlID == null)
+				{
+					avsControl.ControlID = new AvsControlID(Name);
+				}
+
+				return avsControl.ControlID.ToString();
+			}
+			set
+			{
+				IAvsControl avsControl = this;
+				avsControl.ControlID = new AvsControlID(value);
+			}
+		}
+
+		public A200CompUILabel Label
+		{
+			get { return m_label; }
+			set { m_label = value; }
+		}
+		[
+		Browsable(false),
+		DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden),
+		]
+		public string LabelText
+		{
+			get
+			{
+				return Label == null ? string.Empty : Label.Text;
+			}
+			set
+			{
+				if (Label != null)
+				{
+					Label.Text = value;
+				}
+			}
+		}
+		[
+		Browsable(false),
+		]
+		public DisplayState DisplayState
+		{
+			get { return m_displayState; }
+			set
+			{
+				if (m_displayState != value)
+				{
+					m_displayState = value;
+
+					// Disabled and Bypassed stay enabled but read-only, so the text can still be
+					// selected and copied but not edited.
+					switch (m_displayState)
+					{
+						case DisplayState.Normal:
+							base.Visible = true;
+							base.Enabled = true;
+							base.ReadOnly = false;
+							break;
+
+						case DisplayState.Disabled:
+							base.Visible = true;
+							base.Enabled = true;
+							base.ReadOnly = true;
+							break;
+
+						case DisplayState.Bypassed:
+							base.Visible = true;
+							base.Enabled = true;
+							base.ReadOnly = true;
+							// base.Text is used because the Text override ignores writes while
+							// Bypassed or Hidden, and the state is already set here.
+							base.Text = PENDING;
+							break;
+
+						case DisplayState.Hidden:
+							base.Visible = true;
+							base.Enabled = false;
+							base.ReadOnly = true;
+							base.Text = string.Empty;
+							break;
+
+						case DisplayState.NotConfigured:
+							base.Visible = false;
+							break;
+
+					}
+				}
+
+				// Runs even when the state is unchanged, so a label attached later picks up the
+				// current state on the next assignment.
+				if (Label != null) Label.DisplayState = value;
+			}
+		}
+
+        public override string Text
+        {
+			get
+			{ 
+				return base.Text;
+			}
+			set
+			{
+				// While Bypassed or Hidden, writes are dropped so the placeholder or blank text
+				// stays; callers get no sign the value was ignored.
+				if ((this.DisplayState == DisplayState.Bypassed) || (this.DisplayState == DisplayState.Hidden) || Text == value) { return; }
+
+				if (base.Text != value)
+				{
+					base.Text = value;
+				}
+			}
+		}
+
+		public void SetTextInputManager(ITextInputManager inputManager)
+		{
+			Guard.ThrowIfParamNull(inputManager, "inputManager");
+			// Cleared before the manager is attached; in Bypassed or Hidden state the clear is
+			// ignored by the Text override.
+			Text = string.Empty;
+			TextInputManager = inputManager;
+		}
+
+		#region Fields
+		private A200CompUILabel m_label = null;
+		private DisplayState m_displayState = DisplayState.Normal;
+		#endregion Fields
+	}
+}

@@ -1,0 +1,87 @@
+namespace Ralsanex.Protocol.Client.Connectors
+{
+    using Ralsanex.Protocol.Application.ModelServices;
+    using Ralsanex.Protocol.Instrument.DatabaseTypes;
+    using Ralsanex.Protocol.Instrument.TFConnectorTypes;
+
+    /// <summary>
+    /// Client-side controller for the receive frequency object; it fills its model from the optical
+    /// connector's receive statistics and never writes back.
+    /// </summary>
+    public class DbOptFrequencyRxCtrl : DbModelObjectController<IDbOptFrequencyRxModelDependenciesProvider, IDbFrequencyRx, DbFrequencyRx>, IDbFrequencyRxCtrl
+    {
+        public DbOptFrequencyRxCtrl(IModelDistributionManagerFactory modelDistributionManager,
+                                    IDbObjectID dbObjectID, IDbObjectBinaryFormatter<DbFrequencyRx> binaryFormatter,
+                                    IDbObjectPersistencyDescription persistencyDescription, IClientDbManager clientDbManager)
+            : base(modelDistributionManager, dbObjectID, binaryFormatter, persistencyDescription, clientDbManager)
+        {
+        }
+
+        /// <summary>
+        /// Only the receive statistics object is subscribed to, so every field in this model
+        /// changes in one handler and one notification.
+        /// </summary>
+        protected override void OnApplicationConnectModels(IDbOptFrequencyRxModelDependenciesProvider modelDependenciesProvider)
+        {
+            ModelDistributionOrder.Add(Distribution.Of(modelDependenciesProvider.OpticalConnectorStatisticRxID).To(FrequencyRxReceivedHandler).At(DeliveryRate.Normal));
+        }
+
+        /// <summary>
+        /// Every field starts as unknown so views show no stale frequency until the first
+        /// statistics delivery arrives; the object itself starts Idle.
+        /// </summary>
+        protected override void InitializeModelToDefault()
+        {
+            Model.FrequencyNegativeOffsetRx.State = DataState.ValueIsUnknown;
+            Model.FrequencyOffsetAboveThreshold.State = DataState.ValueIsUnknown;
+            Model.FrequencyOffsetBelowThreshold.State = DataState.ValueIsUnknown;
+            Model.FrequencyOffsetRx.State = DataState.ValueIsUnknown;
+            Model.FrequencyPositiveOffsetRx.State = DataState.ValueIsUnknown;
+            Model.FrequencyRx.State = DataState.ValueIsUnknown;
+            Model.LiveFrequencyRx.State = DataState.ValueIsUnknown;
+            Model.LiveFrequencyOffsetRx.State = DataState.ValueIsUnknown;
+            Model.State = ObjectState.Idle;
+        }
+
+        /// <summary>
+        /// Copies value and state as a pair so an unknown or invalid source field stays marked that
+        /// way instead of showing a bare number.
+        /// </summary>
+        private void FrequencyRxReceivedHandler(IModelID modelID, IDbObject dataModel)
+        {
+            // The cast is not checked; the subscription only routes the receive statistics ID
+            // here, so any other object type would fail on the first member access.
+            var model = dataModel as IDbOpConnStatisticRx;
+
+            Model.FrequencyRx.Value = model.Frequency.Value;
+            Model.FrequencyRx.State = model.Frequency.State;
+
+            Model.LiveFrequencyRx.Value = model.LiveFrequency.Value;
+            Model.LiveFrequencyRx.State = model.LiveFrequency.State;
+
+            Model.FrequencyOffsetRx.Value = model.FrequencyOffset.Value;
+            Model.FrequencyOffsetRx.State = model.FrequencyOffset.State;
+
+            Model.LiveFrequencyOffsetRx.Value = model.LiveFrequencyOffset.Value;
+            Model.LiveFrequencyOffsetRx.State = model.LiveFrequencyOffset.State;
+
+
+            Model.FrequencyPositiveOffsetRx.Value = model.FrequencyPositiveOffset.Value;
+            Model.FrequencyPositiveOffsetRx.State = model.FrequencyPositiveOffset.State;
+
+            Model.FrequencyNegativeOffsetRx.Value = model.FrequencyNegativeOffset.Value;
+            Model.FrequencyNegativeOffsetRx.State = model.FrequencyNegativeOffset.State;
+
+            Model.FrequencyOffsetAboveThreshold.Value = model.FrequencyOffsetAboveThreshold.Value;
+            Model.FrequencyOffsetAboveThreshold.State = model.FrequencyOffsetAboveThreshold.State;
+
+            Model.FrequencyOffsetBelowThreshold.Value = model.FrequencyOffsetBelowThreshold.Value;
+            Model.FrequencyOffsetBelowThreshold.State = model.FrequencyOffsetBelowThreshold.State;
+
+            // Raised once after all fields are copied so observers never see a half-updated set of
+            // offsets and thresholds.
+            RaiseObjectChanged();
+        }
+
+    }
+}

@@ -1,0 +1,63 @@
+using Ralsanex.Protocol.Instrument.TFConnectorTypes;
+
+namespace Ralsanex.Protocol.Client.Connectors
+{
+    /// <summary>
+    /// Groups interface types into PDH, DSn, SONET and SDH families; each check is an exact match
+    /// against listed members, so any other value yields false.
+    /// </summary>
+    static class  GuiConnectorsUtil
+    {
+        public static bool isPdh(InterfaceType interfaceType)
+        {
+            return interfaceType == InterfaceType.PdhT1Cas || interfaceType == InterfaceType.PdhDs1 ||
+                   interfaceType == InterfaceType.PdhE1Cas || interfaceType == InterfaceType.PdhE1;
+        }
+
+        public static bool isDsn(InterfaceType interfaceType)
+        {
+            return interfaceType == InterfaceType.DsnHdb3 || interfaceType == InterfaceType.DsnB8ZS;
+        }
+
+        public static bool isSonetOptic(InterfaceType interfaceType)
+        {
+            return interfaceType == InterfaceType.SonetOc1 || interfaceType == InterfaceType.SonetOc3 ||
+                   interfaceType == InterfaceType.SonetOc12 || interfaceType == InterfaceType.SonetOc48 ||
+                   interfaceType == InterfaceType.SonetOc192;
+        }
+
+        public static bool isSonetElectric(InterfaceType interfaceType)
+        {
+            return interfaceType == InterfaceType.SonetCc1 || interfaceType == InterfaceType.SonetStm0;
+        }
+
+        /// <summary>
+        /// True for either optical or electrical SONET types.
+        /// </summary>
+        public static bool isSonet(InterfaceType interfaceType)
+        {
+            return isSonetOptic(interfaceType) || isSonetElectric(interfaceType);
+        } 
+         
+        public static bool isSdhElectric(InterfaceType interfaceType)
+        {
+            return interfaceType == InterfaceType.SdhVc12 || interfaceType == InterfaceType.SdhVc3;
+        }
+
+        public static bool isSdhOptic(InterfaceType interfaceType)
+        {
+            // SdhStm0 is counted among optical SDH types here, while SonetStm0 is in the
+            // electrical SONET list.
+            return interfaceType == InterfaceType.SdhStm0 || interfaceType == InterfaceType.SdhStm1 ||
+                   interfaceType == InterfaceType.SdhStm4 || interfaceType == InterfaceType.SdhStm16 ||
+                   interfaceType == InterfaceType.SdhStm64;
+        }
+        /// <summary>
+        /// True for either optical or electrical SDH types.
+        /// </summary>
+        public static bool isSdh(InterfaceType interfaceType)
+        {
+            return isSdhOptic(interfaceType) || isSdhElectric(interfaceType);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Ralsanex.Protocol.Instrument.TFDsnTypes
+{
+    /// <summary>
+    /// Class containing the enumeration of the possible E3 alarm flags
+    /// </summary>
+    public enum E3AlarmType
+    {
+        /// <summary>
+        /// AIS alarms
+        /// </summary>
+        Ais,
+
+        /// <summary>
+        /// Rai alarms
+        /// </summary>
+        Rai,
+
+        /// <summary>
+        /// Lof alarms
+        /// </summary>
+        Lof
+    }
+}

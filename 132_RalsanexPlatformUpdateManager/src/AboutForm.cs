@@ -1,0 +1,133 @@
+namespace Ralsanex.Platform.UpdateManager
+{
+    using System;
+    using System.Windows.Forms;
+
+    using Ralsanex.Kernos.Windows.Controls;
+    using Ralsanex.Kernos.UI.Framework;
+    using Ralsanex.Kernos.UI.Framework.Controls;
+
+    /// <summary>
+    /// About dialog hosting the product information page, with licence and OK buttons.
+    /// </summary>
+    public class AboutForm : SingleWorkspaceForm
+    {
+        private DeckWorkspaceBuilder    m_builder = null;
+        private EULAForm                m_EULAForm = null;
+
+        private readonly System.ComponentModel.IContainer components = null;
+        private XButton                 m_btnLicense;
+        private XButton                 m_btnOk;
+
+        public AboutForm(IWorkContext workContext, WorkspaceBuilder formWorkspaceBuilder) : base(workContext, formWorkspaceBuilder)
+        {
+            InitializeComponent();
+
+            // The view ends at y 20+445 = 465, above the button row at 477 to 512 in the 525-high
+            // client.
+            WorkspaceView.GetControl().Size = new System.Drawing.Size(600, 445);
+            WorkspaceView.GetControl().Location = new System.Drawing.Point(20, 20);
+            
+            formWorkspaceBuilder.Controller.AddView(new PageBuilder<AboutViews>(WorkContext, new ViewID(typeof(AboutViews), 1)), new ViewInfo("About", String.Empty));
+
+            // KeyPreview lets F1 reach the form whichever child control has focus.
+            KeyPreview = true;
+            KeyUp += new KeyEventHandler(AboutForm_KeyUp);
+        }
+
+        private void AboutForm_KeyUp(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.F1 && WorkContext != null)
+            {
+                // Show the help page for this form.
+                WorkContext.Services.GetService<IHelpActivationService>(ApplicationServices.HelpActivationService).ShowHelpPage();
+            }
+        }
+
+        private void m_btnLicense_Click(object sender, EventArgs e)
+        {
+            if (m_builder == null)
+            {
+                m_builder = new DeckWorkspaceBuilder(new ViewID(typeof(DeckWorkspace), new ViewContext("Popup")), false, false);
+            }
+
+            if (m_EULAForm == null)
+            {
+                m_EULAForm = new EULAForm(this.WorkContext, m_builder);
+                m_EULAForm.Text = Ralsanex.Platform.UpdateManager.Properties.Resources.EULA_LicenseAgreement;
+            }
+
+            // A modal form is not disposed on close, so it is released here; clearing both fields
+            // makes each click build a new popup.
+            m_EULAForm.ShowDialog();
+            m_EULAForm.Dispose();
+            m_EULAForm = null;
+            m_builder = null;
+        }
+
+        private void m_btnOk_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// The chained Font assignment also sets the form's own font.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            SuspendLayout();
+            m_btnLicense = new XButton();
+            m_btnOk = new XButton();
+
+            m_btnLicense.ControlID = null;
+            m_btnLicense.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
+            m_btnLicense.ImageMargins = new System.Drawing.Printing.Margins(0, 0, 0, 0);
+            m_btnLicense.Location = new System.Drawing.Point(305, 477);
+            m_btnLicense.Name = "m_btnLicense";
+            m_btnLicense.Size = new System.Drawing.Size(200, 35);
+            m_btnLicense.TabIndex = 6;
+            m_btnLicense.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            m_btnLicense.Text = Ralsanex.Platform.UpdateManager.Properties.Resources.EULA_ViewEULA;
+            m_btnLicense.TextMargins = new System.Drawing.Printing.Margins(0, 0, 0, 0);
+            m_btnLicense.UseVisualStyleBackColor = true;
+            m_btnLicense.WaitForUpdate = false;
+            m_btnLicense.WaitForUpdateTimeout = 1000;
+            m_btnLicense.Click += new EventHandler(m_btnLicense_Click);
+
+            m_btnOk.ControlID = null;
+            m_btnOk.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
+            m_btnOk.ImageMargins = new System.Drawing.Printing.Margins(0, 0, 0, 0);
+            m_btnOk.Location = new System.Drawing.Point(520, 477);
+            m_btnOk.Name = "m_btnOk";
+            m_btnOk.Size = new System.Drawing.Size(100, 35);
+            m_btnOk.TabIndex = 7;
+            m_btnOk.Text = Ralsanex.Platform.UpdateManager.Properties.Resources.Button_Ok;
+            m_btnOk.Font = Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
+            m_btnOk.TextMargins = new System.Drawing.Printing.Margins(0, 0, 0, 0);
+            m_btnOk.UseVisualStyleBackColor = true;
+            m_btnOk.WaitForUpdate = false;
+            m_btnOk.WaitForUpdateTimeout = 1000;
+            m_btnOk.Click += new EventHandler(m_btnOk_Click);
+
+            ClientSize = new System.Drawing.Size(640, 525);
+            BackColor = RalsanexColorsFrameworkControls.PanelBackColor;
+            Controls.Add(m_btnLicense);
+            Controls.Add(m_btnOk);
+            StartPosition = FormStartPosition.CenterParent;
+            Padding = new Padding(10);
+            Name = "About";
+            Text = Ralsanex.Platform.UpdateManager.Properties.Resources.About;
+            ShowInTaskbar = false;
+            ResumeLayout(false);
+        }
+    }
+}

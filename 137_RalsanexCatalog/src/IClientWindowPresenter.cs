@@ -1,0 +1,14 @@
+namespace Ralsanex.Catalog
+{
+    /// <summary>
+    /// IClientWindowPresenter
+    /// </summary>
+    public interface IClientWindowPresenter : IPresenter
+    {
+        /// <summary>
+        /// Client Window
+        /// </summary>
+        IClientWindow ClientWindow { get; set; }
+
+    }
+}

@@ -1,0 +1,28 @@
+namespace Ralsanex.Catalog.Optical
+{
+	/// <summary>
+	/// Enumerate all <see cref="PassFailStatus"/> available
+	/// </summary>
+	public enum PassFailStatus
+    {
+		/// <summary>
+		/// Indicate that the test is not definite
+		/// </summary>
+		Unknown = 0,
+
+		/// <summary>
+		/// Indicate that the test has passed sucessfully
+		/// </summary>
+		Pass = 1,
+
+		/// <summary>
+		/// Indicate that the test has failed
+		/// </summary>
+		Fail = 2,
+
+		/// <summary>
+		/// Indicate that the test has not been executed
+		/// </summary>
+		None = 99,
+    }
+}

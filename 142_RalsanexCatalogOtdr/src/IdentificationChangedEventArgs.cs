@@ -1,0 +1,28 @@
+using System;
+using Ralsanex.Catalog.Optical.Model;
+
+namespace Ralsanex.Catalog.Otdr
+{
+    /// <summary>
+    /// Arguments of the IdentificationChanged event
+    /// </summary>
+    [CLSCompliant(false)]
+    public class IdentificationChangedEventArgs : EventArgs
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="applyMode">Apply mode</param>
+        public IdentificationChangedEventArgs(TestConfiguration.ApplyMode applyMode)
+        {            
+            // The setter is private, so the mode is fixed for the life of the arguments.
+            this.ApplyMode = applyMode;            
+        }
+                
+        /// <summary>
+        /// Gets apply mode
+        /// </summary>
+        [CLSCompliant(false)]
+        public TestConfiguration.ApplyMode ApplyMode { get; private set; }
+    }    
+}

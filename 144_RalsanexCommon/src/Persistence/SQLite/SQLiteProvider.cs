@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Ralsanex.Common.Collections;
+
+namespace Ralsanex.Common.Persistence.SQLite
+{
+    public class SQLiteProvider : ISQLiteProvider
+    {
+        /// <summary>
+        /// One connection per database name, created on first request and then reused by every
+        /// caller.
+        /// </summary>
+        private Dictionary<string, global::SQLite.SQLiteAsyncConnection> _connections = new Dictionary<string, global::SQLite.SQLiteAsyncConnection>();
+
+        /// <summary>
+        /// Returns false instead of throwing when the file cannot be deleted.
+        /// </summary>
+        public bool DeleteDatabase(string dbName)
+        {
+            try
+            {
+                File.Delete(GetLocalDatabasePath(dbName));
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
+        public global::SQLite.SQLiteAsyncConnection GetAmbientConnection(string dbName)
+        {
+            return this._connections.FindOrCreate(dbName, () =>
+            {
+                // FullMutex serializes use of the shared connection; the final true stores
+                // DateTime values as ticks, so changing it alters how existing rows read.
+                var asyncConn = new global::SQLite.SQLiteAsyncConnection(GetLocalDatabasePath(dbName),
+                    global::SQLite.SQLiteOpenFlags.ReadWrite | global::SQLite.SQLiteOpenFlags.Create |
+                    global::SQLite.SQLiteOpenFlags.FullMutex,
+                    true); 
+                
+                return asyncConn;
+            });
+        }
+
+        private static string GetLocalDatabasePath(string dbName)
+        {
+            // Resolves to Library/Databases beside the Documents folder, creating it if absent.
+            var folderPath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments), "..", "Library", "Databases");
+            if (!Directory.Exists(folderPath))
+            {
+                Directory.CreateDirectory(folderPath);
+            }
+
+            return Path.Combine(folderPath, $"{dbName}.db3");
+        }
+
+        /// <summary>
+        /// Only drops cached references; later calls open new connections.
+        /// </summary>
+        public void Dispose()
+        {
+            _connections.Clear();
+        }
+    }
+}

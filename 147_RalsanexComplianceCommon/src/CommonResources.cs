@@ -1,0 +1,9 @@
+namespace Ralsanex.Compliance.Common
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class CommonResources
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Ralsanex.FastReporter.OtdrPlug
+{
+	/// <summary>
+	/// Whether an event table selection targets a single cell or a whole column.
+	/// </summary>
+	internal enum EventTableSelectionType
+	{
+		Cell,
+		Column
+	}
+}

@@ -1,0 +1,291 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using Ralsanex.FastReporter.Common;
+using Ralsanex.FastReporter.Common.Localization;
+using Ralsanex.FastReporter.Common.UI.Controls;
+using Ralsanex.FastReporter.Common.UI.Controls.Chart;
+using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.FastReporter.ContractLayer.Localization;
+using Ralsanex.FastReporter.HostApplication;
+using Ralsanex.FastReporter.HostApplication.Localization;
+using Ralsanex.FastReporter.iOLM;
+using Ralsanex.FastReporter.OtdrOlm;
+using Ralsanex.FastReporter.OtdrOlm.Localization;
+using Ralsanex.FastReporter.OtdrOlm.Model;
+using Ralsanex.FastReporter.OtdrOlm.Model.ExportMeasurementFile;
+using Ralsanex.FastReporter.OtdrOlm.Model.OtdrGraph;
+using Ralsanex.FastReporter.OtdrOlm.Model.OtdrGraph.Countainers;
+using Ralsanex.FastReporter.OtdrOlm.ReportGeneration;
+using Ralsanex.FastReporter.OtdrOlm.UI.Events;
+using Ralsanex.FastReporter.OtdrOlm.UI.Markers;
+using Ralsanex.FastReporter.OtdrOlm.UI.Zooms;
+using Ralsanex.FastReporter.ProductManagement.Lss;
+using Ralsanex.FastReporter.ProductManagement.Lss.Iolm;
+using Ralsanex.FastReporter.ProductManagement.Lss.OtdrOlm;
+using Ralsanex.FastReporter.ProductManagement.Lss.OtdrOlm.Settings;
+using Ralsanex.FastReporter.ProductManagement.Lss.OtdrOlm.Settings.ImportExportSettings;
+using Ralsanex.FastReporter.RemoteModule;
+using Ralsanex.Kernos.UI.Framework;
+using Ralsanex.Kernos.UI.Framework.Licensing.Locking;
+using Ralsanex.Olm.SignalProcessing.MeasurementComputation;
+using Ralsanex.Otdr;
+using Ralsanex.Otdr.SignalProcessing;
+using Ralsanex.Otdr.SignalProcessing.Model;
+
+namespace Ralsanex.FastReporter.OtdrPlug
+{
+    public partial class RibbonTabOtdr : UserControl
+    {
+        private readonly MeasurementManagementModel measurementModel;
+        public RibbonTabOtdr()
+        {
+            InitializeComponent();
+            measurementWindowService = ServiceRepository.MeasurementWindowServices;
+            measurementModel = MeasurementManagementModel.CreateInstance();
+        }
+        internal static bool ChangeSpan;
+        internal static bool ChangeDistance;
+        /// <summary>
+        /// Prepares the OTDR ribbon tab and returns it.
+        /// </summary>
+        /// <returns>The OTDR ribbon tab item.</returns>
+        internal RibbonTabItem GetRibbonTab()
+        {
+            SetDefaultSetting();
+            PlugServices.OtdrRibbon = this;
+            SetIcons();
+
+            DpiSetter.SetSizeAndLocation(pnlShowHideEvent);
+            DpiSetter.SetSizeAndLocation(chbShowHideEvents);
+            DpiSetter.SetSizeAndLocation(chbQuickEventChange);
+            DpiSetter.SetSizeAndLocation(chbShowHideSections);
+            DpiSetter.SetSizeAndLocation(chbShowHideBidirDetails);
+            DpiSetter.SetSizeAndLocation(chbShowHideFailedEvents);
+            DpiSetter.SetSizeAndLocation(chbShowHideFiberStatistics);
+            DpiSetter.SetSizeAndLocation(chbShowHideAttenuationColumn);
+            DpiSetter.SetSizeAndLocation(chbShowHideDirection);
+            DpiSetter.SetSizeAndLocation(chbShowHideEventStatistics);
+            DpiSetter.SetSizeAndLocation(chbShowHideEventTypeAsImage);
+            DpiSetter.SetSizeAndLocation(chbShowHideEventTypeAsText);
+            DpiSetter.SetSizeAndLocation(chbShowHideFiberId);
+            DpiSetter.SetSizeAndLocation(chbShowHideBtoAPositionfromB);
+            DpiSetter.SetSizeAndLocation(chbShowHideLossColumn);
+            DpiSetter.SetSizeAndLocation(chbShowHideMergeDetails);
+            DpiSetter.SetSizeAndLocation(chbShowHideMacrobends);
+            DpiSetter.SetSizeAndLocation(chbShowHidePassFailStatus);
+            DpiSetter.SetSizeAndLocation(chbShowHidePositionColumn);
+            DpiSetter.SetSizeAndLocation(chbShowHideReflectanceColumn);
+            DpiSetter.SetSizeAndLocation(chbShowHideRelativeTOReference);
+            DpiSetter.SetSizeAndLocation(chbShowHideSectionLossColumn);
+            DpiSetter.SetSizeAndLocation(chbShowHideSpanStartEndEvents);
+            DpiSetter.SetSizeAndLocation(chbShowHideWavelength);
+            DpiSetter.SetSizeAndLocation(chbShwoHideSectionlengthCoulmn);
+            DpiSetter.SetSizeAndLocation(line1);
+            DpiSetter.SetSizeAndLocation(line2);
+            DpiSetter.SetSizeAndLocation(line3);
+            DpiSetter.SetSizeAndLocation(grpShowHideSections);
+            DpiSetter.SetSizeAndLocation(grpShowHideStatistics);
+            DpiSetter.SetSizeAndLocation(grpShowHideHeaders);
+            DpiSetter.SetSizeAndLocation(grpShowHideEvents);
+
+            return ribTabOTDR;
+        }
+        private static IMeasurementWindowServices measurementWindowService;
+        private void SetIcons()
+        {
+            var iconSize = IconManager.IconSize.Size16;
+
+            if (!PlatformDetectionService.GetInstance().OnPhysicalPc)
+            {
+                ribBtnBringAllMarkers.Image = Properties.Resources.BringMarkers;
+                iconSize = IconManager.IconSize.Size32;
+            }
+
+            IconManager.UpdateImages(this.ribBtnOTDRAnalyze, @"Analys_otds_measur.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRIORByDistance, @"Set IOR distance.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRAutoTemplate, @"Auto Template.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRSpanByDistance, @"Set Span By Distance.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRSetSpanStart, @"Set as span start.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRSetSpanEnd, @"Set as span end.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRProperties, @"Properties.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRAddToOtherMeasurment, @"Add to other Measurement.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRAddEvent, @"Add_Element.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRChangeEventType, @"Change Event Type.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRModifyEventMarker, @"Modify Even Markers.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRAddEventWithMarkerA, @"Add Even with Marker A.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRAddEventWithAllMarker, @"Add Even with all Markers.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRDeleteEvent, @"Delete Event.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRGraphicView, @"Graphic View.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRLinearView, @"Linear View.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnGraphOptions, @"Graph Option.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRZoom100, @"Zoom 100%.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRZoomHorizontal, @"Horizontal Zoom.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRZoomVertical, @"Vertical Zoom.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRZoomVerticalHorizontal, @"Horizontal + Vertical Zoom.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRZoomUndoZoom, @"Undo Zoom.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRZoomEventSplice, @"Auto Zoom Event Splice.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRZoomEventReflectance, @"Auto Zoom Event Reflectance.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRZoom4Markers, @"Auto Zoom 4 Markers.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDREventFromFile, @"Select Event from File.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRManualZoomfromFile, @"Select Zoom from File.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRMarkerFromFile, @"Markers from File.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnLockAll, @"lock all markers.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnLock_aA, @"Lock Markers a and A.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnLockBA, @"lock Markers b and B.png", iconSize);
+            IconManager.UpdateImages(this.btnMeasurement, @"Measurements.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnActivateYSpacing, @"Activate Y Spacing.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnIncreaseSpacing, @"Increase Spacing.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnDecreaseSpacing, @"Decrease Spacing.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnRemoveSpacing, @"Remove Spacing.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnShowHideDetails, @"Show-Hide details.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnApplyReferenceAsTemplate, @"Apply Reference As template.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnCreateBidirectionalFiles, @"Create Bidir Files.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRApplicationReport, @"Generate OTDR Application.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnLoopbackUnidirectionalFile, @"Create Loopback Unidirectional Files.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnLoopbackBidirectionalFile, @"Create Loopback Bididirectional Files.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnImportExport, @"Import-Export.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnOTDRSettings, @"Settings.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnImportSOR200File, @"Import-SOR 200 Files.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnExportUnidirFiles, @"Export_Otdr_Unidir_File.png", iconSize);
+            IconManager.UpdateImages(this.ribBtnExportSORFile, @"Export to OTDR SOR Files.png", iconSize);
+        }
+
+        private System.ComponentModel.IContainer components;
+        private DevComponents.DotNetBar.QatCustomizeItem qatCustomizeItem1;
+        private DevComponents.DotNetBar.RibbonTabItem ribbonTabItem1;
+        private DevComponents.DotNetBar.RibbonControl ribbonControl1;
+        private DevComponents.DotNetBar.RibbonBar ribbonBar1;
+        private DevComponents.DotNetBar.RibbonTabItem ribTabOTDR;
+        private DevComponents.DotNetBar.QatCustomizeItem qatCustomizeItem2;
+        private DevComponents.DotNetBar.RibbonBar ribBarMeasurment;
+        private DevComponents.DotNetBar.RibbonBar ribBarEvent;
+        private DevComponents.DotNetBar.RibbonBar ribBarZoom;
+        private DevComponents.DotNetBar.ButtonItem ribBtnOTDRZoom100;
+        private DevComponents.DotNetBar.ButtonItem ribBtnOTDRZoomHorizontal;
+        private DevComponents.DotNetBar.ButtonItem ribBtnOTDRZoomVertical;
+        private DevComponents.DotNetBar.RibbonBar ribBarYSpacing;
+        private DevComponents.DotNetBar.ItemContainer YSpacingItemContainer1;
+        private DevComponents.DotNetBar.ItemContainer markersItemContainer1;
+        private DevComponents.DotNetBar.ItemContainer markersItemContainer2;
+        private DevComponents.DotNetBar.ItemContainer markersItemContainer3;
+        private DevComponents.DotNetBar.ButtonItem btnMeasurement;
+        private DevComponents.DotNetBar.ButtonItem ribBtnOTDRZoomVerticalHorizontal;
+        private DevComponents.DotNetBar.RibbonBar ribBarSetting;
+        private DevComponents.DotNetBar.ItemContainer itemContainer15;
+        private DevComponents.DotNetBar.ButtonItem ribBtnOTDRSettings;
+        private DevComponents.DotNetBar.RibbonBar ribBarToolsGroup;
+        private DevComponents.DotNetBar.ItemContainer itemContainer16;
+        private DevComponents.DotNetBar.RibbonBar ribbonBar9;
+        private DevComponents.DotNetBar.ButtonItem ribBtnImportSOR200File;
+        private DevComponents.DotNetBar.ButtonItem ribBtnExportUnidirFiles;
+        private DevComponents.DotNetBar.ButtonItem ribBtnExportSORFile;
+        private DevComponents.DotNetBar.RibbonBar ribBarShowHideDetails;
+        private DevComponents.DotNetBar.ItemContainer itemContainer19;
+        private DevComponents.DotNetBar.ItemContainer otdrViewItemContainer1;
+        private DevComponents.DotNetBar.ButtonItem ribBtnGraphOptions;
+        public DevComponents.DotNetBar.RibbonPanel ribbonPanel1;
+        private DevComponents.DotNetBar.CheckBoxItem ribBtnOTDRDisplayVirtualBDR;
+        private DevComponents.DotNetBar.ItemContainer otdrMeasurementItemContainer1;
+        private DevComponents.DotNetBar.ItemContainer otdrMeasurementItemContainer2;
+        private DevComponents.DotNetBar.ButtonItem ribBtnOTDRAnalyze;
+        private DevComponents.DotNetBar.ItemContainer otdrMeasurementItemContainer3;
+        private DevComponents.DotNetBar.ButtonItem ribBtnOTDRSpanByDistance;
+        private DevComponents.DotNetBar.ButtonItem ribBtnOTDRIORByDistance;
+        private DevComponents.DotNetBar.ButtonItem ribBtnActivateYSpacing;
+        private DevComponents.DotNetBar.ButtonItem ribBtnIncreaseSpacing;
+        private DevComponents.DotNetBar.ButtonItem ribBtnDecreaseSpacing;
+        private DevComponents.DotNetBar.ButtonItem ribBtnRemoveSpacing;
+        private DevComponents.DotNetBar.ButtonItem ribBtnApplyReferenceAsTemplate;
+        private DevComponents.DotNetBar.ButtonItem ribBtnCreateBidirectionalFiles;
+        private DevComponents.DotNetBar.ButtonItem ribBtnOTDRApplicationReport;
+        private DevComponents.DotNetBar.ItemContainer itemContainer34;
+        private DevComponents.DotNetBar.ButtonItem ribBtnLoopbackUnidirectionalFile;
+        private DevComponents.DotNetBar.ButtonItem ribBtnLoopbackBidirectionalFile;
+        private DevComponents.DotNetBar.SuperTooltip superTooltip1;
+        private DevComponents.DotNetBar.PanelEx pnlShowHideEvent;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideFailedEvents;
+        private DevComponents.DotNetBar.Controls.GroupPanel grpShowHideSections;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShwoHideSectionlengthCoulmn;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideAttenuationColumn;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideSectionLossColumn;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideBidirDetails;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideSections;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideEvents;
+        private DevComponents.DotNetBar.Controls.GroupPanel grpShowHideEvents;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideEventTypeAsImage;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideEventTypeAsText;
+        private DevComponents.DotNetBar.Controls.Line line3;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideSpanStartEndEvents;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideMacrobends;
+        private DevComponents.DotNetBar.Controls.Line line2;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideMergeDetails;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHidePositionColumn;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideReflectanceColumn;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideLossColumn;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbQuickEventChange;
+        private DevComponents.DotNetBar.Controls.Line line1;
+        private DevComponents.DotNetBar.Controls.GroupPanel grpShowHideStatistics;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideFiberStatistics;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideEventStatistics;
+        private DevComponents.DotNetBar.Controls.GroupPanel grpShowHideHeaders;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideDirection;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideWavelength;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHidePassFailStatus;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideFiberId;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideRelativeTOReference;
+        private DevComponents.DotNetBar.Controls.CheckBoxX chbShowHideBtoAPositionfromB;
+        private DevComponents.DotNetBar.ButtonItem ribBtnShowHideDetails;
+        private DevComponents.DotNetBar.ControlContainerItem controlContainerItem1;
+        private DevComponents.DotNetBar.ButtonItem buttonItem34;
+        private DevComponents.DotNetBar.ItemContainer otdrViewItemContainer2;
+        private DevComponents.DotNetBar.ItemContainer YSpacingItemContainer2;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRSetSpanStart;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRSetSpanEnd;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRProperties;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRChangeEventType;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRModifyEventMarker;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRAddEventWithMarkerA;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRAddEventWithAllMarker;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRDeleteEvent;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRAddToOtherMeasurment;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRAutoTemplate;
+        private DevComponents.DotNetBar.ItemContainer itemContainer2;
+        private DevComponents.DotNetBar.ButtonItem ribBtnImportExport;
+        public DevComponents.DotNetBar.CheckBoxItem chb4PointEventLoss;
+        public DevComponents.DotNetBar.CheckBoxItem chbABLSALoss;
+        public DevComponents.DotNetBar.CheckBoxItem chb2POintSectionAttenuation;
+        public DevComponents.DotNetBar.CheckBoxItem chbABLSAAttenutation;
+        public DevComponents.DotNetBar.CheckBoxItem chb3PointReflectance;
+        public DevComponents.DotNetBar.CheckBoxItem chb3PointmaxReflectance;
+        public DevComponents.DotNetBar.CheckBoxItem chbABORL;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRGraphicView;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRLinearView;
+        public DevComponents.DotNetBar.CheckBoxItem ribBtnOTDRDisplayCableView;
+        public DevComponents.DotNetBar.CheckBoxItem ribBtnOTDRSectionLength;
+        public DevComponents.DotNetBar.CheckBoxItem ribBtnOTDROutsideSpans;
+        public DevComponents.DotNetBar.CheckBoxItem ribBtnOTDRMarkers;
+        public DevComponents.DotNetBar.CheckBoxItem ribBtnOTDRInvertBAAxis;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRZoomUndoZoom;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRZoomEventSplice;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRZoomEventReflectance;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRZoom4Markers;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDREventFromFile;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRManualZoomfromFile;
+        public DevComponents.DotNetBar.RibbonBar ribBarMarker;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRAddEvent;
+        public DevComponents.DotNetBar.ButtonItem ribBtnLockAll;
+        public DevComponents.DotNetBar.ButtonItem ribBtnLock_aA;
+        public DevComponents.DotNetBar.ButtonItem ribBtnLockBA;
+        public DevComponents.DotNetBar.ButtonItem ribBtnOTDRMarkerFromFile;
+        public DevComponents.DotNetBar.ButtonItem ribBtnBringAllMarkers;
+        private DevComponents.DotNetBar.ItemContainer eventItemContainer1;
+        private DevComponents.DotNetBar.ItemContainer eventItemContainer2;
+        private DevComponents.DotNetBar.ItemContainer zoomItemContainer1;
+        private DevComponents.DotNetBar.ItemContainer zoomItemContainer2;
+    }
+}

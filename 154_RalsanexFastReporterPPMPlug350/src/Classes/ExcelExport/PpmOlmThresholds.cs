@@ -1,0 +1,105 @@
+using Ralsanex.FastReporter.Common;
+using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.FastReporter.ContractLayer.Enums;
+using System;
+using System.Collections.Generic;
+using System.Data;
+
+namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
+{
+    /// <summary>
+    /// Index 0 is the maximum power threshold and index 1 the minimum, as in the OLTS filler.
+    /// </summary>
+    class PpmOlmThresholds : IThresholdsFilling
+    {        
+        public void FillThresholds(Dictionary<string, string> fieldMapping, DataTable dt, IMeasurement measurement, DataSet reportDataSet, Dictionary<double, List<ThresholdItem>> wavelengthThresholds)
+        {
+            
+            //WavelengthThresholds is Dictionary<key, List<ThresholdItem>>. In ThresHold wise: ex: Max-PowerFail, MinPowerFail, OPmMinRelative... ect ect.
+            foreach (KeyValuePair<double, List<ThresholdItem>> kv in wavelengthThresholds)
+            {
+                DataRow dr = dt.NewRow();
+                List<ThresholdItem> li = (List<ThresholdItem>)kv.Value;
+
+                //Here key holds WaveLength while ThresholdItem KeyValuePair holds
+                foreach (KeyValuePair<string, string> thresholdControl in fieldMapping)
+                {
+
+                    if (thresholdControl.Key == "Wavelength")
+                    {
+                        dr["Wavelength"] = li[0].WaveLength;
+                    }
+
+                    if (thresholdControl.Key == "MaxPowerFail")
+                    {
+                        if (Convert.ToBoolean(li[0].IsApply.Value))
+                        {
+                            FillMaxPower(dr, li[0].FailValue.DisplayValue,li[0].FailValue.Unit, "MaxPowerFail");
+                        }
+                        else
+                        {
+                            dr["MaxPowerFail"] = "---";
+                        }
+                    }
+                    else if (thresholdControl.Key == "MaxPowerApply")
+                    {
+                        dr["MaxPowerApply"] = Convert.ToBoolean(li[0].IsApply.Value);
+                    }
+
+                    // Each list needs two items whenever a minimum column is mapped.
+                    if (thresholdControl.Key == "MinPowerFail")
+                    {
+                        //List[1] - Always Min Threshold both in OPM and PPM
+
+                        if (Convert.ToBoolean(li[1].IsApply.Value))
+                        {
+                            FillMaxPower(dr, li[1].FailValue.DisplayValue,li[1].FailValue.Unit, "MinPowerFail");
+                        }
+                        else
+                        {
+                            dr["MinPowerFail"] = "---";
+                        }
+                    }
+                    else if (thresholdControl.Key == "MinPowerApply")
+                    {
+                        dr["MinPowerApply"] = Convert.ToBoolean(li[1].IsApply.Value);
+                    }
+                }
+                // OLM even Threshold Used between Min And Max like OPM. When OLM file is Analyzed that time value separation become issue as like for reference, fail here it is 'IS_A_REFERENCE' but for Analyzed next column 'IS_UNKNOWN'
+                // As OPM measurement have 'IS_A_REFERENCE' and then 'IS_NO_DATA' so Userlog info worked fine but In OLM case Whether the file is  'Analyzed' / 'Reference' not important.
+                // It would be done for Unknown / (IS_UNKNOWN -> For OPM) AND (IS_UNKNOWN -> For OLM)
+                
+                // As of now it is required to calculate match id its on A/C
+                OpmPpmOlmFileProcessing.FillMatchId(dt, measurement, dr, reportDataSet);
+                OpmPpmOlmFileProcessing.FillUniqueId(dt, measurement, dr);
+
+                dt.Rows.Add(dr);
+            }
+        }
+
+        #region Normal Method
+        /// <summary>
+        /// Same conversion as in the other fillers but with no WithUnit branch, so the output is
+        /// always a three-decimal number.
+        /// </summary>
+        private static void FillMaxPower(DataRow dr, string displayValue, string thresholdsUnit, string columnName)
+        {
+            double tmpWaveLength = Convert.ToDouble(displayValue);
+            Kernos.Unit tmpUnit;
+            bool isThUnit_microW = false;
+
+            if (thresholdsUnit == "µW")
+            { // µW issue is there  while compare, we should revert upto all measuremnt 
+                tmpUnit = Kernos.Unit.MicroWatt; isThUnit_microW = true;
+            }
+            else
+            { tmpUnit = (Kernos.Unit)Enum.Parse(typeof(Kernos.Unit), thresholdsUnit); }
+
+            if (isThUnit_microW)
+            { tmpWaveLength *= 1000; }
+            double tmpCalWaveLenth = Math.Round((Ralsanex.Kernos.Convert.ToUnit(tmpWaveLength, tmpUnit, (Kernos.Unit)221003)), 2, MidpointRounding.AwayFromZero); // getting trouble during Serilazation process
+            dr[columnName] = tmpCalWaveLenth.ToString("F3"); 
+        }        
+        #endregion
+    }
+}

@@ -1,0 +1,155 @@
+using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.Kernos;
+using Ralsanex.Report.Module.Common.Metadata;
+using Ralsanex.Report.Module.Common.Providers;
+using Ralsanex.Mxp.Module.Common;
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
+{
+    public abstract class StandardReportGenerator
+    {
+
+        public enum ReportType
+        {
+            Pdf,
+            Mhtml,
+            Xml,
+            Txt,
+            Csv
+        }
+
+        public abstract Dictionary<string, byte[]> GenerateReport(ITestFile testFile);
+
+        public abstract Dictionary<string, byte[]> GenerateReport(IMeasurement measurement);
+
+        public abstract Dictionary<string, byte[]> GenerateReport(IMeasurement measurement, string pdfFileName);
+
+        public abstract void GenerateReport(ITestFile testFile, string filePath, ReportType type);
+
+        public abstract void GenerateReport(IMeasurement measurement, string filePath, ReportType type);
+
+        /// <summary>
+        /// Maps the parent culture of the UI culture to a report language, and falls back to
+        /// English when the culture is unknown or missing.
+        /// </summary>
+        protected ELanguage GetLanguage(IApplicationSetting applicationSetting)
+        {
+            CultureInfo cultureInfo = GetCultureInfo(applicationSetting);
+            ELanguage eLanguage = ELanguage.EN;
+
+            if (cultureInfo != null)
+            {
+                // The parent name is used so that regional cultures such as "fr-CA" become "fr".
+                string cultureCurrentParent = cultureInfo.Parent.Name;
+                switch (cultureCurrentParent)
+                {
+                    case "en":
+                        eLanguage = ELanguage.EN;
+                        break;
+                    case "fr":
+                        eLanguage = ELanguage.FR;
+                        break;
+                    case "ru":
+                        eLanguage = ELanguage.RU;
+                        break;
+                    // Both the older and newer names for the Chinese scripts are accepted, because
+                    // the parent name differs between them.
+                    case "zh-CHS":
+                    case "zh-Hans":
+                        eLanguage = ELanguage.ZH_HANS;
+                        break;
+                    case "es":
+                        eLanguage = ELanguage.ES;
+                        break;
+                    case "de":
+                        eLanguage = ELanguage.DE;
+                        break;
+                    case "it":
+                        eLanguage = ELanguage.IT;
+                        break;
+                    case "zh-CHT":
+                    case "zh-Hant":
+                        eLanguage = ELanguage.ZH_HANT;
+                        break;
+                    case "ja":
+                        eLanguage = ELanguage.JA;
+                        break;
+                    default:
+                        break;
+                }
+            }
+            return eLanguage;
+        }
+
+        /// <summary>
+        /// Uses the thread's UI culture when system language is on; otherwise uses the stored
+        /// culture, which may be null.
+        /// </summary>
+        private static CultureInfo GetCultureInfo(IApplicationSetting applicationSetting)
+        {
+            CultureInfo cultureInfo;
+
+            if (applicationSetting.UseSystemLanguage)
+            {
+                cultureInfo = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            }
+            else
+            {
+                cultureInfo = applicationSetting.CurrentCultureInfo;
+            }
+            return cultureInfo;
+        }
+
+        /// <summary>
+        /// Any unit not listed here falls back to kilometres.
+        /// </summary>
+        protected EDistanceUnit GetUnit(Unit unit)
+        {
+            EDistanceUnit eDistanceUnit = EDistanceUnit.KM;
+
+            if (unit == Unit.Kilometre)
+            {
+                eDistanceUnit = EDistanceUnit.KM;
+            }
+            else if (unit == Unit.Yard)
+            {
+                eDistanceUnit = EDistanceUnit.YD;
+            }
+            else if (unit == Unit.Mile)
+            {
+                eDistanceUnit = EDistanceUnit.Mi;
+            }
+            else if (unit == Unit.Metre)
+            {
+                eDistanceUnit = EDistanceUnit.M;
+            }
+            else if (unit == Unit.Feet)
+            {
+                eDistanceUnit = EDistanceUnit.Ft;
+            }
+
+            return eDistanceUnit;
+        }
+
+        /// <summary>
+        /// The time and date patterns come from the thread's current culture, not from the report
+        /// language chosen above.
+        /// </summary>
+        protected string GetTimeFormat()
+        {
+            return System.Threading.Thread.CurrentThread.CurrentCulture.DateTimeFormat.LongTimePattern;
+        }
+
+        protected string GetDateFormat()
+        {
+            return System.Threading.Thread.CurrentThread.CurrentCulture.DateTimeFormat.ShortDatePattern;
+        }
+
+        protected ArtifactsProvider GetArtifacts(ArtifactsBuilder artifactsBuilder)
+        {
+            return new ArtifactsProvider(new ArtifactsAggregator(artifactsBuilder).Artifacts);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Ralsanex.FastReporter.ContractLayer.Enums
+{
+    /// <summary>
+    /// Screen from which an action was started.
+    /// </summary>
+    public enum CallerScreen
+    {
+        Main,
+        Login
+    }
+}

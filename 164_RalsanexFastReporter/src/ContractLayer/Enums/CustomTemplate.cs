@@ -1,0 +1,17 @@
+using System.ComponentModel;
+
+namespace Ralsanex.FastReporter.ContractLayer.Enums
+{
+    /// <summary>
+    /// None's description is a single space, not empty.
+    /// </summary>
+    public enum CustomTemplate
+    {
+        [Description(" ")]
+        None,
+        [Description("Google Report")]
+        Google,
+        [Description("Network Records and Acceptance Report")]
+        NetworkRecords,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Ralsanex.FastReporter.ContractLayer.Enums
+{
+    /// <summary>
+    /// Thresholds are shown per wavelength or per measurement.
+    /// </summary>
+    public enum DisplayThresholdType
+    {
+        PerWavelength,
+        PerMeasurement
+    }
+}

@@ -1,0 +1,16 @@
+using System.ComponentModel;
+
+namespace Ralsanex.FastReporter.ContractLayer.Enums
+{
+    /// <summary>
+    /// Which window's ordering the spreadsheet report follows.
+    /// </summary>
+    public enum ExcelReportMeasurementOrderPreference
+    {
+        [Description("Use organization from the Matched files window")]
+        ByMatchedFilesWindow,
+
+        [Description("Use organization from the Measurements window")]
+        ByMeasurementsWindow
+    }
+}

@@ -1,0 +1,16 @@
+using System.ComponentModel;
+
+namespace Ralsanex.FastReporter.ContractLayer.Enums
+{
+    /// <summary>
+    /// Times are shown in local time or universal time.
+    /// </summary>
+    public enum TimeFormat
+    {
+        [Description("Local Time (24h)")]
+        LocalTime,
+
+        [Description("Universal Time (+GMT)")]
+        UniversalTime
+    }
+}

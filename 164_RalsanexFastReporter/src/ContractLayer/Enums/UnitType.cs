@@ -1,0 +1,11 @@
+namespace Ralsanex.FastReporter.ContractLayer.Enums
+{
+    /// <summary>
+    /// Whether a value is a power unit.
+    /// </summary>
+    public enum UnitType
+    {
+        None,
+        PowerUnit
+    }
+}

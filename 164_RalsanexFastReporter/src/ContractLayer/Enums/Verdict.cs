@@ -1,0 +1,32 @@
+using System.ComponentModel;
+
+namespace Ralsanex.FastReporter.ContractLayer.Enums
+{
+    /// <summary>
+    /// Descriptions give display text; Unknown shows "Not Available" and Undetermined "Not
+    /// Applicable".
+    /// </summary>
+    public enum Verdict
+    {
+        [Description("Failed")]
+        Fail,
+
+        [Description("Passed")]
+        Pass,
+
+        [Description("Within Warning")]
+        Warning,
+
+        [Description("Not Available")]
+        Unknown,
+
+        [Description("Not Applicable")]
+        Undetermined,
+
+        [Description("Advisory")]
+        Advisor,
+
+        [Description("Advisory- Mixed")]
+        AdvisorMixed
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ralsanex.FastReporter.OLMPlug.Classes
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    internal class HelperClasses
+    {
+    }
+}

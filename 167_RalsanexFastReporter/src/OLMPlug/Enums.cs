@@ -1,0 +1,30 @@
+namespace Ralsanex.FastReporter.OLMPlug
+{
+    public class Enums
+    {
+        /// <summary>
+        /// Flags enum: certification types can be combined, e.g. ICert | ApplicationThresholds is
+        /// 0x06.
+        /// </summary>
+        [System.Flags]
+        public enum SelectedFileCertificationType
+        {
+            NoniCert = 0x01,
+            ICert = 0x02,
+            ApplicationThresholds = 0x04
+        }
+
+        public enum SelectionType
+        {
+            Element,
+            Section
+        }
+
+        public enum BdrFileMessage
+        {
+            SaveOnDisk,
+            VirtualBdr,
+            None
+        }
+    }
+}

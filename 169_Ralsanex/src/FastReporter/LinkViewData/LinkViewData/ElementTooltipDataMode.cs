@@ -1,0 +1,11 @@
+namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
+{
+    /// <summary>
+    /// Selects whether a tooltip shows element data or anomaly details.
+    /// </summary>
+    public enum ElementTooltipDataMode
+    {
+        ElementData,
+        Anomaly
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+
+namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
+{
+    /// <summary>
+    /// Each member is a distinct single bit, so values can be OR-combined and tested with HasFlag.
+    /// </summary>
+    [Flags]
+    public enum ElementType
+    {
+        /// <summary>
+        /// Unknown is 1, not 0, so an uninitialised value matches no member.
+        /// </summary>
+        Unknown = 0x00000001,
+        Connector = 0x00000002,
+        Splice = 0x00000004,
+        Splitter = 0x00000008,
+        OutOfRange = 0x00000010,
+        Macrobend = 0x00000020,
+        OtdrContinuousFiber = 0x00000040,
+        OtdrEcho = 0x00000080,
+        OtdrEndOfAnalysis = 0x00000100,
+        OtdrLaunchLevel = 0x00000200,
+        OtdrMergeEvent = 0x00000400,
+        OtdrNegativeSplice = 0x00000800,
+        OtdrPositiveSplice = 0x00001000,
+        OtdrReflective = 0x00002000,
+        OtdrPossibleEcho = 0x00004000,
+        OtdrUnknown = 0x00008000,
+        Unexpected = 0x00010000,
+        Switch = 0x00020000,
+        OtdrCoupler = 0x00040000,
+        Coupler = 0x00080000,
+        OtdrSplitter = 0x00100000,
+        /// <summary>
+        /// Highest bit used; a new member needs the next free power of two.
+        /// </summary>
+        UnbalancedSplitter = 0x00200000
+    }
+}

@@ -1,0 +1,11 @@
+namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
+{
+    /// <summary>
+    /// Global status is derived either from the measurement or from link view structure.
+    /// </summary>
+    public enum GlobalStatusCalculationWay
+    {
+        FromMeasurement,
+        FromLinkViewStructure
+    }
+}

@@ -1,0 +1,11 @@
+namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
+{
+    /// <summary>
+    /// Selection targets either a single link element or a section.
+    /// </summary>
+    public enum Selection
+    {
+        LinkElement,
+        LinkSection
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+
+namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
+{
+    /// <summary>
+    /// Bit flags, so an element may carry several span markers at once.
+    /// </summary>
+    [Flags]
+    public enum SpanInfo
+    {
+        /// <summary>
+        /// No zero member exists; an unset value matches no flag.
+        /// </summary>
+        BetweenAB = 0x00000001,
+        PositionA = 0x00000002,
+        PositionB = 0x00000004,
+        BeforeA = 0x00000008,
+        AfterB = 0x00000010,
+        LoopA = 0x00000020,
+        LoopB = 0x00000040
+    }
+}

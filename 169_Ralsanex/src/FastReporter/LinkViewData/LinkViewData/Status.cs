@@ -1,0 +1,14 @@
+namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
+{
+    /// <summary>
+    /// Pass is zero, so a default Status reads as Pass.
+    /// </summary>
+    public enum Status
+    {
+        Pass,
+        Fail,
+        Unknown,
+        NotSpecified,
+        Warning
+    }
+}

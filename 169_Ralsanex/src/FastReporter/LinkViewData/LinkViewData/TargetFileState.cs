@@ -1,0 +1,13 @@
+namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
+{
+    /// <summary>
+    /// File state; Aborted is zero, the default value.
+    /// </summary>
+    public enum TargetFileState
+    {
+        Aborted,
+        Completed,
+        NotDone,
+        None
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ralsanex.FastReporter.Ofm.Summary
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    internal class MeasurementWindowSummaryInformation
+    {
+    }
+}

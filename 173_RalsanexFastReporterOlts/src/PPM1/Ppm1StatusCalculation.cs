@@ -1,0 +1,28 @@
+using Ralsanex.FastReporter.ContractLayer.Enums;
+using Verdict = Com.Dorlerex.Models.Core.Verdict;
+namespace Ralsanex.FastReporter.Olts.PPM1
+{
+    /// <summary>
+    /// Maps the measurement library's verdict to the application verdict.
+    /// </summary>
+    public static class Ppm1StatusCalculation
+    {
+        public static ContractLayer.Enums.Verdict ConvertVerdict(Verdict status)
+        {
+            switch (status)
+            {
+                case Verdict.Passed:
+                    return ContractLayer.Enums.Verdict.Passed;
+                case Verdict.Failed:
+                    return ContractLayer.Enums.Verdict.Failed;
+                // NotSet is shown as NotTested, the same as any unknown value.
+                case Verdict.NotTested or Verdict.NotSet:
+                    return ContractLayer.Enums.Verdict.NotTested;
+                case Verdict.Warning:
+                    return ContractLayer.Enums.Verdict.Warning;
+                default:
+                    return ContractLayer.Enums.Verdict.NotTested;
+            }
+        }
+    }
+}

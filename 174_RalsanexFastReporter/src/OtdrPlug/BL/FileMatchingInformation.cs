@@ -1,0 +1,26 @@
+using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.FastReporter.ContractLayer.Enums;
+
+namespace Ralsanex.FastReporter.OtdrPlug.BL
+{
+    public sealed class FileMatchingInformation : IFileMatchingInformation
+    {
+        private FileMatchingRule currentMatchingRule;
+
+        public FileMatchingRule CurrentMatchingRule
+        {
+            get => currentMatchingRule;
+            set
+            {
+                currentMatchingRule = value;
+
+                // Choosing manual matching is also written into the OTDR properties; other rules
+                // are not written back.
+                if (value == FileMatchingRule.ManualFileMatching)
+                    OtdrProperties.CreateInstance().AutomaticFileMatchingRule = (int)FileMatchingRule.ManualFileMatching;
+            }
+        }
+
+        public bool IsManualMeasurementMatchingSupported => true;
+    }
+}

@@ -1,0 +1,56 @@
+namespace Ralsanex.FastReporter.OtdrPlug
+{
+    public class OtdrEnums
+    {
+        /// <summary>
+        /// Declaration order fixes the underlying values, SubMarkerA = 0 through SubMarkerB = 3, so
+        /// reordering changes any stored or compared numbers.
+        /// </summary>
+        public enum MarkerType
+        {
+            SubMarkerA,
+            MarkerA,
+            MarkerB,
+            SubMarkerB
+        }
+
+        public enum ZoomType
+        {
+            Horizontal,
+            Vertical,
+            HorizontalAndVertical,
+            None
+        }
+
+        /// <summary>
+        /// Unknown is last, so adding members before it shifts its value.
+        /// </summary>
+        public enum EventTypeName
+        {
+            LaunchLevelReflective,
+            LaunchLevelNonReflective,
+            PositiveFault,
+            NonReflectiveFault,
+            PossibleEcho,
+            Echo,
+            ReflectiveFault,
+            EndOfAnalysis,
+            ContinuousFiber,
+            Coupler,
+            Splitter,
+            Merged,
+            MergedReflective,
+            MergedNonReflective,
+            Unknown
+        }
+
+        public enum TraceType
+        {
+            /// <summary>
+            /// Main is pinned to 0, so default(TraceType) and unassigned fields read as Main.
+            /// </summary>
+            Main = 0,
+            Reference
+        }
+    }
+}

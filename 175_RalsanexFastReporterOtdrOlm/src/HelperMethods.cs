@@ -1,0 +1,23 @@
+namespace Ralsanex.FastReporter.OtdrOlm
+{
+    public static class HelperMethods
+    {
+        /// <summary>
+        /// Maps PON standards to localized resource strings; Aps is shown as the RF video label.
+        /// Unlisted values return an empty string, so callers should allow a blank label.
+        /// </summary>
+        public static string ToPonStandardString(this Ralsanex.Otdr.PowerValue.PonStandard ponStandard)
+        {
+            switch (ponStandard)
+            {
+                case Ralsanex.Otdr.PowerValue.PonStandard.Gpon:
+                    return Ralsanex.FastReporter.Common.Properties.Resources.Gpon;
+                case Ralsanex.Otdr.PowerValue.PonStandard.Xgs:
+                    return Ralsanex.FastReporter.Common.Properties.Resources.Xgs_Pon;
+                case Ralsanex.Otdr.PowerValue.PonStandard.Aps:
+                    return Ralsanex.FastReporter.Common.Properties.Resources.Rf_video;
+                default: return string.Empty;
+            }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ralsanex.Fip.Serialization.SharpZipLib.Tar
+{
+    /// <summary>
+    /// Used to advise clients of 'events' while processing archives
+    /// </summary>
+    public delegate void ProgressMessageHandler(TarArchive archive, TarEntry entry, string message);
+}

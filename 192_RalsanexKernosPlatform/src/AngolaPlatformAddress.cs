@@ -1,0 +1,11 @@
+using Ralsanex.Kernos.Platform;
+
+namespace Ralsanex.Kernos.Platform
+{
+    /// <summary>
+    /// Has no members; it only names a type.
+    /// </summary>
+    public class AngolaPlatformAddress
+    {
+    }
+}

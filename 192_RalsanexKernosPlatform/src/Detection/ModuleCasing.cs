@@ -1,0 +1,68 @@
+namespace Ralsanex.Kernos.Platform.Detection
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Provides enumerated values for the casing type.  Also includes some special
+    /// values that are valid to report in EEPROM but are not reported by the instrument
+    /// platform.
+    /// </summary>
+    [ComVisible(true)]
+    public enum ModuleCasing
+    {
+        /// <summary>
+        /// Means EEPROM format version too old to contain it.
+        /// </summary>
+        Unknown = 0,
+        /// <summary>
+        /// Means module does not have part of a comb.
+        /// </summary>
+        None = 1,
+        /// <summary>
+        /// Indicates that the module is part of a separate module of comb blocks.
+        /// </summary>
+        Iq = 2,
+        /// <summary>
+        /// Indicates that the modules is directly on top of the chassis.
+        /// </summary>
+        Iqs = 3,
+        /// <summary>
+        /// Indicates that the module has a FrontPort that is an FTB-1 in a full width MTS or FTB-1/v2 or FTB-2
+        /// attached to the PCIe board.
+        /// </summary>
+        Ftb = 4,
+        /// <summary>
+        /// Indicates that the module is part of a separate module of comb blocks plus signal source.
+        /// </summary>
+        Go = 5,
+        /// <summary>
+        /// Indicates that the module is a combination of a TLS-100 and a SFM-100 or SFMX-100 (Axs200).
+        /// </summary>
+        Axs200 = 6,
+        /// <summary>
+        /// Indicates that the unit has an FTB1/v2 for a USB cable.
+        /// </summary>
+        Ftb1Usb = 7,
+        /// <summary>
+        /// Indicates that the unit has an FTB1/v2 for a PCIe cable.
+        /// </summary>
+        Ftb1Pcie = 8,
+        /// <summary>
+        /// Indicates it is a set of FrequencyGenerator FG boxes.
+        /// NOTE: Not set by instrument platform!
+        /// </summary>
+        FG = 9,
+        /// <summary>
+        /// Marker
+        /// </summary>
+        Max = 10,
+        /// <summary>
+        /// Indicates a MiniX set of boxes which does not support platform detection or EEPROM access.
+        /// </summary>
+        MiniX = 11,
+        /// <summary>
+        /// Indicates a ModuleX set of boxes which does not support platform detection or EEPROM access.
+        /// </summary>
+        ModuleX = 12,
+    }
+}

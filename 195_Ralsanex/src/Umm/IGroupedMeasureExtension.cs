@@ -1,0 +1,15 @@
+using System;
+
+namespace Ralsanex.Umm
+{
+    /// <summary>
+    /// Grouped measurements extension.
+    /// </summary>
+    internal interface IGroupedMeasureExtension
+    {
+        /// <summary>
+        /// Group Uid.
+        /// </summary>
+        Guid GroupUid { get; }
+    }
+}

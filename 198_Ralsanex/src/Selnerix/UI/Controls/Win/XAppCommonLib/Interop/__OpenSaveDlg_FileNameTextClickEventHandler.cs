@@ -1,0 +1,10 @@
+namespace Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop
+{
+	using System.Runtime.InteropServices;
+
+
+	// Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop.__OpenSaveDlg_FileNameTextClickEventHandler
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
+	public delegate void __OpenSaveDlg_FileNameTextClickEventHandler();
+}

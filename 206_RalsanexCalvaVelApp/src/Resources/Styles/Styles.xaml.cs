@@ -1,0 +1,14 @@
+using Microsoft.Maui.Controls;
+using Microsoft.Maui.Controls.Xaml;
+
+namespace Ralsanex.CalvaVel.App.Resources.Styles;
+
+[XamlFilePath("Resources\\Styles\\Styles.xaml")]
+public partial class Styles : ResourceDictionary
+{
+    public Styles()
+    {
+        // Loads the styles from Styles.xaml; without this call the dictionary stays empty.
+        InitializeComponent();
+    }
+}

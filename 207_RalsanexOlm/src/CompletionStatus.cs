@@ -1,0 +1,43 @@
+using System.Runtime.Serialization;
+
+namespace Ralsanex.Olm
+{
+    /// <summary>
+    /// Defines whether a measurement is completed (<see cref="Completed">Completed</see>),
+    /// not done (<see cref="NotDone">NotDone</see>) or an LFI measurement (<see cref="LiveFiber">LiveFiber</see>)
+    /// </summary>
+    [DataContract(Name = "OlmCompletionStatus")]
+    public enum CompletionStatus
+    {
+        /// <summary>
+        /// The test is not done.
+        /// </summary>
+        [EnumMember]
+        NotDone = 0,
+
+        /// <summary>
+        /// The test completed without any error.
+        /// </summary>
+        [EnumMember]
+        Completed = 1,
+
+        /// <summary>
+        /// The measurement was canceled.
+        /// </summary>
+        [EnumMember(Value = "Canceled")]
+        Aborted = 2,
+
+        /// <summary>
+        /// Measurement cancelled due to traffic in the tested link.
+        /// It is not a success nor an error and there are no trace.
+        /// </summary>
+        [EnumMember]
+        LiveFiber = 3,
+
+        /// <summary>
+        /// Measurement canceled because of a hardware error.
+        /// </summary>
+        [EnumMember]
+        HardwareError = 4,
+    }
+}

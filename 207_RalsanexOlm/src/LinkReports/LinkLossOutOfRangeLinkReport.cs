@@ -1,0 +1,57 @@
+using System;
+using System.Globalization;
+using System.Runtime.Serialization;
+using System.Security.Permissions;
+using Ralsanex.Kernos;
+using Ralsanex.Olm.Properties;
+
+namespace Ralsanex.Olm.LinkReports
+{
+    /// <summary>
+    /// This report informs the user that the PC's will detect the situation and suggest the steps the user should take to fix the problem. 
+    /// </summary>
+    [Serializable]
+    public class LinkLossOutOfRangeLinkReport : LinkReport
+    {
+        #region Member Variables
+        #endregion   
+
+        /// <summary>
+        /// Parameterless report with no state of its own.
+        /// </summary>
+        public LinkLossOutOfRangeLinkReport()
+        {
+        }
+
+        #region ISerializable Members
+        /// <summary>
+        /// Deserialization constructor. Only base state is restored.
+        /// </summary>
+        [CLSCompliant(false)]
+        protected LinkLossOutOfRangeLinkReport(ISerializationInfo info, StreamingContext context) : base(info, context) { }
+        #endregion
+
+        #region LinkReport Members
+
+        public override string Title
+        {
+            // Formatted without arguments, so braces in the resource must be escaped.
+            get { return String.Format(CultureInfo.CurrentCulture, Resources.LinkLossOutOfRangeLinkReportTitle); }
+        }
+
+        public override string Description
+        {
+            // Fixed localized text.
+            get { return String.Format(CultureInfo.CurrentCulture, Resources.LinkLossOutOfRangeLinkReportDescription); }
+        }
+
+        public override LinkReportType Type
+        {
+            // Information severity.
+            get { return LinkReportType.Information; }
+        }
+
+        #endregion    
+
+    }
+}

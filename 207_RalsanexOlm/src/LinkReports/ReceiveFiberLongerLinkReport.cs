@@ -1,0 +1,44 @@
+using System;
+using System.Globalization;
+using System.Runtime.Serialization;
+
+using Ralsanex.Kernos;
+using Ralsanex.Olm.Properties;
+
+namespace Ralsanex.Olm.LinkReports
+{
+    /// <summary>
+    /// Error report with no parameters. Title and description are fixed resource strings.
+    /// </summary>
+    [Serializable]
+    public class ReceiveFiberLongerLinkReport : LinkReport
+    {
+        public ReceiveFiberLongerLinkReport() : base()
+        {
+        }
+
+        [CLSCompliant(false)]
+        protected ReceiveFiberLongerLinkReport(ISerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+
+        #region LinkReport region
+
+        public override string Title
+        {
+            get { return string.Format(CultureInfo.CurrentCulture, Resources.ReceiveFiberLongerLinkReportTitle); }
+        }
+
+        public override string Description
+        {
+            get { return string.Format(CultureInfo.CurrentCulture, Resources.ReceiveFiberLongerLinkReportDescription); }
+        }
+
+        public override LinkReportType Type
+        {
+            get { return LinkReportType.Error; }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,13 @@
+using System.Drawing;
+
+namespace Ralsanex.Olm.UI.LinkView
+{
+    internal class DiagnosedElement:IDiagnosed
+    {
+        public void DesignDiagnosed(Graphics graphics, Rectangle clientSize)
+        {
+            // Drawn 21 pixels in from the right edge and 5 pixels from the top.
+            graphics.DrawImage(Properties.Resources.Diagnosed, clientSize.Width - 21, 5);
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using Ralsanex.Olm.UI.LinkView.Properties;
+using System.Drawing;
+
+namespace Ralsanex.Olm.UI.LinkView
+{
+    class FiberDiagnosedElement : IDiagnosed
+    {
+        #region IDiagnosed Members
+
+        /// <summary>
+        /// Draws the diagnosed overlay 15 pixels in from the right edge and one pixel above the
+        /// top.
+        /// </summary>
+        public void DesignDiagnosed(Graphics graphics, Rectangle clientSize)
+        {
+            graphics.DrawImage(Resources.Diagnosed__Fiber, clientSize.Width - 15, -1, Resources.Diagnosed__Fiber.Width, Resources.Diagnosed__Fiber.Height);
+        }
+        #endregion
+    }
+}

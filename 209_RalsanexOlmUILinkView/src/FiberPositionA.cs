@@ -1,0 +1,19 @@
+using Ralsanex.Olm.UI.LinkView.Properties;
+using System.Drawing;
+
+namespace Ralsanex.Olm.UI.LinkView
+{
+    class FiberPositionA : IPosition
+    {
+        #region IPosition Members
+
+        /// <summary>
+        /// Draws at the image's own size, left edge, 15 pixels above the bottom.
+        /// </summary>
+        public void DesignPosition(Graphics graphics, Rectangle clientSize)
+        {
+            graphics.DrawImage(Resources.PositionA___Fiber, 0, clientSize.Height - 15);
+        }
+        #endregion
+    }
+}

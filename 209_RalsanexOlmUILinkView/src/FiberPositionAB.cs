@@ -1,0 +1,20 @@
+using Ralsanex.Olm.UI.LinkView.Properties;
+using System.Drawing;
+
+namespace Ralsanex.Olm.UI.LinkView
+{
+    class FiberPositionAB : IPosition
+    {
+        #region IPosition Members
+
+        /// <summary>
+        /// Draws at the image's own size, left edge, 15 pixels above the bottom.
+        /// </summary>
+        public void DesignPosition(Graphics graphics, Rectangle clientSize)
+        {
+            graphics.DrawImage(Resources.POSITION_AB___Fiber, 0, clientSize.Height - 15);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ralsanex.Olm.UI.LinkView
+{
+  /// <summary>
+  /// Fibre selected event handler
+  /// </summary>
+  public delegate void FiberSelectedHandler(FiberSelectedEventArgs eventArgs);
+}

@@ -1,0 +1,17 @@
+using System.Drawing;
+using Ralsanex.Olm.UI.LinkView.Properties;
+
+namespace Ralsanex.Olm.UI.LinkView
+{
+    /// <summary>
+    /// Draws the span start marker.
+    /// </summary>
+    internal class LinearViewFiberPositionA : IPosition
+    {
+        public void DesignPosition(Graphics graphics, Rectangle clientSize)
+        {
+            // Pinned 16 pixels above the bottom edge.
+            graphics.DrawImage(Resources.OTDR_SpanStart, 0, clientSize.Height - 16, Resources.OTDR_SpanStart.Width, Resources.OTDR_SpanStart.Height);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Drawing;
+
+namespace Ralsanex.Olm.UI.LinkView
+{
+    internal class LinearViewPositionB : IPosition
+    {
+        public void DesignPosition(Graphics graphics, Rectangle clientSize)
+        {
+            // The stop marker is drawn in the same bottom-left spot as the start marker, so an
+            // element shows only one of them.
+            graphics.DrawImage(Properties.Resources.OTDR_SpanStop, 5,
+                clientSize.Height - 21,
+                Properties.Resources.OTDR_SpanStop.Width, Properties.Resources.OTDR_SpanStop.Height);
+        }
+    }
+}

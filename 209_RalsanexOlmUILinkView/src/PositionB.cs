@@ -1,0 +1,18 @@
+using System.Drawing;
+using System.Windows.Forms;
+using Ralsanex.Olm.UI.LinkView.Properties;
+
+namespace Ralsanex.Olm.UI.LinkView
+{
+    /// <summary>
+    /// Draws the B end marker.
+    /// </summary>
+    internal class PositionB : IPosition
+    {
+        public void DesignPosition(Graphics graphics, Rectangle clientSize)
+        {
+            // Drawn 5 px from the left and 21 px above the bottom of the client area.
+            graphics.DrawImage(Resources.PositionB, 5, clientSize.Height - 21);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ralsanex.Olm.UI.LinkView
+{
+  /// <summary>
+  /// Raised inside this assembly when the visible part of the link changes.
+  /// </summary>
+  internal delegate void VisibleRangeChangeHandler(VisibleRange visibleRange);
+}

@@ -1,0 +1,122 @@
+using System;
+using Ralsanex.Kernos;
+using Ralsanex.Kernos.Platform;
+using CultureInfo = System.Globalization.CultureInfo;
+
+namespace Ralsanex.Otdr.Detection
+{
+    /// <summary>
+    /// Licensed option whose status is read once from the unit's option bytes when it is
+    /// constructed. UpdateStatus does nothing, so Status keeps that first reading.
+    /// </summary>
+    [Serializable]
+    public class EventCharacterizationOption : Option
+    {
+
+        internal EventCharacterizationOption(object address, Byte[] softwareOptions)
+            :
+            base()
+        {
+            _address = address;
+            // Status comes from position 1 of softwareOptions. OptionIndex is virtual but
+            // constant, so calling it from the constructor is safe.
+            _status = OptionsInformation.IsOptionActivatedBytes(softwareOptions, OptionIndex);
+        }
+
+        [CLSCompliant(false)]
+        protected EventCharacterizationOption(ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+            if (info == null)
+                throw new ArgumentNullException("info");
+            // A missing "status" entry is swallowed so streams without it still load, and the
+            // status then stays false.
+            try
+            {
+                _status = info.GetBoolean("status");
+            }
+            catch (System.Runtime.Serialization.SerializationException)
+            { }
+        }
+
+        [CLSCompliant(false)]
+        public override void GetObjectData(ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("status", _status);
+        }
+
+        protected override void CloneReferenceMembers()
+        {
+            base.CloneReferenceMembers();
+            // The address is deep-copied only when it implements ICloneable. Otherwise the clone
+            // shares the original's address object.
+            ICloneable address = _address as ICloneable;
+            if (address != null)
+                _address = address.Clone();
+        }
+
+
+
+        #region Properties
+
+        public override string Description
+        {
+            get
+            {
+                return Properties.Resources.EventCharacterizationOptionDescription;
+            }
+        }
+
+        // This is the name as displayed in the board information: OPTIONS
+        public override String Name
+        {
+            // Name and ID return the same literal. Keep them equal if either changes.
+            get
+            {
+                return "EC";
+            }
+        }
+
+        // This is the ID as it appears in the unit
+        public override String ID
+        {
+            get
+            {
+                return "EC";
+            }
+        }
+        // This is the OptionIndex; it corresponds to the position within the softwareOptions byte array
+        public override int OptionIndex
+        {
+            get
+            {
+                return 1;
+            }
+        }
+
+        public override bool Status
+        {
+            get
+            {
+                return _status;
+            }
+        }
+
+        public override void UpdateStatus()
+        {
+        }
+        #endregion
+
+        #region Fields
+
+        private bool _status;
+        /// <summary>
+        /// The address is not serialized, so a deserialized option always has a null address.
+        /// </summary>
+        [NonSerialized]
+        private object _address = null;
+        #endregion
+
+    }
+}

@@ -1,0 +1,234 @@
+using System.Runtime.Serialization;
+
+namespace Ralsanex.Otdr
+{
+    /// <summary>
+    /// Values are implicit, running from 0 for Unknown. Inserting or reordering members changes any
+    /// number already stored or sent.
+    /// </summary>
+    public enum DataOrigin
+    {
+        Unknown,
+        Dorlerex,
+        GnNetTest,
+        Bellcore100,
+        Bellcore200
+    }
+    /// <summary>
+    /// Specifies the OTDR gain mode. 
+    /// High gain is used for detection of smallish events at long distances.  
+    /// Normal gain is used for detection of smallish events at nearer distances
+    /// Low gain is used for detection of large events at nearer distances.
+    /// </summary>
+    public enum GainMode
+    {
+        /// <summary>
+        /// Low gain mode for differential events at short distances.
+        /// </summary>
+        Low,
+        /// <summary>
+        /// Normal gain mode for differential events at short distances.
+        /// </summary>
+        Normal,
+        /// <summary>
+        /// High gain mode for differential events at large distances.
+        /// </summary>
+        High,
+        /// <summary>
+        /// Low differential gain mode for short distances.
+        /// </summary>
+        DiffLow = 100,
+        /// <summary>
+        /// Normal differential gain mode for short distances.
+        /// </summary>
+        DiffNormal = 101,
+        /// <summary>
+        /// High differential gain mode for short distances.
+        /// </summary>
+        DiffHigh = 102
+    }
+
+    /// <summary>
+    /// A kind of patch reference that indicates where a point of data originated from.
+    /// </summary>
+    [DataContract(Name = "OtdrAcquisitionDataLocalErrorType")]
+    public enum AcquisitionDataLocalErrorType
+    {
+        /// <summary>
+        /// Members are serialized by member name under the contract name. Renaming a member or the
+        /// type breaks peers that exchange these values, while changing a number alone does not.
+        /// </summary>
+        [EnumMember]
+        NotApplicable = 0,
+        [EnumMember]
+        EstimatedTailing = 1,
+        [EnumMember]
+        AdcPatchAmplitude = 2,
+        [EnumMember]
+        EstimatedFresnelPeakValue = 3,
+        [EnumMember]
+        ApdProtection = 4,
+        [EnumMember]
+        MaskZone = 5,
+        [EnumMember]
+        ApdCurrentMeasurement = 6,
+        [EnumMember]
+        ApdDiffGain = 7,
+        [EnumMember]
+        PeakFit = 8,
+        [EnumMember]
+        SaturationMaskThreshold = 9,
+        [EnumMember]
+        DifferentialGainTailing = 10,
+        [EnumMember]
+        ApdCurrentStitchedMeasurement = 11,
+        [EnumMember]
+        ReflectanceOscillationMaskThreshold = 12,
+        [EnumMember]
+        LowGainPeakMeasurement = 13,
+        [EnumMember]
+        NormalizationMain = 14,
+        [EnumMember]
+        NormalizationDiffGain = 15,
+        [EnumMember]
+        UndershootMaskThreshold = 16,
+        [EnumMember]
+        VapdGainError = 17,
+        [EnumMember]
+        RbsLevel = 18,
+        [EnumMember]
+        TailingCompensatedData = 19,
+        [EnumMember]
+        CombinedTailing = 20,
+        /// <summary>
+        /// The trailing comma is allowed. New members need the next free number and their own
+        /// EnumMember, or serializing that value fails.
+        /// </summary>
+        [EnumMember]
+        NormalizedFilteredData = 21,
+
+    }
+    /// <summary>
+    /// Only Legacy and DynamicRange are contract members, so other numeric values cast to this type
+    /// fail to serialize.
+    /// </summary>
+    [DataContract(Name = "OtdrAcquisitionFilterType")]
+    public enum AcquisitionFilterType
+    {
+        [EnumMember]
+        Legacy = 0,
+        [EnumMember]
+        DynamicRange = 1,
+    }
+    /// <summary>
+    /// Identifies the channel filter used when loading channel data.
+    /// </summary>
+    /// <remarks>None of the enumerations in this transfer object are used by the FSB2.1.3 ChannelMonitoring Protocol and are purely
+    /// for UI information.</remarks>
+    [DataContract(Name = "OtdrChannelsFilterType")]
+    public enum ChannelsFilterType
+    {
+        /// <summary>
+        /// Only Unknown through Macrobend_1310_1550 are contract members. A number outside 0 to 8,
+        /// or 9 for the last, will not serialize.
+        /// </summary>
+        [EnumMember]
+        Unknown = 0,
+        [EnumMember]
+        Frq_25GHz = 1,
+        [EnumMember]
+        Frq_50GHz = 2,
+        [EnumMember]
+        Frq_100GHz = 3,
+        [EnumMember]
+        Frq_200GHz = 4,
+        [EnumMember]
+        Favorites = 5,
+        [EnumMember]
+        Import = 6,
+        [EnumMember]
+        DirectInput = 7,
+        [EnumMember]
+        All = 8,
+        [EnumMember]
+        Macrobend_1310_1550 = 9
+    }
+    /// <summary>
+    /// An enumerated type describing the type of automatic coupler detection to be used by
+    /// the OTDR.
+    /// </summary>
+    [DataContract(Name = "OtdrCouplerDetectionType")]
+    public enum CouplerDetectionType
+    {
+        /// <summary>
+        /// The decision on whether coupler detection is performed is taken by the controller.
+        /// </summary>
+        [EnumMember]
+        Automatic = 0,
+        /// <summary>
+        /// Coupler detection is performed if possible.
+        /// </summary>
+        [EnumMember]
+        Perform = 1,
+        /// <summary>
+        /// Coupler detection is ignored and is not performed.
+        /// </summary>
+        [EnumMember]
+        Ignore = 2
+    }
+    /// <summary>
+    /// A value that indicates the types of fiber that are able to be referenced against.
+    /// </summary>
+    [DataContract(Name = "OtdrFiberTypes")]
+    [System.Flags]
+    public enum FiberTypes
+    {
+        /// <summary>
+        /// None is zero, so testing for it with HasFlag is always true. Compare with equality
+        /// instead.
+        /// </summary>
+        [EnumMember]
+        None = 0x0,
+        [EnumMember]
+        OM1 = 0x01,
+        [EnumMember]
+        OM2 = 0x02,
+        [EnumMember]
+        OM3 = 0x04,
+        [EnumMember]
+        OM4 = 0x08,
+        [EnumMember]
+        OS1 = 0x10,
+        [EnumMember]
+        OS2 = 0x20,
+        /// <summary>
+        /// Unspecified sits outside both MultiMode and SingleMode, so a test against either group
+        /// never matches it.
+        /// </summary>
+        [EnumMember]
+        Unspecified = 0x40,
+        /// <summary>
+        /// MultiMode is 0x0F, the OR of the four OM bits. Adding works only because each bit is
+        /// distinct, so any new member must use a bit not yet taken.
+        /// </summary>
+        [EnumMember]
+        MultiMode = OM1 + OM2 + OM3 + OM4,
+        /// <summary>
+        /// SingleMode is 0x30, from OS1 and OS2. A value holding both OM and OS bits matches
+        /// neither combined member.
+        /// </summary>
+        [EnumMember]
+        SingleMode = OS1 + OS2
+    }
+    /// <summary>
+    /// None is the default zero value, so an unset field serializes as None.
+    /// </summary>
+    [DataContract(Name = "OtdrEfLaunchConditioner")]
+    public enum EfLaunchConditioner
+    {
+        [EnumMember]
+        None = 0,
+        [EnumMember]
+        SpsbEfC = 1
+    }
+}

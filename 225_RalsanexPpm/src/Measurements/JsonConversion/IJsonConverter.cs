@@ -1,0 +1,13 @@
+using Ralsanex.Opm.Conversion;
+using Ralsanex.Ppm.Measurements;
+
+namespace Ralsanex.Ppm.Measurements.JsonConversion
+{
+    /// <summary>
+    /// Produces one JsonFile per measurement.
+    /// </summary>
+    public interface IJsonConverter
+    {
+        JsonFile Convert(PpmMeasurement measurement);
+    }
+}

@@ -1,0 +1,18 @@
+namespace Ralsanex.Ppm.Data
+{
+    /// <summary>
+    /// Direction
+    /// </summary>
+    public enum Direction : byte
+    {
+        /// <summary>
+        /// Up
+        /// </summary>
+        Up,
+
+        /// <summary>
+        /// Down
+        /// </summary>
+        Down,
+    }
+}

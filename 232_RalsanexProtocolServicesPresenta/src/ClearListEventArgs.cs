@@ -1,0 +1,8 @@
+using System;
+
+namespace Ralsanex.Protocol.Services.Presentation.UI
+{
+	public class ClearListEventArgs : EventArgs
+	{
+	}
+}

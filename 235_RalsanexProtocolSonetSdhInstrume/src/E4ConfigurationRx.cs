@@ -1,0 +1,186 @@
+using System;
+using System.ComponentModel;
+using Ralsanex.Protocol.Services.Script.Recorder;
+using Ralsanex.Protocol.SonetSdh.Instrument8100.Interop;
+
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100
+{
+    /// <summary>
+    /// Represents the E4 receive config.
+    /// </summary>
+    public class E4ConfigurationRx : BaseConfiguration, IE4ConfigurationRx
+    {
+        #region Private Variables
+
+        /// <summary>
+        /// Typed reference so the E4 receive members can be reached without a cast.
+        /// </summary>
+        private readonly IE4ConfigurationRx comObject;
+
+        #endregion
+
+        #region Constructors
+
+        /// <summary>
+        /// An internal constructor to allow internal type construction.
+        /// </summary>
+        /// <param name="comObject">The com object to wrap.</param>
+        internal E4ConfigurationRx(IE4ConfigurationRx comObject) :
+            base(comObject)
+        {
+            // The same object is also held by the base.
+            this.comObject = comObject;
+        }
+
+        #endregion Constructors
+
+        #region Private/Protected Methods
+
+        /// <summary>
+        /// Called when an object on the server has been changed and notification has been sent to the client.
+        /// </summary>
+        /// <param name="updatedObjectXml">The updated object as an XML string.</param>
+        protected override void OnNotifyUpdate(string updatedObjectXml)
+        {
+            // The args carry nothing from the XML; a handler must reread Framing through the
+            // wrapper.
+            E4ConfigurationRxEventArgs e = new E4ConfigurationRxEventArgs();
+            OnBaseNotifyUpdate(e);
+        }
+
+        #endregion
+
+        #region IE4ConfigurationRx Members
+
+        /// <summary>
+        /// E4 framing uses its own enum, separate from the E3 one; the value passes straight
+        /// through.
+        /// </summary>
+        public EE4Framing Framing
+        {
+            get { return comObject.Framing; }
+            set { comObject.Framing = value; }
+        }
+
+        /// <summary>
+        /// Returns a list of com framing objects which represent the available framings.
+        /// </summary>
+        /// <returns>A com framing list.</returns>
+        [Recordable(false)]
+        public ComFramingList GetAvailableFramings()
+        {
+            // A new wrapper is built on each call.
+            return new FramingList(comObject.GetAvailableFramings());
+        }
+
+        #endregion
+
+        #region IBaseCommand Members
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Represents the arguments for the notify update event for an e4 configuration rx.
+    /// </summary>
+    [Serializable]
+    public class E4ConfigurationRxEventArgs : BaseConfigurationEventArgs, IE4ConfigurationRx
+    {
+        /// <summary>
+        /// An empty constructor. Required by serialization.
+        /// </summary>
+        public E4ConfigurationRxEventArgs()
+        {
+        }
+
+        #region IE4ConfigurationRx Members
+
+        /// <summary>
+        /// Every member of these args throws, so receivers must query the wrapper.
+        /// </summary>
+        public EE4Framing Framing
+        {
+            get
+            {
+                // This method must be implemented in a derived class
+                throw new NotSupportedException();
+            }
+            set
+            {
+                // This method must be implemented in a derived class
+                throw new NotSupportedException();
+            }
+        }
+
+        /// <summary>
+        /// Returns a list of com framing objects which represent the available framings.
+        /// </summary>
+        /// <returns>A com framing list.</returns>
+        [Recordable(false)]
+        public ComFramingList GetAvailableFramings()
+        {
+            // This method must be implemented in a derived class
+            throw new NotSupportedException();
+        }
+
+        #endregion
+
+        #region IBaseCommand Members
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Defines the class which represents the method prototype for the event
+    /// handler that handles the notify update event from the e4 configuration rx.
+    /// </summary>
+    public delegate void E4ConfigurationRxNotifyUpdateEventHandler(object sender, E4ConfigurationRxEventArgs e);
+
+    /// <summary>
+    /// By reference across remoting boundaries.
+    /// </summary>
+    public sealed class E4ConfigurationRxNotifyUpdateEventHandlerShim : MarshalByRefObject
+    {
+        E4ConfigurationRxNotifyUpdateEventHandler notifyUpdate;
+
+        private E4ConfigurationRxNotifyUpdateEventHandlerShim(E4ConfigurationRxNotifyUpdateEventHandler target)
+        {
+            // Holds only the one delegate passed in.
+            this.notifyUpdate += target;
+        }
+
+        /// <summary>
+        /// Called when an object on the server has changed and notification has been sent to the client.
+        /// </summary>
+        /// <param name="sender">The com object.</param>
+        /// <param name="e">The arguments to pass to the event.</param>
+        public void OnNotifyUpdate(object sender, E4ConfigurationRxEventArgs e)
+        {
+            // A control target reports through ISynchronizeInvoke whether a thread switch is
+            // needed.
+            ISynchronizeInvoke target = this.notifyUpdate.Target as ISynchronizeInvoke;
+            if (target != null && target.InvokeRequired)
+            {
+                // Delegate BeginInvoke runs the handler on a thread-pool thread and not on the
+                // target's thread; the result is never awaited.
+                this.notifyUpdate.BeginInvoke(sender, e, null,null);
+                return;
+            }
+            // Runs on the calling thread.
+            this.notifyUpdate(sender, e);
+        }
+
+        /// <summary>
+        /// Creates the event handler that will be exposed.
+        /// </summary>
+        /// <param name="target">The event handler that will handle the event so we can marshal it back to the 
+        /// right thread.</param>
+        /// <returns>An event hadler that copes accordingly.</returns>
+        public static E4ConfigurationRxNotifyUpdateEventHandler CreateEventHandler(E4ConfigurationRxNotifyUpdateEventHandler target)
+        {
+            E4ConfigurationRxNotifyUpdateEventHandlerShim shim = new E4ConfigurationRxNotifyUpdateEventHandlerShim(target);
+            // Subscribe with the returned delegate.
+            return new E4ConfigurationRxNotifyUpdateEventHandler(shim.OnNotifyUpdate);
+        }
+    }
+}

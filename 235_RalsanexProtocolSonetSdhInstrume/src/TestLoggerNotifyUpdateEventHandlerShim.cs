@@ -1,0 +1,51 @@
+using System;
+using System.ComponentModel;
+
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100
+{
+    /// <summary>
+    /// Derives from MarshalByRefObject so a remote publisher calls back through a proxy, and the
+    /// wrapped handler runs in the subscriber's domain.
+    /// </summary>
+    public sealed class TestLoggerNotifyUpdateEventHandlerShim : MarshalByRefObject
+    {
+        private TestLoggerNotifyUpdateEventHandlerShim(
+            TestLoggerNotifyUpdateEventHandler target)
+        {
+            notifyUpdate += target;
+        }
+
+        /// <summary>
+        /// If the target reports InvokeRequired, the handler is started asynchronously and not
+        /// awaited; otherwise it runs on the calling thread.
+        /// </summary>
+        public void OnNotifyUpdate(object sender, TestLoggerEventArgs e)
+        {
+            ISynchronizeInvoke syncInvoke = notifyUpdate.Target as ISynchronizeInvoke;
+
+            if (null != syncInvoke && syncInvoke.InvokeRequired)
+            {
+                this.notifyUpdate.BeginInvoke(sender, e, null, null);
+            }
+            else
+            {
+                this.notifyUpdate.Invoke(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// target must not be null, or OnNotifyUpdate throws on first use. Subscribe the returned
+        /// delegate, not target.
+        /// </summary>
+        public static TestLoggerNotifyUpdateEventHandler CreateEventHandler(
+            TestLoggerNotifyUpdateEventHandler target)
+        {
+            TestLoggerNotifyUpdateEventHandlerShim shim =
+                new TestLoggerNotifyUpdateEventHandlerShim(target);
+
+            return new TestLoggerNotifyUpdateEventHandler(shim.OnNotifyUpdate);
+        }
+
+        private TestLoggerNotifyUpdateEventHandler notifyUpdate = null;
+    }
+}

@@ -1,0 +1,67 @@
+using Ralsanex.Protocol.SonetSdh.Instrument8100.Interop;
+using System.Xml;
+using Ralsanex.Protocol.SonetSdh.ReportGenerator8100.Properties;
+using System.Windows.Forms;
+
+namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
+{
+    /// <summary>
+    /// Read-only GFP channel transmit configuration. It has the same nodes as the receive side,
+    /// under the transmit path the caller gives.
+    /// </summary>
+    public class QueryGfpChannelConfigurationTx : QueryBaseConfiguration, IGfpChannelConfigurationTx
+    {
+        static private string GFP_SIGNAL_CONFIG_TX = "/Configuration";
+        static private string CID = "/Cid";
+        static private string CLIENT_DATA_PFI_GEN_STATUS = "/ClientDataPfiGenerationStatus";
+        static private string CLIENT_MGT_PFI_GEN_STATUS = "/ClientMgtPfiGenerationStatus";
+               
+        internal QueryGfpChannelConfigurationTx(XmlDocument inputData, string xPath) : base(inputData, xPath + GFP_SIGNAL_CONFIG_TX)
+        {
+        }
+
+        public bool ClientMgtPfiGenerationStatus
+        {
+            get
+            {
+                // Reads the management PFI generation status as a boolean from its value node.
+                return GetSingleXmlBoolValue(XPath + CLIENT_MGT_PFI_GEN_STATUS + VALUE);
+            }
+            set
+            {
+                QueryException e = new QueryException("QueryGfpChannelConfigurationTx",
+                                       "The specify fonction are not suppesed to be called  : ClientMgtPfiGenerationStatus");
+                throw e;
+            }
+        }
+
+        public bool ClientDataPfiGenerationStatus
+        {
+            get
+            {
+                // Reads the data PFI generation status as a boolean from its value node.
+                return GetSingleXmlBoolValue(XPath + CLIENT_DATA_PFI_GEN_STATUS + VALUE);
+            }
+            set
+            {
+                QueryException e = new QueryException("QueryGfpChannelConfigurationTx",
+                                       "The specify fonction are not suppesed to be called  : ClientDataPfiGenerationStatus");
+                throw e;
+            }
+        }
+        public int Cid
+        {
+            get
+            {
+                // Reads the channel identifier as an int; assigning a new value always throws.
+                return GetSingleXmlIntValue(XPath + CID + VALUE);
+            }
+            set
+            {
+                QueryException e = new QueryException("QueryGfpChannelConfigurationTx",
+                                       "The specify fonction are not suppesed to be called  : Cid");
+                throw e;
+            }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
+{
+	/// <summary>
+	/// Defines a <code>Report8100LineValue</code> to be used as a value component in <code>Report8100Line</code>.<br>
+	/// More information can be found in the Protocol . Report Generator 8100 Documentation.
+	/// </summary>
+	public class Report8100LineValue:
+		Report8100ComponentText
+	{
+		/// <summary>
+		/// Creates a <code>Report8100LineValue</code> with no <code>Text</code> associated to it.<br>
+		/// When attempting to add this <code>Report8100ComponentText</code> to any <code>Report8100Composite</code>
+		/// or <code>Report8100Document</code> no output will be generated if no text is provided.
+		/// </summary>
+		public Report8100LineValue():
+			base("VALUE", "")
+		{
+		}
+
+		/// <summary>
+		/// Creates a <code>Report8100LineValue</code> and associates a <code>Text</code> to it.
+		/// </summary>
+		/// <param name="text">
+		/// Specifies the text to be associated with this element.
+		/// </param>
+		public Report8100LineValue(string text):
+			base("VALUE", text)
+		{
+		}
+	}
+}

@@ -1,0 +1,42 @@
+using System.Xml;
+using Ralsanex.Kernos.Globalization;
+using Ralsanex.Protocol.SonetSdh.Instrument8100.Interop;
+using Ralsanex.Protocol.Services.Presentation;
+
+namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
+{
+    /// <summary>
+    /// Fills the automatic (multiple) error injection layout for E2 with the type, rate, continuous
+    /// flag and on/off state.
+    /// </summary>
+    public class ReportSectionE2TxInjectionErrorAuto : ReportSectionDsnPdhTxInjectionErrorAuto
+    {
+
+        public ReportSectionE2TxInjectionErrorAuto(XmlDocument inputData, string xPath)
+            :base(inputData, xPath)
+        {
+        }
+
+        protected override void setValues()
+        {
+            Translator sonetTranslator = TranslatorManager.GetTranslatorManager().SonetTranslator;
+            Translator presentationTranslator = TranslatorManager.GetTranslatorManager().PresentationTranslator;
+            QueryE2Injection query = new QueryE2Injection(InputData, XPath);
+            // Multiple mode picks the automatic error type; the single-mode type belongs to the
+            // manual section.
+            string errorType = StringManipulations.GetStringFromEnumValue(query.GetErrorType(EErrorGenerationMode.eErrorGenerationModeMultiple).GetType(), (int)query.GetErrorType(EErrorGenerationMode.eErrorGenerationModeMultiple), sonetTranslator, "SonetSdh.Errors.E2");
+            this.m_type.Text = errorType;
+            this.m_type.State = query.GetMemberState("AutomatedErrorType");
+            // The rate uses the transmit exponential format, which is a different format from the
+            // receive statistics.
+            this.m_rate.Text = query.AutomatedErrorRate.ToString(StringManipulations.ExponentialFormatTx);
+            this.m_rate.State = query.GetMemberState("AutomatedErrorRate");
+            this.m_continuous.SetcheckBox(query.AutomatedErrorContinuousModeStatus);
+            this.m_continuous.State = query.GetMemberState("AutomatedErrorContinuousModeStatus");
+            this.m_onOff.SetcheckBox(query.AutomatedErrorGenerationStatus);
+            this.m_onOff.State = query.GetMemberState("AutomatedErrorGenerationStatus");
+
+        }
+
+    }
+}

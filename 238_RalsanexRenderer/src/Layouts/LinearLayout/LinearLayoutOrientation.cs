@@ -1,0 +1,8 @@
+namespace Ralsanex.Renderer.Layouts.LinearLayout
+{
+    public enum LinearLayoutOrientation
+    {
+        Horizontal,
+        Vertical
+    }
+}

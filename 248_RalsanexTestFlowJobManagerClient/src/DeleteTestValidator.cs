@@ -1,0 +1,18 @@
+using Ralsanex.TestFlow.JobManager.Definitions;
+using System.Collections.Generic;
+
+namespace Ralsanex.TestFlow.JobManager.Client
+{
+    internal class DeleteTestValidator : UserOperationValidator, IDeleteTestValidator
+    {
+        public DeleteTestValidator(IUserAuthentication userAuthentication, IEnumerable<IUser> jobUsers, IUser jobAuthor)
+            : base(userAuthentication, jobUsers, jobAuthor)
+        {
+        }
+
+        public override bool IsAllowedOperation()
+        {
+            return true;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Newtonsoft.Json;
+
+namespace Ralsanex.TestFlow.Persistency
+{
+    public class TopicOffset
+    {
+        /// <summary>
+        /// Null when the server sends no offsetId.
+        /// </summary>
+        [JsonProperty("offsetId")]
+        public long? Offset { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ralsanex.TestFlow.TFSCommunication
+{
+    /// <summary>
+    /// Adds nothing, so it uses the base download behaviour unchanged.
+    /// </summary>
+    public class TestAttachmentFileDownloadOperation : AttachmentFileDownloadOperation
+    {
+    }
+}
