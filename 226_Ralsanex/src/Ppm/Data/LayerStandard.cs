@@ -78,5 +78,17 @@ namespace Ralsanex.Ppm.Data
         /// </summary>
         [Description("ALT-PON")]
         ALT_PON = 11,
+
+        // Standards that the PPM standards and FastReporter code name; numbers follow the list above.
+        [Description("PON")]
+        Pon = 12,
+        [Description("EPON")]
+        Epon = 13,
+        [Description("IEEE 802.3ah")]
+        Ieee8023ah = 14,
+        [Description("Custom")]
+        Custom = 15,
+        [Description("Manual Entry")]
+        ManualEntry = 16,
     }
 }

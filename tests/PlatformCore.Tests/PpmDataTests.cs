@@ -1,0 +1,41 @@
+using System;
+using Ralsanex.Kernos;
+using Ralsanex.Ppm.Data;
+using Xunit;
+using KernosConvert = Ralsanex.Kernos.Convert;
+
+namespace PlatformCore.Tests
+{
+    public class PpmDataTests
+    {
+        private static void Measure(TestPoint point, Verdict verdict)
+        {
+            point.Measurement = new Measurement { TestResult = new TestResult { Verdict = verdict } };
+        }
+
+        [Fact]
+        public void JobNamesItsPointsAndTakesTheirVerdict()
+        {
+            Job job = Job.Create(new TestPointNaming { Prefix = "P", Start = 1, End = 3 }, Guid.NewGuid());
+            Assert.Equal(new[] { "P1", "P2", "P3" }, new[] { job.TestPoints[0].Name, job.TestPoints[1].Name, job.TestPoints[2].Name });
+            Assert.Equal(Verdict.NotDone, job.Verdict);
+
+            Measure(job.TestPoints[0], Verdict.Pass);
+            Assert.Equal(Verdict.Fail, job.Verdict);
+
+            Measure(job.TestPoints[1], Verdict.Pass);
+            Measure(job.TestPoints[2], Verdict.Pass);
+            Assert.Equal(Verdict.Pass, job.Verdict);
+        }
+
+        [Fact]
+        public void ConvertScalesUnitsAndRefusesOtherQuantities()
+        {
+            Assert.Equal(5000, KernosConvert.ToUnit(5, Unit.km, Unit.m), 6);
+            Unit scaled;
+            Assert.Equal(5, KernosConvert.ToUnit(0.005, Unit.W, Unit.W, out scaled), 6);
+            Assert.Equal(Unit.mW, scaled);
+            Assert.Throws<ImpossibleConvertException>(() => KernosConvert.ToUnit(1, Unit.m, Unit.g));
+        }
+    }
+}
