@@ -574,7 +574,7 @@ namespace Ralsanex.Kernos.Windows.Forms
 					this.batteryPresent = true;
 					this.shouldRefresh = true;
 				}
-				if ((systemPowerStatus.ACLineStatus & ACLineStatus.Online) == ACLineStatus.Online)
+				if ((systemPowerStatus.ACLineStatus & ACPowerStatus.Online) == ACPowerStatus.Online)
 				{
 					if (this.plugged == false)
 					{

@@ -1299,6 +1299,11 @@ namespace Ralsanex.Kernos.Windows.Forms
 						}
 					}
 					break;
+				case MouseWheelMode.Mouse:
+					// A page setting (negative lines) scrolls a full view; the top stops at either end.
+					int lines = SystemInformation.MouseWheelScrollLines < 0 ? CompleteViewableCount : SystemInformation.MouseWheelScrollLines;
+					VerticalScrollValue = Math.Max(0, Math.Min(items.Count - CompleteViewableCount, VerticalScrollValue - e.Delta * lines / 120));
+					break;
 			}
 			base.OnMouseWheel (e);
 		}

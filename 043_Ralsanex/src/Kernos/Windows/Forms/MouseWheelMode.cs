@@ -7,5 +7,9 @@ public enum MouseWheelMode
 {
     None,
     Scroll,
-    ChangeSelection
+    ChangeSelection,
+    /// <summary>The wheel scrolls as many items per notch as the system's mouse wheel setting.</summary>
+    Mouse,
+    /// <summary>The wheel scrolls one whole item per notch: the same mode as Scroll.</summary>
+    Discrete = Scroll
 }

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Diagnostics;
 using System.ComponentModel;
 
-namespace Ralsanex.Selnerix.Windows.Forms
+namespace Ralsanex.Kernos.Windows.Forms
 {
 	/// <summary>
 	/// Summary description for CheckBox.
@@ -25,18 +25,18 @@ namespace Ralsanex.Selnerix.Windows.Forms
         /// </summary>
         private static readonly Bitmap[] chkImage = new Bitmap[12] 
         { 
-            Selnerix.Windows.Forms.Properties.Resources.Checkbox00, 
-            Selnerix.Windows.Forms.Properties.Resources.Checkbox01,
-            Selnerix.Windows.Forms.Properties.Resources.Checkbox02,
-            Selnerix.Windows.Forms.Properties.Resources.Checkbox03,
-            Selnerix.Windows.Forms.Properties.Resources.Checkbox04,
-            Selnerix.Windows.Forms.Properties.Resources.Checkbox05,
-            Selnerix.Windows.Forms.Properties.Resources.Checkbox06,
-            Selnerix.Windows.Forms.Properties.Resources.Checkbox07,
-            Selnerix.Windows.Forms.Properties.Resources.Checkbox08,
-            Selnerix.Windows.Forms.Properties.Resources.Checkbox09,
-            Selnerix.Windows.Forms.Properties.Resources.Checkbox10,
-            Selnerix.Windows.Forms.Properties.Resources.Checkbox11
+            Kernos.Windows.Forms.Properties.Resources.Checkbox00, 
+            Kernos.Windows.Forms.Properties.Resources.Checkbox01,
+            Kernos.Windows.Forms.Properties.Resources.Checkbox02,
+            Kernos.Windows.Forms.Properties.Resources.Checkbox03,
+            Kernos.Windows.Forms.Properties.Resources.Checkbox04,
+            Kernos.Windows.Forms.Properties.Resources.Checkbox05,
+            Kernos.Windows.Forms.Properties.Resources.Checkbox06,
+            Kernos.Windows.Forms.Properties.Resources.Checkbox07,
+            Kernos.Windows.Forms.Properties.Resources.Checkbox08,
+            Kernos.Windows.Forms.Properties.Resources.Checkbox09,
+            Kernos.Windows.Forms.Properties.Resources.Checkbox10,
+            Kernos.Windows.Forms.Properties.Resources.Checkbox11
         };
 		#endregion
 

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-namespace Ralsanex.Selnerix.Windows.Forms
+namespace Ralsanex.Kernos.Windows.Forms
 {
 	/// <summary>
 	/// Container with a header band shaded as a vertical gradient from HeaderColor1 to

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace Ralsanex.Selnerix.Windows.Forms
+namespace Ralsanex.Kernos.Windows.Forms
 {
 	/// <summary>
 	/// This class is used to hold objects in the adv listbox

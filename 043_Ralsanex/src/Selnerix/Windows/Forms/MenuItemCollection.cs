@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Collections;
 
-namespace Ralsanex.Selnerix.Windows.Forms
+namespace Ralsanex.Kernos.Windows.Forms
 {
 	/// <summary>
 	/// Summary description for MenuItemCollection.

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 
-namespace Ralsanex.Selnerix.Windows.Forms
+namespace Ralsanex.Kernos.Windows.Forms
 {
 	/// <summary>
 	/// Summary description for PictureBox.
@@ -26,7 +26,7 @@ namespace Ralsanex.Selnerix.Windows.Forms
 		#region Constructors
 
 		/// <summary>
-		/// Initializes a new instance of the Ralsanex.Selnerix.Windows.Forms.PictureBox class.
+		/// Initializes a new instance of the Ralsanex.Kernos.Windows.Forms.PictureBox class.
 		/// </summary>
 		public PictureBox() : base()
 		{

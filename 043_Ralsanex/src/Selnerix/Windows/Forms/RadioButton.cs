@@ -3,7 +3,8 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Imaging;
-using Ralsanex.Selnerix.Windows.Forms.Properties;
+using Ralsanex.Kernos.Windows.Forms;
+using Ralsanex.Kernos.Windows.Forms.Properties;
 using System.ComponentModel;
 
 namespace Ralsanex.Selnerix.Windows.Forms
