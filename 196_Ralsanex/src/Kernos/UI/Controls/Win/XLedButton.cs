@@ -181,7 +181,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win
 
 		#region Properties
 
-		[System.ComponentModel.DefaultValueAttribute(XLedShape.LedRectangle)]
+		[System.ComponentModel.DefaultValueAttribute(XLedShape.LedRectangular)]
 		[System.ComponentModel.Description("Gets or sets the shape of the LED.")]
 		public XLedShape LedShape {
 			get { return m_oLed.LedShape; }
