@@ -150,7 +150,7 @@ namespace Ralsanex.Kernos.SoftwareOptions
                     {
                         result = ((MessageDataGetOptionsResult)response.Data).Options;
                     }
-                    else if (response.MessageType == MessageType.Exception)
+                    else if (response.MessageType == MessageType.ExceptionResult)
                     {
                         throw ((MessageDataException)response.Data).GetException();
                     }
@@ -196,7 +196,7 @@ namespace Ralsanex.Kernos.SoftwareOptions
                     throw new ObjectDisposedException(this.GetType().ToString());
                 }
 
-                this.SendGenericRequest(new Message(MessageType.RefreshCache));
+                this.SendGenericRequest(new Message(MessageType.RefreshOptionsCache));
             }
         }
 
@@ -278,11 +278,11 @@ namespace Ralsanex.Kernos.SoftwareOptions
 
                 Message response = endpoint.ReceiveMessage(this.serializer);
 
-                if (response.MessageType == MessageType.Exception)
+                if (response.MessageType == MessageType.ExceptionResult)
                 {
                     throw ((MessageDataException)response.Data).GetException();
                 }
-                else if (response.MessageType != MessageType.Success)
+                else if (response.MessageType != MessageType.SuccessResult)
                 {
                     throw new ProtocolException(response.MessageType);
                 }
@@ -304,14 +304,14 @@ namespace Ralsanex.Kernos.SoftwareOptions
 
                 switch (notificationMessage.MessageType)
                 {
-                    case MessageType.Notification:
+                    case MessageType.UpdatedOptionsNotification:
                         MessageDataUpdatedOptionsNotification notificationData = (MessageDataUpdatedOptionsNotification)notificationMessage.Data;
                         // The acknowledgement is sent before the handlers run, so slow handlers do
                         // not hold up the server's reply.
                         OptionsChangedEventArgs eventArgs = new OptionsChangedEventArgs(notificationData.SerialNumber, notificationData.Options);
 
                         // Send acknoledgement.
-                        endpoint.SendMessage(new Message(MessageType.Success), this.serializer);
+                        endpoint.SendMessage(new Message(MessageType.SuccessResult), this.serializer);
 
                         // Fire the event.
                         this.optionsChanged(this, eventArgs);

@@ -27,7 +27,7 @@ namespace Ralsanex.Kernos.Licensing.PlatformDetection
 				{
 					retVal = ((MessageDataGetPlatformIdResult)(response.Data)).PlatformId;
 				}
-				else if (response.MessageType == MessageType.Error)
+				else if (response.MessageType == MessageType.ExceptionResult)
 				{
 					throw ((MessageDataException)(response.Data)).GetException();
 				}

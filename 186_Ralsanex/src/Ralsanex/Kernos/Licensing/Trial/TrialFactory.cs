@@ -83,7 +83,7 @@ namespace Ralsanex.Kernos.Licensing.Trial
 				{
 					retVal = ((MessageDataGetTrialInformationResult)(response.Data)).TrialInformation;
 				}
-				else if (response.MessageType == MessageType.Error)
+				else if (response.MessageType == MessageType.ExceptionResult)
 				{
 					throw ((MessageDataException)(response.Data)).GetException();
 				}
@@ -148,11 +148,11 @@ namespace Ralsanex.Kernos.Licensing.Trial
 				channel.SendMessage(request, serializer);
 				Message response = channel.ReceiveMessage(serializer);
 
-				if(response.MessageType == MessageType.Error)
+				if(response.MessageType == MessageType.ExceptionResult)
 				{
 					throw ((MessageDataException)(response.Data)).GetException();
 				}
-				else if(response.MessageType != MessageType.GenericAccept)
+				else if(response.MessageType != MessageType.SuccessResult)
 				{
 					throw new ProtocolException(response.MessageType);
 				}
