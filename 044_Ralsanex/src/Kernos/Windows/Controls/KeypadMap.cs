@@ -70,7 +70,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 		/// Up/down order. Entries added through AddCharacter with UpAndDownControl false are left
 		/// out of it, but they stay reachable through their key.
 		/// </summary>
-		private Ralsanex.Kernos.Windows.Controls.CircularList<KeypadKeyInfo> m_orderKeypadKeyList;
+		private Ralsanex.Selnerix.Windows.Controls.CircularList<KeypadKeyInfo> m_orderKeypadKeyList;
 
 		internal System.Collections.Generic.Dictionary<KeysCode, KeypadKey> KeypadKeys
 		{
@@ -80,7 +80,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 			}
 		}
 
-		internal Ralsanex.Kernos.Windows.Controls.CircularList<KeypadKeyInfo> OrderKeypadKeys
+		internal Ralsanex.Selnerix.Windows.Controls.CircularList<KeypadKeyInfo> OrderKeypadKeys
 		{
 			get
 			{
@@ -1360,7 +1360,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 			m_lastValidChar = ' ';
 			m_currentKeypadKey = KeysCode.D1;
 			m_keypadKeyList = new System.Collections.Generic.Dictionary<KeysCode, KeypadKey>();
-			m_orderKeypadKeyList = new Ralsanex.Kernos.Windows.Controls.CircularList<KeypadKeyInfo>();
+			m_orderKeypadKeyList = new Ralsanex.Selnerix.Windows.Controls.CircularList<KeypadKeyInfo>();
 		}
 
 		/// <summary>
@@ -1375,7 +1375,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 			m_lastValidChar = ' ';
 			m_currentKeypadKey = KeysCode.D1;
 			m_keypadKeyList = new System.Collections.Generic.Dictionary<KeysCode, KeypadKey>();
-			m_orderKeypadKeyList = new Ralsanex.Kernos.Windows.Controls.CircularList<KeypadKeyInfo>();
+			m_orderKeypadKeyList = new Ralsanex.Selnerix.Windows.Controls.CircularList<KeypadKeyInfo>();
 			System.Xml.XmlReaderSettings xmlReaderSettings = new System.Xml.XmlReaderSettings();
 			xmlReaderSettings.ConformanceLevel = System.Xml.ConformanceLevel.Document;
 			xmlReaderSettings.IgnoreWhitespace = true;

@@ -15,6 +15,8 @@ namespace Ralsanex.Kernos.Windows.Controls
     private Font m_tahoma8Bold;
     private Font m_tahoma9Regular;
     private Font m_tahoma9Bold;
+    private Font m_normalFont;
+    private System.Collections.Generic.Dictionary<Font, Font> m_dynamicFonts = new System.Collections.Generic.Dictionary<Font, Font>();
 
     private RalsanexFont()
     {
@@ -30,6 +32,7 @@ namespace Ralsanex.Kernos.Windows.Controls
         m_tahoma8Bold = new Font("Tahoma", 8.25F, FontStyle.Bold);
         m_tahoma9Regular = new Font("Tahoma", 9.25F, FontStyle.Regular);
         m_tahoma9Bold = new Font("Tahoma", 9.25F, FontStyle.Bold);
+        m_normalFont = new Font("Tahoma", 9F, FontStyle.Regular);
         s_bFontInitialized = true;
       }
     }
@@ -70,6 +73,38 @@ namespace Ralsanex.Kernos.Windows.Controls
       }
     }
 
+    /// <summary>
+    /// Default font of the controls: Tahoma 9pt.
+    /// </summary>
+    public static Font NormalFont
+    {
+      get
+      {
+        s_instance.Initialize();
+        return s_instance.m_normalFont;
+      }
+    }
 
+    /// <summary>
+    /// Returns the shared instance equal to the given font (same family, size, style and unit),
+    /// keeping the first one seen, so controls given equal fonts share one. Null stays null.
+    /// </summary>
+    public static Font GetDynamicFont(Font font)
+    {
+      if (font == null)
+      {
+        return null;
+      }
+      lock (s_instance.m_dynamicFonts)
+      {
+        Font shared;
+        if (!s_instance.m_dynamicFonts.TryGetValue(font, out shared))
+        {
+          shared = font;
+          s_instance.m_dynamicFonts.Add(font, shared);
+        }
+        return shared;
+      }
+    }
   }
 }

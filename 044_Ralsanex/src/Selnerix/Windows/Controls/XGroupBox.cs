@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Ralsanex.Selnerix.UI.Automation;
+using Ralsanex.Kernos.UI.Automation;
 
 namespace Ralsanex.Selnerix.Windows.Controls
 {

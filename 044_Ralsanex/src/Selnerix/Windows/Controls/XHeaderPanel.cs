@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using Ralsanex.Selnerix.UI.Automation;
+using Ralsanex.Kernos.UI.Automation;
 
 namespace Ralsanex.Selnerix.Windows.Controls
 {

@@ -1,0 +1,4 @@
+namespace Ralsanex.Kernos.Windows.Controls
+{
+    public delegate void ColorMorphingAnimationEventHandler(object sender, ColorMorphingAnimationEventArgs e);
+}

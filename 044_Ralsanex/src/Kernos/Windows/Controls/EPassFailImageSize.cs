@@ -1,0 +1,7 @@
+namespace Ralsanex.Kernos.Windows.Controls
+{
+    public enum EPassFailImageSize
+    {
+        Size16X16
+    }
+}

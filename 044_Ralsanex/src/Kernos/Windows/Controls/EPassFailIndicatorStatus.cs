@@ -1,0 +1,9 @@
+namespace Ralsanex.Kernos.Windows.Controls
+{
+    public enum EPassFailIndicatorStatus
+    {
+        None,
+        Pass,
+        Fail
+    }
+}

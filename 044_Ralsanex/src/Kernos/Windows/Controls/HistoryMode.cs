@@ -1,0 +1,7 @@
+namespace Ralsanex.Kernos.Windows.Controls
+{
+    public enum HistoryMode
+    {
+        OnOff
+    }
+}

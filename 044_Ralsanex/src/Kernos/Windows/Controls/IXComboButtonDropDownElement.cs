@@ -1,0 +1,16 @@
+using System.Drawing;
+
+namespace Ralsanex.Kernos.Windows.Controls
+{
+    /// <summary>
+    /// An element of an XComboButton drop-down: its text, font and image.
+    /// </summary>
+    public interface IXComboButtonDropDownElement
+    {
+        string Text { get; }
+
+        Font Font { get; }
+
+        Image Image { get; }
+    }
+}

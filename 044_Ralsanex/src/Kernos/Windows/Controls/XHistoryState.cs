@@ -1,0 +1,10 @@
+namespace Ralsanex.Kernos.Windows.Controls
+{
+    public enum XHistoryState
+    {
+        NotAvailable,
+        HistoryOff,
+        HistoryOn,
+        AlarmOn
+    }
+}

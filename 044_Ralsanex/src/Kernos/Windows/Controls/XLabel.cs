@@ -1,0 +1,29 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Ralsanex.Kernos.UI.Automation;
+
+namespace Ralsanex.Kernos.Windows.Controls
+{
+    /// <summary>
+    /// Label seen by automation under the ID given through ControlID.
+    /// </summary>
+    [ToolboxItem(true)]
+    public class XLabel : Label, IAvsLabel
+    {
+        private AvsControlID m_avsControlID;
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IAvsControlID ControlID
+        {
+            get { return m_avsControlID; }
+            // The cast throws InvalidCastException for another IAvsControlID type.
+            set { m_avsControlID = (AvsControlID)value; }
+        }
+
+        public void Flash()
+        {
+            throw new NotSupportedException();
+        }
+    }
+}
