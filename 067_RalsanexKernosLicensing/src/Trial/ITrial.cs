@@ -8,7 +8,7 @@ namespace Ralsanex.Kernos.Licensing.Trial
 	/// <summary>
 	/// Looks up, starts or sets a trial, keyed by an integer identifier.
 	/// </summary>
-	public interface ITrial
+	public interface ITrial : IDisposable
 	{
 		TrialInformation GetTrialInformation(int identifier);
 		void StartTrial(int identifier, TimeSpan duration);

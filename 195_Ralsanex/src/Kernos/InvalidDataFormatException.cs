@@ -12,7 +12,7 @@ namespace Ralsanex.Kernos
 	[Serializable()]
 	//we want special ctor only
 	[SuppressMessage("Microsoft.Design", "CA1032:ImplementStandardExceptionConstructors")]
-	internal class InvalidDataFormatException : Exception, ISerializableInfo
+	public class InvalidDataFormatException : Exception, ISerializableInfo
 	{
 		/// <summary>
 		/// True only for the constructor without arguments and the fileName constructor. The

@@ -14,7 +14,7 @@ namespace Ralsanex.Kernos
     /// Records an event, by name or by EventInfo, together with the handler to attach to it.
     /// </summary>
     [Serializable]
-    internal class EventHandlerEntry : ISerializableInfo, ISerializable
+    public class EventHandlerEntry : ISerializableInfo, ISerializable
     {
         #region Member Variables
         private String eventName;
@@ -116,7 +116,7 @@ namespace Ralsanex.Kernos
     }
     
     [Serializable]
-    internal class EventHandlerEntryCollection : Collection<EventHandlerEntry>, ISerializableInfo, IDeserializationCallback, ISerializable
+    public class EventHandlerEntryCollection : Collection<EventHandlerEntry>, ISerializableInfo, IDeserializationCallback, ISerializable
     {
         /// <summary>
         /// Deferred item buffer filled by the serialization constructor and emptied by
@@ -209,7 +209,7 @@ namespace Ralsanex.Kernos
     /// Attaches handlers to one event source and detaches all of them on Dispose. After Dispose,
     /// eventSource is null, and that null is the disposed state.
     /// </summary>
-    internal sealed class EventHandlerRemover : MarshalByRefObject, IDisposable
+    public sealed class EventHandlerRemover : MarshalByRefObject, IDisposable
     {
         #region Variables
         private Object eventSource;

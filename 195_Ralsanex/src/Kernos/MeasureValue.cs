@@ -18,7 +18,7 @@ namespace Ralsanex.Kernos
     [ComVisible(true)]
     [Guid("E7D993DF-DA18-42FA-8DBF-E167B89CD3CA")]
     [DataContract(Name = "MeasurementValue")]
-    internal class MeasureValue
+    public class MeasureValue
         : ICloneable, ISerializable, ISerializableInfo
     {
         /// <summary>

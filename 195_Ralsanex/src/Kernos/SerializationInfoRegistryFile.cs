@@ -20,7 +20,7 @@ namespace Ralsanex.Kernos
 
 	/// <summary>Emulates the <c>SerializationInfo</c> class using a file that is stored on-disk in a manner that is mostly private. This file can be used in most cases that a <c>SerializationInfo</c> class is used, including passing it as an output parameter to the <c>GetObjectData</c> method. The fact that it is stored on-disk means you are no longer restricted by memory limitations for large data files and less information needs to be stored in memory.</summary>
 	[CLSCompliant(false)]
-	internal sealed class SerializationInfoRegistryFile : ISerializationInfo, IDisposable
+	public sealed class SerializationInfoRegistryFile : ISerializationInfo, IDisposable
 	{
 		#region GUIDs
 
@@ -1210,7 +1210,7 @@ namespace Ralsanex.Kernos
 
 			object val = typeResolver.BoxedIntMaxValue;
 			ReadProperty(name, ref val);
-			return Convert.ToBoolean((int)val);
+			return System.Convert.ToBoolean((int)val);
 		}
 
 		/// <summary>Returns a Byte value from the store.</summary>
@@ -1226,7 +1226,7 @@ namespace Ralsanex.Kernos
 
 			object val = typeResolver.BoxedIntMaxValue;
 			ReadProperty(name, ref val);
-			return Convert.ToByte((int)val);
+			return System.Convert.ToByte((int)val);
 		}
 
 		/// <summary>Returns a Char value from the store.</summary>
@@ -1242,7 +1242,7 @@ namespace Ralsanex.Kernos
 
 			object val = typeResolver.BoxedIntMaxValue;
 			ReadProperty(name, ref val);
-			return Convert.ToChar((int)val);
+			return System.Convert.ToChar((int)val);
 		}
 
 		/// <summary>Returns a DateTime value from the store.</summary>
@@ -1307,7 +1307,7 @@ namespace Ralsanex.Kernos
 
 			object val = typeResolver.BoxedIntMaxValue;
 			ReadProperty(name, ref val);
-			return Convert.ToInt16((int)val);
+			return System.Convert.ToInt16((int)val);
 		}
 
 		/// <summary>Returns a 32-bit integer value from the store.</summary>
@@ -1356,7 +1356,7 @@ namespace Ralsanex.Kernos
 
 			object val = typeResolver.BoxedIntMaxValue;
 			ReadProperty(name, ref val);
-			return Convert.ToSByte((int)val);
+			return System.Convert.ToSByte((int)val);
 		}
 
 		/// <summary>Returns a Single value from the store.</summary>
@@ -1372,7 +1372,7 @@ namespace Ralsanex.Kernos
 
 			object val = typeResolver.BoxedDoubleMaxValue;
 			ReadProperty(name, ref val);
-			return Convert.ToSingle((double)val);
+			return System.Convert.ToSingle((double)val);
 		}
 
 		/// <summary>Returns a String value from the store.</summary>
@@ -1421,7 +1421,7 @@ namespace Ralsanex.Kernos
 
 			object val = typeResolver.BoxedIntMaxValue;
 			ReadProperty(name, ref val);
-			return Convert.ToUInt16((int)val);
+			return System.Convert.ToUInt16((int)val);
 		}
 
 		/// <summary>Returns a 32-bit unsigned integer value from the store.</summary>
@@ -1599,7 +1599,7 @@ namespace Ralsanex.Kernos
 					}
 					else
 					{
-						val = Convert.ChangeType(val, type, CultureInfo.InvariantCulture);
+						val = System.Convert.ChangeType(val, type, CultureInfo.InvariantCulture);
 					}
 
 					return val;

@@ -2,7 +2,7 @@ using System;
 
 namespace Ralsanex.Kernos {
     [Serializable]
-	internal class SynchronizedBool {
+	public class SynchronizedBool {
 		private bool boolValue;
 
 		public SynchronizedBool(bool pInitial) {

@@ -5,7 +5,7 @@ namespace Ralsanex.Kernos {
   /// Marks the physical unit of a value. The int overload is there for CLS-compliant callers.
   /// </summary>
   [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Parameter | AttributeTargets.ReturnValue, AllowMultiple = false, Inherited = false)]
-  internal sealed class UnitAttribute : Attribute {
+  public sealed class UnitAttribute : Attribute {
     private readonly Unit unitValue;
 
     [CLSCompliant(false)]

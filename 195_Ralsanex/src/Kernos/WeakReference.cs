@@ -5,7 +5,7 @@ namespace Ralsanex.Kernos {
   /// A typed weak reference that does not track resurrection. Create maps null to a shared
   /// placeholder.
   /// </summary>
-  internal class WeakReference<T> : WeakReference where T : class {
+  public class WeakReference<T> : WeakReference where T : class {
     public static WeakReference<T> Create(T pTarget) {
       if(pTarget == null) {
         return WeakNullReference<T>.Singleton;

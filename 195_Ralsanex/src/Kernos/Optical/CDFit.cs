@@ -13,7 +13,7 @@ namespace Ralsanex.Kernos.Optical
 	[Serializable]
 	[Guid("E83B59C8-11C5-4420-9C29-2BC971C8E8ED")]
 	[ComVisible( true )]
-	internal class CDFit : ICloneable, ISerializableInfo, ISerializable{
+	public class CDFit : ICloneable, ISerializableInfo, ISerializable{
 		// <summary>
 		// Gets or sets the equation type used in this fit
 		// </summary>

@@ -17,7 +17,7 @@ namespace Ralsanex.Kernos.Optical
 	[DataContract]
 	[ComVisible( true )]
 	[Guid("E8F29090-6F92-487D-872A-CE4C0B4BF4C3")]
-	internal class CableInformation : ICloneable, ISerializableInfo, Ralsanex.Umm.ICableInformation, Ralsanex.Umm.IOpticalElement, Ralsanex.Umm.ICustomFields, ISerializable{
+	public class CableInformation : ICloneable, ISerializableInfo, Ralsanex.Umm.ICableInformation, Ralsanex.Umm.IOpticalElement, Ralsanex.Umm.ICustomFields, ISerializable{
 		// <summary>
 		// Gets or sets the manufacturer of this cable
 		// </summary>

@@ -21,7 +21,7 @@ namespace Ralsanex.Kernos.Optical
     [ComVisible(true)]
     [Guid("1485FFAF-4756-4308-9071-B1D6C3AF90FA")]
     [DataContract]
-    internal class FiberInformation
+    public class FiberInformation
         : ICloneable, ISerializable, ISerializableInfo
         , IFiberInformation
     {

@@ -19,7 +19,7 @@ namespace Ralsanex.Kernos.Optical
 	[ComVisible(true)]
 	[Guid("ED9A9A8C-A4AD-4781-809A-264F0F621CDD")]
 	[DataContract]
-    internal class JobInformation
+    public class JobInformation
         : ICloneable, ISerializable, ISerializableInfo
         , IJobInformation, ICustomFields
 	{

@@ -21,7 +21,7 @@ namespace Ralsanex.Kernos.Optical
         DataContract(Name="CustomField")
     ]
     [Serializable]
-    internal class CustomID : ICloneable, ISerializableInfo, ISerializable
+    public class CustomID : ICloneable, ISerializableInfo, ISerializable
     {
         #region Public Member Variables
         /// <summary>
@@ -222,7 +222,7 @@ namespace Ralsanex.Kernos.Optical
         CollectionDataContract(Name="CustomFields"),
         Serializable
     ]
-    internal class CustomIDCollection : Collection<CustomID>, ICloneable, ISerializableInfo, IDeserializationCallback, ICustomIDCollectionCom, ISerializable
+    public class CustomIDCollection : Collection<CustomID>, ICloneable, ISerializableInfo, IDeserializationCallback, ICustomIDCollectionCom, ISerializable
     {
         #region Public Member Variables
         /// <summary>

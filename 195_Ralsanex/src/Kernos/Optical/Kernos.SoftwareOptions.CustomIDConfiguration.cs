@@ -17,7 +17,7 @@ namespace Ralsanex.Kernos.Optical
         DataContract
     ]
     [Serializable]
-    internal class CustomIDConfiguration : CustomID, ISerializable
+    public class CustomIDConfiguration : CustomID, ISerializable
     {
         #region Public Member Variables
         /// <summary>
@@ -183,7 +183,7 @@ namespace Ralsanex.Kernos.Optical
         CollectionDataContract,
         Serializable
     ]
-    internal class CustomIDConfigurationCollection : Collection<CustomIDConfiguration>, ICloneable, ISerializableInfo, IDeserializationCallback, ICustomIDConfigurationCollectionCom, ISerializable
+    public class CustomIDConfigurationCollection : Collection<CustomIDConfiguration>, ICloneable, ISerializableInfo, IDeserializationCallback, ICustomIDConfigurationCollectionCom, ISerializable
     {
         #region Public Member Variables
         /// <summary>

@@ -20,7 +20,7 @@ namespace Ralsanex.Kernos.Optical
 	[ComVisible(true)]
 	[Guid("55E374D9-9797-4DFB-920D-B312F18CEC49")]
 	[DataContract]
-	internal class LocationInformation
+	public class LocationInformation
 		: ICloneable, ISerializable, ISerializableInfo
 	{
 		// holds the network type.

@@ -18,7 +18,7 @@ namespace Ralsanex.Kernos.Optical
 	[ComDefaultInterface(typeof(IMeasureCollectionCom))]
 	[Guid("6D1214D8-D1EC-4cc2-AD36-AF1EE2A07641")]
 	[CollectionDataContract(Name = "MeasurementCollection")]
-	internal class MeasureCollection
+	public class MeasureCollection
         : Collection<Measure>, ICloneable, ISerializable, ISerializableInfo, IDeserializationCallback, IMeasureCollectionCom
 	{
         /// <summary>

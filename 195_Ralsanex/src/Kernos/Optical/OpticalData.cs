@@ -23,7 +23,7 @@ namespace Ralsanex.Kernos.Optical
 	[ComVisible (true)]
 	[Guid ("B8B8B148-D223-4114-87EA-81CC05C63DB6")]
 	[DataContract]
-	internal class OpticalData : ICloneable, ISerializableInfo, IOpticalFile, ISerializable
+	public class OpticalData : ICloneable, ISerializableInfo, IOpticalFile, ISerializable
 	{
 		private MeasureCollection measures;
 		[NonSerialized]
@@ -208,7 +208,7 @@ namespace Ralsanex.Kernos.Optical
 			{
 				info = obj.GetType ().GetProperty (propertyName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, null, new Type[0], null);
 			}
-			return Convert.ChangeType (info.GetValue (obj, null), Enum.GetUnderlyingType (info.PropertyType), CultureInfo.InvariantCulture);
+			return System.Convert.ChangeType (info.GetValue (obj, null), Enum.GetUnderlyingType (info.PropertyType), CultureInfo.InvariantCulture);
 		}
 
 		[EditorBrowsable (EditorBrowsableState.Never)]

@@ -10,7 +10,7 @@ namespace Ralsanex.Kernos.Optical {
 	[Serializable]
 	[System.Runtime.InteropServices.Guid( "D517B2B7-46CB-4B4E-8C15-E17318848730" )]
 	[System.Runtime.InteropServices.ComVisible( true )]
-	internal class PMMeasureValue : ICloneable, IPowerValue, ISerializableInfo, ISerializable {
+	public class PMMeasureValue : ICloneable, IPowerValue, ISerializableInfo, ISerializable {
 		private double value = Double.NaN;
 		private double correctedValue = Double.NaN;
 		private double displayFactor = Double.NaN;

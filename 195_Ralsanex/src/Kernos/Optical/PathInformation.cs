@@ -14,7 +14,7 @@ namespace Ralsanex.Kernos.Optical
 	[ComVisible (true)]
 	[Guid ("F9770084-70F5-4B29-B639-82C798E2E089")]
 	[DataContract]
-	internal class PathInformation : ICloneable, ISerializableInfo, ISerializable
+	public class PathInformation : ICloneable, ISerializableInfo, ISerializable
 	{
 		private string id = string.Empty;
 		private string name = string.Empty;

@@ -13,7 +13,7 @@ namespace Ralsanex.Kernos.Optical
 	[Serializable]
 	[ComVisible (true)]
 	[Guid ("5EB74C9D-C935-4B63-BF15-DB9CA8438726")]
-	internal class PmdMeasure : Measure, ISerializable
+	public class PmdMeasure : Measure, ISerializable
 	{
 		private MeasureValue pmd;
 		private MeasureValue pmdSecondOrder;

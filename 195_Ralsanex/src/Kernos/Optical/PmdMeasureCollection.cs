@@ -17,7 +17,7 @@ namespace Ralsanex.Kernos.Optical
 	[ClassInterface (ClassInterfaceType.None)]
 	[ComDefaultInterface (typeof (IPmdMeasureCollectionCom))]
 #pragma warning disable 0612
-	internal class PmdMeasureCollection : Collection<PmdMeasure>, ICloneable, ISerializableInfo, IDeserializationCallback, IPmdMeasureCollectionCom, ISerializable
+	public class PmdMeasureCollection : Collection<PmdMeasure>, ICloneable, ISerializableInfo, IDeserializationCallback, IPmdMeasureCollectionCom, ISerializable
 	{
 		[NonSerialized]
 		private PmdMeasure[] loadedItems = null;

@@ -11,7 +11,7 @@ namespace Ralsanex.Kernos.Optical
 	[Serializable]
 	[ComVisible (true)]
 	[Guid ("E1E48E11-F909-4FD1-97DC-1FDAAA312CCE")]
-	internal class PmdThresholds : ICloneable, ISerializableInfo, ISerializable
+	public class PmdThresholds : ICloneable, ISerializableInfo, ISerializable
 	{
 		private string name = string.Empty;
 		private bool pmdEnabled;

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 
 namespace Ralsanex.Kernos.Optical {
 	[Serializable, DataContract]
-	internal class TestMetadata : ICloneable, ISerializableInfo {
+	public class TestMetadata : ICloneable, ISerializableInfo {
 		private JobInformation jobInformation;
 		private CableInformation cableInformation;
 		private FiberInformation fiberInformation;

@@ -14,7 +14,7 @@ namespace Ralsanex.Kernos.Optical {
   [Guid("94E5AF61-D7E3-4bb9-B2BA-56C4B0CD2959")]
   [ComVisible(true)]
   [DataContract]
-  internal class UnitInformation : ICloneable, ISerializableInfo, IUnitInformation, IUnitOperator, IOpticalElement, ISerializable {
+  public class UnitInformation : ICloneable, ISerializableInfo, IUnitInformation, IUnitOperator, IOpticalElement, ISerializable {
     private string modelName = String.Empty;
     private string serialNumber = String.Empty;
 

@@ -8,7 +8,7 @@ namespace Ralsanex.Kernos.Optical {
 	[Serializable]
 	[System.Runtime.InteropServices.ComVisible( true )]
 	[System.Runtime.InteropServices.Guid( "AEBE9511-CDB4-4F03-9C0C-44E443AEE870" )]
-	class RgdData : ICloneable, ISerializableInfo, ISerializable {
+	public class RgdData : ICloneable, ISerializableInfo, ISerializable {
 		private MeasureValue relativeGroupDelay;
 		private MeasureValue fittedRelativeGroupDelay;
 		private MeasureValue dispersion;
@@ -139,7 +139,7 @@ namespace Ralsanex.Kernos.Optical {
 	[System.Runtime.InteropServices.ComVisible(true)]
 	[System.Runtime.InteropServices.Guid( "37126391-607E-4015-A88C-464A29965207" )]
 	[System.Runtime.InteropServices.ClassInterface( System.Runtime.InteropServices.ClassInterfaceType.None )]
-	class RgdDataCollection : System.Collections.ObjectModel.Collection<RgdData>, ICloneable, ISerializableInfo, System.Runtime.Serialization.IDeserializationCallback, IRgdDataCollectionCom, ISerializable {
+	public class RgdDataCollection : System.Collections.ObjectModel.Collection<RgdData>, ICloneable, ISerializableInfo, System.Runtime.Serialization.IDeserializationCallback, IRgdDataCollectionCom, ISerializable {
 		public RgdDataCollection() {
 		}
 

@@ -51,7 +51,7 @@ namespace Ralsanex.Kernos.Rapi
         int GetCount();
     }
 
-    enum ConnectionType
+    public enum ConnectionType
     {
         Usb = 0,
         IR,
@@ -59,7 +59,7 @@ namespace Ralsanex.Kernos.Rapi
         Network
     }
 
-    enum DeviceStatus
+    public enum DeviceStatus
     {
         Disconnected = 0,
         Connected = 1

@@ -8,7 +8,7 @@ namespace Ralsanex.Kernos.Rapi
     /// The MtaContext attribute routes every call on this object through MtaMessageSink.
     /// </summary>
     [MtaContext]
-    internal sealed class RapiDesktop : ContextBoundObject, IDisposable
+    public sealed class RapiDesktop : ContextBoundObject, IDisposable
     {
         private IRAPIDesktop rapiDesktop;
         private RapiSink rapiSink;

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace Ralsanex.Kernos.Rapi
 {
     [MtaContext]
-    internal sealed class RapiDevice : ContextBoundObject ,IDisposable
+    public sealed class RapiDevice : ContextBoundObject ,IDisposable
     {
         private const int CSIDL_DESKTOP = 0;
         private const int CSIDL_PROGRAMS = 2;

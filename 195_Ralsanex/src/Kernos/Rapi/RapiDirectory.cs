@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace Ralsanex.Kernos.Rapi
 {
     [MtaContext]
-    internal sealed class RapiDirectory : ContextBoundObject 
+    public sealed class RapiDirectory : ContextBoundObject 
     {
         private const int ERROR_ALREADY_EXISTS = 183;
 

@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 namespace Ralsanex.Kernos.Rapi
 {
     [MtaContext()]
-    internal sealed class RapiFile : System.ContextBoundObject
+    public sealed class RapiFile : System.ContextBoundObject
     {
         private IRAPISession session;
 

@@ -10,7 +10,7 @@ namespace Ralsanex.Kernos.Rapi
     /// and nothing is buffered on this side. The handle holds INVALID_HANDLE_VALUE before a
     /// successful open and after Dispose, and members test it to throw ObjectDisposedException.
     /// </summary>
-    internal sealed class RapiFileStream : System.IO.Stream
+    public sealed class RapiFileStream : System.IO.Stream
     {
         private IRAPISession session;
         private System.IO.FileAccess access;

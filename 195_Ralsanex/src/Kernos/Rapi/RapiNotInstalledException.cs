@@ -5,7 +5,7 @@ using System.Security.Permissions;
 namespace Ralsanex.Kernos.Rapi
 {
     [Serializable()]
-    internal class RapiNotInstalledException : System.Exception
+    public class RapiNotInstalledException : System.Exception
     {
         /// <summary>
         /// True only when the exception is built with no message. Message then returns the fixed

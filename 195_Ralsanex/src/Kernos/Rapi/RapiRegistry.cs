@@ -3,7 +3,7 @@ using System;
 namespace Ralsanex.Kernos.Rapi
 {
     [MtaContext()]
-    internal sealed class RapiRegistry : System.ContextBoundObject
+    public sealed class RapiRegistry : System.ContextBoundObject
     {
         /// <summary>
         /// The numeric values here and in RegOptions follow the Win32 REG_CREATED_NEW_KEY,

@@ -18,7 +18,7 @@ namespace Ralsanex.Kernos.Serialization
 	/// </summary>
 	[ComVisible(true),
 	Guid("91366F7E-9DE5-4fd5-ADDC-3C0AFFCF7BB8")]
-	class SerializeLight : ISerializationInfo
+	public class SerializeLight : ISerializationInfo
 	{
 		private const string Header = "Ralsanex.Kernos.Serialization.SerializeLight|1.0.0.0";
 

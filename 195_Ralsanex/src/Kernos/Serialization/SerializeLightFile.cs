@@ -10,7 +10,7 @@ namespace Ralsanex.Kernos.Serialization {
 	/// Exposed to COM so scripts can load and save files through IDispatch.
 	/// </summary>
 	[ComVisible(true), Guid("DA9867B9-2A80-48D5-9E58-CF8B715E9D82")]
-	internal class SerializeLightFile {
+	public class SerializeLightFile {
 		private SerializeLightBinder binder;
 
 		public SerializeLightFile() {

@@ -7,7 +7,7 @@ using Ralsanex.Umm.Orl;
 
 namespace Ralsanex.Kernos.Threshold {
 	[Serializable]
-	internal class BasicPMThreshold : PMThreshold,
+	public class BasicPMThreshold : PMThreshold,
 		IPMThresholdElement2, IOrlThresholdElement {
 		
 		private ThresholdValue minimumPower;

@@ -6,7 +6,7 @@ using System.Collections.ObjectModel;
 
 namespace Ralsanex.Kernos.Threshold {
 	[Serializable]
-	internal class BasicPMThresholdCollection : Collection<BasicPMThreshold>, ICloneable, ISerializableInfo, IDeserializationCallback {
+	public class BasicPMThresholdCollection : Collection<BasicPMThreshold>, ICloneable, ISerializableInfo, IDeserializationCallback {
 		
 		private BasicPMThreshold[] loadedItems;
 

@@ -16,7 +16,7 @@ namespace Ralsanex.Kernos.Threshold
 	/// </summary>
 	[Serializable]
 	[ComVisible(true), Guid("69ED4BDC-3A3B-4e30-B53C-60FDF80BC804")]
-	internal class BasicPMThresholdGroup : ICloneable, ISerializableInfo, IThresholdGroup
+	public class BasicPMThresholdGroup : ICloneable, ISerializableInfo, IThresholdGroup
 	{
 		/// <summary>
 		/// Id.

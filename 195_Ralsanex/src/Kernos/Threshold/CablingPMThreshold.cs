@@ -13,7 +13,7 @@ namespace Ralsanex.Kernos.Threshold
 	/// Describe error thresholds for various optical measures (default implementation).
 	/// </summary>
 	[Serializable]
-	internal class CablingPMThreshold : PMThreshold, ICablingThresholdElement
+	public class CablingPMThreshold : PMThreshold, ICablingThresholdElement
 	{
 		/// <summary>
 		/// This threshold is enabled when the Attenuation is applicable.

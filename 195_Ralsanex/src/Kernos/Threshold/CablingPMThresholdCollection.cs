@@ -14,7 +14,7 @@ namespace Ralsanex.Kernos.Threshold
 	/// Class representing a collection of error thresholds for various optical measures applicable for each wavelength.
 	/// </summary>
 	[Serializable()]
-	internal class CablingPMThresholdCollection : Collection<CablingPMThreshold>, ICloneable, ISerializableInfo, System.Runtime.Serialization.IDeserializationCallback
+	public class CablingPMThresholdCollection : Collection<CablingPMThreshold>, ICloneable, ISerializableInfo, System.Runtime.Serialization.IDeserializationCallback
 	{
 		/// <summary>
 		/// Items loaded during deserialization.

@@ -11,7 +11,7 @@ namespace Ralsanex.Kernos.Threshold
 	/// Describe error thresholds for various optical measures (default implementation).
 	/// </summary>
 	[Serializable]
-	internal class NetworkPMThreshold : PMThreshold, INetworkThresholdElement
+	public class NetworkPMThreshold : PMThreshold, INetworkThresholdElement
 	{
 		/// <summary>
 		/// This threshold is enabled when the InsertionLoss is applicable.

@@ -6,7 +6,7 @@ using Ralsanex.Kernos.Optical;
 
 namespace Ralsanex.Kernos.Threshold {
 	[Serializable]
-	internal class PMThreshold : ISerializableInfo, ICloneable, Ralsanex.Umm.Olts.IOltsThresholdElement, IComparable {
+	public class PMThreshold : ISerializableInfo, ICloneable, Ralsanex.Umm.Olts.IOltsThresholdElement, IComparable {
 		
 		private double wavelength;
 		private FiberCode fiberCode;

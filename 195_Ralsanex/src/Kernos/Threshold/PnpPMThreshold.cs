@@ -11,7 +11,7 @@ namespace Ralsanex.Kernos.Threshold
 	/// Describe error thresholds for various optical measures (default implementation).
 	/// </summary>
 	[Serializable]
-	internal class PnpPMThreshold : PMThreshold, IPnpThresholdElement
+	public class PnpPMThreshold : PMThreshold, IPnpThresholdElement
 	{
 		/// <summary>
 		/// This threshold is enabled when the Attenuation is applicable.

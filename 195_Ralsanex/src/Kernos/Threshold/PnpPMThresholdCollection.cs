@@ -13,7 +13,7 @@ namespace Ralsanex.Kernos.Threshold {
   /// whole object graph has been rebuilt.
   /// </summary>
   [Serializable]
-  internal class PnpPMThresholdCollection : Collection<PnpPMThreshold>, ICloneable, ISerializableInfo, IDeserializationCallback, ISerializable {
+  public class PnpPMThresholdCollection : Collection<PnpPMThreshold>, ICloneable, ISerializableInfo, IDeserializationCallback, ISerializable {
     private PnpPMThreshold[] loadedItems;
 
     public PnpPMThresholdCollection() {

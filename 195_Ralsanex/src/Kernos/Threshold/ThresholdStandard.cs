@@ -11,7 +11,7 @@ namespace Ralsanex.Kernos.Threshold {
   /// A named group of cabling, network and PnP thresholds, ordered by Identification.
   /// </summary>
   [Serializable]
-  internal class ThresholdStandard : ISerializableInfo, ICloneable, IThresholdGroup, IOpticalElement, IComparable, ISerializable {
+  public class ThresholdStandard : ISerializableInfo, ICloneable, IThresholdGroup, IOpticalElement, IComparable, ISerializable {
     private string identification;
     private bool readOnly;
 

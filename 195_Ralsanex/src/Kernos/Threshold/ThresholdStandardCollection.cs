@@ -6,7 +6,7 @@ namespace Ralsanex.Kernos.Threshold {
   using System.Runtime.Serialization;
 
   [Serializable]
-  internal class ThresholdStandardCollection : Collection<ThresholdStandard>, ICloneable, ISerializableInfo, IDeserializationCallback, ISerializable {
+  public class ThresholdStandardCollection : Collection<ThresholdStandard>, ICloneable, ISerializableInfo, IDeserializationCallback, ISerializable {
     private ThresholdStandard[] loadedItems;
 
     public ThresholdStandardCollection() {

@@ -8,7 +8,7 @@ namespace Ralsanex.Kernos.Threshold {
 
   [Serializable]
   [DataContract]
-  internal class ThresholdValue : ISerializableInfo, ICloneable, IOltsThresholdValue, IThresholdValue, ISerializable {
+  public class ThresholdValue : ISerializableInfo, ICloneable, IOltsThresholdValue, IThresholdValue, ISerializable {
     private bool applicable;
     private OltsValueType thresholdType;
 

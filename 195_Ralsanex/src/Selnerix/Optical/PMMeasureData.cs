@@ -9,6 +9,8 @@ using System.Security.Permissions;
 using Ralsanex.Umm;
 using Ralsanex.Umm.Olts;
 using Ralsanex.Umm.PM;
+using Ralsanex.Kernos;
+using Ralsanex.Kernos.Optical;
 
 namespace Ralsanex.Selnerix.Optical {
   /// <summary>
@@ -17,7 +19,7 @@ namespace Ralsanex.Selnerix.Optical {
   [Guid("0798C7BE-08E1-4cc5-84AA-DE064AA4711E")]
   [Serializable()]
   [ComVisible(true)]
-  internal class PMMeasureData
+  public class PMMeasureData
     : Ralsanex.Umm.PM.IPMMeasureData, ISerializable, ICloneable, IComparable, ISerializableInfo {
     #region Constructors
 

@@ -4,6 +4,8 @@ using System.Collections.ObjectModel;
 using System.Runtime.InteropServices;
 using Ralsanex.Umm.Olts;
 using Ralsanex.Umm;
+using Ralsanex.Kernos;
+using Ralsanex.Kernos.Optical;
 
 namespace Ralsanex.Selnerix.Optical {
   /// <summary>
@@ -11,7 +13,7 @@ namespace Ralsanex.Selnerix.Optical {
   /// </summary>
   [Guid("1EA989F4-744A-4459-B5B0-FFC9CE7A4531")]
   [ComVisible(true)]
-  internal class PMMeasureData2 : PMMeasureData, Ralsanex.Umm.PM.IPMMeasureData2 {
+  public class PMMeasureData2 : PMMeasureData, Ralsanex.Umm.PM.IPMMeasureData2 {
     /// <summary>
     ///   default constructor.
     /// </summary>

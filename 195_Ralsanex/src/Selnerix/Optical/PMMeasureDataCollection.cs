@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Collections.ObjectModel;
 using Ralsanex.Umm;
+using Ralsanex.Kernos;
 
 namespace Ralsanex.Selnerix.Optical {
   /// <summary>
@@ -17,7 +18,7 @@ namespace Ralsanex.Selnerix.Optical {
   [ComDefaultInterface(typeof(IPMMeasureDataCollectionCom))]
   [Serializable]
   [ClassInterface(ClassInterfaceType.None)]
-  internal class PMMeasureDataCollection : Collection<PMMeasureData>, ICloneable, ISerializableInfo,
+  public class PMMeasureDataCollection : Collection<PMMeasureData>, ICloneable, ISerializableInfo,
                                            IDeserializationCallback, IPMMeasureDataCollectionCom, ISerializable {
     #region Constructors
 

@@ -9,7 +9,7 @@ namespace Ralsanex.Umm.Olts {
     /// Writes OLTS measure, power value and threshold fields through Reporter, adding formatted
     /// text next to the raw values.
     /// </summary>
-    internal class OltsReportVisitor
+    public class OltsReportVisitor
         : ReportVisitor {
 
         #region fields...

@@ -1,0 +1,17 @@
+using System.Collections;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Kernos.Optical
+{
+	/// <summary>
+	/// COM face of <see cref="CustomIDCollection"/> (its ComDefaultInterface): lets COM clients enumerate the
+	/// items with For Each.
+	/// </summary>
+	[ComVisible (true)]
+	[InterfaceType (ComInterfaceType.InterfaceIsIDispatch)]
+	public interface ICustomIDCollectionCom
+	{
+		[DispId (-4)]
+		IEnumerator GetEnumerator ();
+	}
+}

@@ -1,0 +1,140 @@
+using System;
+using System.Globalization;
+
+namespace Ralsanex.Kernos.Optical
+{
+	/// <summary>
+	/// Formats power meter readings and losses the way they are shown to the user: powers in the
+	/// chosen power unit (dBm by default, or W) with the resolution the reading and its detector
+	/// allow, losses in dB. PMThresholdsValidator compares readings with thresholds through these
+	/// texts, so that a verdict agrees with what is displayed.
+	/// </summary>
+	public class PMFormatter
+	{
+		private static PMFormatter currentFormatter = new PMFormatter ();
+
+		private Unit powerUnit = Unit.dBm;
+		private decimal lossResolution = 0.01m;
+		private IFormatProvider power = CultureInfo.CurrentCulture;
+		private IFormatProvider loss = CultureInfo.CurrentCulture;
+
+		/// <summary>The formatter used where none is given; never null.</summary>
+		public static PMFormatter CurrentFormatter
+		{
+			get { return currentFormatter; }
+			set { currentFormatter = value ?? new PMFormatter (); }
+		}
+
+		/// <summary>Unit powers are shown in: Unit.dBm or Unit.W.</summary>
+		public Unit PowerUnit
+		{
+			get { return this.powerUnit; }
+			set
+			{
+				if (value != Unit.dBm && value != Unit.W)
+				{
+					throw new ArgumentOutOfRangeException ("value");
+				}
+				this.powerUnit = value;
+			}
+		}
+
+		/// <summary>Resolution of losses, in dB.</summary>
+		public decimal LossResolution
+		{
+			get { return this.lossResolution; }
+			set { this.lossResolution = value; }
+		}
+
+		/// <summary>Number format of powers.</summary>
+		public IFormatProvider Power
+		{
+			get { return this.power; }
+			set { this.power = value ?? CultureInfo.CurrentCulture; }
+		}
+
+		/// <summary>Number format of losses.</summary>
+		public IFormatProvider Loss
+		{
+			get { return this.loss; }
+			set { this.loss = value ?? CultureInfo.CurrentCulture; }
+		}
+
+		/// <summary>
+		/// The reading in <paramref name="overrideUnit"/> when it is given (not Unit.None), else in
+		/// <see cref="PowerUnit"/>; in W the unit is scaled to the reading (mW, uW...). The unit
+		/// used comes back in <paramref name="unit"/>, so that a second value can be shown on the
+		/// same scale. A reading without a value gives its number text (NaN).
+		/// </summary>
+		public string FormatPower (PMMeasureValue power, DetectorType detectorType, bool withUnit, Unit overrideUnit, out Unit unit)
+		{
+			if (power == null)
+			{
+				throw new ArgumentNullException ("power");
+			}
+			double watts = ReadingInWatts (power);
+			Unit baseUnit = overrideUnit == Unit.None ? this.powerUnit : (overrideUnit == Unit.dBm ? Unit.dBm : Unit.W);
+			if (Double.IsNaN (watts) || Double.IsInfinity (watts))
+			{
+				unit = overrideUnit == Unit.None ? baseUnit : overrideUnit;
+				return watts.ToString (this.power);
+			}
+			decimal resolution;
+			double value;
+			if (baseUnit == Unit.dBm)
+			{
+				resolution = power.GetOptimalResolution (detectorType, Unit.dBm, out unit);
+				value = Convert.ToUnit (watts, Unit.W, Unit.dBm);
+			}
+			else
+			{
+				resolution = power.GetOptimalResolution (detectorType, Unit.W, overrideUnit, out unit);
+				value = Convert.ToUnit (watts, Unit.W, unit);
+			}
+			string text = PMMeasureValue.ToFormattedString (value, resolution, this.power);
+			return withUnit ? text + " " + Convert.ToString (unit) : text;
+		}
+
+		/// <summary>
+		/// The loss in dB: 10 log10(reference / loss) for a reading against its reference power,
+		/// or -10 log10(loss) when there is no reference and the loss is a power ratio. For example
+		/// 0.5 mW against 1 mW gives 3.01 dB.
+		/// </summary>
+		public string FormatLoss (PMMeasureValue loss, PMMeasureValue reference, DetectorType detectorType, bool withUnit)
+		{
+			if (loss == null)
+			{
+				throw new ArgumentNullException ("loss");
+			}
+			double ratio = ReadingInWatts (loss);
+			if (reference != null)
+			{
+				ratio /= ReadingInWatts (reference);
+			}
+			return this.FormatdB (-10 * Math.Log10 (ratio), withUnit);
+		}
+
+		/// <summary>A loss threshold, held as a power ratio, in dB: 0.5 gives 3.01 dB.</summary>
+		public string FormatThresholdLoss (double threshold, bool withUnit)
+		{
+			return this.FormatdB (-10 * Math.Log10 (threshold), withUnit);
+		}
+
+		private string FormatdB (double value, bool withUnit)
+		{
+			string text = PMMeasureValue.ToFormattedString (value, this.lossResolution, this.loss);
+			return withUnit ? text + " " + Convert.ToString (Unit.dB) : text;
+		}
+
+		// The corrected value when the reading has one, scaled by its display factor when set.
+		private static double ReadingInWatts (PMMeasureValue reading)
+		{
+			double watts = Double.IsNaN (reading.CorrectedValue) ? reading.Value : reading.CorrectedValue;
+			if (!Double.IsNaN (reading.DisplayFactor))
+			{
+				watts *= reading.DisplayFactor;
+			}
+			return watts;
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Kernos.Optical
+{
+	/// <summary>
+	/// What a power meter reading means. Stored as its int value (PMMeasureData), so members keep
+	/// their numbers.
+	/// </summary>
+	[ComVisible (true)]
+	public enum PMMeasurementMode
+	{
+		AbsolutePower = 0,
+		RelativePower,
+		InsertionLoss
+	}
+}

@@ -1,0 +1,16 @@
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Kernos.Optical
+{
+	/// <summary>
+	/// Quality of one relative group delay point of a CD measure (RgdData.State). Stored as its
+	/// int value, so members keep their numbers.
+	/// </summary>
+	[ComVisible (true)]
+	public enum RgdState
+	{
+		Unknwown = 0,
+		Good,
+		Bad
+	}
+}
