@@ -113,6 +113,11 @@ namespace Ralsanex.EepromSections
             return false;
         }
 
+        public bool IsSectionSupported(EepromSectionHeader headerEepromSection)
+        {
+            return this.isSectionSupported(headerEepromSection);
+        }
+
         /// <summary>
         /// An aggregate has no single section type to create without a header.
         /// </summary>

@@ -127,7 +127,7 @@ namespace Ralsanex.Kernos.IO.RalleLix
 		/// <returns>A value, in miliseconds, that determines how long the stream will attempt to read before timing out.</returns>
 		/// <value></value>
 		/// <exception cref="InvalidOperationException">The operation times out when reading data.</exception>
-		[Unit(Ralsanex.Kernos.Unit.Milliseconds)]
+		[Unit(Ralsanex.Kernos.Unit.ms)]
 		public override int ReadTimeout
 		{
 			get
@@ -146,7 +146,7 @@ namespace Ralsanex.Kernos.IO.RalleLix
 		/// <returns>A value, in miliseconds, that determines how long the stream will attempt to write before timing out.</returns>
 		/// <value></value>
 		/// <exception cref="InvalidOperationException">The operation times out when writing data.</exception>
-		[Unit(Ralsanex.Kernos.Unit.Milliseconds)]
+		[Unit(Ralsanex.Kernos.Unit.ms)]
 		public override int WriteTimeout
 		{
 			get

@@ -8,7 +8,7 @@ namespace Ralsanex.Kernos.IO.RalleLix
 {
 	[Serializable]
 	[ComVisible(true)]
-	internal sealed class Address : System.ICloneable, ISerializableInfo, ISerializable
+	public sealed class Address : System.ICloneable, ISerializableInfo, ISerializable
 	{
 		/// <summary>
 		/// The unit logical index starts at -1, meaning "not set".

@@ -11,7 +11,7 @@ using Ralsanex.Platform;
     /// rebuilt from them and so they survive serialization.
     /// </summary>
     [Serializable]
-    internal class DeviceErrorException : Exception, ISerializableInfo
+    public class DeviceErrorException : Exception, ISerializableInfo
     {
 
         private bool defaultMessage;
