@@ -46,7 +46,7 @@ namespace Ralsanex.Kernos.UI.Framework
                     // Actually relative scaling is garbled in display if we pass relative scaling.  I have no idea why because
                     // 1) scaling is kind of a hack to begin with
                     // 2) I don't understand the geometry of the toolstrip controls well enough.
-                    iScalableItem.Scale(m_scaleFactor, ScaleFactorType.Absolute);
+                    iScalableItem.Scale(m_scaleFactor, ScaleFactorType.FromAbsoluteValue);
                 }
             }
             // Base scaling runs last, after the items have already been resized.

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Ralsanex.Selnerix.UI.Framework {
+namespace Ralsanex.Kernos.UI.Framework {
   using System;
   using System.Collections.Generic;
   using System.Drawing;
@@ -51,7 +51,7 @@ namespace Ralsanex.Selnerix.UI.Framework {
     /// <param name="name">The name of the zone of interest.</param>
     /// <param name="workspaceBounds">The workspace bounds.</param>
     public override Rectangle GetInterpretedZoneBounds(string name, Rectangle workspaceBounds) {
-      Ralsanex.Selnerix.Framework.Core.Guard.ThrowIfParamNull(name, "name");
+      Ralsanex.Kernos.Framework.Core.Guard.ThrowIfParamNull(name, "name");
 
       // 2016-11-17...when re-anchoring a zone, a new interpretation of the zone bounds
       // should be created based on the workspace bounds

@@ -1,7 +1,7 @@
 using System.Globalization;
 using Ralsanex.Selnerix.UI.Framework.Properties;
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
     /// Implementation class for culture.

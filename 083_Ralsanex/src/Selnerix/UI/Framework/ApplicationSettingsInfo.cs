@@ -1,6 +1,6 @@
 using System;
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
     /// Holds information needed to construct a <see cref="IApplicationSettings"/>.

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Ralsanex.Selnerix.UI.Framework {
+namespace Ralsanex.Kernos.UI.Framework {
   using System.Diagnostics.CodeAnalysis;
 
   [CoverageExclude]
@@ -9,16 +9,16 @@ namespace Ralsanex.Selnerix.UI.Framework {
     /// <summary>
     /// Every hook is an empty virtual, so a derived class overrides only the stages it needs.
     /// </summary>
-    public virtual void OnPreApplicationExtensionsUnloading(Ralsanex.Selnerix.Framework.Core.IWorkContext workContext) {
+    public virtual void OnPreApplicationExtensionsUnloading(Ralsanex.Kernos.Framework.Core.IWorkContext workContext) {
     }
 
-    public virtual void OnPostApplicationExtensionUnloaded(Ralsanex.Selnerix.Framework.Core.IWorkContext workContext) {
+    public virtual void OnPostApplicationExtensionUnloaded(Ralsanex.Kernos.Framework.Core.IWorkContext workContext) {
     }
 
-    public virtual void OnPreFrameworkTermination(Ralsanex.Selnerix.Framework.Core.IWorkContext workContext) {
+    public virtual void OnPreFrameworkTermination(Ralsanex.Kernos.Framework.Core.IWorkContext workContext) {
     }
 
-    public virtual void OnPostFrameworkTermination(Ralsanex.Selnerix.Framework.Core.IWorkContext workContext) {
+    public virtual void OnPostFrameworkTermination(Ralsanex.Kernos.Framework.Core.IWorkContext workContext) {
     }
   }
 }

@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 
-using Ralsanex.Selnerix.UI.Automation;
-using Ralsanex.Selnerix.Framework.Core;
+using Ralsanex.Kernos.UI.Automation;
+using Ralsanex.Kernos.Framework.Core;
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
     /// Helps with the registration of controls in the Avs environment.

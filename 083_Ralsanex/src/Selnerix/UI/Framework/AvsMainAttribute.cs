@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System;
 using System.Diagnostics.CodeAnalysis;
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
     /// Indicates that a method is an AVS enabled main method.

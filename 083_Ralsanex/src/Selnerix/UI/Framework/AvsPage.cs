@@ -1,7 +1,7 @@
-using Ralsanex.Selnerix.Framework.Core;
-using Ralsanex.Selnerix.UI.Automation;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Kernos.UI.Automation;
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
 	public class AvsPage : Page
 	{
@@ -11,7 +11,7 @@ namespace Ralsanex.Selnerix.UI.Framework
 
 		#region Page Overrides
 
-		public override void OnCreateView(Ralsanex.Selnerix.UI.Framework.ViewID ID, object tag)
+		public override void OnCreateView(Ralsanex.Kernos.UI.Framework.ViewID ID, object tag)
 		{
 			base.OnCreateView (ID, tag);
 
@@ -26,7 +26,7 @@ namespace Ralsanex.Selnerix.UI.Framework
 			}
 		}
 		
-		public override void ShowView(Ralsanex.Selnerix.UI.Framework.IViewInfo displayInfo)
+		public override void ShowView(Ralsanex.Kernos.UI.Framework.IViewInfo displayInfo)
 		{
 			base.ShowView(displayInfo);
 			RegisterAvsControls();

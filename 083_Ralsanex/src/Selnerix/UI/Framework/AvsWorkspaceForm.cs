@@ -2,10 +2,10 @@ using System;
 using System.Windows.Forms;
 using System.Diagnostics.CodeAnalysis;
 
-using Ralsanex.Selnerix.Framework.Core;
+using Ralsanex.Kernos.Framework.Core;
 
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
     /// Base class for a workspace form with AVS support
@@ -35,7 +35,7 @@ namespace Ralsanex.Selnerix.UI.Framework
             // The registration service is looked up once at construction; the parameterless
             // constructor leaves the helper null, so loading or closing such a form outside design
             // mode would throw.
-            m_avsControlRegistrationHelper = new AvsControlRegistrationHelper(WorkContext.Services.GetService<Ralsanex.Selnerix.UI.Automation.IAvsControlRegistration>());
+            m_avsControlRegistrationHelper = new AvsControlRegistrationHelper(WorkContext.Services.GetService<Ralsanex.Kernos.UI.Automation.IAvsControlRegistration>());
         }
 
         /// <summary>

@@ -1,8 +1,8 @@
 using System; 
 
-using Ralsanex.Selnerix.Framework.Core;
+using Ralsanex.Kernos.Framework.Core;
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
 	/// <summary>
 	/// Represents a position on a grid.

@@ -3,13 +3,13 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-using Ralsanex.Selnerix.Framework.Core;
-using Ralsanex.Selnerix.UI.Framework.Configuration;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Kernos.UI.Framework.Configuration;
 using Ralsanex.Selnerix.Windows.Controls;
 
 #endregion
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
   /// <summary>
   /// Contract for the application's main window. Callers read and change its chrome, size and state

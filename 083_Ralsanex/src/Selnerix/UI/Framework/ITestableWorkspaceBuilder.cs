@@ -2,12 +2,12 @@
 
 using System.Windows.Forms;
 
-using Ralsanex.Selnerix.Framework.Core;
+using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Selnerix.Windows.Controls;
 
 #endregion
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
   /// <summary>
   /// This interface is intended to simplify unit testing. It abstracts away the concept of the 

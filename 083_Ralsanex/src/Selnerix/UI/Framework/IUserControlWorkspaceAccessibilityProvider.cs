@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 #endregion
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
   /// <summary>
   /// This interface should be implemented by user controls that are intended to be 

@@ -3,7 +3,7 @@
 
 #endregion
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
   /// <summary>
   /// When a ViewVisibilityConnector is instantiated, it uses this interface to report

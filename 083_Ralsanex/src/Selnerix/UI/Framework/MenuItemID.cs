@@ -1,4 +1,4 @@
-namespace Ralsanex.Selnerix.UI.Framework {
+namespace Ralsanex.Kernos.UI.Framework {
   /// <summary>
   /// Used to uniquely identify each instance of a Menu item in a Selnerix Application.
   /// </summary>

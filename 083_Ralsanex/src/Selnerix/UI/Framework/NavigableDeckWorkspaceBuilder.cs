@@ -2,13 +2,13 @@
     using System;
     using System.Windows.Forms;
 
-    using Ralsanex.Selnerix.Framework.Core;
-    using Ralsanex.Selnerix.UI.Automation;
+    using Ralsanex.Kernos.Framework.Core;
+    using Ralsanex.Kernos.UI.Automation;
     using Ralsanex.Selnerix.Windows.Controls;
 #endregion
 
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
 	/// <summary>
 	/// Variant of the deck builder whose workspaces take part in zone navigation through the given

@@ -2,10 +2,10 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 
-using Ralsanex.Selnerix.Framework.Core;
+using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Selnerix.Windows.Controls;
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
     /// This class is a <see cref="PageFolderWorkspace"/> builder.

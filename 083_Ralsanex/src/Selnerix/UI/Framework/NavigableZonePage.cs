@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
 	using Windows.Controls;
 
@@ -79,14 +79,14 @@ namespace Ralsanex.Selnerix.UI.Framework
 		#endregion
 
 		#region IPage Members
-		public Ralsanex.Selnerix.Framework.Core.IWorkContext WorkContext
+		public Ralsanex.Kernos.Framework.Core.IWorkContext WorkContext
 		{
 			get
 			{
 				// Pages made by a builder get their work context only through
 				// IPage.SetWorkContext, so reading it before that throws instead of returning
 				// null.
-				Ralsanex.Selnerix.Framework.Core.Guard.ThrowIfTrue( m_workContext == null,
+				Ralsanex.Kernos.Framework.Core.Guard.ThrowIfTrue( m_workContext == null,
 					new System.NullReferenceException( "This pages work context is null! Did you use a specialized PageBuilder to create this intance and forget to assign the work context in the CreateView method?" ) );
 				return m_workContext;
 			}
@@ -104,7 +104,7 @@ namespace Ralsanex.Selnerix.UI.Framework
 		/// This is an explicit implementation, so the work context can only be set through an IPage
 		/// reference.
 		/// </summary>
-		void IPage.SetWorkContext( Ralsanex.Selnerix.Framework.Core.IWorkContext workContext )
+		void IPage.SetWorkContext( Ralsanex.Kernos.Framework.Core.IWorkContext workContext )
 		{
 			m_workContext = workContext;
 		}
@@ -128,7 +128,7 @@ namespace Ralsanex.Selnerix.UI.Framework
 
 		#region Private members
 		private System.ComponentModel.IContainer components = null;
-		private Ralsanex.Selnerix.Framework.Core.IWorkContext m_workContext = null;
+		private Ralsanex.Kernos.Framework.Core.IWorkContext m_workContext = null;
 		private ViewID m_ID;
 		#endregion
 	}

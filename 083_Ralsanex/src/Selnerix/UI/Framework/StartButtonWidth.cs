@@ -3,7 +3,7 @@
 
 #endregion
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
   /// <summary>
   /// This enum is used for specifying the width of the start button.

@@ -1,4 +1,4 @@
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
 	public abstract class UserControlWorkspaceBuilder : WorkspaceBuilder
 	{

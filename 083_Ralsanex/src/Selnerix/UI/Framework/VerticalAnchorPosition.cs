@@ -1,4 +1,4 @@
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
   /// <summary>
   /// Where to anchor a control vertically on a form.

@@ -1,4 +1,4 @@
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
 	/// <summary>
 	/// Values used to distinguish contextual environments for a particular type.

@@ -1,7 +1,7 @@
 using System;
-using Ralsanex.Selnerix.Framework.Core;
+using Ralsanex.Kernos.Framework.Core;
 
-namespace Ralsanex.Selnerix.UI.Framework
+namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
     /// Event args used when zone properties change.

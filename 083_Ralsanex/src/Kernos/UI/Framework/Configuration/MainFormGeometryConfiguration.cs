@@ -8,7 +8,8 @@ namespace Ralsanex.Kernos.UI.Framework.Configuration {
     public enum MainFormTitleBarStyle {
         Default,
         SideBarTop,
-        SideBarTopWithBattery
+        SideBarTopWithBattery,
+        TextAndIcon = Default
     }
 
     /// <summary>
@@ -18,7 +19,8 @@ namespace Ralsanex.Kernos.UI.Framework.Configuration {
         None,
         UnderPrimaryAppWorkspace,
         Full,
-        FullWithBatteryAndDateTime
+        FullWithBatteryAndDateTime,
+        NoStatusBar = None
     }
 
     public interface IMainFormConfiguration {

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Ralsanex.Selnerix.UI.Framework.Configuration {
+namespace Ralsanex.Kernos.UI.Framework.Configuration {
   using System.Drawing;
   using System.Windows.Forms;
 

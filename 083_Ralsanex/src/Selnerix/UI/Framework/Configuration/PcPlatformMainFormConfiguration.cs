@@ -1,9 +1,9 @@
 using System.Windows.Forms;
-using Ralsanex.Selnerix.Framework.Core;
-using Ralsanex.Selnerix.UI.Framework;
-using Ralsanex.Selnerix.UI.Framework.Configuration;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Kernos.UI.Framework;
+using Ralsanex.Kernos.UI.Framework.Configuration;
 
-namespace Ralsanex.Selnerix.UI.Framework.Configuration
+namespace Ralsanex.Kernos.UI.Framework.Configuration
 {
 	public sealed class PcPlatformMainFormConfiguration : MainFormConfiguration
 	{
@@ -11,8 +11,8 @@ namespace Ralsanex.Selnerix.UI.Framework.Configuration
 		{
 			Size = new System.Drawing.Size(800, 600);
 			InitialMainFormWindowState = FormWindowState.Normal;
-			TitleBarStyle = Ralsanex.Selnerix.UI.Framework.MainFormTitleBarStyle.Default;
-			StatusBarStyle = Ralsanex.Selnerix.UI.Framework.MainFormStatusBarStyle.Full;
+			TitleBarStyle = Ralsanex.Kernos.UI.Framework.Configuration.MainFormTitleBarStyle.Default;
+			StatusBarStyle = Ralsanex.Kernos.UI.Framework.Configuration.MainFormStatusBarStyle.Full;
 		}
 	}
 }

@@ -1,0 +1,6 @@
+namespace Ralsanex.Kernos.UI.Framework.Controls
+{
+    public class FrameworkControlsFactory : IFrameworkControlsFactory
+    {
+    }
+}

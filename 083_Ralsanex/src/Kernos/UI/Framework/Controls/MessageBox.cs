@@ -1,0 +1,57 @@
+using System.Windows.Forms;
+
+namespace Ralsanex.Kernos.UI.Framework.Controls
+{
+    /// <summary>
+    /// The framework's message box, shown as a modal Windows Forms message box; its buttons can be
+    /// reached with the arrow and Enter keys, so the keypad variant shows the same box.
+    /// </summary>
+    public static class MessageBox
+    {
+        public static DialogResult Show(string text)
+        {
+            return Show(text, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.None);
+        }
+
+        public static DialogResult Show(string text, string caption)
+        {
+            return Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.None);
+        }
+
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return System.Windows.Forms.MessageBox.Show(text, caption, ToWinForms(buttons), ToWinForms(icon));
+        }
+
+        public static DialogResult ShowWithKeypadNavigation(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return Show(text, caption, buttons, icon);
+        }
+
+        private static System.Windows.Forms.MessageBoxButtons ToWinForms(MessageBoxButtons buttons)
+        {
+            switch (buttons)
+            {
+                case MessageBoxButtons.OkCancel: return System.Windows.Forms.MessageBoxButtons.OKCancel;
+                case MessageBoxButtons.YesNo: return System.Windows.Forms.MessageBoxButtons.YesNo;
+                case MessageBoxButtons.YesNoCancel: return System.Windows.Forms.MessageBoxButtons.YesNoCancel;
+                case MessageBoxButtons.RetryCancel: return System.Windows.Forms.MessageBoxButtons.RetryCancel;
+                default: return System.Windows.Forms.MessageBoxButtons.OK;
+            }
+        }
+
+        private static System.Windows.Forms.MessageBoxIcon ToWinForms(MessageBoxIcon icon)
+        {
+            switch (icon)
+            {
+                case MessageBoxIcon.Asterisk: return System.Windows.Forms.MessageBoxIcon.Asterisk;
+                case MessageBoxIcon.Error: return System.Windows.Forms.MessageBoxIcon.Error;
+                case MessageBoxIcon.Exclamation: return System.Windows.Forms.MessageBoxIcon.Exclamation;
+                case MessageBoxIcon.Information: return System.Windows.Forms.MessageBoxIcon.Information;
+                case MessageBoxIcon.Question: return System.Windows.Forms.MessageBoxIcon.Question;
+                case MessageBoxIcon.Warning: return System.Windows.Forms.MessageBoxIcon.Warning;
+                default: return System.Windows.Forms.MessageBoxIcon.None;
+            }
+        }
+    }
+}

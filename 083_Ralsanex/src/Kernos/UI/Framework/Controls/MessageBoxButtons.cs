@@ -1,0 +1,12 @@
+namespace Ralsanex.Kernos.UI.Framework.Controls
+{
+    public enum MessageBoxButtons
+    {
+        OK,
+        Ok = OK,
+        OkCancel,
+        YesNo,
+        YesNoCancel,
+        RetryCancel
+    }
+}

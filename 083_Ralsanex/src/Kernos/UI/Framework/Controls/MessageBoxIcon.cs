@@ -1,0 +1,13 @@
+namespace Ralsanex.Kernos.UI.Framework.Controls
+{
+    public enum MessageBoxIcon
+    {
+        None,
+        Asterisk,
+        Error,
+        Exclamation,
+        Information,
+        Question,
+        Warning
+    }
+}

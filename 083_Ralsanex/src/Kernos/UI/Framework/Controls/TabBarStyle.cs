@@ -1,0 +1,11 @@
+namespace Ralsanex.Kernos.UI.Framework.Controls
+{
+    /// <summary>
+    /// How a tab workspace draws its tab bar.
+    /// </summary>
+    public enum TabBarStyle
+    {
+        Normal,
+        OneNote
+    }
+}

@@ -1,0 +1,10 @@
+namespace Ralsanex.Kernos.UI.Framework
+{
+    /// <summary>
+    /// The main form's application buttons; the information button shows once it has an action.
+    /// </summary>
+    public interface IApplicationButtonsService
+    {
+        Ralsanex.Kernos.Framework.Core.Action InformationButtonAction { get; set; }
+    }
+}

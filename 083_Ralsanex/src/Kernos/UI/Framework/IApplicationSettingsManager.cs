@@ -1,0 +1,7 @@
+namespace Ralsanex.Kernos.UI.Framework
+{
+    public interface IApplicationSettingsManager
+    {
+        ApplicationSettingsInfo Settings { get; }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace Ralsanex.Kernos.UI.Framework
+{
+    /// <summary>
+    /// A workspace view: it shows the views its controller has registered.
+    /// </summary>
+    public interface IWorkspace : IView
+    {
+        ViewID ViewID { get; }
+        void LoadView(ViewID viewID);
+        void RemoveView(ViewID viewID);
+        IView GetLoadedView(ViewID viewID);
+    }
+}

@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+
+namespace Ralsanex.Kernos.UI.Framework
+{
+    /// <summary>
+    /// Holds the views registered in one workspace, in registration order, and loads them into the
+    /// workspace built from its builder.
+    /// </summary>
+    public interface IWorkspaceController : IViewLoadable, IViewInformable, IViewRegistrationService
+    {
+        ViewID WorkspaceID { get; }
+        IList<ViewID> RegisteredViews { get; }
+        void AddView(IViewBuilder viewBuilder, IViewInfo viewInfo);
+        bool Contains(ViewID viewID);
+        IViewBuilder GetViewBuilder(ViewID viewID);
+        IViewInfo GetRegisteredViewInfo(ViewID viewID);
+        IWorkspace Workspace { get; }
+        void AttachWorkspace(IWorkspace workspace);
+    }
+}

@@ -1,0 +1,27 @@
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Kernos.UI.Framework.Configuration;
+
+namespace Ralsanex.Kernos.UI.Framework
+{
+    /// <summary>
+    /// The host with the framework's own factory, in a work context of its own; given a work
+    /// context (an application loaded into another host), it runs in a child of that context.
+    /// </summary>
+    public class MainApplication : MainApplicationBase<ApplicationFactory>
+    {
+        public MainApplication(ApplicationInfo applicationInfo)
+            : base(new WorkContext<ServicesFactory>(), applicationInfo, null, null)
+        {
+        }
+
+        public MainApplication(ApplicationInfo applicationInfo, IMainFormConfiguration mainFormConfiguration)
+            : base(new WorkContext<ServicesFactory>(), applicationInfo, mainFormConfiguration, null, null)
+        {
+        }
+
+        public MainApplication(IWorkContext parentWorkContext, ApplicationInfo applicationInfo)
+            : base(new WorkContext<ServicesFactory>(parentWorkContext), applicationInfo, null, null)
+        {
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Kernos.Windows.Controls;
+
+namespace Ralsanex.Kernos.UI.Framework
+{
+    /// <summary>
+    /// The main form's primary workspace: a controller for its builder, which every page and
+    /// workspace of the application is registered under, and the main form's zone activation
+    /// manager.
+    /// </summary>
+    public class PrimaryApplicationWorkspaceService : IDisposablePawService, IViewActivationService, IRegisteredViewProviderService
+    {
+        private readonly WorkspaceController m_controller;
+        private ZoneActivationManager m_zoneActivationManager;
+
+        public PrimaryApplicationWorkspaceService(IWorkContext workContext, WorkspaceBuilder primaryApplicationWorkspaceBuilder, Form form)
+        {
+            Guard.ThrowIfParamNull(workContext, "workContext");
+            Guard.ThrowIfParamNull(primaryApplicationWorkspaceBuilder, "primaryApplicationWorkspaceBuilder");
+            m_zoneActivationManager = new ZoneActivationManager(form);
+            m_controller = primaryApplicationWorkspaceBuilder.Controller as WorkspaceController
+                           ?? (WorkspaceController)WorkspaceControllerFactory.Get(workContext).CreateWorkspaceController(workContext, primaryApplicationWorkspaceBuilder, null, null);
+        }
+
+        public IViewRegistrationService ViewRegistration
+        {
+            get { return m_controller; }
+        }
+
+        public IWorkspaceRegistrationService WorkspaceRegistration
+        {
+            get { return m_controller; }
+        }
+
+        public IViewActivationService ViewActivation
+        {
+            get { return this; }
+        }
+
+        public IZoneActivationManager ZoneActivationManager
+        {
+            get { return m_zoneActivationManager; }
+        }
+
+        /// <summary>
+        /// Shows the view wherever it is registered; a view registered nowhere is an error.
+        /// </summary>
+        public void LoadView(ViewID viewID)
+        {
+            Guard.ThrowIfParamNull(viewID, "viewID");
+            Guard.ThrowIfFalse(m_controller.LoadView(viewID),
+                new ArgumentException(string.Format("The view '{0}' is not registered or its workspace is not shown.", viewID), "viewID"));
+        }
+
+        public IList<ViewID> GetRegisteredViews()
+        {
+            List<ViewID> views = new List<ViewID>();
+            CollectViews(m_controller, views);
+            return views;
+        }
+
+        public IWorkspaceController GetAssociatedWorkspace(ViewID viewID)
+        {
+            return m_controller.FindController(viewID);
+        }
+
+        public IViewInformable GetViewInformer(ViewID viewID)
+        {
+            return m_controller;
+        }
+
+        private static void CollectViews(IWorkspaceController controller, List<ViewID> views)
+        {
+            foreach (ViewID id in controller.RegisteredViews)
+            {
+                views.Add(id);
+                WorkspaceBuilder child = controller.GetViewBuilder(id) as WorkspaceBuilder;
+                if (child != null && child.Controller != null)
+                {
+                    CollectViews(child.Controller, views);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            if (m_zoneActivationManager != null)
+            {
+                m_zoneActivationManager.Dispose();
+                m_zoneActivationManager = null;
+            }
+        }
+    }
+}

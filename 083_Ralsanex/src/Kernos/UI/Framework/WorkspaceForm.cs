@@ -1,0 +1,120 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Ralsanex.Kernos.Framework.Core;
+
+namespace Ralsanex.Kernos.UI.Framework
+{
+    /// <summary>
+    /// A form holding one workspace built from its builder. Views are registered through
+    /// WorkspaceRoot before the form is shown. The workspace view is built when the form loads, or
+    /// earlier when WorkspaceView is first read; when the form loads, the workspace is shown and
+    /// loads its first view. Closing the form destroys the view.
+    /// </summary>
+    public class WorkspaceForm : Form
+    {
+        private readonly IWorkContext m_workContext;
+        private readonly WorkspaceBuilder m_formWorkspaceBuilder;
+        private readonly IWorkspaceRoot m_workspaceRoot;
+        private IView m_workspaceView;
+        private bool m_isWorkspaceViewShown;
+
+        public WorkspaceForm()
+        {
+        }
+
+        public WorkspaceForm(IWorkContext workContext, WorkspaceBuilder formWorkspaceBuilder)
+        {
+            Guard.ThrowIfParamNull(workContext, "workContext");
+            Guard.ThrowIfParamNull(formWorkspaceBuilder, "formWorkspaceBuilder");
+            m_workContext = workContext;
+            m_formWorkspaceBuilder = formWorkspaceBuilder;
+
+            IWorkspaceRootService workspaceRootService = workContext.Services.GetService<IWorkspaceRootService>(ApplicationServices.WorkspaceRootService);
+            m_workspaceRoot = workspaceRootService.GetWorkspaceRootFactory().CreateWorkspaceRoot(workContext, formWorkspaceBuilder, this);
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IWorkspaceRoot WorkspaceRoot
+        {
+            get { return m_workspaceRoot; }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IWorkContext WorkContext
+        {
+            get { return m_workContext; }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IView WorkspaceView
+        {
+            get
+            {
+                EnsureWorkspaceView();
+                return m_workspaceView;
+            }
+        }
+
+        private void EnsureWorkspaceView()
+        {
+            if (m_workspaceView == null && m_formWorkspaceBuilder != null && !IsDisposed)
+            {
+                m_workspaceView = m_formWorkspaceBuilder.CreateView<IView>();
+                Control viewControl = m_workspaceView.GetControl();
+                PlaceWorkspaceView(viewControl);
+                Controls.Add(viewControl);
+            }
+        }
+
+        /// <summary>
+        /// The workspace fills the form; a derived form may place it otherwise.
+        /// </summary>
+        protected virtual void PlaceWorkspaceView(Control viewControl)
+        {
+            viewControl.Dock = DockStyle.Fill;
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            EnsureWorkspaceView();
+            if (m_workspaceView != null && !m_isWorkspaceViewShown)
+            {
+                m_workspaceView.ShowView(null);
+                m_isWorkspaceViewShown = true;
+            }
+            base.OnLoad(e);
+        }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            DestroyWorkspaceView();
+            base.OnClosed(e);
+        }
+
+        private void DestroyWorkspaceView()
+        {
+            if (m_workspaceView != null)
+            {
+                Controls.Remove(m_workspaceView.GetControl());
+                m_workspaceView.DestroyView();
+                m_workspaceView = null;
+                m_isWorkspaceViewShown = false;
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DestroyWorkspaceView();
+                if (m_workspaceRoot != null)
+                {
+                    m_workspaceRoot.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using System.Windows.Forms;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Kernos.Windows.Controls;
+
+namespace Ralsanex.Kernos.UI.Framework
+{
+    /// <summary>
+    /// Root of a form's workspace: the controller of the form's workspace builder, which takes the
+    /// form's view registrations, and the zone activation manager of the form.
+    /// </summary>
+    public class WorkspaceRoot : IWorkspaceRoot
+    {
+        private readonly IWorkspaceController m_controller;
+        private ZoneActivationManager m_zoneActivationManager;
+
+        public WorkspaceRoot(IWorkContext workContext, WorkspaceBuilder rootWorkspaceBuilder, Form form)
+        {
+            Guard.ThrowIfParamNull(workContext, "workContext");
+            Guard.ThrowIfParamNull(rootWorkspaceBuilder, "rootWorkspaceBuilder");
+            m_zoneActivationManager = new ZoneActivationManager(form);
+            m_controller = rootWorkspaceBuilder.Controller
+                           ?? WorkspaceControllerFactory.Get(workContext).CreateWorkspaceController(workContext, rootWorkspaceBuilder, null, null);
+        }
+
+        public IViewRegistrationService ViewRegistration
+        {
+            get { return m_controller; }
+        }
+
+        public IWorkspaceController Controller
+        {
+            get { return m_controller; }
+        }
+
+        public IZoneActivationManager ZoneActivationManager
+        {
+            get { return m_zoneActivationManager; }
+        }
+
+        public void Dispose()
+        {
+            if (m_zoneActivationManager != null)
+            {
+                m_zoneActivationManager.Dispose();
+                m_zoneActivationManager = null;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The workspace controller factory registered by the application, or the framework's own
+    /// controller when none is.
+    /// </summary>
+    internal static class WorkspaceControllerFactory
+    {
+        private sealed class DefaultFactory : IWorkspaceControllerFactory
+        {
+            public IWorkspaceController CreateWorkspaceController(IWorkContext workContext, WorkspaceBuilder workspaceBuilder,
+                                                                  IViewLoadable parentViewLoader, IViewLoadedEventRaiser viewLoadedEventRaiser)
+            {
+                return new WorkspaceController(workContext, workspaceBuilder, parentViewLoader, viewLoadedEventRaiser);
+            }
+        }
+
+        public static IWorkspaceControllerFactory Get(IWorkContext workContext)
+        {
+            for (IWorkContext context = workContext; context != null; context = context.Parent)
+            {
+                if (context.Services.IsRegistered<IWorkspaceControllerService>())
+                {
+                    return context.Services.GetService<IWorkspaceControllerService>().GetWorkspaceControllerFactory();
+                }
+            }
+            return new DefaultFactory();
+        }
+    }
+}

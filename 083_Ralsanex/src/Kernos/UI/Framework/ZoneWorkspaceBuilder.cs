@@ -1,0 +1,53 @@
+using System;
+using System.Windows.Forms;
+using Ralsanex.Kernos.Framework.Core;
+
+namespace Ralsanex.Kernos.UI.Framework
+{
+    /// <summary>
+    /// Builder of a zone workspace with the zone layout its views are placed by.
+    /// </summary>
+    public class ZoneWorkspaceBuilder : UserControlWorkspaceBuilder
+    {
+        private readonly ZoneLayout m_layout;
+
+        public ZoneWorkspaceBuilder(ViewID ID, bool keepAlive, ZoneLayout layout)
+            : this(ID, keepAlive, layout, null)
+        {
+        }
+
+        public ZoneWorkspaceBuilder(ViewID ID, bool keepAlive, ZoneLayout layout, object viewTag)
+            : this(ID, keepAlive, layout, viewTag, BorderStyle.FixedSingle)
+        {
+        }
+
+        public ZoneWorkspaceBuilder(ViewID ID, bool keepAlive, ZoneLayout layout, object viewTag, BorderStyle borderStyle)
+            : base(ID, keepAlive, viewTag, borderStyle)
+        {
+            Guard.ThrowIfParamNull(layout, "layout");
+            m_layout = layout;
+        }
+
+        public ZoneLayout Layout
+        {
+            get { return m_layout; }
+        }
+
+        public T GetLayout<T>() where T : ZoneLayout
+        {
+            return (T)m_layout;
+        }
+
+        public override T CreateView<T>()
+        {
+            ZoneWorkspace workspace = new ZoneWorkspace(this);
+            workspace.OnCreateView(ViewID, ViewTag);
+            T view = workspace as T;
+            if (view == null)
+            {
+                Guard.Throw(new InvalidCastException(string.Format("Cannot cast from {0} to {1}", typeof(ZoneWorkspace).FullName, typeof(T).FullName)));
+            }
+            return view;
+        }
+    }
+}
