@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using Ralsanex.Kernos.IO.RalleLix.eeprom;
 
 namespace Ralsanex.Kernos.IO.RalleLix
@@ -123,6 +124,63 @@ namespace Ralsanex.Kernos.IO.RalleLix
 					throw new ArgumentNullException("value");
 				CreateEeprom().Write(value.GetBytes(), 0);
 			}
+		}
+
+		/// <summary>
+		/// Gets or sets the variable part of the EEPROM, after the identification EEPROM: the
+		/// EEPROM section stream. Setting it writes the EEPROM.
+		/// </summary>
+		public byte[] IdentificationEepromVariable
+		{
+			get
+			{
+				return CreateEeprom().Read(IdentificationEeprom.Size, Eeprom.MAX_EEPROM_SIZE - IdentificationEeprom.Size);
+			}
+			set
+			{
+				if (value == null)
+					throw new ArgumentNullException("value");
+				CreateEeprom().Write(value, IdentificationEeprom.Size);
+			}
+		}
+
+		/// <summary>
+		/// Gets the entry of this module: its address and both parts of its EEPROM; a part that
+		/// cannot be read (a unit without EEPROM) is null.
+		/// </summary>
+		public ModuleEntry ModuleEntry
+		{
+			get
+			{
+				IdentificationEeprom identificationEeprom = null;
+				byte[] identificationEepromVariable = null;
+				try
+				{
+					identificationEeprom = IdentificationEeprom;
+					identificationEepromVariable = IdentificationEepromVariable;
+				}
+				catch (IOException)
+				{
+				}
+				catch (TimeoutException)
+				{
+				}
+				return new ModuleEntry(this.address, identificationEeprom, identificationEepromVariable);
+			}
+		}
+
+		/// <summary>
+		/// Takes the power-state mutex, so that no other caller changes the power of a module until
+		/// <see cref="UnlockPowerStateMutex"/>.
+		/// </summary>
+		public void LockPowerStateMutex()
+		{
+			MutexMng.AcquirePowerStateMutex();
+		}
+
+		public void UnlockPowerStateMutex()
+		{
+			MutexMng.ReleasePowerStateMutex();
 		}
 
 		/// <summary>

@@ -4,6 +4,7 @@ using System.Security;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Text;
+using Ralsanex.Kernos.Platform.Detection;
 
 namespace Ralsanex.Kernos.Platform
 {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text;
+using Ralsanex.Kernos.Platform.Detection;
 
 namespace Ralsanex.Kernos.Platform
 {

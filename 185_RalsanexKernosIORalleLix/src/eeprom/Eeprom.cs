@@ -9,7 +9,7 @@ namespace Ralsanex.Kernos.IO.RalleLix.eeprom
 	/// </summary>
 	internal class Eeprom
 	{
-		const int MAX_EEPROM_SIZE = 4096;
+		internal const int MAX_EEPROM_SIZE = 4096;
 		const int BUSY_FLAG_MAX_WAIT_TIME = 500;
 
 		RegisterBitMappingIO _io;

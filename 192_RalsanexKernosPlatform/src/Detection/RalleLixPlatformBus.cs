@@ -3,6 +3,7 @@ using System.IO.IsolatedStorage;
 using System.Reflection;
 using System.Xml.XPath;
 using Ralsanex.Kernos.IO.RalleLix;
+using Module = Ralsanex.Kernos.IO.RalleLix.Module;
 using Ralsanex.Kernos;
 using Microsoft.Win32;
 using System.Management;
@@ -311,7 +312,7 @@ namespace Ralsanex.Kernos.Platform.Detection
                     if ((idEeprom.AdditionalInformation[27] & 0x03) == 0x01)
                         return DetectorType.InGaAs;
                     else if ((idEeprom.AdditionalInformation[27] & 0x03) == 0x03)
-                        return DetectorType.Germanium;
+                        return DetectorType.Ge;
                     else
                         return DetectorType.Unknown;
                 }

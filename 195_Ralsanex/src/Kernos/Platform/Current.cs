@@ -2,7 +2,7 @@ namespace Ralsanex.Kernos.Platform {
     /// <summary>
     /// Represents current consumption of a software option.
     /// </summary>
-    internal class Current {
+    public class Current {
 
         #region Constructors
 

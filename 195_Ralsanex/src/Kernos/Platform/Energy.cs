@@ -9,7 +9,7 @@ namespace Ralsanex.Kernos.Platform {
 	/// When it is disposed, the module energy reservation is disposed (if set), allowing the platform to use that resource.
 	/// It also enable to set a threshold for issuing a power availability warning before the system is saturated.
 	/// </summary>
-	class Energy : MarshalByRefObject, IDisposable {
+	public class Energy : MarshalByRefObject, IDisposable {
 		readonly Ralsanex.Kernos.IO.RalleLix.Address address;
 		readonly int numberOfSlots;
 		readonly CurrentCollection currentCollection;

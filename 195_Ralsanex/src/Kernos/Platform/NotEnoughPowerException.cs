@@ -12,7 +12,7 @@ namespace Ralsanex.Kernos.Platform
     /// weak.
     /// </summary>
     [Serializable]
-    internal class NotEnoughPowerException : Exception, ISerializableInfo 
+    public class NotEnoughPowerException : Exception, ISerializableInfo 
     {
         /// <summary>
         /// When true, Message returns the localized default text instead of the text passed to the

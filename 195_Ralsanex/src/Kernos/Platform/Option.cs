@@ -10,7 +10,7 @@ namespace Ralsanex.Kernos.Platform
     /// activation state.
     /// </summary>
     [Serializable]
-    internal abstract class Option : ICloneable, ISerializableInfo, ISerializable
+    public abstract class Option : ICloneable, ISerializableInfo, ISerializable
     {
         public abstract string Description { get; }
 

@@ -11,7 +11,7 @@ namespace Ralsanex.Kernos.Platform
     /// A serializable list of options that supports deep cloning.
     /// </summary>
     [Serializable]
-    internal class OptionCollection : Collection<Option>, ICloneable, ISerializableInfo, IDeserializationCallback, ISerializable
+    public class OptionCollection : Collection<Option>, ICloneable, ISerializableInfo, IDeserializationCallback, ISerializable
     {
         /// <summary>
         /// Holds the deserialized options until the callback runs; null at all other times.

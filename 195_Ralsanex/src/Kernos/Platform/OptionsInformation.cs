@@ -15,7 +15,7 @@ namespace Ralsanex.Kernos.Platform
     /// The base for the set of software options that belongs to one unit or module.
     /// </summary>
     [Serializable]
-    internal abstract class OptionsInformation : ICloneable, ISerializableInfo, ISerializable
+    public abstract class OptionsInformation : ICloneable, ISerializableInfo, ISerializable
     {
         /// <summary>
         /// Activate a specific option with a keyfile and the option number of the option.

@@ -10,7 +10,7 @@ namespace Ralsanex.Kernos.Platform {
 	/// event-subscription objects. Every public member takes syncRoot before touching a COM
 	/// reference.
 	/// </summary>
-	internal sealed class PlatformEnvironment : MarshalByRefObject, IDisposable {
+	public sealed class PlatformEnvironment : MarshalByRefObject, IDisposable {
 		private readonly object syncRoot = new object();
 		public PlatformEnvironment() {
 			CreatePlatformEnvironmentService();
@@ -403,7 +403,7 @@ namespace Ralsanex.Kernos.Platform {
 	/// and GetObjectData must keep that name.
 	/// </summary>
 	[Serializable]
-	internal class PlatformUsageModeChangedEventArgs : EventArgs, ISerializableInfo {
+	public class PlatformUsageModeChangedEventArgs : EventArgs, ISerializableInfo {
 		[CLSCompliant(false)]
 		protected PlatformUsageModeChangedEventArgs(ISerializationInfo info, System.Runtime.Serialization.StreamingContext context) {
 			this.usageMode = (PlatformUsageMode) info.GetInt32("usageMode");

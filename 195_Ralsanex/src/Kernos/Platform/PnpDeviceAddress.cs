@@ -9,7 +9,7 @@ namespace Ralsanex.Kernos.Platform
 	/// A reference to a PNP device on a PC interface bus.
 	/// </summary>
 	[Serializable()]
-	internal sealed class PnpDeviceAddress : ICloneable, ISerializableInfo, ISerializable
+	public sealed class PnpDeviceAddress : ICloneable, ISerializableInfo, ISerializable
 	{
 		private const string prefix = "pnpdevice:";
 		private readonly string devicePath;

@@ -7,7 +7,7 @@ using System.Security.Permissions;
 namespace Ralsanex.Kernos.Platform
 {
     [Serializable]
-    internal class SMBusAddress : ICloneable, ISerializableInfo, ISerializable
+    public class SMBusAddress : ICloneable, ISerializableInfo, ISerializable
     {
         private Int32 channel;
         private Int32 slaveAddress;

@@ -11,7 +11,7 @@ namespace Ralsanex.Kernos.Platform {
     /// VersionInformation class is responsible for compiling the
     /// version information.
     /// </summary>
-    internal class VersionInformation {
+    public class VersionInformation {
 
         #region Constructors
 
@@ -246,7 +246,7 @@ namespace Ralsanex.Kernos.Platform {
     /// numerical values for describing a version of
     /// the application.
     /// </summary>
-    internal class ApplicationVersion {
+    public class ApplicationVersion {
 
         #region Constructors
 

@@ -22,6 +22,13 @@ namespace Ralsanex.Kernos.IO.RalleLix
 		}
 
 
+		/// <summary>
+		/// An address of card 0 on the bus the type names: "rallelix:link.unit.slot".
+		/// </summary>
+		public Address(AddressType type, int link, int unit, int slot) : this(0, link, unit, slot)
+		{
+		}
+
 		private Address(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : this(new SerializationInfoWrapper(info), context)
 		{
 		}

@@ -19,7 +19,7 @@ namespace Ralsanex.Kernos.IO.Serial
 	/// <para>3. The Clone method independent of the fact that the object is serializable.</para>
 	/// </remarks>
 	[Serializable()]
-	internal sealed class Address : System.ICloneable, ISerializableInfo, ISerializable
+	public sealed class Address : System.ICloneable, ISerializableInfo, ISerializable
 	{
 		// The "comPort" prefix is the standard prefix that windows assigns to the port and
 		// will be a part of every address.

@@ -15,7 +15,7 @@ namespace Ralsanex.Kernos.Platform.Detection {
     /// application panel & diagnostics features.
     /// </summary>
     [Serializable]
-    internal class ApplicationManifest : ICloneable, ISerializableInfo, ISerializable {
+    public class ApplicationManifest : ICloneable, ISerializableInfo, ISerializable {
 
         #region Constructors
 

@@ -10,7 +10,7 @@ namespace Ralsanex.Kernos.Platform.Detection {
     /// Represents a collection of application manifest.
     /// </summary>
     [Serializable]
-    internal class ApplicationManifestCollection : Collection<ApplicationManifest>, ICloneable, ISerializableInfo, IDeserializationCallback, ISerializable {
+    public class ApplicationManifestCollection : Collection<ApplicationManifest>, ICloneable, ISerializableInfo, IDeserializationCallback, ISerializable {
 
         #region Constructors
 

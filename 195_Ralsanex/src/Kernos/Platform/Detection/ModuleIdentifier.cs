@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Ralsanex.Kernos.Platform.Detection
 {
-    internal abstract class ModuleIdentifier
+    public abstract class ModuleIdentifier
     {
         /// <summary>
         /// Identifies a module from address and dat
@@ -12,6 +12,40 @@ namespace Ralsanex.Kernos.Platform.Detection
         /// <param name="moduleData"></param>
         /// <returns></returns>
         public abstract ModuleManifest Identify(object moduleAddress, object moduleData);
+
+        /// <summary>
+        /// Extended detection (Detection.UseExtendedDetection): the modules this identifier finds
+        /// by itself, null when it finds none.
+        /// </summary>
+        public virtual ModuleManifestCollection GetModules()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Extended detection: the module at an address this identifier knows, null otherwise.
+        /// </summary>
+        public virtual ModuleManifest GetModuleManifest(object moduleAddress)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Extended detection: the EEPROM image of a module this identifier knows, null otherwise.
+        /// </summary>
+        public virtual byte[] GetModuleStorage(object moduleAddress)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Extended detection: writes the EEPROM image of a module this identifier knows; false when
+        /// it does not know the module.
+        /// </summary>
+        public virtual bool SetModuleStorage(object moduleAddress, byte[] data)
+        {
+            return false;
+        }
     }
 
     internal class DynamicModuleIdentifier : ModuleIdentifier

@@ -27,7 +27,7 @@ namespace Ralsanex.Kernos.Platform.Detection
     [Serializable]
     [Guid("D38B13F7-CBF5-445A-871A-AE62F3F571E0")]
     [ComVisible(true)]
-    internal class ModuleManifest : ICloneable, ISerializableInfo, ISerializable
+    public class ModuleManifest : ICloneable, ISerializableInfo, ISerializable
     {
         /// <summary>
         /// Every field below is written by GetObjectData and read back by the serialization

@@ -7,7 +7,7 @@ using System.Runtime.Serialization;
 namespace Ralsanex.Kernos.Platform.Detection
 {
     [Serializable]
-    internal class ModuleManifestCollection : Collection<ModuleManifest>, ICloneable, ISerializableInfo, IDeserializationCallback, ISerializable
+    public class ModuleManifestCollection : Collection<ModuleManifest>, ICloneable, ISerializableInfo, IDeserializationCallback, ISerializable
     {
         /// <summary>
         /// Holds the deserialized items until the object graph is complete; it is null at all other

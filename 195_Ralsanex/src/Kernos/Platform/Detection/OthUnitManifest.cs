@@ -7,7 +7,7 @@ namespace Ralsanex.Kernos.Platform.Detection
     /// A unit manifest with no casing, always set to the production phase.
     /// </summary>
     [Serializable]
-    internal class OthUnitManifest : UnitManifest
+    public class OthUnitManifest : UnitManifest
     {
         public OthUnitManifest()
         {

@@ -8,7 +8,7 @@ namespace Ralsanex.Kernos.Platform.Detection
 	/// paths end in the ISerializationInfo overloads, so field keys are defined once per class.
 	/// </summary>
 	[Serializable]
-	internal class PlatformManifest : ICloneable, ISerializableInfo, System.Runtime.Serialization.ISerializable
+	public class PlatformManifest : ICloneable, ISerializableInfo, System.Runtime.Serialization.ISerializable
 	{
 		#region Attributes
 
@@ -208,7 +208,7 @@ namespace Ralsanex.Kernos.Platform.Detection
 	}
 
 	[Serializable]
-	internal class FtbPlatformManifest : PlatformManifest
+	public class FtbPlatformManifest : PlatformManifest
 	{
 		private bool powerMeterPresent;
 		private Optical.DetectorType powerMeterDetectorType;
@@ -344,7 +344,7 @@ namespace Ralsanex.Kernos.Platform.Detection
 	}
 
 	[Serializable]
-	internal class UnitManifest : ICloneable, ISerializableInfo, System.Runtime.Serialization.ISerializable
+	public class UnitManifest : ICloneable, ISerializableInfo, System.Runtime.Serialization.ISerializable
 	{
 		#region Attributes
 

@@ -13,7 +13,7 @@ namespace Ralsanex.Kernos.Platform.Detection
 	/// because it is written out with Icon.Save rather than as an object.
 	/// </summary>
 	[Serializable]
-	internal class ProductManifest : ICloneable, ISerializable, ISerializableInfo
+	public class ProductManifest : ICloneable, ISerializable, ISerializableInfo
 	{
 		private Icon icon;
 		private ApplicationManifestCollection applications = new ApplicationManifestCollection();

@@ -11,7 +11,7 @@ namespace Ralsanex.Kernos.Platform.Detection
 	/// objects may not be fully rebuilt while this constructor runs.
 	/// </summary>
 	[Serializable]
-	internal class ProductManifestCollection : Collection<ProductManifest>, ICloneable, ISerializable, ISerializableInfo, IDeserializationCallback
+	public class ProductManifestCollection : Collection<ProductManifest>, ICloneable, ISerializable, ISerializableInfo, IDeserializationCallback
 	{
 		private ProductManifest[] loadedItems;
 

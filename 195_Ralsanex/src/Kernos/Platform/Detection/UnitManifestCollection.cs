@@ -11,7 +11,7 @@ namespace Ralsanex.Kernos.Platform.Detection
 	/// objects may not be complete while this constructor runs.
 	/// </summary>
 	[Serializable]
-	internal class UnitManifestCollection : Collection<UnitManifest>, ICloneable, ISerializable, ISerializableInfo, IDeserializationCallback
+	public class UnitManifestCollection : Collection<UnitManifest>, ICloneable, ISerializable, ISerializableInfo, IDeserializationCallback
 	{
 		private UnitManifest[] loadedItems;
 

@@ -1,0 +1,40 @@
+using System;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+
+namespace Ralsanex.Kernos {
+	/// <summary>
+	/// Holds a COM object and releases it when disposed, or at the latest when it is finalized, so
+	/// that the server behind it is freed even when the process ends without disposing it.
+	/// </summary>
+	public sealed class ComObjectCriticalFinalizer : CriticalFinalizerObject, IDisposable {
+		private object comObject;
+
+		public ComObjectCriticalFinalizer(object comObject) {
+			this.comObject = comObject;
+		}
+
+		~ComObjectCriticalFinalizer() {
+			Release();
+		}
+
+		/// <summary>
+		/// The COM object held, null once released.
+		/// </summary>
+		public object ComObject {
+			get { return comObject; }
+		}
+
+		public void Dispose() {
+			Release();
+			GC.SuppressFinalize(this);
+		}
+
+		private void Release() {
+			object o = System.Threading.Interlocked.Exchange(ref comObject, null);
+			if (o != null && Marshal.IsComObject(o)) {
+				Marshal.FinalReleaseComObject(o);
+			}
+		}
+	}
+}
