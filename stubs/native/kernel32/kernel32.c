@@ -1,0 +1,351 @@
+/*
+ * Stand-in for the kernel32.dll calls that the RalleLix bus (185) and platform detection (192) make
+ * under Mono on Linux, with a plain stand-in for the RalleLix bus driver behind "\\.\RalleLix".
+ *
+ * The driver stand-in reads the devices on the bus from the file named by the environment variable
+ * RALLELIX_DEVICE (written by stubs/device from stubs/device/modules.txt), one line per device:
+ *   card.link.unit.slot [register=value ...] eeprom-bytes-in-hex
+ * Without that file the driver counts as not loaded. A device answers the driver's control codes
+ * (register read/write, FIFO read/write) with the request layout of RalleLixDriver.cs: card, link,
+ * unit, slot and one argument as little-endian ints, then the data bytes. Its identification EEPROM
+ * is reached through the registers EPROM_DATA, EPROM_CTRL and EPROM_ADDRESS_LSB (185 eeprom/HostMemoryMap.cs);
+ * writes stay in memory for the life of the process. No module firmware runs here: a FIFO read waits
+ * its timeout and returns no data, FIFO writes are taken and dropped.
+ * Win32 errors are returned through errno, which Mono reads for SetLastError.
+ */
+#include <dlfcn.h>
+#include <errno.h>
+#include <pthread.h>
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <strings.h>
+#include <unistd.h>
+
+#define ERROR_FILE_NOT_FOUND 2
+#define ERROR_INVALID_HANDLE 6
+#define ERROR_INVALID_PARAMETER 87
+#define ERROR_MOD_NOT_FOUND 126
+#define ERROR_NOT_OWNER 288
+#define ERROR_DEVICE_NOT_CONNECTED 1167
+#define WAIT_FAILED 0xFFFFFFFFu
+
+#define IOCTL_READ_BYTE 0x222051u
+#define IOCTL_WRITE_BYTE 0x222055u
+#define IOCTL_READ_FIFO 0x2220C9u
+#define IOCTL_WRITE_FIFO 0x2220CDu
+
+#define REGISTER_COUNT 0x400
+#define EEPROM_SIZE 4096
+#define EPROM_DATA 0x309
+#define EPROM_CTRL 0x30A
+#define EPROM_ADDRESS_LSB 0x30B
+#define EPROM_CTRL_ERROR 0x80
+#define EPROM_CTRL_READ 0x20
+#define EPROM_CTRL_REQ_BUSY 0x10
+
+typedef uint16_t WCHAR;
+
+/* ---- RalleLix bus driver ---- */
+
+struct device {
+	int card, link, unit, slot;
+	uint8_t registers[REGISTER_COUNT];
+	uint8_t eeprom[EEPROM_SIZE];
+};
+
+static struct device *devices;
+static int device_count;
+static int bus_loaded;
+static pthread_mutex_t bus_lock = PTHREAD_MUTEX_INITIALIZER;
+static char bus_handle; /* its address is the driver handle */
+
+static int hex_value(char c)
+{
+	if (c >= '0' && c <= '9') return c - '0';
+	if (c >= 'a' && c <= 'f') return c - 'a' + 10;
+	if (c >= 'A' && c <= 'F') return c - 'A' + 10;
+	return -1;
+}
+
+static void load_device_line(char *line)
+{
+	struct device d;
+	char *token = strtok(line, " \t\r\n");
+	if (token == NULL || token[0] == '#' ||
+	    sscanf(token, "%d.%d.%d.%d", &d.card, &d.link, &d.unit, &d.slot) != 4)
+		return;
+	memset(d.registers, 0, sizeof d.registers);
+	memset(d.eeprom, 0xFF, sizeof d.eeprom);
+	while ((token = strtok(NULL, " \t\r\n")) != NULL) {
+		char *equal = strchr(token, '=');
+		if (equal != NULL) {
+			long reg = strtol(token, NULL, 0), value = strtol(equal + 1, NULL, 0);
+			if (reg >= 0 && reg < REGISTER_COUNT)
+				d.registers[reg] = (uint8_t)value;
+		} else {
+			size_t i;
+			for (i = 0; token[2 * i] && token[2 * i + 1] && i < EEPROM_SIZE; i++)
+				d.eeprom[i] = (uint8_t)(hex_value(token[2 * i]) << 4 | hex_value(token[2 * i + 1]));
+		}
+	}
+	devices = realloc(devices, (device_count + 1) * sizeof *devices);
+	devices[device_count++] = d;
+}
+
+/* Reads the device file once; returns 0 when there is none. */
+static int load_bus(void)
+{
+	pthread_mutex_lock(&bus_lock);
+	if (!bus_loaded) {
+		const char *path = getenv("RALLELIX_DEVICE");
+		FILE *file = path ? fopen(path, "r") : NULL;
+		if (file != NULL) {
+			char *line = NULL;
+			size_t size = 0;
+			while (getline(&line, &size, file) != -1)
+				load_device_line(line);
+			free(line);
+			fclose(file);
+			bus_loaded = 1;
+		}
+	}
+	pthread_mutex_unlock(&bus_lock);
+	return bus_loaded;
+}
+
+static struct device *find_device(const int32_t *header)
+{
+	int i;
+	for (i = 0; i < device_count; i++)
+		if (devices[i].card == header[0] && devices[i].link == header[1] &&
+		    devices[i].unit == header[2] && devices[i].slot == header[3])
+			return &devices[i];
+	return NULL;
+}
+
+static void write_register(struct device *d, int address, uint8_t value)
+{
+	if (address == EPROM_CTRL && (value & EPROM_CTRL_REQ_BUSY)) {
+		int eeprom_address = (value & 0x0F) << 8 | d->registers[EPROM_ADDRESS_LSB];
+		if (value & EPROM_CTRL_READ)
+			d->registers[EPROM_DATA] = d->eeprom[eeprom_address];
+		else
+			d->eeprom[eeprom_address] = d->registers[EPROM_DATA];
+		value &= (uint8_t)~(EPROM_CTRL_REQ_BUSY | EPROM_CTRL_ERROR);
+	}
+	d->registers[address] = value;
+}
+
+static int bus_control(uint32_t code, const uint8_t *in, uint32_t in_size, uint8_t *out, uint32_t out_size, uint32_t *returned)
+{
+	int32_t header[5];
+	struct device *d;
+	int result = 1;
+	if (in == NULL || in_size < sizeof header) {
+		errno = ERROR_INVALID_PARAMETER;
+		return 0;
+	}
+	memcpy(header, in, sizeof header);
+	*returned = 0;
+	pthread_mutex_lock(&bus_lock);
+	d = find_device(header);
+	if (d == NULL) {
+		pthread_mutex_unlock(&bus_lock);
+		errno = ERROR_DEVICE_NOT_CONNECTED;
+		return 0;
+	}
+	switch (code) {
+	case IOCTL_READ_BYTE:
+		if (out_size < 1 || header[4] < 0 || header[4] >= REGISTER_COUNT)
+			result = 0;
+		else {
+			out[0] = d->registers[header[4]];
+			*returned = 1;
+		}
+		break;
+	case IOCTL_WRITE_BYTE:
+		if (in_size < sizeof header + 1 || header[4] < 0 || header[4] >= REGISTER_COUNT)
+			result = 0;
+		else
+			write_register(d, header[4], in[sizeof header]);
+		break;
+	case IOCTL_WRITE_FIFO:
+		break;
+	case IOCTL_READ_FIFO:
+		pthread_mutex_unlock(&bus_lock);
+		usleep((useconds_t)header[4] * 1000);
+		return 1;
+	default:
+		result = 0;
+	}
+	pthread_mutex_unlock(&bus_lock);
+	if (!result)
+		errno = ERROR_INVALID_PARAMETER;
+	return result;
+}
+
+/* ---- files and handles ---- */
+
+static void *open_file(int is_bus)
+{
+	if (is_bus && load_bus())
+		return &bus_handle;
+	errno = ERROR_FILE_NOT_FOUND;
+	return (void *)(intptr_t)-1;
+}
+
+/* Only the bus driver's device exists; every other file or device is not found. */
+void *CreateFileW(const WCHAR *name, uint32_t access, uint32_t share, void *security, uint32_t disposition, uint32_t flags, void *template_file)
+{
+	const char *bus = "\\\\.\\RalleLix";
+	for (; name != NULL && *bus && *name == (WCHAR)*bus; name++, bus++)
+		;
+	return open_file(name != NULL && *bus == 0 && *name == 0);
+}
+
+void *CreateFileA(const char *name, uint32_t access, uint32_t share, void *security, uint32_t disposition, uint32_t flags, void *template_file)
+{
+	return open_file(name != NULL && strcmp(name, "\\\\.\\RalleLix") == 0);
+}
+
+int CloseHandle(void *handle)
+{
+	return 1;
+}
+
+int DeviceIoControl(void *device, uint32_t code, void *in, uint32_t in_size, void *out, uint32_t out_size, uint32_t *returned, void *overlapped)
+{
+	uint32_t ignored;
+	if (device != &bus_handle) {
+		errno = ERROR_INVALID_HANDLE;
+		return 0;
+	}
+	return bus_control(code, in, in_size, out, out_size, returned ? returned : &ignored);
+}
+
+/* ---- named mutexes, shared by the threads of this process ---- */
+
+struct mutex {
+	WCHAR name[128];
+	pthread_t owner;
+	unsigned count;
+	struct mutex *next;
+};
+
+static struct mutex *mutexes;
+static pthread_mutex_t mutex_lock = PTHREAD_MUTEX_INITIALIZER;
+static pthread_cond_t mutex_released = PTHREAD_COND_INITIALIZER;
+
+static int available(struct mutex *m)
+{
+	return m->count == 0 || pthread_equal(m->owner, pthread_self());
+}
+
+static void take(struct mutex *m)
+{
+	m->owner = pthread_self();
+	m->count++;
+}
+
+static int same_name(const WCHAR *a, const WCHAR *b)
+{
+	size_t i;
+	for (i = 0; i < 127 && a[i] == b[i]; i++)
+		if (a[i] == 0)
+			return 1;
+	return i == 127;
+}
+
+void *CreateMutexW(void *security, int initial_owner, const WCHAR *name)
+{
+	struct mutex *m = NULL;
+	pthread_mutex_lock(&mutex_lock);
+	if (name != NULL)
+		for (m = mutexes; m != NULL && !same_name(m->name, name); m = m->next)
+			;
+	if (m == NULL) {
+		size_t i;
+		m = calloc(1, sizeof *m);
+		for (i = 0; name != NULL && name[i] && i < 127; i++)
+			m->name[i] = name[i];
+		m->next = mutexes;
+		mutexes = m;
+	}
+	if (initial_owner)
+		take(m);
+	pthread_mutex_unlock(&mutex_lock);
+	return m;
+}
+
+int ReleaseMutex(void *handle)
+{
+	struct mutex *m = handle;
+	pthread_mutex_lock(&mutex_lock);
+	if (m->count == 0 || !pthread_equal(m->owner, pthread_self())) {
+		pthread_mutex_unlock(&mutex_lock);
+		errno = ERROR_NOT_OWNER;
+		return 0;
+	}
+	m->count--;
+	pthread_cond_broadcast(&mutex_released);
+	pthread_mutex_unlock(&mutex_lock);
+	return 1;
+}
+
+/* Every caller waits without time limit (INFINITE), so the timeout is not used. */
+uint32_t WaitForMultipleObjects(uint32_t count, void **handles, int wait_all, uint32_t milliseconds)
+{
+	uint32_t i, index = WAIT_FAILED;
+	pthread_mutex_lock(&mutex_lock);
+	while (index == WAIT_FAILED) {
+		uint32_t free_count = 0;
+		for (i = 0; i < count; i++)
+			if (available(handles[i])) {
+				free_count++;
+				if (!wait_all && index == WAIT_FAILED)
+					index = i;
+			}
+		if (wait_all && free_count == count)
+			index = 0;
+		if (index == WAIT_FAILED)
+			pthread_cond_wait(&mutex_released, &mutex_lock);
+	}
+	for (i = 0; i < count; i++)
+		if (wait_all || i == index)
+			take(handles[i]);
+	pthread_mutex_unlock(&mutex_lock);
+	return index;
+}
+
+uint32_t WaitForSingleObject(void *handle, uint32_t milliseconds)
+{
+	return WaitForMultipleObjects(1, &handle, 1, milliseconds);
+}
+
+/* ---- libraries: "Name.dll" is looked up as libName.so on the library path ---- */
+
+void *LoadLibraryA(const char *name)
+{
+	char file[256];
+	size_t length = strlen(name);
+	void *library;
+	if (length > 4 && strcasecmp(name + length - 4, ".dll") == 0)
+		length -= 4;
+	snprintf(file, sizeof file, "lib%.*s.so", (int)length, name);
+	library = dlopen(file, RTLD_NOW);
+	if (library == NULL)
+		errno = ERROR_MOD_NOT_FOUND;
+	return library;
+}
+
+void *GetProcAddress(void *library, const char *name)
+{
+	return dlsym(library, name);
+}
+
+int FreeLibrary(void *library)
+{
+	return dlclose(library) == 0;
+}
