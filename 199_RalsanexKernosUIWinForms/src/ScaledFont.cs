@@ -18,7 +18,7 @@ namespace Ralsanex.Kernos.UI.WinForms
         /// </summary>
         public Font Scale(ScaleFactor factor)
         {
-            _font = factor.ScaleFont(_font, _firstScale ? ScaleFrom.OriginalDimensions : ScaleFrom.Current);
+            _font = factor.ScaleFont(_font, _firstScale ? ScaleFrom.Absolute : ScaleFrom.Relative);
             _firstScale = false;
 
             return _font;

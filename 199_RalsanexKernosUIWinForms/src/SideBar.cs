@@ -79,7 +79,7 @@ namespace Ralsanex.Kernos.UI.WinForms {
 
       // The title panel exists only for the Blue and Battery styles. Otherwise the main panel
       // starts at the top.
-      if (style.TitleBar == MainViewStyle.TitleBarStyle.Blue || style.TitleBar == MainViewStyle.TitleBarStyle.Battery) {
+      if (style.TitleBar == MainViewStyle.TitleBarStyle.SideBarTop || style.TitleBar == MainViewStyle.TitleBarStyle.SideBarTopWithBattery) {
 
         _titlePanel = new SidePanel();
         _titlePanel.Bounds = new Rectangle(0, 0, DefaultWidth, TitleBarHeight);
@@ -91,7 +91,7 @@ namespace Ralsanex.Kernos.UI.WinForms {
         _titleBar.Bounds = new Rectangle(0, 0, _titlePanel.Width - 16, TitleBarHeight);
         _titlePanel.Controls.Add(_titleBar);
 
-        if (style.TitleBar == MainViewStyle.TitleBarStyle.Battery) {
+        if (style.TitleBar == MainViewStyle.TitleBarStyle.SideBarTopWithBattery) {
           _battery = new TitleBatteryIndicator();
           _battery.Bounds = new Rectangle(_titleBar.Right, 2, BatteryWidth, TitleBarHeight);
           _titlePanel.Controls.Add(_battery);

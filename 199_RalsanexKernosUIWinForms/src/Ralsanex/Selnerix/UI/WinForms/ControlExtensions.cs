@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Ralsanex.Selnerix.UI.WinForms.Properties;
+using Ralsanex.Kernos.UI.WinForms.Properties;
 using System.Globalization;
 
 

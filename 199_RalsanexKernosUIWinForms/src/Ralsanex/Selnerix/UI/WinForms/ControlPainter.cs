@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using System.Drawing.Drawing2D;
-using Ralsanex.Selnerix.AppModel;
+using Ralsanex.Kernos.AppModel;
 using Printing = System.Drawing.Printing;
 
 namespace Ralsanex.Selnerix.UI.WinForms

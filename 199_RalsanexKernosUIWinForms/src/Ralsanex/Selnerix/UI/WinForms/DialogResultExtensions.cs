@@ -1,5 +1,5 @@
 using System;
-using Ralsanex.Selnerix.AppModel;
+using Ralsanex.Kernos.AppModel;
 
 namespace Ralsanex.Selnerix.UI.WinForms
 {

@@ -1,0 +1,65 @@
+using System.Linq;
+using System.Windows.Forms;
+using Ralsanex.Kernos.AppModel;
+using Ralsanex.Kernos.UI.WinForms;
+using Ralsanex.Selnerix.UI.WinForms;
+using Xunit;
+
+namespace KernosUI.Tests
+{
+    public class WinFormsTests
+    {
+        [Fact]
+        public void MessageBoxShowsTheButtonsOfItsSetAndReportsTheOneClicked()
+        {
+            string[] shown = null;
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                var box = Application.OpenForms.OfType<MsgBox>().FirstOrDefault();
+                if (box == null)
+                    return;
+                timer.Stop();
+                var buttons = box.Controls.OfType<Panel>().SelectMany(p => p.Controls.OfType<Button>()).ToList();
+                shown = buttons.Select(b => b.Text).ToArray();
+                buttons.Single(b => b.Text == "No").PerformClick();
+            };
+            timer.Start();
+
+            MsgBoxResult result = MsgBox.Show(null, "Replace the file?", "Copy", WindowButtons.YesNo, WindowIcon.Question);
+
+            Assert.Equal(new[] { "Yes", "No" }, shown);
+            Assert.Equal(WindowResult.No, result.WindowResult);
+            Assert.False(result.DontShowAgain);
+        }
+
+        [Fact]
+        public void DialogResultsAndWindowResultsConvertByName()
+        {
+            Assert.Equal(WindowResult.Retry, DialogResult.Retry.ToWindowResult());
+            Assert.Equal(DialogResult.OK, WindowResult.OK.ToDialogResult());
+            Assert.Equal(WindowResult.None, DialogResult.None.ToWindowResult());
+        }
+
+        [Fact]
+        public void RemovingTabsKeepsTheSameTabSelectedOrFallsBackToTheFirst()
+        {
+            using (var bar = new TabBar())
+            {
+                var tabs = new[] { new TabItem { Text = "A" }, new TabItem { Text = "B" }, new TabItem { Text = "C" } };
+                foreach (var tab in tabs)
+                    bar.Items.Add(tab);
+                Assert.Equal(0, bar.SelectedIndex);
+                Assert.Same(bar, tabs[1].Parent);
+
+                bar.SelectedIndex = 2;
+                bar.Items.Remove(tabs[0]);
+                Assert.Same(tabs[2], bar.SelectedItem);
+                Assert.Null(tabs[0].Parent);
+
+                bar.Items.Remove(tabs[2]);
+                Assert.Same(tabs[1], bar.SelectedItem);
+            }
+        }
+    }
+}
