@@ -71,5 +71,15 @@ namespace Com.Dorlerex.Models.Fip
         /// </summary>
         [DataMember(IsRequired = true)]
         public int AllowedCount { get; set; }
+
+        /// <summary>
+        /// The maximum size as display text in um, written beside MaximumSize in JSON.
+        /// </summary>
+        public string FormattedMaxSize => MaximumSize.FormatAsMicrometer();
+
+        /// <summary>
+        /// The minimum size as display text in um, written beside MinimumSize in JSON.
+        /// </summary>
+        public string FormattedMinSize => MinimumSize.FormatAsMicrometer();
     }
 }

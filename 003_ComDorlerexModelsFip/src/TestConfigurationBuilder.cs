@@ -50,8 +50,8 @@ namespace Com.Dorlerex.Models.Fip
         /// </summary>
         public static string GetTestConfigName( ConnectorType connectorType , InterfaceType interfaceType , string thresholdSetName , string standard )
         {
-            string connectorText = connectorType == ConnectorType.MultiFiber ? "MF" : "SF";
-            string conectionText = interfaceType == InterfaceType.FiberStub  ? "Fiber-Stub" : null;
+            string connectorText = connectorType == ConnectorType.Multifiber ? "MF" : "SF";
+            string conectionText = interfaceType == InterfaceType.FiberStubTransceiver  ? "Fiber-Stub" : null;
 
             // The interface part is only added for FiberStub; other interfaces leave just "MF" or
             // "SF".

@@ -15,7 +15,7 @@ namespace Com.Dorlerex.Models.Fip
             {
                 switch (connectorType)
                 {                    
-                    case ConnectorType.SingleFiber:
+                    case ConnectorType.Simplex:
                        layoutFormula = "1";
                         break;
                     case ConnectorType.Duplex:
@@ -56,7 +56,7 @@ namespace Com.Dorlerex.Models.Fip
                                                             RowLayouts      = layout
                                                         }
                                                     },
-                                                PolarityType    = PolarityType.Undetermined,
+                                                PolarityType    = PolarityType.Unspecified,
                                                 FiberPairs      = new string[ 0 ]
                                             }
             };
@@ -67,7 +67,7 @@ namespace Com.Dorlerex.Models.Fip
 
         public static  TestSetup  BuildSingleFiberSetup (InterfaceType interfaceType, FiberType fiberType , Polishing polishing)
         {
-            var testSetup = BuildSetup ( ConnectorType.SingleFiber , interfaceType , fiberType , polishing );   
+            var testSetup = BuildSetup ( ConnectorType.Simplex , interfaceType , fiberType , polishing );   
             return testSetup;
         }
 
@@ -76,7 +76,7 @@ namespace Com.Dorlerex.Models.Fip
         /// </summary>
         public static  TestSetup  BuildMultiFiberSetup (InterfaceType interfaceType, FiberType fiberType, Polishing polishing, KeyOrientation keyOrientation, params string[] layout )
         {
-            var testSetup = BuildSetup ( ConnectorType.MultiFiber, interfaceType, fiberType , polishing , keyOrientation , layout );  
+            var testSetup = BuildSetup ( ConnectorType.Multifiber, interfaceType, fiberType , polishing , keyOrientation , layout );  
             return testSetup;
         }
 

@@ -1,5 +1,5 @@
 using Dorlerex.Automation;
-using Dorlerex.Automation.Result;
+using static Dorlerex.Automation.Result;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Core;
 using System;
