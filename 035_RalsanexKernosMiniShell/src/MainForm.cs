@@ -1676,7 +1676,7 @@ namespace Ralsanex.Kernos.MiniShell
       string helpFilePath = GetLocalizedHelpPath(FTB200v2HelpFilePath);
       if (File.Exists(helpFilePath))
       {
-        Help.ShowHelp(this, helpFilePath);
+        Ralsanex.Kernos.Windows.Forms.Help.ShowHelp(this, helpFilePath);
       }
     }
     #endregion

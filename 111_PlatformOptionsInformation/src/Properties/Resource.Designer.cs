@@ -149,6 +149,33 @@ namespace PlatformOptionsInformation.Properties {
                 return ResourceManager.GetString("IPT", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Connector analysis option.
+        /// </summary>
+        internal static string ConnectorMaxAnalyzeOption {
+            get {
+                return ResourceManager.GetString("ConnectorMaxAnalyzeOption", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to IP tools option.
+        /// </summary>
+        internal static string IPToolsDescription {
+            get {
+                return ResourceManager.GetString("IPToolsDescription", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fiber inspection probe option.
+        /// </summary>
+        internal static string ProbeDescription {
+            get {
+                return ResourceManager.GetString("ProbeDescription", resourceCulture);
+            }
+        }
     }
 }
 

@@ -6,6 +6,9 @@ namespace Ralsanex.Kernos
     public enum PowerBroadcastStatus
     {
         Suspend = 0x4,
+        Standby = 0x5,
+        ResumeCritical = 0x6,
+        ResumeSuspend = 0x7,
         ResumeAutomatic = 0x12
     }
 }

@@ -11,6 +11,8 @@ namespace Ralsanex.Kernos
         /// <summary> The system is going to sleep. </summary>
         Power = 1,
         /// <summary> The system woke up. </summary>
-        Resume = 2
+        Resume = 2,
+        /// <summary> Every kind. </summary>
+        All = Power | Resume
     }
 }

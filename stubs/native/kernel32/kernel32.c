@@ -349,3 +349,161 @@ int FreeLibrary(void *library)
 {
 	return dlclose(library) == 0;
 }
+
+/*
+ * The shell's (035) and the battery indicator's (043) calls: process and thread ids, the user's
+ * locale, memory, the volume serial number and the power status.
+ */
+#include <locale.h>
+#include <sys/statvfs.h>
+#include <sys/sysinfo.h>
+#include <sys/syscall.h>
+
+void *GetCurrentProcess(void)
+{
+    return (void *)(intptr_t)-1; /* the pseudo handle of the calling process */
+}
+
+uint32_t GetCurrentThreadId(void)
+{
+    return (uint32_t)syscall(SYS_gettid);
+}
+
+/* The LCID of the user's language (LANG, e.g. "fr_CA.UTF-8"), by its primary language; English otherwise. */
+int GetUserDefaultLCID(void)
+{
+    static const struct { const char *language; int lcid; } languages[] = {
+        { "cs", 0x0405 }, { "de", 0x0407 }, { "en", 0x0409 }, { "fr", 0x040c }, { "hu", 0x040e }, { "it", 0x0410 },
+        { "ko", 0x0412 }, { "pl", 0x0415 }, { "ru", 0x0419 }, { "sv", 0x041d }, { "pt", 0x0816 }, { "es", 0x0c0a },
+        { "zh", 0x0804 }, { "ja", 0x0411 }
+    };
+    const char *lang = getenv("LANG");
+    size_t i;
+    for (i = 0; lang != NULL && i < sizeof languages / sizeof languages[0]; i++)
+        if (strncmp(lang, languages[i].language, 2) == 0)
+            return languages[i].lcid;
+    return 0x0409;
+}
+
+/* No locale value is kept beside the culture's own data: the call fails with ERROR_INVALID_FLAGS. */
+int GetLocaleInfoW(uint32_t locale, uint32_t type, WCHAR *data, int size)
+{
+    errno = 1004;
+    return 0;
+}
+
+/* The volume holding the root directory: its file system id as serial number, "ext"-style limits. */
+int GetVolumeInformationW(const WCHAR *root, WCHAR *name, uint32_t name_size, uint32_t *serial, uint32_t *max_component,
+                          uint32_t *flags, WCHAR *fs_name, uint32_t fs_name_size)
+{
+    struct statvfs st;
+    if (statvfs("/", &st) != 0) {
+        errno = ERROR_INVALID_PARAMETER;
+        return 0;
+    }
+    if (name != NULL && name_size > 0)
+        name[0] = 0;
+    if (serial != NULL)
+        *serial = (uint32_t)st.f_fsid;
+    if (max_component != NULL)
+        *max_component = (uint32_t)st.f_namemax;
+    if (flags != NULL)
+        *flags = 0x3; /* case sensitive, case preserved */
+    if (fs_name != NULL && fs_name_size > 0)
+        fs_name[0] = 0;
+    return 1;
+}
+
+typedef struct {
+    uint32_t length, memory_load;
+    uint64_t total_phys, avail_phys, total_page_file, avail_page_file, total_virtual, avail_virtual, avail_extended_virtual;
+} MEMORYSTATUSEX;
+
+int GlobalMemoryStatusEx(MEMORYSTATUSEX *status)
+{
+    struct sysinfo info;
+    if (status == NULL || sysinfo(&info) != 0) {
+        errno = ERROR_INVALID_PARAMETER;
+        return 0;
+    }
+    status->total_phys = (uint64_t)info.totalram * info.mem_unit;
+    status->avail_phys = (uint64_t)info.freeram * info.mem_unit;
+    status->total_page_file = status->total_phys + (uint64_t)info.totalswap * info.mem_unit;
+    status->avail_page_file = status->avail_phys + (uint64_t)info.freeswap * info.mem_unit;
+    status->total_virtual = status->total_phys;
+    status->avail_virtual = status->avail_phys;
+    status->avail_extended_virtual = 0;
+    status->memory_load = status->total_phys == 0 ? 0 : (uint32_t)(100 - status->avail_phys * 100 / status->total_phys);
+    return 1;
+}
+
+/*
+ * The power status of the power supplies in POWER_SUPPLY_DIR (default /sys/class/power_supply, the
+ * kernel's layout): a "Mains" supply's "online" gives the AC line, a "Battery" supply's "capacity"
+ * and "status" give the battery (High above 66%, Low below 33%, Critical below 5%, Charging).
+ */
+typedef struct { uint8_t ac_line, battery_flag, life_percent, reserved; int32_t life_time, full_life_time; } SYSTEM_POWER_STATUS;
+
+static int read_supply(const char *dir, const char *supply, const char *field, char *value, size_t size)
+{
+    char path[1024];
+    FILE *f;
+    snprintf(path, sizeof path, "%s/%s/%s", dir, supply, field);
+    f = fopen(path, "r");
+    if (f == NULL)
+        return 0;
+    if (fgets(value, (int)size, f) == NULL)
+        value[0] = 0;
+    fclose(f);
+    value[strcspn(value, "\n")] = 0;
+    return 1;
+}
+
+#include <dirent.h>
+
+int GetSystemPowerStatus(SYSTEM_POWER_STATUS *status)
+{
+    const char *dir = getenv("POWER_SUPPLY_DIR");
+    DIR *d;
+    struct dirent *entry;
+    char type[64], value[64];
+    int battery = 0, ac = -1, percent = 0;
+    if (status == NULL) {
+        errno = ERROR_INVALID_PARAMETER;
+        return 0;
+    }
+    if (dir == NULL)
+        dir = "/sys/class/power_supply";
+    memset(status, 0, sizeof *status);
+    status->life_time = status->full_life_time = -1;
+    d = opendir(dir);
+    while (d != NULL && (entry = readdir(d)) != NULL) {
+        if (entry->d_name[0] == '.' || !read_supply(dir, entry->d_name, "type", type, sizeof type))
+            continue;
+        if (strcmp(type, "Mains") == 0 && read_supply(dir, entry->d_name, "online", value, sizeof value))
+            ac = atoi(value) != 0;
+        else if (strcmp(type, "Battery") == 0 && !battery && read_supply(dir, entry->d_name, "capacity", value, sizeof value)) {
+            battery = 1;
+            percent = atoi(value);
+            if (read_supply(dir, entry->d_name, "status", value, sizeof value) && strcmp(value, "Charging") == 0)
+                status->battery_flag |= 0x08;
+        }
+    }
+    if (d != NULL)
+        closedir(d);
+    if (!battery) {
+        status->ac_line = ac == 0 ? 0 : 1;
+        status->battery_flag = 0x80; /* no system battery */
+        status->life_percent = 255;
+        return 1;
+    }
+    status->ac_line = ac < 0 ? 255 : (uint8_t)ac;
+    status->life_percent = (uint8_t)percent;
+    if (percent > 66)
+        status->battery_flag |= 0x01;
+    else if (percent < 5)
+        status->battery_flag |= 0x02 | 0x04;
+    else if (percent < 33)
+        status->battery_flag |= 0x02;
+    return 1;
+}

@@ -47,7 +47,7 @@ public static class ConfigInfo
     { 
         // The key is opened read-only. If it is absent, config is null and every lookup below
         // returns its default.
-        using (RegistryKey config = Registry.LocalMachine.OpenSubKey("\\Software\\Ralsanex\\Theme", false))
+        using (RegistryKey config = Registry.LocalMachine.OpenSubKey("Software\\Ralsanex\\Theme", false))
         {
             FormBackColor = SystemColors.Control;
             FormForeColor = SystemColors.ControlText;

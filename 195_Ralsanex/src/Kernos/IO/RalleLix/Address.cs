@@ -29,6 +29,13 @@ namespace Ralsanex.Kernos.IO.RalleLix
 		{
 		}
 
+		/// <summary>
+		/// The same address from byte parts (the shell's backplane address).
+		/// </summary>
+		public Address(byte card, byte link, byte unit, byte slot) : this((int)card, link, unit, slot)
+		{
+		}
+
 		private Address(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : this(new SerializationInfoWrapper(info), context)
 		{
 		}

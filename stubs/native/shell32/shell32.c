@@ -1,0 +1,60 @@
+/* Stand-in for shell32.dll under Mono on Linux: the folder and file-information calls of the platform
+   shell's Programs tab (035). A special folder is a directory named by the environment variable
+   CSIDL_<number in hex> (e.g. CSIDL_17 for the common Programs folder); without it the folder does
+   not exist (E_FAIL). File information reports the file's attributes; no file is a shell link here,
+   since no shell link object can be created, and no icon is extracted. */
+#include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <sys/stat.h>
+
+#define E_FAIL ((int32_t)0x80004005)
+#define MAX_PATH 260
+#define SHGFI_ICON 0x100
+#define SHGFI_ATTRIBUTES 0x800
+#define SFGAO_FOLDER 0x20000000u
+#define SFGAO_FILESYSTEM 0x40000000u
+
+typedef uint16_t WCHAR;
+
+typedef struct {
+    void *icon;
+    int32_t icon_index;
+    uint32_t attributes;
+    WCHAR display_name[MAX_PATH];
+    WCHAR type_name[80];
+} SHFILEINFOW;
+
+int32_t SHGetFolderPathW(void *owner, int folder, void *token, uint32_t flags, WCHAR *path)
+{
+    char name[32];
+    const char *dir;
+    size_t i;
+    snprintf(name, sizeof name, "CSIDL_%X", folder & 0xff);
+    dir = getenv(name);
+    if (path == NULL || dir == NULL || strlen(dir) >= MAX_PATH)
+        return E_FAIL;
+    for (i = 0; dir[i] != 0; i++)
+        path[i] = (unsigned char)dir[i];
+    path[i] = 0;
+    return 0;
+}
+
+uintptr_t SHGetFileInfoW(const WCHAR *path, uint32_t file_attributes, SHFILEINFOW *info, uint32_t size, uint32_t flags)
+{
+    char narrow[4096];
+    struct stat st;
+    size_t i;
+    if (path == NULL || info == NULL)
+        return 0;
+    for (i = 0; i < sizeof narrow - 1 && path[i] != 0; i++)
+        narrow[i] = path[i] == '\\' ? '/' : (char)path[i];
+    narrow[i] = 0;
+    memset(info, 0, sizeof *info);
+    if (stat(narrow, &st) != 0)
+        return 0;
+    if (flags & SHGFI_ATTRIBUTES)
+        info->attributes = SFGAO_FILESYSTEM | (S_ISDIR(st.st_mode) ? SFGAO_FOLDER : 0);
+    return 1;
+}
