@@ -14,6 +14,7 @@ using Plugin.Geolocator;
 using Plugin.Geolocator.Abstractions;
 using Plugin.Permissions;
 using IPermissions = Plugin.Permissions.Abstractions.IPermissions;
+using IGeolocator = Plugin.Geolocator.Abstractions.IGeolocator;
 
 namespace Ralsanex.Common.Droid
 {

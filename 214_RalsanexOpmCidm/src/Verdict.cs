@@ -16,6 +16,10 @@ namespace Ralsanex.Opm.Cidm
 
         /// <summary>Failing verdict.</summary>
         [EnumMember]
-        Fail = 4
+        Fail = 4,
+
+        /// <summary>Not measured.</summary>
+        [EnumMember]
+        NotMeasured = 8
     }
 }

@@ -12,12 +12,12 @@ namespace Ralsanex.Common.GeolocationUtil
     /// </summary>
     public class GeolocationListener : IGeolocationListener
     {
-        protected readonly IGeolocator _geolocator;
+        protected readonly Plugin.Geolocator.Abstractions.IGeolocator _geolocator;
         private readonly IPermitter _permitter;
 
         public bool IsListening => _geolocator.IsListening;
 
-        public GeolocationListener(IGeolocator geolocator, IPermitter permitter)
+        public GeolocationListener(Plugin.Geolocator.Abstractions.IGeolocator geolocator, IPermitter permitter)
         {
             _geolocator = geolocator;
             _permitter = permitter;

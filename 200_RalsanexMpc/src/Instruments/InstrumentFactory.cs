@@ -2,6 +2,7 @@ using Ralsanex.Mpc.Instruments.Ble;
 using Ralsanex.Mpc.Instruments.Database;
 using Ralsanex.Mpc.Instruments.Models;
 using Plugin.BLE.Abstractions.Contracts;
+using IDevice = Plugin.BLE.Abstractions.Contracts.IDevice;
 
 namespace Ralsanex.Mpc.Instruments
 {

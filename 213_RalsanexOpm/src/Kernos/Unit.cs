@@ -340,6 +340,7 @@ namespace Ralsanex.Opm.Kernos
         /// </summary>
         [EnumMember] deg = 250000,
         [EnumMember] rad = 260000,
-        [EnumMember] RPM = 270000
+        [EnumMember] RPM = 270000,
+        Watt = W
     }
 }

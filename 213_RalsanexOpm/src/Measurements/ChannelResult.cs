@@ -7,7 +7,7 @@ namespace Ralsanex.Opm.Measurements
     /// <summary>
     /// Immutable reading for one wavelength channel, except Verdict, which can be reassigned.
     /// </summary>
-    public abstract class ChannelResult : BindableObject
+    public abstract class ChannelResult : BindableObject, IChannelResult
     {
         protected ChannelResult(
             int wavelength,
@@ -85,6 +85,16 @@ namespace Ralsanex.Opm.Measurements
         public Verdict Verdict { get; set; }
 
         public bool IsHeartbeat { get; }
+
+        public abstract MeasurementType MeasurementType { get; }
+
+        public abstract double Value { get; }
+
+        public abstract Validity Validity { get; }
+
+        public abstract Kernos.Unit ValueUnit { get; }
+
+        public abstract bool HasReference { get; }
 
         /// <summary>
         /// HasValue is always true here, so a converted result never reads back as absent. Null

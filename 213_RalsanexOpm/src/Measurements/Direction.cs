@@ -9,6 +9,7 @@ namespace Ralsanex.Opm.Measurements
         /// Up is zero, so the default is upstream.
         /// </summary>
         Up = 0,
-        Down = 1
+        Down = 1,
+        Out
     }
 }

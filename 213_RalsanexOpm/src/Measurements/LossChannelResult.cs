@@ -43,22 +43,22 @@ namespace Ralsanex.Opm.Measurements
         {
         }
 
-        public MeasurementType MeasurementType => MeasurementType.Loss;
+        public override MeasurementType MeasurementType => MeasurementType.Loss;
 
         /// <summary>
         /// Example: reference -3.0 and power -7.5 give a loss of 4.5 dB. The value is NaN unless
         /// both readings are valid.
         /// </summary>
-        public double Value => HasValidLossValue() ? ReferenceValue - PowerValue : double.NaN;
+        public override double Value => HasValidLossValue() ? ReferenceValue - PowerValue : double.NaN;
 
         /// <summary>
         /// Valid only when both the power reading and the reference reading are valid.
         /// </summary>
-        public Validity Validity => HasValidLossValue() ? Validity.Valid : Validity.Invalid;
+        public override Validity Validity => HasValidLossValue() ? Validity.Valid : Validity.Invalid;
 
-        public Kernos.Unit ValueUnit => Kernos.Unit.dB;
+        public override Kernos.Unit ValueUnit => Kernos.Unit.dB;
 
-        public bool HasReference => true;
+        public override bool HasReference => true;
 
         private bool HasValidLossValue() =>
             PowerValidity == Validity.Valid &&

@@ -9,6 +9,7 @@ namespace Ralsanex.Opm.Measurements
         /// Cw is zero, so the default is continuous wave.
         /// </summary>
         Cw = 0,
-        Burst
+        Burst,
+        Continuous = Cw
     }
 }

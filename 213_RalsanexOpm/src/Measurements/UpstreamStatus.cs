@@ -10,6 +10,8 @@ namespace Ralsanex.Opm.Measurements
         /// </summary>
         Undefined = 0,
         Disabled,
-        Enabled
+        Enabled,
+        Meter,
+        None = Undefined
     }
 }

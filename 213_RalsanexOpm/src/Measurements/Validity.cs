@@ -11,6 +11,10 @@ namespace Ralsanex.Opm.Measurements
         Valid = 0,
         Invalid,
         Overrange,
-        Underrange
+        Underrange,
+        NotMeasured,
+        Ok = Valid,
+        LowOver = Underrange,
+        HighOver = Overrange
     }
 }

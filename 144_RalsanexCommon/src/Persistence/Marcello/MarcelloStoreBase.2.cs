@@ -27,6 +27,14 @@ namespace Ralsanex.Common.Persistence.Marcello
             _keyExpression = keyExpression;
         }
 
+        /// <summary>
+        /// The file lies in the store directory of the provider.
+        /// </summary>
+        public MarcelloStoreBase(IPlatform platform, IStoreFileProvider storeFileProvider, string fileName, string collectionName, System.Func<T, TKey> keyExpression)
+            : this(platform, System.IO.Path.Combine(storeFileProvider.GetStoreDirectoryPath(), fileName), collectionName, keyExpression)
+        {
+        }
+
         #region Public Properties
         public string Filename { get; private set; }
         public string CollectionName { get; private set; }

@@ -13,6 +13,7 @@ namespace Ralsanex.Mpc.Instruments.Optical
         nW = 130009,
         pW = 130012,
         fW = 130015,
-        dBm = 221003
+        dBm = 221003,
+        Watt = W
     }
 }

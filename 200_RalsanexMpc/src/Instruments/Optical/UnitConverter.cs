@@ -18,7 +18,7 @@ namespace Ralsanex.Mpc.Instruments.Optical
         public double ToUnit(double valueToConvert, KernosUnit originalUnit, KernosUnit newUnit) {
             // This is a thin wrapper over the static Kernos converter, so callers depend on
             // IUnitConverter instead of on the static class.
-            return Convert.ToUnit(valueToConvert, originalUnit, newUnit);
+            return Convert.ToUnit(valueToConvert, (Unit)originalUnit, (Unit)newUnit);
         }
     }
 }

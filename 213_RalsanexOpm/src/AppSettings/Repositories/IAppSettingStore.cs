@@ -1,0 +1,8 @@
+using Ralsanex.Common.Persistence;
+
+namespace Ralsanex.Opm.AppSettings.Repositories
+{
+    public interface IAppSettingStore : IStore<AppSettingDataModel, string>
+    {
+    }
+}

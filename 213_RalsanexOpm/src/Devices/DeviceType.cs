@@ -1,0 +1,10 @@
+namespace Ralsanex.Opm.Devices
+{
+    public enum DeviceType
+    {
+        Ppm,
+        PpmSimulator,
+        Mpc,
+        RalsanexMpc = Mpc
+    }
+}
