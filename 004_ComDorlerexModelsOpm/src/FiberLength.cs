@@ -16,7 +16,7 @@ namespace Com.Dorlerex.Models.Opm
         public FiberLengthInfo LengthInfo { get; set; }
 
         [DataMember(IsRequired = false)]
-        [System.ComponentModel.DefaultValue(Verdict.Undefined)]
+        [System.ComponentModel.DefaultValue(Verdict.None)]
         [JsonConverter(typeof(VerdictConverter))]
         public Verdict Status { get; set; }
 

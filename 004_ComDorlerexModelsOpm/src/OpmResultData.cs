@@ -29,7 +29,7 @@ namespace Com.Dorlerex.Models.Opm
         public string Schema { get; set; } = "OPM-R-2.0";
 
         [DataMember(IsRequired = false)]
-        [System.ComponentModel.DefaultValue(Verdict.Undefined)]
+        [System.ComponentModel.DefaultValue(Verdict.None)]
         [JsonConverter(typeof(VerdictConverter))]
         public Verdict Status { get; set; }
 

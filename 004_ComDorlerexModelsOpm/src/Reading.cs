@@ -39,7 +39,7 @@ namespace Com.Dorlerex.Models.Opm
         public ReadingUnit Unit { get; set; }
 
         [DataMember(IsRequired = false)]
-        [System.ComponentModel.DefaultValue(Verdict.Undefined)]
+        [System.ComponentModel.DefaultValue(Verdict.None)]
         [JsonConverter(typeof(VerdictConverter))]
         public Verdict Status { get; set; }
 

@@ -55,17 +55,17 @@ namespace Com.Dorlerex.Models.Opm.Converters
                         {
                             case "singlemode":
                             case "single-mode":
-                                item = FiberType.SingleMode;
+                                item = FiberType.SM;
                                 break;
                             case "multimode":
                             case "multi-mode":
                             case "multiplemode":
-                                item = FiberType.MultiMode;
+                                item = FiberType.MM;
                                 break;
                             // Unrecognised text becomes Undefined instead of raising, so one bad
                             // entry does not fail the whole array.
                             default:
-                                item = FiberType.Undefined;
+                                item = FiberType.NotDefined;
                                 break;
                         }
                     }

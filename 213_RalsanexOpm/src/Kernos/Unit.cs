@@ -274,6 +274,7 @@ namespace Ralsanex.Opm.Kernos
         /// dBm is dBmW (220003) plus 1000, another symbol for the same scale.
         /// </summary>
         [EnumMember] dBm = 221003,
+        Dbm = dBm,
         [EnumMember] dBuW = 220006,
         [EnumMember] dBnW = 220009,
         [EnumMember] dBpW = 220012,

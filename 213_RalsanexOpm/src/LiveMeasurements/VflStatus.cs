@@ -14,6 +14,7 @@ namespace Ralsanex.Opm.LiveMeasurements
         /// <summary>
         /// Undefined is 3 and comes last; adding members before it changes its value.
         /// </summary>
-        Undefined
+        Undefined,
+        Off = Disabled
     }
 }

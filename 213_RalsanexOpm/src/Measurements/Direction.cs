@@ -10,6 +10,7 @@ namespace Ralsanex.Opm.Measurements
         /// </summary>
         Up = 0,
         Down = 1,
-        Out
+        Out,
+        Upstream = Up, Downstream = Down, Bidirectional = Out
     }
 }

@@ -12,6 +12,7 @@ namespace Ralsanex.Opm.Measurements
         Power,
         Loss,
         Cidm,
-        None = Undefined
+        None = Undefined,
+        NotSet = Undefined, Unspecified = Undefined, Absolute = Power, InServicePrePost = Power, Relative = Loss, Reference = Loss
     }
 }

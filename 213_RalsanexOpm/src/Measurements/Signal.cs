@@ -10,6 +10,7 @@ namespace Ralsanex.Opm.Measurements
         /// </summary>
         Cw = 0,
         Burst,
-        Continuous = Cw
+        Continuous = Cw,
+        Clear = Cw, OLT = Cw, Off = Burst, Modulation = Burst, ONU = Burst
     }
 }

@@ -12,6 +12,7 @@ namespace Ralsanex.Opm.Measurements
         Disabled,
         Enabled,
         Meter,
-        None = Undefined
+        None = Undefined,
+        NotSet = Undefined, Unspecified = Undefined, Off = Disabled, NoSignal = Disabled, On = Enabled, Active = Enabled, Burst = Enabled, Good = Enabled
     }
 }

@@ -15,6 +15,7 @@ namespace Ralsanex.Opm.Measurements
         NotMeasured,
         Ok = Valid,
         LowOver = Underrange,
-        HighOver = Overrange
+        HighOver = Overrange,
+        Normal = Valid, NoLight = Underrange, OcpLowFalling = Underrange, OcpLowRising = Overrange
     }
 }

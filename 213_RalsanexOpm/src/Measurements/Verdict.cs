@@ -13,6 +13,7 @@ namespace Ralsanex.Opm.Measurements
         Fail,
         None,
         NotDone,
-        Pass
+        Pass,
+        Inconclusive = Unknown, Error = NotDone
     }
 }

@@ -32,10 +32,10 @@ namespace Ralsanex.Ppm.Measurements
                }
            }
         }
-        public static PonMeasurement CopyAndRandomize(this PonMeasurement source, double minimum, double maximum)
+        public static PonMeasurement CopyAndRandomize(this PonMeasurement source, double min, double max)
         {
             var result = source.Copy();
-            result.Randomize(minimum, maximum);
+            result.Randomize(min, max);
             return result;
         }
     }

@@ -13,14 +13,14 @@ namespace Ralsanex.Ppm.Serialization
     {
         void Serialize<T>(T model, Byte version, Stream outputStream);
 
-        Byte[] Serialize<T>(T model, Byte version);
+        Byte[] Serialize<T>(T model, Byte version = default);
 
         /// <summary>
         /// Collection overloads handle many items in one stream or buffer.
         /// </summary>
         void SerializeCollection<T>(IEnumerable<T> model, Byte version, Stream outputStream);
 
-        Byte[] SerializeCollection<T>(IEnumerable<T> model, Byte version);
+        Byte[] SerializeCollection<T>(IEnumerable<T> model, Byte version = default);
 
         /// <summary>
         /// When no version is given, the default byte 0 is passed.

@@ -57,6 +57,20 @@ namespace Ralsanex.Ppm.Simulators
             _notifyDelegate = notifyDelegate;
         }
 
+        /// <summary>
+        /// Form used by the measurement and settings services: a pulsing characteristic notifies.
+        /// </summary>
+        public SimulatorCharacteristic(Guid id, string uuid, string name, byte[] data, bool canRead, bool canWrite, bool isPulsing, IService service, Func<byte[]> onRead, Action<byte[]> onWrite)
+            : this(id, uuid, name, data, canRead, canWrite, isPulsing, service, onRead, onWrite, null)
+        { }
+
+        /// <summary>
+        /// Form used by the test configuration service, naming only what differs from the defaults.
+        /// </summary>
+        public SimulatorCharacteristic(Guid id, string uuid, string name, byte[] value = null, bool canRead = false, bool canWrite = false, bool canUpdate = false, Func<byte[]> readCallback = null, Action<byte[]> writeCallback = null, IService service = null)
+            : this(id, uuid, name, value, canRead, canWrite, canUpdate, service, readCallback, writeCallback, null)
+        { }
+
         public Guid Id => _id;
 
         public string Uuid => _uuid;

@@ -171,7 +171,7 @@ namespace Ralsanex.Ppm.Simulators
             // Live data has no initial value and only notifies; OnLiveMeasurement is the producer
             // that fills it.
             _chars.Add(new SimulatorCharacteristic(PpmGattCharacteristics.LIVE_DATA, "UUID5", "Live Data",
-                null, false, false, true, this, null, null, OnLiveMeasurement));
+                (byte[])null, false, false, true, this, null, null, OnLiveMeasurement));
             _chars.Add(new SimulatorCharacteristic(PpmGattCharacteristics.MEASUREMENT_TYPE, "UUID6",
                 "Measurement Type", new byte[] { (byte)MeasurementType.InServicePrePost }, true,
                 true, false, this, null, null, null));

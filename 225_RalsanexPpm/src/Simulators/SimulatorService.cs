@@ -10,7 +10,7 @@ namespace Ralsanex.Ppm.Simulators
     /// <summary>
     /// Base for simulated GATT services. It holds the characteristics and serves lookups on them.
     /// </summary>
-    internal abstract class SimulatorService
+    internal abstract class SimulatorService : IService
     {
 		protected readonly List<SimulatorCharacteristic> _chars = new List<SimulatorCharacteristic>();
 
@@ -23,6 +23,8 @@ namespace Ralsanex.Ppm.Simulators
         }
         protected abstract void Init();
 
+        public virtual Guid Id { get; }
+        public virtual string Name { get; }
         public bool IsPrimary => false;
         public IDevice Device { get; }
 

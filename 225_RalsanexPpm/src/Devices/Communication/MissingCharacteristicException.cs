@@ -1,0 +1,11 @@
+using System;
+
+namespace Ralsanex.Ppm.Devices.Communication
+{
+    public class MissingCharacteristicException : CommunicationException
+    {
+        public Guid CharacteristicId { get; set; }
+
+        public override string Message => $"{GetType().Name}: {CharacteristicId}";
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ralsanex.Ppm.TestConfigurations.Validation
+{
+    /// <summary>
+    /// The test configuration has no layer.
+    /// </summary>
+    public class IncompleteTestConfigException : TestConfigValidationException
+    {
+    }
+}

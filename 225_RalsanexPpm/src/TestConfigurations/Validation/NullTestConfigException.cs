@@ -1,0 +1,6 @@
+namespace Ralsanex.Ppm.TestConfigurations.Validation
+{
+    public class NullTestConfigException : TestConfigValidationException
+    {
+    }
+}
