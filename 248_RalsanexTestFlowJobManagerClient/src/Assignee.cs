@@ -42,7 +42,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             return new Assignee
                        {
                            TimeStamp = DateTime.UtcNow,
-                           State = LifeCycleState.Local,
+                           State = SyncObjectState.Dirty,
                            FirstName = this.FirstName,
                            LastName = this.LastName,
                            Tenant = this.Tenant,

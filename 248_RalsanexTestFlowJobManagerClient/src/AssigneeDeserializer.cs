@@ -111,7 +111,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 IAssignee fetchedAssignee = null;
                 // Only server updates look for an existing entry; any other source is always
                 // appended, even if the id is already present.
-                if (receivedObjectType == ReceivedObjectType.ServerUpdate)
+                if (receivedObjectType == ReceivedObjectType.JobSync)
                 {
                     fetchedAssignee =
                         this.Job.Assignees.FirstOrDefault(a => a.ObjectUniqueIdentifier == assignee.ObjectUniqueIdentifier);

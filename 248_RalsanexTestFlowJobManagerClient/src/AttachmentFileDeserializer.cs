@@ -81,7 +81,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 IAttachmentFile current = null;
 
                 // We must look for the same file only for a file received from another client
-                if (receivedObjectType == ReceivedObjectType.FromClient)
+                if (receivedObjectType == ReceivedObjectType.JobSync)
                 {
                     current = Job.Attachments.FirstOrDefault(t => t.ObjectUniqueIdentifier == file.ObjectUniqueIdentifier);
                 }

@@ -44,7 +44,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 FileLogicalName = FileLogicalName,
                 FileName = FileName,
                 FileSize = FileSize,
-                State = SynchronizationState.Pending,
+                State = SyncObjectState.Dirty,
                 VersionInCompatibleFields = VersionInCompatibleFields
             };
         }

@@ -81,7 +81,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 IConfigurationFile current = null;
 
                 // We must look for the same configuration file only for a configuration file received from another client
-                if (receivedObjectType == ReceivedObjectType.FromClient)
+                if (receivedObjectType == ReceivedObjectType.JobSync)
                 {
                     current = Job.ConfigurationFiles.FirstOrDefault(t => t.ObjectUniqueIdentifier == configuration.ObjectUniqueIdentifier);
                 }

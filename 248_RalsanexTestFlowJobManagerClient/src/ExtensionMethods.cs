@@ -74,5 +74,13 @@ namespace Ralsanex.TestFlow.JobManager.Client
             return string.Empty;
         }
 
+        /// <summary>
+        /// Copies every entity of the list, each keeping its identifier and state.
+        /// </summary>
+        public static List<T> CopyAll<T>(this List<T> items) where T : ISynchroObject
+        {
+            return items.Select(item => item.CopyForSync<T>()).ToList();
+        }
+
     }
 }

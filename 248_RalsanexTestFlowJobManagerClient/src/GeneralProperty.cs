@@ -49,7 +49,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         }
 
         public GeneralProperty(string displayName, string value)
-            : this(displayName, value, true, GeneralPropertyCategory.None)
+            : this(displayName, value, true, GeneralPropertyCategory.Default)
         {
         }
 
@@ -121,7 +121,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             {
                 Visible = Visible,
                 TimeStamp = DateTime.UtcNow,
-                State = SynchronizationState.Pending,
+                State = SyncObjectState.Dirty,
                 Value = Value,
                 Category = Category,
                 PredefinedValues = PredefinedValues,
@@ -150,7 +150,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             {
                 foreach (var tmp in entity.PredefinedValues)
                 {
-                    var value = Factory.CreatePredefinedValue(tmp);
+                    var value = JobManager.Factory.CreatePredefinedValue(tmp);
                     PredefinedValues.Add(value);
                 }
             }
@@ -162,7 +162,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 ObjectUniqueIdentifier = ObjectUniqueIdentifier,
                 Visible = entity.IsVisible,
                 TimeStamp = DateTime.UtcNow,
-                State = SynchronizationState.Pending,
+                State = SyncObjectState.Dirty,
                 Value = entity.Value,
                 Category = genPropCategory,
                 VersionInCompatibleFields = VersionInCompatibleFields,

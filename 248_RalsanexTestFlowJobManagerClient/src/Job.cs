@@ -6,6 +6,7 @@ using Ralsanex.TestFlow.JobManager.Definitions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Ralsanex.TestFlow.Utility;
+using Constraint = Ralsanex.TestFlow.JobManager.Definitions.Constraint;
 
 namespace Ralsanex.TestFlow.JobManager.Client
 {
@@ -20,7 +21,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
         internal Job()
         {
-            JobType = JobType.Default;
+            JobType = JobType.LocalJob;
             ConfigurationFiles = new List<IConfigurationFile>();
             Attachments = new List<IAttachmentFile>();
             PredefinedComments = new List<IPredefinedComment>();
@@ -50,7 +51,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             GeneralProperties.Merge(new GeneralProperty(JobNameTitle)
             {
               Value = name, 
-              Category = GeneralPropertyCategory.Job,
+              Category = GeneralPropertyCategory.Default,
               Visible = true,
               Order = 0
             });
@@ -67,7 +68,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
               GeneralProperties.Merge(new GeneralProperty(JobNameTitle)
                 {
                   Value = name,
-                  Category = GeneralPropertyCategory.Job,
+                  Category = GeneralPropertyCategory.Default,
                   Visible = true
                 });
             }
@@ -289,10 +290,10 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 Description = Description,
                 CreatorApp = String.Empty,
                 ObjectUniqueIdentifier = Guid.NewGuid(),
-                State = ModificationState.Added,
+                State = SyncObjectState.Dirty,
                 JobCategory = JobCategory,
                 JobStatus = JobStatus,
-                JobType = JobType.Default,
+                JobType = JobType.LocalJob,
                 TimeStamp = DateTime.UtcNow,
                 Version = Version,
                 VersionInCompatibleFields = VersionInCompatibleFields,
@@ -304,14 +305,14 @@ namespace Ralsanex.TestFlow.JobManager.Client
               };
 
             var tests = new Tests();
-            // Tests are merged as ReceivedObjectType.Copy and stamped with the new job's
+            // Tests are merged as ReceivedObjectType.Add and stamped with the new job's
             // CreationDate. This must happen before UpdateAndLinkObjectIdentifiers, which rewrites
             // the tests' category and identifier references.
-            tests.Merge(Tests.Copy().Items, ReceivedObjectType.Copy, job.CreationDate);
+            tests.Merge(Tests.Copy().Items, ReceivedObjectType.Add, job.CreationDate);
             job.Tests = tests;
 
             var identifiers = new TestIdentifiers();
-            identifiers.Merge(MasterTestIdentifiers.Copy().Items, ReceivedObjectType.Copy);
+            identifiers.Merge(MasterTestIdentifiers.Copy().Items, ReceivedObjectType.Add);
             job.MasterTestIdentifiers = identifiers;
 
             var categories = new TestCategories(null);
@@ -489,10 +490,10 @@ namespace Ralsanex.TestFlow.JobManager.Client
             {
                 // Verdict U, F, P and N are counted separately. Tests with any other verdict fall
                 // into none of the four counts.
-                m_jobSummary.UnknownTests = Tests.Items.Count(test => test.Verdict.Equals(TestVerdict.U));
-                m_jobSummary.FailTests = Tests.Items.Count(test => test.Verdict.Equals(TestVerdict.F));
-                m_jobSummary.PassTests = Tests.Items.Count(test => test.Verdict.Equals(TestVerdict.P));
-                m_jobSummary.UndoneTests = Tests.Items.Count(test => test.Verdict.Equals(TestVerdict.N));
+                m_jobSummary.UnknownTests = Tests.Items.Count(test => test.Verdict.Equals(TestVerdict.Done));
+                m_jobSummary.FailTests = Tests.Items.Count(test => test.Verdict.Equals(TestVerdict.Fail));
+                m_jobSummary.PassTests = Tests.Items.Count(test => test.Verdict.Equals(TestVerdict.Pass));
+                m_jobSummary.UndoneTests = Tests.Items.Count(test => test.Verdict.Equals(TestVerdict.NotDone));
                 // Sync state is taken from MasterItems, while the verdict counts use Items.
                 UpdateSyncState(Tests.MasterItems);
             }
@@ -579,7 +580,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         /// </summary>
         private JobSize GetJobSize()
         {
-          var size = JobSize.SmallJob;
+          var size = JobSize.VerySmall;
           int testCount = 0;
 
           testCount = Tests.Items.Count;
@@ -590,7 +591,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
           }
           else if (testCount > 5000 && testCount <= 40000)
           {
-            size = JobSize.Medium;
+            size = JobSize.Average;
           }
           else if (testCount > 1000 && testCount <= 5000)
           {
@@ -598,7 +599,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
           }
           else if (testCount > 0 && testCount <= 1000)
           {
-            size = JobSize.SmallJob;
+            size = JobSize.VerySmall;
           }
           else if (testCount == 0)
           {
@@ -610,7 +611,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
         private IPredefinedValue GetPredefinedValueWithNoConstraint(IGeneralProperty generalProperty)
         {
-            return generalProperty.PredefinedValues.FirstOrDefault(v => v.Constraint == Constraint.NoConstraint);
+            return generalProperty.PredefinedValues.FirstOrDefault(v => v.Constraint == Constraint.None);
         }
 
         private bool Equals(Job other)
@@ -623,7 +624,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             // Once false, this stays false across later calls until CalculateSummary recreates the
             // summary. Any item in state Added makes the job unsynced.
             if (m_jobSummary != null && m_jobSummary.IsSynced)
-                m_jobSummary.IsSynced = !synchroObject.Any(x => x.State.Equals(ModificationState.Added));
+                m_jobSummary.IsSynced = !synchroObject.Any(x => x.State.Equals(SyncObjectState.Dirty));
         }
 
         /// <summary>
@@ -689,18 +690,18 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 return false;
 
             var tets = Tests.MasterItems.Except(testHasResultFileInAdd);
-            if (tets.Any(t => t.Results.Any(result => result.State == ModificationState.Added)))
+            if (tets.Any(t => t.Results.Any(result => result.State == SyncObjectState.Dirty)))
                 return false;
 
             var commentAndPropertyTests = Tests.MasterItems.Except(testHasResultFileInAdd);
-            if (commentAndPropertyTests.Any(c => c.Comment != null && c.Comment.State == ModificationState.Added) ||
-                Comments.Any(cm => cm.State.Equals(ModificationState.Added)))
+            if (commentAndPropertyTests.Any(c => c.Comment != null && c.Comment.State == SyncObjectState.Dirty) ||
+                Comments.Any(cm => cm.State.Equals(SyncObjectState.Dirty)))
                 return false;
 
-            if (GeneralProperties.Items.Any(gp => gp.State.Equals(ModificationState.Added)))
+            if (GeneralProperties.Items.Any(gp => gp.State.Equals(SyncObjectState.Dirty)))
                 return false;
 
-            if (State.Equals(ModificationState.Added))
+            if (State.Equals(SyncObjectState.Dirty))
                 return false;
 
             return true;

@@ -112,7 +112,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 user.UserId = jAuthor["UserId"].Value<string>();
                 user.FirstName = jAuthor["FirstName"].Value<string>();
                 user.LastName = jAuthor["LastName"].Value<string>();
-                user.State = (byte)JobEntityState.Unknown;
+                user.State = (byte)SyncObjectState.Synced;
                 if (requireVersionCompatibility)
                 {
                     // UserId, FirstName and LastName are removed as well as the sync fields, so
@@ -129,9 +129,9 @@ namespace Ralsanex.TestFlow.JobManager.Client
             job.JobStatus = (JobStatus)Enum.Parse(typeof(JobStatus), jobEntity["JobStatus"].Value<string>(), true);
 
             // A local wrapper job keeps its wrapper type whatever type the sender reports.
-            if (this.Job.JobType == JobType.Wrapper)
+            if (this.Job.JobType == JobType.Offline)
             {
-                job.JobType = JobType.Wrapper;
+                job.JobType = JobType.Offline;
             }
             else
             {
@@ -311,7 +311,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 // the sender's minor version was not newer.
                 this.Job.VersionInCompatibleFields = comingJob.VersionInCompatibleFields;
                 this.Job.TestExecutionOrder = comingJob.TestExecutionOrder;
-                this.Job.State = (byte)JobEntityState.Unknown;
+                this.Job.State = (byte)SyncObjectState.Synced;
             }
         }
         #endregion

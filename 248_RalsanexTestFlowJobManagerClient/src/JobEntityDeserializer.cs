@@ -215,7 +215,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             // The timestamp and state are set after OnDeserialize, so values set there for these
             // two are overwritten.
             internalSyncObject.TimeStamp = timeStamp;
-            internalSyncObject.State = (byte)JobEntityState.Unknown;
+            internalSyncObject.State = (byte)SyncObjectState.Synced;
 
             // Add Extend Field representation for Higher Version.
             if (requireVersionCompatibility)

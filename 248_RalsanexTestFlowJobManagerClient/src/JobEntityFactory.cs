@@ -16,7 +16,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         {
             return new Job(displayName)
             {
-                 JobCategory = JobCategory.Test
+                 JobCategory = JobCategory.Active
             };
         }
 

@@ -439,7 +439,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             {
                 case LifeStyle.Singleton:
                     return new SingletonJobManagerFactory(jobManagerConfiguration);
-                case LifeStyle.Scoped:
+                case LifeStyle.PerJob:
                     return new PerJobManagerFactory(jobManagerConfiguration);
                 case LifeStyle.Transient:
                     return new TransientJobManagerFactory(jobManagerConfiguration);

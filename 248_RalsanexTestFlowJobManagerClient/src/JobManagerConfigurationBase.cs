@@ -13,11 +13,11 @@ namespace Ralsanex.TestFlow.JobManager.Client
         /// Defaults to single lifestyle when none is given; it can still be changed later with the
         /// Lifestyle methods.
         /// </summary>
-        protected JobManagerConfigurationBase(string jobCreatorAppName):this(jobCreatorAppName, LifeStyle.Single)
+        protected JobManagerConfigurationBase(string jobCreatorAppName):this(jobCreatorAppName, LifeStyle.Singleton)
         {
         }
 
-        protected JobManagerConfigurationBase(string jobCreatorAppName, ClientInformation clientInformation) : this(jobCreatorAppName, LifeStyle.Single,clientInformation)
+        protected JobManagerConfigurationBase(string jobCreatorAppName, ClientInformation clientInformation) : this(jobCreatorAppName, LifeStyle.Singleton,clientInformation)
         {
         }
         /// <summary>
@@ -253,7 +253,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         /// </summary>
         public IJobManagerConfiguration LifestyleSingleton()
         {
-            LifeStyle = LifeStyle.Single;
+            LifeStyle = LifeStyle.Singleton;
             return this;
         }
         public IJobManagerConfiguration LifestyleTransient()

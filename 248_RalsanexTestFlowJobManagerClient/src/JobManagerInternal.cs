@@ -95,7 +95,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             // Author is then filled with that user.
             if (userManagement != null && null != userManagement.CurrentUser)
             {
-                ((Job)Job).JobType = Ralsanex.TestFlow.JobManager.Definitions.JobType.NonTfsJob;
+                ((Job)Job).JobType = Ralsanex.TestFlow.JobManager.Definitions.JobType.LocalJob;
                 if (null == job.Author)
                 {
                     ((Job)Job).Author = userManagement.CurrentUser;
@@ -191,7 +191,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 // Synchronized.
                 if (null == m_synchro)
                 {
-                    return SynchroState.Synchronized;
+                    return SynchroState.Idle;
                 }
 
                 return m_synchro.SynchroState;
@@ -372,7 +372,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             // A JobNotExists error from the server marks the download finished and the job
             // invalid. Every inner exception is recorded in Exceptions either way.
             ServerPersistencyException persistencyException = ex.InnerException as ServerPersistencyException;
-            if ((null != persistencyException) && (persistencyException.ErrorReason == ServerPersistencyErrorReason.JobNotExists))
+            if ((null != persistencyException) && (persistencyException.ErrorReason == ServerPersistencyErrorReason.JobNotFound))
             {
                 IsJobDownloadCompleted = true;
                 HasValidJob = false;

@@ -6,6 +6,7 @@ using Ralsanex.TestFlow.JobManager.Definitions;
 using Ralsanex.TestFlow.TFSCommunication;
 using Ralsanex.TestFlow.Utility;
 using System.Threading;
+using CommonUtils = Ralsanex.TestFlow.JobManager.Definitions.CommonUtils;
 
 namespace Ralsanex.TestFlow.JobManager.Client
 {
@@ -101,7 +102,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 job.JobCategory = jobCategory;
                 // Marking the job dirty and stamping it in UTC is what lets synchro treat the job
                 // as changed. Every job-level setter in this class repeats these two steps.
-                job.State = (byte)EntityState.Dirty;
+                job.State = (byte)SyncObjectState.Dirty;
                 job.TimeStamp = DateTime.UtcNow;
                 UpdateJobEntity(job);
                 return true;
@@ -357,7 +358,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 ((ITestIdentifierInternal)i).GroupId = groupId;
             });
 
-            ((TestIdentifiers)job.MasterTestIdentifiers).Merge(identifiers,ReceivedObjectType.Remote);
+            ((TestIdentifiers)job.MasterTestIdentifiers).Merge(identifiers,ReceivedObjectType.JobSync);
             // This value is never used; only reading SortedItems takes effect.
             var ordereditems = ((TestIdentifiers)job.MasterTestIdentifiers).SortedItems;
 
@@ -380,7 +381,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 
                 internalCurrentTestIdentifier.TimeStamp = internalNextTestIdentifier.TimeStamp = DateTime.UtcNow;
                 
-                internalCurrentTestIdentifier.State = internalNextTestIdentifier.State = (byte)EntityState.Dirty;
+                internalCurrentTestIdentifier.State = internalNextTestIdentifier.State = (byte)SyncObjectState.Dirty;
          }
 
         public bool DeleteTestIdentifier(Guid identifierId)
@@ -829,7 +830,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             {
                 foreach (ITestCategoryInternal localTestCategory in localTestCategories)
                 {
-                    localTestCategory.State = (byte)EntityState.Dirty;
+                    localTestCategory.State = (byte)SyncObjectState.Dirty;
                     localTestCategory.TimeStamp = DateTime.UtcNow;
                 }
 
@@ -838,7 +839,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
             // The merge is treated as remote input and uses the job creation date.
             var localTests = ((Tests)job.Tests).Merge(testList,
-                ReceivedObjectType.Remote, job.CreationDate);
+                ReceivedObjectType.JobSync, job.CreationDate);
 
             job.UpdateSummaryForModifiedTests();
 
@@ -895,7 +896,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         public bool ChangeDescription(string jobDescription)
         {
             job.Description = jobDescription;
-            job.State = (byte)EntityState.Dirty;
+            job.State = (byte)SyncObjectState.Dirty;
             job.TimeStamp = DateTime.UtcNow;
             UpdateJobEntity(job);
             return true;
@@ -906,7 +907,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             if (job.JobStatus != jobStatus)
             {
                 job.JobStatus = jobStatus;
-                job.State = (byte)EntityState.Dirty;
+                job.State = (byte)SyncObjectState.Dirty;
                 job.TimeStamp = DateTime.UtcNow;
                 UpdateJobEntity(job);
                 return true;
@@ -919,7 +920,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             if (job.JobType != jobType)
             {
                 job.JobType = jobType;
-                job.State = (byte)EntityState.Dirty;
+                job.State = (byte)SyncObjectState.Dirty;
                 job.TimeStamp = DateTime.UtcNow;
                 UpdateJobEntity(job);
                 return true;
@@ -1064,7 +1065,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             attachment.FileLogicalName = logicalName;
             attachment.FileName = fileName;
             attachment.TimeStamp = DateTime.UtcNow;
-            attachment.State = (byte)EntityState.Dirty;
+            attachment.State = (byte)SyncObjectState.Dirty;
 
             UpdateJobEntity(attachment);
 
@@ -1177,7 +1178,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 {
                     PredefinedComment internalPreComment = (PredefinedComment)preComment;
                     internalPreComment.Comment = comment.Value;
-                    internalPreComment.State = (byte)EntityState.Dirty;
+                    internalPreComment.State = (byte)SyncObjectState.Dirty;
                 }
                 else
                 {
@@ -1550,7 +1551,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
             internalTestCategoryPrevious.TimeStamp = internalTestCategoryCurrent.TimeStamp = internalTestCategoryNext.TimeStamp = DateTime.UtcNow;
 
-            internalTestCategoryPrevious.State = internalTestCategoryCurrent.State = internalTestCategoryNext.State = (byte)EntityState.Dirty;
+            internalTestCategoryPrevious.State = internalTestCategoryCurrent.State = internalTestCategoryNext.State = (byte)SyncObjectState.Dirty;
         }
 
         public bool InsertTestCategoryAfter(ITestCategory testCategory, Guid testCategoryId)
@@ -1659,7 +1660,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     internalAssignee.FirstName = firstName;
                     internalAssignee.LastName = lastName;
                     internalAssignee.UserId = user.UserId;
-                    internalAssignee.State = (byte)EntityState.Dirty;
+                    internalAssignee.State = (byte)SyncObjectState.Dirty;
                     internalAssignee.TimeStamp = DateTime.UtcNow;
                 }
                 UpdateJobEntity(assignee);
@@ -1740,7 +1741,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                         internalAssignee.FirstName = firstName;
                         internalAssignee.LastName = lastName;
                         internalAssignee.UserId = user.UserId;
-                        internalAssignee.State = (byte)EntityState.Dirty;
+                        internalAssignee.State = (byte)SyncObjectState.Dirty;
                         internalAssignee.TimeStamp = DateTime.UtcNow;
                     }
                     UpdateJobEntity(assignee);
@@ -1813,7 +1814,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             if (job.TestExecutionOrder != testExecutionOrder)
             {
                 job.TestExecutionOrder = testExecutionOrder;
-                job.State = (byte)EntityState.Dirty;
+                job.State = (byte)SyncObjectState.Dirty;
                 job.TimeStamp = DateTime.UtcNow;
                 UpdateJobEntity(job);
                 return true;
@@ -1834,12 +1835,12 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 baseCondition = this.job.GeneralProperties.GetDirtyItems().Count == 0;
                 if (baseCondition)
                 {
-                    baseCondition = !this.job.Comments.Any(cm => cm.State.Equals((byte)EntityState.Dirty));
+                    baseCondition = !this.job.Comments.Any(cm => cm.State.Equals((byte)SyncObjectState.Dirty));
                     if (baseCondition)
                     {
-                        baseCondition = !this.job.Tests.MasterItems.Any(test => test != null && (test.State.Equals((byte)EntityState.Dirty)
-                                                                                                 || test.Results.Any(result => result !=null && result.State.Equals((byte)EntityState.Dirty))
-                                                                                                 || test.Comment != null && test.Comment.State.Equals((byte)EntityState.Dirty)));
+                        baseCondition = !this.job.Tests.MasterItems.Any(test => test != null && (test.State.Equals((byte)SyncObjectState.Dirty)
+                                                                                                 || test.Results.Any(result => result !=null && result.State.Equals((byte)SyncObjectState.Dirty))
+                                                                                                 || test.Comment != null && test.Comment.State.Equals((byte)SyncObjectState.Dirty)));
                     }
                 }
             }
@@ -1933,7 +1934,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
             internalTestCategoryCurrent.TimeStamp = internalTestCategoryNext.TimeStamp = DateTime.UtcNow;
 
-            internalTestCategoryCurrent.State = internalTestCategoryNext.State = (byte)EntityState.Dirty;
+            internalTestCategoryCurrent.State = internalTestCategoryNext.State = (byte)SyncObjectState.Dirty;
         }
         /// <summary>
         /// Signed-in users get &lt;root&gt;\&lt;user id&gt;\&lt;account name&gt;, and everyone else
@@ -2129,7 +2130,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             // when someone is signed in.
             if (userManagement != null && userManagement.CurrentUser != null)
             {
-                clonedJob.JobType = JobType.CreatedOnClient;
+                clonedJob.JobType = JobType.LocalJob;
 
                 IUserBasicInformationInternal clonedJobAuthor = (IUserBasicInformationInternal)clonedJob.Author;
                 clonedJobAuthor.UserId = userManagement.CurrentUser.UserId;

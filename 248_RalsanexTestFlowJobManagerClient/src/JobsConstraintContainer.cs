@@ -39,10 +39,10 @@ namespace Ralsanex.TestFlow.JobManager.Client
             // for one of these throws until the default is unregistered.
             m_conditionExecutors = new Dictionary<Constraint, IConstraintExecutor>();
 
-            RegisterConstraintExecutor(Constraint.Done, new AllTestMustBeDoneExecutor(job));
-            RegisterConstraintExecutor(Constraint.Pass, new AllTestMustBePassExecutor(job));
-            RegisterConstraintExecutor(Constraint.NoFail, new NoTestIsFailExecutor(job));
-            RegisterConstraintExecutor(Constraint.NoUnknown, new NoTestIsUnknownExecutor(job));
+            RegisterConstraintExecutor(Constraint.AllTestsMustBeDone, new AllTestMustBeDoneExecutor(job));
+            RegisterConstraintExecutor(Constraint.AllTestsMustBePass, new AllTestMustBePassExecutor(job));
+            RegisterConstraintExecutor(Constraint.NoTestIsFail, new NoTestIsFailExecutor(job));
+            RegisterConstraintExecutor(Constraint.NoTestIsUnkown, new NoTestIsUnknownExecutor(job));
             RegisterConstraintExecutor(Constraint.None, new NoConstraintExecuter(job));
         }
 

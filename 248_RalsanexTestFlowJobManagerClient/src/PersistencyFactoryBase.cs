@@ -55,7 +55,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             // operation; downloadJobValidator must not be null, or this throws.
             if (streamPersistencyOptions != null && downloadJobValidator.IsAllowedOperation())
             {
-                return new PersistencyStream(streamPersistencyOptions, uploadJobValidator, downloadJobValidator, currentLoggedInUser, logger);
+                return new Persistency.PersistencyStream(streamPersistencyOptions, uploadJobValidator, downloadJobValidator, currentLoggedInUser, logger);
             }
             return null;
         }

@@ -69,7 +69,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 // A match on an existing identifier is looked for only for Sdk-received objects;
                 // for any other source the item is always added, so the same identifier can end up
                 // in the list twice.
-                if (receivedObjectType == ReceivedObjectType.Sdk)
+                if (receivedObjectType == ReceivedObjectType.JobSync)
                 {
                     existingComment = Job.PredefinedComments.FirstOrDefault(t => t.ObjectUniqueIdentifier == newSyncObject.ObjectUniqueIdentifier);
                 }

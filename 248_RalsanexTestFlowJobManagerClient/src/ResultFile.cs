@@ -37,7 +37,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             {
                 TimeStamp = DateTime.UtcNow,
                 FileName = this.FileName,
-                State = ObjectState.Created,
+                State = SyncObjectState.Dirty,
                 VersionInCompatibleFields = this.VersionInCompatibleFields,
             };
         }

@@ -277,14 +277,14 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 }
 
                 // Don't set State to Downloaded for Temp Job
-                if (this.Job.JobType != JobType.TempJob)
+                if (this.Job.JobType != JobType.ServerJob)
                 {
                     this.logger.Debug("ServerPersistencyWriter: ", "JobId: " + this.Job.ObjectUniqueIdentifier + "publishJobModifications: " + publishJobModifications);
                     this.logger.Debug("ServerPersistencyWriter: ", "State: " + this.Job.State + "JobType: " + this.Job.JobType);
                     if (publishJobModifications)
                     {
                         ((ISynchroObjectInternal)this.Job).State = Synced;
-                        ((IJobInternal)this.Job).JobType = JobType.TempJob;
+                        ((IJobInternal)this.Job).JobType = JobType.ServerJob;
                     }
                     else
                     {
@@ -308,8 +308,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     if (socketException != null)
                     {
                         this.logger.Debug("ServerPersistencyWriter:", "UploadJob: SocketException Occurred: " + socketException);
-                        ServerPersistencyErrorReason serverPersistencyErrorReason = ServerPersistencyErrorReason.HostUnknown;
-                        exception = new ServerPersistencyException(exception.ToString(), ServerPersistencyErrorCode.ConnectionFailedPersistencyException, serverPersistencyErrorReason);
+                        ServerPersistencyErrorReason serverPersistencyErrorReason = ServerPersistencyErrorReason.NetworkException;
+                        exception = new ServerPersistencyException(exception.ToString(), ServerPersistencyErrorCode.NetworkException, serverPersistencyErrorReason);
                     }
 
                     this.OnException.Invoke(this, new Definitions.ExceptionEventArgs<Exception>(exception));
@@ -1109,7 +1109,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 bool isJobPublish;
                 // Only a Dirty original job is uploaded in full. Every other job sends only its
                 // changed parts.
-                if (this.Job.JobType == JobType.OriginalJob && this.Job.State == Dirty)
+                if (this.Job.JobType == JobType.LocalJob && this.Job.State == Dirty)
                 {
                     this.logger.Debug("ServerPersistencyWriter: ", "SaveInternal for UploadJob");
                     isJobPublish = this.UploadJob();

@@ -282,7 +282,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
                     // A separate copy is queued so later edits to the caller's entity do not
                     // change what is uploaded.
-                    entityStreamHistory = entity.CopyForSync();
+                    entityStreamHistory = entity.CopyForSync<T>();
                     m_serverPersistencyWriter.SaveEntityAsync(entityStreamHistory);
                 }
 
@@ -355,7 +355,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         {
             if (m_localPersistencyWriter != null)
             {
-                m_logger.Write(LogType.Information, GetType().Name, " SynchroInternal: Local Persistency : SaveEntity");
+                m_logger.Write(LogType.Info, GetType().Name, " SynchroInternal: Local Persistency : SaveEntity");
                 return m_localPersistencyWriter.SaveEntity(entities, keepHistory);
             }
 
@@ -372,7 +372,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         {
             if (m_serverPersistencyWriter != null)
             {
-                m_logger.Write(Definitions.LogType.Information, GetType().Name, " SynchroInternal: Server Persistency: SaveEntity");
+                m_logger.Write(Definitions.LogType.Info, GetType().Name, " SynchroInternal: Server Persistency: SaveEntity");
                 bool saveResult = m_serverPersistencyWriter.SaveEntity(entities);
                 ((IJobInternal)this.Job).LastAccessTime = DateTime.UtcNow;
                 return saveResult;
@@ -430,7 +430,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             {
                 // Only server jobs keep a delete flag; for any other job type the entity is
                 // removed from disk outright, whatever the server result was.
-                if (Job.JobType != JobType.Server)
+                if (Job.JobType != JobType.ServerJob)
                     keepDeletedEntityWithFlag = false;
 
                 return m_localPersistencyWriter.DeleteJobEntity<T>(entity, keepDeletedEntityWithFlag);
@@ -485,7 +485,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             if (m_localPersistencyWriter != null)
             {
                 //If it is a local job and nothing in server, actual deletion is needed.
-                if (Job.JobType == JobType.Local)
+                if (Job.JobType == JobType.LocalJob)
                     keepDeletedEntitiesWithFlag = false;
 
                 return m_localPersistencyWriter.DeleteJobEntity<T>(entities, keepDeletedEntitiesWithFlag);
@@ -670,7 +670,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             if (this.JobDownloadCompleted != null)
                 this.JobDownloadCompleted(sender, e);
 
-            m_logger.Write(LogType.Information, GetType().Name, "Reading Job Completed:" + Job.ObjectUniqueIdentifier);
+            m_logger.Write(LogType.Info, GetType().Name, "Reading Job Completed:" + Job.ObjectUniqueIdentifier);
         }
 
         /// <summary>
@@ -691,7 +691,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             RemoveDeleteJobEntitiesFromJob();
 
             // Only server jobs listen for further changes from the server.
-            if (Job.JobType == JobType.Server)
+            if (Job.JobType == JobType.ServerJob)
             {
                 m_logger.Debug("SynchroInternal: ", "ServerPersistencyWriter_JobSyncedToServer: SubscribeJobForSync");
                 m_serverPersistencyReader.SubscribeJobForSync(Job);
@@ -902,25 +902,25 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 return SynchroState.OffLine;
 
             if (m_isSendingDataToServer)
-                return SynchroState.SyncToServerInProgress;
+                return SynchroState.SendingDataToServer;
 
-            if ((m_tfsOperations.SynchroState & SynchroState.SyncToServerInProgress) == SynchroState.SyncToServerInProgress)
-                return SynchroState.SyncToServerInProgress;
+            if ((m_tfsOperations.SynchroState & SynchroState.SendingDataToServer) == SynchroState.SendingDataToServer)
+                return SynchroState.SendingDataToServer;
 
-            if ((m_tfsOperations.SynchroState & SynchroState.SyncFromServerInProgress) == SynchroState.SyncFromServerInProgress)
-                return SynchroState.SyncFromServerInProgress;
+            if ((m_tfsOperations.SynchroState & SynchroState.DownloadingDataFromServer) == SynchroState.DownloadingDataFromServer)
+                return SynchroState.DownloadingDataFromServer;
 
-            if ((m_streamPersistency.SynchroState & SynchroState.SyncToServerInProgress) == SynchroState.SyncToServerInProgress)
-                return SynchroState.SyncToServerInProgress;
+            if ((m_streamPersistency.SynchroState & SynchroState.SendingDataToServer) == SynchroState.SendingDataToServer)
+                return SynchroState.SendingDataToServer;
 
-            if ((m_streamPersistency.SynchroState & SynchroState.SyncFromServerInProgress) == SynchroState.SyncFromServerInProgress)
-                return SynchroState.SyncFromServerInProgress;
+            if ((m_streamPersistency.SynchroState & SynchroState.DownloadingDataFromServer) == SynchroState.DownloadingDataFromServer)
+                return SynchroState.DownloadingDataFromServer;
 
-            if ((m_localPersistency.SynchroState & SynchroState.SyncToLocalInProgress) == SynchroState.SyncToLocalInProgress)
-                return SynchroState.SyncToLocalInProgress;
+            if ((m_localPersistency.SynchroState & SynchroState.WritingDataToLocalDisk) == SynchroState.WritingDataToLocalDisk)
+                return SynchroState.WritingDataToLocalDisk;
 
-            if ((m_localPersistency.SynchroState & SynchroState.SyncFromLocalInProgress) == SynchroState.SyncFromLocalInProgress)
-                return SynchroState.SyncFromLocalInProgress;
+            if ((m_localPersistency.SynchroState & SynchroState.ReadingDataFromLocalDisk) == SynchroState.ReadingDataFromLocalDisk)
+                return SynchroState.ReadingDataFromLocalDisk;
 
             return SynchroState.OffLine;
         }

@@ -56,7 +56,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             // Every new object gets a fresh identifier and the Created state. Copies for sync
             // overwrite these with the source values.
             TimeStamp = DateTime.UtcNow;
-            State = (byte)SynchroObjectState.Created;
+            State = (byte)SyncObjectState.Dirty;
             ObjectUniqueIdentifier = Guid.NewGuid();
             IsDeleted = false;
             VersionInCompatibleFields = string.Empty;

@@ -7,6 +7,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
     using System.Threading;
     using Definitions;
     using TFSCommunication;
+    using TFSCommunication = Ralsanex.TestFlow.TFSCommunication;
 
     /// <summary>
     /// Class responsible for maintaining the integration of TestFlow with S3 in order to be able to make batches of downloads and uploads
@@ -242,7 +243,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             {
                 // SynchroState is a flag set. The Downloading bit is set for the length of the
                 // pass, and the XOR in finally clears it because it was set just above.
-                SynchroState |= SynchroState.Downloading;
+                SynchroState |= SynchroState.DownloadingDataFromServer;
                 try
                 {
                     // Queues drain in a fixed order: configuration, results, attachments, then
@@ -257,7 +258,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 }
                 finally
                 {
-                    SynchroState ^= SynchroState.Downloading;
+                    SynchroState ^= SynchroState.DownloadingDataFromServer;
                 }
 
                 // This runs outside finally, so an exception that escapes the try leaves the
@@ -274,7 +275,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         {
             if (Monitor.TryEnter(this.m_lockS3UploadObject))
             {
-                SynchroState |= SynchroState.Uploading;
+                SynchroState |= SynchroState.SendingDataToServer;
                 try
                 {
                     DequeueAndUploadToS3(typeof(IConfigurationFile));
@@ -289,7 +290,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                 finally
                 {
                     // Clears the Uploading bit set at the start of this pass.
-                    SynchroState ^= SynchroState.Uploading;
+                    SynchroState ^= SynchroState.SendingDataToServer;
                 }
                 Monitor.Exit(this.m_lockS3UploadObject);
             }

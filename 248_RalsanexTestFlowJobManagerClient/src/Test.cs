@@ -121,7 +121,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         {
             var test = new Test(this.TestCategory, this.TestIdentifier)
             {
-                State = ObjectState.Created,
+                State = SyncObjectState.Dirty,
                 Results = new List<IResultFile>(),
                 TestCategory = this.TestCategory,
                 TestIdentifier = this.TestIdentifier,

@@ -76,11 +76,11 @@ namespace Ralsanex.TestFlow.JobManager.Client
     /// <returns>Liste d'elements "DIRTY" </returns>
     public override List<ITestCategory> GetDirtyItems()
     {
-      var items = Items.Where(i => i.State == (int)ObjectState.DIRTY).ToList();
+      var items = Items.Where(i => i.State == (int)SyncObjectState.Dirty).ToList();
 
       // Deleted categories are no longer in Items, so their DIRTY state has to be collected from
       // the deleted list as well.
-      items.AddRange(m_deletedTestCategories.Where(i => i.State == (int)ObjectState.DIRTY).ToList());
+      items.AddRange(m_deletedTestCategories.Where(i => i.State == (int)SyncObjectState.Dirty).ToList());
 
       return items;
     }
@@ -103,7 +103,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
 
       // Only deleted entries that have gone back to CLEAN are dropped; those still DIRTY stay
       // until they are synchronised.
-      m_deletedTestCategories.RemoveAll(i => i.State == (int)ObjectState.CLEAN);
+      m_deletedTestCategories.RemoveAll(i => i.State == (int)SyncObjectState.Synced);
     }
 
     /// <summary>
@@ -186,11 +186,11 @@ namespace Ralsanex.TestFlow.JobManager.Client
         ((ITestCategoryInternal)previousTestCategory).NextObjectUniqueIdentifier = testCategory.ObjectUniqueIdentifier;
         ((ITestCategoryInternal)nextTestCategory).PreviousObjectUniqueIdentifier = testCategory.ObjectUniqueIdentifier;
         
-        ((ISynchroObjectInternal)testCategory).State = (int)ObjectState.DIRTY;
+        ((ISynchroObjectInternal)testCategory).State = (int)SyncObjectState.Dirty;
         ((ISynchroObjectInternal)testCategory).TimeStamp = DateTime.UtcNow;
-        ((ISynchroObjectInternal)previousTestCategory).State = (int)ObjectState.DIRTY;
+        ((ISynchroObjectInternal)previousTestCategory).State = (int)SyncObjectState.Dirty;
         ((ISynchroObjectInternal)previousTestCategory).TimeStamp = DateTime.UtcNow;
-        ((ISynchroObjectInternal)nextTestCategory).State = (int)ObjectState.DIRTY;
+        ((ISynchroObjectInternal)nextTestCategory).State = (int)SyncObjectState.Dirty;
         ((ISynchroObjectInternal)nextTestCategory).TimeStamp = DateTime.UtcNow;
       }
       else if (previousTestCategory != null)
@@ -198,9 +198,9 @@ namespace Ralsanex.TestFlow.JobManager.Client
         ((ITestCategoryInternal)testCategory).PreviousObjectUniqueIdentifier = previousTestCategory.ObjectUniqueIdentifier;
         ((ITestCategoryInternal)previousTestCategory).NextObjectUniqueIdentifier = testCategory.ObjectUniqueIdentifier;
 
-        ((ISynchroObjectInternal)testCategory).State = (int)ObjectState.DIRTY;
+        ((ISynchroObjectInternal)testCategory).State = (int)SyncObjectState.Dirty;
         ((ISynchroObjectInternal)testCategory).TimeStamp = DateTime.UtcNow;
-        ((ISynchroObjectInternal)previousTestCategory).State = (int)ObjectState.DIRTY;
+        ((ISynchroObjectInternal)previousTestCategory).State = (int)SyncObjectState.Dirty;
         ((ISynchroObjectInternal)previousTestCategory).TimeStamp = DateTime.UtcNow;
       }
       
@@ -238,11 +238,11 @@ namespace Ralsanex.TestFlow.JobManager.Client
         ((ITestCategoryInternal)nextTestCategory).PreviousObjectUniqueIdentifier = testCategory.ObjectUniqueIdentifier;
         ((ITestCategoryInternal)preTestCategory).NextObjectUniqueIdentifier = testCategory.ObjectUniqueIdentifier;
         
-        ((ISynchroObjectInternal)testCategory).State = (int)ObjectState.DIRTY;
+        ((ISynchroObjectInternal)testCategory).State = (int)SyncObjectState.Dirty;
         ((ISynchroObjectInternal)testCategory).TimeStamp = DateTime.UtcNow;
-        ((ISynchroObjectInternal)nextTestCategory).State = (int)ObjectState.DIRTY;
+        ((ISynchroObjectInternal)nextTestCategory).State = (int)SyncObjectState.Dirty;
         ((ISynchroObjectInternal)nextTestCategory).TimeStamp = DateTime.UtcNow;
-        ((ISynchroObjectInternal)preTestCategory).State = (int)ObjectState.DIRTY;
+        ((ISynchroObjectInternal)preTestCategory).State = (int)SyncObjectState.Dirty;
         ((ISynchroObjectInternal)preTestCategory).TimeStamp = DateTime.UtcNow;
       }
       else if (nextTestCategory != null)
@@ -250,9 +250,9 @@ namespace Ralsanex.TestFlow.JobManager.Client
         ((ITestCategoryInternal)testCategory).NextObjectUniqueIdentifier = nextTestCategory.ObjectUniqueIdentifier;
         ((ITestCategoryInternal)nextTestCategory).PreviousObjectUniqueIdentifier = testCategory.ObjectUniqueIdentifier;
 
-        ((ISynchroObjectInternal)testCategory).State = (int)ObjectState.DIRTY;
+        ((ISynchroObjectInternal)testCategory).State = (int)SyncObjectState.Dirty;
         ((ISynchroObjectInternal)testCategory).TimeStamp = DateTime.UtcNow;
-        ((ISynchroObjectInternal)nextTestCategory).State = (int)ObjectState.DIRTY;
+        ((ISynchroObjectInternal)nextTestCategory).State = (int)SyncObjectState.Dirty;
         ((ISynchroObjectInternal)nextTestCategory).TimeStamp = DateTime.UtcNow;
       }
 
@@ -287,7 +287,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
           
         // Both sides get the same timestamp and are marked DIRTY, because both links changed.
         previousTestCat.TimeStamp = currentTestCat.TimeStamp = DateTime.UtcNow;
-        previousTestCat.State = currentTestCat.State = (int)ObjectState.DIRTY;
+        previousTestCat.State = currentTestCat.State = (int)SyncObjectState.Dirty;
       }
     }
 
@@ -314,7 +314,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
           // server copy gets pushed back to this client.
           if (m_canDeleteTestCategory != null && !m_canDeleteTestCategory(testCategory))
           {
-            ((ISynchroObjectInternal)testCategory).State = (int) ObjectState.DIRTY;
+            ((ISynchroObjectInternal)testCategory).State = (int) SyncObjectState.Dirty;
             ((ISynchroObjectInternal)testCategory).TimeStamp = DateTime.UtcNow;
             continue;
           }
@@ -327,7 +327,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
           if (!areSyncEntities)
           {
             ((ISynchroObjectInternal)testCategory).IsDeleted = true;
-            ((ISynchroObjectInternal)testCategory).State = (int) ObjectState.DIRTY;
+            ((ISynchroObjectInternal)testCategory).State = (int) SyncObjectState.Dirty;
             ((ISynchroObjectInternal)testCategory).TimeStamp = DateTime.UtcNow;
           }
 
@@ -348,9 +348,9 @@ namespace Ralsanex.TestFlow.JobManager.Client
             if (!areSyncEntities)
             {
               ((ISynchroObjectInternal)previousTestCategory).TimeStamp = DateTime.UtcNow;
-              ((ISynchroObjectInternal)previousTestCategory).State = (int)ObjectState.DIRTY;
+              ((ISynchroObjectInternal)previousTestCategory).State = (int)SyncObjectState.Dirty;
               ((ISynchroObjectInternal)nextTestCategory).TimeStamp = DateTime.UtcNow;
-              ((ISynchroObjectInternal)nextTestCategory).State = (int)ObjectState.DIRTY;
+              ((ISynchroObjectInternal)nextTestCategory).State = (int)SyncObjectState.Dirty;
             }
           }
             else if (previousTestCategory == null && nextTestCategory != null)
@@ -360,7 +360,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             if (!areSyncEntities)
             {
               ((ISynchroObjectInternal)nextTestCategory).TimeStamp = DateTime.UtcNow;
-              ((ISynchroObjectInternal)nextTestCategory).State = (int)ObjectState.DIRTY;
+              ((ISynchroObjectInternal)nextTestCategory).State = (int)SyncObjectState.Dirty;
             }
           }
           else if (previousTestCategory != null)
@@ -370,7 +370,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             if (!areSyncEntities)
             {
               ((ISynchroObjectInternal)previousTestCategory).TimeStamp = DateTime.UtcNow;
-              ((ISynchroObjectInternal)previousTestCategory).State = (int)ObjectState.DIRTY;
+              ((ISynchroObjectInternal)previousTestCategory).State = (int)SyncObjectState.Dirty;
             }
           }
         }

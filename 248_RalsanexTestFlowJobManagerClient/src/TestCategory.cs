@@ -48,7 +48,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                        NextObjectUniqueIdentifier = this.NextObjectUniqueIdentifier,
                        ObjectUniqueIdentifier = ObjectUniqueIdentifier,
                        PreviousObjectUniqueIdentifier = this.PreviousObjectUniqueIdentifier,
-                       State = ObjectState.Created,
+                       State = SyncObjectState.Dirty,
                        SubType = SubType,
                        TimeStamp = DateTime.UtcNow,
                        Type = Type,

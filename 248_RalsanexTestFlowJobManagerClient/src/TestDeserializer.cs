@@ -67,7 +67,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                             ObjectUniqueIdentifier = new Guid((string)jResult[Constants.ObjectUniqueIdentifierKey]),
                             FileName = (string) jResult[Constants.FileNameKey],
                             TimeStamp = jResult[Constants.TimeStampKey].Value<DateTime>(),
-                            State = UpdateStatus.Ok
+                            State = SyncObjectState.Synced
                         };
                     if (requireVersionCompatibility)
                     {
@@ -90,7 +90,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                                             Comment = (string) comments[Constants.CommentKey],
                                             TimeStamp = GetTimeStamp(comments[Constants.TimeStampKey]),
                                             TestId = test.ObjectUniqueIdentifier,
-                                            State = UpdateStatus.Ok,
+                                            State = SyncObjectState.Synced,
                                         };
                 if (requireVersionCompatibility)
                 {

@@ -66,7 +66,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                        NextObjectUniqueIdentifier = this.NextObjectUniqueIdentifier,
                        ObjectUniqueIdentifier = ObjectUniqueIdentifier,
                        PreviousObjectUniqueIdentifier = this.PreviousObjectUniqueIdentifier,
-                       State = ObjectState.Created,
+                       State = SyncObjectState.Dirty,
                        TimeStamp = DateTime.UtcNow,
                        CustomIdentifiers = CustomIdentifiers,
                        VersionInCompatibleFields = VersionInCompatibleFields,

@@ -116,7 +116,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             List<ITestIdentifier> result;
             // New and ServerMerge batches are appended without checking for duplicates or time
             // stamps. Every other type goes through the time-stamp merge.
-            if (receivedObjectType == ReceivedObjectType.New || receivedObjectType == ReceivedObjectType.ServerMerge)
+            if (receivedObjectType == ReceivedObjectType.JobDownload || receivedObjectType == ReceivedObjectType.JobDownload)
             {
                 lock (this.EntityLock)
                 {

@@ -42,7 +42,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         {
             lock (EntityLock)
             {
-                if (receivedObjectType == ReceivedObjectType.None || receivedObjectType == ReceivedObjectType.JobCreation)
+                if (receivedObjectType == ReceivedObjectType.JobDownload || receivedObjectType == ReceivedObjectType.JobDownload)
                 {
                     RawItems.AddRange(items);
                     return items;
@@ -184,8 +184,8 @@ namespace Ralsanex.TestFlow.JobManager.Client
         /// </summary>
         public override List<ITest> GetDirtyItems()
         {
-            var toNotSync = Items.Where(i => i.State == SynchroObjectState.Added).ToList();
-            toNotSync.AddRange(m_deletedTests.Where(i => i.State == SynchroObjectState.Added).ToList());
+            var toNotSync = Items.Where(i => i.State == SyncObjectState.Dirty).ToList();
+            toNotSync.AddRange(m_deletedTests.Where(i => i.State == SyncObjectState.Dirty).ToList());
             return toNotSync;
         }
 
@@ -318,7 +318,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
                     if (removed && !areSyncEntities)
                     {
                         ((ISynchroObjectInternal)testForDeletion).IsDeleted = true;
-                        ((ISynchroObjectInternal)testForDeletion).State = SynchroObjectState.Added;
+                        ((ISynchroObjectInternal)testForDeletion).State = SyncObjectState.Dirty;
                         ((ISynchroObjectInternal)testForDeletion).TimeStamp = DateTime.UtcNow;
                         m_deletedTests.Add(testForDeletion);
                     }

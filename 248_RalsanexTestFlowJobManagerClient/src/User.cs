@@ -14,7 +14,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
         public User()
         {
             ObjectUniqueIdentifier = Guid.NewGuid();
-            State = SynchroObjectState.Added;
+            State = SyncObjectState.Dirty;
             TimeStamp = DateTime.UtcNow;
             Tenant = new Tenant();
             VersionInCompatibleFields = string.Empty;

@@ -22,7 +22,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             ObjectUniqueIdentifier = Guid.NewGuid();
             TimeStamp = DateTime.UtcNow;
             this.PredefinedComment = string.Empty;
-            State = ObjectState.Created;
+            State = SyncObjectState.Dirty;
         }
 
         #region Implementation of IUserCommentInternal
@@ -46,7 +46,7 @@ namespace Ralsanex.TestFlow.JobManager.Client
             {
                 Comment = this.Comment,
                 PredefinedComment = this.PredefinedComment,
-                State = ObjectState.Created,
+                State = SyncObjectState.Dirty,
                 TimeStamp = DateTime.UtcNow,
                 VersionInCompatibleFields = VersionInCompatibleFields
             };

@@ -9,6 +9,10 @@ namespace Ralsanex.TestFlow.JobManager.Definitions
         /// First member, so it is the value of an unset category.
         /// </summary>
         Default,
-        Custom
+        Custom,
+        Test,
+        Environment,
+        Poi,
+        Result
     }
 }

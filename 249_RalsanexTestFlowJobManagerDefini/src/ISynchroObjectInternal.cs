@@ -9,9 +9,9 @@ namespace Ralsanex.TestFlow.JobManager.Definitions
     {
         new DateTime TimeStamp { set; }
 
-        new byte State { set; }
+        new byte State { get; set; }
 
-        new Guid ObjectUniqueIdentifier { set; }
+        new Guid ObjectUniqueIdentifier { get; set; }
 
         /// <summary>
         /// Version setter used during deserialization for backward compatibility.

@@ -5,7 +5,7 @@ namespace Ralsanex.TestFlow.JobManager.Definitions
     /// </summary>
     internal interface IUserInternal : IUser, IUserBasicInformationInternal
     {
-        new ITenant Tenant { set; }
+        new ITenant Tenant { get; set; }
 
         new string ServerSessionToken { set; }
  

@@ -239,7 +239,7 @@ namespace Ralsanex.TestFlow.JobManager.Definitions
         {
             // Drops only items both flagged deleted and in Valid state, meaning the deletion was
             // confirmed. Runs without EntityLock.
-            RawItems.RemoveAll(i => ((ISynchroObjectInternal)i).IsDeleted && i.State == SynchroObjectState.Valid);
+            RawItems.RemoveAll(i => ((ISynchroObjectInternal)i).IsDeleted && i.State == SyncObjectState.Synced);
         }
 
 
@@ -251,7 +251,7 @@ namespace Ralsanex.TestFlow.JobManager.Definitions
         {
             // Reading MasterItems triggers a pending delay load. Deleted items in New state are
             // included.
-            return MasterItems.Where(i => i.State == SynchroObjectState.New).ToList();
+            return MasterItems.Where(i => i.State == SyncObjectState.Dirty).ToList();
         }
 
         /// <summary>

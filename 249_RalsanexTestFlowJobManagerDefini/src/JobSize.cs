@@ -28,7 +28,12 @@ namespace Ralsanex.TestFlow.JobManager.Definitions
         /// <summary>
         /// The jobs are very large.
         /// </summary>
-        VeryLarge
+        VeryLarge,
+
+        /// <summary>
+        /// The job has no test.
+        /// </summary>
+        Empty
 
     }
 }

@@ -64,6 +64,16 @@ namespace Ralsanex.TestFlow.JobManager.Definitions
         /// <summary>
         /// Error code to indicate Sync Failure
         /// </summary>
-        SyncFail = 10
+        SyncFail = 10,
+
+        /// <summary>
+        /// The job was written by an incompatible version.
+        /// </summary>
+        InCompatibleVersion = 11,
+
+        /// <summary>
+        /// A file of the job could not be read or written.
+        /// </summary>
+        FileError = 12
     }
 }

@@ -64,6 +64,11 @@ namespace Ralsanex.TestFlow.JobManager.Definitions
         /// <summary>
         /// Indicates that some files of the job are not downloaded correctly.
         /// </summary>
-        PartialJobDownloadFail = 10
+        PartialJobDownloadFail = 10,
+
+        /// <summary>
+        /// The customer log file could not be written.
+        /// </summary>
+        ErrorWritingToCustomerLogFile = 11
     }
 }

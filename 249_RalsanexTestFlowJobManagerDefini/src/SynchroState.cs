@@ -35,6 +35,11 @@ namespace Ralsanex.TestFlow.JobManager.Definitions
         /// Client is busy in transfering Data from local to Disk file systems
         /// All the writing and reading of files should not be performed parallely.
         /// </summary>
-        WritingDataToLocalDisk = 0x10
+        WritingDataToLocalDisk = 0x10,
+
+        /// <summary>
+        /// The network is down.
+        /// </summary>
+        OffLine = 0x20
     }
 }

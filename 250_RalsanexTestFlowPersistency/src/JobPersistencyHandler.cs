@@ -1005,7 +1005,7 @@ namespace Ralsanex.TestFlow.Persistency
         {
             // Batchwise is the fallback when the column is missing or holds a value that cannot be
             // parsed.
-            var jobTestExecutionOrder = TestExecutionOrder.Batchwise;
+            var jobTestExecutionOrder = TestExecutionOrder.AllTestForSameTestType;
             try
             {
                 jobTestExecutionOrder = (TestExecutionOrder)Enum.Parse(typeof(TestExecutionOrder), sqLiteDataReader["TestExecutionOrder"].ToString(), true);

@@ -374,7 +374,7 @@ namespace Ralsanex.TestFlow.Persistency
         {
             bool isUpdated = false;
             // For non-master jobs this returns false and writes nothing.
-            if (job.JobType == JobType.Master)
+            if (job.JobType == JobType.ServerJob)
             {
                 // Only master job is persisted as job summary.
                 isUpdated = UpdateJobSummarySyncStatus(((IJobInternal)job).IsJobSynced);
@@ -414,15 +414,15 @@ namespace Ralsanex.TestFlow.Persistency
                         {
                             // Each entity kind updates only its own summary columns. IsSynced is
                             // true only when the entity's state equals Synced.
-                            PersistJobSummaryUserCommentData(jobEntity.State.Equals((byte)State.Synced));
+                            PersistJobSummaryUserCommentData(jobEntity.State.Equals((byte)SyncObjectState.Synced));
                         }
                         else if (jobEntity is IAttachmentFile)
                         {
-                            PersistJobSummaryAttachmentData(jobEntity.State.Equals((byte)State.Synced));
+                            PersistJobSummaryAttachmentData(jobEntity.State.Equals((byte)SyncObjectState.Synced));
                         }
                         else if (jobEntity is IJob)
                         {
-                            PersistJobCategoryData(jobEntity.State.Equals((byte) State.Synced));
+                            PersistJobCategoryData(jobEntity.State.Equals((byte)SyncObjectState.Synced));
                         }
                         else
                         {
@@ -439,7 +439,7 @@ namespace Ralsanex.TestFlow.Persistency
                             }
                             // This also runs for entity types handled by neither inner branch,
                             // refreshing the timestamp and sync flag.
-                            UpdateJobSummary(m_job.ObjectUniqueIdentifier, jobEntity.State.Equals((byte)State.Synced));
+                            UpdateJobSummary(m_job.ObjectUniqueIdentifier, jobEntity.State.Equals((byte)SyncObjectState.Synced));
                         }
 
                         transaction.Commit();
@@ -483,7 +483,7 @@ namespace Ralsanex.TestFlow.Persistency
                                 var comments = jobEntities.FirstOrDefault();
                                 if (comments != null)
                                 {
-                                    PersistJobSummaryUserCommentData(comments.State.Equals((byte)State.Synced));
+                                    PersistJobSummaryUserCommentData(comments.State.Equals((byte)SyncObjectState.Synced));
                                 }
                             }
                             else if (jobEntities.ElementAt(0) is IAttachmentFile)
@@ -492,7 +492,7 @@ namespace Ralsanex.TestFlow.Persistency
                                 var attachments = jobEntities.FirstOrDefault();
                                 if (attachments != null)
                                 {
-                                    PersistJobSummaryAttachmentData(attachments.State.Equals((byte)State.Synced));
+                                    PersistJobSummaryAttachmentData(attachments.State.Equals((byte)SyncObjectState.Synced));
                                 }
                             }
                             else if (jobEntities.ElementAt(0) is IGeneralProperty)
@@ -505,7 +505,7 @@ namespace Ralsanex.TestFlow.Persistency
                                 // The batch counts as synced unless any property is in the Updated
                                 // state. This is a different rule from the single-entity path,
                                 // which requires the Synced state.
-                                UpdateJobSummary(m_job.ObjectUniqueIdentifier, !jobEntities.Any(jobEntity => jobEntity.State.Equals((byte)State.Updated)));
+                                UpdateJobSummary(m_job.ObjectUniqueIdentifier, !jobEntities.Any(jobEntity => jobEntity.State.Equals((byte)SyncObjectState.Dirty)));
                             }
                             else if (jobEntities.ElementAt(0) is IAssignee)
                             {
@@ -519,7 +519,7 @@ namespace Ralsanex.TestFlow.Persistency
                             else if (jobEntities.ElementAt(0) is IJob)
                             {
                                 var job = jobEntities.FirstOrDefault();
-                                PersistJobCategoryData(job.State.Equals((byte) State.Synced));
+                                PersistJobCategoryData(job.State.Equals((byte)SyncObjectState.Synced));
                             }
                             transaction.Commit();
                         }
@@ -575,16 +575,16 @@ namespace Ralsanex.TestFlow.Persistency
                         }
                         else if (jobEntity is IUserComment)
                         {
-                            DeleteUserCommentSummary(jobEntity.State.Equals((byte)State.Synced));
+                            DeleteUserCommentSummary(jobEntity.State.Equals((byte)SyncObjectState.Synced));
                         }
                         else if (jobEntity is IAttachmentFile)
                         {
-                            DeleteAttachmentSummary(jobEntity.State.Equals((byte)State.Synced));
+                            DeleteAttachmentSummary(jobEntity.State.Equals((byte)SyncObjectState.Synced));
                         }
                         else if (jobEntity is IGeneralProperty)
                         {
                             m_generalPropertiesPersistencyHandler.DeleteJobEntity(jobEntity, keepWithFlag);
-                            UpdateJobSummary(m_job.ObjectUniqueIdentifier, jobEntity.State.Equals((byte)State.Synced));
+                            UpdateJobSummary(m_job.ObjectUniqueIdentifier, jobEntity.State.Equals((byte)SyncObjectState.Synced));
                         }
 
                         transaction.Commit();

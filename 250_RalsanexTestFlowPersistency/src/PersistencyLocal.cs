@@ -58,7 +58,7 @@ namespace Ralsanex.TestFlow.Persistency
 
             // SynchroState is a flag set; the flag is set with OR and cleared with XOR in finally,
             // so the XOR only clears it if nothing else toggled Reading in between.
-            SynchroState |= SynchroState.Reading;
+            SynchroState |= SynchroState.ReadingDataFromLocalDisk;
             try
             {
                 var jobFolder = Path.Combine(m_localPersistencyFolder, jobId.ToString());
@@ -73,7 +73,7 @@ namespace Ralsanex.TestFlow.Persistency
             }
             finally
             {
-                SynchroState ^= SynchroState.Reading;
+                SynchroState ^= SynchroState.ReadingDataFromLocalDisk;
             }
             return Job;
         }
@@ -84,7 +84,7 @@ namespace Ralsanex.TestFlow.Persistency
             m_jobPersistencyHandler = new JobPersistencyHandler(Job, m_localPersistencyOptions,
                 m_persistencyJobEntityFactory, m_sqLiteDataFactory, m_currentLoggedInUser);
 
-            SynchroState |= SynchroState.Writing;
+            SynchroState |= SynchroState.WritingDataToLocalDisk;
             try
             {
                 // The job database is written before the summary so the summary never lists a job
@@ -96,7 +96,7 @@ namespace Ralsanex.TestFlow.Persistency
             }
             finally
             {
-                SynchroState ^= SynchroState.Writing;
+                SynchroState ^= SynchroState.WritingDataToLocalDisk;
             }
             return true;
         }
@@ -108,7 +108,7 @@ namespace Ralsanex.TestFlow.Persistency
         /// </summary>
         public bool SaveBegin(IJob job)
         {
-            SynchroState |= SynchroState.Writing;
+            SynchroState |= SynchroState.WritingDataToLocalDisk;
             try
             {
                 Job = job;
@@ -129,7 +129,7 @@ namespace Ralsanex.TestFlow.Persistency
             }
             finally
             {
-                SynchroState ^= SynchroState.Writing;
+                SynchroState ^= SynchroState.WritingDataToLocalDisk;
             }
             return true;
         }
@@ -152,7 +152,7 @@ namespace Ralsanex.TestFlow.Persistency
             if (Job.JobType == JobType.InTransit)
             {
                 var jobInternal = (IJobInternal)Job;
-                jobInternal.JobType = JobType.Valid;
+                jobInternal.JobType = JobType.ServerJob;
             }
 
             m_jobSummaryPersistencyHandler = new JobSummaryPersistencyHandler(m_localPersistencyOptions,
@@ -186,7 +186,7 @@ namespace Ralsanex.TestFlow.Persistency
             {
                 try
                 {
-                    SynchroState |= SynchroState.Writing;
+                    SynchroState |= SynchroState.WritingDataToLocalDisk;
                     var shouldKeepHistory = keepHistory && m_localPersistencyOptions.IsHistoryRequire;
                     m_jobPersistencyHandler.UpdateJobEntity(entities, string.Empty, shouldKeepHistory);
                     if (m_jobSummaryPersistencyHandler != null)
@@ -196,7 +196,7 @@ namespace Ralsanex.TestFlow.Persistency
                 }
                 finally
                 {
-                    SynchroState ^= SynchroState.Writing;
+                    SynchroState ^= SynchroState.WritingDataToLocalDisk;
                 }
                 return true;
             }

@@ -101,7 +101,7 @@ namespace Ralsanex.TestFlow.Persistency
             UpdateAllSyncStatus(changeEntities);
 
             // Delete the cleared entities that are already synced
-            var clearEntities = changeEntities.Where(entity => ((ISynchroObjectInternal)entity).IsDeleted && entity.State == (byte)EntityPersistencyState.Synced);
+            var clearEntities = changeEntities.Where(entity => ((ISynchroObjectInternal)entity).IsDeleted && entity.State == (byte)SyncObjectState.Synced);
             // Where is lazy, so the filter runs against changeEntities only at this point, after
             // the sync status update.
             DeleteJobEntities(clearEntities.Cast<ISynchroObject>(), false);
@@ -182,7 +182,7 @@ namespace Ralsanex.TestFlow.Persistency
                         // State is checked here before the State column is read further down, so
                         // this test sees whatever State the factory gave the new object, not the
                         // stored value.
-                        if (testIdentifierEntity.State == (byte)EntityPersistencyState.Dirty)
+                        if (testIdentifierEntity.State == (byte)SyncObjectState.Dirty)
                         {
                             m_isAnyTestIdentifierDirty = true;
                         }

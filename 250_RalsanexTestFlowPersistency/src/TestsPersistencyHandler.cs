@@ -269,7 +269,7 @@ namespace Ralsanex.TestFlow.Persistency
 
                     // Tests that are flagged as deleted and now report Synced are removed from the
                     // table for good, together with their child files.
-                    IEnumerable<T> markedDeletedTestsSynced = testEntities.Where(entity => ((ISynchroObjectInternal)entity).IsDeleted && entity.State == (byte)EntityState.Synced);
+                    IEnumerable<T> markedDeletedTestsSynced = testEntities.Where(entity => ((ISynchroObjectInternal)entity).IsDeleted && entity.State == (byte)SyncObjectState.Synced);
                     DeleteJobEntities(markedDeletedTestsSynced.Cast<ISynchroObject>(), false);
                 }
             }
@@ -371,7 +371,7 @@ namespace Ralsanex.TestFlow.Persistency
                             ITest test = jobEntity;
 
                             // m_isAnyTestDirty is only ever set to true, never reset, by a read.
-                            if (test.State == (byte)EntityState.Dirty)
+                            if (test.State == (byte)SyncObjectState.Dirty)
                             {
                                 m_isAnyTestDirty = true;
                             }
@@ -590,7 +590,7 @@ namespace Ralsanex.TestFlow.Persistency
                     // saved, was re-saved with the same acquisition time, or is already synced
                     // produces no history.
                     if (m_testHistoryPersistencyHandler != null)
-                        if (existingTest != null && jobEntity.AcquisitionTime != existingTest.AcquisitionTime && existingTest.State == (byte)EntityState.Dirty)
+                        if (existingTest != null && jobEntity.AcquisitionTime != existingTest.AcquisitionTime && existingTest.State == (byte)SyncObjectState.Dirty)
                         {
                             // If the test is an iOLM/Partial test then save test and test configuration file history
                             if (existingTest.IsPartial)
@@ -600,7 +600,7 @@ namespace Ralsanex.TestFlow.Persistency
                             else
                             {
                                 // If the test ran for rest of the test verdicts then save the test and test configuration file history
-                                if (existingTest.Verdict != TestVerdict.NotStarted)
+                                if (existingTest.Verdict != TestVerdict.NotDone)
                                 {
                                     SaveTestHistory(out history, existingTest);
                                 }
@@ -831,7 +831,7 @@ namespace Ralsanex.TestFlow.Persistency
 
             // A test counts as partial only when its category type is iOLM and it has not been
             // started yet.
-            if (testdetails.Any() && (testdetails.FirstOrDefault().Type == "iOLM") && (testVerdict.Equals(TestVerdict.NotStarted)))
+            if (testdetails.Any() && (testdetails.FirstOrDefault().Type == "iOLM") && (testVerdict.Equals(TestVerdict.NotDone)))
             {
                 isPartial = true;
             }

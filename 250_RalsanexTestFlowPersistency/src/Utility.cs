@@ -19,7 +19,7 @@ namespace Ralsanex.TestFlow.Persistency
         /// Any text that does not match the exact format, including an empty one, yields
         /// DateTime.MinValue instead of throwing.
         /// </summary>
-        public static DateTime GetDateFromSqLiteString(string dateTime)
+        public static DateTime GetDateFromSqLiteString(this string dateTime)
         {
             try
             {

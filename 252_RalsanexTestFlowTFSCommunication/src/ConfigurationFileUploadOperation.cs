@@ -33,6 +33,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
             IUploadResult uploadResult = new UploadResult();
 
             m_jobId = uploadInput.JobId;
+            m_uploadInput = uploadInput;
 
             // Asks the server for the storage location before any bytes are sent; the PUT below
             // depends on its result.

@@ -11,15 +11,6 @@ using System.IO;
 namespace Ralsanex.TestFlow.TFSCommunication
 {
     /// <summary>
-    /// Shape of the JSON result file posted directly as a result: a Brief array and a Measurement
-    /// object, matched to JSON keys by Newtonsoft's case-insensitive property matching.
-    /// </summary>
-    class JsonMeasurementAndBrief
-    {
-        public JArray Brief { get; set; }
-        public JObject Measurement { get; set; }
-    }
-    /// <summary>
     /// Id and Type of a result entry, either read from a search or returned when a JSON result is
     /// created.
     /// </summary>
@@ -108,7 +99,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
 
                 // ServerList must contain a TestManager entry, or the indexer lookup fails before
                 // any request is sent.
-                var request = (HttpWebRequest)WebRequest.Create(string.Format(TmUrlConstants.UploadResultFileUrl(input.ServerList[ServerNames.TestManager]), extension));
+                var request = (HttpWebRequest)WebRequest.Create(string.Format(TmUrlConstants.UploadResultFileUrl(input.ServerList[ServerNames.TMServer]), extension));
                 request.ContentType = "application/x-www-form-urlencoded";
                 request.Method = "POST";
                 request.SendChunked = true;
@@ -200,7 +191,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
         private JsonIdTokenResponse SearchResultEntries(ITFSCommunicationInput input, string token)
         {
             // Search for result
-            var searchJsonResultUrl = string.Format(TmUrlConstants.ResultFileSearchUrl(input.ServerList[ServerNames.TestManager]), input.File.ObjectUniqueIdentifier.ToString());
+            var searchJsonResultUrl = string.Format(TmUrlConstants.ResultFileSearchUrl(input.ServerList[ServerNames.TMServer]), input.File.ObjectUniqueIdentifier.ToString());
             var searchJsonResultReq = SetupHttpRequest("GET", searchJsonResultUrl, token, "application/json");
             using (var searchJsonResultResp = (HttpWebResponse)searchJsonResultReq.GetResponse())
             {
@@ -244,7 +235,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
             var name = string.Empty;
             var resultId = jsonIdToken.Id;
 
-            var searchResultFileInfoAtTMUrl = string.Format(TmUrlConstants.DownloadResultFileInfoUrl(input.ServerList[ServerNames.TestManager]), resultId);
+            var searchResultFileInfoAtTMUrl = string.Format(TmUrlConstants.DownloadResultFileInfoUrl(input.ServerList[ServerNames.TMServer]), resultId);
             var resultFileInfos = GetResultFilesResponse(searchResultFileInfoAtTMUrl, token);
             if (resultFileInfos != null && resultFileInfos.Length > 0)
             {
@@ -299,7 +290,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
         {
             if (!string.IsNullOrEmpty(input.FilePath))
             {
-                var request = (HttpWebRequest)WebRequest.Create(string.Format(TmUrlConstants.UploadResultFileInfoUrl(input.ServerList[ServerNames.TestManager]), jsonIdToken.Id));
+                var request = (HttpWebRequest)WebRequest.Create(string.Format(TmUrlConstants.UploadResultFileInfoUrl(input.ServerList[ServerNames.TMServer]), jsonIdToken.Id));
                 request.ContentType = "application/x-www-form-urlencoded";
                 request.Method = "POST";
                 request.SendChunked = true;
@@ -349,7 +340,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
         {
             var extension = Path.GetExtension(input.FilePath).Replace(".", string.Empty);
 
-            var request = (HttpWebRequest)WebRequest.Create(string.Format(TmUrlConstants.UploadResultFileUrl(input.ServerList[ServerNames.TestManager]), extension));
+            var request = (HttpWebRequest)WebRequest.Create(string.Format(TmUrlConstants.UploadResultFileUrl(input.ServerList[ServerNames.TMServer]), extension));
             request.ContentType = "application/x-www-form-urlencoded";
             request.Method = "POST";
             request.SendChunked = true;
@@ -408,7 +399,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
         {
             if (!string.IsNullOrEmpty(input.FilePath))
             {
-                var request = (HttpWebRequest)WebRequest.Create(string.Format(TmUrlConstants.PatchUploadResultFileInfoUrl(input.ServerList[ServerNames.TestManager]), resultId, fileId));
+                var request = (HttpWebRequest)WebRequest.Create(string.Format(TmUrlConstants.PatchUploadResultFileInfoUrl(input.ServerList[ServerNames.TMServer]), resultId, fileId));
                 request.ContentType = "application/x-www-form-urlencoded";
                 request.Method = "PATCH";
                 request.SendChunked = true;
@@ -548,7 +539,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
         {
             var extension = Path.GetExtension(input.FilePath).Replace(".", string.Empty);
 
-            var request = (HttpWebRequest)WebRequest.Create(string.Format(TmUrlConstants.UploadResultFileUrl(input.ServerList[ServerNames.TestManager]), extension));
+            var request = (HttpWebRequest)WebRequest.Create(string.Format(TmUrlConstants.UploadResultFileUrl(input.ServerList[ServerNames.TMServer]), extension));
             request.ContentType = "application/x-www-form-urlencoded";
             request.Method = "POST";
             request.SendChunked = true;

@@ -11,7 +11,7 @@ namespace Ralsanex.TestFlow.TFSCommunication
         {
             // The template's placeholder {0} takes the job id and {1} the test id; needs a TFS
             // entry in ServerList.
-            return string.Format(TFSUrlConstants.UploadTestAttachmentFileUrl(input.ServerList[ServerNames.TFS]), input.JobId, input.TestId);
+            return string.Format(TFSUrlConstants.UploadTestAttachmentFileUrl(input.ServerList[ServerNames.TFSServer]), input.JobId, input.TestId);
         }
     }
 }

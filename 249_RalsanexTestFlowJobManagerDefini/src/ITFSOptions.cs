@@ -1,0 +1,9 @@
+namespace Ralsanex.TestFlow.JobManager.Definitions
+{
+    /// <summary>
+    /// Options of the file server operations.
+    /// </summary>
+    public interface ITFSOptions : ICopy<ITFSOptions>
+    {
+    }
+}
