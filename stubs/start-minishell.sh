@@ -1,21 +1,32 @@
 #!/usr/bin/env bash
 # Starts the platform shell (035) under Mono in a window (xvfb-run when no DISPLAY is set), after the
 # build: seeds the registry from stubs/registry/shell.reg.txt, puts the ApplicationRecorder stand-in
-# in place of the menu's power meter and fiber scope programs, and points the native stand-ins at the
-# RalleLix device file. The recorded launches go to $APPLICATION_RECORDER_FILE (default /tmp/minishell-launches.txt).
+# in place of the menu's power meter and fiber scope programs and of the SEDA module's application, and
+# points the native stand-ins at the RalleLix device file. The recorded launches go to
+# $APPLICATION_RECORDER_FILE (default /tmp/minishell-launches.txt).
 set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
 cd "$root"
 mkdir -p stubs/registry/bin
-for program in powermeter Ralsanex.FiberInspectionProbe; do
+for program in powermeter Ralsanex.FiberInspectionProbe Ralsanex.Otdr.StandardSeda iexplore WinVNC; do
   cp stubs/ApplicationRecorder/bin/Debug/net48/ApplicationRecorder.exe "stubs/registry/bin/$program.exe"
 done
+# The Programs tab's shortcuts, in the text form the ole32 stand-in reads (target, then arguments), in
+# the Programs folder (CSIDL 0x17, and the working directory: Mono names no Programs folder of the user).
+programs="$root/stubs/registry/bin/Programs"
+mkdir -p "$programs/TightVNC" "$programs/DORLEREX/Programs"
+printf '%s\n\n' "$root/stubs/registry/bin/iexplore.exe" > "$programs/Internet Explorer.lnk"
+printf '%s\n%s\n' "$root/stubs/registry/bin/WinVNC.exe" -run > "$programs/TightVNC/Launch TightVNC Server.lnk"
+printf '%s\n%s\n' "$root/stubs/registry/bin/WinVNC.exe" -kill > "$programs/TightVNC/Stop TightVNC Server.lnk"
+printf '%s\n\n' "$root/stubs/registry/bin/powermeter.exe" > "$programs/DORLEREX/Programs/Power Meter.lnk"
+export CSIDL_17="$programs"
 mono stubs/registry/bin/Debug/net48/RegistrySeed.exe stubs/registry/shell.reg.txt "$root"
 export MONO_IOMAP=all
 export LD_LIBRARY_PATH="$root/stubs/native/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
 export RALLELIX_DEVICE="$root/stubs/native/bin/rallelix-device.txt"
 export APPLICATION_RECORDER_FILE="${APPLICATION_RECORDER_FILE:-/tmp/minishell-launches.txt}"
-shell=035_RalsanexKernosMiniShell/bin/Debug/net48/Ralsanex.Kernos.MiniShell.exe
+shell="$root/035_RalsanexKernosMiniShell/bin/Debug/net48/Ralsanex.Kernos.MiniShell.exe"
+cd "$programs"
 if [ -n "${DISPLAY:-}" ]; then
   exec mono "$shell" "$@"
 else

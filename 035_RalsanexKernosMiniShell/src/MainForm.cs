@@ -1985,7 +1985,7 @@ namespace Ralsanex.Kernos.MiniShell
         appLinks.Add(IEShortcut);
 
       //TightVNC shortcuts
-      StringBuilder programFolder = new StringBuilder();
+      StringBuilder programFolder = new StringBuilder(260);
       SafeNativeMethods.SHGetFolderPath(IntPtr.Zero, 0x0017, IntPtr.Zero, 0, programFolder);
       string tightVnc = System.IO.Path.Combine(programFolder.ToString(), "TightVNC");
       if (Directory.Exists(tightVnc))

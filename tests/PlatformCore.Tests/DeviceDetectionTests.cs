@@ -25,13 +25,12 @@ namespace PlatformCore.Tests
             {
                 ProductManifestCollection products = detection.GetProductCatalog();
                 Assert.Equal(2, products.Count);
-                ModuleManifest otdr = products[0].ModuleManifest;
-                Assert.Equal(new Address(0, 0, 0, 0), otdr.Address);
-                Assert.Equal("OTDR-2", otdr.ModelName);
-                Assert.Equal("Optical Time Domain Reflectometer", otdr.Name);
-                Assert.Equal("5200451", otdr.SerialNumber);
-                Assert.Equal(0x2301, otdr.Id);
+                ModuleManifest seda = products[0].ModuleManifest;
+                Assert.Equal(new Address(0, 0, 0, 0), seda.Address);
+                Assert.Equal("5200451", seda.SerialNumber);
+                Assert.Equal(0x5000, seda.Id);
                 Assert.Equal("PM-1", products[1].ModuleManifest.ModelName);
+                Assert.Equal("Power Meter", products[1].ModuleManifest.Name);
 
                 FtbPlatformManifest platform = Assert.IsType<FtbPlatformManifest>(detection.GetPlatform());
                 Assert.Equal("FTB-200v2", platform.ModelName);

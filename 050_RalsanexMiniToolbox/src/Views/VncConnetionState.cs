@@ -116,8 +116,8 @@ namespace Ralsanex.MiniToolbox.Views
                 //position buffer after the number of structures is stored
                 IntPtr buffPos = buffer;
                 // The table starts with a 4-byte row count, so the first MIB_TCPROW begins 4 bytes
-                // in; casting the pointer to int assumes a 32-bit process.
-                buffPos = (IntPtr)((int)buffer + 4);
+                // in.
+                buffPos = (IntPtr)((long)buffer + 4);
 
                 //define our return variable with an appropriate size for the results
                 MIB_TCPROW[] tcpRows = new MIB_TCPROW[structCount];
@@ -133,7 +133,7 @@ namespace Ralsanex.MiniToolbox.Views
                     tcpRows[i] = (MIB_TCPROW)Marshal.PtrToStructure(
                         buffPos, typeof(MIB_TCPROW));
                     //move the position along so we can marshal the next struct
-                    buffPos = (IntPtr)((int)buffPos + structSz);
+                    buffPos = (IntPtr)((long)buffPos + structSz);
                 }
                 //return the array to the calling method
                 return tcpRows;

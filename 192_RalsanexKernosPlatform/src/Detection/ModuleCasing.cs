@@ -64,5 +64,9 @@ namespace Ralsanex.Kernos.Platform.Detection
         /// Indicates a ModuleX set of boxes which does not support platform detection or EEPROM access.
         /// </summary>
         ModuleX = 12,
+        /// <summary>
+        /// Casings of the CD/PMD (SEDA) modules' EEPROM (075), codes 0 to 4 there.
+        /// </summary>
+        AXS250 = 13, AXS500 = 14, IQ200 = 15, IQS500 = 16, FTB400 = 17,
     }
 }

@@ -507,3 +507,26 @@ int GetSystemPowerStatus(SYSTEM_POWER_STATUS *status)
         status->battery_flag |= 0x02;
     return 1;
 }
+
+/* ---- free disk space: 127 USBDataMover's MoveView asks it after an unexpected error ---- */
+#include <sys/statvfs.h>
+
+/* Answered from statvfs of the folder; backslashes are read as '/'. */
+int GetDiskFreeSpaceEx(const char *directoryName, long long *freeBytesAvailable, long long *totalBytes, long long *totalFreeBytes)
+{
+    char path[4096];
+    struct statvfs st;
+    size_t i;
+
+    if (directoryName == NULL || strlen(directoryName) >= sizeof path)
+        return 0;
+    for (i = 0; directoryName[i] != '\0'; i++)
+        path[i] = directoryName[i] == '\\' ? '/' : directoryName[i];
+    path[i] = '\0';
+    if (statvfs(path, &st) != 0)
+        return 0;
+    *freeBytesAvailable = (long long)st.f_bavail * st.f_frsize;
+    *totalBytes = (long long)st.f_blocks * st.f_frsize;
+    *totalFreeBytes = (long long)st.f_bfree * st.f_frsize;
+    return 1;
+}

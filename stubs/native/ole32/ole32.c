@@ -4,12 +4,19 @@
  * No COM server is installed here. Mono aborts the process when CoCreateInstance fails, so the
  * stand-in creates an object that answers IUnknown alone: casting it to the server's interface
  * fails with InvalidCastException (or gives null with "as"), which the callers catch.
+ * The shell link object (CLSID_ShellLink) is the OS's own and is served: its IShellLinkW and
+ * IPersistFile, up to the members the shell (035) and the launcher (062) call. A shortcut file is
+ * read in a plain text form: the target on its first line, the arguments on its second.
  */
+#include <stddef.h>
 #include <stdint.h>
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 
 #define E_NOINTERFACE ((int32_t)0x80004002)
+#define E_NOTIMPL ((int32_t)0x80004001)
+#define STG_E_FILENOTFOUND ((int32_t)0x80030002)
 
 typedef struct { uint32_t data1; uint16_t data2, data3; uint8_t data4[8]; } GUID;
 static const GUID IID_IUnknown = { 0, 0, 0, { 0xC0, 0, 0, 0, 0, 0, 0, 0x46 } };
@@ -48,9 +55,136 @@ static int32_t QueryInterface(object *o, const GUID *iid, void **result)
 
 static const unknown_vtbl vtbl = { QueryInterface, AddRef, Release };
 
+static const GUID CLSID_ShellLink = { 0x00021401, 0, 0, { 0xC0, 0, 0, 0, 0, 0, 0, 0x46 } };
+static const GUID IID_IShellLinkW = { 0x000214F9, 0, 0, { 0xC0, 0, 0, 0, 0, 0, 0, 0x46 } };
+static const GUID IID_IPersistFile = { 0x0000010B, 0, 0, { 0xC0, 0, 0, 0, 0, 0, 0, 0x46 } };
+
+typedef uint16_t WCHAR;
+typedef struct link link;
+typedef int32_t (*method)(void);
+/* IShellLinkW (GetPath ... GetArguments) and IPersistFile (GetClassID, IsDirty, Load) after IUnknown. */
+typedef struct { void *unknown[3]; method methods[8]; } link_vtbl;
+typedef struct { void *unknown[3]; method methods[3]; } persist_vtbl;
+struct link {
+	const link_vtbl *vtbl;
+	const persist_vtbl *persist;
+	uint32_t references;
+	WCHAR path[1024], arguments[1024];
+};
+
+static link *from_persist(void *p)
+{
+	return (link *)((char *)p - offsetof(link, persist));
+}
+
+static int32_t link_QueryInterface(link *l, const GUID *iid, void **result)
+{
+	if (memcmp(iid, &IID_IUnknown, sizeof(GUID)) == 0 || memcmp(iid, &IID_IShellLinkW, sizeof(GUID)) == 0)
+		*result = l;
+	else if (memcmp(iid, &IID_IPersistFile, sizeof(GUID)) == 0)
+		*result = &l->persist;
+	else {
+		*result = NULL;
+		return E_NOINTERFACE;
+	}
+	__sync_add_and_fetch(&l->references, 1);
+	return 0;
+}
+
+static uint32_t link_AddRef(link *l)
+{
+	return __sync_add_and_fetch(&l->references, 1);
+}
+
+static uint32_t link_Release(link *l)
+{
+	uint32_t references = __sync_sub_and_fetch(&l->references, 1);
+	if (references == 0)
+		free(l);
+	return references;
+}
+
+static int32_t persist_QueryInterface(void *p, const GUID *iid, void **result) { return link_QueryInterface(from_persist(p), iid, result); }
+static uint32_t persist_AddRef(void *p) { return link_AddRef(from_persist(p)); }
+static uint32_t persist_Release(void *p) { return link_Release(from_persist(p)); }
+
+static int32_t not_implemented(void)
+{
+	return E_NOTIMPL;
+}
+
+static void copy(WCHAR *to, int size, const WCHAR *from)
+{
+	int i;
+	for (i = 0; i < size - 1 && from[i] != 0; i++)
+		to[i] = from[i];
+	if (size > 0)
+		to[i] = 0;
+}
+
+static int32_t link_GetPath(link *l, WCHAR *file, int size, void *find_data, uint32_t flags)
+{
+	copy(file, size, l->path);
+	return l->path[0] != 0 ? 0 : 1; /* S_FALSE: no target */
+}
+
+static int32_t link_GetArguments(link *l, WCHAR *arguments, int size)
+{
+	copy(arguments, size, l->arguments);
+	return 0;
+}
+
+/* Reads the next line of the text form into a wide string. */
+static void read_line(FILE *f, WCHAR *to)
+{
+	char text[1024];
+	size_t i, n = 0;
+	if (fgets(text, sizeof text, f) != NULL)
+		for (n = strlen(text); n > 0 && (text[n - 1] == '\n' || text[n - 1] == '\r'); n--)
+			;
+	for (i = 0; i < n; i++)
+		to[i] = (unsigned char)text[i];
+	to[n] = 0;
+}
+
+static int32_t persist_Load(void *p, const WCHAR *name, uint32_t mode)
+{
+	link *l = from_persist(p);
+	char narrow[4096];
+	size_t i;
+	FILE *f;
+	for (i = 0; i < sizeof narrow - 1 && name[i] != 0; i++)
+		narrow[i] = name[i] == '\\' ? '/' : (char)name[i];
+	narrow[i] = 0;
+	if ((f = fopen(narrow, "r")) == NULL)
+		return STG_E_FILENOTFOUND;
+	read_line(f, l->path);
+	read_line(f, l->arguments);
+	fclose(f);
+	return 0;
+}
+
+static const link_vtbl shell_link_vtbl = {
+	{ link_QueryInterface, link_AddRef, link_Release },
+	{ (method)link_GetPath, not_implemented, not_implemented, not_implemented, not_implemented, not_implemented, not_implemented, (method)link_GetArguments }
+};
+static const persist_vtbl persist_file_vtbl = {
+	{ persist_QueryInterface, persist_AddRef, persist_Release },
+	{ not_implemented, not_implemented, (method)persist_Load }
+};
+
 int32_t CoCreateInstance(const GUID *clsid, void *outer, uint32_t context, const GUID *iid, void **result)
 {
-	object *o = malloc(sizeof *o);
+	object *o;
+	if (memcmp(clsid, &CLSID_ShellLink, sizeof(GUID)) == 0) {
+		link *l = calloc(1, sizeof *l);
+		l->vtbl = &shell_link_vtbl;
+		l->persist = &persist_file_vtbl;
+		l->references = 1;
+		*result = l;
+		return 0;
+	}
+	o = malloc(sizeof *o);
 	o->vtbl = &vtbl;
 	o->references = 1;
 	*result = o;

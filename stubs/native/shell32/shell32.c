@@ -1,18 +1,20 @@
 /* Stand-in for shell32.dll under Mono on Linux: the folder and file-information calls of the platform
    shell's Programs tab (035). A special folder is a directory named by the environment variable
    CSIDL_<number in hex> (e.g. CSIDL_17 for the common Programs folder); without it the folder does
-   not exist (E_FAIL). File information reports the file's attributes; no file is a shell link here,
-   since no shell link object can be created, and no icon is extracted. */
+   not exist (E_FAIL). File information reports the file's attributes, a file named *.lnk being a shell
+   link (read by the ole32 stand-in's shell link object); no icon is extracted. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <strings.h>
 #include <sys/stat.h>
 
 #define E_FAIL ((int32_t)0x80004005)
 #define MAX_PATH 260
 #define SHGFI_ICON 0x100
 #define SHGFI_ATTRIBUTES 0x800
+#define SFGAO_LINK 0x00010000u
 #define SFGAO_FOLDER 0x20000000u
 #define SFGAO_FILESYSTEM 0x40000000u
 
@@ -55,6 +57,7 @@ uintptr_t SHGetFileInfoW(const WCHAR *path, uint32_t file_attributes, SHFILEINFO
     if (stat(narrow, &st) != 0)
         return 0;
     if (flags & SHGFI_ATTRIBUTES)
-        info->attributes = SFGAO_FILESYSTEM | (S_ISDIR(st.st_mode) ? SFGAO_FOLDER : 0);
+        info->attributes = SFGAO_FILESYSTEM | (S_ISDIR(st.st_mode) ? SFGAO_FOLDER : 0)
+            | (i > 4 && strcasecmp(narrow + i - 4, ".lnk") == 0 ? SFGAO_LINK : 0);
     return 1;
 }
