@@ -60,7 +60,7 @@ namespace UpdateManager.Services
             // if not done earlier, then register with the ipc channel
             if ( ChannelServices.GetChannel ( "ipc" ) == null )
             {
-                ipcChannel = new IpcServerChannel ( props, null, secDescriptor );
+                ipcChannel = CreateIpcChannel ( props, secDescriptor );
                 ChannelServices.RegisterChannel ( ipcChannel, false );
               
             }
@@ -144,7 +144,7 @@ namespace UpdateManager.Services
             // if not done earlier, then register with the ipc channel
             if ( ChannelServices.GetChannel ( "ipc" ) == null )
             {
-                ipcChannel = new IpcServerChannel ( props, null, secDescriptor );
+                ipcChannel = CreateIpcChannel ( props, secDescriptor );
                 ChannelServices.RegisterChannel ( ipcChannel, false );
             }
             try
@@ -245,6 +245,29 @@ namespace UpdateManager.Services
 
 
         #endregion
+        /// <summary>
+        /// The IPC server channel, open to the accounts the DACL names. Mono's IpcServerChannel (a Unix
+        /// socket) has no constructor taking a security descriptor, so there the channel is made without it.
+        /// The service's objects call each other through ipc:// URLs; Mono would make that client channel
+        /// under the server channel's name ("unix") and refuse it, so there it is registered under its own.
+        /// </summary>
+        static IpcServerChannel CreateIpcChannel ( IDictionary props, CommonSecurityDescriptor secDescriptor )
+        {
+            if ( Type.GetType ( "Mono.Runtime" ) != null )
+            {
+                IDictionary clientProps = new Hashtable ( );
+                clientProps[ "name" ] = "ipc client";
+                ChannelServices.RegisterChannel ( new IpcClientChannel ( clientProps, null ), false );
+                return new IpcServerChannel ( props, null );
+            }
+            return CreateSecuredIpcChannel ( props, secDescriptor );
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl ( System.Runtime.CompilerServices.MethodImplOptions.NoInlining )]
+        static IpcServerChannel CreateSecuredIpcChannel ( IDictionary props, CommonSecurityDescriptor secDescriptor )
+        {
+            return new IpcServerChannel ( props, null, secDescriptor );
+        }
         static IpcServerChannel ipcChannel = null;
     }
 }

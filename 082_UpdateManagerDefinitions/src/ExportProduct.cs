@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.IO.Compression;
 
 namespace UpdateManager.Definitions
 {
@@ -44,8 +46,8 @@ namespace UpdateManager.Definitions
         }
 
         /// <summary>
-        /// Reads the package path but never writes a package; the returned result keeps its
-        /// default.
+        /// Writes a zip archive at destination holding, for each product, the files of the package
+        /// folder named after its manifest (the manifest, setup and help files).
         /// </summary>
         public ExportProductResult CreateExportPackage(string destination, IProductInformation[] productInformation)
         {
@@ -53,18 +55,59 @@ namespace UpdateManager.Definitions
             ISettingsManager settingsManager = (ISettingsManager)Activator.GetObject(typeof(ISettingsManager), IpcConstants.GetObjectIpcUrl("DorlerexUpdateManager.SettingsManager"));
             ISettingsInfo settingInfo = settingsManager.SettingInfo;
             string softwarePackagePath = settingInfo.SoftwarePackagePath; 
+            try
+            {
+                using (ZipArchive archive = new ZipArchive(File.Create(destination), ZipArchiveMode.Create))
+                {
+                    // A product read from the registry, not from a manifest, names no files.
+                    foreach (IProductInformation product in productInformation)
+                    {
+                        if (product.FileName != null)
+                            foreach (string file in Directory.GetFiles(softwarePackagePath, product.FileName + ".*"))
+                                archive.CreateEntryFromFile(file, Path.GetFileName(file));
+                    }
+                }
+                exportResult.Result = ExportResult.Success;
+            }
+            catch (Exception ex)
+            {
+                LogEntry.LogInstance.WriteLogEntry("CreateExportPackage " + ex.Message);
+                exportResult.Result = ExportResult.Failed;
+            }
             return exportResult;
         }
 
+        /// <summary>
+        /// Extracts a package made by CreateExportPackage into the package folder, replacing files
+        /// of the same name.
+        /// </summary>
         public void UncompressExport(string PackagePath)
         {            
             ISettingsManager settingsManager = (ISettingsManager)Activator.GetObject(typeof(ISettingsManager), IpcConstants.GetObjectIpcUrl("DorlerexUpdateManager.SettingsManager"));
             ISettingsInfo settingInfo = settingsManager.SettingInfo;
             string softwarePackagePath = settingInfo.SoftwarePackagePath;
+            Directory.CreateDirectory(softwarePackagePath);
+            using (ZipArchive archive = ZipFile.OpenRead(PackagePath))
+            {
+                foreach (ZipArchiveEntry entry in archive.Entries)
+                    entry.ExtractToFile(Path.Combine(softwarePackagePath, entry.Name), true);
+            }
         }
 
+        /// <summary>
+        /// Adds the file under its own name, replacing an entry of that name; the archive is
+        /// created when it does not exist.
+        /// </summary>
         public void AddToArchive(string zipFileName, string fileToAdd)
         {
+            using (ZipArchive archive = ZipFile.Open(zipFileName, ZipArchiveMode.Update))
+            {
+                string entryName = Path.GetFileName(fileToAdd);
+                ZipArchiveEntry existing = archive.GetEntry(entryName);
+                if (existing != null)
+                    existing.Delete();
+                archive.CreateEntryFromFile(fileToAdd, entryName);
+            }
         }
 
         #endregion

@@ -12,6 +12,7 @@ namespace UpdateManager.Definitions
         /// <summary>
         /// Export did not complete.
         /// </summary>
-        Failed
+        Failed,
+        Failure = Failed
     }
 }

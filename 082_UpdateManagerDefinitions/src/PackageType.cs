@@ -7,6 +7,15 @@ namespace UpdateManager.Definitions
     {
         ProductPack,
         ServicePack,
-        HotFix
+        HotFix,
+        /// <summary>
+        /// A full service pack, carried offline with its setup.
+        /// </summary>
+        ServicePackFull,
+        /// <summary>
+        /// Other names of a full product package.
+        /// </summary>
+        Release = ProductPack,
+        SOFTWARE = ProductPack
     }
 }

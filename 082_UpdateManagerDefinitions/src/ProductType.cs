@@ -12,6 +12,10 @@ namespace UpdateManager.Definitions
         /// <summary>
         /// The product type is a Dependency
         /// </summary>
-        Dependency
+        Dependency,
+        /// <summary>
+        /// A product in its own right, not a dependency.
+        /// </summary>
+        Product = UserSelected
     }
 }

@@ -12,6 +12,13 @@ namespace UpdateManager.Definitions
         /// <summary>
         /// Settings type User Given Location
         /// </summary>
-        UserGivenLocation
+        UserGivenLocation,
+        /// <summary>
+        /// The UI's names (132): the fixed software update folder, and the user's folder.
+        /// </summary>
+        DefaultLocation = SoftwareUpdate,
+        RemotableLocation = SoftwareUpdate,
+        LocalDir = SoftwareUpdate,
+        UserLocation = UserGivenLocation
     }
 }

@@ -16,6 +16,17 @@ namespace UpdateManager.Definitions
         /// <summary>
         /// Setup Result - GUID not found in the file
         /// </summary>
-        GUIDNOTFOUND
+        GUIDNOTFOUND,
+        /// <summary>
+        /// The UI's names (132) for a failed setup.
+        /// </summary>
+        Fail = Failed,
+        Failure = Failed,
+        /// <summary>
+        /// Outcomes the UI (132) shows; the setups run here do not report them.
+        /// </summary>
+        PartialError,
+        RestartRequired,
+        TimeOut
     }
 }

@@ -753,7 +753,7 @@ namespace UpdateManager.Definitions
         public static IProductInformation GetXmlInfo(FileInfo file, bool isAuthorizedCheck)
         {
             ProductInformation currentInfo = new ProductInformation();
-            return GetProductInfo(_settingsManager.SettingInfo.SoftwarePackagePath + @"\" + file);
+            return GetProductInfo(_settingsManager.SettingInfo.SoftwarePackagePath + @"\" + file.Name);
         }
 
         /// <summary>

@@ -1,0 +1,20 @@
+#!/usr/bin/env bash
+# Starts the update manager service (021) in console mode on the sample package folder
+# stubs/updatemanager-packages. It writes the service's settings file (package folder = that folder) where
+# the service reads it, Mono's CommonApplicationData (/usr/share/DORLEREX/UpdateManager/Settings.xml),
+# then runs the service; the device type is the one DetectPlatform.exe (stubs/DetectPlatform) answers.
+set -euo pipefail
+root="$(cd "$(dirname "$0")/.." && pwd)"
+mkdir -p /usr/share/DORLEREX/UpdateManager
+cat > /usr/share/DORLEREX/UpdateManager/Settings.xml <<EOF
+<?xml version="1.0"?>
+<UpdateManager>
+  <Settings>
+    <UserLocation>True</UserLocation>
+    <Path>$root/stubs/updatemanager-packages</Path>
+    <ShowOnlyRecentProductVersion>True</ShowOnlyRecentProductVersion>
+  </Settings>
+</UpdateManager>
+EOF
+export MONO_IOMAP=all
+exec mono "$root/021_UpdateManagerServices/bin/Debug/net48/UpdateManager.Services.exe" c
