@@ -535,7 +535,7 @@ namespace Ralsanex.Platform.GPS.Service
                 // Status 'A' marks a valid fix. 'V' or any other value leaves the quality Invalid,
                 // and the sentence is rejected below.
                 if (fields[2].Length == 1 && fields[2].ToUpper() == "A")
-                    fixQuality = Geocoordinate.FixQuality.Status;
+                    fixQuality = Geocoordinate.FixQuality.GPS_FIX;
                 latitude = DecodeNMEACoordinate(fields[3], fields[4]) as Latitude;
                 longitude = DecodeNMEACoordinate(fields[5], fields[6]) as Longitude;
                 double knots = 0;

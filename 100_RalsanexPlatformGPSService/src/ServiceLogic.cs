@@ -223,7 +223,7 @@ namespace Ralsanex.Platform.GPS.Service
             lastKnowPosition = null;
             mustDetect = 0;
 
-            gpsStatus = GpsState.NotDetected;
+            gpsStatus = GpsState.GpsNotDetected;
         }
 
         public void StopService()
@@ -319,6 +319,9 @@ namespace Ralsanex.Platform.GPS.Service
         /// </summary>
         private void SubscribeToRegeristryChange()
         {
+            // Mono has no WMI (System.Management throws NotImplementedException): there the key is not watched.
+            if (Type.GetType("Mono.Runtime") != null)
+                return;
             WqlEventQuery query = new WqlEventQuery(
                    string.Format("SELECT * FROM RegistryKeyChangeEvent WHERE Hive = 'HKEY_LOCAL_MACHINE' AND (KeyPath = '{0}')", SerialDetection.SerialComRegKey.Replace(@"\", @"\\")));
 
@@ -400,7 +403,8 @@ namespace Ralsanex.Platform.GPS.Service
 
             NMEA.Reset();
 
-            this.registryWatcher.Start();
+            if (this.registryWatcher != null)
+                this.registryWatcher.Start();
 
             int threadWaitMs = 100;
 
@@ -456,7 +460,7 @@ namespace Ralsanex.Platform.GPS.Service
                     ConsoleHelper.WriteLine(ex.ToString());
 
                     lock (gpsStatusLock)
-                        gpsStatus = GpsState.NotDetected;
+                        gpsStatus = GpsState.GpsNotDetected;
 
                     if (gpsPort != null)
                     {
@@ -500,7 +504,7 @@ namespace Ralsanex.Platform.GPS.Service
                     if (NMEA.IsCompleted)
                     {
                         lock (gpsStatusLock)
-                            gpsStatus = GpsState.Detected;
+                            gpsStatus = GpsState.ReceicingCoordinates;
 
                         lock (lastKnowPositionLock)
                         {
@@ -522,7 +526,7 @@ namespace Ralsanex.Platform.GPS.Service
                     if (NMEA.IsCompleted)
                     {
                         lock (gpsStatusLock)
-                            gpsStatus = GpsState.Detected;
+                            gpsStatus = GpsState.ReceicingCoordinates;
 
                         lock (lastKnowPositionLock)
                         {
@@ -537,7 +541,7 @@ namespace Ralsanex.Platform.GPS.Service
                 {
                     lock (gpsStatusLock)
                     {
-                        if (gpsStatus == GpsState.Detected)
+                        if (gpsStatus == GpsState.ReceicingCoordinates)
                         {
                             NMEA.Reset();
                             gpsStatus = GpsState.Searching;

@@ -221,6 +221,27 @@ namespace PlatformShell.Tests
         }
 
         [Fact]
+        public void TheTaskSwitcherListsAnotherWindowAndSwitchesToIt()
+        {
+            using (Form other = new Form { Text = "Second Program" })
+            {
+                other.Show();
+                Application.DoEvents();
+                AppSelector selector = new AppSelector();
+                selector.Show();
+                Ralsanex.Kernos.Windows.Forms.ListBox list = (Ralsanex.Kernos.Windows.Forms.ListBox)Field(selector, "listProcesses");
+                int index = Enumerable.Range(0, list.Items.Count).Single(i => list.Items[i].Text == "Second Program");
+                Assert.Equal(other.Handle, ((ProcessItem)list.Items[index].Tag).Handle);
+
+                list.SelectedIndex = index;
+                ((Button)Field(selector, "btnSwitchTo")).PerformClick();
+
+                Assert.True(selector.IsDisposed);
+                WaitFor(() => Form.ActiveForm == other);
+            }
+        }
+
+        [Fact]
         public void TheControlPanelsBroadcastReloadsTheStartupConfiguration()
         {
             using (MainForm form = ShowShell())

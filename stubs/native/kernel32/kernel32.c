@@ -11,9 +11,18 @@
  * is reached through the registers EPROM_DATA, EPROM_CTRL and EPROM_ADDRESS_LSB (185 eeprom/HostMemoryMap.cs);
  * writes stay in memory for the life of the process. No module firmware runs here: a FIFO read waits
  * its timeout and returns no data, FIFO writes are taken and dropped.
+ * Serial ports (the GPS service, 100): "\\.\COMn" opens the terminal device $SERIAL_PORTS_DIR/COMn when that
+ * variable is set (stubs/gps links its pseudo-terminal there), else /dev/ttyS<n-1>; the comm state, timeouts
+ * and purges become termios settings, and a read waits its total timeout for the bytes asked.
  * Win32 errors are returned through errno, which Mono reads for SetLastError.
  */
 #include <dlfcn.h>
+#include <fcntl.h>
+#include <poll.h>
+#include <sys/file.h>
+#include <sys/ioctl.h>
+#include <termios.h>
+#include <time.h>
 #include <errno.h>
 #include <pthread.h>
 #include <stdint.h>
@@ -24,6 +33,7 @@
 #include <unistd.h>
 
 #define ERROR_FILE_NOT_FOUND 2
+#define ERROR_ACCESS_DENIED 5
 #define ERROR_INVALID_HANDLE 6
 #define ERROR_INVALID_PARAMETER 87
 #define ERROR_MOD_NOT_FOUND 126
@@ -186,6 +196,217 @@ static int bus_control(uint32_t code, const uint8_t *in, uint32_t in_size, uint8
 	return result;
 }
 
+/* ---- serial ports ---- */
+
+#pragma pack(push, 1)
+typedef struct {
+	int32_t DCBlength, BaudRate, Bits1;
+	int16_t wReserved, XonLim, XoffLim;
+	uint8_t ByteSize, Parity, StopBits;
+	char XonChar, XoffChar, ErrorChar, EofChar, EvtChar;
+	int16_t wReserved2;
+} DCB;
+typedef struct { int32_t ReadIntervalTimeout, ReadTotalTimeoutMultiplier, ReadTotalTimeoutConstant, WriteTotalTimeoutMultiplier, WriteTotalTimeoutConstant; } COMMTIMEOUTS;
+typedef struct { int32_t fBitFields, cbInQue, cbOutQue; } COMSTAT;
+#pragma pack(pop)
+
+#define SERIAL_PORTS 16
+static struct serial { int fd; COMMTIMEOUTS timeouts; } serials[SERIAL_PORTS];
+
+static struct serial *serial_of(void *handle)
+{
+	struct serial *s = handle;
+	if (s >= serials && s < serials + SERIAL_PORTS && s->fd > 0)
+		return s;
+	errno = ERROR_INVALID_HANDLE;
+	return NULL;
+}
+
+/* "\\.\COMn": the device of COMn, opened exclusively like a Win32 comm port. */
+static void *open_serial(int number)
+{
+	char path[512];
+	const char *dir = getenv("SERIAL_PORTS_DIR");
+	int i, fd;
+	if (dir != NULL)
+		snprintf(path, sizeof path, "%s/COM%d", dir, number);
+	else
+		snprintf(path, sizeof path, "/dev/ttyS%d", number - 1);
+	for (i = 0; i < SERIAL_PORTS && serials[i].fd > 0; i++)
+		;
+	fd = i < SERIAL_PORTS ? open(path, O_RDWR | O_NOCTTY) : -1;
+	if (fd < 0) {
+		errno = ERROR_FILE_NOT_FOUND;
+		return (void *)(intptr_t)-1;
+	}
+	if (flock(fd, LOCK_EX | LOCK_NB) != 0) {
+		close(fd);
+		errno = ERROR_ACCESS_DENIED;
+		return (void *)(intptr_t)-1;
+	}
+	serials[i].fd = fd;
+	memset(&serials[i].timeouts, 0, sizeof serials[i].timeouts);
+	return &serials[i];
+}
+
+static const struct { int baud; speed_t speed; } speeds[] = {
+	{ 1200, B1200 }, { 2400, B2400 }, { 4800, B4800 }, { 9600, B9600 }, { 19200, B19200 },
+	{ 38400, B38400 }, { 57600, B57600 }, { 115200, B115200 }
+};
+
+int GetCommState(void *handle, DCB *dcb)
+{
+	struct serial *s = serial_of(handle);
+	struct termios t;
+	size_t i;
+	if (s == NULL || tcgetattr(s->fd, &t) != 0)
+		return 0;
+	memset(dcb, 0, sizeof *dcb);
+	dcb->DCBlength = sizeof *dcb;
+	for (i = 0; i < sizeof speeds / sizeof speeds[0]; i++)
+		if (cfgetispeed(&t) == speeds[i].speed)
+			dcb->BaudRate = speeds[i].baud;
+	dcb->ByteSize = (t.c_cflag & CSIZE) == CS7 ? 7 : 8;
+	dcb->Parity = (t.c_cflag & PARENB) ? ((t.c_cflag & PARODD) ? 1 : 2) : 0;
+	dcb->StopBits = (t.c_cflag & CSTOPB) ? 2 : 0;
+	return 1;
+}
+
+/* Raw mode with the DCB's rate, data bits, parity (none, odd, even) and stop bits. */
+int SetCommState(void *handle, DCB *dcb)
+{
+	struct serial *s = serial_of(handle);
+	struct termios t;
+	size_t i;
+	if (s == NULL || tcgetattr(s->fd, &t) != 0)
+		return 0;
+	cfmakeraw(&t);
+	for (i = 0; i < sizeof speeds / sizeof speeds[0]; i++)
+		if (dcb->BaudRate == speeds[i].baud)
+			cfsetspeed(&t, speeds[i].speed);
+	t.c_cflag = (t.c_cflag & ~(CSIZE | PARENB | PARODD | CSTOPB)) | CLOCAL | CREAD | (dcb->ByteSize == 7 ? CS7 : CS8);
+	if (dcb->Parity == 1 || dcb->Parity == 2)
+		t.c_cflag |= PARENB | (dcb->Parity == 1 ? PARODD : 0);
+	if (dcb->StopBits == 2)
+		t.c_cflag |= CSTOPB;
+	return tcsetattr(s->fd, TCSANOW, &t) == 0;
+}
+
+/* Reads "baud=4800 parity=N data=8 stop=1". */
+static int build_dcb(const char *def, DCB *dcb)
+{
+	char parity = 'N';
+	int baud = 0, data = 8, stop = 1;
+	if (sscanf(def, "baud=%d parity=%c data=%d stop=%d", &baud, &parity, &data, &stop) < 1) {
+		errno = ERROR_INVALID_PARAMETER;
+		return 0;
+	}
+	dcb->BaudRate = baud;
+	dcb->Parity = strchr("NOEMS", parity) != NULL && parity ? (uint8_t)(strchr("NOEMS", parity) - "NOEMS") : 0;
+	dcb->ByteSize = (uint8_t)data;
+	dcb->StopBits = stop == 2 ? 2 : 0;
+	return 1;
+}
+
+int BuildCommDCBA(const char *def, DCB *dcb)
+{
+	return build_dcb(def, dcb);
+}
+
+int BuildCommDCBW(const WCHAR *def, DCB *dcb)
+{
+	char text[128];
+	size_t i;
+	for (i = 0; i + 1 < sizeof text && def[i]; i++)
+		text[i] = (char)def[i];
+	text[i] = 0;
+	return build_dcb(text, dcb);
+}
+
+int SetupComm(void *handle, uint32_t in_queue, uint32_t out_queue)
+{
+	return serial_of(handle) != NULL;
+}
+
+int SetCommTimeouts(void *handle, COMMTIMEOUTS *timeouts)
+{
+	struct serial *s = serial_of(handle);
+	if (s == NULL)
+		return 0;
+	s->timeouts = *timeouts;
+	return 1;
+}
+
+int ClearCommError(void *handle, uint32_t *errors, COMSTAT *stat)
+{
+	struct serial *s = serial_of(handle);
+	int queued = 0;
+	if (s == NULL)
+		return 0;
+	ioctl(s->fd, FIONREAD, &queued);
+	if (errors)
+		*errors = 0;
+	if (stat) {
+		memset(stat, 0, sizeof *stat);
+		stat->cbInQue = queued;
+	}
+	return 1;
+}
+
+/* PURGE_RXCLEAR (8) and PURGE_TXCLEAR (4) drop the queued input and output. */
+int PurgeComm(void *handle, uint32_t flags)
+{
+	struct serial *s = serial_of(handle);
+	if (s == NULL)
+		return 0;
+	if (flags & 8)
+		tcflush(s->fd, TCIFLUSH);
+	if (flags & 4)
+		tcflush(s->fd, TCOFLUSH);
+	return 1;
+}
+
+/* Returns once the bytes asked have come or the total read timeout (constant + multiplier * size) has passed. */
+int ReadFile(void *handle, uint8_t *buffer, uint32_t size, uint32_t *read_count, void *overlapped)
+{
+	struct serial *s = serial_of(handle);
+	struct timespec now, end;
+	uint32_t done = 0;
+	long total;
+	if (read_count)
+		*read_count = 0;
+	if (s == NULL)
+		return 0;
+	total = s->timeouts.ReadTotalTimeoutConstant + (long)s->timeouts.ReadTotalTimeoutMultiplier * size;
+	clock_gettime(CLOCK_MONOTONIC, &end);
+	end.tv_sec += total / 1000;
+	end.tv_nsec += (total % 1000) * 1000000L;
+	if (end.tv_nsec >= 1000000000L) {
+		end.tv_sec++;
+		end.tv_nsec -= 1000000000L;
+	}
+	while (done < size) {
+		struct pollfd p = { s->fd, POLLIN, 0 };
+		long left;
+		ssize_t n;
+		clock_gettime(CLOCK_MONOTONIC, &now);
+		left = (end.tv_sec - now.tv_sec) * 1000 + (end.tv_nsec - now.tv_nsec) / 1000000L;
+		if (left <= 0 || poll(&p, 1, (int)left) <= 0)
+			break;
+		n = read(s->fd, buffer + done, size - done);
+		if (n <= 0) {
+			if (read_count)
+				*read_count = done;
+			errno = ERROR_DEVICE_NOT_CONNECTED;
+			return 0;
+		}
+		done += (uint32_t)n;
+	}
+	if (read_count)
+		*read_count = done;
+	return 1;
+}
+
 /* ---- files and handles ---- */
 
 static void *open_file(int is_bus)
@@ -196,22 +417,33 @@ static void *open_file(int is_bus)
 	return (void *)(intptr_t)-1;
 }
 
-/* Only the bus driver's device exists; every other file or device is not found. */
-void *CreateFileW(const WCHAR *name, uint32_t access, uint32_t share, void *security, uint32_t disposition, uint32_t flags, void *template_file)
-{
-	const char *bus = "\\\\.\\RalleLix";
-	for (; name != NULL && *bus && *name == (WCHAR)*bus; name++, bus++)
-		;
-	return open_file(name != NULL && *bus == 0 && *name == 0);
-}
-
+/* Only the bus driver's device and the serial ports exist; every other file or device is not found. */
 void *CreateFileA(const char *name, uint32_t access, uint32_t share, void *security, uint32_t disposition, uint32_t flags, void *template_file)
 {
+	int number;
+	char end;
+	if (name != NULL && sscanf(name, "\\\\.\\COM%d%c", &number, &end) == 1 && number > 0)
+		return open_serial(number);
 	return open_file(name != NULL && strcmp(name, "\\\\.\\RalleLix") == 0);
+}
+
+void *CreateFileW(const WCHAR *name, uint32_t access, uint32_t share, void *security, uint32_t disposition, uint32_t flags, void *template_file)
+{
+	char text[64];
+	size_t i;
+	for (i = 0; name != NULL && i + 1 < sizeof text && name[i]; i++)
+		text[i] = (char)name[i];
+	text[i] = 0;
+	return CreateFileA(name != NULL && name[i] == 0 ? text : NULL, access, share, security, disposition, flags, template_file);
 }
 
 int CloseHandle(void *handle)
 {
+	struct serial *s = serial_of(handle);
+	if (s != NULL) {
+		close(s->fd);
+		s->fd = 0;
+	}
 	return 1;
 }
 
@@ -529,4 +761,15 @@ int GetDiskFreeSpaceEx(const char *directoryName, long long *freeBytesAvailable,
     *totalBytes = (long long)st.f_blocks * st.f_frsize;
     *totalFreeBytes = (long long)st.f_bfree * st.f_frsize;
     return 1;
+}
+
+/* ---- execution state: 084 battery calibration keeps the system and display awake during a cycle ---- */
+
+/* No power manager suspends this system: the state is kept and the previous one returned. */
+uint32_t SetThreadExecutionState(uint32_t flags)
+{
+    static uint32_t execution_state = 0x80000000; /* ES_CONTINUOUS */
+    uint32_t previous = execution_state;
+    execution_state = flags;
+    return previous;
 }

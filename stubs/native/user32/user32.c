@@ -34,8 +34,9 @@ void *CallNextHookEx(void *hhk, int nCode, void *wParam, void *lParam)
 /* The platform shell's (035) and the launcher's (062) calls. Mono's Windows Forms keeps its windows
    in X11, where no Win32 window list exists: the stand-in keeps the state the callers set (hot keys,
    registered messages, window longs, the foreground and minimized windows) and answers from it.
-   Window enumeration reports no windows, so nothing is found to bring forward; shutting Windows
-   down is refused (ERROR_PRIVILEGE_NOT_HELD). */
+   The window calls of the task switcher and of the launcher's window search (enumeration, titles,
+   owners, visibility, raising and minimizing) act on the X11 top-level windows of the display as
+   well (see below); shutting Windows down is refused (ERROR_PRIVILEGE_NOT_HELD). */
 #include <errno.h>
 #include <stdint.h>
 #include <string.h>
@@ -55,6 +56,254 @@ static int registered_count;
 static struct { void *hwnd; int index; int value; } window_longs[MAX_ENTRIES];
 static int window_long_count;
 static void *foreground, *iconic[MAX_ENTRIES];
+
+/* The X11 top-level windows of $DISPLAY, through libX11.so.6 loaded at first use (no X11 headers
+   at build time: the few Xlib types and calls used are declared here). A top-level window is a
+   mapped, not override-redirect child of the root, or under a reparenting window manager the
+   titled window inside its frame. Mono's Windows Forms gives each form a titled X window holding
+   a client window whose id is Form.Handle: a top-level is reported by its first child when it has
+   one, and any handle is taken back to its titled ancestor for its title, owner (WM_TRANSIENT_FOR)
+   and state. Without a display, or without libX11, no window is known. X errors of this
+   connection (a handle that is no X window) are ignored; others go on to the handler in place. */
+#include <dlfcn.h>
+#include <pthread.h>
+
+#define WM_GETTEXT 0x000D
+#define GWL_EXSTYLE (-20)
+#define WS_EX_TOOLWINDOW 0x00000080
+#define IS_UNVIEWABLE 1
+#define IS_VIEWABLE 2
+#define ICONIC_STATE 3
+
+typedef unsigned long XWindow, XAtom;
+typedef struct {
+    int x, y, width, height, border_width, depth;
+    void *visual;
+    XWindow root;
+    int class_, bit_gravity, win_gravity, backing_store;
+    unsigned long backing_planes, backing_pixel;
+    int save_under;
+    unsigned long colormap;
+    int map_installed, map_state;
+    long all_event_masks, your_event_mask, do_not_propagate_mask;
+    int override_redirect;
+    void *screen;
+} XWindowAttributes;
+typedef union {
+    struct { int type; unsigned long serial; int send_event; void *display; XWindow window; XAtom message_type; int format; long l[5]; } client;
+    long pad[24];
+} XEvent;
+typedef int (*XErrorHandler)(void *display, void *error);
+
+static struct {
+    void *(*OpenDisplay)(const char *);
+    XWindow (*DefaultRootWindow)(void *);
+    int (*DefaultScreen)(void *);
+    int (*QueryTree)(void *, XWindow, XWindow *, XWindow *, XWindow **, unsigned *);
+    int (*GetWindowAttributes)(void *, XWindow, XWindowAttributes *);
+    int (*FetchName)(void *, XWindow, char **);
+    XAtom (*InternAtom)(void *, const char *, int);
+    int (*GetWindowProperty)(void *, XWindow, XAtom, long, long, int, XAtom, XAtom *, int *, unsigned long *, unsigned long *, unsigned char **);
+    int (*GetTransientForHint)(void *, XWindow, XWindow *);
+    int (*RaiseWindow)(void *, XWindow);
+    int (*SetInputFocus)(void *, XWindow, int, unsigned long);
+    int (*MapWindow)(void *, XWindow);
+    int (*IconifyWindow)(void *, XWindow, int);
+    int (*SendEvent)(void *, XWindow, int, long, XEvent *);
+    int (*Sync)(void *, int);
+    int (*Free)(void *);
+    XErrorHandler (*SetErrorHandler)(XErrorHandler);
+} x;
+static void *display;
+static XWindow root;
+static pthread_mutex_t x_lock = PTHREAD_MUTEX_INITIALIZER;
+static XErrorHandler previous_handler;
+
+static int x_load(void)
+{
+    static int tried;
+    void *lib;
+    if (tried)
+        return display != NULL;
+    tried = 1;
+    if (getenv("DISPLAY") == NULL || (lib = dlopen("libX11.so.6", RTLD_LAZY)) == NULL)
+        return 0;
+#define X_CALL(name) if ((*(void **)&x.name = dlsym(lib, "X" #name)) == NULL) return 0;
+    X_CALL(OpenDisplay) X_CALL(DefaultRootWindow) X_CALL(DefaultScreen) X_CALL(QueryTree)
+    X_CALL(GetWindowAttributes) X_CALL(FetchName) X_CALL(InternAtom) X_CALL(GetWindowProperty)
+    X_CALL(GetTransientForHint) X_CALL(RaiseWindow) X_CALL(SetInputFocus) X_CALL(MapWindow)
+    X_CALL(IconifyWindow) X_CALL(SendEvent) X_CALL(Sync) X_CALL(Free) X_CALL(SetErrorHandler)
+#undef X_CALL
+    if ((display = x.OpenDisplay(getenv("DISPLAY"))) != NULL)
+        root = x.DefaultRootWindow(display);
+    return display != NULL;
+}
+
+static int x_ignore_error(void *error_display, void *error)
+{
+    if (error_display == display || previous_handler == NULL)
+        return 0;
+    return previous_handler(error_display, error);
+}
+
+/* Every X call runs between x_begin (when it answers 1) and x_end, one thread at a time. */
+static int x_begin(void)
+{
+    pthread_mutex_lock(&x_lock);
+    if (x_load()) {
+        previous_handler = x.SetErrorHandler(x_ignore_error);
+        return 1;
+    }
+    pthread_mutex_unlock(&x_lock);
+    return 0;
+}
+
+static void x_end(void)
+{
+    x.Sync(display, 0);
+    x.SetErrorHandler(previous_handler);
+    pthread_mutex_unlock(&x_lock);
+}
+
+/* The children of a window, bottom of the stack first (XFree them); 0 when it is no window. */
+static unsigned x_children(XWindow w, XWindow *parent, XWindow **children)
+{
+    XWindow r, p = 0;
+    unsigned n = 0;
+    *children = NULL;
+    if (!x.QueryTree(display, w, &r, &p, children, &n))
+        n = 0;
+    if (parent != NULL)
+        *parent = p;
+    return n;
+}
+
+static unsigned long x_property(XWindow w, const char *name, const char *type, unsigned char **value)
+{
+    XAtom actual;
+    int format;
+    unsigned long count = 0, rest;
+    *value = NULL;
+    if (x.GetWindowProperty(display, w, x.InternAtom(display, name, 0), 0, 1024, 0, x.InternAtom(display, type, 0),
+                            &actual, &format, &count, &rest, value) != 0)
+        count = 0;
+    return *value != NULL ? count : 0;
+}
+
+static void x_put(uint16_t *out, int size, int *n, unsigned c)
+{
+    if (out != NULL && *n < size - 1)
+        out[*n] = (uint16_t)c;
+    (*n)++;
+}
+
+/* The window's title (_NET_WM_NAME in UTF-8, else WM_NAME in Latin-1) in UTF-16, cut to size - 1
+   units and ended by a 0 when out is given; answers its full length, 0 when it has none. */
+static int x_title(XWindow w, uint16_t *out, int size)
+{
+    unsigned char *utf8, *s;
+    char *latin1;
+    int n = 0;
+    if (x_property(w, "_NET_WM_NAME", "UTF8_STRING", &utf8) > 0) {
+        for (s = utf8; *s != 0;) {
+            unsigned c = *s++;
+            int more = c >= 0xF0 ? 3 : c >= 0xE0 ? 2 : c >= 0xC0 ? 1 : 0;
+            if (more)
+                c &= 0x3F >> more;
+            while (more-- > 0 && (*s & 0xC0) == 0x80)
+                c = (c << 6) | (*s++ & 0x3F);
+            if (c >= 0x10000) {
+                x_put(out, size, &n, 0xD800 + ((c - 0x10000) >> 10));
+                c = 0xDC00 + (c & 0x3FF);
+            }
+            x_put(out, size, &n, c);
+        }
+    } else if (x.FetchName(display, w, &latin1) && latin1 != NULL) {
+        for (s = (unsigned char *)latin1; *s != 0; s++)
+            x_put(out, size, &n, *s);
+        x.Free(latin1);
+    }
+    if (utf8 != NULL)
+        x.Free(utf8);
+    if (out != NULL && size > 0)
+        out[n < size - 1 ? n : size - 1] = 0;
+    return n;
+}
+
+/* The titled ancestor of a window (or itself), else its ancestor below the root; 0 for no window. */
+static XWindow x_toplevel(XWindow w)
+{
+    XWindow parent, *children;
+    while (w != 0 && w != root) {
+        if (x_title(w, NULL, 0) > 0)
+            return w;
+        x_children(w, &parent, &children);
+        if (children != NULL)
+            x.Free(children);
+        if (parent == root)
+            return w;
+        w = parent;
+    }
+    return 0;
+}
+
+/* The handle a top-level window is reported by: its first child, else itself. */
+static XWindow x_handle(XWindow toplevel)
+{
+    XWindow *children, handle = toplevel;
+    if (x_children(toplevel, NULL, &children) > 0)
+        handle = children[0];
+    if (children != NULL)
+        x.Free(children);
+    return handle;
+}
+
+/* The titled window in a window manager's frame (or the frame itself), looked for depth levels down. */
+static XWindow x_client(XWindow frame, int depth)
+{
+    XWindow *children, found = 0;
+    unsigned n, i;
+    if (x_title(frame, NULL, 0) > 0)
+        return frame;
+    if (depth == 0)
+        return 0;
+    n = x_children(frame, NULL, &children);
+    for (i = n; i-- > 0 && found == 0;)
+        found = x_client(children[i], depth - 1);
+    if (children != NULL)
+        x.Free(children);
+    return found;
+}
+
+static int x_iconic(XWindow toplevel)
+{
+    unsigned char *state;
+    int iconic = x_property(toplevel, "WM_STATE", "WM_STATE", &state) > 0 && *(long *)state == ICONIC_STATE;
+    if (state != NULL)
+        x.Free(state);
+    return iconic;
+}
+
+/* A window left out of the taskbar (_NET_WM_STATE_SKIP_TASKBAR) is a tool window. */
+static int x_exstyle(XWindow w)
+{
+    unsigned char *atoms;
+    unsigned long n, i;
+    int style = 0;
+    XWindow toplevel;
+    if (w == 0 || !x_begin())
+        return 0;
+    if ((toplevel = x_toplevel(w)) != 0) {
+        n = x_property(toplevel, "_NET_WM_STATE", "ATOM", &atoms);
+        for (i = 0; i < n; i++)
+            if (((XAtom *)atoms)[i] == x.InternAtom(display, "_NET_WM_STATE_SKIP_TASKBAR", 0))
+                style |= WS_EX_TOOLWINDOW;
+        if (atoms != NULL)
+            x.Free(atoms);
+    }
+    x_end();
+    return style;
+}
 
 int RegisterHotKey(void *hwnd, int id, unsigned modifiers, unsigned vk)
 {
@@ -115,7 +364,8 @@ unsigned RegisterWindowMessageW(const uint16_t *name)
     return 0xC000 + registered_count++;
 }
 
-/* No Win32 window receives messages here: nothing is handled and nothing is answered. */
+/* No Win32 window receives messages here: nothing is handled and nothing is answered, except
+   WM_GETTEXT in UTF-16, answered with an X window's title. */
 intptr_t SendMessageA(void *hwnd, int msg, intptr_t wParam, intptr_t lParam)
 {
     return 0;
@@ -123,6 +373,18 @@ intptr_t SendMessageA(void *hwnd, int msg, intptr_t wParam, intptr_t lParam)
 
 intptr_t SendMessageTimeoutW(void *hwnd, int msg, intptr_t wParam, void *lParam, int flags, intptr_t timeout, intptr_t *result)
 {
+    XWindow toplevel;
+    int length;
+    if (msg == WM_GETTEXT && hwnd != NULL && lParam != NULL && wParam > 0 && x_begin()) {
+        toplevel = x_toplevel((XWindow)hwnd);
+        length = toplevel != 0 ? x_title(toplevel, lParam, (int)wParam) : 0;
+        x_end();
+        if (toplevel != 0) {
+            if (result != NULL) /* the callers' result is a 32-bit int */
+                *(int32_t *)result = length < wParam ? length : (int)wParam - 1;
+            return 1;
+        }
+    }
     if (result != NULL)
         *result = 0;
     return 0;
@@ -130,17 +392,48 @@ intptr_t SendMessageTimeoutW(void *hwnd, int msg, intptr_t wParam, void *lParam,
 
 intptr_t SendMessageTimeoutA(void *hwnd, int msg, intptr_t wParam, void *lParam, int flags, intptr_t timeout, intptr_t *result)
 {
+    if (msg == WM_GETTEXT)
+        msg = 0; /* no ANSI title is given */
     return SendMessageTimeoutW(hwnd, msg, wParam, lParam, flags, timeout, result);
 }
 
+/* A zero parent enumerates the X top-level windows, top of the stack first; no child window is known. */
 int EnumChildWindows(void *parent, WNDENUMPROC proc, int lParam)
 {
+    XWindow found[MAX_ENTRIES], *children, client;
+    XWindowAttributes attributes;
+    unsigned n, i;
+    int count = 0, j;
+    if (parent == NULL && x_begin()) {
+        n = x_children(root, NULL, &children);
+        for (i = n; i-- > 0 && count < MAX_ENTRIES;) {
+            if (x.GetWindowAttributes(display, children[i], &attributes) && attributes.map_state == IS_VIEWABLE && !attributes.override_redirect) {
+                client = x_client(children[i], 2);
+                found[count++] = client != 0 ? x_handle(client) : children[i];
+            }
+        }
+        if (children != NULL)
+            x.Free(children);
+        x_end();
+    }
+    for (j = 0; j < count; j++)
+        if (!proc((void *)found[j], lParam))
+            break;
     return 1;
 }
 
+/* GW_OWNER (4): the window a top-level window is transient for; nothing else is known. */
 void *GetWindow(void *hwnd, int cmd)
 {
-    return NULL;
+    XWindow toplevel, owner = 0;
+    if (cmd == 4 && hwnd != NULL && x_begin()) {
+        if ((toplevel = x_toplevel((XWindow)hwnd)) != 0 && x.GetTransientForHint(display, toplevel, &owner) && owner != 0 && owner != root)
+            owner = (toplevel = x_toplevel(owner)) != 0 ? x_handle(toplevel) : 0;
+        else
+            owner = 0;
+        x_end();
+    }
+    return (void *)owner;
 }
 
 void *GetParent(void *hwnd)
@@ -159,7 +452,7 @@ int GetWindowLongA(void *hwnd, int index)
     for (i = 0; i < window_long_count; i++)
         if (window_longs[i].hwnd == hwnd && window_longs[i].index == index)
             return window_longs[i].value;
-    return 0;
+    return index == GWL_EXSTYLE ? x_exstyle((XWindow)hwnd) : 0;
 }
 
 int SetWindowLongA(void *hwnd, int index, int value)
@@ -184,9 +477,17 @@ void *GetClassLongA(void *hwnd, int index)
     return NULL; /* no class icon */
 }
 
+/* Mapped with all its ancestors, or minimized by the window manager (WM_STATE iconic). */
 int IsWindowVisible(void *hwnd)
 {
-    return 0;
+    XWindowAttributes attributes;
+    int visible = 0;
+    if (hwnd != NULL && x_begin()) {
+        if (x.GetWindowAttributes(display, (XWindow)hwnd, &attributes))
+            visible = attributes.map_state == IS_VIEWABLE || (attributes.map_state == IS_UNVIEWABLE && x_iconic(x_toplevel((XWindow)hwnd)));
+        x_end();
+    }
+    return visible;
 }
 
 static int iconic_slot(void *hwnd)
@@ -200,7 +501,12 @@ static int iconic_slot(void *hwnd)
 
 int IsIconic(void *hwnd)
 {
-    return hwnd != NULL && iconic_slot(hwnd) >= 0;
+    int iconic_window = 0;
+    if (hwnd != NULL && iconic_slot(hwnd) < 0 && x_begin()) {
+        iconic_window = x_iconic(x_toplevel((XWindow)hwnd));
+        x_end();
+    }
+    return hwnd != NULL && (iconic_slot(hwnd) >= 0 || iconic_window);
 }
 
 int IsZoomed(void *hwnd)
@@ -208,13 +514,24 @@ int IsZoomed(void *hwnd)
     return 0;
 }
 
-/* SW_MINIMIZE (6), SW_SHOWMINIMIZED (2), SW_SHOWMINNOACTIVE (7) minimize; other commands restore. */
+/* SW_MINIMIZE (6), SW_SHOWMINIMIZED (2), SW_SHOWMINNOACTIVE (7) minimize (the X window is
+   iconified); other commands but SW_HIDE (0) restore (the X window is mapped). */
 int ShowWindow(void *hwnd, int command)
 {
-    int was_visible = hwnd != NULL && !IsIconic(hwnd), slot;
+    int was_visible = hwnd != NULL && !IsIconic(hwnd), slot, minimize = command == 2 || command == 6 || command == 7;
+    XWindow toplevel;
     if (hwnd == NULL)
         return 0;
-    if (command == 2 || command == 6 || command == 7) {
+    if (command != 0 && x_begin()) {
+        if ((toplevel = x_toplevel((XWindow)hwnd)) != 0) {
+            if (minimize)
+                x.IconifyWindow(display, toplevel, x.DefaultScreen(display));
+            else
+                x.MapWindow(display, toplevel);
+        }
+        x_end();
+    }
+    if (minimize) {
         if (iconic_slot(hwnd) < 0 && (slot = iconic_slot(NULL)) >= 0)
             iconic[slot] = hwnd;
     } else if ((slot = iconic_slot(hwnd)) >= 0) {
@@ -223,10 +540,27 @@ int ShowWindow(void *hwnd, int command)
     return was_visible;
 }
 
+/* The X window is raised and given the input focus, and a window manager is asked to activate it. */
 int SetForegroundWindow(void *hwnd)
 {
+    XWindow toplevel;
+    XEvent activate;
     if (hwnd == NULL)
         return 0;
+    if (x_begin()) {
+        if ((toplevel = x_toplevel((XWindow)hwnd)) != 0) {
+            x.RaiseWindow(display, toplevel);
+            x.SetInputFocus(display, toplevel, 2 /* RevertToParent */, 0 /* CurrentTime */);
+            memset(&activate, 0, sizeof activate);
+            activate.client.type = 33; /* ClientMessage */
+            activate.client.window = toplevel;
+            activate.client.message_type = x.InternAtom(display, "_NET_ACTIVE_WINDOW", 0);
+            activate.client.format = 32;
+            activate.client.l[0] = 2; /* from a pager */
+            x.SendEvent(display, root, 0, 0x180000 /* SubstructureNotify | SubstructureRedirect */, &activate);
+        }
+        x_end();
+    }
     foreground = hwnd;
     return 1;
 }
