@@ -4,6 +4,9 @@ using Ralsanex.Kernos.IO.RalleLix;
 using Ralsanex.Kernos.Platform.Detection;
 using Xunit;
 
+// The device tests set RALLELIX_DEVICE, which the native stand-ins read with getenv: no test runs beside them.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PlatformCore.Tests
 {
     /// <summary>
