@@ -7,6 +7,9 @@ using Ralsanex.Platform.GPS;
 using Ralsanex.Platform.GPS.Service;
 using Xunit;
 
+// Tests here set environment variables that native code reads: no test runs beside them.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Gps.Tests
 {
     /// <summary>

@@ -5,7 +5,11 @@ using Ralsanex.Kernos.IO.RalleLix;
 using Ralsanex.Kernos.Platform;
 using Ralsanex.Kernos.Platform.Detection;
 using Xunit;
+
 using OptionsInformation = Ralsanex.OptionsManager.OptionsInformation;
+
+// Tests here set environment variables that native code reads: no test runs beside them.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Licensing.Tests
 {

@@ -10,6 +10,9 @@ using System.Threading.Tasks;
 using Com.Dorlerex.Zeroconf;
 using Xunit;
 
+// Tests here set environment variables that native code reads: no test runs beside them.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace ReportingLibraries.Tests
 {
     public class ZeroconfTests

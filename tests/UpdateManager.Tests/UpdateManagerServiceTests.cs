@@ -8,6 +8,9 @@ using UpdateManager.Definitions;
 using UpdateManager.Services;
 using Xunit;
 
+// Tests here set environment variables that native code reads: no test runs beside them.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace UpdateManager.Tests
 {
     /// <summary>
