@@ -9,7 +9,7 @@ namespace Ralsanex.Platform.UpdateManager
     /// <summary>
     /// Provides an About dialog.
     /// </summary>
-    public class AboutAction : Ralsanex.Kernos.UI.Framework.Action, IContextualObject
+    public class AboutAction : Ralsanex.Kernos.Framework.Core.Action, IContextualObject
     {
         private DeckWorkspaceBuilder m_builder;
         private SingleWorkspaceForm m_aboutWorkSpace;     

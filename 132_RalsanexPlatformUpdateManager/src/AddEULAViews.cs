@@ -15,6 +15,9 @@ using Ralsanex.Platform.UpdateManager.Services;
 
 namespace Ralsanex.Platform.UpdateManager {
     public class AddEULAViews : Page {
+        /// <summary>Index of this page in the view IDs of the forms that host it.</summary>
+        public const int EULAView = 1;
+
         #region Memebers
         private PrintDocument m_printDocument;
         private IAppGlobalSettingService globalSettingService = null;

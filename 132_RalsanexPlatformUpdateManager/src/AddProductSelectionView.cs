@@ -99,7 +99,7 @@ namespace Ralsanex.Platform.UpdateManager
             int prodCount = gridView.Count;
             for (int i = 0; i < prodCount; i++)
             {
-                if (gridView.ProductInformationNode[i].NodeType == NodeType.Parent)
+                if (gridView.ProductInformationNode[i].NodeType == ProductInformationNodeType.ParentType)
                 {
                     if (gridView.ProductInformationNode[i].NoOfChilds > 0)
                     {
@@ -351,7 +351,7 @@ namespace Ralsanex.Platform.UpdateManager
             productWizardService.AllProductsSelected = checkBox1.Checked;
             for (int i = 0; i < gridView.ProductInformationNode.Count; i++)
             {
-                if (gridView.ProductInformationNode[i].NodeType == NodeType.Parent)
+                if (gridView.ProductInformationNode[i].NodeType == ProductInformationNodeType.ParentType)
                 {
                     // When checking, only parents not yet selected are toggled, so products the
                     // user already picked keep their state.

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Ralsanex.Kernos.UI.Framework ;
 using Ralsanex.Platform.UpdateManager.Services;
 using Ralsanex.Platform.UpdateManager.RemotingWrappers ;
-using Ralsanex.Platform.UpdateManager.Resources ;
+using Ralsanex.Platform.UpdateManager.Properties ;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Kernos.UI.Automation;
 using UpdateManager.Definitions;

@@ -151,7 +151,7 @@ namespace Ralsanex.Platform.UpdateManager
                     break;
                 case ManageConfigurationType.EditConfiguration:
                     // This value is read but not used in the steps below.
-                    bool bNewConfig = ManageConfigurationDataModel.IsNewConfiguration;
+                    bool bNewConfig = ManageConfigurationDataModel.IsNewConfiguration == 1;
                     IManageConfiguration manageConfig1 = new ManageConfiguration();
                     var createProdList1 = new System.Collections.Generic.List<IProductInformation>();
                     foreach (var product in ManageConfigurationDataModel.ProductDependencyList)

@@ -217,7 +217,7 @@ namespace Ralsanex.Platform.UpdateManager
             MakeGridRowParent(m_dataGridProductSelection.Rows[m_dataGridProductSelection.Rows.Count - 1]);
             for (int i = 0; i < size; i++)
             {
-                if (gridView.ProductInformationNode[i].NodeType == HierarchyNodeType.Parent)
+                if (gridView.ProductInformationNode[i].NodeType == ManageProductInformationNodeType.ParentType)
                 {
                     this.m_dataGridProductSelection.Rows.Add(
                                                                                 Resources.CheckboxNot_Selected,
@@ -286,7 +286,7 @@ namespace Ralsanex.Platform.UpdateManager
                 if (e.RowIndex != 0)
                 {
                     int[] indexRange = gridView.ToggleProductmarked(e.RowIndex - 1);
-                    if ((HierarchyNodeType)gridView.ProductInformationNode[e.RowIndex - 1].NodeType == HierarchyNodeType.Parent)
+                    if ((ManageProductInformationNodeType)gridView.ProductInformationNode[e.RowIndex - 1].NodeType == ManageProductInformationNodeType.ParentType)
                     {
                         for (int i = indexRange[0]; i < indexRange[1]; i++)
                         {

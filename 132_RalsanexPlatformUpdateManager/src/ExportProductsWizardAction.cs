@@ -12,7 +12,7 @@ namespace Ralsanex.Platform.UpdateManager
 		/// <summary>
 		/// Represents an action that launches the ExportProducts wizard.
 		/// </summary>
-		public class ExportProductsWizardAction : Ralsanex.Kernos.UI.Framework.Action, IContextualObject
+		public class ExportProductsWizardAction : Ralsanex.Kernos.Framework.Core.Action, IContextualObject
 		{
 			private ExportProductsWorkSpace m_exportProducts;
 			private readonly IWorkContext m_workContext;

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Ralsanex.Kernos.UI.Automation;
 using Ralsanex.Kernos.UI.Framework;
+using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Platform.UpdateManager.Services;
 
 namespace Ralsanex.Platform.UpdateManager
@@ -15,6 +16,9 @@ namespace Ralsanex.Platform.UpdateManager
     /// </summary>
     public class ImportConfigurationViews : Page
     {
+        /// <summary>Index of this page in the view IDs of the form that hosts it.</summary>
+        public const int Page = 1;
+
         #region Constructor
 
         public ImportConfigurationViews()

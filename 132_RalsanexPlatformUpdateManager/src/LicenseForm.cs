@@ -166,7 +166,7 @@ namespace Ralsanex.Platform.UpdateManager
             this.m_btnAccept.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnAccept.ImageMargins = new System.Drawing.Printing.Margins(0, 0, 0, 0);
             this.m_btnAccept.Location = new System.Drawing.Point(305, 352);
-            this.m_btnAccept.Name = "m_btnAccept";
+            this.m_btnAccept.Name = "m_btnNext";
             this.m_btnAccept.Size = new System.Drawing.Size(100, 35);
             this.m_btnAccept.Font = new Font("Tahoma", 10, FontStyle.Regular);
             this.m_btnAccept.TabIndex = 0;

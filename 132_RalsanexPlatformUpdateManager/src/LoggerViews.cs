@@ -13,6 +13,9 @@ namespace Ralsanex.Platform.UpdateManager
 {
     public partial class LoggerViews : Page
     {
+        /// <summary>Index of this page in the view IDs of the form that hosts it.</summary>
+        public const int LoggerPage = 1;
+
         IAppGlobalSettingService globalSettingService;
 
         public LoggerViews()

@@ -9,7 +9,7 @@ using System.Runtime.Remoting.Channels.Tcp;
 using System.Runtime.Remoting.Channels.Ipc;
 using UpdateManager.Definitions;
 using Ralsanex.Kernos.UI.Framework;
-using Ralsanex.Platform.UpdateManager.Resources;
+using Ralsanex.Platform.UpdateManager.Properties;
 using Ralsanex.Kernos.UI.Framework.UX.Extensions;
 using Ralsanex.Platform.UpdateManager.Services;
 using Ralsanex.Kernos.UI.Framework.Controls;
@@ -174,6 +174,7 @@ namespace Ralsanex.Platform.UpdateManager
             if (m_splashScreen == null) 
             { 
                 m_timerInitializeView.Enabled = false; 
+                DisplayEULA();
                 if(ManageConfigurationDataModel.ImportConfigStatus.IsImportConfigurationEnabled)
                 {
                    appGlobalSettingService.Fire_ImportConfiguration(ManageConfigurationDataModel.ImportConfigStatus.ConfigFileName);

@@ -6,7 +6,7 @@ namespace Ralsanex.Platform.UpdateManager
     /// <summary>
     /// Opens the configuration wizard as a modal dialog over the main form.
     /// </summary>
-    public class ManageConfigWizardAction : Ralsanex.Kernos.UI.Framework.Action, IContextualObject
+    public class ManageConfigWizardAction : Ralsanex.Kernos.Framework.Core.Action, IContextualObject
     {
         private readonly IWorkContext m_workContext;
         private DeckWorkspaceBuilder m_builder;

@@ -130,13 +130,13 @@ namespace Ralsanex.Platform.UpdateManager {
                 // file next to the executable.
                 switch (XMLProductInformation.DeviceType) 
                 { 
-                        case UpdateManagerConstants.DeviceFTB200v2:
+                        case string device when device == UpdateManagerConstants.DeviceFTB200v2:
                         myAppInfo.HelpFile = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + UpdateManagerConstants.HELP_FTB_200v2; 
                         break;
-                        case UpdateManagerConstants.DeviceFTB1: 
+                        case string device when device == UpdateManagerConstants.DeviceFTB1: 
                         myAppInfo.HelpFile = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + UpdateManagerConstants.HELP_FTB_1; 
                         break;
-                        case UpdateManagerConstants.DeviceIQS600:
+                        case string device when device == UpdateManagerConstants.DeviceIQS600:
                         myAppInfo.HelpFile = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + UpdateManagerConstants.HELP_IQS_600;
                             break;
                         default: 

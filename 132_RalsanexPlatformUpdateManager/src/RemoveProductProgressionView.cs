@@ -11,7 +11,7 @@ namespace Ralsanex.Platform.UpdateManager
     using Ralsanex.Kernos.UI.Framework.Controls;
     using Ralsanex.Kernos.Windows.Controls;
     using Ralsanex.Platform.UpdateManager.Services;
-    using UpdateManager.Definitions;
+    using global::UpdateManager.Definitions;
 
     /// <summary>
     /// RemoveProductProgressionView class

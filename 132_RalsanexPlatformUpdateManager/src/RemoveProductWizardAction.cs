@@ -9,7 +9,7 @@ namespace Ralsanex.Platform.UpdateManager
     /// <summary>
     /// The Action which triggers the RemoveProduct workspace.
     /// </summary>
-    public class RemoveProductWizardAction : Ralsanex.Kernos.UI.Framework.Action, IContextualObject
+    public class RemoveProductWizardAction : Ralsanex.Kernos.Framework.Core.Action, IContextualObject
     {
         #region Fields and Properties
 

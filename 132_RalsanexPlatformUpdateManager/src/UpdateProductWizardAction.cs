@@ -5,7 +5,7 @@ using Ralsanex.Platform.UpdateManager.Properties;
 
 namespace Ralsanex.Platform.UpdateManager
 {
-    public class UpdateProductWizardAction : Ralsanex.Kernos.UI.Framework.Action, IContextualObject
+    public class UpdateProductWizardAction : Ralsanex.Kernos.Framework.Core.Action, IContextualObject
     {
         /// <summary>
         /// We don't want use the "Focus", "Selected" or "Hot
@@ -14,13 +14,13 @@ namespace Ralsanex.Platform.UpdateManager
         /// </summary>
 
         private DeckWorkspaceBuilder m_builder;
-        private readonly Ralsanex.Kernos.UI.Framework.IWorkContext m_workContext;
+        private readonly Ralsanex.Kernos.Framework.Core.IWorkContext m_workContext;
         private UpdateProductWorkSpace m_updateProduct;
 
         /// <summary>
         /// Create a new instance of the update product wizard action.
         /// </summary>
-        public UpdateProductWizardAction(Ralsanex.Kernos.UI.Framework.IWorkContext workContext) : this(workContext, null)
+        public UpdateProductWizardAction(Ralsanex.Kernos.Framework.Core.IWorkContext workContext) : this(workContext, null)
         {
         }
 
@@ -29,7 +29,7 @@ namespace Ralsanex.Platform.UpdateManager
         /// </summary>
         /// <param name="workContext">The work context. This parameter cannot be null.</param>
         /// <param name="popup">The popup workspace. This parameter can be null.</param>
-        public UpdateProductWizardAction(Ralsanex.Kernos.UI.Framework.IWorkContext workContext,
+        public UpdateProductWizardAction(Ralsanex.Kernos.Framework.Core.IWorkContext workContext,
                                         UpdateProductWorkSpace popup)
         {
             // Only the work context is required; the popup workspace may be null and is then built

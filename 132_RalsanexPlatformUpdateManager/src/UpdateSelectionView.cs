@@ -125,7 +125,7 @@ namespace Ralsanex.Platform.UpdateManager
             {
                 for (int index = 0; index < gridView.ProductInformationNode.Count; index++)
                 {
-                    if (gridView.ProductInformationNode[index].NodeType == ProductInformationNodeType.Parent)
+                    if (gridView.ProductInformationNode[index].NodeType == ProductInformationNodeType.ParentType)
                     {
                         // Jump to the last child of this parent. The loop's increment then lands
                         // on the next parent, so children are never toggled on their own. For
@@ -155,7 +155,7 @@ namespace Ralsanex.Platform.UpdateManager
             int total = gridView.Count;
             for (int index = 0; index < gridView.Count; index++)
             {
-                if (gridView.ProductInformationNode[index].NodeType == ProductInformationNodeType.Parent)
+                if (gridView.ProductInformationNode[index].NodeType == ProductInformationNodeType.ParentType)
                 {
                     // Remember the current parent so a selected child below it can also mark this
                     // parent's checkbox.

@@ -98,7 +98,7 @@ namespace Ralsanex.Platform.UpdateManager.About
             }
             catch (Exception)
             {
-                MessageBox.Show(Resources.About_UnableToOpenURL);
+                Ralsanex.Kernos.UI.Framework.Controls.MessageBox.Show(Resources.About_UnableToOpenURL);
             }
         }
         private void VisitLink()
@@ -114,7 +114,7 @@ namespace Ralsanex.Platform.UpdateManager.About
             }
             catch (Exception)
             {
-                MessageBox.Show(Resources.About_UnableToOpenURL);
+                Ralsanex.Kernos.UI.Framework.Controls.MessageBox.Show(Resources.About_UnableToOpenURL);
             }
         }
     }

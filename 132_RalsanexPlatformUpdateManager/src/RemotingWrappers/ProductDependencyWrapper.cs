@@ -21,7 +21,7 @@ namespace Ralsanex.Platform.UpdateManager.RemotingWrappers
             // The proxy binds to the object published as
             // "DorlerexUpdateManager.DeviceIdentification", so that service object must implement
             // IProductDependency or the calls will fail.
-            m_productDependency = (IProductDependency)Activator.GetObject(typeof(IProductDependency), IpcConstants.GetObjectIpcUrl("DorlerexUpdateManager.DeviceIdentification"));
+            m_productDependency = (IProductDependency)Activator.GetObject(typeof(IProductDependency), IpcConstants.GetObjectIpcUrl("DorlerexUpdateManager.ProductDependency"));
         }
 
         #region IProductDependency Members

@@ -196,6 +196,10 @@ namespace Ralsanex.Platform.UpdateManager.UI.Controls
 
 		#region IAvsControlRegistrationEntry Members
 
+		public string AvsRegistrationName { get; set; }
+
+		public bool AvsExcluded { get; set; }
+
 		public bool Connected
 		{
 			get {

@@ -1,7 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Windows.Forms;
+using Ralsanex.Kernos.UI.Automation;
 
 namespace Ralsanex.Kernos.Windows.Controls
 {
@@ -11,10 +13,62 @@ namespace Ralsanex.Kernos.Windows.Controls
     /// buttons that paint their own selection register themselves as its selection painter.
     /// </summary>
     [ToolboxItem(true)]
-    public class XButton : Button
+    public class XButton : Button, IAvsControl, IAvsBlockingControl
     {
         private bool m_pushedDown;
         private RadioButtonKeypadManager m_buttonKeypadManager;
+
+        /// <summary>
+        /// Name under which automation registers the button.
+        /// </summary>
+        public string AvsRegistrationName { get; set; }
+
+        /// <summary>
+        /// Whether a held Space key or mouse button repeats Click. Only stored: every caller in the tree sets false.
+        /// </summary>
+        public bool RepeatKeyboardClick { get; set; }
+
+        public bool RepeatMouseClick { get; set; }
+
+        private AvsControlID m_avsControlID;
+        private readonly AvsBlockingControl m_avsBlockingControl = new AvsBlockingControl();
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IAvsControlID ControlID
+        {
+            get { return m_avsControlID; }
+            // The cast throws InvalidCastException for another IAvsControlID type.
+            set { m_avsControlID = (AvsControlID)value; }
+        }
+
+        public bool WaitForUpdate
+        {
+            get { return m_avsBlockingControl.WaitForUpdate; }
+            set { m_avsBlockingControl.WaitForUpdate = value; }
+        }
+
+        public int WaitForUpdateTimeout
+        {
+            get { return m_avsBlockingControl.WaitForUpdateTimeout; }
+            set { m_avsBlockingControl.WaitForUpdateTimeout = value; }
+        }
+
+        /// <summary>
+        /// Margins of the image and of the text inside the button. Only stored: every caller in the tree sets zero margins.
+        /// </summary>
+        public Margins ImageMargins { get; set; }
+
+        public Margins TextMargins { get; set; }
+
+        public void Release()
+        {
+            m_avsBlockingControl.Release();
+        }
+
+        public void Flash()
+        {
+            throw new NotSupportedException();
+        }
 
         public XButton()
         {

@@ -1,5 +1,7 @@
+using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using Ralsanex.Kernos.UI.Automation;
 
 namespace Ralsanex.Kernos.Windows.Controls
 {
@@ -8,7 +10,7 @@ namespace Ralsanex.Kernos.Windows.Controls
     /// a CheckBoxKeypadManager makes it a keypad navigation stop.
     /// </summary>
     [ToolboxItem(true)]
-    public class XCheckBox : CheckBox
+    public class XCheckBox : CheckBox, IAvsControl
     {
         private CheckBoxKeypadManager m_keypadManager;
         private string m_avsRegistrationName;
@@ -24,6 +26,21 @@ namespace Ralsanex.Kernos.Windows.Controls
             {
                 m_keypadManager = new CheckBoxKeypadManager(this);
             }
+        }
+
+        private AvsControlID m_avsControlID;
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public IAvsControlID ControlID
+        {
+            get { return m_avsControlID; }
+            // The cast throws InvalidCastException for another IAvsControlID type.
+            set { m_avsControlID = (AvsControlID)value; }
+        }
+
+        public void Flash()
+        {
+            throw new NotSupportedException();
         }
 
         public string AvsRegistrationName

@@ -13,6 +13,11 @@ namespace Ralsanex.Kernos.Windows.Controls
     {
         private AvsControlID m_avsControlID;
 
+        /// <summary>
+        /// Name under which automation registers the label.
+        /// </summary>
+        public string AvsRegistrationName { get; set; }
+
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IAvsControlID ControlID
         {

@@ -144,10 +144,13 @@ namespace Ralsanex.Kernos.UI.Framework
             return view;
         }
 
+        /// <summary>
+        /// The view is made visible first, so that it has loaded (its Load event has run) when ShowView is called.
+        /// </summary>
         protected void ShowLoadedView(ViewID viewID, IView view)
         {
-            view.ShowView(ConvertFrom(Controller.GetRegisteredViewInfo(viewID)));
             view.GetControl().Visible = true;
+            view.ShowView(ConvertFrom(Controller.GetRegisteredViewInfo(viewID)));
             view.GetControl().BringToFront();
         }
 

@@ -18,6 +18,11 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
             return Show(text, caption, MessageBoxButtons.OK, MessageBoxIcon.None);
         }
 
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons)
+        {
+            return Show(text, caption, buttons, MessageBoxIcon.None);
+        }
+
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return System.Windows.Forms.MessageBox.Show(text, caption, ToWinForms(buttons), ToWinForms(icon));
@@ -49,6 +54,7 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
                 case MessageBoxIcon.Exclamation: return System.Windows.Forms.MessageBoxIcon.Exclamation;
                 case MessageBoxIcon.Information: return System.Windows.Forms.MessageBoxIcon.Information;
                 case MessageBoxIcon.Question: return System.Windows.Forms.MessageBoxIcon.Question;
+                case MessageBoxIcon.Stop: return System.Windows.Forms.MessageBoxIcon.Stop;
                 case MessageBoxIcon.Warning: return System.Windows.Forms.MessageBoxIcon.Warning;
                 default: return System.Windows.Forms.MessageBoxIcon.None;
             }

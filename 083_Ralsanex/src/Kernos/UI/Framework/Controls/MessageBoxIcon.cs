@@ -8,6 +8,7 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         Exclamation,
         Information,
         Question,
+        Stop,
         Warning
     }
 }
