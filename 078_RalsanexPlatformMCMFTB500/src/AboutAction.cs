@@ -3,7 +3,7 @@ using LicenseInstrument.FTB500;
 
 namespace Ralsanex.Platform.MCM.FTB500
 {
-    public class AboutAction : Ralsanex.Kernos.UI.Framework.Action, IContextualObject
+    public class AboutAction : Ralsanex.Kernos.Framework.Core.Action, IContextualObject
     {
         private DeckWorkspaceBuilder m_builder;
         private SingleWorkspaceForm m_aboutWorkSpace;

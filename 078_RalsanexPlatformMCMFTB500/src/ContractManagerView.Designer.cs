@@ -40,6 +40,7 @@ namespace Ralsanex.Platform.MCM.FTB500
             this.m_tbPath = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_btnBrowse = new Ralsanex.Kernos.Windows.Controls.XButton();
             this.m_txtCode7 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
+            this.m_rbtnManualEntry = new Ralsanex.Kernos.Windows.Controls.XRadioButton();
             this.m_txtLogin = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_txtPassword = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblLogin = new Ralsanex.Kernos.Windows.Controls.XLabel();
@@ -122,10 +123,20 @@ namespace Ralsanex.Platform.MCM.FTB500
             // 
             // m_txtCode7
             // 
-            this.m_txtCode7.Location = new System.Drawing.Point(0, 0);
+            this.m_txtCode7.Location = new System.Drawing.Point(170, 268);
             this.m_txtCode7.Name = "m_txtCode7";
-            this.m_txtCode7.Size = new System.Drawing.Size(100, 20);
+            this.m_txtCode7.Size = new System.Drawing.Size(260, 20);
             this.m_txtCode7.TabIndex = 0;
+            this.m_txtCode7.TextChanged += new System.EventHandler(this.m_txtCode7_TextChanged);
+            // 
+            // m_rbtnManualEntry
+            // 
+            this.m_rbtnManualEntry.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.m_rbtnManualEntry.Location = new System.Drawing.Point(0, 265);
+            this.m_rbtnManualEntry.Name = "m_rbtnManualEntry";
+            this.m_rbtnManualEntry.Size = new System.Drawing.Size(165, 25);
+            this.m_rbtnManualEntry.Text = global::Ralsanex.Platform.MCM.FTB500.Properties.Resources.rbtn_Option3;
+            this.m_rbtnManualEntry.CheckedChanged += new System.EventHandler(this.m_rbtnManualEntry_CheckedChanged);
             // 
             // m_txtLogin
             // 
@@ -256,6 +267,8 @@ namespace Ralsanex.Platform.MCM.FTB500
             this.Controls.Add(this.m_lblFile);
             this.Controls.Add(this.m_tbPath);
             this.Controls.Add(this.m_btnBrowse);
+            this.Controls.Add(this.m_rbtnManualEntry);
+            this.Controls.Add(this.m_txtCode7);
             this.Name = "ContractManagerView";
             this.Size = new System.Drawing.Size(500, 295);
             this.Load += new System.EventHandler(this.ContractManagerView_Load);
@@ -271,6 +284,7 @@ namespace Ralsanex.Platform.MCM.FTB500
         private XTextBox m_tbPath;
         private XButton m_btnBrowse;
         private XTextBox m_txtCode7;
+        private XRadioButton m_rbtnManualEntry;
         private XTextBox m_txtLogin;
         private XTextBox m_txtPassword;
         private XLabel m_lblLogin;

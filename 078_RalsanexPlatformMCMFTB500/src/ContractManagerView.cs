@@ -259,6 +259,14 @@ namespace Ralsanex.Platform.MCM.FTB500
             }
         }
 
+        /// <summary>
+        /// Stores the contract entered by hand
+        /// </summary>
+        private void m_txtCode7_TextChanged(object sender, EventArgs e)
+        {
+            GetSetControls.ManualEntry = m_txtCode7.Text;
+        }
+
         private void xRadioText_Click(object sender, EventArgs e)
         {
             // Selecting the radio button raises its CheckedChanged, which enables the login fields

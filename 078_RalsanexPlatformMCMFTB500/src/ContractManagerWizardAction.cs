@@ -10,7 +10,7 @@ namespace Ralsanex.Platform.MCM.FTB500
     /// <summary>
     /// Defines a class to launch the contract manager process...
     /// </summary>
-    public class ContractManagerWizardAction : Ralsanex.Kernos.UI.Framework.Action, IContextualObject 
+    public class ContractManagerWizardAction : Ralsanex.Kernos.Framework.Core.Action, IContextualObject 
     {
         // Sets up and manages the contract manager work space 
         private DeckWorkspaceBuilder m_builder;

@@ -21,7 +21,13 @@ namespace Ralsanex.Kernos.Licensing.Data
 		/// <summary>
 		/// Expiry will occur when the downloaded installation has reached the release date.
 		/// </summary>
-		Upgrade = 3
+		Upgrade = 3,
+		/// <summary>
+		/// Types that 078's main views show with their own text; no licence here sets them.
+		/// </summary>
+		None = 4,
+		USE_DICTIONARY = 5,
+		ActualDate = 6
 	}
 
 }
