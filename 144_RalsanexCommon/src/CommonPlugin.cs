@@ -18,6 +18,9 @@ namespace Ralsanex.Common
         {
             container.RegisterInitializer<IAsyncInitialization>(async (obj, r) => await obj.Initialization);
             container.Register<IConnectionAdapter, ConnectionAdapter>(Reuse.Singleton);
+            container.Register<IAdapterLocator, AdapterLocator>(Reuse.Singleton);
+            container.Register<IConnectionAdapterLocator, ConnectionAdapterLocator>(Reuse.Singleton);
+            container.Register<GeolocationUtil.IGeolocator, GeolocationUtil.Geolocator>(Reuse.Singleton);
             // Every resolve returns the process-wide MessageHub.Instance, not a container-owned
             // hub.
             container.RegisterInstance<IMessageHub>(MessageHub.Instance, Reuse.Singleton);

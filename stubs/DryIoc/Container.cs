@@ -90,6 +90,9 @@ namespace DryIoc
         public Container(Rules rules)
         {
             _rules = rules;
+            // The container resolves as itself, as DryIoc's does.
+            foreach (var self in new[] { typeof(IContainer), typeof(IResolver), typeof(IResolverContext), typeof(IRegistrator) })
+                RegisterInstance(self, this);
         }
 
         public void Register(Type serviceType, Type implementationType, IReuse reuse)
@@ -161,8 +164,11 @@ namespace DryIoc
             path.Push(implementationType);
             try
             {
-                var constructors = implementationType.GetConstructors(BindingFlags.Public | BindingFlags.Instance)
-                    .OrderByDescending(c => c.GetParameters().Length);
+                // Like DryIoc, a type with no public constructor is built through its own one.
+                var constructors = implementationType.GetConstructors(BindingFlags.Public | BindingFlags.Instance);
+                if (constructors.Length == 0)
+                    constructors = implementationType.GetConstructors(BindingFlags.NonPublic | BindingFlags.Instance);
+                constructors = constructors.OrderByDescending(c => c.GetParameters().Length).ToArray();
                 foreach (var constructor in constructors)
                 {
                     var parameters = constructor.GetParameters();
@@ -176,7 +182,8 @@ namespace DryIoc
                     Initialize(instance);
                     return instance;
                 }
-                throw new ContainerException($"Unable to resolve {implementationType}: no constructor has resolvable parameters.");
+                var missing = constructors.SelectMany(c => c.GetParameters()).Where(p => !CanResolve(p)).Select(p => p.ParameterType.Name).Distinct();
+                throw new ContainerException($"Unable to resolve {implementationType}: no constructor has resolvable parameters (unresolved: {string.Join(", ", missing)}).");
             }
             finally
             {

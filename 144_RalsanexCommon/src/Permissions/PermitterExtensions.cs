@@ -9,5 +9,8 @@ namespace Ralsanex.Common.Permissions
         /// </summary>
         public static Task<bool> PermitLocationWhenInUse(this IPermitter permitter)
             => permitter.TryPermit(PermissionGroup.LocationWhenInUse);
+
+        public static Task<bool> PermitStorageWrite(this IPermitter permitter)
+            => permitter.TryPermit(PermissionGroup.Storage);
     }
 }

@@ -17,6 +17,6 @@ namespace Ralsanex.Common.Mobile.Commands
         /// This method checks <see cref="ICommand.CanExecute"/> and awaits <see cref="ICommand.Execute"/> if it returns true.
         /// </summary>
         /// <returns>A task that represents the execution of the command.</returns>
-        Task ExecuteAsyncIfCan(object parameter);
+        Task ExecuteAsyncIfCan(object parameter = null);
     }
 }

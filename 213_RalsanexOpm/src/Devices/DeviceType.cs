@@ -5,6 +5,7 @@ namespace Ralsanex.Opm.Devices
         Ppm,
         PpmSimulator,
         Mpc,
-        RalsanexMpc = Mpc
+        RalsanexMpc = Mpc,
+        Mpc810 = Mpc
     }
 }

@@ -342,6 +342,6 @@ namespace Ralsanex.Opm.Kernos
         [EnumMember] deg = 250000,
         [EnumMember] rad = 260000,
         [EnumMember] RPM = 270000,
-        Watt = W
+        Watt = W, Nm = nm, MilliWatt = mW, Decibel = dB, DB = dB, P_DBm = dBm, P_DBc_mW = mW
     }
 }

@@ -15,6 +15,6 @@ namespace Ralsanex.Opm.LiveMeasurements
         /// Undefined is 3 and comes last; adding members before it changes its value.
         /// </summary>
         Undefined,
-        Off = Disabled
+        Off = Disabled, Incapable = Undefined
     }
 }

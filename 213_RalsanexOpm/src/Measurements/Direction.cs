@@ -11,6 +11,6 @@ namespace Ralsanex.Opm.Measurements
         Up = 0,
         Down = 1,
         Out,
-        Upstream = Up, Downstream = Down, Bidirectional = Out
+        Upstream = Up, Downstream = Down, Bidirectional = Out, Unknown = Out
     }
 }

@@ -13,6 +13,6 @@ namespace Ralsanex.Opm.Measurements
         Loss,
         Cidm,
         None = Undefined,
-        NotSet = Undefined, Unspecified = Undefined, Absolute = Power, InServicePrePost = Power, Relative = Loss, Reference = Loss
+        NotSet = Undefined, Unspecified = Undefined, Absolute = Power, InServicePrePost = Power, Relative = Loss, Reference = Loss, RelativeAttenuation = Loss, Attenuation = Power, Unknown = Undefined, Span = Cidm
     }
 }

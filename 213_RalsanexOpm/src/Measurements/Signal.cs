@@ -11,6 +11,6 @@ namespace Ralsanex.Opm.Measurements
         Cw = 0,
         Burst,
         Continuous = Cw,
-        Clear = Cw, OLT = Cw, Off = Burst, Modulation = Burst, ONU = Burst
+        Clear = Cw, OLT = Cw, Off = Burst, Modulation = Burst, ONU = Burst, Constant = Cw
     }
 }

@@ -13,6 +13,6 @@ namespace Ralsanex.Opm.Measurements
         Enabled,
         Meter,
         None = Undefined,
-        NotSet = Undefined, Unspecified = Undefined, Off = Disabled, NoSignal = Disabled, On = Enabled, Active = Enabled, Burst = Enabled, Good = Enabled
+        NotSet = Undefined, Unspecified = Undefined, Off = Disabled, NoSignal = Disabled, On = Enabled, Active = Enabled, Burst = Enabled, Good = Enabled, Unknown = Undefined, Downstream = Disabled, DownstreamOnly = Disabled, UpstreamAndDownstream = Enabled
     }
 }

@@ -16,6 +16,6 @@ namespace Ralsanex.Opm.Measurements
         Ok = Valid,
         LowOver = Underrange,
         HighOver = Overrange,
-        Normal = Valid, NoLight = Underrange, OcpLowFalling = Underrange, OcpLowRising = Overrange
+        Normal = Valid, NoLight = Underrange, OcpLowFalling = Underrange, OcpLowRising = Overrange, OverRange = Overrange, UnderRange = Underrange, OutOfRange = Overrange, NegativeOutOfRange = Underrange, Mismatch = Invalid
     }
 }

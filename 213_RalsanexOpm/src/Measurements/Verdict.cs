@@ -14,6 +14,6 @@ namespace Ralsanex.Opm.Measurements
         None,
         NotDone,
         Pass,
-        Inconclusive = Unknown, Error = NotDone
+        Inconclusive = Unknown, Error = NotDone, GOOD = Pass, BAD = Fail
     }
 }

@@ -7,7 +7,7 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations
     using System.Windows.Input;
     using Common.Mobile.Commands;
     using Common.Mobile.Interactives.File.FileSharer;
-    using Devices.Connection;
+    using Ralsanex.Opm.Devices.Connection;
     using Easy.MessageHub;
     using Models.TestConfigurations;
     using Ppm.TestConfigurations.Conversion;

@@ -7,7 +7,7 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations
     using Common.Async;
     using Common.Mobile.Collections;
     using Common.Mobile.Interactives.File.FileSharer;
-    using Devices.Connection;
+    using Ralsanex.Opm.Devices.Connection;
     using Easy.MessageHub;
     using Models.TestConfigurations;
     using Models.TestConfigurations.Managers;

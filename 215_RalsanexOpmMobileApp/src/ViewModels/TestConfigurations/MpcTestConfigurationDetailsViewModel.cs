@@ -4,7 +4,7 @@ namespace Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations
     using System.Collections.Generic;
     using System.Linq;
     using Common.Mobile.Collections;
-    using Devices.Connection;
+    using Ralsanex.Opm.Devices.Connection;
     using Easy.MessageHub;
     using Kernos;
     using Mpc.TestConfigurations;

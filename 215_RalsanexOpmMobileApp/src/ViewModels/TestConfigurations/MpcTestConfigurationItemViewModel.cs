@@ -1,7 +1,7 @@
 namespace Ralsanex.Opm.MobileApp.ViewModels.TestConfigurations
 {
     using System.Threading.Tasks;
-    using Devices.Connection;
+    using Ralsanex.Opm.Devices.Connection;
     using Easy.MessageHub;
     using Models.TestConfigurations;
     using Interactives.Navigation;

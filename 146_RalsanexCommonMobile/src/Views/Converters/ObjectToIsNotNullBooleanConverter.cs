@@ -1,0 +1,22 @@
+using System;
+using System.Globalization;
+using Xamarin.Forms;
+
+namespace Ralsanex.Common.Mobile.Views.Converters
+{
+    /// <summary>
+    /// True when the value is not null.
+    /// </summary>
+    public class ObjectToIsNotNullBooleanConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            return value != null;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+    }
+}

@@ -1,0 +1,42 @@
+// Stand-in for Microsoft.AppCenter with its Analytics and Crashes services (not served): the calls the
+// app makes. Nothing is sent anywhere; Analytics keeps its enabled flag so that the telemetry
+// setting reads back what was set.
+using System;
+using System.Threading.Tasks;
+
+namespace Microsoft.AppCenter
+{
+    public static class AppCenter
+    {
+        public static void Start(string appSecret, params Type[] services)
+        {
+        }
+    }
+}
+
+namespace Microsoft.AppCenter.Analytics
+{
+    public static class Analytics
+    {
+        private static bool _enabled = true;
+
+        public static Task<bool> IsEnabledAsync() => Task.FromResult(_enabled);
+
+        public static Task SetEnabledAsync(bool enabled)
+        {
+            _enabled = enabled;
+            return Task.CompletedTask;
+        }
+
+        public static void TrackEvent(string name)
+        {
+        }
+    }
+}
+
+namespace Microsoft.AppCenter.Crashes
+{
+    public static class Crashes
+    {
+    }
+}
