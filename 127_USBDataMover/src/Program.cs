@@ -8,14 +8,14 @@ namespace USBDataMover
     using Ralsanex.Kernos.UI.Framework;
     using Ralsanex.Kernos.UI.Framework.Configuration;
 
-    using USBDataMover.Service;
+    using global::USBDataMover.Service;
 
-    using USBDataMover.ConfirmDeletion;
-    using USBDataMover.Move;
-    using USBDataMover.DialogAndMessageBox;
-    using USBDataMover.UserPreference;
-    using USBDataMover.Win32API;
-    using USBDataMover.AboutFrom;
+    using global::USBDataMover.ConfirmFileReplace;
+    using global::USBDataMover.Move;
+    using global::USBDataMover.DialogAndMessageBox;
+    using global::USBDataMover.UserPreference;
+    using global::USBDataMover.Win32API;
+    using global::USBDataMover.About;
     using System.Threading;
 
     /// <summary>

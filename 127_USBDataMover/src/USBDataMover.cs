@@ -612,11 +612,12 @@ namespace USBDataMover
         {
             string text = string.Empty;
             string temp = e.m_drive;
-            double availableFreeSpce=0;
+            double availableFreeSpce = new DriveInfo(e.m_drive).AvailableFreeSpace;
 
-            // Same trimming as at load, "E:\" to "E:". If the drive is not found in GetDrives, the
-            // media is still added with empty text and zero free space.
+            // Same trimming as at load, "E:\" to "E:". If the drive is not found in GetDrives, as
+            // for a folder standing in for a drive, the media keeps its name and its disk's free space.
             temp = temp.Substring(0, temp.LastIndexOf('\\'));
+            text = "(" + temp + ")";
             DriveInfo[] allDrives = DriveInfo.GetDrives();
 
             //code to get volume name for attached drive.

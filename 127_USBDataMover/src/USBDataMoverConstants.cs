@@ -10,6 +10,7 @@ namespace USBDataMover
             /// These are the answers to a replace prompt. YesToAll and Cancel apply to the rest of
             /// the operation.
             /// </summary>
+            NA,
             Yes,
             YesToAll,
             No,

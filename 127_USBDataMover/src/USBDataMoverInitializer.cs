@@ -363,6 +363,9 @@ namespace USBDataMover
 
             MenuItemID menuItemUserPreferences = menuService.Add("MenuItemUserPreference", Resources.UserPreferences, new UserPreference.UserPreferencesAction(m_workContext));
             m_menuIDs.Insert(1, menuItemUserPreferences);
+
+            // Nothing else starts the move; its item follows the Copy item's enabled state.
+            m_menuIDs.Insert(2, menuService.Add("MenuItemMove", Resources.Button_Move, new Move.MoveAction(m_workContext)));
         }
 
         #endregion
@@ -407,6 +410,7 @@ namespace USBDataMover
                 IMenuItemService menuItemService = m_workContext.Services.GetService<IMenuItemService>();
                 IMenuItem menuItem = (IMenuItem)menuItemService.GetMenuItem(m_menuIDs[0]);
                 menuItem.Enabled = bEnable;
+                ((IMenuItem)menuItemService.GetMenuItem(m_menuIDs[2])).Enabled = bEnable;
             }        
         }
 

@@ -71,7 +71,7 @@ namespace USBDataMover.About
                     new NavigableZonePageBuilder<AboutViews>(m_workContext, new ViewID(typeof(AboutViews), 1),
                                                              m_aboutWorkSpace.WorkspaceRoot.ZoneActivationManager, 1),
                                                     new ViewInfo(" About View", string.Empty));
-                m_aboutWorkSpace.Text = USBDataMover.Properties.Resources.About_USBDataMover;
+                m_aboutWorkSpace.Text = global::USBDataMover.Properties.Resources.About_USBDataMover;
 
             }
             DlgBox.ShowDialog(m_aboutWorkSpace);

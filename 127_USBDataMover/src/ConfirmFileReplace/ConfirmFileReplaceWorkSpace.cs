@@ -1,4 +1,5 @@
 namespace USBDataMover.ConfirmFileReplace {
+    using USBDataMover = global::USBDataMover;
     /// <summary>
     /// Modal dialog that asks whether to replace an existing file and closes itself once the
     /// copy/move service raises its confirmation event.

@@ -11,6 +11,8 @@ using Ralsanex.Kernos.Windows.Controls;
 using USBDataMover.ConfirmFileReplace;
 using USBDataMover.DialogAndMessageBox;
 using USBDataMover.Service;
+using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
+using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
 
 namespace USBDataMover.Move
 {

@@ -9,6 +9,17 @@ namespace USBDataMover.Properties {
         public Settings() {
         }
         
+        /// <summary>
+        /// Folder that stands in for a removable drive (USBDetector); empty for none.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string RemovableDriveFolder {
+            get {
+                return ((string)(this["RemovableDriveFolder"]));
+            }
+        }
+        
         private void SettingChangingEventHandler(object sender, global::System.Configuration.SettingChangingEventArgs e) {
         }
         

@@ -414,7 +414,7 @@ namespace USBDataMover.Service
         /// </summary>
         public string TruncatePath(string path, int length)
         {
-            StringBuilder newPath = new StringBuilder();
+            StringBuilder newPath = new StringBuilder(length);
                        
             // The simple cut applies when the path is longer than length and its last backslash
             // lies before length - 5. It keeps length - 3 characters and appends "...", giving
@@ -493,3 +493,6 @@ namespace USBDataMover.Service
         
     }
 }
+
+// The host namespace imported above; no type of it is used here.
+namespace Ralsanex.Kernos.UI.Framework.Container { }

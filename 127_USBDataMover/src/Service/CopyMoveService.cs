@@ -3,7 +3,7 @@ namespace USBDataMover.Service
     using System;
     using System.IO;
     using Win32API;
-    using USBDataMover.DialogAndMessageBox;
+    using global::USBDataMover.DialogAndMessageBox;
 
     // copymove service with events for copy move cancel
     internal class CopyMoveService : ICopyMoveService

@@ -4,8 +4,8 @@ namespace USBDataMover.UserPreference
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using USBDataMover.DialogAndMessageBox;
-    using USBDataMover.Service;
+    using global::USBDataMover.DialogAndMessageBox;
+    using global::USBDataMover.Service;
     using Ralsanex.Kernos.UI.Framework;
     using Ralsanex.Kernos.Windows.Controls;
 
