@@ -7,12 +7,12 @@ namespace Ralsanex.Selnerix.FiberScope
 		/// </summary>
 		private readonly System.ComponentModel.IContainer components = null;
 
-		private Ralsanex.Selnerix.Windows.Forms.MenuItem menuFile;
-		private Ralsanex.Selnerix.Windows.Forms.MenuItem menuFileOpen;
-		private Ralsanex.Selnerix.Windows.Forms.MenuItem menuFileSave;
-		private Ralsanex.Selnerix.Windows.Forms.MenuItem menuFileAbout;
-		private Ralsanex.Selnerix.Windows.Forms.MenuItem menuLiveVideo;
-		private Ralsanex.Selnerix.Windows.Forms.MenuItem menuCapture;
+		private Ralsanex.Kernos.Windows.Forms.MenuItem menuFile;
+		private Ralsanex.Kernos.Windows.Forms.MenuItem menuFileOpen;
+		private Ralsanex.Kernos.Windows.Forms.MenuItem menuFileSave;
+		private Ralsanex.Kernos.Windows.Forms.MenuItem menuFileAbout;
+		private Ralsanex.Kernos.Windows.Forms.MenuItem menuLiveVideo;
+		private Ralsanex.Kernos.Windows.Forms.MenuItem menuCapture;
 
 		/// <summary>
 		/// Defines if a probe was detected
@@ -112,42 +112,42 @@ namespace Ralsanex.Selnerix.FiberScope
 		/// <summary>
 		/// Title panel
 		/// </summary>
-		private Ralsanex.Selnerix.Windows.Forms.Panel panTitle;
+		private Ralsanex.Kernos.Windows.Forms.Panel panTitle;
 
 		/// <summary>
 		/// Battery indicator
 		/// </summary>
-		private Ralsanex.Selnerix.Windows.Forms.BatteryIndicator batteryIndicator1;
+		private Ralsanex.Kernos.Windows.Forms.BatteryIndicator batteryIndicator1;
 
 		/// <summary>
 		/// Panel on bottom - used for layout
 		/// </summary>
-		private Ralsanex.Selnerix.Windows.Forms.Panel panMenuZone;
+		private Ralsanex.Kernos.Windows.Forms.Panel panMenuZone;
 
 		/// <summary>
 		/// Tools keyboard button
 		/// </summary>
-		private Ralsanex.Selnerix.Windows.Forms.Button btnKbd;
+		private Ralsanex.Kernos.Windows.Forms.Button btnKbd;
 
 		/// <summary>
 		/// Menu bar
 		/// </summary>
-		private Ralsanex.Selnerix.Windows.Forms.ButtonBar menuBar;
+		private Ralsanex.Kernos.Windows.Forms.ButtonBar menuBar;
 
 		/// <summary>
 		/// Exit button
 		/// </summary>
-		private Ralsanex.Selnerix.Windows.Forms.Button btnExit;
+		private Ralsanex.Kernos.Windows.Forms.Button btnExit;
 
 		/// <summary>
 		/// Help button
 		/// </summary>
-		private Ralsanex.Selnerix.Windows.Forms.Button btnHelp;
+		private Ralsanex.Kernos.Windows.Forms.Button btnHelp;
 
 		/// <summary>
 		/// Video window panel
 		/// </summary>
-		private Ralsanex.Selnerix.Windows.Forms.Panel panVideo;
+		private Ralsanex.Kernos.Windows.Forms.Panel panVideo;
 
 		/// <summary>
 		/// Video or image capture window
@@ -157,12 +157,12 @@ namespace Ralsanex.Selnerix.FiberScope
 		/// <summary>
 		/// Brightness value panel
 		/// </summary>
-		private Ralsanex.Selnerix.Windows.Forms.Panel panBrightness;
+		private Ralsanex.Kernos.Windows.Forms.Panel panBrightness;
 
 		/// <summary>
 		/// Contrast value panel
 		/// </summary>
-		private Ralsanex.Selnerix.Windows.Forms.Panel panContrast;
+		private Ralsanex.Kernos.Windows.Forms.Panel panContrast;
 
 		/// <summary>
 		/// Brightness trackbar
@@ -177,12 +177,12 @@ namespace Ralsanex.Selnerix.FiberScope
 		/// <summary>
 		/// Status bar panel
 		/// </summary>
-		private Ralsanex.Selnerix.Windows.Forms.Panel panStatus;
+		private Ralsanex.Kernos.Windows.Forms.Panel panStatus;
 
 		/// <summary>
 		/// Probe's status bar panel
 		/// </summary>
-		private Ralsanex.Selnerix.Windows.Forms.Panel panProbeStatus;
+		private Ralsanex.Kernos.Windows.Forms.Panel panProbeStatus;
 
 		/// <summary>
 		/// Clean up any resources being used.
@@ -198,9 +198,9 @@ namespace Ralsanex.Selnerix.FiberScope
 
 				// Dispose InputPanel (no need to check for IsSupported)
 				if (inputPanel != null) inputPanel.Dispose();
-				Ralsanex.Selnerix.Platform.Ftb200EC.Instance.EnableProbePower = false;
-				Ralsanex.Selnerix.Platform.Ftb200EC.Instance.EnableProbeConverter = false;
-				Ralsanex.Selnerix.Platform.Ftb200EC.Instance.Dispose();
+				Ralsanex.Kernos.Platform.Ftb200EC.Instance.EnableProbePower = false;
+				Ralsanex.Kernos.Platform.Ftb200EC.Instance.EnableProbeConverter = false;
+				Ralsanex.Kernos.Platform.Ftb200EC.Instance.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -214,21 +214,21 @@ namespace Ralsanex.Selnerix.FiberScope
 		private void InitializeComponent()
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
-			this.panTitle = new Ralsanex.Selnerix.Windows.Forms.Panel();
-			this.batteryIndicator1 = new Ralsanex.Selnerix.Windows.Forms.BatteryIndicator();
-			this.panMenuZone = new Ralsanex.Selnerix.Windows.Forms.Panel();
-			this.btnExit = new Ralsanex.Selnerix.Windows.Forms.Button();
-			this.btnHelp = new Ralsanex.Selnerix.Windows.Forms.Button();
-			this.btnKbd = new Ralsanex.Selnerix.Windows.Forms.Button();
-			this.menuBar = new Ralsanex.Selnerix.Windows.Forms.ButtonBar();
-			this.panVideo = new Ralsanex.Selnerix.Windows.Forms.Panel();
+			this.panTitle = new Ralsanex.Kernos.Windows.Forms.Panel();
+			this.batteryIndicator1 = new Ralsanex.Kernos.Windows.Forms.BatteryIndicator();
+			this.panMenuZone = new Ralsanex.Kernos.Windows.Forms.Panel();
+			this.btnExit = new Ralsanex.Kernos.Windows.Forms.Button();
+			this.btnHelp = new Ralsanex.Kernos.Windows.Forms.Button();
+			this.btnKbd = new Ralsanex.Kernos.Windows.Forms.Button();
+			this.menuBar = new Ralsanex.Kernos.Windows.Forms.ButtonBar();
+			this.panVideo = new Ralsanex.Kernos.Windows.Forms.Panel();
 			this.picStillImage = new System.Windows.Forms.PictureBox();
-			this.panBrightness = new Ralsanex.Selnerix.Windows.Forms.Panel();
+			this.panBrightness = new Ralsanex.Kernos.Windows.Forms.Panel();
 			this.trkBrightness = new System.Windows.Forms.TrackBar();
-			this.panContrast = new Ralsanex.Selnerix.Windows.Forms.Panel();
+			this.panContrast = new Ralsanex.Kernos.Windows.Forms.Panel();
 			this.trkContrast = new System.Windows.Forms.TrackBar();
-			this.panStatus = new Ralsanex.Selnerix.Windows.Forms.Panel();
-			this.panProbeStatus = new Ralsanex.Selnerix.Windows.Forms.Panel();
+			this.panStatus = new Ralsanex.Kernos.Windows.Forms.Panel();
+			this.panProbeStatus = new Ralsanex.Kernos.Windows.Forms.Panel();
 			this.panTitle.SuspendLayout();
 			this.panMenuZone.SuspendLayout();
 			this.panVideo.SuspendLayout();
@@ -259,7 +259,7 @@ namespace Ralsanex.Selnerix.FiberScope
 			this.batteryIndicator1.DisplayNumeric = false;
 			resources.ApplyResources(this.batteryIndicator1, "batteryIndicator1");
 			this.batteryIndicator1.IconAlignment = System.Windows.Forms.HorizontalAlignment.Center;
-			this.batteryIndicator1.IconOrientation = Ralsanex.Selnerix.Windows.Forms.Orientation.Right;
+			this.batteryIndicator1.IconOrientation = Ralsanex.Kernos.Windows.Forms.Orientation.Horizontal;
 			this.batteryIndicator1.Interval = 4000;
 			this.batteryIndicator1.Name = "batteryIndicator1";
 			// 

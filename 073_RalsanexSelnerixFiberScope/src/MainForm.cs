@@ -15,9 +15,9 @@ using Ralsanex.DirectShow.Capture;
 using Ralsanex.Selnerix.Diagnostics;
 using Ralsanex.Selnerix.FiberScope.Properties;
 
-using ConfigInfo = Ralsanex.Selnerix.Windows.Forms.ConfigInfo;
-using GraphicHelper = Ralsanex.Selnerix.Windows.Forms.GraphicHelper;
-using MenuItem = Ralsanex.Selnerix.Windows.Forms.MenuItem;
+using ConfigInfo = Ralsanex.Kernos.Windows.Forms.ConfigInfo;
+using GraphicHelper = Ralsanex.Kernos.Windows.Forms.GraphicHelper;
+using MenuItem = Ralsanex.Kernos.Windows.Forms.MenuItem;
 
 
 
@@ -140,7 +140,7 @@ namespace Ralsanex.Selnerix.FiberScope
 
 			inputPanel = new Panel();
 
-			Ralsanex.Selnerix.Platform.Ftb200EC.Instance.EnableProbePower = true;
+			Ralsanex.Kernos.Platform.Ftb200EC.Instance.EnableProbePower = true;
 			
 			AssignMargins();
 
@@ -191,8 +191,8 @@ namespace Ralsanex.Selnerix.FiberScope
 		/// <param name="e">Event data arguments</param>
 		private void MainForm_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		{
-			Ralsanex.Selnerix.Platform.Ftb200EC.Instance.EnableProbePower = false;
-			Ralsanex.Selnerix.Platform.Ftb200EC.Instance.EnableProbeConverter = false;
+			Ralsanex.Kernos.Platform.Ftb200EC.Instance.EnableProbePower = false;
+			Ralsanex.Kernos.Platform.Ftb200EC.Instance.EnableProbeConverter = false;
 		}
 
 		/// <summary>
@@ -220,7 +220,7 @@ namespace Ralsanex.Selnerix.FiberScope
 			{
 				// On disconnect the graph is released and isDeconnectOnce is set, so that the next
 				// tick that sees the probe connected restarts video exactly once.
-				if (!Ralsanex.Selnerix.Platform.Ftb200EC.Instance.IsProbeConnected)
+				if (!Ralsanex.Kernos.Platform.Ftb200EC.Instance.IsProbeConnected)
 				{
 					isProbeDetected = false;
 					UpdateMenu();
@@ -272,11 +272,11 @@ namespace Ralsanex.Selnerix.FiberScope
 		/// </summary>
 		private void StartVideo()
 		{
-			if (Ralsanex.Selnerix.Platform.Ftb200EC.Instance.IsProbeConnected)
+			if (Ralsanex.Kernos.Platform.Ftb200EC.Instance.IsProbeConnected)
 			{
 				// The converter is switched on and then 3000 ms pass before video devices are
 				// enumerated. The sleep blocks the UI thread.
-				Ralsanex.Selnerix.Platform.Ftb200EC.Instance.EnableProbeConverter = true;
+				Ralsanex.Kernos.Platform.Ftb200EC.Instance.EnableProbeConverter = true;
 				Thread.Sleep(3000);
 				Filter deviceAdapter = GetOptimalVideoSource();
 
@@ -305,7 +305,7 @@ namespace Ralsanex.Selnerix.FiberScope
 		{
 			// One-shot; the flag stays false while the modal box is open.
 			timerDetectProbe.Enabled = false;
-			if ((!Ralsanex.Selnerix.Platform.Ftb200EC.Instance.IsProbeConnected) && (showNotConnectedMessage))
+			if ((!Ralsanex.Kernos.Platform.Ftb200EC.Instance.IsProbeConnected) && (showNotConnectedMessage))
 			{
 				showNotConnectedMessage = false;
 				MessageBox.Show(this, global::Ralsanex.Selnerix.FiberScope.Properties.Resources.Msg_ProbeNotConnectedOnVideoPort, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -324,7 +324,7 @@ namespace Ralsanex.Selnerix.FiberScope
 			}
 			else
 			{
-				if (Ralsanex.Selnerix.Platform.Ftb200EC.Instance.IsProbeConnected)
+				if (Ralsanex.Kernos.Platform.Ftb200EC.Instance.IsProbeConnected)
 				{
 					DetectAndStart();
 					tmrIsProbeConnected.Enabled = true;
@@ -337,7 +337,7 @@ namespace Ralsanex.Selnerix.FiberScope
 		/// </summary>
 		private void DetectAndStart()
 		{
-			Ralsanex.Selnerix.Platform.Ftb200EC.Instance.EnableProbeConverter = true;
+			Ralsanex.Kernos.Platform.Ftb200EC.Instance.EnableProbeConverter = true;
 			// StartVideo calls DetectProbeConnection, which comes back here. Once SetupVideoSource
 			// has set capture, the else branch runs and the cycle ends. If no adapter is found,
 			// DetectProbeConnection is never reached.
@@ -370,7 +370,7 @@ namespace Ralsanex.Selnerix.FiberScope
 
 			// The id HotKeys.Probe is what WndProc checks in WM_HOTKEY.
 			if (!SafeNativeMethods.RegisterHotKey( this.Handle, (int)HotKeys.Probe, MOD_NONE, VK_F15))
-				throw new WindowsApiException(Marshal.GetLastWin32Error(), "RegisterHotKeyProbeButton");
+				throw new Ralsanex.Kernos.WindowsApiException(Marshal.GetLastWin32Error(), "RegisterHotKeyProbeButton");
 		}
 
 		/// <summary>
@@ -407,8 +407,8 @@ namespace Ralsanex.Selnerix.FiberScope
 							capture.Dispose();
 							capture = null;
 						}
-						Ralsanex.Selnerix.Platform.Ftb200EC.Instance.EnableProbePower = false;
-						Ralsanex.Selnerix.Platform.Ftb200EC.Instance.EnableProbeConverter = false;
+						Ralsanex.Kernos.Platform.Ftb200EC.Instance.EnableProbePower = false;
+						Ralsanex.Kernos.Platform.Ftb200EC.Instance.EnableProbeConverter = false;
 						
 						if (!menuLiveVideo.Enabled)
 						{
@@ -421,7 +421,7 @@ namespace Ralsanex.Selnerix.FiberScope
 						Thread.Sleep(5000);
 
 
-						Ralsanex.Selnerix.Platform.Ftb200EC.Instance.EnableProbePower = true;
+						Ralsanex.Kernos.Platform.Ftb200EC.Instance.EnableProbePower = true;
 						// Polling restarts only when Live Video is unavailable. Otherwise a still
 						// image with a detected probe is showing, and the user returns to live
 						// video from the menu.
@@ -1426,7 +1426,7 @@ namespace Ralsanex.Selnerix.FiberScope
 			{
 				return;
 			}
-			if (!Ralsanex.Selnerix.Platform.Ftb200EC.Instance.IsProbeConnected)
+			if (!Ralsanex.Kernos.Platform.Ftb200EC.Instance.IsProbeConnected)
 			{
 				return;
 			}

@@ -228,7 +228,7 @@ namespace Ralsanex.BatteryCalibration.Application
       this.separator1.BackColor = System.Drawing.Color.SteelBlue;
       this.separator1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
       this.separator1.ForeColor = System.Drawing.Color.White;
-      this.separator1.LineType = LineType.Plain;
+      this.separator1.LineType = LineType.LinePlain;
       this.separator1.Name = "separator1";
       this.separator1.PlainLineColor = System.Drawing.Color.White;
       this.separator1.PlainLineThickness = 1;
@@ -239,7 +239,7 @@ namespace Ralsanex.BatteryCalibration.Application
       this.ledAC.BackColor = System.Drawing.Color.SteelBlue;
       this.ledAC.BorderColor = System.Drawing.Color.Black;
       this.ledAC.LedBorder = System.Windows.Forms.BorderStyle.FixedSingle;
-      this.ledAC.LedShape = LedShape.Rectangle;
+      this.ledAC.LedShape = LedShape.LedRectangular;
       resources.ApplyResources(this.ledAC, "ledAC");
       this.ledAC.Name = "ledAC";
       this.ledAC.OffColor = System.Drawing.Color.FromArgb(0, 64, 0);
@@ -263,7 +263,7 @@ namespace Ralsanex.BatteryCalibration.Application
       this.ledCharging.BackColor = System.Drawing.Color.SteelBlue;
       this.ledCharging.BorderColor = System.Drawing.Color.Black;
       this.ledCharging.LedBorder = System.Windows.Forms.BorderStyle.FixedSingle;
-      this.ledCharging.LedShape = LedShape.Rectangle;
+      this.ledCharging.LedShape = LedShape.LedRectangular;
       resources.ApplyResources(this.ledCharging, "ledCharging");
       this.ledCharging.Name = "ledCharging";
       this.ledCharging.OffColor = System.Drawing.Color.FromArgb(0, 64, 0);
@@ -303,7 +303,7 @@ namespace Ralsanex.BatteryCalibration.Application
       this.ledBattery.BackColor = System.Drawing.Color.SteelBlue;
       this.ledBattery.BorderColor = System.Drawing.Color.Black;
       this.ledBattery.LedBorder = System.Windows.Forms.BorderStyle.FixedSingle;
-      this.ledBattery.LedShape = LedShape.Rectangle;
+      this.ledBattery.LedShape = LedShape.LedRectangular;
       resources.ApplyResources(this.ledBattery, "ledBattery");
       this.ledBattery.Name = "ledBattery";
       this.ledBattery.OffColor = System.Drawing.Color.FromArgb(0, 64, 0);
@@ -328,7 +328,7 @@ namespace Ralsanex.BatteryCalibration.Application
       this.separator2.BackColor = System.Drawing.Color.SteelBlue;
       this.separator2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
       this.separator2.ForeColor = System.Drawing.Color.White;
-      this.separator2.LineType = LineType.Plain;
+      this.separator2.LineType = LineType.LinePlain;
       this.separator2.Name = "separator2";
       this.separator2.PlainLineColor = System.Drawing.Color.White;
       this.separator2.PlainLineThickness = 1;
@@ -357,7 +357,7 @@ namespace Ralsanex.BatteryCalibration.Application
       this.led1.BackColor = System.Drawing.Color.SteelBlue;
       this.led1.BorderColor = System.Drawing.Color.Black;
       this.led1.LedBorder = System.Windows.Forms.BorderStyle.FixedSingle;
-      this.led1.LedShape = LedShape.Rectangle;
+      this.led1.LedShape = LedShape.LedRectangular;
       resources.ApplyResources(this.led1, "led1");
       this.led1.Name = "led1";
       this.led1.OffColor = System.Drawing.Color.FromArgb(0, 64, 0);
@@ -420,7 +420,7 @@ namespace Ralsanex.BatteryCalibration.Application
       this.led2.BackColor = System.Drawing.Color.SteelBlue;
       this.led2.BorderColor = System.Drawing.Color.Black;
       this.led2.LedBorder = System.Windows.Forms.BorderStyle.FixedSingle;
-      this.led2.LedShape = LedShape.Rectangle;
+      this.led2.LedShape = LedShape.LedRectangular;
       resources.ApplyResources(this.led2, "led2");
       this.led2.Name = "led2";
       this.led2.OffColor = System.Drawing.Color.FromArgb(0, 64, 0);
@@ -438,7 +438,7 @@ namespace Ralsanex.BatteryCalibration.Application
       this.led3.BackColor = System.Drawing.Color.SteelBlue;
       this.led3.BorderColor = System.Drawing.Color.Black;
       this.led3.LedBorder = System.Windows.Forms.BorderStyle.FixedSingle;
-      this.led3.LedShape = LedShape.Rectangle;
+      this.led3.LedShape = LedShape.LedRectangular;
       resources.ApplyResources(this.led3, "led3");
       this.led3.Name = "led3";
       this.led3.OffColor = System.Drawing.Color.FromArgb(0, 64, 0);
@@ -456,7 +456,7 @@ namespace Ralsanex.BatteryCalibration.Application
       this.led4.BackColor = System.Drawing.Color.SteelBlue;
       this.led4.BorderColor = System.Drawing.Color.Black;
       this.led4.LedBorder = System.Windows.Forms.BorderStyle.FixedSingle;
-      this.led4.LedShape = LedShape.Rectangle;
+      this.led4.LedShape = LedShape.LedRectangular;
       resources.ApplyResources(this.led4, "led4");
       this.led4.Name = "led4";
       this.led4.OffColor = System.Drawing.Color.FromArgb(0, 64, 0);
@@ -474,7 +474,7 @@ namespace Ralsanex.BatteryCalibration.Application
       this.led5.BackColor = System.Drawing.Color.SteelBlue;
       this.led5.BorderColor = System.Drawing.Color.Black;
       this.led5.LedBorder = System.Windows.Forms.BorderStyle.FixedSingle;
-      this.led5.LedShape = LedShape.Rectangle;
+      this.led5.LedShape = LedShape.LedRectangular;
       resources.ApplyResources(this.led5, "led5");
       this.led5.Name = "led5";
       this.led5.OffColor = System.Drawing.Color.FromArgb(0, 64, 0);
@@ -612,7 +612,7 @@ namespace Ralsanex.BatteryCalibration.Application
           backlightLevel = Ftb1Ec.BacklightLevel;
           break;
         case PlatformID.FTB200V2:
-          Ftb200EC.Instance.GetBacklightLevel(out backlightLevel);
+          Ftb200EC.Instance.GetBacklightLevel(ref backlightLevel);
           break;
         default:
           break;

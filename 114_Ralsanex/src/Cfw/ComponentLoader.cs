@@ -1,6 +1,7 @@
+using System;
+
 namespace Ralsanex.Cfw
 {
-	using System;
 	using System.Collections.Generic;
 	using System.IO;
 	using System.Reflection;

@@ -8,6 +8,7 @@
  * calibration flag of the PMIC state register 0x14/0x02) are answered by the model at the end of
  * this file; every other register read fails.
  */
+#include <unistd.h>
 #include <stdint.h>
 
 uint32_t DORLEREX_BoardOpen(uint32_t *handle)
@@ -162,3 +163,12 @@ uint32_t ECSMBusWriteWord(uint32_t handle, uint8_t channel, uint8_t address, uin
 	state = data;
 	return 1;
 }
+
+/* The fiber inspection probe (073): it counts as connected while the file named by PROBE_IMAGE
+   exists; its power settings are kept while the process runs. */
+static uint32_t probePower, probeConverterPower;
+int GetProbeConnexionStatus(uint32_t *status) { const char *image = getenv("PROBE_IMAGE"); *status = image != 0 && image[0] != 0 && access(image, F_OK) == 0; return 1; }
+int SetProbePower(uint32_t s) { probePower = s; return 1; }
+int GetProbePower(uint32_t *s) { *s = probePower; return 1; }
+int SetProbeConverterPower(uint32_t s) { probeConverterPower = s; return 1; }
+int GetProbeConverterPower(uint32_t *s) { *s = probeConverterPower; return 1; }

@@ -4,12 +4,12 @@ using System.DirectoryServices;
 using System.Drawing;
 using System.Security.Principal;
 using System.Windows.Forms;
-using Ralsanex.Selnerix.Platform;
-using Ralsanex.Selnerix.Platform.ApplicationLauncher;
+using Ralsanex.Kernos.Platform;
+using Ralsanex.Kernos.Platform.ApplicationLauncher;
 
 
 
-namespace Ralsanex.Selnerix.F200ControlPanels
+namespace Ralsanex.Kernos.F200ControlPanels
 {
 	public class RemoteSession : Form
 	{

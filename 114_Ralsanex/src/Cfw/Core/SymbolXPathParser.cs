@@ -161,7 +161,7 @@ namespace Ralsanex.Cfw.Core
                     string symbol = symbolsCaptures[i].Value;
                     // Both "/" and "." separators produce child steps; only "//" is a descendant
                     // step.
-                    SymbolXPath.StepKind stepKind = (stepsCaptures[i].Value == "//") ? SymbolXPath.StepKind.DescendantByName : SymbolXPath.StepKind.Child;
+                    SymbolXPath.StepKind stepKind = (stepsCaptures[i].Value == "//") ? SymbolXPath.StepKind.Descendant : SymbolXPath.StepKind.Child;
                     SymbolXPath.PredicateKind predicateKind = SymbolXPath.PredicateKind.None;
                     SymbolXPath.PredicateCompare predicateCompare = SymbolXPath.PredicateCompare.None;
                     string predSymbol = string.Empty;

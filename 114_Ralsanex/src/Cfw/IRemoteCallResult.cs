@@ -1,0 +1,9 @@
+namespace Ralsanex.Cfw
+{
+	/// <summary>
+	/// The result of a remote call.
+	/// </summary>
+	public interface IRemoteCallResult
+	{
+	}
+}

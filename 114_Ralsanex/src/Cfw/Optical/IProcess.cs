@@ -1,0 +1,9 @@
+namespace Ralsanex.Cfw.Optical
+{
+	/// <summary>
+	/// A runnable process of an instrument.
+	/// </summary>
+	public interface IProcess : IRunnableComponent
+	{
+	}
+}

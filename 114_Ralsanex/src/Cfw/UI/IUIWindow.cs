@@ -1,0 +1,14 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace Ralsanex.Cfw.UI
+{
+	/// <summary>
+	/// The window a UI view shows in; calls into it are marshalled to its thread.
+	/// </summary>
+	public interface IUIWindow : ISynchronizeInvoke
+	{
+		/// <summary>The control of the window.</summary>
+		Control GetControl();
+	}
+}
