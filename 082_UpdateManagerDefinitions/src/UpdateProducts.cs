@@ -108,7 +108,7 @@ namespace UpdateManager.Definitions
                     IProductVersion availableProductVersion = productsFromRegistry1.ProductVersion;
                     // This SPSN match is case-sensitive, whereas FetchProductList compares SPSN
                     // case-insensitively.
-                    if (allProduct.SPSN == productsFromRegistry1.SPSN)
+                    if (allProduct.SPSN.ToLower() == productsFromRegistry1.SPSN.ToLower())
                     {
                         // A package qualifies if it is ahead on major, then minor, then service
                         // pack. At the same major.minor with service pack not lower, it also

@@ -119,9 +119,8 @@ namespace Ralsanex.Platform.UpdateManager
                 // Check for Product in different state.
                 foreach (IProductSetupAction productDependency in unaccountedDependencies)
                 {
-                    // Everything except plain Install actions is kept. This array becomes
-                    // SelectedProductList further down, whether or not Next ends up disabled.
-                    if (productDependency.ProductAction != ProductActionStatus.Install)
+                    // Every action is kept, the Install ones that the progression runs included. This array
+                    // becomes SelectedProductList further down, whether or not Next ends up disabled.
                     {
                         selectedProductSetupActions.Add(productDependency);
                     }
@@ -310,6 +309,7 @@ namespace Ralsanex.Platform.UpdateManager
                                 break;
 
                             }
+                        case ProductActionStatus.Install:
                         case ProductActionStatus.AlreadyInstalled:
                             {
                                 if (isAddMessageShown)

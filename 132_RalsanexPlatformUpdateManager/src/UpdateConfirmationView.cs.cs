@@ -345,6 +345,7 @@ namespace Ralsanex.Platform.UpdateManager
                             }   
                             break;
 
+                        case ProductActionStatus.NewInstallation:
                         case ProductActionStatus.UpdateVersionFound:
                             // A product that is a dependency of another is listed under updates. A
                             // directly chosen product is listed under installs with its display

@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 using Ralsanex.Platform.UpdateManager.Automation;
 
@@ -20,6 +22,14 @@ namespace Ralsanex.Platform.UpdateManager.UI.Controls
 		public DataGridViewImageCellEx(bool valueIsIcon)
 			: base(valueIsIcon)
 		{
+		}
+
+		/// <summary>
+		/// An icon value (the Pass and Failed images) is shown as its bitmap, as the icon's type converter gives it.
+		/// </summary>
+		protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+		{
+			return base.GetFormattedValue(value is Icon && !ValueIsIcon ? ((Icon)value).ToBitmap() : value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
 		}
 
 		#region IAvsDataGridViewCell Members

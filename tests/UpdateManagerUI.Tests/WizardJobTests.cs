@@ -1,0 +1,131 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Ralsanex.Kernos.UI.Framework;
+using Ralsanex.Platform.UpdateManager;
+using Ralsanex.Platform.UpdateManager.RemotingWrappers;
+using Ralsanex.Platform.UpdateManager.Services;
+using UpdateManager.Definitions;
+using UpdateManager.Services;
+using Xunit;
+
+// The Update test seeds the registry that the service reads: no test runs beside another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace UpdateManagerUI.Tests
+{
+    /// <summary>
+    /// Starts the service's console registration (021) in this process on the sample package folder
+    /// stubs/updatemanager-packages; the wizard pages reach it through 132's remoting wrappers.
+    /// </summary>
+    public class ServiceFixture : IDisposable
+    {
+        static readonly string SettingsFile = Path.Combine(UpdateManagerConstants.IsolatedUMPath, UpdateManagerConstants.XmlSettingsFile);
+        readonly string savedSettings;
+
+        public ServiceFixture()
+        {
+            typeof(UpdateManagerService).GetMethod("StartServiceAsConsole", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            if (File.Exists(SettingsFile))
+                savedSettings = File.ReadAllText(SettingsFile);
+            SettingsInfo settings = new SettingsInfo();
+            settings.LocationType = SettingType.UserGivenLocation;
+            settings.SoftwarePackagePath = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "updatemanager-packages"));
+            Assert.True(new XmlManager().writeSettings(settings));
+            SettingsWrapper.GetInstance().RefreshPackageLocation(true);
+        }
+
+        public void Dispose()
+        {
+            if (savedSettings != null)
+                File.WriteAllText(SettingsFile, savedSettings);
+        }
+    }
+
+    /// <summary>
+    /// The Add product and Update wizards' confirmation pages, on the packages and products the service reports.
+    /// </summary>
+    public class WizardJobTests : IClassFixture<ServiceFixture>, IDisposable
+    {
+        private readonly MainApplication m_app = new MainApplication(new ApplicationInfo());
+        private readonly ProductWizardService m_wizard = new ProductWizardService();
+        private bool m_next = true;
+
+        public WizardJobTests()
+        {
+            AppGlobalSettingService settings = new AppGlobalSettingService(SettingsWrapper.GetInstance());
+            settings.CurrentBaseLine = new BaseLineInformation();
+            m_app.WorkContext.Services.RegisterService(settings, typeof(IAppGlobalSettingService), UpdateManagerUIConstants.ServiceNames.AppGlobalSettingService);
+            m_wizard.NextButtonStatus += delegate(EnableButtonEventArg e) { m_next = e.EnableStatus; };
+        }
+
+        public void Dispose()
+        {
+            m_app.Dispose();
+        }
+
+        /// <summary>
+        /// Marks the products named, then loads the page in a form as the wizard does; returns its summary text.
+        /// </summary>
+        private string Confirm(Page page, string serviceName, IProductInformation[] products, params string[] marked)
+        {
+            if (!m_app.WorkContext.Services.IsRegistered<IProductWizardService>(serviceName))
+                m_app.WorkContext.Services.RegisterService(m_wizard, typeof(IProductWizardService), serviceName);
+            m_wizard.AvailableProductList = products;
+            for (int i = 0; i < products.Length; i++)
+                m_wizard.SetProductSelection(i, marked.Contains(products[i].SPSN));
+            ((IPage)page).SetWorkContext(m_app.WorkContext);
+            using (Form form = new Form())
+            {
+                form.Controls.Add(page);
+                form.Show();
+                Application.DoEvents();
+                return page.Controls.OfType<RichTextBox>().Single().Text;
+            }
+        }
+
+        [Fact]
+        public void AddProductInstallsTheChosenPackageAndRefusesTheUnlicensedOne()
+        {
+            IProductInformation[] packages = NewProductsWrapper.GetInstance().GetAllSoftwareProductNew(true, 1, true);
+
+            string summary = Confirm(new AddProductConfirmationView(), UpdateManagerUIConstants.ServiceNames.AddProductService, packages, "CORE");
+            Assert.Contains("CORE", summary);
+            IProductSetupAction install = Assert.Single(m_wizard.SelectedProductList);
+            Assert.Equal(ProductActionStatus.Install, install.ProductAction);
+            Assert.True(m_next);
+
+            summary = Confirm(new AddProductConfirmationView(), UpdateManagerUIConstants.ServiceNames.AddProductService, packages, "CORE", "OTDR");
+            Assert.Contains(m_wizard.SelectedProductList, a => a.ProductInformation.SPSN == "OTDR" && a.ProductAction == ProductActionStatus.InvalidLicense);
+            Assert.False(m_next);
+        }
+
+        [Fact]
+        public void UpdateInstallsTheNewerPackageOfAnInstalledProduct()
+        {
+            string productKey = @"Software\Ralsanex\Installed Products\Dorlerex\CORE";
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(productKey + @"\0.9"))
+            {
+                key.SetValue("Version", "0.9.0.0");
+                key.SetValue("SPON", "Platform Core");
+                key.SetValue("GUID", "{6C1F5E0A-2B7D-4C1A-9E43-0F5B2D7A1C01}");
+            }
+            try
+            {
+                IProductInformation[] updates = UpdateProductsWrapper.GetInstance().GetAllSoftwareProductUpdates(false, 1, false);
+
+                string summary = Confirm(new UpdateConfirmationView(), UpdateManagerUIConstants.ServiceNames.UpdateProductService, updates, "CORE");
+                Assert.Contains("Platform Core", summary);
+                Assert.Contains(m_wizard.SelectedProductList, a => a.ProductInformation.ProductVersion.GetProductVersion() == "1.0.0.1" && a.ProductAction == ProductActionStatus.NewInstallation);
+                Assert.True(m_next);
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(productKey);
+            }
+        }
+    }
+}
