@@ -16,11 +16,9 @@ namespace Ralsanex.Kernos.Plc.PlcKernOSAppStub.Interop {
         umPlatformLocalLockout = 3,
     }
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _IKernOSApplicationStubEvents_QueryEndSessionEventHandler([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)] QueryAnswer pAnswer);
     
-    [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(16)))]
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     public delegate void _IKernOSApplicationStubEvents_ChangeUsageModeEventHandler([System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.ComAliasNameAttribute("Ralsanex.Kernos.Plc.PlcKernOSAppStub.Interop.EPlatformUsageMode")] EPlatformUsageMode NewUsageMode);
     

@@ -93,7 +93,7 @@ namespace Ralsanex.Kernos.IO.DataTransfer.HHDataTransfer
 			if (majorVersion > VERSION_MAJOR)
 			{
 				throw new Exception(string.Format(
-					Ralsanex.Kernos.IO.DataTransfer.StringTable.GetString("message.NotSupportedVersion"),
+					StringTable.GetString("message.NotSupportedVersion"),
 					majorVersion, minorVersion, VERSION_MAJOR, VERSION_MINOR)); 
 			}
 

@@ -116,7 +116,7 @@ namespace Ralsanex.Kernos.IO.DataTransfer.HHDataTransfer
 						// Any other load failure is reported and the loop goes on with the
 						// remaining references.
 						MessageBox.Show(MainContext.AppContext.MainForm, e.Message, 
-							Ralsanex.Kernos.IO.DataTransfer.StringTable.GetString("message.Title.Error"),
+							StringTable.GetString("message.Title.Error"),
 							MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}

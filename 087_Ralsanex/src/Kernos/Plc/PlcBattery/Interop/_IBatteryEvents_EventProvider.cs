@@ -3,6 +3,7 @@ namespace Ralsanex.Kernos.Plc.PlcBattery.Interop
     using System;
     using System.Runtime.InteropServices;
     using System.Collections;
+    using Ralsanex.Selnerix.Plc.PlcBattery.Interop;
 
     /// <summary>
     /// Connects handlers to the battery component's event connection point. Each added handler gets

@@ -121,15 +121,11 @@ namespace Ralsanex.Selnerix.Plc.PlcBattery.Interop
 		void DeviceChange();
 	}
 	[ComVisible(false)]
-	[TypeLibType(16)]
 	public delegate void _IBatteryEvents_DeviceChangeEventHandler();
 	[ComVisible(false)]
-	[TypeLibType(16)]
 	public delegate void _IBatteryEvents_EstimatedTimeChangeEventHandler([In] int nSeconds);
 	[ComVisible(false)]
-	[TypeLibType(16)]
 	public delegate void _IBatteryEvents_CurrentCapacityChangeEventHandler([In] int nPercent);
 	[ComVisible(false)]
-	[TypeLibType(16)]
 	public delegate void _IBatteryEvents_ACLineStatusChangeEventHandler([In] bool bACLineIn);
 }
