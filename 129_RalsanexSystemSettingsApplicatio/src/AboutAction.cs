@@ -17,7 +17,7 @@ namespace Ralsanex.SystemSettingsApplication
 
         public override void Execute()
         {
-            MainView.Get(workContext).FireAboutRequested(null, workContext, this);
+            MainView.Get(workContext).FireAboutRequested(null, (Ralsanex.Cfw.IContext)workContext, this);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Ralsanex.SystemSettingsApplication
 
         public override void Execute()
         {
-            MainView.Get(workContext).FireAutomaticLogonRequested(null, workContext, this);
+            MainView.Get(workContext).FireAutomaticLogonRequested(null, (Ralsanex.Cfw.IContext)workContext, this);
         }
     }
 }

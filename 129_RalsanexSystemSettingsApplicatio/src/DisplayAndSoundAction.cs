@@ -17,7 +17,7 @@ namespace Ralsanex.SystemSettingsApplication
 
         public override void Execute()
         {
-            MainView.Get(workContext).FireDisplayAndSoundRequested(null, workContext, this);
+            MainView.Get(workContext).FireDisplayAndSoundRequested(null, (Ralsanex.Cfw.IContext)workContext, this);
         }
     }
 }

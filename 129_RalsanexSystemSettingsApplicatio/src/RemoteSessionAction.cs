@@ -17,7 +17,7 @@ namespace Ralsanex.SystemSettingsApplication
 
         public override void Execute()
         {
-            MainView.Get(workContext).FireRemoteSessionRequested(null, workContext, this);
+            MainView.Get(workContext).FireRemoteSessionRequested(null, (Ralsanex.Cfw.IContext)workContext, this);
         }
     }
 }

@@ -166,7 +166,7 @@ namespace Ralsanex.SystemSettingsApplication
             //               because it is part of internals of Platform Extensions.
 
             reloadRequested = true;
-            Form form = context.Services.GetService<IMainFormService>().GetMainForm();
+            Form form = ((IWorkContext)context).Services.GetService<IMainFormService>().GetMainForm();
 
             // When called off the UI thread, the method reposts itself to the UI thread and
             // returns. The form is then closed on the UI thread.

@@ -17,7 +17,7 @@ namespace Ralsanex.SystemSettingsApplication
 
         public override void Execute()
         {
-            MainView.Get(workContext).FireStartupApplicationsRequested(null, workContext, this);
+            MainView.Get(workContext).FireStartupApplicationsRequested(null, (Ralsanex.Cfw.IContext)workContext, this);
         }
     }
 }

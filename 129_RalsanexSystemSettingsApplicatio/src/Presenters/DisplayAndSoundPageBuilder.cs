@@ -1,7 +1,6 @@
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.Windows.Controls;
-using Ralsanex.SystemSettingsApplication.Resources;
 using Ralsanex.SystemSettingsApplication.Views;
 
 namespace Ralsanex.SystemSettingsApplication.Presenters

@@ -92,7 +92,7 @@ namespace Ralsanex.SystemSettingsApplication.Presenters
             imageListPrograms = new ImageList();
             listPrograms = new ListView();
 
-            DetectionDone();
+            StartDetection();
 
             updateControls();
 

@@ -37,7 +37,7 @@ namespace Ralsanex.SystemSettingsApplication.Views
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AutomaticLogonView));
             this.panelAutomaticLogon = new Ralsanex.Kernos.Windows.Controls.XPanel();
-            this.groupBoxAutomaticLogon = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.groupBoxAutomaticLogon = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.btnAutoLogon = new Ralsanex.Kernos.Windows.Controls.XButton();
             this.txtPassword = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.txtUsername = new Ralsanex.Kernos.Windows.Controls.XTextBox();

@@ -68,7 +68,7 @@ namespace Ralsanex.SystemSettingsApplication.Views
 
         public static MainView Get(IWorkContext workContext)
         {
-            return UIView.FindView(workContext, MainView.ViewId) as MainView;
+            return UIView.FindView((IContext)workContext, MainView.ViewId) as MainView;
         }
 
         public static MainView Get(IContext context)
@@ -185,7 +185,7 @@ namespace Ralsanex.SystemSettingsApplication.Views
 
                 // Target is the object of the last handler added, so the check assumes that
                 // handler belongs to the presenter of the current page.
-                this.ProcessViewChange(context, this.displayAndSoundRequested.Target, DISPLAY_AND_SOUND_PAGE_ID);
+                this.ProcessViewChange(context, LastTarget(this.displayAndSoundRequested), DISPLAY_AND_SOUND_PAGE_ID);
                 return;
             }
             this.ActivateView(context, DISPLAY_AND_SOUND_PAGE_ID);
@@ -207,7 +207,7 @@ namespace Ralsanex.SystemSettingsApplication.Views
 
                 this.automaticLogonRequested(sender, e);
 
-                this.ProcessViewChange(context, this.automaticLogonRequested.Target, AUTOMATIC_LOGON_PAGE_ID);
+                this.ProcessViewChange(context, LastTarget(this.automaticLogonRequested), AUTOMATIC_LOGON_PAGE_ID);
                 return;
             }
             this.ActivateView(context, AUTOMATIC_LOGON_PAGE_ID);
@@ -229,7 +229,7 @@ namespace Ralsanex.SystemSettingsApplication.Views
 
                 this.startupApplicationsRequested(sender, e);
 
-                this.ProcessViewChange(context, this.startupApplicationsRequested.Target, STARTUP_APPLICATIONS_PAGE_ID);
+                this.ProcessViewChange(context, LastTarget(this.startupApplicationsRequested), STARTUP_APPLICATIONS_PAGE_ID);
                 return;
             }
             this.ActivateView(context, STARTUP_APPLICATIONS_PAGE_ID);
@@ -251,7 +251,7 @@ namespace Ralsanex.SystemSettingsApplication.Views
 
                 this.remoteSessionRequested(sender, e);
 
-                this.ProcessViewChange(context, this.remoteSessionRequested.Target, REMOTE_SESSION_PAGE_ID);
+                this.ProcessViewChange(context, LastTarget(this.remoteSessionRequested), REMOTE_SESSION_PAGE_ID);
                 return;
             }
             this.ActivateView(context, REMOTE_SESSION_PAGE_ID);
@@ -315,7 +315,7 @@ namespace Ralsanex.SystemSettingsApplication.Views
                         // The cast throws InvalidCastException if the last subscribed handler is
                         // not an AutomaticLogonPresenter; unlike ProcessViewChange, this path does
                         // not catch the exception.
-                        var automaticLogonPresenter = (AutomaticLogonPresenter)this.applicationClosingRequested.Target;
+                        var automaticLogonPresenter = (AutomaticLogonPresenter)LastTarget(this.applicationClosingRequested);
 
                         // This code checks unsaved changes for auto logon and reactivates UI if it has unsaved data.
                         if(automaticLogonPresenter.UnsavedValues)
@@ -330,6 +330,16 @@ namespace Ralsanex.SystemSettingsApplication.Views
         }
         #endregion
         #region Protected and Private Methods
+
+        /// <summary>
+        /// The object of the last handler added, which .NET gives as the event's Target (Mono gives
+        /// null for an event with several handlers).
+        /// </summary>
+        private static object LastTarget(Delegate handlers)
+        {
+            Delegate[] list = handlers.GetInvocationList();
+            return list[list.Length - 1].Target;
+        }
 
         /// <summary>
         /// Loads the view for the page and selects the matching folder tab. Unknown ids fall back

@@ -67,7 +67,7 @@ namespace Ralsanex.SystemSettingsApplication.Views
             XColumnHeader header =
             new XColumnHeader("");
             header.Width = 435;
-            header.SortOrder = Ralsanex.Kernos.Windows.Controls.SortOrder.Ascending;
+            header.SortOrder = System.Windows.Forms.SortOrder.Ascending;
             xListViewUsers.Columns.Add(header);            
         }            
 

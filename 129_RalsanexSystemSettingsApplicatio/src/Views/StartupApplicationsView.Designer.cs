@@ -32,17 +32,17 @@ namespace Ralsanex.SystemSettingsApplication.Views
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StartupApplicationsView));
             this.imgAppIcons = new System.Windows.Forms.ImageList(this.components);
             this.labelStartupApplications = new System.Windows.Forms.Label();
-            this.groupBoxAutomaticPowerOn = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.groupBoxAutomaticPowerOn = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.checkBoxPowerOn = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.panelStartupApplications = new Ralsanex.Kernos.Windows.Controls.XPanel();
-            this.groupBoxModuleApplication = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.groupBoxModuleApplication = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.scrollerControlModuleApp = new Ralsanex.Kernos.Windows.Controls.ScrollerControl();
             this.xListViewModuleApps = new Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView();
             this.labelModuleSerial = new System.Windows.Forms.Label();
             this.labelModuleName = new System.Windows.Forms.Label();
             this.labelSerialNumber = new System.Windows.Forms.Label();
             this.labelModule = new System.Windows.Forms.Label();
-            this.groupBoxUtilityApplication = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.groupBoxUtilityApplication = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.scrollerControlUtilityApp = new Ralsanex.Kernos.Windows.Controls.ScrollerControl();
             this.xListViewUtilityApps = new Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView();
             this.timerUpdate = new System.Windows.Forms.Timer(this.components);
@@ -231,20 +231,20 @@ namespace Ralsanex.SystemSettingsApplication.Views
 		#endregion
 		
 		private System.Windows.Forms.Label labelStartupApplications;
-        private Kernos.Windows.Controls.XGroupBox groupBoxAutomaticPowerOn;
+        private Selnerix.Windows.Controls.XGroupBox groupBoxAutomaticPowerOn;
         private Kernos.Windows.Controls.XCheckBox checkBoxPowerOn;
         private Kernos.Windows.Controls.XPanel panelStartupApplications;
         private System.Windows.Forms.ImageList imgAppIcons;
         private System.Windows.Forms.Timer timerUpdate;
         private System.Windows.Forms.ImageList imageList1;
-        private Kernos.Windows.Controls.XGroupBox groupBoxModuleApplication;
+        private Selnerix.Windows.Controls.XGroupBox groupBoxModuleApplication;
         private Kernos.Windows.Controls.XSortableDetailedListView xListViewModuleApps;
         private System.Windows.Forms.Label labelModuleSerial;
         private System.Windows.Forms.Label labelModuleName;
         private System.Windows.Forms.Label labelSerialNumber;
         private System.Windows.Forms.Label labelModule;
         private Kernos.Windows.Controls.ScrollerControl scrollerControlModuleApp;
-        private Kernos.Windows.Controls.XGroupBox groupBoxUtilityApplication;
+        private Selnerix.Windows.Controls.XGroupBox groupBoxUtilityApplication;
         private Kernos.Windows.Controls.XSortableDetailedListView xListViewUtilityApps;
         private Kernos.Windows.Controls.ScrollerControl scrollerControlUtilityApp;
     }

@@ -13,6 +13,13 @@ namespace Ralsanex.Kernos
         /// <summary> The system woke up. </summary>
         Resume = 2,
         /// <summary> Every kind. </summary>
-        All = Power | Resume
+        All = Power | Resume,
+        Suspend = Power,
+        NotifyWindow = All,
+        /// <summary> Going to sleep on battery, and a forced sleep: both are Power. </summary>
+        BatteryPower = Power,
+        PowerMgtOverrideEvent = Power,
+        /// <summary> A change of the power status, as at a resume. </summary>
+        PowerMgtStatusChangeEvent = Resume
     }
 }

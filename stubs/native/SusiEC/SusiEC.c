@@ -49,6 +49,18 @@ void GetBacklightLevel(uint32_t *percentage)
 }
 
 /*
+ * The inboard power meter's supply (FTB-1, 050): switched as asked; no meter answers on a serial
+ * port here, so the toolbox finds none.
+ */
+static int ecMeter;
+
+int SetECMeter(int state)
+{
+	ecMeter = state;
+	return 1;
+}
+
+/*
  * The battery: the first supply of type "Battery" in POWER_SUPPLY_DIR (the layout of
  * /sys/class/power_supply that the kernel32 stand-in reads), whose "capacity" and "status" this
  * model writes, and the AC line of its "Mains" supply ("online"). With AC the battery charges and
@@ -172,3 +184,19 @@ int SetProbePower(uint32_t s) { probePower = s; return 1; }
 int GetProbePower(uint32_t *s) { *s = probePower; return 1; }
 int SetProbeConverterPower(uint32_t s) { probeConverterPower = s; return 1; }
 int GetProbeConverterPower(uint32_t *s) { *s = probeConverterPower; return 1; }
+
+/*
+ * Whether the platform starts when AC power is connected (the system settings' startup page, 129),
+ * held by the controller while this process runs; off at first.
+ */
+static int autostart_on_ac;
+
+void EnablePlatformAutoStartOnAC(int enable)
+{
+	autostart_on_ac = enable != 0;
+}
+
+void GetPlatformAutoStartOnAC(int *enable)
+{
+	*enable = autostart_on_ac;
+}

@@ -47,3 +47,66 @@ int AdjustTokenPrivileges(void *token_handle, int disable_all, void *new_state, 
     errno = ERROR_NOT_ALL_ASSIGNED;
     return 1;
 }
+
+/* The service control manager, for the service install of the system settings (129, ServiceInstaller):
+   OpenSCManager, CreateService and CloseServiceHandle, with ANSI (UTF-8) names as Mono passes them.
+   The services database is the directory in SERVICES_DIR (default /tmp/advapi32-services), one file a
+   service named after it, holding its display name, type, start type and command line. */
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <sys/stat.h>
+
+#define ERROR_SERVICE_EXISTS 1073
+#define ERROR_INVALID_NAME 123
+#define ERROR_ACCESS_DENIED 5
+
+static int sc_manager;
+
+static const char *services_dir(void)
+{
+    const char *dir = getenv("SERVICES_DIR");
+    return dir != 0 && dir[0] != 0 ? dir : "/tmp/advapi32-services";
+}
+
+void *OpenSCManager(const char *machine, const char *database, int access)
+{
+    mkdir(services_dir(), 0755);
+    return &sc_manager;
+}
+
+void *CreateService(void *manager, const char *name, const char *display_name, int access, int service_type,
+                    int start_type, int error_control, const char *path, const char *load_order_group, int tag_id,
+                    const char *dependencies, const char *start_name, const char *password)
+{
+    char file[4096];
+    FILE *f;
+    struct stat st;
+    if (manager != &sc_manager) {
+        errno = ERROR_INVALID_HANDLE;
+        return 0;
+    }
+    if (name == 0 || name[0] == 0 || strchr(name, '/') != 0 || path == 0) {
+        errno = ERROR_INVALID_NAME;
+        return 0;
+    }
+    snprintf(file, sizeof file, "%s/%s", services_dir(), name);
+    if (stat(file, &st) == 0) {
+        errno = ERROR_SERVICE_EXISTS;
+        return 0;
+    }
+    f = fopen(file, "w");
+    if (f == 0) {
+        errno = ERROR_ACCESS_DENIED;
+        return 0;
+    }
+    fprintf(f, "DisplayName=%s\nType=%d\nStart=%d\nImagePath=%s\n", display_name ? display_name : name, service_type, start_type, path);
+    fclose(f);
+    return strdup(name);
+}
+
+void CloseServiceHandle(void *handle)
+{
+    if (handle != 0 && handle != &sc_manager)
+        free(handle);
+}

@@ -40,5 +40,10 @@ namespace Ralsanex.Cfw.UI
 		{
 			return control.Invoke(method, args);
 		}
+
+		public object Invoke(Delegate method)
+		{
+			return control.Invoke(method);
+		}
 	}
 }

@@ -10,5 +10,8 @@ namespace Ralsanex.Cfw.UI
 	{
 		/// <summary>The control of the window.</summary>
 		Control GetControl();
+
+		/// <summary>Runs a delegate that takes no argument on the window's thread.</summary>
+		object Invoke(System.Delegate method);
 	}
 }

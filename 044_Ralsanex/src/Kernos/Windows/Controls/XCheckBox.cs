@@ -7,13 +7,15 @@ namespace Ralsanex.Kernos.Windows.Controls
 {
     /// <summary>
     /// Check box registered with automation under AvsRegistrationName. Unless built with false,
-    /// a CheckBoxKeypadManager makes it a keypad navigation stop.
+    /// a CheckBoxKeypadManager makes it a keypad navigation stop. With PaintSelection it draws a
+    /// selection frame while it has the focus.
     /// </summary>
     [ToolboxItem(true)]
-    public class XCheckBox : CheckBox, IAvsControl
+    public class XCheckBox : CheckBox, IAvsControl, ISelectionPainter
     {
         private CheckBoxKeypadManager m_keypadManager;
         private string m_avsRegistrationName;
+        private bool m_paintSelection;
 
         public XCheckBox()
             : this(true)
@@ -47,6 +49,21 @@ namespace Ralsanex.Kernos.Windows.Controls
         {
             get { return m_avsRegistrationName; }
             set { m_avsRegistrationName = value; }
+        }
+
+        public bool PaintSelection
+        {
+            get { return m_paintSelection; }
+            set { m_paintSelection = value; Invalidate(); }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (m_paintSelection && Focused)
+            {
+                ControlPaint.DrawFocusRectangle(e.Graphics, ClientRectangle);
+            }
         }
 
         protected override void Dispose(bool disposing)

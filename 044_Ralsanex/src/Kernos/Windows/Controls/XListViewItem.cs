@@ -55,13 +55,12 @@ namespace Ralsanex.Kernos.Windows.Controls {
 
         public event EventHandler CheckedChanged {
             add {
-                // Subscribes straight to the checkbox control, so it throws if no checkbox is
-                // attached yet, and handlers stay with that control when CheckboxControl is
-                // replaced.
-                m_checkBox.CheckedChanged += value;
+                // Goes through the relay, so handlers may be added before a checkbox is attached
+                // and follow the item when CheckboxControl is replaced; the sender is the checkbox.
+                m_checkedChangedHandler += value;
             }
             remove {
-                m_checkBox.CheckedChanged -= value;
+                m_checkedChangedHandler -= value;
             }
         }
 

@@ -7,7 +7,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 {
     /// <summary>
     /// Radio button seen by automation under the ID given through ControlID. It raises CheckedChangedCommitted
-    /// only when a mouse click checks it.
+    /// only when a mouse click checks it; AvsRegistrationName is the name automation registers it under.
     /// </summary>
     [ToolboxItem(true)]
     public class XRadioButton : RadioButton, IAvsControl
@@ -15,6 +15,8 @@ namespace Ralsanex.Kernos.Windows.Controls
         private AvsControlID m_avsControlID;
 
         public event EventHandler CheckedChangedCommitted;
+
+        public string AvsRegistrationName { get; set; }
 
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IAvsControlID ControlID

@@ -11,8 +11,11 @@ namespace Ralsanex.Kernos.UI.Framework
         public const string SideBarService = "Kernos.SideBarService";
         public const string MenuBuilderService = "Kernos.MenuBuilderService";
         public const string MenuItemService = "Kernos.MenuItemService";
+        public const string MenuBrowserService = "Kernos.MenuBrowserService";
         public const string ToolBarItemService = "Kernos.ToolBarItemService";
         public const string ToolBarBuilderService = "Kernos.ToolBarBuilderService";
+        public const string PageFolderBuilderService = "Kernos.PageFolderBuilderService";
+        public const string PageFolderItemService = "Kernos.PageFolderItemService";
         public const string ToolBarLayoutConfigurationService = "Kernos.ToolBarLayoutConfigurationService";
         public const string StatusStripService = "Kernos.StatusStripService";
         public const string ApplicationButtonsService = "Kernos.ApplicationButtonsService";

@@ -6,6 +6,6 @@ namespace Ralsanex.Kernos.UI.Framework
     public interface IHelpPageFactory
     {
         IHelpPage CreateHelpPage( int topicID );
-        IHelpPage CreateHelpPage( string topicID );
+        IHelpPage CreateHelpPage( string resourceId );
     }
 }

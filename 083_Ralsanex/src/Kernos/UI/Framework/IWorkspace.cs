@@ -11,5 +11,6 @@ namespace Ralsanex.Kernos.UI.Framework
         void LoadView(ViewID viewID);
         void RemoveView(ViewID viewID);
         IView GetLoadedView(ViewID viewID);
+        ICollection<IView> Views { get; }
     }
 }

@@ -10,14 +10,14 @@ namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
     /// The application's main window, laid out from its configuration: the primary application
-    /// workspace, a side bar on the right with the menu bar, tool bar and information button, an
+    /// workspace, a side bar on the right with the menu bar, tool bar, page folder and information button, an
     /// optional title in the side bar, and a status strip. It offers these to the application as
-    /// work-context services (title bar, side bar, menu, tool bar, status strip, application
+    /// work-context services (title bar, side bar, menu, tool bar, page folder, status strip, application
     /// buttons, window-procedure hook) and shows the primary workspace when it loads.
     /// </summary>
-    public class MainForm : Form, ITitleBarService, IMainFormHookService, ISideBarService, IMenuBuilderService,
+    public class MainForm : Form, ITitleBarService, IMainFormHookService, ISideBarService, IMenuBuilderService, IMenuBrowserService,
                             IMenuItemService, IToolBarItemService, IToolBarBuilderService, IToolBarLayoutConfigurationService,
-                            IStatusStripService, IApplicationButtonsService
+                            IStatusStripService, IApplicationButtonsService, IPageFolderBuilderService, IPageFolderItemService
     {
         private const int SideBarWidth = 150;
 
@@ -26,19 +26,24 @@ namespace Ralsanex.Kernos.UI.Framework
         private readonly IMainFormConfiguration m_mainFormConfiguration;
         private readonly Dictionary<MenuItemID, MenuBarItem> m_menuItems = new Dictionary<MenuItemID, MenuBarItem>();
         private readonly Dictionary<ToolBarItemID, ToolBarItem> m_toolBarItems = new Dictionary<ToolBarItemID, ToolBarItem>();
+        private readonly List<PageFolderItem> m_pageFolderItems = new List<PageFolderItem>();
         private readonly string[] m_serviceNames =
         {
             ApplicationServices.TitleBarService, ApplicationServices.MainFormHookService, ApplicationServices.SideBarService,
-            ApplicationServices.MenuBuilderService, ApplicationServices.MenuItemService, ApplicationServices.ToolBarItemService,
+            ApplicationServices.MenuBuilderService, ApplicationServices.MenuItemService, ApplicationServices.MenuBrowserService, ApplicationServices.ToolBarItemService,
             ApplicationServices.ToolBarBuilderService, ApplicationServices.ToolBarLayoutConfigurationService,
-            ApplicationServices.StatusStripService, ApplicationServices.ApplicationButtonsService
+            ApplicationServices.StatusStripService, ApplicationServices.ApplicationButtonsService,
+            ApplicationServices.PageFolderBuilderService, ApplicationServices.PageFolderItemService
         };
 
         private Panel m_applicationWorkspaceAreaPanel;
-        private NavigableZone m_sidePanel;
+        private Controls.NavigableSidePanel m_sidePanel;
         private Label m_titleLabel;
         private FlowLayoutPanel m_menuBar;
         private Panel m_toolBar;
+        private FlowLayoutPanel m_pageFolder;
+        private Label m_pageFolderTitle;
+        private int m_pageFolderSelectedIndex = -1;
         private Button m_informationButton;
         private XStatusStrip m_statusStrip;
 
@@ -100,6 +105,18 @@ namespace Ralsanex.Kernos.UI.Framework
             m_toolBar.Name = "m_toolBar";
             m_toolBar.Visible = false;
 
+            m_pageFolderTitle = new Label();
+            m_pageFolderTitle.Name = "m_pageFolderTitle";
+            m_pageFolderTitle.Width = SideBarWidth - 8;
+            m_pageFolderTitle.TextAlign = ContentAlignment.MiddleCenter;
+
+            m_pageFolder = new FlowLayoutPanel();
+            m_pageFolder.Name = "m_pageFolder";
+            m_pageFolder.FlowDirection = FlowDirection.TopDown;
+            m_pageFolder.WrapContents = false;
+            m_pageFolder.Visible = false;
+            m_pageFolder.Controls.Add(m_pageFolderTitle);
+
             m_informationButton = new Button();
             m_informationButton.Name = "m_informationButton";
             m_informationButton.Text = "i";
@@ -108,19 +125,22 @@ namespace Ralsanex.Kernos.UI.Framework
             m_informationButton.Visible = false;
             m_informationButton.Click += new EventHandler(OnInformationButtonClick);
 
-            m_sidePanel = new NavigableZone();
+            m_sidePanel = new Controls.NavigableSidePanel();
             m_sidePanel.Name = "m_sidePanel";
             m_sidePanel.Dock = DockStyle.Right;
             m_sidePanel.Width = SideBarWidth;
             m_sidePanel.ZoneNavigationEnabled = false;
             m_sidePanel.Controls.Add(m_informationButton);
             m_sidePanel.Controls.Add(m_toolBar);
+            m_sidePanel.Controls.Add(m_pageFolder);
             m_sidePanel.Controls.Add(m_menuBar);
             m_sidePanel.Controls.Add(m_titleLabel);
 
             m_statusStrip = new XStatusStrip();
             m_statusStrip.Name = "m_statusStrip";
             m_statusStrip.Dock = DockStyle.Bottom;
+            // The strip starts with the host's status label, which applications read (042) or replace (050).
+            m_statusStrip.Items.Add(new ToolStripStatusLabel());
 
             // Docking is laid out from the back of the z-order: the status strip spans the whole
             // width, the side bar takes the right, the workspace fills what is left.
@@ -177,28 +197,36 @@ namespace Ralsanex.Kernos.UI.Framework
             services.RegisterService(this, typeof(ISideBarService), ApplicationServices.SideBarService);
             services.RegisterService(this, typeof(IMenuBuilderService), ApplicationServices.MenuBuilderService);
             services.RegisterService(this, typeof(IMenuItemService), ApplicationServices.MenuItemService);
+            services.RegisterService(this, typeof(IMenuBrowserService), ApplicationServices.MenuBrowserService);
             services.RegisterService(this, typeof(IToolBarItemService), ApplicationServices.ToolBarItemService);
             services.RegisterService(this, typeof(IToolBarBuilderService), ApplicationServices.ToolBarBuilderService);
             services.RegisterService(this, typeof(IToolBarLayoutConfigurationService), ApplicationServices.ToolBarLayoutConfigurationService);
             services.RegisterService(this, typeof(IStatusStripService), ApplicationServices.StatusStripService);
             services.RegisterService(this, typeof(IApplicationButtonsService), ApplicationServices.ApplicationButtonsService);
+            services.RegisterService(this, typeof(IPageFolderBuilderService), ApplicationServices.PageFolderBuilderService);
+            services.RegisterService(this, typeof(IPageFolderItemService), ApplicationServices.PageFolderItemService);
         }
 
         /// <summary>
-        /// The primary workspace is built and shown before the Load event is raised, so Load
-        /// handlers can load the views registered in it.
+        /// The primary workspace is built before the Load event is raised, so Load handlers can
+        /// load the views registered in it, and shown after them: a view they loaded stays, else
+        /// the workspace shows its first one.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
-            if (m_primaryApplicationView == null)
+            bool created = m_primaryApplicationView == null;
+            if (created)
             {
                 m_primaryApplicationView = m_primaryApplicationWorkspaceBuilder.CreateView<IView>();
                 Control primaryAppControl = m_primaryApplicationView.GetControl();
                 primaryAppControl.Dock = DockStyle.Fill;
                 m_applicationWorkspaceAreaPanel.Controls.Add(primaryAppControl);
-                m_primaryApplicationView.ShowView(null);
             }
             base.OnLoad(e);
+            if (created)
+            {
+                m_primaryApplicationView.ShowView(null);
+            }
         }
 
         protected override void WndProc(ref Message m)
@@ -281,6 +309,12 @@ namespace Ralsanex.Kernos.UI.Framework
             m_toolBar.Visible = true;
         }
 
+        public void EnablePageFolder(int top, int height)
+        {
+            m_pageFolder.SetBounds(0, top + (m_titleLabel.Visible ? m_titleLabel.Height : 0), SideBarWidth, height);
+            m_pageFolder.Visible = true;
+        }
+
         /// <summary>
         /// With zone navigation on, the side bar is a zone of the primary workspace's zone
         /// activation manager, reached by the keypad like the workspace's own zones.
@@ -328,6 +362,51 @@ namespace Ralsanex.Kernos.UI.Framework
             return id;
         }
 
+        /// <summary>
+        /// Adds an item under a group, after the group's other items; it shows while the group is open.
+        /// </summary>
+        public MenuItemID Add(string name, string text, MenuItemID parent, Ralsanex.Kernos.Framework.Core.Action action)
+        {
+            Guard.ThrowIfFalse(Contains(parent), new ArgumentException("No menu item with this ID.", "parent"));
+            MenuBarItem group = m_menuItems[parent];
+            MenuItemID id = Add(name, text, action);
+            MenuBarItem item = m_menuItems[id];
+            item.Visible = group.Open;
+            group.Children.Add(item);
+            m_menuBar.Controls.SetChildIndex(item, m_menuBar.Controls.GetChildIndex(group) + group.Children.Count);
+            return id;
+        }
+
+        /// <summary>Inserts a group at the index of the menu bar.</summary>
+        public MenuItemID Insert(string name, int index, string text)
+        {
+            return Insert(name, index, text, null);
+        }
+
+        /// <summary>Inserts an item at the index of the menu bar; without an action it is a group.</summary>
+        public MenuItemID Insert(string name, int index, string text, Ralsanex.Kernos.Framework.Core.Action action)
+        {
+            Guard.ThrowIfParamNull(name, "name");
+            MenuItemID id = new MenuItemID(name);
+            Guard.ThrowIfTrue(m_menuItems.ContainsKey(id), new ArgumentException("A menu item with this name was already added.", "name"));
+            MenuBarItem item = new MenuBarItem(id, action);
+            item.Text = text;
+            item.Width = SideBarWidth - 8;
+            item.Height = 40;
+            m_menuItems.Add(id, item);
+            m_menuBar.Controls.Add(item);
+            m_menuBar.Controls.SetChildIndex(item, index);
+            return id;
+        }
+
+        public void NavigateHome()
+        {
+            foreach (MenuBarItem item in m_menuItems.Values)
+            {
+                item.Open = false;
+            }
+        }
+
         public void Remove(MenuItemID id)
         {
             MenuBarItem item;
@@ -348,6 +427,58 @@ namespace Ralsanex.Kernos.UI.Framework
         {
             Guard.ThrowIfFalse(Contains(id), new ArgumentException("No menu item with this ID.", "id"));
             return m_menuItems[id];
+        }
+
+        #endregion
+
+        #region IPageFolderBuilderService / IPageFolderItemService
+
+        string IPageFolderBuilderService.Text
+        {
+            get { return m_pageFolderTitle.Text; }
+            set { m_pageFolderTitle.Text = value; }
+        }
+
+        /// <summary>
+        /// Adds an item under the page folder's title, after the ones already added.
+        /// </summary>
+        PageFolderItemID IPageFolderBuilderService.Add(string name, string text, Ralsanex.Kernos.Framework.Core.Action action)
+        {
+            Guard.ThrowIfParamNull(name, "name");
+            Guard.ThrowIfParamNull(action, "action");
+            PageFolderItem item = new PageFolderItem(this, m_pageFolderItems.Count, action);
+            item.Text = text;
+            item.Width = SideBarWidth - 8;
+            item.Height = 40;
+            m_pageFolderItems.Add(item);
+            m_pageFolder.Controls.Add(item);
+            return new PageFolderItemID(name);
+        }
+
+        /// <summary>
+        /// Choosing another item draws it in bold and runs its action; -1 chooses none. Clicking an
+        /// item chooses it.
+        /// </summary>
+        public int SelectedIndex
+        {
+            get { return m_pageFolderSelectedIndex; }
+            set
+            {
+                Guard.ThrowIfTrue(value < -1 || value >= m_pageFolderItems.Count, new ArgumentOutOfRangeException("value"));
+                if (value == m_pageFolderSelectedIndex)
+                {
+                    return;
+                }
+                m_pageFolderSelectedIndex = value;
+                for (int i = 0; i < m_pageFolderItems.Count; i++)
+                {
+                    m_pageFolderItems[i].Font = new Font(m_pageFolderItems[i].Font, i == value ? FontStyle.Bold : FontStyle.Regular);
+                }
+                if (value >= 0)
+                {
+                    m_pageFolderItems[value].Action.Execute();
+                }
+            }
         }
 
         #endregion
@@ -446,10 +577,31 @@ namespace Ralsanex.Kernos.UI.Framework
             private readonly MenuItemID m_id;
             private readonly Ralsanex.Kernos.Framework.Core.Action m_action;
 
+            private bool m_open;
+
             public MenuBarItem(MenuItemID id, Ralsanex.Kernos.Framework.Core.Action action)
             {
                 m_id = id;
                 m_action = action;
+                Children = new List<MenuBarItem>();
+            }
+
+            /// <summary>The items of this group (an item without an action).</summary>
+            public List<MenuBarItem> Children { get; private set; }
+
+            /// <summary>Whether the group's items show.</summary>
+            public bool Open
+            {
+                get { return m_open; }
+                set
+                {
+                    m_open = value;
+                    foreach (MenuBarItem child in Children)
+                    {
+                        if (!child.IsDisposed)
+                            child.Visible = value;
+                    }
+                }
             }
 
             public MenuItemID ID
@@ -460,7 +612,34 @@ namespace Ralsanex.Kernos.UI.Framework
             protected override void OnClick(EventArgs e)
             {
                 base.OnClick(e);
-                m_action.Execute();
+                if (m_action != null)
+                    m_action.Execute();
+                else
+                    Open = !Open;
+            }
+        }
+
+        /// <summary>
+        /// An item of the page folder: clicking it chooses it.
+        /// </summary>
+        private sealed class PageFolderItem : Button
+        {
+            private readonly IPageFolderItemService m_pageFolder;
+            private readonly int m_index;
+
+            public PageFolderItem(IPageFolderItemService pageFolder, int index, Ralsanex.Kernos.Framework.Core.Action action)
+            {
+                m_pageFolder = pageFolder;
+                m_index = index;
+                Action = action;
+            }
+
+            public Ralsanex.Kernos.Framework.Core.Action Action { get; private set; }
+
+            protected override void OnClick(EventArgs e)
+            {
+                base.OnClick(e);
+                m_pageFolder.SelectedIndex = m_index;
             }
         }
 

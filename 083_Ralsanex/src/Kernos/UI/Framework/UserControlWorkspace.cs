@@ -107,6 +107,11 @@ namespace Ralsanex.Kernos.UI.Framework
             }
         }
 
+        public ICollection<IView> Views
+        {
+            get { return m_loadedViews.Values; }
+        }
+
         public IView GetLoadedView(ViewID viewID)
         {
             IView view;

@@ -73,7 +73,16 @@ namespace Ralsanex.Kernos.UI.Framework
         /// </summary>
         protected virtual void PlaceWorkspaceView(Control viewControl)
         {
-            viewControl.Dock = DockStyle.Fill;
+            Rectangle bounds = InitializeWorkspaceViewBounds();
+            if (bounds == ClientRectangle) viewControl.Dock = DockStyle.Fill; else viewControl.Bounds = bounds;
+        }
+
+        /// <summary>
+        /// The bounds of the workspace view in the form: the whole client area unless a derived form says otherwise.
+        /// </summary>
+        protected virtual Rectangle InitializeWorkspaceViewBounds()
+        {
+            return ClientRectangle;
         }
 
         protected override void OnLoad(EventArgs e)

@@ -9,7 +9,9 @@ namespace Ralsanex.Kernos.UI.Framework.Configuration {
         Default,
         SideBarTop,
         SideBarTopWithBattery,
-        TextAndIcon = Default
+        TextAndIcon = Default,
+        NoSplashImageAtAll = Default,
+        ShowButtonDisplayMaximizeButton = Default
     }
 
     /// <summary>
@@ -20,7 +22,9 @@ namespace Ralsanex.Kernos.UI.Framework.Configuration {
         UnderPrimaryAppWorkspace,
         Full,
         FullWithBatteryAndDateTime,
-        NoStatusBar = None
+        NoStatusBar = None,
+        ButtonsOnly = Full,
+        ShowMaximizeAndRestoreButtons = Full
     }
 
     public interface IMainFormConfiguration {

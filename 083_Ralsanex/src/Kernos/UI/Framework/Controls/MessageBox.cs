@@ -33,6 +33,14 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
             return Show(text, caption, buttons, icon);
         }
 
+        /// <summary>
+        /// The header is shown as the first line, above the text.
+        /// </summary>
+        public static DialogResult ShowWithKeypadNavigation(string text, string header, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return Show(header + System.Environment.NewLine + text, caption, buttons, icon);
+        }
+
         private static System.Windows.Forms.MessageBoxButtons ToWinForms(MessageBoxButtons buttons)
         {
             switch (buttons)

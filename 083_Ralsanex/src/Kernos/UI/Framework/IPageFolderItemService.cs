@@ -1,0 +1,11 @@
+namespace Ralsanex.Kernos.UI.Framework
+{
+    /// <summary>
+    /// The item of the side bar's page folder that is chosen, by its position; choosing another
+    /// item runs its action.
+    /// </summary>
+    public interface IPageFolderItemService
+    {
+        int SelectedIndex { get; set; }
+    }
+}
