@@ -45,6 +45,7 @@ namespace Ralsanex.Ppm
             container.Register<ISerializationStrategy<ChannelMeasurement>, ChannelMeasurementSerializationStrategy>(Reuse.Singleton);
             container.Register<ISerializationStrategy<PonMeasurement>, PonMeasurementSerializationStrategy>(Reuse.Singleton);
             container.Register<ISerializationStrategy<PpmDeviceMeasurement>, MeasurementSerializationStrategy>(Reuse.Singleton);
+            container.Register<ISerializationStrategy<LiveMeasurements.PpmLiveMeasurement>, LiveMeasurements.Serialization.PpmLiveMeasurementSerializationStrategy>(Reuse.Singleton);
 
             container.Register<IPpmTestAnalyzer, PpmTestAnalyzer>(Reuse.Singleton);
             container.Register<IPpmMeasurementRepository, PpmMeasurementRepository>(Reuse.Singleton);

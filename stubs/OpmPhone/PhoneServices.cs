@@ -138,3 +138,40 @@ namespace OpmPhone
         public string GetBuildNumber() => typeof(Ralsanex.Opm.MobileApp.App).Assembly.GetName().Version.Revision.ToString();
     }
 }
+
+namespace OpmPhone
+{
+    /// <summary>
+    /// The phone's share sheet: the app that receives the files is the folder "shared" under the
+    /// phone's folder, where each shared file is copied.
+    /// </summary>
+    public class PhoneFileSharer : Ralsanex.Common.Mobile.Interactives.File.FileSharer.IFileSharer
+    {
+        private readonly IFileManager _fileManager;
+
+        public PhoneFileSharer(IFileManager fileManager) => _fileManager = fileManager;
+
+        public void ShareFile(string fileName, byte[] fileData, string chooserMessage) =>
+            ShareLocalFile(_fileManager.CreateTemporaryFile(fileName, fileData), chooserMessage);
+
+        public void ShareLocalFile(string localFilePath, string chooserMessage) =>
+            ShareLocalFiles(new[] { localFilePath }, chooserMessage);
+
+        public void ShareLocalFiles(IEnumerable<string> localFilePaths, string chooserMessage)
+        {
+            foreach (var path in localFilePaths)
+                File.Copy(path, Path.Combine(PhoneFolders.Get("shared"), Path.GetFileName(path)), true);
+        }
+    }
+
+    /// <summary>The phone's location service: the position comes from its location provider (the Plugin.Geolocator stand-in).</summary>
+    public class PhoneGeolocator : Ralsanex.Common.GeolocationUtil.IGeolocator
+    {
+        private readonly Ralsanex.Common.GeolocationUtil.IGeolocationListener _listener;
+
+        public PhoneGeolocator(Ralsanex.Common.GeolocationUtil.IGeolocationListener listener) => _listener = listener;
+
+        public Task<Ralsanex.Common.GeolocationUtil.Geolocation> GetGeolocation(TimeSpan maximumTime, DateTimeOffset timestamp, TimeSpan? timeout = null, System.Threading.CancellationToken? token = null) =>
+            _listener.GetGeolocation(maximumTime, timestamp, timeout, token);
+    }
+}

@@ -14,6 +14,7 @@ using Ralsanex.Opm.MobileApp;
 using Rg.Plugins.Popup.Services;
 using Ralsanex.Opm.AppSettings.Repositories;
 using Ralsanex.Opm.Devices.Connection;
+using Ralsanex.Opm.MobileApp.Models.Measurements;
 using Ralsanex.Opm.MobileApp.Models.Measurements.Conversion;
 using Ralsanex.Opm.MobileApp.ViewModels;
 using Ralsanex.Opm.MobileApp.ViewModels.Devices;
@@ -28,7 +29,8 @@ namespace OpmPhone
         /// <summary>Installs the app afresh and builds its container as the phone head does.</summary>
         public static IContainer CreateContainer()
         {
-            // A fresh install: the app's store migration fails when it starts again in the same folders.
+            // A fresh install, so that the scripted session meets the app as on its first start
+            // (no disclosure accepted, no device to reconnect, the meter's measurements not yet copied).
             if (System.IO.Directory.Exists(PhoneFolders.Home))
                 System.IO.Directory.Delete(PhoneFolders.Home, true);
             // The app's sandbox: its home (Personal) and Documents folders lie under the phone's folder.
@@ -41,6 +43,8 @@ namespace OpmPhone
             container.Register<IStoreFileProvider, PhoneStoreFileProvider>(Reuse.Singleton);
             container.Register<IFileManager, PhoneFileManager>(Reuse.Singleton);
             container.Register<IHtmlToPdfConverter, PhoneHtmlToPdfConverter>(Reuse.Singleton);
+            container.Register<Ralsanex.Common.Mobile.Interactives.File.FileSharer.IFileSharer, PhoneFileSharer>(Reuse.Singleton);
+            container.Register<Ralsanex.Common.GeolocationUtil.IGeolocator, PhoneGeolocator>(Reuse.Singleton);
             container.Register<Ralsanex.Common.Mobile.Information.IApplicationInformationProvider, PhoneInformationProvider>(Reuse.Singleton);
             Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity = new PhoneActivity();
             return container;
@@ -131,35 +135,24 @@ namespace OpmPhone
             var session = (SessionViewModel)((NavigationPage)((FlyoutPage)navigation.NavigationStack[0]).Detail).RootPage.BindingContext;
             await Step("connect", async () =>
             {
-                await detector.SelectDeviceCommand.ExecuteAsyncIfCan(detector.PowerMeters.First());
+                var connecting = detector.SelectDeviceCommand.ExecuteAsyncIfCan(detector.PowerMeters.First());
+                // The meter holds measurements: the live view asks whether to copy them; the user accepts.
+                var copy = "";
+                ActionPopupViewModel pressed = null;
+                while (!connecting.IsCompleted)
+                {
+                    await Settle(200);
+                    if (PopupNavigation.Instance.PopupStack.LastOrDefault()?.BindingContext is ActionPopupViewModel popup && popup != pressed)
+                    {
+                        pressed = popup;
+                        copy = $"{popup.PopupTitle} accepted; ";
+                        await popup.PressOkCommand.ExecuteAsyncIfCan(null);
+                    }
+                }
+                await connecting;
                 await Settle(2000);
                 var current = container.Resolve<ISessionManager>().CurrentSession;
-                return $"session open on {current?.Device.Name ?? "nothing"}; live view: {session.LiveMeasurement?.GetType().Name ?? "none"}; page {Top(navigation).GetType().Name}";
-            });
-
-            await Step("measure", async () =>
-            {
-                await session.LiveMeasurement.TakeMeasurementCommand.ExecuteAsyncIfCan(null);
-                return "measurement taken";
-            });
-
-            MeasurementsViewModel measurements = null;
-            await Step("list", async () =>
-            {
-                await menu.MeasurementsCommand.ExecuteAsyncIfCan(null);
-                measurements = (MeasurementsViewModel)Top(navigation).BindingContext;
-                await Settle(500);
-                return $"{Top(navigation).GetType().Name}: {measurements.Measurements.Count} measurement(s) " +
-                       string.Join("; ", measurements.Measurements.Select(m => $"{m.Measurement.Name} {m.Status} at {m.Measurement.Geolocation?.Latitude},{m.Measurement.Geolocation?.Longitude}"));
-            });
-
-            await Step("export", async () =>
-            {
-                var details = container.Resolve<IMeasurementViewModelFactory>().CreateMeasurementDetailsViewModel(measurements.Measurements.First().Measurement);
-                await details.ExportJsonCommand.ExecuteAsyncIfCan();
-                await details.ExportPdfCommand.ExecuteAsyncIfCan();
-                var files = System.IO.Directory.GetFiles(PhoneFolders.Get("cache"), "*", System.IO.SearchOption.AllDirectories);
-                return string.Join("; ", files.Select(f => $"{System.IO.Path.GetFileName(f)} ({new System.IO.FileInfo(f).Length} bytes)"));
+                return $"{copy}session open on {current?.Device.Name ?? "nothing"}; live view: {session.LiveMeasurement?.GetType().Name ?? "none"}; page {Top(navigation).GetType().Name}";
             });
 
             await Step("settings", async () =>
@@ -172,6 +165,37 @@ namespace OpmPhone
                 var repository = container.Resolve<IAppSettingRepository>();
                 var saved = await repository.GetById(repository.GeolocationIsEnabledId, false);
                 return $"{Top(navigation).GetType().Name}: geolocation set to {settings.IsGeolocationEnabled}, saved value {saved.Value}";
+            });
+
+            await Step("measure", async () =>
+            {
+                var live = (PpmLiveMeasurementViewModel)session.LiveMeasurement;
+                await live.TakeMeasurementCommand.ExecuteAsyncIfCan(null);
+                // The meter reports the stored measurement in its next live data; the live view downloads it.
+                while (live.DowloadAndStoreMeasurementTask == null)
+                    await Settle();
+                await live.DowloadAndStoreMeasurementTask;
+                var taken = (await container.Resolve<IAppMeasurementService>().GetAll()).OrderByDescending(m => m.Timestamp).First();
+                return $"{taken.Name} stored at {taken.Geolocation?.Latitude},{taken.Geolocation?.Longitude}";
+            });
+
+            MeasurementsViewModel measurements = null;
+            await Step("list", async () =>
+            {
+                await menu.MeasurementsCommand.ExecuteAsyncIfCan(null);
+                measurements = (MeasurementsViewModel)Top(navigation).BindingContext;
+                await Settle(500);
+                return $"{Top(navigation).GetType().Name}: {measurements.Measurements.Count} measurement(s) " +
+                       string.Join("; ", measurements.Measurements.Take(3).Select(m => $"{m.Measurement.Name} {m.Status} at {m.Measurement.Geolocation?.Latitude},{m.Measurement.Geolocation?.Longitude}"));
+            });
+
+            await Step("export", async () =>
+            {
+                var details = container.Resolve<IMeasurementViewModelFactory>().CreateMeasurementDetailsViewModel(measurements.Measurements.First().Measurement);
+                await details.ExportJsonCommand.ExecuteAsyncIfCan();
+                await details.ExportPdfCommand.ExecuteAsyncIfCan();
+                var files = System.IO.Directory.GetFiles(PhoneFolders.Get("shared"));
+                return string.Join("; ", files.Select(f => $"{System.IO.Path.GetFileName(f)} ({new System.IO.FileInfo(f).Length} bytes)"));
             });
 
             await Step("licence agreement", async () =>

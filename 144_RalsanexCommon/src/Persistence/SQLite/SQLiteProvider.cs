@@ -12,6 +12,12 @@ namespace Ralsanex.Common.Persistence.SQLite
         /// caller.
         /// </summary>
         private Dictionary<string, global::SQLite.SQLiteAsyncConnection> _connections = new Dictionary<string, global::SQLite.SQLiteAsyncConnection>();
+        private readonly IStoreFileProvider _storeFileProvider;
+
+        public SQLiteProvider(IStoreFileProvider storeFileProvider)
+        {
+            _storeFileProvider = storeFileProvider;
+        }
 
         /// <summary>
         /// Returns false instead of throwing when the file cannot be deleted.
@@ -44,10 +50,10 @@ namespace Ralsanex.Common.Persistence.SQLite
             });
         }
 
-        private static string GetLocalDatabasePath(string dbName)
+        private string GetLocalDatabasePath(string dbName)
         {
-            // Resolves to Library/Databases beside the Documents folder, creating it if absent.
-            var folderPath = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments), "..", "Library", "Databases");
+            // The store directory, where the app's private-store migration moves the database.
+            var folderPath = _storeFileProvider.GetStoreDirectoryPath();
             if (!Directory.Exists(folderPath))
             {
                 Directory.CreateDirectory(folderPath);

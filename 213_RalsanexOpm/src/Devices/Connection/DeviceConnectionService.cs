@@ -39,8 +39,9 @@ namespace Ralsanex.Opm.Devices.Connection
         public IOpmDevice CurrentConnectionDevice { get; private set; }
 
         /// <summary>
-        /// Closes the current session, connects the device, opens its session once it is
-        /// initialized and remembers the device. A cancelled connection leaves no session.
+        /// Closes the current session, connects the device, opens its session before it is
+        /// initialized (its live view answers the meter's requests during the initialization) and
+        /// remembers the device. A cancelled connection leaves no session.
         /// </summary>
         public async Task ConnectDevice(IOpmDevice device)
         {
@@ -56,11 +57,11 @@ namespace Ralsanex.Opm.Devices.Connection
                 var bleDevice = await device.Connect(cts.Token);
                 cts.Token.ThrowIfCancellationRequested();
                 var session = _deviceSessionFactory.Create(device, bleDevice);
+                _sessionManager.Open(session);
+                _messageHub.Publish(new DeviceSessionOpened { Session = session });
                 if (session is IAsyncInitialization initialization)
                     await initialization.Initialization;
-                _sessionManager.Open(session);
                 await _deviceRepository.SaveLastConnectedDevice(device.CreateInfo());
-                _messageHub.Publish(new DeviceSessionOpened { Session = session });
             }
             catch (OperationCanceledException) when (cts.IsCancellationRequested)
             {

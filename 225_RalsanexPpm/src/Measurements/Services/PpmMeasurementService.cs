@@ -76,7 +76,9 @@ namespace Ralsanex.Ppm.Measurements.Services
         /// </summary>
         public virtual async Task DownloadAndStoreNew()
         {
-            var stats = await GetMeasurementStats();
+            // Read here rather than through the overridable GetMeasurementStats, which a locking
+            // override would enter again while this call holds its lock.
+            var stats = _serializer.Deserialize<MeasurementStats>(await Adapter.GetValue(Session, PpmGattServices.PPM_MEASUREMENT_SERVICE, PpmGattCharacteristics.MEASUREMENT_STATS));
             for (var i = 0; i < stats.NewMeasurementCount; i++)
             {
                 var result = await GetBytesFromDevice(MeasurementLECommand.DOWNLOAD_NEXT);
