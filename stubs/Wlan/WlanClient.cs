@@ -10,7 +10,7 @@ namespace Wlan
     /// <summary>
     /// A client of the WLAN service; throws <see cref="Win32Exception"/> when the service can't be opened.
     /// </summary>
-    public class WlanClient
+    public partial class WlanClient
     {
         private readonly IntPtr clientHandle;
 

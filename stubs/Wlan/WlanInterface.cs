@@ -6,6 +6,8 @@ using System.Runtime.InteropServices;
 
 namespace Wlan
 {
+    public partial class WlanClient
+    {
     public class WlanInterface
     {
         private const int CurrentConnectionOpcode = 7;
@@ -48,6 +50,7 @@ namespace Wlan
                 }
             }
         }
+    }
     }
 
     /// <summary>States of a wireless interface (WLAN_INTERFACE_STATE).</summary>

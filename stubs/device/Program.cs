@@ -15,10 +15,29 @@ namespace RalleLixDevice
 		const int EepromSize = 4096;
 
 		/// <summary>
-		/// RalleLixDevice.exe modules.txt device.txt
+		/// RalleLixDevice.exe modules.txt device.txt, or
+		/// RalleLixDevice.exe platform eeprom.bin serial model: the EEPROM sections (identification, standard
+		/// connector with no built-in wireless) of a
+		/// platform whose EEPROM the detection reads from a file (050's FTB-1 look, AngolaPlatformBus).
 		/// </summary>
 		static int Main(string[] args)
 		{
+			if (args.Length == 4 && args[0] == "platform")
+			{
+				IdentificationEepromSection platform = (IdentificationEepromSection)IdentificationEepromSection.GetFactory().CreateNewInstance();
+				platform.SerialNumber = args[2];
+				platform.ModelName = args[3];
+				platform.ModelShortName = args[3];
+				EepromSectionCollection platformSections = new EepromSectionCollection(EepromSize);
+				platformSections.AddSection(platform);
+				platformSections.AddSection(StandardConnectorEepromSection.GetFactory().CreateNewInstance());
+				Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(args[1])));
+				using (FileStream stream = File.Create(args[1]))
+				{
+					platformSections.SaveToStream(stream);
+				}
+				return 0;
+			}
 			if (args.Length != 2)
 			{
 				Console.Error.WriteLine("usage: RalleLixDevice.exe modules.txt device.txt");

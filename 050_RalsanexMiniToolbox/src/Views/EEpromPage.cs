@@ -19,6 +19,7 @@ namespace Ralsanex.MiniToolbox.Views
     using Ralsanex.Cfw;
     using Ralsanex.Kernos.Windows.Controls;
     using Ralsanex.EepromSections;
+    using Convert = System.Convert;
 
     // Defines the EEPROM page.
     // It allows the user to write or erase the EEPROM data of the detected modules.

@@ -25,6 +25,7 @@ using Ralsanex.Kernos.Windows.Forms;
 using Ralsanex.Cfw.DrawingControls;
 using Ralsanex.Cfw.UIFramework;
 using System.IO.Ports;
+using Convert = System.Convert;
 
 namespace Ralsanex.MiniToolbox.Views
 {

@@ -87,7 +87,7 @@ namespace Ralsanex.MiniToolbox.Views
             {
                 dirBrand = "NORRAZO";
             }
-            var path = new StringBuilder();
+            var path = new StringBuilder(260); // MAX_PATH, the size SHGetFolderPath writes into
             // The Common Programs start-menu folder is the root both for the brand Tools folder
             // and for the three separate network-tool shortcuts checked below.
             SafeNativeMethods.SHGetFolderPath(IntPtr.Zero, (int)Environment.SpecialFolder.CommonPrograms, IntPtr.Zero, 0, path);

@@ -511,6 +511,17 @@ void *CreateMutexW(void *security, int initial_owner, const WCHAR *name)
 	return m;
 }
 
+/* The ANSI form (192's platform EEPROM lock): the name widened, as CreateMutexW takes it. */
+void *CreateMutexA(void *security, int initial_owner, const char *name)
+{
+	WCHAR wide[128];
+	size_t i;
+	for (i = 0; name != NULL && name[i] && i < 127; i++)
+		wide[i] = (unsigned char)name[i];
+	wide[i] = 0;
+	return CreateMutexW(security, initial_owner, name != NULL ? wide : NULL);
+}
+
 int ReleaseMutex(void *handle)
 {
 	struct mutex *m = handle;

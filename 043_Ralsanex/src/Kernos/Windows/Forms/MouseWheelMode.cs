@@ -11,5 +11,7 @@ public enum MouseWheelMode
     /// <summary>The wheel scrolls as many items per notch as the system's mouse wheel setting.</summary>
     Mouse,
     /// <summary>The wheel scrolls one whole item per notch: the same mode as Scroll.</summary>
-    Discrete = Scroll
+    Discrete = Scroll,
+    /// <summary>The wheel scrolls by the system's setting per notch: the same mode as Mouse.</summary>
+    PixelInterval = Mouse
 }
