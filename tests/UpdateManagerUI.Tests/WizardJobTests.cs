@@ -127,5 +127,38 @@ namespace UpdateManagerUI.Tests
                 Registry.LocalMachine.DeleteSubKeyTree(productKey);
             }
         }
+
+        [Fact]
+        public void RemoveProductListsTheInstalledProductAndMarksTheClickedRow()
+        {
+            string productKey = @"Software\Ralsanex\Installed Products\Dorlerex\CORE";
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(productKey + @"\0.9"))
+            {
+                key.SetValue("Version", "0.9.0.0");
+                key.SetValue("SPON", "Platform Core");
+                key.SetValue("GUID", "{6C1F5E0A-2B7D-4C1A-9E43-0F5B2D7A1C01}");
+            }
+            try
+            {
+                m_app.WorkContext.Services.RegisterService(m_wizard, typeof(IProductWizardService), UpdateManagerUIConstants.ServiceNames.RemoveProductService);
+                ProductRemovalSelectionView page = new ProductRemovalSelectionView();
+                ((IPage)page).SetWorkContext(m_app.WorkContext);
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(page);
+                    form.Show();
+                    Application.DoEvents();
+                    DataGridView grid = page.Controls.OfType<DataGridView>().Single();
+                    DataGridViewRow row = Assert.Single(grid.Rows.Cast<DataGridViewRow>());
+                    Assert.Equal("Platform Core", row.Cells[1].Value);
+                    typeof(ProductRemovalSelectionView).GetMethod("m_dataGridRemoveSelection_CellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { grid, new DataGridViewCellEventArgs(0, 0) });
+                }
+                Assert.True(m_wizard.IsProductSelected());
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(productKey);
+            }
+        }
     }
 }
