@@ -9,6 +9,8 @@ namespace Com.Dorlerex.Models.Core
         Pass = 1,
         Fail = 2,
         Unknown = 3,
-        Undetermined = 4
+        Undetermined = 4,
+        Warning = 5,
+        Untested = 6
     }
 }

@@ -59,10 +59,11 @@ namespace UpdateManager.Definitions
             {
                 using (ZipArchive archive = new ZipArchive(File.Create(destination), ZipArchiveMode.Create))
                 {
-                    // A product read from the registry, not from a manifest, names no files.
+                    // A product read from the registry, not from a manifest, names no files; the
+                    // wizard leaves an empty slot for each product it does not export.
                     foreach (IProductInformation product in productInformation)
                     {
-                        if (product.FileName != null)
+                        if (product != null && product.FileName != null)
                             foreach (string file in Directory.GetFiles(softwarePackagePath, product.FileName + ".*"))
                                 archive.CreateEntryFromFile(file, Path.GetFileName(file));
                     }

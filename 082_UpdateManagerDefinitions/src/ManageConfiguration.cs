@@ -91,8 +91,10 @@ namespace UpdateManager.Definitions
         private static string GetConfigurationPath(string configurationName)
         {
             string path = UpdateManagerConstants.DefaultConfigurationDirectory + "\\" + configurationName + UpdateManagerConstants.ConfigFileExtension;
-            string baseDirectory = Path.GetFullPath(UpdateManagerConstants.DefaultConfigurationDirectory + "\\").TrimEnd('\\');
-            string parentDirectory = Path.GetDirectoryName(Path.GetFullPath(path));
+            // The backslashes are compared as the platform's separator, so that a name climbing out of
+            // the folder is refused on any system.
+            string baseDirectory = Path.GetFullPath((UpdateManagerConstants.DefaultConfigurationDirectory + "\\").Replace('\\', Path.DirectorySeparatorChar)).TrimEnd(Path.DirectorySeparatorChar);
+            string parentDirectory = Path.GetDirectoryName(Path.GetFullPath(path.Replace('\\', Path.DirectorySeparatorChar)));
             if (parentDirectory == null || !string.Equals(parentDirectory.TrimEnd('\\'), baseDirectory, StringComparison.OrdinalIgnoreCase))
             {
                 throw new ArgumentException("Invalid configuration name");

@@ -650,6 +650,11 @@ namespace Ralsanex.Platform.UpdateManager
                 this.productWizardService.FireUpdateCompletion(Resources.ManageConfig_InstallationFailedText, Resources.FinishView_Finish);
                 this.m_lblViewHeader.Text = Resources.ProgressionView_ProgressionViewHeaderErrorText;
             }
+            // A run that ended well leaves Next disabled: the wizard moves on to the finish page through ClickNext.
+            else if (this.productWizardService.InstallationStatus == ActionStatus.OperationSuccessfull)
+            {
+                this.productWizardService.FireClickNext();
+            }
         }
 
         /// <summary>

@@ -124,6 +124,8 @@ namespace Ralsanex.Platform.UpdateManager
 			{
 				status = true;
 			}
+			// The finish page shows this result first, as the other progression pages record theirs.
+			productWizardService.SetProductFinishStatus(status ? Properties.Resources.ProgressionView_SuccessMessage : Properties.Resources.ManageConfig_Progression_ErrorOccurred);
 			return status;
 		}
 		

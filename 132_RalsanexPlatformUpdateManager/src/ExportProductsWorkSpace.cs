@@ -62,7 +62,7 @@ namespace Ralsanex.Platform.UpdateManager
 			// A new service is created for each wizard and registered under the name the pages
 			// look up. It must be registered before any page loads, and OnClosing unregisters it.
 			productWizardService = new ProductWizardService();
-			workContext.Services.RegisterService(productWizardService, productWizardService.GetType(), UpdateManagerUIConstants.ServiceNames.ManageConfigurationService);
+			workContext.Services.RegisterService(productWizardService, typeof(IProductWizardService), UpdateManagerUIConstants.ServiceNames.ManageConfigurationService);
 			
 			InitializeWizardView();
 			ExportProductsWizardControls();						

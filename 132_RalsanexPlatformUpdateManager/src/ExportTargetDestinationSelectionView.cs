@@ -49,17 +49,17 @@ namespace Ralsanex.Platform.UpdateManager
 		/// <returns></returns>
 		private string ExtractFileName(string fileName)
 		{
-			// The name is taken after the last backslash. With no backslash, LastIndexOf gives -1
-			// and the whole string is kept.
-			int fileNameLength = fileName.LastIndexOf('\\');
+			// The name is taken after the last backslash (or the platform's separator). With none,
+			// LastIndexOfAny gives -1 and the whole string is kept.
+			int fileNameLength = fileName.LastIndexOfAny(new char[] { '\\', System.IO.Path.DirectorySeparatorChar });
 			string userProductName = fileName.Substring(fileNameLength + 1, fileName.Length - (fileNameLength + 1));
 			// Every ".umc" occurrence is removed, not only a trailing one.
 			string withoutExtension = userProductName.Replace(".umc", "");
 			ICurrentProducts products = RemotingWrappers.CurrentProductsWrapper.GetInstance();
 			IBaseLineInformation newBaseLine = products.GetCurrentBaseLineInformation();
-			// Example: "C:\Exports\Plant.umc" gives BaseLineSPON + "PlantSetup.umc". The current
-			// baseline is read through the remoting wrapper on every call.
-			string fullFileName = newBaseLine.BaseLineSPON + withoutExtension + "Setup" + ".umc";
+			// Example: "C:\Exports\Plant.umc" gives "C:\Exports\" + BaseLineSPON + "PlantSetup.umc", in
+			// the folder the user chose. The current baseline is read through the remoting wrapper on every call.
+			string fullFileName = fileName.Substring(0, fileNameLength + 1) + newBaseLine.BaseLineSPON + withoutExtension + "Setup" + ".umc";
 			return fullFileName;
 		}
 

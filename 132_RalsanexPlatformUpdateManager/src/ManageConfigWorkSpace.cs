@@ -65,7 +65,7 @@ namespace Ralsanex.Platform.UpdateManager
 			productWizardService = new ProductWizardService();
 			// The service is registered under a name so the wizard views can find it and drive the
 			// buttons, the heading and navigation.
-			workContext.Services.RegisterService(productWizardService, productWizardService.GetType(), UpdateManagerUIConstants.ServiceNames.ManageConfigurationService);
+			workContext.Services.RegisterService(productWizardService, typeof(IProductWizardService), UpdateManagerUIConstants.ServiceNames.ManageConfigurationService);
 
 			// When import is enabled, the wizard starts at configuration selection in load mode
 			// and runs its Next step at once. This skips the action selection page.
@@ -234,6 +234,8 @@ namespace Ralsanex.Platform.UpdateManager
 				// added, so this removes the earlier subscription.
 				productWizardService.ClickNext -= new EventHandler(ManageConfigurationDataModel_ClickNext);
 				productWizardService.UpdateCompletion -= new EventHandler<UpdateCompletionStatuseventArg>(ManageConfigurationDataModel_UpdateCompletion);
+				// Released as the constructor registered it, so that the next run can register its own.
+				this.WorkContext.Services.UnregisterService(UpdateManagerUIConstants.ServiceNames.ManageConfigurationService);
 
 				// The base OnClosing runs only when the close goes ahead. A refused close skips
 				// the reset, the control unregistration and the handler removal.

@@ -310,6 +310,41 @@ namespace Ralsanex.Platform.UpdateManager
             // This button's key uses ExportProducts, while its caption uses Button_Maintenance.
             m_ItemIDs.Insert(4, exportBtnID);
             (toolBarItemService.GetItem(exportBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.TextBelowImage;
+
+            // The export products wizard (a package file of the chosen products) and the manage
+            // configuration wizard (load, create, edit, export and import configurations).
+            ToolBarItemID exportProductsBtnID = toolBarBuilderService.Add(
+                    "ToolBarButton." + Resources.ExportProducts + ".Wizard",
+                    Resources.ExportProducts,
+                    new GridPosition(6, 0),
+                    Resources.ToolBarButton_Normal,
+                    Resources.ToolBarButton_Pressed,
+                    Resources.ToolBarButton_Disabled,
+                    Resources.ToolBarButton_Hover,
+                    new CallbackAction<EventArgs>(this.ShowExportProductsWizard, EventArgs.Empty));
+            (toolBarItemService.GetItem(exportProductsBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.TextBelowImage;
+            ToolBarItemID manageConfigBtnID = toolBarBuilderService.Add(
+                    "ToolBarButton." + Resources.ManageConfiguration,
+                    Resources.ManageConfiguration,
+                    new GridPosition(7, 0),
+                    Resources.ToolBarButton_Normal,
+                    Resources.ToolBarButton_Pressed,
+                    Resources.ToolBarButton_Disabled,
+                    Resources.ToolBarButton_Hover,
+                    new ManageConfigWizardAction(this.workContext));
+            (toolBarItemService.GetItem(manageConfigBtnID) as IToolBarItem).ImageTextRelation = ImageAndTextRelation.TextBelowImage;
+        }
+
+        /// <summary>
+        /// Opens the export products wizard as a modal dialog, a fresh one each time.
+        /// </summary>
+        private void ShowExportProductsWizard(EventArgs e)
+        {
+            using (ExportProductsWorkSpace exportProducts = new ExportProductsWorkSpace(this.workContext,
+                new DeckWorkspaceBuilder(new ViewID(typeof(DeckWorkspace), new ViewContext("Popup")), false, false)))
+            {
+                exportProducts.ShowDialog();
+            }
         }
 
         #endregion

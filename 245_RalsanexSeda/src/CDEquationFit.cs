@@ -52,5 +52,8 @@ namespace Ralsanex.Seda
         /// Fourth order polynomial.
         /// </summary>
         FourthOrderPolynomial = 8,
+
+        // Ids the CD fiber models of the signal processing also give: a constant delay offset, and no model.
+        ConstantOffset = 9, Invalid = -1,
     }
 }

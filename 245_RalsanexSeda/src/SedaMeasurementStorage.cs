@@ -549,7 +549,7 @@ namespace Ralsanex.Seda {
 				if (bytes == null) {
 					string json = reader.Value as string;
 					if (json != null) {
-						bytes = Convert.FromBase64String(json);
+						bytes = System.Convert.FromBase64String(json);
 					}
 				}
 				if (bytes != null) {

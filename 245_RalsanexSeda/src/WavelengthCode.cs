@@ -6,6 +6,10 @@ namespace Ralsanex.Seda
     internal enum WavelengthCode
     {
         /// <summary>
+        /// No code: a wavelength without one of its own.
+        /// </summary>
+        CodeUnknown = 0,
+        /// <summary>
         /// 850 nm.
         /// </summary>
         Code850 = 1,

@@ -69,7 +69,7 @@ namespace Ralsanex.Seda.SignalProcessing
             // term Sellmeier fit drops it.
             bool equalWeightForCDFit = true;
             // no equal weightin case of restricted bands
-            if ((oBand == true) && ((fit == default(CDEquationFit)) || (fit == CDEquationFit.ThreeTermsSellmeier)))
+            if ((oBand == true) && ((fit == default(CDEquationFit)) || (fit == CDEquationFit.ThreeTermSellmeier)))
             {
                 equalWeightForCDFit = false;
             }

@@ -14,11 +14,11 @@ namespace Ralsanex.Seda.SignalProcessing
             // 5 means five term.
             if(coefficients.Length == 3)
             {
-                RecomputeFit(CDEquationFit.ThreeTermsSellmeier, coefficients, startWavelength, stopWavelength, resolution, out fittedWavelengths, out fittedGroupDelay, out fittedChromaticDispersion, out referenceGroupDelay, out minDispersion, out maxDispersion, referenceWavelength);
+                RecomputeFit(CDEquationFit.ThreeTermSellmeier, coefficients, startWavelength, stopWavelength, resolution, out fittedWavelengths, out fittedGroupDelay, out fittedChromaticDispersion, out referenceGroupDelay, out minDispersion, out maxDispersion, referenceWavelength);
             }
             else if(coefficients.Length == 5)
             {
-                RecomputeFit(CDEquationFit.FiveTermsSellmeier, coefficients, startWavelength, stopWavelength, resolution, out fittedWavelengths, out fittedGroupDelay, out fittedChromaticDispersion, out referenceGroupDelay, out minDispersion, out maxDispersion, referenceWavelength);
+                RecomputeFit(CDEquationFit.FiveTermSellmeier, coefficients, startWavelength, stopWavelength, resolution, out fittedWavelengths, out fittedGroupDelay, out fittedChromaticDispersion, out referenceGroupDelay, out minDispersion, out maxDispersion, referenceWavelength);
             }
             else
             {
@@ -37,14 +37,14 @@ namespace Ralsanex.Seda.SignalProcessing
             FiberCDModel fiberCDModel;
             switch (fitType)
             {
-                case CDEquationFit.Parabolic:
+                case CDEquationFit.Quadratic:
                     if (coefficients.Length != 3)
                     {
                         throw new ArgumentOutOfRangeException("Coefficients do not match model");
                     }
                     fiberCDModel = new FiberCDModelParabolic();
                     break;
-                case CDEquationFit.Polynomia:
+                case CDEquationFit.Cubic:
                     if (coefficients.Length != 4)
                     {
                         throw new ArgumentOutOfRangeException("Coefficients do not match model");
@@ -52,14 +52,14 @@ namespace Ralsanex.Seda.SignalProcessing
                     // The polynomial model of order 3 needs 4 coefficients.
                     fiberCDModel = new FiberCDModelPolynomial(3);
                     break;
-                case CDEquationFit.ThreeTermsSellmeier:
+                case CDEquationFit.ThreeTermSellmeier:
                     if (coefficients.Length != 3)
                     {
                         throw new ArgumentOutOfRangeException("Coefficients do not match model");
                     }
                     fiberCDModel = new FiberCDModel3TermsSellmeier();
                     break;
-                case CDEquationFit.FiveTermsSellmeier:
+                case CDEquationFit.FiveTermSellmeier:
                     if (coefficients.Length != 5)
                     {
                         throw new ArgumentOutOfRangeException("Coefficients do not match model");

@@ -25,12 +25,12 @@ namespace Ralsanex.Seda.SignalProcessing
 
          Boolean isInitialFit3Term = false;
 
-         if (cdAnalysisIntermediateData.CDFit.Type == CDEquationFit.Auto)
+         if (cdAnalysisIntermediateData.CDFit.Type == CDEquationFit.None)
             {
             isInitialFit3Term = true;
             // Auto is turned into ThreeTerms in place, so the caller's CDFit no longer reads Auto
             // after this call.
-            cdAnalysisIntermediateData.CDFit.Type = CDEquationFit.ThreeTerms;
+            cdAnalysisIntermediateData.CDFit.Type = CDEquationFit.ThreeTermSellmeier;
             }
 
          cdAnalysisIntermediateData.FiberCDModel = InitializeFiberModel (cdAnalysisIntermediateData, equalWeight);
@@ -47,7 +47,7 @@ namespace Ralsanex.Seda.SignalProcessing
             // A new CDFit replaces the one filled by the first pass, so its coefficients and RMS
             // error are overwritten rather than mixed.
             cdAnalysisIntermediateData.CDFit = new CDFit ();
-            cdAnalysisIntermediateData.CDFit.Type = CDEquationFit.FiveTerms;
+            cdAnalysisIntermediateData.CDFit.Type = CDEquationFit.FiveTermSellmeier;
             // The refit always uses equal weights, whatever equalWeight the caller passed.
             cdAnalysisIntermediateData.FiberCDModel = InitializeFiberModel (cdAnalysisIntermediateData, true);
             CalculateChromaticDispersion (cdAnalysisIntermediateData);
@@ -75,26 +75,26 @@ namespace Ralsanex.Seda.SignalProcessing
          if (cdAnalysisIntermediateData.CDFit == null)
             {
             cdAnalysisIntermediateData.CDFit = new CDFit ();
-            cdAnalysisIntermediateData.CDFit.Type = CDEquationFit.ThreeTerms;
+            cdAnalysisIntermediateData.CDFit.Type = CDEquationFit.ThreeTermSellmeier;
             }
 
          FiberCDModel fiberModel;
 
          switch (cdAnalysisIntermediateData.CDFit.Type)
             {
-            case CDEquationFit.Parabolic:
+            case CDEquationFit.Quadratic:
                fiberModel = new FiberCDModelParabolic ();
                break;
 
-            case CDEquationFit.Polynomial:
+            case CDEquationFit.Cubic:
                fiberModel = new FiberCDModelPolynomial (3) ;
                break;
 
-            case CDEquationFit.ThreeTerms:
+            case CDEquationFit.ThreeTermSellmeier:
                fiberModel = new FiberCDModel3TermsSellmeier ();
                break;
 
-            case CDEquationFit.FiveTerms:
+            case CDEquationFit.FiveTermSellmeier:
                fiberModel = new FiberCDModel5TermsSellmeier ();
                break;
 

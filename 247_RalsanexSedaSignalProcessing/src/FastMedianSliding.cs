@@ -3,6 +3,7 @@ namespace Ralsanex.Seda.SignalProcessing
     using System;
     using System.Diagnostics;
     using System.Collections.Generic;
+    using Ralsanex.Otdr;
 
     /// <summary>
     /// Provides means to calculate the sliding median of a data series.

@@ -19,7 +19,7 @@ namespace Ralsanex.Seda.SignalProcessing
         public FiberCDModel3TermsSellmeier()
             : base(2)
         {
-            this.kOsFitId = CDEquationFit.Sellmeier3Terms;
+            this.kOsFitId = CDEquationFit.ThreeTermSellmeier;
         }
 
         protected override string ModelName

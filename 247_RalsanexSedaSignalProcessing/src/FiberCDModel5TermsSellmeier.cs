@@ -26,7 +26,7 @@ namespace Ralsanex.Seda.SignalProcessing
         {
             // Overrides the Quartic id set by the base constructor, since this model reuses the
             // order-4 polynomial machinery.
-            kOsFitId = CDEquationFit.Sellmeier5terms;
+            kOsFitId = CDEquationFit.FiveTermSellmeier;
         }
 
         /// <summary>

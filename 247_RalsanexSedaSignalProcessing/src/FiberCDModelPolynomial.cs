@@ -29,7 +29,7 @@ namespace Ralsanex.Seda.SignalProcessing
                     kOsFitId = CDEquationFit.ConstantOffset;
                     break;
                 case 1:
-                    kOsFitId = CDEquationFit.LinearOffset;
+                    kOsFitId = CDEquationFit.Linear;
                     break;
                 case 2:
                     kOsFitId = CDEquationFit.Quadratic;
@@ -38,7 +38,7 @@ namespace Ralsanex.Seda.SignalProcessing
                     kOsFitId = CDEquationFit.Cubic;
                     break;
                 case 4:
-                    kOsFitId = CDEquationFit.Quartic;
+                    kOsFitId = CDEquationFit.FourthOrderPolynomial;
                     break;
                 // Orders above 4 have no dedicated id and fall back to ConstantOffset, even though
                 // the fit still uses the full order.

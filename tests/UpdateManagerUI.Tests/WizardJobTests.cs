@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Platform.UpdateManager;
 using Ralsanex.Platform.UpdateManager.RemotingWrappers;
@@ -158,6 +160,124 @@ namespace UpdateManagerUI.Tests
             finally
             {
                 Registry.LocalMachine.DeleteSubKeyTree(productKey);
+            }
+        }
+
+        private static void Next(Form wizard)
+        {
+            wizard.GetType().GetMethod("m_btnNext_Click", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(wizard, new object[] { null, EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        private static DeckWorkspaceBuilder Popup()
+        {
+            return new DeckWorkspaceBuilder(new ViewID(typeof(DeckWorkspace), new ViewContext("Popup")), false, false);
+        }
+
+        [Fact]
+        public void AnAddedProductIsListedForRemovalAndRemovedAgain()
+        {
+            IProductInformation core = NewProductsWrapper.GetInstance().GetAllSoftwareProductNew(true, 1, true).Single(p => p.SPSN == "CORE");
+            string folder = Path.Combine(UpdateManagerConstants.IsolatedUMPath.Replace('\\', '/'), core.InstallationGUID);
+            try
+            {
+                // The setup stand-in registers the product as a product's setup does; 082 adds its GUID.
+                Assert.Equal(SetupResult.Success, new SetupExecuter().ExecutePackageSetup(core).Result);
+                IProductInformation installed = Assert.Single(CurrentProductsWrapper.GetInstance().GetCurrentSoftwaresProduct(false));
+                Assert.Equal("FTB-200v2", installed.SPBaselineInfo.BaseLineSPON);
+
+                m_app.WorkContext.Services.RegisterService(m_wizard, typeof(IProductWizardService), UpdateManagerUIConstants.ServiceNames.RemoveProductService);
+                ProductRemovalSelectionView page = new ProductRemovalSelectionView();
+                ((IPage)page).SetWorkContext(m_app.WorkContext);
+                using (Form form = new Form())
+                {
+                    form.Controls.Add(page);
+                    form.Show();
+                    Application.DoEvents();
+                    DataGridView grid = page.Controls.OfType<DataGridView>().Single();
+                    Assert.Equal("Platform Core", Assert.Single(grid.Rows.Cast<DataGridViewRow>()).Cells[1].Value);
+                }
+
+                Assert.Equal(SetupResult.Success, new SetupExecuter().RemovePackageSetup(installed).Result);
+                Assert.Empty(CurrentProductsWrapper.GetInstance().GetCurrentSoftwaresProduct(false));
+                Assert.False(Directory.Exists(folder));
+            }
+            finally
+            {
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
+                Registry.LocalMachine.DeleteSubKeyTree(@"Software\Ralsanex\Installed Products\Dorlerex\FTB-200v2", false);
+            }
+        }
+
+        [Fact]
+        public void ExportProductsAndManageConfigurationAreOnTheToolbar()
+        {
+            using (MainApplication app = new MainApplication(new ApplicationInfo()))
+            {
+                UpdateManagerInitializer.GetInstance(app.WorkContext);
+                IToolBarItemService toolBar = app.WorkContext.Services.GetService<IToolBarItemService>();
+                Assert.IsType<CallbackAction<EventArgs>>(toolBar.GetItem(new ToolBarItemID("ToolBarButton.Export products.Wizard")).Action);
+                Assert.IsType<ManageConfigWizardAction>(toolBar.GetItem(new ToolBarItemID("ToolBarButton.Manage configuration")).Action);
+            }
+        }
+
+        [Fact]
+        public void ExportProductsWizardWritesThePackageOfTheChosenProductInTheChosenFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "updatemanager-export-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                using (ExportProductsWorkSpace wizard = new ExportProductsWorkSpace(m_app.WorkContext, Popup()))
+                {
+                    wizard.Show();
+                    Application.DoEvents();
+                    IProductWizardService service = m_app.WorkContext.Services.GetService<IProductWizardService>(UpdateManagerUIConstants.ServiceNames.ManageConfigurationService);
+                    service.SetProductSelection(Array.FindIndex(service.AvailableProductList, p => p.SPSN == "CORE"), true);
+                    ManageConfigurationDataModel.ExportFileName = (string)typeof(ExportTargetDestinationSelectionView).GetMethod("ExtractFileName", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(new ExportTargetDestinationSelectionView(), new object[] { Path.Combine(folder, "Plant.umc") });
+                    Next(wizard);
+                    Next(wizard);
+                    Assert.Contains("Platform Core-1.0", wizard.Controls.Find("m_tbFinishStatus", true).Single().Text);
+                    wizard.Close();
+                }
+                using (ZipArchive package = ZipFile.OpenRead(Assert.Single(Directory.GetFiles(folder, "*PlantSetup.umc"))))
+                    Assert.Equal(new[] { "FTB-200v2 CORE 1.0.0.1.ume", "FTB-200v2 CORE 1.0.0.1.xml" }, package.Entries.Select(e => e.Name).OrderBy(n => n).ToArray());
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ManageConfigurationWizardSavesANewConfigurationAndOpensAgain()
+        {
+            IManageConfiguration configurations = ManageConfigurationWrapper.GetInstance();
+            try
+            {
+                using (ManageConfigWorkSpace wizard = new ManageConfigWorkSpace(m_app.WorkContext, Popup()))
+                {
+                    wizard.Show();
+                    Application.DoEvents();
+                    ManageConfigurationDataModel.ConfigurationType = ManageConfigurationType.CreateConfiguration;
+                    Next(wizard);
+                    ManageConfigurationDataModel.ConfigurationSelected = "Wizard test";
+                    Next(wizard);
+                    ManageConfigurationDataModel.ProductInformationList.Single(p => p.SPSN == "CORE").isProductMarked = true;
+                    Next(wizard);
+                    Next(wizard);
+                    wizard.Close();
+                }
+                Assert.Equal("CORE", Assert.Single(configurations.LoadConfiguration("Wizard test").ConfigurationProducts).SPSN);
+                Assert.Throws<ArgumentException>(() => configurations.LoadConfiguration(@"..\Wizard test"));
+                using (ManageConfigWorkSpace wizard = new ManageConfigWorkSpace(m_app.WorkContext, Popup()))
+                    wizard.Close();
+            }
+            finally
+            {
+                configurations.DeleteConfiguration("Wizard test");
             }
         }
     }

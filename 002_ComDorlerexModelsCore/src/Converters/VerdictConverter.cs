@@ -74,7 +74,7 @@ namespace Com.Dorlerex.Models.Core.Converters
             }
             else if (reader.TokenType == JsonTokenType.Number)
             {
-                // The integer is cast unchecked; values above 4 give undefined members.
+                // The integer is cast unchecked; values above 6 give undefined members.
                 var intValue = reader.GetInt32();
                 var verdict = (Verdict)intValue;
                 return verdict;

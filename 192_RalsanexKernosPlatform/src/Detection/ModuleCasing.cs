@@ -68,5 +68,9 @@ namespace Ralsanex.Kernos.Platform.Detection
         /// Casings of the CD/PMD (SEDA) modules' EEPROM (075), codes 0 to 4 there.
         /// </summary>
         AXS250 = 13, AXS500 = 14, IQ200 = 15, IQS500 = 16, FTB400 = 17,
+        /// <summary>
+        /// Casings of the CD/PMD (SEDA) module manifest of 245 (Ralsanex.Seda.Detection).
+        /// </summary>
+        Seda = 18, Switch = 19, Handheld = 20, Mainframe = 21, OSICAS1 = 22, Invalid = 23, Modular = 24,
     }
 }

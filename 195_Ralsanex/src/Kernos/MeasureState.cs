@@ -16,6 +16,9 @@ namespace Ralsanex.Kernos {
 		PassWithRisk = 4,
 		FailWithRisk = 5,
 		/// <summary>A value that needs no verdict of its own.</summary>
-		Ok = 6
+		Ok = 6,
+		// States of the CD/PMD (Seda) measures and acquisitions.
+		Passed = 7, Failed = 8, Warning = 9, Alarm = 10, Uncertain = 11, NotComputed = 12, Default = 13, Done = 14,
+		FailSat = 15, FailBreak = 16, FailTimeout = 17, FailWavelength = 18, Failure = 19, Unknown = 20, OutOfMeasuredRange = 21
 	}
 }

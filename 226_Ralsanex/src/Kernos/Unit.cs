@@ -81,6 +81,21 @@ namespace Ralsanex.Kernos
         // RPM = 270000
         [EnumMember] RPM = 270000,
 
+        // Spelled-out names, as the CD/PMD (Seda) model writes them. Each takes the code of its unit plus an
+        // alternate-spelling offset of 1000 to 4000, so it converts like that unit while the short names keep
+        // their own codes (and strings). Ratios of two quantities convert as their scaled part:
+        // SecondPerRootMeter to PicosecondPerRootMeter as s to ps.
+        Meter = 11000, M = 11000, Metres = 11000, Micrometer = 11006, Nanometer = 11009, Kilofoot = 96003, KilometerSquareRoot = 16003,
+        Second = 31000, Seconds = 31000, Millisecond = 31003, PicoSecond = 31012, Picosecond = 31012, SecondPerRootMeter = 32000, PicosecondPerRootMeter = 32012,
+        Hertz = 151000, GigaHertz = 156009, Terahertz = 156012, Kelvin = 51000, Celsius = 121000, Ampere = 41000, Volt = 231000, MilliWatt = 131003, WattsLsb = 131000,
+        Decibel = 141001, DecibelsRatio = 141001, AttenuationOpticalPower10log = 142001, PathUnit = 143001,
+        Dbm = 222003, DecibelMilliWatt = 222003, DecibelMilliwatt = 222003, DecibelsMilliwatts = 222003,
+        Percentage = 211002, LinearRatio = 211000, PositivePowerRatio = 211000,
+
+        // Names the SedaX converters use (the 4000 offset is an alternate spelling with the same exponent): s2 scales as s,
+        // ps_per_nm as ns (the group delays it converts are shown in ns), mile as mi and unknown as None.
+        s2 = 30000 + 4000, SecPerSqMeter = s2, ps_per_nm = 30000 + 4000 + 9, PsPerNmSq = ps_per_nm, mile = 100000 + 4000, unknown = 4000,
+
         /// <summary>
         /// None is 0 and lies below every base, so a default-initialised Unit reads as None.
         /// </summary>

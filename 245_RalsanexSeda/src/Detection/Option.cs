@@ -36,6 +36,15 @@ namespace Ralsanex.Seda.Detection
         #region Constructors
 
         /// <summary>
+        /// For options derived from this class (EventCharacterizationOption): the option is its own
+        /// typed option, so its type name is recorded.
+        /// </summary>
+        internal Option()
+        {
+            this.typeName = GetType().AssemblyQualifiedName;
+        }
+
+        /// <summary>
         /// This wraps an already typed option and records its assembly-qualified type name so it
         /// can be rebuilt after deserialization.
         /// </summary>

@@ -19,6 +19,7 @@ using Convert = Ralsanex.Kernos.Convert;
 
 namespace Ralsanex.Seda.Exchange
 {
+ using FiberInformation = Com.Dorlerex.Models.Core.FiberInformation;
  public static class ExchangeJsonExporter
  {
   /// <summary>
@@ -528,11 +529,11 @@ namespace Ralsanex.Seda.Exchange
    CDThresholds thr = sedaData.SingleEndedCD.Thresholds;
 
    cd.Thresholds = new CdThreshold();
-   // A missing thresholds object is treated the same as ThresholdFiberType.Undefined: the name
-   // "Undefined" is written and no limit values are exported.
-   ThresholdFiberType standard = thr?.Name ?? ThresholdFiberType.Undefined;
+   // A missing thresholds object is treated the same as ThresholdFiberType.None: the name
+   // "None" is written and no limit values are exported.
+   ThresholdFiberType standard = thr?.Name ?? ThresholdFiberType.None;
    // G652d is given a display label. Every other type is written using its enum name.
-   if (standard == ThresholdFiberType.G652d)
+   if (standard == ThresholdFiberType.G_652_D)
    {
     cd.Thresholds.Name = "Typical (G.652.D)";
    }
@@ -542,7 +543,7 @@ namespace Ralsanex.Seda.Exchange
    }
 
    // Past this check thr is non-null, because a null thr maps to Undefined.
-   if (standard != ThresholdFiberType.Undefined)
+   if (standard != ThresholdFiberType.None)
    {
     if (thr.Standard.HasValue)
     {
@@ -907,8 +908,8 @@ namespace Ralsanex.Seda.Exchange
     PmdThresholds thr = sedaData.SingleEndedPmd.Thresholds;
 
     pmd.Thresholds = new PmdThreshold();
-    ThresholdFiberType standard = thr?.Name ?? ThresholdFiberType.Undefined;
-    if (standard == ThresholdFiberType.G652d)
+    ThresholdFiberType standard = thr?.Name ?? ThresholdFiberType.None;
+    if (standard == ThresholdFiberType.G_652_D)
     {
      pmd.Thresholds.Name = "Typical (G.652.D)";
     }
@@ -917,7 +918,7 @@ namespace Ralsanex.Seda.Exchange
      pmd.Thresholds.Name = standard.ToString();
     }
 
-    if (standard != ThresholdFiberType.Undefined)
+    if (standard != ThresholdFiberType.None)
     {
      if (thr.Standard.HasValue)
      {
@@ -1025,7 +1026,7 @@ namespace Ralsanex.Seda.Exchange
    return new Context()
    {
     JobId = "",
-    Source = JobSource.NotDefined,
+    Source = JobSource.Unknown,
     TestId = "",
    };
   }
@@ -1033,7 +1034,7 @@ namespace Ralsanex.Seda.Exchange
   private static FiberInformation GenerateFiberInformation(SedaData sedaData)
   {
    FiberInformation fiberInformation = new FiberInformation();
-   fiberInformation.LocationsDirection = LocationsDirection.ALocation;
+   fiberInformation.LocationsDirection = Com.Dorlerex.Models.Core.LocationsDirection.AtoB;
    if (sedaData.PhysicalFiberCharacteristic != null)
    {
     fiberInformation.Type = sedaData.PhysicalFiberCharacteristic.FiberTypes.ToString();
@@ -1207,14 +1208,14 @@ namespace Ralsanex.Seda.Exchange
     geolocationDetails.HorizontalAccuracy = sedaData.GeoPosition.HorizontalAccuracy;
     geolocationDetails.Latitude = sedaData.GeoPosition.Latitude;
     geolocationDetails.Longitude = sedaData.GeoPosition.Longitude;
-    geolocationDetails.RelativeAccuracy = GpsAccuracy.Unknown;
-    geolocationDetails.TakenFrom = QualitativeLocation.OnUnit;
+    geolocationDetails.RelativeAccuracy = GpsAccuracy.Undetermined;
+    geolocationDetails.TakenFrom = QualitativeLocation.MeasurementSite;
     geolocationDetails.VerticalAccuracy = sedaData.GeoPosition.VerticalAccuracy;
    }
    else
    {
-    geolocationDetails.RelativeAccuracy = GpsAccuracy.Unknown;
-    geolocationDetails.TakenFrom = QualitativeLocation.OnUnit;
+    geolocationDetails.RelativeAccuracy = GpsAccuracy.Undetermined;
+    geolocationDetails.TakenFrom = QualitativeLocation.MeasurementSite;
     geolocationDetails.Timestamp = DateTime.MinValue;
    }
    return geolocationDetails;
