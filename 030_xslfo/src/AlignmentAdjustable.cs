@@ -7,7 +7,7 @@ using System;
 internal class AlignmentAdjustable : TextRun, IWidthReducible, IWriterProvider {
   public AlignmentAdjustable(PdfWriter rc, float fontSize, Page page) :
       base(rc, fontSize, page) {
-    this.wj = 0;
+    this.fixedWidth = 0;
   }
 
   public int Offset;

@@ -31,10 +31,10 @@ class AnnotationWriter:AnnotationWriterBase,IObjectWriter
 				if (textRun.isPropertySpecified((short) 161))
 				{
 						string externalDest=textRun.getProperty(261).getString(textRun);
-						anno=page.GetPageSource().due(externalDest);
+						anno=page.GetPageSource().GetOrCreateLinkAnnotation(externalDest);
 				}else{
 						string externalDest=textRun.getProperty(261).getString(textRun);
-						anno=page.GetPageSource()._1(externalDest);
+						anno=page.GetPageSource().GetOrCreateUriAnnotation(externalDest);
 				}
 				anno.SetSource(textRun);
 				textRun.appendTextObjectsToAnnotation(anno);
@@ -47,7 +47,7 @@ class AnnotationWriter:AnnotationWriterBase,IObjectWriter
 						BlockRenderer.WriteBorders(page, rendererObject, false);
 				}
 				// Nothing is drawn when there is no background or it reports itself as empty.
-				if (rendererObject.layoutTraits.czk==null || rendererObject.layoutTraits.czk.dnc()) 
+				if (rendererObject.layoutTraits.Color==null || rendererObject.layoutTraits.Color.IsTransparent()) 
 				{
 						return;
 				}

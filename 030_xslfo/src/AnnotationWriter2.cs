@@ -10,7 +10,7 @@ internal class AnnotationWriter2 : PdfContentWriter2
         {
             return;
         }
-        RuleDrawing drawing = new RuleDrawing(rule.pageBase, rule.StartX, rule.StartY, rule.EndX, rule.EndY, rule.Thickness, rule.layoutTraits.StartColor);
+        RuleDrawing drawing = new RuleDrawing(rule.pageBase, rule.startInline, rule.startBlock, rule.endInline, rule.endBlock, rule.extraDimension, rule.layoutTraits.Color);
         page.AddItem(drawing);
     }
 

@@ -27,8 +27,8 @@ class AnnotationWriterBase
 						string destString=dim.getProperty(222).getString(dim);
 						if (destString!=null && destString.Length>0)
 						{
-								int page1=page.GetPageSource().dtt();
-								if (dim.dih() || dim.dia())
+								int page1=page.GetPageSource().GetLogicalPageNumber();
+								if (dim.isContinuation() || dim.hasContinuation())
 								{
 										page.GetRenderContext().UpdateIndexRanges(destString, page1, true);
 								}else{
@@ -52,11 +52,11 @@ class AnnotationWriterBase
                 Page pageN = page.GetPageSource();
                 if (pageN != null)
                 {
-                    int page1 = pageN.dtt();
+                    int page1 = pageN.GetLogicalPageNumber();
                     PdfWriter rc = page.GetRenderContext();
                     // With no page sequence the serial position defaults to zero.
                     long position = 0;
-                    PageSequence op = pageN.dua();
+                    PageSequence op = pageN.GetPageSequence();
                     if (op != null)
                     {
                         position = op.getSerial();

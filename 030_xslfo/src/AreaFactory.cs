@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 
-using Ibex.Collections;
+using xslfo.collections;
 
 using torbera;
 using torbera.exceptions;
@@ -23,7 +23,7 @@ using xslfo.properties;
 /// registered for its name. It keeps two stacks that must stay paired with element nesting: the
 /// formatting objects now open, and the inline containers that accept text.
 /// </summary>
-internal class AreaFactory : PropertyContainer, IFoEventHandler {
+internal partial class AreaFactory : PropertyContainer, IFoEventHandler {
 	private IPageSequenceRenderer pageRenderer;
 	public AreaBuilder Reader;
 	private XslDocumentRenderer document;
@@ -50,7 +50,7 @@ internal class AreaFactory : PropertyContainer, IFoEventHandler {
 		properties["fo:color-profile"] = (object) new ColorProfileElement();
 		properties["fo:external-graphic"] = (object) new ExternalGraphicHandler();
 		properties["fo:end-index-range"] = (object) new EndIndexRangeHandler();
-		properties["fo:declarations"] = (object) new DeclarationsElement();
+		properties["fo:declarations"] = (object) new EmptyFlowObjectHandler();
 		properties["fo:flow"] = (object) new FlowElementHandler();
 		properties["fo:footnote"] = (object) new FootnoteHandler();
 		properties["fo:footnote-body"] = (object) new FootnoteBodyHandler();
@@ -64,7 +64,7 @@ internal class AreaFactory : PropertyContainer, IFoEventHandler {
 		properties["fo:list-item-body"] = (object) new ListItemBodyElement();
 		properties["fo:list-item-label"] = (object) new ListItemLabelElement();
 		properties["fo:index-item"] = (object) new IndexItemHandler();
-		properties["fo:marker"] = (object) new MarkerElement();
+		properties["fo:marker"] = (object) new MarkerElementHandler();
 		properties["fo:title"] = (object) new TitleElement();
 		properties["fo:table-and-caption"] = (object) new TableAndCaptionElement();
 		properties["fo:table-caption"] = (object) new TableCaptionElement();
@@ -86,7 +86,7 @@ internal class AreaFactory : PropertyContainer, IFoEventHandler {
 		properties["fo:retrieve-table-marker"] = (object) new PassThroughElement();
 		properties["fo:single-page-master-reference"] = (object) new SinglePageMasterReferenceHandler();
 		properties["fo:simple-page-master"] = (object) new SimplePageMasterElementHandler();
-		properties["fo:static-content"] = (object) new StaticContentElement();
+		properties["fo:static-content"] = (object) new StaticContentElementHandler();
 		properties["fo:table"] = (object) new TableHandler();
 		properties["fo:table-body"] = (object) new TableBodyHandler();
 		properties["fo:table-header"] = (object) new TableHeaderHandler();
@@ -251,12 +251,12 @@ internal class AreaFactory : PropertyContainer, IFoEventHandler {
 			return;
 		}
 	
-		initial_cnt = WhitespaceUtil._1(ws_initial, initial_cnt, initial_chars, el.getWhitespaceTreatment());
+		initial_cnt = WhitespaceUtil.ApplyWhitespaceTreatment(ws_initial, initial_cnt, initial_chars, el.getWhitespaceTreatment());
 		if (initial_cnt == 0) {
 			return;
 		}
 	
-		initial_cnt = WhitespaceUtil._1(initial_chars, initial_cnt, ws_initial, el.getLinefeedTreatment());
+		initial_cnt = WhitespaceUtil.ApplyLinefeedTreatment(initial_chars, initial_cnt, ws_initial, el.getLinefeedTreatment());
 	
 		if (initial_cnt == 0) {
 			return;
@@ -281,10 +281,10 @@ internal class AreaFactory : PropertyContainer, IFoEventHandler {
 		// A segment that is exactly one linefeed character of either kind becomes a line feed, not
 		// text.
 		foreach (String s in textSegments) {
-			if (s.Length == 1 && s[0] == LinefeedChars._2) {
-				el.@addLineFeed(refne, LinefeedChars._2);
-			} else if (s.Length == 1 && s[0] == LinefeedChars._5) {
-				el.@addLineFeed(refne, LinefeedChars._5);
+			if (s.Length == 1 && s[0] == LinefeedChars.Linefeed) {
+				el.@addLineFeed(refne, LinefeedChars.Linefeed);
+			} else if (s.Length == 1 && s[0] == LinefeedChars.BreakChar) {
+				el.@addLineFeed(refne, LinefeedChars.BreakChar);
 			} else if (s.Length > 0) {
 				collapse_ws = false;
 				// With collapsing on, an all-space segment is dropped while the container reports

@@ -2,7 +2,7 @@
 /// Places the current block inside its region for one of four orientations; all lengths are in
 /// millipoints.
 /// </summary>
-internal class AreaPositionCalculator {
+internal partial class AreaPositionCalculator {
     private RegionArea regionArea;
     private PdfWriter pdfWriter;
     public AreaPositionCalculator(RegionArea region, PdfWriter rc) {

@@ -25,7 +25,7 @@ internal class AttributeValidator
 		if (!matcher.IsMatch(value))
 		{
 			Logger logger = Logger.getLogger();
-			logger.warning("Attribute " + PropertyNames._1[94] + " has invalid value '" + value + "'");
+			logger.warning("Attribute " + PropertyNames.Names[94] + " has invalid value '" + value + "'");
 			return false;
 		}
 		return true;

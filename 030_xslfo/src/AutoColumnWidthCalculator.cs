@@ -73,12 +73,12 @@ internal class AutoColumnWidthCalculator: EqualColumnWidthCalculator
             }
         }
 
-        if (UA2.AutoLayoutHeaderRowsToConsider > 0)
+        if (RenderingDefaults.AutoLayoutHeaderRowsToConsider > 0)
         {
             TableHeader tableHeader = table.GetHeader();
             if (tableHeader != null)
             {
-                ScanRows(tableHeader, UA2.AutoLayoutHeaderRowsToConsider);
+                ScanRows(tableHeader, RenderingDefaults.AutoLayoutHeaderRowsToConsider);
             }
         }
 
@@ -90,9 +90,9 @@ internal class AutoColumnWidthCalculator: EqualColumnWidthCalculator
             {
                 // The remaining budget carries across bodies, so the body row limit applies to the
                 // whole table and not to each body.
-                rowsConsidered += ScanRows(tableBody, UA2.AutoLayoutBodyRowsToConsider
+                rowsConsidered += ScanRows(tableBody, RenderingDefaults.AutoLayoutBodyRowsToConsider
                 - rowsConsidered);
-                if (rowsConsidered >= UA2.AutoLayoutBodyRowsToConsider || stopScanning)
+                if (rowsConsidered >= RenderingDefaults.AutoLayoutBodyRowsToConsider || stopScanning)
                 {
                     break;
                 }
@@ -107,7 +107,7 @@ internal class AutoColumnWidthCalculator: EqualColumnWidthCalculator
     private int ScanRows(TableBody body, int maxRows)
     {
         int rowsConsidered = 0;
-        for (ListNode node = body.GetRowList().GetFirst(); node != null; node = node.Next)
+        for (ListNode node = body.GetRowList().GetHeadNode(); node != null; node = node.Next)
         {
             TableRow thisRow = node.Value;
             // The test is ">", so maxRows + 1 rows are scanned. A budget of 0 still scans one row.

@@ -1,3 +1,4 @@
+using xslfo;
 using System;
 using torbera.logging;
 using xslfo.properties;
@@ -27,7 +28,7 @@ internal partial class BackgroundPainter : BackgroundPainterBase {
 	public void paintBackground( PdfWriter rc, FormattingObject b, bool parentAreaGenerated, int risk){
 		bool hasBackgroundColour = true;
 		bool hasBackgroundImage = true;
-		if ( ( LayoutInfo.StartColor == null || LayoutInfo.StartColor.dnc())) {
+		if ( ( LayoutInfo.StartColor == null || LayoutInfo.StartColor.IsTransparent())) {
 			hasBackgroundColour = false;
 		}
 			Property pc = CurrentBlock.getProperty( 28 /*background-image*/);
@@ -94,8 +95,8 @@ internal partial class BackgroundPainter : BackgroundPainterBase {
 		String _HPos = _horizProp.getString( CurrentBlock );
 		String _VPos = _vertProp.getString( CurrentBlock );
 		String _repeating = _repeat.getString( CurrentBlock );
-		int width = image.dli();
-		int height = image.dlp();
+		int width = image.getWidth();
+		int height = image.getHeight();
 		int x = 0;
 		int y = 0;
 		// The box width comes from startOffset, which this code treats as the block's inline size,
@@ -185,19 +186,19 @@ internal partial class BackgroundPainter : BackgroundPainterBase {
 			// The y axis points up. The area's bottom edge is the block top minus the offset minus
 			// the image height.
 			int y0 = CurrentBlock.yPosition - yy;
-			if ((xx + image.dli() < 0)) return;
+			if ((xx + image.getWidth() < 0)) return;
 			if ( xx > CurrentBlock.startOffset) return;
-			if ( (yy + image.dlp() < 0)) return;
+			if ( (yy + image.getHeight() < 0)) return;
 			if ( yy > CurrentBlock.blockSize) return;
 			InlineWordArea imageArea = new InlineWordArea( rc );
 			imageArea.xPosition = x1;
-			imageArea.yPosition = y0 - image.dlp();
-			imageArea.blockSize = image.dlp();
-			imageArea.startOffset = image.dli();
+			imageArea.yPosition = y0 - image.getHeight();
+			imageArea.blockSize = image.getHeight();
+			imageArea.startOffset = image.getWidth();
 			imageArea.pageBase = backreference;
-			imageArea._2( image.dlp() );
-			imageArea.shouldKeepTogether( image.dli() );
-			imageArea._1( image );
+			imageArea.SetHeight( image.getHeight() );
+			imageArea.shouldKeepTogether( image.getWidth() );
+			imageArea.SetImageSource( image );
 			ClipRect cr = new ClipRect();
 			cr.width = CurrentBlock.startOffset;
 			cr.height = CurrentBlock.blockSize;

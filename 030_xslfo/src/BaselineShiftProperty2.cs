@@ -7,6 +7,7 @@ using xslfo.properties;
 /// agent and set nothing else when no writer is given.
 /// </summary>
 internal abstract class BaselineShiftProperty2 : RelativeLengthProperty {
+    private BaselineLevel ci;
     public BaselineShiftProperty2(PdfWriter rc) : base(rc, ReferenceTarget.Baseline) { }
     public override void setSpecified(PdfWriter rc, String s) {
         if ("baseline".Equals(s)) {

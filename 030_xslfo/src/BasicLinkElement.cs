@@ -6,7 +6,7 @@ internal class BasicLinkElement : FoElementHandler {
     public override void start(XmlContext context, GenericMap attrs) {
         PdfBlankElement link = new PdfBlankElement(context.Renderer);
         link.initialiseFromSource(attrs, context);
-        context.SaxImpl._1(true, link);
+        context.SaxImpl.BeginPropertyState(true, link);
 
         if (!link.isPropertySpecified(159/*EXTERNAL_DESTINATION*/) && !link.isPropertySpecified(161/*INTERNAL_DESTINATION*/)) {
             Logger.getLogger().warning(context.GetLocationInfo() + " a fo:basic-link must have either an external-destination attribute or an internal-destination attribute.");
@@ -17,7 +17,7 @@ internal class BasicLinkElement : FoElementHandler {
     /// Clears the active link state set in start.
     /// </summary>
     public override void end(XmlContext context) {
-        context.SaxImpl._1(false, null);
+        context.SaxImpl.BeginPropertyState(false, null);
         context.GetPendingArea();
     }
 }

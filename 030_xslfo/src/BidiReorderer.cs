@@ -18,29 +18,29 @@ partial class BidiReorderer
         /// </summary>
         public BidiReorderer(BidiClass[] types, int paragraphEmbeddingLevel) {
                 gc = -1;
-                _1(types);
+                ValidateTypes(types);
                 checkParagraphLevel(paragraphEmbeddingLevel);
-                ga = (BidiClass[]) types.Clone();
+                initialTypes = (BidiClass[]) types.Clone();
 
                 gc = paragraphEmbeddingLevel;
         }
 
         public void ResolveLevels() {
-                gd = ga.Length;
-                ge = (BidiClass[]) ga.Clone();
+                gd = initialTypes.Length;
+                resultTypes = PrepareTypes(initialTypes);
 
                 // -1 means no level was given, so the paragraph level is derived from the types.
                 if (gc == -1) {
-                        this._2();
+                        this.DetermineParagraphEmbeddingLevel();
                 }
 
             gf = new int[gd];
             /* 3.3.2, 3.3.3 The resolution of the levels of the characters depend on the previous characters */
             setLevels(0, gd, gc);
 
-            this._3();
+            this.DetermineExplicitEmbeddingLevels();
 
-            gd = djz();
+            gd = RemoveExplicitCodes();
 
             int direction = gc;
             // Walks runs of equal level; each run's start and end types come from the higher of
@@ -60,15 +60,15 @@ partial class BidiReorderer
                 // The last run compares against the paragraph level, since nothing follows it.
                 BidiClass sequenceEOR = length < gd ? typeForLevel(System.Math.Max(gf[length], width)) : typeForLevel(System.Math.Max(gc, width));
 
-                this._1(current, length, width, sequenceSOR, sequenceEOR);
-                this._2(current, length, width, sequenceSOR, sequenceEOR);
-                this._3(current, length, width, sequenceSOR, sequenceEOR);
+                this.ResolveWeakTypes(current, length, width, sequenceSOR, sequenceEOR);
+                this.ResolveNeutralTypes(current, length, width, sequenceSOR, sequenceEOR);
+                this.ResolveImplicitLevels(current, length, width, sequenceSOR, sequenceEOR);
 
                 direction = width;
                 current = length;
             }
 
-            gd = this._1(gd);
+            gd = this.ReinsertExplicitCodes(gd);
         }
 
         /**
@@ -78,7 +78,7 @@ partial class BidiReorderer
          */
         public int[] GetReorderedLineBreaks(int[] linebreaks) {
             checkLineBreaks(linebreaks, gd);
-            int[] reorder = this._1(linebreaks);
+            int[] reorder = this.GetLevels(linebreaks);
             return reorderLines(reorder, linebreaks);
         }
 
@@ -203,6 +203,6 @@ partial class BidiReorderer
         
         /** returns the types list. */
         public BidiClass[] GetResolvedTypes() {
-        return ge;
+        return resultTypes;
         }
 }

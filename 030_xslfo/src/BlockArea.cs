@@ -59,7 +59,7 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
             BreakType breaker = a.getPageBreakType();
             bool breakBefore = a.shouldBreakOnPage();
             if (breakBefore
-                || (BreakUtil._1(breaker) &&
+                || (BreakUtil.IsPageBreak(breaker) &&
                     !currentlyAtTopOfPage)
                 ) {
                 return true;
@@ -78,7 +78,7 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
         if (this is IPositioned) {
             orientationOfParent = applyReferenceOrientation(orientationOfParent);
         }
-        this._2(orientationOfParent);
+        this.calculateTraits(orientationOfParent);
         foreach (ListItem a in items) {
             a.calculateTraitsRecursively(rc, orientationOfParent);
         }
@@ -152,12 +152,12 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
                 // Space is resolved between the previous child and this one before positioning,
                 // and that space counts toward the child's size below.
                 spacing.Resolve(prev, child);
-                int space = spacing.csv;
+                int space = spacing.resolvedSpace;
                 child.spaceAfter = space;
-                AreaPositionCalculator._1(pc, dl, controllingReferenceArea, this, child, bp, 1);
+                AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, this, child, bp, 1);
                 SpaceResolver childSpacing = spacing.CreateNested(child);
-                bool discard = child.dmr(pc.Context);
-                int limit = child._5();
+                bool discard = child.clipsOverflow(pc.Context);
+                int limit = child.resetCachedFlags();
                 child.positionChildBlocks(pc, controllingReferenceArea,
                                           limit, discard, childSpacing);
                 spacing.ApplySpaceAfter(pc.Context, childSpacing, child);
@@ -181,7 +181,7 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
                     context.RenderContext = pc.Context;
 
                     BlockBox splitPart =
-                      (child).dmp(context);
+                      (child).getArea(context);
                     // If the split fails, this child and every later child are left out of items.
                     if (splitPart == null) {
                         // we wanted to split, but couldn't.  
@@ -201,7 +201,7 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
                 }
                 // Once the limit is judged reached, the remaining children are carried over
                 // without being positioned.
-                if (dmo(blockProgressionDimensionLimit)) {
+                if (isAboveTopWithoutLimit(blockProgressionDimensionLimit)) {
                     forceStopAllSubsequentChildren = true;
                 } else {
                     prev = child;
@@ -292,8 +292,8 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
     public override void recalcOwnBPDAfterLockCheck(PdfWriter rc) {
         // The block size is the base amount plus, for each item, its space after, inner start and
         // block size.
-        if (dmq()) {
-      blockSize = dmf();
+        if (isNotUprightPositioned()) {
+      blockSize = getNonContentExtent();
       foreach (ListItem b in items)
       {
         blockSize += b.spaceAfter;
@@ -304,7 +304,7 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
         
             return;
         }
-        this._3(rc);
+        this.PrepareRows(rc);
     }
     public override void getNestedFootnotes(VisitableList here) {
         if (items != null) {
@@ -325,7 +325,7 @@ internal class BlockArea : BlockBox, IChildContainer, System.ICloneable, IWriter
     }
     public override void performPostLayoutExpansionAndAlignment(PdfWriter rc)
     {
-        dml();
+        applyRelativePosition();
         if (items != null)
         {
             foreach (ListItem a in items)

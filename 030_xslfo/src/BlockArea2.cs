@@ -84,7 +84,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
          {
             setHasDynamicContent(run.getHasDynamicContent());
          }
-         run.setOrientation(referenceOrientation);
+         run.setContainer(referenceOrientation);
       }
    }
 
@@ -104,7 +104,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
          {
             setHasDynamicContent(run.getHasDynamicContent());
          }
-         run.setOrientation(referenceOrientation);
+         run.setContainer(referenceOrientation);
       }
    }
 
@@ -117,7 +117,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
          inlineAreas.Insert(0, run);
          startOffset += run.startOffset;
          setHasDynamicContent(getHasDynamicContent() || run.getHasDynamicContent());
-         run.setOrientation(referenceOrientation);
+         run.setContainer(referenceOrientation);
       }
    }
 
@@ -294,7 +294,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
    // ---------------------------------------------------------------------
    public void calculateTraitsRecursively(PdfWriter rc, Orientation orientation)
    {
-      base.setOrientation(orientation);
+      base.setContainer(orientation);
       foreach (TextNode text in textAreas)
       {
          text.referenceOrientation = text.applyReferenceOrientation(orientation);
@@ -303,7 +303,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
       {
          foreach (TextRun run in inlineAreas)
          {
-            run.setOrientation(orientation);
+            run.setContainer(orientation);
          }
       }
    }
@@ -498,7 +498,7 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
             if (run is InstreamArea)
             {
                InstreamArea instream = (InstreamArea)run;
-               target.AddItem(instream.GetContent());
+               target.AddItem(instream.IsAnnotated());
             }
          }
       }
@@ -556,6 +556,72 @@ internal class BlockArea2 : ContentNode, IBlockLevelNode, IDepthEstimable, IClon
    public void SetSpansAllColumns(bool value)
    {
       spansAllColumns = value;
+   }
+
+   /// <summary>
+   /// Aligns the finished line within the inline-progression-dimension: the free space left after
+   /// the start offset and the inline areas goes before the content for end or right alignment,
+   /// half of it for center, and for justify it is shared out over the spaces (not on the last
+   /// line). The last line uses text-align-last; its value "relative" follows text-align, with
+   /// justify becoming start. In right-to-left text start means right and end means left.
+   /// </summary>
+   public void FinishLine(PdfWriter rc, int inlineProgressionDimension)
+   {
+      bool isLastLine = preserveLinefeeds;
+      string align = getTextAlignment();
+      if (isLastLine)
+      {
+         string last = getProperty(117).getString(this);
+         if (last != null && !"relative".Equals(last))
+         {
+            align = last;
+            if (isRightToLeft)
+            {
+               if ("start".Equals(align)) align = "right";
+               else if ("end".Equals(align)) align = "left";
+            }
+         }
+         else if ("justify".Equals(align))
+         {
+            align = isRightToLeft ? "right" : "start";
+         }
+      }
+      int used = GetOrderIndex() + RecalculateInlineWidth();
+      int free = inlineProgressionDimension - used;
+      if (free <= 0 || align == null)
+      {
+         return;
+      }
+      bool rtl = isRightToLeft;
+      switch (align)
+      {
+         case "center":
+            SetOrderIndex(GetOrderIndex() + free / 2);
+            break;
+         case "end":
+         case "right":
+            // The inline areas run from the start edge, so right alignment in left-to-right text
+            // (and left alignment in right-to-left text) moves them by the free space.
+            if (rtl ? "left".Equals(align) : true)
+            {
+               SetOrderIndex(GetOrderIndex() + free);
+            }
+            break;
+         case "left":
+            if (rtl)
+            {
+               SetOrderIndex(GetOrderIndex() + free);
+            }
+            break;
+         case "justify":
+            int spaces = CountWhiteSpace();
+            if (spaces > 0)
+            {
+               AdjustWhiteSpace(-(free / spaces));
+               RecalculateInlineWidth();
+            }
+            break;
+      }
    }
 
    public void SetOrderIndex(int index)

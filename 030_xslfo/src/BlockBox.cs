@@ -8,9 +8,14 @@ using xslfo.properties;
 /// builds the part that fits, applies minimum sizes and relative offsets, and paints borders and
 /// backgrounds.
 /// </summary>
-internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode, IDepthEstimable, ISplittable, System.ICloneable, IVisitable
+internal abstract partial class BlockBox : FormattingObject, IBordered, IBlockLevelNode, IDepthEstimable, ISplittable, System.ICloneable, IVisitable
 {
 	public abstract void performPostLayoutExpansionAndAlignment(PdfWriter rc);
+	public virtual bool isAbsolutelyPositioned()
+	{
+		string position = getProperty(3).getString(this);
+		return "absolute".Equals(position) || "fixed".Equals(position);
+	}
 
 	private bool flagEight = false;
 
@@ -173,7 +178,7 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 	}
 	public virtual void calculateTraitsRecursively(PdfWriter rc, Orientation orientationOfParent)
 	{
-		base._2(orientationOfParent);
+		base.calculateTraits(orientationOfParent);
 	}
 
 	public override System.String getBlockDescriptionForErrorMessages()
@@ -433,8 +438,8 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 		}
 		bool startFlag;
 		BlockBox area;
-		// The dij state is read before getAreaImpl runs and copied onto the new area below.
-		startFlag = dij();
+		// The split state is read before getAreaImpl runs and copied onto the new area below.
+		startFlag = hasBeenSplit();
 		area = getAreaImpl(remaining);
 		// This retry happens only in a complete context. An area that fails only because of its
 		// space is placed again with that space reset to 0, so layout does not stall on a space
@@ -463,7 +468,7 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 				((FormattingObject)area).shouldKeepTogether(0);
 			}
 			// After a part is taken, this block's own state is set to 2.
-			base.shouldKeepTogether(2);
+			base.setSplitState(2);
 			area.performPostSplitPatching(context.RenderContext);
 			((FormattingObject)area).recalcBpdIfUnlocked(context.RenderContext);
 			base.recalcBpdIfUnlocked(context.RenderContext);
@@ -476,8 +481,8 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 				if(this is TableRow)
 				{
 					overflow = area.blockSize - context.PageCount;
-                    AreaUtil._1(this);
-                    int maxBlockDepth = AreaUtil.dzp(this);
+                    AreaUtil.IsSeparateBorder(this);
+                    int maxBlockDepth = AreaUtil.GetBorderEndWidth(this);
                     if (overflow <= maxBlockDepth)
                     {
                         wasLargeBlock = false;
@@ -500,16 +505,16 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 	{
 		if(!isBorderAfterDefined())
 		{
-			layoutTraits.AfterEdge._1(0);
-			base._2(dl);
+			layoutTraits.AfterEdge.SetBorderWidth(0);
+			base.calculateTraits(dl);
 		}
 	}
 	public void clearBeforeBorderIfUndefined()
 	{
 		if(!isBorderBeforeDefined())
 		{
-			layoutTraits.BeforeEdge._1(0);
-			base._2(dl);
+			layoutTraits.BeforeEdge.SetBorderWidth(0);
+			base.calculateTraits(dl);
 		}
 	}
 	int pageSequenceValue = 0;
@@ -538,8 +543,8 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 		KeepTogetherGroupProperty keep;
 		result = new FlagSet();
 		keep = (KeepTogetherGroupProperty)this.getProperty(140);
-		result.IsPrimary = keep.GetWithinColumn()._2();
-		result.IsSecondary = keep.GetWithinPage()._2();
+		result.IsPrimary = keep.GetWithinColumn().HasExplicitValue();
+		result.IsSecondary = keep.GetWithinPage().HasExplicitValue();
 		result.IsTertiary = false;
 		return result;
 	}
@@ -555,13 +560,13 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 	/// </summary>
 	protected virtual void initialiseHead(FormattingObject source)
 	{
-		if(source.dij())
+		if(source.hasBeenSplit())
 		{
-			base.shouldKeepTogether(1);
+			base.setSplitState(1);
 		}
 		else
 		{
-			base.shouldKeepTogether(0);
+			base.setSplitState(0);
 		}
 		if(source != null)
 		{
@@ -582,21 +587,21 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 	/// </summary>
 	protected void inheritPropertiesFrom(FormattingObject source)
 	{
-		base.shouldKeepTogether(2);
+		base.setSplitState(2);
 		if(source != null)
 		{
 			setParent(source.getParent());
 		}
 		if(source != null)
 		{
-			if (!source.dij())
+			if (!source.hasBeenSplit())
 			{
-				source.shouldKeepTogether(0);
+				source.setSplitState(0);
 			}
-			else if (!source.dia()
-			         && source.dht())
+			else if (!source.hasContinuation()
+			         && source.isContinuation())
 			{
-				source.shouldKeepTogether(1);
+				source.setSplitState(1);
 			}
 		}
 		layoutTraits = source.layoutTraits;
@@ -678,19 +683,19 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 	}
 
 	/// <summary>
-	/// Sideways path. Returns early when dij is set and dia is not. Grows the block to the minimum
+	/// Sideways path. Returns early when hasBeenSplit is set and hasContinuation is not. Grows the block to the minimum
 	/// size from property 97 or 100 plus ErrorReporter(). A minimum larger than the region's
 	/// blockEndPosition is logged and ignored.
 	/// </summary>
 	protected void PrepareRows(PdfWriter writer)
 	{
-		if(dij()
-		   && !dia())
+		if(hasBeenSplit()
+		   && !hasContinuation())
 		{
 			return;
 		}
         xslfo.properties.Property minimum = null;
-		if(ReferenceOrientationHelper.dyu(dl))
+		if(ReferenceOrientationHelper.IsQuarterTurn(dl))
 		{
 			if(base.isPropertySpecified(97))
 			{
@@ -731,7 +736,7 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 						// The end position stays blockSize minus the same extra amount added to
 						// the minimum.
 						blockEndPosition = blockSize - ErrorReporter();
-						if(xslfo.UA2.ExpandLastCellOfFixedHeightTable
+						if(xslfo.RenderingDefaults.ExpandLastCellOfFixedHeightTable
 						   && increase > 0
 						   && this is TableBlock)
 						{
@@ -898,13 +903,13 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 	}
 
 	/// <summary>
-	/// When dij and dht are both set, the block is never first. Otherwise a block is first if its
+	/// When hasBeenSplit and isContinuation are both set, the block is never first. Otherwise a block is first if its
 	/// space-resolvable parent says so, or if its parent is a flow or static content.
 	/// </summary>
 	public bool isFirstInParent()
 	{
-		if(dij()
-		   && dht())
+		if(hasBeenSplit()
+		   && isContinuation())
 		{
 			return false;
 		}
@@ -988,7 +993,7 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 	}
 
 	/// <summary>
-	/// The order matters. Space is resolved before AreaPositionCalculator._1 uses spaceAfter. The
+	/// The order matters. Space is resolved before AreaPositionCalculator.positionChild uses spaceAfter. The
 	/// children are positioned within the cached limit. Space after is applied last, from the
 	/// nested resolver.
 	/// </summary>
@@ -997,14 +1002,14 @@ internal abstract class BlockBox : FormattingObject, IBordered, IBlockLevelNode,
 		spaceBefore = delvoNexAddToAreasBeingPositioned;
 		base.resetCachedFlags();
 		space.Resolve(areaBeingDealtWith, this);
-		spaceAfter = space.csv;
+		spaceAfter = space.resolvedSpace;
 		FormattingObject controller;
 		controller = parentBlock;
 		if(this is IPositioned)
 		{
 			controller = this;
 		}
-		AreaPositionCalculator._1(pc, headForFragment.dl, controller, headForFragment, this, pageSequenceAxisDirection, 1);
+		AreaPositionCalculator.positionChild(pc, headForFragment.dl, controller, headForFragment, this, pageSequenceAxisDirection, 1);
 		SpaceResolver nested;
 		nested = space.CreateNested(this);
 		positionChildBlocks(pc, controller, resetCachedFlags(), clipsOverflow(pc.Context), nested);

@@ -225,7 +225,7 @@ internal class BlockBox2 : FormattingObject, IBlockLevelNode, IDepthEstimable, I
 			return;
 		}
 		FormattingObject pa = this.getParent();
-		IInlineFormattable bca = rc.GetOrCreateCustomCounter(this);
+		IInlineFormattable bca = rc.GetInlineFormatter(this);
     bca.formatToInlineProgressionDimension(rc, this.inlineEndPosition, this);
 		if(this.afterFloats.Count < 1) {
 			base.recalcBpdIfUnlocked(rc);

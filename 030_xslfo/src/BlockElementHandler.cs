@@ -20,7 +20,7 @@ internal abstract class BlockElementHandler : FoElementHandler {
 		}
 	}
 	protected void AssignFlowName( XmlContext context, BlockBox block ) {
-		Property flowName = context.SaxImpl._1((short)182);
+		Property flowName = context.SaxImpl.FindProperty((short)182);
 		if ( flowName == null ) {
 			throw new TORBERAException( block.getSourceLocation() + " fo:block error, cannot determine flow name " );
 		}
@@ -60,7 +60,7 @@ internal abstract class BlockElementHandler : FoElementHandler {
 		block.updateAfterAttributesSet();
 		string keepValue = block.getProperty( 147 ).getString( block );
 		if ( "all".Equals( keepValue ) && !( block.getParent() is FlowNode ) ) {
-			Logger.getLogger().warning( "A block level element  has " + PropertyNames._1[ 147 ] + "='all'.  This should only be done on blocks which are immediately children of fo:flow blocks ", null );
+			Logger.getLogger().warning( "A block level element  has " + PropertyNames.Names[ 147 ] + "='all'.  This should only be done on blocks which are immediately children of fo:flow blocks ", null );
 		}
 		context.SetFlowArea( block );
 		if ( block.isTextDestination() ) {
@@ -73,7 +73,7 @@ internal abstract class BlockElementHandler : FoElementHandler {
 		}
 		// Throws when no flow name is known, which is taken to mean the element sits outside any
 		// fo:flow.
-		Property flowName = context.SaxImpl._1( (short)182 );
+		Property flowName = context.SaxImpl.FindProperty( (short)182 );
 		if ( flowName == null ) {
 			if ( elementName == null ) {
 				elementName = "block level";
@@ -90,12 +90,12 @@ internal abstract class BlockElementHandler : FoElementHandler {
 	public override void end( XmlContext context ) {
 		preEnd( context, (BlockBox)context.GetFlowArea() );
 		BlockBox block = (BlockBox)context.GetFlowArea();
-		StaticContentNode staticContent = (StaticContentNode)context.SaxImpl._1( typeof(StaticContentNode) );
+		StaticContentNode staticContent = (StaticContentNode)context.SaxImpl.FindObjectOfType( typeof(StaticContentNode) );
 		if ( staticContent == null ) {
 			// Outside static content, a block not in the dump state is passed straight on;
 			// otherwise deep content is only checked every 100 ends.
 			if ( !block.DumpState() ) {
-				context.Ancestors._1( context, block );
+				context.Ancestors.SetStaticPageLayout( context, block );
 			}
 			else {
 				context.Depth++;
@@ -119,8 +119,8 @@ internal abstract class BlockElementHandler : FoElementHandler {
 						}
 						// The limit is in points times 1000, matching the millipoint units of the
 						// estimated depth; e.g. a limit of 700 makes the bar 700000.
-						if ( depth > xslfo.UA2.EstimatedDepthBeforeRenderingPts * 1000 ) {
-							context.Ancestors._1( context, (BlockBox)ancestor );
+						if ( depth > xslfo.RenderingDefaults.EstimatedDepthBeforeRenderingPts * 1000 ) {
+							context.Ancestors.SetStaticPageLayout( context, (BlockBox)ancestor );
 						}
 					}
 				}

@@ -4,7 +4,7 @@ using System;
 /// Lays out the region's top-level blocks span by span, stacking them in the block direction, and
 /// moves whatever does not fit into overflow.
 /// </summary>
-internal class BlockLayoutManager : AreaPositionCalculator, ILayoutable
+internal partial class BlockLayoutManager : AreaPositionCalculator, ILayoutable
 {
   public BlockLayoutManager(RegionArea region, PdfWriter rc) : base(region,rc)
     { blz = region as AreaRegion; }
@@ -53,14 +53,14 @@ internal class BlockLayoutManager : AreaPositionCalculator, ILayoutable
             { y.Resolve (t.getAncestorSpan(), x.GetFirstBlock()); }
           else
             { y.Resolve (null, x.GetFirstBlock()); }
-          int ah = y.csv;
+          int ah = y.resolvedSpace;
           x.spaceAfter = ah;
           p.AddItem ((Object) x);
 
           x.setParent (blz);
           x.setParent (s);
 
-          AreaPositionCalculator._1 (c, blz.dl, blz, blz, x, o, 1);
+          AreaPositionCalculator.positionChild (c, blz.dl, blz, blz, x, o, 1);
           x.inheritPropertiesFrom (x);
 
           // Block-progression space left for this span: the region extent minus what is already
@@ -80,13 +80,13 @@ internal class BlockLayoutManager : AreaPositionCalculator, ILayoutable
             { h.Resolve (t.getLargestLastBlockAfterFormatting(), x.getLargestFirstBlockAfterFormatting()); }
           else
             { h.Resolve (null, x.getLargestFirstBlockAfterFormatting()); }
-          int ay = h.csv;
+          int ay = h.resolvedSpace;
           // When the space resolved after formatting differs from the estimate, the span is
           // repositioned and formatted again with the corrected available space. Any overflow is
           // merged back first so the second pass sees all of the content.
           if (ay != ah)
             { x.spaceAfter = ay;
-              AreaPositionCalculator._1 (c, blz.dl, blz, blz, x, o, 1);
+              AreaPositionCalculator.positionChild (c, blz.dl, blz, blz, x, o, 1);
 
               x.shouldKeepTogether (at + ah - ay);
               if (u)

@@ -21,7 +21,7 @@ internal class BmpImage : ImageLoader {
 
     public override LoadedImage Load(PdfWriter rc, bool convertPNGToJPEG) {
         Bitmap bitmap = null;
-        MemoryStream ms = new MemoryStream(this.imageBytes, 0, this.imageBytes.Length);
+        MemoryStream ms = new MemoryStream(this.Data, 0, this.Data.Length);
         // GDI+ needs its source stream open for the whole life of the image, so ms is not disposed
         // here.
         Image imageFromStream = Image.FromStream(ms);

@@ -1,4 +1,4 @@
-internal class BorderCollection : ConditionalBorder, System.ICloneable {
+internal partial class BorderCollection : ConditionalBorder, System.ICloneable {
     private xslfo.collections.GenericMap beforeBorders;
     private xslfo.collections.GenericMap afterBorders;
     public BorderCollection() {

@@ -54,7 +54,7 @@ class BorderRenderer
 			child.calculateWidth(rc, null);
 		}
 		doc.startOffset = doc.RecalculateInlineWidth();
-		doc._1(rc, hackHeight);
+		doc.FinishLine(rc, hackHeight);
 		
 		FormattingObject parent = doc.getParent();
 		if (parent is BlockBox2)
@@ -64,14 +64,14 @@ class BorderRenderer
 		BlockBox2 regionBodyArea = new BlockBox2(rc, (BlockBox) parent);
 		
 		FormattingObject oldParent = doc.getParent();
-		regionBodyArea._2(doc);
+		regionBodyArea.addLine(doc);
 		BlockBox regionBody = new CompositeBlock(rc, regionBodyArea);
 		regionBody.setParent(oldParent);
 		doc.ApplyAlignmentOffset(doc.xEnd);
 		doc.xEnd = 0;
-		_734 ld = _735._1(rc, regionBodyArea, doc.dl);
+		LinePositioner ld = LinePositionerFactory.create(rc, regionBodyArea, doc.dl);
 		// to set the top position
-		ld.dth(doc);
+		ld.positionWords(doc);
 		doc.yPosition = 0;
 		doc.xPosition = 0;
 		
@@ -80,7 +80,7 @@ class BorderRenderer
 			doc.startOffset = hackHeight;
 		}
 		
-		ld.dth(doc);
+		ld.positionWords(doc);
 		
 		return regionBody;
 	}

@@ -15,7 +15,7 @@ using xslfo.collections;
 /// <summary>
 /// Has no members; the protected constructor lets only subclasses create instances.
 /// </summary>
-internal abstract class BreakUtil {
+internal abstract partial class BreakUtil {
 
 	protected BreakUtil() {
 	}

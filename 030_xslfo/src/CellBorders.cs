@@ -25,6 +25,10 @@ internal class CellBorders : ICloneable
 
 	public ColorValue EndColor;
 
+	public ColorValue Color;
+
+	public int inlineStart;
+
 	/// <summary>* bit copy
 	/// </summary>
 	public object Clone()

@@ -29,6 +29,7 @@ internal partial class CharSlot
         this.marginWidth = that.marginWidth;
         this.spacingWidth = that.spacingWidth;
         this.ddb = that.ddb;
+        this.ddd = that.ddd;
         this.font = that.font;
         this.width = that.width;
         this.decoration = that.decoration;

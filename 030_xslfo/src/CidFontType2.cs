@@ -48,7 +48,7 @@ internal class CidFontType2 : PdfTypeFont, IPdfWritable, System.ICloneable {
         descriptor.addEntry(new PdfName("MissingWidth"), (PdfValue)new PdfInteger(1000));
         descriptor.ContainsKey(new PdfName(getBaseFont()));
         objects.Add(new PdfObjectEntry(rc, (PdfIndirectObject)this));
-        AreaListUtil.AppendAll(objects, descriptor.SetNumberFromWriter(rc));
+        AreaListUtil.addAll(objects, descriptor.SetNumberFromWriter(rc));
         return objects;
     }
     public void SetRanges(NamedRecord[] records) {
@@ -88,7 +88,8 @@ internal class CidFontType2 : PdfTypeFont, IPdfWritable, System.ICloneable {
     }
     public void Embed(SequenceCounter counter, TtfFontReader reader) {
         embeddedFont = new EmbeddedFont();
-        embeddedFont.Load(reader, glyphMap);
+        embeddedFont.subsetFont(reader, glyphMap);
+        embeddedFont.compress();
         base.GetLogicalFont().SetFontFile(embeddedFont);
     }
     public GlyphMap GetGlyphMap() {

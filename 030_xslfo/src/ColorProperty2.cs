@@ -11,6 +11,6 @@ internal class ColorProperty2 : ColorProperty {
 	public override void initialise(PdfWriter rc) {
 		setSpecified(rc, ColorProperty2.DefaultValue(rc));
 	}
-	public static string DefaultValue(PdfWriter rc) { return xslfo.UA2.DefaultForegroundColor; }
+	public static string DefaultValue(PdfWriter rc) { return xslfo.RenderingDefaults.DefaultForegroundColor; }
 	public override string getName() { return ColorProperty2.PropertyName(); }
 } // class

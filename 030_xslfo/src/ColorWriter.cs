@@ -26,6 +26,37 @@ internal class ColorWriter
 	}
 
 	/// <summary>
+	/// Writes the colour's operands and then the operator. The CMYK operators (k, K) take the
+	/// rgb-icc() or named CMYK form; any other operator takes the RGB form.
+	/// </summary>
+	public static void WriteColor(PdfWriter writer, ColorValue color, byte[] operatorBytes)
+	{
+		if (color == null)
+		{
+			return;
+		}
+		if (operatorBytes == PdfOperators.SetCmykNonStrokingBytes || operatorBytes == PdfOperators.SetCmykStrokingBytes)
+		{
+			WriteCmykColor(writer, color, operatorBytes);
+			return;
+		}
+		WriteRgbColor(writer, color, operatorBytes);
+	}
+
+	/// <summary>
+	/// The colour's components (0-1) in the document's colour model: CMYK once the document is in
+	/// its Complete stage, RGB otherwise.
+	/// </summary>
+	public static VisitableList GetComponents(PdfWriter writer, ColorValue color)
+	{
+		if (writer != null && writer.GetDocumentState() == RenderStage.Complete)
+		{
+			return GetCmykComponents(color);
+		}
+		return GetRgbComponents(color);
+	}
+
+	/// <summary>
 	/// Names are matched exactly as added, so "lightGray" and "darkGray" keep their mixed case.
 	/// </summary>
 	static ColorWriter()

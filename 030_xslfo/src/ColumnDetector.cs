@@ -9,7 +9,7 @@ class ColumnDetector : IVisitor
         {
             return ;
         }
-        if (target.dij() && !target.dia())
+        if (target.hasBeenSplit() && !target.hasContinuation())
         {
             return ;
         }

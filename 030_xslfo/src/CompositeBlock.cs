@@ -8,7 +8,7 @@ using torbera.logging;
 /// Holds block children in order, plus a pending text block that collects loose inlines until the
 /// next block child arrives; footnotes are kept apart from the children.
 /// </summary>
-internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInlineContainer, IVisitable, ISpaceResolvable, IHasChildren, IChildContainer, ICloneable, IWriterProvider {
+internal partial class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInlineContainer, IVisitable, ISpaceResolvable, IHasChildren, IChildContainer, ICloneable, IWriterProvider {
     private BlockArea2 anchoredFootnotesFlow;
     private VisitableList footnotes;
     private bool childrenListAssuresSubBlockGrouping;
@@ -82,7 +82,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
         // Under "preserve" a linefeed becomes a real line break, with one character getting its
         // own break type; otherwise it becomes a plain layout element.
         if ("preserve".Equals(wrapOption)) {
-            if (ch == LinefeedChars._5) {
+            if (ch == LinefeedChars.BreakChar) {
                 @text = new ExtendedLineBreak(context);
             } else {
                 @text = new StandardLineBreak(context);
@@ -217,10 +217,10 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                     subBlock.setParent(((BlockArea2)child).getParent());
                     subBlock.pageBase = pageBase;
                 }
-                subBlock._1((BlockArea2)child);
+                subBlock.addChildBlock((BlockArea2)child);
             } else {
                 // A line set with no lines is dropped rather than kept as an empty child.
-                if (subBlock != null && subBlock._2() > 0) {
+                if (subBlock != null && subBlock.getAncestorSpan() > 0) {
                     newChildren.Add(subBlock);
                     subBlock = null;
                 }
@@ -229,7 +229,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                 }
             }
         }
-        if (subBlock != null && subBlock._2() > 0) {
+        if (subBlock != null && subBlock.getAncestorSpan() > 0) {
             newChildren.Add(subBlock);
         }
         children = newChildren;
@@ -261,7 +261,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
             FormattingObject child = (FormattingObject)children.PeekFirst();
             if (child is BlockBox2) {
                 BlockBox2 lineSets = (BlockBox2)child;
-                return lineSets._1(widows, orphans);
+                return lineSets.resolveProperty(widows, orphans);
             } else if (child is CompositeBlock) {
                 CompositeBlock block = (CompositeBlock)child;
                 return block.widowsAndOrphansPreventSplit(widows, orphans);
@@ -368,7 +368,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                 BlockBox block = (BlockBox)l;
                 BreakType bk = block.getPageBreakType();
                 bool breakContent = block.shouldBreakOnPage();
-                if (breakContent || (BreakUtil._1(bk) && !currentlyAtTopOfPage))
+                if (breakContent || (BreakUtil.IsPageBreak(bk) && !currentlyAtTopOfPage))
                     return true;
                 if (block.containsChildrenWithPageBreaks(currentlyAtTopOfPage))
                     return true;
@@ -394,7 +394,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
         if (!childrenListAssuresSubBlockGrouping)
             getAncestorSpan();
 
-        _2(orientationOfParent);
+        calculateTraits(orientationOfParent);
         foreach (IBlockLevelNode li in children) {
             // Positioned blocks pass their own orientation to children; others pass the parent's
             // orientation straight through.
@@ -496,16 +496,16 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
         // With no previous block, the space resolved here acts as space-before and is stored in
         // the float's spaceAfter.
         o.Resolve(previous, ns);
-        int assumedspacebefore = o.csv;
+        int assumedspacebefore = o.resolvedSpace;
         ns.spaceAfter = assumedspacebefore;
 
         FormattingObject ca = rootCa;
         if (this is IPositioned) {
             ca = this;
         }
-        AreaPositionCalculator._1(pc, dl, ca, this, ns, currentBPD, 1);
+        AreaPositionCalculator.positionChild(pc, dl, ca, this, ns, currentBPD, 1);
         SpaceResolver after = o.CreateNested(ns);
-        ns.positionChildBlocks(pc, ca, ns.resetCachedFlags(), ns.dmr(pc.Context), after);
+        ns.positionChildBlocks(pc, ca, ns.resetCachedFlags(), ns.clipsOverflow(pc.Context), after);
 
         o.ApplySpaceAfter(pc.Context, after, ns);
         if (!ns.isAbsolutelyPositioned()) {
@@ -524,7 +524,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                     pcmem.IsComplete = true;
                     pcmem.IsSuppressed = true;
                     pcmem.RenderContext = pc.Context;
-                    BlockBox overflow = ns.dmp(pcmem);
+                    BlockBox overflow = ns.getArea(pcmem);
                     if (overflow != null) {
                         ((FormattingObject)overflow).recalcBpdIfUnlocked(pc.Context);
                         currentBPD += overflow.blockSize;
@@ -542,7 +542,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                 ri.performPostLayoutExpansionAndAlignment(rc);
             } else if (li is BlockBox2) {
                 BlockBox2 ri = (BlockBox2)li;
-                ri._2(rc);
+                ri.applyModifiers(rc);
             }
         }
     }
@@ -622,7 +622,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
     /// minimum height and does not add to the sum.
     /// </summary>
     public override void recalcOwnBPDAfterLockCheck(PdfWriter rc) {
-        int mpb = dmf();
+        int mpb = getNonContentExtent();
 
         blockSize = mpb;
 
@@ -663,10 +663,10 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
         if (this is IPositioned) {
             TextLineAligner align = rc.GetStyleMapper(this);
             if (align != null) {
-                align._1(rc, this);
+                align.Align(rc, this);
             }
         }
-        dml();
+        applyRelativePosition();
         recalcBpdIfUnlocked(rc);
     }
 
@@ -708,11 +708,11 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
     /// here.
     /// </summary>
     public void getFootnotes(LayoutState pc) {
-        if (pc == null || pc.buh == null || footnotes == null)
+        if (pc == null || pc.Region == null || footnotes == null)
             return;
 
         foreach (SequencedBlock fn in footnotes) {
-            ((RegionArea)pc.buh).AddBlockIfAbsent((BlockBox)fn);
+            ((RegionArea)pc.Region).AddBlockIfAbsent((BlockBox)fn);
         }
     }
 
@@ -738,7 +738,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                     block.getNestedFootnoteAnchorIds(here);
                 } else if (li is BlockBox2) {
                     BlockBox2 here2 = (BlockBox2)li;
-                    here2._1(here);
+                    here2.inheritFromCollection(here);
                 }
             }
         }
@@ -831,7 +831,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
         foreach (IBlockLevelNode child in oldChildren) {
             if (child is BlockBox2) {
                 BlockBox2 ls = (BlockBox2)child;
-                if (ls.dte() && ls.dsz() == 0) {
+                if (ls.isProcessed() && ls.getLineCount() == 0) {
                     continue;
                 }
             }
@@ -874,7 +874,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                     BlockBox ri = (BlockBox)@object;
                     // An upright reference area inside a block of that orientation class gets this
                     // block's start offset as its extent and is locked against recalculation.
-                    if (ri is ReferenceAreaBlock && ReferenceOrientationHelper.dyu(dl) && ReferenceOrientationHelper.IsUpright(ri.dl)) {
+                    if (ri is ReferenceAreaBlock && ReferenceOrientationHelper.IsQuarterTurn(dl) && ReferenceOrientationHelper.IsUpright(ri.dl)) {
                         ri.blockSize = startOffset;
                         ri.blockEndPosition = ri.blockSize - ri.getTotalBlockExtent();
                         ri.isLocked = true;
@@ -884,14 +884,14 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                     ri.spaceBefore = 0;
                     ((FormattingObject)ri).resetCachedFlags();
                     spacing.Resolve(previous, ri);
-                    ri.spaceAfter = spacing.csv;
+                    ri.spaceAfter = spacing.resolvedSpace;
                     FormattingObject ca = controllingReferenceArea;
                     if (this is IPositioned) {
                         ca = this;
                     }
-                    AreaPositionCalculator._1(pc, dl, ca, this, ri, currentBPD, 1);
+                    AreaPositionCalculator.positionChild(pc, dl, ca, this, ri, currentBPD, 1);
                     SpaceResolver after = spacing.CreateNested(ri);
-                    ri.positionChildBlocks(pc, ca, ri.resetCachedFlags(), ri.dmr(pc.Context), after);
+                    ri.positionChildBlocks(pc, ca, ri.resetCachedFlags(), ri.clipsOverflow(pc.Context), after);
                     spacing.ApplySpaceAfter(pc.Context, after, ri);
                     if (ri.isAbsolutelyPositioned()) {
                         children.Add(@object);
@@ -912,7 +912,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                                 pcmem.IsComplete = true;
                                 pcmem.IsSuppressed = true;
                                 pcmem.RenderContext = pc.Context;
-                                BlockBox overflow = ri.dmp(pcmem);
+                                BlockBox overflow = ri.getArea(pcmem);
                                 // If nothing of the block fits, it and every following child are
                                 // dropped from this region.
                                 if (overflow == null) {
@@ -921,7 +921,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                                 ((FormattingObject)overflow).recalcBpdIfUnlocked(pcmem.RenderContext);
                                 overflow.spaceBefore = 0; // omit inter block space from here on, a child block wraps to the next region
                                 ((FormattingObject)overflow).resetCachedFlags();
-                                overflow.positionChildBlocks(pc, ca, overflow.resetCachedFlags(), overflow.dmr(pc.Context), new SpaceResolver());
+                                overflow.positionChildBlocks(pc, ca, overflow.resetCachedFlags(), overflow.clipsOverflow(pc.Context), new SpaceResolver());
                                 currentBPD += overflow.blockSize;
                                 added = true;
                                 children.Add(overflow);
@@ -932,7 +932,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                     if (added) {
                         // Once dmo reports the limit reached, the remaining children are copied
                         // through without layout.
-                        if (dmo(blockProgressionDimensionLimit)) {
+                        if (isAboveTopWithoutLimit(blockProgressionDimensionLimit)) {
                             discard = true;
                             continue;
                         }
@@ -953,7 +953,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                     LineSet.xEnd = LineSet.xPosition + LineSet.spaceBefore;
                     LineSet.startOffset = inlineEndPosition - LineSet.spaceBefore;
                     LineSet.inlineEndPosition = LineSet.startOffset;
-                    LineSet._1(pc.Context, fontstate);
+                    LineSet.layout(pc.Context, fontstate);
                     int llbd = LineSet.blockSize;
                     // not absolutely positioned
                     if (currentBPD + llbd <= blockProgressionDimensionLimit) { // within containing box
@@ -969,7 +969,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                             pcmem.IsComplete = true;
                             pcmem.IsSuppressed = true;
                             pcmem.RenderContext = pc.Context;
-                            BlockBox2 overflow = LineSet._1(pc.Context, this, pcmem.PageCount, pcmem.IsComplete, 0, 0);
+                            BlockBox2 overflow = LineSet.split(pc.Context, this, pcmem.PageCount, pcmem.IsComplete, 0, 0);
                             if (overflow == null) {
                                 break;
                             } else {
@@ -1009,12 +1009,12 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                         BlockBox2 appendTo = (BlockBox2)prior;
                         // Only a line set with lines takes the next set; an empty one is left
                         // apart.
-                        if (appendTo.dsz() > 0) {
+                        if (appendTo.getLineCount() > 0) {
                             IBlockLevelNode next = (IBlockLevelNode)renderedContent.PeekFirst();
                             if (next is BlockBox2) {
                                 BlockBox2 toAppend = (BlockBox2)next;
-                                appendTo._1(toAppend);
-                                appendTo._1(pc.Context, fontstate);
+                                appendTo.addChildBlocksFrom(toAppend);
+                                appendTo.layout(pc.Context, fontstate);
                                 renderedContent.RemoveFirst();// drop processed line
                             }
                         }
@@ -1085,7 +1085,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                             pcmem.PageCount += mps;
                         }
 
-                        BlockBox nextRow = overlayed.dmp(pcmem);
+                        BlockBox nextRow = overlayed.getArea(pcmem);
                         // if it is in the middle of text.
                         if (nextRow != null) { // insertBefore into text
                             children.SetAt(k, nextRow);
@@ -1099,7 +1099,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                     } else if (covered is BlockBox2) {
                         BlockBox2 overlayed = (BlockBox2)covered;
                         pcmem.PageCount = (overlayed.yPosition - ltop);
-                        BlockBox2 nextRow = overlayed._1(pc.Context, this, pcmem.PageCount + 1, false, 0, 0);
+                        BlockBox2 nextRow = overlayed.split(pc.Context, this, pcmem.PageCount + 1, false, 0, 0);
                         // if it is in the middle of text.
                         if (nextRow != null) { // insertBefore into text
                             children.SetAt(k, nextRow);
@@ -1122,7 +1122,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                         // Children already laid out at the float's inline size are not laid out
                         // again.
                         if (nsIpd != ao.spaceBefore) {
-                            ao._1(pc, controllingReferenceArea, this, nsIpd, spacing, currentBPD, previous);
+                            ao.positionFragment(pc, controllingReferenceArea, this, nsIpd, spacing, currentBPD, previous);
                         }
 
                         laidbody = ao.blockSize + ao.innerStart + ao.spaceAfter;
@@ -1131,7 +1131,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                         } else {
                             int mps = ao.getProperty(111).get(283).getMps(ao);
                             pcmem.PageCount = wrapzone + mps;
-                            BlockBox tr = ao.dmp(pcmem);
+                            BlockBox tr = ao.getArea(pcmem);
                             if (tr != null) {
                                 laidbody = tr.blockSize + tr.spaceAfter;
                                 children.Insert(countback, tr);
@@ -1139,7 +1139,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                                 wrapzone -= tr.blockSize;
                                 // The part after the split goes back to full width, and its extent
                                 // is taken from the wrap zone.
-                                ao._1(pc, controllingReferenceArea, this, 0, spacing, currentBPD, previous);
+                                ao.positionFragment(pc, controllingReferenceArea, this, 0, spacing, currentBPD, previous);
                                 laidbody = ao.blockSize + ao.spaceAfter + ao.innerStart; // trim the last row for more stability
                                 wrapzone -= laidbody;
                                 countback++;
@@ -1149,7 +1149,7 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                         BlockBox2 LineSet = (BlockBox2)olp;
 
                         if (nsIpd != LineSet.spaceBefore) {
-                            LineSet._1(pc, nsIpd, this, currentBPD, fontstate);
+                            LineSet.initialize(pc, nsIpd, this, currentBPD, fontstate);
                         }
 
                         laidbody = LineSet.blockSize;
@@ -1157,12 +1157,12 @@ internal class CompositeBlock : BlockBox, IChildList, FootnoteContainer, IInline
                             wrapzone -= laidbody;
                         } else {
                             int mps = LineSet.getProperty(111).get(283).getMps(LineSet);
-                            BlockBox2 tr = LineSet._1(pc.Context, this, wrapzone + mps, true, 0, 0);
+                            BlockBox2 tr = LineSet.split(pc.Context, this, wrapzone + mps, true, 0, 0);
                             if (tr != null) {
                                 children.Insert(countback, tr);
                                 currentBPD += tr.blockSize;
                                 wrapzone -= tr.blockSize;
-                                LineSet._1(pc, 0, this, currentBPD, fontstate);
+                                LineSet.initialize(pc, 0, this, currentBPD, fontstate);
                                 laidbody = LineSet.blockSize; // trim the last line for more stability
                                 wrapzone -= laidbody;
                                 countback++;

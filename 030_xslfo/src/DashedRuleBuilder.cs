@@ -40,7 +40,7 @@ class DashedRuleBuilder
 		
 		getHeight(bc);
 		int thickness = getRuleThickness(bc);
-		ColorValue basicF = bc.layoutTraits.czl;
+		ColorValue basicF = bc.layoutTraits.Color;
 		
 		IntPoint start = bc.CreateBoundsPair();
 		IntPoint end = new IntPoint();
@@ -63,7 +63,7 @@ class DashedRuleBuilder
 			// poor mans ruler :-)
 			while (buPS.X < end.X)
 			{
-				RuleArea2 rect = RuleArea2._1(rc, buPN, buPS, thickness, 100, basicF);
+				RuleArea2 rect = RuleArea2.Create(rc, buPN, buPS, thickness, 100, basicF);
 				area.Add(rect);
 				buPN.X = buPN.X + 8000;
 				buPS.X = buPN.X + 4000;
@@ -77,7 +77,7 @@ class DashedRuleBuilder
 		getHeight(bc);
 		
 		int thickness = getRuleThickness(bc);
-		ColorValue basicF = bc.layoutTraits.czl;
+		ColorValue basicF = bc.layoutTraits.Color;
 		
 		IntPoint start = bc.CreateBoundsPair();
 		IntPoint end = new IntPoint();
@@ -108,7 +108,7 @@ class DashedRuleBuilder
 			// poor mans ruler :-)
 			while (buPS.X > end.X)
 			{
-				RuleArea2 rect = RuleArea2._1(rc, buPN, buPS, thickness, 100, basicF);
+				RuleArea2 rect = RuleArea2.Create(rc, buPN, buPS, thickness, 100, basicF);
 				area.Add(rect);
 				buPN.X = buPN.X - 8000;
 				buPS.X = buPN.X - 4000;
@@ -121,7 +121,7 @@ class DashedRuleBuilder
 		
 		getHeight(bc);
 		int thickness = getRuleThickness(bc);
-		ColorValue basicF = bc.layoutTraits.czl;
+		ColorValue basicF = bc.layoutTraits.Color;
 		
 		IntPoint start = bc.CreateBoundsPair();
 		IntPoint end = new IntPoint();
@@ -144,7 +144,7 @@ class DashedRuleBuilder
 			// poor mans ruler :-)
 			while (buPS.Y + 4000 < end.Y)
 			{
-				RuleArea2 rect = RuleArea2._1(rc, buPN, buPS, thickness, 100, basicF);
+				RuleArea2 rect = RuleArea2.Create(rc, buPN, buPS, thickness, 100, basicF);
 				area.Add(rect);
 				buPN.Y = buPN.Y + 8000;
 				buPS.Y = buPS.Y + 8000;
@@ -157,7 +157,7 @@ class DashedRuleBuilder
 		
 		getHeight(bc);
 		int thickness = getRuleThickness(bc);
-		ColorValue basicF = bc.layoutTraits.czl;
+		ColorValue basicF = bc.layoutTraits.Color;
 		
 		IntPoint start = bc.CreateBoundsPair();
 		IntPoint end = new IntPoint();
@@ -180,7 +180,7 @@ class DashedRuleBuilder
 			// poor mans ruler :-)
 			while (buPS.Y - 4000 > end.Y)
 			{
-				RuleArea2 rect = RuleArea2._1(rc, buPN, buPS, thickness, 100, basicF);
+				RuleArea2 rect = RuleArea2.Create(rc, buPN, buPS, thickness, 100, basicF);
 				area.Add(rect);
 				buPN.Y = buPN.Y - 8000;
 				buPS.Y = buPS.Y - 8000;

@@ -5,7 +5,7 @@ internal class DefaultChildAttacher : ChildAttacher
 	/// </summary>
 	public override bool attachChildObjectToParent(XmlContext context, AttachableBlock block)
 	{
-		AbstractFoNode parent = block.dmg();
+		AbstractFoNode parent = block.findParentNode();
 		block.setParent(parent);
 		((BlockBox)block).SetAtPageTop(true);
 		return false;

@@ -89,7 +89,7 @@ class EmbeddedFont:PdfDictionary2, System.ICloneable
 	public void  subsetFont(TtfFontReader font, GlyphMap glyphs)
 	{
 		TtfFontReader subset = new TtfFontReader();
-		_1197 writer = new _1197();
+		FontSubsetter writer = new FontSubsetter();
 		int newLength = writer.WriteFont(font, subset, glyphs);
 		this.subsetData = new byte[newLength];
 		System.Array.Copy(subset.GetData(), 0, this.subsetData, 0, newLength);

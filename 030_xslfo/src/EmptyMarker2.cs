@@ -1,7 +1,7 @@
 /// <summary>
 /// Holds no state; only the static LayoutBlocks call is used from here.
 /// </summary>
-class EmptyMarker2 {
+partial class EmptyMarker2 {
     public EmptyMarker2() {
     }
 }

@@ -53,9 +53,9 @@ internal class ExternalGraphicHandler : FoElementHandler {
             // area.
             if (imageObj != null) {
                 b.SetImageSource(imageObj);
-                imageObj.SetFileName(fileName);
-                imageObj.SetUrl(fileName);
-                context.SaxImpl.AddText(b);
+                imageObj.setSourceName(fileName);
+                imageObj.setPath(fileName);
+                context.SaxImpl.AppendInline(b);
             }
         }
 

@@ -105,7 +105,7 @@ internal class FixedColumnWidthCalculator: ColumnWidthCalculator {
             TableColumnArea column = new TableColumnArea(rc);
             column.shouldKeepTogether(index);
             propCols.Add(column);
-            Property pw = rc.GetFontValueFactory().CreateProperty(203);
+            Property pw = rc.GetFontValueFactory().CreateWriterProperty(203);
             pw.setSpecified(rc, "proportional-column-width(1)");
             column.setProperty(203, pw);
         }

@@ -32,7 +32,7 @@ class FlowElementHandler : FoElementHandler
 			pageSequence.IncrementSequenceNumber();
 		}
 		string flowName = attrs.getString("flow-name");
-		if (StringUtil._1(flowName))
+		if (StringUtil.IsNullOrEmpty(flowName))
 		{
 			throw new TORBERAException("fo:flow has no flow-name attribute ");
 		}
@@ -42,9 +42,9 @@ class FlowElementHandler : FoElementHandler
 		
 		for (short i = 0; i < 305; i++)
 		{
-			if (i != 182 && !PropertyNames.bbx[i] && block.isPropertySpecified(i))
+			if (i != 182 && !PropertyNames.IsInherited[i] && block.isPropertySpecified(i))
 			{
-				torbera.logging.Logger.getLogger().info("property " + PropertyNames._1[i] + " is not applicable to a fo:flow");
+				torbera.logging.Logger.getLogger().info("property " + PropertyNames.Names[i] + " is not applicable to a fo:flow");
 			}
 		}
 

@@ -3,7 +3,7 @@
 /// parsed.
 /// </summary>
 internal abstract class FoElementHandler {
-    public abstract void start(XmlContext context, xslfo.collections.GenericMap attrs);
+    public virtual void start(XmlContext context, xslfo.collections.GenericMap attrs) { }
     public virtual void end(XmlContext context) {
         context.GetPendingArea();
     }
@@ -19,7 +19,7 @@ internal abstract class FoElementHandler {
                 torbera.logging.Logger.getLogger().warning("found a fo:page-sequence which does not contain an fo:flow, the XSL-FO standard requires a flow.");
             }
             if (sequence.getAncestorRegion() && !sequence.IsFlowing()) {
-                context.Ancestors._1(context);
+                context.Ancestors.OutputStatics(context);
             }
             xslfo.properties.Property masterName = sequence.getProperty(183);
             string initialPageNumber = null;
@@ -34,7 +34,7 @@ internal abstract class FoElementHandler {
             context.PageHandler.endOfPageSequence(context, masterName.getString(sequence), initialPageNumber);
             // The current page sequence is cleared only after the page handler has finished with
             // it.
-            context.SaxImpl._1((PageSequence)null);
+            context.SaxImpl.SetPageSequence((PageSequence)null);
             context.GetPendingArea();
         }
     }

@@ -1,3 +1,4 @@
+using xslfo;
 using System;
 using xslfo.collections;
 
@@ -55,10 +56,10 @@ internal class FontLoader
 			head = reader.ReadHead();
 			maxp = reader.ReadMaxp();
 			hhea = reader.ReadHhea();
-			glyphs = reader.ReadHmtx(maxp.NumGlyphs, hhea);
+			glyphs = reader.ReadHmtx(maxp.GlyphCount, hhea);
 			this.BuildEncodingMap();
 			os2 = reader.ReadOs2();
-			reader.ReadLoca(glyphs, maxp.NumGlyphs, head);
+			reader.ReadLoca(glyphs, maxp.GlyphCount, head);
             try
             {
                 this.pclt = this.reader.ReadPclt();
@@ -96,9 +97,9 @@ internal class FontLoader
 		{
 			codeToGlyph[num] = glyphs[0].GetFirstIndex();
 		}
-		for (int num2 = 32; num2 < StandardEncoding.GetSize(); num2++)
+		for (int num2 = 32; num2 < StandardEncoding.GetCount(); num2++)
 		{
-			int num3 = StandardEncoding.GetUnicode(num2);
+			int num3 = StandardEncoding.GetUnicodeValue(num2);
 			VisitableList codes = (VisitableList)codesByUnicode.getObject(num3);
 			if (codes == null)
 			{

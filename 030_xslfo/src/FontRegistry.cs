@@ -417,7 +417,7 @@ class FontRegistry
 									fd.Normal = one_font;
 								}
 
-								if (xslfo.UA2.LogFontRegistryDetails) {
+								if (xslfo.RenderingDefaults.LogFontRegistryDetails) {
 									torbera.logging.Logger.getLogger().info(
 										"found registered font '" + one_font.FileName + "' " 
 										+ "ibex name='" + one_font.Name + "' " 
@@ -647,7 +647,7 @@ class FontRegistry
 		{
 			fd.Normal = one_font;
 		}
-		if (xslfo.UA2.LogFontRegistryDetails) {
+		if (xslfo.RenderingDefaults.LogFontRegistryDetails) {
 			torbera.logging.Logger.getLogger().info(
 				"found font '" + one_font.Name + "' " 
 				+ "file name='" + one_font.DisplayName + "' " 

@@ -61,7 +61,7 @@ internal class FontResourceMap
             IFont font = (IFont)entry.Value;
             ResourceWriter resourceWriter = (ResourceWriter)writer;
             IRenderable resource = resourceWriter.GetOrCreateFontEntry((IFontMetrics)font);
-            writer.GetResourceCatalog()._1(resource);
+            writer.GetResourceCatalog().AddFont(resource);
         }
     }
     public int GetCount()

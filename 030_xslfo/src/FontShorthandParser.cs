@@ -53,8 +53,8 @@ class FontShorthandParser
 
 		RegisterFontAlias("serif", "times new roman", false);
 		RegisterFontAlias("sans-serif", "arial", false);
-		RegisterFontAlias("cursive", "times new roman", FontDefaultValues._1, FontOptionValues._3, true);
-		RegisterFontAlias("fantasy", "times new roman", FontDefaultValues._1, FontOptionValues._3, true);
+		RegisterFontAlias("cursive", "times new roman", FontDefaultValues.Normal, FontOptionValues.Italic, true);
+		RegisterFontAlias("fantasy", "times new roman", FontDefaultValues.Normal, FontOptionValues.Italic, true);
 		RegisterFontAlias("monospace", "courier", false);
 	}
 
@@ -142,7 +142,7 @@ class FontShorthandParser
 		}
 		fontShorthand = value;
 
-		fontSize = FontSizeProperty._1(rc);
+		fontSize = FontSizeProperty.FontSizeDefault(rc);
 		fontFamily = FontFamilyProperty.FontFamilyDefault(rc);
 		fontStyle = FontStyleProperty.FontStyleDefault(rc);
 		fontVariant = FontVariantProperty.FontVariantDefault(rc);

@@ -61,7 +61,7 @@ class FontSubsetter
             targetFont.CopyFrom(sourceFont, source.GetLength(), table.GetOffset());
             // The last uint16 of hhea is the count of horizontal metrics. It is set to the subset
             // glyph count because hmtx is written with one full metric per kept glyph.
-            targetFont.WriteUInt16At(targetFont.GetPosition() - 2, glyphMap._1());
+            targetFont.WriteUInt16At(targetFont.GetPosition() - 2, glyphMap.GetCount());
         }
         table.SetOffset((long)(targetFont.GetPosition() - table.GetLength()));
     }
@@ -77,7 +77,7 @@ class FontSubsetter
             targetFont.CopyFrom(sourceFont, source.GetLength(), table.GetOffset());
             // maxp stores numGlyphs at byte 4. It must equal the subset count, or readers index
             // past the new loca and hmtx.
-            targetFont.WriteUInt16At(table.GetLength() + 4, glyphMap._1());
+            targetFont.WriteUInt16At(table.GetLength() + 4, glyphMap.GetCount());
         }
         table.SetOffset((long)(targetFont.GetPosition() - table.GetLength()));
     }
@@ -116,10 +116,10 @@ class FontSubsetter
         {
             // Writes the advance and the left side bearing for each kept glyph, in map order. That
             // order must match the glyph order WriteGlyfTable uses.
-            IEnumerator i = glyphMap.dun();
+            IEnumerator i = glyphMap.GetIndexes();
             while (i.MoveNext())
             {
-                int q = glyphMap._1(IntConverter._1(i.Current));
+                int q = glyphMap.GetOriginalGlyph(IntConverter.ToInt(i.Current));
                 targetFont.WriteUInt16(sourceFont.GetGlyphMetrics()[q].GetFirstIndex());
                 targetFont.WriteUInt16(sourceFont.GetGlyphMetrics()[q].GetSecondIndex());
             }
@@ -137,22 +137,22 @@ class FontSubsetter
         {
             // loca needs one more entry than there are glyphs. The extra entry marks the end of
             // the last glyph.
-            glyphOffsets = new int[glyphMap._1() + 1];
+            glyphOffsets = new int[glyphMap.GetCount() + 1];
 
-            var rl = sourceFont.GetLocaTable()._1();
-            int fl = glyphMap._1();
+            var rl = sourceFont.GetLocaTable().getValue();
+            int fl = glyphMap.GetCount();
             int idx = 0;
-            IEnumerator i = glyphMap.dun();
+            IEnumerator i = glyphMap.GetIndexes();
             while (i.MoveNext())
             {
-                int q = IntConverter._1(i.Current);
-                GlyphEntry entry = glyphMap.duo(q);
+                int q = IntConverter.ToInt(i.Current);
+                GlyphEntry entry = glyphMap.GetEntry(q);
                 int nextOffset = 0;
-                int nextIndex = entry._3 + 1;
+                int nextIndex = entry.Override + 1;
                 // The last source glyph has no following entry, so the end of the glyf data is
                 // used as its end. Example: source offsets 0, 40, 96 with the glyf end at 120 give
                 // glyph 2 a length of 24.
-                if (entry._3 + 1 >= sourceFont.GetGlyphMetrics().Length)
+                if (entry.Override + 1 >= sourceFont.GetGlyphMetrics().Length)
                 {
                     nextOffset = rl;
                 }
@@ -160,7 +160,7 @@ class FontSubsetter
                 {
                     nextOffset = sourceFont.GetGlyphMetrics()[nextIndex].GetWeight();
                 }
-                int offset = sourceFont.GetGlyphMetrics()[entry._3].GetWeight();
+                int offset = sourceFont.GetGlyphMetrics()[entry.Override].GetWeight();
                 int glyphLength = nextOffset - offset;
                 glyphOffsets[idx] = targetFont.GetPosition() - table.GetLength();
                 // Once the last kept glyph is reached, the closing loca entry is filled in from
@@ -286,25 +286,25 @@ class FontSubsetter
         {
             NamedRecord[] loca = sourceFont.GetGlyphMetrics();
             GenericMap ucs2ToGls = new GenericMap() ; 
-            IEnumerator i = glyphMap.dun();
+            IEnumerator i = glyphMap.GetIndexes();
             while (i.MoveNext())
             {
-                int q = IntConverter._1(i.Current);                    
-                GlyphEntry entry = glyphMap.duo(q);
+                int q = IntConverter.ToInt(i.Current);                    
+                GlyphEntry entry = glyphMap.GetEntry(q);
                 if (entry != null)
                 {
-                    this.CollectComponents(glyf, loca, entry._3, ucs2ToGls);
+                    this.CollectComponents(glyf, loca, entry.Override, ucs2ToGls);
                 }
             }
 
             IEnumerator j = ((IEnumerable)(ucs2ToGls.Keys)).GetEnumerator() ;
             while (j.MoveNext())
             {
-                int gs = IntConverter._1(j.Current);
-                if(!glyphMap.dup(gs))
+                int gs = IntConverter.ToInt(j.Current);
+                if(!glyphMap.ContainsGlyph(gs))
                 {
                     // Each added component is mapped with a second argument of 0.
-                    glyphMap._1(gs, 0);
+                    glyphMap.AddMapping(gs, 0);
                 }
             }
 
@@ -382,7 +382,7 @@ class FontSubsetter
                 fileOffset += 2;
 
                 int component = (int)componentIndex;
-                if (component < loca.Length && !glyphMap.dup(component) && !components.Contains(component))
+                if (component < loca.Length && !glyphMap.ContainsGlyph(component) && !components.Contains(component))
                 {
                     components[component] = component;
                     pending.Push(component);
@@ -415,9 +415,9 @@ class FontSubsetter
             int flags = targetFont.ReadUInt16At(fileOffset);
             fileOffset += 2;
             int glyphIndex = targetFont.ReadUInt16At(fileOffset);
-            int newIndex = glyphMap._2(glyphIndex);
+            int newIndex = glyphMap.GetNewIndex(glyphIndex);
             // Indices missing from the map are left as they are.
-            if (newIndex != GlyphMap.blk)
+            if (newIndex != GlyphMap.NotFound)
             {
                 targetFont.WriteUInt16At(fileOffset, newIndex);
             }
@@ -443,17 +443,17 @@ class FontSubsetter
         TtfTable glyf = sourceFont.FindTable("glyf");
         if (glyf != null)
         {
-            var rl = sourceFont.GetLocaTable()._1();
-            int fl = glyphMap._1();
+            var rl = sourceFont.GetLocaTable().getValue();
+            int fl = glyphMap.GetCount();
             int idx = 0;
-            IEnumerator e = glyphMap.dun();
+            IEnumerator e = glyphMap.GetIndexes();
             while (e.MoveNext())
             {
-                int q = IntConverter._1(e.Current);
-                GlyphEntry entry = glyphMap.duo(q);
+                int q = IntConverter.ToInt(e.Current);
+                GlyphEntry entry = glyphMap.GetEntry(q);
                 int nextOffset = 0;
-                int pos = entry._3 + 1;
-                if (entry._3 + 1 >= sourceFont.GetGlyphMetrics().Length)
+                int pos = entry.Override + 1;
+                if (entry.Override + 1 >= sourceFont.GetGlyphMetrics().Length)
                 {
                     nextOffset = rl;
                 }
@@ -461,7 +461,7 @@ class FontSubsetter
                 {
                     nextOffset = sourceFont.GetGlyphMetrics()[pos].GetWeight();
                 }
-                int offset = sourceFont.GetGlyphMetrics()[entry._3].GetWeight();
+                int offset = sourceFont.GetGlyphMetrics()[entry.Override].GetWeight();
                 int glyphLength = nextOffset - offset;
                 total += glyphLength;
                 idx++;
@@ -516,7 +516,7 @@ class FontSubsetter
             size += head.GetOffset();
         }
         size = PadLength(size);
-        size += glyphMap._1() * 4;
+        size += glyphMap.GetCount() * 4;
         head = sourceFont.FindTable("maxp");
         if (head != null)
         {
@@ -544,7 +544,7 @@ class FontSubsetter
         size = PadLength(size);
         size = size + ComputeGlyfLength(this.glyfTable);
         size = PadLength(size);
-        size = size + (glyphMap._1() + 1) * 4;
+        size = size + (glyphMap.GetCount() + 1) * 4;
         return size;
     }
 }

@@ -51,7 +51,7 @@ internal class FontWidthsObject : PdfTypeFont, ICloneable
 		GetLogicalFont().setNumber(rc.GetVersion());
         list.Add(new PdfObjectEntry(rc, this));
         list.Add(new PdfObjectEntry(rc, this.widthsObject));
-		AreaListUtil.AppendAll(list, GetLogicalFont().CollectObjects(rc));
+		AreaListUtil.addAll(list, GetLogicalFont().SetNumberFromWriter(rc));
 		return list;
 	}
 

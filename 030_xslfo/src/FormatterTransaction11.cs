@@ -28,25 +28,25 @@ internal abstract class CompoundBoxProperty : OperatorHandler {
         // One value applies to all four sides. The whole string is used rather than parts[0], so
         // it is passed on unchanged.
         if(parts.Length==1) {
-            this.setRealPropertyPair(rc,container,this.topId,this.beforeId,s,this.precisionLevel);
-            this.setRealPropertyPair(rc,container,this.rightId,this.endId,s,this.precisionLevel);
-            this.setRealPropertyPair(rc,container,this.bottomId,this.afterId,s,this.precisionLevel);
-            this.setRealPropertyPair(rc,container,this.leftId,this.startId,s,this.precisionLevel);
+            this.SetLonghands(rc,container,this.topId,this.beforeId,s,this.precisionLevel);
+            this.SetLonghands(rc,container,this.rightId,this.endId,s,this.precisionLevel);
+            this.SetLonghands(rc,container,this.bottomId,this.afterId,s,this.precisionLevel);
+            this.SetLonghands(rc,container,this.leftId,this.startId,s,this.precisionLevel);
         } else if(parts.Length==2) {
-            this.setRealPropertyPair(rc,container,this.topId,this.beforeId,parts[0],this.precisionLevel);
-            this.setRealPropertyPair(rc,container,this.bottomId,this.afterId,parts[0],this.precisionLevel);
-            this.setRealPropertyPair(rc,container,this.rightId,this.endId,parts[1],this.precisionLevel);
-            this.setRealPropertyPair(rc,container,this.leftId,this.startId,parts[1],this.precisionLevel);
+            this.SetLonghands(rc,container,this.topId,this.beforeId,parts[0],this.precisionLevel);
+            this.SetLonghands(rc,container,this.bottomId,this.afterId,parts[0],this.precisionLevel);
+            this.SetLonghands(rc,container,this.rightId,this.endId,parts[1],this.precisionLevel);
+            this.SetLonghands(rc,container,this.leftId,this.startId,parts[1],this.precisionLevel);
         } else if(parts.Length==3) {
-            this.setRealPropertyPair(rc,container,this.topId,this.beforeId,parts[0],this.precisionLevel);
-            this.setRealPropertyPair(rc,container,this.rightId,this.endId,parts[1],this.precisionLevel);
-            this.setRealPropertyPair(rc,container,this.leftId,this.startId,parts[1],this.precisionLevel);
-            this.setRealPropertyPair(rc,container,this.bottomId,this.afterId,parts[2],this.precisionLevel);
+            this.SetLonghands(rc,container,this.topId,this.beforeId,parts[0],this.precisionLevel);
+            this.SetLonghands(rc,container,this.rightId,this.endId,parts[1],this.precisionLevel);
+            this.SetLonghands(rc,container,this.leftId,this.startId,parts[1],this.precisionLevel);
+            this.SetLonghands(rc,container,this.bottomId,this.afterId,parts[2],this.precisionLevel);
         } else if(parts.Length==4) {
-            this.setRealPropertyPair(rc,container,this.topId,this.beforeId,parts[0],this.precisionLevel);
-            this.setRealPropertyPair(rc,container,this.rightId,this.endId,parts[1],this.precisionLevel);
-            this.setRealPropertyPair(rc,container,this.bottomId,this.afterId,parts[2],this.precisionLevel);
-            this.setRealPropertyPair(rc,container,this.leftId,this.startId,parts[3],this.precisionLevel);
+            this.SetLonghands(rc,container,this.topId,this.beforeId,parts[0],this.precisionLevel);
+            this.SetLonghands(rc,container,this.rightId,this.endId,parts[1],this.precisionLevel);
+            this.SetLonghands(rc,container,this.bottomId,this.afterId,parts[2],this.precisionLevel);
+            this.SetLonghands(rc,container,this.leftId,this.startId,parts[3],this.precisionLevel);
         } else {
             torbera.logging.Logger.getLogger().warning("Could not set compound property from value '"+s+"'");
         }
@@ -151,20 +151,20 @@ internal abstract class PageBreakProperty : OperatorHandler {
     /// </summary>
     public override void createRealProperties(PdfWriter rc,FormattingObject container,string s) {
         if("auto".Equals(s)) {
-            this.setRealProperty(rc,container,this.breakId,"auto",this.precisionLevel);
-            this.setRealProperty(rc,container,this.keepId,"auto",this.precisionLevel);
+            this.SetLonghand(rc,container,this.breakId,"auto",this.precisionLevel);
+            this.SetLonghand(rc,container,this.keepId,"auto",this.precisionLevel);
         } else if("always".Equals(s)) {
-            this.setRealProperty(rc,container,this.breakId,"page",this.precisionLevel);
-            this.setRealProperty(rc,container,this.keepId,"auto",this.precisionLevel);
+            this.SetLonghand(rc,container,this.breakId,"page",this.precisionLevel);
+            this.SetLonghand(rc,container,this.keepId,"auto",this.precisionLevel);
         } else if("avoid".Equals(s)) {
-            this.setRealProperty(rc,container,this.breakId,"auto",this.precisionLevel);
-            this.setRealProperty(rc,container,this.keepId,"always",this.precisionLevel);
+            this.SetLonghand(rc,container,this.breakId,"auto",this.precisionLevel);
+            this.SetLonghand(rc,container,this.keepId,"always",this.precisionLevel);
         } else if("left".Equals(s)) {
-            this.setRealProperty(rc,container,this.breakId,"even-page",this.precisionLevel);
-            this.setRealProperty(rc,container,this.keepId,"auto",this.precisionLevel);
+            this.SetLonghand(rc,container,this.breakId,"even-page",this.precisionLevel);
+            this.SetLonghand(rc,container,this.keepId,"auto",this.precisionLevel);
         } else if("right".Equals(s)) {
-            this.setRealProperty(rc,container,this.breakId,"odd-page",this.precisionLevel);
-            this.setRealProperty(rc,container,this.keepId,"auto",this.precisionLevel);
+            this.SetLonghand(rc,container,this.breakId,"odd-page",this.precisionLevel);
+            this.SetLonghand(rc,container,this.keepId,"auto",this.precisionLevel);
         } else {
             torbera.logging.Logger.getLogger().warning(" attribute set to '"+s+"' which is not valid ");
         }
@@ -209,9 +209,9 @@ internal class PageBreakInsideProperty : PageBreakProperty {
     /// </summary>
     public override void createRealProperties(PdfWriter rc,FormattingObject container,string s) {
         if("auto".Equals(s)) {
-            this.setRealProperty(rc,container,(short)140,"auto",PropertyValueWidths.ValueWidth20);
+            this.SetLonghand(rc,container,(short)140,"auto",PropertyValueWidths.ValueWidth20);
         } else if("avoid".Equals(s)) {
-            this.setRealProperty(rc,container,(short)140,"always",PropertyValueWidths.ValueWidth20);
+            this.SetLonghand(rc,container,(short)140,"always",PropertyValueWidths.ValueWidth20);
         } else {
             torbera.logging.Logger.getLogger().warning(" attribute set to '"+s+"' which is not valid ");
         }
@@ -230,17 +230,17 @@ internal class PositionProperty : OperatorHandler {
     /// </summary>
     public override void createRealProperties(PdfWriter rc,FormattingObject container,string s) {
         if("static".Equals(s)) {
-            this.setRealProperty(rc,container,(short)90,"static",PropertyValueWidths.ValueWidth21);
-            this.setRealProperty(rc,container,(short)3,"auto",PropertyValueWidths.ValueWidth21);
+            this.SetLonghand(rc,container,(short)90,"static",PropertyValueWidths.ValueWidth21);
+            this.SetLonghand(rc,container,(short)3,"auto",PropertyValueWidths.ValueWidth21);
         } else if("relative".Equals(s)) {
-            this.setRealProperty(rc,container,(short)90,"relative",PropertyValueWidths.ValueWidth21);
-            this.setRealProperty(rc,container,(short)3,"auto",PropertyValueWidths.ValueWidth21);
+            this.SetLonghand(rc,container,(short)90,"relative",PropertyValueWidths.ValueWidth21);
+            this.SetLonghand(rc,container,(short)3,"auto",PropertyValueWidths.ValueWidth21);
         } else if("absolute".Equals(s)) {
-            this.setRealProperty(rc,container,(short)90,"static",PropertyValueWidths.ValueWidth21);
-            this.setRealProperty(rc,container,(short)3,"absolute",PropertyValueWidths.ValueWidth21);
+            this.SetLonghand(rc,container,(short)90,"static",PropertyValueWidths.ValueWidth21);
+            this.SetLonghand(rc,container,(short)3,"absolute",PropertyValueWidths.ValueWidth21);
         } else if("fixed".Equals(s)) {
-            this.setRealProperty(rc,container,(short)90,"static",PropertyValueWidths.ValueWidth21);
-            this.setRealProperty(rc,container,(short)3,"fixed",PropertyValueWidths.ValueWidth21);
+            this.SetLonghand(rc,container,(short)90,"static",PropertyValueWidths.ValueWidth21);
+            this.SetLonghand(rc,container,(short)3,"fixed",PropertyValueWidths.ValueWidth21);
         } else {
             torbera.logging.Logger.getLogger().warning("Property 'absolute' is set to unrecognised value '"+s+"'");
         }
@@ -267,50 +267,50 @@ internal class VerticalAlignProperty : OperatorHandler {
     /// </summary>
     public override void createRealProperties(PdfWriter rc,FormattingObject container,string s) {
         if("baseline".Equals(s)) {
-            this.setRealProperty(rc,container,(short)92,"baseline",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)93,"baseline",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)92,"baseline",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)93,"baseline",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
         } else if("top".Equals(s)) {
-            this.setRealProperty(rc,container,(short)92,"before-edge",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)93,"baseline",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)92,"before-edge",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)93,"baseline",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
         } else if("text-top".Equals(s)) {
-            this.setRealProperty(rc,container,(short)92,"text-before-edge",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)93,"baseline",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)92,"text-before-edge",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)93,"baseline",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
         } else if("middle".Equals(s)) {
-            this.setRealProperty(rc,container,(short)92,"middle",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)93,"baseline",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)92,"middle",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)93,"baseline",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
         } else if("bottom".Equals(s)) {
-            this.setRealProperty(rc,container,(short)92,"after-edge",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)93,"baseline",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)92,"after-edge",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)93,"baseline",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
         } else if("text-bottom".Equals(s)) {
-            this.setRealProperty(rc,container,(short)92,"text-after-edge",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)93,"baseline",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)92,"text-after-edge",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)93,"baseline",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
         } else if("sub".Equals(s)) {
-            this.setRealProperty(rc,container,(short)92,"baseline",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)93,"sub",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)92,"baseline",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)93,"sub",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
         } else if("super".Equals(s)) {
-            this.setRealProperty(rc,container,(short)92,"baseline",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)93,"super",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)92,"baseline",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)91,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)93,"super",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
         } else {
-            this.setRealProperty(rc,container,(short)92,"baseline",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)91,s,PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)93,"super",PropertyValueWidths.ValueWidth23);
-            this.setRealProperty(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)92,"baseline",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)91,s,PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)93,"super",PropertyValueWidths.ValueWidth23);
+            this.SetLonghand(rc,container,(short)95,"auto",PropertyValueWidths.ValueWidth23);
         }
     }
 }
@@ -341,7 +341,7 @@ internal class BorderSpacingProperty : OperatorHandler {
         if(container.isPropertySpecified((short)199)) {
             spacing=container.getProperty(199);
         } else {
-            spacing=rc.GetFontValueFactory().CreateProperty((short)199);
+            spacing=rc.GetFontValueFactory().CreateWriterProperty((short)199);
             container.setProperty((short)199,spacing);
         }
         xslfo.properties.Property horizontal=spacing.get(259);
@@ -388,19 +388,19 @@ internal class TextDecorationProperty : OperatorHandler {
         // the tests would turn the negation into the decoration itself. The same holds for the
         // underline and line-through checks below.
         if(s.IndexOf("no-overline")!=-1) {
-            this.setRealProperty(rc,container,(short)125,"no-overline",PropertyValueWidths.ValueWidth1);
+            this.SetLonghand(rc,container,(short)125,"no-overline",PropertyValueWidths.ValueWidth1);
         } else if(s.IndexOf("overline")!=-1) {
-            this.setRealProperty(rc,container,(short)125,"overline",PropertyValueWidths.ValueWidth1);
+            this.SetLonghand(rc,container,(short)125,"overline",PropertyValueWidths.ValueWidth1);
         }
         if(s.IndexOf("no-underline")!=-1) {
-            this.setRealProperty(rc,container,(short)124,"no-underline",PropertyValueWidths.ValueWidth1);
+            this.SetLonghand(rc,container,(short)124,"no-underline",PropertyValueWidths.ValueWidth1);
         } else if(s.IndexOf("underline")!=-1) {
-            this.setRealProperty(rc,container,(short)124,"underline",PropertyValueWidths.ValueWidth1);
+            this.SetLonghand(rc,container,(short)124,"underline",PropertyValueWidths.ValueWidth1);
         }
         if(s.IndexOf("no-line-through")!=-1) {
-            this.setRealProperty(rc,container,(short)126,"no-line-through",PropertyValueWidths.ValueWidth1);
+            this.SetLonghand(rc,container,(short)126,"no-line-through",PropertyValueWidths.ValueWidth1);
         } else if(s.IndexOf("line-through")!=-1) {
-            this.setRealProperty(rc,container,(short)126,"line-through",PropertyValueWidths.ValueWidth1);
+            this.SetLonghand(rc,container,(short)126,"line-through",PropertyValueWidths.ValueWidth1);
         }
     }
 }
@@ -688,7 +688,7 @@ internal class SimplePageMasterElementHandler : FoElementHandler {
     public override void start(XmlContext context,xslfo.collections.GenericMap attrs) {
         // Must appear inside fo:layout-master-set and must have a master-name; either fault stops
         // parsing with an exception.
-        if(!context.SaxImpl.isInLayoutMasterSet()) {
+        if(!context.SaxImpl.IsTopFlow()) {
             throw new torbera.exceptions.TORBERAException(context.GetLocationInfo()+" found fo:simple-page-master element not inside fo:layout-master-set element ");
         }
         string masterName=attrs.getString("master-name");
@@ -698,7 +698,7 @@ internal class SimplePageMasterElementHandler : FoElementHandler {
         SimplePageMaster master=new SimplePageMaster(context.Renderer,masterName);
         master.applyAttributes(context,attrs);
         master.pageBase=context.GetCurrentOffset();
-        context.SaxImpl.addPageMaster(master);
+        context.SaxImpl.AddPageMaster(master);
         // Makes the new master the current flow area, so that the region elements after it are
         // added to this master.
         context.SetFlowArea(master);
@@ -838,7 +838,7 @@ internal class SpaceBlockCursor : System.ICloneable {
             FormattingObject parent=block.getParent();
             if(parent!=null&&parent is TableCell) {
                 TableCell cell=(TableCell)parent;
-                if(cell.layoutTraits.borderBefore.width>0) {
+                if(cell.layoutTraits.BeforeEdge.PendingBorders>0) {
                     cursor.hasSpacing=true;
                 }
             }
@@ -855,7 +855,7 @@ internal class SpaceBlockCursor : System.ICloneable {
         }
         // A suppressed block that does not keep its space leaves the range at its defaults, so the
         // spacing is absent.
-        if(block.isSpaceSuppressed()&&!block.retainsSpaceAfter()) {
+        if(block.DumpState()&&!block.retainsSpaceAfter()) {
             return ;
         }
         populateFromBlock(block,(short)84,(short)80);
@@ -865,7 +865,7 @@ internal class SpaceBlockCursor : System.ICloneable {
             spacing.SetValues(0,0,0);
             return ;
         }
-        if(block.isSpaceSuppressed()&&!block.retainsSpaceBefore()) {
+        if(block.DumpState()&&!block.retainsSpaceBefore()) {
             return ;
         }
         populateFromBlock(block,(short)85,(short)81);
@@ -1151,12 +1151,12 @@ internal class SpanLayoutFactory {
     }
     public static SpanAreaBase CreateSpanArea(PdfWriter rc,BlockBox block) {
         if(block.isSpanAll()) {
-            return new SpanAllArea(rc);
+            return new SingleColumnSpanArea(rc);
         }
-        return new ColumnSpanArea(rc);
+        return new MultiColumnSpanArea(rc);
     }
 }
-internal abstract class SpanAreaBase : BlockBox, IPositioned {
+internal abstract partial class SpanAreaBase : BlockBox, IPositioned {
     protected int spanCount;
     protected bool fullyEnabled;
     public abstract BlockBox getLargestFirstBlockAfterFormatting();
@@ -1222,7 +1222,7 @@ internal abstract class SpanAreaBase : BlockBox, IPositioned {
             state.IsComplete=true;
             state.RenderContext=context;
             state.IsFixed=true;
-            BlockBox remainder=source.splitAtPageBreak(state);
+            BlockBox remainder=source.getArea(state);
             if(remainder==null) {
                 current=null;
                 original=source;
@@ -1246,7 +1246,7 @@ internal abstract class SpanAreaBase : BlockBox, IPositioned {
                 splitState.RenderContext=context;
                 splitState.IsFixed=true;
                 bool hadStartFlag=current.getInlineStartExtent();
-                BlockBox next=current.splitAtPageBreak(splitState);
+                BlockBox next=current.getArea(splitState);
                 if(next==null) {
                     this.AppendBlock(current);
                     break;

@@ -151,12 +151,12 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         }
     }
     /// <summary>
-    /// xml:space is not in the PropertyNames.bbw table, so it is routed to its fixed id directly.
+    /// xml:space is not in the PropertyNames.IndexByName table, so it is routed to its fixed id directly.
     /// Names found in neither place go to logUnknownAttribute.
     /// </summary>
     private void setAttribute(PdfWriter a, string b, string c) {
-        if (PropertyNames.bbw.ContainsKey(b)) {
-            short d = PropertyNames.bbw.getShort(b);
+        if (PropertyNames.IndexByName.ContainsKey(b)) {
+            short d = PropertyNames.IndexByName.getShort(b);
             this.setPropertyFromString(a, d, c);
             return;
         }
@@ -168,9 +168,9 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         this.logUnknownAttribute(b);
     }
     public    void setAttributeInContext(PdfWriter a, string b, string c) {
-        if (PropertyNames.bbw.ContainsKey(b)) {
-            short shortValue = IntConverter.drv(PropertyNames.bbw[b]);
-            context.GetFontValueFactory()._1(a, this, shortValue, c);
+        if (PropertyNames.IndexByName.ContainsKey(b)) {
+            short shortValue = IntConverter.ToShort(PropertyNames.IndexByName[b]);
+            context.GetFontValueFactory().CreateRealProperties(a, this, shortValue, c);
         }
         else {
             this.logUnknownAttribute(b);
@@ -204,22 +204,22 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             return;
         }
         string d = parts[0];
-        if (!PropertyNames.bbw.ContainsKey(d)) {
+        if (!PropertyNames.IndexByName.ContainsKey(d)) {
             this.logUnknownAttribute(a);
             return;
         }
-        short shortValue = IntConverter.drv(PropertyNames.bbw[d]);
+        short shortValue = IntConverter.ToShort(PropertyNames.IndexByName[d]);
         xslfo.properties.Property property = properties[shortValue];
         if (property == null) {
-            property = context.GetFontValueFactory()._3(shortValue);
+            property = context.GetFontValueFactory().CreateWriterProperty(shortValue);
             properties[shortValue] = property;
         }
         string str = parts[1];
-        if (!PropertyNames.bbw.ContainsKey(str)) {
+        if (!PropertyNames.IndexByName.ContainsKey(str)) {
             this.logUnknownAttribute(a);
         }
         else {
-            shortValue = IntConverter.drv(PropertyNames.bbw[str]);
+            shortValue = IntConverter.ToShort(PropertyNames.IndexByName[str]);
             xslfo.properties.Property property1 = property.@get(shortValue);
             if (property1 != null) {
                 // After a component is set, the compound re-sorts its min, optimum and max
@@ -233,7 +233,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// A null result from the factory leaves any existing value untouched.
     /// </summary>
     private void setPropertyFromString(PdfWriter a, short b, string c) {
-        xslfo.properties.Property d = context.GetFontValueFactory()._1(b, c);
+        xslfo.properties.Property d = context.GetFontValueFactory().GetSpecifiedProperty(b, c);
         if (d == null) {
             return;
         }
@@ -334,7 +334,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     public    void setSpecifiedProperty(short a, string b) {
         xslfo.properties.Property c= properties[a];
         if (c == null) {
-            c = context.GetFontValueFactory()._3(a);
+            c = context.GetFontValueFactory().CreateWriterProperty(a);
             setProperty(a, c);
         }
         if (c != null) {
@@ -347,7 +347,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     public    void setColorProperty(short a, ColorValue b) {
         xslfo.properties.Property c = properties[a];
         if (c == null) {
-            c = context.GetFontValueFactory()._3(a);
+            c = context.GetFontValueFactory().CreateWriterProperty(a);
             this.setProperty(a, c);
         }
         c.setColor(b);
@@ -391,10 +391,10 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         shorthandAttributes.Add("ibex:bleed-width", 1);
         shorthandAttributes.Add("ibex:trim-width", 1);
         // Collects every id below 305, the size of the properties array, that is flagged in
-        // PropertyNames.bbx or PropertyNames._4. copyInheritable walks only these ids.
+        // PropertyNames.IsInherited or PropertyNames.NeedsSpecialHandling. copyInheritable walks only these ids.
         VisitableList b = new VisitableList();
         for (short c = 0; c < 305; c++) {
-            if (PropertyNames.bbx[c] || PropertyNames._4[c]) {
+            if (PropertyNames.IsInherited[c] || PropertyNames.NeedsSpecialHandling[c]) {
                 b.AddItem(c);
             }
         }
@@ -408,7 +408,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     private string collapseWhitespace(string a) {
         System.Text.StringBuilder b = new System.Text.StringBuilder();
         for (int i = 0; i < a.Length; i++) {
-            if (WhitespaceHelper._1(a[i])) {
+            if (WhitespaceHelper.IsWhitespace(a[i])) {
                 if (b.Length != 0 && (a[i] == ' ' || a[i] == '\n' || a[i] == '\r')) {
                     b.Append(" ");
                 }
@@ -440,7 +440,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             string h = (string)f.Value;
             if (h != null && h.Length != 0) {
                 // Whitespace is only normalised when the value starts with a whitespace character.
-                if (WhitespaceHelper._1(h[0])) {
+                if (WhitespaceHelper.IsWhitespace(h[0])) {
                     h = this.collapseWhitespace(h);
                 }
                 if (shorthandAttributes.Contains(g)) {
@@ -494,12 +494,12 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         return "";
     }
     /// <summary>
-    /// Ids flagged in PropertyNames._3 depend on writing mode and are mapped through property 219
+    /// Ids flagged in PropertyNames.HasCorresponding depend on writing mode and are mapped through property 219
     /// before lookup. Only lr-tb and rl-tb are mapped. Any other mode logs a message and resolves
     /// the id unmapped.
     /// </summary>
     public xslfo.properties.Property getProperty(short id) {
-        if (!PropertyNames._3[id]) {
+        if (!PropertyNames.HasCorresponding[id]) {
             return resolveProperty(id, null);
         }
         string a = getProperty((System.Int16)219).getString(this);
@@ -516,7 +516,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     private xslfo.properties.Property resolveProperty(int a, string b) {
         int c = -1;
         if (b != null) {
-            c = IntConverter._1(PropertyNames.bbw[b]);
+            c = IntConverter.ToInt(PropertyNames.IndexByName[b]);
         }
         return this.resolveProperty(a, c);
     }
@@ -532,8 +532,8 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             return delegated;
         }
         FormattingObject c = this;
-        bool d = PropertyNames.bbx[a];
-        bool f = PropertyNames._2[a];
+        bool d = PropertyNames.IsInherited[a];
+        bool f = PropertyNames.IsSupported[a];
         xslfo.properties.Property property = null;
         while (c != null) {
             property = c.properties[a];
@@ -546,7 +546,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             if (property == null && b != -1) {
                 property = c.properties[b];
             }
-            // A missing value climbs to the parent only for ids flagged in PropertyNames.bbx. For
+            // A missing value climbs to the parent only for ids flagged in PropertyNames.IsInherited. For
             // any other id the search stops here and the default below is used.
             if (property == null) {
                 if (!d) {
@@ -555,7 +555,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
                 c = c.parent;
             }
             else {
-                // An explicit 'inherit' keeps climbing. Ids not flagged in PropertyNames._2 log a
+                // An explicit 'inherit' keeps climbing. Ids not flagged in PropertyNames.IsSupported log a
                 // warning but still climb, so the result is the same either way.
                 if (!property.isInherit()) {
                     break;
@@ -576,10 +576,10 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             if (b != 0 && b != -1) {
                 id = b;
             }
-            property = context.GetFontValueFactory()._2(id);
+            property = context.GetFontValueFactory().CreateDefaultProperty(id);
         }
         if (property == null) {
-            torbera.logging.Logger.getLogger().severe("Request for attribute '" + PropertyNames._1[a] + "' returned null");
+            torbera.logging.Logger.getLogger().severe("Request for attribute '" + PropertyNames.Names[a] + "' returned null");
         }
         return property;
     }
@@ -630,13 +630,13 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         return startOffset;
     }
     public int getSpaceBefore() {
-        if (dht()) {
+        if (isContinuation()) {
             return 0;
         }
         return layoutTraits.TopWidth;
     }
     public int getSpaceAfter() {
-        if (dia()) {
+        if (hasContinuation()) {
             return 0;
         }
         return layoutTraits.RightWidth;
@@ -735,13 +735,13 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     }
     /// <summary>
     /// Unlike isPropertySpecified, this also looks up the parent chain for ids flagged in
-    /// PropertyNames.bbx.
+    /// PropertyNames.IsInherited.
     /// </summary>
     public   bool isPropertyDefined(short a) {
         if (properties[a] != null) {
             return true;
         }
-        if (!PropertyNames.bbx[a]) {
+        if (!PropertyNames.IsInherited[a]) {
             return false;
         }
         if (parent == null) {
@@ -1140,7 +1140,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
                 RegexMatcher matcher = RegexFactory.CreateMatcher("^(-?\\d+(\\.\\d*)?|\\.\\d+)$");
                 if (matcher.IsMatch(property2.getString(this))) {
                     try {
-                        double percent = NumberParser._1(property2.getString(this));
+                        double percent = NumberParser.ToDouble(property2.getString(this));
                         int i = (System.Int32)(blockSize*percent/100);
                         if (i <= a) {
                             return false;
@@ -1255,13 +1255,13 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         layoutPending = false;
     }
     /// <summary>
-    /// Pending layout is reported only while the flag is set and dij() is false.
+    /// Pending layout is reported only while the flag is set and hasBeenSplit() is false.
     /// </summary>
     public    bool isLayoutPending() {
         if (!layoutPending) {
             return false;
         }
-        if (dij()) {
+        if (hasBeenSplit()) {
             return false;
         }
         return true;
@@ -1298,7 +1298,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// getColumnBreakBefore. Any other value gives Auto.
     /// </summary>
     public BreakType getPageBreakType() {
-        if (dij() && !dia()) {
+        if (hasBeenSplit() && !hasContinuation()) {
             return BreakType.Auto;
         }
         xslfo.properties.Property property = getProperty(138);
@@ -1321,7 +1321,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// Only "page" counts; "odd-page" and "even-page" return false here.
     /// </summary>
     public    bool shouldBreakOnPage() {
-        if (dij() && !dht()) {
+        if (hasBeenSplit() && !isContinuation()) {
             return false;
         }
         string str = getProperty(137).getString(this);
@@ -1342,7 +1342,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         Orientation value=n;
         if (this is IPositioned) {
             string s = getProperty(146).getString(this);
-            int i = ReferenceOrientationHelper._1(value);
+            int i = ReferenceOrientationHelper.ToDegrees(value);
             if ("90".Equals(s)) {
                 i += 90;
             } else if ("180".Equals(s)) {
@@ -1445,7 +1445,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// An unspecified property 140 on this node itself means no keep, even if an ancestor sets it.
     /// </summary>
     public    bool     keepWithNextWithinPage() {
-        if (dij() && dia()) {
+        if (hasBeenSplit() && hasContinuation()) {
             return false;
         }
         if (!this.isPropertySpecified((System.Int16)140)) {
@@ -1458,7 +1458,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         return this.isSpaceAfterNonZero(property);
     }
     public    bool isKeepWithNextActive() {
-        if (dij() && dia()) {
+        if (hasBeenSplit() && hasContinuation()) {
             return false;
         }
         if (!this.isPropertySpecified((System.Int16)140)) {
@@ -1471,7 +1471,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         return this.isKeepWithinColumn(property);
     }
     public    bool hasKeepWithNextInline() {
-        if (dij() && dia()) {
+        if (hasBeenSplit() && hasContinuation()) {
             return false;
         }
         if (!this.isPropertySpecified((System.Int16)140)) {
@@ -1512,7 +1512,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// True when component 279 is active; component 278 is checked only when 279 is "auto" or "0".
     /// </summary>
     public    bool     keepWithNextOnPageOrColumn() {
-        if (dij() && dia()) {
+        if (hasBeenSplit() && hasContinuation()) {
             return false;
         }
         xslfo.properties.Property property = getProperty(140);
@@ -1531,7 +1531,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
     /// Same test as keepWithNextOnPageOrColumn, but on property 141 with component 280 first.
     /// </summary>
     public    bool     keepWithPreviousOnPageOrColumn() {
-        if (dij() && dia()) {
+        if (hasBeenSplit() && hasContinuation()) {
             return false;
         }
         xslfo.properties.Property property = getProperty(141);
@@ -1630,19 +1630,19 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         if (borderSuppressed) {
             return 0;
         }
-        return layoutTraits.StartEdge.cza;
+        return layoutTraits.StartEdge.PendingBorders;
     }
     public int getBorderAfterWidth() {
         if (borderSuppressed) {
             return 0;
         }
-        return layoutTraits.EndEdge.cza;
+        return layoutTraits.EndEdge.PendingBorders;
     }
     /// <summary>
     /// Unlike getBorderAfterWidth, this takes the widest conditional border from borderSet.
     /// </summary>
     public int getMaxBorderAfter() {
-        if (dia() && !isBorderAfterDefined()) {
+        if (hasContinuation() && !isBorderAfterDefined()) {
             return 0;
         }
         if (borderSuppressed) {
@@ -1656,7 +1656,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
             return 0;
         }
         int i = borderSet.getMaxBorderWidthBefore();
-        if (dht() && !isBorderAfterDefined()) {
+        if (isContinuation() && !isBorderAfterDefined()) {
             i = 0;
         }
         return i;
@@ -1851,7 +1851,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         return false;
     }
     public BreakType getColumnBreakBefore() {
-        if (dij() && !dia()) {
+        if (hasBeenSplit() && !hasContinuation()) {
             return BreakType.Auto;
         }
         xslfo.properties.Property property = getProperty(138);
@@ -1862,7 +1862,7 @@ internal partial class FormattingObject : System.ICloneable, IMarkerContainer {
         return BreakType.Auto;
     }
     public BreakType getColumnBreakAfter() {
-        if (dij() && !dht()) {
+        if (hasBeenSplit() && !isContinuation()) {
             return BreakType.Auto;
         }
         xslfo.properties.Property property = getProperty(137);

@@ -35,7 +35,7 @@ internal class FromTableColumnFunction : FunctionToken
 			{
 				obj.Text = obj.Text.Substring(0, obj.Text.Length - 1);
 			}
-			short num = IntConverter.ToShort(PropertyNames.ByName[obj.Text]);
+			short num = IntConverter.ToShort(PropertyNames.IndexByName[obj.Text]);
 			if (num == 0)
 			{
 				torbera.logging.Logger.getLogger().warning("cannot parse from-table-column  '" + obj.Text + "'");

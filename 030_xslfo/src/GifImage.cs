@@ -27,7 +27,7 @@ internal class GifImage : ImageLoader {
 		ii._2(pngImage.Width, pngImage.HorizontalResolution);
 		ii._1(pngImage.Palette);
 
-		((LoadedImage)ii)._1(pngImage.PixelFormat);
+		((LoadedImage)ii).setPixelFormat(pngImage.PixelFormat);
 
 		// get the bytes
 		int height = ii.dls();
@@ -52,10 +52,10 @@ internal class GifImage : ImageLoader {
 			// just leave the stream alone...
 		}
 
-		((LoadedImage)ii)._1(b);
+		((LoadedImage)ii).setData(b);
 
 		if (imageCompressed == true) {
-			((LoadedImage)ii)._1(2);
+			((LoadedImage)ii).setFilterType((_798)2);
 		}
 
 		if ( ii._2() ) {

@@ -144,7 +144,7 @@ internal class ImageConstants {
 
                 ImageLoader2 iic = new ImageLoader2();
                 if (workingURL != null && workingURL.StartsWith("data:")){
-                    imageData = iic.LoadFromDataUri(rc, workingURL);
+                    imageData = iic.LoadFromDataUrl(rc, workingURL);
                 }else if(UriHelper.FileExists(workingURL)){
                     imageData = iic.LoadFromFile(rc, workingURL);
                 }else{
@@ -158,7 +158,7 @@ internal class ImageConstants {
                         VisitableList paths = sr.GetBaseUris();
                         foreach (string path in paths){
                             try {
-                                imageData = iic.LoadFromBasePath(rc, attempted, path, workingURL);
+                                imageData = iic.LoadRelative(rc, attempted, path, workingURL);
                                 if (imageData != null){
                                     localFileFound = true;
                                     break;

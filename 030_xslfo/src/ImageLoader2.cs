@@ -167,12 +167,12 @@ internal class ImageLoader2
    // ---------------------------------------------------------------------
    public byte[] LoadRelative(PdfWriter writer, VisitableList resolvedUris, string baseUri, string relativeUri)
    {
-      if (StringUtil.IsEmpty(baseUri))
+      if (StringUtil.IsNullOrEmpty(baseUri))
       {
          return null;
       }
       UriResolver resolver = new UriResolver(baseUri);
-      Uri uri = resolver.Resolve(relativeUri);
+      Uri uri = resolver.Combine(relativeUri);
       resolvedUris.Add(uri.ToString());
       return LoadFromUri(writer, uri);
    }

@@ -31,7 +31,7 @@ internal class ImageReferenceArea : PlaceholderTextNode, ISizeMaker
 		// With no image set, the mask is dropped with a warning.
 		if (image != null)
 		{
-			image._1(mask);
+			image.setAssociatedAlpha(mask);
 		}
 		else
 		{

@@ -124,7 +124,7 @@ internal class ImageXObject : ImageBase,IFileBacked{
     public override  VisitableList getRenderedObjects(PdfWriter rc) {
         VisitableList returnList = new VisitableList();
         if (this.getNumber() == 0) {
-            this.setNumber(rc.GetRenderOptions().GetNextObjectNumber());
+            this.setNumber(rc.GetRenderOptions().Next());
         }
         if (this.childObjects != null) {
             foreach (object obj in this.childObjects) {
@@ -132,7 +132,7 @@ internal class ImageXObject : ImageBase,IFileBacked{
                     PdfIndirectObject child;
                     child = (PdfIndirectObject) obj;
                     if(child.getNumber() == 0) {
-                        child.setNumber(rc.GetRenderOptions().GetNextObjectNumber());
+                        child.setNumber(rc.GetRenderOptions().Next());
                     }
                     returnList.AddRange(child.getRenderedObjects(rc));
                 }

@@ -28,12 +28,12 @@ internal class ImageXObjectPlacement : ImagePlacement, IImageObjectProvider
 	{
 		if (height == 0)
 		{
-			height = image._2();
+			height = image.GetContentStream();
 		}
 		if (width == 0)
 		{
-			width = image.GetContentStream();
+			width = image.GetWidthInUnits();
 		}
-		pts._1(rc, image.GetImageName(), positionX, positionY, width, height, wa, clipRect);
+		pts.DrawXObject(rc, image.GetImageName(), positionX, positionY, width, height, wa, clipRect);
 	}
 }

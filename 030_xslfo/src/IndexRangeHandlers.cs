@@ -20,7 +20,7 @@ internal class BeginIndexRangeHandler : FoElementHandler
 		{
 			Logger.getLogger().warning(node.getSourceLocation() + " an fo:begin-index-range element must have an \"index-key\" attribute.");
 		}
-		context.SaxImpl.addNode(node);
+		context.SaxImpl.AppendInline(node);
 		context.SetFlowArea(node);
 	}
 
@@ -49,7 +49,7 @@ internal class EndIndexRangeHandler : FoElementHandler
 		{
 			Logger.getLogger().warning(node.getSourceLocation() + " an fo:end-index-range element must have an \"index-key\" attribute.");
 		}
-		context.SaxImpl.addNode(node);
+		context.SaxImpl.AppendInline(node);
 		context.SetFlowArea(node);
 	}
 

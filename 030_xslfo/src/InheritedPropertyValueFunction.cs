@@ -35,7 +35,7 @@ internal class InheritedPropertyValueFunction : FunctionToken
 			{
 				obj.Text = obj.Text.Substring(0, obj.Text.Length - 1);
 			}
-			short num = IntConverter.ToShort(PropertyNames.ByName[obj.Text]);
+			short num = IntConverter.ToShort(PropertyNames.IndexByName[obj.Text]);
 			// A lookup result of zero means the name is unknown.
 			if (num == 0)
 			{

@@ -1,3 +1,4 @@
+using xslfo;
 using xslfo.properties;
 
 /// <summary>
@@ -53,8 +54,8 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 		Property heightProperty = getProperty(98);
 		// Dimensions must be computed before dli() and dlp() give the intrinsic size.
 		image.computeDimensions(rc, this);
-		intrinsicWidth = image.dli();
-		intrinsicHeight = image.dlp();
+		intrinsicWidth = image.getWidth();
+		intrinsicHeight = image.getHeight();
 		if (widthProperty.isAuto() && heightProperty.isAuto())
 		{
 			scaledWidth = intrinsicWidth;
@@ -134,7 +135,7 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 		{
 			blockSize = property.getMps(this);
 		}
-		else if (ReferenceOrientationHelper.dyu(dl))
+		else if (ReferenceOrientationHelper.IsQuarterTurn(dl))
 		{
 			blockSize = scaledHeight;
 		}
@@ -244,6 +245,30 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 		return null;
 	}
 
+	/// <summary>
+	/// The image area drawn for this inline image: the loaded image at its scaled size, turned
+	/// with this area's reference orientation, with its lower-left corner below this area's
+	/// top-left corner by the height of the (turned) image box. Its priority is this area's page
+	/// base.
+	/// </summary>
+	public InlineWordArea CreateImageArea()
+	{
+		InlineWordArea area = new InlineWordArea(context, this);
+		bool upright = ReferenceOrientationHelper.IsQuarterTurn(dl);
+		int boxHeight = upright ? scaledHeight : scaledWidth;
+		area.xPosition = xPosition;
+		area.yPosition = yPosition - boxHeight;
+		area.startOffset = upright ? scaledWidth : scaledHeight;
+		area.blockSize = boxHeight;
+		area.SetImageSource(image);
+		area.shouldKeepTogether(scaledWidth);
+		area.SetHeight(scaledHeight);
+		area.SetIntrinsicWidth(intrinsicWidth);
+		area.SetIntrinsicHeight(intrinsicHeight);
+		area.setContainer(dl);
+		return area;
+	}
+
 	public override bool isAWordWhichIsNotText()
 	{
 		return true;
@@ -253,7 +278,7 @@ internal class InlineImageArea : TextRun, IWidthReducible, System.ICloneable, IW
 	{
 		if (anno != null)
 		{
-			InlineWordArea wordArea = dni();
+			InlineWordArea wordArea = CreateImageArea();
 			// Positions are divided by 1000 to get the annotation word units.
 			FixedSourceWord word = new FixedSourceWord(wordArea.xPosition / 1000, wordArea.yPosition / 1000, wordArea.blockSize / 1000, wordArea.startOffset, wordArea.blockSize);
 			anno.AddSourceWord(word);

@@ -20,7 +20,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
     public void formatToInlineProgressionDimension(PdfWriter rc, int inlineProgressionDimension, BlockBox2 container) {
 
         VisitableList part1 = rc.GetOpenRanges();
-        VisitableList part2 = container.dtc();
+        VisitableList part2 = container.getLines();
         append(rc, inlineProgressionDimension, container, part1);
                applyTextTransform(rc, part1);
                append(rc, inlineProgressionDimension, container, part2, part1);
@@ -41,9 +41,9 @@ internal class InlineLayoutBuilder : IInlineFormattable {
         // When the container already holds lines and the first one starts at the container's own
         // offset, nothing is collected and children stays empty; otherwise the existing lines are
         // reused and padded with one space each instead of being rebuilt.
-        if ((!container._1()) && (container.dsz() > 0)) {
+        if ((!container.assignSerial()) && (container.getLineCount() > 0)) {
 
-            BlockArea2 previous = (BlockArea2) container.dtc().PeekFirst();
+            BlockArea2 previous = (BlockArea2) container.getLines().PeekFirst();
             if (previous.startOffset == container.startOffset) {
                 return;
             }
@@ -66,19 +66,19 @@ internal class InlineLayoutBuilder : IInlineFormattable {
             bool ignoreChildren = false;
             // The existing lines are kept only when dte() is true and _2() is zero; in every other
             // case the text is collected again from the nodes.
-            if ((container.dte()) && (container._2() == 0)) {
+            if ((container.isProcessed()) && (container.getAncestorSpan() == 0)) {
                 ignoreChildren = true;
             } // end if
-            if (ignoreChildren && container.dte()) {
+            if (ignoreChildren && container.isProcessed()) {
                 addPadding(rc, container, children);
 
             } else { 
                 // normalizeWhites and collectTextRuns run between dtg() and dtf(), so the nodes
                 // are rewritten before runs are built from them.
-                container.dtg();
-                normalizeWhites(rc, container.dtc(), preserveWhiteSpace);
+                container.relinkLines();
+                normalizeWhites(rc, container.getLines(), preserveWhiteSpace);
                 collectTextRuns(rc, container, children);
-                container.dtf();
+                container.clearLines();
             } // end if
         } // end if
 
@@ -122,7 +122,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
         removeWhitesAfterWhites(children, preserveWhiteSpace);
         alignForSpacesAndLinefeeds(children, preserveWhiteSpace);
 
-        container.dtb();
+        container.markProcessed();
 
         if (inlineProgressionDimension < 0) {
             Logger.getLogger().warning("Block has negative width");
@@ -214,7 +214,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
               // A non-empty last line is added here because the loop only adds a line when it
               // closes.
               if (! currentLine.IsInlineAreasEmpty()) {
-                 container._2(currentLine);
+                 container.addLine(currentLine);
               } // end if
 
               foreach (BlockArea2 line in children) { 
@@ -241,7 +241,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
 
             foreach (BlockArea2 line in lines) {
                 line.SetPreserveFlags(index == 0, index == lastIndex);
-                line._1(rc, inlineProgressionDimension);
+                line.FinishLine(rc, inlineProgressionDimension);
                 index++;
             } // end of for
 
@@ -309,7 +309,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
             if (!startPrecedence.isAuto()) {
                 // A forced precedence is stored as "force", because it has no numeric value to
                 // read as a string.
-                if (startPrecedence.IsForced()) {
+                if (((ForceProperty)startPrecedence).IsForced()) {
                     spaceStartPrecedence = "force";
                 } else {
                     spaceStartPrecedence = startPrecedence.getString(fo);
@@ -329,7 +329,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
             }
             SpacePrecedenceProperty endPrecedence = (SpacePrecedenceProperty) endSpace.@get(193);
             if (!endPrecedence.isAuto()) {
-                if (endPrecedence.IsForced()) {
+                if (((ForceProperty)endPrecedence).IsForced()) {
                     spaceEndPrecedence = "force";
                 } else {
                     spaceEndPrecedence = endPrecedence.getString(fo);
@@ -345,7 +345,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
             TextRun sized = sizeMaker.CreateText(fontSize, rc);
 
             if (sized != null) {
-                ((FormattingObject) sized).inheritPropertiesFrom(fo.dl);
+                ((FormattingObject) sized).setContainer(fo.dl);
                 sized.inheritFromSource(fo);
                 sized.applyInheritance(fo);
                 sized.SetFont(font);
@@ -560,8 +560,8 @@ internal class InlineLayoutBuilder : IInlineFormattable {
     /// </summary>
     private void addPadding(PdfWriter rc, BlockBox2 container, bool padWithOneSpace, VisitableList children) {
 
-        VisitableList list = container.dtc();
-        container.dte();
+        VisitableList list = container.getLines();
+        container.isProcessed();
 
         if (list == null) {
             return;
@@ -571,7 +571,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
 
            BlockArea2 bar = (BlockArea2) list[i];
 
-           AreaListUtil._1(children, bar.GetInlineAreas());
+           AreaListUtil.addAll(children, bar.GetInlineAreas());
 
            float tw;
 
@@ -602,7 +602,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
 
     private void collectTextRuns(PdfWriter rc, BlockBox2 container, VisitableList children) {
 
-        VisitableList lines = container.dtc();
+        VisitableList lines = container.getLines();
         if ((lines == null) || (lines.Count == 0)) {
             return;
         }
@@ -838,7 +838,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
     private void preComputeTraits(PdfWriter rc, BlockBox2 container, TextRun word) {
 
         if (word is InlineImageArea) {
-           ((FormattingObject) word).inheritFromSource(container.dl);
+           ((FormattingObject) word).setContainer(container.dl);
         } // end if
 
         if (word.getHasDynamicContent()) {
@@ -862,7 +862,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
     } // end of method
 
     private BlockArea2 addToLineAndReturnNextLine(PdfWriter rc, BlockBox2 container, BlockArea2 cl) {
-        container._2(cl);
+        container.addLine(cl);
         // Emit a new line
        cl = newLineBlock(rc, container, container);
        return cl;
@@ -886,9 +886,9 @@ internal class InlineLayoutBuilder : IInlineFormattable {
       // Baseline and is added to the proposed width.
       if ((wordSpaceStart != 0) || ((lastWord != null) && (lastSpaceEnd != 0))) {
         SpaceBlockCursor cursor = 
-            spacing._1(lastWord, word, currentLineWidth == 0);
+            spacing.ResolveSpace(lastWord, word, currentLineWidth == 0);
               word.Baseline = 
-            cursor.GetSpacing()._3();
+            cursor.GetSpacing().GetOptimum();
       } // end if
       proposedLineWidth = proposedLineWidth + word.Baseline;
       proposedLineWidth = reduceDisplayEffect(inlineProgressionDimension, currentLineWidth, proposedLineWidth, noWrap, cl, word);
@@ -1084,7 +1084,7 @@ internal class InlineLayoutBuilder : IInlineFormattable {
         if (! copiedBeforeToo) {
             // Take down current line and start a new one.
             noBreakBefore(words, cl, word);
-            container._2(cl);
+            container.addLine(cl);
             cl = newLineBlock(rc, container, container);
         } // end if
 

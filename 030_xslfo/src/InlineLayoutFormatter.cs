@@ -1,8 +1,9 @@
 using System;
 
 internal partial class InlineLayoutFormatter : IInlineFormattable {
+    private EmbeddingLevel baseEmbeddingLevel;
     public void setBaseEmbeddingLevel(EmbeddingLevel level) {
-        ad = level;
+        baseEmbeddingLevel = level;
     }
     /// <summary>
     /// Collects the block's words, applies text-transform, breaks them into lines and then finishes
@@ -11,7 +12,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// </summary>
     public void formatToInlineProgressionDimension(PdfWriter rc, int inlineProgressionDimension, BlockBox2 container) {
         VisitableList words = rc.GetOpenRanges();
-        VisitableList lines = container.dtc();
+        VisitableList lines = container.getLines();
         this.CollectWords(rc, inlineProgressionDimension, container, words);
         this.ApplyTextTransform(rc, words);
         //
@@ -31,8 +32,8 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         bool flag = false;
         // flag ends up true only when the block has line areas and the first of them does not
         // start where the container starts.
-        if (!container._1() && container.dsz() > 0) {
-            BlockArea2 firstLine = (BlockArea2)container.dtc().PeekFirst();
+        if (!container.assignSerial() && container.getLineCount() > 0) {
+            BlockArea2 firstLine = (BlockArea2)container.getLines().PeekFirst();
             if (firstLine.startOffset == container.startOffset) {
                 return;
             }
@@ -49,20 +50,20 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             this.CollectPreformattedWords(rc, container, true, words);
         } else {
             bool flag3 = false;
-            if (container.dte()) {
-                if (container._2() == 0) {
+            if (container.isProcessed()) {
+                if (container.getAncestorSpan() == 0) {
                     flag3 = true;
                 }
             }
             // The preformatted path is taken only when dte() is true and _2() is 0. Otherwise text
             // nodes are normalized and turned into words between dtg() and dtf().
-            if (flag3 && container.dte()) {
+            if (flag3 && container.isProcessed()) {
                 this.CollectPreformattedWords(rc, container, words);
             } else {
-                container.dtg();
-                this.NormalizeLinefeeds(rc, container.dtc(), flag2);
+                container.relinkLines();
+                this.NormalizeLinefeeds(rc, container.getLines(), flag2);
                 this.CollectTextWords(rc, container, words);
-                container.dtf();
+                container.clearLines();
             }
         }
         // The parent is set before the whitespace passes, because they read properties through
@@ -85,7 +86,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             // break.
             this.CollapseWhiteSpace(words, flag2);
             this.ApplyWhiteSpaceTreatment(words, flag2);
-            container.dtb();
+            container.markProcessed();
             // The width is replaced locally with 50000 and only a warning is logged; the callers
             // still pass the original value.
             if (inlineProgressionDimension < 0) {
@@ -120,7 +121,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             int num2 = 0;
             foreach (BlockArea2 line in wordColumn) {
                 line.SetPreserveFlags(num2 == 0, num2 == num);
-                line._1(rc, inlineProgressionDimension);
+                line.FinishLine(rc, inlineProgressionDimension);
                 num2++;
             }
         }
@@ -207,7 +208,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             ISizeMaker sizeMaker = (ISizeMaker)node;
             TextRun sizedRun = sizeMaker.CreateText(f, rc);
             if (sizedRun != null) {
-                sizedRun.inheritPropertiesFrom(node.dl);
+                sizedRun.setContainer(node.dl);
                 sizedRun.inheritFromSource(node);
                 sizedRun.SetFont(font);
                 if (haveBorders) {
@@ -380,14 +381,14 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     /// LayoutInlineArea treats it as a forced line break.
     /// </summary>
     private void CollectPreformattedWords(PdfWriter rc, BlockBox2 container, bool flag, VisitableList list) {
-        VisitableList inlines = container.dtc();
-        container.dte();
+        VisitableList inlines = container.getLines();
+        container.isProcessed();
         if (inlines == null) {
             return;
         }
         for (int i = 0; i < inlines.Count; i++) {
             BlockArea2 line = (BlockArea2)inlines[i];
-            AreaListUtil._1(list, line.GetInlineAreas());
+            AreaListUtil.addAll(list, line.GetInlineAreas());
             if (flag) {
                 float num = line.GetLastInlineSize();
                 PdfDecoratedText space = new PdfDecoratedText(rc, num, rc.GetCurrentPage());
@@ -404,7 +405,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         }
     }
     private void CollectTextWords(PdfWriter rc, BlockBox2 container, VisitableList wordColumn) {
-        VisitableList inlines = container.dtc();
+        VisitableList inlines = container.getLines();
         if (inlines == null || inlines.Count == 0) {
             return;
         }
@@ -590,7 +591,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
     }
     private void PrepareWord(PdfWriter rc, BlockBox2 inline, TextRun word) {
         if (word is InlineImageArea) {
-            word.inheritFromSource(inline.dl);
+            word.setContainer(inline.dl);
         }
         if (word.getHasDynamicContent()) {
             word.updateDynamicContent(rc);
@@ -608,7 +609,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         }
     }
     private BlockArea2 StartNewLine(PdfWriter rc, BlockBox2 inline, BlockArea2 currentLine) {
-        inline._2(currentLine);
+        inline.addLine(currentLine);
         currentLine = this.CreateLine(rc, inline, inline);
         return currentLine;
     }
@@ -726,7 +727,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         }
         if (!flag) {
             this.MoveKeptWords(others, currentLine, word);
-            inline._2(currentLine);
+            inline.addLine(currentLine);
             currentLine = this.CreateLine(rc, inline, inline);
         }
         return currentLine;
@@ -846,7 +847,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                     // You cannot break a line if there are no words!
                     BlockArea2 currentLine = new BlockArea2(rc);
                     currentLine.AddInlineArea(word);
-                    inline._2(currentLine);
+                    inline.addLine(currentLine);
                 } else {
                     this.BreakIntoLines(rc, lineArea, inlineProgressionDimension, inline, wordList);
                     wordList.Clear();
@@ -879,7 +880,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         VisitableList characters = wordOrSpace.GetCharacters();
         if (characters != null) {
             foreach (CharSlot c in characters) {
-                c.ddb = classifier._1(c.dcy);
+                c.ddb = classifier.GetBidiClass(c.character);
             }
         }
     }
@@ -913,7 +914,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             text.calculateWidth(rc, null);
             if (text is InlineImageArea) {
                 CharSlot imageSlot = new CharSlot();
-                imageSlot.ddf = text;
+                imageSlot.owner = text;
                 // An inline image counts as one slot of class LRI, so it moves as a single unit
                 // during reordering.
                 imageSlot.ddb = BidiClass.LRI;
@@ -925,8 +926,8 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                 if (characters != null) {
                     float fontSize = text.GetFontSize();
                     foreach (CharSlot slot in characters) {
-                        slot.ddb = classifier._1(slot.dcy);
-                        slot.ddf = text;
+                        slot.ddb = classifier.GetBidiClass(slot.character);
+                        slot.owner = text;
                         slot.ddd = fontSize;
                         classList.AddItem(slot.ddb);
                         slotList.AddItem(slot);
@@ -951,18 +952,18 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         VisitableList vector = new VisitableList();
         int i;
         for (i = 0; i < slots.Length; i++) {
-            int pp = lastPp + slots[i]._1();
+            int pp = lastPp + slots[i].GetAdvance();
             bool isNewWord = false;
             if (i == 0) {
                 isNewWord = true;
             } else if (forceNewLine) {
                 isNewWord = true;
-            } else if (slots[i - 1].dcy == ' ') {
+            } else if (slots[i - 1].character == ' ') {
                 isNewWord = true;
             }
             forceNewLine = false;
             if (isNewWord) {
-                TextRun lastWord = slots[i].ddf;
+                TextRun lastWord = slots[i].owner;
                 int lastLs = lastWord.TopOffset;
                 int currDbg = 0;
                 if (lastDbg != null) {
@@ -972,8 +973,8 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                 // has a non-zero space-after or space-before. The result is stored in Baseline and
                 // added to the running width.
                 if (lastLs != 0 || (lastDbg != null && currDbg != 0)) {
-                    SpaceBlockCursor offsetAndDelta = unicodeBidi._1(lastDbg, lastWord, lastPp == 0);
-                    lastWord.Baseline = offsetAndDelta.GetSpacing()._3();
+                    SpaceBlockCursor offsetAndDelta = unicodeBidi.ResolveSpace(lastDbg, lastWord, lastPp == 0);
+                    lastWord.Baseline = offsetAndDelta.GetSpacing().GetOptimum();
                 }
                 pp += lastWord.Baseline;
             }
@@ -982,7 +983,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             } else {
                 int lastBreak = 0;
                 if (vector.Size() > 0) {
-                    lastBreak = IntConverter._1(vector.PeekLast());
+                    lastBreak = IntConverter.ToInt(vector.PeekLast());
                 }
                 // If no new break opportunity has appeared since the last break, the line breaks
                 // before the current character. When even the first character does not fit, layout
@@ -1007,7 +1008,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                 }
                 lastPp = 0;
             }
-            if (i > 0 && slots[i].efy()) {
+            if (i > 0 && slots[i].IsSpace()) {
                 lastBreakOpportunity = i;
             }
         }
@@ -1029,15 +1030,15 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
             }
             CharSlot currentInlineWord = slots[order[i]];
             // Zero-width characters are dropped here, so they never reach the output lines.
-            if (!ZeroWidthCharacters.IsZeroWidth(currentInlineWord.dcy)) {
-                currentInlineWord.dcy = bidiAlgorithm._1(resolvedTypes, order[i], currentInlineWord.dcy);
-                TextRun text2 = currentInlineWord.ddf;
+            if (!ZeroWidthCharacters.IsZeroWidth(currentInlineWord.character)) {
+                currentInlineWord.character = bidiAlgorithm.GetMirroredCharacter(resolvedTypes, order[i], currentInlineWord.character);
+                TextRun text2 = currentInlineWord.owner;
                 if (text2 is InlineImageArea) {
                     lastExperiment = (TextRun)text2.Clone();
                     currentLine.AddInlineArea(lastExperiment);
                     lastExperiment = null;
                 } else if (lastExperiment == null) {
-                    if (currentInlineWord.efz()) {
+                    if (currentInlineWord.IsDecorated()) {
                         lastExperiment = new PdfDecoratedText(rc, currentInlineWord.ddd, lineArea);
                     } else {
                         lastExperiment = new TextRun(rc, currentInlineWord.ddd, lineArea);
@@ -1048,10 +1049,10 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                     lastExperiment.setParent(text2.getParent());
                     lastExperiment.copyLayoutFrom(text2);
                     currentLine.AddInlineArea(lastExperiment);
-                    if (currentInlineWord.efz()) {
+                    if (currentInlineWord.IsDecorated()) {
                         lastExperiment = null;
                     }
-                } else if (currentInlineWord.efz()) {
+                } else if (currentInlineWord.IsDecorated()) {
                     lastExperiment = new PdfDecoratedText(rc, currentInlineWord.ddd, lineArea);
                     lastExperiment.SetFont(text2.GetFont());
                     lastExperiment.inheritFromSource(text2);
@@ -1064,7 +1065,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
                     CharSlot letter = (CharSlot)lastExperiment.GetCharacters().PeekFirst();
                     // Consecutive characters are merged into the current run only when the run's
                     // first character accepts them. Otherwise a new run is started.
-                    if (letter._1(currentInlineWord)) {
+                    if (letter.IsEquivalentTo(currentInlineWord)) {
                         lastExperiment.AddCharacterObject(currentInlineWord);
                     } else {
                         lastExperiment = new TextRun(rc, currentInlineWord.ddd, lineArea);
@@ -1081,7 +1082,7 @@ internal partial class InlineLayoutFormatter : IInlineFormattable {
         others.AddItem(currentLine);
         currentLine = new BlockArea2(rc);
         foreach (BlockArea2 line in others) {
-            inline._2(line);
+            inline.addLine(line);
             foreach (TextRun word in line.GetInlineAreas()) {
                 word.calculateWidth(rc, null);
             }

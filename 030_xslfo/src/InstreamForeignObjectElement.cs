@@ -24,7 +24,7 @@ internal class InstreamForeignObjectElement : FoElementHandler {
   public override void start(XmlContext context, GenericMap attrs) {
     ImageReferenceArea area = new ImageReferenceArea(context.Renderer);
     area.initialiseFromSource(attrs, context);
-    FormattingObject block = context.SaxImpl.findAncestorOfType(typeof(CompositeBlock));
+    FormattingObject block = context.SaxImpl.FindAncestorOfType(typeof(CompositeBlock));
     if(block == null) {
       Logger.getLogger().warning("found an fo:instream-foreign-Object not inside an fo:block");
     }
@@ -44,9 +44,9 @@ internal class InstreamForeignObjectElement : FoElementHandler {
     LoadedImage image = rc.LoadImageFromData(imageName, svg, propertyValue);
     if(image != null) {
       area.SetImageSource(image);
-      image.SetName(imageName);
+      image.setSourceName(imageName);
       image.SetKey(imageName);
-      context.SaxImpl.AddTextArea((TextNode) area);
+      context.SaxImpl.AppendInline((TextNode) area);
     }
   }
 

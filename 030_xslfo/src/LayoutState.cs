@@ -26,6 +26,7 @@ partial class LayoutState {
     public int MinHeight;
     public int MaxHeight;
     public int Padding;
+    public FootnoteRegion Region;
     public bool IsAbsolute;
 
     public LayoutState(PdfWriter arc) {

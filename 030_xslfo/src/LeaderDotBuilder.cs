@@ -15,7 +15,7 @@ class LeaderDotBuilder
 			bc.getOuterHeight();
 		}
 		
-		ColorValue basicF = bc.layoutTraits.czl;
+		ColorValue basicF = bc.layoutTraits.Color;
 		
 		IntPoint start = bc.CreateBoundsPair();
 		int end = start.X + bc.startOffset;
@@ -92,7 +92,7 @@ class LeaderDotBuilder
 				
 				xslfo.DocumentUserAgent doc2 = rc.GetUserAgent();
 				tr.inheritFromSource(bc);
-				tr.AddText(doc2.LeaderDot);
+				tr.AddCharacter(doc2.LeaderDot);
 				tr.SetFont(doc);
 				tr.calculateWidth(rc, null);
 				
@@ -115,7 +115,7 @@ class LeaderDotBuilder
 			bc.getOuterHeight();
 		}
 		
-		ColorValue basicF = bc.layoutTraits.czl;
+		ColorValue basicF = bc.layoutTraits.Color;
 		
 		IntPoint start = bc.CreateBoundsPair();
 		int end = start.X - bc.startOffset;
@@ -195,7 +195,7 @@ class LeaderDotBuilder
 				
 				xslfo.DocumentUserAgent doc2 = rc.GetUserAgent();
 				tr.inheritFromSource(bc);
-				tr.AddText(doc2.LeaderDot);
+				tr.AddCharacter(doc2.LeaderDot);
 				tr.SetFont(doc);
 				tr.calculateWidth(rc, null);
 				
@@ -218,7 +218,7 @@ class LeaderDotBuilder
 			bc.getOuterHeight();
 		}
 		
-		ColorValue basicF = bc.layoutTraits.czl;
+		ColorValue basicF = bc.layoutTraits.Color;
 		
 		IntPoint start = bc.CreateBoundsPair();
 		int end = start.Y + bc.startOffset;
@@ -295,7 +295,7 @@ class LeaderDotBuilder
 				
 				xslfo.DocumentUserAgent doc2 = rc.GetUserAgent();
 				tr.inheritFromSource(bc);
-				tr.AddText(doc2.LeaderDot);
+				tr.AddCharacter(doc2.LeaderDot);
 				tr.SetFont(doc);
 				tr.calculateWidth(rc, null);
 				
@@ -318,7 +318,7 @@ class LeaderDotBuilder
 			bc.getOuterHeight();
 		}
 		
-		ColorValue basicF = bc.layoutTraits.czl;
+		ColorValue basicF = bc.layoutTraits.Color;
 		
 		IntPoint start = bc.CreateBoundsPair();
 		int end = start.Y - bc.startOffset;
@@ -398,7 +398,7 @@ class LeaderDotBuilder
 				
 				xslfo.DocumentUserAgent doc2 = rc.GetUserAgent();
 				tr.inheritFromSource(bc);
-				tr.AddText(doc2.LeaderDot);
+				tr.AddCharacter(doc2.LeaderDot);
 				tr.SetFont(doc);
 				tr.calculateWidth(rc, null);
 				

@@ -20,9 +20,9 @@ internal class LeaderHandler : FoElementHandler
          p.setSpecified(context.Renderer, "dots");
       }
       AreaFactory factory = context.SaxImpl;
-      if (factory.IsInBlock())
+      if (factory.HasBlocks())
       {
-         factory.AddTextNode(leader);
+         factory.AppendInline(leader);
       }
       else
       {

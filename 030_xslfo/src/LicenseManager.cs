@@ -10,7 +10,7 @@ internal class LicenseManager {
 	private static string _datePattern = "yyyy-MM-dd";
 
 	public static string GetVersion() {
-		return DocumentIdGenerator._2();
+		return DocumentIdGenerator.GetVersionNumber();
 	}
 
 	/// <summary>
@@ -35,13 +35,13 @@ internal class LicenseManager {
 					secret.Substring(7,2) + "-" +
 					secret.Substring(9,2);
 				today = DateTime.ParseExact(expire, _datePattern, prov);
-				DateTime releaseDate = DateTime.ParseExact(DocumentIdGenerator.dcq,
+				DateTime releaseDate = DateTime.ParseExact(DocumentIdGenerator.ReleaseDate,
 					_datePattern, prov);
 				if ( today < releaseDate ) {
 					throw new torbera.exceptions.UpgradeRequiredException
 						( "Your license allows" + 
 						" free upgrades until " + expire + ", this version of Ibex was " +
-						"released on " + DocumentIdGenerator.dcq + ".  You must upgrade your " +
+						"released on " + DocumentIdGenerator.ReleaseDate + ".  You must upgrade your " +
 						"license to run this version." );
 				}
 			}
@@ -66,7 +66,7 @@ internal class LicenseManager {
 			Rc4Cipher.RC4State state = new Rc4Cipher.RC4State();
 			Rc4Cipher cipher = new Rc4Cipher();
 			cipher.KeySchedule(key, key.Length, state);
-			cipher._2(chunk, chunk.Length, state);
+			cipher.Crypt(chunk, chunk.Length, state);
 
 			string computedCRC = Convert.ToBase64String(chunk, 0, chunk.Length);
 			bool checkChecksum = (0 == string.Compare(computedCRC, checksum, true));	
@@ -93,7 +93,7 @@ internal class LicenseManager {
 				return;
 			}
 			LicenseValidator validator = new LicenseValidator();
-			validator._1();
+			validator.Validate();
 			licenseValidated = true;
 		}
 	}

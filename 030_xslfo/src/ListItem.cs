@@ -5,8 +5,8 @@ using System;
 /// position.
 /// </summary>
 internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitable {
-    private _755 label;
-    private _754 body;
+    private ListItemLabelArea label;
+    private ListItemBodyArea body;
 
     public ListItem(PdfWriter rc) : base(rc) {}
 
@@ -16,26 +16,26 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
         ListItem o = (ListItem)base.Clone();
         // shallow copy
         if (label != null) {
-            o.label = (_755)label.Clone();
+            o.label = (ListItemLabelArea)label.Clone();
         }
         if (body != null) {
-            o.body = (_754)body.Clone();
+            o.body = (ListItemBodyArea)body.Clone();
         }
         return o;
     }
 
-    public void SetLabel(_755 a) {
+    public void SetLabel(ListItemLabelArea a) {
         this.label = a;
         a.setParent(this);
     }
-    public _755 DumpState() {
+    public ListItemLabelArea DumpState() {
         return this.label;
     }
-    public void SetBody(_754 a) {
+    public void SetBody(ListItemBodyArea a) {
         this.body = a;
         a.setParent(this);
     }
-    public _754 GetBody() {
+    public ListItemBodyArea GetBody() {
         return this.body;
     }
     public override void dumpPosition() {
@@ -60,7 +60,7 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
         retval.initialiseHead(this);
 
         BreakType breaker = getPageBreakType();
-        if (BreakUtil._1(breaker)) {
+        if (BreakUtil.IsPageBreak(breaker)) {
             return null;
         }
 
@@ -68,11 +68,11 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
         // each.
         int stackLimit = context.PageCount -
                          context.StartPage;
-        _755 labelArea = null;
+        ListItemLabelArea labelArea = null;
         if (label != null) {
             PageLayoutState childContext = new PageLayoutState(context);
             childContext.PageCount = stackLimit;
-            labelArea = (_755)(label).dmp(
+            labelArea = (ListItemLabelArea)(label).getArea(
                childContext);
             if (labelArea == null) {
                 return null;
@@ -83,16 +83,16 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
         if (body != null) {
             PageLayoutState childContext = new PageLayoutState(context);
             childContext.PageCount = stackLimit;
-            _754 bodyArea = (_754)(body).dmp(
+            ListItemBodyArea bodyArea = (ListItemBodyArea)(body).getArea(
                 childContext);
             // If the body fails after the label was split, the label's split parts are given back
             // to the original label in reverse order, so the label is not left split on its own.
             if (bodyArea == null) {
                 if (label != null && labelArea != null) {
-                    VisitableList useful = labelArea._1();
+                    VisitableList useful = labelArea.DumpState();
                     if (useful != null) {
                         for (int a = useful.Count - 1; a >= 0; a--) {
-                            label._2((IBlockLevelNode)useful[a]);
+                            label.PrependChildElement((IBlockLevelNode)useful[a]);
                         }
                     }
                 }
@@ -111,7 +111,7 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
         if (this is IPositioned) {
             orientationOfParent = applyReferenceOrientation(orientationOfParent);
         }
-        this._2(orientationOfParent);
+        this.calculateTraits(orientationOfParent);
         if (label != null) {
             label.calculateTraitsRecursively(rc, orientationOfParent);
         }
@@ -136,22 +136,22 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
 
         if (label != null) {
             // Label and body are both positioned at block offset 0, side by side.
-            AreaPositionCalculator._1(pc, dl, controllingReferenceArea,
+            AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea,
             this, label, bp,
             1);
 
             label.positionChildBlocks(pc, controllingReferenceArea,
-                                    label._5(),
-                                    label.dmr(pc.Context),
+                                    label.resetCachedFlags(),
+                                    label.clipsOverflow(pc.Context),
                     labelSpacing);
         }
         if (body != null) {
-            AreaPositionCalculator._1(pc, dl, controllingReferenceArea,
+            AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea,
             this, body, bp,
             1);
             body.positionChildBlocks(pc, controllingReferenceArea,
-                                    body._5(),
-                                    body.dmr(pc.Context),
+                                    body.resetCachedFlags(),
+                                    body.clipsOverflow(pc.Context),
                     bodyChildSpacing);
         }
 
@@ -204,7 +204,7 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
     /// body of 30+0 add 30.
     /// </summary>
     public override void recalcOwnBPDAfterLockCheck(PdfWriter rc) {
-        if (this.dmq()) {
+        if (this.isNotUprightPositioned()) {
             int footBPD = 0;
             if (body != null) {
                 footBPD += body.spaceAfter;
@@ -216,13 +216,13 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
                 bodyBPD += label.spaceAfter;
                 bodyBPD += label.blockSize;
             }
-            blockSize = dmf();
+            blockSize = getNonContentExtent();
             blockSize += System.Math.Max(footBPD, bodyBPD);
             this.PrepareRows(rc);
 
             return;
         }
-        this._3(rc);
+        this.PrepareRows(rc);
     }
     public override void getNestedFootnotes(VisitableList here) {
         if (label != null) {
@@ -244,7 +244,7 @@ internal class ListItem : BlockBox, System.ICloneable, IWriterProvider, IVisitab
         return new ListItemWriter();
     }
     public override void performPostLayoutExpansionAndAlignment(PdfWriter rc) {
-        dml();
+        applyRelativePosition();
         if (label != null) {
             label.performPostLayoutExpansionAndAlignment(rc);
         }

@@ -7,9 +7,9 @@ class LrTbAbsoluteIds {
     // lr-tb
     public static int GetAbsoluteId(int a) {
         // A value of 0 in the table means no mapping; it is logged as severe but still returned.
-        int absoluteId = PropertyNames.bby[a];
+        int absoluteId = PropertyNames.CorrespondingLeftToRight[a];
         if ( absoluteId == 0 ) {
-            Logger.getLogger().severe( "No absolute id for property '"+ PropertyNames._1[a]+ "'" );
+            Logger.getLogger().severe( "No absolute id for property '"+ PropertyNames.Names[a]+ "'" );
         }
         return absoluteId;
     }

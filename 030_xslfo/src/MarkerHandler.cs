@@ -11,7 +11,7 @@ internal class MarkerHandler : FoElementHandler
 		// area. That way the following children are added to it.
 		TextNode node = new PageNumberFactory2(context.Renderer);
 		node.initialiseFromSource(attrs, context);
-		context.SaxImpl.addNode(node);
+		context.SaxImpl.AppendInline(node);
 		context.SetFlowArea(node);
 	}
 

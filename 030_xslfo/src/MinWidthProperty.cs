@@ -10,7 +10,7 @@ internal class MinWidthProperty : RelativeLengthProperty {
         setSpecified(rc, MinWidthProperty.DefaultValue(rc));
     }
     public static string DefaultValue(PdfWriter rc) {
-        return xslfo.UA2.MinimumWidth;
+        return xslfo.RenderingDefaults.MinimumWidth;
     }
     
     public override string getName() { return PropertyName(); }

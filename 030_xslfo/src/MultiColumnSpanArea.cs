@@ -1,7 +1,7 @@
 /// <summary>
 /// Span area with several columns; each block's column index comes from copyPageSequenceProperty.
 /// </summary>
-internal class MultiColumnSpanArea : SpanAreaBase, ContainerWrapper
+internal partial class MultiColumnSpanArea : SpanAreaBase, ContainerWrapper
 {
 	private int columnCount;
 

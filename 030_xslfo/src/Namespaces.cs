@@ -68,3 +68,7 @@ namespace xslfo.util { }
 namespace xslfo.utils.datatypes { }
 namespace torbera.rm.sequences { }
 namespace xslfo.conversion { }
+namespace SharpVectors.Dom { }
+namespace SharpVectors.Dom.Svg { }
+namespace SharpVectors.Dom.Stylesheets { }
+namespace SharpVectors.Rendering.Gdi { }

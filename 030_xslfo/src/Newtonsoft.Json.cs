@@ -478,6 +478,56 @@ internal abstract class PdfContentWriter
 		}
 	}
 
+	/// <summary>
+	/// Draws the named XObject (an image or a form) with its unit square scaled to width by
+	/// height, turned counter-clockwise by the orientation, and placed so that the turned box has
+	/// its lower-left corner at (x, y). A valid clip rectangle (left and top are its upper-left
+	/// corner, y upward) clips the drawing. All values are in millipoints.
+	/// </summary>
+	public void DrawXObject(PdfWriter writer, PdfName name, int x, int y, int width, int height, Orientation orientation, xslfo.utils.ClipRect clip)
+	{
+		if (name == null)
+		{
+			return;
+		}
+		bool wasInText = EndTextBlock(writer);
+		if (clip != null && clip.isValid())
+		{
+			DrawRectangle(writer, clip.left, clip.top - clip.height, clip.width, clip.height);
+			writer.WriteBinaryComment();
+			writer.WriteBytes(PdfOperators.ClipEndPathBytes);
+		}
+		int a = width, b = 0, c = 0, d = height, e = x, f = y;
+		switch (((ReferenceOrientationHelper.ToDegrees(orientation) % 360) + 360) % 360)
+		{
+			case 90:
+				a = 0; b = width; c = -height; d = 0; e = x + height; f = y;
+				break;
+			case 180:
+				a = -width; b = 0; c = 0; d = -height; e = x + width; f = y + height;
+				break;
+			case 270:
+				a = 0; b = -width; c = height; d = 0; e = x; f = y + width;
+				break;
+		}
+		int[] matrix = new int[] { a, b, c, d, e, f };
+		foreach (int value in matrix)
+		{
+			writer.WriteBinaryComment();
+			PdfColorOperators.WriteScaledInt(writer, value);
+		}
+		writer.WriteBinaryComment();
+		writer.WriteBytes(PdfOperators.ConcatMatrixBytes);
+		name.writeAsPDF(writer);
+		writer.WriteBinaryComment();
+		writer.WriteBytes(PdfOperators.InvokeXObjectBytes);
+		RestoreState(writer);
+		if (wasInText)
+		{
+			ReopenTextBlock(writer);
+		}
+	}
+
 	public void WriteTextMatrix(PdfWriter writer, int x, int y, int width, int height)
 	{
 		writer.WriteBinaryComment();
@@ -873,7 +923,7 @@ internal class PdfTextLine : TextRun, BidiContext
 
 	public override HeightSource getHeightSource()
 	{
-		return XslProperties.PDF_INLINE_PROGRESSION_DIMENSION_SOURCE_RESOLVED;
+		return HeightSource.RESOLVED;
 	}
 
 	public override int recalculateBlockProgressionDimension()

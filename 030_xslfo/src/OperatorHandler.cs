@@ -43,7 +43,7 @@ internal abstract class OperatorHandler
             }
         }
         if (flag) {
-            Property property2 = rc.GetFontValueFactory().CreateProperty((int) propertyId, value);
+            Property property2 = rc.GetFontValueFactory().GetSpecifiedProperty((int) propertyId, value);
             // If the factory cannot build a property from the text, the container is left
             // unchanged.
             if (property2 != null) {

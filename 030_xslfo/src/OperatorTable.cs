@@ -6,9 +6,9 @@ internal class OperatorTable {
 
     public OperatorTable() {
         operators[231] = new BackgroundProperty();
-        operators[232] = new BackgroundPositionProperty();
-        operators[233] = new BorderProperty();
-        operators[234] = new BorderBottomProperty();
+        operators[232] = new BackgroundPositionShorthandHandler();
+        operators[233] = new BorderShorthandHandler();
+        operators[234] = new BorderBottomShorthandHandler();
         operators[236] = new BorderLeftProperty();
         operators[237] = new BorderRightProperty();
         operators[238] = new BorderStyleProperty();
@@ -16,7 +16,7 @@ internal class OperatorTable {
         operators[239] = new BorderSpacingProperty();
         operators[240] = new BorderTopProperty();
         operators[241] = new BorderWidthProperty();
-        operators[243] = new FontProperty();
+        operators[243] = new FontShorthandHandler();
         operators[244] = new MarginProperty();
         operators[245] = new PaddingProperty();
         operators[246] = new PageBreakAfterProperty();

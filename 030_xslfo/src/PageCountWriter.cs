@@ -14,7 +14,7 @@ class PageCountWriter:AnnotationWriter
         {
             string backRef = rendererObject.getProperty(222).getString(rendererObject);
             string key = rendererObject.getProperty(226).getString(rendererObject);
-            rc.EndIndexRange(backRef, key, page.GetPageSource().dtt());
+            rc.EndIndexRange(backRef, key, page.GetPageSource().GetLogicalPageNumber());
         }
     }
 }

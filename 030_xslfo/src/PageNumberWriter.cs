@@ -15,7 +15,7 @@ class PageNumberWriter:AnnotationWriter
         {
             string backRef = rendererObject.getProperty(222).getString(rendererObject);
             string key = rendererObject.getProperty(221).getString(rendererObject);
-            rc.AddIndexRangeStart(backRef, key, page.GetPageSource().dtt());
+            rc.AddIndexRangeStart(backRef, key, page.GetPageSource().GetLogicalPageNumber());
         }
     }
 }

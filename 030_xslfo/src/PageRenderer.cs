@@ -10,7 +10,7 @@ using xslfo.collections;
 /// into the current page's regions, and on save moves floats and footnotes and commits the finished
 /// page to the writer.
 /// </summary>
-internal class PageRenderer : IPageSequenceRenderer {
+internal partial class PageRenderer : IPageSequenceRenderer {
 private bool suppressPendingBlocks;
 private XmlContext xmlContext;
 /// <summary>
@@ -96,14 +96,14 @@ xmlContext = context;
 int pageno = getCurrentPageNo();
 int docpageno = getCurrentPageNumberInDocument();
 _ = (XslDocumentRenderer)rc.GetRenderer();
-PageMasterReferenceBase fo = saxImpl.dzk();
+PageMasterReferenceBase fo = saxImpl.GetPageSequenceModel();
 String pmname = fo.getCurrentSimplePageMasterName( pageno );
 XslDocumentRenderer sf = (XslDocumentRenderer)getRC().GetRenderer();
 GenericMap sfgm = sf.GetPageMasters();
 // A missing master name and a name not in the master map are both fatal. Layout cannot go on
 // without a page master.
 if (pmname == null) {
-throw new TORBERAException( fo.getSourceLocation() + " a fo:page-sequence uses " + PropertyNames._1[186] + " '" + pmname + "' which was not found" );
+throw new TORBERAException( fo.getSourceLocation() + " a fo:page-sequence uses " + PropertyNames.Names[186] + " '" + pmname + "' which was not found" );
 }
 Object pmo = sfgm[pmname];
 if (pmo == null) {
@@ -148,9 +148,9 @@ currentPageSequence.SetForcePageCount( true );
 	    currentPageSequence.IncrementPageCount();
 	}
 	rc.SetCurrentPage( currentPage );
-	if ( xslfo.UA2.SecurityEnableDigitalSigning )
-			currentPage._20();
-	currentPage._2( (FormattingObject)pm );
+	if ( xslfo.RenderingDefaults.SecurityEnableDigitalSigning )
+			currentPage.EnableFormFields();
+	currentPage.copyAllProperties( (FormattingObject)pm );
 	String pageSequenceId = currentPageSequence.getProperty( 174 ).getString( currentPageSequence );
 	rc.RegisterPageId( currentPageSequence.getSerial(), pageSequenceId );
 	currentPage.setParent( sf );
@@ -158,15 +158,15 @@ currentPageSequence.SetForcePageCount( true );
 		currentPageSequence.setParent( currentPage );
 		currentPageSequence.SetPageMaster( fo );
 	}
-	currentPage._1( pm );
-	currentPage.duh();
-	currentPage._1();
+	currentPage.SetPageMaster( pm );
+	currentPage.CreateRegions();
+	currentPage.LayoutRegions();
 	// Both offsets use the same expression: blockSize minus the top and right border widths.
 	setCurrentPageXOffset( currentPage.blockSize - currentPage.layoutTraits.TopWidth - currentPage.layoutTraits.RightWidth );
 	setCurrentPageYOffset( currentPage.blockSize - currentPage.layoutTraits.TopWidth - currentPage.layoutTraits.RightWidth );
 	rc.GetRenderer().IncrementPageCount();
 	RegionArea gf;
-	gf = currentPage.dty();
+	gf = currentPage.GetBodyRegion();
 	if (gf != null) {
 		// Footnotes that overflowed the previous page go into this page's footnote region first.
 		// If the region has no footnote area they are dropped.
@@ -175,7 +175,7 @@ currentPageSequence.SetForcePageCount( true );
 				FootnoteRegion va;
 				va = gf.getFootnoteRegion();
 				if (va != null) {
-					va._1( ma );
+					va.AddFootnote( ma );
 				}
 			}
 			pendingFootnotes.Clear();
@@ -209,7 +209,7 @@ private void addLicenceToPage( PdfWriter rc, Page page ) {
     }
     String licence = "created with an evaluation copy of Ibex PDF Creator from http://www.pdf-tools.example/ibex.html";
     CompositeBlock block = new CompositeBlock( renderContext );
-    RegionArea pageRegionFlow = page.dty();
+    RegionArea pageRegionFlow = page.GetBodyRegion();
     if (pageRegionFlow != null) {
 	TextNode markupText = new TextNode( rc, licence );
 	block.addText( markupText, block );
@@ -232,9 +232,9 @@ private void addLicenceToPage( PdfWriter rc, Page page ) {
 	// is not added to the page.
 	RegionArea pageRegion = new RegionArea(renderContext, currentPage, "dummy", 4);
 	pageRegion.xPosition = pageRegion.xEnd = 0;
-	pageRegion.yPosition = pageRegion.yEnd = ((PageMasterContainer)currentPage).PageMaster._2;
-	pageRegion.blockSize = pageRegion.blockEndPosition = ((PageMasterContainer)currentPage).PageMaster._2;
-	pageRegion.startOffset = pageRegion.inlineEndPosition = ((PageMasterContainer)currentPage).PageMaster._1;
+	pageRegion.yPosition = pageRegion.yEnd = ((PageMasterContainer)currentPage).PageMaster.End;
+	pageRegion.blockSize = pageRegion.blockEndPosition = ((PageMasterContainer)currentPage).PageMaster.End;
+	pageRegion.startOffset = pageRegion.inlineEndPosition = ((PageMasterContainer)currentPage).PageMaster.Start;
 	block.yPosition = block.yEnd = pageRegion.yEnd;
 	block.startOffset = block.inlineEndPosition = pageRegion.blockEndPosition;
 	LayoutState pa = new LayoutState(rc);
@@ -278,10 +278,10 @@ public virtual void saveCurrentPage( XmlContext context ) {
 if (currentPage == null) {
 return;
 }
-currentPage._1(currentPageSequence );
+currentPage.SetPageSequence(currentPageSequence );
 FootnoteLayouter stb = new FootnoteLayouter();
 bool hasFloats = false;
-RegionArea rf = currentPage.dty();
+RegionArea rf = currentPage.GetBodyRegion();
 // Floats may fill at most this percentage of the flow region. The user agent can override the
 // value, and 0 turns off float reordering.
 float _percentToSaveFloats = 50f;
@@ -318,7 +318,7 @@ if (rf != null && _percentToSaveFloats > 0f) {
 			block.inlineEndPosition = rf.inlineEndPosition;
 			block.startOffset = rf.startOffset;
 			LayoutState visitor = new LayoutState(renderContext);
-			block._1( visitor, rf, new SpaceResolver() );
+			block.positionChildBlocksUnbounded( visitor, rf, new SpaceResolver() );
 			if (block is AttachableBlock) {
 				if (rfsize!=0) {
 					int thissize = acc + block.blockSize;
@@ -364,17 +364,17 @@ stb.LayoutFootnotes( context, currentPage, pendingBlocks, pendingFootnotes );
 	if (pendingBlocks == null
 				|| pendingBlocks.Size() == 0) {
 bool hasEmbeddedFlow = false;
-	if (currentPage != null && currentPage.dtt() == 1) {
+	if (currentPage != null && currentPage.GetLogicalPageNumber() == 1) {
 		hasEmbeddedFlow = true;
 	}
 	
 	String cv = currentPageSequence.GetMasterName( hasEmbeddedFlow );
 	if (cv != null) {
-		RegionArea rfl = currentPage.dty();
+		RegionArea rfl = currentPage.GetBodyRegion();
 		VisitableList rflblocks = rfl.getTopLevelBlocks();
 		FormattingObject rfow = rfl.getParent();
-		currentPage.dug( cv );
-		RegionArea rmulti = currentPage.dty();
+		currentPage.ChangePageMaster( cv );
+		RegionArea rmulti = currentPage.GetBodyRegion();
 		rmulti.setParent( rfow );
 		String rmrn = rmulti.GetRegionName();
 		// Blocks are moved only when the new master's flow region has the same name as the old
@@ -383,11 +383,11 @@ bool hasEmbeddedFlow = false;
 			rmulti.inheritFromCollection(rflblocks );
 			bool o = true;
 			FlowNode parentHandler = null;
-			// Every block is re-parented to the first non-null dmh() seen. Blocks before that one
+			// Every block is re-parented to the first non-null findParentFlow() seen. Blocks before that one
 			// get null.
 			foreach ( BlockBox rblock in rflblocks ){
 				if (o) {
-					parentHandler = rblock.dmh();
+					parentHandler = rblock.findParentFlow();
 					if ( parentHandler != null )
 						o = false;
 				}
@@ -401,12 +401,12 @@ bool hasEmbeddedFlow = false;
 }
 if (currentPage != null) {
 	IVisitor markerVisitor;
-	markerVisitor = new MarkerUpdateVisitor( currentPage.dtt() );
+	markerVisitor = new MarkerUpdateVisitor( currentPage.GetLogicalPageNumber() );
 	RegionArea gf;
-	gf = currentPage.dty();
+	gf = currentPage.GetBodyRegion();
 	// With UseXSL1_1 set, markers are gathered from the whole page; otherwise they come only from
 	// the flow region.
-	if (xslfo.UA2.UseXSL1_1) 
+	if (xslfo.RenderingDefaults.UseXSL1_1) 
 		currentPage.accept( markerVisitor );
 	else if (gf != null)
 		gf.accept( markerVisitor );
@@ -414,7 +414,7 @@ if (currentPage != null) {
 	VisitableList blocks = gf.getTopLevelBlocks();
 	if (blocks.Size() > 0) {
 		BlockBox el = (BlockBox)blocks.PeekFirst();
-		FlowNode ah = el.dmh();
+		FlowNode ah = el.findParentFlow();
 		if (ah != null) {
 			ah.accept( markerVisitor );
 		}
@@ -427,7 +427,7 @@ renderStatics( context, currentPageSequence );
 stb.LayoutPendingFootnotes( currentPage );
 {
 PdfWriter rc = getRC();
-if (DocumentIdGenerator.efv()) {
+if (DocumentIdGenerator.CheckEvaluationLicense()) {
 	addLicenceToPage( rc, currentPage );
 }
 currentPage.accept( new FinalCommitVisitor() );
@@ -438,7 +438,7 @@ currentPage.accept( new FinalCommitVisitor() );
 rc.EnqueueForDisposal( currentPage );
 rc.DisposeQueuedPages();
 if (currentPage != null)
-	lastPageType = currentPage.dtt();
+	lastPageType = currentPage.GetLogicalPageNumber();
 currentPage = null;
 rc.SetCurrentPage( (Page)null );
 }
@@ -455,19 +455,19 @@ return renderContext;
 public virtual void addBlock( XmlContext context, BlockBox block, bool addingPendingBlocks ) {
 checkPageStarted( context, block );
 BlockBox fr = block;
-RegionArea rf = currentPage._1(currentRegionName, false );
+RegionArea rf = currentPage.GetRegion(currentRegionName, false );
 if ( rf == null ) return;
 rf.setParent( currentPageSequence );
-rf = currentPage.duf( currentRegionName );
+rf = currentPage.GetRegion( currentRegionName, false );
 rf.setParent( currentPageSequence );
 
-// When dmm() is true, the block is taken out of the region first so that it is not held twice.
-if (fr.dmm()) {
+// When isFlagOne() is true, the block is taken out of the region first so that it is not held twice.
+if (fr.isFlagOne()) {
 	if (  rf.ContainsBlock( fr)) {
 		rf.RemoveBlock( fr );
 	}
 }
-	AbstractFoNode wrappingRegion = fr.dmg();
+	AbstractFoNode wrappingRegion = fr.findParentNode();
 	fr.setParent( wrappingRegion );
 	bool isLinear = false;
 	String clearFloats = fr.getProperty( 147 ).getString( fr );
@@ -478,7 +478,7 @@ if (fr.dmm()) {
 	}
 	if (rf is AreaRegion && (! isLinear)) {
 	AreaRegion rft = (AreaRegion)rf;
-	RegionArea _visual = rft._1(renderContext, rf );
+	RegionArea _visual = rft.GetColumnParent(renderContext, rf );
 	wrappingRegion.setParent( _visual );
 	} else {
 	wrappingRegion.setParent( rf );
@@ -499,7 +499,7 @@ block.calculateTraitsRecursively( renderContext, rf.dl );
 /// in that case.
 /// </summary>
 public virtual bool renderIfPageIsFull( XmlContext context ) {
-RegionArea rflow = currentPage._1(currentRegionName, false );
+RegionArea rflow = currentPage.GetRegion(currentRegionName, false );
 if ( rflow == null ) return false;
 rflow.setParent( currentPageSequence );
 bool pageEmpty = false;
@@ -541,9 +541,9 @@ foreach ( StaticContentNode staticContent in statics ){
 	if (!staticContent.HasFlowName()) continue;
 	currentRegionName = staticContent.getProperty( 182 ).getString( staticContent );
 
-	RegionArea region = currentPage._1(currentRegionName, false );
-	// Static content for a region that is not of type _731 on this page's master is skipped.
-	if (region == null || !( region is _731 ) ) {
+	RegionArea region = currentPage.GetRegion(currentRegionName, false );
+	// Static content for a region that is not a static region on this page's master is skipped.
+	if (region == null || !( region is StaticRegionArea ) ) {
 		// skip content for regions not on the current page master
 		continue;
 	}
@@ -581,7 +581,7 @@ foreach ( StaticContentNode staticContent in statics ){
 					}
 					continue;
 				}
-				xmlGobbler._1( context, (IFoEventHandler)context.SaxImpl );
+				xmlGobbler.ProcessNode( context, (IFoEventHandler)context.SaxImpl );
 				
 			}
 		}
@@ -637,7 +637,7 @@ if (sblock != null && sblock.HasFlowName()) {
 						}
 						continue;
 					}
-					xmlGobbler._1( context, (IFoEventHandler)context.SaxImpl );
+					xmlGobbler.ProcessNode( context, (IFoEventHandler)context.SaxImpl );
 					
 				}
 			}
@@ -732,8 +732,8 @@ return currentPageSequence;
 /// </summary>
 public  void addStaticBlockToList( VisitableList blocks, XmlContext context, BlockBox block ) {
 BlockBox fr = block;
-RegionArea rf = currentPage.dty();
-AbstractFoNode wrappingRegion = fr.dmg();
+RegionArea rf = currentPage.GetBodyRegion();
+AbstractFoNode wrappingRegion = fr.findParentNode();
 fr.setParent( wrappingRegion );
 bool isLinear = false;
 String clearFloats = fr.getProperty( 147 ).getString( fr );
@@ -742,7 +742,7 @@ String clearFloats = fr.getProperty( 147 ).getString( fr );
 	}
 if (rf is AreaRegion && (! isLinear)) {
 AreaRegion rft = (AreaRegion)rf;
-RegionArea _visual = rft._1(renderContext, rf );
+RegionArea _visual = rft.GetColumnParent(renderContext, rf );
 wrappingRegion.setParent( _visual );
 } else {
 wrappingRegion.setParent( rf );

@@ -44,24 +44,24 @@ internal abstract class PdfContentObject : ImageBase {
         FontResourceMap b;
         if (usesFonts()) {
             b = new FontResourceMap();
-            b._1(rc, this);
+            b.ApplyFontToItem(rc, this);
             // The font map is added only when it holds entries, and an existing Font entry in the
             // resources is never overwritten.
-            if (!b._1()) {
+            if (!b.IsEmpty()) {
                 if (!resources.HasKey(PdfNames.Font)) {
-                    resources.SetEntry(PdfNames.Font, (PdfValue)b._1(rc));
+                    resources.SetEntry(PdfNames.Font, (PdfValue)b.BuildFontList(rc));
                 }
-                b.efu(rc);
+                b.ApplyResolvedFonts(rc);
             }
         }
         PdfStandardList c;
         // The ProcSet entry is built only once; later writes keep the existing entry.
         if (!resources.HasKey(PdfNames.ProcSet)) {
             c = resources.GetContainer();
-            c._1(PdfNames.ImageBitmap);
-            c._1(PdfNames.ImageColor);
-            c._1(PdfNames.ImageIndexed);
-            if (!c._1()) {
+            c.AddItem(PdfNames.ImageBitmap);
+            c.AddItem(PdfNames.ImageColor);
+            c.AddItem(PdfNames.ImageIndexed);
+            if (!c.GetContainer()) {
                 resources.SetEntry(PdfNames.ProcSet, (PdfValue)c);
             }
         }

@@ -51,18 +51,18 @@ internal class PdfDocumentWriter {
         RenderedDocument renderer = writer.GetRenderer();
         infoDictionary = new PdfDictionary2();
         infoDictionary.setNumber(writer.GetVersion());
-        infoDictionary.addEntry(PdfNames.Producer, (PdfValue)PdfObjectFactory.CreateTextObject(DocumentIdGenerator.GetProducerName(), renderer, (PdfIndirectObject)infoDictionary));
+        infoDictionary.addEntry(PdfNames.Producer, (PdfValue)PdfObjectFactory.CreateTextObject(DocumentIdGenerator.GetProductDescription(), renderer, (PdfIndirectObject)infoDictionary));
         infoDictionary.addEntry(PdfNames.CreationDate, (PdfValue)PdfObjectFactory.CreateDateObject(renderer, (PdfIndirectObject)infoDictionary));
         infoDictionary.addEntry(PdfNames.ModDate, (PdfValue)PdfObjectFactory.CreateDateObject(renderer, (PdfIndirectObject)infoDictionary));
         string value;
         if (renderer != null) {
             value = renderer.getProperty(262).getString(renderer);
-            if (!StringUtil.IsEmpty(value)) {
+            if (!StringUtil.IsNullOrEmpty(value)) {
                 infoDictionary.addEntry(PdfNames.Subject, (PdfValue)PdfObjectFactory.CreateEscapedTextObject(value, renderer, infoDictionary));
             }
 
             value = renderer.getProperty(263).getString(renderer);
-            if (!StringUtil.IsEmpty(value)) {
+            if (!StringUtil.IsNullOrEmpty(value)) {
                 infoDictionary.addEntry(PdfNames.Author, (PdfValue)PdfObjectFactory.CreateEscapedTextObject(value, renderer, infoDictionary));
             }
 
@@ -76,12 +76,12 @@ internal class PdfDocumentWriter {
             }
 
             value = renderer.getProperty(266).getString(renderer);
-            if (!StringUtil.IsEmpty(value)) {
+            if (!StringUtil.IsNullOrEmpty(value)) {
                 infoDictionary.addEntry(PdfNames.Creator, (PdfValue)PdfObjectFactory.CreateEscapedTextObject(value, renderer, infoDictionary));
             }
 
             value = renderer.getProperty(264).getString(renderer);
-            if (!StringUtil.IsEmpty(value)) {
+            if (!StringUtil.IsNullOrEmpty(value)) {
                 infoDictionary.addEntry(PdfNames.Keywords, (PdfValue)PdfObjectFactory.CreateEscapedTextObject(value, renderer, infoDictionary));
             }
 
@@ -233,7 +233,7 @@ internal class PdfDocumentWriter {
         PdfPageObject catalog = Document.GetResourceCatalog();
         this.WriteOutputIntents(Document);
         this.AddRegisteredObjects(Document);
-        if (UA2.SecurityEnableDigitalSigning) {
+        if (RenderingDefaults.SecurityEnableDigitalSigning) {
             this.AddDefaultAppearance(Document);
         }
 
@@ -242,7 +242,7 @@ internal class PdfDocumentWriter {
         // The encryption step also runs for PDF/X and for signing, because those need a document
         // ID; the Encrypt dictionary itself is written only when this flag is true.
         bool encrypted = Document.GetRenderer().getAncestorSpan();
-        if (encrypted || Document.IsFontSubsetting() || UA2.SecurityEnableDigitalSigning) {
+        if (encrypted || Document.IsFontSubsetting() || RenderingDefaults.SecurityEnableDigitalSigning) {
             bool skipDictionary = !encrypted;
             this.WriteEncryption(Document, skipDictionary);
         }
@@ -350,9 +350,9 @@ internal class PdfDocumentWriter {
         appearance.Append(" 0 Tf 0 g");
         PdfString appearanceString = new PdfString(form, appearance.ToString());
         FontResourceMap fonts = writer.GetRenderer().GetSessionState();
-        fonts.RegisterFont(font);
-        fonts.WriteFonts(writer);
-        resources.SetEntry(PdfNames.Font, (PdfValue)fonts.GetFontDictionary(writer));
+        fonts.AddEntry(font);
+        fonts.ApplyResolvedFonts(writer);
+        resources.SetEntry(PdfNames.Font, (PdfValue)fonts.BuildFontList(writer));
         form.addEntry(PdfNames.DefaultResources, (PdfValue)resources);
         new PdfString(form, "/" + font.getUniqueName() + " 0 Tf 0 g ");
         form.addEntry(PdfNames.DefaultAppearance, (PdfValue)appearanceString);

@@ -176,7 +176,7 @@ class PdfEncryption
 		cipher.KeySchedule(md2, 5, state);
 		
 		byte[] output2 = (byte[]) paddedPassword.Clone();
-        cipher._2(output2, output2.Length, state);
+        cipher.Crypt(output2, output2.Length, state);
 		
 		this.o = output2;
 	}
@@ -192,7 +192,7 @@ class PdfEncryption
 		byte[] output2 = new byte[passwordPadding.Length];
 		Array.Copy(passwordPadding, 0, output2, 0, passwordPadding.Length);
 		
-        cipher._2(output2, output2.Length, state);
+        cipher.Crypt(output2, output2.Length, state);
 		u = output2;
 	}
 
@@ -221,7 +221,7 @@ class PdfEncryption
         Rc4Cipher.RC4State state = new Rc4Cipher.RC4State();
         Rc4Cipher cipher = new Rc4Cipher();
         cipher.KeySchedule(b1, b1.Length, state);
-        cipher._2(data, data.Length, state);
+        cipher.Crypt(data, data.Length, state);
         return data;
     }
 

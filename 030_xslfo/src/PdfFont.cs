@@ -22,7 +22,7 @@ internal class PdfFont : PdfSimpleFont, IPdfWritable, ICloneable, IFontSubset
     public PdfFont(CachedFontRecord based)
         : base(based)
     {
-        descendantFont = new CidFontType2(based.GetFontData());
+        descendantFont = new CidFontType2(based.GetDefinition());
         cidSystemInfo = new CidSystemInfo();
         // Supplement 0 is written into the CIDSystemInfo for both the descendant and the CMap.
         cidSystemInfo.Supplement = 0;
@@ -56,7 +56,7 @@ internal class PdfFont : PdfSimpleFont, IPdfWritable, ICloneable, IFontSubset
         // Output order is the ToUnicode stream, then the descendant font's objects, then this
         // font.
         pdfCode.Add(new PdfObjectEntry(rc, toUnicode));
-        AreaListUtil.AppendAll(pdfCode, descendantFont.render(rc));
+        AreaListUtil.addAll(pdfCode, descendantFont.render(rc));
         pdfCode.Add(new PdfObjectEntry(rc, this));
         return pdfCode;
     }

@@ -1,3 +1,4 @@
+using xslfo;
 using System;
 using System.Collections;
 using System.IO;
@@ -83,7 +84,7 @@ internal class PdfPage : PdfDictionary2
 		this.EmitFragments(a, f);
 		// Page-master sizes are in thousandths of a point; a width of 595000 becomes a 595 point
 		// MediaBox.
-		float[] array = new float[4] { 0.0f, 0.0f, (float)((PageMasterContainer)page).PageMaster.Width / 1000f, (float)((PageMasterContainer)page).PageMaster.Height / 1000f };
+		float[] array = new float[4] { 0.0f, 0.0f, (float)((PageMasterContainer)page).PageMaster.Start / 1000f, (float)((PageMasterContainer)page).PageMaster.End / 1000f };
 		addEntry(PdfNames.MediaBox, (PdfValue)new PdfFloatArray(array));
 		if (a.IsFontSubsetting())
 		{
@@ -147,9 +148,9 @@ internal class PdfPage : PdfDictionary2
 		addEntry(PdfNames.Contents, new PdfIndirectRef(e));
 		addEntry(PdfNames.Parent, new PdfIndirectRef(c));
 		b.Add(new PdfObjectEntry(a, (PdfIndirectObject)this));
-		// Fonts are written here after EmitFragments already called WriteFonts, so WriteFonts runs
+		// Fonts are written here after EmitFragments already called ApplyResolvedFonts, so it runs
 		// twice per page.
-		f.WriteFonts(a);
+		f.ApplyResolvedFonts(a);
 	}
 
 	/// <summary>
@@ -185,15 +186,15 @@ internal class PdfPage : PdfDictionary2
 		}
 		// Words must be collected separately because they live in the words array until
 		// WriteStream copies them into items.
-		fonts.CollectAll(output, this.items);
+		fonts.ApplyFontsToList(output, this.items);
 		for (int i = 0; i < this.wordCount; i++)
 		{
-			fonts.Collect(output, this.words[i]);
+			fonts.ApplyFontToItem(output, this.words[i]);
 		}
 		this.CollectImageResources(output, procSet);
 		if (!fonts.IsEmpty())
 		{
-			this.resources.SetEntry(PdfNames.Font, (PdfValue)fonts.CreateFontDictionary(output));
+			this.resources.SetEntry(PdfNames.Font, (PdfValue)fonts.BuildFontList(output));
 		}
 		if (!this.xObjects.GetContainer())
 		{
@@ -271,7 +272,7 @@ internal class PdfPage : PdfDictionary2
 
 	public void EmitFragments(PdfWriter output, FontResourceMap fonts)
 	{
-		fonts.WriteFonts(output);
+		fonts.ApplyResolvedFonts(output);
 	}
 
 	public PdfDictionary GetImageResources()

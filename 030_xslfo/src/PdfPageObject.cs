@@ -117,7 +117,7 @@ internal class PdfPageObject : PdfDictionary2 {
         if (namedDestinations == null) {
             namedDestinations = new NamedDestinationWriter(writer.GetRenderer());
         }
-        if (xslfo.UA2.LinkToFirstPageOfIDBlockNotLast && IsLinkTargetRegistered(name)) {
+        if (xslfo.RenderingDefaults.LinkToFirstPageOfIDBlockNotLast && IsLinkTargetRegistered(name)) {
             return;
         }
         PdfObjectList destination = new PdfObjectList();
@@ -127,7 +127,7 @@ internal class PdfPageObject : PdfDictionary2 {
         destination.AddItem(new PdfInteger(y + 50f));
         destination.AddItem(PdfNull.Instance);
         namedDestinations.AddDestination(name, destination);
-        if (xslfo.UA2.LinkToFirstPageOfIDBlockNotLast && x != 0f && y != 0f) {
+        if (xslfo.RenderingDefaults.LinkToFirstPageOfIDBlockNotLast && x != 0f && y != 0f) {
             if (registeredTargets == null) {
                 registeredTargets = new xslfo.collections.GenericMap();
             }
@@ -263,5 +263,48 @@ internal class PdfPageObject : PdfDictionary2 {
         foreach (PdfPageObject2 renderable in renderables) {
             renderable.makePDFObjects(output, outputObjects);
         }
+    }
+    /// <summary>
+    /// Finishes the document catalog and queues it with everything it refers to: forward
+    /// references are laid out now that the page count is known, the page tree is closed, the fonts (each
+    /// subset first), the page-level renderables, the outline tree (attachments get outline
+    /// entries too), the named destinations behind a /Names dictionary, and the page mode. The
+    /// catalog is queued last, after all its entries are set, because an entry is serialised
+    /// when it is queued.
+    /// </summary>
+    public void WriteCatalog(PdfWriter output) {
+        LayoutBorders(output);
+        outputObjects.AddRange(pages.SetNumberFromWriter(output));
+        RenderFonts(output);
+        RenderRenderables(output);
+        AddAttachmentOutlines();
+        outlines.MakeObjects(output, outputObjects, this);
+        if (namedDestinations != null) {
+            namedDestinations.setNumber(output.GetVersion());
+            PdfDictionary2 names = new PdfDictionary2(output.GetVersion());
+            names.addEntry(PdfNames.Destinations, new PdfIndirectRef(namedDestinations));
+            addEntry(PdfNames.Names, new PdfIndirectRef(names));
+            namedDestinations.AddDestinations(output, outputObjects);
+            outputObjects.Add(new PdfObjectEntry(output, names));
+        }
+        RenderedDocument document = output.GetRenderer();
+        PageModeValue mode = document != null ? document.GetPageMode() : PageModeValue.None;
+        switch (mode) {
+            case PageModeValue.Bookmarks:
+                addEntry(PdfNames.PageMode, (PdfValue)PdfNames.UseOutlines);
+                break;
+            case PageModeValue.Thumbs:
+                addEntry(PdfNames.PageMode, (PdfValue)PdfNames.UseThumbs);
+                break;
+            case PageModeValue.FullScreen:
+                addEntry(PdfNames.PageMode, (PdfValue)PdfNames.FullScreen);
+                break;
+            default:
+                if (HasOutlines()) {
+                    addEntry(PdfNames.PageMode, (PdfValue)PdfNames.UseOutlines);
+                }
+                break;
+        }
+        outputObjects.Add(new PdfObjectEntry(output, this));
     }
 }

@@ -34,7 +34,7 @@ internal class PdfPageObject3 : PdfContentObject, IFontCollector, IFileBacked {
         // A number of zero means none has been assigned yet, so one is taken from the writer on
         // first render.
         if (getNumber() == 0) {
-            setNumber(rc.GetRenderOptions()._1());
+            setNumber(rc.GetRenderOptions().Next());
         }
         if ((object)children != null) {
             PdfIndirectObject c;
@@ -44,7 +44,7 @@ internal class PdfPageObject3 : PdfContentObject, IFontCollector, IFileBacked {
                 if (b is PdfIndirectObject) {
                     c = (PdfIndirectObject)b;
                     if (c.getNumber() == 0) {
-                        c.setNumber(rc.GetRenderOptions()._1());
+                        c.setNumber(rc.GetRenderOptions().Next());
                     }
                     a.AddRange(c.getRenderedObjects(rc));
                 }
@@ -64,7 +64,7 @@ internal class PdfPageObject3 : PdfContentObject, IFontCollector, IFileBacked {
         if (fontResources == null) {
             return;
         }
-        xslfo.collections.GenericMap a = fontResources.eft();
+        xslfo.collections.GenericMap a = fontResources.GetEntries();
         System.Collections.DictionaryEntry b;
         object c, d;
         System.Collections.IDictionaryEnumerator e = a.GetEnumerator();

@@ -1,3 +1,4 @@
+using xslfo;
 using System;
 using System.Collections;
 using System.IO;
@@ -12,7 +13,7 @@ using xslfo.utils.security;
 /// its byte count to bytesWritten, so anything that writes to output directly must update that
 /// count too.
 /// </summary>
-internal class PdfWriter
+internal partial class PdfWriter
 {
     private PropertyFactory propertyFactory;
     private LayoutBlock pageResources;
@@ -28,7 +29,7 @@ internal class PdfWriter
     private VisitableList indexStarts;
     private VisitableList openRanges;
     private TableBorderResolver borderResolver;
-    private LayoutMetrics layoutMetrics;
+    private TableBorderResolver2 layoutMetrics;
     private SpacingState spacingState;
     private TextLineAligner lineAligner;
     private BoxAlignmentAdjuster alignmentAdjuster;
@@ -94,7 +95,7 @@ internal class PdfWriter
         indexStarts = new VisitableList();
         openRanges = new VisitableList();
         borderResolver = new TableBorderResolver();
-        layoutMetrics = new LayoutMetrics();
+        layoutMetrics = new TableBorderResolver2();
         spacingState = new SpacingState();
         lineAligner = new TextLineAligner();
         alignmentAdjuster = new BoxAlignmentAdjuster();
@@ -497,11 +498,11 @@ internal class PdfWriter
         if (image == null)
         {
             ImageConstants loader = new ImageConstants(100f, dpi, attributes);
-            image = loader.Load(this, url);
+            image = loader.LoadImage(this, url);
             if (image != null)
             {
-                image.SetUrl(url);
-                image.SetName(url);
+                image.setPath(url);
+                image.setSourceName(url);
                 if (attributes != null && attributes.Contains("ibex:anti-alias"))
                 {
                     string antiAlias = attributes.getString("ibex:anti-alias");
@@ -524,11 +525,11 @@ internal class PdfWriter
     public LoadedImage LoadImageFromData(string url, string data, int dpi)
     {
         ImageConstants loader = new ImageConstants(100f, dpi, null);
-        LoadedImage image = loader.LoadFromData(this, url, data);
+        LoadedImage image = loader.LoadImageFromStream(this, url, data);
         if (image != null)
         {
-            image.SetUrl(url);
-            image.SetName(url);
+            image.setPath(url);
+            image.setSourceName(url);
             document.CacheImage(image, dpi);
         }
         return image;
@@ -971,7 +972,7 @@ internal class PdfWriter
         return borderResolver;
     }
 
-    public LayoutMetrics GetLayoutMetrics()
+    public TableBorderResolver2 GetLayoutMetrics()
     {
         return layoutMetrics;
     }
@@ -1021,7 +1022,7 @@ internal class PdfWriter
         VisitableList ranges = GetOrCreateIndexRange(name);
         VisitableList reversed = new VisitableList(ranges);
         reversed.Reverse();
-        foreach (IndexRange range in reversed)
+        foreach (PageRange range in reversed)
         {
             if (range.isOpenEnded())
             {
@@ -1037,7 +1038,7 @@ internal class PdfWriter
             return;
         }
         VisitableList ranges = GetOrCreateIndexRange(name);
-        IndexRange range = new PageIndexRange(page);
+        PageRange range = new OpenPageRange(page);
         ranges.AddItem(range);
     }
 
@@ -1048,7 +1049,7 @@ internal class PdfWriter
             return;
         }
         VisitableList ranges = GetOrCreateIndexRange(name);
-        IndexRange range = new IdIndexRange(id, page);
+        PageRange range = new IdPageRange(id, page);
         ranges.AddItem(range);
     }
 
@@ -1063,7 +1064,7 @@ internal class PdfWriter
         }
         VisitableList ranges = GetOrCreateIndexRange(name);
         bool found = false;
-        foreach (IndexRange range in ranges)
+        foreach (PageRange range in ranges)
         {
             if (range.isRangeForId(id))
             {

@@ -152,7 +152,7 @@ class PngImageReader : ImageLoader
         int _colorType = readNextByte();
         // Colour type bits: 1 is palette, 2 is colour, 4 is alpha.
         info._1((_colorType & 1) != 0);
-        ((LoadedImage)info)._1((_colorType & 2) != 0);
+        ((LoadedImage)info).setForceImageData((_colorType & 2) != 0);
         info._2((_colorType & 4) != 0);
         int _compressionMethod = readNextByte();
         if (_compressionMethod != 0)
@@ -186,8 +186,8 @@ class PngImageReader : ImageLoader
         info._1(info._6(), dpiY);
         info._2(info.dlv(), dpiX);
         info._3(info.getBitsPerComponent());
-        ((LoadedImage)info)._1(imageData.ToArray());
-        ((LoadedImage)info)._1(2);
+        ((LoadedImage)info).setData(imageData.ToArray());
+        ((LoadedImage)info).setFilterType((_798)2);
 
         // if we dont want transparent layers we should convert this image to JPEG
         if (convertPNGToJPEG)
@@ -294,8 +294,8 @@ class PngImageReader : ImageLoader
         info._1(height, dpiY);
         info._2(width, dpiX);
         info._3(1);
-        ((LoadedImage)info)._1(Data);
-        ((LoadedImage)info)._1(3);
+        ((LoadedImage)info).setData(Data);
+        ((LoadedImage)info).setFilterType((_798)3);
 
         info._4(false);
         info._5(false);

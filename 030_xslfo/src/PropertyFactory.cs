@@ -93,8 +93,8 @@ internal class PropertyFactory : PropertyTableBase
       }
     ConstructorInfo c = (ConstructorInfo) PropertyConstructors[a];
     if (c == null)
-      { if (a >= 0 && a < PropertyNames._1.Length)
-          { torbera.logging.Logger.getLogger().severe ("The attribute '" + PropertyNames._1 [a] + "' is not supported");
+      { if (a >= 0 && a < global::PropertyNames.Names.Length)
+          { torbera.logging.Logger.getLogger().severe ("The attribute '" + global::PropertyNames.Names [a] + "' is not supported");
           }
         return null;
       }
@@ -116,8 +116,8 @@ internal class PropertyFactory : PropertyTableBase
   public xslfo.properties.Property CreateWriterProperty(int a)
   { ConstructorInfo b = (ConstructorInfo) PropertyConstructors[a];
     if (b == null)
-      { if (a >= 0 && a < PropertyNames._1.Length)
-          { torbera.logging.Logger.getLogger().severe ("The attribute '" + PropertyNames._1 [a] + "' is not supported");
+      { if (a >= 0 && a < global::PropertyNames.Names.Length)
+          { torbera.logging.Logger.getLogger().severe ("The attribute '" + global::PropertyNames.Names [a] + "' is not supported");
           }
         return null;
       }
@@ -140,8 +140,8 @@ internal class PropertyFactory : PropertyTableBase
   public override xslfo.properties.Property makeSingleSharedInstance(int id) {
     ConstructorInfo b = (ConstructorInfo) PropertyConstructors[id];
     if (b == null) {
-      if (id >= 0 && id < PropertyNames._1.Length) {
-        torbera.logging.Logger.getLogger().severe ("The attribute '" + PropertyNames._1 [id] + "' is not supported");
+      if (id >= 0 && id < global::PropertyNames.Names.Length) {
+        torbera.logging.Logger.getLogger().severe ("The attribute '" + global::PropertyNames.Names [id] + "' is not supported");
       }
       return null;
     }

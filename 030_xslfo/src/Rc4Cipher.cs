@@ -42,4 +42,25 @@ class Rc4Cipher
 		}
 		return;
 	}
+
+	/// <summary>
+	/// RC4 keystream generation: each of the first length bytes of data is XORed in place with the
+	/// next keystream byte. The state carries on, so successive calls continue the stream.
+	/// Encryption and decryption are the same operation.
+	/// </summary>
+	public void Crypt(byte[] data, int length, RC4State state)
+	{
+		byte[] s = state.Sbox;
+		int i = state.IndexI;
+		int j = state.IndexJ;
+		for (int k = 0; k < length; k++)
+		{
+			i = (i + 1) & 0xFF;
+			j = (j + s[i]) & 0xFF;
+			Swap(ref s[i], ref s[j]);
+			data[k] ^= s[(s[i] + s[j]) & 0xFF];
+		}
+		state.IndexI = (byte)i;
+		state.IndexJ = (byte)j;
+	}
 }

@@ -12,7 +12,7 @@ class RectangleBlock
         blockSize = topLeft.Y - bottomRight.Y;
         xPosition = topLeft.X;
         yPosition = topLeft.Y;
-        layoutTraits.czk = color;
+        layoutTraits.Color = color;
     }
     
     public RectangleBlock(PdfWriter rc, IntPoint topLeft, IntPoint bottomRight, ColorValue color, int prior)
@@ -21,7 +21,7 @@ class RectangleBlock
         blockSize = topLeft.Y - bottomRight.Y;
         xPosition = topLeft.X;
         yPosition = topLeft.Y;
-        layoutTraits.czk = color;
+        layoutTraits.Color = color;
         // Only this overload sets pageBase.
         pageBase = prior;
     }

@@ -145,7 +145,7 @@ internal partial class RegionArea : FormattingObject, IBordered, IPositioned, ID
       {
          int depth = block.getEstimatedDepth();
          totalDepth += depth;
-         if (block.IsRepeated())
+         if (block.isFlagOne())
          {
             lastBlockDepth = depth;
          }

@@ -54,7 +54,7 @@ class RegionLayoutManager : AreaPositionCalculator, ILayoutable {
             overflowBlocks.Insert( 0, (BlockBox)topBlocks.RemoveLast() );
             FormattingObject previous = (FormattingObject)topBlocks.PeekLast();
             if ( previous.getParent() != null ) {
-                previous._2( previous.getParent().dl );
+                previous.calculateTraits( previous.getParent().dl );
             }
             return;
         }
@@ -79,13 +79,13 @@ class RegionLayoutManager : AreaPositionCalculator, ILayoutable {
             }
                 
             if ( _forceOneLine ) {
-                // The checks of dij and dia decide whether the move pass below runs.
-                if ( ! candidate.dij()  ) 
+                // The checks of hasBeenSplit and hasContinuation decide whether the move pass below runs.
+                if ( ! candidate.hasBeenSplit()  ) 
                 {
                     _handled = true;
                     break;
                 }
-                if ( ! candidate.dia()  ) 
+                if ( ! candidate.hasContinuation()  ) 
                 {
                     break;
                 }

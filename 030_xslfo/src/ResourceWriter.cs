@@ -32,11 +32,11 @@ internal class ResourceWriter : PdfWriter
         {
             return stream;
         }
-        stream = ImageStreamFactory.Create(this, image);
+        stream = ShadingObjectFactory.Create(this, image);
         stream.SetNumberFromReference(GetRenderOptions());
         // The image's raw data is dropped once the stream exists, so the image cannot be encoded
         // again. The cache lookup above is what prevents that from being needed.
-        image.SetImageData(null);
+        image.setData(null);
         resourceCache.setObject(image, stream);
         return stream;
     }

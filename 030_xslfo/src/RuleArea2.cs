@@ -46,7 +46,7 @@ internal class RuleArea2 : PositionedArea, IWriterProvider {
 
 	public static RuleArea2 Create(PdfWriter a, int b, int c, int d, int e, int f, int h, ColorValue n) {
 		RuleArea2 o = new RuleArea2(a);
-		o.layoutTraits.czk = n;
+		o.layoutTraits.Color = n;
 		o.usesOffsets = false;
 		o.startInline = b;
 		o.endInline = d;
@@ -71,7 +71,7 @@ internal class RuleArea2 : PositionedArea, IWriterProvider {
 
 	public static RuleArea2 CreateAbsolute(PdfWriter a, int b, int c, int d, int e, int f, int h, ColorValue n) {
 		RuleArea2 o = new RuleArea2(a);
-		o.layoutTraits.czk = n;
+		o.layoutTraits.Color = n;
 		o.usesOffsets = true;
 		o.originX = b;
 		o.endX = d;

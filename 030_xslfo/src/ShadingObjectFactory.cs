@@ -1,3 +1,4 @@
+using xslfo;
 using torbera.logging;
 using torbera.exceptions;
 using xslfo.util;
@@ -75,7 +76,7 @@ internal class ImageXObjectBuilder : ShadingBuilderBase {
 
         byte[] cfeMetaData = obj.GetPalette();
         if (cfeMetaData != null){
-            cfeMetadata.SetData(obj.GetPalette());
+            cfeMetadata.WriteBytes(obj.GetPalette());
         }
         if (obj.IsIndexed()){
             imageObject.addEntry(PdfNames.ColorSpace, filter);
@@ -107,7 +108,7 @@ internal class IndexedImageBuilder : ShadingBuilderBase{
 
         byte[] cfeMetaData = ((PalettedImage)obj).GetPaletteBytes();
         if (cfeMetaData != null){
-            cfeMetadata.SetData(((PalettedImage)obj).GetPaletteBytes());
+            cfeMetadata.WriteBytes(((PalettedImage)obj).GetPaletteBytes());
         }
         if (obj.IsIndexed()){
             imageObject.addEntry(PdfNames.ColorSpace, filter);
@@ -139,7 +140,7 @@ internal class MaskImageBuilder : ShadingBuilderBase {
 
         byte[] cfeMetaData = ((PalettedImage)obj).GetPaletteBytes();
         if (cfeMetaData != null){
-            cfeMetadata.SetData(((PalettedImage)obj).GetPaletteBytes());
+            cfeMetadata.WriteBytes(((PalettedImage)obj).GetPaletteBytes());
         }
         if (obj.IsIndexed()){
             imageObject.addEntry(PdfNames.ColorSpace, filter);

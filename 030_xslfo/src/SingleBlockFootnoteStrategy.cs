@@ -22,7 +22,7 @@ class SingleBlockFootnoteStrategy : PageBreakStrategy
 		splitContext.IsFixed = false;
         splitContext.RenderContext = context.context;
 		
-		BlockBox newBlockToReplaceOldWithPreProcessing = box.dmp(splitContext);
+		BlockBox newBlockToReplaceOldWithPreProcessing = box.getArea(splitContext);
 
 		if (newBlockToReplaceOldWithPreProcessing != null)
 		{

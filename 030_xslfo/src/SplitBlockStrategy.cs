@@ -39,7 +39,7 @@ class SplitBlockStrategy : PageBreakStrategy
                 splitContext.RenderContext = context.context;
                 
 				
-				BlockBox newBlockToReplaceOldWithPreProcessing = box.dmp(splitContext);
+				BlockBox newBlockToReplaceOldWithPreProcessing = box.getArea(splitContext);
 				
 				bool canContinue = false;
 				if (newBlockToReplaceOldWithPreProcessing != null)

@@ -14,7 +14,7 @@ using xslfo.texts;
 /// <summary> Glyph Name to unicode index:
 /// see http://partners.adobe.com/public/developer/opentype/index_glyph.html
 /// </summary>
-internal class StandardEncoding : _208
+internal class StandardEncoding : FontEncoding
 {
 	
 	/// <summary>

@@ -114,7 +114,7 @@ class StaticContentNode : AbstractFoNode,IChildList,ContainerWrapper
 							}
 							else
 							{
-								dcs._1(context, (IFoEventHandler) context.SaxImpl);
+								dcs.ProcessNode(context, (IFoEventHandler) context.SaxImpl);
 							}
 						}
 					}

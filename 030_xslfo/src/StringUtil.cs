@@ -1,6 +1,6 @@
 using System;
 
-using Ibex.Collections;
+using xslfo.collections;
 
 using torbera;
 using torbera.images;

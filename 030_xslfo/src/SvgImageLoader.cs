@@ -8,7 +8,7 @@ using System.Reflection;
 /// Renders SVG data to a raster image through the SharpVectors assemblies. They are loaded by
 /// reflection so that SVG support stays optional.
 /// </summary>
-class SvgImageLoader : JpegImage
+partial class SvgImageLoader : JpegImage
 {
     public static string CssAssemblyName = "SharpVectorCss.dll";
     public static string ObjectModelAssemblyName = "SharpVectorObjectModel.dll";
@@ -225,7 +225,7 @@ class SvgImageLoader : JpegImage
             System.Drawing.Bitmap image = (Bitmap)property.GetValue(renderer, null);
 
             // Rescale the rendered image to the requested resolution.
-            int newResHorizontal = ((ImageSizing)this)._1( );
+            int newResHorizontal = ((ImageSizing)this).GetDpi( );
             // -1 means no target resolution, so the rendered bitmap is used as it is.
             if (newResHorizontal != -1)
             {
@@ -251,7 +251,7 @@ class SvgImageLoader : JpegImage
 
                 image = src;
             }
-            Data = this._1(rc, image);
+            Data = this.EncodeJpeg(rc, image);
         }
         catch (Exception e)
         {

@@ -42,11 +42,11 @@ class SvgImagePlugin : ImageLoader
            if (fileName.StartsWith("inline-svg-"))
            {
                String svgText = System.Text.Encoding.UTF8.GetString(Data, 0, Data.Length);
-               stream = reader._1(svgText);
+               stream = reader.Render(svgText);
            }
            else
            {
-               VisitableList baseUris = rc.GetRenderer().dvw();
+               VisitableList baseUris = rc.GetRenderer().GetBaseUris();
                // Base URIs are tried in order, and the first one that yields a stream wins. A bad
                // URI or a failed read just moves on to the next.
                for (IEnumerator e = ((IEnumerable)baseUris).GetEnumerator(); e.MoveNext(); )
@@ -55,7 +55,7 @@ class SvgImagePlugin : ImageLoader
                    try
                    {
                        Uri uri = new Uri(baseUri);
-                       stream = reader._1(uri, fileName);
+                       stream = reader.Render(uri, fileName);
                        if (stream != null)
                        {
                            break;
@@ -72,14 +72,14 @@ class SvgImagePlugin : ImageLoader
            }
            SvgImageResult image = new SvgImageResult();
            image._1(stream);
-           image._1(reader.ecl());
-           image._1(reader.eck(), reader._2());
+           image._1(reader.GetFontResources());
+           image._1(reader.GetWidth(), reader.GetHeight());
            result = image;
        }
-       catch (SvgException e)
+       catch (SharpVectors.Dom.Svg.SvgException e)
        {
            // SVG errors are logged with their type, and the image is dropped by returning null.
-           switch (e._1())
+           switch (e.Type)
            {
                case SharpVectors.Dom.Svg.SvgExceptionType.SvgWrongTypeErr:
 

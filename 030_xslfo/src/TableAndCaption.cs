@@ -47,6 +47,14 @@ class TableAndCaption : BlockBox, IChildContainer, System.ICloneable, IWriterPro
 	{
 		return table;
 	}
+	public override void performPostLayoutExpansionAndAlignment(PdfWriter rc)
+	{
+		applyRelativePosition();
+		if (caption != null)
+			caption.performPostLayoutExpansionAndAlignment(rc);
+		if (table != null)
+			table.performPostLayoutExpansionAndAlignment(rc);
+	}
 	/// <summary>
 	/// Also makes this object the caption's parent; null clears the caption without touching any
 	/// parent link.
@@ -167,7 +175,7 @@ class TableAndCaption : BlockBox, IChildContainer, System.ICloneable, IWriterPro
 		{
 			orientationOfParent = applyReferenceOrientation(orientationOfParent);
 		}
-		calculateOwnTraits(orientationOfParent);
+		calculateTraits(orientationOfParent);
 		if (caption != null)
 		{
 			caption.calculateTraitsRecursively(rc, orientationOfParent);
@@ -280,6 +288,34 @@ class TableAndCaption : BlockBox, IChildContainer, System.ICloneable, IWriterPro
 		else
 			recalcBpdFromParent(rc);
 	}
+	// The block-progression-dimension (or height) when it is set, else null.
+	private xslfo.properties.Property getSpecifiedBpd()
+	{
+		xslfo.properties.Property p = null;
+		if (isPropertySpecified(97))
+			p = getProperty(97);
+		else if (isPropertySpecified(100))
+			p = getProperty(100);
+		if (p is CompoundProperty)
+			p = p.get(281);
+		return p;
+	}
+	private bool isAutoBpd()
+	{
+		xslfo.properties.Property p = getSpecifiedBpd();
+		return p == null || p.isAuto();
+	}
+	private int getBorderAndPaddingBpd()
+	{
+		return getNonContentExtent();
+	}
+	// A set height is resolved against the parent (percentages refer to its block size).
+	private void recalcBpdFromParent(PdfWriter rc)
+	{
+		xslfo.properties.Property p = getSpecifiedBpd();
+		if (p != null)
+			blockSize = p.getMps(this);
+	}
 	public bool allChildrenHaveKeepWithNext()
 	{
 		return (table != null) && table.allChildrenHaveKeepWithNext();
@@ -323,11 +359,11 @@ class TableAndCaption : BlockBox, IChildContainer, System.ICloneable, IWriterPro
 
 		int space = spacing.resolvedSpace;
 		child.spaceAfter = space;
-		AreaPositionCalculator.positionChild(pc, blockProgressionDirection, controllingReferenceArea, this, child, offset, 1);
+		AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, this, child, offset, 1);
 
 		SpaceResolver space_ = spacing.CreateNested(child);
 
-		child.positionChildBlocks(pc, controllingReferenceArea, child.resetCachedFlags(), child.shouldDiscardOverflow(pc.Context), space_);
+		child.positionChildBlocks(pc, controllingReferenceArea, child.resetCachedFlags(), child.clipsOverflow(pc.Context), space_);
 		spacing.ApplySpaceAfter(pc.Context, space_, child);
 	}
 	/// <summary>
@@ -483,7 +519,7 @@ class TableCellHandler : FoElementHandler
 	{
 		TableRow child = new TableRow(context.Renderer);
 		child.setParent(context.GetFlowArea());
-		tableSection.AddChild(child);
+		tableSection.add(child);
 		return child;
 	}
 	public override void start(XmlContext context, xslfo.collections.GenericMap attrs)
@@ -491,7 +527,7 @@ class TableCellHandler : FoElementHandler
 		bool needNewParent = false;
 
 		// The cell must be inside a body, header or footer; otherwise parsing stops with an error.
-		TableBody tableSection = (TableBody) context.SaxImpl.findEnclosing(precedingFormattingObjects);
+		TableBody tableSection = (TableBody) context.SaxImpl.FindObjectOfType(precedingFormattingObjects);
 		if (tableSection == null)
 		{
 			throw new TORBERAException(context.GetLocationInfo() + " Found a fo:table-cell not contained in a fo:table-body or fo:table-header or fo:table-footer");
@@ -499,7 +535,7 @@ class TableCellHandler : FoElementHandler
 
 		// A row is searched for only up to the nearest table or section, so a row from an outer
 		// table is not used.
-		TableRow parent = (TableRow) context.SaxImpl.findEnclosing(argtypes, FOTypes);
+		TableRow parent = (TableRow) context.SaxImpl.FindObjectOfTypeExcluding(argtypes, FOTypes);
 		if (parent == null)
 		{
 			needNewParent = true;
@@ -530,7 +566,7 @@ class TableCellHandler : FoElementHandler
 		}
 
 		child.setParent(context.GetFlowArea());
-		parent.AddCell(child);
+		parent.PlaceCell(child);
 		context.SetFlowArea(child);
 	}
 	public override void end(XmlContext context)
@@ -570,7 +606,7 @@ class TableColumnHandler : FoElementHandler
 
 	public override void start(XmlContext context, xslfo.collections.GenericMap attrs)
 	{
-		TableBlock tableObject = (TableBlock) context.SaxImpl.findEnclosing(typeof(TableBlock));
+		TableBlock tableObject = (TableBlock) context.SaxImpl.FindObjectOfType(typeof(TableBlock));
 		if (tableObject == null)
 		{
 			throw new TORBERAException(context.GetLocationInfo() + " Found a fo:table-column not contained in a fo:table");

@@ -78,6 +78,24 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
             totalColumnWidth += columnWidths[c];
         }
     }
+    /// <summary>Resolved reference orientation of the table's parent (0 when it has none).</summary>
+    public Orientation parentTraits {
+        get { FormattingObject p = getParent(); return p != null ? p.dl : Orientation.Rotate0; }
+    }
+    /// <summary>True when every row of every body, the header and the footer has been closed.</summary>
+    public bool areChildrenComplete() {
+        VisitableList sections = new VisitableList();
+        if (header != null) sections.Add(header);
+        foreach (TableBody b in bodies) sections.Add(b);
+        if (footer != null) sections.Add(footer);
+        foreach (TableBody b in sections) {
+            ListNode n = b.GetRowList().GetHeadNode();
+            for (; n != null; n = n.Next) {
+                if (n.Value != null && !n.Value.isMarked) return false;
+            }
+        }
+        return true;
+    }
     public TableHeader GetHeader() {
         return header;
     }
@@ -154,7 +172,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
             if (d != null) {
                 PageLayoutState e = new PageLayoutState(context);
                 e.PageCount = a;
-                TableBody f = (TableBody)d.dmp(e);
+                TableBody f = (TableBody)d.getArea(e);
                 if (f != null) {
                     c.AddRow(f);
                     a -= f.getBlockProgressionDimension();
@@ -242,7 +260,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
                 // A column number below 1 is logged and clamped to 1.
                 if (c < 1) {
                     e = new System.Text.StringBuilder();
-                    e.Append("fo:table-column").Append(" element has invalid ").Append(PropertyNames._1[202]).Append(" attribute '").Append(c).Append("'");
+                    e.Append("fo:table-column").Append(" element has invalid ").Append(PropertyNames.Names[202]).Append(" attribute '").Append(c).Append("'");
                     torbera.logging.Logger.getLogger().warning(e.ToString());
                     c = 1;
                 }
@@ -261,8 +279,8 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         }
         TableElementBase b = null;
         // Border resolution can be switched off globally.
-        if (!xslfo.UA2.DisableBorderResolution) {
-            if (AreaUtil._2(this)) {
+        if (!xslfo.RenderingDefaults.DisableBorderResolution) {
+            if (AreaUtil.IsCollapsingBorder(this)) {
                 b = a.GetStateManager();
             } else {
                 b = a.GetLayoutMetrics();
@@ -324,10 +342,10 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
     }
     public override void calculateTraitsRecursively(PdfWriter rc, Orientation orientationOfParent) {
         orientationOfParent = applyReferenceOrientation(orientationOfParent);
-        ((FormattingObject)this)._2(orientationOfParent);
+        ((FormattingObject)this).calculateTraits(orientationOfParent);
         if ((object)columns != null) {
             foreach (TableColumnArea a in columns) {
-                ((FormattingObject)a)._2(orientationOfParent);
+                ((FormattingObject)a).calculateTraits(orientationOfParent);
             }
         }
         if (header != null) {
@@ -385,16 +403,16 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         // goes last.
         if (header != null) {
             header.recalcBpdIfUnlocked(pc.Context);
-            AreaPositionCalculator._1(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)header, a, 1);
+            AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)header, a, 1);
             b = spacing.CreateNested(header);
-            header.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)header).resetCachedFlags(), header.dmr(pc.Context), b);
+            header.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)header).resetCachedFlags(), header.clipsOverflow(pc.Context), b);
             a += header.blockSize;
         }
         SpaceResolver d;
         foreach (TableBody c in bodies) {
-            AreaPositionCalculator._1(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)c, a, 1);
+            AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)c, a, 1);
             d = spacing.CreateNested(c);
-            c.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)c).resetCachedFlags(), c.dmr(pc.Context), d);
+            c.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)c).resetCachedFlags(), c.clipsOverflow(pc.Context), d);
             spacing.ApplySpaceAfter(pc.Context, d, c);
             a += c.blockSize;
         }
@@ -402,9 +420,9 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
             SpaceResolver e;
             if (footer != null) {
                 footer.recalcBpdIfUnlocked(pc.Context);
-                AreaPositionCalculator._1(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)footer, a, 1);
+                AreaPositionCalculator.positionChild(pc, dl, controllingReferenceArea, (FormattingObject)this, (BlockBox)footer, a, 1);
                 e = spacing.CreateNested(footer);
-                footer.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)footer).resetCachedFlags(), footer.dmr(pc.Context), e);
+                footer.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)footer).resetCachedFlags(), footer.clipsOverflow(pc.Context), e);
                 spacing.ApplySpaceAfter(pc.Context, e, footer);
                 a += footer.blockSize;
             }
@@ -413,7 +431,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
         }
     }
     public override void performPostLayoutExpansionAndAlignment(PdfWriter rc) {
-        dml();
+        applyRelativePosition();
         if (header != null) {
             header.performPostLayoutExpansionAndAlignment(rc);
         }
@@ -558,7 +576,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
                 int c = b - footer.yPosition;
                 footer.shiftPosition(0, c);
                 footer.offsetChildren(0, c);
-                footer.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)footer).resetCachedFlags(), footer.dmr(pc.Context), new SpaceResolver());
+                footer.positionChildBlocks(pc, controllingReferenceArea, ((BlockBox)footer).resetCachedFlags(), footer.clipsOverflow(pc.Context), new SpaceResolver());
             }
         }
     }
@@ -570,10 +588,10 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
     }
     public override void recalcOwnBPDAfterLockCheck(PdfWriter rc) {
         // Both branches compute the same value.
-        if (AreaUtil._1(this)) {
-            blockSize = dmf();
+        if (AreaUtil.IsSeparateBorder(this)) {
+            blockSize = getNonContentExtent();
         } else {
-            blockSize = dmf();
+            blockSize = getNonContentExtent();
         }
         if (header != null) {
             blockSize += header.blockSize;
@@ -639,7 +657,7 @@ internal class TableBlock : BlockBox, IPositioned, IChildContainer, IDepthEstima
     }
     public bool HasFloat(XmlContext a) {
         if (hasFloatState == 0) {
-            StaticContentNode b = (StaticContentNode)a.SaxImpl._1(typeof(StaticContentNode));
+            StaticContentNode b = (StaticContentNode)a.SaxImpl.FindObjectOfType(typeof(StaticContentNode));
             if (b == null) {
                 hasFloatState = -1;
             } else {

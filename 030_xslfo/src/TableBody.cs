@@ -157,7 +157,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                     }
                 }
             }
-            System.Collections.IEnumerator en = row.dqk().GetEnumerator();
+            System.Collections.IEnumerator en = row.GetCells().GetEnumerator();
             while (en.MoveNext())
             {
                 TableCell c = (TableCell)en.Current;
@@ -259,7 +259,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             bool pb = row.shouldBreakOnPage();
             // A row breaks the page if it asks to, or if it has a break type while not at the top
             // of a page; only the first row visited can count as at the top.
-            if (pb || (BreakUtil._1(t) && !currentlyAtTopOfPage))
+            if (pb || (BreakUtil.IsPageBreak(t) && !currentlyAtTopOfPage))
             {
                 return true;
             }
@@ -293,7 +293,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         while (c != null)
         {
             TableRow row = c.Value;
-            row.dqj();
+            row.ClearRowSpans();
             c = c.Next;
         }
     }
@@ -311,7 +311,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
 
     public VisitableList GetOwningTableRows()
     {
-        TableBlock table = TableLocator._1(this);
+        TableBlock table = TableLocator.FindContainingTable(this);
         if (null == table)
         {
             return null;
@@ -333,7 +333,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             {
                 break;
             }
-            max = Math.Max(max, row.dql());
+            max = Math.Max(max, row.copyPageSequenceProperty());
             c = c.Next;
         }
         return max;
@@ -345,13 +345,13 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         {
             op = applyReferenceOrientation(op);
         }
-        ((FormattingObject)this)._2(op);
+        ((FormattingObject)this).calculateTraits(op);
         ListNode c = this.rows.GetHeadNode();
         while (c != null)
         {
             TableRow row = c.Value;
             // Rows are skipped only when both acl is set and layout is still pending.
-            if (!row.acl || !row.isLayoutPending())
+            if (!row.isMarked || !row.isLayoutPending())
             {
                 row.calculateTraitsRecursively(rc, op);
             }
@@ -369,7 +369,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         if (this.rows != null && this.rows.GetCount() > 0)
         {
             TableRow lastRow = this.rows.GetLastRow();
-            bool reversed = ReferenceOrientationHelper.dyu(this.dl);
+            bool reversed = ReferenceOrientationHelper.IsQuarterTurn(this.dl);
             ListNode c = this.rows.GetHeadNode();
             while (c != null)
             {
@@ -377,11 +377,11 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                 // Only the last row gets the suppressed-border flag; all the others have it
                 // cleared.
                 row.setBorderSuppressed(Object.ReferenceEquals(row, lastRow));
-                AreaPositionCalculator._1(position, this.dl, controllingRA, this, row, cumulativeIPD, 1);
+                AreaPositionCalculator.positionChild(position, this.dl, controllingRA, this, row, cumulativeIPD, 1);
                 SpaceResolver ns = spacings.CreateNested(row);
-                row.positionChildBlocks(position, controllingRA, row.resetCachedFlags(), row.dmr(position.Context), ns);
+                row.positionChildBlocks(position, controllingRA, row.resetCachedFlags(), row.clipsOverflow(position.Context), ns);
                 spacings.ApplySpaceAfter(position.Context, ns, row);
-                row._1(position.Context, c, reversed);
+                row.ExpandSpanningCells(position.Context, c, reversed);
                 // Despite the name, this sums row block sizes and is the offset passed to the next
                 // row's position calculation.
                 cumulativeIPD += row.blockSize;
@@ -405,7 +405,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
 
     public override void performPostLayoutExpansionAndAlignment(PdfWriter rc)
     {
-        dml();
+        applyRelativePosition();
         ListNode o = this.rows.GetHeadNode();
         while (o != null)
         {
@@ -453,7 +453,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             int height = 0;
             height = height + z.getLeadingExtent();
             height = height + z.getBlockEndExtent();
-            System.Collections.IEnumerator en = z.dqk().GetEnumerator();
+            System.Collections.IEnumerator en = z.GetCells().GetEnumerator();
             while (en.MoveNext())
             {
                 TableCell tc = (TableCell)en.Current;
@@ -603,7 +603,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             while (null != el && remaining-- > 0)
             {
                 TableRow z = el.Value;
-                z.dqo();
+                z.ClearCellBorderStates();
                 el = el.Next;
             }
         }
@@ -614,13 +614,13 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         // The base size comes from the ancestor region or from dmf, and then the row heights are
         // added; the sum stops after the first row far above the page.
         this.blockSize = 0;
-        if (AreaUtil._1(this))
+        if (AreaUtil.IsSeparateBorder(this))
         {
             this.blockSize = base.getAncestorRegion();
         }
         else
         {
-            this.blockSize = this.dmf();
+            this.blockSize = this.getNonContentExtent();
         }
         if (this.rows.IsEmpty())
         {
@@ -859,7 +859,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             BreakType pb = px.getPageBreakType();
             bool hpb = px.shouldBreakOnPage();
             // A row with a forced break type stops the fill unless context.IsComplete is set.
-            if (BreakUtil._1(pb) && !context.IsComplete)
+            if (BreakUtil.IsPageBreak(pb) && !context.IsComplete)
             {
                 // forced break
                 bd = true;
@@ -899,7 +899,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                     // onto this page, and filling ends.
                     if (f1.containsChildrenWithPageBreaks(false))
                     {
-                        TableRow refsig = (TableRow)f1.dmp(context);
+                        TableRow refsig = (TableRow)f1.getArea(context);
                         pritalia.add(refsig);
                         bd = true;
                         break;
@@ -924,8 +924,8 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
             else
             {
                 // The row does not fit in full; it stays for the next page if it does not fit even
-                // without the part AreaUtil.dzp measures.
-                if ((flow - (px.blockSize - AreaUtil.dzp(px))) <= 0)
+                // without the part AreaUtil.GetBorderEndWidth measures.
+                if ((flow - (px.blockSize - AreaUtil.GetBorderEndWidth(px))) <= 0)
                 {
                     break;
                 }
@@ -993,7 +993,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                     fut = this.rows.GetRow(nrr);
                     // A row that must be kept together is never split, unless it would be the only
                     // content on a page where IsComplete is set.
-                    if (fut.shouldKeepTogether(flow))
+                    if (((FormattingObject)fut).shouldKeepTogether(flow))
                     {
                         if (pritalia.rows.GetCount() > 0)
                         {
@@ -1015,7 +1015,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
                     // The split piece may treat the page as complete only if nothing has been
                     // placed on it yet.
                     tc.IsComplete = (context.IsComplete && pritalia.GetRowCount() == 0);
-                    TableRow rc = (TableRow)fut.dmp(tc);
+                    TableRow rc = (TableRow)fut.getArea(tc);
                     if (rc != null)
                     {
                         for (; nrr > 0; --nrr)
@@ -1039,7 +1039,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         {
             if (ii.Value != null)
             {
-                ii.Value._1(context.RenderContext, ii, true);
+                ii.Value.ExpandSpanningCells(context.RenderContext, ii, true);
                 ((FormattingObject)pritalia).recalcBpdIfUnlocked(context.RenderContext);
             }
         }
@@ -1049,7 +1049,7 @@ internal class TableBody : BlockBox, IBordered, System.ICloneable, IWriterProvid
         {
             if (ii.Value != null)
             {
-                ii.Value._1(context.RenderContext, ii, true);
+                ii.Value.ExpandSpanningCells(context.RenderContext, ii, true);
                 ((FormattingObject)this).recalcBpdIfUnlocked(context.RenderContext);
             }
         }

@@ -86,9 +86,9 @@ internal partial class TableBorderResolver : TableElementBase {
         } else if (resolved.RangeStart == firstPosition && resolved.RangeEnd == lastPosition) {
             if (firstPosition == lastPosition) {
                 resolveAll = true;
-            } else if (body.IsBroken() && body.HasPrecedingPart()) {
+            } else if (body.hasBeenSplit() && body.isContinuation()) {
                 resolveFirst = true;
-            } else if (body.IsBroken() && body.HasFollowingPart()) {
+            } else if (body.hasBeenSplit() && body.hasContinuation()) {
                 resolveLast = true;
             } else {
                 return;

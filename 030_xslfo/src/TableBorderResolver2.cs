@@ -59,13 +59,13 @@ internal class TableBorderResolver2 : TableElementBase {
 	/// resolve. Each of the four resolvers gets the previous one's result, so their order matters.
 	/// </summary>
 	private void ResolveRowBorders(TableBody a) {
-		for (ListNode r = a.GetRowList().dok(); r != null; r = r.Next) {
+		for (ListNode r = a.GetRowList().GetHeadNode(); r != null; r = r.Next) {
 			TableRow cella = r.Value;
 	
-			borderState = cella.layoutTraits._2._1(cella, borderState);
-			borderState = cella.layoutTraits.czf._1(cella, borderState);
-			borderState = cella.layoutTraits._3._1(cella, borderState);
-			borderState = cella.layoutTraits._4._1(cella, borderState);
+			borderState = cella.layoutTraits.BeforeEdge.ValidateRowBorders(cella, borderState);
+			borderState = cella.layoutTraits.AfterEdge.ValidateRowBorders(cella, borderState);
+			borderState = cella.layoutTraits.StartEdge.ValidateRowBorders(cella, borderState);
+			borderState = cella.layoutTraits.EndEdge.ValidateRowBorders(cella, borderState);
 		}
 	}
 }

@@ -137,7 +137,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
         if (this.columnSpan == 0)
         {
             this.columnSpan = this.getProperty(207).getShort();
-            this.columnSpan = NumberUtil._1(1, this.columnSpan);
+            this.columnSpan = System.Math.Max((short)1, this.columnSpan);
         }
         return this.columnSpan;
     }
@@ -165,7 +165,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
         if (this.rowSpan == 0)
         {
             this.rowSpan = this.getProperty(209).getShort();
-            this.rowSpan = NumberUtil._1(1, this.rowSpan);
+            this.rowSpan = System.Math.Max((short)1, this.rowSpan);
         }
         return this.rowSpan;
     }
@@ -211,7 +211,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
             this.blockSize += this.extraBpdExpansion;
             this.blockEndPosition += this.extraBpdExpansion;
         }
-        ((BlockBox)this).PrepareRows(rc);
+        PrepareRows(rc);
     }
 
     public override String getBlockDescriptionForErrorMessages()
@@ -272,7 +272,7 @@ internal class TableCell : ReferenceAreaBlock, System.ICloneable, IPositioned, I
                 {
                     first = (c == band);
                     lst = (c == last);
-                    bc._1(rc, this, backgroundOnly, c, first, lst);
+                    bc.PaintBorders(rc, this, backgroundOnly, c, first, lst);
                 }
             }
         }

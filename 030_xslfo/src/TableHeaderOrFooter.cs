@@ -134,12 +134,12 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
                 Logger.getLogger().warning("fo:retrieve-table-marker has no retrieve-class-name attribute");
                 continue;
             }
-            if (StringUtil._1(retr))
+            if (StringUtil.IsNullOrEmpty(retr))
             {
                 Logger.getLogger().warning("fo:retrieve-table-marker has empty retrieve-class-name attribute");
                 continue;
             }
-            int rij = rm._1();
+            int rij = rm.GetInsertPosition();
             // An insert position beyond the current row count is rejected.
             if (rij > GetRowCount())
             {
@@ -160,7 +160,7 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
                     Marker itu = (Marker)re.Current;
                     // For "page", a marker counts if it spans the current page or if it comes from
                     // the table's own blocks.
-                    if (itu.Spans(rc.GetCurrentPage().dtt()))
+                    if (itu.Spans(rc.GetCurrentPage().GetLogicalPageNumber()))
                     {
                         global.AddItem(itu);
                     }
@@ -266,7 +266,7 @@ internal abstract class TableHeaderOrFooter : TableBody, System.ICloneable
                                 firstRow = true;
                             }
                         }
-                        here._1(nbmr, (IFoEventHandler)nbmr.SaxImpl);
+                        here.ProcessNode(nbmr, (IFoEventHandler)nbmr.SaxImpl);
                     }
                 }
                 catch (Exception er)

@@ -1,6 +1,6 @@
 using torbera.exceptions;
 
-internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWriterProvider, IVisitable
+internal partial class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWriterProvider, IVisitable
 {
 	public bool isMarked;
 
@@ -235,13 +235,13 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 	public void AlignCells()
 	{
 		int num = 0;
-		if (AreaUtil._1(this))
+		if (AreaUtil.IsSeparateBorder(this))
 		{
-			num = AreaUtil.dzp(this);
+			num = AreaUtil.GetBorderEndWidth(this);
 		}
 		// The height left for the cells is the row height minus the border part and whatever dmf
 		// returns.
-		int num2 = blockSize - num - dmf();
+		int num2 = blockSize - num - getNonContentExtent();
 		foreach (TableCell item in cells)
 		{
 			item.ResetExtraBpdExpansion();
@@ -285,7 +285,7 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 		{
 			orientationOfParent = applyReferenceOrientation(orientationOfParent);
 		}
-		_2(orientationOfParent);
+		calculateTraits(orientationOfParent);
 		foreach (TableCell item in cells)
 		{
 			item.calculateTraitsRecursively(rc, orientationOfParent);
@@ -294,7 +294,7 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 
 	public override void performPostLayoutExpansionAndAlignment(PdfWriter rc)
 	{
-		dml();
+		applyRelativePosition();
 		AlignCells();
 		foreach (TableCell item in cells)
 		{
@@ -392,7 +392,7 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 					break;
 				}
 			}
-			AreaUtil._1(this);
+			AreaUtil.IsSeparateBorder(this);
 			int num3 = item.GetExtraBpdBefore();
 			int num4 = item.blockSize - num3;
 			// When the rows are shorter than the cell, this row grows by the gap. Cells that were
@@ -560,18 +560,18 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 				}
 			}
 		}
-		bool flag2 = AreaUtil._1(this);
+		bool flag2 = AreaUtil.IsSeparateBorder(this);
 		if (flag2)
 		{
 			blockSize += base.getAncestorRegion();
 		}
 		else
 		{
-			blockSize += dmf();
+			blockSize += getNonContentExtent();
 		}
 		if (cells.Count > 0 && flag2 && !isBorderSuppressed())
 		{
-			blockSize += AreaUtil.dzp(this);
+			blockSize += AreaUtil.GetBorderEndWidth(this);
 		}
 		PrepareRows(rc);
 	}
@@ -644,7 +644,7 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 		for (int i = 0; i < cells.Count; i++)
 		{
 			TableCell obj3 = (TableCell)cells[i];
-			bool flag4 = obj3.dij();
+			bool flag4 = obj3.hasBeenSplit();
 			if (!flag3 && !obj3.isEmpty())
 			{
 				flag3 = true;
@@ -660,25 +660,25 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 				// no break.
 				if (obj3.containsChildrenWithPageBreaks(currentlyAtTopOfPage: false))
 				{
-					TableCell obj4 = (TableCell)obj3.dmp(context);
+					TableCell obj4 = (TableCell)obj3.getArea(context);
 					if (obj4 != null)
 					{
 						if (flag4)
 						{
-							obj4.shouldKeepTogether(1);
+							obj4.setSplitState(1);
 						}
 						else
 						{
-							obj4.shouldKeepTogether(0);
+							obj4.setSplitState(0);
 						}
 						obj4.CopyCellFlags(obj3);
 						obj4.setParent(this);
 						obj4.inheritFromSource(obj3);
 						obj4.copyBorderSet(obj3);
 						obj4.layoutTraits = (CellBorders)obj3.layoutTraits.Clone();
-						obj4.dmi();
-						obj3.shouldKeepTogether(2);
-						obj3.dmj();
+						obj4.clearAfterBorderIfUndefined();
+						obj3.setSplitState(2);
+						obj3.clearBeforeBorderIfUndefined();
 						obj.AddCell(obj4);
 					}
 					else
@@ -687,11 +687,11 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 						context.IsComplete = false;
 						if (flag4)
 						{
-							obj3.shouldKeepTogether(1);
+							obj3.setSplitState(1);
 						}
 						else
 						{
-							obj3.shouldKeepTogether(0);
+							obj3.setSplitState(0);
 						}
 						TableCell obj5 = new TableCell(this.context);
 						obj5.CopyCellFlags(obj3);
@@ -699,10 +699,10 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 						obj5.inheritFromSource(obj3);
 						obj5.copyLayoutFrom(obj3);
 						obj5.layoutTraits = (CellBorders)obj3.layoutTraits.Clone();
-						obj5.shouldKeepTogether(2);
+						obj5.setSplitState(2);
 						obj5.copyBorderSet(obj3);
-						obj3.dmi();
-						obj5.dmj();
+						obj3.clearAfterBorderIfUndefined();
+						obj5.clearBeforeBorderIfUndefined();
 						cells[i] = obj5;
 					}
 				}
@@ -712,11 +712,11 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 					context.IsComplete = false;
 					if (flag4)
 					{
-						obj3.shouldKeepTogether(1);
+						obj3.setSplitState(1);
 					}
 					else
 					{
-						obj3.shouldKeepTogether(0);
+						obj3.setSplitState(0);
 					}
 					TableCell obj6 = new TableCell(this.context);
 					obj6.CopyCellFlags(obj3);
@@ -724,10 +724,10 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 					obj6.inheritFromSource(obj3);
 					obj6.copyLayoutFrom(obj3);
 					obj6.layoutTraits = (CellBorders)obj3.layoutTraits.Clone();
-					obj6.shouldKeepTogether(2);
+					obj6.setSplitState(2);
 					obj6.copyBorderSet(obj3);
-					obj3.dmi();
-					obj6.dmj();
+					obj3.clearAfterBorderIfUndefined();
+					obj6.clearBeforeBorderIfUndefined();
 					cells[i] = obj6;
 				}
 				continue;
@@ -735,9 +735,9 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 			// A cell taller than the budget is split with dmp against the reduced budget. A null
 			// result means nothing fits, so the head gets an empty placeholder with the same flags
 			// and borders, and the whole cell stays in this row.
-			flag4 = obj3.dij();
+			flag4 = obj3.hasBeenSplit();
 			bool flag5 = obj3.isEmpty();
-			TableCell obj7 = (TableCell)obj3.dmp(obj2);
+			TableCell obj7 = (TableCell)obj3.getArea(obj2);
 			if (obj7 == null)
 			{
 				TableCell obj8 = new TableCell(this.context);
@@ -748,17 +748,17 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 				obj8.layoutTraits = (CellBorders)obj3.layoutTraits.Clone();
 				if (flag4)
 				{
-					obj8.shouldKeepTogether(1);
+					obj8.setSplitState(1);
 				}
 				else
 				{
-					obj8.shouldKeepTogether(0);
+					obj8.setSplitState(0);
 				}
 				obj8.copyBorderSet(obj3);
 				obj.AddCell(obj8);
-				obj3.shouldKeepTogether(2);
-				obj3.dmj();
-				obj8.dmi();
+				obj3.setSplitState(2);
+				obj3.clearBeforeBorderIfUndefined();
+				obj8.clearAfterBorderIfUndefined();
 			}
 			else
 			{
@@ -768,20 +768,20 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 				}
 				if (flag4)
 				{
-					obj7.shouldKeepTogether(1);
+					obj7.setSplitState(1);
 				}
 				else
 				{
-					obj7.shouldKeepTogether(0);
+					obj7.setSplitState(0);
 				}
 				obj7.CopyCellFlags(obj3);
 				obj7.setParent(this);
 				obj7.inheritFromSource(obj3);
 				obj7.copyBorderSet(obj3);
 				obj7.layoutTraits = (CellBorders)obj3.layoutTraits.Clone();
-				obj7.dmi();
-				obj3.shouldKeepTogether(2);
-				obj3.dmj();
+				obj7.clearAfterBorderIfUndefined();
+				obj3.setSplitState(2);
+				obj3.clearBeforeBorderIfUndefined();
 				obj.AddCell(obj7);
 			}
 		}
@@ -813,7 +813,7 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 		VisitableList obj2 = new VisitableList(spanningCells);
 		foreach (TableCell item in obj2)
 		{
-			bool flag = item.dij();
+			bool flag = item.hasBeenSplit();
 			getParent();
 			FormattingObject obj3 = b.getParent();
 			FormattingObject obj4 = item.getParent();
@@ -832,7 +832,7 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 			// enclosing body. This gives the cell room for the rows it spans above this one.
 			int num = item.blockSize - obj6.blockSize;
 			a.PageCount += num;
-			TableCell obj7 = (TableCell)item.dmp(a);
+			TableCell obj7 = (TableCell)item.getArea(a);
 			if (obj7 == null)
 			{
 				TableCell obj8 = new TableCell(context);
@@ -843,17 +843,17 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 				obj8.layoutTraits = (CellBorders)item.layoutTraits.Clone();
 				if (flag)
 				{
-					obj8.shouldKeepTogether(1);
+					obj8.setSplitState(1);
 				}
 				else
 				{
-					obj8.shouldKeepTogether(0);
+					obj8.setSplitState(0);
 				}
 				obj8.copyBorderSet(item);
 				b.AddCell(obj8);
-				item.shouldKeepTogether(2);
-				item.dmj();
-				obj8.dmi();
+				item.setSplitState(2);
+				item.clearBeforeBorderIfUndefined();
+				obj8.clearAfterBorderIfUndefined();
 				continue;
 			}
 			// The split head replaces the spanning cell in its owning row. The tail is then added
@@ -863,20 +863,20 @@ internal class TableRow : BlockBox, System.ICloneable, IHorizontalContainer, IWr
 			obj5.ReplaceCell(item, obj7);
 			if (flag)
 			{
-				obj7.shouldKeepTogether(1);
+				obj7.setSplitState(1);
 			}
 			else
 			{
-				obj7.shouldKeepTogether(0);
+				obj7.setSplitState(0);
 			}
 			obj7.CopyCellFlags(item);
 			obj7.setParent(obj5);
 			obj7.inheritFromSource(item);
 			obj7.copyBorderSet(item);
 			obj7.layoutTraits = (CellBorders)item.layoutTraits.Clone();
-			item.shouldKeepTogether(2);
-			item.dmj();
-			obj7.dmi();
+			item.setSplitState(2);
+			item.clearBeforeBorderIfUndefined();
+			obj7.clearAfterBorderIfUndefined();
 			AddCell(item);
 			item.ClearRowSpan();
 			obj.AddItem(item);

@@ -22,7 +22,7 @@ class TableRowHandler : FoElementHandler
 
 	public override void start(XmlContext context, xslfo.collections.GenericMap attrs)
 	{
-		TableBody tableSection = (TableBody) context.SaxImpl.findEnclosing(sectionTypes);
+		TableBody tableSection = (TableBody) context.SaxImpl.FindObjectOfType(sectionTypes);
 		if (tableSection == null)
 		{
 			throw new TORBERAException(context.GetLocationInfo() + " Found a fo:table-row not contained in an fo:table");
@@ -41,7 +41,7 @@ class TableRowHandler : FoElementHandler
 		TableRow child = new TableRow(context.Renderer);
 		child.initialiseFromSource(attrs, context);
 
-		tableSection.AddChild(child);
+		tableSection.add(child);
 
 		context.SetFlowArea(child);
 	}
@@ -51,7 +51,7 @@ class TableRowHandler : FoElementHandler
 		if (o is TableRow)
 		{
 			TableRow child = (TableRow) o;
-			child.isComplete = true;
+			child.isMarked = true;
 			child.clearLayoutPending();
 
 			// Wrapping the close of the rows is safe, as rows don't nest.
@@ -122,7 +122,7 @@ class TableRowHandler : FoElementHandler
 				parentTable.SetFlagOne(true);
 
 				int sectionBeforeLaidOutRow = parentSection.GetRowCount();
-				context.Ancestors.renderTable(context, parentTable);
+				context.Ancestors.SetStaticPageLayout(context, parentTable);
 				int sectionAfterLaidOutRow = parentSection.GetRowCount();
 				// If rendering used no rows, the section's cached flags are reset so it is checked
 				// again.

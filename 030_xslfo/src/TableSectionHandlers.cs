@@ -35,7 +35,7 @@ internal class TableBodyHandler : TableSectionHandler
 	{
 		// The nearest TableBlock ancestor is found by type, so a body may sit below intermediate
 		// elements. A body with no table ancestor is a hard error, not a warning.
-		TableBlock table = (TableBlock)context.SaxImpl.findAncestorOfType(typeof(TableBlock));
+		TableBlock table = (TableBlock)context.SaxImpl.FindAncestorOfType(typeof(TableBlock));
 		if (table == null)
 		{
 			throw new TORBERAException(block.getSourceLocation() + " Found a fo:table-body not contained in a fo:table");
@@ -63,7 +63,7 @@ internal class TableHeaderHandler : TableSectionHandler
 
 	public override bool attachChildObjectToParent(XmlContext context, BlockBox block)
 	{
-		TableBlock table = (TableBlock)context.SaxImpl.findAncestorOfType(typeof(TableBlock));
+		TableBlock table = (TableBlock)context.SaxImpl.FindAncestorOfType(typeof(TableBlock));
 		if (table == null)
 		{
 			throw new TORBERAException(block.getSourceLocation() + " Found a fo:table-header not contained in a fo:table");
@@ -90,7 +90,7 @@ internal class TableFooterHandler : TableSectionHandler
 
 	public override bool attachChildObjectToParent(XmlContext context, BlockBox block)
 	{
-		TableBlock table = (TableBlock)context.SaxImpl.findAncestorOfType(typeof(TableBlock));
+		TableBlock table = (TableBlock)context.SaxImpl.FindAncestorOfType(typeof(TableBlock));
 		if (table == null)
 		{
 			throw new TORBERAException(block.getSourceLocation() + " Found a fo:table-footer not contained in a fo:table");

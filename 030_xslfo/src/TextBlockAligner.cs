@@ -2,7 +2,7 @@
 /// Same alignment rules as TextLineAligner, applied to the direct children of a BlockBox2 instead
 /// of the composite block's dumped state.
 /// </summary>
-internal class TextBlockAligner {
+internal partial class TextBlockAligner {
 	/// <summary>
 	/// Moves the children down until the top of the first line meets the block top; the top is
 	/// yPosition minus blockSize on both sides.
@@ -19,7 +19,7 @@ internal class TextBlockAligner {
 		// Only a positive gap moves the children; content already past the block top is left
 		// unchanged.
 		if (shift > 0) {
-		foreach (FormattingObject current in block.GetChildren()) {
+		foreach (FormattingObject current in block.getLines()) {
 				current.shiftPosition(0, shift);
 				current.offsetChildren(0, shift);
 			}
@@ -41,7 +41,7 @@ internal class TextBlockAligner {
 		int shift = blockEndY - lastY;
 		bool result = false;
 		if (shift > 0) {
-				foreach (FormattingObject current in block.GetChildren()) {
+				foreach (FormattingObject current in block.getLines()) {
 				current.shiftPosition(0, shift);
 				current.offsetChildren(0, shift);
 			}
@@ -61,7 +61,7 @@ internal class TextBlockAligner {
 		if (shift > 0) {
 			// Rounds toward zero, so an odd gap leaves the extra unit below.
 			shift /= 2;
-				foreach (FormattingObject current in block.GetChildren()) {
+				foreach (FormattingObject current in block.getLines()) {
 				current.shiftPosition(0, shift);
 				current.offsetChildren(0, shift);
 			}
@@ -83,7 +83,7 @@ internal class TextBlockAligner {
 		int shift = blockEnd - lineEnd;
 		bool result = false;
 		if (shift > 0) {
-				foreach (FormattingObject current in block.GetChildren()) {
+				foreach (FormattingObject current in block.getLines()) {
 				current.shiftPosition(shift, 0);
 				current.offsetChildren(shift, 0);
 			}
@@ -103,7 +103,7 @@ internal class TextBlockAligner {
 		if (shift > 0) {
 			// Halving gives centring; a gap of 9 moves the children by 4.
 			shift /= 2;
-				foreach (FormattingObject current in block.GetChildren()) {
+				foreach (FormattingObject current in block.getLines()) {
 				current.shiftPosition(shift, 0);
 				current.offsetChildren(shift, 0);
 			}
@@ -124,7 +124,7 @@ internal class TextBlockAligner {
 		int shift = lastX - blockEndX;
 		bool result = false;
 		if (shift > 0) {
-				foreach (FormattingObject current in block.GetChildren()) {
+				foreach (FormattingObject current in block.getLines()) {
 				current.shiftPosition(-shift, 0);
 				current.offsetChildren(-shift, 0);
 			}
@@ -143,7 +143,7 @@ internal class TextBlockAligner {
 		bool result = false;
 		if (shift > 0) {
 			shift /= 2;
-				foreach (FormattingObject current in block.GetChildren()) {
+				foreach (FormattingObject current in block.getLines()) {
 				current.shiftPosition(-shift, 0);
 				current.offsetChildren(-shift, 0);
 			}

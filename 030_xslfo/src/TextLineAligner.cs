@@ -2,7 +2,7 @@
 /// Moves every child of a composite block so its lines line up with the block's edges. Each method
 /// returns false when there are no lines or no positive shift, and nothing moves then.
 /// </summary>
-internal class TextLineAligner {
+internal partial class TextLineAligner {
 	/// <summary>
 	/// Moves the content down until the top of the first line meets the block top. With a line top
 	/// of 120 and a block top of 100, everything moves down by 20.

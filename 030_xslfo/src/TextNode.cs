@@ -129,7 +129,7 @@ class TextNode:ContentNode,ICloneable
 		    CharacterClassifier classifier=rc.GetRenderContext();
 		    for (int i=0; i<Text.Length; i++) {
 		        char ch=Text[i];
-		        BidiClass bidiClass=classifier._1(ch);
+		        BidiClass bidiClass=classifier.GetBidiClass(ch);
 		        types.Add(bidiClass);
 		        chars.Add(ch);
 		    }

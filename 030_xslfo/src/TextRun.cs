@@ -26,7 +26,7 @@ using torbera.image;
 /// A word-like run of glyph slots with measured widths; the unit that line layout places, splits
 /// and writes.
 /// </summary>
-class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
+partial class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 {
 		protected VisitableList TextObjects;
 		public int StartIndent;
@@ -91,7 +91,7 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 		public void AddCharacter(char c)
 		{
 				CharSlot gi=new CharSlot();
-				gi.dcy=c;
+				gi.character=c;
 				if (characters!=null) {
 						characters.AddItem(gi);
 				}
@@ -100,7 +100,7 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 		public void PrependCharacter(char c)
 		{
 				CharSlot gi=new CharSlot();
-				gi.dcy=c;
+				gi.character=c;
 				if (characters!=null) {
 						characters.PushFirst(gi);
 				}
@@ -130,8 +130,8 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 		    isFloating=false;
 		    if (characters!=null) {
 		        foreach (CharSlot glyphInfo in characters) {
-		            startOffset+=glyphInfo._1();
-		            if (glyphInfo._5!=0) {
+		            startOffset+=glyphInfo.GetAdvance();
+		            if (glyphInfo.marginWidth!=0) {
 		                isFloating=true;
 		            }
 		        }
@@ -165,7 +165,7 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 				{
 						foreach (CharSlot glyphInfo in characters)
 						{
-								glyphInfo._5+=(int) increase;
+								glyphInfo.marginWidth+=(int) increase;
 						}
 				}
 		}
@@ -179,7 +179,7 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 				if (characters!=null && characters.Size()>0)
 				{
 						CharSlot glyphInfo=(CharSlot) characters.PeekFirst();
-						glyphInfo._5+=(int) increase;
+						glyphInfo.marginWidth+=(int) increase;
 						startOffset+=(int) increase;
 						return(int) increase;
 				}
@@ -240,36 +240,36 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 				int w;
 		        float kerningX;
 		        foreach (CharSlot glyphInfo in characters) {
-		            w=font.getWidthOf(glyphInfo.dcy, fontSize);
+		            w=font.getWidthOf(glyphInfo.character, fontSize);
 		            if (w==0) {
 		                //in case the whole font is still empty, use white space as default
 		                w=font.getWidthOf(' ',fontSize);
 		            }
 		            // Zero-width marks and controls contribute no advance even when the font gives
 		            // them a width.
-		            if (ZeroWidthCharacters.IsZeroWidth(glyphInfo.dcy)) {
+		            if (ZeroWidthCharacters.IsZeroWidth(glyphInfo.character)) {
 		                w=0;
 		            }
-		            glyphInfo.dcz=w;
+		            glyphInfo.width=w;
 		            if (kernOn) {
 		                kerningX=0;
 		                if (previousValidGlyph==null) {
 		                    if (previousOnLine!=null && (object)previousOnLine is PdfWhitespaceElement) {
 		                        //kern a preceding space with the first glyph of this one
-		                        kerningX=font.getKerningX(' ', glyphInfo.dcy);
+		                        kerningX=font.getKerningX(' ', glyphInfo.character);
 		                    }
 		                } else {
-		                    kerningX=font.getKerningX(previousValidGlyph.dcy, glyphInfo.dcy);
+		                    kerningX=font.getKerningX(previousValidGlyph.character, glyphInfo.character);
 		                }
 		                // Kerning is per unit of font size, so -0.05 at size 12 becomes -0.6,
 		                // stored as 0 after truncation.
-		                glyphInfo.dda=(int) (kerningX*fontSize);
+		                glyphInfo.indent=(int) (kerningX*fontSize);
 		            }
 		            if (useLetterSpacing) {
-		                glyphInfo._3=letterSpacingConditionality;
+		                glyphInfo.spacingWidth=letterSpacingConditionality;
 		            }
 		            if (useNormalCondensedWide) {
-		                glyphInfo.ddg=charFormationMod;
+		                glyphInfo.scale=charFormationMod;
 		            }
 		            // Kerning pairs are formed only with the previous glyph of this run, or a
 		            // preceding whitespace run for the first glyph.
@@ -308,7 +308,7 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 						return false;
 				}
 				CharSlot firstGlyph=(CharSlot) characters.PeekFirst();
-				int gw=firstGlyph._1();
+				int gw=firstGlyph.GetAdvance();
 				if (gw<=mps)
 				{
 						return true;
@@ -341,7 +341,7 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 				{
 						foreach (CharSlot glyphInfo in characters)
 						{
-								w=glyphInfo._1();
+								w=glyphInfo.GetAdvance();
 								if (haveNotIssuedOverflowYet && (tempMpd-w)>0)
 								{
 										tempMpd-=w;
@@ -402,7 +402,7 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 								first=false;
 								continue;
 						}
-						gi._5+=increase;
+						gi.marginWidth+=increase;
 						widthIncrease+=increase;
 				}
 				startOffset+=widthIncrease;
@@ -422,7 +422,7 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 				int widthIncrease=0;
 				foreach (CharSlot gi in characters)
 				{
-						gi._5+=increase;
+						gi.marginWidth+=increase;
 						widthIncrease+=increase;
 				}
 				return widthIncrease;
@@ -437,7 +437,7 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 				{
 						foreach (CharSlot glyphInfo in characters) 
 						{
-								if (!glyphInfo.efy()) 
+								if (!glyphInfo.IsSpace()) 
 								{
 										return false;
 								}
@@ -469,7 +469,7 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 						return false;
 				}
 				CharSlot gi=(CharSlot) characters.PeekFirst();
-				if (gi.dcy=='.') 
+				if (gi.character=='.') 
 				{
 						return true;
 				}
@@ -740,7 +740,7 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
         if (characters != null && characters.Size() > 0)
         {
             CharSlot firstInfo = (CharSlot)characters.PeekFirst();
-            firstInfo._4 -= amt;
+            firstInfo.borderWidth -= amt;
             startOffset -= amt;
         }
 		}
@@ -762,7 +762,7 @@ class TextRun:ContentNode,ICloneable,IBordered,IWriterProvider,IVisitable
 				char[] britneyArray=new char[len];
 				int i=0;
 				foreach (CharSlot glyph in characters) {
-						britneyArray[i++]=glyph.dcy;
+						britneyArray[i++]=glyph.character;
 				}
 				return britneyArray;
 		}

@@ -80,7 +80,7 @@ internal class ToUnicodeWriter : PdfStream, System.ICloneable
             GlyphEntry entry = (GlyphEntry)a[i];
             stringBuilder.Length = 0;
             stringBuilder.Append("<").Append(HexEncoder.ToHexWord(entry.GlyphIndex)).Append("> <")
-                .Append(HexEncoder.ToHexWord(entry.Unicode))
+                .Append(HexEncoder.ToHexWord(entry.CharCode))
                 .Append(">");
             this.WriteLine(stringBuilder);
         }

@@ -1,3 +1,4 @@
+using xslfo;
 using System;
 
 class TrueTypeDictionaryBuilder : FontDictionaryBuilder
@@ -8,9 +9,9 @@ class TrueTypeDictionaryBuilder : FontDictionaryBuilder
 		PdfFont font = new PdfFont(f);
 		font.addEntry(PdfNames.Name, new PdfName(f.getUniqueName()));
 
-		TtfFontReader t = f.dtl();
+		TtfFontReader t = f.GetReader();
 		font.SetSubsetInfo(t);
-		String fullName = t.GetNameTable()._1;
+		String fullName = t.GetNameTable().Value;
 		// Without a full name, the current millisecond, a number from 0 to 999, is used as the
 		// name.
 		if (fullName == null) {
@@ -18,13 +19,13 @@ class TrueTypeDictionaryBuilder : FontDictionaryBuilder
 		}
 		PdfName baseName = new PdfName(fullName);
 
-		FontDefinition ft0 = f._1();
+		FontDefinition ft0 = f.GetDefinition();
 		CidFontType2 ft0obj = font.GetLogicalFont();
 		ft0obj.addEntry(PdfNames.Name, new PdfName(f.getUniqueName()));
 		ft0obj.setBaseFont(ft0.getBaseFont());
-		ft0obj.SetCidSystemInfo(ft0.dtk());
+		ft0obj.SetCidSystemInfo(ft0.GetCidSystemInfo());
 
-		ft0obj.SetWidthOverrides(ft0._1());
+		ft0obj.SetWidthOverrides(ft0.GetUnicodeMap());
 
 		FontDescriptor desc = ((PdfTypeFont) ft0obj).GetLogicalFont();
 

@@ -1,3 +1,4 @@
+using xslfo;
 internal class TtfFontReader : System.ICloneable {
   private byte[] data = null;
 
@@ -563,7 +564,7 @@ internal class TtfFontReader : System.ICloneable {
                   }
               } else {
                   loca = new LocaTable();
-                  loca.SetOffset( offset );
+                  loca.setValue( offset );
               }
 
               index++;

@@ -3,7 +3,7 @@ using System.Reflection;
 
 using torbera.fonts;
 
-using Ibex.Collections;
+using xslfo.collections;
 using System.Security.Permissions;
 using System.IO;
 

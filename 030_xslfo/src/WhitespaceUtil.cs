@@ -5,7 +5,7 @@ using System;
 /// Character filters for whitespace handling. Each one writes into target and returns the new
 /// length. The target must hold at least length characters.
 /// </summary>
-internal class WhitespaceUtil {
+internal partial class WhitespaceUtil {
 
     /// <summary>
     /// Splits text on linefeed and break characters. Each of those becomes its own one-character

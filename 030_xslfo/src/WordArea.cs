@@ -709,4 +709,18 @@ class StaticHelpers
 	private StaticHelpers()
 	{
 	}
+
+	/// <summary>
+	/// The content writer for a page: CMYK colour operators once the document has reached its
+	/// Complete stage (a "cmyk" colour profile was declared), RGB with black as the starting
+	/// colour otherwise.
+	/// </summary>
+	public static PdfContentWriter GetContentWriter(RenderStage stage)
+	{
+		if (stage == RenderStage.Complete)
+		{
+			return new PdfDefaultContentWriter();
+		}
+		return new PdfBlackContentWriter();
+	}
 }

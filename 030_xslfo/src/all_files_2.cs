@@ -1,3 +1,4 @@
+using xslfo;
 /// <summary>
 /// Placeholder for an indirect PDF object. It is never dirty and has no parent node.
 /// </summary>

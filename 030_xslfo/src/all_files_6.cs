@@ -25,6 +25,8 @@ internal interface IInlineContainer {
     void addText(TextNode inline, FormattingObject parent);
     bool getWhitespaceCollapse();
     bool isEmpty();
+    WhitespaceTreatment getWhitespaceTreatment();
+    LinefeedTreatment getLinefeedTreatment();
 }
 internal interface IDynamicContent {
     void setHasDynamicContent(bool arg);
@@ -71,4 +73,5 @@ internal interface IBlockLevelNode : IDepthEstimable {
     bool keepWithNextWithinPage();
     bool canBeSplit(PageLayoutState context);
     void dumpPosition();
+    void calculateTraitsRecursively(PdfWriter rc, Orientation orientationOfParent);
 }

@@ -1,3 +1,4 @@
+using xslfo;
 internal interface IPositioningHook {
     void beforePositioningChildBlocks(PdfWriter pc);
 }

@@ -39,7 +39,7 @@ internal class OutlineRoot : PdfDictionary2 {
         OutlineItem link = new DestinationOutlineItem(id, refid, newWindow, uri, nodest, isinternal);
         // A single-segment path is a top-level entry and goes straight into the root list.
         if (count == 1) {
-            link.SetOpen(writer.GetRenderOptions());
+            link.SetNumberFromReference(writer.GetRenderOptions());
             items.Add(link);
             itemsByPath[full] = link;
             return;
@@ -50,7 +50,7 @@ internal class OutlineRoot : PdfDictionary2 {
         if (tok == null) {
             return;
         }
-        link.SetOpen(writer.GetRenderOptions());
+        link.SetNumberFromReference(writer.GetRenderOptions());
         tok.AddChild(link);
         itemsByPath[full] = link;
     }
@@ -517,7 +517,7 @@ internal class PageSequence : FormattingObject {
 
 internal class PageSequenceMasterHandler : FoElementHandler {
     public override void start(XmlContext context, GenericMap attrs) {
-        if (!context.SaxImpl.IsInLayoutMasterSet()) {
+        if (!context.SaxImpl.IsTopFlow()) {
             throw new TORBERAException("found fo:page-sequence-master element not inside fo:layout-master-set element ");
         }
         String masterName = attrs.getString("master-name");
@@ -526,7 +526,7 @@ internal class PageSequenceMasterHandler : FoElementHandler {
         }
         PageSequenceMaster master = new PageSequenceMaster(context.Renderer, masterName);
         master.applyAttributes(context, attrs);
-        context.SaxImpl.AddObject(master);
+        context.SaxImpl.AddPageSequenceMaster(master);
         context.SetFlowArea(master);
     }
 }
@@ -564,7 +564,7 @@ internal class PageSequenceHandler : FoElementHandler {
         seq.initialiseFromSource(attrs, rc);
         seq.SetCurrentPageMaster(layoutMaster);
         rc.SetFlowArea(seq);
-        rc.SaxImpl.AddObject(seq);
+        rc.SaxImpl.SetPageSequence(seq);
     }
     public override void end(XmlContext context) {
         Object fo = context.GetFlowArea();
@@ -587,7 +587,7 @@ internal class PageNumberCitationHandler : FoElementHandler {
         if (!citation.isPropertySpecified(226)) {
             Logger.getLogger().warning("a fo:page-number-citation does not have a ref-id attribute");
         }
-        context.SaxImpl.AddObject(citation);
+        context.SaxImpl.AppendInline(citation);
         context.SetFlowArea(citation);
     }
 }
@@ -665,16 +665,16 @@ internal class PageSegment : PdfDictionary2 {
             }
             // Each child node holds at most MaxKids pages; the full node is flushed and a fresh
             // one created.
-            if (current.kids.GetSize() >= MaxKids) {
+            if (current.kids.GetContainer() >= MaxKids) {
                 FlushCurrent(writer);
             }
             if (current == null) {
                 current = new PageSegment(writer.GetVersion());
             }
-            current.kids.AddItem(new PdfObjectReference((PdfIndirectObject)page));
+            current.kids.add(new PdfObjectReference((PdfIndirectObject)page));
             page.WriteContent(writer, renderedObjects, current);
         } else {
-            overflow.kids.AddItem(new PdfObjectReference((PdfIndirectObject)page));
+            overflow.kids.add(new PdfObjectReference((PdfIndirectObject)page));
             page.WriteContent(writer, renderedObjects, overflow);
         }
         count++;
@@ -732,19 +732,19 @@ internal class PageSegment : PdfDictionary2 {
         if (current == null) {
             return;
         }
-        current.addEntry(PdfNames.Count, (PdfValue)new PdfInteger(current.kids.GetSize()));
+        current.addEntry(PdfNames.Count, (PdfValue)new PdfInteger(current.kids.GetContainer()));
         current.addEntry(PdfNames.Kids, (PdfValue)current.kids);
         // Each child points back to this node as its parent, as the page tree needs.
         current.addEntry(PdfNames.Parent, new PdfIndirectRef(this));
         renderedObjects.Add(new PdfObjectEntry(writer, (PdfIndirectObject)current));
-        kids.AddItem(new PdfObjectReference((PdfIndirectObject)current));
+        kids.add(new PdfObjectReference((PdfIndirectObject)current));
         current = null;
     }
     private void FlushOverflow(PdfWriter writer) {
         if (overflow == null) {
             return;
         }
-        overflow.addEntry(PdfNames.Count, (PdfValue)new PdfInteger(overflow.kids.GetSize()));
+        overflow.addEntry(PdfNames.Count, (PdfValue)new PdfInteger(overflow.kids.GetContainer()));
         overflow.addEntry(PdfNames.Kids, (PdfValue)overflow.kids);
         overflow.addEntry(PdfNames.Parent, new PdfIndirectRef(this));
         renderedObjects.Add(new PdfObjectEntry(writer, (PdfIndirectObject)overflow));
@@ -760,7 +760,7 @@ internal class PageSegment : PdfDictionary2 {
         FlushCurrent(writer);
         if (overflow == null) {
             overflow = new PageSegment(writer.GetVersion());
-            kids.AddItem(new PdfObjectReference((PdfIndirectObject)overflow));
+            kids.add(new PdfObjectReference((PdfIndirectObject)overflow));
         }
     }
     private static int MaxKids = 33;

@@ -1,3 +1,4 @@
+using xslfo;
 internal abstract class RenderedDocument : FormattingObject {
     private string pdfVersion;
     private xslfo.collections.GenericMap documentInfo;
@@ -48,10 +49,10 @@ internal abstract class RenderedDocument : FormattingObject {
         xslfo.DocumentUserAgent agent = this.context.GetUserAgent();
         // The configured XML base, if any, goes first, and the helper's default location is always
         // appended, so the list is never empty after construction.
-        if (!StringUtil._1(agent.BaseURI_XML)) {
+        if (!StringUtil.IsNullOrEmpty(agent.BaseURI_XML)) {
             this.baseUris.AddItem((object)agent.BaseURI_XML);
         }
-        this.baseUris.AddItem((object)UriHelper._1());
+        this.baseUris.AddItem((object)UriHelper.GetCurrentDirectoryPath());
         this.baseUriXsl = agent.BaseURI_XSL;
     }
     public PdfWriter GetRenderingContext() {
@@ -77,8 +78,8 @@ internal abstract class RenderedDocument : FormattingObject {
     /// return null.
     /// </summary>
     public void CacheImage(LoadedImage image, int resolution) {
-        string key = this.BuildImageCacheKey(image.dlg(), resolution);
-        if (!xslfo.UA2.DisableImageCaching) {
+        string key = this.BuildImageCacheKey(image.GetKey(), resolution);
+        if (!xslfo.RenderingDefaults.DisableImageCaching) {
             this.imageCache[(object)key] = (object)image;
         }
     }
@@ -227,11 +228,11 @@ internal abstract class RenderedDocument : FormattingObject {
     public void AddBaseUri(string uri) {
         if (uri == null)
             return;
-        if (UriHelper.dzs(uri))
+        if (UriHelper.IsAbsoluteOrUrl(uri))
             this.AddBaseUriEntry(uri, true);
         else {
-            string x = UriHelper._1(uri);
-            this.AddBaseUriEntry(UriHelper._2(x), true);
+            string x = UriHelper.ResolvePath(uri);
+            this.AddBaseUriEntry(UriHelper.GetDirectoryOf(x), true);
         }
     }
     /// <summary>
@@ -240,7 +241,7 @@ internal abstract class RenderedDocument : FormattingObject {
     public void AddBaseUriXsl(string uri) {
         if (uri == null)
             return;
-        if (UriHelper.dzs(uri))
+        if (UriHelper.IsAbsoluteOrUrl(uri))
             this.SetBaseUriXsl(uri, true);
     }
     public void setBaseURI_XML(string value) {
@@ -263,9 +264,9 @@ internal abstract class RenderedDocument : FormattingObject {
         // stream's file name are ignored. An explicit call always overwrites.
         if (!explicitlySet && this.baseUriXslFixed || uri == null)
             return;
-        if (!UriHelper.dzs(uri))
-            uri = UriHelper._1(uri);
-        this.baseUriXsl = UriHelper._2(uri);
+        if (!UriHelper.IsAbsoluteOrUrl(uri))
+            uri = UriHelper.ResolvePath(uri);
+        this.baseUriXsl = UriHelper.GetDirectoryOf(uri);
     }
     public xslfo.DocumentUserAgent getUserAgent() {
         return this.userAgent;
@@ -298,6 +299,13 @@ internal class XslDocumentRenderer : RenderedDocument, IRenderingSession {
     public XslDocumentRenderer()
         : base((IFontProvider)new FontManager(), (RenderingManager)new DefaultRenderingManager()) {
     }
+    /// <summary>
+    /// Called for an fo:color-profile named "cmyk": from then on the document is in its
+    /// Complete render stage, in which page content is written with the CMYK colour operators.
+    /// </summary>
+    public void EnableCmyk() {
+        MarkRenderStageComplete();
+    }
     public XslDocumentRenderer(RenderingManager manager)
         : base((IFontProvider)new FontManager(), manager) {
     }
@@ -321,9 +329,9 @@ internal class XslDocumentRenderer : RenderedDocument, IRenderingSession {
         string fileName = writer.GetStringValue("xml-file-name");
         if (fileName == null)
             return;
-        if (!UriHelper.dzs(fileName))
-            fileName = UriHelper._1(fileName);
-        this.AddBaseUriEntry(UriHelper._2(fileName), false);
+        if (!UriHelper.IsAbsoluteOrUrl(fileName))
+            fileName = UriHelper.ResolvePath(fileName);
+        this.AddBaseUriEntry(UriHelper.GetDirectoryOf(fileName), false);
     }
     private void SetBaseUriXslFromStream(System.IO.Stream xslStream) {
         if (xslStream == null || !(xslStream is System.IO.FileStream))
@@ -407,9 +415,9 @@ internal class XslDocumentRenderer : RenderedDocument, IRenderingSession {
         xslfo.DocumentUserAgent userAgent = writer.GetUserAgent();
         // Stream-derived base addresses are used only when the user agent has none configured, so
         // an explicitly configured base URI always wins over the input file's location.
-        if (StringUtil._1(userAgent.BaseURI_XML))
+        if (StringUtil.IsNullOrEmpty(userAgent.BaseURI_XML))
             this.SetBaseUriFromXmlStream(xmlStream);
-        if (StringUtil._1(userAgent.BaseURI_XSL))
+        if (StringUtil.IsNullOrEmpty(userAgent.BaseURI_XSL))
             this.SetBaseUriXslFromStream(xslStream);
         AreaBuilder builder;
         if (xslStream == null) {
@@ -449,8 +457,8 @@ internal class XslDocumentRenderer : RenderedDocument, IRenderingSession {
                 return;
             }
         }
-        this.GetPdfRenderingContext().GetPageAssembler().setSAXImpl(builder._1());
-        builder._2();
+        this.GetPdfRenderingContext().GetPageAssembler().setSAXImpl(builder.GetTreeBuilder());
+        builder.ReadDocument();
         writer.terminate();
         if (!closeOutput)
             return;
@@ -537,11 +545,11 @@ internal class BaseUriResolver : System.Xml.XmlUrlResolver {
     /// </summary>
     private System.Uri CreateBaseUri(string path, string kind) {
         System.Uri uri = (System.Uri)null;
-        if (StringUtil._1(path)) {
-            uri = new System.Uri(UriHelper._1());
+        if (StringUtil.IsNullOrEmpty(path)) {
+            uri = new System.Uri(UriHelper.GetCurrentDirectoryPath());
         } else {
             if (path.EndsWith(".xml"))
-                path = UriHelper._2(path);
+                path = UriHelper.GetDirectoryOf(path);
             path = path.Replace("\\", "/");
             if (!path.EndsWith("/"))
                 path += "/";
@@ -549,7 +557,7 @@ internal class BaseUriResolver : System.Xml.XmlUrlResolver {
                 uri = new System.Uri(path);
             } catch (System.UriFormatException ex) {
                 if (path.StartsWith("\\") || path.StartsWith("/")) {
-                    string uriString = "file:///" + UriHelper._2() + path;
+                    string uriString = "file:///" + UriHelper.GetDrivePrefix() + path;
                     torbera.logging.Logger.getLogger().info("trying to use " + uriString + " as base URI for " + kind);
                     uri = new System.Uri(uriString);
                     torbera.logging.Logger.getLogger().info("absolute path is now " + uri.AbsolutePath);
@@ -559,7 +567,7 @@ internal class BaseUriResolver : System.Xml.XmlUrlResolver {
                     uri = new System.Uri(uriString);
                     torbera.logging.Logger.getLogger().info("absolute path is now " + uri.AbsolutePath);
                 } else {
-                    string str = "file:///" + UriHelper._1();
+                    string str = "file:///" + UriHelper.GetCurrentDirectoryPath();
                     if (!str.EndsWith("/"))
                         str += "/";
                     string uriString = (str + path).Replace("\\", "/");
@@ -589,7 +597,7 @@ internal class BaseUriResolver : System.Xml.XmlUrlResolver {
             return base.ResolveUri(incomingBaseUri, relativeUri);
         if (relativeUri != null) {
             string str = relativeUri.ToString();
-            if (UriHelper.dzs(str))
+            if (UriHelper.IsAbsoluteOrUrl(str))
                 return (System.Uri)base.ResolveUri((System.Uri)null, relativeUri);
             // If this list is null while an XSL base exists, this loop throws before the XSL
             // fallback is tried.
@@ -738,7 +746,7 @@ internal class RuleWriter : AnnotationWriter {
             return;
         InlineImageArea area = (InlineImageArea)obj;
         this.WriteDestination(page, area);
-        InlineWordArea word = area.dni();
+        InlineWordArea word = area.CreateImageArea();
         if (word != null)
             word.writeTo(page);
         this.WriteAnnotationIfNeeded(page, area);
@@ -757,7 +765,7 @@ internal class TableRowBlockWriter : AnnotationWriterBase, IObjectWriter {
             return;
         this.WriteAnnotations(page, (FormattingObject)row);
         BlockRenderer.WriteBorders(page, (FormattingObject)row, BorderCollapseHelper.AllowsBorderCollapse((FormattingObject)row));
-        ObjectWriters.WriteAll(page, (System.Collections.ICollection)row.dqk());
+        ObjectWriters.WriteAll(page, (System.Collections.ICollection)row.GetCells());
     }
 }
 internal class TableCellWriter : AnnotationWriterBase, IObjectWriter {
@@ -767,7 +775,7 @@ internal class TableCellWriter : AnnotationWriterBase, IObjectWriter {
             return;
         this.WriteAnnotations(page, (FormattingObject)body);
         BlockRenderer.WriteBorders(page, (FormattingObject)body, BorderCollapseHelper.AllowsBorderCollapse((FormattingObject)body));
-        ObjectWriters.WriteAll(page, (System.Collections.ICollection)body.GetRowList().don());
+        ObjectWriters.WriteAll(page, (System.Collections.ICollection)body.GetRowList().ToObjectList());
     }
 }
 internal class BorderCollapseHelper {
@@ -833,7 +841,7 @@ internal class BlockAreaWriter : AnnotationWriterBase, IObjectWriter {
         LoadedImage image = area.GetObjectId();
         if (image == null)
             return;
-        image._1(area.GetClipRect());
+        image.setClipRect(area.GetClipRect());
         IImageBlockWriter writer = ObjectWriters.CreateWriterFor(image);
         if (writer == null)
             throw new torbera.exceptions.TORBERAException("Cannot find a PDF writer for Object of type '" + image.GetType().Name + "'");
@@ -850,7 +858,7 @@ internal class ImageBlockWriter : IImageBlockWriter {
         placement.SetPositionX(block.xPosition);
         placement.SetPositionY(block.yPosition);
         ((ImagePlacement)placement).SetSize(block.GetWidthAdjustment(), block.getAncestorSpan());
-        placement.SetClipRect(image.dln());
+        placement.SetClipRect(image.getClipRect());
         page.AddItem((object)placement);
     }
 }
@@ -871,7 +879,7 @@ internal class ScaledImageWriter : IImageBlockWriter {
         placement.SetPositionY(block.yPosition);
         ((ImagePlacement)placement).SetSize(block.GetWidthAdjustment(), block.getAncestorSpan());
         placement.SetScale(block.GetScaleX(), block.GetScaleY());
-        placement.SetClipRect(image.dln());
+        placement.SetClipRect(image.getClipRect());
         page.AddItem((object)placement);
     }
 }
@@ -897,7 +905,7 @@ internal class TableRowsWriter : IObjectWriter {
         PdfWriter writer = page.GetRenderContext();
         // Areas holding special content are turned into link destinations until the writer is
         // finished. After that, they are written normally.
-        foreach (BlockArea2 area in box.dtc()) {
+        foreach (BlockArea2 area in box.getLines()) {
             bool flag = false;
             if (!writer.IsFinished() && area.ContainsSpecialArea())
                 flag = true;
@@ -908,7 +916,7 @@ internal class TableRowsWriter : IObjectWriter {
                 // A zero parent offset is treated as unset, and the inline width is used instead.
                 if (num == 0)
                     num = area.RecalculateInlineWidth();
-                int pageNumber = page.GetPageSource().dtt();
+                int pageNumber = page.GetPageSource().GetLogicalPageNumber();
                 LinkDestination destination = new LinkDestination(area, pageNumber, num);
                 area.inheritPropertiesFrom(area.getNearestBlockArea());
                 destination.SetIndex(page.GetRenderContext().GetVersion());

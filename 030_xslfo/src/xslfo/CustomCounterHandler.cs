@@ -13,7 +13,7 @@ class CustomCounterHandler:FoElementHandler
 		{
 			torbera.logging.Logger.getLogger().warning("ibex:custom-counter element is missing the counter-name attribute");
 		}
-		context.SaxImpl.AddCounter(counter);
+		context.SaxImpl.AppendInline(counter);
 		context.SetFlowArea(counter);
 	}
 }

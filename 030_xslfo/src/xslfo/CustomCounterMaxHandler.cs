@@ -12,7 +12,7 @@ class CustomCounterMaxHandler:FoElementHandler
 		{
 			torbera.logging.Logger.getLogger().warning("ibex:custom-counter-max element is missing the counter-name attribute");
 		}
-		context.SaxImpl.AddCounter(max);
+		context.SaxImpl.AppendInline(max);
 		context.SetFlowArea(max);
 	}
 }

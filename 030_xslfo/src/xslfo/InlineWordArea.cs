@@ -6,7 +6,7 @@ namespace xslfo {
 /// An area holding a loaded image. Its displayed size comes from width and height, and its scale is
 /// measured against the intrinsic size.
 /// </summary>
-sealed public class InlineWordArea:PositionedArea2, System.ICloneable, IPrioritized, IWriterProvider
+sealed partial class InlineWordArea:PositionedArea2, System.ICloneable, IPrioritized, IWriterProvider
 {
 	private xslfo.utils.ClipRect clip;
 	private int width, height, intrinsicWidth, intrinsicHeight;
@@ -149,7 +149,7 @@ sealed public class InlineWordArea:PositionedArea2, System.ICloneable, IPrioriti
 		}
 		return (float) height / (float) intrinsicHeight;
 	}
-	public xslfo.IObjectWriter getWriter()
+	public IObjectWriter getWriter()
 	{
 		return new  BlockAreaWriter();
 	}

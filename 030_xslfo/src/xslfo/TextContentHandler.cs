@@ -1,6 +1,6 @@
 namespace xslfo {
 /// <summary>
-/// When there are ancestors, it passes a freshly generated id to the characters callback.
+/// When there are ancestors, it passes the version number to the characters callback.
 /// </summary>
 class TextContentHandler:FoElementHandler
 {
@@ -8,7 +8,7 @@ class TextContentHandler:FoElementHandler
 	{
 		if (context.Ancestors != null)
 		{
-			context.GetSaxImpl().characters(context, DocumentIdGenerator.NextId());
+			context.GetSaxImpl().characters(context, DocumentIdGenerator.GetVersionNumber());
 		}
 	}
 	override public void  end(XmlContext context)

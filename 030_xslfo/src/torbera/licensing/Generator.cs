@@ -41,7 +41,7 @@ namespace torbera.licensing {
 		/// gets the current version of the application
 		/// </summary>
 		public static string GetVersion() {
-			return DocumentIdGenerator._2();
+			return DocumentIdGenerator.GetVersionNumber();
 		}
 	}
 }

@@ -50,7 +50,7 @@ namespace torbera.logging
 			{
 				string text = formatter.format(lr);
 				PdfStreamWriter.WriteString(stream, text);
-				PdfStreamWriter.WriteString(stream, Handler.CR);
+				PdfStreamWriter.WriteBytes(stream, Handler.CR);
 				if (flushEveryRecord)
 				{
 					stream.Flush();

@@ -29,7 +29,7 @@ namespace torbera.logging
 			{
 				string text = formatter.format(lr);
 				PdfStreamWriter.WriteString(stream, text);
-				PdfStreamWriter.WriteString(stream, CR);
+				PdfStreamWriter.WriteBytes(stream, CR);
 			}
 			catch (ObjectDisposedException)
 			{

@@ -141,7 +141,7 @@ internal abstract partial class Property {
             }
             return ancestor;
         } else {
-           return this._1(container);
+           return this.getBaseContainer(container);
         }
     }
     /// <summary>

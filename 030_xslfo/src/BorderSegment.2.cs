@@ -1,0 +1,4 @@
+internal partial class BorderSegment
+{
+	public BorderStyle Style;
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Break policy a formatting object records.
+/// </summary>
+internal enum BreakPolicy {
+}

@@ -1,0 +1,4 @@
+internal partial class CompositeBlock {
+    private WhitespaceTreatment sf;
+    private LinefeedTreatment sg;
+}

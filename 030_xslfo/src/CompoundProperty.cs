@@ -1,0 +1,5 @@
+/// <summary>
+/// Marks a property made of components (minimum, optimum, maximum, conditionality and the like).
+/// </summary>
+internal interface CompoundProperty {
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// Base bidirectional embedding level of a paragraph.
+/// </summary>
+internal enum EmbeddingLevel {
+}

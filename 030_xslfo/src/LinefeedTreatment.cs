@@ -1,0 +1,8 @@
+/// <summary>
+/// Value of the linefeed-treatment property.
+/// </summary>
+internal enum LinefeedTreatment {
+    TreatAsSpace,
+    Ignore,
+    Preserve
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// How far the document has been rendered.
+/// </summary>
+internal enum RenderStage {
+    Initial,
+    Complete
+}

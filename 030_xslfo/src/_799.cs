@@ -1,0 +1,5 @@
+/// <summary>
+/// Kind of an image's data.
+/// </summary>
+internal enum _799 {
+}

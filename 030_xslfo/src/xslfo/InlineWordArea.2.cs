@@ -1,0 +1,5 @@
+namespace xslfo {
+sealed partial class InlineWordArea {
+    private Orientation orientation;
+}
+}
