@@ -273,7 +273,8 @@ namespace Ralsanex.Selnerix.VpnInstaller
             {
                 DisplayName = "Juniper Setup Service 7.1.0",
                 Name = "Network Connect 7.1.0",
-                Version = "7.1.0.18671"
+                Version = "7.1.0.18671",
+                Arguments = "/i \"{0}\""
             });
             p5.CommittedFiles = new List<string>(14);
             p5.CommittedFiles.Add(@"C:\Windows\System32\dsNcCredProv.dll");
@@ -449,8 +450,6 @@ namespace Ralsanex.Selnerix.VpnInstaller
             if (CheckInstallationKit(InstallType2Filename1Text.Text, this.selectedProduct.InstallationKits[0]))
             {
                 ExecuteInstallationKit(InstallType2Filename1Text.Text, this.selectedProduct.InstallationKits[0].Arguments);
-                // The second Juniper kit has no Arguments. For an .exe the arguments are never
-                // used.
                 ExecuteInstallationKit(InstallType2Filename2Text.Text, this.selectedProduct.InstallationKits[1].Arguments);
                 FinalizeInstallation();
                 Application.Exit();

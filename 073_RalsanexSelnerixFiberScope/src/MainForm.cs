@@ -1194,6 +1194,7 @@ namespace Ralsanex.Selnerix.FiberScope
 				filename = string.Empty;
 				SetStillImage(null);
 				capture.Start();
+				AppMode = ApplicationMode.LiveVideo;
 				UpdateMenu();
 			}
 		}

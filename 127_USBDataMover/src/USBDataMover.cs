@@ -226,6 +226,9 @@ namespace USBDataMover
             m_destinationMedia.Columns.AddRange(new DataGridViewColumn[] {
                 m_column3});
             m_destinationMedia.EditMode = DataGridViewEditMode.EditOnEnter;
+            // Rows read-only from the start: Mono opens an empty editor on a row as it is added,
+            // before UpdateDestinationMediaList sets its text and makes it read-only.
+            m_destinationMedia.ReadOnly = true;
             m_destinationMedia.Font = null;
             m_destinationMedia.MinimumSize = new Size(100, 0);
             m_destinationMedia.MultiSelect = false;

@@ -198,6 +198,39 @@ namespace ControlPanels.Tests
         }
 
         /// <summary>
+        /// The panel as its command starts it: Main releases a mutex handle it never set (null) once the window
+        /// closes, which must fail, not end the process, so that Mono's registry is saved at exit.
+        /// </summary>
+        [Fact]
+        public void RemoteSessionStartedByItsCommandSavesAndReturns()
+        {
+            Registry.LocalMachine.CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Terminal Server").SetValue("fDenyTSConnections", 0);
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 };
+            user.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open is RemoteSession)
+                    {
+                        user.Stop();
+                        ((Ralsanex.Selnerix.Windows.Forms.RadioButton)Field(open, "rdoDonotAllow")).Checked = true;
+                        ((Button)Field(open, "btnOk")).PerformClick();
+                        return;
+                    }
+                }
+            };
+            user.Start();
+            typeof(RemoteSession).Assembly.GetType("Ralsanex.Kernos.F200ControlPanels.Program")
+                .GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "4" } });
+            user.Dispose();
+
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Terminal Server"))
+            {
+                Assert.Equal(1, key.GetValue("fDenyTSConnections"));
+            }
+        }
+
+        /// <summary>
         /// A charged battery on AC: the controller discharges it to 3% (fast, SUSIEC_DISCHARGE_RATE), its gas
         /// gauge error drops from 10% to 1%, and it charges again. The two minutes the form waits for the
         /// gas gauge are its endOfCycleTimer's tick, called here.

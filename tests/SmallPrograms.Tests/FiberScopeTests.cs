@@ -29,7 +29,7 @@ namespace SmallPrograms.Tests
         }
 
         [Fact]
-        public void CaptureAppliesBrightnessAndContrastAndIsSavedUnderTheNextFreeNumber()
+        public void CaptureAppliesBrightnessAndContrastIsSavedUnderTheNextFreeNumberAndTheProbeButtonGoesLive()
         {
             using (MainForm form = new MainForm())
             {
@@ -72,6 +72,11 @@ namespace SmallPrograms.Tests
                 Assert.True(File.Exists(Path.Combine(folder, "Probe002.bmp")), "saved under the next free number");
                 using (Bitmap saved = new Bitmap(Path.Combine(folder, "Probe002.bmp")))
                     Assert.Equal(flat.R, saved.GetPixel(5, 5).R);
+
+                // The probe's button returns from the still to live video, where Capture and the sliders work again.
+                Private.Call(form, "usb28xxBDADevice_ButtonPressed", (object)null);
+                Assert.True(((Ralsanex.Kernos.Windows.Forms.MenuItem)Private.Get(form, "menuCapture")).Enabled, "Capture is offered again");
+                Assert.True(brightness.Enabled, "the sliders work again");
                 // The probe polling and the not-connected message outlive the form, as in the program, which exits here.
                 ((System.Timers.Timer)Private.Get(form, "tmrIsProbeConnected")).Enabled = false;
                 ((Timer)Private.Get(form, "timerDetectProbe")).Enabled = false;

@@ -57,6 +57,48 @@ namespace SmallPrograms.Tests
         [Fact]
         public void InstallRunsMsiexecOnTheKitWithTheProductsArguments()
         {
+            string file = Path.Combine(Kits, "anyconnect-2.4.msi");
+            string[] runs = RecordMsiexec(form =>
+            {
+                object kit = AnyConnect24Kit(form);
+                Private.Call(form, "ExecuteInstallationKit", file, kit.GetType().GetProperty("Arguments").GetValue(kit));
+            });
+            Assert.Equal(new[] { "/i " + file + " NOINSTALLACTIVEX=1" }, runs);
+        }
+
+        [Fact]
+        public void TwoKitInstallRunsMsiexecOnBothKits()
+        {
+            // The last product installs two kits; both files are written with the names and versions its kits carry.
+            string folder = Path.Combine(Path.GetTempPath(), "VpnInstallerTests");
+            Directory.CreateDirectory(folder);
+            var files = new string[2];
+            string[] runs = RecordMsiexec(form =>
+            {
+                IList products = (IList)Private.Get(form, "products");
+                object product = products[products.Count - 1];
+                IList kits = (IList)product.GetType().GetProperty("InstallationKits").GetValue(product);
+                for (int i = 0; i < 2; i++)
+                {
+                    files[i] = Path.Combine(folder, "kit" + i + ".msi");
+                    File.WriteAllText(files[i], "Property\tValue\ns72\tl0\nProperty\tProperty\nProductName\t"
+                        + kits[i].GetType().GetProperty("Name").GetValue(kits[i]) + "\nProductVersion\t"
+                        + kits[i].GetType().GetProperty("Version").GetValue(kits[i]) + "\n");
+                }
+                Private.Set(form, "selectedProduct", product);
+                ((TextBox)Private.Get(form, "InstallType2Filename1Text")).Text = files[0];
+                ((TextBox)Private.Get(form, "InstallType2Filename2Text")).Text = files[1];
+                // The write-filter commit that follows the installers stops under Mono (see README).
+                Record.Exception(() => Private.Call(form, "InstallNetworkConnectVpn"));
+            });
+            Assert.Equal(new[] { "/i " + files[0], "/i " + files[1] }, runs);
+        }
+
+        /// <summary>
+        /// Runs an install on a new form with msiexec as the ApplicationRecorder and returns the recorded command lines.
+        /// </summary>
+        private static string[] RecordMsiexec(Action<MainForm> install)
+        {
             string record = Path.GetTempFileName();
             string msiexec = "/Windows/System32/msiexec.exe";
             Directory.CreateDirectory(Path.GetDirectoryName(msiexec));
@@ -65,13 +107,8 @@ namespace SmallPrograms.Tests
             try
             {
                 using (MainForm form = new MainForm())
-                {
-                    object kit = AnyConnect24Kit(form);
-                    string arguments = (string)kit.GetType().GetProperty("Arguments").GetValue(kit);
-                    string file = Path.Combine(Kits, "anyconnect-2.4.msi");
-                    Private.Call(form, "ExecuteInstallationKit", file, arguments);
-                    Assert.Equal("/i " + file + " NOINSTALLACTIVEX=1", File.ReadAllText(record).Trim());
-                }
+                    install(form);
+                return File.ReadAllLines(record);
             }
             finally
             {

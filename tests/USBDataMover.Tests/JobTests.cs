@@ -158,6 +158,47 @@ namespace USBDataMover.Tests
         }
 
         [Fact]
+        public void Move_AsksAgainBeforeReplacingAFileMetTwice_AndYesReplacesIt()
+        {
+            MakeFile("src/Docs/a.txt", 10);
+            MakeFile("other/Docs/a.txt", 20);
+            string drive = AddDriveAndSource(1e9);
+            m_service.AddFolderToUserPreferenceList(new Folders(Path.Combine(m_root, "other", "Docs"), true));
+            Services.RegisterService(m_copyMove, typeof(ICopyMoveService), USBDataMoverConstants.ServiceNames.CopyMoveServiceName);
+            // An answer left by an earlier run.
+            m_copyMove.FileReplaceConfirm = USBDataMoverConstants.FileReplaceConfirmation.No;
+            bool done = false;
+            m_copyMove.CancelMove += delegate { done = true; };
+            string prompt = null;
+            var answer = new System.Windows.Forms.Timer { Interval = 200 };
+            answer.Tick += delegate
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    if (!(form is ConfirmFileReplaceWorkSpace))
+                    {
+                        form.Close();
+                        continue;
+                    }
+                    prompt = form.Controls.Find("label1", true).Single().Text;
+                    ((Button)form.Controls.Find("m_btYes", true).Single()).PerformClick();
+                }
+            };
+
+            using (answer)
+            {
+                answer.Start();
+                CreateView<MoveView>();
+                Pump(() => done);
+            }
+
+            Assert.Contains(Path.DirectorySeparatorChar + "Docs already holds a file named a.txt", prompt);
+            string destination = Directory.GetDirectories(drive).Single();
+            Assert.Equal(20, new FileInfo(Path.Combine(destination, "Docs", "a.txt")).Length);
+            Assert.Empty(Directory.GetFiles(Path.Combine(m_root, "other"), "*", SearchOption.AllDirectories));
+        }
+
+        [Fact]
         public void ConfirmReplace_KeepsTheAnswerGiven_AndClosingWithoutAnswerCancels()
         {
             Services.RegisterService(m_copyMove, typeof(ICopyMoveService), USBDataMoverConstants.ServiceNames.CopyMoveServiceName);
@@ -201,7 +242,7 @@ namespace USBDataMover.Tests
         public void DriveFolder_ArrivesWhenMade_AndIsRemovedWithIt()
         {
             string folder = Path.Combine(m_root, "usbkey");
-            CreateView<DataMoverPage>();
+            var rows = (DataGridView)CreateView<DataMoverPage>().Controls.Find("m_destinationMedia", true).Single();
             // Set after the view is made: it reloads the settings (Settings.Upgrade) as it loads the preferences.
             Settings.Default["RemovableDriveFolder"] = folder;
             try
@@ -211,6 +252,8 @@ namespace USBDataMover.Tests
                 RemovableMedia media = m_service.RemovableMediaList.Single(m => m.RemovableMediaName == folder + "\\");
                 Assert.Equal("(" + folder + ")", media.FormatedRemovableMediaName);
                 Assert.True(media.AvailalbeFreeSpaceOnRemovableMedia > 0);
+                // Its row shows the name, with no empty editor over it.
+                Assert.False(rows.IsCurrentCellInEditMode);
 
                 Directory.Delete(folder);
                 Pump(() => m_service.RemovableMediaList.Count == 0);

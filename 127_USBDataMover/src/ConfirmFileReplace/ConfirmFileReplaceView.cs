@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Ralsanex.Kernos.UI.Framework;
 using USBDataMover.Service;
 
@@ -34,11 +35,10 @@ namespace USBDataMover.ConfirmFileReplace
             
             //format file name
             var sourcePath = m_copyMoveService.FileToReplace;
-            // FileToReplace must contain a backslash, because LastIndexOf returns -1 otherwise and
-            // Substring(0, -1) throws. For "D:\Data\a.txt", path is "D:\Data" and fileName is
-            // "a.txt".
-            var path = sourcePath.Substring(0, sourcePath.LastIndexOf('\\'));
-            var fileName = m_copyMoveService.FileToReplace.Substring(m_copyMoveService.FileToReplace.LastIndexOf('\\') + 1);
+            // Cut at the system's separator: for "D:\Data\a.txt" (or "/data/a.txt" under Mono), path
+            // is "D:\Data" and fileName is "a.txt".
+            var path = sourcePath.Substring(0, sourcePath.LastIndexOf(Path.DirectorySeparatorChar));
+            var fileName = m_copyMoveService.FileToReplace.Substring(m_copyMoveService.FileToReplace.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             // label1's resource text is the format string, with the folder as argument 0 and the
             // file name as argument 1.
             label1.Text = String.Format(label1.Text, path , fileName);   

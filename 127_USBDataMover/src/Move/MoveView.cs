@@ -158,6 +158,8 @@ namespace USBDataMover.Move
             // The counter is reset here because CalculateSubDirectoriesAndFileCount adds onto its
             // current value.
             m_copyMoveService.NumberOfIteamsToCopy = 0;
+            // No answer yet in this run: an earlier copy's or move's answer is not reused.
+            m_copyMoveService.FileReplaceConfirm = USBDataMoverConstants.FileReplaceConfirmation.NA;
 
             USBDataMoverInitializer.GetInstance().EnableCopyMoveButton(false);
 

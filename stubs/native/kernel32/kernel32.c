@@ -522,10 +522,18 @@ void *CreateMutexA(void *security, int initial_owner, const char *name)
 	return CreateMutexW(security, initial_owner, name != NULL ? wide : NULL);
 }
 
+/* A handle that no CreateMutex gave (a null one too) fails with ERROR_INVALID_HANDLE, as on Windows. */
 int ReleaseMutex(void *handle)
 {
-	struct mutex *m = handle;
+	struct mutex *m;
 	pthread_mutex_lock(&mutex_lock);
+	for (m = mutexes; m != NULL && m != handle; m = m->next)
+		;
+	if (m == NULL) {
+		pthread_mutex_unlock(&mutex_lock);
+		errno = ERROR_INVALID_HANDLE;
+		return 0;
+	}
 	if (m->count == 0 || !pthread_equal(m->owner, pthread_self())) {
 		pthread_mutex_unlock(&mutex_lock);
 		errno = ERROR_NOT_OWNER;
