@@ -175,6 +175,19 @@ namespace UpdateManagerUI.Tests
         }
 
         [Fact]
+        public void AddProductWizardOpensAgainOnTheBuilderItsActionKeeps()
+        {
+            DeckWorkspaceBuilder builder = Popup();
+            for (int i = 0; i < 2; i++)
+                using (AddProductWorkSpace wizard = new AddProductWorkSpace(m_app.WorkContext, builder))
+                {
+                    wizard.Show();
+                    Application.DoEvents();
+                    wizard.Close();
+                }
+        }
+
+        [Fact]
         public void AnAddedProductIsListedForRemovalAndRemovedAgain()
         {
             IProductInformation core = NewProductsWrapper.GetInstance().GetAllSoftwareProductNew(true, 1, true).Single(p => p.SPSN == "CORE");

@@ -6,11 +6,14 @@ namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
     /// Root of a form's workspace: the controller of the form's workspace builder, which takes the
-    /// form's view registrations, and the zone activation manager of the form.
+    /// form's view registrations, and the zone activation manager of the form. A controller the
+    /// root created leaves the builder with the root, so a builder reused for a new form takes its
+    /// views again.
     /// </summary>
     public class WorkspaceRoot : IWorkspaceRoot
     {
         private readonly IWorkspaceController m_controller;
+        private readonly WorkspaceBuilder m_ownedBuilder;
         private ZoneActivationManager m_zoneActivationManager;
 
         public WorkspaceRoot(IWorkContext workContext, WorkspaceBuilder rootWorkspaceBuilder, Form form)
@@ -18,6 +21,7 @@ namespace Ralsanex.Kernos.UI.Framework
             Guard.ThrowIfParamNull(workContext, "workContext");
             Guard.ThrowIfParamNull(rootWorkspaceBuilder, "rootWorkspaceBuilder");
             m_zoneActivationManager = new ZoneActivationManager(form);
+            m_ownedBuilder = rootWorkspaceBuilder.Controller == null ? rootWorkspaceBuilder : null;
             m_controller = rootWorkspaceBuilder.Controller
                            ?? WorkspaceControllerFactory.Get(workContext).CreateWorkspaceController(workContext, rootWorkspaceBuilder, null, null);
         }
@@ -43,6 +47,10 @@ namespace Ralsanex.Kernos.UI.Framework
             {
                 m_zoneActivationManager.Dispose();
                 m_zoneActivationManager = null;
+            }
+            if (m_ownedBuilder != null && m_ownedBuilder.Controller == m_controller)
+            {
+                m_ownedBuilder.Controller = null;
             }
         }
     }
