@@ -4,8 +4,8 @@ using Ralsanex.Selnerix.Plc.DefinitionModel.Interop;
 using Ralsanex.Selnerix.Plc.Plc.Interop;
 using Ralsanex.Selnerix.Plc.PlcModuleBroker.Interop;
 
-using Ralsanex.Selnerix.Hardware.NetworkModel.Interop;
-using Ralsanex.Selnerix.Hardware.TypeDef.Interop;
+using Ralsanex.Kernos.Hardware.NetworkModel.Interop;
+using Ralsanex.Kernos.Hardware.TypeDef.Interop;
 
 namespace Ralsanex.Selnerix.Hardware
 {

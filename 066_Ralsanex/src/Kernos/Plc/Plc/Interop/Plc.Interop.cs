@@ -5,6 +5,7 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
+    using Ralsanex.Selnerix.Plc.Plc.Interop;
     
     /// <summary>
     /// TypeLibType 4160 combines the Dispatchable and Dual flags, so each member must keep its

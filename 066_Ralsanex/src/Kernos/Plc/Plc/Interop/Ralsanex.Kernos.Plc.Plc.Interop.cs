@@ -2,6 +2,7 @@
 
 namespace Ralsanex.Kernos.Plc.Plc.Interop {
     using System.Runtime.InteropServices;
+    using Ralsanex.Selnerix.Plc.Plc.Interop;
     
     
     /// <summary>
@@ -52,6 +53,12 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop {
         [System.Runtime.InteropServices.DispIdAttribute(18)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
         public virtual extern IGenericApplication NewGenericApplication([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrName, [System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string bstrCmdLine);
+
+        public virtual extern IModules Modules {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+            [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
+            get;
+        }
 
         /// <summary>
         /// The explicit IBasicPlatform2 members are reachable only through a variable typed as
@@ -324,57 +331,46 @@ namespace Ralsanex.Kernos.Plc.Plc.Interop {
     
     /// _IBasicPlatformEvents_OnAfterCloseEventHandler
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     public delegate void _IBasicPlatformEvents_OnAfterCloseEventHandler([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] object pSender);
     
     /// _IBasicPlatformEvents_OnBeforeCloseEventHandler
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     public delegate void _IBasicPlatformEvents_OnBeforeCloseEventHandler([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] object pSender);
     
     /// _IBasicPlatformEvents_OnBeforeShutdownEventHandler
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     public delegate void _IBasicPlatformEvents_OnBeforeShutdownEventHandler([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] object pSender);
     
     /// _IBasicPlatformEvents_OnBeforeSleepEventHandler
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     public delegate void _IBasicPlatformEvents_OnBeforeSleepEventHandler([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] object pSender);
     
     /// _IBasicPlatformEvents_OnCloseDeniedEventHandler
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     public delegate void _IBasicPlatformEvents_OnCloseDeniedEventHandler([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] object pSender, [System.Runtime.InteropServices.InAttribute()] ECloseAction CloseAction);
     
     /// _IBasicPlatformEvents_OnGiveFocusToWindowEventHandler
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     public delegate void _IBasicPlatformEvents_OnGiveFocusToWindowEventHandler([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] object pSender, [System.Runtime.InteropServices.InAttribute()] int hWnd);
     
     /// _IBasicPlatformEvents_OnPlatformUsageModeChangedEventHandler
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     public delegate void _IBasicPlatformEvents_OnPlatformUsageModeChangedEventHandler([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] object pSender, [System.Runtime.InteropServices.InAttribute()] EUsageMode ePreviousMode, [System.Runtime.InteropServices.InAttribute()] EUsageMode eNewMode);
     
     /// _IBasicPlatformEvents_OnRunningAppCountChangedEventHandler
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     public delegate void _IBasicPlatformEvents_OnRunningAppCountChangedEventHandler([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] object pSender, [System.Runtime.InteropServices.InAttribute()] int lCount);
     
     /// _IBasicPlatformEvents_OnSleepEventHandler
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     public delegate void _IBasicPlatformEvents_OnSleepEventHandler([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] object pSender);
     
     /// _IBasicPlatformEvents_OnWaitForCloseProgressEventHandler
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     public delegate void _IBasicPlatformEvents_OnWaitForCloseProgressEventHandler([System.Runtime.InteropServices.InAttribute()] int lPercent);
     
     /// _IBasicPlatformEvents_OnWakeUpEventHandler
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-    [System.Runtime.InteropServices.TypeLibType(((short)(16)))]
     public delegate void _IBasicPlatformEvents_OnWakeUpEventHandler([System.Runtime.InteropServices.InAttribute()][System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] object pSender);
     
     /// _IKernOSAppStubEvents

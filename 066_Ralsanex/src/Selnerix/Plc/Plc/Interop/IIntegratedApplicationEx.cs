@@ -5,7 +5,7 @@ namespace Ralsanex.Selnerix.Plc.Plc.Interop
 	using System.Runtime.InteropServices;
 	
 	// Progetto "Ralsanex.Selnerix.UI.Controls.Win.Imager"
-	using UI.Controls.Win.Imager.Interop;
+	using Ralsanex.Kernos.UI.Controls.Win.Imager.Interop;
 	// Progetto "Ralsanex.Selnerix.Plc.PlcConfiguration"
 	using PlcConfiguration.Interop;
 	

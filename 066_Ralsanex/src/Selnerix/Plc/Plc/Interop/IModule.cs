@@ -3,6 +3,7 @@ namespace Ralsanex.Selnerix.Plc.Plc.Interop
 	using System;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
+	using Ralsanex.Kernos.Hardware.TypeDef.Interop;
 	
 	/// <summary>
 	/// All members are read-only; BaseHardwareNode is returned as an interface pointer.

@@ -5,7 +5,7 @@ namespace Ralsanex.Selnerix.Plc.Plc.Interop
 	using System.Runtime.InteropServices;
 
 	// Progetto "Ralsanex.Selnerix.Hardware.TypeDef"
-	using Hardware.TypeDef.Interop;
+	using Ralsanex.Kernos.Hardware.TypeDef.Interop;
 	
 	/// <summary>
 	/// Redeclares every IModule member first with the same DispIds; COM interop needs the full

@@ -5,7 +5,7 @@ namespace Ralsanex.Selnerix.Plc.Plc.Interop
 	using System.Runtime.InteropServices;
 
 	// Progetto "Ralsanex.Selnerix.Hardware.TypeDef"
-	using Hardware.TypeDef.Interop;
+	using Ralsanex.Kernos.Hardware.TypeDef.Interop;
 	
 	/// <summary>
 	/// Repeats every IModule2 member in the same order and with the same DispIds before adding

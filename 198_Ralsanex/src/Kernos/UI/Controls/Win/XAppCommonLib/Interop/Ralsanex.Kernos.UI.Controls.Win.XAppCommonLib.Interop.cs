@@ -1,5 +1,6 @@
 namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop {
     using System.Runtime.InteropServices;
+    using Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop;
     
     
     /// <summary>

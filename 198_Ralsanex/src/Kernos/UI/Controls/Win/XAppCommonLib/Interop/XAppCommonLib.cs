@@ -5,6 +5,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
+    using Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop;
     using System.Runtime.InteropServices.ComTypes;
     using stdole;
 

@@ -3,6 +3,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
     using System;
     using System.Collections;
     using System.Runtime.InteropServices;
+    using Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop;
     using System.Threading;
 
     [StructLayout(LayoutKind.Sequential), ClassInterface(ClassInterfaceType.None)]

@@ -4,6 +4,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
     using System.Collections;
     using Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop;
     using System.Runtime.InteropServices;
+    using Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop;
     using System.Threading;
 
     [StructLayout(LayoutKind.Sequential), ClassInterface(ClassInterfaceType.None)]

@@ -10,7 +10,6 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
     /// Delegate for the After event. lReturn, wParam and lParam are by reference, so handlers can
     /// change the result passed back.
     /// </summary>
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void __cSubclass_AfterEventHandler([In] [Out] ref int lReturn, [In] int hWnd, [In] eMsg uMsg, [In] [Out] ref int wParam, [In] [Out] ref int lParam);
 }

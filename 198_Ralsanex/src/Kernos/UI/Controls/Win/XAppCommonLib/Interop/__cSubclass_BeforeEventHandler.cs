@@ -9,7 +9,6 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
     /// <summary>
     /// Delegate for the Before event. Setting bHandled to true skips the original window procedure.
     /// </summary>
-    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public delegate void __cSubclass_BeforeEventHandler([In] [Out] ref bool bHandled, [In] [Out] ref int lReturn, [In] int hWnd, [In] eMsg uMsg, [In] [Out] ref int wParam, [In] [Out] ref int lParam);
 }

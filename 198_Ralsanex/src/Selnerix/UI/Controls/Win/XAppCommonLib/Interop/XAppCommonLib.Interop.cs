@@ -4,6 +4,7 @@ namespace Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop {
   using System.Collections;
   using System.Runtime.CompilerServices;
   using System.Runtime.InteropServices;
+  using Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop;
 
   /// <summary>
   /// Receives the COM before/after message callbacks and forwards them to whichever delegate is
@@ -24,7 +25,7 @@ namespace Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop {
     /// The ref arguments are passed straight through, so anything the handler writes to them goes
     /// back to the COM caller.
     /// </summary>
-    public void Before(ref bool a, ref int b, int c, Ralsanex.Selnerix.UI.WinSubHook.Interop.eMsg d, ref int e, ref int f)
+    public void Before(ref bool a, ref int b, int c, Ralsanex.Kernos.UI.WinSubHook.Interop.eMsg d, ref int e, ref int f)
     {
       if (m_BeforeDelegate != null) {
         m_BeforeDelegate(ref a, ref b, c, d, ref e, ref f);
@@ -32,7 +33,7 @@ namespace Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop {
       }
     }
 
-    public void After(ref int a, int b, Ralsanex.Selnerix.UI.WinSubHook.Interop.eMsg c, ref int d, ref int e)
+    public void After(ref int a, int b, Ralsanex.Kernos.UI.WinSubHook.Interop.eMsg c, ref int d, ref int e)
     {
       if (m_AfterDelegate != null) {
         m_AfterDelegate(ref a, b, c, ref d, ref e);

@@ -3,12 +3,13 @@ namespace Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop
 	using System;
 	using System.Runtime.CompilerServices;
 	using System.Runtime.InteropServices;
+	using Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop;
 	using stdole;
 
 	// Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop.XPopUpClass
 	[ComImport]
 	[ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop.__XPopUp\0\0"), Guid("9A92AADB-B295-4CCA-A172-483DEFE2F60E"), TypeLibType((short) 0x20)]
-	public class XPopUpClass : _XPopUp, XPopUp, __XPopUp_Event, Ralsanex.Selnerix.UI.WinSubHook.Interop.iSubclass, Ralsanex.Selnerix.UI.WinSubHook.Interop.iHook
+	public class XPopUpClass : _XPopUp, XPopUp, __XPopUp_Event, Ralsanex.Kernos.UI.WinSubHook.Interop.iSubclass, Ralsanex.Kernos.UI.WinSubHook.Interop.iHook
 	{
 		/// <summary>
 		/// Coclass for the popup: each member must keep the same DispId and signature as in
@@ -53,24 +54,24 @@ namespace Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop
 		/// message is handled, and lReturn is the message result.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern void After([In, Out] ref int lReturn, [In] int hwnd, [In] Ralsanex.Selnerix.UI.WinSubHook.Interop.eMsg uMsg, [In] int wParam, [In] int lParam);
+		public virtual extern void After([In, Out] ref int lReturn, [In] int hwnd, [In] Ralsanex.Kernos.UI.WinSubHook.Interop.eMsg uMsg, [In] int wParam, [In] int lParam);
 		/// <summary>
 		/// iSubclass pre-processing: every argument is by reference, so setting bHandled or
 		/// changing the message fields affects how the message is processed.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern void Before([In, Out] ref bool bHandled, [In, Out] ref int lReturn, [In, Out] ref int hwnd, [In, Out] ref Ralsanex.Selnerix.UI.WinSubHook.Interop.eMsg uMsg, [In, Out] ref int wParam, [In, Out] ref int lParam);
+		public virtual extern void Before([In, Out] ref bool bHandled, [In, Out] ref int lReturn, [In, Out] ref int hwnd, [In, Out] ref Ralsanex.Kernos.UI.WinSubHook.Interop.eMsg uMsg, [In, Out] ref int wParam, [In, Out] ref int lParam);
 		/// <summary>
 		/// This overload implements iHook; it is told apart from the iSubclass After only by its
 		/// parameter list, so the signatures must stay distinct.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern void After([In, Out] ref int lReturn, [In] Ralsanex.Selnerix.UI.WinSubHook.Interop.eHookCode nCode, [In] int wParam, [In] int lParam);
+		public virtual extern void After([In, Out] ref int lReturn, [In] Ralsanex.Kernos.UI.WinSubHook.Interop.eHookCode nCode, [In] int wParam, [In] int lParam);
 		/// <summary>
 		/// iHook pre-processing; nCode, wParam and lParam are by reference, like their iSubclass
 		/// counterparts.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-		public virtual extern void Before([In, Out] ref bool bHandled, [In, Out] ref int lReturn, [In, Out] ref Ralsanex.Selnerix.UI.WinSubHook.Interop.eHookCode nCode, [In, Out] ref int wParam, [In, Out] ref int lParam);
+		public virtual extern void Before([In, Out] ref bool bHandled, [In, Out] ref int lReturn, [In, Out] ref Ralsanex.Kernos.UI.WinSubHook.Interop.eHookCode nCode, [In, Out] ref int wParam, [In, Out] ref int lParam);
 	}
 }

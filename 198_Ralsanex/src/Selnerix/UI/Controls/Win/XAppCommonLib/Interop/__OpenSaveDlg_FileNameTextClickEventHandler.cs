@@ -4,7 +4,6 @@ namespace Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop
 
 
 	// Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop.__OpenSaveDlg_FileNameTextClickEventHandler
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void __OpenSaveDlg_FileNameTextClickEventHandler();
 }

@@ -4,7 +4,6 @@ namespace Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop
 	using System.Runtime.InteropServices;
 
 	// Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop.__OpenSaveDlg_FilterChangedEventHandler
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void __OpenSaveDlg_FilterChangedEventHandler([In] int FilterIndex);
 }

@@ -3,6 +3,6 @@ namespace Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop
 	using System.Runtime.InteropServices;
 
 	// Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop.__XPopUp_AfterOpenEventHandler
-	[TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
+	[ComVisible(false)]
 	public delegate void __XPopUp_AfterOpenEventHandler();
 }

@@ -4,7 +4,6 @@ namespace Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop
 	using System.Runtime.InteropServices;
 
 	// Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop.__XPopUp_TextChangedEventHandler
-	[TypeLibType(TypeLibTypeFlags.FHidden)]
 	[ComVisible(false)]
 	public delegate void __XPopUp_TextChangedEventHandler();
 }

@@ -1,9 +1,10 @@
 namespace Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop
 {
-    using Ralsanex.Selnerix.UI.WinSubHook.Interop;
+    using Ralsanex.Kernos.UI.WinSubHook.Interop;
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
+    using Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop;
 
     /// <summary>
     /// COM coclass for the native window component. Its methods are InternalCall externs, so the

@@ -1,0 +1,7 @@
+namespace Ralsanex.Selnerix.UI.Controls.Win.XAppCommonLib.Interop
+{
+	using System.Runtime.InteropServices;
+
+	[ComVisible(false)]
+	public delegate void __OpenSaveDlg_FileSelectionChangedEventHandler([In, Out, MarshalAs(UnmanagedType.BStr)] ref string FileName);
+}
