@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Ralsanex.Kernos;
-using Ralsanex.Kernos.Dots;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Kernos.Optical.FileConverter.Properties;
 

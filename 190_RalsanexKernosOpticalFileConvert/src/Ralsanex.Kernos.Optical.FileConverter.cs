@@ -354,6 +354,22 @@ namespace Ralsanex.Kernos.Optical.FileConverter
             acq.Date = pmdB.DateTime.ToOADate();
         }
 
+        private static void FillUnitInfo(IDUT dut, PmdB pmdB)
+        {
+            // The reverse of the reader's FillUnitInfo: unit A is the DUT's module; unit B is not written.
+            IModuleInformation moduleInformation = (IModuleInformation)dut.ModuleInformation;
+            moduleInformation.SerialNumber = pmdB.UnitA.SerialNumber;
+            moduleInformation.Model = pmdB.UnitA.ModelName;
+            UnitInformationPmdB unitInfo = pmdB.UnitA as UnitInformationPmdB;
+            if (unitInfo != null)
+            {
+                moduleInformation.DSPVersions = unitInfo.VersionDsp;
+                moduleInformation.FPGAVersions = unitInfo.VersionFpga;
+                moduleInformation.Identifier = unitInfo.Identifier;
+                moduleInformation.Version = unitInfo.Version;
+            }
+        }
+
         private static void FillJobInformation(IAdditionalInformation inspectionInfo, PmdB pmdB)
         {
             inspectionInfo.Comment = pmdB.JobInformation.Comment;

@@ -130,7 +130,7 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1
                     JsonVersion = "1.0",
                     MeasurementId = px1Data.Id,
                     TestDateTime = px1Data.DateTime,
-                    GlobalVerdict = FromOpmResultStatus(px1Data.Status),                    
+                    GlobalVerdict = PX1EnumsHelper.FromOpmResultStatus(px1Data.Status),                    
                 };
 
                 ActivityHelper.AddEvent(activity, new ActivityEvent("Fill Hardware data"));
@@ -185,7 +185,7 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1
                             retVal.Context = new Context
                             {
                                 JobId = jobId,
-                                Source = JobSource.Default
+                                Source = JobSource.Unknown
                             };
                         }
                     }
@@ -298,7 +298,7 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1
 
                 opmResult.OpmResultData = new OpmResultData
                 {
-                    Status = FromOpmResultStatus(px1Data.Status),
+                    Status = PX1EnumsHelper.FromOpmResultStatus(px1Data.Status),
                     Id = px1Data.Id,
                     AutoWavelength = px1Data.AutoWavelength,
                     Warnings = px1Data.Warnings != null ? px1Data.Warnings.ToArray() : null
@@ -316,8 +316,8 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1
                         Name = measurement.Name,
                         Direction = measurement.Direction,
                         Modulation = measurement.Modulation,
-                        ResultState = FromOpmResultState(measurement.ResultState),
-                        Type = FromOpmMeasurementType(measurement.Type),
+                        ResultState = PX1EnumsHelper.FromOpmResultState(measurement.ResultState),
+                        Type = PX1EnumsHelper.FromOpmMeasurementType(measurement.Type),
 
                         Reference = GetReferenceFromMeasurement(measurement),
                         Readings = GetReadingsFromMeasurement(measurement),

@@ -23,7 +23,13 @@ namespace Ralsanex.Umm
       /// clients A and B.
       /// </summary>
       COtoPremises,
-      PremisesToCO
+      PremisesToCO,
+      /// <summary>
+      /// Measured in both directions.
+      /// </summary>
+      BOTH,
+      // The names the FasTest data (255) and the Results3930 converters (254) use.
+      Forward = AtoB, A = AtoB, B = BtoA, CO = COtoPremises, PREMISE = PremisesToCO
    }
 
    /// <summary>

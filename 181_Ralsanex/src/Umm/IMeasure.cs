@@ -140,6 +140,12 @@ namespace Ralsanex.Umm
       CD,
       PMD,
       OSA,
-      OTDR
+      OTDR,
+      // Power monitor and power meter (PMV, PMV with light detector) tests of the Results3930 files (254).
+      PowerMonitor,
+      PMV,
+      PMV_LD,
+      // The names the FasTest measure (255) and the Results3930 converters (254) use.
+      FasTestOrl = FasTest, OpticalReturnLoss = ORL, OLTS = InsertionLoss, Power = PM
    }
 }

@@ -7,8 +7,38 @@ namespace Ralsanex.Kernos
 	/// The software components of a measure, at most one entry per component name.
 	/// </summary>
 	[Serializable]
-	public class AssemblyInformationCollection : Collection<AssemblyInformation>, ICloneable
+	public class AssemblyInformationCollection : Collection<AssemblyInformation>, ICloneable, ISerializableInfo
 	{
+		public AssemblyInformationCollection ()
+		{
+		}
+
+		/// <summary>Reads the names and versions GetObjectData wrote (a measure's native file).</summary>
+		[CLSCompliant (false)]
+		protected AssemblyInformationCollection (ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		{
+			string[] names = (string[]) info.GetValue ("names", typeof (string[]));
+			string[] versions = (string[]) info.GetValue ("versions", typeof (string[]));
+			for (int index = 0; index < names.Length; index++)
+			{
+				this.Add (new AssemblyInformation (names[index], string.IsNullOrEmpty (versions[index]) ? null : new Version (versions[index])));
+			}
+		}
+
+		[CLSCompliant (false)]
+		public virtual void GetObjectData (ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		{
+			string[] names = new string[this.Count];
+			string[] versions = new string[this.Count];
+			for (int index = 0; index < this.Count; index++)
+			{
+				names[index] = this[index].Name;
+				versions[index] = this[index].Version == null ? string.Empty : this[index].Version.ToString ();
+			}
+			info.AddValue ("names", names);
+			info.AddValue ("versions", versions);
+		}
+
 		/// <summary>
 		/// Replaces the entry of the same name (compared without case), or adds the information
 		/// when the component is not listed yet.

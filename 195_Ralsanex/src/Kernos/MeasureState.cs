@@ -19,6 +19,12 @@ namespace Ralsanex.Kernos {
 		Ok = 6,
 		// States of the CD/PMD (Seda) measures and acquisitions.
 		Passed = 7, Failed = 8, Warning = 9, Alarm = 10, Uncertain = 11, NotComputed = 12, Default = 13, Done = 14,
-		FailSat = 15, FailBreak = 16, FailTimeout = 17, FailWavelength = 18, Failure = 19, Unknown = 20, OutOfMeasuredRange = 21
+		FailSat = 15, FailBreak = 16, FailTimeout = 17, FailWavelength = 18, Failure = 19, Unknown = 20, OutOfMeasuredRange = 21,
+		// Verdicts of the OTDR thresholds validators (216) and of its test fibers and power meter results.
+		Good = 22, Marginal = 23, Out = 24, Incomplete = 25, Success = 26, Found = 27, NotTested = 28, Running = 29,
+		ErrorHigh = 30, ErrorLow = 31, WarningHigh = 32, WarningLow = 33, Pass1550Armed = 34, Fail1550Armed = 35, Pass1625Armed = 36, Fail1625Armed = 37,
+		// Verdicts of the ORL/FasTest measures (255): the threshold verdicts under their names there; the Active ones are a
+		// verdict that is being shown, reported as the plain one.
+		NotDefined = None, PassThreshold = Pass, FailThreshold = Fail, WarningThreshold = Risk, PassThresholdActive = 38, FailThresholdActive = 39
 	}
 }

@@ -6,6 +6,7 @@ namespace Ralsanex.Kernos
     public enum PowerBroadcastStatus
     {
         Suspend = 0x4,
+        PowerSuspend = Suspend,
         Standby = 0x5,
         ResumeCritical = 0x6,
         ResumeSuspend = 0x7,

@@ -8,6 +8,7 @@ namespace Ralsanex.Kernos
     [Flags]
     public enum PowerNotificationTypes
     {
+        None = 0,
         /// <summary> The system is going to sleep. </summary>
         Power = 1,
         /// <summary> The system woke up. </summary>
@@ -20,6 +21,12 @@ namespace Ralsanex.Kernos
         BatteryPower = Power,
         PowerMgtOverrideEvent = Power,
         /// <summary> A change of the power status, as at a resume. </summary>
-        PowerMgtStatusChangeEvent = Resume
+        PowerMgtStatusChangeEvent = Resume,
+        PowerSuspend = Power,
+        PowerResume = Resume,
+        PowerEvents = All,
+        /// <summary> The battery's minute and critical reports (no broadcast here gives them). </summary>
+        OnBatteryMinute = 4,
+        OnBatteryMinuteCritical = 8
     }
 }

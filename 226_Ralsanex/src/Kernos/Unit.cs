@@ -96,6 +96,31 @@ namespace Ralsanex.Kernos
         // ps_per_nm as ns (the group delays it converts are shown in ns), mile as mi and unknown as None.
         s2 = 30000 + 4000, SecPerSqMeter = s2, ps_per_nm = 30000 + 4000 + 9, PsPerNmSq = ps_per_nm, mile = 100000 + 4000, unknown = 4000,
 
+        // Names the OTDR model (216, 219, 220) writes in its [Unit(...)] attributes: distances, wavelengths and pulse
+        // widths in meters, times in seconds, powers in watts, levels, losses and reflectances in dB.
+        Pulse = Meter, ConversionPerMeter = Meter, OpticalDistance = Meter, Wavelength = Meter, NanoMeter = Nanometer,
+        TimeSeconds = Second, Nanosecond = 31009, Microamp = 41006, Voltage = Volt, Watt = 131000 + 1000, Power = Watt,
+        DecibelRatio = Decibel, DecibelPower = Decibel, Level_dB = Decibel, Reflectance = Decibel, dBPositiveScale = Decibel,
+        DecibelUnitRedundantRelativeWatt = Decibel, Decibel_Miliwatt = DecibelMilliWatt, WattPerWatt = LinearRatio, Count = LinearRatio,
+        // Units the OTDR values (216's Distance, Pulse, Photocurrent) format and parse in: feet scale up to kilofeet (which
+        // the distance formatter calls NauticalMile) and miles (Yard); Raw is a watt value left unscaled; Unknown and Undefined
+        // mean no unit was given.
+        meter = Meter, Kilometer = 16003, PicoMeter = 11012, Feet = 91000, inch = 81000, NauticalMile = Kilofoot, Yard = 101000,
+        PulseNanoSecond = 31009, Raw = 132000, Unknown = None, Undefined = None,
+        // Names the OTDR instrument (115), its power meter (131) and the OLM instrument (097) write: lengths in meters,
+        // currents in amperes, powers in watts, levels in dB or dBm, temperatures in degrees Celsius; Weightless is a plain
+        // ratio and Unspecified no unit.
+        Length = Meter, Meters = Meter, Metre = Meter, meters = Meter, ElectricCurrent = Ampere, AmpereRms = Ampere,
+        LinearWatt = Watt, Watts = Watt, OtdrPower = Watt, Microsecond = 31006, Microseconds = Microsecond, Microvolt = 231006, Volts = Volt,
+        Db = Decibel, Decibels = Decibel, LogarithmicRatioDbRe = Decibel, DecibelPerMillivolt = Decibel, VoltageDb = 240000,
+        OpticalPowerDbRefOneMilliWatt = Dbm, dB_mW = Dbm, dB__mW = Dbm, DegreeCelsius = Celsius, Temperature = Celsius,
+        Frequency = Hertz, Weightless = LinearRatio, Unspecified = None,
+        // Names the optical file converters (190, 191), the ORL/FasTest measures (255) and the UMM factories (254) write:
+        // wavelengths in nanometers, band limits as frequencies; the power meter's display units (its native unit is dB);
+        // referenced power (dBr, dBrm) converts as dB and dBm.
+        WAVELEN_NM = Nanometer, Gigahertz = GHz, Thz = THz, PM_dBm = dBm, PM_NATIVE = dB, PM_uWATT = uW,
+        PowerUnitNone = dBm, PowerUnitAttenuation = dB, AttenuationResultsDB = dB, PowerResultsPercent = Percent, dBr = dB, dBrm = dBm,
+
         /// <summary>
         /// None is 0 and lies below every base, so a default-initialised Unit reads as None.
         /// </summary>

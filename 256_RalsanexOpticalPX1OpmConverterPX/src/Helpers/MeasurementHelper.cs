@@ -1,3 +1,4 @@
+using OpmMeasurements = Ralsanex.Optical.PX1OpmConverter.PX1;
 using Com.Dorlerex.Models.Opm;
 using Ralsanex.Optical.PX1OpmConverter.PX1.Converters;
 using Ralsanex.Optical.PX1OpmConverter.PX1.Enums;

@@ -177,10 +177,10 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1.Helpers
                     return Com.Dorlerex.Models.Opm.ReferenceMethod.OneCord;
 
                 case ReferenceMethod.TwoCords:
-                    return Com.Dorlerex.Models.Opm.ReferenceMethod.TwoCords;
+                    return Com.Dorlerex.Models.Opm.ReferenceMethod.TwoCord;
 
                 case ReferenceMethod.ThreeCords:
-                    return Com.Dorlerex.Models.Opm.ReferenceMethod.ThreeCords;
+                    return Com.Dorlerex.Models.Opm.ReferenceMethod.ThreeCord;
                 
                 case ReferenceMethod.AdapterCord:
                     return Com.Dorlerex.Models.Opm.ReferenceMethod.AdapterCord;

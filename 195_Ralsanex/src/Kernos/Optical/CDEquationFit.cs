@@ -14,6 +14,10 @@ namespace Ralsanex.Kernos.Optical
 		Quadratic,
 		Cubic,
 		Sellmeier3Term,
-		Sellmeier5Term
+		Sellmeier5Term,
+		// The fits of the CD 5800 acquisitions (190, 191): polynomials by degree and the three and five term Sellmeier
+		// under the instrument's names, its exponential and spline fits over 1, 3 or 5 points.
+		Polynomial4, Polynomial7, Exponential5Px, Spline1Px, Spline3Px, Spline5Px,
+		Polynomial2 = Quadratic, Polynomial3 = Cubic, Sellmeier = Sellmeier3Term, Extended = Sellmeier5Term
 	}
 }

@@ -7,9 +7,9 @@ namespace Ralsanex.Kernos.Optical
 	/// <summary>
 	/// Live view of the items of type <typeparamref name="T"/> in a list of measures: reading goes
 	/// through the source list, and adding or removing through the view changes the source.
-	/// OpticalData builds its CDMeasures, PmdMeasures and PMMeasures views with it.
+	/// OpticalData builds its CDMeasures, PmdMeasures and PMMeasures views with it, and the OTDR model (216) its trace and event views.
 	/// </summary>
-	internal sealed class CollectionFilter<T> : IList<T> where T : class
+	public sealed class CollectionFilter<T> : IList<T> where T : class
 	{
 		private readonly IList source;
 

@@ -16,6 +16,10 @@ namespace Ralsanex.Kernos.Optical
 		GeX,
 		InGaAs,
 		/// <summary>Both detectors of a dual-detector unit.</summary>
-		BothDetectors
+		BothDetectors,
+		// Power meter detectors of the OTDR module EEPROM (216's ModuleManifest).
+		Unclassified, UncooledInGaAs,
+		// Detectors of the OTDR power meter's EEPROM (131's Convert).
+		Apd, Pin, EnhancedPin, Insgaas, Ingaas = InGaAs
 	}
 }

@@ -15,6 +15,15 @@ namespace Ralsanex.Kernos.Optical
 		MultiMode62_5 = 3,
 		// Fiber kinds by cabling class (OM/OS) and ITU-T sub-category, as the CD/PMD (Seda) model reads them.
 		Om1 = 4, Om2 = 5, Om4 = 6, Os1 = 7, Os2 = 8, Nf50 = 9, SMA = 10, SMB = 11,
-		G652a = 12, G652b = 13, G652d = 14, G655c = 15, G655d = 16, G655e = 17, G655f = 18, G657a = 19
+		G652a = 12, G652b = 13, G652d = 14, G655c = 15, G655d = 16, G655e = 17, G655f = 18, G657a = 19,
+		// Fiber kinds of the OTDR model (216, 217, 219): the module's fiber letter (A to F, which the COM converters
+		// also write without the Fiber prefix), the module's fiber class, the Bellcore fiber types and the ITU/IEC kinds.
+		None = Unknown, FiberA = 20, FiberB = 21, FiberC = 22, FiberD = 23, FiberE = 24, FiberF = 25,
+		A = FiberA, B = FiberB, C = FiberC, D = FiberD, E = FiberE, F = FiberF,
+		Singlemode = 26, SinglemodeStrippable = 27, Multimode = 28, MultimodeStrippable = 29, MultimodeRibbon = 30, MultimodeRibbonStrippable = 31,
+		SingleModeStandardFiber = 32, SingleModeDispersionNonShiftedFiber = 33, SingleModeDispersionShiftedFiber = 34, SMStandardFiberWithNits = 35,
+		SMStandardFiberWithNitsOnFrontAndLocalSpans = 36, MultimodeGradedIndexFiber50_125 = 37, MultimodeGradedIndexFiber62_5_125 = 38,
+		Unspecified = 39, OM1_fiber = 40, Other_MM = 41, Other_SM = 42, Class_IVa_MM = 43, Class_IVd_MM = 44, PM_fiber = 45, Tight_buffer_MM = 46,
+		SMF = 47, Single = 48, MM = 49, MM_OM3_OM4 = 50, B652SMF = 51, B652Bending = 52, G652D = 53, Fiber50 = 54, Fiber65 = 55
 	}
 }

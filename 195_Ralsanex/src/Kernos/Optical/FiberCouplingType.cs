@@ -11,6 +11,9 @@ namespace Ralsanex.Kernos.Optical
 	{
 		Unknown = 0,
 		Random,
-		Polarization
+		Polarization,
+		// The names the PMD-B converter (190) and signal processing (191) use: a fiber to chip (single) coupling is a
+		// random one, whose PMD grows with the square root of the length; fiber to fiber is the other.
+		FiberToChip = Random, Single = Random, FiberToFiber = Polarization
 	}
 }

@@ -20,6 +20,8 @@ namespace Ralsanex.Kernos.Optical
 		G656WidebandNonzeroDispersionShifted,
 		Compensating,
 		Flattened,
-		Mixed
+		Mixed,
+		// The fiber types of the CD 5800 acquisitions (190): single mode (new or of unknown kind) and multimode fibers.
+		SmfNew, SmfUnknown, MmfGeneral, Mmg62point5, MmG100, Mmg50 = G651Multimode50um, None = Unknown
 	}
 }

@@ -10,6 +10,8 @@ namespace Ralsanex.Kernos.Optical
 	public enum LocationsDirection
 	{
 		AToB = 0,
-		BToA
+		BToA,
+		// The OTDR model's names (216, 219): AB and BA are the two directions, Inverted a loop end read backwards.
+		AB = AToB, BA = BToA, Inverted = 2
 	}
 }

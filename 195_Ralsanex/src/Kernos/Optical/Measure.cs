@@ -22,7 +22,8 @@ namespace Ralsanex.Kernos.Optical
 		private TestMetadata testMetadata;
 		private UnitInformation unitA;
 		private UnitInformation unitB;
-		private DateTime date;
+		private DateTime dateTime;
+		private Guid link;
 		private int timezone;
 		private TimeSpan duration;
 		private string comment = string.Empty;
@@ -33,6 +34,9 @@ namespace Ralsanex.Kernos.Optical
 		private AssemblyInformationCollection softwareVersions;
 		private LocationInformation locationInformation;
 		private PathInformation pathInformation;
+		private string testName = string.Empty;
+		private GeoCoordinate geoPosition;
+		private CustomIDCollection customIDList = new CustomIDCollection ();
 
 		[NonSerialized]
 		private MeasureType measureType;
@@ -65,7 +69,7 @@ namespace Ralsanex.Kernos.Optical
 			this.testMetadata = (TestMetadata) info.GetValue ("testMetadata", typeof (TestMetadata));
 			this.unitA = (UnitInformation) info.GetValue ("unitA", typeof (UnitInformation));
 			this.unitB = (UnitInformation) info.GetValue ("unitB", typeof (UnitInformation));
-			this.date = info.GetDateTime ("date");
+			this.dateTime = info.GetDateTime ("date");
 			this.timezone = info.GetInt32 ("timezone");
 			this.duration = (TimeSpan) info.GetValue ("duration", typeof (TimeSpan));
 			this.comment = info.GetString ("comment");
@@ -91,7 +95,7 @@ namespace Ralsanex.Kernos.Optical
 			info.AddValue ("testMetadata", this.testMetadata);
 			info.AddValue ("unitA", this.unitA);
 			info.AddValue ("unitB", this.unitB);
-			info.AddValue ("date", this.date);
+			info.AddValue ("date", this.dateTime);
 			info.AddValue ("timezone", this.timezone);
 			info.AddValue ("duration", this.duration);
 			info.AddValue ("comment", this.comment);
@@ -148,6 +152,14 @@ namespace Ralsanex.Kernos.Optical
 			if (this.softwareVersions != null)
 			{
 				this.softwareVersions = (AssemblyInformationCollection) this.softwareVersions.Clone ();
+			}
+			if (this.customIDList != null)
+			{
+				this.customIDList = (CustomIDCollection) this.customIDList.Clone ();
+			}
+			if (this.geoPosition != null)
+			{
+				this.geoPosition = (GeoCoordinate) this.geoPosition.Clone ();
 			}
 			if (this.locationInformation != null)
 			{
@@ -231,10 +243,46 @@ namespace Ralsanex.Kernos.Optical
 			}
 		}
 
+		/// <summary>Ties the measures of one fiber (one DUT of a PMD-B or CD file) together; empty for a measure alone.</summary>
+		public Guid Link
+		{
+			get { return this.link; }
+			set { this.link = value; }
+		}
+
 		public DateTime Date
 		{
-			get { return this.date; }
-			set { this.date = value; }
+			get { return this.dateTime; }
+			set { this.dateTime = value; }
+		}
+
+		/// <summary>The date of the measure under the name the OTDR model (216, 217) gives it: the same value as Date.</summary>
+		[System.Xml.Serialization.XmlIgnore]
+		public DateTime DateTime
+		{
+			get { return this.dateTime; }
+			set { this.dateTime = value; }
+		}
+
+		/// <summary>Name of the test the measure was taken for.</summary>
+		public string TestName
+		{
+			get { return this.testName; }
+			set { this.testName = value; }
+		}
+
+		/// <summary>Where the measure was taken; null when unknown.</summary>
+		public GeoCoordinate GeoPosition
+		{
+			get { return this.geoPosition; }
+			set { this.geoPosition = value; }
+		}
+
+		/// <summary>Custom identifiers the user attached to the measure.</summary>
+		public CustomIDCollection CustomIDList
+		{
+			get { return this.customIDList; }
+			set { this.customIDList = value; }
 		}
 
 		public int Timezone

@@ -66,6 +66,13 @@ namespace Ralsanex.Kernos.Optical
 		/// used comes back in <paramref name="unit"/>, so that a second value can be shown on the
 		/// same scale. A reading without a value gives its number text (NaN).
 		/// </summary>
+		/// <summary>The reading in <see cref="PowerUnit"/>, with its unit.</summary>
+		public string FormatPower (PMMeasureValue power, DetectorType detectorType)
+		{
+			Unit unit;
+			return this.FormatPower (power, detectorType, true, Unit.None, out unit);
+		}
+
 		public string FormatPower (PMMeasureValue power, DetectorType detectorType, bool withUnit, Unit overrideUnit, out Unit unit)
 		{
 			if (power == null)
@@ -93,6 +100,15 @@ namespace Ralsanex.Kernos.Optical
 			}
 			string text = PMMeasureValue.ToFormattedString (value, resolution, this.power);
 			return withUnit ? text + " " + Convert.ToString (unit) : text;
+		}
+
+		/// <summary>
+		/// A wavelength given in meters, in nanometers (1310e-9 gives 1310 nm).
+		/// </summary>
+		public string FormatWavelength (double wavelength, bool withUnit)
+		{
+			string text = (wavelength * 1e9).ToString ("0.#", this.power);
+			return withUnit ? text + " nm" : text;
 		}
 
 		/// <summary>

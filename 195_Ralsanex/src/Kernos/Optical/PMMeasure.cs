@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using Ralsanex.Kernos.Threshold;
-using Ralsanex.Selnerix.Optical;
 using Ralsanex.Umm;
 using Ralsanex.Umm.Olts;
 using Ralsanex.Umm.PM;
@@ -125,6 +124,18 @@ namespace Ralsanex.Kernos.Optical
 			get { return this.index; }
 			set { this.index = value; }
 		}
+
+		/// <summary>Index of the channel the reading was taken on.</summary>
+		public int ChannelIndex { get; set; }
+
+		/// <summary>Frequency of the modulation detected in the reading, in hertz.</summary>
+		public double Frequency { get; set; }
+
+		/// <summary>Tone the source was modulated with, in hertz.</summary>
+		public double Tone { get; set; }
+
+		/// <summary>Shared by the readings taken together (the PON wavelengths of one acquisition).</summary>
+		public Guid Link { get; set; }
 
 		public int CompareTo (PMMeasure pmMeasure)
 		{

@@ -7,7 +7,7 @@ namespace Ralsanex.Kernos.Optical
 	/// <summary>
 	/// The PMMeasure items of a measure list; OpticalData builds it over a live filtered view.
 	/// </summary>
-	public class PMMeasureCollection : Collection<PMMeasure>
+	public class PMMeasureCollection : Collection<PMMeasure>, ICloneable
 	{
 		public PMMeasureCollection ()
 		{}
@@ -15,5 +15,16 @@ namespace Ralsanex.Kernos.Optical
 		public PMMeasureCollection (IList<PMMeasure> list)
 			: base (list)
 		{}
+
+		/// <summary>A collection of clones of the measures.</summary>
+		public object Clone ()
+		{
+			PMMeasureCollection clone = new PMMeasureCollection ();
+			foreach (PMMeasure measure in this)
+			{
+				clone.Add (measure == null ? null : (PMMeasure) measure.Clone ());
+			}
+			return clone;
+		}
 	}
 }

@@ -11,6 +11,8 @@ namespace Ralsanex.Kernos.Optical
 	{
 		AbsolutePower = 0,
 		RelativePower,
-		InsertionLoss
+		InsertionLoss,
+		Power = AbsolutePower,
+		Loss = InsertionLoss
 	}
 }

@@ -11,6 +11,8 @@ namespace Ralsanex.Kernos.Optical
 	{
 		Unknwown = 0,
 		Good,
-		Bad
+		Bad,
+		// Why the CD 5800 instrument set a sample aside (190): dispersion, polarization, PMD of the fiber or a splice.
+		Dispersion, Polarization, PmdFib, Splice
 	}
 }

@@ -4,14 +4,17 @@ using Ralsanex.Kernos.Optical;
 using Ralsanex.Umm;
 using Ralsanex.Umm.Olts;
 
-namespace Ralsanex.Selnerix.Optical {
+namespace Ralsanex.Kernos.Optical {
   /// <summary>
   /// A power value that is not measured but computed from the other power values of its measure
   /// data (PMMeasureData's InsertionLoss and ReferencedPower). <see cref="Function"/> gives the
   /// power ratio; the value reads in dB, so it is never persisted.
   /// </summary>
   public class ComputedValue : PMMeasureValue, IPowerValue {
-    private Func<IPowerValue, double> function;
+    /// <summary>Computes the power ratio of a computed value from its measure data.</summary>
+    public delegate double ComputeValue(IPowerValue pValue);
+
+    private ComputeValue function;
     private bool changeSign;
 
     public ComputedValue() {
@@ -19,7 +22,7 @@ namespace Ralsanex.Selnerix.Optical {
     }
 
     /// <summary>Computes the power ratio from the value's measure data; NaN when it cannot.</summary>
-    public Func<IPowerValue, double> Function {
+    public ComputeValue Function {
       get { return function; }
       set { function = value; }
     }

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Runtime.InteropServices;
 
-namespace Ralsanex.Selnerix.Optical
+namespace Ralsanex.Kernos.Optical
 {
 	/// <summary>
 	/// COM face of <see cref="PMMeasureDataCollection"/> (its ComDefaultInterface): lets COM clients enumerate the

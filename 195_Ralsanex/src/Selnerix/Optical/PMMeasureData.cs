@@ -12,7 +12,7 @@ using Ralsanex.Umm.PM;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 
-namespace Ralsanex.Selnerix.Optical {
+namespace Ralsanex.Kernos.Optical {
   /// <summary>
   ///   Stores the measurement results obtained from a power-meter.
   /// </summary>

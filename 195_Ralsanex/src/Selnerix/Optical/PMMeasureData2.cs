@@ -7,7 +7,7 @@ using Ralsanex.Umm;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 
-namespace Ralsanex.Selnerix.Optical {
+namespace Ralsanex.Kernos.Optical {
   /// <summary>
   ///   A power-meter measure with a built-in loss (IL) measurement.
   /// </summary>

@@ -8,7 +8,7 @@ using System.Collections.ObjectModel;
 using Ralsanex.Umm;
 using Ralsanex.Kernos;
 
-namespace Ralsanex.Selnerix.Optical {
+namespace Ralsanex.Kernos.Optical {
   /// <summary>
   ///   A collection of <see cref="PMMeasureData"/> objects that
   ///   represent power-meter measurements at different wavelengths.

@@ -1,0 +1,11 @@
+namespace Ralsanex.PPM350C.DataStorageReader
+{
+	/// <summary>
+	/// One measure of a test.
+	/// </summary>
+	public class Measure
+	{
+		/// <summary>Wavelength in nanometers.</summary>
+		public double Wavelength { get; set; }
+	}
+}

@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+using Ralsanex.Kernos.Optical;
+
+namespace Ralsanex.PPM350C.DataStorageReader
+{
+	/// <summary>
+	/// The tests of a PPM-350C data file: its PPM and its OPM tests.
+	/// </summary>
+	public class Results : OpticalData
+	{
+		public Results(List<Measurement> ppmList, List<Measurement> opmList)
+		{
+			PpmList = ppmList;
+			OpmList = opmList;
+		}
+
+		public List<Measurement> PpmList { get; private set; }
+
+		public List<Measurement> OpmList { get; private set; }
+	}
+}
