@@ -1,9 +1,9 @@
 #!/usr/bin/env bash
 # Starts the platform shell (035) under Mono in a window (xvfb-run when no DISPLAY is set), after the
 # build: seeds the registry from stubs/registry/shell.reg.txt, puts the ApplicationRecorder stand-in
-# in place of the menu's power meter and fiber scope programs and of the SEDA module's application, and
-# points the native stand-ins at the RalleLix device file. The recorded launches go to
-# $APPLICATION_RECORDER_FILE (default /tmp/minishell-launches.txt).
+# in place of the menu's power meter, fiber scope, file manager and control panel programs and of
+# the SEDA module's application, and points the native stand-ins at the RalleLix device file. The
+# recorded launches go to $APPLICATION_RECORDER_FILE (default /tmp/minishell-launches.txt).
 set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
 cd "$root"
@@ -11,6 +11,14 @@ mkdir -p stubs/registry/bin
 for program in powermeter Ralsanex.FiberInspectionProbe Ralsanex.Otdr.StandardSeda iexplore WinVNC; do
   cp stubs/ApplicationRecorder/bin/Debug/net48/ApplicationRecorder.exe "stubs/registry/bin/$program.exe"
 done
+# The Windows programs of the menu (File manager, Control panel), started by name, which Mono looks
+# for on the PATH.
+mkdir -p stubs/registry/bin/path
+for program in explorer.exe control.exe; do
+  printf '#!/bin/sh\nexec mono "%s" "$@"\n' "$root/stubs/ApplicationRecorder/bin/Debug/net48/ApplicationRecorder.exe" > "stubs/registry/bin/path/$program"
+  chmod +x "stubs/registry/bin/path/$program"
+done
+export PATH="$root/stubs/registry/bin/path:$PATH"
 # The Programs tab's shortcuts, in the text form the ole32 stand-in reads (target, then arguments), in
 # the Programs folder (CSIDL 0x17, and the working directory: Mono names no Programs folder of the user).
 programs="$root/stubs/registry/bin/Programs"

@@ -22,7 +22,8 @@ namespace MiniToolbox.Tests
     /// <summary>
     /// The mini toolbox (050) on the RalleLix device stand-in, run under xvfb as stubs/start-minitoolbox.sh runs it:
     /// the platform EEPROM file written by the device stand-in (removed after each test), COM1 a pseudo terminal
-    /// in the working directory (modem lines from the preloaded stubs/native/serialpty, set by .ci/build-and-test).
+    /// in the working directory where the inboard power meter stand-in answers (modem lines from the preloaded
+    /// stubs/native/serialpty, set by .ci/build-and-test).
     /// </summary>
     public class ToolBoxTests : IDisposable
     {
@@ -58,7 +59,7 @@ namespace MiniToolbox.Tests
                 Run("mono", Path.Combine(Root, "stubs", "device", "bin", "Debug", "net48", "RalleLixDevice.exe"), "platform", PlatformEeprom, "5100999", "FTB-1");
                 string com1 = Path.Combine(work, "COM1");
                 File.Delete(com1);
-                serialPort = Process.Start(new ProcessStartInfo("python3", "-c \"import os, pty, sys, time; m, s = pty.openpty(); os.symlink(os.ttyname(s), sys.argv[1]); time.sleep(86400)\" " + com1) { UseShellExecute = false });
+                serialPort = Process.Start(new ProcessStartInfo("python3", Path.Combine(Root, "stubs", "device", "powermeter.py") + " " + com1 + " PM-1 1.0.0 5100998") { UseShellExecute = false });
                 WaitFor(() => File.Exists(com1));
                 Environment.CurrentDirectory = work;
                 typeof(ToolBoxApplication).Assembly.GetType("Ralsanex.MiniToolbox.Program").GetField("eepromSection", BindingFlags.NonPublic | BindingFlags.Static)
@@ -225,6 +226,21 @@ namespace MiniToolbox.Tests
                 WaitFor(() => File.ReadAllLines(record).Length == 2);
                 Assert.Equal("/URL:rallelix:0.0.1.0", File.ReadAllLines(record)[1].Trim());
                 // The toolbox's page hears of the exits; it must still stand then.
+                WaitFor(() => MainView.Get(app.WorkContext).AppLauncher.RunningApplications.Count == 0);
+            }
+        }
+
+        [Fact]
+        public void TheInboardPowerMeterThatAnswersOnCom1IsInTheMenuAndStartsItsApplication()
+        {
+            using (ToolBoxApplication app = new ToolBoxApplication())
+            using (Form form = Start(app))
+            {
+                IMenuItemService menu = (IMenuItemService)app.WorkContext.Services.GetService<IMenuBuilderService>(ApplicationServices.MenuBuilderService);
+                Button powerMeter = (Button)menu.GetMenuItem(MenuIds.MenuItemPowerMeterId);
+                powerMeter.PerformClick();
+                WaitFor(() => File.ReadAllLines(record).Length == 1);
+                Assert.Equal("/URL:COM1", File.ReadAllLines(record)[0].Trim());
                 WaitFor(() => MainView.Get(app.WorkContext).AppLauncher.RunningApplications.Count == 0);
             }
         }
