@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.Detection
   using Ralsanex.Kernos.IO.RalleLix;
 
   using Ralsanex.EepromSections;
+  using Convert = System.Convert;
 
   /// <summary>
   /// Base class for module identifiers. A subclass picks one identification source and must
@@ -202,7 +203,7 @@ namespace Ralsanex.Protocol.Detection
     protected OptionsInformation BuildOptionInfoForDemoMode(string fileNameDemoMode, IProtocolModuleManifest moduleManifest)
     {
       string codeBase = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
-      codeBase = codeBase.Replace(@"file:\", string.Empty);
+      codeBase = codeBase.Replace(@"file:\", string.Empty).Replace("file:", string.Empty);
       string path = System.IO.Path.Combine(codeBase, fileNameDemoMode);
 
       T optInfo = new T();

@@ -59,7 +59,7 @@ namespace Ralsanex.Protocol.Detection
             // stripped before the path can be used.
             string entryAssemblyPath = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().CodeBase);
             //to remove file:\
-            entryAssemblyPath = entryAssemblyPath.Replace("file:\\", string.Empty);
+            entryAssemblyPath = entryAssemblyPath.Replace("file:\\", string.Empty).Replace("file:", string.Empty);
             // The demo options file is looked up next to this assembly, not in the working
             // directory.
             string optionsInformationCompletePath = System.IO.Path.Combine(entryAssemblyPath, m_productIdentificationInfo.DemoOptionsFilename);

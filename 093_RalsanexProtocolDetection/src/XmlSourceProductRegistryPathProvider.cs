@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Detection
             // CodeBase is a URI; after the directory is taken, the scheme prefix is stripped to
             // leave a file path.
             string assemblyDirectory = Path.GetDirectoryName(callingAssembly.CodeBase)
-                                            .Replace( "file:\\", string.Empty );
+                                            .Replace( "file:\\", string.Empty ).Replace( "file:", string.Empty );
             string xmlFilepath = Path.Combine(assemblyDirectory, xmlFilename);
             ReadXmlFile( xmlFilepath );
         }

@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.ModuleDetection81x880
                 ModuleIcon = Resources.Module81x880
             };
 
-        public ModuleIdentifier81x880() : base(ModuleFamilyId, m_moduleManifestParameters) { }
+        public ModuleIdentifier81x880() : base(ModuleIdentificationSource.EepromSectionsCollection, m_moduleManifestParameters) { }
         /// <summary>
         /// The demo model name should be one of the three model-name constants. The parameterless
         /// constructor leaves it null, which only the demo path reads.

@@ -72,5 +72,18 @@ namespace Ralsanex.Kernos.Platform.Detection
         /// Casings of the CD/PMD (SEDA) module manifest of 245 (Ralsanex.Seda.Detection).
         /// </summary>
         Seda = 18, Switch = 19, Handheld = 20, Mainframe = 21, OSICAS1 = 22, Invalid = 23, Modular = 24,
+        /// <summary>
+        /// Casings of the OTDR module manifest of 216 (Ralsanex.Otdr.Detection): the power meter variants, the AXS-10
+        /// and the dark fiber launcher.
+        /// </summary>
+        Opm = 25, Opm1 = 26, Opm2 = 27, Opm4 = 28, Opm5 = 29, Opm7 = 30, OpmV7 = 31, Axs10 = 32, DarkFiberLauncher = 33,
+        Portable = 34,
+        // Casings of the OTDR module's calibration (115).
+        GO = Go, AXS_200 = Axs200, Undefined = Unknown,
+        /// <summary>
+        /// Names the protocol module detection (093, 105) gives the casings: the values of Unknown, None, Iq, Iqs and
+        /// Ftb, an AXS casing, and the casing of the FTB-8xx demo module.
+        /// </summary>
+        UNKNOWN = Unknown, NONE = None, IQ = Iq, IQS = Iqs, FTB = Ftb, AXS = 35, Kernos4 = 36,
     }
 }

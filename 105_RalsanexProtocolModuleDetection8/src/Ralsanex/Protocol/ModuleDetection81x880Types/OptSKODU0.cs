@@ -1,0 +1,19 @@
+using System;
+using Ralsanex.Protocol.DetectionTypes;
+
+namespace Ralsanex.Protocol.ModuleDetection81x880Types
+{
+    /// <summary>
+    /// Software option of an FTB-810/810G/880 module: ODU0.
+    /// Its index is the option's bit in the module's software option memory; its name follows
+    /// "SK_" in a saved configuration's list of options.
+    /// </summary>
+    [Serializable]
+    public sealed class OptSKODU0 : ProtocolOptionDescription
+    {
+        public OptSKODU0(int index)
+            : base("SK-ODU0", "ODU0", "ODU0", index)
+        {
+        }
+    }
+}
