@@ -283,7 +283,7 @@ namespace Ralsanex.Protocol.Application.UIActivityIndicator
 
             // Can rewrite the message so it fits the width and line limit; the fitted text, not
             // the input, becomes Message.
-            SizeF srfMessage = Ralsanex.Kernos.UI.Framework.Controls.GraphicHelper.MeasureAndFormatString(
+            SizeF srfMessage = Ralsanex.Kernos.UI.WinForms.GraphicHelper.MeasureAndFormatString(
                 graphics,
                 ref indicationMessage,
                 IndicatorForm.Font,
