@@ -44,7 +44,9 @@ namespace Ralsanex.Otdr
 		Code1590 = 0x16,
 		Code1610 = 0x17,
 		Code1650 = 0x18,
-		Code1260 = 0x19
+		Code1260 = 0x19,
+		// No wavelength code: the laser's wavelength is none of the above.
+		None = 0
 	}
 
 	/// <summary>
@@ -117,6 +119,16 @@ namespace Ralsanex.Otdr
 		
 		[EnumMember]
 		EditSpans = 0x20,
+		[EnumMember]
+		Save = 0x40,
+		[EnumMember]
+		AnalyzeEvents = 0x80,
+		[EnumMember]
+		DisplayMeasurementData = 0x100,
+		[EnumMember]
+		Annotation = 0x200,
+		[EnumMember]
+		Accept = 0x400,
 
 		/// <summary>
 		/// With [Flags], -1 sets every bit, so All also grants any permission flag added later.
@@ -143,7 +155,11 @@ namespace Ralsanex.Otdr
 		Cwdm,
 
 		[EnumMember]
-		Dwdm
+		Dwdm,
+		[EnumMember]
+		WdmMain,
+		[EnumMember]
+		WdmHighResolution
 	}
 
 	/// <summary>
@@ -162,7 +178,18 @@ namespace Ralsanex.Otdr
 		UnidirectionalForward,
 
 		[EnumMember]
-		UnidirectionalBackward
+		UnidirectionalBackward,
+
+		/// <summary>
+		/// The simulation's module events (220 LinkReflectance): reflects only the light travelling
+		/// back toward the module, as the laser facet does.
+		/// </summary>
+		[EnumMember]
+		Reflective,
+
+		/// <summary>Reflects only the light travelling away from the module.</summary>
+		[EnumMember]
+		Transmissive
 	}
 
 	/// <summary>
@@ -191,7 +218,16 @@ namespace Ralsanex.Otdr
 		TransimpedanceUndershootTempCompensated,
 
 		[EnumMember]
-		APDTailingModelization
+		APDTailingModelization,
+
+		// Stages of the PON tailing corrections as the signal processing (219) and the simulator (220) name
+		// them: the first four are the stages above under their short names.
+		Apd = ApdOutputCurrent, Te = TransimpedanceOutput, TzUnderShoot = TransimpedanceUndershoot, TzUnderShootTemperature = TransimpedanceUndershootTempCompensated,
+		// The stages the OTDR instrument (115) gives the calibration's PON tailing corrections: the transimpedance and
+		// the variable amplifier.
+		Tz = TransimpedanceOutput, Vamp = APDTailingModelization + 1,
+		[EnumMember] PostInt = 6, [EnumMember] Dac, [EnumMember] Diff, [EnumMember] ExpIntPost, [EnumMember] Eq, [EnumMember] Iq,
+		[EnumMember] OneKilometer, [EnumMember] TwelveMeters, [EnumMember] ParallelFirstStageInternal
 	}
 
 	// From PFT

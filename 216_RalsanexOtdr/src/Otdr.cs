@@ -45,7 +45,12 @@ namespace Ralsanex.Otdr
         /// <summary>
         /// High differential gain mode for short distances.
         /// </summary>
-        DiffHigh = 102
+        DiffHigh = 102,
+        /// <summary>
+        /// The names the differential gain analysis (219) gives the modes: standard is normal, high is
+        /// high, and NoGainMode is the acquisition taken without gain, the tailing-free model.
+        /// </summary>
+        StandardGain = Normal, HighGain = High, NormalDiff = DiffNormal, NoGainMode = -1
     }
 
     /// <summary>
@@ -106,6 +111,18 @@ namespace Ralsanex.Otdr
         /// </summary>
         [EnumMember]
         NormalizedFilteredData = 21,
+        // Local errors the signal processing (219) marks on its intermediate acquisitions.
+        [EnumMember] AcquisitionDataAddedToAcquisitionList = 22, [EnumMember] AdcPipelineGlitch = 23, [EnumMember] AdcUndershoot = 24,
+        [EnumMember] ApdDiffGainTailing = 25, [EnumMember] ApdGainError = 26, [EnumMember] ApdTailingGainFitZone = 27,
+        [EnumMember] ApdUndershootError = 28, [EnumMember] BlindSpot = 29, [EnumMember] DiffGainCouldNotBeComputed = 30,
+        [EnumMember] Diffgain = 31, [EnumMember] ElectricalTailing = 32, [EnumMember] EntranceCut = 33, [EnumMember] ExitCut = 34,
+        [EnumMember] IsTailingError = 35, [EnumMember] NoneOrGeneric = 36, [EnumMember] PoleTailingRenormalisationZone = 37,
+        [EnumMember] ReflectanceOscillation = 38, [EnumMember] Reflection = 39, [EnumMember] RemovedTailingError = 40,
+        [EnumMember] Reserved2 = 41, [EnumMember] SaturationApdPulseWidthZonePower = 42, [EnumMember] SaturationMasking = 43,
+        [EnumMember] Tailing = 44, [EnumMember] TailingModel = 45, [EnumMember] UndershootError = 46, [EnumMember] VApdCorrection = 47,
+        // Local errors the OTDR instrument (115) reads from the tailing and saturation estimations.
+        [EnumMember] EdgeClipping = 48, [EnumMember] ClippingDuringAcquisition = 49, [EnumMember] FreqComp = 50,
+        [EnumMember] PonTailingCorrTimeBelow = 51, [EnumMember] PonTailingCorrRbsFresOutOfCalib = 52,
 
     }
     /// <summary>
@@ -119,6 +136,8 @@ namespace Ralsanex.Otdr
         Legacy = 0,
         [EnumMember]
         DynamicRange = 1,
+        /// <summary>Filter of the signal processing's ztd path (219).</summary>
+        ztd = 2,
     }
     /// <summary>
     /// Identifies the channel filter used when loading channel data.

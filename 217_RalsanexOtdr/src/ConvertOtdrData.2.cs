@@ -11,7 +11,6 @@ using IBidirectionalTrace2 = Ralsanex.Otdr.ConvertOtdrData.IBidirectionalTrace2;
 using IEvent = Ralsanex.Otdr.ConvertOtdrData.IEvent;
 using IPhysicalEvent = Ralsanex.Otdr.ConvertOtdrData.IPhysicalEvent;
 using IPhysicalEvent2 = Ralsanex.Otdr.ConvertOtdrData.IPhysicalEvent2;
-using IEvent2 = Ralsanex.Otdr.ConvertOtdrData.IEvent2;
 using IBidirectionalPhysicalEvent = Ralsanex.Otdr.ConvertOtdrData.IBidirectionalPhysicalEvent;
 using IFiber = Ralsanex.Otdr.ConvertOtdrData.IFiber;
 using IFiber2 = Ralsanex.Otdr.ConvertOtdrData.IFiber2;
@@ -40,7 +39,7 @@ namespace Ralsanex.Otdr
             {
                 trace2 = traceSpt2 = new SinglePulseTrace();
                 traceSpt2.SamplingPeriod = traceSpt.SamplingPeriod;
-                traceSpt2.RawSamples = traceSpt.RawSamples;
+                traceSpt2.RawSamples = ((IRawSamples)traceSpt).RawSamples;
                 IAcquisitionDataCollection acquisitionDatas = traceSpt.AcquisitionDatas;
                 if (acquisitionDatas != null)
                 {
@@ -307,7 +306,7 @@ namespace Ralsanex.Otdr
                 Type typeSpt = Type.GetTypeFromCLSID(new Guid(0x949F99B4U, 0x1484, 0x4614, 0xBC, 0x77, 0x33, 0x9C, 0x26, 0xBC, 0x1C, 0x64));
                 ISinglePulseTrace2 spt = (ISinglePulseTrace2)Activator.CreateInstance(typeSpt);
                 spt.SamplingPeriod = tracesp.SamplingPeriod;
-                spt.RawSamples = tracesp.RawSamples;
+                ((IRawSamples)spt).RawSamples = tracesp.RawSamples;
                 // An empty list leaves the COM property unset rather than assigning an empty
                 // collection. The same rule holds for custom IDs, internal reflectances, events
                 // and fiber characteristics below.
@@ -461,7 +460,7 @@ namespace Ralsanex.Otdr
                 bi.BinaryBlock = trace.BinaryBlock;
             }
 
-            return trace2;
+            return (ITrace)trace2;
         }
 
         /// <summary>

@@ -72,7 +72,7 @@ namespace Ralsanex.Otdr
                         state.EventChanged = physical.Changed;
                     }
 
-                    i.EventTable.Add(e);
+                    i.EventTable.Add((IBidirectionalEvent)e);
                     continue;
                 }
 
@@ -96,7 +96,7 @@ namespace Ralsanex.Otdr
                         state.EventChanged = fiber.Changed;
                     }
 
-                    i.EventTable.Add(f);
+                    i.EventTable.Add((IBidirectionalEvent)f);
                     continue;
                 }
             }

@@ -299,7 +299,7 @@ namespace Ralsanex.Otdr
             /// The enum comes from the data model. Its underlying size has to match the native
             /// field for the slots after it to line up.
             /// </summary>
-            DataModel.EventType Type { get; set; }
+            EventType Type { get; set; }
             int Status { get; set; }
             int PositionIndex { get; set; }
             int PeakPositionIndex { get; set; }
@@ -315,7 +315,7 @@ namespace Ralsanex.Otdr
         internal interface ISubEvent2
         {
             double Position { get; set; }
-            DataModel.EventType Type { get; set; }
+            EventType Type { get; set; }
             int Status { get; set; }
             int PositionIndex { get; set; }
             int PeakPositionIndex { get; set; }

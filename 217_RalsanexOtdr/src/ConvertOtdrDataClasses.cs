@@ -373,7 +373,7 @@ namespace Ralsanex.Otdr
                 info7000D.SerialNumber = modInfo7000D.SerialNumber;
                 info7000D.ManufacturingDate = modInfo7000D.ManufacturingDate;
                 info7000D.FiberCode = Convert(modInfo7000D.FiberCode);
-                info = info7000D;
+                info = (IModuleInformation)info7000D;
             }
             else
             {
@@ -390,7 +390,7 @@ namespace Ralsanex.Otdr
                     info7000.SerialNumber = modInfo7000.SerialNumber;
                     info7000.ManufacturingDate = modInfo7000.ManufacturingDate;
                     info7000.FiberCode = Convert(modInfo7000.FiberCode);
-                    info = info7000;
+                    info = (IModuleInformation)info7000;
                 }
                 else
                 {
@@ -407,7 +407,7 @@ namespace Ralsanex.Otdr
                         info7000D.SerialNumber = modInfo5600.SerialNumber;
                         info7000D.ManufacturingDate = modInfo5600.ManufacturingDate;
                         info7000D.FiberCode = Convert(modInfo5600.FiberCode);
-                        info = info7000D;
+                        info = (IModuleInformation)info7000D;
                     }
                     else if(moduleInfo != null)
                     {
@@ -416,7 +416,7 @@ namespace Ralsanex.Otdr
                         IModule7000DInformation info7000D = (IModule7000DInformation)Activator.CreateInstance(info7000DType);
                         info7000D.ModelName = moduleInfo.ModelName;
                         info7000D.SerialNumber = moduleInfo.SerialNumber;
-                        info = info7000D;
+                        info = (IModuleInformation)info7000D;
                     }
                     else
                         return null;
@@ -478,7 +478,7 @@ namespace Ralsanex.Otdr
                 fiberCharac.MaximumFiberAttenuation, fiberCharac.TypicalFiberAttenuation);
             physChar.FiberCode = Convert(fiberCharac.FiberCode);
 
-            return physChar;
+            return (IPhysicalFiberSectionCharacteristics)physChar;
         }
         #endregion
 

@@ -2489,7 +2489,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 
 			// Differential gain modes have no filter buffers of their own. Both outputs are null,
 			// and FilterData then skips writing filtered data.
-			if (dataWhereToFilter.GainMode.IsDiffGainMode())
+			if (GainModeExtensions.IsDiffGainMode(dataWhereToFilter.GainMode))
 			{
 				dataBeingFiltered = null;
 				offsetDataBeingFiltered = null;
@@ -3640,8 +3640,8 @@ namespace Ralsanex.Otdr.SignalProcessing
 
 			float[] iir_a = new float[10];
 			float[] iir_b = new float[10];
-			float iir_c;
-			int iir_coefficients, iir_lag;
+			float iir_c = 0;
+			int iir_coefficients = 0, iir_lag = 0;
 			bool atLeastOneFilterRecipeExists;
 
 			if (dataWhereToFilter.AcquisitionFilterType == AcquisitionFilterType.ztd)

@@ -28,7 +28,7 @@ namespace Ralsanex.Otdr.SignalProcessing
     {
       this.trace = trace;
 
-      if (this.trace != null && !((this.trace.MissingData & MissingDataFlag.EventTable) == MissingDataFlag.EventTable)) {
+      if (this.trace != null && !((this.trace.MissingData & SinglePulseTrace.MissingDataFlags.EventTable) == SinglePulseTrace.MissingDataFlags.EventTable)) {
         this.includeSpanStart = trace.IncludeSpanStart;
         this.includeSpanEnd = trace.IncludeSpanEnd;
       }

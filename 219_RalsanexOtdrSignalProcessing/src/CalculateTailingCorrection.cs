@@ -1,6 +1,5 @@
 using System;
 
-using Ralsanex.Otdr.Kernos.ApiLayer;
 
 namespace Ralsanex.Otdr.SignalProcessing
 {

@@ -42,11 +42,11 @@ namespace Ralsanex.Otdr.SignalProcessing
 
             // No-gain acquisitions are only stored; they serve later as the tailing-free model for
             // compensation.
-            if (existingData.GainMode == GainMode.NoGainMode)
+            if ((GainMode)existingData.GainMode == GainMode.NoGainMode)
             {
                 return;
             }
-            if (existingData.GainMode.IsDiffGainMode())
+            if (((GainMode)existingData.GainMode).IsDiffGainMode())
             {
                 // A diff-gain acquisition only sets the flag. Compensation runs when the matching
                 // standard or high gain acquisition arrives.
@@ -95,7 +95,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 
             // The old compensated entry is removed before the result is checked, so a failed
             // compensation leaves no stale data for this gain mode.
-            AcquisitionData preExistingCompenastedData = this.compensatedAcquisitionDatas.FindAcquisitionDataByGainMode((int)standardGainAcqData.GainMode.ToStandardGainMode());
+            AcquisitionData preExistingCompenastedData = this.compensatedAcquisitionDatas.FindAcquisitionDataByGainMode((int)((GainMode)standardGainAcqData.GainMode).ToStandardGainMode());
             if (preExistingCompenastedData != null)
             {
                 this.compensatedAcquisitionDatas.Remove(preExistingCompenastedData);
@@ -115,7 +115,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 
         public bool IsCompensated(AcquisitionData originalAcqData)
         {
-            if (originalAcqData.GainMode == GainMode.NoGainMode)
+            if ((GainMode)originalAcqData.GainMode == GainMode.NoGainMode)
             {
                 return false;
             }
@@ -132,7 +132,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 
         public bool ApplyTailingCompensation(AcquisitionData originalAcqData, float[] preFilteredData)
         {
-            if (originalAcqData.GainMode == GainMode.NoGainMode)
+            if ((GainMode)originalAcqData.GainMode == GainMode.NoGainMode)
             {
                 return false;
             }
@@ -161,14 +161,14 @@ namespace Ralsanex.Otdr.SignalProcessing
             if (targetAcqData == null)
                 return null;
 
-            AcquisitionData diffGainDatas = acquisitionDatas.FindAcquisitionDataByGainMode(targetAcqData.GainMode.ToDiffGainMode());
+            AcquisitionData diffGainDatas = acquisitionDatas.FindAcquisitionDataByGainMode(((GainMode)targetAcqData.GainMode).ToDiffGainMode());
 
             if (diffGainDatas == null)
             {
                 // With no diff-gain twin of the target's own mode, the search falls back to the
                 // opposite mode: high gain for a standard target, otherwise standard gain.
                 GainMode searchGainMode = GainMode.StandardGain;
-                if (targetAcqData.GainMode == GainMode.StandardGain)
+                if ((GainMode)targetAcqData.GainMode == GainMode.StandardGain)
                     searchGainMode = GainMode.HighGain;
 
                 AcquisitionData standardData = acquisitionDatas.FindAcquisitionDataByGainMode(searchGainMode);
@@ -296,7 +296,7 @@ namespace Ralsanex.Otdr.SignalProcessing
         {
             // The original zones use the raw tailing indices, from the maximum ramp to the end,
             // with no refinement.
-            ExclusionZoneList exclusionTailingZones = GetOriginalTailingZones(targetData.GainMode);
+            ExclusionZoneList exclusionTailingZones = GetOriginalTailingZones((GainMode)targetData.GainMode);
             exclusionTailingZones.Clear();
 
 
@@ -314,7 +314,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 
 
             // The refined zones are rebuilt from scratch for this gain mode on every compensation.
-            exclusionTailingZones = GetTailingZones(targetData.GainMode);
+            exclusionTailingZones = GetTailingZones((GainMode)targetData.GainMode);
             exclusionTailingZones.Clear();
                         
 

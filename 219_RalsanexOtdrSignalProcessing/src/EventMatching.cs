@@ -89,7 +89,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 			
 			if (biPhysEvnt != null)
 			{
-				evntReference = biPhysEvnt.EventAB;
+				evntReference = (PhysicalEvent)biPhysEvnt.EventAB;
 			}
 
 			PhysicalEvent evntCurrent = currentEvent;
@@ -98,7 +98,7 @@ namespace Ralsanex.Otdr.SignalProcessing
 
 			if (biPhysEvntCurrent != null)
 			{
-				evntCurrent = biPhysEvntCurrent.EventAB;
+				evntCurrent = (PhysicalEvent)biPhysEvntCurrent.EventAB;
 			}
 
 			// The traces are passed along, but only the event positions affect the result.

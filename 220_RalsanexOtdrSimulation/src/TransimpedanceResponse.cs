@@ -86,8 +86,8 @@ namespace Ralsanex.Otdr.Simulation
 			// The noise is scaled down by the square root of averages per oversample, because
 			// ApplySummationGain multiplies by NumberOfAverages afterwards.
 			double whiteNoiseAmplitude = outputNoiseMagnitude / Math.Sqrt((double)this.AcquisitionData.NumberOfAverages / (double)data.OverSamplingFactor);
-			ElectronicResponseBase.AddWhiteNoise(data.Trace, whiteNoiseAmplitude);
-			ElectronicResponseBase.AddWhiteNoise(data.NoiseOffset, whiteNoiseAmplitude);
+			this.AddWhiteNoise(data.Trace, whiteNoiseAmplitude);
+			this.AddWhiteNoise(data.NoiseOffset, whiteNoiseAmplitude);
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Xml.Serialization;
 
 namespace Ralsanex.Kernos
 {
@@ -23,14 +24,41 @@ namespace Ralsanex.Kernos
 			this.version = version;
 		}
 
+		/// <summary>
+		/// For the XML serializer, which writes a measure's software versions with it (the OTDR XML
+		/// files of 217's FileConverter.XmlSave and XmlLoad): no name and no version.
+		/// </summary>
+		public AssemblyInformation ()
+			: this (string.Empty, null)
+		{
+		}
+
+		/// <summary>The component's name; set by the XML serializer only.</summary>
 		public string Name
 		{
 			get { return this.name; }
+			set
+			{
+				if (value == null)
+				{
+					throw new ArgumentNullException ("value");
+				}
+				this.name = value;
+			}
 		}
 
+		[XmlIgnore]
 		public Version Version
 		{
 			get { return this.version; }
+		}
+
+		/// <summary>The version as the XML serializer writes and reads it ("1.2.3.4"); empty for none.</summary>
+		[XmlElement ("Version")]
+		public string VersionText
+		{
+			get { return this.version == null ? string.Empty : this.version.ToString (); }
+			set { this.version = string.IsNullOrEmpty (value) ? null : new Version (value); }
 		}
 
 		/// <summary>Simple name and version of the assembly.</summary>

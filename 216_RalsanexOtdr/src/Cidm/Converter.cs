@@ -1,7 +1,7 @@
 using System;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr.Cidm;
-using Ralsanex.Otdr.OtdrStorage.Json;
+using static Ralsanex.Otdr.OtdrStorage.Json;
 using Ralsanex.Otdr.Threshold;
 using Ralsanex.Otdr.Value;
 using System.IO;

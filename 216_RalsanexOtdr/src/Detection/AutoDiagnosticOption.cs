@@ -16,7 +16,7 @@ namespace Ralsanex.Otdr.Detection
 	/// Diagnostic feature is available in an OTDR.
 	/// </summary>
 	[Serializable]
-	public class AutoDiagnosticOption : Option
+	public class AutoDiagnosticOption : Ralsanex.Kernos.Platform.Option
 	{
         /// <summary>
         /// Sets the flag to false first, then true only for an Address whose card is not

@@ -12,7 +12,7 @@ namespace Ralsanex.Otdr.Detection
     /// An option that provides information about whether or not the CWDM-1310W Option is available in an OTD-10w300.
     /// </summary>
     [Serializable]
-    public class Cwdm1310wOption : Option
+    public class Cwdm1310wOption : Ralsanex.Kernos.Platform.Option
     {
         private bool status;
 

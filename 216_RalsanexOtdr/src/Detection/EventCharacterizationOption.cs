@@ -10,7 +10,7 @@ namespace Ralsanex.Otdr.Detection
     /// constructed. UpdateStatus does nothing, so Status keeps that first reading.
     /// </summary>
     [Serializable]
-    public class EventCharacterizationOption : Option
+    public class EventCharacterizationOption : Ralsanex.Kernos.Platform.Option
     {
 
         internal EventCharacterizationOption(object address, Byte[] softwareOptions)

@@ -10,7 +10,7 @@ namespace Ralsanex.Otdr.Detection
     /// constructed. UpdateStatus does nothing, so Status keeps that first reading.
     /// </summary>
     [Serializable]
-    public class LoopbackOption : Option
+    public class LoopbackOption : Ralsanex.Kernos.Platform.Option
     {
         internal LoopbackOption(object address, Byte[] softwareOptions)
             :

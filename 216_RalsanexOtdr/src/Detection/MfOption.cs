@@ -10,7 +10,7 @@ namespace Ralsanex.Otdr.Detection
     /// constructed. UpdateStatus does nothing, so Status keeps that first reading.
     /// </summary>
     [Serializable]
-    public class MfOption : Option
+    public class MfOption : Ralsanex.Kernos.Platform.Option
     {
         internal MfOption(object address, Byte[] softwareOptions)
             :

@@ -747,7 +747,7 @@ namespace Ralsanex.Otdr.Detection
 			{
 				for (int i = 0; i < OptionsInformation.Options.Count; )
 				{
-					Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
+					Ralsanex.Kernos.Platform.Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
 
 					if (option is OlmOption ||
 						option is OlmAdvOption ||
@@ -771,7 +771,7 @@ namespace Ralsanex.Otdr.Detection
 				// Only the first OtdrOption found is removed.
 				for (int i = 0; i < OptionsInformation.Options.Count; i++)
 				{
-					Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
+					Ralsanex.Kernos.Platform.Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
 
 					if (option is OtdrOption)
 					{
@@ -826,7 +826,7 @@ namespace Ralsanex.Otdr.Detection
 			{
 				for (int i = 0; i < OptionsInformation.Options.Count;)
 				{
-					Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
+					Ralsanex.Kernos.Platform.Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
 
 					if ((option is EventCharacterizationOption) ||
 						(option is Ns1883Option))
@@ -843,7 +843,7 @@ namespace Ralsanex.Otdr.Detection
 			{
 				for (int i = 0; i < OptionsInformation.Options.Count;)
 				{
-					Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
+					Ralsanex.Kernos.Platform.Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
 
 					if (option is SourceOption)
 					{
@@ -873,7 +873,7 @@ namespace Ralsanex.Otdr.Detection
 			// D: NS
 			for (int i = 0; i < OptionsInformation.Options.Count;)
 			{
-				Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
+				Ralsanex.Kernos.Platform.Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
 
 				if (option is Ns1883Option)
 				{
@@ -934,7 +934,7 @@ namespace Ralsanex.Otdr.Detection
 			{
 				for (int i = 0; i < OptionsInformation.Options.Count;)
 				{
-					Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
+					Ralsanex.Kernos.Platform.Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
 
 					if (option is QuadOption)
 					{
@@ -954,7 +954,7 @@ namespace Ralsanex.Otdr.Detection
 			{ // Debug Options not available in other products
 				for (int i = 0; i < OptionsInformation.Options.Count; )
 				{
-					Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
+					Ralsanex.Kernos.Platform.Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
 					if (option is OlmAdvOption)
 					{
 						OptionsInformation.Options.RemoveAt(i);
@@ -972,7 +972,7 @@ namespace Ralsanex.Otdr.Detection
 			{ // Debug Options not available in other products
 				for (int i = 0; i < OptionsInformation.Options.Count;)
 				{
-					Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
+					Ralsanex.Kernos.Platform.Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
 					if (option is OlmProOption)
 					{
 						OptionsInformation.Options.RemoveAt(i);
@@ -990,7 +990,7 @@ namespace Ralsanex.Otdr.Detection
 			{ // Debug Options not available in other products
 				for (int i = 0; i < OptionsInformation.Options.Count;)
 				{
-					Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
+					Ralsanex.Kernos.Platform.Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
 					if (option is OlmLoopOption)
 					{
 						OptionsInformation.Options.RemoveAt(i);
@@ -1008,7 +1008,7 @@ namespace Ralsanex.Otdr.Detection
 			{ // Certification Options not available in that product
 				for (int i = 0; i < OptionsInformation.Options.Count;)
 				{
-					Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
+					Ralsanex.Kernos.Platform.Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
 					if (option is OlmCertificationOption)
 					{
 						OptionsInformation.Options.RemoveAt(i);
@@ -1026,7 +1026,7 @@ namespace Ralsanex.Otdr.Detection
 			{ // Dwdm Options not available in this product
 				for (int i = 0; i < OptionsInformation.Options.Count;)
 				{
-					Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
+					Ralsanex.Kernos.Platform.Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
 
 					if (option is Cwdm8wOption || option is Cwdm18wOption || option is Cwdm10wOption || option is Cwdm1310wOption)
 					{
@@ -1045,7 +1045,7 @@ namespace Ralsanex.Otdr.Detection
 			{ // Optical Continuity Checker Option not available in this product
 				for (int i = 0; i < OptionsInformation.Options.Count;)
 				{
-					Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
+					Ralsanex.Kernos.Platform.Option option = Option.ToTypedOption(OptionsInformation.Options[i]);
 					if (option is OccOption)
 					{
 						OptionsInformation.Options.RemoveAt(i);

@@ -10,7 +10,7 @@ namespace Ralsanex.Otdr.Detection
     /// constructed. UpdateStatus does nothing, so Status keeps that first reading.
     /// </summary>
     [Serializable]
-    public class OccOption : Option
+    public class OccOption : Ralsanex.Kernos.Platform.Option
     {
         internal OccOption(object address, Byte[] softwareOptions)
             :

@@ -170,9 +170,9 @@ namespace Ralsanex.Otdr.Bellcore
             {
                 result = this.binaryReader.BaseStream.Position;
             }
-            else if (this.binaryReader.BaseStream is BellcoreFile.StreamCount)
+            else if (this.binaryReader.BaseStream is StreamCount)
             {
-                BellcoreFile.StreamCount stream = (BellcoreFile.StreamCount)this.binaryReader.BaseStream;
+                StreamCount stream = (StreamCount)this.binaryReader.BaseStream;
                 stream.BytesRead = 0;
             }
 
@@ -190,9 +190,9 @@ namespace Ralsanex.Otdr.Bellcore
                     this.binaryReader.BaseStream.Seek(r, SeekOrigin.Current);
                 }
             }
-            else if (this.binaryReader.BaseStream is BellcoreFile.StreamCount)
+            else if (this.binaryReader.BaseStream is StreamCount)
             {
-                BellcoreFile.StreamCount stream = (BellcoreFile.StreamCount)this.binaryReader.BaseStream;
+                StreamCount stream = (StreamCount)this.binaryReader.BaseStream;
                 long r = this.Size - stream.BytesRead;
 
                 if (r > 0)

@@ -4,6 +4,9 @@
  * No COM server is installed here. Mono aborts the process when CoCreateInstance fails, so the
  * stand-in creates an object that answers IUnknown alone: casting it to the server's interface
  * fails with InvalidCastException (or gives null with "as"), which the callers catch.
+ * The legacy OTDR file converter (217's LoadWithComFileConverter) is not installed either: its
+ * object answers its interface, and every call refuses with REGDB_E_CLASSNOTREG, the COMException
+ * a machine without the converter gives, so the caller goes on to its next file format.
  * The shell link object (CLSID_ShellLink) is the OS's own and is served: its IShellLinkW and
  * IPersistFile, up to the members the shell (035) and the launcher (062) call. A shortcut file is
  * read in a plain text form: the target on its first line, the arguments on its second.
@@ -17,6 +20,7 @@
 #define E_NOINTERFACE ((int32_t)0x80004002)
 #define E_NOTIMPL ((int32_t)0x80004001)
 #define STG_E_FILENOTFOUND ((int32_t)0x80030002)
+#define REGDB_E_CLASSNOTREG ((int32_t)0x80040154)
 
 typedef struct { uint32_t data1; uint16_t data2, data3; uint8_t data4[8]; } GUID;
 static const GUID IID_IUnknown = { 0, 0, 0, { 0xC0, 0, 0, 0, 0, 0, 0, 0x46 } };
@@ -173,9 +177,42 @@ static const persist_vtbl persist_file_vtbl = {
 	{ not_implemented, not_implemented, (method)persist_Load }
 };
 
+static const GUID CLSID_OtdrFileConverter = { 0x98238C36, 0x3375, 0x4CE6, { 0x80, 0x0D, 0x3C, 0x6A, 0x00, 0x9C, 0x50, 0xAD } };
+static const GUID IID_IOtdrFileConverter = { 0xF219C496, 0x0F78, 0x4842, { 0xA8, 0x62, 0x9D, 0xB4, 0xC5, 0xC6, 0xC4, 0x5B } };
+
+static int32_t converter_QueryInterface(object *o, const GUID *iid, void **result)
+{
+	if (memcmp(iid, &IID_IOtdrFileConverter, sizeof(GUID)) == 0) {
+		AddRef(o);
+		*result = o;
+		return 0;
+	}
+	return QueryInterface(o, iid, result);
+}
+
+static int32_t not_registered(void)
+{
+	return REGDB_E_CLASSNOTREG;
+}
+
+/* IOtdrFileConverter is dual: IDispatch's four slots, then LoadFromFile, SaveToFile, Format and
+   BellcoreContextSaveOnly. */
+typedef struct { void *unknown[3]; method methods[8]; } converter_vtbl;
+static const converter_vtbl file_converter_vtbl = {
+	{ converter_QueryInterface, AddRef, Release },
+	{ not_registered, not_registered, not_registered, not_registered, not_registered, not_registered, not_registered, not_registered }
+};
+
 int32_t CoCreateInstance(const GUID *clsid, void *outer, uint32_t context, const GUID *iid, void **result)
 {
 	object *o;
+	if (memcmp(clsid, &CLSID_OtdrFileConverter, sizeof(GUID)) == 0) {
+		o = malloc(sizeof *o);
+		o->vtbl = (const unknown_vtbl *)&file_converter_vtbl;
+		o->references = 1;
+		*result = o;
+		return 0;
+	}
 	if (memcmp(clsid, &CLSID_ShellLink, sizeof(GUID)) == 0) {
 		link *l = calloc(1, sizeof *l);
 		l->vtbl = &shell_link_vtbl;

@@ -20,6 +20,8 @@ namespace Ralsanex.Kernos.Optical
 		// Power meter detectors of the OTDR module EEPROM (216's ModuleManifest).
 		Unclassified, UncooledInGaAs,
 		// Detectors of the OTDR power meter's EEPROM (131's Convert).
-		Apd, Pin, EnhancedPin, Insgaas, Ingaas = InGaAs
+		Apd, Pin, EnhancedPin, Insgaas, Ingaas = InGaAs,
+		// Detectors of the OTDR module's power meter (115's calibration); None and Undefined are no detector.
+		PhotoDiode, Hybrid, Awg, None = Unknown, Undefined = Unknown
 	}
 }

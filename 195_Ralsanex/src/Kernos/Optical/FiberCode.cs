@@ -24,6 +24,12 @@ namespace Ralsanex.Kernos.Optical
 		SingleModeStandardFiber = 32, SingleModeDispersionNonShiftedFiber = 33, SingleModeDispersionShiftedFiber = 34, SMStandardFiberWithNits = 35,
 		SMStandardFiberWithNitsOnFrontAndLocalSpans = 36, MultimodeGradedIndexFiber50_125 = 37, MultimodeGradedIndexFiber62_5_125 = 38,
 		Unspecified = 39, OM1_fiber = 40, Other_MM = 41, Other_SM = 42, Class_IVa_MM = 43, Class_IVd_MM = 44, PM_fiber = 45, Tight_buffer_MM = 46,
-		SMF = 47, Single = 48, MM = 49, MM_OM3_OM4 = 50, B652SMF = 51, B652Bending = 52, G652D = 53, Fiber50 = 54, Fiber65 = 55
+		SMF = 47, Single = 48, MM = 49, MM_OM3_OM4 = 50, B652SMF = 51, B652Bending = 52, G652D = 53, Fiber50 = 54, Fiber65 = 55,
+		// Fiber codes of the OTDR module's calibration and configuration (115): its lasers' fiber classes and the
+		// fibers it is calibrated for.
+		Smf = 56, Smfx2 = 57, Smf_Vfl = 58, Smfx2_Vfl = 59, Mmf = 60, Mmf50x2 = 61, Mmf62_5x2 = 62, MultimodeGradeIndex = 63,
+		MultimodeStepIndex = 64, Multimode50Micron = 65, SingleMode1310 = 66, SingleModeConventional = 67, SingleModeDispersionShifted = 68,
+		SingleModeNonzeroDispersionShifted = 69, Norrazoå_LAF = 70, NorrazoåProLAF = 71, TrueWåReduced = 72, G652 = 73, G652_CoPhase = 74,
+		G653 = 75, G654 = 76, G655 = 77, G657 = 78
 	}
 }

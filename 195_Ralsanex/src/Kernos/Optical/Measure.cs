@@ -345,7 +345,8 @@ namespace Ralsanex.Kernos.Optical
 			set { this.pathInformation = value; }
 		}
 
-		/// <summary>Set by each subclass to the kind of measure it is.</summary>
+		/// <summary>Set by each subclass to the kind of measure it is, so XML files leave it out.</summary>
+		[System.Xml.Serialization.XmlIgnore]
 		public MeasureType MeasureType
 		{
 			get { return this.measureType; }

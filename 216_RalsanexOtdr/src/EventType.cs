@@ -1,0 +1,31 @@
+using System.Runtime.Serialization;
+
+namespace Ralsanex.Otdr
+{
+    /// <summary>
+    /// Kind of an OTDR event. Stored as its int value in the native and COM formats, so members keep
+    /// their numbers.
+    /// </summary>
+    [DataContract(Name = "OtdrEventType")]
+    public enum EventType
+    {
+        [EnumMember] Unknown = 0,
+        [EnumMember] Event = 1,
+        [EnumMember] Reflection = 2,
+        [EnumMember] PositiveSplice = 3,
+        [EnumMember] NegativeSplice = 4,
+        [EnumMember] Splice = 5,
+        [EnumMember] Connector = 6,
+        [EnumMember] EndOfAnalysis = 7,
+        [EnumMember] ContinuousFiber = 8,
+        [EnumMember] Fuse = 9,
+        [EnumMember] CleanSplice = 10,
+        [EnumMember] MechanicalSplice = 11,
+        [EnumMember] ReflectiveConnector = 12,
+        [EnumMember] ReflectiveConnectorEndOLT = 13,
+        [EnumMember] CommentsEvent = 14,
+        [EnumMember] DeadZoneEvent = 15,
+        // The internal reference reflection of the OTDR module (115).
+        [EnumMember] ReflectiveEvent = 16
+    }
+}

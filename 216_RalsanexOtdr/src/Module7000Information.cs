@@ -1,0 +1,16 @@
+using System;
+
+namespace Ralsanex.Otdr
+{
+    /// <summary>
+    /// A 7000 module: its analog board, model number and revisions.
+    /// </summary>
+    [Serializable]
+    public class Module7000Information : ModuleInformation
+    {
+        public string AnalogPcbNumber { get; set; }
+        public int ModelNumber { get; set; }
+        public string PcbRevision { get; set; }
+        public string HardwareRevision { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace Ralsanex.Otdr
+{
+    /// <summary>
+    /// Hardware family of an OTDR module, read as one byte from its EEPROM (ModuleManifest) and stored
+    /// as its int value ("OtdrFamily"), so members keep their numbers.
+    /// </summary>
+    [DataContract(Name = "OtdrModuleFamily")]
+    public enum ModuleFamily
+    {
+        [EnumMember] Unknown = -2,
+        [EnumMember] B = -1,
+        [EnumMember] E = 1,
+        [EnumMember] F = 2,
+        [EnumMember] G = 3,
+        [EnumMember] C3OTDR = 5,
+        [EnumMember] Ftb77xx = 6,
+        [EnumMember] IOLM = 7,
+        [EnumMember] Test = 8,
+        [EnumMember] Mts = 9
+    }
+}

@@ -1,0 +1,444 @@
+using System;
+using System.Globalization;
+using Ralsanex.Kernos;
+using Ralsanex.Kernos.Optical;
+using Ralsanex.Otdr.Value;
+
+namespace Ralsanex.Otdr
+{
+    /// <summary>
+    /// Formats and parses the values of OTDR measures as the instrument shows them: a number in the
+    /// formatter's culture with a fixed count of decimals per kind of value, an accuracy symbol before
+    /// it ("&gt;" for an underestimated value, "&lt;" for an overestimated one), and optionally its
+    /// unit. A value that is not a number shows as "---". The value types (Distance, Power,
+    /// Reflectance...) find their provider here through <see cref="GetFormat"/>.
+    /// </summary>
+    public class OtdrFormatter : IFormatProvider
+    {
+        /// <summary>Text of a value that is not a number.</summary>
+        public const string NoValue = "---";
+
+        private static readonly OtdrFormatter invariantCulture = new OtdrFormatter(CultureInfo.InvariantCulture, CultureInfo.InvariantCulture, true);
+
+        [ThreadStatic]
+        private static OtdrFormatter currentFormatter;
+
+        private readonly NumberFormatInfo numberFormat;
+
+        /// <summary>
+        /// A formatter that writes numbers as <paramref name="formatCulture"/> does. Distances are in
+        /// meters when <paramref name="metric"/>, else in feet; the unit names are the same in every
+        /// culture, so <paramref name="uiCulture"/> changes nothing here.
+        /// </summary>
+        public OtdrFormatter(CultureInfo formatCulture, CultureInfo uiCulture, bool metric)
+        {
+            this.numberFormat = (NumberFormatInfo)(formatCulture ?? CultureInfo.InvariantCulture).NumberFormat.Clone();
+            this.Distance = new DistanceFormatProvider(this.numberFormat, metric ? Unit.Meter : Unit.Feet);
+            this.Loss = new ValueFormatProvider(this.numberFormat);
+            this.Attenuation = new ValueFormatProvider(this.numberFormat);
+            this.Power = new PowerFormatProvider(this.numberFormat);
+            this.Reflectance = new ReflectanceFormatProvider(this.numberFormat);
+            this.Orl = new OrlFormatProvider(this.numberFormat);
+            this.Wavelength = new WavelengthFormatProvider(this.numberFormat);
+            this.Pulse = new PulseFormatProvider(this.numberFormat);
+        }
+
+        /// <summary>The formatter of the invariant culture, in meters.</summary>
+        public static OtdrFormatter InvariantCulture
+        {
+            get { return invariantCulture; }
+        }
+
+        /// <summary>The formatter of this thread; by default one of the thread's current culture, in meters.</summary>
+        public static OtdrFormatter CurrentFormatter
+        {
+            get
+            {
+                if (currentFormatter == null)
+                {
+                    currentFormatter = new OtdrFormatter(CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture, true);
+                }
+                return currentFormatter;
+            }
+            set { currentFormatter = value; }
+        }
+
+        public DistanceFormatProvider Distance { get; private set; }
+        public ValueFormatProvider Loss { get; private set; }
+        public ValueFormatProvider Attenuation { get; private set; }
+        public PowerFormatProvider Power { get; private set; }
+        public ReflectanceFormatProvider Reflectance { get; private set; }
+        public OrlFormatProvider Orl { get; private set; }
+        public WavelengthFormatProvider Wavelength { get; private set; }
+        public PulseFormatProvider Pulse { get; private set; }
+
+        /// <summary>The unit distances are shown in.</summary>
+        public Unit DistanceUnit
+        {
+            get { return this.Distance.Unit; }
+            set { this.Distance.Unit = value; }
+        }
+
+        /// <summary>The provider of the asked type: one of this formatter's value providers, or its number format.</summary>
+        public object GetFormat(Type formatType)
+        {
+            if (formatType == typeof(NumberFormatInfo))
+                return this.numberFormat;
+            foreach (ValueFormatProvider provider in new ValueFormatProvider[] { this.Distance, this.Power, this.Reflectance, this.Orl, this.Wavelength, this.Pulse, this.Loss })
+            {
+                if (formatType == provider.GetType())
+                    return provider;
+            }
+            return formatType.IsInstanceOfType(this) ? this : null;
+        }
+
+        #region Formatting
+
+        // value with the decimals, the accuracy symbol and the unit; NoValue for NaN.
+        private string Format(double value, int decimals, string accuracySymbol, string unit)
+        {
+            if (double.IsNaN(value))
+                return unit == null ? NoValue : NoValue + this.Loss.UnitSeparator + unit;
+            string text = accuracySymbol + value.ToString("F" + decimals.ToString(CultureInfo.InvariantCulture), this.numberFormat);
+            return unit == null ? text : text + this.Loss.UnitSeparator + unit;
+        }
+
+        private string Symbol(bool underEstimated, bool overEstimated)
+        {
+            return underEstimated ? this.Loss.UnderEstimatedSymbol : overEstimated ? this.Loss.OverEstimatedSymbol : string.Empty;
+        }
+
+        /// <summary>A loss or level difference in dB, 3 decimals.</summary>
+        public string FormatLoss(double loss)
+        {
+            return this.FormatLoss(loss, false, true);
+        }
+
+        public string FormatLoss(double loss, bool underEstimated, bool withUnit)
+        {
+            return this.Format(loss, 3, this.Symbol(underEstimated, false), withUnit ? "dB" : null);
+        }
+
+        /// <summary>A loss whose status may mark it underestimated.</summary>
+        public string FormatLoss(double loss, EventStatus status, bool withUnit)
+        {
+            return this.FormatLoss(loss, (status & EventStatus.UnderEstimatedLoss) == EventStatus.UnderEstimatedLoss, withUnit);
+        }
+
+        /// <summary>A reflectance in dB, 1 decimal; a saturated (underestimated) one gets "&gt;".</summary>
+        public string FormatReflectance(double reflectance, bool underEstimated)
+        {
+            return this.FormatReflectance(reflectance, underEstimated, true);
+        }
+
+        public string FormatReflectance(double reflectance, bool underEstimated, bool withUnit)
+        {
+            return this.Format(reflectance, 1, this.Symbol(underEstimated, false), withUnit ? "dB" : null);
+        }
+
+        public string FormatReflectance(double reflectance, EventStatus status, bool withUnit)
+        {
+            bool underEstimated = (status & (EventStatus.Saturated | EventStatus.UnderEstimatedReflectance)) != 0;
+            bool overEstimated = (status & EventStatus.OverEstimatedReflectance) == EventStatus.OverEstimatedReflectance;
+            return this.Format(reflectance, 1, this.Symbol(underEstimated, overEstimated), withUnit ? "dB" : null);
+        }
+
+        /// <summary>A distance (m) in the formatter's distance unit, 4 decimals in km or miles, else 2.</summary>
+        public string FormatDistance(double distance)
+        {
+            return this.FormatDistance(distance, true);
+        }
+
+        public string FormatDistance(double distance, bool withUnit)
+        {
+            Unit unit = this.Distance.Unit;
+            double value = double.IsNaN(distance) ? distance : Kernos.Convert.ToUnit(distance, Unit.Meter, unit);
+            int decimals = unit == Unit.Meter || unit == Unit.m || unit == Unit.Feet || unit == Unit.ft ? 2 : 4;
+            return this.Format(value, decimals, string.Empty, withUnit ? Kernos.Convert.ToString(unit, true) : null);
+        }
+
+        /// <summary>An attenuation given in dB/m, shown in dB/km with 3 decimals.</summary>
+        public string FormatAttenuation(double attenuation)
+        {
+            return this.FormatAttenuation(attenuation, true);
+        }
+
+        public string FormatAttenuation(double attenuation, bool withUnit)
+        {
+            return this.Format(attenuation * 1000.0, 3, string.Empty, withUnit ? "dB/km" : null);
+        }
+
+        /// <summary>An average loss: dB, 3 decimals.</summary>
+        public string FormatAverageLoss(double averageLoss)
+        {
+            return this.FormatAverageLoss(averageLoss, true);
+        }
+
+        public string FormatAverageLoss(double averageLoss, bool withUnit)
+        {
+            return this.Format(averageLoss, 3, string.Empty, withUnit ? "dB" : null);
+        }
+
+        /// <summary>An optical return loss in dB, 2 decimals.</summary>
+        public string FormatOrl(double orl)
+        {
+            return this.FormatOrl(orl, true);
+        }
+
+        public string FormatOrl(double orl, bool withUnit)
+        {
+            return this.Format(orl, 2, string.Empty, withUnit ? "dB" : null);
+        }
+
+        /// <summary>A power level in dBm, 2 decimals.</summary>
+        public string FormatPower(double power)
+        {
+            return this.Format(power, 2, string.Empty, "dBm");
+        }
+
+        /// <summary>A power given in watts, shown in dBm with 2 decimals.</summary>
+        public string FormatPowerAbsolute(double watts, ValueAccuracy accuracy, bool withUnit, bool withAccuracy)
+        {
+            double dbm = watts > 0 ? Kernos.Convert.ToUnit(watts, Unit.Watt, Unit.Decibel_Miliwatt) : double.NaN;
+            string symbol = withAccuracy ? this.Symbol(accuracy == ValueAccuracy.UnderEstimated, accuracy == ValueAccuracy.OverEstimated) : string.Empty;
+            return this.Format(dbm, 2, symbol, withUnit ? "dBm" : null);
+        }
+
+        /// <summary>An injection level in dB, 2 decimals.</summary>
+        public string FormatInjectionLevel(double level)
+        {
+            return this.Format(level, 2, string.Empty, "dB");
+        }
+
+        /// <summary>The end of fiber detection threshold in dB, 1 decimal.</summary>
+        public string FormatEndOfFiber(double endOfFiber, bool underEstimated, bool withUnit)
+        {
+            return this.Format(endOfFiber, 1, this.Symbol(underEstimated, false), withUnit ? "dB" : null);
+        }
+
+        /// <summary>A wavelength given in m, shown in nm without decimals.</summary>
+        public string FormatWavelength(double wavelength)
+        {
+            return this.FormatWavelength(wavelength, true);
+        }
+
+        public string FormatWavelength(double wavelength, bool withUnit)
+        {
+            return this.Format(wavelength * 1e9, 0, string.Empty, withUnit ? "nm" : null);
+        }
+
+        /// <summary>An optical frequency given in Hz, shown in THz with 3 decimals.</summary>
+        public string FormatFrequency(double frequency)
+        {
+            return this.Format(frequency / 1e12, 3, string.Empty, "THz");
+        }
+
+        /// <summary>A pulse width given in s, as file names carry it: whole nanoseconds and "ns" (1e-6 gives "1000ns").</summary>
+        public string FormatPulseForFilename(double pulse)
+        {
+            return Math.Round(pulse * 1e9).ToString(CultureInfo.InvariantCulture) + "ns";
+        }
+
+        public string FormatIor(double ior)
+        {
+            return this.Format(ior, 6, string.Empty, null);
+        }
+
+        /// <summary>A backscatter coefficient in dB, 2 decimals.</summary>
+        public string FormatRbs(double rbs)
+        {
+            return this.Format(rbs, 2, string.Empty, "dB");
+        }
+
+        /// <summary>A helix factor in percent, 2 decimals.</summary>
+        public string FormatHelixFactor(double helixFactor)
+        {
+            return this.Format(helixFactor, 2, string.Empty, "%");
+        }
+
+        public string FormatFiberCode(FiberCode fiberCode)
+        {
+            return fiberCode.ToString();
+        }
+
+        #endregion
+
+        #region Parsing
+
+        /// <summary>How DoubleParse reads a value.</summary>
+        public enum ParseOption
+        {
+            None,
+            /// <summary>A value written with a negative exponent (1E-08) is already in the return unit.</summary>
+            NegativeExponentDefaultReturnUnit
+        }
+
+        /// <summary>
+        /// Reads a number written in <paramref name="inputUnit"/> (an accuracy symbol before it and a
+        /// unit after it are allowed) and gives it in <paramref name="returnUnit"/>; "---" or the NaN
+        /// symbol read as NaN.
+        /// </summary>
+        public static double DoubleParse(string s, IFormatProvider provider, Unit inputUnit, Unit returnUnit)
+        {
+            return DoubleParse(s, provider, inputUnit, returnUnit, ParseOption.None);
+        }
+
+        public static double DoubleParse(string s, IFormatProvider provider, Unit inputUnit, Unit returnUnit, ParseOption option)
+        {
+            double result;
+            if (!TryDoubleParse(s, provider, inputUnit, returnUnit, option, out result))
+            {
+                throw new FormatException(string.Format(CultureInfo.InvariantCulture, "'{0}' is not a value.", s));
+            }
+            return result;
+        }
+
+        public static bool TryDoubleParse(string s, IFormatProvider provider, Unit inputUnit, Unit returnUnit, out double result)
+        {
+            return TryDoubleParse(s, provider, inputUnit, returnUnit, ParseOption.None, out result);
+        }
+
+        public static bool TryDoubleParse(string s, IFormatProvider provider, Unit inputUnit, Unit returnUnit, ParseOption option, out double result)
+        {
+            result = double.NaN;
+            if (s == null)
+            {
+                return false;
+            }
+            NumberFormatInfo numberFormat = (provider == null ? null : provider.GetFormat(typeof(NumberFormatInfo)) as NumberFormatInfo) ?? NumberFormatInfo.CurrentInfo;
+            string text = s.Trim();
+            int space = text.IndexOf(' ');
+            if (space > 0)
+            {
+                text = text.Substring(0, space);
+            }
+            text = text.TrimStart('<', '>');
+            if (text == NoValue || text == numberFormat.NaNSymbol)
+            {
+                return true;
+            }
+            double value;
+            if (!double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, numberFormat, out value))
+            {
+                return false;
+            }
+            bool inReturnUnit = option == ParseOption.NegativeExponentDefaultReturnUnit && text.IndexOf("E-", StringComparison.OrdinalIgnoreCase) >= 0;
+            result = inReturnUnit || inputUnit == returnUnit ? value : Kernos.Convert.ToUnit(value, inputUnit, returnUnit);
+            return true;
+        }
+
+        /// <summary>The digits of a precision written after a format letter ("3" of "N3"); empty when there are none.</summary>
+        public static string ExtractPrecision(string precision, Unit scaledUnit)
+        {
+            if (string.IsNullOrEmpty(precision))
+            {
+                return string.Empty;
+            }
+            int length = 0;
+            while (length < precision.Length && char.IsDigit(precision[length]))
+            {
+                length++;
+            }
+            return precision.Substring(0, length);
+        }
+
+        #endregion
+
+        #region Providers
+
+        /// <summary>
+        /// Formats one kind of value: the number format, the accuracy symbols and the separator
+        /// between a number and its unit.
+        /// </summary>
+        public class ValueFormatProvider : IFormatProvider
+        {
+            public ValueFormatProvider(NumberFormatInfo numberFormat)
+            {
+                this.NumberFormat = numberFormat;
+                this.UnderEstimatedSymbol = ">";
+                this.OverEstimatedSymbol = "<";
+                this.UnitSeparator = " ";
+            }
+
+            public NumberFormatInfo NumberFormat { get; set; }
+            public string UnderEstimatedSymbol { get; set; }
+            public string OverEstimatedSymbol { get; set; }
+            public string UnitSeparator { get; set; }
+
+            public object GetFormat(Type formatType)
+            {
+                if (formatType == typeof(NumberFormatInfo))
+                    return this.NumberFormat;
+                return formatType.IsInstanceOfType(this) ? this : null;
+            }
+        }
+
+        /// <summary>Distances: the unit they are shown in and how many digits auto-formatting keeps.</summary>
+        public class DistanceFormatProvider : ValueFormatProvider
+        {
+            public DistanceFormatProvider(NumberFormatInfo numberFormat, Unit unit)
+                : base(numberFormat)
+            {
+                this.Unit = unit;
+                this.AutoFormat = true;
+                this.AutoFormatSignificantDigits = 6;
+                this.MetersMaximumDecimalDigits = 2;
+            }
+
+            public Unit Unit { get; set; }
+            public bool AutoFormat { get; set; }
+            public int AutoFormatSignificantDigits { get; set; }
+            public int MetersMaximumDecimalDigits { get; set; }
+        }
+
+        /// <summary>Powers: the significant digits of a value shown in watts.</summary>
+        public class PowerFormatProvider : ValueFormatProvider
+        {
+            public PowerFormatProvider(NumberFormatInfo numberFormat)
+                : base(numberFormat)
+            {
+                this.WattNumberSignificantDigits = 3;
+            }
+
+            public int WattNumberSignificantDigits { get; set; }
+        }
+
+        /// <summary>Wavelengths: the text of a wavelength that matches any.</summary>
+        public class WavelengthFormatProvider : ValueFormatProvider
+        {
+            public WavelengthFormatProvider(NumberFormatInfo numberFormat)
+                : base(numberFormat)
+            {
+                this.AnySymbol = "*";
+            }
+
+            public string AnySymbol { get; set; }
+        }
+
+        public class ReflectanceFormatProvider : ValueFormatProvider
+        {
+            public ReflectanceFormatProvider(NumberFormatInfo numberFormat)
+                : base(numberFormat)
+            {
+            }
+        }
+
+        public class PulseFormatProvider : ValueFormatProvider
+        {
+            public PulseFormatProvider(NumberFormatInfo numberFormat)
+                : base(numberFormat)
+            {
+            }
+        }
+
+        public class OrlFormatProvider : ValueFormatProvider
+        {
+            public OrlFormatProvider(NumberFormatInfo numberFormat)
+                : base(numberFormat)
+            {
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace Ralsanex.Otdr
+{
+    /// <summary>
+    /// A list of <see cref="SinglePulseTrace"/> objects; Clone copies each item.
+    /// </summary>
+    [Serializable]
+    public class SinglePulseTraceCollection : Collection<SinglePulseTrace>, ICloneable
+    {
+        public SinglePulseTraceCollection()
+        {
+        }
+
+        public SinglePulseTraceCollection(IList<SinglePulseTrace> list)
+            : base(list)
+        {
+        }
+
+        public virtual object Clone()
+        {
+            SinglePulseTraceCollection clone = new SinglePulseTraceCollection();
+            foreach (SinglePulseTrace item in this.Items)
+            {
+                clone.Add(item == null ? null : (SinglePulseTrace)item.Clone());
+            }
+            return clone;
+        }
+    }
+}

@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+
+namespace Ralsanex.Otdr.SignalProcessing
+{
+    /// <summary>
+    /// Builds the event table of a bidirectional trace from its two directions: each event of the
+    /// A to B trace is paired with the event of the B to A trace that stands at the same place of
+    /// the fiber (its position measured back from the B to A span end) within Tolerance; a pair's
+    /// position and loss are the means of both, its reflectance the higher one. A fiber section
+    /// joins each two events, its loss the mean of both directions' losses over it.
+    /// </summary>
+    public class BidirectionalAnalysis
+    {
+        /// <summary>The trace analysed.</summary>
+        public BidirectionalTrace BidirectionalTrace { get; set; }
+
+        /// <summary>Distance (m) within which two events are paired; the A to B trace's default tolerance when 0.</summary>
+        public double Tolerance { get; set; }
+
+        /// <summary>Whether BuildBidirectionalTrace refuses two traces of different pulses.</summary>
+        public bool CheckCompatiblePulse { get; set; }
+
+        /// <summary>Whether BuildBidirectionalTrace refuses two traces whose fibers differ in index, helix factor or backscatter.</summary>
+        public bool CheckDifferentIorHelixRbs { get; set; }
+
+        /// <summary>Whether BuildBidirectionalTrace throws on a refused pair of traces instead of giving null.</summary>
+        public bool ThrowOnBuildError { get; set; }
+
+        /// <summary>A bidirectional trace of the two traces, analysed; null when they are refused and ThrowOnBuildError is not set.</summary>
+        public BidirectionalTrace BuildBidirectionalTrace(Trace traceAB, Trace traceBA)
+        {
+            SinglePulseTrace ab = traceAB as SinglePulseTrace;
+            SinglePulseTrace ba = traceBA as SinglePulseTrace;
+            string refusal = null;
+            if (ab == null || ba == null)
+            {
+                refusal = "Both directions must be single pulse traces.";
+            }
+            else if (this.CheckCompatiblePulse && Math.Abs(ab.Pulse - ba.Pulse) > 1e-12)
+            {
+                refusal = "The traces were taken with different pulses.";
+            }
+            else if (this.CheckDifferentIorHelixRbs && !SameFiber(ab.FirstPhysicalFiberCharacteristics, ba.FirstPhysicalFiberCharacteristics))
+            {
+                refusal = "The traces have different fiber characteristics.";
+            }
+            if (refusal != null)
+            {
+                if (this.ThrowOnBuildError)
+                {
+                    throw new InvalidOperationException(refusal);
+                }
+                return null;
+            }
+            BidirectionalTrace bidirectionalTrace = new BidirectionalTrace();
+            bidirectionalTrace.TraceAB = traceAB;
+            bidirectionalTrace.TraceBA = traceBA;
+            bidirectionalTrace.DateTime = traceAB.DateTime;
+            bidirectionalTrace.Comment = traceAB.Comment;
+            bidirectionalTrace.Thresholds = ab.Thresholds;
+            this.BidirectionalTrace = bidirectionalTrace;
+            this.Analyse();
+            return bidirectionalTrace;
+        }
+
+        private static bool SameFiber(PhysicalFiberCharacteristics first, PhysicalFiberCharacteristics second)
+        {
+            return Math.Abs(first.Ior - second.Ior) < 1e-9 && Math.Abs(first.HelixFactor - second.HelixFactor) < 1e-9 && Math.Abs(first.Rbs - second.Rbs) < 1e-9;
+        }
+
+        /// <summary>Rebuilds the event table of the bidirectional trace from its two directions.</summary>
+        public void Analyse()
+        {
+            BidirectionalTrace bidirectionalTrace = this.BidirectionalTrace;
+            if (bidirectionalTrace == null)
+            {
+                throw new InvalidOperationException("No bidirectional trace to analyse.");
+            }
+            SinglePulseTrace ab = (SinglePulseTrace)bidirectionalTrace.TraceAB;
+            SinglePulseTrace ba = (SinglePulseTrace)bidirectionalTrace.TraceBA;
+            double tolerance = this.Tolerance > 0 ? this.Tolerance : EventMatching.ComputeDefaultTolerance(ab);
+            bidirectionalTrace.Tolerance = tolerance;
+
+            PhysicalEvent baEnd = ba.EventTable.SpanEndEvent;
+            PhysicalEventCollection baEvents = ba.PhysicalEvents;
+            double baLength = baEnd != null ? baEnd.Position : (baEvents.Count > 0 ? baEvents[baEvents.Count - 1].Position : 0);
+
+            List<BidirectionalPhysicalEvent> pairs = new List<BidirectionalPhysicalEvent>();
+            List<PhysicalEvent> unpairedBA = new List<PhysicalEvent>();
+            foreach (PhysicalEvent baEvent in baEvents)
+            {
+                unpairedBA.Add(baEvent);
+            }
+            foreach (PhysicalEvent abEvent in ab.PhysicalEvents)
+            {
+                PhysicalEvent partner = null;
+                double partnerDistance = double.MaxValue;
+                foreach (PhysicalEvent baEvent in unpairedBA)
+                {
+                    double distance = Math.Abs(baLength - baEvent.Position - abEvent.Position);
+                    if (distance <= tolerance && distance < partnerDistance)
+                    {
+                        partner = baEvent;
+                        partnerDistance = distance;
+                    }
+                }
+                if (partner != null)
+                {
+                    unpairedBA.Remove(partner);
+                }
+                pairs.Add(Pair(abEvent, partner, baLength));
+            }
+            foreach (PhysicalEvent baEvent in unpairedBA)
+            {
+                pairs.Add(Pair(null, baEvent, baLength));
+            }
+            pairs.Sort((first, second) => first.Position.CompareTo(second.Position));
+
+            bidirectionalTrace.EventTable.Clear();
+            for (int i = 0; i < pairs.Count; i++)
+            {
+                if (i == 0)
+                {
+                    pairs[i].Status |= EventStatus.SpanStart;
+                }
+                if (i == pairs.Count - 1)
+                {
+                    pairs[i].Status |= EventStatus.SpanEnd;
+                }
+                bidirectionalTrace.EventTable.Add(pairs[i]);
+                if (i + 1 < pairs.Count)
+                {
+                    bidirectionalTrace.EventTable.Add(Section(pairs[i], pairs[i + 1], ab, ba, baLength));
+                }
+            }
+        }
+
+        private static BidirectionalPhysicalEvent Pair(PhysicalEvent abEvent, PhysicalEvent baEvent, double baLength)
+        {
+            BidirectionalPhysicalEvent pair = new BidirectionalPhysicalEvent();
+            pair.EventAB = abEvent;
+            pair.EventBA = baEvent;
+            PhysicalEvent main = abEvent ?? baEvent;
+            double baPosition = baEvent == null ? double.NaN : baLength - baEvent.Position;
+            pair.Position = abEvent == null ? baPosition : baEvent == null ? abEvent.Position : (abEvent.Position + baPosition) / 2.0;
+            pair.Length = main.Length;
+            pair.CursorA = pair.Position;
+            pair.CursorB = pair.Position + pair.Length;
+            pair.Type = main.Type;
+            pair.Status = main.Status & ~(EventStatus.SpanStart | EventStatus.SpanEnd);
+            pair.Comment = main.Comment;
+            pair.Loss = Mean(abEvent == null ? double.NaN : abEvent.Loss, baEvent == null ? double.NaN : baEvent.Loss);
+            double abReflectance = abEvent == null ? double.NaN : abEvent.Reflectance;
+            double baReflectance = baEvent == null ? double.NaN : baEvent.Reflectance;
+            pair.Reflectance = double.IsNaN(abReflectance) ? baReflectance : double.IsNaN(baReflectance) ? abReflectance : Math.Max(abReflectance, baReflectance);
+            return pair;
+        }
+
+        private static BidirectionalFiberSection Section(BidirectionalPhysicalEvent start, BidirectionalPhysicalEvent end, SinglePulseTrace ab, SinglePulseTrace ba, double baLength)
+        {
+            BidirectionalFiberSection section = new BidirectionalFiberSection();
+            section.Position = start.CursorB;
+            section.CursorA = start.CursorB;
+            section.CursorB = end.Position;
+            section.Length = section.CursorB - section.CursorA;
+            double middle = (section.CursorA + section.CursorB) / 2.0;
+            FiberSection abSection = SectionAt(ab.EventTable, middle);
+            FiberSection baSection = SectionAt(ba.EventTable, baLength - middle);
+            section.EventAB = abSection;
+            section.EventBA = baSection;
+            double abAttenuation = abSection == null ? double.NaN : abSection.Attenuation;
+            double baAttenuation = baSection == null ? double.NaN : baSection.Attenuation;
+            section.Attenuation = Mean(abAttenuation, baAttenuation);
+            section.Loss = section.Attenuation * section.Length;
+            section.InvalidAttenuation = double.IsNaN(section.Attenuation);
+            return section;
+        }
+
+        private static FiberSection SectionAt(EventCollection table, double position)
+        {
+            foreach (Event item in table)
+            {
+                FiberSection section = item as FiberSection;
+                if (section != null && position >= section.CursorA && position <= section.CursorB)
+                {
+                    return section;
+                }
+            }
+            return null;
+        }
+
+        // The mean of the values that are numbers; NaN when neither is.
+        private static double Mean(double first, double second)
+        {
+            if (double.IsNaN(first))
+                return second;
+            if (double.IsNaN(second))
+                return first;
+            return (first + second) / 2.0;
+        }
+    }
+}

@@ -1,0 +1,240 @@
+using System;
+using System.Collections.Generic;
+
+namespace Ralsanex.Otdr.SignalProcessing
+{
+    /// <summary>
+    /// Edits the event table of a single pulse trace: inserts, finds and deletes physical events,
+    /// sets the span start and span end, and keeps a fiber section between each two physical events.
+    /// Each event and section it adds is measured on the trace with a <see cref="TraceMeasurements"/>.
+    /// </summary>
+    public class EventManager
+    {
+        private readonly SinglePulseTrace trace;
+        private readonly TraceMeasurements measurements;
+
+        public EventManager(SinglePulseTrace trace, TraceMeasurements measurements)
+        {
+            if (trace == null)
+            {
+                throw new ArgumentNullException("trace");
+            }
+            this.trace = trace;
+            this.measurements = measurements ?? new TraceMeasurements(trace);
+        }
+
+        /// <summary>Distance (m) within which an event is taken for one already in the table.</summary>
+        public double Tolerance { get; set; }
+
+        /// <summary>
+        /// Inserts a copy of the event, measured on the trace, unless the table already holds a
+        /// physical event within Tolerance of it; the new event, or null. With fixSubCursor the
+        /// sub-cursors are taken as given, else cursor B is set at least one pulse
+        /// width after cursor A and the sub-cursors around the event.
+        /// </summary>
+        public PhysicalEvent TryInsertEvent(PhysicalEvent eventToInsert, bool fixSubCursor)
+        {
+            if (this.FindMatchingEvent(eventToInsert, this.Tolerance) != -1)
+            {
+                return null;
+            }
+            return this.Insert(eventToInsert, fixSubCursor);
+        }
+
+        /// <summary>Inserts a copy of the event with its four markers as given, measured on the trace.</summary>
+        public PhysicalEvent InsertEventWithFixedMarkers(PhysicalEvent eventToInsert)
+        {
+            return this.Insert(eventToInsert, true);
+        }
+
+        /// <summary>The index in the event table of the physical event nearest the given one within the tolerance (m); -1 when none is.</summary>
+        public int FindMatchingEvent(PhysicalEvent eventToMatch, double matchTolerance)
+        {
+            int found = -1;
+            double foundDistance = double.MaxValue;
+            for (int i = 0; i < this.trace.EventTable.Count; i++)
+            {
+                PhysicalEvent physicalEvent = this.trace.EventTable[i] as PhysicalEvent;
+                if (physicalEvent == null)
+                {
+                    continue;
+                }
+                double distance = Math.Abs(physicalEvent.Position - eventToMatch.Position);
+                if (distance <= matchTolerance && distance < foundDistance)
+                {
+                    found = i;
+                    foundDistance = distance;
+                }
+            }
+            return found;
+        }
+
+        /// <summary>Removes the event at the index of the event table; the sections around it become one.</summary>
+        public void DeleteEvent(int index)
+        {
+            this.trace.EventTable.RemoveAt(index);
+            this.RebuildSections();
+        }
+
+        public void SetSpans(double spanStartPosition, double spanEndPosition, bool insertMissingEvents, bool spanPositionsFromIndex0)
+        {
+            this.SetSpans(spanStartPosition, spanEndPosition, insertMissingEvents, spanPositionsFromIndex0, false);
+        }
+
+        /// <summary>
+        /// Flags the physical event at each position (within Tolerance) as span start and span end,
+        /// and clears these flags from the others. The positions count from the trace's first
+        /// sample with spanPositionsFromIndex0, else from its first event. A position with no
+        /// event gets a new one there when insertMissingEvents is set; with fixedMarkers its markers
+        /// all stand at that position.
+        /// </summary>
+        public void SetSpans(double spanStartPosition, double spanEndPosition, bool insertMissingEvents, bool spanPositionsFromIndex0, bool fixedMarkers)
+        {
+            double origin;
+            if (spanPositionsFromIndex0 || this.trace.PhysicalEvents.Count == 0)
+            {
+                origin = this.trace.ConvertSampleIndexToPosition(0);
+            }
+            else
+            {
+                origin = this.trace.PhysicalEvents[0].Position;
+            }
+            foreach (PhysicalEvent physicalEvent in this.trace.PhysicalEvents)
+            {
+                physicalEvent.Status &= ~(EventStatus.SpanStart | EventStatus.SpanEnd);
+            }
+            PhysicalEvent start = this.EventAt(origin + spanStartPosition, insertMissingEvents, fixedMarkers);
+            PhysicalEvent end = this.EventAt(origin + spanEndPosition, insertMissingEvents, fixedMarkers);
+            if (start != null)
+            {
+                start.Status |= EventStatus.SpanStart;
+            }
+            if (end != null)
+            {
+                end.Status |= EventStatus.SpanEnd;
+            }
+        }
+
+        // The physical event nearest the position within the tolerance, or a new one there.
+        private PhysicalEvent EventAt(double position, bool insertMissingEvent, bool fixedMarkers)
+        {
+            PhysicalEvent probe = new PhysicalEvent();
+            probe.Position = position;
+            int index = this.FindMatchingEvent(probe, this.Tolerance);
+            if (index != -1)
+            {
+                return (PhysicalEvent)this.trace.EventTable[index];
+            }
+            if (!insertMissingEvent)
+            {
+                return null;
+            }
+            probe.CursorA = probe.CursorB = probe.SubCursorA = probe.SubCursorB = position;
+            probe.Type = EventType.Event;
+            return this.Insert(probe, fixedMarkers);
+        }
+
+        private PhysicalEvent Insert(PhysicalEvent source, bool fixSubCursor)
+        {
+            PhysicalEvent physicalEvent = (PhysicalEvent)source.Clone();
+            int last = this.measurements.LastIndex;
+            if (last < 0)
+            {
+                return null;
+            }
+            physicalEvent.CursorAIndex = this.IndexOf(physicalEvent.CursorA);
+            physicalEvent.CursorBIndex = Math.Max(physicalEvent.CursorAIndex, this.IndexOf(physicalEvent.CursorB));
+            if (!fixSubCursor)
+            {
+                // An event spreads over the pulse: its backscatter after it is measured from one
+                // pulse width on, past the transition.
+                int pulseSamples = Math.Max(1, (int)Math.Ceiling(this.trace.Pulse / this.trace.SamplingPeriod));
+                physicalEvent.CursorBIndex = Math.Min(last, Math.Max(physicalEvent.CursorBIndex, physicalEvent.CursorAIndex + pulseSamples));
+            }
+            if (fixSubCursor)
+            {
+                physicalEvent.SubCursorAIndex = Math.Min(physicalEvent.CursorAIndex, this.IndexOf(physicalEvent.SubCursorA));
+                physicalEvent.SubCursorBIndex = Math.Max(physicalEvent.CursorBIndex, this.IndexOf(physicalEvent.SubCursorB));
+            }
+            else
+            {
+                // The backscatter is fitted over four pulse widths on each side of the event.
+                int window = Math.Max(3, 4 * (int)Math.Ceiling(this.trace.Pulse / this.trace.SamplingPeriod));
+                physicalEvent.SubCursorAIndex = Math.Max(0, physicalEvent.CursorAIndex - window);
+                physicalEvent.SubCursorBIndex = Math.Min(last, physicalEvent.CursorBIndex + window);
+            }
+            physicalEvent.Position = this.trace.ConvertSampleIndexToPosition(physicalEvent.CursorAIndex);
+            physicalEvent.CursorA = physicalEvent.Position;
+            physicalEvent.CursorB = this.trace.ConvertSampleIndexToPosition(physicalEvent.CursorBIndex);
+            physicalEvent.SubCursorA = this.trace.ConvertSampleIndexToPosition(physicalEvent.SubCursorAIndex);
+            physicalEvent.SubCursorB = this.trace.ConvertSampleIndexToPosition(physicalEvent.SubCursorBIndex);
+            physicalEvent.Length = physicalEvent.CursorB - physicalEvent.CursorA;
+            this.measurements.MeasureEvent(physicalEvent);
+            if (physicalEvent.Type == EventType.Unknown || physicalEvent.Type == EventType.Event)
+            {
+                physicalEvent.Type = (physicalEvent.Status & EventStatus.Reflective) == EventStatus.Reflective
+                    ? EventType.Reflection
+                    : physicalEvent.Loss < 0 ? EventType.PositiveSplice : EventType.NegativeSplice;
+            }
+
+            int insertAt = this.trace.EventTable.Count;
+            for (int i = 0; i < this.trace.EventTable.Count; i++)
+            {
+                if (this.trace.EventTable[i] is PhysicalEvent && this.trace.EventTable[i].Position > physicalEvent.Position)
+                {
+                    insertAt = i;
+                    break;
+                }
+            }
+            this.trace.EventTable.Insert(insertAt, physicalEvent);
+            this.RebuildSections();
+            return physicalEvent;
+        }
+
+        private int IndexOf(double position)
+        {
+            return Math.Max(0, Math.Min(this.measurements.LastIndex, this.trace.ConvertPositionToSampleIndex(position)));
+        }
+
+        /// <summary>Replaces the fiber sections of the table by one measured section between each two physical events.</summary>
+        internal void RebuildSections()
+        {
+            List<Event> others = new List<Event>();
+            List<PhysicalEvent> physicalEvents = new List<PhysicalEvent>();
+            foreach (Event item in this.trace.EventTable)
+            {
+                PhysicalEvent physicalEvent = item as PhysicalEvent;
+                if (physicalEvent != null)
+                {
+                    physicalEvents.Add(physicalEvent);
+                }
+                else if (!(item is FiberSection))
+                {
+                    others.Add(item);
+                }
+            }
+            physicalEvents.Sort((first, second) => first.Position.CompareTo(second.Position));
+            this.trace.EventTable.Clear();
+            for (int i = 0; i < physicalEvents.Count; i++)
+            {
+                this.trace.EventTable.Add(physicalEvents[i]);
+                if (i + 1 < physicalEvents.Count)
+                {
+                    FiberSection section = new FiberSection();
+                    section.CursorAIndex = physicalEvents[i].CursorBIndex;
+                    section.CursorBIndex = physicalEvents[i + 1].CursorAIndex;
+                    section.CursorA = physicalEvents[i].CursorB;
+                    section.CursorB = physicalEvents[i + 1].CursorA;
+                    section.Position = section.CursorA;
+                    section.Length = section.CursorB - section.CursorA;
+                    this.measurements.MeasureSection(section);
+                    this.trace.EventTable.Add(section);
+                }
+            }
+            foreach (Event other in others)
+            {
+                this.trace.EventTable.Add(other);
+            }
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using Ralsanex.Otdr;
+using Ralsanex.Otdr.SignalProcessing;
+using Xunit;
+
+namespace Otdr.Tests
+{
+    /// <summary>
+    /// The path the 7000 simulator takes: 220's TraceGenerator simulates an acquisition of an
+    /// 8 km fiber with a 0.5 dB splice at 4 km and a -40 dB reflective end; 219 makes the OTDR
+    /// trace of it and measures its events.
+    /// </summary>
+    public class GeneratedTraceTests
+    {
+        [Fact]
+        public void GeneratedTraceIsAnalysedIntoEvents()
+        {
+            SinglePulseTrace trace = TraceFactory.AnalysedTrace();
+
+            Assert.Equal(3, trace.PhysicalEvents.Count);
+            PhysicalEvent spanStart = trace.EventTable.SpanStartEvent;
+            PhysicalEvent splice = trace.PhysicalEvents[1];
+            PhysicalEvent spanEnd = trace.EventTable.SpanEndEvent;
+            Assert.InRange(spanStart.Position, -15, 15);
+            Assert.InRange(splice.Position, TraceFactory.SpliceAt - 15, TraceFactory.SpliceAt + 15);
+            Assert.InRange(splice.Loss, TraceFactory.SpliceLoss - 0.05, TraceFactory.SpliceLoss + 0.05);
+            Assert.Equal(EventType.NegativeSplice, splice.Type);
+            Assert.InRange(spanEnd.Position, TraceFactory.FiberEnd - 15, TraceFactory.FiberEnd + 15);
+            Assert.Equal(EventType.Reflection, spanEnd.Type);
+            Assert.InRange(spanEnd.Reflectance, -41.5, -38.5);
+            Assert.Equal(EventStatus.EndOfFiber, spanEnd.Status & EventStatus.EndOfFiber);
+            Assert.True(double.IsNaN(spanEnd.Loss));
+
+            // The two sections have the fiber's 0.2 dB/km at 1550 nm.
+            foreach (Event item in trace.EventTable)
+            {
+                FiberSection section = item as FiberSection;
+                if (section != null)
+                {
+                    Assert.InRange(section.Attenuation, 0.00019, 0.00021);
+                }
+            }
+            Assert.InRange(trace.SpansLength, TraceFactory.FiberEnd - 15, TraceFactory.FiberEnd + 15);
+        }
+
+        [Fact]
+        public void GeneratedTraceFallsWithTheFiberAndStopsAtItsEnd()
+        {
+            SinglePulseTrace trace = TraceFactory.GenerateTrace();
+            double[] samples = trace.Samples;
+
+            Assert.Equal(4e-9, trace.SamplingPeriod, 15);
+            double at1km = samples[trace.ConvertPositionToSampleIndex(1000)];
+            double at3km = samples[trace.ConvertPositionToSampleIndex(3000)];
+            double at5km = samples[trace.ConvertPositionToSampleIndex(5000)];
+            // 5·log10 scale: the levels fall by the one-way loss.
+            Assert.InRange(at1km - at3km, 0.38, 0.42);
+            Assert.InRange(at3km - at5km, 0.85, 0.95);
+            Assert.Equal(0, samples[trace.ConvertPositionToSampleIndex(9000)], 3);
+        }
+
+        [Fact]
+        public void EventIsNotInsertedTwice()
+        {
+            SinglePulseTrace trace = TraceFactory.AnalysedTrace();
+            int count = trace.EventTable.Count;
+            PhysicalEvent probe = new PhysicalEvent();
+            probe.Position = probe.CursorA = probe.CursorB = probe.SubCursorA = probe.SubCursorB = TraceFactory.SpliceAt + 1;
+
+            Assert.Null(new EventAnalysis(trace).InsertEvent(probe));
+            Assert.Equal(count, trace.EventTable.Count);
+        }
+
+        [Fact]
+        public void SpanLossCountsTheSpanEndsOnlyWhenIncluded()
+        {
+            SinglePulseTrace trace = TraceFactory.AnalysedTrace();
+            EventAnalysis analysis = new EventAnalysis(trace);
+            double sections = 0;
+            foreach (Event item in trace.EventTable)
+            {
+                if (item is FiberSection)
+                {
+                    sections += ((FiberSection)item).Loss;
+                }
+            }
+
+            trace.IncludeSpanStart = false;
+            analysis.UpdateSpansValues();
+            Assert.Equal(sections + trace.PhysicalEvents[1].Loss, trace.SpansLoss, 6);
+
+            trace.IncludeSpanStart = true;
+            analysis.UpdateSpansValues();
+            Assert.Equal(sections + trace.PhysicalEvents[1].Loss + trace.EventTable.SpanStartEvent.Loss, trace.SpansLoss, 6);
+        }
+    }
+}
