@@ -54,6 +54,8 @@ namespace Ralsanex.Platform.MCM.FTB500
             // One-shot delay of 300 ms between Load and the start of the background work.
             updateTimer = new System.Timers.Timer(300);
             updateTimer.Elapsed += new ElapsedEventHandler(updateTimer_Elapsed);
+            updateTimer.SynchronizingObject = this;
+            updateTimer.AutoReset = false;
             Load += new EventHandler(MainView_Load);
             LicensingWrapper.NotifyLicenseUpdate += new EventHandler(LicensingWrapper_NotifyLicenseUpdate);
            
@@ -101,7 +103,7 @@ namespace Ralsanex.Platform.MCM.FTB500
             updateTimer.Enabled=true;
         }
         /// <summary>
-        /// System.Timers.Timer raises Elapsed on a thread-pool thread. Disabling the timer and
+        /// The timer raises Elapsed on the UI thread (its SynchronizingObject). Disabling the timer and
         /// detaching the handler makes this run only once.
         /// </summary>
         private void updateTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)

@@ -59,6 +59,8 @@ namespace Ralsanex.Platform.MCM.FTB500
             // Waits 300 ms after the timer is enabled on Load before loading licence data.
             updateTimer = new System.Timers.Timer(300);
             updateTimer.Elapsed += updateTimer_Elapsed;
+            updateTimer.SynchronizingObject = this;
+            updateTimer.AutoReset = false;
             Load += MainView_Load;
 
             // The handler runs on whichever thread raises the event; InitializeInformation

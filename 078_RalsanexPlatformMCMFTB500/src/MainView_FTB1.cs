@@ -33,6 +33,8 @@ namespace Ralsanex.Platform.MCM.FTB500
             // Intialize timer
             updateTimer = new System.Timers.Timer(300);
             updateTimer.Elapsed += new System.Timers.ElapsedEventHandler(updateTimer_Elapsed);
+            updateTimer.SynchronizingObject = this;
+            updateTimer.AutoReset = false;
             this.Load += new EventHandler(MainView_Load);
             LicensingWrapper.NotifyLicenseUpdate += new EventHandler(LicensingWrapper_NotifyLicenseUpdate);
         }

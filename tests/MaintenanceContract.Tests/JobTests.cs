@@ -63,6 +63,11 @@ namespace MaintenanceContract.Tests
                 MainView view = new MainView();
                 form.Controls.Add(view);
                 form.Show();
+                // The load and its modal wait box run on the UI thread: none is shown by another
+                // thread while this one does not pump messages.
+                System.Threading.Thread.Sleep(1500);
+                foreach (Form open in Application.OpenForms)
+                    Assert.False(open.InvokeRequired);
                 Control expiry = Find(view, "lblExpiryDateText");
                 Stopwatch watch = Stopwatch.StartNew();
                 while (expiry.Text.Length == 0 && watch.Elapsed < TimeSpan.FromSeconds(20))
