@@ -3,7 +3,6 @@ namespace Ralsanex.Kernos.Instrument.InstrumentDef.Interop {
     /// Managed handler for EvStateDescriptionChanged; it is hidden from COM.
     /// </summary>
     [System.Runtime.InteropServices.ComVisible(false)]
-    [System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FHidden)]
     public delegate void IInstrumentEvents_EvStateDescriptionChangedEventHandler(
                 [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string NewDescription);
 }

@@ -43,7 +43,7 @@ namespace Ralsanex.Otdr.Instrument {
         /// <summary>
         /// Auto settings range value
         /// </summary>
-		[Unit(Units.Distance)]
+		[Unit(Unit.Distance)]
 		public double Range {
 			get {
 				return range;
@@ -52,7 +52,7 @@ namespace Ralsanex.Otdr.Instrument {
         /// <summary>
         /// Auto settings pulse value
         /// </summary>
-		[Unit(Units.Time)]
+		[Unit(Unit.Time)]
 		public double Pulse {
 			get {
 				return pulse;

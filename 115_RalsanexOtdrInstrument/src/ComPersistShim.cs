@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using Ralsanex.Kernos.SerializationInfoRegistryFile;
+using IPropertyBag = Ralsanex.Kernos.SerializationInfoRegistryFile.IPropertyBag;
 using System.Runtime.InteropServices.ComTypes;
 
 namespace Ralsanex.Otdr.Instrument {

@@ -11,7 +11,7 @@ namespace Ralsanex.Otdr.Instrument
     /// <summary>
     /// Convert the OTDR data to the Com interfaces and the other way round
     /// </summary>
-    internal static class ConvertOtdrData
+    internal static partial class ConvertOtdrData
     {
         #region Fibercode
 

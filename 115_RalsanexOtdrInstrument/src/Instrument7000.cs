@@ -17,7 +17,7 @@ using Ralsanex.Kernos.Instrument;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Kernos.Platform;
 using SignalProcessing = Ralsanex.Otdr.SignalProcessing;
-using Module7000DInformation = Ralsanex.Otdr.Instrument.Module7000DInformation;
+using Module7000DInformation = Ralsanex.Otdr.Module7000DInformation;
 using OtdrModuleManifest = Ralsanex.Otdr.Detection.ModuleManifest;
 using RalleLixAddress = Ralsanex.Kernos.IO.RalleLix.Address;
 
@@ -524,6 +524,14 @@ namespace Ralsanex.Otdr.Instrument {
             get {
                 lock (SyncRoot)
                     return currentConfig != null ? (Ralsanex.Kernos.Instrument.Configuration)currentConfig.Clone() : null;
+            }
+            set {
+                lock (SyncRoot) {
+                    ValidateState();
+                    var config = (Configuration7000)value.Clone();
+                    ApplyConfiguration(config, true);
+                    currentConfig = config;
+                }
             }
         }
 
@@ -2797,7 +2805,7 @@ namespace Ralsanex.Otdr.Instrument {
             return config;
         }
 
-        private static double[] GetTypicalRanges(Eeprom.Calibration calibration, Pulsor pulsor, Ralsanex.Kernos.Optical.FiberCode fiberCode) {
+        internal static double[] GetTypicalRanges(Eeprom.Calibration calibration, Pulsor pulsor, Ralsanex.Kernos.Optical.FiberCode fiberCode) {
             var rangeSmf = new double[] { 1250.0, 2500.0, 5000.0, 10000.0, 20000.0, 40000.0, 80000.0, 160000.0, 260000.0 };
             var rangeSmfLfd = new double[] { 625.0, 1250.0, 2500.0, 5000.0, 7500.0, 10000.0, 20000.0, 40000.0, 80000.0, 160000.0 };
             var rangeMultimode = new double[] {100.0, 250.0, 500.0, 1250.0, 2500.0, 5000.0, 10000.0, 20000.0, 40000.0 };
@@ -3717,6 +3725,12 @@ namespace Ralsanex.Otdr.Instrument {
                     Marshal.FinalReleaseComObject(signalProcessing);
                     Marshal.FinalReleaseComObject(oteuTrace);
                 } catch (Exception) {
+                    // Without the signal processing COM server (as under Mono), its implementation,
+                    // 219's, processes the trace in this process.
+                    try {
+                        SignalProcessing.AcquisitionDataTools.GenerateOtdrTrace(retVal, false);
+                    } catch (Exception) {
+                    }
                 }
 
                 #endregion
@@ -4160,6 +4174,11 @@ namespace Ralsanex.Otdr.Instrument {
                 acqData.SpeckleNoiseFor10nsPulse = pulsor.Laser.TypicalSpeckleNoise;
                 acqData.TransitionLevelForRecoveryCheck = eepromCalibration.RxSection.TransitionLevelForRecoveryCheck;
                 acqData.MaximumPowerBeforeOscillationLinear = apd.MaximumPowerBeforeOscillation;
+                // The APD's model, which the signal processing's gain error correction reads.
+                acqData.ApdId = apd.Identifier;
+                acqData.ApdVbr = apd.Vbr;
+                acqData.ApdGainCurveConstant = apd.GainCurveConstant;
+                acqData.ApdRs = apd.EquivalentInternalResistance;
                 acqData.TimeFromLaserToOutputConnector =
                     PhysicalFiberCharacteristics.InvariantFiber.ConvertDistanceToTimeOfFlight(
                         pulsor.Laser.FiberLengthToOutputConnector);

@@ -446,6 +446,15 @@ namespace Ralsanex.Otdr.PowerMeter
                     return null;
                 }
             }
+
+            set
+            {
+                lock (base.SyncRoot)
+                {
+                    currentConfig = (PMConfiguration)((PMConfiguration)value).Clone();
+                    FillReference();
+                }
+            }
         }
 
         /// <summary>

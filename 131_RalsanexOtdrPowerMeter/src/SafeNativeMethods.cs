@@ -147,6 +147,54 @@ namespace Ralsanex.Otdr.PowerMeter
 
 		#endregion Constants
 
+		#region USB standard requests
+
+		/// <summary>The standard USB requests sent on endpoint 0.</summary>
+		internal enum StdRequests : byte
+		{
+			GetDescriptor = 6
+		}
+
+		/// <summary>The USB descriptor types a GetDescriptor request names.</summary>
+		internal enum DscTypes : byte
+		{
+			Device = 1,
+			String = 3
+		}
+
+		#endregion USB standard requests
+
+		#region Grouped names
+
+		/// <summary>
+		/// The same constants under the grouped names that JtagStream reads.
+		/// </summary>
+		internal static class GENERIC
+		{
+			internal const int READ = GENERIC_READ;
+			internal const int WRITE = GENERIC_WRITE;
+		}
+
+		internal static class FILE_SHARE
+		{
+			internal const int READ = FILE_SHARE_READ;
+			internal const int WRITE = FILE_SHARE_WRITE;
+		}
+
+		internal static class OPEN_NEW_OR_EXISTING
+		{
+			internal const int OPEN_EXISTING = SafeNativeMethods.OPEN_EXISTING;
+		}
+
+		internal static class IOCTL_EZUSB
+		{
+			internal const int VENDOR_OR_CLASS_REQUEST = IOCTL_ADAPT_SEND_EP0_CONTROL_TRANSFER;
+			internal const int BULK_OR_INTERRUPT_WRITE = IOCTL_ADAPT_SEND_NON_EP0_DIRECT;
+			internal const int WAKE_SUS_DEVICE = IOCTL_ADAPT_SET_DEVICE_POWER_STATE;
+		}
+
+		#endregion Grouped names
+
 		#region Kernel methods
 
 		/// <summary>

@@ -94,6 +94,17 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         internal abstract void Read(EepromBinaryReader reader, byte version);
         internal abstract void Write(EepromBinaryWriter writer, byte version);
 
+        /// <summary>
+        /// Writes this record as a part of its owner's: its version, then its data.
+        /// </summary>
+        internal void Write(EepromBinaryWriter writer)
+        {
+            ((IEepromBinarySave)this).Write(writer);
+        }
+
+        /// <summary>The binary format versions the records' Read and Write switch on.</summary>
+        internal const byte VERSION_1 = 1, VERSION_2 = 2, VERSION_3 = 3, VERSION_4 = 4, VERSION_5 = 5, VERSION_6 = 6, VERSION_7 = 7;
+
         void IEepromBinarySave.Write(EepromBinaryWriter writer)
         {
             // The version comes from the writer's table, and BinaryFormatVersion is passed as the

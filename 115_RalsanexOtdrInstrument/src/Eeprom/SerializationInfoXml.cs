@@ -289,7 +289,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
                 // A field with an old name is written twice: first as an integer under its old
                 // name, then in full under its current name. Convert.ToInt32 rounds to even, so
                 // 20.5 becomes 20.
-                int intValue = Convert.ToInt32(value);
+                int intValue = System.Convert.ToInt32(value);
                 AddValueType(attribute.OldName, intValue.ToString(CultureInfo.InvariantCulture), VarEnum.VT_I4);
             }
 
@@ -422,7 +422,7 @@ namespace Ralsanex.Otdr.Instrument.Eeprom
         public char GetChar(String name)
         {
             string value = GetNodeValue(name);
-            return Convert.ToChar(value, CultureInfo.InvariantCulture);
+            return System.Convert.ToChar(value, CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -45,7 +45,10 @@ namespace Ralsanex.Otdr.Instrument.Interop {
     BootLoaderOnly = 3,
     MinimumDsp = 2,
     NormalDsp = 1,
-    PowerOnOnly = 4
+    PowerOnOnly = 4,
+    // A flag added to a mode: no hot checks once initialized. Firmware that does not know it
+    // refuses the combination, and the mode is then sent alone.
+    NoHotChecksAfterInit = 8
   }// EModuleStartupMode
 
   /// <summary>

@@ -114,7 +114,7 @@ namespace Ralsanex.Kernos
         LinearWatt = Watt, Watts = Watt, OtdrPower = Watt, Microsecond = 31006, Microseconds = Microsecond, Microvolt = 231006, Volts = Volt,
         Db = Decibel, Decibels = Decibel, LogarithmicRatioDbRe = Decibel, DecibelPerMillivolt = Decibel, VoltageDb = 240000,
         OpticalPowerDbRefOneMilliWatt = Dbm, dB_mW = Dbm, dB__mW = Dbm, DegreeCelsius = Celsius, Temperature = Celsius,
-        Frequency = Hertz, Weightless = LinearRatio, Unspecified = None,
+        Frequency = Hertz, Weightless = LinearRatio, Unspecified = None, Distance = Meter, Time = Second, LinkLoss = Decibel,
         // Names the optical file converters (190, 191), the ORL/FasTest measures (255) and the UMM factories (254) write:
         // wavelengths in nanometers, band limits as frequencies; the power meter's display units (its native unit is dB);
         // referenced power (dBr, dBrm) converts as dB and dBm.

@@ -22,6 +22,8 @@ namespace Ralsanex.Kernos.Optical
 		// Detectors of the OTDR power meter's EEPROM (131's Convert).
 		Apd, Pin, EnhancedPin, Insgaas, Ingaas = InGaAs,
 		// Detectors of the OTDR module's power meter (115's calibration); None and Undefined are no detector.
-		PhotoDiode, Hybrid, Awg, None = Unknown, Undefined = Unknown
+		PhotoDiode, Hybrid, Awg,
+		// The PMV converter's (254) user-defined detector; Germanium is its name for Ge.
+		USER1, Germanium = Ge, None = Unknown, Undefined = Unknown
 	}
 }

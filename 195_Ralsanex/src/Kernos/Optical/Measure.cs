@@ -350,7 +350,7 @@ namespace Ralsanex.Kernos.Optical
 		public MeasureType MeasureType
 		{
 			get { return this.measureType; }
-			protected set { this.measureType = value; }
+			set { this.measureType = value; }
 		}
 
 		/// <summary>The list of the subclass's IMeasureData items, read live by MeasureData.</summary>

@@ -13,6 +13,8 @@ namespace Ralsanex.Kernos.Optical
 		RelativePower,
 		InsertionLoss,
 		Power = AbsolutePower,
-		Loss = InsertionLoss
+		Loss = InsertionLoss,
+		// The names the Results3930 converters (254) use: a reading against a stored reference is relative.
+		Absolute = AbsolutePower, PowerReferenceEnhanced = RelativePower, Reverse = RelativePower
 	}
 }

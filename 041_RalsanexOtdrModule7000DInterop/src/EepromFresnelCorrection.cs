@@ -1,0 +1,11 @@
+namespace Ralsanex.Otdr.Module7000D.Interop
+{
+    /// <summary>
+    /// One Fresnel correction of the calibration EEPROM.
+    /// The module's type library is not in the tree: only the members this assembly and its
+    /// callers use are declared.
+    /// </summary>
+    public interface EepromFresnelCorrection
+    {
+    }
+}

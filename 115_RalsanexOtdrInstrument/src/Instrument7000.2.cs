@@ -1,0 +1,215 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Ralsanex.Otdr.Instrument.Interop;
+using Ralsanex.Kernos;
+using Ralsanex.Kernos.Instrument;
+using Ralsanex.Kernos.Optical;
+
+namespace Ralsanex.Otdr.Instrument {
+    /// <summary>
+    /// The OTDR acquisition and the module's events that the rest of the class hands on: what the
+    /// controller reports through WeakComEvents, and the simulator's acquisition and
+    /// initialization.
+    /// </summary>
+    public partial class Instrument7000 {
+        /// <summary>
+        /// Starts an OTDR acquisition with the current configuration. OtdrAcquisitionStarted,
+        /// OtdrAcquisitionReady and OtdrAcquisitionCompleted follow; the trace is then read from
+        /// <see cref="Trace"/>.
+        /// </summary>
+        public void StartOtdrAcquisition() {
+            if (simulatorInternal != null) {
+                simulatorInternal.StartOtdrAcquisition();
+                return;
+            }
+
+            try {
+                lock (SyncRoot) {
+                    ValidateStateBusy();
+                    lastAsyncError = null;
+                    ((IAcquisitionControl)module).StartAcquisition();
+                }
+            } catch (COMException e) {
+                throw ConvertCOMException(e);
+            }
+        }
+
+        /// <summary>
+        /// The module is initialized: its configuration, the calibration's default one, becomes
+        /// the default and current configuration, and the instrument is ready.
+        /// </summary>
+        internal void Controller_InitDone() {
+            lock (SyncRoot) {
+                var config = eepromCalibration != null
+                    ? FillConfiguration7000FromCalibration(eepromCalibration)
+                    : new Configuration7000();
+                ApplyConfiguration(config, false);
+                defaultConfig = config;
+                currentConfig = (Configuration7000)config.Clone();
+                initializationInProgress = false;
+                asyncEvents.Add(OnInitializationCompleted, EventArgs.Empty);
+                asyncEvents.Add(OnStateChanged, new StateChangedEventArgs(State.Ready));
+            }
+        }
+
+        internal void Controller_AcquisitionCompleted() {
+            lock (SyncRoot) {
+                asyncEvents.Add(OnOtdrAcquisitionCompleted, EventArgs.Empty);
+            }
+        }
+
+        internal void Controller_AutoSettingsCompleted(double range, double pulse, int time) {
+            lock (SyncRoot) {
+                asyncEvents.Add(OnAutoSettingsCompleted,
+                    new AutoSettingsEventArgs(false, range, pulse, TimeSpan.FromSeconds(time)));
+            }
+        }
+
+        internal void Controller_AutoSettingsAborted() {
+            lock (SyncRoot) {
+                asyncEvents.Add(OnAutoSettingsCompleted, new AutoSettingsEventArgs(true, 0, 0, TimeSpan.Zero));
+            }
+        }
+
+        internal void Controller_FirstConnectorCheckPass() {
+            lock (SyncRoot) {
+                asyncEvents.Add(OnFirstConnectorCheckCompleted, new FirstConnectorCheckEventArgs(true));
+            }
+        }
+
+        internal void Controller_FirstConnectorCheckFailed() {
+            lock (SyncRoot) {
+                asyncEvents.Add(OnFirstConnectorCheckCompleted, new FirstConnectorCheckEventArgs(false));
+            }
+        }
+
+        /// <summary>
+        /// An error the module raised outside any call: kept as the last asynchronous error and
+        /// raised by AsyncError.
+        /// </summary>
+        internal void Controller_Error(COMException error) {
+            lock (SyncRoot) {
+                lastAsyncError = ConvertCOMException(error);
+                asyncEvents.Add(OnAsyncError, new AsyncErrorEventArgs(lastAsyncError));
+            }
+        }
+
+        internal void Controller_LiveFiberDetected() {
+            lock (SyncRoot) {
+                lastAsyncError = new LiveFiberDetectedException();
+                asyncEvents.Add(OnLiveFiberDetected, EventArgs.Empty);
+            }
+        }
+
+        internal void Controller_SourceModeStopped() {
+            lock (SyncRoot) {
+                asyncEvents.Add(OnSourceModeChanged, new SourceModeChangedEventArgs(false));
+            }
+        }
+
+        internal partial class Instrument7000SimulatorInternal {
+            /// <summary>
+            /// The simulated module's initialization, when it has no power meter: it reports
+            /// Initializing for a moment, then takes the calibration's default configuration.
+            /// </summary>
+            private void SimulInitInProgress() {
+                Thread.Sleep(1000);
+                lock (parent.SyncRoot) {
+                    parent.defaultConfig = defaultConfig;
+                    parent.currentConfig = (Configuration7000)defaultConfig.Clone();
+                    initInProgress = false;
+                    parent.asyncEvents.Add(parent.OnInitializationCompleted, EventArgs.Empty);
+                    parent.asyncEvents.Add(parent.OnStateChanged, new StateChangedEventArgs(State.Ready));
+                }
+            }
+
+            /// <summary>
+            /// Acquires a trace of the configured simulated fiber (the current configuration's
+            /// physical events and fiber characteristics) on a thread, with the current settings.
+            /// </summary>
+            public void StartOtdrAcquisition() {
+                lock (parent.SyncRoot) {
+                    ValidateStateBusy();
+                    var config = parent.currentConfig;
+                    var traceToAcquire = new SinglePulseTrace();
+                    traceToAcquire.Wavelength = config.Wavelength;
+                    traceToAcquire.Pulse = config.Pulse;
+                    traceToAcquire.Range = config.Range;
+                    traceToAcquire.AcquisitionOffset = config.AcquisitionOffset;
+                    traceToAcquire.HighResolution = config.HighResolution;
+                    traceToAcquire.RealTime = config.AcquisitionMode == AcquisitionMode.RealTime;
+                    traceToAcquire.Duration = config.AcquisitionTime;
+                    traceToAcquire.UnitA = ((SinglePulseTrace)trace).UnitA;
+                    var characteristics = config.FindPhysicalFiberCharacteristicsForWavelength(config.Wavelength);
+                    if (characteristics.Count == 0)
+                        traceToAcquire.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics(config.Wavelength, config.FiberCode));
+                    else
+                        traceToAcquire.PhysicalFiberCharacteristics = (PhysicalFiberCharacteristicsCollection)characteristics.Clone();
+                    traceConfig = traceToAcquire;
+                    parent.lastAsyncError = null;
+                    acqThread = new Thread(Acquire) { IsBackground = true, Name = "Instrument7000 simulator acquisition" };
+                    acqThread.Start();
+                }
+            }
+
+            private void Acquire() {
+                SinglePulseTrace traceToAcquire;
+                lock (parent.SyncRoot) {
+                    traceToAcquire = traceConfig;
+                    parent.asyncEvents.Add(parent.OnOtdrAcquisitionStarted, EventArgs.Empty);
+                }
+
+                try {
+                    var acquired = GenerateSimulTrace(traceToAcquire);
+                    lock (parent.SyncRoot) {
+                        // A Stop during the acquisition drops its trace.
+                        if (acqThread != Thread.CurrentThread)
+                            return;
+                        trace = acquired;
+                        acqThread = null;
+                        parent.asyncEvents.Add(parent.OnOtdrAcquisitionReady, EventArgs.Empty);
+                        parent.asyncEvents.Add(parent.OnOtdrAcquisitionCompleted, EventArgs.Empty);
+                    }
+                } catch (Exception e) {
+                    lock (parent.SyncRoot) {
+                        if (acqThread == Thread.CurrentThread)
+                            acqThread = null;
+                        parent.lastAsyncError = e;
+                        parent.asyncEvents.Add(parent.OnAsyncError, new AsyncErrorEventArgs(e));
+                    }
+                }
+            }
+
+            public void StartPipelineAcquisition(FiberCode fiberCode) {
+                lock (parent.SyncRoot) {
+                    ValidateStateBusy();
+                    pipelineAcquisitionResults = new AcquisitionDataCollection();
+                    parent.numberOfRemainingPipelineResults = 0;
+                    parent.pipelineAcquisitionFiberCode = fiberCode;
+                    parent.lastAsyncError = null;
+                    pipelineAcquisitionInProgress = true;
+                    parent.asyncEvents.Add(parent.OnPipelineAcquisitionStarted, EventArgs.Empty);
+                }
+            }
+
+            /// <summary>
+            /// Ends the running acquisition, pipeline or source mode; the simulated module is then
+            /// ready.
+            /// </summary>
+            public void Stop() {
+                lock (parent.SyncRoot) {
+                    acqThread = null;
+                    if (pipelineAcquisitionInProgress) {
+                        pipelineAcquisitionInProgress = false;
+                        parent.asyncEvents.Add(parent.OnPipelineAcquisitionStopped, new PipelineAcquisitionStoppedEventArgs(true));
+                    }
+                    if (sourceModeEnabled) {
+                        sourceModeEnabled = false;
+                        parent.asyncEvents.Add(parent.OnSourceModeChanged, new SourceModeChangedEventArgs(false));
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,133 @@
+using System;
+using System.IO;
+using System.Threading;
+using Ralsanex.Kernos;
+using Ralsanex.Kernos.Instrument;
+using Ralsanex.Otdr;
+using Ralsanex.Otdr.Instrument;
+using Ralsanex.Otdr.Instrument.Eeprom;
+using Ralsanex.Otdr.SignalProcessing;
+using Xunit;
+
+namespace Otdr.Tests
+{
+    /// <summary>
+    /// The OTDR module's instrument (115) on its simulator address: the simulated module of the
+    /// calibration embedded in 115, whose traces 220 simulates and 219 processes and measures.
+    /// </summary>
+    public class Instrument7000Tests
+    {
+        private const double SpliceAt = 400;
+        private const double FiberEnd = 800;
+
+        private static Instrument7000 NewSimulator(Factory factory)
+        {
+            Instrument7000 otdr = (Instrument7000)factory.GetInstrument("simulator:FTB-730", typeof(Instrument7000));
+            otdr.WaitForReady(10);
+            return otdr;
+        }
+
+        [Fact]
+        public void TheSimulatorAcquiresATraceOfTheConfiguredLinkWhoseEventsAreMeasured()
+        {
+            using (Factory factory = new Factory())
+            {
+                Instrument7000 otdr = NewSimulator(factory);
+                try
+                {
+                    Configuration7000 configuration = otdr.OtdrCurrentConfiguration;
+                    PhysicalEventCollection link = new PhysicalEventCollection();
+                    link.Add(new PhysicalEvent { Position = SpliceAt, Type = EventType.Splice, Loss = 1.0, Reflectance = double.NaN });
+                    link.Add(new PhysicalEvent { Position = FiberEnd, Type = EventType.Reflection, Loss = 60, Reflectance = -30 });
+                    configuration.PhysicalEvents = link;
+                    otdr.OtdrCurrentConfiguration = configuration;
+
+                    ManualResetEvent completed = new ManualResetEvent(false);
+                    otdr.OtdrAcquisitionCompleted += delegate { completed.Set(); };
+                    otdr.StartOtdrAcquisition();
+                    Assert.True(completed.WaitOne(TimeSpan.FromSeconds(60)));
+                    Assert.Equal(State.Ready, otdr.State);
+
+                    SinglePulseTrace trace = (SinglePulseTrace)otdr.Trace;
+                    Assert.Equal(configuration.Wavelength, trace.Wavelength);
+                    Assert.NotEmpty(trace.Samples);
+
+                    EventAnalysis analysis = new EventAnalysis(trace);
+                    analysis.SetSpans(0, FiberEnd, true);
+                    PhysicalEvent probe = new PhysicalEvent();
+                    probe.Position = probe.CursorA = probe.CursorB = probe.SubCursorA = probe.SubCursorB = SpliceAt;
+                    probe.Type = EventType.Event;
+                    analysis.InsertEvent(probe);
+
+                    Assert.Equal(3, trace.PhysicalEvents.Count);
+                    PhysicalEvent splice = trace.PhysicalEvents[1];
+                    Assert.InRange(splice.Position, SpliceAt - 15, SpliceAt + 15);
+                    Assert.InRange(splice.Loss, 0.7, 1.3);
+                    PhysicalEvent end = trace.EventTable.SpanEndEvent;
+                    Assert.InRange(end.Position, FiberEnd - 15, FiberEnd + 15);
+                    Assert.InRange(end.Reflectance, -45, -35);
+                }
+                finally
+                {
+                    ((IReferenceCountDisposable)otdr).Decrement();
+                }
+            }
+        }
+
+        [Fact]
+        public void ABusySimulatorRefusesAnAcquisitionUntilItIsStopped()
+        {
+            using (Factory factory = new Factory())
+            {
+                Instrument7000 otdr = NewSimulator(factory);
+                try
+                {
+                    PipelineAcquisitionStoppedEventArgs stopped = null;
+                    otdr.PipelineAcquisitionStopped += (sender, e) => stopped = e;
+                    otdr.StartPipelineAcquisition();
+                    Assert.Equal(State.Busy, otdr.State);
+                    Assert.Throws<InvalidOperationException>(() => otdr.StartOtdrAcquisition());
+
+                    otdr.Stop();
+                    Assert.Equal(State.Ready, otdr.State);
+                    SpinWait.SpinUntil(() => stopped != null, TimeSpan.FromSeconds(10));
+                    Assert.True(stopped.Aborted);
+                }
+                finally
+                {
+                    ((IReferenceCountDisposable)otdr).Decrement();
+                }
+            }
+        }
+
+        [Fact]
+        public void TheCalibrationImageReadsBackToTheSameBytes()
+        {
+            byte[] image;
+            using (Stream resource = typeof(Instrument7000).Assembly.GetManifestResourceStream(
+                "Ralsanex.Otdr.Instrument.SimulatorConfigs.FTB-730-023B-04B-OPM2-EA-VFL.bin"))
+            using (MemoryStream copy = new MemoryStream())
+            {
+                resource.CopyTo(copy);
+                image = copy.ToArray();
+            }
+
+            EepromBinaryFormatter formatter = new EepromBinaryFormatter();
+            Calibration calibration = (Calibration)formatter.Deserialize(new MemoryStream(image));
+            Assert.Equal("FTB-730", calibration.ModelName);
+            // A 100 ns pulse stored as a float reads back as 100 ns.
+            Assert.Equal(100e-9, calibration.TxSection.PulsorList[0].Laser.Pulses[0].Width);
+
+            MemoryStream written = new MemoryStream();
+            formatter.Serialize(written, calibration);
+            Assert.Equal(image, written.ToArray());
+        }
+
+        [Fact]
+        public void ACalibrationOfAnUnknownVersionIsRefused()
+        {
+            Assert.Throws<UnknownEepromVersionException>(
+                () => new EepromBinaryFormatter().Deserialize(new MemoryStream(new byte[] { 99, 0, 0, 0 })));
+        }
+    }
+}
