@@ -151,6 +151,7 @@ namespace Ralsanex.Protocol.Application.UI
 
 		Rectangle IConnector.Bounds
 		{
+			get { return Bounds; }
 			set { Bounds = value; }
 		}
 

@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.Application.UI
         /// Release() call it; Click resets it and then blocks on it.
         /// </summary>
         private readonly AvsBlockingControl m_avsBlockingControl = new AvsBlockingControl ();
-        private readonly ButtonKeypadManager m_buttonKeypadManager;
+        private readonly RadioButtonKeypadManager m_buttonKeypadManager;
 
         private Margins m_ImageMargins = new Margins ( 0, 0, 0, 0);
         private Margins m_TextMargins = new Margins ( 0, 0, 0, 0);            
@@ -71,7 +71,7 @@ namespace Ralsanex.Protocol.Application.UI
             this.Font = new Font (RalsanexWindowsControlAttributes.ButtonDefaultFontName, RalsanexWindowsControlAttributes.ButtonDefaultFontSize, FontStyle.Regular);            
             // Created in the constructor, so NavigationStopCriteria always has a manager to
             // delegate to.
-            this.m_buttonKeypadManager = new ButtonKeypadManager (this);
+            this.m_buttonKeypadManager = new RadioButtonKeypadManager (this);
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.Application.UI
         /// <summary>
         /// Gets/Sets the NavigationStopCriteria of this control.
         /// </summary>
-        [System.ComponentModel.DefaultValue ( NavigationStopCriteria.None ) ]
+        [System.ComponentModel.DefaultValue ( NavigationStopCriteria.Always ) ]
         public NavigationStopCriteria NavigationStopCriteria
         {
             get
@@ -776,7 +776,7 @@ namespace Ralsanex.Protocol.Application.UI
         /// <summary>
         /// Gets the ButtonKeypadManager attached to this button.
         /// </summary>
-        protected ButtonKeypadManager ButtonKeypadManager
+        protected RadioButtonKeypadManager ButtonKeypadManager
         {
             get
             {

@@ -1,5 +1,6 @@
 using System;
 using Ralsanex.Kernos.Framework.Core;
+using Action = Ralsanex.Kernos.Framework.Core.Action;
 
 namespace Ralsanex.Protocol.Application.UI
 {

@@ -17,8 +17,8 @@ namespace Ralsanex.Protocol.Application.UI
 
         private void InitializeComponent()
         {
-            this.m_decrementButton = new Ralsanex.Kernos.Windows.Controls.XComboButton();
-            this.m_incrementButton = new Ralsanex.Kernos.Windows.Controls.XComboButton();
+            this.m_decrementButton = new Ralsanex.Selnerix.Windows.Controls.XComboButton();
+            this.m_incrementButton = new Ralsanex.Selnerix.Windows.Controls.XComboButton();
             this.m_textBox = new GreyDisabledBorderXTextBox();
             this.SuspendLayout();
             //
@@ -92,7 +92,7 @@ namespace Ralsanex.Protocol.Application.UI
         #endregion
 
         private GreyDisabledBorderXTextBox m_textBox;
-        private Ralsanex.Kernos.Windows.Controls.XComboButton m_decrementButton;
-        private Ralsanex.Kernos.Windows.Controls.XComboButton m_incrementButton;
+        private Ralsanex.Selnerix.Windows.Controls.XComboButton m_decrementButton;
+        private Ralsanex.Selnerix.Windows.Controls.XComboButton m_incrementButton;
     }
 }

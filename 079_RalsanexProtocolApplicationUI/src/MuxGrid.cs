@@ -543,6 +543,7 @@ namespace Ralsanex.Protocol.Application.UI
 
         Rectangle IMuxGrid.Bounds
         {
+            get { return Bounds; }
             set { Bounds = value; }
         }
 

@@ -363,9 +363,10 @@ namespace Ralsanex.Protocol.Application.UI
 			}
 		}
 
-		void IMuxGridNode.set_Bounds(Rectangle bounds)
+		Rectangle IMuxGridNode.Bounds
 		{
-			Bounds = bounds;
+			get { return Bounds; }
+			set { Bounds = value; }
 		}
 
 		object IMuxGridNode.Tag

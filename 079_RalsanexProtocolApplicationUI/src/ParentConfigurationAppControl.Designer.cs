@@ -31,7 +31,7 @@ namespace Ralsanex.Protocol.Application.UI
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.m_gb = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gb = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_leftFlowLayoutPanel = new NavigableFlowLayoutPanel();
             this.m_rightFlowLayoutPanel = new NavigableFlowLayoutPanel();
             this.m_gb.SuspendLayout();
@@ -92,7 +92,7 @@ namespace Ralsanex.Protocol.Application.UI
 
         #region data
 
-        private Kernos.Windows.Controls.XGroupBox m_gb;
+        private Selnerix.Windows.Controls.XGroupBox m_gb;
         private global::System.Windows.Forms.FlowLayoutPanel m_leftFlowLayoutPanel;
         private global::System.Windows.Forms.FlowLayoutPanel m_rightFlowLayoutPanel;
         private bool m_useMultiColumns = false;

@@ -5,11 +5,9 @@ using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Protocol.Application.FrameworkTypes;
-using MbUnit.Framework;
 
 namespace Ralsanex.Protocol.Application.UI
 {
-    [TestFixture]
     public class XPassFailIndicatorAlarmViewItem : IAlarmViewItem
     {
         private readonly XPassFailIndicator m_passFailControl;

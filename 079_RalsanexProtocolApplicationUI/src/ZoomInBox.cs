@@ -407,11 +407,9 @@ namespace Ralsanex.Protocol.Application.UI
         #endregion
 
         #region Implementation of IZoomInBox
-        /// <summary>
-        /// Write-only through this interface.
-        /// </summary>
         Rectangle IZoomInBox.Bounds
         {
+            get { return Bounds; }
             set { Bounds = value; }
         }
 

@@ -2,6 +2,7 @@ using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Client.Framework.Types;
 using System;
 using System.Collections.Generic;
+using Action = System.Action;
 
 namespace Ralsanex.Protocol.Client.Framework
 {

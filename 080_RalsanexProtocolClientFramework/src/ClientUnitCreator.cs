@@ -1,5 +1,4 @@
 using Castle.Core;
-using Castle.Facilities.FactorySupport;
 using Castle.Facilities.TypedFactory;
 using Castle.MicroKernel;
 using Castle.MicroKernel.Registration;
@@ -70,7 +69,7 @@ namespace Ralsanex.Protocol.Client.Framework
 
             // Create a work context for this client unit and install the client unit.
             var localWorkContext = new WindsorWorkContext(new WindsorWorkContextFactory(), ParentWorkContext,
-                                                 new TypedFactoryFacility(), new FactorySupportFacility());
+                                                 new TypedFactoryFacility());
 
             // setup the ProxyFactory of this workcontext
             if (ParentWorkContext != null)

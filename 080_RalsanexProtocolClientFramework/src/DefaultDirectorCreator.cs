@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Client.Framework
             // The anonymous object supplies the constructor argument named unitPresentation when
             // the director is resolved.
             return WorkContextExtensions.Container(defaultDirectorWorkContext).Resolve<IDefaultDirector>(
-                new { unitPresentation = defaultDirectorPresentation });
+                Arguments.FromProperties(new { unitPresentation = defaultDirectorPresentation }));
         }
 
         #endregion

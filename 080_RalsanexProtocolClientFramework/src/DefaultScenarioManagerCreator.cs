@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Client.Framework
             // The presentation is passed by constructor argument name, so that parameter must keep
             // the name unitPresentation.
             return WorkContextExtensions.Container(defaultScenarioManagerWorkContext).Resolve<IDefaultScenarioManager>(
-                new { unitPresentation = defaultScenarioManagerPresentation });
+                Arguments.FromProperties(new { unitPresentation = defaultScenarioManagerPresentation }));
         }
 
         #endregion

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Action = System.Action;
 using Ralsanex.Protocol.Client.Framework.Types;
 using Ralsanex.Kernos.Framework.Core;
 

@@ -146,7 +146,7 @@ namespace Ralsanex.Protocol.Client.Framework
         {
             // Dispose does not save the assembly itself; it only stamps attributes and version
             // info onto the dynamic assembly before it is saved.
-            ModuleBuilder proxyModule = m_proxyGeneratorModuleScope.ObtainDynamicModuleWithStrongName();
+            ModuleBuilder proxyModule = (ModuleBuilder)typeof(ModuleScope).GetMethod("ObtainDynamicModuleWithStrongName", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(m_proxyGeneratorModuleScope, null);
             Type[] proxyTypes = proxyModule.GetTypes();
             if (proxyTypes.Length > 0) // optimization: if no meta types were generated, the framework does not require to save them on disk for later recovery.
             {

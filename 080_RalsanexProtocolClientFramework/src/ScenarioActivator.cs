@@ -127,10 +127,10 @@ namespace Ralsanex.Protocol.Client.Framework
                     // falls back to the default, the same as a null id.
                     if (scenarioIdToActivate != null && m_scenarioManagerDatabaseBrowser.ContainsScenarioManager(scenarioIdToActivate.Parent))
                     {
-                        // AlreadyActivated means this id was also the last one activated through a
+                        // Reactivating means this id was also the last one activated through a
                         // manager, even if the default ran in between. For example, A, then
-                        // default, then A again gives AlreadyActivated.
-                        CurrentActivationType = (scenarioIdToActivate == m_lastActivatedScenarioID)?ScenarioActivationType.AlreadyActivated: ScenarioActivationType.Activate;
+                        // default, then A again gives Reactivating.
+                        CurrentActivationType = (scenarioIdToActivate == m_lastActivatedScenarioID)?ScenarioActivationType.Reactivating: ScenarioActivationType.Activating;
                         IScenarioManagerController managerOfTheScenarioToActivate = m_scenarioManagerDatabaseBrowser[scenarioIdToActivate.Parent];
                         managerOfTheScenarioToActivate.Activate(scenarioIdToActivate);
                         CurrentlyActivatedScenario = scenarioIdToActivate;

@@ -45,12 +45,12 @@ namespace Ralsanex.Protocol.Client.Framework
             // Support all scenario managers found using reflection
             workContext.Container().Register
                 (
-                    AllTypes
+                    Classes
                         .FromAssemblyContaining(GetType())
                             .IncludeNonPublicTypes()
                             .BasedOn<IScenarioManagerSupportProviderDescriptor>().WithService.Base()
-                                .BasedOn<IScenarioSupportProviderDescriptor>().WithService.FromInterface()
-                                .BasedOn<IScenarioSupportProvider>().WithService.Base()
+                                .OrBasedOn(typeof(IScenarioSupportProviderDescriptor)).WithService.FromInterface()
+                                .OrBasedOn(typeof(IScenarioSupportProvider)).WithService.Base()
                 );
 
             OnLoad(workContext);

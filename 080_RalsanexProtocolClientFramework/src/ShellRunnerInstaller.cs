@@ -63,10 +63,10 @@ namespace Ralsanex.Protocol.Client.Framework
 
             // Descriptors and resource managers are found by scanning the concrete installer's
             // assembly, not this one.
-            container.Register(AllTypes.FromAssemblyContaining(GetType()).IncludeNonPublicTypes()
+            container.Register(Classes.FromAssemblyContaining(GetType()).IncludeNonPublicTypes()
                 .BasedOn<IShellSupportProviderDescriptor>().WithService.Base()
-                .BasedOn<IDirectorSupportProviderDescriptor>().WithService.Base()
-                .BasedOn<IResourcesManager>().WithService.AllInterfaces());
+                .OrBasedOn(typeof(IDirectorSupportProviderDescriptor)).WithService.Base()
+                .OrBasedOn(typeof(IResourcesManager)).WithService.AllInterfaces());
 
             container.Register(Component.For<IScenarioManagerSupportProvider>().ImplementedBy<ScenarioManagerSupportProvider>().LifeStyle.Transient);
             container.Register(Component.For<IScenarioManagerSupportProviderFactory>().AsFactory());

@@ -65,11 +65,11 @@ namespace Ralsanex.Protocol.Client.Framework
 			IWorkContext parentWorkContext = ((ISubUnitPresentationWorkContextFactory) this).GetParentWorkContext (unitPresentationSupportProvider);
 
 			// Each new context gets its own Windsor container under the parent, with the
-			// typed-factory and factory-support facilities.
-			WindsorWorkContext workContext = new WindsorWorkContext (new WindsorWorkContextFactory (), parentWorkContext, new Castle.MicroKernel.IFacility[] { new Castle.Facilities.TypedFactory.TypedFactoryFacility (), new Castle.Facilities.FactorySupport.FactorySupportFacility () });
+			// typed-factory facility (Windsor 6 has no factory-support facility).
+			WindsorWorkContext workContext = new WindsorWorkContext (new WindsorWorkContextFactory (), parentWorkContext, new Castle.MicroKernel.IFacility[] { new Castle.Facilities.TypedFactory.TypedFactoryFacility () });
 			// The parent's proxy factory is shared, so proxies made in the child container come
 			// from the same factory as the parent's.
-			workContext.Container ().Kernel.ProxyFactory = parentWorkContext.Container ().Kernel.ProxyFactory;
+			workContext.Container.Kernel.ProxyFactory = parentWorkContext.Container ().Kernel.ProxyFactory;
 
 			return workContext;
 		}

@@ -16,7 +16,7 @@ namespace Ralsanex.Protocol.Client.Framework
                  // The presentation id nests under the client unit id; each feature id below nests
                  // under the presentation id.
                  OrganizationID unitPresentationID = new OrganizationID(clientUnitID, unitPresentation.Name);
-                 IUnitPresentationInstaller unitPresentationInstaller = unitPresentation.Installer;
+                 IUnitPresentationInstaller unitPresentationInstaller = (IUnitPresentationInstaller)unitPresentation.Installer;
                  // Id and work context are set before Install, since the installer may need them
                  // while registering.
                  unitPresentationInstaller.SetOrganizationId(unitPresentationID);

@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.Client.Framework
 		/// supplied under that parameter's actual name; an implementation without that constructor
 		/// makes this throw.
 		/// </summary>
-		protected override IDictionary GetArguments(MethodInfo method, object[] arguments)
+		protected override Arguments GetArguments(MethodInfo method, object[] arguments)
 		{
 			IUnitPresentationSupportProviderDescriptor descriptor = GetDescriptorFromArguments(arguments);
 			

@@ -5,7 +5,7 @@ namespace Ralsanex.Protocol.Application.Report {
 	/// Title settings for one section; parent values feed numbering and indentation when a mode
 	/// extends from the parent.
 	/// </summary>
-	public interface IReportSectionViewInfo {
+	public partial interface IReportSectionViewInfo {
 		bool TitleEnabled { get; }
 		TitleNumberingMode TitleNumberingMode { get; }
 		TitleIndentationMode TitleIndentationMode { get; }

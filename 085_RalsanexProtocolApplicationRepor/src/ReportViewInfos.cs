@@ -5,7 +5,7 @@ namespace Ralsanex.Protocol.Application.Report
     /// </summary>
 
     #region EmptyViewInfosYawningPlaceHolderThing
-    public interface IReportSectionViewInfo { }
+    public partial interface IReportSectionViewInfo { }
     #endregion
 
     #region RootInfo

@@ -24,5 +24,20 @@ namespace Ralsanex.Protocol.Application.Report
         {
             return new ReportWorkspaceBuilder<ReportListWorkspace>(viewID, viewTag);
         }
+
+        public ViewID CreateReportZoneWorkspaceViewID(ViewContext context)
+        {
+            return new ViewID(typeof(ReportZoneWorkspace), context);
+        }
+
+        public IReportWorkspaceBuilder CreateReportZoneWorkspaceBuilder(ViewID viewID)
+        {
+            return new ReportWorkspaceBuilder<ReportZoneWorkspace>(viewID);
+        }
+
+        public IReportWorkspaceBuilder CreateReportZoneWorkspaceBuilder(ViewID viewID, object viewTag)
+        {
+            return new ReportWorkspaceBuilder<ReportZoneWorkspace>(viewID, viewTag);
+        }
     }
 }

@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Client.Framework
+{
+    /// <summary>
+    /// The director activated when no director of the database is.
+    /// </summary>
+    public interface IDefaultDirector : IClientUnitController
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Client.Framework
+{
+    /// <summary>
+    /// Creates a director.
+    /// </summary>
+    internal interface IDirectorCreator : IClientUnitCreator<IDirector>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Client.Framework
+{
+    /// <summary>
+    /// Holds the directors of the shell.
+    /// </summary>
+    internal interface IDirectorDatabase : IDirectorDatabasePublisher, IDirectorControllerDatabaseBrowser
+    {
+    }
+}

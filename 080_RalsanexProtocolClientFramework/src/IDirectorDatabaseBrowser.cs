@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Client.Framework
+{
+    /// <summary>
+    /// Browses the directors of the shell.
+    /// </summary>
+    internal interface IDirectorDatabaseBrowser
+    {
+    }
+}

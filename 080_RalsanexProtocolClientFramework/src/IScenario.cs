@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Client.Framework
+{
+    /// <summary>
+    /// A scenario unit.
+    /// </summary>
+    public interface IScenario : IClientUnit, IScenarioBrowser
+    {
+    }
+}

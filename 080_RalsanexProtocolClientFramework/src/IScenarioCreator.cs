@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Client.Framework
+{
+    /// <summary>
+    /// Creates a scenario.
+    /// </summary>
+    internal interface IScenarioCreator : IClientUnitCreator<IScenario>
+    {
+    }
+}

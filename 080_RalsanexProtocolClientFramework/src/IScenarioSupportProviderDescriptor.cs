@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Client.Framework
+{
+    /// <summary>
+    /// Describes a scenario support provider.
+    /// </summary>
+    public interface IScenarioSupportProviderDescriptor : IClientUnitSupportProviderDescriptor
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Client.Framework
+{
+    /// <summary>
+    /// Creates the shell.
+    /// </summary>
+    internal interface IShellCreator : IClientUnitCreator<IShell>
+    {
+    }
+}

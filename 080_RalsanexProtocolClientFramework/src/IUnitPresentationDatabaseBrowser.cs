@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Client.Framework
+{
+    /// <summary>
+    /// Browses the presentations of a unit.
+    /// </summary>
+    internal interface IUnitPresentationDatabaseBrowser
+    {
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Castle.MicroKernel.Registration;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Protocol.Application.FrameworkTypes;
+using Ralsanex.Protocol.CastleWindsorIntegration;
+using Ralsanex.Protocol.Client.Framework;
+using Ralsanex.Protocol.Client.Framework.Types;
+using Xunit;
+
+namespace Protocol.Tests
+{
+    /// <summary>
+    /// The start of the protocol application: the program runner has the shell runner creator build
+    /// the container, install the shell runner installer in it and resolve the shell runner, which
+    /// reaches its parts through typed factories; the runner then takes it through its lifecycle and
+    /// the container is disposed.
+    /// </summary>
+    public class ClientFrameworkTests : IDisposable
+    {
+        private static readonly string ProxyFolder = Path.Combine(Path.GetTempPath(), "protocol-tests-proxies");
+
+        public sealed class AppInfo : IApplicationInfo
+        {
+            public readonly List<string> Log = new List<string>();
+        }
+
+        public sealed class Greeting : IDisposable
+        {
+            public Greeting(string name, IApplicationInfo appInfo)
+            {
+                ((AppInfo)appInfo).Log.Add("greeting " + name);
+            }
+
+            public static int Disposed;
+
+            public void Dispose()
+            {
+                Disposed++;
+            }
+        }
+
+        public interface IGreetingFactory : ITypedFactory
+        {
+            Greeting CreateGreeting(string name);
+        }
+
+        public sealed class Runner : ShellRunner<AppInfo, ProgramContext<AppInfo>>
+        {
+            private readonly IGreetingFactory m_factory;
+
+            public Runner(IGreetingFactory factory)
+            {
+                m_factory = factory;
+            }
+
+            protected override void OnInitialize(ProgramContext<AppInfo> programContext) { programContext.ApplicationInfo.Log.Add("initialize"); }
+            protected override void OnRun(ProgramContext<AppInfo> programContext) { m_factory.CreateGreeting("Shell"); }
+            protected override void OnTerminate(ProgramContext<AppInfo> programContext) { programContext.ApplicationInfo.Log.Add("terminate"); }
+            protected override void OnUninitialize(ProgramContext<AppInfo> programContext) { programContext.ApplicationInfo.Log.Add("uninitialize"); }
+        }
+
+        public sealed class Installer : ShellRunnerInstaller<AppInfo>
+        {
+            protected override void InstallShellRunner(IWorkContext workContext)
+            {
+                workContext.Container().Register(AllTypedFactories.FromThisAssembly().IncludeNonPublicTypes().BasedOn<ITypedFactory>());
+                workContext.Container().Register(Component.For<Greeting>().LifestyleTransient(),
+                                                 Component.For<IShellRunner<AppInfo, ProgramContext<AppInfo>>>().ImplementedBy<Runner>());
+            }
+
+            protected override void InstallSplashScreen(IWorkContext workContext)
+            {
+            }
+        }
+
+        private sealed class Creator : ShellRunnerCreator<AppInfo, ProgramContext<AppInfo>>
+        {
+            public Creator(Installer installer) : base(installer)
+            {
+            }
+
+            protected override ProxyAssemblyInformation GetProxyAssemblyInformation(AppInfo appInfo)
+            {
+                return new ProxyAssemblyInformation { SavePath = ProxyFolder, AssemblyFileVersion = "1.0.0.0", AssemblyProductName = "Protocol.Tests" };
+            }
+        }
+
+        private sealed class ProgramRunner : ProgramRunner<Installer, AppInfo, ProgramContext<AppInfo>>
+        {
+            protected override ShellRunnerCreator<AppInfo, ProgramContext<AppInfo>> CreateShellRunnerCreator(Installer installer)
+            {
+                return new Creator(installer);
+            }
+        }
+
+        public ClientFrameworkTests()
+        {
+            Directory.CreateDirectory(ProxyFolder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(ProxyFolder, true);
+        }
+
+        [Fact]
+        public void ShellRunnerIsResolvedFromTheInstalledContainerAndReachesItsPartsThroughTypedFactories()
+        {
+            var appInfo = new AppInfo();
+            Greeting.Disposed = 0;
+
+            new ProgramRunner().Run(new ProgramContext<AppInfo>(appInfo));
+
+            Assert.Equal(new[] { "initialize", "greeting Shell", "terminate", "uninitialize" }, appInfo.Log);
+            // Releasing the runner disposes the work context's container and what it created.
+            Assert.Equal(1, Greeting.Disposed);
+        }
+    }
+}
