@@ -33,7 +33,7 @@ namespace Ralsanex.Umm.Factory
 		#region Factories
 
 		private NewFactory OltsxFactory = () => new SerializeLightFactory();
-		private NewFactory OltsFactory = () => new OltsConverter(FileFormat.OLSECR);
+		private NewFactory OltsFactory = () => new OltsConverter(FileFormat.OLTS);
 		private NewFactory Olts2Factory = () => new OltsConverter(FileFormat.OLTS2);
 		private NewFactory PpmFactory = () => new PpmLoader();
 		private NewFactory PmvFactory = () => new PmvConverter();
@@ -129,7 +129,7 @@ namespace Ralsanex.Umm.Factory
 				return res.SpecificFileFormat;
 			}
 			if (factory is SerializeLightFactory) {
-				return FileFormat.MFF;
+				return FileFormat.OLTSX;
 			}
 			// Same 32-bit restriction as in GetFactory.
 			if (IntPtr.Size == 4) {
@@ -140,13 +140,13 @@ namespace Ralsanex.Umm.Factory
 					return FileFormat.HHDT;
 				}
 				if (factory is PmvConverter) {
-					return FileFormat.FM;
+					return FileFormat.PMV;
 				}
 				if (factory is PpmLoader) {
-					return FileFormat.PM;
+					return FileFormat.PPM;
 				}
 			}
-			return FileFormat.None;
+			return FileFormat.Other;
 		}
 
 		public static OpticalFileSystem Instance

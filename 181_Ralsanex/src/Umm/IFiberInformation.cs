@@ -11,7 +11,9 @@ namespace Ralsanex.Umm
       Manual,
       Otdr,
       SheathMarking,
-      FasTest
+      FasTest,
+      // The names the Results3930 converters (254) use.
+      DualEnded = FasTest, OpticalReflectometer = Otdr
    }
 
    /// <summary>

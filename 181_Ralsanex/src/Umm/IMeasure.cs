@@ -145,7 +145,9 @@ namespace Ralsanex.Umm
       PowerMonitor,
       PMV,
       PMV_LD,
+      // Power meter (absolute power) results of the OLTS and HHDT converters (254).
+      PowerMeter,
       // The names the FasTest measure (255) and the Results3930 converters (254) use.
-      FasTestOrl = FasTest, OpticalReturnLoss = ORL, OLTS = InsertionLoss, Power = PM
+      FasTestOrl = FasTest, OpticalReturnLoss = ORL, OLTS = InsertionLoss, Power = PM, IL = InsertionLoss
    }
 }

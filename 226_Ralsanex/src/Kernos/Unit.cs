@@ -118,8 +118,13 @@ namespace Ralsanex.Kernos
         // Names the optical file converters (190, 191), the ORL/FasTest measures (255) and the UMM factories (254) write:
         // wavelengths in nanometers, band limits as frequencies; the power meter's display units (its native unit is dB);
         // referenced power (dBr, dBrm) converts as dB and dBm.
-        WAVELEN_NM = Nanometer, Gigahertz = GHz, Thz = THz, PM_dBm = dBm, PM_NATIVE = dB, PM_uWATT = uW,
+        WAVELEN_NM = Nanometer, Gigahertz = GHz, Thz = GigaHertz, PM_dBm = dBm, PM_NATIVE = dB, PM_uWATT = uW,
         PowerUnitNone = dBm, PowerUnitAttenuation = dB, AttenuationResultsDB = dB, PowerResultsPercent = Percent, dBr = dB, dBrm = dBm,
+        // The ratios 191 turns the PMD-B results' coefficient (ps per km or root km) with into 190's (ps per m or root m):
+        // 10^-12 from Meter (the ps to s factor, which its 10^12 undoes) and 10^3 from Kilometer (km to m).
+        // 191's ITU grids convert wavelengths in meters "from Nanometer to Thz" and step the result by channel spacings in
+        // Hz: with Thz converting as GHz the two scales cancel, giving the frequency in Hz, and the way back meters.
+        MeterMultiple = Tm + 1000, KilometerMultiple = Meter,
 
         /// <summary>
         /// None is 0 and lies below every base, so a default-initialised Unit reads as None.

@@ -94,8 +94,8 @@ namespace Ralsanex.Umm.Factory.Results3930
 				// when.
 				iMeasure.Converter = GetType().ToString();
 				iMeasure.ConverterVersion = GetType().Assembly.GetName().Version.ToString();
-				iMeasure.ConvertionDate = DateTime.Now;
-				iMeasure.OriginalFileFormat = FileFormat.Results3930;
+				iMeasure.ConversionDate = DateTime.Now;
+				iMeasure.OriginalFormat = FileFormat.DAT;
 			}
 			return iMeasure;
 		}

@@ -61,8 +61,8 @@ namespace Ralsanex.Umm.Factory.Results3930
 
                 measure.Converter = this.GetType().ToString();
                 measure.ConverterVersion = this.GetType().Assembly.GetName().Version.ToString();
-                measure.ConvertionDate = DateTime.Now;
-                measure.OriginalFileFormat =  Ralsanex.Kernos.Optical.FileFormat.HHDT;
+                measure.ConversionDate = DateTime.Now;
+                measure.OriginalFormat =  Ralsanex.Umm.FileFormat.HHDT;
             }
 
             return measure;

@@ -17,17 +17,17 @@ namespace Ralsanex.Umm.Factory.Results3930
     /// </summary>
     public class OltsConverter : BaseResults3930Converter
     {
-        private Ralsanex.Kernos.Optical.FileFormat originalFileFormat;
+        private Ralsanex.Umm.FileFormat originalFileFormat;
         /// <summary>
         /// The format passed here is stamped on every measure this instance creates, so one
         /// converter instance should be used per source format.
         /// </summary>
-        public OltsConverter(Ralsanex.Kernos.Optical.FileFormat pOriginalFileFormat)
+        public OltsConverter(Ralsanex.Umm.FileFormat pOriginalFileFormat)
         {
             originalFileFormat = pOriginalFileFormat;
         }
 
-        public Ralsanex.Kernos.Optical.FileFormat SpecificFileFormat
+        public Ralsanex.Umm.FileFormat SpecificFileFormat
         {
             get { return originalFileFormat; }
         }
@@ -133,8 +133,8 @@ namespace Ralsanex.Umm.Factory.Results3930
 
                 measure.Converter = this.GetType().ToString();
                 measure.ConverterVersion = this.GetType().Assembly.GetName().Version.ToString();
-                measure.ConvertionDate = DateTime.Now;
-                measure.OriginalFileFormat =  this.originalFileFormat;
+                measure.ConversionDate = DateTime.Now;
+                measure.OriginalFormat =  this.originalFileFormat;
             }
 
             return measure;

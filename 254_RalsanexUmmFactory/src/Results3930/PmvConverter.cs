@@ -56,8 +56,8 @@ namespace Ralsanex.Umm.Factory.Results3930
 				measure.UnitA = new UnitInformation();
 				measure.Converter = GetType().ToString();
 				measure.ConverterVersion = GetType().Assembly.GetName().Version.ToString();
-				measure.ConvertionDate = DateTime.Now;
-				measure.OriginalFileFormat = FileFormat.FM;
+				measure.ConversionDate = DateTime.Now;
+				measure.OriginalFormat = FileFormat.PMV;
 			}
 			return measure;
 		}

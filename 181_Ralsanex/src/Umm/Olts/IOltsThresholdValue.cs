@@ -9,7 +9,9 @@ namespace Ralsanex.Umm.Olts
       AbsolutePower,
       ReferencedPower,
       Loss,
-      LossPerLength
+      LossPerLength,
+      // The names the Results3930 converters (254) use; attenuation is a loss per length.
+      Power = AbsolutePower, Attenuation = LossPerLength
    };
 
    /// <summary>

@@ -109,6 +109,23 @@ namespace Ralsanex.Kernos.Optical
 
 		public MeasureState State { get { return this.state; } set { this.state = value; } }
 
+		/// <summary>
+		/// The clone gets its own values, fit and delays, so that an analysis of the clone leaves this measure as it is.
+		/// </summary>
+		protected override void CloneReferenceMembers ()
+		{
+			base.CloneReferenceMembers ();
+			this.fiberLength = (MeasureValue) this.fiberLength?.Clone ();
+			this.coefficient = (MeasureValue) this.coefficient?.Clone ();
+			this.dispersion = (MeasureValue) this.dispersion?.Clone ();
+			this.dispersionSlope = (MeasureValue) this.dispersionSlope?.Clone ();
+			this.maximumDispersion = (MeasureValue) this.maximumDispersion?.Clone ();
+			this.lambdaZero = (MeasureValue) this.lambdaZero?.Clone ();
+			this.dispersionSlopeAtLambdaZero = (MeasureValue) this.dispersionSlopeAtLambdaZero?.Clone ();
+			this.fit = (CDFit) this.fit?.Clone ();
+			this.rgdDatas = (RgdDataCollection) this.rgdDatas?.Clone ();
+		}
+
 		protected CDMeasure (SerializationInfo info, StreamingContext context)
 			: this (new SerializationInfoWrapper (info), context)
 		{}
