@@ -58,6 +58,15 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
                 stateFormatter.Write(dbo.State, writer);
             }
         }
+
+        /// <summary>
+        /// DbObject is abstract: the formatter of the derived object creates it and calls this one
+        /// only for the state.
+        /// </summary>
+        object IDbBinaryFormatter.CreateObject(IDbBinaryReader reader)
+        {
+            throw new NotSupportedException("DbObject is abstract; its derived type's formatter creates it");
+        }
     
     }
 }

@@ -64,6 +64,15 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
             get { return VERSION; }
         }
 
+        /// <summary>
+        /// DbObject is abstract: the formatter of the derived object creates it and calls this one
+        /// only for the state.
+        /// </summary>
+        object IDbTextFormatter.CreateObject(AttributeReader reader, AttributeReader.SerializerInfo serializerInfo)
+        {
+            throw new NotSupportedException("DbObject is abstract; its derived type's formatter creates it");
+        }
+
        
     }
 }

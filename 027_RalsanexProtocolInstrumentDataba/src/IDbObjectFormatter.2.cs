@@ -1,6 +1,6 @@
 namespace Ralsanex.Protocol.Instrument.DatabaseTypes
 {
-    public interface IDbObjectFormatter<T> where T : IDbObject
+    public interface IDbObjectFormatter<T> : IDbObjectFormatter where T : IDbObject
     {
         #region --- Public Methods ---
 

@@ -7,6 +7,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 	[System.Runtime.InteropServices.Guid("1B2EE9EA-C0D2-4EC7-94EC-43B645C64AED")]
 	[System.Runtime.InteropServices.ComImport]
 	public class ComAlarmSummaryClass : IAlarmSummary, Ralsanex.Protocol.Instrument.Interop.ComAlarmSummary, Ralsanex.Protocol.Instrument.Interop.IAlarmSummaryEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		/// <summary>
 		///  Gets the state of this IBaseObject
         /// </summary>

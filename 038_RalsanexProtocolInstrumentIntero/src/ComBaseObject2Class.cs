@@ -7,6 +7,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 	[System.Runtime.InteropServices.Guid("AB6CA4C1-3495-45C5-ABFE-82293871ECD4")]
 	[System.Runtime.InteropServices.ComImport]
 	public class ComBaseObject2Class : IBaseObject, Ralsanex.Protocol.Instrument.Interop.ComBaseObject2, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		/// <summary>
 		///  Gets the state of this IBaseObject
         /// </summary>

@@ -7,6 +7,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 	[System.Runtime.InteropServices.Guid("AD636641-35D9-45ED-B2EA-AB9D06BE944B")]
 	[System.Runtime.InteropServices.ComImport]
 	public class ComBaseObjectClass : IBaseObject, Ralsanex.Protocol.Instrument.Interop.ComBaseObject, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+
 		/// <summary>
 		///  Gets the state of this IBaseObject
         /// </summary>

@@ -7,6 +7,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 	[System.Runtime.InteropServices.Guid("9AB9EE31-4D52-4BE5-9BCB-F2F3C3D60925")]
 	[System.Runtime.InteropServices.ComImport]
 	public class ComCableTestConfigurationClass : ICableTestConfiguration, Ralsanex.Protocol.Instrument.Interop.ComCableTestConfiguration, Ralsanex.Protocol.Instrument.Interop.ICableTestConfigurationEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		/// <summary>
 		///  Gets the state of this IBaseObject
         /// </summary>

@@ -7,6 +7,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 	[System.Runtime.InteropServices.Guid("A5D38F54-F071-43EF-A213-0E7B0D449C44")]
 	[System.Runtime.InteropServices.ComImport]
 	public class ComCableTestPairStatisticClass : ICableTestPairStatistic, Ralsanex.Protocol.Instrument.Interop.ComCableTestPairStatistic, Ralsanex.Protocol.Instrument.Interop.ICableTestPairStatisticEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		/// <summary>
 		///  Gets the state of this IBaseObject
         /// </summary>

@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
   [ClassInterface(ClassInterfaceType.None)]
   public class ComDefaultTestPreferencesEthernetClass : IDefaultTestPreferencesEthernet, ComDefaultTestPreferencesEthernet, IDefaultTestPreferencesEthernetEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     // 
     // IBaseObject method GetObjectState.
     // 

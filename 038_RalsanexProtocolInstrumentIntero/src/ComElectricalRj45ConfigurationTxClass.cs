@@ -17,6 +17,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
   [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IElectricalRj45ConfigurationTxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
   public class ComElectricalRj45ConfigurationTxClass : IElectricalRj45ConfigurationTx, ComElectricalRj45ConfigurationTx, IElectricalRj45ConfigurationTxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     // 
     // IBaseObject method GetObjectState.
     // 

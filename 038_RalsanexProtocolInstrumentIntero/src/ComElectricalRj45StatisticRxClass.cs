@@ -18,6 +18,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
   [Guid("B038BAF1-EBA9-4D9F-B3C2-096C2FE4E454")]
   public class ComElectricalRj45StatisticRxClass : IElectricalRj45StatisticRx, ComElectricalRj45StatisticRx, IElectricalRj45StatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     // 
     // IBaseObject method GetObjectState.
     // 

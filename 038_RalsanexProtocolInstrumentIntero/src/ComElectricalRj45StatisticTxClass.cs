@@ -17,6 +17,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
   [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IElectricalRj45StatisticTxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
   public class ComElectricalRj45StatisticTxClass : IElectricalRj45StatisticTx, ComElectricalRj45StatisticTx, IElectricalRj45StatisticTxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     // 
     // IBaseObject method GetObjectState.
     // 

@@ -12,6 +12,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [Guid("094E47B4-A2D0-4AC7-959D-332F100D35EE")]
     [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IEthernetPortConfigurationEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
     public class ComEthernetPortConfigurationClass : IEthernetPortConfiguration, ComEthernetPortConfiguration, IEthernetPortConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
         /// <summary>
         /// DispIds must match the COM type library; calls made through IDispatch are routed by

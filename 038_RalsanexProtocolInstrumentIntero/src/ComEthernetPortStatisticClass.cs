@@ -12,6 +12,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [Guid("E466D30B-2022-4110-8771-86EE34526640")]
     [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IEthernetPortStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
     public class ComEthernetPortStatisticClass : IEthernetPortStatistic, ComEthernetPortStatistic, IEthernetPortStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]

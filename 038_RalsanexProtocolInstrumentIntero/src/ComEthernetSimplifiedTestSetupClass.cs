@@ -12,6 +12,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [Guid("93CF1130-C7C6-4681-95AE-331C97EB5F6E")]
     [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IEthernetSimplifiedTestSetupEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
     public class ComEthernetSimplifiedTestSetupClass : IEthernetSimplifiedTestSetup, ComEthernetSimplifiedTestSetup, IEthernetSimplifiedTestSetupEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]

@@ -13,6 +13,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IExpertModeInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
     public class ComExpertModeInjectionClass : IExpertModeInjection, ComExpertModeInjection, IExpertModeInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]

@@ -12,6 +12,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [Guid("CE57CABB-6780-4114-B9B4-77DED517DDB2")]
     [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IExpertModeStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
     public class ComExpertModeStatisticClass : IExpertModeStatistic, ComExpertModeStatistic, IExpertModeStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]

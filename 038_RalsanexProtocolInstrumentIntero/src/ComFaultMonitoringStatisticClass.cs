@@ -11,6 +11,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [Guid("A14C726D-5815-4A86-A8B6-C4EB2E470128")]
     [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IFaultMonitoringStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
     public class ComFaultMonitoringStatisticClass : IFaultMonitoringStatistic, ComFaultMonitoringStatistic, IFaultMonitoringStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
         /// <summary>
         /// Object state is shared by all wrappers in this library under DispId 1.

@@ -15,6 +15,11 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[ComImport]
 	public class ComInstrument8500G2axsClass : IInstrument8500G2axs, ComInstrument8500G2axs, IProtocolInstrumentEvents_Event, IInstrument, IInitializeInstrumentLocation, IInitializeInstrument, IInstrumentEvents_Event
 	{
+		public virtual extern event IInstrumentEvents_EvStateChangedEventHandler EvStateChanged;
+		public virtual extern event IProtocolInstrumentEvents_NotifyFwUpdateProgressEventHandler NotifyFwUpdateProgress;
+		public virtual extern event IProtocolInstrumentEvents_NotifyPwUpUpdateProgressEventHandler NotifyPwUpUpdateProgress;
+		public virtual extern event IProtocolInstrumentEvents_NotifyResumeUpdateProgressEventHandler NotifyResumeUpdateProgress;
+
 		/// <summary>
 		/// Returns another interface of the instrument, selected by a string key, as an IDispatch
 		/// object. The caller must cast the result to the interface it expects.

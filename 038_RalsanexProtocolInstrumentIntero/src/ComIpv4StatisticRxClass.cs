@@ -13,6 +13,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[ComImport]
 	public class ComIpv4StatisticRxClass : IIpv4StatisticRx, ComIpv4StatisticRx, IIpv4StatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[DispId(1)]
 		public virtual extern EObjectState GetObjectState();
 		[DispId(2)]

@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [System.Runtime.InteropServices.GuidAttribute("6A685D93-399A-429B-A3DB-E27E1F60BA06")]
     public class ComMacInjectionClass : IMacInjection, ComMacInjection, IMacInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// DispIds 1 to 6 form the shared base-object block that is repeated on the statistics
         /// classes; the numbers must match the COM dispatch table.

@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [System.Runtime.InteropServices.GuidAttribute("ECE8817D-D7F2-4C80-8B08-1DF0F4EADBF8")]
     public class ComMacStatisticRxClass : IMacStatisticRx, ComMacStatisticRx, IMacStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// Base-object DispIds 1 to 6 match the injection and transmit wrappers and must stay
         /// aligned with the COM dispatch table.

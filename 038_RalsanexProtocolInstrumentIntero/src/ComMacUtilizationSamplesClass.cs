@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [System.Runtime.InteropServices.GuidAttribute("F4C75BA6-DD7D-4BD4-8CBF-ADB5CF1229A0")]
     public class ComMacUtilizationSamplesClass : IMacUtilizationSamples, ComMacUtilizationSamples, IMacUtilizationSamplesEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// Base-object DispIds 1 to 6, shared with the other statistics wrappers.
         /// </summary>

@@ -15,5 +15,11 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         public virtual extern System.Collections.IEnumerator GetEnumerator();
+
+        [System.Runtime.InteropServices.DispIdAttribute(0)]
+        public virtual extern string this[int Index] { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] get; }
+
+        [System.Runtime.InteropServices.DispIdAttribute(1)]
+        public virtual extern int Count { [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

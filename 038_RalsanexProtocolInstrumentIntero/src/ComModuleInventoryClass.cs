@@ -9,6 +9,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     /// </summary>
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("989DF070-4C82-4B59-8EA0-25B6044AE0A1"), ComSourceInterfaces(typeof(IModuleInventoryEvents), typeof(IBaseObjectEvents), typeof(IBaseObjectEvents2))]
     public class ComModuleInventoryClass : IModuleInventory, ComModuleInventory, IModuleInventoryEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
         /// <summary>
         /// The clone comes back as a bare IDispatch, so callers must cast it to the interface they

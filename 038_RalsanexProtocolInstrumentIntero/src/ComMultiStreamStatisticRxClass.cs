@@ -8,6 +8,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     /// </summary>
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("42D1EFED-CBF4-4BBD-8475-8009F6ACF629"), ComSourceInterfaces(typeof(IMultiStreamStatisticRxEvents), typeof(IBaseObjectEvents), typeof(IBaseObjectEvents2))]
     public class ComMultiStreamStatisticRxClass : IMultiStreamStatisticRx, ComMultiStreamStatisticRx, IMultiStreamStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [return: MarshalAs(UnmanagedType.IDispatch)]
         [DispId(6)]
         public virtual extern object GetClone();

@@ -8,6 +8,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     /// </summary>
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("79657DEE-4C9E-4AE8-BE64-77F7A45D8EA9"), ComSourceInterfaces(typeof(INetworkConfigurationEvents), typeof(IBaseObjectEvents), typeof(IBaseObjectEvents2))]
     public class ComNetworkConfigurationClass : INetworkConfiguration, ComNetworkConfiguration, INetworkConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// Returned as a bare IDispatch and needs a cast before use.
         /// </summary>

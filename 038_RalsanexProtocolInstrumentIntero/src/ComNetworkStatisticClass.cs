@@ -8,6 +8,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     /// </summary>
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("8CF005F2-64AC-4DD5-A012-432BCA07FF6A"), ComSourceInterfaces(typeof(INetworkStatisticEvents), typeof(IBaseObjectEvents), typeof(IBaseObjectEvents2))]
     public class ComNetworkStatisticClass : INetworkStatistic, ComNetworkStatistic, INetworkStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// The clone is returned as IDispatch and needs a cast to a concrete interface.
         /// </summary>

@@ -8,6 +8,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     /// </summary>
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("C66DE4E7-D70C-45C4-AF1E-ABD7657427B0"), ComSourceInterfaces(typeof(IOamConfigurationEvents), typeof(IBaseObjectEvents), typeof(IBaseObjectEvents2))]
     public class ComOamConfigurationClass : IOamConfiguration, ComOamConfiguration, IOamConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
         [return: MarshalAs(UnmanagedType.IDispatch)]
         [DispId(6)]

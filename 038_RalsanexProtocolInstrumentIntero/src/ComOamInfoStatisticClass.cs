@@ -8,6 +8,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     /// </summary>
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("A85BD7C5-3630-4DC1-9D7A-3480C1EE790B"), ComSourceInterfaces(typeof(IOamInfoStatisticEvents), typeof(IBaseObjectEvents), typeof(IBaseObjectEvents2))]
     public class ComOamInfoStatisticClass : IOamInfoStatistic, ComOamInfoStatistic, IOamInfoStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// The clone is returned as IDispatch and must be cast before use.
         /// </summary>

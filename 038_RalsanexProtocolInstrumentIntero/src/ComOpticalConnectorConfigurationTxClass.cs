@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComImport, ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IOpticalConnectorConfigurationTxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), Guid("428411A4-3839-42F5-BC2E-3A7498D9E200")]
     public class ComOpticalConnectorConfigurationTxClass : IOpticalConnectorConfigurationTx, ComOpticalConnectorConfigurationTx, IOpticalConnectorConfigurationTxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// Queried by DispId 50, so a renumbered id would silently bind a different member.
         /// </summary>

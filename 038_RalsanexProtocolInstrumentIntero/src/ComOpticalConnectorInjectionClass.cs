@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComImport, ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IOpticalConnectorInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ClassInterface(ClassInterfaceType.None), Guid("994F9882-A605-4A3B-BA7B-6B4F9056C717")]
     public class ComOpticalConnectorInjectionClass : IOpticalConnectorInjection, ComOpticalConnectorInjection, IOpticalConnectorInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern EObjectState GetObjectState();
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]

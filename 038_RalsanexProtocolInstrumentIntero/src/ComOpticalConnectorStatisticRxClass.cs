@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [Guid("B5047BE6-8840-4950-AE5D-BA19EB732FE4"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IOpticalConnectorStatisticRxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ComImport]
     public class ComOpticalConnectorStatisticRxClass : IOpticalConnectorStatisticRx, ComOpticalConnectorStatisticRx, IOpticalConnectorStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]

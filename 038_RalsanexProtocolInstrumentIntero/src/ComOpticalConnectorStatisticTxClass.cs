@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IOpticalConnectorStatisticTxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ClassInterface(ClassInterfaceType.None), ComImport, Guid("03AB81F3-E92E-4680-8959-6C26018F47F2")]
     public class ComOpticalConnectorStatisticTxClass : IOpticalConnectorStatisticTx, ComOpticalConnectorStatisticTx, IOpticalConnectorStatisticTxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern EObjectState GetObjectState();
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]

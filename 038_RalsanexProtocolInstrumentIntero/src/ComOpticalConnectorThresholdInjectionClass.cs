@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface(ClassInterfaceType.None), Guid("3E32EA96-1816-4A17-AA90-EEF369F5BD83"), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IOpticalConnectorThresholdInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ComImport]
     public class ComOpticalConnectorThresholdInjectionClass : IOpticalConnectorThresholdInjection, ComOpticalConnectorThresholdInjection, IOpticalConnectorThresholdInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]

@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IOpticalConnectorThresholdStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ComImport, Guid("96FFA31A-19E0-428C-A160-8F1053A29041")]
     public class ComOpticalConnectorThresholdStatisticClass : IOpticalConnectorThresholdStatistic, ComOpticalConnectorThresholdStatistic, IOpticalConnectorThresholdStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]

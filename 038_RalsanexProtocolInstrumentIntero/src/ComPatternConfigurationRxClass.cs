@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [Guid("EF21FBFD-F43F-446A-803D-E61571F8E19C"), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IPatternConfigurationRxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class ComPatternConfigurationRxClass : IPatternConfigurationRx, ComPatternConfigurationRx, IPatternConfigurationRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]

@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
         "ctEvents2\0\0")]
     public class ComPatternConfigurationTxClass : IPatternConfigurationTx, ComPatternConfigurationTx, IPatternConfigurationTxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// These DispIds must stay identical to those in ComPatternConfigurationTx, or calls

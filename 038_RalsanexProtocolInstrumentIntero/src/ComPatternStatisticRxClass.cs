@@ -13,6 +13,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
         "seObjectEvents2\0\0")]
     public class ComPatternStatisticRxClass : IPatternStatisticRx, ComPatternStatisticRx, IPatternStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// The decimal DispIds must equal the interface's hex values.

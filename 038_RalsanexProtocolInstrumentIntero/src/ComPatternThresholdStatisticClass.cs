@@ -13,6 +13,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
         "erop.IBaseObjectEvents2\0\0")]
     public class ComPatternThresholdStatisticClass : IPatternThresholdStatistic, ComPatternThresholdStatistic, IPatternThresholdStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// The DispIds must match ComPatternThresholdStatistic.

@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
         "ObjectEvents2\0\0")]
     public class ComPcsConfigurationTxClass : IPcsConfigurationTx, ComPcsConfigurationTx, IPcsConfigurationTxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// The DispIds must equal those in ComPcsConfigurationTx.

@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [Guid("A31E095B-7BAD-4AA2-8A09-D793ACBF3E22"), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IPcsStatisticRxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class ComPcsStatisticRxClass : IPcsStatisticRx, ComPcsStatisticRx, IPcsStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [DispId(2)]

@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface(ClassInterfaceType.None), Guid("FB58AB93-143C-449F-AB8C-8A9A4D020608"), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IPcsThresholdInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ComImport]
     public class ComPcsThresholdInjectionClass : IPcsThresholdInjection, ComPcsThresholdInjection, IPcsThresholdInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [DispId(2)]

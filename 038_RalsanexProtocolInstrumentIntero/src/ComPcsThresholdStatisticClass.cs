@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface(ClassInterfaceType.None), Guid("2BF37ACF-D339-4AB7-A2D9-735246CE05B8"), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IPcsThresholdStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ComImport]
     public class ComPcsThresholdStatisticClass : IPcsThresholdStatistic, ComPcsThresholdStatistic, IPcsThresholdStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [DispId(2)]

@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [Guid("994D654A-5360-4A2D-B75B-7DB2CC742E97"), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IPingInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class ComPingInjectionClass : IPingInjection, ComPingInjection, IPingInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [DispId(2)]

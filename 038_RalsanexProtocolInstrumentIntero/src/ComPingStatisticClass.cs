@@ -10,6 +10,12 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [Guid("823531CB-89DA-415C-8926-5BF14CDF965E"), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IPingStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class ComPingStatisticClass : IPingStatistic, ComPingStatistic, IPingStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+        public virtual extern event IPingStatisticEvents_ClearedEventHandler Cleared;
+        public virtual extern event IPingStatisticEvents_CreatedEventHandler Created;
+        public virtual extern event IPingStatisticEvents_RecordAddedEventHandler RecordAdded;
+
         [DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [DispId(2)]

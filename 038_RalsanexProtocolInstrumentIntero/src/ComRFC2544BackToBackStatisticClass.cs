@@ -16,6 +16,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComSourceInterfaces(typeof(Ralsanex.Protocol.Instrument.Interop.IRFC2544BackToBackStatisticEvents), typeof(Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents), typeof(Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2))]
     public class ComRFC2544BackToBackStatisticClass : IRFC2544BackToBackStatistic, ComRFC2544BackToBackStatistic, IRFC2544BackToBackStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// DispIds 1 to 6 are shared by every class in this library, so late-bound callers can

@@ -15,6 +15,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComSourceInterfaces(typeof(Ralsanex.Protocol.Instrument.Interop.IRFC2544BackToBackTestStatisticEvents), typeof(Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents), typeof(Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2))]
     public class ComRFC2544BackToBackTestStatisticClass : IRFC2544BackToBackTestStatistic, ComRFC2544BackToBackTestStatistic, IRFC2544BackToBackTestStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         [DispId(1)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

@@ -15,6 +15,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IRFC2544DTSConfigEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 	public class ComRFC2544DTSConfigClass : IRFC2544DTSConfig, ComRFC2544DTSConfig, IRFC2544DTSConfigEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		/// <summary>
 		/// DispIds 1 to 6 form the shared base-object block. Late-bound callers dispatch by these
 		/// numbers, so they must not be renumbered.

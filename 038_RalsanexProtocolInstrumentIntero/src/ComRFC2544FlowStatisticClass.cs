@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[Guid("2CBFC519-3D6A-4035-B0F2-679EDE8471A1")]
 	public class ComRFC2544FlowStatisticClass : IRFC2544FlowStatistic, ComRFC2544FlowStatistic, IRFC2544FlowStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[DispId(1)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern EObjectState GetObjectState();

@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[Guid("5E8153C3-6A3B-4A3E-BFC6-EECFE739DE3B")]
 	public class ComRFC2544FrameLossConfigurationClass : IRFC2544FrameLossConfiguration, ComRFC2544FrameLossConfiguration, IRFC2544FrameLossConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[DispId(1)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern EObjectState GetObjectState();

@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[ClassInterface(ClassInterfaceType.None)]
 	public class ComRFC2544FrameLossStatisticClass : IRFC2544FrameLossStatistic, ComRFC2544FrameLossStatistic, IRFC2544FrameLossStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[DispId(1)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern EObjectState GetObjectState();

@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[Guid("D9715AA8-5A98-4DA5-AFB2-2C2616BC94C6")]
 	public class ComRFC2544FrameLossStatisticListClass : IRFC2544FrameLossStatisticList, ComRFC2544FrameLossStatisticList, IRFC2544FrameLossStatisticListEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[DispId(1)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern EObjectState GetObjectState();

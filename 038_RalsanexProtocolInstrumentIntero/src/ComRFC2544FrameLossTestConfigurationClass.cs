@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IRFC2544FrameLossTestConfigurationEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 	public class ComRFC2544FrameLossTestConfigurationClass : IRFC2544FrameLossTestConfiguration, ComRFC2544FrameLossTestConfiguration, IRFC2544FrameLossTestConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[DispId(1)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern EObjectState GetObjectState();

@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComImport,Guid("A02F2D18-C592-49BA-860F-FEEB504EF497"),ClassInterface((short)0),ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IRFC2544FrameLossTestThresholdInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
     public class ComRFC2544FrameLossTestThresholdInjectionClass : IRFC2544FrameLossTestThresholdInjection, ComRFC2544FrameLossTestThresholdInjection, IRFC2544FrameLossTestThresholdInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// The runtime routes InternalCall externs to the COM object, so these members have no
         /// managed body.

@@ -6,6 +6,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComImport, Guid("AA0B7657-ACA8-421E-A8D2-A1312356B484"), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IRFC2544FrameLossThresholdInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ClassInterface((short)0)]
     public class ComRFC2544FrameLossThresholdInjectionClass : IRFC2544FrameLossThresholdInjection, ComRFC2544FrameLossThresholdInjection, IRFC2544FrameLossThresholdInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]

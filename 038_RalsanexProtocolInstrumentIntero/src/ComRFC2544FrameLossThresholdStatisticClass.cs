@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComImport, ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IRFC2544FrameLossThresholdStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), ClassInterface((short)0), Guid("8FE22223-77B6-4ADA-9E1B-2631B74E3F23")]
     public class ComRFC2544FrameLossThresholdStatisticClass : IRFC2544FrameLossThresholdStatistic, ComRFC2544FrameLossThresholdStatistic, IRFC2544FrameLossThresholdStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall)]

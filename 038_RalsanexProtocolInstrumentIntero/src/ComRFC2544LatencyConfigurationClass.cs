@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComImport,ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IRFC2544LatencyConfigurationEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"),ClassInterface((short)0),Guid("1651D359-6212-4E93-BF85-475B80883083")]
     public class ComRFC2544LatencyConfigurationClass : IRFC2544LatencyConfiguration, ComRFC2544LatencyConfiguration,IRFC2544LatencyConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [MethodImpl(MethodImplOptions.InternalCall),DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall),DispId(2)]

@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface((short)0),ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IRFC2544LatencyStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"),ComImport,Guid("C4DA7B75-1B5E-44B7-9E36-2F90AA6DA3C1")]
     public class ComRFC2544LatencyStatisticClass : IRFC2544LatencyStatistic, IRFC2544LatencyStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event, ComRFC2544LatencyStatistic
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// DispIds 1 to 6 are the shared base object slots and must stay the same across all of
         /// these classes.

@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface((short)0),ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IRFC2544LatencyTestConfigurationEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"),ComImport,Guid("48458510-FB4A-4980-A203-D427DC882CE9")]
     public class ComRFC2544LatencyTestConfigurationClass : IRFC2544LatencyTestConfiguration, IRFC2544LatencyTestConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event, ComRFC2544LatencyTestConfiguration
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [MethodImpl(MethodImplOptions.InternalCall),DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall),DispId(2)]

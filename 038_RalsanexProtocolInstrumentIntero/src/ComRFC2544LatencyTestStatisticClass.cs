@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface(ClassInterfaceType.None),ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IRFC2544LatencyTestStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"),ComImport,Guid("8E947345-DD07-48E9-A69C-7232CDA185B0")]
     public class ComRFC2544LatencyTestStatisticClass : IRFC2544LatencyTestStatistic, IRFC2544LatencyTestStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event, ComRFC2544LatencyTestStatistic
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [MethodImpl(MethodImplOptions.InternalCall),DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [DispId(2),MethodImpl(MethodImplOptions.InternalCall)]

@@ -15,6 +15,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         "Events\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.In" +
         "strument.Interop.IBaseObjectEvents2\0\0")]
     public class ComRFC2544LatencyTestThresholdInjectionClass : IRFC2544LatencyTestThresholdInjection, ComRFC2544LatencyTestThresholdInjection, IRFC2544LatencyTestThresholdInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// DispIds 1 to 6 form the base object surface shared by every wrapper here and must stay

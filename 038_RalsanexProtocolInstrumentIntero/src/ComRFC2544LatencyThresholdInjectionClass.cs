@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         "Events\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.In" +
         "strument.Interop.IBaseObjectEvents2\0\0")]
     public class ComRFC2544LatencyThresholdInjectionClass : IRFC2544LatencyThresholdInjection, ComRFC2544LatencyThresholdInjection, IRFC2544LatencyThresholdInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(1)]

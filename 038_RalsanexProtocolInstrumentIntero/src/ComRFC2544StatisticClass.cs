@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         "no.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Int" +
         "erop.IBaseObjectEvents2\0\0")]
     public class ComRFC2544StatisticClass : IRFC2544Statistic, ComRFC2544Statistic, IRFC2544StatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(1)]

@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         "rino.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.I" +
         "nterop.IBaseObjectEvents2\0\0")]
     public class ComRFC2544TestStatisticClass : IRFC2544TestStatistic, ComRFC2544TestStatistic, IRFC2544TestStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// The object state is returned as an I4 mapped onto EObjectState.

@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         "ents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Ins" +
         "trument.Interop.IBaseObjectEvents2\0\0")]
     public class ComRFC2544ThroughputConfigurationClass : IRFC2544ThroughputConfiguration, ComRFC2544ThroughputConfiguration, IRFC2544ThroughputConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(1)]

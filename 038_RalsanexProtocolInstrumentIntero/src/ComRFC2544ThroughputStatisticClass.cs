@@ -13,6 +13,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         "\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrum" +
         "ent.Interop.IBaseObjectEvents2\0\0")]
     public class ComRFC2544ThroughputStatisticClass : IRFC2544ThroughputStatistic, ComRFC2544ThroughputStatistic, IRFC2544ThroughputStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(1)]

@@ -7,6 +7,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public partial class ComRscViewConfigurationClass : IRscViewConfiguration, ComRscViewConfiguration, IRscViewConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// DispIds 1 to 6 are the same base-object members on every class here; the COM server
         /// dispatches by these numbers, so they must stay unchanged.

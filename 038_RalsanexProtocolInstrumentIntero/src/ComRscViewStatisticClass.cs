@@ -7,6 +7,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public partial class ComRscViewStatisticClass : IRscViewStatistic, ComRscViewStatistic, IRscViewStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// This statistic view declares only the shared base-object members; its DispIds must match
         /// the configuration view's.

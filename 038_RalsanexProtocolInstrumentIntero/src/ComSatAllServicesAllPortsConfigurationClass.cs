@@ -7,6 +7,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public partial class ComSatAllServicesAllPortsConfigurationClass : ISatAllServicesAllPortsConfiguration, ComSatAllServicesAllPortsConfiguration, ISatAllServicesAllPortsConfigurationEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// This class sources only the version 2 base-object events, not IBaseObjectEvents, unlike
         /// the view classes.

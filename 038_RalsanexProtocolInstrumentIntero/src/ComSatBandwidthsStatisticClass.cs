@@ -7,6 +7,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public partial class ComSatBandwidthsStatisticClass : ISatBandwidthsStatistic, ComSatBandwidthsStatistic, ISatBandwidthsStatisticEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// Each member's DispId must match the server's interface, or late-bound calls reach the
         /// wrong method.

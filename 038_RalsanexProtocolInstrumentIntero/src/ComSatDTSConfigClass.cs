@@ -7,6 +7,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public partial class ComSatDTSConfigClass : ISatDTSConfig, ComSatDTSConfig, ISatDTSConfigEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// This class sources both base-object event interfaces, so handlers can be attached for
         /// either.

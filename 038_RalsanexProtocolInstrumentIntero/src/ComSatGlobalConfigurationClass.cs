@@ -7,6 +7,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public partial class ComSatGlobalConfigurationClass : ISatGlobalConfiguration, ComSatGlobalConfiguration, ISatGlobalConfigurationEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// The DispIds of the shared members must stay 1 to 6 to match the server's dispatch table.
         /// </summary>

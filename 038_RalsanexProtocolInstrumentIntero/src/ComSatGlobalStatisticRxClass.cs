@@ -7,6 +7,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public partial class ComSatGlobalStatisticRxClass : ISatGlobalStatisticRx, ComSatGlobalStatisticRx, ISatGlobalStatisticRxEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// The receive statistics expose only the base-object members; their values are read
         /// through the member queries by id.

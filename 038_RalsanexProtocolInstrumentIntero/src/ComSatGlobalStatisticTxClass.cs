@@ -7,6 +7,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public partial class ComSatGlobalStatisticTxClass : ISatGlobalStatisticTx, ComSatGlobalStatisticTx, ISatGlobalStatisticTxEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// The transmit statistics mirror the receive class, with the same DispIds 1 to 6 but a
         /// distinct GUID and events.

@@ -10,6 +10,8 @@ using CompilerServices = System.Runtime.CompilerServices;
     "otocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 [global::System.Runtime.InteropServices.Guid("221EEEB3-3DB1-46E1-8686-A9BC9EF7B03F")]
 public partial class ComSatMultiServiceConfigurationClass : ISatMultiServiceConfiguration, ComSatMultiServiceConfiguration, ISatMultiServiceConfigurationEvents_Event, IBaseObjectEvents2_Event {
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// The runtime forwards every extern member here to the COM object, so these declarations must

@@ -10,6 +10,8 @@ using CompilerServices = System.Runtime.CompilerServices;
     "naryMergedEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 [global::System.Runtime.InteropServices.Guid("FD6F6C5F-EDFE-4BC4-BE43-D7AEC46D395D")]
 public partial class ComSatOverviewOfSatSingleServiceTestStatisticBinaryMergedClass : ISatOverviewOfSatSingleServiceTestStatisticBinaryMerged, ComSatOverviewOfSatSingleServiceTestStatisticBinaryMerged, ISatOverviewOfSatSingleServiceTestStatisticBinaryMergedEvents_Event, IBaseObjectEvents2_Event {
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// This class shares the base DispIds 1 to 6. Its extra member sits at DispId 25, so the gap

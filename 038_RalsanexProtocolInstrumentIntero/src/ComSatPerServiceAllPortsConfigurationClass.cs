@@ -10,6 +10,8 @@ using CompilerServices = System.Runtime.CompilerServices;
     "trino.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 [global::System.Runtime.InteropServices.Guid("ED6BD767-B956-4F90-ABC3-7F036B89A466")]
 public partial class ComSatPerServiceAllPortsConfigurationClass : ISatPerServiceAllPortsConfiguration, ComSatPerServiceAllPortsConfiguration, ISatPerServiceAllPortsConfigurationEvents_Event, IBaseObjectEvents2_Event {
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// This class holds only the shared base set at DispIds 1 to 6, so it has no members of its

@@ -10,6 +10,8 @@ using CompilerServices = System.Runtime.CompilerServices;
     "trino.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 [global::System.Runtime.InteropServices.Guid("53945FFE-47F4-4B5F-9372-055255973F18")]
 public partial class ComSatPerServicePerPortConfigurationClass : ISatPerServicePerPortConfiguration, ComSatPerServicePerPortConfiguration, ISatPerServicePerPortConfigurationEvents_Event, IBaseObjectEvents2_Event {
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// This class adds getter and setter pairs at DispIds 50 to 53 on top of the shared base 1 to

@@ -10,6 +10,8 @@ using CompilerServices = System.Runtime.CompilerServices;
     "no.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 [global::System.Runtime.InteropServices.Guid("2B64D07A-FEDC-4A89-84F5-3F3175F1D657")]
 public partial class ComSatSingleServiceTestStatisticClass : ISatSingleServiceTestStatistic, ComSatSingleServiceTestStatistic, ISatSingleServiceTestStatisticEvents_Event, IBaseObjectEvents2_Event {
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// This class has only the base members at DispIds 1 to 6. Unlike the merged statistic classes,

@@ -10,6 +10,8 @@ using CompilerServices = System.Runtime.CompilerServices;
     "rgedEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 [global::System.Runtime.InteropServices.Guid("1FB735DB-A7CD-4156-986D-7D9F05278E7A")]
 public partial class ComSatStepOfSatSingleServiceTestStatisticBinaryMergedClass : ISatStepOfSatSingleServiceTestStatisticBinaryMerged, ComSatStepOfSatSingleServiceTestStatisticBinaryMerged, ISatStepOfSatSingleServiceTestStatisticBinaryMergedEvents_Event, IBaseObjectEvents2_Event {
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// This class has the same layout as the overview merged statistic: base DispIds 1 to 6 plus

@@ -11,6 +11,9 @@ using CompilerServices = System.Runtime.CompilerServices;
     "bjectEvents2\0\0")]
 [global::System.Runtime.InteropServices.Guid("3E5D66E5-4175-446C-BA26-E06C45E588FD")]
 public partial class ComSdtConfigurationRxClass : ISdtConfigurationRx, ComSdtConfigurationRx, ISdtConfigurationRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// This class sources both IBaseObjectEvents and IBaseObjectEvents2. Its extra DispIds 50, 52

@@ -11,6 +11,9 @@ using CompilerServices = System.Runtime.CompilerServices;
     "Events2\0\0")]
 [global::System.Runtime.InteropServices.Guid("0866D50B-6AA6-4CD6-90C9-E258425C54C5")]
 public partial class ComSdtInjectionRxClass : ISdtInjectionRx, ComSdtInjectionRx, ISdtinjectionRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// This class sources two base event interfaces plus the injection events. Its members are only

@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ComImport()]
     [ClassInterface(((short)0))]
     public class ComSoftwareOptionStatisticClass : ISoftwareOptionStatistic, ComSoftwareOptionStatistic, ISoftwareOptionStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// Every call is forwarded to the COM object through the runtime; the DispId values must

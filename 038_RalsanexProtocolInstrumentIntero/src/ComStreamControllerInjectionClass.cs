@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ClassInterface(((short)0))]
     [ComImport()]
     public class ComStreamControllerInjectionClass : IStreamControllerInjection, ComStreamControllerInjection, IStreamControllerInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// DispIds 1 to 6 form the same base block as the other stream controller objects; members

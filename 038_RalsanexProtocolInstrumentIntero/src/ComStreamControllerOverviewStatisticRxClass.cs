@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ClassInterface(((short)0))]
     [ComImport()]
     public class ComStreamControllerOverviewStatisticRxClass : IStreamControllerOverviewStatisticRx, ComStreamControllerOverviewStatisticRx, IStreamControllerOverviewStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// Shares the base block of DispIds 1 to 6; the attribute order on these members has no

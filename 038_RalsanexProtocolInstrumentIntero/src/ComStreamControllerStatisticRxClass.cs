@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ComImport()]
     [ClassInterface(((short)0))]
     public class ComStreamControllerStatisticRxClass : IStreamControllerStatisticRx, ComStreamControllerStatisticRx, IStreamControllerStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// Base DispIds 1 to 6 are common to the statistic objects; GetCounter and GetError follow

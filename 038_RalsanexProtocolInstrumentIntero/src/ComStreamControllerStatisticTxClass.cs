@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [Guid("D3D311DF-1530-4896-9BD9-FE14180506AA")]
     [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IStreamControllerStatisticTxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
     public class ComStreamControllerStatisticTxClass : IStreamControllerStatisticTx, ComStreamControllerStatisticTx, IStreamControllerStatisticTxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// This class exposes only the base block of DispIds 1 to 6 with no extra members, unlike

@@ -10,6 +10,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ClassInterface(((short)0))]
     [ComImport()]
     public class ComStreamControllerThresholdInjectionClass : IStreamControllerThresholdInjection, ComStreamControllerThresholdInjection, IStreamControllerThresholdInjectionEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// This class raises only IBaseObjectEvents2 and its own events, not IBaseObjectEvents, so

@@ -10,6 +10,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IStreamControllerThresholdStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
     [ComImport()]
     public class ComStreamControllerThresholdStatisticClass : IStreamControllerThresholdStatistic, ComStreamControllerThresholdStatistic, IStreamControllerThresholdStatisticEvents_Event, IBaseObjectEvents2_Event {
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         
         /// <summary>
         /// This class raises only IBaseObjectEvents2 and its own events, not the first base event

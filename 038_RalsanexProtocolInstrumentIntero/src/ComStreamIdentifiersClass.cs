@@ -20,5 +20,11 @@ namespace Ralsanex.Protocol.Instrument.Interop {
             "tomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a" +
             "")]
         public virtual extern System.Collections.IEnumerator GetEnumerator();
+        
+        [DispId(0)]
+        public virtual extern int this[int Index] { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        
+        [DispId(1)]
+        public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     }
 }

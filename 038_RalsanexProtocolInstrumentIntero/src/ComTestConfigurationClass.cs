@@ -20,6 +20,9 @@ using Com = System.Runtime.InteropServices.ComTypes;
   "Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 public class ComTestConfigurationClass : ITestConfiguration, ComTestConfiguration, ITestConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
 {
+  public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+  public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
   /// <summary>
   /// Each DispId must match the COM interface's dispatch ID; late-bound callers invoke by number,
   /// so renumbering breaks them.

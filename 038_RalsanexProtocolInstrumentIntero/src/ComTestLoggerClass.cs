@@ -19,6 +19,14 @@ using Com = System.Runtime.InteropServices.ComTypes;
   "Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 public class ComTestLoggerClass : ITestLogger, ComTestLogger, ITestLoggerEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
 {
+  public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+  public virtual extern event ITestLoggerEvents_LogClearedEventHandler LogCleared;
+  public virtual extern event ITestLoggerEvents_LogCreatedEventHandler LogCreated;
+  public virtual extern event ITestLoggerEvents_LogRecordAddedEventHandler LogRecordAdded;
+  public virtual extern event ITestLoggerEvents_LogRecordDiscardedEventHandler LogRecordDiscarded;
+  public virtual extern event ITestLoggerEvents_LogRecordUpdatedEventHandler LogRecordUpdated;
+  public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+
   [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
   public virtual extern EObjectState GetObjectState();
   [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]

@@ -19,6 +19,9 @@ using Com = System.Runtime.InteropServices.ComTypes;
   "Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 public class ComTestStatisticClass : ITestStatistic, ComTestStatistic, ITestStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
 {
+  public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+  public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
   [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
   public virtual extern EObjectState GetObjectState();
   [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]

@@ -15,6 +15,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITestTimerInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0\0")]
     public class ComTestTimerInjectionClass : ITestTimerInjection, ComTestTimerInjection, ITestTimerInjectionEvents_Event, IBaseObjectEvents2_Event, IBaseObjectEvents_Event
     {
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+
         /// <summary>
         /// DispIds 1 to 6 form the shared base-object member set; they must stay in step with the
         /// COM type library, because late-bound callers dispatch by these numbers.

@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITestTimerStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0\0")]
     public class ComTestTimerStatisticClass : ITestTimerStatistic, ComTestTimerStatistic, ITestTimerStatisticEvents_Event, IBaseObjectEvents2_Event, IBaseObjectEvents_Event
     {
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         public virtual extern EObjectState GetObjectState();

@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface(ClassInterfaceType.None)]
     public class ComTraceRouteInjectionClass : ITraceRouteInjection, ComTraceRouteInjection, ITraceRouteInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// DispIds 1 to 6 are the common base-object members, shared with the other wrappers in
         /// this set.

@@ -14,6 +14,12 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface(ClassInterfaceType.None)]
     public class ComTraceRouteStatisticClass : ITraceRouteStatistic, ComTraceRouteStatistic, ITraceRouteStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+        public virtual extern event ITraceRouteStatisticEvents_ClearedEventHandler Cleared;
+        public virtual extern event ITraceRouteStatisticEvents_CreatedEventHandler Created;
+        public virtual extern event ITraceRouteStatisticEvents_RecordAddedEventHandler RecordAdded;
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         public virtual extern EObjectState GetObjectState();

@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [Guid("921BFC9A-7762-4566-A398-8CE87801F773")]
     public class ComTrafficFilterConfigurationRxClass : ITrafficFilterConfigurationRx, ComTrafficFilterConfigurationRx, ITrafficFilterConfigurationRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         public virtual extern EObjectState GetObjectState();

@@ -13,6 +13,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface(ClassInterfaceType.None), ComImport, Guid("650AA8B5-0CF8-4946-A9C8-B741439AC105"), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamIpv6InjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0Ralsanex.Protocol.Instrument.Interop.IIpv6OverheadEvents\0\0")]
     public class ComTrafficStreamIpv6InjectionClass : ITrafficStreamIpv6Injection, ComTrafficStreamIpv6Injection, ITrafficStreamIpv6InjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event, IIpv6OverheadEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// These members have no managed body. The runtime forwards each call to the COM object, so
         /// DispId must match the server's dispatch ID for that member, not the order of

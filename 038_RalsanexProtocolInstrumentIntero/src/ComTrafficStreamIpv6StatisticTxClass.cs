@@ -12,6 +12,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface(ClassInterfaceType.None), ComImport, Guid("48A84D4D-541A-4603-A7BB-A2B10D6C7EE4"), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamIpv6StatisticTxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
     public class ComTrafficStreamIpv6StatisticTxClass : ITrafficStreamIpv6StatisticTx, ComTrafficStreamIpv6StatisticTx, ITrafficStreamIpv6StatisticTxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// Returns a VARIANT boxed by the server. Its type follows the member queried.
         /// </summary>

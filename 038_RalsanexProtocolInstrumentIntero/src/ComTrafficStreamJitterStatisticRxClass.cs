@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface(ClassInterfaceType.None), ComImport, ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamJitterStatisticRxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), Guid("297C2FD8-D241-4C0F-8207-10826FC0E906")]
     public class ComTrafficStreamJitterStatisticRxClass : ITrafficStreamJitterStatisticRx, ComTrafficStreamJitterStatisticRx, ITrafficStreamJitterStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// Returns a VARIANT whose boxed type depends on the member. Check the type before
         /// unboxing.

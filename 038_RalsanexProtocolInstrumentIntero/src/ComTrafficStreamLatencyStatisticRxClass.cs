@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [Guid("3EB1CAF4-6E27-4FCB-808E-CB662DDD8603"), ComImport, ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamLatencyStatisticRxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
     public class ComTrafficStreamLatencyStatisticRxClass : ITrafficStreamLatencyStatisticRx, ComTrafficStreamLatencyStatisticRx, ITrafficStreamLatencyStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// The runtime forwards this extern call to COM. The memberId is marshaled as a BSTR.
         /// </summary>

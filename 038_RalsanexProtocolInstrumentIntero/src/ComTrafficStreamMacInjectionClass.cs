@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [Guid("F0EF207F-67A7-44FA-9F87-4A65ECBDCBE2"), ComImport, ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamMacInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0Ralsanex.Protocol.Instrument.Interop.IMacOverheadEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
     public class ComTrafficStreamMacInjectionClass : ITrafficStreamMacInjection, ComTrafficStreamMacInjection, ITrafficStreamMacInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event, IMacOverheadEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// Returns the server's list of allowed VLAN types, enumerable through its list class.
         /// </summary>

@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamMacStatisticTxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0"), Guid("F81BB32E-409F-417E-97F8-02481DCF5C0D"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class ComTrafficStreamMacStatisticTxClass : ITrafficStreamMacStatisticTx, ComTrafficStreamMacStatisticTx, ITrafficStreamMacStatisticTxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// Returns the possible resolved destination address states as an enumerable COM list.
         /// </summary>

@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ClassInterface(ClassInterfaceType.None), ComImport, Guid("C9D9DD49-48AF-44D1-8A56-167B1F0782D4"), ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamOverviewStatisticRxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
     public class ComTrafficStreamOverviewStatisticRxClass : ITrafficStreamOverviewStatisticRx, ComTrafficStreamOverviewStatisticRx, ITrafficStreamOverviewStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// Marshaled as IDispatch. The caller must cast the clone.
         /// </summary>

@@ -15,6 +15,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamPayloadInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0Ralsanex.Protocol.Instrument.Interop.IPayloadEvents\0\0")]
 	public class ComTrafficStreamPayloadInjectionClass : ITrafficStreamPayloadInjection, ComTrafficStreamPayloadInjection, ITrafficStreamPayloadInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event, IPayloadEvents_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		/// <summary>
 		/// Each extern method binds by DispId, so changing a DispId or reordering the interface
 		/// breaks late-bound callers.

@@ -14,6 +14,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamProfileControllerInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 	public class ComTrafficStreamProfileControllerInjectionClass : ITrafficStreamProfileControllerInjection, ComTrafficStreamProfileControllerInjection, ITrafficStreamProfileControllerInjectionEvents_Event, IBaseObjectEvents2_Event
 	{
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(1)]
 		public virtual extern EObjectState GetObjectState();

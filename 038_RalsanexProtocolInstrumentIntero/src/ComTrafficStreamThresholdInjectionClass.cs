@@ -14,6 +14,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamThresholdInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 	public class ComTrafficStreamThresholdInjectionClass : ITrafficStreamThresholdInjection, ComTrafficStreamThresholdInjection, ITrafficStreamThresholdInjectionEvents_Event, IBaseObjectEvents2_Event
 	{
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(1)]
 		public virtual extern EObjectState GetObjectState();

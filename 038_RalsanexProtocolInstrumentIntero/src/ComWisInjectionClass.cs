@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[ComImport]
 	public class ComWisInjectionClass : IWisInjection, ComWisInjection, IWisInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
 	{
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+
 		[DispId(1)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern EObjectState GetObjectState();

@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[ComImport]
 	public class ComWisInjectionRxClass : IWisInjectionRx, ComWisInjectionRx, IWisInjectionRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[DispId(1)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern EObjectState GetObjectState();

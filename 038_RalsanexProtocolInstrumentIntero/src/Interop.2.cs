@@ -10,6 +10,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [global::System.Runtime.InteropServices.ClassInterface(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class ComTrafficFilterStatisticRxClass : global::Ralsanex.Protocol.Instrument.Interop.ITrafficFilterStatisticRx, global::Ralsanex.Protocol.Instrument.Interop.ComTrafficFilterStatisticRx, global::Ralsanex.Protocol.Instrument.Interop.ITrafficFilterStatisticRxEvents_Event, global::Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event, global::Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// All members are extern InternalCall and have no managed body. The runtime forwards each
         /// call to the COM object through the interfaces this class implements, so signatures must
@@ -103,6 +106,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [global::System.Runtime.InteropServices.Guid("71EA1B65-D3A0-4394-B542-C80910BAA429")]
     public class ComTrafficStreamInjectionClass : global::Ralsanex.Protocol.Instrument.Interop.ITrafficStreamInjection, global::Ralsanex.Protocol.Instrument.Interop.ComTrafficStreamInjection, global::Ralsanex.Protocol.Instrument.Interop.ITrafficStreamInjectionEvents_Event, global::Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event, global::Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [global::System.Runtime.InteropServices.DispId(1)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern Ralsanex.Protocol.Instrument.Interop.EObjectState GetObjectState();
@@ -222,6 +228,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [global::System.Runtime.InteropServices.Guid("3E0C2844-5AF0-4526-951B-09D58A2BCAD8")]
     public class ComTrafficStreamInjectionRxClass : global::Ralsanex.Protocol.Instrument.Interop.ITrafficStreamInjectionRx, global::Ralsanex.Protocol.Instrument.Interop.ComTrafficStreamInjectionRx, global::Ralsanex.Protocol.Instrument.Interop.ITrafficStreamInjectionRxEvents_Event, global::Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event
     {
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         /// <summary>
         /// The shared base members keep DispIds 1 to 6 on every class here. They must stay
         /// identical across classes because they come from one common base interface.
@@ -277,6 +285,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [global::System.Runtime.InteropServices.ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamIpTrafficClassInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0Ralsanex.Protocol.Instrument.Interop.IIpTrafficClassOverheadEvents\0\0")]
     public class ComTrafficStreamIpTrafficClassInjectionClass : global::Ralsanex.Protocol.Instrument.Interop.ITrafficStreamIpTrafficClassInjection, global::Ralsanex.Protocol.Instrument.Interop.ComTrafficStreamIpTrafficClassInjection, global::Ralsanex.Protocol.Instrument.Interop.ITrafficStreamIpTrafficClassInjectionEvents_Event, global::Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event, global::Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event, global::Ralsanex.Protocol.Instrument.Interop.IIpTrafficClassOverheadEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [global::System.Runtime.InteropServices.DispId(1)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern Ralsanex.Protocol.Instrument.Interop.EObjectState GetObjectState();
@@ -366,6 +377,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [global::System.Runtime.InteropServices.ClassInterface(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class ComTrafficStreamIpv4InjectionClass : global::Ralsanex.Protocol.Instrument.Interop.ITrafficStreamIpv4Injection, global::Ralsanex.Protocol.Instrument.Interop.ComTrafficStreamIpv4Injection, global::Ralsanex.Protocol.Instrument.Interop.ITrafficStreamIpv4InjectionEvents_Event, global::Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event, global::Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event, global::Ralsanex.Protocol.Instrument.Interop.IIpOverheadEvents_Event, global::Ralsanex.Protocol.Instrument.Interop.IIpv4OverheadEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+        public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
         [global::System.Runtime.InteropServices.DispId(1)]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         public virtual extern Ralsanex.Protocol.Instrument.Interop.EObjectState GetObjectState();

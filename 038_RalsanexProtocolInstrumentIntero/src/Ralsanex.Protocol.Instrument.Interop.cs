@@ -1,6 +1,7 @@
 namespace Ralsanex.Protocol.Instrument.Interop
 {
     using System.Runtime.InteropServices;
+    using CustomMarshalers = System.Runtime.InteropServices.CustomMarshalers;
 
     [Guid("C65A71EA-1AF0-4A20-A5FE-F8104B8EE514")]
     public enum ETestTimerState

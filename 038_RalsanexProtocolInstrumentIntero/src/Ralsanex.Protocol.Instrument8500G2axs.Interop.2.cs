@@ -12,6 +12,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		"ocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 	[System.Runtime.InteropServices.Guid("B1303392-0A9C-4C01-B440-531A224D78F5")]
 	public class ComCableTestPairThresholdStatisticClass : ICableTestPairThresholdStatistic, ComCableTestPairThresholdStatistic, ICableTestPairThresholdStatisticEvents_Event, IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
 		/// <summary>
 		/// Each extern InternalCall method has no managed body. The runtime forwards the call to
@@ -80,6 +81,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 	[System.Runtime.InteropServices.ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ICableTestStatisticEvents\0Ralsanex.Protocol.Instru" +
 		"ment.Interop.IBaseObjectEvents2\0\0")]
 	public class ComCableTestStatisticClass : ICableTestStatistic, ComCableTestStatistic, ICableTestStatisticEvents_Event, IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
 		/// <summary>
 		/// The DispIds 1 to 6 here repeat the same numbering as the other classes. They must stay
@@ -122,6 +124,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 	[System.Runtime.InteropServices.Guid("18991903-1779-478C-9713-BFEEC80F2FBC")]
 	[System.Runtime.InteropServices.ClassInterface(System.Runtime.InteropServices.ClassInterfaceType.None)]
 	public class ComCableTestThresholdInjectionClass : ICableTestThresholdInjection, ComCableTestThresholdInjection, ICableTestThresholdInjectionEvents_Event, IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.DispId(1)]

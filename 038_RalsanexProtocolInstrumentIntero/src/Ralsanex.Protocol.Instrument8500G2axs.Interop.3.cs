@@ -14,6 +14,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[System.Runtime.InteropServices.ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IElectricalRj45ThresholdInjectionRxEvents\0M" + "etrino.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBas" + "eObjectEvents2\0\0")]
 	public class ComElectricalRj45ThresholdInjectionRxClass : IElectricalRj45ThresholdInjectionRx, ComElectricalRj45ThresholdInjectionRx, IElectricalRj45ThresholdInjectionRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
 		/// <summary>
 		/// The DispId values must match the native type library. Renumbering one silently routes
@@ -111,6 +113,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[System.Runtime.InteropServices.ClassInterface((short) 0)]
 	public class ComElectricalRj45ThresholdStatisticRxClass : IElectricalRj45ThresholdStatisticRx, ComElectricalRj45ThresholdStatisticRx, IElectricalRj45ThresholdStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
 		/// <summary>
 		/// Base-object members; the same DispId rules apply as in the injection wrapper.
@@ -162,6 +166,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[System.Runtime.InteropServices.ClassInterface((short) 0)]
 	public class ComEniuADCConfigurationClass : IEniuADCConfiguration, ComEniuADCConfiguration, IEniuADCConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.DispId(1)]
@@ -285,6 +291,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[System.Runtime.InteropServices.Guid("C6920428-4596-4E12-AB04-BB59E3AA08B4")]
 	public class ComEniuADCStatisticRxClass : IEniuADCStatisticRx, ComEniuADCStatisticRx, IEniuADCStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
 		[System.Runtime.InteropServices.DispId(1)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -325,6 +333,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[System.Runtime.InteropServices.ClassInterface((short) 0)]
 	public class ComEpmsStatisticRxClass : IEpmsStatisticRx, ComEpmsStatisticRx, IEpmsStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
 		[System.Runtime.InteropServices.DispId(1)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -386,6 +396,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[System.Runtime.InteropServices.ComImport]
 	public class ComEthernetPortAutonegConfigurationClass : IEthernetPortAutonegConfiguration, ComEthernetPortAutonegConfiguration, IEthernetPortAutonegConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
     {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
 		[System.Runtime.InteropServices.DispId(1)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

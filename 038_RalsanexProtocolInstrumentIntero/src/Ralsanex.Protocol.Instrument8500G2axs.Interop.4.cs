@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		"nt.Interop.IBaseObjectEvents2\0\0")]
 	[global::System.Runtime.InteropServices.GuidAttribute("80C70042-DEAA-40C5-8D0D-75A0E8111E0D")]
 	public class ComRFC2544ThroughputTestConfigurationClass : global::Ralsanex.Protocol.Instrument.Interop.IRFC2544ThroughputTestConfiguration, ComRFC2544ThroughputTestConfiguration, IRFC2544ThroughputTestConfigurationEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		/// <summary>
 		/// DispIds are the numbers the COM object dispatches on. They must match the object's type
 		/// library, not the order of the members here. Renumbering one sends the call to a
@@ -98,6 +101,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		"Interop.IBaseObjectEvents2\0\0")]
 	[global::System.Runtime.InteropServices.GuidAttribute("E2DF52A5-E58A-4E84-8964-269B2337D9BA")]
 	public class ComRFC2544ThroughputTestStatisticClass : global::Ralsanex.Protocol.Instrument.Interop.IRFC2544ThroughputTestStatistic, ComRFC2544ThroughputTestStatistic, IRFC2544ThroughputTestStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		/// <summary>
 		/// The shared ids 1 to 6 have the same meaning here as in the other classes in this file.
 		/// </summary>
@@ -142,6 +148,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		"Instrument.Interop.IBaseObjectEvents2\0\0")]
 	[global::System.Runtime.InteropServices.GuidAttribute("4C88CA1B-8431-4A4F-BD13-214D330AB78C")]
 	public class ComRFC2544ThroughputTestThresholdInjectionClass : global::Ralsanex.Protocol.Instrument.Interop.IRFC2544ThroughputTestThresholdInjection, ComRFC2544ThroughputTestThresholdInjection, IRFC2544ThroughputTestThresholdInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[global::System.Runtime.InteropServices.DispIdAttribute(1)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern global::Ralsanex.Protocol.Instrument.Interop.EObjectState GetObjectState();
@@ -234,6 +243,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		"ument.Interop.IBaseObjectEvents2\0\0")]
 	[global::System.Runtime.InteropServices.GuidAttribute("7F5EE62A-AEB6-4D1E-AAB4-230BC4F76BAB")]
 	public class ComRFC2544ThroughputThresholdInjectionClass : global::Ralsanex.Protocol.Instrument.Interop.IRFC2544ThroughputThresholdInjection, ComRFC2544ThroughputThresholdInjection, IRFC2544ThroughputThresholdInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[global::System.Runtime.InteropServices.DispIdAttribute(1)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern global::Ralsanex.Protocol.Instrument.Interop.EObjectState GetObjectState();
@@ -302,6 +314,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		"ument.Interop.IBaseObjectEvents2\0\0")]
 	[global::System.Runtime.InteropServices.GuidAttribute("8883A260-3738-4D02-8969-F8C2BC0B4481")]
 	public class ComRFC2544ThroughputThresholdStatisticClass : global::Ralsanex.Protocol.Instrument.Interop.IRFC2544ThroughputThresholdStatistic, ComRFC2544ThroughputThresholdStatistic, IRFC2544ThroughputThresholdStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[global::System.Runtime.InteropServices.DispIdAttribute(1)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern global::Ralsanex.Protocol.Instrument.Interop.EObjectState GetObjectState();
@@ -386,6 +401,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		"tocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 	[global::System.Runtime.InteropServices.GuidAttribute("58DF63C7-E9F6-40CA-A259-C59B683266EF")]
 	public class ComRemoteLoopbackConfigClass : global::Ralsanex.Protocol.Instrument.Interop.IRemoteLoopbackConfig, ComRemoteLoopbackConfig, IRemoteLoopbackConfigEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[global::System.Runtime.InteropServices.DispIdAttribute(1)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern global::Ralsanex.Protocol.Instrument.Interop.EObjectState GetObjectState();
@@ -459,6 +477,9 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		".IBaseObjectEvents2\0\0")]
 	[global::System.Runtime.InteropServices.GuidAttribute("D35269EC-5802-4BF4-9EC0-EBAF38ACA57D")]
 	public class ComRscThirdPartyStatisticClass : global::Ralsanex.Protocol.Instrument.Interop.IRscThirdPartyStatistic, ComRscThirdPartyStatistic, IRscThirdPartyStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event {
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+		public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
 		[global::System.Runtime.InteropServices.DispIdAttribute(1)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern global::Ralsanex.Protocol.Instrument.Interop.EObjectState GetObjectState();

@@ -14,6 +14,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
   [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamThresholdStatisticEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
   public class ComTrafficStreamThresholdStatisticClass : ITrafficStreamThresholdStatistic, ComTrafficStreamThresholdStatistic, ITrafficStreamThresholdStatisticEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// The member <c>GetObjectState</c> implements the external method <c>getObjectState</c>.  Use the <see cref="P:Ralsanex.Common.Interop.ComBaseObject.State" /> property in the <see cref="T:Ralsanex.Common.Interop.ComBaseObject" /> interface to get this data.
@@ -99,6 +102,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
   [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamThroughputStatisticRxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
   public class ComTrafficStreamThroughputStatisticRxClass : ITrafficStreamThroughputStatisticRx, ComTrafficStreamThroughputStatisticRx, ITrafficStreamThroughputStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// The member <c>GetObjectState</c> implements the external method <c>getObjectState</c>.  Use the <see cref="P:Ralsanex.Common.Interop.ComBaseObject.State" /> property in the <see cref="T:Ralsanex.Common.Interop.ComBaseObject" /> interface to get this data.
@@ -177,6 +183,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
   [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamUdpInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0Ralsanex.Protocol.Instrument.Interop.IUdpOverheadEvents\0\0")]
   public class ComTrafficStreamUdpInjectionClass : ITrafficStreamUdpInjection, ComTrafficStreamUdpInjection, ITrafficStreamUdpInjectionEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event, IUdpOverheadEvents_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// The member <c>GetObjectState</c> implements the external method <c>getObjectState</c>.  Use the <see cref="P:Ralsanex.Common.Interop.ComBaseObject.State" /> property in the <see cref="T:Ralsanex.Common.Interop.ComBaseObject" /> interface to get this data.
@@ -255,6 +264,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
   [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamVideoProfileInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
   public class ComTrafficStreamVideoProfileInjectionClass : ITrafficStreamVideoProfileInjection, ComTrafficStreamVideoProfileInjection, ITrafficStreamVideoProfileInjectionEvents_Event, IBaseObjectEvents2_Event
   {
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// The member <c>GetObjectState</c> implements the external method <c>getObjectState</c>.  Use the <see cref="P:Ralsanex.Common.Interop.ComBaseObject.State" /> property in the <see cref="T:Ralsanex.Common.Interop.ComBaseObject" /> interface to get this data.
@@ -382,6 +393,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
   [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.ITrafficStreamVoiceProfileInjectionEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
   public class ComTrafficStreamVoiceProfileInjectionClass : ITrafficStreamVoiceProfileInjection, ComTrafficStreamVoiceProfileInjection, ITrafficStreamVoiceProfileInjectionEvents_Event, IBaseObjectEvents2_Event
   {
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// The member <c>GetObjectState</c> implements the external method <c>getObjectState</c>.  Use the <see cref="P:Ralsanex.Common.Interop.ComBaseObject.State" /> property in the <see cref="T:Ralsanex.Common.Interop.ComBaseObject" /> interface to get this data.
@@ -509,6 +522,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
   [ComSourceInterfaces("Ralsanex.Protocol.Instrument.Interop.IUdpStatisticRxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
   public class ComUdpStatisticRxClass : IUdpStatisticRx, ComUdpStatisticRx, IUdpStatisticRxEvents_Event, IBaseObjectEvents_Event, IBaseObjectEvents2_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     
     /// <summary>
     /// The member <c>GetObjectState</c> implements the external method <c>getObjectState</c>.  Use the <see cref="P:Ralsanex.Common.Interop.ComBaseObject.State" /> property in the <see cref="T:Ralsanex.Common.Interop.ComBaseObject" /> interface to get this data.

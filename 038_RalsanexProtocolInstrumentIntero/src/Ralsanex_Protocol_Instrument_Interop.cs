@@ -12,6 +12,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Ralsanex.Protocol.Instrument.Interop.ISdtStatisticRxEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 public class ComSdtStatisticRxClass : Ralsanex.Protocol.Instrument.Interop.ISdtStatisticRx, Ralsanex.Protocol.Instrument.Interop.ComSdtStatisticRx, Ralsanex.Protocol.Instrument.Interop.ISdtStatisticRxEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event
 {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
     // Methods
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -88,6 +90,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     ".IBaseObjectEvents2\0\0")]
 public class ComSdtThresholdInjectionRxClass : Ralsanex.Protocol.Instrument.Interop.ISdtThresholdInjectionRx, Ralsanex.Protocol.Instrument.Interop.ComSdtThresholdInjectionRx, Ralsanex.Protocol.Instrument.Interop.ISdtThresholdInjectionRxEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event
 {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     // Methods
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     [System.Runtime.InteropServices.DispIdAttribute(1)]
@@ -168,6 +173,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     ".IBaseObjectEvents2\0\0")]
 public class ComSdtThresholdStatisticRxClass : Ralsanex.Protocol.Instrument.Interop.ISdtThresholdStatisticRx, Ralsanex.Protocol.Instrument.Interop.ComSdtThresholdStatisticRx, Ralsanex.Protocol.Instrument.Interop.ISdtThresholdStatisticRxEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event
 {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     // Methods
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     [System.Runtime.InteropServices.DispIdAttribute(1)]
@@ -243,6 +251,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
     "rop.IBaseObjectEvents2\0\0")]
 public class ComShelfManagerConfigurationClass : Ralsanex.Protocol.Instrument.Interop.IShelfManagerConfiguration, Ralsanex.Protocol.Instrument.Interop.ComShelfManagerConfiguration, Ralsanex.Protocol.Instrument.Interop.IShelfManagerConfigurationEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event
 {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     // Methods
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     [System.Runtime.InteropServices.DispIdAttribute(1)]
@@ -286,6 +297,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
 [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Ralsanex.Protocol.Instrument.Interop.ISimplifiedTestConfigurationEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 public class ComSimplifiedTestConfigurationClass : Ralsanex.Protocol.Instrument.Interop.ISimplifiedTestConfiguration, Ralsanex.Protocol.Instrument.Interop.ComSimplifiedTestConfiguration, Ralsanex.Protocol.Instrument.Interop.ISimplifiedTestConfigurationEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event
 {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     // Methods
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     [System.Runtime.InteropServices.DispIdAttribute(1)]
@@ -433,6 +447,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
 [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Ralsanex.Protocol.Instrument.Interop.ISimplifiedTestSetupResultEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 public class ComSimplifiedTestSetupResultClass : Ralsanex.Protocol.Instrument.Interop.ISimplifiedTestSetupResult, Ralsanex.Protocol.Instrument.Interop.ComSimplifiedTestSetupResult, Ralsanex.Protocol.Instrument.Interop.ISimplifiedTestSetupResultEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event
 {
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
 
     // Methods
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -476,6 +491,9 @@ namespace Ralsanex.Protocol.Instrument.Interop
 [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Ralsanex.Protocol.Instrument.Interop.ISoftwareOptionConfigurationEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents\0Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2\0\0")]
 public class ComSoftwareOptionConfigurationClass : Ralsanex.Protocol.Instrument.Interop.ISoftwareOptionConfiguration, Ralsanex.Protocol.Instrument.Interop.ComSoftwareOptionConfiguration, Ralsanex.Protocol.Instrument.Interop.ISoftwareOptionConfigurationEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents2_Event
 {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
+    public virtual extern event IBaseObjectEvents2_ObjectChangedEventHandler ObjectChanged;
+
     // Methods
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     [System.Runtime.InteropServices.DispIdAttribute(1)]

@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(5)]
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		IMemberList GetAvailableMembers();
+		ComMemberList GetAvailableMembers();
 		/// <summary>
 		/// The clone comes back as a bare IDispatch and must be cast to the wanted interface by the
 		/// caller.
@@ -67,11 +67,11 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(64)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        IApplicationTypeList GetAvailableApplicationTypes();
+        ComApplicationTypeList GetAvailableApplicationTypes();
 		[DispId(51)]
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		IClockModeList GetAvailableClockModes();
+		ComClockModeList GetAvailableClockModes();
 		/// <summary>
 		/// The byte array comes back as a SAFEARRAY of bytes and is copied into a managed array by
 		/// the marshaler.
@@ -150,15 +150,15 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(76)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.Interface)]
-		ITopologyList GetAvailableTopologies();
+		ComTopologyList GetAvailableTopologies();
         [DispId(78)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.Interface)]
-		IPortIdList GetAvailablePortIds();
+		ComPortIdList GetAvailablePortIds();
         [DispId(85)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.Interface)]
-		IProtocolTypeList GetAvailableProtocolTypes();
+		ComProtocolTypeList GetAvailableProtocolTypes();
 		#endregion
 	}
 }

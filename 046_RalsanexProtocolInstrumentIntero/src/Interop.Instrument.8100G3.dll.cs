@@ -722,6 +722,12 @@ namespace Ralsanex.Protocol.Instrument.Interop
 	[TypeLibType(TypeLibTypeFlags.FCanCreate)]
 	public class ComInstrument8100G3Class : IInstrument8100G3, ComInstrument8100G3, IProtocolInstrumentEvents_Event, Ralsanex.Protocol.Instrument.Def.Interop.IComProtocolInstrument
 	{
+		public virtual extern event IProtocolInstrumentEvents_NotifyFwUpdateProgressEventHandler NotifyFwUpdateProgress;
+		public virtual extern event IProtocolInstrumentEvents_NotifyPwUpUpdateProgressEventHandler NotifyPwUpUpdateProgress;
+
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.IDispatch)]
+		public virtual extern object GetInterfaceInstance([In][MarshalAs(UnmanagedType.BStr)] string interfaceKey);
 
 		/// <summary>
 		/// Calls go straight to the COM object; failures from it come back as exceptions mapped

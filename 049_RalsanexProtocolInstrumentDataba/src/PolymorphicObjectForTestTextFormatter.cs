@@ -68,27 +68,27 @@ namespace Ralsanex.Protocol.Instrument.Database
             IDbTextFormatter domainObject = new DbObjectTextFormatter(this.m_primitiveFormatterFactory);
             // A section that is absent leaves that part of the object as CreateObject built it,
             // without any error.
-            if (reader.FindSerializer("Parent", serializerInfo, ref innerSerializer))
+            if (reader.FindSerializer("Parent", serializerInfo, out innerSerializer))
             {
                 domainObject.Deserialize(obj, reader, innerSerializer, serializationConfiguration, polymorphicFormatter);
             }
 
             IDbTextFormatter dbData = new DbDataContainerTextFormatter<BaseContainerForTest>(this.m_primitiveFormatterFactory, polymorphicFormatter);
-            if (reader.FindSerializer("PolymorphicDbData", serializerInfo, ref innerSerializer))
+            if (reader.FindSerializer("PolymorphicDbData", serializerInfo, out innerSerializer))
             {
                 dbData.Deserialize(polymorphicObject.PolymorphicDbData, reader, innerSerializer, serializationConfiguration, polymorphicFormatter);
             }
 
             IDbTextFormatter polymorphicListFormatter = new ListContainerTextFormatter<BaseContainerForTest>(this.m_primitiveFormatterFactory, polymorphicFormatter);
             IDbTextFormatter polymorphicListDbData = new DbDataContainerTextFormatter<List<BaseContainerForTest>>(this.m_primitiveFormatterFactory, polymorphicListFormatter);
-            if (reader.FindSerializer("PolymorphicList", serializerInfo, ref innerSerializer))
+            if (reader.FindSerializer("PolymorphicList", serializerInfo, out innerSerializer))
             {
                 polymorphicListDbData.Deserialize(polymorphicObject.PolymorphicList, reader, innerSerializer, serializationConfiguration, polymorphicFormatter);
             }
 
             IPrimitiveTextFormatter<uint> uintFormatter = this.m_primitiveFormatterFactory.CreateUInt32TextFormatter();
             IDbTextFormatter dictionaryFormatter = new DictionaryContainerTextFormatter<uint, BaseContainerForTest>(this.m_primitiveFormatterFactory, uintFormatter, polymorphicFormatter);
-            if (reader.FindSerializer("PolymorphicDictionary", serializerInfo, ref innerSerializer))
+            if (reader.FindSerializer("PolymorphicDictionary", serializerInfo, out innerSerializer))
             {
                 dictionaryFormatter.Deserialize(polymorphicObject.PolymorphicDictionary, reader, innerSerializer, serializationConfiguration, polymorphicFormatter);
             }

@@ -1,0 +1,15 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Coclass interface of BaseObject.
+    /// </summary>
+    [ComImport, Guid("B0F19EA9-CA1E-459F-9F5E-612E6A42D57C"), CoClass(typeof(ComBaseObjectClass))]
+    public interface ComBaseObject : IBaseObject, Ralsanex.Protocol.Instrument.Interop.IBaseObjectEvents_Event
+    {
+    }
+}

@@ -1,0 +1,15 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Coclass interface of OamErroredFramePeriodTlv.
+    /// </summary>
+    [ComImport, Guid("4F1FFD41-8325-502D-91EB-07A71118D790")]
+    public interface ComOamErroredFramePeriodTlv : IOamErroredFramePeriodTlv
+    {
+    }
+}

@@ -1,0 +1,15 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Coclass interface of OamInfoTlv.
+    /// </summary>
+    [ComImport, Guid("A46C888C-E70F-5F50-810A-7B4449A33EA0")]
+    public interface ComOamInfoTlv : IOamInfoTlv
+    {
+    }
+}

@@ -1,0 +1,15 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Events of IEniuADCConfigurationEvents as .NET events; the runtime routes subscriptions to its event provider.
+    /// </summary>
+    [ComEventInterface(typeof(IEniuADCConfigurationEvents), typeof(IEniuADCConfigurationEvents_EventProvider)), ComVisible(false), TypeLibType((short)16)]
+    public interface IEniuADCConfigurationEvents_Event
+    {
+    }
+}

@@ -1,0 +1,17 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Interface of ComFramingTypeListClass as its coclass exposes it.
+    /// </summary>
+    [ComImport, Guid("A6759B4E-F589-5DDD-97F5-3EF30B5A6AD2"), TypeLibType((short)4160)]
+    public interface IFramingTypeList : System.Collections.IEnumerable
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)] [DispId(-4)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+    }
+}

@@ -1,0 +1,17 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Interface of ComInterfaceTypeListClass as its coclass exposes it.
+    /// </summary>
+    [ComImport, Guid("A5A9E82E-8D94-5CD3-BE6D-EEA6380BB0F6"), TypeLibType((short)4160)]
+    public interface IInterfaceTypeList : System.Collections.IEnumerable
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] [DispId(-4)]
+        new IEnumerator GetEnumerator();
+    }
+}

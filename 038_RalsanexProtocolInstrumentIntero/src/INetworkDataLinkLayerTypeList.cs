@@ -1,0 +1,17 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Interface of ComNetworkDataLinkLayerTypeListClass as its coclass exposes it.
+    /// </summary>
+    [ComImport, Guid("074E7695-B931-562D-8146-2C2DA5BB6992"), TypeLibType((short)4160)]
+    public interface INetworkDataLinkLayerTypeList : System.Collections.IEnumerable
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] [DispId(-4)]
+        new IEnumerator GetEnumerator();
+    }
+}

@@ -1,0 +1,17 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Interface of ComNetworkIeee8023SnapOuiTypeListClass as its coclass exposes it.
+    /// </summary>
+    [ComImport, Guid("989C2355-921A-5F36-BC7C-274DC7CB40EB"), TypeLibType((short)4160)]
+    public interface INetworkIeee8023SnapOuiTypeList : System.Collections.IEnumerable
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] [DispId(-4)]
+        new IEnumerator GetEnumerator();
+    }
+}

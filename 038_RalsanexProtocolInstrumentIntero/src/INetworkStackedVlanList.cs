@@ -1,0 +1,17 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Interface of ComNetworkStackedVlanListClass as its coclass exposes it.
+    /// </summary>
+    [ComImport, Guid("F7F3DABF-5A9F-58B6-9043-D0C1E40327CB"), TypeLibType((short)4160)]
+    public interface INetworkStackedVlanList : System.Collections.IEnumerable
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] [DispId(-4)]
+        new IEnumerator GetEnumerator();
+    }
+}

@@ -1,0 +1,17 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Interface of ComTrafficFilterFilterListClass as its coclass exposes it.
+    /// </summary>
+    [ComImport, Guid("33978F11-E0D3-5F56-8A95-111BD74DE8C3"), TypeLibType((short)4160)]
+    public interface ITrafficFilterFilterList : System.Collections.IEnumerable
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalCookie="", MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] [DispId(-4)]
+        new IEnumerator GetEnumerator();
+    }
+}

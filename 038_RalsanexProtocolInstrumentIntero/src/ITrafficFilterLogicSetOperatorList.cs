@@ -1,0 +1,18 @@
+namespace Ralsanex.Protocol.Instrument.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Logical operators the traffic filter can combine its filters with.
+    /// </summary>
+    [ComImport, Guid("725261FA-0FEF-50A0-925E-5046C1F41BE2"), TypeLibType((short)4160)]
+    public interface ITrafficFilterLogicSetOperatorList : IEnumerable
+    {
+        [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new IEnumerator GetEnumerator();
+    }
+}
