@@ -65,14 +65,14 @@ namespace Ralsanex.Product81x880.Instrument
         {
             // Demo mode identifies itself as the "FTB-880" model, so demo capabilities follow that
             // model's rules.
-            return new ModuleIdentifier81x880("FTB-880").IdentifyDemo();
+            return (ModuleManifest)new ModuleIdentifier81x880("FTB-880").IdentifyDemo();
         }
 
         protected override IProtocolModuleCapabilitiesManager CreateModuleCapabilityManager()
         {
             // Capabilities depend on the model type read from the current manifest, so the
             // manifest must be available before this is called.
-            return new ModuleCapabilitiesManager81x880(ModuleManifest.GetModelType());
+            return new ModuleCapabilitiesManager81x880(((ModuleManifest)ModuleManifest).GetModelType());
         }
 
         protected override ScpiControllerInfo GetScpiControllerAssemblyInfo()
