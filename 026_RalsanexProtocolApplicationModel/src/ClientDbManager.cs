@@ -13,7 +13,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
     /// Keeps per-object copies and delivers snapshots to accounts; a clone holds its own copies,
     /// except AlwaysLive objects, which it shares with the source.
     /// </summary>
-    internal sealed class ClientDbManager : IClientDbManager
+    internal sealed class ClientDbManager : IClientDbManager, IClientObjectShipmentManager
     {
         /// <summary>
         /// One subscriber: its receiver and the object IDs it ordered, each ID at most once.

@@ -204,7 +204,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
             if (m_saveAndLoadModelManager != null)
             {
-                DbSaveAndLoadModelRegistration registration = DbSaveAndLoadModelRegistration.For(m_modelID)
+                IDbSaveAndLoadModelRegistration<IDbTextFormatter> registration = DbSaveAndLoadModelRegistration.For(m_modelID)
                     .Formatter(m_textFormatter)
                     .OnLoadRequested(OnLoadRequested)
                     .OnLoadCompleted(OnLoadCompleted)
@@ -215,7 +215,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
             if (m_persistableModelManager != null)
             {
-                DbPersistableModelRegistration registration = DbPersistableModelRegistration.For(m_modelID)
+                IDbPersistableModelRegistration<IDbTextFormatter> registration = DbPersistableModelRegistration.For(m_modelID)
                     .Formatter(m_textFormatter)
                     .OnLoadRequested(OnLoadRequested)
                     .OnSaveRequested(OnSaveRequested)

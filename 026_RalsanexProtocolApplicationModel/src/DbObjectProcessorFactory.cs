@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Collections;
+using Castle.MicroKernel;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;
 
@@ -142,7 +143,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
             // Parameters are keyed by type. If TParam is one of the two ID types, Add throws on
             // the duplicate key.
-            Hashtable creationParameters = new Hashtable();
+            Arguments creationParameters = new Arguments();
             creationParameters.Add(typeof(IDbObjectID), dbObjectID);
             creationParameters.Add(typeof(IDbObjectPersistencyDescription), dbObjectPersistencyDescription);
 
@@ -161,7 +162,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         {
             Guard.ThrowIfFalse(m_creationEnabled, new System.Exception("You are trying to create a Processor at an illegal place."));
 
-            Hashtable creationParameters = new Hashtable();
+            Arguments creationParameters = new Arguments();
             creationParameters.Add(typeof(IDbObjectID), dbObjectID);
             creationParameters.Add(typeof(IDbObjectPersistencyDescription), dbObjectPersistencyDescription);
 
@@ -180,7 +181,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         {
             Guard.ThrowIfFalse(m_creationEnabled, new System.Exception("You are trying to create a Processor at an illegal place."));
 
-            Hashtable creationParameters = new Hashtable();
+            Arguments creationParameters = new Arguments();
             creationParameters.Add(typeof(IDbObjectID), dbObjectID);
             creationParameters.Add(typeof(IDbObjectPersistencyDescription), dbObjectPersistencyDescription);
             creationParameters.Add(typeof(TParam), param);
@@ -199,7 +200,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         {
             Guard.ThrowIfFalse(m_creationEnabled, new System.Exception("You are trying to create a Processor at an illegal place."));
 
-            Hashtable creationParameters = new Hashtable();
+            Arguments creationParameters = new Arguments();
             creationParameters.Add(typeof(IDbObjectID), dbObjectID);
             creationParameters.Add(typeof(IDbObjectPersistencyDescription), dbObjectPersistencyDescription);
             creationParameters.Add(typeof(TParam), param);
@@ -226,7 +227,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         {
             Guard.ThrowIfFalse(m_creationEnabled, new System.Exception("You are trying to create a Processor at an illegal place."));
 
-            Hashtable creationParameters = new Hashtable();
+            Arguments creationParameters = new Arguments();
             creationParameters.Add(typeof(TParam), param);
 
             TProcessor processor = WorkContext.Container().Resolve<TProcessor>(creationParameters);

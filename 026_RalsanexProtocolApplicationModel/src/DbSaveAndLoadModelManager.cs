@@ -7,7 +7,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
     /// <summary>
     /// Manages saving and loading of models.
     /// </summary>
-    public sealed class DbSaveAndLoadModelManager : IDbSaveAndLoadModelManager
+    public sealed class DbSaveAndLoadModelManager : IDbSaveAndLoadModelManager, IClientSaveAndLoadProcessor
     {
         public DbSaveAndLoadModelManager(OrganizationID portableContextID, IPolymorphicFormatter polymorphicFormatter)
         {

@@ -1,6 +1,7 @@
 using System;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;
+using Action = System.Action;
 
 namespace Ralsanex.Protocol.Application.ModelServices
 {

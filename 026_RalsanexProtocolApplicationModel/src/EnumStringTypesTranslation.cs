@@ -14,13 +14,6 @@ namespace Ralsanex.Protocol.Application.ModelServices
         Count = 1
     }
 
-    public enum ErrorValueTypeToDisplay
-    {
-        Rate = 0,
-        Count = 1,
-        Second = 2
-    }
-
     /// <summary>
     /// Each format drops leading fields except YearMonthDay, which keeps the date and drops the
     /// time.

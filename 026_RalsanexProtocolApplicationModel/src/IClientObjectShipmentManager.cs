@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 	/// This ClientObjectShipmentManager should then be used for models whose number and/or locations will be variable in nature; for models having a static
 	/// number and location then consider using a regular ClientObjectShipmentManager.
 	/// </summary>
-    public interface IClientObjectShipmentManager : IObjectShipmentManager
+    public interface IClientObjectShipmentManager : IObjectShipmentManager, IInitializable
     {
         /// <summary>
         /// Used to give the ability to request a clone of the actual CSM instance, so that the latter could be affected to a particular additional retriever/pusher.

@@ -1,3 +1,4 @@
+using System;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;
 
 namespace Ralsanex.Protocol.Application.ModelServices
@@ -5,7 +6,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
     /// <summary>
     /// Receives a loaded database object to apply to a model.
     /// </summary>
-    public interface ILoadableModel
+    public interface ILoadableModel : IDisposable
     {
         void Load(IDbObject dbObject);
     }

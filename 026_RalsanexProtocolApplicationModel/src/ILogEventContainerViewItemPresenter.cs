@@ -9,4 +9,11 @@ namespace Ralsanex.Protocol.Application.ModelServices
     {
         T LogEventContainer { set;  }
     }
+
+    /// <summary>
+    /// Logger row presenter of any event; its text comes from a value translator.
+    /// </summary>
+    public interface ILogEventContainerViewItemPresenter : ILogEventContainerViewItemPresenter<ILogEventContainer>
+    {
+    }
 }

@@ -1,3 +1,4 @@
+using System;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;
 
 namespace Ralsanex.Protocol.Application.ModelServices
@@ -9,7 +10,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 	//
 	//**********************************************************************
 
-	public interface ISaveableModel
+	public interface ISaveableModel : IDisposable
 	{
 
 		// Methods

@@ -1,3 +1,4 @@
+using System;
 using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Kernos.UI.Framework.TextInput;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;

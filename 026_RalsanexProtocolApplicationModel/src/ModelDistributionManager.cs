@@ -60,6 +60,23 @@ namespace Ralsanex.Protocol.Application.ModelServices
             m_lock = new object();
         }
 
+        #region IDisposable Members
+
+        /// <summary>
+        /// A manager released while its models are still connected stops its distribution, so that
+        /// its account is closed: the distributor waits for every account to close before it shuts
+        /// down.
+        /// </summary>
+        public void Dispose()
+        {
+            if (m_distributionIsStarted && !m_distributionIsStopping)
+            {
+                StopDistribution();
+            }
+        }
+
+        #endregion
+
         #region IModelDistributionOrder Members
 
         void IModelDistributionOrder.Add(IDistributionDescription distributionDescription)

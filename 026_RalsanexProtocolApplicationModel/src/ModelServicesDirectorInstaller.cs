@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
             WorkContext.Container()
                        .Register(Component.For<IDbCandidateTestProcessor<IDbCandidateTestProcessorDependenciesProvider>>()
                                           .ImplementedBy<DbCandidateTestProcessor<IDbCandidateTestProcessorDependenciesProvider, ICtrlTestTemplateSetup>>()
-                                          .ServiceOverrides(ServiceOverride.ForKey<IModelOperationEngine>().Eq(InstrumentModelOperationManagerKey)));
+                                          .DependsOn(ServiceOverride.ForKey<IModelOperationEngine>().Eq(InstrumentModelOperationManagerKey)));
         }
     }
 }

@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
                                                         .ImplementedBy<ActionExecutionEngine>()
                                                         .Named(ClientDbManagerExecEngKey)
                                                             .DependsOn(Property.ForKey<string>().Eq(ClientDbManagerExecEngKey))
-                                                        .ServiceOverrides(ServiceOverride.ForKey<IActionExecutionEngineListener>()
+                                                        .DependsOn(ServiceOverride.ForKey<IActionExecutionEngineListener>()
                                                                             .Eq(ClientDbManagerExecEngListenerKey)));
 
             //MODEL DISTRIBUTORS: WORKER EXECENGINE
@@ -91,7 +91,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
                                                         .ImplementedBy<ActionExecutionEngine>()
                                                         .Named(ModelDistributorWorkerExecEngKey)
                                                             .DependsOn(Property.ForKey<string>().Eq(ModelDistributorWorkerExecEngKey))
-                                                        .ServiceOverrides(ServiceOverride.ForKey<IActionExecutionEngineListener>()
+                                                        .DependsOn(ServiceOverride.ForKey<IActionExecutionEngineListener>()
                                                                             .Eq(ModelDistributorWorkerExecEngListenerKey)));
 
             //MODEL DISTRIBUTORS: DELIVERY EXECENGINE
@@ -100,7 +100,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
                                                         .ImplementedBy<ActionExecutionEngine>()
                                                         .Named(ModelDistributorDeliveryExecEngKey)
                                                             .DependsOn(Property.ForKey<string>().Eq(ModelDistributorDeliveryExecEngKey))
-                                                        .ServiceOverrides(ServiceOverride.ForKey<IActionExecutionEngineListener>()
+                                                        .DependsOn(ServiceOverride.ForKey<IActionExecutionEngineListener>()
                                                                             .Eq(ModelDistributorDeliveryExecEngListenerKey)));
 
             //MODEL DISTRIBUTORS: WAREHOUSE CLOSE EXECENGINE
@@ -109,13 +109,13 @@ namespace Ralsanex.Protocol.Application.ModelServices
                                                         .ImplementedBy<ActionExecutionEngine>()
                                                         .Named(ModelDistributorWarehouseCloseExecEngKey)
                                                             .DependsOn(Property.ForKey<string>().Eq(ModelDistributorWarehouseCloseExecEngKey))
-                                                        .ServiceOverrides(ServiceOverride.ForKey<IActionExecutionEngineListener>()
+                                                        .DependsOn(ServiceOverride.ForKey<IActionExecutionEngineListener>()
                                                                             .Eq(ModelDistributorWarehouseCloseExecEngListenerKey)));
             
             //SERVICES
             WorkContext.Container().Register(Component.For<IClientDbManager, IClientObjectShipmentManager>()
                                                         .ImplementedBy<ClientDbManager>()
-                                                        .ServiceOverrides(ServiceOverride.ForKey<IActionExecutionEngine>().Eq(ClientDbManagerExecEngKey)));
+                                                        .DependsOn(ServiceOverride.ForKey<IActionExecutionEngine>().Eq(ClientDbManagerExecEngKey)));
 
             // One implementation is exposed under both interfaces, so under the singleton default
             // both resolve to the same instance.
@@ -126,7 +126,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
             // because renaming a parameter breaks the binding.
             WorkContext.Container().Register(
                 Component.For<IModelDistributor>().ImplementedBy<ModelDistributor>()
-                    .ServiceOverrides(ServiceOverride.ForKey("workerExecEngine").Eq(ModelDistributorWorkerExecEngKey),
+                    .DependsOn(ServiceOverride.ForKey("workerExecEngine").Eq(ModelDistributorWorkerExecEngKey),
                                       ServiceOverride.ForKey("modelDeliveryExecEngine").Eq(ModelDistributorDeliveryExecEngKey),
                                       ServiceOverride.ForKey("warehouseCloseExecEngine").Eq(ModelDistributorWarehouseCloseExecEngKey)));
 

@@ -15,7 +15,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
     /// Per-thread store of ordered objects: every public entry point except OnReceive must be
     /// called on the thread that constructed it, and one account is open between Open and Close.
     /// </summary>
-    internal sealed class ObjectWarehouse : MarshalByRefObject, IObjectWarehouseControl, IObjectShipmentReceiver
+    internal sealed class ObjectWarehouse : MarshalByRefObject, IObjectWarehouse, IObjectWarehouseControl, IObjectShipmentReceiver
     {
         private class CloseArgs : EventArgs
         {

@@ -6,18 +6,6 @@ using Ralsanex.Kernos.Framework.Core;
 namespace Ralsanex.Protocol.Application.ModelServices
 {
     /// <summary>
-    /// Represents the type of method to pass in the presenter operation API
-    /// </summary>
-    public delegate void PresenterOpHandler();
-
-    /// <summary>
-    /// Represents a strongly typed method, used to define the object model passed into the presenter operation API.
-    /// </summary>
-    /// <typeparam name="T">Type of the object model.</typeparam>
-    /// <param name="args">The object model passed to the presenter operation API.</param>
-    public delegate void PresenterOpHandler<T>(T args);
-
-    /// <summary>
     /// Base implementation of the IViewItemPresenter.
     /// </summary>
     /// <typeparam name="TViewItem">Type of the View Item associated with the Presenter.</typeparam>

@@ -15,8 +15,9 @@ namespace Ralsanex.Protocol.Application.ModelServices
 	public enum VirtualKeyboardType { FloatTextInputManager, IntegerTextInputManager, HexadecimalTextInputManager, BinaryTextInputManager }
 
 	/// <summary>
-	/// Relative or Absolute decides how log event times are shown.
+	/// Relative or Absolute decides how log event times are shown; RelativeToStart and
+	/// ElapsedTimeSinceSelectedDate are the names the logger and its rows give the relative mode.
 	/// </summary>
-	public enum TimeMode { Relative, Absolute }
+	public enum TimeMode { Relative, Absolute, RelativeToStart = Relative, ElapsedTimeSinceSelectedDate = Relative }
 
 }

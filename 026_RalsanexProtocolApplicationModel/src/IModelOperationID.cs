@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Application.ModelServices
+{
+    /// <summary>
+    /// Identifies one operation reserved through IModelOperationEngine.GetOperationId.
+    /// </summary>
+    public interface IModelOperationID
+    {
+    }
+}
