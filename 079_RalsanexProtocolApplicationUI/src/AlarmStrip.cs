@@ -186,7 +186,7 @@ namespace Ralsanex.Protocol.Application.UI
         /// <param name="e">The <see cref="System.Windows.Forms.PaintEventArgs"/> instance containing the event data.</param>
         public void DrawBackground(PaintEventArgs e)
         {
-            ExtendedGraphics egraphics = new ExtendedGraphics(e.Graphics);
+            GraphicsHelper2D egraphics = new GraphicsHelper2D(e.Graphics);
 
             // Draw background of strip as off.
             Brush pb;
@@ -235,11 +235,11 @@ namespace Ralsanex.Protocol.Application.UI
                     egraphics.FillHalfRoundRectangle(
                         hb,
                         0, 0,
-                        9, Height - 1, 7, AnchorPosition.Left);
+                        9, Height - 1, 7, RoundedEdgePosition.Left);
 
                     egraphics.DrawHalfRoundRectangle(historyPen,
                         0, 0,
-                        9, Height - 1, 7, AnchorPosition.Left);
+                        9, Height - 1, 7, RoundedEdgePosition.Left);
                 }
             }
 

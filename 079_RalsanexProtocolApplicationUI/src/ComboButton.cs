@@ -311,7 +311,7 @@ namespace Ralsanex.Protocol.Application.UI
 			// Draw outline and fill the rectangle(with four corners round)
 			//
 			e.Graphics.Clear(Parent.BackColor);
-			ExtendedGraphics xg = new ExtendedGraphics(e.Graphics);
+			GraphicsHelper2D xg = new GraphicsHelper2D(e.Graphics);
 			e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 			using (outlinePen)
 			using (fillBrush)

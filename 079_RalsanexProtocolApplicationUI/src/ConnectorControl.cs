@@ -71,7 +71,7 @@ namespace Ralsanex.Protocol.Application.UI
         [CoverageExcludeAttribute]
         private void DrawBox(PaintEventArgs e)
 		{
-			ExtendedGraphics	g = new ExtendedGraphics(e.Graphics);
+			GraphicsHelper2D	g = new GraphicsHelper2D(e.Graphics);
 			
 			e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 			using (Pen pen = new Pen(RalsanexColors.PanelBackColor))

@@ -395,7 +395,7 @@ namespace Ralsanex.Protocol.Application.UI
                         {
                             using (Pen selectionRectPen = new Pen(RalsanexColors.FocusBackColor))
                             {
-                                GraphicsPath scrollBarBorderPath = GraphicsHelper2D.GetRoundRectangle(new Rectangle(ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width, ClientRectangle.Height), 12, Corners.TL | Corners.TR | Corners.BL | Corners.BR);
+                                GraphicsPath scrollBarBorderPath = GraphicsHelper2D.GetRoundRectangle(new Rectangle(ClientRectangle.X, ClientRectangle.Y, ClientRectangle.Width, ClientRectangle.Height), 12, Corners.TopLeft | Corners.TopRight | Corners.BottomLeft | Corners.BottomRight);
 
                                 e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                                 e.Graphics.FillPath(selectionBrush, scrollBarBorderPath);
@@ -452,7 +452,7 @@ namespace Ralsanex.Protocol.Application.UI
                         // starting at (2, 2). This leaves room for the 2.5 px border and the
                         // selection halo.
                         Rectangle rectRoundedRectangle = new Rectangle(2, 2, ClientRectangle.Width - 4, ClientRectangle.Height - 4);
-                        GraphicsPath roundRectPath = GraphicsHelper2D.GetRoundRectangle(rectRoundedRectangle, 12, Corners.TL | Corners.TR | Corners.BL | Corners.BR);
+                        GraphicsPath roundRectPath = GraphicsHelper2D.GetRoundRectangle(rectRoundedRectangle, 12, Corners.TopLeft | Corners.TopRight | Corners.BottomLeft | Corners.BottomRight);
 
                         g.SmoothingMode = SmoothingMode.AntiAlias;
 
@@ -484,7 +484,7 @@ namespace Ralsanex.Protocol.Application.UI
                         // The header shares the body's left, top and width but is HeaderHeight
                         // tall. Only its top corners are rounded so it merges into the body below.
                         Rectangle rectRoundedRectangle = new Rectangle(2, 2, ClientRectangle.Width - 4, HeaderHeight);
-                        GraphicsPath roundRectPath = GraphicsHelper2D.GetRoundRectangle(rectRoundedRectangle, 12, Corners.TL | Corners.TR);
+                        GraphicsPath roundRectPath = GraphicsHelper2D.GetRoundRectangle(rectRoundedRectangle, 12, Corners.TopLeft | Corners.TopRight);
 
                         g.SmoothingMode = SmoothingMode.AntiAlias;
 

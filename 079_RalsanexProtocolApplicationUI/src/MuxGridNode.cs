@@ -165,7 +165,7 @@ namespace Ralsanex.Protocol.Application.UI
 			// Clearing to the parent's colour makes the corners outside the rounded shape match
 			// the surroundings, so the node must have a parent when it paints.
 			e.Graphics.Clear(Parent.BackColor);
-            ExtendedGraphics graphics = new ExtendedGraphics(e.Graphics);
+            GraphicsHelper2D graphics = new GraphicsHelper2D(e.Graphics);
            
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 

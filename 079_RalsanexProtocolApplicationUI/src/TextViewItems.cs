@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.Application.UI
 
     /// <summary>
     /// Shows alarm states through the label's colors and restores the colors captured at
-    /// construction for Normal.
+    /// construction for Unknown.
     /// </summary>
     internal class XLabelAlarmViewItem : IAlarmViewItem
     {
@@ -122,7 +122,7 @@ namespace Ralsanex.Protocol.Application.UI
 
             m_label = label;
             // The colors are captured once here, so later changes to the label's colors are not
-            // what Normal restores.
+            // what Unknown restores.
             m_originalBackColor = m_label.BackColor;
             m_originalForeColor = m_label.ForeColor;
         }
@@ -134,11 +134,11 @@ namespace Ralsanex.Protocol.Application.UI
             // A status not listed here leaves the colors unchanged.
             switch (alarmViewItemStatus)
             {
-                case AlarmViewItemStatus.Normal:
+                case AlarmViewItemStatus.Unknown:
                     m_label.BackColor = m_originalBackColor;
                     m_label.ForeColor = m_originalForeColor;
                     break;
-                case AlarmViewItemStatus.Pass:
+                case AlarmViewItemStatus.NoAlarm:
                     m_label.BackColor = System.Drawing.Color.FromArgb(0, 255, 0);
                     m_label.ForeColor = System.Drawing.Color.Black;
                     break;
@@ -146,7 +146,7 @@ namespace Ralsanex.Protocol.Application.UI
                     m_label.BackColor = System.Drawing.Color.Yellow;
                     m_label.ForeColor = System.Drawing.Color.Black;
                     break;
-                case AlarmViewItemStatus.Critical:
+                case AlarmViewItemStatus.Alarm:
                     m_label.BackColor = System.Drawing.Color.Red;
                     m_label.ForeColor = System.Drawing.Color.White;
                     break;

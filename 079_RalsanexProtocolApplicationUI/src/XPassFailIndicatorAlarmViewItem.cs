@@ -39,14 +39,14 @@ namespace Ralsanex.Protocol.Application.UI
         #region Implementation of IAlarmViewItem
 
         /// <summary>
-        /// Only NoCriticalAlarms, NoAlarms and Fail are valid here; Warning throws, and any other
+        /// Only Unknown, NoAlarm and Alarm are valid here; Warning throws, and any other
         /// value leaves the indicator unchanged.
         /// </summary>
         public void SetAlarmStatus(AlarmViewItemStatus alarmViewItemStatus)
         {
             switch(alarmViewItemStatus)
             {
-                case AlarmViewItemStatus.NoCriticalAlarms:
+                case AlarmViewItemStatus.Unknown:
                     {
                         // Colour and result are left as they were, so showing the indicator again
                         // needs a status that sets them.
@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.Application.UI
                     }
                     break;
 
-                case AlarmViewItemStatus.NoAlarms:
+                case AlarmViewItemStatus.NoAlarm:
                     {
                         // Colour and result are set before the indicator is shown, so it never
                         // appears with the previous state.
@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Application.UI
                     }
                     break;
 
-                case AlarmViewItemStatus.Fail:
+                case AlarmViewItemStatus.Alarm:
                     {
                         m_passFailControl.ForeColor = System.Drawing.Color.Red;
                         m_passFailControl.Result = false;

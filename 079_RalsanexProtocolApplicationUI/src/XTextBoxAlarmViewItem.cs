@@ -62,19 +62,19 @@ namespace Ralsanex.Protocol.Application.UI
 			switch( alarmViewItemStatus )
 			{
 				// A value not listed in the switch leaves the colours unchanged.
-				case AlarmViewItemStatus.NormalDataRateAndNoAlarmCondition:
+				case AlarmViewItemStatus.Unknown:
                     m_xtextBox.BackColor = m_originalBackColor;
                     m_xtextBox.ForeColor = m_originalForeColor;
 					break;
-				case AlarmViewItemStatus.ExceptionalDataRateAndNoAlarmCondition:
+				case AlarmViewItemStatus.NoAlarm:
                     m_xtextBox.BackColor = Color.FromArgb(0, 255, 0);
                     m_xtextBox.ForeColor = Color.Black;
 					break;
-				case AlarmViewItemStatus.FaultCondition:
+				case AlarmViewItemStatus.Warning:
                     m_xtextBox.BackColor = Color.Yellow;
                     m_xtextBox.ForeColor = Color.Black;
 					break;
-				case AlarmViewItemStatus.AlarmCondition:
+				case AlarmViewItemStatus.Alarm:
                     m_xtextBox.BackColor = Color.Red;
                     m_xtextBox.ForeColor = Color.White;
 					break;

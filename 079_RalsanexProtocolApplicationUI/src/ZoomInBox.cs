@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.Application.UI
                 bodyBrush = new System.Drawing.Drawing2D.LinearGradientBrush(bodyGradientStartPoint, bodyGradientEndPoint, Color.FromArgb(180, 206, 231), Color.FromArgb(241, 246, 250));
             }
 
-            ExtendedGraphics graphics = new ExtendedGraphics(e.Graphics);
+            GraphicsHelper2D graphics = new GraphicsHelper2D(e.Graphics);
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             // bodyBrush is created in all three branches above and is disposed by this using
             // block.
@@ -117,8 +117,8 @@ namespace Ralsanex.Protocol.Application.UI
             using (Brush textBrush = new SolidBrush(textColor))
             using (Pen borderPen = new Pen(RalsanexColors.PanelBackColor))
             {
-                graphics.FillHalfRoundRectangle(headerBrush, 0, 0, Width - 1, HeaderHeight, 7, AnchorPosition.Top);
-                graphics.FillHalfRoundRectangle(bodyBrush, 0, HeaderHeight, Width - 1, Height - 1 - HeaderHeight, 7, AnchorPosition.Bottom);
+                graphics.FillHalfRoundRectangle(headerBrush, 0, 0, Width - 1, HeaderHeight, 7, RoundedEdgePosition.Top);
+                graphics.FillHalfRoundRectangle(bodyBrush, 0, HeaderHeight, Width - 1, Height - 1 - HeaderHeight, 7, RoundedEdgePosition.Bottom);
                 graphics.DrawRoundRectangle(borderPen, 0, 0, Width - 1, Height - 1, 7);
                 // The icon is drawn HeaderHeight pixels from the right edge and 2 from the top; a
                 // width of 100 puts it at x = 78.

@@ -67,6 +67,14 @@ namespace Ralsanex.Kernos.Framework.Core
                     }
                 }
 
+                /// <summary>
+                /// The same check, typed by the caller.
+                /// </summary>
+                public static void ThrowIfParamNull<T>(T parameter, string parameterName) where T : class
+                {
+                    ThrowIfParamNull((object)parameter, parameterName);
+                }
+
                 public static void ThrowIfParamNotNull(object parameter, string parameterName)
                 {
                     if (parameter != null)

@@ -2,6 +2,8 @@ namespace Ralsanex.Kernos.Windows.Controls
 {
     public enum HistoryMode
     {
-        OnOff
+        OnOff,
+        Fixed,
+        DualMode
     }
 }

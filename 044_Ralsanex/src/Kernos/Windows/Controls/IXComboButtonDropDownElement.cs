@@ -7,7 +7,7 @@ namespace Ralsanex.Kernos.Windows.Controls
     /// </summary>
     public interface IXComboButtonDropDownElement
     {
-        string Text { get; }
+        string Text { get; set; }
 
         Font Font { get; }
 

@@ -110,6 +110,11 @@ namespace Ralsanex.Kernos.Windows.Controls
         /// <param name="selectionPainter">the SelectionPainter</param>
         /// <param name="keyListener">the KeyListener</param>
         /// <param name="navigableContainer">the NavigableContainer</param>
+        public NavigableControl(Control control, IEditableControl editableControl, ISelectionPainter selectionPainter)
+            : this(control, editableControl, selectionPainter, null, null)
+        {
+        }
+
         public NavigableControl(Control control, IEditableControl editableControl, ISelectionPainter selectionPainter, IKeyListener keyListener, INavigableContainer navigableContainer)
             : this(control, NavigationStopCriteria.UseTabStop, editableControl, selectionPainter, keyListener, navigableContainer, null)
         {

@@ -16,7 +16,15 @@ namespace Ralsanex.Kernos.Windows.Controls
     public class XButton : Button, IAvsControl, IAvsBlockingControl
     {
         private bool m_pushedDown;
+        private bool m_hover;
         private RadioButtonKeypadManager m_buttonKeypadManager;
+        private DrawingMode m_buttonDrawingMode = DrawingMode.Standard;
+        private Image m_normalButtonImage;
+        private Image m_hoverButtonImage;
+        private Image m_pressedButtonImage;
+        private ColorMorphingAnimation m_clickAnimation;
+        private bool m_animating;
+        private Color m_animationBackColor;
 
         /// <summary>
         /// Name under which automation registers the button.
@@ -59,6 +67,50 @@ namespace Ralsanex.Kernos.Windows.Controls
         public Margins ImageMargins { get; set; }
 
         public Margins TextMargins { get; set; }
+
+        /// <summary>
+        /// With AnimationOnClick, a click turns the background to AnimationColor and fades it back
+        /// to BackColor in NumberOfAnimationFrames steps of AnimationFrameDuration milliseconds.
+        /// </summary>
+        public bool AnimationOnClick { get; set; }
+
+        public Color AnimationColor { get; set; }
+
+        public int AnimationFrameDuration { get; set; }
+
+        public int NumberOfAnimationFrames { get; set; }
+
+        /// <summary>
+        /// Standard draws the raised or sunken background; Custom draws NormalButtonImage,
+        /// HoverButtonImage or PressedButtonImage as the background instead.
+        /// </summary>
+        [DefaultValue(DrawingMode.Standard)]
+        public DrawingMode ButtonDrawingMode
+        {
+            get { return m_buttonDrawingMode; }
+            set { m_buttonDrawingMode = value; Invalidate(); }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Image NormalButtonImage
+        {
+            get { return m_normalButtonImage; }
+            set { m_normalButtonImage = value; Invalidate(); }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Image HoverButtonImage
+        {
+            get { return m_hoverButtonImage; }
+            set { m_hoverButtonImage = value; Invalidate(); }
+        }
+
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Image PressedButtonImage
+        {
+            get { return m_pressedButtonImage; }
+            set { m_pressedButtonImage = value; Invalidate(); }
+        }
 
         public void Release()
         {
@@ -103,8 +155,42 @@ namespace Ralsanex.Kernos.Windows.Controls
 
         protected override void OnMouseLeave(EventArgs e)
         {
+            m_hover = false;
             SetPushedDown(false);
             base.OnMouseLeave(e);
+        }
+
+        protected override void OnMouseEnter(EventArgs e)
+        {
+            m_hover = true;
+            Invalidate();
+            base.OnMouseEnter(e);
+        }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (AnimationOnClick && NumberOfAnimationFrames > 0)
+            {
+                if (m_clickAnimation == null)
+                {
+                    m_clickAnimation = new ColorMorphingAnimation();
+                    m_clickAnimation.ProcessFrame += OnClickAnimationFrame;
+                }
+                m_clickAnimation.NumberOfFrames = NumberOfAnimationFrames;
+                m_clickAnimation.AnimationInterval = Math.Max(1, AnimationFrameDuration);
+                m_clickAnimation.StartColor = AnimationColor;
+                m_clickAnimation.EndColor = BackColor;
+                m_clickAnimation.Animate();
+            }
+            base.OnClick(e);
+        }
+
+        private void OnClickAnimationFrame(object sender, ColorMorphingAnimationEventArgs e)
+        {
+            // The last frame reaches BackColor, which ends the animated background.
+            m_animationBackColor = e.Color;
+            m_animating = e.Color.ToArgb() != Color.FromArgb(BackColor.R, BackColor.G, BackColor.B).ToArgb();
+            Invalidate();
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -136,7 +222,12 @@ namespace Ralsanex.Kernos.Windows.Controls
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            if (m_pushedDown)
+            Image skin = m_pushedDown ? m_pressedButtonImage : m_hover ? m_hoverButtonImage : m_normalButtonImage;
+            if (m_buttonDrawingMode == DrawingMode.Custom && (skin ?? m_normalButtonImage) != null)
+            {
+                e.Graphics.DrawImage(skin ?? m_normalButtonImage, ClientRectangle);
+            }
+            else if (m_pushedDown)
             {
                 DrawDownButton(e.Graphics);
             }
@@ -153,7 +244,7 @@ namespace Ralsanex.Kernos.Windows.Controls
 
         protected virtual void DrawUpButton(Graphics g)
         {
-            using (Brush brush = new SolidBrush(BackColor))
+            using (Brush brush = new SolidBrush(m_animating ? m_animationBackColor : BackColor))
             {
                 g.FillRectangle(brush, ClientRectangle);
             }
@@ -251,6 +342,11 @@ namespace Ralsanex.Kernos.Windows.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && m_clickAnimation != null)
+            {
+                m_clickAnimation.ProcessFrame -= OnClickAnimationFrame;
+                m_clickAnimation = null;
+            }
             if (disposing && m_buttonKeypadManager != null)
             {
                 m_buttonKeypadManager.Dispose();

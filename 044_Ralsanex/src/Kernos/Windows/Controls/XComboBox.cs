@@ -31,6 +31,11 @@ namespace Ralsanex.Kernos.Windows.Controls
             }
         }
 
+        /// <summary>
+        /// Name under which automation registers the combo box.
+        /// </summary>
+        public string AvsRegistrationName { get; set; }
+
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IAvsControlID ControlID
         {

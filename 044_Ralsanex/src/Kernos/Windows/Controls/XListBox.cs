@@ -42,6 +42,50 @@ namespace Ralsanex.Kernos.Windows.Controls
             set { m_avsBlockingControl.WaitForUpdateTimeout = value; }
         }
 
+        /// <summary>
+        /// Raised when the user changes the selection with the mouse or the keys; a selection
+        /// set by code does not raise it.
+        /// </summary>
+        public event System.EventHandler SelectionChangeCommitted;
+
+        private int m_indexBeforeUserAction = -1;
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            m_indexBeforeUserAction = SelectedIndex;
+            base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            CommitUserSelection();
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            m_indexBeforeUserAction = SelectedIndex;
+            base.OnKeyDown(e);
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            base.OnKeyUp(e);
+            CommitUserSelection();
+        }
+
+        private void CommitUserSelection()
+        {
+            if (SelectedIndex != m_indexBeforeUserAction)
+            {
+                m_indexBeforeUserAction = SelectedIndex;
+                if (SelectionChangeCommitted != null)
+                {
+                    SelectionChangeCommitted(this, System.EventArgs.Empty);
+                }
+            }
+        }
+
         public void Release()
         {
             m_avsBlockingControl.Release();

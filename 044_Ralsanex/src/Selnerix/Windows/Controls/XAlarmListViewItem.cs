@@ -5,7 +5,8 @@ using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
 using System.Drawing.Printing;
 
-namespace Ralsanex.Selnerix.Windows.Controls
+// Declared under the Kernos name of Windows.Controls, the one the tree names it by (this half is one namespace with it).
+namespace Ralsanex.Kernos.Windows.Controls
 {
     /// <summary>
     /// A list entry that can be placed at design time. Its sub-items are kept in step by

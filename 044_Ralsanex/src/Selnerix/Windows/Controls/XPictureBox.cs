@@ -3,7 +3,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-namespace Ralsanex.Selnerix.Windows.Controls
+// Declared under the Kernos name of Windows.Controls, the one the tree names it by (this half is one namespace with it).
+namespace Ralsanex.Kernos.Windows.Controls
 {
     /// <summary>
     /// PictureBox whose image and background image scale with the control.

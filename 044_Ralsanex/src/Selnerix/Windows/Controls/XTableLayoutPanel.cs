@@ -6,7 +6,8 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-namespace Ralsanex.Selnerix.Windows.Controls
+// Declared under the Kernos name of Windows.Controls, the one the tree names it by (this half is one namespace with it).
+namespace Ralsanex.Kernos.Windows.Controls
 {
     /// <summary>
     /// Table layout panel that draws its cell borders in BorderColor and passes arrow keys to a

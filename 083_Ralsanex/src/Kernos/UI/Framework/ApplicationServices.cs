@@ -9,6 +9,7 @@ namespace Ralsanex.Kernos.UI.Framework
         public const string MainFormHookService = "Kernos.MainFormHookService";
         public const string TitleBarService = "Kernos.TitleBarService";
         public const string SideBarService = "Kernos.SideBarService";
+        public const string StartButtonService = "Kernos.StartButtonService";
         public const string MenuBuilderService = "Kernos.MenuBuilderService";
         public const string MenuItemService = "Kernos.MenuItemService";
         public const string MenuBrowserService = "Kernos.MenuBrowserService";

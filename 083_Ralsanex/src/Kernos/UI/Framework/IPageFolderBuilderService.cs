@@ -7,6 +7,9 @@ namespace Ralsanex.Kernos.UI.Framework
     public interface IPageFolderBuilderService
     {
         string Text { get; set; }
+        System.Drawing.ContentAlignment TextAlign { get; set; }
         PageFolderItemID Add(string name, string text, Ralsanex.Kernos.Framework.Core.Action action);
+        PageFolderItemID Insert(string name, int index, string text, Ralsanex.Kernos.Framework.Core.Action action);
+        void Remove(PageFolderItemID id);
     }
 }

@@ -7,5 +7,11 @@ namespace Ralsanex.Kernos.UI.Framework
     public interface IPageFolderItemService
     {
         int SelectedIndex { get; set; }
+        bool Contains(PageFolderItemID id);
+        IActionExecutingPageFolderItem GetPageFolderItem(PageFolderItemID id);
+        /// <summary>
+        /// The items in their order in the page folder.
+        /// </summary>
+        System.Collections.Generic.List<PageFolderItemID> GetPageFolderItems();
     }
 }

@@ -10,5 +10,7 @@ namespace Ralsanex.Kernos.UI.Framework
     {
         ToolBarItemID Add(string name, string text, GridPosition position, Image normalImage, Image pressedImage,
                           Image disabledImage, Image hoverImage, Ralsanex.Kernos.Framework.Core.Action action);
+        ToolBarItemID Add(string name, string text, GridPosition position, Image image, Ralsanex.Kernos.Framework.Core.Action action);
+        void Remove(ToolBarItemID id);
     }
 }

@@ -8,6 +8,7 @@ namespace Ralsanex.Kernos.UI.Framework
     /// </summary>
     public interface IView
     {
+        ViewID ViewID { get; }
         void OnCreateView(ViewID ID, object tag);
         void DestroyView();
         void ShowView(IViewInfo displayInfo);

@@ -6,5 +6,6 @@ namespace Ralsanex.Kernos.UI.Framework
     public interface IViewActivationService
     {
         void LoadView(ViewID viewID);
+        bool IsViewLoaded(ViewID viewID);
     }
 }

@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
 namespace Ralsanex.Kernos.UI.Framework
 {
@@ -11,6 +11,9 @@ namespace Ralsanex.Kernos.UI.Framework
         void LoadView(ViewID viewID);
         void RemoveView(ViewID viewID);
         IView GetLoadedView(ViewID viewID);
-        ICollection<IView> Views { get; }
+        ReadOnlyCollection<object> Views { get; }
+        void AddViewID(ViewID viewID);
+        bool IsViewActivated(ViewID viewID);
+        void ApplyViewInfo(ViewID viewID, IViewInfo viewInfo);
     }
 }

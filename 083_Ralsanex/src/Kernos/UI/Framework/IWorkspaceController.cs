@@ -10,6 +10,11 @@ namespace Ralsanex.Kernos.UI.Framework
     {
         ViewID WorkspaceID { get; }
         IList<ViewID> RegisteredViews { get; }
+        IList<ViewID> GetRegisteredViews();
+        /// <summary>
+        /// The view last loaded in the workspace, or the one to show first.
+        /// </summary>
+        ViewID SelectedView { get; set; }
         void AddView(IViewBuilder viewBuilder, IViewInfo viewInfo);
         bool Contains(ViewID viewID);
         IViewBuilder GetViewBuilder(ViewID viewID);

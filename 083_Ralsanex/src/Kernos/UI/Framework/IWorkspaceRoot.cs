@@ -12,5 +12,6 @@ namespace Ralsanex.Kernos.UI.Framework
         IViewRegistrationService ViewRegistration { get; }
         IZoneActivationManager ZoneActivationManager { get; }
         IWorkspaceController Controller { get; }
+        IViewActivationService ViewActivation { get; }
     }
 }

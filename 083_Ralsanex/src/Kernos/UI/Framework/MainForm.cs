@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Ralsanex.Kernos.Framework.Core;
@@ -10,10 +11,12 @@ namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
     /// The application's main window, laid out from its configuration: the primary application
-    /// workspace, a side bar on the right with the menu bar, tool bar, page folder and information button, an
+    /// workspace, a side bar on the right with the menu bar, tool bar, page folder, start button, the controls
+    /// the application adds and the information button, an
     /// optional title in the side bar, and a status strip. It offers these to the application as
     /// work-context services (title bar, side bar, menu, tool bar, page folder, status strip, application
-    /// buttons, window-procedure hook) and shows the primary workspace when it loads.
+    /// buttons, window-procedure hook, and the start button while it is enabled) and shows the primary
+    /// workspace when it loads.
     /// </summary>
     public class MainForm : Form, ITitleBarService, IMainFormHookService, ISideBarService, IMenuBuilderService, IMenuBrowserService,
                             IMenuItemService, IToolBarItemService, IToolBarBuilderService, IToolBarLayoutConfigurationService,
@@ -27,6 +30,7 @@ namespace Ralsanex.Kernos.UI.Framework
         private readonly Dictionary<MenuItemID, MenuBarItem> m_menuItems = new Dictionary<MenuItemID, MenuBarItem>();
         private readonly Dictionary<ToolBarItemID, ToolBarItem> m_toolBarItems = new Dictionary<ToolBarItemID, ToolBarItem>();
         private readonly List<PageFolderItem> m_pageFolderItems = new List<PageFolderItem>();
+        private readonly Dictionary<Control, SidebarControlAttributes> m_sideBarControls = new Dictionary<Control, SidebarControlAttributes>();
         private readonly string[] m_serviceNames =
         {
             ApplicationServices.TitleBarService, ApplicationServices.MainFormHookService, ApplicationServices.SideBarService,
@@ -38,6 +42,8 @@ namespace Ralsanex.Kernos.UI.Framework
 
         private Panel m_applicationWorkspaceAreaPanel;
         private Controls.NavigableSidePanel m_sidePanel;
+        private Panel m_sideBarContent;
+        private StartButton m_startButton;
         private Label m_titleLabel;
         private FlowLayoutPanel m_menuBar;
         private Panel m_toolBar;
@@ -125,16 +131,23 @@ namespace Ralsanex.Kernos.UI.Framework
             m_informationButton.Visible = false;
             m_informationButton.Click += new EventHandler(OnInformationButtonClick);
 
+            // The side bar's items stand in this panel, whose origin is just below the title; the
+            // information button is drawn over its bottom.
+            m_sideBarContent = new Panel();
+            m_sideBarContent.Name = "m_sideBarContent";
+            m_sideBarContent.Controls.Add(m_toolBar);
+            m_sideBarContent.Controls.Add(m_pageFolder);
+            m_sideBarContent.Controls.Add(m_menuBar);
+
             m_sidePanel = new Controls.NavigableSidePanel();
             m_sidePanel.Name = "m_sidePanel";
             m_sidePanel.Dock = DockStyle.Right;
             m_sidePanel.Width = SideBarWidth;
             m_sidePanel.ZoneNavigationEnabled = false;
             m_sidePanel.Controls.Add(m_informationButton);
-            m_sidePanel.Controls.Add(m_toolBar);
-            m_sidePanel.Controls.Add(m_pageFolder);
-            m_sidePanel.Controls.Add(m_menuBar);
+            m_sidePanel.Controls.Add(m_sideBarContent);
             m_sidePanel.Controls.Add(m_titleLabel);
+            m_sidePanel.Layout += new LayoutEventHandler(OnSidePanelLayout);
 
             m_statusStrip = new XStatusStrip();
             m_statusStrip.Name = "m_statusStrip";
@@ -151,6 +164,12 @@ namespace Ralsanex.Kernos.UI.Framework
             Name = "MainForm";
             StartPosition = FormStartPosition.CenterScreen;
             ResumeLayout(false);
+        }
+
+        private void OnSidePanelLayout(object sender, LayoutEventArgs e)
+        {
+            int top = m_titleLabel.Visible ? m_titleLabel.Height : 0;
+            m_sideBarContent.SetBounds(0, top, m_sidePanel.ClientSize.Width, Math.Max(0, m_sidePanel.ClientSize.Height - top));
         }
 
         private void ApplyConfiguration(IMainFormConfiguration configuration)
@@ -298,21 +317,114 @@ namespace Ralsanex.Kernos.UI.Framework
 
         public void EnableMenuBar(int top, int height)
         {
-            m_menuBar.SetBounds(0, top + (m_titleLabel.Visible ? m_titleLabel.Height : 0), SideBarWidth, height);
+            m_menuBar.SetBounds(0, top, SideBarWidth, height);
             m_menuBar.Visible = true;
         }
 
         public void EnableToolBar(int leftMargin, int rightMargin, int top, int height)
         {
             m_toolBarLeftMargin = leftMargin;
-            m_toolBar.SetBounds(0, top + (m_titleLabel.Visible ? m_titleLabel.Height : 0), SideBarWidth - rightMargin, height);
+            m_toolBar.SetBounds(0, top, SideBarWidth - rightMargin, height);
             m_toolBar.Visible = true;
         }
 
         public void EnablePageFolder(int top, int height)
         {
-            m_pageFolder.SetBounds(0, top + (m_titleLabel.Visible ? m_titleLabel.Height : 0), SideBarWidth, height);
+            m_pageFolder.SetBounds(0, top, SideBarWidth, height);
             m_pageFolder.Visible = true;
+        }
+
+        public void DisablePageFolder()
+        {
+            m_pageFolder.Visible = false;
+        }
+
+        /// <summary>
+        /// Shows the start button at the top given, as wide as the side bar, and offers it as the
+        /// start button service until DisableStartButton; enabling it again replaces it.
+        /// </summary>
+        public void EnableStartButton(int top, StartButtonSize size, StartButtonStyle style, StartButtonTransitionMode transitionMode)
+        {
+            DisableStartButton();
+            m_startButton = new StartButton(size, style, transitionMode);
+            m_startButton.Name = "m_startButton";
+            m_startButton.SetBounds(0, top, SideBarWidth, size == StartButtonSize.Large ? 64 : 40);
+            m_sideBarContent.Controls.Add(m_startButton);
+            m_startButton.BringToFront();
+            m_workContext.Services.RegisterService(m_startButton, typeof(IStartButtonService), ApplicationServices.StartButtonService);
+        }
+
+        public void DisableStartButton()
+        {
+            if (m_startButton != null)
+            {
+                m_workContext.Services.UnregisterService(ApplicationServices.StartButtonService);
+                m_sideBarContent.Controls.Remove(m_startButton);
+                m_startButton.Dispose();
+                m_startButton = null;
+            }
+        }
+
+        bool ISideBarService.Enabled
+        {
+            get { return m_sidePanel.Enabled; }
+            set { m_sidePanel.Enabled = value; }
+        }
+
+        Size ISideBarService.Size
+        {
+            get { return new Size(m_sidePanel.Width, m_sideBarContent.Height); }
+        }
+
+        public SidebarControlAttributes MenuBarAttributes
+        {
+            get { return new SidebarControlAttributes(m_menuBar); }
+        }
+
+        public SidebarControlAttributes ToolBarAttributes
+        {
+            get { return new SidebarControlAttributes(m_toolBar); }
+        }
+
+        public SidebarControlAttributes PageFolderAttributes
+        {
+            get { return new SidebarControlAttributes(m_pageFolder); }
+        }
+
+        public SidebarControlAttributes StartButtonAttributes
+        {
+            get { return m_startButton == null ? null : new SidebarControlAttributes(m_startButton); }
+        }
+
+        public IDictionary<Control, SidebarControlAttributes> ControlAttributes
+        {
+            get { return new ReadOnlyDictionary<Control, SidebarControlAttributes>(m_sideBarControls); }
+        }
+
+        /// <summary>
+        /// Places an application's control in the side bar at the bounds given.
+        /// </summary>
+        void ISideBarService.Add(Control control, Rectangle bounds)
+        {
+            Guard.ThrowIfParamNull(control, "control");
+            Guard.ThrowIfTrue(m_sideBarControls.ContainsKey(control), new ArgumentException("The control is already in the side bar.", "control"));
+            control.Bounds = bounds;
+            m_sideBarContent.Controls.Add(control);
+            control.BringToFront();
+            m_sideBarControls.Add(control, new SidebarControlAttributes(control));
+        }
+
+        void ISideBarService.Remove(Control control)
+        {
+            if (control != null && m_sideBarControls.Remove(control))
+            {
+                m_sideBarContent.Controls.Remove(control);
+            }
+        }
+
+        bool ISideBarService.Contains(Control control)
+        {
+            return control != null && m_sideBarControls.ContainsKey(control);
         }
 
         /// <summary>
@@ -444,15 +556,81 @@ namespace Ralsanex.Kernos.UI.Framework
         /// </summary>
         PageFolderItemID IPageFolderBuilderService.Add(string name, string text, Ralsanex.Kernos.Framework.Core.Action action)
         {
+            return ((IPageFolderBuilderService)this).Insert(name, m_pageFolderItems.Count, text, action);
+        }
+
+        ContentAlignment IPageFolderBuilderService.TextAlign
+        {
+            get { return m_pageFolderTitle.TextAlign; }
+            set { m_pageFolderTitle.TextAlign = value; }
+        }
+
+        /// <summary>
+        /// Inserts an item at the index of the page folder; the chosen item stays chosen.
+        /// </summary>
+        PageFolderItemID IPageFolderBuilderService.Insert(string name, int index, string text, Ralsanex.Kernos.Framework.Core.Action action)
+        {
             Guard.ThrowIfParamNull(name, "name");
             Guard.ThrowIfParamNull(action, "action");
-            PageFolderItem item = new PageFolderItem(this, m_pageFolderItems.Count, action);
+            PageFolderItemID id = new PageFolderItemID(name);
+            Guard.ThrowIfTrue(FindPageFolderItem(id) != null, new ArgumentException("A page folder item with this name was already added.", "name"));
+            Guard.ThrowIfTrue(index < 0 || index > m_pageFolderItems.Count, new ArgumentOutOfRangeException("index"));
+            PageFolderItem item = new PageFolderItem(this, id, action);
             item.Text = text;
             item.Width = SideBarWidth - 8;
             item.Height = 40;
-            m_pageFolderItems.Add(item);
+            m_pageFolderItems.Insert(index, item);
             m_pageFolder.Controls.Add(item);
-            return new PageFolderItemID(name);
+            // The title stays first.
+            m_pageFolder.Controls.SetChildIndex(item, index + 1);
+            if (m_pageFolderSelectedIndex >= index)
+            {
+                m_pageFolderSelectedIndex++;
+            }
+            return id;
+        }
+
+        void IPageFolderBuilderService.Remove(PageFolderItemID id)
+        {
+            PageFolderItem item = FindPageFolderItem(id);
+            if (item == null)
+            {
+                return;
+            }
+            int index = m_pageFolderItems.IndexOf(item);
+            m_pageFolderItems.RemoveAt(index);
+            m_pageFolder.Controls.Remove(item);
+            item.Dispose();
+            if (m_pageFolderSelectedIndex == index)
+            {
+                m_pageFolderSelectedIndex = -1;
+            }
+            else if (m_pageFolderSelectedIndex > index)
+            {
+                m_pageFolderSelectedIndex--;
+            }
+        }
+
+        bool IPageFolderItemService.Contains(PageFolderItemID id)
+        {
+            return FindPageFolderItem(id) != null;
+        }
+
+        IActionExecutingPageFolderItem IPageFolderItemService.GetPageFolderItem(PageFolderItemID id)
+        {
+            PageFolderItem item = FindPageFolderItem(id);
+            Guard.ThrowIfTrue(item == null, new ArgumentException("No page folder item with this ID.", "id"));
+            return item;
+        }
+
+        List<PageFolderItemID> IPageFolderItemService.GetPageFolderItems()
+        {
+            return m_pageFolderItems.ConvertAll(delegate(PageFolderItem item) { return item.ID; });
+        }
+
+        private PageFolderItem FindPageFolderItem(PageFolderItemID id)
+        {
+            return id == null ? null : m_pageFolderItems.Find(delegate(PageFolderItem item) { return item.ID == id; });
         }
 
         /// <summary>
@@ -473,8 +651,9 @@ namespace Ralsanex.Kernos.UI.Framework
                 for (int i = 0; i < m_pageFolderItems.Count; i++)
                 {
                     m_pageFolderItems[i].Font = new Font(m_pageFolderItems[i].Font, i == value ? FontStyle.Bold : FontStyle.Regular);
+                    m_pageFolderItems[i].Selected = i == value;
                 }
-                if (value >= 0)
+                if (value >= 0 && m_pageFolderItems[value].Action != null)
                 {
                     m_pageFolderItems[value].Action.Execute();
                 }
@@ -496,10 +675,6 @@ namespace Ralsanex.Kernos.UI.Framework
             return m_toolBarItems[id];
         }
 
-        /// <summary>
-        /// Places the item's button at its grid cell: row and column count in cells of
-        /// GridCellSize, and the item spans its number of rows and columns.
-        /// </summary>
         public ToolBarItemID Add(string name, string text, GridPosition position, Image normalImage, Image pressedImage,
                                  Image disabledImage, Image hoverImage, Ralsanex.Kernos.Framework.Core.Action action)
         {
@@ -507,13 +682,55 @@ namespace Ralsanex.Kernos.UI.Framework
             Guard.ThrowIfParamNull(position, "position");
             ToolBarItemID id = new ToolBarItemID(name);
             Guard.ThrowIfTrue(m_toolBarItems.ContainsKey(id), new ArgumentException("A tool bar item with this name was already added.", "name"));
-            ToolBarItem item = new ToolBarItem(id, action, normalImage, pressedImage, disabledImage, hoverImage);
+            ToolBarItem item = new ToolBarItem(this, id, action, normalImage, pressedImage, disabledImage, hoverImage);
             item.Text = text;
-            item.SetBounds(m_toolBarLeftMargin + position.Column * m_gridCellSize.Width, position.Row * m_gridCellSize.Height,
-                           position.NumberOfColumns * m_gridCellSize.Width, position.NumberOfRows * m_gridCellSize.Height);
+            item.Row = position.Row;
+            item.Column = position.Column;
+            item.NumberOfRows = position.NumberOfRows;
+            item.NumberOfColumns = position.NumberOfColumns;
             m_toolBarItems.Add(id, item);
             m_toolBar.Controls.Add(item);
             return id;
+        }
+
+        public ToolBarItemID Add(string name, string text, GridPosition position, Image image, Ralsanex.Kernos.Framework.Core.Action action)
+        {
+            return Add(name, text, position, image, null, null, null, action);
+        }
+
+        public void Remove(ToolBarItemID id)
+        {
+            ToolBarItem item;
+            if (id != null && m_toolBarItems.TryGetValue(id, out item))
+            {
+                m_toolBarItems.Remove(id);
+                m_toolBar.Controls.Remove(item);
+                item.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Places the item's button at its grid cell: row and column count in cells of
+        /// GridCellSize, and the item spans its number of rows and columns.
+        /// </summary>
+        private void PlaceToolBarItem(ToolBarItem item)
+        {
+            item.SetBounds(m_toolBarLeftMargin + item.Column * m_gridCellSize.Width, item.Row * m_gridCellSize.Height,
+                           item.NumberOfColumns * m_gridCellSize.Width, item.NumberOfRows * m_gridCellSize.Height);
+        }
+
+        /// <summary>
+        /// A tool bar item in radio button mode is the only checked one among them.
+        /// </summary>
+        private void CheckRadioToolBarItem(ToolBarItem checkedItem)
+        {
+            foreach (ToolBarItem item in m_toolBarItems.Values)
+            {
+                if (item != checkedItem && item.RadioButtonMode)
+                {
+                    item.Checked = false;
+                }
+            }
         }
 
         public Size GridCellSize
@@ -565,6 +782,7 @@ namespace Ralsanex.Kernos.UI.Framework
                 {
                     m_workContext.Services.UnregisterService(name);
                 }
+                DisableStartButton();
             }
             base.Dispose(disposing);
         }
@@ -620,53 +838,143 @@ namespace Ralsanex.Kernos.UI.Framework
         }
 
         /// <summary>
-        /// An item of the page folder: clicking it chooses it.
+        /// An item of the page folder: clicking it chooses it. Its back colour is the selected
+        /// colour while chosen and the first hover colour under the mouse, when those are set.
         /// </summary>
-        private sealed class PageFolderItem : Button
+        private sealed class PageFolderItem : Button, IActionExecutingPageFolderItem
         {
-            private readonly IPageFolderItemService m_pageFolder;
-            private readonly int m_index;
+            private readonly MainForm m_owner;
+            private readonly PageFolderItemID m_id;
+            private Color m_backColor = Color.Empty;
+            private Color m_hoverBackColor1 = Color.Empty;
+            private Color m_hoverBackColor2 = Color.Empty;
+            private Color m_selectedBackColor = Color.Empty;
+            private bool m_selected;
+            private bool m_hover;
 
-            public PageFolderItem(IPageFolderItemService pageFolder, int index, Ralsanex.Kernos.Framework.Core.Action action)
+            public PageFolderItem(MainForm owner, PageFolderItemID id, Ralsanex.Kernos.Framework.Core.Action action)
             {
-                m_pageFolder = pageFolder;
-                m_index = index;
+                m_owner = owner;
+                m_id = id;
                 Action = action;
             }
 
-            public Ralsanex.Kernos.Framework.Core.Action Action { get; private set; }
+            public PageFolderItemID ID
+            {
+                get { return m_id; }
+            }
+
+            public Ralsanex.Kernos.Framework.Core.Action Action { get; set; }
+
+            public bool Selected
+            {
+                get { return m_selected; }
+                set { m_selected = value; UpdateBackColor(); }
+            }
+
+            Color IActionExecutingPageFolderItem.BackColor
+            {
+                get { return m_backColor; }
+                set { m_backColor = value; UpdateBackColor(); }
+            }
+
+            public Color HoverBackColor1
+            {
+                get { return m_hoverBackColor1; }
+                set { m_hoverBackColor1 = value; UpdateBackColor(); }
+            }
+
+            public Color HoverBackColor2
+            {
+                get { return m_hoverBackColor2; }
+                set { m_hoverBackColor2 = value; }
+            }
+
+            public Color SelectedBackColor
+            {
+                get { return m_selectedBackColor; }
+                set { m_selectedBackColor = value; UpdateBackColor(); }
+            }
+
+            private void UpdateBackColor()
+            {
+                if (m_backColor.IsEmpty && m_hoverBackColor1.IsEmpty && m_selectedBackColor.IsEmpty)
+                {
+                    // No colour set through the page folder: the item keeps the side bar's.
+                    return;
+                }
+                if (m_selected && !m_selectedBackColor.IsEmpty)
+                {
+                    BackColor = m_selectedBackColor;
+                }
+                else if (m_hover && !m_hoverBackColor1.IsEmpty)
+                {
+                    BackColor = m_hoverBackColor1;
+                }
+                else
+                {
+                    BackColor = m_backColor;
+                }
+            }
+
+            protected override void OnMouseEnter(EventArgs e)
+            {
+                m_hover = true;
+                UpdateBackColor();
+                base.OnMouseEnter(e);
+            }
+
+            protected override void OnMouseLeave(EventArgs e)
+            {
+                m_hover = false;
+                UpdateBackColor();
+                base.OnMouseLeave(e);
+            }
 
             protected override void OnClick(EventArgs e)
             {
                 base.OnClick(e);
-                m_pageFolder.SelectedIndex = m_index;
+                ((IPageFolderItemService)m_owner).SelectedIndex = m_owner.m_pageFolderItems.IndexOf(this);
             }
         }
 
         /// <summary>
-        /// A tool bar button that runs its action when clicked, drawn with the image of its state
-        /// (normal, hover, pressed, disabled).
+        /// A tool bar button at its grid cell that runs its action when clicked, drawn with the
+        /// image of its state (normal, hover, pressed or checked, disabled).
         /// </summary>
         private sealed class ToolBarItem : Button, IActionExecutingToolBarItem
         {
+            private readonly MainForm m_owner;
             private readonly ToolBarItemID m_id;
-            private readonly Image m_normalImage;
-            private readonly Image m_pressedImage;
-            private readonly Image m_disabledImage;
-            private readonly Image m_hoverImage;
+            private Image m_normalImage;
+            private Image m_pressedImage;
+            private Image m_disabledImage;
+            private Image m_hoverImage;
             private Ralsanex.Kernos.UI.Framework.Controls.ImageAndTextRelation m_imageTextRelation;
+            private int m_row;
+            private int m_column;
+            private int m_numberOfRows = 1;
+            private int m_numberOfColumns = 1;
+            private bool m_transparentImage;
+            private Point m_transparentPixelPosition;
+            private bool m_checked;
+            private bool m_hover;
+            private bool m_pressed;
+            private Color m_buttonBorderColor = Color.Empty;
+            private Color m_buttonBorderHoverColor = Color.Empty;
 
-            public ToolBarItem(ToolBarItemID id, Ralsanex.Kernos.Framework.Core.Action action,
+            public ToolBarItem(MainForm owner, ToolBarItemID id, Ralsanex.Kernos.Framework.Core.Action action,
                                Image normalImage, Image pressedImage, Image disabledImage, Image hoverImage)
             {
+                m_owner = owner;
                 m_id = id;
                 Action = action;
                 m_normalImage = normalImage;
-                m_pressedImage = pressedImage ?? normalImage;
-                m_disabledImage = disabledImage ?? normalImage;
-                m_hoverImage = hoverImage ?? normalImage;
+                m_pressedImage = pressedImage;
+                m_disabledImage = disabledImage;
+                m_hoverImage = hoverImage;
                 BackgroundImageLayout = ImageLayout.Stretch;
-                BackgroundImage = m_normalImage;
+                UpdateImage();
             }
 
             public ToolBarItemID ID
@@ -686,39 +994,299 @@ namespace Ralsanex.Kernos.UI.Framework
                 }
             }
 
+            public int Row
+            {
+                get { return m_row; }
+                set { m_row = value; m_owner.PlaceToolBarItem(this); }
+            }
+
+            public int Column
+            {
+                get { return m_column; }
+                set { m_column = value; m_owner.PlaceToolBarItem(this); }
+            }
+
+            public int NumberOfRows
+            {
+                get { return m_numberOfRows; }
+                set { m_numberOfRows = value; m_owner.PlaceToolBarItem(this); }
+            }
+
+            public int NumberOfColumns
+            {
+                get { return m_numberOfColumns; }
+                set { m_numberOfColumns = value; m_owner.PlaceToolBarItem(this); }
+            }
+
+            Image IActionExecutingToolBarItem.Image
+            {
+                get { return m_normalImage; }
+                set { m_normalImage = value; UpdateImage(); }
+            }
+
+            public Image PressedImage
+            {
+                get { return m_pressedImage; }
+                set { m_pressedImage = value; UpdateImage(); }
+            }
+
+            public Image DisabledImage
+            {
+                get { return m_disabledImage; }
+                set { m_disabledImage = value; UpdateImage(); }
+            }
+
+            public Image HoverImage
+            {
+                get { return m_hoverImage; }
+                set { m_hoverImage = value; UpdateImage(); }
+            }
+
+            public bool TransparentImage
+            {
+                get { return m_transparentImage; }
+                set { m_transparentImage = value; UpdateImage(); }
+            }
+
+            public Point TransparentPixelPosition
+            {
+                get { return m_transparentPixelPosition; }
+                set { m_transparentPixelPosition = value; UpdateImage(); }
+            }
+
+            public Color ButtonBackColor
+            {
+                get { return BackColor; }
+                set { BackColor = value; }
+            }
+
+            public Color ButtonHoverColor
+            {
+                get { return FlatAppearance.MouseOverBackColor; }
+                set { FlatStyle = FlatStyle.Flat; FlatAppearance.MouseOverBackColor = value; }
+            }
+
+            public Color ButtonBorderColor
+            {
+                get { return m_buttonBorderColor; }
+                set { FlatStyle = FlatStyle.Flat; m_buttonBorderColor = value; UpdateBorderColor(); }
+            }
+
+            public Color ButtonBorderHoverColor
+            {
+                get { return m_buttonBorderHoverColor; }
+                set { FlatStyle = FlatStyle.Flat; m_buttonBorderHoverColor = value; UpdateBorderColor(); }
+            }
+
+            public Size ButtonSize
+            {
+                get { return Size; }
+                set { Size = value; }
+            }
+
+            public bool RadioButtonMode { get; set; }
+
+            public bool Checked
+            {
+                get { return m_checked; }
+                set { m_checked = value; UpdateImage(); }
+            }
+
+            /// <summary>
+            /// Disabled shows the disabled image, pressed or checked the pressed one, hovered the
+            /// hover one; a missing image falls back to the normal image.
+            /// </summary>
+            private void UpdateImage()
+            {
+                Image image = !Enabled ? m_disabledImage
+                              : m_pressed || m_checked ? m_pressedImage
+                              : m_hover ? m_hoverImage
+                              : null;
+                BackgroundImage = WithTransparency(image ?? m_normalImage);
+            }
+
+            private Image WithTransparency(Image image)
+            {
+                Bitmap bitmap = image as Bitmap;
+                if (!m_transparentImage || bitmap == null
+                    || m_transparentPixelPosition.X >= bitmap.Width || m_transparentPixelPosition.Y >= bitmap.Height)
+                {
+                    return image;
+                }
+                Bitmap transparent = new Bitmap(bitmap);
+                transparent.MakeTransparent(bitmap.GetPixel(m_transparentPixelPosition.X, m_transparentPixelPosition.Y));
+                return transparent;
+            }
+
+            private void UpdateBorderColor()
+            {
+                Color color = m_hover && !m_buttonBorderHoverColor.IsEmpty ? m_buttonBorderHoverColor : m_buttonBorderColor;
+                if (!color.IsEmpty)
+                {
+                    FlatAppearance.BorderColor = color;
+                }
+            }
+
             protected override void OnEnabledChanged(EventArgs e)
             {
                 base.OnEnabledChanged(e);
-                BackgroundImage = Enabled ? m_normalImage : m_disabledImage;
+                UpdateImage();
             }
 
             protected override void OnMouseEnter(EventArgs e)
             {
                 base.OnMouseEnter(e);
-                if (Enabled)
-                {
-                    BackgroundImage = m_hoverImage;
-                }
+                m_hover = true;
+                UpdateImage();
+                UpdateBorderColor();
             }
 
             protected override void OnMouseLeave(EventArgs e)
             {
                 base.OnMouseLeave(e);
-                BackgroundImage = Enabled ? m_normalImage : m_disabledImage;
+                m_hover = false;
+                m_pressed = false;
+                UpdateImage();
+                UpdateBorderColor();
             }
 
             protected override void OnMouseDown(MouseEventArgs e)
             {
                 base.OnMouseDown(e);
-                BackgroundImage = m_pressedImage;
+                m_pressed = true;
+                UpdateImage();
+            }
+
+            protected override void OnMouseUp(MouseEventArgs e)
+            {
+                base.OnMouseUp(e);
+                m_pressed = false;
+                UpdateImage();
             }
 
             protected override void OnClick(EventArgs e)
             {
                 base.OnClick(e);
+                if (RadioButtonMode)
+                {
+                    Checked = true;
+                    m_owner.CheckRadioToolBarItem(this);
+                }
                 if (Action != null)
                 {
                     Action.Execute();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The side bar's start button. It shows "Start" or "Stop" in the colours of its state; a
+        /// press in the Start state raises StartPressed, in the Stop state StopPressed. With the
+        /// automatic transition a two-state button changes state itself when pressed, otherwise
+        /// the application sets State.
+        /// </summary>
+        private sealed class StartButton : Button, IStartButtonService
+        {
+            private readonly StartButtonSize m_size;
+            private readonly StartButtonStyle m_style;
+            private readonly StartButtonTransitionMode m_transitionMode;
+            private StartButtonState m_state = StartButtonState.Start;
+            private Color m_startBackColor = RalsanexColors.StartButtonBackColor;
+            private Color m_startForeColor = RalsanexColors.NormalText;
+            private Color m_stopBackColor = RalsanexColors.StopButtonBackColor;
+            private Color m_stopForeColor = RalsanexColors.HightlightText;
+
+            public event EventHandler StartPressed;
+            public event EventHandler StopPressed;
+
+            public StartButton(StartButtonSize size, StartButtonStyle style, StartButtonTransitionMode transitionMode)
+            {
+                m_size = size;
+                m_style = style;
+                m_transitionMode = transitionMode;
+                FlatStyle = FlatStyle.Flat;
+                Font = new Font(Font.FontFamily, size == StartButtonSize.Large ? 14f : 10f, FontStyle.Bold);
+                UpdateLook();
+            }
+
+            public StartButtonSize StartButtonSize
+            {
+                get { return m_size; }
+            }
+
+            public StartButtonStyle StartButtonStyle
+            {
+                get { return m_style; }
+            }
+
+            public StartButtonTransitionMode StartButtonTransitionMode
+            {
+                get { return m_transitionMode; }
+            }
+
+            public Color StartButtonBackColor
+            {
+                get { return m_startBackColor; }
+                set { m_startBackColor = value; UpdateLook(); }
+            }
+
+            public Color StartButtonForeColor
+            {
+                get { return m_startForeColor; }
+                set { m_startForeColor = value; UpdateLook(); }
+            }
+
+            public Color StopButtonBackColor
+            {
+                get { return m_stopBackColor; }
+                set { m_stopBackColor = value; UpdateLook(); }
+            }
+
+            public Color StopButtonForeColor
+            {
+                get { return m_stopForeColor; }
+                set { m_stopForeColor = value; UpdateLook(); }
+            }
+
+            public StartButtonState State
+            {
+                get { return m_state; }
+                set { m_state = value; UpdateLook(); }
+            }
+
+            private void UpdateLook()
+            {
+                bool start = m_state == StartButtonState.Start;
+                Text = start ? "Start" : "Stop";
+                BackColor = start ? m_startBackColor : m_stopBackColor;
+                ForeColor = start ? m_startForeColor : m_stopForeColor;
+            }
+
+            protected override void OnClick(EventArgs e)
+            {
+                base.OnClick(e);
+                bool automatic = m_transitionMode == StartButtonTransitionMode.AutoTransition && m_style == StartButtonStyle.TwoState;
+                if (m_state == StartButtonState.Start)
+                {
+                    if (automatic)
+                    {
+                        State = StartButtonState.Stop;
+                    }
+                    if (StartPressed != null)
+                    {
+                        StartPressed(this, EventArgs.Empty);
+                    }
+                }
+                else
+                {
+                    if (automatic)
+                    {
+                        State = StartButtonState.Start;
+                    }
+                    if (StopPressed != null)
+                    {
+                        StopPressed(this, EventArgs.Empty);
+                    }
                 }
             }
         }

@@ -55,6 +55,11 @@ namespace Ralsanex.Kernos.UI.Framework
                 new ArgumentException(string.Format("The view '{0}' is not registered or its workspace is not shown.", viewID), "viewID"));
         }
 
+        public bool IsViewLoaded(ViewID viewID)
+        {
+            return viewID != null && WorkspaceController.IsViewLoaded(m_controller, viewID);
+        }
+
         public IList<ViewID> GetRegisteredViews()
         {
             List<ViewID> views = new List<ViewID>();

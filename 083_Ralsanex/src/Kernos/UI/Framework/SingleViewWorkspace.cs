@@ -17,7 +17,7 @@ namespace Ralsanex.Kernos.UI.Framework
         {
         }
 
-        public IView ActiveView
+        public new IView ActiveView
         {
             get { return GetLoadedView(m_activeViewID); }
         }

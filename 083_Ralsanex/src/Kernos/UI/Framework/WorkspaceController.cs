@@ -20,6 +20,7 @@ namespace Ralsanex.Kernos.UI.Framework
         private readonly Dictionary<ViewID, IViewBuilder> m_builders = new Dictionary<ViewID, IViewBuilder>();
         private readonly Dictionary<ViewID, IViewInfo> m_infos = new Dictionary<ViewID, IViewInfo>();
         private IWorkspace m_workspace;
+        private ViewID m_selectedView;
 
         public WorkspaceController(IWorkContext workContext, WorkspaceBuilder workspaceBuilder,
                                    IViewLoadable parentViewLoader, IViewLoadedEventRaiser viewLoadedEventRaiser)
@@ -48,6 +49,17 @@ namespace Ralsanex.Kernos.UI.Framework
             get { return m_order.AsReadOnly(); }
         }
 
+        public IList<ViewID> GetRegisteredViews()
+        {
+            return RegisteredViews;
+        }
+
+        public ViewID SelectedView
+        {
+            get { return m_selectedView; }
+            set { m_selectedView = value; }
+        }
+
         public void AttachWorkspace(IWorkspace workspace)
         {
             m_workspace = workspace;
@@ -69,6 +81,10 @@ namespace Ralsanex.Kernos.UI.Framework
             m_order.Add(viewBuilder.ViewID);
             m_builders.Add(viewBuilder.ViewID, viewBuilder);
             m_infos.Add(viewBuilder.ViewID, viewInfo);
+            if (m_workspace != null)
+            {
+                m_workspace.AddViewID(viewBuilder.ViewID);
+            }
         }
 
         public bool Contains(ViewID viewID)
@@ -125,6 +141,7 @@ namespace Ralsanex.Kernos.UI.Framework
             {
                 return false;
             }
+            m_selectedView = viewID;
             m_workspace.LoadView(viewID);
             if (m_viewLoadedEventRaiser != null)
             {
@@ -177,6 +194,10 @@ namespace Ralsanex.Kernos.UI.Framework
             m_order.Remove(viewID);
             m_builders.Remove(viewID);
             m_infos.Remove(viewID);
+            if (m_selectedView == viewID)
+            {
+                m_selectedView = null;
+            }
         }
 
         private IWorkspaceController FindWorkspaceController(ViewID workspaceID)
@@ -211,6 +232,30 @@ namespace Ralsanex.Kernos.UI.Framework
                 return;
             }
             m_infos[viewID] = newViewInfo;
+            if (m_workspace != null)
+            {
+                m_workspace.ApplyViewInfo(viewID, newViewInfo);
+            }
+        }
+
+        /// <summary>
+        /// Whether the view, registered here or in a nested workspace, is shown in its workspace.
+        /// </summary>
+        internal static bool IsViewLoaded(IWorkspaceController controller, ViewID viewID)
+        {
+            if (controller.Contains(viewID))
+            {
+                return controller.Workspace != null && controller.Workspace.IsViewActivated(viewID);
+            }
+            foreach (ViewID id in controller.RegisteredViews)
+            {
+                WorkspaceBuilder child = controller.GetViewBuilder(id) as WorkspaceBuilder;
+                if (child != null && child.Controller != null && IsViewLoaded(child.Controller, viewID))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         #endregion

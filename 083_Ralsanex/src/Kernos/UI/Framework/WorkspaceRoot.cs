@@ -10,7 +10,7 @@ namespace Ralsanex.Kernos.UI.Framework
     /// root created leaves the builder with the root, so a builder reused for a new form takes its
     /// views again.
     /// </summary>
-    public class WorkspaceRoot : IWorkspaceRoot
+    public class WorkspaceRoot : IWorkspaceRoot, IViewActivationService
     {
         private readonly IWorkspaceController m_controller;
         private readonly WorkspaceBuilder m_ownedBuilder;
@@ -34,6 +34,26 @@ namespace Ralsanex.Kernos.UI.Framework
         public IWorkspaceController Controller
         {
             get { return m_controller; }
+        }
+
+        public IViewActivationService ViewActivation
+        {
+            get { return this; }
+        }
+
+        /// <summary>
+        /// Shows the view wherever it is registered under this root; a view registered nowhere is an error.
+        /// </summary>
+        public void LoadView(ViewID viewID)
+        {
+            Guard.ThrowIfParamNull(viewID, "viewID");
+            Guard.ThrowIfFalse(m_controller.LoadView(viewID),
+                new System.ArgumentException(string.Format("The view '{0}' is not registered or its workspace is not shown.", viewID), "viewID"));
+        }
+
+        public bool IsViewLoaded(ViewID viewID)
+        {
+            return viewID != null && WorkspaceController.IsViewLoaded(m_controller, viewID);
         }
 
         public IZoneActivationManager ZoneActivationManager

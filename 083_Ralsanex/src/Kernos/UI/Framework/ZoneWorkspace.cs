@@ -14,7 +14,7 @@ namespace Ralsanex.Kernos.UI.Framework
     {
         private readonly Dictionary<string, ViewID> m_zoneViews = new Dictionary<string, ViewID>();
 
-        public ZoneWorkspace(ZoneWorkspaceBuilder workspaceBuilder)
+        public ZoneWorkspace(UserControlWorkspaceBuilder workspaceBuilder)
             : base(workspaceBuilder)
         {
         }
@@ -44,9 +44,19 @@ namespace Ralsanex.Kernos.UI.Framework
             return new ZoneViewInfo(source.Title, source.Description, zones[0]);
         }
 
+        /// <summary>
+        /// The zone of a registered view; a derived workspace whose ConvertFrom gives no zone
+        /// info holds its views as a deck, one shown at a time, placed by its OnShow.
+        /// </summary>
+        private string GetZone(ViewID viewID)
+        {
+            ZoneViewInfo zoneInfo = ConvertFrom(Controller.GetRegisteredViewInfo(viewID)) as ZoneViewInfo;
+            return zoneInfo == null ? string.Empty : zoneInfo.Zone;
+        }
+
         public override void LoadView(ViewID viewID)
         {
-            string zone = ((ZoneViewInfo)ConvertFrom(Controller.GetRegisteredViewInfo(viewID))).Zone;
+            string zone = GetZone(viewID);
             ViewID current;
             if (m_zoneViews.TryGetValue(zone, out current) && current != viewID)
             {
@@ -54,7 +64,10 @@ namespace Ralsanex.Kernos.UI.Framework
             }
             IView view = EnsureView(viewID);
             m_zoneViews[zone] = viewID;
-            view.GetControl().Bounds = Layout.GetInterpretedZoneBounds(zone, ClientRectangle);
+            if (zone.Length > 0)
+            {
+                view.GetControl().Bounds = Layout.GetInterpretedZoneBounds(zone, ClientRectangle);
+            }
             ShowLoadedView(viewID, view);
         }
 
@@ -66,7 +79,7 @@ namespace Ralsanex.Kernos.UI.Framework
             }
             foreach (ViewID viewID in new List<ViewID>(Controller.RegisteredViews))
             {
-                string zone = ((ZoneViewInfo)ConvertFrom(Controller.GetRegisteredViewInfo(viewID))).Zone;
+                string zone = GetZone(viewID);
                 if (!m_zoneViews.ContainsKey(zone))
                 {
                     LoadView(viewID);
@@ -91,7 +104,7 @@ namespace Ralsanex.Kernos.UI.Framework
             foreach (KeyValuePair<string, ViewID> pair in m_zoneViews)
             {
                 IView view = GetLoadedView(pair.Value);
-                if (view != null)
+                if (view != null && pair.Key.Length > 0)
                 {
                     view.GetControl().Bounds = Layout.GetInterpretedZoneBounds(pair.Key, ClientRectangle);
                 }

@@ -63,8 +63,8 @@ namespace Ralsanex.Kernos.UI.Framework.Controls {
 			m_globalPassFailIndicator.StringAlignment = StringAlignment.Center;
 			m_globalAlarmIndicator.StringAlignment = StringAlignment.Center;
 
-			m_globalPassFailIndicator.AlarmState = XAlarmState.Unknown;
-			m_globalAlarmIndicator.AlarmState = XAlarmState.Unknown;
+			m_globalPassFailIndicator.AlarmState = XAlarmState.NotAvailable;
+			m_globalAlarmIndicator.AlarmState = XAlarmState.NotAvailable;
 
 			// Turning off inheritance makes the pass/fail row ignore the list view's history
 			// setting, so it never shows a history indicator.
