@@ -31,8 +31,8 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_standardValueEditionControl = new Ralsanex.Kernos.UI.Framework.TextInput.StandardValueEditionControl();
-            this.m_hexadecimalKeypadControl = new Ralsanex.Kernos.UI.Framework.TextInput.HexadecimalKeypadControl();
+            this.m_standardValueEditionControl = new Ralsanex.Selnerix.UI.Framework.TextInput.StandardValueEditionControl();
+            this.m_hexadecimalKeypadControl = new Ralsanex.Selnerix.UI.Framework.TextInput.HexadecimalKeypadControl();
             this.m_rangeInputInformationControl = new Ralsanex.Kernos.UI.Framework.TextInput.RangeInputInformationControl();
             this.m_btnCancel = new Ralsanex.Kernos.Windows.Controls.XButton();
             this.m_btnOK = new Ralsanex.Kernos.Windows.Controls.XButton();
@@ -117,8 +117,8 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
 
         #endregion
 
-        private Ralsanex.Kernos.UI.Framework.TextInput.StandardValueEditionControl m_standardValueEditionControl;
-        private Ralsanex.Kernos.UI.Framework.TextInput.HexadecimalKeypadControl m_hexadecimalKeypadControl;
+        private Ralsanex.Selnerix.UI.Framework.TextInput.StandardValueEditionControl m_standardValueEditionControl;
+        private Ralsanex.Selnerix.UI.Framework.TextInput.HexadecimalKeypadControl m_hexadecimalKeypadControl;
         private Ralsanex.Kernos.UI.Framework.TextInput.RangeInputInformationControl m_rangeInputInformationControl;
         private Ralsanex.Kernos.Windows.Controls.XButton m_btnCancel;
         private Ralsanex.Kernos.Windows.Controls.XButton m_btnOK;

@@ -43,9 +43,9 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
             this.m_lblDot3 = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_txtIpPart4 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblTitle = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_btnPreviousIps = new Ralsanex.Kernos.Windows.Controls.XComboButton();
-            this.m_btnSpinUp = new Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton();
-            this.m_btnSpinDown = new Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton();
+            this.m_btnPreviousIps = new Ralsanex.Selnerix.Windows.Controls.XComboButton();
+            this.m_btnSpinUp = new Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton();
+            this.m_btnSpinDown = new Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton();
             this.SuspendLayout();
             // 
             // m_txtIpPart1
@@ -240,8 +240,8 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblDot3;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtIpPart4;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblTitle;
-        private Ralsanex.Kernos.Windows.Controls.XComboButton m_btnPreviousIps;
-        private Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton m_btnSpinUp;
-        private Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton m_btnSpinDown;
+        private Ralsanex.Selnerix.Windows.Controls.XComboButton m_btnPreviousIps;
+        private Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton m_btnSpinUp;
+        private Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton m_btnSpinDown;
     }
 }

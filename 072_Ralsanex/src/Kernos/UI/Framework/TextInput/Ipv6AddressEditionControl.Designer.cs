@@ -30,7 +30,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
             this.m_lblColon3 = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_txtIpPart4 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblTitle = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_btnPreviousIps = new Ralsanex.Kernos.Windows.Controls.XComboButton();
+            this.m_btnPreviousIps = new Ralsanex.Selnerix.Windows.Controls.XComboButton();
             this.m_txtIpPart6 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblColon5 = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_txtIpPart5 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
@@ -348,7 +348,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblColon3;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtIpPart4;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblTitle;
-        private Ralsanex.Kernos.Windows.Controls.XComboButton m_btnPreviousIps;
+        private Ralsanex.Selnerix.Windows.Controls.XComboButton m_btnPreviousIps;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtIpPart6;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblColon5;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtIpPart5;

@@ -41,9 +41,9 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
             this.m_lblColon3 = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_txtIpPart4 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblTitle = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_btnPreviousIps = new Ralsanex.Kernos.Windows.Controls.XComboButton();
-            this.m_btnSpinDown = new Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton();
-            this.m_btnSpinUp = new Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton();
+            this.m_btnPreviousIps = new Ralsanex.Selnerix.Windows.Controls.XComboButton();
+            this.m_btnSpinDown = new Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton();
+            this.m_btnSpinUp = new Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton();
             this.SuspendLayout();
             // 
             // m_txtIpPart1
@@ -178,7 +178,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
             this.m_btnSpinDown.ForeColor = System.Drawing.Color.LightSteelBlue;
             this.m_btnSpinDown.Location = new System.Drawing.Point(3, 75);
             this.m_btnSpinDown.Name = "m_btnSpinDown";
-            this.m_btnSpinDown.SendKeyCode = Ralsanex.Kernos.UI.Framework.TextInput.VK.VK_DOWN;
+            this.m_btnSpinDown.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_DOWN;
             this.m_btnSpinDown.SendKeyString = "";
             this.m_btnSpinDown.Size = new System.Drawing.Size(40, 21);
             this.m_btnSpinDown.TabIndex = 17;
@@ -196,7 +196,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
             this.m_btnSpinUp.ForeColor = System.Drawing.Color.LightSteelBlue;
             this.m_btnSpinUp.Location = new System.Drawing.Point(3, 29);
             this.m_btnSpinUp.Name = "m_btnSpinUp";
-            this.m_btnSpinUp.SendKeyCode = Ralsanex.Kernos.UI.Framework.TextInput.VK.VK_UP;
+            this.m_btnSpinUp.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_UP;
             this.m_btnSpinUp.SendKeyString = "";
             this.m_btnSpinUp.Size = new System.Drawing.Size(40, 21);
             this.m_btnSpinUp.TabIndex = 16;
@@ -235,7 +235,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblColon3;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtIpPart4;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblTitle;
-        private Ralsanex.Kernos.Windows.Controls.XComboButton m_btnPreviousIps;
+        private Ralsanex.Selnerix.Windows.Controls.XComboButton m_btnPreviousIps;
         private KeypadButton m_btnSpinDown;
         private KeypadButton m_btnSpinUp;
         private MultiTextBoxStringSplitterHelper m_multiTextBoxStringSplitterHelper;

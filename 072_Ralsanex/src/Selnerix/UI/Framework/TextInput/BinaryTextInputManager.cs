@@ -55,7 +55,7 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
             string                      maxValue, 
             string                      textInputValueLabel,
             TextInputValidationMethod   textInputValidationMethod, 
-            Ralsanex.Selnerix.Framework.Core.Action helpAction)
+            Ralsanex.Kernos.Framework.Core.Action helpAction)
             : this(maskString, minValue, maxValue, textInputValueLabel, null, textInputValidationMethod, helpAction)
         {
         }
@@ -94,7 +94,7 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
             string                      textInputValueLabel,
             ITextInputPresets           textInputPresets,
             TextInputValidationMethod   textInputValidationMethod, 
-            Ralsanex.Selnerix.Framework.Core.Action helpAction)
+            Ralsanex.Kernos.Framework.Core.Action helpAction)
             : base(textInputValidationMethod, helpAction)
         {
             Guard.ThrowIfParamNull( textInputValidationMethod, "textInputValidationMethod" );

@@ -177,19 +177,19 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.m_txtMacPart1 = new Ralsanex.Selnerix.Windows.Controls.XTextBox();
-			this.m_lblColon1 = new Ralsanex.Selnerix.Windows.Controls.XLabel();
-			this.m_txtMacPart2 = new Ralsanex.Selnerix.Windows.Controls.XTextBox();
-			this.m_lblColon2 = new Ralsanex.Selnerix.Windows.Controls.XLabel();
-			this.m_txtMacPart3 = new Ralsanex.Selnerix.Windows.Controls.XTextBox();
-			this.m_lblColon3 = new Ralsanex.Selnerix.Windows.Controls.XLabel();
-			this.m_txtMacPart4 = new Ralsanex.Selnerix.Windows.Controls.XTextBox();
-			this.m_lblTitle = new Ralsanex.Selnerix.Windows.Controls.XLabel();
+			this.m_txtMacPart1 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
+			this.m_lblColon1 = new Ralsanex.Kernos.Windows.Controls.XLabel();
+			this.m_txtMacPart2 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
+			this.m_lblColon2 = new Ralsanex.Kernos.Windows.Controls.XLabel();
+			this.m_txtMacPart3 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
+			this.m_lblColon3 = new Ralsanex.Kernos.Windows.Controls.XLabel();
+			this.m_txtMacPart4 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
+			this.m_lblTitle = new Ralsanex.Kernos.Windows.Controls.XLabel();
 			this.m_btnPreviousMacs = new Ralsanex.Selnerix.Windows.Controls.XComboButton();
-			this.m_txtMacPart6 = new Ralsanex.Selnerix.Windows.Controls.XTextBox();
-			this.m_lblColon5 = new Ralsanex.Selnerix.Windows.Controls.XLabel();
-			this.m_txtMacPart5 = new Ralsanex.Selnerix.Windows.Controls.XTextBox();
-			this.m_lblColon4 = new Ralsanex.Selnerix.Windows.Controls.XLabel();
+			this.m_txtMacPart6 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
+			this.m_lblColon5 = new Ralsanex.Kernos.Windows.Controls.XLabel();
+			this.m_txtMacPart5 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
+			this.m_lblColon4 = new Ralsanex.Kernos.Windows.Controls.XLabel();
 			this.m_btnSpinDown = new KeypadButton();
 			this.m_btnSpinUp = new KeypadButton();
 			this.SuspendLayout();
@@ -315,7 +315,7 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
 			this.m_btnPreviousMacs.TabIndex = 11;
 			this.m_btnPreviousMacs.Text = "Previous MAC Addresses";
 			this.m_btnPreviousMacs.UseVisualStyleBackColor = true;
-			this.m_btnPreviousMacs.DropDownElementClick += new Ralsanex.Selnerix.Windows.Controls.ComboButtonDropDownElementClickEventHandler(this.m_btnPreviousMacs_DropDownElementClick);
+			this.m_btnPreviousMacs.DropDownElementClick += new Ralsanex.Kernos.Windows.Controls.ComboButtonDropDownElementClickEventHandler(this.m_btnPreviousMacs_DropDownElementClick);
 			// 
 			// m_txtMacPart6
 			// 
@@ -432,19 +432,19 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
 		}
 		#endregion
 
-		private Ralsanex.Selnerix.Windows.Controls.XTextBox m_txtMacPart1;
-		private Ralsanex.Selnerix.Windows.Controls.XLabel m_lblColon1;
-		private Ralsanex.Selnerix.Windows.Controls.XTextBox m_txtMacPart2;
-		private Ralsanex.Selnerix.Windows.Controls.XLabel m_lblColon2;
-		private Ralsanex.Selnerix.Windows.Controls.XTextBox m_txtMacPart3;
-		private Ralsanex.Selnerix.Windows.Controls.XLabel m_lblColon3;
-		private Ralsanex.Selnerix.Windows.Controls.XTextBox m_txtMacPart4;
-		private Ralsanex.Selnerix.Windows.Controls.XLabel m_lblTitle;
+		private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtMacPart1;
+		private Ralsanex.Kernos.Windows.Controls.XLabel m_lblColon1;
+		private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtMacPart2;
+		private Ralsanex.Kernos.Windows.Controls.XLabel m_lblColon2;
+		private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtMacPart3;
+		private Ralsanex.Kernos.Windows.Controls.XLabel m_lblColon3;
+		private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtMacPart4;
+		private Ralsanex.Kernos.Windows.Controls.XLabel m_lblTitle;
 		private Ralsanex.Selnerix.Windows.Controls.XComboButton m_btnPreviousMacs;
-		private Ralsanex.Selnerix.Windows.Controls.XTextBox m_txtMacPart6;
-		private Ralsanex.Selnerix.Windows.Controls.XLabel m_lblColon5;
-		private Ralsanex.Selnerix.Windows.Controls.XTextBox m_txtMacPart5;
-		private Ralsanex.Selnerix.Windows.Controls.XLabel m_lblColon4;
+		private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtMacPart6;
+		private Ralsanex.Kernos.Windows.Controls.XLabel m_lblColon5;
+		private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtMacPart5;
+		private Ralsanex.Kernos.Windows.Controls.XLabel m_lblColon4;
 		private KeypadButton m_btnSpinDown;
 		private KeypadButton m_btnSpinUp;
 

@@ -27,8 +27,8 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_tbValue = new Ralsanex.Selnerix.Windows.Controls.XTextBox();
-            this.m_lblTitle = new Ralsanex.Selnerix.Windows.Controls.XLabel();
+            this.m_tbValue = new Ralsanex.Kernos.Windows.Controls.XTextBox();
+            this.m_lblTitle = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_btnPresets = new Ralsanex.Selnerix.Windows.Controls.XComboButton();
             this.SuspendLayout();
             // 
@@ -73,7 +73,7 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
             this.m_btnPresets.Text = "Presets";
             this.m_btnPresets.UseVisualStyleBackColor = true;
             this.m_btnPresets.Visible = false;
-            this.m_btnPresets.DropDownElementClick += new Ralsanex.Selnerix.Windows.Controls.ComboButtonDropDownElementClickEventHandler(this.DropDownElementClick);
+            this.m_btnPresets.DropDownElementClick += new Ralsanex.Kernos.Windows.Controls.ComboButtonDropDownElementClickEventHandler(this.DropDownElementClick);
             // 
             // StandardValueEditionControl
             // 
@@ -89,8 +89,8 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
 
         #endregion
 
-        private Ralsanex.Selnerix.Windows.Controls.XTextBox m_tbValue;
-        private Ralsanex.Selnerix.Windows.Controls.XLabel m_lblTitle;
+        private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbValue;
+        private Ralsanex.Kernos.Windows.Controls.XLabel m_lblTitle;
         private Ralsanex.Selnerix.Windows.Controls.XComboButton m_btnPresets;
     }
 }

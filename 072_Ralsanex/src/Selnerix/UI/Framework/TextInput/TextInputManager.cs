@@ -18,7 +18,7 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
         private ITextInputSettings m_textInputSettings;
         private ITextInputForm m_textInputForm;
         private TextInputValidationMethod m_textInputValidationMethod;
-        private Ralsanex.Selnerix.Framework.Core.Action m_helpAction;
+        private Ralsanex.Kernos.Framework.Core.Action m_helpAction;
 
         // The mask tree stays alive between displays
         private MaskTree                            m_maskTree;             
@@ -53,7 +53,7 @@ namespace Ralsanex.Selnerix.UI.Framework.TextInput
         /// <param name="helpAction">
         /// The action for the help button - can be null for not showing a help button.
         /// </param>
-        protected TextInputManager(TextInputValidationMethod textInputValidationMethod, Ralsanex.Selnerix.Framework.Core.Action helpAction)
+        protected TextInputManager(TextInputValidationMethod textInputValidationMethod, Ralsanex.Kernos.Framework.Core.Action helpAction)
         {
             // A null validation method is rejected; every OK close depends on it.
             Guard.ThrowIfParamNull(textInputValidationMethod, "textInputValidationMethod");
