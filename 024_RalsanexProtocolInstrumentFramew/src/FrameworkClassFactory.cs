@@ -202,7 +202,7 @@ namespace Ralsanex.Protocol.Instrument.Framework
             return m_workContext;
         }
 
-        IHardwareConfiguration IFrameworkClassFactory.CreateTestFeatureHardwareConfiguration(IComProtocolInstrument instrument)
+        IHardwareConfigurationFwk IFrameworkClassFactory.CreateTestFeatureHardwareConfiguration(IComProtocolInstrument instrument)
         {
             return new HardwareConfiguration(instrument);
         }

@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Instrument.Framework
         ITestCanvasComponent CreateTestCanvasComponent(ITestCanvasFwk ownerTestCanvas, ITestCanvasNodeId nodeId, ITestFeatureID categoryId, bool isRoot, bool isLeaf);
         IDbTestPortal CreateDbTestPortal();
         IWorkContext CreateWorkContext();
-        IHardwareConfiguration CreateTestFeatureHardwareConfiguration(IComProtocolInstrument instrument);
+        IHardwareConfigurationFwk CreateTestFeatureHardwareConfiguration(IComProtocolInstrument instrument);
         /// <summary>
         /// The test case handler and module inventory are both tied to a work context and a test
         /// application context ID.

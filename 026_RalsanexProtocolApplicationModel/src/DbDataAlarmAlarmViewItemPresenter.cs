@@ -52,21 +52,21 @@ namespace Ralsanex.Protocol.Application.ModelServices
             // Order sets priority: an active current fault wins over an active historical one.
             if (dataAlarm.Value.Current == AlarmState.Active)
             {
-                alarm = AlarmViewItemStatus.CurrentFault;
+                alarm = AlarmViewItemStatus.Alarm;
             }
             else if (dataAlarm.Value.History == AlarmState.Active)
             {
-                alarm = AlarmViewItemStatus.Historical;
+                alarm = AlarmViewItemStatus.Warning;
             }
             else if (dataAlarm.Value.Current == AlarmState.Clear && dataAlarm.Value.History == AlarmState.Clear)
             {
-                // NoFaults needs both states to be explicitly Clear; any other mix falls through
-                // to NoData.
-                alarm = AlarmViewItemStatus.NoFaults;
+                // NoAlarm needs both states to be explicitly Clear; any other mix falls through
+                // to Unknown.
+                alarm = AlarmViewItemStatus.NoAlarm;
             }
             else
             {
-                alarm = AlarmViewItemStatus.NoData;
+                alarm = AlarmViewItemStatus.Unknown;
             }
             IAlarmViewItem viewItem = ViewItem;
             if (viewItem != null)

@@ -46,8 +46,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
             IAlarmViewItem viewItem = ViewItem;
             if (viewItem != null)
             {
-                // NoData plus the unavailable text distinguishes this case from a NoFaults result.
-                viewItem.SetAlarmStatus(AlarmViewItemStatus.NoData);
+                // Unknown plus the unavailable text distinguishes this case from a NoAlarm result.
+                viewItem.SetAlarmStatus(AlarmViewItemStatus.Unknown);
                 viewItem.SetAlarmStatusText(DataStateManagementHelper.UnavailableText);
             }
         }
@@ -63,7 +63,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
             IAlarmViewItem viewItem = ViewItem;
             if (viewItem != null)
             {
-                viewItem.SetAlarmStatus(AlarmViewItemStatus.NoData);
+                viewItem.SetAlarmStatus(AlarmViewItemStatus.Unknown);
                 viewItem.SetAlarmStatusText(DataStateManagementHelper.PendingText);
             }
         }

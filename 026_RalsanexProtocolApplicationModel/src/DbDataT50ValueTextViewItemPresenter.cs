@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
             var virtualKeyboardFactory = new VirtualKeyboardFactory();
 
             ITextInputManager textInputManager = 
-                (TraceFormat == TraceFormat.Hexadecimal) ? 
+                (TraceFormat == TraceFormat._1Byte) ? 
                 virtualKeyboardFactory.CreateHexadecimalTextInputManager(MaskStrings.Hexadecimal4x2, "00", "FF", m_textInputValueLabel, ValidateT50TextInput) :
                 virtualKeyboardFactory.CreateT50StringTextInputManager(MaxChar, m_textInputValueLabel, ValidateT50TextInput);
 

@@ -96,10 +96,10 @@ namespace Ralsanex.Protocol.Application.ModelServices
             int max = 0;
             switch (traceFormat)
             {
-                case TraceFormat.Format16Bytes:
+                case TraceFormat._16Bytes:
                     max = 15;
                     break;
-                case TraceFormat.Format64Bytes:
+                case TraceFormat._64Bytes:
                     max = 62;
                     break;
                 default:

@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
                     return Properties.LanguageResources.LineLoopbackActivated;
                 case LoggerEventType.LineLoopbackReleased:
                     return Properties.LanguageResources.LineLoopbackReleased;
-                case LoggerEventType.SdtSet:
+                case LoggerEventType.Sdt:
                     return Properties.LanguageResources.Sdt;
             }
 

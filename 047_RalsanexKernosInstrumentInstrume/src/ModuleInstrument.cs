@@ -24,6 +24,11 @@ namespace Ralsanex.Kernos.Instrument
 
         public abstract string[] FirmwareVersions { get; }
 
+        /// <summary>The module's manifest changed (another module was identified at the address).</summary>
+        protected virtual void OnModuleManifestChanged(Ralsanex.Kernos.Platform.Detection.ModuleManifest moduleManifest)
+        {
+        }
+
         public event EventHandler Connecting
         {
             add { lock (SyncRoot) connecting += value; }

@@ -22,6 +22,19 @@ namespace Ralsanex.Kernos.Instrument
         ModuleNotReady,
         Defective,
         Closed,
-        Disposed
+        Disposed,
+        Suspended,
+        Error,
+
+        /// <summary>
+        /// The same states under the names the protocol instrument gives them: halted before it
+        /// starts, idle or opened when operational, down when its start failed.
+        /// </summary>
+        Halted = Unknown,
+        InitializeInProgress = Initializing,
+        Idle = Operational,
+        Opened = Operational,
+        DownFailure = Defective,
+        InitializeError = Error
     }
 }

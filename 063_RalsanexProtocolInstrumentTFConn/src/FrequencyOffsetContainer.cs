@@ -132,14 +132,14 @@ namespace Ralsanex.Protocol.Instrument.TFConnectorTypes
 			
 			var unitFormatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<FrequencyOffsetUnit>();
 			// When CurrentUnit is absent, the unit stays at the enum default, Bps.
-			if (reader.FindSerializer("CurrentUnit", serializerInfo, ref attrSerializerInfo)) {
+			if (reader.FindSerializer("CurrentUnit", serializerInfo, out attrSerializerInfo)) {
 				container.CurrentUnit = unitFormatter.Read(reader, attrSerializerInfo);
             }
 
 			IDbTextFormatter unitContainerFormatter = new UnitContainerValueTextFormatter(m_primitiveFormatterFactory);
 			IDbTextFormatter containerFormatter = new DictionaryContainerTextFormatter<FrequencyOffsetUnit, UnitContainerValue>(m_primitiveFormatterFactory, unitFormatter, unitContainerFormatter);
 			// When Units is absent, the dictionary stays empty.
-			if (reader.FindSerializer("Units", serializerInfo, ref attrSerializerInfo)) {
+			if (reader.FindSerializer("Units", serializerInfo, out attrSerializerInfo)) {
 				containerFormatter.Deserialize(container.Units, reader, attrSerializerInfo, serializationConfiguration, polymorphicFormatter);
             }
 		}
@@ -273,13 +273,13 @@ namespace Ralsanex.Protocol.Instrument.TFConnectorTypes
 
             IDbTextFormatter baseFormatter = new FrameworkTypes.BaseApplication.PositionElementTextFormatter(m_primitiveFormatterFactory);
             // Without a "Parent" section the base fields keep their constructor defaults.
-            if (reader.FindSerializer("Parent", serializerInfo, ref attrSerializerInfo))
+            if (reader.FindSerializer("Parent", serializerInfo, out attrSerializerInfo))
             {
                 baseFormatter.Deserialize(obj, reader, attrSerializerInfo, serializationConfiguration, polymorphicFormatter);
             }
 
             var enumFormatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<PortNumber>();
-            if (reader.FindSerializer("PortNumber", serializerInfo, ref attrSerializerInfo))
+            if (reader.FindSerializer("PortNumber", serializerInfo, out attrSerializerInfo))
             {
                 container.PortNumber = enumFormatter.Read(reader, attrSerializerInfo);
             }

@@ -49,5 +49,60 @@ namespace Ralsanex.Protocol.Instrument.TFConnectorTypes
         _2x = 33,
         _4x = 34,
         _10x = 35,
+
+        /// <summary>
+        /// The two interface selections of a DSn dual receive test; they are not rates and have
+        /// no rate flag (IInterfaceCapabilities.IsDualRxAllowed decides them).
+        /// </summary>
+        DsnDualRx = 36,
+        DsnSts3DualRx = 37,
+
+        /// <summary>
+        /// The same rates under the names other callers give them (per standard, or spelled apart).
+        /// </summary>
+        SonetSts1 = Sts1e,
+        SonetSts3 = Sts3e,
+        SonetOc3 = Oc3,
+        SonetOc12 = Oc12,
+        SonetOc48 = Oc48,
+        SonetOc192 = Oc192,
+        SonetOc768 = Oc768,
+        SdhStm0 = Stm0e,
+        SdhStm1 = Stm1e,
+        SdhStm1Optical = Stm1,
+        SdhStm4 = Stm4,
+        SdhStm16 = Stm16,
+        SdhStm64 = Stm64,
+        SdhStm256 = Stm256,
+        Undefined = None,
+        NoInterface = None,
+        Ds1Eleclev0 = Ds1,
+        Ds3Eleclev0 = Ds3,
+        PdhE1 = E1,
+        SonetStm0 = Sts1e,
+        Sts1E = Sts1e,
+        Sts3 = Sts3e,
+        Stm0E = Stm0e,
+        Stm1E = Stm1e,
+        _10Base_T = _10BaseT,
+        _100Base_T = _100BaseT,
+        _100Base_X = _100BaseX,
+        _1000Base_T = _1000BaseT,
+        _1000Base_X = _1000BaseX,
+        _10Gb_LAN = _10GbLan,
+        _10Gb_WAN = _10GbWan,
+        Gbe10BaseT = _10BaseT,
+        Gbe100BaseT = _100BaseT,
+        Gbe100BaseX = _100BaseX,
+        Gbe1000BaseT = _1000BaseT,
+        Gbe1000BaseX = _1000BaseX,
+        Gbe10GbLan = _10GbLan,
+        Gbe10GbWan = _10GbWan,
+        Gbe40Gb = _40Gb,
+        Gbe100Gb = _100Gb,
+        Gbe1x = _1x,
+        Gbe2x = _2x,
+        Gbe4x = _4x,
+        Gbe10x = _10x,
     }
 }

@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 			IDbTextFormatter parentFormatter = new PositionElementTextFormatter(m_primitiveFormatterFactory);
 			// A missing section is skipped and the field keeps the value it was created with, so
 			// older text without some field still loads.
-			if (reader.FindSerializer("Parent", serializerInfo, ref childSerializerInfo))
+			if (reader.FindSerializer("Parent", serializerInfo, out childSerializerInfo))
 			{
             	parentFormatter.Deserialize(obj, reader, childSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
@@ -56,14 +56,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 			IDbTextFormatter rateFormatter = new DbDataTextFormatter<RateType>(m_primitiveFormatterFactory, rateHelper);
 			// The section names must equal those written in Serialize; renaming one on only one
 			// side loses that field silently on load.
-			if (reader.FindSerializer("Rate", serializerInfo, ref childSerializerInfo))
+			if (reader.FindSerializer("Rate", serializerInfo, out childSerializerInfo))
 			{
 				rateFormatter.Deserialize(cast.Rate, reader, childSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 
 			IPrimitiveTextFormatter<HoType> hoHelper = m_primitiveFormatterFactory.CreateEnumTextFormatter<HoType>();
 			IDbTextFormatter hoFormatter = new DbDataTextFormatter<HoType>(m_primitiveFormatterFactory, hoHelper);
-			if (reader.FindSerializer("Ho", serializerInfo, ref childSerializerInfo))
+			if (reader.FindSerializer("Ho", serializerInfo, out childSerializerInfo))
 			{
 				hoFormatter.Deserialize(cast.Ho, reader, childSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
@@ -71,13 +71,13 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 			IPrimitiveTextFormatter<uint> uint32Helper = m_primitiveFormatterFactory.CreateUInt32TextFormatter();
 			IDbTextFormatter dbDataValidRangeUint32Formatter = new DbDataValidRangeTextFormatter<uint>(m_primitiveFormatterFactory, uint32Helper);
 			// AValue 
-			if (reader.FindSerializer("AValue", serializerInfo, ref childSerializerInfo))
+			if (reader.FindSerializer("AValue", serializerInfo, out childSerializerInfo))
 			{
 				dbDataValidRangeUint32Formatter.Deserialize(cast.AValue, reader, childSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 
 			// BValue 
-			if (reader.FindSerializer("BValue", serializerInfo, ref childSerializerInfo))
+			if (reader.FindSerializer("BValue", serializerInfo, out childSerializerInfo))
 			{
 				dbDataValidRangeUint32Formatter.Deserialize(cast.BValue, reader, childSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
@@ -86,37 +86,37 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 			// misinterpret the section.
 			IDbTextFormatter dbDataUint32Formatter = new DbDataTextFormatter<uint>(m_primitiveFormatterFactory, uint32Helper);
 			// BValueStep
-			if (reader.FindSerializer("BValueStep", serializerInfo, ref childSerializerInfo))
+			if (reader.FindSerializer("BValueStep", serializerInfo, out childSerializerInfo))
 			{
 				dbDataUint32Formatter.Deserialize(cast.BValueStep, reader, childSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 
 			// CValue 
-			if (reader.FindSerializer("CValue", serializerInfo, ref childSerializerInfo))
+			if (reader.FindSerializer("CValue", serializerInfo, out childSerializerInfo))
 			{
 				dbDataValidRangeUint32Formatter.Deserialize(cast.CValue, reader, childSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 
 			// DValue 
-			if (reader.FindSerializer("DValue", serializerInfo, ref childSerializerInfo))
+			if (reader.FindSerializer("DValue", serializerInfo, out childSerializerInfo))
 			{
 				dbDataValidRangeUint32Formatter.Deserialize(cast.DValue, reader, childSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 
 			// EValue 
-			if (reader.FindSerializer("EValue", serializerInfo, ref childSerializerInfo))
+			if (reader.FindSerializer("EValue", serializerInfo, out childSerializerInfo))
 			{
 				dbDataValidRangeUint32Formatter.Deserialize(cast.EValue, reader, childSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 
 			// SequentialValue 
-			if (reader.FindSerializer("SequentialValue", serializerInfo, ref childSerializerInfo))
+			if (reader.FindSerializer("SequentialValue", serializerInfo, out childSerializerInfo))
 			{
 				dbDataValidRangeUint32Formatter.Deserialize(cast.SequentialValue, reader, childSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}
 
 			// SequentialValueStep
-			if (reader.FindSerializer("SequentialValueStep", serializerInfo, ref childSerializerInfo))
+			if (reader.FindSerializer("SequentialValueStep", serializerInfo, out childSerializerInfo))
 			{
 				dbDataUint32Formatter.Deserialize(cast.SequentialValueStep, reader, childSerializerInfo, serializationConfiguration, polymorphicFormatter);
 			}

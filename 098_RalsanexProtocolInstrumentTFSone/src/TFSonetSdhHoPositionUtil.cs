@@ -203,7 +203,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 DbDataValidRange<uint> db = m_sonetSdhHoPositionContainer.AValue;
                 // These comparisons rely on the numeric order of the RateType and HoType members.
                 // Reordering or inserting enum members changes which indices apply.
-                if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Sts3)
+                if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Sts3e)
                 {
                     // value A not supported by rate
                     db.State = DataState.Valid;
@@ -238,7 +238,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 
                 // value B
                 db = m_sonetSdhHoPositionContainer.BValue;
-                if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Sts3)
+                if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Sts3e)
                 {
                     // value B not supported by rate
                     db.State = DataState.Valid;
@@ -313,7 +313,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 
                 // value B
                 db = m_sonetSdhHoPositionContainer.BValue;
-                if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Aug1)
+                if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm1e)
                 {
                     // value B is not supported by rate
                     db.State = DataState.Valid;
@@ -322,7 +322,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Max = 0;
                     db.State = DataState.NotApplicable;
                 }
-                else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au4_Aug1)
+                else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au4)
                 {
                     // value B is not supported by high order size
                     db.State = DataState.Valid;
@@ -352,7 +352,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                 // Each SDH level, from B to E, follows the same pattern: NotApplicable when the
                 // rate lacks that grouping, ReadOnly 0 when the container spans the whole
                 // grouping, and editable from 1 to 4 otherwise.
-                if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Aug4)
+                if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm4)
                 {
                     // value C is not supported by rate
                     db.State = DataState.Valid;
@@ -361,7 +361,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Max = 0;
                     db.State = DataState.NotApplicable;
                 }
-                else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au4_Aug4)
+                else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au44c)
                 {
                     // value C is not supported by high order size
                     db.State = DataState.Valid;
@@ -385,7 +385,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 
                 // value D
                 db = m_sonetSdhHoPositionContainer.DValue;
-                if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Aug16)
+                if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm16)
                 {
                     // value D is not supported by rate
                     db.State = DataState.Valid;
@@ -394,7 +394,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Max = 0;
                     db.State = DataState.NotApplicable;
                 }
-                else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au4_Aug16)
+                else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au416c)
                 {
                     // value D is not supported by high order size
                     db.State = DataState.Valid;
@@ -418,7 +418,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 
                 // value E
                 db = m_sonetSdhHoPositionContainer.EValue;
-                if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Aug64)
+                if ((uint)m_sonetSdhHoPositionContainer.Rate.Value < (uint)RateType.Stm64)
                 {
                     // value E is not supported by rate
                     db.State = DataState.Valid;
@@ -427,7 +427,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
                     db.Max = 0;
                     db.State = DataState.NotApplicable;
                 }
-                else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au4_Aug64)
+                else if ((uint)m_sonetSdhHoPositionContainer.Ho.Value > (uint)HoType.Au464c)
                 {
                     // value E is not supported by high order size
                     db.State = DataState.Valid;

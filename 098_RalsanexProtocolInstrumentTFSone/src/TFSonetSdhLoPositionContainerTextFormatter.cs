@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 			// Each section is looked up by name, so the order in the file does not matter; a
 			// missing section leaves that field with its constructor default instead of raising an
 			// error.
-			if (reader.FindSerializer("Parent", serializerInfo, ref currentInfo))
+			if (reader.FindSerializer("Parent", serializerInfo, out currentInfo))
 			{
 				formatter.Deserialize(obj, reader, currentInfo, serializationConfiguration, polymorphicFormatter);
 			}
@@ -74,14 +74,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 			IDbTextFormatter hoDataFormatter = new DbDataTextFormatter<HoType>(m_primitiveFormatterFactory, hoFormatter);
 			// The names searched for here must match the headers written in Serialize, or that
 			// field is skipped without notice on load.
-			if (reader.FindSerializer("Ho", serializerInfo, ref currentInfo))
+			if (reader.FindSerializer("Ho", serializerInfo, out currentInfo))
 			{
 				hoDataFormatter.Deserialize(target.Ho, reader, currentInfo, serializationConfiguration, polymorphicFormatter);
 			}
 			// Enum LO_TYPE
 			IPrimitiveTextFormatter<LoType> loFormatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<LoType>();
 			IDbTextFormatter loDataFormatter = new DbDataTextFormatter<LoType>(m_primitiveFormatterFactory, loFormatter);
-			if (reader.FindSerializer("Lo", serializerInfo, ref currentInfo))
+			if (reader.FindSerializer("Lo", serializerInfo, out currentInfo))
 			{
 				loDataFormatter.Deserialize(target.Lo, reader, currentInfo, serializationConfiguration, polymorphicFormatter);
 			}
@@ -90,15 +90,15 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 			// One range-checked formatter is shared by all three indices, each found under its own
 			// section name.
 			IDbTextFormatter uint32DataFormatter = new DbDataValidRangeTextFormatter<uint>(m_primitiveFormatterFactory, uint32Formatter);
-			if (reader.FindSerializer("KValue", serializerInfo, ref currentInfo))
+			if (reader.FindSerializer("KValue", serializerInfo, out currentInfo))
 			{
 				uint32DataFormatter.Deserialize(target.KValue, reader, currentInfo, serializationConfiguration, polymorphicFormatter);
 			}
-			if (reader.FindSerializer("LValue", serializerInfo, ref currentInfo))
+			if (reader.FindSerializer("LValue", serializerInfo, out currentInfo))
 			{
 				uint32DataFormatter.Deserialize(target.LValue, reader, currentInfo, serializationConfiguration, polymorphicFormatter);
 			}
-			if (reader.FindSerializer("MValue", serializerInfo, ref currentInfo))
+			if (reader.FindSerializer("MValue", serializerInfo, out currentInfo))
 			{
 				uint32DataFormatter.Deserialize(target.MValue, reader, currentInfo, serializationConfiguration, polymorphicFormatter);
 			}

@@ -7,6 +7,11 @@ namespace Ralsanex.Protocol.ModuleDetection81x880
     {
         Ftb810,
         Ftb810G,
-        Ftb880
+        Ftb880,
+
+        /// <summary>
+        /// The 8830 variant, without the 9953M rates (InterfaceCapabilities81x880).
+        /// </summary>
+        Ftb8830
     }
 }

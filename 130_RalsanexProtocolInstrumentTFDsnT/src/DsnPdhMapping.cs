@@ -78,6 +78,15 @@ namespace Ralsanex.Protocol.Instrument.TFDsnTypes
         /// <summary>
         /// Mapping type DS1
         /// </summary>
-        Ds1
+        Ds1,
+
+        /// <summary>
+        /// DS1 tributaries carried in an STS-3 (electrical for Sts3e28Dsn1) or an STM-1 line,
+        /// the mappings of a DSn dual receive test.
+        /// </summary>
+        Sts3Dsn1c28,
+        Sts3c28Dsn1,
+        Sts3e28Dsn1,
+        Stm1Dsn1c21
     }
 }

@@ -28,6 +28,10 @@ namespace Ralsanex.Protocol.Instrument.TFDsnTypes
                 {DsnPdhMapping.E1, new List<TimeSlotType>()},
                 {DsnPdhMapping.Ds3, new List<TimeSlotType>()},
                 {DsnPdhMapping.Ds1, new List<TimeSlotType>()},
+                {DsnPdhMapping.Sts3Dsn1c28, new List<TimeSlotType>()},
+                {DsnPdhMapping.Sts3c28Dsn1, new List<TimeSlotType>()},
+                {DsnPdhMapping.Sts3e28Dsn1, new List<TimeSlotType>()},
+                {DsnPdhMapping.Stm1Dsn1c21, new List<TimeSlotType>()},
 
                 {DsnPdhMapping.E4E3, new List<TimeSlotType>{TimeSlotType.E3TimeSlotInE4}},
                 {DsnPdhMapping.E4E3E2, new List<TimeSlotType>{TimeSlotType.E3TimeSlotInE4, TimeSlotType.E2TimeSlotInE3}},
@@ -61,13 +65,13 @@ namespace Ralsanex.Protocol.Instrument.TFDsnTypes
 
             // Only positions made editable by the chained mapping constructor are copied. Copying
             // the others would throw "Cannot edit this attribute" from the setter.
-            if (m_dbDataPosition.E3TimeSlotInE4.State == DataState.SetReadWrite)
+            if (m_dbDataPosition.E3TimeSlotInE4.State == DataState.Editable)
                 ((ITFDsnPdhPositionUtil)this).E3TimeSlotInE4 = dbObject.E3TimeSlotInE4.Value;
 
-            if (m_dbDataPosition.E2TimeSlotInE3.State == DataState.SetReadWrite)
+            if (m_dbDataPosition.E2TimeSlotInE3.State == DataState.Editable)
                 ((ITFDsnPdhPositionUtil)this).E2TimeSlotInE3 = dbObject.E2TimeSlotInE3.Value;
 
-            if (m_dbDataPosition.E1TimeSlotInE2.State == DataState.SetReadWrite)
+            if (m_dbDataPosition.E1TimeSlotInE2.State == DataState.Editable)
                 ((ITFDsnPdhPositionUtil)this).E1TimeSlotInE2 = dbObject.E1TimeSlotInE2.Value;
         }
 
@@ -168,11 +172,11 @@ namespace Ralsanex.Protocol.Instrument.TFDsnTypes
             set
             {
                 // NOTE: we use SetReadOnly rather than SetReadWrite to avoid a race condition with the Find Signal algorithm, that is accessible through this class.
-                m_dbDataPosition.Mapping.State = DataState.SetReadWrite;
+                m_dbDataPosition.Mapping.State = DataState.Editable;
                 // The state is opened only for this write and closed again straight after, so
                 // callers of the container cannot change the mapping.
                 m_dbDataPosition.Mapping.Value = value;
-                m_dbDataPosition.Mapping.State = DataState.SetReadOnly;
+                m_dbDataPosition.Mapping.State = DataState.Readonly;
                 // Ranges are set before states. UpdateStates then zeroes the value of every
                 // position this mapping does not support.
                 UpdateValidRange();
@@ -260,7 +264,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsnTypes
             {
                 if (supportedPositions.Contains(item.Key))
                 {
-                    item.Value.State = DataState.SetReadWrite;
+                    item.Value.State = DataState.Editable;
                 }
                 else
                 {
@@ -280,7 +284,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsnTypes
         {
             // The state is checked before the range. A locked position reports "Cannot edit this
             // attribute" even when the value would be in range.
-            if (dbDataValidRange.State != DataState.SetReadWrite)
+            if (dbDataValidRange.State != DataState.Editable)
             {
                 Guard.Throw(new NonFatalInvalidOperationException("Cannot edit this attribute"));
             }

@@ -24,8 +24,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 		readonly IWorkContext m_workContext;
 		readonly string m_testName;
 		readonly IStateControlHelper m_stateControlHelper;
-		readonly Instrument.Database.CtrlData<string> m_ctrlDataTestTemplateID;
-		readonly Instrument.Database.CtrlData<OperationState> m_ctrlDataResetCurrentTestTemplateToFactoryDefaultOperation;
+		readonly Protocol.Instrument.Database.CtrlData<string> m_ctrlDataTestTemplateID;
+		readonly Protocol.Instrument.Database.CtrlData<OperationState> m_ctrlDataResetCurrentTestTemplateToFactoryDefaultOperation;
 		bool m_isImmediateUpdate = true;
 
 		internal CtrlTestPortal(IDbTestPortal dbTestPortal,
@@ -64,13 +64,13 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 				new StateHandleObject(m_attributedTestPortal, ObjectState.ReadWrite,
 					ObjectState.ReadOnly, ObjectState.ReadWrite), workContext);
 
-			m_ctrlDataTestTemplateID = new Instrument.Database.CtrlData<string>(m_dbTestPortal.TestTemplateID);
+			m_ctrlDataTestTemplateID = new Protocol.Instrument.Database.CtrlData<string>(m_dbTestPortal.TestTemplateID);
 			// Changes to the template ID and the reset operation are gated by the portal's state;
 			// IsChangeAllowed on these is checked before switching or resetting.
-			m_stateControlHelper.RegisterDataStateCtrlWithDefaultStateHandling(new List<Instrument.Database.ICtrlDataState> { m_ctrlDataTestTemplateID });
+			m_stateControlHelper.RegisterDataStateCtrlWithDefaultStateHandling(new List<Protocol.Instrument.Database.ICtrlDataState> { m_ctrlDataTestTemplateID });
 
-			m_ctrlDataResetCurrentTestTemplateToFactoryDefaultOperation = new Instrument.Database.CtrlData<OperationState>(m_dbTestPortal.ResetCurrentTestTemplateToFactoryDefaultOperation);
-			m_stateControlHelper.RegisterDataStateCtrlWithDefaultStateHandling(new List<Instrument.Database.ICtrlDataState> { m_ctrlDataResetCurrentTestTemplateToFactoryDefaultOperation });
+			m_ctrlDataResetCurrentTestTemplateToFactoryDefaultOperation = new Protocol.Instrument.Database.CtrlData<OperationState>(m_dbTestPortal.ResetCurrentTestTemplateToFactoryDefaultOperation);
+			m_stateControlHelper.RegisterDataStateCtrlWithDefaultStateHandling(new List<Protocol.Instrument.Database.ICtrlDataState> { m_ctrlDataResetCurrentTestTemplateToFactoryDefaultOperation });
 
 			//END: State control management
 

@@ -209,6 +209,20 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 		public IDbData<IOperationState> ReportDataOperation { get { return m_getReportDataOperation; } }
 
 		/// <summary>
+		/// Legacy: the report data is kept through ReportDataOperation, so there is nothing to freeze.
+		/// </summary>
+		public void Freeze()
+		{
+		}
+
+		/// <summary>
+		/// Legacy, as Freeze.
+		/// </summary>
+		public void Unfreeze()
+		{
+		}
+
+		/// <summary>
 		/// Throws when the report data state forbids changes; otherwise returns this portal along
 		/// with a shipment manager built from current results.
 		/// </summary>

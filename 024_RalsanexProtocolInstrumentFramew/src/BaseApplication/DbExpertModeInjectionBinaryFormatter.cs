@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
 			{
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateBooleanBinaryFormatter();
-				var dbFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbBinaryFormatter dbFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
 				dbFormatter.Deserialize(tempObj.AnalyzerStatus, reader, serializationConfiguration, polymorphicFormatter);
 			}
 
@@ -63,7 +63,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 				// wrapped in DbData.
 				var primitiveKeyFormatter = m_primitiveFormatterFactory.CreateEnumUInt32BinaryFormatter<Criteria>();
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateBooleanBinaryFormatter();
-				var dataFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbBinaryFormatter dataFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
 				IDbBinaryFormatter dbFormatter = new DictionaryContainerBinaryFormatter<Criteria, DbData<bool>>(m_primitiveFormatterFactory, primitiveKeyFormatter, dataFormatter);
 				dbFormatter.Deserialize(tempObj.BaseCriteriaStatusMap, reader, serializationConfiguration, polymorphicFormatter);
 			}
@@ -82,14 +82,14 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
 			{
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateBooleanBinaryFormatter();
-				var dbFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbBinaryFormatter dbFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
 				dbFormatter.Serialize(tempObj.AnalyzerStatus, writer, serializationConfiguration, polymorphicFormatter);
 			}
 
 			{
 				var primitiveKeyFormatter = m_primitiveFormatterFactory.CreateEnumUInt32BinaryFormatter<Criteria>();
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateBooleanBinaryFormatter();
-				var dataFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbBinaryFormatter dataFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
 				IDbBinaryFormatter dbFormatter = new DictionaryContainerBinaryFormatter<Criteria, DbData<bool>>(m_primitiveFormatterFactory, primitiveKeyFormatter, dataFormatter);
 				dbFormatter.Serialize(tempObj.BaseCriteriaStatusMap, writer, serializationConfiguration, polymorphicFormatter);
 			}

@@ -63,7 +63,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
 			{
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateBooleanTextFormatter();
-				var dbFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbTextFormatter dbFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
 				if (reader.FindSerializer("AnalyzerStatus", serializerInfo, out subSerializerInfo))
 				{
 					dbFormatter.Deserialize(tempObj.AnalyzerStatus, reader, subSerializerInfo, serializationConfiguration, polymorphicFormatter);
@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 				// binary form.
 				var primitiveKeyFormatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<Criteria>();
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateBooleanTextFormatter();
-				var dataFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbTextFormatter dataFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
 				IDbTextFormatter dbFormatter = new DictionaryContainerTextFormatter<Criteria, DbData<bool>>(m_primitiveFormatterFactory, primitiveKeyFormatter, dataFormatter);
 				if (reader.FindSerializer("BaseCriteriaStatusMap", serializerInfo, out subSerializerInfo))
 				{
@@ -105,7 +105,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
 			{
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateBooleanTextFormatter();
-				var dbFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbTextFormatter dbFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
 				writer.AddSerializerHeader("AnalyzerStatus", dbFormatter.Version);
 				dbFormatter.Serialize(tempObj.AnalyzerStatus, writer, serializationConfiguration, polymorphicFormatter);
 				writer.AddSerializerFooter();
@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 			{
 				var primitiveKeyFormatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<Criteria>();
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateBooleanTextFormatter();
-				var dataFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbTextFormatter dataFormatter = new DbDataTextFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
 				IDbTextFormatter dbFormatter = new DictionaryContainerTextFormatter<Criteria, DbData<bool>>(m_primitiveFormatterFactory, primitiveKeyFormatter, dataFormatter);
 				writer.AddSerializerHeader("BaseCriteriaStatusMap", dbFormatter.Version);
 				dbFormatter.Serialize(tempObj.BaseCriteriaStatusMap, writer, serializationConfiguration, polymorphicFormatter);

@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
 			{
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateBooleanBinaryFormatter();
-				var dbFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbBinaryFormatter dbFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
 				dbFormatter.Deserialize(tempObj.HistoryPresent, reader, serializationConfiguration, polymorphicFormatter);
 			}
 
@@ -68,13 +68,13 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 				// The condition type is stored as a single byte, so its enum values must fit in
 				// one byte.
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<GlobalAlarmErrorConditionType>();
-				var dbFormatter = new DbDataBinaryFormatter<GlobalAlarmErrorConditionType>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbBinaryFormatter dbFormatter = new DbDataBinaryFormatter<GlobalAlarmErrorConditionType>(m_primitiveFormatterFactory, primitiveFormatter);
 				dbFormatter.Deserialize(tempObj.ConditionType, reader, serializationConfiguration, polymorphicFormatter);
 			}
 
 			{
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateStringBinaryFormatter();
-				var dbFormatter = new DbDataBinaryFormatter<System.String>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbBinaryFormatter dbFormatter = new DbDataBinaryFormatter<System.String>(m_primitiveFormatterFactory, primitiveFormatter);
 				// Both strings share one formatter; type name is read before value name, matching
 				// the write order.
 				dbFormatter.Deserialize(tempObj.ConditionEnumTypeAsString, reader, serializationConfiguration, polymorphicFormatter);
@@ -118,19 +118,19 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
 
 			{
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateBooleanBinaryFormatter();
-				var dbFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbBinaryFormatter dbFormatter = new DbDataBinaryFormatter<bool>(m_primitiveFormatterFactory, primitiveFormatter);
 				dbFormatter.Serialize(tempObj.HistoryPresent, writer, serializationConfiguration, polymorphicFormatter);
 			}
 
 			{
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateEnumByteBinaryFormatter<GlobalAlarmErrorConditionType>();
-				var dbFormatter = new DbDataBinaryFormatter<GlobalAlarmErrorConditionType>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbBinaryFormatter dbFormatter = new DbDataBinaryFormatter<GlobalAlarmErrorConditionType>(m_primitiveFormatterFactory, primitiveFormatter);
 				dbFormatter.Serialize(tempObj.ConditionType, writer, serializationConfiguration, polymorphicFormatter);
 			}
 
 			{
 				var primitiveFormatter = m_primitiveFormatterFactory.CreateStringBinaryFormatter();
-				var dbFormatter = new DbDataBinaryFormatter<System.String>(m_primitiveFormatterFactory, primitiveFormatter);
+				IDbBinaryFormatter dbFormatter = new DbDataBinaryFormatter<System.String>(m_primitiveFormatterFactory, primitiveFormatter);
 				dbFormatter.Serialize(tempObj.ConditionEnumTypeAsString, writer, serializationConfiguration, polymorphicFormatter);
 				dbFormatter.Serialize(tempObj.ConditionEnumValueAsString, writer, serializationConfiguration, polymorphicFormatter);
 			}

@@ -8,7 +8,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
     /// Framework-side test case handler that also exposes the IDs and sync control used for native
     /// (C++) objects.
     /// </summary>
-    public interface ITATestCaseHandlerFwk : ITATestCaseHandler, IBrowser
+    public interface ITATestCaseHandlerFwk : ITATestCaseHandler, IBrowser, Database.ITestApplication
     {
         IDbObjectID TestConfigurationID { get; }
         IDbObjectID GlobalAlarmErrorStatisticCppID { get; }

@@ -356,7 +356,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                 ((!m_testActivation.DelayedStartTimeArmEnable.Value && m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.Neutral) ||
                  (m_testActivation.DelayedStartTimeArmEnable.Value && m_dbTestTimerInjection.TimerState.Value == DelayedTestActivationTimerState.StartTimerStarted)))
             {
-                m_testActivation.DelayedStartTimeArmEnable.State = DataState.Normal;
+                m_testActivation.DelayedStartTimeArmEnable.State = DataState.Configuration;
             }
             else
             {

@@ -7,6 +7,7 @@ using Ralsanex.Protocol.Instrument.DatabaseTypes;
 using Ralsanex.Protocol.Instrument.Framework.Database;
 using Ralsanex.Protocol.Instrument.Framework.Instrument;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
+using Ralsanex.Protocol.Instrument.FrameworkTypes.Database;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery;
 using Ralsanex.Protocol.Instrument.Database;
 
@@ -133,10 +134,10 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
                                                                                        m_ctrlDeleteSnapshotFromCurrentTestOperation
                                                                                    });
 
-            // Save and take snapshot are grouped with ModificationAllowed for both states and an
+            // Save and take snapshot are grouped with Configuration (changes allowed) for both states and an
             // evaluator that always supports them, so they are handled apart from load, restore
             // and delete.
-            m_stateControlHelper.RegisterDataStateCtrl(new StateOperation(new List<ICtrlDataState>{m_ctrlDataSaveTestOperation, m_ctrlDataTakeSnapshotOfCurrentTestOperation}, DataState.ModificationAllowed, DataState.ModificationAllowed, new AlwaysSupportedEvaluator()));
+            m_stateControlHelper.RegisterDataStateCtrl(new StateOperation(new List<ICtrlDataState>{m_ctrlDataSaveTestOperation, m_ctrlDataTakeSnapshotOfCurrentTestOperation}, DataState.Configuration, DataState.Configuration, new AlwaysSupportedEvaluator()));
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
     /// </summary>
     public enum InterceptorType
     {
-        ApiLock, PrivateLock, Validator, NotifBundle, InstrumentModifier, InstrumentStateValidator
+        ApiLock, PrivateLock, Validator, NotifBundle, InstrumentModifier, InstrumentStateValidator, Monitor
     };
 
     /// <summary>

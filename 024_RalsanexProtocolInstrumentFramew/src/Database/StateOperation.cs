@@ -16,10 +16,10 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
         private DataState m_startedState;
         private DataState m_stoppedState;
         /// <summary>
-        /// Stays Inconsistent until the first start or stop, so ReevaluateState before then writes
-        /// Inconsistent.
+        /// The test is stopped until the first start, so ReevaluateState before then writes the
+        /// stopped state, Configuration, the state in which a controller lets its data change.
         /// </summary>
-        private DataState m_supportedState = DataState.Inconsistent;
+        private DataState m_supportedState = DataState.Configuration;
 
         public StateOperation(IList<ICtrlDataState> dataStateList, DataState startedState, DataState stoppedState, IStateEvaluator evaluator)
         {
@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
             m_startedState = startedState;
         }
 
-        public StateOperation(IList<ICtrlDataState> dataStateList, IStateEvaluator evaluator) : this(dataStateList, DataState.Updated, DataState.Inconsistent, evaluator) { }
+        public StateOperation(IList<ICtrlDataState> dataStateList, IStateEvaluator evaluator) : this(dataStateList, DataState.Updated, DataState.Configuration, evaluator) { }
 
         /// <summary>
         /// Changing the value for the current phase updates the pending state, but nothing is

@@ -16,7 +16,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Database
     /// puts them into the shared indexes and takes them out again, and picks which ones are saved,
     /// loaded and reported.
     /// </summary>
-    public abstract class TestApplication : MarshalByRefObject, ITestApplication
+    public abstract class TestApplication : MarshalByRefObject, ITestApplication, ISaveAndLoadElement, IReportElement
     {
         private const char TestAppObjectNameSeparator = '\u00A7';
         private const char TestAppObjectIndexSeparator = '\u00B6';

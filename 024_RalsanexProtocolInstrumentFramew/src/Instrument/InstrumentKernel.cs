@@ -80,6 +80,11 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
             get { return m_testPortal; }
         }
 
+        public IProtocolInstrumentTestPortal ProtocolInstrumentTestPortal
+        {
+            get { return m_testPortal; }
+        }
+
         public ISuspendResumeNotifier SuspendResumeNotifier
         {
             get { return m_suspendResumeManager; }
@@ -258,13 +263,13 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
                 m_workContext.Services.RegisterService(m_shipmentManager, typeof(IObjectShipmentManagerForInstrument));
                 m_workContext.Services.RegisterService(m_fwFactory.CreatePeriodicSaveService(), typeof(IPeriodicSaveService));
 
-                m_testPortal = m_fwFactory.CreateCtrlTestPortal(m_fwFactory.CreateDbTestPortal(), m_shipmentManager, "Test1", m_testTemplateProvider);
+                m_testPortal = m_fwFactory.CreateCtrlTestPortal(m_fwFactory.CreateDbTestPortal(), (IObjectShipmentManager)m_shipmentManager, "Test1", m_testTemplateProvider);
 
                 m_console = new DebugConsole(m_comInstrument.GetConsole(), m_fwFactory.CreateInstrumentCommand(m_comInstrumentFactory));
 
                 // The instrument's test setup must be in the portal before any template is set or
                 // restored below.
-                m_testPortal.SetTestSetup(m_comInstrument.GetTestSetup());
+                ((ITestSetupInitialization)m_testPortal).SetTestSetup(m_comInstrument.GetTestSetup());
 
                 if (m_restoreToDefault)
                 {
@@ -379,7 +384,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
             m_powerManagement.Dispose();
             if (State == State.Operational)
             {
-                if (m_testPortal.TestCaseHandler.RunningStatus)
+                if (((ITATestCaseHandlerFwk)m_testPortal.TestCaseHandler).RunningStatus)
                 {
                     m_testPortal.TestCaseHandler.TestActivationCtrl.StopTest();
                 }

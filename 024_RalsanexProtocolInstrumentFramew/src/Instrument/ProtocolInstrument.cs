@@ -210,7 +210,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
         /// Returns without waiting; the callback runs on the resume thread after the state update,
         /// even if the resume failed.
         /// </summary>
-        public void AsyncResume(Action resumeCompletedCallback)
+        public void AsyncResume(System.Action resumeCompletedCallback)
         {
 
             var thread = new Thread(() => OnResume(resumeCompletedCallback));
@@ -245,7 +245,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
                     string addressString = addressArg.Substring(ModuleAddressArgumentIdentifier.Length);
                     // The text after '/url:' goes to Address.Parse; a null result is turned into
                     // an ArgumentException quoting the whole token.
-                    moduleAddress = Address.Parse(addressString);
+                    moduleAddress = Ralsanex.Kernos.IO.RalleLix.Address.Parse(addressString);
                     Guard.ThrowIfTrue(moduleAddress == null,
                                       new ArgumentException(
                                           "Module address command line parameters must conform to the following format: '/url:rallelix:C.L.U.S'",
@@ -331,7 +331,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
             {
                 var localAssemblyName = Assembly.GetExecutingAssembly().GetName();
                 string path = Path.GetDirectoryName(localAssemblyName.CodeBase);
-                var assemblyPath = path.Replace(@"file:\", string.Empty);
+                var assemblyPath = path.Replace(@"file:\", string.Empty).Replace("file:", string.Empty);
                 return assemblyPath;
             }
         }
@@ -407,7 +407,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.Instrument
             }
         }
 
-        private void OnResume(Action resumeCompletedCallback)
+        private void OnResume(System.Action resumeCompletedCallback)
         {
             OnResume();
             resumeCompletedCallback();

@@ -19,5 +19,13 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
             : base(ownerClass, ctrlData, objectId, workContext, localDataUpdateDelegate)
         {
         }
+
+        /// <summary>
+        /// The value is taken when it differs from the current one; no parameter is used.
+        /// </summary>
+        protected override bool DoSetNewValue<P>(T newValue, P param)
+        {
+            return !System.Collections.Generic.EqualityComparer<T>.Default.Equals(CurrentValue, newValue);
+        }
     }
 }

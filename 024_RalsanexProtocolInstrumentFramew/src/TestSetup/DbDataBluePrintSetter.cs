@@ -88,6 +88,74 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
 
         #endregion
 
+        #region INHERITANCE
+
+        /// <summary>
+        /// The parameter holds the default positions of the value's nodes, which replace the ones
+        /// recorded for it. The nodes of the current value leave the workbench test and those of
+        /// the new value are added under the feature's connection point, or under the upstream
+        /// one when the feature has none; a "none" value adds no node. The same value already in
+        /// the test changes nothing unless an update is needed.
+        /// </summary>
+        protected override bool DoSetNewValue<P>(T newValue, P param)
+        {
+            IDictionary<ITestCanvasNodeId, IInfo> defaultPositions = param as IDictionary<ITestCanvasNodeId, IInfo>;
+            bool sameValue = EqualityComparer<T>.Default.Equals(CurrentValue, newValue);
+
+            if (sameValue && m_bluePrintNodeValid && !NeedUpdate && IsInTest(newValue))
+            {
+                return false;
+            }
+
+            if (defaultPositions != null)
+            {
+                AddDefaultPositions(newValue, defaultPositions);
+            }
+
+            if (m_bluePrintNodeValid && m_valueToBluePrintNodes.ContainsKey(CurrentValue))
+            {
+                foreach (NodePositionInfo position in m_valueToBluePrintNodes[CurrentValue])
+                {
+                    ITestBluePrintElement node;
+                    if (WorkbenchTest.TryGetNode(ConnectionPointID, position.CanvasNodeId, out node))
+                    {
+                        if (ReferenceEquals(node, FeatureConnectionPoint))
+                        {
+                            FeatureConnectionPoint = null;
+                        }
+                        OwnerClass.RemoveTestBluePrintNode(node);
+                    }
+                }
+            }
+
+            CurrentBluePrintNode = null;
+            m_bluePrintNodeValid = false;
+
+            if (!(m_noneValueSupported && EqualityComparer<T>.Default.Equals(newValue, m_noneValue)) && m_valueToBluePrintNodes.ContainsKey(newValue))
+            {
+                ITestBluePrintElement parent = UpStreamConnectionPoint;
+                bool isConnectionPoint = FeatureConnectionPoint == null;
+
+                foreach (NodePositionInfo position in m_valueToBluePrintNodes[newValue])
+                {
+                    CurrentBluePrintNode = OwnerClass.AddTestBluePrintNode(parent, position.CanvasNodeId,
+                                                                           position.PositionInfo == null ? null : position.PositionInfo.Clone(),
+                                                                           ConnectionPointID, m_nodeType, true);
+                }
+
+                if (isConnectionPoint)
+                {
+                    FeatureConnectionPoint = CurrentBluePrintNode;
+                }
+                m_bluePrintNodeValid = CurrentBluePrintNode != null;
+            }
+
+            ClearFlag();
+            return true;
+        }
+
+        #endregion
+
         #region IDbDataBluePrintSetter<T> MEMBERS
 
         /// <summary>

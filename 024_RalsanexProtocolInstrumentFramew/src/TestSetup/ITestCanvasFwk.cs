@@ -5,7 +5,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
     /// <summary>
     /// Framework-only canvas operations.
     /// </summary>
-    internal interface ITestCanvasFwk
+    internal interface ITestCanvasFwk : ITestCanvas
     {
         bool TryToGetNode(ITestCanvasNodeId nodeId, out ITestCanvasComponent node);
 

@@ -9,7 +9,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
     /// apply, deactivate. Subclasses supply the Do* steps; the hardware and candidate-copy variants
     /// differ only there.
     /// </summary>
-    internal abstract class TestTemplateEngine : ITestTemplateEngine, ITSElementChangeNotificationHandler {
+    internal abstract class TestTemplateEngine : ITestTemplateEngine, ITSElementChangeNotificationHandler, ICtrlTestTemplateSetup {
         protected readonly IWorkContext m_workContext;
         private readonly IDbObjectID m_testContext;
         protected readonly IFrameworkClassFactory m_frameworkFactory;

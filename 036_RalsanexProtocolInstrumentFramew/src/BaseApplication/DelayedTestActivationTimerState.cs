@@ -23,6 +23,14 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
       /// <summary>
       /// Stop defined
       /// </summary>
-      WaitingToStop
+      WaitingToStop,
+
+      /// <summary>
+      /// The same states under the names the test activation gives them.
+      /// </summary>
+      Neutral = Stopped,
+      StartTimerStarted = WaitingToStart,
+      DurationTimerStarted = Started,
+      StopTimerStarted = WaitingToStop
    }
 }

@@ -14,7 +14,7 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
    /// When the For-Each-Communication-Channel provides a new object of a given type 
    /// this interface will load the templete and then active it.
    /// </summary>
-   public interface ICtrlTestPortal : System.IDisposable, ICtrlTestPortalSetup
+   public interface ICtrlTestPortal : System.IDisposable, ICtrlTestPortalSetup, Instrument.IProtocolInstrumentTestPortal
    {
       /// <summary>
       /// Access the object shipment manager

@@ -6,6 +6,9 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
     public enum ResumeState
     {
         ResumeSuccess,
-        ResumeFailure
+        ResumeFailure,
+        Success = ResumeSuccess,
+        Error = ResumeFailure,
+        TestFail = ResumeFailure
     }
 }

@@ -8,6 +8,14 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
         Idle,
         Completed,
         InProgress,
-        Aborted
+        Aborted,
+
+        /// <summary>
+        /// The same statuses under the names the test activation gives them.
+        /// </summary>
+        NONE = Idle,
+        IdleJobDone = Completed,
+        Transmitting = InProgress,
+        IdleAborted = Aborted
     }
 }

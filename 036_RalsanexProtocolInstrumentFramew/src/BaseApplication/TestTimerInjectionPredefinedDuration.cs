@@ -12,6 +12,8 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
         _6Hours,
         _12Hours,
         _24Hours,
-        UserDefined
+        UserDefined,
+        /// <summary>The timer honours the user-defined duration.</summary>
+        Limited = UserDefined
     }
 }

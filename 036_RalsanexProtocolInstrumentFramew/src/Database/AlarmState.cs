@@ -8,6 +8,17 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Database
         Inactive,
         Absent,
         Present,
-        Masked
+        Masked,
+        Blinking,
+        // Other names under which callers read the same states.
+        Active = Present,
+        On = Present,
+        Alarm = Present,
+        SetSinceLastReset = Present,
+        Clear = Absent,
+        Ok = Absent,
+        NotInitialized = Inactive,
+        Undefined = Inactive,
+        Disabled = Masked
     }
 }

@@ -26,5 +26,24 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Database
         SdtThresholdCrossed = 15,
         ErrorThresholdCrossed,
         RateErrorThresholdCrossed,
+
+        /// <summary>
+        /// Events the instrument's logger also records: user comments, executed commands and
+        /// messages.
+        /// </summary>
+        Comment,
+        CommandExecution,
+        CommandOffsetExecution,
+        Message,
+
+        /// <summary>
+        /// The same events under the names the instrument's logger gives them.
+        /// </summary>
+        Unknown = None,
+        G3TestStarted = TestStarted,
+        G3TestStopped = TestStopped,
+        PowerFailure = SystemPowerFailure,
+        TestLoggerCleared = LoggerReset,
+        ErrorRateThresholdCrossed = RateErrorThresholdCrossed,
     }
 }

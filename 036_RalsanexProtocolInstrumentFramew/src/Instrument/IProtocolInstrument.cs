@@ -18,6 +18,8 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Instrument
         ProtocolBaseApp.IFirmwareUpdateNotifier            FirmwareUpdateNotifier { get; }
         ProtocolBaseApp.ISuspendResumeNotifier             SuspendResumeNotifier { get; }
         ProtocolBaseApp.IInstrumentFailureNotifier         InstrumentFailureNotifier { get;}
+        IProtocolInstrumentTestPortal                      ProtocolInstrumentTestPortal { get; }
+        Ralsanex.Protocol.Instrument.Def.Interop.IComProtocolInstrument ComInstrument { get; }
         #endregion properties
 
         #region methods

@@ -6,6 +6,9 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery
         /// Delivery that is instant or delayed.
         /// </summary>
         InstantDelivery,
-        DelayedDelivery
+        DelayedDelivery,
+        Immediate = InstantDelivery,
+        Instant = InstantDelivery,
+        Delayed = DelayedDelivery
     }
 }

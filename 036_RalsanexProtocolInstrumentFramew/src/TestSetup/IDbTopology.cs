@@ -17,6 +17,17 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup
 		DualThrough = 3,
         DualRx = 4,
 		Decouple = 5,
+
+		/// <summary>
+		/// Optical topologies of the test setup, each set on the instrument as its topology
+		/// configuration.
+		/// </summary>
+		Direct = 6,
+		FixedAttenuator = 7,
+		ActiveOe = 8,
+		DynamicAttenuator = 9,
+		OeInlineFatAttenuator = 10,
+		OeSkewReferenceControl = 11,
 	}
 
 	public enum TransmissionDirection
@@ -24,6 +35,39 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup
 		Both = 0,
 		Rx = 1,
 		Tx = 2,
+
+		/// <summary>
+		/// The same directions under the names the parts give them: the transmit side is the
+		/// upstream one, the receive side the downstream one, and all is both. A test application
+		/// container of one direction takes the applications of that direction.
+		/// </summary>
+		All = Both,
+		Bidirectional = Both,
+		BothDirections = Both,
+		BothTxRx = Both,
+		RxTx = Both,
+		TxRx = Both,
+		Receive = Rx,
+		Downstream = Rx,
+		RX = Rx,
+		RxOnly = Rx,
+		ReceiveOnly = Rx,
+		Receiver = Rx,
+		Reception = Rx,
+		Transmit = Tx,
+		Upstream = Tx,
+		IntraBidirectional = Tx,
+		TX = Tx,
+		TxOnly = Tx,
+		TransmitOnly = Tx,
+		Transmitter = Tx,
+
+		/// <summary>
+		/// Directions of the framework's own test applications, which belong to no container:
+		/// the test case handler's input and the module inventory's internal one.
+		/// </summary>
+		Input = 3,
+		Internal = 4,
 	}
 
 	public interface ITransmissionDirection

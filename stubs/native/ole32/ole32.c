@@ -10,6 +10,10 @@
  * The shell link object (CLSID_ShellLink) is the OS's own and is served: its IShellLinkW and
  * IPersistFile, up to the members the shell (035) and the launcher (062) call. A shortcut file is
  * read in a plain text form: the target on its first line, the arguments on its second.
+
+ * Class objects that the process registers with CoRegisterClassObject (024's activation context
+ * registers the managed classes its manifest lists, e.g. the 8100G3 instrument stand-in) are
+ * served first, as COM does: CoCreateInstance asks the class object's IClassFactory.
  */
 #include <stddef.h>
 #include <stdint.h>
@@ -203,9 +207,48 @@ static const converter_vtbl file_converter_vtbl = {
 	{ not_registered, not_registered, not_registered, not_registered, not_registered, not_registered, not_registered, not_registered }
 };
 
+static const GUID IID_IClassFactory = { 1, 0, 0, { 0xC0, 0, 0, 0, 0, 0, 0, 0x46 } };
+
+/* IClassFactory: IUnknown's three slots, then CreateInstance and LockServer. */
+typedef struct factory factory;
+typedef struct { void *unknown[3]; int32_t (*CreateInstance)(factory *, void *, const GUID *, void **); } factory_vtbl;
+struct factory { const factory_vtbl *vtbl; };
+static struct { GUID clsid; factory *factory; } classes[64];
+
+int32_t CoRegisterClassObject(const GUID *clsid, object *unknown, uint32_t context, uint32_t flags, uint32_t *cookie)
+{
+	factory *f;
+	int32_t hr;
+	uint32_t i;
+	for (i = 0; i < 64 && classes[i].factory != NULL; i++)
+		;
+	if (i == 64)
+		return E_NOTIMPL;
+	if ((hr = unknown->vtbl->QueryInterface(unknown, &IID_IClassFactory, (void **)&f)) != 0)
+		return hr;
+	classes[i].clsid = *clsid;
+	classes[i].factory = f;
+	*cookie = i + 1;
+	return 0;
+}
+
+int32_t CoRevokeClassObject(uint32_t cookie)
+{
+	factory *f;
+	if (cookie == 0 || cookie > 64 || (f = classes[cookie - 1].factory) == NULL)
+		return E_NOTIMPL;
+	classes[cookie - 1].factory = NULL;
+	((uint32_t (*)(factory *))f->vtbl->unknown[2])(f);
+	return 0;
+}
+
 int32_t CoCreateInstance(const GUID *clsid, void *outer, uint32_t context, const GUID *iid, void **result)
 {
 	object *o;
+	int i;
+	for (i = 0; i < 64; i++)
+		if (classes[i].factory != NULL && memcmp(clsid, &classes[i].clsid, sizeof(GUID)) == 0)
+			return classes[i].factory->vtbl->CreateInstance(classes[i].factory, outer, iid, result);
 	if (memcmp(clsid, &CLSID_OtdrFileConverter, sizeof(GUID)) == 0) {
 		o = malloc(sizeof *o);
 		o->vtbl = (const unknown_vtbl *)&file_converter_vtbl;

@@ -4,6 +4,14 @@ namespace Ralsanex.Kernos.Windows.Controls
     {
         NotAvailable,
         AlarmOff,
-        AlarmOn
+        AlarmOn,
+        Blinking,
+        // Other names under which callers set the same states.
+        None = NotAvailable,
+        Indeterminate = NotAvailable,
+        Clear = AlarmOff,
+        Ok = AlarmOff,
+        Set = AlarmOn,
+        Alarm = AlarmOn
     }
 }

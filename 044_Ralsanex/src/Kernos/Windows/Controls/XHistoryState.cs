@@ -5,6 +5,15 @@ namespace Ralsanex.Kernos.Windows.Controls
         NotAvailable,
         HistoryOff,
         HistoryOn,
-        AlarmOn
+        AlarmOn,
+        Blinking,
+        // Other names under which callers set the same states.
+        None = NotAvailable,
+        Clear = HistoryOff,
+        Ok = HistoryOff,
+        Set = HistoryOn,
+        SetSinceLastReset = HistoryOn,
+        History = HistoryOn,
+        Alarm = AlarmOn
     }
 }

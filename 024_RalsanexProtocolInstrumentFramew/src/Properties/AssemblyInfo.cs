@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The framework's proxies (Castle DynamicProxy) implement its internal interfaces too.
+[assembly: InternalsVisibleTo("DynamicProxyGenAssembly2")]

@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Instrument.TFConnectorTypes
+{
+    /// <summary>
+    /// Optical receive configuration: the coupled settings, nothing more.
+    /// </summary>
+    public interface IDbOpConnConfigurationRx : IDbOpConnConfigurationCoupled
+    {
+    }
+}

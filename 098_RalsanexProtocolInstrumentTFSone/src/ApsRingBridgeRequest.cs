@@ -1,0 +1,11 @@
+namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
+{
+    /// <summary>
+    /// Ring APS bridge request path.
+    /// </summary>
+    public enum ApsRingBridgeRequest
+    {
+        BridgeRequestShortPath,
+        BridgeRequestLongPath
+    }
+}

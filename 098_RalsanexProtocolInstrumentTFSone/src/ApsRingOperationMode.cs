@@ -1,0 +1,17 @@
+namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
+{
+    /// <summary>
+    /// Ring APS operation mode.
+    /// </summary>
+    public enum ApsRingOperationMode
+    {
+        TwoFiberUnidirectional,
+        TwoFiberUnidirectionalWithSwitchMessages,
+        TwoFiberBiDirectionalPortSwitching,
+        TwoFiberBiDirectionalPortSwitchingWithSwitchMessages,
+        FourFiberBiDirectionalRingSpanSwitching,
+        FourFiberBiDirectionalRingSpanSwitchingWithKBytesRelayMode,
+        FourFiberBiDirectionalPortSwitching,
+        FourFiberBiDirectionalPortSwitchingWithKBytesRelayMode
+    }
+}

@@ -1,0 +1,186 @@
+// Stand-in for the 8100G3 instrument's test setup (part of the device stand-in, see Instrument.cs): the test
+// manager's node tree that the framework builds from the test blueprint, each node with its id, its parent,
+// its five positions and its context per direction. The topology, coupling and application settings are kept.
+using System.Collections.Generic;
+using Ralsanex.Protocol.Instrument.TestSetup.Interop;
+
+namespace Instrument8100G3
+{
+    public class TestSetup : IComTestSetup, IComDecouplableTestSetup, IComPortTopologyTestSetup, IComApplicationTestSetup
+    {
+        private readonly TmNode m_root = new TmNode(new TmNodeId());
+
+        public EDirectionConfiguration DecoupleToCoupleDirection { get; private set; }
+        public ETopologyConfiguration Topology { get; private set; }
+        public EApplicationConfiguration ApplicationType { get; private set; }
+
+        public ComTmNode GetTestNode()
+        {
+            return m_root;
+        }
+
+        public void EndTestChanges()
+        {
+        }
+
+        public void ClearTest()
+        {
+            m_root.Clear();
+        }
+
+        public void SetDecoupleToCoupleDirection(EDirectionConfiguration direction)
+        {
+            DecoupleToCoupleDirection = direction;
+        }
+
+        public void SetTopology(ETopologyConfiguration topology)
+        {
+            Topology = topology;
+        }
+
+        public void SetApplicationType(EApplicationConfiguration applicationType)
+        {
+            ApplicationType = applicationType;
+        }
+    }
+
+    /// <summary>Id of a test manager node; ids are equal by value.</summary>
+    public class TmNodeId : ComNodeId
+    {
+        public int NodeId { get; set; }
+
+        public bool ValueEquals(ComNodeId other)
+        {
+            return other != null && other.NodeId == NodeId;
+        }
+    }
+
+    /// <summary>
+    /// A node of the test manager. "Both" directions act on the upstream and the downstream links
+    /// at once; a node's children are listed in the order they were linked.
+    /// </summary>
+    public class TmNode : ComTmNode
+    {
+        private sealed class Link
+        {
+            public TmNode Parent;
+            public readonly List<TmNode> Children = new List<TmNode>();
+            public readonly int[] Position = new int[5];
+            public string Context;
+            public bool PartialCoupling;
+        }
+
+        private readonly ComNodeId m_nodeId;
+        private readonly Link[] m_links = { new Link(), new Link() };
+
+        public TmNode(ComNodeId nodeId)
+        {
+            m_nodeId = nodeId;
+        }
+
+        private IEnumerable<Link> Links(EDirection direction)
+        {
+            if (direction != EDirection.eDIR_Downstream) yield return m_links[0];
+            if (direction != EDirection.eDIR_Upstream) yield return m_links[1];
+        }
+
+        private Link First(EDirection direction)
+        {
+            return direction == EDirection.eDIR_Downstream ? m_links[1] : m_links[0];
+        }
+
+        internal void Clear()
+        {
+            foreach (Link link in m_links)
+            {
+                foreach (TmNode child in link.Children)
+                    child.m_links[link == m_links[0] ? 0 : 1].Parent = null;
+                link.Children.Clear();
+            }
+        }
+
+        public ComNodeId GetNodeId() { return m_nodeId; }
+        public ComTmNode GetParent(EDirection direction) { return First(direction).Parent; }
+        public ComTmNodeList GetActiveChildren(EDirection direction) { return new TmNodeList(First(direction).Children); }
+        public int GetFirstNodePosition(EDirection direction) { return First(direction).Position[0]; }
+        public int GetSecondNodePosition(EDirection direction) { return First(direction).Position[1]; }
+        public int GetThirdNodePosition(EDirection direction) { return First(direction).Position[2]; }
+        public int GetFourthNodePosition(EDirection direction) { return First(direction).Position[3]; }
+        public int GetFifthNodePosition(EDirection direction) { return First(direction).Position[4]; }
+
+        public ComTmNode AddChild(ComNodeId nodeId, EDirection direction, int first, int second, int third, int fourth, int fifth, string context)
+        {
+            var child = new TmNode(new TmNodeId { NodeId = nodeId.NodeId });
+            CreateChildLink(direction, child);
+            child.ModifyNodePosition(direction, first, second, third, fourth, fifth);
+            child.UpdateContext(direction, context);
+            return child;
+        }
+
+        public void RemoveChild(EDirection direction, ComTmNode child)
+        {
+            CutChildLink(direction, child);
+        }
+
+        public void CreateChildLink(EDirection direction, ComTmNode child)
+        {
+            var node = (TmNode)child;
+            for (int i = 0; i < 2; i++)
+            {
+                if ((i == 0 && direction == EDirection.eDIR_Downstream) || (i == 1 && direction == EDirection.eDIR_Upstream))
+                    continue;
+                if (!m_links[i].Children.Contains(node))
+                    m_links[i].Children.Add(node);
+                node.m_links[i].Parent = this;
+            }
+        }
+
+        public void CutChildLink(EDirection direction, ComTmNode child)
+        {
+            var node = (TmNode)child;
+            for (int i = 0; i < 2; i++)
+            {
+                if ((i == 0 && direction == EDirection.eDIR_Downstream) || (i == 1 && direction == EDirection.eDIR_Upstream))
+                    continue;
+                if (m_links[i].Children.Remove(node))
+                    node.m_links[i].Parent = null;
+            }
+        }
+
+        public void ModifyNodePosition(EDirection direction, int first, int second, int third, int fourth, int fifth)
+        {
+            foreach (Link link in Links(direction))
+            {
+                link.Position[0] = first; link.Position[1] = second; link.Position[2] = third;
+                link.Position[3] = fourth; link.Position[4] = fifth;
+            }
+        }
+
+        public void UpdateContext(EDirection direction, string context)
+        {
+            foreach (Link link in Links(direction))
+                link.Context = context;
+        }
+
+        public void SetPartialCouplingStatus(bool partialCoupling, EDirection direction)
+        {
+            foreach (Link link in Links(direction))
+                link.PartialCoupling = partialCoupling;
+        }
+    }
+
+    /// <summary>A list of nodes, indexed from 1 as COM collections are.</summary>
+    public class TmNodeList : ComTmNodeList
+    {
+        private readonly List<TmNode> m_nodes;
+
+        public TmNodeList(IEnumerable<TmNode> nodes)
+        {
+            m_nodes = new List<TmNode>(nodes);
+        }
+
+        public int Count { get { return m_nodes.Count; } }
+
+        public ComTmNode this[int index] { get { return m_nodes[index - 1]; } }
+    }
+}

@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using Ralsanex.Kernos.Instrument;
+using Ralsanex.Kernos.Platform.Detection;
+using Ralsanex.Protocol.Capability.FrameworkTypes;
+using Ralsanex.Protocol.DetectionTypes;
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+using Ralsanex.Protocol.Instrument.Def.Interop;
+using Ralsanex.Protocol.Instrument.Framework.BaseApplication;
+using Ralsanex.Protocol.Instrument.Framework.Database;
+using Ralsanex.Protocol.Instrument.Framework.Instrument;
+using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
+using Ralsanex.Protocol.Instrument.FrameworkTypes.ObjectDelivery;
+using Ralsanex.Protocol.Instrument.Interop;
+using Ralsanex.Protocol.ModuleCapabilitiesManager;
+using Ralsanex.Protocol.ModuleCapabilitiesManagerTypes;
+using Ralsanex.Protocol.ModuleDetection81x880;
+using Xunit;
+using IProtocolInstrument = Ralsanex.Protocol.Instrument.FrameworkTypes.Instrument.IProtocolInstrument;
+
+namespace Protocol.Tests
+{
+    /// <summary>
+    /// 024/036: the protocol instrument in demo mode ("/demo"), on the 8100G3 instrument stand-in that its activation
+    /// context makes creatable (stubs/Instrument.8100G3 and its manifest beside the framework).
+    /// </summary>
+    [Collection("DemoOptionStores")]
+    public class InstrumentFrameworkTests
+    {
+        /// <summary>The 81x880 instrument as 109 makes it: the 8100G3 COM instrument and the demo FTB-880 module.</summary>
+        private sealed class DemoInstrument : ProtocolInstrument
+        {
+            public DemoInstrument() : base(null, null, "/demo") { }
+
+            public override string[] FirmwareVersions { get { return new string[0]; } }
+            protected override IComProtocolInstrument CreateSpecializedInstrument() { return new ComInstrument8100G3Class(); }
+            protected override ModuleManifest CreateDemoModuleManifest() { return (ModuleManifest)new ModuleIdentifier81x880(ModuleIdentifier81x880.Ftb880ModelName).IdentifyDemo(); }
+            protected override IProtocolModuleCapabilitiesManager CreateModuleCapabilityManager() { return new Capabilities(); }
+            protected override ScpiControllerInfo GetScpiControllerAssemblyInfo() { return null; }
+            protected override string GetManifestName() { return "Ralsanex.Product81x880.Instrument.manifest"; }
+            protected override string[] DoGetTestTemplatePriorityList() { return new string[0]; }
+        }
+
+        private sealed class Capabilities : ProtocolModuleCapabilitiesManager
+        {
+            protected override void OnAddModuleCapabilities(IProtocolOptionsInformationCatalog softwareOptionCatalog, IConfigurableCapabilityCatalog capabilityCatalog) { }
+        }
+
+        /// <summary>Keeps the last copy of each object the shipments bring.</summary>
+        private sealed class Receiver : IObjectShipmentReceiver
+        {
+            private readonly Dictionary<IDbObjectID, IDbObject> m_objects = new Dictionary<IDbObjectID, IDbObject>();
+
+            public void OnReceive(IObjectShipment shipment)
+            {
+                lock (m_objects)
+                    foreach (KeyValuePair<IDbObjectID, ParcelStatus> parcel in shipment)
+                        foreach (ObjectParcel objectParcel in shipment.GetParcels(parcel.Key))
+                            m_objects[parcel.Key] = objectParcel.Data;
+            }
+
+            public T Get<T>(IDbObjectID id) where T : class
+            {
+                IDbObject value;
+                lock (m_objects) return m_objects.TryGetValue(id, out value) ? value as T : null;
+            }
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), "timed out");
+                Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void DemoMode_StartStop_RunsTheTestOnTheInstrumentAndCountsItsSeconds()
+        {
+            using (var instrument = new DemoInstrument())
+            {
+                WaitFor(() => instrument.State == State.Operational);
+                ICtrlTestPortal portal = ((IProtocolInstrument)instrument).CtrlTestPortal;
+                ITATestCaseHandler handler = portal.TestCaseHandler;
+                var receiver = new Receiver();
+                ObjectShipmentAccountID account = portal.ObjectShipmentManager.OpenAccount(ObjectShipmentConfiguration.InstantDelivery, receiver);
+                portal.ObjectShipmentManager.AddObjectsToShipment(account, new List<IDbObjectID> { handler.TestActivationID, handler.TestChronometerID });
+
+                handler.TestActivationCtrl.StartTest();
+                WaitFor(() => receiver.Get<ITestActivation>(handler.TestActivationID) != null && receiver.Get<ITestActivation>(handler.TestActivationID).RunningStatus.Value);
+                Assert.Equal(TestStatus.Transmitting, receiver.Get<ITestActivation>(handler.TestActivationID).TestStatus.Value);
+                WaitFor(() => receiver.Get<IDbTestChronometer>(handler.TestChronometerID) != null && receiver.Get<IDbTestChronometer>(handler.TestChronometerID).RunningTimer.Value >= 2);
+
+                handler.TestActivationCtrl.StopTest();
+                WaitFor(() => !receiver.Get<ITestActivation>(handler.TestActivationID).RunningStatus.Value);
+                Assert.Equal(TestStatus.IdleJobDone, receiver.Get<ITestActivation>(handler.TestActivationID).TestStatus.Value);
+                portal.ObjectShipmentManager.RemoveObjectsFromShipment(account, new List<IDbObjectID> { handler.TestActivationID, handler.TestChronometerID });
+                portal.ObjectShipmentManager.CloseAccount(account);
+            }
+        }
+
+        [Fact]
+        public void DemoMode_LoadedTestActivation_GoesToTheInstrumentsTimerAndComesBack()
+        {
+            using (var instrument = new DemoInstrument())
+            {
+                WaitFor(() => instrument.State == State.Operational);
+                ICtrlTestPortal portal = ((IProtocolInstrument)instrument).CtrlTestPortal;
+                ITATestCaseHandler handler = portal.TestCaseHandler;
+                var receiver = new Receiver();
+                ObjectShipmentAccountID account = portal.ObjectShipmentManager.OpenAccount(ObjectShipmentConfiguration.InstantDelivery, receiver);
+                portal.ObjectShipmentManager.AddObjectsToShipment(account, new List<IDbObjectID> { handler.TestActivationID });
+                Func<TestActivation> activation = () => receiver.Get<TestActivation>(handler.TestActivationID);
+
+                handler.TestActivationCtrl.DelayedStopDurationInSeconds = 30;
+                WaitFor(() => activation() != null && activation().DelayedStopDurationInSeconds.Value == 30);
+
+                // A loaded test's values: the activation object with another duration, which the test
+                // case handler writes to the instrument's timer; the timer the instrument sends back
+                // brings it to the activation.
+                TestActivation loaded = activation();
+                loaded.DelayedStopDurationInSeconds.Value = 45;
+                ((ISaveAndLoadElement)handler).UpdateValue(new Dictionary<IDbObjectID, IDbObject> { { handler.TestActivationID, loaded } });
+                WaitFor(() => activation().DelayedStopDurationInSeconds.Value == 45);
+
+                portal.ObjectShipmentManager.RemoveObjectsFromShipment(account, new List<IDbObjectID> { handler.TestActivationID });
+                portal.ObjectShipmentManager.CloseAccount(account);
+            }
+        }
+    }
+}

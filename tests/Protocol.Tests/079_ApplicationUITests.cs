@@ -1,0 +1,104 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Kernos.UI.Framework;
+using Ralsanex.Protocol.Application.UI;
+using Xunit;
+
+namespace Protocol.Tests
+{
+    /// <summary>
+    /// The application's shared UI (079) on the Kernos host: the side bar's start/stop button that
+    /// starts and stops a test, the error injection deck that sizes itself to the injection strip it
+    /// shows, and the combo button whose selection follows its items.
+    /// </summary>
+    public class ApplicationUITests
+    {
+        public sealed class StripPage : Page
+        {
+            public override void OnCreateView(ViewID ID, object tag)
+            {
+                base.OnCreateView(ID, tag);
+                Size = ID == new ViewID(typeof(Wide), 1) ? new Size(300, 40) : new Size(200, 50);
+            }
+        }
+
+        public sealed class Narrow { }
+
+        public sealed class Wide { }
+
+        [Fact]
+        public void StartStopButtonReportsStartThenStopAsTheTestRuns()
+        {
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            ZoneWorkspaceBuilder primary = new ZoneWorkspaceBuilder(new ViewID(typeof(ZoneWorkspace), 1), false, new FixedSizeFreeFormZoneLayout());
+            using (MainForm form = new MainForm(workContext, primary))
+            {
+                SideBarItemStartStop item = new SideBarItemStartStop(new SharedUILayoutServicesProvider(workContext, form, null));
+                ((ISharedUIItem<StartStopButtonSideBarItemConfiguration>)item).ApplyConfiguration(new StartStopButtonSideBarItemConfiguration
+                {
+                    ButtonSize = StartButtonSize.Large, ButtonStyle = StartButtonStyle.TwoState,
+                    ButtonTransitionMode = StartButtonTransitionMode.ManualTansition, TopPosition = 10, Height = 60
+                });
+                ((ISharedUIItem)item).Initialize();
+                List<string> presses = new List<string>();
+                // As the start/stop presenter does, the state follows the test once it has started or stopped.
+                item.StartPressed += delegate { presses.Add("start"); item.State = StartButtonState.Stop; };
+                item.StopPressed += delegate { presses.Add("stop"); item.State = StartButtonState.Start; };
+                form.Show();
+
+                Button button = (Button)workContext.Services.GetService<IStartButtonService>();
+                Assert.Equal("Start", button.Text);
+                button.PerformClick();
+                Assert.Equal("Stop", button.Text);
+                button.PerformClick();
+                Assert.Equal(new[] { "start", "stop" }, presses.ToArray());
+
+                ((ISharedUIItem)item).UnInitialize();
+                Assert.False(workContext.Services.IsRegistered<IStartButtonService>());
+            }
+        }
+
+        [Fact]
+        public void ErrorInjectionDeckShowsOneStripAtATimeAndTakesItsSize()
+        {
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            ErrorInjectionDeckWorkspaceBuilder builder = new ErrorInjectionDeckWorkspaceBuilder(new ViewID(typeof(ErrorInjectionDeckWorkspace), 1));
+            WorkspaceController controller = new WorkspaceController(workContext, builder, null, null);
+            ViewID narrow = new ViewID(typeof(Narrow), 1);
+            ViewID wide = new ViewID(typeof(Wide), 1);
+            controller.AddView(new PageBuilder<StripPage>(workContext, narrow), new ViewInfo("Narrow", string.Empty));
+            controller.AddView(new PageBuilder<StripPage>(workContext, wide), new ViewInfo("Wide", string.Empty));
+            ErrorInjectionDeckWorkspace deck = builder.CreateView<ErrorInjectionDeckWorkspace>();
+
+            deck.ShowView(null);
+            Assert.Equal(new Size(200, 50), deck.Size);
+            Assert.True(controller.LoadView(wide));
+            Assert.Equal(new Size(300, 40), deck.Size);
+            Assert.Equal(1, deck.Views.Count);
+            deck.DestroyView();
+        }
+
+        [Fact]
+        public void ComboButtonSelectionStaysOnItsItemWhenItemsComeAndGo()
+        {
+            using (ComboButton combo = new ComboButton())
+            {
+                combo.Items.Add(new ComboButtonItem("SONET"));
+                combo.Items.Add(new ComboButtonItem("SDH"));
+                combo.SelectedIndex = 1;
+
+                combo.Items.Insert(0, new ComboButtonItem("DSn"));
+                Assert.Equal("SDH", combo.SelectedItem.Text);
+                combo.Items.Remove(combo.Items[0]);
+                Assert.Equal("SDH", combo.SelectedItem.Text);
+                combo.Items.Remove(combo.SelectedItem);
+                Assert.Equal(-1, combo.SelectedIndex);
+                combo.Items.Clear();
+                Assert.Equal(-1, combo.SelectedIndex);
+            }
+        }
+    }
+}
