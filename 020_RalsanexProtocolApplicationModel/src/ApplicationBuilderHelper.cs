@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Reflection;
+using Castle.MicroKernel;
 using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Protocol.Client.Framework.Types;
 
@@ -26,6 +27,20 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
             {
                 parameters.Add(paramName, value);
             }
+        }
+
+        /// <summary>
+        /// Hands the parameters, keyed by constructor parameter name, to the container as named
+        /// arguments.
+        /// </summary>
+        public static Arguments ToArguments(Hashtable parameters)
+        {
+            Arguments arguments = new Arguments();
+            foreach (DictionaryEntry parameter in parameters)
+            {
+                arguments.AddNamed((string)parameter.Key, parameter.Value);
+            }
+            return arguments;
         }
 
         /// <summary>

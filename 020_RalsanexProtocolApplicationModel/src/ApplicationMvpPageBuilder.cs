@@ -88,7 +88,7 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
         private IApplicationViewPresenter CreatePresenter(TPage page)
         {
             Hashtable args = CreatePresenterArguments(page);
-            return WorkContext.Container().Resolve<TPresenter>(args);
+            return WorkContext.Container().Resolve<TPresenter>(ApplicationBuilderHelper.ToArguments(args));
         }
 
         private Hashtable CreatePresenterArguments(TPage page)

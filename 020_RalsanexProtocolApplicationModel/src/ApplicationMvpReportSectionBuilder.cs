@@ -131,7 +131,7 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
         {
             Hashtable arguments = CreatePresenterArguments(reportSection);
 
-            return WorkContext.Container().Resolve<TPresenter>(arguments);
+            return WorkContext.Container().Resolve<TPresenter>(ApplicationBuilderHelper.ToArguments(arguments));
         }
 
         /// <summary>

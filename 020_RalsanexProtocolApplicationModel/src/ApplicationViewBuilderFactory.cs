@@ -355,12 +355,12 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
         /// Returns the same builder as CreateGlobalPageBuilder; both take the work context and view
         /// ID only, so the two differ only by name.
         /// </summary>
-        public IViewBuilder CreateEmptyPageBuilder<TPage>(ViewID viewID) where TPage : IPage, new()
+        public IViewBuilder CreateEmptyPageBuilder<TPage>(ViewID viewID) where TPage : class, IPage, new()
         {
             return new PageBuilder<TPage>(WorkContext, viewID);
         }
 
-        public IViewBuilder CreateGlobalPageBuilder<TPage>(ViewID viewID) where TPage : IPage, new()
+        public IViewBuilder CreateGlobalPageBuilder<TPage>(ViewID viewID) where TPage : class, IPage, new()
         {
             return new PageBuilder<TPage>(WorkContext, viewID);
         }

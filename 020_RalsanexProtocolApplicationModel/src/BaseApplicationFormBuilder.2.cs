@@ -183,7 +183,7 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
 
             // Arguments are keyed by the presenter's constructor parameter names so the container
             // can match them.
-            return WorkContext.Container().Resolve<TPresenter>(arguments);
+            return WorkContext.Container().Resolve<TPresenter>(ApplicationBuilderHelper.ToArguments(arguments));
         }
 
         #endregion

@@ -39,6 +39,48 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
         protected abstract TForm OnCreateForm();
 
         /// <summary>
+        /// Creates the form, wraps its controls in view items and follows its showing, hiding and
+        /// closing until it is disposed.
+        /// </summary>
+        public TForm CreateForm()
+        {
+            TForm form = OnCreateForm();
+            ApplicationForm = form;
+
+            form.WrapControlsInViewItems(WorkContext.Services.GetService<IApplicationUIFactory>());
+
+            form.AppFormShowing += OnFormShowing;
+            form.AppFormHiding += OnFormHiding;
+            form.AppFormClosed += OnFormClosed;
+            form.AppFormDestroying += OnFormDestroying;
+
+            OnInitialize(form);
+            return form;
+        }
+
+        /// <summary>
+        /// The disposed form leaves the builder: its events are dropped and its view items
+        /// released.
+        /// </summary>
+        private void OnFormDestroying(object sender, EventArgs e)
+        {
+            TForm form = (TForm)sender;
+
+            form.AppFormShowing -= OnFormShowing;
+            form.AppFormHiding -= OnFormHiding;
+            form.AppFormClosed -= OnFormClosed;
+            form.AppFormDestroying -= OnFormDestroying;
+
+            form.UnwrapControlsFromViewItems();
+
+            if (ReferenceEquals(ApplicationForm, form))
+            {
+                OnApplicationFormDestroying();
+                ApplicationForm = null;
+            }
+        }
+
+        /// <summary>
         /// Showing is only expected after activation; an inactive builder throws here instead of
         /// connecting.
         /// </summary>

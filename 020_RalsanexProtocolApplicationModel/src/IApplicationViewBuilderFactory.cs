@@ -325,15 +325,15 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter {
 
         /// <summary>
         /// The returned builder is the plain IViewBuilder rather than an application page builder.
-        /// The page only needs to be an IPage with new().
+        /// The page only needs to be a page class (IPage) with new().
         /// </summary>
         IViewBuilder CreateEmptyPageBuilder<TPage>(ViewID viewID)
-            where TPage : IPage, new();
+            where TPage : class, IPage, new();
 
         /// <summary>
         /// This overload has the same signature as CreateEmptyPageBuilder and differs only in name.
         /// </summary>
         IViewBuilder CreateGlobalPageBuilder<TPage>(ViewID viewID)
-            where TPage : IPage, new();
+            where TPage : class, IPage, new();
     }
 }

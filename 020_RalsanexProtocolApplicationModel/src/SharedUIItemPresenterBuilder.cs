@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
 			var arguments = CreatePresenterArguments();
 			// The presenter comes from the container and must be released through the container in
 			// DestroyPresenter, not dropped.
-			m_presenter = (IApplicationViewPresenter)WorkContext.Container().Resolve<TPresenter>(arguments);
+			m_presenter = (IApplicationViewPresenter)WorkContext.Container().Resolve<TPresenter>(ApplicationBuilderHelper.ToArguments(arguments));
 			m_itemIsShowing = true;
 			UpdatePresenterConnections();
 		}
