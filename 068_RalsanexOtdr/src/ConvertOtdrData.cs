@@ -1,3 +1,4 @@
+extern alias OtdrDataInterop;
 using System;
 using System.Runtime.InteropServices;
 
@@ -24,21 +25,21 @@ namespace Ralsanex.Otdr
         /// unmapped ones, becomes UnknownFiber. This switch and the reverse one below must stay
         /// mirror images for codes to survive a round trip.
         /// </summary>
-        static internal Ralsanex.Kernos.Optical.FiberCode Convert(Ralsanex.Otdr.OtdrData.Interop.EFiberCode fiberCode)
+        static internal Ralsanex.Kernos.Optical.FiberCode Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode fiberCode)
         {
             switch (fiberCode)
             {
-                case Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eTeraLightTm:
+                case OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eTeraLightTm:
                     return Ralsanex.Kernos.Optical.FiberCode.CornellinCsfX;
-                case Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eAllwaveTM:
+                case OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eAllwaveTM:
                     return Ralsanex.Kernos.Optical.FiberCode.Gel;
-                case Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eSmf28eTM:
+                case OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eSmf28eTM:
                     return Ralsanex.Kernos.Optical.FiberCode.SmartspeedE;
-                case Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eSmf28eCpcTM:
+                case OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eSmf28eCpcTM:
                     return Ralsanex.Kernos.Optical.FiberCode.SmartspeedE2;
-                case Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eFreeLightTM:
+                case OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eFreeLightTM:
                     return Ralsanex.Kernos.Optical.FiberCode.SmartspeedElrc;
-                case Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eXeedTM:
+                case OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eXeedTM:
                     return Ralsanex.Kernos.Optical.FiberCode.SmartspeedEbw;
                 default:
                     return Ralsanex.Kernos.Optical.FiberCode.UnknownFiber;
@@ -49,30 +50,30 @@ namespace Ralsanex.Otdr
         /// This is the inverse of the mapping above. Any Kernos code without a pair becomes e0, so
         /// codes outside the six pairs do not survive a round trip.
         /// </summary>
-        internal static Ralsanex.Otdr.OtdrData.Interop.EFiberCode Convert(Ralsanex.Kernos.Optical.FiberCode fiberCode)
+        internal static OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode Convert(Ralsanex.Kernos.Optical.FiberCode fiberCode)
         {
             switch (fiberCode)
             {
                 case Ralsanex.Kernos.Optical.FiberCode.CornellinCsfX:
-                    return Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eTeraLightTm;
+                    return OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eTeraLightTm;
                 case Ralsanex.Kernos.Optical.FiberCode.Gel:
-                    return Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eAllwaveTM;
+                    return OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eAllwaveTM;
                 case Ralsanex.Kernos.Optical.FiberCode.SmartspeedE:
-                    return Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eSmf28eTM;
+                    return OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eSmf28eTM;
                 case Ralsanex.Kernos.Optical.FiberCode.SmartspeedE2:
-                    return Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eSmf28eCpcTM;
+                    return OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eSmf28eCpcTM;
                 case Ralsanex.Kernos.Optical.FiberCode.SmartspeedElrc:
-                    return Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eFreeLightTM;
+                    return OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eFreeLightTM;
                 case Ralsanex.Kernos.Optical.FiberCode.SmartspeedEbw:
-                    return Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eXeedTM;
+                    return OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.eXeedTM;
                 default:
-                    return Ralsanex.Otdr.OtdrData.Interop.EFiberCode.e0;
+                    return OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EFiberCode.e0;
             }
         }
         #endregion
         #region Trace Data
         #region Event
-        internal static SubEvent Convert(Ralsanex.Otdr.OtdrData.Interop.ISubEvent subEvent)
+        internal static SubEvent Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISubEvent subEvent)
         {
             if (subEvent == null) return null;
 
@@ -97,15 +98,15 @@ namespace Ralsanex.Otdr
 
             // PeakPosition is filled only when the object also implements ISubEvent2. Otherwise
             // only the index values are set.
-            if (subEvent is Ralsanex.Otdr.OtdrData.Interop.ISubEvent2)
+            if (subEvent is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISubEvent2)
             {
-                (temp as SubEvent).PeakPosition = (subEvent as Ralsanex.Otdr.OtdrData.Interop.ISubEvent2).PeakPositionIndexPosition;
+                (temp as SubEvent).PeakPosition = (subEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISubEvent2).PeakPositionIndexPosition;
             }
             Marshal.FinalReleaseComObject(subEvent);
             return temp;
         }
 
-        internal static Event Convert(Ralsanex.Otdr.OtdrData.Interop.IEvent otdrEvent)
+        internal static Event Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IEvent otdrEvent)
         {
             if (otdrEvent == null) return null;
 
@@ -113,27 +114,27 @@ namespace Ralsanex.Otdr
 
             // Physical events are checked before fiber sections. An object that is neither becomes
             // a plain Event carrying only Changed, Position, Length and Comment.
-            if (otdrEvent is Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent)
+            if (otdrEvent is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent)
             {
                 temp = new PhysicalEvent();
-                (temp as PhysicalEvent).Type = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).Type;
-                (temp as PhysicalEvent).Status = (EventStatus)(otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).Status;
+                (temp as PhysicalEvent).Type = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).Type;
+                (temp as PhysicalEvent).Status = (EventStatus)(otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).Status;
 
-                (temp as PhysicalEvent).SubCursorAIndex = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).SubCursorA;
-                (temp as PhysicalEvent).CursorAIndex = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).CursorA;
-                (temp as PhysicalEvent).CursorBIndex = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).CursorB;
-                (temp as PhysicalEvent).SubCursorBIndex = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).SubCursorB;
-                (temp as PhysicalEvent).Loss = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).Loss;
-                (temp as PhysicalEvent).CurveLevel = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).CurveLevel;
-                (temp as PhysicalEvent).LocalNoise = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).LocalNoise;
+                (temp as PhysicalEvent).SubCursorAIndex = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).SubCursorA;
+                (temp as PhysicalEvent).CursorAIndex = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).CursorA;
+                (temp as PhysicalEvent).CursorBIndex = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).CursorB;
+                (temp as PhysicalEvent).SubCursorBIndex = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).SubCursorB;
+                (temp as PhysicalEvent).Loss = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).Loss;
+                (temp as PhysicalEvent).CurveLevel = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).CurveLevel;
+                (temp as PhysicalEvent).LocalNoise = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).LocalNoise;
 
-                (temp as PhysicalEvent).Reflectance = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).Reflectance;
-                (temp as PhysicalEvent).PeakReflectionToRbs = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).PeakReflectionToRbs;
+                (temp as PhysicalEvent).Reflectance = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).Reflectance;
+                (temp as PhysicalEvent).PeakReflectionToRbs = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).PeakReflectionToRbs;
 
                 // Each sub-event is released inside Convert(ISubEvent); the collection itself is
                 // released here once the loop is done. A null collection leaves SubEvents as it
                 // was built.
-                Ralsanex.Otdr.OtdrData.Interop.ISubEventCollection subEventCollection = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).SubEvents;
+                OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISubEventCollection subEventCollection = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent).SubEvents;
                 if (subEventCollection != null)
                 {
                     for (int i = 0; i < subEventCollection.Count; i++)
@@ -145,30 +146,30 @@ namespace Ralsanex.Otdr
 
                 // The newer interface adds cursor positions next to the index values read above.
                 // Older objects leave these positions at their defaults.
-                if (otdrEvent is Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent2)
+                if (otdrEvent is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent2)
                 {
-                    (temp as PhysicalEvent).SubCursorA = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent2).SubCursorAPosition;
-                    (temp as PhysicalEvent).CursorA = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent2).CursorAPosition;
-                    (temp as PhysicalEvent).CursorB = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent2).CursorBPosition;
-                    (temp as PhysicalEvent).SubCursorB = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent2).SubCursorBPosition;
+                    (temp as PhysicalEvent).SubCursorA = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent2).SubCursorAPosition;
+                    (temp as PhysicalEvent).CursorA = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent2).CursorAPosition;
+                    (temp as PhysicalEvent).CursorB = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent2).CursorBPosition;
+                    (temp as PhysicalEvent).SubCursorB = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalEvent2).SubCursorBPosition;
                 }
             }
             else
             {
-                if (otdrEvent is Ralsanex.Otdr.OtdrData.Interop.IFiberSection)
+                if (otdrEvent is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IFiberSection)
                 {
                     temp = new FiberSection();
-                    (temp as FiberSection).CursorAIndex = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IFiberSection).CursorA;
-                    (temp as FiberSection).CursorBIndex = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IFiberSection).CursorB;
+                    (temp as FiberSection).CursorAIndex = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IFiberSection).CursorA;
+                    (temp as FiberSection).CursorBIndex = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IFiberSection).CursorB;
 
-                    (temp as FiberSection).Loss = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IFiberSection).Loss;
+                    (temp as FiberSection).Loss = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IFiberSection).Loss;
 
                     // Cursor positions are copied only for IFiberSection2 objects. Sections that
                     // only implement IFiberSection keep just the cursor indices.
-                    if (otdrEvent is Ralsanex.Otdr.OtdrData.Interop.IFiberSection2)
+                    if (otdrEvent is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IFiberSection2)
                     {
-                        (temp as FiberSection).CursorA = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IFiberSection2).CursorAPosition;
-                        (temp as FiberSection).CursorB = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IFiberSection2).CursorBPosition;
+                        (temp as FiberSection).CursorA = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IFiberSection2).CursorAPosition;
+                        (temp as FiberSection).CursorB = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IFiberSection2).CursorBPosition;
                     }
 
                 }
@@ -179,9 +180,9 @@ namespace Ralsanex.Otdr
             }
             // Changed is copied only when IEventState is implemented. Otherwise it keeps its
             // default for every event kind.
-            if (otdrEvent is Ralsanex.Otdr.OtdrData.Interop.IEventState)
+            if (otdrEvent is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IEventState)
             {
-                temp.Changed = (otdrEvent as Ralsanex.Otdr.OtdrData.Interop.IEventState).EventChanged;
+                temp.Changed = (otdrEvent as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IEventState).EventChanged;
             }
             temp.Position = otdrEvent.Position;
             temp.Length = otdrEvent.Length;
@@ -195,7 +196,7 @@ namespace Ralsanex.Otdr
         }
         #endregion
         #region AcquisitionData
-        internal static AdcPatch Convert(Ralsanex.Otdr.OtdrData.Interop.IAdcPatch adcPatch)
+        internal static AdcPatch Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAdcPatch adcPatch)
         {
             if (adcPatch == null) return null;
 
@@ -206,10 +207,10 @@ namespace Ralsanex.Otdr
             temp.AdcPipelinePatchTriggerLevel = adcPatch.AdcPipelinePatchTriggerLevel;
             temp.AdcModel = adcPatch.AdcModel;
 
-            if (adcPatch is Ralsanex.Otdr.OtdrData.Interop.IAdcPatch2)
+            if (adcPatch is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAdcPatch2)
             {
-                (temp as AdcPatch).RelativeGlitchAmplitude = (adcPatch as Ralsanex.Otdr.OtdrData.Interop.IAdcPatch2).RelativeGlitchAmplitude;
-                (temp as AdcPatch).HighSnrMaximumTraceDistortion = (adcPatch as Ralsanex.Otdr.OtdrData.Interop.IAdcPatch2).HighSnrMaximumTraceDistortion;
+                (temp as AdcPatch).RelativeGlitchAmplitude = (adcPatch as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAdcPatch2).RelativeGlitchAmplitude;
+                (temp as AdcPatch).HighSnrMaximumTraceDistortion = (adcPatch as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAdcPatch2).HighSnrMaximumTraceDistortion;
             }
             Marshal.FinalReleaseComObject(adcPatch);
             return temp;
@@ -219,27 +220,27 @@ namespace Ralsanex.Otdr
         /// Builds a new COM patch owned by the caller. The second-version fields are written only
         /// if the created class implements IAdcPatch2.
         /// </summary>
-        internal static Ralsanex.Otdr.OtdrData.Interop.IAdcPatch Convert(AdcPatch adcPatch)
+        internal static OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAdcPatch Convert(AdcPatch adcPatch)
         {
             if (adcPatch == null) return null;
 
-            Ralsanex.Otdr.OtdrData.Interop.IAdcPatch temp = new Ralsanex.Otdr.OtdrData.Interop.AdcPatchClass();
+            OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAdcPatch temp = new OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.AdcPatchClass();
 
             temp.AdcPipelinePatchDurationToApply = adcPatch.AdcPipelinePatchDurationToApply;
             temp.AdcPipelinePatchFilterBandwidth = adcPatch.AdcPipelinePatchFilterBandwidth;
             temp.AdcPipelinePatchTriggerLevel = adcPatch.AdcPipelinePatchTriggerLevel;
             temp.AdcModel = adcPatch.AdcModel;
 
-            if (temp is Ralsanex.Otdr.OtdrData.Interop.IAdcPatch2)
+            if (temp is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAdcPatch2)
             {
-                (temp as Ralsanex.Otdr.OtdrData.Interop.IAdcPatch2).RelativeGlitchAmplitude = (adcPatch as AdcPatch).RelativeGlitchAmplitude;
-                (temp as Ralsanex.Otdr.OtdrData.Interop.IAdcPatch2).HighSnrMaximumTraceDistortion = (adcPatch as AdcPatch).HighSnrMaximumTraceDistortion;
+                (temp as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAdcPatch2).RelativeGlitchAmplitude = (adcPatch as AdcPatch).RelativeGlitchAmplitude;
+                (temp as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAdcPatch2).HighSnrMaximumTraceDistortion = (adcPatch as AdcPatch).HighSnrMaximumTraceDistortion;
             }
 
             return temp;
         }
 
-        internal static MinimumRecoveryTime Convert(Ralsanex.Otdr.OtdrData.Interop.IMinimumRecoveryTime minRecoveryTime)
+        internal static MinimumRecoveryTime Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IMinimumRecoveryTime minRecoveryTime)
         {
             if (minRecoveryTime == null) return null;
 
@@ -256,19 +257,19 @@ namespace Ralsanex.Otdr
         /// Creates a new COM object owned by the caller. The fields are written through
         /// IMinimumRecoveryTime.
         /// </summary>
-        internal static Ralsanex.Otdr.OtdrData.Interop.MinimumRecoveryTime Convert(MinimumRecoveryTime minRecoveryTime)
+        internal static OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.MinimumRecoveryTime Convert(MinimumRecoveryTime minRecoveryTime)
         {
             if (minRecoveryTime == null) return null;
 
-            Ralsanex.Otdr.OtdrData.Interop.MinimumRecoveryTime temp = new Ralsanex.Otdr.OtdrData.Interop.MinimumRecoveryTimeClass();
+            OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.MinimumRecoveryTime temp = new OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.MinimumRecoveryTimeClass();
 
-            (temp as Ralsanex.Otdr.OtdrData.Interop.IMinimumRecoveryTime).PeakToRbs = minRecoveryTime.PeakToRbs;
-            (temp as Ralsanex.Otdr.OtdrData.Interop.IMinimumRecoveryTime).MinimumRecoveryTime = minRecoveryTime.Value;
+            (temp as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IMinimumRecoveryTime).PeakToRbs = minRecoveryTime.PeakToRbs;
+            (temp as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IMinimumRecoveryTime).MinimumRecoveryTime = minRecoveryTime.Value;
 
             return temp;
         }
 
-        internal static TailingCorrection Convert(Ralsanex.Otdr.OtdrData.Interop.ITailingCorrection tailingCorrection)
+        internal static TailingCorrection Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITailingCorrection tailingCorrection)
         {
             if (tailingCorrection == null) return null;
 
@@ -286,20 +287,20 @@ namespace Ralsanex.Otdr
         /// Creates a new COM object owned by the caller. The fields are written through
         /// ITailingCorrection.
         /// </summary>
-        internal static Ralsanex.Otdr.OtdrData.Interop.TailingCorrection Convert(TailingCorrection tailingCorrection)
+        internal static OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.TailingCorrection Convert(TailingCorrection tailingCorrection)
         {
             if (tailingCorrection == null) return null;
 
-            Ralsanex.Otdr.OtdrData.Interop.TailingCorrection temp = new Ralsanex.Otdr.OtdrData.Interop.TailingCorrectionClass();
+            OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.TailingCorrection temp = new OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.TailingCorrectionClass();
 
-            (temp as Ralsanex.Otdr.OtdrData.Interop.ITailingCorrection).OffsetCorrection = tailingCorrection.OffsetCorrection;
-            (temp as Ralsanex.Otdr.OtdrData.Interop.ITailingCorrection).OrdinateCorrection = tailingCorrection.OrdinateCorrection;
-            (temp as Ralsanex.Otdr.OtdrData.Interop.ITailingCorrection).SlopeCorrection = tailingCorrection.SlopeCorrection;
+            (temp as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITailingCorrection).OffsetCorrection = tailingCorrection.OffsetCorrection;
+            (temp as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITailingCorrection).OrdinateCorrection = tailingCorrection.OrdinateCorrection;
+            (temp as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITailingCorrection).SlopeCorrection = tailingCorrection.SlopeCorrection;
 
             return temp;
         }
 
-        internal static AcquisitionData Convert(Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData acqData)
+        internal static AcquisitionData Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData acqData)
         {
             if (acqData == null) return null;
 
@@ -356,15 +357,15 @@ namespace Ralsanex.Otdr
             // released below.
             temp.AdcPatch = Convert(acqData.AdcPatch);
 
-            if (acqData is Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData2)
+            if (acqData is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData2)
             {
-                (temp as AcquisitionData).MaximumPowerBeforeOscillationLinear = (acqData as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData2).MaximumPowerBeforeOscillationLinear;
+                (temp as AcquisitionData).MaximumPowerBeforeOscillationLinear = (acqData as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData2).MaximumPowerBeforeOscillationLinear;
             }
-            if (acqData is Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData3)
+            if (acqData is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData3)
             {
                 // Each recovery-time element is released by its own Convert, and the collection is
                 // released after the loop.
-                Ralsanex.Otdr.OtdrData.Interop.IMinimumRecoveryTimeCollection minimumRecoveryTimeList = (acqData as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData3).MinimumRecoveryTimeList;
+                OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IMinimumRecoveryTimeCollection minimumRecoveryTimeList = (acqData as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData3).MinimumRecoveryTimeList;
                 if (minimumRecoveryTimeList != null)
                 {
                     for (int i = 0; i < minimumRecoveryTimeList.Count; i++)
@@ -374,10 +375,10 @@ namespace Ralsanex.Otdr
                     Marshal.FinalReleaseComObject(minimumRecoveryTimeList);
                 }
             }
-            if (acqData is Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData4)
+            if (acqData is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData4)
             {
-                (temp as AcquisitionData).SummedAdditionalSamples = (acqData as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData4).SummedAddedEPForRepRateAnalysisSamples;
-                (temp as AcquisitionData).TailingCorrection = Convert((acqData as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData4).TailingCorrection);
+                (temp as AcquisitionData).SummedAdditionalSamples = (acqData as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData4).SummedAddedEPForRepRateAnalysisSamples;
+                (temp as AcquisitionData).TailingCorrection = Convert((acqData as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData4).TailingCorrection);
             }
 
             Marshal.FinalReleaseComObject(acqData);
@@ -388,13 +389,13 @@ namespace Ralsanex.Otdr
         /// Builds a new COM acquisition owned by the caller. Optional parts are written only when
         /// the created class implements the matching interface version.
         /// </summary>
-        internal static Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData Convert(AcquisitionData acqData)
+        internal static OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData Convert(AcquisitionData acqData)
         {
             if (acqData == null) return null;
 
-            Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData temp = new Ralsanex.Otdr.OtdrData.Interop.AcquisitionDataClass();
+            OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData temp = new OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.AcquisitionDataClass();
 
-            temp.GainMode = (Ralsanex.Otdr.OtdrData.Interop.EGainMode)acqData.GainMode;
+            temp.GainMode = (OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.EGainMode)acqData.GainMode;
             temp.SummedOffsetSamples = acqData.SummedOffsetSamples;
             temp.SummedSamples = acqData.SummedSamples;
             temp.RangeStart = acqData.RangeStart;
@@ -441,33 +442,33 @@ namespace Ralsanex.Otdr
 
             temp.AdcPatch = Convert(acqData.AdcPatch);
 
-            if (temp is Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData2)
+            if (temp is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData2)
             {
-                (temp  as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData2).MaximumPowerBeforeOscillationLinear = (acqData as AcquisitionData).MaximumPowerBeforeOscillationLinear;
+                (temp  as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData2).MaximumPowerBeforeOscillationLinear = (acqData as AcquisitionData).MaximumPowerBeforeOscillationLinear;
             }
             // A COM collection is created only when there is at least one entry. An empty list
             // leaves the COM property at its default, and a null list throws here.
-            if (temp is Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData3 
+            if (temp is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData3 
                 && (acqData as AcquisitionData).MinimumRecoveryTimeList.Count > 0)
             {
-                Ralsanex.Otdr.OtdrData.Interop.MinimumRecoveryTimeCollection minimumRecoveryTimeList = new Ralsanex.Otdr.OtdrData.Interop.MinimumRecoveryTimeCollectionClass();
+                OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.MinimumRecoveryTimeCollection minimumRecoveryTimeList = new OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.MinimumRecoveryTimeCollectionClass();
                 for (int i = 0; i < (acqData as AcquisitionData).MinimumRecoveryTimeList.Count; i++)
                 {
-                    (minimumRecoveryTimeList as Ralsanex.Otdr.OtdrData.Interop.IMinimumRecoveryTimeCollection).Add(Convert((acqData as AcquisitionData).MinimumRecoveryTimeList[i]));
+                    (minimumRecoveryTimeList as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IMinimumRecoveryTimeCollection).Add(Convert((acqData as AcquisitionData).MinimumRecoveryTimeList[i]));
                 }
-                (temp as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData3).MinimumRecoveryTimeList = minimumRecoveryTimeList;
+                (temp as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData3).MinimumRecoveryTimeList = minimumRecoveryTimeList;
             }
             // A null TailingCorrection converts to null and is assigned as such.
-            if (temp is Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData4)
+            if (temp is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData4)
             {
-                (temp as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData4).SummedAddedEPForRepRateAnalysisSamples = (acqData as AcquisitionData).SummedAdditionalSamples;
-                (temp as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData4).TailingCorrection = Convert((acqData as AcquisitionData).TailingCorrection);
+                (temp as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData4).SummedAddedEPForRepRateAnalysisSamples = (acqData as AcquisitionData).SummedAdditionalSamples;
+                (temp as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData4).TailingCorrection = Convert((acqData as AcquisitionData).TailingCorrection);
             }
             return temp;
         }
         #endregion
 
-        internal static Ralsanex.Kernos.Optical.JobInformation Convert(Ralsanex.Otdr.OtdrData.Interop.IJobInformation jobInfo, Measure measure)
+        internal static Ralsanex.Kernos.Optical.JobInformation Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IJobInformation jobInfo, Measure measure)
         {
             if (jobInfo == null) return null;
 
@@ -491,7 +492,7 @@ namespace Ralsanex.Otdr
             return temp;
         }
 
-        internal static ModuleInformation Convert(Ralsanex.Otdr.OtdrData.Interop.IModuleInformation moduleInfo)
+        internal static ModuleInformation Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModuleInformation moduleInfo)
         {
             if (moduleInfo == null) return null;
 
@@ -500,30 +501,30 @@ namespace Ralsanex.Otdr
             // The 7000D check comes first, and the else-if means an object matching both
             // interfaces is treated only as 7000D. Anything matching neither gets just the base
             // fields read below.
-            if (moduleInfo is Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation)
+            if (moduleInfo is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation)
             {
                 temp = new Module7000DInformation();
-                (temp as Module7000DInformation).FpgaVersion = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation).FpgaVersion;
-                (temp as Module7000DInformation).PcbVersion = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation).PcbVersion;
-                (temp as Module7000DInformation).PcbSerialNumber = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation).PcbSerialNumber;
-                (temp as Module7000DInformation).ProductVersion = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation).ProductVersion;
-                (temp as Module7000DInformation).LastCalibrationDate = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation).LastCalibrationDate;
+                (temp as Module7000DInformation).FpgaVersion = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation).FpgaVersion;
+                (temp as Module7000DInformation).PcbVersion = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation).PcbVersion;
+                (temp as Module7000DInformation).PcbSerialNumber = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation).PcbSerialNumber;
+                (temp as Module7000DInformation).ProductVersion = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation).ProductVersion;
+                (temp as Module7000DInformation).LastCalibrationDate = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation).LastCalibrationDate;
 
-                if (moduleInfo is Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation2)
+                if (moduleInfo is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation2)
                 {
-                    (temp as Module7000DInformation).CpuPcbVersion = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation2).CpuPcbVersion;
-                    (temp as Module7000DInformation).CpuPcbSerialNumber = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation2).CpuPcbSerialNumber;
-                    (temp as Module7000DInformation).PowerMeterVersion = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation2).PowerMeterVersion;
-                    (temp as Module7000DInformation).PowerMeterSerialNumber = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation2).PowerMeterSerialNumber;
+                    (temp as Module7000DInformation).CpuPcbVersion = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation2).CpuPcbVersion;
+                    (temp as Module7000DInformation).CpuPcbSerialNumber = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation2).CpuPcbSerialNumber;
+                    (temp as Module7000DInformation).PowerMeterVersion = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation2).PowerMeterVersion;
+                    (temp as Module7000DInformation).PowerMeterSerialNumber = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000DInformation2).PowerMeterSerialNumber;
                 }
             }
-            else if (moduleInfo is Ralsanex.Otdr.OtdrData.Interop.IModule7000Information)
+            else if (moduleInfo is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000Information)
             {
                 temp = new Module7000Information();
-                (temp as Module7000Information).AnalogPcbNumber = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000Information).AnalogPcbNumber;
-                (temp as Module7000Information).ModelNumber = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000Information).ModelNumber;
-                (temp as Module7000Information).PcbRevision = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000Information).PcbRevision;
-                (temp as Module7000Information).HardwareRevision = (moduleInfo as Ralsanex.Otdr.OtdrData.Interop.IModule7000Information).HardwareRevision;
+                (temp as Module7000Information).AnalogPcbNumber = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000Information).AnalogPcbNumber;
+                (temp as Module7000Information).ModelNumber = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000Information).ModelNumber;
+                (temp as Module7000Information).PcbRevision = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000Information).PcbRevision;
+                (temp as Module7000Information).HardwareRevision = (moduleInfo as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IModule7000Information).HardwareRevision;
             }
             else
             {
@@ -545,7 +546,7 @@ namespace Ralsanex.Otdr
             return temp;
         }
 
-        internal static PhysicalFiberCharacteristics Convert(Ralsanex.Otdr.OtdrData.Interop.IPhysicalFiberSectionCharacteristics fiberCharac)
+        internal static PhysicalFiberCharacteristics Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalFiberSectionCharacteristics fiberCharac)
         {
             if (fiberCharac == null) return null;
 
@@ -563,15 +564,15 @@ namespace Ralsanex.Otdr
             // than set one at a time.
             temp.ChangeFiberAttenuation(fiberCharac.MinimumFiberAttenuation, fiberCharac.MaximumFiberAttenuation, fiberCharac.TypicalFiberAttenuation);
 
-            if (fiberCharac is Ralsanex.Otdr.OtdrData.Interop.IPhysicalFiberSectionCharacteristics2)
+            if (fiberCharac is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalFiberSectionCharacteristics2)
             {
-                temp.FiberCode = ConvertOtdrData.Convert((fiberCharac as Ralsanex.Otdr.OtdrData.Interop.IPhysicalFiberSectionCharacteristics2).FiberCode);
+                temp.FiberCode = ConvertOtdrData.Convert((fiberCharac as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalFiberSectionCharacteristics2).FiberCode);
             }
             Marshal.FinalReleaseComObject(fiberCharac);
             return temp;
         }
 
-        internal static SoftwareContext Convert(Ralsanex.Otdr.OtdrData.Interop.ISoftwareContext softContext)
+        internal static SoftwareContext Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISoftwareContext softContext)
         {
             if (softContext == null) return null;
 
@@ -589,18 +590,18 @@ namespace Ralsanex.Otdr
             return temp;
         }
 
-        internal static Trace Convert(Ralsanex.Otdr.OtdrData.Interop.ITrace trace)
+        internal static Trace Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITrace trace)
         {
             if (trace == null) return null;
 
             Trace temp;
 
-            if (trace is Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace)
+            if (trace is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace)
             {
                 temp = new SinglePulseTrace();
-                (temp as SinglePulseTrace).SamplingPeriod = (trace as Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).SamplingPeriod;
-                (temp as SinglePulseTrace).RawSamples = (trace as Ralsanex.Otdr.OtdrData.Interop.IRawSamples).RawSamples;
-                Ralsanex.Otdr.OtdrData.Interop.IAcquisitionDataCollection acquisitionDatas = (trace as Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).AcquisitionDatas;
+                (temp as SinglePulseTrace).SamplingPeriod = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).SamplingPeriod;
+                (temp as SinglePulseTrace).RawSamples = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IRawSamples).RawSamples;
+                OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionDataCollection acquisitionDatas = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).AcquisitionDatas;
                 if (acquisitionDatas != null)
                 {
                     for (int i = 0; i < acquisitionDatas.Count; i++)
@@ -610,21 +611,21 @@ namespace Ralsanex.Otdr
                     Marshal.FinalReleaseComObject(acquisitionDatas);
                 }
 
-                (temp as SinglePulseTrace).ExpectedInjection = (trace as Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).ExpectedInjection;
-                (temp as SinglePulseTrace).InjectionCorrection = (trace as Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).InjectionCorrection;
-                (temp as SinglePulseTrace).CalibratedFrontEndConnectorLoss = (trace as Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).CalibratedFrontEndConnectorLoss;
-                (temp as SinglePulseTrace).RangeStart = (trace as Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).RangeStart;
-                (temp as SinglePulseTrace).RangeEnd = (trace as Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).RangeEnd;
-                (temp as SinglePulseTrace).SaturationLevel = (trace as Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).SaturationLevel;
+                (temp as SinglePulseTrace).ExpectedInjection = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).ExpectedInjection;
+                (temp as SinglePulseTrace).InjectionCorrection = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).InjectionCorrection;
+                (temp as SinglePulseTrace).CalibratedFrontEndConnectorLoss = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).CalibratedFrontEndConnectorLoss;
+                (temp as SinglePulseTrace).RangeStart = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).RangeStart;
+                (temp as SinglePulseTrace).RangeEnd = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).RangeEnd;
+                (temp as SinglePulseTrace).SaturationLevel = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace).SaturationLevel;
 
-                if (trace is Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings)
+                if (trace is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings)
                 {
-                    (temp as SinglePulseTrace).Wavelength = (trace as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings).Wavelength;
-                    (temp as SinglePulseTrace).Range = (trace as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings).Range;
-                    (temp as SinglePulseTrace).Pulse = (trace as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings).Pulse;
-                    (temp as SinglePulseTrace).Duration = new TimeSpan(0, 0, (trace as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings).Duration);
-                    (temp as SinglePulseTrace).RealTime = (trace as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings).RealTime;
-                    (temp as SinglePulseTrace).HighResolution = (trace as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings).HighResolution;
+                    (temp as SinglePulseTrace).Wavelength = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings).Wavelength;
+                    (temp as SinglePulseTrace).Range = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings).Range;
+                    (temp as SinglePulseTrace).Pulse = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings).Pulse;
+                    (temp as SinglePulseTrace).Duration = new TimeSpan(0, 0, (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings).Duration);
+                    (temp as SinglePulseTrace).RealTime = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings).RealTime;
+                    (temp as SinglePulseTrace).HighResolution = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionSettings).HighResolution;
 
                     // AcquisitionDataAtInjection is read from the new SinglePulseTrace. It
                     // therefore depends on the AcquisitionDatas loop above having already filled
@@ -642,9 +643,9 @@ namespace Ralsanex.Otdr
 
                 }
 
-                if (trace is Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace2)
+                if (trace is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace2)
                 {
-                    (temp as SinglePulseTrace).RawSamplesFactor = (trace as Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace2).ScaleFactor;
+                    (temp as SinglePulseTrace).RawSamplesFactor = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ISinglePulseTrace2).ScaleFactor;
                 }
             }
             else
@@ -653,7 +654,7 @@ namespace Ralsanex.Otdr
                 temp = new Trace();
             }
 
-            Ralsanex.Otdr.OtdrData.Interop.IEventCollection eventTable = trace.EventTable;
+            OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IEventCollection eventTable = trace.EventTable;
             if (eventTable != null)
             {
                 for (int i = 0; i < eventTable.Count; i++)
@@ -678,7 +679,7 @@ namespace Ralsanex.Otdr
 
             temp.UnitA = ConvertOtdrData.Convert(trace.ModuleInformation);
 
-            Ralsanex.Otdr.OtdrData.Interop.IPhysicalFiberSectionCharacteristicsCollection physFiberCharacCollection = trace.PhysicalFiberCharacteristics;
+            OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IPhysicalFiberSectionCharacteristicsCollection physFiberCharacCollection = trace.PhysicalFiberCharacteristics;
             if (physFiberCharacCollection != null)
             {
                 for (int i = 0; i < physFiberCharacCollection.Count; i++)
@@ -698,41 +699,41 @@ namespace Ralsanex.Otdr
 
             // Each optional interface adds fields only when present. Missing ones leave those
             // fields at their defaults.
-            if (trace is Ralsanex.Otdr.OtdrData.Interop.ITrace2)
+            if (trace is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITrace2)
             {
-                temp.RbsInternalModuleFiber = (trace as Ralsanex.Otdr.OtdrData.Interop.ITrace2).RbsInternalModuleFiber;
-                temp.FiberCInjectionLevelCorrection = (trace as Ralsanex.Otdr.OtdrData.Interop.ITrace2).FiberCInjectionLevelCorrection;
+                temp.RbsInternalModuleFiber = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITrace2).RbsInternalModuleFiber;
+                temp.FiberCInjectionLevelCorrection = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITrace2).FiberCInjectionLevelCorrection;
             }
 
-            if (trace is Ralsanex.Otdr.OtdrData.Interop.ITrace3)
+            if (trace is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITrace3)
             {
-                temp.ModuleTemperature = (trace as Ralsanex.Otdr.OtdrData.Interop.ITrace3).ModuleTemperature;
+                temp.ModuleTemperature = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITrace3).ModuleTemperature;
             }
 
-            if (trace is Ralsanex.Otdr.OtdrData.Interop.ITrace4)
+            if (trace is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITrace4)
             {
-                temp.ApdTemperature = (trace as Ralsanex.Otdr.OtdrData.Interop.ITrace4).ApdTemperature;
+                temp.ApdTemperature = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITrace4).ApdTemperature;
             }
 
             // The thresholds are written into the existing EventDetectionThresholds object of the
             // new trace rather than into a new one.
-            if (trace is Ralsanex.Otdr.OtdrData.Interop.IEventDetectionThresholds)
+            if (trace is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IEventDetectionThresholds)
             {
-                temp.EventDetectionThresholds.SpliceLoss = (trace as Ralsanex.Otdr.OtdrData.Interop.IEventDetectionThresholds).SpliceLoss;
-                temp.EventDetectionThresholds.Reflectance = (trace as Ralsanex.Otdr.OtdrData.Interop.IEventDetectionThresholds).Reflectance;
-                temp.EventDetectionThresholds.EndOfFiber = (trace as Ralsanex.Otdr.OtdrData.Interop.IEventDetectionThresholds).EndOfFiber;
+                temp.EventDetectionThresholds.SpliceLoss = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IEventDetectionThresholds).SpliceLoss;
+                temp.EventDetectionThresholds.Reflectance = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IEventDetectionThresholds).Reflectance;
+                temp.EventDetectionThresholds.EndOfFiber = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IEventDetectionThresholds).EndOfFiber;
 
             }
-            if (trace is Ralsanex.Otdr.OtdrData.Interop.ITemplateInformation)
+            if (trace is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITemplateInformation)
             {
-                temp.TemplateComment = (trace as Ralsanex.Otdr.OtdrData.Interop.ITemplateInformation).TemplateComment;
-                temp.UsedAsReference = (trace as Ralsanex.Otdr.OtdrData.Interop.ITemplateInformation).UsedAsReference;
-                temp.ReferenceFileName = (trace as Ralsanex.Otdr.OtdrData.Interop.ITemplateInformation).ReferenceFileName;
-                temp.RemovedUnmatchedEvents = (trace as Ralsanex.Otdr.OtdrData.Interop.ITemplateInformation).RemovedUnmatchedEvents;
-                temp.TemplateSuccess = (trace as Ralsanex.Otdr.OtdrData.Interop.ITemplateInformation).TemplateSuccess;
+                temp.TemplateComment = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITemplateInformation).TemplateComment;
+                temp.UsedAsReference = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITemplateInformation).UsedAsReference;
+                temp.ReferenceFileName = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITemplateInformation).ReferenceFileName;
+                temp.RemovedUnmatchedEvents = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITemplateInformation).RemovedUnmatchedEvents;
+                temp.TemplateSuccess = (trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITemplateInformation).TemplateSuccess;
             }
             // IBinaryBlock is optional; traces without it leave BinaryBlock unset.
-            Ralsanex.Otdr.OtdrData.Interop.IBinaryBlock binaryBlock = trace as Ralsanex.Otdr.OtdrData.Interop.IBinaryBlock;
+            OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IBinaryBlock binaryBlock = trace as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IBinaryBlock;
             if (binaryBlock != null)
             {
                 temp.BinaryBlock = binaryBlock.BinaryBlock;
@@ -749,26 +750,26 @@ namespace Ralsanex.Otdr
         /// here, so it stays usable by the caller. Each collection, fiber and trace is released as
         /// it is consumed.
         /// </summary>
-        internal static OtdrData Convert(Ralsanex.Otdr.OtdrData.Interop.IOtdrData otdrData)
+        internal static OtdrData Convert(OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IOtdrData otdrData)
         {
             if (otdrData == null) return null;
 
             OtdrData temp = new OtdrData();
 
-            Ralsanex.Otdr.OtdrData.Interop.IFiberCollection fiberCollection = otdrData.Fibers;
+            OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IFiberCollection fiberCollection = otdrData.Fibers;
 
             if (fiberCollection != null)
             {
                 for (int i = 0; i < fiberCollection.Count; i++)
                 {
-                    Ralsanex.Otdr.OtdrData.Interop.IFiber fiber = fiberCollection[i];
-                    Ralsanex.Otdr.OtdrData.Interop.ITraceCollection traceCollection = fiber.Traces;
+                    OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IFiber fiber = fiberCollection[i];
+                    OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITraceCollection traceCollection = fiber.Traces;
 
                     if (traceCollection != null)
                     {
                         for (int j = 0; j < traceCollection.Count; j++)
                         {
-                            Ralsanex.Otdr.OtdrData.Interop.ITrace trace = traceCollection[j];
+                            OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITrace trace = traceCollection[j];
                             Trace measure = ConvertOtdrData.Convert(trace);
                             // A new CableInformation and FiberInformation is built for each trace,
                             // so traces from the same fiber get equal but separate objects. For
@@ -815,17 +816,17 @@ namespace Ralsanex.Otdr
             // object supporting more than one of these is converted as the first match. Null or
             // any other type returns null. ITrace and IAcquisitionData inputs are released by the
             // conversion; an IOtdrData input is not.
-            if (comOtdrData is Ralsanex.Otdr.OtdrData.Interop.IOtdrData)
+            if (comOtdrData is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IOtdrData)
             {
-                return ConvertOtdrData.Convert(comOtdrData as Ralsanex.Otdr.OtdrData.Interop.IOtdrData);
+                return ConvertOtdrData.Convert(comOtdrData as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IOtdrData);
             }
-            else if (comOtdrData is Ralsanex.Otdr.OtdrData.Interop.ITrace)
+            else if (comOtdrData is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITrace)
             {
-                return ConvertOtdrData.Convert(comOtdrData as Ralsanex.Otdr.OtdrData.Interop.ITrace);
+                return ConvertOtdrData.Convert(comOtdrData as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.ITrace);
             }
-            else if (comOtdrData is Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData)
+            else if (comOtdrData is OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData)
             {
-                return ConvertOtdrData.Convert(comOtdrData as Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData);
+                return ConvertOtdrData.Convert(comOtdrData as OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop.IAcquisitionData);
             }
             else
                 return null;

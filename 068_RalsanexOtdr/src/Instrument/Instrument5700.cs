@@ -1,3 +1,4 @@
+extern alias OtdrDataInterop;
 using System;
 using System.Threading;
 using System.Collections.Generic;
@@ -12,11 +13,19 @@ using Ralsanex.Kernos.Platform;
 using Ralsanex.Kernos.Platform.Detection;
 using Ralsanex.Otdr.CD;
 using Ralsanex.Otdr.Pmd;
-using Ralsanex.Otdr.OtdrData.Interop;
+using OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop;
 using Ralsanex.Otdr.Module7000.Interop;
 using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.Otdr.Module7000D.Interop;
+using _IModule7000Events_ErrorEventHandler = Ralsanex.Otdr.Module7000D.Interop._IModule7000Events_ErrorEventHandler;
+using _IModule7000Events_InitDoneEventHandler = Ralsanex.Otdr.Module7000D.Interop._IModule7000Events_InitDoneEventHandler;
+using _IModule7000Events_AcquisitionStartedEventHandler = Ralsanex.Otdr.Module7000D.Interop._IModule7000Events_AcquisitionStartedEventHandler;
+using _IModule7000Events_AcquisitionIsReadyEventHandler = Ralsanex.Otdr.Module7000D.Interop._IModule7000Events_AcquisitionIsReadyEventHandler;
+using _IModule7000Events_AcquisitionCompletedEventHandler = Ralsanex.Otdr.Module7000D.Interop._IModule7000Events_AcquisitionCompletedEventHandler;
+using _IModule7000Events_LiveFiberDetectedEventHandler = Ralsanex.Otdr.Module7000D.Interop._IModule7000Events_LiveFiberDetectedEventHandler;
 using Ralsanex.Otdr.Module5700.Interop;
+using EGainMode = Ralsanex.Otdr.Module7000D.Interop.EGainMode;
+using Ralsanex.Seda.SignalProcessing;
 using Convert = Ralsanex.Kernos.Convert;
 
 namespace Ralsanex.Otdr.Instrument
@@ -138,14 +147,14 @@ namespace Ralsanex.Otdr.Instrument
         MultiAcquisitionStepCollection pmdScanSteps;
 
         // CD or PMD measure on fiber
-        private readonly Ralsanex.Otdr.SignalProcessing.RXSpecificationsCollection cdRxSpecs =
-            new Ralsanex.Otdr.SignalProcessing.RXSpecificationsCollection();
-        private readonly Ralsanex.Otdr.SignalProcessing.RXSpecificationsCollection pmdRxSpecs =
-            new Ralsanex.Otdr.SignalProcessing.RXSpecificationsCollection();
-        private readonly Ralsanex.Otdr.SignalProcessing.RXSpecificationsCollection cdFiberEndRxSpecs =
-            new Ralsanex.Otdr.SignalProcessing.RXSpecificationsCollection();
-        private SignalProcessing.RXSpecifications fiberEndRxSpecs;
-        private SignalProcessing.RXSpecifications preciseFiberEndRxSpecs;
+        private readonly Ralsanex.Seda.SignalProcessing.RXSpecificationsCollection cdRxSpecs =
+            new Ralsanex.Seda.SignalProcessing.RXSpecificationsCollection();
+        private readonly Ralsanex.Seda.SignalProcessing.RXSpecificationsCollection pmdRxSpecs =
+            new Ralsanex.Seda.SignalProcessing.RXSpecificationsCollection();
+        private readonly Ralsanex.Seda.SignalProcessing.RXSpecificationsCollection cdFiberEndRxSpecs =
+            new Ralsanex.Seda.SignalProcessing.RXSpecificationsCollection();
+        private Ralsanex.Seda.SignalProcessing.RXSpecifications fiberEndRxSpecs;
+        private Ralsanex.Seda.SignalProcessing.RXSpecifications preciseFiberEndRxSpecs;
         private bool rxSpecsNotValid = false;
         private double fiberEndWavelength = CDFiberEndWavelength;
         /// <summary>
@@ -322,7 +331,7 @@ namespace Ralsanex.Otdr.Instrument
                                 Ralsanex.Otdr.Module7000D.Interop.IEepromRxGainMode3 gainMode = (Ralsanex.Otdr.Module7000D.Interop.IEepromRxGainMode3)gainModeCollection[index3];
                                 // One spec is added per pulse and gain mode: a laser with 3 pulses
                                 // and 2 gain modes adds 6 specs.
-                                SignalProcessing.RXSpecifications rxSpec = GetRxSpec(laser.NominalWavelength, pulse.Width, (int)gainMode.GainMode);
+                                Ralsanex.Seda.SignalProcessing.RXSpecifications rxSpec = GetRxSpec(laser.NominalWavelength, pulse.Width, (int)gainMode.GainMode);
                                 rxSpecsCollection.Add(rxSpec);
                                 Marshal.FinalReleaseComObject(gainMode);
                             }
@@ -349,7 +358,7 @@ namespace Ralsanex.Otdr.Instrument
                     {
                         IEepromPulse100 pulse = (IEepromPulse100)pulseCollection[index2];
                         bool foundPulse = false;
-                        foreach (SignalProcessing.RXSpecifications rxSpec in cdRxSpecs)
+                        foreach (Ralsanex.Seda.SignalProcessing.RXSpecifications rxSpec in cdRxSpecs)
                         {
                             // Pulse widths within PulseMatchEpsilon count as equal: 1e-11 s is 10
                             // ps.
@@ -368,7 +377,7 @@ namespace Ralsanex.Otdr.Instrument
                         for (int index3 = 0; index3 < gainModeCollection.Count; ++index3)
                         {
                             Ralsanex.Otdr.Module7000D.Interop.IEepromRxGainMode3 gainMode = (Ralsanex.Otdr.Module7000D.Interop.IEepromRxGainMode3)gainModeCollection[index3];
-                            SignalProcessing.RXSpecifications rxSpec = GetRxSpec(laser.NominalWavelength, pulse.Width, (int)gainMode.GainMode);
+                            Ralsanex.Seda.SignalProcessing.RXSpecifications rxSpec = GetRxSpec(laser.NominalWavelength, pulse.Width, (int)gainMode.GainMode);
                             cdFiberEndRxSpecs.Add(rxSpec);
                             Marshal.FinalReleaseComObject(gainMode);
                         }
@@ -463,7 +472,7 @@ namespace Ralsanex.Otdr.Instrument
         /// Returns a copy, so callers cannot change the stored configuration. It is null until a
         /// configuration is loaded.
         /// </summary>
-        public override Configuration CurrentConfiguration
+        public override Ralsanex.Kernos.Instrument.Configuration CurrentConfiguration
         {
             get
             {
@@ -472,9 +481,19 @@ namespace Ralsanex.Otdr.Instrument
                     return currentConfig == null ? null : (Configuration)currentConfig.Clone();
                 }
             }
+            set
+            {
+                lock (this.SyncRoot)
+                {
+                    ValidateStateBusy();
+                    Configuration5700 config = (Configuration5700)((Configuration5700)value).Clone();
+                    ApplyConfiguration(config, true);
+                    currentConfig = config;
+                }
+            }
         }
 
-        public override Configuration DefaultConfiguration
+        public override Ralsanex.Kernos.Instrument.Configuration DefaultConfiguration
         {
             get
             {
@@ -2338,7 +2357,7 @@ namespace Ralsanex.Otdr.Instrument
         {
             Configuration5700 activateFiberEndConfig = (Configuration5700)this.currentConfig.Clone();
             // First fiber end acquisition with high dynamic range using calibration pulses
-            activateFiberEndConfig.GainModeOption = GainModeOption.CustomGain;
+            activateFiberEndConfig.GainModeOption = GainModeOption.Custom;
             activateFiberEndConfig.CustomGainMode = 1;
             activateFiberEndConfig.AcquisitionMode = AcquisitionMode.Manual;
             activateFiberEndConfig.NumberOfAverages = 1000;
@@ -2347,7 +2366,7 @@ namespace Ralsanex.Otdr.Instrument
             activateFiberEndConfig.Range = 160e3;
             activateFiberEndConfig.AcquisitionOffset = 0;
             activateFiberEndConfig.Pulse = 0.275e-6;
-            activateFiberEndConfig.RepetitionPeriodOption = RepetionPeriodOption.CustomPeriod;
+            activateFiberEndConfig.RepetitionPeriodOption = RepetionPeriodOption.Custom;
             activateFiberEndConfig.CustomRepetitionPeriod = 1.5e-3;
             // No decimation due to the chromatic dispersion calculation
             activateFiberEndConfig.SamplingResolutionOption = SamplingResolutionOption.Normal;
@@ -2411,7 +2430,7 @@ namespace Ralsanex.Otdr.Instrument
             Configuration5700 activateFiberEndConfig = (Configuration5700)this.currentConfig.Clone();
 
             AcquisitionData acqData = trace.AcquisitionDatas[0];
-            activateFiberEndConfig.GainModeOption = GainModeOption.CustomGain;
+            activateFiberEndConfig.GainModeOption = GainModeOption.Custom;
             activateFiberEndConfig.CustomGainMode = acqData.GainMode;
             activateFiberEndConfig.AcquisitionMode = AcquisitionMode.Manual;
             activateFiberEndConfig.NumberOfAverages = acqData.NumberOfAverages;
@@ -2424,7 +2443,7 @@ namespace Ralsanex.Otdr.Instrument
             double rangeOffset = trace.PhysicalFiberCharacteristics[0].ConvertTimeOfFlightToDistance(trace.RangeStart);
             activateFiberEndConfig.AcquisitionOffset = Math.Max(0, rangeOffset);
             activateFiberEndConfig.Pulse = trace.Pulse;
-            activateFiberEndConfig.RepetitionPeriodOption = RepetionPeriodOption.CustomPeriod;
+            activateFiberEndConfig.RepetitionPeriodOption = RepetionPeriodOption.Custom;
             activateFiberEndConfig.CustomRepetitionPeriod = 1.5e-3;
             // No decimation due to the chromatic dispersion calculation
             activateFiberEndConfig.SamplingResolutionOption = SamplingResolutionOption.Normal;

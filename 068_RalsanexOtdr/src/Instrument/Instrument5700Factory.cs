@@ -1,3 +1,4 @@
+extern alias OtdrDataInterop;
 using System;
 using System.Collections;
 using System.Globalization;
@@ -14,7 +15,7 @@ using System.Xml.Serialization;
 
 using Ralsanex.Kernos.Instrument;
 using Ralsanex.Otdr.Instrument;
-using Ralsanex.Otdr.OtdrData.Interop;
+using OtdrDataInterop::Ralsanex.Otdr.OtdrData.Interop;
 
 namespace Ralsanex.Otdr.Instrument
 {
