@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.Application.Core
 			this.m_navigableZone = new Ralsanex.Kernos.Windows.Controls.NavigableZone();
 			this.m_lblCopyRightInformation = new Ralsanex.Kernos.Windows.Controls.XLabel();
 			this.m_lblRightsReserved = new Ralsanex.Kernos.Windows.Controls.XLabel();
-			this.m_gbTechnicalSupport = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+			this.m_gbTechnicalSupport = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
 			this.m_lblPhoneCaption = new Ralsanex.Kernos.Windows.Controls.XLabel();
 			this.m_lblCanadaAndUSAPhoneNumberCaption = new Ralsanex.Kernos.Windows.Controls.XLabel();
 			this.m_lblCanadaAndUSAPhoneNumberValue = new Ralsanex.Kernos.Windows.Controls.XLabel();
@@ -440,7 +440,7 @@ namespace Ralsanex.Protocol.Application.Core
 		private Ralsanex.Kernos.Windows.Controls.XButton m_btnSoftwareOptions;
 		private Ralsanex.Kernos.Windows.Controls.XLabel m_lblCopyRightInformation;
 		private Ralsanex.Kernos.Windows.Controls.XLabel m_lblRightsReserved;
-		private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbTechnicalSupport;
+		private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbTechnicalSupport;
 		private Ralsanex.Kernos.Windows.Controls.XLabel m_lblPhoneCaption;
 		private Ralsanex.Kernos.Windows.Controls.XLabel m_lblCanadaAndUSAPhoneNumberCaption;
 		private Ralsanex.Kernos.Windows.Controls.XLabel m_lblCanadaAndUSAPhoneNumberValue;

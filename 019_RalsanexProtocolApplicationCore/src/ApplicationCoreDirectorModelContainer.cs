@@ -11,7 +11,7 @@ namespace Ralsanex.Protocol.Application.Core
   /// satisfies most unit directors.
   /// </summary>
   public class ApplicationCoreDirectorModelContainer : ApplicationCoreModelContainer, 
-      IApplicationCoreDirectorInternalModelBrowser
+      IApplicationCoreDirectorInternalModelBrowser, IApplicationCoreDirectorModelContainer
   {
     /// <summary>
     /// These names are the keys for GetObjectID and GetSharedObjectProcessor. Renaming one breaks

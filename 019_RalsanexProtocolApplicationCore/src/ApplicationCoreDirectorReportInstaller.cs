@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Application.Core
   [CoverageExclude]
   public abstract class ApplicationCoreDirectorReportInstaller : Client.Framework.DirectorPresentationInstaller
   {
-    protected ApplicationCoreDirectorReportInstaller(UnitPresentationGroupID unitPresentationGroupID) :
+    protected ApplicationCoreDirectorReportInstaller(Client.Framework.UnitPresentationGroupID unitPresentationGroupID) :
       base (unitPresentationGroupID)
     {
     }

@@ -15,10 +15,10 @@ namespace Ralsanex.Protocol.Application.Core
 		{
 			// Scans only the derived feature's assembly, including non-public formatter types.
 			wc.Container().Register(
-				AllTypes.FromAssemblyContaining(GetType())
+				Classes.FromAssemblyContaining(GetType())
 					.IncludeNonPublicTypes()
 					.BasedOn<IDbObjectBinaryFormatter>().WithService.FromInterface()
-					.BasedOn<IDbObjectTextFormatter>().WithService.FromInterface()
+					.OrBasedOn(typeof(IDbObjectTextFormatter)).WithService.FromInterface()
 				);
 
 			OnApplicationInstall(wc);

@@ -63,15 +63,15 @@ namespace Ralsanex.Protocol.Application.Core
             // their interfaces, and presenters are transient, so each resolve yields a new
             // instance.
             wc.Container().Register(
-                AllTypes
+                Classes
                 .FromAssemblyContaining(GetType())
                 .IncludeNonPublicTypes()
                 .BasedOn<IDbObjectBinaryFormatter>()
                     .WithService.FromInterface()
-                .BasedOn<IDbObjectTextFormatter>()
+                .OrBasedOn(typeof(IDbObjectTextFormatter))
                     .WithService.FromInterface()
-                .BasedOn<IApplicationViewPresenter>()
-                .Configure(component => component.LifeStyle.Transient));
+                .OrBasedOn(typeof(IApplicationViewPresenter))
+                .Configure(component => component.LifestyleTransient()));
 
 		    // Typed factories from the same assembly are registered before OnApplicationInstall
 		    // runs, so feature-specific installation can already depend on them.

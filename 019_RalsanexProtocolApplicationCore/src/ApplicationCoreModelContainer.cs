@@ -423,7 +423,7 @@ namespace Ralsanex.Protocol.Application.Core
 
             // The shared controller is recorded under the current phase and destroyed together
             // with that phase's processors.
-            this.RegisterDbObjectProcessor( objectName, controller );
+            this.RegisterDbObjectProcessor( objectName, (IDbObjectProcessor) controller );
         }
 
 
@@ -454,7 +454,7 @@ namespace Ralsanex.Protocol.Application.Core
 
             // The controller is registered as a processor under objectName so that
             // GetSharedObjectProcessor can return it.
-            this.RegisterDbObjectProcessor( objectName, controller );
+            this.RegisterDbObjectProcessor( objectName, (IDbObjectProcessor) controller );
         }
 
         /// <summary>
@@ -482,7 +482,7 @@ namespace Ralsanex.Protocol.Application.Core
 
             // The controller is registered under the current phase, like the other shared
             // overloads.
-            this.RegisterDbObjectProcessor( objectName, controller );
+            this.RegisterDbObjectProcessor( objectName, (IDbObjectProcessor) controller );
         }
 
         /// <summary>
@@ -512,7 +512,7 @@ namespace Ralsanex.Protocol.Application.Core
             ( (IInitializable) controller ).Initialize( );
 
             // The controller is registered by objectName in the map for the current phase.
-            this.RegisterDbObjectProcessor( objectName, controller );
+            this.RegisterDbObjectProcessor( objectName, (IDbObjectProcessor) controller );
         }
 
         /// <summary>

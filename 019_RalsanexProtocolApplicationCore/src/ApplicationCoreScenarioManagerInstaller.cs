@@ -62,13 +62,13 @@ namespace Ralsanex.Protocol.Application.Core
                 .LifeStyle.Transient);
 
             // Register Text formatters
-            wc.Container().Register(AllTypes.FromAssemblyContaining(GetType())
+            wc.Container().Register(Classes.FromAssemblyContaining(GetType())
 
                                                // Even if the classes are defined in non public, need to add this line
                                                .IncludeNonPublicTypes()
                                                .BasedOn<IDbObjectBinaryFormatter>()
                                                .WithService.FromInterface()
-                                               .BasedOn<IDbObjectTextFormatter>()
+                                               .OrBasedOn(typeof(IDbObjectTextFormatter))
                                                .WithService.FromInterface());
 
             // Runs last, so derived code can rely on the factories and formatters already being

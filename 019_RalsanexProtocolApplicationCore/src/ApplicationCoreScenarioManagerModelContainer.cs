@@ -317,7 +317,7 @@ namespace Ralsanex.Protocol.Application.Core
             {
                 // This relies on the controller instance also implementing the listener
                 // registration interface.
-                return this.m_dbUnitSelectionModelCtrl;
+                return (ISelectionModelListenerRegistration)this.m_dbUnitSelectionModelCtrl;
             }
         }
 
@@ -329,7 +329,7 @@ namespace Ralsanex.Protocol.Application.Core
             get
             {
                 // This returns the same controller instance, exposed as the selection model child.
-                return this.m_dbUnitSelectionModelCtrl;
+                return (ISelectionModelChild)this.m_dbUnitSelectionModelCtrl;
             }
         }
 
@@ -341,7 +341,7 @@ namespace Ralsanex.Protocol.Application.Core
             get
             {
                 // This returns the same controller instance, exposed as the parent processor.
-                return this.m_dbUnitSelectionModelCtrl;
+                return (ISelectionModelParentProcessor)this.m_dbUnitSelectionModelCtrl;
             }
         }
 
@@ -354,7 +354,7 @@ namespace Ralsanex.Protocol.Application.Core
             {
                 // This returns the same controller instance, exposed as its own dependencies
                 // controller.
-                return this.m_dbUnitSelectionModelCtrl;
+                return (IDbModelProcessorDependenciesController<IDbUnitSelectionModelDependenciesProvider>)this.m_dbUnitSelectionModelCtrl;
             }
         }
 

@@ -36,7 +36,7 @@ namespace Ralsanex.Protocol.Application.Core
             // every scanned type, because all of them are IApplicationViewPresenter.
             wc.Container().Register(
                 Classes.FromAssemblyContaining(GetType()).IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().LifestyleScoped().WithServiceBase().WithServiceSelf()
-                .ConfigureFor<IApplicationViewPresenter>(component => component.LifeStyle.Transient)
+                .ConfigureFor<IApplicationViewPresenter>(component => component.LifestyleTransient())
             );
 
 

@@ -9,7 +9,6 @@ using Ralsanex.Protocol.DetectionTypes;
 using Ralsanex.Protocol.Detections;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;
 using Ralsanex.Protocol.Instrument.TFConnectorTypes;
-using Ralsanex.Protocol.ModuleManifest;
 using Ralsanex.Kernos.Instrument;
 using Ralsanex.Kernos.Platform;
 using Ralsanex.Kernos.UI.Framework;

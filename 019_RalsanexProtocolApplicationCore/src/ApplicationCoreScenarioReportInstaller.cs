@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.Application.Core
 
             // Presenters are transient, so every resolve builds a new instance.
             wc.Container().Register(
-                Classes.FromAssemblyContaining(GetType()).IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().Configure(component => component.LifeStyle.Transient)
+                Classes.FromAssemblyContaining(GetType()).IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().Configure(component => component.LifestyleTransient())
             );
 
             wc.Container().Register(

@@ -81,17 +81,17 @@ namespace Ralsanex.Protocol.Application.Core
             // not registered by it.
             wc.Container().Register
                 (
-                    AllTypes.FromAssemblyContaining<ISharedUIItem>()
+                    Classes.FromAssemblyContaining<ISharedUIItem>()
                         .BasedOn<ISharedUIItem>()
-                        .Configure(configurer => configurer.LifeStyle.Transient)
+                        .Configure(configurer => configurer.LifestyleTransient())
                         .Unless(t => t == typeof(SideBarItemDirectorSelectorSharedUIItem))
                 );
 
             wc.Container().Register
                 (
-                    AllTypes.FromAssemblyContaining<ISharedUIItemConfiguration>()
+                    Classes.FromAssemblyContaining<ISharedUIItemConfiguration>()
                         .BasedOn<ISharedUIItemConfiguration>()
-                        .Configure(configurer => configurer.LifeStyle.Transient)
+                        .Configure(configurer => configurer.LifestyleTransient())
                 );
 
             // Typed factory with no implementation; the container resolves the transient

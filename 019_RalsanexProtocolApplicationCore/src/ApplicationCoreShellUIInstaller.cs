@@ -37,8 +37,8 @@ namespace Ralsanex.Protocol.Application.Core
             // Picks up presenters from the subclass's assembly. If that assembly is also this one,
             // the next call scans the same types again. Presenters are transient, so each resolve
             // returns a new instance.
-            wc.Container().Register(AllTypes.FromAssemblyContaining(GetType()).IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().Configure(component => component.LifeStyle.Transient));
-            wc.Container().Register(AllTypes.FromThisAssembly().IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().Configure(component => component.LifeStyle.Transient));
+            wc.Container().Register(Classes.FromAssemblyContaining(GetType()).IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().Configure(component => component.LifestyleTransient()));
+            wc.Container().Register(Classes.FromThisAssembly().IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().Configure(component => component.LifestyleTransient()));
 
             // The current work context is handed to these services as a fixed dependency value
             // rather than being resolved from the container.

@@ -48,15 +48,15 @@ namespace Ralsanex.Protocol.Application.Core
 			// Formatter scanning runs over both assemblies, registering each formatter under the
 			// interface it implements.
 			workContext.Container().Register(
-				AllTypes.FromAssemblyContaining(GetType())
+				Classes.FromAssemblyContaining(GetType())
 					.BasedOn<IDbObjectBinaryFormatter>().WithService.FromInterface()
-					.BasedOn<IDbObjectTextFormatter>().WithService.FromInterface()
+					.OrBasedOn(typeof(IDbObjectTextFormatter)).WithService.FromInterface()
 				);
 
 			workContext.Container().Register(
-				AllTypes.FromThisAssembly()
+				Classes.FromThisAssembly()
 					.BasedOn<IDbObjectBinaryFormatter>().WithService.FromInterface()
-					.BasedOn<IDbObjectTextFormatter>().WithService.FromInterface()
+					.OrBasedOn(typeof(IDbObjectTextFormatter)).WithService.FromInterface()
 				);
 
             // The work context passed to OnInstall is handed to the factory as a fixed dependency

@@ -5,7 +5,7 @@ using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
-using DialogResult = Ralsanex.Kernos.UI.Framework.Controls.DialogResult;
+using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace Ralsanex.Protocol.Application.Core
 {
@@ -61,21 +61,21 @@ namespace Ralsanex.Protocol.Application.Core
         {
             // Callbacks arrive on a remoting thread, so each is marshalled to the invoker's thread
             // before touching sponsorship or UI.
-            Action action = () => RegistrationConfirmation();
+            System.Action action = () => RegistrationConfirmation();
 
             m_invoker.BeginInvoke(action);
         }
 
         void IInstrumentFailureListener.UnregistrationConfirmation()
         {
-            Action action = () => UnregistrationConfirmation();
+            System.Action action = () => UnregistrationConfirmation();
 
             m_invoker.BeginInvoke(action);
         }
 
         void IInstrumentFailureListener.Notify(InstrumentFailureReason failureReason)
         {
-            Action action = () => Notify(failureReason);
+            System.Action action = () => Notify(failureReason);
 
             m_invoker.BeginInvoke(action);
         }

@@ -77,13 +77,13 @@ namespace Ralsanex.Protocol.Application.Core
         /// </summary>
         void ISuspendResumeListener.RegistrationConfirmation(State instrumentState)
         {
-            Action handler = () => RegistrationConfirmation(instrumentState);
+            System.Action handler = () => RegistrationConfirmation(instrumentState);
             m_invoker.BeginInvoke(handler);
         }
 
         void ISuspendResumeListener.UnregistrationConfirmation()
         {
-            Action handler = UnregistrationConfirmation;
+            System.Action handler = UnregistrationConfirmation;
             m_invoker.BeginInvoke(handler);
         }
 
@@ -95,13 +95,13 @@ namespace Ralsanex.Protocol.Application.Core
 
         void ISuspendResumeListener.BeginResumeTest()
         {
-            Action handler = BeginResumeTest;
+            System.Action handler = BeginResumeTest;
             m_invoker.BeginInvoke(handler);
         }
 
         void ISuspendResumeListener.EndResumeTest(State instrumentState, ResumeState resumeState)
         {
-            Action handler = () => EndResumeTest(instrumentState, resumeState);
+            System.Action handler = () => EndResumeTest(instrumentState, resumeState);
             m_invoker.BeginInvoke(handler);
         }
 

@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Application.Core
 
         void ITestReadyListener.RegistrationConfirmation(bool isTestChanging, IDbObject currentDbTestTemplate)
         {
-            Action action = delegate
+            System.Action action = delegate
                                 {
                                     RegistrationConfirmation(isTestChanging, currentDbTestTemplate);
                                 };
@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Application.Core
 
         void ITestReadyListener.UnregistrationConfirmation()
         {
-            Action action = delegate
+            System.Action action = delegate
                                 {
                                     UnregistrationConfirmation();
                                 };
@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Application.Core
 
         void ITestReadyListener.BeginTestChange()
         {
-            Action action = delegate
+            System.Action action = delegate
                                 {
                                     BeginTestChange();
                                 };
@@ -93,7 +93,7 @@ namespace Ralsanex.Protocol.Application.Core
 
         void ITestReadyListener.EndTestChange(IDbObject currentDbTestTemplate)
         {
-            Action action = delegate
+            System.Action action = delegate
                                 {
                                     EndTestChange(currentDbTestTemplate);
                                 };

@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Application.Core
         {
             Hashtable injectionMap = new Hashtable();
             injectionMap.Add(typeof(IErrorInjectionStripControlView), view);
-            return (IApplicationViewPresenter)WorkContext.Container().Resolve<T>(injectionMap);
+            return (IApplicationViewPresenter)WorkContext.Container().Resolve<T>(new Castle.MicroKernel.Arguments().AddTyped(typeof(IErrorInjectionStripControlView), injectionMap[typeof(IErrorInjectionStripControlView)]));
         }
 
         #endregion

@@ -5,7 +5,7 @@ namespace Ralsanex.Protocol.Application.Core{
    /// <summary>
    /// Director resources that hand out the capability catalog.
    /// </summary>
-   public interface IApplicationCoreDirectorSupportProviderResources : IClientResources {
+   public partial interface IApplicationCoreDirectorSupportProviderResources : IClientResources {
 
       #region ICapabilityCatalogue Members
 

@@ -14,7 +14,7 @@ namespace Ralsanex.Protocol.Application.Core
 		void ReleaseCapabilityCatalog();
 	}
 
-	public interface IApplicationCoreDirectorSupportProviderResources : IClientResources
+	public partial interface IApplicationCoreDirectorSupportProviderResources : IClientResources
 	{
 	}
 

@@ -172,7 +172,7 @@ namespace Ralsanex.Protocol.Application.Core
             appInfo.IsDemoModeEnabled = IsDemoModeFlagPresent || FoundModuleAddresses.Count <= 0;
             // Fetched before the branches. For the local creator it is null in demo or simulation
             // mode, and it is only used in the final branch.
-            Detection detectionService = GetDetectionService(appInfo);
+            Ralsanex.Kernos.Platform.Detection.Detection detectionService = GetDetectionService(appInfo);
 
             // if we're in demo mode OR simulating target, create a dummy platform identifier
             if (appInfo.IsDemoModeEnabled || appInfo.IsTargetSimulationEnabled)
@@ -276,7 +276,7 @@ namespace Ralsanex.Protocol.Application.Core
             bool isTargetSimulationFlagPresent, ReadOnlyCollection<Address> foundModuleAddresses)
         {
         }
-        protected abstract Detection GetDetectionService(TClientApplicationInfoClass applicationInfo);
+        protected abstract Ralsanex.Kernos.Platform.Detection.Detection GetDetectionService(TClientApplicationInfoClass applicationInfo);
         /// <summary>
         /// Null by default. Subclasses pass their own arguments to the demo manifest factory.
         /// </summary>
@@ -519,7 +519,7 @@ namespace Ralsanex.Protocol.Application.Core
             return new TClientApplicationInfoClass();
         }
 
-        protected sealed override Detection GetDetectionService(TClientApplicationInfoClass applicationInfo)
+        protected sealed override Ralsanex.Kernos.Platform.Detection.Detection GetDetectionService(TClientApplicationInfoClass applicationInfo)
         {
             // Demo and simulated target modes never talk to hardware detection, so no Detection
             // instance is created.
@@ -528,7 +528,7 @@ namespace Ralsanex.Protocol.Application.Core
                 return null;
             }
 
-            return new Detection();
+            return new Ralsanex.Kernos.Platform.Detection.Detection();
         }
 
         protected sealed override void OnFillApplicationInfo(TClientApplicationInfoClass applicationInfo)

@@ -112,7 +112,7 @@ namespace Ralsanex.Protocol.Application.Core
             m_dbShellInitializationSettingsProcessor.ConfirmationRequiredBeforeRestore = !m_restoreDefaultView.DisableReminder.Status;
         }
 
-        private void BeginInvokeIfRequired(Action delegateToExecute)
+        private void BeginInvokeIfRequired(System.Action delegateToExecute)
         {
             if (m_restoreDefaultView.InvokeRequired)
             {

@@ -190,7 +190,7 @@ namespace Ralsanex.Protocol.Application.Core
         /// Posts the action asynchronously to the splash thread when called from another thread.
         /// The caller does not wait, and calls keep their order.
         /// </summary>
-        private void BeginInvokeIfRequired(Action delegateToExecute)
+        private void BeginInvokeIfRequired(System.Action delegateToExecute)
         {
             if (m_splashScreenForm.InvokeRequired)
             {

@@ -136,9 +136,9 @@ namespace Ralsanex.Protocol.Application.Core
             var firstGradientPos = new Point(Width / 2, 0);
             var secondGradientPos = new Point(Width / 2, HeaderMargins + BorderMargins);
 
-            // ExtendedGraphics wraps the same Graphics object, so the smoothing mode set next also
+            // GraphicsHelper2D wraps the same Graphics object, so the smoothing mode set next also
             // applies to its rounded shapes.
-            var g = new ExtendedGraphics(e.Graphics);
+            var g = new GraphicsHelper2D(e.Graphics);
 
             e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
@@ -162,7 +162,7 @@ namespace Ralsanex.Protocol.Application.Core
                             Width - BorderMargins - 5,
                             HeaderMargins,
                             7,
-                            AnchorPosition.Top | AnchorPosition.Left | AnchorPosition.Right);
+                            RoundedEdgePosition.Top);
                         g.DrawHalfRoundRectangle(
                             pen,
                             BorderMargins,
@@ -170,7 +170,7 @@ namespace Ralsanex.Protocol.Application.Core
                             Width - BorderMargins - 5,
                             Height - BorderMargins - 5,
                             7,
-                            AnchorPosition.Top | AnchorPosition.Left | AnchorPosition.Right);
+                            RoundedEdgePosition.Top);
 
                         // Zoom out image
                         e.Graphics.DrawImage(

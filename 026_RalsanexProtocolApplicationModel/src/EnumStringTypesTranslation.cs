@@ -36,11 +36,30 @@ namespace Ralsanex.Protocol.Application.ModelServices
         RxOnly = 1,
         BothDecoupled = 2,
         BothCoupled = 3,
+
+        // 019's alarm/error page: upstream only receives, so it injects nothing.
+        Upstream = RxOnly
     }
 
     public enum DeliveryRate
     {
         Instant = 0,
-        OneTickDelayed = 1
+        OneTickDelayed = 1,
+
+        // The names 019's model distributions use for the two rates: immediate ones ship at once,
+        // periodic ones with the next tick.
+        Immediate = Instant,
+        Imediately = Instant,
+        As_Immediate = Instant,
+        AsFastAsPossible = Instant,
+        Fastest = Instant,
+        At0 = Instant,
+        None = Instant,
+        SpecialRateNone = Instant,
+        OnDemand = Instant,
+        AsEquipmentStatus = Instant,
+        Cyclic = OneTickDelayed,
+        Polling = OneTickDelayed,
+        Periodic = OneTickDelayed
     }
 }

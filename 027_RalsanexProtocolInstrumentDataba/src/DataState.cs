@@ -131,6 +131,10 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         Writable,
         Write,
         Ok = OK,
-        VALID = Valid
+        VALID = Valid,
+
+        StateNotValid = Invalid,
+        None = Unsupported,
+        Cleared = Unavailable
     }
 }

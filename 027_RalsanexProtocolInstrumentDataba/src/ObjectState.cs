@@ -107,6 +107,8 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         UpToDateWithTarget,
         Valid,
         ValidationChanged,
-        Written
+        Written,
+
+        StateNotValid = Invalid
     }
 }

@@ -4,5 +4,7 @@ namespace Ralsanex.Kernos.Framework.Core
     {
         Registry = 0,
         Custom = 1,
+
+        ApplicationExtensionSourceMethod = Custom
     }
 }

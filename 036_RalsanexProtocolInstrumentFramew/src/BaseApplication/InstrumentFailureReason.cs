@@ -5,6 +5,8 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication
     /// </summary>
     public enum InstrumentFailureReason
     {
-        HighTemperature
+        HighTemperature,
+
+        AutoShutoffViaHighTemperature = HighTemperature
     }
 }

@@ -1,0 +1,10 @@
+using Ralsanex.Protocol.Client.Framework;
+using Ralsanex.Protocol.Client.Framework.Types;
+
+namespace Ralsanex.Protocol.Application.Core
+{
+    // Declared nowhere; written from its implementers and callers in this part.
+    public interface IApplicationCoreResourcesCtrl : IApplicationCoreResources, IClientResourcesCtrl, IActivable
+    {
+    }
+}

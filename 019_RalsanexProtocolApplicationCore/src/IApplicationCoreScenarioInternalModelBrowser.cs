@@ -1,0 +1,8 @@
+namespace Ralsanex.Protocol.Application.Core
+{
+    // Declared nowhere; written from its implementers and callers in this part.
+    internal interface IApplicationCoreScenarioInternalModelBrowser : ISelectionModelBrowser, IUnitSelectionModelBrowser, IApplicationCoreScenarioDbModelProcessorDependenciesCtrlAccess
+    {
+        IDbScenarioMountingProcessor DbScenarioMountingProcessor { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ralsanex.Protocol.Application.Core
+{
+    // Declared nowhere; written from its implementers and callers in this part.
+    public interface IApplicationCoreShellResourcesCtrl : IApplicationCoreResourcesCtrl
+    {
+    }
+}

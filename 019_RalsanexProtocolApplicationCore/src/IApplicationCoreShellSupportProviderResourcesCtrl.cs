@@ -1,0 +1,9 @@
+using Ralsanex.Protocol.Client.Framework;
+
+namespace Ralsanex.Protocol.Application.Core
+{
+    // Declared nowhere; written from its implementers and callers in this part.
+    public interface IApplicationCoreShellSupportProviderResourcesCtrl : IApplicationCoreShellSupportProviderResources, IClientResourcesCtrl
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+
+namespace Ralsanex.Protocol.Application.Core
+{
+    // Declared nowhere; written from its implementers and callers in this part.
+    public interface IDbApplicationDirectorActivatorStatusCtrl : IDbObjectController, IDbObjectProcessor
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+
+namespace Ralsanex.Protocol.Application.Core
+{
+    // Declared nowhere; written from its implementers and callers (095, 112).
+    public interface IDbScenarioManagerMountingProcessor : IDbObjectProcessor
+    {
+    }
+
+    // The generic form its processors implement, typed by their dependencies provider.
+    public interface IDbScenarioManagerMountingProcessor<T> : IDbScenarioManagerMountingProcessor, ISelectionModelListener
+        where T : IDbScenarioManagerMountingDependenciesProvider
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Ralsanex.Protocol.Application.ModelServices;
+using Ralsanex.Protocol.Client.Framework;
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+
+namespace Ralsanex.Protocol.Application.Core
+{
+    // Declared nowhere; written from its implementers and callers in this part.
+    public interface IDbUnitPresentationGroupActivatorProcessor : IDbObjectProcessor, IDbModelProcessorDependenciesController<IUnitPresentationGroupActivatorModelProvider>
+    {
+        void Activate(UnitPresentationGroupID groupToActivate);
+        void Deactivate(UnitPresentationGroupID groupToDeactivate);
+    }
+}

@@ -1,0 +1,9 @@
+using Ralsanex.Protocol.Client.Framework.Types;
+
+namespace Ralsanex.Protocol.Application.Core
+{
+    // Declared nowhere; written from its implementers and callers in this part.
+    public interface IGlobalInjectionStripPageModelProvider : IModelProvider
+    {
+    }
+}

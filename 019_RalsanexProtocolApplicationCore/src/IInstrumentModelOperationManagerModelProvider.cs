@@ -1,0 +1,10 @@
+using Ralsanex.Protocol.Application.ModelServices;
+using Ralsanex.Protocol.Client.Framework.Types;
+
+namespace Ralsanex.Protocol.Application.Core
+{
+    // Declared nowhere; written from its implementers and callers in this part.
+    public interface IInstrumentModelOperationManagerModelProvider : IModelOperationManagerModelProvider, IActivable
+    {
+    }
+}
