@@ -38,7 +38,7 @@ namespace Ralsanex.Seda.LegacyFileConverter
             {
                 using (SedaStorage sedaStorage = new SedaStorage())
                 {
-                    sedaStorage.Seda.SaveSedaMeasurement(sedaData, AbsoluteFilePath, forceSave: true);
+                    sedaStorage.Seda.SaveSedaMeasurement(sedaData, AbsoluteFilePath, overwrite: true);
                 }
 
                 // Success is judged only by the file being present after the save. Any exception
@@ -166,11 +166,11 @@ namespace Ralsanex.Seda.LegacyFileConverter
                 NewSedaData.MeasureType = LegacySingleEndedCD.MeasureType;
                 NewSedaData.OperatorA = LegacySingleEndedCD.OperatorA;
                 NewSedaData.OperatorB = LegacySingleEndedCD.OperatorB;
-                NewSedaData.OriginalFileFormat = LegacySingleEndedCD.OriginalFileFormat;
+                NewSedaData.OriginalFileFormat = LegacySingleEndedCD.OriginalFormat;
                 NewSedaData.AcquisitionCollection = new AcquisitionCollection();
                 if (LegacySingleEndedCD.PhysicalFiberCharacteristic != null)
                 {
-                    NewSedaData.PhysicalFiberCharacteristic.FiberTypes = LegacySingleEndedCD.PhysicalFiberCharacteristic.FiberTypes;
+                    NewSedaData.PhysicalFiberCharacteristic.FiberTypes = (FiberTypes)LegacySingleEndedCD.PhysicalFiberCharacteristic.FiberTypes;
                     NewSedaData.PhysicalFiberCharacteristic.FiberCode = LegacySingleEndedCD.PhysicalFiberCharacteristic.FiberCode;
                     NewSedaData.PhysicalFiberCharacteristic.HelixFactor = LegacySingleEndedCD.PhysicalFiberCharacteristic.HelixFactor;
                     NewSedaData.PhysicalFiberCharacteristic.Ior = LegacySingleEndedCD.PhysicalFiberCharacteristic.Ior;
@@ -225,7 +225,7 @@ namespace Ralsanex.Seda.LegacyFileConverter
                 NewSedaData.SingleEndedCD.PeakToAsePowerRatio = LegacySingleEndedCD.PeakToAsePowerRatio;
                 if (LegacySingleEndedCD.PhysicalFiberCharacteristic != null)
                 {
-                    NewSedaData.PhysicalFiberCharacteristic.FiberTypes = LegacySingleEndedCD.PhysicalFiberCharacteristic.FiberTypes;
+                    NewSedaData.PhysicalFiberCharacteristic.FiberTypes = (FiberTypes)LegacySingleEndedCD.PhysicalFiberCharacteristic.FiberTypes;
                     NewSedaData.PhysicalFiberCharacteristic.FiberCode = LegacySingleEndedCD.PhysicalFiberCharacteristic.FiberCode;
                     NewSedaData.PhysicalFiberCharacteristic.HelixFactor = LegacySingleEndedCD.PhysicalFiberCharacteristic.HelixFactor;
                     NewSedaData.PhysicalFiberCharacteristic.Ior = LegacySingleEndedCD.PhysicalFiberCharacteristic.Ior;
@@ -279,10 +279,10 @@ namespace Ralsanex.Seda.LegacyFileConverter
                 NewSedaData.MeasureType = LegacySingleEndedPMD.MeasureType;
                 NewSedaData.OperatorA = LegacySingleEndedPMD.OperatorA;
                 NewSedaData.OperatorB = LegacySingleEndedPMD.OperatorB;
-                NewSedaData.OriginalFileFormat = LegacySingleEndedPMD.OriginalFileFormat;
+                NewSedaData.OriginalFileFormat = LegacySingleEndedPMD.OriginalFormat;
                 if (LegacySingleEndedPMD.PhysicalFiberCharacteristic != null)
                 {
-                    NewSedaData.PhysicalFiberCharacteristic.FiberTypes = LegacySingleEndedPMD.PhysicalFiberCharacteristic.FiberTypes;
+                    NewSedaData.PhysicalFiberCharacteristic.FiberTypes = (FiberTypes)LegacySingleEndedPMD.PhysicalFiberCharacteristic.FiberTypes;
                     NewSedaData.PhysicalFiberCharacteristic.FiberCode = LegacySingleEndedPMD.PhysicalFiberCharacteristic.FiberCode;
                     NewSedaData.PhysicalFiberCharacteristic.HelixFactor = LegacySingleEndedPMD.PhysicalFiberCharacteristic.HelixFactor;
                     NewSedaData.PhysicalFiberCharacteristic.Ior = LegacySingleEndedPMD.PhysicalFiberCharacteristic.Ior;
@@ -427,7 +427,20 @@ namespace Ralsanex.Seda.LegacyFileConverter
 
             newCDFit.Coefficients = cDFit.Coefficients;
             newCDFit.RmsError = cDFit.RmsError;
-            newCDFit.Type = cDFit.Type;
+            // The two enums name and number the fits differently: map by meaning.
+            switch (cDFit.Type)
+            {
+                case Kernos.Optical.CDEquationFit.None: newCDFit.Type = CDEquationFit.None; break;
+                case Kernos.Optical.CDEquationFit.Linear: newCDFit.Type = CDEquationFit.Linear; break;
+                case Kernos.Optical.CDEquationFit.Quadratic: newCDFit.Type = CDEquationFit.Quadratic; break;
+                case Kernos.Optical.CDEquationFit.Cubic: newCDFit.Type = CDEquationFit.Cubic; break;
+                case Kernos.Optical.CDEquationFit.Sellmeier3Term: newCDFit.Type = CDEquationFit.ThreeTermSellmeier; break;
+                case Kernos.Optical.CDEquationFit.Sellmeier5Term: newCDFit.Type = CDEquationFit.FiveTermSellmeier; break;
+                case Kernos.Optical.CDEquationFit.Polynomial4: newCDFit.Type = CDEquationFit.FourthOrderPolynomial; break;
+                case Kernos.Optical.CDEquationFit.Logarithmic: newCDFit.Type = CDEquationFit.Logarithmic; break;
+                case Kernos.Optical.CDEquationFit.CubicSpline: newCDFit.Type = CDEquationFit.CubicSpline; break;
+                default: newCDFit.Type = CDEquationFit.Invalid; break;
+            }
 
             return newCDFit;
         }
@@ -495,7 +508,7 @@ namespace Ralsanex.Seda.LegacyFileConverter
             // to true, which marks this set as the built-in one.
             CDThresholds typicalITUdotT652CDThresholds = new CDThresholds()
             {
-                Name = ThresholdFiberType.TypicalITUdotT652,
+                Name = ThresholdFiberType.Typical,
                 LambdaZeroMax = 1.324E-06,
                 LambdaZeroMaxEnabled = true,
                 LambdaZeroMin = 1.3E-06,
@@ -611,7 +624,7 @@ namespace Ralsanex.Seda.LegacyFileConverter
             // stored but disabled.
             return new PmdThresholds()
             {
-                Name = ThresholdFiberType.TypicalITUdotT652,
+                Name = ThresholdFiberType.Typical,
                 PmdCoefficientMax = 3.1622E-11,
                 PmdCoefficientMaxEnabled = true,
                 PmdMax = 1E-11,

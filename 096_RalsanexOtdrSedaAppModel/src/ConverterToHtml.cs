@@ -9,8 +9,8 @@ using System.Net;
 
 using Ralsanex.Otdr.CD;
 using Ralsanex.Otdr.TD;
-using Ralsanex.Otdr.PMD;
-using Ralsanex.Otdr.Seda.AppModel.Setup;
+using Ralsanex.Otdr.Pmd;
+using static Ralsanex.Otdr.Seda.AppModel.Setup;
 using Ralsanex.Otdr.Seda.AppModel.Properties ;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
@@ -390,7 +390,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
                         // The two zero-dispersion elements appear only when this setting is on, so
                         // the stylesheet has to cope with them being absent.
-                        if (SetupApplication.ShowLambda0)
+                        if (AppModel.Setup.SetupApplication.ShowLambda0)
                         {
                             writer.WriteStartElement("Lambda0");
                             writer.WriteAttributeString("Name", Properties.Resources.Lambda0);
@@ -476,7 +476,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
                         // The list title reflects the wavelength selection currently set up, not
                         // the one in force when the file was measured. Any value not listed falls
                         // back to the measured-wavelength title.
-                        switch (SetupApplication.DisplayCdValues)
+                        switch (AppModel.Setup.SetupApplication.DisplayCdValues)
                         {
                             case SetupApplication.DispalyCd.MeasuredWavelength:
                                 name = string.Format(Properties.Resources.WaveLenghtList, Properties.Resources.ReportMeasuredWavelength);
@@ -503,7 +503,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
                         // The cast throws InvalidCastException if cdMeasure is any CDMeasure other
                         // than SingleEndedCD. Sort puts the points in ascending wavelength order
                         // so the table reads from low to high.
-                        RgdDataCollection rgdDatas = Sort(SignalProcessing.GetRgdDatas((SingleEndedCD)cdMeasure, SetupApplication.DisplayCdValues));
+                        RgdDataCollection rgdDatas = Sort(SignalProcessing.GetRgdDatas((SingleEndedCD)cdMeasure, AppModel.Setup.SetupApplication.DisplayCdValues));
 
                         foreach (RgdData rgdDatasTmp in rgdDatas)
                         {

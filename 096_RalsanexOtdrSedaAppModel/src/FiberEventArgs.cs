@@ -2,7 +2,7 @@ using System;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr.SignalProcessing;
-using Ralsanex.Otdr.Trace;
+using static Ralsanex.Otdr.Trace;
 
 namespace Ralsanex.Otdr.Seda.AppModel
 {

@@ -360,7 +360,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         {
             get
             {
-                ModuleManifest moduleManifest = (ModuleManifest)this.instrument5700.ModuleManifest;
+                Ralsanex.Otdr.Seda.ModuleManifest moduleManifest = (Ralsanex.Otdr.Seda.ModuleManifest)this.instrument5700.ModuleManifest;
                 return moduleManifest.CDMeasure;
             }
         }
@@ -370,7 +370,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         {
             get
             {
-                ModuleManifest moduleManifest = (ModuleManifest)this.instrument5700.ModuleManifest;
+                Ralsanex.Otdr.Seda.ModuleManifest moduleManifest = (Ralsanex.Otdr.Seda.ModuleManifest)this.instrument5700.ModuleManifest;
                 return moduleManifest.PmdMeasure;
             }
         }

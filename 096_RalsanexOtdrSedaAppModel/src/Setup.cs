@@ -152,7 +152,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
                 SetupFiber setupFiber = new SetupFiber();
                 setupFiber.LoadXml(item);
                 this.SetupFiberType.SetupFibers.Add(setupFiber);
-                if (Convert.ToBoolean(item.SelectSingleNode("Default").InnerText))
+                if (System.Convert.ToBoolean(item.SelectSingleNode("Default").InnerText))
                 {
                     setupFiberType.SelectedIndex = i;
                 }

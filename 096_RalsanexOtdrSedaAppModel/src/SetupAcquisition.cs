@@ -143,16 +143,16 @@ namespace Ralsanex.Otdr.Seda.AppModel
 		{
 			XmlNode node = acqNode["CDPMD"];
 			MeasurementRange = Convert.ToBoolean(node.SelectSingleNode("MeasurementRange").InnerText);
-			// Ranges are loaded through SetupInfo.ConvertToM and saved through
-			// SetupInfo.ConvertToNm, so those two must stay inverses for a save and load round
+			// Ranges are loaded through AppModel.SetupInfo.ConvertToM and saved through
+			// AppModel.SetupInfo.ConvertToNm, so those two must stay inverses for a save and load round
 			// trip to keep the value.
-			minimumMeasurementRange = SetupInfo.ConvertToM(Convert.ToDouble(node.SelectSingleNode("MinimumMeasurementRange").InnerText));
-            maximumMeasurementRange = SetupInfo.ConvertToM(Convert.ToDouble(node.SelectSingleNode("MaximumMeasurementRange").InnerText));
+			minimumMeasurementRange = AppModel.SetupInfo.ConvertToM(Convert.ToDouble(node.SelectSingleNode("MinimumMeasurementRange").InnerText));
+            maximumMeasurementRange = AppModel.SetupInfo.ConvertToM(Convert.ToDouble(node.SelectSingleNode("MaximumMeasurementRange").InnerText));
 			
 			node = acqNode["CD"];
 			AnalysisRange = Convert.ToBoolean(node.SelectSingleNode("AnalysisRange").InnerText);
-			MinimumAnalysisRange = SetupInfo.ConvertToM(Convert.ToDouble(node.SelectSingleNode("MinimumAnalysisRange").InnerText));
-            maximumAnalysisRange = SetupInfo.ConvertToM(Convert.ToDouble(node.SelectSingleNode("MaximumAnalysisRange").InnerText));
+			MinimumAnalysisRange = AppModel.SetupInfo.ConvertToM(Convert.ToDouble(node.SelectSingleNode("MinimumAnalysisRange").InnerText));
+            maximumAnalysisRange = AppModel.SetupInfo.ConvertToM(Convert.ToDouble(node.SelectSingleNode("MaximumAnalysisRange").InnerText));
 
             node = acqNode["PMD"];
             // Text matches the enum names SaveXml writes. Any other text matches no case and
@@ -186,10 +186,10 @@ namespace Ralsanex.Otdr.Seda.AppModel
 			mrNode.InnerText = MeasurementRange.ToString(CultureInfo.InvariantCulture);
 			cdpmdNode.AppendChild(mrNode);
 			mrNode = doc.CreateElement("MinimumMeasurementRange");
-            mrNode.InnerText = SetupInfo.ConvertToNm(minimumMeasurementRange).ToString(CultureInfo.InvariantCulture);
+            mrNode.InnerText = AppModel.SetupInfo.ConvertToNm(minimumMeasurementRange).ToString(CultureInfo.InvariantCulture);
 			cdpmdNode.AppendChild(mrNode);
             mrNode = doc.CreateElement("MaximumMeasurementRange");
-            mrNode.InnerText = SetupInfo.ConvertToNm(maximumMeasurementRange).ToString(CultureInfo.InvariantCulture);
+            mrNode.InnerText = AppModel.SetupInfo.ConvertToNm(maximumMeasurementRange).ToString(CultureInfo.InvariantCulture);
 			cdpmdNode.AppendChild(mrNode);
 			
 			XmlNode cdNode = doc.CreateElement("CD");
@@ -198,10 +198,10 @@ namespace Ralsanex.Otdr.Seda.AppModel
 			mrNode.InnerText = AnalysisRange.ToString(CultureInfo.InvariantCulture);
 			cdNode.AppendChild(mrNode);
 			mrNode = doc.CreateElement("MinimumAnalysisRange");
-            mrNode.InnerText = SetupInfo.ConvertToNm(MinimumAnalysisRange).ToString(CultureInfo.InvariantCulture);
+            mrNode.InnerText = AppModel.SetupInfo.ConvertToNm(MinimumAnalysisRange).ToString(CultureInfo.InvariantCulture);
 			cdNode.AppendChild(mrNode);
             mrNode = doc.CreateElement("MaximumAnalysisRange");
-            mrNode.InnerText = SetupInfo.ConvertToNm(maximumAnalysisRange).ToString(CultureInfo.InvariantCulture);
+            mrNode.InnerText = AppModel.SetupInfo.ConvertToNm(maximumAnalysisRange).ToString(CultureInfo.InvariantCulture);
 			cdNode.AppendChild(mrNode);
 			
 			XmlNode pmdNode = doc.CreateElement("PMD");

@@ -57,12 +57,12 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
 			// Numbers are parsed with the invariant culture, as SaveXml writes them, so a file
 			// stays readable under a locale with a comma decimal separator.
-			Dispersion1550 = SetupInfo.ConvertToSByM(Convert.ToDouble(cdNode["Dispersion1550"].InnerText.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));
+			Dispersion1550 = AppModel.SetupInfo.ConvertToSByM(Convert.ToDouble(cdNode["Dispersion1550"].InnerText.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));
 			Dispersion1550Active = Convert.ToBoolean(cdNode["Dispersion1550Active"].InnerText.ToString(CultureInfo.InvariantCulture));
-			CdCoefficient1550 = SetupInfo.ConvertToSByMM(Convert.ToDouble(cdNode["CdCoefficient1550"].InnerText.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));
+			CdCoefficient1550 = AppModel.SetupInfo.ConvertToSByMM(Convert.ToDouble(cdNode["CdCoefficient1550"].InnerText.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));
 			CdCoefficient1550Active = Convert.ToBoolean(cdNode["CdCoefficient1550Active"].InnerText.ToString(CultureInfo.InvariantCulture));
 
-			DispersionMax = SetupInfo.ConvertToSByM(Convert.ToDouble(cdNode["DispersionMax"].InnerText.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));
+			DispersionMax = AppModel.SetupInfo.ConvertToSByM(Convert.ToDouble(cdNode["DispersionMax"].InnerText.ToString(CultureInfo.InvariantCulture), CultureInfo.InvariantCulture));
 			DispersionMaxActive = Convert.ToBoolean(cdNode["DispersionMaxActive"].InnerText.ToString(CultureInfo.InvariantCulture));
 
 			// The file holds Pmd in ps. This conversion must stay the inverse of ConvertToPs in
@@ -70,7 +70,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 			Pmd = Kernos.Convert.ToUnit(double.Parse(pmdNode.SelectSingleNode("Pmd").InnerText, CultureInfo.InvariantCulture), Unit.PsValue, Unit.PsPerKmValue);
 			PmdActive = Convert.ToBoolean(pmdNode.SelectSingleNode("PmdActive").InnerText.ToString(CultureInfo.InvariantCulture));
 
-			PmdCoefficient = SetupInfo.ConvertToSBySqrtM(double.Parse(pmdNode.SelectSingleNode("PmdCoefficient").InnerText, CultureInfo.InvariantCulture));
+			PmdCoefficient = AppModel.SetupInfo.ConvertToSBySqrtM(double.Parse(pmdNode.SelectSingleNode("PmdCoefficient").InnerText, CultureInfo.InvariantCulture));
 			PmdCoefficientActive = Convert.ToBoolean(pmdNode.SelectSingleNode("PmdCoefficientActive").InnerText.ToString(CultureInfo.InvariantCulture));
 		}
 
@@ -112,7 +112,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 			pmdNode.AppendChild(xml);
 
 			xml = doc.CreateElement("PmdCoefficient");
-			xml.InnerText = SetupInfo.ConvertToPsBySqrtKm(PmdCoefficient).ToString(CultureInfo.InvariantCulture);
+			xml.InnerText = AppModel.SetupInfo.ConvertToPsBySqrtKm(PmdCoefficient).ToString(CultureInfo.InvariantCulture);
 			pmdNode.AppendChild(xml);
 
 			xml = doc.CreateElement("PmdCoefficientActive");
@@ -120,7 +120,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 			pmdNode.AppendChild(xml);
 
 			xml = doc.CreateElement("Dispersion1550");
-			xml.InnerText = SetupInfo.ConvertToPsByNm(Dispersion1550).ToString(CultureInfo.InvariantCulture);
+			xml.InnerText = AppModel.SetupInfo.ConvertToPsByNm(Dispersion1550).ToString(CultureInfo.InvariantCulture);
 			cdNode.AppendChild(xml);
 
 			xml = doc.CreateElement("Dispersion1550Active");
@@ -128,7 +128,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 			cdNode.AppendChild(xml);
 
 			xml = doc.CreateElement("CdCoefficient1550");
-			xml.InnerText = SetupInfo.ConvertToPsByNmKm(CdCoefficient1550).ToString(CultureInfo.InvariantCulture);
+			xml.InnerText = AppModel.SetupInfo.ConvertToPsByNmKm(CdCoefficient1550).ToString(CultureInfo.InvariantCulture);
 			cdNode.AppendChild(xml);
 
 			xml = doc.CreateElement("CdCoefficient1550Active");
@@ -136,7 +136,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 			cdNode.AppendChild(xml);
 
 			xml = doc.CreateElement("DispersionMax");
-			xml.InnerText = SetupInfo.ConvertToPsByNm(DispersionMax).ToString(CultureInfo.InvariantCulture);
+			xml.InnerText = AppModel.SetupInfo.ConvertToPsByNm(DispersionMax).ToString(CultureInfo.InvariantCulture);
 			cdNode.AppendChild(xml);
 
 			xml = doc.CreateElement("DispersionMaxActive");

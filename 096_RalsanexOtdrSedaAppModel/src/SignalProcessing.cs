@@ -3,7 +3,7 @@ using Ralsanex.Otdr.CD;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr.SignalProcessing;
-using Ralsanex.Otdr.Seda.AppModel.Setup;
+using static Ralsanex.Otdr.Seda.AppModel.Setup;
 using Convert = Ralsanex.Kernos.Convert;
 
 namespace Ralsanex.Otdr.Seda.AppModel

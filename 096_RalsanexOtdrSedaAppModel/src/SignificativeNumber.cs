@@ -1,8 +1,8 @@
 using Ralsanex.Otdr.Seda.AppModel.Properties;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr.Seda.AppModel.Instrument;
-using Ralsanex.Otdr.Instrument.Instrument5700;
-using Ralsanex.Otdr.Seda.AppModel.Setup;
+using static Ralsanex.Otdr.Instrument.Instrument5700;
+using static Ralsanex.Otdr.Seda.AppModel.Setup;
 
 namespace Ralsanex.Otdr.Seda.AppModel
 {
@@ -103,7 +103,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         {
             get
             {
-                switch (SetupApplication.LengthUnit)
+                switch (AppModel.Setup.SetupApplication.LengthUnit)
                 {
                     case SetupApplication.LengthUnits.feet:
                         return LengthFeets;

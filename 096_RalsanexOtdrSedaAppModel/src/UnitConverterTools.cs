@@ -1,6 +1,6 @@
 using System;
 using Ralsanex.Otdr.Seda.AppModel.Properties;
-using Ralsanex.Otdr.Seda.AppModel.Setup;
+using static Ralsanex.Otdr.Seda.AppModel.Setup;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 using Convert = Ralsanex.Kernos.Convert;
@@ -156,7 +156,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
 
         public static double ConvertToLengthDisplayUnit(double lengthInMeter)
         {
-            return Convert.ToUnit(lengthInMeter, Unit.None, SetupApplication.RalsanexLengthUnit);
+            return Convert.ToUnit(lengthInMeter, Unit.None, AppModel.Setup.SetupApplication.RalsanexLengthUnit);
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace Ralsanex.Otdr.Seda.AppModel
         public static string GetLengthDisplayUnit()
         {
             string unit;
-            switch (SetupApplication.LengthUnit)
+            switch (AppModel.Setup.SetupApplication.LengthUnit)
             {
                 case SetupApplication.LengthUnits.feet:
                     unit = Resources.UnitFeet;

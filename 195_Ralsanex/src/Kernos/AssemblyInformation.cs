@@ -54,6 +54,10 @@ namespace Ralsanex.Kernos
 		}
 
 		/// <summary>The version as the XML serializer writes and reads it ("1.2.3.4"); empty for none.</summary>
+		/// <summary>The file version (AssemblyFileVersionAttribute) of the assembly; null when unknown.</summary>
+		[XmlIgnore]
+		public Version FileVersion { get; set; }
+
 		[XmlElement ("Version")]
 		public string VersionText
 		{
@@ -69,7 +73,8 @@ namespace Ralsanex.Kernos
 				throw new ArgumentNullException ("assembly");
 			}
 			AssemblyName assemblyName = assembly.GetName ();
-			return new AssemblyInformation (assemblyName.Name, assemblyName.Version);
+			AssemblyFileVersionAttribute fileVersion = (AssemblyFileVersionAttribute) Attribute.GetCustomAttribute (assembly, typeof (AssemblyFileVersionAttribute));
+			return new AssemblyInformation (assemblyName.Name, assemblyName.Version) { FileVersion = fileVersion == null ? null : new Version (fileVersion.Version) };
 		}
 
 		public virtual object Clone ()

@@ -25,6 +25,10 @@ namespace Ralsanex.Kernos {
 		ErrorHigh = 30, ErrorLow = 31, WarningHigh = 32, WarningLow = 33, Pass1550Armed = 34, Fail1550Armed = 35, Pass1625Armed = 36, Fail1625Armed = 37,
 		// Verdicts of the ORL/FasTest measures (255): the threshold verdicts under their names there; the Active ones are a
 		// verdict that is being shown, reported as the plain one.
-		NotDefined = None, PassThreshold = Pass, FailThreshold = Fail, WarningThreshold = Risk, PassThresholdActive = 38, FailThresholdActive = 39
+		NotDefined = None, PassThreshold = Pass, FailThreshold = Fail, WarningThreshold = Risk, PassThresholdActive = 38, FailThresholdActive = 39,
+		// States of the CD/PMD application model (096): a value over its upper or under its lower threshold, or no threshold
+		// to apply; its report reads them as colours (Green pass, Red fail, Yellow over, Orange under).
+		FailUpperThresh = 40, PassLowerThresh = 41, NotApplicable = 42,
+		Green = Pass, Red = Fail, Yellow = FailUpperThresh, Orange = PassLowerThresh
 	}
 }

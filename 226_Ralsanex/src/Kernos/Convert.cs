@@ -107,6 +107,13 @@ namespace Ralsanex.Kernos
             // Frequency
             convertTable[15, 1] = ConvertHertzToMeters;
             convertTable[1, 15] = ConvertMetersToHertz;
+            // A value of no unit converts to a frequency (Unit.Wave) as a wavelength in meters, and back, and to a
+            // length as meters (the CD/PMD application model, 096, keeps its lengths so).
+            convertTable[15, 0] = ConvertHertzToMeters;
+            convertTable[0, 15] = ConvertMetersToHertz;
+            convertTable[0, 1] = sameBase;
+            convertTable[0, 9] = ConvertMetersToFeets;
+            convertTable[0, 10] = ConvertMetersToMiles;
 
             // Time
             convertTable[16, 3] = ConvertMinutesToSeconds;

@@ -23,6 +23,9 @@ namespace Ralsanex.Kernos.Optical
 		private CDFit fit = new CDFit ();
 		private RgdDataCollection rgdDatas = new RgdDataCollection ();
 		private MeasureState state;
+		private CDThresholds thresholds;
+		private double acquisitionRangeFirstWavelength;
+		private double acquisitionRangeLastWavelength;
 
 		public CDMeasure ()
 		{
@@ -49,6 +52,9 @@ namespace Ralsanex.Kernos.Optical
 				this.fit = (CDFit) info.GetValue ("fit", typeof (CDFit));
 				this.rgdDatas = (RgdDataCollection) info.GetValue ("rgdDatas", typeof (RgdDataCollection));
 				this.state = (MeasureState) info.GetInt32 ("state");
+				this.thresholds = (CDThresholds) info.GetValue ("thresholds", typeof (CDThresholds));
+				this.acquisitionRangeFirstWavelength = info.GetDouble ("acquisitionRangeFirstWavelength");
+				this.acquisitionRangeLastWavelength = info.GetDouble ("acquisitionRangeLastWavelength");
 			}
 			catch (SerializationException)
 			{
@@ -71,6 +77,9 @@ namespace Ralsanex.Kernos.Optical
 			info.AddValue ("fit", this.fit);
 			info.AddValue ("rgdDatas", this.rgdDatas);
 			info.AddValue ("state", (int) this.state);
+			info.AddValue ("thresholds", this.thresholds);
+			info.AddValue ("acquisitionRangeFirstWavelength", this.acquisitionRangeFirstWavelength);
+			info.AddValue ("acquisitionRangeLastWavelength", this.acquisitionRangeLastWavelength);
 		}
 
 		/// <summary>Fiber length in meters.</summary>
@@ -109,6 +118,17 @@ namespace Ralsanex.Kernos.Optical
 
 		public MeasureState State { get { return this.state; } set { this.state = value; } }
 
+		/// <summary>Pass/fail limits; may be null.</summary>
+		public CDThresholds Thresholds { get { return this.thresholds; } set { this.thresholds = value; } }
+
+		/// <summary>First wavelength of the acquisition range, in meters.</summary>
+		[Unit (Unit.m)]
+		public double AcquisitionRangeFirstWavelength { get { return this.acquisitionRangeFirstWavelength; } set { this.acquisitionRangeFirstWavelength = value; } }
+
+		/// <summary>Last wavelength of the acquisition range, in meters.</summary>
+		[Unit (Unit.m)]
+		public double AcquisitionRangeLastWavelength { get { return this.acquisitionRangeLastWavelength; } set { this.acquisitionRangeLastWavelength = value; } }
+
 		/// <summary>
 		/// The clone gets its own values, fit and delays, so that an analysis of the clone leaves this measure as it is.
 		/// </summary>
@@ -124,6 +144,7 @@ namespace Ralsanex.Kernos.Optical
 			this.dispersionSlopeAtLambdaZero = (MeasureValue) this.dispersionSlopeAtLambdaZero?.Clone ();
 			this.fit = (CDFit) this.fit?.Clone ();
 			this.rgdDatas = (RgdDataCollection) this.rgdDatas?.Clone ();
+			this.thresholds = (CDThresholds) this.thresholds?.Clone ();
 		}
 
 		protected CDMeasure (SerializationInfo info, StreamingContext context)

@@ -14,6 +14,9 @@ namespace Ralsanex.Kernos.Optical
 		Polarization,
 		// The names the PMD-B converter (190) and signal processing (191) use: a fiber to chip (single) coupling is a
 		// random one, whose PMD grows with the square root of the length; fiber to fiber is the other.
-		FiberToChip = Random, Single = Random, FiberToFiber = Polarization
+		FiberToChip = Random, Single = Random, FiberToFiber = Polarization,
+		// The fiber usages of the CD/PMD application model (096): a telecom fiber couples at random (ps per root km), a
+		// polarization maintaining one, measured by interferometry, linearly (ps per km).
+		Telecom = Random, PolarizationMaintaining = Polarization, Interferometric = Polarization
 	}
 }

@@ -27,6 +27,7 @@ namespace Ralsanex.Kernos.Optical
 		private double settingFrequencyStart;
 		private double settingFrequencyStop;
 		private bool useForStatistics = true;
+		private MeasureState state;
 
 		public PmdMeasure ()
 		{
@@ -71,6 +72,7 @@ namespace Ralsanex.Kernos.Optical
 					this.settingFrequencyStop = this.frequencyStop;
 				}
 				this.useForStatistics = info.GetBoolean ("useForStatistics");
+				this.state = (MeasureState) info.GetInt32 ("state");
 			}
 			catch (SerializationException)
 			{
@@ -105,6 +107,7 @@ namespace Ralsanex.Kernos.Optical
 			info.AddValue ("settingFrequencyStart", this.settingFrequencyStart);
 			info.AddValue ("settingFrequencyStop", this.settingFrequencyStop);
 			info.AddValue ("useForStatistics", this.useForStatistics);
+			info.AddValue ("state", (int) this.state);
 		}
 
 		/// <summary>
@@ -264,6 +267,13 @@ namespace Ralsanex.Kernos.Optical
 		{
 			get { return this.useForStatistics; }
 			set { this.useForStatistics = value; }
+		}
+
+		/// <summary>Pass/fail state of the measure against its thresholds.</summary>
+		public MeasureState State
+		{
+			get { return this.state; }
+			set { this.state = value; }
 		}
 
 		/// <summary>
