@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         /// <summary>
         /// Only the object state is stored, as one byte through the enum byte formatter.
         /// </summary>
-        void IDbBinaryFormatter.Deserialize(object dbObject, IDbBinaryReader reader, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter)
+        public void Deserialize(object dbObject, IDbBinaryReader reader, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter)
         {
             DbObject dbo = dbObject as DbObject;
 
@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         /// <summary>
         /// Must write exactly what Deserialize reads: one state byte only when states are included.
         /// </summary>
-        void IDbBinaryFormatter.Serialize(object dbObject, IDbBinaryWriter writer, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter)
+        public void Serialize(object dbObject, IDbBinaryWriter writer, IDbSerializationConfiguration serializationConfiguration, IPolymorphicFormatter polymorphicFormatter)
         {
             DbObject dbo = dbObject as DbObject;
 

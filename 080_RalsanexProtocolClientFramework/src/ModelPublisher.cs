@@ -222,6 +222,16 @@ namespace Ralsanex.Protocol.Client.Framework
         }
 
         /// <summary>
+        /// Registers adaptive content that depends on no other content and has no listener.
+        /// </summary>
+        protected void RegisterAdaptiveContent(
+            IAdaptiveContentModelController adaptiveContent,
+            IModelProvider modelProvider)
+        {
+            RegisterAdaptiveContent(adaptiveContent, modelProvider, null, null);
+        }
+
+        /// <summary>
         /// The controller receives the dependencies when initialized, the model provider when
         /// activated, and the listener afterwards.
         /// </summary>

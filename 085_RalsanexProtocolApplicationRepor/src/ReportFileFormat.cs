@@ -7,6 +7,10 @@ namespace Ralsanex.Protocol.Application.Report {
 		Pdf = 3,
 		Csv = 1,
 		Text = 4,
-		Html = 2
+		Html = 2,
+		/// <summary>
+		/// Offered by no report generation list yet, and not written by ReportRootWorkspace.SaveReportAs.
+		/// </summary>
+		Xml = 5
 	}
 }

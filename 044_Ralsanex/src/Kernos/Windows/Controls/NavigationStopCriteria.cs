@@ -4,6 +4,10 @@ namespace Ralsanex.Kernos.Windows.Controls
     {
         UseTabStop,
         Always,
-        Never
+        Never,
+        /// <summary>
+        /// A navigation stop whatever its TabStop says, like Always.
+        /// </summary>
+        RightStop
     }
 }

@@ -16,6 +16,11 @@ namespace Ralsanex.Kernos.Windows.Controls
         private AvsControlID m_avsControlID;
         private StringTrimming m_textTrimMode = StringTrimming.None;
 
+        /// <summary>
+        /// Name under which automation registers the list box.
+        /// </summary>
+        public string AvsRegistrationName { get; set; }
+
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IAvsControlID ControlID
         {

@@ -754,6 +754,7 @@ namespace Ralsanex.Kernos.Windows.Controls
                                     break;
                                     
                                 case NavigationStopCriteria.Always:
+                                case NavigationStopCriteria.RightStop:
                                     addControl = true;
                                     break;
 

@@ -79,6 +79,13 @@ namespace Ralsanex.Kernos.Windows.Controls
 
         #region Properties
 
+        [DefaultValue(NavigationStopCriteria.UseTabStop)]
+        public NavigationStopCriteria NavigationStopCriteria
+        {
+            get { return m_navigableControl.NavigationStopCriteria; }
+            set { m_navigableControl.NavigationStopCriteria = value; }
+        }
+
         public bool ReadOnly
         {
             get { return m_readOnly; }

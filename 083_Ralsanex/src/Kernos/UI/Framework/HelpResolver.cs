@@ -1,3 +1,7 @@
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+
 namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
@@ -15,6 +19,15 @@ namespace Ralsanex.Kernos.UI.Framework
         public string HelpFile
         {
             get { return m_helpFile; }
+        }
+
+        public void ShowHelp(Control parent, int topicID)
+        {
+            if (m_helpFile.Length == 0 || !File.Exists(m_helpFile))
+            {
+                return;
+            }
+            Help.ShowHelp(parent, m_helpFile, System.Windows.Forms.HelpNavigator.TopicId, topicID.ToString(CultureInfo.InvariantCulture));
         }
     }
 }

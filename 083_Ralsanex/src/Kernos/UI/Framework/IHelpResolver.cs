@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+
 namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
@@ -6,5 +8,9 @@ namespace Ralsanex.Kernos.UI.Framework
     public interface IHelpResolver
     {
         string HelpFile { get; }
+        /// <summary>
+        /// Opens the help file at the given topic, owned by the parent; nothing opens when there is no help file.
+        /// </summary>
+        void ShowHelp(Control parent, int topicID);
     }
 }

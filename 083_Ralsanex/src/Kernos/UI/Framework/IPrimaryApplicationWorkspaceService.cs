@@ -12,5 +12,7 @@ namespace Ralsanex.Kernos.UI.Framework
         IWorkspaceRegistrationService WorkspaceRegistration { get; }
         IViewActivationService ViewActivation { get; }
         IZoneActivationManager ZoneActivationManager { get; }
+        IRegisteredWorkspaceProviderService RegisteredWorkspaceProvider { get; }
+        IViewInfoService ViewInformation { get; }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+
 namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
@@ -7,5 +9,9 @@ namespace Ralsanex.Kernos.UI.Framework
     {
         void LoadView(ViewID viewID);
         bool IsViewLoaded(ViewID viewID);
+        /// <summary>
+        /// Raised after a view is loaded in any workspace under this service.
+        /// </summary>
+        event EventHandler<ViewLoadedEventArgs> ViewLoaded;
     }
 }

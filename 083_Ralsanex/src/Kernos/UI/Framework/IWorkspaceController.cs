@@ -9,6 +9,10 @@ namespace Ralsanex.Kernos.UI.Framework
     public interface IWorkspaceController : IViewLoadable, IViewInformable, IViewRegistrationService
     {
         ViewID WorkspaceID { get; }
+        /// <summary>
+        /// The work context the workspace's views are created in.
+        /// </summary>
+        Ralsanex.Kernos.Framework.Core.IWorkContext WorkContext { get; }
         IList<ViewID> RegisteredViews { get; }
         IList<ViewID> GetRegisteredViews();
         /// <summary>

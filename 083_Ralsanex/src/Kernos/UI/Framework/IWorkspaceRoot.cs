@@ -13,5 +13,8 @@ namespace Ralsanex.Kernos.UI.Framework
         IZoneActivationManager ZoneActivationManager { get; }
         IWorkspaceController Controller { get; }
         IViewActivationService ViewActivation { get; }
+        IRegisteredWorkspaceProviderService RegisteredWorkspaceProvider { get; }
+        IViewInfoService ViewInformation { get; }
+        IWorkspaceRegistrationService WorkspaceRegistration { get; }
     }
 }

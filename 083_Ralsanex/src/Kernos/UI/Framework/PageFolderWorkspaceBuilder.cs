@@ -14,6 +14,29 @@ namespace Ralsanex.Kernos.UI.Framework
         private readonly int m_height;
         private readonly string m_text;
 
+        public PageFolderWorkspaceBuilder(ViewID ID, int top, int height, string text)
+            : this(ID, top, height, text, false)
+        {
+        }
+
+        public PageFolderWorkspaceBuilder(ViewID ID, int top, int height, string text, bool keepAlive)
+            : this(ID, top, height, text, keepAlive, false)
+        {
+        }
+
+        public PageFolderWorkspaceBuilder(ViewID ID, int top, int height, string text, bool keepAlive, bool rememberSelectedView)
+            : this(ID, top, height, text, keepAlive, rememberSelectedView, null)
+        {
+        }
+
+        /// <summary>
+        /// A folder with a single fixed border, like the other workspace builders by default.
+        /// </summary>
+        public PageFolderWorkspaceBuilder(ViewID ID, int top, int height, string text, bool keepAlive, bool rememberSelectedView, object viewTag)
+            : this(ID, top, height, text, keepAlive, rememberSelectedView, viewTag, BorderStyle.FixedSingle)
+        {
+        }
+
         public PageFolderWorkspaceBuilder(ViewID ID, int top, int height, string text, bool keepAlive, bool rememberSelectedView, object viewTag,
                                           BorderStyle borderStyle)
             : base(ID, keepAlive, rememberSelectedView, viewTag, borderStyle)

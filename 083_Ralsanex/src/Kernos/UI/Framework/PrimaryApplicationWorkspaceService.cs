@@ -11,7 +11,7 @@ namespace Ralsanex.Kernos.UI.Framework
     /// workspace of the application is registered under, and the main form's zone activation
     /// manager.
     /// </summary>
-    public class PrimaryApplicationWorkspaceService : IDisposablePawService, IViewActivationService, IRegisteredViewProviderService
+    public class PrimaryApplicationWorkspaceService : IDisposablePawService, IViewActivationService, IRegisteredViewProviderService, IViewLoadedEventRaiser
     {
         private readonly WorkspaceController m_controller;
         private ZoneActivationManager m_zoneActivationManager;
@@ -22,7 +22,7 @@ namespace Ralsanex.Kernos.UI.Framework
             Guard.ThrowIfParamNull(primaryApplicationWorkspaceBuilder, "primaryApplicationWorkspaceBuilder");
             m_zoneActivationManager = new ZoneActivationManager(form);
             m_controller = primaryApplicationWorkspaceBuilder.Controller as WorkspaceController
-                           ?? (WorkspaceController)WorkspaceControllerFactory.Get(workContext).CreateWorkspaceController(workContext, primaryApplicationWorkspaceBuilder, null, null);
+                           ?? (WorkspaceController)WorkspaceControllerFactory.Get(workContext).CreateWorkspaceController(workContext, primaryApplicationWorkspaceBuilder, null, this);
         }
 
         public IViewRegistrationService ViewRegistration
@@ -43,6 +43,27 @@ namespace Ralsanex.Kernos.UI.Framework
         public IZoneActivationManager ZoneActivationManager
         {
             get { return m_zoneActivationManager; }
+        }
+
+        public IRegisteredWorkspaceProviderService RegisteredWorkspaceProvider
+        {
+            get { return new RegisteredWorkspaceProvider(m_controller); }
+        }
+
+        public IViewInfoService ViewInformation
+        {
+            get { return new ViewInfoManager(this); }
+        }
+
+        public event EventHandler<ViewLoadedEventArgs> ViewLoaded;
+
+        void IViewLoadedEventRaiser.OnViewLoaded(ViewID id)
+        {
+            EventHandler<ViewLoadedEventArgs> handler = ViewLoaded;
+            if (handler != null)
+            {
+                handler(this, new ViewLoadedEventArgs(id));
+            }
         }
 
         /// <summary>

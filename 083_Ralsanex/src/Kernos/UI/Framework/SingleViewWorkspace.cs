@@ -1,3 +1,5 @@
+using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Ralsanex.Kernos.Windows.Controls;
 
@@ -38,7 +40,7 @@ namespace Ralsanex.Kernos.UI.Framework
                 ReleaseView(m_activeViewID);
             }
             IView view = EnsureView(viewID);
-            view.GetControl().Dock = DockStyle.Fill;
+            PlaceView(view.GetControl());
             m_activeViewID = viewID;
             SingleViewWorkspaceBuilder builder = Builder as SingleViewWorkspaceBuilder;
             if (builder != null && builder.RememberSelectedView)
@@ -46,6 +48,38 @@ namespace Ralsanex.Kernos.UI.Framework
                 builder.SelectedView = viewID;
             }
             ShowLoadedView(viewID, view);
+        }
+
+        /// <summary>
+        /// The area, in client coordinates, where the active view is placed. The default is the whole
+        /// client area (the view fills the workspace); derived workspaces that draw a frame or header
+        /// around the view return a smaller rectangle.
+        /// </summary>
+        protected virtual Rectangle GetViewBounds()
+        {
+            return ClientRectangle;
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            IView view = ActiveView;
+            if (view != null)
+            {
+                PlaceView(view.GetControl());
+            }
+        }
+
+        private void PlaceView(Control control)
+        {
+            Rectangle viewBounds = GetViewBounds();
+            if (viewBounds == ClientRectangle)
+            {
+                control.Dock = DockStyle.Fill;
+                return;
+            }
+            control.Dock = DockStyle.None;
+            control.Bounds = viewBounds;
         }
 
         protected override void OnShowWorkspace()

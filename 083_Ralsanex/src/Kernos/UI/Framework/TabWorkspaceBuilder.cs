@@ -14,6 +14,29 @@ namespace Ralsanex.Kernos.UI.Framework
         private readonly TabBarPosition m_barPosition;
         private readonly TabBarStyle m_tabStyle;
 
+        public TabWorkspaceBuilder(ViewID ID)
+            : this(ID, false)
+        {
+        }
+
+        public TabWorkspaceBuilder(ViewID ID, bool keepAlive)
+            : this(ID, keepAlive, false)
+        {
+        }
+
+        /// <summary>
+        /// A tab bar on top, drawn in the normal style, with no view tag.
+        /// </summary>
+        public TabWorkspaceBuilder(ViewID ID, bool keepAlive, bool rememberSelectedView)
+            : this(ID, keepAlive, rememberSelectedView, TabBarPosition.Top, null)
+        {
+        }
+
+        public TabWorkspaceBuilder(ViewID ID, bool keepAlive, bool rememberSelectedView, TabBarPosition barPosition, object viewTag)
+            : this(ID, keepAlive, rememberSelectedView, barPosition, TabBarStyle.Normal, viewTag)
+        {
+        }
+
         public TabWorkspaceBuilder(ViewID ID, bool keepAlive, bool rememberSelectedView, TabBarPosition barPosition, TabBarStyle tabStyle, object viewTag)
             : this(ID, keepAlive, rememberSelectedView, barPosition, tabStyle, viewTag, BorderStyle.FixedSingle)
         {

@@ -34,6 +34,11 @@ namespace Ralsanex.Kernos.UI.Framework
             workspaceBuilder.Controller = this;
         }
 
+        public IWorkContext WorkContext
+        {
+            get { return m_workContext; }
+        }
+
         public ViewID WorkspaceID
         {
             get { return m_workspaceBuilder.ViewID; }

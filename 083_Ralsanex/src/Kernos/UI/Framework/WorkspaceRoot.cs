@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.Windows.Controls;
@@ -10,7 +12,7 @@ namespace Ralsanex.Kernos.UI.Framework
     /// root created leaves the builder with the root, so a builder reused for a new form takes its
     /// views again.
     /// </summary>
-    public class WorkspaceRoot : IWorkspaceRoot, IViewActivationService
+    public class WorkspaceRoot : IWorkspaceRoot, IViewActivationService, IRegisteredViewProviderService, IViewLoadedEventRaiser
     {
         private readonly IWorkspaceController m_controller;
         private readonly WorkspaceBuilder m_ownedBuilder;
@@ -23,7 +25,7 @@ namespace Ralsanex.Kernos.UI.Framework
             m_zoneActivationManager = new ZoneActivationManager(form);
             m_ownedBuilder = rootWorkspaceBuilder.Controller == null ? rootWorkspaceBuilder : null;
             m_controller = rootWorkspaceBuilder.Controller
-                           ?? WorkspaceControllerFactory.Get(workContext).CreateWorkspaceController(workContext, rootWorkspaceBuilder, null, null);
+                           ?? WorkspaceControllerFactory.Get(workContext).CreateWorkspaceController(workContext, rootWorkspaceBuilder, null, this);
         }
 
         public IViewRegistrationService ViewRegistration
@@ -54,6 +56,63 @@ namespace Ralsanex.Kernos.UI.Framework
         public bool IsViewLoaded(ViewID viewID)
         {
             return viewID != null && WorkspaceController.IsViewLoaded(m_controller, viewID);
+        }
+
+        public IRegisteredWorkspaceProviderService RegisteredWorkspaceProvider
+        {
+            get { return new RegisteredWorkspaceProvider(m_controller); }
+        }
+
+        public IViewInfoService ViewInformation
+        {
+            get { return new ViewInfoManager(this); }
+        }
+
+        public event EventHandler<ViewLoadedEventArgs> ViewLoaded;
+
+        void IViewLoadedEventRaiser.OnViewLoaded(ViewID id)
+        {
+            EventHandler<ViewLoadedEventArgs> handler = ViewLoaded;
+            if (handler != null)
+            {
+                handler(this, new ViewLoadedEventArgs(id));
+            }
+        }
+
+        public IWorkspaceRegistrationService WorkspaceRegistration
+        {
+            get { return m_controller as IWorkspaceRegistrationService; }
+        }
+
+        public IList<ViewID> GetRegisteredViews()
+        {
+            List<ViewID> views = new List<ViewID>();
+            CollectViews(m_controller, views);
+            return views;
+        }
+
+        public IWorkspaceController GetAssociatedWorkspace(ViewID viewID)
+        {
+            WorkspaceController controller = m_controller as WorkspaceController;
+            return controller != null ? controller.FindController(viewID) : (m_controller.Contains(viewID) ? m_controller : null);
+        }
+
+        public IViewInformable GetViewInformer(ViewID viewID)
+        {
+            return m_controller;
+        }
+
+        private static void CollectViews(IWorkspaceController controller, List<ViewID> views)
+        {
+            foreach (ViewID id in controller.RegisteredViews)
+            {
+                views.Add(id);
+                WorkspaceBuilder child = controller.GetViewBuilder(id) as WorkspaceBuilder;
+                if (child != null && child.Controller != null)
+                {
+                    CollectViews(child.Controller, views);
+                }
+            }
         }
 
         public IZoneActivationManager ZoneActivationManager

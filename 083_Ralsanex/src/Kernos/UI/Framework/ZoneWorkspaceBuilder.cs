@@ -11,6 +11,22 @@ namespace Ralsanex.Kernos.UI.Framework
     {
         private readonly ZoneLayout m_layout;
 
+        /// <summary>
+        /// A workspace not kept alive, with a resizable free-form layout.
+        /// </summary>
+        public ZoneWorkspaceBuilder(ViewID ID)
+            : this(ID, false)
+        {
+        }
+
+        /// <summary>
+        /// A workspace with a resizable free-form layout, the layout most hosts build zones on.
+        /// </summary>
+        public ZoneWorkspaceBuilder(ViewID ID, bool keepAlive)
+            : this(ID, keepAlive, new ResizableFreeFormZoneLayout())
+        {
+        }
+
         public ZoneWorkspaceBuilder(ViewID ID, bool keepAlive, ZoneLayout layout)
             : this(ID, keepAlive, layout, null)
         {

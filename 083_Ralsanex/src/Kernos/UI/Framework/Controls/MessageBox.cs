@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Ralsanex.Kernos.UI.Framework.Controls
@@ -39,6 +40,28 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         public static DialogResult ShowWithKeypadNavigation(string text, string header, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return Show(header + System.Environment.NewLine + text, caption, buttons, icon);
+        }
+
+        /// <summary>
+        /// Closes every message box still open, so the next one shown is the only one. The boxes are
+        /// the toolkit's message box forms (under Mono, forms of type MessageBoxForm); each is
+        /// closed as if cancelled.
+        /// </summary>
+        public static void CloseAll()
+        {
+            List<Form> boxes = new List<Form>();
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.GetType().Name == "MessageBoxForm")
+                {
+                    boxes.Add(form);
+                }
+            }
+            foreach (Form box in boxes)
+            {
+                box.DialogResult = DialogResult.Cancel;
+                box.Close();
+            }
         }
 
         private static System.Windows.Forms.MessageBoxButtons ToWinForms(MessageBoxButtons buttons)
