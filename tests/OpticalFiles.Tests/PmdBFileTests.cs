@@ -6,6 +6,10 @@ using Ralsanex.Kernos.Optical.FileConverter;
 using Ralsanex.Pmd.PmdB;
 using Xunit;
 
+// The COM stand-ins reached through Mono's COM interop (ole32 stand-in) are not safe to call from two test classes at once:
+// run one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace OpticalFiles.Tests
 {
     /// <summary>PMD-B, CD 5800 and native files through 190's FileReadWrite.</summary>
