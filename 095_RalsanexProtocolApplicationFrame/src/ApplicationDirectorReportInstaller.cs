@@ -26,9 +26,9 @@ namespace Ralsanex.Protocol.Application.Framework
             // Every IApplicationViewPresenter in this assembly, non-public types included, is
             // registered as transient, so each resolve gets a new presenter.
             wc.Container().Register(
-             AllTypes.FromAssemblyContaining(GetType()).IncludeNonPublicTypes()
+             Classes.FromAssemblyContaining(GetType()).IncludeNonPublicTypes()
                  .BasedOn<IApplicationViewPresenter>()
-                 .Configure(component => component.LifeStyle.Transient)
+                 .Configure(component => component.LifestyleTransient())
                  );
             OnApplicationInstall(wc);
         }

@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.Application.Framework
             // The IModelOperationEngine dependency is pinned to the component keyed
             // "ModelOperationManager - Instrument". Renaming that key elsewhere breaks resolution
             // of this processor.
-            wc.Container().Register(Component.For<IApplicationDbCandidateTestProcessor>().ImplementedBy<ApplicationDbCandidateTestProcessor<TTemplate>>().ServiceOverrides(ServiceOverride.ForKey<IModelOperationEngine>().Eq("ModelOperationManager - Instrument")));
+            wc.Container().Register(Component.For<IApplicationDbCandidateTestProcessor>().ImplementedBy<ApplicationDbCandidateTestProcessor<TTemplate>>().DependsOn(ServiceOverride.ForKey<IModelOperationEngine>().Eq("ModelOperationManager - Instrument")));
 
             wc.Container().Register(Component.For<IDbCandidateModelAvailabilitySettingsCtrl>().ImplementedBy<DbCandidateModelAvailabilitySettingsCtrl>());
 

@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Application.Framework
 			workContext.Container().Register(
 				   Component.For<ITestApplicationSelectionWaitForm>().
 					   ImplementedBy<TestApplicationSelectionWaitForm>().
-					   DynamicParameters((IKernel kernel, IDictionary d) =>
+					   DynamicParameters((IKernel kernel, Arguments d) =>
 					   {
 						   // The main form is resolved each time the wait form is created and
 						   // passed as "parentForm"; the returned delegate releases the resolved

@@ -38,10 +38,10 @@ namespace Ralsanex.Protocol.Application.Framework
         {
             // Every IApplicationViewPresenter in this assembly, non-public ones included, is
             // registered as transient, so each resolve returns a new presenter.
-            workContext.Container().Register(AllTypes.FromThisAssembly().IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>()
+            workContext.Container().Register(Classes.FromThisAssembly().IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>()
                 .Configure(delegate(ComponentRegistration component)
                 {
-                    return (((ComponentRegistration<object>) component).LifeStyle.Transient);
+                    component.LifestyleTransient();
                 }));
             // Castle Windsor's typed factory facility supplies the implementation for the factory
             // interface; the facility must already be added to the container.

@@ -14,7 +14,7 @@ using Ralsanex.Protocol.Application.Core.Handlers.DeviceMoldel;
 
 namespace Ralsanex.Protocol.Application.Framework
 {
-	public interface IApplicationShellSetupTabWorkspaceViewIdAccessor
+	public partial interface IApplicationShellSetupTabWorkspaceViewIdAccessor
 	{
 		ViewID SetupTabWorkspaceViewID { get; }
 	}

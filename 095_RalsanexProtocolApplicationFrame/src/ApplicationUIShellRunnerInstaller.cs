@@ -43,15 +43,15 @@ namespace Ralsanex.Protocol.Application.Framework
             // included, is registered under its interfaces as transient, so every resolve yields a
             // new instance.
             workContext.Container().Register(
-                AllTypes.FromThisAssembly()
+                Classes.FromThisAssembly()
                     .IncludeNonPublicTypes()
                     .BasedOn<IDbObjectBinaryFormatter>()
                     .WithService.FromInterface()
-                    .BasedOn<IDbObjectTextFormatter>()
+                    .OrBasedOn(typeof(IDbObjectTextFormatter))
                     .WithService.FromInterface()
-                    .BasedOn<IUnitPresentationSupportProvider>()
+                    .OrBasedOn(typeof(IUnitPresentationSupportProvider))
                     .WithService.FromInterface()
-                    .Configure(component => component.LifeStyle.Transient)
+                    .Configure(component => component.LifestyleTransient())
             );
 
             // Only one implementation is given for the main form configuration, so it applies to

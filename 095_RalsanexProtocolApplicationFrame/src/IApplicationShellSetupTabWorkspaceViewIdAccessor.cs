@@ -4,13 +4,13 @@ namespace Ralsanex.Protocol.Application.Framework
     using Ralsanex.Protocol.Application.FrameworkTypes;
     using Ralsanex.Protocol.Client.Framework.Types;
 
-    public interface IApplicationShellSetupTabWorkspaceViewIdAccessor : IViewAccessor
+    // Joined with the declaration in ApplicationShellUILayoutOrganizer.cs (it declares SetupTabWorkspaceViewID).
+    public partial interface IApplicationShellSetupTabWorkspaceViewIdAccessor : IViewAccessor
     {
         /// <summary>
         /// The setup tab, test application selection and application deck are each identified by
         /// their own view ID.
         /// </summary>
-        ViewID SetupTabWorkspaceViewID { get; }
         ViewID TestApplicationSelectionViewID { get; }
         ViewID ApplicationDeckWorkspaceID { get; }
         /// <summary>

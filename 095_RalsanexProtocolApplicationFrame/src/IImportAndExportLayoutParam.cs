@@ -14,6 +14,8 @@ namespace Ralsanex.Protocol.Application.Framework
     public enum ImportAndExportPageType
     {
         SaveAndLoad,
-        ReportPopups
+        ReportPopups,
+        // Read by ImportAndExportPresenter (the configurations import/export page).
+        Configurations
     }
 }

@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.Application.Framework
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_gbFactoryDefault = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbFactoryDefault = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_chkRestoreDefaultConfiguration = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.m_btnRestoreDefaultConfiguration = new Ralsanex.Kernos.Windows.Controls.XButton();
             this.m_btnSave = new Ralsanex.Kernos.Windows.Controls.XButton();
@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.Application.Framework
             this.m_cbMediaSelector = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_lblMediaSelector = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lstFiles = new Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView();
-            this.m_column = new Ralsanex.Kernos.Windows.Controls.XColumnHeader();
+            this.m_column = new Ralsanex.Selnerix.Windows.Controls.XColumnHeader();
             this.m_scrollerControl = new Ralsanex.Kernos.Windows.Controls.ScrollerControl();
             this.m_tbFileName = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_gbFactoryDefault.SuspendLayout();
