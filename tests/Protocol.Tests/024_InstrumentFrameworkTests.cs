@@ -20,6 +20,10 @@ using Ralsanex.Protocol.ModuleDetection81x880;
 using Xunit;
 using IProtocolInstrument = Ralsanex.Protocol.Instrument.FrameworkTypes.Instrument.IProtocolInstrument;
 
+// The instrument's power management builds its hidden window on a thread of its own; Mono's GDI+ crashed when a
+// test of another class measured a form's font at the same moment, so the classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Protocol.Tests
 {
     /// <summary>
