@@ -9,6 +9,10 @@ using Ralsanex.Otdr.Instrument.Eeprom;
 using Ralsanex.Otdr.SignalProcessing;
 using Xunit;
 
+// Mono crashed now and then in native code when two classes ran at once (the instrument threads beside the
+// converters' COM interop with the stand-ins): the classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Otdr.Tests
 {
     /// <summary>
