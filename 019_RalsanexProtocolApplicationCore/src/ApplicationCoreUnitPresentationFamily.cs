@@ -13,6 +13,20 @@ namespace Ralsanex.Protocol.Application.Core
     /// <summary>
     /// Report presentation family
     /// </summary>
-    Report = 2
+    Report = 2,
+
+    /// <summary>
+    /// Other names the publishers give the UI family: control screens, scenario manager screens,
+    /// application presentation management.
+    /// </summary>
+    Control = UI,
+    ScenarioManager = UI,
+    ApplicationPresentationManagement = UI,
+
+    /// <summary>
+    /// Other names the publishers give the report family.
+    /// </summary>
+    ShellAndReport = Report,
+    ApplicationPresentationGeneration = Report
   }
 }

@@ -460,6 +460,24 @@ namespace Ralsanex.Protocol.Application.Core
         {
             return new TabWorkspaceBuilder(ID, keepAlive, rememberSelectedView, barPosition, tabStyle, viewTag, borderStyle, zoneActivationManager, zonePriority);
         }
+
+        /// <summary>
+        /// The tab bar's zone priority given as its stop in the keypad navigation.
+        /// </summary>
+        public TabWorkspaceBuilder CreateTabWorkspaceBuilder(
+            ViewID ID,
+            bool keepAlive,
+            bool rememberSelectedView,
+            TabBarPosition barPosition,
+            TabBarStyle tabStyle,
+            object viewTag,
+            BorderStyle borderStyle,
+            Ralsanex.Kernos.Windows.Controls.IZoneActivationManager zoneActivationManager,
+            TabPageRelativeNavigationTabStop tabStop
+            )
+        {
+            return CreateTabWorkspaceBuilder(ID, keepAlive, rememberSelectedView, barPosition, tabStyle, viewTag, borderStyle, zoneActivationManager, (int)tabStop);
+        }
             
 
         public TabViewInfo CreateTabViewInfo()

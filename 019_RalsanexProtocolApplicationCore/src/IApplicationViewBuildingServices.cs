@@ -71,6 +71,7 @@ namespace Ralsanex.Protocol.Application.Core {
         TabWorkspaceBuilder CreateTabWorkspaceBuilder(ViewID ID, bool keepAlive, bool rememberSelectedView, TabBarPosition barPosition, Kernos.UI.Framework.Controls.TabBarStyle tabStyle, object viewTag);
         TabWorkspaceBuilder CreateTabWorkspaceBuilder(ViewID ID, bool keepAlive, bool rememberSelectedView, TabBarPosition barPosition, Kernos.UI.Framework.Controls.TabBarStyle tabStyle, object viewTag, System.Windows.Forms.BorderStyle borderStyle);
         TabWorkspaceBuilder CreateTabWorkspaceBuilder(ViewID ID, bool keepAlive, bool rememberSelectedView, TabBarPosition barPosition, Kernos.UI.Framework.Controls.TabBarStyle tabStyle, object viewTag, System.Windows.Forms.BorderStyle borderStyle, IZoneActivationManager zoneActivationManager, int zonePriority);
+        TabWorkspaceBuilder CreateTabWorkspaceBuilder(ViewID ID, bool keepAlive, bool rememberSelectedView, TabBarPosition barPosition, Kernos.UI.Framework.Controls.TabBarStyle tabStyle, object viewTag, System.Windows.Forms.BorderStyle borderStyle, IZoneActivationManager zoneActivationManager, TabPageRelativeNavigationTabStop tabStop);
 
         /// <summary>
         /// Tab view info with title, description, enabled flag and ordering.

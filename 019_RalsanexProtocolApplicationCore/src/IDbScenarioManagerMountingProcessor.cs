@@ -7,8 +7,10 @@ namespace Ralsanex.Protocol.Application.Core
     {
     }
 
-    // The generic form its processors implement, typed by their dependencies provider.
-    public interface IDbScenarioManagerMountingProcessor<T> : IDbScenarioManagerMountingProcessor, ISelectionModelListener
+    // The generic form its processors implement, typed by their dependencies provider; they are
+    // model processors (DbScenarioManagerMountingProcessor), so their dependencies come through it.
+    public interface IDbScenarioManagerMountingProcessor<T> : IDbScenarioManagerMountingProcessor, ISelectionModelListener,
+        Ralsanex.Protocol.Application.ModelServices.IDbModelProcessorDependenciesController<T>
         where T : IDbScenarioManagerMountingDependenciesProvider
     {
     }

@@ -7,8 +7,9 @@ namespace Ralsanex.Protocol.Application.Core
     {
     }
 
-    // The generic form its processors implement, typed by their model provider.
-    public interface IDbScenarioMountingProcessor<T> : IDbScenarioMountingProcessor where T : IDbScenarioMountingProcessorModelProvider
+    // The generic form its processors implement, typed by their model provider; they are model
+    // processors (DbScenarioMountingProcessor), so their dependencies are handed in through it.
+    public interface IDbScenarioMountingProcessor<T> : IDbScenarioMountingProcessor, Ralsanex.Protocol.Application.ModelServices.IDbModelProcessorDependenciesController<T> where T : IDbScenarioMountingProcessorModelProvider
     {
     }
 }

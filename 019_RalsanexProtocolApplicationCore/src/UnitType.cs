@@ -24,7 +24,12 @@ namespace Ralsanex.Protocol.Application.Core
 
 
 
-		Scenario = 4
+		Scenario = 4,
+
+
+
+		// The shell's selection unit (ApplicationShellInstaller) names it Local.
+		Local = Shell
 
 	}
 

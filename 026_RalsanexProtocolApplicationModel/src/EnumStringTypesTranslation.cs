@@ -25,6 +25,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
         DayHourMinuteSecond = 2,
         HourMinuteSecond = 3,
         YearMonthDay = 4,
+        // The name 116's test status and test results presenters use for the full date and time.
+        DateTime = YearMonthDayHourMinuteSecond,
     }
 
     /// <summary>
@@ -60,6 +62,22 @@ namespace Ralsanex.Protocol.Application.ModelServices
         AsEquipmentStatus = Instant,
         Cyclic = OneTickDelayed,
         Polling = OneTickDelayed,
-        Periodic = OneTickDelayed
+        Periodic = OneTickDelayed,
+        // The names 095's report, save/load and selection presenters use.
+        Once = Instant,
+        EveryChange = Instant,
+        AlwaysAvailable = Instant,
+        OnFrame = OneTickDelayed,
+        Ft1PeriodTable = OneTickDelayed,
+        LowestPriority = OneTickDelayed,
+        // 116's presenters and controllers: statistics and the logger follow the tick, settings and
+        // changes to the shown range ship at once.
+        Normal = OneTickDelayed,
+        Specific = OneTickDelayed,
+        SlowSpecific = OneTickDelayed,
+        Frequent = OneTickDelayed,
+        High = Instant,
+        Cached = Instant,
+        OnModification = Instant
     }
 }

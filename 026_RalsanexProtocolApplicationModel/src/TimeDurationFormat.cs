@@ -16,6 +16,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
         [Browsable(false)]
         DaysHoursMinutesSecondsOrHoursMinutesSeconds,
         [Browsable(false)]
-        DaysHoursMinutesOrHoursMinutesSeconds
+        DaysHoursMinutesOrHoursMinutesSeconds,
+        // The name 116's test timer presenter uses.
+        HOURS_MINUTES_SECONDS = HoursMinutesSeconds
 	}
 }

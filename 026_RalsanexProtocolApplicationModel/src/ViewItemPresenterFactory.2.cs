@@ -18,6 +18,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
 	/// Relative or Absolute decides how log event times are shown; RelativeToStart and
 	/// ElapsedTimeSinceSelectedDate are the names the logger and its rows give the relative mode.
 	/// </summary>
-	public enum TimeMode { Relative, Absolute, RelativeToStart = Relative, ElapsedTimeSinceSelectedDate = Relative }
+	// 116's logger settings name relative time Event and absolute time System; its logger reads every
+	// mode other than RelativeToStart as absolute, RelativeToEnd too.
+	public enum TimeMode { Relative, Absolute, RelativeToStart = Relative, ElapsedTimeSinceSelectedDate = Relative, Event = Relative, System = Absolute, RelativeToEnd = Absolute }
 
 }

@@ -54,8 +54,11 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         Active,
         Applied,
         Archived,
-        Available,
-        BadMissing,
+        // The client name of Editable: the instrument sends Editable (Configuration) for a value the user may
+        // change, and the client controllers and the view helper test it as Available.
+        Available = Editable,
+        // Numbered as before, one past the place Available held.
+        BadMissing = Archived + 2,
         Busy,
         BusyIdle,
         ChangeAccepted,

@@ -20,6 +20,13 @@ namespace Ralsanex.Protocol.Application.UI
         /// <summary>
         /// Datacom Optical format
         /// </summary>
-        DatacomOptical
+        DatacomOptical,
+        /// <summary>
+        /// The names 095's shared UI layout gives the port 1 BERT formats (transport is telecom)
+        /// </summary>
+        Port1BertTransportElectrical = TelecomElectrical,
+        Port1BertTransportOptical = TelecomOptical,
+        Port1BertDatacomElectrical = DatacomElectrical,
+        Port1BertDatacomOptical = DatacomOptical
     }
 }

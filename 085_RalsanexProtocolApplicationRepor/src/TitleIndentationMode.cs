@@ -5,6 +5,9 @@ namespace Ralsanex.Protocol.Application.Report {
 	public enum TitleIndentationMode {
 		Disabled,
 		RestartFromLeft,
-		ExtendFromParent
+		ExtendFromParent,
+		// The names 095's report organisers use: no indentation, or one level under the parent.
+		None = Disabled,
+		Indent = ExtendFromParent
 	}
 }

@@ -6,6 +6,8 @@ namespace Ralsanex.Protocol.Application.Report {
 	public enum TitleNumberingMode {
 		Disabled,
 		SectionOnly,
-		ExtendFromParent
+		ExtendFromParent,
+		// The name 095's report organisers give an unnumbered title.
+		None = Disabled
 	}
 }

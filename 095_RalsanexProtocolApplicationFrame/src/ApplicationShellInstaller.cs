@@ -111,7 +111,7 @@ namespace Ralsanex.Protocol.Application.Framework
 		/// </summary>
 		protected virtual void OnInstallDefaultDirectorInstaller(IWorkContext workContext)
 		{
-			workContext.Container().Register(Component.For<ApplicationCoreDefaultDirectorInstaller>().ImplementedBy<ApplicationCoreDefaultDirectorInstaller>().LifeStyle.Transient);
+			workContext.Container().Register(Component.For<IDefaultDirectorInstaller, ApplicationCoreDefaultDirectorInstaller>().ImplementedBy<ApplicationCoreDefaultDirectorInstaller>().LifeStyle.Transient);
 			workContext.Container().Register(Component.For<IDefaultDirectorPresentationInstaller>().ImplementedBy<ApplicationDefaultDirectorUIInstaller>().LifeStyle.Transient);
 		}
 		

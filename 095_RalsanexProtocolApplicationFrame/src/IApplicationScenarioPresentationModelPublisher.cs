@@ -8,7 +8,8 @@ namespace Ralsanex.Protocol.Application.Framework
     using Ralsanex.Protocol.Application.FrameworkTypes;
 
     public interface IApplicationScenarioPresentationModelPublisher : IBaseApplicationScenarioPresentationModelPublisher,
-        IDbPersistencyBasedScenarioMountingProcessorModelProvider, IDbGlobalInjectionProcessorDependenciesProvider
+        IDbPersistencyBasedScenarioMountingProcessorModelProvider, IDbGlobalInjectionProcessorDependenciesProvider,
+        IErrorInjectionConfigFormModelProvider
     {
     }
 }

@@ -347,7 +347,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
                     // The translated name is written back into the event so the display shows the
                     // same text that is used in the key.
-                    logAlarmEvent.CSharpEventIdentifier = alarmName;
+                    ((LogAlarmEventContainer)logAlarmEvent).CSharpEventIdentifier = alarmName;
 
                     AddOrUpdateEntry(alarmName, (LogEventContainer)logAlarmEvent);
                     break;
@@ -357,7 +357,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                     string counterName = m_dbApplicationGlobalizationProcessor.Translate(
                         new CounterTranslationInformation(logCounterEvent));
 
-                    logCounterEvent.CSharpEventIdentifier = counterName;
+                    ((LogCounterEventContainer)logCounterEvent).CSharpEventIdentifier = counterName;
 
                     AddOrUpdateEntry(counterName, (LogEventContainer)logCounterEvent);
                     break;
@@ -369,7 +369,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 
                     string rateThresholdName = m_dbApplicationGlobalizationProcessor.Translate(info);
 
-                    logRateThresholdEvent.CSharpEventIdentifier = rateThresholdName;
+                    ((LogRateThresholdCrossedEventContainer)logRateThresholdEvent).CSharpEventIdentifier = rateThresholdName;
 
                     AddOrUpdateEntry(rateThresholdName, (LogRateThresholdCrossedEventContainer)logRateThresholdEvent);
                     break;

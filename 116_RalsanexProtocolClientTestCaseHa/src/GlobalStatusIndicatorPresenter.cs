@@ -236,19 +236,19 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                     // the exception message mentions ThresholdCrossingIndication.
                     switch (tmp.GlobalVerdict.Value)
                     {
-                        case (int)GlobalVerdict.Empty:
+                        case (int)Verdict.None:
                             {
                                 m_globalStatusIndicatorView.PassFailStatus = XAlarmState.NoAlarmOrError;
                                 m_globalStatusIndicatorView.PassFailStatusText = "--";
                                 break;
                             }
-                        case (int)GlobalVerdict.Pass:
+                        case (int)Verdict.Pass:
                             {
                                 m_globalStatusIndicatorView.PassFailStatus = XAlarmState.Pass;
                                 m_globalStatusIndicatorView.PassFailStatusText = LanguageResources.Pass;
                                 break;
                             }
-                        case (int)GlobalVerdict.Fail:
+                        case (int)Verdict.Fail:
                             {
                                 m_globalStatusIndicatorView.PassFailStatus = XAlarmState.Fail;
                                 m_globalStatusIndicatorView.PassFailStatusText = LanguageResources.Fail;

@@ -156,11 +156,11 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
             this.m_lstLogger = new Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView();
             this.m_scrollerControl = new Ralsanex.Kernos.Windows.Controls.ScrollerControl();
             this.m_lstAlarmLogFull = new Ralsanex.Kernos.Windows.Controls.XAlarmListView();
-            this.m_headerID = new Ralsanex.Kernos.Windows.Controls.XColumnHeader();
-            this.m_headerTime = new Ralsanex.Kernos.Windows.Controls.XColumnHeader();
-            this.m_headerEvent = new Ralsanex.Kernos.Windows.Controls.XColumnHeader();
-            this.m_headerDuration = new Ralsanex.Kernos.Windows.Controls.XColumnHeader();
-            this.m_headerDetails = new Ralsanex.Kernos.Windows.Controls.XColumnHeader();
+            this.m_headerID = new Ralsanex.Selnerix.Windows.Controls.XColumnHeader();
+            this.m_headerTime = new Ralsanex.Selnerix.Windows.Controls.XColumnHeader();
+            this.m_headerEvent = new Ralsanex.Selnerix.Windows.Controls.XColumnHeader();
+            this.m_headerDuration = new Ralsanex.Selnerix.Windows.Controls.XColumnHeader();
+            this.m_headerDetails = new Ralsanex.Selnerix.Windows.Controls.XColumnHeader();
             this.SuspendLayout();
             // 
             // m_cbTimeMode

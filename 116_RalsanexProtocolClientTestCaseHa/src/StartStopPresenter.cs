@@ -14,6 +14,7 @@ using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
 using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
 using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;
 using MessageBoxIcon = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon;
+using Action = System.Action;
 
 namespace Ralsanex.Protocol.Client.TestCaseHandler
 {

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         {
             // Numbering and indentation are turned off; the section is placed at
             // TestResultReportPosition.
-            var reportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(false, Protocol.Application.Report.TitleNumberingMode.Off, Application.Report.TitleIndentationMode.Off, false, string.Empty, false, TestResultReportPosition);
+            var reportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(false, Protocol.Application.Report.TitleNumberingMode.Disabled, Application.Report.TitleIndentationMode.Disabled, false, string.Empty, false, TestResultReportPosition);
 
             // TestResultsWorkspaceID and TestResultReportPosition must be set before activation,
             // because they are read here.

@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
 		{
 			// The model publisher is bound to this feature's organization ID, so it publishes only
 			// this feature's models.
-			wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<TestCaseHandlerModelPublisher>(ApplicationCoreUnitPresentationFamily.Sample)
+			wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<TestCaseHandlerModelPublisher>(ApplicationCoreUnitPresentationFamily.UI)
 			                        .DependsOn(Property.ForKey<OrganizationID>().Eq(Id))
 			                        );
 		}

@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
     /// </summary>
     internal sealed class TestCaseHandlerModelPublisher : ApplicationCoreFeaturePresentationModelPublisher,
                                                           IDbTestTimerDependencyProvider,
+                                                          IDbLoggerCtrlDependenciesProvider,
                                                           ITestCaseHandlerModelPublisher
     {
         /// <summary>

@@ -89,15 +89,15 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                 
                 switch (expertModeStatistic.GlobalVerdict.Value)
                 {
-                    case (uint)GlobalVerdictValue.Disabled:
+                    case (byte)Verdict.None:
                         View.PassFailVerdict.SetAlarmStatusText(LanguageResources.Disabled);
                         break;
 
-                    case (uint)GlobalVerdictValue.Pass:
+                    case (byte)Verdict.Pass:
                         View.PassFailVerdict.SetAlarmStatusText(LanguageResources.Pass);
                         break;
 
-                    case (uint)GlobalVerdictValue.Fail:
+                    case (byte)Verdict.Fail:
                         View.PassFailVerdict.SetAlarmStatusText(LanguageResources.Fail);
                         break;
                     
@@ -142,7 +142,7 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
         protected sealed override void OnRegisterViewItemPresenter()
         {
             // The start time arrives as a long and is shown as a date/time without a mask.
-            m_startTime = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<long>(View.StartTime, new ValueTranslatorLongDateTimeWithoutMask());
+            m_startTime = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<long>(View.StartTime, new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.DateTime));
             m_startTime.LinkStateDependantViewItem(View.StartTimeLabel);
 
             // The test status enum is translated to text against the TestStatus valid-list

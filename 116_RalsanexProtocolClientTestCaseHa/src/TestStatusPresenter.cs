@@ -146,13 +146,13 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
                  // has not been set yet is still mapped through this switch.
                  switch (testCaseHandlerExpertMode.GlobalVerdict.Value)
                  {
-                     case Instrument.FrameworkTypes.Database.ThresholdCrossingIndication.Passed:
+                     case (byte)Verdict.Pass:
                          View.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.False);
                          break;
-                     case Instrument.FrameworkTypes.Database.ThresholdCrossingIndication.Failed:
+                     case (byte)Verdict.Fail:
                          View.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.True);
                          break;
-                     case Instrument.FrameworkTypes.Database.ThresholdCrossingIndication.Inconclusive:
+                     case (byte)Verdict.None:
                          View.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Invalid);
                          break;
                      default:

@@ -72,6 +72,15 @@ namespace DevExpress.XtraReports.UI
         {
             get { return m_rows; }
         }
+
+        // The stand-in lays rows out when the report is exported, so suspending layout while rows are added does nothing.
+        public void SuspendLayout()
+        {
+        }
+
+        public void PerformLayout()
+        {
+        }
     }
 
     public class XRTableRow : XRControl
@@ -154,6 +163,22 @@ namespace DevExpress.XtraReports.UI
         public XRTableRow this[int index]
         {
             get { return (XRTableRow)m_table.Controls[index]; }
+        }
+
+        /// <summary>The row of that name, or null.</summary>
+        public XRTableRow this[string name]
+        {
+            get
+            {
+                foreach (XRTableRow row in this)
+                {
+                    if (row.Name == name)
+                    {
+                        return row;
+                    }
+                }
+                return null;
+            }
         }
 
         public int Add(XRTableRow row)

@@ -45,5 +45,19 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Database
         PowerFailure = SystemPowerFailure,
         TestLoggerCleared = LoggerReset,
         ErrorRateThresholdCrossed = RateErrorThresholdCrossed,
+
+        /// <summary>
+        /// The names 116's event logger gives them: a cleared logger archives its list, an alarm
+        /// raised, a rate threshold crossed, and the four events that carry no container of their
+        /// own (comments, executed commands and messages).
+        /// </summary>
+        Archived = LoggerReset,
+        AlarmRaised = Alarm,
+        RateThresholdCrossed = RateErrorThresholdCrossed,
+        RateErrorThresholdCrossing = RateErrorThresholdCrossed,
+        UserDefined = Comment,
+        UserAcknowledged = CommandExecution,
+        Html = CommandOffsetExecution,
+        Text = Message,
     }
 }

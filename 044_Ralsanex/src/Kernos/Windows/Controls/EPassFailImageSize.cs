@@ -2,6 +2,8 @@ namespace Ralsanex.Kernos.Windows.Controls
 {
     public enum EPassFailImageSize
     {
-        Size16X16
+        Size16X16,
+        // The name 116's test status control gives the 16x16 images.
+        Small = Size16X16
     }
 }

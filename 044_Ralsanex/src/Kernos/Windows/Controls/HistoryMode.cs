@@ -4,6 +4,9 @@ namespace Ralsanex.Kernos.Windows.Controls
     {
         OnOff,
         Fixed,
-        DualMode
+        DualMode,
+        // 095's global status page: no history of its own, so the history strip shows the state
+        // as the two-state mode draws it.
+        AlwaysOff = OnOff
     }
 }

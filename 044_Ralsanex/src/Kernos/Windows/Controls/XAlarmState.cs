@@ -12,6 +12,16 @@ namespace Ralsanex.Kernos.Windows.Controls
         Clear = AlarmOff,
         Ok = AlarmOff,
         Set = AlarmOn,
-        Alarm = AlarmOn
+        Alarm = AlarmOn,
+        // 116's global status and test status presenters: an error or a failed verdict raises the
+        // indicator, no alarm or a passed verdict clears it, no verdict or no result leaves it neutral.
+        Error = AlarmOn,
+        Fail = AlarmOn,
+        Pass = AlarmOff,
+        Normal = AlarmOff,
+        NoAlarmOrError = NotAvailable,
+        NoResult = NotAvailable,
+        // 095's global status page before any test has run.
+        Neutral = NotAvailable
     }
 }

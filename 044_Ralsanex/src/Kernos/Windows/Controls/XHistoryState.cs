@@ -14,6 +14,13 @@ namespace Ralsanex.Kernos.Windows.Controls
         Set = HistoryOn,
         SetSinceLastReset = HistoryOn,
         History = HistoryOn,
-        Alarm = AlarmOn
+        Alarm = AlarmOn,
+        // 116's global status presenter: an error present, no error but a history, no error and no
+        // history, and nothing known yet.
+        ErrorPresent = AlarmOn,
+        NoErrorPresentWithHistory = HistoryOn,
+        NoErrorPresentWithoutHistory = HistoryOff,
+        Off = HistoryOff,
+        NoHistoryAndNoError = NotAvailable
     }
 }

@@ -5,7 +5,7 @@ namespace Ralsanex.Kernos.UI.Framework
 {
     /// <summary>
     /// The root workspace of a form: where its views are registered and the zone activation
-    /// manager that moves the keypad focus between the form's zones.
+    /// manager that moves the keypad focus between the form's zones, and the help pages of its views.
     /// </summary>
     public interface IWorkspaceRoot : IDisposable
     {
@@ -16,5 +16,7 @@ namespace Ralsanex.Kernos.UI.Framework
         IRegisteredWorkspaceProviderService RegisteredWorkspaceProvider { get; }
         IViewInfoService ViewInformation { get; }
         IWorkspaceRegistrationService WorkspaceRegistration { get; }
+        IHelpRegistrationService HelpRegistration { get; }
+        IHelpActivationService HelpActivation { get; }
     }
 }

@@ -9,5 +9,8 @@ namespace Ralsanex.Kernos.UI.Framework
     {
         Start,
         Stop,
+        // 116's start/stop presenter: a running test shows the stop button, a stopped one the start button.
+        Running = Stop,
+        Stopped = Start,
     }
 }

@@ -10,5 +10,7 @@ namespace Ralsanex.Kernos.UI.Framework
     {
         Single,
         TwoState,
+        // The narrow two-state button of the protocol application's side bar.
+        Thin,
     }
 }

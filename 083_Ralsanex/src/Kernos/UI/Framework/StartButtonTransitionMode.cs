@@ -4,6 +4,8 @@ namespace Ralsanex.Kernos.UI.Framework {
     /// </summary>
     public enum StartButtonTransitionMode {
         AutoTransition,
-        ManualTansition
+        ManualTansition,
+        // The protocol application's name: the state changes only when the application sets it.
+        PreventPrematureChange = ManualTansition
     } // end enum StartButtonTransitionMode
 } // end namespace Ralsanex.Kernos.UI.Framework

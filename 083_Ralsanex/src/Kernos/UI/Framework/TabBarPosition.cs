@@ -4,6 +4,7 @@ namespace Ralsanex.Kernos.UI.Framework {
     /// </summary>
     public enum TabBarPosition {
         Top,
-        Bottom
+        Bottom,
+        Left
     }
 }

@@ -15,6 +15,9 @@ namespace Ralsanex.Kernos.UI.Framework
     {
         private readonly NavigableZone m_tabBar;
         private readonly bool m_autoSelectTabOnKeypadNavigation;
+        private readonly bool m_vertical;
+        private const int TabWidth = 120;
+        private const int VerticalTabHeight = 40;
 
         public TabWorkspace(TabWorkspaceBuilder workspaceBuilder, IZoneActivationManager zoneActivationManager,
                             int tabBarZonePriority, int pageZonePriority, bool autoSelectTabOnKeypadNavigation)
@@ -23,7 +26,9 @@ namespace Ralsanex.Kernos.UI.Framework
             m_autoSelectTabOnKeypadNavigation = autoSelectTabOnKeypadNavigation;
             m_tabBar = new NavigableZone();
             m_tabBar.Height = 32;
-            m_tabBar.Dock = workspaceBuilder.BarPosition == TabBarPosition.Bottom ? DockStyle.Bottom : DockStyle.Top;
+            m_tabBar.Width = TabWidth;
+            m_vertical = workspaceBuilder.BarPosition == TabBarPosition.Left;
+            m_tabBar.Dock = m_vertical ? DockStyle.Left : workspaceBuilder.BarPosition == TabBarPosition.Bottom ? DockStyle.Bottom : DockStyle.Top;
             m_tabBar.ZonePriority = tabBarZonePriority;
             m_tabBar.ZoneActivationManager = zoneActivationManager;
             m_tabBar.ZoneNavigationEnabled = zoneActivationManager != null;
@@ -90,13 +95,20 @@ namespace Ralsanex.Kernos.UI.Framework
                 tab.Tag = viewID;
                 tab.Enabled = tabInfo == null || tabInfo.Enabled;
                 tab.Font = new Font(tab.Font, viewID == ActiveViewID ? FontStyle.Bold : FontStyle.Regular);
-                tab.SetBounds(left, 0, 120, m_tabBar.Height);
+                if (m_vertical)
+                {
+                    tab.SetBounds(0, left, TabWidth, VerticalTabHeight);
+                }
+                else
+                {
+                    tab.SetBounds(left, 0, TabWidth, m_tabBar.Height);
+                }
                 tab.Click += new EventHandler(OnTabClick);
                 if (m_autoSelectTabOnKeypadNavigation)
                 {
                     tab.GotFocus += new EventHandler(OnTabClick);
                 }
-                left += tab.Width;
+                left += m_vertical ? tab.Height : tab.Width;
                 m_tabBar.Controls.Add(tab);
             }
             m_tabBar.ResumeLayout();

@@ -17,6 +17,7 @@ namespace Ralsanex.Kernos.UI.Framework
         private readonly IWorkspaceController m_controller;
         private readonly WorkspaceBuilder m_ownedBuilder;
         private ZoneActivationManager m_zoneActivationManager;
+        private readonly HelpManager m_helpManager;
 
         public WorkspaceRoot(IWorkContext workContext, WorkspaceBuilder rootWorkspaceBuilder, Form form)
         {
@@ -26,6 +27,20 @@ namespace Ralsanex.Kernos.UI.Framework
             m_ownedBuilder = rootWorkspaceBuilder.Controller == null ? rootWorkspaceBuilder : null;
             m_controller = rootWorkspaceBuilder.Controller
                            ?? WorkspaceControllerFactory.Get(workContext).CreateWorkspaceController(workContext, rootWorkspaceBuilder, null, this);
+            m_helpManager = new HelpManager(workContext, form, rootWorkspaceBuilder);
+        }
+
+        /// <summary>
+        /// The help pages of the form's views; help shows the page of the view the form shows.
+        /// </summary>
+        public IHelpRegistrationService HelpRegistration
+        {
+            get { return m_helpManager; }
+        }
+
+        public IHelpActivationService HelpActivation
+        {
+            get { return m_helpManager; }
         }
 
         public IViewRegistrationService ViewRegistration
@@ -122,6 +137,7 @@ namespace Ralsanex.Kernos.UI.Framework
 
         public void Dispose()
         {
+            m_helpManager.Dispose();
             if (m_zoneActivationManager != null)
             {
                 m_zoneActivationManager.Dispose();

@@ -17,6 +17,14 @@ namespace Ralsanex.Kernos.UI.Framework
 
         public void AddZone(string name, Rectangle bounds)
         {
+            AddZone(name, bounds, BorderStyle.None);
+        }
+
+        /// <summary>
+        /// Adds a zone drawn with the given border.
+        /// </summary>
+        public void AddZone(string name, Rectangle bounds, BorderStyle borderStyle)
+        {
             Guard.ThrowIfParamNull(name, "name");
             Guard.ThrowIfTrue(m_zones.ContainsKey(name), new ArgumentException("A zone with this name was already added.", "name"));
             Exception validationException;
@@ -25,7 +33,7 @@ namespace Ralsanex.Kernos.UI.Framework
                 Guard.Throw(validationException);
             }
             m_zoneNames.Add(name);
-            m_zones.Add(name, new ZoneProperties(name, bounds, BorderStyle.None));
+            m_zones.Add(name, new ZoneProperties(name, bounds, borderStyle));
         }
 
         public IList<string> GetZones()

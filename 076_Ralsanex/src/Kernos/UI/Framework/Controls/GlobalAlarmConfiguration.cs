@@ -9,6 +9,12 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         PassFailAndAlarmStatus,
         AlarmStatusAndPassFail,
         AlarmStatusOnly,
-        PassFailOnly
+        PassFailOnly,
+        // The names 116's global status presenter uses.
+        AlarmOnly = AlarmStatusOnly,
+        PassFailAndAlarm = PassFailAndAlarmStatus,
+        // The two-row names 095's global status page compares with.
+        TestPassFail = PassFailAndAlarmStatus,
+        TestPassCriticalFail = AlarmStatusAndPassFail
     }
 }

@@ -29,6 +29,11 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
             return System.Windows.Forms.MessageBox.Show(text, caption, ToWinForms(buttons), ToWinForms(icon));
         }
 
+        public static DialogResult ShowWithKeypadNavigation(string text, string caption)
+        {
+            return ShowWithKeypadNavigation(text, caption, MessageBoxButtons.OK, MessageBoxIcon.None);
+        }
+
         public static DialogResult ShowWithKeypadNavigation(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             return Show(text, caption, buttons, icon);

@@ -6,6 +6,11 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
     public enum TabBarStyle
     {
         Normal,
-        OneNote
+        OneNote,
+        // The styles the protocol application's layouts name.
+        Button,
+        Microsoft,
+        DevExpressXpo,
+        NormalTabBar = Normal
     }
 }

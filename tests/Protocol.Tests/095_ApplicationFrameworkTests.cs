@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using Ralsanex.Protocol.Application.Core;
+using Ralsanex.Protocol.Application.Framework;
+using Ralsanex.Protocol.Application.FrameworkTypes;
+using Ralsanex.Protocol.Application.ModelServices;
+using Ralsanex.Protocol.Application.Report;
+using Ralsanex.Protocol.Client.Framework;
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
+using Xunit;
+
+namespace Protocol.Tests
+{
+    /// <summary>
+    /// 095's adaptive contents as the framework runs them: the director's publisher activates them on
+    /// its models, and the report and shell layout organisers listen to them. The model distribution
+    /// is the one seam: it hands the contents the models a test gives it.
+    /// </summary>
+    public class ApplicationFrameworkTests
+    {
+        private sealed class Id : IModelID
+        {
+            public ShipmentManagerID ShipmentManagerID { get { return null; } }
+            public IDbObjectID ObjectID { get { return null; } }
+            public bool Equals(IModelID other) { return ReferenceEquals(this, other); }
+        }
+
+        /// <summary>Delivers each connected model's current object once when the connection ends, then on Deliver.</summary>
+        private sealed class Distribution : IModelDistributionManagerFactory, IModelDistributionManager, IUserInputBlocker
+        {
+            private readonly Dictionary<IModelID, IDbObject> m_models;
+            private readonly Dictionary<IModelID, ModelReceivedHandler> m_receivers = new Dictionary<IModelID, ModelReceivedHandler>();
+            private IModelDistributionNotificationListener m_listener;
+
+            public Distribution(Dictionary<IModelID, IDbObject> models) { m_models = models; }
+
+            public void Deliver(IModelID id) { m_receivers[id](id, m_models[id]); }
+
+            public IModelDistributionManager CreateModelDistributionManager() { return this; }
+            public void EnableDeliveryNotifications(IModelDistributionNotificationListener listener) { m_listener = listener; }
+            public void BeginConnectModels(Type modelRecipientType) { }
+            public void EndConnectModels()
+            {
+                foreach (IModelID id in m_receivers.Keys) { Deliver(id); }
+                m_listener.OnAllModelsDeliveredOnce();
+            }
+            public void DisconnectModels() { m_receivers.Clear(); }
+            public void Add(IDistributionDescription description) { m_receivers[description.DeliveryDescription.ModelID] = description.Receiver; }
+            public void Remove(IModelID modelID) { m_receivers.Remove(modelID); }
+            public void ApplyOrderModifications() { }
+            public IList<IModelID> CurrentlyOrderedModels { get { return new List<IModelID>(m_receivers.Keys); } }
+            public void OnReceive(IModelShipment modelShipment) { }
+            public void Dispose() { }
+            public int GetNewId() { return 1; }
+            public void BlockAndWait(int id) { }
+            public void Unblock(int id) { }
+            public void WaitUntilFullyUnblocked() { }
+        }
+
+        private sealed class ReportModels : IGenerateReportAdaptiveContentModelProvider
+        {
+            public IModelID ReportGenerationModelID { get; set; }
+            public IModelID ReportGenerationInfoModelID { get; set; }
+        }
+
+        private sealed class ShellModels : IFactoryDefaultSettingsAdaptiveContentModelProvider
+        {
+            public IModelID DbShellInitializationSettingsID { get; set; }
+        }
+
+        [Fact]
+        public void ReportIsRequestedOncePerGenerateOrderWithTheFileNameAndFormatLastChosen()
+        {
+            var models = new ReportModels { ReportGenerationModelID = new Id(), ReportGenerationInfoModelID = new Id() };
+            var order = new DbReportGenerationModel();
+            order.GenerateReport.Value = false;
+            var info = new DbReportGenerationInfoModel();
+            info.FullFileName.Value = "/media/usb/report.pdf";
+            info.FileFormat.Value = ReportFileFormat.Pdf;
+            var distribution = new Distribution(new Dictionary<IModelID, IDbObject>
+            {
+                { models.ReportGenerationModelID, order }, { models.ReportGenerationInfoModelID, info }
+            });
+            var content = new GenerateReportAdaptiveContent(distribution, distribution);
+            var requests = new List<string>();
+            ((IAdaptiveContentModelController<IGenerateReportAdaptiveContent>)content).Initialize(null);
+            ((IAdaptiveContentModelController<IGenerateReportAdaptiveContent>)content).Activate(models);
+            var listener = new AdaptiveContentLayoutListener<IGenerateReportAdaptiveContent>();
+            listener.UpdateLayoutsActionList.Add(c => requests.Add(c.GenerateReport + " " + c.FullFileName + " " + c.FileFormat));
+            ((IAdaptiveContentLayoutNotifier)content).SetListener(listener);
+
+            // The user picks HTML under another name: no report yet.
+            info.FullFileName.Value = "/media/usb/report.html";
+            info.FileFormat.Value = ReportFileFormat.Html;
+            distribution.Deliver(models.ReportGenerationInfoModelID);
+            // Save report: one request; the same order delivered again asks for nothing more.
+            order.GenerateReport.Value = true;
+            distribution.Deliver(models.ReportGenerationModelID);
+            distribution.Deliver(models.ReportGenerationModelID);
+
+            Assert.Equal(new[] { "False /media/usb/report.pdf Pdf", "True /media/usb/report.html Html" }, requests);
+        }
+
+        [Fact]
+        public void ShellAsksBeforeRestoringFactoryDefaultsOnlyWhileTheSettingsRequireIt()
+        {
+            var models = new ShellModels { DbShellInitializationSettingsID = new Id() };
+            var settings = new DbShellInitializationSettings();
+            settings.ConfirmationRequiredBeforeRestore.Value = true;
+            var distribution = new Distribution(new Dictionary<IModelID, IDbObject> { { models.DbShellInitializationSettingsID, settings } });
+            var content = new FactoryDefaultSettingsAdaptiveContent(distribution, distribution);
+            var asks = new List<bool>();
+            ((IAdaptiveContentModelController<IFactoryDefaultSettingsAdaptiveContent>)content).Initialize(null);
+            ((IAdaptiveContentModelController<IFactoryDefaultSettingsAdaptiveContent>)content).Activate(models);
+            var listener = new AdaptiveContentLayoutListener<IFactoryDefaultSettingsAdaptiveContent>();
+            listener.UpdateLayoutsActionList.Add(c => asks.Add(c.ConfirmationRequiredBeforeRestore));
+            ((IAdaptiveContentLayoutNotifier)content).SetListener(listener);
+
+            // "Do not remind me" ticked on the restore form.
+            settings.ConfirmationRequiredBeforeRestore.Value = false;
+            distribution.Deliver(models.DbShellInitializationSettingsID);
+
+            Assert.Equal(new[] { true, false }, asks);
+        }
+    }
+}
