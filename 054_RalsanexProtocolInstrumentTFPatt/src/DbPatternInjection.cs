@@ -211,7 +211,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
       // The formatter here is used only as a command factory; its serialization methods are never
       // called through this field.
       m_commandFactory =
-        new TFPattern.DbPatternInjectionBinaryFormatter(new PrimitiveBinaryFormatterFactory(), dbObjectID);
+        new DbPatternInjectionBinaryFormatter(new PrimitiveBinaryFormatterFactory(), dbObjectID);
     }
 
     #endregion // Construction

@@ -139,7 +139,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
   /// kept.
   /// </summary>
   public class DbPatternLaneControllerConfigurationCtrl :
-    TFPattern.DbPatternConfigurationCoupledCtrl,
+    DbPatternConfigurationCoupledCtrl,
     TFPatternTypes.IDbPatternLaneControllerConfigurationCtrl
   {
     #region Member Fields
@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
       // A fresh primitive factory is built per control, and the formatter is used here only to
       // create commands.
       m_commandFactory =
-        new TFPattern.DbPatternLaneControllerConfigurationBinaryFormatter(
+        new DbPatternLaneControllerConfigurationBinaryFormatter(
           new PrimitiveBinaryFormatterFactory(), dbObjectID);
     }
 

@@ -76,9 +76,9 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
       if (testFeature.Direction != TransmissionDirection.Rx)
       {
         patternTxTelecom = new TAPatternTx(m_workContext, testAppContext,
-                                           TxApplicationType.Telecom);
+                                           TxApplicationType.MainTelecom);
         patternTxDatacom = new TAPatternTx(m_workContext, testAppContext,
-                                           TxApplicationType.Datacom);
+                                           TxApplicationType.MainDatacom);
 
         // Create lane Tx applications
         for (int tone_counter = 0; tone_counter < MaxPatternLanes; tone_counter++)
@@ -96,9 +96,9 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
       if (testFeature.Direction != TransmissionDirection.Tx)
       {
         patternRxTelecom = new TAPatternRx(m_workContext, testAppContext,
-                                           RxApplicationType.Telecom);
+                                           RxApplicationType.MainTelecom);
         patternRxDatacom = new TAPatternRx(m_workContext, testAppContext,
-                                           RxApplicationType.Datacom);
+                                           RxApplicationType.MainDatacom);
         patternAuxiliaryRx = new TAPatternRx(m_workContext, testAppContext,
                                              RxApplicationType.Auxiliary);
 

@@ -53,9 +53,9 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
       // persisted through the proxy but never appears in reports.
       SetObjectCategory(
         m_configurationID,
-        new ObjectCategoryContainer(DbObjectType.ApplicationSpecific, 
-                                    SaveAndLoadCapability.Proxy, 
-                                    ReportingCapability.None));
+        new ObjectCategoryContainer(DbObjectType.Config, 
+                                    SaveAndLoadCapability.Include, 
+                                    ReportingCapability.Exclude));
       var ctrlPatternLaneControllerConfiguration =
         new DbPatternLaneControllerConfigurationCtrl(dbCommander, m_configurationID);
       // All configuration access goes through this proxy, exposed as ConfigurationOperation.

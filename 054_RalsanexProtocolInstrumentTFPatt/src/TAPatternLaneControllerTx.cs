@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
       // the configuration can be saved, loaded and shown as text.
       RegisterObjectAttributes(new DbObjectAttributes(m_configurationID, new DbObjectFormatterPair(new DbPatternLaneControllerConfigurationBinaryFormatter(primitiveBinaryFormatterFactory, m_configurationID), new DbPatternLaneControllerConfigurationTextFormatter(primitiveTextFormatterFactory))));
       // Save and load only through the proxy, and nothing is reported.
-      SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.ApplicationSpecific, SaveAndLoadCapability.Proxy, ReportingCapability.None));
+      SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
       var ctrlPatternLaneControllerConfiguration = new DbPatternLaneControllerConfigurationCtrl(dbCommander, m_configurationID);
       // Callers get the proxy, never the raw control object.
       m_ctrlConfiguration = CreateProxy(ctrlPatternLaneControllerConfiguration);

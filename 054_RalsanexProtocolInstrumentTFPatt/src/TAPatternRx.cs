@@ -149,21 +149,21 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
             // Configuration and threshold injection are the only loadable objects here; all
             // statistics are saveable but not loadable, and nothing is exportable for reporting.
             base.SetObjectCategory(m_configurationID, new ObjectCategoryContainer(
-                DbObjectType.Configuration, SaveAndLoadCapability.Saveable | SaveAndLoadCapability.Loadable, ReportingCapability.NotExportable));
+                DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
             base.SetObjectCategory(m_statisticID, new ObjectCategoryContainer(
-                DbObjectType.Statistic, SaveAndLoadCapability.Saveable | SaveAndLoadCapability.NotLoadable, ReportingCapability.NotExportable));
+                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
             base.SetObjectCategory(m_thresholdStatisticID, new ObjectCategoryContainer(
-                DbObjectType.Statistic, SaveAndLoadCapability.Saveable | SaveAndLoadCapability.NotLoadable, ReportingCapability.NotExportable));
+                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
             base.SetObjectCategory(m_thresholdInjectionID, new ObjectCategoryContainer(
-                DbObjectType.Injection, SaveAndLoadCapability.Saveable | SaveAndLoadCapability.Loadable, ReportingCapability.NotExportable));
+                DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
             base.SetObjectCategory(m_epmsStatisticG821NearID, new ObjectCategoryContainer(
-                DbObjectType.Statistic, SaveAndLoadCapability.Saveable | SaveAndLoadCapability.NotLoadable, ReportingCapability.NotExportable));
+                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
             base.SetObjectCategory(m_epmsStatisticM2100OosmNearID, new ObjectCategoryContainer(
-                DbObjectType.Statistic, SaveAndLoadCapability.Saveable | SaveAndLoadCapability.NotLoadable, ReportingCapability.NotExportable));
+                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
             // Categories are set after the formatters are registered for the same ids; keep that
             // order when adding a new object.
             base.SetObjectCategory(m_signalAutoDetectStatisticRxID, new ObjectCategoryContainer(
-                DbObjectType.Statistic, SaveAndLoadCapability.Saveable | SaveAndLoadCapability.NotLoadable, ReportingCapability.NotExportable));
+                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
 
             // The control objects are built against the commander and their own object id, then
             // wrapped by CreateProxy; callers only ever see the proxy.

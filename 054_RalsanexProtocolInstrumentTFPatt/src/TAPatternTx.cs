@@ -76,9 +76,9 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
             // Both transmitter objects are saveable and loadable and neither is exportable, unlike
             // receiver statistics, which cannot be loaded.
             base.SetObjectCategory(m_configurationID, new ObjectCategoryContainer(
-                DbObjectType.Configuration, SaveAndLoadCapability.Saveable | SaveAndLoadCapability.Loadable, ReportingCapability.NotExportable));
+                DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
             base.SetObjectCategory(m_injectionID, new ObjectCategoryContainer(
-                DbObjectType.Injection, SaveAndLoadCapability.Saveable | SaveAndLoadCapability.Loadable, ReportingCapability.NotExportable));
+                DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
 
             // Each control object is bound to the commander and one object id, then exposed only
             // through the proxy from CreateProxy.

@@ -51,9 +51,9 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
             // The statistic can be saved but not loaded back; the injection can be both saved and
             // loaded.
             base.SetObjectCategory(m_statisticID, new ObjectCategoryContainer(
-                DbObjectType.Statistic, SaveAndLoadCapability.Saveable | SaveAndLoadCapability.NotLoadable, ReportingCapability.NotExportable));
+                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
             base.SetObjectCategory(m_injectionID, new ObjectCategoryContainer(
-                DbObjectType.Injection, SaveAndLoadCapability.Saveable | SaveAndLoadCapability.Loadable, ReportingCapability.NotExportable));
+                DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
 
             // Only the injection has a control operation, exposed through the proxy returned by
             // CreateProxy.

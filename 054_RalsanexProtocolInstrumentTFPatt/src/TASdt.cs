@@ -70,11 +70,11 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
 
             // Configuration is a Set object. Statistics are Status objects that can be saved but
             // are not reported. Injections are Request objects.
-            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Set));
-            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Status, SaveAndLoadCapability.Save, ReportingCapability.None));
-            SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Request));
-            SetObjectCategory(m_thresholdInjectionID, new ObjectCategoryContainer(DbObjectType.Request));
-            SetObjectCategory(m_thresholdStatisticID, new ObjectCategoryContainer(DbObjectType.Status, SaveAndLoadCapability.Save, ReportingCapability.None));
+            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_thresholdInjectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_thresholdStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
 
             // Controllers are wrapped with CreateProxy, and only the proxies are stored and
             // exposed. The statistic IDs get no controller here.

@@ -94,14 +94,14 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             {
                 // DS1, DS3 and E1 each get a primary and a secondary receiver; E2 to E4 get one
                 // receiver each.
-                ds1Rx = new TADs1Rx(m_workContext, testAppContext, RxApplicationType.Primary);
-                ds1Rx2 = new TADs1Rx(m_workContext, testAppContext, RxApplicationType.Secondary);
+                ds1Rx = new TADs1Rx(m_workContext, testAppContext, RxApplicationType.Main);
+                ds1Rx2 = new TADs1Rx(m_workContext, testAppContext, RxApplicationType.Auxiliary);
 
-                ds3Rx = new TADs3Rx(m_workContext, testAppContext, RxApplicationType.Primary);
-                ds3Rx2 = new TADs3Rx(m_workContext, testAppContext, RxApplicationType.Secondary);
+                ds3Rx = new TADs3Rx(m_workContext, testAppContext, RxApplicationType.Main);
+                ds3Rx2 = new TADs3Rx(m_workContext, testAppContext, RxApplicationType.Auxiliary);
 
-                e1Rx = new TAE1Rx(m_workContext, testAppContext, RxApplicationType.Primary);
-                e1Rx2 = new TAE1Rx(m_workContext, testAppContext, RxApplicationType.Secondary);
+                e1Rx = new TAE1Rx(m_workContext, testAppContext, RxApplicationType.Main);
+                e1Rx2 = new TAE1Rx(m_workContext, testAppContext, RxApplicationType.Auxiliary);
                 e2Rx = new TAE2Rx(m_workContext, testAppContext);
                 e3Rx = new TAE3Rx(m_workContext, testAppContext);
                 e4Rx = new TAE4Rx(m_workContext, testAppContext);
@@ -131,7 +131,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
         {
             var ctrl = testFeature.GetProxiedSetup<IDbDsnPdhSetupCtrl>();
             var ctrlImpl = testFeature.GetNonProxiedSetup<DbDsnPdhSetupCtrl>();
-            return new TFDsnPdhBrowserRx(testFeature.ID, testFeature.Data.Attributes.ID, ctrlImpl, ctrl, (ITADsnPdhContainer)testFeature.AppContainerIfExposed, RxApplicationType.Primary);
+            return new TFDsnPdhBrowserRx(testFeature.ID, testFeature.Data.Attributes.ID, ctrlImpl, ctrl, (ITADsnPdhContainer)testFeature.AppContainerIfExposed, RxApplicationType.Main);
         }
 
         ITFDsnPdhBrowserRx IDsnPdhFactory.CreateTestFeatureBrowserRx2(ITestFeature testFeature)
@@ -140,7 +140,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             var ctrlImpl = testFeature.GetNonProxiedSetup<DbDsnPdhSetupCtrl>();
             // Same as the primary receive browser, but it is bound to the secondary receive
             // applications.
-            return new TFDsnPdhBrowserRx(testFeature.ID, testFeature.Data.Attributes.ID, ctrlImpl, ctrl, (ITADsnPdhContainer)testFeature.AppContainerIfExposed, RxApplicationType.Secondary);
+            return new TFDsnPdhBrowserRx(testFeature.ID, testFeature.Data.Attributes.ID, ctrlImpl, ctrl, (ITADsnPdhContainer)testFeature.AppContainerIfExposed, RxApplicationType.Auxiliary);
         }
 
         #endregion

@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn {
 	/// by ID and through a control proxy.
 	/// </summary>
 	public class TADs3Tx : TestApplication, ITADs3Tx {
-		public TADs3Tx(IWorkContext workContext, IDbObjectID testAppContext):base(workContext,testAppContext,Name, TransmissionDirection.Send) {
+		public TADs3Tx(IWorkContext workContext, IDbObjectID testAppContext):base(workContext,testAppContext,Name, TransmissionDirection.Tx) {
 			// The commander is fetched once and passed to every control object created below.
 			IDbCommander commander = this.WorkContext.Services.GetService<IDbCommander>();
 
@@ -36,11 +36,11 @@ namespace Ralsanex.Protocol.Instrument.TFDsn {
 			this.RegisterObjectAttributes( new DbObjectAttributes( m_feacInjectionID, new DbObjectFormatterPair(new DbDs3FeacInjectionBinaryFormatter( binaryPrimitiveFormatter, m_feacInjectionID ), new DbDs3FeacInjectionTextFormatter( textPrimitiveFormatter ) ) ));
 
 			// The configuration is saved and loaded but kept out of reports.
-			SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Configuration, SaveAndLoadCapability.SaveAndLoad, ReportingCapability.NotPartOfReport));
+			SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
 			// Both injection objects are categorised as result data, yet still saved and loaded
 			// with the setup and kept out of reports.
-			SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.ResultData, SaveAndLoadCapability.SaveAndLoad, ReportingCapability.NotPartOfReport));
-			SetObjectCategory(m_feacInjectionID, new ObjectCategoryContainer(DbObjectType.ResultData, SaveAndLoadCapability.SaveAndLoad, ReportingCapability.NotPartOfReport));
+			SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+			SetObjectCategory(m_feacInjectionID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
 
 			// Controls are wrapped in proxies after registration, so the formatters and categories
 			// for each ID already exist when a proxy is created.
@@ -134,7 +134,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn {
 	/// applications through the whiteboard service.
 	/// </summary>
 	public class TADsnPdhPersistentSettings : TestApplication, ITADsnPdhPersistentSettings {
-		public TADsnPdhPersistentSettings(IWorkContext workContext, IDbObjectID testAppContext):base(workContext,testAppContext,Name, TransmissionDirection.NoRole) {
+		public TADsnPdhPersistentSettings(IWorkContext workContext, IDbObjectID testAppContext):base(workContext,testAppContext,Name, TransmissionDirection.Both) {
 			IDbCommander commander = this.WorkContext.Services.GetService<IDbCommander>();
 
 			this.m_configurationID = CreateObjectIDFor(ConfigurationIDString);
@@ -144,7 +144,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn {
 			
 			this.RegisterObjectAttributes( new DbObjectAttributes( m_configurationID, new DbObjectFormatterPair(new DbDsnPdhPersistentSettingsBinaryFormatter( binaryPrimitiveFormatter, m_configurationID ), new DbDsnPdhPersistentSettingsTextFormatter( textPrimitiveFormatter ) ) ));
 
-			SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Configuration, SaveAndLoadCapability.SaveAndLoad, ReportingCapability.NotPartOfReport));
+			SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
 
 			m_ctrlConfiguration		= CreateProxy<IDbDsnPdhPersistentSettingsCtrl	>(new DbDsnPdhPersistentSettingsCtrl	(commander, m_configurationID));
 		}

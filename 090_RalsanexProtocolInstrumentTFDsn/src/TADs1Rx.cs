@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
         public TADs1Rx(IWorkContext workContext, IDbObjectID testAppContext, RxApplicationType rxApplicationType)
             : base(workContext, testAppContext,
             rxApplicationType == RxApplicationType.Main ? TADs1Rx.MainName : TADs1Rx.AuxiliaryName,
-            TransmissionDirection.FromEU)
+            TransmissionDirection.Rx)
         {
             // The commander is fetched once and shared by all three control objects created at the
             // end of the constructor.
@@ -136,24 +136,24 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
 
             // Configuration and the two injection objects are the only ones that can be saved and
             // loaded; statistics are result data that is reported but not saved.
-            base.SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Configuration, SaveAndLoadCapability.Enabled, ReportingCapability.Enabled));
+            base.SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
             // Injection is history data, so it is saved and loaded like configuration but kept in
             // a separate category.
-            base.SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.HistoryData, SaveAndLoadCapability.Enabled, ReportingCapability.Enabled));
-            base.SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.ResultData, SaveAndLoadCapability.Disabled, ReportingCapability.Enabled));
-            base.SetObjectCategory(m_fdlStatisticID, new ObjectCategoryContainer(DbObjectType.ResultData, SaveAndLoadCapability.Disabled, ReportingCapability.Enabled));
+            base.SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            base.SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
+            base.SetObjectCategory(m_fdlStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
             // The fractional T1 statistic is the only object with reporting disabled as well as
             // save and load.
-            base.SetObjectCategory(m_fractionalT1StatisticID, new ObjectCategoryContainer(DbObjectType.ResultData, SaveAndLoadCapability.Disabled, ReportingCapability.Disabled));
-            base.SetObjectCategory(m_epmsStatisticG826IsmNearID, new ObjectCategoryContainer(DbObjectType.ResultData, SaveAndLoadCapability.Disabled, ReportingCapability.Enabled));
-            base.SetObjectCategory(m_epmsStatisticM2100IsmNearID, new ObjectCategoryContainer(DbObjectType.ResultData, SaveAndLoadCapability.Disabled, ReportingCapability.Enabled));
-            base.SetObjectCategory(m_epmsStatisticG826IsmFarID, new ObjectCategoryContainer(DbObjectType.ResultData, SaveAndLoadCapability.Disabled, ReportingCapability.Enabled));
-            base.SetObjectCategory(m_epmsStatisticM2100IsmFarID, new ObjectCategoryContainer(DbObjectType.ResultData, SaveAndLoadCapability.Disabled, ReportingCapability.Enabled));
-            base.SetObjectCategory(m_signalAutoDetectStatisticID, new ObjectCategoryContainer(DbObjectType.ResultData, SaveAndLoadCapability.Disabled, ReportingCapability.Enabled));
+            base.SetObjectCategory(m_fractionalT1StatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            base.SetObjectCategory(m_epmsStatisticG826IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
+            base.SetObjectCategory(m_epmsStatisticM2100IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
+            base.SetObjectCategory(m_epmsStatisticG826IsmFarID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
+            base.SetObjectCategory(m_epmsStatisticM2100IsmFarID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
+            base.SetObjectCategory(m_signalAutoDetectStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
             // Loop code injection is history data with save and load enabled, the same as the main
             // injection object.
-            base.SetObjectCategory(m_loopcodeInjectionID, new ObjectCategoryContainer(DbObjectType.HistoryData, SaveAndLoadCapability.Enabled, ReportingCapability.Enabled));
-            base.SetObjectCategory(m_loopcodeStatisticID, new ObjectCategoryContainer(DbObjectType.ResultData, SaveAndLoadCapability.Disabled, ReportingCapability.Enabled));
+            base.SetObjectCategory(m_loopcodeInjectionID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            base.SetObjectCategory(m_loopcodeStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
 
             // Control objects exist only for configuration, injection and loop code injection; the
             // statistics are reachable by ID alone.

@@ -187,60 +187,60 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             SetObjectCategory(
                 m_configurationID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Instrument,
-                    SaveAndLoadCapability.Forbidden,
-                    ReportingCapability.Forbidden));
+                    DbObjectType.Config,
+                    SaveAndLoadCapability.Exclude,
+                    ReportingCapability.Exclude));
 
             SetObjectCategory(
                 m_injectionID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Injection,
-                    SaveAndLoadCapability.Forbidden,
-                    ReportingCapability.Forbidden));
+                    DbObjectType.Inject,
+                    SaveAndLoadCapability.Exclude,
+                    ReportingCapability.Exclude));
 
             // The plain statistic and the four EPMS statistics can be saved and loaded but not
             // reported. Only the fractional statistic has reporting allowed.
             SetObjectCategory(
                 m_statisticID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Statistic,
-                    SaveAndLoadCapability.Allowed,
-                    ReportingCapability.Forbidden));
+                    DbObjectType.Stats,
+                    SaveAndLoadCapability.Include,
+                    ReportingCapability.Exclude));
 
             SetObjectCategory(
                 m_fractionalE1StatisticID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Statistic,
-                    SaveAndLoadCapability.Allowed,
-                    ReportingCapability.Allowed));
+                    DbObjectType.Stats,
+                    SaveAndLoadCapability.Include,
+                    ReportingCapability.Include));
 
             SetObjectCategory(
                 m_epmsStatisticG826IsmNearID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Statistic,
-                    SaveAndLoadCapability.Allowed,
-                    ReportingCapability.Forbidden));
+                    DbObjectType.Stats,
+                    SaveAndLoadCapability.Include,
+                    ReportingCapability.Exclude));
 
             SetObjectCategory(
                 m_epmsStatisticM2100IsmNearID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Statistic,
-                    SaveAndLoadCapability.Allowed,
-                    ReportingCapability.Forbidden));
+                    DbObjectType.Stats,
+                    SaveAndLoadCapability.Include,
+                    ReportingCapability.Exclude));
 
             SetObjectCategory(
                 m_epmsStatisticG826IsmFarID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Statistic,
-                    SaveAndLoadCapability.Allowed,
-                    ReportingCapability.Forbidden));
+                    DbObjectType.Stats,
+                    SaveAndLoadCapability.Include,
+                    ReportingCapability.Exclude));
 
             SetObjectCategory(
                 m_epmsStatisticM2100IsmFarID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Statistic,
-                    SaveAndLoadCapability.Allowed,
-                    ReportingCapability.Forbidden));
+                    DbObjectType.Stats,
+                    SaveAndLoadCapability.Include,
+                    ReportingCapability.Exclude));
 
             // Create the operations
             DbE1ConfigurationRxCtrl tmpCtrlConfiguration =

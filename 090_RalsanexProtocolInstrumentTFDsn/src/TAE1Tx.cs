@@ -95,16 +95,16 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             SetObjectCategory(
                 m_configurationID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Instrument,
-                    SaveAndLoadCapability.Forbidden,
-                    ReportingCapability.Forbidden));
+                    DbObjectType.Config,
+                    SaveAndLoadCapability.Exclude,
+                    ReportingCapability.Exclude));
 
             SetObjectCategory(
                 m_injectionID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Injection,
-                    SaveAndLoadCapability.Forbidden,
-                    ReportingCapability.Forbidden));
+                    DbObjectType.Inject,
+                    SaveAndLoadCapability.Exclude,
+                    ReportingCapability.Exclude));
 
             // Create the operations
             DbE1ConfigurationTxCtrl tmpCtrlConfiguration =

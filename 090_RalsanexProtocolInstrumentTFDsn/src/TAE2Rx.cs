@@ -77,14 +77,14 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
 
             // Only the configuration is saved and loaded as configuration. The statistics are
             // saved as statistic results, and none of them take part in reporting.
-            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Configuration, SaveAndLoadCapability.Configuration, ReportingCapability.None));
-            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.StatisticResult, ReportingCapability.None));
-            SetObjectCategory(m_epmsStatisticG826IsmNearID, new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.StatisticResult, ReportingCapability.None));
+            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            SetObjectCategory(m_epmsStatisticG826IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
 
-            SetObjectCategory(m_epmsStatisticM2100IsmNearID, new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.StatisticResult, ReportingCapability.None));
+            SetObjectCategory(m_epmsStatisticM2100IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
 
-            SetObjectCategory(m_epmsStatisticG826IsmFarID, new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.StatisticResult, ReportingCapability.None));
-            SetObjectCategory(m_epmsStatisticM2100IsmFarID, new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.StatisticResult, ReportingCapability.None));
+            SetObjectCategory(m_epmsStatisticG826IsmFarID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            SetObjectCategory(m_epmsStatisticM2100IsmFarID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
 
             // Only the configuration gets a control. The statistics are reachable through their
             // IDs alone.

@@ -75,14 +75,14 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
 
             // Configuration is saved as configuration. All five statistics are saved as statistic
             // results, and none of them are reported.
-            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Configuration, SaveAndLoadCapability.Configuration, ReportingCapability.None));
-            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.StatisticResult, ReportingCapability.None));
-            SetObjectCategory(m_epmsStatisticG826IsmNearID, new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.StatisticResult, ReportingCapability.None));
+            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            SetObjectCategory(m_epmsStatisticG826IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
 
-            SetObjectCategory(m_epmsStatisticM2100IsmNearID, new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.StatisticResult, ReportingCapability.None));
+            SetObjectCategory(m_epmsStatisticM2100IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
 
-            SetObjectCategory(m_epmsStatisticG826IsmFarID, new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.StatisticResult, ReportingCapability.None));
-            SetObjectCategory(m_epmsStatisticM2100IsmFarID, new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.StatisticResult, ReportingCapability.None));
+            SetObjectCategory(m_epmsStatisticG826IsmFarID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            SetObjectCategory(m_epmsStatisticM2100IsmFarID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
 
             // Only the configuration has a control. The statistic objects are exposed through
             // their IDs alone.

@@ -71,12 +71,12 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             this.SetObjectCategory
              (
              m_configurationID,
-             new ObjectCategoryContainer(DbObjectType.Setting, SaveAndLoadCapability.None, ReportingCapability.None)
+             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
              );
             this.SetObjectCategory
              (
              m_injectionID,
-             new ObjectCategoryContainer(DbObjectType.Function, SaveAndLoadCapability.None, ReportingCapability.None)
+             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
              );
             #endregion // End of Set ObjectCategories
 

@@ -127,34 +127,34 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
             this.SetObjectCategory
              (
              m_configurationID,
-             new ObjectCategoryContainer(DbObjectType.Setting, SaveAndLoadCapability.None, ReportingCapability.None)
+             new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
              );
             // Any new statistic record should get this same category, so it is saved and loaded
             // with the others.
             this.SetObjectCategory
              (
              m_statisticID,
-             new ObjectCategoryContainer(DbObjectType.Stream, SaveAndLoadCapability.ErrorStatistic, ReportingCapability.None)
+             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
              );
             this.SetObjectCategory
              (
              m_epmsStatisticG826IsmNearID,
-             new ObjectCategoryContainer(DbObjectType.Stream, SaveAndLoadCapability.ErrorStatistic, ReportingCapability.None)
+             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
              );
             this.SetObjectCategory
              (
              m_epmsStatisticM2100IsmNearID,
-             new ObjectCategoryContainer(DbObjectType.Stream, SaveAndLoadCapability.ErrorStatistic, ReportingCapability.None)
+             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
              );
             this.SetObjectCategory
              (
              m_epmsStatisticG826IsmFarID,
-             new ObjectCategoryContainer(DbObjectType.Stream, SaveAndLoadCapability.ErrorStatistic, ReportingCapability.None)
+             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
              );
             this.SetObjectCategory
              (
              m_epmsStatisticM2100IsmFarID,
-             new ObjectCategoryContainer(DbObjectType.Stream, SaveAndLoadCapability.ErrorStatistic, ReportingCapability.None)
+             new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude)
              );
             #endregion // End of Set ObjectCategories
 

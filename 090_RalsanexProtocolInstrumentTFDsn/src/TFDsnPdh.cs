@@ -31,7 +31,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
    ///<summary>
    /// TFDsnPdh Class
    ///</summary>
-   public class TFDsnPdh : TestFeature, ITFDsnPdh
+   public class TFDsnPdh : TestFeature, ITFDsnPdh, ITestCanvasElement
    {
       #region Attributes
 

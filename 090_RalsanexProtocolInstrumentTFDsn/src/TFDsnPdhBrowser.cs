@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
       {
          get
          {
-            if(m_rxApplicationType == RxApplicationType.Primary)
+            if(m_rxApplicationType == RxApplicationType.Main)
             {
                // A null container yields null for every rate rather than throwing.
                return m_taContainer == null ? null : m_taContainer.Ds1Rx;
@@ -85,7 +85,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
       {
          get
          {
-            if(m_rxApplicationType == RxApplicationType.Primary)
+            if(m_rxApplicationType == RxApplicationType.Main)
             {
                return m_taContainer == null ? null : m_taContainer.Ds3Rx;
             }
@@ -100,7 +100,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
       {
          get
          {
-            if(m_rxApplicationType == RxApplicationType.Primary)
+            if(m_rxApplicationType == RxApplicationType.Main)
             {
                return m_taContainer == null ? null : m_taContainer.E1Rx;
             }
@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
          {
             // E2, E3 and E4 have no auxiliary receivers, so a non-primary browser always returns
             // null for them.
-            return m_rxApplicationType == RxApplicationType.Primary ? (m_taContainer == null ? null : m_taContainer.E2Rx) : null;
+            return m_rxApplicationType == RxApplicationType.Main ? (m_taContainer == null ? null : m_taContainer.E2Rx) : null;
          }
       }
 
@@ -125,7 +125,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
       {
          get
          {
-            return m_rxApplicationType == RxApplicationType.Primary ? (m_taContainer == null ? null : m_taContainer.E3Rx) : null;
+            return m_rxApplicationType == RxApplicationType.Main ? (m_taContainer == null ? null : m_taContainer.E3Rx) : null;
          }
       }
 
@@ -133,7 +133,7 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
       {
          get
          {
-            return m_rxApplicationType == RxApplicationType.Primary ? (m_taContainer == null ? null : m_taContainer.E4Rx) : null;
+            return m_rxApplicationType == RxApplicationType.Main ? (m_taContainer == null ? null : m_taContainer.E4Rx) : null;
          }
       }
 
@@ -143,12 +143,12 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
          // app.
          List<ITestApplication> testApps = new List<ITestApplication>
                                        {
-                                          ((ITFDsnPdhBrowserRx) this).Ds1,
-                                          ((ITFDsnPdhBrowserRx) this).Ds3,
-                                          ((ITFDsnPdhBrowserRx) this).E1,
-                                          ((ITFDsnPdhBrowserRx) this).E2,
-                                          ((ITFDsnPdhBrowserRx) this).E3,
-                                          ((ITFDsnPdhBrowserRx) this).E4
+                                          ((ITFDsnPdhBrowserRx) this).Ds1 as ITestApplication,
+                                          ((ITFDsnPdhBrowserRx) this).Ds3 as ITestApplication,
+                                          ((ITFDsnPdhBrowserRx) this).E1 as ITestApplication,
+                                          ((ITFDsnPdhBrowserRx) this).E2 as ITestApplication,
+                                          ((ITFDsnPdhBrowserRx) this).E3 as ITestApplication,
+                                          ((ITFDsnPdhBrowserRx) this).E4 as ITestApplication
                                        };
          foreach (ITestApplication testApp in testApps)
          {
@@ -213,12 +213,12 @@ namespace Ralsanex.Protocol.Instrument.TFDsn
       {
          List<ITestApplication> testApps = new List<ITestApplication>()
                                        {
-                                          ((ITFDsnPdhBrowserTx) this).Ds1,
-                                          ((ITFDsnPdhBrowserTx) this).Ds3,
-                                          ((ITFDsnPdhBrowserTx) this).E1,
-                                          ((ITFDsnPdhBrowserTx) this).E2,
-                                          ((ITFDsnPdhBrowserTx) this).E3,
-                                          ((ITFDsnPdhBrowserTx) this).E4
+                                          ((ITFDsnPdhBrowserTx) this).Ds1 as ITestApplication,
+                                          ((ITFDsnPdhBrowserTx) this).Ds3 as ITestApplication,
+                                          ((ITFDsnPdhBrowserTx) this).E1 as ITestApplication,
+                                          ((ITFDsnPdhBrowserTx) this).E2 as ITestApplication,
+                                          ((ITFDsnPdhBrowserTx) this).E3 as ITestApplication,
+                                          ((ITFDsnPdhBrowserTx) this).E4 as ITestApplication
                                        };
 
          // Null applications are skipped, as happens when the container is absent.

@@ -54,7 +54,7 @@ readonly IDbDs1FdlInjectionCtrl m_fdlCtrlInjection;
 /// <summary> The constructor </summary>
 ////////////////////////////////////
 public TADs1Tx(IWorkContext workContext, IDbObjectID testAppContext) :
-  base(workContext, testAppContext, Name, TransmissionDirection.ttd)
+  base(workContext, testAppContext, Name, TransmissionDirection.Tx)
 {
 	// The commander is fetched once and shared by every control proxy built at the end of the
 	// constructor.
@@ -84,13 +84,13 @@ public TADs1Tx(IWorkContext workContext, IDbObjectID testAppContext) :
 
 	// Category
 
-	SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Configuration,   SaveAndLoadCapability.None,      ReportingCapability.None));
-	SetObjectCategory(m_injectionID,     new ObjectCategoryContainer(DbObjectType.Injection,       SaveAndLoadCapability.None,      ReportingCapability.None));
-	SetObjectCategory(m_fdlInjectionID,  new ObjectCategoryContainer(DbObjectType.Injection,       SaveAndLoadCapability.None,      ReportingCapability.None));
+	SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config,   SaveAndLoadCapability.Exclude,      ReportingCapability.Exclude));
+	SetObjectCategory(m_injectionID,     new ObjectCategoryContainer(DbObjectType.Inject,       SaveAndLoadCapability.Exclude,      ReportingCapability.Exclude));
+	SetObjectCategory(m_fdlInjectionID,  new ObjectCategoryContainer(DbObjectType.Inject,       SaveAndLoadCapability.Exclude,      ReportingCapability.Exclude));
 	// Statistics are read-side objects: they get IDs, formatters and a category, but no control
 	// proxy, so callers reach them only through their ID properties.
-	SetObjectCategory(m_fdlStatisticID,  new ObjectCategoryContainer(DbObjectType.Statistic,       SaveAndLoadCapability.SyncLoad,  ReportingCapability.None));
-	SetObjectCategory(m_loopcodeStatisticID,  new ObjectCategoryContainer(DbObjectType.Statistic,  SaveAndLoadCapability.SyncLoad,  ReportingCapability.None));
+	SetObjectCategory(m_fdlStatisticID,  new ObjectCategoryContainer(DbObjectType.Stats,       SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
+	SetObjectCategory(m_loopcodeStatisticID,  new ObjectCategoryContainer(DbObjectType.Stats,  SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
 
 	// Create controls
 
@@ -207,7 +207,7 @@ readonly IDbDs3ConfigurationRxCtrl m_ctrlConfiguration;
 /// <summary> The constructor for registering the test application</summary>
 //////////////////////////////////////////
 public TADs3Rx(IWorkContext workContext, IDbObjectID testAppContext, RxApplicationType rxApplicationType) : 
-	base(workContext, testAppContext, rxApplicationType == RxApplicationType.Main ? MainName:AuxiliaryName, TransmissionDirection.trd)
+	base(workContext, testAppContext, rxApplicationType == RxApplicationType.Main ? MainName:AuxiliaryName, TransmissionDirection.Rx)
 {
 	IDbCommander dbCommander = WorkContext.Services.GetService<IDbCommander>();
 
@@ -245,18 +245,18 @@ public TADs3Rx(IWorkContext workContext, IDbObjectID testAppContext, RxApplicati
 
 	// Category
 
-	SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Configuration,  SaveAndLoadCapability.None,  ReportingCapability.None));
+	SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config,  SaveAndLoadCapability.Exclude,  ReportingCapability.Exclude));
 	// Every receiver statistic, including the four EPMS objects and signal auto-detection, is
 	// SyncLoad with no reporting.
-	SetObjectCategory(m_statisticID,     new ObjectCategoryContainer(DbObjectType.Statistic,      SaveAndLoadCapability.SyncLoad,  ReportingCapability.None));
-	SetObjectCategory(m_feacStatisticID, new ObjectCategoryContainer(DbObjectType.Statistic,      SaveAndLoadCapability.SyncLoad,  ReportingCapability.None));
+	SetObjectCategory(m_statisticID,     new ObjectCategoryContainer(DbObjectType.Stats,      SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
+	SetObjectCategory(m_feacStatisticID, new ObjectCategoryContainer(DbObjectType.Stats,      SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
 	
-	SetObjectCategory(m_epmsStatisticG826IsmNearID,  new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.SyncLoad,  ReportingCapability.None));
-	SetObjectCategory(m_epmsStatisticM2100IsmNearID,  new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.SyncLoad,  ReportingCapability.None));
-	SetObjectCategory(m_epmsStatisticG826IsmFarID,  new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.SyncLoad,  ReportingCapability.None));
-	SetObjectCategory(m_epmsStatisticM2100IsmFarID,  new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.SyncLoad,  ReportingCapability.None));
+	SetObjectCategory(m_epmsStatisticG826IsmNearID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
+	SetObjectCategory(m_epmsStatisticM2100IsmNearID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
+	SetObjectCategory(m_epmsStatisticG826IsmFarID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
+	SetObjectCategory(m_epmsStatisticM2100IsmFarID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
 	
-	SetObjectCategory(m_signalAutoDetectStatisticRxID, new ObjectCategoryContainer(DbObjectType.Statistic,    SaveAndLoadCapability.SyncLoad,  ReportingCapability.None));
+	SetObjectCategory(m_signalAutoDetectStatisticRxID, new ObjectCategoryContainer(DbObjectType.Stats,    SaveAndLoadCapability.Include,  ReportingCapability.Exclude));
 
 	// Create controls
 

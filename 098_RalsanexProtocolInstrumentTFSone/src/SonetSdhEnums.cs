@@ -31,7 +31,26 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Au44c = 190,
 		Au416c = 200,
 		Au464c = 210,
-		Au4256c = 220
+		Au4256c = 220,
+
+		/// <summary>
+		/// The same mappings under the numbered names of the instrument's mapping tables (HoN and LoN as in
+		/// HoType and LoType: HoNMapHoN a path alone, HoNMapLoMMap a low-order path in it).
+		/// </summary>
+		Ho1 = Sts1, Ho1MapLo1Map = Sts1Vt15, Ho1MapLo2Map = Sts1Vt2, Ho1MapLo3Map = Sts1Vt6,
+		Ho2MapHo2 = Sts3c, Ho3MapHo3 = Sts12c, Ho4MapHo4 = Sts48c, Ho5MapHo5 = Sts192c, Ho6MapHo6 = Sts768c,
+		Ho7MapHo7 = Au3, Ho7MapLo4Map = Au3Tu11, Ho7MapLo5Map = Au3Tu12, Ho7MapLo6Map = Au3Tu2,
+		Ho8MapHo8 = Au4, Ho8MapLo4Map = Au4Tu11, Ho8MapLo5Map = Au4Tu12, Ho8MapLo6Map = Au4Tu2, Ho8MapLo7Map = Au4Tu3,
+		Ho9MapHo9 = Au44c, Ho10MapHo10 = Au416c, Ho11MapHo11 = Au464c, Ho12MapHo12 = Au4256c,
+
+		/// <summary>
+		/// The mappings of the factory's mapping list under its container names, and the payloads it adds (ATM,
+		/// C-4, multiplexed and virtually concatenated containers), numbered after the others.
+		/// </summary>
+		VC3 = Au3, VC4_1C = Au4, VC4_4C = Au44c, VC4_16C = Au416c, VC4_64C = Au464c,
+		ATM = 230, VC12Mux = 240, VC3Mux = 250, VC4Mux = 260, VC4Tug = 270, C4 = 280,
+		VC12_2 = 290, VC12_3 = 300, VC12_4 = 310, VC12_22V = 320, VC12_23V = 330, VC12_24V = 340, VC12_25V = 350,
+		VC4_4C1 = 360, VC4_4C2 = 370, VC4_16C2 = 380, VC4_64C2 = 390
 	}	
 
 	/// <summary>
@@ -54,7 +73,16 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Stm4 = 110,
 		Stm16 = 120,
 		Stm64 = 130,
-		Stm256 = 140
+		Stm256 = 140,
+
+		/// <summary>
+		/// The same rates under the other names the instrument code gives them, and the further optical rates of
+		/// the hardware configuration (OC-9, OC-18, OC-24, OC-256 among the SONET rates, STM-3e among the SDH ones).
+		/// </summary>
+		Sts1 = Sts1e, Stm0 = Stm0e,
+		OC3 = Oc3, OC12 = Oc12, OC48 = Oc48, OC192 = Oc192,
+		STM1e = Stm1e, STM1 = Stm1, STM4 = Stm4, STM16 = Stm16, STM64 = Stm64,
+		OC9 = 35, OC18 = 45, OC24 = 47, OC256 = 65, STM3e = 95
 	}
 
 	public enum LoType
@@ -68,6 +96,20 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Tu12 = 50,
 		Tu2 = 60,
 		Tu3 = 70,
+
+		/// <summary>
+		/// The same types under the names the instrument code gives them: the numbered forms of its mapping
+		/// tables (Lo1 to Lo3 the VT1.5, VT2 and VT6, Lo4 to Lo7 the TU-11, TU-12, TU-2 and TU-3) and the
+		/// container names of its hardware configuration and interconnects (VC-11, VC-12 and VC-3 in their TU).
+		/// </summary>
+		Lo1 = Vt15, Lo2 = Vt2, Lo3 = Vt6, Lo4 = Tu11, Lo5 = Tu12, Lo6 = Tu2, Lo7 = Tu3,
+		Vt1_5 = Vt15, VT15 = Vt15, VT2 = Vt2, VC11 = Tu11, VC12 = Tu12, VC3 = Tu3,
+
+		/// <summary>
+		/// Virtually concatenated VC-12 and VC-3 groups (VC-12-Xv, VC-3-Xv), which the hardware configuration
+		/// gives test manager nodes.
+		/// </summary>
+		VC12_2V = 51, VC12_3V = 52, VC12_4V = 53, VC3_2V = 71, VC3_3V = 72,
 	}
 
 	/// <summary>

@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Instrument.TFSignalAutoDetect
 
         public TASignalAutoDetect(IWorkContext workContext, IDbObjectID testAppContext)
             : base(workContext, testAppContext, Name,
-            TransmissionDirection.Unknown)
+            TransmissionDirection.Rx)
         {
             IDbCommander commander = base.WorkContext.Services.GetService<IDbCommander>();
 
@@ -57,13 +57,13 @@ namespace Ralsanex.Protocol.Instrument.TFSignalAutoDetect
             // The statistic is the only object marked save-and-load capable; the injection is not,
             // and neither object is reportable.
             base.SetObjectCategory(this.m_statisticID, new ObjectCategoryContainer(
-                DbObjectType.LogicalStruct,
-                SaveAndLoadCapability.Capable,
-                ReportingCapability.NotCapable));
+                DbObjectType.Config,
+                SaveAndLoadCapability.Include,
+                ReportingCapability.Exclude));
             base.SetObjectCategory(this.m_injectionID, new ObjectCategoryContainer(
-                DbObjectType.LogicalPhysical,
-                SaveAndLoadCapability.NotCapable,
-                ReportingCapability.NotCapable));
+                DbObjectType.Inject,
+                SaveAndLoadCapability.Exclude,
+                ReportingCapability.Exclude));
 
             // The injection control is bound to the injection ID, so its commands go through the
             // commander fetched from the work context services.

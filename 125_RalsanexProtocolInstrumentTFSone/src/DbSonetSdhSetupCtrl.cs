@@ -204,7 +204,8 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
                 base.ObjectData.Attributes.ID,
                 BluePrintNodeType.Parent,
                 workContext,
-                RateType.None);
+                RateType.None,
+                null);
 
             #region Mapping Handling
 
@@ -496,12 +497,12 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
                 // TFSonetSdhHoPositionInfo, as the Mapping setter builds it.
                 if (positionEntry.Key as SonetSdhHopTestCanvasNodeId != null)
                 {
-                    SonetSdhSetup.HoPosition.Value = ((TFSonetSdhHoPositionInfo)positionEntry.Value).SonetSdhHoPositionContainer;
+                    SonetSdhSetup.HoPosition.Value = (TFSonetSdhHoPositionContainer)((TFSonetSdhHoPositionInfo)positionEntry.Value).SonetSdhHoPositionContainer;
                 }
 
                 if (positionEntry.Key as SonetSdhLopTestCanvasNodeId != null)
                 {
-                    SonetSdhSetup.LoPosition.Value = ((TFSonetSdhLoPositionInfo)positionEntry.Value).SonetSdhLoPositionContainer;
+                    SonetSdhSetup.LoPosition.Value = (TFSonetSdhLoPositionContainer)((TFSonetSdhLoPositionInfo)positionEntry.Value).SonetSdhLoPositionContainer;
                 }
             }
         }

@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
     /// <param name="workContext">working context</param>
     /// <param name="testAppContext">test application db context</param>
     public TAFgHoTx(IWorkContext workContext, IDbObjectID testAppContext)
-      : base(workContext, testAppContext, Name, TransmissionDirection.e_OUT)
+      : base(workContext, testAppContext, Name, TransmissionDirection.Tx)
     {
       // The commander is fetched once and shared by all three operation controllers below, so they
       // all address the same database service.
@@ -58,15 +58,15 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
 
       // The three injection objects are configuration that is neither saved, loaded nor reported.
       SetObjectCategory(m_injectionID,
-                        new ObjectCategoryContainer(DbObjectType.e_Configuration, SaveAndLoadCapability.e_NotSupported, ReportingCapability.e_NotSupported));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
       SetObjectCategory(m_ohInjectionID,
-                        new ObjectCategoryContainer(DbObjectType.e_Configuration, SaveAndLoadCapability.e_NotSupported, ReportingCapability.e_NotSupported));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
       SetObjectCategory(m_ptrAdjInjectionID,
-                        new ObjectCategoryContainer(DbObjectType.e_Configuration, SaveAndLoadCapability.e_NotSupported, ReportingCapability.e_NotSupported));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
       // Unlike the injection objects, the statistic is class private and must take part in save
       // and load.
       SetObjectCategory(m_ptrAdjStatisticID,
-                        new ObjectCategoryContainer(DbObjectType.e_ClassPrivate, SaveAndLoadCapability.e_Required, ReportingCapability.e_NotSupported));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
 
       // Controllers are wrapped by CreateProxy and only the proxies are kept, so callers never
       // receive the raw controller.

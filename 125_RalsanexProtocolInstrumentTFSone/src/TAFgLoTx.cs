@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
     /// <param name="workContext">working context</param>
     /// <param name="testAppContext">test application db context</param>
     public TAFgLoTx(IWorkContext workContext, IDbObjectID testAppContext)
-      : base(workContext, testAppContext, Name, TransmissionDirection.e_OUT)
+      : base(workContext, testAppContext, Name, TransmissionDirection.Tx)
     {
       // One commander is shared by the three operation controllers created at the end of the
       // constructor.
@@ -55,15 +55,15 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
 
       // The injection objects are configuration without save, load or reporting support.
       SetObjectCategory(m_injectionID,
-                        new ObjectCategoryContainer(DbObjectType.e_Configuration, SaveAndLoadCapability.e_NotSupported, ReportingCapability.e_NotSupported));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
       SetObjectCategory(m_ohInjectionID,
-                        new ObjectCategoryContainer(DbObjectType.e_Configuration, SaveAndLoadCapability.e_NotSupported, ReportingCapability.e_NotSupported));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
       SetObjectCategory(m_ptrAdjInjectionID,
-                        new ObjectCategoryContainer(DbObjectType.e_Configuration, SaveAndLoadCapability.e_NotSupported, ReportingCapability.e_NotSupported));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
       // The statistic is class private and is required to be saved and loaded, unlike the
       // injection objects.
       SetObjectCategory(m_ptrAdjStatisticID,
-                        new ObjectCategoryContainer(DbObjectType.e_ClassPrivate, SaveAndLoadCapability.e_Required, ReportingCapability.e_NotSupported));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
 
       // Low order controllers are built over the shared commander, and only their proxies are kept
       // and returned.

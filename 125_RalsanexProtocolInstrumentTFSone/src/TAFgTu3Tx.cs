@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
     /// <param name="workContext">working context</param>
     /// <param name="testAppContext">test application db context</param>
     public TAFgTu3Tx(IWorkContext workContext, IDbObjectID testAppContext)
-      : base(workContext, testAppContext, Name, TransmissionDirection.e_OUT)
+      : base(workContext, testAppContext, Name, TransmissionDirection.Tx)
     {
       // All three controllers below use this single commander.
       IDbCommander cmdr = WorkContext.Services.GetService<IDbCommander>();
@@ -54,14 +54,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
 
       // Injection objects are configuration that is not saved, loaded or reported.
       SetObjectCategory(m_injectionID,
-                        new ObjectCategoryContainer(DbObjectType.e_Configuration, SaveAndLoadCapability.e_NotSupported, ReportingCapability.e_NotSupported));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
       SetObjectCategory(m_ohInjectionID,
-                        new ObjectCategoryContainer(DbObjectType.e_Configuration, SaveAndLoadCapability.e_NotSupported, ReportingCapability.e_NotSupported));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
       SetObjectCategory(m_ptrAdjInjectionID,
-                        new ObjectCategoryContainer(DbObjectType.e_Configuration, SaveAndLoadCapability.e_NotSupported, ReportingCapability.e_NotSupported));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
       // The statistic is class private and must be saved and loaded.
       SetObjectCategory(m_ptrAdjStatisticID,
-                        new ObjectCategoryContainer(DbObjectType.e_ClassPrivate, SaveAndLoadCapability.e_Required, ReportingCapability.e_NotSupported));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
 
       // The TU-3 application uses the base path controllers too; only the proxies created here are
       // stored and exposed.

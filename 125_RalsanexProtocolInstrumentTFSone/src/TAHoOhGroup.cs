@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
         //  Constructor
         // --------------------------------------------------------------------------------------------------------------------
         public TAHoOhGroup(IWorkContext workContext, IDbObjectID testAppContext)
-            : base(workContext, testAppContext, Name, TransmissionDirection.eDirection_Tx)
+            : base(workContext, testAppContext, Name, TransmissionDirection.Tx)
         {
             // The commander is fetched before any object exists because the injection control
             // built below needs it; if the service is not registered, the control receives
@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
 
             // This object is a control rather than a statistic, so it is neither saved/loaded with
             // a setup nor included in reports.
-            SetObjectCategory(m_ohGroupInjectionID, new ObjectCategoryContainer(DbObjectType.Category_Control, SaveAndLoadCapability.NOT_AVAILABLE, ReportingCapability.NOT_AVAILABLE));
+            SetObjectCategory(m_ohGroupInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
 
             // ----------------------- factory creation --------------------
             IDbHopOhGroupInjectionCtrl      ctrlOhGroupInjection            = new DbHopOhGroupInjectionCtrl(dbCommander, m_ohGroupInjectionID);

@@ -66,7 +66,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
         //  Constructor
         // --------------------------------------------------------------------------------------------------------------------
         public TAHoRx(IWorkContext workContext, IDbObjectID testAppContext)
-            : base(workContext, testAppContext, Name, TransmissionDirection.eDirection_Rx)
+            : base(workContext, testAppContext, Name, TransmissionDirection.Rx)
         {
             // Only the injection control uses the commander; the statistics are registered but get
             // no control or proxy in this class.
@@ -109,18 +109,18 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             RegisterObjectAttributes(new DbObjectAttributes(m_epmsStatisticM2101IsmFarID,  new DbObjectFormatterPair(new DbEpmsStatisticRxBinaryFormatter(primitiveBinaryFormatterFactory, m_epmsStatisticM2101IsmFarID), new DbEpmsStatisticRxTextFormatter(primitiveTextFormatterFactory))));
 
             // Statistics support save and load, but none of them supports reporting.
-            SetObjectCategory(m_statisticID,        new ObjectCategoryContainer(DbObjectType.Category_Statistic, SaveAndLoadCapability.Supported, ReportingCapability.NOT_AVAILABLE));
-            SetObjectCategory(m_ohStatisticID,      new ObjectCategoryContainer(DbObjectType.Category_Statistic, SaveAndLoadCapability.Supported, ReportingCapability.NOT_AVAILABLE));
+            SetObjectCategory(m_statisticID,        new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_ohStatisticID,      new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
             // Injection is the only control object here, so unlike the statistics it cannot be
             // saved or loaded.
-            SetObjectCategory(m_injectionID,        new ObjectCategoryContainer(DbObjectType.Category_Control, SaveAndLoadCapability.NOT_AVAILABLE, ReportingCapability.NOT_AVAILABLE));
-            SetObjectCategory(m_ptrAdjStatisticID,  new ObjectCategoryContainer(DbObjectType.Category_Statistic, SaveAndLoadCapability.Supported, ReportingCapability.NOT_AVAILABLE));
+            SetObjectCategory(m_injectionID,        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            SetObjectCategory(m_ptrAdjStatisticID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
             // All four combinations (two standards times near and far) get the same category;
             // adding a new combination means adding an ID, a registration and a category line.
-            SetObjectCategory(m_epmsStatisticG828IsmNearID,     new ObjectCategoryContainer(DbObjectType.Category_Statistic, SaveAndLoadCapability.Supported, ReportingCapability.NOT_AVAILABLE));            
-            SetObjectCategory(m_epmsStatisticM2101IsmNearID,    new ObjectCategoryContainer(DbObjectType.Category_Statistic, SaveAndLoadCapability.Supported, ReportingCapability.NOT_AVAILABLE));            
-            SetObjectCategory(m_epmsStatisticG828IsmFarID,      new ObjectCategoryContainer(DbObjectType.Category_Statistic, SaveAndLoadCapability.Supported, ReportingCapability.NOT_AVAILABLE));            
-            SetObjectCategory(m_epmsStatisticM2101IsmFarID,     new ObjectCategoryContainer(DbObjectType.Category_Statistic, SaveAndLoadCapability.Supported, ReportingCapability.NOT_AVAILABLE));            
+            SetObjectCategory(m_epmsStatisticG828IsmNearID,     new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));            
+            SetObjectCategory(m_epmsStatisticM2101IsmNearID,    new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));            
+            SetObjectCategory(m_epmsStatisticG828IsmFarID,      new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));            
+            SetObjectCategory(m_epmsStatisticM2101IsmFarID,     new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));            
 
             // ----------------------- factory creation --------------------
             IDbBasePathInjectionRxCtrl      ctrlInjection               = new DbBasePathInjectionRxCtrl(dbCommander, m_injectionID);

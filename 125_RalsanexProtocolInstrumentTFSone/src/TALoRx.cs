@@ -98,39 +98,39 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
                 new Framework.Database.DbEpmsStatisticRxTextFormatter(pPrimTextFact))));
             // Result objects are marked loadable but not reportable.
             SetObjectCategory(m_statisticID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                Framework.Database.SaveAndLoadCapability.Load,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                Framework.Database.SaveAndLoadCapability.Include,
+                Framework.Database.ReportingCapability.Exclude));
             SetObjectCategory(m_ohStatisticID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                Framework.Database.SaveAndLoadCapability.Load,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                Framework.Database.SaveAndLoadCapability.Include,
+                Framework.Database.ReportingCapability.Exclude));
             // Injection is the only Active object here, and it has no save or load capability, so
             // injection settings are not restored from stored data the way results are.
             SetObjectCategory(m_injectionID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Active,
-                Framework.Database.SaveAndLoadCapability.None,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Inject,
+                Framework.Database.SaveAndLoadCapability.Exclude,
+                Framework.Database.ReportingCapability.Exclude));
             SetObjectCategory(m_ptrAdjStatisticID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                Framework.Database.SaveAndLoadCapability.Load,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                Framework.Database.SaveAndLoadCapability.Include,
+                Framework.Database.ReportingCapability.Exclude));
             SetObjectCategory(m_epmsStatisticG828IsmNearID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                Framework.Database.SaveAndLoadCapability.Load,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                Framework.Database.SaveAndLoadCapability.Include,
+                Framework.Database.ReportingCapability.Exclude));
             SetObjectCategory(m_epmsStatisticM2101IsmNearID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                Framework.Database.SaveAndLoadCapability.Load,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                Framework.Database.SaveAndLoadCapability.Include,
+                Framework.Database.ReportingCapability.Exclude));
             SetObjectCategory(m_epmsStatisticG828IsmFarID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                Framework.Database.SaveAndLoadCapability.Load,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                Framework.Database.SaveAndLoadCapability.Include,
+                Framework.Database.ReportingCapability.Exclude));
             SetObjectCategory(m_epmsStatisticM2101IsmFarID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                Framework.Database.SaveAndLoadCapability.Load,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                Framework.Database.SaveAndLoadCapability.Include,
+                Framework.Database.ReportingCapability.Exclude));
 
             // The control works against the injection ID registered above. It is wrapped by
             // CreateProxy, and callers only ever get the proxy through InjectionOperation, never

@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
         //  Constructor
         // --------------------------------------------------------------------------------------------------------------------
         public TALopOhGroup(IWorkContext workContext, IDbObjectID testAppContext)
-            : base(workContext, testAppContext, Name, TransmissionDirection.eDirection_Tx)
+            : base(workContext, testAppContext, Name, TransmissionDirection.Tx)
         {
             // The commander must be obtained before the control is built, because the control
             // issues its database commands through it.
@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             RegisterObjectAttributes(new DbObjectAttributes(m_ohGroupInjectionID, new DbObjectFormatterPair(new DbLopOhGroupInjectionBinaryFormatter(primitiveBinaryFormatterFactory, m_ohGroupInjectionID), new DbLopOhGroupInjectionTextFormatter(primitiveTextFormatterFactory))));
 
             // As a control, the injection object is left out of save/load and out of reporting.
-            SetObjectCategory(m_ohGroupInjectionID, new ObjectCategoryContainer(DbObjectType.Category_Control, SaveAndLoadCapability.NOT_AVAILABLE, ReportingCapability.NOT_AVAILABLE));
+            SetObjectCategory(m_ohGroupInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
 
             // ----------------------- factory creation --------------------
             IDbLopOhGroupInjectionCtrl      ctrlOhGroupInjection            = new DbLopOhGroupInjectionCtrl(dbCommander, m_ohGroupInjectionID);

@@ -92,39 +92,39 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
                 new DatabaseTypes.DbObjectFormatterPair(new Framework.Database.DbEpmsStatisticRxBinaryFormatter(pPrimBinFact, m_epmsStatisticM2101IsmFarID),
                 new Framework.Database.DbEpmsStatisticRxTextFormatter(pPrimTextFact))));
             SetObjectCategory(m_msStatisticID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                Framework.Database.SaveAndLoadCapability.Load,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                Framework.Database.SaveAndLoadCapability.Include,
+                Framework.Database.ReportingCapability.Exclude));
             // The injection object is Active with no save or load capability, matching TALoRx.
             SetObjectCategory(m_msOhInjectionID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Active,
-                Framework.Database.SaveAndLoadCapability.None,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Inject,
+                Framework.Database.SaveAndLoadCapability.Exclude,
+                Framework.Database.ReportingCapability.Exclude));
             SetObjectCategory(m_epmsStatisticG826IsmNearID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                Framework.Database.SaveAndLoadCapability.Load,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                Framework.Database.SaveAndLoadCapability.Include,
+                Framework.Database.ReportingCapability.Exclude));
             SetObjectCategory(m_epmsStatisticM2101IsmNearID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                Framework.Database.SaveAndLoadCapability.Load,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                Framework.Database.SaveAndLoadCapability.Include,
+                Framework.Database.ReportingCapability.Exclude));
             SetObjectCategory(m_epmsStatisticG826IsmFarID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                Framework.Database.SaveAndLoadCapability.Load,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                Framework.Database.SaveAndLoadCapability.Include,
+                Framework.Database.ReportingCapability.Exclude));
             SetObjectCategory(m_epmsStatisticM2101IsmFarID,
-                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                Framework.Database.SaveAndLoadCapability.Load,
-                Framework.Database.ReportingCapability.None));
+                new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                Framework.Database.SaveAndLoadCapability.Include,
+                Framework.Database.ReportingCapability.Exclude));
 
             // Per-timeslot categories are set last, using the same Result, Load and no-reporting
             // settings as the other statistics.
             for (int i = 0; i < timesots; i++)
             {
                 SetObjectCategory(m_msOhStatisticID[i],
-                    new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Result,
-                    Framework.Database.SaveAndLoadCapability.Load,
-                    Framework.Database.ReportingCapability.None));
+                    new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
+                    Framework.Database.SaveAndLoadCapability.Include,
+                    Framework.Database.ReportingCapability.Exclude));
             }
             // The control works against the injection ID registered above, and callers only ever
             // get the proxy through MsOhInjectionOperation.

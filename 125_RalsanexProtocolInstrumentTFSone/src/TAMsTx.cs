@@ -62,14 +62,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
       #endregion
 
       #region define ObjectCategories
-      SetObjectCategory(m_msInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.WithoutSaveAndLoad, 
-        ReportingCapability.NoReportingAvailable)); 
-      SetObjectCategory(m_msOhGroupInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.WithoutSaveAndLoad,
-        ReportingCapability.NoReportingAvailable));
+      SetObjectCategory(m_msInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, 
+        ReportingCapability.Exclude)); 
+      SetObjectCategory(m_msOhGroupInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude,
+        ReportingCapability.Exclude));
       // The group statistic is the only Result object here and the only one with save and load;
       // the injection configs are not saved or loaded.
-      SetObjectCategory(m_msOhGroupStatisticTxID, new ObjectCategoryContainer(DbObjectType.Result, SaveAndLoadCapability.WithSaveAndLoad,
-        ReportingCapability.NoReportingAvailable));
+      SetObjectCategory(m_msOhGroupStatisticTxID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,
+        ReportingCapability.Exclude));
       #endregion
       
       #region create binary and text formatters, register them for use and create ObjectCategories for MsOh only
@@ -77,8 +77,8 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
       // index as the ID list so each entry stays paired with its timeslot.
       for (int i = 0; i < timeslots; i++) {
         RegisterObjectAttributes(new DbObjectAttributes(m_msOhInjectionID[i], new DbObjectFormatterPair(new DbMsOhInjectionBinaryFormatter(pbff, m_msOhInjectionID[i]), new DbMsOhInjectionTextFormatter(ptff))));
-        SetObjectCategory(m_msOhInjectionID[i], new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.WithoutSaveAndLoad,
-          ReportingCapability.NoReportingAvailable));  
+        SetObjectCategory(m_msOhInjectionID[i], new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude,
+          ReportingCapability.Exclude));  
       }
       #endregion
 

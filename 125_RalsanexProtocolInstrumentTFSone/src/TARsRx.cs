@@ -61,12 +61,12 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
       #region define ObjectCategories
       // Statistics are Results with save and load; only the injection config is a Config without
       // save and load.
-      SetObjectCategory(m_rsStatisticID, new ObjectCategoryContainer(DbObjectType.Result, SaveAndLoadCapability.WithSaveAndLoad, 
-        ReportingCapability.NoReportingAvailable)); 
-      SetObjectCategory(m_rsInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.WithoutSaveAndLoad, 
-        ReportingCapability.NoReportingAvailable)); 
-      SetObjectCategory(m_epmsStatisticG829IsmNearID, new ObjectCategoryContainer(DbObjectType.Result, SaveAndLoadCapability.WithSaveAndLoad,
-        ReportingCapability.NoReportingAvailable));
+      SetObjectCategory(m_rsStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, 
+        ReportingCapability.Exclude)); 
+      SetObjectCategory(m_rsInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, 
+        ReportingCapability.Exclude)); 
+      SetObjectCategory(m_epmsStatisticG829IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,
+        ReportingCapability.Exclude));
       #endregion
       
       #region create binary and text formatters, register them for use and create ObjectCategories for RsOh only
@@ -74,8 +74,8 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
       // single statistics.
       for (int i = 0; i < timeslots; i++) {
         RegisterObjectAttributes(new DbObjectAttributes(m_rsOhStatisticID[i], new DbObjectFormatterPair(new DbRsOhStatisticRxBinaryFormatter(pbff, m_rsOhStatisticID[i]), new DbRsOhStatisticRxTextFormatter(ptff))));
-        SetObjectCategory(m_rsOhStatisticID[i], new ObjectCategoryContainer(DbObjectType.Result, SaveAndLoadCapability.WithSaveAndLoad,
-          ReportingCapability.NoReportingAvailable));  
+        SetObjectCategory(m_rsOhStatisticID[i], new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,
+          ReportingCapability.Exclude));  
       }
       #endregion
 

@@ -61,14 +61,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
       #endregion
 
       #region define ObjectCategories
-      SetObjectCategory(m_rsInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.WithoutSaveAndLoad, 
-        ReportingCapability.NoReportingAvailable)); 
-      SetObjectCategory(m_ohGroupInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.WithoutSaveAndLoad,
-        ReportingCapability.NoReportingAvailable));
+      SetObjectCategory(m_rsInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, 
+        ReportingCapability.Exclude)); 
+      SetObjectCategory(m_ohGroupInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude,
+        ReportingCapability.Exclude));
       // Only the group statistic is a savable Result; all injection configs are neither saved nor
       // loaded.
-      SetObjectCategory(m_rsOhGroupStatisticTxID, new ObjectCategoryContainer(DbObjectType.Result, SaveAndLoadCapability.WithSaveAndLoad,
-        ReportingCapability.NoReportingAvailable));
+      SetObjectCategory(m_rsOhGroupStatisticTxID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,
+        ReportingCapability.Exclude));
       #endregion
       
       #region create binary and text formatters, register them for use and create ObjectCategories for RsOh only
@@ -76,8 +76,8 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
       // with its timeslot.
       for (int i = 0; i < timeslots; i++) {
         RegisterObjectAttributes(new DbObjectAttributes(m_rsOhInjectionID[i], new DbObjectFormatterPair(new DbRsOhInjectionBinaryFormatter(pbff, m_rsOhInjectionID[i]), new DbRsOhInjectionTextFormatter(ptff))));
-        SetObjectCategory(m_rsOhInjectionID[i], new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.WithoutSaveAndLoad,
-          ReportingCapability.NoReportingAvailable));  
+        SetObjectCategory(m_rsOhInjectionID[i], new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude,
+          ReportingCapability.Exclude));  
       }
       #endregion
 

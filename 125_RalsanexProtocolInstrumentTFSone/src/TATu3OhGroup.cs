@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             
             // Injection settings are a configuration object with no save, load or reporting
             // capability.
-            SetObjectCategory(m_ohGroupInjectionID, new ObjectCategoryContainer(DbObjectType.ConfigurationObject, SaveAndLoadCapability.None, ReportingCapability.None));
+            SetObjectCategory(m_ohGroupInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
             
             DbHopOhGroupInjectionCtrl   ctrlOhGroupInjection     = new DbHopOhGroupInjectionCtrl(dbCommander, m_ohGroupInjectionID);
             m_ctrlOhGroupInjection   = CreateProxy<IDbHopOhGroupInjectionCtrl>(ctrlOhGroupInjection);

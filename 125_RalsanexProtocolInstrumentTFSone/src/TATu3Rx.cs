@@ -91,14 +91,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             
             // Every statistic object here, including all EPMS ones, has full save and load
             // capability. Only the injection object is a configuration object with none.
-            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.StatisticObject, SaveAndLoadCapability.Full, ReportingCapability.None));
-            SetObjectCategory(m_ohStatisticID, new ObjectCategoryContainer(DbObjectType.StatisticObject, SaveAndLoadCapability.Full, ReportingCapability.None));
-            SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.ConfigurationObject, SaveAndLoadCapability.None, ReportingCapability.None));
-            SetObjectCategory(m_ptrAdjStatisticID, new ObjectCategoryContainer(DbObjectType.StatisticObject, SaveAndLoadCapability.Full, ReportingCapability.None));
-            SetObjectCategory(m_epmsStatisticG828IsmNearID, new ObjectCategoryContainer(DbObjectType.StatisticObject, SaveAndLoadCapability.Full, ReportingCapability.None));
-            SetObjectCategory(m_epmsStatisticM2101IsmNearID, new ObjectCategoryContainer(DbObjectType.StatisticObject, SaveAndLoadCapability.Full, ReportingCapability.None));
-            SetObjectCategory(m_epmsStatisticG828IsmFarID, new ObjectCategoryContainer(DbObjectType.StatisticObject, SaveAndLoadCapability.Full, ReportingCapability.None));
-            SetObjectCategory(m_epmsStatisticM2101IsmFarID, new ObjectCategoryContainer(DbObjectType.StatisticObject, SaveAndLoadCapability.Full, ReportingCapability.None));
+            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_ohStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            SetObjectCategory(m_ptrAdjStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_epmsStatisticG828IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_epmsStatisticM2101IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_epmsStatisticG828IsmFarID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_epmsStatisticM2101IsmFarID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
             
             // Injection is the only object with a controller. Statistics are exposed purely as
             // IDs, so no operation in this class changes them.

@@ -16,7 +16,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
     /// receive test apps. It also registers alarm, error and formatter types, and shares the
     /// transmit sync-status overhead with other setups through the whiteboard.
     /// </summary>
-    public class TFSonetSdh : TestFeature, ITFSonetSdh
+    public class TFSonetSdh : TestFeature, ITFSonetSdh, ITestCanvasElement
     {
         #region Member Variables
 

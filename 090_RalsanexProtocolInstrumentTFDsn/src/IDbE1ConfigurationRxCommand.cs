@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Instrument.TFDsn
+{
+    /// <summary>
+    /// The receive E1 configuration adds no command of its own to the coupled ones.
+    /// </summary>
+    public interface IDbE1ConfigurationRxCommand
+    {
+    }
+}

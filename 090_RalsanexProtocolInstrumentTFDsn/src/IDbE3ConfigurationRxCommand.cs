@@ -1,0 +1,9 @@
+namespace Ralsanex.Protocol.Instrument.TFDsn
+{
+    /// <summary>
+    /// The receive E3 configuration adds no command of its own to the coupled ones.
+    /// </summary>
+    public interface IDbE3ConfigurationRxCommand
+    {
+    }
+}
