@@ -13,6 +13,9 @@ namespace Ralsanex.Otdr.Seda.AppModel
 		AcquistionStopNotSaved, 
 		AcquistionStopSaved,
 		AcquistionStopDiscard,
+		// An acquisition being cancelled, and the end of an automatic acquisition (089's main form).
+		Cancelling,
+		ExitAutomatic,
 
 	}
 }

@@ -11,8 +11,12 @@ namespace Ralsanex.Otdr.Seda.AppModel
     /// </summary>
     public class SetupApplication : ICloneable
     {
-        public enum DispalyCd {MeasuredWavelength,ITU_50,ITU_100,ITU_200,Each_nm};
-        public enum LengthUnits {feet, kilofeet, kilometer, meter, mile };
+        public enum DispalyCd {MeasuredWavelength,ITU_50,ITU_100,ITU_200,Each_nm,
+            // The acquisition range and the calculated (analysis) range of 089's CD details graph.
+            AcquisitionRange, CalculatedRange};
+        public enum LengthUnits {feet, kilofeet, kilometer, meter, mile,
+            // 089's CD details name it beside the others.
+            NauticalMile };
 
         private LengthUnits lengthUnit;
         private bool iso17025;

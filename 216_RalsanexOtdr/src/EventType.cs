@@ -26,6 +26,9 @@ namespace Ralsanex.Otdr
         [EnumMember] CommentsEvent = 14,
         [EnumMember] DeadZoneEvent = 15,
         // The internal reference reflection of the OTDR module (115).
-        [EnumMember] ReflectiveEvent = 16
+        [EnumMember] ReflectiveEvent = 16,
+        // The reflection at the end of the fiber (068's fiber check, 042's graph).
+        [EnumMember] EndOfFiber = 17,
+        End = EndOfFiber
     }
 }

@@ -17,6 +17,7 @@ namespace Ralsanex.Otdr.Module5700.Interop
     public class MultiAcquisitionStepCollectionClass : MultiAcquisitionStepCollection, IMultiAcquisitionStepCollection
     {
         public virtual extern int Count { [MethodImpl(MethodImplOptions.InternalCall)] get; }
+        public virtual extern MultiAcquisitionStep this[int Index] { [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void Add([In, MarshalAs(UnmanagedType.Interface)] MultiAcquisitionStep Step);
         [MethodImpl(MethodImplOptions.InternalCall)]

@@ -80,6 +80,8 @@ namespace Ralsanex.Otdr.Module5700.Interop
     public interface IMultiAcquisitionStepCollection
     {
         int Count { get; }
+        /// <summary>The step at the index, as the module reads the steps it is given.</summary>
+        MultiAcquisitionStep this[int Index] { [return: MarshalAs(UnmanagedType.Interface)] get; }
         void Add([In, MarshalAs(UnmanagedType.Interface)] MultiAcquisitionStep Step);
         void Clear();
     }

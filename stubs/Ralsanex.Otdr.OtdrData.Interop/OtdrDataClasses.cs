@@ -40,7 +40,7 @@ namespace Ralsanex.Otdr.OtdrData.Interop
     [ComImport, Guid("D46C0309-6A48-4D76-B1F4-25A9B14E1234"), ClassInterface(ClassInterfaceType.None)]
     public class AcquisitionDataClass : IAcquisitionData
     {
-        public virtual extern int GainMode { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+        public virtual extern EGainMode GainMode { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
         public virtual extern float[] SummedOffsetSamples { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
         public virtual extern float[] SummedSamples { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
         public virtual extern double RangeStart { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }

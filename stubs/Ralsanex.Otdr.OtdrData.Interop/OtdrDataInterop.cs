@@ -319,7 +319,7 @@ namespace Ralsanex.Otdr.OtdrData.Interop
     [Guid("BB34A9CA-EA71-4e7a-B5D1-72B4FA0B082A")]
     public interface IAcquisitionData
     {
-        int GainMode { get; set; }
+        EGainMode GainMode { get; set; }
 
         float[] SummedOffsetSamples { get; set; }
 
@@ -444,7 +444,7 @@ namespace Ralsanex.Otdr.OtdrData.Interop
 [Guid("1E6DBDC6-65C7-462A-8FA9-0DF37DD55A5E")]
 public interface IAcquisitionData3
 {
-  int GainMode { get; set; }
+  EGainMode GainMode { get; set; }
 
   float[] SummedOffsetSamples { get; set; }
 
@@ -605,7 +605,7 @@ public interface IAcquisitionData3
 [Guid("03DAED11-1FF8-48E1-A215-CCBA1242B2D2")]
 public interface IAcquisitionData4
 {
-  int GainMode { get; set; }
+  EGainMode GainMode { get; set; }
 
   float[] SummedOffsetSamples { get; set; }
 
@@ -911,7 +911,7 @@ public interface IAcquisitionData4
 [Guid("D71E5776-85EF-4701-B65F-56843426FAC7")]
 public interface IAcquisitionData2
 {
-  int GainMode { get; set; }
+  EGainMode GainMode { get; set; }
 
   float[] SummedOffsetSamples { get; set; }
 

@@ -281,7 +281,7 @@ namespace Ralsanex.Otdr.Instrument
                 return canContinue;
             }
 
-            if (powerStatus == PowerBroadcastStatus.StandbyType)
+            if (powerStatus == PowerBroadcastStatus.Standby)
             {
                 stopFiberEnd = true;
             }
@@ -2327,10 +2327,10 @@ namespace Ralsanex.Otdr.Instrument
             rxSpec.GainMode = gainMode;
             rxSpec.SaturationLevel = Convert.ToUnit(
                 saturationValueWatt * wattPerLsb,
-                Unit.Watt, Unit.Logic_2_xx_3);
+                Unit.Watt, Unit.DecibelsMilliwatts);
             rxSpec.ExpectedNoise = Convert.ToUnit(
                 noiseRmsWatt * wattPerLsb,
-                Unit.Watt, Unit.Logic_2_xx_3);
+                Unit.Watt, Unit.DecibelsMilliwatts);
             rxSpec.WattPerLsb = wattPerLsb;
             rxSpec.TypicalLaserToOutputLoss = typicalLaserToOutputLoss;
             rxSpec.TypicalOutputToApdLoss = typicalOutputToApdLoss;
@@ -2359,7 +2359,7 @@ namespace Ralsanex.Otdr.Instrument
             // First fiber end acquisition with high dynamic range using calibration pulses
             activateFiberEndConfig.GainModeOption = GainModeOption.Custom;
             activateFiberEndConfig.CustomGainMode = 1;
-            activateFiberEndConfig.AcquisitionMode = AcquisitionMode.Manual;
+            activateFiberEndConfig.AcquisitionMode = AcquisitionMode.Averaging;
             activateFiberEndConfig.NumberOfAverages = 1000;
             activateFiberEndConfig.NumericFilter = false;
             activateFiberEndConfig.Wavelength = CDFiberEndWavelength;
@@ -2369,7 +2369,7 @@ namespace Ralsanex.Otdr.Instrument
             activateFiberEndConfig.RepetitionPeriodOption = RepetionPeriodOption.Custom;
             activateFiberEndConfig.CustomRepetitionPeriod = 1.5e-3;
             // No decimation due to the chromatic dispersion calculation
-            activateFiberEndConfig.SamplingResolutionOption = SamplingResolutionOption.Normal;
+            activateFiberEndConfig.SamplingResolutionOption = SamplingResolutionOption.Custom;
             activateFiberEndConfig.SetCustomNumberOfPhases(1, 5);
             activateFiberEndConfig.HighResolution = false;
 
@@ -2432,7 +2432,7 @@ namespace Ralsanex.Otdr.Instrument
             AcquisitionData acqData = trace.AcquisitionDatas[0];
             activateFiberEndConfig.GainModeOption = GainModeOption.Custom;
             activateFiberEndConfig.CustomGainMode = acqData.GainMode;
-            activateFiberEndConfig.AcquisitionMode = AcquisitionMode.Manual;
+            activateFiberEndConfig.AcquisitionMode = AcquisitionMode.Averaging;
             activateFiberEndConfig.NumberOfAverages = acqData.NumberOfAverages;
             activateFiberEndConfig.NumericFilter = false;
             activateFiberEndConfig.Wavelength = trace.Wavelength;
@@ -2446,7 +2446,7 @@ namespace Ralsanex.Otdr.Instrument
             activateFiberEndConfig.RepetitionPeriodOption = RepetionPeriodOption.Custom;
             activateFiberEndConfig.CustomRepetitionPeriod = 1.5e-3;
             // No decimation due to the chromatic dispersion calculation
-            activateFiberEndConfig.SamplingResolutionOption = SamplingResolutionOption.Normal;
+            activateFiberEndConfig.SamplingResolutionOption = SamplingResolutionOption.Custom;
             activateFiberEndConfig.SetCustomNumberOfPhases(acqData.NumberOfPhases, acqData.NumberOfAddedSamplesDecimation);
             activateFiberEndConfig.HighResolution = false;
 

@@ -41,6 +41,10 @@ namespace Ralsanex.Otdr.CD
         private FiberType fiberType;
         private PhysicalFiberCharacteristics physicalFiberCharacteristic = new PhysicalFiberCharacteristics();
         private CustomIDConfigurationCollection customIDConfigurationList = new CustomIDConfigurationCollection();
+        // The instrument's working data: the fiber check traces and the acquisitions the dispersion was computed from.
+        // They are not stored with the measure.
+        private CDAcquisitionDataCollection cdAcquisitionDatas = new CDAcquisitionDataCollection();
+        private SinglePulseTraceCollection fiberCheckAcquisitions = new SinglePulseTraceCollection();
 
         public SingleEndedCD()
         {
@@ -145,6 +149,18 @@ namespace Ralsanex.Otdr.CD
             base.CloneReferenceMembers();
             this.physicalFiberCharacteristic = (PhysicalFiberCharacteristics)this.physicalFiberCharacteristic?.Clone();
             this.customIDConfigurationList = (CustomIDConfigurationCollection)this.customIDConfigurationList?.Clone();
+            this.cdAcquisitionDatas = (CDAcquisitionDataCollection)this.cdAcquisitionDatas?.Clone();
+            this.fiberCheckAcquisitions = (SinglePulseTraceCollection)this.fiberCheckAcquisitions?.Clone();
+        }
+
+        /// <summary>
+        /// Drops the acquisitions and fiber check traces once the results are computed (the application keeps
+        /// them only when asked to keep intermediate data).
+        /// </summary>
+        public void RemoveUnneededData()
+        {
+            this.cdAcquisitionDatas.Clear();
+            this.fiberCheckAcquisitions.Clear();
         }
 
         /// <summary>Wavelength of the reported results, in meters.</summary>
@@ -203,5 +219,11 @@ namespace Ralsanex.Otdr.CD
         public PhysicalFiberCharacteristics PhysicalFiberCharacteristic { get { return this.physicalFiberCharacteristic; } set { this.physicalFiberCharacteristic = value; } }
 
         public CustomIDConfigurationCollection CustomIDConfigurationList { get { return this.customIDConfigurationList; } set { this.customIDConfigurationList = value; } }
+
+        /// <summary>The acquisitions of the measure, one per wavelength.</summary>
+        public CDAcquisitionDataCollection CDAcquisitionDatas { get { return this.cdAcquisitionDatas; } set { this.cdAcquisitionDatas = value; } }
+
+        /// <summary>The OTDR traces taken to find the fiber end before the measure.</summary>
+        public SinglePulseTraceCollection FiberCheckAcquisitions { get { return this.fiberCheckAcquisitions; } set { this.fiberCheckAcquisitions = value; } }
     }
 }

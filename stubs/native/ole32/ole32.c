@@ -14,7 +14,14 @@
  * Class objects that the process registers with CoRegisterClassObject (024's activation context
  * registers the managed classes its manifest lists, e.g. the 8100G3 instrument stand-in) are
  * served first, as COM does: CoCreateInstance asks the class object's IClassFactory.
+ *
+ * Managed in-process servers of registration-free COM come next: the assembly manifests named by
+ * OLE32_MANIFESTS (paths separated by ':', e.g. the CD/PMD module stand-in's
+ * stubs/Module5700Server) list each server assembly (<file name="...">) and its classes
+ * (<clrClass clsid="{...}" name="Namespace.Class">). CoCreateInstance and CoGetClassObject create
+ * such a class in the running runtime, as the runtime's own class factory does on Windows.
  */
+#include <dlfcn.h>
 #include <stddef.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -25,6 +32,7 @@
 #define E_NOTIMPL ((int32_t)0x80004001)
 #define STG_E_FILENOTFOUND ((int32_t)0x80030002)
 #define REGDB_E_CLASSNOTREG ((int32_t)0x80040154)
+#define E_FAIL ((int32_t)0x80004005)
 
 typedef struct { uint32_t data1; uint16_t data2, data3; uint8_t data4[8]; } GUID;
 static const GUID IID_IUnknown = { 0, 0, 0, { 0xC0, 0, 0, 0, 0, 0, 0, 0x46 } };
@@ -242,13 +250,203 @@ int32_t CoRevokeClassObject(uint32_t cookie)
 	return 0;
 }
 
+/* A class of a managed server: its assembly's path and its full name. */
+typedef struct { char assembly[1024]; char name[256]; } clr_class;
+
+static int parse_guid(const char *text, GUID *guid)
+{
+	unsigned int d[11];
+	int i;
+	if (sscanf(text, "{%8x-%4x-%4x-%2x%2x-%2x%2x%2x%2x%2x%2x}", &d[0], &d[1], &d[2], &d[3], &d[4], &d[5], &d[6],
+			&d[7], &d[8], &d[9], &d[10]) != 11)
+		return 0;
+	guid->data1 = d[0];
+	guid->data2 = (uint16_t)d[1];
+	guid->data3 = (uint16_t)d[2];
+	for (i = 0; i < 8; i++)
+		guid->data4[i] = (uint8_t)d[3 + i];
+	return 1;
+}
+
+/* Copies the value of attribute name="..." found from text on, up to end. */
+static int attribute(const char *text, const char *end, const char *name, char *value, size_t size)
+{
+	const char *start = strstr(text, name), *stop;
+	if (start == NULL || start >= end || (start = strchr(start, '"')) == NULL || (stop = strchr(++start, '"')) == NULL ||
+			stop > end || (size_t)(stop - start) >= size)
+		return 0;
+	memcpy(value, start, stop - start);
+	value[stop - start] = 0;
+	return 1;
+}
+
+/* Looks for the class in the manifests of OLE32_MANIFESTS. */
+static int find_clr_class(const GUID *clsid, clr_class *found)
+{
+	const char *list = getenv("OLE32_MANIFESTS");
+	char path[1024], file[256], text[65536], clsid_text[64];
+	while (list != NULL && *list != 0) {
+		const char *separator = strchr(list, ':');
+		size_t length = separator == NULL ? strlen(list) : (size_t)(separator - list);
+		FILE *f;
+		size_t read;
+		char *current;
+		if (length > 0 && length < sizeof path) {
+			memcpy(path, list, length);
+			path[length] = 0;
+			if ((f = fopen(path, "r")) != NULL) {
+				read = fread(text, 1, sizeof text - 1, f);
+				fclose(f);
+				text[read] = 0;
+				file[0] = 0;
+				for (current = text; (current = strchr(current, '<')) != NULL; current++) {
+					char *end = strchr(current, '>');
+					GUID guid;
+					if (end == NULL)
+						break;
+					if (strncmp(current, "<file ", 6) == 0)
+						attribute(current, end, " name=", file, sizeof file);
+					else if (strncmp(current, "<clrClass ", 10) == 0 && file[0] != 0 &&
+							attribute(current, end, " clsid=", clsid_text, sizeof clsid_text) &&
+							parse_guid(clsid_text, &guid) && memcmp(&guid, clsid, sizeof(GUID)) == 0 &&
+							attribute(current, end, " name=", found->name, sizeof found->name)) {
+						char *slash = strrchr(path, '/');
+						size_t directory = slash == NULL ? 0 : (size_t)(slash - path + 1);
+						if (directory + strlen(file) >= sizeof found->assembly)
+							return 0;
+						memcpy(found->assembly, path, directory);
+						strcpy(found->assembly + directory, file);
+						return 1;
+					}
+				}
+			}
+		}
+		list = separator == NULL ? NULL : separator + 1;
+	}
+	return 0;
+}
+
+/* Creates the managed class in the runtime of this process (Mono's embedding interface) and asks its COM callable
+   wrapper (Marshal.GetIUnknownForObject) for the interface. */
+static int32_t create_clr_class(const clr_class *clr, const GUID *iid, void **result)
+{
+	void *(*domain_get)(void) = (void *(*)(void))dlsym(RTLD_DEFAULT, "mono_domain_get");
+	void *(*assembly_open)(void *, const char *) = (void *(*)(void *, const char *))dlsym(RTLD_DEFAULT, "mono_domain_assembly_open");
+	void *(*get_image)(void *) = (void *(*)(void *))dlsym(RTLD_DEFAULT, "mono_assembly_get_image");
+	void *(*get_corlib)(void) = (void *(*)(void))dlsym(RTLD_DEFAULT, "mono_get_corlib");
+	void *(*class_from_name)(void *, const char *, const char *) = (void *(*)(void *, const char *, const char *))dlsym(RTLD_DEFAULT, "mono_class_from_name");
+	void *(*object_new)(void *, void *) = (void *(*)(void *, void *))dlsym(RTLD_DEFAULT, "mono_object_new");
+	void *(*method_from_name)(void *, const char *, int) = (void *(*)(void *, const char *, int))dlsym(RTLD_DEFAULT, "mono_class_get_method_from_name");
+	void *(*invoke)(void *, void *, void **, void **) = (void *(*)(void *, void *, void **, void **))dlsym(RTLD_DEFAULT, "mono_runtime_invoke");
+	void *(*unbox)(void *) = (void *(*)(void *))dlsym(RTLD_DEFAULT, "mono_object_unbox");
+	char name_space[256];
+	const char *dot = strrchr(clr->name, '.');
+	void *domain, *assembly, *klass, *instance, *marshal, *method, *exception = NULL, *boxed, *arguments[1];
+	object *unknown;
+	int32_t hr;
+	*result = NULL;
+	if (domain_get == NULL || assembly_open == NULL || get_image == NULL || get_corlib == NULL || class_from_name == NULL ||
+			object_new == NULL || method_from_name == NULL || invoke == NULL || unbox == NULL ||
+			dot == NULL || (size_t)(dot - clr->name) >= sizeof name_space)
+		return REGDB_E_CLASSNOTREG;
+	memcpy(name_space, clr->name, dot - clr->name);
+	name_space[dot - clr->name] = 0;
+	if ((domain = domain_get()) == NULL || (assembly = assembly_open(domain, clr->assembly)) == NULL ||
+			(klass = class_from_name(get_image(assembly), name_space, dot + 1)) == NULL ||
+			(marshal = class_from_name(get_corlib(), "System.Runtime.InteropServices", "Marshal")) == NULL)
+		return REGDB_E_CLASSNOTREG;
+	instance = object_new(domain, klass);
+	if ((method = method_from_name(klass, ".ctor", 0)) == NULL)
+		return REGDB_E_CLASSNOTREG;
+	invoke(method, instance, NULL, &exception);
+	if (exception != NULL)
+		return E_FAIL;
+	if ((method = method_from_name(marshal, "GetIUnknownForObject", 1)) == NULL)
+		return REGDB_E_CLASSNOTREG;
+	arguments[0] = instance;
+	boxed = invoke(method, NULL, arguments, &exception);
+	if (exception != NULL || boxed == NULL)
+		return REGDB_E_CLASSNOTREG;
+	unknown = *(object **)unbox(boxed);
+	hr = unknown->vtbl->QueryInterface(unknown, iid, result);
+	unknown->vtbl->Release(unknown);
+	return hr;
+}
+
+/* The class object of a managed server's class: an IClassFactory creating the class. */
+typedef struct { const factory_vtbl *vtbl; uint32_t references; clr_class clr; } clr_factory;
+
+static int32_t clr_factory_QueryInterface(clr_factory *f, const GUID *iid, void **result)
+{
+	if (memcmp(iid, &IID_IUnknown, sizeof(GUID)) == 0 || memcmp(iid, &IID_IClassFactory, sizeof(GUID)) == 0) {
+		__sync_add_and_fetch(&f->references, 1);
+		*result = f;
+		return 0;
+	}
+	*result = NULL;
+	return E_NOINTERFACE;
+}
+
+static uint32_t clr_factory_AddRef(clr_factory *f)
+{
+	return __sync_add_and_fetch(&f->references, 1);
+}
+
+static uint32_t clr_factory_Release(clr_factory *f)
+{
+	uint32_t references = __sync_sub_and_fetch(&f->references, 1);
+	if (references == 0)
+		free(f);
+	return references;
+}
+
+static int32_t clr_factory_CreateInstance(factory *f, void *outer, const GUID *iid, void **result)
+{
+	return create_clr_class(&((clr_factory *)f)->clr, iid, result);
+}
+
+static int32_t clr_factory_LockServer(factory *f, int32_t lock)
+{
+	return 0;
+}
+
+typedef struct { void *unknown[3]; int32_t (*CreateInstance)(factory *, void *, const GUID *, void **); int32_t (*LockServer)(factory *, int32_t); } clr_factory_vtbl;
+static const clr_factory_vtbl clr_factory_methods = {
+	{ (void *)clr_factory_QueryInterface, (void *)clr_factory_AddRef, (void *)clr_factory_Release },
+	clr_factory_CreateInstance, clr_factory_LockServer
+};
+
+int32_t CoGetClassObject(const GUID *clsid, uint32_t context, void *server_info, const GUID *iid, void **result)
+{
+	clr_factory *f;
+	int i;
+	*result = NULL;
+	for (i = 0; i < 64; i++)
+		if (classes[i].factory != NULL && memcmp(clsid, &classes[i].clsid, sizeof(GUID)) == 0)
+			return ((int32_t (*)(factory *, const GUID *, void **))classes[i].factory->vtbl->unknown[0])(classes[i].factory, iid, result);
+	if ((f = calloc(1, sizeof *f)) == NULL)
+		return E_NOINTERFACE;
+	if (!find_clr_class(clsid, &f->clr)) {
+		free(f);
+		return REGDB_E_CLASSNOTREG;
+	}
+	f->vtbl = (const factory_vtbl *)&clr_factory_methods;
+	f->references = 1;
+	i = clr_factory_QueryInterface(f, iid, result);
+	clr_factory_Release(f);
+	return i;
+}
+
 int32_t CoCreateInstance(const GUID *clsid, void *outer, uint32_t context, const GUID *iid, void **result)
 {
 	object *o;
+	clr_class clr;
 	int i;
 	for (i = 0; i < 64; i++)
 		if (classes[i].factory != NULL && memcmp(clsid, &classes[i].clsid, sizeof(GUID)) == 0)
 			return classes[i].factory->vtbl->CreateInstance(classes[i].factory, outer, iid, result);
+	if (find_clr_class(clsid, &clr))
+		return create_clr_class(&clr, iid, result);
 	if (memcmp(clsid, &CLSID_OtdrFileConverter, sizeof(GUID)) == 0) {
 		o = malloc(sizeof *o);
 		o->vtbl = (const unknown_vtbl *)&file_converter_vtbl;

@@ -11,5 +11,9 @@ namespace Ralsanex.Kernos.Diagnostics {
 		public static void WriteLine(object value) {
 			System.Diagnostics.Trace.WriteLine(value);
 		}
+
+		public static void WriteLine(object value, string category) {
+			System.Diagnostics.Trace.WriteLine(value, category);
+		}
 	}
 }

@@ -30,6 +30,10 @@ namespace Ralsanex.Kernos.Optical
 		Smf = 56, Smfx2 = 57, Smf_Vfl = 58, Smfx2_Vfl = 59, Mmf = 60, Mmf50x2 = 61, Mmf62_5x2 = 62, MultimodeGradeIndex = 63,
 		MultimodeStepIndex = 64, Multimode50Micron = 65, SingleMode1310 = 66, SingleModeConventional = 67, SingleModeDispersionShifted = 68,
 		SingleModeNonzeroDispersionShifted = 69, Norrazoå_LAF = 70, NorrazoåProLAF = 71, TrueWåReduced = 72, G652 = 73, G652_CoPhase = 74,
-		G653 = 75, G654 = 76, G655 = 77, G657 = 78
+		G653 = 75, G654 = 76, G655 = 77, G657 = 78,
+		// Fiber codes of the CD/PMD (5700) module's traces (068): the standard fiber, an unknown one and the fibers
+		// the module knows by name.
+		Standard = SingleModeStandardFiber, UnknownFiber = Unknown, Gel = 79, CornellinCsfX = 80, SmartspeedE = 81,
+		SmartspeedE2 = 82, SmartspeedElrc = 83, SmartspeedEbw = 84
 	}
 }

@@ -13,6 +13,8 @@ namespace Ralsanex.Kernos.Optical
 		Good,
 		Bad,
 		// Why the CD 5800 instrument set a sample aside (190): dispersion, polarization, PMD of the fiber or a splice.
-		Dispersion, Polarization, PmdFib, Splice
+		Dispersion, Polarization, PmdFib, Splice,
+		// A group delay sample outside the analyzed wavelengths or past its thresholds (089's CD details).
+		OutOfWavelength, OutOfThreshold
 	}
 }

@@ -1,0 +1,68 @@
+using System;
+using System.IO;
+using System.Threading;
+using Ralsanex.Kernos.Instrument;
+using Ralsanex.Otdr.CD;
+using Ralsanex.Otdr.Instrument;
+using Xunit;
+
+// The instrument test sets the environment the native stand-ins read (getenv) and runs Mono's COM interop, which
+// crashed now and then beside other test classes: the classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Seda.Tests
+{
+    /// <summary>
+    /// 068, the CD/PMD module's instrument (Instrument5700), created by the instrument layer's Factory on the module
+    /// of the device stand-in (stubs/device, 0.0.0.0) whose controller is the COM server stand-in
+    /// (stubs/Module5700Server, served by the ole32 stand-in from its manifest) on a 30 km fiber.
+    /// </summary>
+    public class Instrument5700Tests
+    {
+        static Instrument5700Tests()
+        {
+            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..");
+            Environment.SetEnvironmentVariable("RALLELIX_DEVICE", Path.GetFullPath(Path.Combine(root, "stubs", "native", "bin", "rallelix-device.txt")));
+            Environment.SetEnvironmentVariable("OLE32_MANIFESTS", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Module5700Server.manifest"));
+            Environment.SetEnvironmentVariable("MODULE5700_FIBER", "30000,0.5");
+        }
+
+        [Fact]
+        public void CDMeasureFindsTheFiberEndThenItsDispersion()
+        {
+            var ready = new ManualResetEvent(false);
+            var done = new ManualResetEvent(false);
+            CDMeasureCompletedEventArgs completed = null;
+            double fiberLength = double.NaN;
+            using (Factory factory = new Factory())
+            {
+                Instrument5700 instrument = (Instrument5700)factory.GetInstrument("rallelix:0.0.0.0", typeof(Instrument5700));
+                try
+                {
+                    instrument.InitializationCompleted += (s, e) => ready.Set();
+                    instrument.FiberLengthFound += (s, e) => fiberLength = e.FiberLength;
+                    instrument.CDMeasureCompleted += (s, e) => { completed = e; done.Set(); };
+                    Assert.True(ready.WaitOne(20000) || instrument.State == State.Ready);
+
+                    instrument.StartCDMeasure();
+                    Assert.True(done.WaitOne(60000));
+                    Assert.True(completed.AllStepsCompleted, instrument.LastAsyncError == null ? null : instrument.LastAsyncError.ToString());
+
+                    // The fiber end is at 30 km; its dispersion at 1550 nm is 16.56 ps/(nm·km), 0.497 s/m over
+                    // 30 km, and is zero at 1312 nm.
+                    Assert.InRange(fiberLength, 29970, 30030);
+                    SingleEndedCD cd = instrument.CDMeasureResults;
+                    Assert.Equal(8, cd.CDAcquisitionDatas.Count);
+                    Assert.Equal(8, cd.RgdDatas.Count);
+                    Assert.InRange(cd.FiberLength.Value, 29970, 30030);
+                    Assert.InRange(cd.Dispersion.Value, 0.48, 0.51);
+                    Assert.InRange(cd.LambdaZero.Value, 1.30e-6, 1.33e-6);
+                }
+                finally
+                {
+                    instrument.Decrement();
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Ralsanex.Kernos;
+using Ralsanex.Kernos.Optical;
+using Ralsanex.Otdr.Seda.AppModel;
+using Xunit;
+using SingleEndedCD = Ralsanex.Otdr.CD.SingleEndedCD;
+
+namespace Seda.Tests
+{
+    /// <summary>
+    /// 096, the CD/PMD application model of the SEDA program (089): acquisition on the simulator, cable files and
+    /// the HTML report.
+    /// </summary>
+    public class SedaAppModelTests
+    {
+        private static SingleEndedCD Measure(double dispersion)
+        {
+            var cd = new SingleEndedCD { FiberLength = new MeasureValue(25000), Dispersion = new MeasureValue(dispersion), Coefficient = new MeasureValue(dispersion / 25000) };
+            cd.Thresholds = new CDThresholds { Name = "Custom", Dispersion = 4e-10, DispersionEnabled = true };
+            return cd;
+        }
+
+        [Fact]
+        public void EmptyAddressAcquiresOnTheSimulator()
+        {
+            var ready = new ManualResetEvent(false);
+            var done = new ManualResetEvent(false);
+            AppModel.StartInstrument(string.Empty);
+            try
+            {
+                Assert.Equal("InstrumentSimulator", AppModel.Instrument.GetType().Name);
+                AppModel.Instrument.InitializationCompleted += (s, e) => ready.Set();
+                AppModel.Instrument.CDMeasureCompleted += (s, e) => done.Set();
+                Assert.True(ready.WaitOne(10000));
+                AppModel.ApplicationState.Cd = true;
+                AppModel.Instrument.StartMeasureCd();
+                Assert.True(done.WaitOne(30000));
+
+                SingleEndedCD cd = AppModel.Instrument.CDMeasureResults;
+                Assert.InRange(cd.FiberLength.Value, 27540, 27550);
+                Assert.Equal(8, cd.RgdDatas.Count);
+                Assert.Equal(cd.Dispersion.Value, cd.RgdDatas[3].Dispersion.Value);
+                Assert.True(cd.Dispersion.Value > 0);
+            }
+            finally
+            {
+                AppModel.DisposeInstrument();
+            }
+        }
+
+        [Fact]
+        public void CableFiberSavedReopensWithItsState()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "seda-" + Guid.NewGuid().ToString("N"));
+            var fiber = new Fiber { AcquisitionCd = Measure(5e-10) };
+            Assert.DoesNotContain(fiber, AppModel.FileManager.Fibers);
+            AppModel.SaveAs(fiber, path);
+            path += AppModel.GetFileAppExtension();
+            try
+            {
+                Assert.Contains(fiber, AppModel.FileManager.Fibers);
+                var fibers = new Fibers();
+                AppModel.FileManager.OpenFile(path, fibers);
+                Assert.Single(fibers);
+                Assert.Equal(5e-10, fibers[0].AcquisitionCd.Dispersion.Value);
+                Assert.Equal(MeasureState.Fail, fibers[0].AcquisitionCd.State);
+                Assert.Null(fibers[0].AcquisitionPmd);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void OpenedFibersMakeAnHtmlReport()
+        {
+            var data = new OpticalData();
+            data.Measures.Add(Measure(3e-10));
+            string xml = Path.GetTempFileName();
+            string html = Path.GetTempFileName();
+            try
+            {
+                new ConverterToHtml().ConvertToHTML(new List<ConverterToHtml.OpticalDataWithFile> { new ConverterToHtml.OpticalDataWithFile(data, "C:\\data\\span7.cdpmd") },
+                    Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CDPMD report.xsl"), xml, html);
+                string report = File.ReadAllText(html);
+                Assert.Contains("<html>", report);
+                Assert.Contains("span7.cdpmd", report);
+                Assert.Contains("CD Result", report);
+                Assert.False(File.Exists(xml));
+            }
+            finally
+            {
+                File.Delete(html);
+            }
+        }
+    }
+}
