@@ -110,6 +110,9 @@ namespace Ralsanex.Protocol.Application.Core
         }
         private void ListenToRemovableDriveChanges()
         {
+            // Mono has no WMI (System.Management throws NotImplementedException): there the drives are not watched.
+            if (Type.GetType("Mono.Runtime") != null)
+                return;
             ManagementScope scope = new ManagementScope(@"root\CIMV2");
             scope.Options.EnablePrivileges = true;
 

@@ -10,7 +10,7 @@ namespace Ralsanex.Protocol.Application.Core
     /// the shell layout whether a factory default restore asks the user first.
     /// </summary>
     public class FactoryDefaultSettingsAdaptiveContent : ModelDistributionAdaptiveContent<IFactoryDefaultSettingsAdaptiveContent, IFactoryDefaultSettingsAdaptiveContentModelProvider>,
-        IFactoryDefaultSettingsAdaptiveContent
+        IFactoryDefaultSettingsAdaptiveContent, IFactoryDefaultSettingsAdaptiveContentModelController
     {
         public FactoryDefaultSettingsAdaptiveContent(IUserInputBlocker userInputBlocker,
                                                      IModelDistributionManagerFactory modelDistributionManager)

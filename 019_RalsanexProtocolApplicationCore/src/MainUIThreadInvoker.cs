@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 using Ralsanex.Kernos.Framework.Core;
@@ -15,6 +16,7 @@ namespace Ralsanex.Protocol.Application.Core
     public sealed class MainUIThreadInvoker : IMainUIThreadInvoker
     {
         private Form m_mainForm;
+        private Thread m_mainFormThread;
 
         public void Initialize()
         {
@@ -28,6 +30,9 @@ namespace Ralsanex.Protocol.Application.Core
         public void SetMainForm(Form mainForm)
         {
             m_mainForm = mainForm;
+            // Set from the main form's Load, on its thread: while Load runs, Mono's form reports InvokeRequired false to
+            // the other threads.
+            m_mainFormThread = Thread.CurrentThread;
         }
 
         public bool InvokeRequired
@@ -35,7 +40,7 @@ namespace Ralsanex.Protocol.Application.Core
             get
             {
                 Form mainForm = m_mainForm;
-                return mainForm != null && !mainForm.IsDisposed && mainForm.InvokeRequired;
+                return mainForm != null && !mainForm.IsDisposed && (mainForm.InvokeRequired || Thread.CurrentThread != m_mainFormThread);
             }
         }
 

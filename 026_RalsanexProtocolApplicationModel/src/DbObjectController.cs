@@ -4,6 +4,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
     using Ralsanex.Kernos.Framework.Core;
 
+    using Ralsanex.Protocol.Client.Framework.Types;
     using Ralsanex.Protocol.Instrument.DatabaseTypes;
 
     /// <summary>
@@ -12,7 +13,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
     /// </summary>
     public abstract class DbObjectController<TIModel, TModel> :
         DbObjectProcessor,
-        IDbObjectController
+        IDbObjectController,
+        IInitializable
         where TIModel : class, IDbObject
         where TModel : DbObject, TIModel
     {

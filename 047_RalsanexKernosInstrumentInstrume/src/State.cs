@@ -25,15 +25,18 @@ namespace Ralsanex.Kernos.Instrument
         Disposed,
         Suspended,
         Error,
+        // A module application's instrument being closed (089).
+        Disconnecting,
 
         /// <summary>
         /// The same states under the names the protocol instrument gives them: halted before it
-        /// starts, idle or opened when operational, down when its start failed.
+        /// starts, idle, opened or initialized when operational, down when its start failed.
         /// </summary>
         Halted = Unknown,
         InitializeInProgress = Initializing,
         Idle = Operational,
         Opened = Operational,
+        Initialized = Operational,
         DownFailure = Defective,
         InitializeError = Error
     }

@@ -73,10 +73,10 @@ namespace Ralsanex.Protocol.Client.Framework
                 defaultDirectorWorkContext,
                 defaultDirectorOrganizationID);
 
-            // The anonymous object supplies the constructor argument named unitPresentation when
+            // The presentation is the constructor argument of type IUnitPresentation when
             // the director is resolved.
             return WorkContextExtensions.Container(defaultDirectorWorkContext).Resolve<IDefaultDirector>(
-                Arguments.FromProperties(new { unitPresentation = defaultDirectorPresentation }));
+                new Arguments().AddTyped<IUnitPresentation>(defaultDirectorPresentation));
         }
 
         #endregion

@@ -73,10 +73,9 @@ namespace Ralsanex.Protocol.Client.Framework
                 defaultScenarioManagerWorkContext,
                 defaultScenarioManagerOrganizationID);
 
-            // The presentation is passed by constructor argument name, so that parameter must keep
-            // the name unitPresentation.
+            // The presentation is passed as the constructor argument of type IUnitPresentation.
             return WorkContextExtensions.Container(defaultScenarioManagerWorkContext).Resolve<IDefaultScenarioManager>(
-                Arguments.FromProperties(new { unitPresentation = defaultScenarioManagerPresentation }));
+                new Arguments().AddTyped<IUnitPresentation>(defaultScenarioManagerPresentation));
         }
 
         #endregion

@@ -18,6 +18,7 @@ using Ralsanex.Protocol.Ftb8xx.Properties;
 using Ralsanex.Protocol.Instrument.FrameworkTypes;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.Instrument;
+using Action = System.Action;
 
 namespace Ralsanex.Protocol.Ftb8xx
 {

@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Ftb8xx
 
             // Install Ftb8xx ressources manager
             workContext.Container().Register(
-                AllTypes.FromAssemblyContaining(this.GetType())
+                Classes.FromAssemblyContaining(this.GetType())
                         .IncludeNonPublicTypes()
                         .BasedOn<IFtb8xxRessourcesManager>()
                         .WithService.AllInterfaces()

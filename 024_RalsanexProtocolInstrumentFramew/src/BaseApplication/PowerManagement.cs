@@ -358,7 +358,7 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
         #region Message Pump
 
         /// <summary>
-        /// ShowDialog blocks this thread and runs its message loop until the window is closed. The
+        /// Application.Run blocks this thread and runs its message loop until the window is closed. The
         /// field is then cleared.
         /// </summary>
         private void RunMessagePump()
@@ -366,9 +366,9 @@ namespace Ralsanex.Protocol.Instrument.Framework.BaseApplication
             // Create listener 
             m_suspendResumeWindowListner = new SuspendResumeHiddenWindowListner(m_workContext, m_protocolInstrument, m_suspendResumeManager);
             
-            // Show modal dialog (without parent).
-            // This will start message pump for thread.
-            m_suspendResumeWindowListner.ShowDialog();
+            // Run the window's message loop on this thread (without parent). Not as a modal dialog: under Mono a
+            // modal dialog disables the forms of every thread, the splash screen and the main window among them.
+            System.Windows.Forms.Application.Run(m_suspendResumeWindowListner);
 
             m_suspendResumeWindowListner = null;
         }

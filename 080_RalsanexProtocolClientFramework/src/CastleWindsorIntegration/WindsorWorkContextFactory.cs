@@ -1,4 +1,8 @@
 using System;
+using System.Reflection;
+using Castle.MicroKernel;
+using Castle.MicroKernel.Registration;
+using Castle.MicroKernel.Resolvers;
 using Castle.Windsor;
 using Ralsanex.Kernos.Framework.Core;
 
@@ -7,13 +11,64 @@ namespace Ralsanex.Protocol.CastleWindsorIntegration
     /// <summary>
     /// Creates the services of a <see cref="WindsorWorkContext"/>: a service is taken from the
     /// context's container (and its parents' containers) when registered there, else from the
-    /// services registered through <see cref="IServices"/> in this context and its parents.
+    /// services registered through <see cref="IServices"/> in this context and its parents. The other way round, the
+    /// container resolves a service it lacks from the services registered in the context or its parents.
     /// </summary>
     public class WindsorWorkContextFactory : IServicesFactory
     {
         public IServices CreateServices(IWorkContext workContext)
         {
-            return new WindsorServices(((WindsorWorkContext)workContext).Container, new ServicesFactory().CreateServices(workContext));
+            IWindsorContainer container = ((WindsorWorkContext)workContext).Container;
+            IServices registered = new ServicesFactory().CreateServices(workContext);
+            container.Register(Component.For<ILazyComponentLoader>().Instance(new RegisteredServiceLoader(workContext, registered)));
+            return new WindsorServices(container, registered);
+        }
+
+        /// <summary>
+        /// Gives the container, for a service it lacks, the one registered through the services of the context or its
+        /// parents at the time it is resolved (the host registers its main form, workspace, help and settings services
+        /// there). The host owns those services: the container does not dispose them.
+        /// </summary>
+        private sealed class RegisteredServiceLoader : ILazyComponentLoader
+        {
+            private static readonly MethodInfo IsRegisteredMethod = typeof(IServices).GetMethod("IsRegistered", Type.EmptyTypes);
+            private static readonly MethodInfo GetServiceMethod = typeof(IServices).GetMethod("GetService", Type.EmptyTypes);
+            private readonly IWorkContext m_workContext;
+            private readonly IServices m_registered;
+
+            public RegisteredServiceLoader(IWorkContext workContext, IServices registered)
+            {
+                m_workContext = workContext;
+                m_registered = registered;
+            }
+
+            public IRegistration Load(string name, Type service, Arguments arguments)
+            {
+                if (service == null || !service.IsInterface || !IsRegistered(service))
+                {
+                    return null;
+                }
+                return Component.For(service)
+                                .Named("Services:" + service.AssemblyQualifiedName)
+                                .UsingFactoryMethod(() => GetServiceMethod.MakeGenericMethod(service).Invoke(m_registered, null), true)
+                                .LifestyleTransient();
+            }
+
+            private bool IsRegistered(Type service)
+            {
+                if ((bool)IsRegisteredMethod.MakeGenericMethod(service).Invoke(m_registered, null))
+                {
+                    return true;
+                }
+                for (IWorkContext workContext = m_workContext.Parent; workContext != null; workContext = workContext.Parent)
+                {
+                    if ((bool)IsRegisteredMethod.MakeGenericMethod(service).Invoke(workContext.Services, null))
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
         }
 
         private sealed class WindsorServices : IServices
