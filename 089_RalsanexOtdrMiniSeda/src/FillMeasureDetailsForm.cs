@@ -80,19 +80,19 @@ namespace Ralsanex.Otdr.MiniSeda
             // trailing space.
             switch (AppModel.Setup.SetupApplication.LengthUnit)
             {
-                case SetupApplication.LengthUnits.Feet :
+                case SetupApplication.LengthUnits.feet :
                     unit = Ralsanex.Kernos.Convert.ToString(Unit.Feet);
                     break;
-                case SetupApplication.LengthUnits.Km :
+                case SetupApplication.LengthUnits.kilometer :
                     unit = Ralsanex.Kernos.Convert.ToString(Unit.Kilometer);
                     break;
-                case SetupApplication.LengthUnits.Mile :
-                    unit = Ralsanex.Kernos.Convert.ToString(Unit.StatuteMile);
+                case SetupApplication.LengthUnits.mile :
+                    unit = Ralsanex.Kernos.Convert.ToString(Unit.mile);
                     break;
                 case SetupApplication.LengthUnits.NauticalMile :
                     unit = Ralsanex.Kernos.Convert.ToString(Unit.NauticalMile);
                     break;
-                case SetupApplication.LengthUnits.Meter :
+                case SetupApplication.LengthUnits.meter :
                     unit = Ralsanex.Kernos.Convert.ToString(Unit.Meter);
                     break;
                 default :

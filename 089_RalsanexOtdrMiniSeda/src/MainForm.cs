@@ -18,6 +18,8 @@ using Ralsanex.Otdr.MiniSeda.Properties;
 using System.Runtime.InteropServices;
 using Ralsanex.Otdr.SignalProcessing;
 using AppModel = Ralsanex.Otdr.Seda.AppModel;
+using AcquisitionState = Ralsanex.Otdr.Seda.AppModel.AcquisitionState;
+using Help = Ralsanex.Kernos.Windows.Forms.Help;
 
 
 namespace Ralsanex.Otdr.MiniSeda
@@ -148,7 +150,7 @@ namespace Ralsanex.Otdr.MiniSeda
                     }
 
                     AppModel.AppModel.ApplicationState.IsLengthStarted = true;
-                    AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.InProgress;
+                    AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStart;
 
                     
 
@@ -168,7 +170,7 @@ namespace Ralsanex.Otdr.MiniSeda
                     // If the start fails, the flags set above are rolled back so the UI returns to
                     // Ready.
                     AppModel.AppModel.ApplicationState.IsLengthStarted = false;
-                    AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.Ready;
+                    AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquisitionStop;
                     Program.ShowException(this, ex);
                 }
             }
@@ -325,13 +327,13 @@ namespace Ralsanex.Otdr.MiniSeda
                 catch (Exception ex)
                 {
                     AppModel.MessageForms.ShowError(this.Text, ex.Message);
-                    AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.Completed;
+                    AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopNotSaved;
                     this.mainFormFiberTest.ProgressBarVisible(false);
                 }
             }
             else
             {
-                AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.Completed;
+                AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopNotSaved;
                 if (AppModel.AppModel.Setup.SetupApplication.AutomaticAcquisition)
                 {
                     this.mainFormFiberTest.AddToCable();
@@ -403,7 +405,7 @@ namespace Ralsanex.Otdr.MiniSeda
             // The state must be Completed before the automatic restart below. Otherwise
             // StartAcquisition would see InProgress and stop the instrument instead of starting a
             // new run.
-            AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.Completed;
+            AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopNotSaved;
                         
             this.mainFormFiberTest.InvalidateDisplay();
 
@@ -639,9 +641,9 @@ namespace Ralsanex.Otdr.MiniSeda
                 // The wavelengths are converted from metres. The absolute value makes the result
                 // independent of which end of the range is larger.
                 double settingRange = Math.Abs(cdMeasure.SettingAcquisitionRangeFirstWavelength - cdMeasure.SettingAcquisitionRangeLastWavelength);
-                settingRange = Ralsanex.Kernos.Convert.ToUnit(settingRange, Unit.Meters, Unit.Nanometers);
+                settingRange = Ralsanex.Kernos.Convert.ToUnit(settingRange, Unit.Meters, Unit.Nanometer);
                 double measureRange = Math.Abs(cdMeasure.AcquisitionRangeFirstWavelength - cdMeasure.AcquisitionRangeLastWavelength);
-                measureRange = Ralsanex.Kernos.Convert.ToUnit(measureRange, Unit.Meters, Unit.Nanometers);
+                measureRange = Ralsanex.Kernos.Convert.ToUnit(measureRange, Unit.Meters, Unit.Nanometer);
                 // Ranges are compared in nanometres. For example, a 100 nm setting range measured
                 // as 80 nm differs by 20 nm and warns if 20 exceeds
                 // AqcuqisitionWarningDifferenceRange.
@@ -667,8 +669,8 @@ namespace Ralsanex.Otdr.MiniSeda
                 // stay in nanometres. For example, 191 THz to 196 THz is about 1569.6 nm to 1529.6
                 // nm, a range of about 40 nm. Abs is needed because higher frequency gives shorter
                 // wavelength.
-                double settingRange = Math.Abs(Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.SettingFrequencyStart, Unit.Terahertz, Unit.Nanometers) - Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.SettingFrequencyStop, Unit.Terahertz, Unit.Nanometers));
-                double measureRange = Math.Abs(Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.FrequencyStart, Unit.Terahertz, Unit.Nanometers) - Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.FrequencyStop, Unit.Terahertz, Unit.Nanometers));
+                double settingRange = Math.Abs(Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.SettingFrequencyStart, Unit.Terahertz, Unit.Nanometer) - Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.SettingFrequencyStop, Unit.Terahertz, Unit.Nanometer));
+                double measureRange = Math.Abs(Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.FrequencyStart, Unit.Terahertz, Unit.Nanometer) - Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.FrequencyStop, Unit.Terahertz, Unit.Nanometer));
                 if (settingRange - measureRange > AppModel.AppModel.SetupInfo.AqcuqisitionWarningDifferenceRange)
                 {
                     labelWarning.Text = Resources.MainFromWarningRangeHasBeenChange;
@@ -729,7 +731,7 @@ namespace Ralsanex.Otdr.MiniSeda
         private void StopMeasureOnError()
         {
             
-            AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.Completed;
+            AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopNotSaved;
             
             if (AppModel.AppModel.Setup.SetupApplication.AutomaticAcquisition)
             {
@@ -778,7 +780,7 @@ namespace Ralsanex.Otdr.MiniSeda
             else
             {
                 sdk.ApplySelectedFiberEndEvent(null);
-                AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.Ready;
+                AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquisitionStop;
                 AppModel.AppModel.CurrentFiber.AcquisitionCd = null;
                 AppModel.AppModel.CurrentFiber.AcquisitionPmd = null;
             }
@@ -827,7 +829,7 @@ namespace Ralsanex.Otdr.MiniSeda
 
         private FormClosingEventArgs FiberNotSavedValidation(FormClosingEventArgs e)
         {
-            if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.Completed)
+            if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.AcquistionStopNotSaved)
             {
                 if (AppModel.AppModel.ApplicationState.IsCdCompleted || AppModel.AppModel.ApplicationState.IsPmdCompleted)
                 {
@@ -862,7 +864,7 @@ namespace Ralsanex.Otdr.MiniSeda
                     {
                         // Answering No discards by returning to Ready. Any later check then sees
                         // no unsaved fiber.
-                        AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.Ready;
+                        AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquisitionStop;
                     }
                     else if (drFileNotSave == DialogResult.Cancel)
                     {
@@ -930,7 +932,7 @@ namespace Ralsanex.Otdr.MiniSeda
         {
             // Fiber menu buttons stay disabled while the instrument is taking a measure, even when
             // an item is selected.
-            if (AppModel.AppModel.Instrument.InstrumentState != Ralsanex.Kernos.Instrument.State.TakingMeasure)
+            if (AppModel.AppModel.Instrument.InstrumentState != Ralsanex.Kernos.Instrument.State.Measuring)
             {
                 this.EnableFiberMenuButtons(true);
             }
@@ -1189,9 +1191,9 @@ namespace Ralsanex.Otdr.MiniSeda
                 // Pressing Start/Stop while an acquisition is in progress acts as Stop, but only
                 // if the instrument reports TakingMeasure. In any other instrument state the press
                 // does nothing here except repaint the display.
-                if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.InProgress)
+                if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.AcquistionStart)
                 {
-                    if (AppModel.AppModel.Instrument.InstrumentState == Ralsanex.Kernos.Instrument.State.TakingMeasure)
+                    if (AppModel.AppModel.Instrument.InstrumentState == Ralsanex.Kernos.Instrument.State.Measuring)
                     {
                         this.Stop();
                     }
@@ -1201,14 +1203,14 @@ namespace Ralsanex.Otdr.MiniSeda
                     // A new acquisition can start only when the instrument is in the Connected
                     // state. From Connecting, Disconnected, TakingMeasure and other states the
                     // press is ignored.
-                    if (AppModel.AppModel.Instrument.InstrumentState == Ralsanex.Kernos.Instrument.State.Connected)
+                    if (AppModel.AppModel.Instrument.InstrumentState == Ralsanex.Kernos.Instrument.State.Ready)
                     {
-                        if (AppModel.AppModel.ApplicationState.AcquistionState != AcquisitionState.InProgress)
+                        if (AppModel.AppModel.ApplicationState.AcquistionState != AcquisitionState.AcquistionStart)
                         {                            
                             // A finished acquisition that has at least one completed measure is
                             // treated as unsaved. The user chooses Yes to add it to the cable, No
                             // to discard it, or Cancel, which starts nothing.
-                            if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.Completed
+                            if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.AcquistionStopNotSaved
                                 && (AppModel.AppModel.ApplicationState.IsCdCompleted || AppModel.AppModel.ApplicationState.IsPmdCompleted))
                             {
                                 DialogResult drFileNotSave;
@@ -1235,7 +1237,7 @@ namespace Ralsanex.Otdr.MiniSeda
                                     if (this.mainFormFiberTest.AddToCable())
                                     {
                                         AppModel.AppModel.ResetFiber();
-                                        AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.InProgress;
+                                        AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStart;
                                         this.Start(redo);
                                     }
                                 }
@@ -1243,10 +1245,10 @@ namespace Ralsanex.Otdr.MiniSeda
                                 {
                                     AppModel.AppModel.CurrentFiber.AcquisitionCd = null;
                                     AppModel.AppModel.CurrentFiber.AcquisitionPmd = null;
-                                    AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.Ready;
+                                    AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquisitionStop;
                                     // The state passes through Ready before InProgress for a
                                     // discarded fiber.
-                                    AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.InProgress;
+                                    AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStart;
                                     this.Start(redo);
                                 }
                             }
@@ -1254,7 +1256,7 @@ namespace Ralsanex.Otdr.MiniSeda
                             {
                                 AppModel.AppModel.CurrentFiber.AcquisitionCd = null;
                                 AppModel.AppModel.CurrentFiber.AcquisitionPmd = null;
-                                AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.InProgress;
+                                AppModel.AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStart;
                                 this.Start(redo);
                             }
                         }
@@ -1279,14 +1281,14 @@ namespace Ralsanex.Otdr.MiniSeda
             // Menu changes are batched between BeginUpdate and EndUpdate, so the bar is redrawn
             // once.
             this.menuBar.BeginUpdate();
-            if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.InProgress)
+            if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.AcquistionStart)
             {
                 this.btnExit.Enabled = false;
                 this.EnableOpenButton(false);
                 StartButtonState(false);
                 this.EnableSetupButton(false);
             }
-            else if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.Completed)
+            else if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.AcquistionStopNotSaved)
             {
                 this.btnExit.Enabled = true;
                 this.EnableOpenButton(true);
@@ -1305,7 +1307,7 @@ namespace Ralsanex.Otdr.MiniSeda
                 this.EnableSetupButton(true);
                 this.labelWarning.Text = string.Empty;
             }
-            else if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.Ready)
+            else if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.AcquisitionStop)
             {
                 this.btnExit.Enabled = true;
                 this.labelWarning.Text = string.Empty;
@@ -1329,9 +1331,9 @@ namespace Ralsanex.Otdr.MiniSeda
                 Ralsanex.Kernos.Instrument.State state = AppModel.AppModel.Instrument.InstrumentState;
                 switch (state)
                 {
-                    case Ralsanex.Kernos.Instrument.State.TakingMeasure:
+                    case Ralsanex.Kernos.Instrument.State.Measuring:
                         AcquisitionState acquisitionState = AppModel.AppModel.ApplicationState.AcquistionState;
-                        if (acquisitionState == AcquisitionState.InProgress)
+                        if (acquisitionState == AcquisitionState.AcquistionStart)
                         {
                             this.btnExit.Enabled = false;
                             this.EnableOpenButton(false);
@@ -1356,7 +1358,7 @@ namespace Ralsanex.Otdr.MiniSeda
                         this.btnStartStop.Enabled = false;
                         this.EnableSetupButton(false);
                         break;
-                    case Ralsanex.Kernos.Instrument.State.Connecting:
+                    case Ralsanex.Kernos.Instrument.State.Initializing:
                         this.btnExit.Enabled = true;
                         this.EnableOpenButton(false);
                         this.btnStartStop.Enabled = false;
@@ -1368,7 +1370,7 @@ namespace Ralsanex.Otdr.MiniSeda
                         this.btnStartStop.Enabled = false;
                         this.EnableSetupButton(false);
                         break;
-                    case Ralsanex.Kernos.Instrument.State.None:
+                    case Ralsanex.Kernos.Instrument.State.Unknown:
                         this.btnExit.Enabled = false;
                         this.EnableOpenButton(true);
                         this.btnStartStop.Enabled = false;
@@ -1460,7 +1462,7 @@ namespace Ralsanex.Otdr.MiniSeda
                     this.WriteSetup();
                     base.OnFormClosing(e);
                 }
-                else if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.Ready)
+                else if (AppModel.AppModel.ApplicationState.AcquistionState == AcquisitionState.AcquisitionStop)
                 {
                     e = this.FiberNotSavedValidation(e);
                     this.WriteSetup();
@@ -1474,7 +1476,7 @@ namespace Ralsanex.Otdr.MiniSeda
             else
             {
                 // Any other close is refused while the instrument is taking a measure.
-                if (AppModel.AppModel.ApplicationState.InstrumentState == Ralsanex.Kernos.Instrument.State.TakingMeasure)
+                if (AppModel.AppModel.ApplicationState.InstrumentState == Ralsanex.Kernos.Instrument.State.Measuring)
                 {
                     e.Cancel = true;
                 }

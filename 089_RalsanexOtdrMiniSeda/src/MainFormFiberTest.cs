@@ -8,6 +8,7 @@ using System.Globalization;
 using System.Media;
 using Ralsanex.Otdr.Seda.AppModel;
 using Ralsanex.Kernos;
+using Convert = System.Convert;
 
 namespace Ralsanex.Otdr.MiniSeda
 {
@@ -72,7 +73,7 @@ namespace Ralsanex.Otdr.MiniSeda
         public bool IsEstimatedTimeIsVisible()
         {
             // Time and progress are shown only while the application is in the Acquisition state.
-            if (AppModel.ApplicationState.AcquistionState == AcquisitionState.Acquisition)
+            if (AppModel.ApplicationState.AcquistionState == AcquisitionState.AcquistionStart)
                 return true;
 
             return false;
@@ -186,6 +187,8 @@ namespace Ralsanex.Otdr.MiniSeda
                 using (Stream resourceStream = new MemoryStream(Properties.Resources.SoundSignal))
                 {
                     soundPlayer.Stream = resourceStream;
+                    // The sound is read while the stream is open; Play may load it later, on another thread.
+                    soundPlayer.Load();
                     soundPlayer.Play();
                 }
             }
@@ -383,19 +386,19 @@ namespace Ralsanex.Otdr.MiniSeda
                                 // error the state returns to Acquired, which re-enables Add and
                                 // Discard so the user can try again.
                                 AppModel.FiberNameManager.Next();
-                                AppModel.ApplicationState.AcquistionState = AcquisitionState.Saved;
+                                AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopSaved;
                             }
                             catch (IOException)
                             {
                                 MessageForms.ShowError(Parent.Text, Properties.Resources.SavingError);
-                                AppModel.ApplicationState.AcquistionState = AcquisitionState.Acquired;
+                                AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopNotSaved;
                                 File.Delete(saveDialog.FileName);
                                 added = false;
                             }
                             catch (UnauthorizedAccessException ex)
                             {
                                 MessageForms.ShowError(Parent.Text, ex.Message);
-                                AppModel.ApplicationState.AcquistionState = AcquisitionState.Acquired;
+                                AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopNotSaved;
                                 added = false;
                             }
                         }
@@ -403,7 +406,7 @@ namespace Ralsanex.Otdr.MiniSeda
                         {
                             if (dialogResult == DialogResult.Cancel)
                             {
-                                AppModel.ApplicationState.AcquistionState = AcquisitionState.Acquired;
+                                AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopNotSaved;
                                 added = false;
                             }
                         }
@@ -574,22 +577,22 @@ namespace Ralsanex.Otdr.MiniSeda
             {
                 switch (AppModel.ApplicationState.AcquistionState)
                 {
-                    case AcquisitionState.Acquisition:
+                    case AcquisitionState.AcquistionStart:
                         btnAddToCable.Enabled = false;
                         btnDetails.Enabled = false;
                         btnDiscard.Enabled = false;
                         checkBoxMeasurementCd.Enabled = false;
                         checkBoxMeasurementPmd.Enabled = false;
                         break;
-                    case AcquisitionState.Saved:
-                    case AcquisitionState.NotSaved:
+                    case AcquisitionState.AcquistionStopSaved:
+                    case AcquisitionState.AcquistionStopDiscard:
                         btnAddToCable.Enabled = false;
                         btnDetails.Enabled = false;
                         btnDiscard.Enabled = false;
                         checkBoxMeasurementCd.Enabled = true;
                         checkBoxMeasurementPmd.Enabled = true;
                         break;
-                    case AcquisitionState.Acquired:
+                    case AcquisitionState.AcquistionStopNotSaved:
                         // Add and Discard need at least one result. Details opens on the current
                         // fiber, so it is enabled only with a CD result.
                         if (AppModel.CurrentFiber.AcquisitionCd != null || AppModel.CurrentFiber.AcquisitionPmd != null)
@@ -693,20 +696,20 @@ namespace Ralsanex.Otdr.MiniSeda
                 try
                 {
                     AppModel.SaveAs(AppModel.CurrentFiber, AppModel.CurrentFiber.FileName);
-                    AppModel.ApplicationState.AcquistionState = AcquisitionState.Saved;
+                    AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopSaved;
                     UpdateInformations();
                 }
                 catch (IOException ex)
                 {
                     MessageForms.ShowError(Parent.Parent.Parent.Text, ex.Message);
-                    AppModel.ApplicationState.AcquistionState = AcquisitionState.Acquired;
+                    AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopNotSaved;
                     File.Delete(AppModel.CurrentFiber.FileName);
                     added = false;
                 }
                 catch (UnauthorizedAccessException Ex)
                 {
                     MessageForms.ShowError(Parent.Parent.Parent.Text, Ex.Message);
-                    AppModel.ApplicationState.AcquistionState = AcquisitionState.Acquired;
+                    AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopNotSaved;
                     added = false;
                 }
             }
@@ -743,7 +746,7 @@ namespace Ralsanex.Otdr.MiniSeda
             {
                 // Clearing the completion flags makes the painting fall back to "---"
                 // placeholders. They are cleared before the reset and the repaint.
-                AppModel.ApplicationState.AcquistionState = AcquisitionState.NotSaved;
+                AppModel.ApplicationState.AcquistionState = AcquisitionState.AcquistionStopDiscard;
                 AppModel.ApplicationState.IsCdCompleted = false;
                 AppModel.ApplicationState.IsPmdCompleted = false;
                 AppModel.ApplicationState.IsLengthCompleted = false;
@@ -807,7 +810,7 @@ namespace Ralsanex.Otdr.MiniSeda
 
         private void RefreshProgressBar(TimeSpan elapse, TimeSpan remaining)
         {
-            if (AppModel.ApplicationState.InstrumentState == Kernos.Instrument.State.Acquisition)
+            if (AppModel.ApplicationState.InstrumentState == Kernos.Instrument.State.Acquiring)
             {
                 TimeSpan totalTimeSpan = elapse + remaining;
                 // Maximum is the whole acquisition in seconds and Value is the elapsed part, both
@@ -832,14 +835,14 @@ namespace Ralsanex.Otdr.MiniSeda
 
             switch (AppModel.Setup.SetupApplication.LengthUnit)
             {
-                case SetupApplication.LengthUnits.Feets:
+                case SetupApplication.LengthUnits.feet:
                     // The number of decimals depends on the length unit. The format string is
                     // built as "{0:F<n>}", so n = 1 turns 1234.56 into "1234.6".
                     // AppModel.FormatProvider sets the decimal separator.
                     finalTxt = string.Format(AppModel.FormatProvider, "{0:F" + SignificativeNumber.LengthFeets + "}", UnitConverterTools.ConvertToLengthDisplayUnit(val));
                     break;
 
-                case SetupApplication.LengthUnits.Meters:
+                case SetupApplication.LengthUnits.meter:
                     finalTxt = string.Format(AppModel.FormatProvider, "{0:F" + SignificativeNumber.lengthMeters + "}", UnitConverterTools.ConvertToLengthDisplayUnit(val));
                     break;
 
@@ -861,12 +864,12 @@ namespace Ralsanex.Otdr.MiniSeda
 
             switch(state)
             {
-                case Kernos.MeasureState.ReferenceInvalid:
-                case Kernos.MeasureState.MeasureInvalid:
+                case Kernos.MeasureState.FailUpperThresh:
+                case Kernos.MeasureState.Fail:
                     icon = Properties.Resources.Fail;
                     break;
-                case Kernos.MeasureState.ReferenceValid:
-                case Kernos.MeasureState.MeasureValid:
+                case Kernos.MeasureState.PassLowerThresh:
+                case Kernos.MeasureState.Pass:
                     icon = Properties.Resources.Pass;
                     break;
             }
@@ -919,7 +922,7 @@ namespace Ralsanex.Otdr.MiniSeda
             Kernos.MeasureState validCD = ComputeThreshold.ValidGlobalChromaticDispersion(AppModel.CurrentFiber.AcquisitionCd);
             // Every state other than the two valid ones and NotPerformed counts as a fail.
             // NotPerformed gets no highlight and no pass or fail text.
-            if (validCD != Kernos.MeasureState.ReferenceValid && validCD != Kernos.MeasureState.MeasureValid && validCD != Kernos.MeasureState.NotPerformed)
+            if (validCD != Kernos.MeasureState.PassLowerThresh && validCD != Kernos.MeasureState.Pass && validCD != Kernos.MeasureState.NotApplicable)
             {
                 // The highlight starts one pixel above the section title row and is one pixel
                 // taller than HighlightZone.
@@ -929,7 +932,7 @@ namespace Ralsanex.Otdr.MiniSeda
                     resultsInfo.HighlightZone.Height + 1), Color.Red, graphics);
                 PaintText(resultFontBold, resultsInfo.HighlightZoneTextLocationCd, Color.Red, mainFormFiberTestFail, graphics);
             }
-            else if (validCD != Kernos.MeasureState.NotPerformed)
+            else if (validCD != Kernos.MeasureState.NotApplicable)
             {
                 HighLightMesurement(new Rectangle(resultsInfo.CdMeasurementLocation.X,
                     resultsInfo.CdMeasurementLocation.Y - 1,
@@ -976,7 +979,7 @@ namespace Ralsanex.Otdr.MiniSeda
 
             if (AppModel.Instrument != null)
             {
-                if (AppModel.Instrument.InstrumentState == Kernos.Instrument.State.Acquisition)
+                if (AppModel.Instrument.InstrumentState == Kernos.Instrument.State.Acquiring)
                 {
                     TimeSpan elapsedTime = AppModel.Instrument.AcquisitionTimeElapsed;
                     TimeSpan remainingTime = AppModel.Instrument.AcquisitionTimeRemaining;
@@ -1024,7 +1027,7 @@ namespace Ralsanex.Otdr.MiniSeda
 
                 if (AppModel.Instrument != null)
                 {
-                    if (AppModel.Instrument.InstrumentState == Kernos.Instrument.State.Acquisition)
+                    if (AppModel.Instrument.InstrumentState == Kernos.Instrument.State.Acquiring)
                     {
                         if (!double.IsNaN(pmdValue) && (pmdValue != 0))
                         {
@@ -1060,7 +1063,7 @@ namespace Ralsanex.Otdr.MiniSeda
         {
             Kernos.MeasureState validPMD = ComputeThreshold.ValidGlobalPmd(AppModel.CurrentFiber.AcquisitionPmd);
             // This follows the same pass/fail rule as CD. NotPerformed draws no highlight.
-            if (validPMD != Kernos.MeasureState.ReferenceValid && validPMD != Kernos.MeasureState.MeasureValid && validPMD != Kernos.MeasureState.NotPerformed)
+            if (validPMD != Kernos.MeasureState.PassLowerThresh && validPMD != Kernos.MeasureState.Pass && validPMD != Kernos.MeasureState.NotApplicable)
             {
                 HighLightMesurement(new Rectangle(
                     resultsInfo.PmdMeasurementLocation.X,
@@ -1069,7 +1072,7 @@ namespace Ralsanex.Otdr.MiniSeda
                     resultsInfo.HighlightZone.Height + 1), Color.Red, graphics);
                 PaintText(resultFontBold, resultsInfo.HighlightZoneTextLocationPmd, Color.Red, mainFormFiberTestFail, graphics);
             }
-            else if (validPMD != Kernos.MeasureState.NotPerformed)
+            else if (validPMD != Kernos.MeasureState.NotApplicable)
             {
                 HighLightMesurement(new Rectangle(
                     resultsInfo.PmdMeasurementLocation.X,

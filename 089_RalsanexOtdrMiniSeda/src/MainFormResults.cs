@@ -156,7 +156,7 @@ namespace Ralsanex.Otdr.MiniSeda
         if( item.fiber.AcquisitionPmd.FiberCouplingType == FiberCouplingType.Telecom )
         {
           panelFiberUsage.Text = Ralsanex.Otdr.MiniSeda.Properties.Resources.MainFormResultsFiberUsageTelecom;
-        }else if( item.fiber.AcquisitionPmd.FiberCouplingType == FiberCouplingType.Pm )
+        }else if( item.fiber.AcquisitionPmd.FiberCouplingType == FiberCouplingType.PolarizationMaintaining )
         {
           panelFiberUsage.Text = Ralsanex.Otdr.MiniSeda.Properties.Resources.MainFormResultsFiberUsagePm;  
         }
@@ -177,22 +177,22 @@ namespace Ralsanex.Otdr.MiniSeda
     {
       switch (item.fiber.MeasureState)
       {
-        case MeasureState.CdException:
+        case MeasureState.Fail:
           item.ImageIndex = 1;
             break;
-        case MeasureState.PmdException:
+        case MeasureState.FailUpperThresh:
           item.ImageIndex = 4;
             break;
-        case MeasureState.Computed:
+        case MeasureState.NotApplicable:
           item.ImageIndex = 2;
             break;
-        case MeasureState.ValidGlobalChromaticDispersion:
+        case MeasureState.Pass:
           item.ImageIndex = 0;
             break;
-        case MeasureState.ValidGlobalPmd:
+        case MeasureState.PassLowerThresh:
           item.ImageIndex = 3;
             break;
-        case MeasureState.PartialPmd:
+        case MeasureState.Incomplete:
           item.ImageIndex = 5;
             break;
         default:
@@ -562,16 +562,16 @@ namespace Ralsanex.Otdr.MiniSeda
     {
         switch (state)
         {
-          case MeasureState.CdException:
+          case MeasureState.Fail:
             panel.BackColor = Color.OrangeRed;
             break;
-          case MeasureState.PmdException:
+          case MeasureState.FailUpperThresh:
             panel.BackColor = Color.OrangeRed;
             break;
-          case MeasureState.ValidGlobalPmd:
+          case MeasureState.PassLowerThresh:
             panel.BackColor = Color.Lime;
             break;
-          case MeasureState.ValidGlobalChromaticDispersion:
+          case MeasureState.Pass:
             panel.BackColor = Color.Lime;
             break;
           default:

@@ -52,7 +52,7 @@ namespace Ralsanex.Otdr.MiniSeda
 
             this.listView1.Items.Add(evtItem);
 
-            if ((Evt.Status & EventStatus.AutomaticFiberEnd) == EventStatus.AutomaticFiberEnd)
+            if ((Evt.Status & EventStatus.EndOfFiber) == EventStatus.EndOfFiber)
             {
                 evtItem.Selected = true;
             }
@@ -122,8 +122,8 @@ namespace Ralsanex.Otdr.MiniSeda
                 case EventType.Splice: return Properties.Resources.EventTypePositiveSplice;
                 case EventType.NegativeSplice: return Properties.Resources.EventTypeNegativeSplice;
                 case EventType.Reflection: return Properties.Resources.EventTypeReflection;
-                case EventType.FiberEnd: return Properties.Resources.EventTypeEndOfAnalysis;
-                case EventType.ContinousFiber: return Properties.Resources.EventTypeContinousFiber;
+                case EventType.EndOfFiber: return Properties.Resources.EventTypeEndOfAnalysis;
+                case EventType.ContinuousFiber: return Properties.Resources.EventTypeContinousFiber;
                 default: return Properties.Resources.EventTypeUnknown;
             }
         }
@@ -136,11 +136,11 @@ namespace Ralsanex.Otdr.MiniSeda
         {
             switch (Seda.AppModel.AppModel.Setup.SetupApplication.LengthUnit)
             {
-                case Seda.AppModel.SetupApplication.LengthUnits.Feets:
+                case Seda.AppModel.SetupApplication.LengthUnits.feet:
                     return string.Format(Seda.AppModel.AppModel.FormatProvider,
                         "{0:F" + SignificativeNumber.LengthFeets + "}",
                         UnitConverterTools.ConvertToLengthDisplayUnit(val));
-                case Seda.AppModel.SetupApplication.LengthUnits.Meters:
+                case Seda.AppModel.SetupApplication.LengthUnits.meter:
                     return string.Format(Seda.AppModel.AppModel.FormatProvider,
                         "{0:F" + SignificativeNumber.lengthMeters + "}",
                         UnitConverterTools.ConvertToLengthDisplayUnit(val));
@@ -159,11 +159,11 @@ namespace Ralsanex.Otdr.MiniSeda
         {
             PhysicalEvent Evt = new PhysicalEvent();
 
-            Evt.Type = EventType.ContinousFiber;
+            Evt.Type = EventType.ContinuousFiber;
             Evt.Position = 123;
             AddEventToList(Evt);
 
-            Evt.Type = EventType.FiberEnd;
+            Evt.Type = EventType.EndOfFiber;
             AddEventToList(Evt);
 
             Evt.Type = EventType.NegativeSplice;

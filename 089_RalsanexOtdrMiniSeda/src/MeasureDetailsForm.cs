@@ -310,11 +310,11 @@ namespace Ralsanex.Otdr.MiniSeda
             if (Seda.AppModel.AppModel.Setup.SetupApplication.DisplayCdValues != Seda.AppModel.SetupApplication.DispalyCd.AcquisitionRange)
             {
                 rgdDatas = Seda.AppModel.SignalProcessing.GetRgdDatas(
-                 fiber.AcquisitionCd, Seda.AppModel.SetupApplication.DispalyCd.CalculatedRange);
+                 (Ralsanex.Otdr.CD.SingleEndedCD)fiber.AcquisitionCd, Seda.AppModel.SetupApplication.DispalyCd.CalculatedRange);
             }
             else
                 rgdDatas = Seda.AppModel.SignalProcessing.GetRgdDatasByNm(
-                     fiber.AcquisitionCd, 
+                     (Ralsanex.Otdr.CD.SingleEndedCD)fiber.AcquisitionCd, 
                      fiber.AcquisitionCd.AcquisitionRangeFirstWavelength, 
                      fiber.AcquisitionCd.AcquisitionRangeLastWavelength, 
                     Seda.AppModel.SetupApplication.DispalyCd.CalculatedRange);

@@ -78,7 +78,7 @@ namespace Ralsanex.Otdr.MiniSeda
             }
 
             //Display the Exception in a message box
-            Trace.WriteLine(ex, "SedaException");
+            Ralsanex.Kernos.Diagnostics.Trace.WriteLine(ex, "SedaException");
 
             if (owner != null)
                 MessageBox.Show(ex.ToString(), owner.Text);

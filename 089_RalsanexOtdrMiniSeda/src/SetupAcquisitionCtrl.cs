@@ -6,6 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Ralsanex.Kernos;
 using Ralsanex.Otdr.Seda.AppModel;
+using AppModel = Ralsanex.Otdr.Seda.AppModel;
+using Convert = System.Convert;
 
 #endregion
 
@@ -62,7 +64,7 @@ namespace Ralsanex.Otdr.MiniSeda
               // usage box is disabled.
               comboBoxFiberUsage.Items.Clear();
               comboBoxFiberUsage.Items.Add(new LinkTextWithPmdFiberType(Properties.Resources.SetupAcquisitionFiberUsageTelecom, Kernos.Optical.FiberCouplingType.Telecom));
-              comboBoxFiberUsage.Items.Add(new LinkTextWithPmdFiberType(Properties.Resources.SetupAcquisitionFiberUsagePm, Kernos.Optical.FiberCouplingType.PM));
+              comboBoxFiberUsage.Items.Add(new LinkTextWithPmdFiberType(Properties.Resources.SetupAcquisitionFiberUsagePm, Kernos.Optical.FiberCouplingType.PolarizationMaintaining));
 
               // This order is display order only; selection elsewhere is matched by Fit value, not
               // by index.

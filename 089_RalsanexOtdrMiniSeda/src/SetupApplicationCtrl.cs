@@ -65,10 +65,10 @@ namespace Ralsanex.Otdr.MiniSeda
 			InitializeComponent();
 
 			cmbLengthUnits.Items.Add( new LinkTextWithEnumLengthUnits(Properties.Resources.SetupApplicationUnitMeter, SetupApplication.LengthUnits.meter ) );
-			cmbLengthUnits.Items.Add( new LinkTextWithEnumLengthUnits(Properties.Resources.SetupApplicationUnitKilometer, SetupApplication.LengthUnits.Km ) );
-			cmbLengthUnits.Items.Add( new LinkTextWithEnumLengthUnits(Properties.Resources.SetupApplicationUnitMiles, SetupApplication.LengthUnits.Miles ) );
-			cmbLengthUnits.Items.Add( new LinkTextWithEnumLengthUnits(Properties.Resources.SetupApplicationUnitFeet, SetupApplication.LengthUnits.Feet ) );
-			cmbLengthUnits.Items.Add( new LinkTextWithEnumLengthUnits(Properties.Resources.SetupApplicationUnitKiloFeet, SetupApplication.LengthUnits.KiloFeet ) );
+			cmbLengthUnits.Items.Add( new LinkTextWithEnumLengthUnits(Properties.Resources.SetupApplicationUnitKilometer, SetupApplication.LengthUnits.kilometer ) );
+			cmbLengthUnits.Items.Add( new LinkTextWithEnumLengthUnits(Properties.Resources.SetupApplicationUnitMiles, SetupApplication.LengthUnits.mile ) );
+			cmbLengthUnits.Items.Add( new LinkTextWithEnumLengthUnits(Properties.Resources.SetupApplicationUnitFeet, SetupApplication.LengthUnits.feet ) );
+			cmbLengthUnits.Items.Add( new LinkTextWithEnumLengthUnits(Properties.Resources.SetupApplicationUnitKiloFeet, SetupApplication.LengthUnits.kilofeet ) );
 
 			this.FillComboBox();
             // The testing group starts hidden unless the file named by this resource exists.
@@ -119,10 +119,10 @@ namespace Ralsanex.Otdr.MiniSeda
 		{
 			comboBoxDisplayCdValues.Items.Clear();
 			comboBoxDisplayCdValues.Items.Add( new LinkTextWithDispalyCd(Properties.Resources.SetupAcquisitionDisplayCdMeasuredWavelength, SetupApplication.DispalyCd.MeasuredWavelength));
-			comboBoxDisplayCdValues.Items.Add( new LinkTextWithDispalyCd(Properties.Resources.SetupAcquisitionDisplayCdItu50, SetupApplication.DispalyCd.ItuGrid50));
-			comboBoxDisplayCdValues.Items.Add( new LinkTextWithDispalyCd(Properties.Resources.SetupAcquisitionDisplayCdItu100, SetupApplication.DispalyCd.ItuGrid100));
-			comboBoxDisplayCdValues.Items.Add( new LinkTextWithDispalyCd(Properties.Resources.SetupAcquisitionDisplayCdItu200, SetupApplication.DispalyCd.ItuGrid200));
-            comboBoxDisplayCdValues.Items.Add(new LinkTextWithDispalyCd(Properties.Resources.SetupAcquisitionDisplayCdEachNm, SetupApplication.DispalyCd.EachNm));
+			comboBoxDisplayCdValues.Items.Add( new LinkTextWithDispalyCd(Properties.Resources.SetupAcquisitionDisplayCdItu50, SetupApplication.DispalyCd.ITU_50));
+			comboBoxDisplayCdValues.Items.Add( new LinkTextWithDispalyCd(Properties.Resources.SetupAcquisitionDisplayCdItu100, SetupApplication.DispalyCd.ITU_100));
+			comboBoxDisplayCdValues.Items.Add( new LinkTextWithDispalyCd(Properties.Resources.SetupAcquisitionDisplayCdItu200, SetupApplication.DispalyCd.ITU_200));
+            comboBoxDisplayCdValues.Items.Add(new LinkTextWithDispalyCd(Properties.Resources.SetupAcquisitionDisplayCdEachNm, SetupApplication.DispalyCd.Each_nm));
 			}
         #endregion // Private Fuctions
 
