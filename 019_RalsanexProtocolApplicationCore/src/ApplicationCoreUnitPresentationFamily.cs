@@ -27,6 +27,11 @@ namespace Ralsanex.Protocol.Application.Core
     /// Other names the publishers give the report family.
     /// </summary>
     ShellAndReport = Report,
-    ApplicationPresentationGeneration = Report
+    ApplicationPresentationGeneration = Report,
+
+    /// <summary>
+    /// The name 112's datacom director UI installer gives the UI family.
+    /// </summary>
+    Application = UI
   }
 }

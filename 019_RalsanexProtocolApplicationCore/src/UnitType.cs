@@ -29,7 +29,11 @@ namespace Ralsanex.Protocol.Application.Core
 
 
 		// The shell's selection unit (ApplicationShellInstaller) names it Local.
-		Local = Shell
+		Local = Shell,
+
+		// 112's Ethernet scenario installer and availability processor name the scenario and scenario manager units so.
+		Kernos = Scenario,
+		Ethernet = ScenarioManager
 
 	}
 

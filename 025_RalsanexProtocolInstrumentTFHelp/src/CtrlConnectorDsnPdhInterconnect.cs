@@ -54,12 +54,12 @@ namespace Ralsanex.Protocol.Instrument.TFHelperConnectorDsn
         /// </summary>
         void ICtrlTestFeatureInterconnect.PrepareTestCanvas(ITestCanvas testCanvas)
         {
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.IS0_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.IS0_O), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.RIO_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.RIO_O), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.DS3_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS3_O), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.DS1_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS1_O), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.E1_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1_O), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.E3_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3_O), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.E4), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.E2), m_dsnPdhFactory.NodeId(DsnPdhMapping.E2), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Ds3), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds3), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Ds1), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.E1), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.E3), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3), 1);
 
         }
 
@@ -70,12 +70,12 @@ namespace Ralsanex.Protocol.Instrument.TFHelperConnectorDsn
         void ICtrlTestFeatureInterconnect.EnableTestCanvasElements(ITestCanvas testCanvas)
         {
             // Every link gets the same value, so all six are switched together.
-            testCanvas.SetConnectionEnable(m_interfaceFactory.NodeId(InterfaceType.IS0_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.IS0_O), !m_dsnPdhRateDisabled);
-            testCanvas.SetConnectionEnable(m_interfaceFactory.NodeId(InterfaceType.RIO_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.RIO_O), !m_dsnPdhRateDisabled);
-            testCanvas.SetConnectionEnable(m_interfaceFactory.NodeId(InterfaceType.DS3_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS3_O), !m_dsnPdhRateDisabled);
-            testCanvas.SetConnectionEnable(m_interfaceFactory.NodeId(InterfaceType.DS1_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS1_O), !m_dsnPdhRateDisabled);
-            testCanvas.SetConnectionEnable(m_interfaceFactory.NodeId(InterfaceType.E1_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1_O), !m_dsnPdhRateDisabled);
-            testCanvas.SetConnectionEnable(m_interfaceFactory.NodeId(InterfaceType.E3_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3_O), !m_dsnPdhRateDisabled);
+            testCanvas.SetConnectionEnable(m_interfaceFactory.NodeId(InterfaceType.E4), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4), !m_dsnPdhRateDisabled);
+            testCanvas.SetConnectionEnable(m_interfaceFactory.NodeId(InterfaceType.E2), m_dsnPdhFactory.NodeId(DsnPdhMapping.E2), !m_dsnPdhRateDisabled);
+            testCanvas.SetConnectionEnable(m_interfaceFactory.NodeId(InterfaceType.Ds3), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds3), !m_dsnPdhRateDisabled);
+            testCanvas.SetConnectionEnable(m_interfaceFactory.NodeId(InterfaceType.Ds1), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1), !m_dsnPdhRateDisabled);
+            testCanvas.SetConnectionEnable(m_interfaceFactory.NodeId(InterfaceType.E1), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1), !m_dsnPdhRateDisabled);
+            testCanvas.SetConnectionEnable(m_interfaceFactory.NodeId(InterfaceType.E3), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3), !m_dsnPdhRateDisabled);
 
         }
 
@@ -85,12 +85,12 @@ namespace Ralsanex.Protocol.Instrument.TFHelperConnectorDsn
         /// </summary>
         void ICtrlTestFeatureInterconnect.CleanTestCanvas(ITestCanvas testCanvas)
         {
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.IS0_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.IS0_O));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.RIO_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.RIO_O));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.DS3_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS3_O));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.DS1_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.DS1_O));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.E1_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1_O));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.E3_I), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3_O));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.E4), m_dsnPdhFactory.NodeId(DsnPdhMapping.E4));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.E2), m_dsnPdhFactory.NodeId(DsnPdhMapping.E2));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Ds3), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds3));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Ds1), m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.E1), m_dsnPdhFactory.NodeId(DsnPdhMapping.E1));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.E3), m_dsnPdhFactory.NodeId(DsnPdhMapping.E3));
         }
         #endregion
 

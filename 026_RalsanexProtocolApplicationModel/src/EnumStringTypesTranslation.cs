@@ -78,6 +78,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
         Frequent = OneTickDelayed,
         High = Instant,
         Cached = Instant,
-        OnModification = Instant
+        OnModification = Instant,
+        // 112's criteria monitor: delivered before the models it registers next.
+        AsFirst = Instant
     }
 }

@@ -92,6 +92,20 @@ namespace Ralsanex.Protocol.Instrument.Interop
 
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(25)]
 		void SendManualError();
+		[System.Runtime.InteropServices.DispId(26)]
+		bool AlarmGenerationStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(27)]
+		bool AutomatedErrorGenerationStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(28)]
+		bool AutomatedErrorContinuousModeStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(29)]
+		int AmountOfManualErrors { get; set; }
+
+		[System.Runtime.InteropServices.DispId(30)]
+		double AutomatedErrorRate { get; set; }
 	}
 
 
@@ -229,6 +243,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 
 		[DispId(15), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		void SuspendPower([In] bool criticalPower);
+		[System.Runtime.InteropServices.DispId(16)]
+		EInstrumentLastError InstrumentLastError { get; }
 	}
 
 

@@ -83,5 +83,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		[System.Runtime.InteropServices.DispId(52)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void ResetConfiguration() ;
+		[System.Runtime.InteropServices.DispId(53)]
+		public virtual extern EWiringStandardsTypes WiringStandard { [System.Runtime.InteropServices.DispId(53)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(53)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
 	}
 }

@@ -67,5 +67,16 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern object GetClone() ;
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern EWireMapResults WireMapValue { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		public virtual extern int PropagationDelay { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(9)]
+		public virtual extern ComLength Length { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(10)]
+		public virtual extern ComLength DistanceToFault { [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 }

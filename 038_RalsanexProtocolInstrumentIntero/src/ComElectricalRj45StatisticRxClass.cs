@@ -68,5 +68,27 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(54)]
     [return: MarshalAs(UnmanagedType.Interface)]
     public virtual extern Ralsanex.Protocol.Instrument.Interop.ComAlarm GetAlarm([In] Ralsanex.Protocol.Instrument.Interop.EElectricalRj45AlarmType AlarmType);
+    [System.Runtime.InteropServices.DispId(55)]
+    public virtual extern object Frequency { [System.Runtime.InteropServices.DispId(55)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(56)]
+    public virtual extern object NominalFrequency { [System.Runtime.InteropServices.DispId(56)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(57)]
+    public virtual extern ComFrequencyOffset FrequencyOffsetBelowThreshold { [System.Runtime.InteropServices.DispId(57)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(58)]
+    public virtual extern ComFrequencyOffset FrequencyOffsetAboveThreshold { [System.Runtime.InteropServices.DispId(58)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+    [System.Runtime.InteropServices.DispId(59)]
+    public virtual extern ComFrequencyOffset FrequencyNegativeOffset { [System.Runtime.InteropServices.DispId(59)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(60)]
+    public virtual extern ComFrequencyOffset FrequencyPositiveOffset { [System.Runtime.InteropServices.DispId(60)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(61)]
+    public virtual extern ComFrequencyOffset FrequencyOffset { [System.Runtime.InteropServices.DispId(61)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(62)]
+    public virtual extern EElectricalRj45CablingMode CablingMode { [System.Runtime.InteropServices.DispId(62)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
   }
 }

@@ -53,5 +53,52 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [DispId(6)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         public virtual extern object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        public virtual extern EAutoNegotiationState AutoNegotiationState { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        public virtual extern EAutonegFaultType AutonegFaultType { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        public virtual extern EFlowControl FlowControl { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        public virtual extern ESpeed Speed { [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        public virtual extern ELocalClock LocalClock { [System.Runtime.InteropServices.DispId(11)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        public virtual extern EDuplex Duplex { [System.Runtime.InteropServices.DispId(12)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(13)]
+        public virtual extern bool LinkPartnerCapability10BaseTHalfDuplex { [System.Runtime.InteropServices.DispId(13)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(14)]
+        public virtual extern bool LinkPartnerCapability10BaseTFullDuplex { [System.Runtime.InteropServices.DispId(14)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(15)]
+        public virtual extern bool LinkPartnerCapability100BaseTxHalfDuplex { [System.Runtime.InteropServices.DispId(15)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(16)]
+        public virtual extern bool LinkPartnerCapability100BaseTxFullDuplex { [System.Runtime.InteropServices.DispId(16)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(17)]
+        public virtual extern bool LinkPartnerCapability1000BaseTFullDuplex { [System.Runtime.InteropServices.DispId(17)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(18)]
+        public virtual extern bool LinkPartnerCapability1000BaseTHalfDuplex { [System.Runtime.InteropServices.DispId(18)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(19)]
+        public virtual extern bool LinkPartnerCapability1000BaseXFullDuplex { [System.Runtime.InteropServices.DispId(19)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(20)]
+        public virtual extern bool LinkPartnerCapability1000BaseXHalfDuplex { [System.Runtime.InteropServices.DispId(20)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(21)]
+        public virtual extern bool LinkPartnerCapabilitySymmetricPause { [System.Runtime.InteropServices.DispId(21)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(22)]
+        public virtual extern bool LinkPartnerCapabilityAsymmetricPause { [System.Runtime.InteropServices.DispId(22)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

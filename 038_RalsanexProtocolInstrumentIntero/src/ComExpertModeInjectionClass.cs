@@ -59,5 +59,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(27)]
         public virtual extern void SetCriteriaStatus([MarshalAs(UnmanagedType.BStr)] [In] string memberName, [In] bool Status);
+        [System.Runtime.InteropServices.DispId(28)]
+        public virtual extern bool AnalyzerStatus { [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
     }
 }

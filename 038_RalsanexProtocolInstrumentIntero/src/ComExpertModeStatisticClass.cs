@@ -53,5 +53,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(25)]
         public virtual extern EVerdict GetCriteriaVerdict([MarshalAs(UnmanagedType.BStr)] [In] string memberName);
+        [System.Runtime.InteropServices.DispId(26)]
+        public virtual extern EVerdict GlobalVerdict { [System.Runtime.InteropServices.DispId(26)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -74,5 +74,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [System.Runtime.InteropServices.DispIdAttribute(52)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
         public virtual extern ComError GetError([System.Runtime.InteropServices.InAttribute()] EMacErrorType errorType);
+        [System.Runtime.InteropServices.DispId(7)]
+        public virtual extern ComPauseTime PauseTime { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        public virtual extern double UtilizationTx { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        public virtual extern double BandwidthTx { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -40,5 +40,13 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(5)]
         public virtual extern ComMemberList GetAvailableMembers();
+        [System.Runtime.InteropServices.DispId(7)]
+        public virtual extern ComModuleDescriptionList ModuleDescriptionList { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        public virtual extern ComHardwareOptionList HardwareOptionList { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        public virtual extern ComSoftwarePackageList SoftwarePackageList { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -50,5 +50,16 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(26)]
         public virtual extern ComThroughputMultiStreamDataList GetAllTrafficStreamStatsInPercent();
+        [System.Runtime.InteropServices.DispId(27)]
+        public virtual extern double TotalEnabledBandwidthValue { [System.Runtime.InteropServices.DispId(27)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(28)]
+        public virtual extern double TotalEnabledBandwidthValueInBps { [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(29)]
+        public virtual extern double Utilization { [System.Runtime.InteropServices.DispId(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(30)]
+        public virtual extern double UtilizationInBps { [System.Runtime.InteropServices.DispId(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -38,5 +38,13 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(5)]
         public virtual extern ComMemberList GetAvailableMembers();
+        [System.Runtime.InteropServices.DispId(7)]
+        public virtual extern EIpv6AddressState Ipv6SourceLinkLocalAddressState { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        public virtual extern EIpv6AddressState Ipv6SourceGlobalAddressState { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        public virtual extern EIpv6NeighborState Ipv6DefaultGatewayAddressState { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
     }
 }

@@ -42,5 +42,48 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(0x19), MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern ComAlarm GetAlarm([In] EOpticalConnAlarmTypeRx AlarmType);
+        [System.Runtime.InteropServices.DispId(26)]
+        public virtual extern object Frequency { [System.Runtime.InteropServices.DispId(26)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(27)]
+        public virtual extern object NominalFrequency { [System.Runtime.InteropServices.DispId(27)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(28)]
+        public virtual extern ComFrequencyOffset FrequencyOffsetBelowThreshold { [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(29)]
+        public virtual extern ComFrequencyOffset FrequencyOffsetAboveThreshold { [System.Runtime.InteropServices.DispId(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        [System.Runtime.InteropServices.DispId(30)]
+        public virtual extern ComFrequencyOffset FrequencyNegativeOffset2 { [System.Runtime.InteropServices.DispId(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(31)]
+        public virtual extern ComFrequencyOffset FrequencyPositiveOffset2 { [System.Runtime.InteropServices.DispId(31)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(32)]
+        public virtual extern bool InputStatus { [System.Runtime.InteropServices.DispId(32)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(33)]
+        public virtual extern ComFrequencyOffset FrequencyOffset2 { [System.Runtime.InteropServices.DispId(33)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(34)]
+        public virtual extern double PowerLevel { [System.Runtime.InteropServices.DispId(34)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(35)]
+        public virtual extern double LivePowerLevel { [System.Runtime.InteropServices.DispId(35)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(36)]
+        public virtual extern double PowerLowWarningLevel { [System.Runtime.InteropServices.DispId(36)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(37)]
+        public virtual extern double PowerHighWarningLevel { [System.Runtime.InteropServices.DispId(37)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(38)]
+        public virtual extern double PowerHighAlarmLevel { [System.Runtime.InteropServices.DispId(38)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(39)]
+        public virtual extern EOpticalConnPowerStatus PowerStatus { [System.Runtime.InteropServices.DispId(39)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(40)]
+        public virtual extern bool PowerThresholdValidity { [System.Runtime.InteropServices.DispId(40)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -36,5 +36,15 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(6), MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         public virtual extern object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        public virtual extern object NominalFrequency { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        public virtual extern object Frequency { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        [System.Runtime.InteropServices.DispId(9)]
+        public virtual extern bool OutputStatus { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        public virtual extern ELaserWavelength LaserWavelengthDetected { [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

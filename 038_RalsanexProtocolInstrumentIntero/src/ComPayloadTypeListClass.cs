@@ -21,5 +21,11 @@ namespace Ralsanex.Protocol.Instrument.Interop
             "a")]
         [DispId(-4)]
         public virtual extern System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        public virtual extern int this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -39,5 +39,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [return: MarshalAs(UnmanagedType.Interface)]
         [DispId(0x1b)]
         public virtual extern ComError GetError([In] EPcsErrorType pcsErrorType);
+        [System.Runtime.InteropServices.DispId(28)]
+        public virtual extern bool LinkStatus { [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -61,5 +61,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(52)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void Disconnect([MarshalAs(UnmanagedType.BStr), In] string remoteIpAddress);
+		[System.Runtime.InteropServices.DispId(53)]
+		public virtual extern bool rfc2544dtsstatus { [System.Runtime.InteropServices.DispId(53)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 }

@@ -56,5 +56,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern object GetClone();
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern ICounter TxFrameCount { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		public virtual extern ICounter RxFrameCount { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 }

@@ -67,5 +67,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(29)]
 		public virtual extern void UnregisterStepNotif([In] int stepIdx);
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern int StepCount { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 }

@@ -59,5 +59,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         [DispId(0x1d), MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern double GetAllThresholdToValue([In] ERFC2544ResultType theResultType);
+        [System.Runtime.InteropServices.DispId(7)]
+        public virtual extern int Step { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        public virtual extern ERFC2544ResultType ResultType { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
     }
 }

@@ -51,5 +51,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         public virtual extern void SetAllRates([In] EBandwidthRate rateType, [In] double Rate, [In] ERFC2544FlowDirection Flow);
         [DispId(0x3a),MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern void TriggerAllRates([In] ERFC2544FlowDirection Flow);
+        [System.Runtime.InteropServices.DispId(59)]
+        public virtual extern int TrialCount { [System.Runtime.InteropServices.DispId(59)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(59)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId(60)]
+        public virtual extern bool CopyFromThroughputResultStatus { [System.Runtime.InteropServices.DispId(60)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(60)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId(61)]
+        public virtual extern double Duration { [System.Runtime.InteropServices.DispId(61)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(61)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId(62)]
+        public virtual extern double RateMargin { [System.Runtime.InteropServices.DispId(62)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(62)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
     }
 }

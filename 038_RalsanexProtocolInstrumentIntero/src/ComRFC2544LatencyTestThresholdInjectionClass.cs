@@ -79,5 +79,10 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(29)]
         public virtual extern double GetAllThresholdToValue([In()] ERFC2544ResultType theResultType);
+        [System.Runtime.InteropServices.DispId(30)]
+        public virtual extern ERFC2544ResultType ResultType { [System.Runtime.InteropServices.DispId(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+        [System.Runtime.InteropServices.DispId(31)]
+        public virtual extern ERFC2544LatencyMode Mode { [System.Runtime.InteropServices.DispId(31)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(31)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
     }
 }

@@ -58,5 +58,10 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [DispIdAttribute(6)]
         [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
         public virtual extern object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        public virtual extern ERFC2544TestState TestState { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        public virtual extern ERFC2544TestType CurrentTest { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -65,5 +65,10 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         /// </summary>
         [DispId(57)]
         public virtual extern void RestoreDefaultValues();
+        [System.Runtime.InteropServices.DispId(58)]
+        public virtual extern int NumberOfPreCirSteps { [System.Runtime.InteropServices.DispId(58)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(59)]
+        public virtual extern int SingleServiceTestStepDuration { [System.Runtime.InteropServices.DispId(59)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(59)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
     }
 }

@@ -48,5 +48,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         /// </summary>
         [DispId(52)]
         public virtual extern void Disconnect([In(), MarshalAs(UnmanagedType.BStr)] string remoteIpAddress);
+        [System.Runtime.InteropServices.DispId(53)]
+        public virtual extern bool Satdtsstatus { [System.Runtime.InteropServices.DispId(53)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -37,5 +37,22 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [DispId(6)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         public virtual extern object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        public virtual extern int CurrentService { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        public virtual extern int CurrentStep { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        public virtual extern ESatSubTest CurrentSubTest { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        public virtual extern ESatGlobalStatus GlobalStatus { [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        public virtual extern bool SingleServiceTestCompletionStatus { [System.Runtime.InteropServices.DispId(11)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        public virtual extern bool MultiServiceTestCompletionStatus { [System.Runtime.InteropServices.DispId(12)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -54,4 +54,9 @@ public partial class ComSatPerServiceAllPortsConfigurationClass : ISatPerService
     [global::System.Runtime.InteropServices.DispIdAttribute(6)]
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)]
     public virtual extern object GetClone();
+    [System.Runtime.InteropServices.DispId(7)]
+    public virtual extern bool EirStatus { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(8)]
+    public virtual extern bool ServiceEnable { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
 }

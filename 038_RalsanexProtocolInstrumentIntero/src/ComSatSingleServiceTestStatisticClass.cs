@@ -54,4 +54,42 @@ public partial class ComSatSingleServiceTestStatisticClass : ISatSingleServiceTe
     [global::System.Runtime.InteropServices.DispIdAttribute(6)]
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)]
     public virtual extern object GetClone();
+    [System.Runtime.InteropServices.DispId(7)]
+    public virtual extern double FrameLossPercentage { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(8)]
+    public virtual extern bool FrameLossPercentageVerdict { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(9)]
+    public virtual extern double MaximumJitter { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(10)]
+    public virtual extern bool MaximumJitterVerdict { [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(11)]
+    public virtual extern double MaximumLatency { [System.Runtime.InteropServices.DispId(11)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(12)]
+    public virtual extern bool MaximumLatencyVerdict { [System.Runtime.InteropServices.DispId(12)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(13)]
+    public virtual extern double AverageThroughput { [System.Runtime.InteropServices.DispId(13)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(14)]
+    public virtual extern bool AverageThroughputVerdict { [System.Runtime.InteropServices.DispId(14)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(15)]
+    public virtual extern double MaximumThroughput { [System.Runtime.InteropServices.DispId(15)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(16)]
+    public virtual extern bool MaximumThroughputVerdict { [System.Runtime.InteropServices.DispId(16)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(17)]
+    public virtual extern int Service { [System.Runtime.InteropServices.DispId(17)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(18)]
+    public virtual extern bool SlaVerdict { [System.Runtime.InteropServices.DispId(18)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(19)]
+    public virtual extern int Step { [System.Runtime.InteropServices.DispId(19)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 }

@@ -56,4 +56,6 @@ public partial class ComSdtInjectionRxClass : ISdtInjectionRx, ComSdtInjectionRx
     [global::System.Runtime.InteropServices.DispIdAttribute(6)]
     [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)]
     public virtual extern object GetClone();
+    [System.Runtime.InteropServices.DispId(7)]
+    public virtual extern bool MeasurementStatus { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
 }

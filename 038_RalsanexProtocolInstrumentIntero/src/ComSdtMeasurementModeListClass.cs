@@ -19,4 +19,10 @@ public partial class ComSdtMeasurementModeListClass : ISdtMeasurementModeList, C
         "er, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f" +
         "11d50a3a")]
     public virtual extern System.Collections.IEnumerator GetEnumerator();
+    [System.Runtime.InteropServices.DispId(1)]
+    public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.CompilerServices.IndexerName("Item")]
+    [System.Runtime.InteropServices.DispId(0)]
+    public virtual extern int this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 }

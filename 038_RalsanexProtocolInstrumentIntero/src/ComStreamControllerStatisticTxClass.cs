@@ -54,5 +54,10 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [return: MarshalAs(UnmanagedType.IDispatch)]
         [DispId(6)]
         public virtual extern object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        public virtual extern ComBandwidthRate TotalAvailableBandwidth { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        public virtual extern ComBandwidthRate TotalEnabledBandwidth { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -126,4 +126,39 @@ public class ComTestConfigurationClass : ITestConfiguration, ComTestConfiguratio
   [return: MarshalAs(UnmanagedType.Interface)]
   [MethodImpl(MethodImplOptions.InternalCall), DispId(85)]
   public virtual extern ComProtocolTypeList GetAvailableProtocolTypes();
+  [System.Runtime.InteropServices.DispId(86)]
+  public virtual extern EClockMode ClockMode { [System.Runtime.InteropServices.DispId(86)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(86)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+  [System.Runtime.InteropServices.DispId(87)]
+  public virtual extern ETopology Topology { [System.Runtime.InteropServices.DispId(87)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(87)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+  [System.Runtime.InteropServices.DispId(88)]
+  public virtual extern EPortId PortId { [System.Runtime.InteropServices.DispId(88)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(88)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+  [System.Runtime.InteropServices.DispId(89)]
+  public virtual extern ComTestTreeNodeConfiguration RootTestTreeNode { [System.Runtime.InteropServices.DispId(89)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+  [System.Runtime.InteropServices.DispId(90)]
+  public virtual extern ETestMode2 TestMode2 { [System.Runtime.InteropServices.DispId(90)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(90)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+  [System.Runtime.InteropServices.DispId(91)]
+  public virtual extern bool ThroughModeStatus { [System.Runtime.InteropServices.DispId(91)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(91)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+  [System.Runtime.InteropServices.DispId(92)]
+  public virtual extern bool IntrusiveThroughModeStatus { [System.Runtime.InteropServices.DispId(92)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(92)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+  [System.Runtime.InteropServices.DispId(93)]
+  public virtual extern bool CoupledStatus { [System.Runtime.InteropServices.DispId(93)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(93)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+  [System.Runtime.InteropServices.DispId(94)]
+  public virtual extern EProtocolType ProtocolType { [System.Runtime.InteropServices.DispId(94)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(94)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+  [System.Runtime.InteropServices.DispId(95)]
+  public virtual extern EApplicationType ApplicationType { [System.Runtime.InteropServices.DispId(95)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(95)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+  [System.Runtime.InteropServices.DispId(96)]
+  public virtual extern string TestName { [System.Runtime.InteropServices.DispId(96)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(96)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+  [System.Runtime.InteropServices.DispId(97)]
+  public virtual extern string TestDescription { [System.Runtime.InteropServices.DispId(97)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(97)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
 }

@@ -46,4 +46,9 @@ public class ComTestInjectionClass : ITestInjection, ComTestInjection, ITestInje
   public virtual extern void ResetHistories();
   [MethodImpl(MethodImplOptions.InternalCall), DispId(26)]
   public virtual extern void ResetStatistics();
+  [System.Runtime.InteropServices.DispId(7)]
+  public virtual extern EToolSelection ToolSelection { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+  [System.Runtime.InteropServices.DispId(8)]
+  public virtual extern bool RunningStatus { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
 }

@@ -50,4 +50,24 @@ public class ComTestLoggerClass : ITestLogger, ComTestLogger, ITestLoggerEvents_
   [return: MarshalAs(UnmanagedType.Interface)]
   [MethodImpl(MethodImplOptions.InternalCall), DispId(25)]
   public virtual extern ComLogRecordList GetRecordsInRange([In] int beginID, [In] int endID);
+  [System.Runtime.InteropServices.DispId(7)]
+  public virtual extern ComLogRecordList LogRecordList { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+  [System.Runtime.InteropServices.DispId(8)]
+  public virtual extern ComLogRecordList RecentLogRecordList { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+  [System.Runtime.InteropServices.DispId(9)]
+  public virtual extern ComLogRecordList UpdatedLogRecordList { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+  [System.Runtime.InteropServices.DispId(1)]
+  public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+  [System.Runtime.InteropServices.DispId(10)]
+  public virtual extern int NewRecordCount { [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+  [System.Runtime.InteropServices.DispId(11)]
+  public virtual extern int UpdatedRecordCount { [System.Runtime.InteropServices.DispId(11)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+  [System.Runtime.InteropServices.DispId(12)]
+  public virtual extern bool LogFullStatus { [System.Runtime.InteropServices.DispId(12)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 }

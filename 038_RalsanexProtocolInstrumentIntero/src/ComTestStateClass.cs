@@ -36,4 +36,6 @@ public class ComTestStateClass : ITestState, ComTestState, ITestStateEvents_Even
   [return: MarshalAs(UnmanagedType.IDispatch)]
   [MethodImpl(MethodImplOptions.InternalCall), DispId(6)]
   public virtual extern object GetClone();
+  [System.Runtime.InteropServices.DispId(7)]
+  public virtual extern ETestState TestStateValue { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 }

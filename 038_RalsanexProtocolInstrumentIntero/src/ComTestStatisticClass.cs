@@ -51,4 +51,14 @@ public class ComTestStatisticClass : ITestStatistic, ComTestStatistic, ITestStat
   /// </summary>
   [MethodImpl(MethodImplOptions.InternalCall), DispId(33)]
   public virtual extern bool GetLinkStatus([In] EPortId PortId);
+  [System.Runtime.InteropServices.DispId(34)]
+  public virtual extern object RunningTimer { [System.Runtime.InteropServices.DispId(34)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+  [System.Runtime.InteropServices.DispId(35)]
+  public virtual extern object StartTime { [System.Runtime.InteropServices.DispId(35)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+  [System.Runtime.InteropServices.DispId(36)]
+  public virtual extern ETestState TestState { [System.Runtime.InteropServices.DispId(36)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+  [System.Runtime.InteropServices.DispId(37)]
+  public virtual extern bool LinkStatus { [System.Runtime.InteropServices.DispId(37)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 }

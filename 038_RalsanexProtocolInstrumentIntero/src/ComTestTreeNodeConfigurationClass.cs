@@ -50,5 +50,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern ComTestTreeNodeConfiguration GetParent([In] ETestTreeNodeDirection nodeDirection);
+        [System.Runtime.InteropServices.DispId(9)]
+        public virtual extern ComTestTreeNodeConfiguration Parent { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

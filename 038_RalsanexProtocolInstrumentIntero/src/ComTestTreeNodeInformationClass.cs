@@ -17,5 +17,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [return: MarshalAs(UnmanagedType.Interface)]
         [MethodImpl(MethodImplOptions.InternalCall)]
         public virtual extern ComTestTreeNodePosition GetNodePosition([In] ETestTreeNodeDirection nodeDirection);
+        [System.Runtime.InteropServices.DispId(7)]
+        public virtual extern ETestTreeNodeType NodeType { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        public virtual extern ComTestTreeNodeDataPathList DatapathList { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        public virtual extern ComTestTreeNodePosition NodePosition { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -52,5 +52,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+        [System.Runtime.InteropServices.DispId(28)]
+        public virtual extern string ResolvedDestinationAddress { [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+        [System.Runtime.InteropServices.DispId(29)]
+        public virtual extern ETrafficStreamMacResolvedDestAddrState ResolvedDestinationAddressState { [System.Runtime.InteropServices.DispId(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
     }
 }

@@ -57,5 +57,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(25)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		public virtual extern ComError GetError([In] ETrafficStreamSequenceErrorType errorType);
+		[System.Runtime.InteropServices.DispId(26)]
+		public virtual extern double FrameLossPercentage { [System.Runtime.InteropServices.DispId(26)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(27)]
+		public virtual extern double OutOfSequencePercentage { [System.Runtime.InteropServices.DispId(27)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 }

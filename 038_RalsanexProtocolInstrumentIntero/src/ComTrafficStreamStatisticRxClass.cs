@@ -53,5 +53,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(28)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		public virtual extern ComDataHistory GetThroughputHistoryData([In] EThresholdUnit thresholdUnit);
+		[System.Runtime.InteropServices.DispId(29)]
+		public virtual extern ComDataHistory LatencyHistoryData { [System.Runtime.InteropServices.DispId(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(30)]
+		public virtual extern ComBandwidthRate TxRate { [System.Runtime.InteropServices.DispId(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(31)]
+		public virtual extern double CurrentLatencyValidity { [System.Runtime.InteropServices.DispId(31)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 }

@@ -49,5 +49,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(6)]
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		public virtual extern object GetClone();
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern ComBandwidthRate AverageRate { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 }

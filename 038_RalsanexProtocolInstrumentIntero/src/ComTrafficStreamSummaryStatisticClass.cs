@@ -52,5 +52,31 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(26)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		public virtual extern ComError GetError([In] EErrorType errorType);
+		[System.Runtime.InteropServices.DispId(27)]
+		public virtual extern double CurrentDelay { [System.Runtime.InteropServices.DispId(27)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(28)]
+		public virtual extern double Utilization { [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(29)]
+		public virtual extern double UtilizationInBps { [System.Runtime.InteropServices.DispId(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(30)]
+		public virtual extern bool CurrentLatencyValidity { [System.Runtime.InteropServices.DispId(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(31)]
+		public virtual extern double CurrentThroughputValue { [System.Runtime.InteropServices.DispId(31)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(32)]
+		public virtual extern double CurrentLatencyValue { [System.Runtime.InteropServices.DispId(32)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(33)]
+		public virtual extern double TotalEnabledBandwidthValue { [System.Runtime.InteropServices.DispId(33)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(34)]
+		public virtual extern ulong FrameCountRx { [System.Runtime.InteropServices.DispId(34)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(35)]
+		public virtual extern ulong FrameCountTx { [System.Runtime.InteropServices.DispId(35)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 }

@@ -48,6 +48,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern object GetClone();
 
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern bool PlmUneqMonitoringStatus { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
 	}
 
 }

@@ -61,6 +61,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		public virtual extern void SetOhByte([In] EWisOhByte wisOhByte, [In] int wisOhByteValue);
 
+		[System.Runtime.InteropServices.DispId(28)]
+		public virtual extern EPathSignalLabel PathSignalLabel { [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
 	}
 
 }

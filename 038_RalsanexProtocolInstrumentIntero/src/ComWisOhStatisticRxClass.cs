@@ -52,6 +52,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(25)]
 		public virtual extern int GetOhByte([In] EWisOhByte wisOhByte);
 
+		[System.Runtime.InteropServices.DispId(26)]
+		public virtual extern EPathSignalLabel PathSignalLabel { [System.Runtime.InteropServices.DispId(26)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 }

@@ -71,6 +71,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[return: MarshalAs(UnmanagedType.BStr)]
 		public virtual extern string GetTraceBase64([In] EWisTraceId wisTraceId);
 
+		[System.Runtime.InteropServices.DispId(30)]
+		public virtual extern bool LinkStatus { [System.Runtime.InteropServices.DispId(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 }

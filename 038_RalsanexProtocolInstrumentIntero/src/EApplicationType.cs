@@ -18,6 +18,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
         ApplicationTypeTools = 6,
         ApplicationTypeCableTest = 7,
         ApplicationTypeEthernetThroughmode = 8,
-        ApplicationTypeSat = 9
+        ApplicationTypeSat = 9,
+        // 112's scenario activation: the application type of a tool selection.
+        ApplicationType_BlankPlaceHolder = ApplicationTypeNone
     }
 }

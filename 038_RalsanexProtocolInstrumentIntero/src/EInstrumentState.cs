@@ -44,6 +44,26 @@ namespace Ralsanex.Protocol.Instrument.Interop
         ///<summary>
         /// Device in initialized state, but doesn't have configuration files
         ///</summary>
-        Unconfigured = 6
+        Unconfigured = 6,
+
+        ///<summary>
+        /// Instrument is acquiring (a test runs)
+        ///</summary>
+        Acquire = 7,
+
+        ///<summary>
+        /// Instrument is suspended (the platform sleeps)
+        ///</summary>
+        Suspended = 8,
+
+        ///<summary>
+        /// Instrument has resumed and waits for its input values
+        ///</summary>
+        WaitingForInputValue = 9,
+
+        ///<summary>
+        /// Instrument failed (a suspend or resume did not complete)
+        ///</summary>
+        Error = 10
     };
 }

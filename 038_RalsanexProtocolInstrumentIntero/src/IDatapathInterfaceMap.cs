@@ -21,5 +21,11 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(7)]
+		ComDatapathKeyList Keys { get; }
+
+		/// <summary>The interface of a data path key (an IDispatch).</summary>
+		[DispId(0)]
+		object this[[In, MarshalAs(UnmanagedType.BStr)] string key] { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
 	}
 }

@@ -44,5 +44,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		[DispId(6)]
 		object GetClone();
+		[System.Runtime.InteropServices.DispId(7)]
+		bool CrossoverStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		bool CrossoverMode { get; set; }
 	}
 }

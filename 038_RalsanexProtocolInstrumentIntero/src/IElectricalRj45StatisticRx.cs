@@ -49,5 +49,27 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[return: MarshalAs(UnmanagedType.Interface)]
 		[DispId(54)]
 		ComAlarm GetAlarm([In] EElectricalRj45AlarmType AlarmType);
+		[System.Runtime.InteropServices.DispId(55)]
+		object Frequency { get; }
+
+		[System.Runtime.InteropServices.DispId(56)]
+		object NominalFrequency { get; }
+
+		[System.Runtime.InteropServices.DispId(57)]
+		ComFrequencyOffset FrequencyOffsetBelowThreshold { get; }
+
+		[System.Runtime.InteropServices.DispId(58)]
+		ComFrequencyOffset FrequencyOffsetAboveThreshold { get; }
+		[System.Runtime.InteropServices.DispId(59)]
+		ComFrequencyOffset FrequencyNegativeOffset { get; }
+
+		[System.Runtime.InteropServices.DispId(60)]
+		ComFrequencyOffset FrequencyPositiveOffset { get; }
+
+		[System.Runtime.InteropServices.DispId(61)]
+		ComFrequencyOffset FrequencyOffset { get; }
+
+		[System.Runtime.InteropServices.DispId(62)]
+		EElectricalRj45CablingMode CablingMode { get; }
 	}
 }

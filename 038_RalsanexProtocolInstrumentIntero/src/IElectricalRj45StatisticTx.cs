@@ -43,5 +43,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		object GetClone();
+		[System.Runtime.InteropServices.DispId(7)]
+		object NominalFrequency { get; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		object Frequency { get; }
 	}
 }

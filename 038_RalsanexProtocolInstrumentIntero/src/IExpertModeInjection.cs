@@ -27,5 +27,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         bool GetCriteriaStatus([MarshalAs(UnmanagedType.BStr)] [In] string memberName);
         [MethodImpl(MethodImplOptions.InternalCall)] [DispId(27)]
         void SetCriteriaStatus([MarshalAs(UnmanagedType.BStr)] [In] string memberName, [In] bool Status);
+        [System.Runtime.InteropServices.DispId(28)]
+        bool AnalyzerStatus { get; set; }
     }
 }

@@ -25,5 +25,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         new object GetClone();
         [MethodImpl(MethodImplOptions.InternalCall)] [DispId(25)]
         EVerdict GetCriteriaVerdict([MarshalAs(UnmanagedType.BStr)] [In] string memberName);
+        [System.Runtime.InteropServices.DispId(26)]
+        EVerdict GlobalVerdict { get; }
     }
 }

@@ -11,5 +11,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [ComImport, Guid("C37A7889-8323-5DD3-B280-D277085EC432"), TypeLibType((short)4160)]
     public interface IInstrument
     {
+		[System.Runtime.InteropServices.DispId(7)]
+		EInstrumentState InstrumentState { get; }
     }
 }

@@ -27,5 +27,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
         ICounter GetCounter([System.Runtime.InteropServices.InAttribute()] EMacCounter counterType);
         [MethodImpl(MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(52)] [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
         ComError GetError([System.Runtime.InteropServices.InAttribute()] EMacErrorType errorType);
+        [System.Runtime.InteropServices.DispId(7)]
+        ComPauseTime PauseTime { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        double UtilizationTx { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        double BandwidthTx { get; }
     }
 }

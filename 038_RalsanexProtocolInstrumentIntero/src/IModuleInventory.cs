@@ -23,5 +23,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
         new object GetMemberMaxValue([In, MarshalAs(UnmanagedType.BStr)] string memberId);
         [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] [DispId(5)]
         new ComMemberList GetAvailableMembers();
+        [System.Runtime.InteropServices.DispId(7)]
+        ComModuleDescriptionList ModuleDescriptionList { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        ComHardwareOptionList HardwareOptionList { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        ComSoftwarePackageList SoftwarePackageList { get; }
     }
 }

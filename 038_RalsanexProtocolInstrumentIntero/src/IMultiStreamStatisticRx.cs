@@ -27,5 +27,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         ComThroughputMultiStreamDataList GetAllTrafficStreamStatsInBps();
         [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] [DispId(26)]
         ComThroughputMultiStreamDataList GetAllTrafficStreamStatsInPercent();
+        [System.Runtime.InteropServices.DispId(27)]
+        double TotalEnabledBandwidthValue { get; }
+
+        [System.Runtime.InteropServices.DispId(28)]
+        double TotalEnabledBandwidthValueInBps { get; }
+
+        [System.Runtime.InteropServices.DispId(29)]
+        double Utilization { get; }
+
+        [System.Runtime.InteropServices.DispId(30)]
+        double UtilizationInBps { get; }
     }
 }

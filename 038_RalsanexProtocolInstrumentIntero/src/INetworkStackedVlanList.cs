@@ -13,5 +13,15 @@ namespace Ralsanex.Protocol.Instrument.Interop
     {
         [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")] [DispId(-4)]
         new IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 }

@@ -23,5 +23,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
         new object GetMemberMaxValue([In, MarshalAs(UnmanagedType.BStr)] string memberId);
         [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] [DispId(5)]
         new ComMemberList GetAvailableMembers();
+        [System.Runtime.InteropServices.DispId(7)]
+        EIpv6AddressState Ipv6SourceLinkLocalAddressState { get; set; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        EIpv6AddressState Ipv6SourceGlobalAddressState { get; set; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        EIpv6NeighborState Ipv6DefaultGatewayAddressState { get; set; }
     }
 }

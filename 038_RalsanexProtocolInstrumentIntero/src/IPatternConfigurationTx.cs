@@ -44,5 +44,19 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(50)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		ComPatternList GetAvailablePatterns();
+		[System.Runtime.InteropServices.DispId(51)]
+		bool InvertedPatternStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(52)]
+		bool CoupledStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(53)]
+		bool OverwriteStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(54)]
+		EPattern Pattern { get; set; }
+
+		[System.Runtime.InteropServices.DispId(55)]
+		int CurrentUserPatternIndex { get; set; }
 	}
 }

@@ -124,5 +124,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
 
 		[DispId(71)]
 		void SetErrorType([In] EErrorGenerationMode errorInjectionMode, [In] EPatternErrorType errorType);
+		[System.Runtime.InteropServices.DispId(72)]
+		EPatternAlarmType AlarmType { get; set; }
+
+		[System.Runtime.InteropServices.DispId(73)]
+		EPatternAlarmType AlarmBurstType { get; set; }
+
+		[System.Runtime.InteropServices.DispId(74)]
+		EPatternErrorType ErrorBurstType { get; set; }
 	}
 }

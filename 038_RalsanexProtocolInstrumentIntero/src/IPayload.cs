@@ -37,5 +37,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		[DispId(6)]
 		object GetClone();
+		[System.Runtime.InteropServices.DispId(7)]
+		int RepeatedByte { get; set; }
 	}
 }

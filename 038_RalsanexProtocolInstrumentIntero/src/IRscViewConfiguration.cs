@@ -41,5 +41,31 @@ namespace Ralsanex.Protocol.Instrument.Interop
         ComIpv6AddressList GetUnicastDestinationsIpv6();
         [MethodImpl(MethodImplOptions.InternalCall)] [DispId(65)] [return: MarshalAs(UnmanagedType.Interface)]
         ComRemoteCapabilityList GetAvailableRemoteCapability();
+        [System.Runtime.InteropServices.DispId(66)]
+        bool RscStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(67)]
+        bool ScanningStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(68)]
+        bool DTSSynchronizationCompleted { get; set; }
+
+        [System.Runtime.InteropServices.DispId(69)]
+        bool RemoteStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(70)]
+        string NetworkIdentifier { get; set; }
+
+        [System.Runtime.InteropServices.DispId(71)]
+        string BroadcastDestination { get; set; }
+
+        [System.Runtime.InteropServices.DispId(72)]
+        string AllNodesMulticastDestination { get; set; }
+
+        [System.Runtime.InteropServices.DispId(73)]
+        ERemoteCapabilityType RemoteCapability { get; set; }
+
+        [System.Runtime.InteropServices.DispId(74)]
+        bool DTSStatus { get; set; }
     }
 }

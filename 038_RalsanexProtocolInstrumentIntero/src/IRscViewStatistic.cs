@@ -23,5 +23,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
         new ComMemberList GetAvailableMembers();
         [MethodImpl(MethodImplOptions.InternalCall)] [DispId(6)] [return: MarshalAs(UnmanagedType.IDispatch)]
         new object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        ComRscRemoteDescriptorList Remotes { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        bool ConnectionStatus { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        ERemoteConnectionType RemoteConnectionType { get; }
     }
 }

@@ -33,5 +33,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         void EditPreCirStep([In()] int preCirStepIndex, [In()] double preCirStepValue);
         [MethodImpl(MethodImplOptions.InternalCall)] [DispId(57)]
         void RestoreDefaultValues();
+        [System.Runtime.InteropServices.DispId(58)]
+        int NumberOfPreCirSteps { get; }
+
+        [System.Runtime.InteropServices.DispId(59)]
+        int SingleServiceTestStepDuration { get; set; }
     }
 }

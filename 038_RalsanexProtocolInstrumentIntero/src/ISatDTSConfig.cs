@@ -27,5 +27,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         void Connect([In(), MarshalAs(UnmanagedType.BStr)] string remoteIpAddress);
         [MethodImpl(MethodImplOptions.InternalCall)] [DispId(52)]
         void Disconnect([In(), MarshalAs(UnmanagedType.BStr)] string remoteIpAddress);
+        [System.Runtime.InteropServices.DispId(53)]
+        bool Satdtsstatus { get; }
     }
 }

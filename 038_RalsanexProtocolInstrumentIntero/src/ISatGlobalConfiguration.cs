@@ -25,5 +25,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
         new object GetClone();
         [MethodImpl(MethodImplOptions.InternalCall)] [DispId(53)]
         void ResetConfiguration();
+        [System.Runtime.InteropServices.DispId(54)]
+        bool SingleServiceTestStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(55)]
+        bool MultiServiceTestStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(56)]
+        bool DirectionCouplingStatus { get; set; }
     }
 }

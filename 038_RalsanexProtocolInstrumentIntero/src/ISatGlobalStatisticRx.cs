@@ -23,5 +23,22 @@ namespace Ralsanex.Protocol.Instrument.Interop
         new ComMemberList GetAvailableMembers();
         [MethodImpl(MethodImplOptions.InternalCall)] [DispId(6)] [return: MarshalAs(UnmanagedType.IDispatch)]
         new object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        bool GlobalVerdict { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        bool get_SubTest1ServiceVerdict(int streamId);
+
+        [System.Runtime.InteropServices.DispId(9)]
+        ESatGlobalVerdict SatSubTest1Verdict { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        ESatGlobalVerdict SatSubTest2Verdict { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        ESatGlobalVerdict SatSubTest1DTSVerdict { get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        ESatGlobalVerdict SatSubTest2DTSVerdict { get; }
     }
 }

@@ -23,5 +23,22 @@ namespace Ralsanex.Protocol.Instrument.Interop
         new ComMemberList GetAvailableMembers();
         [MethodImpl(MethodImplOptions.InternalCall)] [DispId(6)] [return: MarshalAs(UnmanagedType.IDispatch)]
         new object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        int CurrentService { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        int CurrentStep { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        ESatSubTest CurrentSubTest { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        ESatGlobalStatus GlobalStatus { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        bool SingleServiceTestCompletionStatus { get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        bool MultiServiceTestCompletionStatus { get; }
     }
 }

@@ -23,5 +23,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         new ComMemberList GetAvailableMembers();
         [MethodImpl(MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(6)] [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)]
         new object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        int TestDuration { get; set; }
     }
 }

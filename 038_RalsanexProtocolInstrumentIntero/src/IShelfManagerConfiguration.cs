@@ -32,5 +32,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [DispId(6)]
     [return: MarshalAs(UnmanagedType.IDispatch)]
     object GetClone();
+    [System.Runtime.InteropServices.DispId(7)]
+    bool ShelfStatus { get; set; }
   }
 }

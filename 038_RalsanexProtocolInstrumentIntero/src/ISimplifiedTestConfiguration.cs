@@ -109,5 +109,25 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     
     [DispId(49)]
     bool GetEtherSamAvailability();
+    [System.Runtime.InteropServices.DispId(50)]
+    EApplicationType ApplicationType { get; set; }
+
+    [System.Runtime.InteropServices.DispId(51)]
+    ETopology Topology { get; set; }
+
+    [System.Runtime.InteropServices.DispId(52)]
+    EPortId PortId { get; set; }
+
+    [System.Runtime.InteropServices.DispId(53)]
+    EProtocolType ProtocolType { get; set; }
+
+    [System.Runtime.InteropServices.DispId(54)]
+    EClockMode ClockMode { get; set; }
+
+    [System.Runtime.InteropServices.DispId(55)]
+    bool ThroughModeStatus { get; set; }
+
+    [System.Runtime.InteropServices.DispId(56)]
+    ELoopbackMode LoopbackMode { get; set; }
   }
 }

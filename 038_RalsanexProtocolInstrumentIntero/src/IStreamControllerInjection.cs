@@ -46,5 +46,16 @@ namespace Ralsanex.Protocol.Instrument.Interop {
     [DispId(53)]
     [return: MarshalAs(UnmanagedType.Interface)]
     ComStreamControllerSequenceCriteriaList GetAvailableSequenceCriteriaList();
+    [System.Runtime.InteropServices.DispId(54)]
+    bool GenerationStatus { get; set; }
+
+    [System.Runtime.InteropServices.DispId(55)]
+    bool SequenceTagStatus { get; set; }
+
+    [System.Runtime.InteropServices.DispId(56)]
+    EStreamControllerSequenceCriteria SequenceCriteria { get; set; }
+
+    [System.Runtime.InteropServices.DispId(57)]
+    bool StreamAnalysisTagStatus { get; set; }
   }
 }

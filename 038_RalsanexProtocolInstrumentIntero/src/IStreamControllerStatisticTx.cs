@@ -23,5 +23,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         new ComMemberList GetAvailableMembers();
         [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.IDispatch)] [DispId(6)]
         new object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        ComBandwidthRate TotalAvailableBandwidth { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        ComBandwidthRate TotalEnabledBandwidth { get; }
     }
 }

@@ -27,5 +27,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         void ResetHistories();
         [MethodImpl(MethodImplOptions.InternalCall)]
         void ResetStatistics();
+        [System.Runtime.InteropServices.DispId(7)]
+        EToolSelection ToolSelection { get; set; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        bool RunningStatus { get; set; }
     }
 }

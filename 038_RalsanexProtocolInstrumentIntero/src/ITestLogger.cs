@@ -25,5 +25,25 @@ namespace Ralsanex.Protocol.Instrument.Interop
         new object GetClone();
         [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)]
         ComLogRecordList GetRecordsInRange([In] int beginID, [In] int endID);
+        [System.Runtime.InteropServices.DispId(7)]
+        ComLogRecordList LogRecordList { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        ComLogRecordList RecentLogRecordList { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        ComLogRecordList UpdatedLogRecordList { get; }
+
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        int NewRecordCount { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        int UpdatedRecordCount { get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        bool LogFullStatus { get; }
     }
 }

@@ -26,5 +26,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         new ComMemberList GetAvailableMembers();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(6)][return: MarshalAs(UnmanagedType.IDispatch)]
         new object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        ETestState TestStateValue { get; }
     }
 }

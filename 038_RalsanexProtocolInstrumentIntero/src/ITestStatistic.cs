@@ -34,5 +34,15 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall), DispId(33)]
         bool GetLinkStatus([In] EPortId PortId);
+        [System.Runtime.InteropServices.DispId(34)]
+        object RunningTimer { get; }
+
+        [System.Runtime.InteropServices.DispId(35)]
+        object StartTime { get; }
+        [System.Runtime.InteropServices.DispId(36)]
+        ETestState TestState { get; }
+
+        [System.Runtime.InteropServices.DispId(37)]
+        bool LinkStatus { get; }
     }
 }

@@ -31,5 +31,25 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         void EnableTimer();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(34)]
         void DisableTimer();
+        [System.Runtime.InteropServices.DispId(35)]
+        bool StartTimeStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(36)]
+        bool StopTimeStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(37)]
+        bool DurationStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(38)]
+        object StartTime { get; set; }
+
+        [System.Runtime.InteropServices.DispId(39)]
+        object StopTime { get; set; }
+
+        [System.Runtime.InteropServices.DispId(40)]
+        int Duration { get; set; }
+
+        [System.Runtime.InteropServices.DispId(41)]
+        ETestTimerDurationType DurationType { get; set; }
     }
 }

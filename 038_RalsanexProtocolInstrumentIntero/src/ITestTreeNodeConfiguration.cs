@@ -34,5 +34,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         ComTestTreeChildNodeAvailabilityList GetAvailableChildren([In] ETestTreeNodeDirection nodeDirection);
         [DispId(8), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Interface)]
         ComTestTreeNodeConfiguration GetParent([In] ETestTreeNodeDirection nodeDirection);
+        [System.Runtime.InteropServices.DispId(9)]
+        ComTestTreeNodeConfiguration Parent { get; }
     }
 }

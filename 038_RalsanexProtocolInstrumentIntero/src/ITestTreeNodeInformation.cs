@@ -14,5 +14,13 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         /// </summary>
         [DispId(4), MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.Interface)]
         ComTestTreeNodePosition GetNodePosition([In] ETestTreeNodeDirection nodeDirection);
+        [System.Runtime.InteropServices.DispId(7)]
+        ETestTreeNodeType NodeType { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        ComTestTreeNodeDataPathList DatapathList { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        ComTestTreeNodePosition NodePosition { get; }
     }
 }

@@ -27,5 +27,16 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         /// </summary>
         [DispId(25), MethodImpl(MethodImplOptions.InternalCall)]
         void SendManualError();
+        [System.Runtime.InteropServices.DispId(26)]
+        bool ActivationStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(27)]
+        string DestinationIp { get; set; }
+
+        [System.Runtime.InteropServices.DispId(28)]
+        int Timeout { get; set; }
+
+        [System.Runtime.InteropServices.DispId(29)]
+        int MaxHopCount { get; set; }
     }
 }

@@ -23,5 +23,24 @@ namespace Ralsanex.Protocol.Instrument.Interop
         new ComMemberList GetAvailableMembers();
         [MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.IDispatch)] [DispId(6)]
         new object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        object TxPacketCount { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        object RxPacketCount { get; }
+        [System.Runtime.InteropServices.DispId(9)]
+        int MinRoundTrip { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        int MaxRoundTrip { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        int AvgRoundTrip { get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        ComTraceRouteRecordList RecordList { get; }
+
+        [System.Runtime.InteropServices.DispId(13)]
+        int RecordCount { get; }
     }
 }

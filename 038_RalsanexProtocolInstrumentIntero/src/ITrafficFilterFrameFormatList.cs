@@ -14,5 +14,15 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        object this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 }

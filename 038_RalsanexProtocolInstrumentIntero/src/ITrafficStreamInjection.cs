@@ -45,5 +45,66 @@ namespace Ralsanex.Protocol.Instrument.Interop
         void CopyMaintoBackgroundStreams();
         [MethodImpl(MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispId(79)] [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
         global::Ralsanex.Protocol.Instrument.Interop.ComStreamIdentifiers GetStreamIdentifierList();
+        [System.Runtime.InteropServices.DispId(80)]
+        object FrameCount { get; set; }
+        [System.Runtime.InteropServices.DispId(81)]
+        string Name { get; set; }
+
+        [System.Runtime.InteropServices.DispId(82)]
+        bool GenerationStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(83)]
+        ETrafficStreamShapingMode ShapingMode { get; set; }
+
+        [System.Runtime.InteropServices.DispId(84)]
+        ETrafficStreamIdentifier StreamIdentifier { get; set; }
+
+        [System.Runtime.InteropServices.DispId(85)]
+        double BurstDuration { get; set; }
+
+        [System.Runtime.InteropServices.DispId(86)]
+        double BurstDutyCycle { get; set; }
+
+        [System.Runtime.InteropServices.DispId(87)]
+        int RampStepCount { get; set; }
+
+        [System.Runtime.InteropServices.DispId(88)]
+        double RampStepDuration { get; set; }
+
+        [System.Runtime.InteropServices.DispId(89)]
+        ETrafficStreamDataLinkLayer DataLinkLayerType { get; set; }
+
+        [System.Runtime.InteropServices.DispId(90)]
+        ETrafficStreamNetworkLayer NetworkLayerType { get; set; }
+
+        [System.Runtime.InteropServices.DispId(91)]
+        ETrafficStreamTransportLayer TransportLayerType { get; set; }
+
+        [System.Runtime.InteropServices.DispId(92)]
+        int DataLinkLayerSize { get; set; }
+
+        [System.Runtime.InteropServices.DispId(93)]
+        int NetworkLayerSize { get; set; }
+
+        [System.Runtime.InteropServices.DispId(94)]
+        int TransportLayerSize { get; set; }
+
+        [System.Runtime.InteropServices.DispId(95)]
+        bool JitterStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(96)]
+        bool RandomFrameSizeStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(97)]
+        ETrafficStreamJitterPacket JitterPacketType { get; set; }
+
+        [System.Runtime.InteropServices.DispId(98)]
+        int BurstCount { get; set; }
+
+        [System.Runtime.InteropServices.DispId(99)]
+        int RampCycleCount { get; set; }
+
+        [System.Runtime.InteropServices.DispId(100)]
+        bool LatencyStatus { get; set; }
     }
 }

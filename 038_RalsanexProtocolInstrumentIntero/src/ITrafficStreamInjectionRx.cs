@@ -27,5 +27,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         new void SendManualError();
         [MethodImpl(MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispId(51)] [return: global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
         global::Ralsanex.Protocol.Instrument.Interop.ComTrafficStreamThroughputCriteriaList GetAvailableThroughputCriteriaList();
+        [System.Runtime.InteropServices.DispId(52)]
+        ETrafficStreamThroughputCriteria ThroughputCriteria { get; set; }
     }
 }

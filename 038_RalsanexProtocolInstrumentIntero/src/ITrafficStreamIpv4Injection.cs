@@ -67,5 +67,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         [DispId(97)]
         ComTrafficStreamIpv4SrcAddrMultRangeList GetAvailableSourceAddressMultiplicatorRanges();
+        [System.Runtime.InteropServices.DispId(98)]
+        bool SourceAddressMultiplicatorStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(99)]
+        ETrafficStreamIpv4SrcAddrMultiplicatorRange SourceAddressMultiplicatorRange { get; set; }
     }
 }

@@ -55,5 +55,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         [DispId(47)]
         ComTrafficStreamIpv6SrcAddrMultRangeList GetAvailableSourceAddressMultiplicatorRanges();
+        [System.Runtime.InteropServices.DispId(52)]
+        bool SourceAddressMultiplicatorStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(53)]
+        ETrafficStreamIpv6SrcAddrMultiplicatorRange SourceAddressMultiplicatorRange { get; set; }
     }
 }

@@ -36,5 +36,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(6)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         new object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        EIpv6AddressState SourceGlobalAddressState { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        EIpv6AddressState SourceLinkLocalAddressState { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        EIpv6NeighborState DefaultGatewayAddressState { get; }
     }
 }

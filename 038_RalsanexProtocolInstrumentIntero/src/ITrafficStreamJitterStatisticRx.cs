@@ -40,5 +40,28 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(31)]
         ICounter GetCounter(
             [In] ETrafficStreamJitterCounterType counterType);
+        [System.Runtime.InteropServices.DispId(32)]
+        double MinimumDelay { get; }
+
+        [System.Runtime.InteropServices.DispId(33)]
+        double MaximumDelay { get; }
+
+        [System.Runtime.InteropServices.DispId(34)]
+        double LastDelay { get; }
+
+        [System.Runtime.InteropServices.DispId(35)]
+        double AverageDelay { get; }
+
+        [System.Runtime.InteropServices.DispId(36)]
+        double CurrentDelay { get; }
+
+        [System.Runtime.InteropServices.DispId(37)]
+        double EstimatedJitter { get; }
+
+        [System.Runtime.InteropServices.DispId(38)]
+        double BelowMeasurementThreshold { get; }
+
+        [System.Runtime.InteropServices.DispId(39)]
+        bool CurrentJitterValidity { get; }
     }
 }

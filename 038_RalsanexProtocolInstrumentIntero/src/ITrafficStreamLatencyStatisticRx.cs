@@ -36,5 +36,22 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(6)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         new object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        double MaximumLatency { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        double MinimumLatency { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        double CurrentLatency { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        double AverageLatency { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        double BelowMeasurementThreshold { get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        bool CurrentLatencyValidity { get; }
     }
 }

@@ -44,5 +44,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
 
         [DispId(50)]
         new ComMacOverheadIeee8023SnapOuiTypeList GetAvailableIeee8023SnapOuiType();
+        [System.Runtime.InteropServices.DispId(51)]
+        bool ResolveDestinationAddressStatus { get; set; }
     }
 }

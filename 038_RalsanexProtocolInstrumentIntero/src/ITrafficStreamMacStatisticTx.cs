@@ -38,5 +38,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         [DispId(27)]
         ComTrafficStreamMacResolvedDestAddrStateList GetAvailableResolvedDestAddrStates();
+        [System.Runtime.InteropServices.DispId(28)]
+        string ResolvedDestinationAddress { get; }
+
+        [System.Runtime.InteropServices.DispId(29)]
+        ETrafficStreamMacResolvedDestAddrState ResolvedDestinationAddressState { get; }
     }
 }

@@ -52,5 +52,33 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         new object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        object FrameCount { get; }
+        [System.Runtime.InteropServices.DispId(8)]
+        double MaximumUtilization { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        double MinimumUtilization { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        double CurrentUtilization { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        double AverageUtilization { get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        double MaximumBandwidth { get; }
+
+        [System.Runtime.InteropServices.DispId(13)]
+        double MinimumBandwidth { get; }
+
+        [System.Runtime.InteropServices.DispId(14)]
+        double CurrentBandwidth { get; }
+
+        [System.Runtime.InteropServices.DispId(15)]
+        double AverageBandwidth { get; }
+
+        [System.Runtime.InteropServices.DispId(16)]
+        double AverageTimeDeltaBandwidth { get; }
     }
 }

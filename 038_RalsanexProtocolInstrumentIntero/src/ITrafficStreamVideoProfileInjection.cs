@@ -80,5 +80,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         ComTrafficStreamVideoProfileCodecList GetAvailableCodecs();
+        [System.Runtime.InteropServices.DispId(58)]
+        ETrafficStreamVideoProfileAlarmType AlarmType { get; set; }
+
+        [System.Runtime.InteropServices.DispId(59)]
+        ETrafficStreamVideoProfileCodec Codec { get; set; }
+
+        [System.Runtime.InteropServices.DispId(60)]
+        int NumberOfChannels { get; set; }
     }
 }

@@ -78,5 +78,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         ComTrafficStreamVoiceProfileCodecList GetAvailableCodecs();
+        [System.Runtime.InteropServices.DispId(58)]
+        ETrafficStreamVoiceProfileAlarmType AlarmType { get; set; }
+
+        [System.Runtime.InteropServices.DispId(59)]
+        ETrafficStreamVoiceProfileCodec Codec { get; set; }
+
+        [System.Runtime.InteropServices.DispId(60)]
+        int NumberOfCalls { get; set; }
     }
 }

@@ -47,5 +47,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         new object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        int SourcePort { get; set; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        int DestinationPort { get; set; }
     }
 }

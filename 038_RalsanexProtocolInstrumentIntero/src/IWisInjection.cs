@@ -83,5 +83,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(58)]
         string GetTraceBase64([In] EWisTraceId wisTraceId);
+        [System.Runtime.InteropServices.DispId(59)]
+        EWisAlarmType AlarmType { get; set; }
     }
 }

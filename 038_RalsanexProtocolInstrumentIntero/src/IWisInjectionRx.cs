@@ -40,5 +40,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(6)]
         object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        bool PlmUneqMonitoringStatus { get; set; }
     }
 }

@@ -50,5 +50,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(27)]
         void SetOhByte([In] EWisOhByte wisOhByte, [In] int wisOhByteValue);
+        [System.Runtime.InteropServices.DispId(28)]
+        EPathSignalLabel PathSignalLabel { get; set; }
     }
 }

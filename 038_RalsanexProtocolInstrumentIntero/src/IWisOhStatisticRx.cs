@@ -39,5 +39,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(25)]
         int GetOhByte([In] EWisOhByte wisOhByte);
+        [System.Runtime.InteropServices.DispId(26)]
+        EPathSignalLabel PathSignalLabel { get; }
     }
 }

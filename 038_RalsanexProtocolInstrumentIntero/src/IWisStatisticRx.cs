@@ -58,5 +58,7 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(29)]
         string GetTraceBase64([In] EWisTraceId wisTraceId);
+        [System.Runtime.InteropServices.DispId(30)]
+        bool LinkStatus { get; }
     }
 }

@@ -108,6 +108,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
             "shaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5" +
             "f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     
     [ComImport()]
@@ -122,6 +132,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
             "shaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5" +
             "f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     
     /// <summary>
@@ -239,6 +259,17 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(64)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void SetErrorBurstPeriod([In()] Ralsanex.Protocol.Instrument.Interop.EBurstInjectionUnit errorBurstUnit, [In()] double errorBurstPeriod);
+        [System.Runtime.InteropServices.DispId(65)]
+        EBurstInjectionMode AlarmBurstMode { get; set; }
+
+        [System.Runtime.InteropServices.DispId(66)]
+        bool AlarmBurstStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(67)]
+        EBurstInjectionMode ErrorBurstMode { get; set; }
+
+        [System.Runtime.InteropServices.DispId(68)]
+        bool ErrorBurstStatus { get; set; }
     }
 
 #pragma warning restore CS0108

@@ -25,6 +25,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
             "shaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5" +
             "f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     
     /// <summary>
@@ -76,6 +86,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(52)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void ResetConfiguration();
+        [System.Runtime.InteropServices.DispId(53)]
+        EWiringStandardsTypes WiringStandard { get; set; }
     }
     
     /// <summary>
@@ -114,6 +126,23 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        EPairId WorstWireMapPair { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        EPairId WorstPropDelayPair { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        EPairId WorstLengthPair { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        int SkewDelay { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        EPairId SkewDelayPair { get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        ECrossingIndication SkewDelayVerdict { get; }
     }
     
     /// <summary>
@@ -152,6 +181,17 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        EWireMapResults WireMapValue { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        int PropagationDelay { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        ComLength Length { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        ComLength DistanceToFault { get; }
     }
     
     /// <summary>
@@ -237,6 +277,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
             "shaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5" +
             "f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        double this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     
     /// <summary>
@@ -297,6 +347,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
             "shaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5" +
             "f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 
 #pragma warning restore CS0108

@@ -74,6 +74,74 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(50)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		ComMacOverheadIeee8023SnapOuiTypeList GetAvailableIeee8023SnapOuiType();
+		[System.Runtime.InteropServices.DispId(51)]
+		string DestinationAddress { get; set; }
+
+		[System.Runtime.InteropServices.DispId(52)]
+		string SourceAddress { get; set; }
+
+		[System.Runtime.InteropServices.DispId(53)]
+		bool VlanStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(54)]
+		int VlanId { get; set; }
+
+		[System.Runtime.InteropServices.DispId(55)]
+		int VlanPriority { get; set; }
+
+		[System.Runtime.InteropServices.DispId(56)]
+		int TypeLength { get; set; }
+
+		[System.Runtime.InteropServices.DispId(57)]
+		EStackedVlan CurrentStackedVlan { get; set; }
+
+		[System.Runtime.InteropServices.DispId(58)]
+		EVlanTypes Vlan2CurrentType { get; set; }
+
+		[System.Runtime.InteropServices.DispId(59)]
+		bool Vlan2EligibleBit { get; set; }
+
+		[System.Runtime.InteropServices.DispId(60)]
+		int Vlan2Id { get; set; }
+
+		[System.Runtime.InteropServices.DispId(61)]
+		int Vlan2Priority { get; set; }
+
+		[System.Runtime.InteropServices.DispId(62)]
+		int Vlan2TypeUser { get; set; }
+
+		[System.Runtime.InteropServices.DispId(63)]
+		EVlanTypes Vlan3CurrentType { get; set; }
+
+		[System.Runtime.InteropServices.DispId(64)]
+		bool Vlan3EligibleBit { get; set; }
+
+		[System.Runtime.InteropServices.DispId(65)]
+		int Vlan3Id { get; set; }
+
+		[System.Runtime.InteropServices.DispId(66)]
+		int Vlan3Priority { get; set; }
+
+		[System.Runtime.InteropServices.DispId(67)]
+		int Vlan3TypeUser { get; set; }
+
+		[System.Runtime.InteropServices.DispId(68)]
+		EVlanTypes VlanCurrentType { get; set; }
+
+		[System.Runtime.InteropServices.DispId(69)]
+		bool VlanEligibleBit { get; set; }
+
+		[System.Runtime.InteropServices.DispId(70)]
+		int VlanTypeUser { get; set; }
+
+		[System.Runtime.InteropServices.DispId(71)]
+		EIeee8023SnapOuiType Ieee8023SnapOuiType { get; set; }
+
+		[System.Runtime.InteropServices.DispId(72)]
+		int Ieee8023SnapOuiUserDefined { get; set; }
+
+		[System.Runtime.InteropServices.DispId(73)]
+		int EtherTypeUserDefinedValue { get; set; }
 	}
 	
 	
@@ -94,6 +162,15 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		object this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
 	}
 	
 	
@@ -109,6 +186,15 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		ComLogRecord this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
 	}
 	
 	
@@ -124,6 +210,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		int this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
 	}
 	
 	
@@ -139,6 +235,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		int this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
 	}
 	
 	
@@ -154,6 +260,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		int this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
 	}
 	
 	
@@ -169,6 +285,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		int this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
 	}
 	
 	
@@ -184,6 +310,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		int this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
 	}
 	
 	
@@ -199,6 +335,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		object this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
 	}
 	
 	
@@ -214,6 +360,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		object this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
 	}
 	
 	
@@ -229,6 +385,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		int this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
 	}
 	
 	
@@ -244,6 +410,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		int this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
 	}
 	
 	
@@ -259,6 +435,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		new IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		int this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
 	}
 	
 	
@@ -323,6 +509,26 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(59)]
 		[return: MarshalAs(UnmanagedType.Interface)]
 		ComDataHistory GetUtilizationHistoryData([In] EThresholdUnit thresholdUnit);
+		[System.Runtime.InteropServices.DispId(60)]
+		ComPauseTime MinPauseTime { get; }
+
+		[System.Runtime.InteropServices.DispId(61)]
+		ComPauseTime MaxPauseTime { get; }
+
+		[System.Runtime.InteropServices.DispId(62)]
+		double Bandwidth { get; }
+
+		[System.Runtime.InteropServices.DispId(63)]
+		ComPauseTime LastPauseTime { get; }
+
+		[System.Runtime.InteropServices.DispId(64)]
+		ComPauseTime TotalPauseTime { get; }
+
+		[System.Runtime.InteropServices.DispId(65)]
+		double Utilization { get; }
+
+		[System.Runtime.InteropServices.DispId(66)]
+		double UtilizationInBps { get; }
 	}
 	
 	
@@ -482,5 +688,37 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(6)]
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		object GetClone();
+		[System.Runtime.InteropServices.DispId(7)]
+		EIpv6LinkLocalAddressMode SourceLinkLocalAddressMode { get; set; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		string SourceLinkLocalAddress { get; set; }
+
+		[System.Runtime.InteropServices.DispId(9)]
+		EIpv6GlobalAddressMode SourceGlobalAddressMode { get; set; }
+
+		[System.Runtime.InteropServices.DispId(10)]
+		string SourceGlobalAddress { get; set; }
+
+		[System.Runtime.InteropServices.DispId(11)]
+		string SourceGlobalPrefixMask { get; set; }
+
+		[System.Runtime.InteropServices.DispId(12)]
+		string DestinationAddress { get; set; }
+
+		[System.Runtime.InteropServices.DispId(13)]
+		bool GlobalToLocalAddressCoupledStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(14)]
+		EIpv6DefaultGatewayAddressMode DefaultGatewayAddressMode { get; set; }
+
+		[System.Runtime.InteropServices.DispId(15)]
+		string DefaultGatewayAddress { get; set; }
+
+		[System.Runtime.InteropServices.DispId(16)]
+		int FlowLabel { get; set; }
+
+		[System.Runtime.InteropServices.DispId(17)]
+		int HopLimit { get; set; }
 	}
 }

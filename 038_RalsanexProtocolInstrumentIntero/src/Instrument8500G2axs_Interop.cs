@@ -147,6 +147,11 @@ public interface ITrafficStreamProfileControllerInjection : IBaseInjection
 	[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(56)]
 	[return: MarshalAs(UnmanagedType.Interface)]
 	ComTrafficStreamProfileControllerProfileTypeList GetAvailableProfileTypes();
+	[System.Runtime.InteropServices.DispId(57)]
+	ETrafficStreamProfileControllerAlarmType AlarmType { get; set; }
+
+	[System.Runtime.InteropServices.DispId(58)]
+	ETrafficStreamProfileControllerProfileType ProfileType { get; set; }
 }
 
 /// <summary>
@@ -164,6 +169,16 @@ public interface ITrafficStreamProfileControllerProfileTypeList : IEnumerable
 	[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-4)]
 	[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 	new IEnumerator GetEnumerator();
+	[System.Runtime.InteropServices.DispId(1)]
+	int Count { get; }
+
+	[System.Runtime.CompilerServices.IndexerName("Item")]
+	[System.Runtime.InteropServices.DispId(0)]
+	int this[[System.Runtime.InteropServices.In] int Index]
+	{
+	[System.Runtime.InteropServices.DispId(0)]
+	get;
+	}
 }
 
 [ComImport, Guid("DAF2E494-8947-4CBC-8B88-DCCA8DFD8BF0"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
@@ -198,6 +213,11 @@ public interface ITrafficStreamSequenceStatisticRx : IBaseObject
 	[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(25)]
 	[return: MarshalAs(UnmanagedType.Interface)]
 	ComError GetError([In] ETrafficStreamSequenceErrorType errorType);
+	[System.Runtime.InteropServices.DispId(26)]
+	double FrameLossPercentage { get; }
+
+	[System.Runtime.InteropServices.DispId(27)]
+	double OutOfSequencePercentage { get; }
 }
 
 /// <summary>
@@ -209,6 +229,16 @@ public interface ITrafficStreamShapingModeList : IEnumerable
 	[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-4)]
 	[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 	new IEnumerator GetEnumerator();
+	[System.Runtime.InteropServices.DispId(1)]
+	int Count { get; }
+
+	[System.Runtime.CompilerServices.IndexerName("Item")]
+	[System.Runtime.InteropServices.DispId(0)]
+	int this[[System.Runtime.InteropServices.In] int Index]
+	{
+	[System.Runtime.InteropServices.DispId(0)]
+	get;
+	}
 }
 
 [ComImport, Guid("347B956D-5FE9-440B-B746-9F0CD70343AC"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
@@ -243,6 +273,14 @@ public interface ITrafficStreamStatisticRx : IBaseObject
 	[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(28)]
 	[return: MarshalAs(UnmanagedType.Interface)]
 	ComDataHistory GetThroughputHistoryData([In] EThresholdUnit thresholdUnit);
+	[System.Runtime.InteropServices.DispId(29)]
+	ComDataHistory LatencyHistoryData { get; }
+
+	[System.Runtime.InteropServices.DispId(30)]
+	ComBandwidthRate TxRate { get; }
+
+	[System.Runtime.InteropServices.DispId(31)]
+	double CurrentLatencyValidity { get; }
 }
 
 [ComImport, Guid("26659F0A-16F8-43D6-94DC-EC045FB1EE8B"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
@@ -269,6 +307,8 @@ public interface ITrafficStreamStatisticTx : IBaseObject
 	[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(6)]
 	[return: MarshalAs(UnmanagedType.IDispatch)]
 	object GetClone();
+	[System.Runtime.InteropServices.DispId(7)]
+	ComBandwidthRate AverageRate { get; }
 }
 
 [ComImport, InterfaceType(ComInterfaceType.InterfaceIsDual), Guid("B10FEA32-9322-464B-B684-81148513222D"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible)]
@@ -302,6 +342,32 @@ public interface ITrafficStreamSummaryStatistic : IBaseObject
 	[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(26)]
 	[return: MarshalAs(UnmanagedType.Interface)]
 	ComError GetError([In] EErrorType errorType);
+	[System.Runtime.InteropServices.DispId(27)]
+	double CurrentDelay { get; }
+
+	[System.Runtime.InteropServices.DispId(28)]
+	double Utilization { get; }
+
+	[System.Runtime.InteropServices.DispId(29)]
+	double UtilizationInBps { get; }
+
+	[System.Runtime.InteropServices.DispId(30)]
+	bool CurrentLatencyValidity { get; }
+
+	[System.Runtime.InteropServices.DispId(31)]
+	double CurrentThroughputValue { get; }
+
+	[System.Runtime.InteropServices.DispId(32)]
+	double CurrentLatencyValue { get; }
+
+	[System.Runtime.InteropServices.DispId(33)]
+	double TotalEnabledBandwidthValue { get; }
+
+	[System.Runtime.InteropServices.DispId(34)]
+	ulong FrameCountRx { get; }
+
+	[System.Runtime.InteropServices.DispId(35)]
+	ulong FrameCountTx { get; }
 }
 
 [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible), Guid("272584A8-E497-4219-84BC-A105F2BCB772"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
@@ -357,6 +423,29 @@ public interface ITrafficStreamThresholdInjection : IBaseInjection
 	/// </summary>
 	[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(61)]
 	void SetMaximumThroughput([In] double dMaximumThroughput, [In] EBandwidthRate Rate);
+	[System.Runtime.InteropServices.DispId(62)]
+	bool AverageFrameLossPercentageStatus { get; set; }
+
+	[System.Runtime.InteropServices.DispId(63)]
+	double AverageFrameLossPercentage { get; set; }
+
+	[System.Runtime.InteropServices.DispId(64)]
+	bool AverageThroughputStatus { get; set; }
+
+	[System.Runtime.InteropServices.DispId(65)]
+	bool MaximumJitterStatus { get; set; }
+
+	[System.Runtime.InteropServices.DispId(66)]
+	double MaximumJitter { get; set; }
+
+	[System.Runtime.InteropServices.DispId(67)]
+	bool MaximumLatencyStatus { get; set; }
+
+	[System.Runtime.InteropServices.DispId(68)]
+	double MaximumLatency { get; set; }
+
+	[System.Runtime.InteropServices.DispId(69)]
+	bool MaximumThroughputStatus { get; set; }
 }
 
 /// <summary>
@@ -392,6 +481,41 @@ public interface ITrafficStreamThresholdStatistic : IBaseThresholdStatistic
 	/// </summary>
 	[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(25)]
 	ECrossingIndication GetThresholdCrossingIndication([In, MarshalAs(UnmanagedType.BStr)] string memberName);
+	[System.Runtime.InteropServices.DispId(26)]
+	uint StreamId { get; }
+
+	[System.Runtime.InteropServices.DispId(27)]
+	bool StreamVerdict { get; }
+
+	[System.Runtime.InteropServices.DispId(28)]
+	double FrameLossPercentage { get; }
+
+	[System.Runtime.InteropServices.DispId(29)]
+	bool FrameLossPercentageVerdict { get; }
+
+	[System.Runtime.InteropServices.DispId(30)]
+	double MaximumJitter { get; }
+
+	[System.Runtime.InteropServices.DispId(31)]
+	bool MaximumJitterVerdict { get; }
+
+	[System.Runtime.InteropServices.DispId(32)]
+	double MaximumLatency { get; }
+
+	[System.Runtime.InteropServices.DispId(33)]
+	bool MaximumLatencyVerdict { get; }
+
+	[System.Runtime.InteropServices.DispId(34)]
+	double MaximumThroughput { get; }
+
+	[System.Runtime.InteropServices.DispId(35)]
+	bool MaximumThroughputVerdict { get; }
+
+	[System.Runtime.InteropServices.DispId(36)]
+	double AverageThroughput { get; }
+
+	[System.Runtime.InteropServices.DispId(37)]
+	bool AverageThroughputVerdict { get; }
 }
 
 /// <summary>
@@ -403,6 +527,16 @@ public interface ITrafficStreamThroughputCriteriaList : IEnumerable
 	[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-4)]
 	[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 	new IEnumerator GetEnumerator();
+	[System.Runtime.InteropServices.DispId(1)]
+	int Count { get; }
+
+	[System.Runtime.CompilerServices.IndexerName("Item")]
+	[System.Runtime.InteropServices.DispId(0)]
+	int this[[System.Runtime.InteropServices.In] int Index]
+	{
+	[System.Runtime.InteropServices.DispId(0)]
+	get;
+	}
 }
 
 }

@@ -124,6 +124,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [return : MarshalAs(UnmanagedType.CustomMarshaler, 
  		           MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        object this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     #endregion
  
@@ -140,6 +150,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [return : MarshalAs(UnmanagedType.CustomMarshaler, 
  		           MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        object this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     #endregion
  
@@ -186,6 +206,23 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(58)]
         [return : MarshalAs(UnmanagedType.Interface)]
         ComFramingTypeList GetAvailableFramingTypes();
+        [System.Runtime.InteropServices.DispId(59)]
+        double LaserWavelength { get; set; }
+
+        [System.Runtime.InteropServices.DispId(60)]
+        EOpticalConnFramingType FramingType { get; set; }
+
+        [System.Runtime.InteropServices.DispId(61)]
+        bool LaserStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(62)]
+        bool WisStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(63)]
+        bool InvertedPolarityStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(64)]
+        EOpticalConnTransceiverMode TransceiverMode { get; set; }
     }
     #endregion
  
@@ -226,6 +263,17 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         [DispId(29)]
         void SetFrequencyOffset(EFrequencyOffset theUnit, double optConnFrequencyOffset);
+        [System.Runtime.InteropServices.DispId(30)]
+        bool AlarmGenerationStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(31)]
+        EOpticalConnAlarmTypeRx AlarmType { get; set; }
+
+        [System.Runtime.InteropServices.DispId(32)]
+        bool FrequencyOffsetStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(33)]
+        bool LaserStatus { get; set; }
     }
     #endregion
  
@@ -257,6 +305,49 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(25)]
         [return : MarshalAs(UnmanagedType.Interface)]
         ComAlarm GetAlarm(EOpticalConnAlarmTypeRx AlarmType);
+        [System.Runtime.InteropServices.DispId(26)]
+        object Frequency { get; }
+
+        [System.Runtime.InteropServices.DispId(27)]
+        object NominalFrequency { get; }
+
+        [System.Runtime.InteropServices.DispId(28)]
+        ComFrequencyOffset FrequencyOffsetBelowThreshold { get; }
+
+        [System.Runtime.InteropServices.DispId(29)]
+        ComFrequencyOffset FrequencyOffsetAboveThreshold { get; }
+        [System.Runtime.InteropServices.DispId(30)]
+        ComFrequencyOffset FrequencyNegativeOffset2 { get; }
+
+        [System.Runtime.InteropServices.DispId(31)]
+        ComFrequencyOffset FrequencyPositiveOffset2 { get; }
+
+        [System.Runtime.InteropServices.DispId(32)]
+        bool InputStatus { get; }
+
+        [System.Runtime.InteropServices.DispId(33)]
+        ComFrequencyOffset FrequencyOffset2 { get; }
+
+        [System.Runtime.InteropServices.DispId(34)]
+        double PowerLevel { get; }
+
+        [System.Runtime.InteropServices.DispId(35)]
+        double LivePowerLevel { get; }
+
+        [System.Runtime.InteropServices.DispId(36)]
+        double PowerLowWarningLevel { get; }
+
+        [System.Runtime.InteropServices.DispId(37)]
+        double PowerHighWarningLevel { get; }
+
+        [System.Runtime.InteropServices.DispId(38)]
+        double PowerHighAlarmLevel { get; }
+
+        [System.Runtime.InteropServices.DispId(39)]
+        EOpticalConnPowerStatus PowerStatus { get; }
+
+        [System.Runtime.InteropServices.DispId(40)]
+        bool PowerThresholdValidity { get; }
     }
     #endregion
  
@@ -285,6 +376,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(6)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         new object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        object NominalFrequency { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        object Frequency { get; }
+        [System.Runtime.InteropServices.DispId(9)]
+        bool OutputStatus { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        ELaserWavelength LaserWavelengthDetected { get; }
     }
     #endregion
  

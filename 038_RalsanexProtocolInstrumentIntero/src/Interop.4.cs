@@ -104,6 +104,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
         void RegisterStepNotif([In] int stepIdx);
         [DispId(0x1d), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void UnregisterStepNotif([In] int stepIdx);
+        [System.Runtime.InteropServices.DispId(7)]
+        int StepCount { get; }
     }
 
     [ComImport, TypeLibType(0x1040), Guid("B434DC67-F928-4F83-B741-DA7E7A2719BE")]
@@ -117,6 +119,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(-4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        double this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 
     [ComImport, Guid("07C02420-B770-45BB-8530-50E2D1F59C01"), TypeLibType(0x1040)]
@@ -138,6 +150,14 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(6), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        int TrialCount { get; set; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        double Duration { get; set; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        double Granularity { get; set; }
     }
 
     /// <summary>
@@ -170,6 +190,13 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(0x33), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.Interface)]
         ComRFC2544FrameLossStepRatesList GetAvailableStepRates([In] ERFC2544FlowDirection flowDirection);
+        [System.Runtime.InteropServices.DispId(7)]
+        object StartTime { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        int ElapsedTime { get; }
+        [System.Runtime.InteropServices.DispId(9)]
+        int CurrentStep { get; }
     }
 
     [ComImport, TypeLibType(0x1040), Guid("F5A75593-6BAA-44A1-84B2-F955D33B7421")]
@@ -214,6 +241,11 @@ namespace Ralsanex.Protocol.Instrument.Interop
         /// </summary>
         [DispId(0x1d), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         double GetAllThresholdToValue([In] ERFC2544ResultType theResultType);
+        [System.Runtime.InteropServices.DispId(7)]
+        int Step { get; set; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        ERFC2544ResultType ResultType { get; set; }
     }
 
     [ComImport, Guid("AF908801-0E7A-4167-BA7F-AB970D0E8E91"), TypeLibType(0x1040)]
@@ -294,6 +326,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(-4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 
     [ComImport, Guid("7AFC3E74-0452-492C-B6EB-AAC909CD8BB1"), TypeLibType(0x1040)]

@@ -215,6 +215,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
             "omMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a" +
             "")]
         new IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        object this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     
     // Ralsanex.Protocol.Instrument.Interop.IEniuADCStatContainerList
@@ -231,6 +241,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
             "omMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a" +
             "")]
         new IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        object this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     
     // Ralsanex.Protocol.Instrument.Interop.IEniuADCStatisticRx
@@ -349,6 +369,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
             "omMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a" +
             "")]
         new IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     
     // Ralsanex.Protocol.Instrument.Interop.IEthernetPortAutonegConfiguration
@@ -491,6 +521,23 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.Interface)]
         ComLocalClockList GetAvailableLocalClocks();
+        [System.Runtime.InteropServices.DispId(59)]
+        EFlowControl FlowControl { get; set; }
+
+        [System.Runtime.InteropServices.DispId(60)]
+        bool AutoNegotiationStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(61)]
+        ESpeed Speed { get; set; }
+
+        [System.Runtime.InteropServices.DispId(62)]
+        ESpeed AutoSpeed { get; }
+
+        [System.Runtime.InteropServices.DispId(63)]
+        EDuplex Duplex { get; set; }
+
+        [System.Runtime.InteropServices.DispId(64)]
+        ELocalClock LocalClock { get; set; }
     }
     
     // Ralsanex.Protocol.Instrument.Interop.IEthernetPortStatistic
@@ -533,5 +580,52 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [MethodImpl(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        EAutoNegotiationState AutoNegotiationState { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        EAutonegFaultType AutonegFaultType { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        EFlowControl FlowControl { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        ESpeed Speed { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        ELocalClock LocalClock { get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        EDuplex Duplex { get; }
+
+        [System.Runtime.InteropServices.DispId(13)]
+        bool LinkPartnerCapability10BaseTHalfDuplex { get; }
+
+        [System.Runtime.InteropServices.DispId(14)]
+        bool LinkPartnerCapability10BaseTFullDuplex { get; }
+
+        [System.Runtime.InteropServices.DispId(15)]
+        bool LinkPartnerCapability100BaseTxHalfDuplex { get; }
+
+        [System.Runtime.InteropServices.DispId(16)]
+        bool LinkPartnerCapability100BaseTxFullDuplex { get; }
+
+        [System.Runtime.InteropServices.DispId(17)]
+        bool LinkPartnerCapability1000BaseTFullDuplex { get; }
+
+        [System.Runtime.InteropServices.DispId(18)]
+        bool LinkPartnerCapability1000BaseTHalfDuplex { get; }
+
+        [System.Runtime.InteropServices.DispId(19)]
+        bool LinkPartnerCapability1000BaseXFullDuplex { get; }
+
+        [System.Runtime.InteropServices.DispId(20)]
+        bool LinkPartnerCapability1000BaseXHalfDuplex { get; }
+
+        [System.Runtime.InteropServices.DispId(21)]
+        bool LinkPartnerCapabilitySymmetricPause { get; }
+
+        [System.Runtime.InteropServices.DispId(22)]
+        bool LinkPartnerCapabilityAsymmetricPause { get; }
     }
 }

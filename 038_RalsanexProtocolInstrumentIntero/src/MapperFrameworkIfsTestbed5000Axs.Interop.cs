@@ -133,6 +133,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(27)]
         [return: MarshalAs(UnmanagedType.Interface)]
         ComError GetError([In] EPcsErrorType pcsErrorType);
+        [System.Runtime.InteropServices.DispId(28)]
+        bool LinkStatus { get; }
     }
 
     /// <summary>
@@ -243,6 +245,47 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         
         [MethodImpl(MethodImplOptions.InternalCall), DispId(25)]
         void SendManualError();
+        [System.Runtime.InteropServices.DispId(26)]
+        bool ActivationStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(27)]
+        bool QuickPingStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(28)]
+        bool ContinuousModeStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(29)]
+        string DestinationIp { get; set; }
+
+        [System.Runtime.InteropServices.DispId(30)]
+        string QuickPingDestIp { get; set; }
+
+        [System.Runtime.InteropServices.DispId(31)]
+        int Timeout { get; set; }
+
+        [System.Runtime.InteropServices.DispId(32)]
+        int Ttl { get; set; }
+
+        [System.Runtime.InteropServices.DispId(33)]
+        int Tos { get; set; }
+
+        [System.Runtime.InteropServices.DispId(34)]
+        int AttemptCount { get; set; }
+
+        [System.Runtime.InteropServices.DispId(35)]
+        int AttemptDelay { get; set; }
+
+        [System.Runtime.InteropServices.DispId(36)]
+        int FrameSize { get; set; }
+
+        [System.Runtime.InteropServices.DispId(37)]
+        int StreamIndex { get; set; }
+
+        [System.Runtime.InteropServices.DispId(38)]
+        bool UsingInterface { get; set; }
+
+        [System.Runtime.InteropServices.DispId(39)]
+        int FlowLabel { get; set; }
     }
 
     /// <summary>
@@ -260,6 +303,15 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         IEnumerator GetEnumerator();
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        object this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
     }
 
     /// <summary>
@@ -290,6 +342,31 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(6)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        object RxPacketCount { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        object TxPacketCount { get; }
+        [System.Runtime.InteropServices.DispId(9)]
+        double LostPercent { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        int MinRoundTrip { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        int MaxRoundTrip { get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        int AvgRoundTrip { get; }
+
+        [System.Runtime.InteropServices.DispId(13)]
+        ComPingRecordList RecordList { get; }
+
+        [System.Runtime.InteropServices.DispId(14)]
+        int RecordCount { get; }
+
+        [System.Runtime.InteropServices.DispId(15)]
+        bool RecordReceived { get; }
     }
 
     /// <summary>
@@ -340,6 +417,16 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 
     [ComImport, Guid("63C2C6BD-7018-4904-8F7B-BFBC3BDE26B8"), TypeLibType((short)0x1040)]
@@ -352,6 +439,16 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 
     /// <summary>
@@ -397,6 +494,16 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 
     /// <summary>

@@ -46,6 +46,20 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		new object GetClone();
 
+		[System.Runtime.InteropServices.DispId(7)]
+		ComRFC2544BackToBackResult Maximum { get; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		ComRFC2544BackToBackResult Minimum { get; }
+
+		[System.Runtime.InteropServices.DispId(9)]
+		ComRFC2544BackToBackResult Current { get; }
+
+		[System.Runtime.InteropServices.DispId(10)]
+		ComRFC2544BackToBackResult Average { get; }
+
+		[System.Runtime.InteropServices.DispId(11)]
+		int FrameSize { get; }
 	}
 
 	#endregion
@@ -82,6 +96,20 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		new object GetClone();
 
+		[System.Runtime.InteropServices.DispId(7)]
+		int TrialCount { get; set; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		int Accuracy { get; set; }
+
+		[System.Runtime.InteropServices.DispId(9)]
+		int BurstCount { get; set; }
+
+		[System.Runtime.InteropServices.DispId(10)]
+		int AcceptableErrorCount { get; set; }
+
+		[System.Runtime.InteropServices.DispId(11)]
+		double BurstDuration { get; set; }
 	}
 
 	#endregion
@@ -118,6 +146,11 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		new object GetClone();
 
+		[System.Runtime.InteropServices.DispId(7)]
+		object StartTime { get; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		int ElapsedTime { get; }
 	}
 
 	#endregion
@@ -187,6 +220,17 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(30)]
 		double GetAllThresholdToValue([In] ERFC2544ResultType theResultType);
 
+		[System.Runtime.InteropServices.DispId(35)]
+		ERFC2544ResultType ResultType { get; set; }
+
+		[System.Runtime.InteropServices.DispId(36)]
+		ERFC2544BackToBackUnit Unit { get; set; }
+
+		[System.Runtime.InteropServices.DispId(37)]
+		ERFC2544BackToBackUnit ResultUnit { get; set; }
+
+		[System.Runtime.InteropServices.DispId(38)]
+		ERFC2544Layer Layer { get; set; }
 	}
 
 	#endregion
@@ -342,6 +386,17 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(60)]
 		void ResetConfiguration();
 
+		[System.Runtime.InteropServices.DispId(61)]
+		ERFC2544FrameSizeDistribution FrameSizeDistribution { get; set; }
+
+		[System.Runtime.InteropServices.DispId(62)]
+		bool CoupledStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(63)]
+		ERFC2544FlowDirection Flow { get; set; }
+
+		[System.Runtime.InteropServices.DispId(64)]
+		int UserFrameSizeQuantity { get; set; }
 	}
 
 	#endregion
@@ -387,6 +442,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[DispId(52)]
 		void Disconnect([In, MarshalAs(UnmanagedType.BStr)] string remoteIpAddress);
 
+		[System.Runtime.InteropServices.DispId(53)]
+		bool rfc2544dtsstatus { get; }
 	}
 
 	#endregion
@@ -400,6 +457,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalCookie="", MarshalTypeRef=typeof(System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
 		new IEnumerator GetEnumerator();
 
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		int this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
 	}
 
 	#endregion
@@ -436,6 +503,11 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		[return: MarshalAs(UnmanagedType.IDispatch)]
 		new object GetClone();
 
+		[System.Runtime.InteropServices.DispId(7)]
+		ICounter TxFrameCount { get; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		ICounter RxFrameCount { get; }
 	}
 
 	#endregion

@@ -36,5 +36,25 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(6)]
     [return: MarshalAs(UnmanagedType.IDispatch)]
     object GetClone();
+    [System.Runtime.InteropServices.DispId(7)]
+    ComBandwidthRate Rate { get; }
+
+    [System.Runtime.InteropServices.DispId(8)]
+    ComRFC2544LatencyResult Maximum { get; }
+
+    [System.Runtime.InteropServices.DispId(9)]
+    ComRFC2544LatencyResult Minimum { get; }
+
+    [System.Runtime.InteropServices.DispId(10)]
+    ComRFC2544LatencyResult Current { get; }
+
+    [System.Runtime.InteropServices.DispId(11)]
+    ComRFC2544LatencyResult Average { get; }
+
+    [System.Runtime.InteropServices.DispId(12)]
+    int FrameSize { get; }
+
+    [System.Runtime.InteropServices.DispId(13)]
+    double BelowMeasurementThreshold { get; }
   }
 }

@@ -63,5 +63,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
 
     [DispId(58)]
     void TriggerAllRates([In] ERFC2544FlowDirection Flow);
+    [System.Runtime.InteropServices.DispId(59)]
+    int TrialCount { get; set; }
+
+    [System.Runtime.InteropServices.DispId(60)]
+    bool CopyFromThroughputResultStatus { get; set; }
+
+    [System.Runtime.InteropServices.DispId(61)]
+    double Duration { get; set; }
+
+    [System.Runtime.InteropServices.DispId(62)]
+    double RateMargin { get; set; }
   }
 }

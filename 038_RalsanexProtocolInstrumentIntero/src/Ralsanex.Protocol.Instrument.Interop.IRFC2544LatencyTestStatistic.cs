@@ -31,5 +31,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(6)]
     [return: MarshalAs(UnmanagedType.IDispatch)]
     object GetClone();
+    [System.Runtime.InteropServices.DispId(7)]
+    object StartTime { get; }
+
+    [System.Runtime.InteropServices.DispId(8)]
+    int ElapsedTime { get; }
   }
 }

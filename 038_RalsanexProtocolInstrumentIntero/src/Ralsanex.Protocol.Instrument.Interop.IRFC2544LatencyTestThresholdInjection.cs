@@ -49,5 +49,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
     /// </summary>
     [DispId(29)]
     double GetAllThresholdToValue([In] ERFC2544ResultType theResultType);
+    [System.Runtime.InteropServices.DispId(30)]
+    ERFC2544ResultType ResultType { get; set; }
+
+    [System.Runtime.InteropServices.DispId(31)]
+    ERFC2544LatencyMode Mode { get; set; }
   }
 }

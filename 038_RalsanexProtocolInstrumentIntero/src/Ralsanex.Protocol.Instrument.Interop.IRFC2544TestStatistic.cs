@@ -31,5 +31,24 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(6)]
     [return: MarshalAs(UnmanagedType.IDispatch)]
     object GetClone();
+    [System.Runtime.InteropServices.DispId(7)]
+    object StartTime { get; }
+
+    [System.Runtime.InteropServices.DispId(8)]
+    int ElapsedTime { get; }
+    [System.Runtime.InteropServices.DispId(9)]
+    ERFC2544TestState TestState { get; }
+
+    [System.Runtime.InteropServices.DispId(10)]
+    double MinimumTestTime { get; }
+
+    [System.Runtime.InteropServices.DispId(11)]
+    ERFC2544StatusMessage StatusMessage { get; }
+
+    [System.Runtime.InteropServices.DispId(12)]
+    int CurrentTrial { get; }
+
+    [System.Runtime.InteropServices.DispId(13)]
+    int CurrentFrameIdx { get; }
   }
 }

@@ -50,6 +50,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
         TestToolSelectionNone,
         TestToolSelectionPing,
         TestToolSelectionTraceRoute,
+        // 112's scenario activation: no tool selected.
+        ToolSelection_Null = TestToolSelectionNone,
     }
 
     [Guid("F1A8C98F-0AF2-4C69-97B7-909B0E20E13A")]
@@ -346,6 +348,10 @@ namespace Ralsanex.Protocol.Instrument.Interop
         VerdictNone,
         VerdictPass,
         VerdictFail,
+        // 112's global status presenter.
+        None = VerdictNone,
+        Pass = VerdictPass,
+        Fail = VerdictFail,
     }
 
     [Guid("0DA85EAD-6560-4F8F-BFE2-38F7BA0B3363"), TypeLibType(TypeLibTypeFlags.FRestricted)]
@@ -471,6 +477,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         [DispId(-4)]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        object this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 
     [ComImport, Guid("87C39333-81EA-4F97-B83D-6FFB922EC2A7"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
@@ -479,6 +495,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         [DispId(-4)]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        object this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 
     [Guid("CFAF410F-E2BF-4F0F-99A1-225807079365"), ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
@@ -487,6 +513,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         [DispId(-4)]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        object this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 
     /// <summary>
@@ -550,6 +586,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 
     [Guid("A3B99704-A5F5-4B8C-8870-405BAB82ECCF"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), ComImport]
@@ -558,6 +604,15 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        object this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
     }
 
     [Guid("6C4008E4-4139-485D-87F0-4F64AF3749A0"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), ComImport]
@@ -566,6 +621,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 
     [Guid("3D8593DC-2417-46DD-A7FE-FA913CF3DEB4"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), ComImport]
@@ -574,6 +639,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         [DispId(-4)]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 
     [Guid("84D83115-2615-4FCB-B981-E3D571FD6F17"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual), ComImport]
@@ -582,5 +657,15 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalTypeRef=typeof(CustomMarshalers.EnumeratorToEnumVariantMarshaler))]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        object this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
 }

@@ -114,6 +114,23 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		[System.Runtime.InteropServices.DispId(6)]
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
 		public virtual extern object GetClone();
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern EPairId WorstWireMapPair { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		public virtual extern EPairId WorstPropDelayPair { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(9)]
+		public virtual extern EPairId WorstLengthPair { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(10)]
+		public virtual extern int SkewDelay { [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(11)]
+		public virtual extern EPairId SkewDelayPair { [System.Runtime.InteropServices.DispId(11)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(12)]
+		public virtual extern ECrossingIndication SkewDelayVerdict { [System.Runtime.InteropServices.DispId(12)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 	/// <summary>
@@ -208,6 +225,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			"stomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3" +
 			"a")]
 		public virtual extern System.Collections.IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		public virtual extern int this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 	/// <summary>
@@ -224,6 +247,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			"stomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3" +
 			"a")]
 		public virtual extern System.Collections.IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		public virtual extern int this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 	/// <summary>
@@ -241,6 +270,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			"stomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3" +
 			"a")]
 		public virtual extern System.Collections.IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		public virtual extern double this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 	/// <summary>
@@ -305,6 +340,10 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			"stomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3" +
 			"a")]
 		public virtual extern System.Collections.IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern ComDatapathKeyList Keys { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		[System.Runtime.InteropServices.DispId(0)]
+		public virtual extern object this[[System.Runtime.InteropServices.In, System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] string key] { [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.IDispatch)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 	/// <summary>
@@ -321,5 +360,11 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			"stomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3" +
 			"a")]
 		public virtual extern System.Collections.IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		public virtual extern string this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 }

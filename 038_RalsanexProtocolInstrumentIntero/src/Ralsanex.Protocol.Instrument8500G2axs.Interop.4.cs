@@ -87,6 +87,17 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		[global::System.Runtime.InteropServices.DispIdAttribute(52)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void SetAccuracy([global::System.Runtime.InteropServices.InAttribute()] global::Ralsanex.Protocol.Instrument.Interop.EBandwidthRate rateType, [global::System.Runtime.InteropServices.InAttribute()] double accuracyValue);
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern int TrialCount { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		public virtual extern int ValidationCount { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+		[System.Runtime.InteropServices.DispId(9)]
+		public virtual extern int AcceptableErrorCount { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+		[System.Runtime.InteropServices.DispId(10)]
+		public virtual extern double Duration { [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
 	}
 
 	/// <summary>
@@ -134,6 +145,28 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		[return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern object GetClone();
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern object StartTime { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		public virtual extern int ElapsedTime { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(9)]
+		public virtual extern int CurrentValidation { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		[System.Runtime.InteropServices.DispId(9)]
+		public virtual extern ERFC2544TestState TestState { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(10)]
+		public virtual extern double MinimumTestTime { [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(11)]
+		public virtual extern ERFC2544StatusMessage StatusMessage { [System.Runtime.InteropServices.DispId(11)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(12)]
+		public virtual extern int CurrentTrial { [System.Runtime.InteropServices.DispId(12)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.InteropServices.DispId(13)]
+		public virtual extern int CurrentFrameIdx { [System.Runtime.InteropServices.DispId(13)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 	/// <summary>
@@ -229,6 +262,17 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		[global::System.Runtime.InteropServices.DispIdAttribute(30)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern double GetAllThresholdToValue([global::System.Runtime.InteropServices.InAttribute()] global::Ralsanex.Protocol.Instrument.Interop.ERFC2544ResultType theResultType);
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern ERFC2544ResultType ResultType { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+		[System.Runtime.InteropServices.DispId(8)]
+		public virtual extern ERFC2544ThroughputUnit Unit { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+		[System.Runtime.InteropServices.DispId(9)]
+		public virtual extern ERFC2544ThroughputUnit ResultUnit { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+		[System.Runtime.InteropServices.DispId(10)]
+		public virtual extern ERFC2544Layer Layer { [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
 	}
 
 	/// <summary>
@@ -373,6 +417,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			"50a3a")]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern System.Collections.IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		public virtual extern int this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 	/// <summary>
@@ -389,6 +439,12 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			"50a3a")]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern System.Collections.IEnumerator GetEnumerator();
+		[System.Runtime.InteropServices.DispId(1)]
+		public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		public virtual extern int this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 	/// <summary>
@@ -448,6 +504,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		[global::System.Runtime.InteropServices.DispIdAttribute(52)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern void LoopDown([global::System.Runtime.InteropServices.InAttribute()] [global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.BStr)] string remoteIpAddress);
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern bool RemoteLoopbackStatus { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 	/// <summary>
@@ -464,6 +522,11 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 			"50a3a")]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern System.Collections.IEnumerator GetEnumerator();
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		public virtual extern object this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		[System.Runtime.InteropServices.DispId(1)]
+		public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 
 	/// <summary>
@@ -507,5 +570,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
 		[return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.IDispatch)]
 		[global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		public virtual extern object GetClone();
+		[System.Runtime.InteropServices.DispId(7)]
+		public virtual extern bool ThirdPartyConnectionStatus { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 	}
 }

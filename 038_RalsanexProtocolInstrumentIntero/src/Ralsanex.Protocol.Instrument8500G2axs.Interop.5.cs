@@ -73,6 +73,41 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(25)]
     public virtual extern ECrossingIndication GetThresholdCrossingIndication([In] [MarshalAs(UnmanagedType.BStr)] string memberName);
+    [System.Runtime.InteropServices.DispId(26)]
+    public virtual extern uint StreamId { [System.Runtime.InteropServices.DispId(26)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(27)]
+    public virtual extern bool StreamVerdict { [System.Runtime.InteropServices.DispId(27)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(28)]
+    public virtual extern double FrameLossPercentage { [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(29)]
+    public virtual extern bool FrameLossPercentageVerdict { [System.Runtime.InteropServices.DispId(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(30)]
+    public virtual extern double MaximumJitter { [System.Runtime.InteropServices.DispId(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(31)]
+    public virtual extern bool MaximumJitterVerdict { [System.Runtime.InteropServices.DispId(31)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(32)]
+    public virtual extern double MaximumLatency { [System.Runtime.InteropServices.DispId(32)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(33)]
+    public virtual extern bool MaximumLatencyVerdict { [System.Runtime.InteropServices.DispId(33)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(34)]
+    public virtual extern double MaximumThroughput { [System.Runtime.InteropServices.DispId(34)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(35)]
+    public virtual extern bool MaximumThroughputVerdict { [System.Runtime.InteropServices.DispId(35)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(36)]
+    public virtual extern double AverageThroughput { [System.Runtime.InteropServices.DispId(36)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(37)]
+    public virtual extern bool AverageThroughputVerdict { [System.Runtime.InteropServices.DispId(37)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
   }
   
   /// <summary>
@@ -91,6 +126,12 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(-4)]
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     public virtual extern System.Collections.IEnumerator GetEnumerator();
+    [System.Runtime.InteropServices.DispId(1)]
+    public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.CompilerServices.IndexerName("Item")]
+    [System.Runtime.InteropServices.DispId(0)]
+    public virtual extern int this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
   }
   
   /// <summary>
@@ -154,6 +195,34 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(6)]
     [return: MarshalAs(UnmanagedType.IDispatch)]
     public virtual extern object GetClone();
+    [System.Runtime.InteropServices.DispId(7)]
+    public virtual extern object FrameCount { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+    [System.Runtime.InteropServices.DispId(8)]
+    public virtual extern double MaximumUtilization { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(9)]
+    public virtual extern double MinimumUtilization { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(10)]
+    public virtual extern double CurrentUtilization { [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(11)]
+    public virtual extern double AverageUtilization { [System.Runtime.InteropServices.DispId(11)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(12)]
+    public virtual extern double MaximumBandwidth { [System.Runtime.InteropServices.DispId(12)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(13)]
+    public virtual extern double MinimumBandwidth { [System.Runtime.InteropServices.DispId(13)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(14)]
+    public virtual extern double CurrentBandwidth { [System.Runtime.InteropServices.DispId(14)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(15)]
+    public virtual extern double AverageBandwidth { [System.Runtime.InteropServices.DispId(15)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(16)]
+    public virtual extern double AverageTimeDeltaBandwidth { [System.Runtime.InteropServices.DispId(16)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
   }
   
   /// <summary>
@@ -172,6 +241,12 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(-4)]
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     public virtual extern System.Collections.IEnumerator GetEnumerator();
+    [System.Runtime.InteropServices.DispId(1)]
+    public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.CompilerServices.IndexerName("Item")]
+    [System.Runtime.InteropServices.DispId(0)]
+    public virtual extern int this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
   }
   
   /// <summary>
@@ -235,6 +310,11 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(6)]
     [return: MarshalAs(UnmanagedType.IDispatch)]
     public virtual extern object GetClone();
+    [System.Runtime.InteropServices.DispId(7)]
+    public virtual extern int SourcePort { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(8)]
+    public virtual extern int DestinationPort { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
   }
   
   /// <summary>
@@ -253,6 +333,12 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(-4)]
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     public virtual extern System.Collections.IEnumerator GetEnumerator();
+    [System.Runtime.InteropServices.DispId(1)]
+    public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.CompilerServices.IndexerName("Item")]
+    [System.Runtime.InteropServices.DispId(0)]
+    public virtual extern int this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
   }
   
   /// <summary>
@@ -364,6 +450,28 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(57)]
     [return: MarshalAs(UnmanagedType.Interface)]
     public virtual extern ComTrafficStreamVideoProfileCodecList GetAvailableCodecs();
+    [System.Runtime.InteropServices.DispId(58)]
+    public virtual extern ETrafficStreamVideoProfileAlarmType AlarmType { [System.Runtime.InteropServices.DispId(58)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(58)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(59)]
+    public virtual extern ETrafficStreamVideoProfileCodec Codec { [System.Runtime.InteropServices.DispId(59)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(59)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(60)]
+    public virtual extern int NumberOfChannels { [System.Runtime.InteropServices.DispId(60)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(60)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+    [System.Runtime.InteropServices.DispId(26)]
+    public virtual extern bool AlarmGenerationStatus { [System.Runtime.InteropServices.DispId(26)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(26)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(27)]
+    public virtual extern bool AutomatedErrorGenerationStatus { [System.Runtime.InteropServices.DispId(27)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(27)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(28)]
+    public virtual extern bool AutomatedErrorContinuousModeStatus { [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(29)]
+    public virtual extern int AmountOfManualErrors { [System.Runtime.InteropServices.DispId(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(30)]
+    public virtual extern double AutomatedErrorRate { [System.Runtime.InteropServices.DispId(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
   }
   
   /// <summary>
@@ -382,6 +490,12 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(-4)]
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     public virtual extern System.Collections.IEnumerator GetEnumerator();
+    [System.Runtime.InteropServices.DispId(1)]
+    public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.CompilerServices.IndexerName("Item")]
+    [System.Runtime.InteropServices.DispId(0)]
+    public virtual extern int this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
   }
   
   /// <summary>
@@ -493,6 +607,28 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(57)]
     [return: MarshalAs(UnmanagedType.Interface)]
     public virtual extern ComTrafficStreamVoiceProfileCodecList GetAvailableCodecs();
+    [System.Runtime.InteropServices.DispId(58)]
+    public virtual extern ETrafficStreamVoiceProfileAlarmType AlarmType { [System.Runtime.InteropServices.DispId(58)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(58)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(59)]
+    public virtual extern ETrafficStreamVoiceProfileCodec Codec { [System.Runtime.InteropServices.DispId(59)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(59)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(60)]
+    public virtual extern int NumberOfCalls { [System.Runtime.InteropServices.DispId(60)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(60)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+    [System.Runtime.InteropServices.DispId(26)]
+    public virtual extern bool AlarmGenerationStatus { [System.Runtime.InteropServices.DispId(26)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(26)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(27)]
+    public virtual extern bool AutomatedErrorGenerationStatus { [System.Runtime.InteropServices.DispId(27)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(27)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(28)]
+    public virtual extern bool AutomatedErrorContinuousModeStatus { [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(29)]
+    public virtual extern int AmountOfManualErrors { [System.Runtime.InteropServices.DispId(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(30)]
+    public virtual extern double AutomatedErrorRate { [System.Runtime.InteropServices.DispId(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
   }
   
   /// <summary>
@@ -511,6 +647,12 @@ namespace Ralsanex.Protocol.Instrument.Interop
     [DispId(-4)]
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     public virtual extern System.Collections.IEnumerator GetEnumerator();
+    [System.Runtime.InteropServices.DispId(1)]
+    public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.CompilerServices.IndexerName("Item")]
+    [System.Runtime.InteropServices.DispId(0)]
+    public virtual extern int this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
   }
   
   /// <summary>

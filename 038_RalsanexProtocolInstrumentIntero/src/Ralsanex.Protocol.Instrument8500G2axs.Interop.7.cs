@@ -44,6 +44,20 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
         [System.Runtime.InteropServices.DispIdAttribute(6)]
         object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        ComRFC2544ThroughputResult Maximum { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        ComRFC2544ThroughputResult Minimum { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        ComRFC2544ThroughputResult Current { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        ComRFC2544ThroughputResult Average { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        int FrameSize { get; }
     }
     
     /// <summary>
@@ -89,6 +103,17 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(52)]
         void SetAccuracy([System.Runtime.InteropServices.InAttribute()] Ralsanex.Protocol.Instrument.Interop.EBandwidthRate rateType, [System.Runtime.InteropServices.InAttribute()] double accuracyValue);
+        [System.Runtime.InteropServices.DispId(7)]
+        int TrialCount { get; set; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        int ValidationCount { get; set; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        int AcceptableErrorCount { get; set; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        double Duration { get; set; }
     }
     
     /// <summary>
@@ -119,6 +144,14 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
         [System.Runtime.InteropServices.DispIdAttribute(6)]
         object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        object StartTime { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        int ElapsedTime { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        int CurrentValidation { get; }
     }
     
     /// <summary>
@@ -188,6 +221,17 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         /// </summary>
         [System.Runtime.InteropServices.DispIdAttribute(30)]
         double GetAllThresholdToValue([System.Runtime.InteropServices.InAttribute()] Ralsanex.Protocol.Instrument.Interop.ERFC2544ResultType theResultType);
+        [System.Runtime.InteropServices.DispId(7)]
+        ERFC2544ResultType ResultType { get; set; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        ERFC2544ThroughputUnit Unit { get; set; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        ERFC2544ThroughputUnit ResultUnit { get; set; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        ERFC2544Layer Layer { get; set; }
     }
     
     /// <summary>
@@ -288,6 +332,16 @@ namespace Ralsanex.Protocol.Instrument.Interop {
             "ersion=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     
     [System.Runtime.InteropServices.ComImportAttribute(), System.Runtime.InteropServices.GuidAttribute("D85DADF6-8905-4EE0-B30B-13A8346409F2"), System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
@@ -303,6 +357,16 @@ namespace Ralsanex.Protocol.Instrument.Interop {
             "ersion=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     
     /// <summary>
@@ -343,6 +407,8 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         
         [System.Runtime.InteropServices.DispIdAttribute(52)]
         void LoopDown([System.Runtime.InteropServices.InAttribute(), System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.BStr)] string remoteIpAddress);
+        [System.Runtime.InteropServices.DispId(7)]
+        bool RemoteLoopbackStatus { get; }
     }
     
     [System.Runtime.InteropServices.ComImportAttribute(), System.Runtime.InteropServices.GuidAttribute("28665284-B43B-47DF-8A5F-CE1852D3D3D5"), System.Runtime.InteropServices.TypeLibTypeAttribute(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
@@ -357,6 +423,15 @@ namespace Ralsanex.Protocol.Instrument.Interop {
             "ersion=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         [System.Runtime.InteropServices.DispIdAttribute(-4)]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        object this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
     }
     
     /// <summary>
@@ -386,5 +461,7 @@ namespace Ralsanex.Protocol.Instrument.Interop {
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
         [System.Runtime.InteropServices.DispIdAttribute(6)]
         object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        bool ThirdPartyConnectionStatus { get; }
     }
 }

@@ -73,6 +73,23 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [System.Runtime.CompilerServices.MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.Interface)]
         ComAlarm GetAlarm([System.Runtime.InteropServices.InAttribute()] ESdtAlarmType AlarmType);
+        [System.Runtime.InteropServices.DispId(7)]
+        object AverageTime { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        object LastTime { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        object LongestTime { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        object ShortestTime { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        object TotalCount { get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        object TotalTime { get; }
     }
     
     /// <summary>
@@ -159,6 +176,44 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [System.Runtime.CompilerServices.MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.IDispatch)]
         object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        double FrameLossPercentage { get; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        bool FrameLossPercentageVerdict { get; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        double MaximumJitter { get; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        bool MaximumJitterVerdict { get; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        double MaximumLatency { get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        bool MaximumLatencyVerdict { get; }
+
+        [System.Runtime.InteropServices.DispId(13)]
+        double AverageThroughput { get; }
+
+        [System.Runtime.InteropServices.DispId(14)]
+        bool AverageThroughputVerdict { get; }
+
+        [System.Runtime.InteropServices.DispId(15)]
+        double MaximumThroughput { get; }
+
+        [System.Runtime.InteropServices.DispId(16)]
+        bool MaximumThroughputVerdict { get; }
+
+        [System.Runtime.InteropServices.DispId(17)]
+        int Service { get; }
+
+        [System.Runtime.InteropServices.DispId(18)]
+        bool SlaVerdict { get; }
+
+        [System.Runtime.InteropServices.DispId(19)]
+        int Step { get; }
     }
     
     /// <summary>
@@ -316,6 +371,11 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [System.Runtime.CompilerServices.MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.IDispatch)]
         object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        bool EirStatus { get; set; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        bool ServiceEnable { get; set; }
     }
     
     /// <summary>
@@ -420,6 +480,8 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [System.Runtime.CompilerServices.MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.IDispatch)]
         object GetClone();
+        [System.Runtime.InteropServices.DispId(7)]
+        bool MeasurementStatus { get; set; }
     }
     
     /// <summary>
@@ -485,6 +547,26 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [System.Runtime.CompilerServices.MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.Interface)]
         ComSdtMeasurementModeList GetAvailableMeasurementModes();
+        [System.Runtime.InteropServices.DispId(7)]
+        ESdtLayer Layer { get; set; }
+
+        [System.Runtime.InteropServices.DispId(8)]
+        int NoDefectTime { get; set; }
+
+        [System.Runtime.InteropServices.DispId(9)]
+        int TestPeriod { get; set; }
+
+        [System.Runtime.InteropServices.DispId(10)]
+        ESdtTrigger Trigger { get; set; }
+
+        [System.Runtime.InteropServices.DispId(11)]
+        string ActiveDataPath { get; }
+
+        [System.Runtime.InteropServices.DispId(12)]
+        int NoTrafficTime { get; set; }
+
+        [System.Runtime.InteropServices.DispId(13)]
+        ESdtMeasurementMode MeasurementMode { get; set; }
     }
     
     /// <summary>
@@ -510,6 +592,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, Custo" +
             "mMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     
     /// <summary>
@@ -533,6 +625,16 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [return: System.Runtime.InteropServices.MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, Custo" +
             "mMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [System.Runtime.InteropServices.DispId(1)]
+        int Count { get; }
+
+        [System.Runtime.CompilerServices.IndexerName("Item")]
+        [System.Runtime.InteropServices.DispId(0)]
+        int this[[System.Runtime.InteropServices.In] int Index]
+        {
+            [System.Runtime.InteropServices.DispId(0)]
+            get;
+        }
     }
     #pragma warning restore 1591
 }

@@ -71,6 +71,23 @@ public class ComSdtStatisticRxClass : Ralsanex.Protocol.Instrument.Interop.ISdtS
     [System.Runtime.InteropServices.DispIdAttribute(25)]
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
     public virtual extern Ralsanex.Protocol.Instrument.Interop.ComAlarm GetAlarm([System.Runtime.InteropServices.InAttribute()] Ralsanex.Protocol.Instrument.Interop.ESdtAlarmType AlarmType);
+    [System.Runtime.InteropServices.DispId(7)]
+    public virtual extern object AverageTime { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(8)]
+    public virtual extern object LastTime { [System.Runtime.InteropServices.DispId(8)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(9)]
+    public virtual extern object LongestTime { [System.Runtime.InteropServices.DispId(9)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(10)]
+    public virtual extern object ShortestTime { [System.Runtime.InteropServices.DispId(10)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(11)]
+    public virtual extern object TotalCount { [System.Runtime.InteropServices.DispId(11)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.InteropServices.DispId(12)]
+    public virtual extern object TotalTime { [System.Runtime.InteropServices.DispId(12)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 }
 
 }
@@ -234,6 +251,12 @@ public class ComSdtTriggerListClass : Ralsanex.Protocol.Instrument.Interop.ISdtT
         "tomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a" +
         "")]
     public virtual extern System.Collections.IEnumerator GetEnumerator();
+    [System.Runtime.InteropServices.DispId(1)]
+    public virtual extern int Count { [System.Runtime.InteropServices.DispId(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
+    [System.Runtime.CompilerServices.IndexerName("Item")]
+    [System.Runtime.InteropServices.DispId(0)]
+    public virtual extern int this[[System.Runtime.InteropServices.In] int Index] { [System.Runtime.InteropServices.DispId(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
 }
 
 }
@@ -282,6 +305,8 @@ public class ComShelfManagerConfigurationClass : Ralsanex.Protocol.Instrument.In
     [System.Runtime.InteropServices.DispIdAttribute(6)]
     [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.IDispatch)]
     public virtual extern object GetClone();
+    [System.Runtime.InteropServices.DispId(7)]
+    public virtual extern bool ShelfStatus { [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(7)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
 }
 
 }
@@ -431,6 +456,26 @@ public class ComSimplifiedTestConfigurationClass : Ralsanex.Protocol.Instrument.
     [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
     [System.Runtime.InteropServices.DispIdAttribute(49)]
     public virtual extern bool GetEtherSamAvailability();
+    [System.Runtime.InteropServices.DispId(50)]
+    public virtual extern EApplicationType ApplicationType { [System.Runtime.InteropServices.DispId(50)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(50)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(51)]
+    public virtual extern ETopology Topology { [System.Runtime.InteropServices.DispId(51)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(51)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(52)]
+    public virtual extern EPortId PortId { [System.Runtime.InteropServices.DispId(52)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(52)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(53)]
+    public virtual extern EProtocolType ProtocolType { [System.Runtime.InteropServices.DispId(53)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(53)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(54)]
+    public virtual extern EClockMode ClockMode { [System.Runtime.InteropServices.DispId(54)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(54)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(55)]
+    public virtual extern bool ThroughModeStatus { [System.Runtime.InteropServices.DispId(55)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(55)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
+
+    [System.Runtime.InteropServices.DispId(56)]
+    public virtual extern ELoopbackMode LoopbackMode { [System.Runtime.InteropServices.DispId(56)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; [System.Runtime.InteropServices.DispId(56)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] set; }
 }
 
 }

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync
 			IDbTextFormatter parentFormatter = new DbExternalTimingConfigurationCoupledTextFormatter( m_primitiveFormatterFactory );		
 			// A missing "Parent" section is skipped, so the inherited fields keep their defaults
 			// instead of raising an error.
-			if ( reader.FindSerializer( "Parent", serializerInfo, ref localSerializerInfo ) )
+			if ( reader.FindSerializer( "Parent", serializerInfo, out localSerializerInfo ) )
 			{
 				parentFormatter.Deserialize( obj, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter );	
 			}
@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync
 			IDbTextFormatter formatter_TerminationMode = new DbDataValidListTextFormatter<ClockTermination>( m_primitiveFormatterFactory, simpleFormatter_TerminationMode );
 			// A missing "TerminationMode" section also leaves that field unchanged, which lets
 			// text written without it still load.
-			if ( reader.FindSerializer( "TerminationMode", serializerInfo, ref localSerializerInfo ) )
+			if ( reader.FindSerializer( "TerminationMode", serializerInfo, out localSerializerInfo ) )
 			{
 				formatter_TerminationMode.Deserialize( dbObj.TerminationMode, reader, localSerializerInfo, serializationConfiguration, polymorphicFormatter );	
 			}

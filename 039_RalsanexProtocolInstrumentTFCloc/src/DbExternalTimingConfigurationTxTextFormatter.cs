@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync {
             // Sections are looked up by name, and a missing section is skipped, so older data
             // without one of them leaves that property at the value set when the object was
             // constructed.
-            if (reader.FindSerializer("Parent", serializerInfo, ref serializer)) {
+            if (reader.FindSerializer("Parent", serializerInfo, out serializer)) {
                 // The parent's fields come from the "Parent" section that Serialize writes first,
                 // using the parent formatter's own version info.
                 parentFormatter.Deserialize(obj, reader, serializer, serializationConfiguration, polymorphicFormatter);
@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync {
             // handles the DbData around it, including whether the value is set.
             IPrimitiveTextFormatter<FrameworkTypes.BaseApplication.TestClockMode> m_DbExternalTimingConfigurationTx_clockMode_Formatter = m_primitiveFormatterFactory.CreateEnumTextFormatter<FrameworkTypes.BaseApplication.TestClockMode>();
             IDbTextFormatter DbExternalTimingConfigurationTx_clockMode_Formatter = new DbDataValidListTextFormatter<FrameworkTypes.BaseApplication.TestClockMode>(m_primitiveFormatterFactory, m_DbExternalTimingConfigurationTx_clockMode_Formatter);
-            if (reader.FindSerializer("ClockMode", serializerInfo, ref serializer))
+            if (reader.FindSerializer("ClockMode", serializerInfo, out serializer))
             {
                 // The target is the existing ClockMode instance, which the formatter fills in; the
                 // property itself is never replaced.
@@ -109,7 +109,7 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync {
             IDbTextFormatter DbExternalTimingConfigurationTx_lbo_Formatter = new DbDataValidListTextFormatter<ClockLineBuildOut>(m_primitiveFormatterFactory, m_DbExternalTimingConfigurationTx_lbo_Formatter);
             // The section name must match the one Serialize writes ("Lbo"); renaming it on one
             // side only makes the reader skip the field without raising an error.
-            if (reader.FindSerializer("Lbo", serializerInfo, ref serializer))
+            if (reader.FindSerializer("Lbo", serializerInfo, out serializer))
             {
                 DbExternalTimingConfigurationTx_lbo_Formatter.Deserialize(dbExternalTimingConfigurationTx.Lbo, reader, serializer, serializationConfiguration, polymorphicFormatter);
             }
@@ -118,7 +118,7 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync {
             IDbTextFormatter DbExternalTimingConfigurationTx_clockOutDivider_Formatter = new DbDataValidListTextFormatter<ClockOutDivider>(m_primitiveFormatterFactory, m_DbExternalTimingConfigurationTx_clockOutDivider_Formatter);
             // Same lookup pattern as above; if no "ClockOutDivider" section is found,
             // ClockOutDivider keeps its constructed state.
-            if (reader.FindSerializer("ClockOutDivider", serializerInfo, ref serializer))
+            if (reader.FindSerializer("ClockOutDivider", serializerInfo, out serializer))
             {
                 DbExternalTimingConfigurationTx_clockOutDivider_Formatter.Deserialize(dbExternalTimingConfigurationTx.ClockOutDivider, reader, serializer, serializationConfiguration, polymorphicFormatter);
             }

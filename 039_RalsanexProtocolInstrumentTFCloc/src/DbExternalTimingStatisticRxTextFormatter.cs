@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync
 			IDbTextFormatter parentFormatter = new DbBaseStatisticTextFormatter(m_primitiveFormatterFactory);
 			// The base statistic fields are read from the "Parent" section using the same object,
 			// so a missing Parent section leaves them unchanged.
-			if (reader.FindSerializer("Parent", serializerInfo, ref attribs))
+			if (reader.FindSerializer("Parent", serializerInfo, out attribs))
 				parentFormatter.Deserialize(obj, reader, attribs, serializationConfiguration, polymorphicFormatter);
 			IDbTextFormatter alarmTextFormatter = new AlarmContainerTextFormatter(m_primitiveFormatterFactory);
 			IDbTextFormatter alarmDataTextFormatter = new DbDataContainerTextFormatter<AlarmContainer>(m_primitiveFormatterFactory, alarmTextFormatter);
@@ -70,25 +70,25 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync
 			// Alarms is a dictionary keyed by ClockAlarmRx, with each key written as enum text and
 			// each value as a DbData<AlarmContainer>.
 			IDbTextFormatter alarmsTextFormatter = new DictionaryContainerTextFormatter<ClockAlarmRx, DbData<AlarmContainer>>(m_primitiveFormatterFactory, alarmsKeyPrimitiveFormatter, alarmDataTextFormatter);
-			if (reader.FindSerializer("Alarms", serializerInfo, ref attribs))
+			if (reader.FindSerializer("Alarms", serializerInfo, out attribs))
 				alarmsTextFormatter.Deserialize(dbObject.Alarms, reader, attribs, serializationConfiguration, polymorphicFormatter);
 			IPrimitiveTextFormatter<UInt64> uInt64PrimitiveFormatter = m_primitiveFormatterFactory.CreateUInt64TextFormatter();
 			// One range-checked UInt64 formatter serves both Frequency and NominalFrequency, so
 			// both sections must share its format and version.
 			IDbTextFormatter uint64DataValidRangeTextFormatter = new DbDataValidRangeTextFormatter<UInt64>(m_primitiveFormatterFactory, uInt64PrimitiveFormatter);
-			if (reader.FindSerializer("Frequency", serializerInfo, ref attribs))
+			if (reader.FindSerializer("Frequency", serializerInfo, out attribs))
 				uint64DataValidRangeTextFormatter.Deserialize(dbObject.Frequency, reader, attribs, serializationConfiguration, polymorphicFormatter);
-			if (reader.FindSerializer("NominalFrequency", serializerInfo, ref attribs))
+			if (reader.FindSerializer("NominalFrequency", serializerInfo, out attribs))
 				uint64DataValidRangeTextFormatter.Deserialize(dbObject.NominalFrequency, reader, attribs, serializationConfiguration, polymorphicFormatter);
 			// The three offset fields share one container formatter; each is found by its own
 			// section name, so the order they are read in does not matter.
 			IDbTextFormatter frequencyOffsetContainerTextFormatter = new FrequencyOffsetContainerTextFormatter(m_primitiveFormatterFactory);
 			IDbTextFormatter frequencyOffsetContainerDataTextFormatter = new DbDataContainerTextFormatter<FrequencyOffsetContainer>(m_primitiveFormatterFactory, frequencyOffsetContainerTextFormatter);
-			if (reader.FindSerializer("FrequencyOffsetAboveThreshold", serializerInfo, ref attribs))
+			if (reader.FindSerializer("FrequencyOffsetAboveThreshold", serializerInfo, out attribs))
 				frequencyOffsetContainerDataTextFormatter.Deserialize(dbObject.FrequencyOffsetAboveThreshold, reader, attribs, serializationConfiguration, polymorphicFormatter);
-			if (reader.FindSerializer("FrequencyOffsetBelowThreshold", serializerInfo, ref attribs))
+			if (reader.FindSerializer("FrequencyOffsetBelowThreshold", serializerInfo, out attribs))
 				frequencyOffsetContainerDataTextFormatter.Deserialize(dbObject.FrequencyOffsetBelowThreshold, reader, attribs, serializationConfiguration, polymorphicFormatter);
-			if (reader.FindSerializer("FrequencyOffset", serializerInfo, ref attribs))
+			if (reader.FindSerializer("FrequencyOffset", serializerInfo, out attribs))
 				frequencyOffsetContainerDataTextFormatter.Deserialize(dbObject.FrequencyOffset, reader, attribs, serializationConfiguration, polymorphicFormatter);
 
 		}

@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync
         /// <param name="workContext"></param>
         /// <param name="testAppContext"></param>
         public TAExternalTimingTx(IWorkContext workContext, IDbObjectID testAppContext)
-            : base(workContext, testAppContext, Name, TransmissionDirection.ReceiveAndTransmit)
+            : base(workContext, testAppContext, Name, TransmissionDirection.Both)
         {
             IDbCommander cmd = WorkContext.Services.GetService<IDbCommander>();
 
@@ -50,8 +50,8 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync
 
             // The configuration can be saved and loaded, while the statistic object cannot;
             // neither is reported.
-            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Configuration, SaveAndLoadCapability.Yes, ReportingCapability.No));
-            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Statistic, SaveAndLoadCapability.No, ReportingCapability.No));
+            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
 
             var dbExternalTimingConfigurationTxCtrl = new DbExternalTimingConfigurationTxCtrl(cmd, m_configurationID);
             // Callers get this proxy rather than the control object itself through

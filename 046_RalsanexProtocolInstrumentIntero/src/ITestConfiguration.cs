@@ -160,5 +160,40 @@ namespace Ralsanex.Protocol.Instrument.Interop
         [return: MarshalAs(UnmanagedType.Interface)]
 		ComProtocolTypeList GetAvailableProtocolTypes();
 		#endregion
+		[System.Runtime.InteropServices.DispId(86)]
+		EClockMode ClockMode { get; set; }
+
+		[System.Runtime.InteropServices.DispId(87)]
+		ETopology Topology { get; set; }
+
+		[System.Runtime.InteropServices.DispId(88)]
+		EPortId PortId { get; set; }
+
+		[System.Runtime.InteropServices.DispId(89)]
+		ComTestTreeNodeConfiguration RootTestTreeNode { get; }
+
+		[System.Runtime.InteropServices.DispId(90)]
+		ETestMode2 TestMode2 { get; set; }
+
+		[System.Runtime.InteropServices.DispId(91)]
+		bool ThroughModeStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(92)]
+		bool IntrusiveThroughModeStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(93)]
+		bool CoupledStatus { get; set; }
+
+		[System.Runtime.InteropServices.DispId(94)]
+		EProtocolType ProtocolType { get; set; }
+
+		[System.Runtime.InteropServices.DispId(95)]
+		EApplicationType ApplicationType { get; set; }
+
+		[System.Runtime.InteropServices.DispId(96)]
+		string TestName { get; set; }
+
+		[System.Runtime.InteropServices.DispId(97)]
+		string TestDescription { get; set; }
 	}
 }

@@ -27,5 +27,15 @@ namespace Ralsanex.Protocol.Instrument.Interop
 		new IEnumerator GetEnumerator();
 		#endregion
 
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { get; }
+
+		[System.Runtime.CompilerServices.IndexerName("Item")]
+		[System.Runtime.InteropServices.DispId(0)]
+		int this[[System.Runtime.InteropServices.In] int Index]
+		{
+			[System.Runtime.InteropServices.DispId(0)]
+			get;
+		}
 	}
 }

@@ -58,6 +58,7 @@ namespace Ralsanex.Kernos.Instrument
                     };
                 }
                 instrument.Increment();
+                instrument.OnGetInstrument();
                 return instrument;
             }
         }

@@ -57,6 +57,12 @@ namespace Ralsanex.Kernos.Instrument
             get { return syncRoot; }
         }
 
+        /// <summary>The instrument was disposed.</summary>
+        protected bool IsDisposed
+        {
+            get { lock (syncRoot) return disposed; }
+        }
+
         public abstract State State { get; }
 
         public abstract Configuration CurrentConfiguration { get; set; }
@@ -99,6 +105,13 @@ namespace Ralsanex.Kernos.Instrument
         {
             add { lock (syncRoot) disposedHandler += value; }
             remove { lock (syncRoot) disposedHandler -= value; }
+        }
+
+        /// <summary>
+        /// A client got the instrument (from the factory, or from the instrument's own initialization).
+        /// </summary>
+        protected internal virtual void OnGetInstrument()
+        {
         }
 
         protected virtual void OnStateChanged(StateChangedEventArgs e)

@@ -59,7 +59,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
       var ctrlPatternLaneControllerConfiguration =
         new DbPatternLaneControllerConfigurationCtrl(dbCommander, m_configurationID);
       // All configuration access goes through this proxy, exposed as ConfigurationOperation.
-      m_ctrlConfiguration = CreateProxy(ctrlPatternLaneControllerConfiguration);
+      m_ctrlConfiguration = CreateProxy<IDbPatternLaneControllerConfigurationCtrl>(ctrlPatternLaneControllerConfiguration);
     }
 
     public IDbObjectID ConfigurationID

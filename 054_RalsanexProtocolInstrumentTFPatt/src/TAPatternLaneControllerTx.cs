@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
       SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
       var ctrlPatternLaneControllerConfiguration = new DbPatternLaneControllerConfigurationCtrl(dbCommander, m_configurationID);
       // Callers get the proxy, never the raw control object.
-      m_ctrlConfiguration = CreateProxy(ctrlPatternLaneControllerConfiguration);
+      m_ctrlConfiguration = CreateProxy<IDbPatternLaneControllerConfigurationCtrl>(ctrlPatternLaneControllerConfiguration);
     }
 
     public IDbObjectID ConfigurationID

@@ -27,20 +27,20 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
             // FFlyer variant maps to 150, so the id alone cannot tell those connectors apart.
             m_tmNodeIdMap = new Dictionary<TFConnectorTypes.ConnectorType, int>
                                 {
-                                    { ConnectorType.C3, 6 },
-                                    { ConnectorType.C5, 6 },
-                                    { ConnectorType.CXP, 6 },
-                                    { ConnectorType.CFP, 6 },
-                                    { ConnectorType.DP, 4 },
-                                    { ConnectorType.QSFPIr, 2 },
-                                    { ConnectorType.QSFP, 77 },
-                                    { ConnectorType.SFP, 79 },
-                                    { ConnectorType.TBOLT_QUAD_DP, 150 },
-                                    { ConnectorType.TBOLT_DRD, 150 },
-                                    { ConnectorType.TBOLT_EE, 150 },
-                                    { ConnectorType.TBOLT_SFP, 150 },
-                                    { ConnectorType.FFlyerR, 150 },
-                                    { ConnectorType.FFlyerL, 150 },
+                                    { ConnectorType.ProprietaryCxp, 6 },
+                                    { ConnectorType.CfpElectricalLoopback, 6 },
+                                    { ConnectorType.Cxp, 6 },
+                                    { ConnectorType.Cfp, 6 },
+                                    { ConnectorType.InternalLoopback, 4 },
+                                    { ConnectorType.Xfp, 2 },
+                                    { ConnectorType.Qsfp, 77 },
+                                    { ConnectorType.Sfp, 79 },
+                                    { ConnectorType.SfpPlus, 150 },
+                                    { ConnectorType.Bnc, 150 },
+                                    { ConnectorType.Bantam, 150 },
+                                    { ConnectorType.Rj48c, 150 },
+                                    { ConnectorType.Rj45, 150 },
+                                    { ConnectorType.Trn, 150 },
                                 };
 
             m_tmUtilityNodeIdMap = new Dictionary<ConnectorUtilityType, int>
@@ -59,9 +59,9 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
             // missing here throws in FillTmInfo.
             m_tmLaneConfigNodeIdMap = new Dictionary<TFConnectorTypes.ConnectorLaneConfiguration, int>
                                           {
-                                              { TFConnectorTypes.ConnectorLaneConfiguration.QSFP10GB, 158 },
-                                              { TFConnectorTypes.ConnectorLaneConfiguration.QSFPIR, 158 },
-                                              { TFConnectorTypes.ConnectorLaneConfiguration.TBOLT_SINGLE_LINK_PASSIVE, 158 },
+                                              { TFConnectorTypes.ConnectorLaneConfiguration.Lane4x10, 158 },
+                                              { TFConnectorTypes.ConnectorLaneConfiguration.Lane4x25, 158 },
+                                              { TFConnectorTypes.ConnectorLaneConfiguration.Lane10x10, 158 },
                                           };
             m_direction = direction;
             m_workContext = workContext;

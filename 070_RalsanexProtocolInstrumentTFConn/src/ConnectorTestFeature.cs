@@ -176,8 +176,8 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 				rxOptical = new TAOpticalConnectorRx(m_workContext, testAppContext);
 				// Two electrical receivers are made, one for data consumption and one for clock
 				// recovery; the Rx2 browser below uses the second.
-				rxElectrical = new TAElectricalConnectorRx(m_workContext, testAppContext, RxApplicationType.DataConsumer);
-				rx2Electrical = new TAElectricalConnectorRx(m_workContext, testAppContext, RxApplicationType.ClockRecovery);
+				rxElectrical = new TAElectricalConnectorRx(m_workContext, testAppContext, RxApplicationType.Main);
+				rx2Electrical = new TAElectricalConnectorRx(m_workContext, testAppContext, RxApplicationType.Auxiliary);
 				for (int i = 0; i < MaxOpticLanes; i++) { rxOpticLane[i] = new TAOpticLaneRx(m_workContext, testAppContext, i); }
 				rxOpticLaneController = new TAOpticLaneControllerRx(m_workContext, testAppContext);
 
@@ -209,7 +209,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 		{
 			IDbConnectorSetupCtrl dbConnectorSetupCtrl = testFeature.GetProxiedSetup<IDbConnectorSetupCtrl>();
 			DbConnectorSetupCtrl nonProxyDbConnectorSetupCtrl = testFeature.GetNonProxiedSetup<DbConnectorSetupCtrl>();			
-			return new TFConnectorBrowserRx(testFeature.ID, testFeature.Data.Attributes.ID, nonProxyDbConnectorSetupCtrl, dbConnectorSetupCtrl, (ITAConnectorContainer)testFeature.AppContainerIfExposed, RxApplicationType.DataConsumer);
+			return new TFConnectorBrowserRx(testFeature.ID, testFeature.Data.Attributes.ID, nonProxyDbConnectorSetupCtrl, dbConnectorSetupCtrl, (ITAConnectorContainer)testFeature.AppContainerIfExposed, RxApplicationType.Main);
 		}
 
 		ITFConnectorBrowserRx IConnectorFactory.CreateTestFeatureBrowserRx2(ITestFeature testFeature)
@@ -217,7 +217,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 			IDbConnectorSetupCtrl dbConnectorSetupCtrl = testFeature.GetProxiedSetup<IDbConnectorSetupCtrl>();
 			DbConnectorSetupCtrl nonProxyDbConnectorSetupCtrl = testFeature.GetNonProxiedSetup<DbConnectorSetupCtrl>();			
 			// Same as the Rx browser, but bound to the clock recovery receiver.
-			return new TFConnectorBrowserRx(testFeature.ID, testFeature.Data.Attributes.ID, nonProxyDbConnectorSetupCtrl, dbConnectorSetupCtrl, (ITAConnectorContainer)testFeature.AppContainerIfExposed, RxApplicationType.ClockRecovery);
+			return new TFConnectorBrowserRx(testFeature.ID, testFeature.Data.Attributes.ID, nonProxyDbConnectorSetupCtrl, dbConnectorSetupCtrl, (ITAConnectorContainer)testFeature.AppContainerIfExposed, RxApplicationType.Auxiliary);
 		}
 
 		/// <summary>
@@ -271,20 +271,20 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 			get
 			{
 				return new ConnectorType[] { 
-					ConnectorType.Optical,
-					ConnectorType.Electrical,
+					ConnectorType.Trn,
+					ConnectorType.Xfp,
 					ConnectorType.Cfp,
-					ConnectorType.DataGenerator,
-					ConnectorType.DataConsumer,
-					ConnectorType.ClockRecovery,
-					ConnectorType.MdioControl,
-					ConnectorType.OpticalLaneController,
-					ConnectorType.AuiLaneController,
-					ConnectorType.OpticLanes,
-					ConnectorType.AuiLanes,
-					ConnectorType.MultiLaneSetup,
-					ConnectorType.OpticalLane,
-					ConnectorType.AuiLane
+					ConnectorType.Sfp,
+					ConnectorType.SfpPlus,
+					ConnectorType.Bnc,
+					ConnectorType.Bantam,
+					ConnectorType.Rj48c,
+					ConnectorType.Rj45,
+					ConnectorType.Cxp,
+					ConnectorType.ProprietaryCxp,
+					ConnectorType.Qsfp,
+					ConnectorType.CfpElectricalLoopback,
+					ConnectorType.InternalLoopback
 				};
 			}
 		}
@@ -294,9 +294,9 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 			get
 			{
 				return new ConnectorLaneConfiguration[] { 
-					ConnectorLaneConfiguration.OpticalLanes,
-					ConnectorLaneConfiguration.HDMLLanes,
-					ConnectorLaneConfiguration.AuiLanes,
+					ConnectorLaneConfiguration.Lane4x10,
+					ConnectorLaneConfiguration.Lane4x25,
+					ConnectorLaneConfiguration.Lane10x10,
 				};
 			}
 		}

@@ -81,88 +81,88 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         void ICtrlTestFeatureInterconnect.PrepareTestCanvas(ITestCanvas testCanvas)
         {
             // LANE A
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositivePublicNetwork), m_interfaceFactory.NodeId(InterfaceType.MDAToMEA_A_FARGROUND), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Trn), m_interfaceFactory.NodeId(InterfaceType.Oc768), 1);
             // Every link added in this method must have a matching removal in CleanTestCanvas, or
             // it stays on the canvas after cleanup and still shows up as a path in
             // FillCorrelationList. The trailing 1 is passed to every connection here.
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMea), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_A_FARGROUND), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Xfp), m_interfaceFactory.NodeId(InterfaceType.Oc192), 1);
 
             // Required to object building to work, sadly
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInA), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_A_FARGROUND), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.SfpPlus), m_interfaceFactory.NodeId(InterfaceType.Oc192), 1);
 
             // LANE A + B
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_AB_FARGROUND), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType.Oc3), 1);
             // A single connector may parent several interfaces, and an interface may have several
             // parents; the path query in FillCorrelationList reports each pair independently.
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEAToPCD_BACKGROUND), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType.Oc12), 1);
             // not sure if this Background or Local comm, but since there is a connection between Backgroundund and term, need
             // to add this too
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEALocalCommunication), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType.Oc48), 1);
 
             // Encoder signals  go directly to A and A+B movement in addition
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEAToCRI_BACKGROUND), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.Ds3), 1);
             // Encoder input reaches the lane A and A+B movement interfaces directly, not only
             // through the terminal links added further down.
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_AB_BACKGROUND), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.E2), 1);
 
             // LANE B
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositivePublicNetwork), m_interfaceFactory.NodeId(InterfaceType.MDAToMEA_B_FARGROUND), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Trn), m_interfaceFactory.NodeId(InterfaceType.Stm256), 1);
             // Lane B mirrors lane A one for one except for the interface targets, so a change to
             // one lane normally needs the same change in the other and in CleanTestCanvas.
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMea), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_B_FARGROUND), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInA), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_B_FARGROUND), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_B_FARGROUND), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEAToPCD_B_BACKGROUND), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEALocalCommunication_B), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEAToCRI_B_BACKGROUND), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_B_BACKGROUND), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Xfp), m_interfaceFactory.NodeId(InterfaceType.Stm64), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.SfpPlus), m_interfaceFactory.NodeId(InterfaceType.Stm64), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType.Stm1), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType.Stm4), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType.Stm16), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.E3), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.E4), 1);
 
             // Input A to terminal (almost) everything
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_ENCODER), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.Sts1e), 1);
             // Timing and detection toward the terminal take both HighSpeedRingIn and
             // HighSpeedRingInB as parents, so either input alone makes the interface reachable.
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingIn), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_TIMING), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInB), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_TIMING), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.PCDLocalCommunication), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_BACKGROUND), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_FARGROUND), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_DETECTION), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingIn), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_DETECTION), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInB), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_DETECTION), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bantam), m_interfaceFactory.NodeId(InterfaceType.Ds1), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Rj48c), m_interfaceFactory.NodeId(InterfaceType.Ds1), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.Sts3e), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.Stm0e), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.Stm1e), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.E1), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bantam), m_interfaceFactory.NodeId(InterfaceType.E1), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Rj48c), m_interfaceFactory.NodeId(InterfaceType.E1), 1);
 
             // Lane A/B/C lane configuration to MDA
-            testCanvas.AddParentChildConnection(m_connectorFactory.LaneConfigurationNodeId(ConnectorLaneConfiguration.LaneABC), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_LANECONFIGURATION), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane10x10), m_interfaceFactory.NodeId(InterfaceType._100Gb), 1);
             // These two links use LaneConfigurationNodeId, not NodeId, so their parents are lane
             // configuration nodes. FillCorrelationList only walks connector types, so these
             // parents never appear in its lists.
-            testCanvas.AddParentChildConnection(m_connectorFactory.LaneConfigurationNodeId(ConnectorLaneConfiguration.LaneAB), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_LANECONFIGURATION), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x25), m_interfaceFactory.NodeId(InterfaceType._100Gb), 1);
             // Lane A lane configuration to MEA
-            testCanvas.AddParentChildConnection(m_connectorFactory.LaneConfigurationNodeId(ConnectorLaneConfiguration.LaneA), m_interfaceFactory.NodeId(InterfaceType.MDAToMEA_LANECONFIGURATION), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), m_interfaceFactory.NodeId(InterfaceType._40Gb), 1);
 
             // LANE A + B timing
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMea), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_B_TIMING), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Xfp), m_interfaceFactory.NodeId(InterfaceType._10GbLan), 1);
             // Both timing interfaces take the same two parents, PositiveMea and HighSpeedRingInA,
             // as the fareground links for lanes A and B.
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInA), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_B_TIMING), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMea), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_A_TIMING), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInA), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_A_TIMING), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.SfpPlus), m_interfaceFactory.NodeId(InterfaceType._10GbLan), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Xfp), m_interfaceFactory.NodeId(InterfaceType._10GbWan), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.SfpPlus), m_interfaceFactory.NodeId(InterfaceType._10GbWan), 1);
 
             // TLSC
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_MDA), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType._100BaseX), 1);
             // HighSpeedRingOut is the only parent for the interfaces that lead out of the
             // terminal.
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingOut), m_interfaceFactory.NodeId(InterfaceType.TLSCToPCD_MDA), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.PCDAndTLSCFarBackground), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingOut), m_interfaceFactory.NodeId(InterfaceType.TLSCToPCD_TIMING), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingOut), m_interfaceFactory.NodeId(InterfaceType.TLSCTerminalFocusing), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Rj45), m_interfaceFactory.NodeId(InterfaceType._10BaseT), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType._1000BaseX), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Rj45), m_interfaceFactory.NodeId(InterfaceType._100BaseT), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Rj45), m_interfaceFactory.NodeId(InterfaceType._1000BaseT), 1);
 
             // LANE A/B/C
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMea), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_ABC_DETECTION), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Xfp), m_interfaceFactory.NodeId(InterfaceType._10x), 1);
             // Detection for lanes A/B/C uses the same parent pairs as the lane fareground links.
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInA), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_ABC_DETECTION), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_ABC_DETECTION), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.MDAToMEA_ABC_DETECTION), 1);
-            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEAToPCD_DETECTION), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.SfpPlus), m_interfaceFactory.NodeId(InterfaceType._10x), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType._1x), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType._2x), 1);
+            testCanvas.AddParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType._4x), 1);
         }
 
         /// <summary>
@@ -183,78 +183,78 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         void ICtrlTestFeatureInterconnect.CleanTestCanvas(ITestCanvas testCanvas)
         {
             // LANE A
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositivePublicNetwork), m_interfaceFactory.NodeId(InterfaceType.MDAToMEA_A_FARGROUND));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Trn), m_interfaceFactory.NodeId(InterfaceType.Oc768));
             // The removals are listed in the same order and grouping as PrepareTestCanvas so the
             // two lists can be compared line by line when links are added or dropped.
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMea), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_A_FARGROUND));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Xfp), m_interfaceFactory.NodeId(InterfaceType.Oc192));
 
             // Required to object building to work, sadly
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInA), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_A_FARGROUND));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.SfpPlus), m_interfaceFactory.NodeId(InterfaceType.Oc192));
 
             // LANE A + B
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_AB_FARGROUND));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType.Oc3));
             // Removal takes no weight argument; the pair of node IDs alone identifies the link.
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEAToPCD_BACKGROUND));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEALocalCommunication));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType.Oc12));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType.Oc48));
 
             // Encoder signals
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEAToCRI_BACKGROUND));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_AB_BACKGROUND));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.Ds3));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.E2));
 
             // LANE B
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositivePublicNetwork), m_interfaceFactory.NodeId(InterfaceType.MDAToMEA_B_FARGROUND));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Trn), m_interfaceFactory.NodeId(InterfaceType.Stm256));
             // Lane B removals must track the lane B additions exactly.
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMea), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_B_FARGROUND));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInA), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_B_FARGROUND));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_B_FARGROUND));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEAToPCD_B_BACKGROUND));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEALocalCommunication_B));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEAToCRI_B_BACKGROUND));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_B_BACKGROUND));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Xfp), m_interfaceFactory.NodeId(InterfaceType.Stm64));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.SfpPlus), m_interfaceFactory.NodeId(InterfaceType.Stm64));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType.Stm1));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType.Stm4));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType.Stm16));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.E3));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.E4));
 
             // Input A to terminal (almost) everything
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_ENCODER));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.Sts1e));
             // Both ring inputs feeding terminal timing and detection are removed separately, as
             // they were added separately.
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingIn), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_TIMING));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInB), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_TIMING));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.PCDLocalCommunication));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_BACKGROUND));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_FARGROUND));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.IncreaseUsaYBusyCrossing), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_DETECTION));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingIn), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_DETECTION));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInB), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_DETECTION));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bantam), m_interfaceFactory.NodeId(InterfaceType.Ds1));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Rj48c), m_interfaceFactory.NodeId(InterfaceType.Ds1));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.Sts3e));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.Stm0e));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.Stm1e));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bnc), m_interfaceFactory.NodeId(InterfaceType.E1));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Bantam), m_interfaceFactory.NodeId(InterfaceType.E1));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Rj48c), m_interfaceFactory.NodeId(InterfaceType.E1));
 
             // Lane A/B/C lane configuration to MDA
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.LaneConfigurationNodeId(ConnectorLaneConfiguration.LaneABC), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_LANECONFIGURATION));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane10x10), m_interfaceFactory.NodeId(InterfaceType._100Gb));
             // Lane configuration nodes are removed through LaneConfigurationNodeId to match how
             // they were added.
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.LaneConfigurationNodeId(ConnectorLaneConfiguration.LaneAB), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_LANECONFIGURATION));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x25), m_interfaceFactory.NodeId(InterfaceType._100Gb));
             // Lane A lane configuration to MEA
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.LaneConfigurationNodeId(ConnectorLaneConfiguration.LaneA), m_interfaceFactory.NodeId(InterfaceType.MDAToMEA_LANECONFIGURATION));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), m_interfaceFactory.NodeId(InterfaceType._40Gb));
 
             // LANE A + B timing
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMea), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_B_TIMING));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Xfp), m_interfaceFactory.NodeId(InterfaceType._10GbLan));
             // Timing links for lanes A and B, matching the additions.
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInA), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_B_TIMING));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMea), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_A_TIMING));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInA), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_A_TIMING));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.SfpPlus), m_interfaceFactory.NodeId(InterfaceType._10GbLan));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Xfp), m_interfaceFactory.NodeId(InterfaceType._10GbWan));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.SfpPlus), m_interfaceFactory.NodeId(InterfaceType._10GbWan));
 
             // TLSC
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.PCDToTLSC_MDA));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType._100BaseX));
             // Terminal links, matching the additions.
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingOut), m_interfaceFactory.NodeId(InterfaceType.TLSCToPCD_MDA));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.PCDAndTLSCFarBackground));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingOut), m_interfaceFactory.NodeId(InterfaceType.TLSCToPCD_TIMING));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingOut), m_interfaceFactory.NodeId(InterfaceType.TLSCTerminalFocusing));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Rj45), m_interfaceFactory.NodeId(InterfaceType._10BaseT));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType._1000BaseX));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Rj45), m_interfaceFactory.NodeId(InterfaceType._100BaseT));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Rj45), m_interfaceFactory.NodeId(InterfaceType._1000BaseT));
 
             // LANE A/B/C
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMea), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_ABC_DETECTION));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Xfp), m_interfaceFactory.NodeId(InterfaceType._10x));
             // Detection links for lanes A/B/C, matching the additions.
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.HighSpeedRingInA), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMEA_ABC_DETECTION));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.ExtCRIToMDA_ABC_DETECTION));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.MDAToMEA_ABC_DETECTION));
-            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.PositiveMda), m_interfaceFactory.NodeId(InterfaceType.MDAAndMEAToPCD_DETECTION));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.SfpPlus), m_interfaceFactory.NodeId(InterfaceType._10x));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType._1x));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType._2x));
+            testCanvas.RemoveParentChildConnection(m_connectorFactory.NodeId(ConnectorType.Sfp), m_interfaceFactory.NodeId(InterfaceType._4x));
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 
       public bool IsSupported()
         {
-        return m_dbConnectorSetupCtrl.ConnectorSetup.ConnectorSelection.Value == ConnectorType.RemoteConnector10G;
+        return m_dbConnectorSetupCtrl.ConnectorSetup.ConnectorSelection.Value == ConnectorType.InternalLoopback;
         }
       }
 
@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
       // The remote connector list is fixed to these two types and is not narrowed by
       // auto-complete.
       m_remoteConnectorCtrlDataValidList = new CtrlDataValidList<ConnectorType>(ConnectorSetup.RemoteConnectorSelection)
-        { AvailableList = new List<ConnectorType> { ConnectorType.RemoteConnector10G, ConnectorType.RemoteConnector001G } };
+        { AvailableList = new List<ConnectorType> { ConnectorType.InternalLoopback, ConnectorType.Cfp } };
 
       m_connectorDbDataBluePrintSetter = new DbDataValidListBluePrintSetter<ConnectorType>(this, 
                                                                                       m_connectorCtrlDataValidList, 
@@ -66,13 +66,14 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
                                                                                      ObjectData.Attributes.ID,
                                                                                      BluePrintNodeType.Selectable,
                                                                                      workContext,
-                                                                                     ConnectorLaneConfiguration.NoLaneConfig,
+                                                                                     ConnectorLaneConfiguration.NoLanes,
                                                                                      LocalDataUpdateAfterConnectorLaneChange);
 
       m_remoteConnectorDbDataSetter = new DbDataBasicSetter<ConnectorType>(this, 
                                                                       m_remoteConnectorCtrlDataValidList, 
                                                                       ObjectData.Attributes.ID, 
-                                                                      workContext);
+                                                                      workContext,
+                                                                      null);
 
       // Connector and lane lists use the default state handling; the remote connector list gets
       // its own evaluator below.
@@ -204,12 +205,12 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
       // here.
       switch (ConnectorSelection)
         {
-        case ConnectorType.RemoteConnector001G:
-        case ConnectorType.RemoteConnector001GRemote:
-        case ConnectorType.RemoteConnector10G:
-        case ConnectorType.RemoteConnector10GRemote:
-        case ConnectorType.NetworkInterfaceConnector100GRemote:
-        case ConnectorType.NetworkInterfaceConnector400GRemote:
+        case ConnectorType.Cfp:
+        case ConnectorType.Cxp:
+        case ConnectorType.InternalLoopback:
+        case ConnectorType.CfpElectricalLoopback:
+        case ConnectorType.ProprietaryCxp:
+        case ConnectorType.Qsfp:
           AddMdio();
           AddCfp();
           break;
@@ -223,17 +224,17 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
       // NoLaneConfig, adds no lane nodes.
       switch (LaneConfiguration)
         {
-        case ConnectorLaneConfiguration.Rx400GTx400G:
+        case ConnectorLaneConfiguration.Lane10x10:
           AddAuiLanes(10);
           AddOpticLanes(10);
           break;
 
-        case ConnectorLaneConfiguration.Rx100GTx100G:
+        case ConnectorLaneConfiguration.Lane4x25:
           AddAuiLanes(10);
           AddOpticLanes(4);
           break;
 
-        case ConnectorLaneConfiguration.Rx100GTx25G:
+        case ConnectorLaneConfiguration.Lane4x10:
           AddAuiLanes(4);
           AddOpticLanes(4);
           break;
@@ -302,7 +303,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
           // A possibility row holds the connector node at index 0 and, if it has more than one
           // entry, the lane configuration node at index 1; a row with only the connector maps to
           // NoLaneConfig.
-          var laneConfiguration = nodeIDList.Count > 1 ? ((ConnectorLaneConfigurationTestCanvasNodeId)nodeIDList[1]).Type : ConnectorLaneConfiguration.NoLaneConfig;
+          var laneConfiguration = nodeIDList.Count > 1 ? ((ConnectorLaneConfigurationTestCanvasNodeId)nodeIDList[1]).Type : ConnectorLaneConfiguration.NoLanes;
           foundMatchingLaneConfigs.Add(laneConfiguration);
           }
         }

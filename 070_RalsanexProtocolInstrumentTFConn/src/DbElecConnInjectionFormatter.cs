@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         ISerializedCommand CreateAutomatedErrorTypeCommand(ElectricalErrorTypeTx automatedErrorType);
         ISerializedCommand CreateErrorBurstTypeCommand(ElectricalErrorTypeTx errorBurstType);
         ISerializedCommand CreateFrequencyOffsetStatusCommand(bool frequencyOffsetStatus);
+        ISerializedCommand CreateSetFrequencyOffsetCommand(FrequencyOffsetUnit unit, double offset);
     }
 
     public class DbElecConnInjectionBinaryFormatter : IDbObjectBinaryFormatter<DbElecConnInjection>, IDbElecConnInjectionCommand

@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         /// <remarks>Subject to dependency injection.</remarks>
         /// <param name="dbCommander">Reference to database commander.</param>
         /// <param name="dbObjectID">Optional ID for the event object.</param>
-        public DbOpConnConfigurationTxCtrl(Database.IDbCommander dbCommander, IDbObjectID dbObjectID)
+        public DbOpConnConfigurationTxCtrl(Framework.Database.IDbCommander dbCommander, IDbObjectID dbObjectID)
             : base(dbCommander, dbObjectID)
         {
             // The command factory is built here rather than injected, so every command carries
@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
             {
                 // Each setter sends one command at once; nothing is cached, so there is no getter
                 // and setting the same value twice sends it twice.
-                Database.ISerializedCommand command = m_commandFactory.CreateTransceiverModeCommand(value);
+                Framework.Database.ISerializedCommand command = m_commandFactory.CreateTransceiverModeCommand(value);
                 m_dbCommander.SendCommand(command);
             }
         }
@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         {
             set
             {
-                Database.ISerializedCommand command = m_commandFactory.CreateLaserStatusCommand(value);
+                Framework.Database.ISerializedCommand command = m_commandFactory.CreateLaserStatusCommand(value);
                 m_dbCommander.SendCommand(command);
             }
         }
@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         {
             set
             {
-                Database.ISerializedCommand command = m_commandFactory.CreateWisStatusCommand(value);
+                Framework.Database.ISerializedCommand command = m_commandFactory.CreateWisStatusCommand(value);
                 m_dbCommander.SendCommand(command);
             }
         }
@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         {
             set
             {
-                Database.ISerializedCommand command = m_commandFactory.CreateLaserWavelengthCommand(value);
+                Framework.Database.ISerializedCommand command = m_commandFactory.CreateLaserWavelengthCommand(value);
                 m_dbCommander.SendCommand(command);
             }
         }
@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         {
             set
             {
-                Database.ISerializedCommand command = m_commandFactory.CreateInvertedPolarityStatusCommand(value);
+                Framework.Database.ISerializedCommand command = m_commandFactory.CreateInvertedPolarityStatusCommand(value);
                 m_dbCommander.SendCommand(command);
             }
         }
@@ -88,7 +88,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         /// </summary>
         void IDbOpConnConfigurationTxCtrl.SetFrequencyOffset(FrequencyOffsetUnit unit, double offset)
         {
-            Database.ISerializedCommand command = m_commandFactory.CreateSetFrequencyOffsetCommand(unit, offset);
+            Framework.Database.ISerializedCommand command = m_commandFactory.CreateSetFrequencyOffsetCommand(unit, offset);
             m_dbCommander.SendCommand(command);
         }
 

@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         /// <remarks>Subject to dependency injection.</remarks>
         /// <param name="dbCommander">Reference to database commander.</param>
         /// <param name="dbObjectID">Optional ID for the event object.</param>
-        public DbOpConnInjectionCtrl(Database.IDbCommander dbCommander, IDbObjectID dbObjectID)
+        public DbOpConnInjectionCtrl(Framework.Database.IDbCommander dbCommander, IDbObjectID dbObjectID)
             : base(dbCommander, dbObjectID)
         {
             // The factory is built locally with this controller's object ID, so all its commands
@@ -38,7 +38,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
             {
                 // Each setter sends its command immediately with no local state kept, so repeated
                 // sets resend.
-                Database.ISerializedCommand command = m_commandFactory.CreateAlarmTypeCommand(value);
+                Framework.Database.ISerializedCommand command = m_commandFactory.CreateAlarmTypeCommand(value);
                 m_dbCommander.SendCommand(command);
             }
         }
@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         {
             set
             {
-                Database.ISerializedCommand command = m_commandFactory.CreateAlarmBurstTypeCommand(value);
+                Framework.Database.ISerializedCommand command = m_commandFactory.CreateAlarmBurstTypeCommand(value);
                 m_dbCommander.SendCommand(command);
             }
         }
@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         {
             set
             {
-                Database.ISerializedCommand command = m_commandFactory.CreateLaserStatusCommand(value);
+                Framework.Database.ISerializedCommand command = m_commandFactory.CreateLaserStatusCommand(value);
                 m_dbCommander.SendCommand(command);
             }
         }
@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
             {
                 // Turning the offset on or off is a separate command from setting its value, so
                 // the two can be sent in either order.
-                Database.ISerializedCommand command = m_commandFactory.CreateFrequencyOffsetStatusCommand(value);
+                Framework.Database.ISerializedCommand command = m_commandFactory.CreateFrequencyOffsetStatusCommand(value);
                 m_dbCommander.SendCommand(command);
             }
         }
@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         /// </summary>
         void IDbOpConnInjectionCtrl.SetFrequencyOffset(FrequencyOffsetUnit unit, double offset)
         {
-            Database.ISerializedCommand command = m_commandFactory.CreateSetFrequencyOffsetCommand(unit, offset);
+            Framework.Database.ISerializedCommand command = m_commandFactory.CreateSetFrequencyOffsetCommand(unit, offset);
             m_dbCommander.SendCommand(command);
         }
 

@@ -88,23 +88,23 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
             SetObjectCategory(
                 m_preEmphasisConfigurationID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Configuration,
-                    SaveAndLoadCapability.NotSaveable,
-                    ReportingCapability.NotReportable));
+                    DbObjectType.Config,
+                    SaveAndLoadCapability.Exclude,
+                    ReportingCapability.Exclude));
             // Both configuration and control are marked not saveable, so a save or load leaves
             // them out. Only the statistic below is saveable, and none of the three is reportable.
             SetObjectCategory(
                 m_frequencyInjectionID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Control,
-                    SaveAndLoadCapability.NotSaveable,
-                    ReportingCapability.NotReportable));
+                    DbObjectType.Inject,
+                    SaveAndLoadCapability.Exclude,
+                    ReportingCapability.Exclude));
             SetObjectCategory(
                 m_frequencyStatisticID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Statistic,
-                    SaveAndLoadCapability.Saveable,
-                    ReportingCapability.NotReportable));
+                    DbObjectType.Stats,
+                    SaveAndLoadCapability.Include,
+                    ReportingCapability.Exclude));
 
             // Create the database controls
             DbAuiLaneControllerPreEmphasisConfigurationRxCtrl ctrlPreEmphasisConfiguration =

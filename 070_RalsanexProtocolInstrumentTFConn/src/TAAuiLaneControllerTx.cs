@@ -87,23 +87,23 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
             SetObjectCategory(
                 m_preEmphasisConfigurationID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Configuration,
-                    SaveAndLoadCapability.NotSaveable,
-                    ReportingCapability.NotReportable));
+                    DbObjectType.Config,
+                    SaveAndLoadCapability.Exclude,
+                    ReportingCapability.Exclude));
             // Configuration and control are not saveable. Only the statistic is saveable, and
             // nothing here is reportable.
             SetObjectCategory(
                 m_frequencyInjectionTxID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Control,
-                    SaveAndLoadCapability.NotSaveable,
-                    ReportingCapability.NotReportable));
+                    DbObjectType.Inject,
+                    SaveAndLoadCapability.Exclude,
+                    ReportingCapability.Exclude));
             SetObjectCategory(
                 m_frequencyStatisticID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Statistic,
-                    SaveAndLoadCapability.Saveable,
-                    ReportingCapability.NotReportable));
+                    DbObjectType.Stats,
+                    SaveAndLoadCapability.Include,
+                    ReportingCapability.Exclude));
 
             // Create the database controls
             DbAuiLaneControllerPreEmphasisConfigurationTxCtrl ctrlPreEmphasisConfiguration =

@@ -70,16 +70,16 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
             SetObjectCategory(
                 m_frequencyStatisticID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Statistic,
-                    SaveAndLoadCapability.Saveable,
-                    ReportingCapability.NotReportable));
+                    DbObjectType.Stats,
+                    SaveAndLoadCapability.Include,
+                    ReportingCapability.Exclude));
             // The statistic is saveable and the configuration is not. Neither is reportable.
             SetObjectCategory(
                 m_preEmphasisConfigurationID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Configuration,
-                    SaveAndLoadCapability.NotSaveable,
-                    ReportingCapability.NotReportable));
+                    DbObjectType.Config,
+                    SaveAndLoadCapability.Exclude,
+                    ReportingCapability.Exclude));
 
             // Create the database controls
             DbAuiLanePreEmphasisConfigurationRxCtrl ctrlPreEmphasisConfiguration =

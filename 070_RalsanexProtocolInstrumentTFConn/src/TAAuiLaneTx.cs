@@ -51,9 +51,9 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
             SetObjectCategory(
                 m_preEmphasisConfigurationID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Configuration,
-                    SaveAndLoadCapability.NotSaveable,
-                    ReportingCapability.NotReportable));
+                    DbObjectType.Config,
+                    SaveAndLoadCapability.Exclude,
+                    ReportingCapability.Exclude));
 
             // Create the database controls
             DbAuiLanePreEmphasisConfigurationTxCtrl ctrlPreEmphasisConfiguration =

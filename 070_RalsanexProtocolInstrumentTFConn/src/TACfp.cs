@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         private readonly IDbCfpControlConfigurationCtrl m_ctrlConfiguration;
          
         public TACfp(IWorkContext workContext, IDbObjectID testAppContext)
-            : base(workContext, testAppContext, Name, TransmissionDirection.Unspecified)
+            : base(workContext, testAppContext, Name, TransmissionDirection.Both)
         {
             // The commander is fetched first because the configuration control is built with it.
             IDbCommander dbCommander = WorkContext.Services.GetService<IDbCommander>();
@@ -70,16 +70,16 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
             SetObjectCategory(
                 m_configurationID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Configuration,
-                    SaveAndLoadCapability.NotSaveable,
-                    ReportingCapability.NotReportable));
+                    DbObjectType.Config,
+                    SaveAndLoadCapability.Exclude,
+                    ReportingCapability.Exclude));
             // Only the statistic is saveable. Neither object is reportable.
             SetObjectCategory(
                 m_statisticID,
                 new ObjectCategoryContainer(
-                    DbObjectType.Statistic,
-                    SaveAndLoadCapability.Saveable,
-                    ReportingCapability.NotReportable));
+                    DbObjectType.Stats,
+                    SaveAndLoadCapability.Include,
+                    ReportingCapability.Exclude));
 
             // Create the database controls
             DbCfpControlConfigurationCtrl ctrlConfiguration =

@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         /// <param name="workContext"></param>
         /// <param name="testAppContext"></param>
         public TAMdioControl(IWorkContext workContext, IDbObjectID testAppContext)
-            : base(workContext, testAppContext, Name, TransmissionDirection.Async)
+            : base(workContext, testAppContext, Name, TransmissionDirection.Both)
         {
             // The commander is fetched before any registration because both control services below
             // are built on it; every record registered here goes through it.
@@ -90,10 +90,10 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 
             // Both configurations are setup records with default save and load; both statistics
             // are results using the result defaults. All four are archived in reports.
-            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.SetUp, SaveAndLoadCapability.Default, ReportingCapability.Archive));
-            SetObjectCategory(m_bulkConfigurationID, new ObjectCategoryContainer(DbObjectType.SetUp, SaveAndLoadCapability.Default, ReportingCapability.Archive));
-            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Result, SaveAndLoadCapability.ResultDefault, ReportingCapability.Archive));
-            SetObjectCategory(m_bulkStatisticID, new ObjectCategoryContainer(DbObjectType.Result, SaveAndLoadCapability.ResultDefault, ReportingCapability.Archive));
+            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_bulkConfigurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_bulkStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
 
             // service
             DbMdioControlConfigurationCtrl configurationCtrl = new DbMdioControlConfigurationCtrl(dbComander, m_configurationID);

@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         /// <param name="workContext"></param>
         /// <param name="testAppContext"></param>
         public TAMultiLaneOpticSetup(IWorkContext workContext, IDbObjectID testAppContext)
-            : base(workContext, testAppContext, Name, TransmissionDirection.Async)
+            : base(workContext, testAppContext, Name, TransmissionDirection.Both)
         {
             // The commander is needed only to build the configuration control service below.
             IDbCommander dbComander = WorkContext.Services.GetService<IDbCommander>();
@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
                 new DbMultiLaneOpticSetupConfigurationTextFormatter(primitiveTextFormatter))));
 
             // This application has a single setup record and no result record.
-            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.SetUp, SaveAndLoadCapability.Default, ReportingCapability.Archive));
+            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
 
             // service
             DbMultiLaneOpticSetupConfigurationCtrl configurationCtrl = new DbMultiLaneOpticSetupConfigurationCtrl(dbComander, m_configurationID);

@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 
             // The laser statistic is a result record using the result defaults for save and load,
             // and it is archived. It has no control service.
-            SetObjectCategory(m_laserStatisticID, new ObjectCategoryContainer(DbObjectType.Result, SaveAndLoadCapability.ResultDefault, ReportingCapability.Archive));
+            SetObjectCategory(m_laserStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
         }
         #endregion
 

@@ -58,8 +58,8 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 
             // Injection is an in-place control object: it is never saved, loaded or reported.
             // Statistics are file objects that take part in save and load.
-            SetObjectCategory(m_laserInjectionID, new ObjectCategoryContainer(DbObjectType.InPlace, SaveAndLoadCapability.Disabled, ReportingCapability.Disabled));
-            SetObjectCategory(m_laserStatisticID, new ObjectCategoryContainer(DbObjectType.File, SaveAndLoadCapability.Enabled, ReportingCapability.Disabled));
+            SetObjectCategory(m_laserInjectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            SetObjectCategory(m_laserStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
 
             DbOpticLaneControllerLaserInjectionTxCtrl laserInjection = new DbOpticLaneControllerLaserInjectionTxCtrl(dbCommander, m_laserInjectionID);
             // Callers get the proxy, never the raw control object, so every injection operation

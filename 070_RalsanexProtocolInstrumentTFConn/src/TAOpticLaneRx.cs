@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 
             // Statistics use the file category, so they can be saved and loaded but are not
             // reported.
-            SetObjectCategory(m_laserStatisticID, new ObjectCategoryContainer(DbObjectType.File, SaveAndLoadCapability.Enabled, ReportingCapability.Disabled));
+            SetObjectCategory(m_laserStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
         }
     }
 }

@@ -59,8 +59,8 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 
             // Injection is in place and excluded from save, load and reporting. Statistics are
             // file objects that can be saved and loaded.
-            SetObjectCategory(m_laserInjectionID, new ObjectCategoryContainer(DbObjectType.InPlace, SaveAndLoadCapability.Disabled, ReportingCapability.Disabled));
-            SetObjectCategory(m_laserStatisticID, new ObjectCategoryContainer(DbObjectType.File, SaveAndLoadCapability.Enabled, ReportingCapability.Disabled));
+            SetObjectCategory(m_laserInjectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+            SetObjectCategory(m_laserStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
 
             DbOpticLaneLaserInjectionTxCtrl laserInjection = new DbOpticLaneLaserInjectionTxCtrl(dbCommander, m_laserInjectionID);
             // Only the proxy is exposed through LaserInjectionOperation, and the control object

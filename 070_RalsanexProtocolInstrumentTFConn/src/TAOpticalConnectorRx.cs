@@ -90,12 +90,12 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
                     new DbOpticalConnectorThresholdStatisticBinaryFormatter(primitiveBinaryFormatter, m_thresholdStatisticID),
                     new DbOpticalConnectorThresholdStatisticTextFormatter(primitiveTextFormatter))));
 
-            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.SetUp, SaveAndLoadCapability.Default, ReportingCapability.Archive));
-            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Result, SaveAndLoadCapability.ResultDefault, ReportingCapability.Archive));
+            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
             // The threshold injection is an Injection record that is saved and loaded like a setup
             // record, not like a result. The two statistics use the result defaults.
-            SetObjectCategory(m_thresholdInjectionID, new ObjectCategoryContainer(DbObjectType.Injection, SaveAndLoadCapability.Default, ReportingCapability.Archive));
-            SetObjectCategory(m_thresholdStatisticID, new ObjectCategoryContainer(DbObjectType.Result, SaveAndLoadCapability.ResultDefault, ReportingCapability.Archive));
+            SetObjectCategory(m_thresholdInjectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_thresholdStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
 
             // service
             DbOpConnConfigurationRxCtrl configurationCtrl = new DbOpConnConfigurationRxCtrl(dbComander, m_configurationID);

@@ -89,10 +89,10 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 
             // Configuration is a setup record and injection an Injection record, both with default
             // save and load. The two statistics are results. All are archived.
-            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.SetUp, SaveAndLoadCapability.Default, ReportingCapability.Archive));
-            SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Injection, SaveAndLoadCapability.Default, ReportingCapability.Archive));
-            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Result, SaveAndLoadCapability.ResultDefault, ReportingCapability.Archive));
-            SetObjectCategory(m_moduleStatisticID, new ObjectCategoryContainer(DbObjectType.Result, SaveAndLoadCapability.ResultDefault, ReportingCapability.Archive));
+            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_moduleStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
 
             // service
             DbOpConnConfigurationTxCtrl configurationCtrl = new DbOpConnConfigurationTxCtrl(dbComander, m_configurationID);

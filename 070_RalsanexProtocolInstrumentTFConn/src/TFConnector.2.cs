@@ -16,7 +16,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
    /// setup canvas, enables them from the hardware capabilities, and links them to their transmit
    /// and receive test apps.
    /// </summary>
-   public class TFConnector : TestFeature, ITFConnector
+   public class TFConnector : TestFeature, ITFConnector, ITestCanvasElement
    {
       private readonly IConnectorCapabilities m_connectorCapabilities;
       private readonly IConnectorFactory m_factory;
@@ -58,22 +58,22 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 
          // Only multi-lane connectors get lane-layout children: CFP, CXP_1X12, both loopbacks and
          // PROPRIATARY_CXP link to x4, x2 and x1, while QSFP links to x1 only.
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.CFP), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x4_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.CXP_1X12), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x4_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.INTERNAL_LOOPBACK), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x4_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.CFP_LOOPBACK), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x4_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.PROPRIATARY_CXP), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x4_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.CFP), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x2_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.CXP_1X12), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x2_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.INTERNAL_LOOPBACK), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x2_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.CFP_LOOPBACK), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x2_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.PROPRIATARY_CXP), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x2_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.CFP), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x1_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.CXP_1X12), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x1_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.QSFP), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x1_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.INTERNAL_LOOPBACK), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x1_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.CFP_LOOPBACK), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x1_Bit), 1);
-         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.PROPRIATARY_CXP), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x1_Bit), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.Cfp), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane10x10), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.Cxp), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane10x10), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.InternalLoopback), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane10x10), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.CfpElectricalLoopback), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane10x10), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.ProprietaryCxp), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane10x10), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.Cfp), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x25), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.Cxp), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x25), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.InternalLoopback), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x25), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.CfpElectricalLoopback), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x25), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.ProprietaryCxp), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x25), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.Cfp), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.Cxp), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.Qsfp), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.InternalLoopback), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.CfpElectricalLoopback), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), 1);
+         canvas.AddParentChildConnection(this.m_factory.NodeId(ConnectorType.ProprietaryCxp), this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), 1);
 
          ((DbConnectorSetupCtrl)((ITestFeature)this).Setup).FillCorrelationList(canvas);
       }
@@ -84,26 +84,26 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
       /// </summary>
       void ITestCanvasElement.EnableTestCanvasElements(ITestCanvas canvas)
       {
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.BANTAM), this.m_connectorCapabilities.BantamConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.BNC), this.m_connectorCapabilities.BncConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.CFP), this.m_connectorCapabilities.CfpConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.CFP_LOOPBACK), this.m_connectorCapabilities.CfpElectricalLoopbackConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.CXP_1X12), this.m_connectorCapabilities.CxpConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.INTERNAL_LOOPBACK), this.m_connectorCapabilities.InternalLoopbackConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.QSFP), this.m_connectorCapabilities.QsfpConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.PROPRIATARY_CXP), this.m_connectorCapabilities.ProprietaryCxpConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.RJ45), this.m_connectorCapabilities.Rj45ConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.RJ48C), this.m_connectorCapabilities.Rj48cConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.SFP), this.m_connectorCapabilities.SfpConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.SFP_PLUS), this.m_connectorCapabilities.SfpPlusConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.TRN3P), this.m_connectorCapabilities.TrnConnectorEnabled);
-         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.XFP), this.m_connectorCapabilities.XfpConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.Bantam), this.m_connectorCapabilities.BantamConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.Bnc), this.m_connectorCapabilities.BncConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.Cfp), this.m_connectorCapabilities.CfpConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.CfpElectricalLoopback), this.m_connectorCapabilities.CfpElectricalLoopbackConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.Cxp), this.m_connectorCapabilities.CxpConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.InternalLoopback), this.m_connectorCapabilities.InternalLoopbackConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.Qsfp), this.m_connectorCapabilities.QsfpConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.ProprietaryCxp), this.m_connectorCapabilities.ProprietaryCxpConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.Rj45), this.m_connectorCapabilities.Rj45ConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.Rj48c), this.m_connectorCapabilities.Rj48cConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.Sfp), this.m_connectorCapabilities.SfpConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.SfpPlus), this.m_connectorCapabilities.SfpPlusConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.Trn), this.m_connectorCapabilities.TrnConnectorEnabled);
+         canvas.SetNodeEnable(this.m_factory.NodeId(ConnectorType.Xfp), this.m_connectorCapabilities.XfpConnectorEnabled);
 
          // All three lane layouts share one capability flag; they are enabled or disabled
          // together.
-         canvas.SetNodeEnable(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x4_Bit), this.m_connectorCapabilities.ParallelInterfaceEnabled);
-         canvas.SetNodeEnable(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x2_Bit), this.m_connectorCapabilities.ParallelInterfaceEnabled);
-         canvas.SetNodeEnable(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x1_Bit), this.m_connectorCapabilities.ParallelInterfaceEnabled);
+         canvas.SetNodeEnable(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane10x10), this.m_connectorCapabilities.ParallelInterfaceEnabled);
+         canvas.SetNodeEnable(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x25), this.m_connectorCapabilities.ParallelInterfaceEnabled);
+         canvas.SetNodeEnable(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), this.m_connectorCapabilities.ParallelInterfaceEnabled);
 
          ((DbConnectorSetupCtrl)((ITestFeature)this).Setup).FillCorrelationList(canvas);
       }
@@ -129,41 +129,41 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
          var txEnabled = this.Direction != TransmissionDirection.ReceiveOnly;
          var rxEnabled = this.Direction != TransmissionDirection.TransmitOnly;
 
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.BANTAM), this.AppContainer.GetTestApp(TAElectricalConnectorRx.MainName), rxEnabled);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.BNC), this.AppContainer.GetTestApp(TAElectricalConnectorRx.MainName), rxEnabled);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.RJ48C), this.AppContainer.GetTestApp(TAElectricalConnectorRx.MainName), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Bantam), this.AppContainer.GetTestApp(TAElectricalConnectorRx.MainName), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Bnc), this.AppContainer.GetTestApp(TAElectricalConnectorRx.MainName), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Rj48c), this.AppContainer.GetTestApp(TAElectricalConnectorRx.MainName), rxEnabled);
 
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.BANTAM), this.AppContainer.GetTestApp(TAElectricalConnectorTx.Name), txEnabled);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.BNC), this.AppContainer.GetTestApp(TAElectricalConnectorTx.Name), txEnabled);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.RJ48C), this.AppContainer.GetTestApp(TAElectricalConnectorTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Bantam), this.AppContainer.GetTestApp(TAElectricalConnectorTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Bnc), this.AppContainer.GetTestApp(TAElectricalConnectorTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Rj48c), this.AppContainer.GetTestApp(TAElectricalConnectorTx.Name), txEnabled);
 
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.TRN3P), this.AppContainer.GetTestApp(TAOpticalConnectorRx.Name), rxEnabled);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.XFP), this.AppContainer.GetTestApp(TAOpticalConnectorRx.Name), rxEnabled);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.SFP_PLUS), this.AppContainer.GetTestApp(TAOpticalConnectorRx.Name), rxEnabled);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.SFP), this.AppContainer.GetTestApp(TAOpticalConnectorRx.Name), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Trn), this.AppContainer.GetTestApp(TAOpticalConnectorRx.Name), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Xfp), this.AppContainer.GetTestApp(TAOpticalConnectorRx.Name), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.SfpPlus), this.AppContainer.GetTestApp(TAOpticalConnectorRx.Name), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Sfp), this.AppContainer.GetTestApp(TAOpticalConnectorRx.Name), rxEnabled);
 
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.TRN3P), this.AppContainer.GetTestApp(TAOpticalConnectorTx.Name), txEnabled);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.XFP), this.AppContainer.GetTestApp(TAOpticalConnectorTx.Name), txEnabled);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.SFP_PLUS), this.AppContainer.GetTestApp(TAOpticalConnectorTx.Name), txEnabled);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.SFP), this.AppContainer.GetTestApp(TAOpticalConnectorTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Trn), this.AppContainer.GetTestApp(TAOpticalConnectorTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Xfp), this.AppContainer.GetTestApp(TAOpticalConnectorTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.SfpPlus), this.AppContainer.GetTestApp(TAOpticalConnectorTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Sfp), this.AppContainer.GetTestApp(TAOpticalConnectorTx.Name), txEnabled);
 
          // The auxiliary electrical receiver links always start disabled; DualRxTestAppEnable
          // switches them on when a second receiver is wanted.
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.BANTAM), this.AppContainer.GetTestApp(TAElectricalConnectorRx.AuxiliaryName), false);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.BNC), this.AppContainer.GetTestApp(TAElectricalConnectorRx.AuxiliaryName), false);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.RJ48C), this.AppContainer.GetTestApp(TAElectricalConnectorRx.AuxiliaryName), false);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Bantam), this.AppContainer.GetTestApp(TAElectricalConnectorRx.AuxiliaryName), false);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Bnc), this.AppContainer.GetTestApp(TAElectricalConnectorRx.AuxiliaryName), false);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Rj48c), this.AppContainer.GetTestApp(TAElectricalConnectorRx.AuxiliaryName), false);
 
          // Utility nodes and multi-lane optic setup are linked as always enabled, independent of
          // direction.
          this.AddTestAppDependency(this.m_factory.UtilityNodeId(ConnectorUtilityType.Cfp), this.AppContainer.GetTestApp(TACfp.Name), true);
          this.AddTestAppDependency(this.m_factory.UtilityNodeId(ConnectorUtilityType.Mdio), this.AppContainer.GetTestApp(TAMdioControl.Name), true);
 
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.CFP), this.AppContainer.GetTestApp(TAMultiLaneOpticSetup.Name), true);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.CXP_1X12), this.AppContainer.GetTestApp(TAMultiLaneOpticSetup.Name), true);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.QSFP), this.AppContainer.GetTestApp(TAMultiLaneOpticSetup.Name), true);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.INTERNAL_LOOPBACK), this.AppContainer.GetTestApp(TAMultiLaneOpticSetup.Name), true);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.CFP_LOOPBACK), this.AppContainer.GetTestApp(TAMultiLaneOpticSetup.Name), true);
-         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.PROPRIATARY_CXP), this.AppContainer.GetTestApp(TAMultiLaneOpticSetup.Name), true);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Cfp), this.AppContainer.GetTestApp(TAMultiLaneOpticSetup.Name), true);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Cxp), this.AppContainer.GetTestApp(TAMultiLaneOpticSetup.Name), true);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.Qsfp), this.AppContainer.GetTestApp(TAMultiLaneOpticSetup.Name), true);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.InternalLoopback), this.AppContainer.GetTestApp(TAMultiLaneOpticSetup.Name), true);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.CfpElectricalLoopback), this.AppContainer.GetTestApp(TAMultiLaneOpticSetup.Name), true);
+         this.AddTestAppDependency(this.m_factory.NodeId(ConnectorType.ProprietaryCxp), this.AppContainer.GetTestApp(TAMultiLaneOpticSetup.Name), true);
 
          // Ten optic lane instances, numbered 0 to 9, are linked; the lane number selects both the
          // lane node and the matching test app instance.
@@ -175,13 +175,13 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
 
          // Every lane layout drives the same optic lane controller, one for receive and one for
          // transmit.
-         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x4_Bit), this.AppContainer.GetTestApp(TAOpticLaneControllerRx.Name), rxEnabled);
-         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x1_Bit), this.AppContainer.GetTestApp(TAOpticLaneControllerRx.Name), rxEnabled);
-         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x2_Bit), this.AppContainer.GetTestApp(TAOpticLaneControllerRx.Name), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane10x10), this.AppContainer.GetTestApp(TAOpticLaneControllerRx.Name), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), this.AppContainer.GetTestApp(TAOpticLaneControllerRx.Name), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x25), this.AppContainer.GetTestApp(TAOpticLaneControllerRx.Name), rxEnabled);
 
-         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x4_Bit), this.AppContainer.GetTestApp(TAOpticLaneControllerTx.Name), txEnabled);
-         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x1_Bit), this.AppContainer.GetTestApp(TAOpticLaneControllerTx.Name), txEnabled);
-         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x2_Bit), this.AppContainer.GetTestApp(TAOpticLaneControllerTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane10x10), this.AppContainer.GetTestApp(TAOpticLaneControllerTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), this.AppContainer.GetTestApp(TAOpticLaneControllerTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x25), this.AppContainer.GetTestApp(TAOpticLaneControllerTx.Name), txEnabled);
 
          // AUI lanes mirror the optic lanes: ten instances, numbered 0 to 9, each with a receive
          // and a transmit app.
@@ -191,13 +191,13 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
             this.AddTestAppDependency(this.m_factory.LaneTypeNodeId(ConnectorLaneType.AuiLane, laneNr), this.AppContainer.GetTestApp(TAAuiLaneTx.Name, laneNr), txEnabled);
          }
 
-         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x4_Bit), this.AppContainer.GetTestApp(TAAuiLaneControllerRx.Name), rxEnabled);
-         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x1_Bit), this.AppContainer.GetTestApp(TAAuiLaneControllerRx.Name), rxEnabled);
-         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x2_Bit), this.AppContainer.GetTestApp(TAAuiLaneControllerRx.Name), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane10x10), this.AppContainer.GetTestApp(TAAuiLaneControllerRx.Name), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), this.AppContainer.GetTestApp(TAAuiLaneControllerRx.Name), rxEnabled);
+         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x25), this.AppContainer.GetTestApp(TAAuiLaneControllerRx.Name), rxEnabled);
 
-         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x4_Bit), this.AppContainer.GetTestApp(TAAuiLaneControllerTx.Name), txEnabled);
-         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x1_Bit), this.AppContainer.GetTestApp(TAAuiLaneControllerTx.Name), txEnabled);
-         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.x2_Bit), this.AppContainer.GetTestApp(TAAuiLaneControllerTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane10x10), this.AppContainer.GetTestApp(TAAuiLaneControllerTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x10), this.AppContainer.GetTestApp(TAAuiLaneControllerTx.Name), txEnabled);
+         this.AddTestAppDependency(this.m_factory.LaneConfigurationNodeId(ConnectorLaneConfiguration.Lane4x25), this.AppContainer.GetTestApp(TAAuiLaneControllerTx.Name), txEnabled);
       }
 
       /// <summary>
@@ -307,9 +307,9 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
       /// </summary>
       void ITFConnector.DualRxTestAppEnable(bool dualRxEnable)
       {
-         this.EnableTestAppDependency(this.m_factory.NodeId(ConnectorType.BANTAM), this.AppContainer.GetTestApp(TAElectricalConnectorRx.AuxiliaryName), dualRxEnable);
-         this.EnableTestAppDependency(this.m_factory.NodeId(ConnectorType.BNC), this.AppContainer.GetTestApp(TAElectricalConnectorRx.AuxiliaryName), dualRxEnable);
-         this.EnableTestAppDependency(this.m_factory.NodeId(ConnectorType.RJ48C), this.AppContainer.GetTestApp(TAElectricalConnectorRx.AuxiliaryName), dualRxEnable);
+         this.EnableTestAppDependency(this.m_factory.NodeId(ConnectorType.Bantam), this.AppContainer.GetTestApp(TAElectricalConnectorRx.AuxiliaryName), dualRxEnable);
+         this.EnableTestAppDependency(this.m_factory.NodeId(ConnectorType.Bnc), this.AppContainer.GetTestApp(TAElectricalConnectorRx.AuxiliaryName), dualRxEnable);
+         this.EnableTestAppDependency(this.m_factory.NodeId(ConnectorType.Rj48c), this.AppContainer.GetTestApp(TAElectricalConnectorRx.AuxiliaryName), dualRxEnable);
       }
    }
 }

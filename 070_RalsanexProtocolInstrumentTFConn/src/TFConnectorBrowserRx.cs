@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
         /// Only the electrical connector differs between primary and auxiliary receive; optical,
         /// CFP, MDIO and lane objects come from the same container either way.
         /// </summary>
-        ITAElectricalConnectorRx ITFConnectorBrowserRx.Electrical => m_rxApplicationType == RxApplicationType.Primary ? m_taContainer?.ElectricalConnectorRx : m_taContainer?.ElectricalConnectorAuxiliaryRx;
+        ITAElectricalConnectorRx ITFConnectorBrowserRx.Electrical => m_rxApplicationType == RxApplicationType.Main ? m_taContainer?.ElectricalConnectorRx : m_taContainer?.ElectricalConnectorAuxiliaryRx;
         ITACfp ITFConnectorBrowserRx.Cfp => m_taContainer?.Cfp;
         ITAMdioControl ITFConnectorBrowserRx.Mdio => m_taContainer?.Mdio;
         /// <summary>

@@ -13,7 +13,7 @@ namespace Ralsanex.Protocol.Instrument.TFConnector
     /// Test feature listing the line-rate interfaces; a node is enabled only when its rate is
     /// licensed and not excluded by the current mixed interface.
     /// </summary>
-    public class TFInterface : TestFeature, ITFInterface
+    public class TFInterface : TestFeature, ITFInterface, ITestCanvasElement
     {
         private readonly IInterfaceCapabilities m_interfaceCapabilities;
         private readonly IInterfaceFactory m_factory;

@@ -98,5 +98,7 @@ namespace Ralsanex.Protocol.Application.UI
         Run = Normal,
         // 095's global status page: a running timer with no events pending.
         Running = Normal,
+        // 112's global status presenter: a stopped timer.
+        Stopped = Normal,
     }
 }

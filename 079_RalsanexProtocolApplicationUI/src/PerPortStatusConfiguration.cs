@@ -27,6 +27,11 @@ namespace Ralsanex.Protocol.Application.UI
         Port1BertTransportElectrical = TelecomElectrical,
         Port1BertTransportOptical = TelecomOptical,
         Port1BertDatacomElectrical = DatacomElectrical,
-        Port1BertDatacomOptical = DatacomOptical
+        Port1BertDatacomOptical = DatacomOptical,
+        /// <summary>
+        /// The names 112's Ethernet shared UI layout gives the datacom formats
+        /// </summary>
+        DataComElectrical = DatacomElectrical,
+        DataComOptical = DatacomOptical
     }
 }

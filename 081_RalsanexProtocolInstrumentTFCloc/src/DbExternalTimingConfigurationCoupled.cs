@@ -8,7 +8,7 @@ namespace Ralsanex.Protocol.Instrument.TFClockSyncTypes
 	/// created in the constructor and never replaced, so callers can keep the references they get.
 	/// </summary>
 	[System.Serializable]
-	public class DbExternalTimingConfigurationCoupled
+	public partial class DbExternalTimingConfigurationCoupled
 		: DbObject, IDbExternalTimingConfigurationCoupled
 	{
 		#region ext

@@ -210,18 +210,18 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             // it.
             switch (((ITestTemplateDecouplable)this).TestTopology.Value)
             {
-                case Topology.SingleEndSingleConnectorSingleChannel:
-                case Topology.DualEndSingleConnectorSingleChannel:
+                case Topology.SinglePort:
+                case Topology.SingleThrough:
                     // Single-end and dual-end single-connector wiring both use TestTemplateBoth
                     // for Tx and Rx, since transmit and receive share the one connector.
                     m_mainTestTemplateBrowser = new TTDsnPdhBertFeatureBrowserMain(GetTxBrowser(((ITestTemplateDecouplable)this).TestTemplateBoth), GetRxBrowser(((ITestTemplateDecouplable)this).TestTemplateBoth));
                     break;
-                case Topology.SingleEndDualConnectorSingleChannel:
+                case Topology.Decouple:
                     // With two connectors the Tx and Rx browsers come from separate templates, so
                     // their connector, interface, signal and pattern settings are kept apart.
                     m_mainTestTemplateBrowser = new TTDsnPdhBertFeatureBrowserMain(GetTxBrowser(((ITestTemplateDecouplable)this).TestTemplateTx), GetRxBrowser(((ITestTemplateDecouplable)this).TestTemplateRx));
                     break;
-                case Topology.Loop:
+                case Topology.DualRx:
                     // Loop wiring builds the same main browser as the single-connector cases and
                     // also adds an auxiliary browser over the second receiver.
                     m_mainTestTemplateBrowser = new TTDsnPdhBertFeatureBrowserMain(GetTxBrowser(((ITestTemplateDecouplable)this).TestTemplateBoth), GetRxBrowser(((ITestTemplateDecouplable)this).TestTemplateBoth));
@@ -234,6 +234,14 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
             // Runs after the browsers are built, whichever topology branch was taken.
             DoUpdateTAPositions();
+        }
+
+        /// <summary>
+        /// Updates the positions of the test applications of the templates in use.
+        /// </summary>
+        protected override void DoUpdateTAPositions()
+        {
+            DoUpdateTAPositionsOfTestTemplates();
         }
 
         protected override bool DoIsTemplateSupported()

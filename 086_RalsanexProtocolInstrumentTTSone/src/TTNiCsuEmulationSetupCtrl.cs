@@ -142,9 +142,9 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             base.DoCreateTTSubElementLoadSequence();
             // Fault monitoring and signal auto detection are left out of the save/load sequence,
             // so their state is not persisted with the template.
-            AddSaveAndLoadElementInLoadSequence(m_taExternalTimingRx);
-            AddSaveAndLoadElementInLoadSequence(m_taExternalTimingTx);
-            AddSaveAndLoadElementInLoadSequence(m_taDsnPdhPersistentSettings);
+            AddSaveAndLoadElementInLoadSequence((ISaveAndLoadElement)m_taExternalTimingRx);
+            AddSaveAndLoadElementInLoadSequence((ISaveAndLoadElement)m_taExternalTimingTx);
+            AddSaveAndLoadElementInLoadSequence((ISaveAndLoadElement)m_taDsnPdhPersistentSettings);
         }
 
         /// <summary>
@@ -157,12 +157,12 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             // the base still runs so its own objects are handled.
             if (Instrument != null)
             {
-                m_taExternalTimingRx.AddObjectsToIndexer();
-                m_taExternalTimingTx.AddObjectsToIndexer();
-                m_taFaultMonitoring.AddObjectsToIndexer();
+                ((ITestApplication)m_taExternalTimingRx).AddObjectsToIndexer();
+                ((ITestApplication)m_taExternalTimingTx).AddObjectsToIndexer();
+                ((ITestApplication)m_taFaultMonitoring).AddObjectsToIndexer();
                 ((TFFaultMonitoring.TAFaultMonitoring)m_taFaultMonitoring).StartCppObjectObservation();
-                m_taDsnPdhPersistentSettings.AddObjectsToIndexer();
-                m_taSignalAutoDetect.AddObjectsToIndexer();
+                ((ITestApplication)m_taDsnPdhPersistentSettings).AddObjectsToIndexer();
+                ((ITestApplication)m_taSignalAutoDetect).AddObjectsToIndexer();
             }
         }
 
@@ -175,12 +175,12 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             // base objects and observation stops before fault monitoring leaves the indexer.
             if (Instrument != null)
             {
-                m_taExternalTimingRx.RemoveObjectsFromIndexer();
-                m_taExternalTimingTx.RemoveObjectsFromIndexer();
+                ((ITestApplication)m_taExternalTimingRx).RemoveObjectsFromIndexer();
+                ((ITestApplication)m_taExternalTimingTx).RemoveObjectsFromIndexer();
                 ((TFFaultMonitoring.TAFaultMonitoring)m_taFaultMonitoring).StopCppObjectObservation();
-                m_taFaultMonitoring.RemoveObjectsFromIndexer();
-                m_taDsnPdhPersistentSettings.RemoveObjectsFromIndexer();
-                m_taSignalAutoDetect.RemoveObjectsFromIndexer();
+                ((ITestApplication)m_taFaultMonitoring).RemoveObjectsFromIndexer();
+                ((ITestApplication)m_taDsnPdhPersistentSettings).RemoveObjectsFromIndexer();
+                ((ITestApplication)m_taSignalAutoDetect).RemoveObjectsFromIndexer();
             }
 
             // The base is removed last because the helper objects were added after it.

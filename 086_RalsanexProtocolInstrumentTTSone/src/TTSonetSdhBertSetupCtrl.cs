@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
         {
             // The clone gets a fresh notification object and shares only the engine and work
             // context.
-            return new TTSonetSdhBertSetupCtrl(new DbSonetSdhTestNotification(), engine, WorkContext);
+            return new TTSonetSdhBertSetupCtrl(new DbSonetSdhTestNotification(), engine, ((ITestTemplateFwk)this).WorkContext);
         }
 
         /// <summary>
@@ -64,21 +64,21 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
         {
             // Any other topology matches no case, so both browsers stay null and the Tx and Rx
             // getters return null.
-            switch (TestTopology.Value)
+            switch (((ITestTemplateDecouplable)this).TestTopology.Value)
             {
                 // Single topologies use one underlying template, so Tx and Rx browsers both come
                 // from TestTemplateBoth.
-                case FrameworkTypes.TestSetup.Topology.BidirectionalSingle:
-                case FrameworkTypes.TestSetup.Topology.UnidirectionalSingle:
-                    m_browserTx = GetTxBrowser(TestTemplateBoth);
-                    m_browserRx = GetRxBrowser(TestTemplateBoth);
+                case FrameworkTypes.TestSetup.Topology.SinglePort:
+                case FrameworkTypes.TestSetup.Topology.SingleThrough:
+                    m_browserTx = GetTxBrowser(((ITestTemplateDecouplable)this).TestTemplateBoth);
+                    m_browserRx = GetRxBrowser(((ITestTemplateDecouplable)this).TestTemplateBoth);
                     break;
 
                 // Transparent point-to-point splits directions onto separate templates, so each
                 // browser is built from its own side.
-                case FrameworkTypes.TestSetup.Topology.TransparentPointToPoint:
-                    m_browserTx = GetTxBrowser(TestTemplateTx);
-                    m_browserRx = GetRxBrowser(TestTemplateRx);
+                case FrameworkTypes.TestSetup.Topology.Decouple:
+                    m_browserTx = GetTxBrowser(((ITestTemplateDecouplable)this).TestTemplateTx);
+                    m_browserRx = GetRxBrowser(((ITestTemplateDecouplable)this).TestTemplateRx);
                     break;
             }
 
@@ -88,12 +88,20 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
         }
 
         /// <summary>
+        /// Updates the positions of the test applications of the templates in use.
+        /// </summary>
+        protected override void DoUpdateTAPositions()
+        {
+            DoUpdateTAPositionsOfTestTemplates();
+        }
+
+        /// <summary>
         /// Checks if the template is supported by the TA version.
         /// </summary>
         /// <returns>True if the template is supported by the TA version.</returns>
         protected override bool DoIsTemplateSupported() 
         {            
-            var capa = WorkContext.Services.GetService<Ralsanex.Protocol.ModuleCapabilitiesManagerTypes.IProtocolModuleCapabilitiesManager>().CapabilityCatalog.GetCapabilities<Ralsanex.Protocol.Instrument.TFSonetSdhTypes.ISonetSdhCapabilities>();
+            var capa = ((ITestTemplateFwk)this).WorkContext.Services.GetService<Ralsanex.Protocol.ModuleCapabilitiesManagerTypes.IProtocolModuleCapabilitiesManager>().CapabilityCatalog.GetCapabilities<Ralsanex.Protocol.Instrument.TFSonetSdhTypes.ISonetSdhCapabilities>();
             // Support depends only on the SONET/SDH feature flag of the module capabilities.
             return capa.SonetSdhFeatureEnabled; 
         }

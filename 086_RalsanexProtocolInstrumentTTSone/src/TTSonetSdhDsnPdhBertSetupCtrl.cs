@@ -55,14 +55,14 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             {
                 // Unknown and unlisted topologies leave the browsers untouched, so Tx and Rx may
                 // still return earlier browsers or null.
-                case Topology.Unknown:
+                case Topology.DualPort:
                     break;
-                case Topology.Tx:
-                case Topology.Rx:
+                case Topology.SinglePort:
+                case Topology.SingleThrough:
                     m_browserTx = GetTxBrowser(((ITestTemplateDecouplable)this).TestTemplateBoth);
                     m_browserRx = GetRxBrowser(((ITestTemplateDecouplable)this).TestTemplateBoth);
                     break;
-                case Topology.TxRx:
+                case Topology.Decouple:
                     m_browserTx = GetTxBrowser(((ITestTemplateDecouplable)this).TestTemplateTx);
                     m_browserRx = GetRxBrowser(((ITestTemplateDecouplable)this).TestTemplateRx);
                     break;
@@ -71,6 +71,14 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             }
             // Runs for every topology, including Unknown, after any browser change.
             DoUpdateTAPositions();
+        }
+
+        /// <summary>
+        /// Updates the positions of the test applications of the templates in use.
+        /// </summary>
+        protected override void DoUpdateTAPositions()
+        {
+            DoUpdateTAPositionsOfTestTemplates();
         }
 
         /// <summary>

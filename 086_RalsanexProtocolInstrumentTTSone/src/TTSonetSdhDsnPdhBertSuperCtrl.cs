@@ -277,27 +277,27 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                 // and fall back to C3 when none is reachable.
                 if( m_testApplicationType == TestApplicationType.DsnPdhBert )
                 {
-                    connectorType = (((ITestCanvasUser)this).TestCanvasEngine.TestCanvas.NodeHasRootAndLeaf(m_connectorFactory.NodeId(ConnectorType.C3)) ? ConnectorType.C3 : ConnectorType.C4);
+                    connectorType = (((ITestCanvasUser)this).TestCanvasEngine.TestCanvas.NodeHasRootAndLeaf(m_connectorFactory.NodeId(ConnectorType.Bnc)) ? ConnectorType.Bnc : ConnectorType.Bantam);
                 }
-                else if( ((ITestCanvasUser)this).TestCanvasEngine.TestCanvas.NodeHasRootAndLeaf(m_connectorFactory.NodeId(ConnectorType.OPT)) )
+                else if( ((ITestCanvasUser)this).TestCanvasEngine.TestCanvas.NodeHasRootAndLeaf(m_connectorFactory.NodeId(ConnectorType.Sfp)) )
                 {
-                    connectorType = ConnectorType.OPT;
+                    connectorType = ConnectorType.Sfp;
                 }
-                else if( ((ITestCanvasUser)this).TestCanvasEngine.TestCanvas.NodeHasRootAndLeaf(m_connectorFactory.NodeId(ConnectorType.TERM)) )
+                else if( ((ITestCanvasUser)this).TestCanvasEngine.TestCanvas.NodeHasRootAndLeaf(m_connectorFactory.NodeId(ConnectorType.Rj48c)) )
                 {
-                    connectorType = ConnectorType.TERM;
+                    connectorType = ConnectorType.Rj48c;
                 }
-                else if( ((ITestCanvasUser)this).TestCanvasEngine.TestCanvas.NodeHasRootAndLeaf(m_connectorFactory.NodeId(ConnectorType.BANTAM)) )
+                else if( ((ITestCanvasUser)this).TestCanvasEngine.TestCanvas.NodeHasRootAndLeaf(m_connectorFactory.NodeId(ConnectorType.Bantam)) )
                 {
-                    connectorType = ConnectorType.BANTAM;
+                    connectorType = ConnectorType.Bantam;
                 }
-                else if( ((ITestCanvasUser)this).TestCanvasEngine.TestCanvas.NodeHasRootAndLeaf(m_connectorFactory.NodeId(ConnectorType.BNC)) )
+                else if( ((ITestCanvasUser)this).TestCanvasEngine.TestCanvas.NodeHasRootAndLeaf(m_connectorFactory.NodeId(ConnectorType.Bnc)) )
                 {
-                    connectorType = ConnectorType.BNC;
+                    connectorType = ConnectorType.Bnc;
                 }
                 else
                 {
-                    connectorType = ConnectorType.C3;
+                    connectorType = ConnectorType.Bnc;
                 }
 
                 // The connector hint always comes first, so the sorter favours keeping the chosen
@@ -314,24 +314,24 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                         {
                             // With SONET enabled the default maps DS1 inside VC11, using the DSn
                             // form when DSn is enabled and the unframed form otherwise.
-                            m_lastHintTestToMinimizeChanges.Add(m_dsnPdhFactory.NodeId(DsnPdhMapping.VC11_DS1_DSN));
+                            m_lastHintTestToMinimizeChanges.Add(m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1));
                         }
                         else
                         {
-                            m_lastHintTestToMinimizeChanges.Add(m_dsnPdhFactory.NodeId(DsnPdhMapping.VC11_DS1_UniFramed));
+                            m_lastHintTestToMinimizeChanges.Add(m_dsnPdhFactory.NodeId(DsnPdhMapping.E1));
                         }
                     }
                     else if(dsnPdhCapabilities.PdhEnabled)
                     {
                         // When SONET is disabled but PDH is enabled, DS1_DSN is used only if the
                         // canvas can reach it; E1 unframed is the fallback.
-                        if( ((ITestCanvasUser)this).TestCanvasEngine.TestCanvas.NodeHasRootAndLeaf(m_dsnPdhFactory.NodeId(DsnPdhMapping.DS1_DSN)) )
+                        if( ((ITestCanvasUser)this).TestCanvasEngine.TestCanvas.NodeHasRootAndLeaf(m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1)) )
                         {
-                            m_lastHintTestToMinimizeChanges.Add(m_dsnPdhFactory.NodeId(DsnPdhMapping.DS1_DSN));
+                            m_lastHintTestToMinimizeChanges.Add(m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1));
                         }
                         else
                         {
-                            m_lastHintTestToMinimizeChanges.Add(m_dsnPdhFactory.NodeId(DsnPdhMapping.E1_UniFramed));
+                            m_lastHintTestToMinimizeChanges.Add(m_dsnPdhFactory.NodeId(DsnPdhMapping.E1));
                         }
                     }
                     else
@@ -339,8 +339,8 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                         // Neither SONET nor PDH is enabled, so both a low-order STM1/STS3c hint
                         // and a VC11 DS1 mapping hint are given, and the sorter gets a full path
                         // to aim for.
-                        m_lastHintTestToMinimizeChanges.Add(m_sonetSdhFactory.LopNodeId(LoType.STM1_OR_STS3c));
-                        m_lastHintTestToMinimizeChanges.Add(m_dsnPdhFactory.NodeId(DsnPdhMapping.VC11_DS1_DSN));
+                        m_lastHintTestToMinimizeChanges.Add(m_sonetSdhFactory.LopNodeId(LoType.Tu11));
+                        m_lastHintTestToMinimizeChanges.Add(m_dsnPdhFactory.NodeId(DsnPdhMapping.Ds1));
                     }
                 }
                 
@@ -503,7 +503,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             
             private bool IsDsnPdhAtConnector()
             {
-                return (m_testApplicationType == TestApplicationType.DsnPdhBert || m_testApplicationType == TestApplicationType.NiCsuEmulation || (m_testApplicationType == TestApplicationType.SonetSdhDsnPdhBert && Direction != TransmissionDirection.BIDIR));
+                return (m_testApplicationType == TestApplicationType.DsnPdhBert || m_testApplicationType == TestApplicationType.NiCsuEmulation || (m_testApplicationType == TestApplicationType.SonetSdhDsnPdhBert && Direction != TransmissionDirection.Both));
             }
 
             private bool IsDsnPdhAtPattern()

@@ -296,10 +296,10 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             // If a setting change makes dual Rx unsupported while it is selected, the topology
             // object is forced back to network side directly. This bypasses TopologySelection, and
             // the combined template is reconfigured and sent to hardware.
-            if (!IsDualRxAllowed() && TestTopology.Value == Topology.BothTxAndRxOnLinkSide)
+            if (!IsDualRxAllowed() && TestTopology.Value == Topology.DualRx)
             {
                 // Revert the topology to its default state
-                m_taTopology.TopologyOperation.TopologySelection = Topology.BothTxAndRxOnNetworkSide;
+                m_taTopology.TopologyOperation.TopologySelection = Topology.SinglePort;
 
                 // Enable new configuration
                 EnableDualRxMode(false);
@@ -324,7 +324,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
             // A decoupled source is applied by first switching this template to the decoupled
             // topology. That creates the Tx/Rx pair, and each half is then applied separately.
-            if (testTemplateDecouplable.TestTopology.Value == Topology.IndependantTxRx)
+            if (testTemplateDecouplable.TestTopology.Value == Topology.Decouple)
             {
                 // Restore the decoupled topology
                 ((IDbTopologyCtrl)this).TopologySelection = topologyFrom;
@@ -342,20 +342,20 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                 {
                     // Restore the direction to keep, if applicable
                     CopyDirection copyDirection = testTemplateDecouplable.DirectionToKeep.Value;
-                    if (m_allowedDirections.ContainsKey(Topology.BothTxAndRxOnNetworkSide))
+                    if (m_allowedDirections.ContainsKey(Topology.SinglePort))
                     {
                         bool applyDirection = false;
-                        if (m_allowedDirections[Topology.BothTxAndRxOnNetworkSide] == TransmissionDirection.BothTxRx)
+                        if (m_allowedDirections[Topology.SinglePort] == TransmissionDirection.BothTxRx)
                         {
                             applyDirection = true;
                         }
-                        else if (copyDirection == CopyDirection.PortSideWays &&
-                                 m_allowedDirections[Topology.BothTxAndRxOnNetworkSide] == TransmissionDirection.TxOnly)
+                        else if (copyDirection == CopyDirection.CopyTxToRx &&
+                                 m_allowedDirections[Topology.SinglePort] == TransmissionDirection.TxOnly)
                         {
                             applyDirection = true;
                         }
-                        else if (copyDirection == CopyDirection.NetworkSideWays &&
-                                 m_allowedDirections[Topology.BothTxAndRxOnNetworkSide] == TransmissionDirection.RxOnly)
+                        else if (copyDirection == CopyDirection.CopyRxToTx &&
+                                 m_allowedDirections[Topology.SinglePort] == TransmissionDirection.RxOnly)
                         {
                             applyDirection = true;
                         }
@@ -367,7 +367,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
                     // Apply a non decoupled topology if there is a chance we are going from a decoupled
                     // topology to a non decoupled topology
-                    ((IDbTopologyCtrl)this).TopologySelection = Topology.BothTxAndRxOnNetworkSide;
+                    ((IDbTopologyCtrl)this).TopologySelection = Topology.SinglePort;
                 }
 
                 // Apply the test
@@ -394,14 +394,14 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
         IDbObjectID ITestTemplateFwk.GetDefaultInjectionID()
         {
-            if (TestTopology.Value == Topology.BothTxAndRxOnNetworkSide
-                || TestTopology.Value == Topology.BothTxAndRxOnLinkSide)
+            if (TestTopology.Value == Topology.SinglePort
+                || TestTopology.Value == Topology.DualRx)
             {
                 // Link side uses the combined template like network side. Port side falls through
                 // to the invalid ID.
                 return ((ITestTemplateFwk)m_testTemplateBoth).GetDefaultInjectionID();
             }
-            else if (TestTopology.Value == Topology.IndependantTxRx)
+            else if (TestTopology.Value == Topology.Decouple)
             {
                 return ((ITestTemplateFwk)m_testTemplateTx).GetDefaultInjectionID();
             }
@@ -513,11 +513,12 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             return proxyFactory.CreateInterfaceProxyWithTarget<T>(((ICtrlTestTemplateSetup)m_engine).GetCandidateTestTyped<T>(),
                                                                   new[]
                                                                       {
-                                                                          InterceptorType.PropertyInterceptor,
+                                                                          InterceptorType.Validator,
                                                                           default(InterceptorType),
-                                                                          InterceptorType.PreActionInterceptor,
-                                                                          InterceptorType.PostActionInterceptor
-                                                                      });
+                                                                          InterceptorType.InstrumentStateValidator,
+                                                                          InterceptorType.NotifBundle
+                                                                      },
+                                                                  ProxyGenerationHookType.CompleteCoverage, new Type[0]);
         }
 
         void ICtrlTestTemplateSetup.ApplyCandidateTest(ICtrlTestTemplateSetup testTemplateToApply)
@@ -569,7 +570,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
             // Saved objects follow the current topology: the combined template, or Tx then Rx.
             // They always start with the topology object.
-            if (TestTopology.Value != Topology.IndependantTxRx)
+            if (TestTopology.Value != Topology.Decouple)
             {
                 foreach (KeyValuePair<IDbObjectID, IDbObjectTextFormatter> iter in ((ISaveAndLoadElement)m_testTemplateBoth).GetDbObjectIdAndFormatter())
                 {
@@ -631,7 +632,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
             // The report lists the topology object first, followed by the objects of whichever
             // templates are live.
-            if (TestTopology.Value != Topology.IndependantTxRx)
+            if (TestTopology.Value != Topology.Decouple)
             {
                 foreach (IDbObjectID iter in ((IReportElement)m_testTemplateBoth).GetReportDbObjectIds())
                 {
@@ -669,7 +670,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
             // Only a change coming from the Tx side restricts the Rx choices. Changes coming from
             // Rx do not feed back into Tx.
-            if (TestTopology.Value == Topology.IndependantTxRx
+            if (TestTopology.Value == Topology.Decouple
                 && GetTestTemplateCaller(referenceCaller) == m_testTemplateTx)
             {
                 // The flag stops hardware reconfiguration while the availability evaluation pushes
@@ -685,7 +686,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             if (!m_evaluatePossibilitiesInProgress)
             {
                 // Do an apply test to the hardware if there is no more pattern concurrency
-                if (TestTopology.Value != Topology.IndependantTxRx)
+                if (TestTopology.Value != Topology.Decouple)
                 {
                     ((IEngine)m_engine).ApplyTestToHardware(m_testTemplateBoth);
                 }
@@ -741,16 +742,16 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                 // goes through BothTxAndRxOnNetworkSide in two recursive calls. Each transition is
                 // then handled by one of the dedicated branches below. Each nested call does its
                 // own Begin/EndChangingTest inside the outer pair.
-                if (TestTopology.Value != Topology.BothTxAndRxOnNetworkSide && value != Topology.BothTxAndRxOnNetworkSide)
+                if (TestTopology.Value != Topology.SinglePort && value != Topology.SinglePort)
                 {
                     // Use generic topology change (decoup<=>through, etc.)
-                    ((IDbTopologyCtrl)this).TopologySelection = Topology.BothTxAndRxOnNetworkSide;
+                    ((IDbTopologyCtrl)this).TopologySelection = Topology.SinglePort;
                     ((IDbTopologyCtrl)this).TopologySelection = value;
                     // The recursive calls have already set the topology. Setting it again here
                     // leaves the final value in the topology object for the outer call.
                     m_taTopology.TopologyOperation.TopologySelection = value;
                 }
-                else if (TestTopology.Value == Topology.BothTxAndRxOnNetworkSide && value == Topology.BothTxAndRxOnLinkSide)
+                else if (TestTopology.Value == Topology.SinglePort && value == Topology.DualRx)
                 {
                     // Enable new configuration
                     EnableDualRxMode(true);
@@ -759,7 +760,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                     // Update topology
                     m_taTopology.TopologyOperation.TopologySelection = value;
                 }
-                else if (TestTopology.Value == Topology.BothTxAndRxOnLinkSide && value == Topology.BothTxAndRxOnNetworkSide)
+                else if (TestTopology.Value == Topology.DualRx && value == Topology.SinglePort)
                 {
                     // Disable complex configuration
                     EnableDualRxMode(false);
@@ -768,7 +769,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                     // Update topology
                     m_taTopology.TopologyOperation.TopologySelection = value;
                 }
-                else if (TestTopology.Value == Topology.BothTxAndRxOnNetworkSide && value == Topology.IndependantTxRx)
+                else if (TestTopology.Value == Topology.SinglePort && value == Topology.Decouple)
                 {
                     // Update topology
                     m_taTopology.TopologyOperation.TopologySelection = value;
@@ -801,14 +802,14 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                     m_engine.PartialDecoupling(m_testTemplateTx, m_testTemplateRx);
                     m_engine.PartialCoupling(m_testTemplateTx, m_testTemplateRx);
                 }
-                else if (TestTopology.Value == Topology.IndependantTxRx && value == Topology.BothTxAndRxOnNetworkSide)
+                else if (TestTopology.Value == Topology.Decouple && value == Topology.SinglePort)
                 {
                     // Filter the direction to keep to avoid propagation
                     TTSonetSdhDsnPdhBertSuperCtrl testTemplateToKeep;
                     // Any direction other than PortSideWays keeps the Rx template. Only
                     // PortSideWays keeps Tx. The template that is not kept is deactivated, so its
                     // settings are lost.
-                    if (DirectionToKeep.Value != CopyDirection.PortSideWays)
+                    if (DirectionToKeep.Value != CopyDirection.CopyTxToRx)
                     {
                         testTemplateToKeep = m_testTemplateRx;
                     }
@@ -817,7 +818,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                         testTemplateToKeep = m_testTemplateTx;
                     }
                     ITestTemplateFwk testTemplateToRemove;
-                    if (DirectionToKeep.Value != CopyDirection.PortSideWays)
+                    if (DirectionToKeep.Value != CopyDirection.CopyTxToRx)
                     {
                         testTemplateToRemove = m_testTemplateTx;
                     }
@@ -1023,22 +1024,22 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
             if (CoupleSupported())
             {
-                availableList.Add(Topology.BothTxAndRxOnNetworkSide);
+                availableList.Add(Topology.SinglePort);
             }
 
             if (DecoupleSupported())
             {
-                availableList.Add(Topology.IndependantTxRx);
+                availableList.Add(Topology.Decouple);
             }
 
             if (ThroughSupported())
             {
-                availableList.Add(Topology.BothTxAndRxOnPortSide);
+                availableList.Add(Topology.SingleThrough);
             }
 
             if (IsDualRxAllowed())
             {
-                availableList.Add(Topology.BothTxAndRxOnLinkSide);
+                availableList.Add(Topology.DualRx);
             }
 
             ((DbTopologyCtrl)m_taTopology.TopologyOperation).UpdateAvailableList(availableList, sendUpdate);
@@ -1077,7 +1078,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                 if (m_testTemplateRx.InterfaceDsnPdhInterconnect != null)
                 {
                     // DSN/PDH rates on Rx are disabled only while Tx uses OtnOduk.
-                    m_testTemplateRx.InterfaceDsnPdhInterconnect.DsnPdhRateDisable = (rateTx == RateType.OtnOduk);
+                    m_testTemplateRx.InterfaceDsnPdhInterconnect.DsnPdhRateDisable = (rateTx == RateType.None);
                 }
                 if (m_testTemplateRx.SonetSdhPatternInterconnect != null)
                 {
@@ -1114,7 +1115,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
         private bool CoupleSupported()
         {
-            if (TestTopology.Value != Topology.IndependantTxRx)
+            if (TestTopology.Value != Topology.Decouple)
             {
                 return IsCoupledAllowedFor(m_testTemplateBoth);
             }
@@ -1134,7 +1135,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
         private bool ThroughSupported()
         {
-            if (TestTopology.Value != Topology.IndependantTxRx)
+            if (TestTopology.Value != Topology.Decouple)
             {
                 return IsThroughAllowedFor(m_testTemplateBoth);
             }
@@ -1146,7 +1147,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
         private bool IsDualRxAllowed()
         {
-            if (TestTopology.Value != Topology.IndependantTxRx)
+            if (TestTopology.Value != Topology.Decouple)
             {
                 return IsDualRxAllowedFor(m_testTemplateBoth);
             }
@@ -1165,7 +1166,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                 // BothTxRx is kept when both halves, or neither half, carry SONET/SDH. Only a
                 // one-sided presence narrows it.
                 TransmissionDirection direction = TransmissionDirection.BothTxRx;
-                if (TestTopology.Value == Topology.IndependantTxRx)
+                if (TestTopology.Value == Topology.Decouple)
                 {
                     bool presentInTx = IsSonetSdhPresent(m_testTemplateTx);
                     bool presentInRx = IsSonetSdhPresent(m_testTemplateRx);
@@ -1195,11 +1196,11 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
         private void UpdateAllowedDirections(TTSonetSdhDsnPdhBertSuperCtrl testTemplate)
         {
-            if (testTemplate != null && TestTopology.Value == Topology.IndependantTxRx)
+            if (testTemplate != null && TestTopology.Value == Topology.Decouple)
             {
-                UpdateAllowedDirections(testTemplate, Topology.BothTxAndRxOnNetworkSide, IsCoupledAllowedFor(testTemplate));
-                UpdateAllowedDirections(testTemplate, Topology.BothTxAndRxOnPortSide, IsThroughAllowedFor(testTemplate));
-                UpdateAllowedDirections(testTemplate, Topology.BothTxAndRxOnLinkSide, IsDualRxAllowedFor(testTemplate));
+                UpdateAllowedDirections(testTemplate, Topology.SinglePort, IsCoupledAllowedFor(testTemplate));
+                UpdateAllowedDirections(testTemplate, Topology.SingleThrough, IsThroughAllowedFor(testTemplate));
+                UpdateAllowedDirections(testTemplate, Topology.DualRx, IsDualRxAllowedFor(testTemplate));
             }
             else
             {
@@ -1211,7 +1212,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
         {
             // This function will select the adequate direction to which to use the cloned content
             // when decoupling, if there is any choice to make.
-            if (TestTopology.Value == Topology.IndependantTxRx && topologyTo != Topology.IndependantTxRx && testTemplate != m_testTemplateBoth)
+            if (TestTopology.Value == Topology.Decouple && topologyTo != Topology.Decouple && testTemplate != m_testTemplateBoth)
             {
                 bool isTxRequest = (testTemplate == m_testTemplateTx);
                 bool isRxRequest = (testTemplate == m_testTemplateRx);
@@ -1241,13 +1242,13 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                         {
                             m_allowedDirections.Add(topologyTo, TransmissionDirection.TxOnly);
 
-                            ((IDbTopologyCtrl)this).DirectionSelection = CopyDirection.PortSideWays;
+                            ((IDbTopologyCtrl)this).DirectionSelection = CopyDirection.CopyTxToRx;
                         }
                         else if (isRxRequest)
                         {
                             m_allowedDirections.Add(topologyTo, TransmissionDirection.RxOnly);
 
-                            ((IDbTopologyCtrl)this).DirectionSelection = CopyDirection.NetworkSideWays;
+                            ((IDbTopologyCtrl)this).DirectionSelection = CopyDirection.CopyRxToTx;
                         }
                     }
                 }
@@ -1264,7 +1265,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                                     {
                                         m_allowedDirections[topologyTo] = TransmissionDirection.RxOnly;
 
-                                        ((IDbTopologyCtrl)this).DirectionSelection = CopyDirection.NetworkSideWays;
+                                        ((IDbTopologyCtrl)this).DirectionSelection = CopyDirection.CopyRxToTx;
                                         break;
                                     }
 
@@ -1291,7 +1292,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
                                         // Force the copy to be done from Tx to Rx
                                         m_allowedDirections[topologyTo] = TransmissionDirection.TxOnly;
 
-                                        ((IDbTopologyCtrl)this).DirectionSelection = CopyDirection.PortSideWays;
+                                        ((IDbTopologyCtrl)this).DirectionSelection = CopyDirection.CopyTxToRx;
                                         break;
                                     }
 
@@ -1352,7 +1353,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
             }
             // Sub-elements come in a fixed order: timing Rx, timing Tx, the persistent settings
             // that exist, then the live templates.
-            if (TestTopology.Value != Topology.IndependantTxRx)
+            if (TestTopology.Value != Topology.Decouple)
             {
                 toReturn.Add((T)(object)m_testTemplateBoth);
             }
@@ -1367,7 +1368,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
         private ITestTemplateFwk GetTestTemplateCaller(ITestSetupElement referenceCaller)
         {
-            if (TestTopology.Value != Topology.IndependantTxRx)
+            if (TestTopology.Value != Topology.Decouple)
             {
                 return m_testTemplateBoth;
             }
@@ -1543,6 +1544,33 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
 
             // Pattern update.
             patternBrowser.UpdateTestAppPosition(testAppPositionContainer);
+        }
+
+        /// <summary>
+        /// Updates the test application positions of the templates in use (the combined one, or
+        /// the Tx and Rx ones when decoupled), each direction's browsers on port 1 and the second
+        /// receiver's on port 2.
+        /// </summary>
+        protected void DoUpdateTAPositionsOfTestTemplates()
+        {
+            foreach (TTSonetSdhDsnPdhBertSuperCtrl testTemplate in new[] { m_testTemplateBoth, m_testTemplateTx, m_testTemplateRx })
+            {
+                if (testTemplate == null || testTemplate.Connector == null || testTemplate.Pattern == null)
+                {
+                    continue;
+                }
+                DoUpdateTAPositions(PortNumber.Port1, testTemplate.Connector.BrowserTx as TFConnectorSetupBrowser,
+                    testTemplate.SonetSdh == null ? null : testTemplate.SonetSdh.BrowserTx as TFSonetSdhBrowser,
+                    testTemplate.DsnPdh == null ? null : testTemplate.DsnPdh.BrowserTx as TFDsnPdhBrowser, testTemplate.Pattern.BrowserTx as TFPatternBaseBrowser);
+                DoUpdateTAPositions(PortNumber.Port1, testTemplate.Connector.BrowserRx as TFConnectorSetupBrowser,
+                    testTemplate.SonetSdh == null ? null : testTemplate.SonetSdh.BrowserRx as TFSonetSdhBrowser,
+                    testTemplate.DsnPdh == null ? null : testTemplate.DsnPdh.BrowserRx as TFDsnPdhBrowser, testTemplate.Pattern.BrowserRx as TFPatternBaseBrowser);
+                if (testTemplate.Connector.BrowserRx2 != null && testTemplate.Pattern.BrowserRx2 != null)
+                {
+                    DoUpdateTAPositions(PortNumber.Port2, testTemplate.Connector.BrowserRx2 as TFConnectorSetupBrowser, null,
+                        testTemplate.DsnPdh == null ? null : testTemplate.DsnPdh.BrowserRx2 as TFDsnPdhBrowser, testTemplate.Pattern.BrowserRx2 as TFPatternBaseBrowser);
+                }
+            }
         }
         #endregion
 

@@ -292,7 +292,7 @@ namespace Ralsanex.Protocol.Design.UI
 
                 if (m_instrument != null)
                 {
-                    String messageBoxText = ((m_instrument.InstrumentLastError == EInstrumentLastError.ModuleChangedError)
+                    String messageBoxText = ((m_instrument.InstrumentLastError == EInstrumentLastError.ModuleChanged)
                         ? Resources.Presentation_ModuleChangedError
                         : Resources.Presentation_Message_ModuleDefectiveError);
                     String messageBoxCaption = Resources.Design_Common_Error;

@@ -34,9 +34,9 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
         AU3 = Au3, AU4 = Au4, STS1 = Sts1, STS3c = Sts3c, VC3 = Au3, VC4 = Au4, AU4_4C = Au44c, AU4_16C = Au416c, AU4_64C = Au464c, AU4_256C = Au4256c,
 
         /// <summary>
-        /// Virtually concatenated AU-3 groups (AU-3-Xv), which the hardware configuration gives test manager
-        /// nodes; numbered between AU-3 and AU-4.
+        /// The other names of the factory's high-order list and the hardware configuration's map, which name the
+        /// twelve types once each: the SONET paths, which the AU names leave out, in size order.
         /// </summary>
-        AU3_3V3 = 71, AU3_7V3 = 72, AU3_21V3 = 73, AU3_24V3 = 74, AU3_28V3 = 75, AU3_84V3 = 76
+        AU3_3V3 = Sts1, AU3_7V3 = Sts3c, AU3_21V3 = Sts12c, AU3_24V3 = Sts48c, AU3_28V3 = Sts192c, AU3_84V3 = Sts768c
     }
 }

@@ -44,13 +44,13 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Ho9MapHo9 = Au44c, Ho10MapHo10 = Au416c, Ho11MapHo11 = Au464c, Ho12MapHo12 = Au4256c,
 
 		/// <summary>
-		/// The mappings of the factory's mapping list under its container names, and the payloads it adds (ATM,
-		/// C-4, multiplexed and virtually concatenated containers), numbered after the others.
+		/// The mappings of the factory's mapping list under its container names: its 22 names are the 22 mappings
+		/// above, each once, as the pattern interconnect (128) that keys its links on the list expects.
 		/// </summary>
 		VC3 = Au3, VC4_1C = Au4, VC4_4C = Au44c, VC4_16C = Au416c, VC4_64C = Au464c,
-		ATM = 230, VC12Mux = 240, VC3Mux = 250, VC4Mux = 260, VC4Tug = 270, C4 = 280,
-		VC12_2 = 290, VC12_3 = 300, VC12_4 = 310, VC12_22V = 320, VC12_23V = 330, VC12_24V = 340, VC12_25V = 350,
-		VC4_4C1 = 360, VC4_4C2 = 370, VC4_16C2 = 380, VC4_64C2 = 390
+		ATM = Sts1, VC12Mux = Au4Tu12, VC3Mux = Au4Tu3, VC4Mux = Au4Tu11, VC4Tug = Au4Tu2, C4 = Sts3c,
+		VC12_2 = Au3Tu11, VC12_3 = Au3Tu12, VC12_4 = Au3Tu2, VC12_22V = Sts1Vt15, VC12_23V = Sts1Vt2, VC12_24V = Sts1Vt6, VC12_25V = Sts768c,
+		VC4_4C1 = Sts12c, VC4_4C2 = Sts48c, VC4_16C2 = Sts192c, VC4_64C2 = Au4256c
 	}	
 
 	/// <summary>
@@ -76,13 +76,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Stm256 = 140,
 
 		/// <summary>
-		/// The same rates under the other names the instrument code gives them, and the further optical rates of
-		/// the hardware configuration (OC-9, OC-18, OC-24, OC-256 among the SONET rates, STM-3e among the SDH ones).
+		/// The same rates under the other names the instrument code gives them. The factory's rate list and the
+		/// hardware configuration's rate map name the 14 rates above once each; their names that match no rate
+		/// (OC-9, OC-18, OC-24, OC-256, STM-3e) are the rates the others leave out.
 		/// </summary>
 		Sts1 = Sts1e, Stm0 = Stm0e,
 		OC3 = Oc3, OC12 = Oc12, OC48 = Oc48, OC192 = Oc192,
 		STM1e = Stm1e, STM1 = Stm1, STM4 = Stm4, STM16 = Stm16, STM64 = Stm64,
-		OC9 = 35, OC18 = 45, OC24 = 47, OC256 = 65, STM3e = 95
+		OC9 = Sts1e, OC18 = Sts3e, OC24 = Stm256, OC256 = Oc768, STM3e = Stm0e
 	}
 
 	public enum LoType
@@ -106,10 +107,10 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Vt1_5 = Vt15, VT15 = Vt15, VT2 = Vt2, VC11 = Tu11, VC12 = Tu12, VC3 = Tu3,
 
 		/// <summary>
-		/// Virtually concatenated VC-12 and VC-3 groups (VC-12-Xv, VC-3-Xv), which the hardware configuration
-		/// gives test manager nodes.
+		/// The other names of the factory's low-order list and the hardware configuration's map, which name the
+		/// seven types once each: the ones VC-12 and VC-3 leave out.
 		/// </summary>
-		VC12_2V = 51, VC12_3V = 52, VC12_4V = 53, VC3_2V = 71, VC3_3V = 72,
+		VC12_2V = Vt15, VC12_3V = Vt2, VC12_4V = Vt6, VC3_2V = Tu11, VC3_3V = Tu2,
 	}
 
 	/// <summary>

@@ -8,7 +8,7 @@ namespace Ralsanex.Protocol.Instrument.TFFaultMonitoring
 	/// <summary>
 	/// Creates a new fault-monitoring test application on each call; it holds no state of its own.
 	/// </summary>
-	[Ralsanex.Kernos.Framework.Core.CoverageExclude]
+	[CoverageExclude]
 	public class FaultMonitoringFactory : IFaultMonitoringFactory
 	{
 		#region IFaultMonitoringFactory Members

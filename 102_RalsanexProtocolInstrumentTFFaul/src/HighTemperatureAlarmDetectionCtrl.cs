@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.Instrument.TFFaultMonitoring
 				}
 				finally
 				{
-					m_instrumentFailureNotifier.Notify(InstrumentFailureReason.HighTemperatureHasBeenDetected);
+					m_instrumentFailureNotifier.Notify(InstrumentFailureReason.HighTemperature);
 				}
 			}
 		}

@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Instrument.TFFaultMonitoring
 		readonly HighTemperatureAlarmDetectionCtrl m_highTemperatureAlarmDetectionCtrl;
 
 		public TAFaultMonitoring(IWorkContext workContext, IDbObjectID testAppContext)
-			: base(workContext, testAppContext, Name, TransmissionDirection.uploadOnly)
+			: base(workContext, testAppContext, Name, TransmissionDirection.TxOnly)
 		{
 			m_statisticID = CreateObjectIDFor(StatisticIDString);
 			IPrimitiveBinaryFormatterFactory primitiveBinaryFormatterFactory = new PrimitiveBinaryFormatterFactory();
@@ -36,9 +36,9 @@ namespace Ralsanex.Protocol.Instrument.TFFaultMonitoring
 
 			// The statistic can be saved and loaded but is never included in reports.
 			SetObjectCategory(m_statisticID, new ObjectCategoryContainer(
-				DbObjectType.PersistencyStatistic,
-				SaveAndLoadCapability.SaveAndLoad,
-				ReportingCapability.NotReportable));
+				DbObjectType.Stats,
+				SaveAndLoadCapability.Include,
+				ReportingCapability.Exclude));
 
 			// Created last because it needs the statistic ID set up above; observation starts only
 			// when StartCppObjectObservation is called.

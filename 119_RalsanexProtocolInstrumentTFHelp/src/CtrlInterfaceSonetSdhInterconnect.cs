@@ -39,23 +39,23 @@ namespace Ralsanex.Protocol.Instrument.TFHelperConnectorSonet
             // The trailing 1 is passed on every connection, so all fourteen links are added alike.
             // Any new interface or rate pair added here needs a matching removal in
             // CleanTestCanvas.
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalOc1), m_sonetSdhFactory.RateNodeId(RateType.Oc1), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalOc3), m_sonetSdhFactory.RateNodeId(RateType.Oc3), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalOc12), m_sonetSdhFactory.RateNodeId(RateType.Oc12), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalOc48), m_sonetSdhFactory.RateNodeId(RateType.Oc48), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalOc192), m_sonetSdhFactory.RateNodeId(RateType.Oc192), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalStm0), m_sonetSdhFactory.RateNodeId(RateType.Stm0), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalStm1), m_sonetSdhFactory.RateNodeId(RateType.Stm1), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalStm4), m_sonetSdhFactory.RateNodeId(RateType.Stm4), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalStm16), m_sonetSdhFactory.RateNodeId(RateType.Stm16), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalStm64), m_sonetSdhFactory.RateNodeId(RateType.Stm64), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.ElectricalSts1), m_sonetSdhFactory.RateNodeId(RateType.Sts1), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.ElectricalSts3), m_sonetSdhFactory.RateNodeId(RateType.Sts3), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Oc768), m_sonetSdhFactory.RateNodeId(RateType.Oc768), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Oc3), m_sonetSdhFactory.RateNodeId(RateType.Oc3), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Oc12), m_sonetSdhFactory.RateNodeId(RateType.Oc12), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Oc48), m_sonetSdhFactory.RateNodeId(RateType.Oc48), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Oc192), m_sonetSdhFactory.RateNodeId(RateType.Oc192), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm256), m_sonetSdhFactory.RateNodeId(RateType.Stm256), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm1), m_sonetSdhFactory.RateNodeId(RateType.Stm1), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm4), m_sonetSdhFactory.RateNodeId(RateType.Stm4), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm16), m_sonetSdhFactory.RateNodeId(RateType.Stm16), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm64), m_sonetSdhFactory.RateNodeId(RateType.Stm64), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Sts1e), m_sonetSdhFactory.RateNodeId(RateType.Sts1e), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Sts3e), m_sonetSdhFactory.RateNodeId(RateType.Sts3e), 1);
             // Electrical STM-0 and STM-1 link to the Stm0e and Stm1e rate nodes, not to Stm0 and
             // Stm1, which belong to the optical STM interfaces. Keep this pairing the same in
             // CleanTestCanvas.
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.ElectricalStm0), m_sonetSdhFactory.RateNodeId(RateType.Stm0e), 1);
-            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.ElectricalStm1), m_sonetSdhFactory.RateNodeId(RateType.Stm1e), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm0e), m_sonetSdhFactory.RateNodeId(RateType.Stm0e), 1);
+            testCanvas.AddParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm1e), m_sonetSdhFactory.RateNodeId(RateType.Stm1e), 1);
         }
 
         /// <summary>
@@ -70,20 +70,20 @@ namespace Ralsanex.Protocol.Instrument.TFHelperConnectorSonet
         {
             // Each removal must name the same interface and rate pair that PrepareTestCanvas
             // added. A pair left out here leaves its link on the canvas after cleaning.
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalOc1), m_sonetSdhFactory.RateNodeId(RateType.Oc1));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalOc3), m_sonetSdhFactory.RateNodeId(RateType.Oc3));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalOc12), m_sonetSdhFactory.RateNodeId(RateType.Oc12));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalOc48), m_sonetSdhFactory.RateNodeId(RateType.Oc48));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalOc192), m_sonetSdhFactory.RateNodeId(RateType.Oc192));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalStm0), m_sonetSdhFactory.RateNodeId(RateType.Stm0));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalStm1), m_sonetSdhFactory.RateNodeId(RateType.Stm1));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalStm4), m_sonetSdhFactory.RateNodeId(RateType.Stm4));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalStm16), m_sonetSdhFactory.RateNodeId(RateType.Stm16));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.OpticalStm64), m_sonetSdhFactory.RateNodeId(RateType.Stm64));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.ElectricalSts1), m_sonetSdhFactory.RateNodeId(RateType.Sts1));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.ElectricalSts3), m_sonetSdhFactory.RateNodeId(RateType.Sts3));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.ElectricalStm0), m_sonetSdhFactory.RateNodeId(RateType.Stm0e));
-            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.ElectricalStm1), m_sonetSdhFactory.RateNodeId(RateType.Stm1e));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Oc768), m_sonetSdhFactory.RateNodeId(RateType.Oc768));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Oc3), m_sonetSdhFactory.RateNodeId(RateType.Oc3));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Oc12), m_sonetSdhFactory.RateNodeId(RateType.Oc12));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Oc48), m_sonetSdhFactory.RateNodeId(RateType.Oc48));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Oc192), m_sonetSdhFactory.RateNodeId(RateType.Oc192));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm256), m_sonetSdhFactory.RateNodeId(RateType.Stm256));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm1), m_sonetSdhFactory.RateNodeId(RateType.Stm1));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm4), m_sonetSdhFactory.RateNodeId(RateType.Stm4));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm16), m_sonetSdhFactory.RateNodeId(RateType.Stm16));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm64), m_sonetSdhFactory.RateNodeId(RateType.Stm64));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Sts1e), m_sonetSdhFactory.RateNodeId(RateType.Sts1e));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Sts3e), m_sonetSdhFactory.RateNodeId(RateType.Sts3e));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm0e), m_sonetSdhFactory.RateNodeId(RateType.Stm0e));
+            testCanvas.RemoveParentChildConnection(m_interfaceFactory.NodeId(InterfaceType.Stm1e), m_sonetSdhFactory.RateNodeId(RateType.Stm1e));
         }
     }
 }

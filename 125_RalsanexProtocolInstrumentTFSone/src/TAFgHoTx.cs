@@ -71,15 +71,15 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
       // Controllers are wrapped by CreateProxy and only the proxies are kept, so callers never
       // receive the raw controller.
       IDbBasePathInjectionCtrl ctrlInjection = new DbBasePathInjectionCtrl(cmdr, m_injectionID);
-      m_ctrlInjection = CreateProxy(ctrlInjection);
+      m_ctrlInjection = CreateProxy<IDbBasePathInjectionCtrl>(ctrlInjection);
 
       IDbBasePathOhInjectionCtrl ctrlOhInjection = new DbBasePathOhInjectionCtrl(cmdr, m_ohInjectionID);
-      m_ctrlOhInjection = CreateProxy(ctrlOhInjection);
+      m_ctrlOhInjection = CreateProxy<IDbBasePathOhInjectionCtrl>(ctrlOhInjection);
 
       // The pointer adjustment controller type is the same one used by the low order and TU-3
       // applications.
       IDbPtrInjectionCtrl ctrlPtrAdjInjection = new DbPtrInjectionCtrl(cmdr, m_ptrAdjInjectionID);
-      m_ctrlPtrAdjInjection = CreateProxy(ctrlPtrAdjInjection);
+      m_ctrlPtrAdjInjection = CreateProxy<IDbPtrInjectionCtrl>(ctrlPtrAdjInjection);
     }
     #endregion
 

@@ -68,15 +68,15 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
       // Low order controllers are built over the shared commander, and only their proxies are kept
       // and returned.
       IDbLpInjectionCtrl ctrlInjection = new DbLpInjectionCtrl(cmdr, m_injectionID);
-      m_ctrlInjection = CreateProxy(ctrlInjection);
+      m_ctrlInjection = CreateProxy<IDbLpInjectionCtrl>(ctrlInjection);
 
       IDbLpOhInjectionCtrl ctrlOhInjection = new DbLpOhInjectionCtrl(cmdr, m_ohInjectionID);
-      m_ctrlOhInjection = CreateProxy(ctrlOhInjection);
+      m_ctrlOhInjection = CreateProxy<IDbLpOhInjectionCtrl>(ctrlOhInjection);
 
       // The pointer adjustment controller is the shared type, registered against this
       // application's own ID.
       IDbPtrInjectionCtrl ctrlPtrAdjInjection = new DbPtrInjectionCtrl(cmdr, m_ptrAdjInjectionID);
-      m_ctrlPtrAdjInjection = CreateProxy(ctrlPtrAdjInjection);
+      m_ctrlPtrAdjInjection = CreateProxy<IDbPtrInjectionCtrl>(ctrlPtrAdjInjection);
     }
     #endregion
 

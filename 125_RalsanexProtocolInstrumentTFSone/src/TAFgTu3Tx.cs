@@ -66,13 +66,13 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
       // The TU-3 application uses the base path controllers too; only the proxies created here are
       // stored and exposed.
       IDbBasePathInjectionCtrl ctrlInjection = new DbBasePathInjectionCtrl(cmdr, m_injectionID);
-      m_ctrlInjection = CreateProxy(ctrlInjection);
+      m_ctrlInjection = CreateProxy<IDbBasePathInjectionCtrl>(ctrlInjection);
 
       IDbBasePathOhInjectionCtrl ctrlOhInjection = new DbBasePathOhInjectionCtrl(cmdr, m_ohInjectionID);
-      m_ctrlOhInjection = CreateProxy(ctrlOhInjection);
+      m_ctrlOhInjection = CreateProxy<IDbBasePathOhInjectionCtrl>(ctrlOhInjection);
 
       IDbPtrInjectionCtrl ctrlPtrAdjInjection = new DbPtrInjectionCtrl(cmdr, m_ptrAdjInjectionID);
-      m_ctrlPtrAdjInjection = CreateProxy(ctrlPtrAdjInjection);
+      m_ctrlPtrAdjInjection = CreateProxy<IDbPtrInjectionCtrl>(ctrlPtrAdjInjection);
     }
     #endregion
 

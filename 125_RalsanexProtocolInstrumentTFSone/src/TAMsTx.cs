@@ -84,17 +84,17 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
 
       #region create operations
       DbMsInjectionCtrl dbMsInjectionCtrl = new DbMsInjectionCtrl(commander, m_msInjectionID);
-      m_ctrlMsInjection = CreateProxy(dbMsInjectionCtrl);
+      m_ctrlMsInjection = CreateProxy<IDbMsInjectionCtrl>(dbMsInjectionCtrl);
 
       // Controls are added in timeslot order, so MsOhInjectionOperation[i] drives the object at
       // MsOhInjectionID[i].
       for (int i = 0; i < timeslots; i++) {
         DbMsOhInjectionCtrl dbMsOhInjectionCtrl = new DbMsOhInjectionCtrl(commander, m_msOhInjectionID[i]);
-        m_ctrlMsOhInjection.Add(CreateProxy(dbMsOhInjectionCtrl));
+        m_ctrlMsOhInjection.Add(CreateProxy<IDbMsOhInjectionCtrl>(dbMsOhInjectionCtrl));
       }
 
       DbOhGroupInjectionCtrl dbMsOhGroupInjectionCtrl = new DbOhGroupInjectionCtrl(commander, m_msOhGroupInjectionID);
-      m_ctrlMsOhGroupInjection = CreateProxy(dbMsOhGroupInjectionCtrl);
+      m_ctrlMsOhGroupInjection = CreateProxy<IDbOhGroupInjectionCtrl>(dbMsOhGroupInjectionCtrl);
       #endregion
     }
 

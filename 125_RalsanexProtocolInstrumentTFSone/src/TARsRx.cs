@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
       // Only the injection config gets a control; the statistics are reached through their IDs
       // alone.
       DbRsInjectionRxCtrl dbRsInjectionRxCtrl = new DbRsInjectionRxCtrl(commander, m_rsInjectionID);
-      m_ctrlRsInjection = CreateProxy(dbRsInjectionRxCtrl);
+      m_ctrlRsInjection = CreateProxy<IDbRsInjectionRxCtrl>(dbRsInjectionRxCtrl);
       #endregion
     }
 

@@ -83,16 +83,16 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
 
       #region create operations
       DbRsInjectionCtrl dbRsInjectionCtrl = new DbRsInjectionCtrl(commander, m_rsInjectionID);
-      m_ctrlRsInjection = CreateProxy(dbRsInjectionCtrl);
+      m_ctrlRsInjection = CreateProxy<IDbRsInjectionCtrl>(dbRsInjectionCtrl);
 
       DbOhGroupInjectionCtrl dbOhGroupInjectionCtrl = new DbOhGroupInjectionCtrl(commander, m_ohGroupInjectionID);
-      m_ctrlOhGroupInjection = CreateProxy(dbOhGroupInjectionCtrl);
+      m_ctrlOhGroupInjection = CreateProxy<IDbOhGroupInjectionCtrl>(dbOhGroupInjectionCtrl);
 
       // Controls are added in timeslot order, so RsOhInjectionOperation[i] drives
       // RsOhInjectionID[i]; building them after the group control does not change that pairing.
       for (int i = 0; i < timeslots; i++) {
         DbRsOhInjectionCtrl dbRsOhInjectionCtrl = new DbRsOhInjectionCtrl(commander, m_rsOhInjectionID[i]);
-        m_ctrlRsOhInjection.Add(CreateProxy(dbRsOhInjectionCtrl));
+        m_ctrlRsOhInjection.Add(CreateProxy<IDbRsOhInjectionCtrl>(dbRsOhInjectionCtrl));
       }
       #endregion
     }

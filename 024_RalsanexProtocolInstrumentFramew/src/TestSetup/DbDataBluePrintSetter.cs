@@ -94,7 +94,8 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
         /// The parameter holds the default positions of the value's nodes, which replace the ones
         /// recorded for it. The nodes of the current value leave the workbench test and those of
         /// the new value are added under the feature's connection point, or under the upstream
-        /// one when the feature has none; a "none" value adds no node. The same value already in
+        /// one when the feature has none, one below the other, the last becoming the feature's
+        /// connection point; a "none" value adds no node. The same value already in
         /// the test changes nothing unless an update is needed.
         /// </summary>
         protected override bool DoSetNewValue<P>(T newValue, P param)
@@ -119,9 +120,12 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
                     ITestBluePrintElement node;
                     if (WorkbenchTest.TryGetNode(ConnectionPointID, position.CanvasNodeId, out node))
                     {
-                        if (ReferenceEquals(node, FeatureConnectionPoint))
+                        // The connection point goes back above the removed node (with its subtree)
+                        // when it lies in that subtree.
+                        if (IsInSubtreeOf(FeatureConnectionPoint, node))
                         {
-                            FeatureConnectionPoint = null;
+                            ITestBluePrintComponent parentOfNode = ((ITestBluePrintComponent)node).Parent;
+                            FeatureConnectionPoint = parentOfNode != null && parentOfNode.TFOutputId == ConnectionPointID ? parentOfNode : null;
                         }
                         OwnerClass.RemoveTestBluePrintNode(node);
                     }
@@ -133,17 +137,25 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
 
             if (!(m_noneValueSupported && EqualityComparer<T>.Default.Equals(newValue, m_noneValue)) && m_valueToBluePrintNodes.ContainsKey(newValue))
             {
+                // A connection point whose node has left the workbench test by other means no
+                // longer holds.
+                if (FeatureConnectionPoint != null && !WorkbenchTest.IsInTest(FeatureConnectionPoint))
+                {
+                    FeatureConnectionPoint = null;
+                }
                 ITestBluePrintElement parent = UpStreamConnectionPoint;
-                bool isConnectionPoint = FeatureConnectionPoint == null;
 
+                // The value's nodes form a chain below the feature's deepest node, which the
+                // features downstream hang from.
                 foreach (NodePositionInfo position in m_valueToBluePrintNodes[newValue])
                 {
                     CurrentBluePrintNode = OwnerClass.AddTestBluePrintNode(parent, position.CanvasNodeId,
                                                                            position.PositionInfo == null ? null : position.PositionInfo.Clone(),
                                                                            ConnectionPointID, m_nodeType, true);
+                    parent = CurrentBluePrintNode;
                 }
 
-                if (isConnectionPoint)
+                if (CurrentBluePrintNode != null)
                 {
                     FeatureConnectionPoint = CurrentBluePrintNode;
                 }
@@ -324,6 +336,18 @@ namespace Ralsanex.Protocol.Instrument.Framework.TestSetup
             {
                 this.OwnerClass.ConnectionPoint = value;
             }
+        }
+
+        private static bool IsInSubtreeOf(ITestBluePrintElement element, ITestBluePrintElement subtreeRoot)
+        {
+            for (ITestBluePrintComponent component = element as ITestBluePrintComponent; component != null; component = component.Parent)
+            {
+                if (ReferenceEquals(component, subtreeRoot))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
 
         private ITestBluePrintElement UpStreamConnectionPoint

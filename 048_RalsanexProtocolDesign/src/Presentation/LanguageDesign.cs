@@ -9,7 +9,7 @@ namespace Ralsanex.Protocol.Design.Presentation
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
-    [global::Ralsanex.Kernos.Framework.Core.StringTable("Design")]
+    [global::Ralsanex.Protocol.Design.Presentation.StringTable("Design")]
     public class LanguageDesign {
         
         /// <summary>

@@ -4,11 +4,6 @@ using Ralsanex.Kernos.UI.Automation;
 
 namespace Ralsanex.Protocol.Design.UI
 {
-    /// <summary>
-    /// Parameterless method to be executed on a thread.
-    /// </summary>
-    public delegate void ThreadExecuteMethodDelegate();
-
     internal delegate void ContextSwitchDelegate();
 
     /// <summary>

@@ -25,6 +25,10 @@ namespace Ralsanex.Kernos
         PowerSuspend = Power,
         PowerResume = Resume,
         PowerEvents = All,
+        /// <summary> Asked whether the system may sleep: Power. </summary>
+        QuerySuspend = Power,
+        /// <summary> A power setting changed, as at a resume. </summary>
+        PowerSettingChange = Resume,
         /// <summary> The battery's minute and critical reports (no broadcast here gives them). </summary>
         OnBatteryMinute = 4,
         OnBatteryMinuteCritical = 8

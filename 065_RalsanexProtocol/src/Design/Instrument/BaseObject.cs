@@ -448,7 +448,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         /// events can reach the caller through an InstrumentInterface. A local wrapper is returned
         /// as it is, and null stays null.
         /// </summary>
-        internal static T WrapBaseObjectInEventProxy<T>(BaseObject baseObject, ProtocolInstrument instrument)
+        internal static T WrapBaseObjectInEventProxy<T>(T baseObject, ProtocolInstrument instrument)
             where T : BaseObject
         {
             if (instrument == null)

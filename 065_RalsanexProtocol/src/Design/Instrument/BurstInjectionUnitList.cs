@@ -10,7 +10,7 @@ namespace Ralsanex.Protocol.Design.Instrument
     /// Copies burst injection units from the 1-based source into 0-based slots, then releases every
     /// reference to the source.
     /// </summary>
-    public class BurstInjectionUnitList : IntList, IBurstInjectionUnitList
+    public class BurstInjectionUnitList : IntList, IBurstInjectionUnitList, ComBurstInjectionUnitList
     {
         #region Constructors
 

@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         {
             // The stored value is the EPairId value plus one. For example, an enum value of 0 is
             // stored as 1.
-            get { return new FilterPairId((UInt32)EPairId.PairId1 + 1); }
+            get { return new FilterPairId((UInt32)EPairId.PairIdPair1 + 1); }
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         /// </summary>
         public static FilterPairId PairId2
         {
-            get { return new FilterPairId((UInt32)EPairId.PairId2 + 1); }
+            get { return new FilterPairId((UInt32)EPairId.PairIdPair2 + 1); }
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         /// </summary>
         public static FilterPairId PairId3
         {
-            get { return new FilterPairId((UInt32)EPairId.PairId3 + 1); }
+            get { return new FilterPairId((UInt32)EPairId.PairIdPair3 + 1); }
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         /// </summary>
         public static FilterPairId PairId4
         {
-            get { return new FilterPairId((UInt32)EPairId.PairId4 + 1); }
+            get { return new FilterPairId((UInt32)EPairId.PairIdPair4 + 1); }
         }
 
         /// <summary>

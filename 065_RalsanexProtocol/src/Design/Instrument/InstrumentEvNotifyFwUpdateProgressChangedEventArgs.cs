@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         /// <summary>
         /// Starts as Processing and Progress starts at 0; the public constructor sets both fields.
         /// </summary>
-        EOperationState m_operationState = EOperationState.eOperationState_Processing;
+        EOperationState m_operationState = EOperationState.OperationInProgress;
         int m_progress = 0;
 
         /// <summary>

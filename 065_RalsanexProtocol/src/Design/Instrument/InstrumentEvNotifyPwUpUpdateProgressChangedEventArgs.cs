@@ -13,7 +13,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 		/// <summary>
 		/// Starts as Processing, but the public constructor always replaces it.
 		/// </summary>
-		EPowerUpOperationState m_powerUpOperationState = EPowerUpOperationState.eOperationState_Processing;
+		EPowerUpOperationState m_powerUpOperationState = EPowerUpOperationState.PowerUpOperationInProgress;
 	
 
 		/// <summary>

@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 		/// <summary>
 		/// Starts as Restoring, but the public constructor always replaces it.
 		/// </summary>
-		EResumeOperationState m_resumeOperationState = EResumeOperationState.eOperationState_Restoring;
+		EResumeOperationState m_resumeOperationState = EResumeOperationState.ResumeOperationIProgress;
 
 		/// <summary>
 		/// Kept private so every instance has to carry an explicit resume state.

@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         /// Starts as Idle, but the only public constructor always overwrites it with the state
         /// passed in.
         /// </summary>
-        EInstrumentState m_instrumentState = EInstrumentState.eInstrumentState_Idle;
+        EInstrumentState m_instrumentState = EInstrumentState.Uninitialized;
 
         /// <summary>
         /// Kept private so every instance has to be built with an explicit state.

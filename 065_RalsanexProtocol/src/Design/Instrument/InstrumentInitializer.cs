@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         /// <summary>
         /// Offline until ConnectToInstrumentNotification copies the instrument's current state.
         /// </summary>
-        private EInstrumentState m_instrumentState = EInstrumentState.eInstrumentState_Offline;
+        private EInstrumentState m_instrumentState = EInstrumentState.Uninitialized;
         private event EventHandler m_instrumentInitialized;
         public event EventHandler InstrumentInitialized
         {
@@ -212,7 +212,7 @@ namespace Ralsanex.Protocol.Design.Instrument
             if (!m_isInstrumentModelsConnected)
                 throw new InvalidOperationException ("Instrument models are not connected. Please connect model first.");
             // Offline or uninitialized targets have nothing to wait for and succeed at once.
-            if (state == State.eState_Offline || state == State.eState_UnInitialized)
+            if (state == State.Disconnected || state == State.Unknown)
                 return true;
 
             bool ret = false;
@@ -258,7 +258,7 @@ namespace Ralsanex.Protocol.Design.Instrument
         {
             Debug.WriteLine (String.Format ("Instrument state: {0}", e.InstrumentState));
             m_instrumentState = e.InstrumentState;
-            if (m_instrumentState == EInstrumentState.eInstrumentState_Online)
+            if (m_instrumentState == EInstrumentState.Ready)
             {
                 if (null != m_instrumentInitialized)
                 {
@@ -283,7 +283,7 @@ namespace Ralsanex.Protocol.Design.Instrument
                     m_powerRecoveryEnabled = false;
                 }
             }
-            else if (m_instrumentState == EInstrumentState.eInstrumentState_Damaged)
+            else if (m_instrumentState == EInstrumentState.Defective)
             {
                 if (null != m_instrumentDefective)
                 {
@@ -301,12 +301,12 @@ namespace Ralsanex.Protocol.Design.Instrument
             Debug.WriteLine (String.Format ("Firmware Update Progress: {0}, {1}%", e.OperationState, e.Progress));
             // Completed and Failed notifications return early: the in-progress flag is not changed
             // and subscribers are not notified.
-            if (e.OperationState == EOperationState.eOperationState_OperationCompleted || e.OperationState == EOperationState.eOperationState_OperationFailed)
+            if (e.OperationState == EOperationState.OperationCompleted || e.OperationState == EOperationState.OperationHardwareFailure)
                 return;
 
             // Only Running counts as in progress. That flag makes timed waits block on the
             // firmware event.
-            m_firmwareUpdateInProgress = e.OperationState == EOperationState.eOperationState_Running;
+            m_firmwareUpdateInProgress = e.OperationState == EOperationState.OperationInProgress;
 
             if (null != m_firmwareUpdateProgressChanged)
             {
@@ -317,10 +317,10 @@ namespace Ralsanex.Protocol.Design.Instrument
         {
             Debug.WriteLine (String.Format ("Power Restoration Progress: {0}", e.PowerUpOperationState));
             // Intermediate progress reports are dropped entirely, including for subscribers.
-            if (e.PowerUpOperationState == EPowerUpOperationState.ePowerUpOperationState_InProgress)
+            if (e.PowerUpOperationState == EPowerUpOperationState.PowerUpOperationInProgress)
                 return;
 
-            if (e.PowerUpOperationState == EPowerUpOperationState.ePowerUpOperationState_Started)
+            if (e.PowerUpOperationState == EPowerUpOperationState.PowerUpOperationValidation)
             {
                 // Started arms recovery gating: Online alone will no longer release init waiters
                 // until Completed or Failed arrives.
@@ -328,8 +328,8 @@ namespace Ralsanex.Protocol.Design.Instrument
                 m_powerRecoveryCompleted = false;
                 m_powerRecoveryEnabled = true;
             }
-            else if (e.PowerUpOperationState == EPowerUpOperationState.ePowerUpOperationState_Completed ||
-                e.PowerUpOperationState == EPowerUpOperationState.ePowerUpOperationState_Failed)
+            else if (e.PowerUpOperationState == EPowerUpOperationState.PowerUpOperationCompleted ||
+                e.PowerUpOperationState == EPowerUpOperationState.PowerUpOperationFailed)
             {
                 // Failure is treated like completion, so waiters are released either way.
                 m_powerRecoveryInProgress = false;
@@ -338,7 +338,7 @@ namespace Ralsanex.Protocol.Design.Instrument
                     m_powerRecoveryComplete.Set ();
                 // If the instrument is already Online, no further state event may come, so init
                 // waiters are released here.
-                if (m_instrumentState == EInstrumentState.eInstrumentState_Online)
+                if (m_instrumentState == EInstrumentState.Ready)
                 {
                     if (null != m_initComplete)
                         m_initComplete.Set ();

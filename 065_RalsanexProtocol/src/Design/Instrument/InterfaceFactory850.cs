@@ -1715,7 +1715,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 
             // The cache is checked first. A wrapper created earlier comes back through the out
             // parameter, and the type chain below is skipped.
-            if (IsCreated(interopInstance, out localInstance) == false)
+            if (IsCreated(interopInstance, ref localInstance) == false)
             {
                 // The first matching interface test wins. If an interop object implements several
                 // of these interfaces, the earlier branch decides its wrapper type, so reordering

@@ -59,7 +59,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 		}
 
 		internal ProtocolInstrument( Context context )
-			: base( null, null, context )
+			: base( null, context )
 		{
 			validateLicensing();
 		}
@@ -503,7 +503,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 				bool created = false;
 				// An instance already created by the factory is returned as is, so each name gets
 				// one wrapper and the COM object is not asked again.
-				created = m_interfaceFactory.IsCreated(instanceName, out obj);
+				created = m_interfaceFactory.IsCreated(instanceName, ref obj);
 				if(created || obj != null)
 					return obj;
 				if (comObject != null) 
@@ -528,7 +528,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 			lock(syncRoot)
 			{
 				bool created = false;
-				created = m_interfaceFactory.IsCreated(instanceName, out obj);
+				created = m_interfaceFactory.IsCreated(instanceName, ref obj);
 				if(created || obj != null)
 					return obj;
 				if (comObject != null) 
@@ -942,16 +942,16 @@ namespace Ralsanex.Protocol.Design.Instrument
 
 				Kernos.Instrument.State newState = (Kernos.Instrument.State) 0;
 
-				// Device states are mapped one to one; eOther and any unknown value map to State
+				// Device states are mapped one to one; Unconfigured and any unknown value map to State
 				// value 0.
 				switch(InstrumentState)
 				{
-					case EInstrumentState.eWarning: newState = Kernos.Instrument.State.Warning; break;
-					case EInstrumentState.eStopped: newState = Kernos.Instrument.State.Stopped; break;
-					case EInstrumentState.eJammed: newState = Kernos.Instrument.State.Jammed; break;
-					case EInstrumentState.eOpened: newState = Kernos.Instrument.State.Opened; break;
-					case EInstrumentState.eOperational: newState = Kernos.Instrument.State.Operational; break;
-					case EInstrumentState.eOther:
+					case EInstrumentState.Busy: newState = Kernos.Instrument.State.Busy; break;
+					case EInstrumentState.Disconnected: newState = Kernos.Instrument.State.Disconnected; break;
+					case EInstrumentState.Defective: newState = Kernos.Instrument.State.Defective; break;
+					case EInstrumentState.InitializeInProgress: newState = Kernos.Instrument.State.Initializing; break;
+					case EInstrumentState.Ready: newState = Kernos.Instrument.State.Operational; break;
+					case EInstrumentState.Unconfigured:
 					default : newState = (Kernos.Instrument.State) 0; break;
 				}
 				return newState;

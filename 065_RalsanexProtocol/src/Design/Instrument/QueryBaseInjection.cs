@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Design.Instrument
 		{
 			// Objects that are unselected or unsupported keep default copy values and no min/max
 			// tables, so lookups on them find nothing.
-			if (GetObjectState() != EObjectState.UNSELECTED && GetObjectState() != EObjectState.NOT_SUPPORTED)
+			if (GetObjectState() != EObjectState.ObjectStateUnapplicable && GetObjectState() != EObjectState.ObjectStateUnsupported)
 			{
 				IBaseInjection changedBaseInjection = (IBaseInjection)changedObject;
 				this.m_alarmGenerationStatus		= changedBaseInjection.AlarmGenerationStatus;

@@ -56,6 +56,14 @@ namespace Ralsanex.Protocol.Design.Instrument
 			}
 		}
 
+		/// <summary>
+		/// A copy of this snapshot (BaseObject.GetClone hands out such copies).
+		/// </summary>
+		public virtual object GetClone()
+		{
+			return MemberwiseClone();
+		}
+
 		public virtual Ralsanex.Protocol.Instrument.Interop.EObjectState GetObjectState()
 		{
 			if (UseObjectCopy == true)

@@ -32,12 +32,12 @@ namespace Ralsanex.Protocol.Design.Instrument
         {
             m_nodeInformation
                 = new QueryTestTreeNodeInformation(
-                    node.GetNodeInformation(ETestTreeNodeDirection.eChain));
+                    node.GetNodeInformation(ETestTreeNodeDirection.TestTreeNodeTypeBoth));
             if (!onlyNodeInformation)
             {
                 m_availableChildren
                     = new QueryTestTreeChildNodeAvailabilityList(
-                        node.GetAvailableChildren(ETestTreeNodeDirection.eChain));
+                        node.GetAvailableChildren(ETestTreeNodeDirection.TestTreeNodeTypeBoth));
                 m_parent = null;
                 // A NullReferenceException while reading the parent is swallowed and the snapshot
                 // simply has no parent.
@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.Design.Instrument
                 }
                 m_activeChildren
                     = new QueryTestTreeNodeConfigurationList(
-                        node.GetActiveChildren(ETestTreeNodeDirection.eChain));
+                        node.GetActiveChildren(ETestTreeNodeDirection.TestTreeNodeTypeBoth));
 
             }
         }

@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.ModuleInventory.Instrument
             deviceType = objectToCopy.DeviceType;
             // SFP devices get their own list type. Every other device type uses the generic
             // DeviceList.
-            if (deviceType == EDeviceType.eSfpDevice)
+            if (deviceType == EDeviceType.ESfpDevice)
             {
                 deviceList = new SfpDeviceList(objectToCopy.DeviceList);
             }

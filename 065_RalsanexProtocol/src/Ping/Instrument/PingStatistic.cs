@@ -145,12 +145,12 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
             public EObjectState GetMemberState(string memberId)
             {
-                return EObjectState.oNone;
+                return EObjectState.ObjectStateReadOnly;
             }
 
             public EObjectState GetObjectState()
             {
-                return EObjectState.oNone;
+                return EObjectState.ObjectStateReadOnly;
             }
 
             public ComPingRecordList PingRecordList

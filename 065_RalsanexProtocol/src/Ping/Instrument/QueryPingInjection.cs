@@ -85,8 +85,8 @@ namespace Ralsanex.Protocol.Ping.Instrument
 			EObjectState state = GetObjectState();
 			// The state check must match the base one, otherwise Add would run on tables that were
 			// never created.
-			if (state != EObjectState.UNSELECTED &&
-				state != EObjectState.NOT_SUPPORTED)
+			if (state != EObjectState.ObjectStateUnapplicable &&
+				state != EObjectState.ObjectStateUnsupported)
 			{
 				IPingInjection ping = (IPingInjection)changedObject; 
 				this.m_activationStatus       = ping.ActivationStatus;
@@ -176,9 +176,9 @@ namespace Ralsanex.Protocol.Ping.Instrument
 					EIpVersion ipVersion = (EIpVersion) GetSingleXmlEnumValue(this.XPath + @"/IpVersion/Value",typeof(EIpVersion));
 					// The address node depends on the stored IP version, and any other version
 					// value throws.
-					if (ipVersion == EIpVersion.IP_VERSION_V4) 
+					if (ipVersion == EIpVersion.IpVersionV4) 
 						return this.GetSingleXmlValue(this.XPath + @"/DestinationIp/Ipv4Address/Value");
-					else if (ipVersion == EIpVersion.IP_VERSION_V6) 
+					else if (ipVersion == EIpVersion.IpVersionV6) 
 						return this.GetSingleXmlValue(this.XPath + @"/DestinationIpv6/Ipv6Address/Value");
 					else
 						throw new QueryException("QueryPingInjection.get_DestinationIp", "Invalid Internet Protocol Version");

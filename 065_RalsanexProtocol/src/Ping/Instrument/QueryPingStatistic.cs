@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
 			// Values are copied only when the state is NotReady or NotSubscribed. In any other
 			// state the fields keep their defaults of zero, false and null.
-			if ((Ralsanex.Protocol.Instrument.Interop.EObjectState.NotReady == state) || (Ralsanex.Protocol.Instrument.Interop.EObjectState.NotSubscribed == state))
+			if ((Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateReadOnly == state) || (Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateEditable == state))
 			{
 				Ralsanex.Protocol.Instrument.Interop.IPingStatistic pingStatistic = (Ralsanex.Protocol.Instrument.Interop.IPingStatistic)changedObject;
 

@@ -31,8 +31,8 @@ namespace Ralsanex.Protocol.Ping.Instrument
       // their defaults.
       switch(GetObjectState())
       {
-        case EObjectState.OS_DeviceLine :
-        case EObjectState.OS_Other :
+        case EObjectState.ObjectStateReadOnly :
+        case EObjectState.ObjectStateEditable :
           ITraceRouteInjection Injection = (ITraceRouteInjection)changedObject;
           m_activationStatus = Injection.ActivationStatus;
           m_destinationIp = Injection.DestinationIp;
@@ -73,9 +73,9 @@ namespace Ralsanex.Protocol.Ping.Instrument
         EIpVersion IpVersion = (EIpVersion)GetSingleXmlEnumValue(XPath + "/IpVersion/Value", typeof(EIpVersion));
         switch(IpVersion)
         {
-          case EIpVersion.IV_IpVersion4:
+          case EIpVersion.IpVersionV4:
             return GetSingleXmlValue(XPath+"/DestinationIp/Ipv4Address/Value");
-          case EIpVersion.IV_IpVersion6:
+          case EIpVersion.IpVersionV6:
             return GetSingleXmlValue(XPath+"/DestinationIpv6/Ipv6Address/Value");
           default:
             // Any version other than 4 or 6 makes the getter throw rather than return an empty

@@ -37,8 +37,8 @@ namespace Ralsanex.Protocol.Ping.Instrument
             EObjectState state = GetObjectState();
             // Values are copied only in these two states; in any other state the fields keep their
             // defaults.
-            if( state == EObjectState.ObjectStateNotDefined ||
-                state == EObjectState.ObjectStateNotUsed)
+            if( state == EObjectState.ObjectStateReadOnly ||
+                state == EObjectState.ObjectStateEditable)
             {
                 ITraceRouteStatistic localQuery = (ITraceRouteStatistic)changedObject;
                 m_avgRoundTrip = localQuery.AvgRoundTrip;

@@ -363,12 +363,12 @@ namespace Ralsanex.Protocol.Ping.Instrument
 
             public EObjectState GetMemberState(string memberId)
             {
-                return EObjectState.eOSReliable;
+                return EObjectState.ObjectStateReadOnly;
             }
 
             public EObjectState GetObjectState()
             {
-                return EObjectState.eOSReliable;
+                return EObjectState.ObjectStateReadOnly;
             }
 
             public virtual object GetClone()

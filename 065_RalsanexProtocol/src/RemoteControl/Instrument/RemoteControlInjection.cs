@@ -163,13 +163,13 @@ namespace Ralsanex.Protocol.RemoteControl.Instrument
 		/// </summary>
 		public override InstrumentInterop.EObjectState GetMemberState(string memberId)
 		{
-			InstrumentInterop.EObjectState retVal = InstrumentInterop.EObjectState.eStateRunning;
+			InstrumentInterop.EObjectState retVal = InstrumentInterop.EObjectState.ObjectStateEditable;
 			return retVal;
 		}
 
 		public override InstrumentInterop.EObjectState GetObjectState()
 		{
-			InstrumentInterop.EObjectState retVal = InstrumentInterop.EObjectState.eStateRunning;
+			InstrumentInterop.EObjectState retVal = InstrumentInterop.EObjectState.ObjectStateEditable;
 			return retVal;
 		}
 

@@ -79,12 +79,12 @@ namespace Ralsanex.Protocol.RemoteControl.Instrument
         /// </summary>
         public Ralsanex.Protocol.Instrument.Interop.EObjectState GetMemberState(string memberId)
         {
-		    return Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateNotDefined;
+		    return Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateReadOnly;
         }
 
         public Ralsanex.Protocol.Instrument.Interop.EObjectState GetObjectState()
         {
-		    return Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateNotDefined;
+		    return Ralsanex.Protocol.Instrument.Interop.EObjectState.ObjectStateReadOnly;
         }
 
         public virtual object GetClone()

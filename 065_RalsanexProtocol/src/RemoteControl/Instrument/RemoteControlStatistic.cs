@@ -58,12 +58,12 @@ namespace Ralsanex.Protocol.RemoteControl.Instrument
 
     public EObjectState GetMemberState(string memberId)
     {
-      return EObjectState.Active;
+      return EObjectState.ObjectStateReadOnly;
     }
 
     public EObjectState GetObjectState()
     {
-      return EObjectState.Active;
+      return EObjectState.ObjectStateReadOnly;
     }
 #if !DOTNET_Client
     public virtual object GetClone()
@@ -179,12 +179,12 @@ namespace Ralsanex.Protocol.RemoteControl.Instrument
 
     public override EObjectState GetMemberState(string memberId)
     {
-      return EObjectState.Active;
+      return EObjectState.ObjectStateReadOnly;
     }
 
     public override EObjectState GetObjectState()
     {
-      return EObjectState.Active;
+      return EObjectState.ObjectStateReadOnly;
     }
     #endregion
   }

@@ -10,7 +10,7 @@ namespace Ralsanex.Protocol.Rsc.Instrument
     /// Copies the remote capability list from the 1-based source into 0-based slots, then fully
     /// releases the source.
     /// </summary>
-    public class RemoteCapabilityList : IntList, IRemoteCapabilityList
+    public class RemoteCapabilityList : IntList, IRemoteCapabilityList, ComRemoteCapabilityList
     {
 		#region Constructors
 

@@ -5,7 +5,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
 {
 	using Ralsanex.Protocol.Design.Instrument;
 	using Ralsanex.Protocol.Pattern.Instrument;
-	using Ralsanex.Protocol.Pattern.Instrument.Interop;
+	using Ralsanex.Protocol.Instrument.Interop;
 
 	///	<summary>
 	///	Type of application that is currently running

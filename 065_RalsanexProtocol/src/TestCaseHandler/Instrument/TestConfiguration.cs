@@ -441,39 +441,39 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
 			get
 			{
 				// This default is returned for any TestMode2 value not matched below.
-				ETestMode ret = ETestMode.tmNormalCoupled_0;
+				ETestMode ret = ETestMode.TestModeCoupled;
 
 				ETestMode2 testMode = TestMode2;
 				bool coupledStatus = CoupledStatus;
 				bool throughModeStatus = ThroughModeStatus;
 
-				if (testMode == ETestMode2.tmNormal && coupledStatus == true
+				if (testMode == ETestMode2.TestModeNormal && coupledStatus == true
 					&& throughModeStatus == false)
 				{
-					ret = ETestMode.tmNormalCoupled_0;
+					ret = ETestMode.TestModeCoupled;
 				}
-				else if (testMode == ETestMode2.tmNormal && coupledStatus == false
+				else if (testMode == ETestMode2.TestModeNormal && coupledStatus == false
 					&& throughModeStatus == false)
 				{
-					ret = ETestMode.tmNormalUncoupled_3;
+					ret = ETestMode.TestModeDecoupled;
 				}
-				else if (testMode == ETestMode2.tmNormal && coupledStatus == true
+				else if (testMode == ETestMode2.TestModeNormal && coupledStatus == true
 					&& throughModeStatus == true)
 				{
-					ret = ETestMode.tmThroughCoupled_1;
+					ret = ETestMode.TestModeThroughMode;
 				}
-				else if (testMode == ETestMode2.tmNormal && coupledStatus == false
+				else if (testMode == ETestMode2.TestModeNormal && coupledStatus == false
 					&& throughModeStatus == true)
 				{
-					ret = ETestMode.tmNormalUncoupled_3;
+					ret = ETestMode.TestModeDecoupled;
 				}
-				else if (testMode == ETestMode2.tmSignature)
+				else if (testMode == ETestMode2.TestModeDualRx2)
 				{
-					ret = ETestMode.tmSignature_2;
+					ret = ETestMode.TestModeDualRx;
 				}
-				else if (testMode == ETestMode2.tmHop)
+				else if (testMode == ETestMode2.TestModeNiCsuEmulation2)
 				{
-					ret = ETestMode.tmHop_4;
+					ret = ETestMode.TestModeNiCsuEmulation;
 				}
                 
 				return ret;
@@ -482,33 +482,33 @@ namespace Ralsanex.Protocol.TestCaseHandler.Instrument
 			// coupled and non-through. Values not listed change nothing.
 			set
 			{
-				if (value == ETestMode.tmNormalCoupled_0)
+				if (value == ETestMode.TestModeCoupled)
 				{
-					TestMode2 = ETestMode2.tmNormal;
+					TestMode2 = ETestMode2.TestModeNormal;
 					ThroughModeStatus = false;
 					CoupledStatus = true;
 				}
-				else if (value == ETestMode.tmNormalUncoupled_3)
+				else if (value == ETestMode.TestModeDecoupled)
 				{
-					TestMode2 = ETestMode2.tmNormal;
+					TestMode2 = ETestMode2.TestModeNormal;
 					ThroughModeStatus = false;
 					CoupledStatus = false;
 				}
-				else if (value == ETestMode.tmThroughCoupled_1)
+				else if (value == ETestMode.TestModeThroughMode)
 				{
-					TestMode2 = ETestMode2.tmNormal;
+					TestMode2 = ETestMode2.TestModeNormal;
 					ThroughModeStatus = true;
 					CoupledStatus = true;
 				}
-				else if (value == ETestMode.tmSignature_2)
+				else if (value == ETestMode.TestModeDualRx)
 				{
-					TestMode2 = ETestMode2.tmSignature;
+					TestMode2 = ETestMode2.TestModeDualRx2;
 					ThroughModeStatus = false;
 					CoupledStatus = true;
 				}
-                else if (value == ETestMode.tmHop_4)
+                else if (value == ETestMode.TestModeNiCsuEmulation)
                 {
-                    TestMode2 = ETestMode2.tmHop;
+                    TestMode2 = ETestMode2.TestModeNiCsuEmulation2;
                     ThroughModeStatus = false;
                     CoupledStatus = true;
                 }

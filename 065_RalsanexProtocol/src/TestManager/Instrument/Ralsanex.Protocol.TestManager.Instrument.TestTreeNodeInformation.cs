@@ -46,8 +46,8 @@ namespace Ralsanex.Protocol.TestManager.Instrument
             // Copies the data paths before the source is released, since the list constructor
             // reads from the native object.
             this.m_dataPathList = new TestTreeNodeDataPathList(objectToCopy.DatapathList);
-            this.nodePosition.Add(ETestTreeNodeDirection.ETestTreeNodeDirection_TX, new TestTreeNodePosition(objectToCopy.GetNodePosition(ETestTreeNodeDirection.ETestTreeNodeDirection_TX)));
-            this.nodePosition.Add(ETestTreeNodeDirection.ETestTreeNodeDirection_RX, new TestTreeNodePosition(objectToCopy.GetNodePosition(ETestTreeNodeDirection.ETestTreeNodeDirection_RX)));
+            this.nodePosition.Add(ETestTreeNodeDirection.TestTreeNodeTypeTx, new TestTreeNodePosition(objectToCopy.GetNodePosition(ETestTreeNodeDirection.TestTreeNodeTypeTx)));
+            this.nodePosition.Add(ETestTreeNodeDirection.TestTreeNodeTypeRx, new TestTreeNodePosition(objectToCopy.GetNodePosition(ETestTreeNodeDirection.TestTreeNodeTypeRx)));
             // Must run after all reads above, because it releases the source until its count is
             // zero.
             if (releaseComObject)
@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
         {
             get
             {
-                return this.nodePosition[ETestTreeNodeDirection.ETestTreeNodeDirection_RX];
+                return this.nodePosition[ETestTreeNodeDirection.TestTreeNodeTypeRx];
             }
         }
 

@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
 		{
 			// Here the default direction is Both, and the other overloads without a direction use
 			// the same default.
-			return AddChild(nodeType, ETestTreeNodeDirection.Both, nodePositionFirstLevelNumber, nodePositionSecondLevelNumber, nodePositionThirdLevelNumber, nodePositionFourthLevelNumber, nodePositionFifthLevelNumber);
+			return AddChild(nodeType, ETestTreeNodeDirection.TestTreeNodeTypeBoth, nodePositionFirstLevelNumber, nodePositionSecondLevelNumber, nodePositionThirdLevelNumber, nodePositionFourthLevelNumber, nodePositionFifthLevelNumber);
 		}
 
 		///<summary>Adds a child node in the given direction.</summary>
@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
 		///<summary>Modifies the node position using the default direction.</summary>
 		public void ModifyNodePosition(int nodePositionFirstLevelNumber, int nodePositionSecondLevelNumber, int nodePositionThirdLevelNumber, int nodePositionFourthLevelNumber, int nodePositionFifthLevelNumber)
 		{
-			ModifyNodePosition(ETestTreeNodeDirection.Both, nodePositionFirstLevelNumber, nodePositionSecondLevelNumber, nodePositionThirdLevelNumber, nodePositionFourthLevelNumber, nodePositionFifthLevelNumber);
+			ModifyNodePosition(ETestTreeNodeDirection.TestTreeNodeTypeBoth, nodePositionFirstLevelNumber, nodePositionSecondLevelNumber, nodePositionThirdLevelNumber, nodePositionFourthLevelNumber, nodePositionFifthLevelNumber);
 		}
 
 		///<summary>Modifies the node position in the given direction.</summary>
@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
 		[Obsolete("Use GetActiveChildren(ETestTreeNodeDirection direction)")]
 		public ComTestTreeNodeConfigurationList ActiveChildren
 		{
-			get { return GetActiveChildren(ETestTreeNodeDirection.Both); }
+			get { return GetActiveChildren(ETestTreeNodeDirection.TestTreeNodeTypeBoth); }
 		}
 
 		///<summary>Returns the children that can be added to this node in the given direction.</summary>
@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
 		[Obsolete("Use GetAvailableChildren(ETestTreeNodeDirection direction)")]
 		public ComTestTreeChildNodeAvailabilityList AvailableChildren
 		{
-			get { return GetAvailableChildren(ETestTreeNodeDirection.Both); }
+			get { return GetAvailableChildren(ETestTreeNodeDirection.TestTreeNodeTypeBoth); }
 		}
 
 		///<summary>Returns the type of this wrapper.</summary>
@@ -101,7 +101,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
 		[Obsolete("Use GetNodeInformation(ETestTreeNodeDirection direction)")]
 		public ComTestTreeNodeInformation NodeInformation
 		{
-			get { return GetNodeInformation(ETestTreeNodeDirection.Both); }
+			get { return GetNodeInformation(ETestTreeNodeDirection.TestTreeNodeTypeBoth); }
 		}
 
 		///<summary>Returns the parent of this node in the given direction.</summary>
@@ -121,7 +121,7 @@ namespace Ralsanex.Protocol.TestManager.Instrument
 		///<summary>Removes a child node using the default direction.</summary>
 		public void RemoveChild(ETestTreeNodeType nodeType, int nodePositionFirstLevelNumber, int nodePositionSecondLevelNumber, int nodePositionThirdLevelNumber, int nodePositionFourthLevelNumber, int nodePositionFifthLevelNumber)
 		{
-			RemoveChild(nodeType, ETestTreeNodeDirection.Both, nodePositionFirstLevelNumber, nodePositionSecondLevelNumber, nodePositionThirdLevelNumber, nodePositionFourthLevelNumber, nodePositionFifthLevelNumber);
+			RemoveChild(nodeType, ETestTreeNodeDirection.TestTreeNodeTypeBoth, nodePositionFirstLevelNumber, nodePositionSecondLevelNumber, nodePositionThirdLevelNumber, nodePositionFourthLevelNumber, nodePositionFifthLevelNumber);
 		}
 
 		///<summary>Removes a child node in the given direction.</summary>

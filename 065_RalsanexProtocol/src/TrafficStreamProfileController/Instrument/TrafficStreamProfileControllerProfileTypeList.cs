@@ -9,7 +9,7 @@ namespace Ralsanex.Protocol.TrafficStreamProfileController.Instrument
     /// <summary>
     /// Copies a list into a local IntList and then fully releases the source object.
     /// </summary>
-    public class TrafficStreamProfileControllerProfileTypeList : IntList, ITrafficStreamProfileControllerProfileTypeList
+    public class TrafficStreamProfileControllerProfileTypeList : IntList, ITrafficStreamProfileControllerProfileTypeList, ComTrafficStreamProfileControllerProfileTypeList
     {
 
 

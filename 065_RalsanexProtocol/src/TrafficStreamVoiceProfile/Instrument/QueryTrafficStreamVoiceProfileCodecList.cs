@@ -14,7 +14,7 @@ namespace Ralsanex.Protocol.TrafficStreamVoiceProfile.Instrument
     /// Codec list read from query XML or copied from another list, with all behaviour inherited
     /// from QueryIntList.
     /// </summary>
-    public class QueryTrafficStreamVoiceProfileCodecList : QueryIntList, ITrafficStreamVoiceProfileCodecList
+    public class QueryTrafficStreamVoiceProfileCodecList : QueryIntList, ITrafficStreamVoiceProfileCodecList, ComTrafficStreamVoiceProfileCodecList
     {
         #region Constructors
 

@@ -22,6 +22,9 @@ namespace Ralsanex.Kernos.Windows.Controls
         NoAlarmOrError = NotAvailable,
         NoResult = NotAvailable,
         // 095's global status page before any test has run.
-        Neutral = NotAvailable
+        Neutral = NotAvailable,
+        // 112's global status presenter: a state not known yet, no alarm.
+        Evaluating = NotAvailable,
+        NoAlarm = AlarmOff
     }
 }

@@ -21,6 +21,11 @@ namespace Ralsanex.Kernos.Windows.Controls
         NoErrorPresentWithHistory = HistoryOn,
         NoErrorPresentWithoutHistory = HistoryOff,
         Off = HistoryOff,
-        NoHistoryAndNoError = NotAvailable
+        NoHistoryAndNoError = NotAvailable,
+        // 112's global status presenter: a current alarm, a history only, neither, and nothing known yet.
+        Exist = AlarmOn,
+        Hidden = HistoryOn,
+        Visible = HistoryOff,
+        Evaluating = NotAvailable
     }
 }

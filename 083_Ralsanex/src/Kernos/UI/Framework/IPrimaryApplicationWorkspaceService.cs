@@ -14,5 +14,6 @@ namespace Ralsanex.Kernos.UI.Framework
         IZoneActivationManager ZoneActivationManager { get; }
         IRegisteredWorkspaceProviderService RegisteredWorkspaceProvider { get; }
         IViewInfoService ViewInformation { get; }
+        IRegisteredViewProviderService RegisteredViewProvider { get; }
     }
 }

@@ -55,6 +55,11 @@ namespace Ralsanex.Kernos.UI.Framework
             get { return new ViewInfoManager(this); }
         }
 
+        public IRegisteredViewProviderService RegisteredViewProvider
+        {
+            get { return this; }
+        }
+
         public event EventHandler<ViewLoadedEventArgs> ViewLoaded;
 
         void IViewLoadedEventRaiser.OnViewLoaded(ViewID id)

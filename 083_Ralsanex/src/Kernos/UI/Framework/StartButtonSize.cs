@@ -9,5 +9,7 @@ namespace Ralsanex.Kernos.UI.Framework
     {
         Small,
         Large,
+        // 112's Ethernet side bar: the regular (large) button.
+        Regular = Large,
     }
 }

@@ -12,5 +12,7 @@ namespace Ralsanex.Kernos.UI.Framework
         TwoState,
         // The narrow two-state button of the protocol application's side bar.
         Thin,
+        // 112's Ethernet side bar: the two-state button.
+        Asymetric = TwoState,
     }
 }

@@ -6,6 +6,8 @@ namespace Ralsanex.Kernos.UI.Framework {
         AutoTransition,
         ManualTansition,
         // The protocol application's name: the state changes only when the application sets it.
-        PreventPrematureChange = ManualTansition
+        PreventPrematureChange = ManualTansition,
+        // 112's Ethernet side bar.
+        Automatic = AutoTransition
     } // end enum StartButtonTransitionMode
 } // end namespace Ralsanex.Kernos.UI.Framework

@@ -15,6 +15,8 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         PassFailAndAlarm = PassFailAndAlarmStatus,
         // The two-row names 095's global status page compares with.
         TestPassFail = PassFailAndAlarmStatus,
-        TestPassCriticalFail = AlarmStatusAndPassFail
+        TestPassCriticalFail = AlarmStatusAndPassFail,
+        // 112's global status presenter on connecting, before either row has a state: the default rows.
+        NONE = PassFailAndAlarmStatus
     }
 }

@@ -48,6 +48,14 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         }
 
         /// <summary>
+        /// The same box, modal to the given owner window.
+        /// </summary>
+        public static DialogResult ShowWithKeypadNavigation(string text, string header, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, IWin32Window owner)
+        {
+            return System.Windows.Forms.MessageBox.Show(owner, header + System.Environment.NewLine + text, caption, ToWinForms(buttons), ToWinForms(icon));
+        }
+
+        /// <summary>
         /// Closes every message box still open, so the next one shown is the only one. The boxes are
         /// the toolkit's message box forms (under Mono, forms of type MessageBoxForm); each is
         /// closed as if cancelled.

@@ -1,0 +1,145 @@
+// Stand-in for the 8500G2axs protocol instrument (the Ethernet instrument of 065's Instrument850), a native COM server
+// (a device) that is not in the tree. It runs in demo mode only: initialized with "/DEMO" it goes through
+// initialization to Ready and reports each state; it keeps the configuration the client saves and restores
+// (SerializeToDataModel / RestoreFromDataModel) and forgets it on a factory reset; suspend and resume change its
+// state. A module address (Initialize with card, link, unit and slot) finds no hardware here: the instrument ends
+// defective. It serves no feature object (GetInterfaceInstance answers null) and knows no data path.
+using System;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+using Ralsanex.Protocol.Instrument.Interop;
+
+namespace Instrument8500G2axs
+{
+    [ComVisible(true)]
+    public class Instrument : IInstrument8500G2axs, IBaseProtocolInstrument, IInstrument, IInitializeInstrument, IInitializeInstrumentLocation,
+        IInstrumentEvents_Event, IProtocolInstrumentEvents_Event
+    {
+        private readonly object m_lock = new object();
+        private EInstrumentState m_state = EInstrumentState.Uninitialized;
+        private byte[] m_savedConfiguration = new byte[0];
+        private int m_criticalOperations;
+
+        public event IInstrumentEvents_EvStateChangedEventHandler EvStateChanged;
+        public event IProtocolInstrumentEvents_NotifyFwUpdateProgressEventHandler NotifyFwUpdateProgress;
+        public event IProtocolInstrumentEvents_NotifyPwUpUpdateProgressEventHandler NotifyPwUpUpdateProgress;
+        public event IProtocolInstrumentEvents_NotifyResumeUpdateProgressEventHandler NotifyResumeUpdateProgress;
+
+        public EInstrumentState InstrumentState
+        {
+            get { lock (m_lock) return m_state; }
+        }
+
+        public EInstrumentLastError InstrumentLastError
+        {
+            get { return EInstrumentLastError.NoError; }
+        }
+
+        /// <summary>The critical operations started and not yet stopped.</summary>
+        public int CriticalOperations
+        {
+            get { lock (m_lock) return m_criticalOperations; }
+        }
+
+        public void Initialize(string bstrInstrumentName, string SpecificParams)
+        {
+            if ((SpecificParams ?? string.Empty).IndexOf("/DEMO", StringComparison.OrdinalIgnoreCase) < 0)
+            {
+                Trace.WriteLine(string.Format("Instrument 8500G2axs stand-in: {0} {1} is not a demo, no module here", bstrInstrumentName, SpecificParams));
+                SetState(EInstrumentState.Defective);
+                return;
+            }
+            SetState(EInstrumentState.InitializeInProgress);
+            SetState(EInstrumentState.Ready);
+        }
+
+        public void Initialize(short Card, short Link, short Unit, short Slot, string ClsidModuleController, string SpecificParams)
+        {
+            Trace.WriteLine(string.Format("Instrument 8500G2axs stand-in: no module at {0}.{1}.{2}.{3}", Card, Link, Unit, Slot));
+            SetState(EInstrumentState.Defective);
+        }
+
+        private void SetState(EInstrumentState state)
+        {
+            lock (m_lock) m_state = state;
+            IInstrumentEvents_EvStateChangedEventHandler handler = EvStateChanged;
+            if (handler != null)
+                handler(state);
+        }
+
+        /// <summary>The stand-in exposes no feature object.</summary>
+        public object GetInterfaceInstance(string interfaceKey)
+        {
+            return null;
+        }
+
+        public void StartCriticalOperation()
+        {
+            lock (m_lock) m_criticalOperations++;
+        }
+
+        public void StopCriticalOperation()
+        {
+            lock (m_lock) if (m_criticalOperations > 0) m_criticalOperations--;
+        }
+
+        /// <summary>The stand-in knows no data path.</summary>
+        public ComDatapathKeyList GetDatapathsForType(Guid guid)
+        {
+            return null;
+        }
+
+        public void ResetToFactoryDefaults()
+        {
+            ResetToFactoryDefaultsWithoutRestart();
+            SetState(EInstrumentState.InitializeInProgress);
+            SetState(EInstrumentState.Ready);
+        }
+
+        public void ResetToFactoryDefaultsWithoutRestart()
+        {
+            lock (m_lock) m_savedConfiguration = new byte[0];
+        }
+
+        public byte[] SerializeToDataModel()
+        {
+            lock (m_lock) return (byte[])m_savedConfiguration.Clone();
+        }
+
+        public void RestoreFromDataModel(byte[] savedTest)
+        {
+            lock (m_lock) m_savedConfiguration = savedTest == null ? new byte[0] : (byte[])savedTest.Clone();
+        }
+
+        public void RollBackTestConfiguration(short testNumber)
+        {
+        }
+
+        public void Suspend()
+        {
+            SetState(EInstrumentState.Busy);
+        }
+
+        public void Resume()
+        {
+            IProtocolInstrumentEvents_NotifyResumeUpdateProgressEventHandler handler = NotifyResumeUpdateProgress;
+            if (handler != null)
+                handler(100, EResumeOperationState.ResumeOperationCompleted);
+            SetState(EInstrumentState.Ready);
+        }
+
+        public void SuspendPower(bool criticalPower)
+        {
+            Suspend();
+        }
+
+        public void KeepPowerUpFileOnExit(bool exitFromCriticalPower)
+        {
+        }
+
+        public void FastShutdown()
+        {
+            SetState(EInstrumentState.Uninitialized);
+        }
+    }
+}
