@@ -41,6 +41,23 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             FormIsShowing = false;
         }
 
+        #region IApplicationFormBuilder implementation
+
+        // Declared nowhere in this builder; written as 020's form builders create theirs, with the showing and closing
+        // handlers above following the form.
+        public TForm CreateForm()
+        {
+            TForm form = OnCreateForm();
+            ApplicationForm = form;
+
+            form.WrapControlsInViewItems(WorkContext.Services.GetService<IApplicationUIFactory>());
+            form.AppFormShowing += OnFormShowing;
+            form.AppFormClosing += OnFormClosing;
+            return form;
+        }
+
+        #endregion
+
         #region IApplicationBuilder implementation
 
         void IActivable.Activate()

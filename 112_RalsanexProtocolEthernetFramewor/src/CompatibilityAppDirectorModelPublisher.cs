@@ -11,7 +11,6 @@ using Ralsanex.Protocol.Design.Instrument;
 using System.Windows.Forms;
 using Ralsanex.Protocol.Client.Framework.Types;
 using Ralsanex.Protocol.Client.Framework;
-using Ralsanex.Protocol.Client.Framework.Compatibility;
 using Ralsanex.Protocol.Application.UI;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Application.ModelServices;
@@ -21,7 +20,9 @@ namespace Ralsanex.Protocol.Ethernet.Framework {
   /// Sealed base overrides order the model allocation and release around the virtual OnApp hooks.
   /// </summary>
   internal class CompatibilityAppDirectorModelPublisher : BaseApplicationDirectorModelPublisher,
-                                                      ICompatibilityAppDirectorModelProvider {
+                                                      ICompatibilityAppDirectorModelProvider,
+                                                      IProtocolInstrumentScenarioActivationProcessorDependenciesProvider,
+                                                      IDbScenarioManagerAvailibilityCriteriaMonitoringProcessorModelProvider {
 
     //Private data members
     private ISimplifiedTestConfiguration m_simplifiedConfigurationModel;
@@ -97,10 +98,10 @@ namespace Ralsanex.Protocol.Ethernet.Framework {
       m_testStateModel = Pzn.TestState.GetInstance(FilterTestNumber.TestNumber1, Instrument);
 
       //RSC
-      m_rscViewConfigurationModel = Rsc.RscViewConfiguration.GetInstance(Instrument);
+      m_rscViewConfigurationModel = Rsc.Instrument.RscViewConfiguration.GetInstance(Instrument);
       // RSC models need only the instrument, not a test number.
-      m_rscViewStatisticModel = Rsc.RscViewStatistic.GetInstance(Instrument);
-      m_rscThirdPartyStatisticModel = RscThirdParty.RscThirdPartyStatistic.GetInstance(Instrument);
+      m_rscViewStatisticModel = Rsc.Instrument.RscViewStatistic.GetInstance(Instrument);
+      m_rscThirdPartyStatisticModel = RscThirdParty.Instrument.RscThirdPartyStatistic.GetInstance(Instrument);
 
       // Scenario manager models
       IScenarioActivationProcessorDependenciesCtrlAccess activationDependencyCtrl = DirectorModelContainer as IScenarioActivationProcessorDependenciesCtrlAccess;

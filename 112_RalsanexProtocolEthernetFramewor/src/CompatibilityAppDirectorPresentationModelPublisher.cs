@@ -5,11 +5,9 @@ using Ralsanex.Protocol.Client.Framework.Types;
 using Ralsanex.Protocol.ModuleInventory.Instrument;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Kernos.Framework.Core.IO;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Protocol.Application.UI;
-using Ralsanex.Protocol.Application.Framework.Ftb1;
 
 namespace Ralsanex.Protocol.Ethernet.Framework {
   /// <summary>

@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
         protected sealed override void OnAppCoreInstall(IWorkContext wc)
         {
             // Presenters are transient, so each view gets its own presenter instance.
-            wc.Container().Register(AllTypes.FromThisAssembly().IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().Configure(component => component.LifeStyle.Transient));
+            wc.Container().Register(Classes.FromThisAssembly().IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().Configure(component => component.LifestyleTransient()));
 
             wc.Container().Register(Component.For<ICommonServicesProvider>().ImplementedBy<CommonServicesProvider>());
             wc.Container().Register(Component.For<IProtocolViewBuilderFactory>().ImplementedBy<ProtocolViewBuilderFactory>().DependsOn(

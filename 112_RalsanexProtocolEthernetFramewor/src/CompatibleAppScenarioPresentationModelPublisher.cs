@@ -13,7 +13,6 @@ using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Application.UI;
 using Ralsanex.Protocol.Capability.FrameworkTypes;
 using Ralsanex.Protocol.Client.Framework;
-using Ralsanex.Protocol.Client.Framework.Compatibility;
 using Ralsanex.Protocol.Client.Framework.Types;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
@@ -676,56 +675,56 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             if (null != RscThirdPartyStatisticModel)
             {
                 //Release the model instance
-                BaseObject.ReleaseInstance(RscThirdPartyStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)RscThirdPartyStatisticModel);
                 RscThirdPartyStatisticModel = null;
             }
 
             if (null != RscViewStatisticModel)
             {
                 //Release the model instance
-                BaseObject.ReleaseInstance(RscViewStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)RscViewStatisticModel);
                 RscViewStatisticModel = null;
             }
 
             if (null != RscViewConfigurationModel)
             {
                 //Release the model instance
-                BaseObject.ReleaseInstance(RscViewConfigurationModel);
+                BaseObject.ReleaseInstance((BaseObject)RscViewConfigurationModel);
                 RscViewConfigurationModel = null;
             }
 
             if (null != EthernetPortStatisticModel)
             {
                 //Release the model instance
-                BaseObject.ReleaseInstance(EthernetPortStatisticModel);
+                BaseObject.ReleaseInstance((BaseObject)EthernetPortStatisticModel);
                 EthernetPortStatisticModel = null;
             }
 
             if (null != EthernetPortConfigurationModel)
             {
                 //Release the model instance
-                BaseObject.ReleaseInstance(EthernetPortConfigurationModel);
+                BaseObject.ReleaseInstance((BaseObject)EthernetPortConfigurationModel);
                 EthernetPortConfigurationModel = null;
             }
 
             if (null != TestStateModel)
             {
                 //Release the model instance
-                BaseObject.ReleaseInstance(TestStateModel);
+                BaseObject.ReleaseInstance((BaseObject)TestStateModel);
                 TestStateModel = null;
             }
 
             if (null != TestInjectionModel)
             {
                 //Release the model instance
-                BaseObject.ReleaseInstance(TestInjectionModel);
+                BaseObject.ReleaseInstance((BaseObject)TestInjectionModel);
                 TestInjectionModel = null;
             }
 
             if (null != SimplifiedTestConfigurationModel)
             {
                 //Release the model instance
-                BaseObject.ReleaseInstance(SimplifiedTestConfigurationModel);
+                BaseObject.ReleaseInstance((BaseObject)SimplifiedTestConfigurationModel);
                 SimplifiedTestConfigurationModel = null;
             }
 
@@ -790,7 +789,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
 
                 // Process pending window messages before sleeping so the Windows Forms UI keeps
                 // responding while this blocking wait runs on its thread.
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
                 Thread.Sleep(1000);
 
                 iteratorCount++;
@@ -852,7 +851,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                 Trace.WriteLine("============= Waiting for MonitoringStopped test state before calling ResetToFactoryDefaults =============");
                 Trace.WriteLine(string.Format("============= Current TestState = {0} =============", testState));
 
-                Application.DoEvents();
+                System.Windows.Forms.Application.DoEvents();
                 Thread.Sleep(1000);
 
                 iteratorCount++;
@@ -862,7 +861,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             // The instrument is reset without restarting it.
             Instrument.ResetToFactoryDefaultsWithoutRestart();
             Trace.WriteLine("============= ResetToFactoryDefaults Operation Done =============");
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
             // Sleep(0) gives up the rest of this thread's time slice, after the queued messages
             // were processed, before returning to the caller.
             Thread.Sleep(0);

@@ -3,7 +3,6 @@ using Castle.MicroKernel.Registration;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Application.Framework;
-using Ralsanex.Protocol.Application.Framework.Ftb1;
 using Ralsanex.Protocol.Client.Framework;
 using Ralsanex.Protocol.Design.UI;
 

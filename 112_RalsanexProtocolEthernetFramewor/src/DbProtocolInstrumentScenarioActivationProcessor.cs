@@ -134,7 +134,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             m_currentApplicationType = m_simplifiedTestConfiguration.ApplicationType;
 
             // register for notification from SimplifiedTestConfiguration model
-            m_simplifiedTestConfiguration.BaseObjectChanged += SimplifiedTestConfiguration_NotifyObjectChanged;
+            ((BaseObject)m_simplifiedTestConfiguration).BaseObjectChanged += SimplifiedTestConfiguration_NotifyObjectChanged;
 
             Guard.ThrowIfParamNull(m_testInjection, "m_testInjection");
 
@@ -142,12 +142,12 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             m_currentToolSelection = m_testInjection.ToolSelection;
 
             // register for notification from TestInjection model
-            m_testInjection.BaseObjectChanged += TestInjection_NotifyObjectChanged;
+            ((BaseObject)m_testInjection).BaseObjectChanged += TestInjection_NotifyObjectChanged;
 
             Guard.ThrowIfParamNull(m_testState, "m_testState");
 
             // register for notification from TestState model
-            m_testState.BaseObjectChanged += TestState_NotifyObjectChanged;
+            ((BaseObject)m_testState).BaseObjectChanged += TestState_NotifyObjectChanged;
 
             // mount the appropriate scenario since we have already
             // received the notification for application-type and tool-selection
@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
             if (m_simplifiedTestConfiguration != null)
             {
                 // Unregister notification to SimplifiedTestConfiguration model
-                m_simplifiedTestConfiguration.BaseObjectChanged -= SimplifiedTestConfiguration_NotifyObjectChanged;
+                ((BaseObject)m_simplifiedTestConfiguration).BaseObjectChanged -= SimplifiedTestConfiguration_NotifyObjectChanged;
             }
 
             if (m_testInjection != null)
@@ -201,13 +201,13 @@ namespace Ralsanex.Protocol.Ethernet.Framework
                 }
 
                 // Unregister notification to TestInjection model
-                m_testInjection.BaseObjectChanged -= TestInjection_NotifyObjectChanged;
+                ((BaseObject)m_testInjection).BaseObjectChanged -= TestInjection_NotifyObjectChanged;
             }
 
             if (m_testState != null)
             {
                 // Unregister notification to TestState model
-                m_testState.BaseObjectChanged -= TestState_NotifyObjectChanged;
+                ((BaseObject)m_testState).BaseObjectChanged -= TestState_NotifyObjectChanged;
             }
         }
 

@@ -10,7 +10,8 @@ namespace Ralsanex.Protocol.Ethernet.Framework
     /// The models are cached while connected and released on disconnect; selection checks depend on
     /// m_modelProvider being set.
     /// </summary>
-    public abstract class DbScenarioMountingProcessor : DbModelObjectProcessor<IDbProtocolInstrumentBasedScenarioMountingProcessorModelProvider>, IDbProtocolInstrumentBasedScenarioMountingProcessor
+    public abstract class DbScenarioMountingProcessor : DbModelObjectProcessor<IDbProtocolInstrumentBasedScenarioMountingProcessorModelProvider>, IDbProtocolInstrumentBasedScenarioMountingProcessor,
+        ISelectionModelListener
     {
         #region Private fields
 

@@ -7,12 +7,10 @@ using Ralsanex.Kernos.Platform;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Protocol.Application.Core;
-using Ralsanex.Protocol.Application.Framework.Ftb1;
 using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Protocol.Application.ModelViewPresenter;
 using Ralsanex.Protocol.Application.UI;
 using Ralsanex.Protocol.Application.UIActivityIndicator;
-using Ralsanex.Protocol.Client.Framework.Compatibility;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;
 
@@ -449,7 +447,7 @@ namespace Ralsanex.Protocol.Ethernet.Framework
         {
             m_viewActivationService.LoadView(m_layoutParam.StartedViewIDToShow);
             Trace.WriteLine(@"*********BeginTestStart : Begin Application.DoEvents() ");
-            Application.DoEvents();
+            System.Windows.Forms.Application.DoEvents();
             Trace.WriteLine(@"*********ProcessMessages : After Application.DoEvents() ");
         }
 
