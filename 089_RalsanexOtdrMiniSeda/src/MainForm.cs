@@ -669,8 +669,8 @@ namespace Ralsanex.Otdr.MiniSeda
                 // stay in nanometres. For example, 191 THz to 196 THz is about 1569.6 nm to 1529.6
                 // nm, a range of about 40 nm. Abs is needed because higher frequency gives shorter
                 // wavelength.
-                double settingRange = Math.Abs(Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.SettingFrequencyStart, Unit.Terahertz, Unit.Nanometer) - Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.SettingFrequencyStop, Unit.Terahertz, Unit.Nanometer));
-                double measureRange = Math.Abs(Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.FrequencyStart, Unit.Terahertz, Unit.Nanometer) - Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.FrequencyStop, Unit.Terahertz, Unit.Nanometer));
+                double settingRange = Math.Abs(Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.SettingFrequencyStart, Unit.Hertz, Unit.Nanometer) - Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.SettingFrequencyStop, Unit.Hertz, Unit.Nanometer));
+                double measureRange = Math.Abs(Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.FrequencyStart, Unit.Hertz, Unit.Nanometer) - Ralsanex.Kernos.Convert.ToUnit(pmdMeasure.FrequencyStop, Unit.Hertz, Unit.Nanometer));
                 if (settingRange - measureRange > AppModel.AppModel.SetupInfo.AqcuqisitionWarningDifferenceRange)
                 {
                     labelWarning.Text = Resources.MainFromWarningRangeHasBeenChange;

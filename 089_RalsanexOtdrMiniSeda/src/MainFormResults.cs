@@ -124,12 +124,12 @@ namespace Ralsanex.Otdr.MiniSeda
       const bool checkThreshold = true;
       if (checkThreshold)
       {
-        // THz-to-nm conversion inverts order, since wavelength is c divided by frequency, so
+        // Hz-to-m conversion inverts order, since wavelength is c divided by frequency, so
         // passing FrequencyStop first lists the shorter wavelength first when Stop is the higher
         // frequency. For example, 196 THz gives about 1529.6 nm and 186 THz about 1611.8 nm.
         ShowMainFormFiberTestWavelengthRange(
-               Ralsanex.Kernos.Convert.ToUnit( item.fiber.AcquisitionPmd.FrequencyStop, Ralsanex.Kernos.Unit.THz, Ralsanex.Kernos.Unit.nm ),
-               Ralsanex.Kernos.Convert.ToUnit( item.fiber.AcquisitionPmd.FrequencyStart, Ralsanex.Kernos.Unit.THz, Ralsanex.Kernos.Unit.nm ));
+               Ralsanex.Kernos.Convert.ToUnit( item.fiber.AcquisitionPmd.FrequencyStop, Ralsanex.Kernos.Unit.Hz, Ralsanex.Kernos.Unit.m ),
+               Ralsanex.Kernos.Convert.ToUnit( item.fiber.AcquisitionPmd.FrequencyStart, Ralsanex.Kernos.Unit.Hz, Ralsanex.Kernos.Unit.m ));
         // The format string is built at run time. With SignificativeNumber.CoefficientPmd equal to
         // 3 it becomes "{0:F3}", so 0.12345 shows as "0.123". The coupling type selects the
         // display unit.

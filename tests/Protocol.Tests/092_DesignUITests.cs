@@ -18,7 +18,7 @@ namespace Protocol.Tests
         [Fact]
         public void InstrumentManager850_StartsTheDemoInstrument_AndReportsReadyThenDisconnecting()
         {
-            Environment.SetEnvironmentVariable("OLE32_MANIFESTS", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Instrument.8500G2axs.manifest"));
+            Environment.SetEnvironmentVariable("OLE32_MANIFESTS", Path.Combine(Path.GetDirectoryName(typeof(DesignUITests).Assembly.Location), "Instrument.8500G2axs.manifest"));
             IProtocolInstrumentManager manager = new InstrumentManager850();
             var states = new List<InstrumentState>();
             manager.StatusChange += delegate { states.Add(manager.Status); };

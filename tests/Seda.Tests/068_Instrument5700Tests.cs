@@ -4,6 +4,7 @@ using System.Threading;
 using Ralsanex.Kernos.Instrument;
 using Ralsanex.Otdr.CD;
 using Ralsanex.Otdr.Instrument;
+using Ralsanex.Otdr.Seda.AppModel;
 using Xunit;
 
 // The instrument test sets the environment the native stand-ins read (getenv) and runs Mono's COM interop, which
@@ -48,14 +49,15 @@ namespace Seda.Tests
                     Assert.True(done.WaitOne(60000));
                     Assert.True(completed.AllStepsCompleted, instrument.LastAsyncError == null ? null : instrument.LastAsyncError.ToString());
 
-                    // The fiber end is at 30 km; its dispersion at 1550 nm is 16.56 ps/(nm·km), 0.497 s/m over
-                    // 30 km, and is zero at 1312 nm.
+                    // The fiber end is at 30 km; its dispersion at 1550 nm is 16.56 ps/(nm·km), 497 ps/nm over
+                    // 30 km, as 096 converts the values for 089, and is zero at 1312 nm.
                     Assert.InRange(fiberLength, 29970, 30030);
                     SingleEndedCD cd = instrument.CDMeasureResults;
                     Assert.Equal(8, cd.CDAcquisitionDatas.Count);
                     Assert.Equal(8, cd.RgdDatas.Count);
                     Assert.InRange(cd.FiberLength.Value, 29970, 30030);
-                    Assert.InRange(cd.Dispersion.Value, 0.48, 0.51);
+                    Assert.InRange(UnitConverterTools.ConvertToPsByNm(cd.Dispersion.Value), 480, 510);
+                    Assert.InRange(UnitConverterTools.ConvertToPsByNmKm(cd.Coefficient.Value), 16, 17);
                     Assert.InRange(cd.LambdaZero.Value, 1.30e-6, 1.33e-6);
                 }
                 finally
