@@ -118,7 +118,7 @@ namespace Ralsanex.Protocol.Client.Pattern
                     return;
                 }
                 
-                switch (expertModeStatistic.GlobalVerdict.Value)
+                switch ((ThresholdCrossingIndication)expertModeStatistic.GlobalVerdict.Value)
                 {
                     case ThresholdCrossingIndication.PassFailDisabled:
                         View.BertPassFailVerdict.SetAlarmStatusText(LanguageResources.Disabled);

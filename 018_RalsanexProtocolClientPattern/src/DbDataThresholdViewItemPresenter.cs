@@ -122,7 +122,7 @@ namespace Ralsanex.Protocol.Client.Pattern
                                 Value = (Decimal)thresholdUnitItem.Value,
                             };
 
-                            this.m_countTextInputManager = m_integerTextInputManagerDelegate(
+                            this.m_countTextInputManager = (IConfigurableTextInputManager<IMaskRangeTextInputSettings>)m_integerTextInputManagerDelegate(
                                 ((ValueTranslatorThreshold)base.ValueTranslator).CountValueTranslator,
                                 range,
                                 m_textInputValueLabel,
@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.Client.Pattern
                                 Value = thresholdUnitItem.Value,
                             };
 
-                            this.m_rateTextInputManager = m_doubleTextInputManagerDelegate(
+                            this.m_rateTextInputManager = (IConfigurableTextInputManager<IMaskRangeTextInputSettings>)m_doubleTextInputManagerDelegate(
                                 ((ValueTranslatorThreshold)base.ValueTranslator).MaskValueTranslator,
                                 range,
                                 m_textInputValueLabel,
@@ -180,7 +180,7 @@ namespace Ralsanex.Protocol.Client.Pattern
                                 Value = thresholdUnitItem.Value,
                             };
 
-                            this.m_timeTextInputManager = m_doubleTextInputManagerDelegate(
+                            this.m_timeTextInputManager = (IConfigurableTextInputManager<IMaskRangeTextInputSettings>)m_doubleTextInputManagerDelegate(
                                 ((ValueTranslatorThreshold)base.ValueTranslator).TimeValueTranslator,
                                 range,
                                 m_textInputValueLabel,

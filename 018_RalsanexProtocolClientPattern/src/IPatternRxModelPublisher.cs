@@ -11,5 +11,11 @@ namespace Ralsanex.Protocol.Client.Pattern
       /// Pattern receiver API to handle setting to automatic configuration
       /// </summary>
       ITAPatternRx PatternRx { set; }
+
+      // The lane publishers are activated and deactivated with the pattern presentation model publisher.
+      void ActivateForModelIDs();
+      void DeactivateForModelIDs();
+      void ActivateForProcessors();
+      void DeactivateForProcessors();
    }
 }

@@ -11,5 +11,11 @@ namespace Ralsanex.Protocol.Client.Pattern
       /// Pattern transmitter API
       /// </summary>
       ITAPatternTx PatternTx { set; }
+
+      // The lane publishers are activated and deactivated with the pattern presentation model publisher.
+      void ActivateForModelIDs();
+      void DeactivateForModelIDs();
+      void ActivateForProcessors();
+      void DeactivateForProcessors();
    }
 }

@@ -263,7 +263,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             }
             base.Dispose(disposing);
         }
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_grbPattern;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_grbPattern;
         private Ralsanex.Kernos.Windows.Controls.XCheckBox m_chkRxLive;
         private Ralsanex.Kernos.Windows.Controls.XCheckBox m_chkInvert;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtUserPatternValue;
@@ -272,7 +272,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 
         private void InitializeComponent()
         {
-            this.m_grbPattern = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_grbPattern = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_chkRxLive = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.m_chkInvert = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.m_txtUserPatternValue = new Ralsanex.Kernos.Windows.Controls.XTextBox();

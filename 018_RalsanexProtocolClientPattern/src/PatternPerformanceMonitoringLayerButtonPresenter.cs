@@ -159,7 +159,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             {
                 // The icon shows exactly when the latest statistic reports errors, so it hides
                 // again once a later statistic is error free.
-                View.WarningStandard1IconViewItem.Visible = !epmsStatistic.IsPmErrorFree();
+                View.WarningStandard1IconViewItem.Visible = !ProtocolUtil.IsPmErrorFree(epmsStatistic);
 
             }
         }
@@ -173,7 +173,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 
             if (epmsStatistic != null)
             {
-                View.WarningStandard2IconViewItem.Visible = !epmsStatistic.IsPmErrorFree();
+                View.WarningStandard2IconViewItem.Visible = !ProtocolUtil.IsPmErrorFree(epmsStatistic);
 
             }
         }

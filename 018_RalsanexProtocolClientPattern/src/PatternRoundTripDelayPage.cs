@@ -185,7 +185,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_gbRoundTripDelay = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbRoundTripDelay = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lblStatus = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblDelay = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblMode = new Ralsanex.Kernos.Windows.Controls.XLabel();

@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Client.Pattern
             Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem xAlarmListViewSubItem4 = new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem();
             Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem xAlarmListViewSubItem5 = new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem();
             Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem xAlarmListViewSubItem6 = new Ralsanex.Kernos.Windows.Controls.XAlarmListViewSubItem();
-            this.m_gbBert = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbBert = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lstAlarmBert = new Ralsanex.Kernos.Windows.Controls.XAlarmListView();
             this.m_lstErrorBert = new Ralsanex.Kernos.Windows.Controls.XAlarmListView();
             this.m_lblErrorsRate = new Ralsanex.Kernos.Windows.Controls.XLabel();
@@ -283,7 +283,7 @@ namespace Ralsanex.Protocol.Client.Pattern
 		#endregion
 
 		#region Member Variabels
-		private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbBert;
+		private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbBert;
 		private Ralsanex.Kernos.Windows.Controls.XAlarmListView m_lstAlarmBert;
 		private Ralsanex.Kernos.Windows.Controls.XAlarmListView m_lstErrorBert;
 		private Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem m_bitErrorErrorItem;

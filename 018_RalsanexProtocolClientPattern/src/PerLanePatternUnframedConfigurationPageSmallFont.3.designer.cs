@@ -11,7 +11,7 @@ namespace Ralsanex.Protocol.Client.Pattern
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PerLanePatternUnframedConfigurationPageSmallFont));
-            this.m_gbPattern = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbPattern = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_cbRxPattern = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_cbTxPattern = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_chkPatternRxInvert = new Ralsanex.Kernos.Windows.Controls.XCheckBox();

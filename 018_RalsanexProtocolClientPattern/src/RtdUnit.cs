@@ -7,6 +7,9 @@ namespace Ralsanex.Protocol.Client.Pattern
         /// reordered.
         /// </summary>
         ms = 0,
-        us = 1
+        us = 1,
+        // The names the round trip delay page compares with.
+        RtdUnit_ms = ms,
+        RtdUnit_us = us
     }
 }

@@ -32,6 +32,9 @@ namespace Ralsanex.Protocol.Application.Core
     /// <summary>
     /// The name 112's datacom director UI installer gives the UI family.
     /// </summary>
-    Application = UI
+    Application = UI,
+    // 018's pattern installers: the UI installer's and the report installer's families.
+    Unit1 = UI,
+    Protocol = Report
   }
 }

@@ -20,7 +20,13 @@ namespace Ralsanex.Protocol.Application.Core
     /// <summary>
     /// Manual based
     /// </summary>
-    Manual
+    Manual,
+    // The names 018's pattern injection gives the modes: manual, automatic at a rate, automatic continuous.
+    ManualOnly = Manual,
+    AutomaticOnly = Rate,
+    AutomaticLimited = Rate,
+    AutomaticAndManual = Continuous,
+    AutomaticContinuous = Continuous
   }
 
   /// <summary>
@@ -36,7 +42,13 @@ namespace Ralsanex.Protocol.Application.Core
     /// <summary>
     /// Alarm injection
     /// </summary>
-    Alarm
+    Alarm,
+    // The names 018's pattern injection uses: its bit errors are errors; its valid types (Single, Continuous) are the error and the alarm; the channel loss is an alarm.
+    ErrorType = Error,
+    Single = Error,
+    PatternBitError = Error,
+    Continuous = Alarm,
+    OpticalChannelLoss = Alarm
   }
 
   #endregion

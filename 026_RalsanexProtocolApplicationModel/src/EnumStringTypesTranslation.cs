@@ -40,7 +40,12 @@ namespace Ralsanex.Protocol.Application.ModelServices
         BothCoupled = 3,
 
         // 019's alarm/error page: upstream only receives, so it injects nothing.
-        Upstream = RxOnly
+        Upstream = RxOnly,
+        // 018's pattern organisers: both directions coupled; two receive ports, electrical loopback and half open loop are configurations of their own.
+        BothDirection = BothCoupled,
+        DualPortsRx = 4,
+        ELB = 5,
+        HalfOpenLoop = 6
     }
 
     public enum DeliveryRate
@@ -80,6 +85,26 @@ namespace Ralsanex.Protocol.Application.ModelServices
         Cached = Instant,
         OnModification = Instant,
         // 112's criteria monitor: delivered before the models it registers next.
-        AsFirst = Instant
+        AsFirst = Instant,
+        // 018 pattern and 059 performance monitoring presenters: configurations, injections and alarms ship at once,
+        // statistics with the tick.
+        AsResolved = Instant,
+        DataChange = Instant,
+        EventDriven = Instant,
+        OnChange = Instant,
+        Realtime = Instant,
+        Max = Instant,
+        Manual = Instant,
+        OnSystemIdle = Instant,
+        UiSlow = OneTickDelayed,
+        Period = OneTickDelayed,
+        Slow = OneTickDelayed,
+        Seconds_1 = OneTickDelayed,
+        PerSecond = OneTickDelayed,
+        Low = OneTickDelayed,
+        FastSpeed = OneTickDelayed,
+        Fast = OneTickDelayed,
+        // 018's pattern presenter: with the tick.
+        PerSecond0 = OneTickDelayed
     }
 }

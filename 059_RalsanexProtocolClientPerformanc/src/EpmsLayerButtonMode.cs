@@ -6,6 +6,9 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring
   public enum EpmsLayerButtonMode
   {
     OneStandardButton,
-    TwoStandardButton
+    TwoStandardButton,
+    // 018's pattern layer buttons, which show the G.821 and M.2100 OOSM standards.
+    Dock = TwoStandardButton,
+    PatternPerformanceMonitoring = TwoStandardButton
   }
 }

@@ -12,6 +12,13 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring
     G829Ism,
     M2100Oosm,
     M2101Ism,
-    M2100Ism
+    M2100Ism,
+    // No standard chosen: the screen shows no far end.
+    None,
+    // The names 018's performance monitoring pages give the two standards they show.
+    G821Ism = G821,
+    Standard821Bc = G821,
+    Standard2100Oosm = M2100Oosm,
+    M2100_ISM_OOSM = M2100Oosm
   }
 }

@@ -8,6 +8,8 @@ namespace Ralsanex.Protocol.Application.Report {
 		ExtendFromParent,
 		// The names 095's report organisers use: no indentation, or one level under the parent.
 		None = Disabled,
-		Indent = ExtendFromParent
+		Indent = ExtendFromParent,
+		// 018's report organiser: one level under the parent.
+		OneLevel = ExtendFromParent
 	}
 }

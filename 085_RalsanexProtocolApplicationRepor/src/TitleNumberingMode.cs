@@ -8,6 +8,8 @@ namespace Ralsanex.Protocol.Application.Report {
 		SectionOnly,
 		ExtendFromParent,
 		// The name 095's report organisers give an unnumbered title.
-		None = Disabled
+		None = Disabled,
+		// 018's report organiser: children numbered under the parent's number.
+		ChildrenEnumeration = ExtendFromParent
 	}
 }

@@ -33,6 +33,27 @@ namespace DevExpress.XtraPrinting
         public object BrickOwner { get; internal set; }
         public Color BackColor { get; set; }
         public Color ForeColor { get; set; }
+        public BorderSide Sides { get; set; }
+        public PaddingInfo Padding { get; set; }
+
+        /// <summary>A brick that a control puts in its own panel is placed inside that panel.</summary>
+        public PointF Location
+        {
+            get { return Rect.Location; }
+            set { Rect = new RectangleF(value, Rect.Size); }
+        }
+
+        public SizeF Size
+        {
+            get { return Rect.Size; }
+            set { Rect = new RectangleF(Rect.Location, value); }
+        }
+
+        /// <summary>A copy of this brick, for a brick that a control hands again to each document.</summary>
+        internal BrickBase Copy()
+        {
+            return (BrickBase)MemberwiseClone();
+        }
     }
 
     public class TextBrick : VisualBrick
@@ -40,6 +61,8 @@ namespace DevExpress.XtraPrinting
         public string Text { get; set; }
         public Font Font { get; set; }
         public TextAlignment Alignment { get; set; }
+        public DevExpress.Utils.HorzAlignment HorzAlignment { get; set; }
+        public DevExpress.Utils.VertAlignment VertAlignment { get; set; }
     }
 
     /// <summary>A label's text. Value is the label's Tag when it has one, else its text.</summary>
@@ -66,9 +89,24 @@ namespace DevExpress.XtraPrinting
     {
         private readonly List<BrickBase> m_bricks = new List<BrickBase>();
 
-        internal void Add(BrickBase brick)
+        public void Add(BrickBase brick)
         {
             m_bricks.Add(brick);
+        }
+
+        /// <summary>Puts copies of the visual bricks in place of them, moved by the offset (a control's own panel placed
+        /// on the page; the control keeps its bricks for the next document).</summary>
+        internal void PlaceCopies(float dx, float dy)
+        {
+            for (int index = 0; index < m_bricks.Count; index++)
+            {
+                VisualBrick visual = m_bricks[index] as VisualBrick;
+                if (visual != null)
+                {
+                    m_bricks[index] = visual.Copy();
+                }
+                m_bricks[index].Offset(dx, dy);
+            }
         }
 
         public int Count
@@ -91,6 +129,16 @@ namespace DevExpress.XtraPrinting
     public class PanelBrick : VisualBrick
     {
         private readonly BrickCollectionBase m_bricks = new BrickCollectionBase();
+
+        public PanelBrick()
+        {
+        }
+
+        /// <summary>The panel of a control that prints itself (its CreateBrick).</summary>
+        public PanelBrick(XRControl owner)
+        {
+            BrickOwner = owner;
+        }
 
         public BrickCollectionBase Bricks
         {

@@ -113,7 +113,12 @@ namespace DevExpress.XtraPrinting
         }
     }
 
-    public class PrintingSystem
+    /// <summary>What a control that prints itself is handed with its brick.</summary>
+    public class PrintingSystemBase
+    {
+    }
+
+    public class PrintingSystem : PrintingSystemBase
     {
         private readonly Document m_document = new Document();
 

@@ -203,6 +203,14 @@ namespace DevExpress.XtraReports.UI
             {
                 brick = new ImageBrick { Image = ((XRPictureBox)control).Image };
             }
+            else if ((brick = control.PrintSelf(new PrintingSystemBase())) != null)
+            {
+                PanelBrick panel = brick as PanelBrick;
+                if (panel != null)
+                {
+                    panel.Bricks.PlaceCopies(x, y);
+                }
+            }
             else
             {
                 return RenderChildren(control, x, y, control.HeightF, flow);

@@ -1,5 +1,5 @@
 // Stand-in for the value types of DevExpress.XtraPrinting that report controls take: padding, text alignment,
-// borders, picture sizing and the HTML export options.
+// borders, picture sizing, pixels to document units and the HTML export options.
 using System;
 
 namespace DevExpress.XtraPrinting
@@ -25,6 +25,15 @@ namespace DevExpress.XtraPrinting
         public int Top { get; set; }
         public int Bottom { get; set; }
         public float Dpi { get; set; }
+    }
+
+    /// <summary>Screen pixels (96 to the inch) to the document's unit, the hundredth of an inch.</summary>
+    public static class GraphicsUnitConverter
+    {
+        public static float PixelToDoc(float value)
+        {
+            return value * 100F / 96F;
+        }
     }
 
     public enum TextAlignment

@@ -210,6 +210,33 @@ namespace DevExpress.XtraReports.UI
 
         #endregion
 
+        /// <summary>A control that prints itself returns its brick; the built-in controls return none and the document
+        /// lays them out.</summary>
+        protected virtual VisualBrick CreateBrick(VisualBrick[] childrenBricks)
+        {
+            return null;
+        }
+
+        /// <summary>Gives the brick the control's appearance; a control that prints itself then fills its brick.</summary>
+        protected virtual void PutStateToBrick(VisualBrick brick, PrintingSystemBase ps)
+        {
+            brick.ForeColor = ForeColor;
+            brick.BackColor = BackColor;
+            brick.Sides = Borders;
+            brick.Padding = Padding;
+        }
+
+        /// <summary>The brick of a control that prints itself, its state put in; null for the others.</summary>
+        internal VisualBrick PrintSelf(PrintingSystemBase ps)
+        {
+            VisualBrick brick = CreateBrick(new VisualBrick[0]);
+            if (brick != null)
+            {
+                PutStateToBrick(brick, ps);
+            }
+            return brick;
+        }
+
         void ISupportInitialize.BeginInit()
         {
         }

@@ -68,6 +68,15 @@ namespace DevExpress.XtraReports.UI
             m_rows = new XRTableRowCollection(this);
         }
 
+        /// <summary>Brackets a batch of row changes; the layout is computed when the table is printed, so nothing waits.</summary>
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         public XRTableRowCollection Rows
         {
             get { return m_rows; }
@@ -194,6 +203,11 @@ namespace DevExpress.XtraReports.UI
         public void Remove(XRTableRow row)
         {
             m_table.Controls.Remove(row);
+        }
+
+        public bool Contains(XRTableRow row)
+        {
+            return m_table.Controls.Contains(row);
         }
 
         public void Clear()

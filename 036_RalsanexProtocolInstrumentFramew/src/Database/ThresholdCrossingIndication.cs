@@ -7,6 +7,13 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Database
     {
         None,
         NotCrossed,
-        Crossed
+        Crossed,
+        // 018's verdicts: no threshold set is disabled, a threshold not crossed passes, a crossed one fails.
+        Disabled = None,
+        PassFailDisabled = None,
+        Ok = NotCrossed,
+        Pass = NotCrossed,
+        Exceeded = Crossed,
+        Fail = Crossed
     }
 }

@@ -27,6 +27,12 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Database
 		/// </summary>
 		CutThrough,
 		StoreAndForward,
-        Millisecond
+        Millisecond,
+        // 018's threshold editors: Null (no unit set) and Pattern (a pattern's error count) are units of their own; the others are the names it gives to the units above.
+        Null,
+        Pattern,
+        Time = Second,
+        Frames = Count,
+        BitsPerSecond = Bps
     }
 }

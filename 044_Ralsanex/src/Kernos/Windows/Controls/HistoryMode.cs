@@ -7,6 +7,8 @@ namespace Ralsanex.Kernos.Windows.Controls
         DualMode,
         // 095's global status page: no history of its own, so the history strip shows the state
         // as the two-state mode draws it.
-        AlwaysOff = OnOff
+        AlwaysOff = OnOff,
+        // 018's alarm and error lists: a history kept until the user clears it.
+        Manual = Fixed
     }
 }

@@ -14,6 +14,9 @@ namespace Ralsanex.Kernos.Windows.Controls
         LastItemOrFirstItemIsSelected = UseTabStop,
         // The names 095's and 107's combo boxes set, in the same sense.
         Both = UseTabStop,
-        AfterFirstOrLastElement = UseTabStop
+        AfterFirstOrLastElement = UseTabStop,
+        // The names 018's pattern pages set, in the same sense.
+        WithinTabGroup = UseTabStop,
+        SelectionChanged = UseTabStop
     }
 }

@@ -25,6 +25,8 @@ namespace Ralsanex.Kernos.Windows.Controls
         Neutral = NotAvailable,
         // 112's global status presenter: a state not known yet, no alarm.
         Evaluating = NotAvailable,
-        NoAlarm = AlarmOff
+        NoAlarm = AlarmOff,
+        // 018's error items.
+        On = AlarmOn
     }
 }
