@@ -1,10 +1,13 @@
 using System;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Castle.MicroKernel.Registration;
+using Microsoft.Win32;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.CastleWindsorIntegration;
+using Ralsanex.Protocol.Ftb8xx;
 using Xunit;
 
 namespace Protocol.Tests
@@ -12,7 +15,8 @@ namespace Protocol.Tests
     /// <summary>
     /// 118's start (Ftb8xx.exe /demo) as the runner joins it: the components of the work context's container reach the
     /// services the Kernos host registers through the work context, and the model deliveries of the instruments' threads
-    /// are posted to the main form's thread while its Load runs (the resources are awaited there).
+    /// are posted to the main form's thread while its Load runs (the resources are awaited there). Its command line
+    /// (/demo /modelname:) gives the demo manifests of the model named and the product read from its registry key.
     /// </summary>
     public class Ftb8xxTests
     {
@@ -72,6 +76,51 @@ namespace Protocol.Tests
 
             Assert.True(requiredFromWorker);
             Assert.False(requiredOnMainThread);
+        }
+
+        private const string ProductKey = @"SOFTWARE\Ralsanex\Installed Products\Ralsanex\FTB-1\FTB8xx\1.0";
+
+        private static ILocalInProcClientApplicationInfo CreateFromCommandLine(params string[] args)
+        {
+            return ApplicationProgramContext<ILocalInProcClientApplicationInfo>
+                .CreateFromCommandLine<Ftb8xxClientApplicationInfoCreator, Ftb8xxApplicationInfoFactory>(args).ApplicationInfo;
+        }
+
+        [Fact]
+        public void TheDemoCommandLineGivesTheNamedModelsModuleAndTheProductOfTheRegistryKey()
+        {
+            // The product's key as stubs/start-ftb8xx.sh seeds it from stubs/registry/ftb8xx.reg.txt.
+            string seed = Path.Combine(Path.GetDirectoryName(typeof(Ftb8xxTests).Assembly.Location), "..", "..", "..", "..", "..", "stubs", "registry", "ftb8xx.reg.txt");
+            foreach (string line in File.ReadAllLines(seed))
+            {
+                string[] parts = line.Split('|');
+                if (!line.StartsWith("#") && parts[0].EndsWith(ProductKey))
+                {
+                    Registry.LocalMachine.CreateSubKey(ProductKey).SetValue(parts[1], parts[2]);
+                }
+            }
+            try
+            {
+                ILocalInProcClientApplicationInfo info = CreateFromCommandLine("/demo", "/modelname:ftb-810g");
+
+                Assert.True(info.IsDemoModeEnabled);
+                Assert.Equal("FTB-810G", Assert.Single(info.ModuleManifests).ModelName);
+                Assert.Same(info.ModuleManifests[0], info.ProductManifest.ModuleManifest);
+                Assert.Equal("FTB-8xx NetBlazer", info.ApplicationManifest.Name);
+                Assert.Equal("2009", info.ProductManifest.CopyrightFrom);
+                Assert.Equal("2012", info.ProductManifest.CopyrightTo);
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(ProductKey, false);
+            }
+        }
+
+        [Fact]
+        public void AModelNameOutsideTheThreeOrWithoutDemoModeIsRefused()
+        {
+            Assert.Throws<ArgumentException>(() => CreateFromCommandLine("/demo", "/modelname:FTB-860"));
+            Assert.Throws<ArgumentException>(() => CreateFromCommandLine("/modelname:FTB-880"));
         }
     }
 }
