@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.Client.Clock
             this.m_lstAlarmClock.HistoryHorizontalGridLineVisible = true;
             this.m_lstAlarmClock.HistoryIndicatorPresent = true;
             this.m_lstAlarmClock.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmClock.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Blink;
+            this.m_lstAlarmClock.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstAlarmClock.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarmClock.ItemHeight = 17;
             this.m_lstAlarmClock.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Client.Clock
             this.m_almClockLOC.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.m_almClockLOC.HistoryIndicatorPresent = true;
             this.m_almClockLOC.HistoryOn = false;
-            this.m_almClockLOC.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.Normal;
+            this.m_almClockLOC.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.m_almClockLOC.Image = null;
             this.m_almClockLOC.ImageAlign = System.Drawing.ContentAlignment.TopCenter;
             this.m_almClockLOC.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);

@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Client.Clock
             // 
             m_arrow.ArrowForeColor = System.Drawing.Color.Black;
             m_arrow.ArrowThickness = 3F;
-            m_arrow.ArrowType = Application.UI.XArrow.Arrows.Left;
+            m_arrow.ArrowType = Application.UI.XArrow.Arrows.LeftWard;
             m_arrow.Location = new System.Drawing.Point(46, -1);
             m_arrow.Margin = new System.Windows.Forms.Padding(1);
             m_arrow.Name = "m_arrow";

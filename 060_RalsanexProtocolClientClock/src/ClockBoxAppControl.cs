@@ -39,10 +39,10 @@ namespace Ralsanex.Protocol.Client.Clock
             {
                 // External points left and Internal points right; the two receive-selection modes
                 // show no arrow.
-                case TestClockMode.External: m_arrow.ArrowType = XArrow.Arrows.Left; break;
-                case TestClockMode.Internal: m_arrow.ArrowType = XArrow.Arrows.Right; break;
-                case TestClockMode.FirstAvailableRx:
-                case TestClockMode.RejectAllRx: m_arrow.ArrowType = XArrow.Arrows.None; break;
+                case TestClockMode.External: m_arrow.ArrowType = XArrow.Arrows.LeftWard; break;
+                case TestClockMode.Internal: m_arrow.ArrowType = XArrow.Arrows.RightWard; break;
+                case TestClockMode.LoopTimed:
+                case TestClockMode.Backplane: m_arrow.ArrowType = XArrow.Arrows.None; break;
                 // Any TestClockMode value not listed here, including one added later, throws, so
                 // new modes need a case here.
                 default: throw new System.Exception("Unknow " + typeof(TestClockMode).Name + " behaviour for " + GetType().Name);

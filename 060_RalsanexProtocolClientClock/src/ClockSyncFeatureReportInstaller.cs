@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.Client.Clock
          // Registers the shared model publisher under the report presentation family, keeping it
          // apart from the UI registration of the same publisher type.
          container.Register(
-            ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<ClockSyncModelPublisher>(ApplicationCoreUnitPresentationFamily.ApplicationCoreReport).DependsOn(
+            ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<ClockSyncModelPublisher>(ApplicationCoreUnitPresentationFamily.Report).DependsOn(
                Property.ForKey<OrganizationID>().Eq(base.Id)));
 
       }

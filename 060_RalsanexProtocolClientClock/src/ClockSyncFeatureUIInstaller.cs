@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.Client.Clock
          // Same publisher type as the report installer, but registered under the UI presentation
          // family so each family resolves its own instance.
          container.Register(
-            ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<ClockSyncModelPublisher>(ApplicationCoreUnitPresentationFamily.ApplicationCoreUI).DependsOn(
+            ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<ClockSyncModelPublisher>(ApplicationCoreUnitPresentationFamily.UI).DependsOn(
                Property.ForKey<OrganizationID>().Eq(base.Id)));
 
       }

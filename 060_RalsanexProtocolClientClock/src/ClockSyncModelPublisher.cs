@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Client.Clock
 
             // Only the UI presentation family connects the globalization dependencies; other
             // families reuse the processor without connecting it.
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.Ui)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 ClockSyncModelBrowser.ClockInterfaceNameGlobalizationProcessorDependenciesProvider.ConnectModels(this);
             }
@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.Client.Clock
             ClockInterfaceNameGlobalizationProcessor = null;
 
             // Must match the Ui-only connect done during activation.
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.Ui)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 ClockSyncModelBrowser.ClockInterfaceNameGlobalizationProcessorDependenciesProvider.DisconnectModels();
             }

@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.Client.Clock
             Ralsanex.Kernos.Windows.Controls.XAlarmListViewColumn xAlarmListViewColumn2 = new Ralsanex.Kernos.Windows.Controls.XAlarmListViewColumn();
             this.xAlarmListViewItem7 = new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem();
             this.xAlarmListViewItem8 = new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem();
-            this.m_bgClockOut = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_bgClockOut = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_clockOutStatus = new Ralsanex.Kernos.Windows.Controls.XAlarmListView();
             this.m_cbClockOutFramingSelection = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_lbClockOutFraming = new Ralsanex.Kernos.Windows.Controls.XLabel();
@@ -31,11 +31,11 @@ namespace Ralsanex.Protocol.Client.Clock
             this.m_lbClockOutLBO = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_cbClockOutInterfaceSelection = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_lbClockOutInterface = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_gbClockSynchronization = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbClockSynchronization = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lbClockSyncIcon = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_cbClockSyncClockMode = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_lbClockSyncClockMode = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_gbClockIn = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbClockIn = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_tbClockInFrequencyOffset = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_tbClockInFrequency = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lbClockInFrequencyOffset = new Ralsanex.Kernos.Windows.Controls.XLabel();
@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.Client.Clock
             this.xAlarmListViewItem7.Font = new System.Drawing.Font("Tahoma", 9F);
             this.xAlarmListViewItem7.HistoryIndicatorPresent = false;
             this.xAlarmListViewItem7.HistoryOn = false;
-            this.xAlarmListViewItem7.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoHistory;
+            this.xAlarmListViewItem7.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.xAlarmListViewItem7.Image = null;
             this.xAlarmListViewItem7.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.xAlarmListViewItem7.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Client.Clock
             this.xAlarmListViewItem8.Font = new System.Drawing.Font("Tahoma", 9F);
             this.xAlarmListViewItem8.HistoryIndicatorPresent = false;
             this.xAlarmListViewItem8.HistoryOn = false;
-            this.xAlarmListViewItem8.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.NoHistory;
+            this.xAlarmListViewItem8.HistoryState = Ralsanex.Kernos.Windows.Controls.XHistoryState.HistoryOff;
             this.xAlarmListViewItem8.Image = null;
             this.xAlarmListViewItem8.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.xAlarmListViewItem8.ImageMargins = new System.Drawing.Printing.Margins(2, 2, 2, 2);
@@ -557,9 +557,9 @@ namespace Ralsanex.Protocol.Client.Clock
 
         #endregion
 
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_bgClockOut;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_bgClockOut;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lbClockOutInterface;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbClockSynchronization;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbClockSynchronization;
         private Ralsanex.Kernos.Windows.Controls.XTouchComboBox m_cbClockSyncClockMode;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lbClockSyncClockMode;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lbClockSyncIcon;
@@ -571,7 +571,7 @@ namespace Ralsanex.Protocol.Client.Clock
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lbClockOutLBO;
         private Ralsanex.Kernos.Windows.Controls.XTouchComboBox m_cbClockOutInterfaceSelection;
         private Ralsanex.Kernos.Windows.Controls.XAlarmListView m_clockOutStatus;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbClockIn;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbClockIn;
         private Ralsanex.Kernos.Windows.Controls.XAlarmListView m_clockInStatus;
         private Ralsanex.Kernos.Windows.Controls.XTouchComboBox m_cbClockInFramingSelection;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lbClockInFraming;

@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Client.Clock
         /// </summary>
         public void SetClockMode(TestClockMode clockMode)
         {
-            m_clockInMode = clockMode == TestClockMode.ClockIn;
+            m_clockInMode = clockMode == TestClockMode.External;
             // The two group boxes share one location, so exactly one may be shown. Disabling the
             // hidden box as well keeps its combo boxes from taking input while they are out of
             // sight.
@@ -205,15 +205,15 @@ namespace Ralsanex.Protocol.Client.Clock
             XAlarmState xAlarmState = XAlarmState.Alarm;
             switch (state)
             {
-                case AlarmState.AlarmFail:
+                case AlarmState.Present:
                     xAlarmState = XAlarmState.Alarm;
                     break;
-                case AlarmState.AlarmPass:
+                case AlarmState.Absent:
                     xAlarmState = XAlarmState.NoAlarm;
                     break;
 
-                case AlarmState.AlarmHalt:
-                    xAlarmState = XAlarmState.History;
+                case AlarmState.Masked:
+                    xAlarmState = XAlarmState.Blinking;
                     break;
 
                 default:
@@ -234,7 +234,7 @@ namespace Ralsanex.Protocol.Client.Clock
                 // Only AlarmHalt selects the fail icon. AlarmFail and AlarmPass both show the pass
                 // icon, which is also the image the designer sets at start.
                 m_lbClockSyncIcon.Image =
-                    value == AlarmState.AlarmHalt 
+                    value == AlarmState.Masked 
                         ? Properties.Resources.ClockSync16x16Fail
                         : Properties.Resources.ClockSync16x16Pass;
             }

@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Client.Clock
                 ViewItemPresenterFactory.DataStateManagementHelper,
                 ViewItemPresenterFactory.UserBlocker,
                 new ValueTranslatorDouble(),
-                FrequencyOffsetUnit.PartsPerMillion);                     
+                FrequencyOffsetUnit.Ppm);                     
 
             RegisterViewItemPresenter(m_clockMode);
             RegisterViewItemPresenter(m_clockOutInterface);
@@ -102,22 +102,22 @@ namespace Ralsanex.Protocol.Client.Clock
         {
             // Configuration and test models are read once after connection; the two statistic
             // models are also re-read once after the instrument leaves the on-line state.
-            ModelDistributionOrder.Add(Distribution.Of(m_pageModelProvider.TxConfigurationID).To(TxConfigurationReceivedHandler).At(DeliveryRate.ReceiveOnceAfterConnection));
+            ModelDistributionOrder.Add(Distribution.Of(m_pageModelProvider.TxConfigurationID).To(TxConfigurationReceivedHandler).At(DeliveryRate.Instant));
 
-            ModelDistributionOrder.Add(Distribution.Of(m_pageModelProvider.GlobalAlarmErrorStatisticID).To(GlobalAlarmErrorStatisticReceivedHandler).At(DeliveryRate.ReceiveOnceAfterConnection | DeliveryRate.ReceiveOnceAfterNotOnLine));
+            ModelDistributionOrder.Add(Distribution.Of(m_pageModelProvider.GlobalAlarmErrorStatisticID).To(GlobalAlarmErrorStatisticReceivedHandler).At(DeliveryRate.Instant | DeliveryRate.Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_pageModelProvider.RxConfigurationID).To(
                                                        RxConfigurationReceivedHandler).At(DeliveryRate.
-                                                                                              ReceiveOnceAfterConnection));
+                                                                                              Instant));
 
             ModelDistributionOrder.Add(Distribution.Of(m_pageModelProvider.RxStatisticID).To(
                                                        RxStatisticsReceivedHandler).At(DeliveryRate.
-                                                                                           ReceiveOnceAfterConnection |
+                                                                                           Instant |
                                                                                        DeliveryRate.
-                                                                                           ReceiveOnceAfterNotOnLine));
+                                                                                           Instant));
             ModelDistributionOrder.Add(Distribution.Of(m_pageModelProvider.TestOperationID).To(
                                                        TestReceivedHandler).
-                                           At(DeliveryRate.ReceiveOnceAfterConnection));
+                                           At(DeliveryRate.Instant));
 
             // The processor is assigned after the interface lists were created in view-item
             // registration, so interface names are localized only from connection on.
@@ -239,7 +239,7 @@ namespace Ralsanex.Protocol.Client.Clock
                 // and the status icon.
                 AlarmState radioTxAlm = statistic.LossOfClockLiveStatus.Value.Current;
 
-                if (radioTxAlm == AlarmState.AlarmOn)
+                if (radioTxAlm == AlarmState.Present)
                 {
                     clockOut = LanguageResources.LOC;
                 }
@@ -286,7 +286,7 @@ namespace Ralsanex.Protocol.Client.Clock
                 // The loss-of-signal state is the default so the icon reflects LOS even when no
                 // alarm is set; if the dictionary lacks that key the indexer throws
                 // KeyNotFoundException.
-                AlarmState clockInAlm = alarmsDictionary[ClockAlarmRx.LossOfSignalAlarm].Value.Current;
+                AlarmState clockInAlm = alarmsDictionary[ClockAlarmRx.Los].Value.Current;
 
                 // Only the first active alarm in the dictionary's enumeration order names the
                 // status, because the loop breaks on it; with several alarms on, the label depends
@@ -295,24 +295,24 @@ namespace Ralsanex.Protocol.Client.Clock
                 foreach(ClockAlarmRx key in alarmsDictionary.Keys)
                 {
 
-                    if (alarmsDictionary[key].Value.Current == AlarmState.AlarmOn)
+                    if (alarmsDictionary[key].Value.Current == AlarmState.Present)
                     {
                         switch (key)
                         {
-                            case ClockAlarmRx.AisAlarm:
+                            case ClockAlarmRx.Ais:
                                 clockIn = LanguageResources.AIS;
                                 break;
-                            case ClockAlarmRx.FrequencyAlarm:
+                            case ClockAlarmRx.Frequency:
                                 clockIn = LanguageResources.Frequency;
                                 break;
-                            case ClockAlarmRx.LossOfFrameAlarm:
+                            case ClockAlarmRx.Lof:
                                 clockIn = LanguageResources.LOF;
                                 break;
-                            case ClockAlarmRx.LossOfSignalAlarm:
+                            case ClockAlarmRx.Los:
                                 clockIn = LanguageResources.LOS;
                                 break;
                         }
-                        clockInAlm =  AlarmState.AlarmOn;
+                        clockInAlm =  AlarmState.Present;
                         break;
                     }
                 }

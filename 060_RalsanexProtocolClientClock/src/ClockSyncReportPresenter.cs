@@ -66,9 +66,9 @@ namespace Ralsanex.Protocol.Client.Clock
         {
             // All three models arrive at the Loaded rate, so the report is filled from the values
             // at load time rather than updated live.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RxConfigurationID).To(RxConfigurationReceivedHandler).At(DeliveryRate.Loaded));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RxStatisticID).To(RxStatisticsReceivedHandler).At(DeliveryRate.Loaded));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestOperationID).To(TestReceivedHandler).At(DeliveryRate.Loaded));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RxConfigurationID).To(RxConfigurationReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.RxStatisticID).To(RxStatisticsReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TestOperationID).To(TestReceivedHandler).At(DeliveryRate.Instant));
             // The interface valid list was already built in OnRegisterViewItemPresenter, so it is
             // kept in a field to receive its globalization processor once models connect.
             m_validListReferenceClockInterface.ClockInterfaceNameGlobalizationProcessor = ModelProvider.ClockInterfaceNameGlobalizationProcessor;
@@ -106,14 +106,14 @@ namespace Ralsanex.Protocol.Client.Clock
                 string clockInStatus = Properties.LanguageResources.ClockIn;
                 foreach (ClockAlarmRx alarm in alarms.Keys)
                 {
-                    if (alarms[alarm].Value.Current == AlarmState.Set)
+                    if (alarms[alarm].Value.Current == AlarmState.Present)
                     {
                         // A Set alarm with a key not listed here leaves the sentinel in place, but
                         // the outer break still ends the search, so the report shows "no alarm"
                         // even if a later, known alarm is active.
                         switch (alarm)
                         {   
-                            case ClockAlarmRx.AIS: 
+                            case ClockAlarmRx.Ais: 
                                 {
                                     clockInStatus = Properties.LanguageResources.AIS;
                                     break;
@@ -123,12 +123,12 @@ namespace Ralsanex.Protocol.Client.Clock
                                     clockInStatus = Properties.LanguageResources.Frequency;
                                     break;
                                 }
-                            case ClockAlarmRx.LOF: 
+                            case ClockAlarmRx.Lof: 
                                 {
                                     clockInStatus = Properties.LanguageResources.LOF; 
                                     break;
                                 }
-                            case ClockAlarmRx.LOS: 
+                            case ClockAlarmRx.Los: 
                                 {
                                     clockInStatus = Properties.LanguageResources.LOS; 
                                     break;

@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Client.Clock
                 Distribution
                     .Of(m_modelProvider.GlobalAlarmErrorStatisticID)
                     .To(GlobalAlarmErrorStatisticsReceivedHandler)
-                    .At(DeliveryRate.MediumHigh));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution
@@ -113,14 +113,14 @@ namespace Ralsanex.Protocol.Client.Clock
                         LanguageResources.StatusBar_ClockSyncMode_Internal;
                     break;
 
-                case TestClockMode.Recovered:
+                case TestClockMode.LoopTimed:
                     m_clockSyncStatusIndicatorView.ClockSyncMode =
                         LanguageResources.StatusBar_ClockSyncMode_Recovered;
                     break;
 
                 // Any mode value not listed here leaves the previous text in place, because the
                 // switch has no default.
-                case TestClockMode.Undefined:
+                case TestClockMode.Backplane:
                     // Unknown clock mode
                     m_clockSyncStatusIndicatorView.ClockSyncMode = "???";
                     break;

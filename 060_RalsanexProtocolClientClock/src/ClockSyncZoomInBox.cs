@@ -121,12 +121,12 @@ namespace Ralsanex.Protocol.Client.Clock
             XAlarmState xAlarmState = XAlarmState.None;
             switch (state)
             {
-                case AlarmState.Unknown:
+                case AlarmState.Inactive:
                     xAlarmState = XAlarmState.None;
                     break;
 
-                case AlarmState.Off:
-                    xAlarmState = XAlarmState.Off;
+                case AlarmState.Absent:
+                    xAlarmState = XAlarmState.AlarmOff;
                     break;
 
                 case AlarmState.On:

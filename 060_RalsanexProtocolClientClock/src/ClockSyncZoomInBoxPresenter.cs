@@ -96,13 +96,13 @@ namespace Ralsanex.Protocol.Client.Clock
                 Distribution
                     .Of(m_pageModelProvider.GlobalAlarmErrorStatisticID)
                     .To(GlobalAlarmErrorStatisticReceivedHandler)
-                    .At(DeliveryRate.MediumHigh));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution
                     .Of(m_pageModelProvider.RxStatisticID)
                     .To(RxStatisticsReceivedHandler)
-                    .At(DeliveryRate.MediumHigh));
+                    .At(DeliveryRate.OneTickDelayed));
         }
 
         #endregion
@@ -119,7 +119,7 @@ namespace Ralsanex.Protocol.Client.Clock
         /// </summary>
         private void GlobalAlarmErrorStatisticReceivedHandler(IModelID modelID, IDbObject dataModel)
         {
-            if (m_clockMode == TestClockMode.Internal || m_clockMode == TestClockMode.Recovered)
+            if (m_clockMode == TestClockMode.Internal || m_clockMode == TestClockMode.LoopTimed)
             {
                 var globalAlarmAndErrorStatistics = dataModel as IGlobalAlarmErrorStatistic;
                 if (globalAlarmAndErrorStatistics != null)
@@ -162,7 +162,7 @@ namespace Ralsanex.Protocol.Client.Clock
                     string clockStatusText = LanguageResources.ClockIn;
                     // Seeds the state from LOS so an Unknown LOS stays Unknown when no alarm is
                     // On; this lookup throws if the dictionary has no LOS key.
-                    AlarmState clockStatusState = alarms[ClockAlarmRx.LOS].Value.Current;
+                    AlarmState clockStatusState = alarms[ClockAlarmRx.Los].Value.Current;
 
                     // alarms
                     foreach (ClockAlarmRx clockAlarmRx in alarms.Keys)
@@ -172,19 +172,19 @@ namespace Ralsanex.Protocol.Client.Clock
                             // loss of clock signal
                             switch (clockAlarmRx)
                             {
-                                case ClockAlarmRx.AIS:
+                                case ClockAlarmRx.Ais:
                                     clockStatusText = LanguageResources.AIS;
                                     break;
 
-                                case ClockAlarmRx.Freq:
+                                case ClockAlarmRx.Frequency:
                                     clockStatusText = LanguageResources.Frequency;
                                     break;
 
-                                case ClockAlarmRx.LOF:
+                                case ClockAlarmRx.Lof:
                                     clockStatusText = LanguageResources.LOF;
                                     break;
 
-                                case ClockAlarmRx.LOS:
+                                case ClockAlarmRx.Los:
                                     clockStatusText = LanguageResources.LOS;
                                     break;
                             }
@@ -226,11 +226,11 @@ namespace Ralsanex.Protocol.Client.Clock
                         m_view.Text = LanguageResources.ExternalClock;
                         break;
 
-                    case TestClockMode.Recovered:
+                    case TestClockMode.LoopTimed:
                         m_view.Text = LanguageResources.RecoveredClock;
                         break;
 
-                    case TestClockMode.Undefined:
+                    case TestClockMode.Backplane:
                         // Undefined clears the title, but the alarm rows keep whatever they last
                         // showed, because neither handler runs in this mode.
                         m_view.Text = string.Empty;

@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.Clock
             Add(ClockInterfaceType.E1, string.Empty);
             Add(ClockInterfaceType.E1Bantam, string.Empty);
             Add(ClockInterfaceType.E1Bnc, string.Empty);
-            Add(ClockInterfaceType.TwoMHz, LanguageResources._2MHz);
+            Add(ClockInterfaceType._2Mhz, LanguageResources._2MHz);
 
             if (clockInterfaceNameGlobalizationProcessor != null)
             {

@@ -12,14 +12,14 @@ namespace Ralsanex.Protocol.Client.Clock
     {
         public ValidListReferenceClockLBO()
         {
-            Add(ClockLineBuildOut.Length0Db, LanguageResources._0_0dB);
-            Add(ClockLineBuildOut.Length0to133ft, LanguageResources._0_133ft);
-            Add(ClockLineBuildOut.Length133to266ft, LanguageResources._133_266ft);
-            Add(ClockLineBuildOut.Length266to399ft, LanguageResources._266_399ft);
-            Add(ClockLineBuildOut.Length399to533ft, LanguageResources._399_533ft);
-            Add(ClockLineBuildOut.Length533to655ft, LanguageResources._533_655ft);
+            Add(ClockLineBuildOut._0_0dB, LanguageResources._0_0dB);
+            Add(ClockLineBuildOut._0_6dB, LanguageResources._0_133ft);
+            Add(ClockLineBuildOut._1_2dB, LanguageResources._133_266ft);
+            Add(ClockLineBuildOut._1_8dB, LanguageResources._266_399ft);
+            Add(ClockLineBuildOut._2_4dB, LanguageResources._399_533ft);
+            Add(ClockLineBuildOut._3_0dB, LanguageResources._533_655ft);
             // Minus3_4dB is shown with the label _3_4dB.
-            Add(ClockLineBuildOut.Minus3_4dB, LanguageResources._3_4dB);
+            Add(ClockLineBuildOut._3_4dB, LanguageResources._3_4dB);
         }
     }
 }

@@ -11,9 +11,9 @@ namespace Ralsanex.Protocol.Client.Clock
     {
         public ValidListReferenceClockLineCoding()
         {
-            Add(ClockLineCoding.BipolarWithAMI, LanguageResources.AMI);
-            Add(ClockLineCoding.BipolarWithB8ZS, LanguageResources.B8ZS);
-            Add(ClockLineCoding.BipolarWithHDB3, LanguageResources.HDB3);
+            Add(ClockLineCoding.AMI, LanguageResources.AMI);
+            Add(ClockLineCoding.B8ZS, LanguageResources.B8ZS);
+            Add(ClockLineCoding.HDB3, LanguageResources.HDB3);
         }
     }
 }

@@ -27,13 +27,13 @@ namespace Ralsanex.Protocol.Client.Clock
             {
                 Add(TestClockMode.External, LanguageResources.AbbExternal);
                 Add(TestClockMode.Internal, LanguageResources.AbbInternal);
-                Add(TestClockMode.Recovered, LanguageResources.AbbRecovered);
+                Add(TestClockMode.LoopTimed, LanguageResources.AbbRecovered);
             }
             else
             {
                 Add(TestClockMode.External, LanguageResources.External);
                 Add(TestClockMode.Internal, LanguageResources.Internal);
-                Add(TestClockMode.Recovered, LanguageResources.Recovered);
+                Add(TestClockMode.LoopTimed, LanguageResources.Recovered);
             }            
         }
     }

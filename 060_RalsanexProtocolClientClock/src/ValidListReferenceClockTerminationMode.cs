@@ -11,10 +11,10 @@ namespace Ralsanex.Protocol.Client.Clock
     {
         public ValidListReferenceClockTerminationMode()
         {
-            Add(ClockTermination.ClockTermination463Ohm, LanguageResources.Bridge);
-            Add(ClockTermination.ClockTermination1Kohm, LanguageResources.Mon);
+            Add(ClockTermination.Bridge, LanguageResources.Bridge);
+            Add(ClockTermination.Mon, LanguageResources.Mon);
             // 463 Ohm is labelled Bridge, 1 kOhm Mon, and 75 Ohm Term.
-            Add(ClockTermination.ClockTermination75Ohm, LanguageResources.Term);
+            Add(ClockTermination.Term, LanguageResources.Term);
         }
     }
 }

@@ -43,7 +43,9 @@ namespace Ralsanex.Protocol.Application.UI
             MultipleMultiDirectionalHorizontalLines = 5,
             MultiDirectionVertical = 6,
             MultiTopLeftToBottomRight = 7,
-            MutliBottomLeftToTopRight = 8
+            MutliBottomLeftToTopRight = 8,
+            // No arrow: 060's clock box shows none for the receive-selection clock modes, and OnPaint draws nothing for it.
+            None = -1
         }
 
         public Color ArrowForeColor

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         {
             // Every update is delivered again for each new connection, so the view is repainted
             // from the current inventory after a reconnect.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ModuleInventoryID).To(ModuleInventoryHandler).At(DeliveryRate.AllUpdatesForEveryNewConnection));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ModuleInventoryID).To(ModuleInventoryHandler).At(DeliveryRate.Instant));
         }
         
         protected sealed override void OnApplicationDisconnectModels()

@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             this.xArrow1.ArrowForeColor = System.Drawing.Color.Black;
             this.xArrow1.ArrowThickness = 3F;
-            this.xArrow1.ArrowType = Ralsanex.Protocol.Application.UI.XArrow.Arrows.HorizontalLine;
+            this.xArrow1.ArrowType = Ralsanex.Protocol.Application.UI.XArrow.Arrows.MultiDirectionHorizontal;
             this.xArrow1.Location = new System.Drawing.Point(45, -2);
             this.xArrow1.Margin = new System.Windows.Forms.Padding(1);
             this.xArrow1.Name = "xArrow1";

@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // this installer's Id.
             wc.Container()
                 .Register(ApplicationWindsorRegistrationHelper.
-                RegisterPresentationModelPublisher<ConnectorModelPublisher>(ApplicationCoreUnitPresentationFamily.ChildPanels)
+                RegisterPresentationModelPublisher<ConnectorModelPublisher>(ApplicationCoreUnitPresentationFamily.Report)
                 .DependsOn(Property.ForKey<OrganizationID>().Eq(this.Id)));
         }
 

@@ -16,15 +16,15 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             switch (value)
             {
-				case ConnectorLaneConfiguration.Xlaui:
+				case ConnectorLaneConfiguration.Lane4x10:
 					str = LanguageResources.XlauiLane;
 					break;
 				// Cau_16 and Cau_10 both map to the same CAUI label, so the text does not tell the
 				// two apart.
-				case ConnectorLaneConfiguration.Cau_16:
+				case ConnectorLaneConfiguration.Lane4x25:
 					str = LanguageResources.CauiLane;
 					break;
-				case ConnectorLaneConfiguration.Cau_10:
+				case ConnectorLaneConfiguration.Lane10x10:
 					str = LanguageResources.CauiLane;
 					break;
                 default:

@@ -139,12 +139,12 @@ namespace Ralsanex.Protocol.Client.Connectors
 
     private bool IsTxPresent()
     {
-      return DirectionConfiguration != DirectionConfiguration.Rx;
+      return DirectionConfiguration != DirectionConfiguration.RxOnly;
     }
 
     private bool IsRxPresent()
     {
-      return DirectionConfiguration != DirectionConfiguration.Tx;
+      return DirectionConfiguration != DirectionConfiguration.TxOnly;
     }
 
     /// <summary>

@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         {
             GlobalInjectionID = ClientModelPublicationFactory.CreateModelID(GlobalInjectionModelBrowser.GlobalInjectionID);
 
-            if (DirectionConfiguration != DirectionConfiguration.Rx)
+            if (DirectionConfiguration != DirectionConfiguration.RxOnly)
             {
                 // The browsers are injected through setters, so a missing one is caught here at
                 // activation rather than later as a null dereference.
@@ -102,7 +102,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 InterfaceSetupTxID = InstrumentModelPublicationFactory.CreateModelID(TxInterfaceBrowser.SetupID);
             }
 
-            if (DirectionConfiguration != DirectionConfiguration.Tx)
+            if (DirectionConfiguration != DirectionConfiguration.TxOnly)
             {
                 Guard.ThrowIfParamNull(RxConnectorBrowser, "RxConnector browser must be set before Activate is called !!!");
 
@@ -122,7 +122,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             // Globalization dependencies are connected only for the LabMono family. Deactivation
             // disconnects under the same condition, so the two must stay in step.
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.LabMono)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 DbApplicationGlobalizationOperation = ApplicationGlobalizationModelBrowser.ApplicationGlobalizationProcessor;
                 ConnectorModelBrowser.GlobalizationProcessorDependenciesProvider.ConnectModels(this);
@@ -140,7 +140,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // GlobalInjectionModelBrowser is dereferenced without a guard and must be set before
             // activation.
             GlobalInjectionOperation = GlobalInjectionModelBrowser.GlobalInjectionProcessor;
-            if (DirectionConfiguration != DirectionConfiguration.Rx)
+            if (DirectionConfiguration != DirectionConfiguration.RxOnly)
             {
                 Guard.ThrowIfParamNull(TxConnectorBrowser, "TxConnector browser must be set before Activate is called !!!");
 
@@ -151,7 +151,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 InterfaceSetupTxOperation = TxInterfaceBrowser.Setup;
             }
 
-            if (DirectionConfiguration != DirectionConfiguration.Tx)
+            if (DirectionConfiguration != DirectionConfiguration.TxOnly)
             {
                 Guard.ThrowIfParamNull(RxConnectorBrowser, "RxConnector browser must be set before Activate is called !!!");
 
@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             // Disconnects before dropping the processor reference, which reverses the activation
             // order.
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.LabMono)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 ConnectorModelBrowser.GlobalizationProcessorDependenciesProvider.DisconnectModels();
                 DbApplicationGlobalizationOperation = null;
@@ -266,7 +266,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         {
             // None is rejected up front because every branch below dispatches on Tx or Rx. None
             // would otherwise fall through and publish nothing.
-            Guard.ThrowIfTrue(transmissionDirection == TransmissionDirection.None, new ApplicationException("TransmissionDirection should be either Tx or Rx"));
+            Guard.ThrowIfTrue(transmissionDirection == TransmissionDirection.Both, new ApplicationException("TransmissionDirection should be either Tx or Rx"));
 
             // Publishing one physical family clears the other family's IDs for the same direction,
             // so after a connector type change only the models matching the new connector stay
@@ -291,7 +291,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
         private void PublishConnectorProcessors(ConnectorType connectorType, TransmissionDirection transmissionDirection)
         {
-            Guard.ThrowIfTrue(transmissionDirection == TransmissionDirection.None, new ApplicationException("TransmissionDirection should be either Tx or Rx"));
+            Guard.ThrowIfTrue(transmissionDirection == TransmissionDirection.Both, new ApplicationException("TransmissionDirection should be either Tx or Rx"));
 
             // Mirrors the model ID switch: processors of the new family are attached and those of
             // the other family are detached for the same direction.
@@ -313,7 +313,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
         private void UnpublishConnectorModelIDs(TransmissionDirection transmissionDirection)
         {
-            Guard.ThrowIfTrue(transmissionDirection == TransmissionDirection.None, new ApplicationException("TransmissionDirection should be either Tx or Rx"));
+            Guard.ThrowIfTrue(transmissionDirection == TransmissionDirection.Both, new ApplicationException("TransmissionDirection should be either Tx or Rx"));
 
             // Both families are cleared regardless of the current connector type, so callers need
             // not know which one was published.
@@ -323,7 +323,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
         private void UnpublishConnectorProcessors(TransmissionDirection transmissionDirection)
         {
-            Guard.ThrowIfTrue(transmissionDirection == TransmissionDirection.None, new ApplicationException("TransmissionDirection should be either Tx or Rx"));
+            Guard.ThrowIfTrue(transmissionDirection == TransmissionDirection.Both, new ApplicationException("TransmissionDirection should be either Tx or Rx"));
 
             UnpublishElectricalConnectorProcessors(transmissionDirection);
             UnpublishOpticalConnectorProcessors(transmissionDirection);

@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // The base connector publisher is always registered, whatever settings were given, and
             // is bound to this installer's organization id so it resolves against this feature
             // only.
-            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<ConnectorModelPublisher>(ApplicationCoreUnitPresentationFamily.Telecom)
+            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<ConnectorModelPublisher>(ApplicationCoreUnitPresentationFamily.UI)
                 .DependsOn(Property.ForKey<Ralsanex.Protocol.Client.Framework.Types.OrganizationID>().Eq(Id)));
 
             // The optical lane and connector-and-lane publishers are added only when the
@@ -59,12 +59,12 @@ namespace Ralsanex.Protocol.Client.Connectors
             if (m_connectorFeatureSetting.Contains(ConnectorFeatureSetting.OpticalLane))
             {
                 // For optical lanes, the model publisher shall be installed
-                wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<OpticLaneConnectorModelPublisher>(ApplicationCoreUnitPresentationFamily.Telecom)
+                wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<OpticLaneConnectorModelPublisher>(ApplicationCoreUnitPresentationFamily.UI)
                     .DependsOn(Property.ForKey<Ralsanex.Protocol.Client.Framework.Types.OrganizationID>().Eq(Id)));
 
 
                 // For Connector & Lane, the model publisher shall be installed
-                wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<ConnectorAndLaneConnectorModelPublisher>(ApplicationCoreUnitPresentationFamily.Telecom)
+                wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<ConnectorAndLaneConnectorModelPublisher>(ApplicationCoreUnitPresentationFamily.UI)
                     .DependsOn(Property.ForKey<Ralsanex.Protocol.Client.Framework.Types.OrganizationID>().Eq(Id)));
             }
         }

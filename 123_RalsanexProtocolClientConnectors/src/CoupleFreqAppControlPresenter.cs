@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             // The receive offset is shown in parts per billion and has no edit callback, so it is
             // display only.
-            m_frequencyOffsetRxPresenter = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetViewItemPresenter(m_view.FrequencyOffsetRx, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(), FrequencyOffsetUnit.Ppb);
+            m_frequencyOffsetRxPresenter = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetViewItemPresenter(m_view.FrequencyOffsetRx, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(), FrequencyOffsetUnit.Ppm);
             // Transmit offset is typed or stepped in 0.1 increments and shown with a sign and two
             // decimals, so 0.1 steps show as 0.10, 0.20 and so on.
             m_frequencyOffsetTxPresenter = ViewItemPresenterFactory.CreateDbDataDoubleIncrementalTextViewItemPresenter(m_view.FrequencyOffsetTx, OnFrequencyOffsetTxStatusChanged, new ValueTranslatorDouble(MaskStrings.SignedFloatMask2Decimal), 0.1D, 0.1D, "Frequency Offset", InputManagerCreatorHelper.CreateFloatTextInputManager);
@@ -66,8 +66,8 @@ namespace Ralsanex.Protocol.Client.Connectors
         {
             // Only the receive and transmit frequency models are subscribed; offset and status
             // arrive inside the transmit model.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyRxID).To(OnFrequencyRxReceivedHandler).At(DeliveryRate.Default));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyTxID).To(OnFrequencyTxReceivedHandler).At(DeliveryRate.Default));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyRxID).To(OnFrequencyRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyTxID).To(OnFrequencyTxReceivedHandler).At(DeliveryRate.OneTickDelayed));
 
         }
 

@@ -51,8 +51,8 @@ namespace Ralsanex.Protocol.Client.Connectors
         {
             // The transmit setup model only feeds LBO; the receive setup model feeds termination
             // and line coding.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupTxID).To(OnTxElectricalConfigurationReceivedHandler).At(DeliveryRate.Default));
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.Default));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupTxID).To(OnTxElectricalConfigurationReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID).To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         private void OnTxElectricalConfigurationReceivedHandler(IModelID modelId, IDbObject dataModel)

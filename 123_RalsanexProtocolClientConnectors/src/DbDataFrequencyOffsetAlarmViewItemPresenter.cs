@@ -94,11 +94,11 @@ namespace Ralsanex.Protocol.Client.Connectors {
                 // below -5, above 5, value 5 gives Normal, 5.1 gives Bad.
                 if (value < m_belowThreshold || value > m_aboveThreshold ) {
 
-                    viewItem.SetAlarmStatus (AlarmViewItemStatus.Bad);
+                    viewItem.SetAlarmStatus (AlarmViewItemStatus.Alarm);
                 }
                 else {
 
-                    viewItem.SetAlarmStatus (AlarmViewItemStatus.Normal);
+                    viewItem.SetAlarmStatus (AlarmViewItemStatus.NoAlarm);
                 }
             }
         }

@@ -107,9 +107,9 @@ namespace Ralsanex.Protocol.Client.Connectors {
 
             // The offset and its limits are always stored in hertz, matching the unit the setter
             // sends back.
-            Model.FrequencyOffsetTx.Value = elecConnInjection.FrequencyOffset.Value.Units[Instrument.TFConnectorTypes.FrequencyOffsetUnit.Hertz].Value;
-            Model.FrequencyOffsetTx.Min = elecConnInjection.FrequencyOffset.Min.Units[Instrument.TFConnectorTypes.FrequencyOffsetUnit.Hertz].Value;
-            Model.FrequencyOffsetTx.Max = elecConnInjection.FrequencyOffset.Max.Units[Instrument.TFConnectorTypes.FrequencyOffsetUnit.Hertz].Value;
+            Model.FrequencyOffsetTx.Value = elecConnInjection.FrequencyOffset.Value.Units[Instrument.TFConnectorTypes.FrequencyOffsetUnit.Bps].Value;
+            Model.FrequencyOffsetTx.Min = elecConnInjection.FrequencyOffset.Min.Units[Instrument.TFConnectorTypes.FrequencyOffsetUnit.Bps].Value;
+            Model.FrequencyOffsetTx.Max = elecConnInjection.FrequencyOffset.Max.Units[Instrument.TFConnectorTypes.FrequencyOffsetUnit.Bps].Value;
             Model.FrequencyOffsetTx.State = elecConnInjection.FrequencyOffset.State;
 
             RaiseObjectChanged();
@@ -130,7 +130,7 @@ namespace Ralsanex.Protocol.Client.Connectors {
                 // Exact double comparison; a value differing in the last bit is still sent.
                 if ( Model.FrequencyOffsetTx.Value != value ) {
 
-                    m_electricalConnectorInjectionProcessor.SetFrequencyOffset (FrequencyOffsetUnit.Hertz, value);
+                    m_electricalConnectorInjectionProcessor.SetFrequencyOffset (FrequencyOffsetUnit.Bps, value);
                 }
             }
         }

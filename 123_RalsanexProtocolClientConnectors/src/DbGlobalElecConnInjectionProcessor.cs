@@ -137,24 +137,24 @@ namespace Ralsanex.Protocol.Client.Connectors
         }
 
         /// <summary>
-        /// Alarms are only allowed in PortTesting, while errors are also allowed in Standby and
-        /// FrequencyTuning.
+        /// Alarms are only allowed in Rate mode, while errors are also allowed in Manual and
+        /// Continuous modes.
         /// </summary>
         protected override List<GlobalInjectionMode> GetValidAlarmModes()
         {
-            var list = new GlobalInjectionMode[] { GlobalInjectionMode.PortTesting };
+            var list = new GlobalInjectionMode[] { GlobalInjectionMode.Rate };
             return new List<GlobalInjectionMode>(list);
         }
 
         protected override List<GlobalInjectionMode> GetValidErrorModes()
         {
-            var list = new GlobalInjectionMode[] { GlobalInjectionMode.Standby, GlobalInjectionMode.PortTesting, GlobalInjectionMode.FrequencyTuning };
+            var list = new GlobalInjectionMode[] { GlobalInjectionMode.Manual, GlobalInjectionMode.Rate, GlobalInjectionMode.Continuous };
             return new List<GlobalInjectionMode>(list);
         }
 
         protected override List<GlobalInjectionType> GetValidTypes()
         {
-            var list = new GlobalInjectionType[] { GlobalInjectionType.CrossConnect, GlobalInjectionType.Insertion };
+            var list = new GlobalInjectionType[] { GlobalInjectionType.Alarm, GlobalInjectionType.Error };
             return new List<GlobalInjectionType>(list);
         }
 

@@ -99,7 +99,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
         protected override List<GlobalInjectionMode> GetValidAlarmModes()
         {
-            var list = new GlobalInjectionMode[] { GlobalInjectionMode.PortTesting };
+            var list = new GlobalInjectionMode[] { GlobalInjectionMode.Rate };
             return new List<GlobalInjectionMode>(list);
         }
 
@@ -114,8 +114,8 @@ namespace Ralsanex.Protocol.Client.Connectors
 
         protected override List<GlobalInjectionType> GetValidTypes()
         {
-            // Only CrossConnect is accepted; Insertion is limited to the electrical processor.
-            return new List<GlobalInjectionType>(new GlobalInjectionType[] { GlobalInjectionType.CrossConnect });
+            // Only Alarm is accepted; Error is limited to the electrical processor.
+            return new List<GlobalInjectionType>(new GlobalInjectionType[] { GlobalInjectionType.Alarm });
         }
 
         #endregion

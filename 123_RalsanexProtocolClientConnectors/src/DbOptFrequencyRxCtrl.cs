@@ -59,23 +59,23 @@ namespace Ralsanex.Protocol.Client.Connectors
             Model.LiveFrequencyRx.Value = model.LiveFrequency.Value;
             Model.LiveFrequencyRx.State = model.LiveFrequency.State;
 
-            Model.FrequencyOffsetRx.Value = model.FrequencyOffset.Value;
+            Model.FrequencyOffsetRx.Value = (FrequencyOffsetContainer)model.FrequencyOffset.Value;
             Model.FrequencyOffsetRx.State = model.FrequencyOffset.State;
 
-            Model.LiveFrequencyOffsetRx.Value = model.LiveFrequencyOffset.Value;
+            Model.LiveFrequencyOffsetRx.Value = (FrequencyOffsetContainer)model.LiveFrequencyOffset.Value;
             Model.LiveFrequencyOffsetRx.State = model.LiveFrequencyOffset.State;
 
 
-            Model.FrequencyPositiveOffsetRx.Value = model.FrequencyPositiveOffset.Value;
+            Model.FrequencyPositiveOffsetRx.Value = (FrequencyOffsetContainer)model.FrequencyPositiveOffset.Value;
             Model.FrequencyPositiveOffsetRx.State = model.FrequencyPositiveOffset.State;
 
-            Model.FrequencyNegativeOffsetRx.Value = model.FrequencyNegativeOffset.Value;
+            Model.FrequencyNegativeOffsetRx.Value = (FrequencyOffsetContainer)model.FrequencyNegativeOffset.Value;
             Model.FrequencyNegativeOffsetRx.State = model.FrequencyNegativeOffset.State;
 
-            Model.FrequencyOffsetAboveThreshold.Value = model.FrequencyOffsetAboveThreshold.Value;
+            Model.FrequencyOffsetAboveThreshold.Value = (FrequencyOffsetContainer)model.FrequencyOffsetAboveThreshold.Value;
             Model.FrequencyOffsetAboveThreshold.State = model.FrequencyOffsetAboveThreshold.State;
 
-            Model.FrequencyOffsetBelowThreshold.Value = model.FrequencyOffsetBelowThreshold.Value;
+            Model.FrequencyOffsetBelowThreshold.Value = (FrequencyOffsetContainer)model.FrequencyOffsetBelowThreshold.Value;
             Model.FrequencyOffsetBelowThreshold.State = model.FrequencyOffsetBelowThreshold.State;
 
             // Raised once after all fields are copied so observers never see a half-updated set of

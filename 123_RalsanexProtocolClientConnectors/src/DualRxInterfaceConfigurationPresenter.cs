@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             // Triple-play Balanced leaves the line coding presenter null; every later use must
             // repeat this topology check.
-            if (m_layoutParam.Topology != Topology.TripleplayBalanced) // Triple-play Balanced topology doesn't support multiple electrical settings
+            if (m_layoutParam.Topology != Topology.Direct) // Triple-play Balanced topology doesn't support multiple electrical settings
             {
                 m_lineCodingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.LineCoding, new ValidListReferenceLineCoding().ReferenceList, OnLineCodingViewItemSelectionChanged);
                 RegisterViewItemPresenter(m_lineCodingListPresenter);
@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             // The offset starts in MHz; the unit then follows whatever unit each delivered offset
             // carries.
-            m_offsetPresenter = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetViewItemPresenter(m_view.Offset, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(), FrequencyOffsetUnit.MHz);
+            m_offsetPresenter = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetViewItemPresenter(m_view.Offset, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(), FrequencyOffsetUnit.Bps);
 
             RegisterViewItemPresenter(m_terminationListPresenter);
             RegisterViewItemPresenter(m_frequencyTextPresenter);
@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             m_terminationListPresenter.SetDbData(configurationModel.TerminationMode);
 
-            if (m_layoutParam.Topology != Topology.TripleplayBalanced)
+            if (m_layoutParam.Topology != Topology.Direct)
             {
                 m_lineCodingListPresenter.SetDbData(configurationModel.LineCoding);
             }

@@ -105,7 +105,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 					m_errorTypeViewItemPresenter.SetDbData(electricalAlarmInjectionData.ManualErrorType);
 					// Only one of the two defect selectors stays visible, depending on the
 					// injection type.
-					if (GlobalInjectionType == GlobalInjectionType.InjectionError)
+					if (GlobalInjectionType == GlobalInjectionType.Error)
 					{
 						View.ErrorDefectViewItem.Visible = false;
 					}

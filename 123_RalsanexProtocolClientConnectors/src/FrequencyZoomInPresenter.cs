@@ -139,11 +139,11 @@ namespace Ralsanex.Protocol.Client.Connectors
                 // Direct cast, so a model of another type throws InvalidCastException; a null
                 // model is ignored.
                 var dbEthernetPreambleSettings = (IDbIncdecSizeObject)dataModel;
-                dbEthernetPreambleSettings.IncDecSize.State = DataState.Valid;
+                ((DbDataState)dbEthernetPreambleSettings.IncDecSize).State = DataState.Valid;
                 // Forces the step size into a valid state with a range of -125 to 125 before
                 // display, whatever the model sent.
-                dbEthernetPreambleSettings.IncDecSize.Min = -125d;
-                dbEthernetPreambleSettings.IncDecSize.Max = 125d;
+                ((DbDataValidRange<double>)dbEthernetPreambleSettings.IncDecSize).Min = -125d;
+                ((DbDataValidRange<double>)dbEthernetPreambleSettings.IncDecSize).Max = 125d;
                 m_incDecSizeValue.SetDbData(dbEthernetPreambleSettings.IncDecSize);
                 // Stored after display so the field reflects the latest step size.
                 m_incDecValue = dbEthernetPreambleSettings.IncDecSize.Value;
@@ -196,32 +196,32 @@ namespace Ralsanex.Protocol.Client.Connectors
             if (offsetState == DataState.Invalid || offsetState == DataState.Unknown)
             {
                 powerIndicatorText = String.Empty;
-                powerLevelOperationRange = PowerLevelOperationalRangeEnum.None;
+                powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
             }
             else if (offsetState == DataState.Error)
             {
                 powerIndicatorText = String.Format("--");
-                powerLevelOperationRange = PowerLevelOperationalRangeEnum.None;
+                powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
             }
             else
             {
                 powerIndicatorText = String.Format("{0}", valueTranslatorDouble.ValueToString(offsetDoubleValue));
                 switch (opticalPowerStatus)
                 {
-                    case OpticalPowerStatus.InRange:
+                    case OpticalPowerStatus.Normal:
                         powerLevelOperationRange = PowerLevelOperationalRangeEnum.InRange;
                         break;
-                    case OpticalPowerStatus.Low:
-                        powerLevelOperationRange = PowerLevelOperationalRangeEnum.Low;
+                    case OpticalPowerStatus.Warning:
+                        powerLevelOperationRange = PowerLevelOperationalRangeEnum.OutsideRange;
                         break;
-                    case OpticalPowerStatus.High:
-                        powerLevelOperationRange = PowerLevelOperationalRangeEnum.High;
+                    case OpticalPowerStatus.Alarm:
+                        powerLevelOperationRange = PowerLevelOperationalRangeEnum.CloseToDamage;
                         break;
-                    case OpticalPowerStatus.Undefined:
-                        powerLevelOperationRange = PowerLevelOperationalRangeEnum.None;
+                    case OpticalPowerStatus.Unknown:
+                        powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
                         break;
                     default:
-                        powerLevelOperationRange = PowerLevelOperationalRangeEnum.None;
+                        powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
                         break;
                 }
             }
@@ -240,8 +240,8 @@ namespace Ralsanex.Protocol.Client.Connectors
                 temp.Max = 2000d;
                 temp.Min = -2000d;
                 m_txOffset.SetDbData(temp);
-                dbEthernetPreambleSettings.FrequencyOffsetStatus.State = Ralsanex.Protocol.Instrument.DatabaseTypes.DataState.Valid;
-                dbEthernetPreambleSettings.FrequencyOffsetStatus.Value = true;
+                ((DbDataState)dbEthernetPreambleSettings.FrequencyOffsetStatus).State = Ralsanex.Protocol.Instrument.DatabaseTypes.DataState.Valid;
+                ((DbData<bool>)dbEthernetPreambleSettings.FrequencyOffsetStatus).Value = true;
             }
         }
 
@@ -251,11 +251,11 @@ namespace Ralsanex.Protocol.Client.Connectors
             Random r = new Random();
             if (dbAuiLaneFrequencyStatisticRx != null)
             {
-                dbAuiLaneFrequencyStatisticRx.Frequency.State = Ralsanex.Protocol.Instrument.DatabaseTypes.DataState.NotApplicable;
-                dbAuiLaneFrequencyStatisticRx.Frequency.Value = r.Next(10, 80);
+                ((DbDataState)dbAuiLaneFrequencyStatisticRx.Frequency).State = Ralsanex.Protocol.Instrument.DatabaseTypes.DataState.NotApplicable;
+                ((DbData<double>)dbAuiLaneFrequencyStatisticRx.Frequency).Value = r.Next(10, 80);
                 m_rxAuiLaneFrequency[modelId].SetDbData((IDbDataState)dbAuiLaneFrequencyStatisticRx.Frequency);
-                dbAuiLaneFrequencyStatisticRx.FrequencyOffset.State = DataState.NotApplicable;
-                dbAuiLaneFrequencyStatisticRx.FrequencyOffset.Value = r.Next(10, 80);
+                ((DbDataState)dbAuiLaneFrequencyStatisticRx.FrequencyOffset).State = DataState.NotApplicable;
+                ((DbData<double>)dbAuiLaneFrequencyStatisticRx.FrequencyOffset).Value = r.Next(10, 80);
                 m_rxAuiLaneOffset[modelId].SetDbData((IDbDataState)dbAuiLaneFrequencyStatisticRx.Frequency);
             }
         }

@@ -10,25 +10,25 @@ namespace Ralsanex.Protocol.Client.Connectors
     {
         public static bool isPdh(InterfaceType interfaceType)
         {
-            return interfaceType == InterfaceType.PdhT1Cas || interfaceType == InterfaceType.PdhDs1 ||
-                   interfaceType == InterfaceType.PdhE1Cas || interfaceType == InterfaceType.PdhE1;
+            return interfaceType == InterfaceType.Ds1 || interfaceType == InterfaceType.Ds1 ||
+                   interfaceType == InterfaceType.E1 || interfaceType == InterfaceType.PdhE1;
         }
 
         public static bool isDsn(InterfaceType interfaceType)
         {
-            return interfaceType == InterfaceType.DsnHdb3 || interfaceType == InterfaceType.DsnB8ZS;
+            return interfaceType == InterfaceType.E3 || interfaceType == InterfaceType.Ds3;
         }
 
         public static bool isSonetOptic(InterfaceType interfaceType)
         {
-            return interfaceType == InterfaceType.SonetOc1 || interfaceType == InterfaceType.SonetOc3 ||
+            return interfaceType == InterfaceType.SonetOc3 || interfaceType == InterfaceType.SonetOc3 ||
                    interfaceType == InterfaceType.SonetOc12 || interfaceType == InterfaceType.SonetOc48 ||
                    interfaceType == InterfaceType.SonetOc192;
         }
 
         public static bool isSonetElectric(InterfaceType interfaceType)
         {
-            return interfaceType == InterfaceType.SonetCc1 || interfaceType == InterfaceType.SonetStm0;
+            return interfaceType == InterfaceType.Sts3e || interfaceType == InterfaceType.SonetStm0;
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Client.Connectors
          
         public static bool isSdhElectric(InterfaceType interfaceType)
         {
-            return interfaceType == InterfaceType.SdhVc12 || interfaceType == InterfaceType.SdhVc3;
+            return interfaceType == InterfaceType.Stm0e || interfaceType == InterfaceType.Stm1e;
         }
 
         public static bool isSdhOptic(InterfaceType interfaceType)

@@ -8,6 +8,6 @@ namespace Ralsanex.Protocol.Client.Connectors
     /// </summary>
     public interface IInterfaceConfigurationLayoutParam : ILayoutParameterProvider
     {
-		TestSetup.Topology Topology { get; }
+		Instrument.FrameworkTypes.TestSetup.Topology Topology { get; }
     }
 }

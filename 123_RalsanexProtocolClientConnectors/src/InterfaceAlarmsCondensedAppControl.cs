@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.Client.Connectors
       this.m_lstAlarmInterface.HistoryIndicatorPresent = true;
       this.m_lstAlarmInterface.HistoryIndicatorWidth = 14;
       this.m_lstAlarmInterface.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
-      this.m_lstAlarmInterface.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Exclusive;
+      this.m_lstAlarmInterface.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Fixed;
       this.m_lstAlarmInterface.ItemHeight = 20;
       this.m_lstAlarmInterface.AutoSize = false;
       this.m_lstAlarmInterface.Location = new System.Drawing.Point(0, 0);
@@ -164,7 +164,7 @@ namespace Ralsanex.Protocol.Client.Connectors
       // 
       // m_losAlarmItem
       // 
-      this.m_losAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+      this.m_losAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
       this.m_losAlarmItem.Enabled = true;
       this.m_losAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
       this.m_losAlarmItem.HistoryIndicatorPresent = true;
@@ -207,7 +207,7 @@ namespace Ralsanex.Protocol.Client.Connectors
       // 
       // m_locAlarmItem
       // 
-      this.m_locAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+      this.m_locAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
       this.m_locAlarmItem.Enabled = true;
       this.m_locAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
       this.m_locAlarmItem.HistoryIndicatorPresent = true;
@@ -250,7 +250,7 @@ namespace Ralsanex.Protocol.Client.Connectors
       // 
       // m_frequencyAlarmItem
       // 
-      this.m_frequencyAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+      this.m_frequencyAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
       this.m_frequencyAlarmItem.Enabled = true;
       this.m_frequencyAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
       this.m_frequencyAlarmItem.HistoryIndicatorPresent = true;

@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Client.Connectors
          this.m_lstAlarmInterface.Font = new System.Drawing.Font("Tahoma", 9F);
          this.m_lstAlarmInterface.HistoryIndicatorPresent = true;
          this.m_lstAlarmInterface.HistoryIndicatorWidth = 14;
-         this.m_lstAlarmInterface.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.ControlAutoClearedAndHistoryEnabled;
+         this.m_lstAlarmInterface.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
          this.m_lstAlarmInterface.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
          this.m_lstAlarmInterface.ItemHeight = 20;
          this.m_lstAlarmInterface.GridLinesColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Client.Connectors
          //
          // losAlarmItem
          //
-         this.m_losAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+         this.m_losAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
          this.m_losAlarmItem.Enabled = true;
          this.m_losAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
          this.m_losAlarmItem.HistoryIndicatorPresent = true;
@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.Client.Connectors
          //
          // locAlarmItem
          //
-         this.m_locAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+         this.m_locAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
          this.m_locAlarmItem.Enabled = true;
          this.m_locAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
          this.m_locAlarmItem.HistoryIndicatorPresent = true;
@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.Client.Connectors
          //
          // frequencyAlarmItem
          //
-         this.m_frequencyAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+         this.m_frequencyAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
          this.m_frequencyAlarmItem.Enabled = true;
          this.m_frequencyAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
          this.m_frequencyAlarmItem.HistoryIndicatorPresent = true;

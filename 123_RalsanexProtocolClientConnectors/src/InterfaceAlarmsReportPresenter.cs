@@ -96,7 +96,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 	                    Distribution.Of(
 	                     ModelProvider.ElectricalConnectorStatisticRxID)
 	                     .To(OnInterfaceElectRxAlarmErrorChanged)
-	                     .At(DeliveryRate.BestEffort)
+	                     .At(DeliveryRate.OneTickDelayed)
 				);				
 			}
 			else if (ModelProvider.OpticalConnectorStatisticRxID != null)
@@ -105,7 +105,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 	                    Distribution.Of(
 	                     ModelProvider.OpticalConnectorStatisticRxID)
 	                     .To(OnInterfaceOptRxAlarmErrorChanged)
-	                     .At(DeliveryRate.BestEffort)
+	                     .At(DeliveryRate.OneTickDelayed)
 				);			
 			}
 			// Loss of clock comes from the global statistic, not the receive statistics, so it is
@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                     Distribution.Of(
                      ModelProvider.GlobalAlarmErrorStatisticID)
                      .To(OnGlobalAlarmErrorStatisticChanged)
-                     .At(DeliveryRate.BestEffort)
+                     .At(DeliveryRate.OneTickDelayed)
 			);		
 		}
 		
@@ -131,16 +131,16 @@ namespace Ralsanex.Protocol.Client.Connectors
 			IDbOpConnStatisticRx opticalStatisticRx = dataModel as IDbOpConnStatisticRx;
 			// A model of the wrong type throws instead of leaving the alarms stale.
 			Guard.ThrowIfTrue(opticalStatisticRx == null, new ApplicationException("dataModel must be of type IDbOpConnStatisticRx"));
-	        m_losAlarmPresenter.      SetDbData(opticalStatisticRx.Alarms[OpticalAlarmTypeRx.LOS]);
-	        m_frequencyAlarmPresenter.SetDbData(opticalStatisticRx.Alarms[OpticalAlarmTypeRx.FREQ_MISMATCH]);
+	        m_losAlarmPresenter.      SetDbData(opticalStatisticRx.Alarms[OpticalAlarmTypeRx.Los]);
+	        m_frequencyAlarmPresenter.SetDbData(opticalStatisticRx.Alarms[OpticalAlarmTypeRx.Frequency]);
 		}
 		
 		private void OnInterfaceElectRxAlarmErrorChanged(IModelID modelID, IDbObject dataModel)
 		{
 			IDbElecConnStatisticRx opticalStatisticRx = dataModel as IDbElecConnStatisticRx;
 			Guard.ThrowIfTrue(opticalStatisticRx == null, new ApplicationException("dataModel must be of type IDbElecConnStatisticRx"));
-	        m_losAlarmPresenter.      SetDbData(opticalStatisticRx.Alarms[ElectricalAlarmTypeRx.LOS]);
-	        m_frequencyAlarmPresenter.SetDbData(opticalStatisticRx.Alarms[ElectricalAlarmTypeRx.FREQ_MISMATCH]);
+	        m_losAlarmPresenter.      SetDbData(opticalStatisticRx.Alarms[ElectricalAlarmTypeRx.Los]);
+	        m_frequencyAlarmPresenter.SetDbData(opticalStatisticRx.Alarms[ElectricalAlarmTypeRx.Frequency]);
 		}
 		
 		private void OnGlobalAlarmErrorStatisticChanged(IModelID modelID, IDbObject dataModel)

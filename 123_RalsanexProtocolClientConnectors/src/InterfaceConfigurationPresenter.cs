@@ -73,8 +73,8 @@ namespace Ralsanex.Protocol.Client.Connectors
         {
             // Both models are requested for immediate delivery; the ids come from the derived
             // presenter.
-            ModelDistributionOrder.Add(Distribution.Of(GetConnectorId()).To(OnConnectorReceivedHandler).At(DeliveryRate.Immediately));
-            ModelDistributionOrder.Add(Distribution.Of(GetInterfaceId()).To(OnInterfaceReceivedHandler).At(DeliveryRate.Immediately));
+            ModelDistributionOrder.Add(Distribution.Of(GetConnectorId()).To(OnConnectorReceivedHandler).At(DeliveryRate.Instant));
+            ModelDistributionOrder.Add(Distribution.Of(GetInterfaceId()).To(OnInterfaceReceivedHandler).At(DeliveryRate.Instant));
 
             // valid lists
             m_validListReferenceRates = new ValidListReferenceRates(m_modelProvider.InterfaceNameGlobalizationProcessor);

@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
 
         public InterfaceConfigurationReportSection() :
-            this (Topology.Standard, TransmissionDirection.Both)
+            this (Topology.SinglePort, TransmissionDirection.Both)
         { }
 
         /// <summary>
@@ -137,21 +137,21 @@ namespace Ralsanex.Protocol.Client.Connectors
         private void AddControlsBasedOnConfiguration()
         {
             // Rows appear in the order they are added: Termination, LBO, then Line coding.
-            if (m_topology == Topology.Standard || 
-                m_topology == Topology.ThroughTest ||
-                m_topology == Topology.DualTx)
+            if (m_topology == Topology.SinglePort || 
+                m_topology == Topology.SingleThrough ||
+                m_topology == Topology.DualPort)
             {
                 AddDynamicControl(m_terminationReportControl);
                 AddDynamicControl(m_lboReportControl);
                 AddDynamicControl(m_lineCodingReportControl);
             }
-            else if (m_topology == Topology.DecoupledTx &&
+            else if (m_topology == Topology.Decouple &&
                 m_transmissionDirection == TransmissionDirection.Rx)
             {
                 AddDynamicControl(m_terminationReportControl);
                 AddDynamicControl(m_lineCodingReportControl);
             }
-            else if (m_topology == Topology.DecoupledTx &&
+            else if (m_topology == Topology.Decouple &&
                 m_transmissionDirection == TransmissionDirection.Tx)
             {
                 AddDynamicControl(m_lboReportControl);
@@ -205,7 +205,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
                 // Decoupled sections describe a single direction, so Both is rejected here when
                 // the title is set, not in the constructor.
-                if (m_topology == Topology.DecoupledTx)
+                if (m_topology == Topology.Decouple)
                 {
                     switch (m_transmissionDirection)
                     {

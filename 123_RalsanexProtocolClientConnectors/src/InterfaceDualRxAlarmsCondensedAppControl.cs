@@ -122,7 +122,7 @@ namespace Ralsanex.Protocol.Client.Connectors
       this.m_lstAlarmInterface.HistoryIndicatorPresent = true;
       this.m_lstAlarmInterface.HistoryIndicatorWidth = 14;
       this.m_lstAlarmInterface.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
-      this.m_lstAlarmInterface.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Exclusive;
+      this.m_lstAlarmInterface.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Fixed;
       this.m_lstAlarmInterface.ItemHeight = 20;
       this.m_lstAlarmInterface.AutoSize = false;
       this.m_lstAlarmInterface.Location = new System.Drawing.Point(0, 0);
@@ -136,7 +136,7 @@ namespace Ralsanex.Protocol.Client.Connectors
       // 
       // m_losAlarmItem
       // 
-      this.m_losAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+      this.m_losAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
       this.m_losAlarmItem.Enabled = true;
       this.m_losAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
       this.m_losAlarmItem.HistoryIndicatorPresent = true;
@@ -179,7 +179,7 @@ namespace Ralsanex.Protocol.Client.Connectors
       // 
       // m_frequencyAlarmItem
       // 
-      this.m_frequencyAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+      this.m_frequencyAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
       this.m_frequencyAlarmItem.Enabled = true;
       this.m_frequencyAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
       this.m_frequencyAlarmItem.HistoryIndicatorPresent = true;

@@ -116,7 +116,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             this.m_lstAlarmInterface.GridLinesColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lstAlarmInterface.HistoryIndicatorPresent = true;
             this.m_lstAlarmInterface.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmInterface.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.True;
+            this.m_lstAlarmInterface.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstAlarmInterface.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarmInterface.ItemHeight = 20;
             this.m_lstAlarmInterface.AutoSize = false;
@@ -134,7 +134,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // m_losAlarmItem
             // 
-            this.m_losAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmDetected;
+            this.m_losAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_losAlarmItem.Enabled = true;
             this.m_losAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_losAlarmItem.HistoryIndicatorPresent = true;
@@ -177,7 +177,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // m_frequencyAlarmItem
             // 
-            this.m_frequencyAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmDetected;
+            this.m_frequencyAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOn;
             this.m_frequencyAlarmItem.Enabled = true;
             this.m_frequencyAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_frequencyAlarmItem.HistoryIndicatorPresent = true;

@@ -127,7 +127,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             IDbElecConnStatisticRx statistic = dataModel as IDbElecConnStatisticRx;
             Guard.ThrowIfTrue(statistic == null, new ApplicationException("dataModel must be of type IDbElecConnStatisticRx"));
 
-            m_losAlarmPresenterP1.SetDbData(statistic.Alarms[ElectricalAlarmTypeRx.LossOfSignal]);
+            m_losAlarmPresenterP1.SetDbData(statistic.Alarms[ElectricalAlarmTypeRx.Los]);
             m_frequencyAlarmPresenterP1.SetDbData(statistic.Alarms[ElectricalAlarmTypeRx.Frequency]);
         }
 
@@ -139,7 +139,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             IDbElecConnStatisticRx statistic = dataModel as IDbElecConnStatisticRx;
             Guard.ThrowIfTrue(statistic == null, new ApplicationException("dataModel must be of type IDbElecConnStatisticRx"));
 
-            m_losAlarmPresenterP2.SetDbData(statistic.Alarms[ElectricalAlarmTypeRx.LossOfSignal]);
+            m_losAlarmPresenterP2.SetDbData(statistic.Alarms[ElectricalAlarmTypeRx.Los]);
             m_frequencyAlarmPresenterP2.SetDbData(statistic.Alarms[ElectricalAlarmTypeRx.Frequency]);
         }
 

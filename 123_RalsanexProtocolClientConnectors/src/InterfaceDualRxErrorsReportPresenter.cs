@@ -142,15 +142,15 @@ namespace Ralsanex.Protocol.Client.Connectors
       {
          m_elecConnStatisticRx = (IDbElecConnStatisticRx) dataModel;
          // The BitPatternViolation entry feeds the row labelled BPV or CV.
-         m_bpvErrorPresenterP1.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.BitPatternViolation]);
-         m_exzErrorPresenterP1.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.ExcessiveZeroPattern]);
+         m_bpvErrorPresenterP1.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Cv]);
+         m_exzErrorPresenterP1.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Exz]);
       }
 
       private void OnInterfaceElectRx2ReceivedHandler(IModelID modelID, IDbObject dataModel)
       {
          m_elecConnStatisticRx = (IDbElecConnStatisticRx) dataModel;
-         m_bpvErrorPresenterP2.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.BitPatternViolation]);
-         m_exzErrorPresenterP2.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.ExcessiveZeroPattern]);
+         m_bpvErrorPresenterP2.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Cv]);
+         m_exzErrorPresenterP2.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Exz]);
       }
 
       #endregion

@@ -106,14 +106,14 @@ namespace Ralsanex.Protocol.Client.Connectors
                 ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.ElectricalConnectorStatisticRxID)
                         .To(OnInterfaceElectRxAlamErrorChanged)
-                        .At(DeliveryRate.NoBuffer));
+                        .At(DeliveryRate.Instant));
             }
             else if (ModelProvider.OpticalConnectorStatisticRxID != null)
             {
                 ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.OpticalConnectorStatisticRxID)
                         .To(OnInterfaceOptRxAlamErrorChanged)
-                        .At(DeliveryRate.NoBuffer));
+                        .At(DeliveryRate.Instant));
             }
 
             OnInterfaceDualRxAlarmsApplicationConnectModels();
@@ -151,7 +151,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         private void OnInterfaceOptRxAlamErrorChanged(IModelID modelID, IDbObject dataModel)
         {
             IDbOpConnStatisticRx optConnStatisticRx = (IDbOpConnStatisticRx)dataModel;
-            m_losAlarmPresenter.SetDbData(optConnStatisticRx.Alarms[OpticalAlarmTypeRx.LossOfSignal]);
+            m_losAlarmPresenter.SetDbData(optConnStatisticRx.Alarms[OpticalAlarmTypeRx.Los]);
             m_frequencyAlarmPresenter.SetDbData(optConnStatisticRx.Alarms[OpticalAlarmTypeRx.Frequency]);
         }
 
@@ -163,7 +163,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         private void OnInterfaceElectRxAlamErrorChanged(IModelID modelID, IDbObject dataModel)
         {
             m_elecConnStatisticRx = (IDbElecConnStatisticRx)dataModel;
-            m_losAlarmPresenter.SetDbData(m_elecConnStatisticRx.Alarms[ElectricalAlarmTypeRx.LossOfSignal]);
+            m_losAlarmPresenter.SetDbData(m_elecConnStatisticRx.Alarms[ElectricalAlarmTypeRx.Los]);
             m_frequencyAlarmPresenter.SetDbData(m_elecConnStatisticRx.Alarms[ElectricalAlarmTypeRx.Frequency]);
         }
     }

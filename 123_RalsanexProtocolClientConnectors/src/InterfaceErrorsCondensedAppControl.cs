@@ -186,7 +186,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             m_lstErrorDsnInterface.HistoryHorizontalGridLineVisible = true;
             m_lstErrorDsnInterface.HistoryIndicatorPresent = true;
             m_lstErrorDsnInterface.HistoryIndicatorWidth = 14;
-            m_lstErrorDsnInterface.HistoryMode = HistoryMode.Indicator;
+            m_lstErrorDsnInterface.HistoryMode = HistoryMode.OnOff;
             m_lstErrorDsnInterface.HistoryOnColor = Color.FromArgb(255, 216, 0);
             m_lstErrorDsnInterface.ItemHeight = 20;
             m_lstErrorDsnInterface.Items.AddRange(new XAlarmListViewItem[] { m_bpvErrorItem, m_exzErrorItem });

@@ -53,10 +53,10 @@ namespace Ralsanex.Protocol.Client.Connectors
         {
             // Interface setup arrives on every shipment, but the electrical statistic arrives only
             // once per application and only when its model ID exists.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupRxID).To(OnInterfaceRxReceivedHandler).At(DeliveryRate.EveryShipment));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.InterfaceSetupRxID).To(OnInterfaceRxReceivedHandler).At(DeliveryRate.Instant));
             if(ModelProvider.ElectricalConnectorStatisticRxID != null)
             {
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ElectricalConnectorStatisticRxID).To(OnInterfaceElectRxReceivedHandler).At(DeliveryRate.OncePerApplication));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.ElectricalConnectorStatisticRxID).To(OnInterfaceElectRxReceivedHandler).At(DeliveryRate.Instant));
             }
         }
         /// <summary>
@@ -97,12 +97,12 @@ namespace Ralsanex.Protocol.Client.Connectors
                 // family takes the first branch.
                 if(GuiConnectorsUtil.isPdh(m_interfaceType))
                 {
-                    m_bpvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Bpv]);
+                    m_bpvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Cv]);
                     View.CurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Pdh;
                 }
                 else if(GuiConnectorsUtil.isDsn(m_interfaceType))
                 {
-                    m_bpvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Bpv]);
+                    m_bpvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Cv]);
                     // Only the Dsn branch feeds EXZ data; in other modes the EXZ row is not in the
                     // list.
                     m_exzErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Exz]);
@@ -110,12 +110,12 @@ namespace Ralsanex.Protocol.Client.Connectors
                 }
                 else if(GuiConnectorsUtil.isSonetElectric(m_interfaceType))
                 {
-                    m_bpvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Bpv]);
+                    m_bpvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Cv]);
                     View.CurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Sonet;
                 }
                 else if(GuiConnectorsUtil.isSdhElectric(m_interfaceType))
                 {
-                    m_bpvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Bpv]);
+                    m_bpvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Cv]);
                     View.CurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Sdh;
                 }
                 else

@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // m_bpvErrorItem
             // 
-            this.m_bpvErrorItem.AlarmState = Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_bpvErrorItem.AlarmState = Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_bpvErrorItem.Enabled = true;
             this.m_bpvErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_bpvErrorItem.HistoryIndicatorPresent = true;
@@ -128,7 +128,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // m_exzErrorItem
             // 
-            this.m_exzErrorItem.AlarmState = Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_exzErrorItem.AlarmState = Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_exzErrorItem.Enabled = true;
             this.m_exzErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_exzErrorItem.HistoryIndicatorPresent = true;
@@ -235,7 +235,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             this.m_lstErrorDsnInterface.HistoryHorizontalGridLineVisible = true;
             this.m_lstErrorDsnInterface.HistoryIndicatorPresent = true;
             this.m_lstErrorDsnInterface.HistoryIndicatorWidth = 14;
-            this.m_lstErrorDsnInterface.HistoryMode = Kernos.Windows.Controls.HistoryMode.Deferred;
+            this.m_lstErrorDsnInterface.HistoryMode = Kernos.Windows.Controls.HistoryMode.Fixed;
             this.m_lstErrorDsnInterface.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstErrorDsnInterface.ItemHeight = 20;
             this.m_lstErrorDsnInterface.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {

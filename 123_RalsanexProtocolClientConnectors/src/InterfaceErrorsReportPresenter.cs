@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 .Add(Distribution
                      .Of(ModelProvider.InterfaceSetupRxID)
                      .To(OnInterfaceRxReceivedHandler)
-                     .At(DeliveryRate.AsSoonAsPossible));
+                     .At(DeliveryRate.Instant));
 
             // The statistics model is optional; with no ID, the error rows never receive data and
             // the test mode is never set.
@@ -99,7 +99,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                     .Add(Distribution
                          .Of(ModelProvider.ElectricalConnectorStatisticRxID)
                          .To(OnInterfaceElectRxReceivedHandler)
-                         .At(DeliveryRate.AsSoonAsPossible));
+                         .At(DeliveryRate.Instant));
             }
 
         }
@@ -135,23 +135,23 @@ namespace Ralsanex.Protocol.Client.Connectors
             {
                 if (GuiConnectorsUtil.isPdh(m_interfaceType))
                 {
-                    m_bpvOrCvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Bpv]);
+                    m_bpvOrCvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Cv]);
                     View.CurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Pdh;
                 }
                 else if (GuiConnectorsUtil.isDsn(m_interfaceType))
                 {
-                    m_bpvOrCvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Bpv]);
+                    m_bpvOrCvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Cv]);
                     m_exzErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Exz]);
                     View.CurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Dsn;
                 }
                 else if (GuiConnectorsUtil.isSonetElectric(m_interfaceType))
                 {
-                    m_bpvOrCvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Bpv]);
+                    m_bpvOrCvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Cv]);
                     View.CurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Sonet;
                 }
                 else if (GuiConnectorsUtil.isSdhElectric(m_interfaceType))
                 {
-                    m_bpvOrCvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Bpv]);
+                    m_bpvOrCvErrorPresenter.SetDbData(m_elecConnStatisticRx.Errors[ElectricalErrorTypeRx.Cv]);
                     View.CurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Sdh;
                 }
                 else

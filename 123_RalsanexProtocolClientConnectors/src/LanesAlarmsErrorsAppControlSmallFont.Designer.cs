@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             m_lstAlarmInterface.HistoryHorizontalGridLineVisible = true;
             m_lstAlarmInterface.HistoryIndicatorPresent = true;
             m_lstAlarmInterface.HistoryIndicatorWidth = 14;
-            m_lstAlarmInterface.HistoryMode = HistoryMode.Single;
+            m_lstAlarmInterface.HistoryMode = HistoryMode.OnOff;
             m_lstAlarmInterface.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             m_lstAlarmInterface.ItemHeight = 17;
             m_lstAlarmInterface.Items.AddRange(new XAlarmListViewItem[] {
@@ -102,7 +102,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // m_almlos
             // 
-            m_almlos.AlarmState = XAlarmState.Off;
+            m_almlos.AlarmState = XAlarmState.AlarmOff;
             m_almlos.Enabled = true;
             m_almlos.Font = new System.Drawing.Font("Tahoma", 8.25F);
             m_almlos.HistoryIndicatorPresent = true;
@@ -131,7 +131,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // m_almloc
             // 
-            m_almloc.AlarmState = XAlarmState.Off;
+            m_almloc.AlarmState = XAlarmState.AlarmOff;
             m_almloc.Enabled = true;
             m_almloc.Font = new System.Drawing.Font("Tahoma", 8.25F);
             m_almloc.HistoryIndicatorPresent = true;
@@ -149,7 +149,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // m_almFrequency
             // 
-            m_almFrequency.AlarmState = XAlarmState.Off;
+            m_almFrequency.AlarmState = XAlarmState.AlarmOff;
             m_almFrequency.Enabled = true;
             m_almFrequency.Font = new System.Drawing.Font("Tahoma", 8.25F);
             m_almFrequency.HistoryIndicatorPresent = true;

@@ -97,9 +97,9 @@ namespace Ralsanex.Protocol.Client.Connectors
             // One model feeds loss of signal; the other feeds both frequency and clock lock, so
             // two subscriptions cover three alarms.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.OpticLaneControllerLaserStatisticRXID).
-                To(OnOpticLaneControllerLaserStatisticRXReceivedHandler).At(DeliveryRate.Medium));
+                To(OnOpticLaneControllerLaserStatisticRXReceivedHandler).At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.AuiLaneControllerFrequencyStatisticRxID).
-                To(OnAuiLaneControllerFrequencyStatisticRXReceivedHandler).At(DeliveryRate.Medium));
+                To(OnAuiLaneControllerFrequencyStatisticRXReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         protected sealed override void OnApplicationDisconnectModels()
@@ -121,7 +121,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             Guard.ThrowIfTrue(operation == null, new ApplicationException("Interface setup is null"));
 
             // LockedTTL is the alarm shown in the frequency row.
-            m_frequencyPresenter.SetDbData(operation.Alarms[AuiLaneControllerFrequencyAlarmType.LockedTTL]);
+            m_frequencyPresenter.SetDbData(operation.Alarms[AuiLaneControllerFrequencyAlarmType.Loc]);
             m_locPresenter.SetDbData(operation.Alarms[AuiLaneControllerFrequencyAlarmType.Loc]);
         }
         

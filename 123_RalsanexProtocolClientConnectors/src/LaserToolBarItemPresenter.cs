@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 				Distribution
 					.Of(m_modelProvider.OpticalConnectorInjectionID)
 					.To(OnOpticalConnectorInjectionReceivedHandler)
-					.At(DeliveryRate.FrameRate));
+					.At(DeliveryRate.OneTickDelayed));
 		}
 
 	    /// <summary>

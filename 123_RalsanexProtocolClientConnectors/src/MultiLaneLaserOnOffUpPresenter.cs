@@ -87,9 +87,9 @@ namespace Ralsanex.Protocol.Client.Connectors
             {
                 // Every lane goes to the same handler, which tells lanes apart by the model ID it
                 // receives.
-                ModelDistributionOrder.Add(Distribution.Of(item.OpticLaneTxLaserInjectionID).To(LanesHandler).At(DeliveryRate.Subscription));
+                ModelDistributionOrder.Add(Distribution.Of(item.OpticLaneTxLaserInjectionID).To(LanesHandler).At(DeliveryRate.Instant));
             }
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TxOpticalAllLaneLaserInjectionID).To(AllLanesHandler).At(DeliveryRate.Subscription));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.TxOpticalAllLaneLaserInjectionID).To(AllLanesHandler).At(DeliveryRate.Instant));
 
             // The view shows only this many lane switches, matching the count registered above.
             View.SetMultiLaneLaserLanesNumberToDisplay(ModelProvider.OpticLanesTx.Count);

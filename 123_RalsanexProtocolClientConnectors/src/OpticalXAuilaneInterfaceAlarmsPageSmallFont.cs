@@ -474,7 +474,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem8
             // 
-            xAlarmListViewItem8.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem8.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem8.Enabled = true;
             xAlarmListViewItem8.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem8.HistoryIndicatorPresent = true;
@@ -547,7 +547,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem9
             // 
-            xAlarmListViewItem9.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem9.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem9.Enabled = true;
             xAlarmListViewItem9.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem9.HistoryIndicatorPresent = true;
@@ -586,7 +586,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem10
             // 
-            xAlarmListViewItem10.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem10.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem10.Enabled = true;
             xAlarmListViewItem10.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem10.HistoryIndicatorPresent = true;
@@ -636,7 +636,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem7
             // 
-            xAlarmListViewItem7.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem7.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem7.Enabled = true;
             xAlarmListViewItem7.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem7.HistoryIndicatorPresent = true;
@@ -678,7 +678,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem6
             // 
-            xAlarmListViewItem6.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem6.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem6.Enabled = true;
             xAlarmListViewItem6.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem6.HistoryIndicatorPresent = true;
@@ -754,7 +754,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem24
             // 
-            xAlarmListViewItem24.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem24.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem24.Enabled = true;
             xAlarmListViewItem24.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem24.HistoryIndicatorPresent = true;
@@ -806,7 +806,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem25
             // 
-            xAlarmListViewItem25.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem25.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem25.Enabled = true;
             xAlarmListViewItem25.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem25.HistoryIndicatorPresent = true;
@@ -870,7 +870,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem23
             // 
-            xAlarmListViewItem23.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem23.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem23.Enabled = true;
             xAlarmListViewItem23.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem23.HistoryIndicatorPresent = true;
@@ -910,7 +910,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem22
             // 
-            xAlarmListViewItem22.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem22.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem22.Enabled = true;
             xAlarmListViewItem22.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem22.HistoryIndicatorPresent = true;
@@ -963,7 +963,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             m_almLstLoc.HistoryHorizontalGridLineVisible = true;
             m_almLstLoc.HistoryIndicatorPresent = true;
             m_almLstLoc.HistoryIndicatorWidth = 14;
-            m_almLstLoc.HistoryMode = HistoryMode.Enabled;
+            m_almLstLoc.HistoryMode = HistoryMode.DualMode;
             m_almLstLoc.HistoryOnColor = Color.FromArgb(255, 216, 0);
             m_almLstLoc.ItemHeight = 17;
             m_almLstLoc.Items.AddRange(new XAlarmListViewItem[] { xAlarmListViewItem21, xAlarmListViewItem22, xAlarmListViewItem23, xAlarmListViewItem24, xAlarmListViewItem25, xAlarmListViewItem26, xAlarmListViewItem27, xAlarmListViewItem28, xAlarmListViewItem29, xAlarmListViewItem30 });
@@ -979,7 +979,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem21
             // 
-            xAlarmListViewItem21.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem21.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem21.Enabled = true;
             xAlarmListViewItem21.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem21.HistoryIndicatorPresent = true;
@@ -1007,7 +1007,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem26
             // 
-            xAlarmListViewItem26.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem26.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem26.Enabled = true;
             xAlarmListViewItem26.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem26.HistoryIndicatorPresent = true;
@@ -1035,7 +1035,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem27
             // 
-            xAlarmListViewItem27.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem27.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem27.Enabled = true;
             xAlarmListViewItem27.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem27.HistoryIndicatorPresent = true;
@@ -1063,7 +1063,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem28
             // 
-            xAlarmListViewItem28.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem28.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem28.Enabled = true;
             xAlarmListViewItem28.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem28.HistoryIndicatorPresent = true;
@@ -1091,7 +1091,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem29
             // 
-            xAlarmListViewItem29.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem29.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem29.Enabled = true;
             xAlarmListViewItem29.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem29.HistoryIndicatorPresent = true;
@@ -1119,7 +1119,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem30
             // 
-            xAlarmListViewItem30.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem30.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem30.Enabled = true;
             xAlarmListViewItem30.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem30.HistoryIndicatorPresent = true;
@@ -1147,7 +1147,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem3
             // 
-            xAlarmListViewItem3.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem3.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem3.Enabled = true;
             xAlarmListViewItem3.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem3.HistoryIndicatorPresent = true;
@@ -1186,7 +1186,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem2
             // 
-            xAlarmListViewItem2.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem2.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem2.Enabled = true;
             xAlarmListViewItem2.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem2.HistoryIndicatorPresent = true;
@@ -1214,7 +1214,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem4
             // 
-            xAlarmListViewItem4.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem4.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem4.Enabled = true;
             xAlarmListViewItem4.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem4.HistoryIndicatorPresent = true;
@@ -1253,7 +1253,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem5
             // 
-            xAlarmListViewItem5.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem5.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem5.Enabled = true;
             xAlarmListViewItem5.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem5.HistoryIndicatorPresent = true;
@@ -1270,7 +1270,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem1
             // 
-            xAlarmListViewItem1.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem1.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem1.Enabled = true;
             xAlarmListViewItem1.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem1.HistoryIndicatorPresent = true;
@@ -1302,7 +1302,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             m_almLstFreq.HistoryHorizontalGridLineVisible = true;
             m_almLstFreq.HistoryIndicatorPresent = true;
             m_almLstFreq.HistoryIndicatorWidth = 14;
-            m_almLstFreq.HistoryMode = HistoryMode.Enabled;
+            m_almLstFreq.HistoryMode = HistoryMode.DualMode;
             m_almLstFreq.HistoryOnColor = Color.FromArgb(255, 216, 0);
             m_almLstFreq.ItemHeight = 17;
             m_almLstFreq.Items.AddRange(new XAlarmListViewItem[] { xAlarmListViewItem1, xAlarmListViewItem2, xAlarmListViewItem3, xAlarmListViewItem4, xAlarmListViewItem5, xAlarmListViewItem6, xAlarmListViewItem7, xAlarmListViewItem8, xAlarmListViewItem9, xAlarmListViewItem10 });
@@ -1444,7 +1444,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             m_almLstLos.HistoryHorizontalGridLineVisible = true;
             m_almLstLos.HistoryIndicatorPresent = true;
             m_almLstLos.HistoryIndicatorWidth = 14;
-            m_almLstLos.HistoryMode = HistoryMode.Enabled;
+            m_almLstLos.HistoryMode = HistoryMode.DualMode;
             m_almLstLos.HistoryOnColor = Color.FromArgb(255, 216, 0);
             m_almLstLos.ItemHeight = 17;
             m_almLstLos.Items.AddRange(new XAlarmListViewItem[] { xAlarmListViewItem15, xAlarmListViewItem16, xAlarmListViewItem17, xAlarmListViewItem18, xAlarmListViewItem19, xAlarmListViewItem20, xAlarmListViewItem31, xAlarmListViewItem32, xAlarmListViewItem33, xAlarmListViewItem34 });
@@ -1460,7 +1460,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem15
             // 
-            xAlarmListViewItem15.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem15.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem15.Enabled = true;
             xAlarmListViewItem15.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem15.HistoryIndicatorPresent = true;
@@ -1488,7 +1488,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem16
             // 
-            xAlarmListViewItem16.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem16.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem16.Enabled = true;
             xAlarmListViewItem16.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem16.HistoryIndicatorPresent = true;
@@ -1516,7 +1516,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem17
             // 
-            xAlarmListViewItem17.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem17.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem17.Enabled = true;
             xAlarmListViewItem17.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem17.HistoryIndicatorPresent = true;
@@ -1544,7 +1544,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem18
             // 
-            xAlarmListViewItem18.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem18.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem18.Enabled = true;
             xAlarmListViewItem18.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem18.HistoryIndicatorPresent = true;
@@ -1572,7 +1572,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem19
             // 
-            xAlarmListViewItem19.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem19.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem19.Enabled = true;
             xAlarmListViewItem19.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem19.HistoryIndicatorPresent = true;
@@ -1600,7 +1600,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem20
             // 
-            xAlarmListViewItem20.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem20.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem20.Enabled = true;
             xAlarmListViewItem20.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem20.HistoryIndicatorPresent = true;
@@ -1628,7 +1628,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem31
             // 
-            xAlarmListViewItem31.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem31.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem31.Enabled = true;
             xAlarmListViewItem31.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem31.HistoryIndicatorPresent = true;
@@ -1656,7 +1656,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem32
             // 
-            xAlarmListViewItem32.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem32.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem32.Enabled = true;
             xAlarmListViewItem32.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem32.HistoryIndicatorPresent = true;
@@ -1684,7 +1684,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem33
             // 
-            xAlarmListViewItem33.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem33.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem33.Enabled = true;
             xAlarmListViewItem33.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem33.HistoryIndicatorPresent = true;
@@ -1712,7 +1712,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             // 
             // xAlarmListViewItem34
             // 
-            xAlarmListViewItem34.AlarmState = XAlarmState.Off;
+            xAlarmListViewItem34.AlarmState = XAlarmState.AlarmOff;
             xAlarmListViewItem34.Enabled = true;
             xAlarmListViewItem34.Font = new Font("Tahoma", 8.25F);
             xAlarmListViewItem34.HistoryIndicatorPresent = true;

@@ -168,8 +168,8 @@ namespace Ralsanex.Protocol.Client.Connectors
             {
                 // Frameloc feeds the lock alarm and Modecorrect feeds the frequency alarm for the
                 // same lane.
-                m_locPresenters[indexLane].SetDbData(frequencyStatistic.Alarms[AuiLaneFrequencyAlarmType.Frameloc]);
-                m_freqPresenters[indexLane].SetDbData(frequencyStatistic.Alarms[AuiLaneFrequencyAlarmType.Modecorrect]);
+                m_locPresenters[indexLane].SetDbData(frequencyStatistic.Alarms[AuiLaneFrequencyAlarmType.Loc]);
+                m_freqPresenters[indexLane].SetDbData(frequencyStatistic.Alarms[AuiLaneFrequencyAlarmType.Frequency]);
             }
         }
     }

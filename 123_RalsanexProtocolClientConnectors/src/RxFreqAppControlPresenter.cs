@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 				ViewItemPresenterFactory.DataStateManagementHelper,
 				ViewItemPresenterFactory.UserBlocker,
 				new ValueTranslatorDouble(),
-				FrequencyOffsetUnit.ppb);
+				FrequencyOffsetUnit.Ppm);
 
 			// Both presenters must be created here before the first model message, because the
 			// frequency handler uses them without a null check.
@@ -85,7 +85,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 				Distribution
 					.Of(m_modelProvider.FrequencyRxID)
 					.To(OnFrequencyRxReceivedHandler)
-					.At(DeliveryRate.FrameRate));
+					.At(DeliveryRate.OneTickDelayed));
 		}
 
 		#endregion

@@ -58,7 +58,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 			// Under the T4_0 topology no line coding presenter is created or registered, so
 			// m_lineCodingListPresenter stays null; every later use must sit behind the same
 			// topology check.
-			if (m_layoutParam.Topology != Instrument.FrameworkTypes.TestSetup.Topology.T4_0)
+			if (m_layoutParam.Topology != Instrument.FrameworkTypes.TestSetup.Topology.Direct)
 			{
 				m_lineCodingListPresenter =
 					base.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.LineCoding,
@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 			// it to the unit carried by each frequency update.
 			m_offsetPresenter = base.ViewItemPresenterFactory.CreateDbDataFrequencyOffsetViewItemPresenter(m_view.Offset,
 				base.ViewItemPresenterFactory.DataStateManagementHelper, base.ViewItemPresenterFactory.UserBlocker,
-				new ValueTranslatorDouble(), FrequencyOffsetUnit.PartPerMillion);
+				new ValueTranslatorDouble(), FrequencyOffsetUnit.Ppm);
 			RegisterViewItemPresenter(m_terminationListPresenter);
 			RegisterViewItemPresenter(m_frequencyTextPresenter);
 			RegisterViewItemPresenter(m_offsetPresenter);
@@ -91,12 +91,12 @@ namespace Ralsanex.Protocol.Client.Connectors
 			{
 				ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID)
 					.To(OnRxElectricalConfigurationReceivedHandler)
-					.At(DeliveryRate.Minute));
+					.At(DeliveryRate.OneTickDelayed));
 			}
 
 			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyRxID)
 					.To(OnRxFrequencyReceivedHandler)
-					.At(DeliveryRate.Minute));
+					.At(DeliveryRate.OneTickDelayed));
 		}
 
 		/// <summary>
@@ -112,7 +112,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 			
 			// Must match the check in OnBaseRegisterViewItemPresenter; without it this would
 			// dereference the null line coding presenter under T4_0.
-			if (m_layoutParam.Topology != Instrument.FrameworkTypes.TestSetup.Topology.T4_0)
+			if (m_layoutParam.Topology != Instrument.FrameworkTypes.TestSetup.Topology.Direct)
 			{
 				m_lineCodingListPresenter.SetDbData(electricalModel.LineCoding);
 			}

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 m_view.Termination, new ValidListReferenceTerminationMode().ReferenceList);
 			// With the Dual topology, the line-coding presenter is never created and stays null.
 			// Every later use must check the same condition.
-			if (m_layoutParam.Topology != Topology.Dual) // elec coding not present in Ethernet
+			if (m_layoutParam.Topology != Topology.Direct) // elec coding not present in Ethernet
 			{
 				m_lineCodingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
 					m_view.LineCoding, new ValidListReferenceLineCoding().ReferenceList);
@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             m_terminationListPresenter.SetDbData(electricalConnectorData.TerminationMode);
 			// Ethernet doesn't have line coding
-			if (m_layoutParam.Topology != Topology.Dual)
+			if (m_layoutParam.Topology != Topology.Direct)
 			{
 				m_lineCodingListPresenter.SetDbData(electricalConnectorData.LineCoding);
 			}

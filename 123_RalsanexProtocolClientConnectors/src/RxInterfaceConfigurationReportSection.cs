@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         InterfaceConfigurationReportSection
     {
         public RxInterfaceConfigurationReportSection() :
-            base(Topology.DecoupledTx, TransmissionDirection.Rx)
+            base(Topology.Decouple, TransmissionDirection.Rx)
         {
         }
     }

@@ -150,7 +150,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             if(ModelProvider.LinkStatusStatisticID != null)
             {
                 m_isLinkPresent = true;
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LinkStatusStatisticID).To(LinkStatusHandler).At(DeliveryRate.Now));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LinkStatusStatisticID).To(LinkStatusHandler).At(DeliveryRate.Instant));
                 View.DisplayTxFrequencyToScreen(m_isLinkPresent);
             }
             else
@@ -165,14 +165,14 @@ namespace Ralsanex.Protocol.Client.Connectors
             {
                 ModelDistributionOrder.Add(Distribution.Of(opticalLaneTx.OpticLaneTxLaserInjectionID).
                        To(TxPowerHandler).
-                       At(DeliveryRate.Now));
+                       At(DeliveryRate.Instant));
             }
 
             foreach (var opticalLaneRx in ModelProvider.OpticLanesRx)
             {
                 ModelDistributionOrder.Add(Distribution.Of(opticalLaneRx.OpticLaneRxLaserStatisticID).
                         To(RxPowerHandler).
-                        At(DeliveryRate.Now));
+                        At(DeliveryRate.Instant));
             }
 
             // A second subscription on the Tx statistic ID feeds the wavelength. It is separate
@@ -181,7 +181,7 @@ namespace Ralsanex.Protocol.Client.Connectors
             {
                 ModelDistributionOrder.Add(Distribution.Of(opticalLaneTx.OpticLaneTxLaserStatisticID).
                         To(TxWavelengthHandler).
-                        At(DeliveryRate.Now));
+                        At(DeliveryRate.Instant));
             }
         }
         protected sealed override void OnApplicationDisconnectModels()
@@ -247,7 +247,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                 View.LinkIcon.Status = data.LinkStatus.Value;
                 if (data.LinkStatus.Value == true)
                 {
-                    View.LinkAlarmView.SetStatus(XAlarmState.Cleared);
+                    View.LinkAlarmView.SetStatus(XAlarmState.AlarmOff);
                 }
                 else
                 {
@@ -259,7 +259,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         {
             var data = dataModel as IDbOpConnStatisticRx;
             string powerIndicatortext = string.Empty;
-            var powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotApplicable;
+            var powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
             SetOpticalConnectorStatistic(data.LivePowerLevel.State,
                                          data.LivePowerLevel.Value,
                                          data.PowerStatus.Value, ref powerIndicatortext, ref powerLevelOperationRange, m_valueTranslatorDouble);
@@ -273,13 +273,13 @@ namespace Ralsanex.Protocol.Client.Connectors
             if (livePowerState == DataState.NotSupported || livePowerState == DataState.Updated)
             {
                 powerIndicatorText = string.Empty;
-                powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotApplicable;
+                powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
                 return;
             }
             else if (livePowerState == DataState.Unknown)
             {
                 powerIndicatorText = "-- ";
-                powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotApplicable;
+                powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
                 return;
             }
 
@@ -288,24 +288,24 @@ namespace Ralsanex.Protocol.Client.Connectors
             powerIndicatorText = valueTranslatorDouble.ValueToString(livePowerDoubleValue);
             switch (opticalPowerStatus)
             {
-                case OpticalPowerStatus.Pass:
-                    powerLevelOperationRange = PowerLevelOperationalRangeEnum.Pass;
+                case OpticalPowerStatus.Normal:
+                    powerLevelOperationRange = PowerLevelOperationalRangeEnum.InRange;
                     var green = Color.Green;
                     break;
-                case OpticalPowerStatus.Warn:
-                    powerLevelOperationRange = PowerLevelOperationalRangeEnum.Warn;
+                case OpticalPowerStatus.Warning:
+                    powerLevelOperationRange = PowerLevelOperationalRangeEnum.OutsideRange;
                     var yellow = Color.Yellow;
                     break;
-                case OpticalPowerStatus.Fail:
-                    powerLevelOperationRange = PowerLevelOperationalRangeEnum.Fail;
+                case OpticalPowerStatus.Alarm:
+                    powerLevelOperationRange = PowerLevelOperationalRangeEnum.CloseToDamage;
                     var red = Color.Red;
                     break;
-                case OpticalPowerStatus.NotMeasured:
-                    powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotApplicable;
+                case OpticalPowerStatus.Unknown:
+                    powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
                     var gray = Color.Gray;
                     break;
                 default:
-                    powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotApplicable;
+                    powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
                     var defaultGray = Color.Gray;
                     break;
             }
@@ -333,8 +333,8 @@ namespace Ralsanex.Protocol.Client.Connectors
             Random rand = new Random();
             if (data != null)
             {
-                data.WaveLength.State = DataState.SetByUser;
-                data.WaveLength.Value = rand.Next(9, 100);
+                ((DbDataState)data.WaveLength).State = DataState.SetByUser;
+                ((DbData<double>)data.WaveLength).Value = rand.Next(9, 100);
                 m_wavelengthLane[modelId].SetDbData(data.WaveLength);
             }
             
@@ -350,15 +350,15 @@ namespace Ralsanex.Protocol.Client.Connectors
             Random rand = new Random();
             if (data != null)
             {
-                data.PowerLowWarningLevel.State = DataState.SetByUser;
-                data.PowerLowWarningLevel.Value = rand.Next(-10, -5);
+                ((DbDataState)data.PowerLowWarningLevel).State = DataState.SetByUser;
+                ((DbData<double>)data.PowerLowWarningLevel).Value = rand.Next(-10, -5);
                 m_powerRangeMin[modelId].SetDbData(data.PowerLowWarningLevel);
 
-                data.PowerHighWarningLevel.State = DataState.SetByUser;
-                data.PowerHighWarningLevel.Value = rand.Next(-6, 10);
+                ((DbDataState)data.PowerHighWarningLevel).State = DataState.SetByUser;
+                ((DbData<double>)data.PowerHighWarningLevel).Value = rand.Next(-6, 10);
                 m_powerRangeMax[modelId].SetDbData(data.PowerHighWarningLevel);
-                data.LaserPower.State = DataState.SetByUser;
-                data.LaserPower.Value = rand.Next(-5, 5);
+                ((DbDataState)data.LaserPower).State = DataState.SetByUser;
+                ((DbData<double>)data.LaserPower).Value = rand.Next(-5, 5);
                 // Rx power is blanked when the matching Tx lane shows "--". This reads the Tx view
                 // through the Rx index map.
                 if (View.TxPowerLane[m_rxModelIdToLaneIndexDict[modelId]].Text == "--")

@@ -70,7 +70,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
 			m_offsetTextPresenter = base.ViewItemPresenterFactory.CreateDbDataFrequencyOffsetViewItemPresenter(m_view.Offset,
 				base.ViewItemPresenterFactory.DataStateManagementHelper, base.ViewItemPresenterFactory.UserBlocker,
-				new ValueTranslatorDouble(), FrequencyOffsetUnit.PartPerMillion);
+				new ValueTranslatorDouble(), FrequencyOffsetUnit.Ppm);
 
 			RegisterViewItemPresenter(m_terminationListPresenter);
 			RegisterViewItemPresenter(m_lineCodingListPresenter);
@@ -88,14 +88,14 @@ namespace Ralsanex.Protocol.Client.Connectors
 			{
 				ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupRxID)
 					.To(OnRxElectricalConfigurationReceivedHandler)
-					.At(DeliveryRate.Minute));
+					.At(DeliveryRate.OneTickDelayed));
 				ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.ElectricalConnectorSetupTxID)
 					.To(OnTxElectricalConfigurationReceivedHandler)
-					.At(DeliveryRate.Minute));
+					.At(DeliveryRate.OneTickDelayed));
 			}
 			ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FrequencyRxID)
 					.To(OnRxFrequencyReceivedHandler)
-					.At(DeliveryRate.Minute));
+					.At(DeliveryRate.OneTickDelayed));
 		}
 
 		/// <summary>

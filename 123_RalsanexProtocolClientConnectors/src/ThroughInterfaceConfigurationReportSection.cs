@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         InterfaceConfigurationReportSection
     {
         public ThroughInterfaceConfigurationReportSection() :
-            base(Topology.ThroughTest, TransmissionDirection.Rx)
+            base(Topology.SingleThrough, TransmissionDirection.Rx)
         {
         }
     }

@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Client.Connectors
                                         new ValidListReferenceLbo().ReferenceList,
                                         OnLboViewItemSelectionChanged);
 
-            if (m_layoutParam.Topology != Topology.Open)
+            if (m_layoutParam.Topology != Topology.Direct)
             {
                 m_lineCodingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
                                  m_view.LineCoding,
@@ -109,7 +109,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             // Same topology test as at registration; without it an Open topology would dereference
             // a line coding presenter that was never created.
-            if (m_layoutParam.Topology != Topology.Open)
+            if (m_layoutParam.Topology != Topology.Direct)
             {
                 m_lineCodingListPresenter.SetDbData(model.LineCoding);                
             }           

@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             // In DCS topology the line coding presenter is neither created nor registered and
             // stays null, so every later use of it must sit behind the same topology test.
-            if (m_layoutParam.Topology != Topology.DCS)
+            if (m_layoutParam.Topology != Topology.Direct)
             {
                 m_lineCodingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<ElectricalLineCoding>(
                 m_view.LineCoding,
@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.Client.Connectors
 
             // This test must match the one at registration, because in DCS the line coding
             // presenter is null.
-            if (m_layoutParam.Topology != Topology.DCS)
+            if (m_layoutParam.Topology != Topology.Direct)
             {
                 // Outside DCS the Tx model is expected to also be coupled, because line coding is
                 // read from that interface and not from the Tx one. The result of this cast is

@@ -11,7 +11,7 @@ namespace Ralsanex.Protocol.Client.Connectors
         InterfaceConfigurationReportSection
     {
         public TxInterfaceConfigurationReportSection() :
-            base(Topology.DecoupledTx, TransmissionDirection.Tx)
+            base(Topology.Decouple, TransmissionDirection.Tx)
         {
         }
     }

@@ -14,11 +14,11 @@ namespace Ralsanex.Protocol.Client.Connectors
         {
             if (interfaceType == InterfaceType.Ds3 || interfaceType == InterfaceType.Ds1 || interfaceType == InterfaceType.Sts1E)
             {
-                Add(ElectricalErrorTypeTx.Bipolar, LanguageResources.ConnectorTxErrorBPV);
+                Add(ElectricalErrorTypeTx.Cv, LanguageResources.ConnectorTxErrorBPV);
             }
             else
             {
-                Add(ElectricalErrorTypeTx.Bipolar, LanguageResources.ConnectorTxErrorCv);
+                Add(ElectricalErrorTypeTx.Cv, LanguageResources.ConnectorTxErrorCv);
             }
 
             // Exz is offered for every interface type, whatever the branch above chose.

@@ -13,8 +13,8 @@ namespace Ralsanex.Protocol.Client.Connectors
         public ValidListReferenceLineCoding()
         {
             Add(ElectricalLineCoding.Ami, LanguageResources.LineCoding_Ami);
-            Add(ElectricalLineCoding.B3Zs, LanguageResources.LineCoding_B3zs);
-            Add(ElectricalLineCoding.B8Zs, LanguageResources.LineCoding_B8zs);
+            Add(ElectricalLineCoding.B3zs, LanguageResources.LineCoding_B3zs);
+            Add(ElectricalLineCoding.B8zs, LanguageResources.LineCoding_B8zs);
             Add(ElectricalLineCoding.Cmi, LanguageResources.LineCoding_Cmi);
             Add(ElectricalLineCoding.Hdb3, LanguageResources.LineCoding_Hdb3);
         }

@@ -13,7 +13,7 @@ namespace Ralsanex.Protocol.Client.Connectors
     {
         public ValidListReferenceOpticalAlarmTypeRx()
         {
-            Add(OpticalAlarmTypeRx.LossOfFrequency, LanguageResources.ConnectorRxAlarmFrequency);
+            Add(OpticalAlarmTypeRx.Frequency, LanguageResources.ConnectorRxAlarmFrequency);
             Add(OpticalAlarmTypeRx.Los, LanguageResources.ConnectorRxAlarrmLos);
         }
     }

@@ -18,9 +18,9 @@ namespace Ralsanex.Protocol.Client.Connectors
         {
             // Rx1500 is shown as Bridge, Rx50 as Monitor and Rx1M as Terminal; the text comes from
             // resources, not from the enum name.
-            Add(ElectricalTerminationMode.Rx1500, LanguageResources.TerminationMode_Bridge);
-            Add(ElectricalTerminationMode.Rx50, LanguageResources.TerminationMode_Monitor);
-            Add(ElectricalTerminationMode.Rx1M, LanguageResources.TerminationMode_Terminal);
+            Add(ElectricalTerminationMode.Bridge, LanguageResources.TerminationMode_Bridge);
+            Add(ElectricalTerminationMode.Monitor, LanguageResources.TerminationMode_Monitor);
+            Add(ElectricalTerminationMode.Terminal, LanguageResources.TerminationMode_Terminal);
         }
     }
 }

@@ -1,0 +1,10 @@
+using Ralsanex.Protocol.Application.FrameworkTypes;
+
+namespace Ralsanex.Protocol.Client.Connectors
+{
+    // Declared nowhere; written from ConnectorBlockAppControl and ConnectorBlockPresenter.
+    public interface IConnectorBlockView : IApplicationViewContent
+    {
+
+    }
+}

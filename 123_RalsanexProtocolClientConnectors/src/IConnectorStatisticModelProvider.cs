@@ -1,0 +1,10 @@
+using Ralsanex.Protocol.Client.Framework.Types;
+
+namespace Ralsanex.Protocol.Client.Connectors
+{
+    // Declared nowhere; written from ConnectorModelPublisher and the Rx/Tx statistic providers that derive from it.
+    public interface IConnectorStatisticModelProvider : IModelProvider
+    {
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace Ralsanex.Protocol.Client.Connectors
+{
+    // Declared nowhere; written from DatacomConnectorLayoutOrganizer.
+    public interface IDatacomConnectorLayoutOrganizer : IConnectorTxRxLayoutOrganizer
+    {
+
+    }
+}
