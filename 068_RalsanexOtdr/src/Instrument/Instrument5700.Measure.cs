@@ -486,6 +486,17 @@ namespace Ralsanex.Otdr.Instrument
                     measure.RgdDatas.Add(rgdData);
                 }
             }
+
+            // 089 shows the maximum dispersion beside the analysis range, and its Edit recomputes it over that range when
+            // it is set (219's analysis, 0.1 nm steps): the same here, on the equation 247 fitted.
+            if (analysis.CDFit.Type.HasValue && measure.AnalysisRangeFirstWavelength > 0 && measure.AnalysisRangeLastWavelength > measure.AnalysisRangeFirstWavelength)
+            {
+                double[] wavelengths, delays, dispersions;
+                double referenceDelay, minimum, maximum;
+                CDGraphTools.RecomputeFit(analysis.CDFit.Type.Value, analysis.CDFit.Coefficients, measure.AnalysisRangeFirstWavelength, measure.AnalysisRangeLastWavelength,
+                    0.1e-9, out wavelengths, out delays, out dispersions, out referenceDelay, out minimum, out maximum);
+                measure.MaximumDispersion.Value = Math.Abs(minimum) > Math.Abs(maximum) ? minimum : maximum;
+            }
         }
 
         /// <summary>
