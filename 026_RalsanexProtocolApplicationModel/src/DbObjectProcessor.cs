@@ -7,7 +7,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
     /// <summary>
     /// Represent objects that can be used to process IDbObject.
     /// </summary>
-    public abstract class DbObjectProcessor : IDbObjectProcessor
+    public abstract class DbObjectProcessor : IDbObjectProcessor, IDisposable
     {
         /// <summary>
         /// Gets a value indicating whether this instance is disposed.

@@ -6,6 +6,8 @@ using Castle.MicroKernel.Registration;
 using Microsoft.Win32;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Application.Core;
+using Ralsanex.Protocol.Application.FrameworkTypes;
+using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.CastleWindsorIntegration;
 using Ralsanex.Protocol.Ftb8xx;
 using Xunit;
@@ -114,6 +116,42 @@ namespace Protocol.Tests
             {
                 Registry.LocalMachine.DeleteSubKeyTree(ProductKey, false);
             }
+        }
+
+        public sealed class DriveWatchingController : DbObjectProcessor
+        {
+            private readonly IDriveDetector m_driveDetector;
+
+            public DriveWatchingController(IDriveDetector driveDetector)
+            {
+                m_driveDetector = driveDetector;
+                m_driveDetector.RemovableDriveAdded += OnDriveAdded;
+            }
+
+            private void OnDriveAdded(object sender, DrivesChangedEventArgs e)
+            {
+            }
+
+            protected override void OnDispose()
+            {
+                m_driveDetector.RemovableDriveAdded -= OnDriveAdded;
+            }
+        }
+
+        [Fact]
+        public void ClosingDisposesAModelControllerBeforeTheDriveDetectorItWatches()
+        {
+            // As 019 registers them in the shell runner's context, the shell's model container resolving the controller
+            // from its own context; closing disposes the shell runner's context, whose detector refuses to go first.
+            var shell = new WindsorWorkContext(new WindsorWorkContextFactory());
+            var unit = new WindsorWorkContext(new WindsorWorkContextFactory(), shell);
+            shell.Container().Register(Component.For<IMainUIThreadInvoker, IInvokable>().ImplementedBy<MainUIThreadInvoker>(),
+                                       Component.For<IDriveDetector>().ImplementedBy<DriveDetector>(),
+                                       Component.For<DriveWatchingController>().LifeStyle.Singleton);
+            unit.Container().Resolve<DriveWatchingController>();
+
+            unit.Dispose();
+            shell.Dispose();
         }
 
         [Fact]
