@@ -17,7 +17,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
     private void InitializeComponent()
     {
-      this.m_gbDs1 = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+      this.m_gbDs1 = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
       this.m_ds1ErrorsDetailedAppControl = new Ralsanex.Protocol.Client.DsnPdh.DS1ErrorsDetailedAppControl();
       this.m_ds1AlarmsDetailedAppControl = new Ralsanex.Protocol.Client.DsnPdh.DS1AlarmsDetailedAppControl();
       this.m_gbDs1.SuspendLayout();
@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
     #endregion
 
-    private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbDs1;
+    private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbDs1;
     private DS1ErrorsDetailedAppControl m_ds1ErrorsDetailedAppControl;
     private DS1AlarmsDetailedAppControl m_ds1AlarmsDetailedAppControl;
   }

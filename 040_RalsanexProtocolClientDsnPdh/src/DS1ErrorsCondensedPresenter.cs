@@ -70,8 +70,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			IDbDs1StatisticRx ds1Stats = (IDbDs1StatisticRx)dataModel;
 			// The error collection is indexed by error type, so each row takes only its own
 			// counter.
-			m_framingBitErrorPresenter.SetDbData(ds1Stats.Errors[Ds1ErrorType.FramingBit]);
-			m_crc6ErrorPresenter.SetDbData(ds1Stats.Errors[Ds1ErrorType.CRC6]);
+			m_framingBitErrorPresenter.SetDbData(ds1Stats.Errors[Ds1ErrorType.Fbit]);
+			m_crc6ErrorPresenter.SetDbData(ds1Stats.Errors[Ds1ErrorType.Crc6]);
 		}
 		#endregion
 	}

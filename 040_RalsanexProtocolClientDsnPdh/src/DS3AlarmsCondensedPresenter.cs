@@ -84,10 +84,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			IDbDs3StatisticRx ds3StatisticRx = (IDbDs3StatisticRx)dataModel;
 			// Each alarm type goes to its own row, so the order of these calls doesn't matter.
-			m_aisAlarmPresenter.SetDbData(ds3StatisticRx.Alarms[Ds3AlarmType.AIS]);
-			m_rdiAlarmPresenter.SetDbData(ds3StatisticRx.Alarms[Ds3AlarmType.RDI]);
-			m_idleAlarmPresenter.SetDbData(ds3StatisticRx.Alarms[Ds3AlarmType.IDLE]);
-			m_oofAlarmPresenter.SetDbData(ds3StatisticRx.Alarms[Ds3AlarmType.OOF]);
+			m_aisAlarmPresenter.SetDbData(ds3StatisticRx.Alarms[Ds3AlarmType.Ais]);
+			m_rdiAlarmPresenter.SetDbData(ds3StatisticRx.Alarms[Ds3AlarmType.Rdi]);
+			m_idleAlarmPresenter.SetDbData(ds3StatisticRx.Alarms[Ds3AlarmType.Idle]);
+			m_oofAlarmPresenter.SetDbData(ds3StatisticRx.Alarms[Ds3AlarmType.Oof]);
 		}
 		#endregion
 	} 

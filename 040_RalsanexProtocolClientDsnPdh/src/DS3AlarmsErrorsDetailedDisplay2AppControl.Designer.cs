@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_gbDs3 = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbDs3 = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_dS3ErrorsDetailedAppControl = new Ralsanex.Protocol.Client.DsnPdh.DS3ErrorsDetailedAppControl();
             this.m_dS3AlarmsDetailedDisplay2AppControl = new Ralsanex.Protocol.Client.DsnPdh.DS3AlarmsDetailedDisplay2AppControl();
             this.m_gbDs3.SuspendLayout();
@@ -78,7 +78,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         #endregion
 
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbDs3;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbDs3;
         private DS3AlarmsDetailedDisplay2AppControl m_dS3AlarmsDetailedDisplay2AppControl;
         private DS3ErrorsDetailedAppControl m_dS3ErrorsDetailedAppControl;
 

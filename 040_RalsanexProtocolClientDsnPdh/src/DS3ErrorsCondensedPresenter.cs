@@ -143,8 +143,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // Each error type is indexed separately, so every row shows only its own counter from
             // the same record.
             m_cpBitErrorPresenter.SetDbData(dbModel.Errors[Ds3ErrorType.CpBit]);
-            m_fBitErrorPresenter.SetDbData(dbModel.Errors[Ds3ErrorType.FBit]);
-            m_pBitErrorPresenter.SetDbData(dbModel.Errors[Ds3ErrorType.PBit]);
+            m_fBitErrorPresenter.SetDbData(dbModel.Errors[Ds3ErrorType.Fbit]);
+            m_pBitErrorPresenter.SetDbData(dbModel.Errors[Ds3ErrorType.Pbit]);
             m_febeErrorPresenter.SetDbData(dbModel.Errors[Ds3ErrorType.Febe]);
         }
 

@@ -184,7 +184,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstErrorDs3.ItemHeight = 20;
             this.m_lstErrorDs3.AutoSize = false;
             this.m_lstErrorDs3.HistoryMode = HistoryMode.Continuous;
-            this.m_cpBitErrorItem.AlarmState = XAlarmState.Off;
+            this.m_cpBitErrorItem.AlarmState = XAlarmState.AlarmOff;
             this.m_cpBitErrorItem.Enabled = true;
             this.m_cpBitErrorItem.Font = new Font("Tahoma", 9f);
             this.m_cpBitErrorItem.HistoryIndicatorPresent = true;
@@ -221,7 +221,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             xAlarmListViewSubItem3.Text = null;
             this.m_cpBitErrorItem.SubItems.AddRange(new XAlarmListViewSubItem[] { xAlarmListViewSubItem1, xAlarmListViewSubItem2, xAlarmListViewSubItem3 });
             this.m_cpBitErrorItem.Text = "CP-Bit";
-            this.m_fBitErrorItem.AlarmState = XAlarmState.Off;
+            this.m_fBitErrorItem.AlarmState = XAlarmState.AlarmOff;
             this.m_fBitErrorItem.Enabled = true;
             this.m_fBitErrorItem.Font = new Font("Tahoma", 9f);
             this.m_fBitErrorItem.HistoryIndicatorPresent = true;
@@ -258,7 +258,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             xAlarmListViewSubItem6.Text = null;
             this.m_fBitErrorItem.SubItems.AddRange(new XAlarmListViewSubItem[] { xAlarmListViewSubItem4, xAlarmListViewSubItem5, xAlarmListViewSubItem6 });
             this.m_fBitErrorItem.Text = "F-Bit";
-            this.m_pBitErrorItem.AlarmState = XAlarmState.Off;
+            this.m_pBitErrorItem.AlarmState = XAlarmState.AlarmOff;
             this.m_pBitErrorItem.Enabled = true;
             this.m_pBitErrorItem.Font = new Font("Tahoma", 9f);
             this.m_pBitErrorItem.HistoryIndicatorPresent = true;
@@ -295,7 +295,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             xAlarmListViewSubItem9.Text = null;
             this.m_pBitErrorItem.SubItems.AddRange(new XAlarmListViewSubItem[] { xAlarmListViewSubItem7, xAlarmListViewSubItem8, xAlarmListViewSubItem9 });
             this.m_pBitErrorItem.Text = "P-Bit";
-            this.m_febeErrorItem.AlarmState = XAlarmState.Off;
+            this.m_febeErrorItem.AlarmState = XAlarmState.AlarmOff;
             this.m_febeErrorItem.Enabled = true;
             this.m_febeErrorItem.Font = new Font("Tahoma", 9f);
             this.m_febeErrorItem.HistoryIndicatorPresent = true;

@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_gvbRx12 = new Ralsanex.Protocol.Application.UI.GridValueButton();
             this.m_gvbRx14 = new Ralsanex.Protocol.Application.UI.GridValueButton();
             this.m_gvbRx13 = new Ralsanex.Protocol.Application.UI.GridValueButton();
-            this.m_gbTx = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbTx = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_tbIdle = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_checkBoxBinary = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.m_lblIdle = new Ralsanex.Kernos.Windows.Controls.XLabel();
@@ -71,7 +71,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_gvbTx23 = new Ralsanex.Protocol.Application.UI.GridValueButton();
             this.m_gvbRx15 = new Ralsanex.Protocol.Application.UI.GridValueButton();
             this.m_gvbRx16 = new Ralsanex.Protocol.Application.UI.GridValueButton();
-            this.m_gbRx = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbRx = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_checkBoxTimeslotRxTx = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.m_gvbRx17 = new Ralsanex.Protocol.Application.UI.GridValueButton();
             this.m_gvbRx18 = new Ralsanex.Protocol.Application.UI.GridValueButton();
@@ -1371,7 +1371,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         #endregion
 
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbTx;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbTx;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbIdle;
         private Ralsanex.Kernos.Windows.Controls.XCheckBox m_checkBoxBinary;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblIdle;
@@ -1402,7 +1402,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         private Ralsanex.Protocol.Application.UI.GridValueButton m_gvbTx22;
         private Ralsanex.Protocol.Application.UI.GridValueButton m_gvbTx23;
         private Ralsanex.Kernos.Windows.Controls.XTouchComboBox m_cbDs0Size;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbRx;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbRx;
         private Ralsanex.Protocol.Application.UI.GridValueButton m_gvbRx0;
         private Ralsanex.Protocol.Application.UI.GridValueButton m_gvbRx1;
         private Ralsanex.Protocol.Application.UI.GridValueButton m_gvbRx2;

@@ -103,122 +103,122 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
 						// Uses the field, not a captured value, so the operation must be connected
 						// before the user can change a timeslot.
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch0, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel1, args);
 					}));
 				m_contentTx[1] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[1], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch1, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel2, args);
 					}));
 				m_contentTx[2] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[2], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch2, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel3, args);
 					}));
 				m_contentTx[3] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[3], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch3, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel4, args);
 					}));
 				m_contentTx[4] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[4], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch4, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel5, args);
 					}));
 				m_contentTx[5] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[5], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch5, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel6, args);
 					}));
 				m_contentTx[6] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[6], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch6, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel7, args);
 					}));
 				m_contentTx[7] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[7], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch7, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel8, args);
 					}));
 				m_contentTx[8] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[8], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch8, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel9, args);
 					}));
 				m_contentTx[9] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[9], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch9, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel10, args);
 					}));
 				m_contentTx[10] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[10], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch10, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel11, args);
 					}));
 				m_contentTx[11] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[11], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch11, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel12, args);
 					}));
 				m_contentTx[12] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[12], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch12, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel13, args);
 					}));
 				m_contentTx[13] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[13], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch13, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel14, args);
 					}));
 				m_contentTx[14] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[14], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch14, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel15, args);
 					}));
 				m_contentTx[15] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[15], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch15, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel16, args);
 					}));
 				m_contentTx[16] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[16], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch16, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel17, args);
 					}));
 				m_contentTx[17] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[17], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch17, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel18, args);
 					}));
 				m_contentTx[18] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[18], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch18, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel19, args);
 					}));
 				m_contentTx[19] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[19], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch19, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel20, args);
 					}));
 				m_contentTx[20] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[20], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch20, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel21, args);
 					}));
 				m_contentTx[21] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[21], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch21, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel22, args);
 					}));
 				m_contentTx[22] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[22], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch22, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel23, args);
 					}));
 				m_contentTx[23] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 					View.ContentButtonsTx[23], rlDs0Content.ReferenceList,
 					new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch23, args);
+						m_ds1InjectionOperation.SetChannelPayloadContent(Ds0Channel.Channel24, args);
 					}));
 
 				m_syncRxTxDs0Timeslot = ViewItemPresenterFactory.CreateDbDataBoolBooleanViewItemPresenter(
@@ -268,122 +268,122 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 			m_contentRx[0] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[0], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch0, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel1, args);
 				}));
 			m_contentRx[1] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[1], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch1, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel2, args);
 				}));
 			m_contentRx[2] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[2], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch2, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel3, args);
 				}));
 			m_contentRx[3] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[3], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch3, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel4, args);
 				}));
 			m_contentRx[4] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[4], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch4, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel5, args);
 				}));
 			m_contentRx[5] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[5], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch5, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel6, args);
 				}));
 			m_contentRx[6] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[6], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch6, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel7, args);
 				}));
 			m_contentRx[7] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[7], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch7, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel8, args);
 				}));
 			m_contentRx[8] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[8], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch8, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel9, args);
 				}));
 			m_contentRx[9] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[9], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch9, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel10, args);
 				}));
 			m_contentRx[10] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[10], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch10, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel11, args);
 				}));
 			m_contentRx[11] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[11], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch11, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel12, args);
 				}));
 			m_contentRx[12] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[12], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch12, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel13, args);
 				}));
 			m_contentRx[13] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[13], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch13, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel14, args);
 				}));
 			m_contentRx[14] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[14], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch14, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel15, args);
 				}));
 			m_contentRx[15] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[15], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch15, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel16, args);
 				}));
 			m_contentRx[16] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[16], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch16, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel17, args);
 				}));
 			m_contentRx[17] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[17], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch17, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel18, args);
 				}));
 			m_contentRx[18] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[18], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch18, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel19, args);
 				}));
 			m_contentRx[19] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[19], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch19, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel20, args);
 				}));
 			m_contentRx[20] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[20], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch20, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel21, args);
 				}));
 			m_contentRx[21] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[21], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch21, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel22, args);
 				}));
 			m_contentRx[22] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[22], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch22, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel23, args);
 				}));
 			m_contentRx[23] = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds0Content>(
 				View.ContentButtonsRx[23], rlDs0Content.ReferenceList,
 				new PresenterOpHandler<Ds0Content>((Ds0Content args) => {
-					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Ds0Ch23, args);
+					m_ds1InjectionRxOperation.SetChannelPayloadContent(Ds0Channel.Channel24, args);
 				}));
 			// Timeslot size is written to the Rx configuration, so it is present in every mapping.
 			m_ds0Mode = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
@@ -489,30 +489,30 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 					m_ds0PayloadContent.SetDbData(received.PayloadContent);
 					m_setAllButton.SetDbData(received.PayloadContent);
 				}
-				m_contentRx[0].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch0]);
-				m_contentRx[1].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch1]);
-				m_contentRx[2].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch2]);
-				m_contentRx[3].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch3]);
-				m_contentRx[4].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch4]);
-				m_contentRx[5].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch5]);
-				m_contentRx[6].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch6]);
-				m_contentRx[7].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch7]);
-				m_contentRx[8].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch8]);
-				m_contentRx[9].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch9]);
-				m_contentRx[10].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch10]);
-				m_contentRx[11].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch11]);
-				m_contentRx[12].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch12]);
-				m_contentRx[13].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch13]);
-				m_contentRx[14].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch14]);
-				m_contentRx[15].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch15]);
-				m_contentRx[16].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch16]);
-				m_contentRx[17].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch17]);
-				m_contentRx[18].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch18]);
-				m_contentRx[19].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch19]);
-				m_contentRx[20].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch20]);
-				m_contentRx[21].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch21]);
-				m_contentRx[22].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch22]);
-				m_contentRx[23].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch23]);
+				m_contentRx[0].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel1]);
+				m_contentRx[1].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel2]);
+				m_contentRx[2].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel3]);
+				m_contentRx[3].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel4]);
+				m_contentRx[4].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel5]);
+				m_contentRx[5].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel6]);
+				m_contentRx[6].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel7]);
+				m_contentRx[7].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel8]);
+				m_contentRx[8].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel9]);
+				m_contentRx[9].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel10]);
+				m_contentRx[10].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel11]);
+				m_contentRx[11].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel12]);
+				m_contentRx[12].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel13]);
+				m_contentRx[13].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel14]);
+				m_contentRx[14].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel15]);
+				m_contentRx[15].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel16]);
+				m_contentRx[16].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel17]);
+				m_contentRx[17].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel18]);
+				m_contentRx[18].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel19]);
+				m_contentRx[19].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel20]);
+				m_contentRx[20].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel21]);
+				m_contentRx[21].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel22]);
+				m_contentRx[22].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel23]);
+				m_contentRx[23].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel24]);
 			}
 		}
 
@@ -538,30 +538,30 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 				UpdateIdleCode();
 
 
-				m_contentTx[0].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch0]);
-				m_contentTx[1].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch1]);
-				m_contentTx[2].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch2]);
-				m_contentTx[3].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch3]);
-				m_contentTx[4].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch4]);
-				m_contentTx[5].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch5]);
-				m_contentTx[6].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch6]);
-				m_contentTx[7].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch7]);
-				m_contentTx[8].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch8]);
-				m_contentTx[9].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch9]);
-				m_contentTx[10].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch10]);
-				m_contentTx[11].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch11]);
-				m_contentTx[12].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch12]);
-				m_contentTx[13].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch13]);
-				m_contentTx[14].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch14]);
-				m_contentTx[15].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch15]);
-				m_contentTx[16].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch16]);
-				m_contentTx[17].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch17]);
-				m_contentTx[18].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch18]);
-				m_contentTx[19].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch19]);
-				m_contentTx[20].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch20]);
-				m_contentTx[21].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch21]);
-				m_contentTx[22].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch22]);
-				m_contentTx[23].SetDbData(received.ChannelPayloadContent[Ds0Channel.Ds0Ch23]);
+				m_contentTx[0].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel1]);
+				m_contentTx[1].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel2]);
+				m_contentTx[2].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel3]);
+				m_contentTx[3].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel4]);
+				m_contentTx[4].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel5]);
+				m_contentTx[5].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel6]);
+				m_contentTx[6].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel7]);
+				m_contentTx[7].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel8]);
+				m_contentTx[8].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel9]);
+				m_contentTx[9].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel10]);
+				m_contentTx[10].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel11]);
+				m_contentTx[11].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel12]);
+				m_contentTx[12].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel13]);
+				m_contentTx[13].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel14]);
+				m_contentTx[14].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel15]);
+				m_contentTx[15].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel16]);
+				m_contentTx[16].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel17]);
+				m_contentTx[17].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel18]);
+				m_contentTx[18].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel19]);
+				m_contentTx[19].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel20]);
+				m_contentTx[20].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel21]);
+				m_contentTx[21].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel22]);
+				m_contentTx[22].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel23]);
+				m_contentTx[23].SetDbData(received.ChannelPayloadContent[Ds0Channel.Channel24]);
 			}
 		}
 

@@ -224,30 +224,30 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 // Each button shows the one-based channel number, a line break, then the content
                 // name, e.g. "1\nIdle" for the first channel. Button index i maps to channel
                 // Ds0_(i+1).
-                View.ContentButtonsRx[0].Text = "1\n" +  contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_1].Value];
-                View.ContentButtonsRx[1].Text = "2\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_2].Value];
-                View.ContentButtonsRx[2].Text = "3\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_3].Value];
-                View.ContentButtonsRx[3].Text = "4\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_4].Value];
-                View.ContentButtonsRx[4].Text = "5\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_5].Value];
-                View.ContentButtonsRx[5].Text = "6\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_6].Value];
-                View.ContentButtonsRx[6].Text = "7\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_7].Value];
-                View.ContentButtonsRx[7].Text = "8\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_8].Value];
-                View.ContentButtonsRx[8].Text = "9\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_9].Value];
-                View.ContentButtonsRx[9].Text = "10\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_10].Value];
-                View.ContentButtonsRx[10].Text = "11\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_11].Value];
-                View.ContentButtonsRx[11].Text = "12\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_12].Value];
-                View.ContentButtonsRx[12].Text = "13\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_13].Value];
-                View.ContentButtonsRx[13].Text = "14\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_14].Value];
-                View.ContentButtonsRx[14].Text = "15\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_15].Value];
-                View.ContentButtonsRx[15].Text = "16\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_16].Value];
-                View.ContentButtonsRx[16].Text = "17\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_17].Value];
-                View.ContentButtonsRx[17].Text = "18\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_18].Value];
-                View.ContentButtonsRx[18].Text = "19\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_19].Value];
-                View.ContentButtonsRx[19].Text = "20\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_20].Value];
-                View.ContentButtonsRx[20].Text = "21\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_21].Value];
-                View.ContentButtonsRx[21].Text = "22\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_22].Value];
-                View.ContentButtonsRx[22].Text = "23\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_23].Value];
-                View.ContentButtonsRx[23].Text = "24\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_24].Value];
+                View.ContentButtonsRx[0].Text = "1\n" +  contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel1].Value];
+                View.ContentButtonsRx[1].Text = "2\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel2].Value];
+                View.ContentButtonsRx[2].Text = "3\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel3].Value];
+                View.ContentButtonsRx[3].Text = "4\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel4].Value];
+                View.ContentButtonsRx[4].Text = "5\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel5].Value];
+                View.ContentButtonsRx[5].Text = "6\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel6].Value];
+                View.ContentButtonsRx[6].Text = "7\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel7].Value];
+                View.ContentButtonsRx[7].Text = "8\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel8].Value];
+                View.ContentButtonsRx[8].Text = "9\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel9].Value];
+                View.ContentButtonsRx[9].Text = "10\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel10].Value];
+                View.ContentButtonsRx[10].Text = "11\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel11].Value];
+                View.ContentButtonsRx[11].Text = "12\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel12].Value];
+                View.ContentButtonsRx[12].Text = "13\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel13].Value];
+                View.ContentButtonsRx[13].Text = "14\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel14].Value];
+                View.ContentButtonsRx[14].Text = "15\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel15].Value];
+                View.ContentButtonsRx[15].Text = "16\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel16].Value];
+                View.ContentButtonsRx[16].Text = "17\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel17].Value];
+                View.ContentButtonsRx[17].Text = "18\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel18].Value];
+                View.ContentButtonsRx[18].Text = "19\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel19].Value];
+                View.ContentButtonsRx[19].Text = "20\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel20].Value];
+                View.ContentButtonsRx[20].Text = "21\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel21].Value];
+                View.ContentButtonsRx[21].Text = "22\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel22].Value];
+                View.ContentButtonsRx[22].Text = "23\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel23].Value];
+                View.ContentButtonsRx[23].Text = "24\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel24].Value];
             }
         }
         private void OnDs1InjectionTxReceivedHandler(IModelID senderID, IDbObject data)
@@ -279,30 +279,30 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     contentItemDict.Add(item.Key, item.Value);
                 }
 
-                View.ContentButtonsTx[0].Text = "1\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_1].Value];
-                View.ContentButtonsTx[1].Text = "2\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_2].Value];
-                View.ContentButtonsTx[2].Text = "3\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_3].Value];
-                View.ContentButtonsTx[3].Text = "4\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_4].Value];
-                View.ContentButtonsTx[4].Text = "5\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_5].Value];
-                View.ContentButtonsTx[5].Text = "6\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_6].Value];
-                View.ContentButtonsTx[6].Text = "7\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_7].Value];
-                View.ContentButtonsTx[7].Text = "8\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_8].Value];
-                View.ContentButtonsTx[8].Text = "9\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_9].Value];
-                View.ContentButtonsTx[9].Text = "10\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_10].Value];
-                View.ContentButtonsTx[10].Text = "11\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_11].Value];
-                View.ContentButtonsTx[11].Text = "12\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_12].Value];
-                View.ContentButtonsTx[12].Text = "13\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_13].Value];
-                View.ContentButtonsTx[13].Text = "14\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_14].Value];
-                View.ContentButtonsTx[14].Text = "15\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_15].Value];
-                View.ContentButtonsTx[15].Text = "16\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_16].Value];
-                View.ContentButtonsTx[16].Text = "17\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_17].Value];
-                View.ContentButtonsTx[17].Text = "18\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_18].Value];
-                View.ContentButtonsTx[18].Text = "19\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_19].Value];
-                View.ContentButtonsTx[19].Text = "20\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_20].Value];
-                View.ContentButtonsTx[20].Text = "21\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_21].Value];
-                View.ContentButtonsTx[21].Text = "22\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_22].Value];
-                View.ContentButtonsTx[22].Text = "23\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_23].Value];
-                View.ContentButtonsTx[23].Text = "24\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Ds0_24].Value];
+                View.ContentButtonsTx[0].Text = "1\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel1].Value];
+                View.ContentButtonsTx[1].Text = "2\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel2].Value];
+                View.ContentButtonsTx[2].Text = "3\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel3].Value];
+                View.ContentButtonsTx[3].Text = "4\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel4].Value];
+                View.ContentButtonsTx[4].Text = "5\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel5].Value];
+                View.ContentButtonsTx[5].Text = "6\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel6].Value];
+                View.ContentButtonsTx[6].Text = "7\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel7].Value];
+                View.ContentButtonsTx[7].Text = "8\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel8].Value];
+                View.ContentButtonsTx[8].Text = "9\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel9].Value];
+                View.ContentButtonsTx[9].Text = "10\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel10].Value];
+                View.ContentButtonsTx[10].Text = "11\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel11].Value];
+                View.ContentButtonsTx[11].Text = "12\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel12].Value];
+                View.ContentButtonsTx[12].Text = "13\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel13].Value];
+                View.ContentButtonsTx[13].Text = "14\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel14].Value];
+                View.ContentButtonsTx[14].Text = "15\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel15].Value];
+                View.ContentButtonsTx[15].Text = "16\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel16].Value];
+                View.ContentButtonsTx[16].Text = "17\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel17].Value];
+                View.ContentButtonsTx[17].Text = "18\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel18].Value];
+                View.ContentButtonsTx[18].Text = "19\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel19].Value];
+                View.ContentButtonsTx[19].Text = "20\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel20].Value];
+                View.ContentButtonsTx[20].Text = "21\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel21].Value];
+                View.ContentButtonsTx[21].Text = "22\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel22].Value];
+                View.ContentButtonsTx[22].Text = "23\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel23].Value];
+                View.ContentButtonsTx[23].Text = "24\n" + contentItemDict[ds1Inj.ChannelPayloadContent[Ds0Channel.Channel24].Value];
             }
         }
 

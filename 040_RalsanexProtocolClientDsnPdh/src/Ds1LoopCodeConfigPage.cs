@@ -223,7 +223,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_gbxDs1Loopback = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbxDs1Loopback = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_txtLoopDown10 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_txtLoopDown9 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_txtLoopDown8 = new Ralsanex.Kernos.Windows.Controls.XTextBox();

@@ -91,16 +91,16 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             
             // The key number must match the field number. The refresh loop uses this map to choose
             // which stored code fills which field.
-            m_loopUpPresenters.Add(LoopcodeIdPersistent.Loopcode1, m_loopUpEntry1ViewItemPresenter);
-            m_loopUpPresenters.Add(LoopcodeIdPersistent.Loopcode2, m_loopUpEntry2ViewItemPresenter);
-            m_loopUpPresenters.Add(LoopcodeIdPersistent.Loopcode3, m_loopUpEntry3ViewItemPresenter);
-            m_loopUpPresenters.Add(LoopcodeIdPersistent.Loopcode4, m_loopUpEntry4ViewItemPresenter);
-            m_loopUpPresenters.Add(LoopcodeIdPersistent.Loopcode5, m_loopUpEntry5ViewItemPresenter);
-            m_loopUpPresenters.Add(LoopcodeIdPersistent.Loopcode6, m_loopUpEntry6ViewItemPresenter);
-            m_loopUpPresenters.Add(LoopcodeIdPersistent.Loopcode7, m_loopUpEntry7ViewItemPresenter);
-            m_loopUpPresenters.Add(LoopcodeIdPersistent.Loopcode8, m_loopUpEntry8ViewItemPresenter);
-            m_loopUpPresenters.Add(LoopcodeIdPersistent.Loopcode9, m_loopUpEntry9ViewItemPresenter);
-            m_loopUpPresenters.Add(LoopcodeIdPersistent.Loopcode10, m_loopUpEntry10ViewItemPresenter);
+            m_loopUpPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode1, m_loopUpEntry1ViewItemPresenter);
+            m_loopUpPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode2, m_loopUpEntry2ViewItemPresenter);
+            m_loopUpPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode3, m_loopUpEntry3ViewItemPresenter);
+            m_loopUpPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode4, m_loopUpEntry4ViewItemPresenter);
+            m_loopUpPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode5, m_loopUpEntry5ViewItemPresenter);
+            m_loopUpPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode6, m_loopUpEntry6ViewItemPresenter);
+            m_loopUpPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode7, m_loopUpEntry7ViewItemPresenter);
+            m_loopUpPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode8, m_loopUpEntry8ViewItemPresenter);
+            m_loopUpPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode9, m_loopUpEntry9ViewItemPresenter);
+            m_loopUpPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode10, m_loopUpEntry10ViewItemPresenter);
             
             // The presenters are registered after they are created and mapped, so each one is
             // ready before the base class uses it.
@@ -129,16 +129,16 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_loopDownEntry10ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataStringBinaryTextViewItemPresenter(View.LoopDownEntry10, MaskStrings.Binary3To16, OnLoopDownEntry10Changed, LanguageResources.UserCodeInputDialogCaption, InputManagerCreatorHelper.CreateBinaryStringTextInputManager);
 
             // Loop-down map uses the same id-to-field pairing as the loop-up map.
-            m_loopDownPresenters.Add(LoopcodeIdPersistent.Loopcode1, m_loopDownEntry1ViewItemPresenter);
-            m_loopDownPresenters.Add(LoopcodeIdPersistent.Loopcode2, m_loopDownEntry2ViewItemPresenter);
-            m_loopDownPresenters.Add(LoopcodeIdPersistent.Loopcode3, m_loopDownEntry3ViewItemPresenter);
-            m_loopDownPresenters.Add(LoopcodeIdPersistent.Loopcode4, m_loopDownEntry4ViewItemPresenter);
-            m_loopDownPresenters.Add(LoopcodeIdPersistent.Loopcode5, m_loopDownEntry5ViewItemPresenter);
-            m_loopDownPresenters.Add(LoopcodeIdPersistent.Loopcode6, m_loopDownEntry6ViewItemPresenter);
-            m_loopDownPresenters.Add(LoopcodeIdPersistent.Loopcode7, m_loopDownEntry7ViewItemPresenter);
-            m_loopDownPresenters.Add(LoopcodeIdPersistent.Loopcode8, m_loopDownEntry8ViewItemPresenter);
-            m_loopDownPresenters.Add(LoopcodeIdPersistent.Loopcode9, m_loopDownEntry9ViewItemPresenter);
-            m_loopDownPresenters.Add(LoopcodeIdPersistent.Loopcode10, m_loopDownEntry10ViewItemPresenter);
+            m_loopDownPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode1, m_loopDownEntry1ViewItemPresenter);
+            m_loopDownPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode2, m_loopDownEntry2ViewItemPresenter);
+            m_loopDownPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode3, m_loopDownEntry3ViewItemPresenter);
+            m_loopDownPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode4, m_loopDownEntry4ViewItemPresenter);
+            m_loopDownPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode5, m_loopDownEntry5ViewItemPresenter);
+            m_loopDownPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode6, m_loopDownEntry6ViewItemPresenter);
+            m_loopDownPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode7, m_loopDownEntry7ViewItemPresenter);
+            m_loopDownPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode8, m_loopDownEntry8ViewItemPresenter);
+            m_loopDownPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode9, m_loopDownEntry9ViewItemPresenter);
+            m_loopDownPresenters.Add(LoopcodeIdPersistent.InBandUserLoopcode10, m_loopDownEntry10ViewItemPresenter);
             
             RegisterViewItemPresenter(m_loopDownEntry1ViewItemPresenter);
             RegisterViewItemPresenter(m_loopDownEntry2ViewItemPresenter);
@@ -216,7 +216,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // loop-down. The two patterns are therefore re-read from their controls so that
             // renaming does not disturb them. The new name comes from args.EnteredValue rather
             // than View.CodeName1.Text.
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode1, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode1, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         /// <summary>
@@ -229,7 +229,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry2.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry2.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry2.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.Loopcode2, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode2, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName3Changed(object sender, TextInputValidationArgs args)
@@ -239,7 +239,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry3.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry3.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry3.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.Loopcode3, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode3, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName4Changed(object sender, TextInputValidationArgs args)
@@ -249,7 +249,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry4.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry4.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry4.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.Loopcode4, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode4, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName5Changed(object sender, TextInputValidationArgs args)
@@ -259,7 +259,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry5.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry5.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry5.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.Loopcode5, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode5, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName6Changed(object sender, TextInputValidationArgs args)
@@ -269,7 +269,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry6.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry6.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry6.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.Loopcode6, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode6, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName7Changed(object sender, TextInputValidationArgs args)
@@ -279,7 +279,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry7.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry7.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry7.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.Loopcode7, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode7, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName8Changed(object sender, TextInputValidationArgs args)
@@ -289,7 +289,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry8.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry8.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry8.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.Loopcode8, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode8, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName9Changed(object sender, TextInputValidationArgs args)
@@ -299,7 +299,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry9.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry9.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry9.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.Loopcode9, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode9, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         private void CodeName10Changed(object sender, TextInputValidationArgs args)
@@ -309,7 +309,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry10.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32(View.LoopDownEntry10.Text, 2);
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry10.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.Loopcode10, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode(LoopcodeIdPersistent.InBandUserLoopcode10, args.EnteredValue, lpUp, lpUpNbits, lpDown, lpDownNbits);
         }
 
         /// <summary>
@@ -330,7 +330,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry1.Text.Length;
             // Same write as every other handler for this id; only the source of the changed field
             // differs.
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode1, View.CodeName1.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode1, View.CodeName1.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopUpEntry2Changed( string value )
@@ -339,7 +339,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)value.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( View.LoopDownEntry2.Text, 2 );
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry2.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode2, View.CodeName2.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode2, View.CodeName2.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopUpEntry3Changed( string value )
@@ -348,7 +348,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)value.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( View.LoopDownEntry3.Text, 2 );
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry3.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode3, View.CodeName3.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode3, View.CodeName3.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopUpEntry4Changed( string value )
@@ -357,7 +357,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)value.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( View.LoopDownEntry4.Text, 2 );
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry4.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode4, View.CodeName4.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode4, View.CodeName4.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopUpEntry5Changed( string value )
@@ -366,7 +366,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)value.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( View.LoopDownEntry5.Text, 2 );
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry5.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode5, View.CodeName5.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode5, View.CodeName5.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopUpEntry6Changed( string value )
@@ -375,7 +375,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)value.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( View.LoopDownEntry6.Text, 2 );
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry6.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode6, View.CodeName6.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode6, View.CodeName6.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopUpEntry7Changed( string value )
@@ -384,7 +384,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)value.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( View.LoopDownEntry7.Text, 2 );
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry7.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode7, View.CodeName7.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode7, View.CodeName7.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopUpEntry8Changed( string value )
@@ -393,7 +393,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)value.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( View.LoopDownEntry8.Text, 2 );
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry8.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode8, View.CodeName8.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode8, View.CodeName8.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopUpEntry9Changed( string value )
@@ -402,7 +402,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)value.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( View.LoopDownEntry9.Text, 2 );
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry9.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode9, View.CodeName9.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode9, View.CodeName9.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopUpEntry10Changed( string value )
@@ -411,7 +411,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)value.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( View.LoopDownEntry10.Text, 2 );
             UInt16 lpDownNbits = (ushort)View.LoopDownEntry10.Text.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode10, View.CodeName10.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode10, View.CodeName10.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         /// <summary>
@@ -429,7 +429,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // example, "101" gives 5 with 3 bits.
             UInt16 lpDown = (UInt16)Convert.ToUInt32( value, 2 );
             UInt16 lpDownNbits = (ushort)value.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode1, View.CodeName1.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode1, View.CodeName1.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopDownEntry2Changed( string value )
@@ -438,7 +438,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry2.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( value, 2 );
             UInt16 lpDownNbits = (ushort)value.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode2, View.CodeName2.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode2, View.CodeName2.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopDownEntry3Changed( string value )
@@ -447,7 +447,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry3.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( value, 2 );
             UInt16 lpDownNbits = (ushort)value.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode3, View.CodeName3.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode3, View.CodeName3.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopDownEntry4Changed( string value )
@@ -456,7 +456,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry4.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( value, 2 );
             UInt16 lpDownNbits = (ushort)value.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode4, View.CodeName4.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode4, View.CodeName4.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopDownEntry5Changed( string value )
@@ -465,7 +465,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry5.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( value, 2 );
             UInt16 lpDownNbits = (ushort)value.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode5, View.CodeName5.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode5, View.CodeName5.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopDownEntry6Changed( string value )
@@ -474,7 +474,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry6.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( value, 2 );
             UInt16 lpDownNbits = (ushort)value.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode6, View.CodeName6.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode6, View.CodeName6.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopDownEntry7Changed( string value )
@@ -483,7 +483,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry7.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( value, 2 );
             UInt16 lpDownNbits = (ushort)value.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode7, View.CodeName7.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode7, View.CodeName7.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopDownEntry8Changed( string value )
@@ -492,7 +492,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry8.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( value, 2 );
             UInt16 lpDownNbits = (ushort)value.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode8, View.CodeName8.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode8, View.CodeName8.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopDownEntry9Changed( string value )
@@ -501,7 +501,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry9.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( value, 2 );
             UInt16 lpDownNbits = (ushort)value.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode9, View.CodeName9.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode9, View.CodeName9.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         private void OnLoopDownEntry10Changed( string value )
@@ -510,7 +510,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             UInt16 lpUpNbits = (ushort)View.LoopUpEntry10.Text.Length;
             UInt16 lpDown = (UInt16)Convert.ToUInt32( value, 2 );
             UInt16 lpDownNbits = (ushort)value.Length;
-            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.Loopcode10, View.CodeName10.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
+            ModelProvider.DsnPdhPersistentSettingsOperation.SetUserLoopcode( LoopcodeIdPersistent.InBandUserLoopcode10, View.CodeName10.Text, lpUp, lpUpNbits, lpDown, lpDownNbits );
         }
 
         /// <summary>
@@ -529,16 +529,16 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // Names are written straight into the name controls. Every Loopcode1 to Loopcode10 key
             // is read with the indexer, so the stored collection must hold all ten ids or this
             // throws.
-            View.CodeName1.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.Loopcode1].UserDefinedLoopcodeName;
-            View.CodeName2.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.Loopcode2].UserDefinedLoopcodeName;
-            View.CodeName3.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.Loopcode3].UserDefinedLoopcodeName;
-            View.CodeName4.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.Loopcode4].UserDefinedLoopcodeName;
-            View.CodeName5.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.Loopcode5].UserDefinedLoopcodeName;
-            View.CodeName6.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.Loopcode6].UserDefinedLoopcodeName;
-            View.CodeName7.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.Loopcode7].UserDefinedLoopcodeName;
-            View.CodeName8.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.Loopcode8].UserDefinedLoopcodeName;
-            View.CodeName9.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.Loopcode9].UserDefinedLoopcodeName;
-            View.CodeName10.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.Loopcode10].UserDefinedLoopcodeName;
+            View.CodeName1.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.InBandUserLoopcode1].UserDefinedLoopcodeName;
+            View.CodeName2.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.InBandUserLoopcode2].UserDefinedLoopcodeName;
+            View.CodeName3.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.InBandUserLoopcode3].UserDefinedLoopcodeName;
+            View.CodeName4.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.InBandUserLoopcode4].UserDefinedLoopcodeName;
+            View.CodeName5.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.InBandUserLoopcode5].UserDefinedLoopcodeName;
+            View.CodeName6.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.InBandUserLoopcode6].UserDefinedLoopcodeName;
+            View.CodeName7.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.InBandUserLoopcode7].UserDefinedLoopcodeName;
+            View.CodeName8.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.InBandUserLoopcode8].UserDefinedLoopcodeName;
+            View.CodeName9.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.InBandUserLoopcode9].UserDefinedLoopcodeName;
+            View.CodeName10.Text = dataModel.Loopcodes.Value[LoopcodeIdPersistent.InBandUserLoopcode10].UserDefinedLoopcodeName;
 
             // view update
             

@@ -9,7 +9,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        private Kernos.Windows.Controls.XGroupBox m_gbxDs1Loopback;
+        private Selnerix.Windows.Controls.XGroupBox m_gbxDs1Loopback;
         private Kernos.Windows.Controls.XTouchComboBox m_cbxLoopbackType;
         private Kernos.Windows.Controls.XButton m_btnModifyLoopcodes;
         private Kernos.Windows.Controls.XTextBox m_txtLoopDown;
@@ -38,7 +38,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_gbxDs1Loopback = new Kernos.Windows.Controls.XGroupBox();
+            this.m_gbxDs1Loopback = new Selnerix.Windows.Controls.XGroupBox();
             this.m_btnModifyLoopcodes = new Kernos.Windows.Controls.XButton();
             this.m_txtLoopDown = new Kernos.Windows.Controls.XTextBox();
             this.m_txtLoopUp = new Kernos.Windows.Controls.XTextBox();

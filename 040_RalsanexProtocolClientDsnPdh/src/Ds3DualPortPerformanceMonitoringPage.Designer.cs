@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_m2100IsmStandard.Location = new System.Drawing.Point(6, 198);
             this.m_m2100IsmStandard.Name = "m_m2100IsmStandard";
             this.m_m2100IsmStandard.Size = new System.Drawing.Size(432, 112);
-            this.m_m2100IsmStandard.Standard = EpmsStandard.M2100ISM;
+            this.m_m2100IsmStandard.Standard = EpmsStandard.M2100Ism;
             this.m_m2100IsmStandard.TabIndex = 3;
             //
             // m_g826IsmStandard
@@ -50,7 +50,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_g826IsmStandard.Location = new System.Drawing.Point(6, 2);
             this.m_g826IsmStandard.Name = "m_g826IsmStandard";
             this.m_g826IsmStandard.Size = new System.Drawing.Size(432, 197);
-            this.m_g826IsmStandard.Standard = EpmsStandard.G826ISM;
+            this.m_g826IsmStandard.Standard = EpmsStandard.G826Ism;
             this.m_g826IsmStandard.TabIndex = 2;
             // 
             // Ds3DualPortPerformanceMonitoringPage

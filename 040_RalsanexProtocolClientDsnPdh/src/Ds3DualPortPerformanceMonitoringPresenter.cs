@@ -40,12 +40,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 EpmsPresenterFactory.CreateDualPortEpmsAppControlPresenter(
                 View.G826IsmControl, 
                 ModelProvider.Ds3DualPortEpmsG826IsmModelProvider,
-                new EpmsLayoutParam(EpmsStandard.G826ISM)));
+                new EpmsLayoutParam(EpmsStandard.G826Ism)));
             RegisterChildPresenter(
                 EpmsPresenterFactory.CreateDualPortEpmsAppControlPresenter(
                 View.M2100IsmControl, 
                 ModelProvider.Ds3DualPortEpmsM2100IsmModelProvider,
-                new EpmsLayoutParam(EpmsStandard.M2100ISM)));
+                new EpmsLayoutParam(EpmsStandard.M2100Ism)));
 
         }
         #endregion

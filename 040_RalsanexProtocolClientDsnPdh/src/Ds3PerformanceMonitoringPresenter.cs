@@ -74,10 +74,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // Each child presenter pairs a view control with the model provider for the same
             // standard. Swapping G.826 and M.2100 here would show one standard's statistics under
             // the other's layout.
-            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G826IsmControl, ModelProvider.Ds3EpmsG826IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G826_ISM)));
+            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G826IsmControl, ModelProvider.Ds3EpmsG826IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G826Ism)));
             // The layout parameter must name the same standard that the designer set on the M.2100
             // control, or the control and its presenter disagree.
-            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2100IsmControl, ModelProvider.Ds3EpmsM2100IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2100_ISM)));
+            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2100IsmControl, ModelProvider.Ds3EpmsM2100IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2100Ism)));
         }
 
         #endregion

@@ -138,10 +138,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       // Each presenter is given only its own error type's entry from the Errors collection, keyed
       // by Ds1ErrorType.
       m_framingBitErrorPresenter.SetDbData
-        (ds1StatisticModel.Errors[Ds1ErrorType.FramingBit]);
+        (ds1StatisticModel.Errors[Ds1ErrorType.Fbit]);
 
       m_crc6ErrorPresenter.SetDbData
-        (ds1StatisticModel.Errors[Ds1ErrorType.CRC6]);
+        (ds1StatisticModel.Errors[Ds1ErrorType.Crc6]);
     }
 
     #endregion

@@ -116,8 +116,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
       // Each error type is indexed explicitly; the f-bit row takes the Framing entry and the p-bit
       // row the Parity entry.
       m_cpBitErrorPresenter.SetDbData(idd3s.Errors[Ds3ErrorType.CpBit]);
-      m_fBitErrorPresenter.SetDbData(idd3s.Errors[Ds3ErrorType.Framing]);
-      m_pBitErrorPresenter.SetDbData(idd3s.Errors[Ds3ErrorType.Parity]);
+      m_fBitErrorPresenter.SetDbData(idd3s.Errors[Ds3ErrorType.Fbit]);
+      m_pBitErrorPresenter.SetDbData(idd3s.Errors[Ds3ErrorType.Pbit]);
       m_febeErrorPresenter.SetDbData(idd3s.Errors[Ds3ErrorType.Febe]);
     }
     #endregion // Methods

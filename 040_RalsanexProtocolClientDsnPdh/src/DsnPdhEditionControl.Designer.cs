@@ -17,8 +17,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             this.m_tbField2 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblTitle = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_btnSpinUp = new Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton();
-            this.m_btnSpinDown = new Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton();
+            this.m_btnSpinUp = new Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton();
+            this.m_btnSpinDown = new Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton();
             this.m_lblField2 = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblField3 = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_tbField3 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
@@ -236,8 +236,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbField2;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblTitle;
-        private Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton m_btnSpinUp;
-        private Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton m_btnSpinDown;
+        private Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton m_btnSpinUp;
+        private Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton m_btnSpinDown;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblField2;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblField3;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbField3;

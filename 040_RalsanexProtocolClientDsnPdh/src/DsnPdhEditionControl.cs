@@ -121,15 +121,15 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     m_multiTextBoxStringSplitterHelper = SetControlsPositionAndVisibility1Field();
                     break;
                 case DsnPdhMapping.E3_Ds:
-                case DsnPdhMapping.E2_E1:
+                case DsnPdhMapping.E2E1:
                 case DsnPdhMapping.Ds1_Ds2:
                 case DsnPdhMapping.E1_Ds1:
                     m_multiTextBoxStringSplitterHelper = SetControlsPositionAndVisibility2Fields();
                     break;
-                case DsnPdhMapping.E3_E2_E1:
+                case DsnPdhMapping.E3E2E1:
                     m_multiTextBoxStringSplitterHelper = SetControlsPositionAndVisibility3Fields();
                     break;
-                case DsnPdhMapping.E4_E3_E2_E1:
+                case DsnPdhMapping.E4E3E2E1:
                 case DsnPdhMapping.E5_E4_E3_E2_E1:
                 case DsnPdhMapping.E5_E4_E3_E2_E1_Reversed:
                 case DsnPdhMapping.Ds2_Ds1_E3_E2_E1:
@@ -297,7 +297,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     m_lblField4.Text = LanguageResources.E3Caption;
                     m_lblField5.Text = LanguageResources.E2Caption;
                     break;
-                case DsnPdhMapping.E2_E1:
+                case DsnPdhMapping.E2E1:
                     m_lblField4.Text = LanguageResources.E2Caption;
                     m_lblField5.Text = LanguageResources.E1Caption;
                     break;
@@ -309,12 +309,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     m_lblField4.Text = LanguageResources.Ds2Caption;
                     m_lblField5.Text = LanguageResources.E1Caption;
                     break;
-                case DsnPdhMapping.E3_E2_E1:
+                case DsnPdhMapping.E3E2E1:
                     m_lblField3.Text = LanguageResources.E3Caption;
                     m_lblField4.Text = LanguageResources.E2Caption;
                     m_lblField5.Text = LanguageResources.E1Caption;
                     break;
-                case DsnPdhMapping.E4_E3_E2_E1:
+                case DsnPdhMapping.E4E3E2E1:
                 case DsnPdhMapping.E5_E4_E3_E2_E1:
                 case DsnPdhMapping.E5_E4_E3_E2_E1_Reversed:
                 case DsnPdhMapping.Ds2_Ds1_E3_E2_E1:

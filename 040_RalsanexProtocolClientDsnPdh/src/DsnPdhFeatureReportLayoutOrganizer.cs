@@ -340,7 +340,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // All list view infos in this class use the same flags, numbering and indentation.
             // Only the title and the position argument differ from one section to the next.
             IReportListViewInfo fdlSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                    TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                    TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                     fdlReportSectionTitle, false, FdlReportPosition);
 
             includeDsnPdhFunctionsSections.Add(m_fdlPrmSectionBuilder.ViewID, fdlSectionViewInfo);
@@ -357,64 +357,64 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // The same level caption is used as the title in all three workspaces. The workspace a
             // section lands in is what tells its alarms, errors and performance monitoring apart.
             IReportListViewInfo e4ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e4ReportSectionTitle, false, E4AlarmReportPosition);
             // The dictionaries are keyed by the builder's ViewID. Adding the same builder twice to
             // one dictionary throws ArgumentException.
             includeDsnPdhAlarmSections.Add(m_e4AlarmsSectionBuilder.ViewID, e4ReportSectionViewInfo);
 
             IReportListViewInfo e3ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e3ReportSectionTitle, false, E3AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_e3AlarmsSectionBuilder.ViewID, e3ReportSectionViewInfo);
 
             IReportListViewInfo e2ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e2ReportSectionTitle, false, E2AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_e2AlarmsSectionBuilder.ViewID, e2ReportSectionViewInfo);
 
             IReportListViewInfo e1ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e1ReportSectionTitle, false, E1AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_e1AlarmsSectionBuilder.ViewID, e1ReportSectionViewInfo);
 
             IReportListViewInfo e4ErrorsReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e4ReportSectionTitle, false, E4ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_e4ErrorsSectionBuilder.ViewID, e4ErrorsReportSectionViewInfo);
 
             IReportListViewInfo e3ErrorsReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e3ReportSectionTitle, false, E3ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_e3ErrorsSectionBuilder.ViewID, e3ErrorsReportSectionViewInfo);
 
             IReportListViewInfo e2ErrorsReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e2ReportSectionTitle, false, E2ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_e2ErrorsSectionBuilder.ViewID, e2ErrorsReportSectionViewInfo);
 
             IReportListViewInfo e1ErrorsReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e1ReportSectionTitle, false, E1ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_e1ErrorsSectionBuilder.ViewID, e1ErrorsReportSectionViewInfo);
 
             IReportListViewInfo e4PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e4ReportSectionTitle, false, E4PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringE4SectionBuilder.ViewID, e4PerformanceMonitoringReportSectionViewInfo);
 
             IReportListViewInfo e3PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e3ReportSectionTitle, false, E3PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringE3SectionBuilder.ViewID, e3PerformanceMonitoringReportSectionViewInfo);
 
             IReportListViewInfo e2PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e2ReportSectionTitle, false, E2PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringE2SectionBuilder.ViewID, e2PerformanceMonitoringReportSectionViewInfo);
 
             IReportListViewInfo e1PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e1ReportSectionTitle, false, E1PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringE1SectionBuilder.ViewID, e1PerformanceMonitoringReportSectionViewInfo);
         }
@@ -427,47 +427,47 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             string e3ReportSectionTitle, string e1ReportSectionTitle, string e2ReportSectionTitle)
         {
             IReportListViewInfo e3ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e3ReportSectionTitle, false, E3AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_e3AlarmsSectionBuilder.ViewID, e3ReportSectionViewInfo);
 
             IReportListViewInfo e2ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e2ReportSectionTitle, false, E2AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_e2AlarmsSectionBuilder.ViewID, e2ReportSectionViewInfo);
 
             IReportListViewInfo e1ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e1ReportSectionTitle, false, E1AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_e1AlarmsSectionBuilder.ViewID, e1ReportSectionViewInfo);
 
             IReportListViewInfo e3ErrorsReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e3ReportSectionTitle, false, E3ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_e3ErrorsSectionBuilder.ViewID, e3ErrorsReportSectionViewInfo);
 
             IReportListViewInfo e2ErrorsReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e2ReportSectionTitle, false, E2ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_e2ErrorsSectionBuilder.ViewID, e2ErrorsReportSectionViewInfo);
 
             IReportListViewInfo e1ErrorsReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e1ReportSectionTitle, false, E1ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_e1ErrorsSectionBuilder.ViewID, e1ErrorsReportSectionViewInfo);
 
             IReportListViewInfo e3PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e3ReportSectionTitle, false, E3PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringE3SectionBuilder.ViewID, e3PerformanceMonitoringReportSectionViewInfo);
 
             IReportListViewInfo e2PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e2ReportSectionTitle, false, E2PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringE2SectionBuilder.ViewID, e2PerformanceMonitoringReportSectionViewInfo);
 
             IReportListViewInfo e1PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e1ReportSectionTitle, false, E1PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringE1SectionBuilder.ViewID, e1PerformanceMonitoringReportSectionViewInfo);
         }
@@ -481,32 +481,32 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             string e1ReportSectionTitle)
         {
             IReportListViewInfo ds3ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 ds3ReportSectionTitle, false, Ds3AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_ds3AlarmsSectionBuilder.ViewID, ds3ReportSectionViewInfo);
 
             IReportListViewInfo e1ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e1ReportSectionTitle, false, E1AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_e1AlarmsSectionBuilder.ViewID, e1ReportSectionViewInfo);
 
             IReportListViewInfo ds3ErrorReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 ds3ReportSectionTitle, false, Ds3ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_ds3ErrorsSectionBuilder.ViewID, ds3ErrorReportSectionViewInfo);            
             
             IReportListViewInfo e1ErrorReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e1ReportSectionTitle, false, E1ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_e1ErrorsSectionBuilder.ViewID, e1ErrorReportSectionViewInfo);
 
             IReportListViewInfo ds3PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                 TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                 TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                  ds3ReportSectionTitle, false, Ds3PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringDs3SectionBuilder.ViewID, ds3PerformanceMonitoringReportSectionViewInfo);
 
             IReportListViewInfo e1PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e1ReportSectionTitle, false, E1PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringE1SectionBuilder.ViewID, e1PerformanceMonitoringReportSectionViewInfo);
         }
@@ -520,17 +520,17 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             string e1ReportSectionTitle)
         {
             IReportListViewInfo e1ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e1ReportSectionTitle, false, E1AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_e1AlarmsSectionBuilder.ViewID, e1ReportSectionViewInfo);
 
             IReportListViewInfo e1ErrorReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e1ReportSectionTitle, false, E1ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_e1ErrorsSectionBuilder.ViewID, e1ErrorReportSectionViewInfo);
 
             IReportListViewInfo e1PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e1ReportSectionTitle, false, E1PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringE1SectionBuilder.ViewID, e1PerformanceMonitoringReportSectionViewInfo);
         }
@@ -543,17 +543,17 @@ namespace Ralsanex.Protocol.Client.DsnPdh
            string e3ReportSectionTitle)
         {
             IReportListViewInfo e3ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e3ReportSectionTitle, false, E3AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_e3AlarmsSectionBuilder.ViewID, e3ReportSectionViewInfo);
 
             IReportListViewInfo e3ErrorsReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e3ReportSectionTitle, false, E3ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_e3ErrorsSectionBuilder.ViewID, e3ErrorsReportSectionViewInfo);
 
             IReportListViewInfo e3PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e3ReportSectionTitle, false, E3PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringE3SectionBuilder.ViewID, e3PerformanceMonitoringReportSectionViewInfo);
         }
@@ -566,17 +566,17 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           string e4ReportSectionTitle)
         {
             IReportListViewInfo e3ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e4ReportSectionTitle, false, E4AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_e4AlarmsSectionBuilder.ViewID, e3ReportSectionViewInfo);
 
             IReportListViewInfo e3ErrorsReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e4ReportSectionTitle, false, E4ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_e4ErrorsSectionBuilder.ViewID, e3ErrorsReportSectionViewInfo);
 
             IReportListViewInfo e3PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 e4ReportSectionTitle, false, E4PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringE4SectionBuilder.ViewID, e3PerformanceMonitoringReportSectionViewInfo);
         }
@@ -590,33 +590,33 @@ namespace Ralsanex.Protocol.Client.DsnPdh
            string ds1ReportSectionTitle)
         {
             IReportListViewInfo ds3ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 ds3ReportSectionTitle, false, Ds3AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_ds3AlarmsSectionBuilder.ViewID, ds3ReportSectionViewInfo);
 
             IReportListViewInfo ds1ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 ds1ReportSectionTitle, false, Ds1AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_ds1AlarmsSectionBuilder.ViewID, ds1ReportSectionViewInfo);
 
             IReportListViewInfo ds3ErrorReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 ds3ReportSectionTitle, false, Ds3ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_ds3ErrorsSectionBuilder.ViewID, ds3ErrorReportSectionViewInfo);
 
 
             IReportListViewInfo ds1ErrorReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 ds1ReportSectionTitle, false, Ds1ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_ds1ErrorsSectionBuilder.ViewID, ds1ErrorReportSectionViewInfo);
 
             IReportListViewInfo ds3PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                 TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                 TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                  ds3ReportSectionTitle, false, Ds3PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringDs3SectionBuilder.ViewID, ds3PerformanceMonitoringReportSectionViewInfo);
 
             IReportListViewInfo ds1PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 ds1ReportSectionTitle, false, Ds1PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringDs1SectionBuilder.ViewID, ds1PerformanceMonitoringReportSectionViewInfo);
         }
@@ -629,17 +629,17 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             string ds1ReportSectionTitle)
         {
             IReportListViewInfo ds1ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 ds1ReportSectionTitle, false, Ds1AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_ds1AlarmsSectionBuilder.ViewID, ds1ReportSectionViewInfo);
 
             IReportListViewInfo ds1ErrorReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 ds1ReportSectionTitle, false, Ds1ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_ds1ErrorsSectionBuilder.ViewID, ds1ErrorReportSectionViewInfo);
 
             IReportListViewInfo ds1PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 ds1ReportSectionTitle, false, Ds1PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringDs1SectionBuilder.ViewID, ds1PerformanceMonitoringReportSectionViewInfo);
         }
@@ -653,18 +653,18 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           IDictionary<ViewID, IReportSectionViewInfo> includeDsnPdhAlarmSections, IDictionary<ViewID, IReportSectionViewInfo> includeDsnPdhErrorSections)
         {
             IReportListViewInfo ds3ReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 ds3ReportSectionTitle, false, Ds3AlarmReportPosition);
             includeDsnPdhAlarmSections.Add(m_ds3AlarmsSectionBuilder.ViewID, ds3ReportSectionViewInfo);
 
 
             IReportListViewInfo ds3ErrorReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                 ds3ReportSectionTitle, false, Ds3ErrorReportPosition);
             includeDsnPdhErrorSections.Add(m_ds3ErrorsSectionBuilder.ViewID, ds3ErrorReportSectionViewInfo);
 
             IReportListViewInfo ds3PerformanceMonitoringReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(true,
-                 TitleNumberingMode.Continuous, TitleIndentationMode.AsGlobal, true,
+                 TitleNumberingMode.ExtendFromParent, TitleIndentationMode.ExtendFromParent, true,
                  ds3ReportSectionTitle, false, Ds3PerformanceMonitoringReportPosition);
             includeDsnPdhPerformanceMonitoringSections.Add(m_perfMonitoringDs3SectionBuilder.ViewID, ds3PerformanceMonitoringReportSectionViewInfo);
         }
@@ -896,7 +896,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                             AddFdlSections(includeDsnPdhFunctionsSections);
                             break;
                         }
-                    case DsnPdhMapping.DS3DS1:
+                    case DsnPdhMapping.Ds3Ds1:
                         {
                             AddDs3Ds1AlarmErrorSections(includeDsnPdhPerformanceMonitoringSections,
                                 ds3ReportSectionTitle,
@@ -927,7 +927,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                             break;
                         }
 
-                    case DsnPdhMapping.DS3E1:
+                    case DsnPdhMapping.Ds3E1:
                         {
                             AddDs3E1AlarmErrorSections(includeDsnPdhPerformanceMonitoringSections,
                                 ds3ReportSectionTitle,

@@ -105,8 +105,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			Guard.ThrowIfParamNull(globalInjectionViewAccessor, "globalInjectionViewAccessor");
 			Guard.ThrowIfParamNull(globalInjectionSubViewIdProviderLayoutParam, "globalInjectionSubViewIdProviderLayoutParam");
 
-			DsnPdhMappingRx = DsnPdhMapping.NONE;
-			DsnPdhMappingTx = DsnPdhMapping.NONE;
+			DsnPdhMappingRx = DsnPdhMapping.None;
+			DsnPdhMappingTx = DsnPdhMapping.None;
 
 			GlobalInjectionViewAccessor = globalInjectionViewAccessor;
 			GlobalInjectionSubViewIdProviderLayoutParam = globalInjectionSubViewIdProviderLayoutParam;
@@ -521,8 +521,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			// The mappings are reset first so a null argument leaves NONE, not the previous
 			// mapping. AddGlobalErrorAlarmInjectionPages reads DsnPdhMappingTx, so these
 			// assignments must come before the page calls below.
-			DsnPdhMappingRx = DsnPdhMapping.NONE;
-			DsnPdhMappingTx = DsnPdhMapping.NONE;
+			DsnPdhMappingRx = DsnPdhMapping.None;
+			DsnPdhMappingTx = DsnPdhMapping.None;
 
 			if (adaptiveContentRx != null)
 			{
@@ -694,7 +694,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				}
 				break;
 
-				case DsnPdhMapping.DS3_DS1:
+				case DsnPdhMapping.Ds3Ds1:
 				{
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalDs1InjectionProcessor.Ds1InjectionOrganizationId, m_globalInjectionConfigDs1PageBuilder.ViewID);
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalDs3InjectionProcessor.Ds3InjectionOrganizationId, m_globalInjectionConfigDs3PageBuilder.ViewID);
@@ -704,7 +704,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				}
 				break;
 
-				case DsnPdhMapping.DS3_E1:
+				case DsnPdhMapping.Ds3E1:
 				{
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalDs3InjectionProcessor.Ds3InjectionOrganizationId, m_globalInjectionConfigDs3PageBuilder.ViewID);
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalE1InjectionProcessor.E1InjectionOrganizationId, m_globalInjectionConfigE1PageBuilder.ViewID);
@@ -735,7 +735,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				}
 				break;
 
-				case DsnPdhMapping.E3_E2:
+				case DsnPdhMapping.E3E2:
 				{
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalE3InjectionProcessor.E3InjectionOrganizationId, m_globalInjectionConfigE3PageBuilder.ViewID);
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalE2InjectionProcessor.E2InjectionOrganizationId, m_globalInjectionConfigE2PageBuilder.ViewID);
@@ -752,7 +752,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				}
 				break;
 
-				case DsnPdhMapping.E4_E3:
+				case DsnPdhMapping.E4E3:
 				{
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalE3InjectionProcessor.E3InjectionOrganizationId, m_globalInjectionConfigE3PageBuilder.ViewID);
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalE4InjectionProcessor.E4InjectionOrganizationId, m_globalInjectionConfigE4PageBuilder.ViewID);
@@ -762,7 +762,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				}
 				break;
 
-				case DsnPdhMapping.E4_E3_E2:
+				case DsnPdhMapping.E4E3E2:
 				{
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalE2InjectionProcessor.E2InjectionOrganizationId, m_globalInjectionConfigE2PageBuilder.ViewID);
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalE3InjectionProcessor.E3InjectionOrganizationId, m_globalInjectionConfigE3PageBuilder.ViewID);
@@ -774,7 +774,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				}
 				break;
 
-				case DsnPdhMapping.E3_E2_E1:
+				case DsnPdhMapping.E3E2E1:
 				{
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalE1InjectionProcessor.E1InjectionOrganizationId, m_globalInjectionConfigE1PageBuilder.ViewID);
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalE2InjectionProcessor.E2InjectionOrganizationId, m_globalInjectionConfigE2PageBuilder.ViewID);
@@ -786,7 +786,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				}
 				break;
 
-				case DsnPdhMapping.E4_E3_E2_E1:
+				case DsnPdhMapping.E4E3E2E1:
 				{
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalE1InjectionProcessor.E1InjectionOrganizationId, m_globalInjectionConfigE1PageBuilder.ViewID);
 					GlobalInjectionSubViewIdProviderLayoutParam.AddLayer(DbGlobalE2InjectionProcessor.E2InjectionOrganizationId, m_globalInjectionConfigE2PageBuilder.ViewID);
@@ -816,7 +816,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
 			if (adaptiveContentRx != null && adaptiveContentRx.IsFdlEnabled)
 			{
-				if (adaptiveContentRx.Mapping == DsnPdhMapping.DS1 || adaptiveContentRx.Mapping == DsnPdhMapping.DS3_DS1)
+				if (adaptiveContentRx.Mapping == DsnPdhMapping.DS1 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3Ds1)
 				{
 					// This is the tab order inside the FDL workspace: bit-oriented messages first,
 					// performance report messages second.
@@ -830,7 +830,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			{
 				// Without the ContainsKey check, an Rx and Tx that both qualify would add the same
 				// ViewID twice and Dictionary.Add would throw.
-				if (!listOfViewsToAdd.ContainsKey(m_fdlBomPageBuilder.ViewID) && (adaptiveContentTx.Mapping == DsnPdhMapping.DS1 || adaptiveContentTx.Mapping == DsnPdhMapping.DS3_DS1))
+				if (!listOfViewsToAdd.ContainsKey(m_fdlBomPageBuilder.ViewID) && (adaptiveContentTx.Mapping == DsnPdhMapping.DS1 || adaptiveContentTx.Mapping == DsnPdhMapping.Ds3Ds1))
 				{
 					listOfViewsToAdd.Add(m_fdlBomPageBuilder.ViewID, ViewBuildingServices.CreateTabViewInfo(LanguageResources.BitOrientedMessage, "", true, 1));
 					listOfViewsToAdd.Add(m_fdlPerformanceMessagePageBuilder.ViewID, ViewBuildingServices.CreateTabViewInfo(LanguageResources.PerformanceReportMessage, "", true, 2));
@@ -871,7 +871,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			if (adaptiveContentRx != null && adaptiveContentRx.IsFeacEnabled)
 			{
-				if (adaptiveContentRx.Mapping == DsnPdhMapping.DS3 || adaptiveContentRx.Mapping == DsnPdhMapping.DS3_DS1 || adaptiveContentRx.Mapping == DsnPdhMapping.DS3_E1)
+				if (adaptiveContentRx.Mapping == DsnPdhMapping.DS3 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3Ds1 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3E1)
 				{
 					listOfViewsToAdd.Add(m_feacPageBuilder.ViewID, ViewBuildingServices.CreateTabViewInfo(LanguageResources.FEAC, "", true, 1));
 				}
@@ -879,7 +879,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
 			if (adaptiveContentTx != null && adaptiveContentTx.IsFeacEnabled)
 			{
-				if (!listOfViewsToAdd.ContainsKey(m_feacPageBuilder.ViewID) && (adaptiveContentTx.Mapping == DsnPdhMapping.DS3 || adaptiveContentTx.Mapping == DsnPdhMapping.DS3_DS1 || adaptiveContentTx.Mapping == DsnPdhMapping.DS3_E1))
+				if (!listOfViewsToAdd.ContainsKey(m_feacPageBuilder.ViewID) && (adaptiveContentTx.Mapping == DsnPdhMapping.DS3 || adaptiveContentTx.Mapping == DsnPdhMapping.Ds3Ds1 || adaptiveContentTx.Mapping == DsnPdhMapping.Ds3E1))
 				{
 					listOfViewsToAdd.Add(m_feacPageBuilder.ViewID, ViewBuildingServices.CreateTabViewInfo(LanguageResources.FEAC, "", true, 1));
 				}
@@ -896,7 +896,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			if (adaptiveContentRx != null)
 			{
-				if (adaptiveContentRx.Mapping == DsnPdhMapping.DS1 || adaptiveContentRx.Mapping == DsnPdhMapping.DS3_DS1)
+				if (adaptiveContentRx.Mapping == DsnPdhMapping.DS1 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3Ds1)
 				{
 					if (m_ds0FractionalForm == null)
 					{
@@ -905,7 +905,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
 					FractionalConfigForm = m_ds0FractionalForm;
 				}
-				else if (adaptiveContentRx.Mapping == DsnPdhMapping.E1 || adaptiveContentRx.Mapping == DsnPdhMapping.E2_E1 || adaptiveContentRx.Mapping == DsnPdhMapping.E3_E2_E1 || adaptiveContentRx.Mapping == DsnPdhMapping.E4_E3_E2_E1 || adaptiveContentRx.Mapping == DsnPdhMapping.DS3_E1)
+				else if (adaptiveContentRx.Mapping == DsnPdhMapping.E1 || adaptiveContentRx.Mapping == DsnPdhMapping.E2E1 || adaptiveContentRx.Mapping == DsnPdhMapping.E3E2E1 || adaptiveContentRx.Mapping == DsnPdhMapping.E4E3E2E1 || adaptiveContentRx.Mapping == DsnPdhMapping.Ds3E1)
 				{
 					if (m_e0FractionalForm == null)
 					{
@@ -986,7 +986,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				{
 					switch (adaptiveContent.Mapping)
 					{
-						case DsnPdhMapping.E4_E3_E2_E1:
+						case DsnPdhMapping.E4E3E2E1:
 							{
 								// The title is the layer caption, a space, then the zoom-in
 								// position text, as in "{caption} {position}".
@@ -994,7 +994,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 							}
 							break;
 
-						case DsnPdhMapping.E3_E2_E1:
+						case DsnPdhMapping.E3E2E1:
 							{
 								listOfViewsToAdd.Add(m_e3E2AlarmsErrorsPageBuilder.ViewID, new ViewInfo(String.Format("{0} {1}", adaptiveContent.LayerAndMappingGlobalizationProcessor.E3E2Caption, GuiDsnPdhUtil.GetZoomInPageTitle(adaptiveContent.DsnPdhPositionContainer)), ""));
 							}
@@ -1058,7 +1058,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			{
 				switch (adaptiveContent.Mapping)
 				{
-					case DsnPdhMapping.E4_E3_E2_E1:
+					case DsnPdhMapping.E4E3E2E1:
 						{
 							listOfViewsToAdd.Add(m_e4EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 							listOfViewsToAdd.Add(m_e3EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
@@ -1067,7 +1067,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 						}
 						break;
 
-					case DsnPdhMapping.E4_E3_E2:
+					case DsnPdhMapping.E4E3E2:
 						{
 							listOfViewsToAdd.Add(m_e4EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 							listOfViewsToAdd.Add(m_e3EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
@@ -1075,14 +1075,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 						}
 						break;
 
-					case DsnPdhMapping.E4_E3:
+					case DsnPdhMapping.E4E3:
 						{
 							listOfViewsToAdd.Add(m_e4EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 							listOfViewsToAdd.Add(m_e3EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 						}
 						break;
 
-					case DsnPdhMapping.E3_E2_E1:
+					case DsnPdhMapping.E3E2E1:
 						{
 							listOfViewsToAdd.Add(m_e3EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 							listOfViewsToAdd.Add(m_e2EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
@@ -1090,14 +1090,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 						}
 						break;
 
-					case DsnPdhMapping.E3_E2:
+					case DsnPdhMapping.E3E2:
 						{
 							listOfViewsToAdd.Add(m_e3EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 							listOfViewsToAdd.Add(m_e2EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 						}
 						break;
 
-					case DsnPdhMapping.E2_E1:
+					case DsnPdhMapping.E2E1:
 						{
 							listOfViewsToAdd.Add(m_e2EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 							listOfViewsToAdd.Add(m_e1EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
@@ -1140,14 +1140,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 						}
 						break;
 
-					case DsnPdhMapping.DS3_DS1:
+					case DsnPdhMapping.Ds3Ds1:
 						{
 							listOfViewsToAdd.Add(m_ds3EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 							listOfViewsToAdd.Add(m_ds1EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 						}
 						break;
 
-					case DsnPdhMapping.DS3_E1:
+					case DsnPdhMapping.Ds3E1:
 						{
 							listOfViewsToAdd.Add(m_ds3EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());
 							listOfViewsToAdd.Add(m_e1EpmsPageBuilder.ViewID, ViewBuildingServices.CreateViewInfo());

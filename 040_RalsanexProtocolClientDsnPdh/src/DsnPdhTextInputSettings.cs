@@ -58,7 +58,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             string MaskString = string.Empty;
             switch (dsnPdhMapping)
             {
-                case DsnPdhMapping.NoMapping:
+                case DsnPdhMapping.None:
                     throw new ApplicationException("No mapping is not supported by the keyboard");                    
                 case DsnPdhMapping.E0DS0:
                 case DsnPdhMapping.E1E0: 

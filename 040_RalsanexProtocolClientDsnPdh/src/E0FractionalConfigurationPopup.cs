@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         private IListViewItem[] m_contentButtonsTx;
 
         private System.ComponentModel.IContainer components;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbRx;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbRx;
         private Ralsanex.Protocol.Application.UI.GridValueButton m_gvbRx0;
         private Ralsanex.Protocol.Application.UI.GridValueButton m_gvbRx1;
         private Ralsanex.Protocol.Application.UI.GridValueButton m_gvbRx2;
@@ -94,7 +94,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         private Ralsanex.Kernos.Windows.Controls.XTouchComboBox m_cbZeroSuppressionCode;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblZeroSuppressionCode;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblPayloadContent;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbTx;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbTx;
         private Ralsanex.Protocol.Application.UI.GridValueButton m_gvbTx0;
         private Ralsanex.Protocol.Application.UI.GridValueButton m_gvbTx1;
         private Ralsanex.Protocol.Application.UI.GridValueButton m_gvbTx2;
@@ -483,7 +483,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(E0FractionalConfigurationPopup));
             this.m_checkBoxTimeslotRxTx = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
-            this.m_gbRx = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbRx = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_gvbRx0 = new Ralsanex.Protocol.Application.UI.GridValueButton();
             this.m_gvbRx1 = new Ralsanex.Protocol.Application.UI.GridValueButton();
             this.m_gvbRx2 = new Ralsanex.Protocol.Application.UI.GridValueButton();
@@ -544,7 +544,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_gvbTx26 = new Ralsanex.Protocol.Application.UI.GridValueButton();
             this.m_gvbTx17 = new Ralsanex.Protocol.Application.UI.GridValueButton();
             this.m_gvbTx18 = new Ralsanex.Protocol.Application.UI.GridValueButton();
-            this.m_gbTx = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbTx = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_tbIdle = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_checkBoxBinary = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.m_lblIdle = new Ralsanex.Kernos.Windows.Controls.XLabel();

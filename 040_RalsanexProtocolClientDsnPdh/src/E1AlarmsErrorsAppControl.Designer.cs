@@ -31,7 +31,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_gbE1 = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbE1 = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_e1AlarmsDetailedAppControl = new E1AlarmsDetailedAppControl();
             this.m_e1ErrorsDetailedAppControl = new E1ErrorsDetailedAppControl();
             this.m_gbE1.SuspendLayout();

@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_fasErrorItem
             // 
-            this.m_fasErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_fasErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_fasErrorItem.Enabled = true;
             this.m_fasErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_fasErrorItem.HistoryIndicatorPresent = true;
@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_crc4ErrorItem
             // 
-            this.m_crc4ErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_crc4ErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_crc4ErrorItem.Enabled = true;
             this.m_crc4ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_crc4ErrorItem.HistoryIndicatorPresent = true;
@@ -157,7 +157,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_eBitErrorItem
             // 
-            this.m_eBitErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_eBitErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_eBitErrorItem.Enabled = true;
             this.m_eBitErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_eBitErrorItem.HistoryIndicatorPresent = true;

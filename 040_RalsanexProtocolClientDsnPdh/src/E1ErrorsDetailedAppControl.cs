@@ -146,7 +146,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			// 
 			// m_fasErrorItem
 			// 
-			this.m_fasErrorItem.AlarmState = XAlarmState.Off;
+			this.m_fasErrorItem.AlarmState = XAlarmState.AlarmOff;
 			this.m_fasErrorItem.Enabled = true;
 			this.m_fasErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_fasErrorItem.HistoryIndicatorPresent = true;
@@ -189,7 +189,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			// 
 			// m_crc4ErrorItem
 			// 
-			this.m_crc4ErrorItem.AlarmState = XAlarmState.Off;
+			this.m_crc4ErrorItem.AlarmState = XAlarmState.AlarmOff;
 			this.m_crc4ErrorItem.Enabled = true;
 			this.m_crc4ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_crc4ErrorItem.HistoryIndicatorPresent = true;
@@ -236,7 +236,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			// 
 			// m_eBitErrorItem
 			// 
-			this.m_eBitErrorItem.AlarmState = XAlarmState.Off;
+			this.m_eBitErrorItem.AlarmState = XAlarmState.AlarmOff;
 			this.m_eBitErrorItem.Enabled = true;
 			this.m_eBitErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_eBitErrorItem.HistoryIndicatorPresent = true;

@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_m2100IsmStandard.Name = "m_m2100IsmStandard";
             this.m_m2100IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.m_m2100IsmStandard.SizeF = new System.Drawing.SizeF(345.0001F, 111.625F);
-            this.m_m2100IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2100_ISM;
+            this.m_m2100IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2100Ism;
             this.m_m2100IsmStandard.StylePriority.UseTextAlignment = false;
             this.m_m2100IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
             // 
@@ -49,7 +49,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_g826IsmStandard.Name = "m_g826IsmStandard";
             this.m_g826IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.m_g826IsmStandard.SizeF = new System.Drawing.SizeF(345F, 268.9167F);
-            this.m_g826IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826_ISM;
+            this.m_g826IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826Ism;
             this.m_g826IsmStandard.StylePriority.UseTextAlignment = false;
             this.m_g826IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopCenter;
             // 

@@ -244,7 +244,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_aisAlarmItem
             // 
-            this.m_aisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_aisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_aisAlarmItem.Enabled = true;
             this.m_aisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_aisAlarmItem.HistoryIndicatorPresent = true;
@@ -272,7 +272,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_lofAlarmItem
             // 
-            this.m_lofAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_lofAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_lofAlarmItem.Enabled = true;
             this.m_lofAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lofAlarmItem.HistoryIndicatorPresent = true;
@@ -300,7 +300,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_raiAlarmItem
             // 
-            this.m_raiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_raiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_raiAlarmItem.Enabled = true;
             this.m_raiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_raiAlarmItem.HistoryIndicatorPresent = true;
@@ -441,7 +441,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_fasErrorItem
             // 
-            this.m_fasErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_fasErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_fasErrorItem.Enabled = true;
             this.m_fasErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_fasErrorItem.HistoryIndicatorPresent = true;

@@ -99,9 +99,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
       // type makes this cast throw InvalidCastException.
       var e2StatisticRx = (IDbE2StatisticRx)dataModel;
 
-      m_lofAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.LOF]);
-      m_aisAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.AIS]);
-      m_raiAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.RAI]);
+      m_lofAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.Lof]);
+      m_aisAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.Ais]);
+      m_raiAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.Rai]);
       m_fasErrorPresenter.SetDbData(e2StatisticRx.Errors[E2ErrorType.FAS]);
     }
   }

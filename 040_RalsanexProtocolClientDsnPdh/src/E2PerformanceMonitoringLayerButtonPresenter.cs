@@ -81,11 +81,11 @@ namespace Ralsanex.Protocol.Client.DsnPdh
     protected override sealed void OnApplicationConnectModels()
     {
 
-      this.ModelDistributionOrder.Add( Distribution.Of( this.ModelProvider.E2EpmsG826IsmModelProvider.EpmsStatisticRxNearEndID ).To( OnEpmsStatisticRxG826NearEndReceivedHandler ).At( DeliveryRate.Medium ) );
-      this.ModelDistributionOrder.Add( Distribution.Of( this.ModelProvider.E2EpmsG826IsmModelProvider.EpmsStatisticRxFarEndID ).To( OnEpmsStatisticRxG826FarEndReceivedHandler ).At( DeliveryRate.Medium ) );
+      this.ModelDistributionOrder.Add( Distribution.Of( this.ModelProvider.E2EpmsG826IsmModelProvider.EpmsStatisticRxNearEndID ).To( OnEpmsStatisticRxG826NearEndReceivedHandler ).At( DeliveryRate.OneTickDelayed ) );
+      this.ModelDistributionOrder.Add( Distribution.Of( this.ModelProvider.E2EpmsG826IsmModelProvider.EpmsStatisticRxFarEndID ).To( OnEpmsStatisticRxG826FarEndReceivedHandler ).At( DeliveryRate.OneTickDelayed ) );
 
-      this.ModelDistributionOrder.Add( Distribution.Of( this.ModelProvider.E2EpmsM2100IsmModelProvider.EpmsStatisticRxNearEndID ).To( OnEpmsStatisticRxM2100NearEndReceivedHandler ).At( DeliveryRate.Medium ) );
-      this.ModelDistributionOrder.Add( Distribution.Of( this.ModelProvider.E2EpmsM2100IsmModelProvider.EpmsStatisticRxFarEndID ).To( OnEpmsStatisticRxM2100FarEndReceivedHandler ).At( DeliveryRate.Medium ) );
+      this.ModelDistributionOrder.Add( Distribution.Of( this.ModelProvider.E2EpmsM2100IsmModelProvider.EpmsStatisticRxNearEndID ).To( OnEpmsStatisticRxM2100NearEndReceivedHandler ).At( DeliveryRate.OneTickDelayed ) );
+      this.ModelDistributionOrder.Add( Distribution.Of( this.ModelProvider.E2EpmsM2100IsmModelProvider.EpmsStatisticRxFarEndID ).To( OnEpmsStatisticRxM2100FarEndReceivedHandler ).At( DeliveryRate.OneTickDelayed ) );
 
       View.LayerNameViewItem.Text = this.ModelProvider.LayerAndMappingGlobalizationProcessor.E2Caption;
     }

@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			  m_m2100IsmStandard.Location = new System.Drawing.Point( 271, 2 );
 			  m_m2100IsmStandard.Name = "m_m2100IsmStandard";
 			  m_m2100IsmStandard.Size = new System.Drawing.Size( 265, 94 );
-			  m_m2100IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2100_ISM;
+			  m_m2100IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2100Ism;
 			  m_m2100IsmStandard.TabIndex = 3;
 			  m_m2100IsmStandard.TabStop = false;
 			  // 
@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			  this.m_g826IsmStandard.Location = new System.Drawing.Point( 6, 2 );
 			  this.m_g826IsmStandard.Name = "m_g826IsmStandard";
 			  this.m_g826IsmStandard.Size = new System.Drawing.Size( 363, 85 );
-			  this.m_g826IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826_ISM;
+			  this.m_g826IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826Ism;
 			  this.m_g826IsmStandard.TabIndex = 2;
 			  this.m_g826IsmStandard.TabStop = false;
 			  // 

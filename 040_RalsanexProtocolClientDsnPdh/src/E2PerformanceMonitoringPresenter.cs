@@ -48,12 +48,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
       // The view control, the model provider and this layout parameter must name the same
       // standard, G.826 ISM here and M.2100 ISM below, or a panel would show mismatched data.
-      EpmsLayoutParam g826LayoutParam = new EpmsLayoutParam( EpmsStandard.G826_ISM );
+      EpmsLayoutParam g826LayoutParam = new EpmsLayoutParam( EpmsStandard.G826Ism );
       this.RegisterChildPresenter( this.EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter( this.View.G826IsmControl,
                                                                                                        this.ModelProvider.E2EpmsG826IsmModelProvider,
                                                                                                        g826LayoutParam ) );
 
-      EpmsLayoutParam m2100LayoutParam = new EpmsLayoutParam( EpmsStandard.M2100_ISM );
+      EpmsLayoutParam m2100LayoutParam = new EpmsLayoutParam( EpmsStandard.M2100Ism );
       this.RegisterChildPresenter( this.EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter( this.View.M2100IsmControl,
                                                                                                        this.ModelProvider.E2EpmsM2100IsmModelProvider,
                                                                                                        m2100LayoutParam ) );

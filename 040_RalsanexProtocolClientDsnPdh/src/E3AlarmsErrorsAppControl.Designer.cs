@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_gbE3 = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbE3 = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_e3AlarmsDetailedAppControl = new Ralsanex.Protocol.Client.DsnPdh.E3AlarmsDetailedAppControl();
             this.m_e3ErrorsDetailedAppControl = new Ralsanex.Protocol.Client.DsnPdh.E3ErrorsDetailedAppControl();
             this.m_gbE3.SuspendLayout();
@@ -78,7 +78,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         #endregion
 
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbE3;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbE3;
         private E3ErrorsDetailedAppControl m_e3ErrorsDetailedAppControl;
         private E3AlarmsDetailedAppControl m_e3AlarmsDetailedAppControl;
     }

@@ -191,9 +191,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // The cast throws if a model other than the E2 statistic is routed here. Each indexer
             // lookup assumes the alarm or error type is present in the collection.
             IDbE2StatisticRx stat = (IDbE2StatisticRx)dataModel;
-            m_e2LofAlarmPresenter.SetDbData(stat.Alarms[E2AlarmType.E2Lof]);
-            m_e2AisAlarmPresenter.SetDbData(stat.Alarms[E2AlarmType.E2Ais]);
-            m_e2RaiAlarmPresenter.SetDbData(stat.Alarms[E2AlarmType.E2Rai]);
+            m_e2LofAlarmPresenter.SetDbData(stat.Alarms[E2AlarmType.Lof]);
+            m_e2AisAlarmPresenter.SetDbData(stat.Alarms[E2AlarmType.Ais]);
+            m_e2RaiAlarmPresenter.SetDbData(stat.Alarms[E2AlarmType.Rai]);
             m_e2FasErrorPresenter.SetDbData(stat.Errors[E2ErrorType.E2Fas]);
         }
 
@@ -207,9 +207,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // Same contract as the E2 handler, for the E3 statistic and its LOF, AIS, RAI alarms
             // and FAS error.
             IDbE3StatisticRx stat = (IDbE3StatisticRx)dataModel;
-            m_e3LofAlarmPresenter.SetDbData(stat.Alarms[E3AlarmType.E3Lof]);
-            m_e3AisAlarmPresenter.SetDbData(stat.Alarms[E3AlarmType.E3Ais]);
-            m_e3RaiAlarmPresenter.SetDbData(stat.Alarms[E3AlarmType.E3Rai]);
+            m_e3LofAlarmPresenter.SetDbData(stat.Alarms[E3AlarmType.Lof]);
+            m_e3AisAlarmPresenter.SetDbData(stat.Alarms[E3AlarmType.Ais]);
+            m_e3RaiAlarmPresenter.SetDbData(stat.Alarms[E3AlarmType.Rai]);
             m_e3FasErrorPresenter.SetDbData(stat.Errors[E3ErrorType.E3Fas]);
         }
 

@@ -49,7 +49,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstErrorE3.ItemHeight = 20;
             this.m_lstErrorE3.AutoSize = false;
             this.m_lstErrorE3.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Latched;
-            this.m_fasErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_fasErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_fasErrorItem.Enabled = true;
             this.m_fasErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_fasErrorItem.HistoryIndicatorPresent = true;

@@ -55,10 +55,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       // data under the other's layout.
       this.RegisterChildPresenter( this.EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter( this.View.G826IsmControl,
                                                                                                        this.ModelProvider.E3EpmsG826IsmModelProvider,
-                                                                                                       new EpmsLayoutParam(Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826_ISM)));
+                                                                                                       new EpmsLayoutParam(Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826Ism)));
       this.RegisterChildPresenter( this.EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter( this.View.M2100IsmControl,
                                                                                                        this.ModelProvider.E3EpmsM2100IsmModelProvider,
-                                                                                                       new EpmsLayoutParam(Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2100_ISM)));
+                                                                                                       new EpmsLayoutParam(Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2100Ism)));
 
     }
 

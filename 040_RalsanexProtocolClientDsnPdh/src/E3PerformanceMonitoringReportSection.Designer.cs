@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			  this.m_m2100IsmStandard.Name = "m_m2100IsmStandard";
 				this.m_m2100IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
 			  this.m_m2100IsmStandard.SizeF = new System.Drawing.SizeF(345F, 117.8749F);
-			  this.m_m2100IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2100_ISM;
+			  this.m_m2100IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2100Ism;
 			  this.m_m2100IsmStandard.StylePriority.UseTextAlignment = false;
 			  this.m_m2100IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
 			  // 
@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			  this.m_g826IsmStandard.Name = "m_g826IsmStandard";
 				this.m_g826IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
 			  this.m_g826IsmStandard.SizeF = new System.Drawing.SizeF(345F, 111.625F);
-			  this.m_g826IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826_ISM;
+			  this.m_g826IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826Ism;
 			  this.m_g826IsmStandard.StylePriority.UseTextAlignment = false;
 			  this.m_g826IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
 			  // 

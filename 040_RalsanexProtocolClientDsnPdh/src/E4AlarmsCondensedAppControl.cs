@@ -147,7 +147,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_lofAlarmItem
             // 
-            this.m_lofAlarmItem.AlarmState = XAlarmState.Off;
+            this.m_lofAlarmItem.AlarmState = XAlarmState.AlarmOff;
             this.m_lofAlarmItem.Enabled = true;
             this.m_lofAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lofAlarmItem.HistoryIndicatorPresent = true;
@@ -190,7 +190,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_aisAlarmItem
             // 
-            this.m_aisAlarmItem.AlarmState = XAlarmState.Off;
+            this.m_aisAlarmItem.AlarmState = XAlarmState.AlarmOff;
             this.m_aisAlarmItem.Enabled = true;
             this.m_aisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_aisAlarmItem.HistoryIndicatorPresent = true;
@@ -233,7 +233,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_raiAlarmItem
             // 
-            this.m_raiAlarmItem.AlarmState = XAlarmState.Off;
+            this.m_raiAlarmItem.AlarmState = XAlarmState.AlarmOff;
             this.m_raiAlarmItem.Enabled = true;
             this.m_raiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_raiAlarmItem.HistoryIndicatorPresent = true;

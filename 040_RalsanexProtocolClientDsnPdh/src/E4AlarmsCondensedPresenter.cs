@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // One subscription updates all three rows together, keeping them consistent with a
             // single statistics snapshot.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E4StatisticRxID).To(OnE4StatisticRxReceivedHandler).At(DeliveryRate.Medium));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E4StatisticRxID).To(OnE4StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         /// <summary>
@@ -78,9 +78,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             IDbE4StatisticRx e4Stats = (IDbE4StatisticRx)dataModel;
             
-            m_lofAlarmPresenter.SetDbData(e4Stats.Alarms[E4AlarmType.LossOfFrame]);
-            m_aisAlarmPresenter.SetDbData(e4Stats.Alarms[E4AlarmType.AlarmIndicationSignal]);
-            m_raiAlarmPresenter.SetDbData(e4Stats.Alarms[E4AlarmType.RemoteAlarmIndication]);
+            m_lofAlarmPresenter.SetDbData(e4Stats.Alarms[E4AlarmType.Lof]);
+            m_aisAlarmPresenter.SetDbData(e4Stats.Alarms[E4AlarmType.Ais]);
+            m_raiAlarmPresenter.SetDbData(e4Stats.Alarms[E4AlarmType.Rai]);
         }
         #endregion
     }

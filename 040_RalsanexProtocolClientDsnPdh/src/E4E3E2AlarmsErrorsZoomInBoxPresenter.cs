@@ -152,9 +152,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             // Each item is fed from the alarm or error entry keyed by its type, so the LOF item
             // shows the LOF entry of the same layer.
-            m_e4LofAlarmPresenter.SetDbData(e4E3StatisticRx.Alarms[E4AlarmType.LOF]);
-            m_e4AisAlarmPresenter.SetDbData(e4E3StatisticRx.Alarms[E4AlarmType.AIS]);
-            m_e4RaiAlarmPresenter.SetDbData(e4E3StatisticRx.Alarms[E4AlarmType.RAI]);
+            m_e4LofAlarmPresenter.SetDbData(e4E3StatisticRx.Alarms[E4AlarmType.Lof]);
+            m_e4AisAlarmPresenter.SetDbData(e4E3StatisticRx.Alarms[E4AlarmType.Ais]);
+            m_e4RaiAlarmPresenter.SetDbData(e4E3StatisticRx.Alarms[E4AlarmType.Rai]);
             m_e4FasErrorPresenter.SetDbData(e4E3StatisticRx.Errors[E4ErrorType.FAS]);
         }
 
@@ -165,9 +165,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             var e3StatisticRx = (IDbE3StatisticRx)dataModel;
 
-            m_e3LofAlarmPresenter.SetDbData(e3StatisticRx.Alarms[E3AlarmType.LOF]);
-            m_e3AisAlarmPresenter.SetDbData(e3StatisticRx.Alarms[E3AlarmType.AIS]);
-            m_e3RaiAlarmPresenter.SetDbData(e3StatisticRx.Alarms[E3AlarmType.RAI]);
+            m_e3LofAlarmPresenter.SetDbData(e3StatisticRx.Alarms[E3AlarmType.Lof]);
+            m_e3AisAlarmPresenter.SetDbData(e3StatisticRx.Alarms[E3AlarmType.Ais]);
+            m_e3RaiAlarmPresenter.SetDbData(e3StatisticRx.Alarms[E3AlarmType.Rai]);
             m_e3FasErrorPresenter.SetDbData(e3StatisticRx.Errors[E3ErrorType.FAS]);
         }
 
@@ -178,9 +178,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             var e2StatisticRx = (IDbE2StatisticRx)dataModel;
 
-            m_e2LofAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.LOF]);
-            m_e2AisAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.AIS]);
-            m_e2RaiAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.RAI]);
+            m_e2LofAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.Lof]);
+            m_e2AisAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.Ais]);
+            m_e2RaiAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.Rai]);
             m_e2FasErrorPresenter.SetDbData(e2StatisticRx.Errors[E2ErrorType.FAS]);
         }
 

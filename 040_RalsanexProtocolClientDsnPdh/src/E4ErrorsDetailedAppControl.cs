@@ -141,7 +141,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_fasErrorItem
             // 
-            this.m_fasErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_fasErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_fasErrorItem.Enabled = true;
             this.m_fasErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_fasErrorItem.HistoryIndicatorPresent = true;

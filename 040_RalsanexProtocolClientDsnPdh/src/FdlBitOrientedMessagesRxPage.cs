@@ -240,7 +240,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_gbCommandResponse = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbCommandResponse = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_txtPreviousCommandResponse = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblPreviousCommandResponse = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_txtCurrentCommandResponse = new Ralsanex.Kernos.Windows.Controls.XTextBox();
@@ -249,13 +249,13 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lblPreviousPriority = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_txtPreviousPriority = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lstItemCR = new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem();
-            this.m_gbPriority = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbPriority = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_txtCurrentPriority = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblCurrentPriority = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lstItemUnassigned = new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem();
             this.m_lstItemPriority = new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem();
             this.m_lstItemPrm = new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem();
-            this.m_sepReceivedMessage = new Ralsanex.Kernos.Windows.Controls.XSeparator();
+            this.m_sepReceivedMessage = new Ralsanex.Kernos.UI.Controls.Win.XSeparator();
             this.m_lstLinkActivity = new Ralsanex.Kernos.Windows.Controls.XAlarmListView();
             this.m_lblLinkActivity = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_gbCommandResponse.SuspendLayout();

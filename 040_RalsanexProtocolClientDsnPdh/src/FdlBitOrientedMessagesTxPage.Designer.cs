@@ -17,15 +17,15 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_sepGeneratedMessages = new Ralsanex.Kernos.Windows.Controls.XSeparator();
+            this.m_sepGeneratedMessages = new Ralsanex.Kernos.UI.Controls.Win.XSeparator();
             this.m_btnPriorityInject = new Ralsanex.Kernos.Windows.Controls.XLedButton();
             this.m_btnCommandResponseInject = new Ralsanex.Kernos.Windows.Controls.XButton();
             this.m_lblCommandResponseAmount = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_cbCommandResponseCodeword = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_cbPriorityCodeword = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
-            this.m_gbPriority = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbPriority = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lblPriorityCodeword = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_gbCommandResponse = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbCommandResponse = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_txtCommandResponseAmount = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblCommandResponseCodeword = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_gbPriority.SuspendLayout();

@@ -128,11 +128,11 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				m_g4ViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.G4]);
 				m_g5ViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.G5]);
 				m_g6ViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.G6]);
-				m_seViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.SE]);
-				m_feViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.FE]);
-				m_lvViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.LV]);
-				m_lbViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.LB]);
-				m_slViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.SL]);
+				m_seViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.Se]);
+				m_feViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.Fe]);
+				m_lvViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.Lv]);
+				m_lbViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.Lb]);
+				m_slViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.Sl]);
 				// The Len slot of the counter table holds the total event count.
 				m_eventCountViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.Len]);
 				m_circuitViewItemPresenter.SetDbData (d.PrmCircuit);

@@ -165,7 +165,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_pnlRxEventCount = new Ralsanex.Protocol.Client.DsnPdh.FdlPerformanceMessageEventCountPage();
             this.m_pnlNavigationButton = new Ralsanex.Kernos.Windows.Controls.XPanel();
             this.m_pnlRxReportCount = new FdlPerformanceMessageReportCountPage();
-            this.m_sepReportCount = new Ralsanex.Kernos.Windows.Controls.XSeparator();
+            this.m_sepReportCount = new Ralsanex.Kernos.UI.Controls.Win.XSeparator();
             this.m_pnlNavigationButton.SuspendLayout();
             this.SuspendLayout();
             // 

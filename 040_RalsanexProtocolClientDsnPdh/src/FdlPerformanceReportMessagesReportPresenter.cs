@@ -205,17 +205,17 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 // the same snapshot of one report; the order of these calls does not matter.
                 m_eventCountViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.ValidEvent]);
                 m_circuitViewItemPresenter.SetDbData(counters.PrmCircuit);
-                m_g1ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G1Message]);
-                m_g2ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G2Message]);
-                m_g3ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G3Message]);
-                m_g4ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G4Message]);
-                m_g5ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G5Message]);
-                m_g6ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G6Message]);
+                m_g1ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G1]);
+                m_g2ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G2]);
+                m_g3ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G3]);
+                m_g4ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G4]);
+                m_g5ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G5]);
+                m_g6ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G6]);
                 m_seViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.ServiceException]);
                 m_feViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.FormatException]);
-                m_lvViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.LvMessage]);
-                m_lbViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.LbMessage]);
-                m_slViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.SlMessage]);
+                m_lvViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.Lv]);
+                m_lbViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.Lb]);
+                m_slViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.Sl]);
             }
         }
 

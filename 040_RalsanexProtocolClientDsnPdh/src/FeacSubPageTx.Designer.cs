@@ -4,14 +4,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
     {
         private System.ComponentModel.IContainer components = null;
 
-        private Ralsanex.Kernos.Windows.Controls.XSeparator m_sepGeneratedMessages;
+        private Ralsanex.Kernos.UI.Controls.Win.XSeparator m_sepGeneratedMessages;
 
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbLoopbackCommands;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbLoopbackCommands;
         private Ralsanex.Kernos.Windows.Controls.XTextBox   m_txtControlAmount;
         private Ralsanex.Kernos.Windows.Controls.XTextBox   m_txtChannelAmount;
         private Ralsanex.Kernos.Windows.Controls.XLabel             m_lblChannel;
         private Ralsanex.Kernos.Windows.Controls.XLabel             m_lblControl;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbAlarmsStatusAndUnassigned;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbAlarmsStatusAndUnassigned;
         private Ralsanex.Kernos.Windows.Controls.XTextBox   m_txtManualAmount;
         private Ralsanex.Kernos.Windows.Controls.XLabel             m_lblMode;
         private Ralsanex.Kernos.Windows.Controls.XLabel             m_lblCodewordAlarmStatus;
@@ -68,8 +68,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         private void InitializeComponent()
         {
-            this.m_sepGeneratedMessages = new Ralsanex.Kernos.Windows.Controls.XSeparator();
-            this.m_gbLoopbackCommands = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_sepGeneratedMessages = new Ralsanex.Kernos.UI.Controls.Win.XSeparator();
+            this.m_gbLoopbackCommands = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_btnInjectLoopback = new Ralsanex.Kernos.Windows.Controls.XButton();
             this.m_lblAmountLoopback = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblCodewordLoopback = new Ralsanex.Kernos.Windows.Controls.XLabel();
@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_txtChannelAmount = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblChannel = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblControl = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_gbAlarmsStatusAndUnassigned = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbAlarmsStatusAndUnassigned = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_btnInjectAlarmsStatus = new Ralsanex.Kernos.Windows.Controls.XLedButton();
             this.m_lblAmount = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_cbMode = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();

@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_grbFraming = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_grbFraming = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lblFraming = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_cboFraming = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_grbFraming.SuspendLayout();
@@ -85,7 +85,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.ResumeLayout(false);
         }
 
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_grbFraming;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_grbFraming;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblFraming;
         private Ralsanex.Kernos.Windows.Controls.XTouchComboBox m_cboFraming;  
         #endregion

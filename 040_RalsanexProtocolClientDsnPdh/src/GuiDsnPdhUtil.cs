@@ -54,49 +54,49 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         public static bool ContainsE1(DsnPdhMapping mapping)
         {
-            return (mapping == DsnPdhMapping.E1InE2InE3
-                    || mapping == DsnPdhMapping.E1InE2InE3InE4
-                    || mapping == DsnPdhMapping.E1InE2
+            return (mapping == DsnPdhMapping.E3E2E1
+                    || mapping == DsnPdhMapping.E4E3E2E1
+                    || mapping == DsnPdhMapping.E2E1
                     || mapping == DsnPdhMapping.E1
-                    || mapping == DsnPdhMapping.E1InDs3
+                    || mapping == DsnPdhMapping.Ds3E1
                     );
         }
 
         public static bool ContainsE2(DsnPdhMapping mapping)
         {
-            return (mapping == DsnPdhMapping.E1InE2InE3
-                    || mapping == DsnPdhMapping.E1InE2InE3InE4
-                    || mapping == DsnPdhMapping.E2InE3InE4
-                    || mapping == DsnPdhMapping.E1InE2
+            return (mapping == DsnPdhMapping.E3E2E1
+                    || mapping == DsnPdhMapping.E4E3E2E1
+                    || mapping == DsnPdhMapping.E4E3E2
+                    || mapping == DsnPdhMapping.E2E1
                     || mapping == DsnPdhMapping.E2
-                    || mapping == DsnPdhMapping.E2InE3
+                    || mapping == DsnPdhMapping.E3E2
                     );
         }
 
         public static bool ContainsE3(DsnPdhMapping mapping)
         {
             return (mapping == DsnPdhMapping.E3
-                    || mapping == DsnPdhMapping.E2InE3
-                    || mapping == DsnPdhMapping.E1InE2InE3
-                    || mapping == DsnPdhMapping.E3InE4
-                    || mapping == DsnPdhMapping.E2InE3InE4
-                    || mapping == DsnPdhMapping.E1InE2InE3InE4
+                    || mapping == DsnPdhMapping.E3E2
+                    || mapping == DsnPdhMapping.E3E2E1
+                    || mapping == DsnPdhMapping.E4E3
+                    || mapping == DsnPdhMapping.E4E3E2
+                    || mapping == DsnPdhMapping.E4E3E2E1
                     );
         }
 
         public static bool ContainsE4(DsnPdhMapping mapping)
         {
             return (mapping == DsnPdhMapping.E4
-                    || mapping == DsnPdhMapping.E3InE4
-                    || mapping == DsnPdhMapping.E2InE3InE4
-                    || mapping == DsnPdhMapping.E1InE2InE3InE4
+                    || mapping == DsnPdhMapping.E4E3
+                    || mapping == DsnPdhMapping.E4E3E2
+                    || mapping == DsnPdhMapping.E4E3E2E1
                     );
         }
 
         public static bool ContainsDs1(DsnPdhMapping mapping)
         {
             return (mapping == DsnPdhMapping.Ds1
-                    || mapping == DsnPdhMapping.Ds1InDs3
+                    || mapping == DsnPdhMapping.Ds3Ds1
                     );
         }
 
@@ -106,8 +106,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         public static bool ContainsDs3(DsnPdhMapping mapping)
         {
             return (mapping == DsnPdhMapping.Ds3
-                    || mapping == DsnPdhMapping.E1InDs3
-                    || mapping == DsnPdhMapping.Ds1InDs3
+                    || mapping == DsnPdhMapping.Ds3E1
+                    || mapping == DsnPdhMapping.Ds3Ds1
                     );
             
         }

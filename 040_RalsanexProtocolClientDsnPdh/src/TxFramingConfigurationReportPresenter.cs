@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 // With no mapping, no presenter is registered and the Framing view item gets no
                 // data.
-                case DsnPdhMapping.NONE:
+                case DsnPdhMapping.None:
                     break;
                 case DsnPdhMapping.DS3_AU3G704CRC:
                 case DsnPdhMapping.DS3_AU3G704NOCRC:
@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.NONE:
+                case DsnPdhMapping.None:
                     break;
                 case DsnPdhMapping.DS3_AU3G704CRC:
                 case DsnPdhMapping.DS3_AU3G704NOCRC:

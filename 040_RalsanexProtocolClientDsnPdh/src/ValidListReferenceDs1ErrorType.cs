@@ -13,7 +13,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             Add(Ds1ErrorType.Crc6, Properties.LanguageResources.Ds1ErrorTypeCrc6);
             Add(Ds1ErrorType.Oof, Properties.LanguageResources.Ds1ErrorTypeOof);
-            Add(Ds1ErrorType.FBit, Properties.LanguageResources.Ds1ErrorTypeFBit);
+            Add(Ds1ErrorType.Fbit, Properties.LanguageResources.Ds1ErrorTypeFBit);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             base()
         {
             Add(Ds3AlarmType.Ais, Properties.LanguageResources.Ds3AlarmTypeAis);
-            Add(Ds3AlarmType.FRMR, Properties.LanguageResources.Ds3AlarmTypeFrameMismatch);
+            Add(Ds3AlarmType.FrameMismatch, Properties.LanguageResources.Ds3AlarmTypeFrameMismatch);
             Add(Ds3AlarmType.Idle, Properties.LanguageResources.Ds3AlarmTypeIdle);
             Add(Ds3AlarmType.Oof, Properties.LanguageResources.Ds3AlarmTypeOof);
             Add(Ds3AlarmType.Rdi, Properties.LanguageResources.Ds3AlarmTypeRdi);

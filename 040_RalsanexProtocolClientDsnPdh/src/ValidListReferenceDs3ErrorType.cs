@@ -11,10 +11,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             :
             base()
         {
-            Add(Ds3ErrorType.CBit, Properties.LanguageResources.Ds3ErrorTypeCBit);
+            Add(Ds3ErrorType.Cbit, Properties.LanguageResources.Ds3ErrorTypeCBit);
             Add(Ds3ErrorType.Febe, Properties.LanguageResources.Ds3ErrorTypeFebe);
-            Add(Ds3ErrorType.FBit, Properties.LanguageResources.Ds3ErrorTypeFBit);
-            Add(Ds3ErrorType.PBit, Properties.LanguageResources.Ds3ErrorTypePBit);
+            Add(Ds3ErrorType.Fbit, Properties.LanguageResources.Ds3ErrorTypeFBit);
+            Add(Ds3ErrorType.Pbit, Properties.LanguageResources.Ds3ErrorTypePBit);
         }
     }
 }

@@ -29,36 +29,36 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       {
          // Entries are added in display order, with the all-lines choice first and the DS3 line
          // and the invalid value last.
-         Add(Ds3FeacChannelLoopbackCmd.LineAll, /*"Ds1 Line All"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineAll);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo1, /*"Ds1 Line No 1"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo1);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo2, /*"Ds1 Line No 2"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo2);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo3, /*"Ds1 Line No 3"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo3);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo4, /*"Ds1 Line No 4"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo4);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo5, /*"Ds1 Line No 5"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo5);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo6, /*"Ds1 Line No 6"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo6);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo7, /*"Ds1 Line No 7"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo7);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo8, /*"Ds1 Line No 8"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo8);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo9, /*"Ds1 Line No 9"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo9);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo10, /*"Ds1 Line No 10"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo10);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo11, /*"Ds1 Line No 11"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo11);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo12, /*"Ds1 Line No 12"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo12);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo13, /*"Ds1 Line No 13"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo13);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo14, /*"Ds1 Line No 14"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo14);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo15, /*"Ds1 Line No 15"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo15);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo16, /*"Ds1 Line No 16"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo16);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo17, /*"Ds1 Line No 17"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo17);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo18, /*"Ds1 Line No 18"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo18);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo19, /*"Ds1 Line No 19"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo19);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo20, /*"Ds1 Line No 20"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo20);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo21, /*"Ds1 Line No 21"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo21);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo22, /*"Ds1 Line No 22"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo22);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo23, /*"Ds1 Line No 23"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo23);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo24, /*"Ds1 Line No 24"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo24);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo25, /*"Ds1 Line No 25"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo25);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo26, /*"Ds1 Line No 26"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo26);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo27, /*"Ds1 Line No 27"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo27);
-         Add(Ds3FeacChannelLoopbackCmd.LineNo28, /*"Ds1 Line No 28"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo28);
-         Add(Ds3FeacChannelLoopbackCmd.LineDS3, /*"Ds3 Line"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs3Line);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineAll, /*"Ds1 Line All"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineAll);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo01, /*"Ds1 Line No 1"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo1);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo02, /*"Ds1 Line No 2"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo2);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo03, /*"Ds1 Line No 3"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo3);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo04, /*"Ds1 Line No 4"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo4);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo05, /*"Ds1 Line No 5"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo5);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo06, /*"Ds1 Line No 6"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo6);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo07, /*"Ds1 Line No 7"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo7);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo08, /*"Ds1 Line No 8"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo8);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo09, /*"Ds1 Line No 9"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo9);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo10, /*"Ds1 Line No 10"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo10);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo11, /*"Ds1 Line No 11"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo11);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo12, /*"Ds1 Line No 12"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo12);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo13, /*"Ds1 Line No 13"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo13);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo14, /*"Ds1 Line No 14"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo14);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo15, /*"Ds1 Line No 15"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo15);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo16, /*"Ds1 Line No 16"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo16);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo17, /*"Ds1 Line No 17"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo17);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo18, /*"Ds1 Line No 18"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo18);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo19, /*"Ds1 Line No 19"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo19);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo20, /*"Ds1 Line No 20"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo20);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo21, /*"Ds1 Line No 21"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo21);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo22, /*"Ds1 Line No 22"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo22);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo23, /*"Ds1 Line No 23"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo23);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo24, /*"Ds1 Line No 24"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo24);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo25, /*"Ds1 Line No 25"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo25);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo26, /*"Ds1 Line No 26"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo26);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo27, /*"Ds1 Line No 27"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo27);
+         Add(Ds3FeacChannelLoopbackCmd.Ds1LineNo28, /*"Ds1 Line No 28"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo28);
+         Add(Ds3FeacChannelLoopbackCmd.Ds3Line, /*"Ds3 Line"*/LanguageResources.Ds3FeacChannelLoopbackCmdDs3Line);
          // The invalid value gets no caption, so UpdateReferenceList never touches this entry.
          Add(Ds3FeacChannelLoopbackCmd.InvalidValue, /*"Invalid Value"*/LanguageResources.Ds3FeacChannelLoopbackCmdInvalidValue);
 
@@ -97,37 +97,37 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // The texts are always formatted from the resource strings, never from the current
             // display, so setting the processor again does not format an already formatted text.
-            Update(value: Ds3FeacChannelLoopbackCmd.LineAll, display: /*"Ds1 Line All"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineAll, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo1, display: /*"Ds1 Line No 1"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo1, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo2, display: /*"Ds1 Line No 2"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo2, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo3, display: /*"Ds1 Line No 3"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo3, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo4, display: /*"Ds1 Line No 4"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo4, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo5, display: /*"Ds1 Line No 5"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo5, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo6, display: /*"Ds1 Line No 6"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo6, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo7, display: /*"Ds1 Line No 7"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo7, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo8, display: /*"Ds1 Line No 8"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo8, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo9, display: /*"Ds1 Line No 9"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo9, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo10, display: /*"Ds1 Line No 10"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo10, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo11, display: /*"Ds1 Line No 11"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo11, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo12, display: /*"Ds1 Line No 12"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo12, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo13, display: /*"Ds1 Line No 13"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo13, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo14, display: /*"Ds1 Line No 14"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo14, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo15, display: /*"Ds1 Line No 15"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo15, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo16, display: /*"Ds1 Line No 16"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo16, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo17, display: /*"Ds1 Line No 17"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo17, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo18, display: /*"Ds1 Line No 18"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo18, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo19, display: /*"Ds1 Line No 19"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo19, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo20, display: /*"Ds1 Line No 20"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo20, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo21, display: /*"Ds1 Line No 21"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo21, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo22, display: /*"Ds1 Line No 22"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo22, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo23, display: /*"Ds1 Line No 23"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo23, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo24, display: /*"Ds1 Line No 24"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo24, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo25, display: /*"Ds1 Line No 25"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo25, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo26, display: /*"Ds1 Line No 26"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo26, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo27, display: /*"Ds1 Line No 27"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo27, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(value: Ds3FeacChannelLoopbackCmd.LineNo28, display: /*"Ds1 Line No 28"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo28, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineAll, value: /*"Ds1 Line All"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineAll, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo01, value: /*"Ds1 Line No 1"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo1, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo02, value: /*"Ds1 Line No 2"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo2, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo03, value: /*"Ds1 Line No 3"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo3, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo04, value: /*"Ds1 Line No 4"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo4, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo05, value: /*"Ds1 Line No 5"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo5, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo06, value: /*"Ds1 Line No 6"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo6, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo07, value: /*"Ds1 Line No 7"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo7, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo08, value: /*"Ds1 Line No 8"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo8, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo09, value: /*"Ds1 Line No 9"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo9, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo10, value: /*"Ds1 Line No 10"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo10, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo11, value: /*"Ds1 Line No 11"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo11, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo12, value: /*"Ds1 Line No 12"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo12, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo13, value: /*"Ds1 Line No 13"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo13, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo14, value: /*"Ds1 Line No 14"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo14, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo15, value: /*"Ds1 Line No 15"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo15, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo16, value: /*"Ds1 Line No 16"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo16, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo17, value: /*"Ds1 Line No 17"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo17, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo18, value: /*"Ds1 Line No 18"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo18, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo19, value: /*"Ds1 Line No 19"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo19, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo20, value: /*"Ds1 Line No 20"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo20, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo21, value: /*"Ds1 Line No 21"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo21, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo22, value: /*"Ds1 Line No 22"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo22, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo23, value: /*"Ds1 Line No 23"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo23, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo24, value: /*"Ds1 Line No 24"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo24, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo25, value: /*"Ds1 Line No 25"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo25, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo26, value: /*"Ds1 Line No 26"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo26, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo27, value: /*"Ds1 Line No 27"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo27, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds1LineNo28, value: /*"Ds1 Line No 28"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs1LineNo28, layerAndMappingGlobalizationProcessor.Ds1Caption));
             // Only this entry takes the DS3 caption; all the others above take the DS1 caption.
-            Update(value: Ds3FeacChannelLoopbackCmd.LineDS3, display: /*"Ds3 Line"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs3Line, layerAndMappingGlobalizationProcessor.Ds3Caption));
+            Update(key: Ds3FeacChannelLoopbackCmd.Ds3Line, value: /*"Ds3 Line"*/string.Format(LanguageResources.Ds3FeacChannelLoopbackCmdDs3Line, layerAndMappingGlobalizationProcessor.Ds3Caption));
         }
 
         #endregion

@@ -20,16 +20,16 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			Add(LoopcodeIdInjection.Facility1, LanguageResources.LoopCodeFacility1Caption);
 			Add(LoopcodeIdInjection.Facility2, LanguageResources.LoopCodeFacility2Caption);
 			Add(LoopcodeIdInjection.Facility3, LanguageResources.LoopCodeFacility3Caption);
-			Add(LoopcodeIdInjection.User1, LanguageResources.LoopCodeUser1Caption);
-			Add(LoopcodeIdInjection.User2, LanguageResources.LoopCodeUser2Caption);
-			Add(LoopcodeIdInjection.User3, LanguageResources.LoopCodeUser3Caption);
-			Add(LoopcodeIdInjection.User4, LanguageResources.LoopCodeUser4Caption);
-			Add(LoopcodeIdInjection.User5, LanguageResources.LoopCodeUser5Caption);
-			Add(LoopcodeIdInjection.User6, LanguageResources.LoopCodeUser6Caption);
-			Add(LoopcodeIdInjection.User7, LanguageResources.LoopCodeUser7Caption);
-			Add(LoopcodeIdInjection.User8, LanguageResources.LoopCodeUser8Caption);
-			Add(LoopcodeIdInjection.User9, LanguageResources.LoopCodeUser9Caption);
-			Add(LoopcodeIdInjection.User10, LanguageResources.LoopCodeUser10Caption);
+			Add(LoopcodeIdInjection.InBandUserLoopcode1, LanguageResources.LoopCodeUser1Caption);
+			Add(LoopcodeIdInjection.InBandUserLoopcode2, LanguageResources.LoopCodeUser2Caption);
+			Add(LoopcodeIdInjection.InBandUserLoopcode3, LanguageResources.LoopCodeUser3Caption);
+			Add(LoopcodeIdInjection.InBandUserLoopcode4, LanguageResources.LoopCodeUser4Caption);
+			Add(LoopcodeIdInjection.InBandUserLoopcode5, LanguageResources.LoopCodeUser5Caption);
+			Add(LoopcodeIdInjection.InBandUserLoopcode6, LanguageResources.LoopCodeUser6Caption);
+			Add(LoopcodeIdInjection.InBandUserLoopcode7, LanguageResources.LoopCodeUser7Caption);
+			Add(LoopcodeIdInjection.InBandUserLoopcode8, LanguageResources.LoopCodeUser8Caption);
+			Add(LoopcodeIdInjection.InBandUserLoopcode9, LanguageResources.LoopCodeUser9Caption);
+			Add(LoopcodeIdInjection.InBandUserLoopcode10, LanguageResources.LoopCodeUser10Caption);
 			Add(LoopcodeIdInjection.TestSetInternalSourceline, LanguageResources.LoopCodeLineCaption);
 			Add(LoopcodeIdInjection.TestSetInternalSourcePayload, LanguageResources.LoopCodePayloadCaption);
 		}
@@ -46,16 +46,16 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			Add(LoopcodeIdInjection.Facility3, LanguageResources.LoopCodeFacility3Caption);
 			// Indexer lookup: values must hold an entry for every user code User1 to User10, or
 			// this throws KeyNotFoundException.
-			Add(LoopcodeIdInjection.User1, values[LoopcodeIdPersistent.User1].UserDefinedLoopcodeName);
-			Add(LoopcodeIdInjection.User2, values[LoopcodeIdPersistent.User2].UserDefinedLoopcodeName);
-			Add(LoopcodeIdInjection.User3, values[LoopcodeIdPersistent.User3].UserDefinedLoopcodeName);
-			Add(LoopcodeIdInjection.User4, values[LoopcodeIdPersistent.User4].UserDefinedLoopcodeName);
-			Add(LoopcodeIdInjection.User5, values[LoopcodeIdPersistent.User5].UserDefinedLoopcodeName);
-			Add(LoopcodeIdInjection.User6, values[LoopcodeIdPersistent.User6].UserDefinedLoopcodeName);
-			Add(LoopcodeIdInjection.User7, values[LoopcodeIdPersistent.User7].UserDefinedLoopcodeName);
-			Add(LoopcodeIdInjection.User8, values[LoopcodeIdPersistent.User8].UserDefinedLoopcodeName);
-			Add(LoopcodeIdInjection.User9, values[LoopcodeIdPersistent.User9].UserDefinedLoopcodeName);
-			Add(LoopcodeIdInjection.User10, values[LoopcodeIdPersistent.User10].UserDefinedLoopcodeName);
+			Add(LoopcodeIdInjection.InBandUserLoopcode1, values[LoopcodeIdPersistent.InBandUserLoopcode1].UserDefinedLoopcodeName);
+			Add(LoopcodeIdInjection.InBandUserLoopcode2, values[LoopcodeIdPersistent.InBandUserLoopcode2].UserDefinedLoopcodeName);
+			Add(LoopcodeIdInjection.InBandUserLoopcode3, values[LoopcodeIdPersistent.InBandUserLoopcode3].UserDefinedLoopcodeName);
+			Add(LoopcodeIdInjection.InBandUserLoopcode4, values[LoopcodeIdPersistent.InBandUserLoopcode4].UserDefinedLoopcodeName);
+			Add(LoopcodeIdInjection.InBandUserLoopcode5, values[LoopcodeIdPersistent.InBandUserLoopcode5].UserDefinedLoopcodeName);
+			Add(LoopcodeIdInjection.InBandUserLoopcode6, values[LoopcodeIdPersistent.InBandUserLoopcode6].UserDefinedLoopcodeName);
+			Add(LoopcodeIdInjection.InBandUserLoopcode7, values[LoopcodeIdPersistent.InBandUserLoopcode7].UserDefinedLoopcodeName);
+			Add(LoopcodeIdInjection.InBandUserLoopcode8, values[LoopcodeIdPersistent.InBandUserLoopcode8].UserDefinedLoopcodeName);
+			Add(LoopcodeIdInjection.InBandUserLoopcode9, values[LoopcodeIdPersistent.InBandUserLoopcode9].UserDefinedLoopcodeName);
+			Add(LoopcodeIdInjection.InBandUserLoopcode10, values[LoopcodeIdPersistent.InBandUserLoopcode10].UserDefinedLoopcodeName);
 			Add(LoopcodeIdInjection.TestSetInternalSourceline, LanguageResources.LoopCodeLineCaption);
 			Add(LoopcodeIdInjection.TestSetInternalSourcePayload, LanguageResources.LoopCodePayloadCaption);
 		}

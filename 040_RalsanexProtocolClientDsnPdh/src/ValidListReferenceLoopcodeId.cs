@@ -17,20 +17,20 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             :
             base()
         {
-            Add(LoopcodeId.Csu, Properties.LanguageResources.LoopCodeCsuCaption);
-            Add(LoopcodeId.Facility1, Properties.LanguageResources.LoopCodeFacility1Caption);
-            Add(LoopcodeId.Facility2, Properties.LanguageResources.LoopCodeFacility2Caption);
-            Add(LoopcodeId.Facility3, Properties.LanguageResources.LoopCodeFacility3Caption);
-            Add(LoopcodeId.User1, Properties.LanguageResources.LoopCodeUser1Caption);
-            Add(LoopcodeId.User2, Properties.LanguageResources.LoopCodeUser2Caption);
-            Add(LoopcodeId.User3, Properties.LanguageResources.LoopCodeUser3Caption);
-            Add(LoopcodeId.User4, Properties.LanguageResources.LoopCodeUser4Caption);
-            Add(LoopcodeId.User5, Properties.LanguageResources.LoopCodeUser5Caption);
-            Add(LoopcodeId.User6, Properties.LanguageResources.LoopCodeUser6Caption);
-            Add(LoopcodeId.User7, Properties.LanguageResources.LoopCodeUser7Caption);
-            Add(LoopcodeId.User8, Properties.LanguageResources.LoopCodeUser8Caption);
-            Add(LoopcodeId.User9, Properties.LanguageResources.LoopCodeUser9Caption);
-            Add(LoopcodeId.User10, Properties.LanguageResources.LoopCodeUser10Caption);           
+            Add(LoopcodeId.InBandCsu, Properties.LanguageResources.LoopCodeCsuCaption);
+            Add(LoopcodeId.InBandNiuFacility1, Properties.LanguageResources.LoopCodeFacility1Caption);
+            Add(LoopcodeId.InBandNiuFacility2, Properties.LanguageResources.LoopCodeFacility2Caption);
+            Add(LoopcodeId.InBandNiuFacility3, Properties.LanguageResources.LoopCodeFacility3Caption);
+            Add(LoopcodeId.InBandUserLoopcode1, Properties.LanguageResources.LoopCodeUser1Caption);
+            Add(LoopcodeId.InBandUserLoopcode2, Properties.LanguageResources.LoopCodeUser2Caption);
+            Add(LoopcodeId.InBandUserLoopcode3, Properties.LanguageResources.LoopCodeUser3Caption);
+            Add(LoopcodeId.InBandUserLoopcode4, Properties.LanguageResources.LoopCodeUser4Caption);
+            Add(LoopcodeId.InBandUserLoopcode5, Properties.LanguageResources.LoopCodeUser5Caption);
+            Add(LoopcodeId.InBandUserLoopcode6, Properties.LanguageResources.LoopCodeUser6Caption);
+            Add(LoopcodeId.InBandUserLoopcode7, Properties.LanguageResources.LoopCodeUser7Caption);
+            Add(LoopcodeId.InBandUserLoopcode8, Properties.LanguageResources.LoopCodeUser8Caption);
+            Add(LoopcodeId.InBandUserLoopcode9, Properties.LanguageResources.LoopCodeUser9Caption);
+            Add(LoopcodeId.InBandUserLoopcode10, Properties.LanguageResources.LoopCodeUser10Caption);           
             Add(LoopcodeId.CiCsuLoopback, Properties.LanguageResources.LoopcodeOutBandCiCsuLoopbackCaption);
             Add(LoopcodeId.IsdnLineLoopback, Properties.LanguageResources.LoopcodeOutBandISDNLoopbackCaption);           
             Add(LoopcodeId.Line, Properties.LanguageResources.LoopCodeLineCaption);
@@ -58,22 +58,22 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             :
             base()
         {
-            Add(LoopcodeId.Csu, Properties.LanguageResources.LoopCodeCsuCaption);
-            Add(LoopcodeId.Facility1, Properties.LanguageResources.LoopCodeFacility1Caption);
-            Add(LoopcodeId.Facility2, Properties.LanguageResources.LoopCodeFacility2Caption);
-            Add(LoopcodeId.Facility3, Properties.LanguageResources.LoopCodeFacility3Caption);
+            Add(LoopcodeId.InBandCsu, Properties.LanguageResources.LoopCodeCsuCaption);
+            Add(LoopcodeId.InBandNiuFacility1, Properties.LanguageResources.LoopCodeFacility1Caption);
+            Add(LoopcodeId.InBandNiuFacility2, Properties.LanguageResources.LoopCodeFacility2Caption);
+            Add(LoopcodeId.InBandNiuFacility3, Properties.LanguageResources.LoopCodeFacility3Caption);
             // Each of the ten user keys must be present in values, or the dictionary indexer
             // throws KeyNotFoundException and the list is not built.
-            Add(LoopcodeId.User1, values[LoopcodeIdPersistent.User1].UserDefinedLoopcodeName);
-            Add(LoopcodeId.User2, values[LoopcodeIdPersistent.User2].UserDefinedLoopcodeName);
-            Add(LoopcodeId.User3, values[LoopcodeIdPersistent.User3].UserDefinedLoopcodeName);
-            Add(LoopcodeId.User4, values[LoopcodeIdPersistent.User4].UserDefinedLoopcodeName);
-            Add(LoopcodeId.User5, values[LoopcodeIdPersistent.User5].UserDefinedLoopcodeName);
-            Add(LoopcodeId.User6, values[LoopcodeIdPersistent.User6].UserDefinedLoopcodeName);
-            Add(LoopcodeId.User7, values[LoopcodeIdPersistent.User7].UserDefinedLoopcodeName);
-            Add(LoopcodeId.User8, values[LoopcodeIdPersistent.User8].UserDefinedLoopcodeName);
-            Add(LoopcodeId.User9, values[LoopcodeIdPersistent.User9].UserDefinedLoopcodeName);
-            Add(LoopcodeId.User10, values[LoopcodeIdPersistent.User10].UserDefinedLoopcodeName);
+            Add(LoopcodeId.InBandUserLoopcode1, values[LoopcodeIdPersistent.InBandUserLoopcode1].UserDefinedLoopcodeName);
+            Add(LoopcodeId.InBandUserLoopcode2, values[LoopcodeIdPersistent.InBandUserLoopcode2].UserDefinedLoopcodeName);
+            Add(LoopcodeId.InBandUserLoopcode3, values[LoopcodeIdPersistent.InBandUserLoopcode3].UserDefinedLoopcodeName);
+            Add(LoopcodeId.InBandUserLoopcode4, values[LoopcodeIdPersistent.InBandUserLoopcode4].UserDefinedLoopcodeName);
+            Add(LoopcodeId.InBandUserLoopcode5, values[LoopcodeIdPersistent.InBandUserLoopcode5].UserDefinedLoopcodeName);
+            Add(LoopcodeId.InBandUserLoopcode6, values[LoopcodeIdPersistent.InBandUserLoopcode6].UserDefinedLoopcodeName);
+            Add(LoopcodeId.InBandUserLoopcode7, values[LoopcodeIdPersistent.InBandUserLoopcode7].UserDefinedLoopcodeName);
+            Add(LoopcodeId.InBandUserLoopcode8, values[LoopcodeIdPersistent.InBandUserLoopcode8].UserDefinedLoopcodeName);
+            Add(LoopcodeId.InBandUserLoopcode9, values[LoopcodeIdPersistent.InBandUserLoopcode9].UserDefinedLoopcodeName);
+            Add(LoopcodeId.InBandUserLoopcode10, values[LoopcodeIdPersistent.InBandUserLoopcode10].UserDefinedLoopcodeName);
             Add(LoopcodeId.CiCsuLoopback, Properties.LanguageResources.LoopcodeOutBandCiCsuLoopbackCaption);
             Add(LoopcodeId.IsdnLineLoopback, Properties.LanguageResources.LoopcodeOutBandISDNLoopbackCaption);
             Add(LoopcodeId.Line, Properties.LanguageResources.LoopCodeLineCaption);

@@ -17,13 +17,13 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // Confirming and ConfirmingLoopDown share one caption, so the display does not tell
             // the two states apart.
             Add(LoopcodeInjectionState.ConfirmingLoopDown, Properties.LanguageResources.ConfirmingCaption);
-            Add(LoopcodeInjectionState.LoopDownFailed, Properties.LanguageResources.LoopDownFailedCaption);
-            Add(LoopcodeInjectionState.LoopUpFailed, Properties.LanguageResources.LoopUpFailedCaption);
-            Add(LoopcodeInjectionState.SendingLoopDown, Properties.LanguageResources.SendingLoopDownCaption);
-            Add(LoopcodeInjectionState.SendingLoopUp, Properties.LanguageResources.SendingLoopUpCaption);
+            Add(LoopcodeInjectionState.FailingLoopDown, Properties.LanguageResources.LoopDownFailedCaption);
+            Add(LoopcodeInjectionState.FailingLoopUp, Properties.LanguageResources.LoopUpFailedCaption);
+            Add(LoopcodeInjectionState.InjectingLoopDown, Properties.LanguageResources.SendingLoopDownCaption);
+            Add(LoopcodeInjectionState.InjectingLoopUp, Properties.LanguageResources.SendingLoopUpCaption);
             Add(LoopcodeInjectionState.Validating, Properties.LanguageResources.ValidatingCaption);
-            Add(LoopcodeInjectionState.LoopDownPassed, Properties.LanguageResources.LoopDownPassedCaption);
-            Add(LoopcodeInjectionState.LoopUpPassed, Properties.LanguageResources.LoopUpPassedCaption);
+            Add(LoopcodeInjectionState.SucceedingLoopDown, Properties.LanguageResources.LoopDownPassedCaption);
+            Add(LoopcodeInjectionState.SucceedingLoopUp, Properties.LanguageResources.LoopUpPassedCaption);
         }
     }
 }

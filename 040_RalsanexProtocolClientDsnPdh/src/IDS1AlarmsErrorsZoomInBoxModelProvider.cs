@@ -1,0 +1,15 @@
+using Ralsanex.Protocol.Client.Framework.Types;
+
+namespace Ralsanex.Protocol.Client.DsnPdh
+{
+    /// <summary>
+    /// Model provider of the DS1AlarmsErrorsZoomInBox view.
+    /// </summary>
+    public interface IDS1AlarmsErrorsZoomInBoxModelProvider : IModelProvider
+    {
+        /// <summary>
+        /// Gives the layer captions shown in the zoom box.
+        /// </summary>
+        IDbDsnPdhLayerAndMappingGlobalizationProcessor LayerAndMappingGlobalizationProcessor { get; }
+    }
+}
