@@ -26,7 +26,14 @@ namespace Ralsanex.Protocol.Application.Core
     AutomaticOnly = Rate,
     AutomaticLimited = Rate,
     AutomaticAndManual = Continuous,
-    AutomaticContinuous = Continuous
+    AutomaticContinuous = Continuous,
+    // The names 107's injection presenters use.
+    Automatic = Rate,
+    Automated = Rate,
+    None = Manual,
+    Single = Manual,
+    OneShot = Manual,
+    Burst = Manual
   }
 
   /// <summary>
@@ -48,7 +55,10 @@ namespace Ralsanex.Protocol.Application.Core
     Single = Error,
     PatternBitError = Error,
     Continuous = Alarm,
-    OpticalChannelLoss = Alarm
+    OpticalChannelLoss = Alarm,
+    // The names 107's injection presenters use.
+    Errors = Error,
+    Alarms = Alarm
   }
 
   #endregion

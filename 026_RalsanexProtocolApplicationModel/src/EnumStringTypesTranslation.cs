@@ -105,6 +105,37 @@ namespace Ralsanex.Protocol.Application.ModelServices
         FastSpeed = OneTickDelayed,
         Fast = OneTickDelayed,
         // 018's pattern presenter: with the tick.
-        PerSecond0 = OneTickDelayed
+        PerSecond0 = OneTickDelayed,
+        // 107 SONET/SDH presenters: settings, injections, alarms and changes ship at once; periodic refreshes with the tick.
+        A = Instant,
+        ASAP = Instant,
+        Asynchronous = Instant,
+        Busy = Instant,
+        Configuration = Instant,
+        Controlled = Instant,
+        EveryTime = Instant,
+        FirstTimeUiUpdate = Instant,
+        FollowingRestartIdentification = Instant,
+        InstantaneousChanges = Instant,
+        OnAfterMeasurement = Instant,
+        OnBeforeMeasurementForChange = Instant,
+        OnUpdate = Instant,
+        OnceAtStartup = Instant,
+        OptionalTrigger = Instant,
+        PerPresentation = Instant,
+        PersistReference = Instant,
+        Synchronous = Instant,
+        Unlimited = Instant,
+        Constant = OneTickDelayed,
+        EVERY_VERTICAL_RETRACE = OneTickDelayed,
+        Every1 = OneTickDelayed,
+        Every1Cycle = OneTickDelayed,
+        EveryUiUpdateInterval = OneTickDelayed,
+        OnEveryInterval = OneTickDelayed,
+        OnEveryInvalidationEvent = Instant,
+        OneHz = OneTickDelayed,
+        REFRESH = OneTickDelayed,
+        Regular = OneTickDelayed,
+        SldRate = OneTickDelayed
     }
 }

@@ -138,6 +138,8 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
 
         StateNotValid = Invalid,
         None = Unsupported,
-        Cleared = Unavailable
+        Cleared = Unavailable,
+        // The name 107's presenters use.
+        NotValid = Unavailable
     }
 }

@@ -10,6 +10,8 @@ namespace Ralsanex.Protocol.Application.Report {
 		None = Disabled,
 		Indent = ExtendFromParent,
 		// 018's report organiser: one level under the parent.
-		OneLevel = ExtendFromParent
+		OneLevel = ExtendFromParent,
+		// The name 107's report sections use: titles stay where they are.
+		Static = Disabled
 	}
 }

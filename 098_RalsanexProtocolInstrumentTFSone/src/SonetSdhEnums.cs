@@ -83,7 +83,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Sts1 = Sts1e, Stm0 = Stm0e,
 		OC3 = Oc3, OC12 = Oc12, OC48 = Oc48, OC192 = Oc192,
 		STM1e = Stm1e, STM1 = Stm1, STM4 = Stm4, STM16 = Stm16, STM64 = Stm64,
-		OC9 = Sts1e, OC18 = Sts3e, OC24 = Stm256, OC256 = Oc768, STM3e = Stm0e
+		OC9 = Sts1e, OC18 = Sts3e, OC24 = Stm256, OC256 = Oc768, STM3e = Stm0e,
+		// Names 107 (Client.SonetSdh) gives these values.
+		Oc1 = Sts1,
+		Oc192c = Oc192,
+		Oc768c = Oc768,
+		Rate2_5G = Oc48,
+		Rate625M = Oc12,
+		Undefined = None
 	}
 
 	public enum LoType
@@ -111,6 +118,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		/// seven types once each: the ones VC-12 and VC-3 leave out.
 		/// </summary>
 		VC12_2V = Vt15, VC12_3V = Vt2, VC12_4V = Vt6, VC3_2V = Tu11, VC3_3V = Tu2,
+		// Names 107 (Client.SonetSdh) gives these values.
+		Disabled = None,
+		NoChannel = None,
+		NoLop = None,
+		Off = None,
+		Undefined = None,
+		VT_LESS = None,
+		Tu3Lop = Tu3
 	}
 
 	/// <summary>
@@ -128,13 +143,17 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 	{
 		Lof = 0,       
         Sef,
-        Tim
+        Tim,
+		// Names 107 (Client.SonetSdh) gives these values.
+		TIM_S = Tim
 	}
 
 	public enum SdhRsLayerErrorType
 	{
 		B1 = 0,       
-        Fas
+        Fas,
+		// Names 107 (Client.SonetSdh) gives these values.
+		RsB1 = B1
 	}
 
 	public enum SdhMsLayerAlarmType
@@ -146,7 +165,11 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 	public enum SdhMsLayerErrorType
 	{
 		B2 = 0,     
-        Rei
+        Rei,
+		// Names 107 (Client.SonetSdh) gives these values.
+		MsB2 = B2,
+		MsReil = Rei,
+		Reil = Rei
 	}
 
 	/// <summary>
@@ -164,13 +187,32 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
         Tim,
         Plm,
         Pdi,
-        Uneq
+        Uneq,
+		// Names 107 (Client.SonetSdh) gives these values.
+		AlarmIndicationSignal = Ais,
+		LossOfMultiFrame = Lom,
+		LossOfPointer = Lop,
+		PayloadLabelMismatch = Plm,
+		TraceIdentifierMismatch = Tim,
+		UnequippedSignal = Uneq,
+		UneqC = Uneq,
+		PathErdiVcd = ErdiPcd,
+		PathErdiVpd = ErdiPpd,
+		PathErdiVsd = ErdiPsd,
+		Vcd = ErdiPcd,
+		Vpd = ErdiPpd,
+		Vsd = ErdiPsd,
+		CONNECTIVITY_DEFECT = ErdiPcd,
+		PAYLOAD_DEFECT = ErdiPpd,
+		SERVER_DEFECT = ErdiPsd
 	}
 
 	public enum SdhPathErrorType
 	{
 		B3 = 0,       
-        Rei
+        Rei,
+		// Names 107 (Client.SonetSdh) gives these values.
+		PathB3 = B3
 	}
 
 	public enum SdhLowPathAlarmType
@@ -184,7 +226,11 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
         Lop,
         Tim,
         Plm,
-        Uneq
+        Uneq,
+		// Names 107 (Client.SonetSdh) gives these values.
+		CONNECTIVITY_DEFECT = ErdiVcd,
+		PAYLOAD_DEFECT = ErdiVpd,
+		SERVER_DEFECT = ErdiVsd
 	}
 
 	public enum SdhLowPathErrorType
@@ -228,7 +274,9 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
         Increment = 0,
 		Decrement,       
         NewPtrNdf,
-        NewPtrNoNdf
+        NewPtrNoNdf,
+        // Names 107 (Client.SonetSdh) gives these values.
+        Ndf = NewPtrNdf
 	}
 
 	/// <summary>
@@ -286,6 +334,44 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		_0xFC = 0xFC,
 		_0xFE = 0xFE,
 		_0xFF = 0xFF,
+		// Names 107 (Client.SonetSdh) gives these values.
+		Eq_1 = _0x01,
+		Eq_2 = _0x02,
+		Eq_3 = _0x03,
+		Eq_4 = _0x04,
+		Eq_5 = _0x05,
+		Eq_6 = _0x06,
+		Eq_18 = _0x12,
+		Eq_19 = _0x13,
+		Eq_20 = _0x14,
+		Eq_21 = _0x15,
+		Eq_22 = _0x16,
+		Eq_23 = _0x17,
+		Eq_24 = _0x18,
+		Eq_25 = _0x19,
+		Eq_26 = _0x1A,
+		Eq_27 = _0x1B,
+		Eq_28 = _0x1C,
+		Eq_32 = _0x20,
+		Eq_207 = _0xCF,
+		Eq_254 = _0xFE,
+		Unequipped = _0x00,
+		Equipped = _0x01,
+		NonSpecific = _0x01,
+		Tug = _0x02,
+		BulkVtStructure = _0x02,
+		LockedModePdi = _0x03,
+		ATM = _0x13,
+		DqDbPuJ1Payload = _0x14,
+		Hdlc = _0x16,
+		Gfp = _0x1B,
+		// Names 107 (Client.SonetSdh) gives these values.
+		ProprietaryUseNokiaC2F9 = _0xF9,
+		ProprietaryUsePortTbV5WaveEdgeC2E5 = _0xE5,
+		ProprietaryUsePortTbV5WaveEdgeC2E7 = _0xE7,
+		ProprietaryUsePortTbV5WaveEdgeC2Ef = _0xEF,
+		ProprietaryUseRedBackRn483C2F0 = _0xF0,
+		ProprietaryUseRedBackRn483C2F1 = _0xF1
 	}
 
 	public enum VtSignalLabel
@@ -297,7 +383,19 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		_0x04 = 0x04,
 		_0x05 = 0x05,
 		_0x06 = 0x06,
-		_0x07 = 0x07
+		_0x07 = 0x07,
+		// Names 107 (Client.SonetSdh) gives these values.
+		Eq_1 = _0x01,
+		Eq_2 = _0x02,
+		Eq_3 = _0x03,
+		Eq_4 = _0x04,
+		Eq_5 = _0x05,
+		Eq_6 = _0x06,
+		Unequipped = _0x00,
+		Equipped = _0x01,
+		Asynchronous = _0x02,
+		BitSynchronous = _0x03,
+		ByteSynchronous = _0x04
 	}
 
 	public enum VtExtendedSignalLabel
@@ -321,7 +419,10 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 	public enum PointerAction
 	{
 		Increment = 0,
-		Decrement
+		Decrement,
+		// Names 107 (Client.SonetSdh) gives these values.
+		Minus = Decrement,
+		Plus = Increment
 	}
 
 	/// <summary>
@@ -344,7 +445,40 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		_12 = 0b1100,
 		_13 = 0b1101,
 		_14 = 0b1110,
-		_15 = 0b1111
+		_15 = 0b1111,
+		// Names 107 (Client.SonetSdh) gives these values.
+		SdhS1DecodedMessage0 = _0,
+		SdhS1DecodedMessage1 = _1,
+		SdhS1DecodedMessage2 = _2,
+		SdhS1DecodedMessage3 = _3,
+		SdhS1DecodedMessage4 = _4,
+		SdhS1DecodedMessage5 = _5,
+		SdhS1DecodedMessage6 = _6,
+		SdhS1DecodedMessage7 = _7,
+		SdhS1DecodedMessage8 = _8,
+		SdhS1DecodedMessage9 = _9,
+		SdhS1DecodedMessage10 = _10,
+		SdhS1DecodedMessage11 = _11,
+		SdhS1DecodedMessage12 = _12,
+		SdhS1DecodedMessage13 = _13,
+		SdhS1DecodedMessage14 = _14,
+		SdhS1DecodedMessage15 = _15,
+		SonetS1DecodedMessage0 = _0,
+		SonetS1DecodedMessage1 = _1,
+		SonetS1DecodedMessage2 = _2,
+		SonetS1DecodedMessage3 = _3,
+		SonetS1DecodedMessage4 = _4,
+		SonetS1DecodedMessage5 = _5,
+		SonetS1DecodedMessage6 = _6,
+		SonetS1DecodedMessage7 = _7,
+		SonetS1DecodedMessage8 = _8,
+		SonetS1DecodedMessage9 = _9,
+		SonetS1DecodedMessage10 = _10,
+		SonetS1DecodedMessage11 = _11,
+		SonetS1DecodedMessage12 = _12,
+		SonetS1DecodedMessage13 = _13,
+		SonetS1DecodedMessage14 = _14,
+		SonetS1DecodedMessage15 = _15
 	}
 
 	/// <summary>
@@ -355,7 +489,15 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		_00 = 0b00,
 		_01 = 0b01,
 		_10 = 0b10,
-		_11 = 0b11
+		_11 = 0b11,
+		// Names 107 (Client.SonetSdh) gives these values.
+		Ssb1 = _00,
+		Ssb2 = _01,
+		Ssb3 = _10,
+		Ssb4 = _11,
+		One = _01,
+		Two = _10,
+		Three = _11
 	}
 
 	public enum MsOverheadByteId
@@ -415,6 +557,40 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Periodic261 = 0x0E,
 		Periodic261WithAdd = 0x0F,
 		Periodic261WithCancel = 0x10,
+		// Names 107 (Client.SonetSdh) gives these values.
+		PtrSeqSeqNoPointerAdjustment = None,
+		PtrSeqSingleAdjustment = SinglePointerAdjustment,
+		PtrSeqOppositePolaritySinglePointerAdjustment = SinglePointerOppositePolarity,
+		PtrSeqDoublePointerAdjustmentSetOppositePolarity = DoublePointerOppositePolarity,
+		PtrSeqNpointerPlusDoublePointerAdjustmentGroup = RegularPointerPlusDouble,
+		PtrSeqNpointerPlusMissingPointerAdjustmentGroup = RegularPointerPlusMissing,
+		PtrSeqBurstAdjustment = BurstPointerAdjustment,
+		PtrSeqTransientModePhase = PhaseTransient,
+		PtrSeqPeriodic87Dot3Add0Cancel0 = Periodic873,
+		PtrSeqPeriodic87Dot3Add1Cancel0 = Periodic873WithAdd,
+		PtrSeqPeriodic87Dot3Add0Cancel2 = Periodic873WithCancel,
+		PtrSeqPeriodic26Dot1Add0Cancel0 = Periodic261,
+		PtrSeqPeriodic26Dot1Add1Cancel0 = Periodic261WithAdd,
+		PtrSeqPeriodic26Dot1Add0Cancel2 = Periodic261WithCancel,
+		PtrSeqPeriodicContinous0Add0Cancel0 = PeriodicContinuous,
+		PtrSeqPeriodicContinous0Add1Cancel0 = PeriodicContinuousWithAdd,
+		PtrSeqPeriodicContinous0Add0Cancel2 = PeriodicContinuousWithCancel,
+		PointerAdjustTxSequenceRegIncrementPointerAdjust = SinglePointerAdjustment,
+		PointerAdjustTxSequenceRegIncrement1ByteOppositePolarity = SinglePointerOppositePolarity,
+		PointerAdjustTxSequenceRegIncrement2ByteOppositePolarity = DoublePointerOppositePolarity,
+		PointerAdjustTxSequenceRegIncrementPlusOneDouble = RegularPointerPlusDouble,
+		PointerAdjustTxSequenceRegIncrementPlusOneMissing = RegularPointerPlusMissing,
+		PointerAdjustTxSequenceRegIncrementTriggerableBurstOf8 = BurstPointerAdjustment,
+		PointerAdjustTxSequenceRegIncrementPhaseTransient650ppm = PhaseTransient,
+		PointerAdjustTxSequenceRegIncrement873Pattern = Periodic873,
+		PointerAdjustTxSequenceRegIncrement873PatternWithAdd = Periodic873WithAdd,
+		PointerAdjustTxSequenceRegIncrement873PatternWithCancel = Periodic873WithCancel,
+		PointerAdjustTxSequenceRegIncrement261Pattern = Periodic261,
+		PointerAdjustTxSequenceRegIncrement261PatternWithAdd = Periodic261WithAdd,
+		PointerAdjustTxSequenceRegIncrement261PatternWithCancel = Periodic261WithCancel,
+		PointerAdjustTxSequenceRegIncrement53SliceCycleContinuous142ppm = PeriodicContinuous,
+		PointerAdjustTxSequenceRegIncrement53SliceCycleContinuous142ppmWithAdd = PeriodicContinuousWithAdd,
+		PointerAdjustTxSequenceRegIncrement53SliceCycleContinuous142ppmWithCancel = PeriodicContinuousWithCancel
 	}
 
 	/// <summary>
@@ -447,7 +623,10 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Bip,
 		Rei,
 		Oei,
-		Viol
+		Viol,
+		// Names 107 (Client.SonetSdh) gives these values.
+		Re = Rei,
+		ViolFailure = Viol
 	}
 
 	public enum TcmAlarmType
@@ -457,7 +636,9 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		IAis,
 		Rdi,
 		Odi,
-		Tim
+		Tim,
+		// Names 107 (Client.SonetSdh) gives these values.
+		TcmAis = IAis
 	}
 
 	public enum Tu3AlarmType

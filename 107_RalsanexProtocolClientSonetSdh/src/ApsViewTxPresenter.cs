@@ -133,7 +133,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // Subscribes MsOhInjectionHandler to the injection model at the medium delivery rate;
             // the control interface is taken right after, so handlers can send only once the
             // models are connected.
-            ModelDistributionOrder.Add( Distribution.Of(ModelProvider.MsOhInjectionID).To(MsOhInjectionHandler).At(DeliveryRate.Medium) );
+            ModelDistributionOrder.Add( Distribution.Of(ModelProvider.MsOhInjectionID).To(MsOhInjectionHandler).At(DeliveryRate.OneTickDelayed) );
             MsOhInjectionOperation = ModelProvider.MsOhInjectionOperation;
         }
 

@@ -7,7 +7,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
     using Ralsanex.Kernos.Windows.Controls;
     using Ralsanex.Protocol.Application.Core;
 
-    using VK = Ralsanex.Kernos.UI.Framework.TextInput.VK;
+    using VK = Ralsanex.Selnerix.UI.Framework.TextInput.VK;
 
     internal class AuNumberEditionControl : EditionControl, IAuNumberEditionControl
     {
@@ -573,7 +573,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_btnSpinUp.Name = "m_btnSpinUp";
             this.m_btnSpinUp.RepeatKeyboardClick = true;
             this.m_btnSpinUp.RepeatMouseClick = true;
-            this.m_btnSpinUp.SendKeyCode = VK.UP;
+            this.m_btnSpinUp.SendKeyCode = VK.VK_UP;
             this.m_btnSpinUp.SendKeyString = "";
             this.m_btnSpinUp.Size = new System.Drawing.Size(36, 21);
             this.m_btnSpinUp.TabIndex = 9;
@@ -591,7 +591,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_btnSpinDown.Name = "m_btnSpinDown";
             this.m_btnSpinDown.RepeatKeyboardClick = true;
             this.m_btnSpinDown.RepeatMouseClick = true;
-            this.m_btnSpinDown.SendKeyCode = VK.DOWN;
+            this.m_btnSpinDown.SendKeyCode = VK.VK_DOWN;
             this.m_btnSpinDown.SendKeyString = "";
             this.m_btnSpinDown.Size = new System.Drawing.Size(36, 21);
             this.m_btnSpinDown.TabIndex = 10;

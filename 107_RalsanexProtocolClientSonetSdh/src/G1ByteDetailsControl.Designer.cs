@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         private void InitializeComponent()
         {
-            this.m_gbG1Name = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbG1Name = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_tbResLabel = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_tbBit8 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_tbRes = new Ralsanex.Kernos.Windows.Controls.XTextBox();

@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_gbH1Name = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbH1Name = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_tbSSBitsLabel = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_tbBits5_6 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_tbSSBits = new Ralsanex.Kernos.Windows.Controls.XTextBox();
@@ -107,7 +107,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         #endregion
 
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbH1Name;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbH1Name;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbBits5_6;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbSSBits;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbSSBitsLabel;

@@ -33,27 +33,27 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 case HoType.Sts1:
                     return LanguageResources.SonetSdhMapping_Sts1;
-                case HoType.Sts3C:
+                case HoType.STS3c:
                     return LanguageResources.SonetSdhMapping_Sts3c;
-                case HoType.Sts12C:
+                case HoType.Sts12c:
                     return LanguageResources.SonetSdhMapping_Sts12c;
-                case HoType.Sts48C:
+                case HoType.Sts48c:
                     return LanguageResources.SonetSdhMapping_Sts48c;
-                case HoType.Sts192C:
+                case HoType.Sts192c:
                     return LanguageResources.SonetSdhMapping_Sts192c;
-                case HoType.Sts768C:
+                case HoType.Sts768c:
                     return LanguageResources.SonetSdhMapping_Sts768c;
                 case HoType.Au3:
                     return LanguageResources.SonetSdhMapping_Au3;
                 case HoType.Au4:
                     return LanguageResources.SonetSdhMapping_Au4;
-                case HoType.Au44C:
+                case HoType.AU4_4C:
                     return LanguageResources.SonetSdhMapping_Au44c;
-                case HoType.Au416C:
+                case HoType.AU4_16C:
                     return LanguageResources.SonetSdhMapping_Au416c;
-                case HoType.Au464C:
+                case HoType.AU4_64C:
                     return LanguageResources.SonetSdhMapping_Au464c;
-                case HoType.Au4256C:
+                case HoType.AU4_256C:
                     return LanguageResources.SonetSdhMapping_Au4256c;
                 default:
                     return LanguageResources.SonetSdhMapping_None;

@@ -101,7 +101,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstHopAlarm.HistoryHorizontalGridLineVisible = true;
             this.m_lstHopAlarm.HistoryIndicatorPresent = true;
             this.m_lstHopAlarm.HistoryIndicatorWidth = 14;
-            this.m_lstHopAlarm.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Indicator;
+            this.m_lstHopAlarm.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.OnOff;
             this.m_lstHopAlarm.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstHopAlarm.ItemHeight = 20;
             this.m_lstHopAlarm.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -127,7 +127,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_aisAlarmViewItem
             // 
-            this.m_aisAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_aisAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_aisAlarmViewItem.Enabled = true;
             this.m_aisAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_aisAlarmViewItem.HistoryIndicatorPresent = true;
@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_lopAlarmViewItem
             // 
-            this.m_lopAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_lopAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_lopAlarmViewItem.Enabled = true;
             this.m_lopAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_lopAlarmViewItem.HistoryIndicatorPresent = true;
@@ -185,7 +185,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_h4lomAlarmViewItem
             // 
-            this.m_h4lomAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_h4lomAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_h4lomAlarmViewItem.Enabled = true;
             this.m_h4lomAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_h4lomAlarmViewItem.HistoryIndicatorPresent = true;
@@ -214,7 +214,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_timAlarmViewItem
             // 
-            this.m_timAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_timAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_timAlarmViewItem.Enabled = true;
             this.m_timAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_timAlarmViewItem.HistoryIndicatorPresent = true;
@@ -243,7 +243,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_plmAlarmViewItem
             // 
-            this.m_plmAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_plmAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_plmAlarmViewItem.Enabled = true;
             this.m_plmAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_plmAlarmViewItem.HistoryIndicatorPresent = true;
@@ -272,7 +272,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_uneqAlarmViewItem
             // 
-            this.m_uneqAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_uneqAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_uneqAlarmViewItem.Enabled = true;
             this.m_uneqAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_uneqAlarmViewItem.HistoryIndicatorPresent = true;
@@ -301,7 +301,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_pdiAlarmViewItem
             // 
-            this.m_pdiAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_pdiAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_pdiAlarmViewItem.Enabled = true;
             this.m_pdiAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_pdiAlarmViewItem.HistoryIndicatorPresent = true;
@@ -330,7 +330,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_rdiAlarmViewItem
             // 
-            this.m_rdiAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_rdiAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_rdiAlarmViewItem.Enabled = true;
             this.m_rdiAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_rdiAlarmViewItem.HistoryIndicatorPresent = true;
@@ -359,7 +359,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_erdiPsdAlarmViewItem
             // 
-            this.m_erdiPsdAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_erdiPsdAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_erdiPsdAlarmViewItem.Enabled = true;
             this.m_erdiPsdAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_erdiPsdAlarmViewItem.HistoryIndicatorPresent = true;
@@ -388,7 +388,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_erdiPcdAlarmViewItem
             // 
-            this.m_erdiPcdAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_erdiPcdAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_erdiPcdAlarmViewItem.Enabled = true;
             this.m_erdiPcdAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_erdiPcdAlarmViewItem.HistoryIndicatorPresent = true;
@@ -417,7 +417,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_erdiPpdAlarmViewItem
             // 
-            this.m_erdiPpdAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_erdiPpdAlarmViewItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_erdiPpdAlarmViewItem.Enabled = true;
             this.m_erdiPpdAlarmViewItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_erdiPpdAlarmViewItem.HistoryIndicatorPresent = true;

@@ -74,12 +74,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             ModelDistributionOrder.Add(
                 Distribution.Of(ModelProvider.SonetSdhSetupID)
                     .To(OnSonetSdhSetupChanged)
-                    .At(DeliveryRate.Default));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution.Of(ModelProvider.HopTcmConfigurationRxID)
                     .To(OnHopTcmConfigChanged)
-                    .At(DeliveryRate.Default));
+                    .At(DeliveryRate.OneTickDelayed));
 
             // The zoom action is attached only while models are connected and is removed again on
             // disconnect.

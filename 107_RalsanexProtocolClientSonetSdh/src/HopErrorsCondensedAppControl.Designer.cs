@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// 
 			// m_hoB3ErrorItem
 			// 
-			this.m_hoB3ErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+			this.m_hoB3ErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
 			this.m_hoB3ErrorItem.Enabled = true;
 			this.m_hoB3ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_hoB3ErrorItem.HistoryIndicatorPresent = true;
@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// 
 			// m_hoReiErrorItem
 			// 
-			this.m_hoReiErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+			this.m_hoReiErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
 			this.m_hoReiErrorItem.Enabled = true;
 			this.m_hoReiErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_hoReiErrorItem.HistoryIndicatorPresent = true;

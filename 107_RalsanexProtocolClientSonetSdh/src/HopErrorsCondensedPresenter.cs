@@ -4,7 +4,7 @@ using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;
 using Ralsanex.Protocol.Instrument.TFSonetSdhTypes;
-using IModelProvider = Ralsanex.Protocol.Application.Core.IModelProvider;
+using IModelProvider = Ralsanex.Protocol.Client.Framework.Types.IModelProvider;
 
 namespace Ralsanex.Protocol.Client.SonetSdh
 {
@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbBasePathStatisticRx hopStatistic = (IDbBasePathStatisticRx)dataModel;
 
 			m_hoB3ErrorPresenter.SetDbData(hopStatistic.Errors[SdhPathErrorType.B3]);
-			m_hoReiErrorPresenter.SetDbData(hopStatistic.Errors[SdhPathErrorType.REI]);
+			m_hoReiErrorPresenter.SetDbData(hopStatistic.Errors[SdhPathErrorType.Rei]);
         }
 
         private void SonetSdhSetupRxReceivedHandler(IModelID modelID, IDbObject dataModel)

@@ -74,19 +74,19 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SonetSdhSetupTxID).To(OnSonetSdhLopSetupChanged).At(DeliveryRate.Always));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SonetSdhSetupTxID).To(OnSonetSdhLopSetupChanged).At(DeliveryRate.AlwaysAvailable));
 
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmConfigurationTxID).To(OnTcmHopStatusReceivedHandler).At(DeliveryRate.Always));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmConfigurationTxID).To(OnTcmHopStatusReceivedHandler).At(DeliveryRate.AlwaysAvailable));
             // The injection models are still subscribed, but their handlers only validate the
             // model type and show nothing, since the unequipped switches are disabled on transmit.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmInjectionTxID).To(OnTcmHopUneqStatusReceivedHandler).At(DeliveryRate.Always));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.HopTcmInjectionTxID).To(OnTcmHopUneqStatusReceivedHandler).At(DeliveryRate.AlwaysAvailable));
 
             // Low-order models are subscribed only when both transmit IDs exist; otherwise the
             // low-order TCM switch receives no data.
             if(m_modelProvider.LopTcmInjectionTxID != null && m_modelProvider.LopTcmConfigurationTxID != null)
             {
-                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmInjectionTxID).To(OnTcmLopUneqStatusReceivedHandler).At(DeliveryRate.Always));
-                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmConfigurationTxID).To(OnTcmLopStatusReceivedHandler).At(DeliveryRate.Always));
+                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmInjectionTxID).To(OnTcmLopUneqStatusReceivedHandler).At(DeliveryRate.AlwaysAvailable));
+                ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.LopTcmConfigurationTxID).To(OnTcmLopStatusReceivedHandler).At(DeliveryRate.AlwaysAvailable));
             }
          }
 

@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			this.m_m2101IsmStandard.Location = new System.Drawing.Point(271, 2);
 			this.m_m2101IsmStandard.Name = "m_m2101IsmStandard";
 			this.m_m2101IsmStandard.Size = new System.Drawing.Size(264, 109);
-			this.m_m2101IsmStandard.Standard = EpmsStandard.M2101;
+			this.m_m2101IsmStandard.Standard = EpmsStandard.M2101Ism;
 			this.m_m2101IsmStandard.TabIndex = 3;
 			this.m_m2101IsmStandard.TabStop = false;
 			// 
@@ -71,7 +71,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			this.m_g828IsmStandard.Location = new System.Drawing.Point(6, 2);
 			this.m_g828IsmStandard.Name = "m_g828IsmStandard";
 			this.m_g828IsmStandard.Size = new System.Drawing.Size(259, 229);
-			this.m_g828IsmStandard.Standard = EpmsStandard.G828;
+			this.m_g828IsmStandard.Standard = EpmsStandard.G828Ism;
 			this.m_g828IsmStandard.TabIndex = 2;
 			this.m_g828IsmStandard.TabStop = false;
 			// 

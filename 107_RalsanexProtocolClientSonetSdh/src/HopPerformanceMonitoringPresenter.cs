@@ -31,10 +31,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			EpmsPresenterFactory = epmsPresenterFactory;
 
 			//Register Childpresenter
-			RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G828IsmControl, ModelProvider.HopEpmsG828IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G828)));
+			RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G828IsmControl, ModelProvider.HopEpmsG828IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G828Ism)));
             // The G.828 control takes the G.828 model provider and the M.2101 control the M.2101
             // provider; the two pairs must not be crossed.
-            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2101IsmControl, ModelProvider.HopEpmsM2101IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2101)));
+            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2101IsmControl, ModelProvider.HopEpmsM2101IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2101Ism)));
 		}
 	}
 }

@@ -72,7 +72,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			m_m2101IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0,
             0, 100F);
 			m_m2101IsmStandard.SizeF = new System.Drawing.SizeF(345F, 131.4166F);
-			m_m2101IsmStandard.Standard = EpmsStandard.M2101;
+			m_m2101IsmStandard.Standard = EpmsStandard.M2101Ism;
 			m_m2101IsmStandard.StylePriority.UseTextAlignment = false;
 			m_m2101IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
 			// 
@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			m_g828IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0,
             0, 100F);
 			m_g828IsmStandard.SizeF = new System.Drawing.SizeF(345F, 314.75F);
-			m_g828IsmStandard.Standard = EpmsStandard.G828;
+			m_g828IsmStandard.Standard = EpmsStandard.G828Ism;
 			m_g828IsmStandard.StylePriority.UseTextAlignment = false;
 			m_g828IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.TopLeft;
 			// 

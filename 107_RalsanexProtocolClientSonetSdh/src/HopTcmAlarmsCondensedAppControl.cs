@@ -192,7 +192,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             //
             // m_hoTcmUneqAlarmItem
             //
-            m_hoTcmUneqAlarmItem.AlarmState = XAlarmState.Off;
+            m_hoTcmUneqAlarmItem.AlarmState = XAlarmState.AlarmOff;
             m_hoTcmUneqAlarmItem.Enabled = true;
             m_hoTcmUneqAlarmItem.Font = new Font("Tahoma", 9F);
             m_hoTcmUneqAlarmItem.HistoryIndicatorPresent = true;
@@ -208,7 +208,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             //
             // m_hoTcmLtcAlarmItem
             //
-            m_hoTcmLtcAlarmItem.AlarmState = XAlarmState.Off;
+            m_hoTcmLtcAlarmItem.AlarmState = XAlarmState.AlarmOff;
             m_hoTcmLtcAlarmItem.Enabled = true;
             m_hoTcmLtcAlarmItem.Font = new Font("Tahoma", 9F);
             m_hoTcmLtcAlarmItem.HistoryIndicatorPresent = true;
@@ -224,7 +224,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             //
             // m_hoTcmIAisAlarmItem
             //
-            m_hoTcmIAisAlarmItem.AlarmState = XAlarmState.Off;
+            m_hoTcmIAisAlarmItem.AlarmState = XAlarmState.AlarmOff;
             m_hoTcmIAisAlarmItem.Enabled = true;
             m_hoTcmIAisAlarmItem.Font = new Font("Tahoma", 9F);
             m_hoTcmIAisAlarmItem.HistoryIndicatorPresent = true;
@@ -240,7 +240,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             //
             // m_hoTcmOdiAlarmItem
             //
-            m_hoTcmOdiAlarmItem.AlarmState = XAlarmState.Off;
+            m_hoTcmOdiAlarmItem.AlarmState = XAlarmState.AlarmOff;
             m_hoTcmOdiAlarmItem.Enabled = true;
             m_hoTcmOdiAlarmItem.Font = new Font("Tahoma", 9F);
             m_hoTcmOdiAlarmItem.HistoryIndicatorPresent = true;
@@ -256,7 +256,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             //
             // m_hoTcmTimAlarmItem
             //
-            m_hoTcmTimAlarmItem.AlarmState = XAlarmState.Off;
+            m_hoTcmTimAlarmItem.AlarmState = XAlarmState.AlarmOff;
             m_hoTcmTimAlarmItem.Enabled = true;
             m_hoTcmTimAlarmItem.Font = new Font("Tahoma", 9F);
             m_hoTcmTimAlarmItem.HistoryIndicatorPresent = true;
@@ -272,7 +272,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             //
             // m_hoTcmRdiAlarmItem
             //
-            m_hoTcmRdiAlarmItem.AlarmState = XAlarmState.Off;
+            m_hoTcmRdiAlarmItem.AlarmState = XAlarmState.AlarmOff;
             m_hoTcmRdiAlarmItem.Enabled = true;
             m_hoTcmRdiAlarmItem.Font = new Font("Tahoma", 9F);
             m_hoTcmRdiAlarmItem.HistoryIndicatorPresent = true;

@@ -118,20 +118,20 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             var hopTcmStatisticRx = (IDbTcmStatisticRx) dataModel;
 
             m_hoTcmUneqAlarmPresenter.SetDbData(
-                hopTcmStatisticRx.Alarms[TcmAlarmType.TcmUneq]);
+                hopTcmStatisticRx.Alarms[TcmAlarmType.Uneq]);
             m_hoTcmLtcAlarmPresenter.SetDbData(
-                hopTcmStatisticRx.Alarms[TcmAlarmType.TcmLtc]);
+                hopTcmStatisticRx.Alarms[TcmAlarmType.Ltc]);
 
             // The row named IAis is fed from the TcmAis entry.
             m_hoTcmIAisAlarmPresenter.SetDbData(
                 hopTcmStatisticRx.Alarms[TcmAlarmType.TcmAis]);
             m_hoTcmOdiAlarmPresenter.SetDbData(
-                hopTcmStatisticRx.Alarms[TcmAlarmType.TcmOdi]);
+                hopTcmStatisticRx.Alarms[TcmAlarmType.Odi]);
             m_hoTcmTimAlarmPresenter.SetDbData(
-                hopTcmStatisticRx.Alarms[TcmAlarmType.TcmTim]);
+                hopTcmStatisticRx.Alarms[TcmAlarmType.Tim]);
 
             m_hoTcmRdiAlarmPresenter.SetDbData(
-                hopTcmStatisticRx.Alarms[TcmAlarmType.TcmRdi]);
+                hopTcmStatisticRx.Alarms[TcmAlarmType.Rdi]);
         }
 
         /// <summary>

@@ -78,10 +78,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
 			// Each error type maps to the row of the same name; the order of the four calls
 			// carries no meaning.
-			m_hoTcmIecErrorPresenter.SetDbData( tcmStatisticRx.Errors[ TcmErrorType.TcmIec		] );
-			m_hoTcmOeiErrorPresenter.SetDbData( tcmStatisticRx.Errors[ TcmErrorType.TcmOei		] );
-			m_hoTcmViolErrorPresenter.SetDbData( tcmStatisticRx.Errors[ TcmErrorType.TcmViol	] );
-			m_hoTcmReiErrorPresenter.SetDbData( tcmStatisticRx.Errors[ TcmErrorType.TcmRei		] );
+			m_hoTcmIecErrorPresenter.SetDbData( tcmStatisticRx.Errors[ TcmErrorType.Iec		] );
+			m_hoTcmOeiErrorPresenter.SetDbData( tcmStatisticRx.Errors[ TcmErrorType.Oei		] );
+			m_hoTcmViolErrorPresenter.SetDbData( tcmStatisticRx.Errors[ TcmErrorType.Viol	] );
+			m_hoTcmReiErrorPresenter.SetDbData( tcmStatisticRx.Errors[ TcmErrorType.Rei		] );
 		}
 
 		private void SonetSdhSetupRxReceivedHandler( IModelID modelID, IDbObject dataModel )

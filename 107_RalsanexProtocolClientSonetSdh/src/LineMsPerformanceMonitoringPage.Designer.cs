@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_g829IsmStandard.Location = new System.Drawing.Point(6, 2);
             this.m_g829IsmStandard.Name = "m_g829IsmStandard";
             this.m_g829IsmStandard.Size = new System.Drawing.Size(259, 226);
-            this.m_g829IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G829;
+            this.m_g829IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G829Ism;
             this.m_g829IsmStandard.TabIndex = 2;
             this.m_g829IsmStandard.TabStop = false;
             // 
@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_m2101IsmStandard.Location = new System.Drawing.Point(271, 2);
             this.m_m2101IsmStandard.Name = "m_m2101IsmStandard";
             this.m_m2101IsmStandard.Size = new System.Drawing.Size(273, 118);
-            this.m_m2101IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2101;
+            this.m_m2101IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2101Ism;
             this.m_m2101IsmStandard.TabIndex = 3;
             this.m_m2101IsmStandard.TabStop = false;
             // 

@@ -34,8 +34,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             EpmsPresenterFactory = epmsPresenterFactory;
             // The view control, model provider and layout standard must all name the same
             // standard. A mismatch shows one standard's statistics with the other's layout.
-            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G829IsmControl, ModelProvider.LineMsEpmsG829IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G829)));
-            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2101IsmControl, ModelProvider.LineMsEpmsM2101IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2101)));
+            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G829IsmControl, ModelProvider.LineMsEpmsG829IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G829Ism)));
+            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2101IsmControl, ModelProvider.LineMsEpmsM2101IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2101Ism)));
         }
     }
 }

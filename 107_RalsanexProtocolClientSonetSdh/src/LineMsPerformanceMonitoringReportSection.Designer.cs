@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       this.m_m2101IsmStandard.Name = "m_m2101IsmStandard";
       this.m_m2101IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
       this.m_m2101IsmStandard.SizeF = new System.Drawing.SizeF(345F, 131.4166F);
-      this.m_m2101IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2101;
+      this.m_m2101IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2101Ism;
       this.m_m2101IsmStandard.StylePriority.UseTextAlignment = false;
       this.m_m2101IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
       // 
@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       this.m_g829IsmStandard.Name = "m_g829IsmStandard";
       this.m_g829IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
       this.m_g829IsmStandard.SizeF = new System.Drawing.SizeF(345F, 265.7917F);
-      this.m_g829IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G829;
+      this.m_g829IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G829Ism;
       this.m_g829IsmStandard.StylePriority.UseTextAlignment = false;
       this.m_g829IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
       // 

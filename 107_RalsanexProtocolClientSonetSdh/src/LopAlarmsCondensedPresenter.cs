@@ -145,9 +145,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			m_loPlmAlarmPresenter.SetDbData(lopStatisticRx.Alarms[SdhLowPathAlarmType.Plm]);
 			m_loUneqAlarmPresenter.SetDbData(lopStatisticRx.Alarms[SdhLowPathAlarmType.Uneq]);
 			m_loRdiAlarmPresenter.SetDbData(lopStatisticRx.Alarms[SdhLowPathAlarmType.Rdi]);
-			m_loVsdAlarmPresenter.SetDbData(lopStatisticRx.Alarms[SdhLowPathAlarmType.Vsd]);
-			m_loVcdAlarmPresenter.SetDbData(lopStatisticRx.Alarms[SdhLowPathAlarmType.Vcd]);
-			m_loVpdAlarmPresenter.SetDbData(lopStatisticRx.Alarms[SdhLowPathAlarmType.Vpd]);
+			m_loVsdAlarmPresenter.SetDbData(lopStatisticRx.Alarms[SdhLowPathAlarmType.ErdiVsd]);
+			m_loVcdAlarmPresenter.SetDbData(lopStatisticRx.Alarms[SdhLowPathAlarmType.ErdiVcd]);
+			m_loVpdAlarmPresenter.SetDbData(lopStatisticRx.Alarms[SdhLowPathAlarmType.ErdiVpd]);
 		}
 
 		/// <summary>

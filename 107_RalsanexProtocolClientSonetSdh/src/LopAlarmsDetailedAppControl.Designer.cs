@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstAlarmLo.HistoryHorizontalGridLineVisible = true;
             this.m_lstAlarmLo.HistoryIndicatorPresent = true;
             this.m_lstAlarmLo.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmLo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Indicator;
+            this.m_lstAlarmLo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.OnOff;
             this.m_lstAlarmLo.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_lstAlarmLo.ItemHeight = 20;
             this.m_lstAlarmLo.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {

@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// handlers already have a target when the first data arrives.
 			LopInjectionProcessor = ModelProvider.LopInjectionOperation;
 
-			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopInjectionID).At(DeliveryRate.AsSoonAsPossible).To(OnLopInjectionReceivedHandler));
+			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopInjectionID).At(DeliveryRate.Instant).To(OnLopInjectionReceivedHandler));
 		}
 
 		protected sealed override void OnBaseDisconnectModels()

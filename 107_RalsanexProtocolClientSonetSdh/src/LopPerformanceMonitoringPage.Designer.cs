@@ -38,7 +38,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       this.m_g828IsmStandard.Location = new System.Drawing.Point(6, 2);
       this.m_g828IsmStandard.Name = "m_g828IsmStandard";
       this.m_g828IsmStandard.Size = new System.Drawing.Size(259, 229);
-      this.m_g828IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G828;
+      this.m_g828IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G828Ism;
       this.m_g828IsmStandard.TabIndex = 2;
       this.m_g828IsmStandard.TabStop = false;
       // 
@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       this.m_m2101IsmStandard.Location = new System.Drawing.Point(271, 2);
       this.m_m2101IsmStandard.Name = "m_m2101IsmStandard";
       this.m_m2101IsmStandard.Size = new System.Drawing.Size(278, 126);
-      this.m_m2101IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2101;
+      this.m_m2101IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2101Ism;
       this.m_m2101IsmStandard.TabIndex = 3;
       this.m_m2101IsmStandard.TabStop = false;
       // 

@@ -58,10 +58,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
       // The control, model provider and layout standard must name the same standard, here G.828; a
       // mismatch shows one standard's data under another's layout.
-      RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G828IsmControl, ModelProvider.LopEpmsG828IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G828)));
+      RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G828IsmControl, ModelProvider.LopEpmsG828IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G828Ism)));
 
       // Same pairing for M.2101.
-      RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2101IsmControl, ModelProvider.LopEpmsM2101IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2101)));
+      RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2101IsmControl, ModelProvider.LopEpmsM2101IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2101Ism)));
 
     }
     #endregion

@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       this.m_m2101IsmStandard.Name = "m_m2101IsmStandard";
       this.m_m2101IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
       this.m_m2101IsmStandard.SizeF = new System.Drawing.SizeF(345F, 133.4999F);
-      this.m_m2101IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2101;
+      this.m_m2101IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2101Ism;
       this.m_m2101IsmStandard.StylePriority.UseTextAlignment = false;
       this.m_m2101IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
       // 
@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       this.m_g828IsmStandard.Name = "m_g828IsmStandard";
       this.m_g828IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
       this.m_g828IsmStandard.SizeF = new System.Drawing.SizeF(345F, 317.2917F);
-      this.m_g828IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G828;
+      this.m_g828IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G828Ism;
       this.m_g828IsmStandard.StylePriority.UseTextAlignment = false;
       this.m_g828IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
       // 

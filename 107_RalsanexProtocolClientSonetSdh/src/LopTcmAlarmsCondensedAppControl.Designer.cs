@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstAlarmTcmLo.HistoryHorizontalGridLineVisible = true;
             this.m_lstAlarmTcmLo.HistoryIndicatorPresent = true;
             this.m_lstAlarmTcmLo.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmTcmLo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Enabled;
+            this.m_lstAlarmTcmLo.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstAlarmTcmLo.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarmTcmLo.ItemHeight = 20;
             this.m_lstAlarmTcmLo.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loTcmUneqAlarmItem
             // 
-            this.m_loTcmUneqAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_loTcmUneqAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_loTcmUneqAlarmItem.Enabled = true;
             this.m_loTcmUneqAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmUneqAlarmItem.HistoryIndicatorPresent = true;
@@ -92,7 +92,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loTcmLtcAlarmItem
             // 
-            this.m_loTcmLtcAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_loTcmLtcAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_loTcmLtcAlarmItem.Enabled = true;
             this.m_loTcmLtcAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmLtcAlarmItem.HistoryIndicatorPresent = true;
@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loTcmIAisAlarmItem
             // 
-            this.m_loTcmIAisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_loTcmIAisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_loTcmIAisAlarmItem.Enabled = true;
             this.m_loTcmIAisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmIAisAlarmItem.HistoryIndicatorPresent = true;
@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loTcmOdiAlarmItem
             // 
-            this.m_loTcmOdiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_loTcmOdiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_loTcmOdiAlarmItem.Enabled = true;
             this.m_loTcmOdiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmOdiAlarmItem.HistoryIndicatorPresent = true;
@@ -140,7 +140,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loTcmTimAlarmItem
             // 
-            this.m_loTcmTimAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_loTcmTimAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_loTcmTimAlarmItem.Enabled = true;
             this.m_loTcmTimAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmTimAlarmItem.HistoryIndicatorPresent = true;
@@ -156,7 +156,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // 
             // m_loTcmRdiAlarmItem
             // 
-            this.m_loTcmRdiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Off;
+            this.m_loTcmRdiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_loTcmRdiAlarmItem.Enabled = true;
             this.m_loTcmRdiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_loTcmRdiAlarmItem.HistoryIndicatorPresent = true;

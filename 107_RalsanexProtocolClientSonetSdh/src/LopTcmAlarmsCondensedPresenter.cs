@@ -115,7 +115,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // Each row reads one TcmAlarmType entry; the Uneq row is fed from TuUneq. Each
             // presenter field must stay matched to its alarm type, or a row would show another
             // alarm's state.
-            m_loTcmUneqAlarmPresenter.SetDbData(model.Alarms[TcmAlarmType.TuUneq]);
+            m_loTcmUneqAlarmPresenter.SetDbData(model.Alarms[TcmAlarmType.Uneq]);
             m_loTcmLtcAlarmPresenter.SetDbData(model.Alarms[TcmAlarmType.Ltc]);
             m_loTcmIAisAlarmPresenter.SetDbData(model.Alarms[TcmAlarmType.IAis]);
             m_loTcmOdiAlarmPresenter.SetDbData(model.Alarms[TcmAlarmType.Odi]);

@@ -85,12 +85,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // The cast throws if a different model type is delivered under this ID.
             IDbTcmStatisticRx dbLoTcmpStatisticRx = (IDbTcmStatisticRx)dataModel;
-            m_loTcmOeiErrorPresenter.SetDbData(dbLoTcmpStatisticRx.Errors[TcmErrorType.TcmOei]);
-            m_loTcmViolErrorPresenter.SetDbData(dbLoTcmpStatisticRx.Errors[TcmErrorType.TcmViol]);
-            m_loTcmReiErrorPresenter.SetDbData(dbLoTcmpStatisticRx.Errors[TcmErrorType.TcmRei]);
+            m_loTcmOeiErrorPresenter.SetDbData(dbLoTcmpStatisticRx.Errors[TcmErrorType.Oei]);
+            m_loTcmViolErrorPresenter.SetDbData(dbLoTcmpStatisticRx.Errors[TcmErrorType.Viol]);
+            m_loTcmReiErrorPresenter.SetDbData(dbLoTcmpStatisticRx.Errors[TcmErrorType.Rei]);
             // The IEC error is forwarded even while its row is hidden. Its presenter stays
             // registered, so the value is ready when the row returns.
-            m_loTcmIecErrorPresenter.SetDbData(dbLoTcmpStatisticRx.Errors[TcmErrorType.TcmIec]);
+            m_loTcmIecErrorPresenter.SetDbData(dbLoTcmpStatisticRx.Errors[TcmErrorType.Iec]);
         }
 
         private void SonetSdhSetupRxReceivedHandler(IModelID modelID, IDbObject dataModel)

@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// the selection handlers already have a target when the first data arrives.
 			LopTcmInjectionTxProcessor = ModelProvider.LopTcmInjectionTxOperation;
 
-			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmInjectionTxID).At(DeliveryRate.AsSoonAsPossible).To(OnLopTcmInjectionTxReceivedHandler));
+			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmInjectionTxID).At(DeliveryRate.Instant).To(OnLopTcmInjectionTxReceivedHandler));
 		}
 
 		protected sealed override void OnBaseDisconnectModels()

@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// handlers already have a target when the first data arrives.
 			LopTu3InjectionProcessor = ModelProvider.LopTu3InjectionOperation;
 
-			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTu3InjectionID).At(DeliveryRate.AsSoonAsPossible).To(OnLopTu3InjectionReceivedHandler));
+			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTu3InjectionID).At(DeliveryRate.Instant).To(OnLopTu3InjectionReceivedHandler));
 		}
 
 		protected sealed override void OnBaseDisconnectModels()

@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         private void InitializeComponent()
         {
-            this.m_gbByteName = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbByteName = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_tbBits1_8Label = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_tbBits1_8 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_gbByteName.SuspendLayout();
@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         #endregion
 
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbByteName;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbByteName;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbBits1_8Label;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbBits1_8;
     }

@@ -30,8 +30,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             this.m_tbOhByte = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblTitle = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_btnSpinUp = new Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton();
-            this.m_btnSpinDown = new Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton();
+            this.m_btnSpinUp = new Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton();
+            this.m_btnSpinDown = new Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton();
             this.m_btnDefault = new Ralsanex.Kernos.Windows.Controls.XButton();
             this.SuspendLayout();
             // 
@@ -71,7 +71,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_btnSpinUp.Name = "m_btnSpinUp";
             this.m_btnSpinUp.RepeatKeyboardClick = true;
             this.m_btnSpinUp.RepeatMouseClick = true;
-            this.m_btnSpinUp.SendKeyCode = Ralsanex.Kernos.UI.Framework.TextInput.VK.UpArrow;
+            this.m_btnSpinUp.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.UpArrow;
             this.m_btnSpinUp.SendKeyString = "";
             this.m_btnSpinUp.Size = new System.Drawing.Size(36, 21);
             this.m_btnSpinUp.TabIndex = 9;
@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_btnSpinDown.Name = "m_btnSpinDown";
             this.m_btnSpinDown.RepeatKeyboardClick = true;
             this.m_btnSpinDown.RepeatMouseClick = true;
-            this.m_btnSpinDown.SendKeyCode = Ralsanex.Kernos.UI.Framework.TextInput.VK.DownArrow;
+            this.m_btnSpinDown.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.DownArrow;
             this.m_btnSpinDown.SendKeyString = "";
             this.m_btnSpinDown.Size = new System.Drawing.Size(36, 21);
             this.m_btnSpinDown.TabIndex = 10;
@@ -130,8 +130,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbOhByte;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblTitle;
-        private Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton m_btnSpinUp;
-        private Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton m_btnSpinDown;
+        private Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton m_btnSpinUp;
+        private Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton m_btnSpinDown;
         private Ralsanex.Kernos.Windows.Controls.XButton m_btnDefault;
     }
 }

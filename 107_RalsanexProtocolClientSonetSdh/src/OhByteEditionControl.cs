@@ -11,7 +11,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 {
     /// <summary>
     /// Edition control which is used to edit the OH byte. Design to be used with the new virtual
-    /// keypads as implemented by Ralsanex.Kernos.UI.Framework.TextInput.HexadecimalKeypadControl
+    /// keypads as implemented by Ralsanex.Selnerix.UI.Framework.TextInput.HexadecimalKeypadControl
     /// </summary>
     internal partial class OhByteEditionControl : EditionControl
     {

@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		/// </summary>
 		private void InitializeComponent()
 		{
-            this.m_hexadecimalKeypadControl = new Ralsanex.Kernos.UI.Framework.TextInput.HexadecimalKeypadControl();
+            this.m_hexadecimalKeypadControl = new Ralsanex.Selnerix.UI.Framework.TextInput.HexadecimalKeypadControl();
             this.m_rangeInputInformationControl = new Ralsanex.Kernos.UI.Framework.TextInput.RangeInputInformationControl();
             this.m_btnCancel = new Ralsanex.Kernos.Windows.Controls.XButton();
             this.m_btnOK = new Ralsanex.Kernos.Windows.Controls.XButton();
@@ -121,6 +121,6 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private Ralsanex.Kernos.Windows.Controls.XButton m_btnCancel;
         private Ralsanex.Kernos.Windows.Controls.XButton m_btnOK;
         private OhByteEditionControl m_ohByteEditionControl;
-        private Ralsanex.Kernos.UI.Framework.TextInput.HexadecimalKeypadControl m_hexadecimalKeypadControl;
+        private Ralsanex.Selnerix.UI.Framework.TextInput.HexadecimalKeypadControl m_hexadecimalKeypadControl;
 	}
 }

@@ -189,7 +189,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 new OhByteDetailViewerManager(View.MsS1Z1[1], OhByteLayer.Ms, ShowGenericOhByteDetail),
                 new OhByteDetailViewerManager(View.MsS1Z1[2], OhByteLayer.Ms, ShowGenericOhByteDetail)
             });
-            m_lineMsByteDetails.Add(MsOverheadByteId.M0_M1_Z2, new OhByteDetailViewerManager[] 
+            m_lineMsByteDetails.Add(MsOverheadByteId.M0M1Z2, new OhByteDetailViewerManager[] 
             { 
                 new OhByteDetailViewerManager(View.MsM0M1Z2[0], OhByteLayer.Ms, ShowGenericOhByteDetail),
                 new OhByteDetailViewerManager(View.MsM0M1Z2[1], OhByteLayer.Ms, ShowGenericOhByteDetail),
@@ -215,7 +215,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 new OhByteDetailViewerManager(View.RsA2[1], OhByteLayer.Rs, ShowH1OhByteDetail),
                 new OhByteDetailViewerManager(View.RsA2[2], OhByteLayer.Rs, ShowH1OhByteDetail)
             });
-            m_sectionRsByteDetails.Add(RsOverheadByteId.J0_Z0, new OhByteDetailViewerManager[] 
+            m_sectionRsByteDetails.Add(RsOverheadByteId.J0Z0, new OhByteDetailViewerManager[] 
             { 
                 new OhByteDetailViewerManager(View.RsJ0Z0[0], OhByteLayer.Rs, ShowH1OhByteDetail),
                 new OhByteDetailViewerManager(View.RsJ0Z0[1], OhByteLayer.Rs, ShowH1OhByteDetail),
@@ -717,7 +717,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDictionary<RsOverheadByteId, IDbData<byte>> bytes = rsOhStatisticRx.OverheadByteValues;
             SetSectionByte(RsOverheadByteId.A1, View.RsA1[timeslot], bytes, timeslot);
             SetSectionByte(RsOverheadByteId.A2, View.RsA2[timeslot], bytes, timeslot);
-            SetSectionByte(RsOverheadByteId.J0_Z0, View.RsJ0Z0[timeslot], bytes, timeslot);
+            SetSectionByte(RsOverheadByteId.J0Z0, View.RsJ0Z0[timeslot], bytes, timeslot);
             SetSectionByte(RsOverheadByteId.B1, View.RsB1[timeslot], bytes, timeslot);
             SetSectionByte(RsOverheadByteId.E1, View.RsE1[timeslot], bytes, timeslot);
             SetSectionByte(RsOverheadByteId.F1, View.RsF1[timeslot], bytes, timeslot);
@@ -759,7 +759,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             SetMsByte(MsOverheadByteId.D11, View.MsD11[timeslot], bytes, timeslot);
             SetMsByte(MsOverheadByteId.D12, View.MsD12[timeslot], bytes, timeslot);
             SetMsByte(MsOverheadByteId.S1Z1, View.MsS1Z1[timeslot], bytes, timeslot);
-            SetMsByte(MsOverheadByteId.M0_M1_Z2, View.MsM0M1Z2[timeslot], bytes, timeslot);
+            SetMsByte(MsOverheadByteId.M0M1Z2, View.MsM0M1Z2[timeslot], bytes, timeslot);
             SetMsByte(MsOverheadByteId.E2, View.MsE2[timeslot], bytes, timeslot);
         }
 

@@ -60,14 +60,14 @@ public class OhSonetRxPresenter : OhBaseRxPresenter
         m_hopByteDetails.Add(PathOverheadByteId.H4, new OhByteDetailViewerManager(View.HopH4, OhByteLayer.Hop, new OhByteDetailViewerHandler(ShowGenericOhByteDetail)));
         m_hopByteDetails.Add(PathOverheadByteId.J1, new OhByteDetailViewerManager(View.HopJ1, OhByteLayer.Hop, new OhByteDetailViewerHandler(ShowGenericOhByteDetail)));
         m_hopByteDetails.Add(PathOverheadByteId.N1, new OhByteDetailViewerManager(View.HopN1, OhByteLayer.Hop, new OhByteDetailViewerHandler(ShowGenericOhByteDetail)));
-        m_hopByteDetails.Add(PathOverheadByteId.Z3, new OhByteDetailViewerManager(View.HopZ3, OhByteLayer.Hop, new OhByteDetailViewerHandler(ShowGenericOhByteDetail)));
-        m_hopByteDetails.Add(PathOverheadByteId.Z4, new OhByteDetailViewerManager(View.HopZ4, OhByteLayer.Hop, new OhByteDetailViewerHandler(ShowGenericOhByteDetail)));
+        m_hopByteDetails.Add(PathOverheadByteId.F3, new OhByteDetailViewerManager(View.HopZ3, OhByteLayer.Hop, new OhByteDetailViewerHandler(ShowGenericOhByteDetail)));
+        m_hopByteDetails.Add(PathOverheadByteId.K3, new OhByteDetailViewerManager(View.HopZ4, OhByteLayer.Hop, new OhByteDetailViewerHandler(ShowGenericOhByteDetail)));
 
         // low layer
         m_lopByteDetails.Add(LowPathOverheadByteId.V5, new OhByteDetailViewerManager(View.LopV5, OhByteLayer.Lop, new OhByteDetailViewerHandler(ShowV5OhByteDetail)));
         m_lopByteDetails.Add(LowPathOverheadByteId.J2, new OhByteDetailViewerManager(View.LopJ2, OhByteLayer.Lop, new OhByteDetailViewerHandler(ShowGenericOhByteDetail)));
-        m_lopByteDetails.Add(LowPathOverheadByteId.Z6, new OhByteDetailViewerManager(View.LopZ6, OhByteLayer.Lop, new OhByteDetailViewerHandler(ShowGenericOhByteDetail)));
-        m_lopByteDetails.Add(LowPathOverheadByteId.Z7, new OhByteDetailViewerManager(View.LopZ7, OhByteLayer.Lop, new OhByteDetailViewerHandler(ShowGenericOhByteDetail)));
+        m_lopByteDetails.Add(LowPathOverheadByteId.N2, new OhByteDetailViewerManager(View.LopZ6, OhByteLayer.Lop, new OhByteDetailViewerHandler(ShowGenericOhByteDetail)));
+        m_lopByteDetails.Add(LowPathOverheadByteId.K4, new OhByteDetailViewerManager(View.LopZ7, OhByteLayer.Lop, new OhByteDetailViewerHandler(ShowGenericOhByteDetail)));
 
         // line layer
         m_lineMsByteDetails.Add(MsOverheadByteId.H1, new OhByteDetailViewerManager(View.LineH1, OhByteLayer.Hop, new OhByteDetailViewerHandler(ShowH1OhByteDetail)));
@@ -436,8 +436,8 @@ public class OhSonetRxPresenter : OhBaseRxPresenter
         SetHopByte(PathOverheadByteId.H4,View.HopH4,bytes);
         SetHopByte(PathOverheadByteId.J1,View.HopJ1,bytes);
         SetHopByte(PathOverheadByteId.N1,View.HopN1,bytes);
-        SetHopByte(PathOverheadByteId.Z3,View.HopZ3,bytes);
-        SetHopByte(PathOverheadByteId.Z4,View.HopZ4,bytes);
+        SetHopByte(PathOverheadByteId.F3,View.HopZ3,bytes);
+        SetHopByte(PathOverheadByteId.K3,View.HopZ4,bytes);
 
     }
 
@@ -466,8 +466,8 @@ public class OhSonetRxPresenter : OhBaseRxPresenter
 
         SetLopByte(LowPathOverheadByteId.V5,View.LopV5,bytes);
         SetLopByte(LowPathOverheadByteId.J2,View.LopJ2,bytes);
-        SetLopByte(LowPathOverheadByteId.Z6,View.LopZ6,bytes);
-        SetLopByte(LowPathOverheadByteId.Z7,View.LopZ7,bytes);
+        SetLopByte(LowPathOverheadByteId.N2,View.LopZ6,bytes);
+        SetLopByte(LowPathOverheadByteId.K4,View.LopZ7,bytes);
     }
 
     /// <summary>

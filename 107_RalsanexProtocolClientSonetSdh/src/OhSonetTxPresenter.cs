@@ -117,13 +117,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             RegisterHopBytePresenter(PathOverheadByteId.H4, View.HopH4);
             RegisterHopBytePresenter(PathOverheadByteId.J1, View.HopJ1);
             RegisterHopBytePresenter(PathOverheadByteId.N1, View.HopN1);
-            RegisterHopBytePresenter(PathOverheadByteId.Z3, View.HopZ3);
-            RegisterHopBytePresenter(PathOverheadByteId.Z4, View.HopZ4);
+            RegisterHopBytePresenter(PathOverheadByteId.F3, View.HopZ3);
+            RegisterHopBytePresenter(PathOverheadByteId.K3, View.HopZ4);
 
             RegisterLopBytePresenter(LowPathOverheadByteId.V5, View.LopV5);
             RegisterLopBytePresenter(LowPathOverheadByteId.J2, View.LopJ2);
-            RegisterLopBytePresenter(LowPathOverheadByteId.Z6, View.LopZ6);
-            RegisterLopBytePresenter(LowPathOverheadByteId.Z7, View.LopZ7);
+            RegisterLopBytePresenter(LowPathOverheadByteId.N2, View.LopZ6);
+            RegisterLopBytePresenter(LowPathOverheadByteId.K4, View.LopZ7);
 
             RegisterRsBytePresenter(RsOverheadByteId.A1, View.SectionA1);
             RegisterRsBytePresenter(RsOverheadByteId.A2, View.SectionA2);
@@ -434,7 +434,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // M0. All other timeslots on these rates show Z2.
             switch (LayoutParam.RateTypeTx)
             {
-                case RateType.Stm_1:
+                case RateType.STM1:
                     if (CurrentTimeslot == 3)
                     {
                         View.LineM0M1Z2.ByteName = LanguageResources.M1;
@@ -444,7 +444,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                         View.LineM0M1Z2.ByteName = LanguageResources.Z2;
                     }
                     break;
-                case RateType.Stm_4:
+                case RateType.STM4:
                 case RateType.Stm_4c:
                     if (CurrentTimeslot == 7)
                     {
@@ -455,7 +455,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                         View.LineM0M1Z2.ByteName = LanguageResources.Z2;
                     }
                     break;
-                case RateType.Stm_16:
+                case RateType.STM16:
                 case RateType.Stm_16c:
                     if (CurrentTimeslot == 4)
                     {
@@ -470,7 +470,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                         View.LineM0M1Z2.ByteName = LanguageResources.Z2;
                     }
                     break;
-                case RateType.Stm_0:
+                case RateType.Stm0:
                     View.LineM0M1Z2.ByteName = LanguageResources.M0;
                     break;
             }
@@ -507,12 +507,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.N1],
                 OhByteType.Generic,
                 OnExecuteHopByteGenericOperation);
-            m_hopBytePresenters[PathOverheadByteId.Z3].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.Z3],
-                hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.Z3],
+            m_hopBytePresenters[PathOverheadByteId.F3].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.F3],
+                hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.F3],
                 OhByteType.Generic,
                 OnExecuteHopByteGenericOperation);
-            m_hopBytePresenters[PathOverheadByteId.Z4].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.Z4],
-                hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.Z4],
+            m_hopBytePresenters[PathOverheadByteId.K3].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.K3],
+                hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.K3],
                 OhByteType.Generic,
                 OnExecuteHopByteGenericOperation);
         }
@@ -528,12 +528,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.J2],
                 OhByteType.Generic,
                 OnExecuteLopByteGenericOperation);
-            m_lopBytePresenters[LowPathOverheadByteId.Z6].SetDbDataInfo(lopInjection.OverheadByteValues[LowPathOverheadByteId.Z6],
-                lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.Z6],
+            m_lopBytePresenters[LowPathOverheadByteId.N2].SetDbDataInfo(lopInjection.OverheadByteValues[LowPathOverheadByteId.N2],
+                lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.N2],
                 OhByteType.Generic,
                 OnExecuteLopByteGenericOperation);
-            m_lopBytePresenters[LowPathOverheadByteId.Z7].SetDbDataInfo(lopInjection.OverheadByteValues[LowPathOverheadByteId.Z7],
-                lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.Z7],
+            m_lopBytePresenters[LowPathOverheadByteId.K4].SetDbDataInfo(lopInjection.OverheadByteValues[LowPathOverheadByteId.K4],
+                lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.K4],
                 OhByteType.Generic,
                 OnExecuteLopByteGenericOperation);
         }

@@ -71,52 +71,52 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // Each detail manager is bound to the same view item that ViewItemList numbers below.
             // The handler passed in decides how a byte is decoded: G1, V5, H1 and S1 have their
             // own decoders, and every other byte uses the generic one.
-            m_hopByteDetails.Add(PathOverheadByteId.B3Byte, new OhByteDetailViewerManager(View.HopB3, OhByteLayer.Hop, ShowGenericOhByteDetail));
-            m_hopByteDetails.Add(PathOverheadByteId.C2Byte, new OhByteDetailViewerManager(View.HopC2, OhByteLayer.Hop, ShowGenericOhByteDetail));
-            m_hopByteDetails.Add(PathOverheadByteId.F2Byte, new OhByteDetailViewerManager(View.HopF2, OhByteLayer.Hop, ShowGenericOhByteDetail));
-            m_hopByteDetails.Add(PathOverheadByteId.G1Byte, new OhByteDetailViewerManager(View.HopG1, OhByteLayer.Hop, ShowG1OhByteDetail));
-            m_hopByteDetails.Add(PathOverheadByteId.H4Byte, new OhByteDetailViewerManager(View.HopH4, OhByteLayer.Hop, ShowGenericOhByteDetail));
-            m_hopByteDetails.Add(PathOverheadByteId.J1Byte, new OhByteDetailViewerManager(View.HopJ1, OhByteLayer.Hop, ShowGenericOhByteDetail));
-            m_hopByteDetails.Add(PathOverheadByteId.N1Byte, new OhByteDetailViewerManager(View.HopN1, OhByteLayer.Hop, ShowGenericOhByteDetail));
-            m_hopByteDetails.Add(PathOverheadByteId.F3Byte, new OhByteDetailViewerManager(View.HopF3, OhByteLayer.Hop, ShowGenericOhByteDetail));
-            m_hopByteDetails.Add(PathOverheadByteId.K3Byte, new OhByteDetailViewerManager(View.HopK3, OhByteLayer.Hop, ShowGenericOhByteDetail));
+            m_hopByteDetails.Add(PathOverheadByteId.B3, new OhByteDetailViewerManager(View.HopB3, OhByteLayer.Hop, ShowGenericOhByteDetail));
+            m_hopByteDetails.Add(PathOverheadByteId.C2, new OhByteDetailViewerManager(View.HopC2, OhByteLayer.Hop, ShowGenericOhByteDetail));
+            m_hopByteDetails.Add(PathOverheadByteId.F2, new OhByteDetailViewerManager(View.HopF2, OhByteLayer.Hop, ShowGenericOhByteDetail));
+            m_hopByteDetails.Add(PathOverheadByteId.G1, new OhByteDetailViewerManager(View.HopG1, OhByteLayer.Hop, ShowG1OhByteDetail));
+            m_hopByteDetails.Add(PathOverheadByteId.H4, new OhByteDetailViewerManager(View.HopH4, OhByteLayer.Hop, ShowGenericOhByteDetail));
+            m_hopByteDetails.Add(PathOverheadByteId.J1, new OhByteDetailViewerManager(View.HopJ1, OhByteLayer.Hop, ShowGenericOhByteDetail));
+            m_hopByteDetails.Add(PathOverheadByteId.N1, new OhByteDetailViewerManager(View.HopN1, OhByteLayer.Hop, ShowGenericOhByteDetail));
+            m_hopByteDetails.Add(PathOverheadByteId.F3, new OhByteDetailViewerManager(View.HopF3, OhByteLayer.Hop, ShowGenericOhByteDetail));
+            m_hopByteDetails.Add(PathOverheadByteId.K3, new OhByteDetailViewerManager(View.HopK3, OhByteLayer.Hop, ShowGenericOhByteDetail));
 
-            m_lopByteDetails.Add(LowPathOverheadByteId.V5Byte, new OhByteDetailViewerManager(View.LopV5, OhByteLayer.Lop, ShowV5OhByteDetail));
-            m_lopByteDetails.Add(LowPathOverheadByteId.J2Byte, new OhByteDetailViewerManager(View.LopJ2, OhByteLayer.Lop, ShowGenericOhByteDetail));
-            m_lopByteDetails.Add(LowPathOverheadByteId.N2Byte, new OhByteDetailViewerManager(View.LopN2, OhByteLayer.Lop, ShowGenericOhByteDetail));
-            m_lopByteDetails.Add(LowPathOverheadByteId.K4Byte, new OhByteDetailViewerManager(View.LopK4, OhByteLayer.Lop, ShowGenericOhByteDetail));
+            m_lopByteDetails.Add(LowPathOverheadByteId.V5, new OhByteDetailViewerManager(View.LopV5, OhByteLayer.Lop, ShowV5OhByteDetail));
+            m_lopByteDetails.Add(LowPathOverheadByteId.J2, new OhByteDetailViewerManager(View.LopJ2, OhByteLayer.Lop, ShowGenericOhByteDetail));
+            m_lopByteDetails.Add(LowPathOverheadByteId.N2, new OhByteDetailViewerManager(View.LopN2, OhByteLayer.Lop, ShowGenericOhByteDetail));
+            m_lopByteDetails.Add(LowPathOverheadByteId.K4, new OhByteDetailViewerManager(View.LopK4, OhByteLayer.Lop, ShowGenericOhByteDetail));
 
             // H1, H2 and H3 are stored in the multiplex section table and filled from the
             // multiplex section statistic, but their details are decoded as higher-order path
             // bytes, unlike the other bytes in this table.
-            m_lineMsByteDetails.Add(MsOverheadByteId.H1Byte, new OhByteDetailViewerManager(View.MsH1, OhByteLayer.Hop, ShowH1OhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.H2Byte, new OhByteDetailViewerManager(View.MsH2, OhByteLayer.Hop, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.H3Byte, new OhByteDetailViewerManager(View.MsH3, OhByteLayer.Hop, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.B2Byte, new OhByteDetailViewerManager(View.MsB2, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.K1Byte, new OhByteDetailViewerManager(View.MsK1, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.K2Byte, new OhByteDetailViewerManager(View.MsK2, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.D4Byte, new OhByteDetailViewerManager(View.MsD4, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.D5Byte, new OhByteDetailViewerManager(View.MsD5, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.D6Byte, new OhByteDetailViewerManager(View.MsD6, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.D7Byte, new OhByteDetailViewerManager(View.MsD7, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.D8Byte, new OhByteDetailViewerManager(View.MsD8, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.D9Byte, new OhByteDetailViewerManager(View.MsD9, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.D10Byte, new OhByteDetailViewerManager(View.MsD10, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.D11Byte, new OhByteDetailViewerManager(View.MsD11, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.D12Byte, new OhByteDetailViewerManager(View.MsD12, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.S1Z1Byte, new OhByteDetailViewerManager(View.MsS1Z1, OhByteLayer.Ms, ShowS1OhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.M0M1Z2Byte, new OhByteDetailViewerManager(View.MsM0M1Z2, OhByteLayer.Ms, ShowGenericOhByteDetail));
-            m_lineMsByteDetails.Add(MsOverheadByteId.E2Byte, new OhByteDetailViewerManager(View.MsE2, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.H1, new OhByteDetailViewerManager(View.MsH1, OhByteLayer.Hop, ShowH1OhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.H2, new OhByteDetailViewerManager(View.MsH2, OhByteLayer.Hop, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.H3, new OhByteDetailViewerManager(View.MsH3, OhByteLayer.Hop, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.B2, new OhByteDetailViewerManager(View.MsB2, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.K1, new OhByteDetailViewerManager(View.MsK1, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.K2, new OhByteDetailViewerManager(View.MsK2, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.D4, new OhByteDetailViewerManager(View.MsD4, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.D5, new OhByteDetailViewerManager(View.MsD5, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.D6, new OhByteDetailViewerManager(View.MsD6, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.D7, new OhByteDetailViewerManager(View.MsD7, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.D8, new OhByteDetailViewerManager(View.MsD8, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.D9, new OhByteDetailViewerManager(View.MsD9, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.D10, new OhByteDetailViewerManager(View.MsD10, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.D11, new OhByteDetailViewerManager(View.MsD11, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.D12, new OhByteDetailViewerManager(View.MsD12, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.S1Z1, new OhByteDetailViewerManager(View.MsS1Z1, OhByteLayer.Ms, ShowS1OhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.M0M1Z2, new OhByteDetailViewerManager(View.MsM0M1Z2, OhByteLayer.Ms, ShowGenericOhByteDetail));
+            m_lineMsByteDetails.Add(MsOverheadByteId.E2, new OhByteDetailViewerManager(View.MsE2, OhByteLayer.Ms, ShowGenericOhByteDetail));
 
-            m_sectionRsByteDetails.Add(RsOverheadByteId.A1Byte, new OhByteDetailViewerManager(View.RsA1, OhByteLayer.Rs, ShowGenericOhByteDetail));
-            m_sectionRsByteDetails.Add(RsOverheadByteId.A2Byte, new OhByteDetailViewerManager(View.RsA2, OhByteLayer.Rs, ShowGenericOhByteDetail));
-            m_sectionRsByteDetails.Add(RsOverheadByteId.J0Z0Byte, new OhByteDetailViewerManager(View.RsJ0Z0, OhByteLayer.Rs, ShowGenericOhByteDetail));
-            m_sectionRsByteDetails.Add(RsOverheadByteId.B1Byte, new OhByteDetailViewerManager(View.RsB1, OhByteLayer.Rs, ShowGenericOhByteDetail));
-            m_sectionRsByteDetails.Add(RsOverheadByteId.E1Byte, new OhByteDetailViewerManager(View.RsE1, OhByteLayer.Rs, ShowGenericOhByteDetail));
-            m_sectionRsByteDetails.Add(RsOverheadByteId.F1Byte, new OhByteDetailViewerManager(View.RsF1, OhByteLayer.Rs, ShowGenericOhByteDetail));
-            m_sectionRsByteDetails.Add(RsOverheadByteId.D1Byte, new OhByteDetailViewerManager(View.RsD1, OhByteLayer.Rs, ShowGenericOhByteDetail));
-            m_sectionRsByteDetails.Add(RsOverheadByteId.D2Byte, new OhByteDetailViewerManager(View.RsD2, OhByteLayer.Rs, ShowGenericOhByteDetail));
-            m_sectionRsByteDetails.Add(RsOverheadByteId.D3Byte, new OhByteDetailViewerManager(View.RsD3, OhByteLayer.Rs, ShowGenericOhByteDetail));
+            m_sectionRsByteDetails.Add(RsOverheadByteId.A1, new OhByteDetailViewerManager(View.RsA1, OhByteLayer.Rs, ShowGenericOhByteDetail));
+            m_sectionRsByteDetails.Add(RsOverheadByteId.A2, new OhByteDetailViewerManager(View.RsA2, OhByteLayer.Rs, ShowGenericOhByteDetail));
+            m_sectionRsByteDetails.Add(RsOverheadByteId.J0Z0, new OhByteDetailViewerManager(View.RsJ0Z0, OhByteLayer.Rs, ShowGenericOhByteDetail));
+            m_sectionRsByteDetails.Add(RsOverheadByteId.B1, new OhByteDetailViewerManager(View.RsB1, OhByteLayer.Rs, ShowGenericOhByteDetail));
+            m_sectionRsByteDetails.Add(RsOverheadByteId.E1, new OhByteDetailViewerManager(View.RsE1, OhByteLayer.Rs, ShowGenericOhByteDetail));
+            m_sectionRsByteDetails.Add(RsOverheadByteId.F1, new OhByteDetailViewerManager(View.RsF1, OhByteLayer.Rs, ShowGenericOhByteDetail));
+            m_sectionRsByteDetails.Add(RsOverheadByteId.D1, new OhByteDetailViewerManager(View.RsD1, OhByteLayer.Rs, ShowGenericOhByteDetail));
+            m_sectionRsByteDetails.Add(RsOverheadByteId.D2, new OhByteDetailViewerManager(View.RsD2, OhByteLayer.Rs, ShowGenericOhByteDetail));
+            m_sectionRsByteDetails.Add(RsOverheadByteId.D3, new OhByteDetailViewerManager(View.RsD3, OhByteLayer.Rs, ShowGenericOhByteDetail));
 
             // Each id is the position a byte holds in the selection order, and OhSettingsHandler
             // restores the user's choice by matching ViewedByteDetailIndex against these numbers.
@@ -177,7 +177,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // The low-order statistic is subscribed to only when a low-order type is configured.
             // With loNone, ConfigureLopByte never runs and the low-order detail managers keep
             // whatever value they were built with.
-            if (LayoutParam.LoTypeRx != LoType.loNone)
+            if (LayoutParam.LoTypeRx != LoType.None)
             {
                 //This is to use custom LOP V5 decode which will display the human readable SDH/SONET byte.
                 ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopOhStatisticRxID).To(LopOhStatisticRxHandler).At(DeliveryRate.Immediate));
@@ -330,15 +330,15 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             IDictionary<PathOverheadByteId, IDbData<byte>> bytes = hopOhStatistic.OverheadByteValues;
 
-            SetHopByte(PathOverheadByteId.B3Byte, this.View.HopB3, bytes);
-            SetHopByte(PathOverheadByteId.C2Byte, this.View.HopC2, bytes);
-            SetHopByte(PathOverheadByteId.F2Byte, this.View.HopF2, bytes);
-            SetHopByte(PathOverheadByteId.G1Byte, this.View.HopG1, bytes);
-            SetHopByte(PathOverheadByteId.H4Byte, this.View.HopH4, bytes);
-            SetHopByte(PathOverheadByteId.J1Byte, this.View.HopJ1, bytes);
-            SetHopByte(PathOverheadByteId.N1Byte, this.View.HopN1, bytes);
-            SetHopByte(PathOverheadByteId.F3Byte, this.View.HopF3, bytes);
-            SetHopByte(PathOverheadByteId.K3Byte, this.View.HopK3, bytes);
+            SetHopByte(PathOverheadByteId.B3, this.View.HopB3, bytes);
+            SetHopByte(PathOverheadByteId.C2, this.View.HopC2, bytes);
+            SetHopByte(PathOverheadByteId.F2, this.View.HopF2, bytes);
+            SetHopByte(PathOverheadByteId.G1, this.View.HopG1, bytes);
+            SetHopByte(PathOverheadByteId.H4, this.View.HopH4, bytes);
+            SetHopByte(PathOverheadByteId.J1, this.View.HopJ1, bytes);
+            SetHopByte(PathOverheadByteId.N1, this.View.HopN1, bytes);
+            SetHopByte(PathOverheadByteId.F3, this.View.HopF3, bytes);
+            SetHopByte(PathOverheadByteId.K3, this.View.HopK3, bytes);
         }
 
         private void SetHopByte(PathOverheadByteId id, IOhByteDisplayViewItem viewItem, IDictionary<PathOverheadByteId, IDbData<byte>> bytes)
@@ -367,10 +367,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             IDictionary<LowPathOverheadByteId, IDbData<byte>> bytes = lopOhStatisticRx.OverheadByteValues;
 
-            SetLopByte(LowPathOverheadByteId.V5Byte, this.View.LopV5, bytes);
-            SetLopByte(LowPathOverheadByteId.J2Byte, this.View.LopJ2, bytes);
-            SetLopByte(LowPathOverheadByteId.N2Byte, this.View.LopN2, bytes);
-            SetLopByte(LowPathOverheadByteId.K4Byte, this.View.LopK4, bytes);
+            SetLopByte(LowPathOverheadByteId.V5, this.View.LopV5, bytes);
+            SetLopByte(LowPathOverheadByteId.J2, this.View.LopJ2, bytes);
+            SetLopByte(LowPathOverheadByteId.N2, this.View.LopN2, bytes);
+            SetLopByte(LowPathOverheadByteId.K4, this.View.LopK4, bytes);
         }
 
         private void SetLopByte(LowPathOverheadByteId id, IOhByteDisplayViewItem viewItem, IDictionary<LowPathOverheadByteId, IDbData<byte>> bytes)
@@ -385,15 +385,15 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             IDictionary<RsOverheadByteId, IDbData<byte>> bytes = rsOhStatisticRx.OverheadByteValues;
 
-            SetSectionByte(RsOverheadByteId.A1Byte, this.View.RsA1, bytes);
-            SetSectionByte(RsOverheadByteId.A2Byte, this.View.RsA2, bytes);
-            SetSectionByte(RsOverheadByteId.J0Z0Byte, this.View.RsJ0Z0, bytes);
-            SetSectionByte(RsOverheadByteId.B1Byte, this.View.RsB1, bytes);
-            SetSectionByte(RsOverheadByteId.E1Byte, this.View.RsE1, bytes);
-            SetSectionByte(RsOverheadByteId.F1Byte, this.View.RsF1, bytes);
-            SetSectionByte(RsOverheadByteId.D1Byte, this.View.RsD1, bytes);
-            SetSectionByte(RsOverheadByteId.D2Byte, this.View.RsD2, bytes);
-            SetSectionByte(RsOverheadByteId.D3Byte, this.View.RsD3, bytes);
+            SetSectionByte(RsOverheadByteId.A1, this.View.RsA1, bytes);
+            SetSectionByte(RsOverheadByteId.A2, this.View.RsA2, bytes);
+            SetSectionByte(RsOverheadByteId.J0Z0, this.View.RsJ0Z0, bytes);
+            SetSectionByte(RsOverheadByteId.B1, this.View.RsB1, bytes);
+            SetSectionByte(RsOverheadByteId.E1, this.View.RsE1, bytes);
+            SetSectionByte(RsOverheadByteId.F1, this.View.RsF1, bytes);
+            SetSectionByte(RsOverheadByteId.D1, this.View.RsD1, bytes);
+            SetSectionByte(RsOverheadByteId.D2, this.View.RsD2, bytes);
+            SetSectionByte(RsOverheadByteId.D3, this.View.RsD3, bytes);
         }
 
         private void SetSectionByte(RsOverheadByteId id, IOhByteDisplayViewItem viewItem, IDictionary<RsOverheadByteId, IDbData<byte>> bytes)
@@ -408,24 +408,24 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             IDictionary<MsOverheadByteId, IDbData<byte>> bytes = msOhStatisticRx.OverheadByteValues;
 
-            SetMsByte(MsOverheadByteId.H1Byte, this.View.MsH1, bytes);
-            SetMsByte(MsOverheadByteId.H2Byte, this.View.MsH2, bytes);
-            SetMsByte(MsOverheadByteId.H3Byte, this.View.MsH3, bytes);
-            SetMsByte(MsOverheadByteId.B2Byte, this.View.MsB2, bytes);
-            SetMsByte(MsOverheadByteId.K1Byte, this.View.MsK1, bytes);
-            SetMsByte(MsOverheadByteId.K2Byte, this.View.MsK2, bytes);
-            SetMsByte(MsOverheadByteId.D4Byte, this.View.MsD4, bytes);
-            SetMsByte(MsOverheadByteId.D5Byte, this.View.MsD5, bytes);
-            SetMsByte(MsOverheadByteId.D6Byte, this.View.MsD6, bytes);
-            SetMsByte(MsOverheadByteId.D7Byte, this.View.MsD7, bytes);
-            SetMsByte(MsOverheadByteId.D8Byte, this.View.MsD8, bytes);
-            SetMsByte(MsOverheadByteId.D9Byte, this.View.MsD9, bytes);
-            SetMsByte(MsOverheadByteId.D10Byte, this.View.MsD10, bytes);
-            SetMsByte(MsOverheadByteId.D11Byte, this.View.MsD11, bytes);
-            SetMsByte(MsOverheadByteId.D12Byte, this.View.MsD12, bytes);
-            SetMsByte(MsOverheadByteId.S1Z1Byte, this.View.MsS1Z1, bytes);
-            SetMsByte(MsOverheadByteId.M0M1Z2Byte, this.View.MsM0M1Z2, bytes);
-            SetMsByte(MsOverheadByteId.E2Byte, this.View.MsE2, bytes);
+            SetMsByte(MsOverheadByteId.H1, this.View.MsH1, bytes);
+            SetMsByte(MsOverheadByteId.H2, this.View.MsH2, bytes);
+            SetMsByte(MsOverheadByteId.H3, this.View.MsH3, bytes);
+            SetMsByte(MsOverheadByteId.B2, this.View.MsB2, bytes);
+            SetMsByte(MsOverheadByteId.K1, this.View.MsK1, bytes);
+            SetMsByte(MsOverheadByteId.K2, this.View.MsK2, bytes);
+            SetMsByte(MsOverheadByteId.D4, this.View.MsD4, bytes);
+            SetMsByte(MsOverheadByteId.D5, this.View.MsD5, bytes);
+            SetMsByte(MsOverheadByteId.D6, this.View.MsD6, bytes);
+            SetMsByte(MsOverheadByteId.D7, this.View.MsD7, bytes);
+            SetMsByte(MsOverheadByteId.D8, this.View.MsD8, bytes);
+            SetMsByte(MsOverheadByteId.D9, this.View.MsD9, bytes);
+            SetMsByte(MsOverheadByteId.D10, this.View.MsD10, bytes);
+            SetMsByte(MsOverheadByteId.D11, this.View.MsD11, bytes);
+            SetMsByte(MsOverheadByteId.D12, this.View.MsD12, bytes);
+            SetMsByte(MsOverheadByteId.S1Z1, this.View.MsS1Z1, bytes);
+            SetMsByte(MsOverheadByteId.M0M1Z2, this.View.MsM0M1Z2, bytes);
+            SetMsByte(MsOverheadByteId.E2, this.View.MsE2, bytes);
         }
 
         private void SetMsByte(MsOverheadByteId id, IOhByteDisplayViewItem viewItem, IDictionary<MsOverheadByteId, IDbData<byte>> bytes)

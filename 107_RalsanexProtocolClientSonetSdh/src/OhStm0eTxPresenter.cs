@@ -95,52 +95,52 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			RegisterViewItemPresenter(m_resetButtonPresenter);
 
 			//Hop bytes
-			RegisterHopBytePresenter(PathOverheadByteId.B3Bip8, View.HopB3);
-			RegisterHopBytePresenter(PathOverheadByteId.C2SignalLabel, View.HopC2);
-			RegisterHopBytePresenter(PathOverheadByteId.F2PathUserChannel, View.HopF2);
-			RegisterHopBytePresenter(PathOverheadByteId.G1PathStatus, View.HopG1);
-			RegisterHopBytePresenter(PathOverheadByteId.H4MultiFrameIndicator, View.HopH4);
-			RegisterHopBytePresenter(PathOverheadByteId.J1PathTrace64ByteId, View.HopJ1);
-			RegisterHopBytePresenter(PathOverheadByteId.N1TcmByte, View.HopN1);
-			RegisterHopBytePresenter(PathOverheadByteId.F3NationalUse, View.HopF3);
-			RegisterHopBytePresenter(PathOverheadByteId.K3UnequippedSpareLinkRdi, View.HopK3);
+			RegisterHopBytePresenter(PathOverheadByteId.B3, View.HopB3);
+			RegisterHopBytePresenter(PathOverheadByteId.C2, View.HopC2);
+			RegisterHopBytePresenter(PathOverheadByteId.F2, View.HopF2);
+			RegisterHopBytePresenter(PathOverheadByteId.G1, View.HopG1);
+			RegisterHopBytePresenter(PathOverheadByteId.H4, View.HopH4);
+			RegisterHopBytePresenter(PathOverheadByteId.J1, View.HopJ1);
+			RegisterHopBytePresenter(PathOverheadByteId.N1, View.HopN1);
+			RegisterHopBytePresenter(PathOverheadByteId.F3, View.HopF3);
+			RegisterHopBytePresenter(PathOverheadByteId.K3, View.HopK3);
 
 			//Low bytes
-			RegisterLopBytePresenter(LowPathOverheadByteId.V5EbdErrorMonitor, View.LopV5);
-			RegisterLopBytePresenter(LowPathOverheadByteId.J2PathTrace, View.LopJ2);
-			RegisterLopBytePresenter(LowPathOverheadByteId.N2TcmByte, View.LopN2);
-			RegisterLopBytePresenter(LowPathOverheadByteId.K4ApsRdiIndicator, View.LopK4);
+			RegisterLopBytePresenter(LowPathOverheadByteId.V5, View.LopV5);
+			RegisterLopBytePresenter(LowPathOverheadByteId.J2, View.LopJ2);
+			RegisterLopBytePresenter(LowPathOverheadByteId.N2, View.LopN2);
+			RegisterLopBytePresenter(LowPathOverheadByteId.K4, View.LopK4);
 
 			//Section bytes
-			RegisterRsBytePresenter(RsOverheadByteId.A1Stm0FrameAlignmentWord, View.RsA1);
-			RegisterRsBytePresenter(RsOverheadByteId.A2Stm0FrameAlignmentWord, View.RsA2);
-			RegisterRsBytePresenter(RsOverheadByteId.J0Z0SectionTrace, View.RsJ0Z0);
-			RegisterRsBytePresenter(RsOverheadByteId.B1BipSectionTrace, View.RsB1);
-			RegisterRsBytePresenter(RsOverheadByteId.E1SectionOrderWire, View.RsE1);
-			RegisterRsBytePresenter(RsOverheadByteId.F1LocalSectionUserChannel, View.RsF1);
-			RegisterRsBytePresenter(RsOverheadByteId.D1CommsChannel, View.RsD1);
-			RegisterRsBytePresenter(RsOverheadByteId.D2CommsChannel, View.RsD2);
-			RegisterRsBytePresenter(RsOverheadByteId.D3CommsChannel, View.RsD3);
+			RegisterRsBytePresenter(RsOverheadByteId.A1, View.RsA1);
+			RegisterRsBytePresenter(RsOverheadByteId.A2, View.RsA2);
+			RegisterRsBytePresenter(RsOverheadByteId.J0Z0, View.RsJ0Z0);
+			RegisterRsBytePresenter(RsOverheadByteId.B1, View.RsB1);
+			RegisterRsBytePresenter(RsOverheadByteId.E1, View.RsE1);
+			RegisterRsBytePresenter(RsOverheadByteId.F1, View.RsF1);
+			RegisterRsBytePresenter(RsOverheadByteId.D1, View.RsD1);
+			RegisterRsBytePresenter(RsOverheadByteId.D2, View.RsD2);
+			RegisterRsBytePresenter(RsOverheadByteId.D3, View.RsD3);
 
 			//Line bytes
-			RegisterMsBytePresenter(MsOverheadByteId.H1Aps, View.MsH1);
-			RegisterMsBytePresenter(MsOverheadByteId.H2Aps, View.MsH2);
-			RegisterMsBytePresenter(MsOverheadByteId.H3Aps, View.MsH3);
-			RegisterMsBytePresenter(MsOverheadByteId.B2BipLineTrace, View.MsB2);
-			RegisterMsBytePresenter(MsOverheadByteId.K1ApsLineProtSwitching, View.MsK1);
-			RegisterMsBytePresenter(MsOverheadByteId.K2ApsLineProtSwitching, View.MsK2);
-			RegisterMsBytePresenter(MsOverheadByteId.D4LinkComms, View.MsD4);
-			RegisterMsBytePresenter(MsOverheadByteId.D5LinkComms, View.MsD5);
-			RegisterMsBytePresenter(MsOverheadByteId.D6LinkComms, View.MsD6);
-			RegisterMsBytePresenter(MsOverheadByteId.D7LinkComms, View.MsD7);
-			RegisterMsBytePresenter(MsOverheadByteId.D8LinkComms, View.MsD8);
-			RegisterMsBytePresenter(MsOverheadByteId.D9LinkComms, View.MsD9);
-			RegisterMsBytePresenter(MsOverheadByteId.D10LinkComms, View.MsD10);
-			RegisterMsBytePresenter(MsOverheadByteId.D11LinkComms, View.MsD11);
-			RegisterMsBytePresenter(MsOverheadByteId.D12LinkComms, View.MsD12);
+			RegisterMsBytePresenter(MsOverheadByteId.H1, View.MsH1);
+			RegisterMsBytePresenter(MsOverheadByteId.H2, View.MsH2);
+			RegisterMsBytePresenter(MsOverheadByteId.H3, View.MsH3);
+			RegisterMsBytePresenter(MsOverheadByteId.B2, View.MsB2);
+			RegisterMsBytePresenter(MsOverheadByteId.K1, View.MsK1);
+			RegisterMsBytePresenter(MsOverheadByteId.K2, View.MsK2);
+			RegisterMsBytePresenter(MsOverheadByteId.D4, View.MsD4);
+			RegisterMsBytePresenter(MsOverheadByteId.D5, View.MsD5);
+			RegisterMsBytePresenter(MsOverheadByteId.D6, View.MsD6);
+			RegisterMsBytePresenter(MsOverheadByteId.D7, View.MsD7);
+			RegisterMsBytePresenter(MsOverheadByteId.D8, View.MsD8);
+			RegisterMsBytePresenter(MsOverheadByteId.D9, View.MsD9);
+			RegisterMsBytePresenter(MsOverheadByteId.D10, View.MsD10);
+			RegisterMsBytePresenter(MsOverheadByteId.D11, View.MsD11);
+			RegisterMsBytePresenter(MsOverheadByteId.D12, View.MsD12);
 			RegisterMsBytePresenter(MsOverheadByteId.S1Z1, View.MsS1Z1);
-			RegisterMsBytePresenter(MsOverheadByteId.M0M1Z2LineFer, View.MsM0M1Z2);
-			RegisterMsBytePresenter(MsOverheadByteId.E2CommsChannel, View.MsE2);
+			RegisterMsBytePresenter(MsOverheadByteId.M0M1Z2, View.MsM0M1Z2);
+			RegisterMsBytePresenter(MsOverheadByteId.E2, View.MsE2);
 		}
 
 		/// <summary>
@@ -413,60 +413,60 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		/// </summary>
 		private void ConfigureHopByte(IDbBasePathOhInjection hopOhInjection)
 		{
-			m_hopBytePresenters[PathOverheadByteId.B3Bip8].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.B3Bip8],
-															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.B3Bip8],
+			m_hopBytePresenters[PathOverheadByteId.B3].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.B3],
+															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.B3],
 															OhByteType.Generic, OnExecuteHopByteGenericOperation);
 
-			m_hopBytePresenters[PathOverheadByteId.C2SignalLabel].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.C2SignalLabel],
-															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.C2SignalLabel],
+			m_hopBytePresenters[PathOverheadByteId.C2].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.C2],
+															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.C2],
 															OhByteType.Generic, OnExecuteHopByteGenericOperation);
 
-			m_hopBytePresenters[PathOverheadByteId.F2PathUserChannel].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.F2PathUserChannel],
-															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.F2PathUserChannel],
+			m_hopBytePresenters[PathOverheadByteId.F2].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.F2],
+															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.F2],
 															OhByteType.Generic, OnExecuteHopByteGenericOperation);
 			
-			m_hopBytePresenters[PathOverheadByteId.G1PathStatus].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.G1PathStatus],
-															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.G1PathStatus],
+			m_hopBytePresenters[PathOverheadByteId.G1].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.G1],
+															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.G1],
 															OhByteType.G1, OnExecuteHopByteGenericOperation);
 			
-			m_hopBytePresenters[PathOverheadByteId.H4MultiFrameIndicator].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.H4MultiFrameIndicator],
-															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.H4MultiFrameIndicator],
+			m_hopBytePresenters[PathOverheadByteId.H4].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.H4],
+															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.H4],
 															OhByteType.Generic, OnExecuteHopByteGenericOperation);
 			
-			m_hopBytePresenters[PathOverheadByteId.J1PathTrace64ByteId].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.J1PathTrace64ByteId],
-															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.J1PathTrace64ByteId],
+			m_hopBytePresenters[PathOverheadByteId.J1].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.J1],
+															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.J1],
 															OhByteType.Generic, OnExecuteHopByteGenericOperation);
 			
-			m_hopBytePresenters[PathOverheadByteId.N1TcmByte].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.N1TcmByte],
-															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.N1TcmByte],
+			m_hopBytePresenters[PathOverheadByteId.N1].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.N1],
+															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.N1],
 															OhByteType.Generic, OnExecuteHopByteGenericOperation);
 			
-			m_hopBytePresenters[PathOverheadByteId.F3NationalUse].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.F3NationalUse],
-															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.F3NationalUse],
+			m_hopBytePresenters[PathOverheadByteId.F3].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.F3],
+															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.F3],
 															OhByteType.Generic, OnExecuteHopByteGenericOperation);
 			
-			m_hopBytePresenters[PathOverheadByteId.K3UnequippedSpareLinkRdi].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.K3UnequippedSpareLinkRdi],
-															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.K3UnequippedSpareLinkRdi],
+			m_hopBytePresenters[PathOverheadByteId.K3].SetDbDataInfo(hopOhInjection.OverheadByteValues[PathOverheadByteId.K3],
+															hopOhInjection.OverheadByteDefaultValues[PathOverheadByteId.K3],
 															OhByteType.Generic, OnExecuteHopByteGenericOperation);
 		}
 
 		private void ConfigureLopByte(IDbLpOhInjection lopInjection)
 		{
 			// V5 uses its own byte type, and the remaining low-order bytes use the generic editor.
-			m_lopBytePresenters[LowPathOverheadByteId.V5EbdErrorMonitor].SetDbDataInfo(lopInjection.OverheadByteValues[LowPathOverheadByteId.V5EbdErrorMonitor],
-																	lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.V5EbdErrorMonitor],
+			m_lopBytePresenters[LowPathOverheadByteId.V5].SetDbDataInfo(lopInjection.OverheadByteValues[LowPathOverheadByteId.V5],
+																	lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.V5],
 																	OhByteType.V5, OnExecuteLopByteGenericOperation);
 			
-			m_lopBytePresenters[LowPathOverheadByteId.J2PathTrace].SetDbDataInfo(lopInjection.OverheadByteValues[LowPathOverheadByteId.J2PathTrace],
-																	lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.J2PathTrace],
+			m_lopBytePresenters[LowPathOverheadByteId.J2].SetDbDataInfo(lopInjection.OverheadByteValues[LowPathOverheadByteId.J2],
+																	lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.J2],
 																	OhByteType.Generic, OnExecuteLopByteGenericOperation);
 			
-			m_lopBytePresenters[LowPathOverheadByteId.N2TcmByte].SetDbDataInfo(lopInjection.OverheadByteValues[LowPathOverheadByteId.N2TcmByte],
-																	lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.N2TcmByte],
+			m_lopBytePresenters[LowPathOverheadByteId.N2].SetDbDataInfo(lopInjection.OverheadByteValues[LowPathOverheadByteId.N2],
+																	lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.N2],
 																	OhByteType.Generic, OnExecuteLopByteGenericOperation);
 			
-			m_lopBytePresenters[LowPathOverheadByteId.K4ApsRdiIndicator].SetDbDataInfo(lopInjection.OverheadByteValues[LowPathOverheadByteId.K4ApsRdiIndicator],
-																	lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.K4ApsRdiIndicator],
+			m_lopBytePresenters[LowPathOverheadByteId.K4].SetDbDataInfo(lopInjection.OverheadByteValues[LowPathOverheadByteId.K4],
+																	lopInjection.OverheadByteDefaultValues[LowPathOverheadByteId.K4],
 																	OhByteType.Generic, OnExecuteLopByteGenericOperation);
 		}
 
@@ -476,40 +476,40 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		/// </summary>
 		private void ConfigureSectionByte(IDbRsOhInjection rsOhInjection)
 		{
-			m_rsBytePresenters[RsOverheadByteId.A1Stm0FrameAlignmentWord].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.A1Stm0FrameAlignmentWord],
-															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.A1Stm0FrameAlignmentWord],
+			m_rsBytePresenters[RsOverheadByteId.A1].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.A1],
+															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.A1],
 															 OhByteType.Generic, OnExecuteRsByteGenericOperation);
 			
-			m_rsBytePresenters[RsOverheadByteId.A2Stm0FrameAlignmentWord].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.A2Stm0FrameAlignmentWord],
-															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.A2Stm0FrameAlignmentWord],
+			m_rsBytePresenters[RsOverheadByteId.A2].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.A2],
+															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.A2],
 															 OhByteType.Generic, OnExecuteRsByteGenericOperation);
 			
-			m_rsBytePresenters[RsOverheadByteId.J0Z0SectionTrace].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.J0Z0SectionTrace],
-															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.J0Z0SectionTrace],
+			m_rsBytePresenters[RsOverheadByteId.J0Z0].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.J0Z0],
+															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.J0Z0],
 															 OhByteType.Generic, OnExecuteRsByteGenericOperation);
 			
-			m_rsBytePresenters[RsOverheadByteId.B1BipSectionTrace].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.B1BipSectionTrace],
-															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.B1BipSectionTrace],
+			m_rsBytePresenters[RsOverheadByteId.B1].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.B1],
+															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.B1],
 															 OhByteType.Generic, OnExecuteRsByteGenericOperation);
 			
-			m_rsBytePresenters[RsOverheadByteId.E1SectionOrderWire].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.E1SectionOrderWire],
-															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.E1SectionOrderWire],
+			m_rsBytePresenters[RsOverheadByteId.E1].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.E1],
+															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.E1],
 															 OhByteType.Generic, OnExecuteRsByteGenericOperation);
 			
-			m_rsBytePresenters[RsOverheadByteId.F1LocalSectionUserChannel].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.F1LocalSectionUserChannel],
-															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.F1LocalSectionUserChannel],
+			m_rsBytePresenters[RsOverheadByteId.F1].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.F1],
+															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.F1],
 															 OhByteType.Generic, OnExecuteRsByteGenericOperation);
 			
-			m_rsBytePresenters[RsOverheadByteId.D1CommsChannel].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.D1CommsChannel],
-															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.D1CommsChannel],
+			m_rsBytePresenters[RsOverheadByteId.D1].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.D1],
+															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.D1],
 															 OhByteType.Generic, OnExecuteRsByteGenericOperation);
 			
-			m_rsBytePresenters[RsOverheadByteId.D2CommsChannel].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.D2CommsChannel],
-															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.D2CommsChannel],
+			m_rsBytePresenters[RsOverheadByteId.D2].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.D2],
+															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.D2],
 															 OhByteType.Generic, OnExecuteRsByteGenericOperation);
 			
-			m_rsBytePresenters[RsOverheadByteId.D3CommsChannel].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.D3CommsChannel],
-															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.D3CommsChannel],
+			m_rsBytePresenters[RsOverheadByteId.D3].SetDbDataInfo(rsOhInjection.OverheadByteValues[RsOverheadByteId.D3],
+															 rsOhInjection.OverheadByteDefaultValues[RsOverheadByteId.D3],
 															 OhByteType.Generic, OnExecuteRsByteGenericOperation);
 		}
 
@@ -518,73 +518,73 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// H1 is shown through a copy of its value that carries the SS-bits state rather than
 			// the byte's own state. This way the button reflects whether the SS-bits setting is in
 			// effect, and edits go to OnExecuteH1Operation.
-			var h1Value = msOhInjection.OverheadByteValues[MsOverheadByteId.H1Aps];
+			var h1Value = msOhInjection.OverheadByteValues[MsOverheadByteId.H1];
 			var dynamicValueH1 = new DbData<byte>(h1Value.Value)
 									{
 										State = msOhInjection.SsBits.State
 									};
-			m_msBytePresenters[MsOverheadByteId.H1Aps].SetDbDataInfo(dynamicValueH1,
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.H1Aps],
+			m_msBytePresenters[MsOverheadByteId.H1].SetDbDataInfo(dynamicValueH1,
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.H1],
 													OhByteType.H1, OnExecuteH1Operation);
 
 			// This runs after SetDbDataInfo, so the H1 button's text is blank even if that call
 			// wrote a value to it.
 			View.MsH1.ByteValue = "";
 
-			m_msBytePresenters[MsOverheadByteId.H2Aps].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.H2Aps],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.H2Aps],
+			m_msBytePresenters[MsOverheadByteId.H2].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.H2],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.H2],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.H3Aps].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.H3Aps],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.H3Aps],
+			m_msBytePresenters[MsOverheadByteId.H3].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.H3],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.H3],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.B2BipLineTrace].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.B2BipLineTrace],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.B2BipLineTrace],
+			m_msBytePresenters[MsOverheadByteId.B2].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.B2],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.B2],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.K1ApsLineProtSwitching].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.K1ApsLineProtSwitching],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.K1ApsLineProtSwitching],
+			m_msBytePresenters[MsOverheadByteId.K1].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.K1],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.K1],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.K2ApsLineProtSwitching].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.K2ApsLineProtSwitching],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.K2ApsLineProtSwitching],
+			m_msBytePresenters[MsOverheadByteId.K2].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.K2],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.K2],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.D4LinkComms].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D4LinkComms],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D4LinkComms],
+			m_msBytePresenters[MsOverheadByteId.D4].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D4],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D4],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.D5LinkComms].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D5LinkComms],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D5LinkComms],
+			m_msBytePresenters[MsOverheadByteId.D5].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D5],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D5],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.D6LinkComms].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D6LinkComms],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D6LinkComms],
+			m_msBytePresenters[MsOverheadByteId.D6].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D6],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D6],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.D7LinkComms].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D7LinkComms],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D7LinkComms],
+			m_msBytePresenters[MsOverheadByteId.D7].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D7],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D7],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.D8LinkComms].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D8LinkComms],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D8LinkComms],
+			m_msBytePresenters[MsOverheadByteId.D8].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D8],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D8],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.D9LinkComms].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D9LinkComms],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D9LinkComms],
+			m_msBytePresenters[MsOverheadByteId.D9].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D9],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D9],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.D10LinkComms].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D10LinkComms],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D10LinkComms],
+			m_msBytePresenters[MsOverheadByteId.D10].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D10],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D10],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.D11LinkComms].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D11LinkComms],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D11LinkComms],
+			m_msBytePresenters[MsOverheadByteId.D11].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D11],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D11],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.D12LinkComms].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D12LinkComms],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D12LinkComms],
+			m_msBytePresenters[MsOverheadByteId.D12].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.D12],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.D12],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
 			// S1 uses the S1 byte type and its own handler, which splits the edit into S1 bits and
@@ -593,12 +593,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.S1Z1],
 													OhByteType.S1, OnExecuteS1Operation);
 			
-			m_msBytePresenters[MsOverheadByteId.M0M1Z2LineFer].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.M0M1Z2LineFer],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.M0M1Z2LineFer],
+			m_msBytePresenters[MsOverheadByteId.M0M1Z2].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.M0M1Z2],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.M0M1Z2],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 			
-			m_msBytePresenters[MsOverheadByteId.E2CommsChannel].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.E2CommsChannel],
-													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.E2CommsChannel],
+			m_msBytePresenters[MsOverheadByteId.E2].SetDbDataInfo(msOhInjection.OverheadByteValues[MsOverheadByteId.E2],
+													msOhInjection.OverheadByteDefaultValues[MsOverheadByteId.E2],
 													OhByteType.Generic, OnExecuteMsByteGenericOperation);
 		}
 

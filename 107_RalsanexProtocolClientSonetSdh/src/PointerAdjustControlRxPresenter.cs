@@ -65,13 +65,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_ptrAdjPtrValuePresenter = ViewItemPresenterFactory.CreateDbDataUShortTextViewItemPresenter(View.CurrentValueViewItem, new ValueTranslatorDecimal());
             m_ptrAdjPtrCummulativeValuePresenter = ViewItemPresenterFactory.CreateDbDataIntTextViewItemPresenter(View.CummulativePtrOffsetViewItem, new ValueTranslatorDecimal());
 
-            m_ptrAdjPtrDecrementSecondsPresenter = ViewItemPresenterFactory.CreateDbDataErrorViewItemPresenter(View.PtrDecrementSecondsViewItem, new ValueTranslatorDecimal(), ErrorValueTypeToDisplay.Seconds);
+            m_ptrAdjPtrDecrementSecondsPresenter = ViewItemPresenterFactory.CreateDbDataErrorViewItemPresenter(View.PtrDecrementSecondsViewItem, new ValueTranslatorDecimal(), ErrorValueTypeToDisplay.Second);
             m_ptrAdjPtrDecrementCountPresenter = ViewItemPresenterFactory.CreateDbDataErrorViewItemPresenter(View.PtrDecrementCountViewItem, new ValueTranslatorDecimal(), ErrorValueTypeToDisplay.Count);
-            m_ptrAdjPtrIncrementSecondsPresenter = ViewItemPresenterFactory.CreateDbDataErrorViewItemPresenter(View.PtrIncrementSecondsViewItem, new ValueTranslatorDecimal(), ErrorValueTypeToDisplay.Seconds);
+            m_ptrAdjPtrIncrementSecondsPresenter = ViewItemPresenterFactory.CreateDbDataErrorViewItemPresenter(View.PtrIncrementSecondsViewItem, new ValueTranslatorDecimal(), ErrorValueTypeToDisplay.Second);
             m_ptrAdjPtrIncrementCountPresenter = ViewItemPresenterFactory.CreateDbDataErrorViewItemPresenter(View.PtrIncrementCountViewItem, new ValueTranslatorDecimal(), ErrorValueTypeToDisplay.Count);
-            m_ptrAdjPtrNdfSecondsPresenter = ViewItemPresenterFactory.CreateDbDataErrorViewItemPresenter(View.NewPtrNdfSecondsViewItem, new ValueTranslatorDecimal(), ErrorValueTypeToDisplay.Seconds);
+            m_ptrAdjPtrNdfSecondsPresenter = ViewItemPresenterFactory.CreateDbDataErrorViewItemPresenter(View.NewPtrNdfSecondsViewItem, new ValueTranslatorDecimal(), ErrorValueTypeToDisplay.Second);
             m_ptrAdjPtrNdfCountPresenter = ViewItemPresenterFactory.CreateDbDataErrorViewItemPresenter(View.NewPtrNdfCountViewItem, new ValueTranslatorDecimal(), ErrorValueTypeToDisplay.Count);
-            m_ptrAdjPtrNoNdfSecondsPresenter = ViewItemPresenterFactory.CreateDbDataErrorViewItemPresenter(View.NewPtrNoNdfSecondsViewItem, new ValueTranslatorDecimal(), ErrorValueTypeToDisplay.Seconds);
+            m_ptrAdjPtrNoNdfSecondsPresenter = ViewItemPresenterFactory.CreateDbDataErrorViewItemPresenter(View.NewPtrNoNdfSecondsViewItem, new ValueTranslatorDecimal(), ErrorValueTypeToDisplay.Second);
             m_ptrAdjPtrNoNdfCountPresenter = ViewItemPresenterFactory.CreateDbDataErrorViewItemPresenter(View.NewPtrNoNdfCountViewItem, new ValueTranslatorDecimal(), ErrorValueTypeToDisplay.Count);
 
             RegisterViewItemPresenter(m_ptrAdjPtrValuePresenter);
@@ -147,22 +147,22 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_ptrAdjPtrCummulativeValuePresenter.SetDbData(myDbPtrStatisticRx.CumulativePtrOffset);
 
                 //Decrement:
-                m_ptrAdjPtrDecrementCountPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Dec]);
+                m_ptrAdjPtrDecrementCountPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Decrement]);
                 // The count and seconds presenters receive the same error entry; each one picks
                 // its own part through the Count or Seconds setting it was created with.
-                m_ptrAdjPtrDecrementSecondsPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Dec]);
+                m_ptrAdjPtrDecrementSecondsPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Decrement]);
 
                 //Increment:
-                m_ptrAdjPtrIncrementCountPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Inc]);
-                m_ptrAdjPtrIncrementSecondsPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Inc]);
+                m_ptrAdjPtrIncrementCountPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Increment]);
+                m_ptrAdjPtrIncrementSecondsPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Increment]);
 
                 //NDF:
                 m_ptrAdjPtrNdfCountPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Ndf]);
                 m_ptrAdjPtrNdfSecondsPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.Ndf]);
 
                 //NoNDF:
-                m_ptrAdjPtrNoNdfCountPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.NoNdf]);
-                m_ptrAdjPtrNoNdfSecondsPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.NoNdf]);
+                m_ptrAdjPtrNoNdfCountPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.NewPtrNoNdf]);
+                m_ptrAdjPtrNoNdfSecondsPresenter.SetDbData(myDbPtrStatisticRx.Errors[PointerId.NewPtrNoNdf]);
             }
             else Guard.Throw(new Exception("Unknown object type received.  The received object should be of type IDbPtrStatisticRx."));
         }

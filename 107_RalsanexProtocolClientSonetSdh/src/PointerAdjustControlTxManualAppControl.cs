@@ -159,15 +159,15 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         #region Designer generated component initializer
         private void InitializeComponent()
         {
-            this.m_gbTxManual = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbTxManual = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lblCurrentPointerValue = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_chkJumpNewDataFlag = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.m_tbCurrentPointerValue = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblJumpPointerValue = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_tbJumpPointerValue = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_btnJumpApply = new Ralsanex.Kernos.Windows.Controls.XButton();
-            this.m_sepJump = new Ralsanex.Kernos.Windows.Controls.XSeparator();
-            this.m_sepStep = new Ralsanex.Kernos.Windows.Controls.XSeparator();
+            this.m_sepJump = new Ralsanex.Kernos.UI.Controls.Win.XSeparator();
+            this.m_sepStep = new Ralsanex.Kernos.UI.Controls.Win.XSeparator();
             this.m_btnStepDecrement = new Ralsanex.Kernos.Windows.Controls.XButton();
             this.m_lblStepValue = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_tbStepValueDecrement = new Ralsanex.Kernos.Windows.Controls.XTextBox();
@@ -380,8 +380,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private XLabel m_lblJumpPointerValue;
         private XTextBox m_tbJumpPointerValue;
         private XButton m_btnJumpApply;
-        private XSeparator m_sepJump;
-        private XSeparator m_sepStep;
+        private Ralsanex.Kernos.UI.Controls.Win.XSeparator m_sepJump;
+        private Ralsanex.Kernos.UI.Controls.Win.XSeparator m_sepStep;
         private XButton m_btnStepDecrement;
         private XLabel m_lblStepValue;
         private XTextBox m_tbStepValueDecrement;

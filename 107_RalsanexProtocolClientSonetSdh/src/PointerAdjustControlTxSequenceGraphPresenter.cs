@@ -230,7 +230,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             ModelDistributionOrder.Add(
                 Distribution.Of(PointerAdjustInjectionModelId)
                     .To(PointerAdjustInjectionHandler)
-                    .At(DeliveryRate.Every));
+                    .At(DeliveryRate.EveryChange));
 
             // The statistic model runs at its own delivery rate and feeds only the read-only
             // status and the pointer value.

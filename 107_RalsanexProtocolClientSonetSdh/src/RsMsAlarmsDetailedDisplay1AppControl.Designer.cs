@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstAlarmRsMs.HistoryHorizontalGridLineVisible = true;
             this.m_lstAlarmRsMs.HistoryIndicatorPresent = true;
             this.m_lstAlarmRsMs.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmRsMs.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Indicator;
+            this.m_lstAlarmRsMs.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.OnOff;
             this.m_lstAlarmRsMs.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarmRsMs.ItemHeight = 20;
             this.m_lstAlarmRsMs.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {

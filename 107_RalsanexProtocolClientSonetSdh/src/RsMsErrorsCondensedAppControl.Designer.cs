@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			this.m_lstErrorRsMs.HistoryHorizontalGridLineVisible = true;
 			this.m_lstErrorRsMs.HistoryIndicatorPresent = true;
 			this.m_lstErrorRsMs.HistoryIndicatorWidth = 14;
-			this.m_lstErrorRsMs.HistoryMode = HistoryMode.Indicator;
+			this.m_lstErrorRsMs.HistoryMode = HistoryMode.OnOff;
 			this.m_lstErrorRsMs.HistoryOnColor = Color.FromArgb(255, 216, 0);
 			this.m_lstErrorRsMs.ItemHeight = 20;
 			this.m_lstErrorRsMs.Items.AddRange(new XAlarmListViewItem[] {
@@ -112,7 +112,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
 		private static void ConfigureErrorItem( XAlarmListViewItem item, string text, params XAlarmListViewSubItem[] subItems )
 		{
-			item.AlarmState = XAlarmState.Off;
+			item.AlarmState = XAlarmState.AlarmOff;
 			item.Enabled = true;
 			item.Font = new Font("Tahoma", 9F);
 			item.HistoryIndicatorPresent = true;

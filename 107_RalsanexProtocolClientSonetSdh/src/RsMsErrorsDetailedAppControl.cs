@@ -213,7 +213,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lstErrorRsMs.Text = "xAlarmListView1";
 
             // m_fasErrorItem
-            this.m_fasErrorItem.AlarmState = XAlarmState.Off;
+            this.m_fasErrorItem.AlarmState = XAlarmState.AlarmOff;
             this.m_fasErrorItem.Enabled = true;
             this.m_fasErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_fasErrorItem.HistoryIndicatorPresent = true;
@@ -259,7 +259,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.xAlarmListViewSubItem8.Text = null;
 
             // m_b1ErrorItem
-            this.m_b1ErrorItem.AlarmState = XAlarmState.Off;
+            this.m_b1ErrorItem.AlarmState = XAlarmState.AlarmOff;
             this.m_b1ErrorItem.Enabled = true;
             this.m_b1ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_b1ErrorItem.HistoryIndicatorPresent = true;
@@ -305,7 +305,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.xAlarmListViewSubItem11.Text = null;
 
             // m_b2ErrorItem
-            this.m_b2ErrorItem.AlarmState = XAlarmState.Off;
+            this.m_b2ErrorItem.AlarmState = XAlarmState.AlarmOff;
             this.m_b2ErrorItem.Enabled = true;
             this.m_b2ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_b2ErrorItem.HistoryIndicatorPresent = true;
@@ -351,7 +351,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.xAlarmListViewSubItem14.Text = null;
 
             // m_reiErrorItem
-            this.m_reiErrorItem.AlarmState = XAlarmState.Off;
+            this.m_reiErrorItem.AlarmState = XAlarmState.AlarmOff;
             this.m_reiErrorItem.Enabled = true;
             this.m_reiErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_reiErrorItem.HistoryIndicatorPresent = true;

@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 	public class S1ByteDetailsControl : Ralsanex.Kernos.Windows.Controls.XUserControl, IS1OhByteDetailViewItem
 	{
 		private System.ComponentModel.IContainer components;
-		private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbS1Name;
+		private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbS1Name;
 		private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbResLabel;
 		private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbBits1_4;
 		private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbRes;
@@ -128,7 +128,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.m_gbS1Name = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+			this.m_gbS1Name = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
 			this.m_tbMessage = new Ralsanex.Kernos.Windows.Controls.XTextBox();
 			this.m_tbSSMLabel = new Ralsanex.Kernos.Windows.Controls.XTextBox();
 			this.m_tbBits5_8 = new Ralsanex.Kernos.Windows.Controls.XTextBox();

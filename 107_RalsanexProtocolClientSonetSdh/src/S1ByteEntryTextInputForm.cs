@@ -3,7 +3,7 @@ using Ralsanex.Protocol.Client.SonetSdh.Properties;
 
 namespace Ralsanex.Protocol.Client.SonetSdh
 {
-    internal partial class S1ByteEntryTextInputForm : Ralsanex.Kernos.UI.Framework.TextInput.TextInputForm
+    internal partial class S1ByteEntryTextInputForm : Ralsanex.Selnerix.UI.Framework.TextInput.TextInputForm
     {
     }
 }

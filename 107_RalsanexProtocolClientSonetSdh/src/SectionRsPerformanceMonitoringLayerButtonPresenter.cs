@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // In SONET mode the label reads Section, otherwise RS.
             View.LayerNameViewItem.Text = LayoutParam.SonetSdhModeRx == SonetSdhMode.Sonet ? Properties.LanguageResources.Section : Properties.LanguageResources.RS;
             // OneStandard mode, so only the first standard's icon and text are set.
-            View.Mode = EpmsLayerButtonMode.OneStandard;
+            View.Mode = EpmsLayerButtonMode.OneStandardButton;
             View.WarningStandard1IconViewItem.Visible = false;
             View.Standard1ViewItem.Text = PerformanceMonitoring.Properties.LanguageResources.G829ISM;
             View.LayerSelectionButtonViewItem.StatusChanged += LayerSelectionButtonViewItem_StatusChanged;

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_g829IsmStandard.Location = new System.Drawing.Point(6, 2);
             this.m_g829IsmStandard.Name = "m_g829IsmStandard";
             this.m_g829IsmStandard.Size = new System.Drawing.Size(262, 194);
-            this.m_g829IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G829;
+            this.m_g829IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G829Ism;
             this.m_g829IsmStandard.TabIndex = 2;
             this.m_g829IsmStandard.TabStop = false;
             // 

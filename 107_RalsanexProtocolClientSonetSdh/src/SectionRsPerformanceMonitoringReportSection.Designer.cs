@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_g829IsmStandard.Name = "m_g829IsmStandard";
             this.m_g829IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.m_g829IsmStandard.SizeF = new System.Drawing.SizeF(345F, 266.25F);
-            this.m_g829IsmStandard.Standard = PerformanceMonitoring.EpmsStandard.G829;
+            this.m_g829IsmStandard.Standard = PerformanceMonitoring.EpmsStandard.G829Ism;
             this.m_g829IsmStandard.StylePriority.UseTextAlignment = false;
             this.m_g829IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // 

@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // The publisher is registered for the FrameReport family. Its OrganizationID
             // dependency is bound to this installer's Id, tying it to this feature.
-            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<SonetSdhPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.FrameReport).DependsOn(Property.ForKey<OrganizationID>().Eq(this.Id)));
+            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<SonetSdhPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Report).DependsOn(Property.ForKey<OrganizationID>().Eq(this.Id)));
         }
 
         protected override void OnApplicationInstallLayoutOrganizer(IWorkContext wc)

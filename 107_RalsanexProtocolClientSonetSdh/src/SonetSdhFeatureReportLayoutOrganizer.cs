@@ -338,7 +338,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          // Any configuration other than Tx takes its content from the receive side, so an Rx-only
          // or two-way setup follows adaptiveContentRx and only a Tx-only setup uses
          // adaptiveContentTx.
-         var adaptiveContent = (DirectionConfiguration != DirectionConfiguration.Tx ? adaptiveContentRx : adaptiveContentTx);
+         var adaptiveContent = (DirectionConfiguration != DirectionConfiguration.TxOnly ? adaptiveContentRx : adaptiveContentTx);
          if (adaptiveContent != null)
          {
             // The shared mode and types are copied before the direction branches, because the Tx
@@ -527,13 +527,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
       {
          // Transmit counts as present for every configuration except Rx. A two-way setup therefore
          // reports both Tx and Rx as present.
-         return (DirectionConfiguration != DirectionConfiguration.Rx);
+         return (DirectionConfiguration != DirectionConfiguration.RxOnly);
       }
 
       private bool IsRxPresent()
       {
          // Receive counts as present for every configuration except Tx.
-         return (DirectionConfiguration != DirectionConfiguration.Tx);
+         return (DirectionConfiguration != DirectionConfiguration.TxOnly);
       }
 
       /// <summary>

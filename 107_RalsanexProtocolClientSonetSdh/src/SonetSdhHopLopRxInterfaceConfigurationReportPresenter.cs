@@ -167,7 +167,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
                 // The low order position is only pushed when a low order type is configured; with
                 // LoTypeNone the field keeps its previous data and the layout hides it.
-                if (LoType.LoTypeNone != m_sonetSdhSetup.Lo.Value && null != m_lopNumberPresenter)
+                if (LoType.None != m_sonetSdhSetup.Lo.Value && null != m_lopNumberPresenter)
                 {
                     m_lopNumberPresenter.SetDbData(m_sonetSdhSetup.LoPosition);
                 }

@@ -185,7 +185,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             }
             // Only a pure Receiver configuration takes its setup from the receive browser.
             // Transmitter and combined configurations both use the transmit setup.
-            SonetSdhSetupID = DirectionConfiguration == DirectionConfiguration.Receiver ? InstrumentModelPublicationFactory.CreateModelID(SonetSdhRxBrowser.SetupID)
+            SonetSdhSetupID = DirectionConfiguration == DirectionConfiguration.RxOnly ? InstrumentModelPublicationFactory.CreateModelID(SonetSdhRxBrowser.SetupID)
                                                                                             : InstrumentModelPublicationFactory.CreateModelID(SonetSdhTxBrowser.SetupID);
         }
 
@@ -235,7 +235,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             }
             // Uses the same direction rule as SonetSdhSetupID, so the setup ID and its controller
             // come from the same browser.
-            SonetSdhSetupCtrl = DirectionConfiguration == DirectionConfiguration.Receiver ? SonetSdhRxBrowser.Setup : SonetSdhTxBrowser.Setup;
+            SonetSdhSetupCtrl = DirectionConfiguration == DirectionConfiguration.RxOnly ? SonetSdhRxBrowser.Setup : SonetSdhTxBrowser.Setup;
             DbApplicationGlobalizationOperation = ApplicationGlobalizationModelBrowser.ApplicationGlobalizationProcessor;
             // Connects the globalization dependencies only after every controller above is
             // assigned. It passes this publisher, so its members must already be populated.
@@ -319,14 +319,14 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private bool IsTxPresent()
         {
-            return !(DirectionConfiguration == DirectionConfiguration.Receiver);
+            return !(DirectionConfiguration == DirectionConfiguration.RxOnly);
         }
         /// <summary>
         /// True for every configuration except Transmitter.
         /// </summary>
         private bool IsRxPresent()
         {
-            return !(DirectionConfiguration == DirectionConfiguration.Transmitter);
+            return !(DirectionConfiguration == DirectionConfiguration.TxOnly);
         }
 
         /// <summary>

@@ -153,12 +153,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             base.ModelDistributionOrder.Add(
                         Distribution.Of(ModelProvider.MsStatisticRxID)
                                             .To(this.OnMsAlarmsChanged)
-                                            .At(DeliveryRate.Always));
+                                            .At(DeliveryRate.AlwaysAvailable));
 
             base.ModelDistributionOrder.Add(
                         Distribution.Of(ModelProvider.RsStatisticRxID)
                                             .To(this.OnRsAlarmsChanged)
-                                            .At(DeliveryRate.Always));
+                                            .At(DeliveryRate.AlwaysAvailable));
         }
 
         /// <summary>
@@ -184,10 +184,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             Guard.ThrowIfTrue(alarms == null, new ApplicationException("dataModel must be of type IDbMsStatisticRx"));
 
             // AIS-L(O-MS-AIS)
-            m_rsMsAisAlarmPresenter.SetDbData(alarms.Alarms[SdhMsLayerAlarmType.AIS]);
+            m_rsMsAisAlarmPresenter.SetDbData(alarms.Alarms[SdhMsLayerAlarmType.Ais]);
 
             // RDI-L(O-MS-RDI)
-            m_rsMsRdiAlarmPresenter.SetDbData(alarms.Alarms[SdhMsLayerAlarmType.RDI]);
+            m_rsMsRdiAlarmPresenter.SetDbData(alarms.Alarms[SdhMsLayerAlarmType.Rdi]);
         }
 
         /// <summary>
@@ -200,10 +200,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             Guard.ThrowIfTrue(alarms == null, new ApplicationException("dataModel must be of type IDbRsStatisticRx"));
 
             // LOF
-            m_rsMsLofAlarmPresenter.SetDbData(alarms.Alarms[SdhRsLayerAlarmType.LOF]);
+            m_rsMsLofAlarmPresenter.SetDbData(alarms.Alarms[SdhRsLayerAlarmType.Lof]);
 
             // SEF/OOF
-            m_rsMsSefAlarmPresenter.SetDbData(alarms.Alarms[SdhRsLayerAlarmType.SEF]);
+            m_rsMsSefAlarmPresenter.SetDbData(alarms.Alarms[SdhRsLayerAlarmType.Sef]);
 
             // TIM-S
             m_rsMsTimAlarmPresenter.SetDbData(alarms.Alarms[SdhRsLayerAlarmType.TIM_S]);

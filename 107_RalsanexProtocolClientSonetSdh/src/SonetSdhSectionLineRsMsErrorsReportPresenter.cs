@@ -152,7 +152,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbRsStatisticRx statistic = (IDbRsStatisticRx)dataModel;
 
             m_b1ErrorPresenter.SetDbData(statistic.Errors[SdhRsLayerErrorType.RsB1]);
-            m_fassErrorPresenter.SetDbData(statistic.Errors[SdhRsLayerErrorType.RsFAS]);
+            m_fassErrorPresenter.SetDbData(statistic.Errors[SdhRsLayerErrorType.Fas]);
         }
     }
 }

@@ -242,15 +242,15 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // expected to hold every type listed here.
             m_hoAisAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.Ais]);
             m_hoLopAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.Lop]);
-            m_hoH4LomAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.H4Lom]);
+            m_hoH4LomAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.Lom]);
             m_hoTimAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.Tim]);
             m_hoPlmAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.Plm]);
             m_hoUneqAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.Uneq]);
             m_hoPdiAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.Pdi]);
             m_hoRdiAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.Rdi]);
-            m_hoPsdAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.Psd]);
-            m_hoPcdAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.Pcd]);
-            m_hoPpdAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.Ppd]);
+            m_hoPsdAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.ErdiPsd]);
+            m_hoPcdAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.ErdiPcd]);
+            m_hoPpdAlarmPresenter.SetDbData(hopStat.Alarms[SdhPathAlarmType.ErdiPpd]);
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // used and a null would be harmless.
             Guard.ThrowIfTrue(tcmStats == null, new ApplicationException("dataModel must be of type IDbTcmStatisticRx"));
 
-            m_tcmUneqAlarmPresenter.SetDbData(tcmStats.Alarms[TcmAlarmType.PathTraceUneq]);
+            m_tcmUneqAlarmPresenter.SetDbData(tcmStats.Alarms[TcmAlarmType.Uneq]);
             m_tcmLtcAlarmPresenter.SetDbData(tcmStats.Alarms[TcmAlarmType.Ltc]);
             m_tcmIAisAlarmPresenter.SetDbData(tcmStats.Alarms[TcmAlarmType.IAis]);
             m_tcmOdiAlarmPresenter.SetDbData(tcmStats.Alarms[TcmAlarmType.Odi]);

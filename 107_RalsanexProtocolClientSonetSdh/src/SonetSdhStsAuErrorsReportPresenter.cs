@@ -187,10 +187,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		    if(!View.HoTcmEnabled)
                 return;
 
-			m_tcmIecErrorPresenter.SetDbData(dbData.Errors[TcmErrorType.IEC]);
-            m_tcmOeiErrorPresenter.SetDbData(dbData.Errors[TcmErrorType.OEI]);
-            m_tcmViolErrorPresenter.SetDbData(dbData.Errors[TcmErrorType.VIOL]);
-            m_tcmReiErrorPresenter.SetDbData(dbData.Errors[TcmErrorType.REI]);
+			m_tcmIecErrorPresenter.SetDbData(dbData.Errors[TcmErrorType.Iec]);
+            m_tcmOeiErrorPresenter.SetDbData(dbData.Errors[TcmErrorType.Oei]);
+            m_tcmViolErrorPresenter.SetDbData(dbData.Errors[TcmErrorType.Viol]);
+            m_tcmReiErrorPresenter.SetDbData(dbData.Errors[TcmErrorType.Rei]);
 		}
 
 		private void HopStatisticRxReceivedHandler(IModelID modelID, IDbObject dataModel)
@@ -199,7 +199,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // Only B3 and REI are read from the path error table; any other SdhPathErrorType
             // entries are not shown on this page.
             m_hoB3ErrorPresenter.SetDbData(dbData.Errors[SdhPathErrorType.B3]);
-            m_hoReiErrorPresenter.SetDbData(dbData.Errors[SdhPathErrorType.REI]);
+            m_hoReiErrorPresenter.SetDbData(dbData.Errors[SdhPathErrorType.Rei]);
 		}
 
 		#endregion

@@ -134,7 +134,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopTcmConfigurationRxID).To(OnLopTcmConfigChanged).At(DeliveryRate.REFRESH));
 			// LoType is read once, when the models are connected. Only one of the two statistic
 			// handlers is ever bound to LopStatisticRxID for this presenter.
-			if(LayoutParam.LoType == LoType.TU3)
+			if(LayoutParam.LoType == LoType.Tu3)
 			{
 				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.LopStatisticRxID).To(OnLopTu3StatisticRxHandler).At(DeliveryRate.REFRESH));
 			}
@@ -195,12 +195,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// the same case instead.
 			if (loStsPathStats != null)
 			{
-				m_loAisAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.AIS]);
-				m_loLopAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.LOP]);
-				m_loTimAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.TIM]);
-				m_loPlmAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.PLM]);
-				m_loUneqAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.UNEQ]);
-				m_loRdiAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.RDI]);
+				m_loAisAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.Ais]);
+				m_loLopAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.Lop]);
+				m_loTimAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.Tim]);
+				m_loPlmAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.Plm]);
+				m_loUneqAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.Uneq]);
+				m_loRdiAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.Rdi]);
 				m_loVsdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.SERVER_DEFECT]);
 				m_loVcdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.CONNECTIVITY_DEFECT]);
 				m_loVpdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhPathAlarmType.PAYLOAD_DEFECT]);
@@ -221,13 +221,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// This fails loudly, because every later line dereferences loStsPathStats.
 			Guard.ThrowIfTrue(loStsPathStats == null, new System.ApplicationException("dataModel must be of type IDbLpStatisticRx"));
 
-			m_loAisAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.AIS]);
-			m_loLopAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.LOP]);
-			m_loRfiAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.RFI]);
-			m_loTimAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.TIM]);
-			m_loPlmAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.PLM]);
-			m_loUneqAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.UNEQ]);
-			m_loRdiAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.RDI]);
+			m_loAisAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.Ais]);
+			m_loLopAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.Lop]);
+			m_loRfiAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.Rfi]);
+			m_loTimAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.Tim]);
+			m_loPlmAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.Plm]);
+			m_loUneqAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.Uneq]);
+			m_loRdiAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.Rdi]);
 			m_loVsdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.SERVER_DEFECT]);
 			m_loVcdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.CONNECTIVITY_DEFECT]);
 			m_loVpdAlarmPresenter.SetDbData(loStsPathStats.Alarms[SdhLowPathAlarmType.PAYLOAD_DEFECT]);
@@ -251,12 +251,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
 			Guard.ThrowIfTrue(loTcmStats == null, new System.ApplicationException("dataModel must be of type IDbTcmStatisticRx"));
 
-			m_tcmUneqAlarmPresenter.SetDbData(loTcmStats.Alarms[TcmAlarmType.UNEQ]);
-			m_tcmLtcAlarmPresenter.SetDbData(loTcmStats.Alarms[TcmAlarmType.LTC]);
-			m_tcmIAisAlarmPresenter.SetDbData(loTcmStats.Alarms[TcmAlarmType.AIS]);
-			m_tcmOdiAlarmPresenter.SetDbData(loTcmStats.Alarms[TcmAlarmType.ODI]);
-			m_tcmTimAlarmPresenter.SetDbData(loTcmStats.Alarms[TcmAlarmType.TIM]);
-			m_tcmRdiAlarmPresenter.SetDbData(loTcmStats.Alarms[TcmAlarmType.RDI]);
+			m_tcmUneqAlarmPresenter.SetDbData(loTcmStats.Alarms[TcmAlarmType.Uneq]);
+			m_tcmLtcAlarmPresenter.SetDbData(loTcmStats.Alarms[TcmAlarmType.Ltc]);
+			m_tcmIAisAlarmPresenter.SetDbData(loTcmStats.Alarms[TcmAlarmType.IAis]);
+			m_tcmOdiAlarmPresenter.SetDbData(loTcmStats.Alarms[TcmAlarmType.Odi]);
+			m_tcmTimAlarmPresenter.SetDbData(loTcmStats.Alarms[TcmAlarmType.Tim]);
+			m_tcmRdiAlarmPresenter.SetDbData(loTcmStats.Alarms[TcmAlarmType.Rdi]);
 		}
 
 		#endregion

@@ -173,8 +173,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             this.m_tbTimeslot = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblTitle = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_btnSpinUp = new Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton();
-            this.m_btnSpinDown = new Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton();
+            this.m_btnSpinUp = new Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton();
+            this.m_btnSpinDown = new Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton();
             this.m_lblTimeslot = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblSts3 = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_tbSts3 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
@@ -220,7 +220,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_btnSpinUp.Name = "m_btnSpinUp";
             this.m_btnSpinUp.RepeatKeyboardClick = true;
             this.m_btnSpinUp.RepeatMouseClick = true;
-            this.m_btnSpinUp.SendKeyCode = Ralsanex.Kernos.UI.Framework.TextInput.VK.UP;
+            this.m_btnSpinUp.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_UP;
             this.m_btnSpinUp.SendKeyString = "";
             this.m_btnSpinUp.Size = new System.Drawing.Size(36, 21);
             this.m_btnSpinUp.TabIndex = 9;
@@ -238,7 +238,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_btnSpinDown.Name = "m_btnSpinDown";
             this.m_btnSpinDown.RepeatKeyboardClick = true;
             this.m_btnSpinDown.RepeatMouseClick = true;
-            this.m_btnSpinDown.SendKeyCode = Ralsanex.Kernos.UI.Framework.TextInput.VK.DOWN;
+            this.m_btnSpinDown.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_DOWN;
             this.m_btnSpinDown.SendKeyString = "";
             this.m_btnSpinDown.Size = new System.Drawing.Size(36, 21);
             this.m_btnSpinDown.TabIndex = 10;
@@ -347,8 +347,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         }
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbTimeslot;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblTitle;
-        private Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton m_btnSpinUp;
-        private Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton m_btnSpinDown;
+        private Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton m_btnSpinUp;
+        private Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton m_btnSpinDown;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblTimeslot;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblSts3;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbSts3;

@@ -72,7 +72,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // Text is read before checking the dialog result, so the conversion runs on every
             // close.
             TextInputValidationArgs textInputValidationArgs = new TextInputValidationArgs(Text);
-            if ((TextInputForm as IForm).DialogResult == System.Windows.Forms.DialogResult.OK)
+            if ((TextInputForm as System.Windows.Forms.Form).DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 TextInputValidationMethod(this, textInputValidationArgs);
 

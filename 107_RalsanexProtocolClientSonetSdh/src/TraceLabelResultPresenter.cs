@@ -266,7 +266,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 																										 , new PathSignalLabelValueTranslator(sonetSdhModeRx));
 			// The received LOP label translator is chosen by the transmit LO type. TU3 labels are
 			// shown as path signal labels, and all other types as VT signal labels.
-			if (m_traceLabelLayoutParam.LoTypeTx != LoType.TU3)
+			if (m_traceLabelLayoutParam.LoTypeTx != LoType.Tu3)
 			{
 				m_lopLabelReceivedPresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter(m_resultView.LopLabelReceived
 																											, new VtSignalLabelValueTranslator(sonetSdhModeRx));
@@ -290,7 +290,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// Only one of the two LOP expected-label presenters is created, depending on the
 			// receive LO type. The other field stays null. Handlers that touch either one branch
 			// on the same LoTypeRx test.
-			if (m_traceLabelLayoutParam.LoTypeRx != LoType.TU3)
+			if (m_traceLabelLayoutParam.LoTypeRx != LoType.Tu3)
 			{
 				m_rxLopOhPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<VtSignalLabel>(m_resultView.RxLopExpectedLabel
 																												, new ValidListReferenceVtSignalLabelExpected(sonetSdhModeRx).ReferenceList
@@ -552,7 +552,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// The statistic model type depends on the receive LO type. TU3 delivers a base-path
 			// statistic with a Trace property, and the other LO types deliver an LP statistic with
 			// a TraceMessage property. A cast to the wrong interface would throw.
-			if (m_traceLabelLayoutParam.LoTypeRx == LoType.TU3)
+			if (m_traceLabelLayoutParam.LoTypeRx == LoType.Tu3)
 			{
 				var rxLopStatistic = (IDbBasePathStatisticRx)dataModel;
 				lopTrace = rxLopStatistic.Trace;
@@ -616,9 +616,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			IDbTracesLabelsPaddingSettingsCtrl rsSettings = m_resultModelProvider.RsTraceLabelPaddingSettingsRxOperation;
 			// Padding exists only for the 16-byte and 64-byte formats. A padding selection made
 			// while any other format is active is ignored.
-			if (m_rxRsCurrentTraceFormatValue == TraceFormat.Format16Byte)
+			if (m_rxRsCurrentTraceFormatValue == TraceFormat._16Bytes)
 				rsSettings.SetCurrentPaddingFor16Bytes(args);
-			else if (m_rxRsCurrentTraceFormatValue == TraceFormat.Format64Byte)
+			else if (m_rxRsCurrentTraceFormatValue == TraceFormat._64Bytes)
 				rsSettings.SetCurrentPaddingFor64Bytes(args);
 		}
 
@@ -634,7 +634,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			{
 				m_rxRsPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
 				// Any format other than 16-byte uses the 64-byte padding slot here.
-				if (m_rxRsCurrentTraceFormatValue == TraceFormat.Format16Byte)
+				if (m_rxRsCurrentTraceFormatValue == TraceFormat._16Bytes)
 				{
 					m_rxRsPaddingPresenter.SetDbData(m_rxRsPaddingSettings.PaddingFor16Bytes);
 					m_rxRsT50ValueTranslator.Padding = m_rxRsPaddingSettings.PaddingFor16Bytes.Value;
@@ -716,9 +716,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			IDbTracesLabelsPaddingSettingsCtrl hopSettings = m_resultModelProvider.HopTraceLabelPaddingSettingsRxOperation;
 			// Only the 16-byte and 64-byte formats take a padding value. A padding selection under
 			// any other format is dropped.
-			if (m_rxHopCurrentTraceFormatValue == TraceFormat.Format16Byte)
+			if (m_rxHopCurrentTraceFormatValue == TraceFormat._16Bytes)
 				hopSettings.SetCurrentPaddingFor16Bytes(args);
-			else if (m_rxHopCurrentTraceFormatValue == TraceFormat.Format64Byte)
+			else if (m_rxHopCurrentTraceFormatValue == TraceFormat._64Bytes)
 				hopSettings.SetCurrentPaddingFor64Bytes(args);
 		}
 
@@ -733,7 +733,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			if (dataModel != null)
 			{
 				m_rxHopPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
-				if (m_rxHopCurrentTraceFormatValue == TraceFormat.Format16Byte)
+				if (m_rxHopCurrentTraceFormatValue == TraceFormat._16Bytes)
 				{
 					m_rxHopPaddingPresenter.SetDbData(m_rxHopPaddingSettings.PaddingFor16Bytes);
 					m_rxHopT50ValueTranslator.Padding = m_rxHopPaddingSettings.PaddingFor16Bytes.Value;
@@ -780,7 +780,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		{
 			// The TIM flag goes to the LP injection control, or for TU3 to the base-path control.
 			// The local cache is updated in both cases so that the colouring follows immediately.
-			if (m_traceLabelLayoutParam.LoTypeRx != LoType.TU3)
+			if (m_traceLabelLayoutParam.LoTypeRx != LoType.Tu3)
 			{
 				IDbLpInjectionRxCtrl lopInjectionRx = m_resultModelProvider.LopInjectionRxOperation;
 				lopInjectionRx.TimMonitoringStatus = args;
@@ -795,7 +795,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
 		private void OnRxLopFormatSelectionChanged(TraceFormat args)
 		{
-			if (m_traceLabelLayoutParam.LoTypeRx != LoType.TU3)
+			if (m_traceLabelLayoutParam.LoTypeRx != LoType.Tu3)
 			{
 				// set format for specified injection
 				IDbLpInjectionRxCtrl lopInjectionRx = m_resultModelProvider.LopInjectionRxOperation;
@@ -817,7 +817,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			// interface depends on whether the receive LO type is TU3.
 			if (!receivedStringContainerT50.StringEncoded.Equals(currentTrace))
 			{
-				if (m_traceLabelLayoutParam.LoTypeRx != LoType.TU3)
+				if (m_traceLabelLayoutParam.LoTypeRx != LoType.Tu3)
 				{
 					IDbLpInjectionRxCtrl lopInjectionRx = m_resultModelProvider.LopInjectionRxOperation;
 					lopInjectionRx.SetExpectedTraceMessage(m_rxLopCurrentTraceFormatValue, receivedStringContainerT50);
@@ -834,9 +834,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		{
 			IDbTracesLabelsPaddingSettingsCtrl lopSettings = m_resultModelProvider.LopTraceLabelPaddingSettingsRxOperation;
 			// Padding selections under formats other than 16-byte and 64-byte are ignored.
-			if (m_rxLopCurrentTraceFormatValue == TraceFormat.Format16Byte)
+			if (m_rxLopCurrentTraceFormatValue == TraceFormat._16Bytes)
 				lopSettings.SetCurrentPaddingFor16Bytes(args);
-			else if (m_rxLopCurrentTraceFormatValue == TraceFormat.Format64Byte)
+			else if (m_rxLopCurrentTraceFormatValue == TraceFormat._64Bytes)
 				lopSettings.SetCurrentPaddingFor64Bytes(args);
 		}
 
@@ -851,7 +851,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 			if (dataModel != null)
 			{
 				m_rxLopPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
-				if (m_rxLopCurrentTraceFormatValue == TraceFormat.Format16Byte)
+				if (m_rxLopCurrentTraceFormatValue == TraceFormat._16Bytes)
 				{
 					m_rxLopPaddingPresenter.SetDbData(m_rxLopPaddingSettings.PaddingFor16Bytes);
 					m_rxLopT50ValueTranslator.Padding = m_rxLopPaddingSettings.PaddingFor16Bytes.Value;
@@ -882,7 +882,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
 			// For receive LO types other than TU3, the injection model is an LP injection. Only
 			// the VT expected-label presenter exists in that case.
-			if (m_traceLabelLayoutParam.LoTypeRx != LoType.TU3)
+			if (m_traceLabelLayoutParam.LoTypeRx != LoType.Tu3)
 			{
 				IDbLpInjectionRx lopInjectionRx = (IDbLpInjectionRx)dataModel;
 				m_rxLopCurrentTraceFormatValue = lopInjectionRx.ExpectedTraceFormat.Value;
@@ -940,7 +940,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
 		private void OnRxLopPlmLabelSelectionChanged(bool args)
 		{
-			if (m_traceLabelLayoutParam.LoTypeRx != LoType.TU3)
+			if (m_traceLabelLayoutParam.LoTypeRx != LoType.Tu3)
 			{
 				IDbLpInjectionRxCtrl lopInjectionRx = m_resultModelProvider.LopInjectionRxOperation;
 				lopInjectionRx.PlmMonitoringStatus = args;
@@ -956,7 +956,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		{
 			// Only meaningful for receive LO types other than TU3. For TU3, the VT label is
 			// ignored.
-			if (m_traceLabelLayoutParam.LoTypeRx != LoType.TU3)
+			if (m_traceLabelLayoutParam.LoTypeRx != LoType.Tu3)
 			{
 				IDbLpInjectionRxCtrl lopInjectionRx = m_resultModelProvider.LopInjectionRxOperation;
 				lopInjectionRx.ExpectedPathSignalLabel = args;
@@ -966,7 +966,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		private void OnRxTu3LopLabelExpectedSelectionChanged(PathSignalLabel args)
 		{
 			// Only meaningful for TU3. For other LO types, this presenter does not exist.
-			if (m_traceLabelLayoutParam.LoTypeRx == LoType.TU3)
+			if (m_traceLabelLayoutParam.LoTypeRx == LoType.Tu3)
 			{
 				IDbBasePathInjectionRxCtrl tu3LopInjectionRx = m_resultModelProvider.Tu3LopInjectionRxOperation;
 				tu3LopInjectionRx.ExpectedPathSignalLabel = args;

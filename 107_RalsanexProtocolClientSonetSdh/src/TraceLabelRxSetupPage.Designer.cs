@@ -351,7 +351,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private System.ComponentModel.IContainer components = null;
         private Ralsanex.Kernos.Windows.Controls.XCheckBox m_cbRxLopLabel;
         private Ralsanex.Kernos.Windows.Controls.XCheckBox m_cbRxHopLabel;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbTCMAccessPointIdentifier;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbTCMAccessPointIdentifier;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblTcmPaddingExpected;
         private Ralsanex.Kernos.Windows.Controls.XTouchComboBox m_cbRxTcmLopPadding;
         private Ralsanex.Protocol.Application.UI.PopupTextBox m_popupRxTcmLop;
@@ -362,10 +362,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblAPIExpectedMsg;
         private Ralsanex.Kernos.Windows.Controls.XTouchComboBox m_cbRxLopExpected;
         private Ralsanex.Kernos.Windows.Controls.XTouchComboBox m_cbRxHopExpected;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbLabels;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbLabels;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblLabelExpectedMsg;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblRxTracePaddingExpected;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbTraces;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbTraces;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblRxTraceFormatExpected;
         private Ralsanex.Protocol.Application.UI.PopupTextBox m_popupRxLop;
         private Ralsanex.Protocol.Application.UI.PopupTextBox m_popupRxHop;
@@ -389,7 +389,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             this.m_cbRxLopLabel = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.m_cbRxHopLabel = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
-            this.m_gbTCMAccessPointIdentifier = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbTCMAccessPointIdentifier = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lblTcmPaddingExpected = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_cbRxTcmLopPadding = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_popupRxTcmLop = new Ralsanex.Protocol.Application.UI.PopupTextBox();
@@ -400,10 +400,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lblAPIExpectedMsg = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_cbRxLopExpected = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_cbRxHopExpected = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
-            this.m_gbLabels = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbLabels = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lblLabelExpectedMsg = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblRxTracePaddingExpected = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_gbTraces = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbTraces = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lblRxTraceFormatExpected = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_popupRxLop = new Ralsanex.Protocol.Application.UI.PopupTextBox();
             this.m_popupRxHop = new Ralsanex.Protocol.Application.UI.PopupTextBox();

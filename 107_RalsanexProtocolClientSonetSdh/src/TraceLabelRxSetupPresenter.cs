@@ -436,11 +436,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbTracesLabelsPaddingSettingsCtrl control = m_setupModelProvider.RsTraceLabelPaddingSettingsRxOperation;
             // Padding is stored per format, with separate 16-byte and 64-byte slots. Any other
             // format sends nothing from here.
-            if (m_rxRsCurrentTraceFormatValue == TraceFormat.Fill16Bytes)
+            if (m_rxRsCurrentTraceFormatValue == TraceFormat._16Bytes)
             {
                 control.SetCurrentPaddingFor16Bytes(args);
             }
-            else if (m_rxRsCurrentTraceFormatValue == TraceFormat.Fill64Bytes)
+            else if (m_rxRsCurrentTraceFormatValue == TraceFormat._64Bytes)
             {
                 control.SetCurrentPaddingFor64Bytes(args);
             }
@@ -456,7 +456,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
                 // The receive side treats every format other than Fill16Bytes as using the 64-byte
                 // slot. The send side writes only for Fill16Bytes or Fill64Bytes.
-                if (m_rxRsCurrentTraceFormatValue == TraceFormat.Fill16Bytes)
+                if (m_rxRsCurrentTraceFormatValue == TraceFormat._16Bytes)
                 {
                     // Setup padding
                     m_rxRsPaddingPresenter.SetDbData(m_rxRsPaddingSettings.PaddingFor16Bytes);
@@ -551,11 +551,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             IDbTracesLabelsPaddingSettingsCtrl control = 
                 m_setupModelProvider.HopTraceLabelPaddingSettingsRxOperation;
-            if (m_rxHopCurrentTraceFormatValue == TraceFormat.Fill16Bytes)
+            if (m_rxHopCurrentTraceFormatValue == TraceFormat._16Bytes)
             {
                 control.SetCurrentPaddingFor16Bytes(args);
             }
-            else if (m_rxHopCurrentTraceFormatValue == TraceFormat.Fill64Bytes)
+            else if (m_rxHopCurrentTraceFormatValue == TraceFormat._64Bytes)
             {
                 control.SetCurrentPaddingFor64Bytes(args);
             }
@@ -569,7 +569,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 m_rxHopPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
 
-                if (m_rxHopCurrentTraceFormatValue == TraceFormat.Fill16Bytes)
+                if (m_rxHopCurrentTraceFormatValue == TraceFormat._16Bytes)
                 {
                     // Setup padding
                     m_rxHopPaddingPresenter.SetDbData(m_rxHopPaddingSettings.PaddingFor16Bytes);
@@ -671,11 +671,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbTracesLabelsPaddingSettingsCtrl control =
                 m_setupModelProvider.LopTraceLabelPaddingSettingsRxOperation;
 
-            if (m_rxLopCurrentTraceFormatValue == TraceFormat.Fill16Bytes)
+            if (m_rxLopCurrentTraceFormatValue == TraceFormat._16Bytes)
             {
                 control.SetCurrentPaddingFor16Bytes(args);
             }
-            else if (m_rxLopCurrentTraceFormatValue == TraceFormat.Fill64Bytes)
+            else if (m_rxLopCurrentTraceFormatValue == TraceFormat._64Bytes)
             {
                 control.SetCurrentPaddingFor64Bytes(args);
             }
@@ -689,7 +689,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 m_rxLopPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
 
-                if (m_rxLopCurrentTraceFormatValue == TraceFormat.Fill16Bytes)
+                if (m_rxLopCurrentTraceFormatValue == TraceFormat._16Bytes)
                 {
                     // Setup padding
                     m_rxLopPaddingPresenter.SetDbData(m_rxLopPaddingSettings.PaddingFor16Bytes);

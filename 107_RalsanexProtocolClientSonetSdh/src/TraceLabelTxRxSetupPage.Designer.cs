@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_gbTCMAccessPointIdentifier = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbTCMAccessPointIdentifier = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lblTcmPaddingExpected = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblTcmPaddingGenerated = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_cbRxTcmLopPadding = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lblTxTcmLop = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblAPIExpectedMsg = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblAPIGeneratedMsg = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_gbLabels = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbLabels = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_cbRxLopLabel = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.m_cbRxHopLabel = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.m_cbRxLopExpected = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lblTxHopOh = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblLabelGeneratedMsg = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblLabelExpectedMsg = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_gbTraces = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbTraces = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_popupTxLop = new Ralsanex.Protocol.Application.UI.PopupTextBox();
             this.m_lblRxTracePaddingExpected = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblRxTraceFormatExpected = new Ralsanex.Kernos.Windows.Controls.XLabel();
@@ -944,17 +944,17 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private Kernos.Windows.Controls.XLabel m_lblLabelGeneratedMsg;
         private Kernos.Windows.Controls.XTouchComboBox m_cbTxLopFormat;
         private Kernos.Windows.Controls.XTouchComboBox m_cbTxHopFormat;
-        private Kernos.Windows.Controls.XGroupBox m_gbTraces;
+        private Selnerix.Windows.Controls.XGroupBox m_gbTraces;
         private Kernos.Windows.Controls.XLabel m_lblTxLop;
         private Kernos.Windows.Controls.XLabel m_lblTxHop;
         private Kernos.Windows.Controls.XCheckBox m_cbRxLopLabel;
-        private Kernos.Windows.Controls.XGroupBox m_gbLabels;
+        private Selnerix.Windows.Controls.XGroupBox m_gbLabels;
         private Kernos.Windows.Controls.XCheckBox m_cbRxHopLabel;
         private Kernos.Windows.Controls.XLabel m_lblLabelExpectedMsg;
         private Kernos.Windows.Controls.XTouchComboBox m_cbTxRsPadding;
         private Kernos.Windows.Controls.XTouchComboBox m_cbTxRsFormat;
         private Kernos.Windows.Controls.XLabel m_lblTxRs;
-        private Kernos.Windows.Controls.XGroupBox m_gbTCMAccessPointIdentifier;
+        private Selnerix.Windows.Controls.XGroupBox m_gbTCMAccessPointIdentifier;
         private Kernos.Windows.Controls.XCheckBox m_cbRxTcmLop;
         private Kernos.Windows.Controls.XCheckBox m_cbRxTcmHop;
         private Kernos.Windows.Controls.XLabel m_lblTxTcmHop;

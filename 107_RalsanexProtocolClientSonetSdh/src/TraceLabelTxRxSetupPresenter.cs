@@ -279,7 +279,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // LoTypeTx decides which label presenter exists. Only that one is created and
             // registered here, because the other field stays null. Every handler touching these
             // presenters checks the same condition.
-            if (m_traceLabelLayoutParam.LoTypeTx != LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeTx != LoType.Tu3)
             {
                 m_txLopOhPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_setupView.TxLopOh,
                                                                                          new ValidListReferenceVtSignalLabel(txMode).ReferenceList,
@@ -304,7 +304,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
 
             // The same TU3 choice applies on receive, based on LoTypeRx.
-            if (m_traceLabelLayoutParam.LoTypeRx != LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeRx != LoType.Tu3)
             {
                 m_rxLopOhPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_setupView.RxLopExpectedLabel,
                                                                                                      new ValidListReferenceVtSignalLabelExpected(rxMode).ReferenceList,
@@ -597,11 +597,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             var modelCtrl = m_setupModelProvider.RsTraceLabelPaddingSettingsTxOperation;
 
-            if (m_txRsCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_16_BYTES))
+            if (m_txRsCurrentTraceFormatValue.Equals(TraceFormat._16Bytes))
             {
                 modelCtrl.SetCurrentPaddingFor16Bytes(args);
             }
-            else if (m_txRsCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_64_BYTES))
+            else if (m_txRsCurrentTraceFormatValue.Equals(TraceFormat._64Bytes))
             {
                 modelCtrl.SetCurrentPaddingFor64Bytes(args);
             }
@@ -620,7 +620,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 m_txRsPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
 
-                if (m_txRsCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_16_BYTES))
+                if (m_txRsCurrentTraceFormatValue.Equals(TraceFormat._16Bytes))
                 {
                     m_txRsPaddingPresenter.SetDbData(m_txRsPaddingSettings.PaddingFor16Bytes);
                     m_txRsT50ValueTranslator.Padding = m_txRsPaddingSettings.PaddingFor16Bytes.Value;
@@ -709,11 +709,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             var modelCtrl = m_setupModelProvider.HopTraceLabelPaddingSettingsTxOperation;
 
-            if (m_txHopCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_16_BYTES))
+            if (m_txHopCurrentTraceFormatValue.Equals(TraceFormat._16Bytes))
             {
                 modelCtrl.SetCurrentPaddingFor16Bytes(args);
             }
-            else if (m_txHopCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_64_BYTES))
+            else if (m_txHopCurrentTraceFormatValue.Equals(TraceFormat._64Bytes))
             {
                 modelCtrl.SetCurrentPaddingFor64Bytes(args);
             }
@@ -729,7 +729,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 m_txHopPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
 
-                if (m_txHopCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_16_BYTES))
+                if (m_txHopCurrentTraceFormatValue.Equals(TraceFormat._16Bytes))
                 {
                     m_txHopPaddingPresenter.SetDbData(m_txHopPaddingSettings.PaddingFor16Bytes);
                     m_txHopT50ValueTranslator.Padding = m_txHopPaddingSettings.PaddingFor16Bytes.Value;
@@ -780,7 +780,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private void OnTxLopFormatSelectionChanged(TraceFormat args)
         {
 
-            if (m_traceLabelLayoutParam.LoTypeTx == LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeTx == LoType.Tu3)
             {
                 var modelCtrl = m_setupModelProvider.LopTu3InjectionTxOperation;
                 modelCtrl.TraceFormat = args;
@@ -806,7 +806,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // No op if value is unchanged
             if (!resultStringContainter.StringEncoded.Equals(currentValue))
             {
-                if (m_traceLabelLayoutParam.LoTypeTx == LoType.LO_TYPE_TU3)
+                if (m_traceLabelLayoutParam.LoTypeTx == LoType.Tu3)
                 {
                     var modelCtrl = m_setupModelProvider.LopTu3InjectionTxOperation;
                     modelCtrl.SetTrace(m_txLopCurrentTraceFormatValue, resultStringContainter);
@@ -823,11 +823,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             var modelCtrl = m_setupModelProvider.LopTraceLabelPaddingSettingsTxOperation;
 
-            if (m_txLopCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_16_BYTES))
+            if (m_txLopCurrentTraceFormatValue.Equals(TraceFormat._16Bytes))
             {
                 modelCtrl.SetCurrentPaddingFor16Bytes(args);
             }
-            else if (m_txLopCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_64_BYTES))
+            else if (m_txLopCurrentTraceFormatValue.Equals(TraceFormat._64Bytes))
             {
                 modelCtrl.SetCurrentPaddingFor64Bytes(args);
             }
@@ -844,7 +844,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 m_txLopPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
 
-                if (m_txLopCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_16_BYTES))
+                if (m_txLopCurrentTraceFormatValue.Equals(TraceFormat._16Bytes))
                 {
                     m_txLopPaddingPresenter.SetDbData(m_txLopPaddingSettings.PaddingFor16Bytes);
                     m_txLopT50ValueTranslator.Padding = m_txLopPaddingSettings.PaddingFor16Bytes.Value;
@@ -873,7 +873,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbDataState traceFormatData;
             IDbDataState traceMessageData;
 
-            if (m_traceLabelLayoutParam.LoTypeTx == LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeTx == LoType.Tu3)
             {
                 var lopTu3InjectionTx = (IDbBasePathInjection)dataModel;
                 m_txLopCurrentTraceFormatValue = lopTu3InjectionTx.TraceFormat.Value;
@@ -945,11 +945,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             var modelCtrl = m_setupModelProvider.RsTraceLabelPaddingSettingsRxOperation;
 
-            if (m_rxRsCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_16_BYTES))
+            if (m_rxRsCurrentTraceFormatValue.Equals(TraceFormat._16Bytes))
             {
                 modelCtrl.SetCurrentPaddingFor16Bytes(args);
             }
-            else if (m_rxRsCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_64_BYTES))
+            else if (m_rxRsCurrentTraceFormatValue.Equals(TraceFormat._64Bytes))
             {
                 modelCtrl.SetCurrentPaddingFor64Bytes(args);
             }
@@ -965,7 +965,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 m_rxRsPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
 
-                if (m_rxRsCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_16_BYTES))
+                if (m_rxRsCurrentTraceFormatValue.Equals(TraceFormat._16Bytes))
                 {
                     m_rxRsPaddingPresenter.SetDbData(m_rxRsPaddingSettings.PaddingFor16Bytes);
                     m_rxRsT50ValueTranslator.Padding = m_rxRsPaddingSettings.PaddingFor16Bytes.Value;
@@ -1045,11 +1045,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             var modelCtrl = m_setupModelProvider.HopTraceLabelPaddingSettingsRxOperation;
 
-            if (m_rxHopCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_16_BYTES))
+            if (m_rxHopCurrentTraceFormatValue.Equals(TraceFormat._16Bytes))
             {
                 modelCtrl.SetCurrentPaddingFor16Bytes(args);
             }
-            else if (m_rxHopCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_64_BYTES))
+            else if (m_rxHopCurrentTraceFormatValue.Equals(TraceFormat._64Bytes))
             {
                 modelCtrl.SetCurrentPaddingFor64Bytes(args);
             }
@@ -1064,7 +1064,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 m_rxHopPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
 
-                if (m_rxHopCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_16_BYTES))
+                if (m_rxHopCurrentTraceFormatValue.Equals(TraceFormat._16Bytes))
                 {
                     m_rxHopPaddingPresenter.SetDbData(m_rxHopPaddingSettings.PaddingFor16Bytes);
                     m_rxHopT50ValueTranslator.Padding = m_rxHopPaddingSettings.PaddingFor16Bytes.Value;
@@ -1120,7 +1120,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void OnRxLopTimSelectionChanged(bool args)
         {
-            if (m_traceLabelLayoutParam.LoTypeRx == LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeRx == LoType.Tu3)
             {
                 var modelCtrl = m_setupModelProvider.Tu3LopInjectionRxOperation;
                 modelCtrl.TimMonitoringStatus = args;
@@ -1134,7 +1134,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         private void OnRxLopFormatSelectionChanged(TraceFormat args)
         {
-            if (m_traceLabelLayoutParam.LoTypeRx == LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeRx == LoType.Tu3)
             {
                 var modelCtrl = m_setupModelProvider.Tu3LopInjectionRxOperation;
                 modelCtrl.ExpectedTraceFormat = args;
@@ -1158,7 +1158,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             // No op if value is unchanged
             if (!resultStringContainter.StringEncoded.Equals(currentValue))
             {
-                if (m_traceLabelLayoutParam.LoTypeRx == LoType.LO_TYPE_TU3)
+                if (m_traceLabelLayoutParam.LoTypeRx == LoType.Tu3)
                 {
                     var modelCtrl = m_setupModelProvider.Tu3LopInjectionRxOperation;
                     modelCtrl.SetExpectedTraceMessage(m_rxLopCurrentTraceFormatValue, resultStringContainter);
@@ -1175,11 +1175,11 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             var modelCtrl = m_setupModelProvider.LopTraceLabelPaddingSettingsRxOperation;
 
-            if (m_rxLopCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_16_BYTES))
+            if (m_rxLopCurrentTraceFormatValue.Equals(TraceFormat._16Bytes))
             {
                 modelCtrl.SetCurrentPaddingFor16Bytes(args);
             }
-            else if (m_rxLopCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_64_BYTES))
+            else if (m_rxLopCurrentTraceFormatValue.Equals(TraceFormat._64Bytes))
             {
                 modelCtrl.SetCurrentPaddingFor64Bytes(args);
             }
@@ -1194,7 +1194,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 m_rxLopPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
 
-                if (m_rxLopCurrentTraceFormatValue.Equals(TraceFormat.TRACEFORMAT_16_BYTES))
+                if (m_rxLopCurrentTraceFormatValue.Equals(TraceFormat._16Bytes))
                 {
                     m_rxLopPaddingPresenter.SetDbData(m_rxLopPaddingSettings.PaddingFor16Bytes);
                     m_rxLopT50ValueTranslator.Padding = m_rxLopPaddingSettings.PaddingFor16Bytes.Value;
@@ -1223,7 +1223,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             IDbDataState traceMessageData;
             IDbDataState plmData;
 
-            if (m_traceLabelLayoutParam.LoTypeRx == LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeRx == LoType.Tu3)
             {
                 var lopTu3InjectionRx = (IDbBasePathInjectionRx)dataModel;
 
@@ -1296,7 +1296,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void OnTxLopLabelSelectionChanged(VtSignalLabel args)
         {
-            if (m_traceLabelLayoutParam.LoTypeTx != LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeTx != LoType.Tu3)
             {
                 var modelCtrl = m_setupModelProvider.LopOhInjectionTxOperation;
                 modelCtrl.PathSignalLabel = args;
@@ -1310,7 +1310,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void OnTxTu3LopLabelSelectionChanged(PathSignalLabel args)
         {
-            if (m_traceLabelLayoutParam.LoTypeTx == LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeTx == LoType.Tu3)
             {
                 var modelCtrl = m_setupModelProvider.LopTu3OhInjectionTxOperation;
                 modelCtrl.PathSignalLabel = args;
@@ -1324,7 +1324,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void TxLopOhReceivedHandler(IModelID modelID, IDbObject dataModel)
         {
-            if (m_traceLabelLayoutParam.LoTypeTx == LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeTx == LoType.Tu3)
             {
                 var lopOhInjection = (IDbBasePathOhInjection)dataModel;
                 m_txTu3LopOhPresenter.SetDbData(lopOhInjection.PathSignalLabel);
@@ -1360,7 +1360,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void OnRxLopPlmLabelSelectionChanged(bool args)
         {
-            if (m_traceLabelLayoutParam.LoTypeRx == LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeRx == LoType.Tu3)
             {
                 var modelCtrl = m_setupModelProvider.Tu3LopInjectionRxOperation;
                 modelCtrl.PlmMonitoringStatus = args;
@@ -1378,7 +1378,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void OnRxLopLabelExpectedSelectionChanged(VtSignalLabel args)
         {
-            if (m_traceLabelLayoutParam.LoTypeRx != LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeRx != LoType.Tu3)
             {
                 var modelCtrl = m_setupModelProvider.LopInjectionRxOperation;
                 modelCtrl.ExpectedPathSignalLabel = args;
@@ -1389,7 +1389,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void OnRxTu3LopLabelExpectedSelectionChanged(PathSignalLabel args)
         {
-            if (m_traceLabelLayoutParam.LoTypeRx == LoType.LO_TYPE_TU3)
+            if (m_traceLabelLayoutParam.LoTypeRx == LoType.Tu3)
             {
                 var modelCtrl = m_setupModelProvider.Tu3LopInjectionRxOperation;
                 modelCtrl.ExpectedPathSignalLabel = args;
@@ -1980,7 +1980,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void LoadSdhStringsTx()
         {
-            bool isLoTypeTu3 = m_traceLabelLayoutParam.LoTypeTx == LoType.LO_TYPE_TU3;
+            bool isLoTypeTu3 = m_traceLabelLayoutParam.LoTypeTx == LoType.Tu3;
 
             ITextViewItem viewItem = m_setupView.TxRsStringLabel;
             viewItem.Text = LanguageResources.SdhTxRs;
@@ -2025,7 +2025,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         private void LoadSdhStringsRx()
         {
-            bool isLoTypeTu3 = m_traceLabelLayoutParam.LoTypeRx == LoType.LO_TYPE_TU3;
+            bool isLoTypeTu3 = m_traceLabelLayoutParam.LoTypeRx == LoType.Tu3;
 
             ITextViewItem viewItem = m_setupView.RxRsStringLabel;
             viewItem.Text = LanguageResources.SdhRxRs;

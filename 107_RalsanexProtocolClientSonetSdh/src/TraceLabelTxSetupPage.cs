@@ -17,7 +17,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private const int POPUP_HEIGHT_TCM = 55;
 
         private IContainer components;
-        private Kernos.Windows.Controls.XGroupBox m_gbTCMAccessPointIdentifier;
+        private Selnerix.Windows.Controls.XGroupBox m_gbTCMAccessPointIdentifier;
         private Kernos.Windows.Controls.XLabel m_lblTcmPaddingGenerated;
         private Kernos.Windows.Controls.XTouchComboBox m_cbTxTcmLopPadding;
         private PopupTextBox m_popupTxTcmLop;
@@ -26,13 +26,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         private Kernos.Windows.Controls.XLabel m_lblTxTcmHop;
         private Kernos.Windows.Controls.XLabel m_lblTxTcmLop;
         private Kernos.Windows.Controls.XLabel m_lblAPIGeneratedMsg;
-        private Kernos.Windows.Controls.XGroupBox m_gbLabels;
+        private Selnerix.Windows.Controls.XGroupBox m_gbLabels;
         private Kernos.Windows.Controls.XTouchComboBox m_cbTxLopOh;
         private Kernos.Windows.Controls.XTouchComboBox m_cbTxHopOh;
         private Kernos.Windows.Controls.XLabel m_lblTxLopOh;
         private Kernos.Windows.Controls.XLabel m_lblTxHopOh;
         private Kernos.Windows.Controls.XLabel m_lblLabelGeneratedMsg;
-        private Kernos.Windows.Controls.XGroupBox m_gbTraces;
+        private Selnerix.Windows.Controls.XGroupBox m_gbTraces;
         private PopupTextBox m_popupTxLop;
         private PopupTextBox m_popupTxHop;
         private PopupTextBox m_popupTxRs;
@@ -383,7 +383,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 		///</summary>
 		private void InitializeComponent()
 		{
-            this.m_gbTCMAccessPointIdentifier = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbTCMAccessPointIdentifier = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lblTcmPaddingGenerated = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_cbTxTcmLopPadding = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_popupTxTcmLop = new Ralsanex.Protocol.Application.UI.PopupTextBox();
@@ -392,13 +392,13 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_lblTxTcmHop = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblTxTcmLop = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblAPIGeneratedMsg = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_gbLabels = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbLabels = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_cbTxLopOh = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_cbTxHopOh = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_lblTxLopOh = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblTxHopOh = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblLabelGeneratedMsg = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_gbTraces = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbTraces = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_popupTxLop = new Ralsanex.Protocol.Application.UI.PopupTextBox();
             this.m_popupTxHop = new Ralsanex.Protocol.Application.UI.PopupTextBox();
             this.m_popupTxRs = new Ralsanex.Protocol.Application.UI.PopupTextBox();

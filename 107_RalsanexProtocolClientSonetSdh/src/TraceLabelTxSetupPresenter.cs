@@ -428,10 +428,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          IDbTracesLabelsPaddingSettingsCtrl paddingCtrl = m_setupModelProvider.RsTraceLabelPaddingSettingsTxOperation;
          switch (m_txRsCurrentTraceFormatValue)
          {
-            case TraceFormat.Bytes16:
+            case TraceFormat._16Bytes:
                paddingCtrl.SetCurrentPaddingFor16Bytes( args );
                break;
-            case TraceFormat.Bytes64:
+            case TraceFormat._64Bytes:
                paddingCtrl.SetCurrentPaddingFor64Bytes( args );
                break;
          }
@@ -452,7 +452,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_txRsPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
             switch( m_txRsCurrentTraceFormatValue )
             {
-               case TraceFormat.Bytes16:
+               case TraceFormat._16Bytes:
                   m_txRsPaddingPresenter.SetDbData( m_txRsPaddingSettings.PaddingFor16Bytes );
                   m_txRsT50ValueTranslator.Padding = m_txRsPaddingSettings.PaddingFor16Bytes.Value;
                   break;
@@ -530,10 +530,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          IDbTracesLabelsPaddingSettingsCtrl paddingCtrl = m_setupModelProvider.HopTraceLabelPaddingSettingsTxOperation;
          switch( m_txHopCurrentTraceFormatValue )
          {
-            case TraceFormat.Bytes16:
+            case TraceFormat._16Bytes:
                paddingCtrl.SetCurrentPaddingFor16Bytes( args );
                break;
-            case TraceFormat.Bytes64:
+            case TraceFormat._64Bytes:
                paddingCtrl.SetCurrentPaddingFor64Bytes( args );
                break;
          }
@@ -549,7 +549,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_txHopPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
             switch ( m_txHopCurrentTraceFormatValue )
             {
-               case TraceFormat.Bytes16:
+               case TraceFormat._16Bytes:
                   m_txHopPaddingPresenter.SetDbData( m_txHopPaddingSettings.PaddingFor16Bytes );
                   m_txHopT50ValueTranslator.Padding = m_txHopPaddingSettings.PaddingFor16Bytes.Value;
                   break;
@@ -640,10 +640,10 @@ namespace Ralsanex.Protocol.Client.SonetSdh
          IDbTracesLabelsPaddingSettingsCtrl paddingCtrl = m_setupModelProvider.LopTraceLabelPaddingSettingsTxOperation;
          switch ( m_txLopCurrentTraceFormatValue )
          {
-            case TraceFormat.Bytes16:
+            case TraceFormat._16Bytes:
                paddingCtrl.SetCurrentPaddingFor16Bytes( args );
                break;
-            case TraceFormat.Bytes64:
+            case TraceFormat._64Bytes:
                paddingCtrl.SetCurrentPaddingFor64Bytes( args );
                break;
          }
@@ -659,7 +659,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_txLopPaddingSettings = (IDbTracesLabelsPaddingSettings)dataModel;
             switch ( m_txLopCurrentTraceFormatValue )
             {
-               case TraceFormat.Bytes16:
+               case TraceFormat._16Bytes:
                   m_txLopPaddingPresenter.SetDbData( m_txLopPaddingSettings.PaddingFor16Bytes );
                   m_txLopT50ValueTranslator.Padding = m_txLopPaddingSettings.PaddingFor16Bytes.Value;
                   break;

@@ -383,7 +383,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         private static bool LopPresent(IDbData<LoType> loType)
         {
-            return !(loType.Value == LoType.NONE);
+            return !(loType.Value == LoType.None);
         }
 
 

@@ -30,8 +30,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             this.m_tbTug3 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_lblTitle = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_btnSpinUp = new Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton();
-            this.m_btnSpinDown = new Ralsanex.Kernos.UI.Framework.TextInput.KeypadButton();
+            this.m_btnSpinUp = new Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton();
+            this.m_btnSpinDown = new Ralsanex.Selnerix.UI.Framework.TextInput.KeypadButton();
             this.m_lblTug3 = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblTug2 = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_tbTug2 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_btnSpinUp.Name = "m_btnSpinUp";
             this.m_btnSpinUp.RepeatKeyboardClick = true;
             this.m_btnSpinUp.RepeatMouseClick = true;
-            this.m_btnSpinUp.SendKeyCode = Ralsanex.Kernos.UI.Framework.TextInput.VK.UP;
+            this.m_btnSpinUp.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_UP;
             this.m_btnSpinUp.SendKeyString = "";
             this.m_btnSpinUp.Size = new System.Drawing.Size(36, 21);
             this.m_btnSpinUp.TabIndex = 9;
@@ -94,7 +94,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             this.m_btnSpinDown.Name = "m_btnSpinDown";
             this.m_btnSpinDown.RepeatKeyboardClick = true;
             this.m_btnSpinDown.RepeatMouseClick = true;
-            this.m_btnSpinDown.SendKeyCode = Ralsanex.Kernos.UI.Framework.TextInput.VK.DOWN;
+            this.m_btnSpinDown.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_DOWN;
             this.m_btnSpinDown.SendKeyString = "";
             this.m_btnSpinDown.Size = new System.Drawing.Size(36, 21);
             this.m_btnSpinDown.TabIndex = 10;
@@ -190,8 +190,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         private Kernos.Windows.Controls.XTextBox m_tbTug3;
         private Kernos.Windows.Controls.XLabel m_lblTitle;
-        private Kernos.UI.Framework.TextInput.KeypadButton m_btnSpinUp;
-        private Kernos.UI.Framework.TextInput.KeypadButton m_btnSpinDown;
+        private Selnerix.UI.Framework.TextInput.KeypadButton m_btnSpinUp;
+        private Selnerix.UI.Framework.TextInput.KeypadButton m_btnSpinDown;
         private Kernos.Windows.Controls.XLabel m_lblTug3;
         private Kernos.Windows.Controls.XLabel m_lblTug2;
         private Kernos.Windows.Controls.XTextBox m_tbTug2;

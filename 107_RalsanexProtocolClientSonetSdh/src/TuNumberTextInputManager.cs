@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         protected override void OnTextInputFormClosing(CancelEventArgs e)
         {
             TextInputValidationArgs textInputValidationArgs = new TextInputValidationArgs(Text);
-            if ((TextInputForm as IForm).DialogResult == System.Windows.Forms.DialogResult.OK)
+            if ((TextInputForm as System.Windows.Forms.Form).DialogResult == System.Windows.Forms.DialogResult.OK)
             {
                 TextInputValidationMethod(this, textInputValidationArgs);
 

@@ -17,7 +17,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         private void InitializeComponent()
         {
-            this.m_gbV5Name = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbV5Name = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_tbSignalLabel = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_tbRdiLabel = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_tbBit8 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
@@ -314,7 +314,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
         #endregion
 
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbV5Name;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbV5Name;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbRdiLabel;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbBit8;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_tbRdi;

@@ -21,12 +21,12 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // The mode argument is not used, so Sonet and Sdh get the same list; the order of the
             // Add calls is the order in which the entries appear.
-            Add(SdhPathAlarmType.PathAis, LanguageResources.SdhLopAlarmAis);
-            Add(SdhPathAlarmType.PathLop, LanguageResources.SdhLopAlarmLop);
-            Add(SdhPathAlarmType.PathUneq, LanguageResources.SdhLopAlarmUneq);
-            Add(SdhPathAlarmType.PathTim, LanguageResources.SdhLopAlarmTim);
-            Add(SdhPathAlarmType.PathPlm, LanguageResources.SdhLopAlarmPlm);
-            Add(SdhPathAlarmType.PathRdi, LanguageResources.SdhLopAlarmRdi);
+            Add(SdhPathAlarmType.Ais, LanguageResources.SdhLopAlarmAis);
+            Add(SdhPathAlarmType.Lop, LanguageResources.SdhLopAlarmLop);
+            Add(SdhPathAlarmType.Uneq, LanguageResources.SdhLopAlarmUneq);
+            Add(SdhPathAlarmType.Tim, LanguageResources.SdhLopAlarmTim);
+            Add(SdhPathAlarmType.Plm, LanguageResources.SdhLopAlarmPlm);
+            Add(SdhPathAlarmType.Rdi, LanguageResources.SdhLopAlarmRdi);
             Add(SdhPathAlarmType.PathErdiVcd, LanguageResources.SdhLopAlarmErdiVcd);
             Add(SdhPathAlarmType.PathErdiVpd, LanguageResources.SdhLopAlarmErdiVpd);
             Add(SdhPathAlarmType.PathErdiVsd, LanguageResources.SdhLopAlarmErdiVsd);

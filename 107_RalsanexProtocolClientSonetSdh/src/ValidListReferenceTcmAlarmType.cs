@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             {
                 if (mode == SonetSdhMode.Sonet)
                 {
-                    this.Add(TcmAlarmType.Ais, Properties.LanguageResources.SonetHopAlarmTcmIAis);
+                    this.Add(TcmAlarmType.IAis, Properties.LanguageResources.SonetHopAlarmTcmIAis);
                     this.Add(TcmAlarmType.Ltc, Properties.LanguageResources.SonetHopAlarmTcmLtc);
                     this.Add(TcmAlarmType.Odi, Properties.LanguageResources.SonetHopAlarmTcmOdi);
                     this.Add(TcmAlarmType.Rdi, Properties.LanguageResources.SonetHopAlarmTcmRdi);
@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 }
                 else
                 {
-                    this.Add(TcmAlarmType.Ais, Properties.LanguageResources.SdhHopAlarmTcmIAis);
+                    this.Add(TcmAlarmType.IAis, Properties.LanguageResources.SdhHopAlarmTcmIAis);
                     this.Add(TcmAlarmType.Ltc, Properties.LanguageResources.SdhHopAlarmTcmLtc);
                     this.Add(TcmAlarmType.Odi, Properties.LanguageResources.SdhHopAlarmTcmOdi);
                     this.Add(TcmAlarmType.Rdi, Properties.LanguageResources.SdhHopAlarmTcmRdi);
@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 // The lower-order branch uses the Lop resource strings.
                 if (mode == SonetSdhMode.Sonet)
                 {
-                    this.Add(TcmAlarmType.Ais, Properties.LanguageResources.SonetLopAlarmTcmIAis);
+                    this.Add(TcmAlarmType.IAis, Properties.LanguageResources.SonetLopAlarmTcmIAis);
                     this.Add(TcmAlarmType.Ltc, Properties.LanguageResources.SonetLopAlarmTcmLtc);
                     this.Add(TcmAlarmType.Odi, Properties.LanguageResources.SonetLopAlarmTcmOdi);
                     this.Add(TcmAlarmType.Rdi, Properties.LanguageResources.SonetLopAlarmTcmRdi);
@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 }
                 else
                 {
-                    this.Add(TcmAlarmType.Ais, Properties.LanguageResources.SdhLopAlarmTcmIAis);
+                    this.Add(TcmAlarmType.IAis, Properties.LanguageResources.SdhLopAlarmTcmIAis);
                     this.Add(TcmAlarmType.Ltc, Properties.LanguageResources.SdhLopAlarmTcmLtc);
                     this.Add(TcmAlarmType.Odi, Properties.LanguageResources.SdhLopAlarmTcmOdi);
                     this.Add(TcmAlarmType.Rdi, Properties.LanguageResources.SdhLopAlarmTcmRdi);

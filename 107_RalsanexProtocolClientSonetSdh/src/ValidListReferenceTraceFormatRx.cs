@@ -15,8 +15,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // Receive starts at the 16-byte format and has no one-byte entry, unlike the transmit
             // list.
-            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat.Bytes16, Properties.LanguageResources.Bytes16);
-            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat.Bytes64, Properties.LanguageResources.Bytes64);
+            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat._16Bytes, Properties.LanguageResources.Bytes16);
+            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat._64Bytes, Properties.LanguageResources.Bytes64);
         }
     }
 }

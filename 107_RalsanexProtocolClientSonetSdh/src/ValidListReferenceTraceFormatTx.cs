@@ -15,9 +15,9 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // The transmit list offers a one-byte format that the receive list lacks. Keep that
             // difference when syncing the two lists.
-            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat.Byte1, Properties.LanguageResources.Byte1);
-            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat.Bytes16, Properties.LanguageResources.Bytes16);
-            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat.Bytes64, Properties.LanguageResources.Bytes64);
+            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat._1Byte, Properties.LanguageResources.Byte1);
+            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat._16Bytes, Properties.LanguageResources.Bytes16);
+            this.Add(Ralsanex.Protocol.Instrument.TFSonetSdhTypes.TraceFormat._64Bytes, Properties.LanguageResources.Bytes64);
         }
     }
 }

@@ -31,14 +31,14 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// Depends on CreateTextInputSettings having run first, because the mask comes from the
         /// settings object that call creates.
         /// </summary>
-        protected override Windows.Controls.MaskTree CreateMaskTree()
+        protected override Selnerix.Windows.Controls.MaskTree CreateMaskTree()
         {
             if (m_vtNumberTextInputSettings == null)
             {
                 Guard.Throw(new ApplicationException("Trying to create a mask tree with no access to valid text input settings."));
             }
 
-            return new Windows.Controls.MaskTree {MaskString = m_vtNumberTextInputSettings.MaskString};
+            return new Selnerix.Windows.Controls.MaskTree {MaskString = m_vtNumberTextInputSettings.MaskString};
         }
 
         protected override ITextInputSettings CreateTextInputSettings()

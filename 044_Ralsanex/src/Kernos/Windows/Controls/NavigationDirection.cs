@@ -5,6 +5,11 @@ namespace Ralsanex.Kernos.Windows.Controls
         Up,
         Down,
         Left,
-        Right
+        Right,
+        // The names 107's zones use: Tab and Forward move to the next control, Shift+Tab and Backward to the previous.
+        Forward = Down,
+        Tab = Down,
+        Backward = Up,
+        ShiftTab = Up
     }
 }

@@ -17,6 +17,12 @@ namespace Ralsanex.Kernos.Windows.Controls
         AfterFirstOrLastElement = UseTabStop,
         // The names 018's pattern pages set, in the same sense.
         WithinTabGroup = UseTabStop,
-        SelectionChanged = UseTabStop
+        SelectionChanged = UseTabStop,
+        // The names 107's navigable zones use.
+        Wrap = UseTabStop,
+        BottomOrTop = UseTabStop,
+        NoSelectableObjectsFound = UseTabStop,
+        Focusable = UseTabStop,
+        NavigationStopsOnControlActivation = UseTabStop
     }
 }

@@ -27,6 +27,9 @@ namespace Ralsanex.Kernos.Windows.Controls
         Evaluating = NotAvailable,
         NoAlarm = AlarmOff,
         // 018's error items.
-        On = AlarmOn
+        On = AlarmOn,
+        // The names 107's alarm views use.
+        NoAlarmResult = NotAvailable,
+        AlarmColor = AlarmOn
     }
 }

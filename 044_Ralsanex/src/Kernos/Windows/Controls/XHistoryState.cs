@@ -26,6 +26,14 @@ namespace Ralsanex.Kernos.Windows.Controls
         Exist = AlarmOn,
         Hidden = HistoryOn,
         Visible = HistoryOff,
-        Evaluating = NotAvailable
+        Evaluating = NotAvailable,
+        // The names 107's alarm views use.
+        NoHistory = HistoryOff,
+        Idle = HistoryOff,
+        NoAlarm = HistoryOff,
+        Inactive = NotAvailable,
+        Invisible = NotAvailable,
+        Unused = NotAvailable,
+        History0 = HistoryOn
     }
 }

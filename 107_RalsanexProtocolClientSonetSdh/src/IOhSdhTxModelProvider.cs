@@ -1,0 +1,9 @@
+using Ralsanex.Protocol.Client.Framework.Types;
+
+namespace Ralsanex.Protocol.Client.SonetSdh
+{
+    // Declared nowhere; the model provider of OhSdhTxPresenter, which reads only the IOhTxModelProvider members.
+    public interface IOhSdhTxModelProvider : IOhTxModelProvider
+    {
+    }
+}

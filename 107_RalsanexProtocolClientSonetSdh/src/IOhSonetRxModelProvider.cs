@@ -1,0 +1,9 @@
+using Ralsanex.Protocol.Client.Framework.Types;
+
+namespace Ralsanex.Protocol.Client.SonetSdh
+{
+    // Declared nowhere; the model provider of OhSonetRxPresenter, which reads only the IOhRxModelProvider members.
+    public interface IOhSonetRxModelProvider : IOhRxModelProvider
+    {
+    }
+}
