@@ -313,8 +313,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     {
                         var valueAfterField = textValue[indexAfterCurrentField];
                         if (valueAfterField == '.')
-                            m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, ref selectionStart,
-                                                                               ref  selectionLength);
+                            m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, out selectionStart,
+                                                                               out  selectionLength);
                     }
                 }
             }
@@ -378,8 +378,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_fieldValueSelectionHelper.TextValue = MaskTree.GetString();
                 if (m_fieldValueSelectionHelper.IsFieldFullySelected(selectionStart, selectionLenght))
                 {
-                    m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, ref selectionStart,
-                                                                       ref  selectionLenght);
+                    m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, out selectionStart,
+                                                                       out  selectionLenght);
                 }
                 else
                 {
@@ -389,8 +389,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             }
             else
             {
-                m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, ref selectionStart,
-                                                                   ref  selectionLenght);
+                m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, out selectionStart,
+                                                                   out  selectionLenght);
             }
             return mustWrap;
         }
@@ -403,8 +403,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_fieldValueSelectionHelper.TextValue = MaskTree.GetString();
                 if (m_fieldValueSelectionHelper.IsFieldFullySelected(selectionStart, selectionLenght))
                 {
-                    m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, ref selectionStart,
-                                                                      ref  selectionLenght);
+                    m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, out selectionStart,
+                                                                      out  selectionLenght);
                 }
                 else
                 {
@@ -414,7 +414,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             }
             else
             {
-                m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart,ref selectionStart, ref selectionLenght);
+                m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart,out selectionStart, out selectionLenght);
             }
             return mustWrap;
         }

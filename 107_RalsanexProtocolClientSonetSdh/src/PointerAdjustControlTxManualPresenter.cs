@@ -66,16 +66,16 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         /// </summary>
         protected sealed override void OnRegisterViewItemPresenter()
         {
-            m_ptrAdjStepValueIncrementPresenter = ViewItemPresenterFactory.CreateDbDataUShortTextViewItemPresenter(View.StepValueIncrementViewItem, this.OnStepValueIncrementChanged, valueTranslator: new ValueTranslatorDecimal(), defaultMaskValue: LanguageResources.PtrAdjVkPointerIncrementValue, createInputManagerDelegate: InputManagerCreatorHelper.CreateIntTextInputManager);
-            m_ptrAdjStepValueDecrementPresenter = ViewItemPresenterFactory.CreateDbDataUShortTextViewItemPresenter(View.StepValueDecrementViewItem, this.OnStepValueDecrementChanged, valueTranslator: new ValueTranslatorDecimal(), defaultMaskValue: LanguageResources.PtrAdjVkPointerDecrementValue, createInputManagerDelegate: InputManagerCreatorHelper.CreateIntTextInputManager);
+            m_ptrAdjStepValueIncrementPresenter = ViewItemPresenterFactory.CreateDbDataUShortTextViewItemPresenter(View.StepValueIncrementViewItem, this.OnStepValueIncrementChanged, translator: new ValueTranslatorDecimal(), textInputValueLabel: LanguageResources.PtrAdjVkPointerIncrementValue, createTextInputManagerDelegate: InputManagerCreatorHelper.CreateIntTextInputManager);
+            m_ptrAdjStepValueDecrementPresenter = ViewItemPresenterFactory.CreateDbDataUShortTextViewItemPresenter(View.StepValueDecrementViewItem, this.OnStepValueDecrementChanged, translator: new ValueTranslatorDecimal(), textInputValueLabel: LanguageResources.PtrAdjVkPointerDecrementValue, createTextInputManagerDelegate: InputManagerCreatorHelper.CreateIntTextInputManager);
 
             m_ptrAdjStepValueIncrementButtonPresenter = ViewItemPresenterFactory.CreateDbDataButtonViewItemPresenter(View.StepIncrementViewItem, this.OnStepIncrementButtonClicked);
             m_ptrAdjStepValueDecrementButtonPresenter = ViewItemPresenterFactory.CreateDbDataButtonViewItemPresenter(View.StepDecrementViewItem, this.OnStepDecrementButtonClicked);
             m_ptrAdjJumpApplyButtonPresenter = ViewItemPresenterFactory.CreateDbDataButtonViewItemPresenter(View.JumpApplyViewItem, this.OnJumpApplyButtonClicked);
 
             m_ptrAdjJumpNewDataFlagPresenter = ViewItemPresenterFactory.CreateDbDataBoolBooleanViewItemPresenter(View.JumpNewDataFlagViewItem, this.OnJumpNewDataFlagValueChanged);
-            m_ptrAdjCurrentPointerValuePresenter = ViewItemPresenterFactory.CreateDbDataUShortTextViewItemPresenter(View.CurrentPointerValueViewItem, this.OnCurrentPointerValueChanged, valueTranslator: new ValueTranslatorDecimal(), defaultMaskValue: LanguageResources.PtrAdjVkPointerValue, createInputManagerDelegate: InputManagerCreatorHelper.CreateIntTextInputManager);
-            m_ptrAdjJumpPointerValuePresenter = ViewItemPresenterFactory.CreateDbDataUShortTextViewItemPresenter(View.JumpPointerValueViewItem, this.OnJumpPointerValueChanged, valueTranslator: new ValueTranslatorDecimal(), defaultMaskValue: LanguageResources.PtrAdjVkPointerValue, createInputManagerDelegate: InputManagerCreatorHelper.CreateIntTextInputManager);
+            m_ptrAdjCurrentPointerValuePresenter = ViewItemPresenterFactory.CreateDbDataUShortTextViewItemPresenter(View.CurrentPointerValueViewItem, this.OnCurrentPointerValueChanged, translator: new ValueTranslatorDecimal(), textInputValueLabel: LanguageResources.PtrAdjVkPointerValue, createTextInputManagerDelegate: InputManagerCreatorHelper.CreateIntTextInputManager);
+            m_ptrAdjJumpPointerValuePresenter = ViewItemPresenterFactory.CreateDbDataUShortTextViewItemPresenter(View.JumpPointerValueViewItem, this.OnJumpPointerValueChanged, translator: new ValueTranslatorDecimal(), textInputValueLabel: LanguageResources.PtrAdjVkPointerValue, createTextInputManagerDelegate: InputManagerCreatorHelper.CreateIntTextInputManager);
 
             RegisterViewItemPresenter(m_ptrAdjStepValueIncrementPresenter);
             RegisterViewItemPresenter(m_ptrAdjStepValueDecrementPresenter);

@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_t1ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataUintToDoubleTextViewItemPresenter(
                 View.T1ViewItem,
                 OnT1ValueOperation,
-                new ValueTranslatorDouble(MaskStrings.FloatMask6Decimal, 2, false, 0.000001),
+                new ValueTranslatorDouble(MaskStrings.FloatMask6Decimal, MaskValueTranslator<double>.RoundingMethod.Round, false, 0.000001),
                 LanguageResources.PtrAdjVkT1Title,
                 InputManagerCreatorHelper.CreateFloatTextInputManager);
             // Linking the label lets it follow the field's state, such as enabled or pending, and
@@ -134,7 +134,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_t2ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataUintToDoubleTextViewItemPresenter(
                 View.T2ViewItem,
                 OnT2ValueOperation,
-                new ValueTranslatorDouble(MaskStrings.FloatMask6Decimal, 2, false, 0.000001),
+                new ValueTranslatorDouble(MaskStrings.FloatMask6Decimal, MaskValueTranslator<double>.RoundingMethod.Round, false, 0.000001),
                 LanguageResources.PtrAdjVkT2Title,
                 InputManagerCreatorHelper.CreateFloatTextInputManager);
             m_t2ViewItemPresenter.LinkStateDependantViewItem(View.T2LabelViewItem);
@@ -143,7 +143,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_t3ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataUintToDoubleTextViewItemPresenter(
                 View.T3ViewItem,
                 OnT3ValueOperation,
-                new ValueTranslatorDouble(MaskStrings.FloatMask3Decimal, 2, false, 0.001),
+                new ValueTranslatorDouble(MaskStrings.FloatMask3Decimal, MaskValueTranslator<double>.RoundingMethod.Round, false, 0.001),
                 LanguageResources.PtrAdjVkT3Title,
                 InputManagerCreatorHelper.CreateFloatTextInputManager);
             m_t3ViewItemPresenter.LinkStateDependantViewItem(View.T3LabelViewItem);
@@ -152,7 +152,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_t4ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataUintToDoubleTextViewItemPresenter(
                 View.T4ViewItem,
                 OnT4ValueOperation,
-                new ValueTranslatorDouble(MaskStrings.FloatMask3Decimal, 2, false, 0.001),
+                new ValueTranslatorDouble(MaskStrings.FloatMask3Decimal, MaskValueTranslator<double>.RoundingMethod.Round, false, 0.001),
                 LanguageResources.PtrAdjVkT4Title,
                 InputManagerCreatorHelper.CreateFloatTextInputManager);
             m_t4ViewItemPresenter.LinkStateDependantViewItem(View.T4LabelViewItem);
@@ -161,7 +161,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_t5ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataUintToDoubleTextViewItemPresenter(
                 View.T5ViewItem,
                 OnT5ValueOperation,
-                new ValueTranslatorDouble(MaskStrings.FloatMask6Decimal, 2, false, 0.000001),
+                new ValueTranslatorDouble(MaskStrings.FloatMask6Decimal, MaskValueTranslator<double>.RoundingMethod.Round, false, 0.000001),
                 LanguageResources.PtrAdjVkT5Title,
                 InputManagerCreatorHelper.CreateFloatTextInputManager);
             m_t5ViewItemPresenter.LinkStateDependantViewItem(View.T5LabelViewItem);
@@ -170,7 +170,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             m_t6ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataUintToDoubleTextViewItemPresenter(
                 View.T6ViewItem,
                 OnT6ValueOperation,
-                new ValueTranslatorDouble(MaskStrings.FloatMask6Decimal, 2, false, 0.000001),
+                new ValueTranslatorDouble(MaskStrings.FloatMask6Decimal, MaskValueTranslator<double>.RoundingMethod.Round, false, 0.000001),
                 LanguageResources.PtrAdjVkT6Title,
                 InputManagerCreatorHelper.CreateFloatTextInputManager);
             m_t6ViewItemPresenter.LinkStateDependantViewItem(View.T6LabelViewItem);

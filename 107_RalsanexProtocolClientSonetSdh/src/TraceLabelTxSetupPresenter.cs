@@ -1111,7 +1111,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                
          // Visibility is pushed on every call, even when no subscription changed, so the view
          // always matches the latest LOP and TCM flags.
-         m_setupView.SetupLopAndTcmControls( b_ShowLop: m_lopPresent, b_ShowHopTcm: m_hopTcmEnable, b_ShowLopTcm: m_lopTcmEnable );
+         m_setupView.SetupLopAndTcmControls( lopVisible: m_lopPresent, hopTcmEnable: m_hopTcmEnable, lopTcmEnable: m_lopTcmEnable );
       }
 
       /// <summary>

@@ -305,8 +305,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                     {
                         m_fieldValueSelectionHelper.SelectNextFieldOnRight(
                             selectionStart,
-                            ref selectionStart,
-                            ref selectionLength);
+                            out selectionStart,
+                            out selectionLength);
                     }
                 }
             }
@@ -377,7 +377,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_fieldValueSelectionHelper.TextValue = MaskTree.GetString();
                 if (m_fieldValueSelectionHelper.IsFieldFullySelected(selectionStart, selectionLenght))
                 {
-                    m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, ref selectionStart, ref selectionLenght);
+                    m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, out selectionStart, out selectionLenght);
                 }
                 else
                 {
@@ -389,7 +389,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             }
             else
             {
-                m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, ref selectionStart, ref selectionLenght);
+                m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, out selectionStart, out selectionLenght);
             }
             
             return onLimit;
@@ -407,7 +407,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_fieldValueSelectionHelper.TextValue = MaskTree.GetString();
                 if (m_fieldValueSelectionHelper.IsFieldFullySelected(selectionStart, selectionLenght))
                 {
-                    m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, ref selectionStart, ref selectionLenght);
+                    m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, out selectionStart, out selectionLenght);
                 }
                 else
                 {
@@ -417,7 +417,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             }
             else
             {
-                m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, ref selectionStart, ref selectionLenght);
+                m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, out selectionStart, out selectionLenght);
             }
 
             return onLimit;

@@ -351,7 +351,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
 
                     if ((selectionEnd < maskString.Length) && (maskString[selectionEnd] == '.'))
                     {
-                        m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, ref selectionStart, ref selectionLength);
+                        m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, out selectionStart, out selectionLength);
                     }
                 }
             }
@@ -439,7 +439,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 // one character and selects that single character.
                 if (m_fieldValueSelectionHelper.IsFieldFullySelected(selectionStart, selectionLenght))
                 {
-                    m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, ref selectionStart, ref selectionLenght);
+                    m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, out selectionStart, out selectionLenght);
                 }
                 else
                 {
@@ -449,7 +449,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             }
             else
             {
-                m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, ref selectionStart, ref selectionLenght);
+                m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, out selectionStart, out selectionLenght);
             }
             
             return endReached;
@@ -470,7 +470,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
                 m_fieldValueSelectionHelper.TextValue = MaskTree.GetString();
                 if (m_fieldValueSelectionHelper.IsFieldFullySelected(selectionStart, selectionLenght))
                 {
-                    m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, ref selectionStart, ref selectionLenght);
+                    m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, out selectionStart, out selectionLenght);
                 }
                 else
                 {
@@ -480,7 +480,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
             }
             else
             {
-                m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, ref selectionStart, ref selectionLenght);
+                m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, out selectionStart, out selectionLenght);
             }
             
             return endReached;

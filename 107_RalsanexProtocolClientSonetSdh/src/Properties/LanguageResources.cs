@@ -196,6 +196,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh.Properties {
         public static string PtrAdjFrequencyOffsetActive { get { return ResourceManager.GetString("PtrAdjFrequencyOffsetActive", resourceCulture); } }
         public static string PtrAdjIncrement { get { return ResourceManager.GetString("PtrAdjIncrement", resourceCulture); } }
         public static string PtrAdjInitCool { get { return ResourceManager.GetString("PtrAdjInitCool", resourceCulture); } }
+        public static string PtrAdjManual { get { return ResourceManager.GetString("PtrAdjManual", resourceCulture); } }
         public static string PtrAdjNone { get { return ResourceManager.GetString("PtrAdjNone", resourceCulture); } }
         public static string PtrAdjPeriodic { get { return ResourceManager.GetString("PtrAdjPeriodic", resourceCulture); } }
         public static string PtrAdjPeriodic261 { get { return ResourceManager.GetString("PtrAdjPeriodic261", resourceCulture); } }
