@@ -88,9 +88,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // InvalidCastException here instead of being skipped.
             IDbDs1StatisticRx ds1StatRx = (IDbDs1StatisticRx)dataModel;
             // The indexer is assumed to hold an entry for each of the three alarm types.
-            m_aisAlarmPresenter.SetDbData(ds1StatRx.Alarms[Ds1AlarmType.AIS]);
-            m_raiAlarmPresenter.SetDbData(ds1StatRx.Alarms[Ds1AlarmType.RAI]);
-            m_oofAlarmPresenter.SetDbData(ds1StatRx.Alarms[Ds1AlarmType.OOF]);
+            m_aisAlarmPresenter.SetDbData(ds1StatRx.Alarms[Ds1AlarmType.Ais]);
+            m_raiAlarmPresenter.SetDbData(ds1StatRx.Alarms[Ds1AlarmType.Rai]);
+            m_oofAlarmPresenter.SetDbData(ds1StatRx.Alarms[Ds1AlarmType.Oof]);
         }
         #endregion
     }

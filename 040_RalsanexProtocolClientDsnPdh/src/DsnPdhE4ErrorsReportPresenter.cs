@@ -99,7 +99,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             IDbE4StatisticRx e4StatisticRx = (IDbE4StatisticRx)dataModel;
 
             // set presenters
-            m_fasErrorPresenter.SetDbData(e4StatisticRx.Errors[E4ErrorType.FAS]);
+            m_fasErrorPresenter.SetDbData(e4StatisticRx.Errors[E4ErrorType.Fas]);
         }
 
         #endregion

@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_btnSpinUp.Name = "m_btnSpinUp";
             this.m_btnSpinUp.RepeatKeyboardClick = true;
             this.m_btnSpinUp.RepeatMouseClick = true;
-            this.m_btnSpinUp.SendKeyCode = Ralsanex.Kernos.UI.Framework.TextInput.VK.UP;
+            this.m_btnSpinUp.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_UP;
             this.m_btnSpinUp.SendKeyString = "";
             this.m_btnSpinUp.Size = new System.Drawing.Size(36, 21);
             this.m_btnSpinUp.TabIndex = 9;
@@ -85,7 +85,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_btnSpinDown.Name = "m_btnSpinDown";
             this.m_btnSpinDown.RepeatKeyboardClick = true;
             this.m_btnSpinDown.RepeatMouseClick = true;
-            this.m_btnSpinDown.SendKeyCode = Ralsanex.Kernos.UI.Framework.TextInput.VK.DOWN;
+            this.m_btnSpinDown.SendKeyCode = Ralsanex.Selnerix.UI.Framework.TextInput.VK.VK_DOWN;
             this.m_btnSpinDown.SendKeyString = "";
             this.m_btnSpinDown.Size = new System.Drawing.Size(36, 21);
             this.m_btnSpinDown.TabIndex = 10;

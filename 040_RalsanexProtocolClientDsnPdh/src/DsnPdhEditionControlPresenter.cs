@@ -342,7 +342,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     int i = selectionStart;
                     if (i < entireString.Length && entireString[i] == '.')
                     {
-                        m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, ref selectionStart, ref selectionLength);
+                        m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, out selectionStart, out selectionLength);
                     }
                 }
             }
@@ -410,8 +410,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 m_fieldValueSelectionHelper.TextValue = MaskTree.GetString();
                 if (m_fieldValueSelectionHelper.IsFieldFullySelected(selectionStart, selectionLenght))
                 {
-                    m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, ref selectionStart,
-                                                                       ref selectionLenght);
+                    m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, out selectionStart,
+                                                                       out selectionLenght);
                 }
                 else
                 {
@@ -421,8 +421,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             }
             else
             {
-                    m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, ref selectionStart,
-                                                                       ref selectionLenght);
+                    m_fieldValueSelectionHelper.SelectNextFieldOnRight(selectionStart, out selectionStart,
+                                                                       out selectionLenght);
             }
 
 
@@ -440,7 +440,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 m_fieldValueSelectionHelper.TextValue = MaskTree.GetString();
                 if (m_fieldValueSelectionHelper.IsFieldFullySelected(selectionStart, selectionLenght))
                 {
-                    m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, ref selectionStart, ref selectionLenght);
+                    m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, out selectionStart, out selectionLenght);
                 }
                 else
                 {
@@ -450,7 +450,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             }
             else
             {
-                    m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, ref selectionStart, ref selectionLenght);
+                    m_fieldValueSelectionHelper.SelectNextFieldOnLeft(selectionStart, out selectionStart, out selectionLenght);
             }
             return bMoveLeft;
         }

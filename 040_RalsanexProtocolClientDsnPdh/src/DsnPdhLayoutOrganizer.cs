@@ -930,7 +930,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			if (adaptiveContentRx != null)
 			{
-				if (adaptiveContentRx.Mapping.ContainsPdh())
+				if (DsnPdhUtil.ContainsPdh(adaptiveContentRx.Mapping))
 				{
 					listOfViewsToAdd.Add(m_spareBitsPageBuilder.ViewID, ViewBuildingServices.CreateTabViewInfo(LanguageResources.SpareBits, "", true, 4));
 				}
@@ -938,7 +938,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
 			if (adaptiveContentTx != null)
 			{
-				if (!listOfViewsToAdd.ContainsKey(m_spareBitsPageBuilder.ViewID) && adaptiveContentTx.Mapping.ContainsPdh())
+				if (!listOfViewsToAdd.ContainsKey(m_spareBitsPageBuilder.ViewID) && DsnPdhUtil.ContainsPdh(adaptiveContentTx.Mapping))
 				{
 					listOfViewsToAdd.Add(m_spareBitsPageBuilder.ViewID, ViewBuildingServices.CreateTabViewInfo(LanguageResources.SpareBits, "", true, 4));
 				}
@@ -982,7 +982,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			Dictionary<ViewID, IViewInfo> listOfViewsToAdd = new Dictionary<ViewID, IViewInfo>();
 			if (adaptiveContent != null)
 			{
-				if (adaptiveContent.Mapping.IsPdh())
+				if (DsnPdhUtil.IsPdh(adaptiveContent.Mapping))
 				{
 					switch (adaptiveContent.Mapping)
 					{
@@ -1019,7 +1019,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 							break;
 					}
 				}
-				else if (adaptiveContent.Mapping.IsDsn())
+				else if (DsnPdhUtil.IsDsn(adaptiveContent.Mapping))
 				{
 					switch (adaptiveContent.Mapping)
 					{

@@ -235,7 +235,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             if (epmsStatisticRx != null)
             {
                 // The result only becomes visible at the next OnEndShipmentDelivery.
-                m_g826NearEndPort1ErrorFree = epmsStatisticRx.IsPmErrorFree();
+                m_g826NearEndPort1ErrorFree = ProtocolUtil.IsPmErrorFree(epmsStatisticRx);
             }
         }
 
@@ -251,7 +251,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (epmsStatisticRx != null)
             {
-                m_g826FarEndPort1ErrorFree = epmsStatisticRx.IsPmErrorFree();
+                m_g826FarEndPort1ErrorFree = ProtocolUtil.IsPmErrorFree(epmsStatisticRx);
             }
         }
 
@@ -268,7 +268,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (epmsStatisticRx != null)
             {
-                m_m2100NearEndPort1ErrorFree = epmsStatisticRx.IsPmErrorFree();
+                m_m2100NearEndPort1ErrorFree = ProtocolUtil.IsPmErrorFree(epmsStatisticRx);
             }
         }
 
@@ -285,7 +285,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (epmsStatisticRx != null)
             {
-                m_m2100FarEndPort1ErrorFree = epmsStatisticRx.IsPmErrorFree();
+                m_m2100FarEndPort1ErrorFree = ProtocolUtil.IsPmErrorFree(epmsStatisticRx);
             }
         }
 
@@ -302,7 +302,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (epmsStatisticRx != null)
             {
-                m_g826NearEndPort2ErrorFree = epmsStatisticRx.IsPmErrorFree();
+                m_g826NearEndPort2ErrorFree = ProtocolUtil.IsPmErrorFree(epmsStatisticRx);
             }
         }
 
@@ -319,7 +319,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (epmsStatisticRx != null)
             {
-                m_g826FarEndPort2ErrorFree = epmsStatisticRx.IsPmErrorFree();
+                m_g826FarEndPort2ErrorFree = ProtocolUtil.IsPmErrorFree(epmsStatisticRx);
             }
         }
 
@@ -336,7 +336,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (epmsStatisticRx != null)
             {
-                m_m2100NearEndPort2ErrorFree = epmsStatisticRx.IsPmErrorFree();
+                m_m2100NearEndPort2ErrorFree = ProtocolUtil.IsPmErrorFree(epmsStatisticRx);
             }
         }
 
@@ -353,7 +353,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             if (epmsStatisticRx != null)
             {
-                m_m2100FarEndPort2ErrorFree = epmsStatisticRx.IsPmErrorFree();
+                m_m2100FarEndPort2ErrorFree = ProtocolUtil.IsPmErrorFree(epmsStatisticRx);
             }
         }
         #endregion

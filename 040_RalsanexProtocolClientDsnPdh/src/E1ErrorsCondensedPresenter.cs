@@ -72,9 +72,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			// other type throws here.
 			IDbE1StatisticRx e1Statistic = (IDbE1StatisticRx)dataModel;
 			
-			m_fasErrorPresenter.SetDbData( e1Statistic.Errors[ E1ErrorType.FAS ] );
-			m_crc4ErrorPresenter.SetDbData( e1Statistic.Errors[ E1ErrorType.CRC4 ] );
-			m_eBitErrorPresenter.SetDbData( e1Statistic.Errors[ E1ErrorType.EBIT ] );
+			m_fasErrorPresenter.SetDbData( e1Statistic.Errors[ E1ErrorType.Fas ] );
+			m_crc4ErrorPresenter.SetDbData( e1Statistic.Errors[ E1ErrorType.Crc4 ] );
+			m_eBitErrorPresenter.SetDbData( e1Statistic.Errors[ E1ErrorType.EBit ] );
 		}
 		
 		#endregion

@@ -102,7 +102,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
       m_lofAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.Lof]);
       m_aisAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.Ais]);
       m_raiAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.Rai]);
-      m_fasErrorPresenter.SetDbData(e2StatisticRx.Errors[E2ErrorType.FAS]);
+      m_fasErrorPresenter.SetDbData(e2StatisticRx.Errors[E2ErrorType.Fas]);
     }
   }
 }

@@ -165,7 +165,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       
       if (epmsStat != null)
       {
-        this.m_g826NearEndErrorFree = epmsStat.IsPmErrorFree();
+        this.m_g826NearEndErrorFree = ProtocolUtil.IsPmErrorFree(epmsStat);
 
       }
     }
@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
       if ( epmsStat != null)
       {
-        this.m_g826FarEndErrorFree = epmsStat.IsPmErrorFree();
+        this.m_g826FarEndErrorFree = ProtocolUtil.IsPmErrorFree(epmsStat);
       }
     }
 
@@ -188,7 +188,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       if ( epmsStat != null)
       {
 
-        this.m_m2100NearEndErrorFree = epmsStat.IsPmErrorFree();
+        this.m_m2100NearEndErrorFree = ProtocolUtil.IsPmErrorFree(epmsStat);
       }
     }
 
@@ -198,7 +198,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       
       if ( epmsStat != null)
       {
-        this.m_m2100FarEndErrorFree = epmsStat.IsPmErrorFree();
+        this.m_m2100FarEndErrorFree = ProtocolUtil.IsPmErrorFree(epmsStat);
       }
     }
   }

@@ -155,7 +155,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_e4LofAlarmPresenter.SetDbData(e4E3StatisticRx.Alarms[E4AlarmType.Lof]);
             m_e4AisAlarmPresenter.SetDbData(e4E3StatisticRx.Alarms[E4AlarmType.Ais]);
             m_e4RaiAlarmPresenter.SetDbData(e4E3StatisticRx.Alarms[E4AlarmType.Rai]);
-            m_e4FasErrorPresenter.SetDbData(e4E3StatisticRx.Errors[E4ErrorType.FAS]);
+            m_e4FasErrorPresenter.SetDbData(e4E3StatisticRx.Errors[E4ErrorType.Fas]);
         }
 
         /// <summary>
@@ -168,7 +168,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_e3LofAlarmPresenter.SetDbData(e3StatisticRx.Alarms[E3AlarmType.Lof]);
             m_e3AisAlarmPresenter.SetDbData(e3StatisticRx.Alarms[E3AlarmType.Ais]);
             m_e3RaiAlarmPresenter.SetDbData(e3StatisticRx.Alarms[E3AlarmType.Rai]);
-            m_e3FasErrorPresenter.SetDbData(e3StatisticRx.Errors[E3ErrorType.FAS]);
+            m_e3FasErrorPresenter.SetDbData(e3StatisticRx.Errors[E3ErrorType.Fas]);
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_e2LofAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.Lof]);
             m_e2AisAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.Ais]);
             m_e2RaiAlarmPresenter.SetDbData(e2StatisticRx.Alarms[E2AlarmType.Rai]);
-            m_e2FasErrorPresenter.SetDbData(e2StatisticRx.Errors[E2ErrorType.FAS]);
+            m_e2FasErrorPresenter.SetDbData(e2StatisticRx.Errors[E2ErrorType.Fas]);
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using Ralsanex.Protocol.Client.DsnPdh.Properties;
 using Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup;
 using System.Collections.Generic;
 using System.ComponentModel;
+using ICheckableControl = Ralsanex.Protocol.Application.UI.ICheckableControl;
 
 namespace Ralsanex.Protocol.Client.DsnPdh
 {

@@ -154,7 +154,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
       // excludeNone is false, so a None mapping still has a display string and GetString can
       // resolve it.
-      var dsnPdhMapping = new ValidListReferenceDsnPdhMappings(excludeNone: false, usePresentation: true, globalizationProcessor: m_modelProvider.LayerAndMappingGlobalizationProcessor);
+      var dsnPdhMapping = new ValidListReferenceDsnPdhMappings(false, true, m_modelProvider.LayerAndMappingGlobalizationProcessor);
 
       m_view.Mapping = dsnPdhMapping.GetString(m_layoutParam.DsnPdhMappingTx);
     }
