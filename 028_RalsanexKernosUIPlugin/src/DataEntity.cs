@@ -78,23 +78,23 @@ namespace Ralsanex.Kernos.UI.Plugin
         /// The default value is double.MinValue, which is finite, so DisplayValueWithUnit formats
         /// it as a number rather than "---".
         /// </summary>
-        public DataEntity() : this(double.MinValue, string.Empty, string.Empty, string.Empty, 2, MeasureState.StateOK)
+        public DataEntity() : this(double.MinValue, string.Empty, string.Empty, string.Empty, 2, MeasureState.Ok)
         {
         }
 
         public DataEntity(double value) : this(value, string.Empty, string.Empty, string.Empty, 
-            2, MeasureState.StateOK)
+            2, MeasureState.Ok)
         {
         }
 
         public DataEntity(double value, string unit)
-            : this(value, string.Empty, string.Empty, unit, 2, MeasureState.StateOK)
+            : this(value, string.Empty, string.Empty, unit, 2, MeasureState.Ok)
         {
         }
 
 
         public DataEntity(double value, string unit, int significantDigit) 
-            : this(value, string.Empty, string.Empty, unit, significantDigit, MeasureState.StateOK)
+            : this(value, string.Empty, string.Empty, unit, significantDigit, MeasureState.Ok)
         {
         }
                

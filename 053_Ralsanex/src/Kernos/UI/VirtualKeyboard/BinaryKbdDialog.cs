@@ -47,7 +47,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 		/// </summary>
 		private void InitializeComponent()
 		{
-            this.kbdPad = new Ralsanex.Kernos.UI.VirtualKeyboard.NumericKeyboard();
+            this.kbdPad = new Ralsanex.Selnerix.UI.VirtualKeyboard.NumericKeyboard();
             this.SuspendLayout();
             // 
             // kbdPad
@@ -57,7 +57,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
             this.kbdPad.Location = new System.Drawing.Point(6, 52);
             this.kbdPad.Name = "kbdPad";
             this.kbdPad.NegativeExponential = true;
-            this.kbdPad.NumKbdType = Ralsanex.Kernos.UI.VirtualKeyboard.NumKeyboardType.BinaryNumber;
+            this.kbdPad.NumKbdType = Ralsanex.Selnerix.UI.VirtualKeyboard.NumKeyboardType.BinaryNumber;
             this.kbdPad.Size = new System.Drawing.Size(156, 76);
             this.kbdPad.TabIndex = 4;
             // 

@@ -79,7 +79,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 
         private void InitializeComponent()
         {
-            this.kbdPad = new Ralsanex.Kernos.UI.VirtualKeyboard.NumericKeyboard();
+            this.kbdPad = new Ralsanex.Selnerix.UI.VirtualKeyboard.NumericKeyboard();
             this.SuspendLayout();
             // 
             // kbdPad
@@ -90,7 +90,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
             this.kbdPad.MaskFormat = "0.00E-00";
             this.kbdPad.Name = "kbdPad";
             this.kbdPad.NegativeExponential = true;
-            this.kbdPad.NumKbdType = Ralsanex.Kernos.UI.VirtualKeyboard.NumKeyboardType.ExponentialValues;
+            this.kbdPad.NumKbdType = Ralsanex.Selnerix.UI.VirtualKeyboard.NumKeyboardType.ExponentialValues;
             this.kbdPad.Size = new System.Drawing.Size(324, 196);
             this.kbdPad.TabIndex = 4;
             // 

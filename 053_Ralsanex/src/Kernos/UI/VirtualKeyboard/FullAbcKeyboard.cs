@@ -280,7 +280,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 			this.btnKey41.LedOffColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(64)), ((System.Byte)(0)));
 			this.btnKey41.LedOnColor = System.Drawing.Color.Lime;
 			this.btnKey41.LedPosition = System.Drawing.ContentAlignment.BottomLeft;
-			this.btnKey41.LedShape = Ralsanex.Kernos.UI.Controls.Win.XLedShape.Circle;
+			this.btnKey41.LedShape = Ralsanex.Selnerix.UI.Controls.Win.XLedShape.LedElliptical;
 			this.btnKey41.LedSize = new System.Drawing.Size(14, 14);
 			this.btnKey41.Location = new System.Drawing.Point(0, 120);
 			this.btnKey41.Name = "btnKey41";
@@ -983,7 +983,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 			this.btnKey52.LedOffColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(64)), ((System.Byte)(0)));
 			this.btnKey52.LedOnColor = System.Drawing.Color.Lime;
 			this.btnKey52.LedPosition = System.Drawing.ContentAlignment.BottomLeft;
-			this.btnKey52.LedShape = Ralsanex.Kernos.UI.Controls.Win.XLedShape.Circle;
+			this.btnKey52.LedShape = Ralsanex.Selnerix.UI.Controls.Win.XLedShape.LedElliptical;
 			this.btnKey52.LedSize = new System.Drawing.Size(14, 14);
 			this.btnKey52.Location = new System.Drawing.Point(456, 120);
 			this.btnKey52.Name = "btnKey52";
@@ -1004,7 +1004,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 			this.btnKey28.LedOffColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(64)), ((System.Byte)(0)));
 			this.btnKey28.LedOnColor = System.Drawing.Color.Lime;
 			this.btnKey28.LedPosition = System.Drawing.ContentAlignment.BottomLeft;
-			this.btnKey28.LedShape = Ralsanex.Kernos.UI.Controls.Win.XLedShape.Circle;
+			this.btnKey28.LedShape = Ralsanex.Selnerix.UI.Controls.Win.XLedShape.LedElliptical;
 			this.btnKey28.LedSize = new System.Drawing.Size(14, 14);
 			this.btnKey28.Location = new System.Drawing.Point(0, 80);
 			this.btnKey28.Name = "btnKey28";
@@ -1023,7 +1023,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 			this.btnKey56.LedOffColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(64)), ((System.Byte)(0)));
 			this.btnKey56.LedOnColor = System.Drawing.Color.Lime;
 			this.btnKey56.LedPosition = System.Drawing.ContentAlignment.BottomLeft;
-			this.btnKey56.LedShape = Ralsanex.Kernos.UI.Controls.Win.XLedShape.Circle;
+			this.btnKey56.LedShape = Ralsanex.Selnerix.UI.Controls.Win.XLedShape.LedElliptical;
 			this.btnKey56.LedSize = new System.Drawing.Size(14, 14);
 			this.btnKey56.Location = new System.Drawing.Point(342, 160);
 			this.btnKey56.Name = "btnKey56";

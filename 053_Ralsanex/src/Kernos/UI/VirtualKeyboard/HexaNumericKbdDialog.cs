@@ -80,7 +80,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.kbdPad = new Ralsanex.Kernos.UI.Controls.Win.NumericKeyboard();
+			this.kbdPad = new Ralsanex.Selnerix.UI.VirtualKeyboard.NumericKeyboard();
 			this.SuspendLayout();
 			// 
 			// kbdPad
@@ -90,7 +90,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 			this.kbdPad.Location = new System.Drawing.Point(6, 52);
 			this.kbdPad.Name = "kbdPad";
 			this.kbdPad.NegativeExponential = true;
-			this.kbdPad.NumKbdType = Ralsanex.Kernos.UI.Controls.Win.NumKeyboardType.MacAddress;
+			this.kbdPad.NumKbdType = Ralsanex.Selnerix.UI.VirtualKeyboard.NumKeyboardType.MacAddress;
 			this.kbdPad.Size = new System.Drawing.Size(276, 160);
 			this.kbdPad.TabIndex = 4;
 			// 

@@ -46,7 +46,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.kbdEdit = new Ralsanex.Kernos.UI.Controls.Win.NumericKeyboard();
+			this.kbdEdit = new Ralsanex.Selnerix.UI.VirtualKeyboard.NumericKeyboard();
 			this.SuspendLayout();
 			// 
 			// kbdEdit
@@ -56,7 +56,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 			this.kbdEdit.Location = new System.Drawing.Point(6, 52);
 			this.kbdEdit.Name = "kbdEdit";
 			this.kbdEdit.NegativeExponential = true;
-			this.kbdEdit.NumKbdType = Ralsanex.Kernos.UI.Controls.Win.NumKeyboardType.IPAddress;
+			this.kbdEdit.NumKbdType = Ralsanex.Selnerix.UI.VirtualKeyboard.NumKeyboardType.IPAddress;
 			this.kbdEdit.Size = new System.Drawing.Size(196, 160);
 			this.kbdEdit.TabIndex = 4;
 			// 

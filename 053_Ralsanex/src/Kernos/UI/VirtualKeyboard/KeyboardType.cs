@@ -13,5 +13,8 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
         IntegerValue = 5,
         FloatValue = 6,
         ExponentialValue = 7,
+        TimeValues = 8,
+        // Free text: the dialog's limits are character counts (MinCharCount, MaxCharCount).
+        TextValue = 9,
     }
 }

@@ -122,7 +122,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.kbdPad = new Ralsanex.Kernos.UI.Controls.Win.NumericKeyboard();
+			this.kbdPad = new Ralsanex.Selnerix.UI.VirtualKeyboard.NumericKeyboard();
 			this.SuspendLayout();
 			// 
 			// kbdPad
@@ -131,7 +131,7 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
 			this.kbdPad.Location = new System.Drawing.Point(6, 52);
 			this.kbdPad.Name = "kbdPad";
 			this.kbdPad.NegativeExponential = true;
-			this.kbdPad.NumKbdType = Ralsanex.Kernos.UI.Controls.Win.NumKeyboardType.FloatNumbers;
+			this.kbdPad.NumKbdType = Ralsanex.Selnerix.UI.VirtualKeyboard.NumKeyboardType.FloatNumbers;
 			this.kbdPad.Size = new System.Drawing.Size(196, 160);
 			this.kbdPad.TabIndex = 4;
 			// 

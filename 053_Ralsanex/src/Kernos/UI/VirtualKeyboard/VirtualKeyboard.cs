@@ -113,6 +113,73 @@ namespace Ralsanex.Kernos.UI.VirtualKeyboard
             }
         }
 
+        /// <summary>
+        /// Opens the dialog that KeyboardSettings.KeyboardType names, owned by owner, at Location. A modal
+        /// dialog returns once closed; Cancelled and EnteredValue then hold the result. With DisplayKeyboard
+        /// off nothing is shown and the result is a cancel.
+        /// </summary>
+        public void ShowKeyboard(Form owner)
+        {
+            Dispose();
+            _cancelled = true;
+            _enteredValue = null;
+            if (!_displayKeyboard)
+            {
+                return;
+            }
+
+            _bcd = CreateDialog(_keyboardSettings);
+            _bcd.Settings = _keyboardSettings;
+            _bcd.HelpVisible = _helpVisible;
+            _bcd.Location = m_location;
+            _bcd.CloseWindowRequest += new EventHandler(bcd_CloseWindowRequest);
+            _bcd.HelpButtonPressed += new EventHandler(bcd_HelpButtonPressed);
+
+            if (_keyboardSettings.ModalDialog)
+            {
+                _bcd.ShowDialog(owner);
+                // Closed by its window box rather than by OK or Cancel.
+                Dispose();
+            }
+            else
+            {
+                _bcd.Owner = owner;
+                _bcd.Show();
+            }
+        }
+
+        private static BaseKeyboardDialog CreateDialog(VirtualKbdSettings settings)
+        {
+            switch (settings.KeyboardType)
+            {
+                case KeyboardType.IpAddress:
+                    return new IpAddressKbdDialog();
+                case KeyboardType.BinaryValue:
+                    return new BinaryKbdDialog();
+                case KeyboardType.ExponentialValue:
+                    return new ExponentialNumericKbdDialog();
+                case KeyboardType.IntegerValue:
+                case KeyboardType.FloatValue:
+                    NumericKbdDialog numeric = new NumericKbdDialog();
+                    numeric.NumericKbdType = settings.KeyboardType == KeyboardType.FloatValue ? NumKeyboardType.FloatNumbers : NumKeyboardType.IntegerNumbers;
+                    numeric.AllowNegative = settings.AllowNegative;
+                    return numeric;
+                case KeyboardType.HexadecimalValue:
+                case KeyboardType.MacAddress:
+                case KeyboardType.TimeValues:
+                    HexaNumericKbdDialog hexa = new HexaNumericKbdDialog();
+                    hexa.NumericKbdType = settings.KeyboardType == KeyboardType.HexadecimalValue ? NumKeyboardType.HexadecimalValues
+                        : settings.KeyboardType == KeyboardType.MacAddress ? NumKeyboardType.MacAddress : NumKeyboardType.TimeValues;
+                    hexa.ShowAmPm = settings.ShowAmPm;
+                    return hexa;
+                default:
+                    // Full keyboard and free text.
+                    if (settings.KeyboardLayout == FullKeyboardLayout.AZERTY)
+                        return new FullAzertyKbdDialog();
+                    return new FullAbcdefKbdDialog();
+            }
+        }
+
         public void CloseDialog()
         {
             // Result fields are set before Dispose, so KeyboardClose handlers already see an

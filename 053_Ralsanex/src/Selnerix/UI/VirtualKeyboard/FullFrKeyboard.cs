@@ -525,7 +525,7 @@ namespace Ralsanex.Selnerix.UI.VirtualKeyboard
             this.btnKey41.LedOffColor = Color.FromArgb(0, 64, 0);
             this.btnKey41.LedOnColor = Color.Lime;
             this.btnKey41.LedPosition = ContentAlignment.MiddleRight;
-            this.btnKey41.LedShape = XLedShape.Circle;
+            this.btnKey41.LedShape = XLedShape.LedElliptical;
             this.btnKey41.LedSize = new Size(14, 14);
             this.btnKey41.Location = new Point(0, 120);
             this.btnKey41.Name = "btnKey41";
@@ -1228,7 +1228,7 @@ namespace Ralsanex.Selnerix.UI.VirtualKeyboard
             this.btnKey52.LedOffColor = Color.FromArgb(0, 64, 0);
             this.btnKey52.LedOnColor = Color.Lime;
             this.btnKey52.LedPosition = ContentAlignment.MiddleRight;
-            this.btnKey52.LedShape = XLedShape.Circle;
+            this.btnKey52.LedShape = XLedShape.LedElliptical;
             this.btnKey52.LedSize = new Size(14, 14);
             this.btnKey52.Location = new Point(482, 120);
             this.btnKey52.Name = "btnKey52";
@@ -1249,7 +1249,7 @@ namespace Ralsanex.Selnerix.UI.VirtualKeyboard
             this.btnKey28.LedOffColor = Color.FromArgb(0, 64, 0);
             this.btnKey28.LedOnColor = Color.Lime;
             this.btnKey28.LedPosition = ContentAlignment.MiddleRight;
-            this.btnKey28.LedShape = XLedShape.Circle;
+            this.btnKey28.LedShape = XLedShape.LedElliptical;
             this.btnKey28.LedSize = new Size(14, 14);
             this.btnKey28.Location = new Point(0, 80);
             this.btnKey28.Name = "btnKey28";
@@ -1268,7 +1268,7 @@ namespace Ralsanex.Selnerix.UI.VirtualKeyboard
             this.btnKey56.LedOffColor = Color.FromArgb(0, 64, 0);
             this.btnKey56.LedOnColor = Color.Lime;
             this.btnKey56.LedPosition = ContentAlignment.MiddleRight;
-            this.btnKey56.LedShape = XLedShape.Circle;
+            this.btnKey56.LedShape = XLedShape.LedElliptical;
             this.btnKey56.LedSize = new Size(14, 14);
             this.btnKey56.Location = new Point(330, 160);
             this.btnKey56.Name = "btnKey56";
