@@ -35,6 +35,8 @@ namespace Ralsanex.Protocol.Application.Core
     Application = UI,
     // 018's pattern installers: the UI installer's and the report installer's families.
     Unit1 = UI,
-    Protocol = Report
+    Protocol = Report,
+    // 107's SONET/SDH feature UI installer.
+    Sdh = UI
   }
 }

@@ -58,7 +58,11 @@ namespace Ralsanex.Protocol.Application.Core
     OpticalChannelLoss = Alarm,
     // The names 107's injection presenters use.
     Errors = Error,
-    Alarms = Alarm
+    Alarms = Alarm,
+    // 107's path layers: their valid types (None, Layer) are the error and the alarm; Automated is the alarm, as Alarm in its other layers.
+    None = Error,
+    Layer = Alarm,
+    Automated = Alarm
   }
 
   #endregion

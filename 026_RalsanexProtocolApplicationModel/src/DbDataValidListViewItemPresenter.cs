@@ -43,6 +43,12 @@ namespace Ralsanex.Protocol.Application.ModelServices
         }
 
         /// <summary>
+        /// When set, a stored value that is none of the listed ones is changed to the first listed
+        /// value, through the operation handler, as soon as the list is editable.
+        /// </summary>
+        internal bool EnableValueChangeOnNonSelection { get; set; }
+
+        /// <summary>
         /// Rebuilds the choice list from the data's available values, in the order of the reference
         /// list rather than the database's order.
         /// </summary>
@@ -97,6 +103,11 @@ namespace Ralsanex.Protocol.Application.ModelServices
             {
                 if (setSource) localViewItem.SetEntryList(textList);
                 localViewItem.SelectedEntryText = currentItemData;
+
+                if (EnableValueChangeOnNonSelection && currentItemData.Length == 0 && sortedDataList.Count > 0 && !localViewItem.ReadOnly)
+                {
+                    OnExecuteOperation(sortedDataList[0]);
+                }
             }
         }
     }

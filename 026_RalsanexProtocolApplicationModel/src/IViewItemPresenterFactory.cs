@@ -262,6 +262,11 @@ namespace Ralsanex.Protocol.Application.ModelServices
         /// handling it would otherwise do.
         /// </summary>
         IDbDataValidListViewItemPresenter<DataType> CreateDbDataValidListViewItemPresenter<DataType>(IListViewItem listViewItem, IEnumerable<KeyValuePair<DataType, string>> referenceList, PresenterOpHandler<DataType> operationHandler, bool ignoreStateManagement);
+        /// <summary>
+        /// When enableValueChangeOnNonSelection is set and the stored value is none of the listed
+        /// ones (the list shows no selection), the presenter changes it to the first listed value.
+        /// </summary>
+        IDbDataValidListViewItemPresenter<DataType> CreateDbDataValidListViewItemPresenter<DataType>(IListViewItem listViewItem, IEnumerable<KeyValuePair<DataType, string>> referenceList, PresenterOpHandler<DataType> operationHandler, bool ignoreStateManagement = false, bool enableValueChangeOnNonSelection = false);
 
         /*******************************DbDataValidList**************************/
         IDbDataValidListTextViewItemPresenter<DataType> CreateDbDataValidListTextViewItemPresenter<DataType>(ITextViewItem textViewItem, IValidListReference<DataType> referenceList);

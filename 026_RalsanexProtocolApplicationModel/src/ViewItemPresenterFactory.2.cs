@@ -7,7 +7,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
 	/// <summary>
 	/// This sets the padding used for T50 values: null characters or spaces.
 	/// </summary>
-	public enum T50Padding { Null, Space }
+	// 107's padding settings offer the trace padding as not used (null characters) or used (spaces).
+	public enum T50Padding { Null, Space, NotUsed = Null, Used = Space }
 
 	/// <summary>
 	/// The members name text input managers for float, integer, hexadecimal and binary entry.

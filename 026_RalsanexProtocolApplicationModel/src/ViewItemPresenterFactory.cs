@@ -345,6 +345,11 @@ namespace Ralsanex.Protocol.Application.ModelServices
             return new DbDataValidListViewItemPresenter<DataType>(listViewItem, m_dataStateManagementHelper, m_userBlocker, referenceList, operationHandler, ignoreStateManagement);
         }
 
+        public IDbDataValidListViewItemPresenter<DataType> CreateDbDataValidListViewItemPresenter<DataType>(IListViewItem listViewItem, IEnumerable<KeyValuePair<DataType, String>> referenceList, PresenterOpHandler<DataType> operationHandler, Boolean ignoreStateManagement, Boolean enableValueChangeOnNonSelection)
+        {
+            return new DbDataValidListViewItemPresenter<DataType>(listViewItem, m_dataStateManagementHelper, m_userBlocker, referenceList, operationHandler, ignoreStateManagement) { EnableValueChangeOnNonSelection = enableValueChangeOnNonSelection };
+        }
+
         public IDbDataValidListTextViewItemPresenter<DataType> CreateDbDataValidListTextViewItemPresenter<DataType>(ITextViewItem textViewItem, IValidListReference<DataType> referenceList)
         {
             return new DbDataValidListTextViewItemPresenter<DataType>(textViewItem, m_dataStateManagementHelper, m_userBlocker, referenceList);

@@ -108,6 +108,8 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         Valid,
         ValidationChanged,
         Written,
+        // 107 (Client.SonetSdh) takes a setup in this state, as a modified one, for its injection layers.
+        UpToDate,
 
         StateNotValid = Invalid
     }

@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstAlarmDs1.TabStop = false;
             this.m_lstAlarmDs1.Text = "m_lstAlarmDs1";
             this.m_lstAlarmDs1.AutoSize = false;
-            this.m_lstAlarmDs1.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.NonPilgeUplink;
+            this.m_lstAlarmDs1.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             // 
             // m_aisAlarmItem
             // 

@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			this.m_lstAlarmDs1.GridLinesColor = System.Drawing.Color.FromArgb(242, 242, 242);
 			this.m_lstAlarmDs1.HistoryIndicatorPresent = true;
 			this.m_lstAlarmDs1.HistoryIndicatorWidth = 14;
-			this.m_lstAlarmDs1.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.PreserveHistory;
+			this.m_lstAlarmDs1.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
 			this.m_lstAlarmDs1.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_lstAlarmDs1.ItemHeight = 20;
             this.m_lstAlarmDs1.AutoSize = false;
@@ -133,7 +133,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			// 
 			// m_aisAlarmItem
 			// 
-			this.m_aisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Disabled;
+			this.m_aisAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
 			this.m_aisAlarmItem.Enabled = true;
 			this.m_aisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_aisAlarmItem.HistoryIndicatorPresent = true;
@@ -170,7 +170,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			// 
 			// m_raiAlarmItem
 			// 
-			this.m_raiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Disabled;
+			this.m_raiAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
 			this.m_raiAlarmItem.Enabled = true;
 			this.m_raiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_raiAlarmItem.HistoryIndicatorPresent = true;
@@ -208,7 +208,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			// 
 			// m_oofAlarmItem
 			// 
-			this.m_oofAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.Disabled;
+			this.m_oofAlarmItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.NotAvailable;
 			this.m_oofAlarmItem.Enabled = true;
 			this.m_oofAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_oofAlarmItem.HistoryIndicatorPresent = true;

@@ -59,7 +59,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstErrorDs1.GridLinesColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lstErrorDs1.HistoryIndicatorPresent = true;
             this.m_lstErrorDs1.HistoryIndicatorWidth = 14;
-            this.m_lstErrorDs1.HistoryMode = Kernos.Windows.Controls.HistoryMode.CurrentAndCount;
+            this.m_lstErrorDs1.HistoryMode = Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstErrorDs1.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstErrorDs1.ItemHeight = 20;
             this.m_lstErrorDs1.Items.AddRange(new Kernos.Windows.Controls.XAlarmListViewItem[] {

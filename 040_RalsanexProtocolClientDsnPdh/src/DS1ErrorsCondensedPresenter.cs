@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		protected sealed override void OnApplicationConnectModels()
 		{
 			// One subscription drives both rows, at the slow one-way delivery rate.
-			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1StatisticRxID).To(OnDs1StatisticRxReceivedHandler).At(DeliveryRate.SlowUniDirectional));
+			base.ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1StatisticRxID).To(OnDs1StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
 		}
 
 		private void OnDs1StatisticRxReceivedHandler(IModelID modelID, IDbObject dataModel)

@@ -118,7 +118,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			this.m_lstErrorDs1.GridLinesColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
 			this.m_lstErrorDs1.HistoryIndicatorPresent = true;
 			this.m_lstErrorDs1.HistoryIndicatorWidth = 14;
-			this.m_lstErrorDs1.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.SkipAllSet;
+			this.m_lstErrorDs1.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
 			this.m_lstErrorDs1.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
 			this.m_lstErrorDs1.ItemHeight = 20;
 			this.m_lstErrorDs1.Location = new System.Drawing.Point(0, 20);
@@ -133,7 +133,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			// 
 			// m_framingBitErrorItem
 			// 
-			this.m_framingBitErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.No;
+			this.m_framingBitErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
 			this.m_framingBitErrorItem.Enabled = true;
 			this.m_framingBitErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_framingBitErrorItem.HistoryIndicatorPresent = true;
@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			// 
 			// m_crc6ErrorItem
 			// 
-			this.m_crc6ErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.No;
+			this.m_crc6ErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
 			this.m_crc6ErrorItem.Enabled = true;
 			this.m_crc6ErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
 			this.m_crc6ErrorItem.HistoryIndicatorPresent = true;

@@ -152,7 +152,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			this.m_lstAlarmDs3.TabIndex = 312;
 			this.m_lstAlarmDs3.TabStop = false;
 			this.m_lstAlarmDs3.Text = "m_lstAlarmDs3";
-			this.m_lstAlarmDs3.HistoryMode = HistoryMode.Standard;
+			this.m_lstAlarmDs3.HistoryMode = HistoryMode.DualMode;
 			this.m_lstAlarmDs3.AutoSize = false;
 			//
 			// m_aisAlarmItem

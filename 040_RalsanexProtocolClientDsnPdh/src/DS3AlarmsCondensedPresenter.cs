@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRxID)
 										.To(OnDs3StatisticRxReceivedHandler)
-										.At(DeliveryRate.OncePerSecond));
+										.At(DeliveryRate.OneTickDelayed));
 		}
 
 		/// <summary>

@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstAlarmDs3.Items.AddRange(new XAlarmListViewItem[] { this.m_aisAlarmItem, this.m_oofAlarmItem, this.m_idleAlarmItem, this.m_rdiAlarmItem });
             this.m_lstAlarmDs3.Size = new System.Drawing.Size(150, 81);
             this.m_lstAlarmDs3.AutoSize = false;
-            this.m_lstAlarmDs3.HistoryMode = HistoryMode.Temporal;
+            this.m_lstAlarmDs3.HistoryMode = HistoryMode.DualMode;
             this.m_lstAlarmDs3.Location = new System.Drawing.Point(0, 20);
             this.m_lstAlarmDs3.Name = "m_lstAlarmDs3";
             this.m_lstAlarmDs3.NoAlarmResultColor = System.Drawing.Color.FromArgb(((int)(((byte)(182)))), ((int)(((byte)(193)))), ((int)(((byte)(214)))));

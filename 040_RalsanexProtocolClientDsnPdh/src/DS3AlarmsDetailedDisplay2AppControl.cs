@@ -157,7 +157,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstAlarm1Ds3.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarm1Ds3.ItemHeight = 20;
             this.m_lstAlarm1Ds3.AutoSize = false;
-            this.m_lstAlarm1Ds3.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.External;
+            this.m_lstAlarm1Ds3.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             // 
             // m_aisAlarmItem
             // 
@@ -230,7 +230,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstAlarm2Ds3.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarm2Ds3.ItemHeight = 20;
             this.m_lstAlarm2Ds3.AutoSize = false;
-            this.m_lstAlarm2Ds3.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.External;
+            this.m_lstAlarm2Ds3.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             // 
             // m_idleAlarmItem
             // 

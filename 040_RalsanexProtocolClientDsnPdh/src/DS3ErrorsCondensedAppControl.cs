@@ -184,7 +184,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstErrorDs3.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstErrorDs3.ItemHeight = 20;
             this.m_lstErrorDs3.AutoSize = false;
-            this.m_lstErrorDs3.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Expansive;
+            this.m_lstErrorDs3.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             // 
             // m_cpBitErrorItem
             // 

@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.ModelDistributionOrder.Add(
                 Distribution.Of(ModelProvider.Ds3StatisticRxID)
                 .To(OnDs3StatisticRxReceivedHandler)
-                .At(DeliveryRate.A2));
+                .At(DeliveryRate.OneTickDelayed));
         }
 
         #endregion
@@ -142,7 +142,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             var dbModel = (IDbDs3StatisticRx)dataModel;
             // Each error type is indexed separately, so every row shows only its own counter from
             // the same record.
-            m_cpBitErrorPresenter.SetDbData(dbModel.Errors[Ds3ErrorType.CpBit]);
+            m_cpBitErrorPresenter.SetDbData(dbModel.Errors[Ds3ErrorType.Cbit]);
             m_fBitErrorPresenter.SetDbData(dbModel.Errors[Ds3ErrorType.Fbit]);
             m_pBitErrorPresenter.SetDbData(dbModel.Errors[Ds3ErrorType.Pbit]);
             m_febeErrorPresenter.SetDbData(dbModel.Errors[Ds3ErrorType.Febe]);

@@ -183,7 +183,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstErrorDs3.HistoryOnColor = Color.FromArgb(0xff, 0xd8, 0);
             this.m_lstErrorDs3.ItemHeight = 20;
             this.m_lstErrorDs3.AutoSize = false;
-            this.m_lstErrorDs3.HistoryMode = HistoryMode.Continuous;
+            this.m_lstErrorDs3.HistoryMode = HistoryMode.DualMode;
             this.m_cpBitErrorItem.AlarmState = XAlarmState.AlarmOff;
             this.m_cpBitErrorItem.Enabled = true;
             this.m_cpBitErrorItem.Font = new Font("Tahoma", 9f);

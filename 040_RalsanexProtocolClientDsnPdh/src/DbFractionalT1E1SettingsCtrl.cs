@@ -199,7 +199,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 {
                     // Every mode other than Data56K is treated as 64K, so only two summary
                     // wordings exist per branch.
-                    T1E1Mode mode = settings.Mode.Value == Ds0Mode.Data56K ? T1E1Mode.Mode56K : T1E1Mode.Mode64K;
+                    T1E1Mode mode = settings.Mode.Value == Ds0Mode.Mode56K ? T1E1Mode.Mode56K : T1E1Mode.Mode64K;
                     if (mode != m_mode)
                     {
                         m_needUpdate = true;
@@ -223,7 +223,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 if (DataStateUtil.IsReadable(settings.Mode))
                 {
                     // As for DS1, any E0 mode other than Data56K maps to 64K.
-                    T1E1Mode mode = settings.Mode.Value == E0Mode.Data56K ? T1E1Mode.Mode56K : T1E1Mode.Mode64K;
+                    T1E1Mode mode = settings.Mode.Value == E0Mode.Mode56K ? T1E1Mode.Mode56K : T1E1Mode.Mode64K;
                     if (mode != m_mode)
                     {
                         m_needUpdate = true;

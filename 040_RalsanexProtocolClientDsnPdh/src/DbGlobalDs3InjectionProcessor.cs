@@ -136,7 +136,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             return new List<GlobalInjectionMode>()
             {
-                GlobalInjectionMode.Custom  
+                GlobalInjectionMode.Rate  
             };
         }
 
@@ -145,7 +145,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             return new List<GlobalInjectionMode>()
             {
                 GlobalInjectionMode.Single,
-                GlobalInjectionMode.Custom,  
+                GlobalInjectionMode.Rate,  
                 GlobalInjectionMode.Continuous
             };
         }
@@ -154,8 +154,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             return new List<GlobalInjectionType>()
             {
-                GlobalInjectionType.Physical,
-                GlobalInjectionType.Logical
+                GlobalInjectionType.Error,
+                GlobalInjectionType.Alarm
             };
         }
     }

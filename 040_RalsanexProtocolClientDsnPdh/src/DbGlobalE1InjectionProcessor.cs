@@ -112,7 +112,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             return new List<GlobalInjectionMode>()
             {
-                GlobalInjectionMode.Custom  
+                GlobalInjectionMode.Rate  
             };
         }
 
@@ -121,7 +121,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             return new List<GlobalInjectionMode>()
             {
                 GlobalInjectionMode.Single,
-                GlobalInjectionMode.Custom,  
+                GlobalInjectionMode.Rate,  
                 GlobalInjectionMode.Continuous
             };
         }
@@ -130,8 +130,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             return new List<GlobalInjectionType>()
             {
-                GlobalInjectionType.Physical,
-                GlobalInjectionType.Logical  
+                GlobalInjectionType.Error,
+                GlobalInjectionType.Alarm  
             };
         }
     }

@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             return new List<GlobalInjectionMode>()
             {
-                GlobalInjectionMode.Custom  
+                GlobalInjectionMode.Rate  
             };
         }
 
@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             return new List<GlobalInjectionMode>()
             {
                 GlobalInjectionMode.Single,
-                GlobalInjectionMode.Custom,  
+                GlobalInjectionMode.Rate,  
                 GlobalInjectionMode.Continuous
             };
         }
@@ -132,8 +132,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             return new List<GlobalInjectionType>()
             {
-                GlobalInjectionType.Physical,
-                GlobalInjectionType.Logical  
+                GlobalInjectionType.Error,
+                GlobalInjectionType.Alarm  
             };
         }
     }

@@ -269,8 +269,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
                 // A direction value with no case here adds nothing beyond the size row, so the
                 // panel height stays at one label height.
                 switch (m_directionConfiguration) {
-                    case DirectionConfiguration.TxRx:
-                    case DirectionConfiguration.TxRxFullDuplex:
+                    case DirectionConfiguration.BothDecoupled:
+                    case DirectionConfiguration.BothCoupled:
                         panel.Bricks.Add(xrlblZcsTitle);
                         panel.Bricks.Add(xrlblZcsValue);
                         panel.Bricks.Add(xrlblTx);
@@ -296,7 +296,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
                     // the panel has no gap where the Tx section would be. The move changes the
                     // brick locations on this instance, so a later call in another mode still sees
                     // the Tx positions.
-                    case DirectionConfiguration.Rx:
+                    case DirectionConfiguration.RxOnly:
                         // move rx fields to tx locations to save space
                         xrlblRx.Location = xrlblTx.Location;
                         panel.Bricks.Add(xrlblRx);
@@ -310,7 +310,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 
                     // Tx-only direction is rejected rather than laid out. The break only runs if
                     // Guard.Throw returns, and then the panel keeps just the size row height.
-                    case DirectionConfiguration.Tx:
+                    case DirectionConfiguration.TxOnly:
                         Guard.Throw(new Exception("T1 Fractional popup doesn't support TX only configuration."));
                         break;
                 }

@@ -503,7 +503,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbToneHz.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbToneHz.Location = new System.Drawing.Point(92, 131);
             this.m_cbToneHz.Name = "m_cbToneHz";
-            this.m_cbToneHz.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Enabled;
+            this.m_cbToneHz.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbToneHz.ReadOnly = false;
             this.m_cbToneHz.Size = new System.Drawing.Size(111, 23);
             this.m_cbToneHz.TabIndex = 195;
@@ -1194,7 +1194,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbDs0Size.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbDs0Size.Location = new System.Drawing.Point(6, 29);
             this.m_cbDs0Size.Name = "m_cbDs0Size";
-            this.m_cbDs0Size.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Enabled;
+            this.m_cbDs0Size.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbDs0Size.ReadOnly = false;
             this.m_cbDs0Size.Size = new System.Drawing.Size(142, 23);
             this.m_cbDs0Size.TabIndex = 199;
@@ -1208,7 +1208,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbPayloadContent.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbPayloadContent.Location = new System.Drawing.Point(6, 137);
             this.m_cbPayloadContent.Name = "m_cbPayloadContent";
-            this.m_cbPayloadContent.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Enabled;
+            this.m_cbPayloadContent.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbPayloadContent.ReadOnly = false;
             this.m_cbPayloadContent.Size = new System.Drawing.Size(142, 23);
             this.m_cbPayloadContent.TabIndex = 203;
@@ -1279,7 +1279,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbZeroSuppressionCode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbZeroSuppressionCode.Location = new System.Drawing.Point(6, 83);
             this.m_cbZeroSuppressionCode.Name = "m_cbZeroSuppressionCode";
-            this.m_cbZeroSuppressionCode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Enabled;
+            this.m_cbZeroSuppressionCode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbZeroSuppressionCode.ReadOnly = false;
             this.m_cbZeroSuppressionCode.Size = new System.Drawing.Size(142, 23);
             this.m_cbZeroSuppressionCode.TabIndex = 201;

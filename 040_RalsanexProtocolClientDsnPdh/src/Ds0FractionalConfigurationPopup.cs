@@ -218,7 +218,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     // titles from an earlier call.
                     switch (directionConfiguration)
                     {
-                        case DirectionConfiguration.Both:
+                        case DirectionConfiguration.BothDecoupled:
 		                    m_lblPayloadContent.Location = new System.Drawing.Point(6, 116);
 		                    m_cbPayloadContent.Location = new System.Drawing.Point(6, 139);
 
@@ -240,7 +240,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
                             break;
 
-                        case DirectionConfiguration.DsnOnly:      // DSN side
+                        case DirectionConfiguration.BothCoupled:      // DSN side
                             this.Size = new System.Drawing.Size(634, 403);
                             m_gbRx.Location = new System.Drawing.Point(157, 171);
 		                    m_lblPayloadContent.Location = new System.Drawing.Point(6, 116);
@@ -262,7 +262,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
                             break;
 
-                        case DirectionConfiguration.PortSide:  // DSP side
+                        case DirectionConfiguration.RxOnly:  // DSP side
                             // Move Payload Content back to orignial spot in case it's been moved
                             this.Size = new System.Drawing.Size(634, 211);
 		                    m_lblPayloadContent.Location = new System.Drawing.Point(6, 62);

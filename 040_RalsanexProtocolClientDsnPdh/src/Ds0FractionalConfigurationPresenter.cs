@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 
 			// Tx presenters and Tx models exist only for the E1I and E1R mappings; every other
 			// mapping is receive-only, and the Tx arrays then stay full of nulls.
-			if (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.E1I || LayoutParam.DsnPdhMappingTx == DsnPdhMapping.E1R) {
+			if (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds1 || LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3Ds1) {
 				m_isTxPresent = true;
 			} else {
 				m_isTxPresent = false;
@@ -409,13 +409,13 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 
 		protected override sealed void OnApplicationConnectModels() {
 			//Only get Tx updates if we are transmitting (and therefore have a Tx model)
-			if (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.E1I || LayoutParam.DsnPdhMappingTx == DsnPdhMapping.E1R) {
+			if (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds1 || LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3Ds1) {
 				// Set before the distributions are added so the per-timeslot Tx handlers never see
 				// a null operation once updates start.
 				m_ds1InjectionOperation = ModelProvider.Ds1InjectionTxOperation;
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1ConfigurationTxID).At(DeliveryRate.OneSecond).To(OnDs1ConfigurationTxReceivedHandler));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1ConfigurationTxID).At(DeliveryRate.Instant).To(OnDs1ConfigurationTxReceivedHandler));
 				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1InjectionTxID).At(DeliveryRate.Immediate).To(OnDs1InjectionReceivedHandler));
-				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FractionalT1StatisticID).At(DeliveryRate.OneSecond).To(OnDs1IFractionalT1StatisticReceivedHandler));
+				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FractionalT1StatisticID).At(DeliveryRate.OneTickDelayed).To(OnDs1IFractionalT1StatisticReceivedHandler));
 				ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FractionalT1E1SettingsID).At(DeliveryRate.Immediate).To(OnFractionalT1E1SettingsReceivedHandler));
 			}
 
@@ -525,7 +525,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 
 				// The sync option is taken from the model only in WAN direction; in other
 				// directions it is forced to the enabled state.
-				if (LayoutParam.DirectionConfiguration == DirectionConfiguration.Wan) {
+				if (LayoutParam.DirectionConfiguration == DirectionConfiguration.BothCoupled) {
 					//Only enable the SyncRxTxDs0Timeslot for FT1 E0 if we are WAN.  Not applicable for line.
 					m_syncRxTxDs0Timeslot.SetDbData(received.SyncRxTxDs0Timeslot);
 				} else {

@@ -38,8 +38,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // Computed once from the transmit mapping and fixed for the presenter's lifetime;
             // OnRegisterViewItemPresenter relies on it to decide whether any transmit item
             // presenters are built.
-            m_isTxPresent = (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.nxDs0UnStructured) ||
-               (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.nxDs0);     
+            m_isTxPresent = (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds1) ||
+               (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3Ds1);     
 
         }
         #endregion
@@ -138,21 +138,21 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // Repeats the m_isTxPresent test; the two must stay in step, or a transmit handler
             // would run against presenters that were never created.
-            if ((LayoutParam.DsnPdhMappingTx == DsnPdhMapping.nxDs0UnStructured) ||
-                (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.nxDs0))
+            if ((LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds1) ||
+                (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3Ds1))
             {
                 // Settings are queued before the transmit injection so that the binary or hex
                 // choice is already known when the first idle code arrives and UpdateIdleCode
                 // picks a format.
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FractionalT1E1SettingsID).At(DeliveryRate.SingleShot).To(OnFractionalT1E1SettingsReceivedHandler));
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1ConfigurationTxID).At(DeliveryRate.SingleShot).To(OnDs1ConfigurationTxReceivedHandler));
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1InjectionTxID).At(DeliveryRate.SingleShot).To(OnDs1InjectionTxReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.FractionalT1E1SettingsID).At(DeliveryRate.Instant).To(OnFractionalT1E1SettingsReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1ConfigurationTxID).At(DeliveryRate.Instant).To(OnDs1ConfigurationTxReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1InjectionTxID).At(DeliveryRate.Instant).To(OnDs1InjectionTxReceivedHandler));
             }
-            if ((LayoutParam.DsnPdhMappingRx == DsnPdhMapping.nxDs0UnStructured) ||
-                (LayoutParam.DsnPdhMappingRx == DsnPdhMapping.nxDs0))
+            if ((LayoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds1) ||
+                (LayoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3Ds1))
             {
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1ConfigurationRxID).At(DeliveryRate.SingleShot).To(OnDs1ConfigurationRxReceivedHandler));
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1InjectionRxID).At(DeliveryRate.SingleShot).To(OnDs1InjectionRxReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1ConfigurationRxID).At(DeliveryRate.Instant).To(OnDs1ConfigurationRxReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1InjectionRxID).At(DeliveryRate.Instant).To(OnDs1InjectionRxReceivedHandler));
             }
         }
 

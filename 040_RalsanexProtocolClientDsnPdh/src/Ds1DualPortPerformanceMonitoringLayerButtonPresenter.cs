@@ -62,49 +62,49 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     Distribution.Of(ModelProvider.Ds1DualPortEpmsG826IsmModelProvider.
                             EpmsStatisticRxNearEndPort1ID)
                     .To(OnEpmsStatisticRxG826NearEndPort1ReceivedHandler)
-                    .At(DeliveryRate.Oncepersipping));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.Ds1DualPortEpmsG826IsmModelProvider.
                             EpmsStatisticRxFarEndPort1ID)
                     .To(OnEpmsStatisticRxG826FarEndPort1ReceivedHandler)
-                    .At(DeliveryRate.Oncepersipping));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.Ds1DualPortEpmsM2100IsmModelProvider.
                             EpmsStatisticRxNearEndPort1ID)
                     .To(OnEpmsStatisticRxM2100NearEndPort1ReceivedHandler)
-                    .At(DeliveryRate.Oncepersipping));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.Ds1DualPortEpmsM2100IsmModelProvider.
                             EpmsStatisticRxFarEndPort1ID)
                     .To(OnEpmsStatisticRxM2100FarEndPort1ReceivedHandler)
-                    .At(DeliveryRate.Oncepersipping));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.Ds1DualPortEpmsG826IsmModelProvider.
                             EpmsStatisticRxNearEndPort2ID)
                     .To(OnEpmsStatisticRxG826NearEndPort2ReceivedHandler)
-                    .At(DeliveryRate.Oncepersipping));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.Ds1DualPortEpmsG826IsmModelProvider.
                             EpmsStatisticRxFarEndPort2ID)
                     .To(OnEpmsStatisticRxG826FarEndPort2ReceivedHandler)
-                    .At(DeliveryRate.Oncepersipping));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.Ds1DualPortEpmsM2100IsmModelProvider.
                             EpmsStatisticRxNearEndPort2ID)
                     .To(OnEpmsStatisticRxM2100NearEndPort2ReceivedHandler)
-                    .At(DeliveryRate.Oncepersipping));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.Ds1DualPortEpmsM2100IsmModelProvider.
                             EpmsStatisticRxFarEndPort2ID)
                     .To(OnEpmsStatisticRxM2100FarEndPort2ReceivedHandler)
-                    .At(DeliveryRate.Oncepersipping));
+                    .At(DeliveryRate.OneTickDelayed));
 
             // The layer caption is set here rather than in OnApplicationConnectView, because the
             // caption comes from the model provider.
@@ -125,7 +125,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         protected sealed override void OnApplicationConnectView()
         {
             // ControlMode is set before the icons and labels are filled in.
-            View.Mode = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsLayerButtonMode.ControlMode;
+            View.Mode = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsLayerButtonMode.TwoStandardButton;
             View.WarningStandard1IconViewItem.Visible = false;
             View.WarningStandard2IconViewItem.Visible = false;
 

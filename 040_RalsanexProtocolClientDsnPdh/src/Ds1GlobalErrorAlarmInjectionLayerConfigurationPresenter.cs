@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             Ds1InjectionProcessor = ModelProvider.Ds1InjectionTxOperation;
 
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.Ds1InjectionTxID).At(DeliveryRate.NoPace).To(OnDs1InjectionReceivedHandler));
+                Distribution.Of(ModelProvider.Ds1InjectionTxID).At(DeliveryRate.Instant).To(OnDs1InjectionReceivedHandler));
         }
 
         protected sealed override void OnBaseDisconnectModels()

@@ -151,7 +151,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbxLoopbackType.FormattingEnabled = true;
             this.m_cbxLoopbackType.Location = new System.Drawing.Point(8, 18);
             this.m_cbxLoopbackType.Name = "m_cbxLoopbackType";
-            this.m_cbxLoopbackType.NavigationStopCriteria = Kernos.Windows.Controls.NavigationStopCriteria.LastItem;
+            this.m_cbxLoopbackType.NavigationStopCriteria = Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbxLoopbackType.ReadOnly = false;
             this.m_cbxLoopbackType.Size = new System.Drawing.Size(174, 23);
             this.m_cbxLoopbackType.TabIndex = 0;

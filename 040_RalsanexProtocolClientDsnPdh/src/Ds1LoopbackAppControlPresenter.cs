@@ -190,7 +190,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // The code must be chosen before IblcSendCodes, which sends whichever code is set at
             // that moment.
-            ModelProvider.Ds1InjectionTxOperation.IblcLoopbackCode = IblcLoopbackCode.UpLoopRequest;
+            ModelProvider.Ds1InjectionTxOperation.IblcLoopbackCode = IblcLoopbackCode.Up;
             ModelProvider.Ds1InjectionTxOperation.IblcSendCodes();
             // Showing the result dialog raises AppFormShowing, which locks both send buttons until
             // it closes.
@@ -199,7 +199,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         private void OnSendLoopDownCode()
         {
-            ModelProvider.Ds1InjectionTxOperation.IblcLoopbackCode = IblcLoopbackCode.DownLoopRequest;
+            ModelProvider.Ds1InjectionTxOperation.IblcLoopbackCode = IblcLoopbackCode.Down;
             ModelProvider.Ds1InjectionTxOperation.IblcSendCodes();
             m_layoutParam.Ds1LoopDownResultForm.ShowDialog();
         }

@@ -50,22 +50,22 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.Ds1EpmsG826IsmModelProvider.EpmsStatisticRxNearEndID)
                     .To(OnEpmsStatisticRxG826NearEndReceivedHandler)
-                    .At(DeliveryRate.Oncepersipping));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.Ds1EpmsG826IsmModelProvider.EpmsStatisticRxFarEndID)
                     .To(OnEpmsStatisticRxG826FarEndReceivedHandler)
-                    .At(DeliveryRate.Oncepersipping));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.Ds1EpmsM2100IsmModelProvider.EpmsStatisticRxNearEndID)
                     .To(OnEpmsStatisticRxM2100NearEndReceivedHandler)
-                    .At(DeliveryRate.Oncepersipping));
+                    .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                     Distribution.Of(ModelProvider.Ds1EpmsM2100IsmModelProvider.EpmsStatisticRxFarEndID)
                     .To(OnEpmsStatisticRxM2100FarEndReceivedHandler)
-                    .At(DeliveryRate.Oncepersipping));
+                    .At(DeliveryRate.OneTickDelayed));
 
             // The caption is taken from the model provider, so it is set once the models are
             // connected.
@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         protected sealed override void OnApplicationConnectView()
         {
-            View.Mode = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsLayerButtonMode.ControlMode;
+            View.Mode = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsLayerButtonMode.TwoStandardButton;
             View.WarningStandard1IconViewItem.Visible = false;
             View.WarningStandard2IconViewItem.Visible = false;
 

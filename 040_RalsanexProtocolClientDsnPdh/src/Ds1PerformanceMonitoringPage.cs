@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_m2100IsmStandard.Location = new System.Drawing.Point(272, 2);
             this.m_m2100IsmStandard.Name = "m_m2100IsmStandard";
             this.m_m2100IsmStandard.Size = new System.Drawing.Size(260, 89);
-            this.m_m2100IsmStandard.Standard = EpmsStandard.ANSIT1M2100;
+            this.m_m2100IsmStandard.Standard = EpmsStandard.M2100Ism;
             this.m_m2100IsmStandard.TabIndex = 3;
             this.m_m2100IsmStandard.TabStop = false;
             // 
@@ -94,7 +94,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_g826IsmStandard.Location = new System.Drawing.Point(6, 2);
             this.m_g826IsmStandard.Name = "m_g826IsmStandard";
             this.m_g826IsmStandard.Size = new System.Drawing.Size(261, 189);
-            this.m_g826IsmStandard.Standard = EpmsStandard.G826;
+            this.m_g826IsmStandard.Standard = EpmsStandard.G826Ism;
             this.m_g826IsmStandard.TabIndex = 2;
             this.m_g826IsmStandard.TabStop = false;
             // 

@@ -65,10 +65,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // Each child presenter ties one panel to the model provider and layout of the same
             // standard. Mixing them up would show M.2100 data with G.826 layout, or the other way
             // round.
-            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G826IsmControl, ModelProvider.Ds1EpmsG826IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G826)));
-            // The M.2100 panel uses EpmsStandard.ANSIT1M2100. This must match the Standard given
+            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G826IsmControl, ModelProvider.Ds1EpmsG826IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G826Ism)));
+            // The M.2100 panel uses EpmsStandard.M2100Ism. This must match the Standard given
             // to the M2100 panel in the view's designer code.
-            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2100IsmControl, ModelProvider.Ds1EpmsM2100IsmModelProvider, new EpmsLayoutParam(EpmsStandard.ANSIT1M2100)));
+            RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2100IsmControl, ModelProvider.Ds1EpmsM2100IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2100Ism)));
         }
 
         #endregion

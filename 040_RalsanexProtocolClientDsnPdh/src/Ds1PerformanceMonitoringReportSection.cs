@@ -102,7 +102,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_m2100IsmStandard.Name = "m_m2100IsmStandard";
             this.m_m2100IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.m_m2100IsmStandard.SizeF = new System.Drawing.SizeF(345F, 111.6249F);
-            this.m_m2100IsmStandard.Standard = EpmsStandard.ANSIT1M2100;
+            this.m_m2100IsmStandard.Standard = EpmsStandard.M2100Ism;
             this.m_m2100IsmStandard.StylePriority.UseTextAlignment = false;
             this.m_m2100IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // 
@@ -112,7 +112,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_g826IsmStandard.Name = "m_g826IsmStandard";
             this.m_g826IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.m_g826IsmStandard.SizeF = new System.Drawing.SizeF(345F, 268.9167F);
-            this.m_g826IsmStandard.Standard = EpmsStandard.G826;
+            this.m_g826IsmStandard.Standard = EpmsStandard.G826Ism;
             this.m_g826IsmStandard.StylePriority.UseTextAlignment = false;
             this.m_g826IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // 

@@ -54,49 +54,49 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 Distribution
                 .Of(ModelProvider.Ds3DualPortEpmsG826IsmModelProvider.EpmsStatisticRxNearEndPort1ID)
                 .To(OnEpmsStatisticRxG826NearEndPort1ReceivedHandler)
-                .At(DeliveryRate.Disconnection));
+                .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution
                 .Of(ModelProvider.Ds3DualPortEpmsG826IsmModelProvider.EpmsStatisticRxFarEndPort1ID)
                 .To(OnEpmsStatisticRxG826FarEndPort1ReceivedHandler)
-                .At(DeliveryRate.Disconnection));
+                .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution
                 .Of(ModelProvider.Ds3DualPortEpmsM2100IsmModelProvider.EpmsStatisticRxNearEndPort1ID)
                 .To(OnEpmsStatisticRxM2100NearEndPort1ReceivedHandler)
-                .At(DeliveryRate.Disconnection));
+                .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution
                 .Of(ModelProvider.Ds3DualPortEpmsM2100IsmModelProvider.EpmsStatisticRxFarEndPort1ID)
                 .To(OnEpmsStatisticRxM2100FarEndPort1ReceivedHandler)
-                .At(DeliveryRate.Disconnection));
+                .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution
                 .Of(ModelProvider.Ds3DualPortEpmsG826IsmModelProvider.EpmsStatisticRxNearEndPort2ID)
                 .To(OnEpmsStatisticRxG826NearEndPort2ReceivedHandler)
-                .At(DeliveryRate.Disconnection));
+                .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution
                 .Of(ModelProvider.Ds3DualPortEpmsG826IsmModelProvider.EpmsStatisticRxFarEndPort2ID)
                 .To(OnEpmsStatisticRxG826FarEndPort2ReceivedHandler)
-                .At(DeliveryRate.Disconnection));
+                .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution
                 .Of(ModelProvider.Ds3DualPortEpmsM2100IsmModelProvider.EpmsStatisticRxNearEndPort2ID)
                 .To(OnEpmsStatisticRxM2100NearEndPort2ReceivedHandler)
-                .At(DeliveryRate.Disconnection));
+                .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution
                 .Of(ModelProvider.Ds3DualPortEpmsM2100IsmModelProvider.EpmsStatisticRxFarEndPort2ID)
                 .To(OnEpmsStatisticRxM2100FarEndPort2ReceivedHandler)
-                .At(DeliveryRate.Disconnection));
+                .At(DeliveryRate.OneTickDelayed));
 
             // The caption is taken from the globalization processor so the layer name follows the
             // active language.
@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         protected sealed override void OnApplicationConnectView()
         {
             // Icons start hidden so nothing warns before the first delivery has been evaluated.
-            View.Mode = EpmsLayerButtonMode.XCons;
+            View.Mode = EpmsLayerButtonMode.TwoStandardButton;
 
             View.WarningStandard1IconViewItem.Visible = false;
             View.WarningStandard2IconViewItem.Visible = false;

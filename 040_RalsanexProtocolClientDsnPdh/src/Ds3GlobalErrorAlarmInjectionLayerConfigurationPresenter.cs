@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             Ds3InjectionProcessor = ModelProvider.Ds3InjectionOperation;
 
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.Ds3InjectionID).At(DeliveryRate.NoPace).To(OnDs3InjectionReceivedHandler));
+                Distribution.Of(ModelProvider.Ds3InjectionID).At(DeliveryRate.Instant).To(OnDs3InjectionReceivedHandler));
         }
 
         protected sealed override void OnBaseDisconnectModels()

@@ -53,25 +53,25 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 Distribution
                 .Of(ModelProvider.Ds3EpmsG826IsmModelProvider.EpmsStatisticRxNearEndID)
                 .To(OnEpmsStatisticRxG826NearEndReceivedHandler)
-                .At(DeliveryRate.Disconnection));
+                .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution
                 .Of(ModelProvider.Ds3EpmsG826IsmModelProvider.EpmsStatisticRxFarEndID)
                 .To(OnEpmsStatisticRxG826FarEndReceivedHandler)
-                .At(DeliveryRate.Disconnection));
+                .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution
                 .Of(ModelProvider.Ds3EpmsM2100IsmModelProvider.EpmsStatisticRxNearEndID)
                 .To(OnEpmsStatisticRxM2100NearEndReceivedHandler)
-                .At(DeliveryRate.Disconnection));
+                .At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(
                 Distribution
                 .Of(ModelProvider.Ds3EpmsM2100IsmModelProvider.EpmsStatisticRxFarEndID)
                 .To(OnEpmsStatisticRxM2100FarEndReceivedHandler)
-                .At(DeliveryRate.Disconnection));
+                .At(DeliveryRate.OneTickDelayed));
 
             // Same DS3 caption as the dual-port button, taken from the globalization processor.
             View.LayerNameViewItem.Text = ModelProvider.LayerAndMappingGlobalizationProcessor.Ds3Caption;
@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         protected sealed override void OnApplicationConnectView()
         {
             // Both icons start hidden until the first delivery batch has been evaluated.
-            View.Mode = EpmsLayerButtonMode.XCons;
+            View.Mode = EpmsLayerButtonMode.TwoStandardButton;
 
             View.WarningStandard1IconViewItem.Visible = false;
             View.WarningStandard2IconViewItem.Visible = false;

@@ -72,7 +72,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // OnDataUpdate delivers only when the statistic changes, unlike the per-attempt
             // delivery used by the E4 layer button.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1StatisticRxID).To(OnDs1StatisticRxReceivedHandler).At(DeliveryRate.OnDataUpdate));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1StatisticRxID).To(OnDs1StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         protected sealed override void OnApplicationDisconnectModels()

@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
     protected sealed override void OnApplicationConnectModels() {
       // Every acquisition-rate delivery of the DS3 receive statistics refreshes all four alarm
       // rows at once.
-      ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRxID).To(OnDs3StatisticRxReceivedHandler).At(DeliveryRate.Acquisition));
+      ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRxID).To(OnDs3StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
     }
 
     protected sealed override void OnApplicationDisconnectModels() {

@@ -100,7 +100,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
     protected sealed override void OnApplicationConnectModels() {
       // Every acquisition-rate delivery of the DS3 receive statistics refreshes all four error
       // rows at once.
-      ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRxID).To(OnDs3StatisticRxReceivedHandler).At(DeliveryRate.Acquisition));
+      ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRxID).To(OnDs3StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
     }
 
     protected sealed override void OnApplicationDisconnectModels() {
@@ -115,7 +115,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
 
       // Each error type is indexed explicitly; the f-bit row takes the Framing entry and the p-bit
       // row the Parity entry.
-      m_cpBitErrorPresenter.SetDbData(idd3s.Errors[Ds3ErrorType.CpBit]);
+      m_cpBitErrorPresenter.SetDbData(idd3s.Errors[Ds3ErrorType.Cbit]);
       m_fBitErrorPresenter.SetDbData(idd3s.Errors[Ds3ErrorType.Fbit]);
       m_pBitErrorPresenter.SetDbData(idd3s.Errors[Ds3ErrorType.Pbit]);
       m_febeErrorPresenter.SetDbData(idd3s.Errors[Ds3ErrorType.Febe]);

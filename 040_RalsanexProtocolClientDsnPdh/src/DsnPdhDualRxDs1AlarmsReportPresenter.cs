@@ -135,8 +135,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // Each port has its own model ID and handler, so port 1 data never reaches the port 2
             // rows. OnlyWhenModified skips redelivery of unchanged statistics.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1StatisticRxID).To(OnDs1StatisticRxReceivedHandler).At(DeliveryRate.OnlyWhenModified));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1StatisticRx2ID).To(OnDs1StatisticRx2ReceivedHandler).At(DeliveryRate.OnlyWhenModified));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1StatisticRxID).To(OnDs1StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1StatisticRx2ID).To(OnDs1StatisticRx2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
         /// <summary>

@@ -105,8 +105,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRxID).To(OnDs3StatisticRxReceivedHandler).At(DeliveryRate.OnlyWhenModified));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRx2ID).To(OnDs3StatisticRx2ReceivedHandler).At(DeliveryRate.OnlyWhenModified));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRxID).To(OnDs3StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRx2ID).To(OnDs3StatisticRx2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
     }
 }

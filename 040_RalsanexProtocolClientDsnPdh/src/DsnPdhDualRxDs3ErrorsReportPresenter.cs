@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         private void OnDs3StatisticRxReceivedHandler(IModelID modelID, IDbObject dataModel)
         {
             IDbDs3StatisticRx statistic = (IDbDs3StatisticRx)dataModel;
-            m_cpBitErrorPresenterP1.SetDbData(statistic.Errors[Ds3ErrorType.CpBit]);
+            m_cpBitErrorPresenterP1.SetDbData(statistic.Errors[Ds3ErrorType.Cbit]);
             m_fBitErrorPresenterP1.SetDbData(statistic.Errors[Ds3ErrorType.Fbit]);
             m_pBitErrorPresenterP1.SetDbData(statistic.Errors[Ds3ErrorType.Pbit]);
             m_febeErrorPresenterP1.SetDbData(statistic.Errors[Ds3ErrorType.Febe]);
@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         private void OnDs3StatisticRx2ReceivedHandler(IModelID modelID, IDbObject dataModel)
         {
             IDbDs3StatisticRx statistic = (IDbDs3StatisticRx)dataModel;
-            m_cpBitErrorPresenterP2.SetDbData(statistic.Errors[Ds3ErrorType.CpBit]);
+            m_cpBitErrorPresenterP2.SetDbData(statistic.Errors[Ds3ErrorType.Cbit]);
             m_fBitErrorPresenterP2.SetDbData(statistic.Errors[Ds3ErrorType.Fbit]);
             m_pBitErrorPresenterP2.SetDbData(statistic.Errors[Ds3ErrorType.Pbit]);
             m_febeErrorPresenterP2.SetDbData(statistic.Errors[Ds3ErrorType.Febe]);
@@ -122,8 +122,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRxID).To(OnDs3StatisticRxReceivedHandler).At(DeliveryRate.OnlyWhenModified));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRx2ID).To(OnDs3StatisticRx2ReceivedHandler).At(DeliveryRate.OnlyWhenModified));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRxID).To(OnDs3StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3StatisticRx2ID).To(OnDs3StatisticRx2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
     }
 }

@@ -50,9 +50,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lofAlarmPresenterP1.SetDbData(statistic.Alarms[E1AlarmType.Lof]);
             m_aisAlarmPresenterP1.SetDbData(statistic.Alarms[E1AlarmType.Ais]);
             m_raiAlarmPresenterP1.SetDbData(statistic.Alarms[E1AlarmType.Rai]);
-            m_lomfAlarmPresenterP1.SetDbData(statistic.Alarms[E1AlarmType.LoMf]);
-            m_ts16AisAlarmPresenterP1.SetDbData(statistic.Alarms[E1AlarmType.Ts16AisLof]);
-            m_raiMfAlarmPresenterP1.SetDbData(statistic.Alarms[E1AlarmType.RaiMf]);
+            m_lomfAlarmPresenterP1.SetDbData(statistic.Alarms[E1AlarmType.LosMframe]);
+            m_ts16AisAlarmPresenterP1.SetDbData(statistic.Alarms[E1AlarmType.Ts16Ais]);
+            m_raiMfAlarmPresenterP1.SetDbData(statistic.Alarms[E1AlarmType.RaiMframe]);
         }
 
         private void OnE1StatisticRx2ReceivedHandler(IModelID modelID, IDbObject dataModel)
@@ -61,9 +61,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lofAlarmPresenterP2.SetDbData(statistic.Alarms[E1AlarmType.Lof]);
             m_aisAlarmPresenterP2.SetDbData(statistic.Alarms[E1AlarmType.Ais]);
             m_raiAlarmPresenterP2.SetDbData(statistic.Alarms[E1AlarmType.Rai]);
-            m_lomfAlarmPresenterP2.SetDbData(statistic.Alarms[E1AlarmType.LoMf]);
-            m_ts16AisAlarmPresenterP2.SetDbData(statistic.Alarms[E1AlarmType.Ts16AisLof]);
-            m_raiMfAlarmPresenterP2.SetDbData(statistic.Alarms[E1AlarmType.RaiMf]);
+            m_lomfAlarmPresenterP2.SetDbData(statistic.Alarms[E1AlarmType.LosMframe]);
+            m_ts16AisAlarmPresenterP2.SetDbData(statistic.Alarms[E1AlarmType.Ts16Ais]);
+            m_raiMfAlarmPresenterP2.SetDbData(statistic.Alarms[E1AlarmType.RaiMframe]);
         }
 
         protected sealed override void OnRegisterViewItemPresenter()
@@ -129,8 +129,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRxID).To(OnE1StatisticRxReceivedHandler).At(DeliveryRate.OnlyWhenModified));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRx2ID).To(OnE1StatisticRx2ReceivedHandler).At(DeliveryRate.OnlyWhenModified));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRxID).To(OnE1StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRx2ID).To(OnE1StatisticRx2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
     }
 }

@@ -106,8 +106,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRxID).To(OnE1StatisticRxReceivedHandler).At(DeliveryRate.OnlyWhenModified));
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRx2ID).To(OnE1StatisticRx2ReceivedHandler).At(DeliveryRate.OnlyWhenModified));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRxID).To(OnE1StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRx2ID).To(OnE1StatisticRx2ReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
     }
 }

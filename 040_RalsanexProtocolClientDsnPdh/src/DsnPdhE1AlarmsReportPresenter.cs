@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRxID)
                                                    .To(OnE1StatisticRxReceivedHandler)
-                                                   .At(DeliveryRate.OnOpeningTime));
+                                                   .At(DeliveryRate.OneTickDelayed));
         }
 
         /// <summary>
@@ -119,10 +119,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lofAlarmPresenter.SetDbData(e1StatisticRx.Alarms[E1AlarmType.Lof]);
             m_aisAlarmPresenter.SetDbData(e1StatisticRx.Alarms[E1AlarmType.Ais]);
             m_raiAlarmPresenter.SetDbData(e1StatisticRx.Alarms[E1AlarmType.Rai]);
-            m_lomfAlarmPresenter.SetDbData(e1StatisticRx.Alarms[E1AlarmType.LoMf]);
+            m_lomfAlarmPresenter.SetDbData(e1StatisticRx.Alarms[E1AlarmType.LosMframe]);
             // The TS16 AIS row is fed from the Ts16AisLof entry of the alarm table.
-            m_ts16AisAlarmPresenter.SetDbData(e1StatisticRx.Alarms[E1AlarmType.Ts16AisLof]);
-            m_raiMfAlarmPresenter.SetDbData(e1StatisticRx.Alarms[E1AlarmType.RaiMf]);
+            m_ts16AisAlarmPresenter.SetDbData(e1StatisticRx.Alarms[E1AlarmType.Ts16Ais]);
+            m_raiMfAlarmPresenter.SetDbData(e1StatisticRx.Alarms[E1AlarmType.RaiMframe]);
         }
     }
 }

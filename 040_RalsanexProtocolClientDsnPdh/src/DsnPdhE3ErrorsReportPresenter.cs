@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 Distribution
                     .Of(ModelProvider.E3StatisticRxID)
                     .To(OnE3StatisticRxReceivedHandler)
-                    .At(DeliveryRate.RecurringEachSourceUpdate));
+                    .At(DeliveryRate.OneTickDelayed));
         }
 
         /// <summary>Hook for models disconnect logic.

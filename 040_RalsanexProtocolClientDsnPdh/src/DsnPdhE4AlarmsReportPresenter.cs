@@ -102,7 +102,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 Distribution
                     .Of(ModelProvider.E4StatisticRxID)
                     .To(OnE4StatisticRxReceivedHandler)
-                    .At(DeliveryRate.RecurringEachSourceUpdate));
+                    .At(DeliveryRate.OneTickDelayed));
         }
 
         /// <summary>Hook for models disconnect logic.

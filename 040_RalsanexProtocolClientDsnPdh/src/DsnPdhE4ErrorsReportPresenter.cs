@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             (
                 Distribution.Of(ModelProvider.E4StatisticRxID)
                             .To(OnE4StatisticRxReceivedHandler)
-                            .At(DeliveryRate.ExactlyAsArrives)
+                            .At(DeliveryRate.OneTickDelayed)
             );
         }
 

@@ -115,27 +115,27 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 3-field layouts exist.
             switch (DsnPdhMappingToUse)
             {
+                case DsnPdhMapping.E4E3:
+                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.E2E1:
+                    m_multiTextBoxStringSplitterHelper = SetControlsPositionAndVisibility1Field();
+                    break;
+                case DsnPdhMapping.E4E3E2:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
+                    m_multiTextBoxStringSplitterHelper = SetControlsPositionAndVisibility2Fields();
+                    break;
+                case DsnPdhMapping.E4E3E2E1:
+                    m_multiTextBoxStringSplitterHelper = SetControlsPositionAndVisibility3Fields();
+                    break;
+                case DsnPdhMapping.None:
+                case DsnPdhMapping.E4:
                 case DsnPdhMapping.E3:
                 case DsnPdhMapping.E2:
                 case DsnPdhMapping.E1:
-                    m_multiTextBoxStringSplitterHelper = SetControlsPositionAndVisibility1Field();
-                    break;
-                case DsnPdhMapping.E3_Ds:
-                case DsnPdhMapping.E2E1:
-                case DsnPdhMapping.Ds1_Ds2:
-                case DsnPdhMapping.E1_Ds1:
-                    m_multiTextBoxStringSplitterHelper = SetControlsPositionAndVisibility2Fields();
-                    break;
-                case DsnPdhMapping.E3E2E1:
-                    m_multiTextBoxStringSplitterHelper = SetControlsPositionAndVisibility3Fields();
-                    break;
-                case DsnPdhMapping.E4E3E2E1:
-                case DsnPdhMapping.E5_E4_E3_E2_E1:
-                case DsnPdhMapping.E5_E4_E3_E2_E1_Reversed:
-                case DsnPdhMapping.Ds2_Ds1_E3_E2_E1:
-                case DsnPdhMapping.Ds2_Ds1_E3_E2_E1_Reversed:
-                case DsnPdhMapping.E5_E4_E3_E2:
-                case DsnPdhMapping.E5_E4_E3_E2_Ds1:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds1:
                     Guard.Throw(new ApplicationException("Mapping not supported by the virtual keyboard"));
                     break;
             }
@@ -284,43 +284,43 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // routines use.
             switch (DsnPdhMappingToUse)
             {
-                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E4E3:
                     m_lblField5.Text = LanguageResources.E3Caption;
                     break;
-                case DsnPdhMapping.E2:
-                    m_lblField5.Text = LanguageResources.E2Caption;
-                    break;
-                case DsnPdhMapping.E1:
-                    m_lblField5.Text = LanguageResources.E1Caption;
-                    break;
-                case DsnPdhMapping.E3_Ds:
-                    m_lblField4.Text = LanguageResources.E3Caption;
+                case DsnPdhMapping.E3E2:
                     m_lblField5.Text = LanguageResources.E2Caption;
                     break;
                 case DsnPdhMapping.E2E1:
+                    m_lblField5.Text = LanguageResources.E1Caption;
+                    break;
+                case DsnPdhMapping.E4E3E2:
+                    m_lblField4.Text = LanguageResources.E3Caption;
+                    m_lblField5.Text = LanguageResources.E2Caption;
+                    break;
+                case DsnPdhMapping.E3E2E1:
                     m_lblField4.Text = LanguageResources.E2Caption;
                     m_lblField5.Text = LanguageResources.E1Caption;
                     break;
-                case DsnPdhMapping.Ds1_Ds2:
+                case DsnPdhMapping.Ds3Ds1:
                     m_lblField4.Text = LanguageResources.Ds2Caption;
                     m_lblField5.Text = LanguageResources.Ds1Caption;
                     break;
-                case DsnPdhMapping.E1_Ds1:
+                case DsnPdhMapping.Ds3E1:
                     m_lblField4.Text = LanguageResources.Ds2Caption;
                     m_lblField5.Text = LanguageResources.E1Caption;
                     break;
-                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     m_lblField3.Text = LanguageResources.E3Caption;
                     m_lblField4.Text = LanguageResources.E2Caption;
                     m_lblField5.Text = LanguageResources.E1Caption;
                     break;
-                case DsnPdhMapping.E4E3E2E1:
-                case DsnPdhMapping.E5_E4_E3_E2_E1:
-                case DsnPdhMapping.E5_E4_E3_E2_E1_Reversed:
-                case DsnPdhMapping.Ds2_Ds1_E3_E2_E1:
-                case DsnPdhMapping.Ds2_Ds1_E3_E2_E1_Reversed:
-                case DsnPdhMapping.E5_E4_E3_E2:
-                case DsnPdhMapping.E5_E4_E3_E2_Ds1:
+                case DsnPdhMapping.None:
+                case DsnPdhMapping.E4:
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E2:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds1:
                     break;
             }
         }

@@ -73,40 +73,40 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // DsnPdhTextInputSettings; for example E1Ds0soft has three fields and mask X3.
             switch (l_enuMapping)
             {
-                case DsnPdhMapping.E0DS0:
+                case DsnPdhMapping.E2E1:
                     minValues = new long[] { l_Ds1InE1.Min };
                     maxValues = new long[] { l_Ds1InE1.Max };                    
                     break;
-                case DsnPdhMapping.E1Ds0:
+                case DsnPdhMapping.E3E2E1:
                     minValues = new long[] { l_E1InE3Ds2.Min, l_Ds1InE1.Min };
                     maxValues = new long[] { l_E1InE3Ds2.Max, l_Ds1InE1.Max };                    
                     break;
-                case DsnPdhMapping.E1Ds0soft:
+                case DsnPdhMapping.E4E3E2E1:
                     minValues = new long[] { l_E2InE3Ds2.Min, l_E1InE3Ds2.Min, l_Ds1InE1.Min };
                     maxValues = new long[] { l_E2InE3Ds2.Max, l_E1InE3Ds2.Max, l_Ds1InE1.Max };                    
                     break;
 
-                case DsnPdhMapping.E1E0:
+                case DsnPdhMapping.E4E3:
                     minValues = new long[] { l_E2InE3Ds2.Min };
                     maxValues = new long[] { l_E2InE3Ds2.Max };                    
                     break;
                     
-                case DsnPdhMapping.E2Ds0:
+                case DsnPdhMapping.E3E2:
                     minValues = new long[] { l_E1InE3Ds2.Min };
                     maxValues = new long[] { l_E1InE3Ds2.Max };                    
                     break;   
              
-                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.Ds3Ds1:
                     minValues = new long[] { l_DsDs3.Min, l_DsE1.Min };
                     maxValues = new long[] { l_DsDs3.Max, l_DsE1.Max };                    
                     break;
                     
-                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.Ds3E1:
                     minValues = new long[] { l_DsDs3.Min, l_DsE1.Min };
                     maxValues = new long[] { l_DsDs3.Max, l_DsE1.Max };                    
                     break;
                     
-                case DsnPdhMapping.E3Ds3:
+                case DsnPdhMapping.E4E3E2:
                     minValues = new long[] { l_E2InE3Ds2.Min, l_E1InE3Ds2.Min };
                     maxValues = new long[] { l_E2InE3Ds2.Max, l_E1InE3Ds2.Max };                   
                     break;
@@ -139,15 +139,15 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // two uninitialized, the text is "2.5.17".
             MaskTree.SetString(string.Format(
                             "{0}{1}{2}{3}{4}{5}{6}{7}{8}",
-                            l_E2InE3Ds2.State != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized   ? l_E2InE3Ds2.Value.ToString()        : ""       ,
-                            l_E1InE3Ds2.State != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized && l_E2InE3Ds2.State != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized ? "." : ""       ,
-                            l_E1InE3Ds2.State != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized    ? l_E1InE3Ds2.Value.ToString()        : ""       ,
-                            l_Ds1InE1 .State  != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized && l_E1InE3Ds2.State != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized ? "." : ""       ,
-                            l_Ds1InE1 .State  != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized    ? l_Ds1InE1 .Value.ToString()        : ""       ,
-                            l_DsDs3   .State  != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized && l_Ds1InE1 .State  != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized ? "." : ""       ,
-                            l_DsDs3   .State  != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized    ? l_DsDs3   .Value.ToString()        : ""       ,
-                            l_DsE1    .State  != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized && l_DsDs3   .State  != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized ? "." : ""       ,
-                            l_DsE1    .State  != Protocol.Instrument.DatabaseTypes.DataState.UnInitialized    ? l_DsE1    .Value.ToString()        : ""       ));
+                            l_E2InE3Ds2.State != Protocol.Instrument.DatabaseTypes.DataState.Unavailable   ? l_E2InE3Ds2.Value.ToString()        : ""       ,
+                            l_E1InE3Ds2.State != Protocol.Instrument.DatabaseTypes.DataState.Unavailable && l_E2InE3Ds2.State != Protocol.Instrument.DatabaseTypes.DataState.Unavailable ? "." : ""       ,
+                            l_E1InE3Ds2.State != Protocol.Instrument.DatabaseTypes.DataState.Unavailable    ? l_E1InE3Ds2.Value.ToString()        : ""       ,
+                            l_Ds1InE1 .State  != Protocol.Instrument.DatabaseTypes.DataState.Unavailable && l_E1InE3Ds2.State != Protocol.Instrument.DatabaseTypes.DataState.Unavailable ? "." : ""       ,
+                            l_Ds1InE1 .State  != Protocol.Instrument.DatabaseTypes.DataState.Unavailable    ? l_Ds1InE1 .Value.ToString()        : ""       ,
+                            l_DsDs3   .State  != Protocol.Instrument.DatabaseTypes.DataState.Unavailable && l_Ds1InE1 .State  != Protocol.Instrument.DatabaseTypes.DataState.Unavailable ? "." : ""       ,
+                            l_DsDs3   .State  != Protocol.Instrument.DatabaseTypes.DataState.Unavailable    ? l_DsDs3   .Value.ToString()        : ""       ,
+                            l_DsE1    .State  != Protocol.Instrument.DatabaseTypes.DataState.Unavailable && l_DsDs3   .State  != Protocol.Instrument.DatabaseTypes.DataState.Unavailable ? "." : ""       ,
+                            l_DsE1    .State  != Protocol.Instrument.DatabaseTypes.DataState.Unavailable    ? l_DsE1    .Value.ToString()        : ""       ));
 
             // The spinner helper is rebuilt here because it holds the range arrays, which are
             // replaced on every call.
@@ -169,39 +169,39 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 switch (m_DsnPdhTextInputSettings.DsnPdhPositionUtil.PositionContainer.Mapping.Value)
                 {
-                    case DsnPdhMapping.E0DS0:
+                    case DsnPdhMapping.E2E1:
                         l_u32SdhPosition.E1TimeSlotInE2 = uint.Parse(hoPositionValues[0]);                        
                     break;
-                    case DsnPdhMapping.E1Ds0:
+                    case DsnPdhMapping.E3E2E1:
                         l_u32SdhPosition.E2TimeSlotInE3 = uint.Parse(hoPositionValues[0]);
                         l_u32SdhPosition.E1TimeSlotInE2 = uint.Parse(hoPositionValues[1]);
                         break;
                         
-                    case DsnPdhMapping.E1Ds0soft:
+                    case DsnPdhMapping.E4E3E2E1:
                         l_u32SdhPosition.E3TimeSlotInE4 = uint.Parse(hoPositionValues[0]);
                         l_u32SdhPosition.E2TimeSlotInE3 = uint.Parse(hoPositionValues[1]);
                         l_u32SdhPosition.E1TimeSlotInE2 = uint.Parse(hoPositionValues[2]);
                         break;    
 
-                    case DsnPdhMapping.E1E0:
+                    case DsnPdhMapping.E4E3:
                         l_u32SdhPosition.E3TimeSlotInE4 = uint.Parse(hoPositionValues[0]);
                         break;
                         
-                    case DsnPdhMapping.E2Ds0:
+                    case DsnPdhMapping.E3E2:
                         l_u32SdhPosition.E2TimeSlotInE3 = uint.Parse(hoPositionValues[0]);
                         break;   
              
-                    case DsnPdhMapping.E2E1:
+                    case DsnPdhMapping.Ds3Ds1:
                         l_u32SdhPosition.Ds2NumberInDs3 = uint.Parse(hoPositionValues[0]);
                         l_u32SdhPosition.E1Ds1NumberInDs2 = uint.Parse(hoPositionValues[1]);
                         break;
                     
-                    case DsnPdhMapping.E3E2:
+                    case DsnPdhMapping.Ds3E1:
                         l_u32SdhPosition.Ds2NumberInDs3 = uint.Parse(hoPositionValues[0]);
                         l_u32SdhPosition.E1Ds1NumberInDs2 = uint.Parse(hoPositionValues[1]);
                         break;
                     
-                    case DsnPdhMapping.E3Ds3:    
+                    case DsnPdhMapping.E4E3E2:    
                         l_u32SdhPosition.E3TimeSlotInE4 = uint.Parse(hoPositionValues[0]);
                         l_u32SdhPosition.E2TimeSlotInE3 = uint.Parse(hoPositionValues[1]);
                         break;

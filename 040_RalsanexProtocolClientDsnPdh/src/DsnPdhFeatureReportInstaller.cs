@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // The publisher is bound to this installer's Id through the OrganizationID property.
             wc.Container().Register
             (
-                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<DsnPdhPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Specific)
+                ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<DsnPdhPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Report)
                                           .DependsOn(Castle.MicroKernel.Registration.Property.ForKey<OrganizationID>().Eq(Id))
             );
         }

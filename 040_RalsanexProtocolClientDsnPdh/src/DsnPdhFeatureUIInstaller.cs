@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // The publisher is registered in the Disposables family and receives this installer's
             // Id as its OrganizationID.
-            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<DsnPdhPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.Disposables)
+            wc.Container().Register(ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<DsnPdhPresentationModelPublisher>(ApplicationCoreUnitPresentationFamily.UI)
                                                .DependsOn(Property.ForKey<OrganizationID>().Eq(Id)));
         }
 

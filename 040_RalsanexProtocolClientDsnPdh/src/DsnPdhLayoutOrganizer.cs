@@ -638,7 +638,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		/// </summary>
 		private bool IsTxPresent()
 		{
-			return DirectionConfiguration != DirectionConfiguration.LtuToNetwork;
+			return DirectionConfiguration != DirectionConfiguration.RxOnly;
 		}
 
 		/// <summary>
@@ -646,7 +646,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		/// </summary>
 		private bool IsRxPresent()
 		{
-			return DirectionConfiguration != DirectionConfiguration.NetworkToLtu;
+			return DirectionConfiguration != DirectionConfiguration.TxOnly;
 		}
 
 		/// <summary>

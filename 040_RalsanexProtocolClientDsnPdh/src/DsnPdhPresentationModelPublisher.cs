@@ -217,7 +217,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // Only the Global presentation family takes part in application globalization. Here
             // the dependencies provider is connected to this publisher, and it is disconnected
             // again in the model-ID deactivation.
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.Global)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 DbApplicationGlobalizationOperation = ApplicationGlobalizationModelBrowser.ApplicationGlobalizationProcessor;
                 this.DsnPdhModelBrowser.GlobalizationProcessorDependenciesProvider.ConnectModels(this);
@@ -266,7 +266,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             // Must match the Global-family condition used at activation, so that DisconnectModels
             // runs only when ConnectModels has run.
-            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.Global)
+            if (PresentationFamily == ApplicationCoreUnitPresentationFamily.UI)
             {
                 this.DsnPdhModelBrowser.GlobalizationProcessorDependenciesProvider.DisconnectModels();
                 DbApplicationGlobalizationOperation = null;
@@ -377,7 +377,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             switch (content.Mapping)
             {
-            case DsnPdhMapping.OneDs1DropAndInsert:
+            case DsnPdhMapping.Ds1:
                 Ds1ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds1TxBrowser.ConfigurationID);
                 Ds1FdlInjectionID = InstrumentModelPublicationFactory.CreateModelID(this.Ds1TxBrowser.FdlInjectionID);
                 Ds1FdlStatisticTxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds1TxBrowser.FdlStatisticID);
@@ -388,12 +388,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 // for Tx.
                 FractionalT1StatisticID = InstrumentModelPublicationFactory.CreateModelID(this.Ds1RxBrowser.FractionalT1StatisticID);
                 break;
-            case DsnPdhMapping.OneDs3Injection:
+            case DsnPdhMapping.Ds3:
                 Ds3ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3TxBrowser.ConfigurationID);
                 Ds3InjectionID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3TxBrowser.InjectionID);
                 Ds3FeacInjectionTxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3TxBrowser.FeacInjectionID);
                 break;
-            case DsnPdhMapping.OneDs3InjectionAndOneDs1DropAndInsert:
+            case DsnPdhMapping.Ds3Ds1:
                 Ds3ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3TxBrowser.ConfigurationID);
                 Ds3InjectionID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3TxBrowser.InjectionID);
                 Ds1ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds1TxBrowser.ConfigurationID);
@@ -404,7 +404,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 Ds1LoopcodeStatisticTxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds1TxBrowser.LoopcodeStatisticID);
                 FractionalT1StatisticID = InstrumentModelPublicationFactory.CreateModelID(this.Ds1RxBrowser.FractionalT1StatisticID);
                 break;
-            case DsnPdhMapping.OneDs3InjectionAndOneE1:
+            case DsnPdhMapping.Ds3E1:
                 Ds3ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3TxBrowser.ConfigurationID);
                 Ds3InjectionID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3TxBrowser.InjectionID);
                 E1ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E1TxBrowser.ConfigurationID);
@@ -414,36 +414,36 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 FractionalE1StatisticID = InstrumentModelPublicationFactory.CreateModelID(this.E1RxBrowser.FractionalE1StatisticID);
                 Ds3FeacInjectionTxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3TxBrowser.FeacInjectionID);
                 break;
-            case DsnPdhMapping.OneE1:
+            case DsnPdhMapping.E1:
                 E1ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E1TxBrowser.ConfigurationID);
                 E1InjectionTxID = InstrumentModelPublicationFactory.CreateModelID(this.E1TxBrowser.InjectionID);
                 FractionalE1StatisticID = InstrumentModelPublicationFactory.CreateModelID(this.E1RxBrowser.FractionalE1StatisticID);
                 break;
-            case DsnPdhMapping.OneE2:
+            case DsnPdhMapping.E2:
                 E2ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E2TxBrowser.ConfigurationID);
                 E2InjectionID = InstrumentModelPublicationFactory.CreateModelID(this.E2TxBrowser.InjectionID);
                 break;
-            case DsnPdhMapping.OneE3:
+            case DsnPdhMapping.E3:
                 E3ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E3TxBrowser.ConfigurationID);
                 E3InjectionID = InstrumentModelPublicationFactory.CreateModelID(this.E3TxBrowser.InjectionID);
                 break;
             // TwoE3 publishes configuration for E3 and E2 only. No injection IDs are published for
             // this mapping.
-            case DsnPdhMapping.TwoE3:
+            case DsnPdhMapping.E3E2:
                 E3ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E3TxBrowser.ConfigurationID);
                 E2ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E2TxBrowser.ConfigurationID);
                 break;
-            case DsnPdhMapping.OneE4:
+            case DsnPdhMapping.E4:
                 E4ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E4TxBrowser.ConfigurationID);
                 E4InjectionID = InstrumentModelPublicationFactory.CreateModelID(this.E4TxBrowser.InjectionID);
                 break;
-            case DsnPdhMapping.TwoE4:
+            case DsnPdhMapping.E4E3:
                 E4ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E4TxBrowser.ConfigurationID);
                 E4InjectionID = InstrumentModelPublicationFactory.CreateModelID(this.E4TxBrowser.InjectionID);
                 E3ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E3TxBrowser.ConfigurationID);
                 E3InjectionID = InstrumentModelPublicationFactory.CreateModelID(this.E3TxBrowser.InjectionID);
                 break;
-            case DsnPdhMapping.ThreeE4:
+            case DsnPdhMapping.E4E3E2:
                 E4ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E4TxBrowser.ConfigurationID);
                 E4InjectionID = InstrumentModelPublicationFactory.CreateModelID(this.E4TxBrowser.InjectionID);
                 E3ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E3TxBrowser.ConfigurationID);
@@ -451,7 +451,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 E2ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E2TxBrowser.ConfigurationID);
                 E2InjectionID = InstrumentModelPublicationFactory.CreateModelID(this.E2TxBrowser.InjectionID);
                 break;
-            case DsnPdhMapping.OneE3AndOneE2:
+            case DsnPdhMapping.E3E2E1:
                 E3ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E3TxBrowser.ConfigurationID);
                 E3InjectionID = InstrumentModelPublicationFactory.CreateModelID(this.E3TxBrowser.InjectionID);
                 E2ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E2TxBrowser.ConfigurationID);
@@ -460,7 +460,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 E1InjectionTxID = InstrumentModelPublicationFactory.CreateModelID(this.E1TxBrowser.InjectionID);
                 FractionalE1StatisticID = InstrumentModelPublicationFactory.CreateModelID(this.E1RxBrowser.FractionalE1StatisticID);
                 break;
-            case DsnPdhMapping.OneE4AndLowerOrderInjection:
+            case DsnPdhMapping.E4E3E2E1:
                 E4ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E4TxBrowser.ConfigurationID);
                 E4InjectionID = InstrumentModelPublicationFactory.CreateModelID(this.E4TxBrowser.InjectionID);
                 E3ConfigurationTxID = InstrumentModelPublicationFactory.CreateModelID(this.E3TxBrowser.ConfigurationID);
@@ -481,19 +481,19 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             switch (content.Mapping)
             {
-            case DsnPdhMapping.OneDs1DropAndInsert:
+            case DsnPdhMapping.Ds1:
                 Ds1ConfigurationTxOperation = Ds1TxBrowser.ConfigurationOperation;
                 Ds1FdlInjectionOperation = Ds1TxBrowser.FdlInjectionOperation;
                 Ds1InjectionTxOperation = Ds1TxBrowser.InjectionOperation;
                 this.DsnPdhModelBrowser.GlobalDs1InjectionProcessorDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneDs3Injection:
+            case DsnPdhMapping.Ds3:
                 Ds3ConfigurationTxOperation = Ds3TxBrowser.ConfigurationOperation;
                 Ds3InjectionOperation = Ds3TxBrowser.InjectionOperation;
                 Ds3FeacInjectionOperation = Ds3TxBrowser.FeacInjectionOperation;
                 this.DsnPdhModelBrowser.GlobalDs3InjectionProcessorDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneDs3InjectionAndOneDs1DropAndInsert:
+            case DsnPdhMapping.Ds3Ds1:
                 Ds3ConfigurationTxOperation = Ds3TxBrowser.ConfigurationOperation;
                 Ds3InjectionOperation = Ds3TxBrowser.InjectionOperation;
                 Ds1ConfigurationTxOperation = Ds1TxBrowser.ConfigurationOperation;
@@ -503,7 +503,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 this.DsnPdhModelBrowser.GlobalDs1InjectionProcessorDependenciesProvider.ConnectModels(this);
                 this.DsnPdhModelBrowser.GlobalDs3InjectionProcessorDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneDs3InjectionAndOneE1:
+            case DsnPdhMapping.Ds3E1:
                 Ds3ConfigurationTxOperation = Ds3TxBrowser.ConfigurationOperation;
                 Ds3InjectionOperation = Ds3TxBrowser.InjectionOperation;
                 E1ConfigurationTxOperation = E1TxBrowser.ConfigurationOperation;
@@ -512,12 +512,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 this.DsnPdhModelBrowser.GlobalDs3InjectionProcessorDependenciesProvider.ConnectModels(this);
                 this.DsnPdhModelBrowser.GlobalE1InjectionProcessorDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneE1:
+            case DsnPdhMapping.E1:
                 E1ConfigurationTxOperation = E1TxBrowser.ConfigurationOperation;
                 E1InjectionTxOperation = E1TxBrowser.InjectionOperation;
                 this.DsnPdhModelBrowser.GlobalE1InjectionProcessorDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneE2:
+            case DsnPdhMapping.E2:
                 // In this mapping the E2 IDs are also published here, so the E2 Tx models exist
                 // even if only the processor phase runs.
                 this.E2ConfigurationTxID = this.InstrumentModelPublicationFactory.CreateModelID(E2TxBrowser.ConfigurationID);
@@ -526,25 +526,25 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 this.E2InjectionOperation = E2TxBrowser.InjectionOperation;
                 this.DsnPdhModelBrowser.GlobalE2InjectionProcessorDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneE3:
+            case DsnPdhMapping.E3:
                 E3ConfigurationTxOperation = E3TxBrowser.ConfigurationOperation;
                 E3InjectionOperation = E3TxBrowser.InjectionOperation;
                 this.DsnPdhModelBrowser.GlobalE3InjectionProcessorDependenciesProvider.ConnectModels(this);
                 break;
             // Connects the E2 injection dependencies although TwoE3 publishes no E2 injection
             // operation.
-            case DsnPdhMapping.TwoE3:
+            case DsnPdhMapping.E3E2:
                 E3ConfigurationTxOperation = E3TxBrowser.ConfigurationOperation;
                 E2ConfigurationTxOperation = E2TxBrowser.ConfigurationOperation;
                 this.DsnPdhModelBrowser.GlobalE2InjectionProcessorDependenciesProvider.ConnectModels(this);
                 this.DsnPdhModelBrowser.GlobalE3InjectionProcessorDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneE4:
+            case DsnPdhMapping.E4:
                 E4ConfigurationTxOperation = E4TxBrowser.ConfigurationOperation;
                 E4InjectionOperation = E4TxBrowser.InjectionOperation;
                 this.DsnPdhModelBrowser.GlobalE4InjectionProcessorDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.TwoE4:
+            case DsnPdhMapping.E4E3:
                 E4ConfigurationTxOperation = E4TxBrowser.ConfigurationOperation;
                 E4InjectionOperation = E4TxBrowser.InjectionOperation;
                 E3ConfigurationTxOperation = E3TxBrowser.ConfigurationOperation;
@@ -552,7 +552,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 this.DsnPdhModelBrowser.GlobalE4InjectionProcessorDependenciesProvider.ConnectModels(this);
                 this.DsnPdhModelBrowser.GlobalE3InjectionProcessorDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.ThreeE4:
+            case DsnPdhMapping.E4E3E2:
                 E4ConfigurationTxOperation = E4TxBrowser.ConfigurationOperation;
                 E4InjectionOperation = E4TxBrowser.InjectionOperation;
                 E3ConfigurationTxOperation = E3TxBrowser.ConfigurationOperation;
@@ -563,7 +563,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 this.DsnPdhModelBrowser.GlobalE3InjectionProcessorDependenciesProvider.ConnectModels(this);
                 this.DsnPdhModelBrowser.GlobalE4InjectionProcessorDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneE3AndOneE2:
+            case DsnPdhMapping.E3E2E1:
                 E3ConfigurationTxOperation = E3TxBrowser.ConfigurationOperation;
                 E3InjectionOperation = E3TxBrowser.InjectionOperation;
                 E2ConfigurationTxOperation = E2TxBrowser.ConfigurationOperation;
@@ -574,7 +574,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 this.DsnPdhModelBrowser.GlobalE2InjectionProcessorDependenciesProvider.ConnectModels(this);
                 this.DsnPdhModelBrowser.GlobalE3InjectionProcessorDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneE4AndLowerOrderInjection:
+            case DsnPdhMapping.E4E3E2E1:
                 E4ConfigurationTxOperation = E4TxBrowser.ConfigurationOperation;
                 E4InjectionOperation = E4TxBrowser.InjectionOperation;
                 E3ConfigurationTxOperation = E3TxBrowser.ConfigurationOperation;
@@ -675,7 +675,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             switch (content.Mapping)
             {
-            case DsnPdhMapping.OneDs1DropAndInsert:
+            case DsnPdhMapping.Ds1:
                 Ds1LoopcodeInjectionRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds1RxBrowser.LoopcodeInjectionID);
                 Ds1LoopcodeStatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds1RxBrowser.LoopcodeStatisticID);
                 Ds1ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds1RxBrowser.ConfigurationID);
@@ -689,7 +689,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 // properties, depending on IsDualRx. Never both.
                 PublishDs1EpmsModelIDs();
                 break;
-            case DsnPdhMapping.OneDs3Injection:
+            case DsnPdhMapping.Ds3:
                 Ds3ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3RxBrowser.ConfigurationID);
                 Ds3FeacStatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3RxBrowser.FeacStatisticID);
                 Ds3StatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3RxBrowser.StatisticID);
@@ -698,7 +698,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 PublishDs3EpmsModelIDs();
                 Ds3SignalAutoDetectStatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3RxBrowser.SignalAutoDetectStatisticID);
                 break;
-            case DsnPdhMapping.OneDs3InjectionAndOneDs1DropAndInsert:
+            case DsnPdhMapping.Ds3Ds1:
                 Ds3ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3RxBrowser.ConfigurationID);
                 Ds3StatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3RxBrowser.StatisticID);
                 Ds1ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds1RxBrowser.ConfigurationID);
@@ -716,7 +716,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 Ds3SignalAutoDetectStatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3RxBrowser.SignalAutoDetectStatisticID);
                 Ds1SignalAutoDetectStatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds1RxBrowser.SignalAutoDetectStatisticID);
                 break;
-            case DsnPdhMapping.OneDs3InjectionAndOneE1:
+            case DsnPdhMapping.Ds3E1:
                 this.Ds3ConfigurationRxID = this.InstrumentModelPublicationFactory.CreateModelID(Ds3RxBrowser.ConfigurationID);
                 Ds3StatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3RxBrowser.StatisticID);
                 Ds3FeacStatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3RxBrowser.FeacStatisticID);
@@ -732,34 +732,34 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 PublishE1EpmsModelIDs();
                 Ds3SignalAutoDetectStatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.Ds3RxBrowser.SignalAutoDetectStatisticID);
                 break;
-            case DsnPdhMapping.OneE1:
+            case DsnPdhMapping.E1:
                 E1ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E1RxBrowser.ConfigurationID);
                 E1StatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.E1RxBrowser.StatisticID);
                 E1InjectionRxID = InstrumentModelPublicationFactory.CreateModelID(this.E1RxBrowser.InjectionID);
                 PublishE1EpmsModelIDs();
                 break;
-            case DsnPdhMapping.OneE2:
+            case DsnPdhMapping.E2:
                 E2ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E2RxBrowser.ConfigurationID);
                 E2StatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.E2RxBrowser.StatisticID);
                 PublishE2EpmsModelIDs();
                 break;
-            case DsnPdhMapping.OneE3:
+            case DsnPdhMapping.E3:
                 E3ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E3RxBrowser.ConfigurationID);
                 E3StatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.E3RxBrowser.StatisticID);
                 PublishE3EpmsModelIDs();
                 break;
-            case DsnPdhMapping.TwoE3:
+            case DsnPdhMapping.E3E2:
                 E3ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E3RxBrowser.ConfigurationID);
                 E2ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E2RxBrowser.ConfigurationID);
                 PublishE3EpmsModelIDs();
                 PublishE4EpmsModelIDs();
                 break;
-            case DsnPdhMapping.OneE4:
+            case DsnPdhMapping.E4:
                 E4ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E4RxBrowser.ConfigurationID);
                 E4StatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.E4RxBrowser.StatisticID);
                 PublishE4EpmsModelIDs();
                 break;
-            case DsnPdhMapping.TwoE4:
+            case DsnPdhMapping.E4E3:
                 E4ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E4RxBrowser.ConfigurationID);
                 E4StatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.E4RxBrowser.StatisticID);
                 E3ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E3RxBrowser.ConfigurationID);
@@ -767,7 +767,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 PublishE4EpmsModelIDs();
                 PublishE3EpmsModelIDs();
                 break;
-            case DsnPdhMapping.ThreeE4:
+            case DsnPdhMapping.E4E3E2:
                 E4ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E4RxBrowser.ConfigurationID);
                 E4StatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.E4RxBrowser.StatisticID);
                 E3ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E3RxBrowser.ConfigurationID);
@@ -778,7 +778,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 PublishE3EpmsModelIDs();
                 PublishE2EpmsModelIDs();
                 break;
-            case DsnPdhMapping.OneE3AndOneE2:
+            case DsnPdhMapping.E3E2E1:
                 E3ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E3RxBrowser.ConfigurationID);
                 E3StatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.E3RxBrowser.StatisticID);
                 E2ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E2RxBrowser.ConfigurationID);
@@ -790,7 +790,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 PublishE2EpmsModelIDs();
                 PublishE1EpmsModelIDs();
                 break;
-            case DsnPdhMapping.OneE4AndLowerOrderInjection:
+            case DsnPdhMapping.E4E3E2E1:
                 E4ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E4RxBrowser.ConfigurationID);
                 E4StatisticRxID = InstrumentModelPublicationFactory.CreateModelID(this.E4RxBrowser.StatisticID);
                 E3ConfigurationRxID = InstrumentModelPublicationFactory.CreateModelID(this.E3RxBrowser.ConfigurationID);
@@ -814,62 +814,62 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             switch (content.Mapping)
             {
-            case DsnPdhMapping.OneDs1DropAndInsert:
+            case DsnPdhMapping.Ds1:
                 Ds1LoopcodeInjectionRxOperation = Ds1RxBrowser.LoopcodeInjectionOperation;
                 Ds1ConfigurationRxOperation = Ds1RxBrowser.ConfigurationOperation;
                 Ds1InjectionRxOperation = Ds1RxBrowser.InjectionOperation;
                 this.DsnPdhModelBrowser.FractionalT1E1SettingDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneDs3Injection:
+            case DsnPdhMapping.Ds3:
                 Ds3ConfigurationRxOperation = Ds3RxBrowser.ConfigurationOperation;
                 break;
-            case DsnPdhMapping.OneDs3InjectionAndOneDs1DropAndInsert:
+            case DsnPdhMapping.Ds3Ds1:
                 Ds3ConfigurationRxOperation = Ds3RxBrowser.ConfigurationOperation;
                 Ds1ConfigurationRxOperation = Ds1RxBrowser.ConfigurationOperation;
                 Ds1InjectionRxOperation = Ds1RxBrowser.InjectionOperation;
                 this.DsnPdhModelBrowser.FractionalT1E1SettingDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneDs3InjectionAndOneE1:
+            case DsnPdhMapping.Ds3E1:
                 Ds3ConfigurationRxOperation = Ds3RxBrowser.ConfigurationOperation;
                 E1ConfigurationRxOperation = E1RxBrowser.ConfigurationOperation;
                 E1InjectionRxOperation = E1RxBrowser.InjectionOperation;
                 this.DsnPdhModelBrowser.FractionalT1E1SettingDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneE1:
+            case DsnPdhMapping.E1:
                 E1ConfigurationRxOperation = E1RxBrowser.ConfigurationOperation;
                 E1InjectionRxOperation = E1RxBrowser.InjectionOperation;
                 this.DsnPdhModelBrowser.FractionalT1E1SettingDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneE2:
+            case DsnPdhMapping.E2:
                 E2ConfigurationRxOperation = E2RxBrowser.ConfigurationOperation;
                 break;
-            case DsnPdhMapping.OneE3:
+            case DsnPdhMapping.E3:
                 E3ConfigurationRxOperation = E3RxBrowser.ConfigurationOperation;
                 break;
-            case DsnPdhMapping.TwoE3:
-                E3ConfigurationRxOperation = E3RxBrowser.ConfigurationOperation;
-                E2ConfigurationRxOperation = E2RxBrowser.ConfigurationOperation;
-                break;
-            case DsnPdhMapping.OneE4:
-                E4ConfigurationRxOperation = E4RxBrowser.ConfigurationOperation;
-                break;
-            case DsnPdhMapping.TwoE4:
-                E4ConfigurationRxOperation = E4RxBrowser.ConfigurationOperation;
-                E3ConfigurationRxOperation = E3RxBrowser.ConfigurationOperation;
-                break;
-            case DsnPdhMapping.ThreeE4:
-                E4ConfigurationRxOperation = E4RxBrowser.ConfigurationOperation;
+            case DsnPdhMapping.E3E2:
                 E3ConfigurationRxOperation = E3RxBrowser.ConfigurationOperation;
                 E2ConfigurationRxOperation = E2RxBrowser.ConfigurationOperation;
                 break;
-            case DsnPdhMapping.OneE3AndOneE2:
+            case DsnPdhMapping.E4:
+                E4ConfigurationRxOperation = E4RxBrowser.ConfigurationOperation;
+                break;
+            case DsnPdhMapping.E4E3:
+                E4ConfigurationRxOperation = E4RxBrowser.ConfigurationOperation;
+                E3ConfigurationRxOperation = E3RxBrowser.ConfigurationOperation;
+                break;
+            case DsnPdhMapping.E4E3E2:
+                E4ConfigurationRxOperation = E4RxBrowser.ConfigurationOperation;
+                E3ConfigurationRxOperation = E3RxBrowser.ConfigurationOperation;
+                E2ConfigurationRxOperation = E2RxBrowser.ConfigurationOperation;
+                break;
+            case DsnPdhMapping.E3E2E1:
                 E3ConfigurationRxOperation = E3RxBrowser.ConfigurationOperation;
                 E2ConfigurationRxOperation = E2RxBrowser.ConfigurationOperation;
                 E1ConfigurationRxOperation = E1RxBrowser.ConfigurationOperation;
                 E1InjectionRxOperation = E1RxBrowser.InjectionOperation;
                 this.DsnPdhModelBrowser.FractionalT1E1SettingDependenciesProvider.ConnectModels(this);
                 break;
-            case DsnPdhMapping.OneE4AndLowerOrderInjection:
+            case DsnPdhMapping.E4E3E2E1:
                 E4ConfigurationRxOperation = E4RxBrowser.ConfigurationOperation;
                 E3ConfigurationRxOperation = E3RxBrowser.ConfigurationOperation;
                 E2ConfigurationRxOperation = E2RxBrowser.ConfigurationOperation;

@@ -60,18 +60,18 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 case DsnPdhMapping.None:
                     throw new ApplicationException("No mapping is not supported by the keyboard");                    
-                case DsnPdhMapping.E0DS0:
-                case DsnPdhMapping.E1E0: 
-                case DsnPdhMapping.E2Ds0:
+                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.E4E3: 
+                case DsnPdhMapping.E3E2:
                     MaskString = "X1{D0[#](\\.)}";                    
                     break;
-                case DsnPdhMapping.E1Ds0:
-                case DsnPdhMapping.E2E1:
-                case DsnPdhMapping.E3E2:
-                case DsnPdhMapping.E3Ds3:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
+                case DsnPdhMapping.E4E3E2:
                     MaskString = "X2{D0[#](\\.)}";                    
                     break;
-                case DsnPdhMapping.E1Ds0soft:
+                case DsnPdhMapping.E4E3E2E1:
                     MaskString = "X3{D0[#](\\.)}";                    
                     break;
                     

@@ -98,11 +98,11 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       // Transmit controls exist only for these five Tx mappings; any other mapping leaves the page
       // receive-only. The same list is repeated in OnApplicationConnectModels, so the two must be
       // kept in step or Tx presenters and Tx subscriptions will disagree.
-      if ((m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1Fractional) ||
-          (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1FractionalReplicateE1TimeslotsIdle) ||
-          (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E3E1NativeFractional) ||
-          (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E3E1NativeFractionalReplicateE1TimeslotsIdle) ||
-          (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1FractionalE0))
+      if ((m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1) ||
+          (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E2E1) ||
+          (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E3E2E1) ||
+          (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E4E3E2E1) ||
+          (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3E1))
       {
         m_isTxPresent = true;
       }
@@ -145,193 +145,193 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           m_view.ContentButtonsTx[0], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel0, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel1, args);
           });
         m_contentTx[1] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[1], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel1, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel2, args);
           });
         m_contentTx[2] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[2], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel2, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel3, args);
           });
         m_contentTx[3] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[3], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel3, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel4, args);
           });
         m_contentTx[4] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[4], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel4, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel5, args);
           });
         m_contentTx[5] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[5], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel5, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel6, args);
           });
         m_contentTx[6] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[6], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel6, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel7, args);
           });
         m_contentTx[7] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[7], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel7, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel8, args);
           });
         m_contentTx[8] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[8], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel8, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel9, args);
           });
         m_contentTx[9] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[9], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel9, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel10, args);
           });
         m_contentTx[10] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[10], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel10, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel11, args);
           });
         m_contentTx[11] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[11], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel11, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel12, args);
           });
         m_contentTx[12] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[12], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel12, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel13, args);
           });
         m_contentTx[13] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[13], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel13, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel14, args);
           });
         m_contentTx[14] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[14], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel14, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel15, args);
           });
         m_contentTx[15] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[15], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel15, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel16, args);
           });
         m_contentTx[16] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[16], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel16, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel17, args);
           });
         m_contentTx[17] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[17], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel17, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel18, args);
           });
         m_contentTx[18] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[18], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel18, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel19, args);
           });
         m_contentTx[19] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[19], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel19, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel20, args);
           });
         m_contentTx[20] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[20], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel20, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel21, args);
           });
         m_contentTx[21] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[21], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel21, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel22, args);
           });
         m_contentTx[22] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[22], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel22, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel23, args);
           });
         m_contentTx[23] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[23], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel23, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel24, args);
           });
         m_contentTx[24] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[24], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel24, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel25, args);
           });
         m_contentTx[25] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[25], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel25, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel26, args);
           });
         m_contentTx[26] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[26], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel26, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel27, args);
           });
         m_contentTx[27] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[27], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel27, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel28, args);
           });
         m_contentTx[28] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[28], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel28, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel29, args);
           });
         m_contentTx[29] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[29], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel29, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel30, args);
           });
         m_contentTx[30] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[30], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel30, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel31, args);
           });
         m_contentTx[31] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
           m_view.ContentButtonsTx[31], content.ReferenceList,
           args =>
           {
-            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.E0Channel31, args);
+            m_e1InjectionOperation.SetChannelPayloadContent(E0Channel.Channel32, args);
           });
 
         m_syncRxTxe0Timeslot = ViewItemPresenterFactory.CreateDbDataBoolBooleanViewItemPresenter(
@@ -389,194 +389,194 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         m_view.ContentButtonsRx[0], content.ReferenceList,
         args =>
         {
-          m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel0, args);
+          m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel1, args);
         });
 
       m_contentRx[1] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[1], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel1, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel2, args);
           });
       m_contentRx[2] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[2], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel2, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel3, args);
           });
       m_contentRx[3] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[3], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel3, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel4, args);
           });
       m_contentRx[4] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[4], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel4, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel5, args);
           });
       m_contentRx[5] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[5], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel5, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel6, args);
           });
       m_contentRx[6] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[6], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel6, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel7, args);
           });
       m_contentRx[7] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[7], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel7, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel8, args);
           });
       m_contentRx[8] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[8], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel8, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel9, args);
           });
       m_contentRx[9] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[9], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel9, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel10, args);
           });
       m_contentRx[10] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[10], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel10, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel11, args);
           });
       m_contentRx[11] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[11], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel11, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel12, args);
           });
       m_contentRx[12] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[12], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel12, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel13, args);
           });
       m_contentRx[13] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[13], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel13, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel14, args);
           });
       m_contentRx[14] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[14], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel14, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel15, args);
           });
       m_contentRx[15] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[15], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel15, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel16, args);
           });
       m_contentRx[16] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[16], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel16, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel17, args);
           });
       m_contentRx[17] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[17], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel17, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel18, args);
           });
       m_contentRx[18] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[18], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel18, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel19, args);
           });
       m_contentRx[19] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[19], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel19, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel20, args);
           });
       m_contentRx[20] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[20], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel20, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel21, args);
           });
       m_contentRx[21] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[21], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel21, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel22, args);
           });
       m_contentRx[22] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[22], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel22, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel23, args);
           });
       m_contentRx[23] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[23], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel23, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel24, args);
           });
       m_contentRx[24] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[24], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel24, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel25, args);
           });
       m_contentRx[25] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[25], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel25, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel26, args);
           });
       m_contentRx[26] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[26], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel26, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel27, args);
           });
       m_contentRx[27] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[27], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel27, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel28, args);
           });
       m_contentRx[28] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[28], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel28, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel29, args);
           });
       m_contentRx[29] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[29], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel29, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel30, args);
           });
       m_contentRx[30] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[30], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel30, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel31, args);
           });
       m_contentRx[31] = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E0Content>(
         m_view.ContentButtonsRx[31], content.ReferenceList,
           args =>
           {
-            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.E0Channel31, args);
+            m_e1InjectionRxOperation.SetChannelPayloadContent(E0Channel.Channel32, args);
           });
 
       RegisterViewItemPresenter(m_e0Mode);
@@ -595,11 +595,11 @@ namespace Ralsanex.Protocol.Client.DsnPdh
     /// </summary>
     protected override void OnApplicationConnectModels()
     {
-      if ((m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1Fractional)
-        || (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1FractionalReplicateE1TimeslotsIdle)
-        || (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E3E1NativeFractional)
-        || (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E3E1NativeFractionalReplicateE1TimeslotsIdle)
-        || (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1FractionalE0))
+      if ((m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1)
+        || (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E2E1)
+        || (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E3E2E1)
+        || (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E4E3E2E1)
+        || (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3E1))
       {
         m_e1InjectionOperation = m_modelProvider.E1InjectionTxOperation;
         // Tx configuration and the fractional statistic are delivered immediately. The other
@@ -870,38 +870,38 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           m_setAllButton.SetDbData(E1InjectionRx.PayloadContent);
         }
 
-        m_contentRx[0].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel0]);
-        m_contentRx[1].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel1]);
-        m_contentRx[2].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel2]);
-        m_contentRx[3].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel3]);
-        m_contentRx[4].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel4]);
-        m_contentRx[5].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel5]);
-        m_contentRx[6].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel6]);
-        m_contentRx[7].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel7]);
-        m_contentRx[8].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel8]);
-        m_contentRx[9].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel9]);
-        m_contentRx[10].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel10]);
-        m_contentRx[11].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel11]);
-        m_contentRx[12].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel12]);
-        m_contentRx[13].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel13]);
-        m_contentRx[14].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel14]);
-        m_contentRx[15].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel15]);
-        m_contentRx[16].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel16]);
-        m_contentRx[17].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel17]);
-        m_contentRx[18].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel18]);
-        m_contentRx[19].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel19]);
-        m_contentRx[20].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel20]);
-        m_contentRx[21].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel21]);
-        m_contentRx[22].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel22]);
-        m_contentRx[23].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel23]);
-        m_contentRx[24].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel24]);
-        m_contentRx[25].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel25]);
-        m_contentRx[26].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel26]);
-        m_contentRx[27].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel27]);
-        m_contentRx[28].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel28]);
-        m_contentRx[29].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel29]);
-        m_contentRx[30].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel30]);
-        m_contentRx[31].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.E0Channel31]);
+        m_contentRx[0].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel1]);
+        m_contentRx[1].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel2]);
+        m_contentRx[2].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel3]);
+        m_contentRx[3].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel4]);
+        m_contentRx[4].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel5]);
+        m_contentRx[5].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel6]);
+        m_contentRx[6].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel7]);
+        m_contentRx[7].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel8]);
+        m_contentRx[8].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel9]);
+        m_contentRx[9].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel10]);
+        m_contentRx[10].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel11]);
+        m_contentRx[11].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel12]);
+        m_contentRx[12].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel13]);
+        m_contentRx[13].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel14]);
+        m_contentRx[14].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel15]);
+        m_contentRx[15].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel16]);
+        m_contentRx[16].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel17]);
+        m_contentRx[17].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel18]);
+        m_contentRx[18].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel19]);
+        m_contentRx[19].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel20]);
+        m_contentRx[20].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel21]);
+        m_contentRx[21].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel22]);
+        m_contentRx[22].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel23]);
+        m_contentRx[23].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel24]);
+        m_contentRx[24].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel25]);
+        m_contentRx[25].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel26]);
+        m_contentRx[26].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel27]);
+        m_contentRx[27].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel28]);
+        m_contentRx[28].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel29]);
+        m_contentRx[29].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel30]);
+        m_contentRx[30].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel31]);
+        m_contentRx[31].SetDbData(E1InjectionRx.ChannelPayloadContent[E0Channel.Channel32]);
       }
     }
 
@@ -920,7 +920,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         // Sync of Rx/Tx E0 timeslots only applies with both directions. Otherwise the checkbox is
         // fed an Unavailable state instead of a model value.
-        if (m_layoutParam.DirectionConfiguration == DirectionConfiguration.DualDirection)
+        if (m_layoutParam.DirectionConfiguration == DirectionConfiguration.BothCoupled)
         {
           m_syncRxTxe0Timeslot.SetDbData(E1Injection.SyncRxTxE0Timeslot);
         }
@@ -937,38 +937,38 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         UpdateIdleCode();
 
         // Array index i matches E0Channel i, the same mapping used by the write callbacks.
-        m_contentTx[0].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel0]);
-        m_contentTx[1].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel1]);
-        m_contentTx[2].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel2]);
-        m_contentTx[3].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel3]);
-        m_contentTx[4].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel4]);
-        m_contentTx[5].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel5]);
-        m_contentTx[6].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel6]);
-        m_contentTx[7].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel7]);
-        m_contentTx[8].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel8]);
-        m_contentTx[9].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel9]);
-        m_contentTx[10].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel10]);
-        m_contentTx[11].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel11]);
-        m_contentTx[12].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel12]);
-        m_contentTx[13].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel13]);
-        m_contentTx[14].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel14]);
-        m_contentTx[15].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel15]);
-        m_contentTx[16].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel16]);
-        m_contentTx[17].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel17]);
-        m_contentTx[18].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel18]);
-        m_contentTx[19].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel19]);
-        m_contentTx[20].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel20]);
-        m_contentTx[21].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel21]);
-        m_contentTx[22].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel22]);
-        m_contentTx[23].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel23]);
-        m_contentTx[24].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel24]);
-        m_contentTx[25].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel25]);
-        m_contentTx[26].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel26]);
-        m_contentTx[27].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel27]);
-        m_contentTx[28].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel28]);
-        m_contentTx[29].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel29]);
-        m_contentTx[30].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel30]);
-        m_contentTx[31].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.E0Channel31]);
+        m_contentTx[0].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel1]);
+        m_contentTx[1].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel2]);
+        m_contentTx[2].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel3]);
+        m_contentTx[3].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel4]);
+        m_contentTx[4].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel5]);
+        m_contentTx[5].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel6]);
+        m_contentTx[6].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel7]);
+        m_contentTx[7].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel8]);
+        m_contentTx[8].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel9]);
+        m_contentTx[9].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel10]);
+        m_contentTx[10].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel11]);
+        m_contentTx[11].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel12]);
+        m_contentTx[12].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel13]);
+        m_contentTx[13].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel14]);
+        m_contentTx[14].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel15]);
+        m_contentTx[15].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel16]);
+        m_contentTx[16].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel17]);
+        m_contentTx[17].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel18]);
+        m_contentTx[18].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel19]);
+        m_contentTx[19].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel20]);
+        m_contentTx[20].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel21]);
+        m_contentTx[21].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel22]);
+        m_contentTx[22].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel23]);
+        m_contentTx[23].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel24]);
+        m_contentTx[24].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel25]);
+        m_contentTx[25].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel26]);
+        m_contentTx[26].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel27]);
+        m_contentTx[27].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel28]);
+        m_contentTx[28].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel29]);
+        m_contentTx[29].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel30]);
+        m_contentTx[30].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel31]);
+        m_contentTx[31].SetDbData(E1Injection.ChannelPayloadContent[E0Channel.Channel32]);
       }
     }
 

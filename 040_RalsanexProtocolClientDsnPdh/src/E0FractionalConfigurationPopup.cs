@@ -339,7 +339,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // only the titles above are reset.
             switch (directionConfiguration)
             {
-                case DirectionConfiguration.TxRx:
+                case DirectionConfiguration.BothDecoupled:
                     m_gbRx.Location = new Point(158, 204);
                     // The loop checkbox is hidden in this layout, so the Rx box is 21 px shorter
                     // than in TxRxLooped (166 against 187). The form shrinks by the same 21 px
@@ -355,7 +355,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     m_lblPayloadContent.Location = new Point(6, 116);
                     m_cbPayloadContent.Location = new Point(6, 139);
                     break;
-                case DirectionConfiguration.TxRxLooped:
+                case DirectionConfiguration.BothCoupled:
                     m_gbRx.Location = new Point(158, 204);
                     // The extra height makes room for m_checkBoxTimeslotRxTx, which sits at the
                     // top of the Rx box (y 15, height 25) above the first row of buttons at y 44.
@@ -1391,7 +1391,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbE0Size.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbE0Size.Location = new System.Drawing.Point(6, 31);
             this.m_cbE0Size.Name = "m_cbE0Size";
-            this.m_cbE0Size.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Exit;
+            this.m_cbE0Size.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbE0Size.ReadOnly = false;
             this.m_cbE0Size.Size = new System.Drawing.Size(142, 23);
             this.m_cbE0Size.TabIndex = 210;
@@ -1405,7 +1405,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbPayloadContent.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbPayloadContent.Location = new System.Drawing.Point(6, 139);
             this.m_cbPayloadContent.Name = "m_cbPayloadContent";
-            this.m_cbPayloadContent.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Exit;
+            this.m_cbPayloadContent.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbPayloadContent.ReadOnly = false;
             this.m_cbPayloadContent.Size = new System.Drawing.Size(142, 23);
             this.m_cbPayloadContent.TabIndex = 214;
@@ -1486,7 +1486,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbZeroSuppressionCode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbZeroSuppressionCode.Location = new System.Drawing.Point(6, 85);
             this.m_cbZeroSuppressionCode.Name = "m_cbZeroSuppressionCode";
-            this.m_cbZeroSuppressionCode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Exit;
+            this.m_cbZeroSuppressionCode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbZeroSuppressionCode.ReadOnly = false;
             this.m_cbZeroSuppressionCode.Size = new System.Drawing.Size(142, 23);
             this.m_cbZeroSuppressionCode.TabIndex = 212;
@@ -1865,7 +1865,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbToneHz.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbToneHz.Location = new System.Drawing.Point(92, 163);
             this.m_cbToneHz.Name = "m_cbToneHz";
-            this.m_cbToneHz.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Exit;
+            this.m_cbToneHz.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbToneHz.ReadOnly = false;
             this.m_cbToneHz.Size = new System.Drawing.Size(111, 23);
             this.m_cbToneHz.TabIndex = 200;

@@ -355,8 +355,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 // In Both and Autolink, the bricks keep their designer positions: the Tx grid sits
                 // above the Rx grid, and the tone and idle rows sit between them.
-                case DirectionConfiguration.Both:
-                case DirectionConfiguration.Autolink:
+                case DirectionConfiguration.BothDecoupled:
+                case DirectionConfiguration.BothCoupled:
                     brickPanel.Bricks.Add(m_labelBrickTx);
                     brickPanel.Bricks.Add(m_labelBrickRx);
                     brickPanel.Bricks.Add(m_pageTableBrickTx);

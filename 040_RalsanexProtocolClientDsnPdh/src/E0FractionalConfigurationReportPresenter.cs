@@ -71,11 +71,11 @@ namespace Ralsanex.Protocol.Client.DsnPdh
     /// </summary>
     protected override void OnApplicationConnectModels()
     {
-      if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Map_64RttKxx  ||
-          m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Map18_4RttMfbgEa ||
-          m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Map64_5RttC ||
-          m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Map64_5RttK ||
-          m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Map64_5RttKb)
+      if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1  ||
+          m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E2E1 ||
+          m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E3E2E1 ||
+          m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E4E3E2E1 ||
+          m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3E1)
       {
         // These are registered in the order listed. The idle format flag has no effect on the
         // display until an injection record triggers UpdateIdleCode.
@@ -91,11 +91,11 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       }  
       // The receive direction carries no idle code or tone frequency, so only its mode and channel
       // contents are subscribed.
-      if (m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Map_64RttKxx ||
-          m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Map18_4RttMfbgEa ||
-          m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Map64_5RttC ||
-          m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Map64_5RttK ||
-          m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Map64_5RttKb)
+      if (m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.E1 ||
+          m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.E2E1 ||
+          m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.E3E2E1 ||
+          m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.E4E3E2E1 ||
+          m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3E1)
       {
         ModelDistributionOrder.Add(
           Distribution.Of(m_modelProvider.E1ConfigurationRxID).

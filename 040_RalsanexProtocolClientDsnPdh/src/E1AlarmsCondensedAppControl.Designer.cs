@@ -69,11 +69,11 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           this.m_lstAlarmE1.TabStop = false;
           this.m_lstAlarmE1.Text = "xAlarmListView1";
           this.m_lstAlarmE1.AutoSize = false;
-          this.m_lstAlarmE1.HistoryMode = Kernos.Windows.Controls.HistoryMode.IndicatorOnly;
+          this.m_lstAlarmE1.HistoryMode = Kernos.Windows.Controls.HistoryMode.DualMode;
           // 
           // m_lofAlarmItem
           // 
-          this.m_lofAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.Default;
+          this.m_lofAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.NotAvailable;
           this.m_lofAlarmItem.Enabled = true;
           this.m_lofAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
           this.m_lofAlarmItem.HistoryIndicatorPresent = true;
@@ -116,7 +116,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           // 
           // m_aisAlarmItem
           // 
-          this.m_aisAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.Default;
+          this.m_aisAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.NotAvailable;
           this.m_aisAlarmItem.Enabled = true;
           this.m_aisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
           this.m_aisAlarmItem.HistoryIndicatorPresent = true;
@@ -159,7 +159,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           // 
           // m_raiAlarmItem
           // 
-          this.m_raiAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.Default;
+          this.m_raiAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.NotAvailable;
           this.m_raiAlarmItem.Enabled = true;
           this.m_raiAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
           this.m_raiAlarmItem.HistoryIndicatorPresent = true;
@@ -202,7 +202,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           // 
           // m_lomfAlarmItem
           // 
-          this.m_lomfAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.Default;
+          this.m_lomfAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.NotAvailable;
           this.m_lomfAlarmItem.Enabled = true;
           this.m_lomfAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
           this.m_lomfAlarmItem.HistoryIndicatorPresent = true;
@@ -245,7 +245,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           // 
           // m_ts16AisAlarmItem
           // 
-          this.m_ts16AisAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.Default;
+          this.m_ts16AisAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.NotAvailable;
           this.m_ts16AisAlarmItem.Enabled = true;
           this.m_ts16AisAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
           this.m_ts16AisAlarmItem.HistoryIndicatorPresent = true;
@@ -288,7 +288,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           // 
           // m_raiMfAlarmItem
           // 
-          this.m_raiMfAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.Default;
+          this.m_raiMfAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.NotAvailable;
           this.m_raiMfAlarmItem.Enabled = true;
           this.m_raiMfAlarmItem.Font = new System.Drawing.Font("Tahoma", 9F);
           this.m_raiMfAlarmItem.HistoryIndicatorPresent = true;

@@ -184,7 +184,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
             this.m_lstAlarmE1.GridLinesColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lstAlarmE1.HistoryIndicatorPresent = true;
             this.m_lstAlarmE1.HistoryIndicatorWidth = 14;
-            this.m_lstAlarmE1.HistoryMode = Kernos.Windows.Controls.HistoryMode.Display;
+            this.m_lstAlarmE1.HistoryMode = Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstAlarmE1.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarmE1.ItemHeight = 20;
             this.m_lstAlarmE1.Items.AddRange(new XAlarmListViewItem[] {

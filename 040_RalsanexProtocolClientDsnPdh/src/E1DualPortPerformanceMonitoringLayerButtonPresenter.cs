@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // Double mode shows two standards. Standard1 is always G.826/ISM and Standard2 is
             // always M.2100/ISM, matching which flags OnEndShipmentDelivery combines into each
             // icon.
-            View.Mode = EpmsLayerButtonMode.Double;
+            View.Mode = EpmsLayerButtonMode.TwoStandardButton;
             // The icons start hidden and are only updated at the end of a shipment, so they stay
             // hidden until the first delivery completes.
             View.WarningStandard1IconViewItem.Visible = false;

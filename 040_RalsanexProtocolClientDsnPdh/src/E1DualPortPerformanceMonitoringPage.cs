@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_m2100IsmStandard.Location = new System.Drawing.Point(6, 198);
             m_m2100IsmStandard.Name = "m_m2100IsmStandard";
             m_m2100IsmStandard.Size = new System.Drawing.Size(432, 112);
-            m_m2100IsmStandard.Standard = EpmsStandard.M2100;
+            m_m2100IsmStandard.Standard = EpmsStandard.M2100Ism;
             m_m2100IsmStandard.TabIndex = 3;
             // 
             // m_g826IsmStandard
@@ -78,7 +78,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_g826IsmStandard.Location = new System.Drawing.Point(6, 2);
             m_g826IsmStandard.Name = "m_g826IsmStandard";
             m_g826IsmStandard.Size = new System.Drawing.Size(432, 197);
-            m_g826IsmStandard.Standard = EpmsStandard.G826;
+            m_g826IsmStandard.Standard = EpmsStandard.G826Ism;
             m_g826IsmStandard.TabIndex = 2;
             // 
             // E1DualPortPerformanceMonitoringPage

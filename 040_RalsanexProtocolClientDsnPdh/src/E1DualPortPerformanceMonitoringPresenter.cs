@@ -36,9 +36,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // the same method; pairing a G.826 control with the M.2100 provider would show one
             // method's figures under the other's heading.
             RegisterChildPresenter(
-                EpmsPresenterFactory.CreateDualPortEpmsAppControlPresenter(View.G826IsmControl, ModelProvider.E1DualPortEpmsG826IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G826)));
+                EpmsPresenterFactory.CreateDualPortEpmsAppControlPresenter(View.G826IsmControl, ModelProvider.E1DualPortEpmsG826IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G826Ism)));
             RegisterChildPresenter(
-                EpmsPresenterFactory.CreateDualPortEpmsAppControlPresenter(View.M2100IsmControl, ModelProvider.E1DualPortEpmsM2100IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2100)));
+                EpmsPresenterFactory.CreateDualPortEpmsAppControlPresenter(View.M2100IsmControl, ModelProvider.E1DualPortEpmsM2100IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2100Ism)));
         }
     }
 }

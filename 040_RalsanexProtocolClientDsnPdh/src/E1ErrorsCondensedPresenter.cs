@@ -63,7 +63,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		protected sealed override void OnApplicationConnectModels()
 		{
 			// The statistics are delivered every cycle, so the handler below must stay cheap.
-			ModelDistributionOrder.Add( Distribution.Of( ModelProvider.E1StatisticRxID ).To( OnE1StatisticRxReceivedHandler ).At( DeliveryRate.EveryCycle ) );
+			ModelDistributionOrder.Add( Distribution.Of( ModelProvider.E1StatisticRxID ).To( OnE1StatisticRxReceivedHandler ).At( DeliveryRate.OneTickDelayed ) );
 		}
 		
 		private void OnE1StatisticRxReceivedHandler( IModelID modelID, IDbObject dataModel )

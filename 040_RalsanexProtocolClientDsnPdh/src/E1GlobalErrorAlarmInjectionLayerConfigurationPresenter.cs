@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             E1InjectionProcessor = ModelProvider.E1InjectionTxOperation;
 
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.E1InjectionTxID).At(DeliveryRate.NoPace).To(OnE1InjectionReceivedHandler));
+                Distribution.Of(ModelProvider.E1InjectionTxID).At(DeliveryRate.Instant).To(OnE1InjectionReceivedHandler));
         }
 
         protected sealed override void OnBaseDisconnectModels()

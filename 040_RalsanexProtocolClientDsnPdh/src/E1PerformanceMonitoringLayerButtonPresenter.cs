@@ -54,13 +54,13 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         protected sealed override void OnApplicationConnectModels()
         {
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1EpmsG826IsmModelProvider.EpmsStatisticRxNearEndID)
-                                                    .To(OnEpmsStatisticRxG826NearEndReceivedHandler).At(DeliveryRate.Periodical));
+                                                    .To(OnEpmsStatisticRxG826NearEndReceivedHandler).At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1EpmsG826IsmModelProvider.EpmsStatisticRxFarEndID)
-                                                    .To(OnEpmsStatisticRxG826FarEndReceivedHandler).At(DeliveryRate.Periodical));
+                                                    .To(OnEpmsStatisticRxG826FarEndReceivedHandler).At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1EpmsM2100IsmModelProvider.EpmsStatisticRxNearEndID)
-                                                    .To(OnEpmsStatisticRxM2100NearEndReceivedHandler).At(DeliveryRate.Periodical)); 
+                                                    .To(OnEpmsStatisticRxM2100NearEndReceivedHandler).At(DeliveryRate.OneTickDelayed)); 
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1EpmsM2100IsmModelProvider.EpmsStatisticRxFarEndID)
-                                                    .To(OnEpmsStatisticRxM2100FarEndReceivedHandler).At(DeliveryRate.Periodical));
+                                                    .To(OnEpmsStatisticRxM2100FarEndReceivedHandler).At(DeliveryRate.OneTickDelayed));
             
             // The caption is set here rather than in OnApplicationConnectView, so it needs the
             // model provider to be connected.
@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // Icons start hidden here, then OnEndShipmentDelivery sets them from the stored flags
             // after the first delivery.
-            View.Mode = EpmsLayerButtonMode.Auto;
+            View.Mode = EpmsLayerButtonMode.TwoStandardButton;
             View.WarningStandard1IconViewItem.Visible = false;
             View.WarningStandard2IconViewItem.Visible = false;
 

@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_m2100IsmStandard.Location = new System.Drawing.Point(271, 2);
             m_m2100IsmStandard.Name = "m_m2100IsmStandard";
             m_m2100IsmStandard.Size = new System.Drawing.Size(260, 86);
-            m_m2100IsmStandard.Standard = EpmsStandard.M2100;
+            m_m2100IsmStandard.Standard = EpmsStandard.M2100Ism;
             m_m2100IsmStandard.TabIndex = 3;
             m_m2100IsmStandard.TabStop = false;
             // 
@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_g826IsmStandard.Location = new System.Drawing.Point(6, 2);
             m_g826IsmStandard.Name = "m_g826IsmStandard";
             m_g826IsmStandard.Size = new System.Drawing.Size(259, 189);
-            m_g826IsmStandard.Standard = EpmsStandard.G826;
+            m_g826IsmStandard.Standard = EpmsStandard.G826Ism;
             m_g826IsmStandard.TabIndex = 2;
             m_g826IsmStandard.TabStop = false;
             // 

@@ -35,9 +35,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // Control, model provider and layout parameter must all name the same method, or one
             // method's results would appear under the other's title.
             RegisterChildPresenter(
-                EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G826IsmControl, ModelProvider.E1EpmsG826IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G826)));
+                EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G826IsmControl, ModelProvider.E1EpmsG826IsmModelProvider, new EpmsLayoutParam(EpmsStandard.G826Ism)));
             RegisterChildPresenter(
-                EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2100IsmControl, ModelProvider.E1EpmsM2100IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2100)));            
+                EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2100IsmControl, ModelProvider.E1EpmsM2100IsmModelProvider, new EpmsLayoutParam(EpmsStandard.M2100Ism)));            
         }
     }
 }

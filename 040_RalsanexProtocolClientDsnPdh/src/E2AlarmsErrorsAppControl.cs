@@ -220,7 +220,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstAlarm.GridLinesColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lstAlarm.HistoryIndicatorPresent = true;
             this.m_lstAlarm.HistoryIndicatorWidth = 14;
-            this.m_lstAlarm.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Span;
+            this.m_lstAlarm.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstAlarm.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarm.ItemHeight = 20;
             this.m_lstAlarm.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -417,7 +417,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstError.GridLinesColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lstError.HistoryIndicatorPresent = true;
             this.m_lstError.HistoryIndicatorWidth = 14;
-            this.m_lstError.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Span;
+            this.m_lstError.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstError.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstError.ItemHeight = 20;
             this.m_lstError.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {

@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
       // Statistics are delivered at the post-processing rate to OnE2StatisticRxReceivedHandler,
       // which dereferences the item presenters, so they must already exist from
       // OnRegisterViewItemPresenter.
-      ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E2StatisticRxID).To(OnE2StatisticRxReceivedHandler).At(DeliveryRate.PostProc));
+      ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E2StatisticRxID).To(OnE2StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
       View.E2Title.Text = ModelProvider.LayerAndMappingGlobalizationProcessor.E2Caption;
     }
 

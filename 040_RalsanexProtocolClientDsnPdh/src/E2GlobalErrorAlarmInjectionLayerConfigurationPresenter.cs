@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             E2InjectionProcessor = ModelProvider.E2InjectionOperation;
 
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.E2InjectionID).At(DeliveryRate.NoPace).To(OnE2InjectionReceivedHandler));
+                Distribution.Of(ModelProvider.E2InjectionID).At(DeliveryRate.Instant).To(OnE2InjectionReceivedHandler));
         }
 
         protected sealed override void OnBaseDisconnectModels()

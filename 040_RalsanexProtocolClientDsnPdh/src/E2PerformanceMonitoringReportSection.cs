@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_m2100IsmStandard.Name = "m_m2100IsmStandard";
             m_m2100IsmStandard.Padding = new PaddingInfo(2, 2, 0, 0, 100F);
             m_m2100IsmStandard.SizeF = new System.Drawing.SizeF(345F, 111.6249F);
-            m_m2100IsmStandard.Standard = EpmsStandard.M2100;
+            m_m2100IsmStandard.Standard = EpmsStandard.M2100Ism;
             m_m2100IsmStandard.StylePriority.UseTextAlignment = false;
             m_m2100IsmStandard.TextAlignment = TextAlignment.MiddleLeft;
             // 
@@ -97,7 +97,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_g826IsmStandard.Name = "m_g826IsmStandard";
             m_g826IsmStandard.Padding = new PaddingInfo(2, 2, 0, 0, 100F);
             m_g826IsmStandard.SizeF = new System.Drawing.SizeF(345F, 119.9583F);
-            m_g826IsmStandard.Standard = EpmsStandard.G826;
+            m_g826IsmStandard.Standard = EpmsStandard.G826Ism;
             m_g826IsmStandard.StylePriority.UseTextAlignment = false;
             m_g826IsmStandard.TextAlignment = TextAlignment.MiddleLeft;
             // 

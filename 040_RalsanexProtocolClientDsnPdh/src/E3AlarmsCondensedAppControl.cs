@@ -126,7 +126,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstAlarmE3.NoAlarmResultForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_lstAlarmE3.Size = new System.Drawing.Size(90, 62);
             this.m_lstAlarmE3.TabIndex = 312;
-            this.m_lstAlarmE3.HistoryMode = HistoryMode.HistoryOnly;
+            this.m_lstAlarmE3.HistoryMode = HistoryMode.DualMode;
             this.m_lstAlarmE3.TabStop = false;
             this.m_lstAlarmE3.Text = "xAlarmListView1";
             //

@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // Throttled to the tablet read rate, so the rows refresh at that pace rather than on
             // every instrument update.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E3StatisticRxID).To(OnE3StatisticRxReceivedHandler).At(DeliveryRate.TabletReadSpeed));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E3StatisticRxID).To(OnE3StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
         #endregion
 

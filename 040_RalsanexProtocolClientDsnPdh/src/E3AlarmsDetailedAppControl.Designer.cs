@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstAlarmE3.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarmE3.ItemHeight = 20;
             this.m_lstAlarmE3.AutoSize = false;
-            this.m_lstAlarmE3.HistoryMode = Kernos.Windows.Controls.HistoryMode.UseFullHistory;
+            this.m_lstAlarmE3.HistoryMode = Kernos.Windows.Controls.HistoryMode.DualMode;
             m_lofAlarmItem.AlarmState = Kernos.Windows.Controls.XAlarmState.AlarmOff;
             m_lofAlarmItem.Enabled = true;
             m_lofAlarmItem.Font = new System.Drawing.Font("Tahoma", 9.0F);

@@ -103,7 +103,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstE3Alarm.GridLinesColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lstE3Alarm.HistoryIndicatorPresent = true;
             this.m_lstE3Alarm.HistoryIndicatorWidth = 14;
-            this.m_lstE3Alarm.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.FailuresOnly;
+            this.m_lstE3Alarm.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstE3Alarm.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_lstE3Alarm.ItemHeight = 20;
             this.m_lstE3Alarm.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -181,7 +181,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstE3Error.GridLinesColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lstE3Error.HistoryIndicatorPresent = true;
             this.m_lstE3Error.HistoryIndicatorWidth = 14;
-            this.m_lstE3Error.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.FailuresOnly;
+            this.m_lstE3Error.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstE3Error.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_lstE3Error.ItemHeight = 20;
             this.m_lstE3Error.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -255,7 +255,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstE2Alarm.GridLinesColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lstE2Alarm.HistoryIndicatorPresent = true;
             this.m_lstE2Alarm.HistoryIndicatorWidth = 14;
-            this.m_lstE2Alarm.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.FailuresOnly;
+            this.m_lstE2Alarm.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstE2Alarm.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_lstE2Alarm.ItemHeight = 20;
             this.m_lstE2Alarm.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {
@@ -333,7 +333,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstE2Error.GridLinesColor = System.Drawing.Color.FromArgb(242, 242, 242);
             this.m_lstE2Error.HistoryIndicatorPresent = true;
             this.m_lstE2Error.HistoryIndicatorWidth = 14;
-            this.m_lstE2Error.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.FailuresOnly;
+            this.m_lstE2Error.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstE2Error.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_lstE2Error.ItemHeight = 20;
             this.m_lstE2Error.Items.AddRange(new Ralsanex.Kernos.Windows.Controls.XAlarmListViewItem[] {

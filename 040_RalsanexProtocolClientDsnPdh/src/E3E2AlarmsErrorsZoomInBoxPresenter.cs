@@ -152,17 +152,17 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 Distribution
                 .Of(ModelProvider.E3StatisticRxID)
                 .To(OnE3StatisticRxReceivedHandler)
-                .At(DeliveryRate.SubscribeToCollectionModel));
+                .At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(
                 Distribution
                 .Of(ModelProvider.E2StatisticRxID)
                 .To(OnE2StatisticRxReceivedHandler)
-                .At(DeliveryRate.SubscribeToCollectionModel));
+                .At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(
                 Distribution
                 .Of(ModelProvider.DsnPdhSetupID)
                 .To(OnDsnPdhSetupChanged)
-                .At(DeliveryRate.SubscribeToSingleModel));
+                .At(DeliveryRate.Instant));
             // The zoom box action and the two level titles are set on every model connect, and the
             // action is cleared again on disconnect. This keeps the action bound only while models
             // flow.
@@ -194,7 +194,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_e2LofAlarmPresenter.SetDbData(stat.Alarms[E2AlarmType.Lof]);
             m_e2AisAlarmPresenter.SetDbData(stat.Alarms[E2AlarmType.Ais]);
             m_e2RaiAlarmPresenter.SetDbData(stat.Alarms[E2AlarmType.Rai]);
-            m_e2FasErrorPresenter.SetDbData(stat.Errors[E2ErrorType.E2Fas]);
+            m_e2FasErrorPresenter.SetDbData(stat.Errors[E2ErrorType.Fas]);
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_e3LofAlarmPresenter.SetDbData(stat.Alarms[E3AlarmType.Lof]);
             m_e3AisAlarmPresenter.SetDbData(stat.Alarms[E3AlarmType.Ais]);
             m_e3RaiAlarmPresenter.SetDbData(stat.Alarms[E3AlarmType.Rai]);
-            m_e3FasErrorPresenter.SetDbData(stat.Errors[E3ErrorType.E3Fas]);
+            m_e3FasErrorPresenter.SetDbData(stat.Errors[E3ErrorType.Fas]);
         }
 
         /// <summary>

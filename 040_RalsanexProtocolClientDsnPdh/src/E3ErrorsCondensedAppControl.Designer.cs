@@ -57,7 +57,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstErrorE3.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstErrorE3.ItemHeight = 20;
             this.m_lstErrorE3.AutoSize = false;
-            this.m_lstErrorE3.HistoryMode = Kernos.Windows.Controls.HistoryMode.UseFullHistory;
+            this.m_lstErrorE3.HistoryMode = Kernos.Windows.Controls.HistoryMode.DualMode;
             m_fasErrorItem.AlarmState = Kernos.Windows.Controls.XAlarmState.AlarmOff;
             m_fasErrorItem.Enabled = true;
             m_fasErrorItem.Font = new System.Drawing.Font("Tahoma", 9.0F);

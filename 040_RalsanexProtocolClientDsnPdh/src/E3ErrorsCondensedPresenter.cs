@@ -70,7 +70,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // Every receive statistic is handed to the handler as soon as it is available, with no
             // throttling.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E3StatisticRxID).To(OnE3StatisticRxReceivedHandler).At(DeliveryRate.WhenAvailable));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E3StatisticRxID).To(OnE3StatisticRxReceivedHandler).At(DeliveryRate.OneTickDelayed));
         }
 
 

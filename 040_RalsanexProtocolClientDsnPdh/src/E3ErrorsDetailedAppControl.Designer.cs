@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstErrorE3.HistoryOnColor = System.Drawing.Color.FromArgb(255, 216, 0);
             this.m_lstErrorE3.ItemHeight = 20;
             this.m_lstErrorE3.AutoSize = false;
-            this.m_lstErrorE3.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Latched;
+            this.m_lstErrorE3.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_fasErrorItem.AlarmState = Ralsanex.Kernos.Windows.Controls.XAlarmState.AlarmOff;
             this.m_fasErrorItem.Enabled = true;
             this.m_fasErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);

@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             E3InjectionProcessor = ModelProvider.E3InjectionOperation;
 
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.E3InjectionID).At(DeliveryRate.NoPace).To(OnE3InjectionReceivedHandler));
+                Distribution.Of(ModelProvider.E3InjectionID).At(DeliveryRate.Instant).To(OnE3InjectionReceivedHandler));
         }
 
         protected sealed override void OnBaseDisconnectModels()

@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
     /// </summary>
     protected override sealed void OnApplicationConnectView()
     {
-      this.View.Mode = EpmsLayerButtonMode.Pm;
+      this.View.Mode = EpmsLayerButtonMode.TwoStandardButton;
       this.View.WarningStandard1IconViewItem.Visible = false;
       this.View.WarningStandard2IconViewItem.Visible = false;
       this.View.Standard1ViewItem.Text = LanguageResources.G826ISM;

@@ -38,11 +38,11 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // standard. If the pairs are crossed, G.826 statistics show under the M.2100 heading.
             RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G826IsmControl,
                                                                                                 ModelProvider.E3EpmsG826IsmModelProvider,
-                                                                                                new EpmsLayoutParam(EpmsStandard.G826)));
+                                                                                                new EpmsLayoutParam(EpmsStandard.G826Ism)));
 
             RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2100IsmControl,
                                                                                                 ModelProvider.E3EpmsM2100IsmModelProvider,
-                                                                                                new EpmsLayoutParam(EpmsStandard.M2100)));
+                                                                                                new EpmsLayoutParam(EpmsStandard.M2100Ism)));
         }
     }
 }

@@ -71,7 +71,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstAlarmE4.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstAlarmE4.ItemHeight = 20;
             this.m_lstAlarmE4.AutoSize = false;
-            this.m_lstAlarmE4.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Center;
+            this.m_lstAlarmE4.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             // 
             // m_lofAlarmItem
             // 

@@ -282,7 +282,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE4Alarm.HistoryOnColor = Color.FromArgb(255, 216, 0);
             m_lstE4Alarm.ItemHeight = 20;
             m_lstE4Alarm.AutoSize = false;
-            m_lstE4Alarm.HistoryMode = HistoryMode.Individual;
+            m_lstE4Alarm.HistoryMode = HistoryMode.DualMode;
             m_e4LofAlarmViewItem.AlarmState = XAlarmState.NoResult;
             m_e4LofAlarmViewItem.Enabled = true;
             m_e4LofAlarmViewItem.Font = new Font("Tahoma", 9f);
@@ -347,7 +347,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE4Error.HistoryOnColor = Color.FromArgb(255, 216, 0);
             m_lstE4Error.ItemHeight = 20;
             m_lstE4Error.AutoSize = false;
-            m_lstE4Error.HistoryMode = HistoryMode.Individual;
+            m_lstE4Error.HistoryMode = HistoryMode.DualMode;
             m_e4FasErrorViewItem.AlarmState = XAlarmState.NoResult;
             m_e4FasErrorViewItem.Enabled = true;
             m_e4FasErrorViewItem.Font = new Font("Tahoma", 9f);
@@ -413,7 +413,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE3Alarm.HistoryOnColor = Color.FromArgb(255, 216, 0);
             m_lstE3Alarm.ItemHeight = 20;
             m_lstE3Alarm.AutoSize = false;
-            m_lstE3Alarm.HistoryMode = HistoryMode.Individual;
+            m_lstE3Alarm.HistoryMode = HistoryMode.DualMode;
             m_e3LofAlarmViewItem.AlarmState = XAlarmState.NoResult;
             m_e3LofAlarmViewItem.Enabled = true;
             m_e3LofAlarmViewItem.Font = new Font("Tahoma", 9f);
@@ -478,7 +478,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE3Error.HistoryOnColor = Color.FromArgb(255, 216, 0);
             m_lstE3Error.ItemHeight = 20;
             m_lstE3Error.AutoSize = false;
-            m_lstE3Error.HistoryMode = HistoryMode.Individual;
+            m_lstE3Error.HistoryMode = HistoryMode.DualMode;
             m_e3FasErrorViewItem.AlarmState = XAlarmState.NoResult;
             m_e3FasErrorViewItem.Enabled = true;
             m_e3FasErrorViewItem.Font = new Font("Tahoma", 9f);
@@ -544,7 +544,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE2Alarm.HistoryOnColor = Color.FromArgb(255, 216, 0);
             m_lstE2Alarm.ItemHeight = 20;
             m_lstE2Alarm.AutoSize = false;
-            m_lstE2Alarm.HistoryMode = HistoryMode.Individual;
+            m_lstE2Alarm.HistoryMode = HistoryMode.DualMode;
             m_e2LofAlarmViewItem.AlarmState = XAlarmState.NoResult;
             m_e2LofAlarmViewItem.Enabled = true;
             m_e2LofAlarmViewItem.Font = new Font("Tahoma", 9f);
@@ -609,7 +609,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             m_lstE2Error.HistoryOnColor = Color.FromArgb(255, 216, 0);
             m_lstE2Error.ItemHeight = 20;
             m_lstE2Error.AutoSize = false;
-            m_lstE2Error.HistoryMode = HistoryMode.Individual;
+            m_lstE2Error.HistoryMode = HistoryMode.DualMode;
             m_e2FasErrorViewItem.AlarmState = XAlarmState.NoResult;
             m_e2FasErrorViewItem.Enabled = true;
             m_e2FasErrorViewItem.Font = new Font("Tahoma", 9f);

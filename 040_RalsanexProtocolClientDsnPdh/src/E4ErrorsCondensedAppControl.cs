@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstErrorE4.GridLinesColor = System.Drawing.Color.FromArgb(((int)(((byte)(242)))), ((int)(((byte)(242)))), ((int)(((byte)(242)))));
             this.m_lstErrorE4.HistoryIndicatorPresent = true;
             this.m_lstErrorE4.HistoryIndicatorWidth = 14;
-            this.m_lstErrorE4.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.Freeze;
+            this.m_lstErrorE4.HistoryMode = Ralsanex.Kernos.Windows.Controls.HistoryMode.DualMode;
             this.m_lstErrorE4.HistoryOnColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(216)))), ((int)(((byte)(0)))));
             this.m_lstErrorE4.ItemHeight = 20;
             this.m_lstErrorE4.Location = new System.Drawing.Point(0, 0);
@@ -102,7 +102,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // 
             // m_fasErrorItem
             // 
-            this.m_fasErrorItem.AlarmState = XAlarmState.DisabledAlarm;
+            this.m_fasErrorItem.AlarmState = XAlarmState.NotAvailable;
             this.m_fasErrorItem.Enabled = true;
             this.m_fasErrorItem.Font = new System.Drawing.Font("Tahoma", 9F);
             this.m_fasErrorItem.HistoryIndicatorPresent = true;

@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             // Only the FAS alarm entry of the error collection is shown; other error types in the
             // update are ignored.
-            m_fasErrorPresenter.SetDbData(e4Statistic.Errors[TFDSN.E4ErrorType.FasAlarm]);
+            m_fasErrorPresenter.SetDbData(e4Statistic.Errors[TFDSN.E4ErrorType.Fas]);
         }
     }
 }

@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             E4InjectionProcessor = ModelProvider.E4InjectionOperation;
 
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.E4InjectionID).At(DeliveryRate.NoPace).To(OnE4InjectionReceivedHandler));
+                Distribution.Of(ModelProvider.E4InjectionID).At(DeliveryRate.Instant).To(OnE4InjectionReceivedHandler));
         }
 
         protected sealed override void OnBaseDisconnectModels()

@@ -61,14 +61,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // Four subscriptions, one for each pair of standard and direction. PerAttempt delivery
             // refreshes the flags on every attempt, not only when the data changes.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E4EpmsG826IsmModelProvider.EpmsStatisticRxNearEndID)
-                .To(OnEpmsStatisticRxG826NearEndReceivedHandler).At(DeliveryRate.PerAttempt));
+                .To(OnEpmsStatisticRxG826NearEndReceivedHandler).At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E4EpmsG826IsmModelProvider.EpmsStatisticRxFarEndID)
-                .To(OnEpmsStatisticRxG826FarEndReceivedHandler).At(DeliveryRate.PerAttempt));
+                .To(OnEpmsStatisticRxG826FarEndReceivedHandler).At(DeliveryRate.OneTickDelayed));
 
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E4EpmsM2100IsmModelProvider.EpmsStatisticRxNearEndID)
-                .To(OnEpmsStatisticRxM2100NearEndReceivedHandler).At(DeliveryRate.PerAttempt));
+                .To(OnEpmsStatisticRxM2100NearEndReceivedHandler).At(DeliveryRate.OneTickDelayed));
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E4EpmsM2100IsmModelProvider.EpmsStatisticRxFarEndID)
-                .To(OnEpmsStatisticRxM2100FarEndReceivedHandler).At(DeliveryRate.PerAttempt));
+                .To(OnEpmsStatisticRxM2100FarEndReceivedHandler).At(DeliveryRate.OneTickDelayed));
 
             View.LayerNameViewItem.Text = ModelProvider.LayerAndMappingGlobalizationProcessor.E4Caption;
         }
@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // Both warnings start hidden until the first OnEndShipmentDelivery sets them from the
             // flags.
-            View.Mode = EpmsLayerButtonMode.Error;
+            View.Mode = EpmsLayerButtonMode.TwoStandardButton;
             View.WarningStandard1IconViewItem.Visible = false;
             View.WarningStandard2IconViewItem.Visible = false;
 

@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_m2100IsmStandard.Location = new System.Drawing.Point(271, 2);
             this.m_m2100IsmStandard.Name = "m_m2100IsmStandard";
             this.m_m2100IsmStandard.Size = new System.Drawing.Size(263, 85);
-            this.m_m2100IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2100;
+            this.m_m2100IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2100Ism;
             this.m_m2100IsmStandard.TabIndex = 3;
             this.m_m2100IsmStandard.TabStop = false;
             // 
@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_g826IsmStandard.Location = new System.Drawing.Point(6, 2);
             this.m_g826IsmStandard.Name = "m_g826IsmStandard";
             this.m_g826IsmStandard.Size = new System.Drawing.Size(259, 85);
-            this.m_g826IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826;
+            this.m_g826IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826Ism;
             this.m_g826IsmStandard.TabIndex = 2;
             this.m_g826IsmStandard.TabStop = false;
             // 

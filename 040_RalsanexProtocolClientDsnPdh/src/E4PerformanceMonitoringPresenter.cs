@@ -38,12 +38,12 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // statistics end up under the wrong heading.
             RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.G826IsmControl,
                                                                                                 ModelProvider.E4EpmsG826IsmModelProvider,
-                                                                                                new EpmsLayoutParam(EpmsStandard.G826)));
+                                                                                                new EpmsLayoutParam(EpmsStandard.G826Ism)));
 
 
             RegisterChildPresenter(EpmsPresenterFactory.CreateSinglePortEpmsAppControlPresenter(View.M2100IsmControl,
                                                                                                 ModelProvider.E4EpmsM2100IsmModelProvider,
-                                                                                                new EpmsLayoutParam(EpmsStandard.M2100)));
+                                                                                                new EpmsLayoutParam(EpmsStandard.M2100Ism)));
         }
     }
 }

@@ -78,7 +78,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_m2100IsmStandard.Name = "m_m2100IsmStandard";
             this.m_m2100IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.m_m2100IsmStandard.SizeF = new System.Drawing.SizeF(345F, 111.6249F);
-            this.m_m2100IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2100;
+            this.m_m2100IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.M2100Ism;
             this.m_m2100IsmStandard.StylePriority.UseTextAlignment = false;
             this.m_m2100IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // 
@@ -88,7 +88,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_g826IsmStandard.Name = "m_g826IsmStandard";
             this.m_g826IsmStandard.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
             this.m_g826IsmStandard.SizeF = new System.Drawing.SizeF(345F, 116.8333F);
-            this.m_g826IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826;
+            this.m_g826IsmStandard.Standard = Ralsanex.Protocol.Client.PerformanceMonitoring.EpmsStandard.G826Ism;
             this.m_g826IsmStandard.StylePriority.UseTextAlignment = false;
             this.m_g826IsmStandard.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // 

@@ -34,13 +34,13 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				switch (value)
 				{
 					// TX only
-					case TransmissionDirection.FromTestsetToDevice:
+					case TransmissionDirection.Tx:
 						m_pnlTx.Visible = true;
 						m_pnlRx.Visible = false;
 						m_pnlTx.Location = new System.Drawing.Point(0, 0);
 						break;
 					// RX only
-					case TransmissionDirection.FromDeviceToTestset:
+					case TransmissionDirection.Rx:
 						m_pnlTx.Visible = false;
 						m_pnlRx.Visible = true;
 						m_pnlRx.Location = new System.Drawing.Point(0, 0);

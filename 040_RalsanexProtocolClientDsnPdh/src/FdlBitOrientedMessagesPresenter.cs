@@ -56,16 +56,16 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             // The Rx pane is created only for these two mappings. Any other receive mapping leaves
             // View.Rx without a child presenter.
-            if (LayoutParam.DsnPdhMappingRx == DsnPdhMapping.FDLAXpROCEED_PDH_UP ||
-                LayoutParam.DsnPdhMappingRx == DsnPdhMapping.FDLAXgROCEED_PDH_UP)
+            if (LayoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds1 ||
+                LayoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3Ds1)
             {
                 RegisterChildPresenter(presenterFactory.CreateRxPresenter(View.Rx));
                 direction = TransmissionDirection.Receive;
             }
 
             // This is checked independently of the receive test, so both panes may be registered.
-            if (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.FDLAXpROCEED_PDH_UP ||
-                LayoutParam.DsnPdhMappingTx == DsnPdhMapping.FDLAXgROCEED_PDH_UP)
+            if (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds1 ||
+                LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3Ds1)
             {
                 RegisterChildPresenter(presenterFactory.CreateTxPresenter(View.Tx));
                  // Outcome is Receive, Transmit or Both. Both comes only when both mappings match.

@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // refreshed from that single delivery. OnApplicationDisconnectModels adds nothing to
             // undo here.
             ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1FdlStatisticRxID)
-                                                   .At(DeliveryRate.OnceEverySecond)
+                                                   .At(DeliveryRate.OneTickDelayed)
                                                    .To(OnDs1FdlStatisticRxReceivedHandler));
         }
 

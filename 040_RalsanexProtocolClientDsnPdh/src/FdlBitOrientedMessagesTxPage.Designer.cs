@@ -107,7 +107,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbCommandResponseCodeword.FormattingEnabled = true;
             this.m_cbCommandResponseCodeword.Location = new System.Drawing.Point(82, 36);
             this.m_cbCommandResponseCodeword.Name = "m_cbCommandResponseCodeword";
-            this.m_cbCommandResponseCodeword.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Focus;
+            this.m_cbCommandResponseCodeword.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbCommandResponseCodeword.ReadOnly = false;
             this.m_cbCommandResponseCodeword.Size = new System.Drawing.Size(338, 23);
             this.m_cbCommandResponseCodeword.TabIndex = 42;
@@ -122,7 +122,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbPriorityCodeword.FormattingEnabled = true;
             this.m_cbPriorityCodeword.Location = new System.Drawing.Point(82, 21);
             this.m_cbPriorityCodeword.Name = "m_cbPriorityCodeword";
-            this.m_cbPriorityCodeword.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Focus;
+            this.m_cbPriorityCodeword.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbPriorityCodeword.ReadOnly = false;
             this.m_cbPriorityCodeword.Size = new System.Drawing.Size(458, 23);
             this.m_cbPriorityCodeword.TabIndex = 39;

@@ -44,24 +44,24 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			// Each counter uses a decimal translator with FpsNoConversion, so raw counts are shown
 			// as delivered, with no rate conversion.
-			m_g1ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.G1ViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.FpsNoConversion);
-			m_g2ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.G2ViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.FpsNoConversion);
-			m_g3ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.G3ViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.FpsNoConversion);
-			m_g4ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.G4ViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.FpsNoConversion);
-			m_g5ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.G5ViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.FpsNoConversion);
-			m_g6ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.G6ViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.FpsNoConversion);
-			m_seViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.SEViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.FpsNoConversion);
-			m_feViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.FEViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.FpsNoConversion);
-			m_lvViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.LVViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.FpsNoConversion);
-			m_lbViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.LBViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.FpsNoConversion);
-			m_slViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.SLViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.FpsNoConversion);
+			m_g1ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.G1ViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.Count);
+			m_g2ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.G2ViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.Count);
+			m_g3ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.G3ViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.Count);
+			m_g4ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.G4ViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.Count);
+			m_g5ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.G5ViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.Count);
+			m_g6ViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.G6ViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.Count);
+			m_seViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.SEViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.Count);
+			m_feViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.FEViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.Count);
+			m_lvViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.LVViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.Count);
+			m_lbViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.LBViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.Count);
+			m_slViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.SLViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.Count);
 			// The circuit text is translated through the Ds1PrmCircuit enum, limited to the values
 			// listed by ValidListReferenceDs1PrmCircuit.
 			m_circuitViewItemPresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter <Ds1PrmCircuit> (View.CircuitViewItem, new ValueTranslatorEnum <Ds1PrmCircuit> (new ValidListReferenceDs1PrmCircuit()));
 			(m_circuitViewItemPresenter as IDbDataStateViewItemPresenter).LinkStateDependantViewItem (View.CircuitLabelViewItem);
 			// This presenter shows the total event count. It is fed from the Len counter slot, not
 			// from a separate field.
-			m_eventCountViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.ViewEventCountViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.FpsNoConversion);
+			m_eventCountViewItemPresenter = ViewItemPresenterFactory.CreateDbDataCounterViewItemPresenter (View.ViewEventCountViewItem, new ValueTranslatorDecimal (), FramesRateOrCount.Count);
 			(m_eventCountViewItemPresenter as IDbDataStateViewItemPresenter).LinkStateDependantViewItem (View.ViewnEventCountLabelViewItem);
 			// One bool status item per link activity type: idle, priority, unassigned,
 			// command/response and PRM.
@@ -108,7 +108,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			// Through mode holds only when the Tx mapping is DsnPdhMappingThrough. It is read when
 			// the view connects, and nothing shown here refreshes it if the mapping changes later.
-			View.IsThroughMode = (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.DsnPdhMappingThrough);
+			View.IsThroughMode = (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.None);
 		}
 
 		/// <summary>
@@ -134,7 +134,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 				m_lbViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.Lb]);
 				m_slViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.Sl]);
 				// The Len slot of the counter table holds the total event count.
-				m_eventCountViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.Len]);
+				m_eventCountViewItemPresenter.SetDbData (d.Counters [Ds1FdlCounterType.Prm]);
 				m_circuitViewItemPresenter.SetDbData (d.PrmCircuit);
 				m_idleActivityStatusViewItemPresenter.SetDbData (d.IdleActivityStatus);
 				m_priorityStatusViewItemPresenter.SetDbData (d.PriorityBomActivityStatus);

@@ -35,14 +35,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             // Both FDL and FDLR mappings carry the performance message, so either registers the
             // receive child presenters.
-            if (LayoutParam.DsnPdhMappingRx == Instrument.TFDsnTypes.DsnPdhMapping.FDL || LayoutParam.DsnPdhMappingRx == Instrument.TFDsnTypes.DsnPdhMapping.FDLR)
+            if (LayoutParam.DsnPdhMappingRx == Instrument.TFDsnTypes.DsnPdhMapping.Ds1 || LayoutParam.DsnPdhMappingRx == Instrument.TFDsnTypes.DsnPdhMapping.Ds3Ds1)
             {
                 RegisterChildPresenter(PresenterFactory.CreateFdlPerformanceMessageEventCountPresenter(View.EventCountView));
                 RegisterChildPresenter(PresenterFactory.CreateFdlPerformanceMessageReportCountPresenter(View.ReportCountView));
                 this.Direction = TransmissionDirection.Rx;
             }
 
-            if (LayoutParam.DsnPdhMappingTx == Instrument.TFDsnTypes.DsnPdhMapping.FDL || LayoutParam.DsnPdhMappingTx == Instrument.TFDsnTypes.DsnPdhMapping.FDLR)
+            if (LayoutParam.DsnPdhMappingTx == Instrument.TFDsnTypes.DsnPdhMapping.Ds1 || LayoutParam.DsnPdhMappingTx == Instrument.TFDsnTypes.DsnPdhMapping.Ds3Ds1)
             {
                 RegisterChildPresenter(PresenterFactory.CreateFdlPerformanceMessageTxPresenter(View.TxView));
                 // Rx already set means both directions use the link, giving Both; otherwise only

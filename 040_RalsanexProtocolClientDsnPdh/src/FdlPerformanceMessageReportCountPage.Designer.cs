@@ -359,7 +359,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_lstContent.Location = new System.Drawing.Point(98, 41);
             this.m_lstContent.MultiSelectable = false;
             this.m_lstContent.Name = "m_lstContent";
-            this.m_lstContent.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.LowerLimit;
+            this.m_lstContent.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_lstContent.ScrollerControl = null;
             this.m_lstContent.Selectable = false;
             this.m_lstContent.SelectItemOnMouseMove = false;

@@ -52,9 +52,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh {
                 // Each of the four rows is set from its own container, so one invalid row does not
                 // blank the others.
                 ConfigurePrm(packet.Prms[Ds1Prm.T0], View.T0RowViewItem, View.T0LabelViewItem);
-                ConfigurePrm(packet.Prms[Ds1Prm.T1], View.T01RowViewItem, View.T01LabelViewItem);
-                ConfigurePrm(packet.Prms[Ds1Prm.T2], View.T02RowViewItem, View.T02LabelViewItem);
-                ConfigurePrm(packet.Prms[Ds1Prm.T3], View.T03RowViewItem, View.T03LabelViewItem);
+                ConfigurePrm(packet.Prms[Ds1Prm.T0_1], View.T01RowViewItem, View.T01LabelViewItem);
+                ConfigurePrm(packet.Prms[Ds1Prm.T0_2], View.T02RowViewItem, View.T02LabelViewItem);
+                ConfigurePrm(packet.Prms[Ds1Prm.T0_3], View.T03RowViewItem, View.T03LabelViewItem);
             }
         }
 

@@ -213,9 +213,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // NoRate is used for both models, so updates come as they happen rather than on a
             // fixed delivery rate.
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.Ds1FdlInjectionID).At(DeliveryRate.NoRate).To(OnDs1FdlInjectionReceivedHandler));
+                Distribution.Of(ModelProvider.Ds1FdlInjectionID).At(DeliveryRate.Instant).To(OnDs1FdlInjectionReceivedHandler));
             ModelDistributionOrder.Add(
-                Distribution.Of(ModelProvider.Ds1FdlStatisticTxID).At(DeliveryRate.NoRate).To(OnDs1FdlStatisticTxReceivedHandler));
+                Distribution.Of(ModelProvider.Ds1FdlStatisticTxID).At(DeliveryRate.OneTickDelayed).To(OnDs1FdlStatisticTxReceivedHandler));
         }
 
         protected sealed override void OnApplicationDisconnectModels()
@@ -324,8 +324,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
     {
         public ValidListReferenceDs1PrmCircuit()
         {
-            Add(Ds1PrmCircuit.NetworkToTestApparatus, LanguageResources.Ds1CircuitCiToNetwork);
-            Add(Ds1PrmCircuit.TestApparatusToNetwork, LanguageResources.Ds1CircuitNetworkToCi);
+            Add(Ds1PrmCircuit.CiToNetwork, LanguageResources.Ds1CircuitCiToNetwork);
+            Add(Ds1PrmCircuit.NetworkToCi, LanguageResources.Ds1CircuitNetworkToCi);
         }
     }
 }

@@ -182,9 +182,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
         protected sealed override void OnApplicationConnectModels()
         {
-            // Subscribes at DeliveryRate.Event, so the handler fires once per new statistics
+            // Subscribes at DeliveryRate.Instant, so the handler fires once per new statistics
             // object rather than on a timer; this is the only model this presenter listens to.
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1FdlStatisticRxID).At(DeliveryRate.Event).To(OnDs1FdlStatisticRxReceivedHandler));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds1FdlStatisticRxID).At(DeliveryRate.OneTickDelayed).To(OnDs1FdlStatisticRxReceivedHandler));
         }
 
         protected sealed override void OnApplicationDisconnectModels()
@@ -203,7 +203,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 // Each counter is looked up by its Ds1FdlCounterType key, so every view item shows
                 // the same snapshot of one report; the order of these calls does not matter.
-                m_eventCountViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.ValidEvent]);
+                m_eventCountViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.Prm]);
                 m_circuitViewItemPresenter.SetDbData(counters.PrmCircuit);
                 m_g1ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G1]);
                 m_g2ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G2]);
@@ -211,8 +211,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 m_g4ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G4]);
                 m_g5ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G5]);
                 m_g6ViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.G6]);
-                m_seViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.ServiceException]);
-                m_feViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.FormatException]);
+                m_seViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.Se]);
+                m_feViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.Fe]);
                 m_lvViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.Lv]);
                 m_lbViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.Lb]);
                 m_slViewItemPresenter.SetDbData(counters.Counters[Ds1FdlCounterType.Sl]);

@@ -22,13 +22,13 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		/// </summary>
 		public void UpdateView(DsnPdhMapping dsnPdhMappingRx, DsnPdhMapping dsnPdhMappingTx)
 		{
-			if ((dsnPdhMappingRx == DsnPdhMapping.Dsn)
-			    || (dsnPdhMappingRx == DsnPdhMapping.Dsn2)
-			    || (dsnPdhMappingRx == DsnPdhMapping.DsnPdh))
+			if ((dsnPdhMappingRx == DsnPdhMapping.Ds3)
+			    || (dsnPdhMappingRx == DsnPdhMapping.Ds3Ds1)
+			    || (dsnPdhMappingRx == DsnPdhMapping.Ds3E1))
 			{
-				if ((dsnPdhMappingTx == DsnPdhMapping.Dsn)
-				    || (dsnPdhMappingTx == DsnPdhMapping.Dsn2)
-				    || (dsnPdhMappingTx == DsnPdhMapping.DsnPdh))
+				if ((dsnPdhMappingTx == DsnPdhMapping.Ds3)
+				    || (dsnPdhMappingTx == DsnPdhMapping.Ds3Ds1)
+				    || (dsnPdhMappingTx == DsnPdhMapping.Ds3E1))
 				{
 					// BOTH are visible
 					m_feacTx.Visible = true;
@@ -45,9 +45,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 					m_feacRx.Location = new System.Drawing.Point(0, 0);
 				}
 			}
-			else if ((dsnPdhMappingTx == DsnPdhMapping.Dsn)
-			         || (dsnPdhMappingTx == DsnPdhMapping.Dsn2)
-			         || (dsnPdhMappingTx == DsnPdhMapping.DsnPdh))
+			else if ((dsnPdhMappingTx == DsnPdhMapping.Ds3)
+			         || (dsnPdhMappingTx == DsnPdhMapping.Ds3Ds1)
+			         || (dsnPdhMappingTx == DsnPdhMapping.Ds3E1))
 			{
 				// only Tx is visible
 				m_feacTx.Visible = true;

@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbControlCodeword.ItemHeight = 20;
             this.m_cbControlCodeword.Location = new System.Drawing.Point(67, 38);
             this.m_cbControlCodeword.Name = "m_cbControlCodeword";
-            this.m_cbControlCodeword.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.StopOnFirstOrLastItem;
+            this.m_cbControlCodeword.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbControlCodeword.ReadOnly = false;
             this.m_cbControlCodeword.Size = new System.Drawing.Size(260, 26);
             this.m_cbControlCodeword.TabIndex = 43;
@@ -194,7 +194,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbChannelCodeword.ItemHeight = 20;
             this.m_cbChannelCodeword.Location = new System.Drawing.Point(67, 67);
             this.m_cbChannelCodeword.Name = "m_cbChannelCodeword";
-            this.m_cbChannelCodeword.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.StopOnFirstOrLastItem;
+            this.m_cbChannelCodeword.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbChannelCodeword.ReadOnly = false;
             this.m_cbChannelCodeword.Size = new System.Drawing.Size(260, 26);
             this.m_cbChannelCodeword.TabIndex = 42;
@@ -311,7 +311,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbMode.ItemHeight = 20;
             this.m_cbMode.Location = new System.Drawing.Point(332, 32);
             this.m_cbMode.Name = "m_cbMode";
-            this.m_cbMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.StopOnFirstOrLastItem;
+            this.m_cbMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbMode.ReadOnly = false;
             this.m_cbMode.Size = new System.Drawing.Size(107, 26);
             this.m_cbMode.TabIndex = 40;
@@ -328,7 +328,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             this.m_cbCodeword.ItemHeight = 20;
             this.m_cbCodeword.Location = new System.Drawing.Point(67, 32);
             this.m_cbCodeword.Name = "m_cbCodeword";
-            this.m_cbCodeword.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.StopOnFirstOrLastItem;
+            this.m_cbCodeword.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.UseTabStop;
             this.m_cbCodeword.ReadOnly = false;
             this.m_cbCodeword.Size = new System.Drawing.Size(260, 26);
             this.m_cbCodeword.TabIndex = 39;

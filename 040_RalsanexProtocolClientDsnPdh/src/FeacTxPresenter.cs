@@ -127,7 +127,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         protected sealed override void OnApplicationConnectModels()
         {
-            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3FeacInjectionTxID).To(OnDs3FeacInjectionHandler).At(DeliveryRate.Write));
+            ModelDistributionOrder.Add(Distribution.Of(ModelProvider.Ds3FeacInjectionTxID).To(OnDs3FeacInjectionHandler).At(DeliveryRate.Instant));
 
             m_validListReferenceDs3FeacAlarmType.LayerAndMappingGlobalizationProcessor = ModelProvider.LayerAndMappingGlobalizationProcessor;
             m_validListReferenceDs3FeacChannelLoopback.LayerAndMappingGlobalizationProcessor = ModelProvider.LayerAndMappingGlobalizationProcessor;

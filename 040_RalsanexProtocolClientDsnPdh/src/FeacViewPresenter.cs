@@ -42,14 +42,14 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
             // For other receive mappings no receive presenter exists, and View.Rx is left without
             // a presenter.
-            if (LayoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3T1Ais
-                || LayoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3T3Ais
-                || LayoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3TestMode)
+            if (LayoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3
+                || LayoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3Ds1
+                || LayoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3E1)
                 RegisterChildPresenter(PresenterFactory.CreateRxPresenter(View.Rx));
 
-            if (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3T1Ais
-                || LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3T3Ais
-                || LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3TestMode)
+            if (LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3
+                || LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3Ds1
+                || LayoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3E1)
                 RegisterChildPresenter(PresenterFactory.CreateTxPresenter(View.Tx));
         }
 

@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // and the combo box gets no list.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.DS1_Remote_to_HW:
+                case DsnPdhMapping.Ds1:
 
                     #region  DS1 Remote to HW
 
@@ -78,9 +78,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
                 // Three DS3 mappings share one DS3 framing list, and all of them read
                 // Ds3ConfigurationRxID in OnApplicationConnectModels.
-                case DsnPdhMapping.DS3_Remote_to_HW_and_DS1_D1_Local_to_D2:
-                case DsnPdhMapping.DS3_Remote_to_HW_and_DS1_D2_Local_to_D1:
-                case DsnPdhMapping.DS3_Local_to_HW:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
 
                     #region DS3 Remote to HW
 
@@ -94,10 +94,10 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
                 // Each of the four E1 mappings uses the same E1 framing list and E1 receive
                 // configuration.
-                case DsnPdhMapping.E1_Remote_to_D1_D2_Local_to_HW:
-                case DsnPdhMapping.E1_Local_to_HW_and_D1_D2_Remote_to_HW:
-                case DsnPdhMapping.E1_Remote_to_HW_and_D1_D2_Remote_to_Local:
-                case DsnPdhMapping.E1_Local_to_D1_D2_and_D1_D2_Remote_to_Local:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
 
                     #region E1 Remote to HW
 
@@ -109,9 +109,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
                     break;
 
-                case DsnPdhMapping.E2_Local_to_HW:
-                case DsnPdhMapping.E2_Local_to_HW_and_D1_D2_Remote_to_HW:
-                case DsnPdhMapping.E2_Local_to_HW_and_D1_D2_Remote_to_Local:
+                case DsnPdhMapping.E2:
+                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.E4E3E2:
 
                     #region E2 Remote to HW
 
@@ -123,8 +123,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
                     break;
 
-                case DsnPdhMapping.E3_Local_to_HW_and_E3_D1_D2_Remote_to_Local:
-                case DsnPdhMapping.E3_Local_to_HW_and_D1_D2_Local_to_D3_D4:
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E4E3:
 
                     #region E3 Remote to HW
 
@@ -136,7 +136,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
                     break;
 
-                case DsnPdhMapping.E4_Local_to_HW:
+                case DsnPdhMapping.E4:
 
                     #region E4 Remote to HW
 
@@ -159,7 +159,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.DS1_Remote_to_HW:
+                case DsnPdhMapping.Ds1:
 
                     #region  DS1 Remote to HW
                    
@@ -169,15 +169,15 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     ModelDistributionOrder.Add(Distribution
                         .Of(m_modelProvider.Ds1ConfigurationRxID)
                         .To(OnDs1FramingReceivedHandler)
-                        .At(DeliveryRate.OnConnection));
+                        .At(DeliveryRate.Instant));
                   
                     #endregion
 
                     break;
 
-                case DsnPdhMapping.DS3_Remote_to_HW_and_DS1_D1_Local_to_D2:
-                case DsnPdhMapping.DS3_Remote_to_HW_and_DS1_D2_Local_to_D1:
-                case DsnPdhMapping.DS3_Local_to_HW:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
 
                     #region DS3 Remote to HW
 
@@ -185,31 +185,31 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     ModelDistributionOrder.Add(Distribution
                         .Of(m_modelProvider.Ds3ConfigurationRxID)
                         .To(OnDs3FramingReceivedHandler)
-                        .At(DeliveryRate.OnConnection));
+                        .At(DeliveryRate.Instant));
 
                     #endregion
 
                     break;
 
-                case DsnPdhMapping.E1_Remote_to_D1_D2_Local_to_HW:
-                case DsnPdhMapping.E1_Local_to_HW_and_D1_D2_Remote_to_HW:
-                case DsnPdhMapping.E1_Remote_to_HW_and_D1_D2_Remote_to_Local:
-                case DsnPdhMapping.E1_Local_to_D1_D2_and_D1_D2_Remote_to_Local:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
 
                     #region E1 Remote to HW
                   
                     ModelDistributionOrder.Add(Distribution
                         .Of(m_modelProvider.E1ConfigurationRxID)
                         .To(OnE1FramingReceivedHandler)
-                        .At(DeliveryRate.OnConnection));
+                        .At(DeliveryRate.Instant));
 
                     #endregion
 
                     break;
 
-                case DsnPdhMapping.E2_Local_to_HW:
-                case DsnPdhMapping.E2_Local_to_HW_and_D1_D2_Remote_to_HW:
-                case DsnPdhMapping.E2_Local_to_HW_and_D1_D2_Remote_to_Local:
+                case DsnPdhMapping.E2:
+                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.E4E3E2:
 
                     #region E2 Remote to HW
                    
@@ -217,34 +217,34 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     ModelDistributionOrder.Add(Distribution
                         .Of(m_modelProvider.E2ConfigurationRxID)
                         .To(OnE2FramingReceivedHandler)
-                        .At(DeliveryRate.OnConnection));
+                        .At(DeliveryRate.Instant));
 
                     #endregion
 
                     break;
 
-                case DsnPdhMapping.E3_Local_to_HW_and_E3_D1_D2_Remote_to_Local:
-                case DsnPdhMapping.E3_Local_to_HW_and_D1_D2_Local_to_D3_D4:
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E4E3:
 
                     #region E3 Remote to HW
 
                     ModelDistributionOrder.Add(Distribution
                         .Of(m_modelProvider.E3ConfigurationRxID)
                         .To(OnE3FramingReceivedHandler)
-                        .At(DeliveryRate.OnConnection));
+                        .At(DeliveryRate.Instant));
                     
                     #endregion
 
                     break;
 
-                case DsnPdhMapping.E4_Local_to_HW:
+                case DsnPdhMapping.E4:
 
                     #region E4 Remote to HW
 
                     ModelDistributionOrder.Add(Distribution
                         .Of(m_modelProvider.E4ConfigurationRxID)
                         .To(OnE4FramingReceivedHandler)
-                        .At(DeliveryRate.OnConnection));
+                        .At(DeliveryRate.Instant));
 
                     #endregion
 

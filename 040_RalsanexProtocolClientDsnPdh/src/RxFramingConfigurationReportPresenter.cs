@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       {
         // A mapping not listed in this switch registers no presenter, so the framing row is left
         // unfilled.
-        case DsnPdhMapping.S1_8:
+        case DsnPdhMapping.Ds1:
           m_ds1FramingListPresenter =
             ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds1Framing>(m_view.Framing,
                                                                                         new ValidListReferenceDsnPdhDs1Framing().ReferenceList);
@@ -60,39 +60,39 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           break;
         // Every case binds the same view item, m_view.Framing, and the list of allowed values
         // comes from the framing type of that mapping.
-        case DsnPdhMapping.S3_2:
-        case DsnPdhMapping.S3_5:
-        case DsnPdhMapping.S3_8:
+        case DsnPdhMapping.Ds3:
+        case DsnPdhMapping.Ds3Ds1:
+        case DsnPdhMapping.Ds3E1:
           m_ds3FramingListPresenter =
             ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds3Framing>(m_view.Framing,
                                                                                         new ValidListReferenceDsnPdhDs3Framing().ReferenceList);
           RegisterViewItemPresenter(m_ds3FramingListPresenter);
           break;
-        case DsnPdhMapping.S2_4:
-        case DsnPdhMapping.S2_5:
-        case DsnPdhMapping.S2_6:
-        case DsnPdhMapping.S2_7:
+        case DsnPdhMapping.E1:
+        case DsnPdhMapping.E2E1:
+        case DsnPdhMapping.E3E2E1:
+        case DsnPdhMapping.E4E3E2E1:
           m_e1FramingListPresenter =
             ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E1Framing>(m_view.Framing,
                                                                                         new ValidListReferenceDsnPdhE1Framing().ReferenceList);
           RegisterViewItemPresenter(m_e1FramingListPresenter);
           break;
-        case DsnPdhMapping.S5_3:
-        case DsnPdhMapping.S5_4:
-        case DsnPdhMapping.S5_5:
+        case DsnPdhMapping.E2:
+        case DsnPdhMapping.E3E2:
+        case DsnPdhMapping.E4E3E2:
           m_e2FramingListPresenter =
             ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E2Framing>(m_view.Framing,
                                                                                         new ValidListReferenceDsnPdhE2Framing().ReferenceList);
           RegisterViewItemPresenter(m_e2FramingListPresenter);
           break;
-        case DsnPdhMapping.S4_5:
-        case DsnPdhMapping.S4_7:
+        case DsnPdhMapping.E3:
+        case DsnPdhMapping.E4E3:
           m_e3FramingListPresenter =
             ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E3Framing>(m_view.Framing,
                                                                                         new ValidListReferenceDsnPdhE3Framing().ReferenceList);
           RegisterViewItemPresenter(m_e3FramingListPresenter);
           break;
-        case DsnPdhMapping.S5_8:
+        case DsnPdhMapping.E4:
           m_e4FramingListPresenter =
             ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E4Framing>(m_view.Framing,
                                                                                         new ValidListReferenceDsnPdhE4Framing().ReferenceList);
@@ -111,33 +111,33 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       // only while that value does not change between the calls.
       switch (m_layoutParam.DsnPdhMappingRx)
       {
-        case DsnPdhMapping.S1_8:
+        case DsnPdhMapping.Ds1:
           // Each distribution routes one configuration model ID to the handler that pulls its
           // Framing field.
-          ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.Local));
+          ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.Instant));
           break;
-        case DsnPdhMapping.S3_2:
-        case DsnPdhMapping.S3_5:
-        case DsnPdhMapping.S3_8:
-          ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds3ConfigurationRxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.Local));
+        case DsnPdhMapping.Ds3:
+        case DsnPdhMapping.Ds3Ds1:
+        case DsnPdhMapping.Ds3E1:
+          ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds3ConfigurationRxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.Instant));
           break;
-        case DsnPdhMapping.S2_4:
-        case DsnPdhMapping.S2_5:
-        case DsnPdhMapping.S2_6:
-        case DsnPdhMapping.S2_7:
-          ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1FramingReceivedHandler).At(DeliveryRate.Local));
+        case DsnPdhMapping.E1:
+        case DsnPdhMapping.E2E1:
+        case DsnPdhMapping.E3E2E1:
+        case DsnPdhMapping.E4E3E2E1:
+          ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1FramingReceivedHandler).At(DeliveryRate.Instant));
           break;
-        case DsnPdhMapping.S5_3:
-        case DsnPdhMapping.S5_4:
-        case DsnPdhMapping.S5_5:
-          ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E2ConfigurationRxID).To(OnE2FramingReceivedHandler).At(DeliveryRate.Local));
+        case DsnPdhMapping.E2:
+        case DsnPdhMapping.E3E2:
+        case DsnPdhMapping.E4E3E2:
+          ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E2ConfigurationRxID).To(OnE2FramingReceivedHandler).At(DeliveryRate.Instant));
           break;
-        case DsnPdhMapping.S4_5:
-        case DsnPdhMapping.S4_7:
-          ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E3ConfigurationRxID).To(OnE3FramingReceivedHandler).At(DeliveryRate.Local));
+        case DsnPdhMapping.E3:
+        case DsnPdhMapping.E4E3:
+          ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E3ConfigurationRxID).To(OnE3FramingReceivedHandler).At(DeliveryRate.Instant));
           break;
-        case DsnPdhMapping.S5_8:
-          ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E4ConfigurationRxID).To(OnE4FramingReceivedHandler).At(DeliveryRate.Local));
+        case DsnPdhMapping.E4:
+          ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E4ConfigurationRxID).To(OnE4FramingReceivedHandler).At(DeliveryRate.Instant));
           break;
       }
     }

@@ -155,7 +155,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 // UntilChanged delivery means the handler runs again only when the data changes.
                 // The masks adjusted in the handler therefore keep their last received width
                 // between updates.
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRxID).At(DeliveryRate.UntilChanged).To(OnE1StatisticRxReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRxID).At(DeliveryRate.OneTickDelayed).To(OnE1StatisticRxReceivedHandler));
             }
 
             // Requires E1 to be present as well as dual receive, so the second receiver is never
@@ -163,22 +163,22 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             // above.
             if (m_e1Present && LayoutParam.IsDualRx)
             {
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRx2ID).At(DeliveryRate.UntilChanged).To(OnE1StatisticRx2ReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E1StatisticRx2ID).At(DeliveryRate.OneTickDelayed).To(OnE1StatisticRx2ReceivedHandler));
             }
 
             if (m_e2Present)
             {
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E2StatisticRxID).At(DeliveryRate.UntilChanged).To(OnE2StatisticRxReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E2StatisticRxID).At(DeliveryRate.OneTickDelayed).To(OnE2StatisticRxReceivedHandler));
             }
 
             if (m_e3Present)
             {
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E3StatisticRxID).At(DeliveryRate.UntilChanged).To(OnE3StatisticRxReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E3StatisticRxID).At(DeliveryRate.OneTickDelayed).To(OnE3StatisticRxReceivedHandler));
             }
 
             if (m_e4Present)
             {
-                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E4StatisticRxID).At(DeliveryRate.UntilChanged).To(OnE4StatisticRxReceivedHandler));
+                ModelDistributionOrder.Add(Distribution.Of(ModelProvider.E4StatisticRxID).At(DeliveryRate.OneTickDelayed).To(OnE4StatisticRxReceivedHandler));
             }
 
             // Captions are set for all four levels whatever the mapping. Which rows are actually
@@ -349,21 +349,21 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                     m_e4Present = true;
                     break;
 
-                case DsnPdhMapping.E3_in_E4:
+                case DsnPdhMapping.E4E3:
                     m_e1Present = false;
                     m_e2Present = false;
                     m_e3Present = true;
                     m_e4Present = true;
                     break;
 
-                case DsnPdhMapping.E2_in_E3_in_E4:
+                case DsnPdhMapping.E4E3E2:
                     m_e1Present = false;
                     m_e2Present = true;
                     m_e3Present = true;
                     m_e4Present = true;
                     break;
 
-                case DsnPdhMapping.E1_in_E2_in_E3_in_E4:
+                case DsnPdhMapping.E4E3E2E1:
                     m_e1Present = true;
                     m_e2Present = true;
                     m_e3Present = true;
@@ -372,35 +372,35 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
                 // The 16x mappings have no E4 level, so that row stays off even though E3 and the
                 // levels below it are shown.
-                case DsnPdhMapping.E3_in_16x_E3:
+                case DsnPdhMapping.E3:
                     m_e1Present = false;
                     m_e2Present = false;
                     m_e3Present = true;
                     m_e4Present = false;
                     break;
 
-                case DsnPdhMapping.E2_in_E3_in_16x_E3:
+                case DsnPdhMapping.E3E2:
                     m_e1Present = false;
                     m_e2Present = true;
                     m_e3Present = true;
                     m_e4Present = false;
                     break;
 
-                case DsnPdhMapping.E1_in_E2_in_E3_in_16x_E3:
+                case DsnPdhMapping.E3E2E1:
                     m_e1Present = true;
                     m_e2Present = true;
                     m_e3Present = true;
                     m_e4Present = false;
                     break;
 
-                case DsnPdhMapping.E2_in_16x_E2:
+                case DsnPdhMapping.E2:
                     m_e1Present = false;
                     m_e2Present = true;
                     m_e3Present = false;
                     m_e4Present = false;
                     break;
 
-                case DsnPdhMapping.E1_in_E2_in_16x_E2:
+                case DsnPdhMapping.E2E1:
                     m_e1Present = true;
                     m_e2Present = true;
                     m_e3Present = false;
@@ -409,8 +409,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
                 // A T1 mapping still carries E1 here, so it shows the same single E1 level as the
                 // plain E1 mapping.
-                case DsnPdhMapping.E1_in_16x_E1:
-                case DsnPdhMapping.E1_in_21x_T1:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.Ds3E1:
                     m_e1Present = true;
                     m_e2Present = false;
                     m_e3Present = false;

@@ -281,62 +281,62 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 		{
 			switch (LayoutParam.DsnPdhMappingTx)
 			{
-				case DsnPdhMapping.DS1U:
+				case DsnPdhMapping.E4:
 					m_e1Present = false;
 					m_e2Present = false;
 					m_e3Present = false;
 					m_e4Present = true;
 					break;
-				case DsnPdhMapping.DS2uDS1U:
+				case DsnPdhMapping.E4E3:
 					m_e1Present = false;
 					m_e2Present = false;
 					m_e3Present = true;
 					m_e4Present = true;
 					break;
-				case DsnPdhMapping.DS2U:
+				case DsnPdhMapping.E4E3E2:
 					m_e1Present = false;
 					m_e2Present = true;
 					m_e3Present = true;
 					m_e4Present = true;
 					break;
-				case DsnPdhMapping.DS2U2DS1U:
+				case DsnPdhMapping.E4E3E2E1:
 					m_e1Present = true;
 					m_e2Present = true;
 					m_e3Present = true;
 					m_e4Present = true;
 					break;
-				case DsnPdhMapping.DS3U:
+				case DsnPdhMapping.E3:
 					m_e1Present = false;
 					m_e2Present = false;
 					m_e3Present = true;
 					m_e4Present = false;
 					break;
-				case DsnPdhMapping.DS3uDS2U:
+				case DsnPdhMapping.E3E2:
 					m_e1Present = false;
 					m_e2Present = true;
 					m_e3Present = true;
 					m_e4Present = false;
 					break;
-				case DsnPdhMapping.DS3uDS2uDS1U:
+				case DsnPdhMapping.E3E2E1:
 					m_e1Present = true;
 					m_e2Present = true;
 					m_e3Present = true;
 					m_e4Present = false;
 					break;
-				case DsnPdhMapping.E1U:
+				case DsnPdhMapping.E2:
 					m_e1Present = false;
 					m_e2Present = true;
 					m_e3Present = false;
 					m_e4Present = false;
 					break;
-				case DsnPdhMapping.E1UE2U:
+				case DsnPdhMapping.E2E1:
 					m_e1Present = true;
 					m_e2Present = true;
 					m_e3Present = false;
 					m_e4Present = false;
 					break;
-				case DsnPdhMapping.E1U2M:
-				case DsnPdhMapping.DS1U2M:
+				case DsnPdhMapping.E1:
+				case DsnPdhMapping.Ds3E1:
 					m_e1Present = true;
 					m_e2Present = false;
 					m_e3Present = false;

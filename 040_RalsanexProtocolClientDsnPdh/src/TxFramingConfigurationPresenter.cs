@@ -54,50 +54,50 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       // throw a NullReferenceException.
       switch (m_layoutParam.DsnPdhMappingTx)
       {
-        case DsnPdhMapping.VC_3_1Direct:
+        case DsnPdhMapping.Ds1:
           m_ds1FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
               m_view.Framing, new ValidListReferenceDsnPdhDs1Framing().ReferenceList, OnDs1FramingViewItemSelectionChanged
           );
           RegisterViewItemPresenter(m_ds1FramingListPresenter);
           break;
 
-        case DsnPdhMapping.VC_3_to_C_3:
-        case DsnPdhMapping.C_3_VC_3:
-        case DsnPdhMapping.VC_3_C_3:
+        case DsnPdhMapping.Ds3:
+        case DsnPdhMapping.Ds3Ds1:
+        case DsnPdhMapping.Ds3E1:
           m_ds3FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
               m_view.Framing, new ValidListReferenceDsnPdhDs3Framing().ReferenceList, OnDs3FramingViewItemSelectionChanged
           );
           RegisterViewItemPresenter(m_ds3FramingListPresenter);
           break;
 
-        case DsnPdhMapping.VC_1X_to_C_4:
-        case DsnPdhMapping.VC_1X_1G_t_to_C_4:
-        case DsnPdhMapping.VC_1X_nG_t_to_C_4:
-        case DsnPdhMapping.VC_1X_nG_c_to_C4:
+        case DsnPdhMapping.E1:
+        case DsnPdhMapping.E2E1:
+        case DsnPdhMapping.E3E2E1:
+        case DsnPdhMapping.E4E3E2E1:
           m_e1FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
               m_view.Framing, new ValidListReferenceDsnPdhE1Framing().ReferenceList, OnE1FramingViewItemSelectionChanged
           );
           RegisterViewItemPresenter(m_e1FramingListPresenter);
           break;
 
-        case DsnPdhMapping.VC_12_to_C_4:
-        case DsnPdhMapping.VC_2_to_C_4:
-        case DsnPdhMapping.VC_2t_to_C_4:
+        case DsnPdhMapping.E2:
+        case DsnPdhMapping.E3E2:
+        case DsnPdhMapping.E4E3E2:
           m_e2FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
               m_view.Framing, new ValidListReferenceDsnPdhE2Framing().ReferenceList, OnE2FramingViewItemSelectionChanged
           );
           RegisterViewItemPresenter(m_e2FramingListPresenter);
           break;
 
-        case DsnPdhMapping.VC_3_to_C4:
-        case DsnPdhMapping.VC_3_to_t_C4:
+        case DsnPdhMapping.E3:
+        case DsnPdhMapping.E4E3:
           m_e3FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
               m_view.Framing, new ValidListReferenceDsnPdhE3Framing().ReferenceList, OnE3FramingViewItemSelectionChanged
           );
           RegisterViewItemPresenter(m_e3FramingListPresenter);
           break;
 
-        case DsnPdhMapping.VC_4_C_4:
+        case DsnPdhMapping.E4:
           m_e4FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
               m_view.Framing, new ValidListReferenceDsnPdhE4Framing().ReferenceList, OnE4FramingViewItemSelectionChanged
           );
@@ -118,35 +118,35 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       // shown.
       switch (m_layoutParam.DsnPdhMappingTx)
       {
-        case DsnPdhMapping.VC_3_1Direct:
+        case DsnPdhMapping.Ds1:
           ModelDistributionOrder.Add(
             Distribution.Of(m_modelProvider.Ds1ConfigurationTxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.Once));
           break;
-        case DsnPdhMapping.VC_3_to_C_3:
-        case DsnPdhMapping.C_3_VC_3:
-        case DsnPdhMapping.VC_3_C_3:
+        case DsnPdhMapping.Ds3:
+        case DsnPdhMapping.Ds3Ds1:
+        case DsnPdhMapping.Ds3E1:
           ModelDistributionOrder.Add(
             Distribution.Of(m_modelProvider.Ds3ConfigurationTxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.Once));
           break;
-        case DsnPdhMapping.VC_1X_to_C_4:
-        case DsnPdhMapping.VC_1X_1G_t_to_C_4:
-        case DsnPdhMapping.VC_1X_nG_t_to_C_4:
-        case DsnPdhMapping.VC_1X_nG_c_to_C4:
+        case DsnPdhMapping.E1:
+        case DsnPdhMapping.E2E1:
+        case DsnPdhMapping.E3E2E1:
+        case DsnPdhMapping.E4E3E2E1:
           ModelDistributionOrder.Add(
             Distribution.Of(m_modelProvider.E1ConfigurationTxID).To(OnE1FramingReceivedHandler).At(DeliveryRate.Once));
           break;
-        case DsnPdhMapping.VC_12_to_C_4:
-        case DsnPdhMapping.VC_2_to_C_4:
-        case DsnPdhMapping.VC_2t_to_C_4:
+        case DsnPdhMapping.E2:
+        case DsnPdhMapping.E3E2:
+        case DsnPdhMapping.E4E3E2:
           ModelDistributionOrder.Add(
             Distribution.Of(m_modelProvider.E2ConfigurationTxID).To(OnE2FramingReceivedHandler).At(DeliveryRate.Once));
           break;
-        case DsnPdhMapping.VC_3_to_C4:
-        case DsnPdhMapping.VC_3_to_t_C4:
+        case DsnPdhMapping.E3:
+        case DsnPdhMapping.E4E3:
           ModelDistributionOrder.Add(
             Distribution.Of(m_modelProvider.E3ConfigurationTxID).To(OnE3FramingReceivedHandler).At(DeliveryRate.Once));
           break;
-        case DsnPdhMapping.VC_4_C_4:
+        case DsnPdhMapping.E4:
           ModelDistributionOrder.Add(
             Distribution.Of(m_modelProvider.E4ConfigurationTxID).To(OnE4FramingReceivedHandler).At(DeliveryRate.Once));
           break;

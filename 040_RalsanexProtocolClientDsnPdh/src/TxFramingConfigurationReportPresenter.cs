@@ -48,39 +48,39 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                 // data.
                 case DsnPdhMapping.None:
                     break;
-                case DsnPdhMapping.DS3_AU3G704CRC:
-                case DsnPdhMapping.DS3_AU3G704NOCRC:
-                case DsnPdhMapping.DS3_AU3G751CRC:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     // Every DS3 mapping, whatever its CRC or G.751 variant, shares one DS3 framing
                     // list bound to the single Framing view item.
                     m_ds3FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds3Framing>(m_view.Framing, new ValidListReferenceDsnPdhDs3Framing().ReferenceList);
                     RegisterViewItemPresenter(m_ds3FramingListPresenter);
                     break;
-                case DsnPdhMapping.DS1_SSC1G704CRC:
+                case DsnPdhMapping.Ds1:
                     m_ds1FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds1Framing>(m_view.Framing, new ValidListReferenceDsnPdhDs1Framing().ReferenceList);
                     RegisterViewItemPresenter(m_ds1FramingListPresenter);
                     break;
                 // E1 is the transmitted framing level for all four of these mappings, so they all
                 // use the E1 list.
-                case DsnPdhMapping.E1_G702_ATM_E2_G832_G751CRC:
-                case DsnPdhMapping.E1_G702_ATM_E2_G832_G751NOCRC:
-                case DsnPdhMapping.E1_G702_ATM_E3_G751CRC:
-                case DsnPdhMapping.E1_G702_ATM_E3_G751NOCRC:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     m_e1FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E1Framing>(m_view.Framing, new ValidListReferenceDsnPdhE1Framing().ReferenceList);
                     RegisterViewItemPresenter(m_e1FramingListPresenter);
                     break;
-                case DsnPdhMapping.E2_G704_ATM_E3_G751CRC:
-                case DsnPdhMapping.E2_G704_ATM_E3_G751NOCRC:
-                case DsnPdhMapping.E2_G704_ATM_E4_G832_G751:
+                case DsnPdhMapping.E2:
+                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.E4E3E2:
                     m_e2FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E2Framing>(m_view.Framing, new ValidListReferenceDsnPdhE2Framing().ReferenceList);
                     RegisterViewItemPresenter(m_e2FramingListPresenter);
                     break;
-                case DsnPdhMapping.E3_G804_ATM_E4_G832_G751:
-                case DsnPdhMapping.E3_G804_ATM_E4_G832_G751_TC:
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E4E3:
                     m_e3FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E3Framing>(m_view.Framing, new ValidListReferenceDsnPdhE3Framing().ReferenceList);
                     RegisterViewItemPresenter(m_e3FramingListPresenter);
                     break;
-                case DsnPdhMapping.E4_G751:
+                case DsnPdhMapping.E4:
                     m_e4FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E4Framing>(m_view.Framing, new ValidListReferenceDsnPdhE4Framing().ReferenceList);
                     RegisterViewItemPresenter(m_e4FramingListPresenter);
                     break;
@@ -99,33 +99,33 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             {
                 case DsnPdhMapping.None:
                     break;
-                case DsnPdhMapping.DS3_AU3G704CRC:
-                case DsnPdhMapping.DS3_AU3G704NOCRC:
-                case DsnPdhMapping.DS3_AU3G751CRC:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     // OncePerContext delivery suits a printed report, which needs the
                     // configuration once and not as live updates.
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds3ConfigurationTxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.OncePerContext));
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds3ConfigurationTxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.Instant));
                     break;
-                case DsnPdhMapping.DS1_SSC1G704CRC:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationTxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.OncePerContext));
+                case DsnPdhMapping.Ds1:
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationTxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.Instant));
                     break;
-                case DsnPdhMapping.E1_G702_ATM_E2_G832_G751CRC:
-                case DsnPdhMapping.E1_G702_ATM_E2_G832_G751NOCRC:
-                case DsnPdhMapping.E1_G702_ATM_E3_G751CRC:
-                case DsnPdhMapping.E1_G702_ATM_E3_G751NOCRC:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationTxID).To(OnE1FramingReceivedHandler).At(DeliveryRate.OncePerContext));
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationTxID).To(OnE1FramingReceivedHandler).At(DeliveryRate.Instant));
                     break;
-                case DsnPdhMapping.E2_G704_ATM_E3_G751CRC:
-                case DsnPdhMapping.E2_G704_ATM_E3_G751NOCRC:
-                case DsnPdhMapping.E2_G704_ATM_E4_G832_G751:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E2ConfigurationTxID).To(OnE2FramingReceivedHandler).At(DeliveryRate.OncePerContext));
+                case DsnPdhMapping.E2:
+                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.E4E3E2:
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E2ConfigurationTxID).To(OnE2FramingReceivedHandler).At(DeliveryRate.Instant));
                     break;
-                case DsnPdhMapping.E3_G804_ATM_E4_G832_G751:
-                case DsnPdhMapping.E3_G804_ATM_E4_G832_G751_TC:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E3ConfigurationTxID).To(OnE3FramingReceivedHandler).At(DeliveryRate.OncePerContext));
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E4E3:
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E3ConfigurationTxID).To(OnE3FramingReceivedHandler).At(DeliveryRate.Instant));
                     break;
-                case DsnPdhMapping.E4_G751:
-                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E4ConfigurationTxID).To(OnE4FramingReceivedHandler).At(DeliveryRate.OncePerContext));
+                case DsnPdhMapping.E4:
+                    ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E4ConfigurationTxID).To(OnE4FramingReceivedHandler).At(DeliveryRate.Instant));
                     break;
             }
         }

@@ -12,8 +12,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         public ValidListReferenceDs0Mode()
              : base()
         {
-            this.Add(Ds0Mode._56K, LanguageResources.Ds0Mode56K);
-            this.Add(Ds0Mode._64K, LanguageResources.Ds0Mode64K);
+            this.Add(Ds0Mode.Mode56K, LanguageResources.Ds0Mode56K);
+            this.Add(Ds0Mode.Mode64K, LanguageResources.Ds0Mode64K);
         }
     }
 }

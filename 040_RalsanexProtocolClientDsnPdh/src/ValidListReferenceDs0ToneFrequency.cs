@@ -13,8 +13,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         public ValidListReferenceDs0ToneFrequency()
              : base()
         {
-            this.Add(Ds0ToneFrequency._1000, LanguageResources.Ds0ToneFrequency1000Hz);
-            this.Add(Ds0ToneFrequency._1004, LanguageResources.Ds0ToneFrequency1004Hz);
+            this.Add(Ds0ToneFrequency._1000Hz, LanguageResources.Ds0ToneFrequency1000Hz);
+            this.Add(Ds0ToneFrequency._1004Hz, LanguageResources.Ds0ToneFrequency1004Hz);
         }
     }
 }

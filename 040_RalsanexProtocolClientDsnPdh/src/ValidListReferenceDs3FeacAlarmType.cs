@@ -22,41 +22,41 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         public ValidListReferenceDs3FeacAlarmType(IDbDsnPdhLayerAndMappingGlobalizationProcessor layerAndMappingGlobalizationProcessor)
         {
             // The order of these Add calls is the order of the list shown to the user.
-            Add(Ds3FeacAlarmType.Ds3Unassigned00111010Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionCommonEqptFailureNsa);
+            Add(Ds3FeacAlarmType.CommonEqptFailureNsa, LanguageResources.Ds3FeacAlarmStatusConditionCommonEqptFailureNsa);
             // Entries added with empty text are the ones UpdateReferenceList overwrites; every key
             // it updates must be added here first.
-            Add(Ds3FeacAlarmType.Ds3Unassigned00000110Right1Right0, string.Empty);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00001010Right1Right0, string.Empty);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00111100Right1Right0, string.Empty);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00101100Right1Right0, string.Empty);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00011110Right1Right0, string.Empty);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00110010Right1Right0, string.Empty);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00110100Right1Right0, string.Empty);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00011100Right1Right0, string.Empty);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00000000Right1Right0, string.Empty);
-            Add(Ds3FeacAlarmType.Ds3UnassignedInvalidValue, LanguageResources.Ds3FeacAlarmStatusConditionInvalidValue);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00101010Right1Right0, string.Empty);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00000010Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00000010);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00000100Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00000100);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00001000Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00001000);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00001100Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00001100);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00010000Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00010000);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00010010Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00010010);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00010100Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00010100);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00010110Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00010110);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00011000Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00011000);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00011010Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00011010);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00100000Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00100000);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00100010Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00100010);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00100100Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00100100);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00101000Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00101000);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00101110Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00101110);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00110000Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00110000);
-            Add(Ds3FeacAlarmType.Ds3Unassigned00111110Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00111110);
-            Add(Ds3FeacAlarmType.Ds3Unassigned01000000Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned01000000);
-            Add(Ds3FeacAlarmType.Ds3Unassigned01111010Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned01111010);
-            Add(Ds3FeacAlarmType.Ds3Unassigned01111100Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned01111100);
-            Add(Ds3FeacAlarmType.Ds3Unassigned01111110Right1Right0, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned01111110);
+            Add(Ds3FeacAlarmType.Ds1EqptFailureNsa, string.Empty);
+            Add(Ds3FeacAlarmType.Ds1EqptFailureSa, string.Empty);
+            Add(Ds3FeacAlarmType.Ds1Los, string.Empty);
+            Add(Ds3FeacAlarmType.Ds3AisReceived, string.Empty);
+            Add(Ds3FeacAlarmType.Ds3EqptFailureNsa, string.Empty);
+            Add(Ds3FeacAlarmType.Ds3EqptFailureSa, string.Empty);
+            Add(Ds3FeacAlarmType.Ds3IdlReceived, string.Empty);
+            Add(Ds3FeacAlarmType.Ds3Los, string.Empty);
+            Add(Ds3FeacAlarmType.Ds3OutOfFrame, string.Empty);
+            Add(Ds3FeacAlarmType.InvalidValue, LanguageResources.Ds3FeacAlarmStatusConditionInvalidValue);
+            Add(Ds3FeacAlarmType.MultipleDs1Los, string.Empty);
+            Add(Ds3FeacAlarmType.Unassigned000001, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00000010);
+            Add(Ds3FeacAlarmType.Unassigned000010, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00000100);
+            Add(Ds3FeacAlarmType.Unassigned000100, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00001000);
+            Add(Ds3FeacAlarmType.Unassigned000110, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00001100);
+            Add(Ds3FeacAlarmType.Unassigned001000, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00010000);
+            Add(Ds3FeacAlarmType.Unassigned001001, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00010010);
+            Add(Ds3FeacAlarmType.Unassigned001010, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00010100);
+            Add(Ds3FeacAlarmType.Unassigned001011, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00010110);
+            Add(Ds3FeacAlarmType.Unassigned001100, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00011000);
+            Add(Ds3FeacAlarmType.Unassigned001101, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00011010);
+            Add(Ds3FeacAlarmType.Unassigned010000, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00100000);
+            Add(Ds3FeacAlarmType.Unassigned010001, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00100010);
+            Add(Ds3FeacAlarmType.Unassigned010010, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00100100);
+            Add(Ds3FeacAlarmType.Unassigned010100, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00101000);
+            Add(Ds3FeacAlarmType.Unassigned010111, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00101110);
+            Add(Ds3FeacAlarmType.Unassigned011000, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00110000);
+            Add(Ds3FeacAlarmType.Unassigned011111, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned00111110);
+            Add(Ds3FeacAlarmType.Unassigned100000, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned01000000);
+            Add(Ds3FeacAlarmType.Unassigned111101, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned01111010);
+            Add(Ds3FeacAlarmType.Unassigned111110, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned01111100);
+            Add(Ds3FeacAlarmType.Unassigned111111, LanguageResources.Ds3FeacAlarmStatusConditionUnassigned01111110);
 
             if (layerAndMappingGlobalizationProcessor != null)
                 UpdateReferenceList(layerAndMappingGlobalizationProcessor);
@@ -83,16 +83,16 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         /// </summary>
         private void UpdateReferenceList(IDbDsnPdhLayerAndMappingGlobalizationProcessor layerAndMappingGlobalizationProcessor)
         {
-            Update(Ds3FeacAlarmType.Ds3Unassigned00000110Right1Right0, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs1EqptFailureNsa, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(Ds3FeacAlarmType.Ds3Unassigned00001010Right1Right0, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs1EqptFailureSa, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(Ds3FeacAlarmType.Ds3Unassigned00111100Right1Right0, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionSingleDs1Los, layerAndMappingGlobalizationProcessor.Ds1Caption));
-            Update(Ds3FeacAlarmType.Ds3Unassigned00101100Right1Right0, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs3AisReceived, layerAndMappingGlobalizationProcessor.Ds3Caption));
-            Update(Ds3FeacAlarmType.Ds3Unassigned00011110Right1Right0, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs3EqptFailureNsa, layerAndMappingGlobalizationProcessor.Ds3Caption));
-            Update(Ds3FeacAlarmType.Ds3Unassigned00110010Right1Right0, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs3EqptFailureSa, layerAndMappingGlobalizationProcessor.Ds3Caption));
-            Update(Ds3FeacAlarmType.Ds3Unassigned00110100Right1Right0, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs3IdleReceived, layerAndMappingGlobalizationProcessor.Ds3Caption));
-            Update(Ds3FeacAlarmType.Ds3Unassigned00011100Right1Right0, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs3Los, layerAndMappingGlobalizationProcessor.Ds3Caption));
-            Update(Ds3FeacAlarmType.Ds3Unassigned00000000Right1Right0, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs3OutOfFrame, layerAndMappingGlobalizationProcessor.Ds3Caption));
-            Update(Ds3FeacAlarmType.Ds3Unassigned00101010Right1Right0, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionMultipleDs1Los, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(Ds3FeacAlarmType.Ds1EqptFailureNsa, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs1EqptFailureNsa, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(Ds3FeacAlarmType.Ds1EqptFailureSa, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs1EqptFailureSa, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(Ds3FeacAlarmType.Ds1Los, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionSingleDs1Los, layerAndMappingGlobalizationProcessor.Ds1Caption));
+            Update(Ds3FeacAlarmType.Ds3AisReceived, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs3AisReceived, layerAndMappingGlobalizationProcessor.Ds3Caption));
+            Update(Ds3FeacAlarmType.Ds3EqptFailureNsa, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs3EqptFailureNsa, layerAndMappingGlobalizationProcessor.Ds3Caption));
+            Update(Ds3FeacAlarmType.Ds3EqptFailureSa, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs3EqptFailureSa, layerAndMappingGlobalizationProcessor.Ds3Caption));
+            Update(Ds3FeacAlarmType.Ds3IdlReceived, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs3IdleReceived, layerAndMappingGlobalizationProcessor.Ds3Caption));
+            Update(Ds3FeacAlarmType.Ds3Los, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs3Los, layerAndMappingGlobalizationProcessor.Ds3Caption));
+            Update(Ds3FeacAlarmType.Ds3OutOfFrame, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionDs3OutOfFrame, layerAndMappingGlobalizationProcessor.Ds3Caption));
+            Update(Ds3FeacAlarmType.MultipleDs1Los, string.Format(LanguageResources.Ds3FeacAlarmStatusConditionMultipleDs1Los, layerAndMappingGlobalizationProcessor.Ds1Caption));
         }
     }
 }

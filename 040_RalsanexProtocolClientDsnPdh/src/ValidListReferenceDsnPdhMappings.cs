@@ -51,28 +51,28 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 
       // Entries are added with empty captions first so that each mapping exists before
       // UpdateReferenceList calls Update on it.
-      Add(DsnPdhMapping.E1ToDs3, string.Empty);
-      Add(DsnPdhMapping.E1ToDs3ThroughDs1, string.Empty);
-      Add(DsnPdhMapping.E1ToE3ThoughDs1, string.Empty);
-      Add(DsnPdhMapping.E1ToE4ThoughDs1, string.Empty);
+      Add(DsnPdhMapping.Ds3, string.Empty);
+      Add(DsnPdhMapping.Ds3Ds1, string.Empty);
+      Add(DsnPdhMapping.Ds3E1, string.Empty);
+      Add(DsnPdhMapping.Ds1, string.Empty);
 
-      Add(DsnPdhMapping.E1ToE4, string.Empty);
-      Add(DsnPdhMapping.E1ToE4ThroughE3, string.Empty);
-      Add(DsnPdhMapping.E1ToE4ThroughE3ThroughE2, string.Empty);
-      Add(DsnPdhMapping.E1ToE4ThroughE3ThroughE2ThroughE1, string.Empty);
+      Add(DsnPdhMapping.E4, string.Empty);
+      Add(DsnPdhMapping.E4E3, string.Empty);
+      Add(DsnPdhMapping.E4E3E2, string.Empty);
+      Add(DsnPdhMapping.E4E3E2E1, string.Empty);
 
-      Add(DsnPdhMapping.E1ToE3, string.Empty);
-      Add(DsnPdhMapping.E1ToE3ThroughE2, string.Empty);
-      Add(DsnPdhMapping.E1ToE3ThroughE2ThroughE1, string.Empty);
+      Add(DsnPdhMapping.E3, string.Empty);
+      Add(DsnPdhMapping.E3E2, string.Empty);
+      Add(DsnPdhMapping.E3E2E1, string.Empty);
 
-      Add(DsnPdhMapping.E1ToE2, string.Empty);
-      Add(DsnPdhMapping.E1ToE2ThroughE1, string.Empty);
+      Add(DsnPdhMapping.E2, string.Empty);
+      Add(DsnPdhMapping.E2E1, string.Empty);
 
-      Add(DsnPdhMapping.E1ToE1, string.Empty);
+      Add(DsnPdhMapping.E1, string.Empty);
 
       // E1ToE2ThoughDs1 is listed but UpdateReferenceList never updates it, so its caption always
       // stays empty.
-      Add(DsnPdhMapping.E1ToE2ThoughDs1, string.Empty);
+      Add(DsnPdhMapping.None, string.Empty);
 
       // Without a processor the list holds the mappings with empty captions, and they are filled
       // only when the property is set.
@@ -111,78 +111,78 @@ namespace Ralsanex.Protocol.Client.DsnPdh
                                      bool displayMappingIfSameThanInterface,
                                      IDbDsnPdhLayerAndMappingGlobalizationProcessor layerAndMappingGlobalizationProcessor)
     {
-      Update(DsnPdhMapping.E1ToDs3,
+      Update(DsnPdhMapping.Ds3,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  string.Empty,
                                  layerAndMappingGlobalizationProcessor.Ds3Caption));
-      Update(DsnPdhMapping.E1ToDs3ThroughDs1,
+      Update(DsnPdhMapping.Ds3Ds1,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  layerAndMappingGlobalizationProcessor.Ds1Caption,
                                  layerAndMappingGlobalizationProcessor.Ds3Ds1Caption));
-      Update(DsnPdhMapping.E1ToE3ThoughDs1,
+      Update(DsnPdhMapping.Ds3E1,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  layerAndMappingGlobalizationProcessor.E1Caption,
                                  layerAndMappingGlobalizationProcessor.Ds3E1Caption));
       // Unlike the other DS1 paths, this one passes an empty caption when the interface is not
       // shown and the DS1 caption when it is.
-      Update(DsnPdhMapping.E1ToE4ThoughDs1,
+      Update(DsnPdhMapping.Ds1,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  string.Empty,
                                  layerAndMappingGlobalizationProcessor.Ds1Caption));
 
-      Update(DsnPdhMapping.E1ToE4,
+      Update(DsnPdhMapping.E4,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  string.Empty,
                                  layerAndMappingGlobalizationProcessor.E4Caption));
-      Update(DsnPdhMapping.E1ToE4ThroughE3,
+      Update(DsnPdhMapping.E4E3,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  layerAndMappingGlobalizationProcessor.E3Caption,
                                  layerAndMappingGlobalizationProcessor.E4E3Caption));
-      Update(DsnPdhMapping.E1ToE4ThroughE3ThroughE2,
+      Update(DsnPdhMapping.E4E3E2,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  layerAndMappingGlobalizationProcessor.E3E2Caption,
                                  layerAndMappingGlobalizationProcessor.E4E3E2Caption));
-      Update(DsnPdhMapping.E1ToE4ThroughE3ThroughE2ThroughE1,
+      Update(DsnPdhMapping.E4E3E2E1,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  layerAndMappingGlobalizationProcessor.E3E2E1Caption,
                                  layerAndMappingGlobalizationProcessor.E4E3E2E1Caption));
 
-      Update(DsnPdhMapping.E1ToE3,
+      Update(DsnPdhMapping.E3,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  string.Empty,
                                  layerAndMappingGlobalizationProcessor.E3Caption));
-      Update(DsnPdhMapping.E1ToE3ThroughE2,
+      Update(DsnPdhMapping.E3E2,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  layerAndMappingGlobalizationProcessor.E2Caption,
                                  layerAndMappingGlobalizationProcessor.E3E2Caption));
-      Update(DsnPdhMapping.E1ToE3ThroughE2ThroughE1,
+      Update(DsnPdhMapping.E3E2E1,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  layerAndMappingGlobalizationProcessor.E2E1Caption,
                                  layerAndMappingGlobalizationProcessor.E3E2E1Caption));
 
-      Update(DsnPdhMapping.E1ToE2,
+      Update(DsnPdhMapping.E2,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  string.Empty,
                                  layerAndMappingGlobalizationProcessor.E2Caption));
-      Update(DsnPdhMapping.E1ToE2ThroughE1,
+      Update(DsnPdhMapping.E2E1,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  layerAndMappingGlobalizationProcessor.E1Caption,
                                  layerAndMappingGlobalizationProcessor.E2E1Caption));
 
-      Update(DsnPdhMapping.E1ToE1,
+      Update(DsnPdhMapping.E1,
              AddPatternToMapping(addPattern,
                                  displayMappingIfSameThanInterface,
                                  string.Empty,

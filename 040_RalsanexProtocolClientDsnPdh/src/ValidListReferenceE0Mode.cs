@@ -12,8 +12,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         public ValidListReferenceE0Mode()
              : base()
         {
-            this.Add(E0Mode._56K, LanguageResources.Nx56K);
-            this.Add(E0Mode._64K, LanguageResources.Nx64K);
+            this.Add(E0Mode.Mode56K, LanguageResources.Nx56K);
+            this.Add(E0Mode.Mode64K, LanguageResources.Nx64K);
         }
     }
 }

@@ -13,8 +13,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         public ValidListReferenceE0ToneFrequency()
              : base()
         {
-            this.Add(E0ToneFrequency._1000, LanguageResources._1000);
-            this.Add(E0ToneFrequency._1004, LanguageResources._1004);
+            this.Add(E0ToneFrequency._1000Hz, LanguageResources._1000);
+            this.Add(E0ToneFrequency._1004Hz, LanguageResources._1004);
         }
     }
 }

@@ -30,8 +30,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			Add(LoopcodeIdInjection.InBandUserLoopcode8, LanguageResources.LoopCodeUser8Caption);
 			Add(LoopcodeIdInjection.InBandUserLoopcode9, LanguageResources.LoopCodeUser9Caption);
 			Add(LoopcodeIdInjection.InBandUserLoopcode10, LanguageResources.LoopCodeUser10Caption);
-			Add(LoopcodeIdInjection.TestSetInternalSourceline, LanguageResources.LoopCodeLineCaption);
-			Add(LoopcodeIdInjection.TestSetInternalSourcePayload, LanguageResources.LoopCodePayloadCaption);
+			Add(LoopcodeIdInjection.Line, LanguageResources.LoopCodeLineCaption);
+			Add(LoopcodeIdInjection.Payload, LanguageResources.LoopCodePayloadCaption);
 		}
 
 		/// <summary>
@@ -56,8 +56,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 			Add(LoopcodeIdInjection.InBandUserLoopcode8, values[LoopcodeIdPersistent.InBandUserLoopcode8].UserDefinedLoopcodeName);
 			Add(LoopcodeIdInjection.InBandUserLoopcode9, values[LoopcodeIdPersistent.InBandUserLoopcode9].UserDefinedLoopcodeName);
 			Add(LoopcodeIdInjection.InBandUserLoopcode10, values[LoopcodeIdPersistent.InBandUserLoopcode10].UserDefinedLoopcodeName);
-			Add(LoopcodeIdInjection.TestSetInternalSourceline, LanguageResources.LoopCodeLineCaption);
-			Add(LoopcodeIdInjection.TestSetInternalSourcePayload, LanguageResources.LoopCodePayloadCaption);
+			Add(LoopcodeIdInjection.Line, LanguageResources.LoopCodeLineCaption);
+			Add(LoopcodeIdInjection.Payload, LanguageResources.LoopCodePayloadCaption);
 		}
 	}
 }

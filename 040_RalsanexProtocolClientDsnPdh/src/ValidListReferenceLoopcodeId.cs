@@ -31,23 +31,23 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             Add(LoopcodeId.InBandUserLoopcode8, Properties.LanguageResources.LoopCodeUser8Caption);
             Add(LoopcodeId.InBandUserLoopcode9, Properties.LanguageResources.LoopCodeUser9Caption);
             Add(LoopcodeId.InBandUserLoopcode10, Properties.LanguageResources.LoopCodeUser10Caption);           
-            Add(LoopcodeId.CiCsuLoopback, Properties.LanguageResources.LoopcodeOutBandCiCsuLoopbackCaption);
-            Add(LoopcodeId.IsdnLineLoopback, Properties.LanguageResources.LoopcodeOutBandISDNLoopbackCaption);           
-            Add(LoopcodeId.Line, Properties.LanguageResources.LoopCodeLineCaption);
-            Add(LoopcodeId.Payload, Properties.LanguageResources.LoopCodePayloadCaption);
-            Add(LoopcodeId.NetworkIeee, Properties.LanguageResources.LoopcodeOutBandNetworkUseCaption);               
+            Add(LoopcodeId.OutBandCiCsuLoopback, Properties.LanguageResources.LoopcodeOutBandCiCsuLoopbackCaption);
+            Add(LoopcodeId.OutBandIsdnLoopback, Properties.LanguageResources.LoopcodeOutBandISDNLoopbackCaption);           
+            Add(LoopcodeId.OutBandLineLoopback, Properties.LanguageResources.LoopCodeLineCaption);
+            Add(LoopcodeId.OutBandPayloadLoopback, Properties.LanguageResources.LoopCodePayloadCaption);
+            Add(LoopcodeId.OutBandNetworkUse, Properties.LanguageResources.LoopcodeOutBandNetworkUseCaption);               
             // The out-of-band user slots reuse the in-band user captions, so User1 and
             // UserOutBand1 show the same text in this list.
-            Add(LoopcodeId.UserOutBand1, Properties.LanguageResources.LoopCodeUser1Caption);
-            Add(LoopcodeId.UserOutBand2, Properties.LanguageResources.LoopCodeUser2Caption);
-            Add(LoopcodeId.UserOutBand3, Properties.LanguageResources.LoopCodeUser3Caption);
-            Add(LoopcodeId.UserOutBand4, Properties.LanguageResources.LoopCodeUser4Caption);
-            Add(LoopcodeId.UserOutBand5, Properties.LanguageResources.LoopCodeUser5Caption);
-            Add(LoopcodeId.UserOutBand6, Properties.LanguageResources.LoopCodeUser6Caption);
-            Add(LoopcodeId.UserOutBand7, Properties.LanguageResources.LoopCodeUser7Caption);
-            Add(LoopcodeId.UserOutBand8, Properties.LanguageResources.LoopCodeUser8Caption);
-            Add(LoopcodeId.UserOutBand9, Properties.LanguageResources.LoopCodeUser9Caption);
-            Add(LoopcodeId.UserOutBand10, Properties.LanguageResources.LoopCodeUser10Caption); 
+            Add(LoopcodeId.OutBandUserLoopcode1, Properties.LanguageResources.LoopCodeUser1Caption);
+            Add(LoopcodeId.OutBandUserLoopcode2, Properties.LanguageResources.LoopCodeUser2Caption);
+            Add(LoopcodeId.OutBandUserLoopcode3, Properties.LanguageResources.LoopCodeUser3Caption);
+            Add(LoopcodeId.OutBandUserLoopcode4, Properties.LanguageResources.LoopCodeUser4Caption);
+            Add(LoopcodeId.OutBandUserLoopcode5, Properties.LanguageResources.LoopCodeUser5Caption);
+            Add(LoopcodeId.OutBandUserLoopcode6, Properties.LanguageResources.LoopCodeUser6Caption);
+            Add(LoopcodeId.OutBandUserLoopcode7, Properties.LanguageResources.LoopCodeUser7Caption);
+            Add(LoopcodeId.OutBandUserLoopcode8, Properties.LanguageResources.LoopCodeUser8Caption);
+            Add(LoopcodeId.OutBandUserLoopcode9, Properties.LanguageResources.LoopCodeUser9Caption);
+            Add(LoopcodeId.OutBandUserLoopcode10, Properties.LanguageResources.LoopCodeUser10Caption); 
         }
 
         /// <summary>
@@ -74,23 +74,23 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             Add(LoopcodeId.InBandUserLoopcode8, values[LoopcodeIdPersistent.InBandUserLoopcode8].UserDefinedLoopcodeName);
             Add(LoopcodeId.InBandUserLoopcode9, values[LoopcodeIdPersistent.InBandUserLoopcode9].UserDefinedLoopcodeName);
             Add(LoopcodeId.InBandUserLoopcode10, values[LoopcodeIdPersistent.InBandUserLoopcode10].UserDefinedLoopcodeName);
-            Add(LoopcodeId.CiCsuLoopback, Properties.LanguageResources.LoopcodeOutBandCiCsuLoopbackCaption);
-            Add(LoopcodeId.IsdnLineLoopback, Properties.LanguageResources.LoopcodeOutBandISDNLoopbackCaption);
-            Add(LoopcodeId.Line, Properties.LanguageResources.LoopCodeLineCaption);
-            Add(LoopcodeId.Payload, Properties.LanguageResources.LoopCodePayloadCaption);
-            Add(LoopcodeId.NetworkIeee, Properties.LanguageResources.LoopcodeOutBandNetworkUseCaption);
+            Add(LoopcodeId.OutBandCiCsuLoopback, Properties.LanguageResources.LoopcodeOutBandCiCsuLoopbackCaption);
+            Add(LoopcodeId.OutBandIsdnLoopback, Properties.LanguageResources.LoopcodeOutBandISDNLoopbackCaption);
+            Add(LoopcodeId.OutBandLineLoopback, Properties.LanguageResources.LoopCodeLineCaption);
+            Add(LoopcodeId.OutBandPayloadLoopback, Properties.LanguageResources.LoopCodePayloadCaption);
+            Add(LoopcodeId.OutBandNetworkUse, Properties.LanguageResources.LoopcodeOutBandNetworkUseCaption);
             // The out-of-band user slots keep the default captions here even though the in-band
             // slots above show the user-defined names.
-            Add(LoopcodeId.UserOutBand1, Properties.LanguageResources.LoopCodeUser1Caption);
-            Add(LoopcodeId.UserOutBand2, Properties.LanguageResources.LoopCodeUser2Caption);
-            Add(LoopcodeId.UserOutBand3, Properties.LanguageResources.LoopCodeUser3Caption);
-            Add(LoopcodeId.UserOutBand4, Properties.LanguageResources.LoopCodeUser4Caption);
-            Add(LoopcodeId.UserOutBand5, Properties.LanguageResources.LoopCodeUser5Caption);
-            Add(LoopcodeId.UserOutBand6, Properties.LanguageResources.LoopCodeUser6Caption);
-            Add(LoopcodeId.UserOutBand7, Properties.LanguageResources.LoopCodeUser7Caption);
-            Add(LoopcodeId.UserOutBand8, Properties.LanguageResources.LoopCodeUser8Caption);
-            Add(LoopcodeId.UserOutBand9, Properties.LanguageResources.LoopCodeUser9Caption);
-            Add(LoopcodeId.UserOutBand10, Properties.LanguageResources.LoopCodeUser10Caption);
+            Add(LoopcodeId.OutBandUserLoopcode1, Properties.LanguageResources.LoopCodeUser1Caption);
+            Add(LoopcodeId.OutBandUserLoopcode2, Properties.LanguageResources.LoopCodeUser2Caption);
+            Add(LoopcodeId.OutBandUserLoopcode3, Properties.LanguageResources.LoopCodeUser3Caption);
+            Add(LoopcodeId.OutBandUserLoopcode4, Properties.LanguageResources.LoopCodeUser4Caption);
+            Add(LoopcodeId.OutBandUserLoopcode5, Properties.LanguageResources.LoopCodeUser5Caption);
+            Add(LoopcodeId.OutBandUserLoopcode6, Properties.LanguageResources.LoopCodeUser6Caption);
+            Add(LoopcodeId.OutBandUserLoopcode7, Properties.LanguageResources.LoopCodeUser7Caption);
+            Add(LoopcodeId.OutBandUserLoopcode8, Properties.LanguageResources.LoopCodeUser8Caption);
+            Add(LoopcodeId.OutBandUserLoopcode9, Properties.LanguageResources.LoopCodeUser9Caption);
+            Add(LoopcodeId.OutBandUserLoopcode10, Properties.LanguageResources.LoopCodeUser10Caption);
         }
         
     }   

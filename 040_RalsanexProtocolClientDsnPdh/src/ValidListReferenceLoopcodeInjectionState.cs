@@ -13,7 +13,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             base()
         {
             Add(LoopcodeInjectionState.Aborting, Properties.LanguageResources.AbortingCaption);
-            Add(LoopcodeInjectionState.Confirming, Properties.LanguageResources.ConfirmingCaption);
+            Add(LoopcodeInjectionState.ConfirmingLoopUp, Properties.LanguageResources.ConfirmingCaption);
             // Confirming and ConfirmingLoopDown share one caption, so the display does not tell
             // the two states apart.
             Add(LoopcodeInjectionState.ConfirmingLoopDown, Properties.LanguageResources.ConfirmingCaption);
@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.Client.DsnPdh
             Add(LoopcodeInjectionState.FailingLoopUp, Properties.LanguageResources.LoopUpFailedCaption);
             Add(LoopcodeInjectionState.InjectingLoopDown, Properties.LanguageResources.SendingLoopDownCaption);
             Add(LoopcodeInjectionState.InjectingLoopUp, Properties.LanguageResources.SendingLoopUpCaption);
-            Add(LoopcodeInjectionState.Validating, Properties.LanguageResources.ValidatingCaption);
+            Add(LoopcodeInjectionState.Pending, Properties.LanguageResources.ValidatingCaption);
             Add(LoopcodeInjectionState.SucceedingLoopDown, Properties.LanguageResources.LoopDownPassedCaption);
             Add(LoopcodeInjectionState.SucceedingLoopUp, Properties.LanguageResources.LoopUpPassedCaption);
         }

@@ -12,9 +12,9 @@ namespace Ralsanex.Protocol.Client.DsnPdh
 	{
 		public ValidListReferenceDsnPdhDs1Framing()
 		{
-			Add(Ds1Framing.Esf, LanguageResources.Ds1FramingExtendedSuperframe);
+			Add(Ds1Framing.ExtendedSuperframe, LanguageResources.Ds1FramingExtendedSuperframe);
 			Add(Ds1Framing.Slc96, LanguageResources.Ds1FramingSlc96);
-			Add(Ds1Framing.Sf, LanguageResources.Ds1FramingSuperframe);
+			Add(Ds1Framing.Superframe, LanguageResources.Ds1FramingSuperframe);
 			Add(Ds1Framing.T1Daly, LanguageResources.Ds1FramingT1Daly);
 			Add(Ds1Framing.Unframed, LanguageResources.Ds1FramingUnframed);
 		}

@@ -17,26 +17,26 @@ namespace Ralsanex.Protocol.Client.DsnPdh
       string text = string.Empty;
       switch (dbData.Mapping.Value)
       {
-          case DsnPdhMapping.E1ToDs3ThroughDs1:
-          case DsnPdhMapping.E1ToE3ThoughDs1:
+          case DsnPdhMapping.Ds3Ds1:
+          case DsnPdhMapping.Ds3E1:
               {
                   text = dbData.Ds2NumberInDs3.Value + "," + dbData.E1Ds1NumberInDs2.Value;
               }
               break;
 
-        case DsnPdhMapping.E1ToE4ThroughE3ThroughE2:
+        case DsnPdhMapping.E4E3E2:
           {
             text = dbData.E3TimeSlotInE4.Value + "," + dbData.E2TimeSlotInE3.Value;
           }
           break;
 
-        case DsnPdhMapping.E1ToE3ThroughE2ThroughE1:
+        case DsnPdhMapping.E3E2E1:
           {
             text = dbData.E2TimeSlotInE3.Value + "," + dbData.E1TimeSlotInE2.Value;
           }
           break;
 
-        case DsnPdhMapping.E1ToE4ThroughE3ThroughE2ThroughE1:
+        case DsnPdhMapping.E4E3E2E1:
           {
             text = dbData.E3TimeSlotInE4.Value + "," +
                    dbData.E2TimeSlotInE3.Value + "," +
@@ -44,19 +44,19 @@ namespace Ralsanex.Protocol.Client.DsnPdh
           }
           break;
 
-        case DsnPdhMapping.E1ToE4ThroughE3:
+        case DsnPdhMapping.E4E3:
           {
             text = dbData.E3TimeSlotInE4.Value.ToString();
           }
           break;
 
-        case DsnPdhMapping.E1ToE3ThroughE2:
+        case DsnPdhMapping.E3E2:
           {
             text = dbData.E2TimeSlotInE3.Value.ToString();
           }
           break;
 
-        case DsnPdhMapping.E1ToE2ThroughE1:
+        case DsnPdhMapping.E2E1:
           {
             text = dbData.E1TimeSlotInE2.Value.ToString();
           }

@@ -19,6 +19,8 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring
     G821Ism = G821,
     Standard821Bc = G821,
     Standard2100Oosm = M2100Oosm,
-    M2100_ISM_OOSM = M2100Oosm
+    M2100_ISM_OOSM = M2100Oosm,
+    // 107's regenerator section page, whose control and model provider are G.829 ISM.
+    G831 = G829Ism
   }
 }

@@ -37,6 +37,9 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
         /// The other names of the factory's high-order list and the hardware configuration's map, which name the
         /// twelve types once each: the SONET paths, which the AU names leave out, in size order.
         /// </summary>
-        AU3_3V3 = Sts1, AU3_7V3 = Sts3c, AU3_21V3 = Sts12c, AU3_24V3 = Sts48c, AU3_28V3 = Sts192c, AU3_84V3 = Sts768c
+        AU3_3V3 = Sts1, AU3_7V3 = Sts3c, AU3_21V3 = Sts12c, AU3_24V3 = Sts48c, AU3_28V3 = Sts192c, AU3_84V3 = Sts768c,
+
+        // Name 107 (Client.SonetSdh) gives the absence of a high-order path.
+        Disabled = None
     }
 }

@@ -90,7 +90,9 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Oc768c = Oc768,
 		Rate2_5G = Oc48,
 		Rate625M = Oc12,
-		Undefined = None
+		Undefined = None,
+		Stm_4c = Oc12,
+		Stm_16c = Oc48
 	}
 
 	public enum LoType
@@ -125,7 +127,14 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Off = None,
 		Undefined = None,
 		VT_LESS = None,
-		Tu3Lop = Tu3
+		Tu3Lop = Tu3,
+		Other = None,
+		PDH_OTHER = None,
+		Sts1 = None,
+		C4c = None,
+		Lvc12OnTu3Container = Tu3,
+		VC_11_VC_2_VC_12 = Tu3,
+		LoPtePath = Tu3
 	}
 
 	/// <summary>
@@ -145,7 +154,8 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
         Sef,
         Tim,
 		// Names 107 (Client.SonetSdh) gives these values.
-		TIM_S = Tim
+		TIM_S = Tim,
+		Oof = Sef
 	}
 
 	public enum SdhRsLayerErrorType
@@ -204,7 +214,12 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Vsd = ErdiPsd,
 		CONNECTIVITY_DEFECT = ErdiPcd,
 		PAYLOAD_DEFECT = ErdiPpd,
-		SERVER_DEFECT = ErdiPsd
+		SERVER_DEFECT = ErdiPsd,
+		EnhancedRemoteDefectIncomingSignal = Rdi,
+		PathStabilityDefectIncomingSignal = ErdiPsd,
+		PathConfigurationDefectIncomingSignal = ErdiPcd,
+		PayloadDefectIncomingSignal = ErdiPpd,
+		PathDegradeIncomingSignal = Pdi
 	}
 
 	public enum SdhPathErrorType
@@ -212,7 +227,8 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		B3 = 0,       
         Rei,
 		// Names 107 (Client.SonetSdh) gives these values.
-		PathB3 = B3
+		PathB3 = B3,
+		Bip2 = B3
 	}
 
 	public enum SdhLowPathAlarmType
@@ -236,7 +252,9 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 	public enum SdhLowPathErrorType
 	{
 		Bip2 = 0,       
-        Rei
+        Rei,
+		// Names 107 (Client.SonetSdh) gives these values.
+		Bip8 = Bip2
 	}
 
 	public enum PathOverheadByteId
@@ -249,7 +267,9 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
         H4,
         F3,
         K3,
-        N1
+        N1,
+		// Names 107 (Client.SonetSdh) gives these values.
+		BipV5 = B3
 	}
 
 	/// <summary>
@@ -355,23 +375,60 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Eq_32 = _0x20,
 		Eq_207 = _0xCF,
 		Eq_254 = _0xFE,
-		Unequipped = _0x00,
+		Unequipped = _0xFF,
 		Equipped = _0x01,
-		NonSpecific = _0x01,
-		Tug = _0x02,
+		NonSpecific = _0x04,
+		Tug = _0x03,
 		BulkVtStructure = _0x02,
-		LockedModePdi = _0x03,
-		ATM = _0x13,
-		DqDbPuJ1Payload = _0x14,
-		Hdlc = _0x16,
+		LockedModePdi = _0xCF,
+		ATM = _0x12,
+		DqDbPuJ1Payload = _0x13,
+		Hdlc = _0x20,
 		Gfp = _0x1B,
-		// Names 107 (Client.SonetSdh) gives these values.
 		ProprietaryUseNokiaC2F9 = _0xF9,
 		ProprietaryUsePortTbV5WaveEdgeC2E5 = _0xE5,
 		ProprietaryUsePortTbV5WaveEdgeC2E7 = _0xE7,
 		ProprietaryUsePortTbV5WaveEdgeC2Ef = _0xEF,
 		ProprietaryUseRedBackRn483C2F0 = _0xF0,
-		ProprietaryUseRedBackRn483C2F1 = _0xF1
+		ProprietaryUseRedBackRn483C2F1 = _0xF1,
+		// Names 107 (Client.SonetSdh) gives these values.
+		SonetReserved1 = _0x00,
+		SdhReserved1 = _0x00,
+		SonetReserved5 = _0x05,
+		SonetReserved6 = _0x06,
+		SdhReserved5 = _0x05,
+		SdhReserved6 = _0x06,
+		Only8BitsTransport = _0x14,
+		ScrambledDriLc = _0x15,
+		CemMac = _0x16,
+		Smt = _0x17,
+		MultiService = _0x18,
+		ImplementationIdentifier = _0x19,
+		GfpExtensionHeader = _0x1A,
+		DxiDsuEtfPlcp = _0x1C,
+		ProprietaryUseFeZc = _0xE1,
+		ProprietaryUseHolTransport = _0xE2,
+		ProprietaryUsePortGbe = _0xE3,
+		ProprietaryUseHolTransportAndPortGbe = _0xE4,
+		ProprietaryUsePhxMonarch = _0xE6,
+		ProprietaryUseCanada = _0xE8,
+		Shunt = _0xE9,
+		ProprietaryUserHolTransportFeVideoOarcAndDragon = _0xEA,
+		ProprietaryUserHolTransportINetenseAndPortGbe = _0xEB,
+		ProprietaryUsePortGbeE2 = _0xEC,
+		ProprietaryUseBreezcomm = _0xED,
+		ProprietaryUsePortGbeEe = _0xEE,
+		ProprietaryUsePmc = _0xF2,
+		ProprietaryUseAdvaMetNetwork = _0xF3,
+		ProprietaryUseGridConnect = _0xF4,
+		ProprietaryUseSiemensLamina = _0xF5,
+		ProprietaryUseAtLink = _0xF6,
+		ProprietaryUseCostWatchProCesaProCorioProTransourcesStar = _0xF7,
+		ProprietaryUseGdm = _0xF8,
+		ProprietaryUseAcss = _0xFA,
+		ProprietaryUseCima = _0xFB,
+		ProprietaryUseSiemensMarlin = _0xFC,
+		ProprietaryUseDsp = _0xFE
 	}
 
 	public enum VtSignalLabel
@@ -391,11 +448,17 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Eq_4 = _0x04,
 		Eq_5 = _0x05,
 		Eq_6 = _0x06,
-		Unequipped = _0x00,
+		Unequipped = _0x07,
 		Equipped = _0x01,
 		Asynchronous = _0x02,
 		BitSynchronous = _0x03,
-		ByteSynchronous = _0x04
+		ByteSynchronous = _0x04,
+		SonetReserved1 = _0x00,
+		SdhReserved1 = _0x00,
+		SonetReserved5 = _0x05,
+		SonetReserved6 = _0x06,
+		SdhReserved5 = _0x05,
+		SdhReserved6 = _0x06
 	}
 
 	public enum VtExtendedSignalLabel
@@ -497,7 +560,12 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 		Ssb4 = _11,
 		One = _01,
 		Two = _10,
-		Three = _11
+		Three = _11,
+		None = _00,
+		Unspecified = _00,
+		Reserved = _01,
+		ReservedAnsi = _10,
+		NotSynchronized = _11
 	}
 
 	public enum MsOverheadByteId
@@ -611,7 +679,11 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
 	{
 		_16Bytes = 0x00,
 		_64Bytes = 0x01,
-		_1Byte = 0x02
+		_1Byte = 0x02,
+		// Names 107 (Client.SonetSdh) gives these values.
+		CRC7 = _16Bytes,
+		CarriageReturnLinefeed = _64Bytes,
+		StringWithoutCR = _1Byte
 	}
 
 	/// <summary>

@@ -110,12 +110,12 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdhTypes
       return HoType.Sonet_Max < hoType;
     }
 
-    public static Boolean IsSonet(RateType rateType)
+    public static Boolean IsSonet(this RateType rateType)
     {
       return RateType.None != rateType && RateType.Sonet_Max >= rateType;
     }
 
-    public static Boolean IsSdh(RateType rateType)
+    public static Boolean IsSdh(this RateType rateType)
     {
       return RateType.Sonet_Max < rateType;
     }

@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // A container that implements the interface but is not the concrete
             // TFSonetSdhHoPositionContainer class reaches the util as null.
-            var utl = new TFSonetSdhHoPositionUtil(posContainer as TFSonetSdhHoPositionContainer);
+            ITFSonetSdhHoPositionUtil utl = new TFSonetSdhHoPositionUtil(posContainer as TFSonetSdhHoPositionContainer);
             return utl.HierarchicalPrintablePosition;
         }
         #endregion
@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         {
             // A container that implements the interface but is not the concrete
             // TFSonetSdhLoPositionContainer class reaches the util as null.
-            var utl = new TFSonetSdhLoPositionUtil(posContainer as TFSonetSdhLoPositionContainer);
+            ITFSonetSdhLoPositionUtil utl = new TFSonetSdhLoPositionUtil(posContainer as TFSonetSdhLoPositionContainer);
             return utl.PrintablePosition;
         }
 

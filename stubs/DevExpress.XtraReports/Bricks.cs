@@ -27,12 +27,18 @@ namespace DevExpress.XtraPrinting
         }
     }
 
+    /// <summary>What prints a brick: a report control.</summary>
+    public interface IBrickOwner
+    {
+    }
+
     public class VisualBrick : BrickBase
     {
         /// <summary>The report control that printed this brick.</summary>
         public object BrickOwner { get; internal set; }
         public Color BackColor { get; set; }
         public Color ForeColor { get; set; }
+        public Color BorderColor { get; set; }
         public BorderSide Sides { get; set; }
         public PaddingInfo Padding { get; set; }
 
@@ -50,7 +56,7 @@ namespace DevExpress.XtraPrinting
         }
 
         /// <summary>A copy of this brick, for a brick that a control hands again to each document.</summary>
-        internal BrickBase Copy()
+        internal virtual BrickBase Copy()
         {
             return (BrickBase)MemberwiseClone();
         }
@@ -140,6 +146,11 @@ namespace DevExpress.XtraPrinting
             BrickOwner = owner;
         }
 
+        public PanelBrick(IBrickOwner owner)
+        {
+            BrickOwner = owner;
+        }
+
         public BrickCollectionBase Bricks
         {
             get { return m_bricks; }
@@ -179,6 +190,67 @@ namespace DevExpress.XtraPrinting
         internal override IEnumerable<BrickBase> Children
         {
             get { return m_innerBricks; }
+        }
+    }
+
+    /// <summary>A table of bricks that a control lays out itself: its rows share the table's height, the cells of a row
+    /// its width. Placed on a page it is printed as a TableBrick of RowBricks holding copies of the cells.</summary>
+    public class PageTableBrick : VisualBrick
+    {
+        private readonly BrickCollectionBase m_rows = new BrickCollectionBase();
+
+        public BrickCollectionBase Rows
+        {
+            get { return m_rows; }
+        }
+
+        internal override IEnumerable<BrickBase> Children
+        {
+            get { return m_rows.Items; }
+        }
+
+        internal override BrickBase Copy()
+        {
+            Native.TableBrick table = new Native.TableBrick { Rect = Rect, BrickOwner = BrickOwner, BackColor = BackColor, ForeColor = ForeColor, BorderColor = BorderColor, Sides = Sides, Padding = Padding };
+            List<TableRow> rows = new List<TableRow>();
+            foreach (TableRow row in m_rows)
+            {
+                rows.Add(row);
+            }
+            float rowHeight = rows.Count == 0 ? 0 : Rect.Height / rows.Count;
+            for (int index = 0; index < rows.Count; index++)
+            {
+                Native.RowBrick rowBrick = new Native.RowBrick { Rect = new RectangleF(Rect.X, Rect.Y + index * rowHeight, Rect.Width, rowHeight) };
+                List<VisualBrick> cells = new List<VisualBrick>();
+                foreach (BrickBase cell in rows[index].Bricks)
+                {
+                    cells.Add((VisualBrick)((VisualBrick)cell).Copy());
+                }
+                float cellWidth = cells.Count == 0 ? 0 : Rect.Width / cells.Count;
+                for (int column = 0; column < cells.Count; column++)
+                {
+                    cells[column].Rect = new RectangleF(Rect.X + column * cellWidth, rowBrick.Rect.Y, cellWidth, rowHeight);
+                    rowBrick.Bricks.Add(cells[column]);
+                }
+                table.Bricks.Add(rowBrick);
+            }
+            return table;
+        }
+    }
+
+    /// <summary>A row of a PageTableBrick: its cells, left to right.</summary>
+    public class TableRow : VisualBrick
+    {
+        private readonly BrickCollectionBase m_bricks = new BrickCollectionBase();
+
+        public BrickCollectionBase Bricks
+        {
+            get { return m_bricks; }
+        }
+
+        internal override IEnumerable<BrickBase> Children
+        {
+            get { return m_bricks.Items; }
         }
     }
 

@@ -9,7 +9,7 @@ using DevExpress.XtraPrinting;
 
 namespace DevExpress.XtraReports.UI
 {
-    public class XRControl : Component, ISupportInitialize
+    public class XRControl : Component, ISupportInitialize, IBrickOwner
     {
         private static readonly Font s_defaultFont = new Font("Times New Roman", 9.75F);
 

@@ -41,6 +41,11 @@ namespace DevExpress.XtraReports.UI
             get { return m_printingSystem.Document.Pages; }
         }
 
+        // The stand-in lays the bands out when the report is exported, as XRTable its rows, so a layout request has nothing to redo.
+        public void PerformLayout()
+        {
+        }
+
         /// <summary>Lays the bands out on pages again, replacing the document's pages and bookmarks.</summary>
         public void CreateDocument()
         {

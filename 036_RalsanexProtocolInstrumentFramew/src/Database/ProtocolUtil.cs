@@ -13,7 +13,7 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Database
         /// Returns false as soon as any counter that holds a usable value is above zero; counters
         /// in any other data state are ignored.
         /// </summary>
-        public static bool IsPmErrorFree(IDbEpmsStatisticRx epmsStatsRx)
+        public static bool IsPmErrorFree(this IDbEpmsStatisticRx epmsStatsRx)
         {
             //only valid if running
             if (ObjectState.Running != epmsStatsRx.State)

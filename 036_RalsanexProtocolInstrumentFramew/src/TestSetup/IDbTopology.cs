@@ -61,6 +61,10 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup
 		TxOnly = Tx,
 		TransmitOnly = Tx,
 		Transmitter = Tx,
+		// Names 107 (Client.SonetSdh) gives both directions: pointer adjustment split over Tx and Rx,
+		// the coupled interface configuration.
+		Split = Both,
+		Coupled = Both,
 
 		/// <summary>
 		/// Directions of the framework's own test applications, which belong to no container:

@@ -18,6 +18,12 @@ namespace Ralsanex.Kernos.Windows.Controls
         /// </summary>
         public string AvsRegistrationName { get; set; }
 
+        /// <summary>
+        /// Keeps the label out of automation registration, as XCheckGroupBox.AvsExcluded.
+        /// </summary>
+        [DefaultValue(false)]
+        public bool AvsExcluded { get; set; }
+
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public IAvsControlID ControlID
         {

@@ -1,6 +1,8 @@
 namespace Ralsanex.Kernos.UI.Framework.TextInput
 {
+    using System;
     using System.ComponentModel;
+    using System.Drawing;
     using System.Windows.Forms;
 
     /// <summary>
@@ -11,6 +13,7 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
     public class EditionControl : UserControl, IEditionControl
     {
         private string m_titleLabelText;
+        private Color m_selectedControlColor = Color.Empty;
 
         public event EditionControlSpecialKeyPress SpecialKeyPress;
         public event EditionControlNormalKeyPress NormalKeyPress;
@@ -30,6 +33,16 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
             set { base.Text = value; }
         }
 
+        /// <summary>
+        /// Colour of the border drawn around the child control that holds the focus, as an XPanel
+        /// highlights its selected control; Empty draws none.
+        /// </summary>
+        public Color SelectedControlColor
+        {
+            get { return m_selectedControlColor; }
+            set { m_selectedControlColor = value; Invalidate(); }
+        }
+
         [Browsable(false)]
         public virtual ITextInputPresets Presets
         {
@@ -47,6 +60,40 @@ namespace Ralsanex.Kernos.UI.Framework.TextInput
 
         public virtual void SetFocusOnPresetsButton()
         {
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            e.Control.Enter += ChildFocusChanged;
+            e.Control.Leave += ChildFocusChanged;
+        }
+
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            e.Control.Enter -= ChildFocusChanged;
+            e.Control.Leave -= ChildFocusChanged;
+            base.OnControlRemoved(e);
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Control focused = ActiveControl;
+            if (focused != null && focused.Focused && !m_selectedControlColor.IsEmpty)
+            {
+                Rectangle r = focused.Bounds;
+                r.Inflate(1, 1);
+                using (Pen p = new Pen(m_selectedControlColor, 2))
+                {
+                    e.Graphics.DrawRectangle(p, r);
+                }
+            }
+        }
+
+        private void ChildFocusChanged(object sender, EventArgs e)
+        {
+            Invalidate();
         }
 
         protected virtual void OnEditionControlSpecialKeyPress(Keys keyCode, int selectionStart, int selectionLenght)
