@@ -57,14 +57,14 @@ namespace Steema.TeeChart
     public class Panel : Shape
     {
         public Panel() { Pen.Visible = false; Color = SystemColors.Control; }
-        public BevelStyles Bevel { get; set; }
+        public Bevel Bevel { get; } = new Bevel();
         public int BorderRound { get; set; }
         public double MarginLeft { get; set; } = 3;
         public double MarginTop { get; set; } = 4;
         public double MarginRight { get; set; } = 3;
         public double MarginBottom { get; set; } = 4;
         public PanelMarginUnits MarginUnits { get; set; } = PanelMarginUnits.Percent;
-        public int ImageMode { get; set; }
+        public Drawing.ImageMode ImageMode { get; set; }
         public Chart Chart { get; internal set; }
     }
 
@@ -186,7 +186,7 @@ namespace Steema.TeeChart
         public Zoom Zoom { get; }
         public Scroll Panning { get; }
         public Tools.ToolsCollection Tools { get; }
-        public Graphics3D Graphics3D { get; set; } = new Graphics3D();
+        public Graphics3D Graphics3D { get; set; } = new Graphics3DGdiPlus();
         public Rectangle ChartRect { get; set; }
         public Rectangle ChartBounds { get; set; }
         public bool AutoRepaint { get; set; } = true;

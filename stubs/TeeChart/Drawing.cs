@@ -6,7 +6,17 @@ using System.Drawing.Drawing2D;
 
 namespace Steema.TeeChart.Drawing
 {
+    /// <summary>How the panel draws its background image (the stand-in draws none).</summary>
+    public enum ImageMode { Normal, Stretch, Tile, Center }
+
     public enum BevelStyles { None, Lowered, Raised }
+
+    /// <summary>The bevels of a panel's border (drawn flat: the chart draws no bevel).</summary>
+    public class Bevel
+    {
+        public BevelStyles Inner { get; set; }
+        public BevelStyles Outer { get; set; }
+    }
     public enum BufferStyle { None, Buffer, DoubleBuffer, OptimizedBuffer }
 
     public class ChartPen
@@ -139,4 +149,7 @@ namespace Steema.TeeChart.Drawing
             return ex * ex + ey * ey <= (double)tolerance * tolerance;
         }
     }
+
+    /// <summary>The GDI+ canvas, the one a chart draws on.</summary>
+    public class Graphics3DGdiPlus : Graphics3D { }
 }

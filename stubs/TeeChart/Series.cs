@@ -78,7 +78,6 @@ namespace Steema.TeeChart.Styles
             if (old != null && old.Series.Contains(this)) old.Series.Remove(this);
             if (value != null && !value.Series.Contains(this)) value.Series.Add(this);
         }
-        internal void SetChartField(Chart c) { chart = c; }
 
         public ValueList XValues { get; private set; }
         public ValueList YValues { get; private set; }
@@ -290,8 +289,9 @@ namespace Steema.TeeChart.Styles
         private readonly Chart chart;
         public SeriesCollection(Chart chart) { this.chart = chart; }
         public Series this[int index] { get => (Series)List[index]; set => List[index] = value; }
-        public Series Add(Series s) { if (!List.Contains(s)) { List.Add(s); s.SetChartField(chart); chart.Invalidate(); } return s; }
-        public void Remove(Series s) { if (List.Contains(s)) { List.Remove(s); if (s.Chart == chart) s.SetChartField(null); chart.Invalidate(); } }
+        /// <summary>Adds s; a list of no chart (a plain list of series) leaves the series' chart as it is.</summary>
+        public Series Add(Series s) { if (!List.Contains(s)) { List.Add(s); if (chart == null) return s; s.Chart = chart; chart.Invalidate(); } return s; }
+        public void Remove(Series s) { if (List.Contains(s)) { List.Remove(s); if (s.Chart == chart) s.Chart = null; chart?.Invalidate(); } }
         public bool Contains(Series s) => List.Contains(s);
         public int IndexOf(Series s) => List.IndexOf(s);
         public void MoveTo(Series s, int index) { if (List.Contains(s)) { List.Remove(s); List.Insert(Math.Min(index, List.Count), s); chart.Invalidate(); } }

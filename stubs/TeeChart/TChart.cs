@@ -14,9 +14,12 @@ namespace Steema.TeeChart
         private Point? dragStart;
         private Rectangle dragRect;
 
-        public TChart()
+        public TChart() : this(c => new Chart(c)) { }
+
+        /// <summary>A control showing the chart that createChart makes for it (a derived chart).</summary>
+        protected TChart(Func<TChart, Chart> createChart)
         {
-            Chart = new Chart(this);
+            Chart = createChart(this);
             Export = new Export.Exports(Chart);
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
             Chart.AfterDraw += (s, g) => AfterDraw?.Invoke(this, g);

@@ -1586,6 +1586,19 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
     }
 
     /// <summary>
+    /// Sets how the four markers are drawn.
+    /// </summary>
+    [CLSCompliant(false)]
+    public void SetDrawMode(CursorTool.CursorDrawMode drawMode)
+    {
+      this.subMarkerA.DrawMode = drawMode;
+      this.markerA.DrawMode = drawMode;
+      this.markerB.DrawMode = drawMode;
+      this.subMarkerB.DrawMode = drawMode;
+      this.graph.InvalidateLayers();
+    }
+
+    /// <summary>
     /// Recomputes the X limits of all four markers from the series range, the lock mode and the
     /// current positions. Call it again after any change to positions, selection, activity or mode,
     /// because each limit depends on all of these.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Ralsanex.Windows.Forms.Generic;
 using Steema.TeeChart.Styles;
 using System.Drawing;
-using Ralsanex.Otdr.Windows.Forms.Graph.Spans;
 
 namespace Ralsanex.Otdr.Windows.Forms.Graph
 {
