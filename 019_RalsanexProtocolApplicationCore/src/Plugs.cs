@@ -53,9 +53,9 @@ namespace Ralsanex.Protocol.Application.Core
 
         private string OnGetExtensionPath()
         {
-            // CodeBase is a file URI. Stripping the "file:\" prefix that GetDirectoryName leaves
-            // behind gives a plain local directory.
-            string strAppPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", string.Empty);
+            // CodeBase is a file URI; its local path gives a plain local directory (cutting the
+            // "file:\" prefix that GetDirectoryName leaves missed the "file:" it leaves under Mono).
+            string strAppPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 
             return Path.Combine(strAppPath, "Extensions");
         }

@@ -136,6 +136,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
         OneHz = OneTickDelayed,
         REFRESH = OneTickDelayed,
         Regular = OneTickDelayed,
-        SldRate = OneTickDelayed
+        SldRate = OneTickDelayed,
+        // 033's topology presenter: the topology ships at once.
+        OneTime = Instant
     }
 }

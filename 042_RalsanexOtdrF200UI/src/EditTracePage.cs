@@ -1,5 +1,6 @@
 namespace Ralsanex.Otdr.F200.UI
 {
+    using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
     using System;
     using System.Collections.ObjectModel;
     using System.ComponentModel;

@@ -16,12 +16,13 @@ using Ralsanex.Otdr.F200.UI.ListViewControl;
 using Ralsanex.Otdr.F200.UI.Presenter;
 using Ralsanex.Otdr.F200.UI.Properties;
 using Ralsanex.Otdr.F200.UI.Service;
-using Ralsanex.Otdr.F200.UI.UI.Common;
 using Ralsanex.Otdr.F200.UI.View;
 using Ralsanex.Kernos.Windows.Forms;
 
 namespace Ralsanex.Otdr.F200.UI
 {
+    using Symbol = Ralsanex.Kernos.Unit;
+    using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
     [CLSCompliant(false)]
     public class EventPage : ManagedRefreshPage, IEventView
     {
@@ -304,7 +305,7 @@ namespace Ralsanex.Otdr.F200.UI
                 // This method rebuilds every row and tooltip text from scratch. EndUpdate in the
                 // finally block must run even on the early return for a non-bidirectional file, or
                 // the list would stay frozen.
-                Threshold thresholds = WorkContext.Services.GetService<ConfigurationStorage>(Otdr.F200.UI.Service.Name.ConfigurationStorage).MainConfiguration.Threshold;
+                Configuration.Threshold thresholds = WorkContext.Services.GetService<ConfigurationStorage>(Otdr.F200.UI.Service.Name.ConfigurationStorage).MainConfiguration.Threshold;
 
                 eventTable.BeginUpdate();
                 eventTable.Items.Clear();
@@ -692,7 +693,7 @@ namespace Ralsanex.Otdr.F200.UI
                 {
                     toolTipText.Append(Resources.ToolTipChanged);
                 }
-                Collection<SubEvent> subEvents = physicalEvent.SubEvents;
+                Collection<SubEvent> subEvents = new Collection<SubEvent>(physicalEvent.SubEvents);
                 if (subEvents.Count > 0)
                 {
                     // Tab characters are passed as format arguments, so that the resource
@@ -904,7 +905,7 @@ namespace Ralsanex.Otdr.F200.UI
             eventTable.FullRowSelect = true;
             eventTable.HeaderStyle = ColumnHeaderStyle.None;
             eventTable.TabIndex = 0;
-            eventTable.View = View.Details;
+            eventTable.View = System.Windows.Forms.View.Details;
             eventTable.SmallImageList = ImageFormatter.EventSmallImageList;
             // Nine columns are created: the icon, the number, the location, and six data columns.
             // The data columns start at zero width and RefreshHeaderText sizes them for the

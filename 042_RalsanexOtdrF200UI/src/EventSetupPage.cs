@@ -19,7 +19,7 @@ namespace Ralsanex.Otdr.F200.UI
     using ServiceName   = Ralsanex.Otdr.F200.UI.Service.Name;
     using XButton   = Ralsanex.Kernos.Windows.Controls.XButton;
     using XCheckBox = Ralsanex.Kernos.Windows.Controls.XCheckBox;
-    using XGroupBox = Ralsanex.Kernos.Windows.Controls.XGroupBox;
+    using XGroupBox = Ralsanex.Selnerix.Windows.Controls.XGroupBox;
 
     /// <summary>
     /// Settings page for span handling and event table columns. It edits a working copy of the

@@ -22,6 +22,7 @@ using Convert = Ralsanex.Kernos.Convert;
 
 namespace Ralsanex.Otdr.F200.UI
 {
+  using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
   [System.CLSCompliant(false)]
   public class GraphicPage : ManagedRefreshPage, IGraphicView
   {

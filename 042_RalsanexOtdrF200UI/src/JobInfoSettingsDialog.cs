@@ -16,6 +16,7 @@ using TraceManager = Ralsanex.Otdr.F200.UI.Service.TraceManager;
 
 namespace Ralsanex.Otdr.F200.UI
 {
+    using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
     /// <summary>
     /// Dialog used to edit the job information settings.
     /// </summary>

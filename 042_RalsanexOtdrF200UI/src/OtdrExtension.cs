@@ -19,6 +19,8 @@ using Ralsanex.Kernos.Platform.Detection;
 
 namespace Ralsanex.Otdr.F200.UI
 {
+   using Platform = Ralsanex.Kernos.Platform;
+   using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
    /// <summary>
    /// Application extension that sets up the main window for the two-way trace analyser: services,
    /// title, menus, toolbar, view tabs, zones and hardware key handling.

@@ -7,7 +7,7 @@ using System.Drawing;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Kernos.UI.Framework;
-using Ralsanex.Otdr.FileConverter;
+using static Ralsanex.Otdr.FileConverter;
 using Ralsanex.Otdr.F200.UI.Service;
 using Ralsanex.Otdr.F200.UI.View;
 using Ralsanex.Otdr.Windows.Forms;

@@ -9,6 +9,7 @@ using Ralsanex.Kernos.Optical;
 
 namespace Ralsanex.Otdr.F200.UI
 {
+    using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
     /// <summary>
     /// Presenter for span and marker controls. It exposes the active trace as either a single-pulse
     /// trace or a bidirectional trace, depending on the file and the application view.

@@ -8,6 +8,7 @@ using Ralsanex.Otdr.F200.UI.View;
 
 namespace Ralsanex.Otdr.F200.UI
 {
+    using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
     /// <summary>
     /// Supplies the file name and wavelength text for the status bar.
     /// </summary>

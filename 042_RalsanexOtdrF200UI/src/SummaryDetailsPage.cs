@@ -12,6 +12,7 @@ using Ralsanex.Otdr.F200.UI.View;
 
 namespace Ralsanex.Otdr.F200.UI
 {
+	using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
 	/// <summary>
 	/// Summary description for SummaryDetailsPage.
 	/// </summary>

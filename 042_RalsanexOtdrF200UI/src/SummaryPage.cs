@@ -9,6 +9,7 @@ using Ralsanex.Otdr.F200.UI.View;
 
 namespace Ralsanex.Otdr.F200.UI
 {
+	using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
 	public partial class SummaryPage : ManagedRefreshPage, View.ISummaryView
 	{
 		#region Constructors and Destructors

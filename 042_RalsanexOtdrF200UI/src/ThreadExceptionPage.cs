@@ -10,8 +10,6 @@ namespace Ralsanex.Otdr.F200.UI
 	using Ralsanex.Kernos.Windows.Forms;
 	using Ralsanex.Otdr.F200.UI.Presenter;
     using Ralsanex.Otdr.F200.UI.Service;
-    using	Properties = Ralsanex.Otdr.F200.UI.Properties;
-	using	View = Ralsanex.Otdr.F200.UI.View;
 
 	/// <summary>
 	/// Page used by the form containing the detials exceptions 

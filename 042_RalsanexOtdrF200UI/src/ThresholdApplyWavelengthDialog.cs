@@ -8,8 +8,6 @@ namespace Ralsanex.Otdr.F200.UI
 	using Ralsanex.Kernos.Windows.Controls;
     using Ralsanex.Otdr.F200.UI.Presenter;
     using Ralsanex.Otdr.F200.UI.Service;
-    using	Configuration = Ralsanex.Otdr.F200.UI.Configuration;
-    using	Properties = Ralsanex.Otdr.F200.UI.Properties;
 	using	View = Ralsanex.Otdr.F200.UI.View;
 
 	/// <summary>

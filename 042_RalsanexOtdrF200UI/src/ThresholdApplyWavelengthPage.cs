@@ -14,6 +14,7 @@ using Ralsanex.Otdr.F200.UI.Format;
 
 namespace Ralsanex.Otdr.F200.UI
 {
+    using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
     [CLSCompliant(false)]
     public partial class ThresholdApplyWavelengthPage : NavigableZonePage, IThresholdApplyWavelengthView
     {

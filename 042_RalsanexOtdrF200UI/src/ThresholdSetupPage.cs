@@ -18,6 +18,7 @@ using MessageBoxIcon = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon;
 
 namespace Ralsanex.Otdr.F200.UI
 {
+    using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
     [System.CLSCompliant(false)]
     public class ThresholdSetupPage : NavigableZonePage, IThresholdSetupView , IDirtyInformer
     {

@@ -16,6 +16,7 @@ using Ralsanex.Otdr.F200.UI.Service;
 
 namespace Ralsanex.Otdr.F200.UI
 {
+    using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
     [CLSCompliant(false)]
     public class TraceAnalysisSettingsDialog : WorkspaceForm, IDirtyObserver
     {
@@ -72,7 +73,7 @@ namespace Ralsanex.Otdr.F200.UI
 
         private void buttonKeyboard_Click(object sender, EventArgs e)
         {
-            Ralsanex.Otdr.F200.UI.Forms.KeyboardHelper.OpenVirtualKeyboard();
+            Ralsanex.Otdr.F200.UI.KeyboardHelper.OpenVirtualKeyboard();
         }
 
         protected override Rectangle InitializeWorkspaceViewBounds()

@@ -15,6 +15,7 @@ using MessageBoxIcon = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon;
 
 namespace Ralsanex.Otdr.F200.UI
 {
+	using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
 	/// <summary>
 	/// Page for editing the trace analysis settings.
 	/// </summary>
@@ -939,7 +940,7 @@ namespace Ralsanex.Otdr.F200.UI
 		private void InitializeComponent()
         {
             this.radioButtonFixedLength = new Ralsanex.Kernos.Windows.Controls.XRadioButton();
-            this.groupBoxPhysicalFiber = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.groupBoxPhysicalFiber = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.labelRbsUnit = new System.Windows.Forms.Label();
             this.labelHelixFactorUnit = new System.Windows.Forms.Label();
             this.labelLengthUnit = new System.Windows.Forms.Label();
@@ -952,7 +953,7 @@ namespace Ralsanex.Otdr.F200.UI
             this.textBoxLength = new Ralsanex.Kernos.Windows.Controls.XSignedTextBox();
             this.textBoxIor = new Ralsanex.Kernos.Windows.Controls.XSignedTextBox();
             this.radioButtonFixedIor = new Ralsanex.Kernos.Windows.Controls.XRadioButton();
-            this.groupBoxEventDetection = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.groupBoxEventDetection = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.labelEndOfFiberUnit = new System.Windows.Forms.Label();
             this.labelReflectanceUnit = new System.Windows.Forms.Label();
             this.labelSpliceLossUnit = new System.Windows.Forms.Label();

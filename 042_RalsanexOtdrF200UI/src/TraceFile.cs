@@ -542,7 +542,7 @@ namespace Ralsanex.Otdr.F200.UI
             {
                 throw new NullReferenceException();
             }
-            else if (fileFormat != FileFormat.Dorlerex)
+            else if ((fileFormat & FileFormat.Dorlerex) != FileFormat.Dorlerex)
             {
                 throw new ArgumentException(String.Format("Cannot to save in a file format {0}, it must be DORLEREX.", fileFormat));
             }
@@ -584,7 +584,7 @@ namespace Ralsanex.Otdr.F200.UI
             {
                 throw new NullReferenceException();
             }
-            else if (fileFormat != FileFormat.Dorlerex)
+            else if ((fileFormat & FileFormat.Dorlerex) != FileFormat.Dorlerex)
             {
                 throw new ArgumentException(String.Format("Cannot to save in a file format {0}, it must be DORLEREX.", fileFormat));
             }

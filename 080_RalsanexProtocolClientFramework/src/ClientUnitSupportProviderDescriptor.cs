@@ -44,5 +44,11 @@ namespace Ralsanex.Protocol.Client.Framework
 		/// Feature installers are optional; the default returns a new empty list on every call.
 		/// </summary>
 		protected virtual IList<IFeatureInstaller> AssociatedFeatureInstaller { get { return new List<IFeatureInstaller>(); } }
+
+		/// <summary>
+		/// Feature presentation installers of the unit itself, beside those of its unit presentations; none by default
+		/// (052's NI/CSU scenario manager overrides it with none).
+		/// </summary>
+		protected virtual IList<IFeaturePresentationInstaller> AssociatedFeaturePresentationInstaller { get { return new List<IFeaturePresentationInstaller>(); } }
 	}
 }

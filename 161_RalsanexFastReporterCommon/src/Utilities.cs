@@ -9,6 +9,7 @@ using SkiaSharp;
 using System;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.Kernos;
+using Convert = System.Convert;
 using System.Text.RegularExpressions;
 using System.IO;
 using System.Collections;
@@ -313,7 +314,7 @@ namespace Ralsanex.FastReporter.Common
             // shifted, while a Local input stays as it is.
             var timeofMeasurement = dateTime.ToLocalTime();
 
-            if (timeFormat == TimeFormat.GMT)
+            if (timeFormat == TimeFormat.LocalTime)
             {
                 TimeSpan timeDiff;
                 // The offset is taken for the current moment, not for the measurement time. When
@@ -354,7 +355,7 @@ namespace Ralsanex.FastReporter.Common
                     sbTime.Append(")");
                 }
             }
-            else if (timeFormat == TimeFormat.UTC)
+            else if (timeFormat == TimeFormat.UniversalTime)
             {
                 // For any timeFormat other than GMT or UTC, nothing is appended and the method
                 // returns an empty string.
@@ -383,7 +384,7 @@ namespace Ralsanex.FastReporter.Common
             var timeZone = TimeZone.CurrentTimeZone;
             var timeofMeasurement = dateTime.ToLocalTime();
 
-            if (timeFormat == TimeFormat.GMT)
+            if (timeFormat == TimeFormat.LocalTime)
             {
                 TimeSpan timeDiff;
                 // The offset rules are the same as in GetShortTime; only the time pattern differs.
@@ -418,7 +419,7 @@ namespace Ralsanex.FastReporter.Common
                     sbTime.Append(")");
                 }
             }
-            else if (timeFormat == TimeFormat.UTC)
+            else if (timeFormat == TimeFormat.UniversalTime)
             {
                 sbTime.Append((timeofMeasurement.ToUniversalTime().ToLongTimeString()));
                 if (showTimeDiff)
@@ -445,7 +446,7 @@ namespace Ralsanex.FastReporter.Common
             var timeZone = TimeZone.CurrentTimeZone;
             var timeofMeasurement = dateTime.ToLocalTime();
 
-            if (timeFormat == TimeFormat.GMT)
+            if (timeFormat == TimeFormat.LocalTime)
             {
                 TimeSpan timeDiff;
                 // The offset rules are the same as in GetShortTime. This variant writes the full
@@ -481,7 +482,7 @@ namespace Ralsanex.FastReporter.Common
                     sbTime.Append(")");
                 }
             }
-            else if (timeFormat == TimeFormat.UTC)
+            else if (timeFormat == TimeFormat.UniversalTime)
             {
                 sbTime.Append((timeofMeasurement.ToUniversalTime().ToString(CultureInfo.CurrentCulture)));
                 if (showTimeDiff)
@@ -514,9 +515,9 @@ namespace Ralsanex.FastReporter.Common
                         return "m";
                     case Unit.Mile:
                         return "mi";
-                    case Unit.Foot:
+                    case Unit.Feet:
                         return "ft";
-                    case Unit.KiloFoot:
+                    case Unit.Kilofoot:
                         return "kft";
                 }
                 return "km";
@@ -574,23 +575,23 @@ namespace Ralsanex.FastReporter.Common
             string directionString;
             switch (direction)
             {
-                case MeasurementDirection.AtoB:
+                case MeasurementDirection.AB:
                     directionString = "A->B";
                     break;
 
-                case MeasurementDirection.BtoA:
+                case MeasurementDirection.BA:
                     directionString = "B->A";
                     break;
 
-                case MeasurementDirection.Bidirectional:
+                case MeasurementDirection.Bidir:
                     directionString = "Bidir";
                     break;
 
-                case MeasurementDirection.AtoB_BtoA:
+                case MeasurementDirection.AB_BA:
                     directionString = "A->B; B->A";
                     break;
 
-                case MeasurementDirection.Bidirectional_AtoB_BtoA:
+                case MeasurementDirection.AB_BA_Bidir:
                     directionString = "Bidir; A->B; B->A";
                     break;
 
@@ -610,15 +611,15 @@ namespace Ralsanex.FastReporter.Common
             string directionString;
             switch (direction)
             {
-                case MeasurementDirection.AtoB:
+                case MeasurementDirection.AB:
                     directionString = "A>B";
                     break;
 
-                case MeasurementDirection.BtoA:
+                case MeasurementDirection.BA:
                     directionString = "B>A";
                     break;
 
-                case MeasurementDirection.Bidirectional:
+                case MeasurementDirection.Bidir:
                     directionString = "Bidir";
                     break;
 

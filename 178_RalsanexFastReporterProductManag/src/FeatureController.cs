@@ -11,7 +11,7 @@ namespace Ralsanex.FastReporter.ProductManagement
     /// </summary>
 
     [Serializable()] 
-    public class FeatureController
+    public partial class FeatureController
     {   
         private bool supportProject;
         public bool SupportProject

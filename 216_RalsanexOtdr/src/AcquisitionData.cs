@@ -15,7 +15,7 @@ namespace Ralsanex.Otdr
     /// with NormalizationFactor. Gains (TypicalAnalogGain, TypicalApdGain) are on the same scale.
     /// </remarks>
     [Serializable]
-    public class AcquisitionData : ICloneable
+    public partial class AcquisitionData : ICloneable
     {
         private MinimumRecoveryTimeCollection minimumRecoveryTimeList = new MinimumRecoveryTimeCollection();
         private PonTailingCorrectionCollection ponTailingCorrectionList = new PonTailingCorrectionCollection();

@@ -64,5 +64,32 @@ namespace Ralsanex.Otdr
             this.eventTable = this.eventTable == null ? null : (EventCollection)this.eventTable.Clone();
             this.Thresholds = this.Thresholds == null ? null : (BasicThreshold)this.Thresholds.Clone();
         }
-    }
+    
+        /// <summary>The number of events of the table that were found in both directions.</summary>
+        [XmlIgnore]
+        public int NumberOfMacthedEvents
+        {
+            get
+            {
+                int count = 0;
+                foreach (BidirectionalPhysicalEvent physicalEvent in this.BidirectionalPhysicalEvents)
+                {
+                    if (physicalEvent.EventAB != null && physicalEvent.EventBA != null)
+                    {
+                        count++;
+                    }
+                }
+                return count;
+            }
+        }
+
+        /// <summary>
+        /// A position (m) of one direction counted in the other: the B to A trace measures from the
+        /// fiber's far end, so a position p is spanEnd - p there, and the conversion is its own inverse.
+        /// </summary>
+        public static double ConvertBidirectionalPosition(double spanEndPosition, double position)
+        {
+            return spanEndPosition - position;
+        }
+}
 }

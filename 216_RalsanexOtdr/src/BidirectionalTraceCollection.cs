@@ -28,5 +28,35 @@ namespace Ralsanex.Otdr
             }
             return clone;
         }
-    }
+    
+        /// <summary>The trace at the wavelength (m, within 1 nm); null when none is.</summary>
+        public BidirectionalTrace FindByWavelength(double wavelength)
+        {
+            foreach (BidirectionalTrace item in this.Items)
+            {
+                if (item != null && Math.Abs(item.Wavelength - wavelength) <= 1e-9)
+                {
+                    return item;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>The date of the most recent trace; DateTime.MinValue when there is none.</summary>
+        public DateTime MostRecentDateTime
+        {
+            get
+            {
+                DateTime mostRecent = DateTime.MinValue;
+                foreach (BidirectionalTrace item in this.Items)
+                {
+                    if (item != null && item.DateTime > mostRecent)
+                    {
+                        mostRecent = item.DateTime;
+                    }
+                }
+                return mostRecent;
+            }
+        }
+}
 }

@@ -30,6 +30,13 @@ namespace Ralsanex.Otdr
 
         public EventType Type { get; set; }
 
+        /// <summary>The loss of the event or section, in dB.</summary>
+        public double Loss { get; set; }
+
+        /// <summary>Free data a caller attaches to the event (the simulator's element tags); not saved.</summary>
+        [XmlIgnore]
+        public object Tag { get; set; }
+
         public virtual object Clone()
         {
             return this.MemberwiseClone();

@@ -37,5 +37,13 @@ namespace Ralsanex.Otdr
             }
             return clone;
         }
-    }
+    
+        /// <summary>The limits of the detection thresholds the user may set: splice loss (dB), reflectance (dB), end of fiber (dB).</summary>
+        public const double MinimumSpliceLoss = 0.01;
+        public const double MaximumSpliceLoss = 5.0;
+        public const double MinimumReflectance = -72.0;
+        public const double MaximumReflectance = -11.0;
+        public const double MinimumEndOfFiber = 1.0;
+        public const double MaximumEndOfFiber = 20.0;
+}
 }

@@ -50,6 +50,28 @@ namespace Ralsanex.Otdr
         /// <summary>The span start of a trace, or of both directions of a bidirectional trace.</summary>
         IsSpanStartEvent = SpanStart, BothSpanStart = SpanStart,
         /// <summary>The span end of a trace, or of both directions of a bidirectional trace.</summary>
-        IsSpanEndEvent = SpanEnd, BothSpanEnd = SpanEnd
+        IsSpanEndEvent = SpanEnd, BothSpanEnd = SpanEnd,
+        // Names the OTDR bidirectional analyser (042) reads: the span ends (StartOfAnalysis, EndOfAnalysis), the launch
+        // level event, echoes (Echo1, Echo2), the user's changes, saturated or under-estimated reflectances; the flags
+        // the analysis here never sets are None.
+        StartOfAnalysis = SpanStart, EndOfAnalysis = SpanEnd, SpanStartSpanEnd = SpanStart | SpanEnd, StartOfFiber = IsFirstEvent,
+        EndOfFile = EOT, IsLaunch = LaunchLevel, IsEcho = Echo, Echo1 = Echo, IsPossibleEcho = PossibleEcho, Echo2 = EchoOfEcho,
+        IsAdded = Added, IsModified = Changed, Edited = Changed, ReflectanceAboveFacilityRange = Saturated,
+        LowReflectance = UnderEstimatedReflectance, ReflectanceLowDR = UnderEstimatedReflectance,
+        HasLaunchLevelProblem = None, HasPossibleLaunchLevelProblem = None, NaturalEvent = None, Tested = None, Resized = None,
+        Marker = None, Division = None, FailureReflectance = None, FailureTransmission = None, ReflectiveFailure = None,
+        EVExtremity = None, EVLoss = None,
+        // Names the OLM model (207) reads and sets: the link ends are the span ends, the launch level and coupler events,
+        // the events the user added, the under-estimated losses (at the module's launch or the additional launch fiber),
+        // the internal reflectances of the module and the events of a new measure, which the analysis marks as initial.
+        LinkStart = SpanStart, LinkEnd = SpanEnd, IsLaunchLevel = LaunchLevel, Coupler = CouplerPort, AddedByUser = Added, Ok = None,
+        UnderEstimated = UnderEstimatedLoss, EquipmentLaunchUnderEstimated = UnderEstimatedLoss | LaunchLevel,
+        AdditionalLaunchUnderEstimated = UnderEstimatedLoss | IsFirstEvent, LossNotMeasurable = Estimated,
+        InternalModuleReflectance = Reflective | Hidden, NewMeasure = Initial,
+        // Names the OTDR linear view (240) reads: coupler ports, the first event (its launch connector), a possible echo shown
+        // as a reflective echo, the span ends where the span is cut, a reflectance that is under-estimated (shown inverted);
+        // the flags the analysis here never sets (movable events, time base changes, cursor sampling) are None.
+        IsCoupler = CouplerPort, IsFirstConnector = IsFirstEvent, ReflectiveEcho = PossibleEcho, CutStart = SpanStart, CutEnd = SpanEnd,
+        InverseReflectance = UnderEstimatedReflectance, Movable = None, TimeBaseChanged = None, CursorSamplingOutsideValidTransitionInterval = None
     }
 }

@@ -29,6 +29,15 @@ namespace Ralsanex.Otdr
         [EnumMember] ReflectiveEvent = 16,
         // The reflection at the end of the fiber (068's fiber check, 042's graph).
         [EnumMember] EndOfFiber = 17,
-        End = EndOfFiber
+        End = EndOfFiber,
+        // Names the OTDR bidirectional analyser (042) reads: reflective, non-reflective (loss) and positive (gain)
+        // events, fusion and mechanical splices, the fiber sections it inserts (a launch fiber section has its own code).
+        Reflective = Reflection, ReflectiveFault = Reflection, NonReflective = NegativeSplice, NonReflectiveFault = NegativeSplice,
+        Gain = PositiveSplice, Gainer = PositiveSplice, PositiveFault = PositiveSplice, FusionSpliceLoss = Fuse,
+        MechanicalSpliceLoss = MechanicalSplice, FiberSection = ContinuousFiber, LaunchFiberSection = 18,
+        // Names the OLM model (207) reads.
+        NonreflectiveEvent = NegativeSplice, NegativeEvent = PositiveSplice, EndOfFiberEvent = EndOfFiber, UnknownEvent = Unknown,
+        // Names the OTDR linear view (240) reads.
+        PositiveEvent = PositiveSplice, Continuous = ContinuousFiber
     }
 }

@@ -18,7 +18,6 @@ namespace Ralsanex.Otdr
         public double CursorB { get; set; }
         public int CursorAIndex { get; set; }
         public int CursorBIndex { get; set; }
-        public double Loss { get; set; }
 
         /// <summary>Attenuation of the section, in dB per meter.</summary>
         public double Attenuation { get; set; }

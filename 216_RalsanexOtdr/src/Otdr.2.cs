@@ -159,7 +159,12 @@ namespace Ralsanex.Otdr
 		[EnumMember]
 		WdmMain,
 		[EnumMember]
-		WdmHighResolution
+		WdmHighResolution,
+		// Traces of the OLM model (207): a trace over a linear location and a light source trace.
+		[EnumMember]
+		LinearLocation,
+		[EnumMember]
+		OpticalLightSourceTraceType
 	}
 
 	/// <summary>

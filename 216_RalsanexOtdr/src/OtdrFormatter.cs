@@ -64,6 +64,13 @@ namespace Ralsanex.Otdr
         }
 
         public DistanceFormatProvider Distance { get; private set; }
+
+        /// <summary>Whether distances are auto-formatted (the distance format's AutoFormat).</summary>
+        public bool AutoFormatDistance
+        {
+            get { return this.Distance.AutoFormat; }
+            set { this.Distance.AutoFormat = value; }
+        }
         public ValueFormatProvider Loss { get; private set; }
         public ValueFormatProvider Attenuation { get; private set; }
         public PowerFormatProvider Power { get; private set; }
@@ -114,9 +121,20 @@ namespace Ralsanex.Otdr
             return this.FormatLoss(loss, false, true);
         }
 
+        public string FormatLoss(double loss, bool withUnit)
+        {
+            return this.FormatLoss(loss, false, withUnit);
+        }
+
         public string FormatLoss(double loss, bool underEstimated, bool withUnit)
         {
             return this.Format(loss, 3, this.Symbol(underEstimated, false), withUnit ? "dB" : null);
+        }
+
+        /// <summary>A loss whose status may mark it underestimated, without its unit.</summary>
+        public string FormatLoss(double loss, EventStatus status)
+        {
+            return this.FormatLoss(loss, status, false);
         }
 
         /// <summary>A loss whose status may mark it underestimated.</summary>

@@ -37,7 +37,6 @@ namespace Ralsanex.Otdr
         /// <summary>Level of the trace at the event, in dB.</summary>
         public double CurveLevel { get; set; }
         public double LocalNoise { get; set; }
-        public double Loss { get; set; }
         public double Reflectance { get; set; }
         public double PeakReflectionToRbs { get; set; }
 
@@ -55,10 +54,6 @@ namespace Ralsanex.Otdr
             get { return this.subEvents; }
             set { this.subEvents = value; }
         }
-
-        /// <summary>Free data a caller attaches to the event (the simulator's element tags); not saved.</summary>
-        [XmlIgnore]
-        public object Tag { get; set; }
 
         /// <summary>
         /// The loss (dB) as a power ratio, incoming over outgoing power: 10^(Loss/10), so 3 dB gives

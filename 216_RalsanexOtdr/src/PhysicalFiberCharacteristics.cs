@@ -13,7 +13,7 @@ namespace Ralsanex.Otdr
     /// when no measured fiber applies.
     /// </summary>
     [Serializable]
-    public class PhysicalFiberCharacteristics : ICloneable
+    public partial class PhysicalFiberCharacteristics : ICloneable
     {
         /// <summary>Speed of light in vacuum, in m/s.</summary>
         public const double LightSpeedInVaccum = 299792458.0;
@@ -221,5 +221,36 @@ namespace Ralsanex.Otdr
             clone.readOnly = false;
             return clone;
         }
-    }
+    
+        /// <summary>The limits of the index of refraction and helix factor (%) the user may set.</summary>
+        public const double MinimumIor = 1.3;
+        public const double MaximumIor = 1.7;
+        public const double MinimumHelixFactor = 0.0;
+        public const double MaximumHelixFactor = 10.0;
+
+        /// <summary>The lowest backscatter coefficient (dB) the user may set at the wavelength (m): 10 dB under the fiber's default.</summary>
+        public double GetMinimumRbs([Unit(Unit.Meter)] double wavelength)
+        {
+            return new PhysicalFiberCharacteristics(wavelength, this.fiberCode).Rbs - 10.0;
+        }
+
+        /// <summary>The highest backscatter coefficient (dB) the user may set at the wavelength (m): 10 dB over the fiber's default.</summary>
+        public double GetMaximumRbs([Unit(Unit.Meter)] double wavelength)
+        {
+            return new PhysicalFiberCharacteristics(wavelength, this.fiberCode).Rbs + 10.0;
+        }
+
+        /// <summary>The length (m) a round trip time of flight (s) covers in a fiber of that index and helix factor (%).</summary>
+        [return: Unit(Unit.Meter)]
+        public static double FindLengthByIor(double ior, [Unit(Unit.Second)] double timeOfFlight, double helixFactor)
+        {
+            return timeOfFlight * LightSpeedInVaccum * (100.0 - helixFactor) / (200.0 * ior);
+        }
+
+        /// <summary>The index of refraction of a fiber whose length (m) a round trip time of flight (s) covers, at that helix factor (%).</summary>
+        public static double FindIorByLength([Unit(Unit.Meter)] double length, [Unit(Unit.Second)] double timeOfFlight, double helixFactor)
+        {
+            return timeOfFlight * LightSpeedInVaccum * (100.0 - helixFactor) / (200.0 * length);
+        }
+}
 }

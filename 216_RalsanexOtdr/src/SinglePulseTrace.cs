@@ -17,7 +17,7 @@ namespace Ralsanex.Otdr
     /// with the trace's first fiber characteristics.
     /// </remarks>
     [Serializable]
-    public class SinglePulseTrace : Trace
+    public partial class SinglePulseTrace : Trace
     {
         /// <summary>Values a trace read from an older file did not hold and that were given defaults.</summary>
         [Flags]
@@ -329,5 +329,19 @@ namespace Ralsanex.Otdr
             this.Thresholds = this.Thresholds == null ? null : (BasicThreshold)this.Thresholds.Clone();
             this.TlaCalibrationPulsed = this.TlaCalibrationPulsed == null ? null : (TlaCalibrationPulsed)this.TlaCalibrationPulsed.Clone();
         }
-    }
+    
+        /// <summary>The pulse width (s), as the analyser's trace info names it.</summary>
+        [XmlIgnore]
+        public double PulseWitdh
+        {
+            get { return this.Pulse; }
+        }
+
+        /// <summary>The round trip time of flight (s) of the spans length, in the first fiber's index.</summary>
+        [XmlIgnore]
+        public double SpansTimeOfFlight
+        {
+            get { return this.FirstPhysicalFiberCharacteristics.ConvertDistanceToTimeOfFlight(this.SpansLength); }
+        }
+}
 }

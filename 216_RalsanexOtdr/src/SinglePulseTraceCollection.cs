@@ -28,5 +28,18 @@ namespace Ralsanex.Otdr
             }
             return clone;
         }
-    }
+    
+        /// <summary>The trace at the wavelength (m, within 1 nm); null when none is.</summary>
+        public SinglePulseTrace FindByWavelength(double wavelength)
+        {
+            foreach (SinglePulseTrace item in this.Items)
+            {
+                if (item != null && Math.Abs(item.Wavelength - wavelength) <= 1e-9)
+                {
+                    return item;
+                }
+            }
+            return null;
+        }
+}
 }

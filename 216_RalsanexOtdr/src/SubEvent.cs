@@ -7,7 +7,7 @@ namespace Ralsanex.Otdr
     /// Loss and reflectance are in dB, NaN while not measured.
     /// </summary>
     [Serializable]
-    public class SubEvent : ICloneable
+    public partial class SubEvent : ICloneable
     {
         public SubEvent()
         {

@@ -49,6 +49,8 @@ namespace Ralsanex.Otdr
         Dorlerex = 0x04,
         Competitor = 0x08,
         DorlerexBellcore100 = (0x01 | 0x04),
-        DorlerexBellcore200 = (0x02 | 0x04)
+        DorlerexBellcore200 = (0x02 | 0x04),
+        // A Bellcore (SOR) 2.0 file, which every save writes with the Dorlerex flag (the analyser 042, 139, 142).
+        Bellcore = DorlerexBellcore200
     }
 }

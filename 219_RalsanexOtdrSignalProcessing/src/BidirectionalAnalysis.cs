@@ -64,6 +64,67 @@ namespace Ralsanex.Otdr.SignalProcessing
             return bidirectionalTrace;
         }
 
+        /// <summary>
+        /// The bidirectional traces of two one-way files: each A to B trace paired with the B to A trace of its
+        /// wavelength. Wavelengths found in one file only, or whose pair is refused, are left out; then, with
+        /// ThrowOnBuildError, BuildBidirectionalTraceException tells which, holding the traces that were built.
+        /// </summary>
+        public BidirectionalTraceCollection BuildBidirectionalTrace(TraceCollection tracesAB, TraceCollection tracesBA)
+        {
+            BidirectionalTraceCollection built = new BidirectionalTraceCollection();
+            List<string> refused = new List<string>();
+            Exception firstError = null;
+            List<Trace> unpairedBA = new List<Trace>(tracesBA);
+            foreach (Trace traceAB in tracesAB)
+            {
+                SinglePulseTrace ab = traceAB as SinglePulseTrace;
+                Trace partner = null;
+                foreach (Trace traceBA in unpairedBA)
+                {
+                    SinglePulseTrace ba = traceBA as SinglePulseTrace;
+                    if (ab != null && ba != null && Math.Abs(ab.Wavelength - ba.Wavelength) <= 1e-9)
+                    {
+                        partner = traceBA;
+                        break;
+                    }
+                }
+                string name = ab == null ? "?" : Math.Round(ab.Wavelength * 1e9).ToString(System.Globalization.CultureInfo.InvariantCulture) + " nm";
+                if (partner == null)
+                {
+                    refused.Add(name + ": no B to A trace at this wavelength.");
+                    continue;
+                }
+                unpairedBA.Remove(partner);
+                try
+                {
+                    BidirectionalTrace trace = this.BuildBidirectionalTrace(traceAB, partner);
+                    if (trace != null)
+                    {
+                        built.Add(trace);
+                    }
+                    else
+                    {
+                        refused.Add(name + ": the traces cannot be paired.");
+                    }
+                }
+                catch (InvalidOperationException exception)
+                {
+                    refused.Add(name + ": " + exception.Message);
+                    firstError = firstError ?? exception;
+                }
+            }
+            foreach (Trace traceBA in unpairedBA)
+            {
+                SinglePulseTrace ba = traceBA as SinglePulseTrace;
+                refused.Add((ba == null ? "?" : Math.Round(ba.Wavelength * 1e9).ToString(System.Globalization.CultureInfo.InvariantCulture) + " nm") + ": no A to B trace at this wavelength.");
+            }
+            if (refused.Count > 0 && this.ThrowOnBuildError)
+            {
+                throw new BuildBidirectionalTraceException(string.Join(Environment.NewLine, refused.ToArray()), built, firstError);
+            }
+            return built;
+        }
+
         private static bool SameFiber(PhysicalFiberCharacteristics first, PhysicalFiberCharacteristics second)
         {
             return Math.Abs(first.Ior - second.Ior) < 1e-9 && Math.Abs(first.HelixFactor - second.HelixFactor) < 1e-9 && Math.Abs(first.Rbs - second.Rbs) < 1e-9;

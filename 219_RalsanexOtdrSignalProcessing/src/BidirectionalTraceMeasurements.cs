@@ -346,5 +346,10 @@ namespace Ralsanex.Otdr.SignalProcessing
     }
 
     #endregion
-  }
+  
+    /// <summary>Starts the cumulative loss again from 0.</summary>
+    public void ResetCumulativeLoss() {
+      currentCumulativeLoss = 0;
+    }
+}
 }

@@ -1640,6 +1640,48 @@ namespace Ralsanex.Otdr.SignalProcessing
         }
 
         /// <summary>
+        /// A circular buffer that also keeps the sum of squares, for a sliding standard deviation (the OLM
+        /// analysis, 208, estimates its local noise with it; the same class stands in 247's DspTools).
+        /// </summary>
+        public class CircularStatBuffer : CircularBuffer
+        {
+            protected double squareSum;
+
+            public CircularStatBuffer(int size) : base(size)
+            {
+                squareSum = 0.0;
+            }
+
+            public void Set(double data)
+            {
+                // The old square must be removed before base.Set advances index.
+                squareSum -= buffer[index] * buffer[index];
+                base.Set(data);
+                squareSum += data * data;
+            }
+
+            public double StandardDeviation
+            {
+                get
+                {
+                    if (Size > 0)
+                    {
+                        // Population variance: E[x²] - E[x]²; small negative rounding results give 0.
+                        var variance = squareSum / Size - Math.Pow(sum / Size, 2);
+                        if (variance > 0)
+                        {
+                            return Math.Sqrt(variance);
+                        }
+
+                        return 0;
+                    }
+
+                    return double.NaN;
+                }
+            }
+        }
+
+        /// <summary>
         /// Sign of a value
         /// </summary>
         /// <param name="x">the value</param>

@@ -49,10 +49,271 @@ namespace Ralsanex.Otdr.SignalProcessing
             return manager;
         }
 
-        /// <summary>Sets the spans at positions (m) counted from the trace's first event, then the span values.</summary>
-        public void SetSpans(double spanStartPosition, double spanEndPosition)
+        /// <summary>How a setting of the spans ended.</summary>
+        public enum SetSpansFailResult
         {
+            NoFail,
+            /// <summary>The span start does not stand before the span end.</summary>
+            SpanStartAfterSpanEnd
+        }
+
+        /// <summary>Whether the span start and span end events count in the span loss.</summary>
+        public bool IncludeSpanStart
+        {
+            get { return this.SinglePulseTrace.IncludeSpanStart; }
+            set { this.SinglePulseTrace.IncludeSpanStart = value; }
+        }
+
+        public bool IncludeSpanEnd
+        {
+            get { return this.SinglePulseTrace.IncludeSpanEnd; }
+            set { this.SinglePulseTrace.IncludeSpanEnd = value; }
+        }
+
+        /// <summary>Whether Analyse keeps the span start and span end where they stand.</summary>
+        public bool KeepSpanStart { get; set; }
+
+        public bool KeepSpanEnd { get; set; }
+
+        /// <summary>
+        /// Sets the spans at positions (m) counted from the trace's first event, then the span values; a span start
+        /// that does not stand before the span end sets nothing.
+        /// </summary>
+        public SetSpansFailResult SetSpans(double spanStartPosition, double spanEndPosition)
+        {
+            if (spanStartPosition >= spanEndPosition)
+            {
+                return SetSpansFailResult.SpanStartAfterSpanEnd;
+            }
             this.SetSpans(spanStartPosition, spanEndPosition, false);
+            return SetSpansFailResult.NoFail;
+        }
+
+        /// <summary>
+        /// Measures again every event and fiber section of the table on the trace: the spans stay where they are
+        /// when KeepSpanStart and KeepSpanEnd are set, else they go to the first and last events. Then the span values.
+        /// </summary>
+        public void Analyse()
+        {
+            SinglePulseTrace singlePulseTrace = this.SinglePulseTrace;
+            EventManager manager = this.CreateManager();
+            TraceMeasurements measurements = new TraceMeasurements(singlePulseTrace);
+            foreach (PhysicalEvent physicalEvent in singlePulseTrace.PhysicalEvents)
+            {
+                measurements.MeasureEvent(physicalEvent);
+            }
+            manager.RebuildSections();
+            PhysicalEventCollection physicalEvents = singlePulseTrace.PhysicalEvents;
+            if (physicalEvents.Count > 0)
+            {
+                if (!this.KeepSpanStart || singlePulseTrace.EventTable.SpanStartEvent == null)
+                {
+                    foreach (PhysicalEvent physicalEvent in physicalEvents)
+                    {
+                        physicalEvent.Status &= ~EventStatus.SpanStart;
+                    }
+                    physicalEvents[0].Status |= EventStatus.SpanStart;
+                }
+                if (!this.KeepSpanEnd || singlePulseTrace.EventTable.SpanEndEvent == null)
+                {
+                    foreach (PhysicalEvent physicalEvent in physicalEvents)
+                    {
+                        physicalEvent.Status &= ~EventStatus.SpanEnd;
+                    }
+                    physicalEvents[physicalEvents.Count - 1].Status |= EventStatus.SpanEnd;
+                }
+            }
+            this.UpdateSpansValues();
+        }
+
+        /// <summary>Measures again the reflectance (and loss) of every event, then the span values.</summary>
+        public void RecalculateReflectancesValues()
+        {
+            SinglePulseTrace singlePulseTrace = this.SinglePulseTrace;
+            TraceMeasurements measurements = new TraceMeasurements(singlePulseTrace);
+            foreach (PhysicalEvent physicalEvent in singlePulseTrace.PhysicalEvents)
+            {
+                EventStatus spans = physicalEvent.Status & (EventStatus.SpanStart | EventStatus.SpanEnd);
+                measurements.MeasureEvent(physicalEvent);
+                physicalEvent.Status |= spans;
+            }
+            this.UpdateSpansValues();
+        }
+
+        /// <summary>Whether the user may delete the event: a physical event that is not a span start or end.</summary>
+        public static bool CanDeleteEvent(Event eventToDelete)
+        {
+            PhysicalEvent physicalEvent = eventToDelete as PhysicalEvent;
+            return physicalEvent != null && (physicalEvent.Status & (EventStatus.SpanStart | EventStatus.SpanEnd)) == EventStatus.None;
+        }
+
+        /// <summary>Whether the user may modify the event: a physical event or a fiber section.</summary>
+        public static bool CanModifyEvent(Event eventToModify)
+        {
+            return eventToModify is PhysicalEvent || eventToModify is FiberSection;
+        }
+
+        /// <summary>
+        /// Inserts a copy of the event, measured on the trace (with its sub-markers as given when fixSubCursor is
+        /// set); throws OverlappingPhysicalEventsException when an event of the table stands there already.
+        /// </summary>
+        public PhysicalEvent InsertEvent(PhysicalEvent eventToInsert, bool fixSubCursor)
+        {
+            PhysicalEvent inserted = this.CreateManager().TryInsertEvent(eventToInsert, fixSubCursor);
+            if (inserted == null)
+            {
+                throw new OverlappingPhysicalEventsException();
+            }
+            this.UpdateSpansValues();
+            return inserted;
+        }
+
+        /// <summary>Deletes the physical event of the table; the sections around it become one.</summary>
+        public void DeleteEvent(PhysicalEvent eventToDelete)
+        {
+            int index = this.SinglePulseTrace.EventTable.IndexOf(eventToDelete);
+            if (index < 0)
+            {
+                throw new ArgumentException("The event is not in the trace's table.", "eventToDelete");
+            }
+            this.CreateManager().DeleteEvent(index);
+            this.UpdateSpansValues();
+        }
+
+        /// <summary>
+        /// Replaces an event of the table by the modified one, measured on the trace, keeping its span flags;
+        /// throws OverlappingPhysicalEventsException (the table as it was) when another event stands there.
+        /// </summary>
+        public PhysicalEvent ModifyEvent(PhysicalEvent eventToModify, PhysicalEvent modifiedEvent, bool fixSubCursor)
+        {
+            SinglePulseTrace singlePulseTrace = this.SinglePulseTrace;
+            int index = singlePulseTrace.EventTable.IndexOf(eventToModify);
+            if (index < 0)
+            {
+                throw new ArgumentException("The event is not in the trace's table.", "eventToModify");
+            }
+            EventStatus spans = eventToModify.Status & (EventStatus.SpanStart | EventStatus.SpanEnd);
+            EventManager manager = this.CreateManager();
+            manager.DeleteEvent(index);
+            PhysicalEvent inserted = manager.TryInsertEvent(modifiedEvent, fixSubCursor);
+            if (inserted == null)
+            {
+                manager.InsertEventWithFixedMarkers(eventToModify);
+                throw new OverlappingPhysicalEventsException();
+            }
+            inserted.Status |= spans | EventStatus.Changed;
+            inserted.Changed = true;
+            manager.RebuildSections();
+            this.UpdateSpansValues();
+            return inserted;
+        }
+
+        /// <summary>Measures the loss of a fiber section of the table again between markers A and B (m).</summary>
+        public void ModifyFiberSectionLoss(FiberSection fiberSection, double markerAPosition, double markerBPosition)
+        {
+            SinglePulseTrace singlePulseTrace = this.SinglePulseTrace;
+            TraceMeasurements measurements = new TraceMeasurements(singlePulseTrace);
+            // The attenuation measured between the markers gives the loss of the whole section.
+            fiberSection.Attenuation = measurements.ComputeSectionAttenuation(markerAPosition, markerBPosition);
+            fiberSection.InvalidAttenuation = double.IsNaN(fiberSection.Attenuation);
+            fiberSection.Loss = fiberSection.Attenuation * fiberSection.Length;
+            fiberSection.Changed = true;
+            this.UpdateSpansValues();
+        }
+
+        // The zoom window (x in m, y in dB) around an event of a trace: twice the event's extent (at least ten pulse
+        // widths) on each side, the trace's levels there and 2 dB of margin.
+        private static void ZoomAround(SinglePulseTrace trace, double position, double extent, out double minX, out double maxX, out double minY, out double maxY)
+        {
+            double pulseLength = trace.FirstPhysicalFiberCharacteristics.ConvertTimeOfFlightToDistance(trace.Pulse);
+            double margin = Math.Max(2.0 * extent, 10.0 * pulseLength);
+            minX = position - margin;
+            maxX = position + margin;
+            LevelRange(trace, minX, maxX, out minY, out maxY);
+        }
+
+        private static void LevelRange(SinglePulseTrace trace, double fromPosition, double toPosition, out double minY, out double maxY)
+        {
+            minY = double.MaxValue;
+            maxY = double.MinValue;
+            double[] samples = trace.Samples ?? new double[0];
+            int first = Math.Max(0, trace.ConvertPositionToSampleIndex(fromPosition));
+            int last = Math.Min(samples.Length - 1, trace.ConvertPositionToSampleIndex(toPosition));
+            for (int i = first; i <= last; i++)
+            {
+                if (!double.IsNaN(samples[i]) && !double.IsInfinity(samples[i]))
+                {
+                    minY = Math.Min(minY, samples[i]);
+                    maxY = Math.Max(maxY, samples[i]);
+                }
+            }
+            if (minY > maxY)
+            {
+                minY = 0;
+                maxY = 0;
+            }
+            minY -= 2.0;
+            maxY += 2.0;
+        }
+
+        private static double ExtentOf(Event zoomEvent)
+        {
+            PhysicalEvent physicalEvent = zoomEvent as PhysicalEvent;
+            if (physicalEvent != null)
+            {
+                return Math.Max(0, physicalEvent.CursorB - physicalEvent.CursorA);
+            }
+            return Math.Max(0, zoomEvent.Length);
+        }
+
+        /// <summary>The zoom window (x in m, y in dB) of the A to B trace around the event.</summary>
+        public static void GetSinglePulseABZoom(SinglePulseTrace trace, Event zoomEvent, out double minX, out double maxX, out double minY, out double maxY)
+        {
+            ZoomAround(trace, zoomEvent.Position + ExtentOf(zoomEvent) / 2.0, ExtentOf(zoomEvent), out minX, out maxX, out minY, out maxY);
+        }
+
+        /// <summary>
+        /// The zoom window of the B to A trace around the event; a bidirectional event (its position counted from A)
+        /// stands at its B to A event's position.
+        /// </summary>
+        public static void GetSinglePulseBAZoom(SinglePulseTrace trace, Event zoomEvent, out double minX, out double maxX, out double minY, out double maxY)
+        {
+            BidirectionalPhysicalEvent bidirectionalEvent = zoomEvent as BidirectionalPhysicalEvent;
+            Event eventBA = bidirectionalEvent != null && bidirectionalEvent.EventBA != null ? bidirectionalEvent.EventBA : zoomEvent;
+            GetSinglePulseABZoom(trace, eventBA, out minX, out maxX, out minY, out maxY);
+        }
+
+        /// <summary>The zoom window of the bidirectional trace around the event, on the levels of the A to B trace.</summary>
+        public static void GetBidirectionalZoomLimits(BidirectionalTrace trace, Event zoomEvent, out double minX, out double maxX, out double minY, out double maxY)
+        {
+            GetSinglePulseABZoom((SinglePulseTrace)trace.TraceAB, zoomEvent, out minX, out maxX, out minY, out maxY);
+        }
+
+        /// <summary>The window (x in m, y in dB) of the whole A to B trace up to its last event.</summary>
+        public static void GetBidirectionalZoomOptimum(BidirectionalTrace trace, out double minX, out double maxX, out double minY, out double maxY)
+        {
+            SinglePulseTrace traceAB = (SinglePulseTrace)trace.TraceAB;
+            PhysicalEventCollection events = traceAB.PhysicalEvents;
+            double last = events.Count > 0 ? events[events.Count - 1].Position : traceAB.ConvertSampleIndexToPosition(Math.Max(0, (traceAB.Samples ?? new double[0]).Length - 1));
+            minX = traceAB.ConvertSampleIndexToPosition(0);
+            maxX = last + 0.1 * (last - minX);
+            LevelRange(traceAB, minX, maxX, out minY, out maxY);
+        }
+
+        /// <summary>The window (x in m, y in dB) of the A to B trace between its span start and span end.</summary>
+        public static void GetBidirectionalZoomSpans(BidirectionalTrace trace, out double minX, out double maxX, out double minY, out double maxY)
+        {
+            SinglePulseTrace traceAB = (SinglePulseTrace)trace.TraceAB;
+            PhysicalEvent start = traceAB.EventTable.SpanStartEvent;
+            PhysicalEvent end = traceAB.EventTable.SpanEndEvent;
+            if (start == null || end == null)
+            {
+                GetBidirectionalZoomOptimum(trace, out minX, out maxX, out minY, out maxY);
+                return;
+            }
+            minX = start.Position;
+            maxX = end.Position;
+            LevelRange(traceAB, minX, maxX, out minY, out maxY);
         }
 
         /// <summary>

@@ -16,8 +16,14 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// <summary>Height (dB) over the noise floor under which the trace after an event is taken for noise.</summary>
         internal const double EndOfFiberMargin = 3.0;
 
-        private readonly SinglePulseTrace trace;
-        private readonly double[] samples;
+        private SinglePulseTrace trace;
+        private double[] samples = new double[0];
+        private readonly BidirectionalTraceMeasurements cumulative = new BidirectionalTraceMeasurements();
+
+        /// <summary>Measurements of no trace yet; Trace sets it.</summary>
+        public TraceMeasurements()
+        {
+        }
 
         public TraceMeasurements(SinglePulseTrace trace)
         {
@@ -25,13 +31,104 @@ namespace Ralsanex.Otdr.SignalProcessing
             {
                 throw new ArgumentNullException("trace");
             }
-            this.trace = trace;
-            this.samples = trace.Samples ?? new double[0];
+            this.Trace = trace;
         }
 
-        internal SinglePulseTrace Trace
+        /// <summary>The trace measured.</summary>
+        public SinglePulseTrace Trace
         {
             get { return this.trace; }
+            set
+            {
+                this.trace = value;
+                this.samples = value == null ? new double[0] : (value.Samples ?? new double[0]);
+            }
+        }
+
+        /// <summary>Whether the span start and span end events count in the cumulative loss.</summary>
+        public bool IncludeSpanStart
+        {
+            get { return this.cumulative.IncludeSpanStart; }
+            set { this.cumulative.IncludeSpanStart = value; }
+        }
+
+        public bool IncludeSpanEnd
+        {
+            get { return this.cumulative.IncludeSpanEnd; }
+            set { this.cumulative.IncludeSpanEnd = value; }
+        }
+
+        /// <summary>The loss (dB) from the span start up to and with the event, adding each event of the table in turn; NaN outside the span.</summary>
+        public double AddCumulativeLoss(Event eventToAdd, EventCollection eventCollection)
+        {
+            return this.cumulative.AddCumulativeLoss(eventToAdd, eventCollection);
+        }
+
+        /// <summary>Starts the cumulative loss again from 0.</summary>
+        public void ResetCumulativeLoss()
+        {
+            this.cumulative.ResetCumulativeLoss();
+        }
+
+        private int IndexOf(double position)
+        {
+            return Math.Max(0, Math.Min(this.LastIndex, this.trace.ConvertPositionToSampleIndex(position)));
+        }
+
+        /// <summary>The loss (dB) of the fiber between two positions (m), from a line fitted to the trace between them.</summary>
+        public double ComputeSectionLoss(double positionA, double positionB)
+        {
+            Lsa lsa = this.Fit(this.IndexOf(positionA), this.IndexOf(positionB));
+            return lsa == null ? double.NaN : At(lsa, this.IndexOf(positionA)) - At(lsa, this.IndexOf(positionB));
+        }
+
+        /// <summary>The attenuation (dB/m) of the fiber between two positions (m).</summary>
+        public double ComputeSectionAttenuation(double positionA, double positionB)
+        {
+            double length = positionB - positionA;
+            return length > 0 ? this.ComputeSectionLoss(positionA, positionB) / length : double.NaN;
+        }
+
+        /// <summary>
+        /// The loss (dB) of an event between markers A and B (m): the line fitted before it (sub-marker A to A) less
+        /// the line fitted after it (B to sub-marker B), both taken at marker A.
+        /// </summary>
+        public double ComputeSpliceLoss(double subMarkerA, double markerA, double markerB, double subMarkerB)
+        {
+            Lsa before = this.Fit(this.IndexOf(subMarkerA), this.IndexOf(markerA));
+            Lsa after = this.Fit(this.IndexOf(markerB), this.IndexOf(subMarkerB));
+            if (before == null || after == null)
+            {
+                return double.NaN;
+            }
+            return At(before, this.IndexOf(markerA)) - At(after, this.IndexOf(markerA));
+        }
+
+        /// <summary>
+        /// The reflectance (dB) of the highest peak between markers A and B (m) over the backscatter fitted from
+        /// sub-marker A to A; computed is false (and the value NaN) when no peak stands over it.
+        /// </summary>
+        public double ComputeReflectancePeak(double subMarkerA, double markerA, double markerB, out bool computed)
+        {
+            computed = false;
+            Lsa before = this.Fit(this.IndexOf(subMarkerA), this.IndexOf(markerA));
+            if (before == null)
+            {
+                return double.NaN;
+            }
+            double level = At(before, this.IndexOf(markerA));
+            double peak = double.NegativeInfinity;
+            for (int i = this.IndexOf(markerA); i <= this.IndexOf(markerB); i++)
+            {
+                peak = Math.Max(peak, this.samples[i]);
+            }
+            double height = peak - level;
+            if (!(height > 0))
+            {
+                return double.NaN;
+            }
+            computed = true;
+            return this.Reflectance(height);
         }
 
         internal int LastIndex

@@ -7,7 +7,7 @@ using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Otdr.F200.UI.Configuration;
 using Ralsanex.Otdr.F200.UI.Properties;
 using Ralsanex.Otdr.F200.UI.Service;
-using Ralsanex.Otdr.FileConverter;
+using static Ralsanex.Otdr.FileConverter;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
 using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;

@@ -18,6 +18,7 @@ using MessageBoxIcon = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon;
 
 namespace Ralsanex.Otdr.F200.UI.Action
 {
+	using File = System.IO.File;
 	/// <summary>
 	/// Command that saves the active two-way measurement; a one-way active file throws
 	/// NotImplementedException, which ends in the generic exception dialog.

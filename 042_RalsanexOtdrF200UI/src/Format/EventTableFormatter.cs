@@ -214,7 +214,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
             {
                 Collection<EventData> returnValue = new Collection<EventData>();
 
-                BasicThreshold threshold = basicThresholdCollection.FindByWavelength(trace.Wavelength);
+                BasicThreshold threshold = basicThresholdCollection.FindByWavelength(((SinglePulseTrace)trace).Wavelength);
 
                 int eventNumber = 1;
                 double spanEndPosition = trace.EventTable.SpanEndEvent.Position;

@@ -190,111 +190,111 @@ namespace Ralsanex.Otdr.F200.UI.Format
         }
 
         /// <summary>Gets the formatter used for attenuation values.</summary>
-        public static IFormatProvider AttenuationFormatter
+        public static CultureInfo AttenuationFormatter
         {
             // This returns the shared instance rather than a copy, so any caller that formats with
             // it picks up the same digits and dash rules as the methods below.
             get { return Attenuation; }
         }
         /// <summary>Gets the formatter used for average loss values.</summary>
-        public static IFormatProvider AverageLossFormatter
+        public static CultureInfo AverageLossFormatter
         {
             get { return AverageLoss; }
         }
         /// <summary>Gets the formatter used for connector loss values.</summary>
-        public static IFormatProvider ConnectorLossFormatter
+        public static CultureInfo ConnectorLossFormatter
         {
             get { return ConnectorLoss; }
         }
         /// <summary>Gets the formatter used for loss difference values.</summary>
-        public static IFormatProvider DeltaFormatter
+        public static CultureInfo DeltaFormatter
         {
             get { return Delta; }
         }
         /// <summary>Gets the formatter used for distance values.</summary>
-        public static IFormatProvider DistanceFormatter
+        public static CultureInfo DistanceFormatter
         {
             // This is the same instance whose digit count the DistanceUnit setter changes, so what
             // it prints follows the last unit that was set.
             get { return Distance; }
         }
         /// <summary>Gets the formatter used for duration values.</summary>
-        public static IFormatProvider DurationFormatter
+        public static CultureInfo DurationFormatter
         {
             get { return Duration; }
         }
         /// <summary>Gets the formatter used for end of fiber values.</summary>
-        public static IFormatProvider EndOfFiberFormatter
+        public static CultureInfo EndOfFiberFormatter
         {
             get { return EndOfFiber; }
         }
         /// <summary>Gets the formatter used for fiber section attenuation values.</summary>
-        public static IFormatProvider FiberSectionAttenuationFormatter
+        public static CultureInfo FiberSectionAttenuationFormatter
         {
             get { return FiberSectionAttenuation; }
         }
         /// <summary>Gets the formatter used for Helix Factor values.</summary>
-        public static IFormatProvider HelixFactorFormatter
+        public static CultureInfo HelixFactorFormatter
         {
             get { return HelixFactor; }
         }
         /// <summary>Gets the formatter used for Injection Level for Attenuation values.</summary>
-        public static IFormatProvider InjectionLevelForAttenuationFormatter
+        public static CultureInfo InjectionLevelForAttenuationFormatter
         {
             get { return InjectionLevelForAttenuation; }
         }
         /// <summary>Gets the formatter used for index of refraction values.</summary>
-        public static IFormatProvider IorFormatter
+        public static CultureInfo IorFormatter
         {
             get { return Ior; }
         }
         /// <summary>Gets the formatter used for loss values.</summary>
-        public static IFormatProvider LossFormatter
+        public static CultureInfo LossFormatter
         {
             get { return Loss; }
         }
         /// <summary>Gets the formatter used for optical return loss values.</summary>
-        public static IFormatProvider OrlFormatter
+        public static CultureInfo OrlFormatter
         {
             get { return Orl; }
         }
         /// <summary>Gets the formatter used for power values.</summary>
-        public static IFormatProvider PowerFormatter
+        public static CultureInfo PowerFormatter
         {
             get { return Power; }
         }
         /// <summary>Gets the formatter used for reflective backscatter values.</summary>
-        public static IFormatProvider RbsFormatter
+        public static CultureInfo RbsFormatter
         {
             get { return Rbs; }
         }
         /// <summary>Gets the formatter used for reflectance values.</summary>
-        public static IFormatProvider ReflectanceFormatter
+        public static CultureInfo ReflectanceFormatter
         {
             get { return Reflectance; }
         }
         /// <summary>Gets the formatter used for span length values.</summary>
-        public static IFormatProvider SpanLengthFormatter
+        public static CultureInfo SpanLengthFormatter
         {
             get { return SpanLength; }
         }
         /// <summary>Gets the formatter used for span loss values.</summary>
-        public static IFormatProvider SpanLossFormatter
+        public static CultureInfo SpanLossFormatter
         {
             get { return SpanLoss; }
         }
         /// <summary>Gets the formatter used for span optical return loss values.</summary>
-        public static IFormatProvider SpanOrlFormater
+        public static CultureInfo SpanOrlFormater
         {
             get { return SpanOrl; }
         }
         /// <summary>Gets the formatter used for splice loss values.</summary>
-        public static IFormatProvider SpliceLossFormatter
+        public static CultureInfo SpliceLossFormatter
         {
             get { return SpliceLoss; }
         }
         /// <summary>Gets the formatter used for wavelength values.</summary>
-        public static IFormatProvider WavelengthFormatter
+        public static CultureInfo WavelengthFormatter
         {
             get { return Wavelength; }
         }
@@ -302,7 +302,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
         /// <summary>Gets the formatter used for specified fiber code.</summary>
         /// <param name="fiberCode">The fiber code.</param>
         /// <returns>Returns the formatter used for specified fiber code.</returns>
-        public static IFormatProvider GetFiberCodeFormatter(FiberCode fiberCode)
+        public static CultureInfo GetFiberCodeFormatter(FiberCode fiberCode)
         {
             // A new culture is built on every call and is never cached. It does not take the empty
             // NaN symbol from the static constructor.

@@ -48,7 +48,7 @@ namespace Ralsanex.Otdr.F200.UI.ListViewControl
 		{
 			base.OnDrawSubItem (e);
 
-			if (this.View != View.Details) 
+			if (this.View != System.Windows.Forms.View.Details) 
 			{
 				// Only Details view is custom drawn; other views use the default painting.
 				e.DrawDefault = true;

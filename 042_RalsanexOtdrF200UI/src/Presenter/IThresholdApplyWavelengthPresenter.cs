@@ -12,7 +12,7 @@ namespace Ralsanex.Otdr.F200.UI.Presenter
         /// The wavelength that ApplyConfiguration works on.
         /// </summary>
         double Wavelength { get; set; }
-        Threshold ThresholdConfiguration { get; set; }
+        Configuration.Threshold ThresholdConfiguration { get; set; }
         void ApplyConfiguration();
     }
 }

@@ -16,7 +16,7 @@ namespace Ralsanex.Otdr.F200.UI.Presenter
         /// <summary>
         /// Read-only here, unlike the threshold contract for applying to a wavelength.
         /// </summary>
-        Threshold ThresholdConfiguration { get; }
+        Configuration.Threshold ThresholdConfiguration { get; }
         void ApplyConfiguration();
         void ClearDirty();
         void SetDirty();

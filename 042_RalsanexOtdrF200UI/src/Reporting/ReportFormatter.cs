@@ -11,6 +11,8 @@ using Resources = Ralsanex.Otdr.F200.UI.Properties.Resources;
 
 namespace Ralsanex.Otdr.F200.UI.Reporting
 {
+    using File = System.IO.File;
+    using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
     public class ReportFormatter
     {
         #region Constants

@@ -7,7 +7,8 @@ namespace Ralsanex.Otdr.F200.UI.Reporting
     {
         MainLine,
         OtherLine,
-        EmptyLine
+        EmptyLine,
+        NormalLine = MainLine
     }
 
     /// <summary>

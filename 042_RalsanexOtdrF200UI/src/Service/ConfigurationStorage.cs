@@ -13,6 +13,7 @@ using Ralsanex.Kernos.Framework.Core;
 
 namespace Ralsanex.Otdr.F200.UI.Service
 {
+    using File = System.IO.File;
     /// <summary>
     /// Loads, checks and saves the Main configuration in a file under the user's Personal folder.
     /// </summary>

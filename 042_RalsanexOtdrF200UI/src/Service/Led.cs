@@ -7,6 +7,7 @@ using Platform = Ralsanex.Kernos.Platform;
 
 namespace Ralsanex.Otdr.F200.UI.Service
 {
+   using Platform = Ralsanex.Kernos.Platform;
    /// <summary>
    /// Drives the hardware pass/fail light from the active trace's global threshold status.
    /// </summary>

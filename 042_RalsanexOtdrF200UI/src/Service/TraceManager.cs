@@ -1,5 +1,6 @@
 namespace Ralsanex.Otdr.F200.UI.Service
 {
+	using OtdrFormatter = Ralsanex.Otdr.F200.UI.Format.OtdrFormatter;
 	#region Using Directives
 
 	using System;
@@ -17,6 +18,9 @@ namespace Ralsanex.Otdr.F200.UI.Service
 	using Ralsanex.Otdr.F200.UI.Presenter;
 	using Ralsanex.Otdr.SignalProcessing;
 	using Ralsanex.Otdr.Threshold;
+	using Event = Ralsanex.Otdr.Event;
+	using FileFormat = Ralsanex.Otdr.FileFormat;
+	using PresenterName = Ralsanex.Otdr.F200.UI.Presenter.Name;
 
 	#endregion		//Using Directives
 
@@ -423,7 +427,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 			this.DeactivateZoomOnEvent();
 			this.traceFiles.Remove(traceFile);
 
-			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(Name.Graphic) as IGraphicPresenter;
+			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(PresenterName.Graphic) as IGraphicPresenter;
 			if(graphicPresenter != null)
 			{
 				graphicPresenter.RemoveTraceFile(traceFile);
@@ -513,7 +517,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 
 		private void DeactivateZoomOnEvent()
 		{
-			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(Name.Graphic) as IGraphicPresenter;
+			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(PresenterName.Graphic) as IGraphicPresenter;
 			if(graphicPresenter == null)
 			{
 				return;
@@ -737,7 +741,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 		/// </summary>
 		private void RefreshPresenters(bool traceChanged)
 		{
-			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(Name.Graphic) as IGraphicPresenter;
+			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(PresenterName.Graphic) as IGraphicPresenter;
 			if(graphicPresenter != null)
 			{
 				BidirectionalTrace bidirectionalTrace = this.GetActiveTrace() as BidirectionalTrace;
@@ -764,19 +768,19 @@ namespace Ralsanex.Otdr.F200.UI.Service
 				this.UpdateGraphicDisplayRange(graphicPresenter, bidirectionalTrace);
 			}
 
-			IEventPresenter eventPresenter = this.presenterFactory.GetPresenter(Name.Event) as IEventPresenter;
+			IEventPresenter eventPresenter = this.presenterFactory.GetPresenter(PresenterName.Event) as IEventPresenter;
 			if(eventPresenter != null)
 			{
 				eventPresenter.TraceFile = this.activeTraceFile;
 			}
 
-			IStatusBarPresenter statusBarPresenter = this.presenterFactory.GetPresenter(Name.StatusBar) as IStatusBarPresenter;
+			IStatusBarPresenter statusBarPresenter = this.presenterFactory.GetPresenter(PresenterName.StatusBar) as IStatusBarPresenter;
 			if(statusBarPresenter != null)
 			{
 				statusBarPresenter.TraceFile = this.activeTraceFile;
 			}
 
-			ISummaryPresenter summaryPresenter = this.presenterFactory.GetPresenter(Name.Summary) as ISummaryPresenter;
+			ISummaryPresenter summaryPresenter = this.presenterFactory.GetPresenter(PresenterName.Summary) as ISummaryPresenter;
 			if(summaryPresenter != null)
 			{
 				if(traceChanged)
@@ -789,19 +793,19 @@ namespace Ralsanex.Otdr.F200.UI.Service
 				}
 			}
 
-			ITraceInfoPresenter traceInfoPresenter = this.presenterFactory.GetPresenter(Name.TraceInfo) as ITraceInfoPresenter;
+			ITraceInfoPresenter traceInfoPresenter = this.presenterFactory.GetPresenter(PresenterName.TraceInfo) as ITraceInfoPresenter;
 			if(traceInfoPresenter != null)
 			{
 				traceInfoPresenter.RefreshPage();
 			}
 
-			ISpansPresenter spanPresenter = this.presenterFactory.GetPresenter(Name.Spans) as ISpansPresenter;
+			ISpansPresenter spanPresenter = this.presenterFactory.GetPresenter(PresenterName.Spans) as ISpansPresenter;
 			if(spanPresenter != null)
 			{
 				spanPresenter.RefreshPage();
 			}
 
-			IEditTracePresenter editTracePresenter = this.presenterFactory.GetPresenter(Name.EditTrace) as IEditTracePresenter;
+			IEditTracePresenter editTracePresenter = this.presenterFactory.GetPresenter(PresenterName.EditTrace) as IEditTracePresenter;
 			if(editTracePresenter != null)
 			{
 				editTracePresenter.RefreshPage();
@@ -836,7 +840,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 			// threshold status is recomputed afterwards.
 			OtdrFormatter.DistanceUnit = generalConfiguration.UnitDistance;
 
-			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(Name.Graphic) as IGraphicPresenter;
+			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(PresenterName.Graphic) as IGraphicPresenter;
 			if(graphicPresenter != null)
 			{
 				graphicPresenter.SetUnit(OtdrFormatter.DistanceUnit, this.traceFiles);
@@ -961,7 +965,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 				}
 			}
 			this.activeTraceFile.Save(filename);
-			IStatusBarPresenter statusBarPresenter = this.presenterFactory.GetPresenter(Name.StatusBar) as IStatusBarPresenter;
+			IStatusBarPresenter statusBarPresenter = this.presenterFactory.GetPresenter(PresenterName.StatusBar) as IStatusBarPresenter;
 			if(statusBarPresenter != null)
 			{
 				statusBarPresenter.TraceFile = this.activeTraceFile;
@@ -998,7 +1002,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 				this.AddNewThresholdWavelength();
 				this.UpdateTraceFileInfos();
 
-				IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(Name.Graphic) as IGraphicPresenter;
+				IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(PresenterName.Graphic) as IGraphicPresenter;
 				if(graphicPresenter != null)
 				{
 					graphicPresenter.AddTraceFile(traceFile);
@@ -1014,7 +1018,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 
 		private void UpdateGraphicDisplayRange(BidirectionalTrace bidirectionalTrace)
 		{
-			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(Name.Graphic) as IGraphicPresenter;
+			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(PresenterName.Graphic) as IGraphicPresenter;
 			if(graphicPresenter != null)
 			{
 				this.UpdateGraphicDisplayRange(graphicPresenter, bidirectionalTrace);
@@ -1157,7 +1161,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 				return;
 			}
 
-			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(Name.Graphic) as IGraphicPresenter;
+			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(PresenterName.Graphic) as IGraphicPresenter;
 			if(graphicPresenter == null)
 			{
 				return;
@@ -1200,8 +1204,8 @@ namespace Ralsanex.Otdr.F200.UI.Service
 
 			// The context stores distances in meters, while the graph uses the customer's distance
 			// unit.
-			double xmin = Kernos.Convert.ToUnit(softwareContext.ManualZoomXMin, Unit.Meter, Unit.CustomerDistanceUnit);
-			double xmax = Kernos.Convert.ToUnit(softwareContext.ManualZoomXMax, Unit.Meter, Unit.CustomerDistanceUnit);
+			double xmin = Kernos.Convert.ToUnit(softwareContext.ManualZoomXMin, Unit.Meter, OtdrFormatter.DistanceUnit);
+			double xmax = Kernos.Convert.ToUnit(softwareContext.ManualZoomXMax, Unit.Meter, OtdrFormatter.DistanceUnit);
 			double ymin = softwareContext.ManualZoomYMin;
 			double ymax = softwareContext.ManualZoomYMax;
 
@@ -1222,7 +1226,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 			{
 				return;
 			}
-			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(Name.Graphic) as IGraphicPresenter;
+			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(PresenterName.Graphic) as IGraphicPresenter;
 			if(graphicPresenter == null)
 			{
 				return;
@@ -1233,8 +1237,8 @@ namespace Ralsanex.Otdr.F200.UI.Service
 				return;
 			}
 
-			double xmin = Kernos.Convert.ToUnit(graphicPresenter.MinX, Unit.CustomerDistanceUnit, Unit.Meter);
-			double xmax = Kernos.Convert.ToUnit(graphicPresenter.MaxX, Unit.CustomerDistanceUnit, Unit.Meter);
+			double xmin = Kernos.Convert.ToUnit(graphicPresenter.MinX, OtdrFormatter.DistanceUnit, Unit.Meter);
+			double xmax = Kernos.Convert.ToUnit(graphicPresenter.MaxX, OtdrFormatter.DistanceUnit, Unit.Meter);
 			double ymin = graphicPresenter.MinY;
 			double ymax = graphicPresenter.MaxY;
 			double subMarkerAPosition = graphicPresenter.SubMarkerAPosition;
@@ -1502,7 +1506,7 @@ namespace Ralsanex.Otdr.F200.UI.Service
 
 		public void ZoomOnEvent(Event eventToZoomOn, bool ignoreGraphicFlag)
 		{
-			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(Name.Graphic) as IGraphicPresenter;
+			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(PresenterName.Graphic) as IGraphicPresenter;
 			if(graphicPresenter == null)
 			{
 				return;
@@ -1817,19 +1821,19 @@ namespace Ralsanex.Otdr.F200.UI.Service
 				}
 			}
 
-			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(Name.Graphic) as IGraphicPresenter;
+			IGraphicPresenter graphicPresenter = this.presenterFactory.GetPresenter(PresenterName.Graphic) as IGraphicPresenter;
 			if(graphicPresenter != null)
 			{
 				graphicPresenter.SelectEvent(eventToSelect);
 			}
 			
-			IEventPresenter eventPresenter = this.presenterFactory.GetPresenter(Name.Event) as IEventPresenter;
+			IEventPresenter eventPresenter = this.presenterFactory.GetPresenter(PresenterName.Event) as IEventPresenter;
 			if(eventPresenter != null)
 			{
 				eventPresenter.SelectEvent(eventToSelect);
 			}
 			
-			IEditTracePresenter editTracePresenter = this.presenterFactory.GetPresenter(Name.EditTrace) as IEditTracePresenter;
+			IEditTracePresenter editTracePresenter = this.presenterFactory.GetPresenter(PresenterName.EditTrace) as IEditTracePresenter;
 			if(editTracePresenter != null)
 			{
 				editTracePresenter.SelectEvent(eventToSelect);

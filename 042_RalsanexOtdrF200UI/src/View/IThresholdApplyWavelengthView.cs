@@ -12,7 +12,7 @@ namespace Ralsanex.Otdr.F200.UI.View
     public interface IThresholdApplyWavelengthView 
     {
         IThresholdApplyWavelengthPresenter Presenter { get; set; }
-        Threshold ThresholdConfiguration { get; set; }
+        Configuration.Threshold ThresholdConfiguration { get; set; }
         /// <summary>
         /// Wavelengths the user picked to receive the threshold settings.
         /// </summary>

@@ -115,12 +115,12 @@ namespace Ralsanex.FastReporter.Common.Classes
         {
             switch (applicationSetting.TimeFormat)
             {
-                case TimeFormat.Local:
+                case TimeFormat.LocalTime:
                     {
                         return GetLocalDateFormatForOpmFile(dateTime);
                     }
 
-                case TimeFormat.Universal:
+                case TimeFormat.UniversalTime:
                     {
                         return GetUniversalDateFormatForOpmFile(dateTime);
                     }

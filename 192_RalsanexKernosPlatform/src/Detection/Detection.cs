@@ -636,7 +636,7 @@ namespace Ralsanex.Kernos.Platform.Detection
         /// </summary>
         /// <param name="manifestTypes">List of manifest type to retrieve</param> 
         /// <returns>A module manifest collection</returns>        
-        public ModuleManifestCollection GetModuleCatalog(Type[] manifestTypes)
+        public ModuleManifestCollection GetModuleCatalog(params Type[] manifestTypes)
         {
             Logger.Verbose(">> Detection.GetModuleCatalog(Type[] manifestTypes)");
 

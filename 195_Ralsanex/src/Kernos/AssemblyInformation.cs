@@ -58,6 +58,22 @@ namespace Ralsanex.Kernos
 		[XmlIgnore]
 		public Version FileVersion { get; set; }
 
+		/// <summary>
+		/// The name under which the OLM model (207) sets and reads it (there the assembly's full name).
+		/// </summary>
+		[XmlIgnore]
+		public string AssemblyName
+		{
+			get { return this.Name; }
+			set { this.Name = value; }
+		}
+
+		// The product of the assembly and its informational version, as the OLM model (207) records them.
+		public string ProductName { get; set; }
+
+		[XmlIgnore]
+		public Version ProductVersion { get; set; }
+
 		[XmlElement ("Version")]
 		public string VersionText
 		{

@@ -36,7 +36,7 @@ namespace Ralsanex.Kernos
         /// <param name="fileName">The fileName.</param>
         /// <param name="supportedFileExtensions">The supported file extensions.</param>
 		public InvalidDataFormatException(string fileName,
-										  string[] supportedFileExtensions)
+										  params string[] supportedFileExtensions)
 		{
 			defaultMessage = true;
 			// A null or empty name is stored as empty, so Message falls back to the text that

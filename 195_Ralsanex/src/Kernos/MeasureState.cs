@@ -29,6 +29,20 @@ namespace Ralsanex.Kernos {
 		// States of the CD/PMD application model (096): a value over its upper or under its lower threshold, or no threshold
 		// to apply; its report reads them as colours (Green pass, Red fail, Yellow over, Orange under).
 		FailUpperThresh = 40, PassLowerThresh = 41, NotApplicable = 42,
-		Green = Pass, Red = Fail, Yellow = FailUpperThresh, Orange = PassLowerThresh
+		Green = Pass, Red = Fail, Yellow = FailUpperThresh, Orange = PassLowerThresh,
+		// Verdicts of the OTDR bidirectional analyser (042): a threshold met (Valid, Normal) or failed (Error), none applied
+		// (NotPerformed), no verdict yet (Used, NOTEST).
+		PASS = Pass, FAIL = Fail, NOTEST = None, Used = None, Normal = Pass, Valid = Pass, Error = Fail, NotPerformed = NotTested,
+		// States of the renderer's labels (238): a power meter reading that is steady (STABLE), a power past a threshold (Danger).
+		STABLE = 43, Danger = Fail,
+		// Verdicts of the OLM model (207): per threshold (exceeded as a pre-warning, a warning or a fail, or not
+		// applicable), per element (well, badly or very badly performed or failed, damaged, out of range), and globally.
+		AboveMax = 44, BelowMin = 45, BadFailed = 46, BadPerformed = 47, VeryBadFailed = 48, VeryBadPerformed = 49, WellPerformed = 50,
+		Critical = 51, Damaged = 52, ExceedThresholdFail = 53, ExceedThresholdNotApplicable = 54, ExceedThresholdPreWarning = 55,
+		ExceedThresholdWarning = 56, FailRisk = 57, WarningRisk = 58, GlobalFail = 59, StatFail = 60, Hysteresis = 61, HysteresisFail = 62,
+		HysteresisWarning = 63, Invalid = 64, MarginalFail = 65, MarginalPass = 66, NoData = 67, NoResult = 68, NotDone = 69, PassLow = 70,
+		// The OTDR linear view (240) reads a section's verdict as passed or failed, with or without a threshold (the Exists
+		// names), and draws a section with no verdict as Neutral.
+		Neutral = None, PassAndExists = Pass, PassAndNoExists = Pass, FailAndExists = Fail, FailAndNoExists = Fail
 	}
 }

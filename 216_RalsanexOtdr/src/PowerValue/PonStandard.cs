@@ -19,5 +19,10 @@ namespace Ralsanex.Otdr.PowerValue
         XGS_PON = 0x00000003,
         [EnumMember]
         RF_VIDEO = 0x00000004,
+        // The directions of a PON power check in the OLM model (207).
+        [EnumMember]
+        Downstream = 0x00000005,
+        [EnumMember]
+        Bidirectional = 0x00000006,
     }
 }

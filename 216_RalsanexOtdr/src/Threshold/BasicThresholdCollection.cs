@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Ralsanex.Kernos.Optical;
+using Ralsanex.Kernos.Threshold;
 namespace Ralsanex.Otdr.Threshold
 {
     /// <summary>
@@ -32,7 +33,7 @@ namespace Ralsanex.Otdr.Threshold
                 {
                     continue;
                 }
-                if (fiberTypes == FiberTypes.None || fiberTypes == FiberTypes.Unspecified || item.FiberCode.ToFiberTypes().IsOneSet(fiberTypes))
+                if (fiberTypes == FiberTypes.None || fiberTypes == FiberTypes.Unspecified || item.FiberTypes == fiberTypes || item.FiberCode.ToFiberTypes().IsOneSet(fiberTypes))
                 {
                     return item;
                 }
@@ -53,5 +54,264 @@ namespace Ralsanex.Otdr.Threshold
             }
             return clone;
         }
-    }
+    
+        /// <summary>
+        /// The thresholds for a wavelength (m, or nm when over 1): the set of that exact wavelength (within 1 nm),
+        /// else the set of the nearest nominal wavelength within 10 nm; null when none is.
+        /// </summary>
+        public BasicThreshold FindByWavelength(double wavelength)
+        {
+            double nanometers = wavelength > 1 ? wavelength : wavelength * 1e9;
+            BasicThreshold nearest = null;
+            double nearestDistance = 10.0;
+            foreach (BasicThreshold item in this.Items)
+            {
+                if (item == null)
+                {
+                    continue;
+                }
+                if (!double.IsNaN(item.Wavelength) && item.Wavelength > 0 && Math.Abs(item.Wavelength * 1e9 - nanometers) <= 1.0)
+                {
+                    return item;
+                }
+                double distance = Math.Abs(item.NominalWavelength - nanometers);
+                if ((double.IsNaN(item.Wavelength) || item.Wavelength <= 0) && distance <= nearestDistance)
+                {
+                    nearest = item;
+                    nearestDistance = distance;
+                }
+            }
+            return nearest;
+        }
+
+        /// <summary>Orders the sets by wavelength.</summary>
+        public void Sort()
+        {
+            List<BasicThreshold> items = new List<BasicThreshold>(this.Items);
+            items.Sort((first, second) => first.WavelengthInNanometers.CompareTo(second.WavelengthInNanometers));
+            this.Items.Clear();
+            foreach (BasicThreshold item in items)
+            {
+                this.Items.Add(item);
+            }
+        }
+
+        // Turns one threshold of every set on or off.
+        private void ApplyAll(Func<BasicThreshold, ThresholdValue> threshold, bool applicable)
+        {
+            foreach (BasicThreshold item in this.Items)
+            {
+                ThresholdValue value = item == null ? null : threshold(item);
+                if (value != null)
+                {
+                    value.Applicable = applicable;
+                }
+            }
+        }
+
+        public void ApplyAllConnectorLoss(bool applicable) { this.ApplyAll(item => item.ConnectorLoss, applicable); }
+        public void ApplyAllSpliceLoss(bool applicable) { this.ApplyAll(item => item.SpliceLoss, applicable); }
+        public void ApplyAllReflectance(bool applicable) { this.ApplyAll(item => item.Reflectance, applicable); }
+        public void ApplyAllFiberSectionAttenuation(bool applicable) { this.ApplyAll(item => item.FiberSectionAttenuation, applicable); }
+        public void ApplyAllSpanLoss(bool applicable) { this.ApplyAll(item => item.SpanLoss, applicable); }
+        public void ApplyAllSpanLength(bool applicable) { this.ApplyAll(item => item.SpanLength, applicable); }
+        public void ApplyAllSpanOrl(bool applicable) { this.ApplyAll(item => item.SpanOrl, applicable); }
+
+        // What the OLM model (207) asks of a threshold collection.
+
+        /// <summary>Whether any set holds an applicable threshold.</summary>
+        public bool AreThresholdsPresent
+        {
+            get
+            {
+                foreach (BasicThreshold item in this.Items)
+                {
+                    if (item == null)
+                        continue;
+                    foreach (var property in typeof(BasicThreshold).GetProperties())
+                    {
+                        if (property.PropertyType == typeof(ThresholdValue))
+                        {
+                            var value = (ThresholdValue)property.GetValue(item, null);
+                            if (value != null && value.Applicable)
+                                return true;
+                        }
+                    }
+                }
+                return false;
+            }
+        }
+
+        /// <summary>Whether any set checks the dynamic loss budget.</summary>
+        public bool DynamicBudgetLossStatus
+        {
+            get
+            {
+                foreach (BasicThreshold item in this.Items)
+                {
+                    if (item != null && item.DynamicLossBudget != null && item.DynamicLossBudget.Applicable)
+                        return true;
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// One set combining those of the collection (null entries left aside): of each limit the strictest, the
+        /// highest for the minimums (minimum span length and loss, ORL) and the lowest for the others.
+        /// </summary>
+        public BasicThreshold CombinedThreshold
+        {
+            get
+            {
+                BasicThreshold combined = null;
+                foreach (BasicThreshold item in this.Items)
+                {
+                    if (item == null)
+                        continue;
+                    if (combined == null)
+                    {
+                        combined = (BasicThreshold)item.Clone();
+                        continue;
+                    }
+                    foreach (var property in typeof(BasicThreshold).GetProperties())
+                    {
+                        if (property.PropertyType != typeof(ThresholdValue) || !property.CanWrite)
+                            continue;
+                        var target = (ThresholdValue)property.GetValue(combined, null);
+                        var other = (ThresholdValue)property.GetValue(item, null);
+                        if (IsMinimum(property.Name))
+                            BasicThreshold.CombineMax(ref target, other);
+                        else
+                            BasicThreshold.CombineMin(ref target, other);
+                        property.SetValue(combined, target, null);
+                    }
+                }
+                return combined;
+            }
+        }
+
+        private static bool IsMinimum(string thresholdName)
+        {
+            return thresholdName == "MinimumSpanLength" || thresholdName == "MinimumSpanLoss" || thresholdName == "SpanOrl";
+        }
+
+        // The sets of the fiber type at the given wavelengths (m); FiberTypes.Invalid takes every fiber type.
+        private IEnumerable<BasicThreshold> Select(IEnumerable<double> wavelengths, FiberTypes fiberType)
+        {
+            foreach (BasicThreshold item in this.Items)
+            {
+                if (item == null || (fiberType != FiberTypes.Invalid && item.FiberTypes != fiberType))
+                    continue;
+                foreach (double wavelength in wavelengths)
+                {
+                    if (Math.Abs(item.Wavelength - wavelength) <= 1e-9)
+                    {
+                        yield return item;
+                        break;
+                    }
+                }
+            }
+        }
+
+        private ThresholdValue Combine(IEnumerable<double> wavelengths, FiberTypes fiberType, Func<BasicThreshold, ThresholdValue> threshold, bool highest)
+        {
+            ThresholdValue result = null;
+            foreach (BasicThreshold item in this.Select(wavelengths, fiberType))
+            {
+                if (highest)
+                    BasicThreshold.CombineMax(ref result, threshold(item));
+                else
+                    BasicThreshold.CombineMin(ref result, threshold(item));
+            }
+            return result;
+        }
+
+        /// <summary>The highest span ORL limit of the sets of the fiber type at these wavelengths, or null.</summary>
+        public ThresholdValue GetMaxSpanOrl(IEnumerable<double> wavelengths, FiberTypes fiberType)
+        {
+            return this.Combine(wavelengths, fiberType, item => item.SpanOrl, true);
+        }
+
+        /// <summary>The lowest maximum span length of the sets of the fiber type at these wavelengths, or null.</summary>
+        public ThresholdValue GetMinMaximumSpanLength(IEnumerable<double> wavelengths, FiberTypes fiberType)
+        {
+            return this.Combine(wavelengths, fiberType, item => item.MaximumSpanLength, false);
+        }
+
+        /// <summary>The highest minimum span length of the sets of the fiber type at these wavelengths, or null.</summary>
+        public ThresholdValue GetMaxMinimumSpanLength(IEnumerable<double> wavelengths, FiberTypes fiberType)
+        {
+            return this.Combine(wavelengths, fiberType, item => item.MinimumSpanLength, true);
+        }
+
+        /// <summary>
+        /// Gives the sets of no fiber type the fiber type of their wavelength's mode (the first fiber type the OLM
+        /// thresholds keep per mode).
+        /// </summary>
+        public void AdjustMissingFiberTypes()
+        {
+            foreach (BasicThreshold item in this.Items)
+            {
+                if (item != null && (item.FiberTypes == FiberTypes.None || item.FiberTypes == FiberTypes.Unspecified) && item.Wavelength > 0)
+                    item.FiberTypes = Ralsanex.Otdr.Helper.Wavelength.IsSingleMode(item.Wavelength) ? FiberTypes.SmoothDecreasing1310To1550Sm : FiberTypes.Smooth1300Mm;
+            }
+        }
+
+        /// <summary>
+        /// The sets of the standard of that key: one per wavelength and fiber type of its values, the global values (of
+        /// any wavelength) left out.
+        /// </summary>
+        public static BasicThresholdCollection BuildBasicThresholdCollectionFromStandardByKey(string key)
+        {
+            return Build(key, false);
+        }
+
+        /// <summary>The sets of the standard of that key, with a set for its global values (of any wavelength).</summary>
+        public static BasicThresholdCollection BuildBasicThresholdCollectionWithGlobalThresholdsFromStandardByKey(string key)
+        {
+            return Build(key, true);
+        }
+
+        private static BasicThresholdCollection Build(string key, bool withGlobalThresholds)
+        {
+            var collection = new BasicThresholdCollection();
+            var standard = Standard.StandardsRepository.Instance.FindStandardByKey(key);
+            if (standard == null || standard.Values == null)
+                return collection;
+            foreach (Standard.ThresholdValue value in standard.Values)
+            {
+                double wavelength = value.Wavelength;
+                if (value.Wavelength.IsAny && !withGlobalThresholds)
+                    continue;
+                BasicThreshold set = null;
+                foreach (BasicThreshold item in collection)
+                {
+                    if (item.FiberTypes == value.FiberTypes && Math.Abs(item.Wavelength - wavelength) <= 1e-9)
+                        set = item;
+                }
+                if (set == null)
+                {
+                    set = new BasicThreshold { Wavelength = wavelength, FiberTypes = value.FiberTypes };
+                    collection.Add(set);
+                }
+                var threshold = new ThresholdValue { Fail = value.Fail, Applicable = value.IsEnabled };
+                switch (value.Kind)
+                {
+                    case Standard.ValueKind.LinkLoss: set.MaximumSpanLoss = threshold; break;
+                    case Standard.ValueKind.MinLinkLoss: set.MinimumSpanLoss = threshold; break;
+                    case Standard.ValueKind.LinkLength: set.MaximumSpanLength = threshold; break;
+                    case Standard.ValueKind.LinkOrl: set.SpanOrl = threshold; break;
+                    case Standard.ValueKind.Attenuation: set.FiberSectionAttenuation = threshold; break;
+                    case Standard.ValueKind.ConnectorLoss: set.ConnectorLoss = threshold; break;
+                    case Standard.ValueKind.SpliceLoss: set.SpliceLoss = threshold; break;
+                    case Standard.ValueKind.ConnectorReflectance: set.Reflectance = threshold; break;
+                    case Standard.ValueKind.DynamicLinkLossOffset: set.DynamicLossBudget = threshold; break;
+                    case Standard.ValueKind.DynamicFirstConnectorLoss: set.FirstConnectorLoss = threshold; break;
+                    case Standard.ValueKind.DynamicLastConnectorLoss: set.LastConnectorLoss = threshold; break;
+                }
+            }
+            return collection;
+        }
+}
 }

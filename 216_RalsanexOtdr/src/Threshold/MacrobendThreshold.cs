@@ -6,11 +6,16 @@ namespace Ralsanex.Otdr.Threshold
     /// A limit on the macrobends of a trace.
     /// </summary>
     [Serializable]
-    public class MacrobendThreshold : ICloneable
+    public partial class MacrobendThreshold : ICloneable
     {
         public virtual object Clone()
         {
             return this.MemberwiseClone();
         }
-    }
+    
+        /// <summary>The two wavelengths whose losses a macrobend is found by.</summary>
+        public MacrobendWavelength FirstWavelength { get; set; }
+
+        public MacrobendWavelength SecondWavelength { get; set; }
+}
 }

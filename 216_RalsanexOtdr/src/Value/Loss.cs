@@ -12,9 +12,70 @@ namespace Ralsanex.Otdr.Value
     {
         private double value;
 
+        private ValueAccuracy accuracy;
+
         public Loss([Unit(Unit.Decibel)] double value)
         {
             this.value = value;
+            this.accuracy = ValueAccuracy.Normal;
+        }
+
+        /// <summary>A loss whose event status may mark it under-estimated.</summary>
+        public Loss([Unit(Unit.Decibel)] double value, EventStatus status)
+            : this(value, (status & EventStatus.UnderEstimatedLoss) == EventStatus.UnderEstimatedLoss ? ValueAccuracy.UnderEstimated : ValueAccuracy.Normal)
+        {
+        }
+
+        public Loss([Unit(Unit.Decibel)] double value, ValueAccuracy accuracy)
+        {
+            this.value = value;
+            this.accuracy = accuracy;
+        }
+
+        public ValueAccuracy Accuracy
+        {
+            get { return this.accuracy; }
+            set { this.accuracy = value; }
+        }
+
+        public static implicit operator Loss(double value)
+        {
+            return new Loss(value);
+        }
+
+        public static implicit operator double(Loss value)
+        {
+            return value.value;
+        }
+
+        public static bool operator >(Loss left, Loss right) { return left.value > right.value; }
+        public static bool operator <(Loss left, Loss right) { return left.value < right.value; }
+        public static bool operator >=(Loss left, Loss right) { return left.value >= right.value; }
+        public static bool operator <=(Loss left, Loss right) { return left.value <= right.value; }
+
+        /// <summary>
+        /// Reads a loss written by ToString: "---" or the NaN symbol is NaN, a leading under- or over-estimated symbol of
+        /// the provider gives that accuracy.
+        /// </summary>
+        public static Loss Parse(string s, IFormatProvider formatProvider)
+        {
+            var provider = (formatProvider == null ? null : formatProvider.GetFormat(typeof(OtdrFormatter.ValueFormatProvider)) as OtdrFormatter.ValueFormatProvider)
+                ?? OtdrFormatter.CurrentFormatter.Loss;
+            s = (s ?? string.Empty).Trim();
+            if (s == OtdrFormatter.NoValue || s == CultureInfo.InvariantCulture.NumberFormat.NaNSymbol)
+                return new Loss(double.NaN);
+            var accuracy = ValueAccuracy.Normal;
+            if (!string.IsNullOrEmpty(provider.OverEstimatedSymbol) && s.StartsWith(provider.OverEstimatedSymbol, StringComparison.Ordinal))
+            {
+                accuracy = ValueAccuracy.OverEstimated;
+                s = s.Substring(provider.OverEstimatedSymbol.Length);
+            }
+            else if (!string.IsNullOrEmpty(provider.UnderEstimatedSymbol) && s.StartsWith(provider.UnderEstimatedSymbol, StringComparison.Ordinal))
+            {
+                accuracy = ValueAccuracy.UnderEstimated;
+                s = s.Substring(provider.UnderEstimatedSymbol.Length);
+            }
+            return new Loss(OtdrFormatter.DoubleParse(s, provider, Unit.Decibel, Unit.Decibel), accuracy);
         }
 
         [Unit(Unit.Decibel)]
@@ -24,14 +85,18 @@ namespace Ralsanex.Otdr.Value
             set { this.value = value; }
         }
 
-        /// <summary>The number, 3 decimals, in the provider's number format; "---" for NaN.</summary>
+        /// <summary>The number, 3 decimals, in the provider's number format, after the symbol of an under- or over-estimated
+        /// loss; "---" for NaN.</summary>
         public string ToString(IFormatProvider formatProvider)
         {
             if (double.IsNaN(this.value))
             {
                 return OtdrFormatter.NoValue;
             }
-            return this.value.ToString("F3", formatProvider ?? OtdrFormatter.CurrentFormatter.Loss);
+            var provider = OtdrFormatter.CurrentFormatter.Loss;
+            string symbol = this.accuracy == ValueAccuracy.UnderEstimated ? provider.UnderEstimatedSymbol
+                : this.accuracy == ValueAccuracy.OverEstimated ? provider.OverEstimatedSymbol : string.Empty;
+            return symbol + this.value.ToString("F3", formatProvider ?? provider);
         }
 
         public override string ToString()

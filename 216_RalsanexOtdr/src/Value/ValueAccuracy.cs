@@ -16,5 +16,10 @@ namespace Ralsanex.Otdr.Value
         UnderEstimated = -1, // 0xFFFFFFFF
         [EnumMember]
         OverEstimated = 1,
+        // Accuracies of the OLM results (207): under or over estimated under other spellings, certain or certified
+        // values, values beyond the range (GreaterThan), and values not measured, not available or timed out.
+        Underestimated = UnderEstimated, Overestimated = OverEstimated, Measured = Normal,
+        [EnumMember] Certain = 2, [EnumMember] Certified = 3, [EnumMember] Uncertain = 4, [EnumMember] GreaterThan = 5, [EnumMember] Low = 6,
+        [EnumMember] NotAvailable = 7, [EnumMember] NotMeasured = 8, [EnumMember] CertTimeout = 9, [EnumMember] Unknown = 10,
     }
 }

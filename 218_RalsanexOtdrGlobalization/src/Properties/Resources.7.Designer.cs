@@ -47,5 +47,77 @@ namespace Ralsanex.Otdr.Globalization.Properties {
                 return ResourceManager.GetString("YES", resourceCulture);
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Echo.
+        /// </summary>
+        public static string ECHO {
+            get {
+                return ResourceManager.GetString("ECHO", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to End of analysis.
+        /// </summary>
+        public static string END_OF_ANALYSIS {
+            get {
+                return ResourceManager.GetString("END_OF_ANALYSIS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to End of fiber.
+        /// </summary>
+        public static string END_OF_FIBER {
+            get {
+                return ResourceManager.GetString("END_OF_FIBER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Events.
+        /// </summary>
+        public static string EVENTS {
+            get {
+                return ResourceManager.GetString("EVENTS", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fault.
+        /// </summary>
+        public static string FAULT {
+            get {
+                return ResourceManager.GetString("FAULT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fiber sections.
+        /// </summary>
+        public static string FIBER_SECTIONS_SUBTITLE {
+            get {
+                return ResourceManager.GetString("FIBER_SECTIONS_SUBTITLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Fiber section.
+        /// </summary>
+        public static string FIBER_SECTION_SUBTITLE {
+            get {
+                return ResourceManager.GetString("FIBER_SECTION_SUBTITLE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to First connector.
+        /// </summary>
+        public static string FIRST_CONNECTOR {
+            get {
+                return ResourceManager.GetString("FIRST_CONNECTOR", resourceCulture);
+            }
+        }
     }
 }

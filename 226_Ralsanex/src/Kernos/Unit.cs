@@ -107,6 +107,8 @@ namespace Ralsanex.Kernos
         // mean no unit was given.
         meter = Meter, Kilometer = 16003, PicoMeter = 11012, Feet = 91000, inch = 81000, NauticalMile = Kilofoot, Yard = 101000,
         PulseNanoSecond = 31009, Raw = 132000, Unknown = None, Undefined = None,
+        // Names the reporting program's threshold grid (162) checks a range in: none, and the watt its power limits convert to.
+        UNDEFINED = None, WATT = W, WATT_DESCALED = W,
         // Names the OTDR instrument (115), its power meter (131) and the OLM instrument (097) write: lengths in meters,
         // currents in amperes, powers in watts, levels in dB or dBm, temperatures in degrees Celsius; Weightless is a plain
         // ratio and Unspecified no unit.
@@ -138,6 +140,20 @@ namespace Ralsanex.Kernos
         /// <summary>
         /// None is 0 and lies below every base, so a default-initialised Unit reads as None.
         /// </summary>
+        // Names the OTDR bidirectional analyser (042) writes, under codes of their own so that the names above keep their
+        // strings: its distance units (Kilometre is Kilometer and Miles is Mile: the setup's list feeds the formatter's
+        // switch on Kilometer and Mile), attenuations in dB per km, durations in hours and minutes, fiber core sizes in
+        // microns, the helix factor in turns per meter; trace levels (Level, OpticPower) and the marker's power in dBm.
+        METER = 12000, Kilometre = Kilometer, DistanceKilometer = 18003, Mile = 102000, Miles = Mile, DBPerKm = 144001,
+        Hour = 171000, Minute = 161000, Microns = 12006, TurnsPerMeter = 204000, Level = 3000, OpticPower = 133000, DecibelmW = 223003,
+        // Names the OLM model (207) and its analysis (208) write: losses, deviations and thresholds in dB, powers in dBm.
+        DB = Decibel, Loss = Decibel, DecibelOrdinal = Decibel, DBM = Dbm,
+        // Names the OLM analysis (208) writes in its [Unit(...)] attributes: an area marker (Meter | Squared, under a code
+        // of its own), losses in dB and pulse widths as the OTDR model's Pulse.
+        Squared = 4000 + 2, DecibelFixed = Decibel, DecibelABS = Decibel, PulseWidth = Pulse,
+        // Names the OTDR linear view (240) shows: attenuations in dB per km.
+        dBkm = DBPerKm,
+
         [EnumMember] None = 0, /* Unknown, Undefined, or Used to Zero Values */
       }
 }

@@ -18,6 +18,7 @@ namespace Ralsanex.Renderer.Interfaces
         /// Returns a new Bitmap; the caller owns it and should dispose it.
         /// </summary>
         Bitmap RenderLabel(string text, Font font);
+        Bitmap RenderLabel(string text, Font font, Color backColor);
         Bitmap RenderLabel(string text, Font font, Color backColor, Brush foreBrush, Padding padding);
     }
 }

@@ -19,6 +19,8 @@ using Ralsanex.Renderer.Otdr.Interfaces;
 using Ralsanex.Renderer.Otdr.Layers.DetailTables;
 using Ralsanex.Renderer.Otdr.Models;
 using Ralsanex.Renderer.Properties;
+// Both Properties namespaces above hold a Resources class; the texts here are the OTDR ones.
+using Resources = Ralsanex.Otdr.Globalization.Properties.Resources;
 
 #endregion
 

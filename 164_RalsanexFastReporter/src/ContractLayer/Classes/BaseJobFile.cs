@@ -475,7 +475,7 @@ namespace Ralsanex.FastReporter.ContractLayer.Classes
             item.IsModified = true;
         }
 
-        private static void UpdateJobId(Field field, IMeasure measure)
+        private void UpdateJobId(Field field, IMeasure measure)
         {
             // Compares against DisplayValue but writes Value.ToString(), so the write happens only
             // when the displayed text differs.
@@ -485,7 +485,7 @@ namespace Ralsanex.FastReporter.ContractLayer.Classes
             }
         }
 
-        private static void UpdateCustomer(Field field, IMeasure measure)
+        private void UpdateCustomer(Field field, IMeasure measure)
         {
             if (measure?.JobInformation is not null && measure.JobInformation.CustomerName != field.DisplayValue)
             {
@@ -525,7 +525,7 @@ namespace Ralsanex.FastReporter.ContractLayer.Classes
         /// FIP measurements read their measures from the job file details' reader. All other types
         /// use the measurement's own reader object.
         /// </summary>
-        private static Collection<IMeasure> GetMeasurement(IMeasurement measurement)
+        private Collection<IMeasure> GetMeasurement(IMeasurement measurement)
         {
             Collection<IMeasure> collectionOfMeasurement;
             if (measurement.MeasurementType == BaseJobFile.FIP)

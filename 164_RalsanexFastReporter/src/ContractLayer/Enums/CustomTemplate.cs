@@ -13,5 +13,9 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         Google,
         [Description("Network Records and Acceptance Report")]
         NetworkRecords,
+        // Template kinds an Excel template names in its configuration sheet.
+        Delay,
+        Xt,
+        Vgn
     }
 }

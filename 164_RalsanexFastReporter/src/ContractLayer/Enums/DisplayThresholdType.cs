@@ -6,6 +6,10 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
     public enum DisplayThresholdType
     {
         PerWavelength,
-        PerMeasurement
+        PerMeasurement,
+        // Modes an Excel template names in its configuration sheet (DisplayThresholds).
+        SingleValue,
+        SNR,
+        Fixed
     }
 }

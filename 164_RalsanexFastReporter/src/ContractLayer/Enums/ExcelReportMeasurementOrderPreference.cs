@@ -11,6 +11,9 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         ByMatchedFilesWindow,
 
         [Description("Use organization from the Measurements window")]
-        ByMeasurementsWindow
+        ByMeasurementsWindow,
+        // Orderings an Excel template names in its configuration sheet (MeasurementOrderPreference).
+        ExcelReport,
+        LunaReport
     }
 }

@@ -34,6 +34,12 @@ namespace Ralsanex.Kernos.Optical
 		// Fiber codes of the CD/PMD (5700) module's traces (068): the standard fiber, an unknown one and the fibers
 		// the module knows by name.
 		Standard = SingleModeStandardFiber, UnknownFiber = Unknown, Gel = 79, CornellinCsfX = 80, SmartspeedE = 81,
-		SmartspeedE2 = 82, SmartspeedElrc = 83, SmartspeedEbw = 84
+		SmartspeedE2 = 82, SmartspeedElrc = 83, SmartspeedEbw = 84,
+		// Fiber codes of the OTDR bidirectional analyser (042): the module's single mode (B, C) and multimode (50 and
+		// 62.5 um) fiber letters, its unnamed 100, 50 and 62.5 um codes, and no fiber known.
+		SinglemodeB = FiberB, SinglemodeC = FiberC, MultimodeB = FiberA, MultimodeD = FiberD, Unknown100 = 85, Unknown50 = 86, Unknown62 = 87,
+		NA = Unknown, Attenuation = Unknown,
+		// Fiber codes of the OLM model (207).
+		Undefined = Unknown, MultipleMode62_5 = MultiMode62_5, StandardSingleModeITU_T_G652 = G652, No = 88, Code2 = 89
 	}
 }

@@ -12,6 +12,10 @@ namespace Ralsanex.Kernos.Optical
 		AToB = 0,
 		BToA,
 		// The OTDR model's names (216, 219): AB and BA are the two directions, Inverted a loop end read backwards.
-		AB = AToB, BA = BToA, Inverted = 2
+		AB = AToB, BA = BToA, Inverted = 2,
+		// The OLM model's names (207): the two directions between the link ends, a loop (A to A), toward or from the
+		// instrument, and no direction known or given.
+		LocationAToLocationB = AToB, LocationBToLocationA = BToA, A2B = AToB, B2A = BToA, LocationAToLocationA = 3, Unknown = 4,
+		Unspecified = 5, FibreToInstrument = 6, InstrumentToFibre = 7
 	}
 }

@@ -37,6 +37,7 @@ namespace Ralsanex.Kernos.Optical
 		private string testName = string.Empty;
 		private GeoCoordinate geoPosition;
 		private CustomIDCollection customIDList = new CustomIDCollection ();
+		private CustomIDConfigurationCollection customIDConfigurationList = new CustomIDConfigurationCollection ();
 
 		[NonSerialized]
 		private MeasureType measureType;
@@ -156,6 +157,10 @@ namespace Ralsanex.Kernos.Optical
 			if (this.customIDList != null)
 			{
 				this.customIDList = (CustomIDCollection) this.customIDList.Clone ();
+			}
+			if (this.customIDConfigurationList != null)
+			{
+				this.customIDConfigurationList = (CustomIDConfigurationCollection) this.customIDConfigurationList.Clone ();
 			}
 			if (this.geoPosition != null)
 			{
@@ -283,6 +288,13 @@ namespace Ralsanex.Kernos.Optical
 		{
 			get { return this.customIDList; }
 			set { this.customIDList = value; }
+		}
+
+		/// <summary>Automatic numbering (start, stop, step) of the custom identifiers, by level.</summary>
+		public virtual CustomIDConfigurationCollection CustomIDConfigurationList
+		{
+			get { return this.customIDConfigurationList; }
+			set { this.customIDConfigurationList = value; }
 		}
 
 		public int Timezone
@@ -494,6 +506,18 @@ namespace Ralsanex.Kernos.Optical
 		{
 			get { return this.unitB; }
 		}
+
+		/// <summary>The measure data of the measure (those of <see cref="IMeasure.MeasureData"/>).</summary>
+		public ReadOnlyCollection<IMeasureData> MeasureData
+		{
+			get { return ((IMeasure) this).MeasureData; }
+		}
+
+		/// <summary>
+		/// The verdict recorded on the measure by the application that holds it (the OLM model sets it when it clears
+		/// or copies a measure); <see cref="IMeasure.State"/> validates the thresholds instead.
+		/// </summary>
+		public MeasureState State { get; set; }
 
 		ReadOnlyCollection<IMeasureData> IMeasure.MeasureData
 		{

@@ -73,6 +73,13 @@ namespace Ralsanex.Kernos.Optical
 			return this.FormatPower (power, detectorType, true, Unit.None, out unit);
 		}
 
+		/// <summary>The reading in <see cref="PowerUnit"/>, with or without its unit.</summary>
+		public string FormatPower (PMMeasureValue power, DetectorType detectorType, bool withUnit)
+		{
+			Unit unit;
+			return this.FormatPower (power, detectorType, withUnit, Unit.None, out unit);
+		}
+
 		public string FormatPower (PMMeasureValue power, DetectorType detectorType, bool withUnit, Unit overrideUnit, out Unit unit)
 		{
 			if (power == null)

@@ -8,7 +8,7 @@ namespace Ralsanex.Otdr.Threshold.Standard
     /// A list of <see cref="ThresholdValue"/> objects; Clone copies each item.
     /// </summary>
     [Serializable]
-    public class ThresholdValueCollection : Collection<ThresholdValue>, ICloneable
+    public partial class ThresholdValueCollection : Collection<ThresholdValue>, ICloneable
     {
         public ThresholdValueCollection()
         {

@@ -608,7 +608,8 @@ namespace Ralsanex.Renderer.Layouts.TableLayout
                     colStyle = new TableLayoutColumnStyle();
                 }
 
-                if (colStyle.SizeMode == LayoutSizeMode.Auto)
+                // A share of 0 percent is how the OLM and OTDR views ask for the space left, like Auto.
+                if (colStyle.SizeMode == LayoutSizeMode.Auto || (colStyle.SizeMode == LayoutSizeMode.Percent && colStyle.Width == 0))
                 {
                     autoSizedCols.Add(i);
                 }
@@ -666,7 +667,7 @@ namespace Ralsanex.Renderer.Layouts.TableLayout
                     rowStyle = new TableLayoutRowStyle();
                 }
 
-                if (rowStyle.SizeMode == LayoutSizeMode.Auto)
+                if (rowStyle.SizeMode == LayoutSizeMode.Auto || (rowStyle.SizeMode == LayoutSizeMode.Percent && rowStyle.Height == 0))
                 {
                     autoSizedRow.Add(i);
                 }

@@ -22,6 +22,7 @@ namespace Ralsanex.Kernos.Windows.Controls
         private Image m_normalButtonImage;
         private Image m_hoverButtonImage;
         private Image m_pressedButtonImage;
+        private Image m_disabledButtonImage;
         private ColorMorphingAnimation m_clickAnimation;
         private bool m_animating;
         private Color m_animationBackColor;
@@ -110,6 +111,14 @@ namespace Ralsanex.Kernos.Windows.Controls
         {
             get { return m_pressedButtonImage; }
             set { m_pressedButtonImage = value; Invalidate(); }
+        }
+
+        /// <summary>The image drawn in place of Image while the button is disabled; none: Image drawn greyed.</summary>
+        [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Image DisabledButtonImage
+        {
+            get { return m_disabledButtonImage; }
+            set { m_disabledButtonImage = value; Invalidate(); }
         }
 
         public void Release()
@@ -273,6 +282,10 @@ namespace Ralsanex.Kernos.Windows.Controls
             if (Enabled)
             {
                 g.DrawImage(Image, bounds);
+            }
+            else if (m_disabledButtonImage != null)
+            {
+                g.DrawImage(m_disabledButtonImage, bounds);
             }
             else
             {

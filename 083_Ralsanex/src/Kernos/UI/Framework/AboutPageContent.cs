@@ -7,11 +7,13 @@ namespace Ralsanex.Kernos.UI.Framework
     /// What an application's about page shows: product, version, vendor and how to reach it, and
     /// the action that shows the licence agreement (none: no licence agreement button).
     /// </summary>
-    public abstract class AboutPageContent
+    // An application info: the OTDR bidirectional analyser (042) starts its main application with its about content.
+    public abstract class AboutPageContent : ApplicationInfo
     {
         public abstract string AboutWindowTitle { get; }
         public abstract string ApplicationName { get; }
-        public abstract string ProductVersion { get; }
+        // Settable: the OTDR bidirectional analyser's content (042) takes its version from the registry.
+        public virtual string ProductVersion { get; set; }
         public abstract List<string> ProductVersionDetails { get; }
         public abstract string CopyRightInformation { get; }
         public abstract string EMail { get; }

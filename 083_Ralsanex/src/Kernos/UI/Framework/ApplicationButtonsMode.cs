@@ -9,5 +9,7 @@ namespace Ralsanex.Kernos.UI.Framework
     {
         VirtualKeyboardButtonEnabled,
         InformationButtonEnabled,
+        // Both the application's information button and the virtual keyboard button.
+        ApplicationAndKeyboardIcons,
     }
 }

@@ -28,6 +28,11 @@ namespace Ralsanex.Kernos.UI.Framework
         public const string WorkspaceControllerService = "Kernos.WorkspaceControllerService";
         public const string FrameworkControlsService = "Kernos.FrameworkControlsService";
         public const string PrimaryApplicationWorkspaceService = "Kernos.PrimaryApplicationWorkspaceService";
+        // The primary application workspace's view activation, view registration and workspace registration services
+        // are registered under its name.
+        public const string ViewActivationService = PrimaryApplicationWorkspaceService;
+        public const string ViewRegistrationService = PrimaryApplicationWorkspaceService;
+        public const string WorkspaceRegistrationService = PrimaryApplicationWorkspaceService;
         public const string ViewInfoService = "Kernos.ViewInfoService";
         public const string ApplicationSettingsManager = "Kernos.ApplicationSettingsManager";
         public const string ApplicationExtensionManager = "Kernos.ApplicationExtensionManager";

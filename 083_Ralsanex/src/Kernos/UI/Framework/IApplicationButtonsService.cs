@@ -6,5 +6,8 @@ namespace Ralsanex.Kernos.UI.Framework
     public interface IApplicationButtonsService
     {
         Ralsanex.Kernos.Framework.Core.Action InformationButtonAction { get; set; }
+        /// <summary>The action of the virtual keyboard button, which shows in the keyboard modes.</summary>
+        Ralsanex.Kernos.Framework.Core.Action KeyboardButtonAction { get; set; }
+        ApplicationButtonsMode Mode { get; set; }
     }
 }

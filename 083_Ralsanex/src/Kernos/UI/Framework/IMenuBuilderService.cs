@@ -6,6 +6,7 @@ namespace Ralsanex.Kernos.UI.Framework
     /// </summary>
     public interface IMenuBuilderService
     {
+        MenuItemID Add(string name, string text);
         MenuItemID Add(string name, string text, Ralsanex.Kernos.Framework.Core.Action action);
         MenuItemID Add(string name, string text, MenuItemID parent, Ralsanex.Kernos.Framework.Core.Action action);
         MenuItemID Insert(string name, int index, string text);

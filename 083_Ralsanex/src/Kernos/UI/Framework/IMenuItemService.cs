@@ -3,6 +3,6 @@ namespace Ralsanex.Kernos.UI.Framework
     public interface IMenuItemService
     {
         bool Contains(MenuItemID id);
-        Controls.IMenuItem GetMenuItem(MenuItemID id);
+        IActionExecutingMenuItem GetMenuItem(MenuItemID id);
     }
 }

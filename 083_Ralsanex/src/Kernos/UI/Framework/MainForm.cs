@@ -51,6 +51,9 @@ namespace Ralsanex.Kernos.UI.Framework
         private Label m_pageFolderTitle;
         private int m_pageFolderSelectedIndex = -1;
         private Button m_informationButton;
+        private Button m_keyboardButton;
+        private Ralsanex.Kernos.Framework.Core.Action m_keyboardButtonAction;
+        private ApplicationButtonsMode m_applicationButtonsMode = ApplicationButtonsMode.InformationButtonEnabled;
         private XStatusStrip m_statusStrip;
 
         private IView m_primaryApplicationView;
@@ -131,6 +134,14 @@ namespace Ralsanex.Kernos.UI.Framework
             m_informationButton.Visible = false;
             m_informationButton.Click += new EventHandler(OnInformationButtonClick);
 
+            m_keyboardButton = new Button();
+            m_keyboardButton.Name = "m_keyboardButton";
+            m_keyboardButton.Text = "Keyboard";
+            m_keyboardButton.Dock = DockStyle.Bottom;
+            m_keyboardButton.Height = 40;
+            m_keyboardButton.Visible = false;
+            m_keyboardButton.Click += new EventHandler(OnKeyboardButtonClick);
+
             // The side bar's items stand in this panel, whose origin is just below the title; the
             // information button is drawn over its bottom.
             m_sideBarContent = new Panel();
@@ -145,6 +156,7 @@ namespace Ralsanex.Kernos.UI.Framework
             m_sidePanel.Width = SideBarWidth;
             m_sidePanel.ZoneNavigationEnabled = false;
             m_sidePanel.Controls.Add(m_informationButton);
+            m_sidePanel.Controls.Add(m_keyboardButton);
             m_sidePanel.Controls.Add(m_sideBarContent);
             m_sidePanel.Controls.Add(m_titleLabel);
             m_sidePanel.Layout += new LayoutEventHandler(OnSidePanelLayout);
@@ -489,6 +501,12 @@ namespace Ralsanex.Kernos.UI.Framework
             return id;
         }
 
+        /// <summary>Adds a group at the end of the menu bar.</summary>
+        public MenuItemID Add(string name, string text)
+        {
+            return Insert(name, m_menuBar.Controls.Count, text);
+        }
+
         /// <summary>Inserts a group at the index of the menu bar.</summary>
         public MenuItemID Insert(string name, int index, string text)
         {
@@ -535,7 +553,7 @@ namespace Ralsanex.Kernos.UI.Framework
             return id != null && m_menuItems.ContainsKey(id);
         }
 
-        public Controls.IMenuItem GetMenuItem(MenuItemID id)
+        public IActionExecutingMenuItem GetMenuItem(MenuItemID id)
         {
             Guard.ThrowIfFalse(Contains(id), new ArgumentException("No menu item with this ID.", "id"));
             return m_menuItems[id];
@@ -758,6 +776,40 @@ namespace Ralsanex.Kernos.UI.Framework
             }
         }
 
+        public Ralsanex.Kernos.Framework.Core.Action KeyboardButtonAction
+        {
+            get { return m_keyboardButtonAction; }
+            set
+            {
+                m_keyboardButtonAction = value;
+                UpdateKeyboardButton();
+            }
+        }
+
+        public ApplicationButtonsMode Mode
+        {
+            get { return m_applicationButtonsMode; }
+            set
+            {
+                m_applicationButtonsMode = value;
+                UpdateKeyboardButton();
+            }
+        }
+
+        private void UpdateKeyboardButton()
+        {
+            m_keyboardButton.Visible = m_keyboardButtonAction != null &&
+                (m_applicationButtonsMode == ApplicationButtonsMode.ApplicationAndKeyboardIcons || m_applicationButtonsMode == ApplicationButtonsMode.VirtualKeyboardButtonEnabled);
+        }
+
+        private void OnKeyboardButtonClick(object sender, EventArgs e)
+        {
+            if (m_keyboardButtonAction != null)
+            {
+                m_keyboardButtonAction.Execute();
+            }
+        }
+
         private void OnInformationButtonClick(object sender, EventArgs e)
         {
             if (m_informationButtonAction != null)
@@ -790,7 +842,7 @@ namespace Ralsanex.Kernos.UI.Framework
         /// <summary>
         /// A menu bar button that runs its action when clicked.
         /// </summary>
-        private sealed class MenuBarItem : Button, Controls.IMenuItem
+        private sealed class MenuBarItem : Button, IActionExecutingMenuItem
         {
             private readonly MenuItemID m_id;
             private readonly Ralsanex.Kernos.Framework.Core.Action m_action;

@@ -18,6 +18,12 @@ namespace Ralsanex.Kernos.UI.Framework
         /// <summary>
         /// The shorter overloads default keepAlive to false and viewTag to null.
         /// </summary>
+        /// <summary>A page of zone priority 0.</summary>
+        public NavigableZonePageBuilder(IWorkContext workContext, ViewID ID, IZoneActivationManager zoneActivationManager)
+            : this(workContext, ID, zoneActivationManager, 0, false, null)
+        {
+        }
+
         public NavigableZonePageBuilder(IWorkContext workContext, ViewID ID, IZoneActivationManager zoneActivationManager, int zonePriority)
             : this(workContext, ID, zoneActivationManager, zonePriority, false, null)
         {

@@ -7,7 +7,7 @@ namespace Ralsanex.Kernos.UI.Framework
     /// Builds a page of type TPage: creates it, gives it the work context, lets a derived builder
     /// set it up (OnInitializeView), then calls its OnCreateView.
     /// </summary>
-    public class PageBuilder<TPage> : ViewBuilder where TPage : class, IPage, new()
+    public class PageBuilder<TPage> : ViewBuilder where TPage : IPage, new()
     {
         private readonly IWorkContext m_workContext;
 

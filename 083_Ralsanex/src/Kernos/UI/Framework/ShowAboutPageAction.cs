@@ -15,6 +15,12 @@ namespace Ralsanex.Kernos.UI.Framework
             m_content = content;
         }
 
+        /// <summary>The flag is the application's own about page (every about page here is).</summary>
+        public ShowAboutPageAction(AboutPageContent content, bool isApplicationAbout)
+            : this(content)
+        {
+        }
+
         public override void Execute()
         {
             using (AboutPage page = new AboutPage())

@@ -11,7 +11,8 @@ namespace Ralsanex.Kernos.UI.Framework.Configuration {
         SideBarTopWithBattery,
         TextAndIcon = Default,
         NoSplashImageAtAll = Default,
-        ShowButtonDisplayMaximizeButton = Default
+        ShowButtonDisplayMaximizeButton = Default,
+        AutoHideButtonMaximizeEnabled = Default
     }
 
     /// <summary>
@@ -24,7 +25,8 @@ namespace Ralsanex.Kernos.UI.Framework.Configuration {
         FullWithBatteryAndDateTime,
         NoStatusBar = None,
         ButtonsOnly = Full,
-        ShowMaximizeAndRestoreButtons = Full
+        ShowMaximizeAndRestoreButtons = Full,
+        Visible = Full
     }
 
     public interface IMainFormConfiguration {

@@ -11,6 +11,8 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         Button,
         Microsoft,
         DevExpressXpo,
-        NormalTabBar = Normal
+        NormalTabBar = Normal,
+        // The styles the OTDR bidirectional analyser's (042) work zones name.
+        FlatButtons = Button, Framed = Normal, Office2003 = Microsoft
     }
 }

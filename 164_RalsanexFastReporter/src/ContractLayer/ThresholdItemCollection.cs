@@ -1,0 +1,62 @@
+using System;
+
+namespace Ralsanex.FastReporter.ContractLayer
+{
+    /// <summary>
+    /// Thresholds by position or by name; a missing name gives null.
+    /// </summary>
+    public class ThresholdItemCollection : BaseCollection<ThresholdItem>
+    {
+        public ThresholdItem this[String name]
+        {
+            get
+            {
+                var index = Indexof(name);
+                return index == -1 ? null : this[index];
+            }
+        }
+
+        public override Int32 Indexof(String name)
+        {
+            for (var i = 0; i < Count; i++)
+            {
+                if (this[i] != null && this[i].Name == name)
+                {
+                    return i;
+                }
+            }
+
+            return -1;
+        }
+
+        /// <summary>
+        /// The first threshold for that wavelength, or null.
+        /// </summary>
+        public ThresholdItem GetThresholdItemByWaveLength(double? waveLength)
+        {
+            foreach (var item in this)
+            {
+                if (item != null && item.WaveLength == waveLength)
+                {
+                    return item;
+                }
+            }
+
+            return null;
+        }
+
+        /// <summary>
+        /// A copy holding clones of the thresholds.
+        /// </summary>
+        public override BaseCollection<ThresholdItem> Clone()
+        {
+            var collection = new ThresholdItemCollection();
+            foreach (var item in this)
+            {
+                collection.Add(item?.Clone());
+            }
+
+            return collection;
+        }
+    }
+}

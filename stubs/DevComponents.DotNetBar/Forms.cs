@@ -1,0 +1,308 @@
+// Stand-in for DevComponents DotNetBar (not served): the ribbon form, tab control, dock site, managers and tooltips.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    /// <summary>The main window of a ribbon application: a plain form.</summary>
+    public partial class RibbonForm : Form
+    {
+        public bool EnableGlass { get; set; }
+        public bool CloseEnabled { get; set; } = true;
+        public bool RenderFormIcon { get; set; }
+        public bool RenderFormText { get; set; }
+    }
+
+    /// <summary>A tab control whose tabs are items and whose pages are panels.</summary>
+    public partial class SuperTabControl : Control
+    {
+        private readonly FlowLayoutPanel strip = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
+        private readonly BaseItem root = new BaseItem();
+        private SuperTabItem selected;
+
+        public SuperTabControl()
+        {
+            root.SubItems.Host = new Relay(this);
+            Controls.Add(strip);
+        }
+        private sealed class Relay : IItemHost
+        {
+            private readonly SuperTabControl owner;
+            public Relay(SuperTabControl o) { owner = o; }
+            public void RefreshItems() => owner.RefreshTabs();
+        }
+
+        public SubItemsCollection Tabs => root.SubItems;
+        public eSuperTabStyle TabStyle { get; set; }
+        public eTabStripAlignment TabAlignment { get; set; }
+        public bool CloseButtonOnTabsVisible { get; set; }
+        public bool ReorderTabsEnabled { get; set; }
+        public bool TabsVisible { get => strip.Visible; set => strip.Visible = value; }
+        public Font TabFont { get; set; }
+        public Font SelectedTabFont { get; set; }
+        public bool ControlBox { get; set; }
+        public eTabItemColor TabItemColor { get; set; }
+        public int SelectedTabIndex
+        {
+            get => selected == null ? -1 : Tabs.IndexOf(selected);
+            set => SelectedTab = value >= 0 && value < Tabs.Count ? (SuperTabItem)Tabs[value] : null;
+        }
+        public SuperTabItem SelectedTab
+        {
+            get => selected;
+            set
+            {
+                if (selected == value) return;
+                var old = selected;
+                selected = value;
+                foreach (BaseItem item in Tabs)
+                    if (item is SuperTabItem tab)
+                    {
+                        tab.SetSelected(tab == value);
+                        if (tab.AttachedControl != null) tab.AttachedControl.Visible = tab == value;
+                    }
+                value?.AttachedControl?.BringToFront();
+                SelectedTabChanged?.Invoke(this, new SuperTabStripSelectedTabChangedEventArgs(old, value));
+            }
+        }
+        public event EventHandler<SuperTabStripSelectedTabChangedEventArgs> SelectedTabChanged;
+        public event EventHandler<SuperTabStripTabItemCloseEventArgs> TabItemClose;
+
+        public void BeginUpdate() { }
+        public void EndUpdate() => RefreshTabs();
+        public SuperTabItem CreateTab(string text)
+        {
+            var panel = new SuperTabControlPanel();
+            var tab = new SuperTabItem { Text = text, AttachedControl = panel };
+            panel.TabItem = tab;
+            Controls.Add(panel);
+            Tabs.Add(tab);
+            return tab;
+        }
+        public void CloseTab(SuperTabItem tab) { Tabs.Remove(tab); if (tab.AttachedControl != null) Controls.Remove(tab.AttachedControl); }
+
+        internal void RefreshTabs()
+        {
+            ItemLayout.Fill(strip, Tabs);
+            foreach (BaseItem item in Tabs)
+                if (item is SuperTabItem tab && tab.AttachedControl != null && tab.AttachedControl.Parent != this) Controls.Add(tab.AttachedControl);
+            if (selected == null || !Tabs.Contains(selected) || !selected.Visible)
+            {
+                selected = null;
+                foreach (BaseItem item in Tabs) if (item is SuperTabItem tab && tab.Visible) { SelectedTab = tab; break; }
+            }
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control is SuperTabControlPanel p) { p.Dock = DockStyle.Fill; p.BringToFront(); p.Visible = selected?.AttachedControl == p; }
+        }
+    }
+
+    public partial class SuperTabStripSelectedTabChangedEventArgs : EventArgs
+    {
+        public SuperTabStripSelectedTabChangedEventArgs(BaseItem oldValue, BaseItem newValue) { OldValue = oldValue; NewValue = newValue; }
+        public BaseItem OldValue { get; }
+        public BaseItem NewValue { get; }
+    }
+    public partial class SuperTabStripTabItemCloseEventArgs : CancelEventArgs
+    {
+        public SuperTabStripTabItemCloseEventArgs(BaseItem tab) { Tab = tab; }
+        public BaseItem Tab { get; }
+    }
+
+    /// <summary>A page of a SuperTabControl.</summary>
+    public partial class SuperTabControlPanel : Panel
+    {
+        public SuperTabItem TabItem { get; set; }
+    }
+
+    /// <summary>A tab of a SuperTabControl: selecting it shows its attached panel.</summary>
+    public partial class SuperTabItem : ButtonItem
+    {
+        public Control AttachedControl { get; set; }
+        public eTabItemColor PredefinedColor { get; set; }
+        public bool IsSelected => Checked;
+        public bool CloseButtonVisible { get; set; }
+        public SuperTabControl TabControl { get { for (var c = AttachedControl?.Parent; c != null; c = c.Parent) if (c is SuperTabControl t) return t; return null; } }
+        internal void SetSelected(bool value) { base.Checked = value; }
+        public override void RaiseClick() { var t = TabControl; if (t != null) t.SelectedTab = this; base.RaiseClick(); }
+    }
+
+    /// <summary>Where dock bars stand at one side of the form.</summary>
+    public partial class DockSite : Panel
+    {
+        public DocumentDockContainer DocumentDockContainer { get; set; }
+        public bool AccessibleRoleName { get; set; }
+    }
+    public partial class DocumentDockContainer { }
+
+    /// <summary>The panel a dock bar shows for one of its tabs.</summary>
+    public partial class PanelDockContainer : Panel
+    {
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
+        public ElementStyle Style { get; set; } = new ElementStyle();
+        public DockContainerItem DockContainerItem { get; set; }
+    }
+
+    /// <summary>A tab of a dock bar, holding a control.</summary>
+    public partial class DockContainerItem : BaseItem
+    {
+        public Control Control { get; set; }
+        public Image Image { get; set; }
+        protected override Control CreateView() => Control ?? new Panel();
+        protected override void UpdateView(Control control) { }
+    }
+
+    /// <summary>Keeps the dock bars of a form.</summary>
+    public partial class DotNetBarManager : Component
+    {
+        public delegate void DockTabChangeEventHandler(object sender, DockTabChangeEventArgs e);
+        public delegate void PopupOpenEventHandler(object sender, PopupOpenEventArgs e);
+
+        public DotNetBarManager() { }
+        public DotNetBarManager(IContainer container) { container?.Add(this); }
+        public Control ParentForm { get; set; }
+        public List<Bar> Bars { get; } = new List<Bar>();
+        public DockSite BottomDockSite { get; set; }
+        public DockSite LeftDockSite { get; set; }
+        public DockSite RightDockSite { get; set; }
+        public DockSite TopDockSite { get; set; }
+        public DockSite FillDockSite { get; set; }
+        public DockSite ToolbarBottomDockSite { get; set; }
+        public DockSite ToolbarLeftDockSite { get; set; }
+        public DockSite ToolbarRightDockSite { get; set; }
+        public DockSite ToolbarTopDockSite { get; set; }
+        public eDotNetBarStyle Style { get; set; }
+        public bool EnableFullSizeDock { get; set; }
+        public string LicenseKey { get; set; }
+    }
+
+    /// <summary>The application's colour style: kept, the controls draw plainly.</summary>
+    public partial class StyleManager : Component
+    {
+        public StyleManager() { }
+        public StyleManager(IContainer container) { container?.Add(this); }
+        public eStyle ManagerStyle { get; set; }
+        public Color ManagerColorTint { get; set; }
+        public static eStyle Style { get; set; }
+        public static void ChangeStyle(eStyle style, Color tint) { Style = style; }
+    }
+
+    /// <summary>Shows the tooltip info set for a control when the mouse rests on it.</summary>
+    public partial class SuperTooltip : Component
+    {
+        private readonly ToolTip tip = new ToolTip();
+        private readonly Dictionary<object, SuperTooltipInfo> infos = new Dictionary<object, SuperTooltipInfo>();
+        public SuperTooltip() { }
+        public SuperTooltip(IContainer container) { container?.Add(this); }
+        public SuperTooltipInfo DefaultTooltipSettings { get; set; }
+        public bool DefaultFont { get; set; }
+        public int MaximumWidth { get; set; }
+        public bool PositionBelowControl { get; set; }
+        public bool CheckOnScreenPosition { get; set; }
+        public bool MinimumTooltipSize { get; set; }
+        public int DelayTooltipHideDuration { get; set; }
+        public int TooltipDuration { get => tip.AutoPopDelay / 1000; set => tip.AutoPopDelay = Math.Max(1, value) * 1000; }
+        public bool IgnoreFormActiveState { get; set; }
+        public bool ShowTooltipImmediately { get; set; }
+        public string LicenseKey { get; set; }
+
+        public void SetSuperTooltip(object target, SuperTooltipInfo info)
+        {
+            if (info == null) infos.Remove(target); else infos[target] = info;
+            var control = target as Control ?? (target as BaseItem)?.View;
+            if (control != null) tip.SetToolTip(control, info == null ? null : info.ToString());
+        }
+        public SuperTooltipInfo GetSuperTooltip(object target) => infos.TryGetValue(target, out var i) ? i : null;
+        public void ShowTooltip(object target) { }
+        public void ShowTooltip(object target, Point location) { }
+        public void HideTooltip() { }
+        protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
+    }
+
+    /// <summary>A tooltip's header, body and footer.</summary>
+    public partial class SuperTooltipInfo
+    {
+        public SuperTooltipInfo() { }
+        public SuperTooltipInfo(string headerText, string footerText, string bodyText, Image bodyImage, Image footerImage, eTooltipColor color)
+            : this(headerText, footerText, bodyText, bodyImage, footerImage, color, true, false, Size.Empty) { }
+        public SuperTooltipInfo(string headerText, string footerText, string bodyText, Image bodyImage, Image footerImage, eTooltipColor color,
+            bool headerVisible, bool footerVisible, Size customSize)
+        {
+            HeaderText = headerText; FooterText = footerText; BodyText = bodyText; BodyImage = bodyImage; FooterImage = footerImage;
+            Color = color; HeaderVisible = headerVisible; FooterVisible = footerVisible; CustomSize = customSize;
+        }
+        public string HeaderText { get; set; }
+        public string FooterText { get; set; }
+        public string BodyText { get; set; }
+        public Image BodyImage { get; set; }
+        public Image FooterImage { get; set; }
+        public eTooltipColor Color { get; set; }
+        public bool HeaderVisible { get; set; } = true;
+        public bool FooterVisible { get; set; }
+        public Size CustomSize { get; set; }
+        public override string ToString()
+            => string.Join(Environment.NewLine, new[] { HeaderVisible ? HeaderText : null, BodyText, FooterVisible ? FooterText : null }.Where(t => !string.IsNullOrEmpty(t)));
+    }
+
+    /// <summary>A bar of image buttons in tabs.</summary>
+    public partial class BubbleBar : Control
+    {
+        public List<BubbleBarTab> Tabs { get; } = new List<BubbleBarTab>();
+        public BubbleBarTab SelectedTab { get; set; }
+    }
+    public partial class BubbleBarTab : Component
+    {
+        public BubbleBarTab() { }
+        public List<BubbleButton> Buttons { get; } = new List<BubbleButton>();
+        public string Text { get; set; }
+        public string Name { get; set; }
+    }
+    public partial class BubbleButton : Component
+    {
+        public string Name { get; set; }
+        public string TooltipText { get; set; }
+        public Image Image { get; set; }
+        public Image ImageLarge { get; set; }
+        public bool Enabled { get; set; } = true;
+        public bool Visible { get; set; } = true;
+        public object Tag { get; set; }
+        public event ClickEventHandler Click;
+        public void RaiseClick() => Click?.Invoke(this, new ClickEventArgs(eEventSource.Code, MouseButtons.Left));
+    }
+
+    public delegate void ClickEventHandler(object sender, ClickEventArgs e);
+    /// <summary>A click on a bubble button: what made it.</summary>
+    public class ClickEventArgs : EventArgs
+    {
+        public ClickEventArgs(eEventSource source, MouseButtons button) { EventSource = source; Button = button; }
+        public eEventSource EventSource { get; }
+        public MouseButtons Button { get; }
+    }
+
+    /// <summary>Where the quick-access toolbar is customized: nothing to show here.</summary>
+    public partial class QatCustomizePanel : UserControl { }
+}
+
+namespace DevComponents.Editors
+{
+    /// <summary>An entry of a combo box: its text, value and image.</summary>
+    public partial class ComboItem
+    {
+        public ComboItem() { }
+        public ComboItem(string text) { Text = text; }
+        public string Text { get; set; }
+        public object Value { get; set; }
+        public string Name { get; set; }
+        public object Tag { get; set; }
+        public Image Image { get; set; }
+        public override string ToString() => Text;
+    }
+}

@@ -1,0 +1,205 @@
+// Stand-in for DevComponents DotNetBar (not served): the controls that show items: ribbon control with its tabs and
+// panels, ribbon bar, item panel, bar. Each lays its items out in a flow panel; a ribbon tab shows its panel.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevComponents.DotNetBar
+{
+    /// <summary>A control holding a list of items shown in a flow panel.</summary>
+    public partial class ItemControl : Control, IItemHost
+    {
+        private readonly BaseItem root = new BaseItem();
+        internal readonly FlowLayoutPanel flow = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true, Margin = new Padding(0) };
+        private bool layoutSuspended;
+
+        public ItemControl()
+        {
+            root.host = this;
+            root.SubItems.Host = this;
+            Controls.Add(flow);
+        }
+
+        public SubItemsCollection Items => root.SubItems;
+        public eDotNetBarStyle Style { get; set; }
+        public ElementStyle BackgroundStyle { get; set; } = new ElementStyle();
+        public ElementStyle TitleStyle { get; set; } = new ElementStyle();
+        public ElementStyle TitleStyleMouseOver { get; set; } = new ElementStyle();
+        public eOrientation LayoutOrientation
+        {
+            get => flow.FlowDirection == FlowDirection.TopDown ? eOrientation.Vertical : eOrientation.Horizontal;
+            set => flow.FlowDirection = value == eOrientation.Vertical ? FlowDirection.TopDown : FlowDirection.LeftToRight;
+        }
+        public bool AutoOverflowEnabled { get; set; }
+        public bool ContainerControlProcessDialogKey { get; set; }
+        public bool DragDropSupport { get; set; }
+
+        public void BeginUpdate() { layoutSuspended = true; }
+        public void EndUpdate() { layoutSuspended = false; RefreshItems(); }
+        public void RecalcLayout() => RefreshItems();
+
+        public void RefreshItems()
+        {
+            if (layoutSuspended) return;
+            ItemLayout.Fill(flow, Items);
+        }
+    }
+
+    /// <summary>A group of ribbon items with a title under them.</summary>
+    public partial class RibbonBar : ItemControl
+    {
+        private readonly Label title = new Label { Dock = DockStyle.Bottom, TextAlign = ContentAlignment.MiddleCenter, Height = 16 };
+        public RibbonBar()
+        {
+            Controls.Add(title);
+            title.SendToBack();
+            flow.BringToFront();
+        }
+        public override string Text { get => base.Text; set { base.Text = value; title.Text = value; } }
+        public bool AutoSizeItems { get; set; }
+        public bool ResizeItemsToFit { get; set; }
+        public bool TitleVisible { get => title.Visible; set => title.Visible = value; }
+        public bool OverflowButtonVisible { get; set; }
+        public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
+        public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
+        public Image OverflowButtonImage { get; set; }
+        public bool FadeEffect { get; set; }
+    }
+
+    /// <summary>A panel of items in rows or columns.</summary>
+    public partial class ItemPanel : ItemControl
+    {
+        public bool MultiLine { get => flow.WrapContents; set => flow.WrapContents = value; }
+        public new bool AutoScroll { get => flow.AutoScroll; set => flow.AutoScroll = value; }
+    }
+
+    /// <summary>A bar of items (tool bar, menu bar or dock bar).</summary>
+    public partial class Bar : ItemControl
+    {
+        private eBarState barState = eBarState.Docked;
+        public eBarState BarState
+        {
+            get => barState;
+            set { if (barState == value) return; barState = value; BarStateChanged?.Invoke(this, new BarStateChangedEventArgs(value) { Bar = this }); }
+        }
+        public bool AutoHide { get => barState == eBarState.AutoHide; set => BarState = value ? eBarState.AutoHide : eBarState.Docked; }
+        public bool CanHide { get; set; }
+        public bool CloseSingleTab { get; set; }
+        public bool AutoSyncBarCaption { get; set; }
+        public bool CanDockTab { get; set; } = true;
+        public bool CanUndock { get; set; } = true;
+        public bool LayoutType { get; set; }
+        public bool GrabHandleStyle { get; set; }
+        public bool DockTabStripHeight { get; set; }
+        public int SelectedDockTab { get; set; }
+        public event BarStateChangedEventHandler BarStateChanged;
+        public event DockTabClosingEventHandler DockTabClosing;
+        public event DotNetBarManager.DockTabChangeEventHandler DockTabChange;
+        public event BarClosingEventHandler BarClosing;
+    }
+
+    /// <summary>The ribbon: a strip of tab items over the panel of the selected tab, and the other items beside them.</summary>
+    public partial class RibbonControl : Control, IItemHost
+    {
+        private readonly BaseItem root = new BaseItem();
+        private readonly FlowLayoutPanel strip = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
+        private readonly BaseItem quick = new BaseItem();
+        private RibbonTabItem selected;
+
+        public RibbonControl()
+        {
+            root.host = this;
+            root.SubItems.Host = this;
+            quick.host = this;
+            quick.SubItems.Host = this;
+            Controls.Add(strip);
+            Height = 150;
+        }
+
+        public SubItemsCollection Items => root.SubItems;
+        public SubItemsCollection QuickToolbarItems => quick.SubItems;
+        public eDotNetBarStyle Style { get; set; }
+        public ElementStyle BackgroundStyle { get; set; } = new ElementStyle();
+        public ElementStyle BackgroundMouseOverStyle { get; set; } = new ElementStyle();
+        public bool CaptionVisible { get; set; }
+        public bool CanCustomize { get; set; }
+        public bool AutoExpand { get; set; }
+        public bool Expanded { get; set; } = true;
+        public bool MdiSystemItemVisible { get; set; }
+        public bool KeyTipsEnabled { get; set; }
+        public bool UseCustomizeDialog { get; set; }
+        public bool TabGroupsVisible { get; set; }
+        public RibbonLocalization SystemText { get; } = new RibbonLocalization();
+        public Font KeyTipsFont { get; set; }
+        public Font TabGroupHeight { get; set; }
+        public ContextMenuStrip GlobalContextMenuBar { get; set; }
+        public event EventHandler SelectedRibbonTabChanged;
+
+        public RibbonTabItem SelectedRibbonTabItem
+        {
+            get => selected;
+            set
+            {
+                if (selected == value) return;
+                selected = value;
+                foreach (BaseItem item in Items)
+                    if (item is RibbonTabItem tab)
+                    {
+                        tab.SetSelected(tab == value);
+                        if (tab.Panel != null) tab.Panel.Visible = tab == value;
+                    }
+                value?.Panel?.BringToFront();
+                SelectedRibbonTabChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public void RecalcLayout() => RefreshItems();
+        public void BeginUpdate() { }
+        public void EndUpdate() => RefreshItems();
+        public void RefreshItems()
+        {
+            ItemLayout.Fill(strip, Items);
+            foreach (BaseItem item in Items)
+                if (item is RibbonTabItem tab && tab.Panel != null && tab.Panel.Parent != this) Controls.Add(tab.Panel);
+            if (selected == null || !selected.Visible)
+                foreach (BaseItem item in Items) if (item is RibbonTabItem tab && tab.Visible) { SelectedRibbonTabItem = tab; break; }
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control is RibbonPanel p) { p.Dock = DockStyle.Fill; p.BringToFront(); p.Visible = selected?.Panel == p; }
+        }
+    }
+
+    /// <summary>A tab of the ribbon: selecting it shows its panel.</summary>
+    public partial class RibbonTabItem : ButtonItem
+    {
+        public RibbonPanel Panel { get; set; }
+        public eRibbonTabColor ColorTable { get; set; }
+        public string Group { get; set; }
+        public new bool Checked
+        {
+            get => base.Checked;
+            set { base.Checked = value; if (value && Ribbon != null) Ribbon.SelectedRibbonTabItem = this; }
+        }
+        public RibbonControl Ribbon { get { for (var c = View.Parent; c != null; c = c.Parent) if (c is RibbonControl r) return r; return Owner as RibbonControl; } }
+        public void Select() { if (Ribbon != null) Ribbon.SelectedRibbonTabItem = this; }
+        internal void SetSelected(bool value) { base.Checked = value; }
+        public override void RaiseClick() { Select(); base.RaiseClick(); }
+    }
+    public enum eRibbonTabColor { Default, Orange, Green, Magenta }
+
+    /// <summary>The panel of a ribbon tab: it holds ribbon bars side by side.</summary>
+    public partial class RibbonPanel : Panel
+    {
+        public eDotNetBarStyle ColorSchemeStyle { get; set; }
+        public ElementStyle Style { get; set; } = new ElementStyle();
+        public ElementStyle StyleMouseDown { get; set; } = new ElementStyle();
+        public ElementStyle StyleMouseOver { get; set; } = new ElementStyle();
+        public bool CanvasColor { get; set; }
+    }
+}
+
