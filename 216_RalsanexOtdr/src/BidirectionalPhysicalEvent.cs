@@ -9,15 +9,15 @@ namespace Ralsanex.Otdr
     [Serializable]
     public class BidirectionalPhysicalEvent : PhysicalEvent
     {
-        public PhysicalEvent EventAB { get; set; }
+        public Event EventAB { get; set; }
 
-        public PhysicalEvent EventBA { get; set; }
+        public Event EventBA { get; set; }
 
         public override object Clone()
         {
             BidirectionalPhysicalEvent clone = (BidirectionalPhysicalEvent)base.Clone();
-            clone.EventAB = this.EventAB == null ? null : (PhysicalEvent)this.EventAB.Clone();
-            clone.EventBA = this.EventBA == null ? null : (PhysicalEvent)this.EventBA.Clone();
+            clone.EventAB = this.EventAB == null ? null : (Event)this.EventAB.Clone();
+            clone.EventBA = this.EventBA == null ? null : (Event)this.EventBA.Clone();
             return clone;
         }
     }
