@@ -22,6 +22,11 @@ namespace Ralsanex.Protocol.Application.ModelServices
         IDeliveryDescriptionSetup At(DeliveryRate rate);
 
         /// <summary>
+        /// The same, with the rate given by its number (0 at once, 1 with the next tick), as 052's scenario content names it.
+        /// </summary>
+        IDeliveryDescriptionSetup At(int rate);
+
+        /// <summary>
         /// Notify the ModelDistributor to expect and process the specified model ID
         /// under the specified rate.
         /// </summary>

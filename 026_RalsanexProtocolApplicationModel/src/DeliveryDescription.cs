@@ -25,6 +25,11 @@ namespace Ralsanex.Protocol.Application.ModelServices
             return this as IDeliveryDescriptionSetup;
         }
 
+        public IDeliveryDescriptionSetup At(int rate)
+        {
+            return At((DeliveryRate)rate);
+        }
+
         public IDeliveryDescriptionSetup When(IDeliveryConditions conditions)
         {
             Conditions = conditions;

@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Client.TopologyFeature
         {
             // The topology is delivered once only. m_currentTopologyCfg holds that snapshot until
             // another delivery arrives.
-            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TopologyId).To(OnTopologyReceivedHandler).At(DeliveryRate.OneTime));
+            ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TopologyId).To(OnTopologyReceivedHandler).At(DeliveryRate.Instant));
         }
 
         #endregion
@@ -79,22 +79,22 @@ namespace Ralsanex.Protocol.Client.TopologyFeature
         }
 
         /// <summary>
-        /// Selecting the current topology again does nothing. Only a move away from Coupled needs a
-        /// copy direction, and an Ask entry shows the confirmation dialog first.
+        /// Selecting the current topology again does nothing. Only a move away from the decoupled topology needs a
+        /// copy direction, and an entry that allows both directions (Both) shows the confirmation dialog first.
         /// </summary>
         private void OnTopologyListSelectionChanged(Topology destinationTopology)
         {
             if (m_currentTopologyCfg.Topology.Value != destinationTopology)
             {
-                if (m_currentTopologyCfg.Topology.Value == Topology.Coupled)
+                if (m_currentTopologyCfg.Topology.Value == Topology.Decouple)
                 {
                     IDictionary<Topology, TransmissionDirection> allowedDirections = m_currentTopologyCfg.AllowedDirections;
                     TransmissionDirection direction;
-                    // Each destination reachable from Coupled must have an entry in
+                    // Each destination reachable from the decoupled topology must have an entry in
                     // AllowedDirections. Any other destination throws.
                     if (allowedDirections.TryGetValue(destinationTopology, out direction) == true)
                     {
-                        if (direction == TransmissionDirection.Ask)
+                        if (direction == TransmissionDirection.Both)
                         {
                             if (m_topologyChangedCanceled == false)
                                 m_layoutParam.TopologyChangeConfirmationForm.ShowDialog();
@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.Client.TopologyFeature
                                 m_modelProvider.TopologyOperation.DirectionSelection = CopyDirection.RxtoTx;
                             }
                         }
-                        else if (direction == TransmissionDirection.TxToRx)
+                        else if (direction == TransmissionDirection.Rx)
                         {
                             m_modelProvider.TopologyOperation.DirectionSelection = CopyDirection.RxtoTx;
                         }

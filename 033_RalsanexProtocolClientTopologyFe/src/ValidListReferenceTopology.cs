@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Client.TopologyFeature
         public ValidListReferenceTopology()
         {
             Add(Topology.SinglePort, Properties.LanguageResources.Topology_SinglePort);
-            Add(Topology.Coupled, Properties.LanguageResources.Topology_Decoupled);
+            Add(Topology.Decouple, Properties.LanguageResources.Topology_Decoupled);
             Add(Topology.SingleThrough, Properties.LanguageResources.Topology_SingleThrough);
             Add(Topology.DualRx, Properties.LanguageResources.Topology_DualRx);
             Add(Topology.DualPort, Properties.LanguageResources.Topology_DualPort);

@@ -17,6 +17,19 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         IDsnPdhTxRxSetupReportModelProvider, ISpareBitsModelProvider, IDsnPdhFeatureAdaptiveContentModelProvider,
         IDs0FractionalConfigurationReportModelProvider, IE0FractionalConfigurationReportModelProvider
     {
+        // The members that several of the bases above declare, named once here for the publishers' callers (052).
+        new IModelID Ds1StatisticRxID { get; }
+        new IModelID Ds3StatisticRxID { get; }
+        new IDsnPdhCapabilities DsnPdhCapabilities { get; set; }
+        new IModelID DsnPdhSetupID { get; }
+        new IModelID DsnPdhSetupRxID { get; }
+        new IModelID DsnPdhSetupTxID { get; }
+        new IModelID E1StatisticRxID { get; }
+        new IModelID E2StatisticRxID { get; }
+        new IModelID E3StatisticRxID { get; }
+        new IModelID E4StatisticRxID { get; }
+        new IDbDsnPdhLayerAndMappingGlobalizationProcessor LayerAndMappingGlobalizationProcessor { get; }
+
         #region Methods - Public
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             set;
         }
 
-        public Topology Topology
+        public Instrument.FrameworkTypes.TestSetup.Topology Topology
         {
             get;
             set;

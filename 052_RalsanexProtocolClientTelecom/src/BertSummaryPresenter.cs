@@ -265,7 +265,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // The injection models are only subscribed outside the mono-directional ALS
             // configuration. OnApplicationConnectView hides the injection controls in that same
             // case, so both checks must stay in step.
-            if (LayoutParam.DirectionConfiguration != DirectionConfiguration.DIR_CONF_MONODIR_ALS)
+            if (LayoutParam.DirectionConfiguration != DirectionConfiguration.RxOnly)
             {
                 ModelDistributionOrder.Add(
                     Distribution.Of(m_modelProvider.PatternInjectionID).
@@ -287,7 +287,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // This must match the check in OnApplicationConnectModels, because no injection data
             // arrives in this configuration.
-            if (LayoutParam.DirectionConfiguration == DirectionConfiguration.DIR_CONF_MONODIR_ALS)
+            if (LayoutParam.DirectionConfiguration == DirectionConfiguration.RxOnly)
             {
                 m_view.GlobalInjectionVisible = false;
             }

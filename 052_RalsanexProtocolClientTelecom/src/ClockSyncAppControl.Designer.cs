@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private void InitializeComponent()
         {
             this.m_lblClockMode = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_grbClockSync = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_grbClockSync = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_cbxClockMode = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_grbClockSync.SuspendLayout();
             this.SuspendLayout();
@@ -91,7 +91,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         #endregion
 
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblClockMode;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_grbClockSync;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_grbClockSync;
         private Ralsanex.Kernos.Windows.Controls.XTouchComboBox m_cbxClockMode;
     }
 }

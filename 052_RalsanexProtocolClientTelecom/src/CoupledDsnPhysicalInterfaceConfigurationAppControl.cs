@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private readonly FieldDisplayButtonGenericInterfaceConfigurationAppControl m_ds0Control;
 
         public CoupledDsnPhysicalInterfaceConfigurationAppControl()
-            : base(Topology.None, TransmissionDirection.Monodirectional)
+            : base(Instrument.FrameworkTypes.TestSetup.Topology.SinglePort, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both)
         {
             m_terminationControl = new SelectionGenericInterfaceConfigurationAppControl();
             m_terminationControl.Caption = LanguageResources.TerminationCaption;

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// Create an instance of <see cref="CoupledDsnPhysicalInterfaceConfigurationReportSection"/>.
         /// </summary>
         public CoupledDsnPhysicalInterfaceConfigurationReportSection()
-            : base(Topology.undefined, TransmissionDirection.monitoring)
+            : base(Instrument.FrameworkTypes.TestSetup.Topology.SinglePort, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both)
         {
             // InitializeComponent must run first because it creates m_ds0ConfigCtrl and m_table,
             // which the later steps and the overrides use.

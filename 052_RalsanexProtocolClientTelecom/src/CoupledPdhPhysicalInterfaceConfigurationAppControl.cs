@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// here and reused for every mapping.
         /// </summary>
         public CoupledPdhPhysicalInterfaceConfigurationAppControl()
-            : base(Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.Topology.Undefined, TransmissionDirection.Undefined)
+            : base(Instrument.FrameworkTypes.TestSetup.Topology.SinglePort, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both)
         {
             m_terminationControl = new SelectionGenericInterfaceConfigurationAppControl();
             m_terminationControl.Caption = LanguageResources.TerminationCaption;

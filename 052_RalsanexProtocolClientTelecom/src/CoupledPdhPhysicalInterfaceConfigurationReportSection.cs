@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private XRTable m_table;
 
         public CoupledPdhPhysicalInterfaceConfigurationReportSection()
-            : base(Topology.TapA, TransmissionDirection.Tx)
+            : base(Instrument.FrameworkTypes.TestSetup.Topology.SinglePort, TransmissionDirection.Tx)
         {
             // The base constructor has already run by this point, so the cell controls exist
             // before any Mapping is assigned. LoadStrings is called after they are created because

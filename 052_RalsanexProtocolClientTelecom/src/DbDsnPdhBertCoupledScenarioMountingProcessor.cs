@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 var dbTestTemplate = testStructureProvider.DbTestTemplate as IDbDsnPdhTestNotification;
                 if (dbTestTemplate != null)
                 {
-                    if (dbTestTemplate.Topology == Topology.Coupled)
+                    if (dbTestTemplate.Topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort)
                     {
                         return true;
                     }

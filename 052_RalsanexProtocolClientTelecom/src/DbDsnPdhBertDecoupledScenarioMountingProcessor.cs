@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 IDbDsnPdhTestNotification testTemplate = provider.DbTestTemplate as IDbDsnPdhTestNotification;
                 if ((null != testTemplate)
-                    && (testTemplate.Topology == Topology.Full4_4K))
+                    && (testTemplate.Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple))
                 {
                     return true;
                 }

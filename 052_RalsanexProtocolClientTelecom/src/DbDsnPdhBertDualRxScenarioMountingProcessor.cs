@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (testPortalConfigurationProvider != null)
             {
                 IDbDsnPdhTestNotification dbDsnPdhTestNotification = testPortalConfigurationProvider.DbTestTemplate as IDbDsnPdhTestNotification;
-                if (dbDsnPdhTestNotification != null && dbDsnPdhTestNotification.Topology == Instrument.FrameworkTypes.TestSetup.Topology.DecoupledRx)
+                if (dbDsnPdhTestNotification != null && dbDsnPdhTestNotification.Topology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                     return true;
             }
             else

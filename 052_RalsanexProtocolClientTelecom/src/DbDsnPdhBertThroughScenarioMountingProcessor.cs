@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // ThroughRx; any other template returns false.
             if (testStructureProvider != null &&
                 testStructureProvider.DbTestTemplate is IDbDsnPdhTestNotification &&
-                (testStructureProvider.DbTestTemplate as IDbDsnPdhTestNotification).Topology == Topology.ThroughRx)
+                (testStructureProvider.DbTestTemplate as IDbDsnPdhTestNotification).Topology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough)
             {
                 return true;
             }

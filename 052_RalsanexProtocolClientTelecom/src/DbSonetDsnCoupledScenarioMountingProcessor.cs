@@ -31,7 +31,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // A template of another type, or one whose topology is not Coupled, is not mounted
                 // by this processor.
                 if ((sonetDsnScenarioTemplate != null) &&
-                    (sonetDsnScenarioTemplate.Topology == Instrument.FrameworkTypes.TestSetup.Topology.Coupled))
+                    (sonetDsnScenarioTemplate.Topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort))
                 {
                     return true;
                 }

@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 				// Both conditions are needed: the template must be the SONET/SDH with DS-n/PDH
 				// BERT type and use the topology that splits at the lower layer. Any other
 				// template or topology reports not mounted.
-				if (test != null && test.Topology == Topology.InterfaceContinuumWithSplitInAtLowerDirectionLayer)
+				if (test != null && test.Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple)
 				{
 					return true;
 				}

@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // A SONET/SDH DSn/PDH template counts as mounted only in through topology; other
                 // topologies are left to other processors.
                 if (dbTestTemplate != null &&
-                    dbTestTemplate.Topology == TestSetup.Topology.Through)
+                    dbTestTemplate.Topology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough)
                 {
                     return true;
                 }

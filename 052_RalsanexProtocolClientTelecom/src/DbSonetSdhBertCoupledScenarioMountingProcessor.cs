@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 var testConfigurationProvider = testStructureProvider.DbTestTemplate as IDbSonetSdhTestNotification;
                 if ((testConfigurationProvider != null) &&
-                    (testConfigurationProvider.Topology == Topology.Coupled))
+                    (testConfigurationProvider.Topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort))
                 {
                     // A null template, a template of another type, or a non-coupled topology all
                     // fall through to false.

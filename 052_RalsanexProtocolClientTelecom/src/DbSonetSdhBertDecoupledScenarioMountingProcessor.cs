@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 var testNotification = testStructureProvider.DbTestTemplate as IDbSonetSdhTestNotification;
                 if (testNotification != null)
                 {
-                    return (testNotification.Topology == Topology.OneToTwo);
+                    return (testNotification.Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple);
                 }
             }
             else

@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             var sonetSdhTestNotification = testStructureProvider.DbTestTemplate as IDbSonetSdhTestNotification;
             // Other topologies, or templates that are not SONET/SDH tests, return false and leave
             // mounting to another processor.
-            if (sonetSdhTestNotification != null && sonetSdhTestNotification.Topology == Instrument.FrameworkTypes.TestSetup.Topology.ThroughMonitor)
+            if (sonetSdhTestNotification != null && sonetSdhTestNotification.Topology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough)
             {
                return true;
             }

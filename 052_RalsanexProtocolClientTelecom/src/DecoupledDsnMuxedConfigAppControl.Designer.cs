@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_txtChannelPayloadContent = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_chkFractionalStatus = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.m_lblFraming = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_gbxMuxedConfig = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbxMuxedConfig = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lblChannelTx = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_txtChannelEntryTx = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_gbxMuxedConfig.SuspendLayout();
@@ -201,7 +201,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtChannelPayloadContent;
         private Ralsanex.Kernos.Windows.Controls.XCheckBox m_chkFractionalStatus;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblFraming;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbxMuxedConfig;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbxMuxedConfig;
         private Ralsanex.Kernos.Windows.Controls.XLabel m_lblChannelTx;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtChannelEntryTx;
     }

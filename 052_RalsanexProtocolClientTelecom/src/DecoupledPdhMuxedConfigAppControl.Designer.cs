@@ -11,7 +11,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private System.ComponentModel.IContainer components = null;
 
         private Ralsanex.Kernos.Windows.Controls.XTouchComboBox m_cbxFraming;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbxMuxedConfig;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbxMuxedConfig;
         private Ralsanex.Kernos.Windows.Controls.XButton m_btuFractionalConfig;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtChannelPayloadContent;
         private Ralsanex.Kernos.Windows.Controls.XCheckBox m_chkFractionalStatus;

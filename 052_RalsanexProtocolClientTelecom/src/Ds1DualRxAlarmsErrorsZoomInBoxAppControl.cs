@@ -9,23 +9,6 @@ using Ralsanex.Protocol.Client.Telecom.Properties;
 
 namespace Ralsanex.Protocol.Client.Telecom
 {
-    #region Interfaces
-    /// <summary>
-    /// Compact DS1 view for two ports. It exposes condensed alarm and error views for each port
-    /// plus the zoom box that opens the detailed view.
-    /// </summary>
-    public interface IDs1DualRxAlarmsErrorsZoomInBoxView : IApplicationViewContent
-    {
-        IDS1AlarmsView DS1AlarmsP1View { get; }
-        IDS1ErrorsView DS1ErrorsP1View { get; }
-
-        IDS1AlarmsView DS1AlarmsP2View { get; }
-        IDS1ErrorsView DS1ErrorsP2View { get; }
-
-        IZoomInBox Ds1DualRxZoomBox { get; }
-    }
-    #endregion
-
     public class Ds1DualRxAlarmsErrorsZoomInBoxAppControl : ApplicationControl, IDs1DualRxAlarmsErrorsZoomInBoxView
     {
         #region Construction/Destruction

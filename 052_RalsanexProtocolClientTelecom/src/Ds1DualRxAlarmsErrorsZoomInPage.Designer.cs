@@ -29,10 +29,10 @@ namespace Ralsanex.Protocol.Client.Telecom
 		private void InitializeComponent()
 		{
             this.m_ds1AlarmsAppControlP1 = new Ralsanex.Protocol.Client.DsnPdh.DS1AlarmsDetailedAppControl();
-            this.m_gbDs1P1 = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbDs1P1 = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_ds1ErrorsAppControlP1 = new Ralsanex.Protocol.Client.DsnPdh.DS1ErrorsDetailedAppControl();
             this.m_ds1AlarmsAppControlP2 = new Ralsanex.Protocol.Client.DsnPdh.DS1AlarmsDetailedAppControl();
-            this.m_gbDs1P2 = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbDs1P2 = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_ds1ErrorsAppControlP2 = new Ralsanex.Protocol.Client.DsnPdh.DS1ErrorsDetailedAppControl();
             this.m_gbDs1P1.SuspendLayout();
             this.m_gbDs1P2.SuspendLayout();
@@ -120,10 +120,10 @@ namespace Ralsanex.Protocol.Client.Telecom
 		#region Private Member Declarations
         private Ralsanex.Protocol.Client.DsnPdh.DS1AlarmsDetailedAppControl m_ds1AlarmsAppControlP1;
         private Ralsanex.Protocol.Client.DsnPdh.DS1ErrorsDetailedAppControl m_ds1ErrorsAppControlP1;
-        private Kernos.Windows.Controls.XGroupBox m_gbDs1P1;
+        private Selnerix.Windows.Controls.XGroupBox m_gbDs1P1;
         private Ralsanex.Protocol.Client.DsnPdh.DS1AlarmsDetailedAppControl m_ds1AlarmsAppControlP2;
         private Ralsanex.Protocol.Client.DsnPdh.DS1ErrorsDetailedAppControl m_ds1ErrorsAppControlP2;
-        private Kernos.Windows.Controls.XGroupBox m_gbDs1P2;
+        private Selnerix.Windows.Controls.XGroupBox m_gbDs1P2;
         #endregion
     }
 }

@@ -13,8 +13,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         private Ralsanex.Protocol.Client.DsnPdh.DS3AlarmsDetailedDisplay1AppControl m_ds3AlarmsAppControlP2;
         private Ralsanex.Protocol.Client.DsnPdh.DS3ErrorsDetailedAppControl m_ds3ErrorsAppControlP2;
         
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbDs3P1;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbDs3P2;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbDs3P1;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbDs3P2;
         
 
         /// <summary> 
@@ -39,10 +39,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         private void InitializeComponent()
         {
             this.m_ds3AlarmsAppControlP1 = new Ralsanex.Protocol.Client.DsnPdh.DS3AlarmsDetailedDisplay1AppControl();
-            this.m_gbDs3P1 = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbDs3P1 = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_ds3ErrorsAppControlP1 = new Ralsanex.Protocol.Client.DsnPdh.DS3ErrorsDetailedAppControl();
             this.m_ds3AlarmsAppControlP2 = new Ralsanex.Protocol.Client.DsnPdh.DS3AlarmsDetailedDisplay1AppControl();
-            this.m_gbDs3P2 = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbDs3P2 = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_ds3ErrorsAppControlP2 = new Ralsanex.Protocol.Client.DsnPdh.DS3ErrorsDetailedAppControl();
             this.m_gbDs3P1.SuspendLayout();
             this.m_gbDs3P2.SuspendLayout();

@@ -112,17 +112,17 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Both panels are reset to Undefined first, so a panel that the branches below leave
             // alone does not keep the direction from an earlier topology.
             m_singleMappingStructureCandidateRightSideModel.TransmissionDirection =
-                TransmissionDirection.Undefined;
+                Instrument.FrameworkTypes.TestSetup.TransmissionDirection.None;
 
             m_singleMappingStructureCandidateLeftSideModel.TransmissionDirection =
-                TransmissionDirection.Undefined;
+                Instrument.FrameworkTypes.TestSetup.TransmissionDirection.None;
 
             // Line, Induced and Monitor only receive, so the left panel shows the Rx side there;
             // every other topology puts Tx on the left. Keep this three-topology test in step with
             // the one in OnTelecomPublishCandidateProcessors and with the Rx/Tx properties below.
-            if (topologyAdaptiveContent.Topology != Topology.Line &&
-                topologyAdaptiveContent.Topology != Topology.Induced &&
-                topologyAdaptiveContent.Topology != Topology.Monitor)
+            if (topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough &&
+                topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualThrough &&
+                topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
             {
                 m_singleMappingStructureCandidateLeftSideModel.ConnectorId =
                     InstrumentModelPublicationFactory.CreateModelID(
@@ -167,7 +167,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Only Dual fills the right panel, with the Rx side; in other topologies its IDs stay
             // as they were and its direction stays Undefined.
-            if (topologyAdaptiveContent.Topology == Topology.Dual)
+            if (topologyAdaptiveContent.Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple)
             {
                 m_singleMappingStructureCandidateRightSideModel.ConnectorId =
                     InstrumentModelPublicationFactory.CreateModelID(
@@ -203,9 +203,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected override void OnTelecomPublishCandidateProcessors(ITopologyAdaptiveContent topologyAdaptiveContent)
         {
-            if (topologyAdaptiveContent.Topology != Topology.Line &&
-                topologyAdaptiveContent.Topology != Topology.Induced &&
-                topologyAdaptiveContent.Topology != Topology.Monitor)
+            if (topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough &&
+                topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualThrough &&
+                topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
             {
                 m_singleMappingStructureCandidateLeftSideModel.ConnectorOperation =
                     m_dsnPdhBertBrowserCandidate.Main.Tx.Connector.Setup;
@@ -237,7 +237,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_singleMappingStructureCandidateLeftSideModel.LayerAndMappingGlobalizationProcessor =
                 ScenarioManagerModelContainer.DsnPdhModelBrowser.DbDsnPdhLayerAndMappingGlobalizationProcessor;
 
-            if (topologyAdaptiveContent.Topology == Topology.Dual)
+            if (topologyAdaptiveContent.Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple)
             {
                 m_singleMappingStructureCandidateRightSideModel.ConnectorOperation =
                     m_dsnPdhBertBrowserCandidate.Main.Rx.Connector.Setup;
@@ -298,9 +298,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get
             {
-                if (m_currentTopology == Topology.Line ||
-                    m_currentTopology == Topology.Induced ||
-                    m_currentTopology == Topology.Monitor)
+                if (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough ||
+                    m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough ||
+                    m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                 {
                     return m_singleMappingStructureCandidateLeftSideModel.InterfaceId;
                 }
@@ -316,9 +316,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get
             {
-                if (m_currentTopology == Topology.Line ||
-                    m_currentTopology == Topology.Induced ||
-                    m_currentTopology == Topology.Monitor)
+                if (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough ||
+                    m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough ||
+                    m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                 {
                     return null;
                 }
@@ -331,9 +331,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get
             {
-                if (m_currentTopology == Topology.Line ||
-                    m_currentTopology == Topology.Induced ||
-                    m_currentTopology == Topology.Monitor)
+                if (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough ||
+                    m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough ||
+                    m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                 {
                     return m_singleMappingStructureCandidateLeftSideModel.ContentId;
                 }
@@ -346,9 +346,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get
             {
-                if (m_currentTopology == Topology.Line ||
-                    m_currentTopology == Topology.Induced ||
-                    m_currentTopology == Topology.Monitor)
+                if (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough ||
+                    m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough ||
+                    m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                 {
                     return null;
                 }
@@ -361,9 +361,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get
             {
-                if (m_currentTopology == Topology.Line ||
-                    m_currentTopology == Topology.Induced ||
-                    m_currentTopology == Topology.Monitor)
+                if (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough ||
+                    m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough ||
+                    m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                 {
                     return m_singleMappingStructureCandidateLeftSideModel.ConnectorId;
                 }
@@ -376,9 +376,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get
             {
-                if (m_currentTopology == Topology.Line ||
-                    m_currentTopology == Topology.Induced ||
-                    m_currentTopology == Topology.Monitor)
+                if (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough ||
+                    m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough ||
+                    m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                 {
                     return null;
                 }

@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private ISharedUIItemPresenterBuilder m_portStatusIndicatorPresenterBuilder;
 
         /// <summary>
-        /// The DirectionConfiguration.Both passed to the base constructor marks this organizer as
+        /// The DirectionConfiguration.BothCoupled passed to the base constructor marks this organizer as
         /// coupled, since Tx and Rx use one configuration. Only the view ids are made here. The
         /// page builders are created later in OnDsnPdhTelecomAppInitialize.
         /// </summary>
@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             connectorLayoutOrganizer,
             clockSyncLayoutOrganizer,
             patternLayoutOrganizer,
-            DirectionConfiguration.Both, 
+            DirectionConfiguration.BothCoupled, 
             globalInjectionViewSetter,
             testCaseHandlerLayoutOrganizer)
         {

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             : base(testScenarioId, presentationFamily, directorPresentationResources,
                    scenarioActivatorStatusAdaptiveContent,
                    dsnPdhModelPublisher, connectorTxRxModelPublisher, patternTxRxModelPublisher, testCaseHandlerModelPublisher, clockSyncModelPublisher,
-                   dsnPdhBertScenarioAdaptiveModelContentController, patternRxLiveAdaptiveContentModelController, Application.ModelServices.DirectionConfiguration.TxRx)
+                   dsnPdhBertScenarioAdaptiveModelContentController, patternRxLiveAdaptiveContentModelController, Application.ModelServices.DirectionConfiguration.BothCoupled)
         {
             // The fields keep the TxRx-typed references, since the base class is handed them only
             // as constructor arguments.

@@ -41,7 +41,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         #region Constructors
 
         /// <summary>
-        /// Passes DirectionConfiguration.SINGLE_DIRECTION to the base, which sets this class apart
+        /// Passes DirectionConfiguration.BothCoupled to the base, which sets this class apart
         /// from the decoupled organizer that takes the same dependencies.
         /// </summary>
         public DsnPdhBertCoupledScenarioReportLayoutOrganizer(
@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 patternLayoutOrganizer,
                 testCaseHandlerLayoutOrganizer,
                 patternRxLiveAdaptiveContentController,
-                DirectionConfiguration.SINGLE_DIRECTION
+                DirectionConfiguration.BothCoupled
             )
         {
         }

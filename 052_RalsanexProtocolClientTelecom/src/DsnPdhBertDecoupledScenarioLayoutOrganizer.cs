@@ -162,7 +162,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 connectorLayoutOrganizer,
                 clockSyncLayoutOrganizer,
                 patternLayoutOrganizer,
-                DirectionConfiguration.Decoupled,
+                DirectionConfiguration.BothDecoupled,
                 globalInjectionViewSetter,
                 testCaseHandlerLayoutOrganizer)
         {

@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     clockSyncModelPublisher,
                     dsnPdhBertScenarioAdaptiveModelContentController,
                     patternRxLiveAdaptiveContentModelController,
-                    DirectionConfiguration.Decoupled)
+                    DirectionConfiguration.BothDecoupled)
         {
             // The injected publishers are stored unchecked, so a null argument is not rejected
             // here.

@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private IApplicationReportSectionBuilder m_clockSyncReportSectionBuilder;
 
         /// <summary>
-        /// Passes DirectionConfiguration.Decoupled to the base, which sets this organizer apart
+        /// Passes DirectionConfiguration.BothDecoupled to the base, which sets this organizer apart
         /// from the coupled one that shares the same base.
         /// </summary>
         public DsnPdhBertDecoupledScenarioReportLayoutOrganizer(OrganizationID testScenarioID, IApplicationCoreReportLayoutOrganizerServicesProvider serviceProvider,
@@ -49,7 +49,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             IPatternFeatureReportLayoutOrganizer patternLayoutOrganizer, ITestCaseHandlerFeatureReportLayoutOrganizer testCaseHandlerLayoutOrganizer,
             IAdaptiveContentLayoutController<IPatternRxLiveTrafficAdaptiveContent> patternRxLiveAdaptiveContentController)
             : base(testScenarioID, serviceProvider, reportStructureAdaptiveContent, dsnPdhBertDecoupledAdaptiveContentController, dsnPdhLayoutOrganizer, connectorLayoutOrganizer,
-            clockSyncLayoutOrganizer, patternLayoutOrganizer, testCaseHandlerLayoutOrganizer, patternRxLiveAdaptiveContentController, DirectionConfiguration.Decoupled)
+            clockSyncLayoutOrganizer, patternLayoutOrganizer, testCaseHandlerLayoutOrganizer, patternRxLiveAdaptiveContentController, DirectionConfiguration.BothDecoupled)
                                                                     
         {
         }

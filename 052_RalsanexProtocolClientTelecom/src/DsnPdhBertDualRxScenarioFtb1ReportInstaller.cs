@@ -84,10 +84,10 @@ namespace Ralsanex.Protocol.Client.Telecom
             IPatternFeatureReportLayoutOrganizer patternLayoutOrganizer,
             ITestCaseHandlerFeatureReportLayoutOrganizer testCaseHandlerLayoutOrganizer,
             IAdaptiveContentLayoutController<IPatternRxLiveTrafficAdaptiveContent> patternRxLiveAdaptiveContentController)
-            : base(testScenarioID, serviceProvider, reportStructureAdaptiveContent, dsnPdhBertDecoupledAdaptiveContentController, dsnPdhLayoutOrganizer, connectorLayoutOrganizer, clockSyncLayoutOrganizer, patternLayoutOrganizer, testCaseHandlerLayoutOrganizer, patternRxLiveAdaptiveContentController, DirectionConfiguration.DualRx)
+            : base(testScenarioID, serviceProvider, reportStructureAdaptiveContent, dsnPdhBertDecoupledAdaptiveContentController, dsnPdhLayoutOrganizer, connectorLayoutOrganizer, clockSyncLayoutOrganizer, patternLayoutOrganizer, testCaseHandlerLayoutOrganizer, patternRxLiveAdaptiveContentController, DirectionConfiguration.DualPortsRx)
         {
             // The shared feature organizers are told they run in dual-receive mode right after the
-            // base constructor receives DirectionConfiguration.DualRx.
+            // base constructor receives DirectionConfiguration.DualPortsRx.
             DsnPdhLayoutOrganizer.IsDualRx = true;
             PatternLayoutOrganizer.IsDualRx = true;
             ConnectorLayoutOrganizer.IsDualRx = true;

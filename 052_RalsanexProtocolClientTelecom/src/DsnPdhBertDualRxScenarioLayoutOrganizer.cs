@@ -74,7 +74,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                    connectorLayoutOrganizer,
                    clockSyncLayoutOrganizer,
                    patternLayoutOrganizer,
-                   Application.ModelServices.DirectionConfiguration.DualRx,
+                   Application.ModelServices.DirectionConfiguration.DualPortsRx,
                    globalInjectionViewSetter,
                    testCaseHandlerLayoutOrganizer)
         {
@@ -89,7 +89,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             DsnPdhLayoutOrganizer.IsDualRx = true;
             PatternLayoutOrganizer.IsDualRx = true;
             // The base organizer also gets dual-receive set here, even though
-            // DirectionConfiguration.DualRx was already passed to its constructor.
+            // DirectionConfiguration.DualPortsRx was already passed to its constructor.
             IsDualRx = true;
         }
         #endregion
@@ -328,7 +328,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get
             {
-                return Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.Topology.BertDualRx;
+                return Instrument.FrameworkTypes.TestSetup.Topology.DualRx;
             }
         }
 

@@ -19,7 +19,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 {
     /// <summary>
     /// Publisher for the DSn/PDH BERT scenario with two receive ports. The base class handles port
-    /// 1 and the transmit side with DirectionConfiguration.Dual. This class adds the port 2
+    /// 1 and the transmit side with DirectionConfiguration.DualPortsRx. This class adds the port 2
     /// (Aux.Rx) model IDs and setup operations. Many result-provider properties return this, so
     /// this one object serves as the port 2 provider for the interface, DS3, DS1 and E1 views.
     /// </summary>
@@ -65,7 +65,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 clockSyncModelPublisher,
                 dsnPdhBertScenarioAdaptiveModelContentController, 
                 patternRxLiveAdaptiveContentModelController, 
-                DirectionConfiguration.Dual)
+                DirectionConfiguration.DualPortsRx)
         {
             m_dualRxDsnPdhModelProvider = dsnPdhModelPublisher;
             m_dsnPdhModelPublisher = dsnPdhModelPublisher;

@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // In Matrix mode both directions share one setup, so Rx reuses the Tx container and no
             // Rx notification is registered; this assumes Tx models were connected first,
             // otherwise RxDsnPdh stays null.
-            if (modelProvider.DirectionConfiguration == DirectionConfiguration.Matrix)
+            if (modelProvider.DirectionConfiguration == DirectionConfiguration.BothCoupled)
             {
                 RxDsnPdh = TxDsnPdh;
                 return;

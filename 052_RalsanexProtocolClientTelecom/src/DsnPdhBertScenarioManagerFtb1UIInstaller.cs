@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     DsnPdhBertApplicationScenarioManagerPresentationModelPublisher
                >
                    (Ftb1UnitPresentationGroupID.UI.Family)
-               .ServiceOverrides(ServiceOverride.ForKey(
+               .DependsOn(ServiceOverride.ForKey(
                    "singleMappingStructureCandidateLeftSideModel").Eq(
                        DsnPdhBertScenarioManagerLeftSideChildModelProvider),
                ServiceOverride.ForKey(

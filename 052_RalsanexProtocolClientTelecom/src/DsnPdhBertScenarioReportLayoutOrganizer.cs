@@ -182,7 +182,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // The test-functions workspace is added only when receive content exists, the
             // direction is not MonitorTerm, and the receive mapping is DS3 channelized into DS1 or
             // E1; other mappings leave the workspace as it is.
-            if ((content != null) && (content.RxDsnPdh != null) && (this.DirectionConfiguration != DirectionConfiguration.MonitorTerm))
+            if ((content != null) && (content.RxDsnPdh != null) && (this.DirectionConfiguration != DirectionConfiguration.BothCoupled))
             {
                 if ((content.RxDsnPdh.Mapping == DsnPdhMapping.DS3_TO_DS1) || (content.RxDsnPdh.Mapping == DsnPdhMapping.DS3_TO_E1))
                 {

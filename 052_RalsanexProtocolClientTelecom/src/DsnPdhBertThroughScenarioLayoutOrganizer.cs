@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 {
     /// <summary>
     /// Lays out the pass-through bit-error test. Only the received DSn/PDH mapping picks pages, and
-    /// the base class gets DirectionConfiguration.Through. It implements the alarm/error layout
+    /// the base class gets DirectionConfiguration.RxOnly. It implements the alarm/error layout
     /// interfaces so the E3E2E1 and E4E3E2E1 pages can read their layout values from this
     /// organizer.
     /// </summary>
@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         #region Constructors
         /// <summary>
-        /// The base class gets DirectionConfiguration.Through in place of a caller-supplied
+        /// The base class gets DirectionConfiguration.RxOnly in place of a caller-supplied
         /// direction. Every instance of this type is therefore a pass-through layout.
         /// </summary>
         public DsnPdhBertThroughScenarioLayoutOrganizer(
@@ -103,7 +103,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     connectorLayoutOrganizer,
                     clockSyncLayoutOrganizer,
                     patternLayoutOrganizer,
-                    DirectionConfiguration.Through,
+                    DirectionConfiguration.RxOnly,
                     globalInjectionViewSetter,
                     testCaseHandlerLayoutOrganizer)
         {

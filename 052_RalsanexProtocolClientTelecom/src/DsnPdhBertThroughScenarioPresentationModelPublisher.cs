@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			       clockSyncModelPublisher,
 			       dsnPdhBertScenarioAdaptiveModelContentController,
 			       patternRxLiveAdaptiveContentModelController,
-			       DirectionConfiguration.TX_RX)
+			       DirectionConfiguration.RxOnly)
         {
             this.m_dsnPdhModelPublisher = dsnPdhModelPublisher;
             this.m_patternTxRxModelPublisher = patternTxRxModelPublisher;

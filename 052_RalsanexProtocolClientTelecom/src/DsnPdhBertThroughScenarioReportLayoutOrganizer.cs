@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         #region Constructors
 
         /// <summary>
-        /// Passes DirectionConfiguration.Through to the base class. Every other argument is
+        /// Passes DirectionConfiguration.RxOnly to the base class. Every other argument is
         /// forwarded unchanged.
         /// </summary>
         public DsnPdhBertThroughScenarioReportLayoutOrganizer(
@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             patternLayoutOrganizer,
             testCaseHandlerLayoutOrganizer,
             patternRxLiveAdaptiveContentController,
-            DirectionConfiguration.Through)
+            DirectionConfiguration.RxOnly)
         {
         }
 

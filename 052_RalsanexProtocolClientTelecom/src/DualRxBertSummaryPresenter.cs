@@ -304,7 +304,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Injection models are only subscribed when the direction is not receive only. In
             // receive-only mode the amount, rate and injection controls are never filled from the
             // models.
-            if (LayoutParam.DirectionConfiguration != DirectionConfiguration.Rx)
+            if (LayoutParam.DirectionConfiguration != DirectionConfiguration.RxOnly)
             {
                 ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.PatternInjectionID).To(PatternInjectionReceivedHandler).At(DeliveryRate.Instant));
                 ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.BitErrorInjectionID).To(BitErrorInjectionReceivedHandler).At(DeliveryRate.Instant));

@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DualRxDsnPdhMuxedConfigurationAppControl));
             this.m_cbxPrimaryFraming = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
-            this.m_gbxMuxedConfig = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbxMuxedConfig = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_cbxSecondaryFraming = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_lblSecondaryFraming = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_lblSecondaryChannel = new Ralsanex.Kernos.Windows.Controls.XLabel();

@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		private XRTable m_table;
 
 		public DualRxDsnPhysicalInterfaceConfigurationReportSection()
-			:base(Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.Topology.FromPortToPort, TransmissionDirection.Rx)
+			:base(Instrument.FrameworkTypes.TestSetup.Topology.DualRx, TransmissionDirection.Rx)
 		{
 			InitializeComponent();
 

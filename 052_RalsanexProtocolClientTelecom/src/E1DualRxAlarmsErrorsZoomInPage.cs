@@ -141,10 +141,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         private void InitializeComponent()
         {
             this.m_e1AlarmsAppControlP1 = new Ralsanex.Protocol.Client.DsnPdh.E1AlarmsDetailedAppControl();
-            this.m_gbE1P1 = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbE1P1 = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_e1ErrorsAppControlP1 = new Ralsanex.Protocol.Client.DsnPdh.E1ErrorsDetailedAppControl();
             this.m_e1AlarmsAppControlP2 = new Ralsanex.Protocol.Client.DsnPdh.E1AlarmsDetailedAppControl();
-            this.m_gbE1P2 = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbE1P2 = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_e1ErrorsAppControlP2 = new Ralsanex.Protocol.Client.DsnPdh.E1ErrorsDetailedAppControl();
             this.m_gbE1P1.SuspendLayout();
             this.m_gbE1P2.SuspendLayout();
@@ -212,7 +212,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private Ralsanex.Protocol.Client.DsnPdh.E1ErrorsDetailedAppControl m_e1ErrorsAppControlP1;
         private Ralsanex.Protocol.Client.DsnPdh.E1AlarmsDetailedAppControl m_e1AlarmsAppControlP2;
         private Ralsanex.Protocol.Client.DsnPdh.E1ErrorsDetailedAppControl m_e1ErrorsAppControlP2;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbE1P1;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbE1P2;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbE1P1;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbE1P2;
     }
 }

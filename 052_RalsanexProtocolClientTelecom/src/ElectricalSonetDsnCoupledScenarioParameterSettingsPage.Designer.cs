@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_interfaceConfigurationAppControl = new Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Coupled, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx);
+            this.m_interfaceConfigurationAppControl = new Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.SinglePort, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx);
             this.m_hopLopConfigAppControl = new Client.SonetSdh.HopLopConfigAppControl();
             this.m_patternAppControl = new Client.Pattern.PatternAppControl();
             this.m_coupledFreqAppControl = new Client.Connectors.CoupledFreqAppControl();

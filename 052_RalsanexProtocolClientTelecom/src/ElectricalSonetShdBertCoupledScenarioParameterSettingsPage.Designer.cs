@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_interfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Coupled, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx);
+            this.m_interfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.SinglePort, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx);
             this.m_hopLopConfigAppControl = new SonetSdh.HopLopConfigAppControl();
             this.m_patternAppControl = new Pattern.PatternAppControl();
             this.m_coupledFreqAppControl = new Ralsanex.Protocol.Client.Connectors.CoupledFreqAppControl();

@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_lblOtherSyncStatusMessage = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_cbOtherReilCompMethod = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
             this.m_lblOtherReilCompMethod = new Ralsanex.Kernos.Windows.Controls.XLabel();
-            this.m_gbOther = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbOther = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_checkboxOtherOverwriteSts1FixedStuffColumns = new XCheckBox();
             this.m_gbBitError.SuspendLayout();
             this.m_gbSdt.SuspendLayout();

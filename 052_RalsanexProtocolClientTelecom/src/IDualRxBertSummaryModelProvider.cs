@@ -23,6 +23,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// </remarks>
     public interface IDualRxBertSummaryModelProvider : IPatternDualRxAlarmsErrorsModelProvider, IPatternSinglePortAlarmsErrorsModelProvider, IBertSummaryModelProvider
     {
+        // Both IPatternSinglePortAlarmsErrorsModelProvider and IBertSummaryModelProvider declare it; named once for the presenter.
+        new IModelID PatternStatisticRxID { get; }
+
         /// <summary>
         /// Gets the pattern SDT statistic RX2 ID.
         /// </summary>

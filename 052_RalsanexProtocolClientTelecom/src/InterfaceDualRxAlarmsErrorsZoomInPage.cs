@@ -108,10 +108,10 @@ namespace Ralsanex.Protocol.Client.Telecom
 		private void InitializeComponent()
 		{
             this.m_interfaceAlarmsAppControlP1 = new Ralsanex.Protocol.Client.Connectors.InterfaceAlarmsDetailedAppControl();
-            this.m_gbInterfaceP1 = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbInterfaceP1 = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_interfaceErrorsAppControlP1 = new Ralsanex.Protocol.Client.Connectors.InterfaceErrorsDetailedAppControl();
             this.m_interfaceAlarmsAppControlP2 = new Ralsanex.Protocol.Client.Connectors.InterfaceDualRxAlarmsDetailedAppControl();
-            this.m_gbInterfaceP2 = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbInterfaceP2 = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_interfaceErrorsAppControlP2 = new Ralsanex.Protocol.Client.Connectors.InterfaceErrorsDetailedAppControl();
             this.m_gbInterfaceP1.SuspendLayout();
             this.m_gbInterfaceP2.SuspendLayout();

@@ -77,14 +77,14 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// Sets the Header depending on topology and transmission direction
     /// </summary>
     /// <param name="topology">Topology of the test</param>
-    private void SetHeader(Topology topology)
+    private void SetHeader(Instrument.FrameworkTypes.TestSetup.Topology topology)
     {
 
       // Topology and direction together pick the header. The first rule that matches wins, so the
       // order of these checks matters.
-      if (topology == Topology.OneWay || topology == Topology.FarEnd)
+      if (topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple || topology == Instrument.FrameworkTypes.TestSetup.Topology.DualPort)
       {
-        if (this.TransmissionDirection == TransmissionDirection.BothWay)
+        if (this.TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both)
         {
           m_view.Header = Client.Telecom.Properties.LanguageResources.TransmissionDirection_Both;
           return;
@@ -93,7 +93,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
       // OneWay and FarEnd with Rx get an empty header. That is the case the class summary
       // describes, where Tx and Rx can be set independently.
-      if (topology == Topology.OneWay || topology == Topology.FarEnd)
+      if (topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple || topology == Instrument.FrameworkTypes.TestSetup.Topology.DualPort)
       {
         if (this.TransmissionDirection == TransmissionDirection.Rx)
         {
@@ -102,21 +102,21 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
       }
 
-      if ((topology == Topology.EndToEnd) &&
-          (this.TransmissionDirection == TransmissionDirection.BothWay))
+      if ((topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort) &&
+          (this.TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both))
       {
         m_view.Header = Client.Telecom.Properties.LanguageResources.TransmissionDirection_Tx;
         return;
       }
 
-      if ((topology == Topology.EndToEnd) &&
+      if ((topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort) &&
           (this.TransmissionDirection == TransmissionDirection.Rx))
       {
         m_view.Header = Client.Telecom.Properties.LanguageResources.TransmissionDirection_Rx;
         return;
       }
 
-      if (topology == Topology.NearEnd || topology == Topology.NearEndLoopBack)
+      if (topology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough || topology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough)
       {
         if (this.TransmissionDirection == TransmissionDirection.Rx)
         {
@@ -127,7 +127,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
       // NearEnd and NearEndLoopBack with any direction other than Rx get an empty header. Rx was
       // already handled just above.
-      if (topology == Topology.NearEnd || topology == Topology.NearEndLoopBack)
+      if (topology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough || topology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough)
       {
         if (this.TransmissionDirection != TransmissionDirection.Rx)
         {
@@ -137,7 +137,7 @@ namespace Ralsanex.Protocol.Client.Telecom
       }
 
       // Lineloop with Rx shows a combined header: Tx1/Rx1 followed by Rx2.
-      if (topology == Topology.Lineloop && this.TransmissionDirection == TransmissionDirection.Rx)
+      if (topology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx && this.TransmissionDirection == TransmissionDirection.Rx)
       {
         m_view.Header = (Client.Telecom.Properties.LanguageResources.TransmissionDirection_Tx + "1/" + 
                          Client.Telecom.Properties.LanguageResources.TransmissionDirection_Rx + "1, " + 
@@ -147,7 +147,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
       // Lineloop with Tx ends here with an empty header. Lineloop with BothWay matches no rule and
       // leaves the header as it was.
-      if (topology == Topology.Lineloop && this.TransmissionDirection != TransmissionDirection.BothWay)
+      if (topology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx && this.TransmissionDirection != Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both)
       {
         m_view.Header = string.Empty; 
       }
@@ -195,10 +195,10 @@ namespace Ralsanex.Protocol.Client.Telecom
 
       // The panel is disabled in these cases: OneWay unless BothWay, NearEnd and NearEndLoopBack
       // unless Rx, and Lineloop unless Rx.
-      if ( (Topology == Topology.OneWay && TransmissionDirection != TransmissionDirection.BothWay) ||
-           (Topology == Topology.NearEnd && TransmissionDirection != TransmissionDirection.Rx)    ||
-           (Topology == Topology.NearEndLoopBack && TransmissionDirection != TransmissionDirection.Rx) ||
-           (Topology == Topology.Lineloop && TransmissionDirection != TransmissionDirection.Rx)
+      if ( (Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple && TransmissionDirection != Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both) ||
+           (Topology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough && TransmissionDirection != TransmissionDirection.Rx)    ||
+           (Topology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough && TransmissionDirection != TransmissionDirection.Rx) ||
+           (Topology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx && TransmissionDirection != TransmissionDirection.Rx)
          )
       {
         m_view.Enabled = false;
@@ -227,14 +227,14 @@ namespace Ralsanex.Protocol.Client.Telecom
       // test, so it is true for BothWay with any topology except NearEnd and NearEndLoopBack.
       // Outside these combinations no model arrives, and OnEndShipmentDelivery does nothing.
       if (
-          (TransmissionDirection == TransmissionDirection.BothWay && Topology != Topology.NearEnd &&
-           TransmissionDirection == TransmissionDirection.BothWay && Topology != Topology.NearEndLoopBack) ||
+          (TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both && Topology != Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough &&
+           TransmissionDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both && Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) ||
           // Rx only
-          (TransmissionDirection == TransmissionDirection.Rx && Topology == Topology.EndToEnd) ||
+          (TransmissionDirection == TransmissionDirection.Rx && Topology == Instrument.FrameworkTypes.TestSetup.Topology.SinglePort) ||
           // NearEnd Rx only
-          (TransmissionDirection == TransmissionDirection.Rx && Topology == Topology.NearEnd)    ||
+          (TransmissionDirection == TransmissionDirection.Rx && Topology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough)    ||
           // LineLoop Tx1-Rx1/Rx2 only
-          (TransmissionDirection == TransmissionDirection.Rx && Topology == Topology.Lineloop)
+          (TransmissionDirection == TransmissionDirection.Rx && Topology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
          )
       {
         ModelDistributionOrder.Add(Distribution.Of(ConnectorId).To(OnConnectorReceivedHandler).At(DeliveryRate.Once));
@@ -451,7 +451,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// <summary>
     /// Returns the topology
     /// </summary>
-    protected Topology Topology { get { return m_modelProvider.Topology; } }
+    protected Instrument.FrameworkTypes.TestSetup.Topology Topology { get { return m_modelProvider.Topology; } }
 
     //*********************|  VIRTUAL  MEMBERS  |******************
 

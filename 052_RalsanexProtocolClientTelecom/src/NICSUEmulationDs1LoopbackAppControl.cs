@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         private void InitializeComponent()
         {
-            this.m_grbDs1Loopback = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_grbDs1Loopback = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_lblMode = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.m_btnActivate = new Ralsanex.Kernos.Windows.Controls.XButton();
             this.m_lblType = new Ralsanex.Kernos.Windows.Controls.XLabel();

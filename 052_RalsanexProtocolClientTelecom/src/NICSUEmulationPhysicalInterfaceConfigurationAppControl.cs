@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// OnPhysicalInterfaceWrapControlsInViewItems runs.
         /// </summary>
         public NICSUEmulationPhysicalInterfaceConfigurationAppControl()
-			:base(Topology.P2P, TransmissionDirection.BiDi)
+			:base(Instrument.FrameworkTypes.TestSetup.Topology.SinglePort, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both)
         {
             m_terminationControl = new SelectionGenericInterfaceConfigurationAppControl();
             m_terminationControl.Caption = Ralsanex.Protocol.Client.DsnPdh.Properties.LanguageResources.TerminationCaption;

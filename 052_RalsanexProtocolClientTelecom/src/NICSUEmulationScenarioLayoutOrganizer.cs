@@ -160,11 +160,11 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_dsnPdhBertDecoupledAdaptiveContentController;
             // Both organizers use Bothway direction, with Tx and Rx on Port1. This matches the
             // single Port1 status indicator registered in OnAppActivate.
-            DsnPdhLayoutOrganizer.DirectionConfiguration = DirectionConfiguration.Bothway;
+            DsnPdhLayoutOrganizer.DirectionConfiguration = DirectionConfiguration.BothCoupled;
 
             ConnectorLayoutOrganizer.ConnectorAdaptiveContent =
                 m_dsnPdhBertDecoupledAdaptiveContentController;
-            ConnectorLayoutOrganizer.DirectionConfiguration = DirectionConfiguration.Bothway;
+            ConnectorLayoutOrganizer.DirectionConfiguration = DirectionConfiguration.BothCoupled;
             ConnectorLayoutOrganizer.SetTxPortPosition(PortPosition.Port1);
             ConnectorLayoutOrganizer.SetRxPortPosition(PortPosition.Port1);
         }

@@ -63,8 +63,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
 			// This scenario always runs full duplex; both child publishers are forced to it to
 			// match the DirectionConfiguration property.
-			DsnPdhModelPublisher.DirectionConfiguration = DirectionConfiguration.FullDuplex;
-			ConnectorModelPublisher.DirectionConfiguration = DirectionConfiguration.FullDuplex;
+			DsnPdhModelPublisher.DirectionConfiguration = DirectionConfiguration.BothCoupled;
+			ConnectorModelPublisher.DirectionConfiguration = DirectionConfiguration.BothCoupled;
 			// Persistent DSn/PDH settings are enabled here; the matching settings browser is
 			// supplied on pre-activation.
 			DsnPdhModelPublisher.UseDsnPdhPersistentSettings = true;
@@ -525,7 +525,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		public DirectionConfiguration DirectionConfiguration
 		{
 			// Fixed to full duplex, matching what the constructor sets on the child publishers.
-			get { return DirectionConfiguration.FullDuplex; }
+			get { return DirectionConfiguration.BothCoupled; }
 		}
 
 		public IDbConnectorInterfaceNameGlobalizationProcessor InterfaceNameGlobalizationProcessor

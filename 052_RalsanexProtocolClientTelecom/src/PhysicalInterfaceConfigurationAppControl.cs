@@ -17,21 +17,21 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// </summary>
     public class PhysicalInterfaceConfigurationAppControl : ParentConfigurationAppControl, IPhysicalInterfaceConfigurationControlView
     {
-        private readonly Topology m_topology;
+        private readonly Instrument.FrameworkTypes.TestSetup.Topology m_topology;
         private DsnPdhMapping m_currentMapping;
 
         protected TransmissionDirection TransmissionDirection { get; private set; }
 
         protected PhysicalInterfaceConfigurationAppControl()
-            : this(Topology.None, TransmissionDirection.Monodirectional)
+            : this(Instrument.FrameworkTypes.TestSetup.Topology.SinglePort, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Both)
         {
         }
 
-        protected PhysicalInterfaceConfigurationAppControl(Topology topology, TransmissionDirection transmissionDirection)
+        protected PhysicalInterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology topology, TransmissionDirection transmissionDirection)
         {
             // Decoupled topology is rejected here, so this class only ever runs with a coupled or
             // None topology.
-            Guard.ThrowIfTrue(topology == Topology.Decoupled, new ApplicationException(
+            Guard.ThrowIfTrue(topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple, new ApplicationException(
                     "Use BaseDecoupledPhysicalInterfaceConfigurationReportSection as base class for decoupled"));
             m_topology = topology;
             this.TransmissionDirection = transmissionDirection;

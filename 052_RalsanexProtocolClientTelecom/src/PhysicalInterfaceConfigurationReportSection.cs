@@ -21,14 +21,14 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected TransmissionDirection TransmissionDirection { get; private set; }
 
         public PhysicalInterfaceConfigurationReportSection()
-            : this(Topology.TapA, TransmissionDirection.Tx)
+            : this(Instrument.FrameworkTypes.TestSetup.Topology.SinglePort, TransmissionDirection.Tx)
         { }
 
-        public PhysicalInterfaceConfigurationReportSection(Topology topology, TransmissionDirection transmissionDirection)
+        public PhysicalInterfaceConfigurationReportSection(Instrument.FrameworkTypes.TestSetup.Topology topology, TransmissionDirection transmissionDirection)
         {
             // Decoupled topologies need a different base class, so constructing this one with
-            // Topology.Decoupled throws.
-            Guard.ThrowIfTrue(topology == Topology.Decoupled,
+            // Instrument.FrameworkTypes.TestSetup.Topology.Decouple throws.
+            Guard.ThrowIfTrue(topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple,
                 new ApplicationException("Use BaseDecoupledPhysicalInterfaceConfigurationAppControl as base class for decoupled"));
             this.TransmissionDirection = transmissionDirection;
             this.InitializeComponent();

@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
             if (ShouldRegisterRx(modelProvider.DirectionConfiguration))
             {
-                if (modelProvider.DirectionConfiguration == DirectionConfiguration.Duplex)
+                if (modelProvider.DirectionConfiguration == DirectionConfiguration.BothCoupled)
                 {
                     // In duplex mode Rx shares the Tx container and registers no Rx models, so Rx
                     // setup handlers never fire and all connector changes arrive through the Tx

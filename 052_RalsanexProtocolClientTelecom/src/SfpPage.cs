@@ -161,7 +161,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         private void InitializeComponent()
         {
-            this.m_gbSfp = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbSfp = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_pnlSFPPort2 = new System.Windows.Forms.Panel();
             this.m_txtVendorNamePort2 = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_txtRevisionNoPort2 = new Ralsanex.Kernos.Windows.Controls.XTextBox();

@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 				pageFolderItemLayoutParamFactory, applicationScenarioManagerInterfaceTabWorkspaceAccessor,
 				sonetDsnDecoupledAdaptiveContentController, dsnPdhLayoutOrganizer, sonetSdhLayoutOrganizer,
 				connectorLayoutOrganizer, clockSyncLayoutOrganizer, patternLayoutOrganizer,
-				DirectionConfiguration.rxAndTx, globalInjectionViewSetter, testCaseHandlerLayoutOrganizer, true)
+				DirectionConfiguration.BothCoupled, globalInjectionViewSetter, testCaseHandlerLayoutOrganizer, true)
 		{
 			OrganizationID electricalSonetDsnCoupledParameterSettingsPageOrganizationId =
 				ViewBuildingServices.CreateOrganizationID(

@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 clockSyncModelPublisher,
                 sonetDsnScenarioAdaptiveModelContentController,
                 patternRxLiveAdaptiveContentModelController,
-                DirectionConfiguration.Both,
+                DirectionConfiguration.BothCoupled,
                 true)
         {
             // Only the coupled scenario sets this flag, so the DS-n/PDH publisher here uses its

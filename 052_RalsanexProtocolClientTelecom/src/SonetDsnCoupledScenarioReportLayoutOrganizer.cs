@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             : base(
                 testScenarioID, serviceProvider, reportStructureAdaptiveContent, sonetDsnDecoupledAdaptiveContentController, sonetSdhLayoutOrganizer, 
                 dsnPdhLayoutOrganizer, connectorLayoutOrganizer, clockSyncLayoutOrganizer, patternLayoutOrganizer, testCaseHandlerLayoutOrganizer,
-                patternRxLiveAdaptiveContentController, Ralsanex.Protocol.Application.ModelServices.DirectionConfiguration.CoupledTxRx, true)
+                patternRxLiveAdaptiveContentController, Ralsanex.Protocol.Application.ModelServices.DirectionConfiguration.BothCoupled, true)
         {
         }
 

@@ -91,7 +91,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                   applicationShellSetupTabWorkspaceViewIDAccessor, pageFolderItemLayoutParamFactory,
                   applicationScenarioManagerInterfaceTabWorkspaceAccessor, sonetDsnDecoupledAdaptiveContentController,
                   dsnPdhLayoutOrganizer, sonetSdhLayoutOrganizer, connectorLayoutOrganizer, clockSyncLayoutOrganizer,
-                  patternLayoutOrganizer, DirectionConfiguration.TxAndRx, globalInjectionViewSetter, testCaseHandlerLayoutOrganizer, false)
+                  patternLayoutOrganizer, DirectionConfiguration.BothDecoupled, globalInjectionViewSetter, testCaseHandlerLayoutOrganizer, false)
         {
             // Each decoupled page gets its own organization ID under the parameter-settings deck,
             // so the three Tx/Rx combinations have distinct ViewIDs.
@@ -433,7 +433,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 //Dynamically Activate SonetSdhLayout based on SonetMode
                 if (m_useSonetTx && m_useSonetRx)
                 {
-                    SonetSdhLayoutOrganizer.DirectionConfiguration = DirectionConfiguration.TxAndRx;
+                    SonetSdhLayoutOrganizer.DirectionConfiguration = DirectionConfiguration.BothDecoupled;
                 }
                 else if (m_useSonetTx)
                 {
@@ -547,7 +547,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         public Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.Topology Topology
         {
             // Always reports the decoupled topology. This is a fixed value for this organizer.
-            get { return Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.Topology.SonetDsnDecoupled; }
+            get { return Instrument.FrameworkTypes.TestSetup.Topology.Decouple; }
         }
         #endregion
         #region IInterfaceAndRsMsAlarmsErrorsZoomInBoxLayoutParam

@@ -58,7 +58,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                patternTxRxModelPublisher, testCaseHandlerModelPublisher,
                clockSyncModelPublisher, sonetDsnScenarioAdaptiveModelContentController,
                patternRxLiveAdaptiveContentModelController,
-               DirectionConfiguration.TxRx, false)
+               DirectionConfiguration.BothDecoupled, false)
         {}
 
         #endregion
@@ -149,15 +149,15 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_useSonetRx = content.RxConnector.InterfaceType.IsSonetSdhSupportedRate();
             if (m_useSonetTx && m_useSonetRx)
             {
-                SonetSdhModelPublisher.DirectionConfiguration = DirectionConfiguration.TxRx;
+                SonetSdhModelPublisher.DirectionConfiguration = DirectionConfiguration.BothDecoupled;
             }
             else if (m_useSonetTx)
             {
-                SonetSdhModelPublisher.DirectionConfiguration = DirectionConfiguration.Tx;
+                SonetSdhModelPublisher.DirectionConfiguration = DirectionConfiguration.TxOnly;
             }
             else if (m_useSonetRx)
             {
-                SonetSdhModelPublisher.DirectionConfiguration = DirectionConfiguration.Rx;
+                SonetSdhModelPublisher.DirectionConfiguration = DirectionConfiguration.RxOnly;
             }
             if (m_useSonetTx || m_useSonetRx)
             {

@@ -58,7 +58,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         #region Constructor
 
         /// <summary>
-        /// The base is given DirectionConfiguration.Both because both directions can appear in the
+        /// The base is given DirectionConfiguration.BothDecoupled because both directions can appear in the
         /// report. The per-direction setting for the SONET/SDH organizer is chosen later, in the
         /// layout update.
         /// </summary>
@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             IAdaptiveContentLayoutController<IPatternRxLiveTrafficAdaptiveContent> patternRxLiveAdaptiveContentController)
             : base(testScenarioID, serviceProvider, reportStructureAdaptiveContent, sonetDsnDecoupledAdaptiveContentController,
             sonetSdhLayoutOrganizer, dsnPdhLayoutOrganizer, connectorLayoutOrganizer, clockSyncLayoutOrganizer, patternLayoutOrganizer, testCaseHandlerLayoutOrganizer,
-            patternRxLiveAdaptiveContentController, DirectionConfiguration.Both, false)
+            patternRxLiveAdaptiveContentController, DirectionConfiguration.BothDecoupled, false)
         {
         }
 
@@ -421,18 +421,18 @@ namespace Ralsanex.Protocol.Client.Telecom
                     // The direction of the SONET/SDH organizer follows the optical sides. It is
                     // set before activation below, so the organizer activates with the current
                     // direction.
-                    SonetSdhLayoutOrganizer.DirectionConfiguration = DirectionConfiguration.Both;
+                    SonetSdhLayoutOrganizer.DirectionConfiguration = DirectionConfiguration.BothDecoupled;
                 }
                 else if (isTxOptical)
                 {
                     // With only Tx optical, the trace label workspace is removed along with
                     // switching the organizer to Tx.
                     RemoveTraceLabelWorkspace();
-                    SonetSdhLayoutOrganizer.DirectionConfiguration = DirectionConfiguration.Tx;
+                    SonetSdhLayoutOrganizer.DirectionConfiguration = DirectionConfiguration.TxOnly;
                 }
                 else if (isRxOptical)
                 {
-                    SonetSdhLayoutOrganizer.DirectionConfiguration = DirectionConfiguration.Rx;
+                    SonetSdhLayoutOrganizer.DirectionConfiguration = DirectionConfiguration.RxOnly;
                 }
                 // The SONET/SDH organizer is activated only when at least one side is optical. The
                 // IsActivated check keeps repeated updates from activating it twice.

@@ -67,7 +67,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		protected sealed override void OnTelecomAppConnectView()
 		{
 			// Necessary to set up mapping name
-			if (m_sonetPdhDirection == TransmissionDirection.StructureToInterface)
+			if (m_sonetPdhDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
             {
                 // With StructureToInterface, the Rx column has only one level before the pattern,
                 // so mapping slot 2 is hidden and slot 1 shows the pattern text.
@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 View.Mapping1RxText = Properties.LanguageResources.Pattern;
             }
 				
-			else if (m_sonetPdhDirection == TransmissionDirection.InterfaceToStructure)
+			else if (m_sonetPdhDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
             {
                 View.UseMapping2Tx = false;
                 View.Mapping1TxText = Properties.LanguageResources.Pattern;
@@ -127,7 +127,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // are hidden and their text cleared.
             if (dsnPdhSetup.State == ObjectState.Initial || dsnPdhSetup.State == ObjectState.Modified)
             {
-                if (m_sonetPdhDirection == TransmissionDirection.InterfaceToStructure)
+                if (m_sonetPdhDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
                 {
                     // The flags differ from the else branch, false and true there. This is the
                     // list used when the mapping sits at the first level.
@@ -205,7 +205,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
 				// This must stay in step with OnTelecomAppConnectView, which hides Rx slot 2 for
 				// the same direction.
-				if (m_sonetPdhDirection == TransmissionDirection.StructureToInterface)
+				if (m_sonetPdhDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
                 {
                     var validMappings = new ValidListReferenceDsnPdhMappings(false, false, ModelProvider.LayerAndMappingGlobalizationProcessor);
                     string mappingName = validMappings.GetString(dsnPdhSetup.Mapping.Value);

@@ -70,13 +70,13 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// side, or on both sides for any other direction, level 2 holds the pattern under the
 			// SONET mapping in level 1. Level 3 starts hidden everywhere and is only shown once a
 			// DSn setup with a mapping arrives.
-			if(m_sonetPdhDirection == TransmissionDirection.PdhToSonet)
+			if(m_sonetPdhDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
 			{
 				View.UseMapping2Rx = false;
 				View.Mapping1RxText = LanguageResources.Pattern;
 
 			}
-			else if(m_sonetPdhDirection == TransmissionDirection.SonetToPdh)
+			else if(m_sonetPdhDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
 			{
 				View.UseMapping2Tx = false;
 				View.Mapping1TxText = LanguageResources.Pattern;
@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			{
 				// Tx is DSn only here, so the DSn mapping goes in level 1. With no mapping name,
 				// level 1 shows the pattern and level 2 is hidden.
-				if(m_sonetPdhDirection == TransmissionDirection.SonetToPdh)
+				if(m_sonetPdhDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
 				{
 					var validList = new ValidListReferenceDsnPdhMappings(false,
 																		 false,
@@ -197,7 +197,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// untouched.
 			if(dsnPdhSetup.State == ObjectState.Live || dsnPdhSetup.State == ObjectState.Dirty)
 			{
-				if(m_sonetPdhDirection == TransmissionDirection.PdhToSonet)
+				if(m_sonetPdhDirection == Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
 				{
 					var validList = new ValidListReferenceDsnPdhMappings(false,
 																		 false,

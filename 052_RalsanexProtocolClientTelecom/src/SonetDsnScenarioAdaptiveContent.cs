@@ -72,7 +72,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // In through topology the receive side shares the transmit containers instead of
             // subscribing to its own setup models, so an RX change is any TX change.
-            if (modelProvider.DirectionConfiguration == DirectionConfiguration.Through)
+            if (modelProvider.DirectionConfiguration == DirectionConfiguration.BothCoupled)
             {
                 // This reads TxSonetSdh as it stands when receive models connect; if it is still
                 // null, OnTxSonetSdhSetupChanged links the two later when it creates the
@@ -185,7 +185,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     // applies the setup.
                     TxSonetSdh.SonetSdhMode = SonetSdhMode.TerminationFramed;
 
-                    if (m_directionConfiguration == DirectionConfiguration.Through)
+                    if (m_directionConfiguration == DirectionConfiguration.BothCoupled)
                     {
                         // Relinked here because an unsupported rate or interface may have set
                         // TxSonetSdh to null, and a new container would otherwise leave the

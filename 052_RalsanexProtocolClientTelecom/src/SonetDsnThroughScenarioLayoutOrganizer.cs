@@ -141,7 +141,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 connectorLayoutOrganizer,
                 clockSyncLayoutOrganizer,
                 patternLayoutOrganizer,
-                DirectionConfiguration.Through,
+                DirectionConfiguration.RxOnly,
                 globalInjectionViewSetter,
                 testCaseHandlerLayoutOrganizer,
                 true)

@@ -139,8 +139,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         private void InitializeComponent()
         {
-            m_interfaceConfigurationAppControl = new Connectors.InterfaceConfigurationAppControl(TestSetup.Topology.Through, 
-                TestSetup.TransmissionDirection.Transmit);
+            m_interfaceConfigurationAppControl = new Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough, 
+                Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Transmit);
             m_hopLopConfigAppControl = new SonetSdh.HopLopConfigAppControl();
             m_patternAppControl = new Protocol.Client.Pattern.PatternAppControl();
             m_framingConfigurationControlAppControl = new Protocol.Client.DsnPdh.FramingConfigurationControlAppControl();

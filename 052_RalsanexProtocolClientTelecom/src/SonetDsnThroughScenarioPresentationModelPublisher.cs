@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             : base(testScenarioId, presentationFamily, directorPresentationResources, scenarioActivatorStatusAdaptiveContent,
                       dsnPdhModelPublisher, sonetSdhModelPublisher, connectorTxRxModelPublisher, patternTxRxModelPublisher,
                       testCaseHandlerModelPublisher, clockSyncModelPublisher, sonetDsnScenarioAdaptiveModelContentController,
-                      patternRxLiveAdaptiveContentModelController, DirectionConfiguration.Rx, true) { }
+                      patternRxLiveAdaptiveContentModelController, DirectionConfiguration.RxOnly, true) { }
 
         /// <summary>
         /// Adapts a concrete ConnectorTxRxModelPublisher to TxRx setup model provider.

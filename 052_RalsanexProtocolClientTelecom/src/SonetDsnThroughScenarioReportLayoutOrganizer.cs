@@ -66,7 +66,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                    patternLayoutOrganizer,
                    testCaseHandlerLayoutOrganizer,
                    patternRxLiveAdaptiveContentController,
-                   DirectionConfiguration.Telecom,
+                   DirectionConfiguration.RxOnly,
                    true)
         {
         }

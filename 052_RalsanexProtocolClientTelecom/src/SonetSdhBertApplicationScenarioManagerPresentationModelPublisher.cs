@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private readonly ISingleMappingStructureCandidateModel<IDbSonetSdhSetupCtrl> m_singleMappingStructureCandidateLeftSideModel;
         private readonly ISingleMappingStructureCandidateModel<IDbSonetSdhSetupCtrl> m_singleMappingStructureCandidateRightSideModel;
 
-        private Topology m_currentTopology;
+        private Instrument.FrameworkTypes.TestSetup.Topology m_currentTopology;
         #endregion
 
         public SonetSdhBertApplicationScenarioManagerPresentationModelPublisher(OrganizationID organizationID, ApplicationCoreUnitPresentationFamily presentationFamily, IApplicationCoreDirectorResources directorPresentationResources, ITopologyAdaptiveModelContentController topologyAdaptiveContentController, ICandidateModelAvailabilityAdaptiveModelContentController candidateModelAvailabilityAdaptiveContentController, ISingleMappingStructureCandidateModel<IDbSonetSdhSetupCtrl> singleMappingStructureCandidateLeftsideModel,
@@ -73,20 +73,20 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Both sides start with no direction so a side left unassigned below, such as the
             // right side outside TwoPort, never keeps a direction from an earlier topology.
-            m_singleMappingStructureCandidateRightSideModel.TransmissionDirection = TransmissionDirection.None;
-            m_singleMappingStructureCandidateLeftSideModel.TransmissionDirection = TransmissionDirection.None;
+            m_singleMappingStructureCandidateRightSideModel.TransmissionDirection = Instrument.FrameworkTypes.TestSetup.TransmissionDirection.None;
+            m_singleMappingStructureCandidateLeftSideModel.TransmissionDirection = Instrument.FrameworkTypes.TestSetup.TransmissionDirection.None;
 
             // In the single-sided topologies (either TwoPortAloneSystem side, or OnePort) the left
             // view shows the Rx setup; in every other topology it shows Tx.
-            if (topologyAdaptiveContent.Topology != Topology.TwoPortAloneSystemRxSide &&
-                topologyAdaptiveContent.Topology != Topology.TwoPortAloneSystemTxSide &&
-                topologyAdaptiveContent.Topology != Topology.OnePort)
+            if (topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough &&
+                topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualThrough &&
+                topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
             {
                 m_singleMappingStructureCandidateLeftSideModel.ConnectorId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhBertBrowserCandidate.Tx.Connector.SetupID);
                 m_singleMappingStructureCandidateLeftSideModel.InterfaceId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhBertBrowserCandidate.Tx.Interface.SetupID);
                 m_singleMappingStructureCandidateLeftSideModel.ConnectorInterfaceCorrelatorId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhBertBrowserCandidate.Tx.ConnectorInterfaceInterconnectID);
                 m_singleMappingStructureCandidateLeftSideModel.ContentId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhBertBrowserCandidate.Tx.SonetSdh.SetupID);
-                m_singleMappingStructureCandidateLeftSideModel.TransmissionDirection = TransmissionDirection.Network;
+                m_singleMappingStructureCandidateLeftSideModel.TransmissionDirection = Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx;
             }
             else
             {
@@ -94,18 +94,18 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_singleMappingStructureCandidateLeftSideModel.InterfaceId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhBertBrowserCandidate.Rx.Interface.SetupID);
                 m_singleMappingStructureCandidateLeftSideModel.ConnectorInterfaceCorrelatorId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhBertBrowserCandidate.Rx.ConnectorInterfaceInterconnectID);
                 m_singleMappingStructureCandidateLeftSideModel.ContentId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhBertBrowserCandidate.Rx.SonetSdh.SetupID);
-                m_singleMappingStructureCandidateLeftSideModel.TransmissionDirection = TransmissionDirection.Customer;
+                m_singleMappingStructureCandidateLeftSideModel.TransmissionDirection = Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx;
             }
 
             // Only TwoPort fills the right view, always with Rx. In other two-sided topologies the
             // right view keeps whatever IDs it held before, as they are only cleared on unpublish.
-            if (topologyAdaptiveContent.Topology == Topology.TwoPort)
+            if (topologyAdaptiveContent.Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple)
             {
                 m_singleMappingStructureCandidateRightSideModel.ConnectorId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhBertBrowserCandidate.Rx.Connector.SetupID);
                 m_singleMappingStructureCandidateRightSideModel.InterfaceId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhBertBrowserCandidate.Rx.Interface.SetupID);
                 m_singleMappingStructureCandidateRightSideModel.ConnectorInterfaceCorrelatorId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhBertBrowserCandidate.Rx.ConnectorInterfaceInterconnectID);
                 m_singleMappingStructureCandidateRightSideModel.ContentId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhBertBrowserCandidate.Rx.SonetSdh.SetupID);
-                m_singleMappingStructureCandidateRightSideModel.TransmissionDirection = TransmissionDirection.Customer;
+                m_singleMappingStructureCandidateRightSideModel.TransmissionDirection = Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx;
             }
 
             m_singleMappingStructureCandidateRightSideModel.Topology = topologyAdaptiveContent.Topology;
@@ -118,9 +118,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Must use the same topology split as the model ID publication, so each view's
             // operations match the setup its IDs point to.
-            if (topologyAdaptiveContent.Topology != Topology.TwoPortAloneSystemRxSide &&
-                topologyAdaptiveContent.Topology != Topology.TwoPortAloneSystemTxSide &&
-                topologyAdaptiveContent.Topology != Topology.OnePort)
+            if (topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough &&
+                topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualThrough &&
+                topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
             {
                 m_singleMappingStructureCandidateLeftSideModel.ConnectorOperation = m_sonetSdhBertBrowserCandidate.Tx.Connector.Setup;
                 m_singleMappingStructureCandidateLeftSideModel.InterfaceOperation = m_sonetSdhBertBrowserCandidate.Tx.Interface.Setup;
@@ -138,7 +138,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 ((ISonetSdhBertScenarioManagerModelBrowser)ScenarioManagerModelContainer).ConnectorModelBrowser.
                 DbConnectorInterfaceNameGlobalizationProcessor;
 
-            if (topologyAdaptiveContent.Topology == Topology.TwoPort)
+            if (topologyAdaptiveContent.Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple)
             {
                 m_singleMappingStructureCandidateRightSideModel.ConnectorOperation = m_sonetSdhBertBrowserCandidate.Rx.Connector.Setup;
                 m_singleMappingStructureCandidateRightSideModel.InterfaceOperation = m_sonetSdhBertBrowserCandidate.Rx.Interface.Setup;
@@ -190,9 +190,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get
             {
-                if (m_currentTopology == Topology.TwoPortAloneSystemRxSide
-                    || m_currentTopology == Topology.TwoPortAloneSystemTxSide
-                    || m_currentTopology == Topology.OnePort)
+                if (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough
+                    || m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough
+                    || m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                 {
                     return m_singleMappingStructureCandidateLeftSideModel.InterfaceId;
                 }
@@ -209,9 +209,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get 
             {
-                if (m_currentTopology == Topology.TwoPortAloneSystemRxSide
-                    || m_currentTopology == Topology.TwoPortAloneSystemTxSide
-                    || m_currentTopology == Topology.OnePort)
+                if (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough
+                    || m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough
+                    || m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                 {
                     return null;
                 }
@@ -224,9 +224,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get 
             {
-                if (m_currentTopology == Topology.TwoPortAloneSystemRxSide
-                    || m_currentTopology == Topology.TwoPortAloneSystemTxSide
-                    || m_currentTopology == Topology.OnePort)
+                if (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough
+                    || m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough
+                    || m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                 {
                     return m_singleMappingStructureCandidateLeftSideModel.ContentId;
                 }
@@ -239,9 +239,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get 
             {
-                if (m_currentTopology == Topology.TwoPortAloneSystemRxSide
-                    || m_currentTopology == Topology.TwoPortAloneSystemTxSide
-                    || m_currentTopology == Topology.OnePort)
+                if (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough
+                    || m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough
+                    || m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                 {
                     return null;
                 }
@@ -254,9 +254,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get 
             {
-                if (m_currentTopology == Topology.TwoPortAloneSystemRxSide
-                    || m_currentTopology == Topology.TwoPortAloneSystemTxSide
-                    || m_currentTopology == Topology.OnePort)
+                if (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough
+                    || m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough
+                    || m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                 {
                     return m_singleMappingStructureCandidateLeftSideModel.ConnectorId;
                 }
@@ -269,9 +269,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get 
             {
-                if (m_currentTopology == Topology.TwoPortAloneSystemRxSide
-                    || m_currentTopology == Topology.TwoPortAloneSystemTxSide
-                    || m_currentTopology == Topology.OnePort)
+                if (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough
+                    || m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough
+                    || m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx)
                 {
                     return null;
                 }

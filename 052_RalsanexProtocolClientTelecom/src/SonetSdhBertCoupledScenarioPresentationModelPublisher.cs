@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     clockSyncModelPublisher,
                     sonetSdhBertScenarioAdaptiveModelContentController,
                     patternRxLiveAdaptiveContentModelController,
-                    DirectionConfiguration.CoupledTxTxRx)
+                    DirectionConfiguration.BothCoupled)
         {
         }
 

@@ -31,7 +31,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private IApplicationReportSectionBuilder m_hoLoReportSectionBuilder;
 
         /// <summary>
-        /// Passes DirectionConfiguration.Coupled to the base; the other arguments are forwarded
+        /// Passes DirectionConfiguration.BothCoupled to the base; the other arguments are forwarded
         /// unchanged.
         /// </summary>
         public SonetSdhBertCoupledScenarioReportLayoutOrganizer(OrganizationID testScenarioID,
@@ -54,7 +54,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                    patternLayoutOrganizer,
                    testCaseHandlerLayoutOrganizer,
                    patternRxLiveAdaptiveContentController,
-                   DirectionConfiguration.Coupled)
+                   DirectionConfiguration.BothCoupled)
         {
         }
 

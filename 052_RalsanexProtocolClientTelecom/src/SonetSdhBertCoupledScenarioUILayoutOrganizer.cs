@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                    connectorLayoutOrganizer,
                    clockSyncLayoutOrganizer,
                    patternLayoutOrganizer,                                     
-                   DirectionConfiguration.Decoupled,
+                   DirectionConfiguration.BothCoupled,
                    globalInjectionViewSetter,
                    testCaseHandlerLayoutOrganizer)
         {

@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.Client.Telecom
       // The same decoupled model publisher type is registered for the UI group too; here it is
       // tied to the Report presentation group, so each group gets its own registration.
       wc.Container().Register(
-        ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<SonetSdhBertDecoupledScenarioPresentationModelPublisher>(Application.Framework.Ftb1UnitPresentationGroupID.Report));
+        ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<SonetSdhBertDecoupledScenarioPresentationModelPublisher>(Application.Framework.Ftb1UnitPresentationGroupID.Report.Family));
     }
   }
 }

@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.Client.Telecom
       // Registered under the UI presentation group, as the report installer does under the Report
       // group for the same publisher type.
       wc.Container().Register(
-        ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<SonetSdhBertDecoupledScenarioPresentationModelPublisher>(Application.Framework.Ftb1UnitPresentationGroupID.UI));
+        ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<SonetSdhBertDecoupledScenarioPresentationModelPublisher>(Application.Framework.Ftb1UnitPresentationGroupID.UI.Family));
     }
   }
 }

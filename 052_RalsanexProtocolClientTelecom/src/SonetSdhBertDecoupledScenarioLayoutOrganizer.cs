@@ -142,7 +142,7 @@ namespace Ralsanex.Protocol.Client.Telecom
       connectorLayoutOrganizer,
       clockSyncLayoutOrganizer,
       patternLayoutOrganizer,
-      DirectionConfiguration.BiDirectional,
+      DirectionConfiguration.BothDecoupled,
       globalInjectionViewSetter,
       testCaseHandlerLayoutOrganizer)
     {
@@ -494,7 +494,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     {
       // This is constant for this organizer: the decoupled scenario always reports decoupled
       // signalling as its topology.
-      get { return TestSetup.Topology.DecoupledSignalling; }
+      get { return Instrument.FrameworkTypes.TestSetup.Topology.Decouple; }
     }
 
     #endregion

@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             : base(testScenarioId, presentationFamily, directorPresentationResources, scenarioActivatorStatusAdaptiveContent,
                    sonetSdhModelPublisher, connectorTxRxModelPublisher, patternTxRxModelPublisher,
                    testCaseHandlerModelPublisher, clockSyncModelPublisher, sonetSdhBertScenarioAdaptiveModelContentController,
-                   patternRxLiveAdaptiveContentModelController, DirectionConfiguration.RxTx)
+                   patternRxLiveAdaptiveContentModelController, DirectionConfiguration.BothDecoupled)
         {
         }
 

@@ -79,7 +79,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                    patternLayoutOrganizer,
                    testCaseHandlerLayoutOrganizer,
                    patternRxLiveAdaptiveContentController,
-                   DirectionConfiguration.Tx)
+                   DirectionConfiguration.BothDecoupled)
         {
         }
 
@@ -498,10 +498,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// <summary>
         /// Gets the Topology
         /// </summary>
-        public Topology Topology
+        public Instrument.FrameworkTypes.TestSetup.Topology Topology
         {
             // This organizer always reports the Decoupled topology.
-            get { return Topology.Decoupled; }
+            get { return Instrument.FrameworkTypes.TestSetup.Topology.Decouple; }
         }
     }
 }

@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.Client.Telecom
       /// </summary>
       protected override void OnConnectRxModels(ISonetSdhBertScenarioAdaptiveContentModelProvider modelProvider)
       {
-         if (modelProvider.DirectionConfiguration == DirectionConfiguration.OneWay)
+         if (modelProvider.DirectionConfiguration == DirectionConfiguration.BothCoupled)
          {
             RxSonetSdh = TxSonetSdh;
          }

@@ -399,7 +399,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// <summary>
         /// Always DsnPdh2, whatever the signal configuration.
         /// </summary>
-        public Topology Topology { get {return Topology.DsnPdh2;} }
+        public Instrument.FrameworkTypes.TestSetup.Topology Topology { get {return Instrument.FrameworkTypes.TestSetup.Topology.SinglePort;} }
 
         #endregion
        

@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             workContext.Container().Register(
 
                     ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<SonetSdhBertApplicationScenarioManagerPresentationModelPublisher>(Ftb1UnitPresentationGroupID.UI.Family)
-                        .ServiceOverrides(ServiceOverride.ForKey("singleMappingStructureCandidateLeftSideModel").Eq(
+                        .DependsOn(ServiceOverride.ForKey("singleMappingStructureCandidateLeftSideModel").Eq(
                                               SonetSdhBertScenarioManagerLeftSideChildModelProvider),
                                           ServiceOverride.ForKey("singleMappingStructureCandidateRightSideModel").Eq(
                                               SonetSdhBertScenarioManagerRightSideChildModelProvider))

@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     using Ralsanex.Kernos.UI.Framework;
 
     /// <summary>
-    /// Lays out the pass-through SONET/SDH BERT scenario, passing DirectionConfiguration.Through to
+    /// Lays out the pass-through SONET/SDH BERT scenario, passing DirectionConfiguration.RxOnly to
     /// the base organizer. Pages and indicators that depend on the connector are rebuilt in
     /// OnUpdateLayout; the alarm/error and global setup pages are registered once as static
     /// builders.
@@ -81,7 +81,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     connectorLayoutOrganizer,
                     clockSyncLayoutOrganizer,
                     patternLayoutOrganizer,
-                    DirectionConfiguration.Through,
+                    DirectionConfiguration.RxOnly,
                     globalInjectionViewSetter,
                     testCaseHandlerLayoutOrganizer)
         {

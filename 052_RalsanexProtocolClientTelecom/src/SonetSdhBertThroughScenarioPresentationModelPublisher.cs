@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// <summary>
     /// Concrete implementation of the TF SonetSdh BER through telecom application presentation logic.
     /// </summary>
-    sealed class SonetSdhBertThroughScenarioPresentationModelPublisher : SonetSdhScenarioPresentationModelPublisher,
+    sealed partial class SonetSdhBertThroughScenarioPresentationModelPublisher : SonetSdhScenarioPresentationModelPublisher,
             ISonetSdhBertThroughScenarioPresentationModelPublisher
     {
         #region Construction
@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             base(testScenarioId, presentationFamily, directorPresentationResources, scenarioActivatorStatusAdaptiveContent,
                  sonetSdhModelPublisher, connectorTxRxModelPublisher, patternTxRxModelPublisher,
                  testCaseHandlerModelPublisher, clockSyncModelPublisher, sonetSdhBertScenarioAdaptiveModelContentController, patternRxLiveAdaptiveContentModelController,
-                 DirectionConfiguration.TxRx)
+                 DirectionConfiguration.RxOnly)
         {
 
         }

@@ -70,7 +70,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                                                      IAdaptiveContentLayoutController<IPatternRxLiveTrafficAdaptiveContent> patternRxLiveAdaptiveContentController) :
             base(testScenarioID, serviceProvider, reportStructureAdaptiveContent, sonetSdhBertDecoupledAdaptiveContentController,
                  sonetSdhLayoutOrganizer, connectorLayoutOrganizer, clockSyncLayoutOrganizer, patternLayoutOrganizer, testCaseHandlerLayoutOrganizer, patternRxLiveAdaptiveContentController, 
-                 DirectionConfiguration.TxRx)
+                 DirectionConfiguration.RxOnly)
         {
         }
 

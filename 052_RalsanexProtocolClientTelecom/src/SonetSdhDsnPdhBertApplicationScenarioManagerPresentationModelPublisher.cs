@@ -34,7 +34,14 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// The topology from the last OnTelecomPublishCandidateModelIDs call. It defaults to the enum's
     /// zero value until the first publish.
     /// </summary>
-    private Topology m_currentTopology;
+    private Instrument.FrameworkTypes.TestSetup.Topology m_currentTopology;
+
+    /// <summary>
+    /// The names of the two structure candidate dependencies of the constructor, which the scenario manager's UI
+    /// installer binds to its left and right side model providers.
+    /// </summary>
+    internal const string StructureCandidateLeftSideModelComponentID = "dualMappingStructureCandidateLeftSideModel";
+    internal const string StructureCandidateRightsideModelComponentID = "dualMappingStructureCandidateRightSideModel";
 
     public SonetSdhDsnPdhBertApplicationScenarioManagerPresentationModelPublisher(
       OrganizationID organizationID,
@@ -112,16 +119,16 @@ namespace Ralsanex.Protocol.Client.Telecom
     {
       // Both sides start at None so that a side this call does not fill is not left showing the
       // direction from an earlier topology.
-      m_dualMappingStructureCandidateRightSideModel.TransmissionDirection = TransmissionDirection.None;
-      m_dualMappingStructureCandidateLeftSideModel.TransmissionDirection = TransmissionDirection.None;
+      m_dualMappingStructureCandidateRightSideModel.TransmissionDirection = Instrument.FrameworkTypes.TestSetup.TransmissionDirection.None;
+      m_dualMappingStructureCandidateLeftSideModel.TransmissionDirection = Instrument.FrameworkTypes.TestSetup.TransmissionDirection.None;
 
       // In HalfSplitPortA, HalfSplitPortB and Monitor the left side shows the receive settings. In
       // every other topology it shows the transmit settings. OnTelecomPublishCandidateProcessors
       // and every Rx/Tx getter below repeat this same three-value test, so a topology added to one
       // list must be added to all of them.
-      if ((topologyAdaptiveContent.Topology != Topology.HalfSplitPortA) &&
-        (topologyAdaptiveContent.Topology != Topology.HalfSplitPortB) &&
-        (topologyAdaptiveContent.Topology != Topology.Monitor))
+      if ((topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough) &&
+        (topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) &&
+        (topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualRx))
       {
         m_dualMappingStructureCandidateLeftSideModel.ConnectorId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhDsnPdhBertBrowserCandidate.Tx.Connector.SetupID);
         m_dualMappingStructureCandidateLeftSideModel.InterfaceId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhDsnPdhBertBrowserCandidate.Tx.Interface.SetupID);
@@ -141,9 +148,9 @@ namespace Ralsanex.Protocol.Client.Telecom
       }
 
       // Only DualMapping fills the right side, always from the receive settings. In other
-      // topologies the right side keeps TransmissionDirection.None from above and whatever IDs it
+      // topologies the right side keeps Instrument.FrameworkTypes.TestSetup.TransmissionDirection.None from above and whatever IDs it
       // held before.
-      if (topologyAdaptiveContent.Topology == Topology.DualMapping)
+      if (topologyAdaptiveContent.Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple)
       {
         m_dualMappingStructureCandidateRightSideModel.ConnectorId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhDsnPdhBertBrowserCandidate.Rx.Connector.SetupID);
         m_dualMappingStructureCandidateRightSideModel.InterfaceId = InstrumentModelPublicationFactory.CreateModelID(m_sonetSdhDsnPdhBertBrowserCandidate.Rx.Interface.SetupID);
@@ -167,9 +174,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// </summary>
     protected override void OnTelecomPublishCandidateProcessors(ITopologyAdaptiveContent topologyAdaptiveContent)
     {
-      if ((topologyAdaptiveContent.Topology != Topology.HalfSplitPortA) &&
-        (topologyAdaptiveContent.Topology != Topology.HalfSplitPortB) &&
-        (topologyAdaptiveContent.Topology != Topology.Monitor))
+      if ((topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough) &&
+        (topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) &&
+        (topologyAdaptiveContent.Topology != Instrument.FrameworkTypes.TestSetup.Topology.DualRx))
       {
         m_dualMappingStructureCandidateLeftSideModel.ConnectorOperation = m_sonetSdhDsnPdhBertBrowserCandidate.Tx.Connector.Setup;
         m_dualMappingStructureCandidateLeftSideModel.InterfaceOperation = m_sonetSdhDsnPdhBertBrowserCandidate.Tx.Interface.Setup;
@@ -193,7 +200,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
       // The right side gets operations, capabilities and globalization processors only in
       // DualMapping, matching where it gets IDs.
-      if (topologyAdaptiveContent.Topology == Topology.DualMapping)
+      if (topologyAdaptiveContent.Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple)
       {
         m_dualMappingStructureCandidateRightSideModel.ConnectorOperation = m_sonetSdhDsnPdhBertBrowserCandidate.Rx.Connector.Setup;
         m_dualMappingStructureCandidateRightSideModel.InterfaceOperation = m_sonetSdhDsnPdhBertBrowserCandidate.Rx.Interface.Setup;
@@ -217,9 +224,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     {
       get
       {
-        if ((m_currentTopology == Topology.HalfSplitPortA) ||
-          (m_currentTopology == Topology.HalfSplitPortB) ||
-          (m_currentTopology == Topology.Monitor))
+        if ((m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx))
         {
           return m_dualMappingStructureCandidateLeftSideModel.InterfaceId;
         }
@@ -236,9 +243,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     {
       get
       {
-        if ((m_currentTopology == Topology.HalfSplitPortA) ||
-          (m_currentTopology == Topology.HalfSplitPortB) ||
-          (m_currentTopology == Topology.Monitor))
+        if ((m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx))
         {
           return null;
         }
@@ -254,9 +261,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     {
       get
       {
-        if ((m_currentTopology == Topology.HalfSplitPortA) ||
-          (m_currentTopology == Topology.HalfSplitPortB) ||
-          (m_currentTopology == Topology.Monitor))
+        if ((m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx))
         {
           return m_dualMappingStructureCandidateLeftSideModel.PrimaryContentId;
         }
@@ -272,9 +279,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     {
       get
       {
-        if ((m_currentTopology == Topology.HalfSplitPortA) ||
-          (m_currentTopology == Topology.HalfSplitPortB) ||
-          (m_currentTopology == Topology.Monitor))
+        if ((m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx))
         {
           return null;
         }
@@ -290,9 +297,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     {
       get
       {
-        if ((m_currentTopology == Topology.HalfSplitPortA) ||
-          (m_currentTopology == Topology.HalfSplitPortB) ||
-          (m_currentTopology == Topology.Monitor))
+        if ((m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx))
         {
           return m_dualMappingStructureCandidateLeftSideModel.SecondaryContentId;
         }
@@ -308,9 +315,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     {
       get
       {
-        if ((m_currentTopology == Topology.HalfSplitPortA) ||
-          (m_currentTopology == Topology.HalfSplitPortB) ||
-          (m_currentTopology == Topology.Monitor))
+        if ((m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx))
         {
           return null;
         }
@@ -326,9 +333,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     {
       get
       {
-        if ((m_currentTopology == Topology.HalfSplitPortA) ||
-          (m_currentTopology == Topology.HalfSplitPortB) ||
-          (m_currentTopology == Topology.Monitor))
+        if ((m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx))
         {
           return m_dualMappingStructureCandidateLeftSideModel.ConnectorId;
         }
@@ -344,9 +351,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     {
       get
       {
-        if ((m_currentTopology == Topology.HalfSplitPortA) ||
-          (m_currentTopology == Topology.HalfSplitPortB) ||
-          (m_currentTopology == Topology.Monitor))
+        if ((m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualThrough) ||
+          (m_currentTopology == Instrument.FrameworkTypes.TestSetup.Topology.DualRx))
         {
           return null;
         }

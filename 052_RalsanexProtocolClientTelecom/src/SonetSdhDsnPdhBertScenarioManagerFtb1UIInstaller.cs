@@ -62,12 +62,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             // the same default component.
             workContext.Container().Register(
                 ApplicationWindsorRegistrationHelper.RegisterPresentationModelPublisher<SonetSdhDsnPdhBertApplicationScenarioManagerPresentationModelPublisher>(((ApplicationCoreUnitPresentationGroupID)Ftb1UnitPresentationGroupID.UI).Family)
-                    .ServiceOverrides(ServiceOverride.ForKey(
-                                          SonetSdhDsnPdhApplicationScenarioManagerPresentationModelPublisher.
+                    .DependsOn(ServiceOverride.ForKey(
+                                          SonetSdhDsnPdhBertApplicationScenarioManagerPresentationModelPublisher.
                                               StructureCandidateLeftSideModelComponentID)
                                           .Eq(SonetSdhDsnPdhBertScenarioManagerLeftSideChildModelProvider),
                                           ServiceOverride.ForKey(
-                                          SonetSdhDsnPdhApplicationScenarioManagerPresentationModelPublisher.
+                                          SonetSdhDsnPdhBertApplicationScenarioManagerPresentationModelPublisher.
                                               StructureCandidateRightsideModelComponentID).Eq(
                                               SonetSdhDsnPdhBertScenarioManagerRightSideChildModelProvider)));
         }

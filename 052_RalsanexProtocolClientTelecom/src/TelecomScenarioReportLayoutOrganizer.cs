@@ -221,7 +221,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             AddPerformanceMonWorkspace();
             // The test functions section is only added when both directions run in one scenario;
             // for TxOnly or RxOnly configurations it stays out of the report for this activation.
-            if (DirectionConfiguration == DirectionConfiguration.Duplex)
+            if (DirectionConfiguration == DirectionConfiguration.BothCoupled)
                 AddTestFunctionsWorkspace();
 
             // The trace and label result section is skipped when the transmit mode is Poh1 and
@@ -257,7 +257,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected sealed override void OnAppPreDeactivate()
         {
             OnTelecomAppPreDeactivate();
@@ -268,7 +268,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             OnTelecomAppDeactivate();
         }
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected sealed override void OnAppPostDeactivate()
         {
             OnTelecomAppPostDeactivate();
@@ -305,7 +305,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             OnTelecomAppUninitialize();
         }
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected sealed override void OnAppPostUninitialize()
         {
             // The subclass hook runs before the signal structure ID and section flags are cleared.
@@ -533,57 +533,57 @@ namespace Ralsanex.Protocol.Client.Telecom
         #endregion
         #region Telecom - ApplicationLayoutOrganizerBase (virtual functions in sequence)
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected virtual void OnTelecomAppPreInitialize(IAdaptiveContentLayoutController<TScenarioAdaptiveContent> scenarioAdaptiveContentController)
         {
         }
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected virtual void OnTelecomAppInitialize(IAdaptiveContentLayoutController<TScenarioAdaptiveContent> scenarioAdaptiveContentController)
         {
         }
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected virtual void OnTelecomAppUninitialize()
         {
         }
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected virtual void OnTelecomAppPreActivate()
         {
         }
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected virtual void OnTelecomAppActivate()
         {
         }
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected virtual void OnTelecomAppPostActivate()
         {
         }
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected virtual void OnTelecomAppPostInitialize()
         {
         }
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected virtual void OnTelecomAppDeactivate()
         {
         }
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected virtual void OnTelecomAppPostDeactivate()
         {
         }
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected virtual void OnTelecomAppPreDeactivate()
         {
         }
 
-        [Ralsanex.Kernos.Framework.Core.CoverageExcludeAttribute]
+        [global::CoverageExcludeAttribute]
         protected virtual void OnTelecomAppPostUninitialize()
         {
         }

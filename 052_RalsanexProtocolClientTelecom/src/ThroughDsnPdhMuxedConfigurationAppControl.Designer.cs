@@ -14,7 +14,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private System.ComponentModel.IContainer components = null;
 
         private Ralsanex.Kernos.Windows.Controls.XTouchComboBox m_cbxFraming;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox m_gbxMuxedConfig;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox m_gbxMuxedConfig;
         private Ralsanex.Kernos.Windows.Controls.XButton m_btuFractionalConfig;
         private Ralsanex.Kernos.Windows.Controls.XTextBox m_txtChannelPayloadContent;
         private Ralsanex.Kernos.Windows.Controls.XCheckBox m_chkFractionalStatus;
@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         private void InitializeComponent()
         {
             this.m_cbxFraming = new Ralsanex.Kernos.Windows.Controls.XTouchComboBox();
-            this.m_gbxMuxedConfig = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.m_gbxMuxedConfig = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.m_btuFractionalConfig = new Ralsanex.Kernos.Windows.Controls.XButton();
             this.m_txtChannelPayloadContent = new Ralsanex.Kernos.Windows.Controls.XTextBox();
             this.m_chkFractionalStatus = new Ralsanex.Kernos.Windows.Controls.XCheckBox();

@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         #region Public Methods
 
         public ThroughDsnPhysicalInterfaceConfigurationReportSection()
-            : base(TestSetup.Topology.THROUGH, TestSetup.TransmissionDirection.TX)
+            : base(Instrument.FrameworkTypes.TestSetup.Topology.SingleThrough, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.TX)
         {
             // Must run before the rows are added, since AddDynamicControl appends rows to the
             // m_table created here.

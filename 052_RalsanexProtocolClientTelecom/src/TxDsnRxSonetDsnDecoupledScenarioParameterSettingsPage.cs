@@ -160,8 +160,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 		/// </summary>
 		private void InitializeComponent()
 		{
-            m_txInterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.InterfaceContinuumWithSplitInAtLowerDirectionLayer, TransmissionDirection.StructureToInterface);
-            m_rxInterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.InterfaceContinuumWithSplitInAtLowerDirectionLayer, TransmissionDirection.InterfaceToStructure);
+            m_txInterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Decouple, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx);
+            m_rxInterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Decouple, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx);
 			this.m_rxHopLopConfigAppControl = new Ralsanex.Protocol.Client.SonetSdh.HopLopConfigAppControl();
 			this.m_framingConfigurationControlAppControl = new Ralsanex.Protocol.Client.DsnPdh.FramingConfigurationControlAppControl();
 			this.m_patternAppControl = new Ralsanex.Protocol.Client.Pattern.PatternAppControl();

@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		}
 
 		public TxDsnRxSonetDsnDecoupledSignalStructureAreaReportPresenter(IDecoupledSignalStructureAreaReportView view, ITxDsnRxSonetDsnDecoupledSignalStructureAreaReportModelProvider modelProvider, IModelDistributionManagerFactory modelDistributionManagerFactory, IViewItemPresenterFactory viewItemPresenterFactory)
-			: base(view, modelProvider, modelDistributionManagerFactory, viewItemPresenterFactory, TransmissionDirection.SonetToPdh)
+			: base(view, modelProvider, modelDistributionManagerFactory, viewItemPresenterFactory, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx)
 		{
 			Guard.ThrowIfParamNull(view, "view");
 			Guard.ThrowIfParamNull(modelProvider, "modelProvider");

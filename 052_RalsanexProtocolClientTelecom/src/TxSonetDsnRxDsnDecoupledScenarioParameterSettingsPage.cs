@@ -129,8 +129,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         private void InitializeComponent()
         {
-            m_txInterfaceConfigurationAppControl = new InterfaceConfigurationAppControl(Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.Topology.Sonet, TransmissionDirection.Tx);
-            m_rxInterfaceConfigurationAppControl = new InterfaceConfigurationAppControl(Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.Topology.Sonet, TransmissionDirection.Rx);
+            m_txInterfaceConfigurationAppControl = new InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Decouple, TransmissionDirection.Tx);
+            m_rxInterfaceConfigurationAppControl = new InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Decouple, TransmissionDirection.Rx);
             m_txHopLopConfigAppControl = new HopLopConfigAppControl();
             m_framingConfigurationControlAppControl = new FramingConfigurationControlAppControl();
             m_patternAppControl = new PatternAppControl();

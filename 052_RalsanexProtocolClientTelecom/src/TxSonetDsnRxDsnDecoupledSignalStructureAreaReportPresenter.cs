@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		}
 
 		public TxSonetDsnRxDsnDecoupledSignalStructureAreaReportPresenter(IDecoupledSignalStructureAreaReportView view, ITxSonetDsnRxDsnDecoupledSignalStructureAreaReportModelProvider modelProvider, IModelDistributionManagerFactory modelDistributionManagerFactory, IViewItemPresenterFactory viewItemPresenterFactory)
-			: base(view, modelProvider, modelDistributionManagerFactory, viewItemPresenterFactory, TransmissionDirection.PdhToSonet)
+			: base(view, modelProvider, modelDistributionManagerFactory, viewItemPresenterFactory, Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx)
 		{
 			Guard.ThrowIfParamNull(view, "view");
 			Guard.ThrowIfParamNull(modelProvider, "modelProvider");

@@ -159,8 +159,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.m_txInterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.Topology.Ftb, Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx);
-			this.m_rxInterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.Topology.Ftb, Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx);
+			this.m_txInterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Decouple, Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx);
+			this.m_rxInterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.Topology.Decouple, Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx);
 			this.m_txHopLopConfigAppControl = new Ralsanex.Protocol.Client.SonetSdh.HopLopConfigAppControl();
 			this.m_rxHopLopConfigAppControl = new Ralsanex.Protocol.Client.SonetSdh.HopLopConfigAppControl();
 			this.m_framingConfigurationControlAppControl = new Ralsanex.Protocol.Client.DsnPdh.FramingConfigurationControlAppControl();

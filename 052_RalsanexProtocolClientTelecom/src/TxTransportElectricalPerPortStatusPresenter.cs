@@ -49,7 +49,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected sealed override void OnPerPortStatusConnectView()
         {
             // Labelled DualTx, the same as the optical transmit presenter.
-            SetPortDirectionLabel(TransmissionDirection.DualTx);
+            SetPortDirectionLabel(Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx);
         }
 
         /// <summary>

@@ -53,7 +53,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         protected sealed override void OnPerPortStatusConnectView()
         {
-            SetPortDirectionLabel(TransmissionDirection.DualTx);
+            SetPortDirectionLabel(Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx);
         }
 
         protected sealed override void OnPerPortStatusDisconnectView()

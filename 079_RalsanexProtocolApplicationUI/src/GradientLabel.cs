@@ -20,6 +20,8 @@ namespace Ralsanex.Protocol.Application.UI
         private GradientLabelDrawingMode m_drawingMode = GradientLabelDrawingMode.SingleColorGradient;
 
         private bool m_verticalText = false;
+        private bool m_drawCustomBorder = false;
+        private Color m_customBorderColor = Color.Black;
         private VerticalTextOrientation m_verticalTextOrientation  = VerticalTextOrientation.BottomToTop;
         private System.ComponentModel.IContainer components;
 
@@ -80,6 +82,39 @@ namespace Ralsanex.Protocol.Application.UI
         }      
 
         /// <summary>
+        /// Gets/Sets whether a one-pixel border of CustomBorderColor is drawn around the label.
+        /// </summary>
+        [System.ComponentModel.DefaultValue(false) ]
+        public bool DrawCustomBorder
+        {
+            get
+            {
+                return this.m_drawCustomBorder;
+            }
+            set
+            {
+                this.m_drawCustomBorder = value;
+                this.Invalidate ();
+            }
+        }
+
+        /// <summary>
+        /// Gets/Sets the color of the custom border.
+        /// </summary>
+        public Color CustomBorderColor
+        {
+            get
+            {
+                return this.m_customBorderColor;
+            }
+            set
+            {
+                this.m_customBorderColor = value;
+                this.Invalidate ();
+            }
+        }
+
+        /// <summary>
         /// Gets/Sets whether to draw the text vertically.
         /// </summary>
         [System.ComponentModel.DefaultValue(false) ]
@@ -133,6 +168,14 @@ namespace Ralsanex.Protocol.Application.UI
             {
                 base.OnPaint ( e );
             }          
+            // The custom border (052's signal structure labels) is drawn over the text, one pixel wide on the edge.
+            if ( DrawCustomBorder && Width > 0 && Height > 0 )
+            {
+                using ( Pen pen = new Pen ( CustomBorderColor ) )
+                {
+                    e.Graphics.DrawRectangle ( pen, 0, 0, Width - 1, Height - 1 );
+                }
+            }
         }
 
         private void DrawBackground ( Graphics g )

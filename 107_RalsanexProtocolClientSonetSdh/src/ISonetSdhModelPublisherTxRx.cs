@@ -4,7 +4,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
     // (its explicit members name IApsViewTxModelProvider and IApsViewRxModelProvider), and from the layout organizer
     // that hands it to every page builder; the feature installer also hands it to the injection and globalization processors.
     public interface ISonetSdhModelPublisherTxRx : ISonetSdhModelPublisherTx, ISonetSdhModelPublisherRx,
-        IApsViewModelProvider, IApsViewTxModelProvider, IApsViewRxModelProvider,
+        IApsViewModelProvider, IApsViewTxModelProvider, IApsViewRxModelProvider, IHopLopCoupledInterfaceConfigurationModelProvider,
         IOhSdhTxModelProvider, IOhSdhRxModelProvider, IOhSonetTxModelProvider, IOhSonetRxModelProvider,
         IOhStm0eTxModelProvider, IOhStm0eRxModelProvider,
         IDbGlobalRsInjectionDependenciesModelProvider, IDbGlobalMsInjectionDependenciesModelProvider,
@@ -12,5 +12,16 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         IDbGlobalLopInjectionDependenciesModelProvider, IDbGlobalLopTcmInjectionDependenciesModelProvider,
         IDbGlobalLopTu3InjectionDependenciesModelProvider, IDbSonetSdhGlobalizationDependenciesModelProvider
     {
+        // The members that several of the bases above declare, named once here for the publishers' callers (052).
+        new Ralsanex.Protocol.Application.ModelServices.IModelID HopStatisticRxID { get; }
+        new Ralsanex.Protocol.Application.ModelServices.IModelID HopTcmConfigurationRxID { get; }
+        new Ralsanex.Protocol.Application.ModelServices.IModelID HopTcmStatisticRxID { get; }
+        new Ralsanex.Protocol.Application.ModelServices.IModelID LopStatisticRxID { get; }
+        new Ralsanex.Protocol.Application.ModelServices.IModelID LopTcmConfigurationRxID { get; }
+        new Ralsanex.Protocol.Application.ModelServices.IModelID LopTcmStatisticRxID { get;}
+        new Ralsanex.Protocol.Application.ModelServices.IModelID SonetSdhSetupID { get; }
+        new Ralsanex.Protocol.Application.ModelServices.IModelID SonetSdhSetupRxID { get; }
+        new Ralsanex.Protocol.Application.ModelServices.IModelID SonetSdhSetupTxID { get; }
+
     }
 }

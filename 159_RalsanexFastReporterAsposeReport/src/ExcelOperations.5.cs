@@ -1,6 +1,7 @@
 using Aspose.Cells;
 using Ralsanex.FastReporter.AsposeReports.Classes;
 using Ralsanex.FastReporter.ContractLayer;
+using Enums = Ralsanex.FastReporter.ContractLayer.Enums;
 using System;
 using System.Collections.Generic;
 using System.Data;

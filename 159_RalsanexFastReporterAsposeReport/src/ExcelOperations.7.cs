@@ -113,10 +113,10 @@ namespace Ralsanex.FastReporter.AsposeReports
                     orderByCondition,
                     blockTableCols,
                     maxRowsCount,
-                    tagStart: "[[{{",
-                    tagEnd: "}}]]",
-                    tagStartSearch: "[[",
-                    tagEndSearch: "]]");
+                    startTag: "[[{{",
+                    endTag: "}}]]",
+                    colStartTag: "[[",
+                    colEndTag: "]]");
             }
         }
 

@@ -100,75 +100,75 @@ namespace Ralsanex.FastReporter.AsposeReports
             TableAndFields = dataTableDetails.GetTableAndFields();
 
             #region WavelengthIndependentTables
-            wavelengthIndependentTables.Add(ReportConstants.GeneralSettingsTable);
-            wavelengthIndependentTables.Add(ReportConstants.IdentificationTable);
-            wavelengthIndependentTables.Add(ReportConstants.ProjectSettingsTable);
-            wavelengthIndependentTables.Add(ReportConstants.CdSummaryTable);
-            wavelengthIndependentTables.Add(ReportConstants.CDSummaryLambdaZeroSlopesTable);
-            wavelengthIndependentTables.Add(ReportConstants.CDTableTable);
-            wavelengthIndependentTables.Add(ReportConstants.CDThresholdsTable);
-            wavelengthIndependentTables.Add(ReportConstants.CustomIdentifiersTable);
-            wavelengthIndependentTables.Add(ReportConstants.FIPSummaryTable);
-            wavelengthIndependentTables.Add(ReportConstants.FIPTableTable);
-            wavelengthIndependentTables.Add(ReportConstants.FIPThresholdsTable);
-            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.MatchedFilesDetailsTable);
-            wavelengthIndependentTables.Add(ReportConstants.OltsSummaryTable);
-            wavelengthIndependentTables.Add(ReportConstants.OltsThresholdsTable);
-            wavelengthIndependentTables.Add(ReportConstants.OLTSGraphTable);
-            wavelengthIndependentTables.Add(ReportConstants.OLTSLinkDefinitionTable);
-            wavelengthIndependentTables.Add(ReportConstants.OLTSThresholdsStatusTable);
-            wavelengthIndependentTables.Add(ReportConstants.OLTSSettingsTable);
-            WavelengthDependentTables.Add(ReportConstants.OltsTableTable);
-            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.OtdrSummaryTable);
-            wavelengthIndependentTables.Add(ReportConstants.OTDREventMatchingTolerancesTable);
-            WavelengthDependentTables.Add(ReportConstants.OtdrEventTableTable);
-            wavelengthIndependentTables.Add(ReportConstants.OtdrEventTableCalculatedColumnsTable);
-            wavelengthIndependentTables.Add(ReportConstants.OTDRMacrobendDetailsTable);
-            wavelengthIndependentTables.Add(ReportConstants.OTDRMacrobendTolerancesTable);
-            wavelengthIndependentTables.Add(ReportConstants.OTDRPrecisionDetailsTable);
-            wavelengthIndependentTables.Add(ReportConstants.OTDRSettingsTable);
-            wavelengthIndependentTables.Add(ReportConstants.OtdrSpanDetailsTable);
-            wavelengthIndependentTables.Add(ReportConstants.OTDRThresholdsTable);
-            wavelengthIndependentTables.Add(ReportConstants.OTDRBidirThresholdsTable);
-            WavelengthDependentTables.Add(ReportConstants.OtdrEventsStatisticsTable);
-            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.OtdrEventsSummaryTable);
-            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.OTDRDWDMTable);
-            wavelengthIndependentTables.Add(ReportConstants.OTDRMarkersTable);
-            wavelengthIndependentTables.Add(ReportConstants.PMDStatisticsTable);
-            wavelengthIndependentTables.Add(ReportConstants.PMDSummaryTable);
-            wavelengthIndependentTables.Add(ReportConstants.PMDThresholdsTable);
-            wavelengthIndependentTables.Add(ReportConstants.PowerMeterSummaryTable);
-            wavelengthIndependentTables.Add(ReportConstants.PowerMeterTableTable);
-            wavelengthIndependentTables.Add(ReportConstants.PowerMeterThresholdsTable);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.GENERAL_SETTINGS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.IDENTIFICATION);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.PROJECT_SETTINGS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.CD_SUMMARY);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.CD_SUMMARY_LAMBDA_ZERO_SLOPES);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.CD_TABLE);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.CD_THRESHOLDS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.CUSTOM_IDENTIFIERS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.FIP_SUMMARY);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.FIP_TABLE);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.FIP_THRESHOLDS);
+            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.Tables.MATCHED_FILES_DETAILS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OLTS_SUMMARY);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OLTS_THRESHOLDS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OLTS_GRAPH);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OLTS_LINK_DEFINITION);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OLTS_THRESHOLDSSTATUS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OLTS_SETTINGS);
+            WavelengthDependentTables.Add(ReportConstants.Tables.OLTS_TABLE);
+            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.Tables.OTDR_SUMMARY);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OTDR_EVENT_MATCHING_TOLERANCES);
+            WavelengthDependentTables.Add(ReportConstants.Tables.OTDR_EVENTTABLE);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OTDR_EVENTTABLE_CALCULATED_COLUMNS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OTDR_MACROBEND_DETAILS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OTDR_MACROBEND_TOLERANCES);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OTDR_PRECISION_DETAILS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OTDR_SETTINGS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OTDR_SPAN_DETAILS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OTDR_THRESHOLDS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OTDRBIDIR_THRESHOLDS);
+            WavelengthDependentTables.Add(ReportConstants.Tables.OTDR_EVENTS_STATISTICS);
+            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.Tables.OTDR_EVENTS_SUMMARY);
+            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.Tables.OTDR_DWDM);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.OTDR_MARKERS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.PMD_STATISTICS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.PMD_SUMMARY);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.PMD_THRESHOLDS);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.POWER_METER_SUMMARY);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.POWER_METER_TABLE);
+            wavelengthIndependentTables.Add(ReportConstants.Tables.POWER_METER_THRESHOLDS);
             #endregion WavelengthIndependentTables
 
             #region MeasurementIndependentTables
-            MeasurementIndependentTables.Add(ReportConstants.OTDRMacrobendTolerancesTable);
-            MeasurementIndependentTables.Add(ReportConstants.OTDRBidirThresholdsTable);
-            MeasurementIndependentTables.Add(ReportConstants.OtdrMacrobendTable);
+            MeasurementIndependentTables.Add(ReportConstants.Tables.OTDR_MACROBEND_TOLERANCES);
+            MeasurementIndependentTables.Add(ReportConstants.Tables.OTDRBIDIR_THRESHOLDS);
+            MeasurementIndependentTables.Add(ReportConstants.Tables.OTDR_MACROBEND);
             #endregion MeasurementIndependentTables
 
 
 
-            WavelengthDependentTables.Add(ReportConstants.OTDREventsOLMSectionTable);
-            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.OTDRLinkDetailsOLMTable);
-            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.OTDRElementsSummaryOLMTable);
-            WavelengthDependentTables.Add(ReportConstants.OTDRLinkThresholdsOLMTable);
-            WavelengthDependentTables.Add(ReportConstants.OTDRSplitterThresholdsOLMTable);
-            WavelengthDependentTables.Add(ReportConstants.OTDRCustomThresholdsOLMTable);
-            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.IOLMDWDMTable);
-            WavelengthDependentTables.Add(ReportConstants.DynamicElementThresholdsTable);
+            WavelengthDependentTables.Add(ReportConstants.Tables.OLM_ELEMENTS_SECTION_DETAILS);
+            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.Tables.OLM_LINK_DETAILS);
+            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.Tables.OLM_ELEMENTS_SUMMARY);
+            WavelengthDependentTables.Add(ReportConstants.Tables.OLM_THRESHOLDS);
+            WavelengthDependentTables.Add(ReportConstants.Tables.OLM_SPLITTER_THRESHOLDS);
+            WavelengthDependentTables.Add(ReportConstants.Tables.OLM_CUSTOM_THRESHOLDS);
+            WavelengthDependentTablesWithSingleRow.Add(ReportConstants.Tables.OLM_DWDM);
+            WavelengthDependentTables.Add(ReportConstants.Tables.DYNAMIC_ELEMENT_THRESHOLDS);
 
             #region ZoneCriteriaTables
-            ZoneCriteriaTables.Add(ReportConstants.FIPTableTable);
-            ZoneCriteriaTables.Add(ReportConstants.FIPThresholdsTable);
-            ZoneCriteriaTables.Add(ReportConstants.FiberSummaryTable);
+            ZoneCriteriaTables.Add(ReportConstants.Tables.FIP_TABLE);
+            ZoneCriteriaTables.Add(ReportConstants.Tables.FIP_THRESHOLDS);
+            ZoneCriteriaTables.Add(ReportConstants.Tables.FIP_FIBER_SUMMARY);
             #endregion ZoneCriteriaTables
 
             #region WavelengthDependentTablesWithMultipleRow
 
             // The value is the key column written as "Table.Field", not the bare column name.
-            WavelengthDependentTablesWithMultipleRow.Add(ReportConstants.OtdrEventTableTable, "OTDREventTable.EventID");
+            WavelengthDependentTablesWithMultipleRow.Add(ReportConstants.Tables.OTDR_EVENTTABLE, "OTDREventTable.EventID");
             #endregion WavelengthDependentTablesWithMultipleRow
 
             // This must run before the wavelength loop below. Each AddHiddenColumnsFor* method
@@ -217,7 +217,7 @@ namespace Ralsanex.FastReporter.AsposeReports
                 }
                 // Because the set is a HashSet, adding the wavelength column again to a table that
                 // already hides it has no effect.
-                tablesAndHiddenFieldsList[tableName].Add(ReportConstants.WavelengthColumn);
+                tablesAndHiddenFieldsList[tableName].Add(ReportConstants.CDSummaryLambdaZeroSlopes.WAVELENGTH);
             }
             #endregion AddTablesWithWavelength
         }
@@ -283,9 +283,9 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForOtdrBidirThresholds()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.OTDRBidirThresholdsTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.OTDRBidirThresholdsTable].Add(ReportConstants.WavelengthColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDRBidirThresholdsTable].Add(ReportConstants.DirectionColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.OTDRBIDIR_THRESHOLDS, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDRBIDIR_THRESHOLDS].Add(ReportConstants.CDSummaryLambdaZeroSlopes.WAVELENGTH);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDRBIDIR_THRESHOLDS].Add(ReportConstants.Identification.DIRECTION);
         }
 
         /// <summary>
@@ -293,9 +293,9 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForOtdrThresholds()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.OTDRThresholdsTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.OTDRThresholdsTable].Add(ReportConstants.WavelengthColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDRThresholdsTable].Add(ReportConstants.DirectionColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.OTDR_THRESHOLDS, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_THRESHOLDS].Add(ReportConstants.CDSummaryLambdaZeroSlopes.WAVELENGTH);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_THRESHOLDS].Add(ReportConstants.Identification.DIRECTION);
         }
 
         /// <summary>
@@ -303,8 +303,8 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForIdentification()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.IdentificationTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.IdentificationTable].Add(ReportConstants.MeasurementTypeCoulmn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.IDENTIFICATION, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.IDENTIFICATION].Add(ReportConstants.CustomIdentifiers.MEASUREMENT_TYPE);
         }
 
         /// <summary>
@@ -312,8 +312,8 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForCustomIdentifiers()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.CustomIdentifiersTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.CustomIdentifiersTable].Add(ReportConstants.MeasurementTypeCoulmn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.CUSTOM_IDENTIFIERS, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.CUSTOM_IDENTIFIERS].Add(ReportConstants.CustomIdentifiers.MEASUREMENT_TYPE);
         }
 
         /// <summary>
@@ -321,16 +321,16 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForMatchFileDetails()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.MatchedFilesDetailsTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.MatchedFilesDetailsTable].Add(ReportConstants.UniqueIDColumn);
-            tablesAndHiddenFieldsList[ReportConstants.MatchedFilesDetailsTable].Add(ReportConstants.MatchID);
-            tablesAndHiddenFieldsList[ReportConstants.MatchedFilesDetailsTable].Add("MeasurementID");
-            tablesAndHiddenFieldsList[ReportConstants.MatchedFilesDetailsTable].Add(ReportConstants.MeasurementOrderColumn);
-            tablesAndHiddenFieldsList[ReportConstants.MatchedFilesDetailsTable].Add(ReportConstants.IdentifierColumn);
-            tablesAndHiddenFieldsList[ReportConstants.MatchedFilesDetailsTable].Add(ReportConstants.WavelengthColumn);
-            tablesAndHiddenFieldsList[ReportConstants.MatchedFilesDetailsTable].Add(ReportConstants.FullFileNameColumn);
-            tablesAndHiddenFieldsList[ReportConstants.MatchedFilesDetailsTable].Add(ReportConstants.MeasurementTypeCoulmn);
-            tablesAndHiddenFieldsList[ReportConstants.MatchedFilesDetailsTable].Add(ReportConstants.DirectionColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.MATCHED_FILES_DETAILS, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.MATCHED_FILES_DETAILS].Add(ReportConstants.CDSummary.UNIQUE_ID);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.MATCHED_FILES_DETAILS].Add(ReportConstants.MatchedFilesDetails.MATCH_ID);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.MATCHED_FILES_DETAILS].Add("MeasurementID");
+            tablesAndHiddenFieldsList[ReportConstants.Tables.MATCHED_FILES_DETAILS].Add(ReportConstants.MatchedFilesDetails.MEASUREMENT_ORDER);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.MATCHED_FILES_DETAILS].Add(ReportConstants.MatchedFilesDetails.IDENTIFIER);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.MATCHED_FILES_DETAILS].Add(ReportConstants.CDSummaryLambdaZeroSlopes.WAVELENGTH);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.MATCHED_FILES_DETAILS].Add(ReportConstants.MatchedFilesDetails.FULL_FILE_NAME);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.MATCHED_FILES_DETAILS].Add(ReportConstants.CustomIdentifiers.MEASUREMENT_TYPE);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.MATCHED_FILES_DETAILS].Add(ReportConstants.Identification.DIRECTION);
         }
 
         /// <summary>
@@ -338,19 +338,19 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForOtdrEventTable()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.OtdrEventTableTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventTableTable].Add(ReportConstants.IsEventColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventTableTable].Add(ReportConstants.WavelengthColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventTableTable].Add(ReportConstants.EventIDColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventTableTable].Add(ReportConstants.SectionIDColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventTableTable].Add(ReportConstants.IsEventReflectiveColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventTableTable].Add(ReportConstants.HiddenEventNumberColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventTableTable].Add(ReportConstants.EventSectionIdColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventTableTable].Add(ReportConstants.HiddenSectionNumber);
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventTableTable].Add("MainOrReferenceTrace");
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventTableTable].Add(ReportConstants.DirectionColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventTableTable].Add(ReportConstants.MeasurementTypeCoulmn);
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventTableTable].Add(ReportConstants.SpanStatusColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.OTDR_EVENTTABLE, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTTABLE].Add(ReportConstants.OtdrEventTable.ISEVENT);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTTABLE].Add(ReportConstants.CDSummaryLambdaZeroSlopes.WAVELENGTH);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTTABLE].Add(ReportConstants.OtdrEventTable.EVENT_ID);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTTABLE].Add(ReportConstants.OtdrEventTable.SECTION_ID);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTTABLE].Add(ReportConstants.OtdrEventTable.ISEVENT_REFLECTIVE);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTTABLE].Add(ReportConstants.OtdrEventTable.HIDDEN_EVENT_NUMBER);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTTABLE].Add(ReportConstants.OtdrEventTable.EVENTSECTIONID);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTTABLE].Add(ReportConstants.OtdrEventTable.HIDDEN_SECTION_NUMBER);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTTABLE].Add("MainOrReferenceTrace");
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTTABLE].Add(ReportConstants.Identification.DIRECTION);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTTABLE].Add(ReportConstants.CustomIdentifiers.MEASUREMENT_TYPE);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTTABLE].Add(ReportConstants.OfmElementsTable.SPAN_STATUS);
         }
 
         /// <summary>
@@ -358,8 +358,8 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForDynamicElementThresholds()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.DynamicElementThresholdsTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.DynamicElementThresholdsTable].Add(ReportConstants.HiddenThresholdName);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.DYNAMIC_ELEMENT_THRESHOLDS, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.DYNAMIC_ELEMENT_THRESHOLDS].Add(ReportConstants.DynamicElementThresholds.HIDDEN_THRESHOLD_NAME);
         }
 
         /// <summary>
@@ -367,8 +367,8 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForOlmLinkDetails()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.OTDRLinkDetailsOLMTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.OTDRLinkDetailsOLMTable].Add(ReportConstants.WavelengthColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.OLM_LINK_DETAILS, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OLM_LINK_DETAILS].Add(ReportConstants.CDSummaryLambdaZeroSlopes.WAVELENGTH);
         }
 
         /// <summary>
@@ -376,8 +376,8 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForCDTable()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.CDTableTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.CDTableTable].Add(ReportConstants.WavelengthColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.CD_TABLE, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.CD_TABLE].Add(ReportConstants.CDSummaryLambdaZeroSlopes.WAVELENGTH);
         }
 
         /// <summary>
@@ -385,8 +385,8 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForOtdrEventsSummaryTable()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.OtdrEventsSummaryTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.OtdrEventsSummaryTable].Add(ReportConstants.WavelengthColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.OTDR_EVENTS_SUMMARY, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_EVENTS_SUMMARY].Add(ReportConstants.CDSummaryLambdaZeroSlopes.WAVELENGTH);
         }
 
         /// <summary>
@@ -394,9 +394,9 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForOtdrSummaryTable()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.OtdrSummaryTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.OtdrSummaryTable].Add(ReportConstants.MeasurementTypeCoulmn);
-            tablesAndHiddenFieldsList[ReportConstants.OtdrSummaryTable].Add(ReportConstants.DirectionColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.OTDR_SUMMARY, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_SUMMARY].Add(ReportConstants.CustomIdentifiers.MEASUREMENT_TYPE);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_SUMMARY].Add(ReportConstants.Identification.DIRECTION);
         }
 
         /// <summary>
@@ -404,8 +404,8 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForOtdrGraphh()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.OTDRGraphTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.OTDRGraphTable].Add(ReportConstants.DirectionColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.OTDR_GRAPH, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_GRAPH].Add(ReportConstants.Identification.DIRECTION);
         }
 
         /// <summary>
@@ -413,8 +413,8 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForOfmElementsTable()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.OFMElementsTableTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.OFMElementsTableTable].Add(ReportConstants.HiddenElementNumberOfmColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.OFM_ELEMENTS_TABLE, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OFM_ELEMENTS_TABLE].Add(ReportConstants.OfmElementsTable.HIDDEN_ELEMENT_NUMBER_OFM);
         }
 
         /// <summary>
@@ -422,8 +422,8 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForOlmElementsSummary()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.OTDRElementsSummaryOLMTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.OTDRElementsSummaryOLMTable].Add(ReportConstants.WavelengthColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.OLM_ELEMENTS_SUMMARY, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OLM_ELEMENTS_SUMMARY].Add(ReportConstants.CDSummaryLambdaZeroSlopes.WAVELENGTH);
         }
 
         /// <summary>
@@ -431,16 +431,16 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForOtdrElementsTable()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.OTDRElementsTableTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.OTDRElementsTableTable].Add(ReportConstants.WavelengthColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDRElementsTableTable].Add(ReportConstants.ElementSectionIDColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDRElementsTableTable].Add(ReportConstants.DirectionColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDRElementsTableTable].Add(ReportConstants.ElementModifiedByUserColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDRElementsTableTable].Add(ReportConstants.MeasurementTypeCoulmn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDRElementsTableTable].Add(ReportConstants.HiddenElementNumberColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDRElementsTableTable].Add(ReportConstants.TypeColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDRElementsTableTable].Add(ReportConstants.SpanStatusColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDRElementsTableTable].Add(ReportConstants.ElementCommentColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.OTDR_ELEMENTS_TABLE, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_ELEMENTS_TABLE].Add(ReportConstants.CDSummaryLambdaZeroSlopes.WAVELENGTH);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_ELEMENTS_TABLE].Add(ReportConstants.OlmElementsSectionDetails.ELEMENT_SECTION_ID);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_ELEMENTS_TABLE].Add(ReportConstants.Identification.DIRECTION);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_ELEMENTS_TABLE].Add(ReportConstants.OfmElementsTable.ELEMENT_MODIFIED_BY_USER);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_ELEMENTS_TABLE].Add(ReportConstants.CustomIdentifiers.MEASUREMENT_TYPE);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_ELEMENTS_TABLE].Add(ReportConstants.OlmElementsSectionDetails.HIDDEN_ELEMENT_NUMBER);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_ELEMENTS_TABLE].Add(ReportConstants.ErrorDetail.TYPE);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_ELEMENTS_TABLE].Add(ReportConstants.OfmElementsTable.SPAN_STATUS);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OTDR_ELEMENTS_TABLE].Add(ReportConstants.OlmElementsSectionDetails.ELEMENT_COMMENT);
         }
 
         /// <summary>
@@ -448,16 +448,16 @@ namespace Ralsanex.FastReporter.AsposeReports
         /// </summary>
         private void AddHiddenColumnsForOlmElementsTable()
         {
-            tablesAndHiddenFieldsList.Add(ReportConstants.OTDREventsOLMSectionTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.OTDREventsOLMSectionTable].Add(ReportConstants.WavelengthColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDREventsOLMSectionTable].Add(ReportConstants.ElementSectionIDColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDREventsOLMSectionTable].Add(ReportConstants.DirectionColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDREventsOLMSectionTable].Add(ReportConstants.ElementModifiedByUserColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDREventsOLMSectionTable].Add(ReportConstants.MeasurementTypeCoulmn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDREventsOLMSectionTable].Add(ReportConstants.HiddenElementNumberColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDREventsOLMSectionTable].Add(ReportConstants.TypeColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDREventsOLMSectionTable].Add(ReportConstants.SpanStatusColumn);
-            tablesAndHiddenFieldsList[ReportConstants.OTDREventsOLMSectionTable].Add(ReportConstants.ElementCommentColumn);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.OLM_ELEMENTS_SECTION_DETAILS, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OLM_ELEMENTS_SECTION_DETAILS].Add(ReportConstants.CDSummaryLambdaZeroSlopes.WAVELENGTH);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OLM_ELEMENTS_SECTION_DETAILS].Add(ReportConstants.OlmElementsSectionDetails.ELEMENT_SECTION_ID);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OLM_ELEMENTS_SECTION_DETAILS].Add(ReportConstants.Identification.DIRECTION);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OLM_ELEMENTS_SECTION_DETAILS].Add(ReportConstants.OfmElementsTable.ELEMENT_MODIFIED_BY_USER);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OLM_ELEMENTS_SECTION_DETAILS].Add(ReportConstants.CustomIdentifiers.MEASUREMENT_TYPE);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OLM_ELEMENTS_SECTION_DETAILS].Add(ReportConstants.OlmElementsSectionDetails.HIDDEN_ELEMENT_NUMBER);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OLM_ELEMENTS_SECTION_DETAILS].Add(ReportConstants.ErrorDetail.TYPE);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OLM_ELEMENTS_SECTION_DETAILS].Add(ReportConstants.OfmElementsTable.SPAN_STATUS);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.OLM_ELEMENTS_SECTION_DETAILS].Add(ReportConstants.OlmElementsSectionDetails.ELEMENT_COMMENT);
         }
 
         /// <summary>
@@ -467,17 +467,17 @@ namespace Ralsanex.FastReporter.AsposeReports
         {
             // This method registers three tables. None of them may also be registered by another
             // helper.
-            tablesAndHiddenFieldsList.Add(ReportConstants.FiberSummaryTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.FiberSummaryTable].Add(ReportConstants.FiberIndexColumnName);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.FIP_FIBER_SUMMARY, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.FIP_FIBER_SUMMARY].Add(ReportConstants.FipCommonColumns.HIDDEN_FIBER_INDEX);
 
-            tablesAndHiddenFieldsList.Add(ReportConstants.FIPThresholdsTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.FIPThresholdsTable].Add(ReportConstants.HiddenCriteriaId);
-            tablesAndHiddenFieldsList[ReportConstants.FIPThresholdsTable].Add(ReportConstants.HiddenZoneName);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.FIP_THRESHOLDS, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.FIP_THRESHOLDS].Add(ReportConstants.FipCommonColumns.HIDDEN_CRITERIA_ID);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.FIP_THRESHOLDS].Add(ReportConstants.FipCommonColumns.HIDDEN_ZONE_NAME);
 
-            tablesAndHiddenFieldsList.Add(ReportConstants.FIPTableTable, new HashSet<string>());
-            tablesAndHiddenFieldsList[ReportConstants.FIPTableTable].Add(ReportConstants.FiberIndexColumnName);
-            tablesAndHiddenFieldsList[ReportConstants.FIPTableTable].Add(ReportConstants.HiddenCriteriaId);
-            tablesAndHiddenFieldsList[ReportConstants.FIPTableTable].Add(ReportConstants.HiddenZoneName);
+            tablesAndHiddenFieldsList.Add(ReportConstants.Tables.FIP_TABLE, new HashSet<string>());
+            tablesAndHiddenFieldsList[ReportConstants.Tables.FIP_TABLE].Add(ReportConstants.FipCommonColumns.HIDDEN_FIBER_INDEX);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.FIP_TABLE].Add(ReportConstants.FipCommonColumns.HIDDEN_CRITERIA_ID);
+            tablesAndHiddenFieldsList[ReportConstants.Tables.FIP_TABLE].Add(ReportConstants.FipCommonColumns.HIDDEN_ZONE_NAME);
         }
         /// <summary>
         /// Gets the instance.
@@ -729,7 +729,7 @@ namespace Ralsanex.FastReporter.AsposeReports
                                         // UniqueID is never taken from a tag, because GetDataSet
                                         // adds it to every table itself. Taking it here would
                                         // create the column twice and throw.
-                                        if (!fieldName.Equals(ReportConstants.UniqueIDColumn))
+                                        if (!fieldName.Equals(ReportConstants.CDSummary.UNIQUE_ID))
                                         {
                                             dictionary[tableName].Add(fieldName);
                                         }
@@ -817,19 +817,19 @@ namespace Ralsanex.FastReporter.AsposeReports
                 IFillExcelSheets iFillExcelSheets;
                 switch (reportName)
                 {
-                    case ReportConstants.SevenTabOtdrReportCategory:
-                        iFillExcelSheets = new SevenTabOtdrReport(ds, excelWorkBook);
+                    case ReportsConstantStrings.TEMPLATE_SEVEN_TAB_OTDR_REPORT:
+                        iFillExcelSheets = new OTDR.SevenTabOtdrReport(ds, excelWorkBook);
                         break;
 
-                    case ReportConstants.FTTHReportCategory:
+                    case ReportsConstantStrings.TEMPLATE_FTTH_REPORT:
                         iFillExcelSheets = new FtthReport(ds, excelWorkBook);
                         break;
 
-                    case ReportConstants.FiberCharacterizationExcelReportCategory:
+                    case ReportsConstantStrings.TEMPLATE_FIBER_CHARACTERIZATION_REPORT:
                         iFillExcelSheets = new FiberCharacterizationExcelReport.FiberCharacterizationExcelReport(ds, excelWorkBook);
                         break;
 
-                    case ReportConstants.GoogleSpecialFiberCharacterizationExcelReportCategory:
+                    case ReportsConstantStrings.TEMPLATE_GOOGLE_FIBER_CHARACTERIZATION_REPORT:
                         iFillExcelSheets = new GoogleSpecialFiberCharacterizationExcelReport.GoogleSpecialFiberCharacterizationExcelReport(ds, excelWorkBook);
                         break;
 
@@ -877,16 +877,16 @@ namespace Ralsanex.FastReporter.AsposeReports
             DataSet ds = null;
             switch (templateName)
             {
-                case ReportConstants.SevenTabOtdrReportCategory:
+                case ReportsConstantStrings.TEMPLATE_SEVEN_TAB_OTDR_REPORT:
                     ds = GetDataSetByDataSetName(allDataSets, "SevenTabBidirectionalReportDataBase");
                     break;
 
-                case ReportConstants.FTTHReportCategory:
+                case ReportsConstantStrings.TEMPLATE_FTTH_REPORT:
                     ds = GetDataSetByDataSetName(allDataSets, "FTTHDataBase");
                     break;
 
-                case ReportConstants.FiberCharacterizationExcelReportCategory:
-                case ReportConstants.GoogleSpecialFiberCharacterizationExcelReportCategory:
+                case ReportsConstantStrings.TEMPLATE_FIBER_CHARACTERIZATION_REPORT:
+                case ReportsConstantStrings.TEMPLATE_GOOGLE_FIBER_CHARACTERIZATION_REPORT:
                     ds = GetDataSetByDataSetName(allDataSets, "FiberCharacterizationReportDataBase");
                     break;
             }
@@ -993,11 +993,11 @@ namespace Ralsanex.FastReporter.AsposeReports
                                             ds.Tables[tableAndFields.Key].Columns.Add("MatchID", typeof(int));
                                         }
 
-                                        if (tableAndFields.Key.Equals(ReportConstants.OltsFiberDetailsTable))
+                                        if (tableAndFields.Key.Equals(ReportConstants.Tables.OLTS_FIBER_DETAILS))
                                         {
                                             ds.Tables[tableAndFields.Key].Columns.Add("UniqueFiberID");
                                         }
-                                        if (tableAndFields.Key.Equals(ReportConstants.PowerMeterFiberDetailsTable))
+                                        if (tableAndFields.Key.Equals(ReportConstants.Tables.POWER_METER_FIBER_DETAILS))
                                         {
                                             ds.Tables[tableAndFields.Key].Columns.Add("UniqueFiberID");
                                         }
@@ -1018,22 +1018,22 @@ namespace Ralsanex.FastReporter.AsposeReports
                                     // MatchedFilesDetails is always present, even when no tag
                                     // references it. AddHiddenColumns then gives it its hidden
                                     // matching columns.
-                                    if (!ds.Tables.Contains(ReportConstants.MatchedFilesDetailsTable))
+                                    if (!ds.Tables.Contains(ReportConstants.Tables.MATCHED_FILES_DETAILS))
                                     {
-                                        ds.Tables.Add(ReportConstants.MatchedFilesDetailsTable);
+                                        ds.Tables.Add(ReportConstants.Tables.MATCHED_FILES_DETAILS);
                                     }
                                     // A GlobalStatus table needs the per-measurement status column
                                     // on Identification, so Identification is created here if the
                                     // template did not reference it.
                                     if (ds.Tables.Contains("GlobalStatus"))
                                     {
-                                        if (!ds.Tables.Contains(ReportConstants.IdentificationTable))
+                                        if (!ds.Tables.Contains(ReportConstants.Tables.IDENTIFICATION))
                                         {
-                                            ds.Tables.Add(ReportConstants.IdentificationTable);
+                                            ds.Tables.Add(ReportConstants.Tables.IDENTIFICATION);
                                         }
-                                        if (!ds.Tables[ReportConstants.IdentificationTable].Columns.Contains("MeasurementPassFailStatus"))
+                                        if (!ds.Tables[ReportConstants.Tables.IDENTIFICATION].Columns.Contains("MeasurementPassFailStatus"))
                                         {
-                                            ds.Tables[ReportConstants.IdentificationTable].Columns.Add("MeasurementPassFailStatus", Type.GetType("System.String"));
+                                            ds.Tables[ReportConstants.Tables.IDENTIFICATION].Columns.Add("MeasurementPassFailStatus", Type.GetType("System.String"));
                                         }
                                     }
 

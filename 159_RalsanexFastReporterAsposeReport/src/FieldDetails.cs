@@ -11,5 +11,6 @@ namespace Ralsanex.FastReporter.AsposeReports
         public string Address { get; set; }
         public int RowNumber { get; set; }
         public int ColumnNumber { get; set; }
+        public string ImageColumn { get; set; }
     }
 }

@@ -225,7 +225,7 @@ namespace Ralsanex.FastReporter.AsposeReports
                 // present.
                 if (ExportExcelReports.GetInstance().DisplayOnlyMatchedMeasurements.Contains(dataSet.DataSetName) ||
                     ExportExcelReports.GetInstance().MeasurementOrderPreference ==
-                    ExcelReportMeasurementOrderPreference.MatchId)
+                    ExcelReportMeasurementOrderPreference.ByMatchedFilesWindow)
                 {
                     mergedTable.Columns.Add("MatchID", typeof(int));
                 }
@@ -400,7 +400,7 @@ namespace Ralsanex.FastReporter.AsposeReports
             // MeasurementOrder preference takes priority. MatchID ordering is used only when that
             // column was created above.
             if (ExportExcelReports.GetInstance().MeasurementOrderPreference ==
-                ExcelReportMeasurementOrderPreference.MeasurementOrder)
+                ExcelReportMeasurementOrderPreference.ByMeasurementsWindow)
             {
                 sortByField = "MeasurementOrder";
             }

@@ -39,5 +39,7 @@ namespace Ralsanex.Olm
         /// </summary>
         [EnumMember]
         HardwareError = 4,
+        // Names the OLM analysis (208) reads and sets: a finished measurement is completed, one the user stopped is aborted.
+        Finished = Completed, MeasureComplete = Completed, Pending = NotDone, TerminatedByUser = Aborted,
     }
 }

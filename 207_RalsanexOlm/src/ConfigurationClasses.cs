@@ -70,7 +70,10 @@ namespace Ralsanex.Olm
         /// Indicates that the specified HRD has been detected.
         /// </summary>
         [EnumMember]
-        Detect
+        Detect,
+        // Names the OLM analysis (208) reads and sets: detected, new, changed or removed markers; the states it alone uses have codes of their own.
+        Absent = Removed, Changed = New, Detected = Detect, Echo = 100, HardwareMatched = 101, Inserted = New,
+        Marker = 102, MultipleDetected = 103, None = Unknown, NotValidated = 104, Ok = Active, StillOnLine = Active,
     }
 
 }

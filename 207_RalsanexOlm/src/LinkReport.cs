@@ -59,7 +59,7 @@ namespace Ralsanex.Olm
         /// The link report type.
         /// </summary>
         [NonSerialized]
-        private LinkReportType type = null;
+        private LinkReportType type;
 
         /// <summary>
         /// The title of the link report.

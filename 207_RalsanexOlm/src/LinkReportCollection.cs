@@ -36,6 +36,22 @@ namespace Ralsanex.Olm
         { }
 
         /// <summary>
+        /// Initializes a new instance holding the items of the list: a copy of it when copy is true (so that changes
+        /// to one do not reach the other), else the list itself.
+        /// </summary>
+        public LinkReportCollection(IList<LinkReport> list, bool copy)
+            : base(copy ? new List<LinkReport>(list) : list)
+        { }
+
+        /// <summary>
+        /// The list seen as an untyped list (IList) as well as a typed one.
+        /// </summary>
+        internal static UntypedLinkReportCollection CreateUntypedCollection(IList<LinkReport> list)
+        {
+            return new UntypedLinkReportCollection(list);
+        }
+
+        /// <summary>
         ///     Initializes a new instance of the <see cref="LinkReportCollection"/> class.
         /// </summary>
         /// <param name="info">The object to populate with data.</param>

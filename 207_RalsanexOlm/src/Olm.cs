@@ -44,6 +44,40 @@ namespace Ralsanex.Olm
         InternalEvent = 0x2000,
         [EnumMember]
         ColocalizedELement = 0x4000,
+        // Names the OLM analysis (208) reads and sets: the link and loop ends, added, internal and off-link elements; sixteen of the flags it alone sets have bits of their own (the most used), the others with no counterpart here are None.
+        End = LinkEnd, LinkLaunch = LinkStart, LinkReceive = LinkEnd, Start = LinkStart,
+        Superimposed = ColocalizedELement, DeviceSplitter = 0x8000, Received = LinkEnd, HandleLinkEnd = LinkEnd,
+        Launch = LinkStart, Virtual = 0x10000, FiberEnd = EndOfFiber, HandleLinkStart = LinkStart,
+        OutOfRange = NotOnLink, SelectedForFaultValidation = 0x20000, Switch = 0x40000, ValidFiberSection = 0x80000,
+        EndOfLink = LinkEnd, LoopFiber = LoopStart, BypassBackUp = 0x100000, Fail = 0x200000, Fiber = 0x400000,
+        Fault = 0x800000, LaunchCordSpan = 0x1000000, OriginElement = 0x2000000, ReceiveCordSpan = 0x4000000,
+        StartOfFiber = 0x8000000, GroupAveraged = 0x10000000, Modified = 0x20000000, SpanStart = LinkStart,
+        AddedRd = AddedByUser, Overflow = 0x40000000, BypassMain = None, Calibration = None, GroupStart = None,
+        Temporary = None, TestResultsOverride = None, Wet = None, Attenuation = None, ConnectivityModified = None,
+        LinkSpan = None, OverFiberSection = None, SendBack = None, UnbalancedSplitter = None, Undefined = None,
+        IncludeCrossSpliceLosses = None, IncludeFusionSplice = None, IncludeOpticalAmp = None,
+        InhibitEndOfFiberAlarm = None, OTDR = OtdrConnectorFail, StartLoss = None,
+        StatusIsAssignedSplitter = SpecifiedSplitterRatio, StatusIsReflective = None, StopLoss = None,
+        DirectionBackward = None, InsertedMacroBend = AddedForMacrobend, Internal = InternalEvent,
+        LaunchFiberEnd = EndOfFiber, LinkEndOfMeasurement = None, LinkEventsSpan = None, Mandatory = None,
+        Normal = None, PreserveElement = None, RIDModified = None, ShuntSts = None, SplitterRatioNotSpecified = None,
+        TapEOF = EndOfFiber, AbDisabled = None, AfterLoopCordSpan = LoopEnd, AtCuttableTail = None,
+        BeginSystem = LinkStart, CatchAll = None, ClosedSwitchFromTam = None, Deleted = None, EndOfF1 = EndOfFiber,
+        EndSystem = LinkEnd, First = LinkStart, FirstPatchCord = None, HRD = None, HasLinkElementFail = None,
+        Helper = None, Hidden = None, InitialFiberElementMasked = None, Last = LinkEnd, MissingBack = None,
+        NotDeterminable = None, OtdrConnector = OtdrConnectorFail, OtdrConnectorSpan = OtdrConnectorFail, PerFiberSplitter = None,
+        Realign = None, SpliceRejectNoise = None, SpliceRejectNotRecoverable = None, StatusIsSplitterMatched = None,
+        StatusIsUnidir = None, SwitchClosedAlmostEOF = None, Tam = None, TestCord = None, TestTo0 = None,
+        TestTo127 = None, TrafficModified = None, UseInCalculations = None, Warning = None, Zero = None,
+        looseFix = None, Added = AddedByUser, Affected = None, AutoInserted = AddedByUser, EOF = EndOfFiber,
+        Empty = None, EndOfTrees = None, Ended = LinkEnd, FirstDetectableEvent = None, ForcedH5J = None,
+        FoundInOlmSignature = SignatureStart, GroupLinkElement = None, HardwareSplitterLocation = None,
+        HasOlmLoss = None, HideDetails = None, Ignored = None, InjectionReference = None, Inserted = AddedByUser,
+        LastF1Splitter = None, LaunchFiber = LinkStart, LinkBoundary = None, LinkLengthEvent = None,
+        LoopSignature = SignatureStart, Manual = AddedByUser, MultitrackDefined = None, NonReflective = None,
+        NotOnTheLink = NotOnLink, Ok = None, OutOfMeasurementRange = NotOnLink, ReceiveFiber = LinkEnd,
+        ReflectiveEvent = None, StatusMask = None, TestInjection = None, UserAdded = AddedByUser,
+        UserInserted = AddedByUser, VirtualInserted = AddedByUser, WarningSaturatedSplitter = None,
     };
 
     /// <summary>
@@ -77,7 +111,35 @@ namespace Ralsanex.Olm
         [EnumMember]
         TestEquipment = 11,
         [EnumMember]
-        UnbalancedSplitter = 12
+        UnbalancedSplitter = 12,
+        // Names the OLM analysis (208) reads and sets: connectors, splices, splitters, switches, the link ends and the fiber; the kinds it alone tells apart have codes of their own. Its element code string (OlmAnalysis.9.cs) names UnknownSplitter, MechanicalSplice, TestPattern and ConnectorPort where the types here are UnbalancedSplitter, Macrobend, Tam and CouplerPort.
+        AddDrop = 100, Attenuated = 101, BackReflex = 102, BeginningOfFiber = 103, BranchStart = 104,
+        BulkheadCrossConnect = Connector, CATCH_ALL = 105, CONNECTOR = Connector, CenterOfSplitter = Splitter,
+        CleavedCouple = Splice, ClosedSwitchFromTam = 106, ClosingEvent = 107, ConnectedPair = Connector,
+        Connection = Connector, ConnectionLoss = 108, ConnectorPort = CouplerPort, ConnectorReference = 109,
+        CouplerSplitter = Splitter, DRY_CONNECTOR = Connector, Default = Unknown, Doubtful = 110, EOTEvent = 111,
+        End = 112, EndOfFiber = 113, EndOfLink = 114, Eor = 115, Equipment = TestEquipment, EquipmentOrFiber = 116,
+        Event = 117, ExtraWindow = 118, FUSION = Splice, FaultyPigtail = 119, FbtConnector = Connector,
+        FbtSplitterJoint = Splice, Fiber = 120, Fusion = Splice, FusionSplice = Splice, GROUP = 121, Gainer = 122,
+        GenericSignificant = 123, Group = 124, HardwareDefinitionConflict = 125, HiddenResults = 126, IPAB = 127,
+        InjectionSwitch = Switch, InterConnection = Connector, Joint = Splice, LaunchCondition = 128,
+        LaunchReference = 129, LineEnd = 130, Link = 131, LinkEnd = 132, LinkStart = 133, Loss2P0 = 134,
+        MacroBend = Macrobend, MeasuredOpticalSwitch = Switch, MechanicalSplice = Macrobend,
+        MultiTapSplitter = Splitter, MultiTapUndefinedSplit = 135, MultiTapUpstreamConfluent = 136,
+        NByNSplitter = Splitter, None = Unknown, ORLSplitter = Splitter, OlmComparison = 137, OlmReference = 138,
+        OneByNSplitter = Splitter, OpenEnd = 139, OpenSwitchFromTam = 140, OpticalFiber = 141,
+        OpticalPort = Connector, OpticalSplitter = Splitter, Otdr = TestEquipment, OtdrComFault = 142,
+        OutOfRangeFiber = OutOfRange, OutOfRangeLinkEnd = OutOfRange, OutputConnector = Connector,
+        PassThruOtdrPigtail = 143, Plug = Connector, Port = Connector, Reference = 144, Reflectance = 145,
+        ReflectanceDefinition = 146, Reflective = 147, ReflectiveElementReference = 148, Reflector = 149,
+        SECTION = 150, SENSOR = 151, SPLITTER = Splitter, START_OF_LINK = 152, SUB_NETWORK = 153, Span = 154,
+        SplitterIn = Splitter, SplitterOut = Splitter, Start = 155, Static = 156, TCEvent = 157, Termination = 158,
+        TestEquipmentLaunchFiber = 159, TestInjectionElement = 160, TestPattern = Tam,
+        TestingEquipment = TestEquipment, TimeAdapter = 162, TopologyActiveMarker = 163, TotalAbsorptionMode = 164,
+        TwoByNSwitch = Switch, UnbalancedSplitterLeft = UnbalancedSplitter, UnconcludedFiber = 165,
+        Undefined = Unknown, UndefinedCandidate = 166, UndefinedConnector = Connector, Undetermined = Unknown,
+        UnexpectedElement = Unexpected, UnexplainElement = Unexpected, UnknownElement = Unknown,
+        UnknownSplitter = UnbalancedSplitter, Virtual = 167,
     };
 
     /// <summary>
@@ -94,7 +156,9 @@ namespace Ralsanex.Olm
         [EnumMember]
         Error,
         [EnumMember]
-        Solution
+        Solution,
+        // Names the OLM analysis (208) reads and sets.
+        Informative = Information, Problem = Error,
     };
 
     /// <summary>
@@ -152,6 +216,9 @@ namespace Ralsanex.Olm
         /// </summary>
         [EnumMember]
 		BetweenSs1AndEvent = 0x110,
+		// Names the OLM analysis (208) reads and sets, with codes of their own.
+		AfterFirstSplit = 8192, BeforeFirstSplit = 8193, Default = Undetermined, DownOnSecondSplit = 8194,
+		InjectionInFault = 8195, OnDongleTowardHrd = 8196, RETurn = 8197, UpOnSecondSplit = 8198,
 	};
 
     /// <summary>
@@ -180,7 +247,10 @@ namespace Ralsanex.Olm
         [EnumMember]
         NewLinkElement = 0x2,
         [EnumMember]
-        Expired = 0x4
+        Expired = 0x4,
+        // Names the OLM analysis (208) reads and sets, each with a bit of its own (OK, Ok and Valid share one).
+        FinalAnalysisAttribute = 0x8, NoAnalysisAttribute = 0x10, NotApplicable = 0x20, NotConsidered = 0x40,
+        OK = 0x80, Ok = OK, RbsAssessable = 0x100, RbsTraceOk = OK, Valid = OK,
     };
 
     /// <summary>
@@ -198,6 +268,8 @@ namespace Ralsanex.Olm
         [EnumMember]
 		FaultIsAfter = 3,
         [EnumMember]
-		FaultIsBeforeOrAfter = 4
+		FaultIsBeforeOrAfter = 4,
+		// Names the OLM analysis (208) reads and sets.
+		Healthy = NoFault, LowSnr = 100, OnBranch = FaultIsAfter, OnTrunk = FaultIsBefore, Unknown = None,
 	};
 }

@@ -16,6 +16,7 @@ using Ralsanex.Otdr;
 using Ralsanex.Otdr.PowerValue;
 using Ralsanex.Otdr.Threshold;
 using Ralsanex.Otdr.Value;
+using ThresholdValue = Ralsanex.Kernos.Threshold.ThresholdValue;
 
 using Ralsanex.Olm.Properties;
 using Ralsanex.Olm.Settings;
@@ -31,7 +32,7 @@ namespace Ralsanex.Olm
     [KnownType(typeof(ModuleInformation))]
     [KnownType(typeof(OtdrFiberInformation))]
     [XmlInclude(typeof(ModuleInformation))]
-    public class OlmMeasurement : Measure, IDeserializationCallback
+    public partial class OlmMeasurement : Measure, IDeserializationCallback
     {
         #region CultureDependentData
 
@@ -4487,10 +4488,10 @@ namespace Ralsanex.Olm
                                 switch (direction)
                                 {
                                     case Ralsanex.Kernos.Optical.LocationsDirection.LocationAToLocationB:
-                                        olmOtdrPhysical = bidirectionalPhysicalEvent.EventAB;
+                                        olmOtdrPhysical = (PhysicalEvent)bidirectionalPhysicalEvent.EventAB;
                                         break;
                                     case Ralsanex.Kernos.Optical.LocationsDirection.LocationBToLocationA:
-                                        olmOtdrPhysical = bidirectionalPhysicalEvent.EventBA;
+                                        olmOtdrPhysical = (PhysicalEvent)bidirectionalPhysicalEvent.EventBA;
                                         break;
                                     default:
                                         break;
@@ -5121,7 +5122,7 @@ namespace Ralsanex.Olm
                     {
                         // Only the iOLM limits and associated standards must be checked. 
                         FiberTypes fiberTypes = this.FiberTypes != FiberTypes.undefined ? this.FiberTypes 
-                            : Ralsanex.Otdr.Helper.Wavelength.IsSingleMode((double)wavelengthArray[0]) ? Ralsanex.Otdr.Value.FiberTypes.g652 : Ralsanex.Otdr.Value.FiberTypes.g651;
+                            : Ralsanex.Otdr.Helper.Wavelength.IsSingleMode((double)wavelengthArray[0]) ? Ralsanex.Otdr.FiberTypes.g652 : Ralsanex.Otdr.FiberTypes.g651;
 
                         Ralsanex.Otdr.Threshold.Standard.Standard standard = Ralsanex.Otdr.Threshold.Standard.StandardsRepository.Instance.FindStandardByKey(standardName);
                         if (standard != null)

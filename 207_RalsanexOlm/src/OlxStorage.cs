@@ -9,7 +9,7 @@ using Ralsanex.Kernos;
 using Ralsanex.Otdr;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Bson;
-using OlmStorage.Json;
+using static Ralsanex.Olm.OlmStorage.Json;
 
 namespace Ralsanex.Olm
 {
@@ -511,9 +511,9 @@ namespace Ralsanex.Olm
 				Boolean read = base.Read();
 				// Maps the property name used in BSON back to the type-name property used by
 				// JsonStorage. It is the inverse of MyBsonDataWriter.WritePropertyName.
-				if (read && base.TokenType == JsonToken.PropertyName && Object.Equals(base.Value, JsonStorage.NewPropertyTypeName))
+				if (read && base.TokenType == JsonToken.PropertyName && Object.Equals(base.Value, NewPropertyTypeName))
 				{
-					SetToken(JsonToken.PropertyName, JsonStorage.OriginalPropertyTypeName);
+					SetToken(JsonToken.PropertyName, OriginalPropertyTypeName);
 				}
 				return read;
 			}
@@ -528,9 +528,9 @@ namespace Ralsanex.Olm
 
 			public override void WritePropertyName(string name, Boolean escape)
 			{
-				if (String.Equals(name, JsonStorage.OriginalPropertyTypeName, StringComparison.Ordinal))
+				if (String.Equals(name, OriginalPropertyTypeName, StringComparison.Ordinal))
 				{
-					name = JsonStorage.NewPropertyTypeName;
+					name = NewPropertyTypeName;
 				}
 				base.WritePropertyName(name, escape);
 			}

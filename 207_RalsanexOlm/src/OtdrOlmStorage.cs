@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using Ralsanex.Kernos;
+using Convert = System.Convert;
 using Ralsanex.Otdr;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Bson;

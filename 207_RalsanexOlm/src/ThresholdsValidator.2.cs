@@ -344,7 +344,7 @@ namespace Ralsanex.Olm
 				res = MeasureState.ExceedThresholdWarning;
 			}
 
-			if (this.otdrThresholdsValidator.OtdrThreshold != null && this.IsApplicable(this.otdrThresholdsValidator.OtdrThreshold.GetMaximumSpanLoss()))
+			if (this.otdrThresholdsValidator.OtdrThreshold != null && IsApplicable(this.otdrThresholdsValidator.OtdrThreshold.GetMaximumSpanLoss()))
 			{
 				// An underestimated loss cannot prove that the maximum is respected.
 				if (linkLoss.Accuracy == ValueAccuracy.Underestimated)
@@ -367,7 +367,7 @@ namespace Ralsanex.Olm
 				res = MeasureState.ExceedThresholdWarning;
 			}
 
-			if (this.otdrThresholdsValidator.OtdrThreshold != null && this.IsApplicable(this.otdrThresholdsValidator.OtdrThreshold.MinimumSpanLoss))
+			if (this.otdrThresholdsValidator.OtdrThreshold != null && IsApplicable(this.otdrThresholdsValidator.OtdrThreshold.MinimumSpanLoss))
 			{
 				// An overestimated loss cannot prove that the minimum is respected.
 				if (linkLoss.Accuracy == ValueAccuracy.Overestimated)
@@ -588,7 +588,7 @@ namespace Ralsanex.Olm
 			{
 				res = MeasureState.ExceedThresholdWarning;
 			}
-			if (this.otdrThresholdsValidator.OtdrThreshold != null && this.IsApplicable(this.otdrThresholdsValidator.OtdrThreshold.GetCumulatedLoss()))
+			if (this.otdrThresholdsValidator.OtdrThreshold != null && IsApplicable(this.otdrThresholdsValidator.OtdrThreshold.GetCumulatedLoss()))
 			{
 				if (cumulatedLoss.Accuracy == ValueAccuracy.Underestimated)
 				{
@@ -660,7 +660,7 @@ namespace Ralsanex.Olm
 			{
 				res = MeasureState.ExceedThresholdWarning;
 			}
-			if (this.otdrThresholdsValidator.OtdrThreshold != null && this.IsApplicable(this.otdrThresholdsValidator.OtdrThreshold.GetAverageSpliceLoss()))
+			if (this.otdrThresholdsValidator.OtdrThreshold != null && IsApplicable(this.otdrThresholdsValidator.OtdrThreshold.GetAverageSpliceLoss()))
 			{
 				if (averageSpliceLoss.Accuracy == ValueAccuracy.Underestimated)
 				{

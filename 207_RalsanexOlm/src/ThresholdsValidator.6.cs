@@ -816,7 +816,7 @@ namespace Ralsanex.Olm {
 
 			MeasureState result = MeasureState.Pass;
 
-			if (this.olmThresholds != null && this.olmThresholds.Monitoring != null && this.IsApplicable(this.olmThresholds.Monitoring.LinkLossDeviation)) {
+			if (this.olmThresholds != null && this.olmThresholds.Monitoring != null && IsApplicable(this.olmThresholds.Monitoring.LinkLossDeviation)) {
 				// Deviation is current loss minus reference loss, at display precision. Only
 				// growth above the threshold fails. A decrease of any size stays within limits.
 				Loss deviation = Loss.Parse(new Loss(hrd.Loss - hrd.ReferenceLoss).ToString(this.OtdrFormatter.Loss), this.OtdrFormatter.Loss);

@@ -549,7 +549,7 @@ namespace Ralsanex.Olm
 				fiberType = previousFiberType;
 				if (fiberType == FiberTypes.Multifiber || fiberType == FiberTypes.Unknown) {
 					if (!double.IsNaN(wavelength)) {
-						fiberType = Wavelength.IsSingleMode(wavelength) ? FiberTypes.Monomode : FiberTypes.Multimode;
+						fiberType = Ralsanex.Otdr.Helper.Wavelength.IsSingleMode(wavelength) ? FiberTypes.Monomode : FiberTypes.Multimode;
 					}
 				}
 			} else {

@@ -16,7 +16,6 @@ namespace Ralsanex.Olm
 	/// </summary>
 	public partial class ThresholdsValidator
 	{
-		private static readonly Dictionary<string, Thresholds> CertifiedThresholds = new Dictionary<string, Thresholds>();
 
 		private class WavelengthFiberTypes
 		{

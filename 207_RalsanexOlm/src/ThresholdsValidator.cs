@@ -10,6 +10,7 @@ using Ralsanex.Otdr.Helper;
 using Ralsanex.Otdr.Threshold;
 using Ralsanex.Otdr.Threshold.Standard;
 using Ralsanex.Otdr.Value;
+using ThresholdValue = Ralsanex.Kernos.Threshold.ThresholdValue;
 using OtdrThresholdsValidator = Ralsanex.Otdr.Threshold.ThresholdsValidator;
 using Wavelength = Ralsanex.Otdr.Value.Wavelength;
 

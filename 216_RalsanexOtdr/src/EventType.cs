@@ -38,6 +38,21 @@ namespace Ralsanex.Otdr
         // Names the OLM model (207) reads.
         NonreflectiveEvent = NegativeSplice, NegativeEvent = PositiveSplice, EndOfFiberEvent = EndOfFiber, UnknownEvent = Unknown,
         // Names the OTDR linear view (240) reads.
-        PositiveEvent = PositiveSplice, Continuous = ContinuousFiber
+        PositiveEvent = PositiveSplice, Continuous = ContinuousFiber,
+        // Names the OLM analysis (208) reads and sets: losses (Cons) and faults, reflections, fiber ends and starts; the kinds it alone tells apart have codes of their own.
+        Loss = NegativeSplice, Reflexion = Reflection, FiberEnd = EndOfFiber, NormalSplice = NegativeSplice,
+        ValidLost = NegativeSplice, Output = 100, Not_Reflective = NegativeSplice,
+        ReflectionAndLoss = ReflectiveConnector, ValidGain = PositiveSplice, Mechanical = MechanicalSplice,
+        NoFiber = 101, ReflectiveFailure = 102, ReflectiveThreshold = 103, Cons = NegativeSplice,
+        NoFiberWithReflectionPulse = 104, NonReflectiveFailure = 105, NormalEvent = Event, Peak = Reflection,
+        Saturation = 106, Type3 = 107, EofRefl = EndOfFiber, Fault = 108, FiberStart = 109, Last = 110,
+        NoReflectiveLoss = NegativeSplice, NonreflectiveSplice = NegativeSplice,
+        ReflectiveLoss = ReflectiveConnector, Unclassified = Unknown, CleavedCouple = CleanSplice,
+        DeterminationTooCloseToNext = 111, EchoInjection = 112, EmptyFiber = 113, Fresnel = Reflection,
+        Fusion = Fuse, FusionSplice = Fuse, Ignored = 114, IntersectionEvent = 115, Launch = 116,
+        LinkEnd = EndOfFiber, Macrobend = NegativeSplice, NewReference = 117, None = Unknown,
+        OpticalReturnLoss = 118, Out_of_Range = 119, Out_of_Range_MAX = 120, PreAmpAttenuatedEvent = 121,
+        ReflectivePhysicalEvent = Reflection, SignificantReflective = Reflection, SpanEnd = EndOfAnalysis,
+        UnknownEventType = Unknown,
     }
 }

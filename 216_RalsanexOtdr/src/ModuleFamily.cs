@@ -18,6 +18,8 @@ namespace Ralsanex.Otdr
         [EnumMember] Ftb77xx = 6,
         [EnumMember] IOLM = 7,
         [EnumMember] Test = 8,
-        [EnumMember] Mts = 9
+        [EnumMember] Mts = 9,
+        // Names the OLM analysis (208) reads and sets: the 7000 module families.
+        Ftb7000 = 100, Ftbx7000 = 101, OtdrConsolidated = 102,
     }
 }

@@ -164,7 +164,13 @@ namespace Ralsanex.Otdr
 		[EnumMember]
 		LinearLocation,
 		[EnumMember]
-		OpticalLightSourceTraceType
+		OpticalLightSourceTraceType,
+		// Names the OLM analysis (208) reads and sets: the kinds of acquisition it tells apart, with codes of their own.
+		Acquisition = Normal, Correlation = 100, DirectReturn = 101, PreOtdr = 102,
+		RoundTripModeWithAttenuatorOff = 103, RoundTripModeWithAttenuatorOn = 104, SpatialAverage = 105,
+		TwoPointsAverage = 106,
+		// The trace of a DWDM channel, shown by its frequency (the OLM link view, 239).
+		Otdr3 = 107,
 	}
 
 	/// <summary>

@@ -50,7 +50,9 @@ namespace Ralsanex.Otdr
         /// The names the differential gain analysis (219) gives the modes: standard is normal, high is
         /// high, and NoGainMode is the acquisition taken without gain, the tailing-free model.
         /// </summary>
-        StandardGain = Normal, HighGain = High, NormalDiff = DiffNormal, NoGainMode = -1
+        StandardGain = Normal, HighGain = High, NormalDiff = DiffNormal, NoGainMode = -1,
+        // Names the OLM analysis (208) reads and sets.
+        Boosted = High, Negative = Low,
     }
 
     /// <summary>
@@ -123,7 +125,14 @@ namespace Ralsanex.Otdr
         // Local errors the OTDR instrument (115) reads from the tailing and saturation estimations.
         [EnumMember] EdgeClipping = 48, [EnumMember] ClippingDuringAcquisition = 49, [EnumMember] FreqComp = 50,
         [EnumMember] PonTailingCorrTimeBelow = 51, [EnumMember] PonTailingCorrRbsFresOutOfCalib = 52,
-
+        // Names the OLM analysis (208) reads and sets: the local errors of its own corrections, with codes of their own where none here matches.
+        AdjointChannelPatch = 100, ApdOverloadProtection = ApdProtection, BadPulse = 101, CutAndClamp = 102,
+        CutWave = 103, DiscardedSamplesToApplyLpf = 104, DispersiveCrosstalk = 105, IAcq = 106,
+        KeepTailing = EstimatedTailing, MaskingRegionError = MaskZone, NonReflective = 107,
+        OscillationMask = ReflectanceOscillationMaskThreshold, OverloadMask = SaturationMaskThreshold,
+        PartialTailingErrorV1 = 108, Reflective = 109, ReflectiveEnd = 110, ReflectiveStart = 111, SD = 112,
+        SPAN = 113, SaturationIndicatorDynamic = 114, TailingError = EstimatedTailing,
+        YDirectionSaturation = SaturationMaskThreshold,
     }
     /// <summary>
     /// Only Legacy and DynamicRange are contract members, so other numeric values cast to this type
@@ -193,7 +202,9 @@ namespace Ralsanex.Otdr
         /// Coupler detection is ignored and is not performed.
         /// </summary>
         [EnumMember]
-        Ignore = 2
+        Ignore = 2,
+        // Names the OLM analysis (208) reads and sets.
+        OnlyMono = 100, OnlyMultiCoupler = 101,
     }
     /// <summary>
     /// A value that indicates the types of fiber that are able to be referenced against.

@@ -234,6 +234,31 @@ namespace Ralsanex.Otdr
             return this.Format(endOfFiber, 1, this.Symbol(underEstimated, false), withUnit ? "dB" : null);
         }
 
+        /// <summary>How a wavelength is shown: in nm, or by its frequency in GHz (a DWDM channel).</summary>
+        public enum WavelengthFormat
+        {
+            nm,
+            GHz
+        }
+
+        /// <summary>
+        /// A wavelength (m) in nm, or a frequency (Hz) in GHz with 1 decimal, after the prefix; a channel name is shown with
+        /// the value in brackets.
+        /// </summary>
+        public string FormatWavelength(string prefix, string channelName, double frequency, double wavelength, WavelengthFormat format, FiberCode fiberCode, bool withUnit)
+        {
+            string text = format == WavelengthFormat.GHz ? this.Format(frequency / 1e9, 1, string.Empty, withUnit ? "GHz" : null) : this.FormatWavelength(wavelength, withUnit);
+            return prefix + (string.IsNullOrEmpty(channelName) ? text : channelName + " (" + text + ")");
+        }
+
+        /// <summary>A propagation delay (s) in ns below one microsecond, else in µs, 3 decimals; the unit used comes back.</summary>
+        public string FormatPropagationDelay(double delay, bool withUnit, out Unit unit)
+        {
+            unit = Math.Abs(delay) < 1e-6 ? Unit.Nanosecond : Unit.Microsecond;
+            double value = unit == Unit.Nanosecond ? delay * 1e9 : delay * 1e6;
+            return this.Format(value, 3, string.Empty, withUnit ? (unit == Unit.Nanosecond ? "ns" : "\u00b5s") : null);
+        }
+
         /// <summary>A wavelength given in m, shown in nm without decimals.</summary>
         public string FormatWavelength(double wavelength)
         {

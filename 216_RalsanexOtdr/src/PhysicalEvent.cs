@@ -11,7 +11,7 @@ namespace Ralsanex.Otdr
     /// NaN while not measured.
     /// </summary>
     [Serializable]
-    public class PhysicalEvent : Event
+    public partial class PhysicalEvent : Event
     {
         private List<SubEvent> subEvents = new List<SubEvent>();
 

@@ -82,6 +82,21 @@ namespace Ralsanex.Otdr
                 }
                 return samples;
             }
+            // The OLM analysis (208) replaces a trace's samples: each is stored as its raw count, held in the ushort range.
+            set
+            {
+                if (value == null)
+                {
+                    this.RawSamples = null;
+                    return;
+                }
+                ushort[] raw = new ushort[value.Length];
+                for (int i = 0; i < value.Length; i++)
+                {
+                    raw[i] = (ushort)Math.Max(0, Math.Min(ushort.MaxValue, Math.Round(value[i] * this.RawSamplesFactor)));
+                }
+                this.RawSamples = raw;
+            }
         }
 
         [XmlIgnore]

@@ -8,7 +8,7 @@ namespace Ralsanex.Otdr
     /// A list of <see cref="SinglePulseTrace"/> objects; Clone copies each item.
     /// </summary>
     [Serializable]
-    public class SinglePulseTraceCollection : Collection<SinglePulseTrace>, ICloneable
+    public partial class SinglePulseTraceCollection : Collection<SinglePulseTrace>, ICloneable
     {
         public SinglePulseTraceCollection()
         {

@@ -1696,5 +1696,800 @@ namespace Ralsanex.Otdr.SignalProcessing
 
             return Math.Sign(x);
         }
+
+        // Functions the OLM analysis (208) calls, joined from the same functions of 247's DspTools (the CD/PMD copy of
+        // these tools); LinearInterpolation is written from its caller.
+        /// <summary>
+        /// Compute the value at x of the line going through 2 known points
+        /// </summary>
+        /// <param name="x1">The x1 point</param>
+        /// <param name="y1">The x1 point value</param>
+        /// <param name="x2">The x2 point</param>
+        /// <param name="y2">The x2 point value</param>
+        /// <param name="x">The point where the value is computed</param>
+        /// <returns>the value at x</returns>
+        public static double InterpolationLineaire(double x1, double y1, double x2, double y2, double x)
+        {
+            // x1 equal to x2 makes the slope infinite or NaN.
+            double a = (y2 - y1) / (x2 - x1);
+            double b = y1 - (a * x1);
+
+            return (a * x) + b;
+        }
+
+        /// <summary>
+        /// Tell if the two double are equal including NaN care
+        /// </summary>
+        /// <example>
+        /// DspTools.IsEqual(0,        NaN) is false
+        /// DspTools.IsEqual(NaN,      NaN) is true
+        /// DspTools.IsEqual(double.MinValue, double.MinValue) is true
+        /// DspTools.IsEqual(double.MaxValue, double.MaxValue) is true
+        /// DspTools.IsEqual(+Infinity,+Infinity) is true
+        /// DspTools.IsEqual(-Infinity,-Infinity) is true
+        /// DspTools.IsEqual(+Infinity,-Infinity) is false
+        /// </example>
+        public static bool IsEqual(double x, double y)
+        {
+            // NaN never compares equal with ==, so two NaNs are treated as equal here explicitly.
+            if (double.IsNaN(x) && double.IsNaN(y))
+            {
+                return true;
+            }
+
+            return x == y;
+        }
+
+		/// <summary>
+		/// Simple 1D (i.e. no Multi-Variate) Kmeans classification algorithm, maximum itterations allowed
+		/// </summary>
+		/// <param name="centroids">Centroids that are continiously updated until convergence</param>
+		/// <param name="pts">Points to be classified</param>
+        /// <param name="maxItteration">the maximum number of iterations to perform</param>
+		/// <returns>The list of lists containing the clusters</returns>
+        public static List<List<double>> ItterateKmeans1D(List<double> centroids, List<double> pts, int maxItteration)
+        {
+            var tokenSource = OtdrCancellationToken.CancellationToken;
+
+            List<List<double>> previousAssignations = new List<List<double>>();
+
+            for (int i = 0; i < maxItteration; ++i)
+            {
+                if (i % DspTools.CheckCancelIterationCount == 0)
+                    tokenSource.ThrowIfCancellationRequested();
+
+                var assignations = AssignClustersKmeans1D(centroids, pts);
+                // The first pass compares against an empty list, so it always counts as changed
+                // and the centroids are updated at least once.
+                if (!HasAssignationsChanged(previousAssignations, assignations))
+                    break;
+                
+                for (int w = 0; w < assignations.Count; w++)
+                {
+                    // An empty cluster gives a mean of 0/0, so its centroid becomes NaN.
+                    centroids[w] = Mean(assignations[w].ToArray());
+                }
+
+                previousAssignations = assignations;
+            }
+
+            // Returns the last assignments before convergence. With maxItteration 0 the list is
+            // empty.
+            return previousAssignations;
+        }
+
+        /// <summary>
+        /// Computes the max of the absolute of a subset of an array. Return the max of the startValue, stopValue and inner values
+        /// </summary>
+        /// <param name="data">Array of values</param>
+        /// <param name="startIndex">inclusive index</param>
+        /// <param name="stopIndex">exclusive index</param>
+        /// <returns>the max of the absolute of a subset of an array.</returns>
+        public static double MaxAbs(double[] data, int startIndex, int stopIndex)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            var max = Math.Abs(data[startIndex]);
+
+            // Guards startIndex + 1 against int overflow. The value at startIndex is read first,
+            // so an empty range returns data[startIndex].
+            if (startIndex < int.MaxValue)
+            {
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    if (max < Math.Abs(data[i]))
+                        max = Math.Abs(data[i]);
+                }
+            }
+
+            return max;
+        }
+
+        /// <summary>
+        /// Computes the max of the absolute of a subset of an array. Return the max of the startValue, stopValue and inner values
+        /// </summary>
+        /// <param name="data">Array of values</param>
+        /// <param name="startIndex">inclusive index</param>
+        /// <param name="stopIndex">exclusive index</param>
+        /// <returns>the max of the absolute of a subset of an array.</returns>
+        public static float MaxAbs(float[] data, int startIndex, int stopIndex)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            var max = Math.Abs(data[startIndex]);
+
+            if (startIndex < int.MaxValue)
+            {
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    if (max < Math.Abs(data[i]))
+                        max = Math.Abs(data[i]);
+                }
+            }
+
+            return max;
+        }
+
+        /// <summary>
+        /// Computes the index of the greatest absolute value of a subset of an array ([startIndex, stopIndex[)
+        /// </summary>
+        /// <param name="data">Array of values</param>
+        /// <param name="startIndex">inclusive index</param>
+        /// <param name="stopIndex">exclusive index</param>
+        /// <returns>The index of the max of the absolute of a subset of an array.</returns>
+        public static int MaxAbsIndex(double[] data, int startIndex, int stopIndex)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            var max = Math.Abs(data[startIndex]);
+            var maxIdx = startIndex;
+
+            // stopIndex is clamped to the array length, so a stop index past the end is accepted.
+            stopIndex = Math.Min(stopIndex, data.Length);
+
+            for (int i = startIndex + 1; i < stopIndex; i++)
+            {
+                if (Math.Abs(data[i]) > max)
+                {
+                    max = Math.Abs(data[i]);
+                    maxIdx = i;
+                }
+            }
+
+            return maxIdx;
+        }
+
+        /// <summary>
+        /// Computes the index of the greatest absolute value of a subset of an array ([startIndex, stopIndex[)
+        /// </summary>
+        /// <param name="data">Array of values</param>
+        /// <param name="startIndex">inclusive index</param>
+        /// <param name="stopIndex">exclusive index</param>
+        /// <returns>The index of the max of the absolute of a subset of an array.</returns>
+        public static int MaxAbsIndex(float[] data, int startIndex, int stopIndex)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            var max = Math.Abs(data[startIndex]);
+            var maxIdx = startIndex;
+
+            stopIndex = Math.Min(stopIndex, data.Length);
+
+            for (int i = startIndex + 1; i < stopIndex; i++)
+            {
+                if (Math.Abs(data[i]) > max)
+                {
+                    max = Math.Abs(data[i]);
+                    maxIdx = i;
+                }
+            }
+
+            return maxIdx;
+        }
+
+        /// <summary>
+        /// Find the index of the maximum value of a subset of an array ([start_index, end_index[)  after removing a slope
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <param name="startIndex">the start index</param>
+        /// <param name="stopIndex">the end index</param>
+        /// <param name="slope">slope to remove</param>
+        /// <returns>the index of the max value</returns>
+        public static int MaxIndexSlopeRemoved(float[] data, int startIndex, int stopIndex, float slope)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            var max = data[startIndex];
+            var maxIdx = startIndex;
+
+            if (startIndex < int.MaxValue)
+            {
+                stopIndex = Math.Min(stopIndex, data.Length);
+
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    var curSlopeRemovedValue = data[i] - slope * (i - startIndex);
+
+                    if (max < curSlopeRemovedValue || double.IsNaN(max))
+                    {
+                        max = curSlopeRemovedValue;
+                        maxIdx = i;
+                    }
+                }
+            }
+
+
+            return maxIdx;
+        }
+
+        /// <summary>
+        /// Find the index of the maximum value of a subset of an array ([start_index, end_index[)  after removing a first order equation
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <param name="startIndex">the start index</param>
+        /// <param name="stopIndex">the end index</param>
+        /// <param name="lsa">first order equation to remove</param>
+        /// <returns>the index of the max value</returns>
+        public static int MaxIndexSlopeRemoved(float[] data, int startIndex, int stopIndex, Lsa lsa)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            // The fit is evaluated at the index shifted by lsa.RefIndexForStartPoint, and the
+            // start point gets the same correction as the others.
+            float fit = (float)lsa.ValueFit(startIndex - lsa.RefIndexForStartPoint);
+            var max = data[startIndex] - fit;
+            
+            var maxIdx = startIndex;
+
+            if (startIndex < int.MaxValue)
+            {
+                stopIndex = Math.Min(stopIndex, data.Length);
+
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    fit = (float)lsa.ValueFit(i - lsa.RefIndexForStartPoint);
+                    var curSlopeRemovedValue = data[i] - fit;
+
+                    if (max < curSlopeRemovedValue || double.IsNaN(max))
+                    {
+                        max = curSlopeRemovedValue;
+                        maxIdx = i;
+                    }
+                }
+            }
+
+
+            return maxIdx;
+        }
+
+        /// <summary>
+        /// Method to find maxs sliding for each vector's value. Method input must not be empty or contain undefined values.
+        /// </summary>
+        /// <param name="vector"> Entrance table</param>
+        /// <param name="nbPts">Number of points used for the comparison. Must be at least 1</param>
+        /// <returns> Vector wich spread vectors values</returns>
+        public static double[] MaxSliding(double[] vector, int nbPts)
+        {
+            if (vector == null)
+                throw new ArgumentNullException("vector");
+            if (nbPts < 1)
+                throw new ArgumentException("Number of points cannot be smaller than 1");
+            
+            var results = new double[vector.Length];
+
+            // data for which index (current point - nbPts/2) < 0
+            double curMin;
+            // Output i is the maximum over vector[i - half .. i - half + nbPts - 1].
+            int half = nbPts/2;
+            // Head section: the window starts at i and holds nbPts - half values, so no negative
+            // index is read.
+            for (int i = 0; i < half; i++)
+            {
+                int offset = Math.Max(0, i - half);
+                curMin = vector[i - offset];
+
+                for (int j = 1; j < nbPts - half; j++)
+                {
+                    curMin = Math.Max(curMin, vector[i + j - offset]);
+                }
+
+                results[i] = curMin;
+            }
+
+            // regular data
+            for (int i = half; i < vector.Length - nbPts + half; i++)
+            {
+                curMin = vector[i - half];
+
+                for (int j = 1; j < nbPts; j++)
+                {
+                    curMin = Math.Max(curMin, vector[i + j - half]);
+                }
+
+                results[i] = curMin;
+            }
+
+            // data for which index + nbPts > vector.Length
+            for (int i = vector.Length - nbPts + half; i < vector.Length; i++)
+            {
+                curMin = vector[i - half];
+
+                for (int j = 1; j < nbPts; j++)
+                {
+                    curMin = Math.Max(curMin, vector[i + j - half]);
+                }
+
+                results[i] = curMin;
+                --nbPts;
+            }
+
+            return results;
+        }
+
+        /// <summary>
+        /// Find the maximum value of a subset of an array ([start_index, end_index[) after removing a slope
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <param name="startIndex">the start index</param>
+        /// <param name="stopIndex">the end index</param>
+        /// <param name="slope">slope to remove</param>
+        /// <returns>the maximum value</returns>
+        public static float MaxSlopeRemoved(float[] data, int startIndex, int stopIndex, float slope)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            var max = data[startIndex];
+
+            if (startIndex < int.MaxValue)
+            {
+                stopIndex = Math.Min(stopIndex, data.Length);
+
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    // The slope is removed relative to startIndex, so data[startIndex] is compared
+                    // uncorrected.
+                    var curSlopeRemovedValue = data[i] - slope * (i - startIndex);
+                    if (max < curSlopeRemovedValue || double.IsNaN(max))
+                        max = curSlopeRemovedValue;
+                }
+            }
+
+
+            return max;
+        }
+
+        public static ushort Min(ushort[] data)
+        {
+            return Min(data, 0, data.Length);
+        }
+
+        public static ushort Min(ushort[] data, int startIndex, int endIndex)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            var min = data[startIndex];
+
+            for (int i = startIndex; i < endIndex; i++)
+            {
+                if (min > data[i])
+                    min = data[i];
+            }
+
+            return min;
+        }
+
+        /// <summary>
+        /// Find the minimum value of an array
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <returns>the minimum value</returns>
+        public static double Min(double[] data)
+        {
+            return Min(data, 0, data.Length);
+        }
+
+        /// <summary>
+        /// Find the minimum value of a subset of an array ([start_index, end_index[)
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <param name="startIndex">the start index</param>
+        /// <param name="stopIndex">the end index</param>
+        /// <returns>the minimum value</returns>
+        public static double Min(double[] data, int startIndex, int stopIndex)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            var min = data[startIndex];
+
+            if (startIndex < int.MaxValue)
+            {
+                stopIndex = Math.Min(stopIndex, data.Length);
+
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    if (min > data[i] || double.IsNaN(min))
+                        min = data[i];
+                }
+            }
+
+            return min;
+        }
+
+        /// <summary>
+        /// Find the minimum value of an array
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <returns>the minimum value</returns>
+        public static float Min(float[] data)
+        {
+            return Min(data, 0, data.Length);
+        }
+
+        /// <summary>
+        /// Find the minimum value of a subset of an array ([start_index, end_index[)
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <param name="startIndex">the start index</param>
+        /// <param name="stopIndex">the end index</param>
+        /// <returns>the minimum value</returns>
+        public static float Min(float[] data, int startIndex, int stopIndex)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            var min = data[startIndex];
+
+            if (startIndex < int.MaxValue)
+            {
+                stopIndex = Math.Min(stopIndex, data.Length);
+
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    min = Math.Min(min, data[i]);
+                }
+            }
+
+            return min;
+        }
+
+        /// <summary>
+        /// Return the min of two doubles
+        /// </summary>
+        /// <param name="a">first double</param>
+        /// <param name="b">second double</param>
+        /// <returns>the min between a and b</returns>
+        /// <remarks>If a or b is NaN, it returns the other value</remarks>
+        public static double Min(double a, double b)
+        {
+            // Math.Min returns NaN if either argument is NaN. The branch below returns the other
+            // argument instead.
+            var res = Math.Min(a, b);
+
+            if (double.IsNaN(res))
+            {
+                if (double.IsNaN(a))
+                {
+                    res = b;
+                }
+                else
+                {
+                    res = a;
+                }
+            }
+
+            return res;
+        }
+
+        /// <summary>
+        /// Find the index of the minimum value of an array
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <returns>the index of the minimum value</returns>
+        public static int MinIndex(float[] data)
+        {
+            return MinIndex(data, 0, data.Length);
+        }
+
+        /// <summary>
+        /// Find the index of the minimum value of a subset of an array ([start_index, end_index[)
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <param name="startIndex">the start index</param>
+        /// <param name="stopIndex">the end index</param>
+        /// <returns>the index of the min value</returns>
+        public static int MinIndex(double[] data, int startIndex, int stopIndex)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            double min = data[startIndex];
+            var minIdx = startIndex;
+
+            if (startIndex < int.MaxValue)
+            {
+                stopIndex = Math.Min(stopIndex, data.Length);
+
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    if (data[i] < min)
+                    {
+                        min = data[i];
+                        minIdx = i;
+                    }
+                }
+            }
+
+
+            return minIdx;
+        }
+
+        /// <summary>
+        /// Find the index of the minimum value of a subset of an array ([start_index, end_index[)
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <param name="startIndex">the start index</param>
+        /// <param name="stopIndex">the end index</param>
+        /// <returns>the index of the min value</returns>
+        public static int MinIndex(float[] data, int startIndex, int stopIndex)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            double min = data[startIndex];
+            var minIdx = startIndex;
+
+            if (startIndex < int.MaxValue)
+            {
+                stopIndex = Math.Min(stopIndex, data.Length);
+
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    if (data[i] < min)
+                    {
+                        min = data[i];
+                        minIdx = i;
+                    }
+                }
+            }
+
+
+            return minIdx;
+        }
+
+        public static int MinIndex(ushort[] data, int startIndex, int stopIndex)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            ushort min = data[startIndex];
+            var minIdx = startIndex;
+
+            if (startIndex < int.MaxValue)
+            {
+                stopIndex = Math.Min(stopIndex, data.Length);
+
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    if (data[i] < min)
+                    {
+                        min = data[i];
+                        minIdx = i;
+                    }
+                }
+            }
+
+
+            return minIdx;
+        }
+
+        /// <summary>
+        /// Find the index of the minimum value of a subset of an array ([start_index, end_index[)  after removing a slope
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <param name="startIndex">the start index</param>
+        /// <param name="stopIndex">the end index</param>
+        /// <param name="slope">slope to remove</param>
+        /// <returns>the index of the min value</returns>
+        public static int MinIndexSlopeRemoved(float[] data, int startIndex, int stopIndex, float slope)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            var min = data[startIndex];
+            var minIdx = startIndex;
+
+            if (startIndex < int.MaxValue)
+            {
+                stopIndex = Math.Min(stopIndex, data.Length);
+
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    var curSlopeRemovedValue = data[i] - slope * (i - startIndex);
+
+                    if (min > curSlopeRemovedValue || double.IsNaN(min))
+                    {
+                        min = curSlopeRemovedValue;
+                        minIdx = i;
+                    }
+                }
+            }
+
+
+            return minIdx;
+        }
+
+        /// <summary>
+        /// Find the index of the minimum value of a subset of an array ([start_index, end_index[)  after removing a first order equation
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <param name="startIndex">the start index</param>
+        /// <param name="stopIndex">the end index</param>
+        /// <param name="lsa">first order equation to remove</param>
+        /// <returns>the index of the min value</returns>
+        public static int MinIndexSlopeRemoved(float[] data, int startIndex, int stopIndex, Lsa lsa)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            float fit = (float)lsa.ValueFit(startIndex - lsa.RefIndexForStartPoint);
+            var min = data[startIndex] - fit;
+
+            var minIdx = startIndex;
+
+            if (startIndex < int.MaxValue)
+            {
+                stopIndex = Math.Min(stopIndex, data.Length);
+
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    fit = (float)lsa.ValueFit(i - lsa.RefIndexForStartPoint);
+                    var curSlopeRemovedValue = data[i] - fit;
+
+                    if (min > curSlopeRemovedValue || double.IsNaN(min))
+                    {
+                        min = curSlopeRemovedValue;
+                        minIdx = i;
+                    }
+                }
+            }
+
+
+            return minIdx;
+        }
+
+        /// <summary>
+        /// Find the minimum value of a subset of an array ([start_index, end_index[) after removing a slope
+        /// </summary>
+        /// <param name="data">the array</param>
+        /// <param name="startIndex">the start index</param>
+        /// <param name="stopIndex">the end index</param>
+        /// <param name="slope">slope to remove</param>
+        /// <returns>the minimum value</returns>
+        public static float MinSlopeRemoved(float[] data, int startIndex, int stopIndex, float slope)
+        {
+            if (data == null)
+                throw new ArgumentNullException("data");
+
+            var min = data[startIndex];
+
+            if (startIndex < int.MaxValue)
+            {
+                stopIndex = Math.Min(stopIndex, data.Length);
+
+                for (int i = startIndex + 1; i < stopIndex; i++)
+                {
+                    var curSlopeRemovedValue = data[i] - slope * (i - startIndex);
+                    if (min > curSlopeRemovedValue || double.IsNaN(min))
+                        min = curSlopeRemovedValue;
+                }
+            }
+
+
+            return min;
+        }
+
+        /// <summary>
+        /// Simple 1D (i.e. no Multi-Variate) Kmeans classification algorithm
+        /// </summary>
+        /// <param name="centroids">Classes</param>
+        /// <param name="pts">Points to be classified</param>
+        /// <returns>The points assigned to each centroid</returns>
+        private static List<List<double>> AssignClustersKmeans1D(List<double> centroids, List<double> pts)
+        {
+            if (centroids.Count < 1)
+            {
+                throw new Exception("There must be Centroids used for classification in the input");
+            }
+
+			var returnedList = new List<List<double>>();
+			foreach (var locCentroid in centroids)
+			{
+				returnedList.Add(new List<double>());
+			}
+            foreach (var locPoints in pts)
+            {
+                var minDist = double.MaxValue;
+                // Ties keep the first centroid found.
+                var closestCentroid = centroids[0];
+                foreach (var locCentroid in centroids)
+                {
+                    if (Math.Abs(locPoints - locCentroid) < minDist)
+                    {
+                        minDist = Math.Abs(locPoints - locCentroid);
+                        closestCentroid = locCentroid;
+                    }
+                }
+                // IndexOf finds the first equal centroid, so centroids with duplicate values send
+                // all their points to the first one's list.
+                returnedList[centroids.IndexOf(closestCentroid)].Add(locPoints);
+            }
+			return returnedList;
+		}
+
+        /// <summary>
+        /// Simple method to check whether the assignations between two lists with the same number of elements have changed or not
+        /// </summary>
+        /// <param name="previousAssignations">The list of list of the previous assignation (calculated in a latter loop)</param>
+        /// <param name="currentAssignations">The list of list of the current assignation</param>
+        /// <returns>a boolean indicating whether the assignations have changed (true) or not (false)</returns>
+        private static bool HasAssignationsChanged(List<List<double>> previousAssignations, List<List<double>> currentAssignations)
+        {
+            bool hasChanged = false;
+            if (previousAssignations.Count != currentAssignations.Count)
+            {
+                return hasChanged = true;
+            }
+            else
+            {
+                for (int z = 0; z < currentAssignations.Count; ++z)
+                {
+                    // Compares by value membership only, so equal values moved between clusters
+                    // can go undetected.
+                    foreach (var locElement in currentAssignations[z])
+                    {
+                        if (!previousAssignations[z].Contains(locElement))
+                        {
+                            return hasChanged = true;
+                        }
+                    }
+                }
+
+                // Assignations have not changed
+                return hasChanged;
+            }
+        }
+
+        /// <summary>
+        /// Resamples y, known at the increasing abscissas x, at the abscissas xNew by linear interpolation; a point outside
+        /// x takes the nearest end value.
+        /// </summary>
+        public static float[] LinearInterpolation(double[] x, float[] y, double[] xNew)
+        {
+            float[] result = new float[xNew.Length];
+            int n = Math.Min(x.Length, y.Length);
+            int k = 0;
+            for (int i = 0; i < xNew.Length; i++)
+            {
+                double v = xNew[i];
+                if (n == 0) { result[i] = float.NaN; continue; }
+                if (v <= x[0]) { result[i] = y[0]; continue; }
+                if (v >= x[n - 1]) { result[i] = y[n - 1]; continue; }
+                // x and xNew both increase, so the search goes on from the last segment.
+                if (k > 0 && x[k] > v) k = 0;
+                while (k < n - 2 && x[k + 1] < v) k++;
+                result[i] = (float)InterpolationLineaire(x[k], y[k], x[k + 1], y[k + 1], v);
+            }
+            return result;
+        }
+
     }
 }

@@ -17,9 +17,6 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup
 		DualThrough = 3,
         DualRx = 4,
 		Decouple = 5,
-		// 033's name for the decoupled topology (its list shows it as "Decoupled"); leaving it asks which
-		// direction's structure to keep.
-		Coupled = Decouple,
 
 		/// <summary>
 		/// Optical topologies of the test setup, each set on the instrument as its topology
@@ -76,11 +73,11 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup
 		Input = 3,
 		Internal = 4,
 
-		// 033's names for the allowed directions of a topology change (086 fills them): Ask when both directions
-		// allow the topology (the user chooses), TxToRx when only the Rx side does (its content is kept, as the
-		// instrument's CopyRxToTx default for RxOnly).
-		Ask = Both,
-		TxToRx = Rx,
+		/// <summary>
+		/// No direction: a structure candidate side that shows nothing (052's scenario manager publishers reset
+		/// both sides to it before each publication).
+		/// </summary>
+		None = 5,
 	}
 
 	public interface ITransmissionDirection

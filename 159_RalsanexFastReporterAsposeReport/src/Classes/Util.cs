@@ -11,6 +11,7 @@ namespace Ralsanex.FastReporter.AsposeReports.Classes
 
 	using Ralsanex.Common;
 	using Ralsanex.FastReporter.Common;
+	using Constants = Ralsanex.FastReporter.AsposeReports.Constants;
 
 	#region Class : Util
 

@@ -43,6 +43,8 @@ namespace Ralsanex.Kernos {
 		HysteresisWarning = 63, Invalid = 64, MarginalFail = 65, MarginalPass = 66, NoData = 67, NoResult = 68, NotDone = 69, PassLow = 70,
 		// The OTDR linear view (240) reads a section's verdict as passed or failed, with or without a threshold (the Exists
 		// names), and draws a section with no verdict as Neutral.
-		Neutral = None, PassAndExists = Pass, PassAndNoExists = Pass, FailAndExists = Fail, FailAndNoExists = Fail
+		Neutral = None, PassAndExists = Pass, PassAndNoExists = Pass, FailAndExists = Fail, FailAndNoExists = Fail,
+		// Names the OLM analysis (208) reads and sets.
+		Pending = Running, Unauthorized = 200, Undefined = None,
 	}
 }

@@ -7,6 +7,7 @@ using Ralsanex.Otdr.Cidm;
 
 namespace Ralsanex.Olm.Cidm
 {
+    using Settings = Ralsanex.Otdr.Cidm.Settings;
 
     /// <summary>
     /// Exchange-model entry holding one OTDR acquisition for a single wavelength, with its

@@ -5,6 +5,7 @@ namespace Ralsanex.Olm.LinkReports
 	using System.ComponentModel;
 	using System.Globalization;
 	using Ralsanex.Kernos;
+	using Convert = System.Convert;
 	using System.Xml.Serialization;
 
 	/// <summary>

@@ -1,6 +1,7 @@
 namespace Ralsanex.Olm.LinkReports
 {
 	using Ralsanex.Kernos;
+	using Convert = System.Convert;
 	using System;
 	using System.Collections.Generic;
 	using System.ComponentModel;

@@ -5,6 +5,7 @@ using System.Runtime.Serialization;
 using System.Security.Permissions;
 using System.Xml.Serialization;
 using Ralsanex.Kernos;
+using Convert = System.Convert;
 using Ralsanex.Olm.Properties;
 
 namespace Ralsanex.Olm.LinkReports
@@ -36,7 +37,9 @@ namespace Ralsanex.Olm.LinkReports
             /// <summary>
             /// Could be bends in our system or a bad connection on our end
             /// </summary>
-            HighReflectivity = 2
+            HighReflectivity = 2,
+            // Names the OLM analysis (208) reads and sets.
+            Preconnector = 100, ProbableFibrePhysicalFault = 101,
         }
 
         #endregion

@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using System.Security.Permissions;
 using System.Xml.Serialization;
 using Ralsanex.Kernos;
+using Convert = System.Convert;
 using Ralsanex.Olm.Properties;
 
 namespace Ralsanex.Olm.LinkReports

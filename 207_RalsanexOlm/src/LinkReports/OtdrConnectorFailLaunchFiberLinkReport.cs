@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 
 using Ralsanex.Kernos;
+using Convert = System.Convert;
 
 namespace Ralsanex.Olm.LinkReports
 {

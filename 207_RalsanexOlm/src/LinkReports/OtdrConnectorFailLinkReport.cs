@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Globalization;
 
 using Ralsanex.Kernos;
+using Convert = System.Convert;
 
 namespace Ralsanex.Olm.LinkReports
 {

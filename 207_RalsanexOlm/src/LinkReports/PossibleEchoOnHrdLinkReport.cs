@@ -1,6 +1,7 @@
 using System;
 
 using Ralsanex.Kernos;
+using Convert = System.Convert;
 
 namespace Ralsanex.Olm.LinkReports
 {

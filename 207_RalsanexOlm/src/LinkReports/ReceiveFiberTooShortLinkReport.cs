@@ -7,6 +7,7 @@ using Formatter = Ralsanex.Olm.Formatter;
 using Ralsanex.Olm.Properties;
 
 using Ralsanex.Kernos;
+using Convert = System.Convert;
 using System.Xml.Serialization;
 
 namespace Ralsanex.Olm.LinkReports

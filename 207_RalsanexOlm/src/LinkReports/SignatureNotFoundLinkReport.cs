@@ -7,6 +7,7 @@ using System.Xml.Serialization;
 using Ralsanex.Olm.Properties;
 
 using Ralsanex.Kernos;
+using Convert = System.Convert;
 
 namespace Ralsanex.Olm.LinkReports
 {

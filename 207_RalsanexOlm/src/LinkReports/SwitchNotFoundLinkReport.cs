@@ -6,6 +6,7 @@ namespace Ralsanex.Olm.LinkReports
 	using System.Runtime.Serialization;
 	using System.Xml.Serialization;
 	using Ralsanex.Kernos;
+	using Convert = System.Convert;
 	using Ralsanex.Olm.Properties;
 
 	/// <summary>The class for <see cref="LinkReport" />s indicating that the bending switch was not triggered.</summary>

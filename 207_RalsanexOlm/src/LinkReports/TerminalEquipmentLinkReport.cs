@@ -6,6 +6,7 @@ namespace Ralsanex.Olm.LinkReports
 	using System.Runtime.Serialization;
 	using System.Xml.Serialization;
 	using Ralsanex.Kernos;
+	using Convert = System.Convert;
 	using Ralsanex.Olm.Properties;
 
 	/// <summary>The class for <see cref="LinkReport" />s indicating that terminal equipment is detected.</summary>
@@ -24,7 +25,9 @@ namespace Ralsanex.Olm.LinkReports
 			OntDetected = 1, 
 
 			/// <summary>APC (Angled Physical Contact) connector is detected. Capped cord.</summary>
-			ApcDetected = 2
+			ApcDetected = 2,
+			// Names the OLM analysis (208) reads and sets.
+			Connected = 100, Disconnected = 101, Indeterminate = Unknown,
 		}
 
 		/// <summary>

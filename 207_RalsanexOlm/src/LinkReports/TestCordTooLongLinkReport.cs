@@ -5,6 +5,7 @@ namespace Ralsanex.Olm.LinkReports
 	using System.Runtime.Serialization;
 	using System.Xml.Serialization;
 	using Ralsanex.Kernos;
+	using Convert = System.Convert;
 	using Ralsanex.Olm.Properties;
 
 	/// <summary>The class for <see cref="LinkReport" />s indicating the test cord is too long.</summary>

@@ -218,7 +218,7 @@ namespace Ralsanex.Otdr.CD
 
         public PhysicalFiberCharacteristics PhysicalFiberCharacteristic { get { return this.physicalFiberCharacteristic; } set { this.physicalFiberCharacteristic = value; } }
 
-        public CustomIDConfigurationCollection CustomIDConfigurationList { get { return this.customIDConfigurationList; } set { this.customIDConfigurationList = value; } }
+        public override CustomIDConfigurationCollection CustomIDConfigurationList { get { return this.customIDConfigurationList; } set { this.customIDConfigurationList = value; } }
 
         /// <summary>The acquisitions of the measure, one per wavelength.</summary>
         public CDAcquisitionDataCollection CDAcquisitionDatas { get { return this.cdAcquisitionDatas; } set { this.cdAcquisitionDatas = value; } }

@@ -17,8 +17,53 @@ namespace Ralsanex.Otdr.Threshold
     /// loss, splitter reflectance) give null.
     /// </remarks>
     [Serializable]
-    public class BasicThreshold : OtdrThreshold, ICloneable
+    public class BasicThreshold : OtdrThreshold, ICloneable, ISerializableInfo
     {
+        // The thresholds a settings file keeps (the analyser's setup, 042), by the names it keeps them under.
+        private static readonly string[] StoredThresholds =
+        {
+            "ConnectorLoss", "Reflectance", "SpliceLoss", "FiberSectionAttenuation", "SpanLength", "SpanLoss", "SpanOrl"
+        };
+
+        public BasicThreshold()
+        {
+        }
+
+        /// <summary>A set read from a settings file; a threshold it does not hold stays null.</summary>
+        protected BasicThreshold(ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            if (info == null) throw new ArgumentNullException("info");
+            this.nominalWavelength = info.GetDouble("nominalWavelength");
+            this.Wavelength = info.GetDouble("wavelength");
+            this.FiberCode = (FiberCode)info.GetInt32("fiberCode");
+            foreach (string name in StoredThresholds)
+            {
+                try
+                {
+                    typeof(BasicThreshold).GetProperty(name).SetValue(this, info.GetValue(name, typeof(ThresholdValue)), null);
+                }
+                catch (System.Runtime.Serialization.SerializationException)
+                {
+                }
+            }
+        }
+
+        public virtual void GetObjectData(ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            if (info == null) throw new ArgumentNullException("info");
+            info.AddValue("wavelength", this.Wavelength);
+            info.AddValue("nominalWavelength", this.NominalWavelength);
+            info.AddValue("fiberCode", (int)this.FiberCode);
+            foreach (string name in StoredThresholds)
+            {
+                object value = typeof(BasicThreshold).GetProperty(name).GetValue(this, null);
+                if (value != null)
+                {
+                    info.AddValue(name, value);
+                }
+            }
+        }
+
         private SplitterThresholdCollection splitterTypes = new SplitterThresholdCollection();
 
         public FiberCode FiberCode { get; set; }
@@ -112,6 +157,12 @@ namespace Ralsanex.Otdr.Threshold
             Combine(ref target, other, false);
         }
 
+        /// <summary>Whether the limit of that name is a minimum (the value must reach it), not a maximum.</summary>
+        internal static bool IsMinimumLimit(string thresholdName)
+        {
+            return thresholdName == "MinimumSpanLength" || thresholdName == "MinimumSpanLoss" || thresholdName == "SpanOrl";
+        }
+
         private static void Combine(ref ThresholdValue target, ThresholdValue other, bool lower)
         {
             if (other == null || !other.Applicable)
@@ -127,10 +178,18 @@ namespace Ralsanex.Otdr.Threshold
                 target.Warning = other.Warning;
         }
 
+        /// <summary>Combines the other set into this one so that the stricter limit wins (see the overload below).</summary>
+        public void Combine(BasicThreshold other)
+        {
+            this.Combine(other, false);
+        }
+
         /// <summary>
-        /// Completes this set with the other (a generic set for any wavelength): each limit this set lacks, each named
-        /// threshold it has no entry for and each splitter list it leaves empty is copied from the other. With
-        /// copyFromSimpleMode the dynamic loss budget settings are copied too when this set was read without them.
+        /// Combines the other set (another standard's, or a generic one for any wavelength) into this one: of each limit
+        /// the stricter wins (the higher of two minimums: span length and loss, ORL; the lower of the others), a limit
+        /// this set lacks is taken from the other, and so is each named threshold it has no entry for and each splitter
+        /// list it leaves empty. With copyFromSimpleMode the dynamic loss budget settings are copied too when this set
+        /// was read without them.
         /// </summary>
         public void Combine(BasicThreshold other, bool copyFromSimpleMode)
         {
@@ -138,8 +197,17 @@ namespace Ralsanex.Otdr.Threshold
                 return;
             foreach (var property in typeof(BasicThreshold).GetProperties())
             {
-                if (property.PropertyType == typeof(ThresholdValue) && property.CanWrite && property.GetValue(this, null) == null)
-                    property.SetValue(this, Copy((ThresholdValue)property.GetValue(other, null)), null);
+                if (property.PropertyType == typeof(ThresholdValue) && property.CanWrite)
+                {
+                    var target = (ThresholdValue)property.GetValue(this, null);
+                    if (target != null)
+                        target = (ThresholdValue)target.Clone();
+                    if (IsMinimumLimit(property.Name))
+                        CombineMax(ref target, (ThresholdValue)property.GetValue(other, null));
+                    else
+                        CombineMin(ref target, (ThresholdValue)property.GetValue(other, null));
+                    property.SetValue(this, target, null);
+                }
                 else if (property.PropertyType == typeof(NamedThresholdCollection) && property.CanWrite)
                 {
                     var mine = (NamedThresholdCollection)property.GetValue(this, null);
@@ -340,8 +408,21 @@ namespace Ralsanex.Otdr.Threshold
             return value == null ? null : (ThresholdValue)value.Clone();
         }
     
-        /// <summary>The nominal wavelength (nm, e.g. 1550) of a threshold set kept for a band rather than an exact wavelength.</summary>
-        public double NominalWavelength { get; set; }
+        private double nominalWavelength;
+
+        /// <summary>
+        /// The nominal wavelength (nm, e.g. 1550) of a threshold set kept for a band rather than an exact
+        /// wavelength; setting it sets the set's wavelength (m) to it.
+        /// </summary>
+        public double NominalWavelength
+        {
+            get { return this.nominalWavelength; }
+            set
+            {
+                this.nominalWavelength = value;
+                this.Wavelength = value * 1e-9;
+            }
+        }
 
         /// <summary>The wavelength (nm) the set stands for: its exact one, else its nominal one.</summary>
         internal double WavelengthInNanometers

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Kernos.Threshold;
 namespace Ralsanex.Otdr.Threshold
@@ -9,7 +10,7 @@ namespace Ralsanex.Otdr.Threshold
     /// A list of <see cref="BasicThreshold"/> objects; Clone copies each item.
     /// </summary>
     [Serializable]
-    public class BasicThresholdCollection : Collection<BasicThreshold>, ICloneable
+    public class BasicThresholdCollection : Collection<BasicThreshold>, ICloneable, ISerializableInfo
     {
         public BasicThresholdCollection()
         {
@@ -57,7 +58,7 @@ namespace Ralsanex.Otdr.Threshold
     
         /// <summary>
         /// The thresholds for a wavelength (m, or nm when over 1): the set of that exact wavelength (within 1 nm),
-        /// else the set of the nearest nominal wavelength within 10 nm; null when none is.
+        /// else the set of the nearest nominal wavelength (nm) within 10 nm; null when none is.
         /// </summary>
         public BasicThreshold FindByWavelength(double wavelength)
         {
@@ -75,7 +76,7 @@ namespace Ralsanex.Otdr.Threshold
                     return item;
                 }
                 double distance = Math.Abs(item.NominalWavelength - nanometers);
-                if ((double.IsNaN(item.Wavelength) || item.Wavelength <= 0) && distance <= nearestDistance)
+                if (item.NominalWavelength > 0 && distance <= nearestDistance)
                 {
                     nearest = item;
                     nearestDistance = distance;
@@ -180,7 +181,7 @@ namespace Ralsanex.Otdr.Threshold
                             continue;
                         var target = (ThresholdValue)property.GetValue(combined, null);
                         var other = (ThresholdValue)property.GetValue(item, null);
-                        if (IsMinimum(property.Name))
+                        if (BasicThreshold.IsMinimumLimit(property.Name))
                             BasicThreshold.CombineMax(ref target, other);
                         else
                             BasicThreshold.CombineMin(ref target, other);
@@ -189,11 +190,6 @@ namespace Ralsanex.Otdr.Threshold
                 }
                 return combined;
             }
-        }
-
-        private static bool IsMinimum(string thresholdName)
-        {
-            return thresholdName == "MinimumSpanLength" || thresholdName == "MinimumSpanLoss" || thresholdName == "SpanOrl";
         }
 
         // The sets of the fiber type at the given wavelengths (m); FiberTypes.Invalid takes every fiber type.
@@ -312,6 +308,24 @@ namespace Ralsanex.Otdr.Threshold
                 }
             }
             return collection;
+        }
+
+        /// <summary>The sets read from a settings file.</summary>
+        protected BasicThresholdCollection(ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            if (info == null) throw new ArgumentNullException("info");
+            foreach (BasicThreshold item in (BasicThreshold[])info.GetValue("items", typeof(BasicThreshold[])))
+            {
+                this.Add(item);
+            }
+        }
+
+        public virtual void GetObjectData(ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            if (info == null) throw new ArgumentNullException("info");
+            BasicThreshold[] items = new BasicThreshold[this.Count];
+            this.CopyTo(items, 0);
+            info.AddValue("items", items);
         }
 }
 }

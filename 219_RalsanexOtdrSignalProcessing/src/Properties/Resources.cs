@@ -39,6 +39,22 @@ namespace Ralsanex.Otdr.SignalProcessing.Properties {
             get { return ResourceManager.GetString("UnableToMeasureExceptionMessage", resourceCulture); }
         }
 
+        internal static string CursorOutOfRangeExceptionExceptionMessage {
+            get { return ResourceManager.GetString("CursorOutOfRangeExceptionExceptionMessage", resourceCulture); }
+        }
+
+        internal static string CursorOutOfRangeExceptionExceptionMessageCursorLetter {
+            get { return ResourceManager.GetString("CursorOutOfRangeExceptionExceptionMessageCursorLetter", resourceCulture); }
+        }
+
+        internal static string InvertedCursorExceptionExceptionMessage {
+            get { return ResourceManager.GetString("InvertedCursorExceptionExceptionMessage", resourceCulture); }
+        }
+
+        internal static string InvertedCursorExceptionExceptionMessageCursorsLetter {
+            get { return ResourceManager.GetString("InvertedCursorExceptionExceptionMessageCursorsLetter", resourceCulture); }
+        }
+
         internal static string InvalidDataExceptionMessage {
             get { return ResourceManager.GetString("InvalidDataExceptionMessage", resourceCulture); }
         }

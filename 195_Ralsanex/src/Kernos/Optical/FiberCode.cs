@@ -40,6 +40,10 @@ namespace Ralsanex.Kernos.Optical
 		SinglemodeB = FiberB, SinglemodeC = FiberC, MultimodeB = FiberA, MultimodeD = FiberD, Unknown100 = 85, Unknown50 = 86, Unknown62 = 87,
 		NA = Unknown, Attenuation = Unknown,
 		// Fiber codes of the OLM model (207).
-		Undefined = Unknown, MultipleMode62_5 = MultiMode62_5, StandardSingleModeITU_T_G652 = G652, No = 88, Code2 = 89
+		Undefined = Unknown, MultipleMode62_5 = MultiMode62_5, StandardSingleModeITU_T_G652 = G652, No = 88, Code2 = 89,
+		// Names the OLM analysis (208) reads and sets: single mode, multimode and graded-index fibers, internal or external fibers of the module.
+		EffectiveGroup1 = 200, External = 201, G651 = MultiMode50, GradedIndex = MultiMode50,
+		IndeterminateFrom1310_1310MultiMode = Multimode, IndeterminateFrom1550_1550MultiMode = Multimode,
+		Internal = 202, MultiMode = Multimode,
 	}
 }

@@ -16,6 +16,11 @@ namespace Ralsanex.Kernos.Optical
 		// The OLM model's names (207): the two directions between the link ends, a loop (A to A), toward or from the
 		// instrument, and no direction known or given.
 		LocationAToLocationB = AToB, LocationBToLocationA = BToA, A2B = AToB, B2A = BToA, LocationAToLocationA = 3, Unknown = 4,
-		Unspecified = 5, FibreToInstrument = 6, InstrumentToFibre = 7
+		Unspecified = 5, FibreToInstrument = 6, InstrumentToFibre = 7,
+		// Names the OLM analysis (208) reads and sets: one or both directions of a link.
+		BiDirectional = 100, Forward = AToB, Fromzero = AToB, None = Unspecified, OneWay = AToB, OtherEnd = BToA,
+		Reverse = BToA, ThisEnd = AToB, Undefined = Unknown,
+		// Names the OLM loopback analysis (208) reads and sets: a direction not given, one direction.
+		NotDefined = Unspecified, OneDirection = AToB,
 	}
 }

@@ -508,6 +508,7 @@ namespace Ralsanex.Kernos.Optical
 		}
 
 		/// <summary>The measure data of the measure (those of <see cref="IMeasure.MeasureData"/>).</summary>
+		[System.Xml.Serialization.XmlIgnore]
 		public ReadOnlyCollection<IMeasureData> MeasureData
 		{
 			get { return ((IMeasure) this).MeasureData; }
@@ -517,6 +518,7 @@ namespace Ralsanex.Kernos.Optical
 		/// The verdict recorded on the measure by the application that holds it (the OLM model sets it when it clears
 		/// or copies a measure); <see cref="IMeasure.State"/> validates the thresholds instead.
 		/// </summary>
+		[System.Xml.Serialization.XmlIgnore]
 		public MeasureState State { get; set; }
 
 		ReadOnlyCollection<IMeasureData> IMeasure.MeasureData

@@ -155,7 +155,7 @@ public static partial class FileOperations
                     // Any exception inside a file's load marks only that file as failed, and the
                     // other files continue.
                     lock (loadFileResultsDictionary)
-                        loadFileResultsDictionary.AddToValueList(LoadFileResult.LoadFailed, fileName);
+                        loadFileResultsDictionary.AddToValueList(LoadFileResult.UnrecognizedFile, fileName);
                 }
             });
         }
@@ -166,7 +166,7 @@ public static partial class FileOperations
             errorMessagesDictionary.Clear();
             // A failure of the whole loop, including cancellation, reports every requested file as
             // LoadFailed.
-            loadFileResultsDictionary.Add(LoadFileResult.LoadFailed, listOfFiles);
+            loadFileResultsDictionary.Add(LoadFileResult.UnrecognizedFile, listOfFiles);
         }
 
         return (newFilesAdded, loadFileResultsDictionary, errorMessagesDictionary);
@@ -233,8 +233,8 @@ public static partial class FileOperations
     {
         // The match is exact and case-sensitive on the path string, so the same file with
         // different casing will load again.
-        if (alreadyOpenFiles.Contains(fileName)) return (null, LoadFileResult.AlreadyLoaded, string.Empty);
-        if (!File.Exists(fileName)) return (null, LoadFileResult.LoadFailed, string.Empty);
+        if (alreadyOpenFiles.Contains(fileName)) return (null, LoadFileResult.AlreadyOpened, string.Empty);
+        if (!File.Exists(fileName)) return (null, LoadFileResult.UnrecognizedFile, string.Empty);
 
         try
         {
@@ -242,7 +242,7 @@ public static partial class FileOperations
             // An empty or null MIME result is let through, so only a detected disallowed type is
             // rejected.
             if (!string.IsNullOrEmpty(mimeType) && !AllowedMimeTypes.Contains(mimeType))
-                return (null, LoadFileResult.IncorrectFileFormat, string.Empty);
+                return (null, LoadFileResult.RecognizedInvalid, string.Empty);
 
             var (testFile, loadFileResult) =
                 LoadFile(fileName, measurementDirection, shouldLoadWithOtherPlugs, allPlugs);
@@ -252,7 +252,7 @@ public static partial class FileOperations
         {
             // Only FileNotFoundException is caught here. This covers a file deleted between the
             // existence check and the read. Other exceptions reach the caller.
-            return (null, LoadFileResult.LoadFailed, exception.Message);
+            return (null, LoadFileResult.UnrecognizedFile, exception.Message);
         }
     }
 
@@ -291,7 +291,7 @@ public static partial class FileOperations
         var loadFileResult = LoadFileUsingApplicablePlugs(fileName, measurementDirection, ref testFile, plugServices);
         // An encrypted file is never handed to other plugs, and any partial test file is
         // discarded.
-        if (loadFileResult is LoadFileResult.PossiblyEncrypted)
+        if (loadFileResult is LoadFileResult.InSufficientRightsToOpen)
             return (null, loadFileResult);
         // Fallback is skipped when it is turned off, or when the applicable plugs gave a result
         // other than PartiallyLoaded and produced at least one measurement. Precedence: && binds
@@ -345,7 +345,7 @@ public static partial class FileOperations
 
                 // Cancellation or an encrypted test point abandons the whole job, not just this
                 // point.
-                if (cts.IsCancellationRequested || loadFileResult == LoadFileResult.PossiblyEncrypted)
+                if (cts.IsCancellationRequested || loadFileResult == LoadFileResult.InSufficientRightsToOpen)
                 {
                     briefTestFile = null;
                     break;
@@ -355,7 +355,7 @@ public static partial class FileOperations
                 // goes there only if the file is still null.
                 switch (loadFileResult)
                 {
-                    case LoadFileResult.LoadFailed:
+                    case LoadFileResult.UnrecognizedFile:
                     case LoadFileResult.PartiallyLoaded:
                         break;
                     default:
@@ -398,7 +398,7 @@ public static partial class FileOperations
                 if (cts.IsCancellationRequested) break;
                 var plugServices = GetPlugBySupportedFileExtension(Path.GetExtension(testFlowFileToAdd.Value.FilePath));
                 var loadFileResult =
-                    LoadFileUsingApplicablePlugs(filePath, testFlowFileToAdd, MeasurementDirection.TestFlow, ref testFlowFile,
+                    LoadFileUsingApplicablePlugs(filePath, testFlowFileToAdd, MeasurementDirection.None, ref testFlowFile,
                         plugServices);
                 if (cts.IsCancellationRequested)
                 {
@@ -408,7 +408,7 @@ public static partial class FileOperations
 
                 // An encrypted file resets the flow file, but the loop continues. Later files
                 // start again from null, so files loaded before it are lost.
-                if (loadFileResult == LoadFileResult.PossiblyEncrypted)
+                if (loadFileResult == LoadFileResult.InSufficientRightsToOpen)
                 {
                     testFlowFile = null;
                     continue;
@@ -416,7 +416,7 @@ public static partial class FileOperations
 
                 switch (loadFileResult)
                 {
-                    case LoadFileResult.LoadFailed:
+                    case LoadFileResult.UnrecognizedFile:
                     case LoadFileResult.PartiallyLoaded:
                         break;
                     default:
@@ -425,7 +425,7 @@ public static partial class FileOperations
                 }
 
                 // The fallback excludes only the plugs matched by this file's extension.
-                TryToLoadFileUsingOtherPlugs(filePath, testFlowFileToAdd, MeasurementDirection.TestFlow,
+                TryToLoadFileUsingOtherPlugs(filePath, testFlowFileToAdd, MeasurementDirection.None,
                     ref testFlowFile, plugServices,
                     allPlugs);
             }
@@ -449,9 +449,9 @@ public static partial class FileOperations
     public static LoadFileResult LoadFileUsingApplicablePlugs(string fileName, MeasurementDirection measurementDirection,
         ref ITestFile? testFile, List<IPlugService> plugServices)
     {
-        if (plugServices == null) return LoadFileResult.LoadFailed;
+        if (plugServices == null) return LoadFileResult.UnrecognizedFile;
 
-        var loadFileResult = LoadFileResult.LoadFailed;
+        var loadFileResult = LoadFileResult.UnrecognizedFile;
         var loadFileResults = new List<LoadFileResult>();
         foreach (var plugService in plugServices.Where(plugService => plugService != null))
         {
@@ -459,20 +459,20 @@ public static partial class FileOperations
             loadFileResults.Add(loadFileResult);
             // The loop stops at the first Success or PossiblyEncrypted. Otherwise every applicable
             // plug gets a chance to add to the same test file through ref.
-            if (loadFileResult is LoadFileResult.PossiblyEncrypted or LoadFileResult.Success) break;
+            if (loadFileResult is LoadFileResult.InSufficientRightsToOpen or LoadFileResult.LoadedSuccessfully) break;
         }
 
         // PossiblyEncrypted clears anything an earlier plug had added.
-        if (loadFileResult == LoadFileResult.PossiblyEncrypted)
+        if (loadFileResult == LoadFileResult.InSufficientRightsToOpen)
         {
             testFile = null;
-            return LoadFileResult.PossiblyEncrypted;
+            return LoadFileResult.InSufficientRightsToOpen;
         }
 
         // Success wins over PartiallyLoaded, which wins over the last plug's result. For example,
         // results [PartiallyLoaded, LoadFailed] give PartiallyLoaded. An empty or null list gives
         // LoadFailed.
-        if (loadFileResults.Contains(LoadFileResult.Success)) return LoadFileResult.Success;
+        if (loadFileResults.Contains(LoadFileResult.LoadedSuccessfully)) return LoadFileResult.LoadedSuccessfully;
         if (loadFileResults.Contains(LoadFileResult.PartiallyLoaded)) return LoadFileResult.PartiallyLoaded;
         return loadFileResult;
     }
@@ -490,25 +490,25 @@ public static partial class FileOperations
     private static LoadFileResult LoadFileUsingApplicablePlugs(string jobPath, string jobId, string jobName,
         TestPointInformation testPointInformation, ref ITestFile? testFile, List<IPlugService> plugServices)
     {
-        if (plugServices == null) return LoadFileResult.LoadFailed;
+        if (plugServices == null) return LoadFileResult.UnrecognizedFile;
 
-        var loadFileResult = LoadFileResult.LoadFailed;
+        var loadFileResult = LoadFileResult.UnrecognizedFile;
         var loadFileResults = new List<LoadFileResult>();
         foreach (var plugService in plugServices.Where(plugService => plugService != null))
         {
             loadFileResult =
                 plugService.FileServices.LoadFile(jobPath, jobId, jobName, testPointInformation, ref testFile);
             loadFileResults.Add(loadFileResult);
-            if (loadFileResult is LoadFileResult.PossiblyEncrypted or LoadFileResult.Success) break;
+            if (loadFileResult is LoadFileResult.InSufficientRightsToOpen or LoadFileResult.LoadedSuccessfully) break;
         }
 
-        if (loadFileResult == LoadFileResult.PossiblyEncrypted)
+        if (loadFileResult == LoadFileResult.InSufficientRightsToOpen)
         {
             testFile = null;
-            return LoadFileResult.PossiblyEncrypted;
+            return LoadFileResult.InSufficientRightsToOpen;
         }
 
-        if (loadFileResults.Contains(LoadFileResult.Success)) return LoadFileResult.Success;
+        if (loadFileResults.Contains(LoadFileResult.LoadedSuccessfully)) return LoadFileResult.LoadedSuccessfully;
         if (loadFileResults.Contains(LoadFileResult.PartiallyLoaded)) return LoadFileResult.PartiallyLoaded;
         return loadFileResult;
     }
@@ -526,25 +526,25 @@ public static partial class FileOperations
         KeyValuePair<Guid, JobFileData> fileToAdd, MeasurementDirection measurementDirection,
         ref ITestFile? testFile, List<IPlugService> plugServices)
     {
-        if (plugServices == null) return LoadFileResult.LoadFailed;
+        if (plugServices == null) return LoadFileResult.UnrecognizedFile;
 
-        var loadFileResult = LoadFileResult.LoadFailed;
+        var loadFileResult = LoadFileResult.UnrecognizedFile;
         var loadFileResults = new List<LoadFileResult>();
         foreach (var plugService in plugServices.Where(plugService => plugService != null))
         {
             loadFileResult =
                 plugService.FileServices.LoadFile(filePath, fileToAdd, measurementDirection, ref testFile);
             loadFileResults.Add(loadFileResult);
-            if (loadFileResult is LoadFileResult.PossiblyEncrypted or LoadFileResult.Success) break;
+            if (loadFileResult is LoadFileResult.InSufficientRightsToOpen or LoadFileResult.LoadedSuccessfully) break;
         }
 
-        if (loadFileResult == LoadFileResult.PossiblyEncrypted)
+        if (loadFileResult == LoadFileResult.InSufficientRightsToOpen)
         {
             testFile = null;
-            return LoadFileResult.PossiblyEncrypted;
+            return LoadFileResult.InSufficientRightsToOpen;
         }
 
-        if (loadFileResults.Contains(LoadFileResult.Success)) return LoadFileResult.Success;
+        if (loadFileResults.Contains(LoadFileResult.LoadedSuccessfully)) return LoadFileResult.LoadedSuccessfully;
         if (loadFileResults.Contains(LoadFileResult.PartiallyLoaded)) return LoadFileResult.PartiallyLoaded;
         return loadFileResult;
     }
@@ -573,14 +573,14 @@ public static partial class FileOperations
             var loadFileResult = plugService.FileServices.LoadFile(fileName, measurementDirection, ref testFile);
             // LoadFailed and duplicate results are dropped, so the list holds only distinct
             // outcomes that some plug actually reached.
-            if (loadFileResult != LoadFileResult.LoadFailed && !loadFileResults.Contains(loadFileResult))
+            if (loadFileResult != LoadFileResult.UnrecognizedFile && !loadFileResults.Contains(loadFileResult))
                 loadFileResults.Add(loadFileResult);
-            if (loadFileResult == LoadFileResult.Success) break;
+            if (loadFileResult == LoadFileResult.LoadedSuccessfully) break;
         }
 
         // NotSupported from plugs that cannot read this format is removed, so it never decides the
         // combined result.
-        loadFileResults.Remove(LoadFileResult.NotSupported);
+        loadFileResults.Remove(LoadFileResult.NotSupportedOn64BitBuild);
         return GetLoadFileResult(loadFileResults.ToArray());
     }
 
@@ -600,7 +600,7 @@ public static partial class FileOperations
     {
         foreach (var plugService in GetRequiredPlugs(allPlugs, plugsToExclude, ref testFile))
             if (plugService.FileServices.LoadFile(jobPath, jobId, jobName, testPointInformation, ref testFile) ==
-                LoadFileResult.Success)
+                LoadFileResult.LoadedSuccessfully)
                 return;
     }
 
@@ -619,7 +619,7 @@ public static partial class FileOperations
     {
         foreach (var plugService in GetRequiredPlugs(allPlugs, plugsToExclude, ref testFile))
             if (plugService.FileServices.LoadFile(filePath, fileToAdd, measurementDirection, ref testFile) ==
-                LoadFileResult.Success)
+                LoadFileResult.LoadedSuccessfully)
                 return;
     }
 

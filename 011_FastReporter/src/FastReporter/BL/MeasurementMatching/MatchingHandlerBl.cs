@@ -149,7 +149,7 @@ namespace FastReporter.BL.MeasurementMatching
             // location matching. Other files take the rule from the project properties.
             var matchingRuleSelected =
                 testFile is BaseJobFile || (testFile is BaseLocalJobFile) || generalProjectProperties == null
-                ? FileMatchingRule.LocationMatching : generalProjectProperties.MatchingRule;
+                ? FileMatchingRule.ByInformationPresentInFile : generalProjectProperties.MatchingRule;
 
             // The rule is stored on the file before the table is updated. CheckForMatch,
             // IsMeasurementMatched and AddFilesToMatchedWindow read it back through the
@@ -157,10 +157,10 @@ namespace FastReporter.BL.MeasurementMatching
             testFile.Service[0].FileMatchingInformation.CurrentMatchingRule = matchingRuleSelected;
             switch (matchingRuleSelected)
             {
-                case FileMatchingRule.FileName:
+                case FileMatchingRule.ByFileName:
                     UpdateMatchingTableWhenMatchingIsByFileName(testFile);
                     break;
-                case FileMatchingRule.LocationMatching:
+                case FileMatchingRule.ByInformationPresentInFile:
                     UpdateMatchingTableWhenMatchingIsByInformationPresentInFile(testFile, fileMeasurements);
                     break;
                 case FileMatchingRule.None:
@@ -577,7 +577,7 @@ namespace FastReporter.BL.MeasurementMatching
                                 }
                                 else
                                 {
-                                    if (measurement.TestFile.Service[0].FileMatchingInformation.CurrentMatchingRule == FileMatchingRule.LocationMatching)
+                                    if (measurement.TestFile.Service[0].FileMatchingInformation.CurrentMatchingRule == FileMatchingRule.ByInformationPresentInFile)
                                     {
                                         if (!measurement.TestFile.IsReverseDirectionMatchingSupported)
                                         {
@@ -586,8 +586,8 @@ namespace FastReporter.BL.MeasurementMatching
                                         }
                                         else
                                         {
-                                            if (((baseDirection == MeasurementDirection.AToB) && (comparedDirection == MeasurementDirection.BToA))
-                                            || ((baseDirection == MeasurementDirection.BToA) && (comparedDirection == MeasurementDirection.AToB)))
+                                            if (((baseDirection == MeasurementDirection.AB) && (comparedDirection == MeasurementDirection.BA))
+                                            || ((baseDirection == MeasurementDirection.BA) && (comparedDirection == MeasurementDirection.AB)))
                                             {
                                                 isSecondIterationComplete = true;
                                                 break;

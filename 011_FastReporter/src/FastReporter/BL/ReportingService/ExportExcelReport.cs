@@ -716,7 +716,7 @@ namespace FastReporter.BL.ReportingService
 			DataSet dataSet,
 			IExcelServices excelService)
 		{
-			if (excelService.MeasurementOrderPreference != ExcelReportMeasurementOrderPreference.ByMeasurementOrder)
+			if (excelService.MeasurementOrderPreference != ExcelReportMeasurementOrderPreference.ByMeasurementsWindow)
 			{
 				return selectedMeasurements;
 			}

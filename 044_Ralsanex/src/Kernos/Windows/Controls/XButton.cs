@@ -39,6 +39,12 @@ namespace Ralsanex.Kernos.Windows.Controls
 
         public bool RepeatMouseClick { get; set; }
 
+        /// <summary>
+        /// Where keypad navigation stops on the button, as NavigableControl.NavigationStopCriteria (052's NI/CSU loopback
+        /// buttons set it).
+        /// </summary>
+        public NavigationStopCriteria NavigationStopCriteria { get; set; }
+
         private AvsControlID m_avsControlID;
         private readonly AvsBlockingControl m_avsBlockingControl = new AvsBlockingControl();
 

@@ -108,6 +108,7 @@ namespace Ralsanex.Kernos.UI.Framework
             m_menuBar.Name = "m_menuBar";
             m_menuBar.FlowDirection = FlowDirection.TopDown;
             m_menuBar.WrapContents = false;
+            m_menuBar.AutoScroll = true;
             m_menuBar.Visible = false;
 
             m_toolBar = new Panel();
@@ -123,6 +124,7 @@ namespace Ralsanex.Kernos.UI.Framework
             m_pageFolder.Name = "m_pageFolder";
             m_pageFolder.FlowDirection = FlowDirection.TopDown;
             m_pageFolder.WrapContents = false;
+            m_pageFolder.AutoScroll = true;
             m_pageFolder.Visible = false;
             m_pageFolder.Controls.Add(m_pageFolderTitle);
 
@@ -474,8 +476,15 @@ namespace Ralsanex.Kernos.UI.Framework
         public MenuItemID Add(string name, string text, Ralsanex.Kernos.Framework.Core.Action action)
         {
             Guard.ThrowIfParamNull(name, "name");
+            return AddItem(new MenuItemID(MenuHome + "/" + name), text, action);
+        }
+
+        // A menu item's ID is its path from the menu's home: "Home/<group>/<name>".
+        private const string MenuHome = "Home";
+
+        private MenuItemID AddItem(MenuItemID id, string text, Ralsanex.Kernos.Framework.Core.Action action)
+        {
             Guard.ThrowIfParamNull(action, "action");
-            MenuItemID id = new MenuItemID(name);
             Guard.ThrowIfTrue(m_menuItems.ContainsKey(id), new ArgumentException("A menu item with this name was already added.", "name"));
             MenuBarItem item = new MenuBarItem(id, action);
             item.Text = text;
@@ -493,7 +502,8 @@ namespace Ralsanex.Kernos.UI.Framework
         {
             Guard.ThrowIfFalse(Contains(parent), new ArgumentException("No menu item with this ID.", "parent"));
             MenuBarItem group = m_menuItems[parent];
-            MenuItemID id = Add(name, text, action);
+            Guard.ThrowIfParamNull(name, "name");
+            MenuItemID id = AddItem(new MenuItemID(parent + "/" + name), text, action);
             MenuBarItem item = m_menuItems[id];
             item.Visible = group.Open;
             group.Children.Add(item);
@@ -517,7 +527,7 @@ namespace Ralsanex.Kernos.UI.Framework
         public MenuItemID Insert(string name, int index, string text, Ralsanex.Kernos.Framework.Core.Action action)
         {
             Guard.ThrowIfParamNull(name, "name");
-            MenuItemID id = new MenuItemID(name);
+            MenuItemID id = new MenuItemID(MenuHome + "/" + name);
             Guard.ThrowIfTrue(m_menuItems.ContainsKey(id), new ArgumentException("A menu item with this name was already added.", "name"));
             MenuBarItem item = new MenuBarItem(id, action);
             item.Text = text;
@@ -529,11 +539,32 @@ namespace Ralsanex.Kernos.UI.Framework
             return id;
         }
 
+        // An open group stands alone on the menu bar with its items; closed, the bar shows every group again.
+        private void ShowMenuGroup(MenuBarItem group)
+        {
+            foreach (MenuBarItem item in m_menuItems.Values)
+            {
+                bool child = false;
+                foreach (MenuBarItem other in m_menuItems.Values)
+                {
+                    if (other.Children.Contains(item))
+                        child = true;
+                }
+                if (!child && item != group)
+                    item.Visible = !group.Open;
+            }
+        }
+
         public void NavigateHome()
         {
             foreach (MenuBarItem item in m_menuItems.Values)
             {
                 item.Open = false;
+            }
+            foreach (MenuBarItem item in m_menuItems.Values)
+            {
+                if (item.Children.Count > 0)
+                    ShowMenuGroup(item);
             }
         }
 
@@ -885,7 +916,12 @@ namespace Ralsanex.Kernos.UI.Framework
                 if (m_action != null)
                     m_action.Execute();
                 else
+                {
                     Open = !Open;
+                    MainForm owner = FindForm() as MainForm;
+                    if (owner != null)
+                        owner.ShowMenuGroup(this);
+                }
             }
         }
 

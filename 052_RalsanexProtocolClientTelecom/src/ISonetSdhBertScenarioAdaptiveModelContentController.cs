@@ -1,0 +1,10 @@
+using Ralsanex.Protocol.Client.Framework;
+
+namespace Ralsanex.Protocol.Client.Telecom
+{
+    // Declared nowhere; the model side of SonetSdhBertScenarioAdaptiveContent that the presentation model publishers connect,
+    // as 019's ICandidateModelAvailabilityAdaptiveModelContentController is for its content.
+    public interface ISonetSdhBertScenarioAdaptiveModelContentController : IAdaptiveContentModelController<ISonetSdhBertScenarioAdaptiveContent>
+    {
+    }
+}

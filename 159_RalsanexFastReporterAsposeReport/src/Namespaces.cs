@@ -1,0 +1,5 @@
+// Namespaces that files of this part name in using directives but that hold no type of the tree
+// (as 095's Namespaces.cs does); an empty declaration lets those directives resolve.
+namespace Ralsanex.FastReporter.AsposeReports.Classes.Core { }
+namespace Ralsanex.FastReporter.Common.Contracts { }
+namespace Ralsanex.FastReporter.Common.Enums { }

@@ -1,0 +1,149 @@
+using Ralsanex.Kernos;
+using Ralsanex.Otdr;
+
+namespace Ralsanex.Olm.Settings
+{
+    /// <summary>
+    /// Default values and allowed ranges of the OLM setup and thresholds: losses and reflectances in dB, lengths in
+    /// meters, attenuations in dB per meter. The derived product defaults (<see cref="OlxDefaultValues"/>) set their own
+    /// single-mode link values and give the ranges, which are not a number here.
+    /// </summary>
+    public class DefaultValues
+    {
+        public const bool DefaultApplySpecificBidirThresholds = false;
+        public const bool DefaultApplyUnidirThreshold = true;
+        public const bool DefaultIgnoreUnidirElements = false;
+        public const bool DefaultDynamicLinkLossThresholds = false;
+        public const FiberTypes DefaultFiberType = FiberTypes.SingleMode;
+
+        // Numbers of connections, splices and custom elements counted in the maximum link loss.
+        public const int DefaultConnectionsCount = 2;
+        public const int MinimumConnectionsCount = 0;
+        public const int MaximumConnectionsCount = 100;
+        public const int DefaultSplicesCount = 0;
+        public const int MinimumSplicesCount = 0;
+        public const int MaximumSplicesCount = 100;
+        public const int DefaultCustomElementsCount = 0;
+        public const int MinimumCustomElementsCount = 0;
+        public const int MaximumCustomElementsCount = 100;
+
+        public DefaultValues()
+        {
+            DefaultSmMaximumLinkLoss = 15;
+            DefaultMaximumLinkLength = 40000;
+            DefaultSmMaximumLinkOrl = 25;
+            DefaultSmConnectorReflectance = -40;
+            DefaultSmConnectorLoss = 0.75;
+            DefaultSmSpliceLoss = 0.30;
+            DefaultLaunchFiberLength = 20;
+            DefaultReceiveFiberLength = 20;
+            DefaultCouplerLoss = 1;
+            DefaultCouplerReflectance = -40;
+            DefaultSplitterLoss = 3.7;
+            DefaultUnbalancedSplitterLoss = 3.7;
+            DefaultUnbalancedSplitterReflectance = -55;
+            DefaultSmMaximumLinkLength = 40000;
+            DefaultMmMinimumLinkLoss = 0;
+            DefaultMmMaximumLinkLoss = 8;
+            DefaultMmMaximumLinkLength = 2000;
+            DefaultMmMaximumLinkOrl = 20;
+            DefaultMmConnectorReflectance = -35;
+            DefaultMmConnectorLoss = 0.75;
+            DefaultMmSpliceLoss = 0.30;
+            DefaultFirstConnectorLoss = 0.75;
+            DefaultLastConnectorLoss = 0.75;
+            DefaultFirstConnectorReflectance = -40;
+            DefaultLastConnectorReflectance = -40;
+            DefaultFiberAttenuation = 0.0004;
+            DefaultAverageSpliceLoss = 0.30;
+            DefaultSplitterReflectance = -55;
+            DefaultSplitterLoss1By2 = 3.7; DefaultSplitterLoss1By4 = 7.3; DefaultSplitterLoss1By8 = 10.5; DefaultSplitterLoss1By16 = 13.7;
+            DefaultSplitterLoss1By32 = 17.1; DefaultSplitterLoss1By64 = 20.5; DefaultSplitterLoss1By128 = 24;
+            DefaultSplitterLoss2By2 = 3.8; DefaultSplitterLoss2By4 = 7.5; DefaultSplitterLoss2By8 = 11; DefaultSplitterLoss2By16 = 14.4;
+            DefaultSplitterLoss2By32 = 17.8; DefaultSplitterLoss2By64 = 21.3; DefaultSplitterLoss2By128 = 24.5;
+        }
+
+        public double DefaultSmMinimumLinkLoss { get; set; }
+        public double DefaultSmMaximumLinkLoss { get; set; }
+        public double DefaultSmMaximumLinkLength { get; set; }
+        public double DefaultSmMaximumLinkOrl { get; set; }
+        public double DefaultSmConnectorReflectance { get; set; }
+        public double DefaultSmConnectorLoss { get; set; }
+        public double DefaultSmSpliceLoss { get; set; }
+        public double DefaultMmMinimumLinkLoss { get; set; }
+        public double DefaultMmMaximumLinkLoss { get; set; }
+        public double DefaultMmMaximumLinkLength { get; set; }
+        public double DefaultMmMaximumLinkOrl { get; set; }
+        public double DefaultMmConnectorReflectance { get; set; }
+        public double DefaultMmConnectorLoss { get; set; }
+        public double DefaultMmSpliceLoss { get; set; }
+        public double DefaultMinimumLinkLength { get; set; }
+        public double DefaultMaximumLinkLength { get; set; }
+        public double DefaultLaunchFiberLength { get; set; }
+        public double DefaultReceiveFiberLength { get; set; }
+        public double DefaultFirstConnectorLoss { get; set; }
+        public double DefaultLastConnectorLoss { get; set; }
+        public double DefaultFirstConnectorReflectance { get; set; }
+        public double DefaultLastConnectorReflectance { get; set; }
+        public double DefaultFiberAttenuation { get; set; }
+        public double DefaultAverageSpliceLoss { get; set; }
+        public double DefaultSplitterReflectance { get; set; }
+        public double DefaultSplitterLoss1By2 { get; set; }
+        public double DefaultSplitterLoss1By4 { get; set; }
+        public double DefaultSplitterLoss1By8 { get; set; }
+        public double DefaultSplitterLoss1By16 { get; set; }
+        public double DefaultSplitterLoss1By32 { get; set; }
+        public double DefaultSplitterLoss1By64 { get; set; }
+        public double DefaultSplitterLoss1By128 { get; set; }
+        public double DefaultSplitterLoss2By2 { get; set; }
+        public double DefaultSplitterLoss2By4 { get; set; }
+        public double DefaultSplitterLoss2By8 { get; set; }
+        public double DefaultSplitterLoss2By16 { get; set; }
+        public double DefaultSplitterLoss2By32 { get; set; }
+        public double DefaultSplitterLoss2By64 { get; set; }
+        public double DefaultSplitterLoss2By128 { get; set; }
+        public double DefaultCouplerLoss { get; set; }
+        public double DefaultCouplerReflectance { get; set; }
+        public double DefaultSplitterLoss { get; set; }
+        public double DefaultUnbalancedSplitterLoss { get; set; }
+        public double DefaultUnbalancedSplitterReflectance { get; set; }
+
+        public virtual double MinimumLinkLoss { get { return double.NaN; } }
+        public virtual double MaximumLinkLoss { get { return double.NaN; } }
+        public virtual double MinimumLinkLength { get { return double.NaN; } }
+        public virtual double MaximumLinkLength { get { return double.NaN; } }
+        public virtual double MinimumLinkOrl { get { return double.NaN; } }
+        public virtual double MaximumLinkOrl { get { return double.NaN; } }
+        public virtual double MinimumConnectorReflectance { get { return double.NaN; } }
+        public virtual double MaximumConnectorReflectance { get { return double.NaN; } }
+        public virtual double MinimumConnectorLoss { get { return double.NaN; } }
+        public virtual double MaximumConnectorLoss { get { return double.NaN; } }
+        public virtual double MinimumSpliceLoss { get { return double.NaN; } }
+        public virtual double MaximumSpliceLoss { get { return double.NaN; } }
+        public virtual double MinimumLaunchFiberLength { get { return double.NaN; } }
+        public virtual double MaximumLaunchFiberLength { get { return double.NaN; } }
+        public virtual double MinimumReceiveFiberLength { get { return double.NaN; } }
+        public virtual double MaximumReceiveFiberLength { get { return double.NaN; } }
+        public virtual double DefaultDemarcationSectionLoss { get { return double.NaN; } }
+        public virtual double MinimumDemarcationSectionLoss { get { return double.NaN; } }
+        public virtual double MaximumDemarcationSectionLoss { get { return double.NaN; } }
+        public virtual double DefaultDemarcationSectionDistance { get { return double.NaN; } }
+        public virtual double MinimumDemarcationSectionDistance { get { return double.NaN; } }
+        public virtual double MaximumDemarcationSectionDistance { get { return double.NaN; } }
+
+        /// <summary>
+        /// A loop-back fiber (launch and receive in one) spans the launch fiber range.
+        /// </summary>
+        [Unit(Unit.M)]
+        public virtual double MinimumLoopFiberLength
+        {
+            get { return MinimumLaunchFiberLength; }
+        }
+
+        [Unit(Unit.M)]
+        public virtual double MaximumLoopFiberLength
+        {
+            get { return MaximumLaunchFiberLength; }
+        }
+    }
+}

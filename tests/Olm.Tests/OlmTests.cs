@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using Ralsanex.Kernos.Threshold;
+using Ralsanex.Olm;
+using Ralsanex.Otdr.Threshold;
+using Xunit;
+
+namespace Olm.Tests
+{
+    // The OLM model (207): its .iolm files and its threshold rules.
+    public class OlmTests
+    {
+        [Fact]
+        public void IolmFileSavedByOlmStorageReadsBack()
+        {
+            var data = new OlmData();
+            var measurement = new OlmMeasurement { Comment = "Link 12", LaunchFiberLength = 150 };
+            data.OlmMeasures.Add(measurement);
+            string fileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".iolm");
+            try
+            {
+                OlmStorage.Save(data, fileName);
+                // An OLE compound file, as structured storage writes it.
+                byte[] header = new byte[8];
+                using (var file = File.OpenRead(fileName))
+                    file.Read(header, 0, 8);
+                Assert.Equal(new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 }, header);
+
+                OlmData loaded = OlmStorage.Load(fileName);
+                Assert.Equal("Link 12", loaded.OlmMeasures[0].Comment);
+                Assert.Equal(150, loaded.OlmMeasures[0].LaunchFiberLength);
+                // Saving without overwrite over an existing file is refused.
+                Assert.Throws<IOException>(() => OlmStorage.Save(data, fileName));
+            }
+            finally
+            {
+                File.Delete(fileName);
+            }
+        }
+
+        [Fact]
+        public void LoadingAMissingIolmFileThrowsFileNotFound()
+        {
+            Assert.Throws<FileNotFoundException>(() => OlmStorage.Load(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".iolm")));
+        }
+
+        [Fact]
+        public void CombinedThresholdsKeepTheStricterLimit()
+        {
+            var mine = new Thresholds();
+            mine.Otdr.Add(new BasicThreshold { Wavelength = 1310e-9, ConnectorLoss = new ThresholdValue { Fail = 0.75, Applicable = true }, SpanOrl = new ThresholdValue { Fail = 25, Applicable = true } });
+            var other = new Thresholds();
+            other.Otdr.Add(new BasicThreshold { Wavelength = 1310e-9, ConnectorLoss = new ThresholdValue { Fail = 0.5, Applicable = true }, SpanOrl = new ThresholdValue { Fail = 30, Applicable = true }, SpliceLoss = new ThresholdValue { Fail = 0.3, Applicable = true } });
+
+            mine.Combine(other, 1310e-9);
+
+            BasicThreshold combined = mine.Otdr.FindByWavelength(1310e-9);
+            Assert.Equal(0.5, combined.ConnectorLoss.Fail);   // the lower of two maximums
+            Assert.Equal(30, combined.SpanOrl.Fail);          // the higher of two minimums
+            Assert.Equal(0.3, combined.SpliceLoss.Fail);      // a limit only the other set has
+        }
+    }
+}
