@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // States not listed here leave the buttons as they were.
                 switch (value)
                 {
-                    case SignalAutoDetectState.Detecting:
+                    case SignalAutoDetectState.InProgress:
                         m_btnRetry.Enabled = false;
                         m_btnAbort.Enabled = true;
                         m_btnAbort.Visible = true;
@@ -116,11 +116,11 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                     // All settled states let the user retry, and Close replaces Abort in the
                     // shared spot.
-                    case SignalAutoDetectState.Idle:
-                    case SignalAutoDetectState.SelfTest:
-                    case SignalAutoDetectState.DetectFailed:
-                    case SignalAutoDetectState.DetectPassed:
-                    case SignalAutoDetectState.PostSelfTest:
+                    case SignalAutoDetectState.NotDone:
+                    case SignalAutoDetectState.FailedUpperLayer:
+                    case SignalAutoDetectState.Failed:
+                    case SignalAutoDetectState.Success:
+                    case SignalAutoDetectState.FailedLos:
                         m_btnAbort.Enabled = false;
                         m_btnRetry.Enabled = true;
                         m_btnAbort.Visible = false;

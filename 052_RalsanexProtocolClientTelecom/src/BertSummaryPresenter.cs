@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// This holds the last mode received from the model. It decides which of amount and rate is
         /// hidden.
         /// </summary>
-        private GlobalInjectionMode m_globalInjectionMode = GlobalInjectionMode.APPL_INJ_MODE_MAN;
+        private GlobalInjectionMode m_globalInjectionMode = GlobalInjectionMode.Manual;
 
         public BertSummaryPresenter(IBertSummaryView view,
                                     IBertSummaryModelProvider modelProvider, 
@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     m_view.BerThreshold, 
                     ViewItemPresenterFactory.DataStateManagementHelper, 
                     ViewItemPresenterFactory.UserBlocker, 
-                    ThresholdUnit.THREE_BITS_RATE, OnBerThresholdSelectionChanged, 
+                    ThresholdUnit.Rate, OnBerThresholdSelectionChanged, 
                     LanguageResources.BERThreshold, 
                     InputManagerCreatorHelper.CreateIntTextInputManager, 
                     InputManagerCreatorHelper.CreateFloatTextInputManager);
@@ -134,7 +134,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     m_view.SdtThreshold, 
                     ViewItemPresenterFactory.DataStateManagementHelper,
                     ViewItemPresenterFactory.UserBlocker, 
-                    ThresholdUnit.TIME, OnSdtThresholdSelectionChanged, 
+                    ThresholdUnit.Millisecond, OnSdtThresholdSelectionChanged, 
                     LanguageResources.SdtThresholdMs, 
                     InputManagerCreatorHelper.CreateIntTextInputManager, 
                     InputManagerCreatorHelper.CreateFloatTextInputManager);
@@ -144,21 +144,21 @@ namespace Ralsanex.Protocol.Client.Telecom
                         ViewItemPresenterFactory.DataStateManagementHelper,
                         ViewItemPresenterFactory.UserBlocker,
                         new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal),
-                        FrequencyOffsetUnit.PPM);
+                        FrequencyOffsetUnit.Ppm);
             
             m_maxPosOffsetValue = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(
                         m_view.MaxPosOffsetValue,
                         ViewItemPresenterFactory.DataStateManagementHelper,
                         ViewItemPresenterFactory.UserBlocker,
                         new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal),
-                        FrequencyOffsetUnit.PPM);
+                        FrequencyOffsetUnit.Ppm);
             
             m_offsetValue = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(
                         m_view.OffsetValue,
                         ViewItemPresenterFactory.DataStateManagementHelper,
                         ViewItemPresenterFactory.UserBlocker,
                         new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal),
-                        FrequencyOffsetUnit.PPM);
+                        FrequencyOffsetUnit.Ppm);
 
             m_rxFreqValue = ViewItemPresenterFactory.CreateDbDataDoubleTextViewItemPresenter(
                 m_view.RxFreqValue,
@@ -295,7 +295,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // The view starts in manual mode, matching the initial value of
                 // m_globalInjectionMode.
-                m_view.InjectionMode = GlobalInjectionMode.APPL_INJ_MODE_MAN;
+                m_view.InjectionMode = GlobalInjectionMode.Manual;
             }
         }
 
@@ -529,7 +529,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // PatternThresholdInjectionReceivedHandler shows. The value is read in the unit the
             // view item currently uses.
             IDbPatternThresholdInjectionCtrl thresholds = m_modelProvider.PatternThresholdInjection;
-            thresholds.SetThresholdValueOnActiveUnit(PatternThreshold.PATTERN_THRESHOLD_SECOND,
+            thresholds.SetThresholdValueOnActiveUnit(PatternThreshold.Bit,
                                                      args.Units[m_berThreshold.ThresholdUnit].Value);
         }
 
@@ -544,8 +544,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbSdtThresholdInjectionCtrl thresholds = m_modelProvider.PatternSdtThresholdInjection;
             // Only the TIME unit is read, matching the unit forced in
             // SdtThresholdInjectionReceivedHandler.
-            thresholds.SetThresholdValueOnActiveUnit(SdtThreshold.SDT_THRESHOLD_FIRST, 
-                                                     args.Units[ThresholdUnit.TIME].Value);
+            thresholds.SetThresholdValueOnActiveUnit(SdtThreshold.Sdt, 
+                                                     args.Units[ThresholdUnit.Millisecond].Value);
         }
 
         private void TestReceivedHandler(IModelID modelID, IDbObject dataModel)
@@ -566,7 +566,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_rate.SetDbData(patternInjection.AutomatedErrorRate);
 
                 // We hide rate viewItem if mode is manual
-                if (m_globalInjectionMode == GlobalInjectionMode.APPL_INJ_MODE_MAN)
+                if (m_globalInjectionMode == GlobalInjectionMode.Manual)
                 {
                     m_view.Rate.Visible = false;
                 }
@@ -586,8 +586,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                 // The injection LED is only updated in the continuous and single modes. In other
                 // modes it keeps its last state.
-                if (bitErrorInjection.Mode.Value == GlobalInjectionMode.APPL_INJ_MODE_CONT
-                    || bitErrorInjection.Mode.Value == GlobalInjectionMode.APPL_INJ_MODE_SINGLE)
+                if (bitErrorInjection.Mode.Value == GlobalInjectionMode.Continuous
+                    || bitErrorInjection.Mode.Value == GlobalInjectionMode.Rate)
                 {
                     m_bitErrorLedInjectionViewItemPresenter.SetDbData(bitErrorInjection.InjectionStatus);
                 }
@@ -622,15 +622,15 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbPatternStatisticRx patternStatisticRx = dataModel as IDbPatternStatisticRx;
             if (patternStatisticRx != null)
             {
-                m_patternLossAlarm.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.PATTERN_LOSS]);
-                m_bitErrorAlarm.SetDbData(patternStatisticRx.Errors[PatternErrorType.BIT_ERROR]);
-                if(patternStatisticRx.Errors[PatternErrorType.BIT_ERROR].State == DataState.Defined)
+                m_patternLossAlarm.SetDbData(patternStatisticRx.Alarms[PatternAlarmType.Lss]);
+                m_bitErrorAlarm.SetDbData(patternStatisticRx.Errors[PatternErrorType.BitError]);
+                if(patternStatisticRx.Errors[PatternErrorType.BitError].State == DataState.Defined)
                 {
-                    IErrorContainer errorValue = patternStatisticRx.Errors[PatternErrorType.BIT_ERROR].Value;
+                    IErrorContainer errorValue = patternStatisticRx.Errors[PatternErrorType.BitError].Value;
                     // A count is used only when a threshold is active and its unit is not a rate.
                     // Otherwise the rate is shown. This must match the branch below, or the bar
                     // value and its scale would be in different units.
-                    double biterrorvalueUsed = (m_berThreshold.ThresholdUnit == ThresholdUnit.THREE_BITS_RATE) ||
+                    double biterrorvalueUsed = (m_berThreshold.ThresholdUnit == ThresholdUnit.Rate) ||
                                                !m_view.MeterBar.ThresholdEnabled
                                                    ? errorValue.Rate
                                                    : errorValue.Count;
@@ -640,7 +640,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     double threshold = m_view.MeterBar.ThresholdValue;
 
                     // We reset the scale with the greatest value between the threshold value ans the biterror value
-                    if ((m_berThreshold.ThresholdUnit == ThresholdUnit.THREE_BITS_RATE) ||
+                    if ((m_berThreshold.ThresholdUnit == ThresholdUnit.Rate) ||
                         !m_view.MeterBar.ThresholdEnabled)
                     {
                         SetRateScaleLabels(threshold, biterrorvalueUsed);
@@ -668,19 +668,19 @@ namespace Ralsanex.Protocol.Client.Telecom
             if(sdtThresholdInjection != null)
             {
                 // The SDT threshold is only edited in time units. OnSdtThresholdSelectionChanged
-                // always reads ThresholdUnit.TIME, so any other active unit is switched back to
+                // always reads ThresholdUnit.Millisecond, so any other active unit is switched back to
                 // TIME here.
-                if (sdtThresholdInjection.Thresholds[SdtThreshold.SDT_THRESHOLD_FIRST].Value.ActiveUnit !=
-                    ThresholdUnit.TIME)
+                if (sdtThresholdInjection.Thresholds[SdtThreshold.Sdt].Value.ActiveUnit !=
+                    ThresholdUnit.Millisecond)
                 {
                     IDbSdtThresholdInjectionCtrl sdtThresholdInjectionCtrl = m_modelProvider.PatternSdtThresholdInjection;
-                    sdtThresholdInjectionCtrl.SetActiveThresholdUnit(SdtThreshold.SDT_THRESHOLD_FIRST,
-                                                                     ThresholdUnit.TIME);
+                    sdtThresholdInjectionCtrl.SetActiveThresholdUnit(SdtThreshold.Sdt,
+                                                                     ThresholdUnit.Millisecond);
                 }
 
                 // The received data is shown even when the unit was just switched. A later
                 // delivery carries the TIME unit.
-                m_sdtThreshold.SetDbData(sdtThresholdInjection.Thresholds[SdtThreshold.SDT_THRESHOLD_FIRST]);
+                m_sdtThreshold.SetDbData(sdtThresholdInjection.Thresholds[SdtThreshold.Sdt]);
             }
         }
 
@@ -691,17 +691,17 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // Unit and value are read before the State check, because a model that is not
                 // Connected overrides both below.
-                ThresholdUnit activeUnit = berThresholdInjection.Thresholds[PatternThreshold.PATTERN_THRESHOLD_SECOND].Value.ActiveUnit;
-                double valueThreshold = berThresholdInjection.Thresholds[PatternThreshold.PATTERN_THRESHOLD_SECOND].Value.Units[activeUnit].Value;
+                ThresholdUnit activeUnit = berThresholdInjection.Thresholds[PatternThreshold.Bit].Value.ActiveUnit;
+                double valueThreshold = berThresholdInjection.Thresholds[PatternThreshold.Bit].Value.Units[activeUnit].Value;
 
-                m_berThreshold.SetDbData(berThresholdInjection.Thresholds[PatternThreshold.PATTERN_THRESHOLD_SECOND]);
+                m_berThreshold.SetDbData(berThresholdInjection.Thresholds[PatternThreshold.Bit]);
 
                 // A model that is not Connected shows a plain rate bar with no threshold mark and
                 // no side meter. That disabled state is also what makes
                 // PatternStatisticRxReceivedHandler choose the rate.
                 if (berThresholdInjection.State != ObjectState.Connected)
                 {
-                    activeUnit = ThresholdUnit.THREE_BITS_RATE;
+                    activeUnit = ThresholdUnit.Rate;
                     valueThreshold = 0;
 
                     m_view.MeterBar.ThresholdEnabled = false;
@@ -714,7 +714,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 }
 
                 // We show a rate or a count depending on the Unit type.
-                if (activeUnit == ThresholdUnit.THREE_BITS_RATE)
+                if (activeUnit == ThresholdUnit.Rate)
                 {
                     // The scale is recomputed with the bar's current value, so a threshold change
                     // rescales at once without waiting for new statistics.
@@ -759,14 +759,14 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 switch(sdtStatisticRx.CrossingIndicationSummary.Value)
                 {
-                    case ThresholdCrossingIndication.IDLE:
-                        m_view.PassFailSdt.SetAlarmStatus(AlarmViewItemStatus.Idle);
+                    case ThresholdCrossingIndication.None:
+                        m_view.PassFailSdt.SetAlarmStatus(AlarmViewItemStatus.Unknown);
                         break;
-                    case ThresholdCrossingIndication.PASS:
-                        m_view.PassFailSdt.SetAlarmStatus(AlarmViewItemStatus.Pass);
+                    case ThresholdCrossingIndication.NotCrossed:
+                        m_view.PassFailSdt.SetAlarmStatus(AlarmViewItemStatus.NoAlarm);
                         break;
-                    case ThresholdCrossingIndication.FAILURE:
-                        m_view.PassFailSdt.SetAlarmStatus(AlarmViewItemStatus.Failure);
+                    case ThresholdCrossingIndication.Crossed:
+                        m_view.PassFailSdt.SetAlarmStatus(AlarmViewItemStatus.Alarm);
                         break;
                     default:
                         // A crossing indication outside the three known values is treated as an
@@ -784,14 +784,14 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 switch(ptsts.CrossingIndicationSummary.Value)
                 {
-                    case ThresholdCrossingIndication.IDLE:
-                        m_view.PassFailBerMeter.SetAlarmStatus(AlarmViewItemStatus.Idle);
+                    case ThresholdCrossingIndication.None:
+                        m_view.PassFailBerMeter.SetAlarmStatus(AlarmViewItemStatus.Unknown);
                         break;
-                    case ThresholdCrossingIndication.PASS:
-                        m_view.PassFailBerMeter.SetAlarmStatus(AlarmViewItemStatus.Pass);
+                    case ThresholdCrossingIndication.NotCrossed:
+                        m_view.PassFailBerMeter.SetAlarmStatus(AlarmViewItemStatus.NoAlarm);
                         break;
-                    case ThresholdCrossingIndication.FAILURE:
-                        m_view.PassFailBerMeter.SetAlarmStatus(AlarmViewItemStatus.Failure);
+                    case ThresholdCrossingIndication.Crossed:
+                        m_view.PassFailBerMeter.SetAlarmStatus(AlarmViewItemStatus.Alarm);
                         break;
                     default:
                         Guard.Throw(new Exception("Unknown ThresholdCrossingIndication value."));
@@ -810,13 +810,13 @@ namespace Ralsanex.Protocol.Client.Telecom
                 switch(dbExpertModeStatistic.GlobalVerdict.Value)
                 {
                     case 0:
-                        m_view.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Idle);
+                        m_view.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Unknown);
                         break;
                     case 1:
-                        m_view.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Pass);
+                        m_view.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.NoAlarm);
                         break;
                     case 2:
-                        m_view.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Failure);
+                        m_view.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Alarm);
                         break;
                     default:
                         Guard.Throw(new Exception("Unknown ThresholdCrossingIndication value."));

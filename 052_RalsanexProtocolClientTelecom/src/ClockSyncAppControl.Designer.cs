@@ -70,7 +70,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbxClockMode.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbxClockMode.Location = new System.Drawing.Point(83, 15);
             this.m_cbxClockMode.Name = "m_cbxClockMode";
-            this.m_cbxClockMode.NavigationStopCriteria = Kernos.Windows.Controls.NavigationStopCriteria.Item;
+            this.m_cbxClockMode.NavigationStopCriteria = Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbxClockMode.ReadOnly = false;
             this.m_cbxClockMode.Size = new System.Drawing.Size(106, 23);
             this.m_cbxClockMode.TabIndex = 13;

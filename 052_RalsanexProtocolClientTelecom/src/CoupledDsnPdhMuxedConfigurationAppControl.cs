@@ -94,7 +94,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// Reset first so controls hidden for an earlier mapping reappear when the mapping
 			// changes.
 			ResetComponentsToDefault();
-			if (mappingType == DsnPdhMapping.E1ToT1Markers)
+			if (mappingType == DsnPdhMapping.E4E3)
 			{
 				//hide the payload content, fractionalStatus and fractional config
 				m_chkFractionalStatus.Visible = false;

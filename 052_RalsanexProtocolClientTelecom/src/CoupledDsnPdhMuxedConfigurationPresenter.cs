@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // below relies on being reached only for the mapping that created its presenter.
             switch(m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.UnchannelizedDs1:
+                case DsnPdhMapping.Ds3Ds1:
                     {
                         // The view is cast to the muxed interface to reach the framing and
                         // fractional controls. If the view does not implement it, the cast throws
@@ -93,10 +93,10 @@ namespace Ralsanex.Protocol.Client.Telecom
                         RegisterViewItemPresenter(m_e3FramingPresenter);
                     }
                     break;
-                // MFE1 and E1VoIP share the E1 framing list and the E1 fractional handlers.
+                // E3E2E1 and E4E3E2E1 share the E1 framing list and the E1 fractional handlers.
                 case DsnPdhMapping.E1:
-                case DsnPdhMapping.MFE1:
-                case DsnPdhMapping.E1VoIP:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     {
                         m_e1FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(((IDsnPdhMuxedAppControlView)m_view).Framing,
                                                                                                    ((ValidListReference<E1Framing >)new ValidListReferenceDsnPdhE1Framing ()).ReferenceList,
@@ -146,7 +146,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             switch(m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.UnchannelizedDs1:
+                case DsnPdhMapping.Ds3Ds1:
                     {
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.OnceOnOperationCompletedAsync));
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.OnceOnOperationCompletedAsync));
@@ -160,8 +160,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                     }
                     break;
                 case DsnPdhMapping.E1:
-                case DsnPdhMapping.MFE1:
-                case DsnPdhMapping.E1VoIP:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     {
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.OnceOnOperationCompletedAsync));
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.OnceOnOperationCompletedAsync));
@@ -195,14 +195,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // registered.
                 switch(DsnPdhSetup.Mapping.Value)
                 {
-                    case DsnPdhMapping.UnchannelizedDs1:
+                    case DsnPdhMapping.Ds3Ds1:
                         m_view.FractionalStatusLabel.Text = LanguageResources.Ds0Caption;
                         m_view.FractionalConfig.SetButtonText(string.Format(Ralsanex.Protocol.Client.Telecom.Properties.LanguageResources.ModifyButtonCaption, Ralsanex.Protocol.Client.DsnPdh.Properties.LanguageResources.Ds0Caption));
                         break;
-                    case DsnPdhMapping.MFE1:
-                    case DsnPdhMapping.E1VoIP:
+                    case DsnPdhMapping.E3E2E1:
+                    case DsnPdhMapping.E4E3E2E1:
                         m_view.FractionalStatusLabel.Text = LanguageResources.E0Caption;
-                        // For MFE1 and E1VoIP the framing label names the E1 interface, replacing
+                        // For E3E2E1 and E4E3E2E1 the framing label names the E1 interface, replacing
                         // the plain framing caption set just above.
                         m_view.FramingLabel.Text = string.Format(LanguageResources.InterfaceFramingCaption, m_modelProvider.LayerAndMappingGlobalizationProcessor.E1Caption);
                         m_view.FractionalConfig.SetButtonText(string.Format(Ralsanex.Protocol.Client.Telecom.Properties.LanguageResources.ModifyButtonCaption, LanguageResources.E0Caption));
@@ -284,7 +284,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbE1ConfigurationRx dbE1ConfigurationRx = dataModel as IDbE1ConfigurationRx;
             Guard.ThrowIfTrue(dbE1ConfigurationRx == null, new ApplicationException("dataModel must be of type IDbE1ConfigurationRx"));
             // This needs m_fractionalStatusPresenter and m_e1FramingPresenter, which exist only
-            // for the E1, MFE1 and E1VoIP branches.
+            // for the E1, E3E2E1 and E4E3E2E1 branches.
             m_fractionalStatusPresenter.SetDbData(dbE1ConfigurationRx.FractionalStatus);
             m_view.FractionalConfig.Enabled = dbE1ConfigurationRx.FractionalStatus.Value;
             m_e1FramingPresenter.SetDbData(dbE1ConfigurationRx.Framing);

@@ -54,14 +54,14 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Coupled E1 is tested by name as well as by IsPdh(), so it always gets the E0
             // fractional child. DSn mappings get the DS0 one instead. A mapping that is neither
             // gets no fractional child at all.
-            if (m_layoutParam.DsnPdhMappingTx.IsPdh() ||
-                m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.CoupledE1)
+            if (DsnPdhUtil.IsPdh(m_layoutParam.DsnPdhMappingTx) ||
+                m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3E1)
             {
                 RegisterChildPresenter(fractionalPresenterFactory.CreateE0FractionalConfigAppControlPresenter(m_view.E0FractionalConfigurationReportView,
                                                                                                              m_modelProvider.E0FractionalConfigReportModelProvider,
                                                                                                              fractionalConfigLayoutParam));
             }
-            else if (m_layoutParam.DsnPdhMappingTx.IsDsn())
+            else if (DsnPdhUtil.IsDsn(m_layoutParam.DsnPdhMappingTx))
             {
                 RegisterChildPresenter(fractionalPresenterFactory.CreateDs0FractionalConfigAppControlPresenter(m_view.Ds0FractionalConfigurationReportView,
                                                                                                                m_modelProvider.Ds0FractionalConfigReportModelProvider,
@@ -81,26 +81,26 @@ namespace Ralsanex.Protocol.Client.Telecom
             // presenters never fed.
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.CoupledDs1:
+                case DsnPdhMapping.Ds3Ds1:
                     m_channelEntryPresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter(m_view.ChannelEntry, new ValueTranslatorDsnPdhChannel());
                     m_ds1FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing, new ValidListReferenceDsnPdhDs1Framing().ReferenceList);
                     RegisterViewItemPresenter(m_channelEntryPresenter);
                     RegisterViewItemPresenter(m_ds1FramingPresenter);
                     break;
-                case DsnPdhMapping.CoupledE1:
+                case DsnPdhMapping.Ds3E1:
                     m_channelEntryPresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter(m_view.ChannelEntry, new ValueTranslatorDsnPdhChannel());
                     m_e1FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing, new ValidListReferenceDsnPdhE1Framing().ReferenceList);
                     RegisterViewItemPresenter(m_channelEntryPresenter);
                     RegisterViewItemPresenter(m_e1FramingPresenter);
                     break;
-                case DsnPdhMapping.CoupledE3:
+                case DsnPdhMapping.E4E3:
                     m_channelEntryPresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter(m_view.ChannelEntry, new ValueTranslatorDsnPdhChannel());
                     m_e3FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing, new ValidListReferenceDsnPdhE3Framing().ReferenceList);
                     RegisterViewItemPresenter(m_channelEntryPresenter);
                     RegisterViewItemPresenter(m_e3FramingPresenter);
                     break;
-                case DsnPdhMapping.IsdnPriSymA:
-                case DsnPdhMapping.IsdnPriSymB:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     m_channelEntryPresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter(m_view.ChannelEntry, new ValueTranslatorDsnPdhChannel());
                     m_e1FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing, new ValidListReferenceDsnPdhE1Framing().ReferenceList);
                     RegisterViewItemPresenter(m_channelEntryPresenter);
@@ -129,20 +129,20 @@ namespace Ralsanex.Protocol.Client.Telecom
             // so this order does not change what the report shows.
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.CoupledDs1:
+                case DsnPdhMapping.Ds3Ds1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Normal));
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Normal));
                     break;
-                case DsnPdhMapping.CoupledE1:
+                case DsnPdhMapping.Ds3E1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Normal));
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Normal));
                     break;
-                case DsnPdhMapping.CoupledE3:
+                case DsnPdhMapping.E4E3:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E3ConfigurationRxID).To(OnE3ConfigChanged).At(DeliveryRate.Normal));
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Normal));
                     break;
-                case DsnPdhMapping.IsdnPriSymA:
-                case DsnPdhMapping.IsdnPriSymB:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Normal));
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.Normal));
                     break;

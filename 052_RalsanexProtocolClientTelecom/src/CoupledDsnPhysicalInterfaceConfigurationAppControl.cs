@@ -13,7 +13,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 {
     /// <summary>
     /// Coupled DS-n panel with termination, LBO, line coding and framing, plus a DS0 channel
-    /// payload control shown only for the Ds1Ds0Ds1 mapping.
+    /// payload control shown only for the Ds1 mapping.
     /// </summary>
     public class CoupledDsnPhysicalInterfaceConfigurationAppControl : PhysicalInterfaceConfigurationAppControl, ICoupledDsnPhysicalInterfaceConfigurationControlView
     {
@@ -54,9 +54,9 @@ namespace Ralsanex.Protocol.Client.Telecom
             list.Add(m_selectionLineCodingControl);
             list.Add(m_framingControl);
 
-            // The DS0 control is only listed for Ds1Ds0Ds1, which is the mapping for which
+            // The DS0 control is only listed for Ds1, which is the mapping for which
             // ValidateMapping switches to multi-column.
-            if (mapping == DsnPdhMapping.Ds1Ds0Ds1)
+            if (mapping == DsnPdhMapping.Ds1)
             {
                 list.Add(m_ds0Control);
             }
@@ -72,9 +72,9 @@ namespace Ralsanex.Protocol.Client.Telecom
             list.Add(m_lboControl);
             list.Add(m_selectionLineCodingControl);
 
-            // The DS0 control is also added in the right panel below; for Ds1Ds0Ds1 the same
+            // The DS0 control is also added in the right panel below; for Ds1 the same
             // instance ends up in both column lists.
-            if (mapping == DsnPdhMapping.Ds1Ds0Ds1)
+            if (mapping == DsnPdhMapping.Ds1)
             {
                 list.Add(m_ds0Control);
             }
@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // right.
             list.Add(m_framingControl);
 
-            if (mapping == DsnPdhMapping.Ds1Ds0Ds1)
+            if (mapping == DsnPdhMapping.Ds1)
             {
                 list.Add(m_ds0Control);
             }
@@ -125,11 +125,11 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         protected override bool ValidateMapping(DsnPdhMapping mapping)
         {
-            // This sets the layout as a side effect: multi-column only for Ds1Ds0Ds1. It runs even
+            // This sets the layout as a side effect: multi-column only for Ds1. It runs even
             // when the mapping is then rejected.
             switch (mapping)
             {
-                case DsnPdhMapping.Ds1Ds0Ds1:
+                case DsnPdhMapping.Ds1:
                     UseMultiColumn = true;
                     break;
                 default:
@@ -187,7 +187,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         /// <summary>
         /// The fractional status and config items come from the DS0 control, so they are only on
-        /// screen for Ds1Ds0Ds1.
+        /// screen for Ds1.
         /// </summary>
         public IBooleanViewItem FractionalStatus
         {

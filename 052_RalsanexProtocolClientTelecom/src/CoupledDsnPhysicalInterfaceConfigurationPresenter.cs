@@ -113,7 +113,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // framing and fractional view items stay unbound for them.
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.DsnPdh_Ds1:
+                case DsnPdhMapping.Ds1:
                     m_ds1FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds1Framing>(m_view.Framing, new ValidListReferenceDsnPdhDs1Framing().ReferenceList,
                             new PresenterOpHandler<Ds1Framing>(OnDs1FramingViewItemSelectionChanged));
 
@@ -128,9 +128,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                     RegisterViewItemPresenter(m_ds1FramingListPresenter);
                     break;
 
-                case DsnPdhMapping.DsnPdh_Ds3_Sef:
-                case DsnPdhMapping.DsnPdh_Ds3_Adm:
-                case DsnPdhMapping.DsnPdh_Ds3_Slm:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     m_ds3FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds3Framing>(m_view.Framing, new ValidListReferenceDsnPdhDs3Framing().ReferenceList,
                             new PresenterOpHandler<Ds3Framing>(OnDs3FramingViewItemSelectionChanged));
                     RegisterViewItemPresenter(m_ds3FramingListPresenter);
@@ -149,14 +149,14 @@ namespace Ralsanex.Protocol.Client.Telecom
             // framing model delivered without its presenter would hit a null reference.
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.DsnPdh_Ds1:
+                case DsnPdhMapping.Ds1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds1ConfigurationRxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.WheneverReceived));
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.WheneverReceived));
                     break;
 
-                case DsnPdhMapping.DsnPdh_Ds3_Adm:
-                case DsnPdhMapping.DsnPdh_Ds3_Sef:
-                case DsnPdhMapping.DsnPdh_Ds3_Slm:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3E1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds3ConfigurationRxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.WheneverReceived));
                     break;
             }

@@ -69,9 +69,9 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_modelProvider = modelProvider;
             m_layoutParam = layoutParam;
 
-            // E3 gets no DS0 fractional child presenter. DS1, DS3 and DS3UNFRAMED all get one, and
+            // Ds3E1 gets no DS0 fractional child presenter. DS1, DS3 and Ds3Ds1 all get one, and
             // any mapping not listed here gets one too.
-            if(m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.E3)
+            if(m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.Ds3E1)
             {
                 // Create the fractional presenter
                 RegisterChildPresenter(
@@ -109,16 +109,16 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Handle the transmit termination framing
             switch(m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.DS1:
+                case DsnPdhMapping.Ds1:
                     m_ds1FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds1Framing>(
                         m_view.Framing,
                         new ValidListReferenceDsnPdhDs1Framing().ReferenceList);
                     RegisterViewItemPresenter(m_ds1FramingListPresenter);
                     break;
-                case DsnPdhMapping.DS3:
-                case DsnPdhMapping.DS3UNFRAMED:
-                case DsnPdhMapping.E3:
-                    // E3 shares the Ds3Framing type and the DS3 framing reference list.
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
+                    // Ds3E1 shares the Ds3Framing type and the DS3 framing reference list.
                     m_ds3FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds3Framing>(
                         m_view.Framing,
                         new ValidListReferenceDsnPdhDs3Framing().ReferenceList);
@@ -148,15 +148,15 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Handle the transmit medium framing
             switch(m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.DS1:
+                case DsnPdhMapping.Ds1:
                     ModelDistributionOrder.Add(
                            Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds1ConfigurationRxID)
                            .To(OnDs1FramingReceivedHandler)
                            .At(DeliveryRate.None));
                     break;
-                case DsnPdhMapping.DS3:
-                case DsnPdhMapping.DS3UNFRAMED:
-                case DsnPdhMapping.E3:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     ModelDistributionOrder.Add(
                            Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds3ConfigurationRxID)
                            .To(OnDs3FramingReceivedHandler)
@@ -216,7 +216,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbDs3ConfigurationRx ds3Received = dataModel as IDbDs3ConfigurationRx;
             Guard.ThrowIfTrue(ds3Received == null, new ApplicationException("dataModel must be of type IDbDs3ConfigurationRx"));
 
-            // Also serves DS3UNFRAMED and E3, which both read framing from the DS3 receive
+            // Also serves Ds3Ds1 and Ds3E1, which both read framing from the DS3 receive
             // configuration model.
             m_ds3FramingListPresenter.SetDbData(ds3Received.Framing);
         }

@@ -115,9 +115,9 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             switch (mapping)
             {
-                case DsnPdhMapping.DsnPdh_E4:
-                case DsnPdhMapping.DsnPdh_E3:
-                case DsnPdhMapping.DsnPdh_E1:
+                case DsnPdhMapping.E4:
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E1:
                     {
                         controls.Add(m_framingControl);
                     }
@@ -125,7 +125,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // E0 is added after framing so it always sits last, and only for E1.
-            if (mapping == DsnPdhMapping.DsnPdh_E1)
+            if (mapping == DsnPdhMapping.E1)
             {
                 controls.Add(m_e0Control);
             }

@@ -85,7 +85,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.ClearE4:
+                case DsnPdhMapping.E4:
                     m_e4FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E4Framing>
                     (
                          m_view.Framing,
@@ -95,8 +95,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                     RegisterViewItemPresenter(m_e4FramingListPresenter);
                     break;
 
-                case DsnPdhMapping.ClearE3:
-                case DsnPdhMapping.E3Bunched_X_1_E3_31JHB:
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E4E3:
                     m_e3FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E3Framing>
                     (
                          m_view.Framing,
@@ -106,9 +106,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                     RegisterViewItemPresenter(m_e3FramingListPresenter);
                     break;
 
-                case DsnPdhMapping.ClearE2:
-                case DsnPdhMapping.E2Bunched_X_1_E2_31JHB:
-                case DsnPdhMapping.E2Bunched_X_3_E2_31JHB:
+                case DsnPdhMapping.E2:
+                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.E4E3E2:
                     m_e2FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E2Framing>
                     (
                          m_view.Framing,
@@ -120,10 +120,10 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                 // Only the E1 mappings get the fractional status and configuration button, as
                 // fractional channels exist only at the E1 rate here.
-                case DsnPdhMapping.ClearE1:
-                case DsnPdhMapping.E1Bunched_X_E2_74_1_E34_E:
-                case DsnPdhMapping.E1Bunched_X_E2_74_3_E34_E:
-                case DsnPdhMapping.E1Bunched_E4_S_8xE1_Noft:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     m_e1FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E1Framing>
                     (
                          m_view.Framing,
@@ -170,10 +170,10 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // E1 mappings also subscribe to the fractional settings so the channel payload
                 // text follows channel usage.
-                case DsnPdhMapping.ClearE1:
-                case DsnPdhMapping.E1Bunched_X_E2_74_1_E34_E:
-                case DsnPdhMapping.E1Bunched_X_E2_74_3_E34_E:
-                case DsnPdhMapping.E1Bunched_E4_S_8xE1_Noft:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E1ConfigurationRxID).
                         To(OnE1FramingReceivedHandler).
                         At(DeliveryRate.WhenReceived));
@@ -183,22 +183,22 @@ namespace Ralsanex.Protocol.Client.Telecom
                         At(DeliveryRate.WhenReceived));
                     break;
 
-                case DsnPdhMapping.ClearE2:
-                case DsnPdhMapping.E2Bunched_X_1_E2_31JHB:
-                case DsnPdhMapping.E2Bunched_X_3_E2_31JHB:
+                case DsnPdhMapping.E2:
+                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.E4E3E2:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E2ConfigurationRxID).
                         To(OnE2FramingReceivedHandler).
                         At(DeliveryRate.WhenReceived));
                     break;
 
-                case DsnPdhMapping.ClearE3:
-                case DsnPdhMapping.E3Bunched_X_1_E3_31JHB:
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E4E3:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E3ConfigurationRxID).
                         To(OnE3FramingReceivedHandler).
                         At(DeliveryRate.WhenReceived));
                     break;
 
-                case DsnPdhMapping.ClearE4:
+                case DsnPdhMapping.E4:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E4ConfigurationRxID).
                         To(OnE4FramingReceivedHandler).
                         At(DeliveryRate.WhenReceived));

@@ -95,34 +95,34 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// presenter here, that handler dereferences a null framing presenter.
 			switch(m_layoutParam.DsnPdhMappingTx)
 			{
-				case DsnPdhMapping.E4_E2E1:
+				case DsnPdhMapping.E4:
 					m_e4FramingListPresenter = base.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
 						m_view.Framing,
 						new ValidListReferenceDsnPdhE4Framing().ReferenceList
 						);
 					this.RegisterViewItemPresenter(m_e4FramingListPresenter);
 					break;
-				case DsnPdhMapping.E3_E2E2E2:
-				case DsnPdhMapping.E3_E1E1E1E1:
+				case DsnPdhMapping.E3:
+				case DsnPdhMapping.E4E3:
 					m_e3FramingListPresenter = base.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
 						m_view.Framing,
 						new ValidListReferenceDsnPdhE3Framing().ReferenceList
 						);
 					this.RegisterViewItemPresenter(m_e3FramingListPresenter);
 					break;
-				case DsnPdhMapping.E2_E1E1E1E1E1E1:
-				case DsnPdhMapping.E2_E1E1E1E1_E1E1E1:
-				case DsnPdhMapping.E2_E1E1E1E1_E1E1E1_E1E1E1E1E1E1E1E1:
+				case DsnPdhMapping.E2:
+				case DsnPdhMapping.E3E2:
+				case DsnPdhMapping.E4E3E2:
 					m_e2FramingListPresenter = base.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
 						m_view.Framing,
 						new ValidListReferenceDsnPdhE2Framing().ReferenceList
 						);
 					this.RegisterViewItemPresenter(m_e2FramingListPresenter);
 					break;
-				case DsnPdhMapping.E1_E1E1E1E1E1E1E1E1:
-				case DsnPdhMapping.E1_E1E1E1E1_E1E1E1E1E1:
-				case DsnPdhMapping.E1_E1E1E1E1_E1E1E1_E1E1E1E1E1E1E1E1:
-				case DsnPdhMapping.E1_1E0_21E0_24E0_24E0:
+				case DsnPdhMapping.E2E1:
+				case DsnPdhMapping.E3E2E1:
+				case DsnPdhMapping.E4E3E2E1:
+				case DsnPdhMapping.E1:
 					m_e1FramingListPresenter = base.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
 						m_view.Framing,
 						new ValidListReferenceDsnPdhE1Framing().ReferenceList
@@ -148,28 +148,28 @@ namespace Ralsanex.Protocol.Client.Telecom
 				.To(OnRxElectricalConfigurationReceivedHandler).At(DeliveryRate.NoThrottle));
 			
 			// Only the framing model for the mapping's top multiplex level is subscribed. For
-			// example, E3_E1E1E1E1 listens to E3ConfigurationRxID alone.
+			// example, E4E3 listens to E3ConfigurationRxID alone.
 			switch (m_layoutParam.DsnPdhMappingTx)
 			{
-				case DsnPdhMapping.E4_E2E1:
+				case DsnPdhMapping.E4:
 					ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E4ConfigurationRxID)
 						.To(OnE4FramingReceivedHandler).At(DeliveryRate.NoThrottle));
 					break;
-				case DsnPdhMapping.E3_E2E2E2:
-				case DsnPdhMapping.E3_E1E1E1E1:
+				case DsnPdhMapping.E3:
+				case DsnPdhMapping.E4E3:
 					ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E3ConfigurationRxID)
 						.To(OnE3FramingReceivedHandler).At(DeliveryRate.NoThrottle));
 					break;
-				case DsnPdhMapping.E2_E1E1E1E1E1E1:
-				case DsnPdhMapping.E2_E1E1E1E1_E1E1E1:
-				case DsnPdhMapping.E2_E1E1E1E1_E1E1E1_E1E1E1E1E1E1E1E1:
+				case DsnPdhMapping.E2:
+				case DsnPdhMapping.E3E2:
+				case DsnPdhMapping.E4E3E2:
 					ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E2ConfigurationRxID)
 						.To(OnE2FramingReceivedHandler).At(DeliveryRate.NoThrottle));
 					break;
-				case DsnPdhMapping.E1_E1E1E1E1E1E1E1E1:
-				case DsnPdhMapping.E1_E1E1E1E1_E1E1E1E1E1:
-				case DsnPdhMapping.E1_E1E1E1E1_E1E1E1_E1E1E1E1E1E1E1E1:
-				case DsnPdhMapping.E1_1E0_21E0_24E0_24E0:
+				case DsnPdhMapping.E2E1:
+				case DsnPdhMapping.E3E2E1:
+				case DsnPdhMapping.E4E3E2E1:
+				case DsnPdhMapping.E1:
 					ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.E1ConfigurationRxID)
 						.To(OnE1FramingReceivedHandler).At(DeliveryRate.NoThrottle));
 					break;
@@ -199,7 +199,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
 			// Only the fractional mapping drives the E0 section. For other E1 mappings,
 			// AddE0Section is never touched by this handler.
-			if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1_1E0_21E0_24E0_24E0)
+			if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1)
 			{
 				// This reads .Value directly, so FractionalStatus is expected to hold a value
 				// whenever this mapping is active.

@@ -61,7 +61,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         protected override bool ValidateMapping(DsnPdhMapping mapping)
         {
-            return mapping.IsPdh();
+            return DsnPdhUtil.IsPdh(mapping);
         }
         
         #region ICoupledPdhPhysicalInterfaceConfigurationReportView Members

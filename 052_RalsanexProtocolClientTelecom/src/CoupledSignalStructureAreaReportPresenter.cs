@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // Uses the Coupled port position, so the connector names come from the coupled
                 // connector list.
-                string newConnectorText = new ValidListReferenceConnectors(PortPosition.Coupled, true).GetString(connectorSetup.ConnectorSelection.Value);
+                string newConnectorText = new ValidListReferenceConnectors(PortPosition.Main, true).GetString(connectorSetup.ConnectorSelection.Value);
                 View.ConnectorText = newConnectorText;
             }
         }

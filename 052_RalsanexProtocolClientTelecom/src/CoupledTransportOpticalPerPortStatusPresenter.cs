@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Resets power to blank text and the Error range so a disconnected port shows no stale
             // reading. The laser icon is not cleared here.
             m_transportOpticalPerPortStatusView.PowerIndicatorText = string.Empty;
-            m_transportOpticalPerPortStatusView.PowerIndicatorOperationalRange = Application.UI.PowerLevelOperationalRangeEnum.Error;
+            m_transportOpticalPerPortStatusView.PowerIndicatorOperationalRange = Application.UI.PowerLevelOperationalRangeEnum.NotAvailable;
         }
         
         #endregion
@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             string text = string.Empty;
             // These defaults stay in place unless SetOpticalConnectorStatistic changes them
             // through the ref parameters.
-            PowerLevelOperationalRangeEnum operationalRange = PowerLevelOperationalRangeEnum.Error;
+            PowerLevelOperationalRangeEnum operationalRange = PowerLevelOperationalRangeEnum.NotAvailable;
 
             // The result of the as-cast is not checked for null before its members are read.
             SetOpticalConnectorStatistic(dbOpConnStatisticRx.LivePowerLevel.State, dbOpConnStatisticRx.LivePowerLevel.Value, dbOpConnStatisticRx.PowerStatus.Value, ref text, ref operationalRange, m_valueTranslatorDouble);

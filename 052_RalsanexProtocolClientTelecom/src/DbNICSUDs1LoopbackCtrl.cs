@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 	            {
                     Model.Ds1LoopbackType.Value = Ds1LoopbackType.InBand;
 	            }
-	            else if (ds1LoopcodeInjectionRx.LoopcodeType.Value == LoopcodeType.OutOfBand)
+	            else if (ds1LoopcodeInjectionRx.LoopcodeType.Value == LoopcodeType.OutBand)
 	            {
                     Model.Ds1LoopbackType.Value = Ds1LoopbackType.OutOfBand;
 	            }
@@ -187,7 +187,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                         ModelProvider.Ds1LoopcodeInjectionRxOperation.LoopcodeType = LoopcodeType.InBand;
                         break;
                     case Ds1LoopbackType.OutOfBand:
-                        ModelProvider.Ds1LoopcodeInjectionRxOperation.LoopcodeType = LoopcodeType.OutOfBand;
+                        ModelProvider.Ds1LoopcodeInjectionRxOperation.LoopcodeType = LoopcodeType.OutBand;
                         break;
                     case Ds1LoopbackType.Line:
                         ModelProvider.Ds1LoopcodeInjectionRxOperation.LoopbackType = LoopbackType.Line;

@@ -77,8 +77,8 @@ namespace Ralsanex.Protocol.Client.Telecom
          if( expertModeInjection != null )
             {
             m_analyzerStatusEnabled = expertModeInjection.AnalyzerStatus.Value;
-            m_patternEnabled = expertModeInjection.BaseCriteriaStatusMap[ Criteria.PATTERN ].Value;
-            m_sdtEnabled = expertModeInjection.BaseCriteriaStatusMap[ Criteria.SDT ].Value;
+            m_patternEnabled = expertModeInjection.BaseCriteriaStatusMap[ Criteria.Pattern ].Value;
+            m_sdtEnabled = expertModeInjection.BaseCriteriaStatusMap[ Criteria.Sdt ].Value;
 
             // Update ber state according to analyzer status and pattern status
             Model.BitErrorPassFailVerdict.State = expertModeInjection.AnalyzerStatus.State;
@@ -107,7 +107,7 @@ namespace Ralsanex.Protocol.Client.Telecom
          IDbPatternThresholdInjection patternThresholdInj = dataModel as IDbPatternThresholdInjection;
          if( patternThresholdInj != null )
             {
-             var threshold = patternThresholdInj.Thresholds[ PatternThreshold.ErrorAlarm ].Value;
+             var threshold = patternThresholdInj.Thresholds[ PatternThreshold.Bit ].Value;
             switch( threshold.ActiveUnit )
                {
                case Instrument.FrameworkTypes.Database.ThresholdUnit.Rate:
@@ -160,7 +160,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             if( value == BitErrorPassFailVerdict.Disabled )
                {
-               expertModeInjection.SetCriteriaStatus( Criteria.PATTERN, false );
+               expertModeInjection.SetCriteriaStatus( Criteria.Pattern, false );
 
                // Cannot disable analyzer status if any other verdict is enabled.
                if( Model.SdtPassFailVerdict.Value == SdtPassFailVerdict.Disabled && m_analyzerStatusEnabled )
@@ -181,34 +181,34 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                if( ! m_patternEnabled )
                   {
-                  expertModeInjection.SetCriteriaStatus( Criteria.PATTERN, true );
+                  expertModeInjection.SetCriteriaStatus( Criteria.Pattern, true );
                   }
 
                // Every non-Disabled value other than Rate falls through to Count, so only Count
                // and Rate ever reach the threshold injection.
                if( value == BitErrorPassFailVerdict.Rate )
                   {
-                  ModelProvider.PatternThresholdInjection.SetActiveThresholdUnit( PatternThreshold.ErrorAlarm, Instrument.FrameworkTypes.Database.ThresholdUnit.Rate );
+                  ModelProvider.PatternThresholdInjection.SetActiveThresholdUnit( PatternThreshold.Bit, Instrument.FrameworkTypes.Database.ThresholdUnit.Rate );
 
                   // Test instrument needs reference pattern settings when enabled, set ber pass fail verdict to rate.
                   // Ignoring the fact that for test instrument the value will be set only for TB1 when more than one test instrument is used.
                   // As long as both test instruments TBs are connected trough reference instrument, it will benefit from it.
                   if( ModelProvider.PatternThresholdInjection2 != null )
                      {
-                     ModelProvider.PatternThresholdInjection2.SetActiveThresholdUnit( PatternThreshold.ErrorAlarm, Instrument.FrameworkTypes.Database.ThresholdUnit.Rate );
+                     ModelProvider.PatternThresholdInjection2.SetActiveThresholdUnit( PatternThreshold.Bit, Instrument.FrameworkTypes.Database.ThresholdUnit.Rate );
                      }
 
                   }
                else
                   {
-                  ModelProvider.PatternThresholdInjection.SetActiveThresholdUnit( PatternThreshold.ErrorAlarm, Instrument.FrameworkTypes.Database.ThresholdUnit.Count );
+                  ModelProvider.PatternThresholdInjection.SetActiveThresholdUnit( PatternThreshold.Bit, Instrument.FrameworkTypes.Database.ThresholdUnit.Count );
 
                   // Test instrument needs reference pattern settings when enabled, set ber pass fail verdict to count.
                   // Ignoring the fact that for test instrument the value will be set only for TB1 when more than one test instrument is used.
                   // As long as both test instruments TBs are connected trough reference instrument, it will benefit from it.
                   if( ModelProvider.PatternThresholdInjection2 != null )
                      {
-                     ModelProvider.PatternThresholdInjection2.SetActiveThresholdUnit( PatternThreshold.ErrorAlarm, Instrument.FrameworkTypes.Database.ThresholdUnit.Count );
+                     ModelProvider.PatternThresholdInjection2.SetActiveThresholdUnit( PatternThreshold.Bit, Instrument.FrameworkTypes.Database.ThresholdUnit.Count );
                      }
 
                   }
@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             if( value == SdtPassFailVerdict.Disabled )
                {
-               expertModeInjection.SetCriteriaStatus( Criteria.SDT, false );
+               expertModeInjection.SetCriteriaStatus( Criteria.Sdt, false );
 
                // Cannot disable analyzer status if any other verdict is enabled.
                if( Model.BitErrorPassFailVerdict.Value == BitErrorPassFailVerdict.Disabled && m_analyzerStatusEnabled )
@@ -252,7 +252,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                if( ! m_sdtEnabled )
                   {
-                  expertModeInjection.SetCriteriaStatus( Criteria.SDT, true );
+                  expertModeInjection.SetCriteriaStatus( Criteria.Sdt, true );
                   }
                }
 

@@ -139,7 +139,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // mapping pair never carries over to the next; any pair not matched below keeps the
             // full default layout.
             ResetComponentsToDefault();
-            if ((mappingTx == DsnPdhMapping.Ds0) && (mappingRx == DsnPdhMapping.Ds0))
+            if ((mappingTx == DsnPdhMapping.Ds1) && (mappingRx == DsnPdhMapping.Ds1))
             {
                 m_lblChannelRx.Visible = false;
                 m_lblChannelTx.Visible = false;
@@ -147,22 +147,22 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_txtChannelEntryRx.Visible = false;
                 m_txtChannelEntryTx.Visible = false;
                 m_cbxFraming.Visible = false;
-                // With Ds0 on both sides only the fractional controls remain, so they are packed
+                // With Ds1 on both sides only the fractional controls remain, so they are packed
                 // to the left edge of the group box on the same top row (y = 13).
                 m_chkFractionalStatus.Location = new Point(6, 13);
                 m_txtChannelPayloadContent.Location = new Point(60, 13);
                 m_btuFractionalConfig.Location = new Point(166, 13);
             }
-            else if ((mappingTx == DsnPdhMapping.Ds1) && (mappingRx == DsnPdhMapping.Ds1))
+            else if ((mappingTx == DsnPdhMapping.Ds3Ds1) && (mappingRx == DsnPdhMapping.Ds3Ds1))
             {
                 // Nothing to do. The intialization logic covers this case.
             }
-            else if ((mappingTx == DsnPdhMapping.Ds3) && (mappingRx == DsnPdhMapping.Ds3))
+            else if ((mappingTx == DsnPdhMapping.Ds3E1) && (mappingRx == DsnPdhMapping.Ds3E1))
             {
                 // Nothing to do. The intialization logic covers this case.
             }
-            else if ((mappingTx == DsnPdhMapping.Ds0) && (mappingRx == DsnPdhMapping.Ds1)
-                 || ((mappingTx == DsnPdhMapping.Ds2) && (mappingRx == DsnPdhMapping.Ds3)))
+            else if ((mappingTx == DsnPdhMapping.Ds1) && (mappingRx == DsnPdhMapping.Ds3Ds1)
+                 || ((mappingTx == DsnPdhMapping.E1) && (mappingRx == DsnPdhMapping.Ds3E1)))
             {
                 m_lblChannelTx.Visible = false;
                 m_txtChannelEntryTx.Visible = false;
@@ -172,8 +172,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_lblChannelRx.Location = m_lblChannelTx.Location;
                 m_txtChannelEntryRx.Location = m_txtChannelEntryTx.Location;
             }
-            else if ((mappingTx == DsnPdhMapping.Ds1) && (mappingRx == DsnPdhMapping.Ds0)
-                 || ((mappingTx == DsnPdhMapping.Ds3) && (mappingRx == DsnPdhMapping.Ds2)))
+            else if ((mappingTx == DsnPdhMapping.Ds3Ds1) && (mappingRx == DsnPdhMapping.Ds1)
+                 || ((mappingTx == DsnPdhMapping.Ds3E1) && (mappingRx == DsnPdhMapping.E1)))
             {
                 // Only the Tx row is shown here, and it already sits on the top line, so nothing
                 // has to move.

@@ -72,9 +72,9 @@ namespace Ralsanex.Protocol.Client.Telecom
             // it, rows hidden or moved by a previous mapping would stay that way.
             ResetComponentsToDefault();
 
-            // Both directions PdhAndDsn: neither channel row is shown and framing takes the first
+            // Both directions Ds1: neither channel row is shown and framing takes the first
             // row's place.
-            if (mappingTx == DsnPdhMapping.PdhAndDsn && mappingRx == DsnPdhMapping.PdhAndDsn)
+            if (mappingTx == DsnPdhMapping.Ds1 && mappingRx == DsnPdhMapping.Ds1)
             {
                 m_channelEntryRxControl.Label.Visible = false;
                 m_channelEntryTxControl.Label.Visible = false;
@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_framingReportControl.Label.Location = m_channelEntryTxControl.Label.Location;
                 m_framingReportControl.Value.Location = new Point(m_framingReportControl.Label.Location.X + m_framingReportControl.Label.Width + 4, m_channelEntryTxControl.Value.Location.Y);
             }
-            else if ((mappingTx == DsnPdhMapping.PdhAndDsn && mappingRx == DsnPdhMapping.DsnTerm) || (mappingTx == DsnPdhMapping.DsnDropAndInsert && mappingRx == DsnPdhMapping.DsnSdhMonitor))
+            else if ((mappingTx == DsnPdhMapping.Ds1 && mappingRx == DsnPdhMapping.Ds3Ds1) || (mappingTx == DsnPdhMapping.E1 && mappingRx == DsnPdhMapping.Ds3E1))
             {
                 // Only the Rx channel is shown, moved up from Y 38 into the Tx slot at Y 13.
                 m_channelEntryTxControl.Label.Visible = false;
@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_channelEntryRxControl.Label.Location = m_channelEntryTxControl.Label.Location;
                 m_channelEntryRxControl.Value.Location = m_channelEntryTxControl.Value.Location;
             }
-            else if ((mappingTx == DsnPdhMapping.DsnTerm && mappingRx == DsnPdhMapping.PdhAndDsn) || (mappingTx == DsnPdhMapping.DsnSdhMonitor && mappingRx == DsnPdhMapping.DsnDropAndInsert))
+            else if ((mappingTx == DsnPdhMapping.Ds3Ds1 && mappingRx == DsnPdhMapping.Ds1) || (mappingTx == DsnPdhMapping.Ds3E1 && mappingRx == DsnPdhMapping.E1))
             {
                 // Only the Tx channel is shown; it already holds the top slot, so nothing moves.
                 m_channelEntryRxControl.Label.Visible = false;

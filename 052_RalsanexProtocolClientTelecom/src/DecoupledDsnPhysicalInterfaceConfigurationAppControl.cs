@@ -84,8 +84,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // LBO is left out for the single pair CoDirectional->MonitorRx; every other inward
                 // combination shows it.
-                if (txMapping != DsnPdhMapping.DsnCoDirectional
-                    || rxMapping != DsnPdhMapping.DsnMonitorRx)
+                if (txMapping != DsnPdhMapping.E1
+                    || rxMapping != DsnPdhMapping.Ds3E1)
                 {
                     // Inward: all but CoDirectional->MonitorRx -> LBO
                     controlList.Add(m_lboControl);
@@ -101,12 +101,12 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                 // Framing is offered only for these six exact Tx/Rx pairs; any other combination,
                 // including the mirrored order of a listed pair, gets no framing row.
-                if (   (txMapping == DsnPdhMapping.DsnExternal && rxMapping == DsnPdhMapping.DsnExternal)
-                    || (txMapping == DsnPdhMapping.DsnMonitorTx && rxMapping == DsnPdhMapping.DsnMonitorTx)
-                    || (txMapping == DsnPdhMapping.DsnMonitorRx && rxMapping == DsnPdhMapping.DsnMonitorRx)
-                    || (txMapping == DsnPdhMapping.DsnMonitorTx && rxMapping == DsnPdhMapping.DsnExternal)
-                    || (txMapping == DsnPdhMapping.DsnMonitorRx && rxMapping == DsnPdhMapping.DsnCoDirectional)
-                    || (txMapping == DsnPdhMapping.DsnExternalTttc && rxMapping == DsnPdhMapping.DsnExternalTttc))
+                if (   (txMapping == DsnPdhMapping.Ds3Ds1 && rxMapping == DsnPdhMapping.Ds3Ds1)
+                    || (txMapping == DsnPdhMapping.Ds1 && rxMapping == DsnPdhMapping.Ds1)
+                    || (txMapping == DsnPdhMapping.Ds3E1 && rxMapping == DsnPdhMapping.Ds3E1)
+                    || (txMapping == DsnPdhMapping.Ds1 && rxMapping == DsnPdhMapping.Ds3Ds1)
+                    || (txMapping == DsnPdhMapping.Ds3E1 && rxMapping == DsnPdhMapping.E1)
+                    || (txMapping == DsnPdhMapping.Ds3 && rxMapping == DsnPdhMapping.Ds3))
                 {
                     // Inward Externals, MonitorTx->MonitorTx, MonitorRx->MonitorRx, MonitorTx->External,
                     // MonitorRx->CoDirectional, ExternalTttc->ExternalTttc
@@ -131,12 +131,12 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // The outward framing pairs differ from the inward set: External->MonitorTx and
                 // CoDirectional->MonitorTx appear here, while MonitorTx->External and
                 // MonitorRx->CoDirectional appear only inward.
-                if ((txMapping == DsnPdhMapping.DsnExternal && rxMapping == DsnPdhMapping.DsnExternal)
-                    || (txMapping == DsnPdhMapping.DsnExternal && rxMapping == DsnPdhMapping.DsnMonitorTx)
-                    || (txMapping == DsnPdhMapping.DsnCoDirectional && rxMapping == DsnPdhMapping.DsnMonitorTx)
-                    || (txMapping == DsnPdhMapping.DsnMonitorRx && rxMapping == DsnPdhMapping.DsnMonitorRx)
-                    || (txMapping == DsnPdhMapping.DsnMonitorTx && rxMapping == DsnPdhMapping.DsnMonitorTx)
-                    || (txMapping == DsnPdhMapping.DsnExternalTttc && rxMapping == DsnPdhMapping.DsnExternalTttc))
+                if ((txMapping == DsnPdhMapping.Ds3Ds1 && rxMapping == DsnPdhMapping.Ds3Ds1)
+                    || (txMapping == DsnPdhMapping.Ds3Ds1 && rxMapping == DsnPdhMapping.Ds1)
+                    || (txMapping == DsnPdhMapping.E1 && rxMapping == DsnPdhMapping.Ds1)
+                    || (txMapping == DsnPdhMapping.Ds3E1 && rxMapping == DsnPdhMapping.Ds3E1)
+                    || (txMapping == DsnPdhMapping.Ds1 && rxMapping == DsnPdhMapping.Ds1)
+                    || (txMapping == DsnPdhMapping.Ds3 && rxMapping == DsnPdhMapping.Ds3))
                 {
                     // Outward Externals, External->MonitorTx, CoDirectional->MonitorTx, MonitorRx->MonitorRx,
                     // MonitorTx->MonitorTx
@@ -208,7 +208,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected override bool ValidateMapping(DsnPdhMapping mapping)
         {
-            return DsnPdhUtil.IsDsn(mapping) || mapping == DsnPdhMapping.DsnCoDirectional;
+            return DsnPdhUtil.IsDsn(mapping) || mapping == DsnPdhMapping.E1;
         }
 
         #region Public

@@ -38,8 +38,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Tx direction: LBO, then line coding, then framing if the mapping pair allows it.
             if (TransmissionDirection == TransmissionDirection.Tx)
             {
-                // LBO is left out only for the DsnDropAndInsert Tx with DsnSdhMonitor Rx pair.
-                if (txMapping != DsnPdhMapping.DsnDropAndInsert || rxMapping != DsnPdhMapping.DsnSdhMonitor)
+                // LBO is left out only for the E1 Tx with Ds3E1 Rx pair.
+                if (txMapping != DsnPdhMapping.E1 || rxMapping != DsnPdhMapping.Ds3E1)
                 {
                     AddDynamicControl(m_lboReportControl);
                 }
@@ -47,10 +47,10 @@ namespace Ralsanex.Protocol.Client.Telecom
                 AddDynamicControl(m_lineCodingReportControl);
 
                 // Framing is shown only when both directions use the same mapping and that mapping
-                // is PdhAndDsn, DsnTerm or DsnClockConverter.
-                if ((txMapping == DsnPdhMapping.PdhAndDsn && rxMapping == DsnPdhMapping.PdhAndDsn) ||
-                    (txMapping == DsnPdhMapping.DsnTerm && rxMapping == DsnPdhMapping.DsnTerm) ||
-                    (txMapping == DsnPdhMapping.DsnClockConverter && rxMapping == DsnPdhMapping.DsnClockConverter))
+                // is Ds1, Ds3Ds1 or Ds3.
+                if ((txMapping == DsnPdhMapping.Ds1 && rxMapping == DsnPdhMapping.Ds1) ||
+                    (txMapping == DsnPdhMapping.Ds3Ds1 && rxMapping == DsnPdhMapping.Ds3Ds1) ||
+                    (txMapping == DsnPdhMapping.Ds3 && rxMapping == DsnPdhMapping.Ds3))
                 {
                     AddDynamicControl(m_framingReportControl);
                 }
@@ -84,12 +84,12 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// DsnDropAndInsert is accepted in addition to whatever DsnPdhUtil.IsDsn accepts.
+        /// E1 is accepted in addition to whatever DsnPdhUtil.IsDsn accepts.
         /// </summary>
         protected override bool ValidateMapping(DsnPdhMapping mapping)
         {
             return DsnPdhUtil.IsDsn(mapping)
-                || mapping == DsnPdhMapping.DsnDropAndInsert;
+                || mapping == DsnPdhMapping.E1;
         }
 
         public IListViewItem LBO

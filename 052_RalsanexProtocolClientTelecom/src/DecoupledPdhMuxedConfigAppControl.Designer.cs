@@ -126,7 +126,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             ResetComponentsToDefault();
 
-            if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E0_R30_E1SA8 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E0_R30_E1SA8)
+            if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E1 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E1)
             {
                 m_lblChannelRx.Visible = false;
                 m_lblChannelTx.Visible = false;
@@ -138,16 +138,16 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_txtChannelPayloadContent.Location = new System.Drawing.Point(243, 13);
                 m_btuFractionalConfig.Location = new System.Drawing.Point(349, 13);
             }
-            else if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E0_R30_E1SA8 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E1SA8_E1SA4 ||
-                     mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E0_R30_E1SA8 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E4_C4_E1SA4)
+            else if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E1 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E3E2E1 ||
+                     mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E1 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E4E3E2E1)
             {
                 m_lblChannelTx.Visible = false;
                 m_txtChannelEntryTx.Visible = false;
                 m_lblChannelRx.Location = m_lblChannelTx.Location;
                 m_txtChannelEntryRx.Location = m_txtChannelEntryTx.Location;
             }
-            else if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E4_C4_E0R30 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E4_C4_E0R30 ||
-                     mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E1_C1_E0R30 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E1_C1_E0R30)
+            else if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E3 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E3 ||
+                     mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E4 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E4)
             {
                 m_lblChannelTx.Visible = false;
                 m_lblChannelRx.Visible = false;
@@ -159,7 +159,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_lblFraming.Location = new System.Drawing.Point(5, 15);
                 m_cbxFraming.Location = new System.Drawing.Point(60, 13);
             }
-            else if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E4_C4_E0R30 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E1SA4)
+            else if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E3 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E4E3)
             {
                 m_lblChannelTx.Visible = false;
                 m_txtChannelEntryTx.Visible = false;
@@ -170,7 +170,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_lblChannelRx.Location = m_lblChannelTx.Location;
                 m_txtChannelEntryRx.Location = m_txtChannelEntryTx.Location;
             }
-            else if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E1SA4 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E4_C4_E0R30)
+            else if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E4E3 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E3)
             {
                 m_lblChannelRx.Visible = false;
                 m_txtChannelEntryRx.Visible = false;
@@ -178,13 +178,13 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_chkFractionalStatus.Visible = false;
                 m_txtChannelPayloadContent.Visible = false;
             }
-            else if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E1SA8_E1SA4 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E0_R30_E1SA8 ||
-                     mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E4_C4_E1SA4 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E0_R30_E1SA8)
+            else if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E3E2E1 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E1 ||
+                     mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E4E3E2E1 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E1)
             {
                 m_lblChannelRx.Visible = false;
                 m_txtChannelEntryRx.Visible = false;
             }
-            else if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E1SA4 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E1SA4)
+            else if (mappingTx == Instrument.TFDsnTypes.DsnPdhMapping.E4E3 && mappingRx == Instrument.TFDsnTypes.DsnPdhMapping.E4E3)
             {
                 m_btuFractionalConfig.Visible = false;
                 m_chkFractionalStatus.Visible = false;
@@ -252,7 +252,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbxFraming.FormattingEnabled = true;
             this.m_cbxFraming.Location = new System.Drawing.Point(264, 13);
             this.m_cbxFraming.Name = "m_cbxFraming";
-            this.m_cbxFraming.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.WhenText;
+            this.m_cbxFraming.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbxFraming.ReadOnly = false;
             this.m_cbxFraming.Size = new System.Drawing.Size(109, 23);
             this.m_cbxFraming.TabIndex = 8;

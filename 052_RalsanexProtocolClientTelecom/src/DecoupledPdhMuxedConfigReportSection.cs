@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             ResetComponentsToDefault();
             // When E1 is used in both directions, both channel rows are hidden and framing moves
             // up into the first slot.
-            if (mappingTx == DsnPdhMapping.e1 && mappingRx == DsnPdhMapping.e1)
+            if (mappingTx == DsnPdhMapping.E1 && mappingRx == DsnPdhMapping.E1)
             {
                 m_channelEntryRxControl.Label.Visible = false;
                 m_channelEntryTxControl.Label.Visible = false;
@@ -101,8 +101,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_framingReportControl.Value.Location = new Point(60, 13);
                 
             }
-            else if (mappingTx == DsnPdhMapping.e1 && mappingRx == DsnPdhMapping.e2 ||
-                mappingTx == DsnPdhMapping.e1 && mappingRx == DsnPdhMapping.ds1Fractional)
+            else if (mappingTx == DsnPdhMapping.E1 && mappingRx == DsnPdhMapping.E3E2E1 ||
+                mappingTx == DsnPdhMapping.E1 && mappingRx == DsnPdhMapping.E4E3E2E1)
             {
               
                 // Only the Rx row is shown, and it takes over the Tx row's top slot (y 13).
@@ -112,8 +112,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_channelEntryRxControl.Value.Location = m_channelEntryTxControl.Value.Location;
    
             }
-            else if (mappingTx == DsnPdhMapping.ds1 && mappingRx == DsnPdhMapping.ds1 ||
-                mappingTx == DsnPdhMapping.j1 && mappingRx == DsnPdhMapping.j1)
+            else if (mappingTx == DsnPdhMapping.E3 && mappingRx == DsnPdhMapping.E3 ||
+                mappingTx == DsnPdhMapping.E4 && mappingRx == DsnPdhMapping.E4)
             {
                 //DS1-style configuration 1.544 
                 m_channelEntryTxControl.Label.Visible = false;
@@ -129,7 +129,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             }
 
-            else if (mappingTx == DsnPdhMapping.ds1 && mappingRx == DsnPdhMapping.j2)
+            else if (mappingTx == DsnPdhMapping.E3 && mappingRx == DsnPdhMapping.E4E3)
             {
                 //DS1 -style configuration 
 
@@ -142,15 +142,15 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_channelEntryRxControl.Value.Location = m_channelEntryTxControl.Value.Location;
             }
 
-            else if (mappingTx == DsnPdhMapping.j2 && mappingRx == DsnPdhMapping.ds1)
+            else if (mappingTx == DsnPdhMapping.E4E3 && mappingRx == DsnPdhMapping.E3)
             {
                 // Only Tx is shown. It keeps the top slot, and framing stays at y 63.
                 m_channelEntryRxControl.Label.Visible = false;
                 m_channelEntryRxControl.Value.Visible = false;
             }
 
-            else if (mappingTx == DsnPdhMapping.e2 && mappingRx == DsnPdhMapping.e1 ||
-               mappingTx == DsnPdhMapping.ds1Fractional && mappingRx == DsnPdhMapping.e1)
+            else if (mappingTx == DsnPdhMapping.E3E2E1 && mappingRx == DsnPdhMapping.E1 ||
+               mappingTx == DsnPdhMapping.E4E3E2E1 && mappingRx == DsnPdhMapping.E1)
             {
                 // Only Tx is shown for E2 or DS1 fractional to E1.
                 m_channelEntryRxControl.Label.Visible = false;
@@ -159,8 +159,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             // This is a separate check, not part of the chain above. For these pairs the defaults
             // are applied again, so all three rows show at their default positions. Any pair that
             // matches no branch also keeps the defaults.
-            if (mappingTx == DsnPdhMapping.ds1Fractional && mappingRx == DsnPdhMapping.e2 ||
-                mappingTx == DsnPdhMapping.ds1Fractional && mappingRx == DsnPdhMapping.ds1Fractional)
+            if (mappingTx == DsnPdhMapping.E4E3E2E1 && mappingRx == DsnPdhMapping.E3E2E1 ||
+                mappingTx == DsnPdhMapping.E4E3E2E1 && mappingRx == DsnPdhMapping.E4E3E2E1)
             {
                 ResetComponentsToDefault();
              }

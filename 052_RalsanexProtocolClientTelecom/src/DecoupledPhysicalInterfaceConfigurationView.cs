@@ -225,11 +225,11 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Only PDH mappings and Test are accepted for this section.
+        /// Only PDH mappings and E1 are accepted for this section.
         /// </summary>
         protected override bool ValidateMapping(DsnPdhMapping mapping)
         {
-            return (DsnPdhUtil.IsPdh(mapping) || mapping == DsnPdhMapping.Test);
+            return (DsnPdhUtil.IsPdh(mapping) || mapping == DsnPdhMapping.E1);
         }
 
         protected override void Dispose(bool disposing)
@@ -305,10 +305,10 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_view = view;
             m_modelProvider = modelProvider;
             m_layoutParam = layoutParam;
-            // The Rx mapping decides which fractional child is registered: PDH and E1Channelized
+            // The Rx mapping decides which fractional child is registered: PDH and Ds3E1
             // get the E0 section, DSN mappings get the DS0 section, and any other mapping gets
             // neither.
-            if (DsnPdhUtil.IsPdh(m_layoutParam.DsnPdhMappingRx) || m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.E1Channelized)
+            if (DsnPdhUtil.IsPdh(m_layoutParam.DsnPdhMappingRx) || m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3E1)
             {
                 RegisterChildPresenter(fractionalPresenterFactory.CreateE0FractionalConfigAppControlPresenter(m_view.E0FractionalConfigurationReportView, m_modelProvider.E0FractionalConfigReportModelProvider, fractionalConfigLayoutParam));
             }
@@ -326,7 +326,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 case DsnPdhMapping.E1:
                 case DsnPdhMapping.Ds1:
-                case DsnPdhMapping.DsnCommonChannelization:
+                case DsnPdhMapping.Ds3Ds1:
                     {
                         m_channelEntryTxPresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<ITFDsnPdhPositionContainer>(m_view.ChannelEntryTx, new ValueTranslatorDsnPdhChannel());
                         RegisterViewItemPresenter(m_channelEntryTxPresenter);
@@ -337,12 +337,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Each Rx case pairs a channel position with the framing list of its own family,
-            // Ds1Framing for the Ds1 schemes and E1Framing for Test and E1Channelized, and both
+            // Ds1Framing for the Ds1 schemes and E1Framing for E1 and Ds3E1, and both
             // write into the same Framing view item.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.Ds1DataScheme:
-                case DsnPdhMapping.Ds1SignalingScheme:
+                case DsnPdhMapping.Ds1:
+                case DsnPdhMapping.Ds3Ds1:
                     {
                         m_channelEntryRxPresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<ITFDsnPdhPositionContainer>(m_view.ChannelEntryRx, new ValueTranslatorDsnPdhChannel());
                         m_ds1FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds1Framing>(m_view.Framing, new ValidListReferenceDsnPdhDs1Framing().ReferenceList);
@@ -350,8 +350,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                         RegisterViewItemPresenter(m_ds1FramingPresenter);
                     }
                     break;
-                case DsnPdhMapping.Test:
-                case DsnPdhMapping.E1Channelized:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.Ds3E1:
                     {
                         m_channelEntryRxPresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<ITFDsnPdhPositionContainer>(m_view.ChannelEntryRx, new ValueTranslatorDsnPdhChannel());
                         m_e1FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E1Framing>(m_view.Framing, new ValidListReferenceDsnPdhE1Framing().ReferenceList);
@@ -372,7 +372,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 case DsnPdhMapping.E1:
                 case DsnPdhMapping.Ds1:
-                case DsnPdhMapping.DsnCommonChannelization:
+                case DsnPdhMapping.Ds3Ds1:
                     {
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupTxID).To(OnDsnTxSetupChanged).At(DeliveryRate.Imediate));
                     }
@@ -383,8 +383,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.Ds1DataScheme:
-                case DsnPdhMapping.Ds1SignalingScheme:
+                case DsnPdhMapping.Ds1:
+                case DsnPdhMapping.Ds3Ds1:
                     {
                         // The framing configuration and the Rx setup are two separate models; the
                         // configuration sets the framing and fractional section at once, while the
@@ -393,8 +393,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupRxID).To(OnDsnRxSetupChanged).At(DeliveryRate.Imediate));
                     }
                     break;
-                case DsnPdhMapping.Test:
-                case DsnPdhMapping.E1Channelized:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.Ds3E1:
                     {
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Imediate));
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupRxID).To(OnDsnRxSetupChanged).At(DeliveryRate.Imediate));
@@ -415,8 +415,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 if (m_channelEntryRxPresenter != null)
                 {
-                    // The Rx channel presenter exists only for the Ds1 scheme, Test and
-                    // E1Channelized Rx mappings, so it is null-checked here; the position is
+                    // The Rx channel presenter exists only for the Ds1 scheme, E1 and
+                    // Ds3E1 Rx mappings, so it is null-checked here; the position is
                     // pushed only after an Rx setup delivery has set the flag.
                     m_channelEntryRxPresenter.SetDbData(DsnPdhRxSetup.Position);
                 }
@@ -430,7 +430,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (m_dsnTxSetupStatusChanged)
             {
                 // The Tx flag is raised only by OnDsnTxSetupChanged, which is subscribed only for
-                // the E1, Ds1 and DsnCommonChannelization Tx mappings, the same cases that create
+                // the E1, Ds1 and Ds3Ds1 Tx mappings, the same cases that create
                 // this presenter.
                 m_channelEntryTxPresenter.SetDbData(DsnPdhTxSetup.Position);
                 m_dsnTxSetupStatusChanged = false;

@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // The connector list is built again on each delivery, with the same TxRx arguments
                 // as the Tx handler.
-                ValidListReference<ConnectorType> validListReferenceConnectors = new ValidListReferenceConnectors(PortPosition.TxRx, true);
+                ValidListReference<ConnectorType> validListReferenceConnectors = new ValidListReferenceConnectors(PortPosition.Main, true);
                 ConnectorRxText = validListReferenceConnectors.GetString(dbConnectorSetup.ConnectorSelection.Value);
                 ConnectorRxChanged = true;
             }
@@ -207,7 +207,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new ApplicationException("The received ConnectorSetup object is null.");
             if (dbConnectorSetup.State == ObjectState.Created || dbConnectorSetup.State == ObjectState.Synchronized)
             {
-                ValidListReference<ConnectorType> validListReferenceConnectors = new ValidListReferenceConnectors(PortPosition.TxRx, true);
+                ValidListReference<ConnectorType> validListReferenceConnectors = new ValidListReferenceConnectors(PortPosition.Main, true);
                 ConnectorTxText = validListReferenceConnectors.GetString(dbConnectorSetup.ConnectorSelection.Value);
                 ConnectorTxChanged = true;
             }

@@ -203,7 +203,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // Rx uses a port-specific connector list, while Tx uses the default list, so the
                 // same selection value can map to different text on each side.
-                var connectors = new ValidListReferenceConnectors(PortPosition.Rx, true);
+                var connectors = new ValidListReferenceConnectors(PortPosition.Main, true);
                 ConnectorRxText = connectors.GetString(connectorSetup.ConnectorSelection.Value);
                 ConnectorRxChanged = true;
             }

@@ -272,7 +272,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // from an earlier layout from reaching pages that read them.
                 this.LoTypeTx = Ralsanex.Protocol.Instrument.TFSonetSdhTypes.LoType.None;
                 this.HoTypeTx = Ralsanex.Protocol.Instrument.TFSonetSdhTypes.HoType.None;
-                this.SonetSdhModeTx = Ralsanex.Protocol.Client.SonetSdh.SonetSdhMode.None;
+                this.SonetSdhModeTx = Ralsanex.Protocol.Client.SonetSdh.SonetSdhMode.Other;
                 this.DsnPdhMappingTx = content.TxDsnPdh.Mapping;
                 this.DsnPdhMappingRx = content.RxDsnPdh.Mapping;
 

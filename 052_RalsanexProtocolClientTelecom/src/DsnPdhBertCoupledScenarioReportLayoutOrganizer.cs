@@ -279,14 +279,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                 }
 
                 // Only these multiplexed mappings get a muxed configuration section. Fractional
-                // and direct mappings such as E4_E1 or Dsn5_E1 get none.
+                // and direct mappings such as E4 or Ds1 get none.
                 switch(content.TxDsnPdh.Mapping)
                 {
-                    case DsnPdhMapping.E4_E3:
-                    case DsnPdhMapping.E4_E3_E2_E1:
-                    case DsnPdhMapping.E3_E2_E1:
-                    case DsnPdhMapping.Dsn5_Ds3:
-                    case DsnPdhMapping.Dsn5_DS1:
+                    case DsnPdhMapping.E4E3:
+                    case DsnPdhMapping.E4E3E2E1:
+                    case DsnPdhMapping.E3E2E1:
+                    case DsnPdhMapping.Ds3Ds1:
+                    case DsnPdhMapping.Ds3E1:
                         //  Adding muxed config section.
                         //  Muxed config
                         var muxedConfigurationReportSectionViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo(
@@ -335,35 +335,35 @@ namespace Ralsanex.Protocol.Client.Telecom
         #region Private methods
 
         /// <summary>
-        /// The title names the top-level interface for the mapping, for example Dsn5_Ds3 gives the
+        /// The title names the top-level interface for the mapping, for example Ds3Ds1 gives the
         /// Ds3 caption. Mappings not listed give an empty title.
         /// </summary>
         private static string GetInterfaceConfigTitle(DsnPdhMapping mapping, IDbDsnPdhLayerAndMappingGlobalizationProcessor layerAndMappingGlobalizationProcessor)
         {
             switch (mapping)
             {
-                case DsnPdhMapping.Dsn5_Ds3:
-                case DsnPdhMapping.Dsn5_Ds3_Fractional:
-                case DsnPdhMapping.Dsn5_DS1:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3E1:
 
                     return layerAndMappingGlobalizationProcessor.Ds3Caption;
 
-                case DsnPdhMapping.Dsn5_E1:
+                case DsnPdhMapping.Ds1:
 
                     return layerAndMappingGlobalizationProcessor.Ds1Caption;
 
-                case DsnPdhMapping.E4_E3:
-                case DsnPdhMapping.E4_E3_E2_E1:
-                case DsnPdhMapping.E4_E1:
-                case DsnPdhMapping.E4_Ds1:
+                case DsnPdhMapping.E4E3:
+                case DsnPdhMapping.E4E3E2E1:
+                case DsnPdhMapping.E4:
+                case DsnPdhMapping.E4E3E2:
 
                     return layerAndMappingGlobalizationProcessor.E4Caption;
 
-                case DsnPdhMapping.E3_E2_E1:
+                case DsnPdhMapping.E3E2E1:
 
                     return layerAndMappingGlobalizationProcessor.E3Caption;
 
-                case DsnPdhMapping.E3_Ds1:
+                case DsnPdhMapping.E1:
 
                     return layerAndMappingGlobalizationProcessor.E1Caption;
                 
@@ -373,7 +373,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// The title names the tributary levels under the interface, for example E4_E3_E2_E1 gives
+        /// The title names the tributary levels under the interface, for example E4E3E2E1 gives
         /// the E3E2E1 caption. This must cover every case of the muxed switch in the layout update,
         /// or the section has an empty title.
         /// </summary>
@@ -381,23 +381,23 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (mapping)
             {
-                case DsnPdhMapping.E4_E3:
+                case DsnPdhMapping.E4E3:
 
                     return layerAndMappingGlobalizationProcessor.E3Caption;
 
-                case DsnPdhMapping.E4_E3_E2_E1:
+                case DsnPdhMapping.E4E3E2E1:
                     
                     return layerAndMappingGlobalizationProcessor.E3E2E1Caption;
 
-                case DsnPdhMapping.E3_E2_E1:
+                case DsnPdhMapping.E3E2E1:
 
                     return layerAndMappingGlobalizationProcessor.E2E1Caption;
 
-                case DsnPdhMapping.Dsn5_Ds3:
+                case DsnPdhMapping.Ds3Ds1:
 
                     return layerAndMappingGlobalizationProcessor.Ds1Caption;
 
-                case DsnPdhMapping.Dsn5_DS1:
+                case DsnPdhMapping.Ds3E1:
                     
                     return layerAndMappingGlobalizationProcessor.E1Caption;
 

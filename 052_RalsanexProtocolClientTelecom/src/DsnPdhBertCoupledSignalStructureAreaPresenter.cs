@@ -120,7 +120,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // The connector name is taken from the Rx port list even though the setup is
                 // coupled.
-                var validListReferenceConnectors = new ValidListReferenceConnectors(PortPosition.Rx, true);
+                var validListReferenceConnectors = new ValidListReferenceConnectors(PortPosition.Main, true);
                 View.ConnectorText = validListReferenceConnectors.GetString(connectorSetup.ConnectorSelection.Value);
             }
         }

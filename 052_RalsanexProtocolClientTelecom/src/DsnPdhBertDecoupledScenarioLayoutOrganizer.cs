@@ -550,17 +550,17 @@ namespace Ralsanex.Protocol.Client.Telecom
             Dictionary<ViewID, IViewInfo> panelScenarioParameterSettingList = new Dictionary<ViewID, IViewInfo>();
 
             // AT no Alarm/Errors for tx
-            DsnPdhMappingRx = content == null ? DsnPdhMapping.Undefined : content.RxDsnPdh.Mapping;
+            DsnPdhMappingRx = content == null ? DsnPdhMapping.None : content.RxDsnPdh.Mapping;
 
             // With null content both lists stay empty, and the two decks are updated with no
             // pages.
             if (content != null)
             {
-                // Tx high/low order types and SONET/SDH mode are set to Undefined on every update;
+                // Tx high/low order types and SONET/SDH mode are set to None on every update;
                 // only the DSN/PDH mappings carry values in this scenario.
                 LoTypeTx = LoType.Undefined;
-                HoTypeTx = HoType.Undefined;
-                SonetSdhModeTx = SonetSdhMode.Undefined;
+                HoTypeTx = HoType.None;
+                SonetSdhModeTx = SonetSdhMode.Other;
                 DsnPdhMappingTx = content.TxDsnPdh.Mapping;
                 DsnPdhMappingRx = content.RxDsnPdh.Mapping;
 
@@ -575,7 +575,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     // The test mode is set before the page is chosen. The E3E2E1 and E4E3E2E1
                     // pages read it through this organizer as their layout param.
-                    InterfaceAlarmsErrorsCurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.DsnBert;
+                    InterfaceAlarmsErrorsCurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Dsn;
 
                     switch (content.RxDsnPdh.Mapping)
                     {
@@ -610,7 +610,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 }
                 else if (DsnPdhUtil.IsPdh(content.RxDsnPdh.Mapping))
                 {
-                    InterfaceAlarmsErrorsCurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.PdhBert;
+                    InterfaceAlarmsErrorsCurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Pdh;
 
                     switch (content.RxDsnPdh.Mapping)
                     {
@@ -677,7 +677,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // Only the Rx mapping is reset here; the Tx fields keep the values from the last
                 // non-null content.
-                DsnPdhMappingRx = DsnPdhMapping.Undefined;
+                DsnPdhMappingRx = DsnPdhMapping.None;
             }
 
             // Alarm Error

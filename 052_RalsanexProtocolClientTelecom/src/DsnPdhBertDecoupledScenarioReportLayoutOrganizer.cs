@@ -373,18 +373,18 @@ namespace Ralsanex.Protocol.Client.Telecom
         private bool GetDsnMuxedControlInfo(DsnPdhMapping mappingTx, DsnPdhMapping mappingRx, out string muxedTitle, IDbDsnPdhLayerAndMappingGlobalizationProcessor layerAndMappingGlobalizationProcessor)
         {
             //Configuration is not needed for DS3 DS1
-            if (mappingTx == DsnPdhMapping.Ds3G821 && mappingRx == DsnPdhMapping.Ds3G821)
+            if (mappingTx == DsnPdhMapping.Ds3Ds1 && mappingRx == DsnPdhMapping.Ds3Ds1)
             {
                 muxedTitle = LanguageResources.Ds1Caption;
                 return true;
             }
             //Configuration is not needed for DS3 DS1
-            else if ((mappingTx == DsnPdhMapping.Ds3G821 && mappingRx == DsnPdhMapping.Ds1G821) ||
-                     (mappingTx == DsnPdhMapping.E3G832 && mappingRx == DsnPdhMapping.E1G821))
+            else if ((mappingTx == DsnPdhMapping.Ds3Ds1 && mappingRx == DsnPdhMapping.Ds1) ||
+                     (mappingTx == DsnPdhMapping.E1 && mappingRx == DsnPdhMapping.Ds3E1))
             {
                 // The Rx mapping alone tells the two pairs apart: Ds1 means the DS3 to DS1 pair,
                 // and anything else means the E3 to E1 pair.
-                if (mappingRx == DsnPdhMapping.Ds1G821)
+                if (mappingRx == DsnPdhMapping.Ds1)
                 {
                     muxedTitle = LanguageResources.Ds1Caption;
                     return true;
@@ -396,24 +396,24 @@ namespace Ralsanex.Protocol.Client.Telecom
                 }
             }
             //Configuration is not needed for DS1 DS1
-            else if (mappingTx == DsnPdhMapping.Ds1G821 && mappingRx == DsnPdhMapping.Ds1G821)
+            else if (mappingTx == DsnPdhMapping.Ds1 && mappingRx == DsnPdhMapping.Ds1)
             {
                 muxedTitle = LanguageResources.Ds1Caption;
                 return true;
             }
             //Configuration is not needed for E1 E1
-            else if (mappingTx == DsnPdhMapping.E1G821 && mappingRx == DsnPdhMapping.E1G821)
+            else if (mappingTx == DsnPdhMapping.Ds3E1 && mappingRx == DsnPdhMapping.Ds3E1)
             {
                 muxedTitle = LanguageResources.E1Caption;
                 return true;
             }
             //Configuration is not needed for DS1 DS3 | DS1 E3
-            else if ((mappingTx == DsnPdhMapping.Ds1G821 && mappingRx == DsnPdhMapping.Ds3G821) ||
-                     (mappingTx == DsnPdhMapping.E1G821 && mappingRx == DsnPdhMapping.E3G832))
+            else if ((mappingTx == DsnPdhMapping.Ds1 && mappingRx == DsnPdhMapping.Ds3Ds1) ||
+                     (mappingTx == DsnPdhMapping.Ds3E1 && mappingRx == DsnPdhMapping.E1))
             {
                 // Here Rx being Ds3 picks the DS1 to DS3 pair. Anything else means the E1 to E3
                 // pair.
-                if (mappingRx == DsnPdhMapping.Ds3G821)
+                if (mappingRx == DsnPdhMapping.Ds3Ds1)
                 {
                     muxedTitle = LanguageResources.Ds1Caption;
                     return true;
@@ -438,51 +438,51 @@ namespace Ralsanex.Protocol.Client.Telecom
         private bool GetPdhMuxedControlInfo(DsnPdhMapping mappingTx, DsnPdhMapping mappingRx, out string muxedTitle, IDbDsnPdhLayerAndMappingGlobalizationProcessor layerAndMappingGlobalizationProcessor)
         {
             //Configuration is not needed for E3
-            if (mappingTx == DsnPdhMapping.E3G832 && mappingRx == DsnPdhMapping.E3G832)
+            if (mappingTx == DsnPdhMapping.E1 && mappingRx == DsnPdhMapping.E1)
             {
                 muxedTitle = LanguageResources.E1Caption;
                 return true;
             }
             //Configuration is not needed for E3
-            else if ((mappingTx == DsnPdhMapping.E3G832 && mappingRx == DsnPdhMapping.E1G832) ||
-                     (mappingTx == DsnPdhMapping.E3G832 && mappingRx == DsnPdhMapping.E2G832))
+            else if ((mappingTx == DsnPdhMapping.E1 && mappingRx == DsnPdhMapping.E3E2E1) ||
+                     (mappingTx == DsnPdhMapping.E1 && mappingRx == DsnPdhMapping.E4E3E2E1))
             {
                 // For example, E3 to E2 gives the E3E2E1 caption, and E3 to E1 gives the E2E1
                 // caption.
-                muxedTitle = mappingRx == DsnPdhMapping.E2G832 ? LanguageResources.E3E2E1Caption : LanguageResources.E2E1Caption;
+                muxedTitle = mappingRx == DsnPdhMapping.E4E3E2E1 ? LanguageResources.E3E2E1Caption : LanguageResources.E2E1Caption;
                 return true;
             }
-            else if (mappingTx == DsnPdhMapping.E4G821 && mappingRx == DsnPdhMapping.E4G832)
+            else if (mappingTx == DsnPdhMapping.E3 && mappingRx == DsnPdhMapping.E4E3)
             {
                 // Mixed G.821 and G.832 E4 pairs, in either direction, show the E3 section.
                 muxedTitle = LanguageResources.E3Caption;
                 return true;
             }
-            else if (mappingTx == DsnPdhMapping.E4G832 && mappingRx == DsnPdhMapping.E4G821)
+            else if (mappingTx == DsnPdhMapping.E4E3 && mappingRx == DsnPdhMapping.E3)
             {
                 muxedTitle = LanguageResources.E3Caption;
                 return true;
             }
             //Configuration is not needed for E2
-            else if (mappingTx == DsnPdhMapping.E1G832 && mappingRx == DsnPdhMapping.E3G832 ||
-                     mappingTx == DsnPdhMapping.E2G832 && mappingRx == DsnPdhMapping.E3G832)
+            else if (mappingTx == DsnPdhMapping.E3E2E1 && mappingRx == DsnPdhMapping.E1 ||
+                     mappingTx == DsnPdhMapping.E4E3E2E1 && mappingRx == DsnPdhMapping.E1)
             {
                 // The reverse of the E3 downlink case. For example, E2 to E3 gives E3E2E1, and E1
                 // to E3 gives E2E1.
-                muxedTitle = mappingTx == DsnPdhMapping.E2G832 ? LanguageResources.E3E2E1Caption : LanguageResources.E2E1Caption;
+                muxedTitle = mappingTx == DsnPdhMapping.E4E3E2E1 ? LanguageResources.E3E2E1Caption : LanguageResources.E2E1Caption;
                 return true;
             }
             //Configuration is not needed for E2
-            else if (mappingTx == DsnPdhMapping.E2G832 && mappingRx == DsnPdhMapping.E1G832 ||
-                     (mappingTx == DsnPdhMapping.E2G832 && mappingRx == DsnPdhMapping.E2G832 ||
-                     mappingTx == DsnPdhMapping.E1G832 && mappingRx == DsnPdhMapping.E1G832))
+            else if (mappingTx == DsnPdhMapping.E4E3E2E1 && mappingRx == DsnPdhMapping.E3E2E1 ||
+                     (mappingTx == DsnPdhMapping.E4E3E2E1 && mappingRx == DsnPdhMapping.E4E3E2E1 ||
+                     mappingTx == DsnPdhMapping.E3E2E1 && mappingRx == DsnPdhMapping.E3E2E1))
             {
                 // The E2 and E1 pairs that stay at low order, including equal Tx and Rx, all use
                 // the E3E2E1 caption.
                 muxedTitle = LanguageResources.E3E2E1Caption;
                 return true;
             }
-            else if (mappingTx == DsnPdhMapping.E4G832 && mappingRx == DsnPdhMapping.E4G832)
+            else if (mappingTx == DsnPdhMapping.E4E3 && mappingRx == DsnPdhMapping.E4E3)
             {
                 muxedTitle = LanguageResources.E3Caption;
                 return true;

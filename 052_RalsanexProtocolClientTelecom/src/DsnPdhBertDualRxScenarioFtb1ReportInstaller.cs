@@ -209,15 +209,15 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                 switch (content.TxDsnPdh.Mapping)
                 {
-                    case DsnPdhMapping.Ds1Esf:
-                    case DsnPdhMapping.Ds1EsfMorm:
-                    case DsnPdhMapping.Ds3Ds1:
+                    case DsnPdhMapping.E4E3:
+                    case DsnPdhMapping.E3E2E1:
+                    case DsnPdhMapping.E4E3E2E1:
                     // Only the Tx mapping decides whether the muxed section appears; these five
                     // mappings add it, and every other mapping leaves the muxed configuration
                     // section out of the report.
-                    case DsnPdhMapping.Ds3Ds1Malt:
-                    case DsnPdhMapping.Ds3Clear:
-                        // Ds1Esf, Ds1EsfMorm and Ds3Ds1 fall to the default of
+                    case DsnPdhMapping.Ds3Ds1:
+                    case DsnPdhMapping.Ds3E1:
+                        // E4E3, E3E2E1 and E4E3E2E1 fall to the default of
                         // GetDsnPdhMuxedConfigTitle, so their muxed section is added with an empty
                         // title.
                         IReportListViewInfo dualRxMuxedConfigListViewInfo = ReportBuildingServices.CreateListWorkspaceViewInfo( true, TitleNumberingMode.Disabled, TitleIndentationMode.Document, true, GetDsnPdhMuxedConfigTitle( content.TxDsnPdh.Mapping, content.LayerAndMappingGlobalizationProcessor ), false, 5u );
@@ -244,12 +244,12 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (mapping)
             {
-                case DsnPdhMapping.Ds3Unchanneled:
-                case DsnPdhMapping.Ds3Ds1Malt:
-                case DsnPdhMapping.Ds3Clear:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     return layerAndMappingGlobalizationProcessor.Ds3Caption;
 
-                case DsnPdhMapping.Ds1Unchanneled:
+                case DsnPdhMapping.Ds1:
                     return layerAndMappingGlobalizationProcessor.Ds1Caption;
 
                 default:
@@ -261,10 +261,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch( mapping )
             {
-                case DsnPdhMapping.Ds3Ds1Malt:
+                case DsnPdhMapping.Ds3Ds1:
                     return layerAndMappingGlobalizationProcessor.Ds3Ds1Caption;
 
-                case DsnPdhMapping.Ds3Clear:
+                case DsnPdhMapping.Ds3E1:
                     return layerAndMappingGlobalizationProcessor.Ds3E1Caption;
 
                 default:

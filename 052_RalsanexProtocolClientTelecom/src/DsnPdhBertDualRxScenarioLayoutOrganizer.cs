@@ -266,14 +266,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // workspace.
                 switch (DsnPdhMappingTx)
                 {
-                    case DsnPdhMapping.Ds3Ds3:
+                    case DsnPdhMapping.Ds3:
                         // Dictionary.Add throws on a duplicate key, so each view ID may appear
                         // only once per case. The single-space secondary caption is kept the same
                         // as on the other zoom-in tabs.
                         interfaceZoomInWorkspaceViewInfoByID.Add(m_interfaceDualRxAlarmsErrorsZoomInPageBuilder.ViewID, new ViewInfo(LanguageResources.Interface, " "));
                         interfaceZoomInWorkspaceViewInfoByID.Add(m_ds3DualRxAlarmsErrorsZoomInPageBuilder.ViewID, new ViewInfo(content.LayerAndMappingGlobalizationProcessor.Ds3Caption, " "));
                         break;
-                    case DsnPdhMapping.Ds1Ds1:
+                    case DsnPdhMapping.Ds1:
                         interfaceZoomInWorkspaceViewInfoByID.Add(m_interfaceDualRxAlarmsErrorsZoomInPageBuilder.ViewID, new ViewInfo(LanguageResources.Interface, " "));
                         interfaceZoomInWorkspaceViewInfoByID.Add(m_ds1DualRxAlarmsErrorsZoomInPageBuilder.ViewID, new ViewInfo(content.LayerAndMappingGlobalizationProcessor.Ds1Caption, " "));
                         break;
@@ -282,9 +282,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                         interfaceZoomInWorkspaceViewInfoByID.Add(m_ds3DualRxAlarmsErrorsZoomInPageBuilder.ViewID, new ViewInfo(content.LayerAndMappingGlobalizationProcessor.Ds3Caption, " "));
                         interfaceZoomInWorkspaceViewInfoByID.Add(m_ds1DualRxAlarmsErrorsZoomInPageBuilder.ViewID, new ViewInfo(content.LayerAndMappingGlobalizationProcessor.Ds1Caption, " "));
                         break;
-                    case DsnPdhMapping.E1E1:
+                    case DsnPdhMapping.Ds3E1:
                         interfaceZoomInWorkspaceViewInfoByID.Add(m_interfaceDualRxAlarmsErrorsZoomInPageBuilder.ViewID, new ViewInfo(LanguageResources.Interface, " "));
-                        // For the E1E1 mapping the DS3 zoom-in page is added alongside the
+                        // For the Ds3E1 mapping the DS3 zoom-in page is added alongside the
                         // interface and E1 pages. Only these three pages are shown here; the DS1
                         // page stays hidden.
                         interfaceZoomInWorkspaceViewInfoByID.Add(m_ds3DualRxAlarmsErrorsZoomInPageBuilder.ViewID, new ViewInfo(content.LayerAndMappingGlobalizationProcessor.Ds3Caption, " "));

@@ -23,9 +23,9 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         private void InitializeComponent()
         {
-            m_tx1InterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx, Ralsanex.Protocol.Client.Connectors.PortPosition.eTop, true);
-            m_rx1InterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx, Ralsanex.Protocol.Client.Connectors.PortPosition.eTop, true);
-            m_rx2InterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx, Ralsanex.Protocol.Client.Connectors.PortPosition.eBottom, true);
+            m_tx1InterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Tx, Ralsanex.Protocol.Client.Connectors.PortPosition.Main, true);
+            m_rx1InterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx, Ralsanex.Protocol.Client.Connectors.PortPosition.Main, true);
+            m_rx2InterfaceConfigurationAppControl = new Ralsanex.Protocol.Client.Connectors.InterfaceConfigurationAppControl(Instrument.FrameworkTypes.TestSetup.TransmissionDirection.Rx, Ralsanex.Protocol.Client.Connectors.PortPosition.Auxiliary, true);
             m_dsnPdhMuxedConfigurationAppControl = new DualRxDsnPdhMuxedConfigurationAppControl();
             m_patternAppControl = new Ralsanex.Protocol.Client.Pattern.PatternAppControl();
             m_autoDetectAppControl = new AutoDectectAppControl();

@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             RegisterChildPresenter(m_interfacePageAppControlPresenterFactory.AutoDetectAppControlPresenter(m_view.AutoDetectAppControlView));
 
             //Register the Ds1Loopback appcontrol presenter
-            if (m_layoutParam.DsnPdhMappingTx == Instrument.TFDsnTypes.DsnPdhMapping.eDS1SFDS1SF || m_layoutParam.DsnPdhMappingTx == Instrument.TFDsnTypes.DsnPdhMapping.eDS1ESFDS1SF)
+            if (m_layoutParam.DsnPdhMappingTx == Instrument.TFDsnTypes.DsnPdhMapping.Ds1 || m_layoutParam.DsnPdhMappingTx == Instrument.TFDsnTypes.DsnPdhMapping.Ds3Ds1)
             {
                 // The panel is made visible only for the two DS1 superframe transmit mappings, and
                 // only then does it get a presenter. For every other mapping it stays hidden and

@@ -226,7 +226,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     PublishOpticalConnectorModelIDs();
                 }
-                else if (content.TxConnector.ConnectorType.Equals(ConnectorType.Undefined))
+                else if (content.TxConnector.ConnectorType.Equals(ConnectorType.None))
                 {
                     // Undefined is rejected through Guard.Throw with the type name in the message.
                     // Example message: "Undefined is not supported as ConnectorType".
@@ -239,11 +239,11 @@ namespace Ralsanex.Protocol.Client.Telecom
                 if (content.RxDsnPdh != null)
                 {
                     // Each mapping publishes the statistics of every layer it carries. For
-                    // example, Ds3ToDs1 publishes both DS3 and DS1, while plain Ds3 publishes DS3
+                    // example, Ds3Ds1 publishes both DS3 and DS1, while plain Ds3 publishes DS3
                     // only.
                     switch (content.RxDsnPdh.Mapping)
                     {
-                        case DsnPdhMapping.Ds3ToDs1:
+                        case DsnPdhMapping.Ds3Ds1:
                             {
                                 Ds3StatisticRxID = InstrumentModelPublicationFactory.CreateModelID
                                     (DsnPdhBertFeatureBrowserRx2.DsnPdh.Ds3.StatisticID);                                
@@ -252,7 +252,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                                     (DsnPdhBertFeatureBrowserRx2.DsnPdh.Ds1.StatisticID);
                                 break;
                             }
-                        case DsnPdhMapping.Ds3ToE1:
+                        case DsnPdhMapping.Ds3E1:
                             {
                                 Ds3StatisticRxID = InstrumentModelPublicationFactory.CreateModelID
                                     (DsnPdhBertFeatureBrowserRx2.DsnPdh.Ds3.StatisticID);
@@ -273,9 +273,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                                     (DsnPdhBertFeatureBrowserRx2.DsnPdh.Ds1.StatisticID);
                                 break;
                             }
-                        // UTMDS3 publishes no signal-layer statistic for port 2. Any mapping not
+                        // None publishes no signal-layer statistic for port 2. Any mapping not
                         // listed here does the same.
-                        case DsnPdhMapping.UTMDS3:
+                        case DsnPdhMapping.None:
                             {
                                 break;
                             }
@@ -299,7 +299,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 PublishOpticalConnectorProcessors();
             }
-            else if (content.TxConnector.ConnectorType.Equals(ConnectorType.Undefined))
+            else if (content.TxConnector.ConnectorType.Equals(ConnectorType.None))
             {
                 Guard.Throw(new ApplicationException(
                     string.Format("{0} is not supported as ConnectorType", content.TxConnector.ConnectorType)));

@@ -80,8 +80,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // The same selection is looked up in two separate connector lists, one per port
                 // position, because one selection value can show as different text on Tx1 and on
                 // Rx2.
-                var connectorListTx1Rx1 = new ValidListReferenceConnectors(PortPosition.Tx1, true);
-                var connectorListRx2 = new ValidListReferenceConnectors(PortPosition.Rx2, true);
+                var connectorListTx1Rx1 = new ValidListReferenceConnectors(PortPosition.Main, true);
+                var connectorListRx2 = new ValidListReferenceConnectors(PortPosition.Auxiliary, true);
 
                 View.ConnectorTx1Rx1Text = connectorListTx1Rx1.GetString(conSetupTx1Rx1.ConnectorSelection.Value);
                 View.ConnectorRx2Text = connectorListRx2.GetString(conSetupTx1Rx1.ConnectorSelection.Value);

@@ -73,8 +73,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // The same connector selection is looked up through two port-specific lists,
                 // because a single selection value can name a different connector on Tx1 than on
                 // Rx2.
-                ValidListReferenceConnectors validListReferenceConnectorsTx1 = new ValidListReferenceConnectors(PortPosition.Tx1, true);
-                ValidListReferenceConnectors validListReferenceConnectorsTx2Rx2 = new ValidListReferenceConnectors(PortPosition.Rx2, true);
+                ValidListReferenceConnectors validListReferenceConnectorsTx1 = new ValidListReferenceConnectors(PortPosition.Main, true);
+                ValidListReferenceConnectors validListReferenceConnectorsTx2Rx2 = new ValidListReferenceConnectors(PortPosition.Auxiliary, true);
               
                 View.ConnectorTx1Rx1Text = validListReferenceConnectorsTx1.GetString(setup.ConnectorSelection.Value);
                 View.ConnectorRx2Text = validListReferenceConnectorsTx2Rx2.GetString(setup.ConnectorSelection.Value);

@@ -121,7 +121,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// </summary>
     public HoType HoTypeRx
     {
-      get { return HoType.Unknown; }
+      get { return HoType.None; }
     }
 
     /// <summary>
@@ -129,7 +129,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// </summary>
     public LoType LoTypeRx
     {
-      get { return LoType.Unknown; }
+      get { return LoType.None; }
     }
 
     #endregion

@@ -132,7 +132,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get
             {
-                return SonetSdhMode.Asynchronous;
+                return SonetSdhMode.Other;
             }
 
             set
@@ -184,7 +184,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // E1; other mappings leave the workspace as it is.
             if ((content != null) && (content.RxDsnPdh != null) && (this.DirectionConfiguration != DirectionConfiguration.BothCoupled))
             {
-                if ((content.RxDsnPdh.Mapping == DsnPdhMapping.DS3_TO_DS1) || (content.RxDsnPdh.Mapping == DsnPdhMapping.DS3_TO_E1))
+                if ((content.RxDsnPdh.Mapping == DsnPdhMapping.Ds3Ds1) || (content.RxDsnPdh.Mapping == DsnPdhMapping.Ds3E1))
                 {
                     this.AddTestFunctionsWorkspace();
                 }

@@ -326,7 +326,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // content.
                 LoTypeTx = LoType.None;
                 HoTypeTx = HoType.None;
-                SonetSdhModeTx = SonetSdhMode.Off;
+                SonetSdhModeTx = SonetSdhMode.Other;
                 DsnPdhMappingTx = DsnPdhMapping.None;
                 DsnPdhMappingRx = content.RxDsnPdh.Mapping;
 
@@ -341,7 +341,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                     // DSn mappings set Dsn1 as the alarm/error test mode. PDH mappings set Adsn
                     // below. Pages read this through IAlarmErrorLayoutParam.
-                    InterfaceAlarmsErrorsCurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Dsn1;
+                    InterfaceAlarmsErrorsCurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Dsn;
                     // A DSn mapping with no case here still gets the DSn settings page but no
                     // alarm/error page, and the main alarm page ID is left as it was.
                     switch (content.RxDsnPdh.Mapping)
@@ -373,7 +373,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     contentsParameterSettings.Add(m_pdhThroughScenarioParameterSettingsPageBuilder.ViewID, new ViewInfo());
 
-                    InterfaceAlarmsErrorsCurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Adsn;
+                    InterfaceAlarmsErrorsCurrentTestMode = InterfaceAlarmsErrorsCurrentTestMode.Pdh;
                     // As in the DSn switch, a PDH mapping not listed gets only the settings page.
                     switch (content.RxDsnPdh.Mapping)
                     {

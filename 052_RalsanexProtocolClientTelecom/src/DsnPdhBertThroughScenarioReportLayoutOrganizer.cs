@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 {
     /// <summary>
     /// Report layout organizer for the DS-n/PDH BERT scenario in pass-through mode. Only the
-    /// receive side is configured, so the Tx mapping is always NoMapping and dual Rx is always
+    /// receive side is configured, so the Tx mapping is always None and dual Rx is always
     /// false.
     /// </summary>
     internal sealed class DsnPdhBertThroughScenarioReportLayoutOrganizer : DsnPdhBertScenarioReportLayoutOrganizer,
@@ -239,13 +239,13 @@ namespace Ralsanex.Protocol.Client.Telecom
                 }
 
                 // Only these six mappings get the muxed configuration section. Every other
-                // mapping, including Ds3Unframed and E3E2, shows no mux section.
+                // mapping, including Ds3 and E4E3, shows no mux section.
                 switch (content.RxDsnPdh.Mapping)
                 {
                     case DsnPdhMapping.Ds3E1:
-                    case DsnPdhMapping.E2E1:
-                    case DsnPdhMapping.E3E2E1E0Data:
-                    case DsnPdhMapping.Ds3:
+                    case DsnPdhMapping.E3E2E1:
+                    case DsnPdhMapping.E4E3E2E1:
+                    case DsnPdhMapping.Ds3Ds1:
                     case DsnPdhMapping.Ds1:
                     case DsnPdhMapping.E1:
                         {
@@ -287,7 +287,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         /// <summary>
         /// Caption of the physical interface section, taken from the outer line rate of the
-        /// mapping. Several mappings share one caption; for example, Ds3, Ds3Unframed and Ds3E1 all
+        /// mapping. Several mappings share one caption; for example, Ds3, Ds3Ds1 and Ds3E1 all
         /// map to Ds3Caption. An unlisted mapping returns an empty string, which gives an untitled
         /// section.
         /// </summary>
@@ -295,22 +295,22 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (mapping)
             {
-                case DsnPdhMapping.Ds3Unframed:
                 case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
                 case DsnPdhMapping.Ds3E1:
                     return LanguageResources.Ds3Caption;
 
                 case DsnPdhMapping.Ds1:
                     return LanguageResources.Ds1Caption;
 
-                case DsnPdhMapping.E2E1E0Data:
-                case DsnPdhMapping.E3E2:
-                case DsnPdhMapping.E3E2E1E0Data:
+                case DsnPdhMapping.E4E3E2:
+                case DsnPdhMapping.E4E3:
+                case DsnPdhMapping.E4E3E2E1:
                 case DsnPdhMapping.E4:
                     return LanguageResources.E4Caption;
 
-                // E2E1 is the only mapping listed that uses the E3 caption.
-                case DsnPdhMapping.E2E1:
+                // E3E2E1 is the only mapping listed that uses the E3 caption.
+                case DsnPdhMapping.E3E2E1:
                     return LanguageResources.E3Caption;
 
 
@@ -329,19 +329,19 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (mapping)
             {
-                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.E4E3:
                     return LanguageResources.E3Caption + LanguageResources.Rx;
 
-                case DsnPdhMapping.E3E2E1E0Data:
+                case DsnPdhMapping.E4E3E2E1:
                     return LanguageResources.E3E2E1Caption + LanguageResources.Rx;
-                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.E3E2E1:
                     return LanguageResources.E2E1Caption + LanguageResources.Rx;
 
                 case DsnPdhMapping.E1:
                     return LanguageResources.E1Caption + LanguageResources.Rx;
 
-                // Ds3 shares the DS1 caption with Ds1.
-                case DsnPdhMapping.Ds3:
+                // Ds3Ds1 shares the DS1 caption with Ds1.
+                case DsnPdhMapping.Ds3Ds1:
                 case DsnPdhMapping.Ds1:
                     return LanguageResources.Ds1Caption + LanguageResources.Rx;
 
@@ -364,7 +364,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         public DsnPdhMapping DsnPdhMappingTx
         {
-            get { return DsnPdhMapping.NoMapping; }
+            get { return DsnPdhMapping.None; }
         }
 
         public bool IsDualRx

@@ -91,7 +91,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (dsnPdhMapping)
             {
-                case DsnPdhMapping.Ds3ToSts1:
+                case DsnPdhMapping.Ds3:
                     m_ds3DualRxAlarmsErrorsZoomInBoxAppControl.Visible = true;
                     m_ds1DualRxAlarmsErrorsZoomInBoxAppControl.Visible = false;
                     m_e1DualRxAlarmsErrorsZoomInBoxAppControl.Visible = false;
@@ -101,7 +101,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                 // DS1 alone moves into the middle column, away from its designer position at x
                 // 436.
-                case DsnPdhMapping.Ds1ToVt1_5:
+                case DsnPdhMapping.Ds1:
                     m_ds3DualRxAlarmsErrorsZoomInBoxAppControl.Visible = false;
                     m_ds1DualRxAlarmsErrorsZoomInBoxAppControl.Visible = true;
                     m_e1DualRxAlarmsErrorsZoomInBoxAppControl.Visible = false;
@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     break;
 
                 // DS3 and DS1 are shown side by side, with DS1 returned to the right column.
-                case DsnPdhMapping.Ds1OnVt1_5EnabledInDs3ToStsMapping:
+                case DsnPdhMapping.Ds3Ds1:
                     m_ds3DualRxAlarmsErrorsZoomInBoxAppControl.Visible = true;
                     m_ds1DualRxAlarmsErrorsZoomInBoxAppControl.Visible = true;
                     m_e1DualRxAlarmsErrorsZoomInBoxAppControl.Visible = false;
@@ -119,8 +119,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                     m_ds1DualRxAlarmsErrorsZoomInBoxAppControl.Location = new Point(436, 4);
                     break;
 
-                // E1 mapping shows DS3 in the middle and E1 on the right.
-                case DsnPdhMapping.E1:
+                // Ds3E1 mapping shows DS3 in the middle and E1 on the right.
+                case DsnPdhMapping.Ds3E1:
                     m_ds3DualRxAlarmsErrorsZoomInBoxAppControl.Visible = true;
                     m_ds1DualRxAlarmsErrorsZoomInBoxAppControl.Visible = false;
                     m_e1DualRxAlarmsErrorsZoomInBoxAppControl.Visible = true;

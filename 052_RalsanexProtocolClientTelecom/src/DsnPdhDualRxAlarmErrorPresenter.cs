@@ -75,19 +75,19 @@ namespace Ralsanex.Protocol.Client.Telecom
             // receive no data.
             switch (LayoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.Ds3ToSts1:
+                case DsnPdhMapping.Ds3:
                     RegisterChildPresenter(m_dualRxAlarmErrorPresenterFactory.CreateDs3AlarmsErrorsZoomInBoxPresenter(m_view.Ds3DualRxAlarmsErrorsZoomInBoxView,
                                                                                                                       m_modelProvider.Ds3DualRxAlarmsErrorsZoomInBoxModelProvider,
                                                                                                                       LayoutParam.Ds3DualRxAlarmsErrorsZoomInBoxLayoutParam));
                     break;
 
-                case DsnPdhMapping.Ds1ToVt1_5:
+                case DsnPdhMapping.Ds1:
                     RegisterChildPresenter(m_dualRxAlarmErrorPresenterFactory.CreateDs1AlarmsErrorsZoomInBoxPresenter(m_view.Ds1DualRxAlarmsErrorsZoomInBoxView,
                                                                                                                        m_modelProvider.Ds1DualRxAlarmsErrorsZoomInBoxModelProvider,
                                                                                                                        LayoutParam.Ds1DualRxAlarmsErrorsZoomInBoxLayoutParam));
                     break;
 
-                case DsnPdhMapping.Ds1OnVt1_5EnabledInDs3ToStsMapping:
+                case DsnPdhMapping.Ds3Ds1:
                     RegisterChildPresenter(m_dualRxAlarmErrorPresenterFactory.CreateDs3AlarmsErrorsZoomInBoxPresenter(m_view.Ds3DualRxAlarmsErrorsZoomInBoxView,
                                                                                                                       m_modelProvider.Ds3DualRxAlarmsErrorsZoomInBoxModelProvider,
                                                                                                                       LayoutParam.Ds3DualRxAlarmsErrorsZoomInBoxLayoutParam));
@@ -96,9 +96,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                                                                                                                        LayoutParam.Ds1DualRxAlarmsErrorsZoomInBoxLayoutParam));
                     break;
 
-                // For E1 the DS3 presenter is also registered, matching the DS3 box that
+                // For Ds3E1 the DS3 presenter is also registered, matching the DS3 box that
                 // UpdateLayout shows.
-                case DsnPdhMapping.E1:
+                case DsnPdhMapping.Ds3E1:
                     RegisterChildPresenter(m_dualRxAlarmErrorPresenterFactory.CreateDs3AlarmsErrorsZoomInBoxPresenter(m_view.Ds3DualRxAlarmsErrorsZoomInBoxView,
                                                                                                                       m_modelProvider.Ds3DualRxAlarmsErrorsZoomInBoxModelProvider,
                                                                                                                       LayoutParam.Ds3DualRxAlarmsErrorsZoomInBoxLayoutParam));

@@ -50,13 +50,13 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // All offset values use one decimal place in ppm and colour against alarm thresholds.
             // Each value is linked to its label so the label follows the value's data state.
-            m_maxNegOffsetValue = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(View.P1MaxNegOffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal), FrequencyOffsetUnit.ppm);
+            m_maxNegOffsetValue = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(View.P1MaxNegOffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal), FrequencyOffsetUnit.Ppm);
             m_maxNegOffsetValue.LinkStateDependantViewItem(View.P1MaxNegOffsetLabel);
 
-            m_maxPosOffsetValue = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(View.P1MaxPosOffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal), FrequencyOffsetUnit.ppm);
+            m_maxPosOffsetValue = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(View.P1MaxPosOffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal), FrequencyOffsetUnit.Ppm);
             m_maxPosOffsetValue.LinkStateDependantViewItem(View.P1MaxPosOffsetLabel);
 
-            m_offsetValue = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(View.P1OffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal), FrequencyOffsetUnit.ppm);
+            m_offsetValue = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(View.P1OffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal), FrequencyOffsetUnit.Ppm);
             m_offsetValue.LinkStateDependantViewItem(View.P1OffsetLabel);
 
             // The received frequency is scaled by 0.000001 before display with two signed
@@ -64,13 +64,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_rxFreqValue = ViewItemPresenterFactory.CreateDbDataDoubleTextViewItemPresenter(View.P1RxFreqValue, new ValueTranslatorDouble(MaskStrings.SignedFloatMask2Decimal, 0.000001D));
             m_rxFreqValue.LinkStateDependantViewItem(View.P1RxFreqLabel);
 
-            m_maxNegOffsetValue2 = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(View.P2MaxNegOffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal), FrequencyOffsetUnit.ppm);
+            m_maxNegOffsetValue2 = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(View.P2MaxNegOffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal), FrequencyOffsetUnit.Ppm);
             m_maxNegOffsetValue2.LinkStateDependantViewItem(View.P2MaxNegOffsetLabel);
 
-            m_maxPosOffsetValue2 = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(View.P2MaxPosOffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal), FrequencyOffsetUnit.ppm);
+            m_maxPosOffsetValue2 = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(View.P2MaxPosOffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal), FrequencyOffsetUnit.Ppm);
             m_maxPosOffsetValue2.LinkStateDependantViewItem(View.P2MaxPosOffsetLabel);
 
-            m_offsetValue2 = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(View.P2OffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal), FrequencyOffsetUnit.ppm);
+            m_offsetValue2 = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(View.P2OffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal), FrequencyOffsetUnit.Ppm);
             m_offsetValue2.LinkStateDependantViewItem(View.P2OffsetLabel);
 
             m_rxFreqValue2 = ViewItemPresenterFactory.CreateDbDataDoubleTextViewItemPresenter(View.P2RxFreqValue, new ValueTranslatorDouble(MaskStrings.SignedFloatMask2Decimal, 0.000001D));

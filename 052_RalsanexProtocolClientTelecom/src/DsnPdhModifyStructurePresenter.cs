@@ -78,11 +78,11 @@ namespace Ralsanex.Protocol.Client.Telecom
         // from what is available.
         m_contentListPresenter.SetDbData(iDbSetup.Mapping);
 
-        // None3_EDSn1withPV3Signature is left out of the DSn set. It is handled by its own
+        // Ds3E1 is left out of the DSn set. It is handled by its own
         // condition below.
         var contentDsnMappings = from mapping in iDbSetup.Mapping.AvailableList
                                  where DsnPdhUtil.IsDsn(mapping) &&
-                                       mapping != DsnPdhMapping.None3_EDSn1withPV3Signature
+                                       mapping != DsnPdhMapping.Ds3E1
                                  select mapping;
                                       
         var contentPdhMappings = from mapping in iDbSetup.Mapping.AvailableList
@@ -92,7 +92,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         // && binds tighter than ||. The combined label is shown when both DSn and PDH mappings
         // exist, or when the special signature mapping is available at all.
         if (contentDsnMappings.Any() && contentPdhMappings.Any()
-            || iDbSetup.Mapping.AvailableList.Contains(DsnPdhMapping.None3_EDSn1withPV3Signature))
+            || iDbSetup.Mapping.AvailableList.Contains(DsnPdhMapping.Ds3E1))
         {
           m_view.ContentLabel = Properties.LanguageResources.DSN_PDH;
         }

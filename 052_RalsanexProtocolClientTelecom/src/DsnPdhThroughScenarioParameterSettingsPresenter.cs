@@ -85,13 +85,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             // child presenter; every other mapping hides the panel and creates no presenter.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.PDH_DS1_DSn1:
-                case DsnPdhMapping.PDH_DS1_DS2:
-                case DsnPdhMapping.PDH_DS1_TU11:
-                case DsnPdhMapping.PDH_E1_DSn1:
-                case DsnPdhMapping.PDH_E1_E2:
-                case DsnPdhMapping.PDH_E1_TU12:
-                case DsnPdhMapping.PDH_DS3_DSn2:
+                case DsnPdhMapping.Ds1:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E3:
 			        {
                         m_view.ThroughDsnPdhMuxedAppControlStatus = true;
                         // This presenter is connected by hand rather than registered as a child,

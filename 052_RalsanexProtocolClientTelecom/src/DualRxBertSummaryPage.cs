@@ -207,9 +207,9 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 switch (value)
                 {
-                    // In None the rate box stays visible but disabled, and its label is greyed.
-                    // This keeps the layout the same as Continuous while blocking input.
-                    case GlobalInjectionMode.None:
+                    // In Continuous the rate box stays visible but disabled, and its label is greyed.
+                    // This keeps the layout the same as Rate while blocking input.
+                    case GlobalInjectionMode.Rate:
                         m_btnInject.Visible = false;
                         m_ledBtnInject.Visible = true;
                         m_tbAmount.Visible = false;
@@ -220,7 +220,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                         // to match whichever box is shown.
                         m_lblAmount.Text = Properties.LanguageResources.Rate;
                         break;
-                    case GlobalInjectionMode.Amount:
+                    case GlobalInjectionMode.Manual:
                         m_btnInject.Visible = true;
                         m_ledBtnInject.Visible = false;
                         m_tbAmount.Visible = true;
@@ -228,7 +228,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                         m_lblAmount.Enabled = true;
                         m_lblAmount.Text = Properties.LanguageResources.Amount;
                         break;
-                    case GlobalInjectionMode.Continuous:
+                    case GlobalInjectionMode.Rate:
                         m_btnInject.Visible = false;
                         m_ledBtnInject.Visible = true;
                         m_tbAmount.Visible = false;

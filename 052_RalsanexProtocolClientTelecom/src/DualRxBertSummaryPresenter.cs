@@ -146,7 +146,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             m_berThreshold = ViewItemPresenterFactory.CreateDbDataThresholdViewItemPresenter(m_view.BerThreshold,
                 ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker,
-                ThresholdUnit.ErrorRate, OnBerThresholdSelectionChanged,
+                ThresholdUnit.Rate, OnBerThresholdSelectionChanged,
                 Properties.LanguageResources.BERThreshold,
                 InputManagerCreatorHelper.CreateIntTextInputManager, InputManagerCreatorHelper.CreateFloatTextInputManager);
 
@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             m_sdtThreshold = ViewItemPresenterFactory.CreateDbDataThresholdViewItemPresenter(m_view.SdtThreshold,
                 ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker,
-                ThresholdUnit.SdTrigger, OnSdtThresholdSelectionChanged,
+                ThresholdUnit.Millisecond, OnSdtThresholdSelectionChanged,
                 Properties.LanguageResources.SdtThresholdMs,
                 InputManagerCreatorHelper.CreateIntTextInputManager, InputManagerCreatorHelper.CreateFloatTextInputManager);
 
@@ -188,15 +188,15 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_maxNegOffsetValue = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(
                 m_view.MaxNegOffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker,
                 new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal),
-                FrequencyOffsetUnit.Hertz);
+                FrequencyOffsetUnit.Bps);
             m_maxPosOffsetValue = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(
                 m_view.MaxPosOffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker,
                 new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal),
-                FrequencyOffsetUnit.Hertz);
+                FrequencyOffsetUnit.Bps);
             m_offsetValue = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(
                 m_view.OffsetValue, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker,
                 new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal),
-                FrequencyOffsetUnit.Hertz);
+                FrequencyOffsetUnit.Bps);
             // The received frequency is scaled by 0.000001 before it is shown with six significant
             // digits.
             m_rxFreqValue = ViewItemPresenterFactory.CreateDbDataDoubleTextViewItemPresenter(m_view.RxFreqValue,
@@ -205,15 +205,15 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_maxNegOffsetValue2 = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(
                 m_view.MaxNegOffsetValue2, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker,
                 new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal),
-                FrequencyOffsetUnit.Hertz);
+                FrequencyOffsetUnit.Bps);
             m_maxPosOffsetValue2 = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(
                 m_view.MaxPosOffsetValue2, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker,
                 new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal),
-                FrequencyOffsetUnit.Hertz);
+                FrequencyOffsetUnit.Bps);
             m_offsetValue2 = ViewItemPresenterFactory.CreateDbDataFrequencyOffsetAlarmViewItemPresenter(
                 m_view.OffsetValue2, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker,
                 new ValueTranslatorDouble(MaskStrings.FloatMask1Decimal),
-                FrequencyOffsetUnit.Hertz);
+                FrequencyOffsetUnit.Bps);
             m_rxFreqValue2 = ViewItemPresenterFactory.CreateDbDataDoubleTextViewItemPresenter(m_view.RxFreqValue2,
                 new ValueTranslatorDouble(MaskStrings.DoubleSixSignificantDigitsFormat, 0.000001));
 
@@ -566,9 +566,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // The value is read in the unit currently selected on the threshold presenter. That
             // unit also decides whether the meters show rate or count.
-            m_modelProvider.PatternThresholdInjection.SetThresholdValueOnActiveUnit(PatternThreshold.BitErrored,
+            m_modelProvider.PatternThresholdInjection.SetThresholdValueOnActiveUnit(PatternThreshold.Bit,
                 args.Units[m_berThreshold.ThresholdUnit].Value);
-            m_modelProvider.PatternThresholdInjection2.SetThresholdValueOnActiveUnit(PatternThreshold.BitErrored,
+            m_modelProvider.PatternThresholdInjection2.SetThresholdValueOnActiveUnit(PatternThreshold.Bit,
                 args.Units[m_berThreshold.ThresholdUnit].Value);
         }
 
@@ -577,10 +577,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         private void OnSdtThresholdSelectionChanged(IThresholdContainer args)
         {
-            m_modelProvider.PatternSdtThresholdInjection.SetThresholdValueOnActiveUnit(SdtThreshold.SdtThreshold1,
-                args.Units[ThresholdUnit.SdTrigger].Value);
-            m_modelProvider.PatternSdtThresholdInjection2.SetThresholdValueOnActiveUnit(SdtThreshold.SdtThreshold1,
-                args.Units[ThresholdUnit.SdTrigger].Value);
+            m_modelProvider.PatternSdtThresholdInjection.SetThresholdValueOnActiveUnit(SdtThreshold.Sdt,
+                args.Units[ThresholdUnit.Millisecond].Value);
+            m_modelProvider.PatternSdtThresholdInjection2.SetThresholdValueOnActiveUnit(SdtThreshold.Sdt,
+                args.Units[ThresholdUnit.Millisecond].Value);
         }
 
         #endregion Send OP
@@ -694,23 +694,23 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (statistic != null)
             {
                 // alarms
-                m_patternLossAlarm.SetDbData(statistic.Alarms[PatternAlarmType.PatternAlarm1]);
+                m_patternLossAlarm.SetDbData(statistic.Alarms[PatternAlarmType.Lss]);
                 
                 // errors
-                m_bitErrorAlarm.SetDbData(statistic.Errors[PatternErrorType.Pattern1BitErrorRatio]);
+                m_bitErrorAlarm.SetDbData(statistic.Errors[PatternErrorType.BitError]);
 
-                if (statistic.Errors[PatternErrorType.Pattern1BitErrorRatio].State == DataState.Valid)
+                if (statistic.Errors[PatternErrorType.BitError].State == DataState.Valid)
                 {
-                    IErrorContainer error = statistic.Errors[PatternErrorType.Pattern1BitErrorRatio].Value;
+                    IErrorContainer error = statistic.Errors[PatternErrorType.BitError].Value;
                     // choose Rate or Count Value
-                    double value = m_berThreshold.ThresholdUnit == ThresholdUnit.ErrorRate ||
+                    double value = m_berThreshold.ThresholdUnit == ThresholdUnit.Rate ||
                         !m_view.MeterBar.ThresholdEnabled ? error.Rate : error.Count;
                     // get Threshold value
                     double threshold = m_view.MeterBar.ThresholdValue;
 
                     // This condition must match the one that chose the value above, or a count
                     // would be scaled as a rate or the reverse.
-                    if (m_berThreshold.ThresholdUnit == ThresholdUnit.ErrorRate || !m_view.MeterBar.ThresholdEnabled)
+                    if (m_berThreshold.ThresholdUnit == ThresholdUnit.Rate || !m_view.MeterBar.ThresholdEnabled)
                     {
                         // change scale
                         SetRateScaleLabels(threshold, value, m_view.MeterBar2.CurrentValue);
@@ -743,21 +743,21 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (statistic != null)
             {
                 // alarms
-                m_patternLossAlarm2.SetDbData(statistic.Alarms[PatternAlarmType.PatternAlarm1]);
+                m_patternLossAlarm2.SetDbData(statistic.Alarms[PatternAlarmType.Lss]);
 
                 // errors
-                m_bitErrorAlarm2.SetDbData(statistic.Errors[PatternErrorType.Pattern1BitErrorRatio]);
+                m_bitErrorAlarm2.SetDbData(statistic.Errors[PatternErrorType.BitError]);
 
-                if (statistic.Errors[PatternErrorType.Pattern1BitErrorRatio].State == DataState.Valid)
+                if (statistic.Errors[PatternErrorType.BitError].State == DataState.Valid)
                 {
-                    IErrorContainer error = statistic.Errors[PatternErrorType.Pattern1BitErrorRatio].Value;
+                    IErrorContainer error = statistic.Errors[PatternErrorType.BitError].Value;
                     // choose Rate or Count Value
-                    double value = m_berThreshold.ThresholdUnit == ThresholdUnit.ErrorRate ||
+                    double value = m_berThreshold.ThresholdUnit == ThresholdUnit.Rate ||
                         !m_view.MeterBar2.ThresholdEnabled ? error.Rate : error.Count;
                     // get Threshold value
                     double threshold = m_view.MeterBar2.ThresholdValue;
 
-                    if (m_berThreshold.ThresholdUnit == ThresholdUnit.ErrorRate || !m_view.MeterBar2.ThresholdEnabled)
+                    if (m_berThreshold.ThresholdUnit == ThresholdUnit.Rate || !m_view.MeterBar2.ThresholdEnabled)
                     {
                         // change scale
                         SetRateScaleLabels(threshold, m_view.MeterBar.CurrentValue, value);
@@ -786,15 +786,15 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbSdtThresholdInjection thresholdInjection = dataModel as IDbSdtThresholdInjection;
             if (thresholdInjection != null)
             {
-                if (thresholdInjection.Thresholds[SdtThreshold.SdtThreshold1].Value.ActiveUnit != ThresholdUnit.SdTrigger)
+                if (thresholdInjection.Thresholds[SdtThreshold.Sdt].Value.ActiveUnit != ThresholdUnit.Millisecond)
                 {
                     // Only the port 1 control is switched here, even though both ports get their
                     // values set from the same selection.
                     IDbSdtThresholdInjectionCtrl ctrl = m_modelProvider.PatternSdtThresholdInjection;
-                    ctrl.SetActiveThresholdUnit(SdtThreshold.SdtThreshold1, ThresholdUnit.SdTrigger);
+                    ctrl.SetActiveThresholdUnit(SdtThreshold.Sdt, ThresholdUnit.Millisecond);
                 }
 
-                m_sdtThreshold.SetDbData(thresholdInjection.Thresholds[SdtThreshold.SdtThreshold1]);
+                m_sdtThreshold.SetDbData(thresholdInjection.Thresholds[SdtThreshold.Sdt]);
             }
         }
 
@@ -810,14 +810,14 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // The unit and value are read before SetDbData so they come straight from the
                 // received object. They are then overridden if the object is not valid.
-                ThresholdUnit unit = thresholdInjection.Thresholds[PatternThreshold.BitErrored].Value.ActiveUnit;
-                double prevValue = thresholdInjection.Thresholds[PatternThreshold.BitErrored].Value.Units[unit].Value;
+                ThresholdUnit unit = thresholdInjection.Thresholds[PatternThreshold.Bit].Value.ActiveUnit;
+                double prevValue = thresholdInjection.Thresholds[PatternThreshold.Bit].Value.Units[unit].Value;
 
-                m_berThreshold.SetDbData(thresholdInjection.Thresholds[PatternThreshold.BitErrored]);
+                m_berThreshold.SetDbData(thresholdInjection.Thresholds[PatternThreshold.Bit]);
 
                 if (thresholdInjection.State != ObjectState.Valid)
                 {
-                    unit = ThresholdUnit.ErrorRate;
+                    unit = ThresholdUnit.Rate;
                     prevValue = 0;
                     m_view.MeterBar.ThresholdEnabled = false;
                     // A side meter size of 0 hides the threshold side meter, and 3 shows it. It is
@@ -838,7 +838,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                 // The scale is recomputed from the current values of both meters, so switching
                 // between rate and count rescales right away, even before new statistics arrive.
-                if (unit == ThresholdUnit.ErrorRate)
+                if (unit == ThresholdUnit.Rate)
                 {
                     SetRateScaleLabels(prevValue, m_view.MeterBar.CurrentValue, m_view.MeterBar2.CurrentValue);
 
@@ -851,7 +851,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     m_view.BitErrorRate.Text = Telecom.Properties.LanguageResources.BitErrorCount;
                 }
 
-                m_view.BitErrorRate.Text = unit == ThresholdUnit.ErrorRate ?
+                m_view.BitErrorRate.Text = unit == ThresholdUnit.Rate ?
                         Properties.LanguageResources.BitErrorRate :
                         Properties.LanguageResources.BitErrorCount;
             }
@@ -907,14 +907,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // indicator. Any value outside the three known indications raises through Guard.
                 switch (statistic.CrossingIndicationSummary.Value)
                 {
-                    case ThresholdCrossingIndication.NoIndication:
-                        m_view.PassFailSdt.SetAlarmStatus(AlarmViewItemStatus.Rise1);
+                    case ThresholdCrossingIndication.None:
+                        m_view.PassFailSdt.SetAlarmStatus(AlarmViewItemStatus.Unknown);
                         break;
-                    case ThresholdCrossingIndication.LowerThresholdCrossed:
-                        m_view.PassFailSdt.SetAlarmStatus(AlarmViewItemStatus.Rise2OrLatched1);
+                    case ThresholdCrossingIndication.NotCrossed:
+                        m_view.PassFailSdt.SetAlarmStatus(AlarmViewItemStatus.NoAlarm);
                         break;
-                    case ThresholdCrossingIndication.UpperThresholdCrossed:
-                        m_view.PassFailSdt.SetAlarmStatus(AlarmViewItemStatus.Rise2);
+                    case ThresholdCrossingIndication.Crossed:
+                        m_view.PassFailSdt.SetAlarmStatus(AlarmViewItemStatus.Alarm);
                         break;
                     default:
                         Guard.Throw(new Exception("Unknown ThresholdCrossingIndication value."));
@@ -933,14 +933,14 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 switch (statistic.CrossingIndicationSummary.Value)
                 {
-                    case ThresholdCrossingIndication.NoIndication:
-                        m_view.PassFailSdt2.SetAlarmStatus(AlarmViewItemStatus.Rise1);
+                    case ThresholdCrossingIndication.None:
+                        m_view.PassFailSdt2.SetAlarmStatus(AlarmViewItemStatus.Unknown);
                         break;
-                    case ThresholdCrossingIndication.LowerThresholdCrossed:
-                        m_view.PassFailSdt2.SetAlarmStatus(AlarmViewItemStatus.Rise2OrLatched1);
+                    case ThresholdCrossingIndication.NotCrossed:
+                        m_view.PassFailSdt2.SetAlarmStatus(AlarmViewItemStatus.NoAlarm);
                         break;
-                    case ThresholdCrossingIndication.UpperThresholdCrossed:
-                        m_view.PassFailSdt2.SetAlarmStatus(AlarmViewItemStatus.Rise2);
+                    case ThresholdCrossingIndication.Crossed:
+                        m_view.PassFailSdt2.SetAlarmStatus(AlarmViewItemStatus.Alarm);
                         break;
                     default:
                         Guard.Throw(new Exception("Unknown ThresholdCrossingIndication value."));
@@ -960,14 +960,14 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 switch (statistic.CrossingIndicationSummary.Value)
                 {
-                    case ThresholdCrossingIndication.NoIndication:
-                        m_view.PassFailBerMeter.SetAlarmStatus(AlarmViewItemStatus.Rise1);
+                    case ThresholdCrossingIndication.None:
+                        m_view.PassFailBerMeter.SetAlarmStatus(AlarmViewItemStatus.Unknown);
                         break;
-                    case ThresholdCrossingIndication.LowerThresholdCrossed:
-                        m_view.PassFailBerMeter.SetAlarmStatus(AlarmViewItemStatus.Rise2OrLatched1);
+                    case ThresholdCrossingIndication.NotCrossed:
+                        m_view.PassFailBerMeter.SetAlarmStatus(AlarmViewItemStatus.NoAlarm);
                         break;
-                    case ThresholdCrossingIndication.UpperThresholdCrossed:
-                        m_view.PassFailBerMeter.SetAlarmStatus(AlarmViewItemStatus.Rise2);
+                    case ThresholdCrossingIndication.Crossed:
+                        m_view.PassFailBerMeter.SetAlarmStatus(AlarmViewItemStatus.Alarm);
                         break;
                     default:
                         Guard.Throw(new Exception("Unknown ThresholdCrossingIndication value."));
@@ -986,14 +986,14 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 switch (statistic.CrossingIndicationSummary.Value)
                 {
-                    case ThresholdCrossingIndication.NoIndication:
-                        m_view.PassFailBerMeter2.SetAlarmStatus(AlarmViewItemStatus.Rise1);
+                    case ThresholdCrossingIndication.None:
+                        m_view.PassFailBerMeter2.SetAlarmStatus(AlarmViewItemStatus.Unknown);
                         break;
-                    case ThresholdCrossingIndication.LowerThresholdCrossed:
-                        m_view.PassFailBerMeter2.SetAlarmStatus(AlarmViewItemStatus.Rise2OrLatched1);
+                    case ThresholdCrossingIndication.NotCrossed:
+                        m_view.PassFailBerMeter2.SetAlarmStatus(AlarmViewItemStatus.NoAlarm);
                         break;
-                    case ThresholdCrossingIndication.UpperThresholdCrossed:
-                        m_view.PassFailBerMeter2.SetAlarmStatus(AlarmViewItemStatus.Rise2);
+                    case ThresholdCrossingIndication.Crossed:
+                        m_view.PassFailBerMeter2.SetAlarmStatus(AlarmViewItemStatus.Alarm);
                         break;
                     default:
                         Guard.Throw(new Exception("Unknown ThresholdCrossingIndication value."));
@@ -1014,13 +1014,13 @@ namespace Ralsanex.Protocol.Client.Telecom
                 switch (expertModeStatistic.GlobalVerdict.Value)
                 {
                     case (int)ExpertModeStatisticCriteria.GlobalVerdictType.NoVerdict:
-                        m_view.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Rise1);
+                        m_view.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Unknown);
                         break;
                     case (int)ExpertModeStatisticCriteria.GlobalVerdictType.CriteriaPassed:
-                        m_view.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Rise2OrLatched1);
+                        m_view.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.NoAlarm);
                         break;
                     case (int)ExpertModeStatisticCriteria.GlobalVerdictType.CriteriaFailed:
-                        m_view.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Rise2);
+                        m_view.StatusPassFail.SetAlarmStatus(AlarmViewItemStatus.Alarm);
                         break;
                     default:
                         Guard.Throw(new Exception("Unknown ThresholdCrossingIndication value."));

@@ -57,7 +57,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbxPrimaryFraming.FormattingEnabled = true;
             resources.ApplyResources(this.m_cbxPrimaryFraming, "m_cbxPrimaryFraming");
             this.m_cbxPrimaryFraming.Name = "m_cbxPrimaryFraming";
-            this.m_cbxPrimaryFraming.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.StartOrEnd;
+            this.m_cbxPrimaryFraming.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbxPrimaryFraming.ReadOnly = false;
             // 
             // m_gbxMuxedConfig
@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbxSecondaryFraming.FormattingEnabled = true;
             resources.ApplyResources(this.m_cbxSecondaryFraming, "m_cbxSecondaryFraming");
             this.m_cbxSecondaryFraming.Name = "m_cbxSecondaryFraming";
-            this.m_cbxSecondaryFraming.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.StartOrEnd;
+            this.m_cbxSecondaryFraming.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbxSecondaryFraming.ReadOnly = false;
             // 
             // m_lblSecondaryFraming
@@ -171,7 +171,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbxPrimaryLineCodingEntry.FormattingEnabled = true;
             resources.ApplyResources(this.m_cbxPrimaryLineCodingEntry, "m_cbxPrimaryLineCodingEntry");
             this.m_cbxPrimaryLineCodingEntry.Name = "m_cbxPrimaryLineCodingEntry";
-            this.m_cbxPrimaryLineCodingEntry.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.StartOrEnd;
+            this.m_cbxPrimaryLineCodingEntry.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbxPrimaryLineCodingEntry.ReadOnly = false;
             // 
             // $this

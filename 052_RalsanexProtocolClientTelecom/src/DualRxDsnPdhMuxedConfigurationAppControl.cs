@@ -162,19 +162,19 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             switch(mappingType)
             {
-                case DsnPdhMapping.DS0EstoDS0Side_VC11toTUG2PrimaryStructure:
+                case DsnPdhMapping.Ds3Ds1:
                     m_secondaryMappingPresent = true;
                     m_ds0E0Present = true;
                     break;
-                case DsnPdhMapping.DS0EstoDS0Side_VC11toAUG1PrimaryStructure:
+                case DsnPdhMapping.Ds3E1:
                     m_secondaryMappingPresent = true;
                     m_ds0E0Present = true;
                     break;
-                case DsnPdhMapping.DS0sPassThrough:
+                case DsnPdhMapping.Ds3:
                     m_secondaryMappingPresent = false;
                     m_ds0E0Present = false;
                     break;
-                case DsnPdhMapping.DS0EstoDS0Side_DirectDS0EsMapping:
+                case DsnPdhMapping.Ds1:
                     m_secondaryMappingPresent = false;
                     m_ds0E0Present = true;
                     break;

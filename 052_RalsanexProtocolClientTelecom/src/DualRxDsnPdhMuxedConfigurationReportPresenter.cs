@@ -51,7 +51,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_layoutParam = layoutParam;
 
             // Register child presenters
-            if (DsnPdhUtil.IsPdh(m_layoutParam.DsnPdhMappingTx) || m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.ChannelizedDs1ToE0AndUnchannelizedE1ToE1)
+            if (DsnPdhUtil.IsPdh(m_layoutParam.DsnPdhMappingTx) || m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3E1)
             {
                 RegisterChildPresenter(fractionalPresenterFactory.CreateE0FractionalConfigAppControlPresenter(
                     m_view.E0FractionalConfigurationReportView, m_modelProvider.E0FractionalConfigReportModelProvider, fractionalConfigLayoutParam));
@@ -76,10 +76,10 @@ namespace Ralsanex.Protocol.Client.Telecom
             // cases.
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.ChannelizedDs1ToDs0AndChannelizedDs1ToDs1:
+                case DsnPdhMapping.Ds3Ds1:
                     m_primaryLineCodingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.PrimaryLineCoding, new ValidListReferenceLineCoding().ReferenceList);
                     // The Primaryframing control is bound to DS3 framing here but to DS1 framing
-                    // for UnchannelizedDs1ToDs1. That is why there are two separate primary
+                    // for Ds1. That is why there are two separate primary
                     // framing presenters.
                     m_primaryDs3FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Primaryframing, new ValidListReferenceDsnPdhDs3Framing().ReferenceList);
                     m_secondaryChannelEntryPresenter = ViewItemPresenterFactory.CreateDbDataDsnPdhChannelViewItemPresenter(m_view.SecondaryChannelEntry, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker);
@@ -91,7 +91,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     RegisterViewItemPresenter(m_secondaryDs1FramingPresenter);
                     break;
 
-                case DsnPdhMapping.ChannelizedDs1ToE0AndUnchannelizedE1ToE1:
+                case DsnPdhMapping.Ds3E1:
                     m_primaryLineCodingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.PrimaryLineCoding, new ValidListReferenceLineCoding().ReferenceList);
                     m_primaryDs3FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Primaryframing, new ValidListReferenceDsnPdhDs3Framing().ReferenceList);
                     m_secondaryChannelEntryPresenter = ViewItemPresenterFactory.CreateDbDataDsnPdhChannelViewItemPresenter(m_view.SecondaryChannelEntry, ViewItemPresenterFactory.DataStateManagementHelper, ViewItemPresenterFactory.UserBlocker);
@@ -105,14 +105,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                     RegisterViewItemPresenter(m_secondaryE1FramingPresenter);
                     break;
 
-                case DsnPdhMapping.ChannelizedDs1ToDs0:
+                case DsnPdhMapping.Ds3:
                     m_primaryLineCodingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.PrimaryLineCoding, new ValidListReferenceLineCoding().ReferenceList);
                     m_primaryDs3FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Primaryframing, new ValidListReferenceDsnPdhDs3Framing().ReferenceList);
 
                     RegisterViewItemPresenter(m_primaryLineCodingPresenter);
                     RegisterViewItemPresenter(m_primaryDs3FramingPresenter);
                     break;
-                case DsnPdhMapping.UnchannelizedDs1ToDs1:
+                case DsnPdhMapping.Ds1:
                     m_primaryLineCodingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.PrimaryLineCoding, new ValidListReferenceLineCoding().ReferenceList);
                     m_primaryDs1FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Primaryframing, new ValidListReferenceDsnPdhDs1Framing().ReferenceList);
 
@@ -147,7 +147,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // m_secondaryE1FramingPresenter exists.
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.ChannelizedDs1ToDs0AndChannelizedDs1ToDs1:
+                case DsnPdhMapping.Ds3Ds1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.Ds3ConfigurationRxID)
                         .To(OnDs3ConfigChanged).At(DeliveryRate.WheneverModelIsDistributed));
 
@@ -161,7 +161,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                         .To(OnDsnPdhSetupChanged)
                         .At(DeliveryRate.WheneverModelIsDistributed));
                     break;
-                case DsnPdhMapping.ChannelizedDs1ToE0AndUnchannelizedE1ToE1:
+                case DsnPdhMapping.Ds3E1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.Ds3ConfigurationRxID)
                        .To(OnDs3ConfigChanged).At(DeliveryRate.WheneverModelIsDistributed));
 
@@ -173,11 +173,11 @@ namespace Ralsanex.Protocol.Client.Telecom
                         .To(OnDsnPdhSetupChanged)
                         .At(DeliveryRate.WheneverModelIsDistributed));
                     break;
-                case DsnPdhMapping.ChannelizedDs1ToDs0:
+                case DsnPdhMapping.Ds3:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.Ds3ConfigurationRxID)
                         .To(OnDs3ConfigChanged).At(DeliveryRate.WheneverModelIsDistributed));
                     break;
-                case DsnPdhMapping.UnchannelizedDs1ToDs1:
+                case DsnPdhMapping.Ds1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTxRxSetupModelProvider.Ds1ConfigurationRxID)
                         .To(OnDs1ConfigChanged)
                         .At(DeliveryRate.WheneverModelIsDistributed));
@@ -218,13 +218,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             var value = mappingType;
             switch (value)
             {
-                case DsnPdhMapping.ChannelizedDs1ToDs0AndChannelizedDs1ToDs1:
+                case DsnPdhMapping.Ds3Ds1:
                     m_view.PrimaryLineCodingLabel.Text = string.Format(LanguageResources.InterfaceLineCodingCaption, layerAndMappingGlobalizationProcessor.Ds3Caption);
                     m_view.PrimaryframingLabel.Text = string.Format(LanguageResources.InterfaceFramingCaption, layerAndMappingGlobalizationProcessor.Ds3Caption);
                     m_view.SecondaryChannelEntryLabel.Text = string.Format(LanguageResources.InterfaceChannelCaption, layerAndMappingGlobalizationProcessor.Ds1Caption);
                     m_view.SecondaryFramingLabel.Text = string.Format(LanguageResources.InterfaceFramingCaption, layerAndMappingGlobalizationProcessor.Ds1Caption);
                     break;
-                case DsnPdhMapping.ChannelizedDs1ToE0AndUnchannelizedE1ToE1:
+                case DsnPdhMapping.Ds3E1:
                     m_view.PrimaryLineCodingLabel.Text = string.Format(LanguageResources.InterfaceLineCodingCaption, layerAndMappingGlobalizationProcessor.Ds3Caption);
                     m_view.PrimaryframingLabel.Text = string.Format(LanguageResources.InterfaceFramingCaption, layerAndMappingGlobalizationProcessor.Ds3Caption);
                     m_view.SecondaryChannelEntryLabel.Text = string.Format(LanguageResources.InterfaceChannelCaption, layerAndMappingGlobalizationProcessor.E1Caption);
@@ -232,9 +232,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                     break;
                 // Single-layer mappings leave the labels at their designed text, because only the
                 // primary rows are shown.
-                case DsnPdhMapping.ChannelizedDs1ToDs0:
+                case DsnPdhMapping.Ds3:
                     break;
-                case DsnPdhMapping.UnchannelizedDs1ToDs1:
+                case DsnPdhMapping.Ds1:
                     break;
             }
         }
@@ -264,11 +264,11 @@ namespace Ralsanex.Protocol.Client.Telecom
             // DS1 framing goes to the secondary row when DS1 is the lower layer under DS3, and to
             // the primary row when DS1 is the line itself. Other mappings do not subscribe to DS1
             // configuration.
-            if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.ChannelizedDs1ToDs0AndChannelizedDs1ToDs1)
+            if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3Ds1)
             {
                 m_secondaryDs1FramingPresenter.SetDbData(setup.Framing);
             }
-            else if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.UnchannelizedDs1ToDs1)
+            else if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds1)
             {
                 m_primaryDs1FramingPresenter.SetDbData(setup.Framing);
             }
@@ -291,7 +291,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             var setup = dataModel as IDbDs3ConfigurationRx;
             Guard.ThrowIfTrue(setup == null, new ApplicationException("dataModel must be of type IDbDs3ConfigurationRx"));
 
-            // DS3 configuration is subscribed for every mapping except UnchannelizedDs1ToDs1, and
+            // DS3 configuration is subscribed for every mapping except Ds1, and
             // each of those mappings creates m_primaryDs3FramingPresenter.
             m_primaryDs3FramingPresenter.SetDbData(setup.Framing);
         }

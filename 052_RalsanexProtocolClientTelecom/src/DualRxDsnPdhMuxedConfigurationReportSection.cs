@@ -149,16 +149,16 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
 			switch (mappingType)
 			{
-				case DsnPdhMapping.PrimaryDs0AggregateSecondarySdhAug1ProvisioningDsnSdhPdhSel:
+				case DsnPdhMapping.Ds3Ds1:
 					m_secondaryMappingPresent = true;
 					break; 
-				case DsnPdhMapping.PrimaryE0AggregateSecondarySdhAug1ProvisioningDsnSdhPdhSel:
+				case DsnPdhMapping.Ds3E1:
 					m_secondaryMappingPresent = true;
 					break;
-				case DsnPdhMapping.PrimaryDs0AggregateNoSecondaryMapping:
+				case DsnPdhMapping.Ds1:
 					m_secondaryMappingPresent = false;
 					break; 
-				case DsnPdhMapping.PrimaryE0AggregateNoSecondaryMapping:
+				case DsnPdhMapping.Ds3:
 					m_secondaryMappingPresent = false;
 					break;
             }

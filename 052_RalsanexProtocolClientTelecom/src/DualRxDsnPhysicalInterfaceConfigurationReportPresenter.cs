@@ -39,9 +39,9 @@ namespace Ralsanex.Protocol.Client.Telecom
 			m_modelProvider = modelProvider;
 			m_layoutParam = layoutParam;
 
-			// FimtDs3 never gets a DS0 fractional child presenter; every other mapping does, even
+			// Ds3 never gets a DS0 fractional child presenter; every other mapping does, even
 			// one with no framing branch below.
-			if (m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.FimtDs3)
+			if (m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.Ds3)
 			{
 				RegisterChildPresenter(
 					fractionalPresenterFactory.CreateDs0FractionalConfigAppControlPresenter(
@@ -67,9 +67,9 @@ namespace Ralsanex.Protocol.Client.Telecom
 					RegisterViewItemPresenter(m_ds1FramingListPresenter);
 					break;
 
-				case DsnPdhMapping.FimtDs3:
-				case DsnPdhMapping.FimtDs3M13:
-				case DsnPdhMapping.Ccitt328Ds3:
+				case DsnPdhMapping.Ds3:
+				case DsnPdhMapping.Ds3Ds1:
+				case DsnPdhMapping.Ds3E1:
 					m_ds3FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing, new ValidListReferenceDsnPdhDs3Framing().ReferenceList);
 					RegisterViewItemPresenter(m_ds3FramingListPresenter);
 					break;
@@ -88,9 +88,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds1ConfigurationRxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.DueNextDistributionCycle));
 					break;
 
-				case DsnPdhMapping.FimtDs3:
-				case DsnPdhMapping.FimtDs3M13:
-				case DsnPdhMapping.Ccitt328Ds3:
+				case DsnPdhMapping.Ds3:
+				case DsnPdhMapping.Ds3Ds1:
+				case DsnPdhMapping.Ds3E1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds3ConfigurationRxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.DueNextDistributionCycle));
 					break;
 			}

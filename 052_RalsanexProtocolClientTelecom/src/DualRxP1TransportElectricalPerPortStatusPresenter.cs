@@ -31,7 +31,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Port Rx1 is labelled with the Tx direction. The meaning of the final flag is defined
             // by the base SetPortDirectionLabel.
-            SetPortDirectionLabel(PortPosition.Rx1, TransmissionDirection.Tx, true);
+            SetPortDirectionLabel(PortPosition.Main, TransmissionDirection.Tx, true);
         }
 
         #endregion

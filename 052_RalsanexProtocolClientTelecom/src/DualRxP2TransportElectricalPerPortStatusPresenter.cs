@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected sealed override void OnTransportPerPortStatusConnectView()
         {
             // Port Rx2 is labelled with the Rx direction, unlike the Rx1 presenter, which uses Tx.
-            SetPortDirectionLabel(PortPosition.Rx2, TransmissionDirection.Rx, true);
+            SetPortDirectionLabel(PortPosition.Auxiliary, TransmissionDirection.Rx, true);
         }
 
         #endregion

@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // DS1 arrangement: framing goes under the interface, high/low-order goes under
             // frequency, and loopback and then pattern are stacked below. The loopback position
             // depends on the high/low-order bottom, so that control must be placed first.
-            if (m_dsnPdhMapping == DsnPdhMapping.DS1ESFToT1 || m_dsnPdhMapping == DsnPdhMapping.DS1SFToT1)
+            if (m_dsnPdhMapping == DsnPdhMapping.Ds1 || m_dsnPdhMapping == DsnPdhMapping.Ds3Ds1)
             {
                 m_ds1LoopbackAppControl.Visible = true;
 

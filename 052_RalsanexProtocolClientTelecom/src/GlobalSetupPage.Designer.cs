@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbBitErrorVerdict.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbBitErrorVerdict.Location = new System.Drawing.Point(135, 15);
             this.m_cbBitErrorVerdict.Name = "m_cbBitErrorVerdict";
-            this.m_cbBitErrorVerdict.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AnyKey;
+            this.m_cbBitErrorVerdict.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbBitErrorVerdict.ReadOnly = false;
             this.m_cbBitErrorVerdict.Size = new System.Drawing.Size(141, 23);
             this.m_cbBitErrorVerdict.TabIndex = 3;
@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbSdtDefect.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbSdtDefect.Location = new System.Drawing.Point(176, 15);
             this.m_cbSdtDefect.Name = "m_cbSdtDefect";
-            this.m_cbSdtDefect.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AnyKey;
+            this.m_cbSdtDefect.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbSdtDefect.ReadOnly = false;
             this.m_cbSdtDefect.Size = new System.Drawing.Size(100, 23);
             this.m_cbSdtDefect.TabIndex = 11;
@@ -180,7 +180,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbSdtVerdict.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbSdtVerdict.Location = new System.Drawing.Point(508, 15);
             this.m_cbSdtVerdict.Name = "m_cbSdtVerdict";
-            this.m_cbSdtVerdict.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AnyKey;
+            this.m_cbSdtVerdict.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbSdtVerdict.ReadOnly = false;
             this.m_cbSdtVerdict.Size = new System.Drawing.Size(141, 23);
             this.m_cbSdtVerdict.TabIndex = 5;
@@ -245,7 +245,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbSdtLayer.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbSdtLayer.Location = new System.Drawing.Point(70, 15);
             this.m_cbSdtLayer.Name = "m_cbSdtLayer";
-            this.m_cbSdtLayer.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AnyKey;
+            this.m_cbSdtLayer.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbSdtLayer.ReadOnly = false;
             this.m_cbSdtLayer.Size = new System.Drawing.Size(100, 23);
             this.m_cbSdtLayer.TabIndex = 4;
@@ -313,7 +313,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbBackgroundTrafficDsnPdh.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbBackgroundTrafficDsnPdh.Location = new System.Drawing.Point(519, 16);
             this.m_cbBackgroundTrafficDsnPdh.Name = "m_cbBackgroundTrafficDsnPdh";
-            this.m_cbBackgroundTrafficDsnPdh.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AnyKey;
+            this.m_cbBackgroundTrafficDsnPdh.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbBackgroundTrafficDsnPdh.ReadOnly = false;
             this.m_cbBackgroundTrafficDsnPdh.Size = new System.Drawing.Size(130, 23);
             this.m_cbBackgroundTrafficDsnPdh.TabIndex = 10;
@@ -342,7 +342,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbBackgroundTrafficVtPath.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbBackgroundTrafficVtPath.Location = new System.Drawing.Point(298, 16);
             this.m_cbBackgroundTrafficVtPath.Name = "m_cbBackgroundTrafficVtPath";
-            this.m_cbBackgroundTrafficVtPath.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AnyKey;
+            this.m_cbBackgroundTrafficVtPath.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbBackgroundTrafficVtPath.ReadOnly = false;
             this.m_cbBackgroundTrafficVtPath.Size = new System.Drawing.Size(130, 23);
             this.m_cbBackgroundTrafficVtPath.TabIndex = 8;
@@ -369,7 +369,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbBackgroundTrafficStsPath.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbBackgroundTrafficStsPath.Location = new System.Drawing.Point(81, 16);
             this.m_cbBackgroundTrafficStsPath.Name = "m_cbBackgroundTrafficStsPath";
-            this.m_cbBackgroundTrafficStsPath.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AnyKey;
+            this.m_cbBackgroundTrafficStsPath.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbBackgroundTrafficStsPath.ReadOnly = false;
             this.m_cbBackgroundTrafficStsPath.Size = new System.Drawing.Size(130, 23);
             this.m_cbBackgroundTrafficStsPath.TabIndex = 6;
@@ -434,7 +434,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbTestTimerSelection.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbTestTimerSelection.Location = new System.Drawing.Point(135, 15);
             this.m_cbTestTimerSelection.Name = "m_cbTestTimerSelection";
-            this.m_cbTestTimerSelection.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AnyKey;
+            this.m_cbTestTimerSelection.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbTestTimerSelection.ReadOnly = false;
             this.m_cbTestTimerSelection.Size = new System.Drawing.Size(141, 23);
             this.m_cbTestTimerSelection.TabIndex = 6;
@@ -461,7 +461,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbOtherSyncStatusMessage.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbOtherSyncStatusMessage.Location = new System.Drawing.Point(225, 15);
             this.m_cbOtherSyncStatusMessage.Name = "m_cbOtherSyncStatusMessage";
-            this.m_cbOtherSyncStatusMessage.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AnyKey;
+            this.m_cbOtherSyncStatusMessage.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbOtherSyncStatusMessage.ReadOnly = false;
             this.m_cbOtherSyncStatusMessage.Size = new System.Drawing.Size(288, 23);
             this.m_cbOtherSyncStatusMessage.TabIndex = 22;
@@ -488,7 +488,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbOtherReilCompMethod.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.m_cbOtherReilCompMethod.Location = new System.Drawing.Point(225, 46);
             this.m_cbOtherReilCompMethod.Name = "m_cbOtherReilCompMethod";
-            this.m_cbOtherReilCompMethod.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.AnyKey;
+            this.m_cbOtherReilCompMethod.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbOtherReilCompMethod.ReadOnly = false;
             this.m_cbOtherReilCompMethod.Size = new System.Drawing.Size(141, 23);
             this.m_cbOtherReilCompMethod.TabIndex = 19;

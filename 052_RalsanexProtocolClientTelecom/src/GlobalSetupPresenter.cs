@@ -91,7 +91,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_bitErrorPassFailVerdict.LinkStateDependantViewItem(m_view.LblBitErrorVerdictViewItem);
 
             m_bitErrorBerThreshold = this.ViewItemPresenterFactory.CreateDbDataThresholdViewItemPresenter(m_view.BitErrorBerThresholdViewItem, this.ViewItemPresenterFactory.DataStateManagementHelper
-                                        , this.ViewItemPresenterFactory.UserBlocker, ThresholdUnit.Scientific, OnBerThresholdSelectionChanged, LanguageResources.BERThreshold
+                                        , this.ViewItemPresenterFactory.UserBlocker, ThresholdUnit.Rate, OnBerThresholdSelectionChanged, LanguageResources.BERThreshold
                                         , InputManagerCreatorHelper.CreateIntTextInputManager, InputManagerCreatorHelper.CreateFloatTextInputManager);
             m_bitErrorBerThreshold.LinkStateDependantViewItem(m_view.LblBitErrorBerThresholdViewItem);
 
@@ -117,7 +117,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_sdtPassFailVerdict.LinkStateDependantViewItem(m_view.LblSdtVerdictViewItem);
 
             m_sdtThreshold = this.ViewItemPresenterFactory.CreateDbDataThresholdViewItemPresenter(m_view.SdtThresholdViewItem, this.ViewItemPresenterFactory.DataStateManagementHelper
-                                        , this.ViewItemPresenterFactory.UserBlocker, ThresholdUnit.TimeInMilliSec, OnSdtThresholdSelectionChanged, LanguageResources.SdtThresholdMs, InputManagerCreatorHelper.CreateIntTextInputManager, InputManagerCreatorHelper.CreateFloatTextInputManager);
+                                        , this.ViewItemPresenterFactory.UserBlocker, ThresholdUnit.Millisecond, OnSdtThresholdSelectionChanged, LanguageResources.SdtThresholdMs, InputManagerCreatorHelper.CreateIntTextInputManager, InputManagerCreatorHelper.CreateFloatTextInputManager);
             m_sdtThreshold.LinkStateDependantViewItem(m_view.LblSdtThresholdViewItem);
 
             // The argument true is passed to the timer duration reference list; its effect lies in
@@ -136,16 +136,16 @@ namespace Ralsanex.Protocol.Client.Telecom
             // The background traffic, sync status, REI-L and stuff column presenters exist only
             // when the transmit side runs SONET or SDH. Otherwise these fields stay null, so every
             // later use of them has to sit behind the same layout tests.
-            if (m_layoutParam.SonetSdhModeTx != SonetSdhMode.None)
+            if (m_layoutParam.SonetSdhModeTx != SonetSdhMode.Other)
             {
-                if(m_layoutParam.HoTypeTx != HoType.NoSts)
+                if(m_layoutParam.HoTypeTx != HoType.None)
                 {
                     m_bgtStsPath = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<SdhBackgroundTraffic>(m_view.BackgroundTrafficStsPathViewItem
                         , new ValidListReferenceSdhBackgroundTraffic().ReferenceList, OnStsPathSelectionChanged);
                     m_bgtStsPath.LinkStateDependantViewItem(m_view.LblBackgroundTrafficStsPathViewItem);
                 }
 
-                if(m_layoutParam.LoTypeTx != LoType.NoVt)
+                if(m_layoutParam.LoTypeTx != LoType.None)
                 {
                     m_bgtVtPath = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<SdhBackgroundTraffic>(m_view.BackgroundTrafficVtPathViewItem
                         , new ValidListReferenceSdhBackgroundTraffic().ReferenceList, OnVtPathSelectionChanged);
@@ -166,7 +166,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
             // The DSn/PDH background traffic presenter exists only when the transmit side has a
             // DSn/PDH mapping.
-            if (m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.NoMapping)
+            if (m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.None)
             {
                 m_bgtDsnPdh = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<DsnPdhBackgroundTraffic>(m_view.BackgroundTrafficDsnPdhViewItem
                     , new ValidListReferencePdhBackgroundTraffic().ReferenceList, OnDsnPdhSelectionChanged);
@@ -189,17 +189,17 @@ namespace Ralsanex.Protocol.Client.Telecom
             RegisterViewItemPresenter(m_restoreDefaultsButton);
             // These conditions must match the ones used at creation above. Registering a presenter
             // that was never created would pass null.
-            if(m_layoutParam.SonetSdhModeTx != SonetSdhMode.None)
+            if(m_layoutParam.SonetSdhModeTx != SonetSdhMode.Other)
             {
-                if (m_layoutParam.HoTypeTx != HoType.NoSts)
+                if (m_layoutParam.HoTypeTx != HoType.None)
                     RegisterViewItemPresenter(m_bgtStsPath);
-                if (m_layoutParam.LoTypeTx != LoType.NoVt)
+                if (m_layoutParam.LoTypeTx != LoType.None)
                     RegisterViewItemPresenter(m_bgtVtPath);
                 RegisterViewItemPresenter(m_otherSyncStatusMessage);
                 RegisterViewItemPresenter(m_otherReilCompMethod);
                 RegisterViewItemPresenter(m_otherOverwriteSts1FixedStuffColumns);
             }
-            if (m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.NoMapping)
+            if (m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.None)
                 RegisterViewItemPresenter(m_bgtDsnPdh);
             #endregion
         }
@@ -209,7 +209,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // The view is told which optional sections to show, using the same layout tests that
             // decided which presenters exist.
-            m_view.UpdateViewMode(m_layoutParam.SonetSdhModeTx != SonetSdhMode.None, m_layoutParam.LoTypeTx != LoType.NoVt, m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.NoMapping);
+            m_view.UpdateViewMode(m_layoutParam.SonetSdhModeTx != SonetSdhMode.Other, m_layoutParam.LoTypeTx != LoType.None, m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.None);
 
             // The same two controls are labelled with SONET names (STS/VT) or SDH names (AU/TU),
             // depending on the transmit mode. With mode None, the labels are left unchanged.
@@ -224,10 +224,10 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_view.LblBackgroundTrafficVtPathViewItem.Text = LanguageResources.TuPath;
             }
 
-            // PdhMappedIntoDsn is excluded from the DSn test here and handled separately, so it
+            // Ds3E1 is excluded from the DSn test here and handled separately, so it
             // gets the combined DSn/PDH label. Any mapping that is neither DSn nor PDH falls
             // through to an empty label.
-            if(DsnPdhUtil.IsDsn(m_layoutParam.DsnPdhMappingTx) && m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.PdhMappedIntoDsn)
+            if(DsnPdhUtil.IsDsn(m_layoutParam.DsnPdhMappingTx) && m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.Ds3E1)
             {
                 m_view.LblBackgroundTrafficDsnPdhViewItem.Text = LanguageResources.DSn;
             }
@@ -235,7 +235,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 m_view.LblBackgroundTrafficDsnPdhViewItem.Text = LanguageResources.PDH;
             }
-            else if(m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.PdhMappedIntoDsn)
+            else if(m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3E1)
             {
                 m_view.LblBackgroundTrafficDsnPdhViewItem.Text = LanguageResources.DSN_PDH;
             }
@@ -264,13 +264,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             // The SONET/SDH and DSn/PDH models are subscribed to under the same conditions the
             // matching presenters were created. This keeps their handlers from ever writing into a
             // presenter that does not exist.
-            if(m_layoutParam.SonetSdhModeTx != SonetSdhMode.None)
+            if(m_layoutParam.SonetSdhModeTx != SonetSdhMode.Other)
             {
                 this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.SonetSdhTestPreferencesID).To(SonetSdhTestPreferencesReceivedHandler).At(DeliveryRate.Immediate));
                 this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.MsOhInjectionID).To(MsOhInjectionReceivedHandler).At(DeliveryRate.Immediate));
             }
 
-            if (m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.NoMapping)
+            if (m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.None)
             {
                 this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhTestPreferencesID).To(DsnPdhTestPreferencesTxReceivedHandler).At(DeliveryRate.Immediate));
             }
@@ -321,13 +321,13 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // The active unit is set to milliseconds before the value is written, because the
             // value is applied to whatever unit is currently active.
-            m_modelProvider.PatternSdtThresholdInjection.SetActiveThresholdUnit(SdtThreshold.SdtTimeLimitInMs, ThresholdUnit.TimeInMilliSec);
-            m_modelProvider.PatternSdtThresholdInjection.SetThresholdValueOnActiveUnit(SdtThreshold.SdtTimeLimitInMs, args.Units[ThresholdUnit.TimeInMilliSec].Value);
+            m_modelProvider.PatternSdtThresholdInjection.SetActiveThresholdUnit(SdtThreshold.Sdt, ThresholdUnit.Millisecond);
+            m_modelProvider.PatternSdtThresholdInjection.SetThresholdValueOnActiveUnit(SdtThreshold.Sdt, args.Units[ThresholdUnit.Millisecond].Value);
 
             if(m_layoutParam.IsDualRx)
             {
-                m_modelProvider.PatternSdtThresholdInjection2.SetActiveThresholdUnit(SdtThreshold.SdtTimeLimitInMs, ThresholdUnit.TimeInMilliSec);
-                m_modelProvider.PatternSdtThresholdInjection2.SetThresholdValueOnActiveUnit(SdtThreshold.SdtTimeLimitInMs, args.Units[ThresholdUnit.TimeInMilliSec].Value);
+                m_modelProvider.PatternSdtThresholdInjection2.SetActiveThresholdUnit(SdtThreshold.Sdt, ThresholdUnit.Millisecond);
+                m_modelProvider.PatternSdtThresholdInjection2.SetThresholdValueOnActiveUnit(SdtThreshold.Sdt, args.Units[ThresholdUnit.Millisecond].Value);
             }
         }
 
@@ -455,10 +455,10 @@ namespace Ralsanex.Protocol.Client.Telecom
             // The value is read in the presenter's own threshold unit (Scientific) and written to
             // the model's active unit. Unlike the SDT threshold, the active unit is not set here
             // first.
-            patternThreshInjCtrl.SetThresholdValueOnActiveUnit(PatternThreshold.BitErrorRateLimit, args.Units[m_bitErrorBerThreshold.ThresholdUnit].Value);
+            patternThreshInjCtrl.SetThresholdValueOnActiveUnit(PatternThreshold.Bit, args.Units[m_bitErrorBerThreshold.ThresholdUnit].Value);
             if(m_layoutParam.IsDualRx)        
             {
-                m_modelProvider.PatternThresholdInjection2.SetThresholdValueOnActiveUnit(PatternThreshold.BitErrorRateLimit, args.Units[m_bitErrorBerThreshold.ThresholdUnit].Value);
+                m_modelProvider.PatternThresholdInjection2.SetThresholdValueOnActiveUnit(PatternThreshold.Bit, args.Units[m_bitErrorBerThreshold.ThresholdUnit].Value);
             }  
         }
         #endregion
@@ -500,7 +500,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             var patternThreshInjCtrl = dataModel as IDbPatternThresholdInjection;
             if (patternThreshInjCtrl != null)
             {
-                m_bitErrorBerThreshold.SetDbData(patternThreshInjCtrl.Thresholds[PatternThreshold.BitErrorRateLimit]);
+                m_bitErrorBerThreshold.SetDbData(patternThreshInjCtrl.Thresholds[PatternThreshold.Bit]);
             }
         }
 
@@ -521,7 +521,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             if (sdtThrsInjCtrl != null)
             {
-                m_sdtThreshold.SetDbData(sdtThrsInjCtrl.Thresholds[SdtThreshold.SdtTimeLimitInMs]);
+                m_sdtThreshold.SetDbData(sdtThrsInjCtrl.Thresholds[SdtThreshold.Sdt]);
             }
         }
 
@@ -571,7 +571,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // With no high-order path, m_bgtStsPath was never created, so the row is only
                 // hidden and the model value is not pushed. The low-order branch below follows the
                 // same rule for m_bgtVtPath.
-                if(m_layoutParam.HoTypeTx == HoType.NoSts)
+                if(m_layoutParam.HoTypeTx == HoType.None)
                 {
                     m_view.LblBackgroundTrafficStsPathViewItem.Visible = false;
                     m_view.BackgroundTrafficStsPathViewItem.Visible = false;
@@ -581,7 +581,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     m_bgtStsPath.SetDbData(sonetSdhTestPersistentSettings.HopBackgroundTraffic);
                 }
 
-                if(m_layoutParam.LoTypeTx == LoType.NoVt)
+                if(m_layoutParam.LoTypeTx == LoType.None)
                 {
                     m_view.LblBackgroundTrafficVtPathViewItem.Visible = false;
                     m_view.BackgroundTrafficVtPathViewItem.Visible = false;

@@ -189,7 +189,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_cbRate.ForeColor = Color.FromArgb(0, 0, 0);
             m_cbRate.Location = new Point(98, 16);
             m_cbRate.Name = "m_cbRate";
-            m_cbRate.NavigationStopCriteria = NavigationStopCriteria.All;
+            m_cbRate.NavigationStopCriteria = NavigationStopCriteria.Always;
             m_cbRate.Size = new Size(154, 23);
             m_cbRate.TabIndex = 3;
             // 
@@ -201,7 +201,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_cbConnector.ForeColor = Color.FromArgb(0, 0, 0);
             m_cbConnector.Location = new Point(98, 45);
             m_cbConnector.Name = "m_cbConnector";
-            m_cbConnector.NavigationStopCriteria = NavigationStopCriteria.All;
+            m_cbConnector.NavigationStopCriteria = NavigationStopCriteria.Always;
             m_cbConnector.Size = new Size(154, 23);
             m_cbConnector.TabIndex = 4;
             // 

@@ -176,7 +176,7 @@ namespace Ralsanex.Protocol.Client.Telecom
       // OnEndShipmentDelivery, after all three models are delivered.
       m_rateListPresenter      = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<InterfaceType>(m_view.Rate, m_validListReferenceRates.ReferenceList, new PresenterOpHandler<InterfaceType>(OnRateViewItemSelectionChanged));
       // The connector presenter's data is set only by PopulateConnectors, once a rate is known.
-      m_connectorListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<ConnectorType>(m_view.Connector, (new ValidListReferenceConnectors(PortPosition.Input, true)).ReferenceList, new PresenterOpHandler<ConnectorType>(OnConnectorViewItemSelectionChanged));
+      m_connectorListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<ConnectorType>(m_view.Connector, (new ValidListReferenceConnectors(PortPosition.Main, true)).ReferenceList, new PresenterOpHandler<ConnectorType>(OnConnectorViewItemSelectionChanged));
 
 
 

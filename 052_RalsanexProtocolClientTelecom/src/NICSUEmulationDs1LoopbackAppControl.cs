@@ -305,7 +305,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_btnActivate.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnActivate.Location = new System.Drawing.Point(217, 67);
             this.m_btnActivate.Name = "m_btnActivate";
-            this.m_btnActivate.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.FirstLast;
+            this.m_btnActivate.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_btnActivate.NumberOfAnimationFrames = 10;
             this.m_btnActivate.RepeatKeyboardClick = false;
             this.m_btnActivate.RepeatMouseClick = false;
@@ -389,7 +389,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbxMode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbxMode.Location = new System.Drawing.Point(53, 15);
             this.m_cbxMode.Name = "m_cbxMode";
-            this.m_cbxMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.FirstLast;
+            this.m_cbxMode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbxMode.ReadOnly = false;
             this.m_cbxMode.Size = new System.Drawing.Size(144, 23);
             this.m_cbxMode.TabIndex = 13;
@@ -404,7 +404,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbxType.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbxType.Location = new System.Drawing.Point(53, 42);
             this.m_cbxType.Name = "m_cbxType";
-            this.m_cbxType.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.FirstLast;
+            this.m_cbxType.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbxType.ReadOnly = false;
             this.m_cbxType.Size = new System.Drawing.Size(144, 23);
             this.m_cbxType.TabIndex = 13;
@@ -419,7 +419,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbxLoopCode.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbxLoopCode.Location = new System.Drawing.Point(286, 15);
             this.m_cbxLoopCode.Name = "m_cbxLoopCode";
-            this.m_cbxLoopCode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.FirstLast;
+            this.m_cbxLoopCode.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbxLoopCode.ReadOnly = false;
             this.m_cbxLoopCode.Size = new System.Drawing.Size(131, 23);
             this.m_cbxLoopCode.TabIndex = 13;
@@ -432,7 +432,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbxStatus.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_cbxStatus.Location = new System.Drawing.Point(53, 70);
             this.m_cbxStatus.Name = "m_cbxStatus";
-            this.m_cbxStatus.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.FirstLast;
+            this.m_cbxStatus.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbxStatus.ReadOnly = false;
             this.m_cbxStatus.Size = new System.Drawing.Size(106, 23);
             this.m_cbxStatus.TabIndex = 14;
@@ -453,7 +453,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_txtLoopUp.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_txtLoopUp.Location = new System.Drawing.Point(510, 13);
             this.m_txtLoopUp.Name = "m_txtLoopUp";
-            this.m_txtLoopUp.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.FirstLast;
+            this.m_txtLoopUp.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_txtLoopUp.Size = new System.Drawing.Size(126, 22);
             this.m_txtLoopUp.TabIndex = 13;
             this.m_txtLoopUp.TextInputManager = null;
@@ -465,7 +465,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_txtLoopDown.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_txtLoopDown.Location = new System.Drawing.Point(510, 42);
             this.m_txtLoopDown.Name = "m_txtLoopDown";
-            this.m_txtLoopDown.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.FirstLast;
+            this.m_txtLoopDown.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_txtLoopDown.Size = new System.Drawing.Size(126, 22);
             this.m_txtLoopDown.TabIndex = 13;
             this.m_txtLoopDown.TextInputManager = null;
@@ -480,7 +480,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_btnForceRelease.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnForceRelease.Location = new System.Drawing.Point(217, 67);
             this.m_btnForceRelease.Name = "m_btnForceRelease";
-            this.m_btnForceRelease.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.FirstLast;
+            this.m_btnForceRelease.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_btnForceRelease.NumberOfAnimationFrames = 10;
             this.m_btnForceRelease.RepeatKeyboardClick = false;
             this.m_btnForceRelease.RepeatMouseClick = false;
@@ -498,7 +498,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_btnModifyLoopCodes.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnModifyLoopCodes.Location = new System.Drawing.Point(436, 67);
             this.m_btnModifyLoopCodes.Name = "m_btnModifyLoopCodes";
-            this.m_btnModifyLoopCodes.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.FirstLast;
+            this.m_btnModifyLoopCodes.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_btnModifyLoopCodes.NumberOfAnimationFrames = 10;
             this.m_btnModifyLoopCodes.RepeatKeyboardClick = false;
             this.m_btnModifyLoopCodes.RepeatMouseClick = false;
@@ -516,7 +516,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_btnRelease.ForeColor = System.Drawing.Color.FromArgb(0, 0, 0);
             this.m_btnRelease.Location = new System.Drawing.Point(322, 67);
             this.m_btnRelease.Name = "m_btnRelease";
-            this.m_btnRelease.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.FirstLast;
+            this.m_btnRelease.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_btnRelease.NumberOfAnimationFrames = 10;
             this.m_btnRelease.RepeatKeyboardClick = false;
             this.m_btnRelease.RepeatMouseClick = false;

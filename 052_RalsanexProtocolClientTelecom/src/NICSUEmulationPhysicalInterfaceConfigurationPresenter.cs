@@ -62,7 +62,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // The mapping is set before the item presenters are created, so the view is configured
             // for DS1 NICSU emulation when the lists bind.
-            m_view.Mapping = DsnPdhMapping.DS1_NICSU_Emulation;
+            m_view.Mapping = DsnPdhMapping.Ds1;
 
             // Each list is limited to the entries of its reference list. Picking an entry writes
             // it straight to the model operation passed as the callback.

@@ -135,7 +135,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // buttons' current text unchanged.
             if (connectorSetupRx.State == ObjectState.Complete || connectorSetupRx.State == ObjectState.Updated)
             {
-                ValidListReferenceConnectors validListReferenceConnectors = new ValidListReferenceConnectors(PortPosition.PositionZero, true);
+                ValidListReferenceConnectors validListReferenceConnectors = new ValidListReferenceConnectors(PortPosition.Port1, true);
 
                 // Both connector buttons get the same text, taken from the Rx connector selection.
                 View.ConnectorRxText = validListReferenceConnectors.GetString(connectorSetupRx.ConnectorSelection.Value);

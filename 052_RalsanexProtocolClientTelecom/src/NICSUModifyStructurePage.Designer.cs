@@ -66,7 +66,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbxConnector.FormattingEnabled = true;
             this.m_cbxConnector.Location = new System.Drawing.Point(76, 35);
             this.m_cbxConnector.Name = "m_cbxConnector";
-            this.m_cbxConnector.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.FrameworkNavigationTarget;
+            this.m_cbxConnector.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbxConnector.ReadOnly = false;
             this.m_cbxConnector.Size = new System.Drawing.Size(121, 23);
             this.m_cbxConnector.TabIndex = 2;
@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbxInterface.FormattingEnabled = true;
             this.m_cbxInterface.Location = new System.Drawing.Point(76, 3);
             this.m_cbxInterface.Name = "m_cbxInterface";
-            this.m_cbxInterface.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.FrameworkNavigationTarget;
+            this.m_cbxInterface.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbxInterface.ReadOnly = false;
             this.m_cbxInterface.Size = new System.Drawing.Size(121, 23);
             this.m_cbxInterface.TabIndex = 3;

@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // Only the connector list gets a selection callback, so a user pick of connector is
             // pushed to the model while the interface list only reflects received data.
-            m_connectorListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<ConnectorType>(m_view.Connector, new ValidListReferenceConnectors(PortPosition.Network, true).ReferenceList, OnConnectorListSelectionChanged);
+            m_connectorListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<ConnectorType>(m_view.Connector, new ValidListReferenceConnectors(PortPosition.Port1, true).ReferenceList, OnConnectorListSelectionChanged);
             RegisterViewItemPresenter(m_connectorListPresenter);
 
             m_interfaceListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<InterfaceType>(m_view.Interface, m_validListReferenceRates.ReferenceList);

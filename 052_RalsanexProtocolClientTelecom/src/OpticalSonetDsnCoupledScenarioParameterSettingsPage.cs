@@ -101,7 +101,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Only these two mappings show the loopback panel; every other mapping, including the
             // default field value, hides it.
-            if (m_dsnPdhMapping == DsnPdhMapping.Ds1Unframed || m_dsnPdhMapping == DsnPdhMapping.Ds1Esf)
+            if (m_dsnPdhMapping == DsnPdhMapping.Ds1 || m_dsnPdhMapping == DsnPdhMapping.Ds3Ds1)
             {
                 // This setting is specifically for the Ds1 application. These two controls are special requirement for Ds1
                 m_ds1LoopbackAppControl.Visible = true;

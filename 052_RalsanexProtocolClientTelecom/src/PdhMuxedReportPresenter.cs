@@ -84,9 +84,9 @@ namespace Ralsanex.Protocol.Client.Telecom
             // stay equal to the Tx case list in OnApplicationConnectModels.
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.E33unfredDsn68M:
-                case DsnPdhMapping.E34fredDsn68M:
-                case DsnPdhMapping.E04f:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3:
+                case DsnPdhMapping.E4E3E2E1:
                    m_channelEntryTxPresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<ITFDsnPdhPositionContainer>(
                         m_view.ChannelEntryTx, new ValueTranslatorDsnPdhChannel());
                     RegisterViewItemPresenter(m_channelEntryTxPresenter);
@@ -100,8 +100,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             // muxed mappings. Unknown mappings register nothing.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.E04f:
-                case DsnPdhMapping.E33unfredDsn68M:
+                case DsnPdhMapping.E4E3E2E1:
+                case DsnPdhMapping.E3E2E1:
 
                     m_channelEntryRxPresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<ITFDsnPdhPositionContainer>(
                         m_view.ChannelEntryRx, new ValueTranslatorDsnPdhChannel());
@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                    
                     break;
 
-                case DsnPdhMapping.E24f:
+                case DsnPdhMapping.E1:
 
                     m_e1FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E1Framing>(
                         m_view.Framing, new ValidListReferenceDsnPdhE1Framing().ReferenceList);
@@ -123,7 +123,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                     break;
 
-                case DsnPdhMapping.E34fredDsn68M:
+                case DsnPdhMapping.E4E3:
 
                     m_channelEntryRxPresenter = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<ITFDsnPdhPositionContainer>(
                         m_view.ChannelEntryRx, new ValueTranslatorDsnPdhChannel());
@@ -136,7 +136,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     
                     break;
 
-                case DsnPdhMapping.E42f:
+                case DsnPdhMapping.E3:
 
                     m_e3FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E3Framing>(
                         m_view.Framing, new ValidListReferenceDsnPdhE3Framing().ReferenceList);
@@ -145,7 +145,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                    
                     break;
 
-                case DsnPdhMapping.E14undf2M:
+                case DsnPdhMapping.E4:
 
                     m_e4FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E4Framing>(
                         m_view.Framing, new ValidListReferenceDsnPdhE4Framing().ReferenceList);
@@ -163,9 +163,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.E33unfredDsn68M:
-                case DsnPdhMapping.E34fredDsn68M:
-                case DsnPdhMapping.E04f:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3:
+                case DsnPdhMapping.E4E3E2E1:
                     ModelDistributionOrder.Add(
                   Distribution
                      .Of(m_modelProvider.DsnPdhSetupTxID)
@@ -179,13 +179,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             }
 
             // Each Rx case subscribes exactly the models whose presenters were created for the
-            // same mapping in OnRegisterViewItemPresenter. E42f and E14undf2M get no Rx setup
+            // same mapping in OnRegisterViewItemPresenter. E3 and E4 get no Rx setup
             // subscription, so the layout is never updated for them.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.E04f:
-                case DsnPdhMapping.E33unfredDsn68M:
-                case DsnPdhMapping.E24f:
+                case DsnPdhMapping.E4E3E2E1:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E1:
 
                        // The E1 configuration is subscribed before the Rx setup, so within one
                        // shipment its framing and E0 section state are set before
@@ -205,7 +205,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                  );
                     break;
 
-                case DsnPdhMapping.E34fredDsn68M:
+                case DsnPdhMapping.E4E3:
 
                     ModelDistributionOrder.Add(
                   Distribution
@@ -223,7 +223,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                    
                     break;
 
-                case DsnPdhMapping.E42f:
+                case DsnPdhMapping.E3:
 
                     ModelDistributionOrder.Add(
                   Distribution
@@ -234,7 +234,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     
                     break;
 
-                case DsnPdhMapping.E14undf2M:
+                case DsnPdhMapping.E4:
 
                     ModelDistributionOrder.Add(
                   Distribution
@@ -262,8 +262,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // Update the Channel based on the position number.
                 if (m_channelEntryRxPresenter != null)
                 {
-                    // Only the Rx mappings E04f, E33unfredDsn68M and E34fredDsn68M create a
-                    // channel presenter, so under E24f the setup can arrive here with this field
+                    // Only the Rx mappings E4E3E2E1, E3E2E1 and E4E3 create a
+                    // channel presenter, so under E1 the setup can arrive here with this field
                     // still null and the channel update is skipped.
                     m_channelEntryRxPresenter.SetDbData(DsnPdhRxSetup.Position);
                 }
@@ -307,7 +307,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // presenter registered in the constructor, is shown; only E1 Rx mappings reach this
             // point.
             m_view.AddE0Section = e1RxConfig.FractionalStatus.Value;
-            // m_e1FramingPresenter exists for the Rx mappings E04f, E33unfredDsn68M and E24f,
+            // m_e1FramingPresenter exists for the Rx mappings E4E3E2E1, E3E2E1 and E1,
             // exactly the ones that subscribe this handler; adding an E1 mapping to one switch but
             // not the other throws here.
             m_e1FramingPresenter.SetDbData(e1RxConfig.Framing);
@@ -318,7 +318,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbE3ConfigurationRx e3RxConfig = dataModel as IDbE3ConfigurationRx;
             Guard.ThrowIfTrue(e3RxConfig == null, new ApplicationException("dataModel must be of type IDbE3ConfigurationRx"));
 
-            // Subscribed only for E34fredDsn68M and E42f, the two Rx mappings that create
+            // Subscribed only for E4E3 and E3, the two Rx mappings that create
             // m_e3FramingPresenter.
             m_e3FramingPresenter.SetDbData(e3RxConfig.Framing);
         }
@@ -328,7 +328,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             IDbE4ConfigurationRx e4RxConfig = dataModel as IDbE4ConfigurationRx;
             Guard.ThrowIfTrue(e4RxConfig == null, new ApplicationException("dataModel must be of type IDbE4ConfigurationRx"));
 
-            // Subscribed only for E14undf2M, the one Rx mapping that creates m_e4FramingPresenter.
+            // Subscribed only for E4, the one Rx mapping that creates m_e4FramingPresenter.
             m_e4FramingPresenter.SetDbData(e4RxConfig.Framing);
         }
 

@@ -69,7 +69,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // The DS1 framing list shares the single Framing view item with the DS3 and E1
                 // lists, so exactly one of them may own it.
-                case DsnPdhMapping.Pdh_443M_1_59M:
+                case DsnPdhMapping.Ds1:
                 {
                     m_ds1FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds1Framing>(
                     m_view.Framing,
@@ -80,9 +80,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                 }
                 // These three mappings share DS3 framing, so they also share the DS3 configuration
                 // model.
-                case DsnPdhMapping.Pdh_32011M_44210M_34368M:
-                case DsnPdhMapping.Pdh_395M_447M_10738M:
-                case DsnPdhMapping.Pdh_51840M_56M_60M:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                 {
                     m_ds3FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<Ds3Framing>(
                     m_view.Framing,
@@ -91,7 +91,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     RegisterViewItemPresenter(m_ds3FramingListPresenter);
                     break;
                 }
-                case DsnPdhMapping.Pdh_34368M:
+                case DsnPdhMapping.E1:
                 {
                     m_e1FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E1Framing>(
                     m_view.Framing,
@@ -127,19 +127,19 @@ namespace Ralsanex.Protocol.Client.Telecom
             switch(RxMapping)
             {
 
-                case DsnPdhMapping.Pdh_443M_1_59M:
+                case DsnPdhMapping.Ds1:
                 {
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxDsnPdhModelProvider.Ds1ConfigurationRxID).To(this.OnDs1FramingReceivedHandler).At(DeliveryRate.OnChange));                
                     break;
                 }
-                case DsnPdhMapping.Pdh_32011M_44210M_34368M:
-                case DsnPdhMapping.Pdh_395M_447M_10738M:
-                case DsnPdhMapping.Pdh_51840M_56M_60M:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                 {
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxDsnPdhModelProvider.Ds3ConfigurationRxID).To(this.OnDs3FramingReceivedHandler).At(DeliveryRate.OnChange));
                     break;
                 }
-                case DsnPdhMapping.Pdh_34368M:
+                case DsnPdhMapping.E1:
                 {
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.RxDsnPdhModelProvider.E1ConfigurationRxID).To(this.OnE1FramingReceivedHandler).At(DeliveryRate.OnChange));
                     break;

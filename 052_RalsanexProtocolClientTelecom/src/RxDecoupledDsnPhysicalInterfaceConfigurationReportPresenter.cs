@@ -72,8 +72,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // The three DS3 variants share one DS3 framing list and one DS3 configuration
                 // model.
                 case DsnPdhMapping.DS3:
-                case DsnPdhMapping.DS3Asym:
-                case DsnPdhMapping.DS3M1343Asym:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     m_ds3FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing, new ValidListReferenceDsnPdhDs3Framing().ReferenceList);
                     RegisterViewItemPresenter(m_ds3FramingListPresenter);
                     break;
@@ -110,8 +110,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                                            .At(DeliveryRate.Unlimited));
                     break;
                 case DsnPdhMapping.DS3:
-                case DsnPdhMapping.DS3Asym:
-                case DsnPdhMapping.DS3M1343Asym:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     ModelDistributionOrder.Add(Distribution
                                            .Of(m_modelProvider.RxDsnPdhModelProvider.Ds3ConfigurationRxID)
                                            .To(OnDs3FramingReceivedHandler)
@@ -153,7 +153,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Only subscribed under DS3, DS3Asym or DS3M1343Asym, where m_ds3FramingListPresenter is
+        /// Only subscribed under DS3, Ds3Ds1 or Ds3E1, where m_ds3FramingListPresenter is
         /// set.
         /// </summary>
         private void OnDs3FramingReceivedHandler(IModelID modelId, IDbObject dataModel)

@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 ViewItemPresenterFactory.DataStateManagementHelper,
                 ViewItemPresenterFactory.UserBlocker,
                 new ValueTranslatorDouble(),
-                FrequencyOffsetUnit.PartsPerMillion);
+                FrequencyOffsetUnit.Ppm);
             RegisterViewItemPresenter(m_offsetTextPresenter);
         }
 

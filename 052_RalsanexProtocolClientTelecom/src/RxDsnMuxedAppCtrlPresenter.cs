@@ -70,12 +70,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             // configuration model is never subscribed to in OnApplicationConnectModels.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.DsOneE1FramingDsOneFramingNoMux:
-                case DsnPdhMapping.Ds0MuxedDsOneFramingDs0NotMuxed:
+                case DsnPdhMapping.Ds1:
+                case DsnPdhMapping.Ds3Ds1:
                     // When transmit is the muxed DS1 mapping, no DS1 framing presenter is created
                     // for receive. Code that uses m_ds1FramingPresenter must therefore allow for
                     // null, as OnDs1ConfigChanged does.
-                    if (m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.Ds0MuxedDsOneFramingDs0NotMuxed)
+                    if (m_layoutParam.DsnPdhMappingTx != DsnPdhMapping.Ds3Ds1)
                     {
                         m_ds1FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
                             m_view.Framing, new ValidListReferenceDsnPdhDs1Framing().ReferenceList, OnDs1FramingSelectionChanged);
@@ -89,8 +89,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                     RegisterViewItemPresenter(m_fractionalStatusPresenter);
                     break;
 
-                case DsnPdhMapping.E1FramingDsOneFramingNoMux:
-                case DsnPdhMapping.Ds0MuxedE1FramingDs0NotMuxed:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.Ds3E1:
                     m_e1FramingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
                         m_view.Framing, new ValidListReferenceDsnPdhE1Framing().ReferenceList, OnE1FramingSelectionChanged);
                     m_e1FramingPresenter.LinkStateDependantViewItem(m_view.FramingLabel);
@@ -122,13 +122,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             // check.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.DsOneE1FramingDsOneFramingNoMux:
-                case DsnPdhMapping.Ds0MuxedDsOneFramingDs0NotMuxed:
+                case DsnPdhMapping.Ds1:
+                case DsnPdhMapping.Ds3Ds1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.RealTime));
                     break;
 
-                case DsnPdhMapping.E1FramingDsOneFramingNoMux:
-                case DsnPdhMapping.Ds0MuxedE1FramingDs0NotMuxed:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.Ds3E1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.RealTime));
                     break;
             }
@@ -155,27 +155,27 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // mappings get the DS1 and DS0 captions, and E1 receive mappings get the E1 and E0
                 // captions. Pairs not listed in any branch leave the existing captions unchanged,
                 // but the layout is still updated below.
-                if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds0MuxedDsOneFramingDs0NotMuxed && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds0MuxedDsOneFramingDs0NotMuxed)
+                if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3Ds1 && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3Ds1)
                 {
                     m_view.MappingLabel.Text = m_modelProvider.LayerAndMappingGlobalizationProcessor.Ds1Caption;
                     m_view.FractionalStatusLabel.Text = DsnPdh.Properties.LanguageResources.Ds0Caption;
                     m_view.FractionalConfig.SetButtonText(DsnPdh.Properties.LanguageResources.Ds0FractionalConfigCaption);
                 }
-                else if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.DsOneE1FramingDsOneFramingNoMux && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.DsOneE1FramingDsOneFramingNoMux)
+                else if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds1 && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds1)
                 {
                     m_view.MappingLabel.Text = m_modelProvider.LayerAndMappingGlobalizationProcessor.Ds1Caption;
                     m_view.FractionalStatusLabel.Text = DsnPdh.Properties.LanguageResources.Ds0Caption;
                     m_view.FractionalConfig.SetButtonText(DsnPdh.Properties.LanguageResources.Ds0FractionalConfigCaption);
                 }
-                else if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds0MuxedE1FramingDs0NotMuxed && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds0MuxedE1FramingDs0NotMuxed)
+                else if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3E1 && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3E1)
                 {
                     m_view.MappingLabel.Text = m_modelProvider.LayerAndMappingGlobalizationProcessor.E1Caption;
                     m_view.FractionalStatusLabel.Text = DsnPdh.Properties.LanguageResources.E0Caption;
                     m_view.FractionalConfig.SetButtonText(DsnPdh.Properties.LanguageResources.E0FractionalConfigCaption);
                 }
-                else if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds0MuxedDsOneFramingDs0NotMuxed && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.DsOneE1FramingDsOneFramingNoMux || m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1FramingDsOneFramingNoMux && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds0MuxedE1FramingDs0NotMuxed)
+                else if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3Ds1 && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds1 || m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1 && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3E1)
                 {
-                    if (m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.DsOneE1FramingDsOneFramingNoMux)
+                    if (m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds1)
                     {
                         m_view.MappingLabel.Text = m_modelProvider.LayerAndMappingGlobalizationProcessor.Ds1Caption;
                         m_view.FractionalStatusLabel.Text = DsnPdh.Properties.LanguageResources.Ds0Caption;
@@ -188,9 +188,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                         m_view.FractionalConfig.SetButtonText(DsnPdh.Properties.LanguageResources.E0FractionalConfigCaption);
                     }
                 }
-                else if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.DsOneE1FramingDsOneFramingNoMux && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds0MuxedDsOneFramingDs0NotMuxed || m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds0MuxedE1FramingDs0NotMuxed && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.E1FramingDsOneFramingNoMux)
+                else if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds1 && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3Ds1 || m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3E1 && m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.E1)
                 {
-                    if (m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds0MuxedDsOneFramingDs0NotMuxed)
+                    if (m_layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3Ds1)
                     {
                         m_view.MappingLabel.Text = m_modelProvider.LayerAndMappingGlobalizationProcessor.Ds1Caption;
                         m_view.FractionalStatusLabel.Text = DsnPdh.Properties.LanguageResources.Ds0Caption;

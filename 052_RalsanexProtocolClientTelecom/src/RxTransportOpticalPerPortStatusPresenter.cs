@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Blank text and the Error range mark that no reading is available. The base reset
             // happens before the subclass hook runs.
             m_transportOpticalPerPortStatusView.PowerIndicatorText = string.Empty;
-            m_transportOpticalPerPortStatusView.PowerIndicatorOperationalRange = Application.UI.PowerLevelOperationalRangeEnum.Error;
+            m_transportOpticalPerPortStatusView.PowerIndicatorOperationalRange = Application.UI.PowerLevelOperationalRangeEnum.NotAvailable;
 
             OnRxTransportPerPortStatusDisconnectView();
         }
@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             
             string text = string.Empty;
             // The Error range is the default if SetOpticalConnectorStatistic does not assign one.
-            PowerLevelOperationalRangeEnum operationalRange = PowerLevelOperationalRangeEnum.Error;
+            PowerLevelOperationalRangeEnum operationalRange = PowerLevelOperationalRangeEnum.NotAvailable;
 
             // The result of the as-cast is not checked for null.
             SetOpticalConnectorStatistic(dbOpConnStatisticRx.LivePowerLevel.State, dbOpConnStatisticRx.LivePowerLevel.Value, dbOpConnStatisticRx.PowerStatus.Value, ref text, ref operationalRange, m_valueTranslatorDouble);

@@ -119,7 +119,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_cbContent.ForeColor = Color.FromArgb(0, 0, 0);
             m_cbContent.Location = new Point(98, 74);
             m_cbContent.Name = "m_cbContent";
-            m_cbContent.NavigationStopCriteria = NavigationStopCriteria.None;
+            m_cbContent.NavigationStopCriteria = NavigationStopCriteria.Always;
             m_cbContent.DropDownWidth = 200;
             m_cbContent.Size = new Size(154, 23);
             m_cbContent.TabIndex = 2;

@@ -264,7 +264,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 				// connector adds the optical parameter page, the SFP interface tab, the laser
 				// toolbar item and the optical port status. An electrical connector adds only the
 				// electrical parameter page and the electrical port status.
-				if (content.TxConnector.ConnectorType.IsOptical())
+				if (ConnectorUtil.IsOptical(content.TxConnector.ConnectorType))
 				{
 					// Dictionary.Add throws on a duplicate key. Each dictionary is built fresh on
 					// every call, so it holds at most one page per branch.
@@ -275,7 +275,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 					sharedUiItemsToLoad.Add(SharedUIItems.LaserToolBarItem);
 					sharedUiItemsToLoad.Add(SharedUIItems.Port1TransportOpticalPortStatusIndicator);
 				}
-				else if (content.TxConnector.ConnectorType.IsElectrical())
+				else if (ConnectorUtil.IsElectrical(content.TxConnector.ConnectorType))
 				{
 					parameterSettingsPageBuilders.Add(
 						m_electricalSonetDsnCoupledScenarioParameterSettingsPageBuilder.ViewID, new ViewInfo());
@@ -293,7 +293,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 				// LoEnable is read from the Rx side, while the Tx and Rx LO types above are both
 				// copied from Tx. When content is null it keeps its previous value;
 				// OnInvalidateLayout resets it to false.
-				LoEnable = content.RxSonetSdh.LoType != Instrument.TFSonetSdhTypes.LoType.notUsed;
+				LoEnable = content.RxSonetSdh.LoType != Instrument.TFSonetSdhTypes.LoType.None;
 			}
 
 			// These updates run even when content is null. In that case they receive empty
@@ -309,7 +309,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 		}
 
 		/// <summary>
-		/// This resets the mapping and type properties to their notUsed defaults and then
+		/// This resets the mapping and type properties to their None defaults and then
 		/// deactivates every dynamic page and shared item. The layout is left empty until the next
 		/// OnUpdateLayout.
 		/// </summary>
@@ -319,11 +319,11 @@ namespace Ralsanex.Protocol.Client.Telecom
 		{
 			// LoTypeRx and HoTypeRx are not reset here. They keep the last values mirrored from Tx
 			// until the next update.
-			DsnPdhMappingTx = Instrument.TFDsnTypes.DsnPdhMapping.notUsed;
-			DsnPdhMappingRx = Instrument.TFDsnTypes.DsnPdhMapping.notUsed;
-			LoTypeTx = Instrument.TFSonetSdhTypes.LoType.notUsed;
-			HoTypeTx = Instrument.TFSonetSdhTypes.HoType.notUsed;
-			SonetSdhModeTx = SonetSdhMode.aps4MultiplierAndMapping;
+			DsnPdhMappingTx = Instrument.TFDsnTypes.DsnPdhMapping.None;
+			DsnPdhMappingRx = Instrument.TFDsnTypes.DsnPdhMapping.None;
+			LoTypeTx = Instrument.TFSonetSdhTypes.LoType.None;
+			HoTypeTx = Instrument.TFSonetSdhTypes.HoType.None;
+			SonetSdhModeTx = SonetSdhMode.Other;
 			LoEnable = false;
 
 			DeactivateDynamicApplicationPageBuilders(sonetDsnDecoupledAdaptiveContentController);

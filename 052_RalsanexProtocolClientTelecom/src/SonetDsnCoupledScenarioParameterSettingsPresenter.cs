@@ -59,8 +59,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             // leaves that view without a presenter.
             switch (LayoutParam.DsnPdhMappingTx)
             {
-                case Instrument.TFDsnTypes.DsnPdhMapping.DS1ESFToT1:
-                case Instrument.TFDsnTypes.DsnPdhMapping.DS1SFToT1:
+                case Instrument.TFDsnTypes.DsnPdhMapping.Ds1:
+                case Instrument.TFDsnTypes.DsnPdhMapping.Ds3Ds1:
 
                     RegisterChildPresenter(interfacePageAppControlPresenterFactory.CreateDs1LoopbackAppControlPresenter(view.Ds1LoopbackView));
                     break;

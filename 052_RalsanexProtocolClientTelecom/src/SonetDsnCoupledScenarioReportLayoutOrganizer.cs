@@ -259,13 +259,13 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (rate)
             {
-                case RateType.Stm0Electrical:
+                case RateType.Stm0e:
                     return Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.InterfaceType_Stm0e;
-                case RateType.Stm1Electrical:
+                case RateType.Stm1e:
                     return Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.InterfaceType_Stm1e;
-                case RateType.Sts1Electrical:
+                case RateType.Sts1e:
                     return Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.InterfaceType_Sts1e;
-                case RateType.Sts3Electrical:      
+                case RateType.Sts3e:      
                     return Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.InterfaceType_Sts3;
                 default:
                     Guard.Throw(new ApplicationException(string.Format("{0} is not supported for ConnectorType", rate)));

@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Updates mapping row 1 only on Insert or Update. Other states leave the previous text in
+        /// Updates mapping row 1 only for an existing object (Readonly or Editable). Other states leave the previous text in
         /// place, unlike the DSn/PDH handler.
         /// </summary>
         private void SonetSdhSetupReceivedHandler(IModelID modelID, Instrument.DatabaseTypes.IDbObject dataModel)
@@ -76,8 +76,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new System.ApplicationException("The received ConnectorSetup object is null.");
             }
 
-            if (obj.State == Instrument.DatabaseTypes.ObjectState.Insert ||
-                obj.State == Instrument.DatabaseTypes.ObjectState.Update)
+            if (obj.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
+                obj.State == Instrument.DatabaseTypes.ObjectState.Editable)
             {
                 var sonetSdhMappingvalidListReference = new ValidListReferenceSonetSdhMappings();
                     // Mapping.Value assumes the mapping is set; a null nullable here throws
@@ -95,10 +95,10 @@ namespace Ralsanex.Protocol.Client.Telecom
                 throw new System.ApplicationException("The received ConnectorSetup object is null.");
             }
 
-            // Rows 2 and 3 are shown together: both are filled on Insert or Update, and both are
+            // Rows 2 and 3 are shown together: both are filled for an existing object, and both are
             // hidden and cleared for any other state.
-            if (obj.State == Instrument.DatabaseTypes.ObjectState.Insert ||
-                obj.State == Instrument.DatabaseTypes.ObjectState.Update)
+            if (obj.State == Instrument.DatabaseTypes.ObjectState.Readonly ||
+                obj.State == Instrument.DatabaseTypes.ObjectState.Editable)
             {
                 View.UseMapping2 = true;
                 View.Mapping2Text = m_dsnPdhMappingValidListReference.GetString(obj.Mapping.Value);

@@ -339,7 +339,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 m_useSonetTx = SonetDsnUtil.IsSonetSdhSupportedRate(content.TxConnector.InterfaceType);
                 m_useSonetRx = SonetDsnUtil.IsSonetSdhSupportedRate(content.RxConnector.InterfaceType);
 
-                SonetSdhModeTx = content.TxSonetSdh != null ? content.TxSonetSdh.SonetSdhMode : SonetSdhMode.None;
+                SonetSdhModeTx = content.TxSonetSdh != null ? content.TxSonetSdh.SonetSdhMode : SonetSdhMode.Other;
 
                 // When a direction is not SONET, its LO/HO types are reset to defaults so stale
                 // values from an earlier layout do not linger.
@@ -477,19 +477,19 @@ namespace Ralsanex.Protocol.Client.Telecom
                     // the alarm/error deck empty and does not call SetMainErrorAlarmPageId.
                     switch (content.RxDsnPdh.Mapping)
                     {
-                        case DsnPdhMapping.ADsn34_ADsn3:  //Ds3
+                        case DsnPdhMapping.Ds3:  //Ds3
                             alarmErrorDeckWorkspaceContentSetter.Add(m_dsnPdhDs3AlarmErrorPageBuilder.ViewID, tabViewInfo);
                             SetMainErrorAlarmPageId(m_dsnPdhDs3AlarmErrorPageBuilder.ViewID);
                             break;
-                        case DsnPdhMapping.Ds14_Ds1: //Ds1
+                        case DsnPdhMapping.Ds1: //Ds1
                             alarmErrorDeckWorkspaceContentSetter.Add(m_dsnPdhDs1AlarmErrorPageBuilder.ViewID, tabViewInfo);
                             SetMainErrorAlarmPageId(m_dsnPdhDs1AlarmErrorPageBuilder.ViewID);
                             break;
-                        case DsnPdhMapping.E14_E1: //E1
+                        case DsnPdhMapping.E1: //E1
                             alarmErrorDeckWorkspaceContentSetter.Add(m_dsnPdhE1AlarmErrorPageBuilder.ViewID, tabViewInfo);
                             SetMainErrorAlarmPageId(m_dsnPdhE1AlarmErrorPageBuilder.ViewID);
                             break;
-                        case DsnPdhMapping.E34_E3:  //E3
+                        case DsnPdhMapping.E3:  //E3
                             alarmErrorDeckWorkspaceContentSetter.Add(m_dsnPdhE3AlarmErrorPageBuilder.ViewID, tabViewInfo);
                             SetMainErrorAlarmPageId(m_dsnPdhE3AlarmErrorPageBuilder.ViewID);
                             break;

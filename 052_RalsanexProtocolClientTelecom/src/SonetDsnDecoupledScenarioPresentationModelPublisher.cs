@@ -145,8 +145,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             #region Cross Layer Setup
 
-            m_useSonetTx = content.TxConnector.InterfaceType.IsSonetSdhSupportedRate();
-            m_useSonetRx = content.RxConnector.InterfaceType.IsSonetSdhSupportedRate();
+            m_useSonetTx = SonetDsnUtil.IsSonetSdhSupportedRate(content.TxConnector.InterfaceType);
+            m_useSonetRx = SonetDsnUtil.IsSonetSdhSupportedRate(content.RxConnector.InterfaceType);
             if (m_useSonetTx && m_useSonetRx)
             {
                 SonetSdhModelPublisher.DirectionConfiguration = DirectionConfiguration.BothDecoupled;

@@ -306,7 +306,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                 // SonetSdhModeTx is None whenever Tx is not optical, so readers never see a Tx
                 // SONET/SDH mode for a non-optical transmitter.
-                SonetSdhModeTx = isTxOptical ? content.TxSonetSdh.SonetSdhMode : SonetSdhMode.None;
+                SonetSdhModeTx = isTxOptical ? content.TxSonetSdh.SonetSdhMode : SonetSdhMode.Other;
                 // The Rx DS-n/PDH mapping is always taken, regardless of which side is optical. It
                 // is also exposed through DsnPdhMappingRx.
                 DsnPdhMappingRx = content.RxDsnPdh.Mapping;

@@ -183,7 +183,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     TxSonetSdh = new SonetSdhFeatureAdaptiveContentContainer();
                     // New transmit containers start in TerminationFramed mode before the helper
                     // applies the setup.
-                    TxSonetSdh.SonetSdhMode = SonetSdhMode.TerminationFramed;
+                    TxSonetSdh.SonetSdhMode = SonetSdhMode.Sonet;
 
                     if (m_directionConfiguration == DirectionConfiguration.BothCoupled)
                     {

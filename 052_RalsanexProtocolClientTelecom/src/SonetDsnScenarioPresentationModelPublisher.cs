@@ -421,7 +421,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     ConnectorModelPublisher.TxOpticalBrowser = SonetSdhDsnPdhBertFeatureBrowserTx.Connector.Optical;
                 }
-                else if (adaptiveContent.ConnectorType == ConnectorType.UndefinedCheckRelease27Bis_ForNonTxRxConfigButOnlyTxOrRx)
+                else if (adaptiveContent.ConnectorType == ConnectorType.None)
                 {
                     throw new ApplicationException(string.Format("{0} is not supported as ConnectorType",
                         adaptiveContent.ConnectorType));
@@ -444,7 +444,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     ConnectorModelPublisher.RxOpticalBrowser = SonetSdhDsnPdhBertFeatureBrowserRx.Connector.Optical;
                 }
-                else if (adaptiveContent.ConnectorType == ConnectorType.UndefinedCheckRelease27Bis_ForNonTxRxConfigButOnlyTxOrRx)
+                else if (adaptiveContent.ConnectorType == ConnectorType.None)
                 {
                     throw new ApplicationException(string.Format("{0} is not supported as ConnectorType",
                         adaptiveContent.ConnectorType));

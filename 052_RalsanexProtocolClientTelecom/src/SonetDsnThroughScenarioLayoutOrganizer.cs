@@ -529,10 +529,10 @@ namespace Ralsanex.Protocol.Client.Telecom
             // These values are reset to their undefined or None values so nothing from the
             // previous content leaks into the next layout. LoTypeRx and HoTypeRx are not reset
             // here.
-            this.DsnPdhMappingRx = Instrument.TFDsnTypes.DsnPdhMapping.Undefined;
+            this.DsnPdhMappingRx = Instrument.TFDsnTypes.DsnPdhMapping.None;
             this.LoTypeTx = Instrument.TFSonetSdhTypes.LoType.None;
-            this.HoTypeTx = Instrument.TFSonetSdhTypes.HoType.Undefined;
-            this.SonetSdhModeTx = Protocol.Client.SonetSdh.SonetSdhMode.Undefined;
+            this.HoTypeTx = Instrument.TFSonetSdhTypes.HoType.None;
+            this.SonetSdhModeTx = Protocol.Client.SonetSdh.SonetSdhMode.Other;
 
 
             // LoEnable is set to false so the Lo controls are not shown while there is no content.

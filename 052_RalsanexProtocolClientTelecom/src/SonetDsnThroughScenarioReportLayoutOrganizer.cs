@@ -250,16 +250,16 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (rate)
             {
-                case RateType.OC1_or_STM0_or_DS3orE3:
+                case RateType.Stm0e:
                     return ConnectorResources.InterfaceType_Stm0e;
 
-                case RateType.STM1eOr_DS3:
+                case RateType.Stm1e:
                     return ConnectorResources.InterfaceType_Stm1e;
 
-                case RateType.STS1_or_DS3orE3:
+                case RateType.Sts1e:
                     return ConnectorResources.InterfaceType_Sts1e;
 
-                case RateType.STS3:
+                case RateType.Sts3e:
                     return ConnectorResources.InterfaceType_Sts3;
 
                 default:
@@ -269,7 +269,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Title example for SONET with a low-order type set: "STS Rx/VT Rx"; with LoType.OFF only
+        /// Title example for SONET with a low-order type set: "STS Rx/VT Rx"; with LoType.None only
         /// "STS Rx". SDH gives AU and TU in the same shape.
         /// </summary>
         private string GetHoLoTitle(SonetSdhMode sonetSdhMode, LoType loType)
@@ -278,12 +278,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (sonetSdhMode == SonetSdhMode.Sonet)
             {
                 CarType = SonetSdhResources.STS + " " + ConnectorResources.RxCaption;
-                CarType += loType != LoType.OFF ? "/" + SonetSdhResources.VT + " " + ConnectorResources.RxCaption : "";
+                CarType += loType != LoType.None ? "/" + SonetSdhResources.VT + " " + ConnectorResources.RxCaption : "";
             }
             else if (sonetSdhMode == SonetSdhMode.Sdh)
             {
                 CarType = SonetSdhResources.AU + " " + ConnectorResources.RxCaption;
-                CarType += loType != LoType.OFF ? "/" + SonetSdhResources.TU + " " + ConnectorResources.RxCaption : "";
+                CarType += loType != LoType.None ? "/" + SonetSdhResources.TU + " " + ConnectorResources.RxCaption : "";
             }
             else
             {

@@ -15,22 +15,21 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// <returns>flag to indicate if the interface is a sonet/sdh rate</returns>
         public static bool IsSonetSdhSupportedRate(InterfaceType interfaceType)
         {
-            // Interface selections that carry a SONET/SDH line, including variants that also carry
-            // PDH, DSn or other tributaries.
-            return (interfaceType == InterfaceType.SonetSdhElectrical155mbps
-                 || interfaceType == InterfaceType.SonetSdhElectrical155mbpsWithDualPdh
-                 || interfaceType == InterfaceType.SonetSdhElectrical622mbps
-                 || interfaceType == InterfaceType.SonetSdhElectrical622mbpsWithDualPdh
-                 || interfaceType == InterfaceType.SonetSdhElectrical622mbpsWithSslte
-                 || interfaceType == InterfaceType.SonetSdhElectrical622mbpsWith16Pdh
-                 || interfaceType == InterfaceType.SonetSdhElectrical2488mbps
-                 || interfaceType == InterfaceType.SonetSdhElectrical2488mbpsWithDualPdh
-                 || interfaceType == InterfaceType.SonetSdhElectrical622mbpsWith6Mt
-                 || interfaceType == InterfaceType.SonetSdhElectrical622mbpsWithDualDsn3Pdh
-                 || interfaceType == InterfaceType.SonetSdhElectrical622mbpsWithDualPdh3
-                 || interfaceType == InterfaceType.SonetSdhElectrical622mbpsWithMps
-                 || interfaceType == InterfaceType.SonetSdhElectrical622mbpsWithDualPdh6
-                 || interfaceType == InterfaceType.SonetSdhElectrical622mbpsWith8Pdh);
+            // The SONET/SDH line rates, electrical and optical.
+            return (interfaceType == InterfaceType.Sts1e
+                 || interfaceType == InterfaceType.Sts3e
+                 || interfaceType == InterfaceType.Stm0e
+                 || interfaceType == InterfaceType.Stm1e
+                 || interfaceType == InterfaceType.Oc3
+                 || interfaceType == InterfaceType.Oc12
+                 || interfaceType == InterfaceType.Oc48
+                 || interfaceType == InterfaceType.Oc192
+                 || interfaceType == InterfaceType.Oc768
+                 || interfaceType == InterfaceType.Stm1
+                 || interfaceType == InterfaceType.Stm4
+                 || interfaceType == InterfaceType.Stm16
+                 || interfaceType == InterfaceType.Stm64
+                 || interfaceType == InterfaceType.Stm256);
         }
 
         /// <summary>
@@ -40,20 +39,20 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// <returns>flag to indicate if the rate is a sonet/sdh rate</returns>
         public static bool IsSonetSdhSupportedRate(RateType rateType)
         {
-            // Rates accepted as SONET/SDH, optical and electrical from 51 to 2488 Mbps, plus two
-            // raw numeric values that match no named member.
-            return (rateType == RateType.OpticalClass2Rate155Mbps
-                 || rateType == RateType.Optical155Mbps
-                 || rateType == RateType.Optical622Mbps
-                 || rateType == RateType.OpticalClass1Rate2488Mbps
-                 || rateType == RateType.OpticalClass1Rate2488MbpsWithFec
-                 || rateType == RateType.OpticalClass1Rate2488MbpsWithDeopsk
-                 || rateType == RateType.Electrical51Mbps
-                 || rateType == RateType.Electrical155Mbps
-                 || rateType == RateType.Electrical622Mbps
-                 || rateType == RateType.TerminationFramed622Mbps
-                 || rateType == RateType.Electrical2488Mbps
-                 || rateType == RateType.TerminationFramed2488Mbps
+            // The SONET/SDH line rates, electrical and optical; Stm64 (130) and Stm256 (140) are
+            // given by number.
+            return (rateType == RateType.Stm1e
+                 || rateType == RateType.Oc3
+                 || rateType == RateType.Oc12
+                 || rateType == RateType.Oc48
+                 || rateType == RateType.Oc192
+                 || rateType == RateType.Oc768
+                 || rateType == RateType.Sts1e
+                 || rateType == RateType.Sts3e
+                 || rateType == RateType.Stm0e
+                 || rateType == RateType.Stm1
+                 || rateType == RateType.Stm4
+                 || rateType == RateType.Stm16
                  || (int)rateType == 130
                  || (int)rateType == 140);
         }

@@ -76,7 +76,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
 			// The view flag is set before the check so that the panel is hidden whenever no
 			// low-order presenter is attached.
-			m_view.LoEnabled = (LayoutParam.LoTypeRx != LoType.NotActive);
+			m_view.LoEnabled = (LayoutParam.LoTypeRx != LoType.None);
 			if (m_view.LoEnabled)
 			{
 				RegisterChildPresenter(

@@ -202,13 +202,13 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (rate)
             {
-                case RateType.STS1:
+                case RateType.Sts1e:
                     return Connectors.Properties.LanguageResources.InterfaceType_Sts1e;
-                case RateType.STM0:
+                case RateType.Stm0e:
                     return Connectors.Properties.LanguageResources.InterfaceType_Stm0e;
-                case RateType.STM1:
+                case RateType.Stm1e:
                     return Connectors.Properties.LanguageResources.InterfaceType_Stm1e;
-                case RateType.STS3:
+                case RateType.Sts3e:
                     return Connectors.Properties.LanguageResources.InterfaceType_Sts3;
 
                 default:
@@ -219,20 +219,20 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         /// <summary>
         /// Builds the path-level title. For example, STS mode with a low-order type other than Non
-        /// gives "STS/VT", and AU mode with LoType.Non gives just the AU text.
+        /// gives "STS/VT", and AU mode with LoType.None gives just the AU text.
         /// </summary>
         private string GetHoLoTitle(SonetSdhMode sonetSdhMode, LoType loType)
         {
             string caption = String.Empty;
-            if (sonetSdhMode == SonetSdhMode.STS)
+            if (sonetSdhMode == SonetSdhMode.Sonet)
             {
                 caption = SonetSdh.Properties.LanguageResources.STS;
-                caption += (loType != LoType.Non) ? "/" + SonetSdh.Properties.LanguageResources.VT : "";
+                caption += (loType != LoType.None) ? "/" + SonetSdh.Properties.LanguageResources.VT : "";
             }
-            else if (sonetSdhMode == SonetSdhMode.AU)
+            else if (sonetSdhMode == SonetSdhMode.Sdh)
             {
                 caption = SonetSdh.Properties.LanguageResources.AU;
-                caption += (loType != LoType.Non) ? "/" + SonetSdh.Properties.LanguageResources.TU : "";
+                caption += (loType != LoType.None) ? "/" + SonetSdh.Properties.LanguageResources.TU : "";
             }
             else
             {

@@ -220,7 +220,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (content != null)
             {
                 // Coupled mode has no separate receiver setup, so the Rx LO/HO types are copied
-                // from the Tx setup as well. The PDH mapping on Tx is forced to NotUsed.
+                // from the Tx setup as well. The PDH mapping on Tx is forced to None.
                 ConnectorType = content.TxConnector.ConnectorType;
                 SonetSdhMode = content.TxSonetSdh.SonetSdhMode;
                 LoTypeRx = content.TxSonetSdh.LoType;
@@ -228,12 +228,12 @@ namespace Ralsanex.Protocol.Client.Telecom
                 LoTypeTx = content.TxSonetSdh.LoType;
                 HoTypeTx = content.TxSonetSdh.HoType;
                 SonetSdhModeTx = content.TxSonetSdh.SonetSdhMode;
-                DsnPdhMappingTx = DsnPdhMapping.NotUsed;
+                DsnPdhMappingTx = DsnPdhMapping.None;
 
                 // The optical check comes first. A connector type that is neither optical nor
                 // electrical throws and leaves the layout unchanged, because the updates below are
                 // never reached.
-                if (content.TxConnector.ConnectorType.IsOptical())
+                if (ConnectorUtil.IsOptical(content.TxConnector.ConnectorType))
                 {
                     parameterSettingsAreaDeckWorkspaceViewInfos.Add(m_opticalSonetSdhCoupledScenarioParameterSettingsPageBuilder.ViewID, new ViewInfo());
 
@@ -243,7 +243,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     interfaceTabWorkspaceViewInfos.Add(m_sfpPageBuilder.ViewID, ViewBuildingServices.CreateTabViewInfo(LanguageResources.SFP, LanguageResources.SFP, true, 3));
                     sharedUIItemIds.Add(SharedUIItems.Port1TransportOpticalPortStatusIndicator);
                 }
-                else if (content.TxConnector.ConnectorType.IsElectrical())
+                else if (ConnectorUtil.IsElectrical(content.TxConnector.ConnectorType))
                 {
                     parameterSettingsAreaDeckWorkspaceViewInfos.Add(m_electricalSonetSdhCoupledScenarioParameterSettingsPageBuilder.ViewID, new ViewInfo());
                     sharedUIItemIds.Add(SharedUIItems.Port1TransportElectricalPortStatusIndicator);

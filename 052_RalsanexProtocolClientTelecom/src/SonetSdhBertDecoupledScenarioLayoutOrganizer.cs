@@ -394,8 +394,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         LoTypeRx = content.RxSonetSdh.LoType;
         HoTypeRx = content.RxSonetSdh.HoType;
         SonetSdhModeTx = content.TxSonetSdh.SonetSdhMode;
-        // The Tx DSn/PDH mapping is always set to Asynchronous here, whatever the content holds.
-        DsnPdhMappingTx = DsnPdhMapping.Asynchronous;
+        // The Tx DSn/PDH mapping is always set to None here, whatever the content holds.
+        DsnPdhMappingTx = DsnPdhMapping.None;
         // SonetSdhMode and ConnectorType are both taken from the Tx side only.
         SonetSdhMode = content.TxSonetSdh.SonetSdhMode;
         ConnectorType = content.TxConnector.ConnectorType;

@@ -432,13 +432,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             // resource.
             switch (rate)
             {
-                case RateType.Stm0E: return Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.InterfaceType_Stm0e + " " + transmissionDirection;
+                case RateType.Stm0e: return Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.InterfaceType_Stm0e + " " + transmissionDirection;
 
-                case RateType.Stm1E: return Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.InterfaceType_Stm1e + " " + transmissionDirection;
+                case RateType.Stm1e: return Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.InterfaceType_Stm1e + " " + transmissionDirection;
 
-                case RateType.Sts1E: return Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.InterfaceType_Sts1e + " " + transmissionDirection;
+                case RateType.Sts1e: return Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.InterfaceType_Sts1e + " " + transmissionDirection;
 
-                case RateType.Sts3E: return Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.InterfaceType_Sts3 + " " + transmissionDirection;
+                case RateType.Sts3e: return Ralsanex.Protocol.Client.Connectors.Properties.LanguageResources.InterfaceType_Sts3 + " " + transmissionDirection;
                 // Any other rate is reported through Guard.Throw.
                 default:
                     Guard.Throw(new ApplicationException(String.Format("{0} is not supported for ConnectorType",
@@ -462,11 +462,11 @@ namespace Ralsanex.Protocol.Client.Telecom
             // The title stays empty if the mode is unsupported and Guard.Throw returns.
             String title = String.Empty;
             // SONET titles start from STS. A low-order type adds "/VT" before the direction,
-            // giving for example "STS/VT Rx", and with LoType.Nil the title is "STS Rx".
+            // giving for example "STS/VT Rx", and with LoType.None the title is "STS Rx".
             if (sonetSdhMode == SonetSdhMode.Sonet)
             {
                 title = Ralsanex.Protocol.Client.SonetSdh.Properties.LanguageResources.STS;
-                title += loType != LoType.Nil
+                title += loType != LoType.None
                              ? "/" + Ralsanex.Protocol.Client.SonetSdh.Properties.LanguageResources.VT + " " +
                                transmissionDirection
                              : " " + transmissionDirection;
@@ -475,7 +475,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // SDH titles follow the same pattern, with AU and "/TU" in place of STS and "/VT".
                 title = Ralsanex.Protocol.Client.SonetSdh.Properties.LanguageResources.AU;
-                title += loType != LoType.Nil
+                title += loType != LoType.None
                              ? "/" + Ralsanex.Protocol.Client.SonetSdh.Properties.LanguageResources.TU + " " +
                                transmissionDirection
                              : " " + transmissionDirection;

@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             RxSonetSdh = new SonetSdhFeatureAdaptiveContentContainer();
             // Rx is given Tx mode too, matching the shared container used in one-way operation.
-            RxSonetSdh.SonetSdhMode = SonetSdhMode.Tx;
+            RxSonetSdh.SonetSdhMode = SonetSdhMode.Sonet;
          }
       }
 
@@ -58,7 +58,7 @@ namespace Ralsanex.Protocol.Client.Telecom
              .At(DeliveryRate.OnDemand), OnTxSonetSdhSetupChanged);
 
          TxSonetSdh = new SonetSdhFeatureAdaptiveContentContainer();
-         TxSonetSdh.SonetSdhMode = SonetSdhMode.Tx;
+         TxSonetSdh.SonetSdhMode = SonetSdhMode.Sonet;
       }
 
       /// <summary>

@@ -226,11 +226,11 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // Both the Tx and Rx SONET/SDH settings are copied from the Rx side, because in
                 // pass-through the transmitted signal follows the received one. The Tx DSn/PDH
-                // mapping is always Fixed.
+                // mapping is always None.
                 this.LoTypeTx = content.RxSonetSdh.LoType;
                 this.HoTypeTx = content.RxSonetSdh.HoType;
                 this.SonetSdhModeTx = content.RxSonetSdh.SonetSdhMode;
-                this.DsnPdhMappingTx = DsnPdhMapping.Fixed;
+                this.DsnPdhMappingTx = DsnPdhMapping.None;
 
                 this.ConnectorType = content.RxConnector.ConnectorType;
                 this.SonetSdhMode = content.RxSonetSdh.SonetSdhMode;

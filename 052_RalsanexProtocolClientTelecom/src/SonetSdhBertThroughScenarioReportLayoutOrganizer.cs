@@ -267,11 +267,11 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 case RateType.Stm0:
                     return Connectors.Properties.LanguageResources.InterfaceType_Stm0e;
-                case RateType.Stm1:
+                case RateType.Stm1e:
                     return Connectors.Properties.LanguageResources.InterfaceType_Stm1e;
                 case RateType.Sts1:
                     return Connectors.Properties.LanguageResources.InterfaceType_Sts1e;
-                case RateType.Sts3:
+                case RateType.Sts3e:
                     return Connectors.Properties.LanguageResources.InterfaceType_Sts3;
             }
 
@@ -290,14 +290,14 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (SonetSdhMode.Sonet == sonetSdhMode)
             {
                 hoLoTitle = SonetSdh.Properties.LanguageResources.STS + " " + Connectors.Properties.LanguageResources.RxCaption;
-                // LoType.Nothing means only the high-order path is configured, so the low-order
+                // LoType.None means only the high-order path is configured, so the low-order
                 // part of the title is left off.
-                hoLoTitle += loType != LoType.Nothing ? ("/" + SonetSdh.Properties.LanguageResources.VT + " " + Connectors.Properties.LanguageResources.RxCaption)  : "";                
+                hoLoTitle += loType != LoType.None ? ("/" + SonetSdh.Properties.LanguageResources.VT + " " + Connectors.Properties.LanguageResources.RxCaption)  : "";                
             }
             else if (SonetSdhMode.Sdh == sonetSdhMode)
             {
                 hoLoTitle = SonetSdh.Properties.LanguageResources.AU + " " + Connectors.Properties.LanguageResources.RxCaption;
-                hoLoTitle += loType != LoType.Nothing ? ("/" + SonetSdh.Properties.LanguageResources.TU + " " + Connectors.Properties.LanguageResources.RxCaption) : "";
+                hoLoTitle += loType != LoType.None ? ("/" + SonetSdh.Properties.LanguageResources.TU + " " + Connectors.Properties.LanguageResources.RxCaption) : "";
             }
             else
             {

@@ -119,7 +119,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
 		/// <summary>
 		/// Shows one tributary panel for the mapping and then arranges the SONET/SDH panels for the
-		/// loEnable setting. For Unknown, UnMapped or any other value, the tributary panels keep
+		/// loEnable setting. For None, E2 or any other value, the tributary panels keep
 		/// whatever visibility the previous call left them with.
 		/// </summary>
 		public void UpdateLayout( Boolean loEnable, DsnPdhMapping dsnPdhMapping )
@@ -143,7 +143,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
 				// The DS1 and E1 panels are never moved here. They keep their designer position
 				// (522, 3) whatever loEnable is.
-				case DsnPdhMapping.DS1Frame:
+				case DsnPdhMapping.Ds1:
 					{
 						m_ds3AlarmsErrorsZoomInBoxAppControl.Visible = false;
 						m_ds1AlarmsErrorsZoomInBoxAppControl.Visible = true;
@@ -153,7 +153,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 						break;
 					}
 
-				case DsnPdhMapping.E1Frame:
+				case DsnPdhMapping.E1:
 					{
 						m_ds3AlarmsErrorsZoomInBoxAppControl.Visible = false;
 						m_ds1AlarmsErrorsZoomInBoxAppControl.Visible = false;
@@ -187,9 +187,9 @@ namespace Ralsanex.Protocol.Client.Telecom
 
 				// These mappings have no tributary panel, so visibility is left unchanged rather
 				// than hidden.
-				case DsnPdhMapping.Unknown:
+				case DsnPdhMapping.None:
 					break;
-				case DsnPdhMapping.UnMapped:
+				case DsnPdhMapping.E2:
 					break;
 				default:
 					{

@@ -121,7 +121,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 					RegisterChildPresenter( m_sonetSdhDsnPdhAlarmErrorPresenterFactory.CreateE3AlarmsErrorsZoomInBoxPresenter(m_view.E3AlarmsErrorsZoomInBoxView, LayoutParam.E3AlarmsErrorsZoomInBoxLayoutParam) );
 					break;
 				}
-				case DsnPdhMapping.E4_140Mbs_BitSynch:
+				case DsnPdhMapping.E4:
 				{
 					RegisterChildPresenter( m_sonetSdhDsnPdhAlarmErrorPresenterFactory.CreateE4AlarmsErrorsZoomInBoxPresenter(m_view.E4AlarmsErrorsZoomInBoxView, LayoutParam.E4AlarmsErrorsZoomInBoxLayoutParam) );
 					break;

@@ -29,10 +29,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected override void OnInitializeModelToDefault()
         {
-            Model.Name.State = Protocol.Instrument.DatabaseTypes.DataState.ReadWrite;
-            Model.Image.State = Protocol.Instrument.DatabaseTypes.DataState.ReadWrite;
-            Model.TestApplicationCategory.State = Protocol.Instrument.DatabaseTypes.DataState.ReadWrite;
-            Model.PriorityIndex.State = Protocol.Instrument.DatabaseTypes.DataState.ReadWrite;
+            Model.Name.State = Protocol.Instrument.DatabaseTypes.DataState.Editable;
+            Model.Image.State = Protocol.Instrument.DatabaseTypes.DataState.Editable;
+            Model.TestApplicationCategory.State = Protocol.Instrument.DatabaseTypes.DataState.Editable;
+            Model.PriorityIndex.State = Protocol.Instrument.DatabaseTypes.DataState.Editable;
             
             Model.Name.Value = LanguageResources.TestAppSonetSdhDsnPdhBert;
             

@@ -385,7 +385,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     ConnectorModelPublisher.TxOpticalBrowser = ConnectorTxBrowser.Optical;
                 }
-                else if (baseAdaptiveContent.ConnectorType == ConnectorType.Unknown)
+                else if (baseAdaptiveContent.ConnectorType == ConnectorType.None)
                 {
                     // The throw leaves m_useTxConnector false, so cleanup will not clear a browser
                     // that was set just before it.
@@ -409,7 +409,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     ConnectorModelPublisher.RxOpticalBrowser = ConnectorRxBrowser.Optical;
                 }
-                else if (auxiliaryAdaptiveContent.ConnectorType == ConnectorType.Unknown)
+                else if (auxiliaryAdaptiveContent.ConnectorType == ConnectorType.None)
                 {
                     throw new ApplicationException(string.Format("{0} is not supported as ConnectorType", auxiliaryAdaptiveContent.ConnectorType));
                 }

@@ -143,7 +143,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 						portPositionText = LanguageResources.PortPosition_Auxiliary + " ";
 						break;
 						
-					case PortPosition.Undefined:
+					case PortPosition.Unknown:
 					default:
 						portPositionText = string.Empty;
 						break;
@@ -164,14 +164,14 @@ namespace Ralsanex.Protocol.Client.Telecom
 			if (livePowerState == DataState.Undefined || livePowerState == DataState.ProvidedValue)
 			{
 				powerIndicatorText = string.Empty;
-				powerLevelOperationRange = PowerLevelOperationalRangeEnum.Undefined;
+				powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
 				return;
 			}
 		
 			if (livePowerState == DataState.NotAvailable)
 			{
 				powerIndicatorText = string.Format("-- {0}", LanguageResources.OpticalPowerLevelUnit);
-				powerLevelOperationRange = PowerLevelOperationalRangeEnum.Undefined;
+				powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;
 				return;
 			}
 			
@@ -184,11 +184,11 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// member shows no range until it is added here.
 			switch (opticalPowerStatus)
 			{
-				case OpticalPowerStatus.VeryLowPower:	powerLevelOperationRange = PowerLevelOperationalRangeEnum.VeryLow;	break;
-				case OpticalPowerStatus.LowPower:		powerLevelOperationRange = PowerLevelOperationalRangeEnum.Low;		break;
-				case OpticalPowerStatus.NormalPower:	powerLevelOperationRange = PowerLevelOperationalRangeEnum.Normal;	break;
-				case OpticalPowerStatus.Undefined:		powerLevelOperationRange = PowerLevelOperationalRangeEnum.Undefined;	break;
-				default:								powerLevelOperationRange = PowerLevelOperationalRangeEnum.Undefined;	break;
+				case OpticalPowerStatus.Alarm:	powerLevelOperationRange = PowerLevelOperationalRangeEnum.CloseToDamage;	break;
+				case OpticalPowerStatus.Warning:		powerLevelOperationRange = PowerLevelOperationalRangeEnum.OutsideRange;		break;
+				case OpticalPowerStatus.Normal:	powerLevelOperationRange = PowerLevelOperationalRangeEnum.InRange;	break;
+				case OpticalPowerStatus.Unknown:		powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;	break;
+				default:								powerLevelOperationRange = PowerLevelOperationalRangeEnum.NotAvailable;	break;
 			}		
 		}
 		
@@ -323,7 +323,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// If the PatternLost alarm is absent, not measured, or in any other state, the icon is
 			// left as it was. The indicator keeps its last pass or fail until a definite reading
 			// arrives.
-			if (dbPatternStatisticRx.Alarms.TryGetValue(PatternAlarmType.PatternLost, out patternAlarm))
+			if (dbPatternStatisticRx.Alarms.TryGetValue(PatternAlarmType.Lss, out patternAlarm))
 			{
 				if (patternAlarm.State == DataState.MeasuredValue && (patternAlarm.Value.Current == AlarmState.ActiveAlarm || patternAlarm.Value.Current == AlarmState.AlarmFlap))
 				{

@@ -152,13 +152,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             // deactivate, so all three must stay in step.
             if (IsTxPresent())
             {
-                ConnectorLayoutOrganizer.SetTxPortPosition(PortPosition.Right);
+                ConnectorLayoutOrganizer.SetTxPortPosition(PortPosition.Main);
                 m_globalInjectionToolBarItemPresenterBuilder = SharedUIItemPresenterBuilderFactory.CreateSharedUIItemPresenterBuilder<GlobalInjectionToolBarItemPresenter, IGlobalInjectionStatusIndicatorModelProvider, IToolBarItemView>();
                 RegisterStaticBuilder(m_globalInjectionToolBarItemPresenterBuilder);
             }
             // The receive port position is set for every direction configuration, including
             // TxOnly.
-            ConnectorLayoutOrganizer.SetRxPortPosition(PortPosition.Right);
+            ConnectorLayoutOrganizer.SetRxPortPosition(PortPosition.Main);
 
         }
 

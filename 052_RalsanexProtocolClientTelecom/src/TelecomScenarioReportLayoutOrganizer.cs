@@ -227,7 +227,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // The trace and label result section is skipped when the transmit mode is Poh1 and
             // added for every other mode; the mode is read once per activation, so a later mode
             // change needs RemoveTraceLabelWorkspace or an explicit re-add.
-            if (SonetSdhModeTx != global::Ralsanex.Protocol.Client.SonetSdh.SonetSdhMode.Poh1)
+            if (SonetSdhModeTx != global::Ralsanex.Protocol.Client.SonetSdh.SonetSdhMode.Other)
                 AddTraceLabelResultWorkspace();
 
             OnTelecomAppPreActivate();

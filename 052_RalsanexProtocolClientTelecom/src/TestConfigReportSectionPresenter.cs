@@ -104,7 +104,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 View.BitErrorBerThresholdViewItem, 
                 ViewItemPresenterFactory.DataStateManagementHelper,
                 ViewItemPresenterFactory.UserBlocker, 
-                Instrument.FrameworkTypes.Database.ThresholdUnit.BitErrorRatio);
+                Instrument.FrameworkTypes.Database.ThresholdUnit.Rate);
 
             m_sdtTriggerPresenter =
                 ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter
@@ -125,7 +125,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 View.SdtThresholdViewItem, 
                 ViewItemPresenterFactory.DataStateManagementHelper,
                 ViewItemPresenterFactory.UserBlocker, 
-                Instrument.FrameworkTypes.Database.ThresholdUnit.MilliSecond);
+                Instrument.FrameworkTypes.Database.ThresholdUnit.Millisecond);
 
             // Bulk overwrite presenter
             m_otherSyncStatusMessagePresenter = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
@@ -151,7 +151,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             RegisterViewItemPresenter(m_sdtThresholdPresenter);
 
             // Register bulk overwrite controllers
-            if (m_layoutParam.SonetSdhModeTx != SonetSdhMode.Disabled)
+            if (m_layoutParam.SonetSdhModeTx != SonetSdhMode.Other)
             {
                 // This condition must match the SonetSdh block in OnApplicationConnectModels;
                 // otherwise a presenter may get data without being registered, or be registered
@@ -211,7 +211,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             #region SonetSdh
             // Only the SonetSdh preference and MS overhead models are requested when the mode is
             // active; the bulk overwrite presenters get no data in Disabled mode.
-            if (m_layoutParam.SonetSdhModeTx != SonetSdhMode.Disabled)
+            if (m_layoutParam.SonetSdhModeTx != SonetSdhMode.Other)
             {
                 this.ModelDistributionOrder.Add(
                     Distribution.Of(this.ModelProvider.SonetSdhTestPreferencesID)
@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // The flag matches the registration condition: true shows the bulk overwrite items,
             // false hides them.
-            if (m_layoutParam.SonetSdhModeTx == SonetSdhMode.Disabled)
+            if (m_layoutParam.SonetSdhModeTx == SonetSdhMode.Other)
             {
                 this.View.UpdateLayout(false);
             }
@@ -253,7 +253,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             var data = dataModel as IDbSdtThresholdInjection;
             if (data != null)
             {
-                m_sdtThresholdPresenter.SetDbData(data.Thresholds[SdtThreshold.DefectThreshold]);
+                m_sdtThresholdPresenter.SetDbData(data.Thresholds[SdtThreshold.Sdt]);
             }
         }
 
@@ -292,7 +292,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             var data = dataModel as IDbPatternThresholdInjection;
             if (data != null)
             {
-                m_bitErrorBerThresholdPresenter.SetDbData(data.Thresholds[PatternThreshold.BitErrorRatio]); // BER
+                m_bitErrorBerThresholdPresenter.SetDbData(data.Thresholds[PatternThreshold.Bit]); // BER
             }
         }
 

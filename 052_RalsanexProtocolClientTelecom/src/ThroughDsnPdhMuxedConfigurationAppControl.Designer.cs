@@ -64,7 +64,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_cbxFraming.FormattingEnabled = true;
             this.m_cbxFraming.Location = new System.Drawing.Point(80, 39);
             this.m_cbxFraming.Name = "m_cbxFraming";
-            this.m_cbxFraming.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Nothing;
+            this.m_cbxFraming.NavigationStopCriteria = Ralsanex.Kernos.Windows.Controls.NavigationStopCriteria.Always;
             this.m_cbxFraming.ReadOnly = false;
             this.m_cbxFraming.Size = new System.Drawing.Size(129, 23);
             this.m_cbxFraming.TabIndex = 8;

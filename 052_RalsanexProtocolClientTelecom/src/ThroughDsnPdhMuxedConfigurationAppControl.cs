@@ -112,7 +112,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // Mappings not listed here keep the full default layout with both rows shown.
             switch (mappingType)
             {
-                case DsnPdhMapping.E1_G704_Unframed:
+                case DsnPdhMapping.E1:
                     {
                         m_lblChannel.Visible = false;
                         m_lblFraming.Visible = false;
@@ -127,7 +127,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                         break;
                     }
-                case DsnPdhMapping.DS1_G704_Esf:
+                case DsnPdhMapping.E3:
                     {
                         // Channel and framing stay visible; only the partial-channel controls are
                         // hidden.
@@ -137,7 +137,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                         break;
                     }
-                case DsnPdhMapping.E1_Channelized:
+                case DsnPdhMapping.Ds1:
                     {
                         m_lblChannel.Visible = false;
                         m_lblFraming.Visible = false;

@@ -63,7 +63,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.DS1:
+                case DsnPdhMapping.Ds1:
                     {
                         m_channelEntryPresenter = ViewItemPresenterFactory.CreateDbDataDsnPdhChannelViewItemPresenter(m_view.ChannelEntry,
                                                                                                                       ViewItemPresenterFactory.DataStateManagementHelper,
@@ -106,7 +106,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
                         break;
                     }
-                case DsnPdhMapping.E1_Unframed:
+                case DsnPdhMapping.Ds3E1:
                     {
                         m_fractionalStatusPresenter = ViewItemPresenterFactory.CreateDbDataBoolBooleanViewItemPresenter(m_view.FractionalStatus, OnE1FractionalStatusChanged);
                         m_fractionalConfigButtonPresenter = ViewItemPresenterFactory.CreateDbDataButtonViewItemPresenter(m_view.FractionalConfig, OnFractionalConfigClicked);
@@ -115,7 +115,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                         RegisterViewItemPresenter(m_fractionalConfigButtonPresenter);
                         break;
                     }
-                case DsnPdhMapping.Ds1_Unframed:
+                case DsnPdhMapping.Ds3Ds1:
                     {
                         m_fractionalStatusPresenter = ViewItemPresenterFactory.CreateDbDataBoolBooleanViewItemPresenter(m_view.FractionalStatus, OnDs1FractionalStatusChanged);
                         m_fractionalConfigButtonPresenter = ViewItemPresenterFactory.CreateDbDataButtonViewItemPresenter(m_view.FractionalConfig, OnFractionalConfigClicked);
@@ -203,7 +203,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.DS1:
+                case DsnPdhMapping.Ds1:
                     {
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.NeverSkip));
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.NeverSkip));
@@ -217,14 +217,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.NeverSkip));
                         break;
                     }
-                case DsnPdhMapping.E1_Unframed:
+                case DsnPdhMapping.Ds3E1:
                     {
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.NeverSkip));
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.NeverSkip));
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.NeverSkip));
                         break;
                     }
-                case DsnPdhMapping.Ds1_Unframed:
+                case DsnPdhMapping.Ds3Ds1:
                     {
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.NeverSkip));
                         ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(DeliveryRate.NeverSkip));
@@ -275,7 +275,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     // E mappings label fractional mode with E0 and DS1 mappings with DS0, both on
                     // the status label and in the Modify button text.
-                    case DsnPdhMapping.E1_Unframed:
+                    case DsnPdhMapping.Ds3E1:
                         {
                             m_view.MappingLabel.Text = m_modelProvider.LayerAndMappingGlobalizationProcessor.E1Caption;
                             m_view.FractionalStatusLabel.Text = LanguageResources.E0Caption;
@@ -303,14 +303,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                             m_view.FramingLabel.Text = string.Format(LanguageResources.InterfaceFramingCaption, m_modelProvider.LayerAndMappingGlobalizationProcessor.E1Caption);
                             break;
                         }
-                    case DsnPdhMapping.DS1:
+                    case DsnPdhMapping.Ds1:
                         {
                             m_view.MappingLabel.Text = m_modelProvider.LayerAndMappingGlobalizationProcessor.Ds1Caption;
                             m_view.FractionalStatusLabel.Text = LanguageResources.Ds0Caption;
                             m_view.FractionalConfig.SetButtonText(string.Format(Properties.LanguageResources.ModifyButtonCaption, LanguageResources.Ds0Caption));
                             break;
                         }
-                    case DsnPdhMapping.Ds1_Unframed:
+                    case DsnPdhMapping.Ds3Ds1:
                         {
                             m_view.MappingLabel.Text = m_modelProvider.LayerAndMappingGlobalizationProcessor.Ds1Caption;
                             m_view.FractionalStatusLabel.Text = LanguageResources.Ds0Caption;
@@ -360,7 +360,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Shared by every E1-based mapping, including E1_Unframed, E3E2E1 and E2E1.
+        /// Shared by every E1-based mapping, including Ds3E1, E3E2E1 and E2E1.
         /// </summary>
         private void OnE1FractionalStatusChanged(bool args)
         {
@@ -383,7 +383,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         }
 
         /// <summary>
-        /// Runs only for DS1 and Ds1_Unframed. The framing presenter is skipped for Ds1_Unframed
+        /// Runs only for DS1 and Ds3Ds1. The framing presenter is skipped for Ds3Ds1
         /// because no framing presenter exists for that mapping.
         /// </summary>
         private void OnDs1ConfigChanged(IModelID modelID, IDbObject dataModel)
@@ -393,14 +393,14 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_fractionalStatusPresenter.SetDbData(ds1ConfigurationRx.FractionalStatus);
             // The fractional config button is enabled only while fractional mode is on.
             m_view.FractionalConfig.Enabled = ds1ConfigurationRx.FractionalStatus.Value;
-            if (m_layoutParam.DsnPdhMappingRx != DsnPdhMapping.Ds1_Unframed)
+            if (m_layoutParam.DsnPdhMappingRx != DsnPdhMapping.Ds3Ds1)
             {
                 m_ds1FramingPresenter.SetDbData(ds1ConfigurationRx.Framing);
             }
         }
 
         /// <summary>
-        /// Runs for E1, E1_Unframed, E3E2E1 and E2E1. Only E1_Unframed lacks a framing presenter,
+        /// Runs for E1, Ds3E1, E3E2E1 and E2E1. Only Ds3E1 lacks a framing presenter,
         /// so it is the only case skipped below.
         /// </summary>
         private void OnE1ConfigChanged(IModelID modelID, IDbObject dataModel)
@@ -409,7 +409,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             Guard.ThrowIfTrue(e1ConfigurationRx == null, new ApplicationException("dataModel must be of type IDbE1ConfigurationRx"));
             m_fractionalStatusPresenter.SetDbData(e1ConfigurationRx.FractionalStatus);
             m_view.FractionalConfig.Enabled = e1ConfigurationRx.FractionalStatus.Value;
-            if (m_layoutParam.DsnPdhMappingRx != DsnPdhMapping.E1_Unframed)
+            if (m_layoutParam.DsnPdhMappingRx != DsnPdhMapping.Ds3E1)
             {
                 m_e1FramingPresenter.SetDbData(e1ConfigurationRx.Framing);
             }

@@ -61,17 +61,17 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_modelProvider = modelProvider;
             m_layoutParam = layoutParam;
 
-            // UnchannelizedDsnDs3 is tested before IsDsn(), so it always gets the E0 fractional
+            // Ds3E1 is tested before IsDsn(), so it always gets the E0 fractional
             // section. This matches the E1 configuration it subscribes to. Moving the IsDsn()
             // branch first would give it the DS0 section instead.
-            if (layoutParam.DsnPdhMappingRx.IsPdh() || layoutParam.DsnPdhMappingRx == DsnPdhMapping.UnchannelizedDsnDs3)
+            if (DsnPdhUtil.IsPdh(layoutParam.DsnPdhMappingRx) || layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3E1)
             {
                 RegisterChildPresenter(fractionalPresenterFactory.CreateE0FractionalConfigAppControlPresenter(
                     m_view.E0FractionalConfigurationReportView,
                     m_modelProvider.E0FractionalConfigReportModelProvider,
                     fractionalConfigLayoutParam));
             }
-            else if (layoutParam.DsnPdhMappingRx.IsDsn())
+            else if (DsnPdhUtil.IsDsn(layoutParam.DsnPdhMappingRx))
             {
                 RegisterChildPresenter(fractionalPresenterFactory.CreateDs0FractionalConfigAppControlPresenter(
                     m_view.Ds0FractionalConfigurationReportView,
@@ -94,7 +94,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // of a different type than the presenter holds.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.UnchannelizedDsnDs2:
+                case DsnPdhMapping.Ds3Ds1:
                     m_channelEntryPresenter = ViewItemPresenterFactory
                        .CreateDbDataDsnPdhChannelViewItemPresenter(
                        m_view.ChannelEntry,
@@ -106,7 +106,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     RegisterViewItemPresenter(m_channelEntryPresenter);
                     RegisterViewItemPresenter(m_ds1FramingPresenter);
                     break;
-                case DsnPdhMapping.UnchannelizedDsnDs3:
+                case DsnPdhMapping.Ds3E1:
                     m_channelEntryPresenter = ViewItemPresenterFactory
                       .CreateDbDataDsnPdhChannelViewItemPresenter(
                       m_view.ChannelEntry,
@@ -118,7 +118,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     RegisterViewItemPresenter(m_channelEntryPresenter);
                     RegisterViewItemPresenter(m_e1FramingPresenter);
                     break;
-                case DsnPdhMapping.UnchannelizedPdhE3:
+                case DsnPdhMapping.E4E3:
                     m_channelEntryPresenter = ViewItemPresenterFactory
                       .CreateDbDataDsnPdhChannelViewItemPresenter(
                       m_view.ChannelEntry,
@@ -132,8 +132,8 @@ namespace Ralsanex.Protocol.Client.Telecom
                     break;
                 // Both PDH byte mappings share the E1 framing list and the E1 configuration
                 // subscription.
-                case DsnPdhMapping.IsPdh2ByteMap:
-                case DsnPdhMapping.IsPdh3Byte:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     m_channelEntryPresenter = ViewItemPresenterFactory
                          .CreateDbDataDsnPdhChannelViewItemPresenter(
                          m_view.ChannelEntry,
@@ -145,14 +145,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                     RegisterViewItemPresenter(m_channelEntryPresenter);
                     RegisterViewItemPresenter(m_e1FramingPresenter);
                     break;
-                case DsnPdhMapping.QuasiIsDsn2ByteMap:
-                case DsnPdhMapping.QuasiIsPdh3Byte:
-                case DsnPdhMapping.IsDsn2ByteMap:
-                case DsnPdhMapping.IsDsnAarne:
-                case DsnPdhMapping.IsPdhAarne:
-                case DsnPdhMapping.BertDsn2ByteMap:
-                case DsnPdhMapping.BertPdh3Byte:
-                case DsnPdhMapping.BertPdhAarne:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds1:
+                case DsnPdhMapping.E4:
+                case DsnPdhMapping.E4E3E2:
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.E2:
+                case DsnPdhMapping.E1:
                 // These mappings register no view items, so the report shows no channel or framing
                 // values for them.
                 default:
@@ -178,54 +178,54 @@ namespace Ralsanex.Protocol.Client.Telecom
             // picked here must match the framing presenter created for the same mapping.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.UnchannelizedDsnDs2:
+                case DsnPdhMapping.Ds3Ds1:
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(0));
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(0));
                     break;
-                case DsnPdhMapping.UnchannelizedDsnDs3:
+                case DsnPdhMapping.Ds3E1:
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(0));
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(0));
                     break;
-                case DsnPdhMapping.UnchannelizedPdhE3:
+                case DsnPdhMapping.E4E3:
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.E3ConfigurationRxID).To(OnE3ConfigChanged).At(0));
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(0));
                     break;
-                // QuasiIsPdh3Byte subscribes the DS1 configuration but gets no DS1 framing
+                // Ds1 subscribes the DS1 configuration but gets no DS1 framing
                 // presenter. OnDs1ConfigChanged therefore skips framing for this mapping and only
                 // sets the DS0 section flag.
-                case DsnPdhMapping.QuasiIsPdh3Byte:
+                case DsnPdhMapping.Ds1:
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(0));
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(0));
                     break;
-                // BertPdhAarne likewise has no E1 framing presenter. OnE1ConfigChanged skips
+                // E1 likewise has no E1 framing presenter. OnE1ConfigChanged skips
                 // framing for it and only sets the E0 section flag.
-                case DsnPdhMapping.BertPdhAarne:
+                case DsnPdhMapping.E1:
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(0));
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(0));
                     break;
-                case DsnPdhMapping.IsPdh2ByteMap:
-                case DsnPdhMapping.IsPdh3Byte:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.E1ConfigurationRxID).To(OnE1ConfigChanged).At(0));
                     ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhSetupID).To(OnDsnPdhSetupChanged).At(0));
                     break;
-                case DsnPdhMapping.QuasiIsDsn2ByteMap:
-                case DsnPdhMapping.IsDsn2ByteMap:
-                case DsnPdhMapping.IsDsnAarne:
-                case DsnPdhMapping.IsPdhAarne:
-                case DsnPdhMapping.BertDsn2ByteMap:
-                case DsnPdhMapping.BertPdh3Byte:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.E4:
+                case DsnPdhMapping.E4E3E2:
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.E2:
                 default:
                     break;
             }
@@ -262,8 +262,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             Guard.ThrowIfTrue(config == null, new ApplicationException("dataModel must be of type IDbDs1ConfigurationRx"));
             m_view.AddDs0Section = config.FractionalStatus.Value;
             // This must stay in step with the mappings that create m_ds1FramingPresenter, because
-            // it is null for QuasiIsPdh3Byte.
-            if (m_layoutParam.DsnPdhMappingRx != DsnPdhMapping.QuasiIsPdh3Byte)
+            // it is null for Ds1.
+            if (m_layoutParam.DsnPdhMappingRx != DsnPdhMapping.Ds1)
             {
                 m_ds1FramingPresenter.SetDbData(config.Framing);
             }
@@ -276,8 +276,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             Guard.ThrowIfTrue(config == null, new ApplicationException("dataModel must be of type IDbE1ConfigurationRx"));
             m_view.AddE0Section = config.FractionalStatus.Value;
             // This must stay in step with the mappings that create m_e1FramingPresenter, because
-            // it is null for BertPdhAarne.
-            if (m_layoutParam.DsnPdhMappingRx != DsnPdhMapping.BertPdhAarne)
+            // it is null for E1.
+            if (m_layoutParam.DsnPdhMappingRx != DsnPdhMapping.E1)
             {
                 m_e1FramingPresenter.SetDbData(config.Framing);
             }
@@ -287,7 +287,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             var config = dataModel as IDbE3ConfigurationRx;
             Guard.ThrowIfTrue(config == null, new ApplicationException("dataModel must be of type IDbE3ConfigurationRx"));
-            // Only UnchannelizedPdhE3 subscribes this handler, and that is the mapping that
+            // Only E4E3 subscribes this handler, and that is the mapping that
             // creates m_e3FramingPresenter.
             m_e3FramingPresenter.SetDbData(config.Framing);
         }

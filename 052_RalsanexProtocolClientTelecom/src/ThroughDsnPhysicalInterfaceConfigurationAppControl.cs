@@ -141,7 +141,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected override bool ValidateMapping(DsnPdhMapping mapping)
         {
-            return mapping.IsDsn();
+            return DsnPdhUtil.IsDsn(mapping);
         }
 
 

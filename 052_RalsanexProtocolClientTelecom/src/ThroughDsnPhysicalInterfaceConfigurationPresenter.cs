@@ -113,7 +113,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // stay null and the framing item gets no presenter.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.RxDs1:
+                case DsnPdhMapping.Ds1:
                     m_ds1FramingListPresenter
                         = ViewItemPresenterFactory.
                         CreateDbDataValidListViewItemPresenter
@@ -125,9 +125,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                     RegisterViewItemPresenter(m_ds1FramingListPresenter);
                     break;
 
-                case DsnPdhMapping.RxDs3:
-                case DsnPdhMapping.RxDs31:
-                case DsnPdhMapping.RxDs32:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     m_ds3FramingListPresenter
                     = ViewItemPresenterFactory.
                     CreateDbDataValidListViewItemPresenter
@@ -162,7 +162,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                         ViewItemPresenterFactory.DataStateManagementHelper,
                         ViewItemPresenterFactory.UserBlocker,
                         new ValueTranslatorDouble(),
-                        FrequencyOffsetUnit.PartsPerMillion);
+                        FrequencyOffsetUnit.Ppm);
 
             RegisterViewItemPresenter(m_offsetTextPresenter);
 
@@ -191,7 +191,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // presenter, which is null if it was not created.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.RxDs1:
+                case DsnPdhMapping.Ds1:
                     ModelDistributionOrder.Add
                         (Distribution.
                             Of(m_modelProvider.DsnPdhModelProvider.
@@ -200,9 +200,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                             At(DeliveryRate.Fast));
                     break;
 
-                case DsnPdhMapping.RxDs3:
-                case DsnPdhMapping.RxDs32:
-                case DsnPdhMapping.RxDs31:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3E1:
+                case DsnPdhMapping.Ds3Ds1:
                     ModelDistributionOrder.Add
                         (Distribution.
                             Of(m_modelProvider.DsnPdhModelProvider.

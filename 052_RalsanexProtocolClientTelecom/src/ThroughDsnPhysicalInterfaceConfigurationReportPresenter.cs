@@ -59,13 +59,13 @@ namespace Ralsanex.Protocol.Client.Telecom
             // framing fields stay null and no framing model is subscribed.
             switch (thisMapping)
             {
-                case DsnPdhMapping.DsnPdhMapDs3:
-                case DsnPdhMapping.DsnPdhMapDs3SdiSd:
-                case DsnPdhMapping.DsnPdhMapDs3Doppler:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     m_ds3FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing, new ValidListReferenceDsnPdhDs3Framing().ReferenceList);
                     RegisterViewItemPresenter(m_ds3FramingListPresenter);
                     break;
-                case DsnPdhMapping.DsnPdhMapDs1:
+                case DsnPdhMapping.Ds1:
                     m_ds1FramingListPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing, new ValidListReferenceDsnPdhDs1Framing().ReferenceList);
                     RegisterViewItemPresenter(m_ds1FramingListPresenter);
                     break;
@@ -84,12 +84,12 @@ namespace Ralsanex.Protocol.Client.Telecom
             // null field.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.DsnPdhMapDs3:
-                case DsnPdhMapping.DsnPdhMapDs3SdiSd:
-                case DsnPdhMapping.DsnPdhMapDs3Doppler:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds3ConfigurationRxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.Low));
                     break;
-                case DsnPdhMapping.DsnPdhMapDs1:
+                case DsnPdhMapping.Ds1:
                     ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhModelProvider.Ds1ConfigurationRxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.Low));
                     break;
             }

@@ -62,9 +62,9 @@ namespace Ralsanex.Protocol.Client.Telecom
             genericControl.Add(m_selectionLineCodingControl);
 
             // Only add the framing when the rx mapping supports framing
-            if (DsnPdhMapping.DsnPdhMapE1 == mapping ||
-                DsnPdhMapping.DsnPdhMapE3 == mapping ||
-                DsnPdhMapping.DsnPdhMapE4 == mapping)
+            if (DsnPdhMapping.E1 == mapping ||
+                DsnPdhMapping.E3 == mapping ||
+                DsnPdhMapping.E4 == mapping)
             {
                 genericControl.Add(m_framingControl);
             }

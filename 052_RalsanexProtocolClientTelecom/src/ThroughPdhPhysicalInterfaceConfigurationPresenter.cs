@@ -141,9 +141,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                             OnE4FramingViewItemSelectionChanged);
                     this.RegisterViewItemPresenter(m_e4FramingListPresenter);
                     break;
-                // E31G832 shares the E3 framing list, just as the grouped cases below share E2 and
+                // E4E3 shares the E3 framing list, just as the grouped cases below share E2 and
                 // E1 lists.
-                case DsnPdhMapping.E31G832:
+                case DsnPdhMapping.E4E3:
                 case DsnPdhMapping.E3:
                     m_e3FramingListPresenter =
                         base.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E3Framing>(
@@ -152,9 +152,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                             OnE3FramingViewItemSelectionChanged);
                     this.RegisterViewItemPresenter(m_e3FramingListPresenter);
                     break;
-                case DsnPdhMapping.E21G751:
+                case DsnPdhMapping.E3E2:
                 case DsnPdhMapping.E2:
-                case DsnPdhMapping.E21:
+                case DsnPdhMapping.E4E3E2:
                     m_e2FramingListPresenter =
                         base.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E2Framing>(
                             m_view.Framing,
@@ -162,11 +162,11 @@ namespace Ralsanex.Protocol.Client.Telecom
                             OnE2FramingViewItemSelectionChanged);
                     this.RegisterViewItemPresenter(m_e2FramingListPresenter);
                     break;
-                case DsnPdhMapping.E11G704:
+                case DsnPdhMapping.E2E1:
                 // PN9 is grouped with the E1 mappings, so it uses E1 framing.
-                case DsnPdhMapping.PN9:
+                case DsnPdhMapping.E3E2E1:
                 case DsnPdhMapping.E1:
-                case DsnPdhMapping.E11:
+                case DsnPdhMapping.E4E3E2E1:
                     m_e1FramingListPresenter =
                         base.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter<E1Framing>(
                             m_view.Framing,
@@ -187,7 +187,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_offsetTextPresenter = base.ViewItemPresenterFactory.CreateDbDataFrequencyOffsetViewItemPresenter(m_view.Offset,
                 base.ViewItemPresenterFactory.DataStateManagementHelper,
                 base.ViewItemPresenterFactory.UserBlocker, new ValueTranslatorDouble(),
-             Instrument.TFConnectorTypes.FrequencyOffsetUnit.PartPerMillion);
+             Instrument.TFConnectorTypes.FrequencyOffsetUnit.Ppm);
             this.RegisterViewItemPresenter(m_offsetTextPresenter);
         }
 
@@ -208,24 +208,24 @@ namespace Ralsanex.Protocol.Client.Telecom
             // reach a null field in its handler.
             switch (m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.E11G704:
-                case DsnPdhMapping.PN9:
+                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.E3E2E1:
                 case DsnPdhMapping.E1:
-                case DsnPdhMapping.E11:
+                case DsnPdhMapping.E4E3E2E1:
                     base.ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhModelProvider.E1ConfigurationRxID)
                             .To(OnE1FramingReceivedHandler)
                             .At(DeliveryRate.Low));
                     break;
-                case DsnPdhMapping.E21G751:
+                case DsnPdhMapping.E3E2:
                 case DsnPdhMapping.E2:
-                case DsnPdhMapping.E21:
+                case DsnPdhMapping.E4E3E2:
                     base.ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhModelProvider.E2ConfigurationRxID)
                             .To(OnE2FramingReceivedHandler)
                             .At(DeliveryRate.Low));
                     break;
-                case DsnPdhMapping.E31G832:
+                case DsnPdhMapping.E4E3:
                 case DsnPdhMapping.E3:
                     base.ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhModelProvider.E3ConfigurationRxID)

@@ -64,31 +64,31 @@ namespace Ralsanex.Protocol.Client.Telecom
             // framing presenter null and the framing list unbound.
             switch(m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.DSN_PDH_MAP_E4:
+                case DsnPdhMapping.E4:
                     m_e4FramingListPresenter = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
                         m_view.Framing, (new ValidListReferenceDsnPdhE4Framing()).ReferenceList);
                     RegisterViewItemPresenter(m_e4FramingListPresenter);
                     break;
 
-                case DsnPdhMapping.DSN_PDH_MAP_E31:
-                case DsnPdhMapping.DSN_PDH_MAP_2xMAP_E34:
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E4E3:
                     m_e3FramingListPresenter = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
                         m_view.Framing, (new ValidListReferenceDsnPdhE3Framing()).ReferenceList);
                     RegisterViewItemPresenter(m_e3FramingListPresenter);
                     break;
 
-                case DsnPdhMapping.DSN_PDH_MAP_E21_G704:
-                case DsnPdhMapping.DSN_PDH_MAP_E21_NOMUX:
-                case DsnPdhMapping.DSN_PDH_MAP_2xMAP_E21:
+                case DsnPdhMapping.E2:
+                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.E4E3E2:
                     m_e2FramingListPresenter = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
                         m_view.Framing, (new ValidListReferenceDsnPdhE2Framing()).ReferenceList);
                     RegisterViewItemPresenter(m_e2FramingListPresenter);
                     break;
 
-                case DsnPdhMapping.DSN_PDH_MAP_E11_CLAUSE10:
-                case DsnPdhMapping.DSN_PDH_MAP_E11_FAS:
-                case DsnPdhMapping.DSN_PDH_MAP_2xMAP_E1:
-                case DsnPdhMapping.DSN_PDH_MAP_2xMAP_E1_1_nailed:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     m_e1FramingListPresenter = this.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(
                         m_view.Framing, (new ValidListReferenceDsnPdhE1Framing()).ReferenceList);
                     RegisterViewItemPresenter(m_e1FramingListPresenter);
@@ -108,25 +108,25 @@ namespace Ralsanex.Protocol.Client.Telecom
             // a null field when its model arrives.
             switch(m_layoutParam.DsnPdhMappingRx)
             {
-                case DsnPdhMapping.DSN_PDH_MAP_E11_CLAUSE10:
-                case DsnPdhMapping.DSN_PDH_MAP_E11_FAS:
-                case DsnPdhMapping.DSN_PDH_MAP_2xMAP_E1:
-                case DsnPdhMapping.DSN_PDH_MAP_2xMAP_E1_1_nailed:
+                case DsnPdhMapping.E1:
+                case DsnPdhMapping.E2E1:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     this.ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhModelProvider.E1ConfigurationRxID).To(OnE1FramingReceivedHandler).At(0));
                     break;
-                case DsnPdhMapping.DSN_PDH_MAP_E21_G704:
-                case DsnPdhMapping.DSN_PDH_MAP_E21_NOMUX:
-                case DsnPdhMapping.DSN_PDH_MAP_2xMAP_E21:
+                case DsnPdhMapping.E2:
+                case DsnPdhMapping.E3E2:
+                case DsnPdhMapping.E4E3E2:
                     this.ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhModelProvider.E2ConfigurationRxID).To(OnE2FramingReceivedHandler).At(0));
                     break;
-                case DsnPdhMapping.DSN_PDH_MAP_E31:
-                case DsnPdhMapping.DSN_PDH_MAP_2xMAP_E34:
+                case DsnPdhMapping.E3:
+                case DsnPdhMapping.E4E3:
                     this.ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhModelProvider.E3ConfigurationRxID).To(OnE3FramingReceivedHandler).At(0));
                     break;
-                case DsnPdhMapping.DSN_PDH_MAP_E4:
+                case DsnPdhMapping.E4:
                     this.ModelDistributionOrder.Add(
                         Distribution.Of(m_modelProvider.DsnPdhModelProvider.E4ConfigurationRxID).To(OnE4FramingReceivedHandler).At(0));
                     break;

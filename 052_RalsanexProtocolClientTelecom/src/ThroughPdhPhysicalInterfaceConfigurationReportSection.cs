@@ -59,7 +59,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected override bool ValidateMapping(DsnPdhMapping mapping)
         {
-            return mapping.IsPdh();
+            return DsnPdhUtil.IsPdh(mapping);
         }
         #endregion
 

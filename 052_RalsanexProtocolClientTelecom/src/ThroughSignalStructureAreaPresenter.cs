@@ -177,7 +177,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (connectorSetup.State == ObjectState.Unchanged || connectorSetup.State == ObjectState.Modified)
             {
                 // Connector names are resolved for the top port position in trail form.
-                ValidListReferenceConnectors validSetupConnector = new ValidListReferenceConnectors(Connectors.PortPosition.Top,
+                ValidListReferenceConnectors validSetupConnector = new ValidListReferenceConnectors(Connectors.PortPosition.Main,
                                                                                                     isTrail:true);
                 View.ConnectorText = validSetupConnector.GetString(connectorSetup.ConnectorSelection.Value);
             }

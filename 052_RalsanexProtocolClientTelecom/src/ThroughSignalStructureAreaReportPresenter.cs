@@ -247,7 +247,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (connectorSetup.State == ObjectState.UPDATED || connectorSetup.State == ObjectState.CLEARED)
             {
                 // A new lookup is built on every delivery, covering both port positions.
-                ValidListReferenceConnectors validListRef = new ValidListReferenceConnectors(Ralsanex.Protocol.Client.Connectors.PortPosition.BOTH, true);
+                ValidListReferenceConnectors validListRef = new ValidListReferenceConnectors(Ralsanex.Protocol.Client.Connectors.PortPosition.Main, true);
 
                 View.ConnectorText = validListRef.GetString(connectorSetup.ConnectorSelection.Value);
             }

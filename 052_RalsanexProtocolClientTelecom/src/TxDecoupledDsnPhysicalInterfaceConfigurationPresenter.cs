@@ -93,9 +93,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                     break;
 
                 // DS3 types          
-                case DsnPdhMapping.Ds31Clear:
-                case DsnPdhMapping.Ds32Clear:
-                case DsnPdhMapping.Ds3ClearChannelized:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     // The three DS3 mappings share one framing list and one DS3 configuration
                     // model.
                     m_ds3FramingListPresenter =
@@ -181,9 +181,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                     break;
 
                 // Ds3 
-                case DsnPdhMapping.Ds31Clear: 
-                case DsnPdhMapping.Ds32Clear: 
-                case DsnPdhMapping.Ds3ClearChannelized: 
+                case DsnPdhMapping.Ds3: 
+                case DsnPdhMapping.Ds3Ds1: 
+                case DsnPdhMapping.Ds3E1: 
                     base.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.TxDsnPdhModelProvider.Ds3ConfigurationTxID).To(new ModelReceivedHandler(OnDs3FramingReceivedHandler)).At(DeliveryRate.Any));
                     break;
 

@@ -48,20 +48,20 @@ namespace Ralsanex.Protocol.Client.Telecom
             // handler will hit a null presenter.
             switch (TxMapping)
             {
-                case DsnPdhMapping.DsDs1:
+                case DsnPdhMapping.Ds1:
                     m_ds1FramingListPresenter = base.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing,
                     new ValidListReferenceDsnPdhDs1Framing().ReferenceList);
                     base.RegisterViewItemPresenter(m_ds1FramingListPresenter);
                     break;
                 // All three DS3 variants share one framing list and one DS3 configuration model.
-                case DsnPdhMapping.DsDs3Asynchronous:
-                case DsnPdhMapping.DsDs3German:
-                case DsnPdhMapping.DsDs3Synchronous:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     m_ds3FramingListPresenter = base.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing,
                     new ValidListReferenceDsnPdhDs3Framing().ReferenceList);
                     base.RegisterViewItemPresenter(m_ds3FramingListPresenter);
                     break;
-                case DsnPdhMapping.DsE1:
+                case DsnPdhMapping.E1:
                     m_e1FramingListPresenter = base.ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.Framing,
                     new ValidListReferenceDsnPdhE1Framing().ReferenceList);
                     base.RegisterViewItemPresenter(m_e1FramingListPresenter);
@@ -84,18 +84,18 @@ namespace Ralsanex.Protocol.Client.Telecom
             // handler dereferences the presenter created there.
             switch (TxMapping)
             {
-                case DsnPdhMapping.DsDs1:
+                case DsnPdhMapping.Ds1:
                     base.ModelDistributionOrder.Add(
                     Distribution.Of(m_modelProvider.TxDsnPdhModelProvider.Ds1ConfigurationTxID).To(OnDs1FramingReceivedHandler).At(DeliveryRate.Instant));
                     break;
-                case DsnPdhMapping.DsDs3Asynchronous:
-                case DsnPdhMapping.DsDs3German:
-                case DsnPdhMapping.DsDs3Synchronous:
+                case DsnPdhMapping.Ds3:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     base.ModelDistributionOrder.Add(
                     Distribution.Of(m_modelProvider.TxDsnPdhModelProvider.Ds3ConfigurationTxID).To(OnDs3FramingReceivedHandler).At(DeliveryRate.Instant));
                     break;
 
-                case DsnPdhMapping.DsE1:
+                case DsnPdhMapping.E1:
                     base.ModelDistributionOrder.Add(
                     Distribution.Of(m_modelProvider.TxDsnPdhModelProvider.E1ConfigurationTxID).To(OnE1FramingReceivedHandler).At(DeliveryRate.Instant));
                     break;

@@ -57,8 +57,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.DsDs3Asynchronous:
-                case DsnPdhMapping.DsDs3German:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     m_channelEntryPresenter = base.ViewItemPresenterFactory.CreateDbDataDsnPdhChannelViewItemPresenter(m_view.ChannelEntryTx, base.ViewItemPresenterFactory.DataStateManagementHelper, base.ViewItemPresenterFactory.UserBlocker, OnDsnChannelStatusChanged); break;
                 default: return;
             }
@@ -76,8 +76,8 @@ namespace Ralsanex.Protocol.Client.Telecom
             // presenter would make OnEndShipmentDelivery dereference null.
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.DsDs3Asynchronous:
-                case DsnPdhMapping.DsDs3German:
+                case DsnPdhMapping.Ds3Ds1:
+                case DsnPdhMapping.Ds3E1:
                     this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupTxID).To(OnPdhSetupChanged).At(DeliveryRate.Instant));
                     break;
                 default: return;

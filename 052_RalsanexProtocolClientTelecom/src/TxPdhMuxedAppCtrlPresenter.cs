@@ -52,9 +52,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.Ds1Structured:
-                case DsnPdhMapping.Ds1Unstructured:
-                case DsnPdhMapping.Ds2:
+                case DsnPdhMapping.E4E3:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     m_channelEntryPresenter = base.ViewItemPresenterFactory.CreateDbDataDsnPdhChannelViewItemPresenter(m_view.ChannelEntryTx, base.ViewItemPresenterFactory.DataStateManagementHelper, base.ViewItemPresenterFactory.UserBlocker, OnPdhChannelStatusChanged); break;
                 // DS3 has no channel to select and falls through to the default return.
                 case DsnPdhMapping.Ds3:
@@ -75,9 +75,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.Ds1Structured:
-                case DsnPdhMapping.Ds1Unstructured:
-                case DsnPdhMapping.Ds2:
+                case DsnPdhMapping.E4E3:
+                case DsnPdhMapping.E3E2E1:
+                case DsnPdhMapping.E4E3E2E1:
                     this.ModelDistributionOrder.Add(Distribution.Of(m_modelProvider.DsnPdhSetupTxID).To(OnPdhSetupChanged).At(DeliveryRate.Instant));
                     break;
                 case DsnPdhMapping.Ds3:

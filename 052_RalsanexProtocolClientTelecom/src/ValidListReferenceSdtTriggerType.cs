@@ -22,167 +22,167 @@ namespace Ralsanex.Protocol.Client.Telecom
             Add(SdtTriggerType.None, LanguageResources.None); // When using the order list in a filter it is necessary to specify the value none
            
             // Fibre Channel
-            Add(SdtTriggerType.FcLos, LanguageResources.Los);
-            Add(SdtTriggerType.FcLol, LanguageResources.Los);
+            Add(SdtTriggerType.LosO, LanguageResources.Los);
+            Add(SdtTriggerType.LosE, LanguageResources.Los);
 
             // Ethernet
-            Add(SdtTriggerType.EthCv, LanguageResources.Cv);
+            Add(SdtTriggerType.Cv, LanguageResources.Cv);
             // Each technology block lists its alarms first and its error counters after, and later
             // blocks follow the same layout.
-            Add(SdtTriggerType.EthExz, LanguageResources.Exz);
+            Add(SdtTriggerType.Exz, LanguageResources.Exz);
 
             // Port 9 SOC
-            Add(SdtTriggerType.FalfaOTNLOF_BOC, LanguageResources.Lof);
-            Add(SdtTriggerType.FalfaOTNSEF_BOC, LanguageResources.Sef);
-            Add(SdtTriggerType.FalfaOTNILT_BOC, LanguageResources.Tim);
+            Add(SdtTriggerType.RsLof, LanguageResources.Lof);
+            Add(SdtTriggerType.RsSef, LanguageResources.Sef);
+            Add(SdtTriggerType.RsTim, LanguageResources.Tim);
 
             // CPRI
-            Add(SdtTriggerType.CpriB1, LanguageResources.B1);
-            Add(SdtTriggerType.CpriFas, LanguageResources.Fas);
+            Add(SdtTriggerType.RsB1, LanguageResources.B1);
+            Add(SdtTriggerType.RsFas, LanguageResources.Fas);
 
             // SDH STM-1
-            Add(SdtTriggerType.SdhAis, LanguageResources.Ais);
-            Add(SdtTriggerType.SdhRdi, LanguageResources.Rdi);
+            Add(SdtTriggerType.MsAis, LanguageResources.Ais);
+            Add(SdtTriggerType.MsRdi, LanguageResources.Rdi);
 
             // SDH STM-4
-            Add(SdtTriggerType.Stm4B2, LanguageResources.B2);
-            Add(SdtTriggerType.Stm4Rei, LanguageResources.Rei);
+            Add(SdtTriggerType.MsB2, LanguageResources.B2);
+            Add(SdtTriggerType.MsRei, LanguageResources.Rei);
 
             // SDH STM-64
-            Add(SdtTriggerType.Stm64Ais_UI, LanguageResources.Ais);
-            Add(SdtTriggerType.Stm64Rdi_UI, LanguageResources.Rdi);
-            Add(SdtTriggerType.ERdiPsdUI, LanguageResources.ErdiPsd);
-            Add(SdtTriggerType.ERdiPcdUI, LanguageResources.ErdiPcd);
-            Add(SdtTriggerType.ERdiPpdUI, LanguageResources.ErdiPpd);
-            Add(SdtTriggerType.Stm64Lom_UI, LanguageResources.Lom);
-            Add(SdtTriggerType.Stm64Lop_UI, LanguageResources.Lop);
-            Add(SdtTriggerType.Stm64Tim_UI, LanguageResources.Tim);
-            Add(SdtTriggerType.Stm64Plm_UI, LanguageResources.Plm);
-            Add(SdtTriggerType.Stm64Pdi_UI, LanguageResources.Pdi);
-            Add(SdtTriggerType.Stm64Uneq_UI, LanguageResources.Uneq);
+            Add(SdtTriggerType.HopAis, LanguageResources.Ais);
+            Add(SdtTriggerType.HopRdi, LanguageResources.Rdi);
+            Add(SdtTriggerType.HopErdiPsd, LanguageResources.ErdiPsd);
+            Add(SdtTriggerType.HopErdiPcd, LanguageResources.ErdiPcd);
+            Add(SdtTriggerType.HopErdiPpd, LanguageResources.ErdiPpd);
+            Add(SdtTriggerType.HopLom, LanguageResources.Lom);
+            Add(SdtTriggerType.HopLop, LanguageResources.Lop);
+            Add(SdtTriggerType.HopTim, LanguageResources.Tim);
+            Add(SdtTriggerType.HopPlm, LanguageResources.Plm);
+            Add(SdtTriggerType.HopPdi, LanguageResources.Pdi);
+            Add(SdtTriggerType.HopUneq, LanguageResources.Uneq);
 
             // The bit-error and remote-error entries come after the alarm entries for the same
             // rate.
-            Add(SdtTriggerType.Stm64B3_UI, LanguageResources.B3);
-            Add(SdtTriggerType.Stm64Rei_UI, LanguageResources.Rei);
+            Add(SdtTriggerType.HopB3, LanguageResources.B3);
+            Add(SdtTriggerType.HopRei, LanguageResources.Rei);
 
             // SDH STM-256
-            Add(SdtTriggerType.Sdh256Ais_UI, LanguageResources.Ais);
-            Add(SdtTriggerType.Sdh256Rdi_UI, LanguageResources.Rdi);
-            Add(SdtTriggerType.ERdiVsdUI, LanguageResources.ErdiVsd);
-            Add(SdtTriggerType.ERdiVcdUI, LanguageResources.ErdiVcd);
-            Add(SdtTriggerType.ERdiVpdUI, LanguageResources.ErdiVpd);
-            Add(SdtTriggerType.Sdh256Rfi_UI, LanguageResources.Rfi);
-            Add(SdtTriggerType.Sdh256Lop_UI, LanguageResources.Lop);
-            Add(SdtTriggerType.Sdh256Tim_UI, LanguageResources.Tim);
-            Add(SdtTriggerType.Sdh256Plm_UI, LanguageResources.Plm);
-            Add(SdtTriggerType.Sdh256Uneq_UI, LanguageResources.Uneq);
+            Add(SdtTriggerType.LopAis, LanguageResources.Ais);
+            Add(SdtTriggerType.LopRdi, LanguageResources.Rdi);
+            Add(SdtTriggerType.LopErdiVsd, LanguageResources.ErdiVsd);
+            Add(SdtTriggerType.LopErdiVcd, LanguageResources.ErdiVcd);
+            Add(SdtTriggerType.LopErdiVpd, LanguageResources.ErdiVpd);
+            Add(SdtTriggerType.LopRfi, LanguageResources.Rfi);
+            Add(SdtTriggerType.LopLop, LanguageResources.Lop);
+            Add(SdtTriggerType.LopTim, LanguageResources.Tim);
+            Add(SdtTriggerType.LopPlm, LanguageResources.Plm);
+            Add(SdtTriggerType.LopUneq, LanguageResources.Uneq);
 
             // STM-256 uses the Bip2 label for its B2 member, whereas the STM-4 and OTN B2 entries
             // use the B2 label.
-            Add(SdtTriggerType.Stm256B2_UI, LanguageResources.Bip2);
-            Add(SdtTriggerType.Stm256Rei_UI, LanguageResources.Rei);
+            Add(SdtTriggerType.LopBip2, LanguageResources.Bip2);
+            Add(SdtTriggerType.LopRei, LanguageResources.Rei);
 
             // SDH STM-16
-            Add(SdtTriggerType.Stm16Ais, LanguageResources.Ais);
-            Add(SdtTriggerType.Stm16Rdi, LanguageResources.Rdi);
-            Add(SdtTriggerType.Stm16ERdiPsd, LanguageResources.ErdiPsd);
-            Add(SdtTriggerType.Stm16ERdiPcd, LanguageResources.ErdiPcd);
-            Add(SdtTriggerType.Stm16ERdiPpd, LanguageResources.ErdiPpd);
-            Add(SdtTriggerType.Stm16Lom, LanguageResources.Lom);
-            Add(SdtTriggerType.Stm16Lop, LanguageResources.Lop);
-            Add(SdtTriggerType.Stm16Tim, LanguageResources.Tim);
-            Add(SdtTriggerType.Stm16Plm, LanguageResources.Plm);
-            Add(SdtTriggerType.Stm16Pdi, LanguageResources.Pdi);
-            Add(SdtTriggerType.Stm16Uneq, LanguageResources.Uneq);
+            Add(SdtTriggerType.Tu3Ais, LanguageResources.Ais);
+            Add(SdtTriggerType.Tu3Rdi, LanguageResources.Rdi);
+            Add(SdtTriggerType.Tu3ErdiPsd, LanguageResources.ErdiPsd);
+            Add(SdtTriggerType.Tu3ErdiPcd, LanguageResources.ErdiPcd);
+            Add(SdtTriggerType.Tu3ErdiPpd, LanguageResources.ErdiPpd);
+            Add(SdtTriggerType.Tu3Lom, LanguageResources.Lom);
+            Add(SdtTriggerType.Tu3Lop, LanguageResources.Lop);
+            Add(SdtTriggerType.Tu3Tim, LanguageResources.Tim);
+            Add(SdtTriggerType.Tu3Plm, LanguageResources.Plm);
+            Add(SdtTriggerType.Tu3Pdi, LanguageResources.Pdi);
+            Add(SdtTriggerType.Tu3Uneq, LanguageResources.Uneq);
 
-            Add(SdtTriggerType.Stm16B3, LanguageResources.B3);
-            Add(SdtTriggerType.Stm16Rei, LanguageResources.Rei);
+            Add(SdtTriggerType.Tu3B3, LanguageResources.B3);
+            Add(SdtTriggerType.Tu3Rei, LanguageResources.Rei);
 
             // PDH
-            Add(SdtTriggerType.PdhAis, LanguageResources.Ais);
-            Add(SdtTriggerType.PdhRdi, LanguageResources.Rai);
-            Add(SdtTriggerType.PdhLof, LanguageResources.Lof);
-            // E1Fas in the general PDH block and E1Fas_PE in the E1 block are distinct enum values
+            Add(SdtTriggerType.E4Ais, LanguageResources.Ais);
+            Add(SdtTriggerType.E4Rai, LanguageResources.Rai);
+            Add(SdtTriggerType.E4Lof, LanguageResources.Lof);
+            // E4Fas in the general PDH block and E3Fas in the E1 block are distinct enum values
             // that show the same Fas text.
-            Add(SdtTriggerType.E1Fas, LanguageResources.Fas);
+            Add(SdtTriggerType.E4Fas, LanguageResources.Fas);
 
             // PDH E1
-            Add(SdtTriggerType.E1Ais, LanguageResources.Ais);
-            Add(SdtTriggerType.E1Rai, LanguageResources.Rai);
-            Add(SdtTriggerType.E1Lof, LanguageResources.Lof);
-            Add(SdtTriggerType.E1Fas_PE, LanguageResources.Fas);
+            Add(SdtTriggerType.E3Ais, LanguageResources.Ais);
+            Add(SdtTriggerType.E3Rai, LanguageResources.Rai);
+            Add(SdtTriggerType.E3Lof, LanguageResources.Lof);
+            Add(SdtTriggerType.E3Fas, LanguageResources.Fas);
 
             // PDH E2
             Add(SdtTriggerType.E2Ais, LanguageResources.Ais);
             Add(SdtTriggerType.E2Rai, LanguageResources.Rai);
             Add(SdtTriggerType.E2Lof, LanguageResources.Lof);
-            Add(SdtTriggerType.E2Fas_PE, LanguageResources.Fas);
+            Add(SdtTriggerType.E2Fas, LanguageResources.Fas);
 
             // PDH E3
-            Add(SdtTriggerType.E3Ais, LanguageResources.Ais);
-            Add(SdtTriggerType.E3Rai, LanguageResources.Rai);
-            Add(SdtTriggerType.E3Lof, LanguageResources.Lof);
-            // RaiMF and LoMF carry no E3 prefix, but they are listed under E3.
-            Add(SdtTriggerType.RaiMF, LanguageResources.RaiMf);
-            Add(SdtTriggerType.LoMF, LanguageResources.LoMf);
+            Add(SdtTriggerType.E1Ais, LanguageResources.Ais);
+            Add(SdtTriggerType.E1Rai, LanguageResources.Rai);
+            Add(SdtTriggerType.E1Lof, LanguageResources.Lof);
+            // E1RaiMf and E1LosMf carry no E3 prefix, but they are listed under E3.
+            Add(SdtTriggerType.E1RaiMf, LanguageResources.RaiMf);
+            Add(SdtTriggerType.E1LosMf, LanguageResources.LoMf);
             // BTS
-            Add(SdtTriggerType.Ts16Ais, LanguageResources.Ts16Ais);
-            Add(SdtTriggerType.E3Ebit, LanguageResources.Ebit);
-            Add(SdtTriggerType.E3Crc4, LanguageResources.Crc4);
-            Add(SdtTriggerType.E3Fas_BTS, LanguageResources.Fas);
+            Add(SdtTriggerType.E1Ts16Ais, LanguageResources.Ts16Ais);
+            Add(SdtTriggerType.E1Ebit, LanguageResources.Ebit);
+            Add(SdtTriggerType.E1Crc4, LanguageResources.Crc4);
+            Add(SdtTriggerType.E1Fas, LanguageResources.Fas);
 
 
             // PDH E4
-            Add(SdtTriggerType.E4Ais, LanguageResources.Ais);
-            Add(SdtTriggerType.E4Rdi, LanguageResources.Rdi);
-            Add(SdtTriggerType.E4Oof, LanguageResources.Oof);
-            Add(SdtTriggerType.E4Idle, LanguageResources.Idle);
-            Add(SdtTriggerType.E4Cbit, LanguageResources.Cbit);
-            Add(SdtTriggerType.E4Fbit, LanguageResources.Fbit);
-            Add(SdtTriggerType.E4Pbit, LanguageResources.Pbit);
-            Add(SdtTriggerType.E4Febe, LanguageResources.Febe);
+            Add(SdtTriggerType.Ds3Ais, LanguageResources.Ais);
+            Add(SdtTriggerType.Ds3Rdi, LanguageResources.Rdi);
+            Add(SdtTriggerType.Ds3Oof, LanguageResources.Oof);
+            Add(SdtTriggerType.Ds3Idle, LanguageResources.Idle);
+            Add(SdtTriggerType.Ds3Cbit, LanguageResources.Cbit);
+            Add(SdtTriggerType.Ds3Fbit, LanguageResources.Fbit);
+            Add(SdtTriggerType.Ds3Pbit, LanguageResources.Pbit);
+            Add(SdtTriggerType.Ds3Febe, LanguageResources.Febe);
 
             // PDH DS3
-            Add(SdtTriggerType.DS3Ais, LanguageResources.Ais);
-            Add(SdtTriggerType.DS3Rai, LanguageResources.Rai);
-            Add(SdtTriggerType.DS3Oof, LanguageResources.Oof);
-            Add(SdtTriggerType.DS3Fbit_BTS, LanguageResources.Fbit);
-            Add(SdtTriggerType.DS3Crc6, LanguageResources.Crc6);
+            Add(SdtTriggerType.Ds1Ais, LanguageResources.Ais);
+            Add(SdtTriggerType.Ds1Rai, LanguageResources.Rai);
+            Add(SdtTriggerType.Ds1Oof, LanguageResources.Oof);
+            Add(SdtTriggerType.Ds1Fbit, LanguageResources.Fbit);
+            Add(SdtTriggerType.Ds1Crc6, LanguageResources.Crc6);
 
             // OTU-4
-            Add(SdtTriggerType.OutOfMframeLss, LanguageResources.NoTraffic);
+            Add(SdtTriggerType.PatternNoTraffic, LanguageResources.NoTraffic);
             Add(SdtTriggerType.PatternLss, LanguageResources.PatternLss);
-            Add(SdtTriggerType.BitErrorOTU4, LanguageResources.BitError);
+            Add(SdtTriggerType.PatternBitError, LanguageResources.BitError);
 
             // OTN
-            Add(SdtTriggerType.FalfaOTNSEF, LanguageResources.Sef);
-            Add(SdtTriggerType.FalfaOTNLOF, LanguageResources.Lof);
-            Add(SdtTriggerType.FalfaOTNWLD, LanguageResources.Wld);
-            Add(SdtTriggerType.FalfaOTNAISL, LanguageResources.Aisl);
-            Add(SdtTriggerType.FalfaOTNRDIL, LanguageResources.Rdil);
-            Add(SdtTriggerType.FalfaOTNLOPP, LanguageResources.Lopp);
-            Add(SdtTriggerType.FalfaOTNAISP, LanguageResources.Aisp);
-            Add(SdtTriggerType.FalfaOTNPLMP, LanguageResources.Plmp);
-            Add(SdtTriggerType.FalfaOTNLCDP, LanguageResources.Lcdp);
-            Add(SdtTriggerType.FalfaOTNUNEQP, LanguageResources.Uneqp);
-            Add(SdtTriggerType.FalfaOTNRDIP, LanguageResources.Rdip);
-            Add(SdtTriggerType.FalfaOTNERDIPSD, LanguageResources.ErdiPsd);
-            Add(SdtTriggerType.FalfaOTNERDIPCD, LanguageResources.ErdiPcd);
-            Add(SdtTriggerType.FalfaOTNERDIPPD, LanguageResources.ErdiPpd);
-            Add(SdtTriggerType.FalfaOTNB1, LanguageResources.B1);
-            Add(SdtTriggerType.FalfaOTNB2, LanguageResources.B2);
-            Add(SdtTriggerType.FalfaOTNB3, LanguageResources.B3);
-            // FalfaOTNREI and FalfaOTNMFREI map to Reil and Reip, so the label tells the two REI
+            Add(SdtTriggerType.WisSef, LanguageResources.Sef);
+            Add(SdtTriggerType.WisLof, LanguageResources.Lof);
+            Add(SdtTriggerType.WisWld, LanguageResources.Wld);
+            Add(SdtTriggerType.WisAisl, LanguageResources.Aisl);
+            Add(SdtTriggerType.WisRdil, LanguageResources.Rdil);
+            Add(SdtTriggerType.WisLopp, LanguageResources.Lopp);
+            Add(SdtTriggerType.WisAisp, LanguageResources.Aisp);
+            Add(SdtTriggerType.WisPlmp, LanguageResources.Plmp);
+            Add(SdtTriggerType.WisLcdp, LanguageResources.Lcdp);
+            Add(SdtTriggerType.WisUneqp, LanguageResources.Uneqp);
+            Add(SdtTriggerType.WisRdip, LanguageResources.Rdip);
+            Add(SdtTriggerType.WisErdipsd, LanguageResources.ErdiPsd);
+            Add(SdtTriggerType.WisErdipcd, LanguageResources.ErdiPcd);
+            Add(SdtTriggerType.WisErdippd, LanguageResources.ErdiPpd);
+            Add(SdtTriggerType.WisB1, LanguageResources.B1);
+            Add(SdtTriggerType.WisB2, LanguageResources.B2);
+            Add(SdtTriggerType.WisB3, LanguageResources.B3);
+            // WisReil and WisReip map to Reil and Reip, so the label tells the two REI
             // members apart.
-            Add(SdtTriggerType.FalfaOTNREI, LanguageResources.Reil);
-            Add(SdtTriggerType.FalfaOTNMFREI, LanguageResources.Reip);
+            Add(SdtTriggerType.WisReil, LanguageResources.Reil);
+            Add(SdtTriggerType.WisReip, LanguageResources.Reip);
 
             // SON
-            Add(SdtTriggerType.SonLinkDown, LanguageResources.LinkDown);
-            Add(SdtTriggerType.SonLocalFault, LanguageResources.LocalFault);
-            Add(SdtTriggerType.SonRemoteFault, LanguageResources.RemoteFault);
-            Add(SdtTriggerType.SonBlock, LanguageResources.Block);
+            Add(SdtTriggerType.PcsLinkDown, LanguageResources.LinkDown);
+            Add(SdtTriggerType.PcsLocalFault, LanguageResources.LocalFault);
+            Add(SdtTriggerType.PcsRemoteFault, LanguageResources.RemoteFault);
+            Add(SdtTriggerType.PcsBlock, LanguageResources.Block);
 
             // MAC
             Add(SdtTriggerType.MacBadFcs, LanguageResources.MacBadFcs);
@@ -192,144 +192,144 @@ namespace Ralsanex.Protocol.Client.Telecom
             Add(SdtTriggerType.MacJabber, LanguageResources.MacJabber);
 
             // SDH Ope1B
-            Add(SdtTriggerType.Stm4Tcm1Ltc, LanguageResources.TcmLtc);
-            Add(SdtTriggerType.Stm4Ope1BTcm1Uneq, LanguageResources.TcmUneq);
-            Add(SdtTriggerType.Stm4Tcm1Iais, LanguageResources.TcmIais);
-            Add(SdtTriggerType.Stm4Tcm1Rdi, LanguageResources.TcmRdi);
-            Add(SdtTriggerType.Stm4Tcm1Odi, LanguageResources.TcmOdi);
-            Add(SdtTriggerType.Stm4Tcm1Tim, LanguageResources.TcmTim);
-            Add(SdtTriggerType.Stm4Tcm1Iec, LanguageResources.TcmIec);
-            Add(SdtTriggerType.Stm4Tcm1Rei, LanguageResources.TcmRei);
-            Add(SdtTriggerType.Stm4Tcm1Oei, LanguageResources.TcmOei);
-            Add(SdtTriggerType.Stm4Tcm1Viol, LanguageResources.TcmViol);
-            Add(SdtTriggerType.Stm4Tcm1Bip, LanguageResources.TcmBip);
+            Add(SdtTriggerType.HopTcmLtc, LanguageResources.TcmLtc);
+            Add(SdtTriggerType.HopTcmUneq, LanguageResources.TcmUneq);
+            Add(SdtTriggerType.HopTcmIais, LanguageResources.TcmIais);
+            Add(SdtTriggerType.HopTcmRdi, LanguageResources.TcmRdi);
+            Add(SdtTriggerType.HopTcmOdi, LanguageResources.TcmOdi);
+            Add(SdtTriggerType.HopTcmTim, LanguageResources.TcmTim);
+            Add(SdtTriggerType.HopTcmIec, LanguageResources.TcmIec);
+            Add(SdtTriggerType.HopTcmRei, LanguageResources.TcmRei);
+            Add(SdtTriggerType.HopTcmOei, LanguageResources.TcmOei);
+            Add(SdtTriggerType.HopTcmViol, LanguageResources.TcmViol);
+            Add(SdtTriggerType.HopTcmBip, LanguageResources.TcmBip);
 
             // SDH Ope1P
-            Add(SdtTriggerType.Stm16Tcm1Ltc, LanguageResources.TcmLtc);
-            Add(SdtTriggerType.Stm16Ope1PTcm1Uneq, LanguageResources.TcmUneq);
-            Add(SdtTriggerType.Stm16Tcm1Iais, LanguageResources.TcmIais);
-            Add(SdtTriggerType.Stm16Tcm1Rdi, LanguageResources.TcmRdi);
-            Add(SdtTriggerType.Stm16Tcm1Odi, LanguageResources.TcmOdi);
-            Add(SdtTriggerType.Stm16Tcm1Tim, LanguageResources.TcmTim);
-            Add(SdtTriggerType.Stm16Tcm1Iec, LanguageResources.TcmIec);
-            Add(SdtTriggerType.Stm16Tcm1Rei, LanguageResources.TcmRei);
-            Add(SdtTriggerType.Stm16Tcm1Oei, LanguageResources.TcmOei);
-            Add(SdtTriggerType.Stm16Tcm1Viol, LanguageResources.TcmViol);
-            Add(SdtTriggerType.Stm16Tcm1Bip, LanguageResources.TcmBip);
+            Add(SdtTriggerType.LopTcmLtc, LanguageResources.TcmLtc);
+            Add(SdtTriggerType.LopTcmUneq, LanguageResources.TcmUneq);
+            Add(SdtTriggerType.LopTcmIais, LanguageResources.TcmIais);
+            Add(SdtTriggerType.LopTcmRdi, LanguageResources.TcmRdi);
+            Add(SdtTriggerType.LopTcmOdi, LanguageResources.TcmOdi);
+            Add(SdtTriggerType.LopTcmTim, LanguageResources.TcmTim);
+            Add(SdtTriggerType.LopTcmIec, LanguageResources.TcmIec);
+            Add(SdtTriggerType.LopTcmRei, LanguageResources.TcmRei);
+            Add(SdtTriggerType.LopTcmOei, LanguageResources.TcmOei);
+            Add(SdtTriggerType.LopTcmViol, LanguageResources.TcmViol);
+            Add(SdtTriggerType.LopTcmBip, LanguageResources.TcmBip);
 
             // SDH Lcr
-            Add(SdtTriggerType.Stm64Tcm1Ltc, LanguageResources.Ltc);
-            Add(SdtTriggerType.Stm64Tcm1Uneq, LanguageResources.Uneq);
-            Add(SdtTriggerType.Stm64Tcm1Iais, LanguageResources.Iais);
-            Add(SdtTriggerType.Stm64Tcm1Rdi, LanguageResources.Rdi);
-            Add(SdtTriggerType.Stm64Tcm1Odi, LanguageResources.Odi);
-            Add(SdtTriggerType.Stm64Tcm1Tim, LanguageResources.Tim);
-            Add(SdtTriggerType.Stm64Tcm1Iec, LanguageResources.Iec);
-            Add(SdtTriggerType.Stm64Tcm1Rei, LanguageResources.Rei);
-            Add(SdtTriggerType.Stm64Tcm1Oei, LanguageResources.Oei);
-            Add(SdtTriggerType.Stm64Tcm1Viol, LanguageResources.Viol);
-            Add(SdtTriggerType.Stm64Tcm1Bip, LanguageResources.Bip);
+            Add(SdtTriggerType.Tu3TcmLtc, LanguageResources.Ltc);
+            Add(SdtTriggerType.Tu3TcmUneq, LanguageResources.Uneq);
+            Add(SdtTriggerType.Tu3TcmIais, LanguageResources.Iais);
+            Add(SdtTriggerType.Tu3TcmRdi, LanguageResources.Rdi);
+            Add(SdtTriggerType.Tu3TcmOdi, LanguageResources.Odi);
+            Add(SdtTriggerType.Tu3TcmTim, LanguageResources.Tim);
+            Add(SdtTriggerType.Tu3TcmIec, LanguageResources.Iec);
+            Add(SdtTriggerType.Tu3TcmRei, LanguageResources.Rei);
+            Add(SdtTriggerType.Tu3TcmOei, LanguageResources.Oei);
+            Add(SdtTriggerType.Tu3TcmViol, LanguageResources.Viol);
+            Add(SdtTriggerType.Tu3TcmBip, LanguageResources.Bip);
 
 
             // SDH Lle
-            Add(SdtTriggerType.OTUkSection_SM_AIS_Auto, LanguageResources.Ais);
-            Add(SdtTriggerType.OTUkSectionSection_SM_TIM_Auto, LanguageResources.Tim);
-            Add(SdtTriggerType.OTUkSectionSection_SM_BDI_Auto, LanguageResources.Bdi);
-            Add(SdtTriggerType.OTUkSectionSection_SM_LOF_Auto, LanguageResources.Lof);
-            Add(SdtTriggerType.OTUkSectionSection_SM_OOF_Auto, LanguageResources.Oof);
-            Add(SdtTriggerType.OTUkSectionSection_SM_LOM_Auto, LanguageResources.Lom);
-            Add(SdtTriggerType.OTUkSectionSection_SM_OOM_Auto, LanguageResources.Oom);
-            Add(SdtTriggerType.OTUkSectionSection_SM_BIAE_Auto, LanguageResources.Biae);
-            Add(SdtTriggerType.OTUkSectionSection_SM_IAE_Auto, LanguageResources.Iae);
-
-            Add(SdtTriggerType.OTUkSectionSection_SM_BIP8_Auto, LanguageResources.Bip8);
-            Add(SdtTriggerType.OTUkSectionSection_SM_BEI_Auto, LanguageResources.Bei);
-            // MFAS shows the Fas text, while MultiframeAlignmentSignalFailure shows the Mfas text.
-            Add(SdtTriggerType.MFAS, LanguageResources.Fas);
-            Add(SdtTriggerType.MultiframeAlignmentSignalFailure, LanguageResources.Mfas);
-
-            // SDH OtuLle
             Add(SdtTriggerType.OtuAis, LanguageResources.Ais);
             Add(SdtTriggerType.OtuTim, LanguageResources.Tim);
             Add(SdtTriggerType.OtuBdi, LanguageResources.Bdi);
-            Add(SdtTriggerType.OtuLck, LanguageResources.Lck);
-            Add(SdtTriggerType.OtuOci, LanguageResources.Oci);
-            Add(SdtTriggerType.OtuFsf, LanguageResources.Fsf);
-            Add(SdtTriggerType.OtuBsf, LanguageResources.Bsf);
-            Add(SdtTriggerType.OtuFsd, LanguageResources.Fsd);
-            Add(SdtTriggerType.OtuBsd, LanguageResources.Bsd);
-            Add(SdtTriggerType.OtuLoflom, LanguageResources.Loflom);
+            Add(SdtTriggerType.OtuLof, LanguageResources.Lof);
+            Add(SdtTriggerType.OtuOof, LanguageResources.Oof);
+            Add(SdtTriggerType.OtuLom, LanguageResources.Lom);
+            Add(SdtTriggerType.OtuOom, LanguageResources.Oom);
+            Add(SdtTriggerType.OtuBiae, LanguageResources.Biae);
+            Add(SdtTriggerType.OtuIae, LanguageResources.Iae);
 
             Add(SdtTriggerType.OtuBip8, LanguageResources.Bip8);
             Add(SdtTriggerType.OtuBei, LanguageResources.Bei);
+            // OtuFas shows the Fas text, while OtuMfas shows the Mfas text.
+            Add(SdtTriggerType.OtuFas, LanguageResources.Fas);
+            Add(SdtTriggerType.OtuMfas, LanguageResources.Mfas);
 
-            // SDH OduLle
-            Add(SdtTriggerType.OduAis, LanguageResources.Tim);
+            // SDH OtuLle
+            Add(SdtTriggerType.OduAis, LanguageResources.Ais);
+            Add(SdtTriggerType.OduTim, LanguageResources.Tim);
             Add(SdtTriggerType.OduBdi, LanguageResources.Bdi);
-            Add(SdtTriggerType.OduLtc, LanguageResources.Ltc);
-            Add(SdtTriggerType.OduIae, LanguageResources.Iae);
-            Add(SdtTriggerType.OduBiae, LanguageResources.Biae);
+            Add(SdtTriggerType.OduLck, LanguageResources.Lck);
+            Add(SdtTriggerType.OduOci, LanguageResources.Oci);
+            Add(SdtTriggerType.OduFsf, LanguageResources.Fsf);
+            Add(SdtTriggerType.OduBsf, LanguageResources.Bsf);
+            Add(SdtTriggerType.OduFsd, LanguageResources.Fsd);
+            Add(SdtTriggerType.OduBsd, LanguageResources.Bsd);
+            Add(SdtTriggerType.OduLoflom, LanguageResources.Loflom);
 
             Add(SdtTriggerType.OduBip8, LanguageResources.Bip8);
             Add(SdtTriggerType.OduBei, LanguageResources.Bei);
 
+            // SDH OduLle
+            Add(SdtTriggerType.OduTcm1Tim, LanguageResources.Tim);
+            Add(SdtTriggerType.OduTcm1Bdi, LanguageResources.Bdi);
+            Add(SdtTriggerType.OduTcm1Ltc, LanguageResources.Ltc);
+            Add(SdtTriggerType.OduTcm1Iae, LanguageResources.Iae);
+            Add(SdtTriggerType.OduTcm1Biae, LanguageResources.Biae);
+
+            Add(SdtTriggerType.OduTcm1Bip8, LanguageResources.Bip8);
+            Add(SdtTriggerType.OduTcm1Bei, LanguageResources.Bei);
+
             // Tcm Ncm
-            Add(SdtTriggerType.TcmLtc, LanguageResources.Tim);
-            Add(SdtTriggerType.TcmBdi, LanguageResources.Bdi);
-            Add(SdtTriggerType.TcmAis, LanguageResources.Ltc);
-            Add(SdtTriggerType.TcmIae, LanguageResources.Iae);
-            Add(SdtTriggerType.TcmBiae, LanguageResources.Biae);
+            Add(SdtTriggerType.OduTcm2Tim, LanguageResources.Tim);
+            Add(SdtTriggerType.OduTcm2Bdi, LanguageResources.Bdi);
+            Add(SdtTriggerType.OduTcm2Ltc, LanguageResources.Ltc);
+            Add(SdtTriggerType.OduTcm2Iae, LanguageResources.Iae);
+            Add(SdtTriggerType.OduTcm2Biae, LanguageResources.Biae);
 
-            Add(SdtTriggerType.TcmBip8, LanguageResources.Bip8);
-            Add(SdtTriggerType.TcmBei, LanguageResources.Bei);
+            Add(SdtTriggerType.OduTcm2Bip8, LanguageResources.Bip8);
+            Add(SdtTriggerType.OduTcm2Bei, LanguageResources.Bei);
 
-            Add(SdtTriggerType.Tcm2Ltc, LanguageResources.Tim);
-            Add(SdtTriggerType.Tcm2Bdi, LanguageResources.Bdi);
-            Add(SdtTriggerType.Tcm2Ais, LanguageResources.Ltc);
-            Add(SdtTriggerType.Tcm2Iae, LanguageResources.Iae);
-            Add(SdtTriggerType.Tcm2Biae, LanguageResources.Biae);
+            Add(SdtTriggerType.OduTcm3Tim, LanguageResources.Tim);
+            Add(SdtTriggerType.OduTcm3Bdi, LanguageResources.Bdi);
+            Add(SdtTriggerType.OduTcm3Ltc, LanguageResources.Ltc);
+            Add(SdtTriggerType.OduTcm3Iae, LanguageResources.Iae);
+            Add(SdtTriggerType.OduTcm3Biae, LanguageResources.Biae);
 
-            Add(SdtTriggerType.Tcm2Bip8, LanguageResources.Bip8);
-            Add(SdtTriggerType.Tcm2Bei, LanguageResources.Bei);
+            Add(SdtTriggerType.OduTcm3Bip8, LanguageResources.Bip8);
+            Add(SdtTriggerType.OduTcm3Bei, LanguageResources.Bei);
 
-            Add(SdtTriggerType.Tcm3Ltc, LanguageResources.Tim);
-            Add(SdtTriggerType.Tcm3Bdi, LanguageResources.Bdi);
-            Add(SdtTriggerType.Tcm3Ais, LanguageResources.Ltc);
-            Add(SdtTriggerType.Tcm3Iae, LanguageResources.Iae);
-            Add(SdtTriggerType.Tcm3Biae, LanguageResources.Biae);
+            Add(SdtTriggerType.OduTcm4Tim, LanguageResources.Tim);
+            Add(SdtTriggerType.OduTcm4Bdi, LanguageResources.Bdi);
+            Add(SdtTriggerType.OduTcm4Ltc, LanguageResources.Ltc);
+            Add(SdtTriggerType.OduTcm4Iae, LanguageResources.Iae);
+            Add(SdtTriggerType.OduTcm4Biae, LanguageResources.Biae);
 
-            Add(SdtTriggerType.Tcm3Bip8, LanguageResources.Bip8);
-            Add(SdtTriggerType.Tcm3Bei, LanguageResources.Bei);
+            Add(SdtTriggerType.OduTcm4Bip8, LanguageResources.Bip8);
+            Add(SdtTriggerType.OduTcm4Bei, LanguageResources.Bei);
 
-            Add(SdtTriggerType.Tcm4Ltc, LanguageResources.Tim);
-            Add(SdtTriggerType.Tcm4Bdi, LanguageResources.Bdi);
-            Add(SdtTriggerType.Tcm4Ais, LanguageResources.Ltc);
-            Add(SdtTriggerType.Tcm4Iae, LanguageResources.Iae);
-            Add(SdtTriggerType.Tcm4Biae, LanguageResources.Biae);
+            Add(SdtTriggerType.OduTcm5Tim, LanguageResources.Tim);
+            Add(SdtTriggerType.OduTcm5Bdi, LanguageResources.Bdi);
+            Add(SdtTriggerType.OduTcm5Ltc, LanguageResources.Ltc);
+            Add(SdtTriggerType.OduTcm5Iae, LanguageResources.Iae);
+            Add(SdtTriggerType.OduTcm5Biae, LanguageResources.Biae);
 
-            Add(SdtTriggerType.Tcm4Bip8, LanguageResources.Bip8);
-            Add(SdtTriggerType.Tcm4Bei, LanguageResources.Bei);
+            Add(SdtTriggerType.OduTcm5Bip8, LanguageResources.Bip8);
+            Add(SdtTriggerType.OduTcm5Bei, LanguageResources.Bei);
 
-            Add(SdtTriggerType.Tcm5Ltc, LanguageResources.Tim);
-            Add(SdtTriggerType.Tcm5Bdi, LanguageResources.Bdi);
-            Add(SdtTriggerType.Tcm5Ais, LanguageResources.Ltc);
-            Add(SdtTriggerType.Tcm5Iae, LanguageResources.Iae);
-            Add(SdtTriggerType.Tcm5Biae, LanguageResources.Biae);
+            Add(SdtTriggerType.OduTcm6Tim, LanguageResources.Tim);
+            Add(SdtTriggerType.OduTcm6Bdi, LanguageResources.Bdi);
+            Add(SdtTriggerType.OduTcm6Ltc, LanguageResources.Ltc);
+            Add(SdtTriggerType.OduTcm6Iae, LanguageResources.Iae);
+            Add(SdtTriggerType.OduTcm6Biae, LanguageResources.Biae);
 
-            Add(SdtTriggerType.Tcm5Bip8, LanguageResources.Bip8);
-            Add(SdtTriggerType.Tcm5Bei, LanguageResources.Bei);
+            Add(SdtTriggerType.OduTcm6Bip8, LanguageResources.Bip8);
+            Add(SdtTriggerType.OduTcm6Bei, LanguageResources.Bei);
 
             // Fault Detector
-            Add(SdtTriggerType.FaultDetector, LanguageResources.Ais);
-            Add(SdtTriggerType.PayloadStatusSignal, LanguageResources.Plm);
-            Add(SdtTriggerType.ClientSignalMismatch, LanguageResources.Msim);
-            Add(SdtTriggerType.ClientSignalFailure, LanguageResources.Csf);
+            Add(SdtTriggerType.OpuAis, LanguageResources.Ais);
+            Add(SdtTriggerType.OpuPlm, LanguageResources.Plm);
+            Add(SdtTriggerType.OpuMsim, LanguageResources.Msim);
+            Add(SdtTriggerType.OpuCsf, LanguageResources.Csf);
 
             // Error Checker       
-            Add(SdtTriggerType.ErrorCheckerFecCorrected, LanguageResources.FecCorr);
-            Add(SdtTriggerType.ErrorCheckerFecUCorrected, LanguageResources.FecUncorr);
-            Add(SdtTriggerType.ErrorCheckerFecSymbolErrorsCorr, LanguageResources.FecSym);
-            Add(SdtTriggerType.ErrorCheckerFecBitErroCorr, LanguageResources.FecBe);
+            Add(SdtTriggerType.FecCorr, LanguageResources.FecCorr);
+            Add(SdtTriggerType.FecUncorr, LanguageResources.FecUncorr);
+            Add(SdtTriggerType.FecSym, LanguageResources.FecSym);
+            Add(SdtTriggerType.FecBe, LanguageResources.FecBe);
 
         }  
     

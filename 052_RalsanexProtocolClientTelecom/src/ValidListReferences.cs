@@ -35,8 +35,8 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             // The labels omit the word Framed; the framing is implied by the enum member, not
             // shown to the user.
-            Add(DsnPdhBackgroundTraffic.FramedAllOnes, CTR.AllOnes);
-            Add(DsnPdhBackgroundTraffic.FramedAllZeros, CTR.AllZeros);
+            Add(DsnPdhBackgroundTraffic.UnframedAllOnes, CTR.AllOnes);
+            Add(DsnPdhBackgroundTraffic.UnframedAllZeros, CTR.AllZeros);
         }
     }
 
@@ -73,11 +73,11 @@ namespace Ralsanex.Protocol.Client.Telecom
             Add(SdtLayerType.E2, CTR.E2);
             Add(SdtLayerType.E3, CTR.E3);
             Add(SdtLayerType.E4, CTR.E4);
-            Add(SdtLayerType.Interface, CTR.Interface);
+            Add(SdtLayerType.Electrical, CTR.Interface);
             Add(SdtLayerType.Fec, CTR.Fec);
             Add(SdtLayerType.Gfp, CTR.Gfp);
             Add(SdtLayerType.Hop, CTR.Hop);
-            Add(SdtLayerType.Tcm, CTR.Tcm);
+            Add(SdtLayerType.HopTcm, CTR.Tcm);
             Add(SdtLayerType.Lop, CTR.Lop);
             Add(SdtLayerType.LopTcm, CTR.LopTcm);
             Add(SdtLayerType.Mac, CTR.Mac);
@@ -130,10 +130,10 @@ namespace Ralsanex.Protocol.Client.Telecom
             Add(SdtLayerType.OduTcm4, CTR.OduTcm4);
             Add(SdtLayerType.OduTcm5, CTR.OduTcm5);
             Add(SdtLayerType.OduTcm6, CTR.OduTcm6);
-            // OduVariant deliberately reuses the Interface label, so it shows the same text as
-            // SdtLayerType.Interface; two entries in the list can therefore read alike, and a
+            // Optical deliberately reuses the Interface label, so it shows the same text as
+            // SdtLayerType.Electrical; two entries in the list can therefore read alike, and a
             // distinct label needs its own resource string first.
-            Add(SdtLayerType.OduVariant, CTR.Interface);
+            Add(SdtLayerType.Optical, CTR.Interface);
             Add(SdtLayerType.Opu, CTR.Opu);
             Add(SdtLayerType.Opu0, CTR.Opu0);
             Add(SdtLayerType.Opu1, CTR.Opu1);

@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // Fractional DS3 to DS1 has DS3 line coding and framing as primary, a DS1 channel
                 // and framing as secondary, and DS0 fractional controls.
-                case DsnPdhMapping.Ds3ToDs1_Fractional:
+                case DsnPdhMapping.Ds3Ds1:
                     {
                         m_primaryLineCodingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.PrimaryLineCoding, ((ValidListReferenceLineCoding)new ValidListReferenceLineCoding()).ReferenceList, OnPrimaryLineCodingViewItemSelectionChanged);
                         m_primaryLineCodingPresenter.LinkStateDependantViewItem(m_view.PrimaryLineCodingLabel);
@@ -110,7 +110,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     }
                 // Matches the DS1 case except that the secondary framing and fractional status go
                 // to the E1 configuration.
-                case DsnPdhMapping.Ds3ToE1_Fractional:
+                case DsnPdhMapping.Ds3E1:
                     {
                         m_primaryLineCodingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.PrimaryLineCoding, ((ValidListReferenceLineCoding)new ValidListReferenceLineCoding()).ReferenceList, OnPrimaryLineCodingViewItemSelectionChanged);
                         m_primaryLineCodingPresenter.LinkStateDependantViewItem(m_view.PrimaryLineCodingLabel);
@@ -137,7 +137,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                     }
                 // Plain DS3 has no channel, secondary framing or fractional controls. Those fields
                 // stay null.
-                case DsnPdhMapping.Ds3ToDs3:
+                case DsnPdhMapping.Ds3:
                 {
 
                     m_primaryLineCodingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.PrimaryLineCoding, ((ValidListReferenceLineCoding)new ValidListReferenceLineCoding()).ReferenceList, OnPrimaryLineCodingViewItemSelectionChanged);
@@ -152,7 +152,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 }
                 // Plain DS1 puts DS1 framing in the primary slot and has no channel entry or
                 // secondary framing.
-                case DsnPdhMapping.Ds1ToDs1:
+                case DsnPdhMapping.Ds1:
                     {
                         m_primaryLineCodingPresenter = ViewItemPresenterFactory.CreateDbDataValidListViewItemPresenter(m_view.PrimaryLineCoding, ((ValidListReferenceLineCoding)new ValidListReferenceLineCoding()).ReferenceList, OnPrimaryLineCodingViewItemSelectionChanged);
                         m_primaryLineCodingPresenter.LinkStateDependantViewItem(m_view.PrimaryLineCodingLabel);
@@ -202,7 +202,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // mappings.
             switch (m_layoutParam.DsnPdhMappingTx)
             {
-                case DsnPdhMapping.Ds3ToDs1_Fractional:
+                case DsnPdhMapping.Ds3Ds1:
                     // Each receive-side ID needs the DsnPdh provider to implement
                     // IDsnPdhRxSetupModelProvider. Otherwise the explicit cast throws
                     // InvalidCastException while connecting.
@@ -210,15 +210,15 @@ namespace Ralsanex.Protocol.Client.Telecom
                     ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Immediate));
                     ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Immediate));
                     break;
-                case DsnPdhMapping.Ds3ToE1_Fractional:
+                case DsnPdhMapping.Ds3E1:
                     ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds3ConfigurationRxID).To(OnDs3ConfigChanged).At(DeliveryRate.Immediate));
                     ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).E1ConfigurationRxID).To(OnE1ConfigChanged).At(DeliveryRate.Immediate));
                     ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Immediate));
                     break;
-                case DsnPdhMapping.Ds3ToDs3:
+                case DsnPdhMapping.Ds3:
                     ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds3ConfigurationRxID).To(OnDs3ConfigChanged).At(DeliveryRate.Immediate));
                     break;
-                case DsnPdhMapping.Ds1ToDs1:
+                case DsnPdhMapping.Ds1:
                     ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).Ds1ConfigurationRxID).To(OnDs1ConfigChanged).At(DeliveryRate.Immediate));
                     ModelDistributionOrder.Add(Distribution.Of(((IDsnPdhRxSetupModelProvider)m_modelProvider.DsnPdhTxRxSetupModelProvider).FractionalT1E1SettingsID).To(OnFractionalT1E1SettingsIDChanged).At(DeliveryRate.Immediate));
                     break;
@@ -234,7 +234,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             if (m_dsnPdhSetupStatusChanged)
             {
                 // The channel entry presenter exists only for the two fractional DS3 mappings. For
-                // Ds3ToDs3 and Ds1ToDs1 it stays null and there is no position to show.
+                // Ds3 and Ds1 it stays null and there is no position to show.
                 if (m_secondaryChannelEntryPresenter != null)
                 {
                     m_secondaryChannelEntryPresenter.SetDbData(DsnPdhSetup.Position);
@@ -249,7 +249,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 // existing captions as they were, but the layout below is still updated.
                 switch ((DsnPdhMapping)DsnPdhSetup.Mapping.Value)
                 {
-                    case DsnPdhMapping.Ds3ToDs1_Fractional:
+                    case DsnPdhMapping.Ds3Ds1:
                         {
                             // For muxed mappings each caption names its layer through the
                             // globalization processor. The primary captions use DS3, and the
@@ -264,7 +264,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                             m_view.FractionalConfig.SetButtonText(LanguageResources.Ds0FractionalConfigCaption);
                             break;
                         }
-                    case DsnPdhMapping.Ds3ToE1_Fractional:
+                    case DsnPdhMapping.Ds3E1:
                         {
                             m_view.PrimaryLineCodingLabel.Text = String.Format(LanguageResources.InterfaceLineCodingCaption, m_modelProvider.DsnPdhTxRxSetupModelProvider.LayerAndMappingGlobalizationProcessor.Ds3Caption);
                             m_view.PrimaryFramingLabel.Text = String.Format(LanguageResources.InterfaceFramingCaption, m_modelProvider.DsnPdhTxRxSetupModelProvider.LayerAndMappingGlobalizationProcessor.Ds3Caption);
@@ -274,14 +274,14 @@ namespace Ralsanex.Protocol.Client.Telecom
                             m_view.FractionalConfig.SetButtonText(LanguageResources.E0FractionalConfigCaption);
                             break;
                         }
-                    case DsnPdhMapping.Ds3ToDs3:
+                    case DsnPdhMapping.Ds3:
                         {
                             // Single-layer mappings use the generic captions without a layer name.
                             m_view.PrimaryLineCodingLabel.Text = LanguageResources.LineCodingCaption;
                             m_view.PrimaryFramingLabel.Text = LanguageResources.FramingCaption;
                             break;
                         }
-                    case DsnPdhMapping.Ds1ToDs1:
+                    case DsnPdhMapping.Ds1:
                         {
                             m_view.PrimaryLineCodingLabel.Text = LanguageResources.LineCodingCaption;
                             m_view.PrimaryFramingLabel.Text = LanguageResources.FramingCaption;
@@ -375,14 +375,14 @@ namespace Ralsanex.Protocol.Client.Telecom
             // The fractional configuration button stays disabled while fractional status is off,
             // so the dialog opens only when fractional mode is on.
             m_view.FractionalConfig.Enabled = fractionalSetup.FractionalStatus.Value;
-            // Ds1 configuration is subscribed for both Ds3ToDs1_Fractional and Ds1ToDs1. In the
+            // Ds1 configuration is subscribed for both Ds3Ds1 and Ds1. In the
             // first it feeds the secondary framing list, in the second the primary one. Only the
             // matching presenter exists for each mapping, so the other would be null.
-            if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3ToDs1_Fractional)
+            if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3Ds1)
             {
                 m_secondaryDs1FramingPresenter.SetDbData(fractionalSetup.Framing);
             }
-            else if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds1ToDs1)
+            else if (m_layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds1)
             {
                 m_primaryDs1FramingPresenter.SetDbData(fractionalSetup.Framing);
             }

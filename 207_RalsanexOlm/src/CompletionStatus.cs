@@ -41,5 +41,9 @@ namespace Ralsanex.Olm
         HardwareError = 4,
         // Names the OLM analysis (208) reads and sets: a finished measurement is completed, one the user stopped is aborted.
         Finished = Completed, MeasureComplete = Completed, Pending = NotDone, TerminatedByUser = Aborted,
+        // Names the OLM instrument (097) sets: a live fiber it detected, a measurement it or the user aborted, one not acquired;
+        // results it found invalid have a code of their own.
+        DetectedLiveFiber = LiveFiber, MeasurementAborted = Aborted, UserAbort = Aborted, NotAcquired = NotDone,
+        [EnumMember] InvalidResults = 5,
     }
 }

@@ -220,6 +220,14 @@ namespace Ralsanex.Olm
 		/// </summary>
 		/// <param name="installedOnly">True = return installed HRD; False = return also indetified HRD</param>
 		/// <returns>A HrdCollection</returns>
+		/// <summary>
+		/// Return the Hrd type variety of the collection, identified HRD included (as GetHrdTypeVariety(false)).
+		/// </summary>
+		public HrdCollection GetInstalledHrdTypeVariety()
+		{
+			return this.GetHrdTypeVariety(false);
+		}
+
 		public HrdCollection GetHrdTypeVariety(bool installedOnly)
 		{
 			HrdCollection result = new HrdCollection();

@@ -78,6 +78,13 @@ namespace Ralsanex.Olm
         NotOnTheLink = NotOnLink, Ok = None, OutOfMeasurementRange = NotOnLink, ReceiveFiber = LinkEnd,
         ReflectiveEvent = None, StatusMask = None, TestInjection = None, UserAdded = AddedByUser,
         UserInserted = AddedByUser, VirtualInserted = AddedByUser, WarningSaturatedSplitter = None,
+        // Names the OLM link view (239) reads: the elements holding the link's A and B points (its start and end), an element
+        // where the test ends at the link end (TestTo), a loss at a reflector (a flag of its own); an invalid measurement names two
+        // flags no element holds together (on the link start and off the link).
+        ContainsAPoint = LinkStart, ContainsBPoint = LinkEnd, TestTo = LinkEnd, ReflectorLoss = unchecked((int)0x80000000),
+        InvalidMeasurement = LinkStart | NotOnLink,
+        // Names the OLM instrument (097) reads and sets: the element its simulated acquisition marks as the new end of the link.
+        NewEnd = LinkEnd,
     };
 
     /// <summary>
@@ -140,6 +147,13 @@ namespace Ralsanex.Olm
         Undefined = Unknown, UndefinedCandidate = 166, UndefinedConnector = Connector, Undetermined = Unknown,
         UnexpectedElement = Unexpected, UnexplainElement = Unexpected, UnknownElement = Unknown,
         UnknownSplitter = UnbalancedSplitter, Virtual = 167,
+        // Names the OLM link view (239) draws, with codes of their own: a measurement, a custom element, a cable, a fiber section,
+        // a test cord, the launch, a fault, and the switch, branching, pitstop, attenuator and pass-through kinds it has icons for.
+        Measurement = 168, Custom = 169, Cable = 170, FiberSection = 171, TestCord = 172, Launch = 173, Fault = 174, OpSwitch = 175,
+        OLTBranchingUnit = 176, OSMSwitch = 177, OSMPitstop = 178, AttenuatorUp = 179, PassThru = 180,
+        // Names the OLM instrument (097) reads and sets on a line measurement: the module's internal element, an opened
+        // switch at the end of the line and the Rayleigh backscatter (RBS) reference element.
+        Internal = 300, OpenedSwitch = 301, Rbs = 302,
     };
 
     /// <summary>

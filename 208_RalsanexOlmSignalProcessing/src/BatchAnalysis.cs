@@ -7,6 +7,7 @@ using System.Diagnostics;
 using Ralsanex.Otdr;
 using Ralsanex.Olm.SignalProcessing.OldData;
 using Ralsanex.Kernos;
+using Trace = System.Diagnostics.Trace;
 
 namespace Ralsanex.Olm.SignalProcessing
 {

@@ -196,10 +196,10 @@ namespace Ralsanex.Olm.SignalProcessing
             if (double.IsNaN(physicalEvent.Reflectance))
                 return BidirectionalReflectanceType.BidirectionalAverage;
 
-            if (double.IsNaN(physicalEvent.EventAB.Reflectance))
+            if (double.IsNaN(((PhysicalEvent)physicalEvent.EventAB).Reflectance))
                 return BidirectionalReflectanceType.UnidirectionalBA;
 
-            if (double.IsNaN(physicalEvent.EventBA.Reflectance))
+            if (double.IsNaN(((PhysicalEvent)physicalEvent.EventBA).Reflectance))
                 return BidirectionalReflectanceType.UnidirectionalAB;
 
             if ((physicalEvent.Status & PhysicalEventStatus.NoiseReflectance) == 0

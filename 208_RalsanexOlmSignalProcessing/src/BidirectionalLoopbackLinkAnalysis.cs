@@ -561,10 +561,10 @@ namespace Ralsanex.Olm.SignalProcessing {
                 Otdr.Value.ValueAccuracy loss1Accuracy;
                 // The loss is measured in both directions: AB from start to end, and BA from end
                 // to start, since BA traverses the link backwards.
-                double loss1 = this.ComputeLinkLoss(startBidirEvent.EventAB, endBidirEvent.EventAB, out loss1Accuracy);
+                double loss1 = this.ComputeLinkLoss((PhysicalEvent)startBidirEvent.EventAB, (PhysicalEvent)endBidirEvent.EventAB, out loss1Accuracy);
 
                 Otdr.Value.ValueAccuracy loss2Accuracy;
-                double loss2 = this.ComputeLinkLoss(endBidirEvent.EventBA, startBidirEvent.EventBA, out loss2Accuracy);
+                double loss2 = this.ComputeLinkLoss((PhysicalEvent)endBidirEvent.EventBA, (PhysicalEvent)startBidirEvent.EventBA, out loss2Accuracy);
 
                 // Both losses are exact, so they are averaged. For example, 3.2 dB and 3.4 dB give
                 // 3.3 dB. If only BA is exact it is used alone. Otherwise AB is used with its own
@@ -588,7 +588,7 @@ namespace Ralsanex.Olm.SignalProcessing {
                 double orl2 = OlmAnalysis.ComputeORL(measurementBA, olmPhysEvent.Wavelength, fiberCharacteristics);
 
                 // The larger of the two directions' return loss values is kept as the result.
-                bidirResult.Orl = SignalProcessing.DspTools.Max(orl1, orl2);
+                bidirResult.Orl = Otdr.SignalProcessing.DspTools.Max(orl1, orl2);
                 bidirResult.OrlAccuracy = Otdr.Value.ValueAccuracy.None;
 
             }
@@ -622,7 +622,7 @@ namespace Ralsanex.Olm.SignalProcessing {
                 foreach (OlmPhysicalEvent olmEvent in linkElement.PhysicalEvents) {
 
                     if (backwardDirection) {
-                        newLinkElement.PhysicalEvents.FindByWavelength(olmEvent.Wavelength).PhysicalEvent = ((BidirectionalPhysicalEvent)olmEvent.PhysicalEvent).EventBA;
+                        newLinkElement.PhysicalEvents.FindByWavelength(olmEvent.Wavelength).PhysicalEvent = (PhysicalEvent)((BidirectionalPhysicalEvent)olmEvent.PhysicalEvent).EventBA;
 
                         if ((linkElement.Status & (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd)) == LinkElementStatus.LinkStart) {
                             // Clear link start status and set link end status
@@ -639,7 +639,7 @@ namespace Ralsanex.Olm.SignalProcessing {
 
                     }
                     else {
-                        newLinkElement.PhysicalEvents.FindByWavelength(olmEvent.Wavelength).PhysicalEvent = ((BidirectionalPhysicalEvent)olmEvent.PhysicalEvent).EventAB;
+                        newLinkElement.PhysicalEvents.FindByWavelength(olmEvent.Wavelength).PhysicalEvent = (PhysicalEvent)((BidirectionalPhysicalEvent)olmEvent.PhysicalEvent).EventAB;
                         extractedLinkElements.Add(newLinkElement);
                     }
                 }
@@ -664,8 +664,8 @@ namespace Ralsanex.Olm.SignalProcessing {
                 MultiPulseEventAttribute startMultipulseTag = startEvent.Tag as MultiPulseEventAttribute;
                 MultiPulseEventAttribute endMultipulseTag = endEvent.Tag as MultiPulseEventAttribute;
                 if (startMultipulseTag != null && endMultipulseTag != null) {
-                    EventAttributeRbs previousRbs = startMultipulseTag.PreviousRbs;
-                    EventAttributeRbs nextRbs = endMultipulseTag.NextRbs;
+                    RbsAttribute previousRbs = startMultipulseTag.PreviousRbs;
+                    RbsAttribute nextRbs = endMultipulseTag.NextRbs;
 
                     // Example: a level of 12.0 dB after the start and an end level of 8.5 dB give
                     // a loss of 3.5 dB.
@@ -690,37 +690,37 @@ namespace Ralsanex.Olm.SignalProcessing {
 
             // Manage locations direction
             if (abOlmMeasurement.TestMetadata.FiberInformation == null) {
-                abOlmMeasurement.TestMetadata.FiberInformation = new Kernos.FiberInformation();
+                abOlmMeasurement.TestMetadata.FiberInformation = new Kernos.Optical.FiberInformation();
             }
 
             if (baOlmMeasurement.TestMetadata.FiberInformation == null) {
-                baOlmMeasurement.TestMetadata.FiberInformation = new Kernos.FiberInformation();
+                baOlmMeasurement.TestMetadata.FiberInformation = new Kernos.Optical.FiberInformation();
             }
 
             // When neither direction is defined, both are set to OneDirection. Then a defined AB
             // value wins, or else BA's value is used, and BA always ends up with the same value as
             // AB. Every reporting trace is aligned with the measurement it belongs to.
-            if (abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == Kernos.LocationsDirection.NotDefined
-                && baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == Kernos.LocationsDirection.NotDefined) {
-                abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = Kernos.LocationsDirection.OneDirection;
-                baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = Kernos.LocationsDirection.OneDirection;
+            if (abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == Kernos.Optical.LocationsDirection.NotDefined
+                && baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == Kernos.Optical.LocationsDirection.NotDefined) {
+                abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.OneDirection;
+                baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.OneDirection;
             }
 
-            if (abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == Kernos.LocationsDirection.NotDefined) {
+            if (abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection == Kernos.Optical.LocationsDirection.NotDefined) {
                 abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection;
             }
             baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection = abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection;
 
             foreach (SinglePulseTrace trace in abOlmMeasurement.ReportingTraces) {
                 if (trace.TestMetadata.FiberInformation == null) {
-                    trace.TestMetadata.FiberInformation = new Kernos.FiberInformation();
+                    trace.TestMetadata.FiberInformation = new Kernos.Optical.FiberInformation();
                 }
                 trace.TestMetadata.FiberInformation.LocationsDirection = abOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection;
             }
 
             foreach (SinglePulseTrace trace in baOlmMeasurement.ReportingTraces) {
                 if (trace.TestMetadata.FiberInformation == null) {
-                    trace.TestMetadata.FiberInformation = new Kernos.FiberInformation();
+                    trace.TestMetadata.FiberInformation = new Kernos.Optical.FiberInformation();
                 }
                 trace.TestMetadata.FiberInformation.LocationsDirection = baOlmMeasurement.TestMetadata.FiberInformation.LocationsDirection;
             }

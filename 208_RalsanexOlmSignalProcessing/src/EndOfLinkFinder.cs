@@ -7,6 +7,7 @@ using Ralsanex.Umm;
 using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.Otdr.Value;
 using Ralsanex.Otdr.Helper;
+using Wavelength = Ralsanex.Otdr.Helper.Wavelength;
 
 namespace Ralsanex.Olm.SignalProcessing
 {

@@ -3,6 +3,7 @@ namespace Ralsanex.Olm.SignalProcessing
     using System.Collections.Generic;
     using Ralsanex.Kernos;
     using Ralsanex.Otdr;
+    using Value = Ralsanex.Otdr.Value;
 
     /// <summary>
     /// Single pulse analysis for FaultFinder instruments.

@@ -469,11 +469,11 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 if (fromAToB)
                 {
-                    pe.PhysicalEvent = (groupElement.PhysicalEvents.FindByWavelength(pe.Wavelength).PhysicalEvent as Ralsanex.Otdr.BidirectionalPhysicalEvent).EventAB;
+                    pe.PhysicalEvent = (Ralsanex.Otdr.PhysicalEvent)(groupElement.PhysicalEvents.FindByWavelength(pe.Wavelength).PhysicalEvent as Ralsanex.Otdr.BidirectionalPhysicalEvent).EventAB;
                 }
                 else
                 {
-                    pe.PhysicalEvent = (groupElement.PhysicalEvents.FindByWavelength(pe.Wavelength).PhysicalEvent as Ralsanex.Otdr.BidirectionalPhysicalEvent).EventBA;
+                    pe.PhysicalEvent = (Ralsanex.Otdr.PhysicalEvent)(groupElement.PhysicalEvents.FindByWavelength(pe.Wavelength).PhysicalEvent as Ralsanex.Otdr.BidirectionalPhysicalEvent).EventBA;
                 }
             }
 
@@ -485,11 +485,11 @@ namespace Ralsanex.Olm.SignalProcessing
                 {
                     if (fromAToB)
                     {
-                        pe.PhysicalEvent = (groupElement.SubLinkElements[i].PhysicalEvents.FindByWavelength(pe.Wavelength).PhysicalEvent as Ralsanex.Otdr.BidirectionalPhysicalEvent).EventAB;
+                        pe.PhysicalEvent = (Ralsanex.Otdr.PhysicalEvent)(groupElement.SubLinkElements[i].PhysicalEvents.FindByWavelength(pe.Wavelength).PhysicalEvent as Ralsanex.Otdr.BidirectionalPhysicalEvent).EventAB;
                     }
                     else
                     {
-                        pe.PhysicalEvent = (groupElement.SubLinkElements[i].PhysicalEvents.FindByWavelength(pe.Wavelength).PhysicalEvent as Ralsanex.Otdr.BidirectionalPhysicalEvent).EventBA;
+                        pe.PhysicalEvent = (Ralsanex.Otdr.PhysicalEvent)(groupElement.SubLinkElements[i].PhysicalEvents.FindByWavelength(pe.Wavelength).PhysicalEvent as Ralsanex.Otdr.BidirectionalPhysicalEvent).EventBA;
                     }
                 }
             }
@@ -907,10 +907,10 @@ namespace Ralsanex.Olm.SignalProcessing
                     }
                     else
                     {
-                        Update(bpe.EventAB, index, true);
+                        Update((Ralsanex.Otdr.PhysicalEvent)bpe.EventAB, index, true);
                         // The B to A event is seen reversed, so its right qualification counts as
                         // left and its left as right.
-                        UpdateReverse(bpe.EventBA, index);
+                        UpdateReverse((Ralsanex.Otdr.PhysicalEvent)bpe.EventBA, index);
                     }
                 }
             }

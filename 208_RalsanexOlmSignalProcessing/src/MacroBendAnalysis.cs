@@ -356,8 +356,8 @@ namespace Ralsanex.Olm.SignalProcessing
         BidirectionalPhysicalEvent olmBiDirectionalEvent = olmEvent.PhysicalEvent as BidirectionalPhysicalEvent;
         if (olmBiDirectionalEvent != null)
         {
-          ClearPhysicaEventForSubMacrobend(olmBiDirectionalEvent.EventAB);
-          ClearPhysicaEventForSubMacrobend(olmBiDirectionalEvent.EventBA);
+          ClearPhysicaEventForSubMacrobend((PhysicalEvent)olmBiDirectionalEvent.EventAB);
+          ClearPhysicaEventForSubMacrobend((PhysicalEvent)olmBiDirectionalEvent.EventBA);
         }
       }
       SubLinkElement fiberSubElement;

@@ -6,6 +6,7 @@ using Ralsanex.Otdr;
 using Ralsanex.Otdr.Simulation;
 using System.Collections.ObjectModel;
 using Ralsanex.Otdr.SignalProcessing;
+using Value = Ralsanex.Otdr.Value;
 
 namespace Ralsanex.Olm.SignalProcessing
 {
@@ -1306,7 +1307,7 @@ namespace Ralsanex.Olm.SignalProcessing
               return;
             }
           }
-          else if (Math.Abs(nextRbs.Lsa.Slope - fiberCharacteristics.FiberAttenution.Typical) > Math.Abs(currentRbs.Lsa.Slope - fiberCharacteristics.FiberAttenution.Typical))
+          else if (Math.Abs(nextRbs.Lsa.Slope - fiberCharacteristics.TypicalFiberAttenuation) > Math.Abs(currentRbs.Lsa.Slope - fiberCharacteristics.TypicalFiberAttenuation))
           {
             nextEventAtt.PreviousRbs = currentRbs;
             return;

@@ -510,7 +510,7 @@ namespace Ralsanex.Olm.SignalProcessing
             // public setters.
             if (multiPulse != null)
             {
-                multiPulse = (Ralsanex.Olm.SignalProcessing.OlmPhysicalEvent.MultiPulse)multiPulse.Clone();
+                multiPulse = (OlmPhysicalEvent.MultiPulse)multiPulse.Clone();
             }
             if (previousRbs != null)
             {

@@ -2669,7 +2669,7 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int sampleDataInsideEventIndex = minSampleInRangeIndex; sampleDataInsideEventIndex >= startSampleIndexOfRbsDataInsideEvent; sampleDataInsideEventIndex--)
             {
                 double sampleDataInsideEvent = singlePulseTrace.ConvertSampleIndexToPosition(sampleDataInsideEventIndex);
-                double computationOfRbsLevelInsideTrace = 5 * Math.Log10(Math.Pow(10.0, (minimalPowerLevel + singlePulseTrace.FirstPhysicalFiberCharacteristics.FiberAttenution.Typical * (minimalPowerLevelPosition - sampleDataInsideEvent)) / 5.0) + 6.0 * Math.Pow(10, singlePulseTrace.RmsNoise / 5.0));
+                double computationOfRbsLevelInsideTrace = 5 * Math.Log10(Math.Pow(10.0, (minimalPowerLevel + singlePulseTrace.FirstPhysicalFiberCharacteristics.TypicalFiberAttenuation * (minimalPowerLevelPosition - sampleDataInsideEvent)) / 5.0) + 6.0 * Math.Pow(10, singlePulseTrace.RmsNoise / 5.0));
                 if (singlePulseTrace.Samples[sampleDataInsideEventIndex] > computationOfRbsLevelInsideTrace)
                 {
                     break;
@@ -2680,7 +2680,7 @@ namespace Ralsanex.Olm.SignalProcessing
             for (int sampleDataInsideEventIndex = minSampleInRangeIndex; sampleDataInsideEventIndex <= endSampleIndexOfRbsDataInsideEvent; sampleDataInsideEventIndex++)
             {
                 double sampleDataInsideEvent = singlePulseTrace.ConvertSampleIndexToPosition(sampleDataInsideEventIndex);
-                double computationOfRbsLevelInsideTrace = 5 * Math.Log10(Math.Pow(10.0, (minimalPowerLevel + singlePulseTrace.FirstPhysicalFiberCharacteristics.FiberAttenution.Typical * (minimalPowerLevelPosition - sampleDataInsideEvent)) / 5.0) + 6.0 * Math.Pow(10, singlePulseTrace.RmsNoise / 5.0));
+                double computationOfRbsLevelInsideTrace = 5 * Math.Log10(Math.Pow(10.0, (minimalPowerLevel + singlePulseTrace.FirstPhysicalFiberCharacteristics.TypicalFiberAttenuation * (minimalPowerLevelPosition - sampleDataInsideEvent)) / 5.0) + 6.0 * Math.Pow(10, singlePulseTrace.RmsNoise / 5.0));
                 if (singlePulseTrace.Samples[sampleDataInsideEventIndex] > computationOfRbsLevelInsideTrace)
                 {
                     break;

@@ -122,7 +122,7 @@ namespace Ralsanex.Olm.SignalProcessing
           Otdr.Threshold.SplitterThreshold splitterThreshold = null;
           if (otdrThreshold != null)
           {
-            splitterThreshold = tval.OtdrThresholdsValidator.OtdrThreshold.GetSplitterTypes().FindByRatio(splitterGroup.GroupElement.SplitterRatio);
+            splitterThreshold = tval.OtdrThresholdsValidator.OtdrThreshold.SplitterTypes.FindByRatio(splitterGroup.GroupElement.SplitterRatio);
             if (splitterThreshold != null)
             {
               previousSplitterApplicableFlag = splitterThreshold.Loss.Applicable;

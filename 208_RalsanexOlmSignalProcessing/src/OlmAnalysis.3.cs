@@ -961,7 +961,7 @@ namespace Ralsanex.Olm.SignalProcessing
 			/*
 			 * expected loss is minimum loss. For OTDR loss is maximum. This is the worse scenario
 			 */
-			double lossForDetectableF1 = 60.0 - splitterLoss  - (10000.0 * physicalFiber.FiberAttenution.Maximum) - 1.5;
+			double lossForDetectableF1 = 60.0 - splitterLoss  - (10000.0 * physicalFiber.MaximumFiberAttenuation) - 1.5;
 
 			// Walking backwards, the end of link reached last before the splitter is the one
 			// closest to it. This assumes every element has an event at the target wavelength.

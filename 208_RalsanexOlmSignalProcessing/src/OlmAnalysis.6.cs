@@ -223,7 +223,7 @@ namespace Ralsanex.Olm.SignalProcessing
 
 									int insertIndex = defaultLinkElements.IndexOf( matchingElement );
 
-									int indexOffset = GetIndexOffsetForSuperImposedElements( userElement, userModifiedElements );
+									int indexOffset = GetIndexOffsetForSuperImposedElements( userElement as LinkElement, userModifiedElements );
 									if ( indexOffset > 0 )
 									{
 										insertIndex += indexOffset;

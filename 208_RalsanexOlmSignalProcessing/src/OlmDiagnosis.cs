@@ -273,14 +273,14 @@ namespace Ralsanex.Olm.SignalProcessing
                   {
                       moduleInfo = this.olmMeasurement.SinglePulseTraces[0].UnitA as Module7000DInformation;
                   }
-                  if (null != moduleInfo && moduleInfo.PowerLevel >= Module7000DInformation.PowerLevels.PowerLevel30mW)
+                  if (null != moduleInfo && moduleInfo.PowerLevel >= PowerLevel.PowerLevel30mW)
                   {
                       maximumExpectedLoss = 10.0;
                   }
 
                   if (linkResult.Loss > maximumExpectedLoss)
                   {
-                      this.AddLinkReportToElement(linkEnd, new LinkLossToHighForMeasurementTypeLinkReport());
+                      OlmDiagnosis.AddLinkReportToElement(linkEnd, new LinkLossToHighForMeasurementTypeLinkReport());
                   }
               }
             }
@@ -371,7 +371,7 @@ namespace Ralsanex.Olm.SignalProcessing
             bool isLaunchFiber = this.olmMeasurement.LaunchFiberLength > 0.0;
             
             double freeLaunchLength = this.olmMeasurement.LaunchFiberLength;
-            ModuleInformation mi = this.olmMeasurement.UnitA as ModuleInformation;
+            Module7000DInformation mi = this.olmMeasurement.UnitA as Module7000DInformation;
 
             bool isMultiPortModule = (null != mi && mi.NumberOfOutputPorts > 1);
 
@@ -722,7 +722,7 @@ namespace Ralsanex.Olm.SignalProcessing
             {
                 isLaunchFiber = !OlmAnalysis.IsOtdrConnector(GetLinkStartElement().LinkElement);
             }
-            ModuleInformation mi = this.olmMeasurement.UnitA as ModuleInformation;
+            Module7000DInformation mi = this.olmMeasurement.UnitA as Module7000DInformation;
             bool isMultiPortModule = (null != mi && mi.NumberOfOutputPorts > 1);
 
             LinkElementCollection linkElements = this.olmMeasurement.LinkElements;

@@ -226,7 +226,7 @@ namespace Ralsanex.Olm.SignalProcessing
         {
             if (rbs != null)
             {
-                rbs = (Ralsanex.Olm.SignalProcessing.OlmPhysicalEvent.Rbs)rbs.Clone();
+                rbs = (OlmPhysicalEvent.Rbs)rbs.Clone();
             }
             if (lsa != null)
             {

@@ -1,6 +1,6 @@
 using System;
 using Ralsanex.Otdr;
-using Ralsanex.Otdr.SignalProcessing.DspTools;
+using static Ralsanex.Otdr.SignalProcessing.DspTools;
 using Ralsanex.Otdr.Simulation;
 
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.SignalProcessing;
-using Ralsanex.Otdr.SignalProcessing.DspTools;
+using static Ralsanex.Otdr.SignalProcessing.DspTools;
 using Ralsanex.Otdr.Simulation;
 
 namespace Ralsanex.Olm.SignalProcessing

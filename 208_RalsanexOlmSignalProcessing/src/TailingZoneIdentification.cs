@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using Ralsanex.Otdr;
-using Ralsanex.Otdr.SignalProcessing.DspTools;
+using static Ralsanex.Otdr.SignalProcessing.DspTools;
 
 namespace Ralsanex.Olm.SignalProcessing
 {

@@ -133,6 +133,10 @@ namespace Ralsanex.Otdr
         PartialTailingErrorV1 = 108, Reflective = 109, ReflectiveEnd = 110, ReflectiveStart = 111, SD = 112,
         SPAN = 113, SaturationIndicatorDynamic = 114, TailingError = EstimatedTailing,
         YDirectionSaturation = SaturationMaskThreshold,
+        // Names the OLM instrument (097) reads and sets: the tailing after the pulse, the ADC patch rise, the APD voltage errors
+        // and the reference APD current and differential gain acquisitions of its tailing error traces.
+        [EnumMember] TailingAfterPulse = 200, [EnumMember] AdcPatchRisePulseTailing = 201, [EnumMember] AdcPatchRisePulseVapdError = 202,
+        [EnumMember] VapdError = 203, [EnumMember] VapdErrorDiffGain = 204, [EnumMember] RefApd = 205, [EnumMember] DiffRefApd = 206,
     }
     /// <summary>
     /// Only Legacy and DynamicRange are contract members, so other numeric values cast to this type

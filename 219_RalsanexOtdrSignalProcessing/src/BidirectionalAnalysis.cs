@@ -27,7 +27,13 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// <summary>Whether BuildBidirectionalTrace throws on a refused pair of traces instead of giving null.</summary>
         public bool ThrowOnBuildError { get; set; }
 
-        /// <summary>A bidirectional trace of the two traces, analysed; null when they are refused and ThrowOnBuildError is not set.</summary>
+        /// <summary>
+        /// A bidirectional trace of the two traces, analysed. Traces that are not single pulse traces, or (with
+        /// CheckCompatiblePulse) of different pulses, are refused: null, or with ThrowOnBuildError a
+        /// BuildBidirectionalTraceException holding no trace. Traces whose fibers differ (with
+        /// CheckDifferentIorHelixRbs) are paired all the same: with ThrowOnBuildError the exception tells it,
+        /// holding the trace built.
+        /// </summary>
         public BidirectionalTrace BuildBidirectionalTrace(Trace traceAB, Trace traceBA)
         {
             SinglePulseTrace ab = traceAB as SinglePulseTrace;
@@ -41,15 +47,11 @@ namespace Ralsanex.Otdr.SignalProcessing
             {
                 refusal = "The traces were taken with different pulses.";
             }
-            else if (this.CheckDifferentIorHelixRbs && !SameFiber(ab.FirstPhysicalFiberCharacteristics, ba.FirstPhysicalFiberCharacteristics))
-            {
-                refusal = "The traces have different fiber characteristics.";
-            }
             if (refusal != null)
             {
                 if (this.ThrowOnBuildError)
                 {
-                    throw new InvalidOperationException(refusal);
+                    throw new BuildBidirectionalTraceException(refusal, null, null);
                 }
                 return null;
             }
@@ -61,6 +63,10 @@ namespace Ralsanex.Otdr.SignalProcessing
             bidirectionalTrace.Thresholds = ab.Thresholds;
             this.BidirectionalTrace = bidirectionalTrace;
             this.Analyse();
+            if (this.CheckDifferentIorHelixRbs && this.ThrowOnBuildError && !SameFiber(ab.FirstPhysicalFiberCharacteristics, ba.FirstPhysicalFiberCharacteristics))
+            {
+                throw new BuildBidirectionalTraceException("The traces have different fiber characteristics.", new BidirectionalTrace[] { bidirectionalTrace }, null);
+            }
             return bidirectionalTrace;
         }
 
@@ -107,9 +113,13 @@ namespace Ralsanex.Otdr.SignalProcessing
                         refused.Add(name + ": the traces cannot be paired.");
                     }
                 }
-                catch (InvalidOperationException exception)
+                catch (BuildBidirectionalTraceException exception)
                 {
                     refused.Add(name + ": " + exception.Message);
+                    foreach (BidirectionalTrace trace in exception.BuiltTraces)
+                    {
+                        built.Add(trace);
+                    }
                     firstError = firstError ?? exception;
                 }
             }

@@ -168,10 +168,26 @@ namespace Ralsanex.Otdr.SignalProcessing
             return inserted;
         }
 
-        /// <summary>Deletes the physical event of the table; the sections around it become one.</summary>
+        // The index in the table of the event, or of the physical event at its position (the table may be a copy).
+        private int IndexOfEvent(PhysicalEvent physicalEvent)
+        {
+            EventCollection table = this.SinglePulseTrace.EventTable;
+            int index = table.IndexOf(physicalEvent);
+            for (int i = 0; index < 0 && i < table.Count; i++)
+            {
+                PhysicalEvent candidate = table[i] as PhysicalEvent;
+                if (candidate != null && Math.Abs(candidate.Position - physicalEvent.Position) < 1e-6)
+                {
+                    index = i;
+                }
+            }
+            return index;
+        }
+
+        /// <summary>Deletes the physical event of the table (or the one at its position); the sections around it become one.</summary>
         public void DeleteEvent(PhysicalEvent eventToDelete)
         {
-            int index = this.SinglePulseTrace.EventTable.IndexOf(eventToDelete);
+            int index = this.IndexOfEvent(eventToDelete);
             if (index < 0)
             {
                 throw new ArgumentException("The event is not in the trace's table.", "eventToDelete");
@@ -187,11 +203,12 @@ namespace Ralsanex.Otdr.SignalProcessing
         public PhysicalEvent ModifyEvent(PhysicalEvent eventToModify, PhysicalEvent modifiedEvent, bool fixSubCursor)
         {
             SinglePulseTrace singlePulseTrace = this.SinglePulseTrace;
-            int index = singlePulseTrace.EventTable.IndexOf(eventToModify);
+            int index = this.IndexOfEvent(eventToModify);
             if (index < 0)
             {
                 throw new ArgumentException("The event is not in the trace's table.", "eventToModify");
             }
+            eventToModify = (PhysicalEvent)singlePulseTrace.EventTable[index];
             EventStatus spans = eventToModify.Status & (EventStatus.SpanStart | EventStatus.SpanEnd);
             EventManager manager = this.CreateManager();
             manager.DeleteEvent(index);

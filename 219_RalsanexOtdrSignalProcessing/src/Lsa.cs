@@ -38,7 +38,13 @@ namespace Ralsanex.Otdr.SignalProcessing
             int count = stopIndex - startIndex + 1;
             if (count < 1)
             {
-                throw new ArgumentException("The fit needs at least one sample.", "stopIndex");
+                // An empty window (the OLM analysis fits up to a cursor that an earlier event can overlap) gives no line.
+                this.Slope = double.NaN;
+                this.Offset = double.NaN;
+                this.Mean = double.NaN;
+                this.RefIndexForStartPoint = startIndex;
+                this.count = 0;
+                return;
             }
             double sumX = 0, sumY = 0, sumXX = 0, sumXY = 0;
             for (int i = 0; i < count; i++)

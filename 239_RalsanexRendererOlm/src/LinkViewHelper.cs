@@ -95,6 +95,11 @@ namespace Ralsanex.Renderer.Olm
             return false;
         }
 
+        public static bool HasDiagnostics(ThresholdsValidator thresholdsValidator, LinkElement linkElement)
+        {
+            return HasDiagnostics(thresholdsValidator, linkElement, null);
+        }
+
         public static bool HasDiagnostics(ThresholdsValidator thresholdsValidator, LinkElement linkElement, SubLinkElement subLinkElement)
         {
             LinkReportCollection reports = null;

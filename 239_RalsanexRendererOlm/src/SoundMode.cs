@@ -15,6 +15,11 @@ namespace Ralsanex.Renderer.Olm
 
         AcquisitionCompleted,
 
-        None
+        None,
+
+        // Stepping the selection to the next object, or back to the previous one.
+        SelectEvent,
+
+        SelectEventInverse
     }
 }

@@ -28,11 +28,12 @@ namespace Ralsanex.Protocol.Instrument.FrameworkTypes.Database
 		CutThrough,
 		StoreAndForward,
         Millisecond,
-        // 018's threshold editors: Null (no unit set) and Pattern (a pattern's error count) are units of their own; the others are the names it gives to the units above.
-        Null,
-        Pattern,
+        // The names 018's threshold editors give to the units above; its only callers (052's BER and
+        // service disruption thresholds) set Rate and Millisecond.
+        Null = Millisecond,
+        Pattern = Millisecond,
         Time = Second,
         Frames = Count,
-        BitsPerSecond = Bps
+        BitsPerSecond = Rate
     }
 }

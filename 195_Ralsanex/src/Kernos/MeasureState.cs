@@ -46,5 +46,10 @@ namespace Ralsanex.Kernos {
 		Neutral = None, PassAndExists = Pass, PassAndNoExists = Pass, FailAndExists = Fail, FailAndNoExists = Fail,
 		// Names the OLM analysis (208) reads and sets.
 		Pending = Running, Unauthorized = 200, Undefined = None,
+		// Verdicts the OLM link view (239) reads from the OLM validators: a failed threshold (Sq, Nok), a warning (Immopt, Wave,
+		// Tolerance), a value within its limits (Compliant), a verdict with a risk above a pass or a fail (SuperiorUncertain,
+		// SuperiorError), no verdict to show (Disabled, Info, NoLimits, NotMeasured), a step skipped or completed.
+		Sq = Fail, Nok = Fail, Immopt = Warning, Wave = Warning, Tolerance = Warning, Compliant = Pass, SuperiorUncertain = PassWithRisk,
+		SuperiorError = FailWithRisk, Disabled = None, Info = None, NoLimits = None, NotMeasured = None, Skipped = NotTested, Completed = Done
 	}
 }

@@ -10,6 +10,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
     using Ralsanex.Olm.LinkReports;
     using Ralsanex.Otdr;
     using Ralsanex.Kernos;
+    // The thresholds validator of the OLM model, not the OTDR one the using above also brings in.
+    using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
 
     /// <summary>
     /// Compares a monitoring measurement with its local reference at one wavelength and fills

@@ -5,6 +5,8 @@ using Ralsanex.Otdr;
 using Ralsanex.Otdr.Settings;
 using System.Diagnostics;
 using Ralsanex.Otdr.SignalProcessing;
+// The casts to Trace read the acquisitions of the single pulse trace.
+using Trace = Ralsanex.Otdr.SinglePulseTrace;
 
 namespace Ralsanex.Olm.SignalProcessing.Monitoring
 {

@@ -28,7 +28,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             AcquisitionData normalGainAcqData=null;
             foreach (AcquisitionData currentResult in acqDatas)
             {
-                if (currentResult.GainMode == GainMode.Normal)
+                if ((GainMode)currentResult.GainMode == GainMode.Normal)
                 {
                     normalGainAcqData = currentResult;
                     NormalizeHrdAcqDataWithInternalReflectance(currentResult, referenceElement);
@@ -40,13 +40,13 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             foreach (AcquisitionData currentResult in acqDatas)
             {
                 currentResult.NormalizationExponent = normalGainAcqData.NormalizationExponent;
-                if (currentResult.GainMode == GainMode.Negative)
+                if ((GainMode)currentResult.GainMode == GainMode.Negative)
                 {
                     NormalizeHrdAcqDataWithInternalReflectance(currentResult, referenceElement);
                     continue;
                 }
                 
-                if (currentResult.GainMode == GainMode.Boosted)
+                if ((GainMode)currentResult.GainMode == GainMode.Boosted)
                 {
                     delayedGainAcqData = currentResult;
                     AdjustStitchGain(normalGainAcqData, currentResult, referenceElement);
@@ -73,7 +73,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             foreach (AcquisitionData currentAcquisitionData in acquisitionDatas)
             {
-                switch(currentAcquisitionData.GainMode)
+                switch((GainMode)currentAcquisitionData.GainMode)
                 {
                     case GainMode.Negative:
                         normalGainAcqDatas = currentAcquisitionData;
@@ -248,7 +248,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             foreach (AcquisitionData currentAcquisitionData in acquisitionDatas)
             {
-                switch(currentAcquisitionData.GainMode)
+                switch((GainMode)currentAcquisitionData.GainMode)
                 {
                     case GainMode.Negative:
                         normalGainAcqDatas = currentAcquisitionData;
@@ -353,7 +353,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             // Normal mode sets the shared exponent in powers of two above the base sum bits. Other
             // modes keep that exponent and solve for their own stitch gain, so Normal must be
             // processed first.
-            if (acqData.GainMode == GainMode.Normal)
+            if ((GainMode)acqData.GainMode == GainMode.Normal)
             {
                 acqData.NormalizationExponent = Math.Log(naturalLinearReflectance / (reflectionAverage / (double)acqData.TotalAveraging / (double)acqData.NormalizationGainAppliedForStitch)) / Math.Log(2) + acqData.BaseSumBits;
             }

@@ -665,7 +665,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
             {
                 foreach(AcquisitionData data in trace.AcquisitionDatas)
                 {
-                    if (data.GainMode == GainMode.High)
+                    if ((GainMode)data.GainMode == GainMode.High)
                     {
                         acqData = data;
                         break;

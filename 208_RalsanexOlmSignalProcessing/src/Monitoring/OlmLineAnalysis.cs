@@ -13,6 +13,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
     using Ralsanex.Olm.LinkReports;
 
     using OtdrEvent = Ralsanex.Otdr.Event;
+    using EventAnalysis = Ralsanex.Olm.SignalProcessing.EventAnalysis;
 
     /// <summary>
     /// The line analysis class. This class will perform the complete analysis

@@ -437,8 +437,8 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                     // sits on a single event.
                     if (BaseLinkElement.IsGroup(referenceEvent))
                     {
-                        referenceEvent.SubLinkElements[0].PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.InjectionReference;
-                        SetInjectionReferenceasLinkStart(measure, referenceEvent.SubLinkElements[0]);
+                        ((LinkElement)referenceEvent).SubLinkElements[0].PhysicalEvents.FindByWavelength(wavelength).PhysicalEvent.Status |= EventStatus.InjectionReference;
+                        SetInjectionReferenceasLinkStart(measure, ((LinkElement)referenceEvent).SubLinkElements[0]);
                     }
                     else
                     {

@@ -384,7 +384,9 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
         {
             Baseline = 0,
             Monitor = 1,
-            Recover = 2
+            Recover = 2,
+            // Names the OLM analysis (208) reads and sets.
+            Init = 100,
         }
         /// <summary>
         /// A correlation value found at a peak index, ranked by how far it is from the ideal ratio

@@ -878,7 +878,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
                  // LossAdvisor rating
 
                 LinkElementPair splitterF1LastPair = LinkElementCollectionTools.GetElementByStatus(measure.LinkElements, LinkElementStatus.LastF1Splitter);
-                LinkElement splitterF1Last = splitterF1LastPair.LinkElement;
+                LinkElement splitterF1Last = splitterF1LastPair.LinkElement as LinkElement;
 
                 advisorOnlyLengthF1 = splitterF1Last.Position;
 

@@ -18,7 +18,7 @@ using Ralsanex.Otdr;
 using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.Otdr.Simulation;
 using Ralsanex.Olm.SignalProcessing;
-using Ralsanex.Olm.SignalProcessing.Threshold;
+using Ralsanex.Olm.Threshold;
 using Ralsanex.Olm.SignalProcessing.LinkResults;
 using Ralsanex.Olm.SignalProcessing.AutomatedAnalysis;
 using Ralsanex.Olm.SignalProcessing.Exceptions;
@@ -189,13 +189,13 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
             if (otdrParam != null)
             {
-                fiberAtt = otdrParam.FirstPhysicalFiberCharacteristics.FiberAttenution.Typical;
+                fiberAtt = otdrParam.FirstPhysicalFiberCharacteristics.TypicalFiberAttenuation;
             }
             else
             {
                 // With no OTDR parameters for the wavelength, typical G.652.D attenuation is used.
                 PhysicalFiberCharacteristics pfc = new PhysicalFiberCharacteristics(wavelength, FiberCode.G652D);                
-                fiberAtt = pfc.FiberAttenution.Typical;
+                fiberAtt = pfc.TypicalFiberAttenuation;
             }
 
             return fiberAtt;

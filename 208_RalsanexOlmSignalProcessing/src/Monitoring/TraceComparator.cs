@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Ralsanex.Otdr;
-using Ralsanex.Olm.SignalProcessing.Otdr.SignalProcessing;
+using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.Otdr.SignalProcessing;
 
 namespace Ralsanex.Olm.SignalProcessing.Monitoring

@@ -182,6 +182,46 @@ namespace Ralsanex.Renderer.Olm.Gdi
         }
 
         /// <summary>
+        /// The index in STATUS_COLORS, STATUS_BRUSHES and OVERVIEW_GROUP_BORDER_PENS (none, risk, pass, pass with risk,
+        /// fail, fail with risk) of a verdict of the OLM validators; a verdict with none of these meanings is none.
+        /// </summary>
+        protected static int StatusIndex(MeasureState state)
+        {
+            switch (state)
+            {
+                case MeasureState.Risk:
+                case MeasureState.Warning:
+                case MeasureState.Uncertain:
+                case MeasureState.WarningRisk:
+                case MeasureState.ExceedThresholdWarning:
+                case MeasureState.ExceedThresholdPreWarning:
+                case MeasureState.BadPerformed:
+                    return 1;
+                case MeasureState.Pass:
+                case MeasureState.Passed:
+                case MeasureState.Ok:
+                case MeasureState.Success:
+                case MeasureState.WellPerformed:
+                    return 2;
+                case MeasureState.PassWithRisk:
+                    return 3;
+                case MeasureState.Fail:
+                case MeasureState.Failed:
+                case MeasureState.Alarm:
+                case MeasureState.Critical:
+                case MeasureState.FailRisk:
+                case MeasureState.BadFailed:
+                case MeasureState.VeryBadFailed:
+                case MeasureState.ExceedThresholdFail:
+                    return 4;
+                case MeasureState.FailWithRisk:
+                    return 5;
+                default:
+                    return 0;
+            }
+        }
+
+        /// <summary>
         /// Scale all rendering values according to the associated <see cref="PixelRatio"/> values.
         /// </summary>
         protected override void InitScaledValues()

@@ -460,7 +460,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
 
             // The pen is chosen by the numeric value of the state, so the pen array must have an
             // entry for every MeasureState.
-            g.DrawRectangle(OVERVIEW_GROUP_BORDER_PENS[(int)state], groupBorderRectangle);
+            g.DrawRectangle(OVERVIEW_GROUP_BORDER_PENS[StatusIndex(state)], groupBorderRectangle);
 
             canvasParam = gdiCanvasParam;
 

@@ -420,7 +420,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
 
             var g = destCanvas.Graphics;
 
-            g.FillRectangle(STATUS_BRUSHES[(int)state], new Rectangle(destCanvas.LocalCoordinate.X, destCanvas.LocalCoordinate.Y, destCanvas.LocalCoordinate.Width, destCanvas.LocalCoordinate.Height));
+            g.FillRectangle(STATUS_BRUSHES[StatusIndex(state)], new Rectangle(destCanvas.LocalCoordinate.X, destCanvas.LocalCoordinate.Y, destCanvas.LocalCoordinate.Width, destCanvas.LocalCoordinate.Height));
 
             Rectangle rect = new Rectangle(
                 destCanvas.LocalCoordinate.X, 
@@ -483,7 +483,7 @@ namespace Ralsanex.Renderer.Olm.Gdi
         {
             bool isNewCanvas = canvasParam == null;
 
-            Render(ref canvasParam, subElement, state, position, Scale(new Point(4, 3)), STATUS_COLORS[(int)groupState], hasDiagnostics);
+            Render(ref canvasParam, subElement, state, position, Scale(new Point(4, 3)), STATUS_COLORS[StatusIndex(groupState)], hasDiagnostics);
 
             Canvas2D canvas = canvasParam as Canvas2D;
 
@@ -818,15 +818,15 @@ namespace Ralsanex.Renderer.Olm.Gdi
                     // Loop icons are not drawn for bidirectional measurements.
                     if (!(Measurement is OlmBidirectionalMeasurement))
                     {
-                        if ((element.Status & LinkElementStatus.StartLoop) == LinkElementStatus.StartLoop && (element.Status & LinkElementStatus.EndLoop) == LinkElementStatus.EndLoop)
+                        if ((element.Status & LinkElementStatus.LoopStart) == LinkElementStatus.LoopStart && (element.Status & LinkElementStatus.LoopEnd) == LinkElementStatus.LoopEnd)
                         {
                             srcGraphics.DrawImage(ScaledImageResources.GetFiber_LoopMiddle(this), (image.Width - LOOP_ICON_SIZE.Width) / 2, ScaleY(37));
                         }
-                        else if ((element.Status & LinkElementStatus.StartLoop) == LinkElementStatus.StartLoop)
+                        else if ((element.Status & LinkElementStatus.LoopStart) == LinkElementStatus.LoopStart)
                         {
                             srcGraphics.DrawImage(ScaledImageResources.GetFiber_LoopStart(this), (image.Width - LOOP_ICON_SIZE.Width) / 2, ScaleY(37));
                         }
-                        else if ((element.Status & LinkElementStatus.EndLoop) == LinkElementStatus.EndLoop)
+                        else if ((element.Status & LinkElementStatus.LoopEnd) == LinkElementStatus.LoopEnd)
                         {
                             srcGraphics.DrawImage(ScaledImageResources.GetFiber_LoopEnd(this), (image.Width - LOOP_ICON_SIZE.Width) / 2, ScaleY(37));
                         }

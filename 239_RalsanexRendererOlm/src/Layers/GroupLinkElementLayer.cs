@@ -113,9 +113,9 @@ namespace Ralsanex.Renderer.Olm.Layers
                     }
                 }
 
-                bool pointZeroBool = (((Element.Status ) & OtdrStatus.Start) == OtdrStatus.Start);
-                bool splitTerminatedBool = (((Element.Status) & OtdrStatus.TestTo) == OtdrStatus.TestTo);
-                bool reflectorLossBool = (((Element.Status) & OtdrStatus.ReflectorLoss) == OtdrStatus.ReflectorLoss);
+                bool pointZeroBool = (((Element.Status ) & LinkElementStatus.Start) == LinkElementStatus.Start);
+                bool splitTerminatedBool = (((Element.Status) & LinkElementStatus.TestTo) == LinkElementStatus.TestTo);
+                bool reflectorLossBool = (((Element.Status) & LinkElementStatus.ReflectorLoss) == LinkElementStatus.ReflectorLoss);
                 // Elements marked Start get number 0 unless they are also TestTo or ReflectorLoss.
                 // All other elements use their index.
                 int exactPosition = ((splitTerminatedBool || !pointZeroBool) || reflectorLossBool ) ? this.Position.ExactPosition : 0;
@@ -213,14 +213,14 @@ namespace Ralsanex.Renderer.Olm.Layers
                 {
                     ThresholdsValidator.BidirStatus bidirStatus = elementValidator.ValidateLossDetails(Element, physicalEvent.PhysicalEvent, physicalEvent.Wavelength);
                     // Only direction A of the bidirectional result is used.
-                    lossStates.Add(elementValidator.FindStatusByDirection(bidirStatus.States, ThresholdsValidator.BidirMeasurementDirection.A));
+                    lossStates.Add(elementValidator.FindStatusByDirection(bidirStatus.States, ThresholdsValidator.BidirMeasurementDirection.AB));
                 }
                 if (!Double.IsNaN(physicalEvent.PhysicalEvent.Reflectance))
                 {
                     // Reflectance at the link start is judged by the start rules, whether it is
                     // flagged Start or PointZero.
-                    bool pointZeroBool = (((physicalEvent.PhysicalEvent.Status) & OtdrStatus.Start) == OtdrStatus.Start) ||
-                                         (((physicalEvent.PhysicalEvent.Status) & OtdrStatus.PointZero) == OtdrStatus.PointZero);
+                    bool pointZeroBool = (((physicalEvent.PhysicalEvent.Status) & EventStatus.Start) == EventStatus.Start) ||
+                                         (((physicalEvent.PhysicalEvent.Status) & EventStatus.PointZero) == EventStatus.PointZero);
                     MeasureState state = elementValidator.ValidateReflectance(Element, physicalEvent.PhysicalEvent.Reflectance, pointZeroBool);
                     reflectanceStates.Add(state);
                 }

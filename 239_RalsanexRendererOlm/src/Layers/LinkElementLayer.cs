@@ -102,9 +102,9 @@ namespace Ralsanex.Renderer.Olm.Layers
                 if (overlay != null)
                     overlays.Add(overlay);
 
-                bool pointZeroBool = (((Element.Status) & OtdrStatus.Start) == OtdrStatus.Start);
-                bool splitTerminatedBool = (((Element.Status) & OtdrStatus.TestTo) == OtdrStatus.TestTo);
-                bool reflectorLossBool = (((Element.Status) & OtdrStatus.ReflectorLoss) == OtdrStatus.ReflectorLoss);
+                bool pointZeroBool = (((Element.Status) & LinkElementStatus.Start) == LinkElementStatus.Start);
+                bool splitTerminatedBool = (((Element.Status) & LinkElementStatus.TestTo) == LinkElementStatus.TestTo);
+                bool reflectorLossBool = (((Element.Status) & LinkElementStatus.ReflectorLoss) == LinkElementStatus.ReflectorLoss);
 
                 // Elements marked Start get number 0 unless they are also TestTo or ReflectorLoss.
                 // All other elements use their index.
@@ -135,13 +135,13 @@ namespace Ralsanex.Renderer.Olm.Layers
                 {
                     ThresholdsValidator.BidirStatus status = elementValidator.ValidateLossDetails(Element, physicalEvent.PhysicalEvent, physicalEvent.Wavelength);
 
-                    lossStates.Add(elementValidator.FindStatusByDirection(status.States, ThresholdsValidator.BidirMeasurementDirection.A));
+                    lossStates.Add(elementValidator.FindStatusByDirection(status.States, ThresholdsValidator.BidirMeasurementDirection.AB));
                 }
                 
                 if (!Double.IsNaN(physicalEvent.PhysicalEvent.Reflectance))
                 {
-                    bool pointZeroBool = (((physicalEvent.PhysicalEvent.Status ) & OtdrStatus.Start) == OtdrStatus.Start) ||
-                                      (((physicalEvent.PhysicalEvent.Status) & OtdrStatus.PointZero) == OtdrStatus.PointZero);
+                    bool pointZeroBool = (((physicalEvent.PhysicalEvent.Status ) & EventStatus.Start) == EventStatus.Start) ||
+                                      (((physicalEvent.PhysicalEvent.Status) & EventStatus.PointZero) == EventStatus.PointZero);
                     reflectanceStates.Add(elementValidator.ValidateReflectance(Element, physicalEvent.PhysicalEvent.Reflectance, pointZeroBool));
                 }
             }

@@ -120,13 +120,13 @@ namespace Ralsanex.Renderer.Olm.Layers
 				{
 					var result = currentValidator.ValidateSubElementLossDetails(groupElement, Element, p.PhysicalEvent, p.Wavelength);
 					// Only the bidirectional averaged status counts toward the element state.
-					states.Add(currentValidator.FindStatusByDirection(result.States, ThresholdsValidator.BidirMeasurementDirection.BidirAveraged));
+					states.Add(currentValidator.FindStatusByDirection(result.States, ThresholdsValidator.BidirMeasurementDirection.BIDIR));
 				}
 				if (!double.IsNaN(p.PhysicalEvent.Reflectance))
 				{
 					// Either transmittance flag makes the reflectance be validated as
 					// transmittance.
-					var isTransmittance = (p.PhysicalEvent.Status & OlmEventStatus.Transmittance) == OlmEventStatus.Transmittance || (p.PhysicalEvent.Status & OlmEventStatus.BidirTransmittance) == OlmEventStatus.BidirTransmittance;
+					var isTransmittance = (p.PhysicalEvent.Status & EventStatus.Transmittance) == EventStatus.Transmittance || (p.PhysicalEvent.Status & EventStatus.BidirTransmittance) == EventStatus.BidirTransmittance;
 
 					reflectanceStates.Add(currentValidator.ValidateReflectance(groupElement, Element, p.PhysicalEvent.Reflectance, isTransmittance)); 
 				}

@@ -58,7 +58,7 @@ namespace Ralsanex.Renderer.Olm.Models
             if (element.Type == LinkElementType.FiberSection)
                 RelativePosition = Position.Middle;
             else if (element.Type == LinkElementType.TestCord 
-                && (((element.Status & Otdr.OtdrStatus.Start) == Otdr.OtdrStatus.Start) || ((element.Status & Otdr.OtdrStatus.End) == Otdr.OtdrStatus.End)))
+                && (((element.Status & LinkElementStatus.Start) == LinkElementStatus.Start) || ((element.Status & LinkElementStatus.End) == LinkElementStatus.End)))
             {
                 // A test cord at the start or end of the link draws as a middle piece and keeps
                 // only the side it was on.
@@ -69,7 +69,7 @@ namespace Ralsanex.Renderer.Olm.Models
                 else
                     RelativePosition = Position.Middle;
             }
-            else if (!fibers && ((element.Status & Otdr.OtdrStatus.TestTo) == Otdr.OtdrStatus.TestTo) && ((element.Status & Otdr.OtdrStatus.ReflectorLoss) == Otdr.OtdrStatus.ReflectorLoss) && !RelativePosition.HasFlag(Position.Middle))
+            else if (!fibers && ((element.Status & LinkElementStatus.TestTo) == LinkElementStatus.TestTo) && ((element.Status & LinkElementStatus.ReflectorLoss) == LinkElementStatus.ReflectorLoss) && !RelativePosition.HasFlag(Position.Middle))
                 RelativePosition = Position.Last;
             else if (!fibers && RelativePosition.HasFlag(Position.First) && RelativePosition.HasFlag(Position.Last))
                 RelativePosition = Position.Last;

@@ -8,6 +8,7 @@ namespace Ralsanex.Renderer.Olm.Models
     [Flags]
     public enum Position
     {
+        None = 0,
         Middle = 1 << 0,
         First = 1 << 1,
         Last = 1 << 2,

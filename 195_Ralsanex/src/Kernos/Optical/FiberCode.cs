@@ -45,5 +45,8 @@ namespace Ralsanex.Kernos.Optical
 		EffectiveGroup1 = 200, External = 201, G651 = MultiMode50, GradedIndex = MultiMode50,
 		IndeterminateFrom1310_1310MultiMode = Multimode, IndeterminateFrom1550_1550MultiMode = Multimode,
 		Internal = 202, MultiMode = Multimode,
+		// Fiber codes of the OLM instrument (097): the calibrated internal events it looks up (the straight and the low
+		// fiber path, the launch fiber, the LC connector) and the 900 micron fiber of a line measurement.
+		Straight = 300, Low = 301, LaunchFiber = 302, LC = 303, Fiber900Micron = 304,
 	}
 }

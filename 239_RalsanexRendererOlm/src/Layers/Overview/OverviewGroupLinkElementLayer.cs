@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Ralsanex.Kernos;
 using Ralsanex.Olm;
+using Ralsanex.Otdr;
 using Ralsanex.Renderer.Animation;
 using Ralsanex.Renderer.Canvas;
 using Ralsanex.Renderer.Effect;
@@ -18,7 +20,7 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
         private LinkElementPosition position;
         private ThresholdsValidator validator;
         private double totalVisibleFiberSectionsLength; 
-        internal event EventHandler<EventArgs.EventArgs<IElement>> SubLinkElementHit;
+        internal event EventHandler<Ralsanex.Renderer.EventArgs.EventArgs<IElement>> SubLinkElementHit;
         public OverviewGroupLinkElementLayer(Ralsanex.Kernos.Optical.Measure measure, LinkElement element, ThresholdsValidator validator, int position, int elementCount, double totalVisibleFiberSectionsLength, IMeasurementOverviewRenderer renderer) : base(renderer)
         {
             this.measure = measure;
@@ -126,7 +128,7 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
                 }
             }
         }
-        internal void OnSubLinkElementHit(EventArgs.EventArgs<IElement> e)
+        internal void OnSubLinkElementHit(Ralsanex.Renderer.EventArgs.EventArgs<IElement> e)
         {
             if (SubLinkElementHit != null)
                 SubLinkElementHit(this, e);
@@ -163,7 +165,7 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
         {
             OverviewSubLinkElementLayer overviewSubLinkElementLayer = sender as OverviewSubLinkElementLayer;
             if (overviewSubLinkElementLayer != null)
-                OnSubLinkElementHit(new EventArgs.EventArgs<IElement>(overviewSubLinkElementLayer));
+                OnSubLinkElementHit(new Ralsanex.Renderer.EventArgs.EventArgs<IElement>(overviewSubLinkElementLayer));
         }
 
         private MeasureState GetGroupElementLossState()
@@ -180,7 +182,7 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
                     ThresholdsValidator.BidirStatus lossStatus = validator.ValidateLossDetails(Element, physicalEvent.PhysicalEvent, physicalEvent.Wavelength);
                     // Only the Direct direction of the bidirectional loss status feeds the group
                     // colour.
-                    lossStates.Add(validator.FindStatusByDirection(lossStatus.States, ThresholdsValidator.BidirMeasurementDirection.Direct));
+                    lossStates.Add(validator.FindStatusByDirection(lossStatus.States, ThresholdsValidator.BidirMeasurementDirection.AB));
                 }
                 if ((!double.IsNaN(physicalEvent.PhysicalEvent.Reflectance)))
                 {

@@ -113,8 +113,8 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
                 {
                     // Open fiber or macrobend events are flagged so reflectance is judged under
                     // the open rule.
-                    bool isOpen = ((evt.PhysicalEvent.Status & OtdrEventStatus.OpenFiber) == OtdrEventStatus.OpenFiber ||
-                                   (evt.PhysicalEvent.Status & OtdrEventStatus.Macrobend) == OtdrEventStatus.Macrobend);
+                    bool isOpen = ((evt.PhysicalEvent.Status & EventStatus.OpenFiber) == EventStatus.OpenFiber ||
+                                   (evt.PhysicalEvent.Status & EventStatus.Macrobend) == EventStatus.Macrobend);
 
                     reflectanceStates.Add(tv.ValidateReflectance(Element, evt.PhysicalEvent.Reflectance, isOpen));
                 }

@@ -4,6 +4,7 @@ using System.Linq;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Olm;
+using Ralsanex.Otdr;
 using Ralsanex.Renderer.Animation;
 using Ralsanex.Renderer.Olm.Interfaces;
 using Ralsanex.Renderer.Olm.Models;
@@ -86,7 +87,7 @@ namespace Ralsanex.Renderer.Olm.Layers.Overview
                 if (!double.IsNaN(physicalEvent.PhysicalEvent.Loss))
                 {
                     var valid = validatorLocal.ValidateSubElementLossDetails(parentElement, Element, physicalEvent.PhysicalEvent, physicalEvent.Wavelength);
-                    lossStatesList.Add(validatorLocal.FindStatusByDirection(valid.States, ThresholdsValidator.BidirMeasurementDirection.Unique));
+                    lossStatesList.Add(validatorLocal.FindStatusByDirection(valid.States, ThresholdsValidator.BidirMeasurementDirection.AB));
                 }
                 if (!double.IsNaN(physicalEvent.PhysicalEvent.Reflectance))
                 {
