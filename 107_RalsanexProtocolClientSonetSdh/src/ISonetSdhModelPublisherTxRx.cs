@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
     {
         // The members that several of the bases above declare, named once here for the publishers' callers (052).
         new Ralsanex.Protocol.Application.ModelServices.IModelID HopStatisticRxID { get; }
+        Ralsanex.Protocol.Application.ModelServices.IModelID MsStatisticRxID { get; }
         new Ralsanex.Protocol.Application.ModelServices.IModelID HopTcmConfigurationRxID { get; }
         new Ralsanex.Protocol.Application.ModelServices.IModelID HopTcmStatisticRxID { get; }
         new Ralsanex.Protocol.Application.ModelServices.IModelID LopStatisticRxID { get; }

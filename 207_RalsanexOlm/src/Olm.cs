@@ -152,8 +152,8 @@ namespace Ralsanex.Olm
         Measurement = 168, Custom = 169, Cable = 170, FiberSection = 171, TestCord = 172, Launch = 173, Fault = 174, OpSwitch = 175,
         OLTBranchingUnit = 176, OSMSwitch = 177, OSMPitstop = 178, AttenuatorUp = 179, PassThru = 180,
         // Names the OLM instrument (097) reads and sets on a line measurement: the module's internal element, an opened
-        // switch at the end of the line and the Rayleigh backscatter (RBS) reference element.
-        Internal = 300, OpenedSwitch = 301, Rbs = 302,
+        // switch at the end of the line, the Rayleigh backscatter (RBS) reference element and an expected external fiber.
+        Internal = 300, OpenedSwitch = 301, Rbs = 302, ExternalFiber = 303,
     };
 
     /// <summary>

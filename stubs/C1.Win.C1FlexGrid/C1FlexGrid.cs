@@ -296,6 +296,17 @@ namespace C1.Win.C1FlexGrid
         private void BoundView_ListChanged(object sender, ListChangedEventArgs e)
         {
             if (e.ListChangedType == ListChangedType.ItemChanged) { view.Invalidate(); return; }
+            if (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex >= 0 && e.NewIndex < boundView.Count)
+            {
+                var row = Rows.Insert(Rows.Fixed + e.NewIndex);
+                row.DataSource = boundView[e.NewIndex];
+                return;
+            }
+            if (e.ListChangedType == ListChangedType.ItemDeleted && e.NewIndex >= 0 && Rows.Fixed + e.NewIndex < Rows.Count)
+            {
+                Rows.Remove(Rows.Fixed + e.NewIndex);
+                return;
+            }
             Bind(e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted || e.ListChangedType == ListChangedType.PropertyDescriptorChanged);
         }
 
@@ -434,6 +445,7 @@ namespace C1.Win.C1FlexGrid
         public void Select(CellRange range, bool show) => Select(range.r1, range.c1, range.r2, range.c2, show);
         public void Select(int row1, int col1, int row2, int col2, bool show)
         {
+            EnsureView();
             var old = Selection;
             var next = new CellRange(this, row1, col1, row2, col2);
             var args = new RangeEventArgs(old, next);
@@ -444,15 +456,10 @@ namespace C1.Win.C1FlexGrid
             syncing = true;
             try
             {
-                if (row1 >= 0 && col1 >= 0 && row1 < view.RowCount && col1 < view.ColumnCount && view.Rows[row1].Visible && view.Columns[col1].Visible)
-                    view.CurrentCell = view[col1, row1];
-                view.ClearSelection();
                 foreach (var r in Rows) r.selected = false;
-                for (int r = Math.Max(0, Math.Min(row1, row2)); r <= Math.Max(row1, row2) && r < view.RowCount; r++)
-                {
-                    if (r >= 0 && r < Rows.Count && (view.SelectionMode == DataGridViewSelectionMode.FullRowSelect)) Rows[r].selected = true;
-                    for (int c = Math.Max(0, Math.Min(col1, col2)); c <= Math.Max(col1, col2) && c < view.ColumnCount; c++) view[c, r].Selected = true;
-                }
+                if (view.SelectionMode == DataGridViewSelectionMode.FullRowSelect)
+                    for (int r = Math.Max(0, Math.Min(row1, row2)); r <= Math.Max(row1, row2) && r < Rows.Count; r++) Rows[r].selected = true;
+                ShowSelectionInView();
             }
             finally { syncing = false; }
             if (show && row1 >= 0) ShowCell(row1, Math.Max(col1, 0));
@@ -460,9 +467,32 @@ namespace C1.Win.C1FlexGrid
             SelChange?.Invoke(this, EventArgs.Empty);
             AfterSelChange?.Invoke(this, args);
         }
+        /// <summary>Puts the view's current cell and selected cells on the grid's (once the view has a window: a
+        /// DataGridView without one cannot take a current cell).</summary>
+        private void ShowSelectionInView()
+        {
+            if (!view.IsHandleCreated) return;
+            try
+            {
+                if (row >= 0 && col >= 0 && row < view.RowCount && col < view.ColumnCount && view.Rows[row].Visible && view.Columns[col].Visible)
+                    view.CurrentCell = view[col, row];
+                view.ClearSelection();
+                for (int r = Math.Max(0, Math.Min(row, rowSel)); r <= Math.Max(row, rowSel) && r < view.RowCount; r++)
+                    for (int c = Math.Max(0, Math.Min(col, colSel)); c <= Math.Max(col, colSel) && c < view.ColumnCount; c++) view[c, r].Selected = true;
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                // The view is between two syncs; it shows the selection at the next one.
+            }
+        }
+
         public void ShowCell(int row, int col)
         {
-            if (row >= Rows.Fixed && row < view.RowCount && view.Rows[row].Visible && (row < TopRow || row > BottomRow)) TopRow = row;
+            EnsureView();
+            if (!view.IsHandleCreated) return;
+            try { if (row >= Rows.Fixed && row < view.RowCount && view.Rows[row].Visible && (row < TopRow || row > BottomRow)) TopRow = row; }
+            catch (InvalidOperationException) { }
+            catch (ArgumentOutOfRangeException) { }
         }
 
         private void View_CurrentCellChanged(object sender, EventArgs e)
@@ -501,6 +531,7 @@ namespace C1.Win.C1FlexGrid
         public HitTestInfo HitTest(Point p) => HitTest(p.X, p.Y);
         public HitTestInfo HitTest(int x, int y)
         {
+            EnsureView();
             var h = view.HitTest(x, y);
             if (h.RowIndex < 0 || h.ColumnIndex < 0) return new HitTestInfo(HitTestTypeEnum.None, -1, -1, x, y);
             var type = h.RowIndex < Rows.Fixed ? (h.ColumnIndex < Cols.Fixed ? HitTestTypeEnum.TopLeft : HitTestTypeEnum.ColumnHeader)
@@ -510,6 +541,7 @@ namespace C1.Win.C1FlexGrid
         public Rectangle GetCellRect(int row, int col) => GetCellRect(row, col, false);
         public Rectangle GetCellRect(int row, int col, bool show)
         {
+            EnsureView();
             if (show) ShowCell(row, col);
             return row < 0 || col < 0 || row >= view.RowCount || col >= view.ColumnCount ? Rectangle.Empty : view.GetCellDisplayRectangle(col, row, false);
         }
@@ -523,10 +555,11 @@ namespace C1.Win.C1FlexGrid
 
         // ---- editing --------------------------------------------------------------------------------------
         /// <summary>The control editing the current cell (null when none is).</summary>
-        public Control Editor => view.EditingControl;
+        public Control Editor { get { EnsureView(); return view.EditingControl; } }
         public bool StartEditing() => StartEditing(row, col);
         public bool StartEditing(int row, int col)
         {
+            EnsureView();
             if (row < 0 || col < 0 || row >= view.RowCount || col >= view.ColumnCount) return false;
             Select(row, col);
             return view.BeginEdit(true);
@@ -681,9 +714,29 @@ namespace C1.Win.C1FlexGrid
 
         // ---- view ---------------------------------------------------------------------------------------------
         /// <summary>Rows or columns were added, removed, moved, shown, hidden or resized: the view follows.</summary>
+        /// <summary>Rows or columns changed: the view follows at the next idle moment (or when asked by EnsureView),
+        /// so that many changes in a row cost one sync.</summary>
         internal void StructureChanged()
         {
-            if (!redraw || Rows == null || Cols == null) { structurePending = true; return; }
+            structurePending = true;
+            if (!redraw || syncScheduled || !IsHandleCreated) return;
+            syncScheduled = true;
+            BeginInvoke((Action)(() => { syncScheduled = false; EnsureView(); }));
+        }
+        private bool syncScheduled;
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            EnsureView();
+            if (view.IsHandleCreated) { syncing = true; try { ShowSelectionInView(); } finally { syncing = false; } }
+            else view.HandleCreated += (s, a) => { syncing = true; try { ShowSelectionInView(); } finally { syncing = false; } };
+        }
+
+        /// <summary>Brings the view's rows and columns in line with the grid's now.</summary>
+        internal void EnsureView()
+        {
+            if (!structurePending || !redraw || Rows == null || Cols == null) return;
             structurePending = false;
             syncing = true;
             try

@@ -126,7 +126,13 @@ namespace DevComponents.DotNetBar
     /// <summary>A tab of a SuperTabControl: selecting it shows its attached panel.</summary>
     public partial class SuperTabItem : ButtonItem
     {
-        public Control AttachedControl { get; set; }
+        private Control attached;
+        /// <summary>The tab's page; a selected tab shows it at once.</summary>
+        public Control AttachedControl
+        {
+            get => attached;
+            set { attached = value; if (value != null && base.Checked) { value.Visible = true; value.BringToFront(); } }
+        }
         public eTabItemColor PredefinedColor { get; set; }
         public bool IsSelected => Checked;
         public bool CloseButtonVisible { get; set; }

@@ -40,7 +40,7 @@ namespace DevComponents.DotNetBar
         public void EndUpdate() { layoutSuspended = false; RefreshItems(); }
         public void RecalcLayout() => RefreshItems();
 
-        public void RefreshItems()
+        public virtual void RefreshItems()
         {
             if (layoutSuspended) return;
             ItemLayout.Fill(flow, Items);
@@ -177,7 +177,13 @@ namespace DevComponents.DotNetBar
     /// <summary>A tab of the ribbon: selecting it shows its panel.</summary>
     public partial class RibbonTabItem : ButtonItem
     {
-        public RibbonPanel Panel { get; set; }
+        private RibbonPanel panel;
+        /// <summary>The tab's panel; a selected tab shows it at once.</summary>
+        public RibbonPanel Panel
+        {
+            get => panel;
+            set { panel = value; if (value != null && base.Checked) { value.Visible = true; value.BringToFront(); } }
+        }
         public eRibbonTabColor ColorTable { get; set; }
         public string Group { get; set; }
         public new bool Checked

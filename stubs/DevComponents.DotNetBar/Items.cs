@@ -34,7 +34,16 @@ namespace DevComponents.DotNetBar
         public bool Checked
         {
             get => isChecked;
-            set { if (isChecked == value) return; isChecked = value; Refresh(); CheckedChanged?.Invoke(this, EventArgs.Empty); }
+            set
+            {
+                if (isChecked == value) return;
+                isChecked = value;
+                if (value && !string.IsNullOrEmpty(OptionGroup) && Parent != null)
+                    foreach (BaseItem other in Parent.SubItems)
+                        if (other != this && other is ButtonItem b && b.OptionGroup == OptionGroup) b.Checked = false;
+                Refresh();
+                CheckedChanged?.Invoke(this, EventArgs.Empty);
+            }
         }
         public event EventHandler CheckedChanged;
         public event DotNetBarManager.PopupOpenEventHandler PopupOpen;

@@ -127,6 +127,33 @@ namespace DevComponents.DotNetBar
         }
         private DockContainerItem selectedDock;
         public void RecalcSize() => RefreshItems();
+
+        private readonly FlowLayoutPanel dockTabs = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+
+        /// <summary>A dock bar (one holding dock tabs) shows the selected tab's control filling it, and a button per
+        /// tab under it when there are several; other bars lay their items out in a row.</summary>
+        public override void RefreshItems()
+        {
+            var docks = new List<DockContainerItem>();
+            foreach (BaseItem i in Items) if (i is DockContainerItem d && d.Visible) docks.Add(d);
+            if (docks.Count == 0) { base.RefreshItems(); return; }
+            flow.Visible = false;
+            dockTabs.Controls.Clear();
+            foreach (var d in docks)
+            {
+                if (d.Control != null && d.Control.Parent != this) { d.Control.Dock = DockStyle.Fill; Controls.Add(d.Control); d.Control.BringToFront(); }
+                if (docks.Count > 1)
+                {
+                    var tab = new Button { Text = d.Text, AutoSize = true, FlatStyle = FlatStyle.Flat };
+                    var item = d;
+                    tab.Click += (s, e) => SelectedDockContainerItem = item;
+                    dockTabs.Controls.Add(tab);
+                }
+            }
+            if (dockTabs.Parent != this) Controls.Add(dockTabs);
+            if (selectedDock == null || !docks.Contains(selectedDock)) SelectedDockContainerItem = docks[0];
+            else SelectedDockContainerItem = selectedDock;
+        }
     }
 
     public partial class BarStateChangedEventArgs

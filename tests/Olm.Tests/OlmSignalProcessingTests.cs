@@ -1,15 +1,14 @@
 using System.Linq;
 using Ralsanex.Kernos.Optical;
+using Ralsanex.Olm.SignalProcessing;
 using Ralsanex.Otdr;
-using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.Otdr.Simulation;
 using Xunit;
-using Ralsanex.Olm.SignalProcessing;
-using OlmEventAnalysis = Ralsanex.Olm.SignalProcessing.EventAnalysis;
 
 namespace Olm.Tests
 {
-    // The OLM analysis (208): the event analysis the link measurement runs on each acquired trace.
+    // The OLM analysis (208): the event detection the link measurement runs on each acquired trace, and the rule that
+    // refuses to combine two directions of a link that share no wavelength.
     public class OlmSignalProcessingTests
     {
         private const double Wavelength = 1550e-9;
@@ -59,13 +58,29 @@ namespace Olm.Tests
         public void AnalysisOfASimulatedLinkFindsItsSpliceAndFiberEnd()
         {
             SinglePulseTrace trace = SimulatedLink();
-            OlmEventAnalysis analysis = new OlmEventAnalysis();
-            analysis.Trace = trace;
-            analysis.Analyse();
+            // The event detection the OLM instrument runs on each acquired trace.
+            OtdrAnalysisBridge.ApplyOtdrAnalysis(trace);
 
             PhysicalEvent[] events = trace.EventTable.OfType<PhysicalEvent>().ToArray();
-            Assert.Contains(events, e => e.Position > SpliceAt - 30 && e.Position < SpliceAt + 30);
-            Assert.Contains(events, e => e.Position > FiberEnd - 30 && e.Position < FiberEnd + 30);
+            // The launch, the 0.5 dB splice (non-reflective) and the reflective fiber end, in that order.
+            Assert.Equal(3, events.Length);
+            Assert.Equal(EventStatus.LaunchLevel, events[0].Status & EventStatus.LaunchLevel);
+            Assert.InRange(events[1].Position, SpliceAt - 30, SpliceAt + 30);
+            Assert.Equal(EventType.NegativeSplice, events[1].Type);
+            Assert.InRange(events[1].Loss, 0.3, 0.7);
+            Assert.InRange(events[2].Position, FiberEnd - 30, FiberEnd + 30);
+            Assert.Equal(EventType.Reflection, events[2].Type);
+        }
+
+        [Fact]
+        public void BidirectionalMeasurementOfDirectionsWithNoCommonWavelengthIsRefused()
+        {
+            // Neither direction analysed a wavelength, so no wavelength is common to both.
+            var analysis = new BidirectionalAnalysis();
+            var error = Assert.Throws<BidirectionalAnalysisException>(
+                () => analysis.BuildBidirectionalMeasurement(new Ralsanex.Olm.OlmMeasurement(), new Ralsanex.Olm.OlmMeasurement()));
+            // The message comes from the library's resources.
+            Assert.Contains("wavelength", error.Message, System.StringComparison.OrdinalIgnoreCase);
         }
     }
 }

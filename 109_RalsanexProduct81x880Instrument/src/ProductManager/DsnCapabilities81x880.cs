@@ -81,12 +81,13 @@ namespace Ralsanex.Product81x880.Instrument.ProductManager
 
         /// <summary>
         /// Explicit implementation, reachable only through the interface. It is true only for the
-        /// four listed mappings and only when DualRxEnabled holds.
+        /// four DSn mappings (the dual receive pages of 052 show DS3, DS1 and E1 in DS3) and only
+        /// when DualRxEnabled holds.
         /// </summary>
         bool IDsnPdhCapabilities.IsDualRxAllowed(DsnPdhMapping mapping)
         {
-            bool isMappingAllowed = (mapping == DsnPdhMapping.Sts3Dsn1c28) || (mapping == DsnPdhMapping.Sts3c28Dsn1) ||
-                (mapping == DsnPdhMapping.Sts3e28Dsn1) || (mapping == DsnPdhMapping.Stm1Dsn1c21);
+            bool isMappingAllowed = (mapping == DsnPdhMapping.Ds3) || (mapping == DsnPdhMapping.Ds1) ||
+                (mapping == DsnPdhMapping.Ds3Ds1) || (mapping == DsnPdhMapping.Ds3E1);
             return DualRxEnabled && isMappingAllowed;
         }
 

@@ -45,8 +45,7 @@ namespace Ralsanex.Renderer.Canvas
             {
                 // The flattened canvas of a child: placed where the parent laid it out, moved by the child's
                 // transform (scrolling and animations move a layer through it).
-                Point layoutLocation = parentLayer != null ? parentLayer.layoutCoordinates.Location : Point.Empty;
-                Point location = layoutLocation;
+                Point location = parentLayer != null ? parentLayer.layoutCoordinates.Location : Point.Empty;
                 var childCanvas = layer.Canvas as Canvas2D;
                 if (childCanvas != null)
                 {
@@ -73,7 +72,8 @@ namespace Ralsanex.Renderer.Canvas
                         continue;
                     }
 
-                    Point overlayLocation = new Point(layoutLocation.X + overlay.RelativeLocation.X, layoutLocation.Y + overlay.RelativeLocation.Y);
+                    // Overlays move with the layer (a scrolled element keeps its labels).
+                    Point overlayLocation = new Point(location.X + overlay.RelativeLocation.X, location.Y + overlay.RelativeLocation.Y);
                     var relativeCanvas = overlay.RelativeToChildLayer != null ? overlay.RelativeToChildLayer.Canvas as Canvas2D : null;
                     if (relativeCanvas != null)
                     {
