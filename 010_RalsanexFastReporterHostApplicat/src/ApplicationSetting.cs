@@ -2,6 +2,7 @@ using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
+using ApplicationSettingEventArgs = Ralsanex.FastReporter.ContractLayer.ApplicationSettingEventArgs;
 using Ralsanex.FastReporter.ContractLayer.SettingExchange;
 using Ralsanex.FastReporter.HostApplication.DockContent;
 using Ralsanex.FastReporter.HostApplication.FastReporterServices;

@@ -171,7 +171,7 @@ namespace Ralsanex.FastReporter.HostApplication {
 			AddComplianceTab();
 
 			SetElvoNixSettings();
-			UpdateGraphicsToolTip(fastReporterHaService.GetService<GraphForm>().GraphicWindowMode == GraphicWindowMode.Graph
+			UpdateGraphicsToolTip(fastReporterHaService.GetService<GraphForm>().GraphicWindowMode == GraphWindowMode.Graph
 				? Properties.Resources.DisplayWebpage
 				: Properties.Resources.DisplayGraphic);
 			ShowHideUpDownButton(true);

@@ -28,7 +28,7 @@ using Ralsanex.FastReporter.Common.Utility;
 using DevComponents.DotNetBar.Ribbon;
 using Newtonsoft.Json;
 using Ralsanex.FastReporter.Common.Json;
-using Ralsanex.FastReporter.HostApplication.Resources;
+using Ralsanex.FastReporter.HostApplication.Properties;
 using Ralsanex.Kernos;
 using Ralsanex.FastReporter.ContractLayer.Concrete.Commands;
 using Ralsanex.FastReporter.Instrument.Instances;
@@ -50,7 +50,7 @@ using DevComponents.DotNetBar.Metro;
 using Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox;
 using Ralsanex.FastReporter.ElvoNix;
 using Ralsanex.FastReporter.ElvoNix.ContractLayer.Data;
-using Ralsanex.FastReporter.HostApplication.Utilities;
+using Ralsanex.FastReporter.Common;
 
 namespace Ralsanex.FastReporter.HostApplication {
 	internal partial class MainForm : DevComponents.DotNetBar.RibbonForm {
@@ -235,7 +235,7 @@ namespace Ralsanex.FastReporter.HostApplication {
 			IconManager.UpdateImages(this.ribBtnApplyMeasurementSort, "sort-measurements.png");
 
 			// Output Options
-			string toolTip = (GraphForm.GraphicWindowModeEnum.WEBBROWSER == FastReporterHaServices.CreateInstance().GetService<GraphForm>().GraphicWindowMode) ?
+			string toolTip = (GraphWindowMode.WebPage == FastReporterHaServices.CreateInstance().GetService<GraphForm>().GraphicWindowMode) ?
 								Ralsanex.FastReporter.HostApplication.Properties.Resources.DisplayGraphic :
 								Ralsanex.FastReporter.HostApplication.Properties.Resources.DisplayWebpage;
 

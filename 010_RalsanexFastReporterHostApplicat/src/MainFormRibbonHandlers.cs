@@ -8,7 +8,7 @@ namespace Ralsanex.FastReporter.HostApplication
     using ElvoNix;
     using ElvoNix.Entities;
     using ElvoNix.Interfaces;
-    using ElvoNix.Services.ECInformation;
+    using static ElvoNix.Services.ECInformation;
     using FastReporterServices;
     using System;
     using System.Collections;
@@ -39,7 +39,7 @@ namespace Ralsanex.FastReporter.HostApplication
     using Dialogs;
     using Ralsanex.FastReporter.HostApplication.Services;
     using Utility = Ralsanex.FastReporter.HostApplication.Classes.Utility;
-    using IU = Ralsanex.FastReporter.HostApplication.Instrument.IconUtilities;
+    using IU = Ralsanex.FastReporter.Common.UI.Controls.IconManager;
     using UI.Export_Data;
 
     partial class MainForm : RibbonForm

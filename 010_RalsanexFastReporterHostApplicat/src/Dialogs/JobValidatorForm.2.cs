@@ -145,7 +145,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             // unsupported. A single available type is enough to keep it usable.
             if (validatorOtdr == null && validatorOlm == null && validatorFip == null)
             {
-                MessageBox.Show(mainForm, Properties.Resources.Message_RequiredPlugIsNotSupported, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(mainForm, HostApplication.Properties.Resources.Message_RequiredPlugIsNotSupported, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 IsPlugSupported = false;
             }
 
@@ -193,7 +193,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             // the caller can tell the load failed.
             if (!File.Exists(templatePath))
             {
-                MessageBox.Show(mainForm, Properties.Resources.Message_JobComplianceTemplateNotFound, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(mainForm, HostApplication.Properties.Resources.Message_JobComplianceTemplateNotFound, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 IsValidTemplate = false;
                 return;
             }
@@ -201,7 +201,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             InitJobValidator();
 
             // Store the last used path
-            Properties.Settings.Default.JobValidatorProjectFilePath = Path.GetDirectoryName(templatePath);
+            HostApplication.Properties.Settings.Default.JobValidatorProjectFilePath = Path.GetDirectoryName(templatePath);
 
             LoadFieldsFromProjectXmlFile(templatePath);
             
@@ -352,7 +352,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             else
             {
                 MessageBox.Show(mainForm,
-                    string.Format(Properties.Resources.Message_JobValidatorSupport, "OTDR"),
+                    string.Format(HostApplication.Properties.Resources.Message_JobValidatorSupport, "OTDR"),
                     Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }

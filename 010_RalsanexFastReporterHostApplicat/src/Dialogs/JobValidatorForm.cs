@@ -8,7 +8,7 @@ using Ralsanex.FastReporter.Common.Databaseindependence.Validation;
 using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.Common.UI.Controls.CustomDropDown;
 using Ralsanex.FastReporter.Common.UI.Controls.JobValidator;
-using Ralsanex.FastReporter.Common.Utilities;
+using static Ralsanex.FastReporter.Common.Utilities;
 using Ralsanex.FastReporter.Common.ValidationScripts;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Classes;

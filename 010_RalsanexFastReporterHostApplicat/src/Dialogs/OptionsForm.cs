@@ -604,13 +604,13 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
                     // Apply and Cancel are enabled only when the template's unit differs from the
                     // current selection. Setting SelectedIndex below can also enable Apply through
                     // cmbUnits_SelectedIndexChanged.
-                    if (cmbUnits.SelectedIndex != Convert.ToInt32(generalNode.ChildNodes[1].ChildNodes[0].InnerText))
+                    if (cmbUnits.SelectedIndex != System.Convert.ToInt32(generalNode.ChildNodes[1].ChildNodes[0].InnerText))
                     {
                         btnApply.Enabled = true;
                         btnCancel.Enabled = true;
                     }
 
-                    cmbUnits.SelectedIndex = Convert.ToInt32(generalNode.ChildNodes[1].ChildNodes[0].InnerText);
+                    cmbUnits.SelectedIndex = System.Convert.ToInt32(generalNode.ChildNodes[1].ChildNodes[0].InnerText);
                 }
                 else
                     cmbUnits.SelectedIndex = 0;

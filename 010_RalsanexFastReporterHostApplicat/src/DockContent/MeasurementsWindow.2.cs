@@ -17,7 +17,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
     using Ralsanex.FastReporter.ContractLayer.Interfaces;
     using Ralsanex.FastReporter.HostApplication.FastReporterServices;
     using Ralsanex.FastReporter.HostApplication.HelperClasses;
-    using Ralsanex.FastReporter.HostApplication.Instrument;
+    using Ralsanex.FastReporter.Instrument;
     using Ralsanex.FastReporter.HostApplication.Plugin;
     using Ralsanex.FastReporter.HostApplication.Project_Control;
     using Newtonsoft.Json;

@@ -25,7 +25,7 @@ using Ralsanex.FastReporter.HostApplication.FastReporterServices;
 using Ralsanex.FastReporter.HostApplication.IdentifierManager;
 using Ralsanex.FastReporter.HostApplication.Project_Control;
 using Ralsanex.FastReporter.HostApplication.Properties;
-using Ralsanex.FastReporter.HostApplication.Resources;
+using Ralsanex.FastReporter.HostApplication.Properties;
 using Ralsanex.FastReporter.HostApplication.UIConroller;
 using Ralsanex.FastReporter.OPM.Options;
 using Ralsanex.FastReporter.Otdr.Events;

@@ -1,4 +1,5 @@
 using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.FastReporter.Contracts;
 using Ralsanex.FastReporter.ContractLayer.Classes;
 using Ralsanex.FastReporter.HostApplication.FastReporterServices;
 using Ralsanex.FastReporter.HostApplication.PlugOperations;

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.FastReporter.Contracts;
 using Ralsanex.FastReporter.ContractLayer.Classes;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.HostApplication.Classes;

@@ -7,7 +7,7 @@ using System.Threading;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.HostApplication.Project_Control;
-using Ralsanex.FastReporter.HostApplication.Common;
+using Ralsanex.FastReporter.Common;
 using Ralsanex.FastReporter.HostApplication.UIConroller;
 using Ralsanex.FastReporter.HostApplication.FastReporterServices;
 using Ralsanex.FastReporter.HostApplication.Properties;

@@ -12,6 +12,7 @@ using DevComponents.Editors;
 
 using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.FastReporter.Contracts;
 using Ralsanex.FastReporter.ContractLayer.Classes;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.HostApplication.FastReporterServices;

@@ -35,7 +35,9 @@ using Ralsanex.FastReporter.HostApplication.MeasurementMatching;
 using Ralsanex.FastReporter.HostApplication.PlugOperations;
 using Ralsanex.FastReporter.HostApplication.Project_Control;
 using Ralsanex.FastReporter.HostApplication.Properties;
+using Ralsanex.FastReporter.HostApplication.ReportingServices;
 using Ralsanex.FastReporter.HostApplication.ReportingServices.Settings;
+using PrinterSettings = System.Drawing.Printing.PrinterSettings;
 using Ralsanex.FastReporter.HostApplication.ReportingServices.UI;
 using Ralsanex.FastReporter.HostApplication.Tools.DuplicatedMeasurementsTool;
 using Ralsanex.FastReporter.ProductManagement;
@@ -1726,7 +1728,7 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
                     }
                     else
                     {
-                        AutoDocumentation autoDocumentation = new AutoDocumentation();
+                        AutoDocumentation.Settings.AutoDocumentation autoDocumentation = new AutoDocumentation.Settings.AutoDocumentation();
                         autoDocumentation.ShowAutoDocForm();
                     }
                 }

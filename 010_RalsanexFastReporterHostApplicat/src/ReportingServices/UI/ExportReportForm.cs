@@ -14,7 +14,7 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
     using System.Threading;
     using System.Linq;
     using System.Windows.Forms;
-    using Common.Constants;
+    using static Common.Constants;
     using Common.UI.Controls;
     using Common.UI.Controls.FolderExplorer;
     using Common.UI.Controls.Services;

@@ -13,7 +13,7 @@ namespace Ralsanex.FastReporter.HostApplication.ReportingServices.UI
             Name = System.IO.Path.GetFileName(measurement.TestFile.FileName);
             MeasurementType = measurement.MeasurementType;
             // Direction stays empty for AB, so only other directions show in the label.
-            if (measurement.Direction != Enums.MeasurementDirection.AB)
+            if (measurement.Direction != ContractLayer.Enums.MeasurementDirection.AB)
             {
                 Direction = measurement.Direction.ToString();
             }

@@ -1,0 +1,35 @@
+// Stand-in for the TestFlow and Dorlerex Exchange sign-in servers (sign-in services, not rebuilt). It listens on
+// the address the host's settings point at (default http://127.0.0.1:8719/, or the first argument) and refuses:
+// every request is answered 401 with an OAuth "invalid_grant" error, so no account, token, plan or workspace is
+// ever granted. Each request is printed.
+using System;
+using System.Net;
+using System.Text;
+
+namespace FastReporter.SignInServer
+{
+    internal static class Program
+    {
+        private static void Main(string[] args)
+        {
+            string prefix = args.Length > 0 ? args[0] : "http://127.0.0.1:8719/";
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add(prefix);
+                listener.Start();
+                Console.WriteLine("Sign-in server stand-in on " + prefix + ": every sign-in is refused.");
+                while (true)
+                {
+                    HttpListenerContext context = listener.GetContext();
+                    Console.WriteLine(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " -> 401");
+                    byte[] body = Encoding.UTF8.GetBytes("{\"error\":\"invalid_grant\",\"error_description\":\"Sign-in refused.\"}");
+                    context.Response.StatusCode = 401;
+                    context.Response.ContentType = "application/json";
+                    context.Response.ContentLength64 = body.Length;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            }
+        }
+    }
+}
