@@ -37,6 +37,9 @@ namespace Ralsanex.Protocol.Application.Core
     Unit1 = UI,
     Protocol = Report,
     // 107's SONET/SDH feature UI installer.
-    Sdh = UI
+    Sdh = UI,
+    // 052's SONET/DSn decoupled scenario presentations (FTB-1 UI and FTB-1 report).
+    Ftb1UI = UI,
+    Ftb1Report = Report
   }
 }

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Protocol.Application.UI;
+using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Client.Pattern;
 
 namespace Ralsanex.Protocol.Client.Telecom
@@ -132,15 +133,15 @@ namespace Ralsanex.Protocol.Client.Telecom
         public ITextViewItem ScaleStep5 { get; private set; }
         public ITextViewItem BitErrorRate { get; private set; }
 
-        // Same switching as DualRxBertSummaryPage: the amount box and inject button for Amount, the rate box and LED
-        // button for Continuous, the rate box disabled for None.
+        // Same switching as DualRxBertSummaryPage: the amount box and inject button for Manual, the rate box and LED
+        // button for Rate, the rate box disabled for Continuous.
         public GlobalInjectionMode InjectionMode
         {
             set
             {
                 switch (value)
                 {
-                    case GlobalInjectionMode.None:
+                    case GlobalInjectionMode.Continuous:
                         m_btnInject.Visible = false;
                         m_ledBtnInject.Visible = true;
                         m_tbAmount.Visible = false;
@@ -157,7 +158,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                         m_lblAmount.Enabled = true;
                         m_lblAmount.Text = Properties.LanguageResources.Amount;
                         break;
-                    case GlobalInjectionMode.Continuous:
+                    case GlobalInjectionMode.Rate:
                         m_btnInject.Visible = false;
                         m_ledBtnInject.Visible = true;
                         m_tbAmount.Visible = false;
@@ -223,7 +224,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
         private static XAlarmListViewItem NewAlarmItem(XAlarmListView list)
         {
-            var item = new XAlarmListViewItem { AlarmState = XAlarmState.Off, Enabled = true, Text = "" };
+            var item = new XAlarmListViewItem { AlarmState = XAlarmState.AlarmOff, Enabled = true, Text = "" };
             list.Items.Add(item);
             return item;
         }

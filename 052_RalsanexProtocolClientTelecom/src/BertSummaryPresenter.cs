@@ -86,7 +86,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_status = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<TestStatus>(
                     m_view.Status, new ValueTranslatorEnum<TestStatus>(new ValidListReferenceTestStatus()));
             m_startTime = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<long>(
-                    m_view.StartTime, new ValueTranslatorLongDateTimeWithoutMask());
+                    m_view.StartTime, new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.DateTime));
 
             m_powerRecoveryCount = ViewItemPresenterFactory.CreateDbDataUintTextViewItemPresenter(
                     m_view.PowerRecoveryCount, valueTranslatorDecimal1Decimal);

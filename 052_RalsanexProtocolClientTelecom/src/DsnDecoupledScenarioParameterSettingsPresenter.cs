@@ -58,23 +58,23 @@ namespace Ralsanex.Protocol.Client.Telecom
             RegisterChildPresenter(interfacePageAppControlPresenterFactory.CreateRxDsnDecoupledInterfaceConfigurationPresenter(view.RxPhysicalInterfaceConfigurationView, layoutParam));
             RegisterChildPresenter(interfacePageAppControlPresenterFactory.AutoDetectAppControlPresenter(view.AutoDetectAppControlView));
 
-            // Only these seven Tx/Rx mapping pairs show the muxed configuration: E1/E1, E1/Ds1,
-            // Ds3/E3, Ds1/Ds1, Ds1/E1, E3/Ds3 and E3/E3. Any other pair, including Ds3/Ds3, hides
-            // it and registers no muxed presenters.
-            if ((layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1
-                && layoutParam.DsnPdhMappingRx == DsnPdhMapping.E1)
+            // Only these seven Tx/Rx mapping pairs show the muxed configuration: Ds3Ds1/Ds3Ds1,
+            // Ds3Ds1/Ds1, E1/Ds3E1, Ds1/Ds1, Ds1/Ds3Ds1, Ds3E1/E1 and Ds3E1/Ds3E1. Any other pair,
+            // including Ds3/Ds3, hides it and registers no muxed presenters.
+            if ((layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3Ds1
+                && layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3Ds1)
+                || (layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3Ds1
+                && layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds1)
                 || (layoutParam.DsnPdhMappingTx == DsnPdhMapping.E1
-                && layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds1)
-                || (layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3
-                && layoutParam.DsnPdhMappingRx == DsnPdhMapping.E3)
+                && layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3E1)
                 || (layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds1
                 && layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds1)
                 || (layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds1
+                && layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3Ds1)
+                || (layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3E1
                 && layoutParam.DsnPdhMappingRx == DsnPdhMapping.E1)
-                || (layoutParam.DsnPdhMappingTx == DsnPdhMapping.E3
-                && layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3)
-                || (layoutParam.DsnPdhMappingTx == DsnPdhMapping.E3
-                && layoutParam.DsnPdhMappingRx == DsnPdhMapping.E3))
+                || (layoutParam.DsnPdhMappingTx == DsnPdhMapping.Ds3E1
+                && layoutParam.DsnPdhMappingRx == DsnPdhMapping.Ds3E1))
             {
                 // The control is made visible before its presenters are registered, and the page's
                 // layout handler uses that visibility to place the pattern control.

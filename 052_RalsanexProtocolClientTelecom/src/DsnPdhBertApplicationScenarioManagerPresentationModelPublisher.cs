@@ -73,7 +73,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             var dsnPdhCapabilities = ModuleCapabilities.GetCapabilities<IDsnPdhCapabilities>();
             Guard.ThrowIfParamNull(dsnPdhCapabilities, "dsnPdhCapabilities");
             DsnPdhCapabilities = dsnPdhCapabilities;				
-			ScenarioManagerModelContainer.DsnPdhBertScenarioManagerSelectionInfoDependenciesController.ConnectModels(this);
+			((IDsnPdhBertScenarioManagerModelBrowser)ScenarioManagerModelContainer).DsnPdhBertScenarioManagerSelectionInfoDependenciesController.ConnectModels(this);
         }
 
         /// <summary>
@@ -82,7 +82,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         /// </summary>
         protected override void DisconnectDbSelectionUnitInfoProcessorDependencies()
         {
-            ScenarioManagerModelContainer.DsnPdhBertScenarioManagerSelectionInfoDependenciesController.DisconnectModels();
+            ((IDsnPdhBertScenarioManagerModelBrowser)ScenarioManagerModelContainer).DsnPdhBertScenarioManagerSelectionInfoDependenciesController.DisconnectModels();
             DsnPdhCapabilities = null;
         }
 
@@ -232,10 +232,10 @@ namespace Ralsanex.Protocol.Client.Telecom
             // properties at the end of the class that read them from the left side work in all
             // topologies.
             m_singleMappingStructureCandidateLeftSideModel.InterfaceNameGlobalizationProcessor =
-                ScenarioManagerModelContainer.ConnectorModelBrowser.DbConnectorInterfaceNameGlobalizationProcessor;
+                ((IDsnPdhBertScenarioManagerModelBrowser)ScenarioManagerModelContainer).ConnectorModelBrowser.DbConnectorInterfaceNameGlobalizationProcessor;
 
             m_singleMappingStructureCandidateLeftSideModel.LayerAndMappingGlobalizationProcessor =
-                ScenarioManagerModelContainer.DsnPdhModelBrowser.DbDsnPdhLayerAndMappingGlobalizationProcessor;
+                ((IDsnPdhBertScenarioManagerModelBrowser)ScenarioManagerModelContainer).DsnPdhModelBrowser.DbDsnPdhLayerAndMappingGlobalizationProcessor;
 
             if (topologyAdaptiveContent.Topology == Instrument.FrameworkTypes.TestSetup.Topology.Decouple)
             {
@@ -249,10 +249,10 @@ namespace Ralsanex.Protocol.Client.Telecom
                     m_dsnPdhBertBrowserCandidate.Main.Rx.DsnPdh.Setup;
 
                 m_singleMappingStructureCandidateRightSideModel.InterfaceNameGlobalizationProcessor =
-                    ScenarioManagerModelContainer.ConnectorModelBrowser.DbConnectorInterfaceNameGlobalizationProcessor;
+                    ((IDsnPdhBertScenarioManagerModelBrowser)ScenarioManagerModelContainer).ConnectorModelBrowser.DbConnectorInterfaceNameGlobalizationProcessor;
 
                 m_singleMappingStructureCandidateRightSideModel.LayerAndMappingGlobalizationProcessor =
-                    ScenarioManagerModelContainer.DsnPdhModelBrowser.DbDsnPdhLayerAndMappingGlobalizationProcessor;
+                    ((IDsnPdhBertScenarioManagerModelBrowser)ScenarioManagerModelContainer).DsnPdhModelBrowser.DbDsnPdhLayerAndMappingGlobalizationProcessor;
             }
         }
 

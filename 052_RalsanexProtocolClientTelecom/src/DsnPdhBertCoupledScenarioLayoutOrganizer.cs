@@ -153,7 +153,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             this.m_dsnPdhDs3E1AlarmErrorPageBuilder = this.ViewBuilderFactory.CreateApplicationPageBuilder<DsnPdhDs3E1PatternAlarmErrorPage, DsnPdhDs3E1PatternAlarmErrorPresenter, IDsnPdhDs3E1PatternAlarmErrorModelProvider, IDsnPdhDs3E1PatternAlarmErrorView>(dsnPdhDs3E1AlarmErrorPageViewID);
 
             //helpers
-            IHelpPage signalHelpPage = this.HelpPageFactory.CreateHelpPage(this.SignalHelpID);
+            IHelpPage signalHelpPage = this.HelpPageFactory.CreateHelpPage(SignalHelpID);
             // The DSn and PDH settings pages share one signal help page because only one of the
             // two is shown at a time.
             this.HelpRegistrationService.Register(this.m_dsnCoupledParameterSettingsPageViewID, signalHelpPage);
@@ -161,7 +161,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // Every alarm/error view id gets the same help page, so a page added to the list above
             // also needs a Register call here, or it will have no help.
-            IHelpPage alarmsErrorsHelpPage = this.HelpPageFactory.CreateHelpPage(this.AlarmsErrorsHelpID);
+            IHelpPage alarmsErrorsHelpPage = this.HelpPageFactory.CreateHelpPage(AlarmsErrorsHelpID);
             this.HelpRegistrationService.Register(dsnPdhE4E3E2E1AlarmErrorPageViewID, alarmsErrorsHelpPage);
             this.HelpRegistrationService.Register(dsnPdhE4E3AlarmErrorPageViewID, alarmsErrorsHelpPage);
             HelpRegistrationService.Register(dsnPdhE4E3E2E1AlarmErrorPageViewID2, alarmsErrorsHelpPage);
@@ -173,7 +173,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             HelpRegistrationService.Register(dsnPdhDs3Ds1AlarmErrorPageViewID, alarmsErrorsHelpPage);
             HelpRegistrationService.Register(dsnPdhDs3E1AlarmErrorPageViewID, alarmsErrorsHelpPage);
 
-            IHelpPage globalHelpPage = this.HelpPageFactory.CreateHelpPage(this.GlobalHelpID);
+            IHelpPage globalHelpPage = this.HelpPageFactory.CreateHelpPage(GlobalHelpID);
             this.HelpRegistrationService.Register(this.m_globalSetupPageBuilder.ViewID, globalHelpPage);
             
             //post setup

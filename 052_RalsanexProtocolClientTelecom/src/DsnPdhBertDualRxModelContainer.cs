@@ -83,7 +83,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get
             {
-                return DbElectFrequencyRx2Processor;
+                return (IDbModelProcessorDependenciesController<IDbElectFrequencyRxModelDependenciesProvider>)DbElectFrequencyRx2Processor;
             }
         }
 
@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.Client.Telecom
         {
             get
             {
-                return DbOptFrequencyRx2Processor;
+                return (IDbModelProcessorDependenciesController<IDbOptFrequencyRxModelDependenciesProvider>)DbOptFrequencyRx2Processor;
             }
         }
 

@@ -109,7 +109,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // 
             // xAlarmListViewItem9
             // 
-            this.xAlarmListViewItem9.AlarmState = XAlarmState.Off;
+            this.xAlarmListViewItem9.AlarmState = XAlarmState.AlarmOff;
             this.xAlarmListViewItem9.Enabled = true;
             this.xAlarmListViewItem9.Font = new System.Drawing.Font("Tahoma", 9F);
             this.xAlarmListViewItem9.HistoryIndicatorPresent = false;

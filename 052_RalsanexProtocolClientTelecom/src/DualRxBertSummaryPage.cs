@@ -209,7 +209,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                 {
                     // In Continuous the rate box stays visible but disabled, and its label is greyed.
                     // This keeps the layout the same as Rate while blocking input.
-                    case GlobalInjectionMode.Rate:
+                    case GlobalInjectionMode.Continuous:
                         m_btnInject.Visible = false;
                         m_ledBtnInject.Visible = true;
                         m_tbAmount.Visible = false;

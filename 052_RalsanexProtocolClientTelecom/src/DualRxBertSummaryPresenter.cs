@@ -139,7 +139,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 
             // time values
             m_startTime = ViewItemPresenterFactory.CreateDbDataValueTextViewItemPresenter<long>(m_view.StartTime,
-                new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.DatabaseFormat));
+                new ValueTranslatorLongDateTimeWithoutMask(DateTimeFormat.DateTime));
             m_powerRecoveryCount = ViewItemPresenterFactory.
                 CreateDbDataUintTextViewItemPresenter(m_view.PowerRecoveryCount, countTranslator);
             m_loggerFull = ViewItemPresenterFactory.CreateDbDataAlarmAlarmOnOffAppendageViewItemPresenter(m_view.LoggerFull);

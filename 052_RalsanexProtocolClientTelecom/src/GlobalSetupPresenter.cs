@@ -128,7 +128,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             // The user-defined duration is shown as hours, minutes and seconds, but it is stored
             // as a whole number of seconds.
             m_testTimerTimeEntry = this.ViewItemPresenterFactory.CreateDbDataTimeSpanUintTextViewItemPresenter(m_view.TestTimerTimeEntryViewItem
-                , OnTestTimerTimeEntryChanged, new ValueTranslatorUintForTimeSpan(TimeDurationFormat.Long), LanguageResources.EnterUserDefinedDuration, TimeFormatType.HourlMinSec, InputManagerCreatorHelper.CreateTimeSpanUintTextInputManager);
+                , OnTestTimerTimeEntryChanged, new ValueTranslatorUintForTimeSpan(TimeDurationFormat.HoursMinutesSeconds), LanguageResources.EnterUserDefinedDuration, TimeFormatType.HourlMinSec, InputManagerCreatorHelper.CreateTimeSpanUintTextInputManager);
 
             m_restoreDefaultsButton = this.ViewItemPresenterFactory.CreateDbDataButtonViewItemPresenter(m_view.RestoreDefaultsViewItem, OnRestoreDefaultsClicked);
             m_restoreDefaultsButton.LinkStateDependantViewItem(m_view.RestoreDefaultsViewItem);

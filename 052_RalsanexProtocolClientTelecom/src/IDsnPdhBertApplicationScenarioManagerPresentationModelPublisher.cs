@@ -18,8 +18,10 @@ using Ralsanex.Protocol.Instrument.TFConnectorTypes;
 
 namespace Ralsanex.Protocol.Client.Telecom
 {
-    // Declared nowhere; written from its callers () and what implements it (DsnPdhBertApplicationScenarioManagerPresentationModelPublisher).
-    public interface IDsnPdhBertApplicationScenarioManagerPresentationModelPublisher : ITelecomApplicationScenarioManagerPresentationModelPublisher
+    // Declared nowhere; written from what implements it (DsnPdhBertApplicationScenarioManagerPresentationModelPublisher, which
+    // hands itself to its selection info controller as that controller's model provider, as the SONET/SDH sibling does).
+    public interface IDsnPdhBertApplicationScenarioManagerPresentationModelPublisher : ITelecomApplicationScenarioManagerPresentationModelPublisher,
+        IDsnPdhBertScenarioManagerSelectionInfoCtrlModelProvider
     {
     }
 }

@@ -19,7 +19,7 @@ using Ralsanex.Protocol.Instrument.TFConnectorTypes;
 namespace Ralsanex.Protocol.Client.Telecom
 {
     // Declared nowhere; written from its callers (DsnPdhDecoupledScenarioParameterSettingsPresenter, IDsnDecoupledScenarioParameterSettingsView, IPdhDecoupledScenarioParameterSettingsView) and what implements it (PdhDecoupledScenarioParameterSettingsPage).
-    public interface IDsnPdhBertDecoupledScenarioParameterSettingsView : Ralsanex.Protocol.Application.FrameworkTypes.IApplicationViewContent
+    public interface IDsnPdhBertDecoupledScenarioParameterSettingsView : ITelecomScenarioParameterSettingsView, Ralsanex.Protocol.Application.FrameworkTypes.IApplicationViewContent
     {
     }
 }

@@ -21,5 +21,6 @@ namespace Ralsanex.Protocol.Client.Telecom
     // Declared nowhere; written from its callers (InterfaceAndRsMsAlarmsErrorsZoomInBoxPresenter) and what implements it (no class of this part).
     public interface IInterfaceAndRsMsAlarmsErrorsZoomInBoxModelProvider : IModelProvider, Ralsanex.Protocol.Client.Connectors.IInterfaceAlarmsErrorsModelProvider
     {
+        IModelID SonetSdhSetupRxID { get; }
     }
 }

@@ -114,7 +114,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             m_tbPowerRecoveryCount.VisibleChanged += m_tbPowerRecoveryCount_VisibleChanged;
             m_alarmLoggerFull = new XAlarmListView { Location = new Point(557, 6), Size = new Size(104, 22), ItemHeight = 20 };
             m_alarmLoggerFull.Columns.Add(new XAlarmListViewColumn { Width = 100 });
-            m_loggerFullItem = new XAlarmListViewItem { AlarmState = XAlarmState.Off, Enabled = true, Text = "" };
+            m_loggerFullItem = new XAlarmListViewItem { AlarmState = XAlarmState.AlarmOff, Enabled = true, Text = "" };
             m_alarmLoggerFull.Items.Add(m_loggerFullItem);
             Controls.Add(m_alarmLoggerFull);
 

@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                                                        {
                                                            new UnitPresentationSupportProviderDescriptor
                                                            <IFtb1UIUnitPresentationSupportProvider>
-                                                           ("SonetDsnThroughFtb1UI", m_ftb1UIInstaller, new List<IFeaturePresentationInstaller>
+                                                           ("SonetDsnThroughFtb1UI", m_ftb1UIInstaller, new IFeaturePresentationInstaller[]
                                                                                                         {
                                                                                                             new PatternFeatureUIInstaller(),
                                                                                                             new ConnectorTxRxFeatureUIInstaller(),
@@ -87,7 +87,7 @@ namespace Ralsanex.Protocol.Client.Telecom
                                                                                                         }),
                                                            new UnitPresentationSupportProviderDescriptor
                                                            <IFtb1ReportUnitPresentationSupportProvider>
-                                                           ("SonetSdhBertThroughFtb1Report", m_ftb1ReportInstaller, new List<IFeaturePresentationInstaller>
+                                                           ("SonetSdhBertThroughFtb1Report", m_ftb1ReportInstaller, new IFeaturePresentationInstaller[]
                                                                                                 {
                                                                                                     new SonetSdhFeatureReportInstaller(),
                                                                                                     new DsnPdhFeatureReportInstaller(),

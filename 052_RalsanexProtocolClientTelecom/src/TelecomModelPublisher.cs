@@ -343,7 +343,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             var tScenarioMgrModelBrowser = ScenarioManagerModelContainer as ITelecomScenarioManagerBrowser;
             TelecomPassFailVerdictSettingsID = ClientModelPublicationFactory.CreateModelID(tScenarioMgrModelBrowser.TelecomPassFailVerdictSettingsID);
             
-            var scenarioMgrModelBrowser = (IApplicationScenarioManagerModelContainer)ScenarioManagerModelContainer;
+            var scenarioMgrModelBrowser = (IApplicationScenarioManagerModelBrowser)ScenarioManagerModelContainer;
             TestTimerID = ClientModelPublicationFactory.CreateModelID(scenarioMgrModelBrowser.TestCaseHandlerModelBrowser.DbTestTimerID);
 
             OnTelecomAppActivateForModelIDs();
@@ -384,7 +384,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             tScenarioMgrModelBrowser.TelecomPassFailVerdictSettingsProcessor.ConnectModels(this);
             TelecomPassFailVerdictSettings = tScenarioMgrModelBrowser.TelecomPassFailVerdictSettingsProcessor;
 
-            var scenarioMgrModelBrowser = (IApplicationScenarioManagerModelContainer)ScenarioManagerModelContainer;
+            var scenarioMgrModelBrowser = (IApplicationScenarioManagerModelBrowser)ScenarioManagerModelContainer;
             TestTimer = scenarioMgrModelBrowser.TestCaseHandlerModelBrowser.TestTimerCtrl;
 
             // The soft cast result is dereferenced on the next line. A shell container that is not

@@ -35,8 +35,8 @@ namespace Ralsanex.Protocol.Client.Telecom
 			, IViewItemPresenterFactory viewItemPresenterFactory
 			)
 		: base
-			(view: (IApplicationViewContent) view
-			, modelDistributionManager: modelDistributionManager
+			(applicationViewContent: (IApplicationViewContent) view
+			, modelDistributionManagerFactory: modelDistributionManager
 			, viewItemPresenterFactory: viewItemPresenterFactory
 			)
 		{
@@ -325,7 +325,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			// arrives.
 			if (dbPatternStatisticRx.Alarms.TryGetValue(PatternAlarmType.Lss, out patternAlarm))
 			{
-				if (patternAlarm.State == DataState.MeasuredValue && (patternAlarm.Value.Current == AlarmState.ActiveAlarm || patternAlarm.Value.Current == AlarmState.AlarmFlap))
+				if (patternAlarm.State == DataState.MeasuredValue && (patternAlarm.Value.Current == AlarmState.Present || patternAlarm.Value.Current == AlarmState.Blinking))
 				{
 					m_transportPerPortStatusView.PatternSyncIndicatorIcon = Ralsanex.Protocol.Client.Pattern.Properties.Resources.PatternSyncFail16x16;
 				}

@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.Client.Telecom
             {
                 // Connector names are resolved for the top port position in trail form.
                 ValidListReferenceConnectors validSetupConnector = new ValidListReferenceConnectors(Connectors.PortPosition.Main,
-                                                                                                    isTrail:true);
+                                                                                                    showPortPosition:true);
                 View.ConnectorText = validSetupConnector.GetString(connectorSetup.ConnectorSelection.Value);
             }
         }

@@ -207,6 +207,15 @@ namespace Ralsanex.Protocol.Client.PerformanceMonitoring.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to Performance Monitoring.
+        /// </summary>
+        public static string PerformanceMonitoring {
+            get {
+                return ResourceManager.GetString("PerformanceMonitoring", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to Near-End P1.
         /// </summary>
         public static string NearEndP1 {
