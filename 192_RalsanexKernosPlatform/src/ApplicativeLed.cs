@@ -34,7 +34,7 @@ namespace Ralsanex.Kernos.Platform
         /// <summary>
         /// The F200 led service, as F200ApplicativeLed drives it.
         /// </summary>
-        [Guid("FFA7A24C-A866-4BFD-929B-885C206DCC31"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+        [ComImport, Guid("FFA7A24C-A866-4BFD-929B-885C206DCC31"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
         internal interface IF200ApplicativeLed : F200ApplicativeLed.IF200ApplicativeLed
         {
         }

@@ -4,7 +4,7 @@ namespace Ralsanex.Otdr
 {
     /// <summary>
     /// The software a trace was acquired and analysed with, and the view the user left it in (zoom,
-    /// offsets, cursors, selected event).
+    /// offsets, cursors, selected event). A manual zoom bound that was never set is NaN, as readers of the context test.
     /// </summary>
     [Serializable]
     public class SoftwareContext : ICloneable
@@ -21,10 +21,10 @@ namespace Ralsanex.Otdr
         public double HorizontalZoomFactor { get; set; }
         public double VerticalOffset { get; set; }
         public double VerticalZoomFactor { get; set; }
-        public double ManualZoomXMin { get; set; }
-        public double ManualZoomXMax { get; set; }
-        public double ManualZoomYMin { get; set; }
-        public double ManualZoomYMax { get; set; }
+        public double ManualZoomXMin { get; set; } = double.NaN;
+        public double ManualZoomXMax { get; set; } = double.NaN;
+        public double ManualZoomYMin { get; set; } = double.NaN;
+        public double ManualZoomYMax { get; set; } = double.NaN;
         public int EventTableSelectedItemIndex { get; set; }
         public int ZoomOnEvent { get; set; }
 

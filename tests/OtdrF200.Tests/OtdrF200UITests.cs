@@ -8,6 +8,7 @@ using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.UI.Framework.Configuration;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.F200.UI;
+using Ralsanex.Otdr.F200.UI.Presenter;
 using Ralsanex.Otdr.F200.UI.Service;
 using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.Otdr.Threshold;
@@ -23,6 +24,14 @@ namespace OtdrF200.Tests
     public class OtdrF200UITests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "otdrf200-tests-" + Guid.NewGuid().ToString("N"));
+
+        static OtdrF200UITests()
+        {
+            // As the start script: the FTB-200v2 of the device stand-in, and its pass/fail LED service beside the program.
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            Environment.SetEnvironmentVariable("RALLELIX_DEVICE", Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "..", "..", "stubs", "native", "bin", "rallelix-device.txt")));
+            Environment.SetEnvironmentVariable("OLE32_MANIFESTS", Path.Combine(bin, "F200LedService.manifest"));
+        }
 
         public OtdrF200UITests()
         {
@@ -60,6 +69,49 @@ namespace OtdrF200.Tests
                     Assert.False(menu.GetMenuItem(new MenuItemID("Home/File/MenuSaveAs")).Enabled);
                     Assert.False(menu.GetMenuItem(new MenuItemID("Home/Export/MenuReport")).Enabled);
                     Assert.Equal("MaxTester 500 OTDR - Bidirectional", application.GetMainForm().Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void AnOpenedFileShowsItsWholeTraceOnTheGraphAndItsVerdictOnThePassFailLed()
+        {
+            ApplicationMode mode = new ApplicationMode();
+            mode.IsBidirectional = true;
+            mode.ApplicationView = ApplicationView.Bidirectional;
+            ManualMainFormConfiguration configuration = new ManualMainFormConfiguration(new System.Drawing.Size(1024, 768), System.Windows.Forms.FormWindowState.Normal,
+                MainFormTitleBarStyle.AutoHideButtonMaximizeEnabled, MainFormStatusBarStyle.Visible);
+            using (MainApplication application = new MainApplication(new Ralsanex.Otdr.F200.UI.ApplicationInfo(), configuration))
+            {
+                application.WorkContext.Services.RegisterService(mode, typeof(ApplicationMode), "ApplicationModeService");
+                using (OtdrExtension extension = new OtdrExtension())
+                {
+                    extension.Load(application.WorkContext);
+                    TraceManager manager = application.WorkContext.Services.GetService<TraceManager>("TraceManagerService");
+                    Factory presenters = application.WorkContext.Services.GetService<Factory>("PresenterFactory");
+                    application.GetMainForm().Show();
+
+                    // The file's view holds no manual zoom, so the graph keeps the whole 800 m link and its dB height.
+                    manager.ApplicationView = ApplicationView.UnidirectionalA;
+                    TextWriter console = Console.Out;
+                    StringWriter leds = new StringWriter();
+                    Console.SetOut(leds);
+                    try
+                    {
+                        manager.LoadBidirectionalTraceFile(Data("link.mbd"));
+                    }
+                    finally
+                    {
+                        Console.SetOut(console);
+                    }
+
+                    // The link's 15 dB span loss fails the default thresholds: the pass/fail LED (its service prints each change) shows it.
+                    Assert.Equal(MeasureState.Fail, manager.ActiveTraceFile.GlobalThresholdStatus);
+                    Assert.EndsWith("F200 LED PassFail: LedStateFail", leds.ToString().Trim());
+                    manager.ApplicationView = ApplicationView.Bidirectional;
+                    IGraphicPresenter graphic = (IGraphicPresenter)presenters.GetPresenter("Graphic");
+                    Assert.InRange(graphic.MaxX - graphic.MinX, 800, 2000);
+                    Assert.True(graphic.MaxY > graphic.MinY);
                 }
             }
         }

@@ -37,7 +37,7 @@ namespace Ralsanex.Kernos.Platform
         /// <summary>
         /// IF200ApplicativeLed interface that this class uses to communicate.
         /// </summary>
-        [Guid("FFA7A24C-A866-4BFD-929B-885C206DCC31"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+        [ComImport, Guid("FFA7A24C-A866-4BFD-929B-885C206DCC31"), InterfaceType(ComInterfaceType.InterfaceIsDual)]
         internal interface IF200ApplicativeLed
         {
             /// <summary>
