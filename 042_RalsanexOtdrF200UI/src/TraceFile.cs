@@ -211,9 +211,15 @@ namespace Ralsanex.Otdr.F200.UI
                 }
                 filenameTemporary = Path.Combine(directoryToSaveIn, Guid.NewGuid().ToString());
                 new FileConverter().Save(newOtdrData, filenameTemporary, fileFormatToSaveIn, true);
-                // File.Move will not overwrite, so the old target must be removed first.
-                File.Delete(filenameToSave); // file may be in use and will not overwritten by the previous function
-                File.Move(filenameTemporary, filenameToSave);
+                // A Bellcore file holds one wavelength: with several, the converter writes one file each, its
+                // wavelength suffix after the given name; each goes to the target name with the same suffix.
+                foreach (string written in Directory.GetFiles(directoryToSaveIn, Path.GetFileName(filenameTemporary) + "*"))
+                {
+                    string target = Path.ChangeExtension(filenameToSave, null) + Path.GetFileName(written).Substring(Path.GetFileName(filenameTemporary).Length) + Path.GetExtension(filenameToSave);
+                    // File.Move will not overwrite, so the old target must be removed first.
+                    File.Delete(target); // file may be in use and will not overwritten by the previous function
+                    File.Move(written, target);
+                }
             }
             finally
             {

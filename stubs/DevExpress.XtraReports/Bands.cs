@@ -15,6 +15,16 @@ namespace DevExpress.XtraReports.UI
         /// <summary>Shown or collapsed in a designer; nothing else.</summary>
         public bool Expanded { get; set; }
 
+        // The stand-in lays a band's controls out when the report is exported, as XRTable its rows, so suspending and
+        // performing layout while controls are added does nothing.
+        public void SuspendLayout()
+        {
+        }
+
+        public void PerformLayout()
+        {
+        }
+
         /// <summary>Printing order: margins and page bands are placed on each page, the others flow.</summary>
         internal abstract int Order { get; }
     }

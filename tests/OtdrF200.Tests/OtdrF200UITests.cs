@@ -112,6 +112,12 @@ namespace OtdrF200.Tests
                     IGraphicPresenter graphic = (IGraphicPresenter)presenters.GetPresenter("Graphic");
                     Assert.InRange(graphic.MaxX - graphic.MinX, 800, 2000);
                     Assert.True(graphic.MaxY > graphic.MinY);
+
+                    // The toolbar steps from the file's first wavelength to the next, and back round from the last.
+                    manager.NextWavelength();
+                    Assert.Equal(1310e-9, ((BidirectionalTrace)manager.ActiveTraceFile.ActiveTrace).Wavelength, 12);
+                    manager.NextWavelength();
+                    Assert.Equal(1550e-9, manager.ActiveTraceFile.ActiveWavelength, 12);
                 }
             }
         }
@@ -150,8 +156,9 @@ namespace OtdrF200.Tests
             BidirectionalTraceFile file = BidirectionalTraceFile.Load(Data("link.mbd"));
             string saved = Path.Combine(this.folder, "saved.mbd");
 
+            // Each wavelength is saved to a file of its own, named with it.
             file.Save(saved);
-            Assert.Equal(3, BidirectionalTraceFile.Load(saved).OtdrData.BidirectionalTraces[0].BidirectionalPhysicalEvents.Count);
+            Assert.Equal(3, BidirectionalTraceFile.Load(Path.Combine(this.folder, "saved_1310.mbd")).OtdrData.BidirectionalTraces[0].BidirectionalPhysicalEvents.Count);
             Assert.Throws<InvalidOperationException>(() => file.Save(Path.Combine(this.folder, "saved.sor"), FileFormat.Bellcore));
         }
 
@@ -165,11 +172,12 @@ namespace OtdrF200.Tests
             file.ExportAB(ab, FileFormat.Bellcore);
             file.ExportBA(ba, FileFormat.Bellcore);
 
+            // A Bellcore file holds one wavelength: each direction gives a file a wavelength, named with it.
             FileFormat format;
-            OtdrData exported = new FileConverter().Load(ba, out format);
+            OtdrData exported = new FileConverter().Load(Path.Combine(this.folder, "link_B2A_1310.sor"), out format);
             Assert.Equal(FileFormat.DorlerexBellcore200, format & FileFormat.DorlerexBellcore200);
-            Assert.Single(exported.SinglePulseTraces);
-            Assert.True(File.Exists(ab));
+            Assert.Equal(1310e-9, Assert.Single(exported.SinglePulseTraces).Wavelength);
+            Assert.True(File.Exists(Path.Combine(this.folder, "link_A2B_1550.sor")));
             Assert.Throws<ArgumentException>(() => file.ExportAB(ab, FileFormat.Competitor));
         }
 
