@@ -12,9 +12,19 @@ namespace Ralsanex.Kernos {
 
 		public ComObjectCriticalFinalizer(object comObject) {
 			this.comObject = comObject;
+			// Released while the domain still runs when it ends: at the end of the process Mono's finalizers may already
+			// have freed an in-process server, or its message loop that a COM object's own finalizer posts its release to.
+			AppDomain.CurrentDomain.DomainUnload += OnDomainEnd;
+			AppDomain.CurrentDomain.ProcessExit += OnDomainEnd;
 		}
 
 		~ComObjectCriticalFinalizer() {
+			if (!Environment.HasShutdownStarted) {
+				Release();
+			}
+		}
+
+		private void OnDomainEnd(object sender, EventArgs e) {
 			Release();
 		}
 
@@ -27,6 +37,8 @@ namespace Ralsanex.Kernos {
 
 		public void Dispose() {
 			Release();
+			AppDomain.CurrentDomain.DomainUnload -= OnDomainEnd;
+			AppDomain.CurrentDomain.ProcessExit -= OnDomainEnd;
 			GC.SuppressFinalize(this);
 		}
 
