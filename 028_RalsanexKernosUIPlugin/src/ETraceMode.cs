@@ -6,6 +6,11 @@ namespace Ralsanex.Kernos.UI.Plugin
     public enum ETraceMode
     {
         EAcquisitionModeFromFile,
-        EAcquisitionModeTrace
+        EAcquisitionModeTrace,
+        // Modes the power meter plug-in (051) sets and tests.
+        NoTrace,
+        SimulatedTrace,
+        BestMode,
+        Individual
     }
 }

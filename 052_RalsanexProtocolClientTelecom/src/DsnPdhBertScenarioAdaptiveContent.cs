@@ -11,7 +11,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// Tracks Tx and Rx DSn/PDH setup changes and reports whether the display must refresh at the
     /// end of each shipment.
     /// </summary>
-    public class DsnPdhBertScenarioAdaptiveContent : ScenarioAdaptiveContent<IDsnPdhBertScenarioAdaptiveContent, IDsnPdhBertScenarioAdaptiveContentModelProvider>, IDsnPdhBertScenarioAdaptiveContent
+    public class DsnPdhBertScenarioAdaptiveContent : ScenarioAdaptiveContent<IDsnPdhBertScenarioAdaptiveContent, IDsnPdhBertScenarioAdaptiveContentModelProvider>, IDsnPdhBertScenarioAdaptiveContent, IDsnPdhBertScenarioAdaptiveModelContentController
     {
         private bool m_rxDsnPdhChanged;
         private bool m_txDsnPdhChanged;

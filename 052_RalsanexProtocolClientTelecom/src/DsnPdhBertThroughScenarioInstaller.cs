@@ -15,9 +15,10 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected override void OnInstallClientModel(IWorkContext wc)
         {
             // Makes the through mounting processor resolvable as an IDbScenarioMountingProcessor,
-            // so saved through setups can be recognised.
+            // so saved through setups can be recognised, and as the persistency-based processor the scenario's model
+            // container creates, as the other scenario installers register theirs.
             wc.Container().Register(
-                    Component.For<IDbScenarioMountingProcessor>().ImplementedBy<DbDsnPdhBertThroughScenarioMountingProcessor>()
+                    Component.For<IDbPersistencyBasedScenarioMountingProcessor, IDbScenarioMountingProcessor>().ImplementedBy<DbDsnPdhBertThroughScenarioMountingProcessor>()
             );
         }
     }

@@ -19,7 +19,8 @@ using Ralsanex.Protocol.Instrument.TFConnectorTypes;
 namespace Ralsanex.Protocol.Client.Telecom
 {
     // Declared nowhere; written from its callers () and what implements it (NICSUEmulationScenarioManagerModelContainer).
-    public interface INICSUEmulationScenarioManagerModelContainer : ITelecomScenarioManagerModelContainer
+    // The scenario manager's model container is its model browser: the publishers cast it to INICSUEmulationScenarioManagerModelBrowser.
+    public interface INICSUEmulationScenarioManagerModelContainer : ITelecomScenarioManagerModelContainer, INICSUEmulationScenarioManagerModelBrowser
     {
     }
 }

@@ -19,7 +19,8 @@ using Ralsanex.Protocol.Instrument.TFConnectorTypes;
 namespace Ralsanex.Protocol.Client.Telecom
 {
     // Declared nowhere; written from its callers () and what implements it (SonetSdhDsnPdhBertScenarioManagerModelContainer).
-    public interface ISonetSdhDsnPdhBertScenarioManagerModelContainer : ITelecomScenarioManagerModelContainer
+    // The scenario manager's model container is its model browser: the publishers cast it to ISonetSdhDsnPdhBertScenarioManagerModelBrowser.
+    public interface ISonetSdhDsnPdhBertScenarioManagerModelContainer : ITelecomScenarioManagerModelContainer, ISonetSdhDsnPdhBertScenarioManagerModelBrowser
     {
     }
 }

@@ -18,8 +18,9 @@ using Ralsanex.Protocol.Instrument.TFConnectorTypes;
 
 namespace Ralsanex.Protocol.Client.Telecom
 {
-    // Declared nowhere; written from its callers () and what implements it (TelecomScenarioManagerModelContainer).
-    public interface ITelecomScenarioManagerModelContainer : IApplicationScenarioManagerModelContainer
+    // Declared nowhere; written from its callers () and what implements it (TelecomScenarioManagerModelContainer, whose
+    // ITelecomScenarioManagerBrowser members TelecomModelPublisher reads from the scenario manager's container).
+    public interface ITelecomScenarioManagerModelContainer : IApplicationScenarioManagerModelContainer, ITelecomScenarioManagerBrowser
     {
     }
 }

@@ -18,7 +18,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// <summary>
     /// Implements the combined sonet/sdh dsn/pdh scenario adaptive content.
     /// </summary>
-    public class SonetDsnScenarioAdaptiveContent : ScenarioAdaptiveContent<ISonetDsnScenarioAdaptiveContent, ISonetDsnScenarioAdaptiveContentModelProvider>, ISonetDsnScenarioAdaptiveContent
+    public class SonetDsnScenarioAdaptiveContent : ScenarioAdaptiveContent<ISonetDsnScenarioAdaptiveContent, ISonetDsnScenarioAdaptiveContentModelProvider>, ISonetDsnScenarioAdaptiveContent, ISonetDsnScenarioAdaptiveModelContentController
     {
         #region ISonetDsnScenarioAdaptiveContent
 

@@ -36,9 +36,9 @@ namespace Ralsanex.Protocol.Client.Telecom
         protected override void OnApplicationInstall(IWorkContext workContext)
         {
             workContext.Container().Register(
-                    ApplicationWindsorRegistrationHelper.RegisterAdaptiveContent<ICandidateModelAvailabilityAdaptiveContent>());
+                    ApplicationWindsorRegistrationHelper.RegisterAdaptiveContent<CandidateModelAvailabilityAdaptiveContent>());
             workContext.Container().Register(
-                    ApplicationWindsorRegistrationHelper.RegisterAdaptiveContent<ITopologyAdaptiveContent>());            
+                    ApplicationWindsorRegistrationHelper.RegisterAdaptiveContent<TopologyAdaptiveContent>());            
         }
 
         protected override void InstallLayoutOrganizer(IWorkContext workContext)

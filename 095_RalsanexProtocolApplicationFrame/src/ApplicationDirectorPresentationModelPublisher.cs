@@ -20,7 +20,9 @@ namespace Ralsanex.Protocol.Application.Framework
     /// </summary>
     public class ApplicationDirectorPresentationModelPublisher : BaseApplicationDirectorPresentationModelPublisher, IApplicationDirectorPresentationModelPublisher,
                                                                  IDbTestPortalSnapshotProcessorDependenciesProvider, ISuspendResumeModelProvider,
-                                                                 IInstrumentFailureModelProvider, IDbDriveDetectionModelProvider, IDbUserFileManagementModelProvider, IReportOpenModelProvider
+                                                                 IInstrumentFailureModelProvider, IDbDriveDetectionModelProvider, IDbUserFileManagementModelProvider, IReportOpenModelProvider,
+                                                                 // The model provider of its report generation adaptive content (its report model IDs).
+                                                                 IGenerateReportAdaptiveContentModelProvider
     {
         private readonly IAdaptiveContentModelController<IGenerateReportAdaptiveContent> m_generateReportAdaptiveContent;
 

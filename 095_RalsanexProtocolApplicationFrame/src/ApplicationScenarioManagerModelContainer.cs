@@ -14,7 +14,9 @@ namespace Ralsanex.Protocol.Application.Framework
     /// the processors, and derived classes only add work through the OnAppModelContainer hooks.
     /// </summary>
     public class ApplicationScenarioManagerModelContainer : BaseApplicationScenarioManagerModelContainer, 
-                                          IApplicationScenarioManagerModelContainer
+                                          IApplicationScenarioManagerModelContainer,
+                                          // Its mounting dependencies controller, which ApplicationScenarioManagerPresentationModelPublisher reads through it.
+                                          IApplicationScenarioManagerDbModelProcessorDependenciesCtrlAccess
     {
         /// <summary>
         /// Key under which the global injection db object is registered; GlobalInjectionID looks

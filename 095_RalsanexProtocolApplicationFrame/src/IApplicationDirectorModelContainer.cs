@@ -7,7 +7,8 @@ namespace Ralsanex.Protocol.Application.Framework
     using Ralsanex.Protocol.Client.Framework.Types;
     using Ralsanex.Protocol.Application.FrameworkTypes;
 
-    public interface IApplicationDirectorModelContainer : IBaseApplicationDirectorModelContainer
+    // The director's model container is its model browser: ApplicationDirectorPresentationModelPublisher casts it to IApplicationDirectorModelBrowser.
+    public interface IApplicationDirectorModelContainer : IBaseApplicationDirectorModelContainer, IApplicationDirectorModelBrowser
     {
         IDbSaveAndLoadProcessor SaveAndLoadProcessor { get; }
         IDbModelProcessorDependenciesController<IDbSaveAndLoadProcessorDependenciesProvider> SaveAndLoadDependenciesController { get; }

@@ -124,6 +124,10 @@ namespace Ralsanex.Otdr
         // (each names two flags no event holds together, such as a span start that is also the fiber end or the last event).
         Start = SpanStart, PointZero = IsFirstEvent, OpenFiber = EndOfFiber, Macrobend = EndOfFiber, UnderEstimation = UnderEstimatedLoss,
         Success = None, Transmittance = SpanStart | EndOfFiber, BidirTransmittance = SpanStart | EOT, LossSource = SpanStart | IsLastEvent,
-        LossGainOverlap = SpanEnd | IsFirstEvent, HighReflectanceEvent = Saturated, BlindedLaunchAreaHighReflectanceEvent = Saturated | LaunchLevel
+        LossGainOverlap = SpanEnd | IsFirstEvent, HighReflectanceEvent = Saturated, BlindedLaunchAreaHighReflectanceEvent = Saturated | LaunchLevel,
+        // Names the link view data (169) reads: the span ends (extremities A and B), the loop ends, the fiber end (end of data), a
+        // reflectance under- or over-estimated (negative, extrapolated); an event between the ends carries none of these flags.
+        ExtremityA = SpanStart, ExtremityB = SpanEnd, LoopbackStart = LoopStart, LoopbackEnd = LoopEnd, EndOfData = EndOfFiber,
+        NegativeReflectance = UnderEstimatedReflectance, ExtrapolatedReflectance = OverEstimatedReflectance, BetweenExtremities = None
     }
 }

@@ -54,5 +54,7 @@ namespace Ralsanex.Otdr
         OpticalReturnLoss = 118, Out_of_Range = 119, Out_of_Range_MAX = 120, PreAmpAttenuatedEvent = 121,
         ReflectivePhysicalEvent = Reflection, SignificantReflective = Reflection, SpanEnd = EndOfAnalysis,
         UnknownEventType = Unknown,
+        // An event merged from several (the link view data, 169), with a code of its own.
+        Merged = 122,
     }
 }

@@ -171,6 +171,8 @@ namespace Ralsanex.Otdr
 		TwoPointsAverage = 106,
 		// The trace of a DWDM channel, shown by its frequency (the OLM link view, 239).
 		Otdr3 = 107,
+		// Traces the link view data (169) tells apart, with codes of their own: a template trace and a power meter reference.
+		Template = 108, OpmReference = 109,
 	}
 
 	/// <summary>

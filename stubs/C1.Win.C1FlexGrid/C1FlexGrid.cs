@@ -62,7 +62,12 @@ namespace C1.Win.C1FlexGrid
             view.CellMouseClick += View_CellMouseClick;
             view.CellMouseEnter += (s, e) => MouseHoverCell?.Invoke(this, EventArgs.Empty);
             view.ColumnWidthChanged += (s, e) => { if (!syncing && e.Column.Index < Cols.Count) { Cols[e.Column.Index].Width = e.Column.Width; AfterResizeColumn?.Invoke(this, new RowColEventArgs(-1, e.Column.Index)); } };
-            view.Scroll += (s, e) => AfterScroll?.Invoke(this, new RangeEventArgs(Selection, Selection));
+            view.Scroll += (s, e) =>
+            {
+                // The DataGridView reports a scroll once it is done; BeforeScroll is raised first, then AfterScroll.
+                BeforeScroll?.Invoke(this, new RangeEventArgs(Selection, Selection));
+                AfterScroll?.Invoke(this, new RangeEventArgs(Selection, Selection));
+            };
             view.MouseDown += (s, e) =>
             {
                 var b = new BeforeMouseDownEventArgs(e);
@@ -155,7 +160,7 @@ namespace C1.Win.C1FlexGrid
         private SelectionModeEnum selectionMode;
 
         /// <summary>The column layout as a designer writes it: "count,fixed,...,Columns:" and then one entry per column
-        /// "index{Name:..;Caption:..;Width:..;Visible:False;}" separated by tabs.</summary>
+        /// "index{Name:..;Caption:..;Width:..;Visible:False;DataType:System.Boolean;}" separated by tabs.</summary>
         public string ColumnInfo
         {
             get => columnInfo;
@@ -183,6 +188,7 @@ namespace C1.Win.C1FlexGrid
                         else if (key == "Width" && int.TryParse(val, out int w)) c.Width = w;
                         else if (key == "Visible") c.Visible = !string.Equals(val, "False", StringComparison.OrdinalIgnoreCase);
                         else if (key == "AllowEditing") c.AllowEditing = !string.Equals(val, "False", StringComparison.OrdinalIgnoreCase);
+                        else if (key == "DataType") c.DataType = Type.GetType(val);
                     }
                 }
             }
@@ -211,6 +217,7 @@ namespace C1.Win.C1FlexGrid
         public event RangeEventHandler BeforeSelChange;
         public event RangeEventHandler AfterSelChange;
         public event EventHandler SelChange;
+        public event RangeEventHandler BeforeScroll;
         public event RangeEventHandler AfterScroll;
         public event OwnerDrawCellEventHandler OwnerDrawCell;
         public event SortColEventHandler BeforeSort;
@@ -241,6 +248,7 @@ namespace C1.Win.C1FlexGrid
                 var v = drv[c.Name];
                 return v == DBNull.Value ? null : v;
             }
+            if (ItemProperty(r, c) is PropertyDescriptor p) return p.GetValue(r.DataSource);
             if (r.values.TryGetValue(c, out var value)) return value;
             if (row == Rows.Fixed - 1) return c.Caption;
             return null;
@@ -258,6 +266,7 @@ namespace C1.Win.C1FlexGrid
             }
             if (r.DataSource is DataRowView drv && c.Name != null && drv.DataView.Table.Columns.Contains(c.Name))
                 drv.Row[c.Name] = value ?? DBNull.Value;
+            else if (ItemProperty(r, c) is PropertyDescriptor p && !p.IsReadOnly) p.SetValue(r.DataSource, value);
             else if (row == Rows.Fixed - 1 && row >= 0 && !r.values.ContainsKey(c)) c.Caption = value?.ToString();
             else r.values[c] = value;
             CellChanged?.Invoke(this, new RowColEventArgs(row, col));
@@ -276,8 +285,21 @@ namespace C1.Win.C1FlexGrid
             return Convert.ToString(v, CultureInfo.CurrentCulture);
         }
         public string GetDataDisplay(int row, string colName) => GetDataDisplay(row, Cols.IndexOf(colName));
+        /// <summary>The display text with the cell's image and check state (a Boolean value counts as a check box).</summary>
+        public string GetDataDisplay(int row, int col, out Image image, out CheckEnum check)
+        {
+            image = GetCellImage(row, col);
+            object v = GetData(row, col);
+            check = v is bool b ? (b ? CheckEnum.Checked : CheckEnum.Unchecked) : GetCellCheck(row, col);
+            return GetDataDisplay(row, col);
+        }
 
-        /// <summary>The data source: a DataTable, DataView or DataSet table; its columns and rows become the grid's.</summary>
+        /// <summary>The public property of a list item bound to a row that the column names (null for table rows).</summary>
+        private static PropertyDescriptor ItemProperty(Row r, Column c) =>
+            r.DataSource != null && !(r.DataSource is DataRowView) && c.Name != null ? TypeDescriptor.GetProperties(r.DataSource)[c.Name] : null;
+
+        /// <summary>The data source: a DataTable, DataView or DataSet table, or a list of objects (one row per item, one
+        /// column per public property, read and written in place); its columns and rows become the grid's.</summary>
         public object DataSource
         {
             get => dataSource;
@@ -315,7 +337,8 @@ namespace C1.Win.C1FlexGrid
             int fixedRows = Rows.Fixed;
             if (boundView == null)
             {
-                if (dataSource == null) Rows.Count = fixedRows;
+                if (dataSource is IList list) BindList(list, columns, fixedRows);
+                else if (dataSource == null) Rows.Count = fixedRows;
                 return;
             }
             DataTable table = boundView.Table;
@@ -337,6 +360,31 @@ namespace C1.Win.C1FlexGrid
             var rows = new List<Row>();
             for (int i = 0; i < fixedRows; i++) rows.Add(i < Rows.Count ? Rows[i] : new Row());
             for (int i = 0; i < boundView.Count; i++) rows.Add(new Row { DataSource = boundView[i], DataIndex = i });
+            Rows.SetItems(rows);
+            AfterDataRefresh?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void BindList(IList list, bool columns, int fixedRows)
+        {
+            if (columns && AutoGenerateColumns)
+            {
+                Type itemType = list.GetType().IsGenericType ? list.GetType().GetGenericArguments()[0] : list.Count > 0 ? list[0].GetType() : null;
+                var items = new List<Column>();
+                for (int i = 0; i < Cols.Fixed; i++) items.Add(i < Cols.Count ? Cols[i] : new Column());
+                if (itemType != null)
+                    foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(itemType))
+                    {
+                        var c = Cols[p.Name] ?? new Column();
+                        c.Name = p.Name;
+                        c.Caption = p.DisplayName;
+                        c.DataType = p.PropertyType;
+                        items.Add(c);
+                    }
+                Cols.SetItems(items);
+            }
+            var rows = new List<Row>();
+            for (int i = 0; i < fixedRows; i++) rows.Add(i < Rows.Count ? Rows[i] : new Row());
+            for (int i = 0; i < list.Count; i++) rows.Add(new Row { DataSource = list[i], DataIndex = i });
             Rows.SetItems(rows);
             AfterDataRefresh?.Invoke(this, EventArgs.Empty);
         }

@@ -133,7 +133,7 @@ namespace DevComponents.DotNetBar
         public bool TabGroupsVisible { get; set; }
         public RibbonLocalization SystemText { get; } = new RibbonLocalization();
         public Font KeyTipsFont { get; set; }
-        public Font TabGroupHeight { get; set; }
+        public int TabGroupHeight { get; set; }
         public ContextMenuStrip GlobalContextMenuBar { get; set; }
         public event EventHandler SelectedRibbonTabChanged;
 

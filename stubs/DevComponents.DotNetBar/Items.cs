@@ -27,7 +27,7 @@ namespace DevComponents.DotNetBar
         public ePopupSide PopupSide { get; set; }
         public eShortcut Shortcut { get; set; }
         public bool AutoCheckOnClick { get; set; }
-        public bool FixedSize { get; set; }
+        public Size FixedSize { get; set; }
         public int SubItemsExpandWidth { get; set; }
         public bool AutoExpandOnClick { get; set; }
         public SuperTooltipInfo SuperTooltip { get; set; }

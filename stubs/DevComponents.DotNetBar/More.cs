@@ -127,6 +127,8 @@ namespace DevComponents.DotNetBar
         }
         private DockContainerItem selectedDock;
         public void RecalcSize() => RefreshItems();
+        /// <summary>Puts a floating or hidden bar back in its dock.</summary>
+        public void ReDock() { BarState = eBarState.Docked; Visible = true; }
 
         private readonly FlowLayoutPanel dockTabs = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
 

@@ -60,14 +60,16 @@ namespace USBDataMover.Tests
         }
 
         [Fact]
-        public void ResizableZones_ArePercentagesOfTheWorkspace_AndMayNotOverlapOrOverflow()
+        public void ResizableZones_ArePercentagesOfTheWorkspace_MayNotOverlap_AndAreCutAtItsEdge()
         {
             var layout = new ResizableFreeFormZoneLayout();
             layout.AddZone("zone1", new Rectangle(0, 0, 100, 55));
 
             Assert.Equal(new Rectangle(10, 20, 800, 220), layout.GetInterpretedZoneBounds("zone1", new Rectangle(10, 20, 800, 400)));
             Assert.Throws<ArgumentException>(() => layout.AddZone("zone2", new Rectangle(0, 50, 100, 50)));
-            Assert.Throws<ArgumentException>(() => layout.AddZone("zone3", new Rectangle(0, 60, 100, 50)));
+            // The protocol organizers end zones past 100 (51 to 101): the part past the workspace is cut.
+            layout.AddZone("zone3", new Rectangle(0, 60, 100, 50));
+            Assert.Equal(new Rectangle(10, 260, 800, 160), layout.GetInterpretedZoneBounds("zone3", new Rectangle(10, 20, 800, 400)));
         }
     }
 }

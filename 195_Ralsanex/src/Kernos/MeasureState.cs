@@ -50,6 +50,11 @@ namespace Ralsanex.Kernos {
 		// Tolerance), a value within its limits (Compliant), a verdict with a risk above a pass or a fail (SuperiorUncertain,
 		// SuperiorError), no verdict to show (Disabled, Info, NoLimits, NotMeasured), a step skipped or completed.
 		Sq = Fail, Nok = Fail, Immopt = Warning, Wave = Warning, Tolerance = Warning, Compliant = Pass, SuperiorUncertain = PassWithRisk,
-		SuperiorError = FailWithRisk, Disabled = None, Info = None, NoLimits = None, NotMeasured = None, Skipped = NotTested, Completed = Done
+		SuperiorError = FailWithRisk, Disabled = None, Info = None, NoLimits = None, NotMeasured = None, Skipped = NotTested, Completed = Done,
+		// Names the link view data (169) reads as a pass (OK, Certified, Processed, LowPass) or a fail (Dismal, Measuring,
+		// FailedClosureLoss, LowFail), the ones a switch tells apart from Pass and Fail as the other pass and fail verdicts,
+		// and no verdict (Null).
+		OK = Pass, Certified = Pass, Processed = Pass, LowPass = Passed, Dismal = Fail, Measuring = Fail, FailedClosureLoss = Fail,
+		LowFail = Failed, Complete = Failed, InvalidIndex = Failure, Null = None
 	}
 }

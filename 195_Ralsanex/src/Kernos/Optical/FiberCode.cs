@@ -46,7 +46,8 @@ namespace Ralsanex.Kernos.Optical
 		IndeterminateFrom1310_1310MultiMode = Multimode, IndeterminateFrom1550_1550MultiMode = Multimode,
 		Internal = 202, MultiMode = Multimode,
 		// Fiber codes of the OLM instrument (097): the calibrated internal events it looks up (the straight and the low
-		// fiber path, the launch fiber, the LC connector) and the 900 micron fiber of a line measurement.
-		Straight = 300, Low = 301, LaunchFiber = 302, LC = 303, Fiber900Micron = 304,
+		// fiber path, the launch fiber, the LC connector) and the 900 micron fiber of a line measurement. All are the
+		// single-mode fiber of the module's lasers, the code their calibration carries (FindPulsor matches it exactly).
+		Straight = G652, Low = G652, LaunchFiber = G652, LC = G652, Fiber900Micron = G652,
 	}
 }

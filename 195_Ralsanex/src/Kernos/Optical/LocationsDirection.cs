@@ -22,5 +22,7 @@ namespace Ralsanex.Kernos.Optical
 		Reverse = BToA, ThisEnd = AToB, Undefined = Unknown,
 		// Names the OLM loopback analysis (208) reads and sets: a direction not given, one direction.
 		NotDefined = Unspecified, OneDirection = AToB,
+		// Names the link view data (169) reads and sets: a direction not given, from A, and a trace read from B (backward).
+		NotSpecified = Unspecified, FromAToB = AToB, Backward = BToA, RevertedB = BToA,
 	}
 }

@@ -146,7 +146,8 @@ namespace Ralsanex.Kernos.UI.Framework
         }
 
         /// <summary>
-        /// Loads the extensions registered under HKLM\RegistryPath\Extensions; without a registry
+        /// Loads the extensions from the source the program's loading configuration names (the protocol programs'
+        /// Extensions folder), else those registered under HKLM\RegistryPath\Extensions; without a registry
         /// path there are none to load.
         /// </summary>
         private void LoadApplicationExtensions()
@@ -158,7 +159,13 @@ namespace Ralsanex.Kernos.UI.Framework
             {
                 m_workContext.Services.RegisterService(extensionService, typeof(IApplicationExtensionService), ApplicationServices.ApplicationExtensionManager);
             }
-            if (!string.IsNullOrEmpty(m_applicationInfo.RegistryPath))
+            ApplicationExtensionLoadingConfiguration loading = m_applicationInfo.ApplicationExtensionLoadingConfiguration;
+            if (loading.AutoLoad && loading.AutoApplicationExtensionLoadingSource == AutoApplicationExtensionLoadingSource.Custom
+                && loading.ApplicationExtensionSource != null)
+            {
+                m_applicationExtensionManager.LoadRegisteredExtensions(loading.ApplicationExtensionSource, true);
+            }
+            else if (!string.IsNullOrEmpty(m_applicationInfo.RegistryPath))
             {
                 m_applicationExtensionManager.LoadRegisteredExtensions(new ApplicationExtensionRegistrySource(m_applicationInfo.RegistryPath), true);
             }

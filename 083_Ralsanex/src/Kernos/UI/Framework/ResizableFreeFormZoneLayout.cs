@@ -14,18 +14,18 @@ namespace Ralsanex.Kernos.UI.Framework
             Rectangle percent = GetZoneProperties(name).Bounds;
             int left = workspaceBounds.Left + workspaceBounds.Width * percent.Left / 100;
             int top = workspaceBounds.Top + workspaceBounds.Height * percent.Top / 100;
-            int right = workspaceBounds.Left + workspaceBounds.Width * percent.Right / 100;
-            int bottom = workspaceBounds.Top + workspaceBounds.Height * percent.Bottom / 100;
+            // The protocol organizers end zones past 100 (0-50 and 51-101, 35-105): what lies past the workspace is cut.
+            int right = workspaceBounds.Left + workspaceBounds.Width * Math.Min(percent.Right, 100) / 100;
+            int bottom = workspaceBounds.Top + workspaceBounds.Height * Math.Min(percent.Bottom, 100) / 100;
             return Rectangle.FromLTRB(left, top, right, bottom);
         }
 
         protected override bool ValidateBounds(string zoneName, Rectangle bounds, out Exception validationException)
         {
             validationException = null;
-            if (bounds.Left < 0 || bounds.Top < 0 || bounds.Width < 0 || bounds.Height < 0
-                || bounds.Right > 100 || bounds.Bottom > 100)
+            if (bounds.Left < 0 || bounds.Top < 0 || bounds.Width < 0 || bounds.Height < 0)
             {
-                validationException = new ArgumentException("Zone bounds are percentages of the workspace and must lie within 0 to 100.", "bounds");
+                validationException = new ArgumentException("Zone bounds are percentages of the workspace and may not be negative.", "bounds");
                 return false;
             }
             if (IntersectsOtherZone(zoneName, bounds))
