@@ -29,7 +29,7 @@ namespace Ralsanex.Olm.Instrument
         internal static readonly AssemblyInformation assemblyInformation = AssemblyInformation.GetAssemblyInformation(typeof(OlmInstrument).Assembly);
         internal static readonly AssemblyInformation assemblyInformationOtdrInstrument = AssemblyInformation.GetAssemblyInformation(typeof(Instrument7000).Assembly);
         internal static readonly AssemblyInformation assemblyInformationOlmSignalProcessing = AssemblyInformation.GetAssemblyInformation(typeof(LinkAnalysis).Assembly);
-        internal static readonly AssemblyInformation assemblyInformationOtdrSignalProcessing = AssemblyInformation.GetAssemblyInformation(typeof(EventAnalysis).Assembly);
+        internal static readonly AssemblyInformation assemblyInformationOtdrSignalProcessing = AssemblyInformation.GetAssemblyInformation(typeof(Ralsanex.Otdr.SignalProcessing.EventAnalysis).Assembly);
         internal static readonly AssemblyInformation assemblyInformationOtdrSimulation = AssemblyInformation.GetAssemblyInformation(typeof(TraceGenerator).Assembly);
 
         internal struct LinkPropertiesAndDecisions
@@ -609,7 +609,7 @@ namespace Ralsanex.Olm.Instrument
                     oldAcqData.LowBandwidthFilteredRawDataRmsNoise = sumVapd;
 
                     oldAcqData.RepetitionPeriod = trimmedSplitData.RepetitionPeriod;
-                    OlmAnalysis.TrimTailing(trace);
+                    OtdrAnalysisBridge.TrimTailing(trace);
                     trace.EventTable.Clear();
                 }
             }            
@@ -633,7 +633,7 @@ namespace Ralsanex.Olm.Instrument
             }
 
             foreach (SinglePulseTrace trace in traces)
-                this.OlmAnalysis.ProcessAdcPatchError(trace, false);
+                OtdrAnalysisBridge.ProcessAdcPatchError(trace, false);
 
             // Link-overview traces skip gain normalisation and the full analysis. Only the first
             // trace is tested, and traces must hold at least one entry here.
@@ -656,7 +656,7 @@ namespace Ralsanex.Olm.Instrument
             {
                 // The gain found here becomes the default for every later acquisition summed in
                 // this context.
-                normalizationFactor = OlmAnalysis.AdjustAcqDataNormalizationGain(traces);
+                normalizationFactor = OtdrAnalysisBridge.AdjustAcqDataNormalizationGain(traces);
                 this.defaultNormalizationGainAppliedForStitch = normalizationFactor;
             }
             else
@@ -695,7 +695,7 @@ namespace Ralsanex.Olm.Instrument
 
             foreach (SinglePulseTrace trace in traces)
             {
-                this.OlmAnalysis.ApplyOtdrAnalysis(trace);
+                OtdrAnalysisBridge.ApplyOtdrAnalysis(trace);
             }
 
             return traces;

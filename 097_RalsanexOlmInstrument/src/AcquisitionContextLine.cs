@@ -5,7 +5,7 @@ using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.Instrument;
-using Ralsanex.Otdr.Instrument.Configuration;
+using static Ralsanex.Otdr.Instrument.Configuration;
 using Ralsanex.Otdr.Instrument.Eeprom;
 using Ralsanex.Olm.Instrument.Step;
 

@@ -22,7 +22,7 @@ namespace Ralsanex.Olm.Instrument
     /// <summary>
     /// Object used to ensure that the async events are raised in the proper order.
     /// </summary>
-    private readonly AsyncRaiseEvents asyncEvents = new AsyncRaiseEvents();
+    private readonly Ralsanex.Otdr.AsyncRaiseEvents asyncEvents = new Ralsanex.Otdr.AsyncRaiseEvents();
     
     #region Events
     /// <summary>

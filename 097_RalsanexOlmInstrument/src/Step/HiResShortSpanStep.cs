@@ -3,7 +3,7 @@ using System;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.Instrument;
 using Ralsanex.Otdr.Instrument.Eeprom;
-using Ralsanex.Otdr.PhysicalFiberCharacteristics;
+using static Ralsanex.Otdr.PhysicalFiberCharacteristics;
 using Ralsanex.Otdr.SignalProcessing;
 
 using Ralsanex.Olm.SignalProcessing;
@@ -71,7 +71,7 @@ namespace Ralsanex.Olm.Instrument.Step
             AddAcqDataToStepCollection(injAcqData);
             // End of signal as a time of flight: sample index times sample spacing. For example,
             // index 2000 with DeltaT 5 ns gives 10 µs.
-            Double endOfSignal = injAcqData.FindEndOfSignalIndex() * injAcqData.DeltaT; 
+            Double endOfSignal = AcquisitionDataTools.FindEndOfSignalIndex(injAcqData) * injAcqData.DeltaT; 
 
             OlmAnalysis olmAnalysis = acquisitionContext.OlmAnalysis;
             // The analysis object is shared with readers of the measure, so its fields are set
@@ -199,7 +199,7 @@ namespace Ralsanex.Olm.Instrument.Step
             // Changes acquisition time to 1 s for the later low-gain passes, keeping the
             // repetition period.
             specs.ChangeRepetitionPeriodAndAcqTime(lowGainQuery.RepetitionPeriod, TimeSpan.FromSeconds(1));
-            Int32 lastFresnelPoint = measureAcqData.FindLastFresnelSaturatedPoint();
+            Int32 lastFresnelPoint = AcquisitionDataTools.FindLastFresnelSaturatedPoint(measureAcqData);
             Double lastLowSaturation = specs.HighestSaturationReflectance;
             while (lastFresnelPoint > 1)
             {
@@ -214,7 +214,7 @@ namespace Ralsanex.Olm.Instrument.Step
                 currentTraceAttributes                      = new String[] { OlmMeasurement.TraceEarlyAnalysisAttribute, 
                                                                              OlmMeasurement.TraceFinalAnalysisAttribute,
                                                                              "Goal=\"LowGainHiResFresnels\"" };
-                lastFresnelPoint = measureAcqData.FindLastFresnelSaturatedPoint();
+                lastFresnelPoint = AcquisitionDataTools.FindLastFresnelSaturatedPoint(measureAcqData);
                 // The loop stops once the new saturation level is within 1 dB of the collection's
                 // highest saturation, or once no saturated Fresnel point remains beyond index 1.
                 if (Math.Abs(subHRSaturation - lastLowSaturation) < 1)

@@ -4,7 +4,7 @@ using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.Instrument;
 using Ralsanex.Otdr.Instrument.Eeprom;
-using Ralsanex.Otdr.PhysicalFiberCharacteristics;
+using static Ralsanex.Otdr.PhysicalFiberCharacteristics;
 using Ralsanex.Otdr.SignalProcessing;
 
 using Ralsanex.Olm.SignalProcessing;

@@ -50,7 +50,7 @@ namespace Ralsanex.Olm.Instrument.Step
             bool isExpectedLEExt = false;
             foreach (LinkElement le in acquisitionContext.Measure.ExpectedLinkElements)
             {
-                if (le.Type == Kernos.LinkElementType.ExternalFiber)
+                if (le.Type == Ralsanex.Olm.LinkElementType.ExternalFiber)
                 {
                     isExpectedLEExt = true;
                     break;

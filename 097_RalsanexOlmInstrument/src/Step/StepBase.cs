@@ -141,7 +141,7 @@ namespace Ralsanex.Olm.Instrument.Step
 
 		internal void AcquireTailingMeasurementTraces(Ralsanex.Otdr.Instrument.AcquisitionSpec acqSpecAcquired)
 		{
-			Otdr.AcquireTailingErrorTraces(acqSpecAcquired, measureAcqData, ref apdCurrentAcqData, ref apdDiffGainAcqData);
+			Otdr.AcquireTailingErrorTraces(acqSpecAcquired, measureAcqData, out apdCurrentAcqData, out apdDiffGainAcqData);
 
 			if (apdDiffGainAcqData != null)
 			{

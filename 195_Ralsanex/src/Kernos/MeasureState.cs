@@ -55,6 +55,8 @@ namespace Ralsanex.Kernos {
 		// FailedClosureLoss, LowFail), the ones a switch tells apart from Pass and Fail as the other pass and fail verdicts,
 		// and no verdict (Null).
 		OK = Pass, Certified = Pass, Processed = Pass, LowPass = Passed, Dismal = Fail, Measuring = Fail, FailedClosureLoss = Fail,
-		LowFail = Failed, Complete = Failed, InvalidIndex = Failure, Null = None
+		LowFail = Failed, Complete = Failed, InvalidIndex = Failure, Null = None,
+		// Names the power meter plug-in (051) reads: a reading with no verdict (its builder's Skipped) and no result to show.
+		NoMeasurement = Skipped, NotResult = NoResult
 	}
 }

@@ -325,7 +325,7 @@ namespace Ralsanex.Olm.SignalProcessing.Monitoring
 
         }
 
-        private static void NormalizeHrdAcqDataWithInternalReflectance(AcquisitionData acqData, PhysicalEvent referenceElement)
+        internal static void NormalizeHrdAcqDataWithInternalReflectance(AcquisitionData acqData, PhysicalEvent referenceElement)
         {
 
             PhysicalEvent endFaceReference = referenceElement;

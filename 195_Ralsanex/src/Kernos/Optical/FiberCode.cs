@@ -49,5 +49,7 @@ namespace Ralsanex.Kernos.Optical
 		// fiber path, the launch fiber, the LC connector) and the 900 micron fiber of a line measurement. All are the
 		// single-mode fiber of the module's lasers, the code their calibration carries (FindPulsor matches it exactly).
 		Straight = G652, Low = G652, LaunchFiber = G652, LC = G652, Fiber900Micron = G652,
+		// The fiber code the power meter plug-in (051) gives its default thresholds: the first code, no fiber kind.
+		Min = Unknown,
 	}
 }

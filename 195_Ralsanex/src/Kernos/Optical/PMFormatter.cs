@@ -15,8 +15,9 @@ namespace Ralsanex.Kernos.Optical
 
 		private Unit powerUnit = Unit.dBm;
 		private decimal lossResolution = 0.01m;
-		private IFormatProvider power = CultureInfo.CurrentCulture;
-		private IFormatProvider loss = CultureInfo.CurrentCulture;
+		// Writable copies of the current culture: the power meter plug-in (051) sets their infinity symbols.
+		private IFormatProvider power = (CultureInfo) CultureInfo.CurrentCulture.Clone ();
+		private IFormatProvider loss = (CultureInfo) CultureInfo.CurrentCulture.Clone ();
 
 		/// <summary>The formatter used where none is given; never null.</summary>
 		public static PMFormatter CurrentFormatter
@@ -31,6 +32,11 @@ namespace Ralsanex.Kernos.Optical
 			get { return this.powerUnit; }
 			set
 			{
+				// Dbm (the spelled-out name the power meter plug-in sets) is the same dBm.
+				if (value == Unit.Dbm)
+				{
+					value = Unit.dBm;
+				}
 				if (value != Unit.dBm && value != Unit.W)
 				{
 					throw new ArgumentOutOfRangeException ("value");
@@ -116,6 +122,18 @@ namespace Ralsanex.Kernos.Optical
 		{
 			string text = (wavelength * 1e9).ToString ("0.#", this.power);
 			return withUnit ? text + " nm" : text;
+		}
+
+		/// <summary>A wavelength given in meters, in nanometers without the unit.</summary>
+		public string FormatWavelength (double wavelength)
+		{
+			return this.FormatWavelength (wavelength, false);
+		}
+
+		/// <summary>A power threshold, held in watts, in dBm without the unit, to the loss resolution: 0.001 gives 0.00.</summary>
+		public string FormatThresholdPower (double threshold)
+		{
+			return PMMeasureValue.ToFormattedString (Convert.ToUnit (threshold, Unit.W, Unit.dBm), this.lossResolution, this.power);
 		}
 
 		/// <summary>
