@@ -5,6 +5,8 @@ namespace Ralsanex.Kernos.UI.Plugin
     /// </summary>
     public enum MeasurementType
     {
-        Pm
+        Pm,
+        // The name the power meter plug-in (051) gives its measurements.
+        PowerMeter = Pm
     }
 }

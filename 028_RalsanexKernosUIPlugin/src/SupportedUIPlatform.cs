@@ -7,6 +7,14 @@ namespace Ralsanex.Kernos.UI.Plugin
     {
         FTB1,
         FTB200V2,
-        FTB200V1
+        FTB200V1,
+        // The UI kinds the OLM application (064) hands the power meter plug-in, and the platforms the plug-in (051)
+        // lays its views out for; Windows Forms is its default desktop layout.
+        WindowsForms,
+        WebForms,
+        DefaultWindowsDesktop = WindowsForms,
+        StealthBomberPlatform,
+        Compact,
+        UltraCompact
     }
 }

@@ -82,23 +82,23 @@ namespace Ralsanex.Otdr.F200.UI
             foreach (EventThresholdInfo infos in e.TraceFileInfoToLocate.EventsThresholdInfos)
             {
                 if (infos.Attenuation != null
-                    && infos.Attenuation.Status == MeasureState.Failure)
+                    && infos.Attenuation.Status == MeasureState.Fail)
                 {
                     failedEvent = infos.AssociatedEvent;
                     break;
                 }
-                else if (infos.ConnectorLoss.Status == MeasureState.Failure)
+                else if (infos.ConnectorLoss.Status == MeasureState.Fail)
                 {
                     failedEvent = infos.AssociatedEvent;
                     break;
                 }
                 else if (infos.Reflectance != null
-                    && infos.Reflectance.Status == MeasureState.Failure)
+                    && infos.Reflectance.Status == MeasureState.Fail)
                 {
                     failedEvent = infos.AssociatedEvent;
                     break;
                 }
-                else if (infos.SpliceLoss.Status == MeasureState.Failure)
+                else if (infos.SpliceLoss.Status == MeasureState.Fail)
                 {
                     failedEvent = infos.AssociatedEvent;
                     break;
@@ -110,7 +110,7 @@ namespace Ralsanex.Otdr.F200.UI
             // values, so the trace info page is opened instead.
             if (failedEvent == null)
             {
-                if (e.TraceFileInfoToLocate.ThresholdStatus == MeasureState.Failure)
+                if (e.TraceFileInfoToLocate.ThresholdStatus == MeasureState.Fail)
                 {
                     viewActivationService.LoadView(new ViewID(typeof (TraceInfoPage),
                         new ViewContext("traceInfoPageViewId")));

@@ -244,7 +244,7 @@ namespace Ralsanex.Otdr.F200.UI
         item.Selected = false;
 
         // The tag holds the cell's MeasureState, set in CreateListViewItem.
-        if((item.Tag != null) && ((MeasureState) item.Tag == MeasureState.Failed))
+        if((item.Tag != null) && ((MeasureState) item.Tag == MeasureState.Fail))
         {
           item.Selected = true;
           this.listViewTraceInfos.EnsureVisible(this.listViewTraceInfos.Items.IndexOf(item));
@@ -304,7 +304,7 @@ namespace Ralsanex.Otdr.F200.UI
       lsi.Text = cellData.Text;
 
       // Only Failed is highlighted; every other state uses the default colours.
-      if (cellData.Status == MeasureState.Failed)
+      if (cellData.Status == MeasureState.Fail)
       {
         lsi.BackColor = Color.Red;
         lsi.ForeColor = Color.White;

@@ -202,7 +202,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 			//PowerMeterPage
 			IViewBuilder viewBuilder = new PresenterAndPageBuilder<PowerMeterMvpPresenter, PowerMeterView>(ServiceRepository.Workcontext, id, true);
 			
-			TabViewInfo tabViewInfo = new TabViewInfo(Resources.PowerMeterTabText, string.Empty);
+			TabViewInfo tabViewInfo = new TabViewInfo(Properties.Resources.PowerMeterTabText, string.Empty);
 			
 			TabViewObject tabViewObject = new TabViewObject("PowermeterTabPage", tabViewInfo, viewBuilder, id);
 			return tabViewObject;
@@ -222,7 +222,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 
 			//Power Meter Prefrence Tab
 			IViewBuilder viewBuilder = new PresenterAndPageBuilder<PowerMeterPreferencePresenter, PowerMeterPreferenceView>(ServiceRepository.Workcontext, id, true);
-            TabViewInfo tabViewInfo = new TabViewInfo(Resources.PowerMeterTabText, string.Empty, EViewModeValue.Setup);
+            TabViewInfo tabViewInfo = new TabViewInfo(Properties.Resources.PowerMeterTabText, string.Empty, EViewModeValue.Setup);
 			
 			TabViewObject tabViewObject = new TabViewObject("PowermeterPreferenceTabpage", tabViewInfo, viewBuilder, id);
 
@@ -242,7 +242,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 			//Power Meter Threshold Tab
 			IViewBuilder viewBuilder = new PresenterAndPageBuilder<PowerMeterThresholdMvpPresenter, PowerMeterThresholdView>(ServiceRepository.Workcontext, id, true);
 
-            TabViewInfo tabViewInfo = new TabViewInfo(Resources.TC_POWER_METER_THRESHOLDS, string.Empty, EViewModeValue.Setup);
+            TabViewInfo tabViewInfo = new TabViewInfo(Properties.Resources.TC_POWER_METER_THRESHOLDS, string.Empty, EViewModeValue.Setup);
 			
 			TabViewObject tabViewObject = new TabViewObject("PowermeterThresholdTabpage", tabViewInfo, viewBuilder, id);
 
@@ -542,12 +542,12 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 			ServiceRepository.PMFormatter.PowerUnit = Unit.Dbm;
 
 			CultureInfo lossCultureInfo = ServiceRepository.PMFormatter.Loss as CultureInfo;
-			lossCultureInfo.NumberFormat.NegativeInfinitySymbol = Resources.PMLow;
-			lossCultureInfo.NumberFormat.PositiveInfinitySymbol = Resources.PMHigh;
+			lossCultureInfo.NumberFormat.NegativeInfinitySymbol = Properties.Resources.PMLow;
+			lossCultureInfo.NumberFormat.PositiveInfinitySymbol = Properties.Resources.PMHigh;
 
 			CultureInfo powerCultureInfo = ServiceRepository.PMFormatter.Power as CultureInfo;
-			powerCultureInfo.NumberFormat.NegativeInfinitySymbol = Resources.PMLow;
-			powerCultureInfo.NumberFormat.PositiveInfinitySymbol = Resources.PMHigh;
+			powerCultureInfo.NumberFormat.NegativeInfinitySymbol = Properties.Resources.PMLow;
+			powerCultureInfo.NumberFormat.PositiveInfinitySymbol = Properties.Resources.PMHigh;
 		}
 
 		/// <summary>

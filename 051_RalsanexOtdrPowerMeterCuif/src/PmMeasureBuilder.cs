@@ -87,7 +87,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
         private static MeasureState GetPMWaveLengthStatus(PMMeasure pmMeasure, double wavelength, PMMeasureValue power)
         {
             // Skipped is kept when the reading is NaN or there are no thresholds, and also when
-            // neither validator reports Success or Fail.
+            // neither validator reports Pass or Fail.
             MeasureState thresholdMeasureState = MeasureState.Skipped;
             if (!Double.IsNaN(power.Value) && pmMeasure.Thresholds != null)
             {
@@ -102,7 +102,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
                     thresholdMeasureState = MeasureState.Fail;
                     return thresholdMeasureState;
                 }
-                else if (minimumPowerStatus == MeasureState.Success || maximumPowerStatus == MeasureState.Success)
+                else if (minimumPowerStatus == MeasureState.Pass || maximumPowerStatus == MeasureState.Pass)
                 {
                     thresholdMeasureState = MeasureState.Success;
                 }

@@ -343,7 +343,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif
 				// configuration empty.
 				wavelengthsinOriginalFormat.TryGetValue(wavelengths[0].ToString().Trim(), out firstWayLength);
 				wavelengthsinOriginalFormat.TryGetValue(wavelengths[1].ToString().Trim(), out secondWayLength);
-				PMConfig.PonWavelengths = new double[] { Convert.ToDouble(firstWayLength), Convert.ToDouble(secondWayLength) };
+				PMConfig.PonWavelengths = new double[] { System.Convert.ToDouble(firstWayLength), System.Convert.ToDouble(secondWayLength) };
 			}
 			powerMeterInstrument.CurrentConfiguration = PMConfig;
 		}

@@ -21,7 +21,19 @@ namespace Ralsanex.Olm.Cuif.MvpBase
 		/// <summary>
 		/// Data Element is Information
 		/// </summary>
-		EDataElementStateInformation
+		EDataElementStateInformation,
+
+		// The states the OLM application (064) and its power meter plug-in (051) give their elements: shown and
+		// editable, shown with no value bound yet, and not shown. The plug-in sets a threshold box Normal and its view
+		// enables it when AVAILABLE, sets its quick-save button Valid or Invalid and enables it when Normal, disables it
+		// while a value or the instrument is not ready; a Disabled element is shown read-only.
+		Enabled = EDataElementStateEditable,
+		Unbound,
+		Hidden,
+		Normal = EDataElementStateEditable, AVAILABLE = EDataElementStateEditable, Valid = EDataElementStateEditable,
+		Disabled = EDataElementStateReadonly,
+		InvisibleForValueNotReady, Invalid = InvisibleForValueNotReady,
+		InvisibleForInstrumentOrModuleNotReady
 	};
 
 	public enum EDataElementEventArgs

@@ -172,6 +172,12 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         /// <param name="minimumRows">Min rows for grid fields</param>
         /// <param name="allowEdit">Allow Edit</param>
         /// <param name="applyThreshold">If threshold is applicable</param>
+        public void SetData(Groups groups, int minimumRows, bool allowEdit)
+        {
+            // Grids of settings and parameters: no thresholds apply.
+            this.SetData(groups, minimumRows, allowEdit, false);
+        }
+
         public virtual void SetData(Groups groups, int minimumRows, bool allowEdit, bool applyThreshold)
         {
             this.Groups = groups;

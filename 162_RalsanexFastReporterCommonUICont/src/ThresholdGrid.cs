@@ -26,7 +26,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
     {
         Horizontal,
         Vertical,
-        None
+        None,
+        Left,
+        TopLeft
     }
 
     public sealed partial class ThresholdGrid : UserControl, IEditFeatures

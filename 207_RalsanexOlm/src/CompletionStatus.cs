@@ -45,5 +45,7 @@ namespace Ralsanex.Olm
         // results it found invalid have a code of their own.
         DetectedLiveFiber = LiveFiber, MeasurementAborted = Aborted, UserAbort = Aborted, NotAcquired = NotDone,
         [EnumMember] InvalidResults = 5,
+        // Names the link view data (169) reads: a cancelled measurement is aborted, a failed one ended on a hardware error.
+        Cancelled = Aborted, Failed = HardwareError,
     }
 }

@@ -85,6 +85,10 @@ namespace Ralsanex.Olm
         InvalidMeasurement = LinkStart | NotOnLink,
         // Names the OLM instrument (097) reads and sets: the element its simulated acquisition marks as the new end of the link.
         NewEnd = LinkEnd,
+        // Names the link view data (169) reads and sets: the link ends (extremities A and B), an element at both, the loop ends
+        // found, the end of the fiber (Stop); an element between the ends (Intermediate) carries none of these flags.
+        ExtremityA = LinkStart, ExtremityB = LinkEnd, ExtremityConnectorBoth = LinkStart | LinkEnd, LoopStartFound = LoopStart,
+        LoopEndFound = LoopEnd, Stop = EndOfFiber, Intermediate = None,
     };
 
     /// <summary>
@@ -154,6 +158,8 @@ namespace Ralsanex.Olm
         // Names the OLM instrument (097) reads and sets on a line measurement: the module's internal element, an opened
         // switch at the end of the line, the Rayleigh backscatter (RBS) reference element and an expected external fiber.
         Internal = 300, OpenedSwitch = 301, Rbs = 302, ExternalFiber = 303,
+        // The end element the link view data (169) reads.
+        END = End,
     };
 
     /// <summary>

@@ -33,7 +33,7 @@ namespace Ralsanex.Olm.UI.LinkView
         {
             var isCurrentElementsTooltip = false;
             var isToTheRightOfOtherTooltip = false;
-            LinkViewData.ElementList tooltipElementList = null;
+            FastReporter.LinkViewData.LinkViewData.ElementList tooltipElementList = null;
             var tipX = 0;
             var tipY = 0;
 
@@ -46,7 +46,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 (section.PreviousElements[0].MergedGroupIndex != section.CurrentElements[0].MergedGroupIndex))
             {
                 // both sides of the section dealing with either the incoming or outgoing merge groups
-                if (section.SectionDirection == LinkViewData.Direction.Left_To_Right)
+                if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right)
                 {
                     // In this direction the hot zones are x from 2 to 8 at the left edge, or the
                     // last two pixels at the right edge. Both zones show the previous elements,
@@ -60,7 +60,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         tipY = picBoxSection.Bottom + TOOLTIP_Y_OFFSET;
                     }
                 }
-                else if (section.SectionDirection == LinkViewData.Direction.Right_To_Left)
+                else if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left)
                 {
                     // Both edge zones show the current elements, anchored at the right side of the
                     // box.
@@ -73,7 +73,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         tipY = picBoxSection.Bottom + 30;
                     }
                 }
-                else if(section.SectionDirection == LinkViewData.Direction.Fiber_Scrolling_Mode)
+                else if(section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Fiber_Scrolling_Mode)
                 {
                     // In fiber scrolling mode each edge shows its own side's list: the left 9
                     // pixels show the previous elements, and the last 4 pixels show the current
@@ -100,7 +100,7 @@ namespace Ralsanex.Olm.UI.LinkView
             else if ((section.PreviousElements[0].MergedGroupIndex != -1) &&
                 (section.CurrentElements[0].MergedGroupIndex == -1))
             {
-                if (section.SectionDirection == LinkViewData.Direction.Left_To_Right)
+                if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right)
                 {
                     if (e.X > 1 && e.X < 9)
                     {
@@ -111,7 +111,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         tipY = picBoxSection.Bottom + TOOLTIP_Y_OFFSET;
                     }
                 }
-                else if (section.SectionDirection == LinkViewData.Direction.Right_To_Left)
+                else if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left)
                 {
                     if (e.X < 9 || e.X >= (picBoxSection.Width - 2))
                     {
@@ -121,7 +121,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         tipY = picBoxSection.Bottom + TOOLTIP_Y_OFFSET;
                     }
                 }
-                else if (section.SectionDirection == LinkViewData.Direction.Fiber_Scrolling_Mode)
+                else if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Fiber_Scrolling_Mode)
                 {
                     if (e.X < 9)
                     {
@@ -136,7 +136,7 @@ namespace Ralsanex.Olm.UI.LinkView
             else if ((section.PreviousElements[0].MergedGroupIndex == -1) &&
                 (section.CurrentElements[0].MergedGroupIndex != -1))
             {
-                if (section.SectionDirection == LinkViewData.Direction.Left_To_Right)
+                if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right)
                 {
                     // The first four pixels (x from 0 to 3) show the previous elements, without
                     // the right-of-other flag. The last five pixels show the current elements.
@@ -156,7 +156,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         tipY = picBoxSection.Bottom + TOOLTIP_Y_OFFSET;
                     }
                 }
-                else if (section.SectionDirection == LinkViewData.Direction.Right_To_Left)
+                else if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left)
                 {
                     if (e.X >= (picBoxSection.Width - 5))
                     {
@@ -167,7 +167,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         tipY = picBoxSection.Bottom + TOOLTIP_Y_OFFSET;
                     }
                 }
-                else if (section.SectionDirection == LinkViewData.Direction.Fiber_Scrolling_Mode)
+                else if (section.SectionDirection == FastReporter.LinkViewData.LinkViewData.Direction.Fiber_Scrolling_Mode)
                 {
                     // This test uses a strict greater-than, so the zone is one pixel narrower than
                     // the >= tests in the other directions.
@@ -238,7 +238,7 @@ namespace Ralsanex.Olm.UI.LinkView
                     // The failure icon is drawn only when the section's status is Fail. It is
                     // centred horizontally, so a 40-pixel-wide box with a 16-pixel icon places it
                     // at x = 12. The small negative y lifts it slightly above the top edge.
-                    if (inverseFiberImage != null && isInverseFiberSection == LinkViewData.Status.Fail)
+                    if (inverseFiberImage != null && isInverseFiberSection == FastReporter.LinkViewData.LinkViewData.Status.Fail)
                     {
                         graphics.DrawImage(
                             inverseFiberImage,
@@ -302,7 +302,7 @@ namespace Ralsanex.Olm.UI.LinkView
             }
         }
 
-        private void DesignCoreSection(Graphics graphics, LinkViewData.Direction scrollDirection)
+        private void DesignCoreSection(Graphics graphics, FastReporter.LinkViewData.LinkViewData.Direction scrollDirection)
         {
             // The edges are drawn before the core line, so the core rows at y 5 to 8 paint across
             // them.
@@ -323,7 +323,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// </summary>
         /// <param name="graphics">The graphics handler.</param>
         /// <param name="scrollDirection">The direction to scroll.</param>
-        private void DesignSectionWithPartialSection(Graphics graphics, LinkViewData.Direction scrollDirection)
+        private void DesignSectionWithPartialSection(Graphics graphics, FastReporter.LinkViewData.LinkViewData.Direction scrollDirection)
         {
             // The left and right layouts are used only when PreviousElements and both sub-elements
             // are non-null. If PreviousElements is null while both sub-elements exist, none of the
@@ -346,7 +346,7 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 switch (scrollDirection)
                 {
-                    case LinkViewData.Direction.Left_To_Right:
+                    case FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right:
                         // A collapsed section draws a selection strip at x 0 to 1, the previous
                         // group's colour from x = 2, and a highlight line at x = 1. An expanded
                         // section draws only the group band and leaves the borders to
@@ -393,7 +393,7 @@ namespace Ralsanex.Olm.UI.LinkView
                             section.DrawExpanderBorderLines(graphics);
                         }
                         break;
-                    case LinkViewData.Direction.Right_To_Left:
+                    case FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left:
                         if (!section.CurrentExpanded)
                         {
                             // The previous group's colour fills nearly the whole width first, and
@@ -441,7 +441,7 @@ namespace Ralsanex.Olm.UI.LinkView
                             section.DrawExpanderBorderLines(graphics);
                         }
                         break;
-                    case LinkViewData.Direction.Fiber_Scrolling_Mode:
+                    case FastReporter.LinkViewData.LinkViewData.Direction.Fiber_Scrolling_Mode:
                         using (Brush selectionBrush = new SolidBrush(section.GetPreviousElementsGroupColor()))
                         {
                             graphics.FillRectangle(
@@ -467,7 +467,7 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 switch (scrollDirection)
                 {
-                    case LinkViewData.Direction.Left_To_Right:
+                    case FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right:
                         // The groups differ, so each edge gets its own colour: the previous group
                         // on the left and the next group in the last four pixels. Each band is
                         // closed by a border line at x = 7 and at Width - 4.
@@ -500,7 +500,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         break;
 
 
-                    case LinkViewData.Direction.Right_To_Left:
+                    case FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left:
                         using (Brush nextBrush = new SolidBrush(section.GetPreviousElementsGroupColor()))
                         {
                             graphics.FillRectangle(nextBrush, 0, 0, 7, picBoxSection.Height);
@@ -534,7 +534,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         }
                         break;
 
-                    case LinkViewData.Direction.Fiber_Scrolling_Mode:
+                    case FastReporter.LinkViewData.LinkViewData.Direction.Fiber_Scrolling_Mode:
                         using (Brush curBrush = new SolidBrush(section.GetPreviousElementsGroupColor()))
                         {
                             graphics.FillRectangle(curBrush, 0, 0, 8, picBoxSection.Height);
@@ -556,7 +556,7 @@ namespace Ralsanex.Olm.UI.LinkView
             else if (section.SubElementInPreviousElements != null &&
                 section.SubElementInCurrentElements == null)
             {
-                if (scrollDirection == LinkViewData.Direction.Left_To_Right)
+                if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right)
                 {
                     var curClr = section.GetPreviousElementsGroupColor();
                     using (Brush selectBrush = new SolidBrush(Constant.SelectedColor))
@@ -576,7 +576,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         }
                     }
                 }
-                else if (scrollDirection == LinkViewData.Direction.Right_To_Left)
+                else if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left)
                 {
                     var curClr = section.GetPreviousElementsGroupColor();
                     using (Brush selectBrush = new SolidBrush(Constant.SelectedColor))
@@ -597,7 +597,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         }
                     }
                 }
-                else if (scrollDirection == LinkViewData.Direction.Fiber_Scrolling_Mode)
+                else if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Fiber_Scrolling_Mode)
                 {
                     using (Brush curBrush = new SolidBrush(section.GetPreviousElementsGroupColor()))
                     {
@@ -612,7 +612,7 @@ namespace Ralsanex.Olm.UI.LinkView
             else if (section.SubElementInPreviousElements == null &&
                 section.SubElementInCurrentElements != null)
             {
-                if (scrollDirection == LinkViewData.Direction.Left_To_Right)
+                if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right)
                 {
                     var curClr = section.GetNextElementsGroupColor();
                     using (Brush selectBrush = new SolidBrush(Constant.SelectedColor))
@@ -632,7 +632,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         }
                     }
                 }
-                else if (scrollDirection == LinkViewData.Direction.Right_To_Left)
+                else if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left)
                 {
                     using (Brush curBrush = new SolidBrush(section.GetNextElementsGroupColor()))
                     {
@@ -647,7 +647,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         }
                     }
                 }
-                else if (scrollDirection == LinkViewData.Direction.Fiber_Scrolling_Mode)
+                else if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Fiber_Scrolling_Mode)
                 {
                     using (Brush curBrush = new SolidBrush(section.GetNextElementsGroupColor()))
                     {
@@ -663,7 +663,7 @@ namespace Ralsanex.Olm.UI.LinkView
             else if (section.SubElementInPreviousElements == null &&
                 section.SubElementInCurrentElements == null)
             {
-                if (scrollDirection == LinkViewData.Direction.Left_To_Right)
+                if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Left_To_Right)
                 {
                     using (Brush selectBrush = new SolidBrush(Constant.SelectedColor))
                     {
@@ -675,7 +675,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         graphics.DrawLine(selectedHighlightPen, 3, 0, 3, 27);
                     }
                 }
-                else if (scrollDirection == LinkViewData.Direction.Right_To_Left)
+                else if (scrollDirection == FastReporter.LinkViewData.LinkViewData.Direction.Right_To_Left)
                 {
                     using (Brush selectBrush = new SolidBrush(Constant.SelectedColor))
                     {

@@ -18,8 +18,8 @@ namespace Ralsanex.Olm.UI.LinkView
     {
         public void DesignStatus(Graphics graphics, LVElementType type,
                                          Rectangle clientSize,
-                                         LinkViewData.ElementLocation elementLocation,
-                                         string textToDraw, LinkViewData.Direction direction,
+                                         FastReporter.LinkViewData.LinkViewData.ElementLocation elementLocation,
+                                         string textToDraw, FastReporter.LinkViewData.LinkViewData.Direction direction,
                                          bool twoByNSplitter, bool differentType, bool allElementReverted,
                                          bool isCustomElement, byte[] customElementData, bool isUnbalancedSplitterPassThru,
             Status linkElementStatus)
@@ -35,7 +35,7 @@ namespace Ralsanex.Olm.UI.LinkView
 
         private static void DesignStatusWithType(Graphics graphics, Bitmap typeBitmap,
                                                  Rectangle clientSize, string textToDraw,
-                                                 LinkViewData.Direction direction,
+                                                 FastReporter.LinkViewData.LinkViewData.Direction direction,
                                                  bool differentType, LVElementType type, Status linkElementStatus)
         {
             using Bitmap linkElementStatusBitmap = GetLinkElementStatusBitmap(linkElementStatus);
@@ -55,8 +55,8 @@ namespace Ralsanex.Olm.UI.LinkView
                 if (typeBitmap != null)
                 {
                     // Upstream and synthetic bidirectional icons start at x=4, all others at x=2.
-                    int x = direction == LinkViewData.Direction.Upstream
-                        || direction == LinkViewData.Direction.BidirectionalSynthetic ? 4 : 2;
+                    int x = direction == FastReporter.LinkViewData.LinkViewData.Direction.Upstream
+                        || direction == FastReporter.LinkViewData.LinkViewData.Direction.BidirectionalSynthetic ? 4 : 2;
                     graphics.DrawImage(typeBitmap, x , 3, typeBitmap.Width, typeBitmap.Height);
                     // No label is drawn when differentType is set, or when there is no icon.
                     if (!string.IsNullOrEmpty(textToDraw) && !differentType)

@@ -15,7 +15,8 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using static Ralsanex.FastReporter.LinkViewData.LinkViewData;
+using Ralsanex.FastReporter.LinkViewData.LinkViewData;
+using Convert = System.Convert;
 namespace Ralsanex.Olm.UI.LinkView
 {
     internal partial class LinkCompositeView : UserControl

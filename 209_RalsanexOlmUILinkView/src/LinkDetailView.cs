@@ -76,7 +76,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// Updates values in place without restoring colours or clearing old text, and never raises
         /// the fail sound.
         /// </summary>
-        public void RefreshLinkDetailView(LinkViewData.LinkInformation linkInformation)
+        public void RefreshLinkDetailView(FastReporter.LinkViewData.LinkViewData.LinkInformation linkInformation)
         {
             SetData(linkInformation, true);
         }
@@ -86,7 +86,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// values are then cleared, so columns not present in the new data stay empty, and only
         /// after that is the new data applied.
         /// </summary>
-        public void SetLinkData(LinkViewData.LinkInformation linkInformation)
+        public void SetLinkData(FastReporter.LinkViewData.LinkViewData.LinkInformation linkInformation)
         {
             InitializeLinkDetailView();
             InvalidateData();
@@ -127,7 +127,7 @@ namespace Ralsanex.Olm.UI.LinkView
             pnlPPMBorder.Width = 4;
         }
 
-        private void SetData(LinkViewData.LinkInformation linkInformation, bool duringRefresh)
+        private void SetData(FastReporter.LinkViewData.LinkViewData.LinkInformation linkInformation, bool duringRefresh)
         {
             SetOlmLossValues(linkInformation);
             SetPmLossValues(linkInformation);
@@ -138,7 +138,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// The power-meter column is shown only when PowerMeterResultVisible is true and at least
         /// one reading exists. Otherwise it collapses to zero width.
         /// </summary>
-        private void SetPmLossValues(LinkViewData.LinkInformation linkInformation)
+        private void SetPmLossValues(FastReporter.LinkViewData.LinkViewData.LinkInformation linkInformation)
         {
             SetPmValues(linkInformation);
 
@@ -164,7 +164,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// current count are not cleared here. Only SetLinkData blanks them first through
         /// InvalidateData, while RefreshLinkDetailView does not.
         /// </summary>
-        private void SetPmValues(LinkViewData.LinkInformation linkInformation)
+        private void SetPmValues(FastReporter.LinkViewData.LinkViewData.LinkInformation linkInformation)
         {
             if (linkInformation.TotalPm.Count > 0)
             {
@@ -185,7 +185,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// Up to four wavelengths are shown and any further entries are ignored. As with the power
         /// meter, only SetLinkData clears unused columns beforehand.
         /// </summary>
-        private void SetOlmLossValues(LinkViewData.LinkInformation linkInformation)
+        private void SetOlmLossValues(FastReporter.LinkViewData.LinkViewData.LinkInformation linkInformation)
         {
             if (linkInformation.TotalOlm.Count > 0)
             {
@@ -252,14 +252,14 @@ namespace Ralsanex.Olm.UI.LinkView
         /// Any status other than Pass or Fail, including an unset one, falls back to the neutral
         /// shade with black text.
         /// </summary>
-        private void FormatBackGroundWithStatus(LinkViewData.Status status, Label targetLabel)
+        private void FormatBackGroundWithStatus(FastReporter.LinkViewData.LinkViewData.Status status, Label targetLabel)
         {
-            if (status == LinkViewData.Status.Fail)
+            if (status == FastReporter.LinkViewData.LinkViewData.Status.Fail)
             {
                 targetLabel.BackColor = FailColor;
                 targetLabel.ForeColor = Constant.BackColor;
             }
-            else if (status == LinkViewData.Status.Pass)
+            else if (status == FastReporter.LinkViewData.LinkViewData.Status.Pass)
             {
                 targetLabel.BackColor = PassColor;
                 targetLabel.ForeColor = Constant.LettersColor;
@@ -276,7 +276,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// acquisition: only in PassFail mode, only when not refreshing, and only while
         /// isGlobalStatusAlreadyfailed is still false.
         /// </summary>
-        private void SetStatus(LinkViewData.LinkInformation linkInformation, bool duringRefresh)
+        private void SetStatus(FastReporter.LinkViewData.LinkViewData.LinkInformation linkInformation, bool duringRefresh)
         {
             lblGlobalResult.ForeColor = Constant.LettersColor;
             switch (linkInformation.Status)
@@ -284,10 +284,10 @@ namespace Ralsanex.Olm.UI.LinkView
                 case Ralsanex.FastReporter.LinkViewData.LinkViewData.Status.Fail:
                     // duringRefresh is true only from RefreshLinkDetailView, so redrawing the same
                     // data never repeats the sound.
-                    if (linkInformation.TargetMeasurementMode == LinkViewData.TargetMode.PassFail
+                    if (linkInformation.TargetMeasurementMode == FastReporter.LinkViewData.LinkViewData.TargetMode.PassFail
                         && !isGlobalStatusAlreadyfailed && !duringRefresh)
                     {
-                        OnSoundRaised(new SoundEventArgs(LinkViewData.SoundMode.Fail));
+                        OnSoundRaised(new SoundEventArgs(FastReporter.LinkViewData.LinkViewData.SoundMode.Fail));
                         // Set only after the event is raised, so a failing status on every later
                         // update stays silent until the flag is cleared below.
                         isGlobalStatusAlreadyfailed = true;
@@ -318,7 +318,7 @@ namespace Ralsanex.Olm.UI.LinkView
             // The flag is cleared at the end of the call that reports AcquisitionCompleted in
             // PassFail mode. A fail and a completion in the same call therefore sound once and
             // then re-arm, so the next acquisition can sound again.
-            if (linkInformation.TargetMeasurementMode == LinkViewData.TargetMode.PassFail &&
+            if (linkInformation.TargetMeasurementMode == FastReporter.LinkViewData.LinkViewData.TargetMode.PassFail &&
                 linkInformation.AcquisitionCompleted)
             {
                 isGlobalStatusAlreadyfailed = false;

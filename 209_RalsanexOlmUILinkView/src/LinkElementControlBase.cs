@@ -5,7 +5,7 @@ using Ralsanex.Olm.UI.LinkView.HelperClasses;
 using Ralsanex.Olm.UI.LinkView.LinkViewData;
 using Ralsanex.FastReporter.LinkViewData;
 using Ralsanex.Olm.UI.LinkView.Properties;
-using static Ralsanex.FastReporter.LinkViewData.LinkViewData;
+using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 
 namespace Ralsanex.Olm.UI.LinkView
 {

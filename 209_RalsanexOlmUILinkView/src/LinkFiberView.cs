@@ -13,6 +13,7 @@ using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 using Ralsanex.FastReporter.LinkViewData.LinearViewData;
 using Ralsanex.Olm.UI.LinkView.Properties;
 
+using Convert = System.Convert;
 namespace Ralsanex.Olm.UI.LinkView
 {
     #region LinkFiberView

@@ -19,13 +19,13 @@ namespace Ralsanex.Olm.UI.LinkView
         /// UnbalancedSplitter, and is also cleared for event groups, so callers must read it after
         /// the call.
         /// </summary>
-        public static Bitmap FindElementType(LinkViewData.ElementLocation elementLocation, LinkViewData.ElementType type, LinkViewData.Direction direction,ref string textToDraw, bool twoByNSplitter, bool differentElementType, bool allElementReverted, bool isCustomElement, byte[] customElementData, bool isUnbalancedSplitterPassThru)
+        public static Bitmap FindElementType(FastReporter.LinkViewData.LinkViewData.ElementLocation elementLocation, FastReporter.LinkViewData.LinkViewData.ElementType type, FastReporter.LinkViewData.LinkViewData.Direction direction,ref string textToDraw, bool twoByNSplitter, bool differentElementType, bool allElementReverted, bool isCustomElement, byte[] customElementData, bool isUnbalancedSplitterPassThru)
         {
             // A mixed selection of element types overrides everything else: it shows the
             // unknown-event icon, or the unknown-element icon when the type itself is Unknown.
             if (differentElementType)
             {
-                if (type != LinkViewData.ElementType.Unknown)
+                if (type != FastReporter.LinkViewData.LinkViewData.ElementType.Unknown)
                 {
                     return Resources.OTDR_Type_UnknownEvent;
                 }
@@ -33,7 +33,7 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             // EventGroup is tested as a flag, so any type value that contains all of its bits is
             // drawn as a merged event, even before custom data is considered.
-            if ((type & LinkViewData.ElementType.EventGroup) == LinkViewData.ElementType.EventGroup)
+            if ((type & FastReporter.LinkViewData.LinkViewData.ElementType.EventGroup) == FastReporter.LinkViewData.LinkViewData.ElementType.EventGroup)
             {
                 textToDraw = string.Empty;
                 return Resources.OTDR_Type_MergeEvent;
@@ -47,53 +47,53 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             // This runs after the custom-data return, so a custom element keeps its text in the
             // cable view. The fiber view clears it before that check.
-            if (type != LinkViewData.ElementType.Splitter && type != LinkViewData.ElementType.UnbalancedSplitter)
+            if (type != FastReporter.LinkViewData.LinkViewData.ElementType.Splitter && type != FastReporter.LinkViewData.LinkViewData.ElementType.UnbalancedSplitter)
             {
                 textToDraw = string.Empty;
             }
             switch (type)
             {
-                case LinkViewData.ElementType.Unknown:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Unknown:
                     return Resources.TYPE_UNKNOWN_ELEMENT;
-                case LinkViewData.ElementType.Connector:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Connector:
                     return GetBitmapForConnector(elementLocation, direction, isCustomElement);
-                case LinkViewData.ElementType.Splice:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Splice:
                     return GetBitmapForSplice(direction, isCustomElement);
-                case LinkViewData.ElementType.Splitter:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Splitter:
                     return GetBitmapForSplitter(direction,twoByNSplitter, allElementReverted);
-                case LinkViewData.ElementType.OutOfRangeRight:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OutOfRangeRight:
                     return Resources.TYPE_OUT_OF_RANGE_RIGHT;
-                case LinkViewData.ElementType.Macrobend:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Macrobend:
                     return Resources.TYPE_MACROBEND;
-                case LinkViewData.ElementType.ContinuousFiber:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.ContinuousFiber:
                     return Resources.OTDR_Type_ContinuousFiber;
-                case LinkViewData.ElementType.Echo:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Echo:
                     return Resources.OTDR_Type_Echo;
-                case LinkViewData.ElementType.EndOfAnalysis:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.EndOfAnalysis:
                     return Resources.OTDR_Type_EndOfAnalysis;
-                case LinkViewData.ElementType.LaunchLevel:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.LaunchLevel:
                     return Resources.OTDR_Type_LaunchLevel;
-                case LinkViewData.ElementType.NegativeSplice:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.NegativeSplice:
                     return Resources.OTDR_Type_NegativeSplice;
-                case LinkViewData.ElementType.PositiveSplice:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.PositiveSplice:
                     return Resources.OTDR_Type_PositiveSplice;
-                case LinkViewData.ElementType.Reflective:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Reflective:
                     return Resources.OTDR_Type_Reflective;
-                case LinkViewData.ElementType.PossibleEcho:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.PossibleEcho:
                     return Resources.OTDR_Type_PossibleEcho;
-                case LinkViewData.ElementType.UnknownEvent:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.UnknownEvent:
                     return Resources.OTDR_Type_UnknownEvent;
-                case LinkViewData.ElementType.Coupler:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Coupler:
                     return Resources.OTDR_Type_Coupler;
-                case LinkViewData.ElementType.TwoPointSplitter:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.TwoPointSplitter:
                     return Resources.BK_Splitter_32;
-                case LinkViewData.ElementType.Fault:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Fault:
                     return Resources.Fault_Cable;
-                case LinkViewData.ElementType.Switch:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Switch:
                     return Resources.Switch_Cable;
-                case LinkViewData.ElementType.CouplerCenter:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.CouplerCenter:
                     return Resources.TYPE_COUPLER_CENTER;
-                case LinkViewData.ElementType.UnbalancedSplitter:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.UnbalancedSplitter:
                     // textToDraw still holds the caller's text here because the clearing above
                     // skipped this type. That lets the ratio suffix pick the icon.
                     return GetBitmapForUnbalancedSplitter(textToDraw,isUnbalancedSplitterPassThru);
@@ -127,7 +127,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// A 2xN splitter ignores direction, and only the reverted flag changes its icon. Other
         /// splitters choose a combiner icon by direction, with a reverted variant for each.
         /// </summary>
-        private static Bitmap GetBitmapForSplitter(LinkViewData.Direction direction, bool twoByNSplitter, bool allElementReverted)
+        private static Bitmap GetBitmapForSplitter(FastReporter.LinkViewData.LinkViewData.Direction direction, bool twoByNSplitter, bool allElementReverted)
         {
             if (twoByNSplitter)
             {
@@ -139,19 +139,19 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             switch (direction)
             {
-                case LinkViewData.Direction.Center:
+                case FastReporter.LinkViewData.LinkViewData.Direction.Center:
                     if (!allElementReverted)
                     {
                         return Resources.TYPE_COMBINER_CENTER;
                     }
                     return Resources.TYPE_COMBINER_CENTER_REVERTED;
-                case LinkViewData.Direction.LeftToRight:
+                case FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight:
                     if (!allElementReverted)
                     {
                         return Resources.TYPE_COMBINER_LEFT;
                     }
                     return Resources.TYPE_COMBINER_LEFT_REVERTED;
-                case LinkViewData.Direction.RightToLeft:
+                case FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft:
                     if (!allElementReverted)
                     {
                         return Resources.TYPE_COMBINER_RIGHT;
@@ -169,7 +169,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// <summary>
         /// Custom splices always use the plain splice icon whatever their direction.
         /// </summary>
-        private static Bitmap GetBitmapForSplice(LinkViewData.Direction direction, bool isCustomElement)
+        private static Bitmap GetBitmapForSplice(FastReporter.LinkViewData.LinkViewData.Direction direction, bool isCustomElement)
         {
             if (isCustomElement)
             {
@@ -177,11 +177,11 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             switch (direction)
             {
-                case LinkViewData.Direction.Center:
+                case FastReporter.LinkViewData.LinkViewData.Direction.Center:
                     return Resources.TYPE_SPLICE_CENTER;
-                case LinkViewData.Direction.LeftToRight:
+                case FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight:
                     return Resources.TYPE_SPLICE_LEFT;
-                case LinkViewData.Direction.RightToLeft:
+                case FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft:
                     return Resources.TYPE_SPLICE_RIGHT;
                 default:
                     return Resources.TYPE_SPLICE;
@@ -193,7 +193,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// chosen. For example, a First connector marked Center or RightToLeft is drawn as
         /// LeftToRight.
         /// </summary>
-        private static Bitmap GetBitmapForConnector(LinkViewData.ElementLocation elementLocation, LinkViewData.Direction direction, bool isCustomElement)
+        private static Bitmap GetBitmapForConnector(FastReporter.LinkViewData.LinkViewData.ElementLocation elementLocation, FastReporter.LinkViewData.LinkViewData.Direction direction, bool isCustomElement)
         {
             if (isCustomElement)
             {
@@ -203,16 +203,16 @@ namespace Ralsanex.Olm.UI.LinkView
             // so its end-position branches see only the normalized values.
             switch (elementLocation)
             {
-                case LinkViewData.ElementLocation.First:
-                    if (direction == LinkViewData.Direction.RightToLeft || direction == LinkViewData.Direction.Center)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.First:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft || direction == FastReporter.LinkViewData.LinkViewData.Direction.Center)
                     {
-                        direction = LinkViewData.Direction.LeftToRight;
+                        direction = FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight;
                     }
                     break;
-                case LinkViewData.ElementLocation.Last:
-                    if (direction == LinkViewData.Direction.LeftToRight || direction == LinkViewData.Direction.Center)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.Last:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight || direction == FastReporter.LinkViewData.LinkViewData.Direction.Center)
                     {
-                        direction = LinkViewData.Direction.RightToLeft;
+                        direction = FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft;
                     }
                     break;
             }
@@ -220,14 +220,14 @@ namespace Ralsanex.Olm.UI.LinkView
             // direction gives the plain first icon. Last behaves the same way, mirrored.
             switch (elementLocation)
             {
-                case LinkViewData.ElementLocation.First:
-                    if (direction == LinkViewData.Direction.LeftToRight)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.First:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight)
                     {
                         return Resources.TYPE_CONNECTOR_FIRST_LEFT;
                     }
                     return Resources.TYPE_CONNECTOR_FIRST;
-                case LinkViewData.ElementLocation.Last:
-                    if (direction == LinkViewData.Direction.RightToLeft)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.Last:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft)
                     {
                         return Resources.TYPE_ENDOFFIBER_RIGHT;
                     }
@@ -235,11 +235,11 @@ namespace Ralsanex.Olm.UI.LinkView
                 default:
                     switch (direction)
                     {
-                        case LinkViewData.Direction.Center:
+                        case FastReporter.LinkViewData.LinkViewData.Direction.Center:
                             return Resources.TYPE_CONNECTOR_CENTER;
-                        case LinkViewData.Direction.LeftToRight:
+                        case FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight:
                             return Resources.TYPE_CONNECTOR_LEFT;
-                        case LinkViewData.Direction.RightToLeft:
+                        case FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft:
                             return Resources.TYPE_CONNECTOR_RIGHT;
                         default:
                             return Resources.TYPE_CONNECTOR;
@@ -304,11 +304,11 @@ namespace Ralsanex.Olm.UI.LinkView
         /// The fiber-view version of FindElementType. It differs in clearing textToDraw before the
         /// event-group and custom-data checks, and in using a 36x36 custom icon size.
         /// </summary>
-        public static Bitmap FindElementTypeForFiber(LinkViewData.ElementLocation elementLocation, LinkViewData.ElementType type, LinkViewData.Direction direction, ref string textToDraw, bool twoByNSplitter, bool differentElementType, bool allElementReverted, bool isCustomElement, byte[] customElementData, bool isUnbalancedSplitterPassThru)
+        public static Bitmap FindElementTypeForFiber(FastReporter.LinkViewData.LinkViewData.ElementLocation elementLocation, FastReporter.LinkViewData.LinkViewData.ElementType type, FastReporter.LinkViewData.LinkViewData.Direction direction, ref string textToDraw, bool twoByNSplitter, bool differentElementType, bool allElementReverted, bool isCustomElement, byte[] customElementData, bool isUnbalancedSplitterPassThru)
         {
             if (differentElementType)
             {
-                if (type != LinkViewData.ElementType.Unknown)
+                if (type != FastReporter.LinkViewData.LinkViewData.ElementType.Unknown)
                 {
                     return Resources.OTDR_Type_UnknownEvent_Fiber;
                 }
@@ -316,11 +316,11 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             // Text is cleared before the custom-image return here, so custom fiber elements lose
             // their label, unlike in the cable view.
-            if (type != LinkViewData.ElementType.Splitter && type != LinkViewData.ElementType.UnbalancedSplitter)
+            if (type != FastReporter.LinkViewData.LinkViewData.ElementType.Splitter && type != FastReporter.LinkViewData.LinkViewData.ElementType.UnbalancedSplitter)
             {
                 textToDraw = string.Empty;
             }
-            if ((type & LinkViewData.ElementType.EventGroup) == LinkViewData.ElementType.EventGroup)
+            if ((type & FastReporter.LinkViewData.LinkViewData.ElementType.EventGroup) == FastReporter.LinkViewData.LinkViewData.ElementType.EventGroup)
             {
                 return Resources.OTDR_Type_MergeEvent_Fiber;
             }
@@ -330,49 +330,49 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             switch (type)
             {
-                case LinkViewData.ElementType.Unknown:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Unknown:
                     return Resources.TYPE_UNKNOWN_ELEMENT___Fiber;
-                case LinkViewData.ElementType.Connector:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Connector:
                     return GetBitmapForConnectorForFiber(elementLocation, direction, isCustomElement);
-                case LinkViewData.ElementType.Splice:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Splice:
                     return GetBitmapForSpliceForFiber(direction, isCustomElement);
-                case LinkViewData.ElementType.Splitter:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Splitter:
                     return GetBitmapForSplitterForFiber(direction, twoByNSplitter, allElementReverted);
-                case LinkViewData.ElementType.OutOfRangeRight:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OutOfRangeRight:
                     return Resources.TYPE_OUT_OF_RANGE_RIGHT___Fiber;
-                case LinkViewData.ElementType.Macrobend:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Macrobend:
                     return Resources.TYPE_MACROBEND___Fiber;
-                case LinkViewData.ElementType.ContinuousFiber:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.ContinuousFiber:
                     return Resources.OTDR_Type_ContinuousFiber_Fiber;
-                case LinkViewData.ElementType.Echo:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Echo:
                     return Resources.OTDR_Type_Echo_Fiber;
-                case LinkViewData.ElementType.EndOfAnalysis:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.EndOfAnalysis:
                     return Resources.OTDR_Type_EndOfAnalysis_Fiber;
-                case LinkViewData.ElementType.LaunchLevel:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.LaunchLevel:
                     return Resources.OTDR_Type_LaunchLevel_Fiber;
-                case LinkViewData.ElementType.NegativeSplice:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.NegativeSplice:
                     return Resources.OTDR_Type_NegativeSplice_Fiber;
-                case LinkViewData.ElementType.PositiveSplice:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.PositiveSplice:
                     return Resources.OTDR_Type_PositiveSplice_Fiber;
-                case LinkViewData.ElementType.Reflective:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Reflective:
                     return Resources.OTDR_Type_Reflective_Fiber;
-                case LinkViewData.ElementType.PossibleEcho:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.PossibleEcho:
                     return Resources.OTDR_Type_PossibleEcho_Fiber;
-                case LinkViewData.ElementType.Coupler:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Coupler:
                     return Resources.OTDR_Type_Coupler_Fiber;
-                case LinkViewData.ElementType.TwoPointSplitter:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.TwoPointSplitter:
                     // The same bitmap as in the cable view. No fiber-specific variant is used for
                     // this type.
                     return Resources.BK_Splitter_32;
-                case LinkViewData.ElementType.UnknownEvent:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.UnknownEvent:
                     return Resources.OTDR_Type_UnknownEvent_Fiber;
-                case LinkViewData.ElementType.Fault:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Fault:
                     return Resources.Fault_Fiber;
-                case LinkViewData.ElementType.Switch:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Switch:
                     return Resources.Switch_Fiber;
-                case LinkViewData.ElementType.CouplerCenter:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.CouplerCenter:
                     return Resources.TYPE_COUPLER_Fiber;
-                case LinkViewData.ElementType.UnbalancedSplitter:
+                case FastReporter.LinkViewData.LinkViewData.ElementType.UnbalancedSplitter:
                     return GetBitmapForUnbalancedSplitterForFiber(textToDraw,isUnbalancedSplitterPassThru);
                 default:
                     return Resources.TYPE_MULTIPLE_ELEMENT___Fiber;
@@ -395,7 +395,7 @@ namespace Ralsanex.Olm.UI.LinkView
             return Resources.TYPE_UNBALANCED_SPLITTER_TAP_FIBER;
         }
 
-        private static Bitmap GetBitmapForSplitterForFiber(LinkViewData.Direction direction, bool twoByNSplitter, bool allElementReverted)
+        private static Bitmap GetBitmapForSplitterForFiber(FastReporter.LinkViewData.LinkViewData.Direction direction, bool twoByNSplitter, bool allElementReverted)
         {
             if (twoByNSplitter)
             {
@@ -407,19 +407,19 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             switch (direction)
             {
-                case LinkViewData.Direction.Center:
+                case FastReporter.LinkViewData.LinkViewData.Direction.Center:
                     if (!allElementReverted)
                     {
                         return Resources.TYPE_COMBINER_CENTER___Fiber;
                     }
                     return Resources.TYPE_COMBINER_CENTER___Fiber_REVERTED;
-                case LinkViewData.Direction.LeftToRight:
+                case FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight:
                     if (!allElementReverted)
                     {
                         return Resources.TYPE_COMBINER_LEFT___Fiber;
                     }
                     return Resources.TYPE_COMBINER_LEFT___Fiber_REVERTED;
-                case LinkViewData.Direction.RightToLeft:
+                case FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft:
                     if (!allElementReverted)
                     {
                         return Resources.TYPE_COMBINER_RIGHT___Fiber;
@@ -434,7 +434,7 @@ namespace Ralsanex.Olm.UI.LinkView
             }
         }
 
-        private static Bitmap GetBitmapForSpliceForFiber(LinkViewData.Direction direction, bool isCustomElement)
+        private static Bitmap GetBitmapForSpliceForFiber(FastReporter.LinkViewData.LinkViewData.Direction direction, bool isCustomElement)
         {
             if (isCustomElement)
             {
@@ -442,11 +442,11 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             switch (direction)
             {
-                case LinkViewData.Direction.Center:
+                case FastReporter.LinkViewData.LinkViewData.Direction.Center:
                     return Resources.TYPE_SPLICE_CENTER___Fiber;
-                case LinkViewData.Direction.LeftToRight:
+                case FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight:
                     return Resources.TYPE_SPLICE_LEFT___Fiber;
-                case LinkViewData.Direction.RightToLeft:
+                case FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft:
                     return Resources.TYPE_SPLICE_RIGHT___Fiber;
                 default:
                     return Resources.TYPE_SPLICE_Fiber;
@@ -457,7 +457,7 @@ namespace Ralsanex.Olm.UI.LinkView
         /// Uses the same end-position normalization as GetBitmapForConnector, with fiber-view
         /// bitmaps.
         /// </summary>
-        private static Bitmap GetBitmapForConnectorForFiber(LinkViewData.ElementLocation elementLocation, LinkViewData.Direction direction, bool isCustomElement)
+        private static Bitmap GetBitmapForConnectorForFiber(FastReporter.LinkViewData.LinkViewData.ElementLocation elementLocation, FastReporter.LinkViewData.LinkViewData.Direction direction, bool isCustomElement)
         {
             if (isCustomElement)
             {
@@ -465,29 +465,29 @@ namespace Ralsanex.Olm.UI.LinkView
             }
             switch (elementLocation)
             {
-                case LinkViewData.ElementLocation.First:
-                    if (direction == LinkViewData.Direction.RightToLeft || direction == LinkViewData.Direction.Center)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.First:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft || direction == FastReporter.LinkViewData.LinkViewData.Direction.Center)
                     {
-                        direction = LinkViewData.Direction.LeftToRight;
+                        direction = FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight;
                     }
                     break;
-                case LinkViewData.ElementLocation.Last:
-                    if (direction == LinkViewData.Direction.LeftToRight || direction == LinkViewData.Direction.Center)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.Last:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight || direction == FastReporter.LinkViewData.LinkViewData.Direction.Center)
                     {
-                        direction = LinkViewData.Direction.RightToLeft;
+                        direction = FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft;
                     }
                     break;
             }
             switch (elementLocation)
             {
-                case LinkViewData.ElementLocation.First:
-                    if (direction == LinkViewData.Direction.LeftToRight)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.First:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight)
                     {
                         return Resources.TYPE_CONNECTOR_FIRST_LEFT___Fiber;
                     }
                     return Resources.TYPE_CONNECTOR_FIRST___Fiber;
-                case LinkViewData.ElementLocation.Last:
-                    if (direction == LinkViewData.Direction.RightToLeft)
+                case FastReporter.LinkViewData.LinkViewData.ElementLocation.Last:
+                    if (direction == FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft)
                     {
                         return Resources.TYPE_ENDOFFIBER_RIGHT___Fiber;
                     }
@@ -495,13 +495,13 @@ namespace Ralsanex.Olm.UI.LinkView
                 default:
                     switch (direction)
                     {
-                        case LinkViewData.Direction.Center:
+                        case FastReporter.LinkViewData.LinkViewData.Direction.Center:
                             // A middle connector facing Center gets the cable-view center icon,
                             // because no fiber-specific one is used.
                             return Resources.TYPE_CONNECTOR_CENTER;
-                        case LinkViewData.Direction.LeftToRight:
+                        case FastReporter.LinkViewData.LinkViewData.Direction.LeftToRight:
                             return Resources.TYPE_CONNECTOR_LEFT___Fiber;
-                        case LinkViewData.Direction.RightToLeft:
+                        case FastReporter.LinkViewData.LinkViewData.Direction.RightToLeft:
                             return Resources.TYPE_CONNECTOR_RIGHT___Fiber;
                         default:
                             return Resources.TYPE_CONNECTOR_Fiber;

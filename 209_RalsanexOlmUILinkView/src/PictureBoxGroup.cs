@@ -12,7 +12,7 @@ namespace Ralsanex.Olm.UI.LinkView
     {
         private Color groupElementColor;
         private Image mainImage;
-        private LinkViewData.ElementSize elementDisplaySize;
+        private FastReporter.LinkViewData.LinkViewData.ElementSize elementDisplaySize;
 
         public Color GroupElementColor
         {
@@ -36,7 +36,7 @@ namespace Ralsanex.Olm.UI.LinkView
                 mainImage = value;
             }
         }
-        public LinkViewData.ElementSize ElementDisplaySize
+        public FastReporter.LinkViewData.LinkViewData.ElementSize ElementDisplaySize
         {
             get
             {
@@ -60,7 +60,7 @@ namespace Ralsanex.Olm.UI.LinkView
             int width;
             // For the larger size the bar is 4 px wide and 66 px high, with the group image at
             // y=55. For the other size it is 2 px wide and 42 px high, with the image at y=28.
-            if (elementDisplaySize == LinkViewData.ElementSize.LargerThanCable)
+            if (elementDisplaySize == FastReporter.LinkViewData.LinkViewData.ElementSize.LargerThanCable)
             {
                 height = 66;
                 width = 4;

@@ -196,11 +196,11 @@ namespace Ralsanex.Olm.UI.LinkView
                     picBoxLoopStatus.Image.Dispose();
 
                 Image loopStatusImage = null;
-                if (MeasurementPair.PrimaryMeasureDetails.LoopStatus == LinkViewData.Status.Success)
+                if (MeasurementPair.PrimaryMeasureDetails.LoopStatus == FastReporter.LinkViewData.LinkViewData.Status.Success)
                 {
                     loopStatusImage = Properties.Resources.Loop_Success;
                 }
-                else if (MeasurementPair.PrimaryMeasureDetails.LoopStatus == LinkViewData.Status.Failure)
+                else if (MeasurementPair.PrimaryMeasureDetails.LoopStatus == FastReporter.LinkViewData.LinkViewData.Status.Failure)
                 {
                     loopStatusImage = Properties.Resources.Loop_Fail;
                 }
@@ -245,13 +245,13 @@ namespace Ralsanex.Olm.UI.LinkView
 
                 switch (primaryDetails.Status)
                 {
-                    case LinkViewData.Status.Failure:
+                    case FastReporter.LinkViewData.LinkViewData.Status.Failure:
                         statusImage = Properties.Resources.Fail___Fiber;
                         break;
-                    case LinkViewData.Status.Success:
+                    case FastReporter.LinkViewData.LinkViewData.Status.Success:
                         statusImage = Properties.Resources.Success___Fiber;
                         break;
-                    case LinkViewData.Status.Warning:
+                    case FastReporter.LinkViewData.LinkViewData.Status.Warning:
                         statusImage = Properties.Resources.Warning___Fiber;
                         break;
                 }
@@ -275,15 +275,15 @@ namespace Ralsanex.Olm.UI.LinkView
             RefreshData();
         }
 
-        private string GetDirectionString(LinkViewData.MeasureDirection direction)
+        private string GetDirectionString(FastReporter.LinkViewData.LinkViewData.MeasureDirection direction)
         {
             string directionStr;
 
-            if (direction == LinkViewData.MeasureDirection.AtoB)
+            if (direction == FastReporter.LinkViewData.LinkViewData.MeasureDirection.AtoB)
             {
                 directionStr = DIRECTION_AB;
             }
-            else if (direction == LinkViewData.MeasureDirection.BtoA)
+            else if (direction == FastReporter.LinkViewData.LinkViewData.MeasureDirection.BtoA)
             {
                 directionStr = DIRECTION_BA;
             }

@@ -1,5 +1,5 @@
 using Ralsanex.FastReporter.LinkViewData;
-using static Ralsanex.FastReporter.LinkViewData.LinkViewData;
+using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 
 namespace Ralsanex.Olm.UI.LinkView
 {

@@ -2,7 +2,7 @@ using Ralsanex.FastReporter.LinkViewData;
 
 namespace Ralsanex.Olm.UI.LinkView
 {
-	using static Ralsanex.FastReporter.LinkViewData.LinkViewData;
+	using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 	using Ralsanex.Otdr.Defs.Data;
 
 	/// <summary>

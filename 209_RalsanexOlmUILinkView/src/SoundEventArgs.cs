@@ -3,7 +3,7 @@ using Ralsanex.FastReporter.LinkViewData;
 
 namespace Ralsanex.Olm.UI.LinkView
 {
-	using static Ralsanex.FastReporter.LinkViewData.LinkViewData;
+	using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 
 	/// <summary>
 	/// Provides data for the linkview sound event

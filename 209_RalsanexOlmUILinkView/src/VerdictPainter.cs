@@ -1,7 +1,7 @@
 using Ralsanex.FastReporter.LinkViewData;
 using System.Drawing;
 using System.Drawing.Imaging;
-using static Ralsanex.FastReporter.LinkViewData.LinkViewData;
+using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 
 namespace Ralsanex.Olm.UI.LinkView
 {

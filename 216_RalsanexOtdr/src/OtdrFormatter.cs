@@ -154,6 +154,11 @@ namespace Ralsanex.Otdr
             return this.Format(reflectance, 1, this.Symbol(underEstimated, false), withUnit ? "dB" : null);
         }
 
+        public string FormatReflectance(double reflectance, EventStatus status)
+        {
+            return this.FormatReflectance(reflectance, status, true);
+        }
+
         public string FormatReflectance(double reflectance, EventStatus status, bool withUnit)
         {
             bool underEstimated = (status & (EventStatus.Saturated | EventStatus.UnderEstimatedReflectance)) != 0;

@@ -140,6 +140,33 @@ namespace Ralsanex.Otdr.SignalProcessing
             this.UpdateSpansValues();
         }
 
+        /// <summary>
+        /// The event seen from the other end of the trace's span (a trace measured from B shown from A): a copy at the span
+        /// end's position less its own, with the span start and end flags exchanged; null for no event.
+        /// </summary>
+        public static PhysicalEvent ReverseEvent(PhysicalEvent physicalEvent, SinglePulseTrace trace)
+        {
+            if (physicalEvent == null)
+            {
+                return null;
+            }
+            PhysicalEvent reversed = (PhysicalEvent)physicalEvent.Clone();
+            PhysicalEvent spanEnd = trace == null || trace.EventTable == null ? null : trace.EventTable.SpanEndEvent;
+            double end = spanEnd != null ? spanEnd.Position : (trace == null ? 0 : trace.SpansLength);
+            reversed.Position = end - physicalEvent.Position;
+            EventStatus status = physicalEvent.Status & ~(EventStatus.SpanStart | EventStatus.SpanEnd);
+            if ((physicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
+            {
+                status |= EventStatus.SpanEnd;
+            }
+            if ((physicalEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
+            {
+                status |= EventStatus.SpanStart;
+            }
+            reversed.Status = status;
+            return reversed;
+        }
+
         /// <summary>Whether the user may delete the event: a physical event that is not a span start or end.</summary>
         public static bool CanDeleteEvent(Event eventToDelete)
         {

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.Serialization;
@@ -8,6 +10,8 @@ using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.UI.Framework.Configuration;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.F200.UI;
+using Ralsanex.Otdr.F200.UI.Action;
+using Ralsanex.Otdr.F200.UI.Reporting;
 using Ralsanex.Otdr.F200.UI.Presenter;
 using Ralsanex.Otdr.F200.UI.Service;
 using Ralsanex.Otdr.SignalProcessing;
@@ -105,7 +109,7 @@ namespace OtdrF200.Tests
                         Console.SetOut(console);
                     }
 
-                    // The link's 15 dB span loss fails the default thresholds: the pass/fail LED (its service prints each change) shows it.
+                    // The link fails the default thresholds (its 800 m span is over the 0 km span length): the pass/fail LED (its service prints each change) shows it.
                     Assert.Equal(MeasureState.Fail, manager.ActiveTraceFile.GlobalThresholdStatus);
                     Assert.EndsWith("F200 LED PassFail: LedStateFail", leds.ToString().Trim());
                     manager.ApplicationView = ApplicationView.Bidirectional;
@@ -248,6 +252,187 @@ namespace OtdrF200.Tests
             Assert.False(found.SpliceLoss.Applicable);
             Assert.True(found.ConnectorLoss.Applicable);
             Assert.Null(read.BasicThresholds.FindByWavelength(1310e-9));
+        }
+
+        // As Program.Main joins the analyser: the mode registered, the extension loaded, the main form shown, link.mbd opened.
+        private static TraceManager Open(MainApplication application, OtdrExtension extension)
+        {
+            ApplicationMode mode = new ApplicationMode();
+            mode.IsBidirectional = true;
+            mode.ApplicationView = ApplicationView.Bidirectional;
+            application.WorkContext.Services.RegisterService(mode, typeof(ApplicationMode), "ApplicationModeService");
+            extension.Load(application.WorkContext);
+            application.GetMainForm().Show();
+            TraceManager manager = application.WorkContext.Services.GetService<TraceManager>("TraceManagerService");
+            manager.LoadBidirectionalTraceFile(Data("link.mbd"));
+            return manager;
+        }
+
+        private static MainApplication Host()
+        {
+            return new MainApplication(new Ralsanex.Otdr.F200.UI.ApplicationInfo(), new ManualMainFormConfiguration(new System.Drawing.Size(1024, 768),
+                FormWindowState.Normal, MainFormTitleBarStyle.AutoHideButtonMaximizeEnabled, MainFormStatusBarStyle.Visible));
+        }
+
+        private static T Find<T>(Control root) where T : Control
+        {
+            foreach (Control child in root.Controls)
+            {
+                T found = child as T ?? Find<T>(child);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void TheHtmlReportOfAnOpenedFileHoldsItsVerdictFailedChecksAndEvents()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                // As the Report menu's action writes it, once its file is picked.
+                ReportFormatter formatter = new ReportFormatter();
+                formatter.TraceManager = manager;
+                formatter.MainConfiguration = application.WorkContext.Services.GetService<ConfigurationStorage>("ConfigurationStorageService").MainConfiguration;
+                formatter.GenerateReport();
+                string report = Path.Combine(this.folder, "reports", "link.html");
+                ReportFormatter.Save(formatter, report);
+
+                string html = File.ReadAllText(report);
+                Assert.Contains(Data("link.mbd"), html);
+                // Its verdict is under the pass/fail heading; the failed check (the span length, over the default 0 km) is
+                // detailed, and the event table lists the splice 300 m from A.
+                int heading = html.IndexOf("Pass fail analysis</h2>") + 23;
+                string verdict = html.Substring(heading, html.IndexOf("Detailed status") - heading);
+                Assert.Contains("Fail", verdict);
+                Assert.DoesNotContain("Pass", verdict);
+                Assert.Contains(">Span Length<", html);
+                Assert.Contains(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength(manager.ActiveTraceFile.OtdrData.BidirectionalTraces[0].BidirectionalPhysicalEvents[1].Position, false), html);
+            }
+        }
+
+        [Fact]
+        public void ClosingAChangedFileAsksToSaveCancelKeepsItAndNoClosesIt()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                manager.ActiveTraceFile.IsDirty = true;
+                int asked = 0;
+                DialogResult answer = DialogResult.Cancel;
+                using (Timer timer = new Timer { Interval = 100 })
+                {
+                    // The prompt is the framework's modal message box: answered from the UI thread while it waits.
+                    timer.Tick += delegate
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                        {
+                            asked++;
+                            box.DialogResult = answer;
+                        }
+                    };
+                    timer.Start();
+                    CloseActiveTrace close = new CloseActiveTrace(application.WorkContext);
+
+                    close.Execute();
+                    Assert.Equal(1, asked);
+                    Assert.True(close.Cancel);
+                    Assert.NotNull(manager.ActiveTraceFile);
+
+                    answer = DialogResult.No;
+                    close.Execute();
+                    Assert.Equal(2, asked);
+                    Assert.False(close.Cancel);
+                    Assert.Null(manager.ActiveTraceFile);
+                }
+            }
+        }
+
+        [Fact]
+        public void JobInfoEnteredForADirectionIsKeptWithTheSavedFile()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                manager.ApplicationView = ApplicationView.UnidirectionalA;
+                using (JobInfoSettingsDialog dialog = new JobInfoSettingsDialog(application.WorkContext))
+                {
+                    dialog.Show();
+                    Factory presenters = application.WorkContext.Services.GetService<Factory>("PresenterFactory");
+                    IJobInfoSettingsPresenter job = (IJobInfoSettingsPresenter)presenters.GetPresenter("JobInfoSettings");
+                    job.JobInformation.CustomerName = "Acme Fibre";
+                    job.OperatorA = "Ann";
+                    job.SetDirty();
+                    job.ApplyConfiguration();
+                }
+                Assert.True(manager.ActiveTraceFile.IsDirty);
+
+                string saved = Path.Combine(this.folder, "job.mbd");
+                ((BidirectionalTraceFile)manager.ActiveTraceFile).Save(saved);
+                SinglePulseTrace read = (SinglePulseTrace)BidirectionalTraceFile.Load(Path.Combine(this.folder, "job_1550.mbd")).OtdrData.BidirectionalTraces[0].TraceAB;
+                Assert.Equal("Acme Fibre", read.JobInformation.CustomerName);
+                Assert.Equal("Ann", read.OperatorA);
+            }
+        }
+
+        [Fact]
+        public void TheTraceInfoPageShowsTheTraceValuesAndMarksTheFailedOnes()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                application.WorkContext.Services.GetService<IViewActivationService>(ApplicationServices.ViewActivationService)
+                    .LoadView(new ViewID(typeof(TraceInfoPage), new ViewContext("traceInfoPageViewId")));
+                ListView list = Find<ListView>(Find<TraceInfoPage>(application.GetMainForm()));
+
+                BidirectionalTrace trace = (BidirectionalTrace)manager.ActiveTraceFile.ActiveTrace;
+                ListViewItem spanLength = list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Distance");
+                Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength(trace.EventTable.SpanEndEvent.Position, true), spanLength.SubItems[2].Text);
+                // The span length fails its threshold (the default 0 km): its value is marked in red, the span loss's is not.
+                Assert.Equal(System.Drawing.Color.Red, spanLength.SubItems[2].BackColor);
+                ListViewItem spanLoss = list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Span Loss");
+                Assert.NotEqual(System.Drawing.Color.Red, spanLoss.SubItems[2].BackColor);
+            }
+        }
+
+        [Fact]
+        public void TheSummaryDetailsListTheFailedChecksWithTheirValueAndThreshold()
+        {
+            using (MainApplication application = Host())
+            using (OtdrExtension extension = new OtdrExtension())
+            {
+                TraceManager manager = Open(application, extension);
+                BidirectionalTraceFile file = (BidirectionalTraceFile)manager.ActiveTraceFile;
+                TraceFileInfo info = file.Info.FindByWavelength(file.ActiveWavelength);
+                using (SummaryDetailsDialog dialog = new SummaryDetailsDialog(application.WorkContext, info))
+                {
+                    dialog.Show();
+                    // Only the failed check is listed: the span length, over the default 0 km, with its value and threshold.
+                    ListViewItem failed = Assert.Single(Find<ListView>(dialog).Items.Cast<ListViewItem>());
+                    Assert.Equal("Span Length", failed.SubItems[3].Text);
+                    BidirectionalTrace trace = (BidirectionalTrace)file.ActiveTrace;
+                    Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength((trace.TraceAB.SpansLength + trace.TraceBA.SpansLength) / 2, true), failed.SubItems[4].Text);
+                    Assert.Equal(Ralsanex.Otdr.F200.UI.Format.OtdrFormatter.FormatSpanLength(0, true), failed.SubItems[5].Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheKeyboardButtonWithoutTouchItDoesNothing()
+        {
+            using (MainApplication application = Host())
+            {
+                int forms = Application.OpenForms.Count;
+                Assert.Null(Record.Exception(() => new VirtualKeyboardAction(application.WorkContext).Execute()));
+                Assert.Equal(forms, Application.OpenForms.Count);
+            }
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
 	public class SummaryDetailsFormatter
 	{
 	    /// <summary>
-	    /// Returns one row per threshold check whose status is NotPerformed, in this order:
+	    /// Returns one row per threshold check whose status is Fail, in this order:
 	    /// per-event attenuation, connector loss, reflectance and splice loss, then span length,
 	    /// span loss and span ORL. Checks that are null or have another status add no row. The file
 	    /// must hold info for the wavelength, because the result of FindByWavelength is
@@ -56,9 +56,9 @@ namespace Ralsanex.Otdr.F200.UI.Format
             List<SummaryDetailsItem> details = new List<SummaryDetailsItem>();
             // A single scratch item is refilled and cloned for each row, so a field not set for a
             // row keeps the value from the previous row. The row's MeasureState is set once here,
-            // so every row carries NotPerformed.
+            // so every row carries Fail.
             SummaryDetailsItem tmpDetails = new SummaryDetailsItem();
-            tmpDetails.MeasureState = MeasureState.NotPerformed;
+            tmpDetails.MeasureState = MeasureState.Fail;
             foreach(EventThresholdInfo thresholdInfo in traceFileInfo.EventsThresholdInfos)
             {
                 // EventNumber is updated only for physical events with a nonzero index and for
@@ -75,7 +75,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                     }
                 }
                 // Attenuation 
-                if (thresholdInfo.Attenuation != null && thresholdInfo.Attenuation.Status == MeasureState.NotPerformed) 
+                if (thresholdInfo.Attenuation != null && thresholdInfo.Attenuation.Status == MeasureState.Fail) 
                 {
                     // Attenuation measurement and threshold are divided by 1000 before formatting,
                     // unlike the other event checks. For example, 350 is passed to the formatter
@@ -89,7 +89,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 }
 
                 // Connector Loss
-                if (thresholdInfo.ConnectorLoss != null && thresholdInfo.ConnectorLoss.Status == MeasureState.NotPerformed) 
+                if (thresholdInfo.ConnectorLoss != null && thresholdInfo.ConnectorLoss.Status == MeasureState.Fail) 
                 {
                     tmpDetails.Measurement = OtdrFormatter.FormatConnectorLoss(thresholdInfo.ConnectorLoss.Measurement, true);
                     tmpDetails.Threshold = OtdrFormatter.FormatConnectorLoss(thresholdInfo.ConnectorLoss.Threshold, true);
@@ -97,7 +97,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                     details.Add(tmpDetails.Clone() as SummaryDetailsItem);
                 }  
                 // Reflectance
-                if (thresholdInfo.Reflectance != null && thresholdInfo.Reflectance.Status == MeasureState.NotPerformed) 
+                if (thresholdInfo.Reflectance != null && thresholdInfo.Reflectance.Status == MeasureState.Fail) 
                 {
                     tmpDetails.Measurement = OtdrFormatter.FormatReflectance(thresholdInfo.Reflectance.Measurement, thresholdInfo.Reflectance.Saturated, true);
                     tmpDetails.Threshold = OtdrFormatter.FormatReflectance(thresholdInfo.Reflectance.Threshold, false, true);
@@ -135,7 +135,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                     details.Add(tmpDetails.Clone() as SummaryDetailsItem);
                 }  
                 // Splice Loss
-                if (thresholdInfo.SpliceLoss != null && thresholdInfo.SpliceLoss.Status == MeasureState.NotPerformed) 
+                if (thresholdInfo.SpliceLoss != null && thresholdInfo.SpliceLoss.Status == MeasureState.Fail) 
                 {
                     tmpDetails.Measurement = OtdrFormatter.FormatSpliceLoss(thresholdInfo.SpliceLoss.Measurement, true);
                     tmpDetails.Threshold = OtdrFormatter.FormatSpliceLoss(thresholdInfo.SpliceLoss.Threshold, true);
@@ -144,22 +144,22 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 }
             }
             // Span Length
-            if (traceFileInfo.ThresholdInfoSpanLength != null && traceFileInfo.ThresholdInfoSpanLength.Status == MeasureState.NotPerformed) 
+            if (traceFileInfo.ThresholdInfoSpanLength != null && traceFileInfo.ThresholdInfoSpanLength.Status == MeasureState.Fail) 
             {
                 // Span rows are not tied to an event, so the event column shows the trace label
                 // instead of the last event number.
                 tmpDetails.EventNumber = Resources.SummaryDetailsEventTrace;
-                // The stored span length is converted from the display distance unit to its kilo
-                // multiple before formatting, so both columns use the same scale.
-                tmpDetails.Measurement = OtdrFormatter.FormatSpanLength(Ralsanex.Kernos.Convert.ToUnit(traceFileInfo.ThresholdInfoSpanLength.Measurement, OtdrFormatter.DistanceUnit, Unit.Kilo), true);
-                tmpDetails.Threshold = OtdrFormatter.FormatSpanLength(Ralsanex.Kernos.Convert.ToUnit(traceFileInfo.ThresholdInfoSpanLength.Threshold, OtdrFormatter.DistanceUnit, Unit.Kilo), true);
+                // The stored span length is in the display distance unit; it is converted back to
+                // meters, which the span length formatter takes, so both columns use the same scale.
+                tmpDetails.Measurement = OtdrFormatter.FormatSpanLength(Ralsanex.Kernos.Convert.ToUnit(traceFileInfo.ThresholdInfoSpanLength.Measurement, OtdrFormatter.DistanceUnit, Unit.Meter), true);
+                tmpDetails.Threshold = OtdrFormatter.FormatSpanLength(Ralsanex.Kernos.Convert.ToUnit(traceFileInfo.ThresholdInfoSpanLength.Threshold, OtdrFormatter.DistanceUnit, Unit.Meter), true);
                 tmpDetails.ThresholdName = Resources.SummaryDetailsEventTypeSpanLength;
 
                 details.Add(tmpDetails.Clone() as SummaryDetailsItem);
 
             }
             // Span Loss
-            if (traceFileInfo.ThresholdInfoSpanLoss != null && traceFileInfo.ThresholdInfoSpanLoss.Status == MeasureState.NotPerformed) 
+            if (traceFileInfo.ThresholdInfoSpanLoss != null && traceFileInfo.ThresholdInfoSpanLoss.Status == MeasureState.Fail) 
             {
                 tmpDetails.EventNumber = Resources.SummaryDetailsEventTrace;
                 tmpDetails.Measurement = OtdrFormatter.FormatSpanLoss(traceFileInfo.ThresholdInfoSpanLoss.Measurement, true);
@@ -181,7 +181,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 {
                     traceFileInfoSpanOrlAB = biFileTmp.InfoUnidirectionalTraceAB.FindByWavelength(wavelength);
                 }
-                if (traceFileInfoSpanOrlAB.ThresholdInfoSpanOrl != null && traceFileInfoSpanOrlAB.ThresholdInfoSpanOrl.Status == MeasureState.NotPerformed)
+                if (traceFileInfoSpanOrlAB.ThresholdInfoSpanOrl != null && traceFileInfoSpanOrlAB.ThresholdInfoSpanOrl.Status == MeasureState.Fail)
                 {
                     tmpDetails.EventNumber = Resources.SummaryDetailsEventTrace;
                     tmpDetails.Measurement = OtdrFormatter.FormatSpanOrl(traceFileInfoSpanOrlAB.ThresholdInfoSpanOrl.Measurement, true);
@@ -213,7 +213,7 @@ namespace Ralsanex.Otdr.F200.UI.Format
                 {
                     traceFileInfoSpanOrlBA = biFileTmp.InfoUnidirectionalTraceBA.FindByWavelength(wavelength);
                 }
-                if (traceFileInfoSpanOrlBA.ThresholdInfoSpanOrl != null && traceFileInfoSpanOrlBA.ThresholdInfoSpanOrl.Status == MeasureState.NotPerformed)
+                if (traceFileInfoSpanOrlBA.ThresholdInfoSpanOrl != null && traceFileInfoSpanOrlBA.ThresholdInfoSpanOrl.Status == MeasureState.Fail)
                 {
                     tmpDetails.EventNumber = Resources.SummaryDetailsEventTrace;
                     tmpDetails.Measurement = OtdrFormatter.FormatSpanOrl(traceFileInfoSpanOrlBA.ThresholdInfoSpanOrl.Measurement, true);

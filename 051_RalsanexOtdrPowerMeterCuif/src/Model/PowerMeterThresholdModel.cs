@@ -257,7 +257,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
             if (powerMeterWavelength.Count > 1)
             {
                 powerMeterWavelength.Add(
-                    "Any", Resources.Any);
+                    "Any", Properties.Resources.Any);
             }
             supportedWavelengthList = new FixedDataElement<string>(
                 "POWERMETER_WAVELENGTH", firstWavelength,
@@ -270,13 +270,13 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
         private void createPowerMeterThresholds()
         {
             Dictionary<string, object> powerMeterThreshold = new Dictionary<string, object>();
-            powerMeterThreshold.Add("None", Resources.CMB_ITEM_NONE);
+            powerMeterThreshold.Add("None", Properties.Resources.CMB_ITEM_NONE);
             powerMeterThreshold.Add(
-                "Min. only", Resources.CMB_ITEM_MIN_ONLY);
+                "Min. only", Properties.Resources.CMB_ITEM_MIN_ONLY);
             powerMeterThreshold.Add(
-                "Max. only",Resources.CMB_ITEM_MAX_ONLY);
+                "Max. only",Properties.Resources.CMB_ITEM_MAX_ONLY);
             powerMeterThreshold.Add(
-                "Min. and Max.", Resources.CMB_ITEM_MIN_MAX);
+                "Min. and Max.", Properties.Resources.CMB_ITEM_MIN_MAX);
             // The initial choice is always "Min. and Max."; the default from the service is used
             // only as the reset value. setPowerMeterActivation may then replace the initial
             // choice.
@@ -400,7 +400,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Model
                 {
                     bool defaultMinimumPowerApplicable = false;
                     bool defaultMaximumPowerApplicable = false;
-                    string measureUnit = Resources.dBm;
+                    string measureUnit = Properties.Resources.dBm;
                     thresholdItems = new List<ThresholdItem>();
                     double original = HelperClass.GetOriginalWavelength(supportedPowerMeterWavelength[item.Key].ToString());
                     // The flags computed here are not passed on; every added item is built with

@@ -98,7 +98,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Presenter
             // Thresholds are only shown when a real wavelength is selected. With the no-wavelength
             // entry, the quick-save button is marked invalid instead, and line 103 pushes that
             // state to the view.
-            if (powerMeterModel.SupportedWavelengthsList.Value != Resources.NoWavelength)
+            if (powerMeterModel.SupportedWavelengthsList.Value != Properties.Resources.NoWavelength)
             {
                 powerMeterView.SetMaximumPowerThresholdForFirstMeasure(powerMeterModel.FirstMeasureMaximumPowerThreshold);
                 powerMeterView.SetMinimumPowerThresholdForFirstMeasure(powerMeterModel.FirstMeasureMimimumPowerThreshold);
@@ -229,7 +229,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Presenter
                 // entry before the dialog opens, so the model state is consistent while the dialog
                 // is modal.
                 ServiceRepository.PowerMeterErrorNotification = true;
-                powerMeterModel.SupportedWavelengthsList.Value = Resources.NoWavelength;
+                powerMeterModel.SupportedWavelengthsList.Value = Properties.Resources.NoWavelength;
                 powerMeterView.StopPowerMeter();
                 using (ThreadExceptionDialog dlg = new ThreadExceptionDialog(exc))
                 {

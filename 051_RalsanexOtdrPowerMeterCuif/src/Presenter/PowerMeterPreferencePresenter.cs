@@ -74,7 +74,7 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.Presenter
             }
             catch
             {
-                message = Resources.MSG_ERROR_WHILE_SAVING;
+                message = Properties.Resources.MSG_ERROR_WHILE_SAVING;
             }
             return returns; 
         }

@@ -84,10 +84,10 @@ namespace Ralsanex.Otdr.PowerMeter.Cuif.View
         /// </summary>
         private void setControlLabels()
         {
-            xrbtnPONWavelengths.Text = Resources.SC_FTTxAndPON;
-            xrbtnCWDMWavelengths.Text = Resources.SC_CWDM;
+            xrbtnPONWavelengths.Text = Properties.Resources.SC_FTTxAndPON;
+            xrbtnCWDMWavelengths.Text = Properties.Resources.SC_CWDM;
 
-            xbtnRestoreDefault.Text = Resources.RestoreFactorySettings;
+            xbtnRestoreDefault.Text = Properties.Resources.RestoreFactorySettings;
         }
 
         /// <summary>

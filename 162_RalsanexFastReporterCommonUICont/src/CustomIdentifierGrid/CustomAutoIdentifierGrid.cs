@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using Ralsanex.FastReporter.Common.UI.Controls.CustomAutoDocIdentifierGrid;
 using Ralsanex.FastReporter.Common.UI.Forms.ChildForm.JobLevelCustomIdentifierUpdateForm;
-using Ralsanex.FastReporter.Common.Utilities;
+using static Ralsanex.FastReporter.Common.Utilities;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.ContractLayer.ValidatorsPreview;

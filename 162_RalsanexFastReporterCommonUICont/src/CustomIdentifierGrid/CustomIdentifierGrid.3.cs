@@ -1,6 +1,6 @@
 using C1.Win.C1FlexGrid;
 using C1.Win.C1FlexGrid.Util;
-using Ralsanex.FastReporter.Common.ContractLayer.Controller;
+using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.Contracts;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;

@@ -455,5 +455,117 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Properties
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        public static string Auto_Increment
+        {
+            get
+            {
+                return ResourceManager.GetString("Auto_Increment", resourceCulture);
+            }
+        }
+
+        public static string Example
+        {
+            get
+            {
+                return ResourceManager.GetString("Example", resourceCulture);
+            }
+        }
+
+        public static string Identifier_Blank_Message
+        {
+            get
+            {
+                return ResourceManager.GetString("Identifier_Blank_Message", resourceCulture);
+            }
+        }
+
+        public static string Identifiers
+        {
+            get
+            {
+                return ResourceManager.GetString("Identifiers", resourceCulture);
+            }
+        }
+
+        public static string InvaliStep
+        {
+            get
+            {
+                return ResourceManager.GetString("InvaliStep", resourceCulture);
+            }
+        }
+
+        public static string InvalidRange_Message_CustomIdentifiers
+        {
+            get
+            {
+                return ResourceManager.GetString("InvalidRange_Message_CustomIdentifiers", resourceCulture);
+            }
+        }
+
+        public static string InvalidValue
+        {
+            get
+            {
+                return ResourceManager.GetString("InvalidValue", resourceCulture);
+            }
+        }
+
+        public static string Level
+        {
+            get
+            {
+                return ResourceManager.GetString("Level", resourceCulture);
+            }
+        }
+
+        public static string None
+        {
+            get
+            {
+                return ResourceManager.GetString("None", resourceCulture);
+            }
+        }
+
+        public static string Start
+        {
+            get
+            {
+                return ResourceManager.GetString("Start", resourceCulture);
+            }
+        }
+
+        public static string StartStopSame
+        {
+            get
+            {
+                return ResourceManager.GetString("StartStopSame", resourceCulture);
+            }
+        }
+
+        public static string Step
+        {
+            get
+            {
+                return ResourceManager.GetString("Step", resourceCulture);
+            }
+        }
+
+        public static string Stop
+        {
+            get
+            {
+                return ResourceManager.GetString("Stop", resourceCulture);
+            }
+        }
+
+        public static string Values
+        {
+            get
+            {
+                return ResourceManager.GetString("Values", resourceCulture);
+            }
+        }
     }
 }

@@ -57,7 +57,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
             List<string> generatedReports = new List<string>();
             // Progress runs from 0 to the number of test files. The form is owned by the main form
             // so it stays on top of it while modal.
-            ActivityBar activityBard = new ActivityBar(Resources.ReportGeneration,arMin: 0, arMax: testFiles.Count, mainForm: mainForm) { Owner = mainForm };
+            ActivityBar activityBard = new ActivityBar(Resources.ReportGeneration, 0, testFiles.Count, mainForm) { Owner = mainForm };
             activityBard.ProgressBarStyle = Contracts.BaseProgressBarStyle.BlockProgressBar;
             // The whole batch runs in the Shown handler, on the UI thread, once the modal bar is
             // visible. ShowDialog below returns only after the finally block closes the bar.

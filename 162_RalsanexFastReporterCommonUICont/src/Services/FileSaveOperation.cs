@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Ralsanex.FastReporter.Common.Properties;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
+using Ralsanex.FastReporter.Contracts;
 
 namespace Ralsanex.FastReporter.Common.UI.Controls.Services
 {

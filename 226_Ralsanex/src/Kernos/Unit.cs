@@ -116,6 +116,8 @@ namespace Ralsanex.Kernos
         LinearWatt = Watt, Watts = Watt, OtdrPower = Watt, Microsecond = 31006, Microseconds = Microsecond, Microvolt = 231006, Volts = Volt,
         Db = Decibel, Decibels = Decibel, LogarithmicRatioDbRe = Decibel, DecibelPerMillivolt = Decibel, VoltageDb = 240000,
         OpticalPowerDbRefOneMilliWatt = Dbm, dB_mW = Dbm, dB__mW = Dbm, DegreeCelsius = Celsius, Temperature = Celsius,
+        // Names the power meter plug-in (051) picks its unit texts by (dBm powers, nm wavelengths) and converts from.
+        POWER = Power, LENGTH = Length, DecibelRef1MilliWatt = Dbm,
         Frequency = Hertz, Weightless = LinearRatio, Unspecified = None, Distance = Meter, Time = Second, LinkLoss = Decibel,
         // Names the optical file converters (190, 191), the ORL/FasTest measures (255) and the UMM factories (254) write:
         // wavelengths in nanometers, band limits as frequencies; the power meter's display units (its native unit is dB);

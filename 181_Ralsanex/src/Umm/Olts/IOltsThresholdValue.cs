@@ -11,7 +11,9 @@ namespace Ralsanex.Umm.Olts
       Loss,
       LossPerLength,
       // The names the Results3930 converters (254) use; attenuation is a loss per length.
-      Power = AbsolutePower, Attenuation = LossPerLength
+      Power = AbsolutePower, Attenuation = LossPerLength,
+      // The power meter plug-in's (051) minimum and maximum power limits, absolute powers in watts.
+      Value = AbsolutePower
    };
 
    /// <summary>

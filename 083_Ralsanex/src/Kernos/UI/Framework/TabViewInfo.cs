@@ -14,6 +14,11 @@ namespace Ralsanex.Kernos.UI.Framework
         {
         }
 
+        public TabViewInfo(string title, string description)
+            : this(title, description, true, 0)
+        {
+        }
+
         public TabViewInfo(string title, string description, int priorityOrder)
             : this(title, description, true, priorityOrder)
         {

@@ -59,6 +59,15 @@ namespace Ralsanex.FastReporter.LinkViewData.LinearViewData
 
 		public abstract void RefreshLinkElement(IEvent targetElement);
 
+		/// <summary>
+		/// The link view hands its selected element in as an IElement; the elements of a reflectometry
+		/// build are events.
+		/// </summary>
+		void ITargetMeasurement.RefreshLinkElement(IElement targetElement)
+		{
+			RefreshLinkElement((IEvent)targetElement);
+		}
+
 		public virtual void Clear()
 		{
 		}

@@ -290,7 +290,7 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
                                 // match.
                                 foreach (OtdrThreshold otdrThreshold in thresholds.Otdr.Where(otdrThreshold => Math.Round(waveLength, 9) == Math.Round(((OtdrThreshold)otdrThreshold).Wavelength, 9)))
                                 {
-                                    waveLengthThresholdCollection.Add(otdrThreshold);
+                                    waveLengthThresholdCollection.Add((BasicThreshold)otdrThreshold);
                                 }
                                 if (!waveLengthThresholds.ContainsKey(waveLength))
                                 {

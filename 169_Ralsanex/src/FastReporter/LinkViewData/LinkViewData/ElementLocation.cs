@@ -7,6 +7,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     {
         FirstConnector,
         LastConnector,
-        None
+        None,
+        // Names the link view (209) reads: the first and last connectors, and an element at neither.
+        First = FirstConnector, AtStart = FirstConnector, Last = LastConnector, AtEnd = LastConnector, Normal = None
     }
 }

@@ -6,6 +6,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     public enum ElementSize
     {
         Default,
-        Lite
+        Lite,
+        // Names the link view (209) reads: the normal and the small (lite) display.
+        Normal = Default, Small = Lite, SMALL = Lite
     }
 }

@@ -6,6 +6,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     public enum ElementTooltipDataMode
     {
         ElementData,
-        Anomaly
+        Anomaly,
+        // The names the link view (209) reads.
+        Element = ElementData, AnomalyData = Anomaly
     }
 }

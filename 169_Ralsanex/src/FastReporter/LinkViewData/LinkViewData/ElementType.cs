@@ -35,6 +35,16 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         /// <summary>
         /// Highest bit used; a new member needs the next free power of two.
         /// </summary>
-        UnbalancedSplitter = 0x00200000
+        UnbalancedSplitter = 0x00200000,
+        // Names the link view (209) reads: the reflectometry event types under their short names, an event group (merged),
+        // the types its painters and texts show alike (micro and macro reflectances are the negative and positive splices, a
+        // fault is an unexpected element, a splitter coupler or coupler centre the reflectometry coupler, a balanced or two
+        // point splitter the reflectometry splitter, an unbalanced coupler a coupler), and no type.
+        ContinuousFiber = OtdrContinuousFiber, Echo = OtdrEcho, EndOfAnalysis = OtdrEndOfAnalysis, LaunchLevel = OtdrLaunchLevel,
+        Merged = OtdrMergeEvent, EventGroup = OtdrMergeEvent, NegativeSplice = OtdrNegativeSplice, PositiveSplice = OtdrPositiveSplice,
+        Reflective = OtdrReflective, ReflectiveEvent = OtdrReflective, ReflectionEvent = OtdrReflective, PossibleEcho = OtdrPossibleEcho,
+        PositiveEvent = OtdrPossibleEcho, UnknownEvent = OtdrUnknown, OutOfRangeRight = OutOfRange, MicroBend = Macrobend,
+        MicroReflectance = OtdrNegativeSplice, MacroReflectance = OtdrPositiveSplice, Fault = Unexpected, SplitterCoupler = OtdrCoupler,
+        CouplerCenter = OtdrCoupler, BalancedSplitter = OtdrSplitter, TwoPointSplitter = OtdrSplitter, UnbalancedCoupler = Coupler, None = 0
     }
 }

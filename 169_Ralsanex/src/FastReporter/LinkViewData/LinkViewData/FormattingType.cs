@@ -6,6 +6,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     public enum FormattingType
     {
         Standard,
-        SignificantDigit
+        SignificantDigit,
+        // The name the link view (209) reads.
+        Default = Standard
     }
 }

@@ -8,6 +8,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         Left,
         Right,
         Home,
-        End
+        End,
+        // The names of the keys the link view (209) reads.
+        LeftKey = Left, RightKey = Right, HomeKey = Home, EndKey = End
     }
 }

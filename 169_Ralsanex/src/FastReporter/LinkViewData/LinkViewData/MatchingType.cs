@@ -6,6 +6,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     public enum MatchingType
     {
         ByPosition,
-        ByNumber
+        ByNumber,
+        // Names the link view data and the link view read: matching by distance (also with the link elements) is by position.
+        Position = ByPosition, UseDistancePlusLinkElements = ByPosition, MatchedByPositiion = ByPosition, MatchedByNumber = ByNumber
     }
 }

@@ -7,6 +7,10 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     {
         AB,
         BA,
-        Bidir
+        Bidir,
+        // Names the anomaly finder reads: one direction, from A or from B.
+        UniDirA = AB, UniDirB = BA,
+        // Names the link view (209) reads.
+        AtoB = AB, BtoA = BA, Bidirectional = Bidir
     }
 }

@@ -6,6 +6,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     public enum Selection
     {
         LinkElement,
-        LinkSection
+        LinkSection,
+        // Names the link view (209) reads: an element or a (fiber) section is selected.
+        Element = LinkElement, LinkElementSelected = LinkElement, Section = LinkSection, FiberSectionSelected = LinkSection
     }
 }

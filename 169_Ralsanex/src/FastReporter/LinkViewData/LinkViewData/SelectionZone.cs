@@ -6,6 +6,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     public enum SelectionZone
     {
         CableSection,
-        FiberSection
+        FiberSection,
+        // Names the link view (209) reads: the reference (cable) view and the fiber representation view.
+        ReferenceView = CableSection, FiberRepresentationView = FiberSection
     }
 }

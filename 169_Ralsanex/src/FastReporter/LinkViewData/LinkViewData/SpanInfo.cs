@@ -17,6 +17,10 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         BeforeA = 0x00000008,
         AfterB = 0x00000010,
         LoopA = 0x00000020,
-        LoopB = 0x00000040
+        LoopB = 0x00000040,
+        // Names the link view (209) reads: a cable starts the span at A and ends it at B; no span information.
+        CableSpanStart = PositionA, CableSpanEnd = PositionB, None = 0,
+        // The span start and end, the loop start and end, and out of range (after B).
+        Start = PositionA, End = PositionB, Loop = LoopA, LoopEnd = LoopB, OutOfRange = AfterB
     }
 }

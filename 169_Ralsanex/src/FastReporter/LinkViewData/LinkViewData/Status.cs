@@ -9,6 +9,9 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         Fail,
         Unknown,
         NotSpecified,
-        Warning
+        Warning,
+        // Names the link view (209) reads.
+        Passed = Pass, Failed = Fail,
+        Success = Pass, Failure = Fail, NotDefined = NotSpecified
     }
 }

@@ -8,6 +8,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         Aborted,
         Completed,
         NotDone,
-        None
+        None,
+        // Names the link view (209) reads: a file whose measurement is complete or not.
+        Complete = Completed, Incomplete = NotDone
     }
 }

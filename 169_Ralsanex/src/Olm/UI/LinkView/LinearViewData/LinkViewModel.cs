@@ -7,6 +7,7 @@ using Ralsanex.Otdr;
 using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.Otdr.Threshold;
 using Ralsanex.Umm;
+using MeasureDirection = Ralsanex.FastReporter.LinkViewData.LinkViewData.MeasureDirection;
 
 namespace Ralsanex.Olm.UI.LinkView.LinearViewData
 {

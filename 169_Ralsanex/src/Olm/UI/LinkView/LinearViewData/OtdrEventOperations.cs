@@ -167,7 +167,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
                 {
                     // Splitter sub-events use the limits for the parent event's splitter ratio,
                     // for both connector and splice sub-events.
-                    splitThreshold = objBasicThreshold.GetSplitter(physicalEvent.SplitterRatio);
+                    splitThreshold = objBasicThreshold.GetSplitter(physicalEvent.SplitterRatio, false, string.Empty);
                 }
                 if (subEvent.Type == EventType.Connector)
                 {
@@ -202,7 +202,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinearViewData
                     }
                     else
                     {
-                        localLoss = objBasicThreshold.GetSpliceLoss();
+                        localLoss = objBasicThreshold.GetSpliceLoss(null);
                     }
                     if (localLoss.Applicable)
                     {

@@ -1,4 +1,5 @@
 using Ralsanex.FastReporter.LinkViewData.Interfaces;
+using Ralsanex.FastReporter.LinkViewData.LinearViewData;
 using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
@@ -6,6 +7,7 @@ using Ralsanex.Olm.Threshold;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.Threshold;
 using Ralsanex.Umm;
+using MeasureDirection = Ralsanex.FastReporter.LinkViewData.LinkViewData.MeasureDirection;
 using System.Collections.Generic;
 
 namespace Ralsanex.Olm.UI.LinkView.LinearViewData

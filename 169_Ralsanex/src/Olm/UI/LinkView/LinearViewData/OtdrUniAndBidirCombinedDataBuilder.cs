@@ -13,9 +13,11 @@ using Ralsanex.Kernos.Optical;
 using Ralsanex.Olm.UI.LinkView.LinkViewData;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.SignalProcessing;
+using MeasurementBuilderBase = Ralsanex.FastReporter.LinkViewData.LinearViewData.MeasurementBuilderBase;
 
 #endregion
 
+using Convert = System.Convert;
 namespace Ralsanex.Olm.UI.LinkView.LinearViewData
 {
     /// <summary>

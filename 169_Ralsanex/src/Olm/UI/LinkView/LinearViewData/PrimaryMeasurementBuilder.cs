@@ -7,7 +7,7 @@ using Ralsanex.Kernos;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.Threshold;
 using Ralsanex.Umm;
-using static Ralsanex.FastReporter.LinkViewData.LinkViewData;
+using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 
 #endregion
 

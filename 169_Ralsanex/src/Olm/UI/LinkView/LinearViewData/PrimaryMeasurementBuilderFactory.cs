@@ -4,7 +4,7 @@ using Ralsanex.Kernos;
 using Ralsanex.Otdr;
 using Ralsanex.Umm;
 using Ralsanex.FastReporter.LinkViewData.LinearViewData;
-using static Ralsanex.FastReporter.LinkViewData.LinkViewData;
+using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 
 #endregion
 

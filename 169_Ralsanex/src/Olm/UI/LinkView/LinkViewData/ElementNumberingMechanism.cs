@@ -4,7 +4,7 @@ using System;
 using Ralsanex.FastReporter.LinkViewData.Interfaces;
 using Ralsanex.FastReporter.LinkViewData.LinearViewData;
 using Ralsanex.Olm.UI.LinkView.LinkViewData;
-using static Ralsanex.FastReporter.LinkViewData.LinkViewData;
+using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 
 #endregion
 

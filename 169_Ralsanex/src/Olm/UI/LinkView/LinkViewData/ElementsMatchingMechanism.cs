@@ -17,6 +17,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 #pragma warning disable CS1591
+using Convert = System.Convert;
 namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 {
     internal class ElementsMatchingMechanism

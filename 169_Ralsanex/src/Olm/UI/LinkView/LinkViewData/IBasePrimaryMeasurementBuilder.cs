@@ -1,5 +1,6 @@
 using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 using Ralsanex.Umm;
+using MeasureDirection = Ralsanex.FastReporter.LinkViewData.LinkViewData.MeasureDirection;
 
 namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 {

@@ -610,11 +610,11 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 					if (fiberSection is BidirectionalFiberSection bidirectionalFiberSectionVisible)
 					{
 						//AB
-						var sectionLossAttenuationAb = GetSectionLossAttenuation(olmLinkElement, bidirectionalFiberSectionVisible.EventAB, thresHoldValidator);
+						var sectionLossAttenuationAb = GetSectionLossAttenuation(olmLinkElement, (FiberSection)bidirectionalFiberSectionVisible.EventAB, thresHoldValidator);
 						wavelengthLossAttenuationDataAb.Add(wavelengthSection, sectionLossAttenuationAb);
 
 						//BA
-						var sectionLossAttenuationBa = GetSectionLossAttenuation(olmLinkElement, bidirectionalFiberSectionVisible.EventBA, thresHoldValidator);
+						var sectionLossAttenuationBa = GetSectionLossAttenuation(olmLinkElement, (FiberSection)bidirectionalFiberSectionVisible.EventBA, thresHoldValidator);
 						wavelengthLossAttenuationDataBa.Add(wavelengthSection, sectionLossAttenuationBa);
 					}
 				}

@@ -76,7 +76,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			// A NaN length has no value to rate, so the status stays Unknown.
 			if (!double.IsNaN(bdrMeasurement.LinkLength))
 			{
-				ThresholdsValidator thresholdsValidator = new ThresholdsValidator(bdrMeasurement.Thresholds, double.NaN, bdrMeasurement, skipBasedOnBx: true)
+				ThresholdsValidator thresholdsValidator = new ThresholdsValidator(bdrMeasurement.Thresholds, double.NaN, bdrMeasurement, true)
 				{
 					BidirectionalMeasurement = bdrMeasurement
 				};
@@ -113,7 +113,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 		public override void UpdateLinkELementStatus(LinkElement linkElement, OlmLinkElement olmLinkElement, Ralsanex.Umm.IMeasure bdrMeasure)
 		{
 			OlmBidirectionalMeasurement bdrMeasurement = bdrMeasure as OlmBidirectionalMeasurement;
-			ThresholdsValidator thresholdsValidator = new ThresholdsValidator(bdrMeasurement.Thresholds, double.NaN, bdrMeasurement, skipBasedOnBx: true)
+			ThresholdsValidator thresholdsValidator = new ThresholdsValidator(bdrMeasurement.Thresholds, double.NaN, bdrMeasurement, true)
 			{
 				BidirectionalMeasurement = bdrMeasurement
 			};
@@ -193,7 +193,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			{
 				_ = bdrMeasurement.MeasurementAB;
 			}
-			ThresholdsValidator thresholdsValidator = new ThresholdsValidator(bdrMeasurement.Thresholds, double.NaN, bdrMeasurement, skipBasedOnBx: true)
+			ThresholdsValidator thresholdsValidator = new ThresholdsValidator(bdrMeasurement.Thresholds, double.NaN, bdrMeasurement, true)
 			{
 				BidirectionalMeasurement = bdrMeasurement
 			};
@@ -202,15 +202,15 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			return GetLinkViewStatus(thresholdsValidator.Validate(bdrMeasurement));
 		}
 
-		private LinkViewData.Status GetLinkLossStatus(OlmBidirectionalMeasurement bdr, double loss, double waveLength, LinkResult olmLinkResult)
+		private LinkViewData.Status GetLinkLossStatus(OlmBidirectionalMeasurement bdr, double loss, double waveLength, Olm.LinkResult olmLinkResult)
 		{
-			ThresholdsValidator thresholdsValidator = new ThresholdsValidator(bdr.Thresholds, waveLength, bdr, skipBasedOnBx: true);
+			ThresholdsValidator thresholdsValidator = new ThresholdsValidator(bdr.Thresholds, waveLength, bdr, true);
 			return GetLinkViewStatus(thresholdsValidator.ValidateLinkLoss(loss, olmLinkResult.UnderEstimatedLoss));
 		}
 
 		private LinkViewData.Status GetLinkOrlStatus(OlmBidirectionalMeasurement bdr, double orl, double waveLength)
 		{
-			ThresholdsValidator thresholdsValidator = new ThresholdsValidator(bdr.Thresholds, waveLength, bdr, skipBasedOnBx: true);
+			ThresholdsValidator thresholdsValidator = new ThresholdsValidator(bdr.Thresholds, waveLength, bdr, true);
 			return GetLinkViewStatus(thresholdsValidator.ValidateLinkOrl(orl));
 		}
 	}

@@ -50,7 +50,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 			OlmMeasurement olmMeasurement = olmMeasure as OlmMeasurement;
 			// This validator uses skipBasedOnBx, while the length, element and diagnostics checks
 			// below build theirs without it.
-			return new ThresholdsValidator(olmMeasurement.Thresholds, double.NaN, olmMeasurement, skipBasedOnBx: true);
+			return new ThresholdsValidator(olmMeasurement.Thresholds, double.NaN, olmMeasurement, true);
 		}
 
 		public override LinkViewData.DataEntity BuildLinkLength(Ralsanex.Umm.IMeasure olmMeasure)
@@ -172,11 +172,11 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 		private LinkViewData.Status GetMeasurementStatus(Ralsanex.Umm.IMeasure olmMeasure)
 		{
 			OlmMeasurement olmMeasurement = olmMeasure as OlmMeasurement;
-			ThresholdsValidator thresholdsValidator = new ThresholdsValidator(olmMeasurement.Thresholds, double.NaN, olmMeasurement, skipBasedOnBx: true);
+			ThresholdsValidator thresholdsValidator = new ThresholdsValidator(olmMeasurement.Thresholds, double.NaN, olmMeasurement, true);
 			return GetLinkViewStatus(thresholdsValidator.Validate(olmMeasurement));
 		}
 
-		private LinkViewData.Status GetLinkLossStatus(OlmMeasurement olmMeasure, double loss, double waveLength, LinkResult olmLinkResult)
+		private LinkViewData.Status GetLinkLossStatus(OlmMeasurement olmMeasure, double loss, double waveLength, Olm.LinkResult olmLinkResult)
 		{
 			// The validator is given the item's wavelength, so loss is checked against the
 			// thresholds for that wavelength.

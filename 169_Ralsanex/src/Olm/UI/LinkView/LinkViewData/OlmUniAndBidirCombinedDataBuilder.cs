@@ -12,6 +12,7 @@ using Ralsanex.Otdr;
 using MeasureState = Ralsanex.Kernos.MeasureState;
 using IMeasure = Ralsanex.Umm.IMeasure;
 
+using ElementMatchingType = Ralsanex.FastReporter.LinkViewData.LinkViewData.MatchingType;
 namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 {
     /// <summary>
@@ -505,8 +506,8 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
         /// </summary>
         private void GetOlmLinkElementPreviousFiberSectionLengthForReverse(OlmLinkElement olmLinkElement)
         {
-            GetPreviousSectionLengthForReverse(olmLinkElement, olmLinkElement.MeasurementPair.
-                                                                             PrimaryMeasurementBuilder.
+            GetPreviousSectionLengthForReverse(olmLinkElement, ((IPrimaryMeasurementBuilder)olmLinkElement.MeasurementPair.
+                                                                             PrimaryMeasurementBuilder).
                                                                               LinkELements(olmLinkElement.
                                                                                             MeasurementPair.
                                                                                              PrimaryMeasurement));
@@ -1960,7 +1961,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                         Reflectance = OtdrFormatter.CurrentFormatter.FormatReflectance(event1.PhysicalEvent.Reflectance, event1.PhysicalEvent.Status),
                         ReflectanceValueWithoutFormatting = event1.PhysicalEvent.Reflectance
                     };
-                    ThresholdsValidator wavelengthValidator = olmLinkElement.MeasurementPair.PrimaryMeasurementBuilder
+                    ThresholdsValidator wavelengthValidator = ((IPrimaryMeasurementBuilder)olmLinkElement.MeasurementPair.PrimaryMeasurementBuilder)
                         .GetThresholdsValidator(olmLinkElement.MeasurementPair.PrimaryMeasurement).GetValidator(event1.Wavelength);
                     Status bidirLossStatus;
                     lossReflectance.LossStatus = GetLossStatus(newLinkElement, olmLinkElement, wavelengthValidator, event1, out bidirLossStatus);
@@ -2089,11 +2090,11 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
                         switch(direction)
                         {
                             case MeasureDirection.AB:
-                                pEvent = bidirData.EventAB;
+                                pEvent = (PhysicalEvent)bidirData.EventAB;
                                 thresholdsDirection = ThresholdsValidator.BidirMeasurementDirection.AB;
                                 break;
                             case MeasureDirection.BA:
-                                pEvent = bidirData.EventBA;
+                                pEvent = (PhysicalEvent)bidirData.EventBA;
                                 thresholdsDirection = ThresholdsValidator.BidirMeasurementDirection.BA;
                                 break;
                             default:

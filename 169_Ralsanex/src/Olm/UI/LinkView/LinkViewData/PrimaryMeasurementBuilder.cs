@@ -3,6 +3,7 @@ using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 using Ralsanex.Kernos;
 using Ralsanex.Otdr;
 using Ralsanex.Umm;
+using MeasureDirection = Ralsanex.FastReporter.LinkViewData.LinkViewData.MeasureDirection;
 using Ralsanex.Olm.UI.LinkView;
 
 namespace Ralsanex.Olm.UI.LinkView.LinkViewData

@@ -18,11 +18,13 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
             {
                 // The builder is stored on the pair as well as returned, so later code can reuse
                 // it from the pair.
-                builder=measurementPair.PrimaryMeasurementBuilder = new OlmPrimaryMeasurent();
+                builder = new OlmPrimaryMeasurent();
+                measurementPair.PrimaryMeasurementBuilder = builder;
             }
             else if (measurementPair.PrimaryMeasurement is OlmBidirectionalMeasurement)
             {
-                builder = measurementPair.PrimaryMeasurementBuilder = new OlmBidirectionalPrimaryMeasurement();
+                builder = new OlmBidirectionalPrimaryMeasurement();
+                measurementPair.PrimaryMeasurementBuilder = builder;
 
             }
             return builder;

@@ -1,0 +1,12 @@
+namespace Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid
+{
+    /// <summary>
+    /// The designer fields that InitializeComponent (CustomIdentifierGrid.7.cs) fills.
+    /// </summary>
+    public partial class CustomIdentifierGrid
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        private ExtendedGrid grdCustomId;
+    }
+}

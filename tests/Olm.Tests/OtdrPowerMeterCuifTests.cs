@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using Ralsanex.Kernos;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Kernos.Optical;
+using Ralsanex.Kernos.Threshold;
+using Ralsanex.Kernos.UI.Plugin;
+using Ralsanex.Otdr.PowerMeter.Cuif;
+using Xunit;
+
+namespace Olm.Tests
+{
+    // The power meter plug-in (051) as the OLM application's PluginManager sets it up, on the power meter simulator (131).
+    public class OtdrPowerMeterCuifTests
+    {
+        [Fact]
+        public void AQuickSaveReadingPassesTheDefaultThresholdsAndFailsAMinimumAboveIt()
+        {
+            PlugServices plug = new PlugServices();
+            plug.InitPlug(new WorkContext<ServicesFactory>(), "simulator:FTB-700", SupportedUIPlatform.WindowsForms);
+            // No saved thresholds: every wavelength gets the defaults, -45 to +15 dBm.
+            plug.SetPowerMeterThresholdGroup(new BasicPMThresholdGroup { Elements = new BasicPMThresholdCollection() });
+
+            // The simulator reads -(second * 1.1 + a fraction) dBm; seconds 10 to 35 give -11 to -40 dBm.
+            while (DateTime.Now.Second < 10 || DateTime.Now.Second > 33)
+            {
+                Thread.Sleep(200);
+            }
+            List<IMeasurement> measurements = plug.GetPowerMeterQuickSaveMeasurements();
+            Assert.Single(measurements);
+            Assert.Equal(MeasureState.Success, measurements[0].Status);
+
+            // A saved minimum of 0 dBm (1 mW) is kept for its wavelength and fails the same reading.
+            BasicPMThresholdGroup saved = new BasicPMThresholdGroup();
+            BasicPMThresholdCollection elements = new BasicPMThresholdCollection();
+            foreach (BasicPMThreshold threshold in ((PMMeasure)measurements[0].MeasurementReaderObject).Thresholds.Elements)
+            {
+                BasicPMThreshold raised = (BasicPMThreshold)threshold.Clone();
+                raised.MinimumPower.Fail = 1e-3;
+                elements.Add(raised);
+            }
+            saved.Elements = elements;
+            plug.SetPowerMeterThresholdGroup(saved);
+            measurements = plug.GetPowerMeterQuickSaveMeasurements();
+            Assert.Equal(MeasureState.Fail, measurements[0].Status);
+        }
+    }
+}
