@@ -29,8 +29,8 @@ namespace Ralsanex.FastReporter.ContractLayer
         public int Start { get; set; }
         public int Stop { get; set; }
         public int Step { get; set; }
-        public int AutoDocumentationStart { get; set; }
-        public int AutoDocumentationStop { get; set; }
+        public string AutoDocumentationStart { get; set; }
+        public string AutoDocumentationStop { get; set; }
         public int AutoIncrementLevel { get; set; }
         public bool Validate { get; set; }
         public bool IsApplied { get; set; }

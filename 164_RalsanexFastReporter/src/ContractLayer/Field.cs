@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
@@ -75,7 +76,9 @@ namespace Ralsanex.FastReporter.ContractLayer
         public bool IsValueReal { get; set; }
         public bool AddSpaceToCaption { get; set; }
         public int MaximumSupportedCharacters { get; set; }
-        public string NotAllowedCharList { get; set; }
+        public List<char> NotAllowedCharList { get; set; } = new List<char>();
+        public bool IsAddButton { get; set; }
+        public bool IsAddButtonEnable { get; set; }
         public int DisplayIndex { get; set; }
         public int Level { get; set; }
         public string MeasurementId { get; set; }

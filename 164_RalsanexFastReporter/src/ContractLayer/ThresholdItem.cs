@@ -25,6 +25,12 @@ namespace Ralsanex.FastReporter.ContractLayer
             DisplayInGrid = true;
         }
 
+        public ThresholdItem(string name, string predefinedThresholdName, Field isApply, RangeField failValue, RangeField warningValue, double? waveLength, ThresholdComparator comparisonOperator, ThresholdType thresholdType, bool isAbsoluteComparision, string waveLengthSuffix, string displayName)
+            : this(name, predefinedThresholdName, isApply, failValue, warningValue, waveLength, comparisonOperator, thresholdType, isAbsoluteComparision, waveLengthSuffix)
+        {
+            DisplayName = displayName;
+        }
+
         public string Name { get; set; }
         public string DisplayName { get; set; }
         public string PredefinedThresholdName { get; set; }
@@ -40,7 +46,7 @@ namespace Ralsanex.FastReporter.ContractLayer
         public UnitType UnitType { get; set; }
         public bool IsAbsoluteComparision { get; set; }
         public bool DisplayInGrid { get; set; }
-        public bool ThresholdsTypeLoss { get; set; }
+        public string ThresholdsTypeLoss { get; set; }
 
         /// <summary>
         /// The wavelength as shown: its number followed by its suffix ("1550 nm").
@@ -60,9 +66,9 @@ namespace Ralsanex.FastReporter.ContractLayer
         /// fail comparison against the fail limit, Warning when it meets it against the warning limit,
         /// else Pass.
         /// </summary>
-        public Verdict GetVerdict(double value)
+        public virtual Verdict GetVerdict(double value)
         {
-            if (double.IsNaN(value) || !IsApplied())
+            if (double.IsNaN(value) || !IsApplied(IsApply))
             {
                 return Verdict.Unknown;
             }
@@ -86,7 +92,7 @@ namespace Ralsanex.FastReporter.ContractLayer
             return Verdict.Pass;
         }
 
-        public ThresholdItem Clone()
+        public virtual ThresholdItem Clone()
         {
             var clone = (ThresholdItem)MemberwiseClone();
             clone.IsApply = (Field)IsApply?.Clone();
@@ -100,9 +106,9 @@ namespace Ralsanex.FastReporter.ContractLayer
             return Clone();
         }
 
-        private bool IsApplied()
+        protected static bool IsApplied(Field isApply)
         {
-            var apply = IsApply?.Value;
+            var apply = isApply?.Value;
             if (apply is bool applied)
             {
                 return applied;

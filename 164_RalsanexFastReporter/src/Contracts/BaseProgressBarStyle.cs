@@ -7,6 +7,7 @@ namespace Ralsanex.FastReporter.Contracts
     {
         Blocks,
         Continuous,
-        Marquee
+        Marquee,
+        BlockProgressBar
     }
 }

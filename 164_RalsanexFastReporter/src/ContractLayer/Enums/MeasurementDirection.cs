@@ -18,5 +18,6 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         AB_BA,
         [Description("Bidir")]
         AB_BA_Bidir,
+        Unknown,
     }
 }

@@ -6,6 +6,7 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
     public enum UnitType
     {
         None,
-        PowerUnit
+        PowerUnit,
+        VALUE
     }
 }

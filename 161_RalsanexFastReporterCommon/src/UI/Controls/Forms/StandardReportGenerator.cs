@@ -26,7 +26,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
 
         public abstract Dictionary<string, byte[]> GenerateReport(IMeasurement measurement, string pdfFileName);
 
-        public abstract void GenerateReport(ITestFile testFile, string filePath, ReportType type);
+        public abstract void GenerateReport(ITestFile testFile, string filePath, ReportType type = ReportType.Pdf);
 
         public abstract void GenerateReport(IMeasurement measurement, string filePath, ReportType type);
 

@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Ralsanex.FastReporter.Common.UI.Controls;
+using Ralsanex.FastReporter.Common.UI.Controls.Services;
+using Ralsanex.FastReporter.ProductManagement;
+using Xunit;
+
+namespace FastReporter.Tests
+{
+    /// <summary>
+    /// 162: the edit history the grids' undo and redo run on, the registry helper the program keeps its
+    /// values with, and the basic-mode (trial) gate of multi-file operations.
+    /// </summary>
+    public class CommonUIControlsTests
+    {
+        private sealed class RecordingGrid : IUndoOperations
+        {
+            public readonly List<string> Calls = new List<string>();
+            public bool IsUndoSupported { get; set; } = true;
+            public event EventHandler<UndoRedoOperationEventArgs> UndoRedoOperationEvent;
+            public void PerformUndo(UndoableOperation operation) => Calls.Add("undo " + operation.Details.Count);
+            public void PerformRedo(UndoableOperation operation) => Calls.Add("redo " + operation.Details.Count);
+        }
+
+        private static UndoableOperation Edit(IUndoOperations grid, int fields)
+            => new UndoableOperation { UndoControl = grid, Details = Enumerable.Range(0, fields).Select(i => (FieldDetails)null).ToList() };
+
+        [Fact]
+        public void UndoHistoryKeepsTheLastTenEditsAndANewEditDropsTheRedos()
+        {
+            var history = UndoHistory.Instance;
+            history.Clear();
+            var grid = new RecordingGrid();
+            for (int i = 1; i <= 11; i++)
+            {
+                history.AddOperation(Edit(grid, i));
+            }
+
+            int undone = 0;
+            while (history.CanUndo)
+            {
+                history.PerformUndo();
+                undone++;
+            }
+
+            Assert.Equal(10, undone);
+            Assert.Equal("undo 11", grid.Calls.First());
+            Assert.Equal("undo 2", grid.Calls.Last());
+
+            history.PerformRedo();
+            Assert.Equal("redo 2", grid.Calls.Last());
+            Assert.True(history.CanRedo);
+
+            history.AddOperation(Edit(grid, 1));
+            Assert.False(history.CanRedo);
+            history.Clear();
+        }
+
+        [Fact]
+        public void RegistryValuesAreWrittenAndReadBackWhateverTheNameCase()
+        {
+            string keyPath = @"Software\FastReporterTests\" + Guid.NewGuid().ToString("N");
+            try
+            {
+                Assert.Null(RegistryUtilities.ReadRegistryKey(keyPath, "LastFolder"));
+                Assert.True(RegistryUtilities.WriteRegistryKey(keyPath, "LastFolder", "/tmp/reports"));
+                Assert.Equal("/tmp/reports", RegistryUtilities.ReadRegistryKey(keyPath, "lastfolder"));
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(keyPath, false);
+            }
+        }
+
+        [Fact]
+        public void BasicModeAllowsOneFileAndRefusesSeveralWithTheTrialMessage()
+        {
+            var trial = new FeatureController { Mode = FeatureController.ModeType.Basic, IstrialExpired = false };
+            var full = new FeatureController { Mode = (int)FeatureController.FeatureMode.FullState };
+            Assert.True(BasicModeSettings.OperationAllowedInBasicMode(full));
+            Assert.True(BasicModeSettings.OperationAllowedInBasicMode(trial, false));
+
+            // Several files in basic mode: the trial message box opens (closed here as the user would) and the
+            // operation is refused.
+            var shown = new List<string>();
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        shown.Add(form.GetType().Name);
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                Assert.False(BasicModeSettings.OperationAllowedInBasicMode(trial, true));
+            }
+
+            Assert.Contains("FrTrialMessageDialog", shown);
+        }
+    }
+}
