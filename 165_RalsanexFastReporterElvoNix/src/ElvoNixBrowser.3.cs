@@ -10,7 +10,6 @@ using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.ElvoNix.Classes;
 using Ralsanex.FastReporter.ElvoNix.Classes.NonUI;
-using Ralsanex.FastReporter.ElvoNix.Common;
 using Ralsanex.Kernos;
 using Newtonsoft.Json;
 using OTDRBE;

@@ -289,7 +289,7 @@ namespace Ralsanex.FastReporter.ElvoNix
         /// Refreshes unit-dependent captions in both the column header and header row 1, then
         /// recomputes the length values of every loaded group, so no server reload is needed.
         /// </summary>
-        private void ElvoNixBrowser_DistanceUnitChanged(object sender, ApplicationSettingEventArgs.SelectedDistanceUnitChangedEventArgs e)
+        private void ElvoNixBrowser_DistanceUnitChanged(object sender, ContractLayer.ApplicationSettingEventArgs.SelectedDistanceUnitChangedEventArgs e)
         {
             if (baseFilter != null)
                 baseFilter.UpdateUI();
@@ -600,7 +600,7 @@ namespace Ralsanex.FastReporter.ElvoNix
             removeList.Add("modified_by");
             removeList.Add("check_in_comments");
 
-            foreach (Column col in columns)
+            foreach (ContractLayer.Models.Column col in columns)
             {
                 if (col.sortable)
                     dicColumns.Add(col.title, col.dataindex);

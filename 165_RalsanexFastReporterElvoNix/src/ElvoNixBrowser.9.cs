@@ -17,13 +17,6 @@ namespace Ralsanex.FastReporter.ElvoNix
     /// </summary>
     public partial class ElvoNixBrowser : UserControl
     {
-        int ecStartRowNo = 0;
-        bool isColFilterOn = false;
-        int ecTotalRowCount;
-        int ecCurrentPage;
-        int ecTotalPages;
-        readonly ContextMenuStrip objElvoNixMeniStrip;
-        private ContextMenuStrip objGridMeniStrip;
 
         /// <summary>
         /// Derives the current page and the enabled state of the four navigation buttons (and their

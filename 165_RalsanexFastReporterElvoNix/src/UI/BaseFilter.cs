@@ -66,7 +66,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
             else if (previousUnit == "(mi)")
                 previousUnitSelected = Unit.Mile;
             else if (previousUnit == "(kft)")
-                previousUnitSelected = Unit.Kilofeet;
+                previousUnitSelected = Unit.Kilofoot;
             else if (previousUnit == "(ft)")
                 previousUnitSelected = Unit.Feet;
 

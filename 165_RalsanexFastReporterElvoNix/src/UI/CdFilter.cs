@@ -325,7 +325,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                             if (cdResultInstance.DISPERSION_1550 != null)
                                             {
                                                 //In case of CD Test.
-                                                isRecordByFilterFound = CheckForCriteria(minValue, operator1, operator2, maxValue, cdResultInstance.DISPERSION_1550.Value);
+                                                isRecordByFilterFound = CheckForCriteria(minValue, operator1, operator2, maxValue, cdResultInstance.DISPERSION_1550);
 
                                                 if (isRecordByFilterFound)
                                                 {
@@ -338,7 +338,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                             if (cdResultInstance.SLOPE_1550 != null)
                                             {
                                                 //In case of CD Test.
-                                                isRecordByFilterFound = CheckForCriteria(minValue, operator1, operator2, maxValue, cdResultInstance.SLOPE_1550.Value);
+                                                isRecordByFilterFound = CheckForCriteria(minValue, operator1, operator2, maxValue, cdResultInstance.SLOPE_1550);
 
                                                 if (isRecordByFilterFound)
                                                 {
@@ -351,7 +351,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                             if (cdResultInstance.COEFF_1550 != null)
                                             {
                                                 //In case of CD Test.
-                                                isRecordByFilterFound = CheckForCriteria(minValue, operator1, operator2, maxValue, cdResultInstance.COEFF_1550.Value);
+                                                isRecordByFilterFound = CheckForCriteria(minValue, operator1, operator2, maxValue, cdResultInstance.COEFF_1550);
 
                                                 if (isRecordByFilterFound)
                                                 {
@@ -364,7 +364,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                             if (cdResultInstance.MAXIMUM_DISPERSION != null)
                                             {
                                                 //In case of CD Test.
-                                                isRecordByFilterFound = CheckForCriteria(minValue, operator1, operator2, maxValue, cdResultInstance.MAXIMUM_DISPERSION.Value);
+                                                isRecordByFilterFound = CheckForCriteria(minValue, operator1, operator2, maxValue, cdResultInstance.MAXIMUM_DISPERSION);
 
                                                 if (isRecordByFilterFound)
                                                 {
@@ -377,7 +377,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                             if (cdResultInstance.LAMBDA_ZERO != null)
                                             {
                                                 //In case of CD Test.
-                                                isRecordByFilterFound = CheckForCriteria(minValue, operator1, operator2, maxValue, cdResultInstance.LAMBDA_ZERO.Value);
+                                                isRecordByFilterFound = CheckForCriteria(minValue, operator1, operator2, maxValue, cdResultInstance.LAMBDA_ZERO);
 
                                                 if (isRecordByFilterFound)
                                                 {
@@ -390,7 +390,7 @@ namespace Ralsanex.FastReporter.ElvoNix.UI
                                             if (cdResultInstance.LAMBDA_ZERO_SLOPE != null)
                                             {
                                                 //In case of CD Test.
-                                                isRecordByFilterFound = CheckForCriteria(minValue, operator1, operator2, maxValue, cdResultInstance.LAMBDA_ZERO_SLOPE.Value);
+                                                isRecordByFilterFound = CheckForCriteria(minValue, operator1, operator2, maxValue, cdResultInstance.LAMBDA_ZERO_SLOPE);
 
                                                 if (isRecordByFilterFound)
                                                 {

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Ralsanex.FastReporter.Common.Extensions;
 using Ralsanex.Kernos;
+using Convert = System.Convert;
 using C1.Win.C1FlexGrid;
 using Ralsanex.FastReporter.ContractLayer;
 using RalsanexCommon.Out;
