@@ -47,5 +47,7 @@ namespace Ralsanex.Olm
         [EnumMember] InvalidResults = 5,
         // Names the link view data (169) reads: a cancelled measurement is aborted, a failed one ended on a hardware error.
         Cancelled = Aborted, Failed = HardwareError,
+        // A measurement being acquired, which the link view builders (209) tell apart.
+        [EnumMember] Acquiring = 6,
     }
 }

@@ -89,6 +89,12 @@ namespace Ralsanex.Olm
         // found, the end of the fiber (Stop); an element between the ends (Intermediate) carries none of these flags.
         ExtremityA = LinkStart, ExtremityB = LinkEnd, ExtremityConnectorBoth = LinkStart | LinkEnd, LoopStartFound = LoopStart,
         LoopEndFound = LoopEnd, Stop = EndOfFiber, Intermediate = None,
+        // Names the OLM link view builders (209) read: an element at both ends, an invalid one, one the user added; the flags
+        // with no bit here (out of range at the transmitter or the receiver, from a measure file, a return ELP, a formerly
+        // missing element) are pairs of flags no element holds together, so that they match only an element given them.
+        Both = ExtremityConnectorBoth, Invalid = InvalidMeasurement, IsAdded = AddedByUser, ManualAdded = AddedByUser,
+        OutOfRangeTransmitter = NotOnLink | LoopStart, OutOfRangeReceiver = NotOnLink | LoopEnd, IsMeasureFile = NotOnLink | SignatureStart,
+        IsReturnElp = NotOnLink | SignatureEnd, FormerMissingLinkElement = NotOnLink | NewMonitoringEvent,
     };
 
     /// <summary>
@@ -160,6 +166,11 @@ namespace Ralsanex.Olm
         Internal = 300, OpenedSwitch = 301, Rbs = 302, ExternalFiber = 303,
         // The end element the link view data (169) reads.
         END = End,
+        // Names the OLM link view builders (209) read, with codes of their own: the start and return end link points (ELP), an
+        // incision point, a micro bend, an optical return loss, a user element, a to-open element, a memory tap and a return
+        // signal reference; an element via a connector or a mechanical splice is a connector or a splice.
+        StartElp = 304, ReturnElp = 305, IncisionPoint = 306, MicroBend = 307, OpticalReturnLoss = 308, User = 309, ToOpen = 310,
+        ViaMemoryTap = 311, ReturnSignalRef = 312, ViaConnector = Connector, ViaMechanicalSplice = Splice,
     };
 
     /// <summary>

@@ -756,8 +756,8 @@ namespace Ralsanex.Olm.UI.LinkView
             {
                 // Start and end are both tested first, so an element carrying both flags gets the
                 // AB marker rather than A.
-                if ((list[0].SpanInfo & Ralsanex.OtdrEngine.FusionSpliceOverviewElement.SpanInfo.SpanStart) == Ralsanex.OtdrEngine.FusionSpliceOverviewElement.SpanInfo.SpanStart
-                && (list[0].SpanInfo & Ralsanex.OtdrEngine.FusionSpliceOverviewElement.SpanInfo.SpanEnd) == Ralsanex.OtdrEngine.FusionSpliceOverviewElement.SpanInfo.SpanEnd)
+                if ((list[0].SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionA) == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionA
+                && (list[0].SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionB) == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionB)
                 {
                     if (isOtdrElement)
                     {
@@ -768,7 +768,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         spanImage = Resources.POSITION_AB;
                     }
                 }
-                else if ((list[0].SpanInfo & Ralsanex.OtdrEngine.FusionSpliceOverviewElement.SpanInfo.SpanStart) == Ralsanex.OtdrEngine.FusionSpliceOverviewElement.SpanInfo.SpanStart)
+                else if ((list[0].SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionA) == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionA)
                 {
                     if (isOtdrElement)
                     {
@@ -779,7 +779,7 @@ namespace Ralsanex.Olm.UI.LinkView
                         spanImage = Resources.OTDR_SpanStart;
                     }
                 }
-                else if ((list[0].SpanInfo & Ralsanex.OtdrEngine.FusionSpliceOverviewElement.SpanInfo.SpanEnd) == Ralsanex.OtdrEngine.FusionSpliceOverviewElement.SpanInfo.SpanEnd)
+                else if ((list[0].SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionB) == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionB)
                 {
                     if (isOtdrElement)
                     {

@@ -128,6 +128,8 @@ namespace Ralsanex.Otdr
         // Names the link view data (169) reads: the span ends (extremities A and B), the loop ends, the fiber end (end of data), a
         // reflectance under- or over-estimated (negative, extrapolated); an event between the ends carries none of these flags.
         ExtremityA = SpanStart, ExtremityB = SpanEnd, LoopbackStart = LoopStart, LoopbackEnd = LoopEnd, EndOfData = EndOfFiber,
-        NegativeReflectance = UnderEstimatedReflectance, ExtrapolatedReflectance = OverEstimatedReflectance, BetweenExtremities = None
+        NegativeReflectance = UnderEstimatedReflectance, ExtrapolatedReflectance = OverEstimatedReflectance, BetweenExtremities = None,
+        // Names the OLM link view (209) reads: an estimated loss, no status, and a reflectance measured (on a reflective event).
+        EstimatedLoss = Estimated, Unknown = None, ReflectanceMeasured = Reflective
     }
 }

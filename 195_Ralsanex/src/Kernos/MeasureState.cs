@@ -57,6 +57,9 @@ namespace Ralsanex.Kernos {
 		OK = Pass, Certified = Pass, Processed = Pass, LowPass = Passed, Dismal = Fail, Measuring = Fail, FailedClosureLoss = Fail,
 		LowFail = Failed, Complete = Failed, InvalidIndex = Failure, Null = None,
 		// Names the power meter plug-in (051) reads: a reading with no verdict (its builder's Skipped) and no result to show.
-		NoMeasurement = Skipped, NotResult = NoResult
+		NoMeasurement = Skipped, NotResult = NoResult,
+		// Names the OLM link view builders (209) read from the OLM thresholds validator (Pass, Fail, Warning): a threshold reached
+		// is a pass, one exceeded a warning, a value not compliant a fail; the high reflectance threshold crossed as an error or a warning.
+		ThresholdReached = Pass, ThresholdExceed = Warning, NotCompliance = Fail, HighThresholdError = Fail, HighThresholdWarning = Warning
 	}
 }

@@ -329,7 +329,7 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 
                 do
                 {
-                    foreach (var currentElement in currentIterator.Value)
+                    foreach (IElement currentElement in currentIterator.Value)
                     {
                         this.GetOlmLinkElementStatus((OlmBidirectionalMeasurement)currentElement.MeasurementPair.PrimaryMeasurement,
                                                      currentElement.OriginalLinkElement,

@@ -969,13 +969,13 @@ namespace Ralsanex.Olm.UI.LinkView.LinkViewData
 					{
 						// The clipped flag is passed so the validator can allow for an event whose
 						// reflectance was clipped.
-						if (olmLinkElementThresholdValidator.ValidateReflectance(linkElement, olmPhysicalEvent.PhysicalEvent.Reflectance, (olmPhysicalEvent.PhysicalEvent.Status & PhysicalEventStatus.Clipped) == PhysicalEventStatus.Clipped) == MeasureState.ThresholdReached)
+						if (olmLinkElementThresholdValidator.ValidateReflectance(linkElement, olmPhysicalEvent.PhysicalEvent.Reflectance, (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.Clipped) == EventStatus.Clipped) == MeasureState.ThresholdReached)
 						{
 							reflMeasureState = MeasureState.ThresholdReached;
 							break;
 						}
 
-						if (olmLinkElementThresholdValidator.ValidateReflectance(linkElement, olmPhysicalEvent.PhysicalEvent.Reflectance, (olmPhysicalEvent.PhysicalEvent.Status & PhysicalEventStatus.Clipped) == PhysicalEventStatus.Clipped) == MeasureState.ThresholdExceed && reflMeasureState == MeasureState.NotCompliance)
+						if (olmLinkElementThresholdValidator.ValidateReflectance(linkElement, olmPhysicalEvent.PhysicalEvent.Reflectance, (olmPhysicalEvent.PhysicalEvent.Status & EventStatus.Clipped) == EventStatus.Clipped) == MeasureState.ThresholdExceed && reflMeasureState == MeasureState.NotCompliance)
 						{
 							reflMeasureState = MeasureState.ThresholdExceed;
 						}

@@ -34,6 +34,8 @@ namespace Ralsanex.Kernos
         [EnumMember] @in = 80000,
         // ft = 90000
         [EnumMember] ft = 90000, [EnumMember] kft = 90000 + 5000 + 3,
+        // Names the OLM link view (209) sets: kilometres and (US) feet.
+        Kilometers = km, feetUS = ft,
         // mi = 100000
         [EnumMember] mi = 100000,
         // F = 110000

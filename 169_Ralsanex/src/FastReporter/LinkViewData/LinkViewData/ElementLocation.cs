@@ -9,6 +9,9 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         LastConnector,
         None,
         // Names the link view (209) reads: the first and last connectors, and an element at neither.
-        First = FirstConnector, AtStart = FirstConnector, Last = LastConnector, AtEnd = LastConnector, Normal = None
+        First = FirstConnector, AtStart = FirstConnector, Last = LastConnector, AtEnd = LastConnector, Normal = None,
+        // Locations the OLM builders (209) pass and set: an element at both ends, at the transmitter (the first connector), at
+        // neither (Other, no junction).
+        Both = 3, Transmitter = FirstConnector, Other = None, NoJunction = None
     }
 }

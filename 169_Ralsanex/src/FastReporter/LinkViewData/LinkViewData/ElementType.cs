@@ -45,6 +45,12 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         Reflective = OtdrReflective, ReflectiveEvent = OtdrReflective, ReflectionEvent = OtdrReflective, PossibleEcho = OtdrPossibleEcho,
         PositiveEvent = OtdrPossibleEcho, UnknownEvent = OtdrUnknown, OutOfRangeRight = OutOfRange, MicroBend = Macrobend,
         MicroReflectance = OtdrNegativeSplice, MacroReflectance = OtdrPositiveSplice, Fault = Unexpected, SplitterCoupler = OtdrCoupler,
-        CouplerCenter = OtdrCoupler, BalancedSplitter = OtdrSplitter, TwoPointSplitter = OtdrSplitter, UnbalancedCoupler = Coupler, None = 0
+        CouplerCenter = OtdrCoupler, BalancedSplitter = OtdrSplitter, TwoPointSplitter = OtdrSplitter, UnbalancedCoupler = Coupler, None = 0,
+        // Types the OLM builders (209) set and its painters draw, with bits of their own (the last three, which nothing combines,
+        // take pairs of them); a fiber is drawn as a fiber section, a user element as an unknown one, an undefined type is none.
+        Cable = 0x00400000, ELP = 0x00800000, ReturnELP = 0x01000000, FiberSection = 0x02000000, Incision = 0x04000000,
+        MemoryTap = 0x08000000, OpticalReturnLoss = 0x10000000, E2000Bend = 0x20000000, PatchCord = 0x40000000,
+        ToOpen = unchecked((int)0x80000000), N2 = Cable | ELP, GenericGainModule = Cable | ReturnELP, CustomSOPM = ELP | ReturnELP,
+        Fiber = FiberSection, Other = Unknown, Undefined = None
     }
 }

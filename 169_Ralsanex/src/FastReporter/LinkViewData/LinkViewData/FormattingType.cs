@@ -8,6 +8,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         Standard,
         SignificantDigit,
         // The name the link view (209) reads.
-        Default = Standard
+        Default = Standard,
+        // The formatted output and the usable (plain) formatting the link view (209) sets.
+        FormatedOutput = 2, Usable = 3
     }
 }

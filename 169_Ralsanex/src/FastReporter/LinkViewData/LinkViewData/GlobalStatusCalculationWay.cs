@@ -6,6 +6,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     public enum GlobalStatusCalculationWay
     {
         FromMeasurement,
-        FromLinkViewStructure
+        FromLinkViewStructure,
+        // From the thresholds (the bidirectional builder, 209).
+        Threshold
     }
 }

@@ -10,6 +10,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         Home,
         End,
         // The names of the keys the link view (209) reads.
-        LeftKey = Left, RightKey = Right, HomeKey = Home, EndKey = End
+        LeftKey = Left, RightKey = Right, HomeKey = Home, EndKey = End,
+        // The up and down keys of the lite view.
+        Up, Down
     }
 }

@@ -10,6 +10,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         LastElement,
         FirstElement,
         AcquisitionCompleted,
-        None
+        None,
+        // The sounds of a selection moved left or right, or removed, in the link view (209).
+        Left, Right, UnSelect
     }
 }

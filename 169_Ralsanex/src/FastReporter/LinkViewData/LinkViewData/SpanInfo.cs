@@ -21,6 +21,9 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         // Names the link view (209) reads: a cable starts the span at A and ends it at B; no span information.
         CableSpanStart = PositionA, CableSpanEnd = PositionB, None = 0,
         // The span start and end, the loop start and end, and out of range (after B).
-        Start = PositionA, End = PositionB, Loop = LoopA, LoopEnd = LoopB, OutOfRange = AfterB
+        Start = PositionA, End = PositionB, Loop = LoopA, LoopEnd = LoopB, OutOfRange = AfterB,
+        // Span information the bidirectional builder (209) sets: at both ends, and monitoring, constant, absent and other
+        // elements, with flags of their own.
+        Both = PositionA | PositionB, Monitor = 0x00000080, Constant = 0x00000100, Absent = 0x00000200, Other = 0x00000400
     }
 }

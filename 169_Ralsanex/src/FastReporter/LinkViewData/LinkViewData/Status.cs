@@ -12,6 +12,10 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         Warning,
         // Names the link view (209) reads.
         Passed = Pass, Failed = Fail,
-        Success = Pass, Failure = Fail, NotDefined = NotSpecified
+        Success = Pass, Failure = Fail, NotDefined = NotSpecified,
+        // Verdicts of the OLM builders (209): a high threshold crossed as an error or a warning, a limit exceeded (the least passed, a warning), a status
+        // not yet computed (Inner), and the loss, near end reflectance and loop level verdicts the fiber view tells apart.
+        HighThresholdErrorCrossed = Fail, HighThresholdWarningCrossed = Warning, LeastPassed = Warning, Inner = 6, NotCalculated = 7,
+        Loss = 8, NearEndReflectance = 9, DynLooplevel = 10
     }
 }

@@ -8,6 +8,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         InProgress,
         Stopped,
         Completed,
-        None
+        None,
+        // An acquisition that resumes.
+        Resuming
     }
 }

@@ -6,6 +6,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
     public enum TargetMode
     {
         File,
-        Acquisition
+        Acquisition,
+        // The other measurement modes the link view (209) sets and tells apart.
+        RealTime, ISTP_Analysis, OM, PassFail, Singlemode, Troubleshooting, AcquisitionWindow, Auto, EVENT, MultiPort
     }
 }
