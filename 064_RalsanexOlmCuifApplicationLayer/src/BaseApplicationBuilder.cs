@@ -6,6 +6,7 @@ using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Kernos.UI.Plugin;
+using Ralsanex.Kernos.Threshold;
 using Ralsanex.Olm.Cuif.MvpBase;
 using Ralsanex.Olm.Cuif.ApplicationLayer.View;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;
@@ -143,7 +144,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         private void initializeTitleBar()
         {
             ITitleBarService titleBarService = workContext.Services.GetService<ITitleBarService>();
-            titleBarService.TitleText = Resources.MAINFORM_TITLE;
+            titleBarService.TitleText = Properties.Resources.MAINFORM_TITLE;
         }
         /// <summary>
         /// Initializes the Side bar.
@@ -186,10 +187,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             int count = 0;
             if (workContext.Services.GetService<IAppPreferenceModel>().EnableFile)
             {
-                openToolBarItemID = toolBarBuilderService.Add(OPEN_TOOLBAR_ID, Resources.TOOL_OPEN, new GridPosition(0, 0),
-                                                               Resources.Open, new ShowOpenFileDialogActions(workContext));
-                saveToolBarItemID = toolBarBuilderService.Add(SAVE_TOOLBAR_ID, Resources.TOOL_SAVE, new GridPosition(0, 1),
-                                                               Resources.Save, new ShowSaveFileDialogActions(workContext));
+                openToolBarItemID = toolBarBuilderService.Add(OPEN_TOOLBAR_ID, Properties.Resources.TOOL_OPEN, new GridPosition(0, 0),
+                                                               Properties.Resources.Open, new ShowOpenFileDialogActions(workContext));
+                saveToolBarItemID = toolBarBuilderService.Add(SAVE_TOOLBAR_ID, Properties.Resources.TOOL_SAVE, new GridPosition(0, 1),
+                                                               Properties.Resources.Save, new ShowSaveFileDialogActions(workContext));
                 IToolBarItemService toolbarItemService = (IToolBarItemService)workContext.Services.GetService<IToolBarItemService>();
                 IToolBarItem saveButton = (IToolBarItem)toolbarItemService.GetItem(saveToolBarItemID);
                 // Save starts disabled because no measurement exists yet.
@@ -201,8 +202,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             {
                 count = 1;
             }
-            configToolBarID = toolBarBuilderService.Add(CONFIG_TOOLBAR_ID, Resources.TOOL_CONFIG, new GridPosition(0, count),
-                                                               Resources.Favorites, new ShowTestConfigSelectAction(workContext));           
+            configToolBarID = toolBarBuilderService.Add(CONFIG_TOOLBAR_ID, Properties.Resources.TOOL_CONFIG, new GridPosition(0, count),
+                                                               Properties.Resources.Favorites, new ShowTestConfigSelectAction(workContext));           
         }
 
         /// <summary>
@@ -217,12 +218,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             if (workContext.Services.GetService<IAppPreferenceModel>().EnableFile)
             {
                 IMenuItemService menuService = workContext.Services.GetService<IMenuItemService>();
-                this.fileMenuItemId = menuBuilderService.Add(FILE_MENU_ITEM, Resources.MENU_FILE);
-                this.openMenuItemID = menuBuilderService.Add(OPEN_MENU_ITEM, Resources.MENU_OPEN + "...", this.fileMenuItemId, new ShowOpenFileDialogActions(workContext));
-                this.saveMenuItemID = menuBuilderService.Add(SAVE_MENU_ITEM, Resources.MENU_SAVE, this.fileMenuItemId, new ShowSaveFileDialogActions(workContext));
-                this.saveAsMenuItemID = menuBuilderService.Add(SAVE_AS_MENU_ITEM, Resources.MENU_SAVE_AS + "...", this.fileMenuItemId, new ShowSaveAsFileDialogActions(workContext));
-                this.exportMenuItemID = menuBuilderService.Add(EXPORT_MENU_ITEM, Resources.TC_EXPORT + "...", this.fileMenuItemId, new ShowExportDialogActions(workContext));
-                this.reportMenuItemID = menuBuilderService.Add(REPORT_MENU_ITEM, Resources.MENU_REPORT + "...", this.fileMenuItemId, new SaveReportAction(workContext));
+                this.fileMenuItemId = menuBuilderService.Add(FILE_MENU_ITEM, Properties.Resources.MENU_FILE);
+                this.openMenuItemID = menuBuilderService.Add(OPEN_MENU_ITEM, Properties.Resources.MENU_OPEN + "...", this.fileMenuItemId, new ShowOpenFileDialogActions(workContext));
+                this.saveMenuItemID = menuBuilderService.Add(SAVE_MENU_ITEM, Properties.Resources.MENU_SAVE, this.fileMenuItemId, new ShowSaveFileDialogActions(workContext));
+                this.saveAsMenuItemID = menuBuilderService.Add(SAVE_AS_MENU_ITEM, Properties.Resources.MENU_SAVE_AS + "...", this.fileMenuItemId, new ShowSaveAsFileDialogActions(workContext));
+                this.exportMenuItemID = menuBuilderService.Add(EXPORT_MENU_ITEM, Properties.Resources.TC_EXPORT + "...", this.fileMenuItemId, new ShowExportDialogActions(workContext));
+                this.reportMenuItemID = menuBuilderService.Add(REPORT_MENU_ITEM, Properties.Resources.MENU_REPORT + "...", this.fileMenuItemId, new SaveReportAction(workContext));
                 IMenuItem saveItem = (IMenuItem)menuService.GetMenuItem(this.saveMenuItemID);                
                 IMenuItem saveAsItem = (IMenuItem)menuService.GetMenuItem(this.saveAsMenuItemID);
                 IMenuItem rptItem = (IMenuItem)menuService.GetMenuItem(this.reportMenuItemID);
@@ -234,10 +235,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 rptItem.Enabled = false;  
                 exportItem.Enabled = false;  
             }
-            menuBuilderService.Add(PREFERENCES_MENU_ITEM, Resources.MENU_PREFERENCES + "...", new ShowPreferencesActions(workContext));
-            MenuItemID testConfigMenuItem = menuBuilderService.Add(TEST_CONFIG_MENU_ITEM, Resources.MENU_TEST_CONFIG);
-            menuBuilderService.Add(SELECT_MENU_ITEM, Resources.TC_SELECT + "...", testConfigMenuItem, new ShowTestConfigSelectAction(workContext));
-            menuBuilderService.Add(MANAGE_MENU_ITEM, Resources.TC_MANAGE + "...", testConfigMenuItem, new ShowTestConfigManageAction(workContext));          
+            menuBuilderService.Add(PREFERENCES_MENU_ITEM, Properties.Resources.MENU_PREFERENCES + "...", new ShowPreferencesActions(workContext));
+            MenuItemID testConfigMenuItem = menuBuilderService.Add(TEST_CONFIG_MENU_ITEM, Properties.Resources.MENU_TEST_CONFIG);
+            menuBuilderService.Add(SELECT_MENU_ITEM, Properties.Resources.TC_SELECT + "...", testConfigMenuItem, new ShowTestConfigSelectAction(workContext));
+            menuBuilderService.Add(MANAGE_MENU_ITEM, Properties.Resources.TC_MANAGE + "...", testConfigMenuItem, new ShowTestConfigManageAction(workContext));          
         }
         /// <summary>
         /// Register application's key events.
@@ -347,7 +348,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                                                                     new System.Drawing.Rectangle(lowerLeftWorkspaceRegionXPosition, lowerLeftWorkspaceRegionYPosition,
                                                                     lowerLeftWorkspaceRegionScrollWidth, lowerLeftWorkspaceRegionHeight));
             }
-            ViewInfo viewInfo = new ViewInfo(Resources.HELP_MAIN_APPLICATION_WINDOW, string.Empty);
+            ViewInfo viewInfo = new ViewInfo(Properties.Resources.HELP_MAIN_APPLICATION_WINDOW, string.Empty);
             registrationService.Add(builder, viewInfo);
             // The activation manager needs the main form and an enabled state before the tab
             // workspaces below are handed to it.
@@ -363,7 +364,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             upperWorkspaceController = tabWorkspaceBuilder.Controller;
             ViewID linkViewID = new ViewID(typeof(LinkViewPage), 1);
             IViewBuilder linkViewBuilder = new PresenterAndPageBuilder<LinkViewMvpPresenter, LinkViewPage>(workContext, linkViewID, true);
-            TabViewInfo linkViewTabInfo = new TabViewInfo(Resources.TC_LINK_VIEW, string.Empty, 2);
+            TabViewInfo linkViewTabInfo = new TabViewInfo(Properties.Resources.TC_LINK_VIEW, string.Empty, 2);
             viewRegistrationService.Add(linkViewBuilder, linkViewTabInfo, upperWorkspaceId);
             this.listViewIDs.Add(LINK_VIEW_ID, linkViewID);
             IPlugManagerService pluginManagerService = workContext.Services.GetService<IPlugManagerService>();
@@ -395,12 +396,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             lowerWorkspaceController = lowerTabWorkspaceBuilder.Controller;
             ViewID testParametersViewID = new ViewID(typeof(TestParameters), 1);
             IViewBuilder testParametersViewBuilder = new PresenterAndPageBuilder<TestParametersMvpPresenter, TestParameters>(workContext, testParametersViewID, true);
-            TabViewInfo testParametersTabInfo = new TabViewInfo(Resources.TC_TEST_PARAMETERS, string.Empty, 1);
+            TabViewInfo testParametersTabInfo = new TabViewInfo(Properties.Resources.TC_TEST_PARAMETERS, string.Empty, 1);
             viewRegistrationService.Add(testParametersViewBuilder, testParametersTabInfo, lowerWorkspaceId);
             this.listViewIDs.Add(TEST_PARAMETERS_VIEW_ID, testParametersViewID);
             ViewID elementViewID = new ViewID(typeof(ElementView), 1);
             this.elementAndSectionViewBuilder = new PresenterAndPageBuilder<ElementMvpPresenter, ElementView>(workContext, elementViewID, false);
-            TabViewInfo elementTabViewInfo = new TabViewInfo(Resources.TC_ELEMENT, string.Empty, 2);
+            TabViewInfo elementTabViewInfo = new TabViewInfo(Properties.Resources.TC_ELEMENT, string.Empty, 2);
             viewRegistrationService.Add(this.elementAndSectionViewBuilder, elementTabViewInfo, lowerWorkspaceId);
             this.listViewIDs.Add(ELEMENT_VIEW_ID, elementViewID);
             // The measurement info tab exists only with file features on. Its presence in
@@ -409,7 +410,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             {
                 ViewID measurementInfoViewID = new ViewID(typeof(MeasurementInfoView), 2);
                 measurementInfoViewBuilder = new PresenterAndPageBuilder<MeasurementInfoMvpPresenter, MeasurementInfoView>(workContext, measurementInfoViewID, false);
-                TabViewInfo measurementInfoTabViewInfo = new TabViewInfo(Resources.TC_MEASUREMENT_INFO, string.Empty, 3);
+                TabViewInfo measurementInfoTabViewInfo = new TabViewInfo(Properties.Resources.TC_MEASUREMENT_INFO, string.Empty, 3);
                 viewRegistrationService.Add(measurementInfoViewBuilder, measurementInfoTabViewInfo, lowerWorkspaceId);
                 this.listViewIDs.Add(MEASUREMENT_INFO_VIEW_ID, measurementInfoViewID);
             }
@@ -449,7 +450,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             OLMAppModel appModelService = new OLMAppModel(workContext);
             // Path is "<setup path>\<selected file>.iolmcfg". If the setting holds "DefaultSetup",
             // the file looked for is "DefaultSetup.iolmcfg" in the setup folder.
-            string setupFileName = string.Format("{0}\\{1}{2}", appModelService.GetSetupPath(), Settings.Default.SelectedFile, ".iolmcfg");
+            string setupFileName = string.Format("{0}\\{1}{2}", appModelService.GetSetupPath(), Properties.Settings.Default.SelectedFile, ".iolmcfg");
             if (File.Exists(setupFileName))
             {
                 try
@@ -459,13 +460,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 catch (Exception)
                 {
                     appModelService.OlmData = appModelService.DefaultOlmData;
-                    Settings.Default.SelectedFile = "DefaultSetup";
+                    Properties.Settings.Default.SelectedFile = "DefaultSetup";
                 }
             }
             else
             {
                 appModelService.OlmData = appModelService.DefaultOlmData;
-                Settings.Default.SelectedFile = "DefaultSetup";
+                Properties.Settings.Default.SelectedFile = "DefaultSetup";
             }
             workContext.Services.RegisterService(appModelService, typeof(IAppModel), OlmApplicationServices.AppModelService);
             OlmAppPreferenceModel appPreferenceModelService = new OlmAppPreferenceModel(workContext);
@@ -594,7 +595,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             }
             StatusStripMessageManager statusMessage = new StatusStripMessageManager(workContext);
             workContext.Services.RegisterService(statusMessage, typeof(IStatusStripMessageService), OlmApplicationServices.StatusStripMessage);
-            statusMessage.MessageText = Settings.Default.SelectedFile;
+            statusMessage.MessageText = Properties.Settings.Default.SelectedFile;
             SoundNotificationManager soundNotification = new SoundNotificationManager(workContext);
             workContext.Services.RegisterService(soundNotification, typeof(ISoundNotification), OlmApplicationServices.SoundNotification);
             OtdrBellcoreOperation otdrBellcoreOperation = new OtdrBellcoreOperation(workContext);
@@ -696,7 +697,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 if (!listViewIDs.ContainsKey(MEASUREMENT_INFO_VIEW_ID))
                 {
                     measurementInfoViewBuilder = new PresenterAndPageBuilder<MeasurementInfoMvpPresenter, MeasurementInfoView>(workContext, measureInfoViewID, true);
-                    TabViewInfo measurementInfoTabViewInfo = new TabViewInfo(Resources.TC_MEASUREMENT_INFO, string.Empty, 3);
+                    TabViewInfo measurementInfoTabViewInfo = new TabViewInfo(Properties.Resources.TC_MEASUREMENT_INFO, string.Empty, 3);
                     viewRegistrationService.Add(this.measurementInfoViewBuilder, measurementInfoTabViewInfo, this.lowerWorkspaceController.WorkspaceID);
                     listViewIDs.Add(MEASUREMENT_INFO_VIEW_ID, measureInfoViewID);
                 }
@@ -725,10 +726,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 // Existing buttons are removed first so that the config button can be re-added at
                 // its new slot.
                 removeToolbarItems(toolBarBuilderService, toolBarItemService);
-                openToolBarItemID = toolBarBuilderService.Add(OPEN_TOOLBAR_ID, Resources.TOOL_OPEN, new GridPosition(0, 0),
-                                                                Resources.Open, new ShowOpenFileDialogActions(workContext));
-                saveToolBarItemID = toolBarBuilderService.Add(SAVE_TOOLBAR_ID, Resources.TOOL_SAVE, new GridPosition(0, 1),
-                                                                Resources.Save, new ShowSaveFileDialogActions(workContext));
+                openToolBarItemID = toolBarBuilderService.Add(OPEN_TOOLBAR_ID, Properties.Resources.TOOL_OPEN, new GridPosition(0, 0),
+                                                                Properties.Resources.Open, new ShowOpenFileDialogActions(workContext));
+                saveToolBarItemID = toolBarBuilderService.Add(SAVE_TOOLBAR_ID, Properties.Resources.TOOL_SAVE, new GridPosition(0, 1),
+                                                                Properties.Resources.Save, new ShowSaveFileDialogActions(workContext));
                 // The save button follows whether a measurement is loaded.
                 if (workContext.Services.GetService<MeasureModel>().OLMMeasurement != null)
                 {
@@ -740,14 +741,14 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                     IToolBarItem saveButton = (IToolBarItem)toolBarItemService.GetItem(saveToolBarItemID);
                     saveButton.Enabled = false;
                 }
-                configToolBarID = toolBarBuilderService.Add(CONFIG_TOOLBAR_ID, Resources.TOOL_CONFIG, new GridPosition(0, 2),
-                                                               Resources.Favorites, new ShowTestConfigSelectAction(workContext));
+                configToolBarID = toolBarBuilderService.Add(CONFIG_TOOLBAR_ID, Properties.Resources.TOOL_CONFIG, new GridPosition(0, 2),
+                                                               Properties.Resources.Favorites, new ShowTestConfigSelectAction(workContext));
             }
             else
             {
                 removeToolbarItems(toolBarBuilderService, toolBarItemService);
-                configToolBarID = toolBarBuilderService.Add(CONFIG_TOOLBAR_ID, Resources.TOOL_CONFIG, new GridPosition(0, 1),
-                                                               Resources.Favorites, new ShowTestConfigSelectAction(workContext));
+                configToolBarID = toolBarBuilderService.Add(CONFIG_TOOLBAR_ID, Properties.Resources.TOOL_CONFIG, new GridPosition(0, 1),
+                                                               Properties.Resources.Favorites, new ShowTestConfigSelectAction(workContext));
             }
         }
 
@@ -786,15 +787,15 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 // duplicate items. Insert at index 0 keeps File as the first menu.
                 if (this.fileMenuItemId == null || !menuItemService.Contains(this.fileMenuItemId))
                 {
-                    fileMenuItemId = builderService.Insert(FILE_MENU_ITEM, 0, Resources.MENU_FILE, null);
-                    this.openMenuItemID = builderService.Add(OPEN_MENU_ITEM, Resources.MENU_OPEN + Resources.SYMBOL_THREE_DOTS, fileMenuItemId,  
+                    fileMenuItemId = builderService.Insert(FILE_MENU_ITEM, 0, Properties.Resources.MENU_FILE, null);
+                    this.openMenuItemID = builderService.Add(OPEN_MENU_ITEM, Properties.Resources.MENU_OPEN + Properties.Resources.SYMBOL_THREE_DOTS, fileMenuItemId,  
                                                                                     new ShowOpenFileDialogActions(workContext));
-                    this.saveMenuItemID = builderService.Add(SAVE_MENU_ITEM, Resources.MENU_SAVE, fileMenuItemId, 
+                    this.saveMenuItemID = builderService.Add(SAVE_MENU_ITEM, Properties.Resources.MENU_SAVE, fileMenuItemId, 
                                                                                     new ShowSaveFileDialogActions(workContext));
-                    this.saveAsMenuItemID = builderService.Add(SAVE_AS_MENU_ITEM, Resources.MENU_SAVE_AS + Resources.SYMBOL_THREE_DOTS, 
+                    this.saveAsMenuItemID = builderService.Add(SAVE_AS_MENU_ITEM, Properties.Resources.MENU_SAVE_AS + Properties.Resources.SYMBOL_THREE_DOTS, 
                                                                     fileMenuItemId, new ShowSaveAsFileDialogActions(workContext));
-                    this.exportMenuItemID = builderService.Add(EXPORT_MENU_ITEM, Resources.MENU_EXPORT + Resources.SYMBOL_THREE_DOTS, fileMenuItemId, new ShowExportDialogActions(workContext));
-                    this.reportMenuItemID = builderService.Add(REPORT_MENU_ITEM, Resources.MENU_REPORT + Resources.SYMBOL_THREE_DOTS, 
+                    this.exportMenuItemID = builderService.Add(EXPORT_MENU_ITEM, Properties.Resources.MENU_EXPORT + Properties.Resources.SYMBOL_THREE_DOTS, fileMenuItemId, new ShowExportDialogActions(workContext));
+                    this.reportMenuItemID = builderService.Add(REPORT_MENU_ITEM, Properties.Resources.MENU_REPORT + Properties.Resources.SYMBOL_THREE_DOTS, 
                                                                                     fileMenuItemId, new SaveReportAction(workContext));
                     if (workContext.Services.GetService<MeasureModel>().OLMMeasurement != null)
                     {

@@ -273,7 +273,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         public const int PREFRENCE_AUTOINCREMENT_DEFAULT = -1;
 
         public const string PREF_VALIDATION_SPECIAL_CHAR = "SPECIAL_CHARACTERS";
-        public static readonly string PREFERENCE_IDENTIFIER_DEFAULT = Resources.CMB_ITEM_NONE;
+        public static readonly string PREFERENCE_IDENTIFIER_DEFAULT = Properties.Resources.CMB_ITEM_NONE;
         public const string PREF_VALIDATION_NUM_RANGE = "NUMERICS";
 
         public const string DISTANCE_UNIT = "DISTANCE_UNIT";

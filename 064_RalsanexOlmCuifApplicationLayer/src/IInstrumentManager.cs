@@ -6,8 +6,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
     using Ralsanex.Kernos.Windows.Controls;
     using Ralsanex.Olm.Instrument;
     using Ralsanex.Kernos;
-    using Ralsanex.Otdr.FileConverter;
-    using Ralsanex.Otdr.Trace;
+    using static Ralsanex.Otdr.FileConverter;
+    using static Ralsanex.Otdr.Trace;
 
     /// <summary>
     /// Holds the public interface for the instrument manager.

@@ -3,7 +3,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
     using System.Drawing;
     using Ralsanex.Kernos;
     using Ralsanex.Otdr;
-    using Ralsanex.Otdr.FileConverter;
+    using static Ralsanex.Otdr.FileConverter;
 
     /// <summary>
     /// Holds the public interface for the OTDR Bellcore operation.

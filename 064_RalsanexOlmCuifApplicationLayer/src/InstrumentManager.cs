@@ -1,5 +1,6 @@
 namespace Ralsanex.Olm.Cuif.ApplicationLayer
 {
+    using ETraceMode = Ralsanex.Olm.Cuif.ApplicationLayer.Model.ETraceMode;
     using System;
     using System.Collections.Generic;
     using Ralsanex.Otdr.Instrument;

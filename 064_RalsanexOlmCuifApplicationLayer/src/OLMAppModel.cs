@@ -11,7 +11,7 @@ using Ralsanex.Olm.Cuif.ApplicationLayer.Properties;
 using Ralsanex.Olm.Cuif.Windows.Controls;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.Threshold;
-using Constants = Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Constants;
+using Constants = Ralsanex.Olm.Cuif.ApplicationLayer.Constants;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer
 {
@@ -108,7 +108,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             {
                 if (defaultOlmData == null)
                 {
-                    using (var defaultSetup = new MemoryStream(Resources.DefaultSetup))
+                    using (var defaultSetup = new MemoryStream(Properties.Resources.DefaultSetup))
                     {
                         defaultOlmData = OlmStorage.Load(defaultSetup);
                         // Must run after defaultOlmData is assigned, because setDefaultData reads
@@ -675,7 +675,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                     // The limits are pushed back to the plug only when the saved file is the
                     // currently selected setup, which the selected name plus the ".iolmcfg"
                     // extension identifies.
-                    if (Settings.Default.SelectedFile + ".iolmcfg" == fileName)
+                    if (Properties.Settings.Default.SelectedFile + ".iolmcfg" == fileName)
                     {
                         setPowerMeterThresholds(olmData.PMMeasures[0].Thresholds);
                     }
@@ -797,7 +797,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         /// <returns></returns>
         public string GetDataPath()
         {
-            string dataPath = Settings.Default.FileOpenAndSaveAsPath;
+            string dataPath = Properties.Settings.Default.FileOpenAndSaveAsPath;
             // Use the iOLM folder in personal, else the desktop
             var defaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "iOLM");
             if (!Directory.Exists(defaultPath))
@@ -814,8 +814,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             {
                 dataPath = defaultPath;
                 // Changes the setting in memory only. It is written to disk only when
-                // Settings.Default.Save is called elsewhere.
-                Settings.Default.FileOpenAndSaveAsPath = dataPath;
+                // Properties.Settings.Default.Save is called elsewhere.
+                Properties.Settings.Default.FileOpenAndSaveAsPath = dataPath;
             }
             return dataPath;
         }
@@ -825,7 +825,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         /// </summary>
         public string GetReportDataPath()
         {
-            string dataPath = Settings.Default.ReportSavePath;
+            string dataPath = Properties.Settings.Default.ReportSavePath;
             // Use the iOLM folder in personal, else the desktop
             var defaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "iOLM");
             if (!Directory.Exists(defaultPath))
@@ -841,7 +841,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             else if (!Directory.Exists(dataPath))
             {
                 dataPath = defaultPath;
-                Settings.Default.ReportSavePath = dataPath;
+                Properties.Settings.Default.ReportSavePath = dataPath;
             }
             return dataPath;
         }
@@ -851,7 +851,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         /// <returns></returns>
         public string GetDataPathForPreferences()
         {
-            string dataPath = Settings.Default.FileOpenAndSaveAsPath;
+            string dataPath = Properties.Settings.Default.FileOpenAndSaveAsPath;
             // Adding a check to see  and create iOLM folder in personal 
             var defaultPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "iOLM");
             if (!Directory.Exists(defaultPath))
@@ -874,7 +874,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             else if (!Directory.Exists(dataPath))
             {
                 dataPath = defaultPath;
-                Settings.Default.FileOpenAndSaveAsPath = dataPath;
+                Properties.Settings.Default.FileOpenAndSaveAsPath = dataPath;
             }
             return dataPath;
         }
@@ -889,8 +889,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             bool status = false;
             try
             {
-                Settings.Default.FileOpenAndSaveAsPath = dataPath;
-                Settings.Default.Save();
+                Properties.Settings.Default.FileOpenAndSaveAsPath = dataPath;
+                Properties.Settings.Default.Save();
                 status = true;
             }
             catch
@@ -910,8 +910,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             bool status = false;
             try
             {
-                Settings.Default.ReportSavePath = reportdataPath;
-                Settings.Default.Save();
+                Properties.Settings.Default.ReportSavePath = reportdataPath;
+                Properties.Settings.Default.Save();
                 status = true;
             }
             catch

@@ -1,3 +1,4 @@
+using Convert = System.Convert;
 using System;
 using System.Collections;
 using System.Collections.Generic;

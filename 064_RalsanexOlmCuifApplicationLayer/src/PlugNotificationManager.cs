@@ -1,4 +1,5 @@
 #region Using Directives
+using ETraceMode = Ralsanex.Olm.Cuif.ApplicationLayer.Model.ETraceMode;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -107,7 +108,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             // replaces the model's power meter data.
             if (measureModel.IsOlmMeasureModified)
             {
-                DialogResult dr = MessageBox.ShowWithKeypadNavigation(Resources.MSG_FILE_NOT_SAVED, Resources.APPLICATION_NAME, string.Empty, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information, mainForm);
+                DialogResult dr = MessageBox.ShowWithKeypadNavigation(Properties.Resources.MSG_FILE_NOT_SAVED, Properties.Resources.APPLICATION_NAME, string.Empty, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Information, mainForm);
                 if (dr == DialogResult.Yes)
                 {
                     bool success = fileManager.SaveFile(ref wasFileSavedStatus);

@@ -1,6 +1,6 @@
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Model;
-using Ralsanex.Otdr.Trace;
+using static Ralsanex.Otdr.Trace;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer
 {

@@ -199,7 +199,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             {
                 wavelength.Visible = true;
                 string wavelengthText = OtdrFormatter.CurrentFormatter.FormatWavelength(acquisitionWavelength);
-                wavelength.Text = string.Format("{0} {1}", wavelengthText, Resources.UNIT_NM);
+                wavelength.Text = string.Format("{0} {1}", wavelengthText, Properties.Resources.UNIT_NM);
 
                 prgBar.Visible = true;
                 prgBar.Value = acquisitionProgressed;

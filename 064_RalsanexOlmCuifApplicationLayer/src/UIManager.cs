@@ -582,7 +582,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             }
             else if (this.instrumentManager.IsAcquisitionInProgress)
             {
-                DialogResult theResult = Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(Resources.MSG_ACQUISITION_IN_PROGRESS, Resources.APPLICATION_NAME, string.Empty, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.YesNoCancel, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Question, this.mainForm);
+                DialogResult theResult = Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(Properties.Resources.MSG_ACQUISITION_IN_PROGRESS, Properties.Resources.APPLICATION_NAME, string.Empty, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.YesNoCancel, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Question, this.mainForm);
                 if (theResult == DialogResult.Yes)
                 {
                     // The acquisition may have finished while the message box was open, so the

@@ -26,14 +26,14 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         private DataTable typeElementDataTable;
         private readonly IWorkContext workContext;
         private VariableDataElement<string> autoDiagnostics;
-        private LinkViewData.IElement currentElement;
+        private FastReporter.LinkViewData.Interfaces.IElement currentElement;
         private VariableDataElement<string> currentElementType;
         private VariableDataElement<bool> currentElementChanged;
         private VariableDataElement<string> currentSplitterRatio;
         private readonly List<IMvpPresenter> registeredMvpPresenters;
         private VariableDataElement<DataTable> selectedLinkElementResultTable;
 
-        public LinkViewData.IElement CurrentElement
+        public FastReporter.LinkViewData.Interfaces.IElement CurrentElement
         {
             get { return currentElement; }
         }
@@ -127,7 +127,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         private void createElementDataTable()
         {
             this.typeElementDataTable = new DataTable();
-            this.addTypeColumn("Type", Resources.TC_ELEMENT_TYPE);
+            this.addTypeColumn("Type", Properties.Resources.TC_ELEMENT_TYPE);
 
             this.addRowsToTypeColumn();
 
@@ -155,26 +155,26 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 
             this.elementDataTable.Columns.Clear();
 
-            title = String.Format("{0} ({1})", Resources.TC_ELEMENT_POSITION, unit);
+            title = String.Format("{0} ({1})", Properties.Resources.TC_ELEMENT_POSITION, unit);
             this.addColumn("Position", title);
 
             // Type is kept in the row but hidden. The type shows only in the first row, so it is
             // not a per-wavelength column.
-            this.addHiddenColumn("Type", Resources.TC_ELEMENT_TYPE);
+            this.addHiddenColumn("Type", Properties.Resources.TC_ELEMENT_TYPE);
 
-            title = String.Format("{0} ({1})", Resources.TC_ELEMENT_WAVELENGTH, Resources.UNIT_NM);
+            title = String.Format("{0} ({1})", Properties.Resources.TC_ELEMENT_WAVELENGTH, Properties.Resources.UNIT_NM);
             this.addColumn("Wavelength", title);
 
-            title = String.Format("{0} ({1})", Resources.TC_ELEMENT_LOSS, Resources.UNIT_DB);
+            title = String.Format("{0} ({1})", Properties.Resources.TC_ELEMENT_LOSS, Properties.Resources.UNIT_DB);
             this.addColumn("Loss", title);
 
-            title = String.Format("{0} ({1})", Resources.TC_ELEMENT_REFLECTANCE, Resources.UNIT_DB);
+            title = String.Format("{0} ({1})", Properties.Resources.TC_ELEMENT_REFLECTANCE, Properties.Resources.UNIT_DB);
             this.addColumn("Reflectance", title);
 
-            title = String.Format("{0} ({1})", Resources.TC_GROUP_LOSS, Resources.UNIT_DB);
+            title = String.Format("{0} ({1})", Properties.Resources.TC_GROUP_LOSS, Properties.Resources.UNIT_DB);
             this.addColumn("GroupLoss", title);
 
-            title = String.Format("{0} ({1})", Resources.TC_GROUP_REFLECTANCE, Resources.UNIT_DB);
+            title = String.Format("{0} ({1})", Properties.Resources.TC_GROUP_REFLECTANCE, Properties.Resources.UNIT_DB);
             this.addColumn("GroupReflectance", title);
 
 
@@ -204,51 +204,51 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         {
             DataRow row = typeElementDataTable.NewRow();
 
-            row["Type"] = Resources.SC_CONNECTOR; ;
+            row["Type"] = Properties.Resources.SC_CONNECTOR; ;
             typeElementDataTable.Rows.Add(row);
 
             row = typeElementDataTable.NewRow();
-            row["Type"] = Resources.SC_END_OF_FIBER;
+            row["Type"] = Properties.Resources.SC_END_OF_FIBER;
             typeElementDataTable.Rows.Add(row);
 
             row = typeElementDataTable.NewRow();
-            row["Type"] = Resources.SC_OUT_OF_RANGE;
+            row["Type"] = Properties.Resources.SC_OUT_OF_RANGE;
             typeElementDataTable.Rows.Add(row);
 
             row = typeElementDataTable.NewRow();
-            row["Type"] = Resources.SC_SPLICE;
+            row["Type"] = Properties.Resources.SC_SPLICE;
             typeElementDataTable.Rows.Add(row);
 
             row = typeElementDataTable.NewRow();
-            row["Type"] = String.Format("{0} {1}", Resources.SC_SPLITTER, Resources.CMB_ITEM_SR_TWO);
+            row["Type"] = String.Format("{0} {1}", Properties.Resources.SC_SPLITTER, Properties.Resources.CMB_ITEM_SR_TWO);
             typeElementDataTable.Rows.Add(row);
 
             row = typeElementDataTable.NewRow();
-            row["Type"] = String.Format("{0} {1}", Resources.SC_SPLITTER, Resources.CMB_ITEM_SR_FOUR);
+            row["Type"] = String.Format("{0} {1}", Properties.Resources.SC_SPLITTER, Properties.Resources.CMB_ITEM_SR_FOUR);
             typeElementDataTable.Rows.Add(row);
 
             row = typeElementDataTable.NewRow();
-            row["Type"] = String.Format("{0} {1}", Resources.SC_SPLITTER, Resources.CMB_ITEM_SR_EIGHT);
+            row["Type"] = String.Format("{0} {1}", Properties.Resources.SC_SPLITTER, Properties.Resources.CMB_ITEM_SR_EIGHT);
             typeElementDataTable.Rows.Add(row);
 
             row = typeElementDataTable.NewRow();
-            row["Type"] = String.Format("{0} {1}", Resources.SC_SPLITTER, Resources.CMB_ITEM_SR_SIXTEEN);
+            row["Type"] = String.Format("{0} {1}", Properties.Resources.SC_SPLITTER, Properties.Resources.CMB_ITEM_SR_SIXTEEN);
             typeElementDataTable.Rows.Add(row);
 
             row = typeElementDataTable.NewRow();
-            row["Type"] = String.Format("{0} {1}", Resources.SC_SPLITTER, Resources.CMB_ITEM_SR_THIRTY_TWO);
+            row["Type"] = String.Format("{0} {1}", Properties.Resources.SC_SPLITTER, Properties.Resources.CMB_ITEM_SR_THIRTY_TWO);
             typeElementDataTable.Rows.Add(row);
 
             row = typeElementDataTable.NewRow();
-            row["Type"] = String.Format("{0} {1}", Resources.SC_SPLITTER, Resources.CMB_ITEM_SR_SIXTY_FOUR);
+            row["Type"] = String.Format("{0} {1}", Properties.Resources.SC_SPLITTER, Properties.Resources.CMB_ITEM_SR_SIXTY_FOUR);
             typeElementDataTable.Rows.Add(row);
 
             row = typeElementDataTable.NewRow();
-            row["Type"] = String.Format("{0} {1}", Resources.SC_SPLITTER, Resources.CMB_ITEM_SR_ONE_TWENTY_EIGHT);
+            row["Type"] = String.Format("{0} {1}", Properties.Resources.SC_SPLITTER, Properties.Resources.CMB_ITEM_SR_ONE_TWENTY_EIGHT);
             typeElementDataTable.Rows.Add(row);
 
             row = typeElementDataTable.NewRow();
-            row["Type"] = Resources.SC_UNKNOWN;
+            row["Type"] = Properties.Resources.SC_UNKNOWN;
             typeElementDataTable.Rows.Add(row);
         }
 
@@ -266,11 +266,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// test, not equality. For a splitter the name includes the ratio, for example "Splitter
         /// 1:8".
         /// </summary>
-        private void createNewElementList(LinkViewData.IElement linkElement, DataRow row)
+        private void createNewElementList(FastReporter.LinkViewData.Interfaces.IElement linkElement, DataRow row)
         {
             string elementType = ElementModel.getElementType(linkElement.Type);
 
-            if (elementType.Contains(Resources.SC_SPLITTER))
+            if (elementType.Contains(Properties.Resources.SC_SPLITTER))
             {
                 elementType = String.Format("{0} {1}", elementType, ElementModel.getSplitterRatio(linkElement.SplitterRatio));
             }
@@ -303,7 +303,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// skipped. For example, reports "A", " A " and "B" give "• A\r\n• B". With no reports the
         /// result is an empty string.
         /// </summary>
-        private static string getDiagnostics(LinkViewData.IElement linkElement, OlmMeasurement olmMeasurement)
+        private static string getDiagnostics(FastReporter.LinkViewData.Interfaces.IElement linkElement, OlmMeasurement olmMeasurement)
         {
             string diagnostics = string.Empty;
             Hashtable thresholdDescriptions = new Hashtable();
@@ -350,7 +350,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 
         private static Unit getDistanceUnit()
         {
-            return Settings.Default.DistanceUnit;
+            return Properties.Settings.Default.DistanceUnit;
         }
 
         /// <summary>
@@ -364,31 +364,31 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             switch (linkElement.Type)
             {
                 case LinkElementType.Connector:
-                    elementName = Resources.SC_CONNECTOR;
+                    elementName = Properties.Resources.SC_CONNECTOR;
                     break;
                 
                 case LinkElementType.Macrobend:
-                    elementName = Resources.SC_MACROBEND;
+                    elementName = Properties.Resources.SC_MACROBEND;
                     break;
 
 				case LinkElementType.OutOfRange:
-					elementName = Resources.SC_OUT_OF_RANGE;
+					elementName = Properties.Resources.SC_OUT_OF_RANGE;
 					break;
 
                 case LinkElementType.Splice:
-                    elementName = Resources.SC_SPLICE;
+                    elementName = Properties.Resources.SC_SPLICE;
                     break;
 
                 case LinkElementType.Splitter:
-                    elementName = String.Format("{0} {1}", Resources.SC_SPLITTER, ElementModel.getSplitterRatio(linkElement.SplitterRatio));
+                    elementName = String.Format("{0} {1}", Properties.Resources.SC_SPLITTER, ElementModel.getSplitterRatio(linkElement.SplitterRatio));
                     break;
 
                 case LinkElementType.Unknown:
-                    elementName = Resources.SC_UNKNOWN;
+                    elementName = Properties.Resources.SC_UNKNOWN;
                     break;
 
                 default:
-                    elementName = Resources.SC_UNKNOWN;
+                    elementName = Properties.Resources.SC_UNKNOWN;
                     break;
             }
 
@@ -400,7 +400,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// checked against thresholds for the event's own wavelength, in the group context for a
         /// sub-element.
         /// </summary>
-        private static MeasureState getElementLossStatus(OlmMeasurement olmMeasurement, LinkViewData.IElement linkElement,
+        private static MeasureState getElementLossStatus(OlmMeasurement olmMeasurement, FastReporter.LinkViewData.Interfaces.IElement linkElement,
                                                          OlmPhysicalEvent physicalEvent)
         {
             MeasureState status = MeasureState.Off;
@@ -432,7 +432,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// text, so the result depends on what the formatter writes for the event status.
         /// </summary>
         private static MeasureState getElementReflectanceStatus(OlmMeasurement olmMeasurement,
-                                                                LinkViewData.IElement linkElement,
+                                                                FastReporter.LinkViewData.Interfaces.IElement linkElement,
                                                                 OlmPhysicalEvent physicalEvent)
         {
             MeasureState status = MeasureState.Off;
@@ -482,34 +482,34 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// Maps view element types to their display names. A value not listed in the switch gives
         /// an empty string.
         /// </summary>
-        private static string getElementType(LinkViewData.ElementType elementType)
+        private static string getElementType(FastReporter.LinkViewData.LinkViewData.ElementType elementType)
         {
             string type = string.Empty;
 
             switch (elementType)
             {
-                case LinkViewData.ElementType.Connector:
-                    type = Resources.SC_CONNECTOR;
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Connector:
+                    type = Properties.Resources.SC_CONNECTOR;
                     break;
 
-                case LinkViewData.ElementType.OutOfRange:
-                    type = Resources.SC_OUT_OF_RANGE;
+                case FastReporter.LinkViewData.LinkViewData.ElementType.OutOfRange:
+                    type = Properties.Resources.SC_OUT_OF_RANGE;
                     break;
 
-                case LinkViewData.ElementType.Splice:
-                    type = Resources.SC_SPLICE;
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Splice:
+                    type = Properties.Resources.SC_SPLICE;
                     break;
 
-                case LinkViewData.ElementType.Splitter:
-                    type = Resources.SC_SPLITTER;
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Splitter:
+                    type = Properties.Resources.SC_SPLITTER;
                     break;
 
-                case LinkViewData.ElementType.Unknown:
-                    type = Resources.SC_UNKNOWN;
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Unknown:
+                    type = Properties.Resources.SC_UNKNOWN;
                     break;
 
-                case LinkViewData.ElementType.Macrobend:
-                    type = Resources.SC_MACROBEND;
+                case FastReporter.LinkViewData.LinkViewData.ElementType.Macrobend:
+                    type = Properties.Resources.SC_MACROBEND;
                     break;
             }
 
@@ -520,7 +520,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// Checks the loss of the whole group at the given wavelength. Returns Off when the element
         /// has no group or the group has no event there.
         /// </summary>
-        private static MeasureState getGroupLossStatus(OlmMeasurement olmMeasurement, LinkViewData.IElement linkElement,
+        private static MeasureState getGroupLossStatus(OlmMeasurement olmMeasurement, FastReporter.LinkViewData.Interfaces.IElement linkElement,
                                                        double wavelength)
         {
             LinkElement groupElement = linkElement.GroupElement;
@@ -548,7 +548,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// check.
         /// </summary>
         private static MeasureState getGroupReflectanceStatus(OlmMeasurement olmMeasurement,
-                                                              LinkViewData.IElement linkElement, double wavelength)
+                                                              FastReporter.LinkViewData.Interfaces.IElement linkElement, double wavelength)
         {
             LinkElement groupElement = linkElement.GroupElement;
             MeasureState status = MeasureState.Off;
@@ -615,7 +615,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             return ratioString;
         }
 
-        private static string getType(LinkViewData.IElement element)
+        private static string getType(FastReporter.LinkViewData.Interfaces.IElement element)
         {
             return ElementModel.getElementType(element.Type);
         }
@@ -684,7 +684,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// Fills one row per wavelength. An existing row at the same index is overwritten and only
         /// missing rows are added. A null element clears the rows and the diagnostics.
         /// </summary>
-        private void updateDataRows(LinkViewData.IElement linkElement)
+        private void updateDataRows(FastReporter.LinkViewData.Interfaces.IElement linkElement)
         {
             bool newRow = false;
 
@@ -729,7 +729,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                         
                         dataRow["Type"] = getType(linkElement);
 
-                        if (dataRow["Type"].ToString().Contains(Resources.SC_SPLITTER))
+                        if (dataRow["Type"].ToString().Contains(Properties.Resources.SC_SPLITTER))
                         {
                             dataRow["Type"] = string.Format("{0} {1}", dataRow["Type"], getSplitterRatio(linkElement.SplitterRatio));
 
@@ -738,8 +738,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                             // the list.
                             if (dataRow["Type"].ToString().Contains("?"))
                             {
-                                string splitterType = string.Format("{0} {1}", Resources.SC_SPLITTER,
-                                    Resources.CMB_ITEM_SR_UNKNOWN);
+                                string splitterType = string.Format("{0} {1}", Properties.Resources.SC_SPLITTER,
+                                    Properties.Resources.CMB_ITEM_SR_UNKNOWN);
                                 typeElementDataTable.Rows.Add(new object[] { splitterType });
                             }
                         }
@@ -818,7 +818,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// elements, meaning those with sub-links, are skipped, and duplicate names are dropped.
         /// For a null element the current list is kept.
         /// </summary>
-        private void updateTypeElementTable(OlmMeasurement olmMeasurement, LinkViewData.IElement element)
+        private void updateTypeElementTable(OlmMeasurement olmMeasurement, FastReporter.LinkViewData.Interfaces.IElement element)
         {
             if (element != null)
             {
@@ -904,7 +904,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         /// recovered by parsing its Wavelength text and converting it from Unit.M to Unit.Nm, so
         /// that text must stay parseable by Double.Parse.
         /// </summary>
-        public void UpdateLossReflectanceStatus(LinkViewData.IElement linkElement)
+        public void UpdateLossReflectanceStatus(FastReporter.LinkViewData.Interfaces.IElement linkElement)
         {
             this.currentElement = linkElement;
             OlmMeasurement linkMeasurement = linkElement.MeasurementPair.PrimaryMeasurement as OlmMeasurement;

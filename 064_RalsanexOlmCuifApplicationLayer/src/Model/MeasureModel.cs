@@ -10,7 +10,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
     using Ralsanex.Umm.Instrument;
     using System;
     using System.Collections.Generic;
-    using Location = Ralsanex.Olm.Location;
+    using Location = Ralsanex.Kernos.Optical.LocationInformation;
 
     /// <summary>
     /// Base for the measurement model: holds the current trace, power-meter readings and
@@ -182,7 +182,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         protected bool RestoreDefaults;
 
 
-        protected LinkViewData.IElement selectedElement;
+        protected FastReporter.LinkViewData.Interfaces.IElement selectedElement;
 
 
         internal VariableDataElement<IAppPreferenceModel> Preference
@@ -359,7 +359,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             set;
         }
 
-        internal abstract LinkViewData.IElement CurrentSelectedElement
+        internal abstract FastReporter.LinkViewData.Interfaces.IElement CurrentSelectedElement
         {
             get;
             set;

@@ -107,7 +107,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             createDataElements();            
             setLinkDefinition();
             setThresholds();
-            currentUnit = Settings.Default.DistanceUnit;
+            currentUnit = Properties.Settings.Default.DistanceUnit;
             powerMeterPlugService = workContext.Services.GetService<IPlugManagerService>().PowerMeterPlug;
             createDefaultPowerMeterThresholds();
             createPowerMeterThresholds();
@@ -174,15 +174,15 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             // The stage ratios can also be Unknown or None. The element-threshold splitter list
             // below leaves these out.
             var splitterRatioCollection = new Dictionary<OLMAppModel.SplitterRatio, object>();
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ETwo, Resources.CMB_ITEM_SR_TWO);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EFour, Resources.CMB_ITEM_SR_FOUR);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EEight, Resources.CMB_ITEM_SR_EIGHT);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ESixteen, Resources.CMB_ITEM_SR_SIXTEEN);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EThirtyTwo, Resources.CMB_ITEM_SR_THIRTY_TWO);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ESixtyFour, Resources.CMB_ITEM_SR_SIXTY_FOUR);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EOneTwentyEight, Resources.CMB_ITEM_SR_ONE_TWENTY_EIGHT);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EUnknown, Resources.CMB_ITEM_SR_UNKNOWN);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ENone, Resources.CMB_ITEM_NONE);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ETwo, Properties.Resources.CMB_ITEM_SR_TWO);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EFour, Properties.Resources.CMB_ITEM_SR_FOUR);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EEight, Properties.Resources.CMB_ITEM_SR_EIGHT);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ESixteen, Properties.Resources.CMB_ITEM_SR_SIXTEEN);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EThirtyTwo, Properties.Resources.CMB_ITEM_SR_THIRTY_TWO);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ESixtyFour, Properties.Resources.CMB_ITEM_SR_SIXTY_FOUR);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EOneTwentyEight, Properties.Resources.CMB_ITEM_SR_ONE_TWENTY_EIGHT);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EUnknown, Properties.Resources.CMB_ITEM_SR_UNKNOWN);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ENone, Properties.Resources.CMB_ITEM_NONE);
 
             stage1SplitterRatio = new FixedDataElement<OLMAppModel.SplitterRatio>(@"Stage1SplitterRatio",
                 selectedFileappModel.Stage1SplitterRatio, selectedFileappModel.DefaultStage1SplitterRatio, EDataElementState.Normal,
@@ -229,7 +229,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 
             // --- Allow a virtual All wavelength selection that contains all the wavelength that are supported
             if (supportedWavelengthList.Count > 1)
-                supportedWavelengthList.Add(Resources.SC_ANY_WAVELENGTH);
+                supportedWavelengthList.Add(Properties.Resources.SC_ANY_WAVELENGTH);
 
             wavelengthsSupportedForElement = new FixedDataElement<string>(@"Wavelength Supported",supportedWavelengthList[0], supportedWavelengthList[0],EDataElementState.Normal, supportedWavelengthList);
 
@@ -238,13 +238,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             applyElementPassFailThresholds = new VariableDataElement<bool>(@"Element Threshold Activated", false, true, EDataElementState.Normal, true, true);
 
             var splitterRatioCollection = new Dictionary<OLMAppModel.SplitterRatio, object>();
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ETwo, Resources.CMB_ITEM_SR_TWO);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EFour, Resources.CMB_ITEM_SR_FOUR);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EEight, Resources.CMB_ITEM_SR_EIGHT);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ESixteen, Resources.CMB_ITEM_SR_SIXTEEN);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EThirtyTwo, Resources.CMB_ITEM_SR_THIRTY_TWO);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ESixtyFour, Resources.CMB_ITEM_SR_SIXTY_FOUR);
-            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EOneTwentyEight, Resources.CMB_ITEM_SR_ONE_TWENTY_EIGHT);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ETwo, Properties.Resources.CMB_ITEM_SR_TWO);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EFour, Properties.Resources.CMB_ITEM_SR_FOUR);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EEight, Properties.Resources.CMB_ITEM_SR_EIGHT);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ESixteen, Properties.Resources.CMB_ITEM_SR_SIXTEEN);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EThirtyTwo, Properties.Resources.CMB_ITEM_SR_THIRTY_TWO);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.ESixtyFour, Properties.Resources.CMB_ITEM_SR_SIXTY_FOUR);
+            splitterRatioCollection.Add(OLMAppModel.SplitterRatio.EOneTwentyEight, Properties.Resources.CMB_ITEM_SR_ONE_TWENTY_EIGHT);
 
             // --- Default Loss value is for 1:2 splitter
             splitterRatios = new FixedDataElement<OLMAppModel.SplitterRatio>(@"Splitter Ratios", OLMAppModel.SplitterRatio.ETwo, OLMAppModel.SplitterRatio.ETwo, EDataElementState.Normal, splitterRatioCollection);
@@ -262,13 +262,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             double defaultLinkLengthMax = selectedFileappModel.DefaultLinkLengthMax.Fail;
             //Link Length Objects
             var thresholdApplicability = new Dictionary<string, object>();
-            thresholdApplicability.Add(@"None", Resources.CMB_ITEM_NONE);
-            thresholdApplicability.Add(@"Min. only", Resources.CMB_ITEM_MIN_ONLY);
-            thresholdApplicability.Add(@"Max. only", Resources.CMB_ITEM_MAX_ONLY);
+            thresholdApplicability.Add(@"None", Properties.Resources.CMB_ITEM_NONE);
+            thresholdApplicability.Add(@"Min. only", Properties.Resources.CMB_ITEM_MIN_ONLY);
+            thresholdApplicability.Add(@"Max. only", Properties.Resources.CMB_ITEM_MAX_ONLY);
             // These four keys are compared as literal strings throughout the class. They must
             // match exactly the strings that getThresholdValue returns and that the save methods
             // test.
-            thresholdApplicability.Add(@"Min. and Max.", Resources.CMB_ITEM_MIN_MAX);
+            thresholdApplicability.Add(@"Min. and Max.", Properties.Resources.CMB_ITEM_MIN_MAX);
 
             // The starting value is "Min. only". The default value is derived from the default
             // data's applicable flags.
@@ -287,7 +287,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 
             // --- Allow a virtual All wavelength selection that contains all the wavelength that are supported
             if (supportedWavelengthList.Count > 1)
-                supportedWavelengthList.Add(Resources.SC_ANY_WAVELENGTH);
+                supportedWavelengthList.Add(Properties.Resources.SC_ANY_WAVELENGTH);
 
             wavelengthsSupportedForLink = new FixedDataElement<string>(@"Wavelength Supported", supportedWavelengthList[0],
                 supportedWavelengthList[0], EDataElementState.Normal, supportedWavelengthList);
@@ -298,8 +298,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                 EDataElementState.Normal, 15.000, 40.000);
 
             var linkOrlApplicability = new Dictionary<string, object>();
-            linkOrlApplicability.Add(@"None", Resources.CMB_ITEM_NONE);
-            linkOrlApplicability.Add(@"Max. only", Resources.CMB_ITEM_MAX_ONLY);
+            linkOrlApplicability.Add(@"None", Properties.Resources.CMB_ITEM_NONE);
+            linkOrlApplicability.Add(@"Max. only", Properties.Resources.CMB_ITEM_MAX_ONLY);
 
             // ORL offers only None or Max. only, and starts as Max. only.
             linkOrlActivated = new FixedDataElement<string>(@"LinkOrlActivated", @"Max. only",
@@ -703,7 +703,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                         {
                             if (powerMeterThreshold != null)
                             {
-                                string unitType = Resources.UNIT_DBM;
+                                string unitType = Properties.Resources.UNIT_DBM;
                                 wavelength = powerMeterThreshold.Wavelength;
                                 var thresholdItem = new List<ThresholdItem>();
                                 var minPowerDataEntity = new DataEntity(powerMeterThreshold.MinimumPower.Fail, unitType);
@@ -754,7 +754,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                             {
                                 if (powerMeterThreshold != null)
                                 {
-                                    string unitType = Resources.UNIT_DBM;
+                                    string unitType = Properties.Resources.UNIT_DBM;
                                     wavelength = powerMeterThreshold.Wavelength;
                                     var thresholdItem = new List<ThresholdItem>();
                                     if ((powerMeterThreshold.MinimumPower.Fail < minThresholdOutOfRange) || (powerMeterThreshold.MinimumPower.Fail > maxThresholdOutOfRange))
@@ -892,7 +892,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 
                 // --- If the current selected file is the same as the selected File in the model as the settins little save all
                 // --- the current data in the appModel
-                if (selectedFileName == Settings.Default.SelectedFile)
+                if (selectedFileName == Properties.Settings.Default.SelectedFile)
                 {
                     appModel.Stage1SplitterRatio = selectedFileappModel.Stage1SplitterRatio;
                     appModel.Stage2SplitterRatio = selectedFileappModel.Stage2SplitterRatio;
@@ -920,7 +920,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                     //All the data will be save in OTDRMeasure Data object and then the setup will be save
                     appModel.SetConfigToMeasure();
                     
-                    Settings.Default.SelectedFile = selectedFileName;
+                    Properties.Settings.Default.SelectedFile = selectedFileName;
                     workContext.Services.GetService<IStatusStripMessageService>().MessageText = selectedFileName;
                 }
             }

@@ -7,7 +7,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
     using Ralsanex.Umm;
     using System;
     using System.Collections.Generic;
-    using Location = Ralsanex.Olm.Location;
+    using Location = Ralsanex.Kernos.Optical.LocationInformation;
 
     class OLMMeasureModel : MeasureModel
     {
@@ -136,7 +136,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             }
         }
 
-        internal override LinkViewData.IElement CurrentSelectedElement
+        internal override FastReporter.LinkViewData.Interfaces.IElement CurrentSelectedElement
         {
             get
             {

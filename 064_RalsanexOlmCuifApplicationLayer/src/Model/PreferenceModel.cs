@@ -1,5 +1,6 @@
 namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 {
+    using Convert = System.Convert;
     using Ralsanex.Kernos;
     using Ralsanex.Kernos.Optical;
     using Ralsanex.Kernos.UI.Plugin;

@@ -317,7 +317,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             appConfigurationModel.ManageSortColumn = manageSortColumn;
             // The selected setup is reapplied only when it is the one stored in settings;
             // otherwise the method returns true without saving.
-            if ( selectedFile == Settings.Default.SelectedFile )
+            if ( selectedFile == Properties.Settings.Default.SelectedFile )
             {
                 isSuccess = saveData();
             }
@@ -399,7 +399,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                 {
                     // Access-denied failures get a localized message that includes the file name;
                     // other failures return the exception text.
-                    message = string.Format(Resources.MSG_FOLDER_ACCESS_DENIED, fileName, "\n");
+                    message = string.Format(Properties.Resources.MSG_FOLDER_ACCESS_DENIED, fileName, "\n");
                     isSuccess = false;
                 }
                 catch (ArgumentException er)
@@ -458,7 +458,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                         saveData();
                     }
                     // Remembered only after a successful import.
-                    Settings.Default.ImportPath = Path.GetDirectoryName(fileName);
+                    Properties.Settings.Default.ImportPath = Path.GetDirectoryName(fileName);
                     isSuccess = true;
                 }
             }

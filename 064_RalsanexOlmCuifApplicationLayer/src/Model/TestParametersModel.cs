@@ -191,17 +191,17 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             Dictionary<OLMTestParameters.EPort, object> dictionaryOfPorts = new Dictionary<OLMTestParameters.EPort, object>();
             if (instrumentManager.IsDarkPort && instrumentManager.IsLivePort)
             {
-                dictionaryOfPorts.Add(OLMTestParameters.EPort.Esm, Resources.CMB_SM_DARK);
-                dictionaryOfPorts.Add(OLMTestParameters.EPort.EsmLive, Resources.CMB_SM_LIVE);
+                dictionaryOfPorts.Add(OLMTestParameters.EPort.Esm, Properties.Resources.CMB_SM_DARK);
+                dictionaryOfPorts.Add(OLMTestParameters.EPort.EsmLive, Properties.Resources.CMB_SM_LIVE);
             }
             else if (instrumentManager.IsDarkPort)
             {
 
-                dictionaryOfPorts.Add(OLMTestParameters.EPort.Esm, Resources.CMB_SM_DARK);
+                dictionaryOfPorts.Add(OLMTestParameters.EPort.Esm, Properties.Resources.CMB_SM_DARK);
             }
             else if (instrumentManager.IsLivePort)
             {
-                dictionaryOfPorts.Add(OLMTestParameters.EPort.EsmLive, Resources.CMB_SM_LIVE);
+                dictionaryOfPorts.Add(OLMTestParameters.EPort.EsmLive, Properties.Resources.CMB_SM_LIVE);
             }
             port = new FixedDataElement<OLMTestParameters.EPort>("Port", olmTestParameters.Port, olmTestParameters.Port, EDataElementState.ReadWrite, dictionaryOfPorts);
         }
@@ -348,7 +348,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         {
             // Trim removes any of the unit's characters from both ends, not the unit as a whole
             // string. For example, "1310+1550nm" becomes "1310+1550".
-            string selWavelengths = wavelength.Trim(Resources.UNIT_NM.ToCharArray());
+            string selWavelengths = wavelength.Trim(Properties.Resources.UNIT_NM.ToCharArray());
             string[] selectedWavelengths;
             List<string> olmSelectedWavelengths = new List<string>();
             if (selWavelengths.Contains("+"))

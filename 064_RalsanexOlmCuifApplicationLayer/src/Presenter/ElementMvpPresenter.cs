@@ -162,7 +162,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             workContext.Services.GetService<MeasureModel>().ChangeModifiedFlag(@set);
         }
 
-        public Ralsanex.Olm.UI.LinkView.LinkViewData.IElement GetCurrentElement()
+        public Ralsanex.FastReporter.LinkViewData.Interfaces.IElement GetCurrentElement()
         {
             return elementModel.CurrentElement;
         }

@@ -141,12 +141,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                     if ("DefaultSetup" == strFileName)
                     {
                         success = false;
-                        message = string.Format(Resources.MSG_SETUP_FILE_ALREADY_EXISTS, strFileName);
+                        message = string.Format(Properties.Resources.MSG_SETUP_FILE_ALREADY_EXISTS, strFileName);
                     }
                     else if (File.Exists(selectedFile))
                     {
                         success = false;
-                        message = string.Format(Resources.MSG_SETUP_FILE_ALREADY_EXISTS, strFileName);
+                        message = string.Format(Properties.Resources.MSG_SETUP_FILE_ALREADY_EXISTS, strFileName);
 
                     }
                     else
@@ -159,7 +159,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 else
                 {
                     success = false;
-                    message = Resources.MSG_INVALID_FILE_NAME;
+                    message = Properties.Resources.MSG_INVALID_FILE_NAME;
                 }
             }
 
@@ -231,7 +231,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             {
                 if (configFile == "DefaultSetup")
                 {
-                    File.WriteAllBytes(saveFileName, Resources.DefaultSetup);
+                    File.WriteAllBytes(saveFileName, Properties.Resources.DefaultSetup);
                 }
                 else
                 {

@@ -6,7 +6,7 @@ using Ralsanex.Olm.Cuif.ApplicationLayer.View;
 using Ralsanex.Olm.Cuif.MvpBase;
 using System.Windows.Forms;
 using System.IO;
-using Ralsanex.Olm.Cuif.ApplicationLayer.Constants;
+using static Ralsanex.Olm.Cuif.ApplicationLayer.Constants;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Properties;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
@@ -225,7 +225,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             }
             catch
             {
-                message = Resources.MSG_ERROR_WHILE_SAVING;
+                message = Properties.Resources.MSG_ERROR_WHILE_SAVING;
             }
            
             return saved;
@@ -271,7 +271,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             if (!Directory.Exists(directoryPath))
             {
                 validated = false;
-                message = Resources.MSG_INVALID_PATH;
+                message = Properties.Resources.MSG_INVALID_PATH;
                 dataElementName = preferenceModel.FileSavePath.Name;
             }
             return validated;
@@ -302,7 +302,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             if(preferenceModel.EnableFileFunctionality.Value && !Directory.Exists(preferenceModel.FileSavePath.Value))
             {
                 validated = false;
-                message = Resources.MSG_INVALID_PATH;
+                message = Properties.Resources.MSG_INVALID_PATH;
                 dataElementName = preferenceModel.FileSavePath.Name;
             }
             return validated;

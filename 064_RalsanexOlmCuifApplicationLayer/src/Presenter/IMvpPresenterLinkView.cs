@@ -2,6 +2,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
 {
     using Ralsanex.Olm.Cuif.MvpBase;
     using Ralsanex.Olm.UI.LinkView.LinkViewData;
+    using Ralsanex.FastReporter.LinkViewData.Interfaces;
+    using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 
     /// <summary>
     /// Interface for an presenter element view.

@@ -4,6 +4,8 @@ using Ralsanex.Olm.Cuif.ApplicationLayer.Model;
 using Ralsanex.Olm.Cuif.ApplicationLayer.View;
 using Ralsanex.Olm.Cuif.MvpBase;
 using Ralsanex.Olm.UI.LinkView.LinkViewData;
+using Ralsanex.FastReporter.LinkViewData.Interfaces;
+using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 using Ralsanex.Kernos.Instrument;
 using Ralsanex.Olm.Instrument;
 using Ralsanex.Olm.SignalProcessing;

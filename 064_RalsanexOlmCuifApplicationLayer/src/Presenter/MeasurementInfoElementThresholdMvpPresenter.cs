@@ -9,7 +9,7 @@ using Ralsanex.Olm.Cuif.ApplicationLayer.View;
 using Ralsanex.Olm.Cuif.MvpBase;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.Threshold;
-using SplitterRatio = OLMAppModel.SplitterRatio;
+using SplitterRatio = Ralsanex.Olm.Cuif.ApplicationLayer.OLMAppModel.SplitterRatio;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
 {
@@ -55,7 +55,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             var dataElementWavelength = sender as FixedDataElement<string>;
             // When the "any wavelength" entry is selected, nothing is loaded, so the element
             // fields keep whatever values they last held.
-            if (dataElementWavelength.Value != Resources.SC_ANY_WAVELENGTH)
+            if (dataElementWavelength.Value != Properties.Resources.SC_ANY_WAVELENGTH)
             {
                 this.getNextWavelengthData(dataElementWavelength.Value);
             }
@@ -226,7 +226,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 }
                 else
                 {
-                    message = Resources.MSG_INVALID_DATA;
+                    message = Properties.Resources.MSG_INVALID_DATA;
                 }
             }
 
@@ -315,7 +315,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 }
                 else
                 {
-                    message = Resources.MSG_INVALID_DATA;
+                    message = Properties.Resources.MSG_INVALID_DATA;
                 }
             }
 
@@ -431,12 +431,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                         if (dataValue < varDataElementConnectorReflectance.MinValue)
                         {
                             varDataElementConnectorReflectance.SilentValueSet(varDataElementConnectorReflectance.MinValue);
-                            message = string.Format(Resources.MSG_VALUE_OUT_OF_RANGE, Resources.SC_CONNECTORREFLECTENCE, OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MinValue, false), OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MaxValue, false), Resources.UNIT_DB);
+                            message = string.Format(Properties.Resources.MSG_VALUE_OUT_OF_RANGE, Properties.Resources.SC_CONNECTORREFLECTENCE, OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MinValue, false), OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MaxValue, false), Properties.Resources.UNIT_DB);
                         }
                         else if (dataValue > varDataElementConnectorReflectance.MaxValue)
                         {
                             varDataElementConnectorReflectance.SilentValueSet(varDataElementConnectorReflectance.MaxValue);
-                            message = string.Format(Resources.MSG_VALUE_OUT_OF_RANGE, Resources.SC_CONNECTORREFLECTENCE, OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MinValue, false), OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MaxValue, false), Resources.UNIT_DB);
+                            message = string.Format(Properties.Resources.MSG_VALUE_OUT_OF_RANGE, Properties.Resources.SC_CONNECTORREFLECTENCE, OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MinValue, false), OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MaxValue, false), Properties.Resources.UNIT_DB);
                         }
                         else
                         {
@@ -446,12 +446,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                     }
                     else
                     {
-                        message = string.Format(Resources.MSG_INVALID_DATA_RANGE, OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MinValue, false), OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MaxValue, false), Resources.UNIT_DB);
+                        message = string.Format(Properties.Resources.MSG_INVALID_DATA_RANGE, OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MinValue, false), OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MaxValue, false), Properties.Resources.UNIT_DB);
                     }
                 }
                 else
                 {
-                    message = string.Format(Resources.MSG_ERROR_VALUE_BLANK, Resources.SC_CONNECTORREFLECTENCE, OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MinValue, false), OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MaxValue, false), Resources.UNIT_DB);
+                    message = string.Format(Properties.Resources.MSG_ERROR_VALUE_BLANK, Properties.Resources.SC_CONNECTORREFLECTENCE, OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MinValue, false), OtdrFormatter.CurrentFormatter.FormatReflectance(varDataElementConnectorReflectance.MaxValue, false), Properties.Resources.UNIT_DB);
                 }
             }
 
@@ -483,12 +483,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                         if (dataValue < varDataElementLoss.MinValue)
                         {
                             varDataElementLoss.SilentValueSet(varDataElementLoss.MinValue);
-                            message = string.Format(Resources.MSG_VALUE_OUT_OF_RANGE, controlName, OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MinValue), OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MaxValue), Resources.UNIT_DB);
+                            message = string.Format(Properties.Resources.MSG_VALUE_OUT_OF_RANGE, controlName, OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MinValue), OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MaxValue), Properties.Resources.UNIT_DB);
                         }
                         else if (dataValue > varDataElementLoss.MaxValue)
                         {
                             varDataElementLoss.SilentValueSet(varDataElementLoss.MaxValue);
-                            message = string.Format(Resources.MSG_VALUE_OUT_OF_RANGE, controlName, OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MinValue), OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MaxValue), Resources.UNIT_DB);
+                            message = string.Format(Properties.Resources.MSG_VALUE_OUT_OF_RANGE, controlName, OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MinValue), OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MaxValue), Properties.Resources.UNIT_DB);
                         }
                         else
                         {
@@ -498,12 +498,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                     }
                     else
                     {
-                        message = string.Format(Resources.MSG_INVALID_DATA_RANGE, OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MinValue), OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MaxValue), Resources.UNIT_DB);
+                        message = string.Format(Properties.Resources.MSG_INVALID_DATA_RANGE, OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MinValue), OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MaxValue), Properties.Resources.UNIT_DB);
                     }
                 }
                 else
                 {
-                    message = string.Format(Resources.MSG_ERROR_VALUE_BLANK, controlName, OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MinValue), OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MaxValue), Resources.UNIT_DB);
+                    message = string.Format(Properties.Resources.MSG_ERROR_VALUE_BLANK, controlName, OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MinValue), OtdrFormatter.CurrentFormatter.FormatLoss(varDataElementLoss.MaxValue), Properties.Resources.UNIT_DB);
                 }
             }
 
@@ -520,13 +520,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             switch (loss.Name)
             {
                 case "Splice Loss":
-                    controlName = Resources.SC_SPLICELOSS;
+                    controlName = Properties.Resources.SC_SPLICELOSS;
                     break;
                 case "Connector Loss":
-                    controlName = Resources.SC_CONNECTOR_LOSS;
+                    controlName = Properties.Resources.SC_CONNECTOR_LOSS;
                     break;
                 case "Splitter Loss":
-                    controlName = Resources.SC_SPLITTERLOSS;
+                    controlName = Properties.Resources.SC_SPLITTERLOSS;
                     break;
             }
 
@@ -613,7 +613,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             threshold.MaximumSpanLength.Fail = this.model.LinkLengthMax.Value;
             // The maximum length counts for both the min-and-max and the max-only choices.
             // Otherwise it stays not applicable.
-            if ((this.model.LinkLengthThreshold.Value == Resources.CMB_ITEM_MIN_MAX) || (this.model.LinkLengthThreshold.Value == Resources.CMB_ITEM_MAX_ONLY))
+            if ((this.model.LinkLengthThreshold.Value == Properties.Resources.CMB_ITEM_MIN_MAX) || (this.model.LinkLengthThreshold.Value == Properties.Resources.CMB_ITEM_MAX_ONLY))
             {
                 threshold.MaximumSpanLength.Applicable = true;
             }
@@ -623,7 +623,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         {
             threshold.MinimumSpanLength = new ThresholdValue();
             threshold.MinimumSpanLength.Fail = this.model.LinkLengthMin.Value;
-            if ((this.model.LinkLengthThreshold.Value == Resources.CMB_ITEM_MIN_MAX) || (this.model.LinkLengthThreshold.Value == Resources.CMB_ITEM_MIN_ONLY))
+            if ((this.model.LinkLengthThreshold.Value == Properties.Resources.CMB_ITEM_MIN_MAX) || (this.model.LinkLengthThreshold.Value == Properties.Resources.CMB_ITEM_MIN_ONLY))
             {
                 threshold.MinimumSpanLength.Applicable = true;
             }
@@ -635,7 +635,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             // Applicable is only ever raised here, never cleared. Any Applicable already set in
             // the clone stays set.
             threshold.MaximumSpanLoss = (ThresholdValue)this.model.BackupThresholds[wavelength].MaximumSpanLoss.Clone();
-            if ((this.model.LinkLossActivated.Value == Resources.CMB_ITEM_MIN_MAX) || (this.model.LinkLossActivated.Value == Resources.CMB_ITEM_MAX_ONLY))
+            if ((this.model.LinkLossActivated.Value == Properties.Resources.CMB_ITEM_MIN_MAX) || (this.model.LinkLossActivated.Value == Properties.Resources.CMB_ITEM_MAX_ONLY))
             {
                 threshold.MaximumSpanLoss.Applicable = true;
             }
@@ -644,7 +644,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         private void insertMinLinkLoss(string wavelength, BasicThreshold threshold)
         {
             threshold.MinimumSpanLoss = (ThresholdValue)this.model.BackupThresholds[wavelength].MinimumSpanLoss.Clone();
-            if ((this.model.LinkLossActivated.Value == Resources.CMB_ITEM_MIN_MAX) || (this.model.LinkLossActivated.Value == Resources.CMB_ITEM_MIN_ONLY))
+            if ((this.model.LinkLossActivated.Value == Properties.Resources.CMB_ITEM_MIN_MAX) || (this.model.LinkLossActivated.Value == Properties.Resources.CMB_ITEM_MIN_ONLY))
             {
                 threshold.MinimumSpanLoss.Applicable = true;
             }
@@ -654,7 +654,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         {
             threshold.SpanOrl = (ThresholdValue)this.model.BackupThresholds[wavelength].SpanOrl.Clone();
             // ORL has only a maximum, so it becomes applicable only for the max-only choice.
-            if (this.model.LinkOrlActivated.Value == Resources.CMB_ITEM_MAX_ONLY)
+            if (this.model.LinkOrlActivated.Value == Properties.Resources.CMB_ITEM_MAX_ONLY)
             {
                 threshold.SpanOrl.Applicable = true;
             }

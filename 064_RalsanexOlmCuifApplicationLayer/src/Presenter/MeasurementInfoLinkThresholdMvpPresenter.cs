@@ -102,7 +102,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 {
                     // On rejection the current wavelength and its thresholds are left as they
                     // were.
-                    message = Resources.MSG_INVALID_DATA;
+                    message = Properties.Resources.MSG_INVALID_DATA;
                 }
             }
             return isValid;
@@ -146,17 +146,17 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         /// </summary>
         private void checkThresholdsApplicable(BasicThreshold threshold)
         {
-            if (measurementInfoSettingsModel.LinkLossActivated.Value == Resources.CMB_ITEM_MIN_MAX)
+            if (measurementInfoSettingsModel.LinkLossActivated.Value == Properties.Resources.CMB_ITEM_MIN_MAX)
             {
                 threshold.MinimumSpanLoss.Applicable = true;
                 threshold.MaximumSpanLoss.Applicable = true;
             }
-            else if (measurementInfoSettingsModel.LinkLossActivated.Value == Resources.CMB_ITEM_MAX_ONLY)
+            else if (measurementInfoSettingsModel.LinkLossActivated.Value == Properties.Resources.CMB_ITEM_MAX_ONLY)
             {
                 threshold.MinimumSpanLoss.Applicable = false;
                 threshold.MaximumSpanLoss.Applicable = true;
             }
-            else if (measurementInfoSettingsModel.LinkLossActivated.Value == Resources.CMB_ITEM_MIN_ONLY)
+            else if (measurementInfoSettingsModel.LinkLossActivated.Value == Properties.Resources.CMB_ITEM_MIN_ONLY)
             {
                 threshold.MinimumSpanLoss.Applicable = true;
                 threshold.MaximumSpanLoss.Applicable = false;
@@ -177,7 +177,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             if (threshold.SpanOrl != null)
             {
                 threshold.SpanOrl.Fail = measurementInfoSettingsModel.LinkOrl.Value;
-                if (measurementInfoSettingsModel.LinkOrlActivated.Value == Resources.CMB_ITEM_MAX_ONLY)
+                if (measurementInfoSettingsModel.LinkOrlActivated.Value == Properties.Resources.CMB_ITEM_MAX_ONLY)
                 {
                     threshold.SpanOrl.Applicable = true;
                 }

@@ -129,7 +129,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 }
                 else
                 {
-                    message = Resources.MSG_INVALID_DATA;
+                    message = Properties.Resources.MSG_INVALID_DATA;
                 }
             }
             return isValid;

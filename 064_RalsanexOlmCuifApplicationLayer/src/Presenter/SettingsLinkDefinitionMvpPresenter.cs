@@ -14,7 +14,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
     using Ralsanex.Olm.Cuif.MvpBase;
     using Ralsanex.Olm.Cuif.Windows.Controls;
     using Ralsanex.Otdr;
-    using OLMAppModel;
+    using static OLMAppModel;
 
     /// <summary>
     /// Settings Link Definition MVP presenter.

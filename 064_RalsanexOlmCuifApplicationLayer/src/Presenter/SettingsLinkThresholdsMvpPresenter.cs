@@ -182,7 +182,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         private void WavelengthsSupportedForLink_DataElementUpdated(object sender, EventArgs e)
         {
             FixedDataElement<string> wavelengthSupported = sender as FixedDataElement<string>;
-            if (wavelengthSupported.Value != Resources.SC_ANY_WAVELENGTH)
+            if (wavelengthSupported.Value != Properties.Resources.SC_ANY_WAVELENGTH)
             {
                 getNextWavelengthData(wavelengthSupported.Value);
             }
@@ -307,7 +307,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 }
                 else
                 {
-                    message = Resources.MSG_INVALID_DATA;
+                    message = Properties.Resources.MSG_INVALID_DATA;
                 }
             }
 
@@ -360,7 +360,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             if (threshold.SpanOrl != null)
             {
                 threshold.SpanOrl.Fail = model.LinkOrl.Value;
-                if (model.LinkOrlActivated.Value == Resources.CMB_ITEM_MAX_ONLY)
+                if (model.LinkOrlActivated.Value == Properties.Resources.CMB_ITEM_MAX_ONLY)
                 {                    
                     threshold.SpanOrl.Applicable = true;
                 }
@@ -377,17 +377,17 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         /// </summary>
         private void checkThresholdsApplicable(Otdr.Threshold.BasicThreshold threshold)
         {
-            if (model.LinkLossActivated.Value == Resources.CMB_ITEM_MIN_MAX)
+            if (model.LinkLossActivated.Value == Properties.Resources.CMB_ITEM_MIN_MAX)
             {
                 threshold.MinimumSpanLoss.Applicable = true;
                 threshold.MaximumSpanLoss.Applicable = true;
             }             
-            else if (model.LinkLossActivated.Value == Resources.CMB_ITEM_MAX_ONLY)
+            else if (model.LinkLossActivated.Value == Properties.Resources.CMB_ITEM_MAX_ONLY)
             {
                 threshold.MinimumSpanLoss.Applicable = false;
                 threshold.MaximumSpanLoss.Applicable = true;
             }
-            else if (model.LinkLossActivated.Value == Resources.CMB_ITEM_MIN_ONLY)
+            else if (model.LinkLossActivated.Value == Properties.Resources.CMB_ITEM_MIN_ONLY)
             {
                 threshold.MinimumSpanLoss.Applicable = true;
                 threshold.MaximumSpanLoss.Applicable = false;
@@ -440,7 +440,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 }
                 else
                 {
-                    message = Resources.MSG_INVALID_DATA;
+                    message = Properties.Resources.MSG_INVALID_DATA;
                 }                
             }
 
@@ -476,7 +476,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 }
                 else
                 {
-                    message = Resources.MSG_INVALID_DATA;
+                    message = Properties.Resources.MSG_INVALID_DATA;
                 }              
             }
             return isValid;
@@ -510,7 +510,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 }
                 else
                 {
-                    message = Resources.MSG_INVALID_DATA;
+                    message = Properties.Resources.MSG_INVALID_DATA;
                 }
 
             }
@@ -548,7 +548,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                             // target.
                             if (linkLoss.Value != newValue)
                             {
-                                if (linkLossUpdated == Resources.SC_LINK_LOSS_MIN)
+                                if (linkLossUpdated == Properties.Resources.SC_LINK_LOSS_MIN)
                                 {
                                     minLinkLossUpdated = true;
                                 }
@@ -565,7 +565,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                             {
                                 // In any-wavelength mode the new value is also written into every
                                 // wavelength's threshold.
-                                if (model.WavelengthsSupportedForLink.Value == Resources.SC_ANY_WAVELENGTH)
+                                if (model.WavelengthsSupportedForLink.Value == Properties.Resources.SC_ANY_WAVELENGTH)
                                 {
                                     setDataToAllWavelengths(linkLoss, newValue);
                                 }
@@ -576,7 +576,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                         else
                         {
                             isValid = false;
-                            message = string.Format(Resources.MSG_VALUE_OUT_OF_RANGE, linkLossUpdated, Otdr.OtdrFormatter.CurrentFormatter.FormatLoss(linkLoss.MinValue), Otdr.OtdrFormatter.CurrentFormatter.FormatLoss(linkLoss.MaxValue), Resources.UNIT_DB);
+                            message = string.Format(Properties.Resources.MSG_VALUE_OUT_OF_RANGE, linkLossUpdated, Otdr.OtdrFormatter.CurrentFormatter.FormatLoss(linkLoss.MinValue), Otdr.OtdrFormatter.CurrentFormatter.FormatLoss(linkLoss.MaxValue), Properties.Resources.UNIT_DB);
                             // An out-of-range value is clamped to the nearer limit without raising
                             // the update event. The call still returns false. Example with range 0
                             // to 10: entering 12 stores 10.
@@ -592,15 +592,15 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                     }
                     else
                     {
-                        message = string.Format(Resources.MSG_INVALID_DATA_RANGE, Otdr.OtdrFormatter.CurrentFormatter.FormatLoss(linkLoss.MinValue), Otdr.OtdrFormatter.CurrentFormatter.FormatLoss(linkLoss.MaxValue), Resources.UNIT_DB);
+                        message = string.Format(Properties.Resources.MSG_INVALID_DATA_RANGE, Otdr.OtdrFormatter.CurrentFormatter.FormatLoss(linkLoss.MinValue), Otdr.OtdrFormatter.CurrentFormatter.FormatLoss(linkLoss.MaxValue), Properties.Resources.UNIT_DB);
                     }
                 }
                 else
                 {
-                    message = string.Format(Resources.MSG_ERROR_VALUE_BLANK, linkLossUpdated, Otdr.OtdrFormatter.CurrentFormatter.FormatLoss(linkLoss.MinValue), Otdr.OtdrFormatter.CurrentFormatter.FormatLoss(linkLoss.MaxValue), Resources.UNIT_DB);
+                    message = string.Format(Properties.Resources.MSG_ERROR_VALUE_BLANK, linkLossUpdated, Otdr.OtdrFormatter.CurrentFormatter.FormatLoss(linkLoss.MinValue), Otdr.OtdrFormatter.CurrentFormatter.FormatLoss(linkLoss.MaxValue), Properties.Resources.UNIT_DB);
                     // A blank entry in any-wavelength mode sets the field to NaN, the same state
                     // used for values that differ between wavelengths.
-                    if (model.WavelengthsSupportedForLink.Value == Resources.SC_ANY_WAVELENGTH)
+                    if (model.WavelengthsSupportedForLink.Value == Properties.Resources.SC_ANY_WAVELENGTH)
                     {
                         linkLoss.SilentValueSet(Double.NaN);
                     }
@@ -665,7 +665,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                             isValid = true; 
                             if (IsKeyPressed)
                             {
-                                if (model.WavelengthsSupportedForLink.Value == Resources.SC_ANY_WAVELENGTH)
+                                if (model.WavelengthsSupportedForLink.Value == Properties.Resources.SC_ANY_WAVELENGTH)
                                 {
                                     setDataToAllWavelengths(linkOrl, newValue);
                                 }
@@ -676,7 +676,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                         else
                         {
                             isValid = false;
-                            message = string.Format(Resources.MSG_VALUE_OUT_OF_RANGE, Resources.SC_LINKORL, Otdr.OtdrFormatter.CurrentFormatter.FormatOrl(linkOrl.MinValue), Otdr.OtdrFormatter.CurrentFormatter.FormatOrl(linkOrl.MaxValue), Resources.UNIT_DB);
+                            message = string.Format(Properties.Resources.MSG_VALUE_OUT_OF_RANGE, Properties.Resources.SC_LINKORL, Otdr.OtdrFormatter.CurrentFormatter.FormatOrl(linkOrl.MinValue), Otdr.OtdrFormatter.CurrentFormatter.FormatOrl(linkOrl.MaxValue), Properties.Resources.UNIT_DB);
                             if (newValue >= linkOrl.MaxValue)
                             {
                                 linkOrl.SilentValueSet(linkOrl.MaxValue);
@@ -689,12 +689,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                     }
                     else
                     {
-                        message = string.Format(Resources.MSG_INVALID_DATA_RANGE, Otdr.OtdrFormatter.CurrentFormatter.FormatOrl(linkOrl.MinValue), Otdr.OtdrFormatter.CurrentFormatter.FormatOrl(linkOrl.MaxValue), Resources.UNIT_DB);
+                        message = string.Format(Properties.Resources.MSG_INVALID_DATA_RANGE, Otdr.OtdrFormatter.CurrentFormatter.FormatOrl(linkOrl.MinValue), Otdr.OtdrFormatter.CurrentFormatter.FormatOrl(linkOrl.MaxValue), Properties.Resources.UNIT_DB);
                     }
                 }
                 else
                 {
-                    message = string.Format(Resources.MSG_ERROR_VALUE_BLANK, Resources.SC_LINKORL, Otdr.OtdrFormatter.CurrentFormatter.FormatOrl(linkOrl.MinValue), Otdr.OtdrFormatter.CurrentFormatter.FormatOrl(linkOrl.MaxValue), Resources.UNIT_DB);
+                    message = string.Format(Properties.Resources.MSG_ERROR_VALUE_BLANK, Properties.Resources.SC_LINKORL, Otdr.OtdrFormatter.CurrentFormatter.FormatOrl(linkOrl.MinValue), Otdr.OtdrFormatter.CurrentFormatter.FormatOrl(linkOrl.MaxValue), Properties.Resources.UNIT_DB);
                 }
             }
             
@@ -738,7 +738,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                         {
                             if (linkLength.Value != valueInCurrentAndCalibrationUnit)
                             {
-                                if (linkLengthUpdated == Resources.SC_MINIMUM_LINK_LENGTH)
+                                if (linkLengthUpdated == Properties.Resources.SC_MINIMUM_LINK_LENGTH)
                                 {
                                     minLengthUpdated = true;
                                 }
@@ -760,7 +760,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                         else
                         {
                             isValid = false;
-                            message = string.Format(Resources.MSG_VALUE_OUT_OF_RANGE, linkLengthUpdated, getFormattedValue(linkLength.MinValue), getFormattedValue(linkLength.MaxValue), GetCurrentUnit().ToString());
+                            message = string.Format(Properties.Resources.MSG_VALUE_OUT_OF_RANGE, linkLengthUpdated, getFormattedValue(linkLength.MinValue), getFormattedValue(linkLength.MaxValue), GetCurrentUnit().ToString());
 
                             // Out-of-range input is clamped silently to the nearer limit, and the
                             // call returns false.
@@ -776,12 +776,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                     }
                     else
                     {   
-                        message = string.Format(Resources.MSG_INVALID_DATA_RANGE, getFormattedValue(linkLength.MinValue), getFormattedValue(linkLength.MaxValue), GetCurrentUnit().ToString());                      
+                        message = string.Format(Properties.Resources.MSG_INVALID_DATA_RANGE, getFormattedValue(linkLength.MinValue), getFormattedValue(linkLength.MaxValue), GetCurrentUnit().ToString());                      
                     }
                 }
                 else
                 {
-                    message = string.Format(Resources.MSG_ERROR_VALUE_BLANK, linkLengthUpdated, getFormattedValue(linkLength.MinValue), getFormattedValue(linkLength.MaxValue), GetCurrentUnit().ToString());                    
+                    message = string.Format(Properties.Resources.MSG_ERROR_VALUE_BLANK, linkLengthUpdated, getFormattedValue(linkLength.MinValue), getFormattedValue(linkLength.MaxValue), GetCurrentUnit().ToString());                    
                 }
             }
             return isValid;
@@ -808,16 +808,16 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             switch (sourceName)
             {
                 case "LinkLengthMin":
-                    linkLengthUpdated = Resources.SC_MINIMUM_LINK_LENGTH;
+                    linkLengthUpdated = Properties.Resources.SC_MINIMUM_LINK_LENGTH;
                     break;
                 case "LinkLengthMax":
-                    linkLengthUpdated = Resources.SC_MAXIMUM_LINK_LENGTH;
+                    linkLengthUpdated = Properties.Resources.SC_MAXIMUM_LINK_LENGTH;
                     break;
                 case "LinkLossMin":
-                    linkLengthUpdated = Resources.SC_LINK_LOSS_MIN;
+                    linkLengthUpdated = Properties.Resources.SC_LINK_LOSS_MIN;
                     break;
                 case "LinkLossMax":
-                    linkLengthUpdated = Resources.SC_LINK_LOSS_MAX;
+                    linkLengthUpdated = Properties.Resources.SC_LINK_LOSS_MAX;
                     break;
             }
             return linkLengthUpdated;
@@ -850,7 +850,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 {
                     if (model.LinkLengthMax.Value < model.LinkLengthMin.Value)
                     {
-                        message = string.Format(Resources.MSG_MIN_MAX_VALUE_DIFF, Resources.SC_LENGTH);
+                        message = string.Format(Properties.Resources.MSG_MIN_MAX_VALUE_DIFF, Properties.Resources.SC_LENGTH);
                         if (minLengthUpdated)
                         {
                             dataElementName = model.LinkLengthMin.Name;
@@ -890,7 +890,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 {
                     if (model.LinkLossMax.Value < model.LinkLossMin.Value)
                     {
-                        message = string.Format(Resources.MSG_MIN_MAX_VALUE_DIFF, Resources.SC_LINKLOSS);
+                        message = string.Format(Properties.Resources.MSG_MIN_MAX_VALUE_DIFF, Properties.Resources.SC_LINKLOSS);
                         if (minLinkLossUpdated)
                         {
                             dataElementName = model.LinkLossMin.Name;
@@ -912,7 +912,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                             {
                                 if (model.Thresholds[key].MaximumSpanLoss.Fail < model.Thresholds[key].MinimumSpanLoss.Fail)
                                 {
-                                    message = string.Format(Resources.MSG_MIN_MAX_VALUE_DIFF, Resources.SC_LINKLOSS);
+                                    message = string.Format(Properties.Resources.MSG_MIN_MAX_VALUE_DIFF, Properties.Resources.SC_LINKLOSS);
                                     if (minLinkLossUpdated)
                                     {
                                         dataElementName = model.LinkLossMin.Name;
@@ -1099,11 +1099,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             }
             catch (UnauthorizedAccessException except)
             {
-                message = Resources.MSG_ERROR_WHILE_SAVING + " " + except.Message;
+                message = Properties.Resources.MSG_ERROR_WHILE_SAVING + " " + except.Message;
             }
             catch (Exception e)
             {
-                message = Resources.MSG_ERROR_WHILE_SAVING + " " + e.Message;
+                message = Properties.Resources.MSG_ERROR_WHILE_SAVING + " " + e.Message;
             }
             return isLengthAndOtherLantedValueValid;
         }

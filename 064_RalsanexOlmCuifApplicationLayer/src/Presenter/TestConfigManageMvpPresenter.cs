@@ -6,12 +6,12 @@ using Ralsanex.Olm.Cuif.MvpBase;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Properties;
 using System.Data;
-using Ralsanex.Olm.Otdr;
+using Ralsanex.Otdr;
 using System.IO;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows.Forms;
-using Ralsanex.Olm.Olm.Model;
+using Ralsanex.Olm;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
 {
@@ -89,7 +89,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             }
             catch
             {
-                message = Resources.MSG_ERROR_WHILE_SAVING; 
+                message = Properties.Resources.MSG_ERROR_WHILE_SAVING; 
             }
 
             return success;
@@ -116,7 +116,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             }
             catch
             {
-                message = Resources.MSG_ERROR_WHILE_SAVING;
+                message = Properties.Resources.MSG_ERROR_WHILE_SAVING;
             }
 
             return success;
@@ -195,13 +195,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             // caption, delete button and model flag all follow this one check.
             if (getPredefinedStatusofFile(selectedFile) == true)
             {
-                viewTestConfigManage.SetButtonCaption(Resources.TC_VIEW);
+                viewTestConfigManage.SetButtonCaption(Properties.Resources.TC_VIEW);
                 viewTestConfigManage.EnableDisableDeleteButton(false);
                 testConfigurationListModel.IsSelectedFilePredefined = true;
             }
             else
             {
-                viewTestConfigManage.SetButtonCaption(Resources.TC_MODIFY);   
+                viewTestConfigManage.SetButtonCaption(Properties.Resources.TC_MODIFY);   
                 viewTestConfigManage.EnableDisableDeleteButton(true);       
                 testConfigurationListModel.IsSelectedFilePredefined = false;
             }
@@ -260,13 +260,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 {
                     // A parse or validation failure is reported as an invalid file, and the
                     // exception detail is discarded.
-                    message = string.Format(Resources.MSG_INVALID_FILE, fileName,"\n");
+                    message = string.Format(Properties.Resources.MSG_INVALID_FILE, fileName,"\n");
                     success = false;
                 }
             }
             else
             {
-                message = Resources.MSG_PATH_NOT_FOUND;
+                message = Properties.Resources.MSG_PATH_NOT_FOUND;
             }
 
             return success;
@@ -314,17 +314,17 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             if (!IsUsbDriveDetected)
             {
                 // First time no recent import path available, so use the my documents path
-                if (String.IsNullOrEmpty(Settings.Default.ImportPath))
+                if (String.IsNullOrEmpty(Properties.Settings.Default.ImportPath))
                 {
                     // The fallback is stored, so the GetDirectoryRoot call below always receives a
                     // non-empty path.
-                    Settings.Default.ImportPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                    Settings.Default.Save();
+                    Properties.Settings.Default.ImportPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                    Properties.Settings.Default.Save();
                 }
 
                 // Only the root is compared, for example "E:\\", so a saved folder that was
                 // deleted on a drive that is still present is still returned.
-                string CdriveName = Directory.GetDirectoryRoot(Settings.Default.ImportPath);
+                string CdriveName = Directory.GetDirectoryRoot(Properties.Settings.Default.ImportPath);
 
                 // Check if Drive with last accessed dialog is still there in the system
                 foreach (DriveInfo info in DriveInfo)
@@ -339,9 +339,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 // if Drive is available 
                 if (IsSavedFilePathAvailable)
                 {
-                    if (!String.IsNullOrEmpty(Settings.Default.ImportPath))
+                    if (!String.IsNullOrEmpty(Properties.Settings.Default.ImportPath))
                     {
-                        importPath = Settings.Default.ImportPath;
+                        importPath = Properties.Settings.Default.ImportPath;
                     }
                     else
                     {
@@ -403,7 +403,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 //Check weather the file exists or not.
                 if (!File.Exists(filePathName))
                 {
-                    message = string.Format(Resources.MSG_FILE_NOT_EXISTS, fileName);
+                    message = string.Format(Properties.Resources.MSG_FILE_NOT_EXISTS, fileName);
                     fileNotExists = true;
                     return false;
                 }
@@ -411,7 +411,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 //Checks weather the file is read only or not.     
                 if ((File.GetAttributes(filePathName) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                 {
-                    message = Resources.MSG_WRITE_ACCESS_DENIED;
+                    message = Properties.Resources.MSG_WRITE_ACCESS_DENIED;
                     return false;
                 }
 
@@ -435,7 +435,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                         // does not block writing.
                         if (rule.AccessControlType == AccessControlType.Deny && (rule.FileSystemRights & FileSystemRights.WriteData) == FileSystemRights.WriteData)
                         {
-                            message = Resources.MSG_WRITE_ACCESS_DENIED;
+                            message = Properties.Resources.MSG_WRITE_ACCESS_DENIED;
                             return false;
                         }
                     }
@@ -463,14 +463,14 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 // denied.
                 if (!success)
                 {
-                    message = Resources.MSG_WRITE_ACCESS_DENIED;
+                    message = Properties.Resources.MSG_WRITE_ACCESS_DENIED;
                 }
             }
             catch
             {
                 // Any failure, such as missing ACL read permission or a bad path, is treated as no
                 // write access.
-                message = Resources.MSG_WRITE_ACCESS_DENIED;
+                message = Properties.Resources.MSG_WRITE_ACCESS_DENIED;
                 success = false;
             }
 
@@ -498,7 +498,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 // Predefined setup Export
                 if (selectedFile == "DefaultSetup")
                 {
-                    File.WriteAllBytes(exportFilePath, Resources.DefaultSetup);
+                    File.WriteAllBytes(exportFilePath, Properties.Resources.DefaultSetup);
                 }
                 else //User defined Setup export
                 {
@@ -508,8 +508,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 }
 
                 // Remember the export location for the next export
-                Settings.Default.ExportPath = exportFilePath;
-                Settings.Default.Save();
+                Properties.Settings.Default.ExportPath = exportFilePath;
+                Properties.Settings.Default.Save();
             }
             catch (Exception ex)
             {
@@ -543,7 +543,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 if (!File.Exists(filePathName))
                 {
                     success = false;
-                    message = string.Format(Resources.MSG_FILE_NOT_EXISTS, System.IO.Path.GetFileName(fileName));
+                    message = string.Format(Properties.Resources.MSG_FILE_NOT_EXISTS, System.IO.Path.GetFileName(fileName));
                 }
             }
 
@@ -579,13 +579,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
             if (!IsUsbDriveDetected)
             {
                 // First time no recent ExportPath path available, so use the my documents path to export
-                if (String.IsNullOrEmpty(Settings.Default.ExportPath))
+                if (String.IsNullOrEmpty(Properties.Settings.Default.ExportPath))
                 {
-                    Settings.Default.ExportPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                    Settings.Default.Save();
+                    Properties.Settings.Default.ExportPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                    Properties.Settings.Default.Save();
                 }
 
-                string CdriveName = Directory.GetDirectoryRoot(Settings.Default.ExportPath);
+                string CdriveName = Directory.GetDirectoryRoot(Properties.Settings.Default.ExportPath);
 
                 // Check if Drive with last accessed dialog is still there in the system
                 foreach (DriveInfo info in DriveInfo)
@@ -600,9 +600,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                 // if Drive is available 
                 if (IsSavedFilePathAvailable)
                 {
-                    if (!String.IsNullOrEmpty(Settings.Default.ExportPath))
+                    if (!String.IsNullOrEmpty(Properties.Settings.Default.ExportPath))
                     {
-                        exportPath = Settings.Default.ExportPath;
+                        exportPath = Properties.Settings.Default.ExportPath;
                     }
                     else
                     {

@@ -959,7 +959,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
         /// <summary>
         /// The global pass fail status.
         /// </summary>
-        private Ralsanex.Olm.UI.LinkView.LinkViewData.Status globalPassFailStatus = Ralsanex.Olm.UI.LinkView.LinkViewData.Status.Pass;
+        private Ralsanex.FastReporter.LinkViewData.LinkViewData.Status globalPassFailStatus = Ralsanex.FastReporter.LinkViewData.LinkViewData.Status.Pass;
 
         /// <summary>
         /// The OLM merged.
@@ -1057,7 +1057,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
         /// <param name="passIconFileName">The pass icon file name.</param>
         /// <param name="failIconFileName">The fail icon file name.</param>
         /// <param name="globalPassFailStatus">The global pass fail status.</param>
-        public OLMReportVisitor(IWorkContext workContext, string cieIconFileName, string imagesDirName, string linkViewIconFileName, string otdrGraphIconFileName, string passIconFileName, string failIconFileName, LinkViewData.Status globalPassFailStatus)
+        public OLMReportVisitor(IWorkContext workContext, string cieIconFileName, string imagesDirName, string linkViewIconFileName, string otdrGraphIconFileName, string passIconFileName, string failIconFileName, FastReporter.LinkViewData.LinkViewData.Status globalPassFailStatus)
         {
             this.cieIconFileName = cieIconFileName;
             this.linkViewFileName = linkViewIconFileName;
@@ -1109,12 +1109,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
                 this.Reporter.FieldValue(SignatureTextField, Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Resources.REPORT_SIGNATURE + this.colon);
                 // Any global status other than Pass or Fail leaves resultIcon empty. In that case
                 // no result, result text or status image is written.
-                if (this.globalPassFailStatus == LinkViewData.Status.Pass)
+                if (this.globalPassFailStatus == FastReporter.LinkViewData.LinkViewData.Status.Pass)
                 {
                     resultIcon = this.passIconFileName;
                     resultText = Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Resources.Pass_Str;
                 }
-                else if (this.globalPassFailStatus == LinkViewData.Status.Fail)
+                else if (this.globalPassFailStatus == FastReporter.LinkViewData.LinkViewData.Status.Fail)
                 {
                     resultIcon = this.failIconFileName;
                     resultText = Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Resources.Fail_Str;

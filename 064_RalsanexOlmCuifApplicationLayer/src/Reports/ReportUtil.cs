@@ -53,7 +53,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
         /// <param name="failIconFile">Fail icon</param>
         /// <param name="globalPassFailStatus">Global test status of acuqired OLM</param>
         /// <param name="olmAcquisitionImageFormat">OLM Acquisition image format</param>
-        internal static void CreateFileImages(IWorkContext workContext, string fileName, out string companyIconFile, out string linkViewIconFile, out string otdrGraphicIconFile, out string fileNameNoExtention, out string imagesFilePath, out string passIconFile, out string failIconFile, out Ralsanex.Olm.UI.LinkView.LinkViewData.Status globalPassFailStatus, OlmAcquisitionImageFormat olmAcquisitionImageFormat)
+        internal static void CreateFileImages(IWorkContext workContext, string fileName, out string companyIconFile, out string linkViewIconFile, out string otdrGraphicIconFile, out string fileNameNoExtention, out string imagesFilePath, out string passIconFile, out string failIconFile, out Ralsanex.FastReporter.LinkViewData.LinkViewData.Status globalPassFailStatus, OlmAcquisitionImageFormat olmAcquisitionImageFormat)
         {
             // Derives the bare report name and the "<name>_files" folder name that the HTML page
             // refers to; every image below is written into that folder beside the report file.

@@ -42,9 +42,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             InitializeComponent();
             initializeTabView();
             setButtonVisibility(closeBtnVisible);
-            xbtnOK.Text = Resources.ABOUT_OK;
-            xbtnCancel.Text = Resources.BTN_CANCEL;
-            xbtnClose.Text = Resources.TC_CLOSE;
+            xbtnOK.Text = Properties.Resources.ABOUT_OK;
+            xbtnCancel.Text = Properties.Resources.BTN_CANCEL;
+            xbtnClose.Text = Properties.Resources.TC_CLOSE;
             this.StartPosition = FormStartPosition.CenterParent;
             this.ShowInTaskbar = false;
             applicationInfoServices = workContext.Services.GetService<ApplicationInfoServices>();
@@ -83,13 +83,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             linkThresholdsViewID = new ViewID(typeof(AnalysisSetupLinkThresholdView), 1);
 
             linkDefinition = new PresenterAndPageBuilder<SettingsLinkDefinitionMvpPresenter, AnalysisSetupLinkDefinitionView>(workContext, linkDefinitionViewID, true);
-            WorkspaceRoot.ViewRegistration.Add(linkDefinition, new TabViewInfo(Resources.TC_LINK_DEFINITION, string.Empty, 1));
+            WorkspaceRoot.ViewRegistration.Add(linkDefinition, new TabViewInfo(Properties.Resources.TC_LINK_DEFINITION, string.Empty, 1));
 
             linkThresholds = new PresenterAndPageBuilder<SettingsLinkThresholdsMvpPresenter, AnalysisSetupLinkThresholdView>(workContext, linkThresholdsViewID, true);
-            WorkspaceRoot.ViewRegistration.Add(linkThresholds, new TabViewInfo(Resources.TC_TEST_POINT_THRESHOLDS, string.Empty, 1));
+            WorkspaceRoot.ViewRegistration.Add(linkThresholds, new TabViewInfo(Properties.Resources.TC_TEST_POINT_THRESHOLDS, string.Empty, 1));
 
             elementThreshold = new PresenterAndPageBuilder<SettingsElementThresholdMvpPresenter, AnalysisSetupElementThresholdView>(workContext, elementThresholdViewID, true);
-            WorkspaceRoot.ViewRegistration.Add(elementThreshold, new TabViewInfo(Resources.TC_ELEMENT_THRESHOLDS, string.Empty, 3));
+            WorkspaceRoot.ViewRegistration.Add(elementThreshold, new TabViewInfo(Properties.Resources.TC_ELEMENT_THRESHOLDS, string.Empty, 3));
 
             IPlugService thresholdPlug = workContext.Services.GetService<IPlugManagerService>().PowerMeterPlug;
             if (thresholdPlug != null)
@@ -117,7 +117,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 allDone = presenter.Save(out errorMessage, out dr);
                 if (!string.IsNullOrEmpty(errorMessage))
                 {
-                    Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(errorMessage, Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);
+                    Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(errorMessage, Properties.Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);
                 }
                 // On a failed save the failing tab is brought to the front and focused, so the
                 // user returns to the values that need correcting.
@@ -192,7 +192,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         {
             // The size of the tab area comes from string resources, so a resource that is not
             // numeric makes Convert throw here.
-            return new Rectangle(4, 0, Convert.ToInt32(Resources.TestConfigurationTabViewWidth), Convert.ToInt32(Resources.TestConfigurationTabViewHeight));
+            return new Rectangle(4, 0, Convert.ToInt32(Properties.Resources.TestConfigurationTabViewWidth), Convert.ToInt32(Properties.Resources.TestConfigurationTabViewHeight));
         }
 
 

@@ -8,7 +8,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
     using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;
     using Ralsanex.Olm.Cuif.Windows.Controls;
     using Ralsanex.Otdr;
-    using OLMAppModel;
+    using static OLMAppModel;
     using System;
     using System.ComponentModel;
     using System.Drawing;

@@ -9,7 +9,7 @@ using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.Data;
-using OLMAppModel;
+using static Ralsanex.Olm.Cuif.ApplicationLayer.OLMAppModel;
 using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
 
 
@@ -159,7 +159,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     if (!iorDataElement.ValidateAndSaveData(iorDataElement, pastedData, out errorMessage))
                     {
                         MessageBox.ShowWithKeypadNavigation(errorMessage,
-                    Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
+                    Properties.Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
                                                                         Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);
 
                         // After a rejected paste, the box shows the last accepted value again,
@@ -220,7 +220,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     if (!backscatterDataElement.ValidateAndSaveData(backscatterDataElement, pastedData, out errorMessage))
                     {
                         MessageBox.ShowWithKeypadNavigation(errorMessage,
-                    Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
+                    Properties.Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
                                                                         Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);
 
                         // After a rejected paste, the box shows the last accepted backscatter
@@ -274,7 +274,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     if (!iorDataElement.ValidateAndSaveData(iorDataElement, xtxtIOR.Text, out errorMessage))
                     {
                         MessageBox.ShowWithKeypadNavigation(errorMessage,
-                    Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
+                    Properties.Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
                                                                         Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);
 
                         // Assigning Value to itself leaves the stored value as it was after the
@@ -300,7 +300,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     if (!backscatterDataElement.ValidateAndSaveData(backscatterDataElement, xtxtBackscatter.Text, out errorMessage))
                     {
                         MessageBox.ShowWithKeypadNavigation(errorMessage,
-                            Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
+                            Properties.Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
                                                                                                       Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);
 
                         // The stored value is kept on failure, as for the index of refraction, and
@@ -328,7 +328,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         private void customIdentifier_SecondLevelValidating(string errorMessage)
         {
             MessageBox.ShowWithKeypadNavigation(errorMessage,
-                                        Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
+                                        Properties.Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
                                                                                                   Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);
         }
 
@@ -344,7 +344,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 if (!customIdentifierDataElement.ValidateAndSaveData(customIdentifierDataElement, customIdentifier.GetData(), out errorMessage))
                 {
                     MessageBox.ShowWithKeypadNavigation(errorMessage,
-                                                Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
+                                                Properties.Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
                                                                                                           Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);
 
                     // On failure, the stored identifiers are kept and focus goes back to the
@@ -447,7 +447,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 if (!filterDataElement.ValidateAndSaveData(filterDataElement, newFilterValue, out errorMessage))
                 {
                     MessageBox.ShowWithKeypadNavigation(errorMessage,
-                                                Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
+                                                Properties.Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
                                                                                                           Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Error);
                 }
             }

@@ -1,3 +1,4 @@
+using Convert = System.Convert;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -176,7 +177,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
             if (!string.IsNullOrEmpty(errMessage))
             {
-                MessageBox.ShowWithKeypadNavigation(errMessage, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.ShowWithKeypadNavigation(errMessage, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             if (isSecondLevelValidation)
@@ -187,7 +188,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
                 if (!string.IsNullOrEmpty(errMessage))
                 {
-                    MessageBox.ShowWithKeypadNavigation(errMessage, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.ShowWithKeypadNavigation(errMessage, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             // A failure in either step leaves the flag false, and the presenter moves focus to the
@@ -236,7 +237,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             validateWavelength(xcmbWavelength);
             // The unit label is hidden for the "any wavelength" entry, because that entry is not a
             // number of nanometres.
-            if(xcmbWavelength.Text == Resources.SC_ANY_WAVELENGTH)
+            if(xcmbWavelength.Text == Properties.Resources.SC_ANY_WAVELENGTH)
             {
                 xlblWavelengthUnit.Visible = false;
             }
@@ -270,7 +271,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             {
                 if (!maxLength.ValidateAndSaveData(maxLength, xtxtMaxLength.Text, out errMessage))
                 {
-                    MessageBox.ShowWithKeypadNavigation(errMessage, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.ShowWithKeypadNavigation(errMessage, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     // The formatter is shared, so auto-format and the unit are set again before
                     // each FormatDistance call. Otherwise the text could come out in a unit left
                     // behind by another page.
@@ -308,7 +309,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             {
                 if (!minLength.ValidateAndSaveData(minLength, xtxtMinLength.Text, out errMessage))
                 {
-                    MessageBox.ShowWithKeypadNavigation(errMessage, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.ShowWithKeypadNavigation(errMessage, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     OtdrFormatter.CurrentFormatter.AutoFormatDistance = true;
                     OtdrFormatter.CurrentFormatter.DistanceUnit = presenter.GetCurrentUnit();
                     xtxtMinLength.Text = OtdrFormatter.CurrentFormatter.FormatDistance(minLength.Value);
@@ -356,7 +357,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 string item = xcmbLength.SelectedItem.ToString();
                 if (!linkThreshold.ValidateAndSaveData(linkThreshold, item, out errorMessage))
                 {
-                    MessageBox.ShowWithKeypadNavigation(errorMessage, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.ShowWithKeypadNavigation(errorMessage, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -441,9 +442,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     // With "any wavelength" selected, an empty box may fail validation without an
                     // error box or a cancel, so the field can be left blank. Any text that was
                     // typed is still checked.
-                    if (getWaveLengthComboItemKey() != Resources.SC_ANY_WAVELENGTH || !string.IsNullOrEmpty(textBoxValue) )
+                    if (getWaveLengthComboItemKey() != Properties.Resources.SC_ANY_WAVELENGTH || !string.IsNullOrEmpty(textBoxValue) )
                     {
-                        MessageBox.ShowWithKeypadNavigation(errMessage, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.ShowWithKeypadNavigation(errMessage, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         // NaN in the element means "no value", and it is shown as an empty box
                         // rather than as formatted text.
                         if(!double.IsNaN(linkLossMin.Value))
@@ -511,9 +512,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 {
                     // Same rule as the minimum loss box: a blank value under "any wavelength" is
                     // accepted without an error box.
-                    if (getWaveLengthComboItemKey() != Resources.SC_ANY_WAVELENGTH || !string.IsNullOrEmpty(textBoxValue))
+                    if (getWaveLengthComboItemKey() != Properties.Resources.SC_ANY_WAVELENGTH || !string.IsNullOrEmpty(textBoxValue))
                     {
-                        MessageBox.ShowWithKeypadNavigation(errMessage, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.ShowWithKeypadNavigation(errMessage, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         if(!double.IsNaN(linkLossMax.Value))
                         {
                             xtxtMaxLinkLoss.Text = OtdrFormatter.CurrentFormatter.FormatLoss(linkLossMax.Value);
@@ -566,13 +567,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             string textBoxValue = xtxtORLMax.Text;
             // The "any wavelength" and empty-text exemption is tested before the closing check
             // here, so a blank value skips validation entirely.
-            if (getWaveLengthComboItemKey() != Resources.SC_ANY_WAVELENGTH || !string.IsNullOrEmpty(textBoxValue))
+            if (getWaveLengthComboItemKey() != Properties.Resources.SC_ANY_WAVELENGTH || !string.IsNullOrEmpty(textBoxValue))
             {
                 if (!cancelValidation())
                 {
                     if (!linkOrlMax.ValidateAndSaveData(linkOrlMax, xtxtORLMax.Text, out errMessage))
                     {
-                        MessageBox.ShowWithKeypadNavigation(errMessage, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.ShowWithKeypadNavigation(errMessage, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         if(!double.IsNaN(linkOrlMax.Value))
                         {
                             xtxtORLMax.Text = OtdrFormatter.CurrentFormatter.FormatOrl(linkOrlMax.Value);
@@ -627,7 +628,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 string item = xcmbWavelength.SelectedItem.ToString();
                 if (!wavelength.ValidateAndSaveData(wavelength, item, out errorMessage))
                 {
-                    MessageBox.ShowWithKeypadNavigation(errorMessage, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.ShowWithKeypadNavigation(errorMessage, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -649,7 +650,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 string item = filterCombo.SelectedItem.ToString();
                 if (!filterSet.ValidateAndSaveData(filterSet, item, out errorMessage))
                 {
-                    MessageBox.ShowWithKeypadNavigation(errorMessage, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.ShowWithKeypadNavigation(errorMessage, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -659,18 +660,18 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         /// </summary>
         private void setControlLabels()
         {
-            xbtnRestoreDefault.Text = Resources.BTN_RESTORE_DEFAULT;
-            xlblLength.Text = string.Format("{0}{1}", Resources.SC_LENGTH, Resources.SYMBOL_COLON);
-            xlblMin.Text = Resources.SC_MIN;
-            xlblMax.Text = Resources.SC_MAX;
-            xlblLinkLoss.Text = string.Format("{0}{1}", Resources.SC_LINKLOSS, Resources.SYMBOL_COLON);
-            xlblLinkORL.Text = string.Format("{0}{1}", Resources.SC_LINKORL, Resources.SYMBOL_COLON);
-            xlblWavelength.Text = string.Format("{0}{1}", Resources.SC_WAVELENGTH, Resources.SYMBOL_COLON);
+            xbtnRestoreDefault.Text = Properties.Resources.BTN_RESTORE_DEFAULT;
+            xlblLength.Text = string.Format("{0}{1}", Properties.Resources.SC_LENGTH, Properties.Resources.SYMBOL_COLON);
+            xlblMin.Text = Properties.Resources.SC_MIN;
+            xlblMax.Text = Properties.Resources.SC_MAX;
+            xlblLinkLoss.Text = string.Format("{0}{1}", Properties.Resources.SC_LINKLOSS, Properties.Resources.SYMBOL_COLON);
+            xlblLinkORL.Text = string.Format("{0}{1}", Properties.Resources.SC_LINKORL, Properties.Resources.SYMBOL_COLON);
+            xlblWavelength.Text = string.Format("{0}{1}", Properties.Resources.SC_WAVELENGTH, Properties.Resources.SYMBOL_COLON);
             // The unit label shows the setting's enum name as text.
-            xlblLengthUnit.Text = Convert.ToString(Settings.Default.DistanceUnit);
-            xlblWavelengthUnit.Text = Resources.UNIT_NM;
-            xlblLnkLossUnit.Text = Resources.UNIT_DB;
-            xlblLinkOrlUnit.Text = Resources.UNIT_DB;
+            xlblLengthUnit.Text = Convert.ToString(Properties.Settings.Default.DistanceUnit);
+            xlblWavelengthUnit.Text = Properties.Resources.UNIT_NM;
+            xlblLnkLossUnit.Text = Properties.Resources.UNIT_DB;
+            xlblLinkOrlUnit.Text = Properties.Resources.UNIT_DB;
         }
 
         /// <summary>
@@ -697,7 +698,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     if (!elements.ValidateAndSaveData(elements, clipBoardText, out errMessage))
                     {
                         MessageBox.ShowWithKeypadNavigation(
-                            errMessage, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            errMessage, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         // The case labels must match the element names given by the settings. Any
                         // other name leaves the text as it was, but focus still returns to the
                         // box.
@@ -1183,7 +1184,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 xcmbWavelength.Visible = false;
                 // Built as the value, a space and the nm unit text. Because the label already
                 // includes the unit, the separate unit label is hidden.
-                xlblSelectedWavelength.Text = (this.wavelengthListValues.Value + " "  + Resources.UNIT_NM);
+                xlblSelectedWavelength.Text = (this.wavelengthListValues.Value + " "  + Properties.Resources.UNIT_NM);
                 xlblSelectedWavelength.Visible = true;
                 xlblWavelengthUnit.Visible = false;
             }

@@ -135,8 +135,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
         private void setControlText()
         {
-            xbtnCancel.Text = Resources.BTN_CANCEL;
-            xbtnOK.Text = Resources.ABOUT_OK;
+            xbtnCancel.Text = Properties.Resources.BTN_CANCEL;
+            xbtnOK.Text = Properties.Resources.ABOUT_OK;
             setMessage();
         }
 
@@ -172,21 +172,21 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // activation is set.
             if (xrdbLaunch.Checked)
             {
-                speType = Resources.TC_LAUNCH;
+                speType = Properties.Resources.TC_LAUNCH;
             }
             else
             {
-                speType = Resources.TC_RECEIVE;
+                speType = Properties.Resources.TC_RECEIVE;
             }
 
             // Any port other than the single mode dark port gets the live wording.
             if (testParametersModel.Port.Value == OLMTestParameters.EPort.OLM_SINGLE_MODE_DARK_PORT)
             {
-                xlblMessage.Text = string.Format(Resources.SC_CALIBRATION_MESSAGE, speType, Resources.CMB_SM_DARK);
+                xlblMessage.Text = string.Format(Properties.Resources.SC_CALIBRATION_MESSAGE, speType, Properties.Resources.CMB_SM_DARK);
             }
             else
             {
-                xlblMessage.Text = string.Format(Resources.SC_CALIBRATION_MESSAGE, speType, Resources.CMB_SM_LIVE);
+                xlblMessage.Text = string.Format(Properties.Resources.SC_CALIBRATION_MESSAGE, speType, Properties.Resources.CMB_SM_LIVE);
             }
             testParametersModel.UnRegisterMvpPresenter(null);
         }
@@ -309,11 +309,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             {
                 if (measureModel.CurrentCalibrationType == CalibrationType.LCD)
                 {
-                    speType = Resources.MSG_LAUNCH_CALIBRATION_SUCCESS;
+                    speType = Properties.Resources.MSG_LAUNCH_CALIBRATION_SUCCESS;
                 }
                 else
                 {
-                    speType = Resources.MSG_RECEIVE_CALIBRATION_SUCCESS;
+                    speType = Properties.Resources.MSG_RECEIVE_CALIBRATION_SUCCESS;
                 }
                 string msg = string.Empty;
 
@@ -331,7 +331,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 // Controls are deregistered before the message box is shown, since the dialog
                 // closes right after it.
                 RegisterDeregisterUIControls(false);
-                MessageBox.ShowWithKeypadNavigation(msg, Resources.APPLICATION_NAME, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Information, mainForm);
+                MessageBox.ShowWithKeypadNavigation(msg, Properties.Resources.APPLICATION_NAME, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Information, mainForm);
                 if (measureModel.CurrentCalibrationType == CalibrationType.LCD) 
                 {
                     testParameters.LaunchFiberLength.Value = (measureModel.CalibrationResult);
@@ -344,7 +344,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             }
             else if (measureModel.CalibrationDiagnostics != null)
             {
-                MessageBox.ShowWithKeypadNavigation(measureModel.CalibrationDiagnostics.Description, Resources.APPLICATION_NAME, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error, mainForm);
+                MessageBox.ShowWithKeypadNavigation(measureModel.CalibrationDiagnostics.Description, Properties.Resources.APPLICATION_NAME, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error, mainForm);
                 (xbtnOK).Focus();
             }
 
@@ -427,7 +427,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.xrdbReceive.BackgroundImage = null;
             this.xrdbReceive.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.xrdbReceive.Name = "xrdbReceive";
-            this.xrdbReceive.Text = Resources.SC_RECIEVEFIBER_LENGTH;
+            this.xrdbReceive.Text = Properties.Resources.SC_RECIEVEFIBER_LENGTH;
             this.xrdbReceive.UseVisualStyleBackColor = true;
             // 
             // xrdbLaunch
@@ -442,7 +442,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.xrdbLaunch.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
             this.xrdbLaunch.Name = "xrdbLaunch";
             this.xrdbLaunch.TabStop = true;
-            this.xrdbLaunch.Text = Resources.SC_LAUNCHFIBER_LENGTH;
+            this.xrdbLaunch.Text = Properties.Resources.SC_LAUNCHFIBER_LENGTH;
             this.xrdbLaunch.UseVisualStyleBackColor = true;
             // 
             // xbtnCancel
@@ -458,7 +458,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.xbtnCancel.Name = "xbtnCancel";
             this.xbtnCancel.RepeatKeyboardClick = false;
             this.xbtnCancel.RepeatMouseClick = false;
-            this.xbtnCancel.Text = Resources.BTN_CANCEL;
+            this.xbtnCancel.Text = Properties.Resources.BTN_CANCEL;
             this.xbtnCancel.UseVisualStyleBackColor = true;
             // 
             // xbtnOK
@@ -472,7 +472,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.xbtnOK.Name = "xbtnOK";
             this.xbtnOK.RepeatKeyboardClick = false;
             this.xbtnOK.RepeatMouseClick = false;
-            this.xbtnOK.Text = Resources.ABOUT_OK;
+            this.xbtnOK.Text = Properties.Resources.ABOUT_OK;
             this.xbtnOK.UseVisualStyleBackColor = true;
             this.xbtnOK.Click += new System.EventHandler(this.xbtnOK_Click);
             // 

@@ -12,7 +12,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         private Ralsanex.Kernos.Windows.Controls.XButton xbtnRestoreDefault;
         private Ralsanex.Kernos.Windows.Controls.NavigableZone navigableZone;
         private Ralsanex.Kernos.Windows.Controls.XComboBox xcmbDistanceUnit;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox groupBoxGeneral;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox groupBoxGeneral;
         private Ralsanex.Kernos.Windows.Controls.XCheckBox xchkFileFunctionality;
         private Ralsanex.Kernos.Windows.Controls.XCheckBox xchkSoundNotifications;
         private Ralsanex.Kernos.Windows.Controls.XCheckBox xchkSaveReport;
@@ -50,7 +50,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.navigableZone = new Ralsanex.Kernos.Windows.Controls.NavigableZone();
             this.xchkFileFunctionality = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.xchkSoundNotifications = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
-            this.groupBoxGeneral = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.groupBoxGeneral = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.xchkSaveReport = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
             this.xlblFileSavePath = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.xtxtFileSavePath = new Ralsanex.Olm.Cuif.Windows.Controls.KBXTextBox();

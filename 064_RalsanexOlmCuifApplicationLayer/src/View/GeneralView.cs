@@ -1,5 +1,6 @@
 #region Usings
 
+using Convert = System.Convert;
 using System;
 using Ralsanex.Kernos.UI.Framework;
 using System.ComponentModel;

@@ -1,5 +1,5 @@
 using Ralsanex.Olm.Cuif.MvpBase;
-using OLMTestParameters;
+using static Ralsanex.Olm.Cuif.ApplicationLayer.OLMTestParameters;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 {

@@ -1,5 +1,5 @@
 using Ralsanex.Olm.Cuif.MvpBase;
-using OLMAppModel;
+using static Ralsanex.Olm.Cuif.ApplicationLayer.OLMAppModel;
 using OLMApplicationLayer.Config;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer.View

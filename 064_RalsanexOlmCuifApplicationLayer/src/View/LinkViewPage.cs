@@ -4,6 +4,8 @@ using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Olm.UI.LinkView;
 using Ralsanex.Olm.UI.LinkView.LinkViewData;
+using Ralsanex.FastReporter.LinkViewData.Interfaces;
+using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 using Ralsanex.Olm.Cuif.MvpBase;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Properties;
@@ -84,7 +86,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         {
             // Only the first element of the event is forwarded; the presenter receives a single
             // element per selection.
-            LinkViewData.IElement linkViewElement = e.Elements[0];
+            FastReporter.LinkViewData.Interfaces.IElement linkViewElement = e.Elements[0];
             this.presenter.SelectLinkElement(linkViewElement);
         }
 
@@ -255,9 +257,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         /// the end of the list, for example 5 in a list of 3, the head is used instead. With an
         /// empty list nothing is selected and null is returned.
         /// </summary>
-        private LinkViewData.IElement getSelectedElement(VariableDataElement<OlmMeasurementDataBuilder> targetMeasurement)
+        private FastReporter.LinkViewData.Interfaces.IElement getSelectedElement(VariableDataElement<OlmMeasurementDataBuilder> targetMeasurement)
         {
-			LinkViewData.IElement selectedElement = null;
+			FastReporter.LinkViewData.Interfaces.IElement selectedElement = null;
             // An index equal to Count would be out of range, so the comparison is strict.
             if (linkView.LastLinkElementSelected < targetMeasurement.Value.LinkViewSpecific.ElementsLinkedList.Count)
             {
@@ -324,27 +326,27 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         {
             LinkElementType type = LinkElementType.UNKNOWN;
             string ELEMENT = element.Value.Trim(new char[] { '*' });
-            if (ELEMENT == Resources.SC_OUT_OF_RANGE)
+            if (ELEMENT == Properties.Resources.SC_OUT_OF_RANGE)
             {
                 type = LinkElementType.OUT_OF_RANGE;
             }
-            else if (ELEMENT == Resources.SC_UNKNOWN)
+            else if (ELEMENT == Properties.Resources.SC_UNKNOWN)
             {
                 type = LinkElementType.UNKNOWN;
             }
-            else if (ELEMENT == Resources.SC_CONNECTOR)
+            else if (ELEMENT == Properties.Resources.SC_CONNECTOR)
             {
                 type = LinkElementType.CONNECTOR;
             }
-            else if (ELEMENT == Resources.SC_SPLICE)
+            else if (ELEMENT == Properties.Resources.SC_SPLICE)
             {
                 type = LinkElementType.SPLICE;
             }
-            else if (ELEMENT == Resources.SC_SPLITTER)
+            else if (ELEMENT == Properties.Resources.SC_SPLITTER)
             {
                 type = LinkElementType.SPLITTER;
             }
-            else if (ELEMENT == Resources.SC_MACROBEND)
+            else if (ELEMENT == Properties.Resources.SC_MACROBEND)
             {
                 type = LinkElementType.MACROBEND;
             }

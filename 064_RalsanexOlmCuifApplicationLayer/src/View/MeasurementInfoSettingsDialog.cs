@@ -77,7 +77,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // Initialize tab views
             initializeTabView();
 
-            xbtnClose.Text = Resources.TC_CLOSE;         
+            xbtnClose.Text = Properties.Resources.TC_CLOSE;         
 
             // Locate dialog center of parent window
             base.StartPosition = FormStartPosition.CenterParent;
@@ -105,20 +105,20 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 linkThresholdsViewID = new ViewID(typeof(MeasurementInfoSettingsLinkThresholdView), 1);
 
                 linkDefinition = new PresenterAndPageBuilder<MeasurementInfoLinkDefinitionMvpPresenter, MeasurementInfoSettingsLinkDefinitionView>(workContext, linkDefinitionViewID, true);
-                WorkspaceRoot.ViewRegistration.Add(linkDefinition, new TabViewInfo(Resources.TC_LINK_DEFINITION, string.Empty, 1));
+                WorkspaceRoot.ViewRegistration.Add(linkDefinition, new TabViewInfo(Properties.Resources.TC_LINK_DEFINITION, string.Empty, 1));
 
                 linkThresholds = new PresenterAndPageBuilder<MeasurementInfoLinkThresholdMvpPresenter, MeasurementInfoSettingsLinkThresholdView>(workContext, linkThresholdsViewID, true);
-                WorkspaceRoot.ViewRegistration.Add(linkThresholds, new TabViewInfo(Resources.TC_TEST_POINT_THRESHOLDS, string.Empty, 1));
+                WorkspaceRoot.ViewRegistration.Add(linkThresholds, new TabViewInfo(Properties.Resources.TC_TEST_POINT_THRESHOLDS, string.Empty, 1));
 
                 elementThreshold = new PresenterAndPageBuilder<MeasurementInfoElementThresholdMvpPresenter, MeasurementInfoSettingsElementThresholdView>(workContext, elementThresholdViewID, true);
-                WorkspaceRoot.ViewRegistration.Add(elementThreshold, new TabViewInfo(Resources.TC_ELEMENT_THRESHOLDS, string.Empty, 1));
+                WorkspaceRoot.ViewRegistration.Add(elementThreshold, new TabViewInfo(Properties.Resources.TC_ELEMENT_THRESHOLDS, string.Empty, 1));
             }
 
             if (activatePMMeasurementViews)
             {
                 pmThresholdViewID = new ViewID(typeof(MeasurementInfoSettingsPMThresholdView), 1);
                 pmThreshold = new PresenterAndPageBuilder<MeasurementInfoPMThresholdMvpPresenter, MeasurementInfoSettingsPMThresholdView>(workContext, pmThresholdViewID, true);
-                WorkspaceRoot.ViewRegistration.Add(pmThreshold, new TabViewInfo(Resources.TC_POWER_METER_THRESHOLDS, string.Empty, 1));
+                WorkspaceRoot.ViewRegistration.Add(pmThreshold, new TabViewInfo(Properties.Resources.TC_POWER_METER_THRESHOLDS, string.Empty, 1));
             }
 
             // The controller is fetched after all views are registered, so it sees every tab added
@@ -133,7 +133,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         {
             // The tab area size comes from text resources and is parsed as integers; text that is
             // not a number throws here.
-            return new Rectangle(4, 0, System.Convert.ToInt32(Resources.TestConfigurationTabViewWidth), System.Convert.ToInt32(Resources.TestConfigurationTabViewHeight));
+            return new Rectangle(4, 0, System.Convert.ToInt32(Properties.Resources.TestConfigurationTabViewWidth), System.Convert.ToInt32(Properties.Resources.TestConfigurationTabViewHeight));
         }
 
         /// <summary>

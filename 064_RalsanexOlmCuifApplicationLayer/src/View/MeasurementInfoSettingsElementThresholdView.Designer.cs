@@ -32,7 +32,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             this.cntMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.navigableZone = new Ralsanex.Kernos.Windows.Controls.NavigableZone();
             this.xchkApplyPassFail = new Ralsanex.Kernos.Windows.Controls.XCheckBox();
-            this.groupBoxElementThreshold = new Ralsanex.Kernos.Windows.Controls.XGroupBox();
+            this.groupBoxElementThreshold = new Ralsanex.Selnerix.Windows.Controls.XGroupBox();
             this.xlblWavelengthUnit = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.xlblSelectedWavelength = new Ralsanex.Kernos.Windows.Controls.XLabel();
             this.xcmbSplitterRatio = new Ralsanex.Kernos.Windows.Controls.XComboBox();
@@ -355,7 +355,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         private Ralsanex.Kernos.Windows.Controls.NavigableZone navigableZone;
         private System.Windows.Forms.ContextMenuStrip cntMenu;
         private Ralsanex.Kernos.Windows.Controls.XCheckBox xchkApplyPassFail;
-        private Ralsanex.Kernos.Windows.Controls.XGroupBox groupBoxElementThreshold;
+        private Ralsanex.Selnerix.Windows.Controls.XGroupBox groupBoxElementThreshold;
         private Ralsanex.Kernos.Windows.Controls.XLabel xlblWavelengthUnit;
         private Ralsanex.Kernos.Windows.Controls.XLabel xlblSelectedWavelength;
         private Ralsanex.Kernos.Windows.Controls.XComboBox xcmbSplitterRatio;

@@ -6,7 +6,7 @@ using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Properties;
 using Ralsanex.Otdr;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;
-using OLMAppModel;
+using static Ralsanex.Olm.Cuif.ApplicationLayer.OLMAppModel;
 using Ralsanex.Olm.Cuif.MvpBase;
 using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
 using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;
@@ -75,7 +75,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // element keeps its last good Value.
             if(!dataElement.ValidateAndSaveData(dataElement, xtxtConnectorReflectance.Text, out message))
             {
-               MessageBox.ShowWithKeypadNavigation(message , Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+               MessageBox.ShowWithKeypadNavigation(message , Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                // The box is reset to the element's stored value, so it never keeps rejected text.
                // Reflectance uses its own formatter, unlike the three loss boxes.
                xtxtConnectorReflectance.Text = OtdrFormatter.CurrentFormatter.FormatReflectance(dataElement.Value, false);
@@ -89,7 +89,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             var dataElement = xtxtConnectorLoss.Tag as VariableDataElement<double>;
             if (!dataElement.ValidateAndSaveData(dataElement, xtxtConnectorLoss.Text, out message))
             {
-                MessageBox.ShowWithKeypadNavigation(message, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.ShowWithKeypadNavigation(message, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 xtxtConnectorLoss.Text = OtdrFormatter.CurrentFormatter.FormatLoss(dataElement.Value);
                 xtxtConnectorLoss.Focus();
             }
@@ -101,7 +101,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             var dataElement = xtxtSpliceLoss.Tag as VariableDataElement<double>;
             if (!dataElement.ValidateAndSaveData(dataElement, xtxtSpliceLoss.Text, out message))
             {
-                MessageBox.ShowWithKeypadNavigation(message, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.ShowWithKeypadNavigation(message, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 xtxtSpliceLoss.Text = OtdrFormatter.CurrentFormatter.FormatLoss(dataElement.Value);
                 xtxtSpliceLoss.Focus();
             }
@@ -113,7 +113,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             var dataElement = xtxtSplitterLoss.Tag as VariableDataElement<double>;
             if (!dataElement.ValidateAndSaveData(dataElement, xtxtSplitterLoss.Text, out message))
             {
-                MessageBox.ShowWithKeypadNavigation(message, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.ShowWithKeypadNavigation(message, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 xtxtSplitterLoss.Text = OtdrFormatter.CurrentFormatter.FormatLoss(dataElement.Value);
                 xtxtSplitterLoss.Focus();
             }
@@ -136,7 +136,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             validateWavelength(this.xcmbWavelength);
             // The text is compared with the localized resource string. The "any wavelength" choice
             // has no unit, so the nm label is hidden for it.
-            if( xcmbWavelength.Text == Resources.SC_ANY_WAVELENGTH)
+            if( xcmbWavelength.Text == Properties.Resources.SC_ANY_WAVELENGTH)
             {
                 xlblWavelengthUnit.Visible = false;
             }
@@ -150,18 +150,18 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         #region Private methods
         private void setLabels()
         {
-            this.xchkApplyPassFail.Text               = Resources.SC_ELEMENT_APPLY_PASS_FAIL_THRESHOLD;
+            this.xchkApplyPassFail.Text               = Properties.Resources.SC_ELEMENT_APPLY_PASS_FAIL_THRESHOLD;
 
-            this.xlblWavelength.Text                  = Resources.SC_WAVELENGTH + Resources.SYMBOL_COLON;
-            this.xlblSpliceLoss.Text                  = Resources.SC_SPLICELOSS + Resources.SYMBOL_COLON;
-            this.xlblConnectorLoss.Text               = Resources.SC_CONNECTOR_LOSS + Resources.SYMBOL_COLON;
-            this.xlblConnectorReflectance.Text        = Resources.SC_CONNECTORREFLECTENCE + Resources.SYMBOL_COLON;
-            this.xlblSplitterRatio.Text               = Resources.SC_SPLITTER_RATIO + Resources.SYMBOL_COLON;
-            this.xlblSplitterLoss.Text                = Resources.SC_SPLITTERLOSS + Resources.SYMBOL_COLON;
+            this.xlblWavelength.Text                  = Properties.Resources.SC_WAVELENGTH + Properties.Resources.SYMBOL_COLON;
+            this.xlblSpliceLoss.Text                  = Properties.Resources.SC_SPLICELOSS + Properties.Resources.SYMBOL_COLON;
+            this.xlblConnectorLoss.Text               = Properties.Resources.SC_CONNECTOR_LOSS + Properties.Resources.SYMBOL_COLON;
+            this.xlblConnectorReflectance.Text        = Properties.Resources.SC_CONNECTORREFLECTENCE + Properties.Resources.SYMBOL_COLON;
+            this.xlblSplitterRatio.Text               = Properties.Resources.SC_SPLITTER_RATIO + Properties.Resources.SYMBOL_COLON;
+            this.xlblSplitterLoss.Text                = Properties.Resources.SC_SPLITTERLOSS + Properties.Resources.SYMBOL_COLON;
 
-            this.xlblWavelengthUnit.Text              = Resources.UNIT_NM;
+            this.xlblWavelengthUnit.Text              = Properties.Resources.UNIT_NM;
             // The same dB unit goes on all four value rows, reflectance included.
-            string unitDB                             = Resources.UNIT_DB;
+            string unitDB                             = Properties.Resources.UNIT_DB;
             this.xlblSpliceUnit.Text                  = unitDB;
             this.xlblConnectorLossUnit.Text           = unitDB;
             this.xlblConnectorReflectanceUnit.Text    = unitDB;
@@ -180,7 +180,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 // strings that SetSplitterRatio loaded from OptionsWithKeyValue.
                 if (!dataElement.ValidateAndSaveData(dataElement, comboBoxValue, out message))
                 {
-                    MessageBox.ShowWithKeypadNavigation(message, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.ShowWithKeypadNavigation(message, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
         }
@@ -197,7 +197,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 string comboBoxValue = xcmbWavelength.SelectedItem.ToString();
                 if (!dataElement.ValidateAndSaveData(dataElement, comboBoxValue, out message))
                 {
-                    MessageBox.ShowWithKeypadNavigation(message, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.ShowWithKeypadNavigation(message, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
         }
@@ -341,7 +341,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             if (wavelengthsSupported.Options.Count == 1)
             {
                 this.xcmbWavelength.Visible = false;
-                this.xlblSelectedWavelength.Text = wavelengthsSupported.Value + " " + Resources.UNIT_NM;
+                this.xlblSelectedWavelength.Text = wavelengthsSupported.Value + " " + Properties.Resources.UNIT_NM;
                 this.xlblSelectedWavelength.Visible = true;
                 this.xlblWavelengthUnit.Visible = false;
             }

@@ -8,7 +8,7 @@ using Ralsanex.Olm.Cuif.MvpBase;
 using Ralsanex.Olm.Cuif.Windows.Controls;
 using Ralsanex.Olm.Instrument;
 using Ralsanex.Otdr;
-using OLMAppModel;
+using static Ralsanex.Olm.Cuif.ApplicationLayer.OLMAppModel;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,5 +1,6 @@
 namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 {
+    using Convert = System.Convert;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

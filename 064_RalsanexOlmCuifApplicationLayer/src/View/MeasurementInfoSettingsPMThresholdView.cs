@@ -229,12 +229,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         {
             // The wavelength caption joins two resource strings so the colon follows the localized
             // word.
-            xlblPowerMeterWavelength.Text = string.Format("{0}{1}", Resources.SC_WAVELENGTH, Resources.SYMBOL_COLON);
-            xlblWavelengthUnit.Text = Resources.UNIT_NM;
-            xlblPower.Text = Resources.SC_POWER;
-            xlblPowerMin.Text = Resources.SC_MIN;
-            xlblPowerMax.Text = Resources.SC_MAX;
-            xlblPowerUnit.Text = Resources.UNIT_DBM;
+            xlblPowerMeterWavelength.Text = string.Format("{0}{1}", Properties.Resources.SC_WAVELENGTH, Properties.Resources.SYMBOL_COLON);
+            xlblWavelengthUnit.Text = Properties.Resources.UNIT_NM;
+            xlblPower.Text = Properties.Resources.SC_POWER;
+            xlblPowerMin.Text = Properties.Resources.SC_MIN;
+            xlblPowerMax.Text = Properties.Resources.SC_MAX;
+            xlblPowerUnit.Text = Properties.Resources.UNIT_DBM;
         }
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 {
                     // The box uses keypad navigation and a single information button, so it can be
                     // dismissed without a touch keyboard.
-                    Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(output, Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.Information, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Hand);
+                    Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(output, Properties.Resources.APPLICATION_TITLE, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.Information, Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Hand);
                 }
             }
         }

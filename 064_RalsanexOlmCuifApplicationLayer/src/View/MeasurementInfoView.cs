@@ -120,7 +120,7 @@
                   // zone navigation depends on.
                   dialog.KeyPreview  = true;
 
-                  dialog.Text = string.Format("{0}", Resources.TC_MEASUREMENT_SETTINGS);
+                  dialog.Text = string.Format("{0}", Properties.Resources.TC_MEASUREMENT_SETTINGS);
                   dialog.ShowInTaskbar = false;
                   dialog.ShowDialog(WorkContext.Services.GetService<IMainFormService>().GetMainForm());
               }
@@ -154,7 +154,7 @@
 
                   dialog.KeyPreview  = true;
 
-                  dialog.Text = Resources.TC_MEASUREMENTINFO_IDENTIFICATION;
+                  dialog.Text = Properties.Resources.TC_MEASUREMENTINFO_IDENTIFICATION;
                   dialog.ShowInTaskbar = false;
                   dialog.ShowDialog(WorkContext.Services.GetService<IMainFormService>().GetMainForm());
               }
@@ -196,8 +196,8 @@
           /// </summary>
           private void setControlText()
           {
-              xbtnIdentification.Text = Resources.BTN_IDENTIFICATION;
-              xbtnSetting.Text = Resources.BTN_SETTING;
+              xbtnIdentification.Text = Properties.Resources.BTN_IDENTIFICATION;
+              xbtnSetting.Text = Properties.Resources.BTN_SETTING;
           }
 
           // - 886 register/deregister grid control because its ProcessDialogKey is not transparent

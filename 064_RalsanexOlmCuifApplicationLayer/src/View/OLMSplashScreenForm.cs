@@ -225,7 +225,7 @@
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackgroundImage = Resources.SplashScreen; 
+            this.BackgroundImage = Properties.Resources.SplashScreen; 
             this.BackgroundImageLayout = ImageLayout.Center;
             this.ClientSize = new System.Drawing.Size(794, 448);
             this.ControlBox = false;

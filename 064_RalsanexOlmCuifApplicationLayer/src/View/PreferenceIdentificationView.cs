@@ -296,7 +296,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 if (!identificationJobId.ValidateAndSaveData(identificationJobId, this.xtxtJobId.Text, out strMsg))// Validation Failed
                 {
                     //Revert back to the old value if strige validation failed.
-                    MessageBox.ShowWithKeypadNavigation(strMsg, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.ShowWithKeypadNavigation(strMsg, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     // This assigns Value to itself. Whether that pushes the stored value back to
                     // the textbox depends on the setter of VariableDataElement. e.Cancel is never
                     // set, so focus is only requested again through Focus().
@@ -318,7 +318,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 if (!identificationCompany.ValidateAndSaveData(identificationCompany, this.xtxtCompany.Text, out strMsg))// Validation Failed
                 {
                     //Revert back to the old value if strige validation failed.
-                    MessageBox.ShowWithKeypadNavigation(strMsg, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.ShowWithKeypadNavigation(strMsg, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     identificationCompany.Value = identificationCompany.Value;
                     this.xtxtCompany.Focus();
                 }
@@ -337,7 +337,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 if (!identificationCustomer.ValidateAndSaveData(identificationCustomer, this.xtxtCustomer.Text, out strMsg))// Validation Failed
                 {
                     //Revert back to the old value if strige validation failed.
-                    MessageBox.ShowWithKeypadNavigation(strMsg, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.ShowWithKeypadNavigation(strMsg, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     identificationCustomer.Value = identificationCustomer.Value;
                     this.xtxtCustomer.Focus();
                 }
@@ -356,7 +356,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 if (!identificationOperator.ValidateAndSaveData(identificationOperator, this.xtxtOperator.Text, out strMsg))// Validation Failed
                 {
                     //Revert back to the old value if strige validation failed.
-                    MessageBox.ShowWithKeypadNavigation(strMsg, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.ShowWithKeypadNavigation(strMsg, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     identificationOperator.Value = identificationOperator.Value;
                     this.xtxtOperator.Focus();
                 }
@@ -375,7 +375,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 if (!identificationComments.ValidateAndSaveData(identificationComments, this.xtxtComments.Text, out strMsg))// Validation Failed
                 {
                     //Revert back to the old value if strige validation failed.
-                    MessageBox.ShowWithKeypadNavigation(strMsg, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.ShowWithKeypadNavigation(strMsg, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     identificationComments.Value = identificationComments.Value;
                     this.xtxtComments.Focus();
                 }
@@ -518,7 +518,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 {
                     // Validation Failed
                     //Revert back to the old value if stringue validation failed.
-                    MessageBox.ShowWithKeypadNavigation(strMsg, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.ShowWithKeypadNavigation(strMsg, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     preferenceIdentifierList.Value = preferenceIdentifierList.Value;
                     dgridviewPreferenceIdentifier.Focus();
                 }
@@ -691,7 +691,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 newValue = Convert.ToString(e.FormattedValue);                
                 if (!validateIdentifier(e.ColumnIndex, e.FormattedValue ,out message, validationParameter, out validValue))											  
                 {
-                    MessageBox.ShowWithKeypadNavigation(message, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.ShowWithKeypadNavigation(message, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     // For a range cell the editor text is replaced with the presenter's suggested
                     // valid value. e.Cancel then keeps the user in the cell.
                     setValidValue(dgridviewPreferenceIdentifier.Rows[e.RowIndex].Cells[e.ColumnIndex], validationParameter, validValue);
@@ -782,12 +782,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         /// </summary> 
         private void setControlLabels()
         {
-            this.xlblJobId.Text = Convert.ToString(Resources.SC_LBLJOBID).Trim() + Resources.SYMBOL_COLON;
-            this.xlblCompany.Text = Convert.ToString(Resources.SC_LBLCOMPANY).Trim() + Resources.SYMBOL_COLON;
-            this.xlblCustomer.Text = Convert.ToString(Resources.SC_LBLCUSTOMER).Trim() + Resources.SYMBOL_COLON;
-            this.xlblOperator.Text = Convert.ToString(Resources.SC_LBLOPERATOR).Trim() + Resources.SYMBOL_COLON;
-            this.xlblComments.Text = Convert.ToString(Resources.SC_LBLPREFERENCE_COMMENTS).Trim() + Resources.SYMBOL_COLON;
-            this.xbtnRestoreDefault.Text = Convert.ToString(Resources.BTN_RESTORE_DEFAULT).Trim();
+            this.xlblJobId.Text = Convert.ToString(Properties.Resources.SC_LBLJOBID).Trim() + Properties.Resources.SYMBOL_COLON;
+            this.xlblCompany.Text = Convert.ToString(Properties.Resources.SC_LBLCOMPANY).Trim() + Properties.Resources.SYMBOL_COLON;
+            this.xlblCustomer.Text = Convert.ToString(Properties.Resources.SC_LBLCUSTOMER).Trim() + Properties.Resources.SYMBOL_COLON;
+            this.xlblOperator.Text = Convert.ToString(Properties.Resources.SC_LBLOPERATOR).Trim() + Properties.Resources.SYMBOL_COLON;
+            this.xlblComments.Text = Convert.ToString(Properties.Resources.SC_LBLPREFERENCE_COMMENTS).Trim() + Properties.Resources.SYMBOL_COLON;
+            this.xbtnRestoreDefault.Text = Convert.ToString(Properties.Resources.BTN_RESTORE_DEFAULT).Trim();
         }
 
         /// <summary>
@@ -878,7 +878,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // two values.
             if (!validateIdentifier(this.dgridviewPreferenceIdentifier.CurrentCell.ColumnIndex, newValue, out message, validationParameter, out validValue))
             {
-                MessageBox.ShowWithKeypadNavigation(message, Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.ShowWithKeypadNavigation(message, Properties.Resources.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 this.dgridviewPreferenceIdentifier.NotifyEditingMode();
                 this.dgridviewPreferenceIdentifier.CurrentCell.Selected = true;
                 isValid = false;

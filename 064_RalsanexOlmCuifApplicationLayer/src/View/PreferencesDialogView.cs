@@ -14,7 +14,7 @@ using Ralsanex.Kernos.UI.Framework.Controls;
 using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
 using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;
 using MessageBoxIcon = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon;
-using Label = Ralsanex.Kernos.UI.Framework.Controls.Label;
+using Label = Ralsanex.Kernos.Windows.Controls.XLabel;
 using Ralsanex.Kernos.UI.Plugin;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer.View

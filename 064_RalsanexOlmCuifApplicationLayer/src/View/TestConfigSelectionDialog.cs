@@ -10,7 +10,7 @@ using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Kernos.UI.Framework.Model;
 using Ralsanex.Kernos.UI.Language;
 using Ralsanex.Kernos.UI.UiLanguage;
-using ListViewItem = Ralsanex.Kernos.UI.Framework.Controls.ListItem;
+using ListViewItem = System.Windows.Forms.ListViewItem;
 using System.Drawing;
 using Ralsanex.Olm.Cuif.MvpBase;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;

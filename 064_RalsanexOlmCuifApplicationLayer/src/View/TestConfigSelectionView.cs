@@ -11,7 +11,7 @@ using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Kernos.Instrument;
-using ListViewItem = Ralsanex.Kernos.UI.Framework.Controls.ListItem;
+using ListViewItem = System.Windows.Forms.ListViewItem;
 using Ralsanex.Olm.Cuif.MvpBase;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Model;
@@ -265,8 +265,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         /// </summary>
         private void setControlText()
         {
-            this.xbtnOK.Text = Resources.ABOUT_OK;
-            this.xbtnCancel.Text = Resources.BTN_CANCEL;
+            this.xbtnOK.Text = Properties.Resources.ABOUT_OK;
+            this.xbtnCancel.Text = Properties.Resources.BTN_CANCEL;
         }
 
         /// <summary>
@@ -303,7 +303,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 // is how warnings reach the user.
                 if (!string.IsNullOrEmpty(errorMessage))
                 {
-                    Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(errorMessage, Resources.APPLICATION_TITLE,
+                    Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(errorMessage, Properties.Resources.APPLICATION_TITLE,
                         Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons.OK,
                         Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon.Warning);
                 }
@@ -596,7 +596,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // picBoxGripStyle
             //
             this.picBoxGripStyle.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.picBoxGripStyle.Image = Resources.GripStyle;
+            this.picBoxGripStyle.Image = Properties.Resources.GripStyle;
             this.picBoxGripStyle.Location = new System.Drawing.Point(487, 353);
             this.picBoxGripStyle.Name = "picBoxGripStyle";
             this.picBoxGripStyle.Size = new System.Drawing.Size(20, 16);

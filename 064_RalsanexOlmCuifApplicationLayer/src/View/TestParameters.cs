@@ -338,16 +338,16 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 
         private void setLabels()
         {
-            xlblOlmWavelength.Text = string.Format("{0}{1}", Resources.SC_OLM_WAVELENGTHS, Resources.SYMBOL_COLON); 
-            xlblOlmPort.Text = string.Format("{0}{1}", Resources.SC_PORTS, Resources.SYMBOL_COLON);
-            xlblPort.Text = string.Format("{0}{1}", Resources.SC_PORTS, Resources.SYMBOL_COLON);
-            xbtnCalibrateFiber.Text = string.Format("{0}{1}", Resources.TC_MEASURE, Resources.SYMBOL_THREE_DOTS); 
+            xlblOlmWavelength.Text = string.Format("{0}{1}", Properties.Resources.SC_OLM_WAVELENGTHS, Properties.Resources.SYMBOL_COLON); 
+            xlblOlmPort.Text = string.Format("{0}{1}", Properties.Resources.SC_PORTS, Properties.Resources.SYMBOL_COLON);
+            xlblPort.Text = string.Format("{0}{1}", Properties.Resources.SC_PORTS, Properties.Resources.SYMBOL_COLON);
+            xbtnCalibrateFiber.Text = string.Format("{0}{1}", Properties.Resources.TC_MEASURE, Properties.Resources.SYMBOL_THREE_DOTS); 
         }
 
         private void setCheckBoxesText()
         {
-            xchkLaunchFiberLen.Text = string.Format("{0}{1}", Resources.Launchfiberlength, Resources.SYMBOL_COLON); 
-            xchkReceiveFiberLen.Text = string.Format("{0}{1}", Resources.Receivefiberlength,Resources.SYMBOL_COLON); 
+            xchkLaunchFiberLen.Text = string.Format("{0}{1}", Properties.Resources.Launchfiberlength, Properties.Resources.SYMBOL_COLON); 
+            xchkReceiveFiberLen.Text = string.Format("{0}{1}", Properties.Resources.Receivefiberlength,Properties.Resources.SYMBOL_COLON); 
         }
 
         /// <summary>
@@ -725,7 +725,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             {
                 // Enable navigation in the deck as it is part of a different work space
                 dlg.WorkspaceRoot.ZoneActivationManager.Enabled = true;
-                dlg.Text = Resources.TC_CALIBRATION_DLG_TITLE;
+                dlg.Text = Properties.Resources.TC_CALIBRATION_DLG_TITLE;
                 dlg.ShowInTaskbar = false;
                 dlg.ShowDialog(WorkContext.Services.GetService<IMainFormService>().GetMainForm());
                
