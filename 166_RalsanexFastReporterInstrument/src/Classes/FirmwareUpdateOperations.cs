@@ -40,15 +40,15 @@ namespace Ralsanex.FastReporter.Instrument.Classes
             var message = string.Empty;
             switch (state)
             {
-                case UpdateState.ReceivingData:
+                case UpdateState.ReceivingFirmwareData:
                     message = Resources.Message_ReceivingSoftwareData;
                     break;
 
-                case UpdateState.UpdatingSoftware:
+                case UpdateState.UpdatingFirmware:
                     message = Resources.Message_UpdatingSoftware;
                     break;
 
-                case UpdateState.Completed:
+                case UpdateState.FirmwareUpdateCompleted:
                     message = Resources.Message_SoftwareUpdateCompleted;
                     break;
 
@@ -97,7 +97,7 @@ namespace Ralsanex.FastReporter.Instrument.Classes
                 BeginListeningForServerFile(cts);
 
                 var productInformationTask = firmwareUpdateClient.GetProductInformation();
-                var checkUpdateTask = firmwareUpdateClient.CheckUpdate(UpdateTechnique.Automatic, null, FileOrigin.Server, string.Empty);
+                var checkUpdateTask = firmwareUpdateClient.CheckUpdate(UpdateTechnique.Unspecified, null, FileOrigin.UpdateServer, string.Empty);
                 // Product information and the update check run concurrently; a fault in either one
                 // is thrown here.
                 await Task.WhenAll(productInformationTask, checkUpdateTask);
@@ -111,8 +111,8 @@ namespace Ralsanex.FastReporter.Instrument.Classes
                 var checkUpdateResponse = checkUpdateTask.Result;
 
                 // A response with no Error object also fails this check, because null differs from
-                // ErrorCode.None.
-                if (checkUpdateResponse?.Error?.ErrorCode != ErrorCode.None)
+                // ErrorCode.NoError.
+                if (checkUpdateResponse?.Error?.ErrorCode != ErrorCode.NoError)
                 {
                     throw new Exception($"[Error {checkUpdateResponse?.Error?.ErrorCode }: {checkUpdateResponse?.Error?.Details}");
                 }
@@ -165,22 +165,22 @@ namespace Ralsanex.FastReporter.Instrument.Classes
                 // pin, otherwise Server with the optional pin.
                 if (string.IsNullOrEmpty(lipFile) && string.IsNullOrEmpty(pin))
                 {
-                    result = await firmwareUpdateClient.StartUpdate(UpdateTechnique.Automatic, null, FileOrigin.Server, string.Empty);
+                    result = await firmwareUpdateClient.StartUpdate(UpdateTechnique.Unspecified, null, FileOrigin.UpdateServer, string.Empty);
                 }
                 else
                 {
                     if (!string.IsNullOrEmpty(lipFile))
                     {
-                        result = await firmwareUpdateClient.StartUpdate(UpdateTechnique.Automatic, directoryInfo.FullName, FileOrigin.Directory, string.Empty);
+                        result = await firmwareUpdateClient.StartUpdate(UpdateTechnique.Unspecified, directoryInfo.FullName, FileOrigin.Local, string.Empty);
                     }
                     else
                     {
-                        result = await firmwareUpdateClient.StartUpdate(UpdateTechnique.Automatic, null, FileOrigin.Server, pin);
+                        result = await firmwareUpdateClient.StartUpdate(UpdateTechnique.Unspecified, null, FileOrigin.UpdateServer, pin);
                     }
                 }
 
-                // A null result counts as a failure, the same as any error code other than None.
-                if (result == null || result.ErrorCode != ErrorCode.None)
+                // A null result counts as a failure, the same as any error code other than NoError.
+                if (result == null || result.ErrorCode != ErrorCode.NoError)
                 {
                     throw new Exception($"[Error {result?.ErrorCode}: {result?.Details}");
                 }

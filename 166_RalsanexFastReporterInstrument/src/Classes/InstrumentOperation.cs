@@ -9,6 +9,7 @@ namespace Ralsanex.FastReporter.Instrument.Classes
         Update,
         PassFailCriteria,
         Packages,
-        PushJob
+        PushJob,
+        Identify
     }
 }

@@ -37,7 +37,7 @@ namespace Ralsanex.FastReporter.Instrument.Classes
             resultClient = new ResultClient(host.IpV4, host.Port);
             // Downloads go under Documents, then a fixed folder, then a folder named after the
             // host, keeping each instrument's jobs apart.
-            downloadPath = Path.Combine(KnownFolders.GetPath(KnownFolder.Documents), LOCAL_JOB_DOWNLOAD_FOLDER, host.Name);
+            downloadPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), LOCAL_JOB_DOWNLOAD_FOLDER, host.Name);
         }
 
         #region Automation Related Methods
@@ -131,8 +131,11 @@ namespace Ralsanex.FastReporter.Instrument.Classes
                 // not increase it.
                 localJobInformation.ResultCount += 1;
 
-                localJobInformation.DateModified = testPoint.TimeStamp;
-                localJobInformation.DateModifiedDisplay = Utilities.GetTime(testPoint.TimeStamp, showTimeDiff, timeFormat);
+                if (localJobInformation.DateModified <= testPoint.TimeStamp)
+                {
+                    localJobInformation.DateModified = testPoint.TimeStamp;
+                    localJobInformation.DateModifiedDisplay = Utilities.GetTime(testPoint.TimeStamp, showTimeDiff, timeFormat);
+                }
             }
             else
             {
@@ -383,7 +386,7 @@ namespace Ralsanex.FastReporter.Instrument.Classes
         #region  Miscellanous Operations - Getting Support Package, downloading Support Package
         public async Task<List<SupportPackage>> GetSupportPacakgesList()
         {
-            List<SupportPackageDescriptor> reply = await resultClient.GetSupportPackageList();
+            List<SupportPackageDescriptor> reply = (await resultClient.GetSupportPackageList()).ToList();
             // A null reply from the client would throw here. Every package starts unselected.
             return reply.Select(a => new SupportPackage
             {

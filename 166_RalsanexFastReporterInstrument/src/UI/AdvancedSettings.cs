@@ -171,7 +171,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
                     try
                     {
                         var filePath = textFilePath.Text;
-                        await firmwareUpdateOperations.StartFirmwareUpdate(filepath: filePath);
+                        await firmwareUpdateOperations.StartFirmwareUpdate(lipFile: filePath);
                         isSuccess = true;
                         LogTelemetryOperation("Image Update");
                     }
@@ -205,7 +205,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
                     {
                         // Trim is applied although the key and text filters already allow only
                         // digits.
-                        await firmwareUpdateOperations.StartFirmwareUpdate(updateId: textUpdateId.Text.Trim());
+                        await firmwareUpdateOperations.StartFirmwareUpdate(pin: textUpdateId.Text.Trim());
                         isSuccess = true;
                         LogTelemetryOperation("Update ID");
                     }

@@ -3,6 +3,7 @@ using Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.Instrument.Model;
 using Ralsanex.FastReporter.ContractLayer.Classes;
+using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.ProductManagement;
 using System;
 using System.Collections.Generic;

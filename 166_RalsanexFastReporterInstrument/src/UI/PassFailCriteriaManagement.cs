@@ -202,7 +202,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
                             Filter = Resources.JsonFilter,
                             InitialDirectory = string.IsNullOrEmpty(Settings1.Default.SaveFolderPath) ||
                                                !Directory.Exists(Settings1.Default.SaveFolderPath) ?
-                                               KnownFolders.GetPath(KnownFolder.Documents) : Settings1.Default.SaveFolderPath,
+                                               Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) : Settings1.Default.SaveFolderPath,
                         };
                         if (saveFileDialog.ShowDialog(this) != DialogResult.OK)
                         {
@@ -245,7 +245,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
             {
                 Description = Resources.DownloadPassFailCriteriaDescription,
                 SelectedPath = string.IsNullOrEmpty(Settings1.Default.SaveFolderPath) || !Directory.Exists(Settings1.Default.SaveFolderPath) ?
-                               KnownFolders.GetPath(KnownFolder.Documents) : Settings1.Default.SaveFolderPath
+                               Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments) : Settings1.Default.SaveFolderPath
             };
 
             if (folderDialog.ShowDialog(this) != DialogResult.OK)
@@ -479,7 +479,7 @@ namespace Ralsanex.FastReporter.Instrument.UI
             // Lets the shared IO helper turn file errors into a user message. When it cannot
             // classify the error, the raw exception message is shown.
             FileSaveStatus status = IoOperations.HandleIoException(ex, string.Empty, out string messageToDisplay);
-            if (status == FileSaveStatus.Unknown)
+            if (status == FileSaveStatus.Exception)
             {
                 messageToDisplay = ex.Message;
             }

@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using Group = System.Text.RegularExpressions.Group;
+using GroupCollection = System.Text.RegularExpressions.GroupCollection;
 
 namespace Ralsanex.FastReporter.Instrument.Classes.PushJob.TestPointGenerator
 {

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Com.Dorlerex.Zeroconf;
+using Ralsanex.FastReporter.Instrument.Model;
+
+namespace Ralsanex.FastReporter.Instrument.Classes
+{
+    /// <summary>
+    /// Finds the instruments that announce the automation service on the network (Zeroconf), and the power meter
+    /// (PXM) units plugged in as removable drives.
+    /// </summary>
+    internal static class DetectionOperations
+    {
+        private static readonly TimeSpan ScanTime = TimeSpan.FromSeconds(3);
+
+        public static async Task<List<AutomationHostWrapper>> DetectConnectedInstrumentsAsync()
+        {
+            IList<Host> hosts = await DetectionService.Detect(AutomationServiceWrapper.SERVICE_QUERY, ScanTime);
+            return hosts.Where(host => AutomationServiceWrapper.TryGetAutomationService(host, out _))
+                        .Select(host => new AutomationHostWrapper(host))
+                        .ToList();
+        }
+
+        /// <summary>
+        /// The ready removable drives whose volume label names a PXM unit; with <paramref name="scanAnyUsb"/> every
+        /// ready removable drive.
+        /// </summary>
+        public static List<DriveInfo> GetPxmDrives(bool scanAnyUsb)
+        {
+            return DriveInfo.GetDrives()
+                            .Where(drive => drive.DriveType == DriveType.Removable && drive.IsReady &&
+                                            (scanAnyUsb || (drive.VolumeLabel ?? string.Empty).StartsWith("PXM", StringComparison.OrdinalIgnoreCase)))
+                            .ToList();
+        }
+    }
+}

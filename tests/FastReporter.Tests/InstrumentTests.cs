@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using Com.Dorlerex.Zeroconf;
+using Dorlerex.Automation;
+using Google.Protobuf.WellKnownTypes;
+using Grpc.Core;
+using Ralsanex.FastReporter.ContractLayer.Enums;
+using Ralsanex.FastReporter.Instrument.Classes;
+using Ralsanex.FastReporter.Instrument.Classes.PushJob;
+using Ralsanex.FastReporter.Instrument.Model;
+using Xunit;
+
+namespace FastReporter.Tests
+{
+    /// <summary>
+    /// 166: offline jobs made from a CSV template and from a cloud job (push job), and the job list of the results a
+    /// test unit holds (download results), from a unit played in process over gRPC.
+    /// </summary>
+    public class InstrumentTests
+    {
+        private static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "fr-instrument-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        [Fact]
+        public void CsvTemplateMakesOneOfflineJobPerNamedRowWithATestPointPerTestType()
+        {
+            string folder = NewFolder();
+            string csv = Path.Combine(folder, "template.csv");
+            File.WriteAllLines(csv, new[]
+            {
+                "name,customerName,testPointName,identifier_Cable,testType_01,testType_02",
+                "Feeder 12,ACME,P1,C1,OPM,OPM|LS",
+                ",,P2,C2,OPM,",
+                "Feeder 13,ACME,P1,C9,OPM,"
+            });
+            string jobs = Path.Combine(folder, "jobs");
+
+            var created = OfflineJobsManager.ImportJobFromCsvTemplate(csv, jobs, out var errors, _ => false);
+
+            Assert.Empty(errors);
+            Assert.Equal(new[] { "Feeder 12", "Feeder 13" }, created.Select(job => job.JobName));
+            Assert.Equal(new[] { 3, 1 }, created.Select(job => job.TestPoints));
+            var reloaded = OfflineJobsManager.LoadJobDefinitions(jobs);
+            Assert.Equal(2, reloaded.Count);
+            // The second test type of P1 has a subtype, so the Feeder 12 job is not a plain OPM job for a PXM unit.
+            Assert.False(reloaded.Single(job => job.JobName == "Feeder 12").ValidateSubType("OPM", ""));
+            Assert.True(reloaded.Single(job => job.JobName == "Feeder 13").ValidateSubType("OPM", ""));
+        }
+
+        [Fact]
+        public void CloudJobIteratorsExpandIntoNamedTestPointsAndAnExistingJobIsKeptUnlessReplaced()
+        {
+            string folder = NewFolder();
+            string cloudJob = Path.Combine(folder, "cloud.json");
+            File.WriteAllText(cloudJob, @"{
+  ""Name"": ""Building A"",
+  ""CustomProperties"": { ""c1"": { ""Schema"": { ""Title"": ""customerName"" }, ""Value"": ""ACME"" } },
+  ""TestsDefinition"": {
+    ""TestTypeSets"": [ { ""TestTypeSetId"": ""s1"", ""TestTypes"": [ { ""Type"": ""OPM"", ""SubType"": """" } ] } ],
+    ""TestPointsDefinition"": { ""JsonDefinition"": { ""Iterators"": [
+      { ""Name"": ""rack"", ""Start"": ""A"", ""End"": ""B"", ""Children"": [
+        { ""Iterator"": { ""Name"": ""port"", ""Start"": ""01"", ""End"": ""03"", ""Children"": [
+          { ""TestPoint"": { ""Name"": ""R[rack]-P[port]"", ""TestTypeSetId"": ""s1"", ""Identifiers"": { ""Rack"": ""[rack]"" } } } ] } } ] } ] } }
+  }
+}");
+            string jobs = Path.Combine(folder, "jobs");
+
+            var job = OfflineJobsManager.ImportJobDefinition(cloudJob, jobs, out string error, _ => false);
+
+            Assert.Equal(string.Empty, error);
+            Assert.Equal(6, job.TestPoints);
+            var written = JobDefinitionIoOperation.ReadTestUnitJobDefinition(job.JobFilePath);
+            Assert.True(written.ValidateType("OPM"));
+            string json = File.ReadAllText(job.JobFilePath);
+            Assert.Contains("RA-P01", json);
+            Assert.Contains("RB-P03", json);
+            Assert.Contains("\"customerName\": \"ACME\"".Replace(" ", ""), json.Replace(" ", ""));
+
+            Assert.Null(OfflineJobsManager.ImportJobDefinition(cloudJob, jobs, out error, _ => false));
+            Assert.Equal("JobExists", error);
+        }
+
+        private sealed class Unit : Result.ResultBase
+        {
+            private static SummaryObject Summary(string id, string job, string test) =>
+                new SummaryObject { Id = id, Name = "Trace", TestId = test, JobId = job, JobName = job == "" ? "" : "Feeder " + job };
+
+            private static ResultDetailsReply Details(string id, int minute, bool attachment = true) => new ResultDetailsReply
+            {
+                Identifier = id, HasBrief = true, HasAttachment = attachment, BriefFilename = id + ".json", AttachmentFilename = id + ".sor",
+                DateTime = Timestamp.FromDateTime(new DateTime(2026, 1, 2, 3, minute, 0, DateTimeKind.Utc))
+            };
+
+            public override Task<ResultSummaryListObjectReply> GetResultSummariesByIndexRange(IndexRangeRequest request, ServerCallContext context) =>
+                Task.FromResult(new ResultSummaryListObjectReply { Values = { Summary("r1", "12", "t1"), Summary("r2", "12", "t1"), Summary("r3", "12", "t2"), Summary("r4", "", "t9"), Summary("r5", "13", "t1") } });
+
+            public override Task<ResultDetailsListReply> GetResultDetailsListByIndexRange(IndexRangeRequest request, ServerCallContext context) =>
+                Task.FromResult(new ResultDetailsListReply { ResultDetails = { Details("r1", 10), Details("r2", 20), Details("r3", 5), Details("r4", 1), Details("r5", 1, attachment: false) } });
+        }
+
+        [Fact]
+        public async Task ResultsOfAUnitAreListedByJobWithTheNewestResultOfEachTestPoint()
+        {
+            var server = new Server { Services = { Result.BindService(new Unit()) }, Ports = { new ServerPort("127.0.0.1", 0, ServerCredentials.Insecure) } };
+            server.Start();
+            try
+            {
+                var host = new AutomationHostWrapper(new Host
+                {
+                    Name = "Unit", IpAddresses = new List<string> { "127.0.0.1" },
+                    Services = new List<Service> { new AutomationServiceWrapper(server.Ports.First().BoundPort) { Results = true }.Service }
+                });
+                using (var operations = new ResultOperations(host))
+                {
+                    var jobs = await operations.GetJobInformationAsync(false, TimeFormat.LocalTime);
+
+                    // r5 has no attachment, so job 13 is not listed; r4 has no job and goes under the default job.
+                    Assert.Equal(new[] { "12", "Default" }, jobs.Select(job => job.JobId));
+                    var feeder = jobs[0];
+                    Assert.Equal("Feeder 12", feeder.JobName);
+                    Assert.Equal(2, feeder.ResultCount);
+                    Assert.Equal("r2", feeder.TestPoints.Single(tp => tp.TestId == "t1").ResultId);
+                    Assert.Equal(new DateTime(2026, 1, 2, 3, 20, 0, DateTimeKind.Utc), feeder.DateModified);
+                }
+            }
+            finally
+            {
+                server.ShutdownAsync().Wait();
+            }
+        }
+    }
+}
