@@ -38,6 +38,18 @@ namespace Ralsanex.Kernos.Instrument
         Opened = Operational,
         Initialized = Operational,
         DownFailure = Defective,
-        InitializeError = Error
+        InitializeError = Error,
+
+        /// <summary>
+        /// The names the OLM application (064) reads: the OLM instrument (097) is busy while it acquires, unknown until
+        /// opened, initializing while it searches for its module, disconnecting while it shuts down; the states before an
+        /// acquisition and with no link have values of their own.
+        /// </summary>
+        AcquisitionInProgress = Busy,
+        Invalid = Unknown,
+        Searching = Initializing,
+        ShutDownInProgress = Disconnecting,
+        PrepareForAcquisition = 100,
+        NoLink
     }
 }

@@ -26,7 +26,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         {
             AboutModel aboutModel = AboutModel.GetInstance(this.workContext);
             AboutPageView view = new AboutPageView(true, workContext);
-            AboutPagePresenter aboutPresenter = new AboutPagePresenter(aboutModel, view);
+            AboutPagePresenter aboutPresenter = new AboutPagePresenter(view, aboutModel);
             view.StartPosition = FormStartPosition.CenterParent;
             view.ShowDialog();
         }

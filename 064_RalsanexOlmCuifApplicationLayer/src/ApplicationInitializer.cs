@@ -15,6 +15,8 @@ using Ralsanex.Kernos.UI.Framework.Controls;
 
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Olm.SignalProcessing;
+using SupportedPlatform = Ralsanex.Olm.Cuif.ApplicationLayer.SupportedUIPlatform;
+using InvalidModuleTypeException = Ralsanex.Otdr.Instrument.InvalidModuleTypeException;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer
 {

@@ -827,12 +827,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 // currently present.
                 if (this.fileMenuItemId != null && menuItemService.Contains(this.fileMenuItemId))
                 {
-                    builderService.Remove(menuItemService.GetMenuItem(this.openMenuItemID).MenuItemID);
-                    builderService.Remove(menuItemService.GetMenuItem(this.saveMenuItemID).MenuItemID);
-                    builderService.Remove(menuItemService.GetMenuItem(this.saveAsMenuItemID).MenuItemID);
-                    builderService.Remove(menuItemService.GetMenuItem(this.reportMenuItemID).MenuItemID);
-                    builderService.Remove(menuItemService.GetMenuItem(this.exportMenuItemID).MenuItemID);
-                    builderService.Remove(menuItemService.GetMenuItem(this.fileMenuItemId).MenuItemID);
+                    builderService.Remove(menuItemService.GetMenuItem(this.openMenuItemID).ID);
+                    builderService.Remove(menuItemService.GetMenuItem(this.saveMenuItemID).ID);
+                    builderService.Remove(menuItemService.GetMenuItem(this.saveAsMenuItemID).ID);
+                    builderService.Remove(menuItemService.GetMenuItem(this.reportMenuItemID).ID);
+                    builderService.Remove(menuItemService.GetMenuItem(this.exportMenuItemID).ID);
+                    builderService.Remove(menuItemService.GetMenuItem(this.fileMenuItemId).ID);
                 }
             }
         }

@@ -25,6 +25,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 
         public const int FILE_NAME_LENGTH = 210;
 
+        // Characters a file name may not hold (the preferences replace each with a space)
+        public const string FILENAME_INVALID_CHARACTERS = "[\\\\/:*?\"<>|]";
+
         public readonly static Color CELL_ENABLE_COLOR = Color.White;
 
         public readonly static Color CELL_SELECTED_COLOR = Color.FromArgb(49, 106, 197);

@@ -24,6 +24,7 @@ using Ralsanex.Olm.Cuif.ApplicationLayer.Reports;
 using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
 using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;
 using MessageBoxIcon = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon;
+using FileFormat = Ralsanex.Otdr.FileFormat;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer
 {

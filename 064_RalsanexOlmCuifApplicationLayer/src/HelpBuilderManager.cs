@@ -55,7 +55,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         private void setHelpActivated()
         {
             // Without the settings service, help stays off rather than failing the constructor.
-            if (!this.workContext.Services.IsRegistered<IApplicationSettingsService>(ApplicationServices.ApplicationSettingsService))
+            if (!this.workContext.Services.IsRegistered<IApplicationSettingsManager>(ApplicationServices.ApplicationSettingsManager))
             {
                 isHelpActivated = false;
                 return;
@@ -63,7 +63,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 
             // Help counts as active only if the configured help file exists when the object is
             // built; it is not checked again later.
-            this.isHelpActivated = File.Exists(this.workContext.Services.GetService<IApplicationSettingsService>().ApplicationInformation.HelpFile);
+            this.isHelpActivated = File.Exists(this.workContext.Services.GetService<IApplicationSettingsManager>().Settings.HelpFile);
         }
 
         /// <summary>

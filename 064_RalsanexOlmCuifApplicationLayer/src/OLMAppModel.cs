@@ -431,7 +431,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                 basicThreshold.SpanOrl = defaultOlmData.OlmMeasures[0].Thresholds.Otdr[0].SpanOrl;
                 basicThreshold.MinimumSpanLoss = defaultOlmData.OlmMeasures[0].Thresholds.Otdr[0].MinimumSpanLoss;
                 basicThreshold.MaximumSpanLoss = defaultOlmData.OlmMeasures[0].Thresholds.Otdr[0].MaximumSpanLoss;
-                basicThreshold.Wavelength = Ralsanex.Kernos.Convert.ToUnit(System.Convert.ToDouble(wl), Unit.Micrometre, Unit.Nanometre);
+                basicThreshold.Wavelength = Ralsanex.Kernos.Convert.ToUnit(System.Convert.ToDouble(wl), Unit.Micrometer, Unit.Nanometer);
                 defaultThreshold.Add(wl, basicThreshold);
             }
             // Both default link length limits are marked applicable, whatever the embedded setup
@@ -590,14 +590,14 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         /// </summary>
         private void saveBackScatter()
         {
-            ((OtdrParameters)olmData.OlmMeasures[0].OtdrParameters)[0].PhysicalFiberCharacteristics[0].Rbs = backScatter;
+            ((OtdrParametersCollection)olmData.OlmMeasures[0].OtdrParameters)[0].PhysicalFiberCharacteristics[0].Rbs = backScatter;
         }
         /// <summary>
         /// Method to save IOR
         /// </summary>
         private void saveIOR()
         {
-            ((OtdrParameters)olmData.OlmMeasures[0].OtdrParameters)[0].PhysicalFiberCharacteristics[0].Ior = ior;
+            ((OtdrParametersCollection)olmData.OlmMeasures[0].OtdrParameters)[0].PhysicalFiberCharacteristics[0].Ior = ior;
         }
         /// <summary>
         /// Method to Save Preference data

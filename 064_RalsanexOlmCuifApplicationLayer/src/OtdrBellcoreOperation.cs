@@ -188,7 +188,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 
                     this.setLegendAttributes(otdrGraph);
                     isOtdrGraphAvailable = true;
-                    return (otdrGraph.Bitmap);
+                    return (otdrGraph.PaintLayers());
                 }
                 else
                 {

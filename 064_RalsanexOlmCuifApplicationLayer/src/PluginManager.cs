@@ -8,6 +8,7 @@ using Ralsanex.Kernos;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using SupportedPlatform = Ralsanex.Olm.Cuif.ApplicationLayer.SupportedUIPlatform;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer
 {
@@ -92,11 +93,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
                                 // platform; any other platform gets WebForms.
                                 if (workContext.Services.GetService<ApplicationInfoServices>().CurrentSupportedPlatform == SupportedPlatform.ConformanceUi)
                                 {
-                                    powerMeterPlug.InitPlug(workContext, OLMAppModel.InstrumentAddress, SupportedUIPlatform.WindowsForms);
+                                    powerMeterPlug.InitPlug(workContext, OLMAppModel.InstrumentAddress, Ralsanex.Kernos.UI.Plugin.SupportedUIPlatform.WindowsForms);
                                 }
                                 else
                                 {
-                                    powerMeterPlug.InitPlug(workContext, OLMAppModel.InstrumentAddress, SupportedUIPlatform.WebForms);
+                                    powerMeterPlug.InitPlug(workContext, OLMAppModel.InstrumentAddress, Ralsanex.Kernos.UI.Plugin.SupportedUIPlatform.WebForms);
                                 }
                                 plugs[i] = powerMeterPlug;
                                 break;

@@ -11,5 +11,7 @@ namespace Ralsanex.Olm.Instrument
         None = 0,
         LaunchFiber = 1,
         ReceiveFiber = 2,
+        // Names the OLM application (064) reads and sets: the launch and receive cord (LCD, RCD) calibrations.
+        Launch = LaunchFiber, LCD = LaunchFiber, RCD = ReceiveFiber,
     }
 }

@@ -33,7 +33,20 @@ namespace Ralsanex.Olm.Cuif.MvpBase
 		Normal = EDataElementStateEditable, AVAILABLE = EDataElementStateEditable, Valid = EDataElementStateEditable,
 		Disabled = EDataElementStateReadonly,
 		InvisibleForValueNotReady, Invalid = InvisibleForValueNotReady,
-		InvisibleForInstrumentOrModuleNotReady
+		InvisibleForInstrumentOrModuleNotReady,
+		// The OLM application's (064) names for the same states: editable, shown read-only, not shown; None is an
+		// element not bound yet. Its views tell Visible and FIXED (shown, enabled) apart from Editable, Filtered
+		// (read-only) from Disabled, and mark an element in ERROR and how a value was parsed, so those stand alone.
+		Edit = EDataElementStateEditable, Editable = EDataElementStateEditable, ReadWrite = EDataElementStateEditable,
+		ActiveModifiable = EDataElementStateEditable, EEnabled = EDataElementStateEditable, Ok = EDataElementStateEditable,
+		VALID = EDataElementStateEditable, EDataContextActive = EDataElementStateEditable,
+		ReadOnly = EDataElementStateReadonly, Read = EDataElementStateReadonly, ActiveUnmodifiable = EDataElementStateReadonly,
+		Locked = EDataElementStateReadonly, Disable = EDataElementStateReadonly, INVALID = EDataElementStateReadonly,
+		InvisibleAndDisable = Hidden, EHidden = Hidden, NotApplicable = Hidden, INACTIVE = Hidden, EDataContextNotActive = Hidden,
+		None = Unbound,
+		Visible = InvisibleForInstrumentOrModuleNotReady + 1, FIXED, Filtered, ERROR, ESuccessfullyParsed, EFromFileDefaultUsed,
+		Enable_Editable = EDataElementStateEditable, Disable_NotEditable = EDataElementStateReadonly,
+		Visible_NotEditable = EDataElementStateInformation
 	};
 
 	public enum EDataElementEventArgs
@@ -501,6 +514,16 @@ namespace Ralsanex.Olm.Cuif.MvpBase
 			// value against them, and min is not checked to be at most max.
 			this.minValue = minValue;
 			this.maxValue = maxValue;
+		}
+
+		/// <summary>
+		/// Constructor of an editable element with no bounds
+		/// </summary>
+		/// <param name="value">Value</param>
+		/// <param name="defaultValue">Default Value</param>
+		public VariableDataElement(DataType value, DataType defaultValue)
+			: base(value, defaultValue, EDataElementState.EDataElementStateEditable)
+		{
 		}
 
 		/// <summary>

@@ -49,5 +49,8 @@ namespace Ralsanex.Olm
         Cancelled = Aborted, Failed = HardwareError,
         // A measurement being acquired, which the link view builders (209) tell apart.
         [EnumMember] Acquiring = 6,
+        // Names the OLM application (064) reads: a complete (successful) measurement, one not completed, and a live fiber
+        // detected, which ends with a warning and no trace.
+        Complete = Completed, Success = Completed, NotCompleted = NotDone, LiveFiberDetected = LiveFiber, Warning = LiveFiber,
     }
 }

@@ -95,6 +95,8 @@ namespace Ralsanex.Olm
         Both = ExtremityConnectorBoth, Invalid = InvalidMeasurement, IsAdded = AddedByUser, ManualAdded = AddedByUser,
         OutOfRangeTransmitter = NotOnLink | LoopStart, OutOfRangeReceiver = NotOnLink | LoopEnd, IsMeasureFile = NotOnLink | SignatureStart,
         IsReturnElp = NotOnLink | SignatureEnd, FormerMissingLinkElement = NotOnLink | NewMonitoringEvent,
+        // Names the OLM application's report (064) reads: the span end (a blind one too) and an element the user added.
+        SpanEnd = LinkEnd, BlindSpanEnd = LinkEnd, EventAdded = AddedByUser,
     };
 
     /// <summary>
@@ -171,6 +173,11 @@ namespace Ralsanex.Olm
         // signal reference; an element via a connector or a mechanical splice is a connector or a splice.
         StartElp = 304, ReturnElp = 305, IncisionPoint = 306, MicroBend = 307, OpticalReturnLoss = 308, User = 309, ToOpen = 310,
         ViaMemoryTap = 311, ReturnSignalRef = 312, ViaConnector = Connector, ViaMechanicalSplice = Splice,
+        // Names the OLM application (064) reads: its element table's kinds, under the names its link view changes an element's
+        // type by (a GroupReflectance is the splitter, with a ratio; a Nonreflective the unknown element).
+        UNKNOWN = Unknown, OUT_OF_RANGE = OutOfRange, SPLICE = Splice, MACROBEND = Macrobend, Curvature = Macrobend,
+        FiberInReflectionLoss = Connector, GroupLoss = Macrobend, GroupReflectance = Splitter, LocalOpticalReflectance = OutOfRange,
+        LocalReflectance = Splice, Nonreflective = Unknown,
     };
 
     /// <summary>

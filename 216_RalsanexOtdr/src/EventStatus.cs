@@ -130,6 +130,8 @@ namespace Ralsanex.Otdr
         ExtremityA = SpanStart, ExtremityB = SpanEnd, LoopbackStart = LoopStart, LoopbackEnd = LoopEnd, EndOfData = EndOfFiber,
         NegativeReflectance = UnderEstimatedReflectance, ExtrapolatedReflectance = OverEstimatedReflectance, BetweenExtremities = None,
         // Names the OLM link view (209) reads: an estimated loss, no status, and a reflectance measured (on a reflective event).
-        EstimatedLoss = Estimated, Unknown = None, ReflectanceMeasured = Reflective
+        EstimatedLoss = Estimated, Unknown = None, ReflectanceMeasured = Reflective,
+        // Names the OLM application (064) reads when it writes a trace file: the span ends, and an echo (a second reflection).
+        HasSpanStartEvent = SpanStart, HasSpanEndEvent = SpanEnd, SecondReflexionLoss = Echo
     }
 }

@@ -43,6 +43,12 @@ namespace Ralsanex.Otdr
             this.Pulse = new PulseFormatProvider(this.numberFormat);
         }
 
+        /// <summary>A formatter of the thread's current cultures, in meters (as the OLM application (064) makes one).</summary>
+        public OtdrFormatter()
+            : this(CultureInfo.CurrentCulture, CultureInfo.CurrentUICulture, true)
+        {
+        }
+
         /// <summary>The formatter of the invariant culture, in meters.</summary>
         public static OtdrFormatter InvariantCulture
         {
@@ -296,6 +302,27 @@ namespace Ralsanex.Otdr
         public string FormatRbs(double rbs)
         {
             return this.Format(rbs, 2, string.Empty, "dB");
+        }
+
+        /// <summary>A backscatter coefficient, 2 decimals, in dB when <paramref name="withUnit"/>.</summary>
+        public string FormatRbs(double rbs, bool withUnit)
+        {
+            return withUnit ? this.FormatRbs(rbs) : this.Format(rbs, 2, string.Empty, null);
+        }
+
+        /// <summary>The short local date of a measurement; a UTC date is shown in local time.</summary>
+        public string FormatDate(DateTime dateTime)
+        {
+            return (dateTime.Kind == DateTimeKind.Utc ? dateTime.ToLocalTime() : dateTime).ToShortDateString();
+        }
+
+        /// <summary>The local time of a measurement; a UTC time is shown in local time, with its offset when <paramref name="includeGmt"/>.</summary>
+        public string FormatTime(DateTime dateTime, bool includeGmt)
+        {
+            if (dateTime.Kind != DateTimeKind.Utc)
+                return dateTime.ToLongTimeString();
+            DateTime localTime = dateTime.ToLocalTime();
+            return includeGmt ? localTime.ToLongTimeString() + " GMT" + localTime.ToString("zzz") : localTime.ToLongTimeString();
         }
 
         /// <summary>A helix factor in percent, 2 decimals.</summary>

@@ -51,6 +51,8 @@ namespace Ralsanex.Otdr
         DorlerexBellcore100 = (0x01 | 0x04),
         DorlerexBellcore200 = (0x02 | 0x04),
         // A Bellcore (SOR) 2.0 file, which every save writes with the Dorlerex flag (the analyser 042, 139, 142).
-        Bellcore = DorlerexBellcore200
+        Bellcore = DorlerexBellcore200,
+        // The portable Telcordia (SOR 2.0) file the OLM application (064) exports: Bellcore 2.0 with no Dorlerex part.
+        SorTelcordiaPortable = Bellcore200
     }
 }

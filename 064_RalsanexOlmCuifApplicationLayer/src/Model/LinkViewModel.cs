@@ -4,6 +4,7 @@ using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;
 using Ralsanex.Olm.Cuif.MvpBase;
 using Ralsanex.Olm.UI.LinkView.LinkViewData;
+using MeasurementPair = Ralsanex.FastReporter.LinkViewData.LinearViewData.MeasurementPair;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
 {
@@ -174,7 +175,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
             currentSplitterRatio = new VariableDataElement<string>(String.Empty, String.Empty);
             currentElement = new VariableDataElement<string>(String.Empty, String.Empty);
             currentElementChanged = new VariableDataElement<bool>(false, false);
-            distancesUnit = new VariableDataElement<Kernos.Unit>(Kernos.Unit.Distance_m, Kernos.Unit.Distance_m);
+            distancesUnit = new VariableDataElement<Kernos.Unit>(Kernos.Unit.Meter, Kernos.Unit.Meter);
             preserveLastSelected = new VariableDataElement<bool>(false, false);
         }
 

@@ -657,11 +657,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
         {
             Dictionary<Unit, object> selectableUnits = new Dictionary<Unit, object>();
             selectableUnits.Add(Unit.M, Resources.UNIT_M_Description);
-            selectableUnits.Add(Unit.KM, Resources.UNIT_KM_Description);
-            selectableUnits.Add(Unit.FT, Resources.UNIT_FT_Description);
-            selectableUnits.Add(Unit.KFT, Resources.UNIT_KFT_Description);
-            selectableUnits.Add(Unit.MILES, Resources.UNIT_MILES_Description);
-            this.distanceUnit = new FixedDataElement<Unit>("DISTANCE_UNIT", Unit.KM, Unit.KM, EDataElementState.Normal, selectableUnits);
+            selectableUnits.Add(Unit.Kilometer, Resources.UNIT_KM_Description);
+            selectableUnits.Add(Unit.Feet, Resources.UNIT_FT_Description);
+            selectableUnits.Add(Unit.Kilofoot, Resources.UNIT_KFT_Description);
+            selectableUnits.Add(Unit.Mile, Resources.UNIT_MILES_Description);
+            this.distanceUnit = new FixedDataElement<Unit>("DISTANCE_UNIT", Unit.Kilometer, Unit.Kilometer, EDataElementState.Normal, selectableUnits);
         }
 
         /// <summary>

@@ -158,7 +158,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Model
                 olmWavelength = new FixedDataElement<string>("OLMWavelength", olmWavelengthElement, olmWavelengthElement, EDataElementState.ReadWrite, olmWavelengthsLivePort);
             }
 
-            distancesUnit = new VariableDataElement<Unit>(Unit.Millilunit, Unit.Millilunit, EDataElementState.ReadWrite, Unit.Millilunit, Unit.Millilunit);
+            distancesUnit = new VariableDataElement<Unit>(Unit.Meter, Unit.Meter, EDataElementState.ReadWrite, Unit.Meter, Unit.Meter);
 
             // When a fibre is switched off, its length element is read-only but keeps the stored
             // value. Lengths are bounded to the range 0 to 5000.

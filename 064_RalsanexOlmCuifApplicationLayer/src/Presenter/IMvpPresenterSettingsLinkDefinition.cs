@@ -21,6 +21,6 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
         /// if false, the ratios have failed the second level of validation but have been corrected.
         /// The caller of this function should then call the first level of validation so make sure
         /// that the stored values pass the first level of validation</returns>
-        bool SecondLevelOfValidation(out string message, bool correctInvalidData);
+        bool SecondLevelOfValidation(out string message, bool validationOnSaveButton);
     }
 }

@@ -19,6 +19,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
     using Ralsanex.Olm.Cuif.ApplicationLayer.Model;
     using Ralsanex.Umm.Visitors;
     using Ralsanex.Umm;
+    using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
 
     /// <summary>
     /// The OLM report visitor.

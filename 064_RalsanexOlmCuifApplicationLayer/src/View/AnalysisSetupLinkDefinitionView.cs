@@ -632,7 +632,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             error = null;
             // error starts as null and is filled in by the identifier check only when it reports a
             // problem.
-            return Ralsanex.Olm.Cuif.Windows.Controls.Identifier.ValidateCustomIdentifier(customIdentifierList, ref error);
+            return Ralsanex.Olm.Cuif.Windows.Controls.Identifier.ValidateCustomIdentifier(customIdentifierList, out error);
         }
 
         #endregion IMPLEMENT MVP VIEW ANALYSIS SETUP LINK DEFINITION

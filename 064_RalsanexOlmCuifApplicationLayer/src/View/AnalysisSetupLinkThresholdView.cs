@@ -977,8 +977,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             switch (unit)
             {
                 case Unit.Meter:
-                case Unit.ThousandFeet:
-                case Unit.ThousandFeetUs:
+                case Unit.Kilofoot:
+                case Unit.kft:
                     maxValue = 6;
                     break;
                 case Unit.Mile:

@@ -1031,7 +1031,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             navigableZone.ZoneActivationManager = WorkContext.Services.GetService<Ralsanex.Kernos.UI.Framework.IPrimaryApplicationWorkspaceService>().ZoneActivationManager;
 
             // Buil and keep this view alive.
-            WorkContext.Services.GetService<IApplicationBuilder>().ElementViewBuilder.KeepAlive = true;
+            ((Ralsanex.Kernos.UI.Framework.ViewBuilder)WorkContext.Services.GetService<IApplicationBuilder>().ElementViewBuilder).KeepAlive = true;
             this.controlPosition = ElementViewFactory.GetElementControlPosition(this.WorkContext);
         }
 

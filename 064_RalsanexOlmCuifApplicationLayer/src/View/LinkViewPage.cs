@@ -9,6 +9,7 @@ using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 using Ralsanex.Olm.Cuif.MvpBase;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;
 using Ralsanex.Olm.Cuif.ApplicationLayer.Properties;
+using SupportedPlatform = Ralsanex.Olm.Cuif.ApplicationLayer.SupportedUIPlatform;
 
 namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
 {
@@ -199,7 +200,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                 this.setLinkView();
             }
             this.linkView.PowerMeterResultVisible = true;
-            this.linkView.LinkGlobalResultVisible = true;
+            this.linkView.LinkDetailsViewVisible = true;
 			IInstrumentManager instrumentManager = this.WorkContext.Services.GetService<IInstrumentManager>();
             // Acquisition mode shows acquired results; any other trace mode shows the link in
             // threshold-editing mode, which always restores a selection below.
@@ -263,12 +264,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             // An index equal to Count would be out of range, so the comparison is strict.
             if (linkView.LastLinkElementSelected < targetMeasurement.Value.LinkViewSpecific.ElementsLinkedList.Count)
             {
-				selectedElement = targetMeasurement.Value.LinkViewSpecific.ElementsLinkedList[linkView.LastLinkElementSelected].Value[0];
+				selectedElement = (FastReporter.LinkViewData.Interfaces.IElement)targetMeasurement.Value.LinkViewSpecific.ElementsLinkedList[linkView.LastLinkElementSelected].Value[0];
                 this.presenter.SelectLinkElement(selectedElement);
             }
             else if (targetMeasurement.Value.LinkViewSpecific.ElementsLinkedList.Head != null)
             {
-				selectedElement = targetMeasurement.Value.LinkViewSpecific.ElementsLinkedList.Head.Value[0];
+				selectedElement = (FastReporter.LinkViewData.Interfaces.IElement)targetMeasurement.Value.LinkViewSpecific.ElementsLinkedList.Head.Value[0];
                 this.presenter.SelectLinkElement(selectedElement);
             }
 			return selectedElement;
@@ -279,7 +280,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             if (this.linkView != null)
             {
                 this.linkView.PowerMeterResultVisible = false;
-                this.linkView.LinkGlobalResultVisible = false;
+                this.linkView.LinkDetailsViewVisible = false;
                 this.linkView.Clear();
             }
         }

@@ -380,7 +380,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             switch (unit)
             {
                 case Unit.Kilometer:
-                case Unit.KiloFoot:
+                case Unit.Kilofoot:
                 case Unit.Mile:
                     {
                         // Kilometre, kilofoot and mile values use larger units and so need fewer
@@ -391,7 +391,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     }
 
                 case Unit.Meter:
-                case Unit.Foot:
+                case Unit.Feet:
                     {
                         // Metre and foot values get one more character than the larger units.
                         maxLength = 7;

@@ -371,7 +371,7 @@
               // - 886 register/deregister grid control because its ProcessDialogKey is not transparent
               registerDeregisterControlsFromUIManager(true);
               // - 886 Set the flag to keep the view always alive. 
-              this.WorkContext.Services.GetService<IApplicationBuilder>().MeasurementInfoViewBuilder.KeepAlive = true;
+              ((ViewBuilder)this.WorkContext.Services.GetService<IApplicationBuilder>().MeasurementInfoViewBuilder).KeepAlive = true;
               // - 886 
           }
           #endregion

@@ -152,7 +152,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                     if (workContext.Services.GetService<IPlugManagerService>().PowerMeterPlug.ThresholdViewTobeLoaded)
                     {
                         isSaveOperationSucceded = workContext.Services.GetService<IPlugManagerService>().PowerMeterPlug.UpdatePowerMeterPreferencesTabPageData(
-                            powermeterPreferencesObject, ref errorMessage, ref DlgResult);
+                            powermeterPreferencesObject, out errorMessage, out DlgResult);
 
                         // A null presenter is passed because no MVP view owns the power-meter
                         // page, so no focus is moved on failure.

@@ -453,13 +453,13 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
             int maxLength = 0;
             switch (unit)
             {
-                case Unit.UNIT_FEET:
-                case Unit.UNIT_METRIC_DISTANCE_SPEED:
-                case Unit.UNIT_MILE:
+                case Unit.Feet:
+                case Unit.Meter:
+                case Unit.Mile:
                     maxLength = 6;
                     break;
-                case Unit.UNIT_KILO_FEET:
-                case Unit.UNIT_KILOMETER:
+                case Unit.Kilofoot:
+                case Unit.Kilometer:
                     maxLength = 7;
                     break;
             }

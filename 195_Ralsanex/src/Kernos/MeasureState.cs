@@ -60,6 +60,8 @@ namespace Ralsanex.Kernos {
 		NoMeasurement = Skipped, NotResult = NoResult,
 		// Names the OLM link view builders (209) read from the OLM thresholds validator (Pass, Fail, Warning): a threshold reached
 		// is a pass, one exceeded a warning, a value not compliant a fail; the high reflectance threshold crossed as an error or a warning.
-		ThresholdReached = Pass, ThresholdExceed = Warning, NotCompliance = Fail, HighThresholdError = Fail, HighThresholdWarning = Warning
+		ThresholdReached = Pass, ThresholdExceed = Warning, NotCompliance = Fail, HighThresholdError = Fail, HighThresholdWarning = Warning,
+		// The OLM application (064) reads an element with no event to judge as Off: no verdict.
+		Off = None
 	}
 }

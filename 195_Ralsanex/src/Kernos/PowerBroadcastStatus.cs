@@ -10,6 +10,8 @@ namespace Ralsanex.Kernos
         Standby = 0x5,
         ResumeCritical = 0x6,
         ResumeSuspend = 0x7,
-        ResumeAutomatic = 0x12
+        ResumeAutomatic = 0x12,
+        // The OLM application's trial check (064) also checks after a resume from a critical suspend.
+        OsResume = ResumeCritical
     }
 }

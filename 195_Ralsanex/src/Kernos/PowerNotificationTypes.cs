@@ -31,6 +31,8 @@ namespace Ralsanex.Kernos
         PowerSettingChange = Resume,
         /// <summary> The battery's minute and critical reports (no broadcast here gives them). </summary>
         OnBatteryMinute = 4,
-        OnBatteryMinuteCritical = 8
+        OnBatteryMinuteCritical = 8,
+        // The notifications the OLM application's trial check (064) subscribes to: suspend, and the resumes.
+        OsSuspend = Power, OsResume = Resume, ResumeAutomatic = Resume, ResumeSuspend = Resume
     }
 }

@@ -14,5 +14,7 @@ namespace Ralsanex.Kernos.UI.Framework
         Thin,
         // 112's Ethernet side bar: the two-state button.
         Asymetric = TwoState,
+        // The OLM application's (064) side bar: one button, its image left of its text.
+        TextAndImageLeft = Single,
     }
 }

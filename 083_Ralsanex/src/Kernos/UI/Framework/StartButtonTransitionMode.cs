@@ -8,6 +8,8 @@ namespace Ralsanex.Kernos.UI.Framework {
         // The protocol application's name: the state changes only when the application sets it.
         PreventPrematureChange = ManualTansition,
         // 112's Ethernet side bar.
-        Automatic = AutoTransition
+        Automatic = AutoTransition,
+        // The OLM application (064): no automatic transition, the application sets the state.
+        None = ManualTansition
     } // end enum StartButtonTransitionMode
 } // end namespace Ralsanex.Kernos.UI.Framework

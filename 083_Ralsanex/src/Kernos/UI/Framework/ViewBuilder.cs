@@ -9,7 +9,7 @@ namespace Ralsanex.Kernos.UI.Framework
     public abstract class ViewBuilder : IViewBuilder
     {
         private readonly ViewID m_viewID;
-        private readonly bool m_keepAlive;
+        private bool m_keepAlive;
         private readonly object m_viewTag;
 
         protected ViewBuilder(ViewID ID)
@@ -38,6 +38,8 @@ namespace Ralsanex.Kernos.UI.Framework
         public bool KeepAlive
         {
             get { return m_keepAlive; }
+            // A view can ask to be kept alive once built (the OLM application's element and measurement info views, 064).
+            set { m_keepAlive = value; }
         }
 
         public object ViewTag

@@ -51,6 +51,11 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         Cable = 0x00400000, ELP = 0x00800000, ReturnELP = 0x01000000, FiberSection = 0x02000000, Incision = 0x04000000,
         MemoryTap = 0x08000000, OpticalReturnLoss = 0x10000000, E2000Bend = 0x20000000, PatchCord = 0x40000000,
         ToOpen = unchecked((int)0x80000000), N2 = Cable | ELP, GenericGainModule = Cable | ReturnELP, CustomSOPM = ELP | ReturnELP,
-        Fiber = FiberSection, Other = Unknown, Undefined = None
+        Fiber = FiberSection, Other = Unknown, Undefined = None,
+        // Names the OLM application (064) reads and sets: its element table's kinds, and the same kinds under the names it
+        // changes an element's type by (as the OLM model's LinkElementType).
+        UNKNOWN = Unknown, CONNECTOR = Connector, MACROBEND = Macrobend, OUT_OF_RANGE = OutOfRange, SPLICE = Splice, SPLITTER = Splitter,
+        FiberInReflectionLoss = Connector, GroupLoss = Macrobend, GroupReflectance = Splitter, LocalOpticalReflectance = OutOfRange,
+        LocalReflectance = Splice, Nonreflective = Unknown
     }
 }

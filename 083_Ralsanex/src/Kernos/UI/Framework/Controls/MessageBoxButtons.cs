@@ -7,6 +7,8 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         OkCancel,
         YesNo,
         YesNoCancel,
-        RetryCancel
+        RetryCancel,
+        // An information box (the OLM application, 064) has the OK button alone.
+        Information = OK
     }
 }

@@ -9,6 +9,8 @@ namespace Ralsanex.Kernos.UI.Framework.Controls
         Information,
         Question,
         Stop,
-        Warning
+        Warning,
+        // The hand is the error icon, as in Windows Forms.
+        Hand = Error
     }
 }
