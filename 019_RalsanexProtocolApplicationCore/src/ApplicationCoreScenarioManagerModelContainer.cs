@@ -9,7 +9,7 @@ namespace Ralsanex.Protocol.Application.Core
     /// <summary>
     ///     Specializes an application model container for use with a scenario manager model
     /// </summary>
-    public class ApplicationCoreScenarioManagerModelContainer : ApplicationCoreModelContainer, IApplicationCoreScenarioManagerModelContainer
+    public class ApplicationCoreScenarioManagerModelContainer : ApplicationCoreModelContainer, IApplicationCoreScenarioManagerModelContainer, IApplicationCoreScenarioManagerModelBrowser
     {
         #region Private Member(s)
 

@@ -8,7 +8,7 @@ namespace Ralsanex.Protocol.Application.Core
     /// <summary>
     /// Provides information about Candidate Model availability
     /// </summary>
-    public class CandidateModelAvailabilityAdaptiveContent : ModelDistributionAdaptiveContent<ICandidateModelAvailabilityAdaptiveContent, ICandidateModelAvailabilityAdaptiveContentModelProvider>, ICandidateModelAvailabilityAdaptiveModelContentController
+    public class CandidateModelAvailabilityAdaptiveContent : ModelDistributionAdaptiveContent<ICandidateModelAvailabilityAdaptiveContent, ICandidateModelAvailabilityAdaptiveContentModelProvider>, ICandidateModelAvailabilityAdaptiveContent, ICandidateModelAvailabilityAdaptiveModelContentController
     {
         /// <summary>
         /// Class constructor

@@ -1,7 +1,7 @@
 namespace Ralsanex.Protocol.Application.Core
 {
     // Declared nowhere; written from its implementers and callers in this part.
-    internal interface IApplicationCoreScenarioPresentationModelPublisher : IApplicationCorePresentationModelPublisher, IDbUnitSelectionModelDependenciesProvider, IDbMountedScenarioFinderConfiguratorDependenciesModelProvider
+    internal interface IApplicationCoreScenarioPresentationModelPublisher : IApplicationCorePresentationModelPublisher, IDbUnitSelectionModelDependenciesProvider, IDbMountedScenarioFinderConfiguratorDependenciesModelProvider, IScenarioActivationTypeAdaptiveContentModelProvider
     {
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using Ralsanex.Kernos.Framework.Core;
@@ -53,12 +54,19 @@ namespace Ralsanex.Protocol.Application.Core
         {
             Form mainForm = m_mainForm;
             Guard.ThrowIfParamNull(mainForm, "mainForm");
+            // On the main form's thread the call runs at once: a listener called back inside its own registration
+            // (the test-ready notifier) must have acted before the registration returns.
+            if (!InvokeRequired)
+            {
+                return Task.FromResult(method.DynamicInvoke(args));
+            }
             return mainForm.BeginInvoke(method, args);
         }
 
         public object EndInvoke(IAsyncResult result)
         {
-            return m_mainForm.EndInvoke(result);
+            var completed = result as Task<object>;
+            return completed != null ? completed.Result : m_mainForm.EndInvoke(result);
         }
 
         public object Invoke(Delegate method)

@@ -16,7 +16,11 @@ namespace Ralsanex.Protocol.Application.Framework
     public class ApplicationScenarioManagerModelContainer : BaseApplicationScenarioManagerModelContainer, 
                                           IApplicationScenarioManagerModelContainer,
                                           // Its mounting dependencies controller, which ApplicationScenarioManagerPresentationModelPublisher reads through it.
-                                          IApplicationScenarioManagerDbModelProcessorDependenciesCtrlAccess
+                                          IApplicationScenarioManagerDbModelProcessorDependenciesCtrlAccess,
+                                          // Its candidate test template controller, read the same way on activation.
+                                          IApplicationScenarioManagerDbCandidateTestTemplateCtrlAccess,
+                                          // The browser its scenarios' publishers read the global injection through.
+                                          IApplicationScenarioManagerModelBrowser
     {
         /// <summary>
         /// Key under which the global injection db object is registered; GlobalInjectionID looks

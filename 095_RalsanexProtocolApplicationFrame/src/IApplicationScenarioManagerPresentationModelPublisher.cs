@@ -10,7 +10,8 @@ namespace Ralsanex.Protocol.Application.Framework
     public interface IApplicationScenarioManagerPresentationModelPublisher : IBaseApplicationScenarioManagerPresentationModelPublisher,
         IDbScenarioManagerMountingDependenciesProvider, IDbPersistencyBasedScenarioManagerMountingDependenciesProvider,
         IDbSaveAndLoadProcessorDependenciesProvider, IApplicationDbCandidateTestProcessorDependenciesProvider,
-        IScenarioManagerAvailibilityProcessorModelProvider, IApplicationScenarioManagerAvailibilityProcessorModelProvider
+        IScenarioManagerAvailibilityProcessorModelProvider, IApplicationScenarioManagerAvailibilityProcessorModelProvider,
+        ICandidateModelAvailabilityAdaptiveContentModelProvider
     {
     }
 }
