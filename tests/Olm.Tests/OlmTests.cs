@@ -15,6 +15,7 @@ namespace Olm.Tests
         {
             var data = new OlmData();
             var measurement = new OlmMeasurement { Comment = "Link 12", LaunchFiberLength = 150 };
+            measurement.Thresholds.Otdr.Add(new BasicThreshold { Wavelength = 1550e-9, ConnectorLoss = new ThresholdValue { Fail = 0.75, Applicable = true } });
             data.OlmMeasures.Add(measurement);
             string fileName = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".iolm");
             try
@@ -29,6 +30,7 @@ namespace Olm.Tests
                 OlmData loaded = OlmStorage.Load(fileName);
                 Assert.Equal("Link 12", loaded.OlmMeasures[0].Comment);
                 Assert.Equal(150, loaded.OlmMeasures[0].LaunchFiberLength);
+                Assert.Equal(0.75, loaded.OlmMeasures[0].Thresholds.Otdr[0].ConnectorLoss.Fail);
                 // Saving without overwrite over an existing file is refused.
                 Assert.Throws<IOException>(() => OlmStorage.Save(data, fileName));
             }

@@ -19,10 +19,11 @@ namespace Ralsanex.Otdr.Threshold
     [Serializable]
     public class BasicThreshold : OtdrThreshold, ICloneable, ISerializableInfo
     {
-        // The thresholds a settings file keeps (the analyser's setup, 042), by the names it keeps them under.
+        // The thresholds a settings file (the analyser's setup, 042) or an .iolm file keeps, by the names it keeps them under.
         private static readonly string[] StoredThresholds =
         {
-            "ConnectorLoss", "Reflectance", "SpliceLoss", "FiberSectionAttenuation", "SpanLength", "SpanLoss", "SpanOrl"
+            "ConnectorLoss", "Reflectance", "SpliceLoss", "FiberSectionAttenuation", "SpanLength", "SpanLoss", "SpanOrl",
+            "MinimumSpanLoss", "MaximumSpanLoss"
         };
 
         public BasicThreshold()

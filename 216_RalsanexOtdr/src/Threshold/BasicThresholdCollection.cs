@@ -10,8 +10,11 @@ namespace Ralsanex.Otdr.Threshold
     /// A list of <see cref="BasicThreshold"/> objects; Clone copies each item.
     /// </summary>
     [Serializable]
-    public class BasicThresholdCollection : Collection<BasicThreshold>, ICloneable, ISerializableInfo
+    public class BasicThresholdCollection : Collection<BasicThreshold>, ICloneable, ISerializableInfo, System.Runtime.Serialization.IDeserializationCallback
     {
+        [NonSerialized]
+        private BasicThreshold[] loadedItems;
+
         public BasicThresholdCollection()
         {
         }
@@ -314,9 +317,24 @@ namespace Ralsanex.Otdr.Threshold
         protected BasicThresholdCollection(ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
         {
             if (info == null) throw new ArgumentNullException("info");
-            foreach (BasicThreshold item in (BasicThreshold[])info.GetValue("items", typeof(BasicThreshold[])))
+            this.loadedItems = (BasicThreshold[])info.GetValue("items", typeof(BasicThreshold[]));
+            foreach (BasicThreshold item in this.loadedItems)
             {
                 this.Add(item);
+            }
+        }
+
+        // A BinaryFormatter may fill the sets of the array only after the constructor ran: they are taken again then.
+        public virtual void OnDeserialization(object sender)
+        {
+            if (this.loadedItems != null)
+            {
+                this.Clear();
+                foreach (BasicThreshold item in this.loadedItems)
+                {
+                    this.Add(item);
+                }
+                this.loadedItems = null;
             }
         }
 
