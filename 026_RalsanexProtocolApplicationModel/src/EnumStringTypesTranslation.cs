@@ -66,15 +66,18 @@ namespace Ralsanex.Protocol.Application.ModelServices
         OnDemand = Instant,
         AsEquipmentStatus = Instant,
         Cyclic = OneTickDelayed,
-        Polling = OneTickDelayed,
-        Periodic = OneTickDelayed,
-        // The names 095's report, save/load and selection presenters use.
+        // Polling: the client database's drive detection model, which ships only at once.
+        Polling = Instant,
+        // Periodic: the error injection strip's global injection, a client database model.
+        Periodic = Instant,
+        // The names 095's report, save/load and selection presenters use; their client models
+        // (drive detection, file management) ship at once, as the client database allows only that.
         Once = Instant,
         EveryChange = Instant,
         AlwaysAvailable = Instant,
-        OnFrame = OneTickDelayed,
+        OnFrame = Instant,
         Ft1PeriodTable = OneTickDelayed,
-        LowestPriority = OneTickDelayed,
+        LowestPriority = Instant,
         // 116's presenters and controllers: statistics and the logger follow the tick, settings and
         // changes to the shown range ship at once.
         Normal = OneTickDelayed,
