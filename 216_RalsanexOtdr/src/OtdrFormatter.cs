@@ -270,10 +270,10 @@ namespace Ralsanex.Otdr
             return this.Format(value, 3, string.Empty, withUnit ? (unit == Unit.Nanosecond ? "ns" : "\u00b5s") : null);
         }
 
-        /// <summary>A wavelength given in m, shown in nm without decimals.</summary>
+        /// <summary>A wavelength given in m, shown in nm without decimals and without the unit, which callers add.</summary>
         public string FormatWavelength(double wavelength)
         {
-            return this.FormatWavelength(wavelength, true);
+            return this.FormatWavelength(wavelength, false);
         }
 
         public string FormatWavelength(double wavelength, bool withUnit)

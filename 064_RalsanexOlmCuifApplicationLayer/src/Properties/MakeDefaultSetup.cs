@@ -1,5 +1,6 @@
 // Generator of DefaultSetup.iolm (run once, not part of the build): an OLM setup saved by 207's OlmStorage, with the
-// thresholds of 207's Settings.DefaultValues and three identifiers, read by OLMAppModel.DefaultOlmData.
+// thresholds of 207's Settings.DefaultValues (splitters 1:2 to 1:128), three identifiers
+// and a power meter measure holding its limits at 1550 nm, read by OLMAppModel.DefaultOlmData.
 // In 064's folder, after its build: b=bin/Debug/net48; mcs -out:$b/MakeDefaultSetup.exe -r:$b/Ralsanex.Olm.dll
 //     -r:$b/Ralsanex.Otdr.dll -r:$b/Ralsanex.Kernos.dll src/Properties/MakeDefaultSetup.cs
 //     && mono $b/MakeDefaultSetup.exe src/Properties/DefaultSetup.iolm && rm $b/MakeDefaultSetup.exe
@@ -21,7 +22,7 @@ static class MakeDefaultSetup
     {
         var defaults = new DefaultValues();
         var thresholds = new Thresholds();
-        thresholds.Otdr.Add(new BasicThreshold
+        var otdr = new BasicThreshold
         {
             Wavelength = 1550e-9,
             SpliceLoss = Value(defaults.DefaultSmSpliceLoss),
@@ -30,7 +31,20 @@ static class MakeDefaultSetup
             SpanOrl = Value(defaults.DefaultSmMaximumLinkOrl),
             MinimumSpanLoss = Value(defaults.DefaultSmMinimumLinkLoss),
             MaximumSpanLoss = Value(defaults.DefaultSmMaximumLinkLoss),
-        });
+            MinimumSpanLength = Value(defaults.DefaultMinimumLinkLength),
+            MaximumSpanLength = Value(defaults.DefaultMaximumLinkLength),
+        };
+        double[] splitterLosses =
+        {
+            defaults.DefaultSplitterLoss1By2, defaults.DefaultSplitterLoss1By4, defaults.DefaultSplitterLoss1By8,
+            defaults.DefaultSplitterLoss1By16, defaults.DefaultSplitterLoss1By32, defaults.DefaultSplitterLoss1By64,
+            defaults.DefaultSplitterLoss1By128
+        };
+        for (int i = 0; i < splitterLosses.Length; i++)
+        {
+            otdr.SplitterTypes.Add(new SplitterThreshold { Ratio = 2 << i, Loss = Value(splitterLosses[i]) });
+        }
+        thresholds.Otdr.Add(otdr);
         thresholds.MinimumLinkLength = Value(defaults.DefaultMinimumLinkLength);
         thresholds.MaximumLinkLength = Value(defaults.DefaultMaximumLinkLength);
         var measure = new OlmMeasurement();
@@ -43,8 +57,16 @@ static class MakeDefaultSetup
                 Name = names[level], Level = level, IncrementStart = -1, IncrementStop = -1, IncrementStep = -1
             });
         }
+        // The power meter plug-in's limits at 1550 nm: the bounds OLM's builder puts back when a stored one is out of range.
+        var pmThreshold = new BasicPMThreshold
+        {
+            Wavelength = 1550e-9, MinimumPower = Value(3.16227766016838e-08), MaximumPower = Value(0.03162277660168379)
+        };
+        var pmMeasure = new PMMeasure();
+        pmMeasure.Thresholds = new BasicPMThresholdGroup { Elements = new BasicPMThresholdCollection { pmThreshold } };
         var data = new OlmData();
         data.OlmMeasures.Add(measure);
+        data.PMMeasures.Add(pmMeasure);
         using (var file = File.Create(args[0]))
         {
             OlmStorage.Save(data, file);

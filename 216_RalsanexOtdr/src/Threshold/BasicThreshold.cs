@@ -23,7 +23,7 @@ namespace Ralsanex.Otdr.Threshold
         private static readonly string[] StoredThresholds =
         {
             "ConnectorLoss", "Reflectance", "SpliceLoss", "FiberSectionAttenuation", "SpanLength", "SpanLoss", "SpanOrl",
-            "MinimumSpanLoss", "MaximumSpanLoss"
+            "MinimumSpanLoss", "MaximumSpanLoss", "MinimumSpanLength", "MaximumSpanLength"
         };
 
         public BasicThreshold()
@@ -47,6 +47,13 @@ namespace Ralsanex.Otdr.Threshold
                 {
                 }
             }
+            try
+            {
+                this.splitterTypes = (SplitterThresholdCollection)info.GetValue("splitterTypes", typeof(SplitterThresholdCollection));
+            }
+            catch (System.Runtime.Serialization.SerializationException)
+            {
+            }
         }
 
         public virtual void GetObjectData(ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
@@ -63,6 +70,7 @@ namespace Ralsanex.Otdr.Threshold
                     info.AddValue(name, value);
                 }
             }
+            info.AddValue("splitterTypes", this.splitterTypes);
         }
 
         private SplitterThresholdCollection splitterTypes = new SplitterThresholdCollection();

@@ -9,7 +9,7 @@ namespace Ralsanex.Kernos.UI.Framework
     /// </summary>
     public class ZoneWorkspaceBuilder : UserControlWorkspaceBuilder
     {
-        private readonly ZoneLayout m_layout;
+        private ZoneLayout m_layout;
 
         /// <summary>
         /// A workspace not kept alive, with a resizable free-form layout.
@@ -49,8 +49,15 @@ namespace Ralsanex.Kernos.UI.Framework
             get { return m_layout; }
         }
 
-        public T GetLayout<T>() where T : ZoneLayout
+        /// <summary>
+        /// The layout of the kind asked for: a builder made without one gets that kind on the first ask.
+        /// </summary>
+        public T GetLayout<T>() where T : ZoneLayout, new()
         {
+            if (!(m_layout is T))
+            {
+                m_layout = new T();
+            }
             return (T)m_layout;
         }
 
