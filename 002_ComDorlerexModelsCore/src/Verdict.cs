@@ -11,6 +11,9 @@ namespace Com.Dorlerex.Models.Core
         Unknown = 3,
         Undetermined = 4,
         Warning = 5,
-        Untested = 6
+        Untested = 6,
+        // Inspection verdicts of fibre inspection results (177): referred for cleaning and re-inspection, not inspected.
+        Refer = 7,
+        Noinspection = 8
     }
 }

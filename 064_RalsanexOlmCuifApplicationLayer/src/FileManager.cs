@@ -1033,7 +1033,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 
 		private static bool isFilenameValid(string fileName)
 		{
-			Match match = Regex.Match(fileName, "");
+			Match match = Regex.Match(fileName, @"[|*?:/\""<>]");
 			return !match.Success;
 		}
 

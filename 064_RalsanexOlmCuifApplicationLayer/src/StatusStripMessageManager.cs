@@ -293,10 +293,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             statusStrip.Items[1].BackColor = Color.Transparent;
             statusStrip.Items[1].Alignment = ToolStripItemAlignment.Right;
             statusStrip.Items[1].TextAlign = ContentAlignment.MiddleRight;
-            using (Font tempFont = new Font("Tahoma", 9))
-            {
-                statusStrip.Items[1].Font = tempFont;
-            }
+            statusStrip.Items[1].Font = new Font("Tahoma", 9);
         }
 
         /// <summary>
@@ -310,10 +307,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
             wavelength.TextAlign = ContentAlignment.MiddleLeft;
             wavelength.Width = 30;
             wavelength.Visible = false;
-            using (Font tempFont = new Font("Tahoma", 9))
-            {
-                wavelength.Font = tempFont;
-            }
+            wavelength.Font = new Font("Tahoma", 9);
             
             prgBar = new ToolStripProgressBar();
             prgBar.Minimum = 0;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Ralsanex.FastReporter.CdPmd.Properties;
 using Ralsanex.FastReporter.Common;
-using Ralsanex.FastReporter.Common.Utilities;
+using Utilities = Ralsanex.FastReporter.Common.Utilities;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Classes;
 using Ralsanex.FastReporter.ContractLayer.Enums;

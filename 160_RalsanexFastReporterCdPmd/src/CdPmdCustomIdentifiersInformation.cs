@@ -1,5 +1,5 @@
 using System.Linq;
-using Ralsanex.FastReporter.Common.Utilities;
+using Utilities = Ralsanex.FastReporter.Common.Utilities;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.CdPmd.Properties;
 using Ralsanex.Seda;

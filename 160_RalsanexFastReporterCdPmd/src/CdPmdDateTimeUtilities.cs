@@ -62,11 +62,11 @@ namespace Ralsanex.FastReporter.CdPmd
             // A TimeFormat value other than Local or Universal leaves the builder empty.
             switch (ServiceRepositoryBase.ReportSettings.TimeFormat)
             {
-                case TimeFormat.Local:
+                case TimeFormat.LocalTime:
                     GetLocalTimeFormatForCdPmdFile(datetime, window, time, temp);
                     break;
 
-                case TimeFormat.Universal:
+                case TimeFormat.UniversalTime:
                     GetUniversalTimeFormatForCdPmdFile(datetime, window, time);
                     break;
             }
@@ -241,11 +241,11 @@ namespace Ralsanex.FastReporter.CdPmd
         {
             switch (ServiceRepositoryBase.ReportSettings.TimeFormat)
             {
-                case TimeFormat.Local:
+                case TimeFormat.LocalTime:
                     GetLocalTimeFormatForSedaFile(window, time, localDateTime, temp);
                     break;
 
-                case TimeFormat.Universal:
+                case TimeFormat.UniversalTime:
                     GeUniversalTimeFormatForSedaFile(window, time, localDateTime);
                     break;
             }

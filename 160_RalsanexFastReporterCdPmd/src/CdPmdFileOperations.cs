@@ -27,7 +27,7 @@ namespace Ralsanex.FastReporter.CdPmd
         public static (OpticalData, SedaData, FileType) GetOpticalDataOrSedaData(string filePath, ITestFile testFile)
         {
             // The extension drives both the reader choice and the reported file type; a path
-            // without one gives an empty extension and FileType.Unknown.
+            // without one gives an empty extension and FileType.unknown.
             string fileExtension = Path.GetExtension(filePath);
             if (testFile is null)
             {
@@ -73,18 +73,18 @@ namespace Ralsanex.FastReporter.CdPmd
                         OpticalData sedaData = ReadSedaFile(filePath);
                         // When the expected reader fails, the other formats are tried, so a file
                         // with a misleading extension can still open.
-                        return sedaData != null ? (sedaData, null, FileType.CdPmd) : ReadOtherTypesOfFile(filePath, fileExtension);
+                        return sedaData != null ? (sedaData, null, FileType.native) : ReadOtherTypesOfFile(filePath, fileExtension);
                     }
 
                 case ".cdpmdx":
                     {
                         SedaData sedaXData = ReadSedaXFile(filePath);
-                        return sedaXData != null ? (null, sedaXData, FileType.CdPmd) : ReadOtherTypesOfFile(filePath, fileExtension);
+                        return sedaXData != null ? (null, sedaXData, FileType.native) : ReadOtherTypesOfFile(filePath, fileExtension);
                     }
 
                 default:
                     // Unrecognised extensions are not probed with any reader.
-                    return (null, null, FileType.Unknown);
+                    return (null, null, FileType.unknown);
             }
 
             return ReadOtherTypesOfFile(filePath, fileExtension);
@@ -132,7 +132,7 @@ namespace Ralsanex.FastReporter.CdPmd
             {
                 // The type returned with null data is not used by callers, which check the data
                 // first.
-                return (null, FileType.CdPmd);
+                return (null, FileType.native);
             }
         }
 
@@ -179,7 +179,7 @@ namespace Ralsanex.FastReporter.CdPmd
                 OpticalData sedaData = ReadSedaFile(filePath);
                 if (sedaData != null)
                 {
-                    return (sedaData, null, FileType.CdPmd);
+                    return (sedaData, null, FileType.native);
                 }
             }
 
@@ -188,12 +188,12 @@ namespace Ralsanex.FastReporter.CdPmd
                 SedaData sedaXData = ReadSedaXFile(filePath);
                 if (sedaXData != null)
                 {
-                    return (null, sedaXData, FileType.CdPmd);
+                    return (null, sedaXData, FileType.native);
                 }
             }
 
             // Reached only when every remaining reader fails.
-            return (null, null, FileType.Unknown);
+            return (null, null, FileType.unknown);
         }
 
         /// <summary>
@@ -205,11 +205,11 @@ namespace Ralsanex.FastReporter.CdPmd
         {
             return fileExtension.ToLower() switch
             {
-                ".cdpmd" or ".cdpmdx" => FileType.CdPmd,
-                ".exfocd" => FileType.DorlerexCd,
-                ".pmd" => FileType.Pmd,
-                ".pmdb" => FileType.Pmdb,
-                _ => FileType.Unknown,
+                ".cdpmd" or ".cdpmdx" => FileType.native,
+                ".exfocd" => FileType.exfocd,
+                ".pmd" => FileType.pmd,
+                ".pmdb" => FileType.pmdB,
+                _ => FileType.unknown,
             };
         }
 
@@ -223,11 +223,11 @@ namespace Ralsanex.FastReporter.CdPmd
             // Matches the upper case type names exactly; any other spelling maps to Unknown.
             return testFile.FileType switch
             {
-                "CDPMD" => FileType.CdPmd,
-                "CD" => FileType.DorlerexCd,
-                "PMD" => FileType.Pmd,
-                "PMDB" => FileType.Pmdb,
-                _ => FileType.Unknown,
+                "CDPMD" => FileType.native,
+                "CD" => FileType.exfocd,
+                "PMD" => FileType.pmd,
+                "PMDB" => FileType.pmdB,
+                _ => FileType.unknown,
             };
         }
 
@@ -246,7 +246,7 @@ namespace Ralsanex.FastReporter.CdPmd
             }
             else if (testFile.DataReaderObject is OpticalData opticalData)
             {
-                if (fileType == FileType.CdPmd)
+                if (fileType == FileType.native)
                 {
                     SaveCdPmdFile(opticalData, testFile.FileName);
                 }

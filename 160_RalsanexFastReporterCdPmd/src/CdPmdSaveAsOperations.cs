@@ -23,7 +23,7 @@ namespace Ralsanex.FastReporter.CdPmd
          }
          else
          {
-            Seda.LegacyFileConverter.FileConverter sedaXFile = Seda.LegacyFileConverter.FileConverter.Convert(opticalData);
+            Seda.SedaData sedaXFile = Seda.LegacyFileConverter.FileConverter.Convert(opticalData);
             CdPmdFileOperations.SaveSedaXFile(sedaXFile, strNewFilePath);
          }
                   

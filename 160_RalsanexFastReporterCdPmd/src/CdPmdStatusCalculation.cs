@@ -75,13 +75,13 @@ namespace Ralsanex.FastReporter.CdPmd
          {
             switch (measureState)
             {
-               case Kernos.MeasureState.MeasurementOK:
+               case Kernos.MeasureState.Pass:
                   return Verdict.Pass;
-               case Kernos.MeasureState.AcceptableWithWarning:
+               case Kernos.MeasureState.Warning:
                   return Verdict.Warning;
                // A noticeable warning counts as a failure, not as a warning.
-               case Kernos.MeasureState.AcceptableWithNoticableWarning:
-               case Kernos.MeasureState.NOK:
+               case Kernos.MeasureState.Uncertain:
+               case Kernos.MeasureState.Fail:
                   return Verdict.Fail;
             }
          }

@@ -19,13 +19,13 @@ namespace Ralsanex.FastReporter.CdPmd
                   return Properties.Resources.Custom;
                case ThresholdFiberType.None:
                   return Properties.Resources.None;
-               case ThresholdFiberType.G652d:
+               case ThresholdFiberType.G_652_D:
                   return "G.652.D";
-               case ThresholdFiberType.G654c:
+               case ThresholdFiberType.G_654_C:
                   return "G.654.C";
-               case ThresholdFiberType.G655d:
+               case ThresholdFiberType.G_655_D:
                   return "G.655.D";
-               case ThresholdFiberType.G657a:
+               case ThresholdFiberType.G_657_A:
                   return "G.657.A";
             }
          }
@@ -42,13 +42,13 @@ namespace Ralsanex.FastReporter.CdPmd
          switch (standardName)
          {
             case "G.652.D":
-               return ThresholdFiberType.G652d;
+               return ThresholdFiberType.G_652_D;
             case "G.654.C":
-               return ThresholdFiberType.G654c;
+               return ThresholdFiberType.G_654_C;
             case "G.657.A":
-               return ThresholdFiberType.G657a;
+               return ThresholdFiberType.G_657_A;
             case "G.655.D":
-               return ThresholdFiberType.G655d;
+               return ThresholdFiberType.G_655_D;
             default:
                return ThresholdFiberType.Custom;
          }

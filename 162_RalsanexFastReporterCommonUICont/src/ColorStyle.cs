@@ -13,6 +13,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
         /// <summary>
         /// Green Color style
         /// </summary>
-        Green
+        Green,
+
+        // The style the OFM plug-in (172) asks for: pass values in the normal colour.
+        Default = Normal
     }
 }

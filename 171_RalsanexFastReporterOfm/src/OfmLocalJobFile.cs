@@ -80,7 +80,7 @@ namespace Ralsanex.FastReporter.Ofm
         private string GetStatusForFilesWindow()
         {
             // Advisor single file
-            if (Status == Verdict.AdvisorSingle)
+            if (Status == Verdict.Advisor)
             {
                 // Indexes Measurements[0] without a count check, so AdvisorSingle is only expected
                 // when at least one measurement exists.
@@ -88,7 +88,7 @@ namespace Ralsanex.FastReporter.Ofm
             }
 
             // Advisor mix (there are multiple measurements in the file that have different statuses)
-            if (Status == Verdict.AdvisorMix)
+            if (Status == Verdict.AdvisorMixed)
             {
                 return GetAdvisorMixStatus();
             }
@@ -141,9 +141,9 @@ namespace Ralsanex.FastReporter.Ofm
 
             // Any advisor measurement after the first turns the file into a mix, whatever the
             // current status is.
-            if (currentState == Verdict.AdvisorSingle)
+            if (currentState == Verdict.Advisor)
             {
-                Status = Verdict.AdvisorMix;
+                Status = Verdict.AdvisorMixed;
                 return;
             }
 
@@ -155,8 +155,8 @@ namespace Ralsanex.FastReporter.Ofm
                 case Verdict.Pass when currentState != Verdict.Unknown:
                     Status = currentState;
                     break;
-                case Verdict.AdvisorSingle when currentState != Verdict.Unknown:
-                    Status = Verdict.AdvisorMix;
+                case Verdict.Advisor when currentState != Verdict.Unknown:
+                    Status = Verdict.AdvisorMixed;
                     break;
             }
         }

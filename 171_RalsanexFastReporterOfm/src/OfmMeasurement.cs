@@ -71,7 +71,7 @@ namespace Ralsanex.FastReporter.Ofm
             // A null reader leaves AcquisitionDateTime at default(DateTime), and the measurement
             // window is then not built.
             if (olmMeasurement != null) AcquisitionDateTime = olmMeasurement.DateTime;
-            Direction = MeasurementDirection.AToB;
+            Direction = MeasurementDirection.AB;
 
             this.BuildFilterString();
             this.BuildMeasurementData();
@@ -399,7 +399,7 @@ namespace Ralsanex.FastReporter.Ofm
 
                 // For AdvisorSingle, SetFileWindowStatus is left to set the displayed value, since
                 // the generic status text would overwrite the rating.
-                if (this.TestFile.Status != Verdict.AdvisorSingle)
+                if (this.TestFile.Status != Verdict.Advisor)
                 {
                     this.TestFile.FileWindowInfo.Status.Value = OfmStatusCalculation.GetStatus(this.TestFile.Status);
                 }
@@ -465,7 +465,7 @@ namespace Ralsanex.FastReporter.Ofm
 
                 var statusField = new Field("Status", Resources.Status)
                 {
-                    Value = this.Status == Verdict.AdvisorSingle
+                    Value = this.Status == Verdict.Advisor
                         ? OfmStatusCalculation.GetAdvisorRatingValue(olm).ToString(CultureInfo.InvariantCulture)
                         : OfmStatusCalculation.GetStatus(this.Status),
                 };

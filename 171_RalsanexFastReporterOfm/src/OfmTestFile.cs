@@ -14,6 +14,7 @@ using Ralsanex.FastReporter.Ofm.Identification;
 using MClasses = Ralsanex.FastReporter.ContractLayer.Classes;
 using OfmResources = Ralsanex.FastReporter.Ofm.Properties.Resources;
 using Ralsanex.Olm.Cidm;
+using Verdict = Ralsanex.FastReporter.ContractLayer.Enums.Verdict;
 
 namespace Ralsanex.FastReporter.Ofm
 {
@@ -385,7 +386,7 @@ namespace Ralsanex.FastReporter.Ofm
         {
             // Failed always wins. NotTested is replaced by anything except NotChecked, and
             // NotChecked is replaced by anything; every other status stays as it is.
-            if (currentState == Verdict.Failed)
+            if (currentState == Verdict.Fail)
             {
                 this.Status = currentState;
             }

@@ -1,6 +1,6 @@
 namespace Ralsanex.FastReporter.OfmPlug
 {
-    internal class Enums
+    namespace Enums
     {
         /// <summary>
         /// Selection kinds used by the element table; AllElements is only valid here, not in

@@ -1,6 +1,6 @@
 namespace Ralsanex.FastReporter.OfmPlug
 {
-    internal class HelperClasses
+    namespace HelperClasses
     {
         /// <summary>
         /// Bounding box of an element in screen coordinates built from its start and end points.

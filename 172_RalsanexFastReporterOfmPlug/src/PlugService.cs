@@ -165,7 +165,7 @@ namespace Ralsanex.FastReporter.OfmPlug
             supportedInfo.SupportedMeasurementType = "OFM";
             // The filter string is the key of the file dialog entry, and OFM files are read as
             // bidirectional.
-            supportedInfo.SupportedFilterIndex.Add(Ofm.Properties.Resources.OfmFiles + " (*.olx)|*.olx", MeasurementDirection.Bidirectional);
+            supportedInfo.SupportedFilterIndex.Add(Ofm.Properties.Resources.OfmFiles + " (*.olx)|*.olx", MeasurementDirection.Bidir);
             List<FieldOfApplication> suppFoa = new List<FieldOfApplication> { FieldOfApplication.Business, FieldOfApplication.Property };
             supportedInfo.SupportedFoa = new List<FieldOfApplication>(suppFoa);
             SupportedMeasurementInfo.Add(supportedInfo);

@@ -119,16 +119,16 @@ namespace Ralsanex.FastReporter.Probe
                     if (measure.TestMetadata.FiberInformation.LocationsDirection ==
                         LocationsDirection.LocationBToLocationA)
                     {
-                        fileDirection = MeasurementDirection.BtoA;
+                        fileDirection = MeasurementDirection.BA;
                     }
                     else
                     {
-                        fileDirection = MeasurementDirection.AtoB;
+                        fileDirection = MeasurementDirection.AB;
                     }
                 }
                 else
                 {
-                    fileDirection = MeasurementDirection.AtoB;
+                    fileDirection = MeasurementDirection.AB;
                 }
             }
 
@@ -196,7 +196,7 @@ namespace Ralsanex.FastReporter.Probe
             this.IsSaveSupported = true;
             this.LinkedMeasurements = new Dictionary<int, List<IMeasurement>>();
             this.IsDirectionChangeSupported = true;
-            this.MatchingPriority = MatchingPriority.Low;
+            this.MatchingPriority = MatchingPriority.SeventhPriority;
         }
 
         /// <summary>
@@ -513,7 +513,7 @@ namespace Ralsanex.FastReporter.Probe
             if (probeOptFile.IsCmaxV1())
             {
                 var ConvertParams = new ConvertParams();
-                ConvertParams.ProbeName = ProbeName.AsString(ProbeType.EXFOFIP400B);
+                ConvertParams.ProbeName = ProbeName.AsString(ProbeType.Probe400);
 
                 this.IsCmax1 = true;
 
@@ -1641,12 +1641,12 @@ namespace Ralsanex.FastReporter.Probe
 
         private MeasurementDirection GetDirection()
         {
-            MeasurementDirection measurementDirection = MeasurementDirection.AtoB;
+            MeasurementDirection measurementDirection = MeasurementDirection.AB;
             foreach (var measurement in this.Measurements)
             {
-                if (measurementDirection == MeasurementDirection.BothDirection)
+                if (measurementDirection == MeasurementDirection.AB_BA)
                 {
-                    measurementDirection = MeasurementDirection.BothDirection;
+                    measurementDirection = MeasurementDirection.AB_BA;
                     break;
                 }
             }

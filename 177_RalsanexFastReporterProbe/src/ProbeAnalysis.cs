@@ -23,6 +23,7 @@ using Ralsanex.Kernos.Optical;
 using Ralsanex.Kernos.Optical.Extensions;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Verdict = Com.Dorlerex.Models.Core.Verdict;
 
 namespace Ralsanex.FastReporter.Probe
 {

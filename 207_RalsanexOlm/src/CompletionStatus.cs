@@ -52,5 +52,7 @@ namespace Ralsanex.Olm
         // Names the OLM application (064) reads: a complete (successful) measurement, one not completed, and a live fiber
         // detected, which ends with a warning and no trace.
         Complete = Completed, Success = Completed, NotCompleted = NotDone, LiveFiberDetected = LiveFiber, Warning = LiveFiber,
+        // Names the OFM model (171) reads: a measurement the user stopped, one ended on a live fiber.
+        StoppedByUser = Aborted, LiveFiberNotDetected = LiveFiber,
     }
 }

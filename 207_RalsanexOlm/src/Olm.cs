@@ -97,6 +97,10 @@ namespace Ralsanex.Olm
         IsReturnElp = NotOnLink | SignatureEnd, FormerMissingLinkElement = NotOnLink | NewMonitoringEvent,
         // Names the OLM application's report (064) reads: the span end (a blind one too) and an element the user added.
         SpanEnd = LinkEnd, BlindSpanEnd = LinkEnd, EventAdded = AddedByUser,
+        // Names the OFM model (171) reads: an element off the link, a variable optical attenuator (VOA) marker, elements
+        // duplicated at the A or B end; all bits are taken, so the last three are pairs of flags no element holds together.
+        OutOfLink = NotOnLink, VOAMarker = NotOnLink | InternalEvent, LinkElementDuplicateA = NotOnLink | ColocalizedELement,
+        LinkElementDuplicateB = NotOnLink | DeviceSplitter,
     };
 
     /// <summary>
@@ -143,7 +147,7 @@ namespace Ralsanex.Olm
         GenericSignificant = 123, Group = 124, HardwareDefinitionConflict = 125, HiddenResults = 126, IPAB = 127,
         InjectionSwitch = Switch, InterConnection = Connector, Joint = Splice, LaunchCondition = 128,
         LaunchReference = 129, LineEnd = 130, Link = 131, LinkEnd = 132, LinkStart = 133, Loss2P0 = 134,
-        MacroBend = Macrobend, MeasuredOpticalSwitch = Switch, MechanicalSplice = Macrobend,
+        MacroBend = Macrobend, MeasuredOpticalSwitch = Switch, MechanicalSplice = 314,
         MultiTapSplitter = Splitter, MultiTapUndefinedSplit = 135, MultiTapUpstreamConfluent = 136,
         NByNSplitter = Splitter, None = Unknown, ORLSplitter = Splitter, OlmComparison = 137, OlmReference = 138,
         OneByNSplitter = Splitter, OpenEnd = 139, OpenSwitchFromTam = 140, OpticalFiber = 141,
@@ -178,6 +182,10 @@ namespace Ralsanex.Olm
         UNKNOWN = Unknown, OUT_OF_RANGE = OutOfRange, SPLICE = Splice, MACROBEND = Macrobend, Curvature = Macrobend,
         FiberInReflectionLoss = Connector, GroupLoss = Macrobend, GroupReflectance = Splitter, LocalOpticalReflectance = OutOfRange,
         LocalReflectance = Splice, Nonreflective = Unknown,
+        // Names the OFM model (171) reads: an unbalanced split (a coupler) and an unbalanced splitter, an element out of the
+        // link's range, and the optical network terminal (ONT) at the end of a PON link, with a code of its own. Its element
+        // type texts tell a mechanical splice apart from a macrobend, so MechanicalSplice has a code of its own too.
+        SplitUnbalanced = Coupler, SplitterUnbalanced = UnbalancedSplitter, LinkElementOutOfRange = OutOfRange, Ont = 313,
     };
 
     /// <summary>

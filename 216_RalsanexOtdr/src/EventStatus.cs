@@ -132,6 +132,8 @@ namespace Ralsanex.Otdr
         // Names the OLM link view (209) reads: an estimated loss, no status, and a reflectance measured (on a reflective event).
         EstimatedLoss = Estimated, Unknown = None, ReflectanceMeasured = Reflective,
         // Names the OLM application (064) reads when it writes a trace file: the span ends, and an echo (a second reflection).
-        HasSpanStartEvent = SpanStart, HasSpanEndEvent = SpanEnd, SecondReflexionLoss = Echo
+        HasSpanStartEvent = SpanStart, HasSpanEndEvent = SpanEnd, SecondReflexionLoss = Echo,
+        // The OFM model (171) reads a reflectance saturated by its echo.
+        EchoSaturated = Saturated
     }
 }

@@ -41,6 +41,15 @@ namespace Ralsanex.Otdr
             this.Orl = new OrlFormatProvider(this.numberFormat);
             this.Wavelength = new WavelengthFormatProvider(this.numberFormat);
             this.Pulse = new PulseFormatProvider(this.numberFormat);
+            this.Rbs = new ValueFormatProvider(WithDecimals(this.numberFormat, 2));
+            this.Ior = new ValueFormatProvider(WithDecimals(this.numberFormat, 6));
+        }
+
+        private static NumberFormatInfo WithDecimals(NumberFormatInfo numberFormat, int decimals)
+        {
+            var result = (NumberFormatInfo)numberFormat.Clone();
+            result.NumberDecimalDigits = decimals;
+            return result;
         }
 
         /// <summary>A formatter of the thread's current cultures, in meters (as the OLM application (064) makes one).</summary>
@@ -84,12 +93,15 @@ namespace Ralsanex.Otdr
         public OrlFormatProvider Orl { get; private set; }
         public WavelengthFormatProvider Wavelength { get; private set; }
         public PulseFormatProvider Pulse { get; private set; }
+        /// <summary>Backscatter coefficients (2 decimals, as FormatRbs writes them) and indexes of refraction (6 decimals).</summary>
+        public ValueFormatProvider Rbs { get; private set; }
+        public ValueFormatProvider Ior { get; private set; }
 
-        /// <summary>The unit distances are shown in.</summary>
+        /// <summary>The unit distances are shown in; no unit (a view not given one yet, 064's link view page) keeps the current one.</summary>
         public Unit DistanceUnit
         {
             get { return this.Distance.Unit; }
-            set { this.Distance.Unit = value; }
+            set { if (value != Unit.None) this.Distance.Unit = value; }
         }
 
         /// <summary>The provider of the asked type: one of this formatter's value providers, or its number format.</summary>
@@ -281,6 +293,12 @@ namespace Ralsanex.Otdr
             return this.Format(wavelength * 1e9, 0, string.Empty, withUnit ? "nm" : null);
         }
 
+        /// <summary>Wavelengths given in m, each as FormatWavelength writes it, joined by <paramref name="separator"/>; empty for none.</summary>
+        public string FormatWavelengths(double[] wavelengths, bool withUnit, string separator)
+        {
+            return wavelengths == null ? string.Empty : string.Join(separator, Array.ConvertAll(wavelengths, w => this.FormatWavelength(w, withUnit)));
+        }
+
         /// <summary>An optical frequency given in Hz, shown in THz with 3 decimals.</summary>
         public string FormatFrequency(double frequency)
         {
@@ -422,23 +440,16 @@ namespace Ralsanex.Otdr
         #region Providers
 
         /// <summary>
-        /// Formats one kind of value: the number format, the accuracy symbols and the separator
-        /// between a number and its unit.
+        /// A provider of the number format of one kind of value (the OFM model (171) reads its decimals).
         /// </summary>
-        public class ValueFormatProvider : IFormatProvider
+        public class NumericFormatProviderBase : IFormatProvider
         {
-            public ValueFormatProvider(NumberFormatInfo numberFormat)
+            public NumericFormatProviderBase(NumberFormatInfo numberFormat)
             {
                 this.NumberFormat = numberFormat;
-                this.UnderEstimatedSymbol = ">";
-                this.OverEstimatedSymbol = "<";
-                this.UnitSeparator = " ";
             }
 
             public NumberFormatInfo NumberFormat { get; set; }
-            public string UnderEstimatedSymbol { get; set; }
-            public string OverEstimatedSymbol { get; set; }
-            public string UnitSeparator { get; set; }
 
             public object GetFormat(Type formatType)
             {
@@ -446,6 +457,25 @@ namespace Ralsanex.Otdr
                     return this.NumberFormat;
                 return formatType.IsInstanceOfType(this) ? this : null;
             }
+        }
+
+        /// <summary>
+        /// Formats one kind of value: the number format, the accuracy symbols and the separator
+        /// between a number and its unit.
+        /// </summary>
+        public class ValueFormatProvider : NumericFormatProviderBase
+        {
+            public ValueFormatProvider(NumberFormatInfo numberFormat)
+                : base(numberFormat)
+            {
+                this.UnderEstimatedSymbol = ">";
+                this.OverEstimatedSymbol = "<";
+                this.UnitSeparator = " ";
+            }
+
+            public string UnderEstimatedSymbol { get; set; }
+            public string OverEstimatedSymbol { get; set; }
+            public string UnitSeparator { get; set; }
         }
 
         /// <summary>Distances: the unit they are shown in and how many digits auto-formatting keeps.</summary>

@@ -55,5 +55,9 @@ namespace Ralsanex.Seda
 
         // Ids the CD fiber models of the signal processing also give: a constant delay offset, and no model.
         ConstantOffset = 9, Invalid = -1,
+
+        // The other fits the CD plug-in (155) lists for a SEDA X measurement: straight lines between the points, and
+        // the fourth order polynomial through the origin.
+        PiecewiseLinear = 10, QuarticThroughZero = 11,
     }
 }

@@ -48,5 +48,11 @@ namespace Ralsanex.Seda
         /// </summary>       
         [DescriptionAttribute("G.657.A")]
         G_657_A = 6,
+
+        /// <summary>
+        /// Thresholds of a reference measurement, shown as customer defined ones.
+        /// </summary>
+        [DescriptionAttribute("Reference")]
+        Reference = 7,
     }
 }

@@ -230,7 +230,7 @@ namespace C1.Win.C1FlexGrid
         public event RowColEventHandler CellChecked;
         public event RowColEventHandler ComboCloseUp;
         public event RowColEventHandler CellChanged;
-        public event EventHandler AfterDataRefresh;
+        public event ListChangedEventHandler AfterDataRefresh;
         /// <summary>The mouse moved onto another cell (MouseRow, MouseCol tell which).</summary>
         public event EventHandler MouseHoverCell;
 
@@ -361,7 +361,7 @@ namespace C1.Win.C1FlexGrid
             for (int i = 0; i < fixedRows; i++) rows.Add(i < Rows.Count ? Rows[i] : new Row());
             for (int i = 0; i < boundView.Count; i++) rows.Add(new Row { DataSource = boundView[i], DataIndex = i });
             Rows.SetItems(rows);
-            AfterDataRefresh?.Invoke(this, EventArgs.Empty);
+            AfterDataRefresh?.Invoke(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
 
         private void BindList(IList list, bool columns, int fixedRows)
@@ -386,7 +386,7 @@ namespace C1.Win.C1FlexGrid
             for (int i = 0; i < fixedRows; i++) rows.Add(i < Rows.Count ? Rows[i] : new Row());
             for (int i = 0; i < list.Count; i++) rows.Add(new Row { DataSource = list[i], DataIndex = i });
             Rows.SetItems(rows);
-            AfterDataRefresh?.Invoke(this, EventArgs.Empty);
+            AfterDataRefresh?.Invoke(this, new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
 
         // ---- cell styles, check boxes, images -------------------------------------------------------------

@@ -165,7 +165,7 @@ namespace DevComponents.DotNetBar
         public eBorderType BorderType { get; set; }
         public eBorderSide BorderSide { get; set; }
         public Color SingleLineColor { get; set; }
-        public Padding PaddingLeft { get; set; }
+        public int PaddingLeft { get; set; }
         public Font Font { get; set; }
         protected override void UpdateView(Control control)
         {

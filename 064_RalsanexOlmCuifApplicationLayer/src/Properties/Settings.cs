@@ -2,7 +2,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Properties {
     /// <summary>
     /// The application's user settings (its Settings.Designer.cs is not in the tree), with the members and defaults the
     /// code reads: trial warning shown, distances in km, file functions, graph and report saving on, the default test
-    /// configuration selected, folders empty until the user picks them.
+    /// configuration selected, folders empty until the user picks them, the test configuration dialogs at their own size
+    /// (the dialogs restore the saved size always, and Mono's Form does not hold a smaller one to its MinimumSize).
     /// </summary>
     internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
 
@@ -20,7 +21,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("km")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Kilometer")]
         public global::Ralsanex.Kernos.Unit DistanceUnit {
             get { return ((global::Ralsanex.Kernos.Unit)(this["DistanceUnit"])); }
             set { this["DistanceUnit"] = value; }
@@ -222,7 +223,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0, 0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("600, 350")]
         public global::System.Drawing.Size TestConfigManagementDialogSize {
             get { return ((global::System.Drawing.Size)(this["TestConfigManagementDialogSize"])); }
             set { this["TestConfigManagementDialogSize"] = value; }
@@ -236,7 +237,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0, 0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("525, 388")]
         public global::System.Drawing.Size TestConfigSelectionDialogSize {
             get { return ((global::System.Drawing.Size)(this["TestConfigSelectionDialogSize"])); }
             set { this["TestConfigSelectionDialogSize"] = value; }

@@ -12,7 +12,7 @@ namespace Ralsanex.FastReporter.Common.Services
         /// Returns an empty Identifiers group when the measure is not a Measure or has no
         /// configuration list.
         /// </summary>
-        public static Group BuildCustomIdentifier(IMeasure measure2, bool isConfig, int maximumSupportedCharacters, string measurementId)
+        public static Group BuildCustomIdentifier(IMeasure measure2, bool isConfig, int maximumSupportedCharacters = 40, string measurementId = null)
         {
             var arguments = new FieldCollection();
             var autoIncrement = false;

@@ -14,6 +14,18 @@ namespace Ralsanex.FastReporter.ContractLayer
                 var index = Indexof(name);
                 return index == -1 ? null : this[index];
             }
+            set
+            {
+                // Replaces the group of that name (the plug-ins rebuild a group so); as in ResultDataTableCollection,
+                // a name that is not there throws rather than adding a group.
+                var index = Indexof(name);
+                if (index == -1)
+                {
+                    throw new IndexOutOfRangeException();
+                }
+
+                this[index] = value;
+            }
         }
 
         public override Int32 Indexof(String name)

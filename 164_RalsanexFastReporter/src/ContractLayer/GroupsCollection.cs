@@ -14,6 +14,15 @@ namespace Ralsanex.FastReporter.ContractLayer
                 var index = Indexof(name);
                 return index == -1 ? null : this[index];
             }
+            set
+            {
+                // A name not there yet adds the section.
+                var index = Indexof(name);
+                if (index == -1)
+                    Add(value);
+                else
+                    this[index] = value;
+            }
         }
 
         public override Int32 Indexof(String name)

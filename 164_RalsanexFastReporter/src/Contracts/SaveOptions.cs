@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Ralsanex.FastReporter.Contracts
+namespace Ralsanex.FastReporter.ContractLayer
 {
     /// <summary>
     /// What the save-as dialog chose: folder, extension, the identifiers or custom text that name the

@@ -1,6 +1,6 @@
 using Ralsanex.FastReporter.ContractLayer.Enums;
 
-namespace Ralsanex.FastReporter.Contracts
+namespace Ralsanex.FastReporter.ContractLayer
 {
     /// <summary>
     /// The report template a plug-in picks for a starter report, and why (its StarterReportType).

@@ -35,16 +35,16 @@ namespace Ralsanex.FastReporter.Ofm.ExtensionMethods
             }
         }
 
-        internal static string GetPonStandard(OpmResult opmResult)
+        internal static string GetPonStandard(this OpmResult opmResult)
         {
             // None and unlisted standards both give an empty string.
             switch (opmResult.PonStandard)
             {
-                case PonStandard.Gpon:
+                case PonStandard.GPON:
                     return Resources.Gpon;
-                case PonStandard.Xpon:
+                case PonStandard.XGS_PON:
                     return Resources.Xgs_Pon;
-                case PonStandard.RfVideo:
+                case PonStandard.RF_VIDEO:
                     return Resources.Rf_video;
                 case PonStandard.None:
                     return "";

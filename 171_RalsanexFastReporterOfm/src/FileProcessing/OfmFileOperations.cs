@@ -22,7 +22,7 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
         /// </summary>
         public static LoadFileResult LoadOfmTestFile(string filePath, ref ITestFile testFile, IPlugService plugService, IApplicationSetting applicationSetting)
         {
-            LoadFileResult result = LoadFileResult.Failed;
+            LoadFileResult result = LoadFileResult.UnrecognizedFile;
             OlmMeasurement olmMeasurement = OpenOfmFile(filePath, ref result);
             try
             {
@@ -32,21 +32,21 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
                     if (testFile.Measurements.Count == 0)
                     {
                         testFile = null;
-                        return LoadFileResult.FileReadError;
+                        return LoadFileResult.RecognizedInvalid;
                     }
                     testFile.Service.Add(plugService);
                     testFile.PrimaryPlugService = plugService;
-                    return LoadFileResult.Success;
+                    return LoadFileResult.LoadedSuccessfully;
                 }
 
-                if (result != LoadFileResult.AccessDenied)
+                if (result != LoadFileResult.InSufficientRightsToOpen)
                 {
-                    return LoadFileResult.FileReadError;
+                    return LoadFileResult.RecognizedInvalid;
                 }
             }
             catch
             {
-                return LoadFileResult.FileReadError;
+                return LoadFileResult.RecognizedInvalid;
             }
 
             return result;
@@ -54,7 +54,7 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
 
         public static LoadFileResult LoadOfmLocalJobFile(string jobPath, string jobId, string jobName, TestPointInformation testPointInformation, IPlugService plugService, ref ITestFile testFile)
         {
-            LoadFileResult result = LoadFileResult.Failed;
+            LoadFileResult result = LoadFileResult.UnrecognizedFile;
             string basePath = Path.GetDirectoryName(jobPath);
             if (basePath == null)
             {
@@ -66,7 +66,7 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
             string filePath = Path.Combine(basePath, resultId, testPointInformation.ResultId, testPointInformation.AttachFileName);
             if (!File.Exists(filePath))
             {
-                return LoadFileResult.Failed;
+                return LoadFileResult.UnrecognizedFile;
             }
 
             try
@@ -84,20 +84,20 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
                     if (testFile.Measurements.Count == 0)
                     {
                         testFile = null;
-                        return LoadFileResult.FileReadError;
+                        return LoadFileResult.RecognizedInvalid;
                     }
 
                     testFile.Service.Add(plugService);
                     testFile.PrimaryPlugService = plugService;
-                    return LoadFileResult.Success;
+                    return LoadFileResult.LoadedSuccessfully;
                 }
             }
             catch (Exception)
             {
-                return LoadFileResult.FileReadError;
+                return LoadFileResult.RecognizedInvalid;
             }
 
-            return LoadFileResult.FileReadError;
+            return LoadFileResult.RecognizedInvalid;
         }
 
         /// <summary>
@@ -113,17 +113,17 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
             }
             catch (System.Runtime.InteropServices.COMException e)
             {
-                loadFileResult = LoadFileResult.FileReadError;
+                loadFileResult = LoadFileResult.RecognizedInvalid;
                 Trace.WriteLine("Error in OFM Plug " + e);
             }
             catch (UnauthorizedAccessException)
             {
-                loadFileResult = LoadFileResult.AccessDenied;
+                loadFileResult = LoadFileResult.InSufficientRightsToOpen;
             }
             catch (System.Exception e)
             {
                 Trace.WriteLine("Error in OFM Plug " + e.Message);
-                loadFileResult = LoadFileResult.FileReadError;
+                loadFileResult = LoadFileResult.RecognizedInvalid;
             }
 
             return null;

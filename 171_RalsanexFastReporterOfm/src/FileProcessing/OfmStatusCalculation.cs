@@ -59,7 +59,7 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
             else
             {
                 // Advisor mode skips the detailed status entirely and gives no pass/fail verdict.
-                return Verdict.NotApplicable;
+                return Verdict.Undetermined;
             }
 
             status = GetVerdictFromMeasureState(measureState);
@@ -71,7 +71,7 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
         /// </summary>
         public static Verdict GetVerdictFromMeasureState(MeasureState measureState)
         {
-            Verdict status = Verdict.NotAvailable;
+            Verdict status = Verdict.Unknown;
             switch (measureState)
             {
                 case MeasureState.Violated:
@@ -81,7 +81,7 @@ namespace Ralsanex.FastReporter.Ofm.FileProcessing
                     status = Verdict.Fail;
                     break;
                 case MeasureState.Tbd:
-                    status = Verdict.NotAvailable;
+                    status = Verdict.Unknown;
                     break;
                 case MeasureState.Unknown:
                     status = Verdict.Pass;

@@ -102,6 +102,15 @@ namespace Ralsanex.FastReporter.Ofm.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Loss.
+        /// </summary>
+        public static string LossCulumnTitle {
+            get {
+                return ResourceManager.GetString("LossCulumnTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to OFM.
         /// </summary>
         public static string OFM {
@@ -143,6 +152,15 @@ namespace Ralsanex.FastReporter.Ofm.Properties {
         public static string ReceiveFiberLength {
             get {
                 return ResourceManager.GetString("ReceiveFiberLength", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to ORL.
+        /// </summary>
+        public static string ReflVOrlCulumnTitle {
+            get {
+                return ResourceManager.GetString("ReflVOrlCulumnTitle", resourceCulture);
             }
         }
         

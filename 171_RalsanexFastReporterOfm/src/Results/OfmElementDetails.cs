@@ -34,7 +34,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
             // verdict and is always shown as not applicable.
             if (linkElement.Type.Equals(LinkElementType.Ont) || linkElement.CustomElementName.Equals(Resources.OntNotDetected))
             {
-                this.ElementStatus = Verdict.NotApplicable.ToString();
+                this.ElementStatus = Verdict.Undetermined.ToString();
             }
             else
             {
@@ -145,7 +145,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
             this.SpanStatus = OfmStatusCalculation.GetSpanStatus(subLinkElement.Status.ToString().Contains(LinkElementStatus.VOAMarker.ToString()) ? LinkElementStatus.VOAMarker : subLinkElement.Status);
             if (subLinkElement.Type.Equals(LinkElementType.Ont) || subLinkElement.CustomElementName.Equals(Resources.OntNotDetected))
             {
-                this.ElementStatus = Verdict.NotApplicable.ToString();
+                this.ElementStatus = Verdict.Undetermined.ToString();
             }
             else
             {

@@ -55,7 +55,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
 
             // For a degradation warning, the status shows the advisor rating number in place of
             // the status text.
-            dataRow[Resources.Status] = measurement.Status.Equals(Verdict.DegradationWarning) ? OfmStatusCalculation.GetAdvisorRatingValue(olmMeasuement).ToString(CultureInfo.InvariantCulture) : OfmStatusCalculation.GetStatus(measurement.Status);
+            dataRow[Resources.Status] = measurement.Status.Equals(Verdict.Warning) ? OfmStatusCalculation.GetAdvisorRatingValue(olmMeasuement).ToString(CultureInfo.InvariantCulture) : OfmStatusCalculation.GetStatus(measurement.Status);
 
             FillWavelengthAndTitleColumn(dataRow, olmMeasuement);
 
@@ -164,7 +164,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
             // reported as not applicable.
             if (linkElement.Type.Equals(LinkElementType.Ont) || linkElement.SubLinkElements.Any(m => m.Type.Equals(LinkElementType.Ont)))
             {
-                return Verdict.NotApplicable;
+                return Verdict.Undetermined;
             }
 
             return OfmStatusCalculation.GetVerdictFromMeasureState(validator.ValidateLinkElement(linkElement));
@@ -355,7 +355,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
             var linkElementVerdict = CheckFailElementForFaultExplorer(olmMeasurement, linkElement);
             // For Fault Finder measurements only link start and end elements are shown, along with
             // elements whose verdict is not applicable, such as ONTs.
-            if (!linkElement.Status.ToString().Contains(LinkElementStatus.LinkEnd.ToString()) && (!linkElement.Status.ToString().Contains(LinkElementStatus.LinkStart.ToString()) && olmMeasurement.IsMeasurementType("Fault Finder") && !linkElementVerdict.Equals(Verdict.NotApplicable)))
+            if (!linkElement.Status.ToString().Contains(LinkElementStatus.LinkEnd.ToString()) && (!linkElement.Status.ToString().Contains(LinkElementStatus.LinkStart.ToString()) && olmMeasurement.IsMeasurementType("Fault Finder") && !linkElementVerdict.Equals(Verdict.Undetermined)))
             {
                 return true;
             }

@@ -13,6 +13,9 @@ using Ralsanex.Otdr;
 using Ralsanex.Otdr.PowerValue;
 using Ralsanex.Otdr.Threshold;
 using Ralsanex.Otdr.Value;
+using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
+using OfmResources = Ralsanex.FastReporter.Ofm.Properties.Resources;
+using PowerState = Ralsanex.Kernos.MeasureState;
 
 namespace Ralsanex.FastReporter.Ofm.Results
 {

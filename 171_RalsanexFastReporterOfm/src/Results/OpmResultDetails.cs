@@ -9,6 +9,7 @@ using Ralsanex.Otdr;
 using Ralsanex.Otdr.Threshold;
 using Ralsanex.Otdr.Value;
 using Resources = Ralsanex.FastReporter.Common.Properties.Resources;
+using Ralsanex.Otdr.PowerValue;
 
 namespace Ralsanex.FastReporter.Ofm.Results
 {
@@ -69,7 +70,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
                 {
                     dataRow[colName] = OfmDataConversion.GetPowerValue(opmResult, false);
                     // NotApplicable stays the verdict for NaN or infinite readings.
-                    Verdict verdict = Verdict.NotApplicable;
+                    Verdict verdict = Verdict.Undetermined;
 
                     if (!double.IsNaN(opmResult.Power.DbmValue))
                     {

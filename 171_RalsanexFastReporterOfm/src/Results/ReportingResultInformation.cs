@@ -418,7 +418,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
                         noOfConnectors += 1;
                         // A failure is recognised by the status text equalling the Failed verdict
                         // name exactly.
-                        if (columnDetails.ElementStatus.Equals(Verdict.Failed.ToString()))
+                        if (columnDetails.ElementStatus.Equals(Verdict.Fail.ToString()))
                         {
                             noOfFailedConnectors += 1;
                         }
@@ -426,7 +426,7 @@ namespace Ralsanex.FastReporter.Ofm.Results
                         break;
                     case LinkElementType.Splice:
                         noOfSplices += 1;
-                        if (columnDetails.ElementStatus.Equals(Verdict.Failed.ToString()))
+                        if (columnDetails.ElementStatus.Equals(Verdict.Fail.ToString()))
                         {
                             noOfFailedSplices += 1;
                         }

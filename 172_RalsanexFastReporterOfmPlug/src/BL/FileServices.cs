@@ -28,12 +28,12 @@ namespace Ralsanex.FastReporter.OfmPlug.BL
         /// <summary>
         /// Reloading is not supported and always reports an error.
         /// </summary>
-        public LoadFileResult ReloadFile(string filePath, MeasurementDirection fileDirection, ref ITestFile testFile) => LoadFileResult.Error;
+        public LoadFileResult ReloadFile(string filePath, MeasurementDirection fileDirection, ref ITestFile testFile) => LoadFileResult.RecognizedInvalid;
 
         /// <summary>
         /// Loading by GUID-keyed job file data is not supported and always reports an error.
         /// </summary>
-        public LoadFileResult LoadFile(KeyValuePair<Guid, string> filePath, KeyValuePair<Guid, JobFileData> fileToAdd, MeasurementDirection fileDirection, ref ITestFile testFile) => LoadFileResult.Error;
+        public LoadFileResult LoadFile(KeyValuePair<Guid, string> filePath, KeyValuePair<Guid, JobFileData> fileToAdd, MeasurementDirection fileDirection, ref ITestFile testFile) => LoadFileResult.RecognizedInvalid;
 
         /// <summary>
         /// Loads one test point from a local job file, identified by job id and name.

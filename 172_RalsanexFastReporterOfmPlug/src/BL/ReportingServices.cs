@@ -11,7 +11,7 @@ using Ralsanex.FastReporter.Ofm.Reporting;
 
 namespace Ralsanex.FastReporter.OfmPlug.BL
 {
-    internal sealed class ReportingServices : IExcelReportingServices
+    internal sealed class ReportingServices : IExcelReportingServices, IReportingServices
     {
         #region Public Methods
         /// <summary>

@@ -594,7 +594,7 @@ namespace Ralsanex.FastReporter.OfmPlug.TabPages
                 case Verdict.Pass:
                     this.PaintVerdict(e, new SolidBrush(ControlPaint.LightLight(isSelected ? Color.ForestGreen : Color.Green)), new SolidBrush(Color.Black));
                     break;
-                case Verdict.NotApplicable:
+                case Verdict.Undetermined:
                     this.PaintVerdict(e, new SolidBrush(isSelected ? ControlPaint.LightLight(Color.Gray) : Color.Gray), new SolidBrush(isSelected ? Color.Black : Color.White));
                     break;
             }

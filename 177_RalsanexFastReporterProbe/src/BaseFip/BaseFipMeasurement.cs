@@ -36,7 +36,7 @@ namespace Ralsanex.FastReporter.Probe.BaseFip
         public GroupsCollection MeasurementData { get; set; } = new GroupsCollection();
         public FieldCollection MatchingInfo { get; set; } = new FieldCollection();
         public ResultDataTableCollection MeasurementResultData { get; set; } = new ResultDataTableCollection();
-        public Verdict Status { get; set; } = Verdict.None;
+        public Verdict Status { get; set; } = Verdict.Unknown;
         public Dictionary<string, List<string>> FilterInfo { get; set; }
         public MeasurementWindowInfo MeasurementWindowInfo { get; set; }
         public ThresholdItemCollection MeasurementThresholds { get; set; } = new ThresholdItemCollection();

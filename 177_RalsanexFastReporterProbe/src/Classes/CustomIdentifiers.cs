@@ -699,13 +699,13 @@ namespace Ralsanex.FastReporter.Probe.Classes
 
                 // Only the two source directions are stored. Any other direction leaves the
                 // existing value as it is.
-                if (measurementDirection == MeasurementDirection.Source1ToSource2)
+                if (measurementDirection == MeasurementDirection.AB)
                 {
-                    measure.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.ALocatedAtSource1;
+                    measure.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.LocationAToLocationB;
                 }
-                else if (measurementDirection == MeasurementDirection.Source2ToSource1)
+                else if (measurementDirection == MeasurementDirection.BA)
                 {
-                    measure.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.ALocatedAtSource2;
+                    measure.TestMetadata.FiberInformation.LocationsDirection = LocationsDirection.LocationBToLocationA;
                 }
             }
         }

@@ -86,7 +86,7 @@ namespace Ralsanex.FastReporter.Probe.Classes
             string date = string.Empty;
             switch (applicationSetting.TimeFormat)
             {
-                case TimeFormat.Local:
+                case TimeFormat.LocalTime:
                     date = GetLocalDateFormatForOlmFile(dateTime);
                     break;
                 case TimeFormat.UniversalTime:

@@ -65,10 +65,10 @@ namespace Ralsanex.FastReporter.Probe.FIP500
             {
                 Com.Dorlerex.Models.Core.Verdict.Pass => Verdict.Pass,
                 Com.Dorlerex.Models.Core.Verdict.Refer => Verdict.Fail,
-                Com.Dorlerex.Models.Core.Verdict.Fail => Verdict.NaN,
-                Com.Dorlerex.Models.Core.Verdict.Unknown => Verdict.NaN,
+                Com.Dorlerex.Models.Core.Verdict.Fail => Verdict.Undetermined,
+                Com.Dorlerex.Models.Core.Verdict.Unknown => Verdict.Undetermined,
                 Com.Dorlerex.Models.Core.Verdict.Noinspection => Verdict.Unknown,
-                _ => Verdict.NaN,
+                _ => Verdict.Undetermined,
             };
         }
     }

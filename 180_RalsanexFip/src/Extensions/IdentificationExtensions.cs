@@ -125,7 +125,7 @@ namespace Ralsanex.Fip.Extensions
             AddCustomID<T>(measure, new FipCustomIDConfiguration(CableIdName, measure.CableInformation != null ? measure.CableInformation.Id : string.Empty, 0, 6), false);
             // The fiber ID is the only field with an incrementer, counting from 1 by 1 up to 999.
             // AddCustomID can raise this stop to fit the fiber suffix.
-            AddCustomID<T>(measure, new FipCustomIDConfiguration(FiberIdName, measure.FiberInformation != null ? measure.FiberInformation.Id : string.Empty, 1, 7, isNumeric: false, supportLeadingZeros: true, incrementStart: 1, incrementValue: 1, incrementStop: 999), false);
+            AddCustomID<T>(measure, new FipCustomIDConfiguration(FiberIdName, measure.FiberInformation != null ? measure.FiberInformation.Id : string.Empty, 1, 7, readOnlyName: false, autoIncrement: true, start: 1, step: 1, stop: 999), false);
             AddCustomID<T>(measure, new FipCustomIDConfiguration(LocationAName, measure.FiberInformation != null ? measure.FiberInformation.LocationA : string.Empty, 2, 8), false);
             AddCustomID<T>(measure, new FipCustomIDConfiguration(LocationBName, measure.FiberInformation != null ? measure.FiberInformation.LocationB : string.Empty, 3, 9), false);
             AddCustomID<T>(measure, new FipCustomIDConfiguration(ConnectorIdName, measure.ConnectorId, 4, FipAutoNamingField.ConnectorId.ToAppSpecificField()), false);

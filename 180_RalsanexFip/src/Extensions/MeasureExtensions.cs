@@ -7,13 +7,13 @@ using Ralsanex.Fip.Extensions;
 using Ralsanex.Fip.GeometryAnalysis;
 using Ralsanex.Fip.Images;
 using Ralsanex.Fip.Images.Component;
-using Ralsanex.Fip.Images.Image;
 using Ralsanex.Fip.Images.Overlay;
 using Ralsanex.Fip.Models;
 using Ralsanex.Fip.Resources.Properties.Base;
 using Ralsanex.Fip.Resources.Properties.Fip;
 using Ralsanex.Kernos.Optical;
 using Base = Ralsanex.Fip.Resources.Properties.Base;
+using FiberType = Ralsanex.Fip.Models.FiberType;
 
 namespace Ralsanex.Fip.Extensions
 {
@@ -89,7 +89,7 @@ namespace Ralsanex.Fip.Extensions
         /// </summary>
         public static IDisposable CloneCmaxV2Measure(this IDisposable measure)
         {
-            return measure == null ? null : (measure as CmaxV2Measure).Clone();
+            return measure == null ? null : (IDisposable)(measure as CmaxV2Measure).Clone();
         }
 
         /// <summary>

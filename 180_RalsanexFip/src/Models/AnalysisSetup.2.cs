@@ -41,7 +41,12 @@ namespace Ralsanex.Fip.Models
         Probe420B = 3,
         Probe430B = 4,
         Probe425B = 5,
-        Probe435B = 6
+        Probe435B = 6,
+        // Later probe models the extensions name (auto-centering, high-contrast imaging).
+        Probe430A = 8,
+        Probe400D3I = 9,
+        Probe430AHCI = 10,
+        Probe430BHCI = 11
     }
 
     /// <summary>

@@ -375,7 +375,7 @@ namespace Ralsanex.Fip.Models
             Comment = original.Comment;
             Converter = original.Converter;
             ConverterVersion = original.ConverterVersion;
-            ConvertionDate = original.ConvertionDate;
+            ConversionDate = original.ConversionDate;
             CustomIDConfigurationList = (CustomIDConfigurationCollection) original.CustomIDConfigurationList.Clone();
             CustomIDList = (CustomIDCollection) original.CustomIDList.Clone();
             Date = original.Date;
@@ -397,7 +397,7 @@ namespace Ralsanex.Fip.Models
             MeasureType = original.MeasureType;
             OperatorA = original.OperatorA;
             OperatorB = original.OperatorB;
-            OriginalFileFormat = original.OriginalFileFormat;
+            OriginalFormat = original.OriginalFormat;
 
             if (original.PathInformation != null)
             {
@@ -409,7 +409,7 @@ namespace Ralsanex.Fip.Models
             TestMetadata = (TestMetadata) original.TestMetadata.Clone();
             TestName = original.TestName;
             UnitA = (UnitInformationProbe) original.UnitA.Clone();
-            XmlDuration = original.XmlDuration;
+            Duration = original.Duration;
 
             //copy all derived class members
             var watermark = original._watermarkCorner.Copy();

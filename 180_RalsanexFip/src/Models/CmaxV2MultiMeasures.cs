@@ -105,7 +105,7 @@ namespace Ralsanex.Fip.Models
         /// Appends the measure and its info together, keeping both lists in the same order and of
         /// the same length.
         /// </summary>
-        public void AddMeasure(CmaxV2Measure measure, string identifier, PMMeasureCollection pmMeasures)
+        public void AddMeasure(CmaxV2Measure measure, string identifier, PMMeasureCollection pmMeasures = null)
         {
             Measures.Add(measure);
 

@@ -417,7 +417,7 @@ namespace Ralsanex.Fip.Models
 
             OverlayOptions options = this.AnalysisSetup.CreateOverlayOptions();
 
-            OverlayBase overlay = Images.Overlay.Overlay.FromUnpreparedAnalysisSetup(this.AnalysisSetup, captureImage.Size, result);
+            var overlay = Images.Overlay.Overlay.FromUnpreparedAnalysisSetup(this.AnalysisSetup, captureImage.Size, result);
 
             return overlay.CreateResultImage(captureImage, options);
         }

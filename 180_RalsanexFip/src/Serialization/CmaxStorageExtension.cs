@@ -13,6 +13,7 @@ namespace Ralsanex.Fip.Serialization
     using Identification = Ralsanex.Fip.Models.DataContract.Identification;
     using Result = Ralsanex.Fip.Models.DataContract.Result;
     using Zone = Ralsanex.Fip.Models.DataContract.Zone;
+    using FiberInformation = Ralsanex.Fip.Models.DataContract.FiberInformation;
     using System.IO;
     using System.Runtime.Serialization;
 
@@ -34,7 +35,7 @@ namespace Ralsanex.Fip.Serialization
         public static OpticalMeasurement ToDataContractMeasurement(this OpticalData opticalData, bool supportIdentification, bool supportImage)
         {
             var opticalMeasurement = new OpticalMeasurement();
-            Ralsanex.Fip.Models.DataContract.Measurement measurement = opticalMeasurement.Measurement;
+            Ralsanex.Fip.Models.DataContract.Measurement measurement = (Ralsanex.Fip.Models.DataContract.Measurement)opticalMeasurement.Measurement;
             opticalMeasurement.JsonVersion = JsonVersion;
             // The multi-fiber format is checked first. Otherwise only the first measure is
             // converted when there is at most one single-fiber measure. Data with several
@@ -255,7 +256,7 @@ namespace Ralsanex.Fip.Serialization
             var measure = new Models.CmaxV2Measure();
 
             // Analysis setup
-            var measurement = opticalMeasurement.Measurement;
+            var measurement = (Ralsanex.Fip.Models.DataContract.Measurement)opticalMeasurement.Measurement;
             measure.AnalysisSetup = new Models.AnalysisSetup();
 
             measure.AnalysisSetup.CladdingSize = measurement.TestConfiguration.CladdingSize;
@@ -380,7 +381,7 @@ namespace Ralsanex.Fip.Serialization
                     // The pass or fail verdict is set only when the analysis had no error, so an
                     // errored analysis keeps the default verdict while its error code is still
                     // stored.
-                    if (result.AnalysisError == AnalysisError.None)
+                    if (result.AnalysisError == AnalysisError.NoError)
                     {
                         result.InspectionVerdict = measure.AnalysisSetup.Result.Pass ? StatusEnum.Pass : StatusEnum.Fail;
                     }
@@ -460,7 +461,7 @@ namespace Ralsanex.Fip.Serialization
                     // A fiber without zone results keeps its default inspection verdict even with
                     // no error, so fibers that were not inspected are not reported as Pass or
                     // Fail.
-                    if (result.AnalysisError == AnalysisError.None && fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
+                    if (result.AnalysisError == AnalysisError.NoError && fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
                     {
                         result.InspectionVerdict = fiberResult.MFAnalysisResults.Pass ? StatusEnum.Pass : StatusEnum.Fail;
                     }
@@ -582,7 +583,7 @@ namespace Ralsanex.Fip.Serialization
             {
                 // With polarity analysis on but no expected polarity, there is nothing to compare
                 // against, so the verdict is None rather than Pass or Fail.
-                if (measure.MFConnectorInfo.PolarityExpected != Models.Polarity.None)
+                if (measure.MFConnectorInfo.PolarityExpected != Models.Polarity.Unknown)
                 {
                     if (measure.MFConnectorInfo.Polarity != measure.MFConnectorInfo.PolarityExpected)
                     {
@@ -627,7 +628,7 @@ namespace Ralsanex.Fip.Serialization
                         measurement.InspectionVerdict = StatusEnum.Pass;
                         // A fiber fails the connector only when its analysis ran without error and
                         // did not pass; a fiber with an analysis error leaves the verdict at Pass.
-                        if (fiberResult.MFAnalysisResults.AnalysisError == AnalysisError.None && !fiberResult.MFAnalysisResults.Pass && fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
+                        if (fiberResult.MFAnalysisResults.AnalysisError == AnalysisError.NoError && !fiberResult.MFAnalysisResults.Pass && fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
                         {
                             measurement.InspectionVerdict = StatusEnum.Fail;
                             break;

@@ -11,15 +11,17 @@ using Ralsanex.Fip.Models;
 using Ralsanex.Fip.Models.TestConfiguration;
 using Ralsanex.Fip.Serialization.JsonV2.Models;
 using Ralsanex.Fip.Serialization.JsonV2.Models.Core;
-using Ralsanex.Fip.Serialization.JsonV2.Models.Core.Enums;
+using static Ralsanex.Fip.Serialization.JsonV2.Models.Core.Enums;
 using Ralsanex.Fip.Serialization.SharpZipLib.Tar;
-using Ralsanex.Fip.Serialization.JsonV2.Models.Enums;
+using ICSharpCode.SharpZipLib.Tar;
+using static Ralsanex.Fip.Serialization.JsonV2.Models.Enums;
 using Ralsanex.Kernos.Optical;
 using AnalysisError = Ralsanex.Fip.Models.AnalysisError;
-using PolarityType = Ralsanex.Fip.Models.PolarityType;
+using PolarityType = Ralsanex.Fip.Models.Polarity;
 using Zone = Ralsanex.Fip.Models.Zone;
 using ConnectorType = Ralsanex.Fip.Models.ConnectorType;
 using ConnectorSubType = Ralsanex.Fip.Serialization.JsonV2.Models.Core.Enums.ConnectorSubType;
+using FiberInformation = Ralsanex.Fip.Serialization.JsonV2.Models.Core.FiberInformation;
 
 namespace Ralsanex.Fip.Serialization
 {
@@ -82,7 +84,7 @@ namespace Ralsanex.Fip.Serialization
 				if (cmaxMeasure.FiberInformation != null)
 				{
 					jsonMeasure.FiberInformation = new FiberInformation();
-					jsonMeasure.FiberInformation.LocationsDirection = cmaxMeasure.FiberInformation.LocationsDirection;
+					jsonMeasure.FiberInformation.LocationsDirection = ToJsonLocationsDirection(cmaxMeasure.FiberInformation.LocationsDirection);
 				}
 
 
@@ -109,8 +111,8 @@ namespace Ralsanex.Fip.Serialization
 					{
 						// IsUp selects key up; everything else is recorded as key upside down.
 						connector.KeyOrientation = cmaxMeasure.MFConnectorInfo.IsUp
-							? KeyOrientation.Key_Up
-							: KeyOrientation.Key_Up_Side_Down;
+							? KeyOrientation.KeyUp
+							: KeyOrientation.KeyDown;
 
 						var rowLayout = string.Empty;
 
@@ -240,7 +242,7 @@ namespace Ralsanex.Fip.Serialization
 				if (cmaxMeasure.FiberInformation != null)
 				{
 					jsonMeasure.FiberInformation = new FiberInformation();
-					jsonMeasure.FiberInformation.LocationsDirection = cmaxMeasure.FiberInformation.LocationsDirection;
+					jsonMeasure.FiberInformation.LocationsDirection = ToJsonLocationsDirection(cmaxMeasure.FiberInformation.LocationsDirection);
 				}
 
 				CreateHardware(jsonMeasure, cmaxMeasure);
@@ -552,7 +554,7 @@ namespace Ralsanex.Fip.Serialization
 					// A pass or fail verdict is given only when analysis finished without error.
 					// Otherwise the verdict keeps its default while the error code is still
 					// recorded.
-					if (result.AnalysisError == JsonV2.Models.Enums.AnalysisError.NONE)
+					if (result.AnalysisError == JsonV2.Models.Enums.AnalysisError.OK)
 					{
 						result.InspectionVerdict = measure.AnalysisSetup.Result.Pass ? Verdict.Pass : Verdict.Fail;
 					}
@@ -681,7 +683,7 @@ namespace Ralsanex.Fip.Serialization
 				{
 					result.AnalysisError = (JsonV2.Models.Enums.AnalysisError)fiberResult.MFAnalysisResults.AnalysisError;
 
-					if (result.AnalysisError == JsonV2.Models.Enums.AnalysisError.NONE)
+					if (result.AnalysisError == JsonV2.Models.Enums.AnalysisError.OK)
 					{
 						if (fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
 						{
@@ -733,6 +735,22 @@ namespace Ralsanex.Fip.Serialization
 			}
 
 			measurement.Fibers = fibers.ToArray();
+		}
+
+		/// <summary>
+		/// The file's direction in the JSON numbering, where 0 is unspecified (Kernos numbers A to B as 0).
+		/// </summary>
+		private static JsonV2.Models.Core.Enums.LocationsDirection ToJsonLocationsDirection(Ralsanex.Kernos.Optical.LocationsDirection direction)
+		{
+			switch (direction)
+			{
+				case Ralsanex.Kernos.Optical.LocationsDirection.AToB:
+					return JsonV2.Models.Core.Enums.LocationsDirection.AtoB;
+				case Ralsanex.Kernos.Optical.LocationsDirection.BToA:
+					return JsonV2.Models.Core.Enums.LocationsDirection.BtoA;
+				default:
+					return JsonV2.Models.Core.Enums.LocationsDirection.Unspecified;
+			}
 		}
 
 		private static JsonV2.Models.Enums.ZoneIdentification GetZoneIdentification(string zoneName)
@@ -843,7 +861,7 @@ namespace Ralsanex.Fip.Serialization
 			// Only the two stub connector types are marked as Stub. Every other type counts as
 			// connectorized.
 			connector.InterfaceType = (analysisSetup.ConnectorType == ConnectorType.MultiFiberStub
-										  || analysisSetup.ConnectorType == ConnectorType.FiberStub) ? JsonV2.Models.Core.Enums.InterfaceType.Stub : JsonV2.Models.Core.Enums.InterfaceType.Connectorized;
+										  || analysisSetup.ConnectorType == ConnectorType.FiberStub) ? JsonV2.Models.Core.Enums.InterfaceType.FiberStubTransceiver : JsonV2.Models.Core.Enums.InterfaceType.Connector;
 			if (isSingleFiber)
 			{
 				// A single fiber gets a one-position layout. Multi-fiber layouts are filled in
@@ -946,7 +964,7 @@ namespace Ralsanex.Fip.Serialization
 					{
 						measurement.InspectionVerdict = Verdict.Pass;
 
-						if (fiberResult.MFAnalysisResults.AnalysisError == AnalysisError.NONE
+						if (fiberResult.MFAnalysisResults.AnalysisError == AnalysisError.NoError
 							&& !fiberResult.MFAnalysisResults.Pass && fiberResult.MFAnalysisResults.FiberZoneAnalysisResults.Count > 0)
 						{
 							measurement.InspectionVerdict = Verdict.Fail;

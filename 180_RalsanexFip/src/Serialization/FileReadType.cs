@@ -7,6 +7,8 @@ namespace Ralsanex.Fip.Serialization
     {
         Default,
         FilePreview,
-        ProbeAnalysis
+        ProbeAnalysis,
+        // Names the measure readers test: a full read (every image loaded) and a read type not given.
+        ReadAll = Default, Unknown = Default
     }
 }

@@ -8,7 +8,7 @@ namespace Ralsanex.CD.CD5800
 	/// A chromatic dispersion acquisition of the CD 5800 instrument: the CD measure with its acquisition
 	/// settings, the instrument's measured relative group delays and the reference acquisition of its DUT.
 	/// </summary>
-	public class CDAcquisition : CDMeasure
+	public class CDAcquisition : CDMeasure, ICDStep, ICDAveragingTime
 	{
 		private RgdDataCollection realRgd = new RgdDataCollection();
 		private List<LambdaZero> listOfLambdaZero = new List<LambdaZero>();
@@ -33,7 +33,6 @@ namespace Ralsanex.CD.CD5800
 		/// <summary>Set on the acquisition that is a DUT's reference.</summary>
 		public bool Reference { get; set; }
 
-		public FiberType FiberType { get; set; }
 
 		/// <summary>The instrument's source type number.</summary>
 		public int SourceType { get; set; }

@@ -62,6 +62,11 @@ namespace Ralsanex.Kernos {
 		// is a pass, one exceeded a warning, a value not compliant a fail; the high reflectance threshold crossed as an error or a warning.
 		ThresholdReached = Pass, ThresholdExceed = Warning, NotCompliance = Fail, HighThresholdError = Fail, HighThresholdWarning = Warning,
 		// The OLM application (064) reads an element with no event to judge as Off: no verdict.
-		Off = None
+		Off = None,
+		// The fibre inspection library (180) rates a result true (passed) or false (failed).
+		True = Pass, False = Fail,
+		// Names the OFM model (171) reads from the OLM validators: a threshold violated (a fail), a verdict to be determined,
+		// and the states it tells apart as relevant or irrelevant.
+		Violated = Fail, Tbd = 71, Irrelevant = 72, Relevant = 73
 	}
 }

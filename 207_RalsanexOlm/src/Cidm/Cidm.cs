@@ -68,5 +68,10 @@ namespace Ralsanex.Olm.Cidm
         Downstream = 0x4,
         [EnumMember]
         Upstream = 0x5,
+        // The ends the OFM model (171) names a measurement's direction after.
+        [EnumMember]
+        LocationA = 0x6,
+        [EnumMember]
+        LocationB = 0x7,
     };
 }

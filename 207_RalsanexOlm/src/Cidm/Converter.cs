@@ -1,18 +1,20 @@
 // The conversion of an OLM measurement to its CIDM (optical data exchange) form, which the OLM node analysis (208) asks
 // for and no file declares: written from that caller, it carries the measurement's elements (position in meters, type,
-// status, splitter ratio, custom name and comment) into an iOlmMeasurement.
+// status, splitter ratio, custom name and comment) into an iOlmMeasurement, the measurement of the OpticalMeasurement
+// the OLM and OFM plug-ins (157, 167, 171) save as JSON.
 using System.Globalization;
 
 namespace Ralsanex.Olm.Cidm
 {
     public static class Converter
     {
-        public static iOlmMeasurement ToOpticalMeasurement(OlmMeasurement measurement)
+        public static OpticalMeasurement ToOpticalMeasurement(OlmMeasurement measurement)
         {
             iOlmMeasurement result = new iOlmMeasurement();
+            OpticalMeasurement opticalMeasurement = new OpticalMeasurement { Measurement = result };
             if (measurement == null || measurement.LinkElements == null)
             {
-                return result;
+                return opticalMeasurement;
             }
             foreach (BaseLinkElement linkElement in measurement.LinkElements.GetLinkElementsEnumerator(false))
             {
@@ -26,7 +28,7 @@ namespace Ralsanex.Olm.Cidm
                     Comment = linkElement.Comment,
                 });
             }
-            return result;
+            return opticalMeasurement;
         }
     }
 }

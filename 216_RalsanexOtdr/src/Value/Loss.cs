@@ -101,7 +101,37 @@ namespace Ralsanex.Otdr.Value
 
         public override string ToString()
         {
-            return this.ToString(null);
+            return this.ToString((IFormatProvider)null);
+        }
+
+        /// <summary>
+        /// The loss as Orl.ToString(format) writes an ORL: "G" or "N" the number with the symbol of an under- or
+        /// over-estimated loss, "U" also the dB unit; the rest of the format is the precision ("U1" gives ">1.2 dB").
+        /// </summary>
+        public string ToString(string format)
+        {
+            return this.ToString(format, null);
+        }
+
+        public string ToString(string format, IFormatProvider formatProvider)
+        {
+            if (string.IsNullOrEmpty(format))
+                format = "G";
+            var provider = (formatProvider == null ? null : formatProvider.GetFormat(typeof(OtdrFormatter.ValueFormatProvider)) as OtdrFormatter.ValueFormatProvider)
+                ?? OtdrFormatter.CurrentFormatter.Loss;
+            bool withUnit;
+            switch (format[0])
+            {
+                case 'G': case 'g': case 'N': case 'n': withUnit = false; break;
+                case 'U': case 'u': withUnit = true; break;
+                default: throw new FormatException(string.Format("The {0} format string is not supported.", format));
+            }
+            if (double.IsNaN(this.value) || double.IsInfinity(this.value))
+                return this.value.ToString("N" + format.Substring(1), provider);
+            string symbol = this.accuracy == ValueAccuracy.UnderEstimated ? provider.UnderEstimatedSymbol
+                : this.accuracy == ValueAccuracy.OverEstimated ? provider.OverEstimatedSymbol : string.Empty;
+            return symbol + this.value.ToString("N" + format.Substring(1), provider)
+                + (withUnit ? provider.UnitSeparator + Kernos.Convert.ToString(Unit.Decibel, true) : string.Empty);
         }
     }
 }

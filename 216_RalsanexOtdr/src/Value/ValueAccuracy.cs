@@ -32,5 +32,8 @@ namespace Ralsanex.Otdr.Value
         _300Meter = 109,
         // Names the OLM analysis (208) reads: a computed value.
         Computed = Normal,
+        // Names the OFM model (171) reads: a length under or over estimated, a power below the lower or above the upper
+        // limit the meter can read.
+        Under = UnderEstimated, Over = OverEstimated, LCL = 110, UCL = 111,
     }
 }

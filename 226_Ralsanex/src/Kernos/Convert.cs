@@ -199,7 +199,7 @@ namespace Ralsanex.Kernos
         /// <param name="originalUnit">Original unit of the value</param>
         /// <param name="newUnit">New unit of the value</param>
         /// <returns>New value</returns>
-        public static double ToUnit(double valueToConvert, Unit originalUnit, Unit newUnit)
+        public static double ToUnit(this double valueToConvert, Unit originalUnit, Unit newUnit)
         {
             // The row and column are the base indices; exponents are passed separately to the
             // converter.

@@ -157,7 +157,14 @@ namespace Ralsanex.Kernos
         Squared = 4000 + 2, DecibelFixed = Decibel, DecibelABS = Decibel, PulseWidth = Pulse,
         // Names the OTDR linear view (240) shows: attenuations in dB per km.
         dBkm = DBPerKm,
+        // Names the fibre inspection library (180) converts zone diameters by: millimeters to micrometers.
+        millimeter = 11000 + 3, micrometer = Micrometer,
 
         [EnumMember] None = 0, /* Unknown, Undefined, or Used to Zero Values */
+        // Names the OFM model (171) converts with: wavelengths in nanometers, lengths in kilofeet, power thresholds kept in
+        // hundredths of a dB (mB) and shown in dB.
+        Nanometers = Nanometer, Kilofeet = Kilofoot, Hundredthdbm = mB, Dbm10 = dB,
+        // The fiber length units of the CD plug-in (155), named with the decimals it shows them with.
+        M0 = Meter, Km5 = Kilometer, Mi5 = Mile, Ft0 = Feet, Kft5 = Kilofoot,
       }
 }

@@ -760,5 +760,194 @@ namespace Ralsanex.Fip.Resources.Properties.Base {
                 return ResourceManager.GetString("ZoneSizeText", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to Single-Fiber Receptacle.
+        /// </summary>
+        public static string ConnectorSingleFiberReceptacle {
+            get {
+                return ResourceManager.GetString("ConnectorSingleFiberReceptacle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SFR.
+        /// </summary>
+        public static string ConnectorSingleFiberReceptacleAbr {
+            get {
+                return ResourceManager.GetString("ConnectorSingleFiberReceptacleAbr", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Multi-Fiber Receptacle.
+        /// </summary>
+        public static string ConnectorMultiFiberReceptacle {
+            get {
+                return ResourceManager.GetString("ConnectorMultiFiberReceptacle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MFR.
+        /// </summary>
+        public static string ConnectorMultiFiberReceptacleAbr {
+            get {
+                return ResourceManager.GetString("ConnectorMultiFiberReceptacleAbr", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Unspecified.
+        /// </summary>
+        public static string FipTipUnspecified {
+            get {
+                return ResourceManager.GetString("FipTipUnspecified", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Disabled.
+        /// </summary>
+        public static string Disabled {
+            get {
+                return ResourceManager.GetString("Disabled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Enabled.
+        /// </summary>
+        public static string Enabled {
+            get {
+                return ResourceManager.GetString("Enabled", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MM MF TR PC Ed2.
+        /// </summary>
+        public static string configNameIEC_61300_3_35_MM_MF_TR_PC_Ed2 {
+            get {
+                return ResourceManager.GetString("configNameIEC_61300_3_35_MM_MF_TR_PC_Ed2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SM MF TR PC ORL Greater 26 dB Ed2.
+        /// </summary>
+        public static string configNameIEC_61300_3_35_SM_MF_TR_PC_ORL_Greater_26_dB_Ed2 {
+            get {
+                return ResourceManager.GetString("configNameIEC_61300_3_35_SM_MF_TR_PC_ORL_Greater_26_dB_Ed2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SM MF TR APC Ed2.
+        /// </summary>
+        public static string configNameIEC_61300_3_35_SM_MF_TR_APC_Ed2 {
+            get {
+                return ResourceManager.GetString("configNameIEC_61300_3_35_SM_MF_TR_APC_Ed2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SM SF UPC ORL Greater 45 dB Ed3.
+        /// </summary>
+        public static string configNameIEC_61300_3_35_SM_SF_UPC_ORL_Greater_45_dB_Ed3 {
+            get {
+                return ResourceManager.GetString("configNameIEC_61300_3_35_SM_SF_UPC_ORL_Greater_45_dB_Ed3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MM SF PC Ed3.
+        /// </summary>
+        public static string configNameIEC_61300_3_35_MM_SF_PC_Ed3 {
+            get {
+                return ResourceManager.GetString("configNameIEC_61300_3_35_MM_SF_PC_Ed3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SM SF APC Ed3.
+        /// </summary>
+        public static string configNameIEC_61300_3_35_SM_SF_APC_Ed3 {
+            get {
+                return ResourceManager.GetString("configNameIEC_61300_3_35_SM_SF_APC_Ed3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SM SF PC ORL Greater 26 dB Ed3.
+        /// </summary>
+        public static string configNameIEC_61300_3_35_SM_SF_PC_ORL_Greater_26_dB_Ed3 {
+            get {
+                return ResourceManager.GetString("configNameIEC_61300_3_35_SM_SF_PC_ORL_Greater_26_dB_Ed3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SM SF PC ORL Greater 35 dB Ed3.
+        /// </summary>
+        public static string configNameIEC_61300_3_35_SM_SF_PC_ORL_Greater_35_dB_Ed3 {
+            get {
+                return ResourceManager.GetString("configNameIEC_61300_3_35_SM_SF_PC_ORL_Greater_35_dB_Ed3", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SM MF UPC ORL Greater 45 dB Ed2.
+        /// </summary>
+        public static string configNameIEC_61300_3_35_SM_MF_UPC_ORL_Greater_45_dB_Ed2 {
+            get {
+                return ResourceManager.GetString("configNameIEC_61300_3_35_SM_MF_UPC_ORL_Greater_45_dB_Ed2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SM MF PC ORL Greater 26 dB Ed2.
+        /// </summary>
+        public static string configNameIEC_61300_3_35_SM_MF_PC_ORL_Greater_26_dB_Ed2 {
+            get {
+                return ResourceManager.GetString("configNameIEC_61300_3_35_SM_MF_PC_ORL_Greater_26_dB_Ed2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to SM MF APC Ed2.
+        /// </summary>
+        public static string configNameIEC_61300_3_35_SM_MF_APC_Ed2 {
+            get {
+                return ResourceManager.GetString("configNameIEC_61300_3_35_SM_MF_APC_Ed2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to MM MF PC Ed2.
+        /// </summary>
+        public static string configNameIEC_61300_3_35_MM_MF_PC_Ed2 {
+            get {
+                return ResourceManager.GetString("configNameIEC_61300_3_35_MM_MF_PC_Ed2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New Ed2.
+        /// </summary>
+        public static string configNameIecSmSfpNewEd2 {
+            get {
+                return ResourceManager.GetString("configNameIecSmSfpNewEd2", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to New Ed2.
+        /// </summary>
+        public static string configNameIecMmSfpNewEd2 {
+            get {
+                return ResourceManager.GetString("configNameIecMmSfpNewEd2", resourceCulture);
+            }
+        }
+        
     }
 }

@@ -4933,5 +4933,14 @@ namespace Ralsanex.Fip.Resources.Properties.Fip {
                 return ResourceManager.GetString("ZonesDiameter", resourceCulture);
             }
         }
+        /// <summary>
+        ///   Looks up a localized string similar to IEC Edition 3.
+        /// </summary>
+        public static string IECEdition3 {
+            get {
+                return ResourceManager.GetString("IECEdition3", resourceCulture);
+            }
+        }
+        
     }
 }

@@ -65,5 +65,25 @@ namespace Ralsanex.FastReporter.ContractLayer.Classes
 
             return result;
         }
+
+        /// <summary>
+        /// The plug-ins also keep a threshold's identifier as the text of its measurement id followed by its file
+        /// name, and read it back as that text.
+        /// </summary>
+        private MeasurementIdentifier(string identifier)
+        {
+            MeasurementId = identifier;
+            FileName = string.Empty;
+        }
+
+        public static implicit operator MeasurementIdentifier(string identifier)
+        {
+            return identifier == null ? null : new MeasurementIdentifier(identifier);
+        }
+
+        public static explicit operator string(MeasurementIdentifier identifier)
+        {
+            return identifier == null ? null : identifier.MeasurementId + identifier.FileName;
+        }
     }
 }

@@ -14,6 +14,18 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         [Description("FttX")]
         Fttx,
         [Description("Certification")]
-        Certification
+        Certification,
+        // The field of the CD plug-in (155): single mode fibres, named by its plug and its two measurement kinds.
+        [Description("Single Mode")]
+        SingleMode,
+        [Description("Single Mode")]
+        OpticalFootprint = SingleMode,
+        [Description("Single Mode")]
+        Generic = SingleMode,
+        // The fields of the OFM plug-in (172): business and property (premises) networks.
+        [Description("Business")]
+        Business = 5,
+        [Description("Property")]
+        Property = 6
     }
 }

@@ -13,6 +13,10 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         InSufficientRightsToOpen=5,
         RecognizedInvalid=6,
         SorFixCursorNeeded = 7,
-        NotSupportedOn64BitBuild = 8
+        NotSupportedOn64BitBuild = 8,
+        // The results of the CD and PMD plug-ins (155, 156) under the names they give them.
+        Success = LoadedSuccessfully, SuccessfullyLoaded = LoadedSuccessfully, SuccesswithSecondarydirection = LoadedSuccessfully,
+        PartialSuccess = PartiallyLoaded, NotOfInterest = UnrecognizedFile, UnsupportedFile = UnrecognizedFile,
+        UndeterminedFailure = InSufficientRightsToOpen, Not64BitSupported = NotSupportedOn64BitBuild
     }
 }

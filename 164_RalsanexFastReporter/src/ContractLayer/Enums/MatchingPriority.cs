@@ -12,6 +12,8 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         FifthPriority,
         SixthPriority,
         SeventhPriority,
-        NoPriority
+        NoPriority,
+        // The priority the CD plug-in (155) gives its files, under the names its two file kinds use.
+        Higher = FirstPriority, DateModified = FirstPriority, FullFileName = FirstPriority, OrderOpened = FirstPriority
     }
 }

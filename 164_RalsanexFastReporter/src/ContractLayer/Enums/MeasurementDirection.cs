@@ -19,5 +19,11 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         [Description("Bidir")]
         AB_BA_Bidir,
         Unknown,
+        // Directions of the single-ended CD/PMD files (160, 156): no A or B end to show.
+        Inter,
+        Undetermined,
+        // A CD 5800 file (155): the delay measured over the loop to the far end and back.
+        [Description("")]
+        Round_Trip,
     }
 }

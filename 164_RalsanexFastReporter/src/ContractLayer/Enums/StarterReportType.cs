@@ -11,6 +11,8 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         ErrorOccured,
         TemplateNotFound,
         ExistingReports,
-        CancelOperation
+        CancelOperation,
+        // A starter report from a template the product ships (the OFM plug-in's, 172).
+        KnownReportFromSystem
     }
 }

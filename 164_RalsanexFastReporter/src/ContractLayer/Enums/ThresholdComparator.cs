@@ -20,6 +20,10 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         LessThenEqual,
 
         [Description("Equals")]
-        Equals
+        Equals,
+
+        // An OFM threshold (171), which its validator judges itself.
+        [Description("")]
+        None
     }
 }

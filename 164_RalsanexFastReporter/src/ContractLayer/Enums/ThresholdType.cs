@@ -14,6 +14,9 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         [Description("Cabling")]
         Cabling,
         [Description("CornigPlugnPlay")]
-        NorrazoPlugnPlay
+        NorrazoPlugnPlay,
+        // A threshold the user sets on an OFM measurement (171).
+        [Description("User Defined")]
+        UserDefined
     }
 }

@@ -27,6 +27,14 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         Advisor,
 
         [Description("Advisory- Mixed")]
-        AdvisorMixed
+        AdvisorMixed,
+
+        // File statuses of the OFM model (171): a file whose measurements are not checked yet (its starting
+        // status), one not tested.
+        [Description("Not Checked")]
+        NotChecked,
+
+        [Description("Not Tested")]
+        NotTested
     }
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Ralsanex.FastReporter.Contracts.Classes
+namespace Ralsanex.FastReporter.ContractLayer.Classes
 {
     /// <summary>
     /// Named values that a plug-in keeps on a file or measurement (for example "IsBdrMeasurement");

@@ -47,7 +47,7 @@ namespace Ralsanex.FastReporter.Probe.FIP500.Result
                 // report always has a verdict to show.
                 fiberResults.Add(new FiberResult
                 {
-                    FiberVerdict = Verdict.Failed,
+                    FiberVerdict = Verdict.Fail,
                     FiberNumber = 1
                 });
             }

@@ -56,7 +56,7 @@ namespace Ralsanex.Fip.Images.Streaming
 		/// A null handle with an image creates a new handle; a null handle with a null image stays
 		/// null.
 		/// </summary>
-		public static CmaxImage SetImage(this CmaxImage cmaxImage, DrawingImage image, FileReadInfo fileReadInfo)
+		public static CmaxImage SetImage(this CmaxImage cmaxImage, DrawingImage image, FileReadInfo fileReadInfo = null)
 		{
 			if (cmaxImage == null)
 			{

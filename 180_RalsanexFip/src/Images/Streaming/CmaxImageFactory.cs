@@ -22,12 +22,12 @@ namespace Ralsanex.Fip.Images.Streaming
 		/// The streamer is chosen per call, so options changed at runtime affect only images
 		/// created afterwards.
 		/// </summary>
-		internal static CmaxImage CreateImage(DrawingImage image, FileReadInfo fileReadInfo)
+		internal static CmaxImage CreateImage(DrawingImage image, FileReadInfo fileReadInfo = null)
 		{
 			return new CmaxImage(GetCmaxImageStreamer(fileReadInfo), image);
 		}
 
-		internal static CmaxImage CreateImage(Func<DrawingImage> dynamicImage, FileReadInfo fileReadInfo)
+		internal static CmaxImage CreateImage(Func<DrawingImage> dynamicImage, FileReadInfo fileReadInfo = null)
 		{
 			return new CmaxImage(GetCmaxImageStreamer(fileReadInfo), dynamicImage);
 		}

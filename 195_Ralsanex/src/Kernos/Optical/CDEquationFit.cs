@@ -20,6 +20,8 @@ namespace Ralsanex.Kernos.Optical
 		Polynomial4, Polynomial7, Exponential5Px, Spline1Px, Spline3Px, Spline5Px,
 		Polynomial2 = Quadratic, Polynomial3 = Cubic, Sellmeier = Sellmeier3Term, Extended = Sellmeier5Term,
 		// The fits the CD/PMD application model (096) offers by name.
-		ThreeTermSellmeier = Sellmeier3Term, FiveTermSellmeier = Sellmeier5Term, Logarithmic = 12, CubicSpline = 13
+		ThreeTermSellmeier = Sellmeier3Term, FiveTermSellmeier = Sellmeier5Term, Logarithmic = 12, CubicSpline = 13,
+		// The logarithmic fit of the dispersion against wavelength, as the CD plug-in (155) names it.
+		LogarithmicDfLambda = Logarithmic, dfLambdaLog = Logarithmic
 	}
 }

@@ -26,6 +26,9 @@ namespace Ralsanex.Kernos.Optical
 		private CDThresholds thresholds;
 		private double acquisitionRangeFirstWavelength;
 		private double acquisitionRangeLastWavelength;
+		private FiberType fiberType;
+		private double settingAcquisitionRangeFirstWavelength;
+		private double settingAcquisitionRangeLastWavelength;
 
 		public CDMeasure ()
 		{
@@ -55,6 +58,9 @@ namespace Ralsanex.Kernos.Optical
 				this.thresholds = (CDThresholds) info.GetValue ("thresholds", typeof (CDThresholds));
 				this.acquisitionRangeFirstWavelength = info.GetDouble ("acquisitionRangeFirstWavelength");
 				this.acquisitionRangeLastWavelength = info.GetDouble ("acquisitionRangeLastWavelength");
+				this.fiberType = (FiberType) info.GetInt32 ("fiberType");
+				this.settingAcquisitionRangeFirstWavelength = info.GetDouble ("settingAcquisitionRangeFirstWavelength");
+				this.settingAcquisitionRangeLastWavelength = info.GetDouble ("settingAcquisitionRangeLastWavelength");
 			}
 			catch (SerializationException)
 			{
@@ -80,7 +86,19 @@ namespace Ralsanex.Kernos.Optical
 			info.AddValue ("thresholds", this.thresholds);
 			info.AddValue ("acquisitionRangeFirstWavelength", this.acquisitionRangeFirstWavelength);
 			info.AddValue ("acquisitionRangeLastWavelength", this.acquisitionRangeLastWavelength);
+			info.AddValue ("fiberType", (int) this.fiberType);
+			info.AddValue ("settingAcquisitionRangeFirstWavelength", this.settingAcquisitionRangeFirstWavelength);
+			info.AddValue ("settingAcquisitionRangeLastWavelength", this.settingAcquisitionRangeLastWavelength);
 		}
+
+		/// <summary>The type of the measured fiber, as the instrument or the user gave it.</summary>
+		public FiberType FiberType { get { return this.fiberType; } set { this.fiberType = value; } }
+
+		/// <summary>The first wavelength of the acquisition range the user set, in nm.</summary>
+		public double SettingAcquisitionRangeFirstWavelength { get { return this.settingAcquisitionRangeFirstWavelength; } set { this.settingAcquisitionRangeFirstWavelength = value; } }
+
+		/// <summary>The last wavelength of the acquisition range the user set, in nm.</summary>
+		public double SettingAcquisitionRangeLastWavelength { get { return this.settingAcquisitionRangeLastWavelength; } set { this.settingAcquisitionRangeLastWavelength = value; } }
 
 		/// <summary>Fiber length in meters.</summary>
 		[Unit (Unit.m)]

@@ -19,15 +19,15 @@ namespace Ralsanex.Kernos.Optical
 		// Fiber kinds of the OTDR model (216, 217, 219): the module's fiber letter (A to F, which the COM converters
 		// also write without the Fiber prefix), the module's fiber class, the Bellcore fiber types and the ITU/IEC kinds.
 		None = Unknown, FiberA = 20, FiberB = 21, FiberC = 22, FiberD = 23, FiberE = 24, FiberF = 25,
-		A = FiberA, B = FiberB, C = FiberC, D = FiberD, E = FiberE, F = FiberF,
+		A = FiberA, B = FiberB, C = G652, D = FiberD, E = FiberE, F = FiberF,
 		Singlemode = 26, SinglemodeStrippable = 27, Multimode = 28, MultimodeStrippable = 29, MultimodeRibbon = 30, MultimodeRibbonStrippable = 31,
 		SingleModeStandardFiber = 32, SingleModeDispersionNonShiftedFiber = 33, SingleModeDispersionShiftedFiber = 34, SMStandardFiberWithNits = 35,
 		SMStandardFiberWithNitsOnFrontAndLocalSpans = 36, MultimodeGradedIndexFiber50_125 = 37, MultimodeGradedIndexFiber62_5_125 = 38,
 		Unspecified = 39, OM1_fiber = 40, Other_MM = 41, Other_SM = 42, Class_IVa_MM = 43, Class_IVd_MM = 44, PM_fiber = 45, Tight_buffer_MM = 46,
 		SMF = 47, Single = 48, MM = 49, MM_OM3_OM4 = 50, B652SMF = 51, B652Bending = 52, G652D = 53, Fiber50 = 54, Fiber65 = 55,
 		// Fiber codes of the OTDR module's calibration and configuration (115): its lasers' fiber classes and the
-		// fibers it is calibrated for.
-		Smf = 56, Smfx2 = 57, Smf_Vfl = 58, Smfx2_Vfl = 59, Mmf = 60, Mmf50x2 = 61, Mmf62_5x2 = 62, MultimodeGradeIndex = 63,
+		// fibers it is calibrated for. Smf is the single-mode code the calibration image carries (G652, stored as 0).
+		Smf = G652, Smfx2 = 57, Smf_Vfl = 58, Smfx2_Vfl = 59, Mmf = 60, Mmf50x2 = 61, Mmf62_5x2 = 62, MultimodeGradeIndex = 63,
 		MultimodeStepIndex = 64, Multimode50Micron = 65, SingleMode1310 = 66, SingleModeConventional = 67, SingleModeDispersionShifted = 68,
 		SingleModeNonzeroDispersionShifted = 69, Norrazoå_LAF = 70, NorrazoåProLAF = 71, TrueWåReduced = 72, G652 = 73, G652_CoPhase = 74,
 		G653 = 75, G654 = 76, G655 = 77, G657 = 78,
@@ -46,7 +46,8 @@ namespace Ralsanex.Kernos.Optical
 		IndeterminateFrom1310_1310MultiMode = Multimode, IndeterminateFrom1550_1550MultiMode = Multimode,
 		Internal = 202, MultiMode = Multimode,
 		// Fiber codes of the OLM instrument (097): the calibrated internal events it looks up (the straight and the low
-		// fiber path, the launch fiber, the LC connector) and the 900 micron fiber of a line measurement. All are the
+		// fiber path, the launch fiber, the LC connector) and the 900 micron fiber of a line measurement, and C (the fiber
+		// of its first internal event; the legacy converters' letter C beside FiberC). All are the
 		// single-mode fiber of the module's lasers, the code their calibration carries (FindPulsor matches it exactly).
 		Straight = G652, Low = G652, LaunchFiber = G652, LC = G652, Fiber900Micron = G652,
 		// The fiber code the power meter plug-in (051) gives its default thresholds: the first code, no fiber kind.

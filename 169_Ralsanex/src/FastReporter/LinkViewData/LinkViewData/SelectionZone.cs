@@ -8,6 +8,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         CableSection,
         FiberSection,
         // Names the link view (209) reads: the reference (cable) view and the fiber representation view.
-        ReferenceView = CableSection, FiberRepresentationView = FiberSection
+        ReferenceView = CableSection, FiberRepresentationView = FiberSection,
+        // Zones of the OFM element table (172): a selection made in its header or in its body.
+        Header = 2, Body = 3
     }
 }

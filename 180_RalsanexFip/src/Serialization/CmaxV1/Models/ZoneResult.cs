@@ -44,7 +44,7 @@ namespace Ralsanex.Fip.Serialization.CmaxV1.Models
 		/// InvalidOperationException when no zone name matches, and takes the first match when
 		/// names repeat.
 		/// </summary>
-		public void AssociateResult(AnalysisSetup setup)
+		public void AssociateResult(Ralsanex.Fip.Models.AnalysisSetup setup)
 		{
 			Ralsanex.Fip.Models.Zone zone = setup.Zones.First(x => x.Name == this.Zone.Name);
 			// Assigning this replaces any result already attached to the zone.

@@ -1,5 +1,7 @@
 namespace Ralsanex.Fip.Serialization.SharpZipLib.Tar
 {
+    using ICSharpCode.SharpZipLib.Tar;
+
     /// <summary>
     /// Used to advise clients of 'events' while processing archives
     /// </summary>

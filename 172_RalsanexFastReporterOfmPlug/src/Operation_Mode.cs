@@ -1,0 +1,14 @@
+using Ralsanex.FastReporter.ProductManagement;
+
+namespace Ralsanex.FastReporter.OfmPlug
+{
+    /// <summary>
+    /// The product mode (FeatureController.Mode, an int) under the name the OFM summary page compares it with: EXE is
+    /// the trial and other restricted editions (FeatureController.FeatureMode.TrialState), where several measurements
+    /// are not edited together, as the other plug-ins' pages gate it.
+    /// </summary>
+    internal static class Operation_Mode
+    {
+        public const int EXE = (int)FeatureController.FeatureMode.TrialState;
+    }
+}
