@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Client.Pattern
     /// SDT injection Rx object in the model.
     /// </summary>
     public class ServiceDisruptionMonitoringAdaptiveContent : ModelDistributionAdaptiveContent<IServiceDisruptionMonitoringAdaptiveContent, IServiceDisruptionMonitoringAdaptiveContentModelProvider>
-        , IServiceDisruptionMonitoringAdaptiveContentModelController
+        , IServiceDisruptionMonitoringAdaptiveContent, IServiceDisruptionMonitoringAdaptiveContentModelController
     {
         public ServiceDisruptionMonitoringAdaptiveContent(IUserInputBlocker userInputBlocker, IModelDistributionManagerFactory modelDistributionManager) 
             : base(userInputBlocker, modelDistributionManager)

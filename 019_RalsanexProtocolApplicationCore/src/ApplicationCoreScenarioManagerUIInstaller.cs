@@ -33,9 +33,10 @@ namespace Ralsanex.Protocol.Application.Core
 
             // Scans the derived installer's assembly. Each presenter is exposed under its base
             // interface and its own type, so it can be resolved by class. ConfigureFor matches
-            // every scanned type, because all of them are IApplicationViewPresenter.
+            // every scanned type, because all of them are IApplicationViewPresenter (the served
+            // Windsor keeps the first lifestyle set, so none is set before it).
             wc.Container().Register(
-                Classes.FromAssemblyContaining(GetType()).IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().LifestyleScoped().WithServiceBase().WithServiceSelf()
+                Classes.FromAssemblyContaining(GetType()).IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().WithServiceBase().WithServiceSelf()
                 .ConfigureFor<IApplicationViewPresenter>(component => component.LifestyleTransient())
             );
 

@@ -9,7 +9,7 @@ namespace Ralsanex.Protocol.Application.Core
     /// <summary>
     /// Keeps the last activation type reported by the scenario activator status model.
     /// </summary>
-    public class ScenarioActivationTypeAdaptiveContent : ModelDistributionAdaptiveContent<IScenarioActivationTypeAdaptiveContent, IScenarioActivationTypeAdaptiveContentModelProvider>, IScenarioActivationTypeAdaptiveModelContentController
+    public class ScenarioActivationTypeAdaptiveContent : ModelDistributionAdaptiveContent<IScenarioActivationTypeAdaptiveContent, IScenarioActivationTypeAdaptiveContentModelProvider>, IScenarioActivationTypeAdaptiveContent, IScenarioActivationTypeAdaptiveModelContentController
     {
         public ScenarioActivationTypeAdaptiveContent(IUserInputBlocker userInputBlocker, IModelDistributionManagerFactory modelDistributionManager) : base(userInputBlocker, modelDistributionManager)
         {

@@ -78,9 +78,10 @@ namespace Ralsanex.Protocol.Application.ModelServices
         OnFrame = Instant,
         Ft1PeriodTable = OneTickDelayed,
         LowestPriority = Instant,
-        // 116's presenters and controllers: statistics and the logger follow the tick, settings and
-        // changes to the shown range ship at once.
-        Normal = OneTickDelayed,
+        // 116's presenters and controllers: statistics follow the tick; settings, the logger and
+        // changes to the shown range ship at once (Normal, the default rate: the logger controller
+        // orders the client database's logger settings at it).
+        Normal = Instant,
         Specific = OneTickDelayed,
         SlowSpecific = OneTickDelayed,
         Frequent = OneTickDelayed,

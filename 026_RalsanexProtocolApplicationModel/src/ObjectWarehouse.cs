@@ -197,10 +197,18 @@ namespace Ralsanex.Protocol.Application.ModelServices
             // Opening twice would take the shared lock a second time and leak the first account.
             Guard.ThrowIfParamNotNull(m_accountID, "The Warehouse is already opened !!!");
 
-            // The lock is taken before the account exists and is released only by DoClose, after
-            // the account is closed.
+            // The lock is taken before the account exists and is released by DoClose, after the
+            // account is closed, or at once when the account cannot be opened.
             m_shipmentManagerLock.Lock();
-            m_accountID = m_shipmentManager.OpenAccount(m_warehouseConfiguration.ShipmentConfiguration, this);
+            try
+            {
+                m_accountID = m_shipmentManager.OpenAccount(m_warehouseConfiguration.ShipmentConfiguration, this);
+            }
+            catch
+            {
+                m_shipmentManagerLock.Unlock();
+                throw;
+            }
         }
 
         /// <exception cref="System.InvalidOperationException">If the operation is performed from an invalid thread</exception>

@@ -25,7 +25,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// </summary>
     internal class DsnPdhBertApplicationScenarioManagerPresentationModelPublisher :
         TelecomApplicationScenarioManagerPresentationModelPublisher<ITTDsnPdhBertSetupCtrl>,
-        IDsnPdhBertApplicationScenarioManagerPresentationModelPublisher
+        IDsnPdhBertApplicationScenarioManagerPresentationModelPublisher,
+        // The model providers of its pages, report sections and forms.
+        IDbCandidateTestSetupProcessorDependenciesProvider, IDsnPdhTopologyChangeConfirmationModelProvider, ISingleContentStructureModelProvider, IStructureModelProvider, ITopologyAdaptiveContentModelProvider, ITopologySelectionModifyStructureCandidateModelProvider
     {
         #region fields
 

@@ -13,7 +13,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// Publishes the presentation models for the coupled scenario, where transmit and receive share
     /// one setup; the base is always built with the TxRx direction configuration.
     /// </summary>
-    internal sealed class DsnPdhBertCoupledScenarioPresentationModelPublisher : DsnPdhBertScenarioPresentationModelPublisher, IDsnPdhBertCoupledScenarioPresentationModelPublisher
+    internal sealed class DsnPdhBertCoupledScenarioPresentationModelPublisher : DsnPdhBertScenarioPresentationModelPublisher, IDsnPdhBertCoupledScenarioPresentationModelPublisher,
+        // The model providers of its pages, report sections and forms.
+        IDsnPdhBertCoupledScenarioParameterSettingsModelProvider, IDsnPdhBertCoupledSignalStructureAreaModelProvider, IDsnPdhBertCoupledSignalStructureAreaReportModelProvider
     {
         private readonly IDsnPdhPresentationModelPublisherTxRx m_dsnPdhModelPublisher;
 

@@ -18,7 +18,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// </summary>
     sealed class DsnPdhBertDecoupledScenarioPresentationModelPublisher :
                                                                     DsnPdhBertScenarioPresentationModelPublisher,
-                                                                    IDsnPdhBertDecoupledScenarioPresentationModelPublisher
+                                                                    IDsnPdhBertDecoupledScenarioPresentationModelPublisher,
+        // The model providers of its pages, report sections and forms.
+        IDsnPdhBertDecoupledScenarioParameterSettingsModelProvider, IDsnPdhBertDecoupledSignalStructureAreaModelProvider, IDsnPdhBertDecoupledSignalStructureAreaReportModelProvider
     {
         #region Fields
         /// <summary>

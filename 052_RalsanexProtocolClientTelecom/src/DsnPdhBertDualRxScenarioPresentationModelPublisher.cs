@@ -25,7 +25,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// </summary>
     internal sealed class DsnPdhBertDualRxScenarioPresentationModelPublisher :
         DsnPdhBertScenarioPresentationModelPublisher,
-        IDsnPdhBertDualRxScenarioPresentationModelPublisher
+        IDsnPdhBertDualRxScenarioPresentationModelPublisher,
+        // The model providers of its pages, report sections and forms.
+        IDs1DualRxAlarmsErrorsZoomInModelProvider, IDs3DualRxAlarmsErrorsZoomInModelProvider, IDsnPdhDualRxAlarmErrorModelProvider, IDsnPdhDualRxFrequencyResultsReportModelProvider, IDualRxBertSummaryModelProvider, IDualRxSignalStructureAreaModelProvider, IE1DualRxAlarmsErrorsZoomInModelProvider, IInterfaceDualRxAlarmsErrorsZoomInModelProvider, IRx2ElectricalTransportPerPortStatusModelProvider, IRxAuxInterfaceConfigurationReportModelProvider
     {
         #region Members
         /// <summary>

@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 {
     internal abstract class DsnPdhBertScenarioPresentationModelPublisher :
         TelecomModelPublisher,
-        IDsnPdhBertScenarioPresentationModelPublisher
+        IDsnPdhBertScenarioPresentationModelPublisher, IDsnPdhBertScenarioAdaptiveContentModelProvider
     {
         private readonly IDsnPdhBertScenarioAdaptiveModelContentController
             m_dsnPdhBertScenarioAdaptiveContentController;

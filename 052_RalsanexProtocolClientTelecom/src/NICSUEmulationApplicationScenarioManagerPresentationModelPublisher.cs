@@ -15,7 +15,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// which reads them through INICSUModifyStructureCandidateModelProvider.
     /// </summary>
     internal class NICSUEmulationApplicationScenarioManagerPresentationModelPublisher :
-        ApplicationScenarioManagerPresentationModelPublisher<ITTNiCsuEmulationSetupCtrl>, INICSUModifyStructureCandidateModelProvider
+        ApplicationScenarioManagerPresentationModelPublisher<ITTNiCsuEmulationSetupCtrl>, INICSUModifyStructureCandidateModelProvider,
+        // The model providers of its pages, report sections and forms.
+        IDbCandidateTestSetupProcessorDependenciesProvider
     {
         ITTNiCsuEmulationSetupCtrl m_niScuEmulationBrowserCandidate;
         bool m_candidateTestModelAvailable;

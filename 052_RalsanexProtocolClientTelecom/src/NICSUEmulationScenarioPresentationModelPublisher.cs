@@ -21,7 +21,9 @@ using Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBertTypes;
 namespace Ralsanex.Protocol.Client.Telecom
 {
 	internal class NICSUEmulationScenarioPresentationModelPublisher : ApplicationScenarioPresentationModelPublisher
-		                                                                , INICSUEmulationScenarioPresentationModelPublisher
+		                                                                , INICSUEmulationScenarioPresentationModelPublisher, IDsnPdhBertScenarioAdaptiveContentModelProvider,
+        // The model providers of its pages, report sections and forms.
+        INICSUEmulationScenarioParameterSettingsModelProvider, INICSUEmulationSignalStructureAreaModelProvider
 	{
 		#region Members
 

@@ -19,7 +19,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// </SUMMARY>
     internal sealed class SonetDsnCoupledScenarioPresentationModelPublisher :
         SonetDsnScenarioPresentationModelPublisher,
-        ISonetDsnCoupledScenarioPresentationModelPublisher
+        ISonetDsnCoupledScenarioPresentationModelPublisher,
+        // The model providers of its pages, report sections and forms.
+        ICoupledOpticalTransportPerPortStatusModelProvider, IInterfaceAndRsMsAlarmsErrorsZoomInModelProvider, ISfpModelProvider, ISonetDsnCoupledScenarioParameterSettingsModelProvider, ISonetDsnCoupledSignalStructureAreaModelProvider, ISonetDsnCoupledSignalStructureAreaReportModelProvider, ISonetSdhDsnPdhAlarmErrorModelProvider
     {
         #region Construction
 

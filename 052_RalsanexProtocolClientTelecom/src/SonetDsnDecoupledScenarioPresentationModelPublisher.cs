@@ -25,7 +25,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// </summary>
     internal sealed class SonetDsnDecoupledScenarioPresentationModelPublisher :
         SonetDsnScenarioPresentationModelPublisher,
-        ISonetDsnDecoupledScenarioPresentationModelPublisher
+        ISonetDsnDecoupledScenarioPresentationModelPublisher,
+        // The model providers of its pages, report sections and forms.
+        IInterfaceAndRsMsAlarmsErrorsZoomInModelProvider, ISfpModelProvider, ISonetSdhDsnPdhAlarmErrorModelProvider, ITxDsnRxSonetDsnDecoupledScenarioParameterSettingsModelProvider, ITxDsnRxSonetDsnDecoupledSignalStructureAreaModelProvider, ITxDsnRxSonetDsnDecoupledSignalStructureAreaReportModelProvider, ITxOpticalTransportPerPortStatusModelProvider, ITxSonetDsnRxDsnDecoupledScenarioParameterSettingsModelProvider, ITxSonetDsnRxDsnDecoupledSignalStructureAreaModelProvider, ITxSonetDsnRxDsnDecoupledSignalStructureAreaReportModelProvider, ITxSonetDsnRxSonetDsnDecoupledScenarioParameterSettingsModelProvider, ITxSonetDsnRxSonetDsnDecoupledSignalStructureAreaModelProvider, ITxSonetDsnRxSonetDsnDecoupledSignalStructureAreaReportModelProvider
     {
         private ITFSonetSdhBrowserRx SonetSdhBrowserRx { get; set; }
 

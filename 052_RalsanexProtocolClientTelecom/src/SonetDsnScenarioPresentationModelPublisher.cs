@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// lifecycle overrides.
     /// </summary>
     internal abstract class SonetDsnScenarioPresentationModelPublisher
-        : TelecomModelPublisher, ISonetDsnScenarioPresentationModelPublisher
+        : TelecomModelPublisher, ISonetDsnScenarioPresentationModelPublisher, ISonetDsnScenarioAdaptiveContentModelProvider
     {
         private readonly ISonetDsnScenarioAdaptiveModelContentController m_sonetDsnScenarioAdaptiveContentController;
         /// <summary>

@@ -24,7 +24,9 @@ namespace Ralsanex.Protocol.Client.Telecom
                                                                             IThroughSignalStructureAreaModelProvider,
                                                                             ISignalStructureAreaModelProvider,
                                                                             IRxThroughOpticalTransportPerPortStatusModelProvider,
-                                                                            ISonetDsnThroughScenarioParameterSettingsModelProvider
+                                                                            ISonetDsnThroughScenarioParameterSettingsModelProvider,
+        // The model providers of its pages, report sections and forms.
+        IInterfaceAndRsMsAlarmsErrorsZoomInModelProvider, ISfpModelProvider, ISonetDsnThroughSignalStructureAreaModelProvider, ISonetDsnThroughSignalStructureAreaReportModelProvider, ISonetSdhDsnPdhAlarmErrorModelProvider
     {
         /// <summary>
         /// Fixes the direction to Rx and passes true to the base, so this publisher always serves

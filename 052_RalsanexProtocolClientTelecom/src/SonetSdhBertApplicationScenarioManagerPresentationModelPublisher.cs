@@ -17,7 +17,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// port topology, and exposes the matching model IDs by direction.
     /// </summary>
     internal class SonetSdhBertApplicationScenarioManagerPresentationModelPublisher : TelecomApplicationScenarioManagerPresentationModelPublisher<ITTSonetSdhBertSetupCtrl>,
-        ISonetSdhBertApplicationScenarioManagerPresentationModelPublisher
+        ISonetSdhBertApplicationScenarioManagerPresentationModelPublisher,
+        // The model providers of its pages, report sections and forms.
+        IDbCandidateTestSetupProcessorDependenciesProvider, ISingleContentStructureModelProvider, IStructureModelProvider, ITopologyAdaptiveContentModelProvider, ITopologySelectionModifyStructureCandidateModelProvider
     {
         #region Fields
 

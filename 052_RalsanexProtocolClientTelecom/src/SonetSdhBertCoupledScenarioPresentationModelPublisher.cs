@@ -17,7 +17,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// </summary>
     internal sealed class SonetSdhBertCoupledScenarioPresentationModelPublisher
         : SonetSdhScenarioPresentationModelPublisher,
-          ISonetSdhBertCoupledScenarioPresentationModelPublisher
+          ISonetSdhBertCoupledScenarioPresentationModelPublisher,
+        // The model providers of its pages, report sections and forms.
+        ICoupledOpticalTransportPerPortStatusModelProvider, ISfpModelProvider, ISonetSdhBertAlarmErrorModelProvider, ISonetSdhBertCoupledScenarioParameterSettingsModelProvider, ISonetSdhBertCoupledSignalStructureAreaModelProvider, ISonetSdhBertCoupledSignalStructureAreaReportModelProvider
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="SonetSdhBertCoupledScenarioPresentationModelPublisher"/> class.

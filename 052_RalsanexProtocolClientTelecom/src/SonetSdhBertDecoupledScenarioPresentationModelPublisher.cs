@@ -18,7 +18,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// are made.
     /// </summary>
     internal sealed class SonetSdhBertDecoupledScenarioPresentationModelPublisher : SonetSdhScenarioPresentationModelPublisher,
-                                                             ISonetSdhBertDecoupledScenarioPresentationModelPublisher
+                                                             ISonetSdhBertDecoupledScenarioPresentationModelPublisher,
+        // The model providers of its pages, report sections and forms.
+        ISfpModelProvider, ISonetSdhBertAlarmErrorModelProvider, ISonetSdhBertDecoupledScenarioParameterSettingsModelProvider, ISonetSdhBertDecoupledSignalStructureAreaModelProvider, ISonetSdhBertDecoupledSignalStructureAreaReportModelProvider, ITxOpticalTransportPerPortStatusModelProvider
     {
         public SonetSdhBertDecoupledScenarioPresentationModelPublisher(OrganizationID testScenarioId,
                                                                    ApplicationCoreUnitPresentationFamily presentationFamily,

@@ -31,7 +31,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// Concrete implementation of the TF SonetSdh BER through telecom application presentation logic.
     /// </summary>
     sealed partial class SonetSdhBertThroughScenarioPresentationModelPublisher : SonetSdhScenarioPresentationModelPublisher,
-            ISonetSdhBertThroughScenarioPresentationModelPublisher
+            ISonetSdhBertThroughScenarioPresentationModelPublisher,
+        // The model providers of its pages, report sections and forms.
+        ISfpModelProvider, ISonetSdhBertAlarmErrorModelProvider, ISonetSdhBertThroughScenarioParameterSettingsModelProvider, ISonetSdhBertThroughSignalStructureAreaModelProvider, ISonetSdhBertThroughSignalStructureAreaReportModelProvider
     {
         #region Construction
 

@@ -21,7 +21,9 @@ namespace Ralsanex.Protocol.Client.Telecom
   /// </summary>
   internal class SonetSdhDsnPdhBertApplicationScenarioManagerPresentationModelPublisher :
     TelecomApplicationScenarioManagerPresentationModelPublisher<ITTSonetSdhDsnPdhBertSetupCtrl>,
-    ISonetSdhDsnPdhBertApplicationScenarioManagerPresentationModelPublisher
+    ISonetSdhDsnPdhBertApplicationScenarioManagerPresentationModelPublisher,
+        // The model providers of its pages, report sections and forms.
+        IDbCandidateTestSetupProcessorDependenciesProvider, ISonetSdhDsnPdhTopologyChangeConfirmationModelProvider, IDualContentStructureModelProvider, IStructureModelProvider, ITopologyAdaptiveContentModelProvider, ITopologySelectionModifyStructureCandidateModelProvider
   {
     /// <summary>
     /// Set while a candidate test is published and null otherwise.

@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// through the OnSonetDsn* hooks, because the base lifecycle overrides are sealed.
     /// </summary>
     internal abstract class SonetSdhScenarioPresentationModelPublisher : TelecomModelPublisher, 
-                                                                          ISonetSdhScenarioPresentationModelPublisher
+                                                                          ISonetSdhScenarioPresentationModelPublisher, ISonetSdhBertScenarioAdaptiveContentModelProvider
     {
         #region Private members
 

@@ -19,7 +19,9 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// <summary>
     /// Telecom Template Model Publisher.
     /// </summary>
-    internal abstract class TelecomModelPublisher : ApplicationScenarioPresentationModelPublisher, ITelecomPresentationModelPublisher
+    internal abstract class TelecomModelPublisher : ApplicationScenarioPresentationModelPublisher, ITelecomPresentationModelPublisher,
+        // The model providers of its pages, report sections and forms.
+        IPerformanceMonitoringLayerSelectionModelProvider, ITestConfigReportSectionModelProvider
     {
         #region Private Fields
 

@@ -3,6 +3,11 @@ using System.Windows.Forms;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.UI.Framework;
 
+// The file and report jobs' tests build the models the window builds (MeasureModel is internal), with a mock of the
+// application builder (IApplicationBuilder is internal; Moq's proxies are made in DynamicProxyGenAssembly2).
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Olm.Tests")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("DynamicProxyGenAssembly2")]
+
 namespace Ralsanex.Olm.Cuif.ApplicationLayer
 {
     /// <summary>

@@ -22,7 +22,11 @@ namespace Ralsanex.Protocol.Application.Framework
                                                                  IDbTestPortalSnapshotProcessorDependenciesProvider, ISuspendResumeModelProvider,
                                                                  IInstrumentFailureModelProvider, IDbDriveDetectionModelProvider, IDbUserFileManagementModelProvider, IReportOpenModelProvider,
                                                                  // The model provider of its report generation adaptive content (its report model IDs).
-                                                                 IGenerateReportAdaptiveContentModelProvider
+                                                                 IGenerateReportAdaptiveContentModelProvider,
+                                                                 // The model providers of the director's pages and forms.
+                                                                 IReportGenerationViewModelProvider, IReportGenerationFormModelProvider, ISaveAndLoadModelProvider,
+                                                                 ISaveAndLoadFormModelProvider, IImportAndExportModelProvider, IModuleDetailsModelProvider,
+                                                                 IReportToolBarItemModelProvider, IStartStopModelProvider
     {
         private readonly IAdaptiveContentModelController<IGenerateReportAdaptiveContent> m_generateReportAdaptiveContent;
 

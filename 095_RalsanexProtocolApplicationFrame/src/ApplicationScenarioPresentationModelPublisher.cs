@@ -16,7 +16,12 @@ namespace Ralsanex.Protocol.Application.Framework
     /// here runs around the subclass's hook.
     /// </summary>
     public class ApplicationScenarioPresentationModelPublisher:
-        BaseApplicationScenarioPresentationModelPublisher, IApplicationScenarioPresentationModelPublisher
+        BaseApplicationScenarioPresentationModelPublisher, IApplicationScenarioPresentationModelPublisher,
+        // The model providers of the scenario's pages, its report sections and its features' status pages.
+        IGlobalInjectionLayerSelectionModelProvider, IGlobalInjectionStripPageModelProvider, IGlobalStatusIndicatorModelProvider,
+        IGlobalInjectionStatusIndicatorModelProvider, IGlobalStatusAndPassFailIndicatorModelProvider, IErrorInjectionConfigStripModelProvider,
+        IBodyHeaderReportModelProvider, IBodyFooterReportModelProvider, IJobInformationReportModelProvider, ILogoReportModelProvider,
+        IReportDetailsReportModelProvider, ISystemInformationReportSectionModelProvider, ITestApplicationTypeReportModelProvider
     {
         /// <summary>
         /// Set only for the ScenarioManager family while a test portal is present, and cleared

@@ -10,10 +10,25 @@ namespace Ralsanex.Protocol.Client.SonetSdh
         IDbGlobalRsInjectionDependenciesModelProvider, IDbGlobalMsInjectionDependenciesModelProvider,
         IDbGlobalHopInjectionDependenciesModelProvider, IDbGlobalHopTcmInjectionDependenciesModelProvider,
         IDbGlobalLopInjectionDependenciesModelProvider, IDbGlobalLopTcmInjectionDependenciesModelProvider,
-        IDbGlobalLopTu3InjectionDependenciesModelProvider, IDbSonetSdhGlobalizationDependenciesModelProvider
+        IDbGlobalLopTu3InjectionDependenciesModelProvider, IDbSonetSdhGlobalizationDependenciesModelProvider,
+        // The model providers of the feature's pages, report sections and presenters made by its typed factories.
+        IHopAlarmsErrorsZoomInBoxModelProvider, ILopAlarmsErrorsZoomInBoxModelProvider, IRsMsAlarmsErrorsModelProvider,
+        IRsGlobalErrorAlarmInjectionLayerConfigurationModelProvider, IMsGlobalErrorAlarmInjectionLayerConfigurationModelProvider,
+        IHopGlobalErrorAlarmInjectionLayerConfigurationModelProvider, IHopTcmGlobalErrorAlarmInjectionLayerConfigurationModelProvider,
+        ILopGlobalErrorAlarmInjectionLayerConfigurationModelProvider, ILopTcmGlobalErrorAlarmInjectionLayerConfigurationModelProvider,
+        ILopTu3GlobalErrorAlarmInjectionLayerConfigurationModelProvider, ISectionRsPerformanceMonitoringModelProvider,
+        ILineMsPerformanceMonitoringModelProvider, IHopPerformanceMonitoringModelProvider, ILopPerformanceMonitoringModelProvider,
+        IPointerAdjustModelProvider, IPointerAdjustControlRxModelProvider,
+        IPointerAdjustControlTxManualModelProvider, IPointerAdjustControlTxSequenceGraphModelProvider,
+        ISonetSdhFeatureAdaptiveContentModelProvider, ITracesLabelsSetupReportSectionModelProvider, ITracesLabelsResultReportSectionModelProvider,
+        ISonetSdhHopLopCoupledInterfaceConfigurationReportSectionReportModelProvider, ISonetSdhHopLopTxInterfaceConfigurationReportSectionReportModelProvider,
+        ISonetSdhHopLopRxInterfaceConfigurationReportSectionReportModelProvider, ISonetSdhSectionLineRsMsAlarmsReportModelProvider,
+        ISonetSdhSectionLineRsMsErrorsReportModelProvider, ISonetSdhStsAuAlarmsReportModelProvider, ISonetSdhStsAuErrorsReportModelProvider,
+        ISonetSdhVtTuAlarmsReportModelProvider, ISonetSdhVtTuErrorsReportModelProvider
     {
         // The members that several of the bases above declare, named once here for the publishers' callers (052).
         new Ralsanex.Protocol.Application.ModelServices.IModelID HopStatisticRxID { get; }
+        new Ralsanex.Protocol.Application.ModelServices.IModelID RsStatisticRxID { get; }
         Ralsanex.Protocol.Application.ModelServices.IModelID MsStatisticRxID { get; }
         new Ralsanex.Protocol.Application.ModelServices.IModelID HopTcmConfigurationRxID { get; }
         new Ralsanex.Protocol.Application.ModelServices.IModelID HopTcmStatisticRxID { get; }

@@ -17,7 +17,8 @@ namespace Ralsanex.Protocol.Client.SonetSdh
     /// path members are rebuilt separately through the *LopTypeChange* methods each time the LO
     /// type changes.
     /// </summary>
-    public sealed class SonetSdhPresentationModelPublisher : ApplicationCoreFeaturePresentationModelPublisher, ISonetSdhModelPublisherTxRx
+    public sealed class SonetSdhPresentationModelPublisher : ApplicationCoreFeaturePresentationModelPublisher, ISonetSdhModelPublisherTxRx,
+        IOhSdhViewModelProvider, IOhSonetViewModelProvider
                                                      , IHopAlarmsErrorsZoomInModelProvider
                                                      , ILopAlarmsErrorsZoomInModelProvider
     {

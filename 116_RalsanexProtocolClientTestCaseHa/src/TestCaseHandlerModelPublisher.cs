@@ -15,7 +15,9 @@ namespace Ralsanex.Protocol.Client.TestCaseHandler
     internal sealed class TestCaseHandlerModelPublisher : ApplicationCoreFeaturePresentationModelPublisher,
                                                           IDbTestTimerDependencyProvider,
                                                           IDbLoggerCtrlDependenciesProvider,
-                                                          ITestCaseHandlerModelPublisher
+                                                          ITestCaseHandlerModelPublisher,
+                                                          // The model providers of the feature's status, timer and results pages.
+                                                          ITestStatusModelProvider, ITestTimerModelProvider, ITestResultsReportModelProvider
     {
         /// <summary>
         /// Held only between processor activation and deactivation, so that disconnection can be

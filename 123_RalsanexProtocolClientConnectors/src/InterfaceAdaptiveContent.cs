@@ -10,7 +10,7 @@ namespace Ralsanex.Protocol.Client.Connectors
     /// Tracks the selected interface type and tells the adaptive content base whether the content
     /// must adapt.
     /// </summary>
-    public class InterfaceAdaptiveContent : ModelDistributionAdaptiveContent<IInterfaceAdaptiveContent, IInterfaceAdaptiveContentModelProvider>, IInterfaceAdaptiveModelContentController
+    public class InterfaceAdaptiveContent : ModelDistributionAdaptiveContent<IInterfaceAdaptiveContent, IInterfaceAdaptiveContentModelProvider>, IInterfaceAdaptiveContent, IInterfaceAdaptiveModelContentController
     {
         public InterfaceAdaptiveContent(IUserInputBlocker userInputBlocker, IModelDistributionManagerFactory modelDistributionManager)
             : base(userInputBlocker, modelDistributionManager)

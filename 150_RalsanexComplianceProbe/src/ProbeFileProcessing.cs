@@ -5,6 +5,7 @@ using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 
 using Convert = Ralsanex.Kernos.Convert;
+using FiberType = Ralsanex.Fip.Models.FiberType;
 
 namespace Ralsanex.Compliance.Probe
 {
@@ -93,8 +94,8 @@ namespace Ralsanex.Compliance.Probe
             {
                 switch (analysisSetup.PolishingType)
                 {
-                    case PolishingType.Planar:
-                    // The Planar value is shown with the APC label.
+                    case PolishingType.AnglePhysicalContact:
+                    // Angle-polished contact is shown with the APC label.
                     polishingType = "(APC) Angle-polished physical contact";
                     break;
 
@@ -102,7 +103,7 @@ namespace Ralsanex.Compliance.Probe
                     polishingType = "(PC) Physical contact";
                     break;
 
-                    case PolishingType.UltraPolishedPhysicalContact:
+                    case PolishingType.UltraPhysicalContact:
                     polishingType = "(UPC) Ultra-Polished physical contact";
                     break;
                 }
@@ -208,7 +209,7 @@ namespace Ralsanex.Compliance.Probe
         /// </summary>
         internal static ConnectorType GetConnectorTypeValueFromMeasurement(OpticalData opticalData, Measure measure)
         {
-            ConnectorType connectorType = ConnectorType.NoConnector;
+            ConnectorType connectorType = ConnectorType.NotDefined;
             // This dereferences FiberInformation without a check, so measure and its
             // FiberInformation must not be null.
             if (measure.FiberInformation.Type != "Image")

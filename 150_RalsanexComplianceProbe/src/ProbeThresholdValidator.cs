@@ -6,6 +6,8 @@ using Ralsanex.Compliance.Common;
 using Ralsanex.Kernos.Optical;
 using System.IO;
 using System.Linq;
+using Defect = Ralsanex.Compliance.Probe.DefectCriteria;
+using Scratch = Ralsanex.Compliance.Probe.ScratchCriteria;
 
 namespace Ralsanex.Compliance.Probe
 {

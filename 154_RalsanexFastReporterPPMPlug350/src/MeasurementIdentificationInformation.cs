@@ -1,6 +1,6 @@
 using Ralsanex.FastReporter.Common;
 using Ralsanex.FastReporter.Common.Services;
-using Ralsanex.FastReporter.Common.Utilities;
+using static Ralsanex.FastReporter.Common.Utilities;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.Kernos.Optical;

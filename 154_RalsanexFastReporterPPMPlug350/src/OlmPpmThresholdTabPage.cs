@@ -30,6 +30,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
   using OpmThresholds = Ralsanex.Optical.PX1OpmConverter.PX1.OpmThresholds;
   using OpticalMeasurement = Com.Dorlerex.Models.Core.OpticalMeasurement;
   using Threshold = Ralsanex.Optical.PX1OpmConverter.PX1.Threshold;
+  using Unit = Ralsanex.Kernos.Unit;
 
   /// <summary>
   /// OPM threshold tab page class.

@@ -13,6 +13,7 @@ using System.Resources;
 using System.Text;
 using Common = Ralsanex.FastReporter.Common;
 using Convert = Ralsanex.Kernos.Convert;
+using Enums = Ralsanex.FastReporter.ContractLayer.Enums;
 using Properties = Ralsanex.FastReporter.PPMPlug350.Properties;
 
 namespace Ralsanex.FastReporter.PPMPlug350

@@ -761,7 +761,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 // When the file has a maximum threshold, the default is 15 in dBm-equivalent
                 // terms, converted to the unit parsed from the formatted threshold. A missing
                 // maximum leaves power and default as NaN and unchecked.
-                defaultpower = OpmPpmFileProcessing.ConvertedDefaultPowerTo(15d, Ralsanex.Kernos.Convert.UnitParse(units));
+                defaultpower = OpmPpmFileProcessing.ConvertedDefaultPowerTo(15d, Ralsanex.Kernos.Convert.UnitParse(units), null);
                 check = threshold.MaximumPower.Applicable;
             }
             else
@@ -814,7 +814,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 power = OpmPpmFileProcessing.GetPowerAndUnit(this.pmFormatter.FormatThresholdPower(threshold.MinimumPower.Fail, true), out units);
                 // The minimum-power default is -45, converted to the threshold's own unit, as with
                 // the maximum.
-                defaultPower = OpmPpmFileProcessing.ConvertedDefaultPowerTo(-45d, Ralsanex.Kernos.Convert.UnitParse(units));
+                defaultPower = OpmPpmFileProcessing.ConvertedDefaultPowerTo(-45d, Ralsanex.Kernos.Convert.UnitParse(units), null);
                 check = threshold.MinimumPower.Applicable;
             }
             else

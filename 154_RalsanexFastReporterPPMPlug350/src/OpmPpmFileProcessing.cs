@@ -585,7 +585,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
         {
             string strUnit = " dBm";
             bool isConvert = false;
-            if (Settings.Default.DisplayPowerUnit == (int)PowerUnits.WATT)
+            if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.Watt)
             {
                 isConvert = true;
                 strUnit = " " + Ralsanex.Kernos.Convert.UnitToString((int)Unit.Watt);
@@ -626,15 +626,15 @@ namespace Ralsanex.FastReporter.PPMPlug350
         {
             Unit presentUnit = Unit.Undefined;
             // An unrecognized display setting leaves the unit Undefined.
-            if (Settings.Default.DisplayPowerUnit == (int)PowerUnits.ORIGINAL)
+            if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.FromMeasurement)
             {
                 presentUnit = measureUnit;
             }
-            else if (Settings.Default.DisplayPowerUnit == (int)PowerUnits.DBM)
+            else if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.dBm)
             {
                 presentUnit = Unit.dBm;
             }
-            else if (Settings.Default.DisplayPowerUnit == (int)PowerUnits.WATT)
+            else if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.Watt)
             {
                 presentUnit = Unit.Watt;
             }
@@ -693,12 +693,12 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // display setting, with ORIGINAL shown as dBm.
             if (value.Trim() == "---")
             {
-                if (Settings.Default.DisplayPowerUnit == (int)PowerUnits.WATT)
+                if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.Watt)
                 {
                     powerUnitPreFormated = Ralsanex.Kernos.Convert.UnitToString((int)Unit.Watt);
                 }
-                else if (Settings.Default.DisplayPowerUnit == (int)PowerUnits.DBM ||
-                    Settings.Default.DisplayPowerUnit == (int)PowerUnits.ORIGINAL)
+                else if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.dBm ||
+                    Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.FromMeasurement)
                 {
                     powerUnitPreFormated = Ralsanex.Kernos.Convert.UnitToString((int)Unit.dBm);
                 }
@@ -754,12 +754,12 @@ namespace Ralsanex.FastReporter.PPMPlug350
             }
             else
             {
-                if (Settings.Default.DisplayPowerUnit == (int)PowerUnits.WATT)
+                if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.Watt)
                 {
                     outUnit = Unit.Watt;
                 }
-                else if (Settings.Default.DisplayPowerUnit == (int)PowerUnits.DBM ||
-                    Settings.Default.DisplayPowerUnit == (int)PowerUnits.ORIGINAL)
+                else if (Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.dBm ||
+                    Settings.Default.DisplayPowerUnit == (int)DisplayPowerUnitEnum.FromMeasurement)
                 {
                     outUnit = Unit.dBm;
                 }
@@ -935,7 +935,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             }
 
             // Updates the properties of measurement window.
-            ServiceRepository.MeasurementWindowService.UpdateMeasurementWindowInfo(openedMeasurements);
+            ServiceRepository.MeasurementWindowService.UpdateMeasurementWindowInfo(openedMeasurements, null);
 
             // updates the result window page
             resultWindowServices = ServiceRepository.FastReporterHaService.GetService<IResultWindowServices>();

@@ -932,7 +932,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 // is no unit to convert to.
                 defaultValue = OpmPpmFileProcessing.ConvertedDefaultPowerTo(
                     15d,
-                    Convert.UnitParse(powerUnit));
+                    Convert.UnitParse(powerUnit),
+                    null);
 
                 applicability = threshold.MaximumPower.Applicable;
             }
@@ -1023,7 +1024,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
                 defaultValue = OpmPpmFileProcessing.ConvertedDefaultPowerTo(
                     -45d,
-                    Convert.UnitParse(powerUnit));
+                    Convert.UnitParse(powerUnit),
+                    null);
 
                 applicability = threshold.MinimumPower.Applicable;
             }

@@ -770,7 +770,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             row["MeasurementID"] = measurementId;
             Ralsanex.FastReporter.ContractLayer.FieldCollection groupfields1 =
                 measurement.MeasurementData[ServiceRepository.CommonResourceManager.GetString("Identification")].GroupsList[ServiceRepository.CommonResourceManager.GetString("GeneralIdentification")].Fields;
-            row["FullFileName"] = (measurement.TestFile.FileWindowInfo as Ralsanex.FastReporter.ContractLayer.Classes.TestFileWindowInfo).FullFileName.DisplayValue;
+            row["FullFileName"] = (measurement.TestFile.FileWindowInfo as Ralsanex.FastReporter.ContractLayer.Classes.FilesWindowInfo).FullFileName.DisplayValue;
             row["FileName"] = groupfields1["FileName"].DisplayValue;
             row["TestDate"] = groupfields1["Test date"].DisplayValue;
             row["TestTime"] = groupfields1["Test time"].DisplayValue;
@@ -1083,7 +1083,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     {
                         foreach (DataRow row in dataSet.Tables["OLMGeneralInformation"].Rows)
                         {
-                            if (row["FullFileName"].ToString() == (selectedMeasurement.TestFile.FileWindowInfo as Ralsanex.FastReporter.ContractLayer.Classes.TestFileWindowInfo).FullFileName.DisplayValue)
+                            if (row["FullFileName"].ToString() == (selectedMeasurement.TestFile.FileWindowInfo as Ralsanex.FastReporter.ContractLayer.Classes.FilesWindowInfo).FullFileName.DisplayValue)
                             {
                                 measurementId = System.Convert.ToInt32(row["MeasurementID"]);
                                 finalId = measurementId;
@@ -1333,7 +1333,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             {
                 foreach (DataRow dataRow in dataSet.Tables["OLMGeneralInformation"].Rows)
                 {
-                    if (dataRow["FullFileName"].ToString() == (measurement.TestFile.FileWindowInfo as Ralsanex.FastReporter.ContractLayer.Classes.TestFileWindowInfo).FullFileName.DisplayValue)
+                    if (dataRow["FullFileName"].ToString() == (measurement.TestFile.FileWindowInfo as Ralsanex.FastReporter.ContractLayer.Classes.FilesWindowInfo).FullFileName.DisplayValue)
                     {
                         found = true;
                         break;
@@ -1576,7 +1576,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 measurement.MeasurementData[ServiceRepository.CommonResourceManager.GetString("Identification")].GroupsList[ServiceRepository.CommonResourceManager.GetString("GeneralIdentification")].Fields;
             Ralsanex.FastReporter.ContractLayer.FieldCollection groupfields2 =
                 measurement.MeasurementData[ServiceRepository.CommonResourceManager.GetString("Identification")].GroupsList[ServiceRepository.CommonResourceManager.GetString("LocationA")].Fields;
-            newRow["FullFileName"] = (measurement.TestFile.FileWindowInfo as Ralsanex.FastReporter.ContractLayer.Classes.TestFileWindowInfo).FullFileName.DisplayValue;
+            newRow["FullFileName"] = (measurement.TestFile.FileWindowInfo as Ralsanex.FastReporter.ContractLayer.Classes.FilesWindowInfo).FullFileName.DisplayValue;
             newRow["FileName"] = groupfields1["FileName"].DisplayValue;
             newRow["TestDate"] = groupfields1["Test date"].DisplayValue;
             newRow["TestTime"] = groupfields1["Test time"].DisplayValue;

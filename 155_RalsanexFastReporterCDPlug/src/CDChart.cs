@@ -14,6 +14,7 @@ using Ralsanex.Kernos;
 using Ralsanex.Seda;
 using Ralsanex.Kernos.Optical;
 using Steema.TeeChart.Styles;
+using RgdData = Ralsanex.Seda.RgdData;
 
 namespace Ralsanex.FastReporter.CDPlug
 {

@@ -7,6 +7,7 @@ using System.Diagnostics;
 
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
+using Enums = Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.ContractLayer.Classes;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.FastReporter.Contracts.Classes;
@@ -107,7 +108,7 @@ namespace Ralsanex.FastReporter.CDPlug
         private bool containLocationA;
         readonly private IMeasurementWindowServices measurementWindowServices = ServiceRepository.FastReporterHaService.GetService<IMeasurementWindowServices>();
 
-        public Enums.Verdict Status { get; set; } = Enums.Verdict.Undefined;
+        public Enums.Verdict Status { get; set; } = Enums.Verdict.Unknown;
 
         //The type of the document CD and PMD are treated as the type of the file to be displayed on the file window.
         public string FileType { get; set; } = "CD";

@@ -1225,12 +1225,12 @@ namespace Ralsanex.FastReporter.CDPlug
 
         private static Contracts.Classes.ThresholdItemMinMax GetModifiedCustomDispersionThresholdItem(string name)
         {
-            return CdThresholdsInformation.SetMinThresholdNull(CDProjectSettings.FinalCustomDispersionCollection[name]);
+            return CdThresholdsInformation.SetMinThresholdNull((Contracts.Classes.ThresholdItemMinMax)CDProjectSettings.FinalCustomDispersionCollection[name]);
         }
 
         private static Contracts.Classes.ThresholdItemMinMax GetModifiedCustomLambdaThresholdItem(string name)
         {
-            return CdThresholdsInformation.SetMinThresholdNull(CDProjectSettings.FinalCustomSlopeCollection[name]);
+            return CdThresholdsInformation.SetMinThresholdNull((Contracts.Classes.ThresholdItemMinMax)CDProjectSettings.FinalCustomSlopeCollection[name]);
         }
 
         private void BuildUnknownThresholdItem()

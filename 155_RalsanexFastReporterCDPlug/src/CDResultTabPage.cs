@@ -52,7 +52,7 @@ namespace Ralsanex.FastReporter.CDPlug
       List<IMeasurement> selectedMeasurements = CdPmdFileProcessing.GetSelectedMeasurements();
       ThresholdItemCollection dispersionThresholdInfo = new ThresholdItemCollection();
       // The dispersion threshold is added only when the measurement has thresholds; an empty
-      // collection later yields Verdict.NotSet for every cell.
+      // collection later yields Verdict.Unknown for every cell.
       if (selectedMeasurements[0].MeasurementThresholds.Count > 0)
         dispersionThresholdInfo.Add(selectedMeasurements[0].MeasurementThresholds[Resource.DispersionThresholdName]);
       CDResultTabPage.InitializeCDResultTable(CDResultTabPage.resultDataTable);
@@ -79,7 +79,7 @@ namespace Ralsanex.FastReporter.CDPlug
       try
       {
         Rectangle bounds = e.Bounds;
-        Verdict verdict = Verdict.NotSet;
+        Verdict verdict = Verdict.Unknown;
         Point point = new Point(bounds.Left, bounds.Top);
         ThresholdItemCollection dispersion = new ThresholdItemCollection();
         ThresholdItem threshold = CdPmdFileProcessing.GetSelectedMeasurements()[0].MeasurementThresholds[Resource.DispersionThresholdName];
@@ -334,9 +334,9 @@ namespace Ralsanex.FastReporter.CDPlug
     private static Verdict GetVerdict(ThresholdItemCollection dispersion, string text)
     {
       double result;
-      // Text that does not parse as a double, or a missing threshold, gives Verdict.NotSet, so no
+      // Text that does not parse as a double, or a missing threshold, gives Verdict.Unknown, so no
       // shading is applied.
-      return !double.TryParse(text, out result) ? Verdict.NotSet : dispersion[Resource.DispersionThresholdName]?.GetVerdict(double.Parse(text)) ?? Verdict.NotSet;
+      return !double.TryParse(text, out result) ? Verdict.Unknown : dispersion[Resource.DispersionThresholdName]?.GetVerdict(double.Parse(text)) ?? Verdict.Unknown;
     }
 
     private static void InitializeCDResultTable(ResultDataTable cdResultTableData)

@@ -473,7 +473,7 @@ namespace Ralsanex.FastReporter.CDPlug
             {
                 SedaCDEquationFit.ThreeTermSellmeier => Properties.Resource.ThreeTermSellmeier,
                 SedaCDEquationFit.FiveTermSellmeier => Properties.Resource.FiveTermSellmeier,
-                SedaCDEquationFit.dfLambdaLog => Properties.Resource.dfLambdaLog,
+                SedaCDEquationFit.Logarithmic => Properties.Resource.dfLambdaLog,
                 SedaCDEquationFit.Cubic => Properties.Resource.Cubic,
                 SedaCDEquationFit.Quadratic => Properties.Resource.Quadratic,
                 SedaCDEquationFit.Linear => Properties.Resource.Linear,
@@ -903,7 +903,7 @@ namespace Ralsanex.FastReporter.CDPlug
             }
 
             // Info is returned when no threshold item is defined for the value.
-            return Verdict.Info;
+            return Verdict.Undetermined;
         }
 
         private static double DataRounding(double value, int significantDigit)

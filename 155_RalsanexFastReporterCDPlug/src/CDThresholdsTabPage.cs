@@ -13,6 +13,9 @@ using Ralsanex.FastReporter.CdPmd;
 using Ralsanex.FastReporter.CdPlug.Classes;
 using Ralsanex.FastReporter.CdPmd.Properties;
 using MathNet.Numerics;
+using Control = System.Windows.Forms.Control;
+using FeatureMode = Ralsanex.FastReporter.ProductManagement.FeatureController.ModeType;
+using CDThresholds = Ralsanex.Kernos.Optical.CDThresholds;
 using Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox;
 using Ralsanex.FastReporter.Contracts.Classes;
 using Ralsanex.Kernos.Measure.Thresholds;
@@ -303,20 +306,20 @@ namespace Ralsanex.FastReporter.CDPlug
 
           switch (e.FieldChanged)
           {
-            case ThresholdItemFieldChanged.FailMaxValue:
-            case ThresholdItemFieldChanged.FailMinValue:
+            case ThresholdItemFieldChanged.FailMax:
+            case ThresholdItemFieldChanged.FailOrFailMin:
               // For a min or max edit both bounds are copied, so whichever side changed, the
               // stored item keeps the same pair as the grid.
               oldCdThreshold.FailValueMin.Value = newCdThreshold.FailValueMin.Value;
               oldCdThreshold.FailValueMax.Value = newCdThreshold.FailValueMax.Value;
               break;
-            case ThresholdItemFieldChanged.IsApplyMin:
+            case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
               oldCdThreshold.IsApplyMin.Value = newCdThreshold.IsApplyMin.Value;
               // When a bound is switched on with no value yet, it is seeded from the item's
               // allowed range. This stops an enabled limit from having a null value.
               oldCdThreshold.FailValueMin.Value ??= oldCdThreshold.FailValueMin.MinValue;
               break;
-            case ThresholdItemFieldChanged.IsApplyMax:
+            case ThresholdItemFieldChanged.WarningOrIsApplyMax:
               oldCdThreshold.IsApplyMax.Value = newCdThreshold.IsApplyMax.Value;
               oldCdThreshold.FailValueMax.Value ??= oldCdThreshold.FailValueMax.MaxValue;
               break;

@@ -14,7 +14,7 @@ using Ralsanex.FastReporter.CdPlug.Properties;
 using Ralsanex.FastReporter.CdPmd;
 using Ralsanex.FastReporter.Common;
 using Ralsanex.FastReporter.Common.UI.Controls;
-using Ralsanex.FastReporter.CDPlug.Properties;
+using Properties = Ralsanex.FastReporter.CdPlug.Properties;
 using System.Resources;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.ContractLayer.Classes;

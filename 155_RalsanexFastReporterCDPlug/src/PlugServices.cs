@@ -187,12 +187,12 @@ namespace Ralsanex.FastReporter.CDPlug
             var genericCDSupportInfo = $"{Resource.CDFiles} (*.exfocd;*.cdpmd;*.cdpmdx)|*.exfocd;*.cdpmd;*.cdpmdx";
             // The order filters are added sets their index in the open dialog, so the combined CD
             // filter comes first and the CdPmd-only filter second.
-            cdSupportInfo.SupportedFilterIndex.Add(genericCDSupportInfo, MeasurementDirection.OneWay);
+            cdSupportInfo.SupportedFilterIndex.Add(genericCDSupportInfo, MeasurementDirection.AB);
 
             // This filter covers only the two CdPmd extensions, leaving out ".exfocd", and takes
             // its label from the CdPmd resources rather than this plug's.
             var genericDInfo = $"{CdPmd.Properties.Resources.CDPMDFiles} (*.cdpmd;*.cdpmdx)|*.cdpmd;*.cdpmdx";
-            cdSupportInfo.SupportedFilterIndex.Add(genericDInfo, MeasurementDirection.OneWay);
+            cdSupportInfo.SupportedFilterIndex.Add(genericDInfo, MeasurementDirection.AB);
 
        
             //FOR CD plug currently we support only the FieldOfApplication.SingleMode field of application

@@ -56,7 +56,7 @@ namespace Ralsanex.FastReporter.CDPlug
             IsReferenceFile = false;
             IsModified = false;
             DataReaderObject = opticalData;
-            Direction = MeasurementDirection.FromAToB;
+            Direction = MeasurementDirection.AB;
             FilterString = "CDPMD";
             // Runs before InItTestFile, so the save-as filter is in place before the measurements
             // and file window info are built.
@@ -93,7 +93,7 @@ namespace Ralsanex.FastReporter.CDPlug
             IsReferenceFile = false;
             IsModified = false;
             DataReaderObject = testFile.DataReaderObject;
-            Direction = MeasurementDirection.FromAToB;
+            Direction = MeasurementDirection.AB;
             FilterString = "CDPMD";
             CdPmdSaveAsOperations.SetSaveAsSupporterFilter(this);
             IsSaveSupported = true;
@@ -200,7 +200,7 @@ namespace Ralsanex.FastReporter.CDPlug
         /// <summary>
         /// Returns the status of the file
         /// </summary>
-        public Verdict Status { get; set; } = Verdict.NotCompleted;
+        public Verdict Status { get; set; } = Verdict.Unknown;
         public Dictionary<int, List<IMeasurement>> LinkedMeasurements { get; set; } = new Dictionary<int, List<IMeasurement>>();
 
         /// <summary>
@@ -315,7 +315,7 @@ namespace Ralsanex.FastReporter.CDPlug
                     return CdPlug.Properties.Resource.StatusPass;
                 case Verdict.Fail:
                     return CdPlug.Properties.Resource.StatusFail;
-                case Verdict.NotCompleted:
+                case Verdict.Unknown:
                     return CdPlug.Properties.Resource.Unknown;
                 default:
                     return CdPlug.Properties.Resource.Unknown;

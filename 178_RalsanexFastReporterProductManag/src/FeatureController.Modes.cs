@@ -46,6 +46,8 @@ namespace Ralsanex.FastReporter.ProductManagement
         public static class ModeType
         {
             public const int Basic = (int)FeatureMode.TrialState;
+            /// <summary>The PMD plug-in's name for it (156).</summary>
+            public const int Lite = (int)FeatureMode.TrialState;
         }
 
         /// <summary>The restricted (spectrum only) product, which opens no projects.</summary>

@@ -224,12 +224,14 @@ namespace Ralsanex.Otdr
         [return: Kernos.Unit(Kernos.Unit.Second)]
         public double ConvertSampleIndexToTraceTime(int index)
         {
-            return this.PulseSamplingDelay + index * this.DeltaT - this.TimeToOutputConnector;
+            // A negative delay only marks where the pulse is taken in the range (the OLM sequences put it on the module's
+            // internal event; the analysis (208) counts the first sample from it): the samples still start at the pulse.
+            return Math.Max(this.PulseSamplingDelay, 0) + index * this.DeltaT - this.TimeToOutputConnector;
         }
 
         public int ConvertTraceTimeToSampleIndex(double traceTime)
         {
-            return (int)Math.Round((traceTime + this.TimeToOutputConnector - this.PulseSamplingDelay) / this.DeltaT);
+            return (int)Math.Round((traceTime + this.TimeToOutputConnector - Math.Max(this.PulseSamplingDelay, 0)) / this.DeltaT);
         }
 
         public double ConvertTraceTimeToAbsoluteTime(double traceTime)

@@ -13,7 +13,7 @@ namespace Ralsanex.Otdr
     /// <remarks>
     /// RawSamples hold the trace on the 5·log10 scale times RawSamplesFactor (1024 counts per dB).
     /// Sample i lies i * SamplingPeriod after the first sample, whose distance from the output
-    /// connector is AcquisitionOffset (converted with the invariant fiber); positions are computed
+    /// connector is AcquisitionOffset (converted with the invariant fiber), or RangeStart after it when UseRangeStartInPosition; positions are computed
     /// with the trace's first fiber characteristics.
     /// </remarks>
     [Serializable]
@@ -198,16 +198,23 @@ namespace Ralsanex.Otdr
         /// <summary>Position (m) of a sample.</summary>
         public double ConvertSampleIndexToPosition(int sampleIndex)
         {
-            double offsetTime = Otdr.PhysicalFiberCharacteristics.InvariantFiber.ConvertDistanceToTimeOfFlight(this.AcquisitionOffset);
+            double offsetTime = this.FirstSampleTime;
             return this.FirstPhysicalFiberCharacteristics.ConvertTimeOfFlightToDistance(sampleIndex * this.SamplingPeriod + offsetTime);
         }
 
         /// <summary>The sample nearest a position (m).</summary>
         public int ConvertPositionToSampleIndex(double position)
         {
-            double offsetTime = Otdr.PhysicalFiberCharacteristics.InvariantFiber.ConvertDistanceToTimeOfFlight(this.AcquisitionOffset);
+            double offsetTime = this.FirstSampleTime;
             double time = this.FirstPhysicalFiberCharacteristics.ConvertDistanceToTimeOfFlight(position) - offsetTime;
             return (int)Math.Round(time / this.SamplingPeriod);
+        }
+
+        /// <summary>Time (s) of the first sample: the range start for a trace built from acquisition data (208 sets
+        /// UseRangeStartInPosition: its distance axis does not start at the first connector), else AcquisitionOffset's.</summary>
+        private double FirstSampleTime
+        {
+            get { return this.UseRangeStartInPosition ? this.RangeStart : Otdr.PhysicalFiberCharacteristics.InvariantFiber.ConvertDistanceToTimeOfFlight(this.AcquisitionOffset); }
         }
 
         /// <summary>Sets the positions of the events and sections from their sample indexes.</summary>

@@ -95,8 +95,14 @@ namespace C1.Win.C1FlexGrid
             view.DragDrop += (s, e) => OnDragDrop(e);
             view.DragLeave += (s, e) => OnDragLeave(e);
             Controls.Add(view);
-            Rows.Count = 1;
-            Cols.Count = 1;
+            // A new grid has 50 rows and 10 columns, the first of each fixed (the OFM element table, 172, sets up its
+            // header rows on them and removes the ten columns before binding its table).
+            Rows.Count = 50;
+            Rows.Fixed = 1;
+            Cols.Count = 10;
+            Cols.Fixed = 1;
+            // The Normal style shows the grid's font, and follows it when it changes.
+            Styles.Normal.Font = Font;
         }
 
         // ---- settings -------------------------------------------------------------------------------------
@@ -772,6 +778,12 @@ namespace C1.Win.C1FlexGrid
             BeginInvoke((Action)(() => { syncScheduled = false; EnsureView(); }));
         }
         private bool syncScheduled;
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            Styles.Normal.Font = Font;
+            base.OnFontChanged(e);
+        }
 
         protected override void OnHandleCreated(EventArgs e)
         {

@@ -36,7 +36,8 @@ namespace C1.Win.C1FlexGrid
         public TextAlignEnum TextAlign { get => Style?.TextAlign ?? TextAlignEnum.GeneralCenter; set => StyleNew.TextAlign = value; }
         public CellStyle Style { get => style; set { style = value; grid?.Invalidate(); } }
         public CellStyle StyleNew => style ?? (style = new CellStyle(null, grid?.Styles.Normal));
-        public CellStyle StyleDisplay => style;
+        // The style the row or column shows with (its own, on the Normal style); a change to it stays.
+        public CellStyle StyleDisplay => StyleNew;
         public abstract bool Selected { get; set; }
         public bool IsVisible => visible;
     }

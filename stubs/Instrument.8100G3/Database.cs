@@ -1,5 +1,6 @@
 // Stand-in for the 8100G3 instrument's database (part of the device stand-in, see Instrument.cs). It holds the
-// database objects the client writes and hands them back as written. The objects of the framework's test case
+// database objects the client writes and hands them back as written; an object read before it is written starts
+// as a new object of the type the client's database registers under its id. The objects of the framework's test case
 // handler that the instrument itself runs are kept as the framework's own types, written and read with its own
 // formatters: the test injection (start, stop, resets), the test timer (duration, delayed start and stop) and
 // the chronometer, whose running time counts the seconds of the test. A changed object is sent to the client
@@ -99,6 +100,7 @@ namespace Instrument8100G3
         /// </summary>
         public void AddObjectForNotification(string objectID)
         {
+            HoldDefault(objectID);
             lock (m_lock)
             {
                 m_notified.Add(objectID);
@@ -119,12 +121,14 @@ namespace Instrument8100G3
         }
 
         /// <summary>
-        /// The objects one after the other in one buffer. An object that was never written and
-        /// that the instrument does not run is refused, as the instrument does for an unknown id.
+        /// The objects one after the other in one buffer. An object that the client's database does
+        /// not know either is refused, as the instrument does for an unknown id.
         /// </summary>
         public byte[] SerializeObjects(string[] objectIDs, ComSerializationConfiguration serializationConfiguration)
         {
             bool states = serializationConfiguration.IsStatesIncluded;
+            foreach (string objectID in objectIDs)
+                HoldDefault(objectID);
             using (var stream = new MemoryStream())
             {
                 lock (m_lock)
@@ -361,6 +365,27 @@ namespace Instrument8100G3
             if (typed.Object == m_timer) m_timerId = objectID;
             if (typed.Object == m_chronometer) m_chronometerId = objectID;
             return typed;
+        }
+
+        /// <summary>
+        /// An object not written yet starts from its default: a new object of the type that the client's
+        /// database (the receiver subscribed) registers under the id, written with its formatter, with states.
+        /// </summary>
+        private void HoldDefault(string objectID)
+        {
+            lock (m_lock)
+                if (TestCaseHandlerObject(objectID) != null || m_held.ContainsKey(objectID))
+                    return;
+            var indexer = m_receiver as IDbObjectIndexer;
+            var provider = m_receiver as IObjectProvider;
+            IDbObjectID id = indexer == null ? null : indexer.GetDbObjectIDFromTestRelativeName(objectID);
+            if (id == null || provider == null)
+                return;
+            IDbObjectBinaryFormatter formatter = provider.GetDbObjectManager(id).ObjectAttributes.DbObjectFormatters.BinaryFormatter;
+            byte[] bytes = Write(new Typed { Object = formatter.CreateDbObject(), Formatter = formatter }, true);
+            lock (m_lock)
+                if (!m_held.ContainsKey(objectID))
+                    m_held[objectID] = new KeyValuePair<byte[], bool>(bytes, true);
         }
 
         private static string Key(string objectID)

@@ -466,6 +466,11 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Presenter
                     message = Properties.Resources.MSG_WRITE_ACCESS_DENIED;
                 }
             }
+            catch (PlatformNotSupportedException)
+            {
+                // Mono reads no Windows access rules: there the read-only attribute above decides.
+                success = true;
+            }
             catch
             {
                 // Any failure, such as missing ACL read permission or a bad path, is treated as no

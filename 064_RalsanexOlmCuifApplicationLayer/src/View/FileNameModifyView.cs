@@ -117,6 +117,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                                                         MessageBoxIcon.Error);
             }
 
+            // The name is done with: Mono's Form validates every child again on Close, which would
+            // refuse the name just saved (and Cancel), so the text box is left out of that.
+            this.xtxtFileName.CausesValidation = false;
             this.ParentForm.Close();            
         }
 
@@ -137,6 +140,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
         /// <param name="e">EventArgs.</param>
         private void xbtnCancel_Click(object sender, EventArgs e)
         {
+            this.xtxtFileName.CausesValidation = false;
             this.ParentForm.Close();
         }
 

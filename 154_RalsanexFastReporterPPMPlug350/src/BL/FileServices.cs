@@ -30,6 +30,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
     using FastReporter.Olts.OPM;
     using OltsFile = PPMPlug.OltsFile;
     using OltsxFile = PPMPlug.OltsxFile;
+    using Measure = Kernos.Optical.Measure;
 
     /// <summary>
     /// Opens the supported power-meter and loss-test formats, saves them under the same or a new
@@ -917,7 +918,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             // Only the first file's iOLM data is written. After a successful write, the new file
             // is loaded back through every service of the old file, so the host replaces the old
             // entry with what is now on disk.
-            if (OpmPpmOlmFileProcessing.SaveAs(oldOlmFileData, fileFullName, out var message) == LoadFileResult.Success)
+            if (OpmPpmOlmFileProcessing.SaveAs(oldOlmFileData, fileFullName, out var message) == FileSaveStatus.Successful)
             {
                 isFileSavedAs = true;
                 ITestFile newTestFile = null;

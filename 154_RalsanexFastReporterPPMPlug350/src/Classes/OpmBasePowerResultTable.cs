@@ -25,39 +25,39 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes
                     new ResultDataColumn(
                         columnName: Resource.IDENTIFIERS,
                         dataType: typeof(string),
-                        debug: 2) ,
+                        significantDigit: 2) ,
                     new ResultDataColumn(
                         columnName: Resource.Wavelength,
                         dataType: typeof(string),
-                        debug: 3) ,
+                        significantDigit: 3) ,
                     new ResultDataColumn(
                         columnName: Resources.Direction,
                         dataType: typeof(string),
-                        debug: 0 ),
+                        significantDigit: 0 ),
                     new ResultDataColumn(
                         columnName: Resource.ItuChannel,
                         dataType: typeof(string),
-                        debug: 0 ),
+                        significantDigit: 0 ),
                     new ResultDataColumn(
                         columnName: Resources.Technology,
                         dataType: typeof(string),
-                        debug: 0 ),
+                        significantDigit: 0 ),
                     new ResultDataColumn(
                         columnName: Resource.Power,
                         dataType: typeof(string),
-                        debug: 2 ),
+                        significantDigit: 2 ),
                     new ResultDataColumn(
                         columnName: Resource.MinPowerReading,
                         dataType: typeof(string),
-                        debug: 2),
+                        significantDigit: 2),
                     new ResultDataColumn(
                         columnName: Resource.MaxPowerReading,
                         dataType: typeof(string),
-                        debug: 2) ,
+                        significantDigit: 2) ,
                     new ResultDataColumn(
                         columnName: Resource.Modulation,
                         dataType: typeof(string),
-                        debug: 2),
+                        significantDigit: 2),
                     new ResultDataColumn(
                         columnName: "PowerStatus", // Power
                         dataType: typeof(int) ),

@@ -54,11 +54,11 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
         {
             switch (Settings.Default.DisplayPowerUnit)
             {
-                case (int)PowerUnitSetting.PlugDefault:
+                case (int)DisplayPowerUnitEnum.FromMeasurement:
                     return reading.Unit;
-                case (int)PowerUnitSetting.Linear:
+                case (int)DisplayPowerUnitEnum.Watt:
                     return ReadingUnit.MilliWatt;
-                case (int)PowerUnitSetting.Log:
+                case (int)DisplayPowerUnitEnum.dBm:
                     return ReadingUnit.DecibelMilliWatt;
             }
 

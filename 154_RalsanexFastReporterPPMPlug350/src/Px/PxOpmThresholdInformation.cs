@@ -8,6 +8,7 @@ using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.Kernos;
 using Ralsanex.Optical.PX1OpmConverter.PX1;
 using Ralsanex.Optical.PX1OpmConverter.PX1.Enums;
+using Unit = Ralsanex.Kernos.Unit;
 using Ralsanex.Optical;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.Olts.OPM;

@@ -173,13 +173,13 @@ namespace Ralsanex.FastReporter.CDPlug.BL
             // is left unchanged.
             switch (fileType)
             {
-                case FileType.DorlerexNative:
+                case FileType.exfocd:
                     {
                         // Dorlerex CD file
                         return CheckDorlerexCdFileType(testFile: out testFile, file:file, filename: filename);
                     }
 
-                case FileType.Sola:
+                case FileType.native:
                     {
                          return CheckNativeFileType(testFile: ref testFile, file: file, filename);
                     }

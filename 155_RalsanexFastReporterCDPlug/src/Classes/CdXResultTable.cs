@@ -1,11 +1,12 @@
 using System;
 using System.Data;
 using System.Linq;
-using Ralsanex.FastReporter.CDPlug.CdPmdFileProcessing;
+using static Ralsanex.FastReporter.CDPlug.CdPmdFileProcessing;
 using Ralsanex.FastReporter.CdPlug.Properties;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Seda;
+using RgdData = Ralsanex.Seda.RgdData;
 using Math = System.Math;
 
 namespace Ralsanex.FastReporter.CdPlug.Classes;

@@ -14,6 +14,7 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
     using Seda;
     using Seda.SignalProcessing;
     using ValueRange = CDPlug.ValueRange;
+    using CdPmdFileProcessing = CDPlug.CdPmdFileProcessing;
 
     /// <summary>
     /// Provides information for displaying results of CD files.
@@ -336,7 +337,7 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
                 case CDEquationFit.Cubic:
                     rgdKind = rgdDataFitList[3];
                     break;
-                case CDEquationFit.Quartic:
+                case CDEquationFit.FourthOrderPolynomial:
                     rgdKind = rgdDataFitList[4];
                     break;
                 case CDEquationFit.QuarticThroughZero:
@@ -377,7 +378,7 @@ namespace Ralsanex.FastReporter.CdPlug.Classes
                     rgdDataKind = CDEquationFit.Cubic;
                     break;
                 case 4:
-                    rgdDataKind = CDEquationFit.Quartic;
+                    rgdDataKind = CDEquationFit.FourthOrderPolynomial;
                     break;
                 case 5:
                     rgdDataKind = CDEquationFit.QuarticThroughZero;

@@ -1,5 +1,5 @@
 using System;
-using Ralsanex.FastReporter.CDPlug.CdPmdFileProcessing;
+using static Ralsanex.FastReporter.CDPlug.CdPmdFileProcessing;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.Seda;
 using Ralsanex.Seda.SignalProcessing;

@@ -46,6 +46,14 @@ namespace Ralsanex.FastReporter.CdPmd.Properties
          }
       }
 
+      public static string Coefficient
+      {
+         get
+         {
+            return ResourceManager.GetString("Coefficient", resourceCulture);
+         }
+      }
+
       public static string Custom
       {
          get

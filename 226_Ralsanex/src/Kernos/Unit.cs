@@ -159,6 +159,9 @@ namespace Ralsanex.Kernos
         dBkm = DBPerKm,
         // Names the fibre inspection library (180) converts zone diameters by: millimeters to micrometers.
         millimeter = 11000 + 3, micrometer = Micrometer,
+        // The FIP compliance (150) shows a size kept in meters in micrometres as ToUnit(size, Micrometer2, Meter):
+        // the unit it names is 10^6 m, so the result is the size times 10^6.
+        Micrometer2 = MAm,
 
         [EnumMember] None = 0, /* Unknown, Undefined, or Used to Zero Values */
         // Names the OFM model (171) converts with: wavelengths in nanometers, lengths in kilofeet, power thresholds kept in
@@ -166,5 +169,7 @@ namespace Ralsanex.Kernos
         Nanometers = Nanometer, Kilofeet = Kilofoot, Hundredthdbm = mB, Dbm10 = dB,
         // The fiber length units of the CD plug-in (155), named with the decimals it shows them with.
         M0 = Meter, Km5 = Kilometer, Mi5 = Mile, Ft0 = Feet, Kft5 = Kilofoot,
+        // The wavelength scan frequency unit of the PMD plug-in (156).
+        HERTZ = Hertz,
       }
 }

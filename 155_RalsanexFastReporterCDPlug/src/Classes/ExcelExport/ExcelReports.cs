@@ -347,7 +347,7 @@ namespace Ralsanex.FastReporter.CDPlug.Classes.ExcelExport
                                 case "MeasurementPassFailStatus":
                                     // An Invalid status leaves the column DBNull rather than
                                     // writing "Invalid".
-                                    if (selectedMeasurement.Status != Verdict.Invalid)
+                                    if (selectedMeasurement.Status != Verdict.Undetermined)
                                     {
                                         dr[var.Key] = selectedMeasurement.Status.ToString();
                                     }
@@ -937,11 +937,11 @@ namespace Ralsanex.FastReporter.CDPlug.Classes.ExcelExport
         /// </summary>
         private static void FillThresholdFailValue(KeyValuePair<string, string> var, ThresholdItemMinMax thresholdItemMinMax, DataRow dr)
         {
-            if (var.Key.Contains("Min") && thresholdItemMinMax.IsApplyMin.Value)
+            if (var.Key.Contains("Min") && (bool)thresholdItemMinMax.IsApplyMin.Value)
             {
                 dr[var.Key] = thresholdItemMinMax.FailValueMin.DisplayValue;
             }
-            else if (!var.Key.Contains("Min") && thresholdItemMinMax.IsApplyMax.Value)
+            else if (!var.Key.Contains("Min") && (bool)thresholdItemMinMax.IsApplyMax.Value)
             {
                 dr[var.Key] = thresholdItemMinMax.FailValueMax.DisplayValue;
             }

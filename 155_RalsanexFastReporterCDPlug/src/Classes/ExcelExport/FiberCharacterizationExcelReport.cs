@@ -235,16 +235,16 @@ namespace Ralsanex.FastReporter.CDPlug.Classes.ExcelExport
         /// </summary>
         private int GetVerdict(double lambda0Slope, double thresholdValue, short significantDigit)
         {
-            Verdict verdict = Verdict.HasFailed;
+            Verdict verdict = Verdict.Fail;
             lambda0Slope = System.Math.Round(lambda0Slope, significantDigit, System.MidpointRounding.AwayFromZero);
             thresholdValue = System.Math.Round(thresholdValue, significantDigit, System.MidpointRounding.AwayFromZero);
             if (lambda0Slope > thresholdValue)
             {
-                verdict = Verdict.WithinLimits;
+                verdict = Verdict.Pass;
             }
             else
             {
-                verdict = Verdict.ExceedsLimit;
+                verdict = Verdict.Fail;
             }
             return (int)verdict;
         }

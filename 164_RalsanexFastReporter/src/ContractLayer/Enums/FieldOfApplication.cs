@@ -26,6 +26,11 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         [Description("Business")]
         Business = 5,
         [Description("Property")]
-        Property = 6
+        Property = 6,
+        // The field of the PMD plug-in (156), as its plug and its measurements name it.
+        [Description("Passive")]
+        Passive = 7,
+        [Description("Passive")]
+        PMD = Passive
     }
 }

@@ -17,6 +17,7 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         // The results of the CD and PMD plug-ins (155, 156) under the names they give them.
         Success = LoadedSuccessfully, SuccessfullyLoaded = LoadedSuccessfully, SuccesswithSecondarydirection = LoadedSuccessfully,
         PartialSuccess = PartiallyLoaded, NotOfInterest = UnrecognizedFile, UnsupportedFile = UnrecognizedFile,
-        UndeterminedFailure = InSufficientRightsToOpen, Not64BitSupported = NotSupportedOn64BitBuild
+        UndeterminedFailure = InSufficientRightsToOpen, Not64BitSupported = NotSupportedOn64BitBuild,
+        UnauthorizedFileAccess = InSufficientRightsToOpen, UnsupportedLowEndProductFor200100ItemsFile = NotSupportedOn64BitBuild
     }
 }

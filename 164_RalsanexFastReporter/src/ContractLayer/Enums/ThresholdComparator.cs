@@ -24,6 +24,11 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
 
         // An OFM threshold (171), which its validator judges itself.
         [Description("")]
-        None
+        None,
+
+        // The comparator a threshold gets when none is named (the PMD plug-in's factory thresholds, 156): the
+        // default value, a value above the limit fails.
+        [Description("Greater Than")]
+        Default = GreaterThen
     }
 }

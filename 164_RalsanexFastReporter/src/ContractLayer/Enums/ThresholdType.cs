@@ -17,6 +17,13 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         NorrazoPlugnPlay,
         // A threshold the user sets on an OFM measurement (171).
         [Description("User Defined")]
-        UserDefined
+        UserDefined,
+        // The PMD plug-in's thresholds (156): its factory (default), fail and absolute thresholds are basic ones.
+        [Description("Basic")]
+        Default = Basic,
+        [Description("Basic")]
+        Fail = Basic,
+        [Description("Basic")]
+        Absolute = Basic
     }
 }

@@ -17,6 +17,10 @@ namespace Ralsanex.Kernos.Optical
 		FiberToChip = Random, Single = Random, FiberToFiber = Polarization,
 		// The fiber usages of the CD/PMD application model (096): a telecom fiber couples at random (ps per root km), a
 		// polarization maintaining one, measured by interferometry, linearly (ps per km).
-		Telecom = Random, PolarizationMaintaining = Polarization, Interferometric = Polarization
+		Telecom = Random, PolarizationMaintaining = Polarization, Interferometric = Polarization,
+		// The fibers the PMD plug-in (156) tells apart: standard and non-zero dispersion single mode fibers couple at
+		// random, a polarization maintaining fiber does not; spun fibers, links with splices and low PMD fibers are
+		// kinds of their own.
+		ssmf = Random, nzdf = Random, PmFiber = Polarization, SpunFiber, SPLICE, LowPmd
 	}
 }

@@ -63,11 +63,11 @@ namespace Ralsanex.FastReporter.Olts
             var displayUnit = Ralsanex.FastReporter.PPMPlug350.Properties.Settings.Default.DisplayPowerUnit;
             switch (displayUnit)
             {
-                case (int)PowerDisplayUnitEnu.Source:
+                case (int)Ralsanex.FastReporter.PPMPlug350.DisplayPowerUnitEnum.FromMeasurement:
                     return reading.Unit;
-                case (int)PowerDisplayUnitEnu.Linear:
+                case (int)Ralsanex.FastReporter.PPMPlug350.DisplayPowerUnitEnum.Watt:
                     return Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.Linear;
-                case (int)PowerDisplayUnitEnu.Log:
+                case (int)Ralsanex.FastReporter.PPMPlug350.DisplayPowerUnitEnum.dBm:
                     return Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.Log;
                 default:
                     return reading.Unit;

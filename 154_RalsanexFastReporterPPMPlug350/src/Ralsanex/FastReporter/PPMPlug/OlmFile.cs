@@ -25,6 +25,8 @@ using Com.Dorlerex.Models.Opm;
 using Ralsanex.Olm.Connectors;
 using Ralsanex.FastReporter.iOLM.Classes;
 using Ralsanex.FastReporter.ElvoNix.Classes;
+using Measure = Ralsanex.Kernos.Optical.Measure;
+using Verdict = Ralsanex.FastReporter.ContractLayer.Enums.Verdict;
 
 
 namespace Ralsanex.FastReporter.PPMPlug

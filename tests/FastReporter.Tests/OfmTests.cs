@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using Aspose.Cells;
+using Ralsanex.FastReporter.AsposeReports;
+using Ralsanex.FastReporter.Ofm.Reporting;
+using Xunit;
+
+namespace FastReporter.Tests
+{
+    /// <summary>
+    /// 171: the OFM Excel report maps the OFM tables a template names (as the report engine, 159, builds them) to the
+    /// measurement values that fill them.
+    /// </summary>
+    public class OfmTests : IDisposable
+    {
+        private readonly string template = Path.Combine(Path.GetTempPath(), "fr-ofm-" + Guid.NewGuid().ToString("N") + ".xlsx");
+
+        public void Dispose()
+        {
+            File.Delete(template);
+        }
+
+        [Fact]
+        public void TheOfmTablesOfATemplateAreMappedToTheirMeasurementValues()
+        {
+            var workbook = new Workbook();
+            var sheet = workbook.Worksheets[0];
+            sheet.Name = "OFM";
+            sheet.Cells["A1"].PutValue("<<OFMSummary.IOR>>");
+            sheet.Cells["A2"].PutValue("<<OFMThresholds.MaxLinkLoss>>");
+            sheet.Cells["A3"].PutValue("<<OFMElementsTable.Loss>>");
+            var tables = workbook.Worksheets[workbook.Worksheets.Add("Tables")];
+            var rows = new[]
+            {
+                new object[] { "SheetName", "TagType", "TagText", "Address", "RowNumber", "ColumnNumber" },
+                new object[] { "OFM", "SingleCell", "<<OFMSummary.IOR>>", "A1", 1, 1 },
+                new object[] { "OFM", "SingleCell", "<<OFMThresholds.MaxLinkLoss>>", "A2", 2, 1 },
+                new object[] { "OFM", "SingleCell", "<<OFMElementsTable.Loss>>", "A3", 3, 1 },
+            };
+            for (var r = 0; r < rows.Length; r++)
+            {
+                for (var c = 0; c < 6; c++)
+                {
+                    tables.Cells[r, c].PutValue(rows[r][c]);
+                }
+            }
+
+            tables.ListObjects.Add(0, 0, rows.Length - 1, 5, true).DisplayName = "TagInfo";
+            workbook.Save(template);
+
+            var engine = ExportExcelReports.GetInstance();
+            Assert.True(engine.IsValidWorkbook(template));
+            var mapping = DataMappingForTables.GetInstance().MapFields(engine.GetDataSet()[0]);
+
+            Assert.EndsWith(".TestSettings.IOR1550", mapping["OFMSummary"]["IOR"]);
+            Assert.EndsWith(".FailValue", mapping["OFMThresholds"]["MaxLinkLoss"]);
+            Assert.Equal("Loss", mapping["OFMElementsTable"]["Loss"]);
+        }
+    }
+}
