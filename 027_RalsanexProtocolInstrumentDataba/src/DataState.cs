@@ -111,9 +111,12 @@ namespace Ralsanex.Protocol.Instrument.DatabaseTypes
         Readable,
         Ready,
         ReadyToUse,
-        ReceivedInherited,
-        ReceivedSupplied,
-        Receiving,
+        // The names 107 tests a received setup value by: a value the instrument derives from another
+        // setting (its Ho from the mapping: NotApplicable) or one the configuration supplies (Configuration).
+        ReceivedInherited = NotApplicable,
+        ReceivedSupplied = Configuration,
+        // Numbered as before, after the two places those names held.
+        Receiving = ReadyToUse + 3,
         Reusable,
         Set,
         SetByUser,

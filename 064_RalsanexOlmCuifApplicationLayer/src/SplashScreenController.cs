@@ -96,8 +96,9 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
         private void BeginInvokeIfRequired(MethodInvoker delegateToExecute)
         {
             // Calls from other threads are queued with BeginInvoke and do not wait. Calls on the
-            // splash thread run at once.
-            if (m_splashScreenForm.InvokeRequired)
+            // splash thread run at once, and so do calls once the splash is closed (its handle gone:
+            // no invoke is required then; Mono still reports its creating thread as the one to use).
+            if (m_splashScreenForm.InvokeRequired && m_splashScreenForm.IsHandleCreated)
             {
                 m_splashScreenForm.BeginInvoke(delegateToExecute);
             }

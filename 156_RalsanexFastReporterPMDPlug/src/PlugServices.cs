@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Drawing;
 
+using Ralsanex.FastReporter.CdPmd;
 namespace Ralsanex.FastReporter.PMDPlug
 {
     /// <summary>
@@ -131,10 +132,10 @@ namespace Ralsanex.FastReporter.PMDPlug
             // shown in the dialog.
             var pmdFileFilter = Resource.PMDFiles + " (*.pmd;*.pmdB;*.cdpmd;*.cdpmdx)|*.pmd;*.pmdB;*.cdpmd;*.cdpmdx";
 
-            pmd.SupportedFilterIndex.Add(pmdFileFilter, MeasurementDirection.BothDirections);
+            pmd.SupportedFilterIndex.Add(pmdFileFilter, MeasurementDirection.Bidir);
             // SupportedFilterIndex is keyed by the filter string, so the PMD and CD-PMD filters
             // must stay distinct or the second Add fails.
-            pmd.SupportedFilterIndex.Add(cdpmdFileFilter, MeasurementDirection.BothDirections);
+            pmd.SupportedFilterIndex.Add(cdpmdFileFilter, MeasurementDirection.Bidir);
 
             var passive = new List<FieldOfApplication> { FieldOfApplication.Passive };
 

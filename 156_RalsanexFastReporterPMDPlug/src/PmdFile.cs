@@ -19,7 +19,7 @@ namespace Ralsanex.FastReporter.PMDPlug
     internal class PmdFile : ITestFile
     {
         public string InstanceId { get; set; }
-        private readonly IMeasurementWindowServices measurementWindowServices = Ralsanex.FastReporter.Common.ServiceRepository.FastReporterHaService.GetService<IMeasurementWindowServices>();
+        private readonly IMeasurementWindowServices measurementWindowServices = ServiceRepository.FastReporterHaService.GetService<IMeasurementWindowServices>();
         private bool isModified;
         private bool containLocation = false;
         private bool containLocationA = false;

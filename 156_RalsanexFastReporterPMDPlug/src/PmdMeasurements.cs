@@ -60,7 +60,7 @@ namespace Ralsanex.FastReporter.PMDPlug
             TestFile = testFile;
             MeasurementType = "PMD";
             FieldOfApplication = FieldOfApplication.PMD;
-            Direction = MeasurementDirection.UNKNOWN;
+            Direction = MeasurementDirection.Unknown;
             MeasurementReaderObject = measure;
             // The reader object is kept as object; every build step casts it back to PmdMeasure,
             // so it must stay a PmdMeasure for the life of this instance.

@@ -254,7 +254,7 @@ point.Y));
                 case 1:
                     return Verdict.Pass;
                 default:
-                    return Verdict.NotDetermined;
+                    return Verdict.Undetermined;
             }
 
         }
@@ -270,7 +270,7 @@ point.Y));
 
         private Verdict Getverdict(ThresholdItemCollection pmddisp, string text)
         {
-            Verdict verdict= Verdict.NotDetermined;
+            Verdict verdict= Verdict.Undetermined;
             double resultDoubleValue = double.NaN;
             // Text that does not parse as a number gives NotDetermined and is never checked
             // against the threshold.

@@ -322,7 +322,7 @@ namespace Ralsanex.FastReporter.PMDPlug
             private Verdict CheckThreshold(ThresholdItem thresholdItem, double value)
                 {
                 // A null threshold item yields NotAvailable rather than an exception.
-                return thresholdItem?.GetVerdict(value) ?? Verdict.NotAvailable;
+                return thresholdItem?.GetVerdict(value) ?? Verdict.Unknown;
 
                 } // CheckThreshold
             } // PmdStatisticsTable

@@ -6,6 +6,7 @@ using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using System.Collections.Generic;
 using System.Resources;
 
+using Ralsanex.FastReporter.CdPmd;
 namespace Ralsanex.FastReporter.PMDPlug
 {
     class PmdSummaryTabPage : TabPage, ITabPage

@@ -15,6 +15,10 @@ using Ralsanex.FastReporter.PMDPlug.Properties;
 using Ralsanex.FastReporter.ProductManagement;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Seda;
+using ThresholdType = Ralsanex.FastReporter.ContractLayer.Enums.ThresholdType;
+using PmdThresholds = Ralsanex.Kernos.Optical.PmdThresholds;
+using FastReporterMode = Ralsanex.FastReporter.ProductManagement.FeatureController.ModeType;
+using TrialStateMessageBox = Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox;
 using ThresholdItem = Ralsanex.FastReporter.ContractLayer.ThresholdItem;
 
 namespace Ralsanex.FastReporter.PMDPlug
@@ -226,14 +230,14 @@ namespace Ralsanex.FastReporter.PMDPlug
                 {
                     switch (e.FieldChanged)
                     {
-                        case ThresholdItemFieldChanged.Limit:
+                        case ThresholdItemFieldChanged.FailOrFailMin:
                             measurement.MeasurementThresholds[thresholdItem.Name].FailValue.Value =
                                 thresholdItem.FailValue.Value;
                             break;
-                        case ThresholdItemFieldChanged.Check:
+                        case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                             measurement.MeasurementThresholds[thresholdItem.Name].IsApply.Value = thresholdItem.IsApply.Value;
                             break;
-                        case ThresholdItemFieldChanged.Both:
+                        case ThresholdItemFieldChanged.All:
                             measurement.MeasurementThresholds[thresholdItem.Name].IsApply.Value = thresholdItem.IsApply.Value;
                             measurement.MeasurementThresholds[thresholdItem.Name].FailValue.Value =
                                 thresholdItem.FailValue.Value;
@@ -554,7 +558,7 @@ namespace Ralsanex.FastReporter.PMDPlug
                 new Field(string.Empty, false, PmdProjectSettings.PmdCoeff.IsApply.DefaultValue),
                 new RangeField(string.Empty, string.Empty, null, "ps/km^1/2", 0,
                     ValueRange.PmdCoefficient.MinAllowedValue, ValueRange.PmdCoefficient.MaxAllowedValue,
-                    PmdProjectSettings.PmdCoeff.FailValue.DefaultValue), null, null, ThresholdComparator.Is,
+                    PmdProjectSettings.PmdCoeff.FailValue.DefaultValue), null, null, ThresholdComparator.GreaterThen,
                 ThresholdType.Absolute, false);
 
             foreach (var measurement in ServiceRepository.FastReporterHaService.GetService<IMeasurementWindowServices>().SelectedMeasurements)
@@ -570,7 +574,7 @@ namespace Ralsanex.FastReporter.PMDPlug
                 new Field(string.Empty, false, PmdProjectSettings.Pmd.IsApply.DefaultValue),
                 new RangeField(string.Empty, string.Empty, null, "ps", 0,
                     ValueRange.Pmd.MinAllowedValue, ValueRange.Pmd.MaxAllowedValue,
-                    PmdProjectSettings.Pmd.FailValue.DefaultValue), null, null, ThresholdComparator.Is, ThresholdType.Absolute, false);
+                    PmdProjectSettings.Pmd.FailValue.DefaultValue), null, null, ThresholdComparator.GreaterThen, ThresholdType.Absolute, false);
 
             foreach (var measurement in ServiceRepository.FastReporterHaService.GetService<IMeasurementWindowServices>().SelectedMeasurements)
             {

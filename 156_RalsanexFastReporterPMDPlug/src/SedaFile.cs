@@ -9,6 +9,7 @@ using Ralsanex.FastReporter.CdPmd;
 using Ralsanex.FastReporter.Contracts.Classes;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Classes;
+using Enums = Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.PMDPlug.Properties;
 using Ralsanex.Kernos.Optical;
 
@@ -60,7 +61,7 @@ namespace Ralsanex.FastReporter.PMDPlug
             IsReferenceFile = false;
             IsModified = false;
             this.DataReaderObject = opticalData;
-            this.Direction = Enums.MeasurementDirection.AllDirection;
+            this.Direction = Enums.MeasurementDirection.Bidir;
             this.FilterString = "CDPMD";
             // Fills SaveAsSupportedExtensions for this file before it is shown in the save dialog.
             CdPmdSaveAsOperations.SetSaveAsSupporterFilter(this);
@@ -96,7 +97,7 @@ namespace Ralsanex.FastReporter.PMDPlug
             IsReferenceFile = false;
             IsModified = false;
             this.DataReaderObject = testFile.DataReaderObject;
-            this.Direction = Enums.MeasurementDirection.AllDirection;
+            this.Direction = Enums.MeasurementDirection.Bidir;
             this.FilterString = "CDPMD";
             CdPmdSaveAsOperations.SetSaveAsSupporterFilter(this);
             IsSaveSupported = true;
@@ -254,9 +255,9 @@ namespace Ralsanex.FastReporter.PMDPlug
             // Any verdict other than pass or fail is shown as unknown.
             switch (status)
             {
-                case Enums.Verdict.PassVerdict:
+                case Enums.Verdict.Pass:
                     return Resource.StatusPass;
-                case Enums.Verdict.FailVerdict:
+                case Enums.Verdict.Fail:
                     return Resource.StatusFail;
                 case Enums.Verdict.Unknown:
                     return Resource.Unknown;

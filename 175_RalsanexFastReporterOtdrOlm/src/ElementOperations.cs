@@ -89,7 +89,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
                     case LinkElementType.OpticalReturnLoss:
                         elementTypeString = "Coupler";
                         break;
-                    case LinkElementType.UnBalancedSplitter:
+                    case LinkElementType.UnbalancedSplitter:
                         elementTypeString = GetUnbalancedSplitterElementType(element.Tag, element.Ratio, element.SplitterRatio, element.UnbalancedSplitterPassThru);
                         break;
                 }

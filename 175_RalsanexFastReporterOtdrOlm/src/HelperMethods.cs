@@ -10,11 +10,11 @@ namespace Ralsanex.FastReporter.OtdrOlm
         {
             switch (ponStandard)
             {
-                case Ralsanex.Otdr.PowerValue.PonStandard.Gpon:
+                case Ralsanex.Otdr.PowerValue.PonStandard.GPON:
                     return Ralsanex.FastReporter.Common.Properties.Resources.Gpon;
-                case Ralsanex.Otdr.PowerValue.PonStandard.Xgs:
+                case Ralsanex.Otdr.PowerValue.PonStandard.XGS_PON:
                     return Ralsanex.FastReporter.Common.Properties.Resources.Xgs_Pon;
-                case Ralsanex.Otdr.PowerValue.PonStandard.Aps:
+                case Ralsanex.Otdr.PowerValue.PonStandard.RF_VIDEO:
                     return Ralsanex.FastReporter.Common.Properties.Resources.Rf_video;
                 default: return string.Empty;
             }

@@ -37,7 +37,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 		public ThresholdItemCollection MeasurementThresholds { get; set; } = new ThresholdItemCollection();
 		public ThresholdItemCollection CustomThresholds { get; set; } = new ThresholdItemCollection();
 		public ResultDataTableCollection MeasurementResultData { get; set; } = new ResultDataTableCollection();
-		public Verdict Status { get; set; } = Verdict.Notstated;
+		public Verdict Status { get; set; } = Verdict.Unknown;
 		public CustomPropertiesCollection CustomProperties { get; } = new CustomPropertiesCollection();
 		public bool SelectMeasurementWithFileSelection { get; set; } = true;
 
@@ -96,7 +96,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 			SetStatus();
 
 			MeasurementWindowInfo.Status.Value = OtdrOlmStatusCalculation.GetStatus(Status);
-			TestFile.Status = Verdict.Notstated;
+			TestFile.Status = Verdict.Unknown;
 			if(TestFile is ITestFileStatus testFileStatus)
 				testFileStatus.SetFileStatus();
 
@@ -250,7 +250,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 		protected void SetStatus()
 		{
 
-			Status = Verdict.Notstated;
+			Status = Verdict.Unknown;
 
 			var olmMeasure = MeasurementReaderObject as OlmMeasurement;
 			var globalMeasureState = Kernos.MeasureState.Pass;
@@ -279,9 +279,9 @@ namespace Ralsanex.FastReporter.OtdrOlm
 			switch (Status)
 			{
 				case Verdict.Pass:
-					if (status != Verdict.Notstated) Status = status;
+					if (status != Verdict.Unknown) Status = status;
 					break;
-				case Verdict.Notstated:
+				case Verdict.Unknown:
 					Status = status;
 					break;
 			}
@@ -492,7 +492,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 		protected Groups BuildIdentificationGroups(bool isConfig)
 		{
 			return new Groups(Properties.Resources.Identification,
-				OtdrOlmMeasurementIdentificationInformation.BuildIdentificationGroups(MeasurementReaderObject, TestFile?.FileName, MeasurementWindowInfo?.MeasurementId?.Value, Direction,
+				OtdrOlmMeasurementIdentificationInformation.BuildIdentificationGroups((Ralsanex.Umm.IMeasure)MeasurementReaderObject, TestFile?.FileName, MeasurementWindowInfo?.MeasurementId?.Value, Direction,
 					reportSettings, isConfig, false));
 		}
 
@@ -579,7 +579,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 
 			// The starting location follows this measurement's direction: LocationA for AToB,
 			// LocationB otherwise. The same group is read from both measurements.
-			var locationString = Direction == MeasurementDirection.AToB
+			var locationString = Direction == MeasurementDirection.AB
 				? Properties.Resources.LocationA
 				: Properties.Resources.LocationB;
 
@@ -611,7 +611,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 
 			var identificationFields = this.MeasurementData[Properties.Resources.Identification];
 			var measurementIdentificationFields = identificationFields.GroupsList[Properties.Resources.Identifiers];
-			var matchingInfo = this.matchingService.GetMeasurementMatchingIdentifiers(measurementIdentificationFields.Fields, shouldConvertFieldOfApplicationForReference: true);
+			var matchingInfo = this.matchingService.GetMeasurementMatchingIdentifiers(measurementIdentificationFields.Fields, true);
 			this.MatchingInfo = matchingInfo;
 
 			this.MeasurementWindowInfo.MeasurementsIdFields["Identifiers"].Value = Utilities.GetIdentifiers(this);

@@ -30,13 +30,13 @@ namespace Ralsanex.FastReporter.OtdrOlm
 
         public List<IPlugService> Service { get; set; } = new List<IPlugService>();
 
-        public Verdict Status { get; set; } = Verdict.Unspecified;
+        public Verdict Status { get; set; } = Verdict.Unknown;
 
         public List<string> MatchingInformation { get; set; } = new List<string>();
 
         public Dictionary<int, List<IMeasurement>> LinkedMeasurements { get; set; } = new Dictionary<int, List<IMeasurement>>();
 
-        public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.High;
+        public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.FirstPriority;
 
         public CustomPropertiesCollection CustomProperties { get; } = new CustomPropertiesCollection();
 
@@ -82,7 +82,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 
         protected abstract void InitMeasurements(OlmData olmData);
 
-        protected virtual MeasurementDirection GetFileDirection(OlmData data)  => MeasurementDirection.Unspecified;
+        protected virtual MeasurementDirection GetFileDirection(OlmData data)  => MeasurementDirection.Unknown;
 
         /// <summary>
         /// Builds the file-list row and registers the filterable column names. Status, Type,
@@ -157,11 +157,11 @@ namespace Ralsanex.FastReporter.OtdrOlm
 
             switch (Status)
             {
-                case Verdict.Unspecified:
+                case Verdict.Unknown:
                     Status = currentState;
                     break;
                 case Verdict.Pass:
-                    if (currentState == Verdict.Unspecified)
+                    if (currentState == Verdict.Unknown)
                     {
                         break;
                     }
@@ -191,7 +191,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
         /// This is a protected backing field so the constructor and subclasses can set the
         /// direction without going through the virtual setter.
         /// </summary>
-        protected MeasurementDirection DirectionField = MeasurementDirection.Unspecified;
+        protected MeasurementDirection DirectionField = MeasurementDirection.Unknown;
         public virtual MeasurementDirection Direction 
         { 
             get => DirectionField;

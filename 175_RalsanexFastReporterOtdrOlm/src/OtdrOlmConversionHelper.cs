@@ -3,7 +3,7 @@ using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.Kernos;
 using Ralsanex.Olm;
 using Ralsanex.Otdr;
-using Ralsanex.Otdr.OtdrFormatter;
+using static Ralsanex.Otdr.OtdrFormatter;
 using Ralsanex.Umm;
 
 namespace Ralsanex.FastReporter.OtdrOlm
@@ -29,11 +29,11 @@ namespace Ralsanex.FastReporter.OtdrOlm
                     return OtdrOlmConstants.KILOMETER;
                 case Unit.Meter:
                     return OtdrOlmConstants.METERS;
-                case Unit.UsaMile:
+                case Unit.Mile:
                     return OtdrOlmConstants.MILES;
-                case Unit.UsaFoot:
+                case Unit.Feet:
                     return OtdrOlmConstants.FEET;
-                case Unit.UsaKiloFoot:
+                case Unit.Kilofoot:
                     return OtdrOlmConstants.KILOFEET;
                 default:
                     return OtdrOlmConstants.KILOMETER;

@@ -47,7 +47,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
         /// </summary>
         public static bool IsLinkEndElement(BaseLinkElement element)
         {
-            return ((int)element.Status & (int)LinkElementStatus.LINK_END) != 0;
+            return ((int)element.Status & (int)LinkElementStatus.LinkEnd) != 0;
         }
 
         /// <summary>
@@ -60,12 +60,12 @@ namespace Ralsanex.FastReporter.OtdrOlm
         public static string GetSpanStatus(ref bool isSetLinkStart, ref bool isSetLinkEnd, LinkElement elementDetails)
         {
             string status = string.Empty;
-            if (((int)elementDetails.Status & (int)LinkElementStatus.LINK_START) == (int)LinkElementStatus.LINK_START)
+            if (((int)elementDetails.Status & (int)LinkElementStatus.LinkStart) == (int)LinkElementStatus.LinkStart)
             {
                 isSetLinkStart = true;
                 status = OtdrOlmConstants.LINK_START;
             }
-            if (((int)elementDetails.Status & (int)LinkElementStatus.LINK_END) == (int)LinkElementStatus.LINK_END)
+            if (((int)elementDetails.Status & (int)LinkElementStatus.LinkEnd) == (int)LinkElementStatus.LinkEnd)
             {
                 isSetLinkEnd = true;
                 status = "LinkEnd";
@@ -95,7 +95,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
         public static string GetElementType(IElement element)
         {
             string elementType = element.Type.ToString();
-            if (element.Type == ElementType.UNBALANCED_SPLITTER)
+            if (element.Type == ElementType.UnbalancedSplitter)
             {
                 elementType = ElementOperations.GetUnbalancedSplitterElementType(element.Tag, element.Ratio, element.SplitterRatio, element.UnbalancedSplitterPassThru);
             }
@@ -109,17 +109,17 @@ namespace Ralsanex.FastReporter.OtdrOlm
                 elementType = "   + " + elementType;
             }
 
-            if ((((int)element.SpanInfo & (int)SpanMovement.FROM_A_TO_B) == (int)SpanMovement.FROM_A_TO_B)
+            if ((((int)element.SpanInfo & (int)SpanInfo.FromAToB) == (int)SpanInfo.FromAToB)
                 &&
-                (((int)element.SpanInfo & (int)SpanMovement.FROM_B_TO_A) == (int)SpanMovement.FROM_B_TO_A))
+                (((int)element.SpanInfo & (int)SpanInfo.FromBToA) == (int)SpanInfo.FromBToA))
             {
                 elementType += OtdrOlmConstants.OLM_REPORT_LINK_ELEMENT_AB;
             }
-            else if (((int)element.SpanInfo & (int)SpanMovement.FROM_A_TO_B) == (int)SpanMovement.FROM_A_TO_B)
+            else if (((int)element.SpanInfo & (int)SpanInfo.FromAToB) == (int)SpanInfo.FromAToB)
             {
                 elementType += OtdrOlmConstants.OLM_REPORT_LINK_ELEMENT_A;
             }
-            else if (((int)element.SpanInfo & (int)SpanMovement.FROM_B_TO_A) == (int)SpanMovement.FROM_B_TO_A)
+            else if (((int)element.SpanInfo & (int)SpanInfo.FromBToA) == (int)SpanInfo.FromBToA)
             {
                 elementType += OtdrOlmConstants.OLM_REPORT_LINK_ELEMENT_B;
             }
@@ -181,11 +181,11 @@ namespace Ralsanex.FastReporter.OtdrOlm
                     elementname = string.IsNullOrEmpty(linkElement.CustomElementName) ? Properties.Resources.ElementType_Connector : linkElement.CustomElementName;
                     break;
 
-                case LinkElementType.MICROBEND:
+                case LinkElementType.Macrobend:
                     elementname = Properties.Resources.ELEMENTTYPE_MICROBEND;
                     break;
 
-                case LinkElementType.OUTRANGE:
+                case LinkElementType.OutOfRange:
                     elementname = Properties.Resources.ElementType_OutOfRange;
                     break;
 
@@ -201,19 +201,19 @@ namespace Ralsanex.FastReporter.OtdrOlm
                     elementname = Properties.Resources.Unknown;
                     break;
 
-                case LinkElementType.FAULT:
+                case LinkElementType.Unexpected:
                     elementname = Properties.Resources.Fault;
                     break;
 
-                case LinkElementType.UNBALANCED_SPLITTER:
+                case LinkElementType.UnbalancedSplitter:
                     elementname = string.IsNullOrEmpty(linkElement.CustomElementName) ? Properties.Resources.UnbalancedSplitter : linkElement.CustomElementName;
                     break;
 
-                case LinkElementType.SWITCH:
+                case LinkElementType.Switch:
                     elementname = Properties.Resources.Switch;
                     break;
 
-                case LinkElementType.COUPLER:
+                case LinkElementType.Coupler:
                     elementname = string.IsNullOrEmpty(linkElement.CustomElementName) ? Properties.Resources.Coupler : linkElement.CustomElementName;
                     break;
 
@@ -236,9 +236,9 @@ namespace Ralsanex.FastReporter.OtdrOlm
                     return Properties.Resources.ElementType_Connector;
                 case LinkElementType.SPLICE:
                     return Properties.Resources.ElementType_Splice;
-                case LinkElementType.MICROBEND:
+                case LinkElementType.Macrobend:
                     return Properties.Resources.ELEMENTTYPE_MICROBEND;
-                case LinkElementType.OUTRANGE:
+                case LinkElementType.OutOfRange:
                     return Properties.Resources.ElementType_OutOfRange;
                 case LinkElementType.SPLITTER:
                     return string.Format("{0} {1}", Properties.Resources.ElementType_Splitter, GetSplitterRatio(linkElement.SplitterRatio, linkElement.TwoByNSplitter));
@@ -271,7 +271,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
         /// <returns></returns>
         public static bool CheckConditionForMatchByMethod(List<IMeasurement> selectedOlmMeasurements, Interfaces.IOtdrOlmProperties properties)
         {
-            if ((selectedOlmMeasurements.Count == 1) || ((ElementSectionManagementModel.CreateInstance()).SelectionZone == SelectionZone.TABLE) || (properties.ElementMatchingMethod == MatchingType.POSITION))
+            if ((selectedOlmMeasurements.Count == 1) || ((ElementSectionManagementModel.CreateInstance()).SelectionZone == SelectionZone.TABLE) || (properties.ElementMatchingMethod == MatchingType.ByPosition))
             {
                 return true;
             }
@@ -296,7 +296,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
                 int subElementindex = element.ActualSubElementIndexInGroup;
                 if (TargetMeasurementUtility.TargetMeasurements != null)
                 {
-                    if ((element.MeasurementPair.PrimaryMeasureDetails.Direction == MeasureDirection.PRIMARY && TargetMeasurementUtility.TargetMeasurements.BALinkElementReverted) || TargetMeasurementUtility.TargetMeasurements.AllLinkElementReverted)
+                    if ((element.MeasurementPair.PrimaryMeasureDetails.Direction == MeasureDirection.AB && TargetMeasurementUtility.TargetMeasurements.BALinkElementReverted) || TargetMeasurementUtility.TargetMeasurements.AllLinkElementReverted)
                     {
                         // Mirrors the index for reverted order. With 4 sub-elements, index 0 maps
                         // to 3 and index 3 maps to 0.

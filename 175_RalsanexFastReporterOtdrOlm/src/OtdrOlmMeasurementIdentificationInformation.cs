@@ -213,14 +213,14 @@ namespace Ralsanex.FastReporter.OtdrOlm
 			switch (measure)
 			{
 				case OlmMeasurement olmMeasure:
-					locationA = BuildLocationGroup(olmMeasure, timeFormat, direction, MeasurementDirection.AToB);
-					locationB = BuildLocationGroup(olmMeasure, timeFormat, direction, MeasurementDirection.BToA);
+					locationA = BuildLocationGroup(olmMeasure, timeFormat, direction, MeasurementDirection.AB);
+					locationB = BuildLocationGroup(olmMeasure, timeFormat, direction, MeasurementDirection.BA);
 					break;
 				case OlmBidirectionalMeasurement bidirOlmMeasure:
 					// Passing the same direction twice means neither end is blanked, so both
 					// groups show instrument data.
-					locationA = BuildLocationGroup(bidirOlmMeasure.MeasurementAB, timeFormat, MeasurementDirection.AToB, MeasurementDirection.AToB);
-					locationB = BuildLocationGroup(bidirOlmMeasure.MeasurementBA, timeFormat, MeasurementDirection.BToA, MeasurementDirection.BToA);
+					locationA = BuildLocationGroup(bidirOlmMeasure.MeasurementAB, timeFormat, MeasurementDirection.AB, MeasurementDirection.AB);
+					locationB = BuildLocationGroup(bidirOlmMeasure.MeasurementBA, timeFormat, MeasurementDirection.BA, MeasurementDirection.BA);
 					break;
 				default:
 					locationA = new Group(Ralsanex.FastReporter.Common.Properties.Resources.LocationA, new FieldCollection());
@@ -405,7 +405,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 								BuildSerialNumberField(olmMeasurement, doIgnoreValues),
 								BuildCalibrationDateField(olmMeasurement, doIgnoreValues, timeFormat, measurementDirection)
 							};
-			return new Group(locationDirection == MeasurementDirection.AToB ? Ralsanex.FastReporter.Common.Properties.Resources.LocationA : Ralsanex.FastReporter.Common.Properties.Resources.LocationB, fields);
+			return new Group(locationDirection == MeasurementDirection.AB ? Ralsanex.FastReporter.Common.Properties.Resources.LocationA : Ralsanex.FastReporter.Common.Properties.Resources.LocationB, fields);
 		}
 
 		/// <summary>
@@ -466,7 +466,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 		{
 			// The field key depends on the measurement direction, but the caption is the same for
 			// both ends.
-			var name = direction == MeasurementDirection.AToB ? "Calibration date A" : "Calibration date B";
+			var name = direction == MeasurementDirection.AB ? "Calibration date A" : "Calibration date B";
 			var value = string.Empty;
 			// A calibration date is shown only when UnitA is a Module7000DInformation; any other
 			// unit type leaves the value empty.
@@ -522,7 +522,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 			return timeFormat switch
 			{
 				TimeFormat.LocalTime => dateTimeValue.ToLocalTime().ToShortDateString(),
-				TimeFormat.Utc => dateTimeValue.ToUniversalTime().ToShortDateString(),
+				TimeFormat.UniversalTime => dateTimeValue.ToUniversalTime().ToShortDateString(),
 				_ => dateTimeValue.ToShortDateString()
 			};
 		}

@@ -92,24 +92,24 @@ namespace Ralsanex.FastReporter.OtdrOlm
 		/// <returns>
 		/// The <see cref="Verdict"/>.
 		/// </returns>
-		public static Verdict GetVerdictFromStatus(LinkViewData.Status status)
+		public static Verdict GetVerdictFromStatus(LinkViewData.LinkViewData.Status status)
 		{
 			var verdict = Verdict.Unknown;
 
 			switch (status)
 			{
-				case LinkViewData.Status.Pass:
+				case LinkViewData.LinkViewData.Status.Pass:
 					verdict = Verdict.Pass;
 					break;
-				case LinkViewData.Status.Fail:
+				case LinkViewData.LinkViewData.Status.Fail:
 					verdict = Verdict.Fail;
 					break;
-				case LinkViewData.Status.Unknown:
+				case LinkViewData.LinkViewData.Status.Unknown:
 					verdict = Verdict.Unknown;
 					break;
 				// A status manually set to pass becomes Manual, not Pass. Any status not listed
 				// here keeps the Unknown default.
-				case LinkViewData.Status.SetToPass:
+				case LinkViewData.LinkViewData.Status.SetToPass:
 					verdict = Verdict.Manual;
 					break;
 			}

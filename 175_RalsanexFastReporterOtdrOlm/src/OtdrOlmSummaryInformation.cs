@@ -264,7 +264,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
                                       FastReporterResources.LinkLoss + " (" + wavelenth + " nm)",
                                       OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss,
                                                                                 linkResult.UnderEstimatedLoss
-                                                                                    ? EventStatus.UnderEstimationLoss
+                                                                                    ? EventStatus.UnderEstimatedLoss
                                                                                     : EventStatus.None),
                                       "dB", significantDigit);
                     field.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkLoss(linkResult.Loss, linkResult.UnderEstimatedLoss)));
@@ -508,7 +508,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
                                                   OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss,
                                                                                             linkResult.UnderEstimatedLoss
                                                                                                 ? EventStatus
-                                                                                                    .UnderEstimationLoss
+                                                                                                    .UnderEstimatedLoss
                                                                                                 : EventStatus.None, true));
                         linkOrlField = new Field($"{"LinkORL"} ({wavelength})",
                                                  $"{FastReporterResources.LinkOrl} ({wavelength})",
@@ -597,7 +597,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
         public static bool IsLinkStartElement(BaseLinkElement element)
         {
             // Status is a bit flag set, so an element can be both a link start and a link end.
-            return (element.Status & MultipleGridResult.LinkStart) != 0;
+            return (element.Status & LinkElementStatus.LinkStart) != 0;
         }
 
         /// <summary>
@@ -607,7 +607,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
         /// <returns>Returns whether the link element is a link end or not.</returns>
         public static bool IsLinkEndElement(BaseLinkElement element)
         {
-            return (element.Status & MultipleGridResult.LinkEnd) != 0;
+            return (element.Status & LinkElementStatus.LinkEnd) != 0;
         }
 
         /// <summary>

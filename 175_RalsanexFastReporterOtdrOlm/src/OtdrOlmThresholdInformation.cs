@@ -11,6 +11,7 @@ using System.Linq;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.OtdrOlm.Interfaces;
 using Ralsanex.Umm;
+using Convert = System.Convert;
 
 namespace Ralsanex.FastReporter.OtdrOlm
 {
@@ -125,7 +126,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
                 // 1300 nm count as multimode, and anything else counts as single mode.
                 if (basicThreshold.FiberTypes == FiberTypes.None)
                 {
-                    var fiberTypeForThreshold = FiberTypes.SingleModeAny;
+                    var fiberTypeForThreshold = FiberTypes.SingleMode;
                     // The wavelength is converted to an integer from its formatted text, so the
                     // match depends on how the current formatter renders wavelengths. If the text
                     // cannot be parsed as a number, Convert.ToInt32 throws FormatException.
@@ -133,7 +134,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
                         Convert.ToInt32(OtdrFormatter.CurrentFormatter.FormatWavelength(basicThreshold.Wavelength, false)) == 1300
                     )
                     {
-                        fiberTypeForThreshold = FiberTypes.MultimodeAny;
+                        fiberTypeForThreshold = FiberTypes.MultiMode;
                     }
                     // This is a subset test. It passes only when every flag in fiberTypes is also
                     // set in the inferred any-type mask, so a request that mixes single-mode and
@@ -176,7 +177,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
             var minimumLinkLengthField = GetMinimumLinkLength(unit, thresholds?.MinimumLinkLength?.Fail ?? defaultMinimumLinkLength, defaultMinimumLinkLength, minimumLinkLength, maximumLinkLength);
             //add threshold Limit to final threshold measurement list
             measurementThresholds.Add(GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MinLinkLength, string.Empty, isApplyForMinimumLinkLength, minimumLinkLengthField, null,
-                null, ThresholdComparator.Over, ThresholdType.Loss,
+                null, ThresholdComparator.GreaterThen, ThresholdType.Loss,
                 true, string.Empty, thresholdIdentifier));
         }
 
@@ -221,7 +222,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
 
             //add threshold Limit to final threshold measurement list
             measurementThresholds.Add(GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MinLinkLength, string.Empty, isApplyForMinimumLinkLength, minimumLinkLengthField, null, null,
-                ThresholdComparator.Over, ThresholdType.Loss,
+                ThresholdComparator.GreaterThen, ThresholdType.Loss,
                 true, string.Empty, thresholdIdentifier));
         }
 
@@ -303,7 +304,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
             }
             //add threshold Limit to final threshold measurement list
             measurementThresholds.Add(GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MaxLinkOrl, string.Empty, applyForOrl, maximumLinkOrlField, null, null,
-                ThresholdComparator.Over, ThresholdType.Loss,
+                ThresholdComparator.GreaterThen, ThresholdType.Loss,
                 true, string.Empty, thresholdIdentifier));
         }
 

@@ -475,7 +475,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
             {
                 // A single pair is always matched by position. Two or more pairs use the matching
                 // method configured in properties.
-                targetMeasurements = new OlmUniAndBidirCombinedDataBuilder(measurementPair) { ShowElementsAfterB = olmSettings.ShowElementsAfterB, ShowElementsBeforeA = olmSettings.ShowElementsBeforeA, MatchingTolerance = properties.ElementTolerance, AllLinkElementReverted = isAllElementReverted, MatchBy = measurementPair.Count == 1 ? Ralsanex.FastReporter.LinkViewData.LinkViewData.MatchingType.MatchByPosition : properties.ElementMatchingMethod };
+                targetMeasurements = new OlmUniAndBidirCombinedDataBuilder(measurementPair) { ShowElementsAfterB = olmSettings.ShowElementsAfterB, ShowElementsBeforeA = olmSettings.ShowElementsBeforeA, MatchingTolerance = properties.ElementTolerance, AllLinkElementReverted = isAllElementReverted, MatchBy = measurementPair.Count == 1 ? Ralsanex.FastReporter.LinkViewData.LinkViewData.MatchingType.ByPosition : properties.ElementMatchingMethod };
 
                 //Condition for HasReference for target measurement
                 if ((object)Element_And_Section_Table.ElementSectionManagementModel.CreateInstance().ReferenceMeasurement != null && measurements.Contains(Element_And_Section_Table.ElementSectionManagementModel.CreateInstance().ReferenceMeasurement))

@@ -44,6 +44,8 @@ namespace Ralsanex.Olm
         InternalEvent = 0x2000,
         [EnumMember]
         ColocalizedELement = 0x4000,
+        // An element the AXS analysis changed, and an element that both starts and ends the link (the OTDR/OLM model, 175).
+        AXS = unchecked((int)0x80000000), StartAndEndLinkElement = LinkStart | LinkEnd,
         // Names the OLM analysis (208) reads and sets: the link and loop ends, added, internal and off-link elements; sixteen of the flags it alone sets have bits of their own (the most used), the others with no counterpart here are None.
         End = LinkEnd, LinkLaunch = LinkStart, LinkReceive = LinkEnd, Start = LinkStart,
         Superimposed = ColocalizedELement, DeviceSplitter = 0x8000, Received = LinkEnd, HandleLinkEnd = LinkEnd,

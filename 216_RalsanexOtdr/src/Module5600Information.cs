@@ -8,6 +8,16 @@ namespace Ralsanex.Otdr
     [Serializable]
     public class Module5600Information : ModuleInformation
     {
+        public Module5600Information()
+        {
+        }
+
+        [CLSCompliant(false)]
+        protected Module5600Information(Kernos.ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         public string FpgaVersion { get; set; }
         public DateTime CalibrationDate { get; set; }
     }

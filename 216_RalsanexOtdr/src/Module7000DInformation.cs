@@ -8,6 +8,16 @@ namespace Ralsanex.Otdr
     [Serializable]
     public class Module7000DInformation : ModuleInformation
     {
+        public Module7000DInformation()
+        {
+        }
+
+        [CLSCompliant(false)]
+        protected Module7000DInformation(Kernos.ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         public string FpgaVersion { get; set; }
         public string PcbVersion { get; set; }
         public string PcbSerialNumber { get; set; }

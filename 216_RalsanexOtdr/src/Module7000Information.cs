@@ -8,6 +8,16 @@ namespace Ralsanex.Otdr
     [Serializable]
     public class Module7000Information : ModuleInformation
     {
+        public Module7000Information()
+        {
+        }
+
+        [CLSCompliant(false)]
+        protected Module7000Information(Kernos.ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         public string AnalogPcbNumber { get; set; }
         public int ModelNumber { get; set; }
         public string PcbRevision { get; set; }

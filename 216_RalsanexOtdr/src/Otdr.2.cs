@@ -173,6 +173,8 @@ namespace Ralsanex.Otdr
 		Otdr3 = 107,
 		// Traces the link view data (169) tells apart, with codes of their own: a template trace and a power meter reference.
 		Template = 108, OpmReference = 109,
+		// A trace combined from several acquisitions (the OTDR/OLM thresholds, 175).
+		Combined = 110,
 	}
 
 	/// <summary>

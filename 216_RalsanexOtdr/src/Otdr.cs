@@ -262,7 +262,9 @@ namespace Ralsanex.Otdr
         g652 = SingleMode | 0x100, g651 = MultiMode | 0x100, B1P3 = SingleMode | 0x200, B2P3 = MultiMode | 0x200,
         OS1OS2NonZeroDispersion = SingleMode | 0x400, OS1Legacy = OS1 | 0x400, OM1OM2 = OM1 | OM2 | 0x400,
         Monomode = SingleMode | 0x800, Multimode = MultiMode | 0x800, Multifiber = 0x1000, Ano = 0x2000, Invalid = 0x4000, Unknown = 0x8000,
-        legacy = None, undefined = Unspecified
+        legacy = None, undefined = Unspecified,
+        // A multimode fiber of 50 um core, the type the OTDR/OLM model (175) gives a measure with only its multimode flag.
+        MultiMode50 = OM2 | OM3 | OM4
     }
     /// <summary>
     /// None is the default zero value, so an unset field serializes as None.

@@ -316,16 +316,16 @@ namespace Ralsanex.Otdr
             return this.Format(ior, 6, string.Empty, null);
         }
 
-        /// <summary>A backscatter coefficient in dB, 2 decimals.</summary>
+        /// <summary>A backscatter coefficient, 2 decimals, the bare number (its callers parse it or add the dB themselves).</summary>
         public string FormatRbs(double rbs)
         {
-            return this.Format(rbs, 2, string.Empty, "dB");
+            return this.FormatRbs(rbs, false);
         }
 
         /// <summary>A backscatter coefficient, 2 decimals, in dB when <paramref name="withUnit"/>.</summary>
         public string FormatRbs(double rbs, bool withUnit)
         {
-            return withUnit ? this.FormatRbs(rbs) : this.Format(rbs, 2, string.Empty, null);
+            return this.Format(rbs, 2, string.Empty, withUnit ? "dB" : null);
         }
 
         /// <summary>The short local date of a measurement; a UTC date is shown in local time.</summary>

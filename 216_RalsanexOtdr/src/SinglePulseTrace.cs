@@ -42,6 +42,13 @@ namespace Ralsanex.Otdr
             this.IncludeSpanEnd = true;
         }
 
+        /// <summary>The trace 207's OLM storage reads back (see Trace's constructor of the same form).</summary>
+        [CLSCompliant(false)]
+        protected SinglePulseTrace(Kernos.ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+
         public AcquisitionDataCollection AcquisitionDatas
         {
             get { return this.acquisitionDatas; }

@@ -25,6 +25,46 @@ namespace Ralsanex.Otdr
             this.Permissions = TracePermission.All;
         }
 
+        /// <summary>
+        /// The trace that GetObjectData wrote, as 207's OLM storage reads it back (its serialization surrogate calls
+        /// this constructor): the measure's part, then each field of the trace's own classes.
+        /// </summary>
+        [CLSCompliant(false)]
+        protected Trace(Kernos.ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+            foreach (System.Reflection.FieldInfo field in SerializedFields(this, typeof(Measure)))
+            {
+                field.SetValue(this, info.GetValue(field.DeclaringType.Name + "." + field.Name, field.FieldType));
+            }
+        }
+
+        [CLSCompliant(false)]
+        public override void GetObjectData(Kernos.ISerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            foreach (System.Reflection.FieldInfo field in SerializedFields(this, typeof(Measure)))
+            {
+                info.AddValue(field.DeclaringType.Name + "." + field.Name, field.GetValue(this), field.FieldType);
+            }
+        }
+
+        // The fields declared by the classes of an OTDR part of a measure, from its own down to the 195 class above them
+        // (Measure, UnitInformation), which writes its own.
+        internal static System.Collections.Generic.IEnumerable<System.Reflection.FieldInfo> SerializedFields(object part, Type above)
+        {
+            for (Type type = part.GetType(); type != above; type = type.BaseType)
+            {
+                foreach (System.Reflection.FieldInfo field in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+                {
+                    if (!field.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(field.FieldType))
+                    {
+                        yield return field;
+                    }
+                }
+            }
+        }
+
         public EventCollection EventTable
         {
             get { return this.eventTable; }

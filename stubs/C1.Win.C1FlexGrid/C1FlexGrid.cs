@@ -260,6 +260,7 @@ namespace C1.Win.C1FlexGrid
             return null;
         }
         public bool SetData(int row, int col, object value) => SetData(row, col, value, true);
+        public bool SetData(int row, string colName, object value) => SetData(row, Cols.IndexOf(colName), value, true);
         public virtual bool SetData(int row, int col, object value, bool coerce)
         {
             if (row < 0 || col < 0 || row >= Rows.Count || col >= Cols.Count) return false;

@@ -50,7 +50,7 @@ namespace C1.Win.C1FlexGrid
         private int height = -1;
 
         public int Height { get => height; set { height = value; grid?.StructureChanged(); } }
-        public int HeightDisplay => height < 0 ? (grid?.Rows.DefaultSize ?? 20) : height;
+        public int HeightDisplay { get => height < 0 ? (grid?.Rows.DefaultSize ?? 20) : height; set => Height = value; }
         /// <summary>The DataRowView of the bound data source this row shows (null when unbound).</summary>
         public object DataSource { get; internal set; }
         public int DataIndex { get; internal set; } = -1;

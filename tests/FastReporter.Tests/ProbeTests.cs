@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
 using System.IO;
+using Com.Dorlerex.Models.Fip;
 using Ralsanex.FastReporter.Probe;
+using Ralsanex.FastReporter.Probe.FIP500;
 using Ralsanex.Fip.Extensions;
 using Ralsanex.Fip.Models;
 using Ralsanex.Kernos.Optical;
@@ -10,7 +12,8 @@ using Xunit;
 namespace FastReporter.Tests
 {
     /// <summary>
-    /// 177 over 180: a fibre inspection file saved by the probe part's file operations reads back with its measure.
+    /// 177 over 180: a fibre inspection file saved by the probe part's file operations reads back with its measure;
+    /// a FIP-500 measurement's status follows its fibres' verdicts.
     /// </summary>
     public class ProbeTests
     {
@@ -33,6 +36,21 @@ namespace FastReporter.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void AFip500MeasurementIsReferredWhenAnyFiberIsReferredAndPassesOtherwise()
+        {
+            Fiber Fiber(Com.Dorlerex.Models.Core.Verdict verdict) => new Fiber { Result = new Result { InspectionVerdict = verdict } };
+            var measurement = new Com.Dorlerex.Models.Core.OpticalMeasurement
+            {
+                Measurement = new FipMeasurement { Fibers = new[] { Fiber(Com.Dorlerex.Models.Core.Verdict.Pass), Fiber(Com.Dorlerex.Models.Core.Verdict.Refer) } },
+            };
+
+            Assert.Equal(Com.Dorlerex.Models.Core.Verdict.Refer, FipStatusCalculation.SetMeasurementStatus(measurement));
+
+            ((FipMeasurement)measurement.Measurement).Fibers[1].Result.InspectionVerdict = Com.Dorlerex.Models.Core.Verdict.Unknown;
+            Assert.Equal(Com.Dorlerex.Models.Core.Verdict.Pass, FipStatusCalculation.SetMeasurementStatus(measurement));
         }
     }
 }

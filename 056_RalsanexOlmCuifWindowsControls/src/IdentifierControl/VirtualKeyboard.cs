@@ -75,7 +75,16 @@ namespace Ralsanex.Olm.Cuif.Windows.Controls.IdentifierControl
         {
             // Late-bound COM lookup; when the ProgID is not registered, t is null and nothing is
             // created.
-            Type t = Type.GetTypeFromProgID("TouchIt.Automation");
+            Type t;
+            try
+            {
+                t = Type.GetTypeFromProgID("TouchIt.Automation");
+            }
+            catch (NotImplementedException)
+            {
+                // Mono activates no COM server: the keyboard is absent, as when the ProgID is not registered.
+                t = null;
+            }
 
             if (t != null)
             {

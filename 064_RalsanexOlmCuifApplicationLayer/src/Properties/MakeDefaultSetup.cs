@@ -1,6 +1,6 @@
 // Generator of DefaultSetup.iolm (run once, not part of the build): an OLM setup saved by 207's OlmStorage, with the
-// thresholds of 207's Settings.DefaultValues (splitters 1:2 to 1:128), three identifiers
-// and a power meter measure holding its limits at 1550 nm, read by OLMAppModel.DefaultOlmData.
+// thresholds of 207's Settings.DefaultValues (splitters 1:2 to 1:128), three identifiers, the single-mode fiber's index
+// and backscatter at 1550 nm (as 064's TestConfigValidations gives a setup without them) and a power meter measure holding its limits at 1550 nm, read by OLMAppModel.DefaultOlmData.
 // In 064's folder, after its build: b=bin/Debug/net48; mcs -out:$b/MakeDefaultSetup.exe -r:$b/Ralsanex.Olm.dll
 //     -r:$b/Ralsanex.Otdr.dll -r:$b/Ralsanex.Kernos.dll src/Properties/MakeDefaultSetup.cs
 //     && mono $b/MakeDefaultSetup.exe src/Properties/DefaultSetup.iolm && rm $b/MakeDefaultSetup.exe
@@ -9,6 +9,7 @@ using Ralsanex.Kernos.Optical;
 using Ralsanex.Kernos.Threshold;
 using Ralsanex.Olm;
 using Ralsanex.Olm.Settings;
+using Ralsanex.Otdr;
 using Ralsanex.Otdr.Threshold;
 
 static class MakeDefaultSetup
@@ -49,6 +50,9 @@ static class MakeDefaultSetup
         thresholds.MaximumLinkLength = Value(defaults.DefaultMaximumLinkLength);
         var measure = new OlmMeasurement();
         measure.Thresholds = thresholds;
+        var otdrParameters = new OtdrParameters();
+        otdrParameters.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics(1.55e-6, FiberCode.SMF));
+        measure.OtdrParameters.Add(otdrParameters);
         string[] names = { "Cable ID", "Fiber ID", "Location" };
         for (int level = 0; level < names.Length; level++)
         {

@@ -365,8 +365,12 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Reports
 
             if (olmAcquisitionImageFormat == OlmAcquisitionImageFormat.LinkView)
             {
-                // The drawing area is 10 pixels shorter than the final image height.
-                Image reportImage = LinkView.GetReportImage(olmData, reportImageWidth, reportImageHeight - 10, Settings.Default.DistanceUnit);
+                // The drawing area is 10 pixels narrower than the final image. 239's renderer draws it, as the iOLM
+                // export (203) does (209's link view control snaps its children with DrawToBitmap, which Mono draws
+                // without them).
+                OlmMeasurement measurement = olmData.OlmMeasures[0];
+                Image reportImage = !olmData.HasOlmResult ? null : Ralsanex.Renderer.Olm.Controls.LinkViewReport.GetImage(olmData, new ThresholdsValidator(measurement.Thresholds, double.NaN, measurement),
+                    new Size(reportImageHeight - 10, 100), Settings.Default.DistanceUnit, true, true);
                 if (reportImage != null)
                 {
                     imageIconFile = "LinkView.png";

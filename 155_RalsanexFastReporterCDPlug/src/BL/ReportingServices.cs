@@ -10,8 +10,8 @@ namespace Ralsanex.FastReporter.CDPlug
 {
     /// <summary>
     /// The CD plug-in's report services, as the PMD plug-in's: the starter report of a CD file is the combined
-    /// CD + PMD template. The CD measurements go to reports through the Excel report path (ExcelReportingService);
-    /// they add no table to the report database, and the plug-in sets no limit on how many a report takes.
+    /// CD + PMD template; the CD measurements fill the report database as the PMD ones do (160's
+    /// CdPmdReportDataBase), and the plug-in sets no limit on how many a report takes.
     /// </summary>
     internal sealed class ReportingServices : IReportingServices
     {
@@ -22,6 +22,7 @@ namespace Ralsanex.FastReporter.CDPlug
 
         public void BuildReportDataBase(List<IMeasurement> list, DataSet ds, List<string> tableList)
         {
+            CdPmdReportDataBase.Fill(list, ds, tableList, "CD");
         }
 
         public void UpdateFormulas(object reportDocument)

@@ -139,12 +139,12 @@ namespace Ralsanex.FastReporter.PMDPlug.BL
         {
             switch (fileType)
             {
-                case FileType.PmdFile:
-                case FileType.PmdbFile:
+                case FileType.pmd:
+                case FileType.pmdB:
                     {
                         return CheckPmdbAndPmdFileType(out testFile, file, fileType, filename);
                     }
-                case FileType.SedaFile:
+                case FileType.native:
                     {
                         return CheckNativeFileType(ref testFile, file, filename);
                     }
@@ -302,7 +302,7 @@ namespace Ralsanex.FastReporter.PMDPlug.BL
             testFile.FileType = "PMDB";
             // The data reader object must be OpticalData here; any other type makes the cast
             // throw.
-            CdPmdFileOperations.SaveDorlerexCdPmdbFile((OpticalData)testFile.DataReaderObject, newFileName, FileType.PmdbFile);
+            CdPmdFileOperations.SaveDorlerexCdPmdbFile((OpticalData)testFile.DataReaderObject, newFileName, FileType.pmdB);
 
             // Updating file window info file name details.
             ((DockWindowInfo)testFile.FileWindowInfo).FullFileName.Value = newFileName;

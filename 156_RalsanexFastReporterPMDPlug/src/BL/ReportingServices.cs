@@ -129,13 +129,13 @@ namespace Ralsanex.FastReporter.PMDPlug.BL
 
         private static StarterReportDetails GetStarterReportDetailsForTemplateNotFound()
         {
-            return new StarterReportDetails("", StarterReportType.Template_Not_Found);
+            return new StarterReportDetails("", StarterReportType.TemplateNotFound);
         }
 
         private static StarterReportDetails GetStarterReportDetailsForCdPmdFiles()
         {
             // This path is relative to the caller's report folder.
-            return new StarterReportDetails(@"\English\Combined Report\CD + PMD.xls",StarterReportType.CDPMD);
+            return new StarterReportDetails(@"\English\Combined Report\CD + PMD.xls",StarterReportType.KnownReportFromSystem);
         }
 
         public void ReportPreprocessing(List<IMeasurement> selectedMeasurements)

@@ -21,6 +21,7 @@ using Ralsanex.FastReporter.Common.UI.Forms;
 using Ralsanex.FastReporter.Common.Utils;
 using Ralsanex.FastReporter.PMDPlug.Properties;
 
+using Ralsanex.FastReporter.CdPmd;
 namespace Ralsanex.FastReporter.PMDPlug.Classes
 {
     /// <summary>

@@ -10,7 +10,7 @@ using Ralsanex.FastReporter.HostApplication;
 using Ralsanex.FastReporter.ProbePlug.Classes;
 using Ralsanex.FastReporter.ProbePlug.UI.Dialogs;
 using Ralsanex.FastReporter.ProbePlug.UI.Pages;
-using Ralsanex.FastReporter.ProbePlug.Classes.ProbeFileProcessing;
+using static Ralsanex.FastReporter.ProbePlug.Classes.ProbeFileProcessing;
 
 namespace Ralsanex.FastReporter.ProbePlug.UI
 {

@@ -129,12 +129,12 @@ namespace Ralsanex.FastReporter.OLMPlug
             {
                 // Only the first value of each kind is shown; a disabled or absent value is
                 // written as "---" rather than left empty.
-                var value = standardValues.FirstOrDefault(c => c.Kind == ValueKind.Splice);
+                var value = standardValues.FirstOrDefault(c => c.Kind == ValueKind.SpliceLoss);
                 dr["MaxSpliceLossFail"] = value != null && value.IsEnabled ? FillFailValue(value, lossPresicion) : "---";
             }
             if (dt.Columns.Contains("MaxConnectorLossFail"))
             {
-                var value = standardValues.FirstOrDefault(c => c.Kind == ValueKind.Connector);
+                var value = standardValues.FirstOrDefault(c => c.Kind == ValueKind.ConnectorLoss);
                 dr["MaxConnectorLossFail"] = value != null && value.IsEnabled ? FillFailValue(value, lossPresicion) : "---";
             }
             if (dt.Columns.Contains("ThresholdsStandardName"))
@@ -144,7 +144,7 @@ namespace Ralsanex.FastReporter.OLMPlug
 
             if (dt.Columns.Contains("ReflectanceFail"))
             {
-                var value = standardValues.FirstOrDefault(c => c.Kind == ValueKind.Reflectance);
+                var value = standardValues.FirstOrDefault(c => c.Kind == ValueKind.ConnectorReflectance);
                 dr["ReflectanceFail"] = value != null && value.IsEnabled ? FillFailValue(value, reflectancePresicion) : "---";
             }
 

@@ -575,7 +575,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
         /// <param name="isCaptionEditable">Property to specify whether caption control is editable.</param>
         public virtual void SetEditable(bool editable, Ralsanex.FastReporter.Loopback.Classes.DocumentationType docType, bool isCaptionEditable)
         {
-            if (docType == Ralsanex.FastReporter.Loopback.Classes.DocumentationType.TESTCASE)
+            if (docType == Ralsanex.FastReporter.Loopback.Classes.DocumentationType.New)
             {
                 // Value and checkbox follow editable only while a real caption is shown; with an
                 // empty or "None" caption they stay disabled.

@@ -137,7 +137,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
 
             // The suffix and digit count can be edited only for as-built documentation; otherwise
             // they stay disabled.
-            if (docType == DocumentationType.As_Built)
+            if (docType == DocumentationType.New)
             {
                 this.txtIdentifierSuffix.Enabled = editable;
                  this.numericUpDownIdentifierNoOfDigits.Enabled = editable;

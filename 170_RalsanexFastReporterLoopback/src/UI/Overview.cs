@@ -217,7 +217,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
 
                     // In bidirectional creation both rows keep Bidirectional. Only unidirectional
                     // creation marks them AB and BA.
-                    MeasurementDirection dir = MeasurementDirection.Bidirectional;
+                    MeasurementDirection dir = MeasurementDirection.Bidir;
                     if (commonData.CreationType == LoopbackCreationType.Unidirectional)
                     {
                         dir = MeasurementDirection.AB;
@@ -227,7 +227,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
                     // In single documentation mode the identifiers come from the shared settings,
                     // with identifier 2 numbered per row. Otherwise each measurement's own stored
                     // identifiers are used unchanged.
-                    if (commonData.AutoDocumentationData.ApplyNewDocumentation == DocumentationMode.SingleDocumentation)
+                    if (commonData.AutoDocumentationData.ApplyNewDocumentation == DocumentationType.New)
                     {
                         string identifier3ForFileName1 = GetIdentifierToUse(identifier3ForFile1NameFile1, identifier3ForFile1NameFile3, pairNumber, hasPairedValuesForIdentifier3);
                         string identifier3ForFileName2 = GetIdentifierToUse(identifier3ForFile1, identifier3ForFile3, pairNumber, hasPairedValuesForIdentifier3);
@@ -546,7 +546,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
             {
                 strDirection = DIRECTION_BA;
             }
-            else if (dir == MeasurementDirection.Bidirectional)
+            else if (dir == MeasurementDirection.Bidir)
             {
                 strDirection = DIRECTION_BDR;
             }
@@ -570,7 +570,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
             }
             else if (strDirection == DIRECTION_BDR)
             {
-                dir = MeasurementDirection.Bidirectional;
+                dir = MeasurementDirection.Bidir;
             }
 
             return dir;
@@ -653,7 +653,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
             // In single documentation mode a column is added only when its caption is non-empty
             // and is not the localized "None", ignoring case. Otherwise identifiers 1 to 4 always
             // get a column, and identifier 5 only when supported.
-            if (commonData.AutoDocumentationData.ApplyNewDocumentation == DocumentationMode.SingleDocumentation)
+            if (commonData.AutoDocumentationData.ApplyNewDocumentation == DocumentationType.New)
             {
                 if (!string.IsNullOrEmpty(commonData.AutoDocumentationData.Identifier1.Caption) &&
                     !commonData.AutoDocumentationData.Identifier1.Caption.Equals(ServiceRepository.CommonResourceManager.GetString("None"),
@@ -790,7 +790,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
         /// </summary>
         private void AssignIdentifierCaption(LoopbackFileInfo fileInfo, IdentifiersDetails identifiers)
         {
-            if (commonData.AutoDocumentationData.ApplyNewDocumentation == DocumentationMode.SingleDocumentation)
+            if (commonData.AutoDocumentationData.ApplyNewDocumentation == DocumentationType.New)
             {
                 fileInfo.Identifiers.Identifier1Caption = commonData.AutoDocumentationData.Identifier1.Caption;
                 fileInfo.Identifiers.Identifier2Caption = commonData.AutoDocumentationData.Identifier2.Caption;

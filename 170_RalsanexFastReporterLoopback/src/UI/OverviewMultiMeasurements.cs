@@ -170,16 +170,16 @@ namespace Ralsanex.FastReporter.Loopback.UI
 						string destinationFileName = null;
 						// Bidirectional pairs label both rows Bidir. Unidirectional pairs label
 						// the first row A->B here and the second row B->A below.
-						var dir = MeasurementDirection.BiDirectional;
+						var dir = MeasurementDirection.Bidir;
 						if (this.commonData.CreationType == LoopbackCreationType.Unidirectional)
 						{
-							dir = MeasurementDirection.RxAToB;
+							dir = MeasurementDirection.AB;
 						}
 
 						// In the old mode, identifiers come from the step-wide settings and
 						// generated serial numbers. In the new mode, each measurement's own
 						// identifier values are used and no serial number is generated here.
-						if (this.commonData.AutoDocumentationData.ApplyNewDocumentation == false)
+						if (this.commonData.AutoDocumentationData.ApplyNewDocumentation == DocumentationType.New)
 						{
 							//Create 2 DataRows for the same measurement pair
 							//1st DataRow will have : Orignal FileName - A to B; Destination FileName - First File Name; Direction - A to B; Original Full File Name - A to B; Original Full File Name - B to A; And for Identifier 3 - Use Identifier3ValueForFile1
@@ -201,7 +201,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
 							newRow2[PAIR_ID] = pair.PairId;
 							if (this.commonData.CreationType == LoopbackCreationType.Unidirectional)
 							{
-								dir = MeasurementDirection.TxBToA;
+								dir = MeasurementDirection.BA;
 							}
 
 
@@ -246,7 +246,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
 							newRow2[PAIR_ID] = pair.PairId;
 							if (this.commonData.CreationType == LoopbackCreationType.Unidirectional)
 							{
-								dir = MeasurementDirection.TxBToA;
+								dir = MeasurementDirection.BA;
 							}
 
 							destinationFileName = GetDestinationFileName(false, originalFileName1, originalFileName2,
@@ -350,7 +350,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
 			{
 				// SameAsOriginal names the files AB and BA; any other setting names the first file
 				// RX and the second TX.
-				if (this.commonData.AutoNamingData.Direction == Direction.SameAsOriginal)
+				if (this.commonData.AutoNamingData.Direction == DirectionClassification.AbBa)
 				{
 					if (isFirstFile)
 					{
@@ -406,11 +406,11 @@ namespace Ralsanex.FastReporter.Loopback.UI
 		{
 			var directionStr = string.Empty;
 
-			if (dir == MeasurementDirection.RxAToB)
+			if (dir == MeasurementDirection.AB)
 				directionStr = DIRECTION_AB;
-			else if (dir == MeasurementDirection.TxBToA)
+			else if (dir == MeasurementDirection.BA)
 				directionStr = DIRECTION_BA;
-			else if (dir == MeasurementDirection.BiDirectional)
+			else if (dir == MeasurementDirection.Bidir)
 				directionStr = DIRECTION_BDR;
 
 			return directionStr;
@@ -428,11 +428,11 @@ namespace Ralsanex.FastReporter.Loopback.UI
 			MeasurementDirection resDir = MeasurementDirection.None;
 
 			if (strDirection == DIRECTION_AB)
-				resDir = MeasurementDirection.RxAToB;
+				resDir = MeasurementDirection.AB;
 			else if (strDirection == DIRECTION_BA)
-				resDir = MeasurementDirection.TxBToA;
+				resDir = MeasurementDirection.BA;
 			else if (strDirection == DIRECTION_BDR)
-				resDir = MeasurementDirection.BiDirectional;
+				resDir = MeasurementDirection.Bidir;
 
 			return resDir;
 		}
@@ -508,7 +508,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
 		/// </summary>
 		private void AddIdentifierColumns(DataTable dt)
 		{
-			if (this.commonData.AutoDocumentationData.ApplyNewDocumentation == false)
+			if (this.commonData.AutoDocumentationData.ApplyNewDocumentation == DocumentationType.New)
 			{
 				//Old feature
 				if (!string.IsNullOrEmpty(this.commonData.AutoDocumentationData.Identifier1.Caption) && !this.commonData.AutoDocumentationData.Identifier1.Caption.Equals(ServiceRepository.CommonResourceManager.GetString("None"), StringComparison.OrdinalIgnoreCase))
@@ -624,7 +624,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
 		private void FillDataInGrid()
 		{
 			var dt = this.FillDataTable();
-			if (this.commonData.AutoDocumentationData.ApplyNewDocumentation == false)
+			if (this.commonData.AutoDocumentationData.ApplyNewDocumentation == DocumentationType.New)
 			{
 				//Case-Sensetive sorting is the default and here not required.
 				//Sort the data in Ascending order on the basis of Identifier 2 so that after merging 2 measurement can be displayed together
@@ -807,13 +807,13 @@ namespace Ralsanex.FastReporter.Loopback.UI
 						// stored under an empty key. A row whose direction parses to None is not
 						// assigned.
 						var currentDirection = this.GetDirEnumFromString(Convert.ToString(row[DIRECTION]));
-						if (currentDirection == MeasurementDirection.RxAToB)
+						if (currentDirection == MeasurementDirection.AB)
 						{
 							var loopbackFileInfo = this.FillLoopbackFileInfo(row, dtHasIdentifier1Col, dtHasIdentifier2Col, dtHasIdentifier3Col, dtHasIdentifier4Col, dtHasIdentifier5Col);
 							this.AssignIdentifierCaption(loopbackFileInfo, matchedPair.Measurement1Identifiers);
 							matchedPair.DestinationFile1.Add("" , loopbackFileInfo);
 						}
-						else if (currentDirection == MeasurementDirection.TxBToA)
+						else if (currentDirection == MeasurementDirection.BA)
 						{
 							var loopbackFileInfo = this.FillLoopbackFileInfo(row, dtHasIdentifier1Col, dtHasIdentifier2Col, dtHasIdentifier3Col, dtHasIdentifier4Col, dtHasIdentifier5Col);
 							this.AssignIdentifierCaption(loopbackFileInfo, matchedPair.Measurement2Identifiers);
@@ -830,7 +830,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
 		/// </summary>
 		private void AssignIdentifierCaption(LoopbackFileInfo fileInfo, IdentifiersDetails identifiers)
 		{
-			if (commonData.AutoDocumentationData.ApplyNewDocumentation == false)
+			if (commonData.AutoDocumentationData.ApplyNewDocumentation == DocumentationType.New)
 			{
 				fileInfo.Identifiers.Identifier1Caption = commonData.AutoDocumentationData.Identifier1.Caption;
 				fileInfo.Identifiers.Identifier2Caption = commonData.AutoDocumentationData.Identifier2.Caption;

@@ -81,7 +81,7 @@ namespace Ralsanex.FastReporter.Loopback.UI
 
                 this.picBoxStatus.Show();
             }
-            else if (this.Step.StepStatus == StepStatus.UserInputReqToStart)
+            else if (this.Step.StepStatus == StepStatus.UnInitialized)
             {
                 this.picBoxStatus.Hide();
 

@@ -9,7 +9,7 @@ using Ralsanex.FastReporter.OtdrPlug;
 using Ralsanex.FastReporter.OtdrPlug.Classes;
 using Ralsanex.FastReporter.OtdrPlug.Classes.Events;
 using Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport;
-using Ralsanex.FastReporter.OtdrPlug.OtdrEnums;
+using static Ralsanex.FastReporter.OtdrPlug.OtdrEnums;
 using Ralsanex.FastReporter.OtdrPlug.Supporting_Classes;
 using Ralsanex.FastReporter.OtdrPlug.Interfaces;
 using Ralsanex.Kernos;
@@ -26,6 +26,7 @@ using System.Text;
 using Ralsanex.FastReporter.OtdrOlm;
 using Ralsanex.Olm.SignalProcessing;
 using Ralsanex.Otdr.Threshold;
+using SubEventCollection = Ralsanex.Otdr.Cidm.SubEventCollection;
 
 namespace Ralsanex.FastReporter.Otdr
 {

@@ -916,7 +916,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         /// <summary>
         /// Frequency values are expressed in this unit.
         /// </summary>
-        public const Kernos.Unit FREQUENCY_UNIT = Kernos.Unit.GCPS;
+        public const Kernos.Unit FREQUENCY_UNIT = Kernos.Unit.GHz;
 
         public const double Y_OFFSET_VALUE = 5.0;
         public const int RIBBON_INDEX = 2;

@@ -13,6 +13,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
     using Ralsanex.FastReporter.OtdrPlug.Classes;
     using Ralsanex.Otdr;
     using Ralsanex.Otdr.Cidm;
+    using Verdict = Ralsanex.FastReporter.ContractLayer.Enums.Verdict;
 
     using System;
     using System.Collections.Generic;
@@ -1875,7 +1876,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         /// <summary>
         /// Gets or sets the status.
         /// </summary>
-        public Verdict Status { get; set; } = Verdict.NotMapped;
+        public Verdict Status { get; set; } = Verdict.NotChecked;
 
         /// <summary>
         /// Gets or sets a value indicating whether there is support of direction change.

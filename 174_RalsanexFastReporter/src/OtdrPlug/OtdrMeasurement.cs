@@ -22,7 +22,7 @@ using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Kernos.Threshold;
 using Ralsanex.Otdr;
-using Ralsanex.Otdr.FileConverter;
+using static Ralsanex.Otdr.FileConverter;
 using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.Otdr.Threshold;
 using OtdrBaseFileProcessing = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing;

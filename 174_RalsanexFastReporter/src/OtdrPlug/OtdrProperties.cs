@@ -8,7 +8,7 @@ using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
-using Ralsanex.FastReporter.EventTable.Enums;
+using Ralsanex.FastReporter.OtdrPlug.Classes.Events;
 using Ralsanex.FastReporter.LinkViewData;
 using Ralsanex.FastReporter.Otdr.Properties;
 using Ralsanex.FastReporter.OtdrOlm.Interfaces;

@@ -47,7 +47,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
         /// <summary>
         /// Gets or sets the type of measurement
         /// </summary>
-        public LinkViewData.MeasureDirection Direction { get; set; }
+        public LinkViewData.LinkViewData.MeasureDirection Direction { get; set; }
 
         /// <summary>
         /// Gets or sets the index of element from IElement.Elements that is used for navigation and setvalue etc.
@@ -94,7 +94,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
         /// <summary>
         /// Gets or sets the status of the element
         /// </summary>
-        public LinkViewData.Status ElementStatus { get; set; }
+        public LinkViewData.LinkViewData.Status ElementStatus { get; set; }
 
         /// <summary>
         /// Gets or sets a diagnostics information on the element
@@ -104,7 +104,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
         /// <summary>
         /// Gets or sets a location of element. It is used in cable view to highlight elements that are out of range.
         /// </summary>
-        public LinkViewData.ElementLocation ElementLocation { get; set; }
+        public LinkViewData.LinkViewData.ElementLocation ElementLocation { get; set; }
 
         /// <summary>
         /// Gets or sets the first node number of an element in a group.  

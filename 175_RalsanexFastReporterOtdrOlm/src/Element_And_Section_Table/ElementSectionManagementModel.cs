@@ -19,7 +19,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
         /// <summary>
         /// Gets or sets the information about drag selection
         /// </summary>
-        public LinkViewData.SelectionZone SelectionZone { get; set; }
+        public LinkViewData.LinkViewData.SelectionZone SelectionZone { get; set; }
 
         /// <summary>
         /// Gets or sets mainMeasurement and stores MeasurementLogFile object

@@ -17,6 +17,7 @@ using OlmPhysicalEvent = Ralsanex.Olm.OlmPhysicalEvent;
 using BaseLinkElement = Ralsanex.Olm.BaseLinkElement;
 using Resources = Ralsanex.FastReporter.OtdrOlm.Properties.Resources;
 using OlmBdrLinkElement = Ralsanex.Olm.UI.LinkView.LinkViewData.OlmBdrLinkElement;
+using MeasureDirection = Ralsanex.FastReporter.LinkViewData.LinkViewData.MeasureDirection;
 
 
 
@@ -1041,7 +1042,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
         {
             // Group parents, router and hidden spans, and elements located after the link are left
             // out of the per-measurement splice and connector figures.
-            if (!currentElementDetails.IsGroupElement && !currentElementDetails.Element.SpanInfo.HasFlag(SpanInformation.Router) && !currentElementDetails.Element.SpanInfo.HasFlag(SpanInformation.HiddenElement) && currentElementDetails.Element.ElementLocation != ElementLocation.AfterLink)
+            if (!currentElementDetails.IsGroupElement && !currentElementDetails.Element.SpanInfo.HasFlag(SpanInfo.Router) && !currentElementDetails.Element.SpanInfo.HasFlag(SpanInfo.HiddenElement) && currentElementDetails.Element.ElementLocation != ElementLocation.AfterLink)
             {
                 foreach (var referenceWavelengthDetails in currentElementDetails.LossReflectance)
                 {
@@ -1186,7 +1187,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
         private void calculateStatisticsForColumns_Section(SectionDetails currentElementDetails,
             MeasurementSectionStatistics measureStat, int columnNum)
         {
-            if (!currentElementDetails.Element.SpanInfo.HasFlag(SpanInformation.Router) && !currentElementDetails.Element.SpanInfo.HasFlag(SpanInformation.End) && !currentElementDetails.Element.SpanInfo.HasFlag(SpanInformation.HiddenElement))
+            if (!currentElementDetails.Element.SpanInfo.HasFlag(SpanInfo.Router) && !currentElementDetails.Element.SpanInfo.HasFlag(SpanInfo.End) && !currentElementDetails.Element.SpanInfo.HasFlag(SpanInfo.HiddenElement))
             {
                 double lenValue = Convert.ToDouble(currentElementDetails.Length);
                 var compareWith = measureStat.MinSectionLength;

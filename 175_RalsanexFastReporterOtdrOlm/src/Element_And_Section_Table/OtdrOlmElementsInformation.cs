@@ -18,6 +18,8 @@ using Ralsanex.Umm;
 using System.Text;
 using System;
 using CommonResources = Ralsanex.FastReporter.Common.Properties.Resources;
+using MeasureDirection = Ralsanex.FastReporter.LinkViewData.LinkViewData.MeasureDirection;
+using Convert = System.Convert;
 
 namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
 {
@@ -341,16 +343,16 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
 
                         // An element flagged as both span start and span end is marked as both
                         // link start and link end. Otherwise the single flag it carries decides.
-                        if ((element.SpanInfo & SpanInfo.StartSpan) == SpanInfo.StartSpan && (element.SpanInfo & SpanInfo.EndSpan) == SpanInfo.EndSpan)
+                        if ((element.SpanInfo & SpanInfo.Start) == SpanInfo.Start && (element.SpanInfo & SpanInfo.End) == SpanInfo.End)
                         {
                             elementInfo.IsLinkStartElement = true;
                             elementInfo.IsLinkEndElement = true;
                         }
-                        else if ((element.SpanInfo & SpanInfo.StartSpan) != SpanInfo.None)
+                        else if ((element.SpanInfo & SpanInfo.Start) != SpanInfo.None)
                         {
                             elementInfo.IsLinkStartElement = true;
                         }
-                        else if ((element.SpanInfo & SpanInfo.EndSpan) != SpanInfo.None)
+                        else if ((element.SpanInfo & SpanInfo.End) != SpanInfo.None)
                         {
                             elementInfo.IsLinkEndElement = true;
                         }
@@ -360,7 +362,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
                             // sub-element. That is either the sub-element merged at the A side or
                             // the one at index 0. The header takes its own event id, so the
                             // sub-element row that follows gets the next number.
-                            if (element.CableElementDetails?.MergedPosition == Direction.A || element.SubElementIndexInGroup == 0)
+                            if (element.CableElementDetails?.MergedPosition == Direction.Start || element.SubElementIndexInGroup == 0)
                             {
                                 var typeForGroupElement = GetElementType(element.GroupElement);
 
@@ -535,7 +537,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
                 dRow["ElementChanged"] = false;
             }
 
-            if ((iOlmLinkElement.Status & OlmElementStatus.Added) == OlmElementStatus.Added)
+            if ((iOlmLinkElement.Status & LinkElementStatus.AddedByUser) == LinkElementStatus.AddedByUser)
             {
                 dRow["ElementAdded"] = true;
             }
@@ -860,7 +862,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
                 case LinkElementType.OutOfRange:
                     elementType = Resources.ElementType_OutOfRange;
                     break;
-                case LinkElementType.Microbend:
+                case LinkElementType.Macrobend:
                     elementType = Resources.ELEMENTTYPE_MICROBEND;
                     break;
                 case LinkElementType.Fault:
@@ -1058,7 +1060,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
                 {
                     if (linkElementNode.Value.HasCableSpanEnd || linkElementNode.Value.HasCableSpanStartSpanEnd)
                     {
-                        var checkEndSpanElement = elements.Find(e => (e.SpanInfo & SpanInfo.EndSpan) == SpanInfo.EndSpan) as IElement;
+                        var checkEndSpanElement = elements.Find(e => (e.SpanInfo & SpanInfo.End) == SpanInfo.End) as IElement;
 
                         if (checkEndSpanElement == null)
                         {
@@ -1105,7 +1107,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
                         continue;
                     }
 
-                    if (element.CableElementDetails.MergedPosition == Direction.A || element.SubElementIndexInGroup == 0)
+                    if (element.CableElementDetails.MergedPosition == Direction.Start || element.SubElementIndexInGroup == 0)
                     {
                         if (((IElement)element).GroupElement != null)
                         {
@@ -1125,7 +1127,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
 
                             foreach (var element in elements)
                             {
-                                if (element.SubElements.Count > 0 && (element.SpanInfo & SpanInfo.EndSpan) == SpanInfo.EndSpan && ((IElement)element).GroupElement != null)
+                                if (element.SubElements.Count > 0 && (element.SpanInfo & SpanInfo.End) == SpanInfo.End && ((IElement)element).GroupElement != null)
                                 {
                                     checkEndSpanElement = (IElement)element;
                                     break;

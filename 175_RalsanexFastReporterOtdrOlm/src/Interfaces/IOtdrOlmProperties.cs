@@ -1,4 +1,4 @@
-using static Ralsanex.FastReporter.LinkViewData.LinkViewData;
+using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 
 namespace Ralsanex.FastReporter.OtdrOlm.Interfaces
 {

@@ -427,5 +427,32 @@ namespace Ralsanex.FastReporter.OtdrOlm.Properties {
                 return ResourceManager.GetString("Unknown", resourceCulture);
             }
         }
+            // Identification, location and link texts the OTDR/OLM measurement reads under this class (OtdrOlmBaseMeasurement.cs).
+        public static string A_B_MODEL => ResourceManager.GetString("A_B_MODEL", resourceCulture);
+        public static string A_B_SERIAL_NUMBER => ResourceManager.GetString("A_B_SERIAL_NUMBER", resourceCulture);
+        public static string B_A_MODEL => ResourceManager.GetString("B_A_MODEL", resourceCulture);
+        public static string B_A_SERIAL_NUMBER => ResourceManager.GetString("B_A_SERIAL_NUMBER", resourceCulture);
+        public static string Company => ResourceManager.GetString("Company", resourceCulture);
+        public static string Customer => ResourceManager.GetString("Customer", resourceCulture);
+        public static string Direction => ResourceManager.GetString("Direction", resourceCulture);
+        public static string FiberId => ResourceManager.GetString("FiberId", resourceCulture);
+        public static string FullFileName => ResourceManager.GetString("FullFileName", resourceCulture);
+        public static string GeneralIdentification => ResourceManager.GetString("GeneralIdentification", resourceCulture);
+        public static string Identification => ResourceManager.GetString("Identification", resourceCulture);
+        public static string JobID => ResourceManager.GetString("JobID", resourceCulture);
+        public static string LinkLength => ResourceManager.GetString("LinkLength", resourceCulture);
+        public static string LinkLoss => ResourceManager.GetString("LinkLoss", resourceCulture);
+        public static string LinkOrl => ResourceManager.GetString("LinkOrl", resourceCulture);
+        public static string Location => ResourceManager.GetString("Location", resourceCulture);
+        public static string LocationA => ResourceManager.GetString("LocationA", resourceCulture);
+        public static string LocationB => ResourceManager.GetString("LocationB", resourceCulture);
+        public static string Locations => ResourceManager.GetString("Locations", resourceCulture);
+        public static string MeasurementInstruments => ResourceManager.GetString("MeasurementInstruments", resourceCulture);
+        public static string MeasurementJob => ResourceManager.GetString("MeasurementJob", resourceCulture);
+        public static string MeasurementOperators => ResourceManager.GetString("MeasurementOperators", resourceCulture);
+        public static string MeasurementTypeIOLM_Config => ResourceManager.GetString("MeasurementTypeIOLM_Config", resourceCulture);
+        public static string Operators => ResourceManager.GetString("Operators", resourceCulture);
+        public static string Status => ResourceManager.GetString("Status", resourceCulture);
+        public static string TestDateTime => ResourceManager.GetString("TestDateTime", resourceCulture);
     }
 }

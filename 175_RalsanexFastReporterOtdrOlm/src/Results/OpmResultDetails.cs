@@ -89,12 +89,12 @@ namespace Ralsanex.FastReporter.OtdrOlm.Results
                 return @"---";
             }
 
-            if (double.IsNegativeInfinity(powerValue) || power.Accuracy == ValueAccuracy.AtLeast)
+            if (double.IsNegativeInfinity(powerValue) || power.Accuracy == ValueAccuracy.GreaterThan)
             {
                 return Ralsanex.FastReporter.Common.Properties.Resources.LowPower;
             }
 
-            if (double.IsPositiveInfinity(powerValue) || power.Accuracy == ValueAccuracy.UpTo)
+            if (double.IsPositiveInfinity(powerValue) || power.Accuracy == ValueAccuracy.UpperLimit)
             {
                 return Ralsanex.FastReporter.Common.Properties.Resources.HighPower;
             }
@@ -116,7 +116,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Results
             // A NaN or infinite power returns NotApplicable without being validated. Here the
             // power is turned into text with the current culture, while GetPowerValue uses the
             // invariant culture.
-            return double.IsNaN(opmResult.Power.DbmValue) || double.IsInfinity(opmResult.Power.DbmValue) ? Verdict.NotApplicable : OtdrOlmStatusCalculation.GetVerdictFromMeasureState(powerMeterThresholdsValidator.ValidatePower(opmResult.Power.ToString(CultureInfo.CurrentCulture), 0.0, new Wavelength(opmResult.Wavelength)));
+            return double.IsNaN(opmResult.Power.DbmValue) || double.IsInfinity(opmResult.Power.DbmValue) ? Verdict.Undetermined : OtdrOlmStatusCalculation.GetVerdictFromMeasureState(powerMeterThresholdsValidator.ValidatePower(opmResult.Power.ToString(CultureInfo.CurrentCulture), 0.0, new Wavelength(opmResult.Wavelength)));
         }
         #endregion
     }

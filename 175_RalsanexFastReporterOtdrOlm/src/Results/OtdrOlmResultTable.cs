@@ -51,13 +51,13 @@ namespace Ralsanex.FastReporter.OtdrOlm.Results
         private static ResultDataTable CreateOtdrOlmResultTable(OlmMeasurement olmMeasurement)
         {
             ResultDataTable otdrOlmResultTable = new ResultDataTable("OtdrOlmResultTable");
-            _ = otdrOlmResultTable.Columns.Add(new ResultDataColumn(L.Status, typeof(string)));
-            _ = otdrOlmResultTable.Columns.Add(new ResultDataColumn(L.Identifiers, typeof(string)));
+            otdrOlmResultTable.Columns.Add(new ResultDataColumn(L.Status, typeof(string)));
+            otdrOlmResultTable.Columns.Add(new ResultDataColumn(L.Identifiers, typeof(string)));
             // Each numeric column's decimal places come from the formatter setting for that
             // quantity, such as distance, loss or ORL.
             ushort decimalPlaces = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance);
-            _ = otdrOlmResultTable.Columns.Add(new ResultDataColumn(L.Length, typeof(string), decimalPlaces));
-            _ = otdrOlmResultTable.Columns.Add(new ResultDataColumn("VerdictLength", typeof(int), 0));
+            otdrOlmResultTable.Columns.Add(new ResultDataColumn(L.Length, typeof(string), decimalPlaces));
+            otdrOlmResultTable.Columns.Add(new ResultDataColumn("VerdictLength", typeof(int), 0));
             // Loss columns come before the ORL columns, and both come before the power columns.
             // This order sets the column order in the table.
             AddLossColumns(olmMeasurement.LinkResults, otdrOlmResultTable);
@@ -84,10 +84,10 @@ namespace Ralsanex.FastReporter.OtdrOlm.Results
                     });
             foreach (string waveLengthInformation in waveLengthInformations)
             {
-                _ =
+                
                 otdrOlmResultTable.Columns.Add(
                     new ResultDataColumn(L.Loss + " " + waveLengthInformation, typeof(string), decimalPlaces));
-                _ =
+                
                 otdrOlmResultTable.Columns.Add(
                     new ResultDataColumn("VerdictLoss" + waveLengthInformation, typeof(int), 0));
             }
@@ -109,10 +109,10 @@ namespace Ralsanex.FastReporter.OtdrOlm.Results
                         });
             foreach (string waveLengthInformation in waveLengthInformations)
             {
-                _ =
+                
                     otdrOlmResultTable.Columns.Add(
                         new ResultDataColumn(L.ORL + " " + waveLengthInformation, typeof(string), decimalPlaces));
-                _ =
+                
                     otdrOlmResultTable.Columns.Add(
                         new ResultDataColumn("VerdictORL" + waveLengthInformation, typeof(int), 0));
             }
@@ -147,7 +147,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Results
             // Each link result gets its own validator, bound to that result's wavelength.
             FillLinkLossAndOrl(olmMeasurement, dataRowResultTable);
             OpmResultDetails.FillOpmSpecificColumns(olmMeasurement, dataRowResultTable);
-            _ = otdrOlmResultTable.Rows.Add(dataRowResultTable);
+            otdrOlmResultTable.Rows.Add(dataRowResultTable);
         }
 
         /// <summary>
@@ -204,8 +204,8 @@ namespace Ralsanex.FastReporter.OtdrOlm.Results
             // show it differently. The same flag is passed to the loss validation.
             dataRowResultTable[L.Loss + " " + waveLength] =
                 OtdrFormatter.CurrentFormatter.FormatLoss(
-                    lossValue: linkResult.Loss,
-                    eventStatus: linkResult.UnderEstimatedLoss ? EventStatus.UnderEstimatedLoss : EventStatus.Normal);
+                    loss: linkResult.Loss,
+                    status: linkResult.UnderEstimatedLoss ? EventStatus.UnderEstimatedLoss : EventStatus.Normal);
             dataRowResultTable["VerdictLoss" + waveLength] = OtdrOlmStatusCalculation.GetVerdictFromMeasureState(
                 thresholdValidator.ValidateLinkLoss(linkResult.Loss, linkResult.UnderEstimatedLoss));
         }
@@ -222,8 +222,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Results
             // formatting on it uses the report's unit, not only this table.
             OtdrFormatter.CurrentFormatter.DistanceUnit = reportSettings.DistanceUnit;
             dataRowResultTable[L.Length] = OtdrFormatter.CurrentFormatter.FormatDistance(
-                olmMeasurement.LinkLength,
-                showKilometerReference: false);
+                olmMeasurement.LinkLength);
             // Length does not depend on wavelength, so NaN is passed in place of one.
             ThresholdsValidator thresholdValidator = new ThresholdsValidator(olmMeasurement.Thresholds, Double.NaN, olmMeasurement);
             dataRowResultTable["VerdictLength"] = OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdValidator.ValidateLinkLength(olmMeasurement.LinkLength));

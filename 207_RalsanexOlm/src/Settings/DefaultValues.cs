@@ -118,6 +118,21 @@ namespace Ralsanex.Olm.Settings
         public virtual double MaximumConnectorReflectance { get { return double.NaN; } }
         public virtual double MinimumConnectorLoss { get { return double.NaN; } }
         public virtual double MaximumConnectorLoss { get { return double.NaN; } }
+        // The splitter loss ranges by ratio (the OTDR/OLM threshold helper, 175), given by the derived product defaults.
+        public virtual double MinimumSplitterLoss1By2 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss1By2 { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss1By4 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss1By4 { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss1By8 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss1By8 { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss1By16 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss1By16 { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss1By32 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss1By32 { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss1By64 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss1By64 { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss1By128 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss1By128 { get { return double.NaN; } }
         public virtual double MinimumSpliceLoss { get { return double.NaN; } }
         public virtual double MaximumSpliceLoss { get { return double.NaN; } }
         public virtual double MinimumLaunchFiberLength { get { return double.NaN; } }

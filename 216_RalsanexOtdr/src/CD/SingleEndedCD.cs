@@ -214,7 +214,7 @@ namespace Ralsanex.Otdr.CD
 
         public double TypicalApdGain { get { return this.typicalApdGain; } set { this.typicalApdGain = value; } }
 
-        public FiberType FiberType { get { return this.fiberType; } set { this.fiberType = value; } }
+        public override FiberType FiberType { get { return this.fiberType; } set { this.fiberType = value; } }
 
         public PhysicalFiberCharacteristics PhysicalFiberCharacteristic { get { return this.physicalFiberCharacteristic; } set { this.physicalFiberCharacteristic = value; } }
 

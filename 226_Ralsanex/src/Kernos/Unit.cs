@@ -107,7 +107,7 @@ namespace Ralsanex.Kernos
         // Units the OTDR values (216's Distance, Pulse, Photocurrent) format and parse in: feet scale up to kilofeet (which
         // the distance formatter calls NauticalMile) and miles (Yard); Raw is a watt value left unscaled; Unknown and Undefined
         // mean no unit was given.
-        meter = Meter, Kilometer = 16003, PicoMeter = 11012, Feet = 91000, inch = 81000, NauticalMile = Kilofoot, Yard = 101000,
+        meter = Meter, Kilometer = 16003, PicoMeter = 11012, Centimeter = 11002, Feet = 91000, inch = 81000, NauticalMile = Kilofoot, Yard = 101000,
         PulseNanoSecond = 31009, Raw = 132000, Unknown = None, Undefined = None,
         // Names the reporting program's threshold grid (162) checks a range in: none, and the watt its power limits convert to.
         UNDEFINED = None, WATT = W, WATT_DESCALED = W,

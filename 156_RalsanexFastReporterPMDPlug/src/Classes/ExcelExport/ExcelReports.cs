@@ -16,6 +16,7 @@ using Ralsanex.Otdr.Pmd;
 using Ralsanex.FastReporter.Common.Classes;
 using Ralsanex.FastReporter.ContractLayer.Classes;
 using Ralsanex.FastReporter.ContractLayer.Enums;
+using Convert = System.Convert;
 
 namespace Ralsanex.FastReporter.PMDPlug.Classes.ExcelExport
 {

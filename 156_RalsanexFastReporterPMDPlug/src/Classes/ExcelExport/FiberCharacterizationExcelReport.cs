@@ -11,6 +11,7 @@ using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.PMDPlug.Properties;
 using Ralsanex.Kernos.Optical;
 
+using Ralsanex.FastReporter.CdPmd;
 namespace Ralsanex.FastReporter.PMDPlug.Classes.ExcelExport
 {
     /// <summary>

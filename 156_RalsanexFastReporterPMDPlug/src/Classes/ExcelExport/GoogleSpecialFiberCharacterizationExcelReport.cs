@@ -12,6 +12,7 @@ using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.PMDPlug.Properties;
 
+using Ralsanex.FastReporter.CdPmd;
 namespace Ralsanex.FastReporter.PMDPlug.Classes.ExcelExport
 {
     /// <summary>

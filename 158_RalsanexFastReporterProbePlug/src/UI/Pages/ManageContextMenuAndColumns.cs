@@ -5,7 +5,8 @@ using Ralsanex.FastReporter.Probe;
 using C1.Win.C1FlexGrid;
 using Ralsanex.FastReporter.ProbePlug.Classes;
 using System.Windows.Forms;
-using Ralsanex.FastReporter.ProbePlug.Classes.ProbeFileProcessing;
+using static Ralsanex.FastReporter.ProbePlug.Classes.ProbeFileProcessing;
+using ProbePlugSetting = Ralsanex.FastReporter.ProbePlug.Classes.ProbeFileProcessing.ProbePlugSetting;
 using System.ComponentModel;
 using Ralsanex.FastReporter.ProbePlug.Properties;
 

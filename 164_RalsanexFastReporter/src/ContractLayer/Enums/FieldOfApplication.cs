@@ -31,6 +31,9 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         [Description("Passive")]
         Passive = 7,
         [Description("Passive")]
-        PMD = Passive
+        PMD = Passive,
+        // The field of the OTDR/OLM measurements (175).
+        [Description("Optical Fiber")]
+        OpticalFiber = 8
     }
 }

@@ -18,6 +18,9 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         // A threshold the user sets on an OFM measurement (171).
         [Description("User Defined")]
         UserDefined,
+        // The link loss, length and ORL thresholds of the OTDR/OLM model (175).
+        [Description("Loss")]
+        Loss,
         // The PMD plug-in's thresholds (156): its factory (default), fail and absolute thresholds are basic ones.
         [Description("Basic")]
         Default = Basic,

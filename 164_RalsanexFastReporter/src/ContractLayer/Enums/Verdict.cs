@@ -35,6 +35,13 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         NotChecked,
 
         [Description("Not Tested")]
-        NotTested
+        NotTested,
+
+        // Verdicts of the OTDR/OLM model (175): a measurement not monitored, one set to pass by hand.
+        [Description("Not Monitored")]
+        NotMonitored,
+
+        [Description("Manual")]
+        Manual
     }
 }

@@ -44,21 +44,21 @@ public sealed class FileServices : IFileServices
         catch (System.Runtime.InteropServices.COMException)
         {
             // Non valid xsd
-            return E.LoadFileResult.Failed;
+            return E.LoadFileResult.RecognizedInvalid;
         }
         catch(UnauthorizedAccessException)
         {
-            return E.LoadFileResult.FileInvalidPermission;
+            return E.LoadFileResult.InSufficientRightsToOpen;
         }
         catch
         {
             //Unreadable Xml file
-            return E.LoadFileResult.Failed;
+            return E.LoadFileResult.RecognizedInvalid;
         }
 
         if (job == null)
         {
-            return E.LoadFileResult.Failed;
+            return E.LoadFileResult.RecognizedInvalid;
         }
 
         try
@@ -79,7 +79,7 @@ public sealed class FileServices : IFileServices
             {
                 // the file does not contains any measurements -> fail to load, even tough...
                 testFile = null;
-                return E.LoadFileResult.Failed;
+                return E.LoadFileResult.RecognizedInvalid;
 
             }
 
@@ -95,12 +95,12 @@ public sealed class FileServices : IFileServices
             // The plug service is added without a duplicate check here, unlike the job-file path.
             testFile.Service.Add(PlugService);
             testFile.PrimaryPlugService = PlugService;
-            return hasPMMeasurements ? E.LoadFileResult.SuccessWithPm : E.LoadFileResult.Success;
+            return hasPMMeasurements ? E.LoadFileResult.LoadedSuccessfully : E.LoadFileResult.Success;
         }
         catch
         {
             // some uncompliance measurement file
-            return E.LoadFileResult.LoadTestFileError;
+            return E.LoadFileResult.RecognizedInvalid;
         }
     }
 
@@ -110,7 +110,7 @@ public sealed class FileServices : IFileServices
     public E.LoadFileResult ReloadFile(string filePath, E.MeasurementDirection fileDirection, ref ITestFile testFile)
     {
         // Not supported
-        return E.LoadFileResult.LoadTestFileError;
+        return E.LoadFileResult.RecognizedInvalid;
     }
 
     public E.LoadFileResult LoadFile(KeyValuePair<Guid, string> filePath,
@@ -120,7 +120,7 @@ public sealed class FileServices : IFileServices
     {
         // Starts as LoadTestFileError; the branches below overwrite it, except that a
         // denied-access result must survive to the end.
-        E.LoadFileResult loadResult = E.LoadFileResult.LoadTestFileError;
+        E.LoadFileResult loadResult = E.LoadFileResult.RecognizedInvalid;
         OlmData? job = null;
 
         // check file extension 
@@ -136,11 +136,11 @@ public sealed class FileServices : IFileServices
         }
         catch(UnauthorizedAccessException)
         {
-            loadResult = E.LoadFileResult.FileInvalidPermission;
+            loadResult = E.LoadFileResult.InSufficientRightsToOpen;
         }
         catch
         {
-            loadResult = E.LoadFileResult.Failed;
+            loadResult = E.LoadFileResult.RecognizedInvalid;
         }
 
 
@@ -180,16 +180,16 @@ public sealed class FileServices : IFileServices
                 {
                     // the file does not contains any measurements -> fail to load, even tough...
                     testFile = null;
-                    loadResult = E.LoadFileResult.Failed;
+                    loadResult = E.LoadFileResult.RecognizedInvalid;
                 }
                 else if (testFile.Measurements.Count == measCount)
                 {
                     // If the measurements match count did not change, it means that we didn't find any new matching one
-                    loadResult = E.LoadFileResult.SuccessWithPm;
+                    loadResult = E.LoadFileResult.LoadedSuccessfully;
                 }
                 else
                 {
-                    loadResult = hasPMMeasurements ? E.LoadFileResult.SuccessWithPm : E.LoadFileResult.Success;
+                    loadResult = hasPMMeasurements ? E.LoadFileResult.LoadedSuccessfully : E.LoadFileResult.Success;
                     if (TargetMeasurementUtility.CanCreateFtTx(BaseServiceRepository.OlmSettings,
                                                                OlmProperties.CreateInstance()))
                     {
@@ -209,16 +209,16 @@ public sealed class FileServices : IFileServices
             catch
             {
                 // some uncompliance measurement file
-                loadResult = E.LoadFileResult.LoadTestFileError;
+                loadResult = E.LoadFileResult.RecognizedInvalid;
             }
 
         }
         else
         {
             // Keeps FileInvalidPermission; every other failure without a job becomes Failed.
-            if (loadResult != E.LoadFileResult.FileInvalidPermission)
+            if (loadResult != E.LoadFileResult.InSufficientRightsToOpen)
             {
-                loadResult = E.LoadFileResult.Failed;
+                loadResult = E.LoadFileResult.RecognizedInvalid;
             }
         }
 
@@ -229,7 +229,7 @@ public sealed class FileServices : IFileServices
     {
         // Loading by job path and test point is not supported and always fails with
         // LoadTestFileError.
-        return E.LoadFileResult.LoadTestFileError;
+        return E.LoadFileResult.RecognizedInvalid;
     }
 
     public void MergeMeasurements(List<IMeasurement> measurements)

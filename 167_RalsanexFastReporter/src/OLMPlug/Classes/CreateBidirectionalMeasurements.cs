@@ -125,7 +125,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                                     }
                                                 }
                                             }
-                                            else if ((measureBa.TestFile.Direction != MeasurementDirection.BiDirectional && measureAb.TestFile.Direction != MeasurementDirection.BiDirectional) &&
+                                            else if ((measureBa.TestFile.Direction != MeasurementDirection.Bidir && measureAb.TestFile.Direction != MeasurementDirection.Bidir) &&
                                                      OlmProperties.CreateInstance().DisplayVirtualBdr)
                                             {
                                                 //Create BDR file and merge
@@ -308,14 +308,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         // bidirectionalFile.
                         foreach (IPlugService s in abMeasure.TestFile.Service)
                         {
-                            s.FileServices.LoadFile(outputFilePath, MeasurementDirection.BiDirectional,
+                            s.FileServices.LoadFile(outputFilePath, MeasurementDirection.Bidir,
                                 out bidirectionalFile);
                         }
                     }
                 }
                 else
                 {
-                    bidirectionalFile = new OlmFile(olmData, outputFilePath, MeasurementDirection.BiDirectional, false);
+                    bidirectionalFile = new OlmFile(olmData, outputFilePath, MeasurementDirection.Bidir, false);
                 }
             }
 

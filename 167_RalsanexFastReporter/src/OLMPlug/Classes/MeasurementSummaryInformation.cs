@@ -19,7 +19,7 @@ using Ralsanex.FastReporter.iOLM.Classes.SummaryTestParameterInformation;
 using Ralsanex.FastReporter.iOLM.Converters;
 using MeasurementSummaryTestParameterInformation = Ralsanex.FastReporter.iOLM.Classes.MeasurementSummaryTestParameterInformation;
 using SplitterSequence = Ralsanex.FastReporter.Common.SplitterSequence;
-using FiberType = Ralsanex.Olm.FiberType;
+using FiberType = Ralsanex.Otdr.FiberTypes;
 using Ralsanex.Olm.Topology.Ui;
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes
@@ -99,7 +99,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// <returns>Returns the group of result information.</returns>
         private Group BuildResultInfo(IMeasure measure)
         {
-            CompletionStatus completionStatus = CompletionStatus.Undefined;
+            CompletionStatus completionStatus = CompletionStatus.NotDone;
             LinkResultCollection linkResults = null;
             BidirectionalResultCollection bdrLinkResults = null;
             completionStatus = GetLinkResultAndCompletionStatus(measure, completionStatus, ref linkResults, ref bdrLinkResults);
@@ -666,7 +666,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // its ratio.
                     unbalancedSplitterResult += string.Format("Stand.-{0}", linkElement.SplitterRatio);
                 }
-                else if (linkElement.Type == LinkElementType.Unbalanced)
+                else if (linkElement.Type == LinkElementType.UnbalancedSplitter)
                 {
                     if (!string.IsNullOrEmpty(unbalancedSplitterResult))
                     {
@@ -760,7 +760,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             string fiberString;
             switch (fiberEnum)
             {
-                case FiberTypes.Undefined:
+                case FiberTypes.Unspecified:
                     fiberString = string.Format(Common.Properties.Resources.Unspecified);
                     break;
                 case FiberTypes.OM1:

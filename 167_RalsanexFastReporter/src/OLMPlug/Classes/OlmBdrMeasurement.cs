@@ -78,7 +78,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
         public ThresholdItemCollection MeasurementThresholds { get; set; } = new ThresholdItemCollection();
 
-        public Verdict Status { get; set; } = Verdict.None;
+        public Verdict Status { get; set; } = Verdict.Undetermined;
 
         public CustomPropertiesCollection CustomProperties { get; } = new CustomPropertiesCollection();
 
@@ -92,7 +92,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         public OlmBdrMeasurement(OlmBidirectionalMeasurement measure, ITestFile testFile)
         {
             TestFile = testFile;
-            FieldOfApplication = FieldOfApplication.Olm;
+            FieldOfApplication = FieldOfApplication.OpticalFiber;
             CustomProperties.Add("IsBdrMeasurement", true);
             // Older file layouts are upgraded only for iOLM BDR and JOB sources. This happens
             // before any threshold is read, so the snapshots already reflect the converted form.
@@ -201,18 +201,18 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             // Status is reset to None first. Because of this, SetMeasurementStatus always takes
             // the new verdict, and a verdict from an earlier threshold set cannot carry over.
-            Status = Verdict.None;
+            Status = Verdict.Undetermined;
             MeasureState globalState = MeasureState.Valid;
             Dictionary<string, MeasureState> detailedStatus = (MeasurementReaderObject as OlmBidirectionalMeasurement).GetDetailedStatus();
             if (detailedStatus.Count > 0)
             {
                 foreach (KeyValuePair<string, MeasureState> item in detailedStatus)
                 {
-                    if (item.Value == MeasureState.Unacceptable)
+                    if (item.Value == MeasureState.Fail)
                     {
-                        globalState = MeasureState.Unacceptable;
+                        globalState = MeasureState.Fail;
                     }
-                    else if (item.Value == MeasureState.Invalid && globalState != MeasureState.Unacceptable)
+                    else if (item.Value == MeasureState.Invalid && globalState != MeasureState.Fail)
                     {
                         globalState = MeasureState.Invalid;
                     }
@@ -239,11 +239,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 Status = verdictFromMeasureState;
             }
-            else if (Status == Verdict.None)
+            else if (Status == Verdict.Undetermined)
             {
                 Status = verdictFromMeasureState;
             }
-            else if (Status == Verdict.Pass && verdictFromMeasureState != Verdict.None)
+            else if (Status == Verdict.Pass && verdictFromMeasureState != Verdict.Undetermined)
             {
                 Status = verdictFromMeasureState;
             }
@@ -337,7 +337,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 SetStatus();
                 MeasurementWindowInfo.Status.Value = OtdrOlmStatusCalculation.GetStatus(Status);
-                TestFile.Status = Verdict.None;
+                TestFile.Status = Verdict.Undetermined;
                 // Only test files that implement ITestFileStatus recompute their status. Other
                 // files keep the None set just above.
                 if (TestFile is ITestFileStatus)
@@ -596,7 +596,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 SetStatus();
                 MeasurementWindowInfo.Status.Value = OtdrOlmStatusCalculation.GetStatus(Status);
-                TestFile.Status = Verdict.None;
+                TestFile.Status = Verdict.Undetermined;
                 if (TestFile is ITestFileStatus)
                 {
                     (TestFile as ITestFileStatus).SetFileStatus();
@@ -868,7 +868,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // the same way as the mapping in BuildThresholdsFromApplication.
             if (MeasurementType == Ralsanex.FastReporter.iOLM.Properties.Resources.MeasurementTypeIOLM_Config && bdrMeasure.MeasurementAB.FiberTypes == FiberTypes.BiDirectional)
             {
-                fiberTypes = FiberTypes.SM;
+                fiberTypes = FiberTypes.SingleMode;
             }
             else
             {
@@ -1017,19 +1017,19 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             if (field2.DisplayValue != Ralsanex.FastReporter.iOLM.Properties.Resources.None)
             {
                 LinkElement linkElement = new LinkElement();
-                linkElement.Type = LinkElementType.SplitterElement;
+                linkElement.Type = LinkElementType.Splitter;
                 linkElement.SplitterRatio = GetRatio(field2);
                 LinkElement linkElement2 = linkElement;
                 if (field3.DisplayValue != Ralsanex.FastReporter.iOLM.Properties.Resources.None)
                 {
                     LinkElement linkElement3 = new LinkElement();
-                    linkElement3.Type = LinkElementType.SplitterElement;
+                    linkElement3.Type = LinkElementType.Splitter;
                     linkElement3.SplitterRatio = GetRatio(field3);
                     LinkElement linkElement4 = linkElement3;
                     if (field4.DisplayValue != Ralsanex.FastReporter.iOLM.Properties.Resources.None)
                     {
                         LinkElement linkElement5 = new LinkElement();
-                        linkElement5.Type = LinkElementType.SplitterElement;
+                        linkElement5.Type = LinkElementType.Splitter;
                         linkElement5.SplitterRatio = GetRatio(field4);
                         LinkElement item = linkElement5;
                         linkElementCollection.Add(item);
@@ -1075,11 +1075,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 TestFile.Status = currentState;
             }
-            else if (TestFile.Status == Verdict.Pass && currentState != Verdict.None)
+            else if (TestFile.Status == Verdict.Pass && currentState != Verdict.Undetermined)
             {
                 TestFile.Status = currentState;
             }
-            else if (TestFile.Status == Verdict.None)
+            else if (TestFile.Status == Verdict.Undetermined)
             {
                 TestFile.Status = currentState;
             }
@@ -1755,7 +1755,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             }
             else if (fiberTypes == FiberTypes.BiDirectional)
             {
-                fiberTypes = FiberTypes.SM;
+                fiberTypes = FiberTypes.SingleMode;
             }
 
             AppThresholdHelperClass appThresholdHelperClass = AppThresholdHelperClass.CreateInstance();
@@ -1863,7 +1863,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             }
             else if (fiberTypes == FiberTypes.BiDirectional)
             {
-                fiberTypes = FiberTypes.SM;
+                fiberTypes = FiberTypes.SingleMode;
             }
 
             if (olmMeasure.MeasurementAB.WavelengthsUsed == null || olmMeasure.MeasurementAB.WavelengthsUsed.Length == 0)

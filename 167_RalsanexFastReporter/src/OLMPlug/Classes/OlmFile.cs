@@ -176,12 +176,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
         private MeasurementDirection GetDirection()
         {
-            var direction = MeasurementDirection.OneWay;
+            var direction = MeasurementDirection.AB;
             foreach (var measurement in Measurements)
             {
-                if (direction == MeasurementDirection.TwoWay)
+                if (direction == MeasurementDirection.Bidir)
                 {
-                    direction = MeasurementDirection.TwoWay;
+                    direction = MeasurementDirection.Bidir;
                     break;
                 }
             }
@@ -336,17 +336,17 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             if (data.OlmBidirectionalMeasures.Count > 0)
             {
-                direction = MeasurementDirection.TwoWay;
+                direction = MeasurementDirection.Bidir;
             }
             else
             {
                 var measure = (Ralsanex.Olm.OlmMeasurement)data.OlmMeasures[0];
-                direction = MeasurementDirection.OneWay;
+                direction = MeasurementDirection.AB;
                 if (measure.FiberInformation != null)
                 {
-                    if (measure.FiberInformation.LocationsDirection == LocationsDirection.BtoA)
+                    if (measure.FiberInformation.LocationsDirection == LocationsDirection.BToA)
                     {
-                        direction = MeasurementDirection.Reverse;
+                        direction = MeasurementDirection.BA;
                     }
                 }
                 else
@@ -366,26 +366,26 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         private void SetFileDirection(MeasurementDirection direction)
         {
-            if (DirectionField != MeasurementDirection.TwoWay)
+            if (DirectionField != MeasurementDirection.Bidir)
             {
                 var data = (OlmData)DataReaderObject;
                 switch (direction)
                 {
-                    case MeasurementDirection.OneWay:
+                    case MeasurementDirection.AB:
                         foreach (var measure in data.Measures)
                         {
                             if (measure.FiberInformation != null)
                             {
-                                measure.FiberInformation.LocationsDirection = LocationsDirection.AtoB;
+                                measure.FiberInformation.LocationsDirection = LocationsDirection.AToB;
                             }
                         }
                         break;
-                    case MeasurementDirection.Reverse:
+                    case MeasurementDirection.BA:
                         foreach (var measure in data.Measures)
                         {
                             if (measure.FiberInformation != null)
                             {
-                                measure.FiberInformation.LocationsDirection = LocationsDirection.BtoA;
+                                measure.FiberInformation.LocationsDirection = LocationsDirection.BToA;
                             }
                         }
                         break;
@@ -472,7 +472,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // wavelength is not single mode.
                     if (TestConfigurationConverter.UpdateRequired(measurementObj))
                     {
-                        measurementObj.FiberTypes = FiberTypes.Sm;
+                        measurementObj.FiberTypes = FiberTypes.SingleMode;
 
                         var iolmConfigDefaultValues = new DefaultValues();
                         var wavelengths = new List<double>();

@@ -115,7 +115,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                       if (!isFirstMeasurement)
                       {
                           var otdrParam = new OtdrParameters();
-                          otdrParam.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics(1.55e-06, FiberCode.SM_9_125));                                           
+                          otdrParam.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics(1.55e-06, FiberCode.SingleMode));                                           
                           otdrParam.Wavelength = 1.55e-06;
                           olmMeasure.OtdrParameters.Add(otdrParam);
                       }
@@ -123,7 +123,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                       if (!isSecondMeasurement)
                       {
                           var otdrParam = new OtdrParameters();
-                          otdrParam.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics(8.5e-07, FiberCode.SM_9_125));
+                          otdrParam.PhysicalFiberCharacteristics.Add(new PhysicalFiberCharacteristics(8.5e-07, FiberCode.SingleMode));
                           otdrParam.Wavelength = 8.5e-07;
                           olmMeasure.OtdrParameters.Add(otdrParam);
                       }
@@ -161,11 +161,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     OlmData olmData = testFile.DataReaderObject as OlmData;
                     if (olmData != null && olmData.OlmBidirectionalMeasures[0].MeasurementAB.Equals(olmMeasure))
                     {
-                        Direction = MeasurementDirection.A_B;
+                        Direction = MeasurementDirection.AB;
                     }
                     else
                     {
-                        Direction = MeasurementDirection.B_A;
+                        Direction = MeasurementDirection.BA;
                     }
 
                     return;
@@ -179,7 +179,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
                 else
                 {
-                    Direction = MeasurementDirection.A_B;
+                    Direction = MeasurementDirection.AB;
                 }
 
                 if (olmMeasure.FiberInformation == null)
@@ -225,12 +225,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             switch (locationsDirection)
             {
-                case LocationsDirection.A_To_B:
-                    return MeasurementDirection.A_B;
-                case LocationsDirection.B_To_A:
-                    return MeasurementDirection.B_A;
+                case LocationsDirection.AToB:
+                    return MeasurementDirection.AB;
+                case LocationsDirection.BToA:
+                    return MeasurementDirection.BA;
                 default:
-                    return MeasurementDirection.A_B;
+                    return MeasurementDirection.AB;
             }
         }
 
@@ -693,7 +693,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
                 else if (field.Name == "Direction")
                 {
-                    if (TestFile.Direction != MeasurementDirection.A_B_And_B_A || TestFile.Direction != MeasurementDirection.AB_BA)
+                    if (TestFile.Direction != MeasurementDirection.AB_BA_Bidir || TestFile.Direction != MeasurementDirection.AB_BA)
                     {
                         UpdateDirection(field);
                     }
@@ -952,14 +952,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         private void GetBackScatterIorValue(FiberCode fiberCode)
         {
-            if (fiberCode.Equals(FiberCode.MM_50_125) || fiberCode.Equals(FiberCode.MM_62_125))
+            if (fiberCode.Equals(FiberCode.MultiMode50) || fiberCode.Equals(FiberCode.MultiMode62_5))
             {
                 Field fldIor = new Field("IOR", 1.49);
                 UpdateTestSettingsIor850(fldIor);
                 if (OlmBaseFileProcessing.IsRawDataPresentInFile())
                 {
                     Field fldBackScatterIor;
-                    if (fiberCode.Equals(FiberCode.MM_50_125))
+                    if (fiberCode.Equals(FiberCode.MultiMode50))
                     {
                         fldBackScatterIor = new Field("Backscatter", -66.3);
                         UpdateTestSettingsBackScatter850(fldBackScatterIor);
@@ -1471,11 +1471,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 // Any size other than 50 or 62.5 µm leaves the default FiberCode value.
                 if (field.Value.ToString() == "50 µm")
                 {
-                    fiberCode = FiberCode.MM_50_125;
+                    fiberCode = FiberCode.MultiMode50;
                 }
                 else if (field.Value.ToString() == "62.5 µm")
                 {
-                    fiberCode = FiberCode.MM_62_125;
+                    fiberCode = FiberCode.MultiMode62_5;
                 }
 
                 LinkAnalysis analysis = new LinkAnalysis(olmMeasure);
@@ -1511,12 +1511,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     {
                         if (field.Value.ToString() == "50 µm")
                         {
-                            fiberCode = FiberCode.MM_50_125;
+                            fiberCode = FiberCode.MultiMode50;
                             otdrParameters.PhysicalFiberCharacteristics[0].FiberCode = fiberCode;
                         }
                         else if (field.Value.ToString() == "62.5 µm")
                         {
-                            fiberCode = FiberCode.MM_62_125;
+                            fiberCode = FiberCode.MultiMode62_5;
                             // For 62.5 µm the code is written to the second characteristic.
                             // UpdateFiberSizeToTrace adds that slot when it is missing, so on that
                             // path it is added first.
@@ -1525,7 +1525,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     }
                     else if (field.Value.ToString() == "9 µm")
                     {
-                        fiberCode = FiberCode.SM_9_125;
+                        fiberCode = FiberCode.SingleMode;
                         otdrParameters.PhysicalFiberCharacteristics[0].FiberCode = fiberCode;
                     }
                 }
@@ -1563,13 +1563,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                 if (resetToDefault)
                                 {
                                     otdrParameter.PhysicalFiberCharacteristics[0] =
-                                        new PhysicalFiberCharacteristics(otdrParameter.Wavelength, FiberCode.SM_9_125)
+                                        new PhysicalFiberCharacteristics(otdrParameter.Wavelength, FiberCode.SingleMode)
                                         {
-                                            FiberCode = FiberCode.SM_9_125
+                                            FiberCode = FiberCode.SingleMode
                                         };
                                 }
 
-                                otdrParameter.PhysicalFiberCharacteristics[0].FiberCode = FiberCode.SM_9_125;
+                                otdrParameter.PhysicalFiberCharacteristics[0].FiberCode = FiberCode.SingleMode;
                             }
 
                             break;
@@ -1579,12 +1579,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                 if (resetToDefault)
                                 {
                                     otdrParameter.PhysicalFiberCharacteristics[0] =
-                                        new PhysicalFiberCharacteristics(otdrParameter.Wavelength, FiberCode.MM_50_125)
+                                        new PhysicalFiberCharacteristics(otdrParameter.Wavelength, FiberCode.MultiMode50)
                                         {
-                                            FiberCode = FiberCode.MM_50_125
+                                            FiberCode = FiberCode.MultiMode50
                                         };
                                 }
-                                otdrParameter.PhysicalFiberCharacteristics[0].FiberCode = FiberCode.MM_50_125;
+                                otdrParameter.PhysicalFiberCharacteristics[0].FiberCode = FiberCode.MultiMode50;
                             }
 
                             break;
@@ -1602,13 +1602,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                 {
                                     otdrParameter.PhysicalFiberCharacteristics[1] =
                                         new PhysicalFiberCharacteristics(otdrParameter.Wavelength,
-                                            FiberCode.MM_62_125)
+                                            FiberCode.MultiMode62_5)
                                         {
-                                            FiberCode = FiberCode.MM_62_125
+                                            FiberCode = FiberCode.MultiMode62_5
                                         };
                                 }
 
-                                otdrParameter.PhysicalFiberCharacteristics[1].FiberCode = FiberCode.MM_62_125;
+                                otdrParameter.PhysicalFiberCharacteristics[1].FiberCode = FiberCode.MultiMode62_5;
 
                             }
 
@@ -1665,12 +1665,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             TestFile.Direction = (MeasurementDirection)field.Value;
             Direction = (MeasurementDirection)field.Value;
 
-            if (Direction == MeasurementDirection.A_B)
+            if (Direction == MeasurementDirection.AB)
             {
                 MeasurementWindowInfo.Direction.Value = "A->B";
                 TestFile.FileWindowInfo.Direction.Value = "A->B";
             }
-            else if (Direction == MeasurementDirection.B_A)
+            else if (Direction == MeasurementDirection.BA)
             {
                 MeasurementWindowInfo.Direction.Value = "B->A";
                 TestFile.FileWindowInfo.Direction.Value = "B->A";
@@ -1977,8 +1977,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                 // MM_62_125 at 850 nm, the new IOR is written to
                                 // PhysicalFiberCharacteristics[1].
                                 if ((item.Wavelength * Math.Pow(10, 9)) == 1550 || olmMeasure.FiberInformation.Code == default(FiberCode)
-                                    || olmMeasure.FiberInformation.Code == FiberCode.SM_9_125
-                                    || (olmMeasure.FiberInformation.Code == FiberCode.MM_50_125 && (item.Wavelength * Math.Pow(10, 9)) == 850))
+                                    || olmMeasure.FiberInformation.Code == FiberCode.SingleMode
+                                    || (olmMeasure.FiberInformation.Code == FiberCode.MultiMode50 && (item.Wavelength * Math.Pow(10, 9)) == 850))
                                 {
                                     item.PhysicalFiberCharacteristics[0].Ior = Convert.ToDouble(field.Value);
                                 }
@@ -2034,7 +2034,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                 // For backscatter, index 0 is used for 1550 nm, for 50/125 at 850
                                 // nm, and for an unset fiber code. Unlike the IOR rule, SM_9_125
                                 // at 850 nm is not listed here, so that case goes to index 1.
-                                if (((item.Wavelength * Math.Pow(10, 9)) == 1550) || ((item.Wavelength * Math.Pow(10, 9)) == 850 && olmMeasure.FiberInformation.Code == FiberCode.MM_50_125) || (olmMeasure.FiberInformation.Code == default(FiberCode)))
+                                if (((item.Wavelength * Math.Pow(10, 9)) == 1550) || ((item.Wavelength * Math.Pow(10, 9)) == 850 && olmMeasure.FiberInformation.Code == FiberCode.MultiMode50) || (olmMeasure.FiberInformation.Code == default(FiberCode)))
                                 {
                                     item.PhysicalFiberCharacteristics[0].Rbs = Convert.ToDouble(field.Value);
                                 }

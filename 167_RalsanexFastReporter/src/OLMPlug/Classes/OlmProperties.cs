@@ -15,7 +15,7 @@ using Ralsanex.Kernos;
 using Ralsanex.FastReporter.iOLM.Classes;
 using Ralsanex.FastReporter.iOLM.Properties;
 using Ralsanex.Olm.Settings;
-using static Ralsanex.FastReporter.LinkViewData.LinkViewData;
+using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes
 {
@@ -742,7 +742,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 ApplicationThresholds = new Dictionary<string, OlmThresholds>();
                 elementTolerance = 5;
-                ElementMatchingMethod = MatchingType.Near;
+                ElementMatchingMethod = MatchingType.ByPosition;
                 displayVirtualBdr = false;
                 enableFtTxMode = false;
                 loopLength = 0;
@@ -961,23 +961,23 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                 BuildElementMatchingMethodFromFactoryDefaultTemplate();
                         else
                             ElementMatchingMethod =
-                                (elementMatchingMethodNode.InnerText.Trim() == MatchingType.Address.ToString())
-                                    ? MatchingType.Address
-                                    : MatchingType.Near;
+                                (elementMatchingMethodNode.InnerText.Trim() == MatchingType.ByNumber.ToString())
+                                    ? MatchingType.ByNumber
+                                    : MatchingType.ByPosition;
                     }
-                    else ElementMatchingMethod = MatchingType.Near;
+                    else ElementMatchingMethod = MatchingType.ByPosition;
                 }
-                else ElementMatchingMethod = MatchingType.Near;
+                else ElementMatchingMethod = MatchingType.ByPosition;
             }
 
             private LinkViewData.LinkViewData.MatchingType BuildElementMatchingMethodFromFactoryDefaultTemplate()
             {
-                LinkViewData.LinkViewData.MatchingType elementMatchingMethod = MatchingType.Near;
+                LinkViewData.LinkViewData.MatchingType elementMatchingMethod = MatchingType.ByPosition;
                 XmlNode matchingVal =
                         OlmProperties.olmProperties.FactorydefaultProjectSettings.DocumentElement.SelectSingleNode("OLM").SelectSingleNode("ElementMatchingMethod");
 
                 if (matchingVal != null)
-                    elementMatchingMethod = (matchingVal.InnerText.Trim() == MatchingType.Address.ToString()) ? MatchingType.Address : MatchingType.Near;
+                    elementMatchingMethod = (matchingVal.InnerText.Trim() == MatchingType.ByNumber.ToString()) ? MatchingType.ByNumber : MatchingType.ByPosition;
 
                 return elementMatchingMethod;
             }
@@ -1197,7 +1197,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     {
                         FiberTypes.OS1,
                         FiberTypes.OS2,
-                        FiberTypes.MM,
+                        FiberTypes.MultiMode,
                         FiberTypes.PM1550,
                         FiberTypes.NZDNVD,
                         FiberTypes.TB

@@ -78,14 +78,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         // array length follows that list instead of WavelengthsUsed; this branch
                         // is only reached when WavelengthsUsed is non-empty.
                         var indexLength = olm.WavelengthsUsed.Length;
-                        if (olm.OtdrTraceType == OtdrTraceType.Otdr && olm.OtdrParameters != null)
+                        if (olm.OtdrTraceType == OtdrTraceType.Normal && olm.OtdrParameters != null)
                             indexLength = olm.OtdrParameters.Count;
                         var wavelengths = new Wavelength[indexLength];
                         for (int i = 0; i < wavelengths.Length; i++)
                         {
                             var waveLength = new Wavelength
                             {
-                                Value = olm.OtdrTraceType == OtdrTraceType.Otdr
+                                Value = olm.OtdrTraceType == OtdrTraceType.Normal
                                     ? olm.OtdrParameters[i].Wavelength
                                     : olm.WavelengthsUsed[i]
                             };

@@ -8,7 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using Ralsanex.FastReporter.OLMPlug.Classes.Common;
+using Ralsanex.FastReporter.Common;
 
 namespace Ralsanex.FastReporter.iOLM.Classes
 {

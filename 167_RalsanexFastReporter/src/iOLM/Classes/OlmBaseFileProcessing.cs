@@ -24,6 +24,7 @@ using Unit = Ralsanex.Kernos.Unit;
 using Convert = System.Convert;
 using Wavelength = Ralsanex.Otdr.Value.Wavelength;
 using ThresholdValue = Ralsanex.Kernos.Threshold.ThresholdValue;
+using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
 using CommonResources = Ralsanex.FastReporter.Common.Properties.Resources;
 
 namespace Ralsanex.FastReporter.iOLM.Classes
@@ -253,23 +254,23 @@ namespace Ralsanex.FastReporter.iOLM.Classes
         /// </summary>
         public static Verdict SetFileStatus(List<IMeasurement> measurements)
         {
-            Verdict fileStatus = Verdict.PASS;
+            Verdict fileStatus = Verdict.Pass;
 
             foreach (IMeasurement measurement in measurements)
             {
 
-                if (measurement.Status == Verdict.PASS)
+                if (measurement.Status == Verdict.Pass)
                 {
-                    fileStatus = (fileStatus == Verdict.NA) ? Verdict.NA : Verdict.PASS;
+                    fileStatus = (fileStatus == Verdict.Unknown) ? Verdict.Unknown : Verdict.Pass;
                 }
-                if (measurement.Status == Verdict.FAIL)
+                if (measurement.Status == Verdict.Fail)
                 {
-                    fileStatus = Verdict.FAIL;
+                    fileStatus = Verdict.Fail;
                     break;
                 }
-                if (measurement.Status == Verdict.NA)
+                if (measurement.Status == Verdict.Unknown)
                 {
-                    fileStatus = Verdict.NA;
+                    fileStatus = Verdict.Unknown;
                 }
             }
             return fileStatus;
@@ -277,8 +278,8 @@ namespace Ralsanex.FastReporter.iOLM.Classes
 
         public static Verdict GetVerdictFromOlmMeasurement(Measure measurement)
         {
-            Verdict verdict = Verdict.PASS;
-            MeasureState overAllMeasureState = MeasureState.UNDEFINED;
+            Verdict verdict = Verdict.Pass;
+            MeasureState overAllMeasureState = MeasureState.None;
             Dictionary<string, MeasureState> detailedStatus = new Dictionary<string, MeasureState>();
             // A null measure, or one with no detailed status, is reported as PASS.
             if (measurement != null)
@@ -298,13 +299,13 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                     // and maps to NA.
                     foreach (KeyValuePair<string, MeasureState> item in detailedStatus)
                     {
-                        if (item.Value == MeasureState.FAILED)
+                        if (item.Value == MeasureState.Fail)
                         {
-                            overAllMeasureState = MeasureState.FAILED;
+                            overAllMeasureState = MeasureState.Fail;
                         }
-                        else if (item.Value == MeasureState.CORRECT && overAllMeasureState != MeasureState.FAILED)
+                        else if (item.Value == MeasureState.Pass && overAllMeasureState != MeasureState.Fail)
                         {
-                            overAllMeasureState = MeasureState.CORRECT;
+                            overAllMeasureState = MeasureState.Pass;
                         }
                     }
                     verdict = GetVerdictFromStatus(overAllMeasureState);
@@ -319,39 +320,39 @@ namespace Ralsanex.FastReporter.iOLM.Classes
         /// </summary>
         public static MeasureState GetConsolidatedMeasureStatus(MeasureState previousStatus, MeasureState currentStatus)
         {
-            MeasureState returnStatus = MeasureState.CORRECT;
-            if (currentStatus == MeasureState.CORRECT)
+            MeasureState returnStatus = MeasureState.Pass;
+            if (currentStatus == MeasureState.Pass)
             {
-                if (previousStatus == MeasureState.UNDEFINED)
+                if (previousStatus == MeasureState.None)
                 {
-                    returnStatus = MeasureState.UNDEFINED;
+                    returnStatus = MeasureState.None;
                 }
-                else if (previousStatus == MeasureState.FAILED)
+                else if (previousStatus == MeasureState.Fail)
                 {
-                    returnStatus = MeasureState.FAILED;
+                    returnStatus = MeasureState.Fail;
                 }
                 else
                 {
-                    returnStatus = MeasureState.CORRECT;
+                    returnStatus = MeasureState.Pass;
                 }
             }
-            else if (currentStatus == MeasureState.FAILED)
+            else if (currentStatus == MeasureState.Fail)
             {
-                returnStatus = MeasureState.FAILED;
+                returnStatus = MeasureState.Fail;
             }
-            else if (currentStatus == MeasureState.UNDEFINED)
+            else if (currentStatus == MeasureState.None)
             {
-                if (previousStatus == MeasureState.UNDEFINED)
+                if (previousStatus == MeasureState.None)
                 {
-                    returnStatus = MeasureState.UNDEFINED;
+                    returnStatus = MeasureState.None;
                 }
-                else if (previousStatus == MeasureState.FAILED)
+                else if (previousStatus == MeasureState.Fail)
                 {
-                    returnStatus = MeasureState.FAILED;
+                    returnStatus = MeasureState.Fail;
                 }
                 else
                 {
-                    returnStatus = MeasureState.UNDEFINED;
+                    returnStatus = MeasureState.None;
                 }
             }
             return returnStatus;
@@ -369,10 +370,10 @@ namespace Ralsanex.FastReporter.iOLM.Classes
             // Any other time format gives an empty string.
             switch (BaseServiceRepository.ReportSettings.TimeFormat)
             {
-                case TimeFormat.Host:
+                case TimeFormat.LocalTime:
                     dateFormat = GetLocalDateFormatForOlmFile(dateTime);
                     break;
-                case TimeFormat.UTC:
+                case TimeFormat.UniversalTime:
                     dateFormat = GetUniversalDateFormatForOlmFile(dateTime);
                     break;
             }
@@ -586,7 +587,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                 case LinkElementType.Connector:
                     elementName = string.IsNullOrEmpty(linkElement.CustomElementName) ? Resources.ElementType_Connector : linkElement.CustomElementName;
                     break;
-                case LinkElementType.Microbend:
+                case LinkElementType.Macrobend:
                     elementName = Resources.ELEMENTTYPE_MICROBEND;
                     break;
                 case LinkElementType.OutOfRange:
@@ -663,7 +664,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
 
         internal static IMeasurement GetAverageMeasurementFromBdrFile(ITestFile file)
         {
-            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.BIDIR);
+            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.Bidir);
         }
 
         internal static IMeasurement GetAbMeasurementFromBdrFile(ITestFile file)
@@ -744,7 +745,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
         private static CustomElementCollection GetUsedCustomElements(IMeasurement measurement)
         {
             CustomElementCollection customElements = new CustomElementCollection();
-            var collection = (measurement.Direction is MeasurementDirection.BIDIR) ? (measurement.MeasurementReaderObject as OlmBidirectionalMeasurement).CustomElements : (measurement.MeasurementReaderObject as OlmMeasurement).CustomElements;
+            var collection = (measurement.Direction is MeasurementDirection.Bidir) ? (measurement.MeasurementReaderObject as OlmBidirectionalMeasurement).CustomElements : (measurement.MeasurementReaderObject as OlmMeasurement).CustomElements;
             foreach (CustomElement customElement in collection)
             {
                 if (OlmBaseService.CheckIfElementExist(customElement, measurement))
@@ -840,7 +841,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                 var customElement = pair.Key;
                 var thresholdCollection = pair.Value;
                 Thresholds olmThresholds = null;
-                if (measurement.Direction == MeasurementDirection.BIDIR)
+                if (measurement.Direction == MeasurementDirection.Bidir)
                     olmThresholds = (measurement.MeasurementReaderObject as OlmBidirectionalMeasurement).Thresholds;
                 else
                     olmThresholds = (measurement.MeasurementReaderObject as OlmMeasurement).Thresholds;
@@ -1005,24 +1006,24 @@ namespace Ralsanex.FastReporter.iOLM.Classes
 
         internal static Verdict GetVerdictFromStatus(MeasureState state)
         {
-            Verdict verdict = Verdict.PASS;
+            Verdict verdict = Verdict.Pass;
 
             // Any state not listed here stays PASS.
             switch (state)
             {
-                case MeasureState.FAILED:
-                case MeasureState.PARTIAL_FAILURE:
-                    verdict = Verdict.FAIL;
+                case MeasureState.Fail:
+                case MeasureState.FailWithRisk:
+                    verdict = Verdict.Fail;
                     break;
-                case MeasureState.UNDEFINED:
-                case MeasureState.NOT_MEASURED:
-                    verdict = Verdict.NA;
+                case MeasureState.None:
+                case MeasureState.NotTested:
+                    verdict = Verdict.Unknown;
                     break;
-                case MeasureState.CORRECT:
-                    verdict = Verdict.PASS;
+                case MeasureState.Pass:
+                    verdict = Verdict.Pass;
                     break;
-                case MeasureState.OUT_OF_RANGE:
-                    verdict = Verdict.LIMIT;
+                case MeasureState.OutOfMeasuredRange:
+                    verdict = Verdict.Warning;
                     break;
             }
 
@@ -1195,14 +1196,14 @@ namespace Ralsanex.FastReporter.iOLM.Classes
             ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["MinConnectorLoss"].Value = AppendUnit(!double.IsInfinity(minConnectorLoss) ? OtdrFormatter.CurrentFormatter.FormatLoss(minConnectorLoss) : String.Empty);
             ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["MaxConnectorLoss"].Value = AppendUnit(!double.IsInfinity(maxConnectorLoss) ? OtdrFormatter.CurrentFormatter.FormatLoss(maxConnectorLoss) : String.Empty);
 
-            ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["MinConnectorReflectance"].Value = AppendUnit(!double.IsInfinity(minConnectorReflectance) ? OtdrFormatter.CurrentFormatter.FormatReflectance(minConnectorReflectance, EventStatus.NONE) : String.Empty);
-            ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["MaxConnectorReflectance"].Value = AppendUnit(!double.IsInfinity(maxConnectorReflectance) ? OtdrFormatter.CurrentFormatter.FormatReflectance(maxConnectorReflectance, EventStatus.NONE) : String.Empty);
+            ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["MinConnectorReflectance"].Value = AppendUnit(!double.IsInfinity(minConnectorReflectance) ? OtdrFormatter.CurrentFormatter.FormatReflectance(minConnectorReflectance, EventStatus.None) : String.Empty);
+            ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["MaxConnectorReflectance"].Value = AppendUnit(!double.IsInfinity(maxConnectorReflectance) ? OtdrFormatter.CurrentFormatter.FormatReflectance(maxConnectorReflectance, EventStatus.None) : String.Empty);
 
             ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["MinSplitterLoss"].Value = AppendUnit(!double.IsInfinity(minSplitterLoss) ? OtdrFormatter.CurrentFormatter.FormatLoss(minSplitterLoss) : String.Empty);
             ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["MaxSplitterLoss"].Value = AppendUnit(!double.IsInfinity(maxSplitterLoss) ? OtdrFormatter.CurrentFormatter.FormatLoss(maxSplitterLoss) : String.Empty);
 
-            ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["MinSplitterReflectance"].Value = AppendUnit(!double.IsInfinity(minSplitterReflectance) ? OtdrFormatter.CurrentFormatter.FormatReflectance(minSplitterReflectance, EventStatus.NONE) : String.Empty);
-            ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["MaxSplitterReflectance"].Value = AppendUnit(!double.IsInfinity(maxSplitterReflectance) ? OtdrFormatter.CurrentFormatter.FormatReflectance(maxSplitterReflectance, EventStatus.NONE) : String.Empty);
+            ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["MinSplitterReflectance"].Value = AppendUnit(!double.IsInfinity(minSplitterReflectance) ? OtdrFormatter.CurrentFormatter.FormatReflectance(minSplitterReflectance, EventStatus.None) : String.Empty);
+            ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["MaxSplitterReflectance"].Value = AppendUnit(!double.IsInfinity(maxSplitterReflectance) ? OtdrFormatter.CurrentFormatter.FormatReflectance(maxSplitterReflectance, EventStatus.None) : String.Empty);
 
             ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["ElementsCount"].Value = elementCount;
 
@@ -1243,7 +1244,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
             // set after counting, so the end element is also included and later elements are not.
             if (spanStartFound == false)
             {
-                if ((element.Status & LinkElementStatus.SPANSTART) == LinkElementStatus.SPANSTART) spanStartFound = true;
+                if ((element.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart) spanStartFound = true;
             }
             if (element.Hidden == false)
             {
@@ -1283,7 +1284,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
             }
             if (spanEndFound == false)
             {
-                if ((element.Status & LinkElementStatus.SPANEND) == LinkElementStatus.SPANEND) spanEndFound = true;
+                if ((element.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd) spanEndFound = true;
             }
         }
 
@@ -1310,7 +1311,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
         
         public static FiberTypes GetFiberTypeAsEnum(string fiberType)
         {
-            FiberTypes fiberTypes = FiberTypes.NONE;
+            FiberTypes fiberTypes = FiberTypes.None;
 
              string OM1= string.Format(CommonResources.MultimodeString, "OM1", "62.5 µm");
              string OM2 =string.Format(CommonResources.MultimodeString, "OM2", "50 µm");
@@ -1346,7 +1347,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
             }
             else if (Unspecified == fiberType)
             {
-                fiberTypes = FiberTypes.UNSPECIFIED;
+                fiberTypes = FiberTypes.Unspecified;
             }
 
             return fiberTypes;
@@ -1354,7 +1355,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
 
         internal static FiberTypes GetFiberForNone(IMeasurement measurement)
         {
-            FiberTypes fiberType = FiberTypes.UNSPECIFIED;
+            FiberTypes fiberType = FiberTypes.Unspecified;
 
             OlmMeasurement olmMeasure = null;
             if(measurement is OlmBdrMeasurement)
@@ -1368,7 +1369,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
 
             if (olmMeasure.IsMonoMode && olmMeasure.IsMultiMode)
             {
-                fiberType = FiberTypes.UNSPECIFIED;
+                fiberType = FiberTypes.Unspecified;
             }
             else if (olmMeasure.IsMonoMode)
             {
@@ -1460,7 +1461,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                     // When nothing matched, empty thresholds are made from the application
                     // defaults for the fibre type, with unspecified or none treated as OS1. They
                     // are added to the result and to the measurement's collection.
-                    FiberTypes fiberType = fiberTypes == FiberTypes.UNSPECIFIED || fiberTypes == FiberTypes.NONE ? FiberTypes.OS1 : fiberTypes;
+                    FiberTypes fiberType = fiberTypes == FiberTypes.Unspecified || fiberTypes == FiberTypes.None ? FiberTypes.OS1 : fiberTypes;
 
                     foreach (BasicThreshold olmOtdrThreshold in OlmProperties.CreateInstance().ApplicationThresholds[fiberType.ToString()].WavelengthDependentThresholds.Keys.Select(item2 =>
                     {
@@ -1492,8 +1493,8 @@ namespace Ralsanex.FastReporter.iOLM.Classes
 
             switch (fiberTypes)
             {
-                case FiberTypes.NONE:
-                case FiberTypes.UNSPECIFIED:
+                case FiberTypes.None:
+                case FiberTypes.Unspecified:
                     return thresholds.Otdr.FindAllSupportedThresholds(olmMeasure.IsMonoMode ? FiberTypes.OS1 : FiberTypes.OM1, wavelengths);
                 // These cases are the combined flag values, so a single OS2 or OM3 value falls to
                 // the default branch.
@@ -1510,8 +1511,8 @@ namespace Ralsanex.FastReporter.iOLM.Classes
         {
             switch (fiberTypes)
             {
-                case FiberTypes.NONE:
-                case FiberTypes.UNSPECIFIED:
+                case FiberTypes.None:
+                case FiberTypes.Unspecified:
                     return new List<BasicThreshold> { olmMeasure.IsMonoMode ? thresholds.Otdr.FindByWavelength(wavelength, FiberTypes.OS1) : thresholds.Otdr.FindByWavelength(wavelength, FiberTypes.OM1) };
                 case FiberTypes.OS1 | FiberTypes.OS2:
                     return new List<BasicThreshold> { thresholds.Otdr.FindByWavelength(wavelength, FiberTypes.OS1) };
@@ -1865,13 +1866,13 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                     {
                         // Non-config measurements count as iCERT only when a concrete fibre type
                         // is set.
-                        isIcert = !(meas.FiberTypes == FiberTypes.NONE || meas.FiberTypes == FiberTypes.UNSPECIFIED) ? true : false;
+                        isIcert = !(meas.FiberTypes == FiberTypes.None || meas.FiberTypes == FiberTypes.Unspecified) ? true : false;
                     }
                 }
                 else
                 {
                     OlmBidirectionalMeasurement bdrmeasurement = (item.MeasurementReaderObject as OlmBidirectionalMeasurement);
-                    isIcert = !(bdrmeasurement.MeasurementAB.FiberTypes == FiberTypes.NONE || bdrmeasurement.MeasurementAB.FiberTypes == FiberTypes.UNSPECIFIED) ? true : false;
+                    isIcert = !(bdrmeasurement.MeasurementAB.FiberTypes == FiberTypes.None || bdrmeasurement.MeasurementAB.FiberTypes == FiberTypes.Unspecified) ? true : false;
                 }
             }
             return isIcert;
@@ -2165,7 +2166,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                     // Thresholds with no fibre type count as multimode at 850 or 1300 nm and as
                     // single mode otherwise. They are kept when the requested type lies within
                     // that family.
-                    if (threshold.FiberTypes == FiberTypes.NONE)
+                    if (threshold.FiberTypes == FiberTypes.None)
                     {
                         FiberTypes ftType = FiberTypes.OS1 | FiberTypes.OS2;
 

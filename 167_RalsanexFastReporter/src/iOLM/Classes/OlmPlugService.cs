@@ -68,7 +68,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
 			supportedMeasurementTypeInfo.SupportedExtensions.Add(".iolmcfg");
 			supportedMeasurementTypeInfo.SupportedFilterIndex.Add(InitFilterString(), MeasurementDirection.Bidir);
 			supportedMeasurementTypeInfo.SupportedMeasurementType = "iOLM";
-			var fieldOfApplications = new List<FieldOfApplication> { FieldOfApplication.Cable, FieldOfApplication.FttH };
+			var fieldOfApplications = new List<FieldOfApplication> { FieldOfApplication.Certification, FieldOfApplication.Fttx };
 			supportedMeasurementTypeInfo.SupportedFoa = new List<FieldOfApplication>(fieldOfApplications);
 			this.SupportedMeasurementInfo.Add(supportedMeasurementTypeInfo);
 		}

@@ -69,7 +69,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                 case LinkElementType.Splice:
                     elementType = LinkViewData.LinkViewData.ElementType.Splice;
                     break;
-                case LinkElementType.SpliceFusion:
+                case LinkElementType.Splice:
                     elementType = LinkViewData.LinkViewData.ElementType.SpliceFusion;
                     break;
                 case LinkElementType.SpliceMechanical:

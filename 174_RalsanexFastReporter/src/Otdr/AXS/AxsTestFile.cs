@@ -1,15 +1,14 @@
-extern alias Core;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 
 
-using Core::Ralsanex.Common;
-using Core::Ralsanex.Otdr;
-using Core::Ralsanex.Otdr.FileConverter;
-using Core::Ralsanex.Otdr.Kernos.DataClasses;
-using Core::Ralsanex.Otdr.SignalProcessing;
+using Ralsanex.Common;
+using Ralsanex.Otdr;
+using static Ralsanex.Otdr.FileConverter;
+using Ralsanex.Otdr.Kernos.DataClasses;
+using Ralsanex.Otdr.SignalProcessing;
 
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Classes;

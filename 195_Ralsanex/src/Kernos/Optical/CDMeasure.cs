@@ -58,7 +58,7 @@ namespace Ralsanex.Kernos.Optical
 				this.thresholds = (CDThresholds) info.GetValue ("thresholds", typeof (CDThresholds));
 				this.acquisitionRangeFirstWavelength = info.GetDouble ("acquisitionRangeFirstWavelength");
 				this.acquisitionRangeLastWavelength = info.GetDouble ("acquisitionRangeLastWavelength");
-				this.fiberType = (FiberType) info.GetInt32 ("fiberType");
+				this.fiberType = (FiberType) info.GetInt32 ("cdFiberType");
 				this.settingAcquisitionRangeFirstWavelength = info.GetDouble ("settingAcquisitionRangeFirstWavelength");
 				this.settingAcquisitionRangeLastWavelength = info.GetDouble ("settingAcquisitionRangeLastWavelength");
 			}
@@ -86,13 +86,14 @@ namespace Ralsanex.Kernos.Optical
 			info.AddValue ("thresholds", this.thresholds);
 			info.AddValue ("acquisitionRangeFirstWavelength", this.acquisitionRangeFirstWavelength);
 			info.AddValue ("acquisitionRangeLastWavelength", this.acquisitionRangeLastWavelength);
-			info.AddValue ("fiberType", (int) this.fiberType);
+			info.AddValue ("cdFiberType", (int) this.fiberType);
 			info.AddValue ("settingAcquisitionRangeFirstWavelength", this.settingAcquisitionRangeFirstWavelength);
 			info.AddValue ("settingAcquisitionRangeLastWavelength", this.settingAcquisitionRangeLastWavelength);
 		}
 
-		/// <summary>The type of the measured fiber, as the instrument or the user gave it.</summary>
-		public FiberType FiberType { get { return this.fiberType; } set { this.fiberType = value; } }
+		/// <summary>The type of the measured fiber, as the instrument or the user gave it (a measure that keeps its own, as
+		/// 216's SingleEndedCD, overrides it).</summary>
+		public virtual FiberType FiberType { get { return this.fiberType; } set { this.fiberType = value; } }
 
 		/// <summary>The first wavelength of the acquisition range the user set, in nm.</summary>
 		public double SettingAcquisitionRangeFirstWavelength { get { return this.settingAcquisitionRangeFirstWavelength; } set { this.settingAcquisitionRangeFirstWavelength = value; } }

@@ -52,5 +52,7 @@ namespace Ralsanex.Kernos.Optical
 		Straight = G652, Low = G652, LaunchFiber = G652, LC = G652, Fiber900Micron = G652,
 		// The fiber code the power meter plug-in (051) gives its default thresholds: the first code, no fiber kind.
 		Min = Unknown,
+		// The IEC fiber categories the OTDR/OLM summary (175) tells apart by core size.
+		CodeMmTypeIa = 203, CodeMmTypeB = 204, CodeMmTypeIIa = 205, CodeMmTypeIIIa = 206, CodeMmTypeIIIb = 207, CodeMmTypeIVa = 208,
 	}
 }

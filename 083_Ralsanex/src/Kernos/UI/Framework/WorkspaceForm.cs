@@ -96,6 +96,15 @@ namespace Ralsanex.Kernos.UI.Framework
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// Validates the active control only, which is what closing a form validates: Mono's Form
+        /// calls this when it closes and would otherwise validate every page of the workspace again.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return Validate();
+        }
+
         protected override void OnClosed(EventArgs e)
         {
             DestroyWorkspaceView();

@@ -571,7 +571,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                             // keyed by wavelength alone, so all measurements share one row per
                             // wavelength. That shared row is filled with isUpdateRow set to true.
                             if (BaseServiceRepository.ReportConfigurations.DisplayThresholds ==
-                                DisplayThresholdType.Duplicate)
+                                DisplayThresholdType.SNR)
                             {
                                 dataRows = dt.Select("UniqueID='" + Utilities.ReplaceEscapeChars(uniqueId) + "' and wavelength = '" + OtdrFormatter.CurrentFormatter.FormatWavelength(basicThreshold.Wavelength) + "'");
                             }
@@ -593,7 +593,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                                 dt.Rows.Add(dr);
                             }
                             if (BaseServiceRepository.ReportConfigurations.DisplayThresholds ==
-                                DisplayThresholdType.Duplicate)
+                                DisplayThresholdType.SNR)
                             {
                                 AddDataInCustomThresholdsTable(fieldMapping, dr, uniqueId, basicThreshold, false);
                                 FillMatchId(dt, measurement, dr);

@@ -374,7 +374,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
       {
         // A measurement holding both directions replaces the separate single-direction iOLM rows
         // of the same file, so those are removed.
-        if (measurement.Direction == MeasurementDirection.ABandBA)
+        if (measurement.Direction == MeasurementDirection.Bidir)
         {
           DataRow[] iolmRows = table.Select("FullFileName='" + Utilities.ReplaceEscapeChars(measurement.TestFile.FileName) + "' and MeasurementType='iOLM'");
           if (iolmRows.Length != 0)
@@ -408,7 +408,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
         string wavelength = OtdrFormatter.CurrentFormatter.FormatWavelength(num);
         // DWDM wavelengths are shown in nanometres with three decimals instead of the standard
         // format, e.g. 1.5501e-6 becomes "1550.100".
-        if (measurementAb.OtdrTraceType == OtdrTraceType.DWDM)
+        if (measurementAb.OtdrTraceType == OtdrTraceType.Dwdm)
           wavelength = (num * Math.Pow(10.0, 9.0)).ToString("F3");
         stringList.Add(wavelength);
       }

@@ -13,7 +13,7 @@ using Ralsanex.FastReporter.OtdrOlm.Interfaces;
 using Ralsanex.Olm;
 using Ralsanex.Otdr;
 using Puppeteer = PuppeteerSharp.Puppeteer;
-using PaperFormat = PuppeteerSharp.PaperFormat;
+using PaperFormat = PuppeteerSharp.Media.PaperFormat;
 using Ralsanex.FastReporter.OtdrOlm.PdfReport.HelperClasses;
 using Ralsanex.FastReporter.OtdrOlm.ExcelReports;
 using System.Resources;
@@ -68,8 +68,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                     // wavelength the combined element has.
                     if (iElement is OlmBdrLinkElement olmBdrLinkElement)
                     {
-                        FillElementLossReflectanceAbOrBa(fieldMapping, olmBdrLinkElement.ElementAB, tempWavelength, drEvent, MeasurementDirection.OneWayAtoB);
-                        FillElementLossReflectanceAbOrBa(fieldMapping, olmBdrLinkElement.ElementBA, tempWavelength, drEvent, MeasurementDirection.OneWayBtoA);
+                        FillElementLossReflectanceAbOrBa(fieldMapping, olmBdrLinkElement.ElementAB, tempWavelength, drEvent, MeasurementDirection.AB);
+                        FillElementLossReflectanceAbOrBa(fieldMapping, olmBdrLinkElement.ElementBA, tempWavelength, drEvent, MeasurementDirection.BA);
                     }
 
                     FillMatchId(dt, measurement, drEvent);
@@ -327,7 +327,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                     case "Direction":
                         // Element rows always report the two-way direction regardless of the
                         // measurement's own direction.
-                        dr[kvp.Key] = MeasurementDirection.TwoWayAtoBandBtoA;
+                        dr[kvp.Key] = MeasurementDirection.Bidir;
                         break;
                     case "ElementModifiedByUser":
                         dr["ElementModifiedByUser"] = OtdrOlmElementsOperations.GetElementModifiedStatus(element.OriginalLinkElement).ToString();
@@ -384,13 +384,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                     // The one-way columns are filled only when the measurement direction matches;
                     // the plain columns are filled for any direction.
                     case "SectionLossAtoB":
-                        if (direction == MeasurementDirection.OneWayAtoB)
+                        if (direction == MeasurementDirection.AB)
                         {
                             sectionRow[kvp.Key] = sectionLossAttenuation.Loss;
                         }
                         break;
                     case "SectionLossBtoA":
-                        if (direction == MeasurementDirection.OneWayBtoA)
+                        if (direction == MeasurementDirection.BA)
                         {
                             sectionRow[kvp.Key] = sectionLossAttenuation.Loss;
                         }
@@ -399,13 +399,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                         sectionRow[kvp.Key] = sectionLossAttenuation.Loss;
                         break;
                     case "SectionAttenuationAtoB":
-                        if (direction == MeasurementDirection.OneWayAtoB)
+                        if (direction == MeasurementDirection.AB)
                         {
                             sectionRow[kvp.Key] = sectionLossAttenuation.Attenuation;
                         }
                         break;
                     case "SectionAttenuationBtoA":
-                        if (direction == MeasurementDirection.OneWayBtoA)
+                        if (direction == MeasurementDirection.BA)
                         {
                             sectionRow[kvp.Key] = sectionLossAttenuation.Attenuation;
                         }
@@ -414,13 +414,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                         sectionRow[kvp.Key] = sectionLossAttenuation.Attenuation;
                         break;
                     case "SectionAttenuationAtoBPassFailStatus":
-                        if (direction == MeasurementDirection.OneWayAtoB)
+                        if (direction == MeasurementDirection.AB)
                         {
                             sectionRow[kvp.Key] = OtdrOlmStatusCalculation.GetVerdictFromStatus(sectionLossAttenuation.AttenuationStatus);
                         }
                         break;
                     case "SectionAttenuationBtoAPassFailStatus":
-                        if (direction == MeasurementDirection.OneWayBtoA)
+                        if (direction == MeasurementDirection.BA)
                         {
                             sectionRow[kvp.Key] = OtdrOlmStatusCalculation.GetVerdictFromStatus(sectionLossAttenuation.AttenuationStatus);
                         }
@@ -528,7 +528,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                         switch (measurement.MeasurementType)
                         {
                             case "iOLM BDR":
-                                if (measurement.Direction == MeasurementDirection.TwoWayAtoBandBtoA)
+                                if (measurement.Direction == MeasurementDirection.Bidir)
                                 {
                                     MeasurementPair measurementPair2 = new MeasurementPair(measurement.MeasurementReaderObject as IMeasure);
                                     measurementPairs2.Add(measurementPair2);
@@ -537,9 +537,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
 
                                 break;
                             case "iOLM":
-                                if (measurement.Direction == MeasurementDirection.OneWayAtoB ||
-                                    measurement.Direction == MeasurementDirection.OneWayBtoA ||
-                                    measurement.Direction == MeasurementDirection.TwoWayAtoB)
+                                if (measurement.Direction == MeasurementDirection.AB ||
+                                    measurement.Direction == MeasurementDirection.BA ||
+                                    measurement.Direction == MeasurementDirection.AB)
                                 {
                                     List<MeasurementPair> measurementPairsBa = new List<MeasurementPair>();
                                     MeasurementPair measurementBa = new MeasurementPair(measurement.MeasurementReaderObject as IMeasure);

@@ -40,7 +40,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
     /// <param name="fieldMapping">fieldMapping</param>
     /// <param name="strLength">strLength</param>
     private static void BuildSectionInformationBa(
-        LinkViewData.SectionLossAttenuation sectionLossAttenuation,
+        LinkViewData.LinkViewData.SectionLossAttenuation sectionLossAttenuation,
         DataRow sectionRow, Dictionary<string, string> fieldMapping, string strLength)
     {
       foreach (KeyValuePair<string, string> var in fieldMapping)
@@ -194,7 +194,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
     /// <param name="fieldMapping">fieldMapping</param>
     /// <param name="direction">direction.</param>
     private static void AddElementLossReflectanceAbOrBa(
-        string wavelength, LinkViewData.ElementLossReflectance elementLossReflectance,
+        string wavelength, LinkViewData.LinkViewData.ElementLossReflectance elementLossReflectance,
         LinkViewData.Interfaces.IElement iElement, DataRow elementRow,
         Dictionary<string, string> fieldMapping, MeasurementDirection direction)
     {
@@ -213,11 +213,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
         // wavelength.
         switch (direction)
         {
-          case MeasurementDirection.Ab:
+          case MeasurementDirection.AB:
             FillElementLossReflectanceAb(elementLossReflectance, elementRow, var, element);
             break;
 
-          case MeasurementDirection.Ba:
+          case MeasurementDirection.BA:
             FillElementLossReflectanceBa(elementLossReflectance, elementRow, var, element);
             break;
         }
@@ -232,7 +232,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
     /// <param name="var">key value pair.</param>
     /// <param name="element">link Element.</param>
     private static void FillElementLossReflectanceBa(
-        LinkViewData.ElementLossReflectance elementLossReflectance,
+        LinkViewData.LinkViewData.ElementLossReflectance elementLossReflectance,
         DataRow elementRow,
         KeyValuePair<string, string> var,
         LinkElement element)
@@ -338,7 +338,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
     /// <param name="var">key value pair.</param>
     /// <param name="element">link element</param>
     private static void FillElementLossReflectanceAb(
-        LinkViewData.ElementLossReflectance elementLossReflectance,
+        LinkViewData.LinkViewData.ElementLossReflectance elementLossReflectance,
         DataRow elementRow,
         KeyValuePair<string, string> var,
         LinkElement element)
@@ -472,7 +472,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
           elementRow[var.Key] = wavelength;
         }
 
-        if (direction == MeasurementDirection.Ab)
+        if (direction == MeasurementDirection.AB)
         {
           // A columns are written only for the link start element and B columns only for the link
           // end element. The plain column is written for every element. Columns that match none of
@@ -530,7 +530,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
             }
           }
         }
-        else if (direction == MeasurementDirection.Ba)
+        else if (direction == MeasurementDirection.BA)
         {
           if (var.Key == "ElementLossBtoA" ||
               (var.Key == "ElementALossBtoA" &&
@@ -599,7 +599,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
     /// <param name="direction">Direction</param>
     private static void AddElementLossReflectance(
         string wavelength,
-        LinkViewData.ElementLossReflectance elementLossReflectance,
+        LinkViewData.LinkViewData.ElementLossReflectance elementLossReflectance,
         DataRow elementRow,
         Dictionary<string, string> fieldMapping,
         LinkViewData.Interfaces.IElement element,
@@ -692,7 +692,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
 
                         // Only Ab and Ba measurements get direction-specific rows. Any other
                         // direction stops after the measurement-level row.
-                        if (measure.Direction == MeasurementDirection.Ab)
+                        if (measure.Direction == MeasurementDirection.AB)
                         {
                             // for all OTDR deviations create OLM link row
                             foreach (var linkResult in olmMeasurement.LinkResults)
@@ -701,7 +701,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                                 FillLinkAb(measure, olmMeasurement, fieldMapping, keys, linkResult, dt, uniqueId);
                             }
                         }
-                        else if (measure.Direction == MeasurementDirection.Ba)
+                        else if (measure.Direction == MeasurementDirection.BA)
                         {
                             // for all OTDR deviations create OLM link row
                             foreach (var linkResult in olmMeasurement.LinkResults)
@@ -792,7 +792,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
               string[] value = var.Value.Split(".".ToCharArray());
               if (measurement is OlmMeasurment)
               {
-                if (measurement.Direction == MeasurementDirection.Ab)
+                if (measurement.Direction == MeasurementDirection.AB)
                 {
                   OlmMeasurement olmMeasure = measurement.MeasurementReaderObject as OlmMeasurement;
 
@@ -812,7 +812,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                     }
                   }
                 }
-                else if (measurement.Direction == MeasurementDirection.Ba)
+                else if (measurement.Direction == MeasurementDirection.BA)
                 {
                   OlmMeasurement olmMeasure = measurement.MeasurementReaderObject as OlmMeasurement;
 

@@ -58,7 +58,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
             MeasureState measureState = 0;
             if (key == "LinkORLAtoBPassFailStatus")
             {
-                if (measurement.Direction == MeasurementDirection.Bidirectional)
+                if (measurement.Direction == MeasurementDirection.Bidir)
                 {
                     OlmMeasurement bAMeasure = (measurement.MeasurementReaderObject as OlmBidirectionalMeasurement).MeasurementAB;
                     var validatorAB = new ThresholdsValidator(bAMeasure.Thresholds, linkResult.Wavelength,
@@ -75,7 +75,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
             }
             else if (key == "LinkORLBtoAPassFailStatus")
             {
-                if (measurement.Direction == MeasurementDirection.Bidirectional)
+                if (measurement.Direction == MeasurementDirection.Bidir)
                 {
                     OlmBidirectionalMeasurement bAMeasure = measurement.MeasurementReaderObject as OlmBidirectionalMeasurement;
                     OlmMeasurement baMeasure = bAMeasure.MeasurementBA;
@@ -118,7 +118,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
             MeasureState measureState = 0;
             if (key == "LinkLossAtoBPassFailStatus")
             {
-                if (measurement.Direction == MeasurementDirection.Bidirectional)
+                if (measurement.Direction == MeasurementDirection.Bidir)
                 {
                     // The A to B column of a two-way test is checked against the thresholds of the
                     // A to B measurement.
@@ -138,7 +138,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
             }
             else if (key == "LinkLossBtoAPassFailStatus")
             {
-                if (measurement.Direction == MeasurementDirection.Bidirectional)
+                if (measurement.Direction == MeasurementDirection.Bidir)
                 {
                     OlmBidirectionalMeasurement bAMeasure = measurement.MeasurementReaderObject as OlmBidirectionalMeasurement;
                     OlmMeasurement baMeasure = bAMeasure.MeasurementBA;
@@ -177,7 +177,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
 
             switch (completionStatus)
             {
-                case CompletionStatus.Stopped:
+                case CompletionStatus.Aborted:
                     acqStatus = "Stopped by user";
                     break;
                 case CompletionStatus.Completed:
@@ -186,7 +186,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 case CompletionStatus.HardwareError:
                     acqStatus = "Hardware error";
                     break;
-                case CompletionStatus.FiberLive:
+                case CompletionStatus.LiveFiber:
                     acqStatus = "Live fiber detected";
                     break;
                 case CompletionStatus.NotCompleted:
@@ -390,8 +390,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                             {
                                 // Find returns null when no measurement has that direction.
                                 // Reading from it then throws, and the cell is skipped.
-                                IMeasurement oleBdrMeaureA = olmMeasure.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.A);
-                                IMeasurement oleBdrMeaureB = olmMeasure.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.B);
+                                IMeasurement oleBdrMeaureA = olmMeasure.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.AB);
+                                IMeasurement oleBdrMeaureB = olmMeasure.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.BA);
 
                                 // For two-way tests, AtoB columns read from the direction A
                                 // measurement and BtoA columns from the direction B measurement.
@@ -486,7 +486,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                             {
                                 // A None verdict leaves the column as it is, so an earlier value
                                 // is not overwritten.
-                                if (pairs.Key == "MeasurementPassFailStatus" && measurement.Status != Verdict.None)
+                                if (pairs.Key == "MeasurementPassFailStatus" && measurement.Status != Verdict.Undetermined)
                                 {
                                     dr[pairs.Key] = measurement.Status.ToString();
                                 }
@@ -529,7 +529,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                                 else if (pairs.Key == "LinkLength" || pairs.Key == "LinkLengthAtoB" || pairs.Key == "LinkLengthBtoA")
                                 {
 
-                                    if (measurement.Direction == MeasurementDirection.Bidirectional)
+                                    if (measurement.Direction == MeasurementDirection.Bidir)
                                     {
                                         OlmBidirectionalMeasurement _olmBdrMeasure = measurement.MeasurementReaderObject as OlmBidirectionalMeasurement;
                                         // For two-way tests, the plain column shows the combined
@@ -552,7 +552,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                                             FillLinkLengthForSummary(_olmBdrMeasure.MeasurementBA, dr, pairs.Key);
                                         }
                                     }
-                                    else if (measurement.Direction == MeasurementDirection.A)
+                                    else if (measurement.Direction == MeasurementDirection.AB)
                                     {
                                         // A one-way A test fills only the AtoB or plain column.
                                         // The BtoA column stays empty.
@@ -561,7 +561,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                                             FillLinkLengthForSummary(olmMeasure, dr, pairs.Key);
                                         }
                                     }
-                                    else if(measurement.Direction == MeasurementDirection.B)
+                                    else if(measurement.Direction == MeasurementDirection.BA)
                                     {
                                         if (pairs.Key == "LinkLengthBtoA" || pairs.Key == "LinkLength")
                                         {
@@ -578,8 +578,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                                 }
                                 else if (pairs.Key == "LinkLengthPassFailStatus" || pairs.Key == "LinkLengthPassFailStatusAtoB" || pairs.Key == "LinkLengthPassFailStatusBtoA")
                                 {
-                                    Verdict linkLengthStatus = Verdict.None;
-                                    if (measurement.Direction == MeasurementDirection.Bidirectional)
+                                    Verdict linkLengthStatus = Verdict.Undetermined;
+                                    if (measurement.Direction == MeasurementDirection.Bidir)
                                     {
                                         OlmBidirectionalMeasurement _olmBdrMeasure = measurement.MeasurementReaderObject as OlmBidirectionalMeasurement;
                                         if (pairs.Key == "LinkLengthPassFailStatus")
@@ -605,7 +605,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                                         }
                                         dr[pairs.Key] = linkLengthStatus;
                                     }
-                                    else if (measurement.Direction == MeasurementDirection.A)
+                                    else if (measurement.Direction == MeasurementDirection.AB)
                                     {
                                         // As with length, a one-way test writes a verdict only to
                                         // its own direction's column or to the plain column.
@@ -615,7 +615,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                                             dr[pairs.Key] = linkLengthStatus;
                                         }
                                     }
-                                    else if (measurement.Direction == MeasurementDirection.B)
+                                    else if (measurement.Direction == MeasurementDirection.BA)
                                     {
 
                                         if (pairs.Key == "LinkLengthPassFailStatusBtoA" || pairs.Key == "LinkLengthPassFailStatus")
@@ -632,7 +632,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                                 }
                                 else if (pairs.Key == "AcquisitionStatus")
                                 {
-                                    if (measurement.Direction == MeasurementDirection.Bidirectional)
+                                    if (measurement.Direction == MeasurementDirection.Bidir)
                                     {
                                         // Two-way rows always show "Completed". No completion
                                         // status is read for them.

@@ -191,7 +191,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
             List<IMeasurement> directionMeasurements = new List<IMeasurement>();
             foreach (IMeasurement selectedMeasurement in this.selectedMeasurements)
             {
-              if (((DockWindowInfo) selectedMeasurement.MeasurementWindowInfo).FullFileName.Value.Equals(obj) && selectedMeasurement.Direction != MeasurementDirection.BAbAB)
+              if (((DockWindowInfo) selectedMeasurement.MeasurementWindowInfo).FullFileName.Value.Equals(obj) && selectedMeasurement.Direction != MeasurementDirection.Bidir)
                 directionMeasurements.Add(selectedMeasurement);
             }
             // Removals are collected first and applied after the loop, because removing from
@@ -363,13 +363,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
           {
             var measurementReaderObject = selectedMeasurement.MeasurementReaderObject as OlmMeasurement;
             flag1 = measurementReaderObject.OtdrTraceType == OtdrTraceType.CWT;
-            flag2 = measurementReaderObject.OtdrTraceType == OtdrTraceType.OTDR;
+            flag2 = measurementReaderObject.OtdrTraceType == OtdrTraceType.Normal;
           }
           else if (selectedMeasurement is OlmBdrMeasurement)
           {
             OlmBidirectionalMeasurement measurementReaderObject = selectedMeasurement.MeasurementReaderObject as OlmBidirectionalMeasurement;
             flag1 = measurementReaderObject.MeasurementAB.OtdrTraceType == OtdrTraceType.CWT && measurementReaderObject.MeasurementBA.OtdrTraceType == OtdrTraceType.CWT;
-            flag2 = measurementReaderObject.MeasurementAB.OtdrTraceType == OtdrTraceType.OTDR && measurementReaderObject.MeasurementBA.OtdrTraceType == OtdrTraceType.OTDR;
+            flag2 = measurementReaderObject.MeasurementAB.OtdrTraceType == OtdrTraceType.Normal && measurementReaderObject.MeasurementBA.OtdrTraceType == OtdrTraceType.Normal;
           }
           if (flag2 | flag1)
           {
@@ -422,7 +422,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
     private void FilliOlmThresholdsStatus(Dictionary<string, string> fieldMapping, DataTable dt)
     {
       DataTable table = ExcelReports.reportDataSet.Tables["MatchedFilesDetails"];
-      if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.Selected)
+      if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SingleValue)
       {
         foreach (IMeasurement selectedMeasurement in this.selectedMeasurements)
         {

@@ -12,6 +12,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         First = FirstConnector, AtStart = FirstConnector, Last = LastConnector, AtEnd = LastConnector, Normal = None,
         // Locations the OLM builders (209) pass and set: an element at both ends, at the transmitter (the first connector), at
         // neither (Other, no junction).
-        Both = 3, Transmitter = FirstConnector, Other = None, NoJunction = None
+        Both = 3, Transmitter = FirstConnector, Other = None, NoJunction = None,
+        // An element after the link end (the OTDR/OLM element statistics, 175).
+        AfterLink = 4
     }
 }

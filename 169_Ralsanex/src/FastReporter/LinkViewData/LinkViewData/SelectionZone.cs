@@ -10,6 +10,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         // Names the link view (209) reads: the reference (cable) view and the fiber representation view.
         ReferenceView = CableSection, FiberRepresentationView = FiberSection,
         // Zones of the OFM element table (172): a selection made in its header or in its body.
-        Header = 2, Body = 3
+        Header = 2, Body = 3,
+        // A selection made in the element table (175).
+        TABLE = 4
     }
 }

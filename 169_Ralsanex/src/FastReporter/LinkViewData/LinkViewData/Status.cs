@@ -16,6 +16,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         // Verdicts of the OLM builders (209): a high threshold crossed as an error or a warning, a limit exceeded (the least passed, a warning), a status
         // not yet computed (Inner), and the loss, near end reflectance and loop level verdicts the fiber view tells apart.
         HighThresholdErrorCrossed = Fail, HighThresholdWarningCrossed = Warning, LeastPassed = Warning, Inner = 6, NotCalculated = 7,
-        Loss = 8, NearEndReflectance = 9, DynLooplevel = 10
+        Loss = 8, NearEndReflectance = 9, DynLooplevel = 10,
+        // A status the user set to pass (the OTDR/OLM element table, 175).
+        SetToPass = 11
     }
 }

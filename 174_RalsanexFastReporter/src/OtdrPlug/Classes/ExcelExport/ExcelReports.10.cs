@@ -9,7 +9,7 @@ using Ralsanex.FastReporter.OtdrPlug.Classes.Events;
 using Ralsanex.FastReporter.OtdrPlug.Classes.OtdrExtensions;
 using Ralsanex.FastReporter.OtdrPlug.Graphs;
 using Ralsanex.FastReporter.OtdrPlug.Interfaces;
-using Ralsanex.FastReporter.OtdrPlug.Properties;
+using Ralsanex.FastReporter.Otdr.Properties;
 using Ralsanex.Otdr.Algorithms;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
@@ -19,13 +19,12 @@ using Ralsanex.Otdr;
 using Ralsanex.FastReporter.Otdr;
 using Ralsanex.FastReporter.Otdr.Interfaces;
 using Ralsanex.Otdr.Enums;
-using Ralsanex.FastReporter.Olm;
+using Ralsanex.Olm;
 using Ralsanex.FastReporter.Otdr.Accessors;
 using Ralsanex.Otdr.Plot;
 using ScottPlot;
 using Ralsanex.FastReporter.Common;
-using ActionType = Ralsanex.FastReporter.ProductManagement.ActionType;
-using Marker = ScottPlot.Marker;
+using Marker = ScottPlot.Plottables.Marker;
 
 namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 {

@@ -13,7 +13,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using static Ralsanex.FastReporter.ContractLayer.OtdrEnums;
+using static Ralsanex.FastReporter.OtdrPlug.OtdrEnums;
 using ScottPlot;
 using Ralsanex.FastReporter.Otdr.Properties;
 using Ralsanex.FastReporter.Otdr.ProductTemplates.FastScanReports;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using MeasurementManagementModel = Ralsanex.FastReporter.ProductManagement.Common.IMeasurementManagementModel;
+using MeasurementManagementModel = Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport.IMeasurementManagementModel;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.Otdr;

@@ -17,7 +17,7 @@ using Ralsanex.Otdr.Contracts;
 using Ralsanex.FastReporter.Common;
 using Ralsanex.FastReporter.Common.Properties;
 using Ralsanex.FastReporter.OtdrPlug.GraphService;
-using Ralsanex.Otdr.FileConverter;
+using static Ralsanex.Otdr.FileConverter;
 using Ralsanex.Otdr.SignalProcessing;
 
 namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport

@@ -13,7 +13,7 @@ using Ralsanex.FastReporter.OtdrOlm;
 using Ralsanex.FastReporter.OtdrPlug.Classes.Graph;
 using Ralsanex.FastReporter.OtdrPlug.Interfaces;
 using Ralsanex.FastReporter.OtdrPlug.Interfaces.Enums;
-using Ralsanex.Otdr.FileConverter.Classes;
+using static Ralsanex.Otdr.FileConverter;
 using Ralsanex.Otdr.SignalProcessing.Classes;
 using Ralsanex.Otdr.SignalProcessing.Classes.EventOperations;
 using Ralsanex.Otdr.SignalProcessing.Classes.Graphs;
@@ -28,8 +28,8 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using static Ralsanex.FastReporter.OtdrOlm.ExcelReports.OtdrOlmReportInformation;
-using static Ralsanex.Otdr.SignalProcessing.Constants;
-using static Ralsanex.Otdr.SignalProcessing.SignalProcessingClass;
+using Ralsanex.Otdr.SignalProcessing.Constants;
+using Ralsanex.Otdr.SignalProcessing.SignalProcessingClass;
 using Color = SkiaSharp.SKColor;
 
 namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport

@@ -12,7 +12,7 @@ using Ralsanex.FastReporter.Property;
 using Ralsanex.FastReporter.Techniques;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr.EventsProcessing;
-using Ralsanex.Otdr.FileConverter.AsemblerEfr;
+using static Ralsanex.Otdr.FileConverter;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,7 +2,6 @@ using Ralsanex.FastReporter.Otdr.AXS;
 using Ralsanex.FastReporter.OtdrPlug.Classes.Events;
 using Ralsanex.FastReporter.OtdrPlug.Interfaces;
 using Ralsanex.FastReporter.OtdrPlug.Supporting_Classes;
-using OlmTrace = Ralsanex.Olm.Trace;
 using OtdrTrace = Ralsanex.Otdr.Trace;
 using Ralsanex.FastReporter.Common;
 using Ralsanex.FastReporter.ContractLayer;

@@ -91,7 +91,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
         /// <summary>
         /// Measurement event manager object.
         /// </summary>
-        private readonly FastReporter.Contracts.IMeasurementManagementModel eventManagement = ServiceRepository.FastReporterHaService.GetService<FastReporter.Contracts.IMeasurementManagementModel>();
+        private readonly FastReporter.OtdrPlug.Classes.ExcelExport.IMeasurementManagementModel eventManagement = ServiceRepository.FastReporterHaService.GetService<FastReporter.OtdrPlug.Classes.ExcelExport.IMeasurementManagementModel>();
 
         /// <summary>
         /// The OTDR properties.

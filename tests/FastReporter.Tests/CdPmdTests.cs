@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Xml;
+using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.FastReporter.CdPmd;
+using Ralsanex.FastReporter.ContractLayer.Enums;
+using Ralsanex.Kernos;
+using Ralsanex.Kernos.Optical;
+using Ralsanex.Kernos.Optical.FileConverter;
+using Xunit;
+
+namespace FastReporter.Tests
+{
+    /// <summary>
+    /// 160, the part the CD (155) and PMD (156) plug-ins share: a CD file saved as .cdpmd opens again with its
+    /// measure, and the verdict of a CD value follows the CD/PMD rule; the PMD plug-in opens a PMD file and judges it
+    /// against the factory template's limit.
+    /// </summary>
+    public class CdPmdTests : IDisposable
+    {
+        private readonly string file = Path.Combine(Path.GetTempPath(), "fr-cdpmd-" + Guid.NewGuid().ToString("N") + ".cdpmd");
+
+        public void Dispose()
+        {
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void ACdFileSavedAsCdPmdOpensWithItsMeasure()
+        {
+            var data = new OpticalData();
+            var measure = new CDMeasure { FiberType = FiberType.G652, AnalysisRangeFirstWavelength = 1.5e-6, AnalysisRangeLastWavelength = 1.6e-6 };
+            measure.FiberLength.Value = 25000;
+            data.Measures.Add(measure);
+
+            Assert.True(CdPmdSaveAsOperations.SaveAsFile(file, out _, data));
+            var (opticalData, sedaData, fileType) = CdPmdFileOperations.GetOpticalDataOrSedaData(file, null);
+
+            Assert.Null(sedaData);
+            Assert.Equal(FileType.native, fileType);
+            var read = opticalData.CDMeasures[0];
+            Assert.Equal(FiberType.G652NondispersionShifted, read.FiberType);
+            Assert.Equal(25000, read.FiberLength.Value);
+            Assert.Equal(1.6e-6, read.AnalysisRangeLastWavelength);
+        }
+
+        [Fact]
+        public void APmdFileOpensThroughThePmdPlugInAndFailsAboveTheFactoryLimit()
+        {
+            var data = new OpticalData();
+            var pmd = new Ralsanex.Otdr.Pmd.SingleEndedPmd();
+            pmd.FiberLength.Value = 25000;
+            pmd.Pmd.Value = 1.2e-12;
+            data.Measures.Add(pmd);
+            Ralsanex.Otdr.SedaStorage.Save(data, file, true);
+            var host = new Host();
+            host.AddService(new Ralsanex.FastReporter.ProductManagement.FeatureController());
+            host.AddService(Ralsanex.FastReporter.Common.Properties.Resources.ResourceManager);
+            var settings = host.GetService<IApplicationSetting>();
+            var template = new XmlDocument();
+            template.LoadXml("<Project><Pmd><Apply>true</Apply><pmd>0.5</pmd><CoefficientApply>false</CoefficientApply><Warning/><pmdCoefficient>0.1</pmdCoefficient></Pmd></Project>");
+            ((Host.Service)RemotingServices.GetRealProxy(settings)).Results["GetProjectTemplate"] = template;
+            settings.DistanceUnit = Unit.Kilometer;
+            var plug = new Ralsanex.FastReporter.PMDPlug.PlugServices { FastReporterHaServiceProvider = host };
+            plug.InitPlug();
+            foreach (var info in plug.SupportedMeasurementInfo)
+                settings.SupportedMeasurements[info] = true;
+
+            ITestFile testFile = null;
+            var result = plug.FileServices.LoadFile(file, MeasurementDirection.AB, ref testFile);
+            var measurement = testFile.Measurements[0];
+            measurement.BuildMeasurementData();
+
+            Assert.Equal(LoadFileResult.LoadedSuccessfully, result);
+            Assert.Equal("PMD", measurement.MeasurementType);
+            Assert.Equal(Verdict.Fail, measurement.Status);
+        }
+
+        /// <summary>
+        /// The host's services registry: a service nobody registered is a stand-in that keeps what is set on it and
+        /// answers defaults (empty collections, nested stand-ins) or the result a test gives a method.
+        /// </summary>
+        private sealed class Host : IFastReporterServicesProvider
+        {
+            private readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
+
+            public void AddService(object service, Type key) => services[key] = service;
+
+            public void AddService<T>(T service) => services[typeof(T)] = service;
+
+            public void RemoveService<T>() => services.Remove(typeof(T));
+
+            public T GetService<T>()
+            {
+                if (!services.TryGetValue(typeof(T), out var service) && typeof(T).IsInterface)
+                    services[typeof(T)] = service = new Service(typeof(T)).GetTransparentProxy();
+                return (T)service;
+            }
+
+            internal sealed class Service : RealProxy
+            {
+                internal readonly Dictionary<string, object> Results = new Dictionary<string, object>();
+
+                internal Service(Type type) : base(type)
+                {
+                }
+
+                public override IMessage Invoke(IMessage msg)
+                {
+                    var call = (IMethodCallMessage)msg;
+                    var method = (MethodInfo)call.MethodBase;
+                    var name = method.Name.StartsWith("get_") || method.Name.StartsWith("set_") ? method.Name.Substring(4) : method.Name;
+                    if (method.Name.StartsWith("set_"))
+                        Results[name] = call.Args[call.ArgCount - 1];
+                    else if (!Results.TryGetValue(name, out _))
+                        Results[name] = Default(method.ReturnType);
+                    return new ReturnMessage(method.Name.StartsWith("set_") ? null : Results[name], null, 0, call.LogicalCallContext, call);
+                }
+
+                private static object Default(Type type)
+                {
+                    if (type == typeof(void))
+                        return null;
+                    if (type == typeof(string))
+                        return string.Empty;
+                    if (type.IsValueType)
+                        return Activator.CreateInstance(type);
+                    if (type.IsInterface)
+                        return new Service(type).GetTransparentProxy();
+                    return !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(type) : null;
+                }
+            }
+        }
+
+        [Fact]
+        public void AValueInTheUncertaintyBandFailsAndAWarningStaysAWarning()
+        {
+            Assert.Equal(Verdict.Pass, CdPmdStatusCalculation.GetVerdict(MeasureState.Pass));
+            Assert.Equal(Verdict.Warning, CdPmdStatusCalculation.GetVerdict(MeasureState.Warning));
+            Assert.Equal(Verdict.Fail, CdPmdStatusCalculation.GetVerdict(MeasureState.Uncertain));
+            Assert.Equal(Verdict.Unknown, CdPmdStatusCalculation.GetVerdict(null));
+        }
+    }
+}

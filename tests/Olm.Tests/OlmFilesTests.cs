@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Moq;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Olm;
+using Ralsanex.Olm.Cuif.ApplicationLayer;
+using Ralsanex.Olm.Cuif.ApplicationLayer.Model;
+using Ralsanex.Olm.Cuif.ApplicationLayer.Reports;
+using Ralsanex.Otdr;
+using Xunit;
+
+namespace Olm.Tests
+{
+    /// <summary>
+    /// 064's file jobs on Data/link.iolm (an 800 m link measured at 1550 and 1310 nm, with its traces), opened as the window opens a file
+    /// (FileManager's open: OlmStorage.Load, then the measure model takes it as a measurement from a file), with the
+    /// models the application builder registers; the instrument manager, the application builder and the status strip
+    /// are mocks.
+    /// </summary>
+    public class OlmFilesTests
+    {
+        private static readonly string LinkFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm");
+
+        private static IWorkContext Open(string file, Mock<IApplicationBuilder> applicationBuilder)
+        {
+            IWorkContext workContext = new WorkContext<ServicesFactory>();
+            workContext.Services.RegisterService(Mock.Of<IInstrumentManager>(manager => manager.SupportedWavelengths == new SortedList<double, string>()),
+                typeof(IInstrumentManager), "InstrumentManager");
+            OLMAppModel appModel = new OLMAppModel(workContext);
+            appModel.OlmData = appModel.DefaultOlmData;
+            workContext.Services.RegisterService(appModel, typeof(IAppModel), "OLMAppModel");
+            OlmAppPreferenceModel preferenceModel = new OlmAppPreferenceModel(workContext);
+            preferenceModel.SetData();
+            workContext.Services.RegisterService(preferenceModel, typeof(IAppPreferenceModel), "OLMAppPrefModel");
+            workContext.Services.RegisterService(new OtdrBellcoreOperation(workContext), typeof(IOtdrBellcoreOperation), "OtdrBellcoreOperation");
+            workContext.Services.RegisterService(applicationBuilder.Object, typeof(IApplicationBuilder), "ApplicationBuilderService");
+            // The status strip shows the opened file's name, which the report writes.
+            workContext.Services.RegisterService(Mock.Of<IStatusStripMessageService>(strip => strip.FullFileNameText == Path.GetFileName(file)),
+                typeof(IStatusStripMessageService), "StatusStripMessage");
+            new OLMMeasureModel(workContext).SetOlmMeasureDataObject(OlmStorage.Load(file), ETraceMode.EAcquisitionModeFromFile);
+            return workContext;
+        }
+
+        [Fact]
+        public void OpenedFileBecomesTheMeasurementAndEnablesSave()
+        {
+            var applicationBuilder = new Mock<IApplicationBuilder>();
+
+            MeasureModel measureModel = Open(LinkFile, applicationBuilder).Services.GetService<MeasureModel>();
+
+            Assert.Equal(800, measureModel.OLMMeasurement.LinkLength);
+            Assert.Equal(new[] { 1550e-9, 1310e-9 }, measureModel.OLMMeasurement.WavelengthsUsed);
+            applicationBuilder.Verify(builder => builder.EnableDisableSaveMenu(true));
+        }
+
+        [Fact]
+        public void SavedFileKeepsTheTracesExportReads()
+        {
+            OlmData data = OlmStorage.Load(LinkFile);
+            string file = Path.Combine(Path.GetTempPath(), "OlmFilesTests.iolm");
+
+            // As the window's save does (FileManager's save worker).
+            OlmStorage.Save(data, file, true);
+
+            SinglePulseTraceCollection traces = OlmStorage.Load(file).OlmMeasures[0].ReportingTraces;
+            File.Delete(file);
+            Assert.Equal(2, traces.Count);
+            Assert.Equal(data.OlmMeasures[0].ReportingTraces[1].Wavelength, traces[1].Wavelength);
+            Assert.Equal(data.OlmMeasures[0].ReportingTraces[1].RawSamples, traces[1].RawSamples);
+            Assert.IsAssignableFrom<ModuleInformation>(traces[1].UnitA);
+        }
+
+        [Fact]
+        public void ReportPacksTheFieldsAndTheLinkViewImage()
+        {
+            string report = Path.Combine(Path.GetTempPath(), "OlmFilesTests.mht");
+            IWorkContext workContext = Open(LinkFile, new Mock<IApplicationBuilder>());
+
+            Assert.True(MhtmlReportFactory.Create(report).SaveFile(workContext, OlmAcquisitionImageFormat.LinkView));
+
+            string text = File.ReadAllText(report);
+            File.Delete(report);
+            Assert.Contains("FileName:\tlink.iolm", text);
+            Assert.Contains("OLMLinkLoss:\t", text);
+            Assert.Matches("LinkViewIcon:\t<img src=\"cid:[^\"]*LinkView.png\"/>", text);
+            Assert.Matches("Content-ID: <[^>]*LinkView.png>", text);
+        }
+
+        [Fact]
+        public void ExportWritesABellcoreFileAWavelength()
+        {
+            IWorkContext workContext = Open(LinkFile, new Mock<IApplicationBuilder>());
+            // The reporting traces the file keeps, one a wavelength.
+            OlmData data = OlmStorage.Load(LinkFile);
+            string file = Path.Combine(Path.GetTempPath(), "OlmFilesTests.sor");
+            string error;
+
+            Assert.True(workContext.Services.GetService<IOtdrBellcoreOperation>().Save(data, file, FileFormat.SorTelcordiaPortable, out error, true));
+
+            foreach (double wavelength in data.OlmMeasures[0].WavelengthsUsed)
+            {
+                string written = Path.Combine(Path.GetTempPath(), string.Format("OlmFilesTests_{0:F0}.sor", wavelength * 1e9));
+                Assert.Equal(wavelength, new FileConverter().Load(written).SinglePulseTraces[0].Wavelength, 12);
+                File.Delete(written);
+            }
+        }
+
+        [Fact]
+        public void ExportOfAMeasurementWithoutTracesIsRefusedAsInsufficient()
+        {
+            IWorkContext workContext = Open(LinkFile, new Mock<IApplicationBuilder>());
+            string file = Path.Combine(Path.GetTempPath(), "OlmFilesTests.sor");
+            string error;
+
+            OlmData data = OlmStorage.Load(LinkFile);
+            data.OlmMeasures[0].ReportingTraces.Clear();
+
+            bool saved = workContext.Services.GetService<IOtdrBellcoreOperation>().Save(data, file, FileFormat.SorTelcordiaPortable, out error, true);
+
+            Assert.False(saved);
+            Assert.Equal("InsufficientData", error);
+        }
+    }
+}
