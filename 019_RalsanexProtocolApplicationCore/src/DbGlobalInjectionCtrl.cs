@@ -118,9 +118,15 @@ namespace Ralsanex.Protocol.Application.Core
 		#region Loopback
 		public void UpdateDefectSummary(string newDefectSummary)
 		{
+			// Raised only on a change, as the other setters do: the layers send their summary on every
+			// delivery of the global injection, and each raise saves the model's file.
+			bool changed = Model.DefectSummary.Value != newDefectSummary || Model.DefectSummary.State != DataState.Dirty;
 			Model.DefectSummary.Value = newDefectSummary;
 			Model.DefectSummary.State = DataState.Dirty;
-			RaiseObjectChanged();
+			if (changed)
+			{
+				RaiseObjectChanged();
+			}
 		}
 
 		public void ResetCurrentlySelectedLayerToDefault()

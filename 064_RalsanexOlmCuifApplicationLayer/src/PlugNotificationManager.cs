@@ -240,9 +240,10 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer
 
             // Need to fill identification info
             olmMeasurement.CompletionStatus = CompletionStatus.Complete;
-            // A new OlmMeasurement is created just before this call, so a Module7000DInformation
-            // is always created here; the cast a few lines below depends on that.
-            if (olmMeasurement.UnitA == null)
+            // A new OlmMeasurement is created just before this call, holding the plain unit
+            // information of a new Measure, so a Module7000DInformation is always created here;
+            // the cast a few lines below depends on that.
+            if (!(olmMeasurement.UnitA is Module7000DInformation))
             {
                 olmMeasurement.UnitA = new Module7000DInformation();
             }

@@ -7,6 +7,7 @@ using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Classes;
 using Ralsanex.FastReporter.ContractLayer.Enums;
+using Verdict = Ralsanex.FastReporter.ContractLayer.Enums.Verdict;
 using Ralsanex.FastReporter.ProbePlug.Classes;
 using Ralsanex.FastReporter.Probe.FIP500;
 

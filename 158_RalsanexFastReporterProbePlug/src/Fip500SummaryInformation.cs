@@ -5,6 +5,8 @@ using Com.Dorlerex.Models.Fip;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ProbePlug.Properties;
 using CommonResources = Ralsanex.FastReporter.Common.Properties.Resources;
+using Group = Ralsanex.FastReporter.ContractLayer.Group;
+using GroupCollection = Ralsanex.FastReporter.ContractLayer.GroupCollection;
 
 namespace Ralsanex.FastReporter.ProbePlug
 {

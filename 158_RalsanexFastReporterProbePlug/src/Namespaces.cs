@@ -5,7 +5,6 @@ namespace Ralsanex.FastReporter.Common.Models { }
 namespace Ralsanex.FastReporter.ContractLayer.Attribute { }
 namespace Ralsanex.FastReporter.ContractLayer.CMap.Classes { }
 namespace Ralsanex.FastReporter.Models { }
-namespace Ralsanex.FastReporter.ProbePlug.FIPAndOtdrTables { }
 namespace Ralsanex.FastReporter.ProbePlug.StringExtension { }
 namespace Ralsanex.FastReporter.ProductManagement.Utilities { }
 namespace Ralsanex.Fip.Cmax.Analysis { }

@@ -49,7 +49,6 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Controls { }
 namespace Ralsanex.FastReporter.OlmPlug.Element { }
 namespace Ralsanex.FastReporter.OLMPlug.Entity { }
 namespace Ralsanex.FastReporter.OLMPlug.Helpers { }
-namespace Ralsanex.FastReporter.OLMPlug.Properties.Resources { }
 namespace Ralsanex.FastReporter.OtdrDataHelper { }
 namespace Ralsanex.FastReporter.OtdrOlm.Chart { }
 namespace Ralsanex.FastReporter.OtdrOlm.Classes { }

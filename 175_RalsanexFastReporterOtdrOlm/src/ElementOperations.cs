@@ -104,7 +104,7 @@ namespace Ralsanex.FastReporter.OtdrOlm
                     elementTypeString += " (A)";
                 else if (OtdrOlmSummaryInformation.IsLinkEndElement(element) & !OtdrOlmSummaryInformation.IsLinkStartElement(element))
                     elementTypeString += " (B)";
-                else if (element.Status == LinkElementStatus.StartAndEndLinkElement)
+                else if (element.Status == (LinkElementStatus.LinkStart | LinkElementStatus.LinkEnd))
                     elementTypeString += " (A B)";
             }
 

@@ -20,6 +20,17 @@ namespace Ralsanex.FastReporter.OtdrOlm
     public static class OtdrOlmSummaryInformation
     {
         /// <summary>
+        /// The number of decimals of a formatted length (the digits after the current culture's decimal separator),
+        /// which the maximum link length field keeps.
+        /// </summary>
+        public static ushort GetSignificantDigitForMaxLinkLength(string formattedValue)
+        {
+            string decimalSeparator = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            string[] values = (formattedValue ?? string.Empty).Split(new[] { decimalSeparator }, StringSplitOptions.None);
+            return values.Length > 1 ? (ushort)values[1].Length : (ushort)0;
+        }
+
+        /// <summary>
         /// get the link length 
         /// </summary>
         /// <param name="olmMeasurement">OlmMeasurement softwore</param>

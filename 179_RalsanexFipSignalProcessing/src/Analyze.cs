@@ -61,12 +61,12 @@ namespace Ralsanex.Fip.SignalProcessing
             if ((measure.CapturedDrawingImage == null) || (measure.AnalysisSetup == null))
             {
                 measure.ResultDrawingImage = null;
-                measure.AnalysisSetup.Result.AnalysisError = AnalysisError.NoImage;
+                measure.AnalysisSetup.Result.AnalysisError = AnalysisError.BadImage;
                 return;
             }
             #endregion
             // analyse des images      
-            if (measure.AnalysisSetup.ConnectorType == ModelT.ConnectorType.Sc || measure.AnalysisSetup.ConnectorType == ModelT.ConnectorType.Ac)
+            if (measure.AnalysisSetup.ConnectorType.IsSf())
             {
                 try
                 {
@@ -75,10 +75,10 @@ namespace Ralsanex.Fip.SignalProcessing
                     int elapsedImageLoad = Environment.TickCount - startImageLoad;
 
                     // Preset to an error so a run that stops early still reports a failure.
-                    measure.AnalysisSetup.Result.AnalysisError = AnalysisError.UnknowError;
+                    measure.AnalysisSetup.Result.AnalysisError = AnalysisError.UnknownError;
                     if (!singleMode.FiberFound)
                     {
-                        measure.AnalysisSetup.Result.AnalysisError = AnalysisError.NoFiber;
+                        measure.AnalysisSetup.Result.AnalysisError = AnalysisError.BadImage;
                     }
                     else
                     {
@@ -88,7 +88,7 @@ namespace Ralsanex.Fip.SignalProcessing
                 }
                 catch
                 {
-                    measure.AnalysisSetup.Result.AnalysisError = AnalysisError.UnknowError;
+                    measure.AnalysisSetup.Result.AnalysisError = AnalysisError.UnknownError;
                 }
             }
             else if (measure.AnalysisSetup.ConnectorType.IsMf())
@@ -103,10 +103,10 @@ namespace Ralsanex.Fip.SignalProcessing
                     try
                     {
                         singleMode.SetImages(measure.AnalysisSetup, measure.CapturedDrawingImage);
-                        measure.AnalysisSetup.Result.AnalysisError = AnalysisError.UnknowError;
+                        measure.AnalysisSetup.Result.AnalysisError = AnalysisError.UnknownError;
                         if (!singleMode.FiberFound)
                         {
-                            measure.AnalysisSetup.Result.AnalysisError = AnalysisError.NoFiber;
+                            measure.AnalysisSetup.Result.AnalysisError = AnalysisError.BadImage;
                         }
                         else
                         {
@@ -115,7 +115,7 @@ namespace Ralsanex.Fip.SignalProcessing
                     }
                     catch
                     {
-                        measure.AnalysisSetup.Result.AnalysisError = AnalysisError.UnknowError;
+                        measure.AnalysisSetup.Result.AnalysisError = AnalysisError.UnknownError;
                     }
                 }
             }

@@ -44,8 +44,8 @@ namespace Ralsanex.Olm
         InternalEvent = 0x2000,
         [EnumMember]
         ColocalizedELement = 0x4000,
-        // An element the AXS analysis changed, and an element that both starts and ends the link (the OTDR/OLM model, 175).
-        AXS = unchecked((int)0x80000000), StartAndEndLinkElement = LinkStart | LinkEnd,
+        // An element the AXS analysis changed (the OTDR/OLM model, 175).
+        AXS = unchecked((int)0x80000000),
         // Names the OLM analysis (208) reads and sets: the link and loop ends, added, internal and off-link elements; sixteen of the flags it alone sets have bits of their own (the most used), the others with no counterpart here are None.
         End = LinkEnd, LinkLaunch = LinkStart, LinkReceive = LinkEnd, Start = LinkStart,
         Superimposed = ColocalizedELement, DeviceSplitter = 0x8000, Received = LinkEnd, HandleLinkEnd = LinkEnd,
@@ -150,6 +150,10 @@ namespace Ralsanex.Olm
         InjectionSwitch = Switch, InterConnection = Connector, Joint = Splice, LaunchCondition = 128,
         LaunchReference = 129, LineEnd = 130, Link = 131, LinkEnd = 132, LinkStart = 133, Loss2P0 = 134,
         MacroBend = Macrobend, MeasuredOpticalSwitch = Switch, MechanicalSplice = 314,
+        // The element kinds of the iOLM smart templates (167): fusion and mechanical splices, reflections, bends, fiber
+        // flaws, couplers and the 5 km link mark.
+        SpliceFusion = 400, SpliceMechanical = MechanicalSplice, Reflection = 401, BackReflection = 402, Bend = Macrobend,
+        FiberFlaw = 403, Couple = Coupler, Link5km = 404,
         MultiTapSplitter = Splitter, MultiTapUndefinedSplit = 135, MultiTapUpstreamConfluent = 136,
         NByNSplitter = Splitter, None = Unknown, ORLSplitter = Splitter, OlmComparison = 137, OlmReference = 138,
         OneByNSplitter = Splitter, OpenEnd = 139, OpenSwitchFromTam = 140, OpticalFiber = 141,

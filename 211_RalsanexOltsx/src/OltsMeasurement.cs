@@ -89,7 +89,7 @@ namespace Ralsanex.Oltsx
 				this.lossMeasurement = binReader.ReadBoolean();
 				this.lengthMeasurement = binReader.ReadBoolean();
 				this.sourceEmissionDisabled = binReader.ReadBoolean();
-				this.separator = (Kernos.Optical.AutoNamingSeparator)binReader.ReadByte();
+				this.separator = (AutoNamingSeparator)binReader.ReadByte();
 
 				this.abResults = ResultsCollection.CreateFrom(binReader);
 				this.baResults = ResultsCollection.CreateFrom(binReader);
@@ -194,11 +194,11 @@ namespace Ralsanex.Oltsx
 				writer.Write(this.sourceEmissionDisabled);
 				writer.Write((byte)this.separator);
 				
-				Kernos.Optical.ResultsCollection.WriteTo(this.abResults, writer);
-				Kernos.Optical.ResultsCollection.WriteTo(this.baResults, writer);
-				Kernos.Optical.ResultsCollection.WriteTo(this.results, writer);
-				Kernos.Optical.OpticalCharacteristicsCollection.WriteTo(this.opticalCharacteristics, writer);
-				Kernos.Optical.LinkElementCollection.WriteTo(this.expectedLinkElements, writer);
+				ResultsCollection.WriteTo(this.abResults, writer);
+				ResultsCollection.WriteTo(this.baResults, writer);
+				ResultsCollection.WriteTo(this.results, writer);
+				OpticalCharacteristicsCollection.WriteTo(this.opticalCharacteristics, writer);
+				LinkElementCollection.WriteTo(this.expectedLinkElements, writer);
 
 				if (this.errors != null)
 				{
@@ -222,7 +222,7 @@ namespace Ralsanex.Oltsx
 					foreach (double d in this.wavelengthsUsed)
 					{
 						// Only the nominal value is stored, as an Int16.
-						writer.Write((Int16)(new Kernos.Wavelength(d).NominalValue));
+						writer.Write((Int16)(new Wavelength(d).NominalValue));
 					}
 				}
 				else
@@ -305,7 +305,7 @@ namespace Ralsanex.Oltsx
 
 				this.testConfiguration = new OltsTestConfiguration();
 				this.testConfiguration.ActiveCertification = binReader.ReadBoolean();
-				this.testConfiguration.FiberTypes = (Definitions.FiberTypes)binReader.ReadInt16();
+				this.testConfiguration.FiberTypes = (FiberTypes)binReader.ReadInt16();
 
 				// Version 1 previews have no hidden flag.
 				if (stream.Version > 1)

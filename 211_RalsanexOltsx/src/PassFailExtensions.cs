@@ -134,7 +134,8 @@ namespace Ralsanex.Oltsx
                     return PassFail.Pass;
 
                 case MeasureState.Fail:
-                case MeasureState.Error:
+                // Error shares Fail's value in the shared MeasureState; a guard keeps the label without a duplicate case.
+                case MeasureState s when s == MeasureState.Error:
                     return PassFail.Fail;
 
                 default:

@@ -61,6 +61,8 @@ namespace Ralsanex.Otdr
         HasLaunchLevelProblem = None, HasPossibleLaunchLevelProblem = None, NaturalEvent = None, Tested = None, Resized = None,
         Marker = None, Division = None, FailureReflectance = None, FailureTransmission = None, ReflectiveFailure = None,
         EVExtremity = None, EVLoss = None,
+        // Event qualities the iOLM plug-in (167) tests, which no analysis of the tree marks.
+        Questionable = None, Uncertain = None, Invalid_Reflectance = None,
         // Names the OLM model (207) reads and sets: the link ends are the span ends, the launch level and coupler events,
         // the events the user added, the under-estimated losses (at the module's launch or the additional launch fiber),
         // the internal reflectances of the module and the events of a new measure, which the analysis marks as initial.

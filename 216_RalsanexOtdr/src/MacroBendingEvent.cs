@@ -14,6 +14,11 @@ namespace Ralsanex.Otdr
         /// <summary>Loss difference between the wavelengths, in dB.</summary>
         public double Loss { get; set; }
 
+        /// <summary>The event of the shorter and of the longer wavelength's trace the macrobend was found at.</summary>
+        public Event EventLowerWavelength { get; set; }
+
+        public Event EventUpperWavelength { get; set; }
+
         public virtual object Clone()
         {
             return this.MemberwiseClone();

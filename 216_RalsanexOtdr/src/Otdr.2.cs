@@ -175,6 +175,12 @@ namespace Ralsanex.Otdr
 		Template = 108, OpmReference = 109,
 		// A trace combined from several acquisitions (the OTDR/OLM thresholds, 175).
 		Combined = 110,
+		// Traces of the OTDR core (174): a tunable laser trace, the two parts of a break trace, a multi-wavelength trace and
+		// one whose wavelengths were lost.
+		Tunable = 111, BreakStart = 112, BreakContinue = 113, MWM = 114, MWMLost = 115,
+		// The iOLM test modes the reporting plug-ins (167, 168) tell apart: event (loss) only, power detector, extra fast, OLM 1.5,
+		// CW test and UPC; no loader of the tree sets them.
+		EVENT = 120, Detector = 121, ExFast = 122, OLM15 = 123, CWT = 124, UPC = 125,
 	}
 
 	/// <summary>

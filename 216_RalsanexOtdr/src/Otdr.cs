@@ -264,7 +264,10 @@ namespace Ralsanex.Otdr
         Monomode = SingleMode | 0x800, Multimode = MultiMode | 0x800, Multifiber = 0x1000, Ano = 0x2000, Invalid = 0x4000, Unknown = 0x8000,
         legacy = None, undefined = Unspecified,
         // A multimode fiber of 50 um core, the type the OTDR/OLM model (175) gives a measure with only its multimode flag.
-        MultiMode50 = OM2 | OM3 | OM4
+        MultiMode50 = OM2 | OM3 | OM4 | 0x10000,
+        // Kinds the iOLM plug-in (167) names: a fiber kind taken from the link topology, a bidirectional measure, and the
+        // PM 1550, non-zero dispersion and TB fibers it lists as not supported.
+        UseTopologyToDefineFiberType = 0x10000, BiDirectional = 0x20000, PM1550 = 0x40000, NZDNVD = 0x80000, TB = 0x100000
     }
     /// <summary>
     /// None is the default zero value, so an unset field serializes as None.

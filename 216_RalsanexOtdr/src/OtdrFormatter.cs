@@ -134,9 +134,10 @@ namespace Ralsanex.Otdr
         }
 
         /// <summary>A loss or level difference in dB, 3 decimals.</summary>
+        /// <summary>A loss, 3 decimals, the bare number (its callers parse it or add the dB themselves).</summary>
         public string FormatLoss(double loss)
         {
-            return this.FormatLoss(loss, false, true);
+            return this.FormatLoss(loss, false, false);
         }
 
         public string FormatLoss(double loss, bool withUnit)
@@ -161,10 +162,10 @@ namespace Ralsanex.Otdr
             return this.FormatLoss(loss, (status & EventStatus.UnderEstimatedLoss) == EventStatus.UnderEstimatedLoss, withUnit);
         }
 
-        /// <summary>A reflectance in dB, 1 decimal; a saturated (underestimated) one gets "&gt;".</summary>
+        /// <summary>A reflectance, 1 decimal, the bare number; a saturated (underestimated) one gets "&gt;".</summary>
         public string FormatReflectance(double reflectance, bool underEstimated)
         {
-            return this.FormatReflectance(reflectance, underEstimated, true);
+            return this.FormatReflectance(reflectance, underEstimated, false);
         }
 
         public string FormatReflectance(double reflectance, bool underEstimated, bool withUnit)
@@ -184,10 +185,10 @@ namespace Ralsanex.Otdr
             return this.Format(reflectance, 1, this.Symbol(underEstimated, overEstimated), withUnit ? "dB" : null);
         }
 
-        /// <summary>A distance (m) in the formatter's distance unit, 4 decimals in km or miles, else 2.</summary>
+        /// <summary>A distance (m) in the formatter's distance unit, 4 decimals in km or miles, else 2, the bare number (its callers show the unit).</summary>
         public string FormatDistance(double distance)
         {
-            return this.FormatDistance(distance, true);
+            return this.FormatDistance(distance, false);
         }
 
         public string FormatDistance(double distance, bool withUnit)
@@ -221,9 +222,10 @@ namespace Ralsanex.Otdr
         }
 
         /// <summary>An optical return loss in dB, 2 decimals.</summary>
+        /// <summary>An ORL, 2 decimals, the bare number (its callers parse it or add the dB themselves).</summary>
         public string FormatOrl(double orl)
         {
-            return this.FormatOrl(orl, true);
+            return this.FormatOrl(orl, false);
         }
 
         public string FormatOrl(double orl, bool withUnit)

@@ -53,6 +53,8 @@ namespace Ralsanex.Otdr
         // A Bellcore (SOR) 2.0 file, which every save writes with the Dorlerex flag (the analyser 042, 139, 142).
         Bellcore = DorlerexBellcore200,
         // The portable Telcordia (SOR 2.0) file the OLM application (064) exports: Bellcore 2.0 with no Dorlerex part.
-        SorTelcordiaPortable = Bellcore200
+        SorTelcordiaPortable = Bellcore200,
+        // A SOR or FTB file holding both directions of a bidirectional measurement (the OTDR file services, 174).
+        SorBidirectional = 0x10, FtbBidirectional = 0x20
     }
 }

@@ -28,6 +28,32 @@ namespace Ralsanex.Otdr.SignalProcessing
         public bool ThrowOnBuildError { get; set; }
 
         /// <summary>
+        /// The event of the trace that stands where the given event stands (the event itself when the trace holds it);
+        /// null when the trace has no event there.
+        /// </summary>
+        public static PhysicalEvent IsPhysicalEventPresentOnTrace(SinglePulseTrace trace, Event physicalEvent)
+        {
+            if (trace == null || trace.EventTable == null || physicalEvent == null)
+            {
+                return null;
+            }
+            foreach (Event tableEvent in trace.EventTable)
+            {
+                if (tableEvent is PhysicalEvent candidate && (ReferenceEquals(candidate, physicalEvent) || candidate.Position == physicalEvent.Position))
+                {
+                    return candidate;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>A position on the B to A trace of the bidirectional trace, measured from A instead.</summary>
+        public static double ConvertBAPositionToABPosition(double positionBA, BidirectionalTrace trace)
+        {
+            return EventAnalysis.ReversePosition(positionBA, trace == null ? null : trace.TraceBA as SinglePulseTrace);
+        }
+
+        /// <summary>
         /// A bidirectional trace of the two traces, analysed. Traces that are not single pulse traces, or (with
         /// CheckCompatiblePulse) of different pulses, are refused: null, or with ThrowOnBuildError a
         /// BuildBidirectionalTraceException holding no trace. Traces whose fibers differ (with

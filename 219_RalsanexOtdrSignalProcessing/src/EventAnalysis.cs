@@ -141,6 +141,74 @@ namespace Ralsanex.Otdr.SignalProcessing
         }
 
         /// <summary>
+        /// Whether an event of the trace has its markers unset or out of order along the fiber (sub-marker A, marker A,
+        /// marker B, sub-marker B), as an old SOR file may store them.
+        /// </summary>
+        public bool IsFixCursorsNeeded
+        {
+            get
+            {
+                SinglePulseTrace singlePulseTrace = this.SinglePulseTrace;
+                if (singlePulseTrace == null || singlePulseTrace.EventTable == null)
+                {
+                    return false;
+                }
+                foreach (Event tableEvent in singlePulseTrace.EventTable)
+                {
+                    if (tableEvent is PhysicalEvent physicalEvent && NeedsCursorFix(physicalEvent))
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
+        }
+
+        /// <summary>Measures each event whose markers need fixing again on the trace, its markers found anew.</summary>
+        public void FixCursors()
+        {
+            SinglePulseTrace singlePulseTrace = this.SinglePulseTrace;
+            if (singlePulseTrace == null || singlePulseTrace.EventTable == null)
+            {
+                return;
+            }
+            List<PhysicalEvent> toFix = new List<PhysicalEvent>();
+            foreach (Event tableEvent in singlePulseTrace.EventTable)
+            {
+                if (tableEvent is PhysicalEvent physicalEvent && NeedsCursorFix(physicalEvent))
+                {
+                    toFix.Add(physicalEvent);
+                }
+            }
+            foreach (PhysicalEvent physicalEvent in toFix)
+            {
+                this.ModifyEvent(physicalEvent, (PhysicalEvent)physicalEvent.Clone(), false);
+            }
+        }
+
+        private static bool NeedsCursorFix(PhysicalEvent physicalEvent)
+        {
+            double[] markers = { physicalEvent.SubCursorA, physicalEvent.CursorA, physicalEvent.CursorB, physicalEvent.SubCursorB };
+            for (int i = 0; i < markers.Length; i++)
+            {
+                if (double.IsNaN(markers[i]) || (i > 0 && markers[i] < markers[i - 1]))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>The position seen from the other end of the trace's span: the span end's position (the span length when
+        /// the trace has no span end) less the position.</summary>
+        public static double ReversePosition(double position, SinglePulseTrace trace)
+        {
+            PhysicalEvent spanEnd = trace == null || trace.EventTable == null ? null : trace.EventTable.SpanEndEvent;
+            double end = spanEnd != null ? spanEnd.Position : (trace == null ? 0 : trace.SpansLength);
+            return end - position;
+        }
+
+        /// <summary>
         /// The event seen from the other end of the trace's span (a trace measured from B shown from A): a copy at the span
         /// end's position less its own, with the span start and end flags exchanged; null for no event.
         /// </summary>

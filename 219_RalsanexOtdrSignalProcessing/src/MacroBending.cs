@@ -9,8 +9,33 @@ namespace Ralsanex.Otdr.SignalProcessing
     /// Finds macro-bends: a bend loses more light at a longer wavelength, so an event whose loss at the longest
     /// wavelength of the measure exceeds its loss at the shortest by the threshold is a macro-bend.
     /// </summary>
-    public static class MacroBending
+    public class MacroBending
     {
+        private readonly SinglePulseTrace traceLowerWavelength;
+        private readonly SinglePulseTrace traceUpperWavelength;
+
+        /// <summary>The macro-bend analysis of two traces of one fiber at two wavelengths (the OTDR event table, 174).</summary>
+        public MacroBending(SinglePulseTrace traceLowerWavelength, SinglePulseTrace traceUpperWavelength)
+        {
+            this.traceLowerWavelength = traceLowerWavelength;
+            this.traceUpperWavelength = traceUpperWavelength;
+        }
+
+        /// <summary>Loss difference (dB) from which an event is a macro-bend; <see cref="LossDifferenceThreshold"/> unless set.</summary>
+        public double Threshold { get; set; } = LossDifferenceThreshold;
+
+        /// <summary>The macro-bends <see cref="Analyse"/> found.</summary>
+        public MacroBendingEventCollection MacroBendList { get; private set; } = new MacroBendingEventCollection();
+
+        /// <summary>Finds the macro-bends of the two traces with <see cref="Threshold"/>.</summary>
+        public void Analyse()
+        {
+            var traces = new SinglePulseTraceCollection();
+            traces.Add(this.traceLowerWavelength);
+            traces.Add(this.traceUpperWavelength);
+            this.MacroBendList = GetMacroBendList(traces, this.Threshold);
+        }
+
         /// <summary>
         /// Loss difference (dB) between the longest and the shortest wavelength from which an event is a macro-bend.
         /// </summary>
@@ -23,6 +48,12 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// pulses more than four times apart throw IncompatiblePulsesException.
         /// </summary>
         public static MacroBendingEventCollection GetMacroBendList(SinglePulseTraceCollection traces)
+        {
+            return GetMacroBendList(traces, LossDifferenceThreshold);
+        }
+
+        /// <summary>The macro-bends of the measure, as above, from a loss difference of the threshold (dB).</summary>
+        public static MacroBendingEventCollection GetMacroBendList(SinglePulseTraceCollection traces, double threshold)
         {
             var macroBends = new MacroBendingEventCollection();
             if (traces == null)
@@ -61,9 +92,9 @@ namespace Ralsanex.Otdr.SignalProcessing
                     .Where(physicalEvent => Math.Abs(physicalEvent.Position - longEvent.Position) <= tolerance)
                     .OrderBy(physicalEvent => Math.Abs(physicalEvent.Position - longEvent.Position))
                     .FirstOrDefault();
-                if (shortEvent != null && longEvent.Loss - shortEvent.Loss >= LossDifferenceThreshold)
+                if (shortEvent != null && longEvent.Loss - shortEvent.Loss >= threshold)
                 {
-                    macroBends.Add(new MacroBendingEvent { Position = longEvent.Position, Loss = longEvent.Loss - shortEvent.Loss });
+                    macroBends.Add(new MacroBendingEvent { Position = longEvent.Position, Loss = longEvent.Loss - shortEvent.Loss, EventLowerWavelength = shortEvent, EventUpperWavelength = longEvent });
                 }
             }
 

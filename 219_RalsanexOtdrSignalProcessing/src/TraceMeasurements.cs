@@ -110,6 +110,22 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// </summary>
         public double ComputeReflectancePeak(double subMarkerA, double markerA, double markerB, out bool computed)
         {
+            return this.ComputeReflectancePeakValue(subMarkerA, markerA, markerB, out computed);
+        }
+
+        /// <summary>
+        /// The three-point reflectance (dB) between the markers, as <see cref="ComputeReflectancePeak"/>; lowerThan50Db tells
+        /// a computed reflectance under -50 dB.
+        /// </summary>
+        public double ComputeReflectance(double subMarkerA, double markerA, double markerB, out bool lowerThan50Db)
+        {
+            double reflectance = this.ComputeReflectancePeakValue(subMarkerA, markerA, markerB, out bool computed);
+            lowerThan50Db = computed && reflectance < -50.0;
+            return reflectance;
+        }
+
+        private double ComputeReflectancePeakValue(double subMarkerA, double markerA, double markerB, out bool computed)
+        {
             computed = false;
             Lsa before = this.Fit(this.IndexOf(subMarkerA), this.IndexOf(markerA));
             if (before == null)
@@ -235,6 +251,37 @@ namespace Ralsanex.Otdr.SignalProcessing
         /// Rbs + 10·log10((10^(height/5) - 1) · pulse in ns), with the backscatter coefficient of the
         /// trace's first fiber.
         /// </summary>
+        /// <summary>
+        /// The optical return loss (dB) of the fiber between markers A and B (m): the power the samples return, each the
+        /// backscatter of a pulse at marker A's level (Rbs, dB for 1 ns, times the pulse) scaled by its height over that
+        /// level (5 dB per decade, as <see cref="Reflectance"/> reads it) and by the fiber length it covers over the
+        /// pulse's length; NaN when the markers hold no samples.
+        /// </summary>
+        public double ComputeOrl(double positionA, double positionB)
+        {
+            int first = this.IndexOf(Math.Min(positionA, positionB));
+            int last = this.IndexOf(Math.Max(positionA, positionB));
+            if (this.samples.Length == 0 || last <= first)
+            {
+                return double.NaN;
+            }
+            double pulseNs = this.trace.Pulse * 1e9;
+            double ior = this.trace.FirstPhysicalFiberCharacteristics.Ior;
+            double pulseLength = 299792458.0 * this.trace.Pulse / (2.0 * ior);
+            double spacing = Math.Abs(this.trace.ConvertSampleIndexToPosition(1) - this.trace.ConvertSampleIndexToPosition(0));
+            if (!(pulseLength > 0) || !(spacing > 0))
+            {
+                return double.NaN;
+            }
+            double backscatter = Math.Pow(10.0, (this.trace.FirstPhysicalFiberCharacteristics.Rbs + 10.0 * Math.Log10(pulseNs)) / 10.0);
+            double returned = 0;
+            for (int i = first; i <= last; i++)
+            {
+                returned += backscatter * Math.Pow(10.0, (this.samples[i] - this.samples[first]) / 5.0) * spacing / pulseLength;
+            }
+            return returned > 0 ? -10.0 * Math.Log10(returned) : double.NaN;
+        }
+
         internal double Reflectance(double height)
         {
             double pulseNs = this.trace.Pulse * 1e9;

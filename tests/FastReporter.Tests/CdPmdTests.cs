@@ -85,7 +85,7 @@ namespace FastReporter.Tests
         /// The host's services registry: a service nobody registered is a stand-in that keeps what is set on it and
         /// answers defaults (empty collections, nested stand-ins) or the result a test gives a method.
         /// </summary>
-        private sealed class Host : IFastReporterServicesProvider
+        internal sealed class Host : IFastReporterServicesProvider
         {
             private readonly Dictionary<Type, object> services = new Dictionary<Type, object>();
 

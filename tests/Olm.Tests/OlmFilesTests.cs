@@ -72,12 +72,13 @@ namespace Olm.Tests
         }
 
         [Fact]
-        public void ReportPacksTheFieldsAndTheLinkViewImage()
+        public void ReportPacksTheFieldsTheLinkViewAndTheOtdrGraph()
         {
             string report = Path.Combine(Path.GetTempPath(), "OlmFilesTests.mht");
             IWorkContext workContext = Open(LinkFile, new Mock<IApplicationBuilder>());
 
-            Assert.True(MhtmlReportFactory.Create(report).SaveFile(workContext, OlmAcquisitionImageFormat.LinkView));
+            // As the window's report does with the OTDR graphic enabled (the default).
+            Assert.True(MhtmlReportFactory.Create(report).SaveFile(workContext, OlmAcquisitionImageFormat.OTDRBellcoreGraph));
 
             string text = File.ReadAllText(report);
             File.Delete(report);
@@ -85,6 +86,8 @@ namespace Olm.Tests
             Assert.Contains("OLMLinkLoss:\t", text);
             Assert.Matches("LinkViewIcon:\t<img src=\"cid:[^\"]*LinkView.png\"/>", text);
             Assert.Matches("Content-ID: <[^>]*LinkView.png>", text);
+            Assert.Matches("OtdrGraphIcon:\t<img src=\"cid:[^\"]*OTDRGraph.png\"/>", text);
+            Assert.Matches("Content-ID: <[^>]*OTDRGraph.png>", text);
         }
 
         [Fact]

@@ -1,5 +1,8 @@
 using System;
+using System.Threading;
+using Ralsanex.Olm;
 using Ralsanex.Olm.Instrument;
+using Ralsanex.Otdr.Instrument;
 using Xunit;
 
 namespace Olm.Tests
@@ -21,6 +24,57 @@ namespace Olm.Tests
                 Assert.Equal(1.55e-6, dark[1], 12);
                 Assert.Equal(3, instrument.DarkPortWavelengthsSelections.Count);
                 Assert.Empty(instrument.LivePortWavelengths);
+            }
+        }
+
+        /// <summary>
+        /// The sequences ask the module for acquisition settings at fixed pulse widths (the wavelength sort at 1 us, the
+        /// connection check at 30 ns): the simulated module's calibration holds them, and its receiver gives each a
+        /// usable noise floor.
+        /// </summary>
+        [Fact]
+        public void TheSimulatedModuleGivesSettingsForThePulseWidthsTheSequencesAskFor()
+        {
+            Instrument7000 otdr = new Instrument7000("simulator:FTB-730", null);
+            try
+            {
+                foreach (double pulse in new[] { 1e-6, 3e-8 })
+                {
+                    AcquisitionSettingsQuery query = new AcquisitionSettingsQuery
+                    {
+                        Wavelength = 1.55e-6, AcquisitionTime = TimeSpan.FromSeconds(10), MinSamplesPerPulse = 4, MaxSamplesPerPulse = 8,
+                        MinTauPerPulse = 3, MinSamplesPerTau = 1, NumberOfSamplesLimit = 20000, RepetitionPeriod = 3e-3,
+                        Mode = AcquisitionSettingsQueryMode.FixedPulseWidth, Pulse = pulse
+                    };
+                    AcquisitionSpecCollection specs = otdr.GenerateAcquisitionSpecs(query);
+                    Assert.NotEmpty(specs);
+                    Assert.Equal(pulse, specs[0].PipelineSettings.Pulse, 12);
+                    Assert.InRange(specs.MaxRmsNoiseLinkLoss, 20, 80);
+                }
+            }
+            finally
+            {
+                otdr.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Stop during a measurement (the window's Stop button): the sequence ends at its next step and reports the
+        /// measurement as aborted.
+        /// </summary>
+        [Fact]
+        public void StopEndsARunningMeasurementAsAborted()
+        {
+            using (OlmInstrument instrument = new OlmInstrument("simulator:FTB-730", null, null))
+            {
+                AcquisitionCompletedEventArgs completed = null;
+                ManualResetEvent done = new ManualResetEvent(false);
+                instrument.AcquisitionCompleted += (sender, e) => { completed = e; done.Set(); };
+                instrument.StartAcquisition(new OlmMeasurement());
+                Thread.Sleep(500);
+                instrument.Stop();
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(120)));
+                Assert.True(completed.Aborted);
             }
         }
     }

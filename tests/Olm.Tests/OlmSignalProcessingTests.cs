@@ -82,5 +82,29 @@ namespace Olm.Tests
             // The message comes from the library's resources.
             Assert.Contains("wavelength", error.Message, System.StringComparison.OrdinalIgnoreCase);
         }
+
+        /// <summary>
+        /// A trace the OLM sequence starts on the module's internal event (a negative pulse sampling delay, 70 ns before
+        /// the output connector, which the pulse reaches 80 ns after it leaves): the analysis takes its first sample
+        /// where the acquisition's range starts, and the built trace puts the connector (70 samples on) at 0 m.
+        /// </summary>
+        [Fact]
+        public void ATraceStartingOnTheInternalEventCountsItsSamplesFromThePulse()
+        {
+            AcquisitionData acquisition = new AcquisitionData
+            {
+                BaseClockPeriod = 1e-9, NumberOfPhases = 1, NumberOfAddedSamplesDecimation = 1, NumberOfAverages = 1,
+                TimeToOutputConnector = 80e-9, PulseSamplingDelay = -70e-9, RangeStart = -70e-9, RangeEnd = 1e-6,
+                NominalWavelength = Wavelength, NominalPulseWidth = 10e-9, ExpectedInjectionLinear = 1000, BaseSumBits = 16,
+                NormalizationGainAppliedForStitch = 1, SummedSamples = Enumerable.Repeat(100f, 1100).ToArray()
+            };
+            SinglePulseTrace trace = OtdrAnalysisBridge.CreateSinglePulseTraceFromAcqData(acquisition);
+            OtdrAnalysisBridge.ConvertAcquisitionData(trace, acquisition, false);
+
+            Assert.Equal(10, OtdrAnalysisBridge.ComputeTraceFirstSampleOffset(acquisition));
+            Assert.Equal(10, acquisition.ConvertTraceTimeToSampleIndex(acquisition.RangeStart));
+            Assert.Equal(1090, trace.RawSamples.Length);
+            Assert.Equal(0, trace.ConvertSampleIndexToPosition(70), 3);
+        }
     }
 }

@@ -481,7 +481,8 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.View
                             // Current column and row index is the index of the type combox on the element grid.
                             using (Pen currentGridLinePen = new Pen(dgElements.GridColor))
                             {
-                                if (e.ColumnIndex == dgElements.CurrentCell.ColumnIndex && e.RowIndex == dgElements.CurrentCell.RowIndex && this.ActiveControl == dgElements)
+                                // The grid has no current cell while its rows are rebound (Mono keeps none until one is chosen), as paintCurrentCell allows.
+                                if (dgElements.CurrentCell != null && e.ColumnIndex == dgElements.CurrentCell.ColumnIndex && e.RowIndex == dgElements.CurrentCell.RowIndex && this.ActiveControl == dgElements)
                                 {
                                     SolidBrush gridlinebackgroundBrush = new SolidBrush(SystemColors.Highlight);
                                     SolidBrush gridlinestringBrush = new SolidBrush(Color.White);

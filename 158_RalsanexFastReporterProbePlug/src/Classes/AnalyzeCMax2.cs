@@ -58,7 +58,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
                 // On a failed analysis the overlay is not drawn, but the finally still restores
                 // sizes.
-                if (measure.AnalysisSetup.Result.AnalysisError != AnalysisError.Success)
+                if (measure.AnalysisSetup.Result.AnalysisError != AnalysisError.NoError)
                 {
                     return;
                 }
@@ -131,12 +131,12 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 }
                 catch (Exception)
                 {
-                    // Any other failure is reported as an invalid file format so the error branch
+                    // Any other failure is reported as an unknown error so the error branch
                     // below handles it.
-                    measure.AnalysisSetup.Result = new AnalysisResult { AnalysisError = AnalysisError.InvalidFileFormat };
+                    measure.AnalysisSetup.Result = new AnalysisResult { AnalysisError = AnalysisError.UnknownError };
                 }
 
-                if (measure.AnalysisSetup.Result.AnalysisError == AnalysisError.Success)
+                if (measure.AnalysisSetup.Result.AnalysisError == AnalysisError.NoError)
                 {
                     // Stored in UTC.
                     measure.AnalysisDate = DateTime.UtcNow;
@@ -158,17 +158,17 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                     message = HandleOkToAllMessage(nbSelectedItems, message, errorMessage);
 
                     // Only these four errors are kept as reported; every other error is stored as
-                    // InvalidFileFormat after the message has already been built from the specific
+                    // UnknownError after the message has already been built from the specific
                     // error.
                     switch (measure.AnalysisSetup.Result.AnalysisError)
                     {
-                        case AnalysisError.NoImage:
-                        case AnalysisError.BadContrast:
-                        case AnalysisError.BadFocusOrdDirty:
+                        case AnalysisError.BadImage:
+                        case AnalysisError.BadContrastOrBrightness:
+                        case AnalysisError.BadFocus:
                         case AnalysisError.LowResolution:
                             break;
                         default:
-                            measure.AnalysisSetup.Result = new AnalysisResult { AnalysisError = AnalysisError.InvalidFileFormat };
+                            measure.AnalysisSetup.Result = new AnalysisResult { AnalysisError = AnalysisError.UnknownError };
                             break;
                     }
                 }
@@ -293,15 +293,15 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             // Errors without a case keep the generic apply-config message.
             switch (analysisError)
             {
-                case AnalysisError.NoImage:
+                case AnalysisError.BadImage:
                     errorMessage = string.Format(Resources.ApplyConfigBadImageMsg,
                          System.IO.Path.GetFileName(filePath));
                     break;
-                case AnalysisError.BadContrast:
+                case AnalysisError.BadContrastOrBrightness:
                     errorMessage = string.Format(Resources.ApplyConfigBadContrastMsg,
                         System.IO.Path.GetFileName(filePath));
                     break;
-                case AnalysisError.CoreMisallignement:
+                case AnalysisError.FiberMisaligned:
                     errorMessage = string.Format(Resources.ApplyConfigMisallignmentMsg,
                         System.IO.Path.GetFileName(filePath));
                     break;

@@ -18,6 +18,7 @@ using Ralsanex.FastReporter.ContractLayer.Classes;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.Probe.FIP500;
 using Ralsanex.FastReporter.ContractLayer.Enums;
+using Verdict = Ralsanex.FastReporter.ContractLayer.Enums.Verdict;
 using Resources = Ralsanex.FastReporter.Common.Properties.Resources;
 
 namespace Ralsanex.FastReporter.ProbePlug.Classes

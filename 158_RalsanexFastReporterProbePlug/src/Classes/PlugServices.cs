@@ -483,7 +483,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 // In the Starter product mode the host may refuse the import or replace the file
                 // list through its out parameter; a refusal ends the import.
                 if (FastReporterHaServiceProvider.GetService<FeatureController>().Mode == Ralsanex.FastReporter.ContractLayer.Enums.ProductVersion.Starter 
-                    && !ServiceRepository.FilesWindowServices.ImportFiles(out fileNames))
+                    && !ServiceRepository.FilesWindowServices.ImportFiles(ref fileNames))
                     return;
                 fileToOpen = new List<ITestFile>();
                 // The bar runs from 0 to one less than the file count, since each file moves it
@@ -676,9 +676,10 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
         private void CreateOpticalFile(string fullPath, OpticalData  probeOptFile)
         {          
-                // The path returned by the writer is the one loaded, not fullPath. Only a file
-                // that loads is added to the list shown after import.
-                var path = FileFactory.CreateWriter(probeOptFile).Save(fullPath);
+                // The writer saves at fullPath, which is then loaded. Only a file that loads is
+                // added to the list shown after import.
+                FileFactory.CreateWriter(probeOptFile).Save(fullPath);
+                var path = fullPath;
                 ITestFile file = null;
                 FileServices.LoadFile(path, MeasurementDirection.AB, out file);
                 if (file != null)

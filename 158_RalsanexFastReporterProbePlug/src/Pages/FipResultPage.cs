@@ -1073,7 +1073,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
         /// An image is put in as the cell image together with a single-space text. A null value
         /// leaves the existing data in place and changes only the style.
         /// </summary>
-        private static void FillDataInCell(CellRange range, object data, CellStyle style)
+        private void FillDataInCell(CellRange range, object data, CellStyle style)
         {
             var img = data as Image;
             if (img != null)

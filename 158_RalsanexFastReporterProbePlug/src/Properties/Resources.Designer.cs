@@ -46,7 +46,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Properties
         public static string TestSettings => ResourceManager.GetString("TestSettings", resourceCulture);
         public static string TestDateTime => ResourceManager.GetString("TestDateTime", resourceCulture);
         public static string Summary => ResourceManager.GetString("Summary", resourceCulture);
-        public static string Success => ResourceManager.GetString("Success", resourceCulture);
+        public static System.Drawing.Bitmap Success => (System.Drawing.Bitmap)ResourceManager.GetObject("Success", resourceCulture);
         public static string Status => ResourceManager.GetString("Status", resourceCulture);
         public static string SoftwareVersion => ResourceManager.GetString("SoftwareVersion", resourceCulture);
         public static string SimplexConnectorFip500 => ResourceManager.GetString("SimplexConnectorFip500", resourceCulture);
@@ -109,7 +109,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Properties
         public static string Fiber => ResourceManager.GetString("Fiber", resourceCulture);
         public static System.Drawing.Bitmap Fail_Glossy_32 => (System.Drawing.Bitmap)ResourceManager.GetObject("Fail_Glossy_32", resourceCulture);
         public static System.Drawing.Bitmap FailImage => (System.Drawing.Bitmap)ResourceManager.GetObject("FailImage", resourceCulture);
-        public static string Fail => ResourceManager.GetString("Fail", resourceCulture);
+        public static System.Drawing.Bitmap Fail => (System.Drawing.Bitmap)ResourceManager.GetObject("Fail", resourceCulture);
         public static string FIPResults => ResourceManager.GetString("FIPResults", resourceCulture);
         public static string FIP => ResourceManager.GetString("FIP", resourceCulture);
         public static string DuplexConnectorFip500 => ResourceManager.GetString("DuplexConnectorFip500", resourceCulture);

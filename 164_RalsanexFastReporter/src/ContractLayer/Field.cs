@@ -69,6 +69,9 @@ namespace Ralsanex.FastReporter.ContractLayer
 
         public string Name { get; set; }
         public string Caption { get; set; }
+
+        /// <summary>How the verdict of a result field is found: from the thresholds (Regular, the default) or as stored (the OTDR span ORL, 174).</summary>
+        public Enums.VerdictCalculation VerdictCalculationWay { get; set; }
         public string Unit { get; set; }
         public int? SignificantDigit { get; set; }
         public object DefaultValue { get; set; }

@@ -48,13 +48,19 @@ namespace Ralsanex.FastReporter.ContractLayer
         public bool DisplayInGrid { get; set; }
         public string ThresholdsTypeLoss { get; set; }
 
+        // The text a caller set (the iOLM plug-ins, 157 and 167, give their own), else the one made from the wavelength.
+        private string formattedWavelength;
+
         /// <summary>
         /// The wavelength as shown: its number followed by its suffix ("1550 nm").
         /// </summary>
         public string FormattedWavelength
         {
+            set { this.formattedWavelength = value; }
             get
             {
+                if (this.formattedWavelength != null)
+                    return this.formattedWavelength;
                 return WaveLength.HasValue
                     ? string.Concat(WaveLength.Value.ToString(CultureInfo.CurrentCulture), string.IsNullOrEmpty(WaveLengthSuffix) ? string.Empty : " " + WaveLengthSuffix)
                     : string.Empty;

@@ -8,6 +8,7 @@ using Ralsanex.FastReporter.iOLM.Classes;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr;
 using Ralsanex.Olm;
+using EventCondition = Ralsanex.Otdr.EventStatus;
 
 #endregion Directives
 
@@ -101,14 +102,14 @@ namespace Ralsanex.FastReporter.OLMPlug
             {
                 if (individualEvent is PhysicalEvent physicalEvent)
                 {
-                    if (physicalEvent.Status.HasFlag(EventCondition.EndOfProvisioning))
+                    if (physicalEvent.Status.HasFlag(EventCondition.Initial))
                     {
                         isNewEventFound = true;
                     }
 
                     if (isNewEventFound)
                     {
-                        if (physicalEvent.Status.HasFlag(EventCondition.EndOfTrace))
+                        if (physicalEvent.Status.HasFlag(EventCondition.EOT))
                         {
                             break;
                         }

@@ -26,7 +26,7 @@ using System.Text;
 using Ralsanex.FastReporter.OtdrOlm;
 using Ralsanex.Olm.SignalProcessing;
 using Ralsanex.Otdr.Threshold;
-using SubEventCollection = Ralsanex.Otdr.Cidm.SubEventCollection;
+using SubEventCollection = System.Collections.Generic.List<Ralsanex.Otdr.SubEvent>;
 
 namespace Ralsanex.FastReporter.Otdr
 {
@@ -73,7 +73,7 @@ namespace Ralsanex.FastReporter.Otdr
         /// </summary>
         public static string GetChannelName(Ralsanex.FastReporter.OtdrPlug.Interfaces.IExtendedMeasurement measurement)
         {
-            return measurement.MeasurementWavelength.ToString() + " " + Unit.nanometers;
+            return measurement.MeasurementWavelength.ToString() + " " + Unit.Nanometer;
         }
 
         public static string GetChannelName(BidirectionalTrace trace)
@@ -81,7 +81,7 @@ namespace Ralsanex.FastReporter.Otdr
 
             // The trace wavelength is held in metres and is converted to nanometres before the
             // unit name is appended.
-            return TransformValueByMeters(trace.Wavelength, Unit.nanometers).ToString() + " " + Unit.nanometers;
+            return TransformValueByMeters(trace.Wavelength, Unit.Nanometer).ToString() + " " + Unit.Nanometer;
         }
         /// <summary>
         /// Sorts the direction-matched measurements by fiber ID and then moves the reference
@@ -265,7 +265,7 @@ namespace Ralsanex.FastReporter.Otdr
             string freq = GetRealFrequency(trace);
             freq = string.IsNullOrEmpty(freq) ? string.Empty : freq + " " + Unit.THz;
             string wavelength = GetRealWavelength(trace);
-            wavelength = string.IsNullOrEmpty(wavelength) ? string.Empty : wavelength + " " + Unit.nanometers;
+            wavelength = string.IsNullOrEmpty(wavelength) ? string.Empty : wavelength + " " + Unit.Nanometer;
             string itu = (trace as SinglePulseTrace)?.ChannelName + "-" + freq + "-" + wavelength;
             return itu;
         }
@@ -435,14 +435,14 @@ namespace Ralsanex.FastReporter.Otdr
         {
             switch (dir)
             {
-                case MeasurementDirection.AtoB:
+                case MeasurementDirection.AB:
                     PhysicalEvent spanAb = ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB.EventTable.SpanEndEvent;
                     if (spanAb != null)
                     {
                         spanEndPosition = spanAb.Position;
                     }
                     break;
-                case MeasurementDirection.BtoA:
+                case MeasurementDirection.BA:
                     PhysicalEvent spanBa = ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceBA.EventTable.SpanEndEvent;
                     if (spanBa != null)
                     {
@@ -535,7 +535,7 @@ namespace Ralsanex.FastReporter.Otdr
         /// </summary>
         public static Verdict GetPassFailStatusForSection(IMeasurement selMeasure, double wavelength, double attenuation, double length, MeasurementDirection direction)
         {
-            Verdict value = Verdict.NoneVerdict;
+            Verdict value = Verdict.Unknown;
             wavelength = Math.Round(wavelength, 0);
             ThresholdItemCollection tempthresholds = null;
             if (selMeasure != null && selMeasure.MeasurementThresholds != null)
@@ -544,13 +544,13 @@ namespace Ralsanex.FastReporter.Otdr
                 // An averaged measurement keeps separate A-to-B and B-to-A threshold sets. The
                 // requested direction picks one of them, and any other direction uses the
                 // measurement's own set.
-                if (selMeasure.Direction == MeasurementDirection.Average)
+                if (selMeasure.Direction == MeasurementDirection.Bidir)
                 {
-                    if (direction == MeasurementDirection.AtoB)
+                    if (direction == MeasurementDirection.AB)
                     {
                         tempthresholds = OtdrThresholdOperations.GetMeasurementThresholdAb(selMeasure);
                     }
-                    else if (direction == MeasurementDirection.BtoA)
+                    else if (direction == MeasurementDirection.BA)
                     {
                         tempthresholds = OtdrThresholdOperations.GetMeasurementThresholdBa(selMeasure);
                     }
@@ -571,14 +571,14 @@ namespace Ralsanex.FastReporter.Otdr
         /// GetEventNameStringWithOutMultiLingual. Splitter events are matched by the literal
         /// "Spliter" that method returns.
         /// </summary>
-        public static Verdict GetPassFailStatus(IMeasurement selMeasure, double wavelength, bool isPhysicalEvent, string eventType, bool isLossValue, double currentValue, bool isBdr)
+        public static Verdict GetPassFailStatus(IMeasurement selMeasure, double wavelength, bool isPhysicalEvent, string eventType, bool isLossValue, double currentValue, bool isBdr = false)
         {
             string launchLevel = GetEventNameStringWithOutMultiLingual(EventTypeName.LaunchLevelReflective);
             string postitivFault = GetEventNameStringWithOutMultiLingual(EventTypeName.ReflectiveFault);
             string echo = GetEventNameStringWithOutMultiLingual(EventTypeName.Echo);
             string echoReflect = GetEventNameStringWithOutMultiLingual(EventTypeName.ReflectiveFault);
 
-            Verdict value = Verdict.NoneVerdict;
+            Verdict value = Verdict.Unknown;
             wavelength = Math.Round(wavelength, 0);
             // Launch level, reflective and echo names choose connector and reflectance thresholds.
             // Any other physical event is graded as a splice.
@@ -807,11 +807,11 @@ namespace Ralsanex.FastReporter.Otdr
                     {
                         requiredRows.Add(measurement.MeasurementResultData["Measurement Events Table"].Rows[index]);
                     }
-                    else if (measDir == MeasurementDirection.AtoB)
+                    else if (measDir == MeasurementDirection.AB)
                     {
                         requiredRows.Add(measurement.MeasurementResultData["Trace A To B Measurement Events Table"].Rows[index]);
                     }
-                    else if (measDir == MeasurementDirection.BtoA)
+                    else if (measDir == MeasurementDirection.BA)
                     {
                         requiredRows.Add(measurement.MeasurementResultData["Trace B To A Measurement Events Table"].Rows[index]);
                     }
@@ -869,11 +869,11 @@ namespace Ralsanex.FastReporter.Otdr
                     // The span-type column holds the EventStatus flags as text, and Enum.Parse
                     // throws if a value is not a valid name or number.
                     EventStatus status = (EventStatus)Enum.Parse(typeof(EventStatus), row[Resource.Span_Type].ToString());
-                    if ((status & EventStatus.IsSpanLocationA) == EventStatus.IsSpanLocationA)
+                    if ((status & EventStatus.IsSpanStartEvent) == EventStatus.IsSpanStartEvent)
                     {
                         spanStartIndex = (int)row["Event ID"];
                     }
-                    if ((status & EventStatus.IsSpanLocationB) == EventStatus.IsSpanLocationB)
+                    if ((status & EventStatus.IsSpanEndEvent) == EventStatus.IsSpanEndEvent)
                     {
                         spanEndIndex = (int)row["Event ID"];
                     }
@@ -894,7 +894,7 @@ namespace Ralsanex.FastReporter.Otdr
         /// </summary>
         public static EventTypeName GetEventName(EventStatus eventStatus, EventType eventType, bool checkCoupler)
         {
-            if ((eventStatus & EventStatus.LauchLevel) == EventStatus.LauchLevel)
+            if ((eventStatus & EventStatus.LaunchLevel) == EventStatus.LaunchLevel)
             {
                 if (eventType == EventType.ReflectiveFault)
                 {
@@ -906,7 +906,7 @@ namespace Ralsanex.FastReporter.Otdr
             {
                 return EventTypeName.Coupler;
             }
-            if ((eventStatus & EventStatus.IsSpliter) == EventStatus.IsSpliter)
+            if ((eventStatus & EventStatus.Splitter) == EventStatus.Splitter)
             {
                 return EventTypeName.Splitter;
             }
@@ -999,9 +999,9 @@ namespace Ralsanex.FastReporter.Otdr
         /// with a 0.5 dB fail limit each are judged against 1.0 dB. Reflectance uses the highest
         /// sub-event reflectance.
         /// </summary>
-        public static Verdict GetPassFailStatusForMergedEvent(ThresholdItemCollection thresholds, double wavelength, Ralsanex.Otdr.PhysicalEvent mergedEvent, bool isLossValue, bool isBdr)
+        public static Verdict GetPassFailStatusForMergedEvent(ThresholdItemCollection thresholds, double wavelength, Ralsanex.Otdr.PhysicalEvent mergedEvent, bool isLossValue = false, bool isBdr = false)
         {
-            Verdict value = Verdict.NoneVerdict;
+            Verdict value = Verdict.Unknown;
             wavelength = Math.Round(wavelength, 0);
             double currentReflenctance = Double.NaN;
             bool isReflectiveEventExists = false;
@@ -1162,7 +1162,7 @@ namespace Ralsanex.FastReporter.Otdr
                         value = iThresholdItem.GetVerdict(Math.Round(mergedEvent.Loss, OtdrProperties.LossPrecisionValue, MidpointRounding.AwayFromZero));
                         // A pass or warning is cleared to NoneVerdict when splice thresholds apply
                         // but connector thresholds do not. A fail verdict is always kept.
-                        if (value != Verdict.FailVerdict)
+                        if (value != Verdict.Fail)
                         {
                             if (isCheckThresholdApply)
                             {
@@ -1170,14 +1170,14 @@ namespace Ralsanex.FastReporter.Otdr
                                 {
                                     if (!(bool)thresholds[Resource.BidirConnectorLoss].IsApply.Value)
                                     {
-                                        value = Verdict.NoneVerdict;
+                                        value = Verdict.Unknown;
                                     }
                                 }
                                 else
                                 {
                                     if (!(bool)thresholds[Resource.UniDirConnectorLoss].IsApply.Value)
                                     {
-                                        value = Verdict.NoneVerdict;
+                                        value = Verdict.Unknown;
                                     }
                                 }
                             }
@@ -1267,7 +1267,7 @@ namespace Ralsanex.FastReporter.Otdr
             string echoReflect = GetEventNameStringWithOutMultiLingual(EventTypeName.ReflectiveFault);
             string spliter = GetEventNameStringWithOutMultiLingual(EventTypeName.Splitter);
 
-            Verdict value = Verdict.NoneVerdict;
+            Verdict value = Verdict.Unknown;
             wavelength = Math.Round(wavelength, 0);
             var isReflectiveEvent = (eventType == launchLevel) || (eventType == postitivFault) || (eventType == echo) || (eventType == echoReflect);
 
@@ -1301,13 +1301,13 @@ namespace Ralsanex.FastReporter.Otdr
             if (selMeasure != null && selMeasure.MeasurementThresholds != null)
             {
                 tempthresholds = selMeasure.MeasurementThresholds;
-                if (selMeasure.Direction == MeasurementDirection.Average)
+                if (selMeasure.Direction == MeasurementDirection.Bidir)
                 {
-                    if (direction == MeasurementDirection.AtoB)
+                    if (direction == MeasurementDirection.AB)
                     {
                         tempthresholds = OtdrThresholdOperations.GetMeasurementThresholdAb(selMeasure);
                     }
-                    else if (direction == MeasurementDirection.BtoA)
+                    else if (direction == MeasurementDirection.BA)
                     {
                         tempthresholds = OtdrThresholdOperations.GetMeasurementThresholdBa(selMeasure);
                     }
@@ -1340,8 +1340,8 @@ namespace Ralsanex.FastReporter.Otdr
             // Bidirectional limits apply only to an averaged measurement viewed as bidirectional
             // or average. Single-direction views of it, and plain OTDR measurements, use the
             // unidirectional limits.
-            if ((selMeasure.Direction == MeasurementDirection.Average)
-                && (direction == MeasurementDirection.Bidirectional || direction == MeasurementDirection.Average))
+            if ((selMeasure.Direction == MeasurementDirection.Bidir)
+                && (direction == MeasurementDirection.Bidir || direction == MeasurementDirection.Bidir))
             {
                 value = thresholds[Resource.BidirSpliceLoss].GetVerdict(result);
             }
@@ -1360,8 +1360,8 @@ namespace Ralsanex.FastReporter.Otdr
             if (isLossValue)
             {
                 result = Math.Round(currentValue, OtdrProperties.LossPrecisionValue, MidpointRounding.AwayFromZero);
-                if ((selMeasure.Direction == MeasurementDirection.Average)
-                    && (direction == MeasurementDirection.Bidirectional || direction == MeasurementDirection.Average))
+                if ((selMeasure.Direction == MeasurementDirection.Bidir)
+                    && (direction == MeasurementDirection.Bidir || direction == MeasurementDirection.Bidir))
                 {
                     value = thresholds[Resource.BidirConnectorLoss].GetVerdict(result);
                 }
@@ -1401,7 +1401,7 @@ namespace Ralsanex.FastReporter.Otdr
         /// calculation thresholds from the file are in use and the measurement is of a handled
         /// type.
         /// </summary>
-        public static void GetSpanStartEndValues(IMeasurement measurement, out bool includeSpanStartValue, out bool includeSpanEndValue, bool isBdr, bool traceAb)
+        public static void GetSpanStartEndValues(IMeasurement measurement, out bool includeSpanStartValue, out bool includeSpanEndValue, bool isBdr, bool traceAb = false)
         {
             includeSpanStartValue = OtdrProperties.IncludeSpanStartValues;
             includeSpanEndValue = OtdrProperties.IncludeSpanEndValues;
@@ -1525,12 +1525,12 @@ namespace Ralsanex.FastReporter.Otdr
             time = new StringBuilder();
             switch (iReportSettings.TimeFormat)
             {
-                case TimeFormat.Local:
+                case TimeFormat.LocalTime:
                     {
                         GetLocalTimeFormatForOtdrFile(window, time, iReportSettings, localDateTime, temp);
                         break;
                     }
-                case TimeFormat.Universal:
+                case TimeFormat.UniversalTime:
                     {
                         GetUniversalTimeFormatForOtdrFile(window, time, iReportSettings, localDateTime);
                         break;
@@ -1877,17 +1877,17 @@ namespace Ralsanex.FastReporter.Otdr
         /// </summary>
         internal static IMeasurement GetAbMeasurementFromBdrFile(ITestFile file)
         {
-            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.AtoB);
+            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.AB);
         }
 
         public static IMeasurement GetAverageMeasurementFromBdrFile(ITestFile file)
         {
-            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.Average);
+            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.Bidir);
         }
 
         public static IMeasurement GetBdrAverageMeasurementFromBdrFileSelectedMeasurement(IMeasurement measurement)
         {
-            return measurement.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.Average);
+            return measurement.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.Bidir);
 
         }
         public static string GetDate(DateTime dateTime)
@@ -1903,12 +1903,12 @@ namespace Ralsanex.FastReporter.Otdr
             string date;
             switch (ServiceRepository.ReportSettings.TimeFormat)
             {
-                case TimeFormat.Local:
+                case TimeFormat.LocalTime:
                     {
                         date = GetLocalDateFormatForOtdrFile(dateTime);
                         break;
                     }
-                case TimeFormat.Universal:
+                case TimeFormat.UniversalTime:
                     {
                         date = GetUniversalDateFormatForOtdrFile(dateTime);
                         break;
@@ -1955,7 +1955,7 @@ namespace Ralsanex.FastReporter.Otdr
         public static Verdict GetOrlThresholdVerdict(IMeasurement measurement)
         {
             ThresholdItem orlItem = measurement.MeasurementThresholds[Resource.SpanORL];
-            Verdict orlVerdict = Verdict.NoneVerdict;
+            Verdict orlVerdict = Verdict.Unknown;
             double thresholdValue;
             double maxOrlValue = TrimValues(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span ORL"].DisplayValue);
             double.TryParse(orlItem.FailValue.DisplayValue, out thresholdValue);
@@ -1963,7 +1963,7 @@ namespace Ralsanex.FastReporter.Otdr
             // number.
             if (Math.Abs(maxOrlValue) < thresholdValue && (bool)orlItem.IsApply.Value && !double.IsInfinity(maxOrlValue))
             {
-                orlVerdict = Verdict.PassVerdict;
+                orlVerdict = Verdict.Pass;
             }
             return orlVerdict;
         }
@@ -2034,13 +2034,13 @@ namespace Ralsanex.FastReporter.Otdr
             // G654 fiber takes its RBS limits from the G653 table.
             if (fibercode == FiberCode.G654)
             {
-                rangeValues.Add(PhysicalFiberCharacteristics.GetMinimumRbs(((SinglePulseTrace)trace).Wavelength, FiberCode.G653));
-                rangeValues.Add(PhysicalFiberCharacteristics.GetMaximumRbs(((SinglePulseTrace)trace).Wavelength, FiberCode.G653));
+                rangeValues.Add(new PhysicalFiberCharacteristics(((SinglePulseTrace)trace).Wavelength, FiberCode.G653).GetMinimumRbs(((SinglePulseTrace)trace).Wavelength));
+                rangeValues.Add(new PhysicalFiberCharacteristics(((SinglePulseTrace)trace).Wavelength, FiberCode.G653).GetMaximumRbs(((SinglePulseTrace)trace).Wavelength));
             }
             else
             {
-                rangeValues.Add(PhysicalFiberCharacteristics.GetMinimumRbs(((SinglePulseTrace)trace).Wavelength, fibercode));
-                rangeValues.Add(PhysicalFiberCharacteristics.GetMaximumRbs(((SinglePulseTrace)trace).Wavelength, fibercode));
+                rangeValues.Add(new PhysicalFiberCharacteristics(((SinglePulseTrace)trace).Wavelength, fibercode).GetMinimumRbs(((SinglePulseTrace)trace).Wavelength));
+                rangeValues.Add(new PhysicalFiberCharacteristics(((SinglePulseTrace)trace).Wavelength, fibercode).GetMaximumRbs(((SinglePulseTrace)trace).Wavelength));
             }
             rangeValues.Add(physicalFiberCharacteristics.Rbs);
             rangeValues.Add(PhysicalFiberCharacteristics.MinimumHelixFactor);
@@ -2115,7 +2115,7 @@ namespace Ralsanex.FastReporter.Otdr
 
         internal static IMeasurement GetBaMeasurementFromBdrFile(ITestFile file)
         {
-            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.BtoA);
+            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.BA);
         }
 
         /// <summary>
@@ -2182,7 +2182,7 @@ namespace Ralsanex.FastReporter.Otdr
         /// </summary>
         internal static void BuildEventCountColumnForMeasurementWindow(IMeasurement meas)
         {
-            int eventCount = GetEventCountForMeasurement(meas, MeasurementDirection.Bidirectional);
+            int eventCount = GetEventCountForMeasurement(meas, MeasurementDirection.Bidir);
             Field f = new Field("Events_Count", Ralsanex.FastReporter.Common.Properties.Resources.NumberOfEvents, eventCount.ToString());
             ((DockWindowInfo)meas.MeasurementWindowInfo).PlugSpecificFields.Add(f);
         }
@@ -2247,7 +2247,7 @@ namespace Ralsanex.FastReporter.Otdr
                 defaultValue = OtdrConstants.DefaultSpanOrl;
             }
             ThresholdItem item = CreateThreshold(objBasicThreshold.SpanOrl, objBasicThreshold.NominalWavelength, Resource.SpanORL, "dB",
-                                    OtdrProperties.OrlPrecisionValue, ValueRange.SpanOrlRange, defaultValue, true, ThresholdComparator.GreaterOrEquals, updateThresholdDefaults);
+                                    OtdrProperties.OrlPrecisionValue, ValueRange.SpanOrlRange, defaultValue, true, ThresholdComparator.GreaterThenEqual, updateThresholdDefaults);
             thresholdCollection.Add(item);
 
         }
@@ -2269,7 +2269,7 @@ namespace Ralsanex.FastReporter.Otdr
             }
             ThresholdItem item = CreateThresholdSpanLength(objBasicThreshold.SpanLength, objBasicThreshold.NominalWavelength, Resource.SpanLength, 
                 ServiceRepository.ReportSettings.DistanceUnit, OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.SpanLengthRange, defaultValue, 
-                true, ThresholdComparator.GreaterOrEquals, updateThresholdDefaults);
+                true, ThresholdComparator.GreaterThenEqual, updateThresholdDefaults);
              thresholdCollection.Add(item);
         }
 
@@ -2282,7 +2282,7 @@ namespace Ralsanex.FastReporter.Otdr
                 defaultValue = OtdrConstants.DefaultSpanLoss;
             }
             ThresholdItem item = CreateThreshold(objBasicThreshold.SpanLoss, objBasicThreshold.NominalWavelength, Resource.SpanLoss, "dB",
-                                   OtdrProperties.LossPrecisionValue, ValueRange.SpanLossRange, defaultValue, true, ThresholdComparator.LessOrEquals, updateThresholdDefaults);
+                                   OtdrProperties.LossPrecisionValue, ValueRange.SpanLossRange, defaultValue, true, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
             thresholdCollection.Add(item);
         }
 
@@ -2291,7 +2291,7 @@ namespace Ralsanex.FastReporter.Otdr
             // The section length item follows whether attenuation applies and is hidden from the
             // grid.
             var item = CreateThresholdSectionLength(objBasicThreshold.MinimumFiberSectionLength, objBasicThreshold.FiberSectionAttenuation.Applicable, objBasicThreshold.NominalWavelength, Resource.MinimumFiberSectionLength,
-                ServiceRepository.ReportSettings.DistanceUnit, OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.MinimumFiberSectionLengthRange, ThresholdComparator.GreaterOrEquals);
+                ServiceRepository.ReportSettings.DistanceUnit, OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.MinimumFiberSectionLengthRange, ThresholdComparator.GreaterThenEqual);
             item.DisplayInGrid = false;
             thresholdCollection.Add(item);
         }
@@ -2305,7 +2305,7 @@ namespace Ralsanex.FastReporter.Otdr
                 defaultValue = OtdrConstants.DefaultFiberAttenuation;
             }
             ThresholdItem item = CreateThreshold(objBasicThreshold.FiberSectionAttenuation, objBasicThreshold.NominalWavelength, Resource.FiberSectionAttenuation,
-                "dB/km", OtdrProperties.AttenuationPrecisionValue, ValueRange.FiberSectionAttenuationRange, defaultValue, true, ThresholdComparator.LessOrEquals, updateThresholdDefaults);
+                "dB/km", OtdrProperties.AttenuationPrecisionValue, ValueRange.FiberSectionAttenuationRange, defaultValue, true, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
             thresholdCollection.Add(item);
         }
 
@@ -2318,7 +2318,7 @@ namespace Ralsanex.FastReporter.Otdr
                 defaultValue = OtdrConstants.DefaultRefl;
             }
             ThresholdItem item = CreateThreshold(objBasicThreshold.Reflectance, objBasicThreshold.NominalWavelength, Resource.ReflectanceThreshold, "dB",
-                OtdrProperties.ReflectancePrecisionValue, ValueRange.ReflectanceRange, defaultValue, true, ThresholdComparator.LessOrEquals, updateThresholdDefaults);
+                OtdrProperties.ReflectancePrecisionValue, ValueRange.ReflectanceRange, defaultValue, true, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
             thresholdCollection.Add(item);
         }
 
@@ -2335,7 +2335,7 @@ namespace Ralsanex.FastReporter.Otdr
             var splitterItem = objBasicThreshold.SplitterTypes.FindByRatio(2)?.Loss ?? new ThresholdValue
                                                         { Applicable = defaultValue.IsApply, Fail = defaultValue.FailValue, Warning = defaultValue.WarningValue ?? double.NaN };
             ThresholdItem item = CreateThreshold(splitterItem, objBasicThreshold.NominalWavelength, Resource.SplitterLoss,
-                "dB", OtdrProperties.LossPrecisionValue, ValueRange.SplitterLossRange, defaultValue, true, ThresholdComparator.LessOrEquals, updateThresholdDefaults);
+                "dB", OtdrProperties.LossPrecisionValue, ValueRange.SplitterLossRange, defaultValue, true, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
             thresholdCollection.Add(item);
         }
 
@@ -2365,11 +2365,11 @@ namespace Ralsanex.FastReporter.Otdr
             // one receives null and is filled from defaults only when its applyDefault flag is
             // true.
             ThresholdItem item = CreateThreshold(uniDirConnLoss, objBasicThreshold.NominalWavelength, Resource.UniDirConnectorLoss, "dB",
-                OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, defaultValue, includeUnidirSpliceLoss, ThresholdComparator.LessOrEquals, updateThresholdDefaults);
+                OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, defaultValue, includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(biDirConnLoss, objBasicThreshold.NominalWavelength, Resource.BidirConnectorLoss, "dB",
-               OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, defaultValue, !includeUnidirSpliceLoss, ThresholdComparator.LessOrEquals, updateThresholdDefaults);
+               OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, defaultValue, !includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
             thresholdCollection.Add(item);
         }
 
@@ -2395,11 +2395,11 @@ namespace Ralsanex.FastReporter.Otdr
             }
 
             ThresholdItem item1 = CreateThreshold(uniDirspliceLossItem, objBasicThreshold.NominalWavelength, Resource.UniDirSpliceLoss,
-                "dB", OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, defaultValue, includeUnidirSpliceLoss, ThresholdComparator.LessOrEquals, updateThresholdDefaults);
+                "dB", OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, defaultValue, includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
             thresholdCollection.Add(item1);
 
             item1 = CreateThreshold(biDirspliceLossItem, objBasicThreshold.NominalWavelength, Resource.BidirSpliceLoss,
-                "dB", OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, defaultValue, !includeUnidirSpliceLoss, ThresholdComparator.LessOrEquals, updateThresholdDefaults);
+                "dB", OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, defaultValue, !includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, updateThresholdDefaults);
             thresholdCollection.Add(item1);
         }
 
@@ -2413,44 +2413,44 @@ namespace Ralsanex.FastReporter.Otdr
             ThresholdItemCollection thresholdCollection = new ThresholdItemCollection();
 
             ThresholdItem item = CreateThreshold(null, wavelength, Resource.UniDirSpliceLoss, "dB",
-                OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, OtdrConstants.DefaultSpliceLoss, includeUnidirSpliceLoss, ThresholdComparator.LessOrEquals, true);
+                OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, OtdrConstants.DefaultSpliceLoss, includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, true);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.BidirSpliceLoss, "dB",
-                OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, OtdrConstants.DefaultSpliceLoss, !includeUnidirSpliceLoss, ThresholdComparator.LessOrEquals, true);
+                OtdrProperties.LossPrecisionValue, ValueRange.SpliceLossRange, OtdrConstants.DefaultSpliceLoss, !includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, true);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.UniDirConnectorLoss, "dB",
-                OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, OtdrConstants.DefaultConnectorLoss, true, ThresholdComparator.LessOrEquals, true);
+                OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, OtdrConstants.DefaultConnectorLoss, true, ThresholdComparator.LessThenEqual, true);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.BidirConnectorLoss, "dB",
-                OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, OtdrConstants.DefaultConnectorLoss, !includeUnidirSpliceLoss, ThresholdComparator.LessOrEquals, true);
+                OtdrProperties.LossPrecisionValue, ValueRange.ConnectorLossRange, OtdrConstants.DefaultConnectorLoss, !includeUnidirSpliceLoss, ThresholdComparator.LessThenEqual, true);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.ReflectanceThreshold, "dB",
-                OtdrProperties.ReflectancePrecisionValue, ValueRange.ReflectanceRange, OtdrConstants.DefaultRefl, true, ThresholdComparator.LessOrEquals, true);
+                OtdrProperties.ReflectancePrecisionValue, ValueRange.ReflectanceRange, OtdrConstants.DefaultRefl, true, ThresholdComparator.LessThenEqual, true);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.FiberSectionAttenuation, "dB/km",
-                OtdrProperties.AttenuationPrecisionValue, ValueRange.FiberSectionAttenuationRange, OtdrConstants.DefaultFiberAttenuation, true, ThresholdComparator.LessOrEquals, true);
+                OtdrProperties.AttenuationPrecisionValue, ValueRange.FiberSectionAttenuationRange, OtdrConstants.DefaultFiberAttenuation, true, ThresholdComparator.LessThenEqual, true);
             thresholdCollection.Add(item);
 
             item = CreateThresholdSpanLength(null, wavelength, Resource.MinimumFiberSectionLength, ((IReportSettings)ServiceRepository.ApplicationSetting).DistanceUnit,
-                OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.SpanLengthRange, OtdrConstants.DefaultFiberSectionLength, true, ThresholdComparator.GreaterOrEquals, true);
+                OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.SpanLengthRange, OtdrConstants.DefaultFiberSectionLength, true, ThresholdComparator.GreaterThenEqual, true);
             item.DisplayInGrid = true;
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.SpanLoss, "dB",
-                OtdrProperties.LossPrecisionValue, ValueRange.SpanLossRange, OtdrConstants.DefaultSpanLoss, true, ThresholdComparator.LessOrEquals, true);
+                OtdrProperties.LossPrecisionValue, ValueRange.SpanLossRange, OtdrConstants.DefaultSpanLoss, true, ThresholdComparator.LessThenEqual, true);
             thresholdCollection.Add(item);
 
             item = CreateThresholdSpanLength(null, wavelength, Resource.SpanLength, ((IReportSettings)ServiceRepository.ApplicationSetting).DistanceUnit,
-                OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.SpanLengthRange, OtdrConstants.DefaultSpanLength, true, ThresholdComparator.GreaterOrEquals, true);
+                OtdrProperties.DistanceAndLengthPrecisionValue, ValueRange.SpanLengthRange, OtdrConstants.DefaultSpanLength, true, ThresholdComparator.GreaterThenEqual, true);
             thresholdCollection.Add(item);
 
             item = CreateThreshold(null, wavelength, Resource.SpanORL, "dB",
-                OtdrProperties.OrlPrecisionValue, ValueRange.SpanOrlRange, OtdrConstants.DefaultSpanOrl, true, ThresholdComparator.GreaterOrEquals, true);
+                OtdrProperties.OrlPrecisionValue, ValueRange.SpanOrlRange, OtdrConstants.DefaultSpanOrl, true, ThresholdComparator.GreaterThenEqual, true);
             thresholdCollection.Add(item);
 
             return thresholdCollection;
@@ -2604,7 +2604,7 @@ namespace Ralsanex.FastReporter.Otdr
             RangeField warnRange = new RangeField(string.Empty, string.Empty, warningValue, unit,
                 (ushort)precision, range.MinimumWarningValue, range.MaximumWarningValue, newWarningValue);
             Field applyField = new Field(string.Empty, isApply, newisApply);
-            return new ThresholdItem(caption, string.Empty, applyField, failRange, warnRange, wavelength, comparator, ThresholdType.Bidirectional, false, string.Empty);
+            return new ThresholdItem(caption, string.Empty, applyField, failRange, warnRange, wavelength, comparator, ThresholdType.Basic, false, string.Empty);
         }
 
         /// <summary>
@@ -2619,7 +2619,7 @@ namespace Ralsanex.FastReporter.Otdr
             string calibrationDateString = string.Empty;
             switch (dir)
             {
-                case MeasurementDirection.AtoB:
+                case MeasurementDirection.AB:
                     if (!string.IsNullOrEmpty(measurement.MeasurementData[Common.Properties.Resources.Identification]?
                                                   .GroupsList[Common.Properties.Resources.LocationA]?.Fields["Calibration date A"].Value.ToString()))
                     {
@@ -2628,7 +2628,7 @@ namespace Ralsanex.FastReporter.Otdr
                     }
 
                     break;
-                case MeasurementDirection.BtoA:
+                case MeasurementDirection.BA:
                     if (!string.IsNullOrEmpty(measurement.MeasurementData[Common.Properties.Resources.Identification]?.GroupsList[Common.Properties.Resources.LocationB]?.Fields["Calibration date B"]?.Value.ToString()))
                     {
                         calibrationDateString =
@@ -2733,7 +2733,7 @@ namespace Ralsanex.FastReporter.Otdr
 
             Field applyField = new Field(string.Empty, isApply, newisApply);
 
-            return new ThresholdItem(caption, string.Empty, applyField, failRange, warnRange, wavelength, comparator, ThresholdType.Bidirectional, false, string.Empty);
+            return new ThresholdItem(caption, string.Empty, applyField, failRange, warnRange, wavelength, comparator, ThresholdType.Basic, false, string.Empty);
         }
 
         /// <summary>
@@ -2755,7 +2755,7 @@ namespace Ralsanex.FastReporter.Otdr
                 Ralsanex.Kernos.Convert.ToUnit(range.MaximumWarningValue, (int)Unit.km, (int)unit), 0);
 
             Field applyField = new Field(string.Empty, applyDefault, false);
-            return new ThresholdItem(caption, string.Empty, applyField, failRange, warnRange, wavelength, comparator, ThresholdType.Bidirectional, false, string.Empty);
+            return new ThresholdItem(caption, string.Empty, applyField, failRange, warnRange, wavelength, comparator, ThresholdType.Basic, false, string.Empty);
         }
 
         /// <summary>
@@ -2769,7 +2769,7 @@ namespace Ralsanex.FastReporter.Otdr
             int endId = -1;
             GetSpanStartAndSpanEndPosition(ref startId, ref endId, measurement, measDir);
 
-            string resultTable = measurement.Direction == MeasurementDirection.Average ? "Bidirectional Measurement Events Table" : "Measurement Events Table";
+            string resultTable = measurement.Direction == MeasurementDirection.Bidir ? "Bidirectional Measurement Events Table" : "Measurement Events Table";
             int totalEvents = measurement.MeasurementResultData[resultTable].Rows.Count;
 
             int eventCount = -1;
@@ -2803,20 +2803,20 @@ namespace Ralsanex.FastReporter.Otdr
                 foreach (DataRow row in eventTable.Rows)
                 {
                     EventStatus status = (EventStatus)Enum.Parse(typeof(EventStatus), row[Resource.Span_Type].ToString());
-                    if ((status & EventStatus.IsSpanLocationA) == EventStatus.IsSpanLocationA)
+                    if ((status & EventStatus.IsSpanStartEvent) == EventStatus.IsSpanStartEvent)
                     {
                         spanStartIndex = (int)row["Event ID"];
                     }
-                    if ((status & EventStatus.IsSpanLocationB) == EventStatus.IsSpanLocationB)
+                    if ((status & EventStatus.IsSpanEndEvent) == EventStatus.IsSpanEndEvent)
                     {
                         spanEndIndex = (int)row["Event ID"];
                     }
                 }
             }
-            else if (measDir == MeasurementDirection.AtoB || measDir == MeasurementDirection.BtoA)
+            else if (measDir == MeasurementDirection.AB || measDir == MeasurementDirection.BA)
             {
                 string tableName = "Trace A To B Measurement Events Table";
-                if (measDir == MeasurementDirection.BtoA)
+                if (measDir == MeasurementDirection.BA)
                 {
                     tableName = "Trace B To A Measurement Events Table";
                 }
@@ -2824,11 +2824,11 @@ namespace Ralsanex.FastReporter.Otdr
                 foreach (DataRow row in eventTable.Rows)
                 {
                     EventStatus status = (EventStatus)Enum.Parse(typeof(EventStatus), row[Resource.Span_Type].ToString());
-                    if ((status & EventStatus.IsSpanLocationA) == EventStatus.IsSpanLocationA)
+                    if ((status & EventStatus.IsSpanStartEvent) == EventStatus.IsSpanStartEvent)
                     {
                         spanStartIndex = (int)row["Event ID"];
                     }
-                    if ((status & EventStatus.IsSpanLocationB) == EventStatus.IsSpanLocationB)
+                    if ((status & EventStatus.IsSpanEndEvent) == EventStatus.IsSpanEndEvent)
                     {
                         spanEndIndex = (int)row["Event ID"];
                     }
@@ -2871,19 +2871,19 @@ namespace Ralsanex.FastReporter.Otdr
         {
             // The exact wavelength is in metres and is shown in nanometres with two decimals. The
             // frequency below is in hertz and is shown in THz with three decimals.
-            return Ralsanex.Kernos.Convert.ToUnit(((SinglePulseTrace)trace).ExactWavelength, Unit.meters, Unit.nanometers).ToString("F2");
+            return Ralsanex.Kernos.Convert.ToUnit(((SinglePulseTrace)trace).ExactWavelength, Unit.meters, Unit.Nanometer).ToString("F2");
         }
 
         private static string GetRealWavelengthWithUnit(IExtendedMeasurement measurement)
         {
             string wavelength = measurement.RealWavelength;
-            wavelength = string.IsNullOrEmpty(wavelength) ? string.Empty : wavelength + " " + Unit.nanometers;
+            wavelength = string.IsNullOrEmpty(wavelength) ? string.Empty : wavelength + " " + Unit.Nanometer;
             return wavelength;
         }
 
         public static string GetRealFrequency(Trace trace)
         {
-            return Ralsanex.Kernos.Convert.ToUnit(((SinglePulseTrace)trace).ExactFrequency, Unit.hertz, Unit.THz).ToString("F3");
+            return Ralsanex.Kernos.Convert.ToUnit(((SinglePulseTrace)trace).ExactFrequency, Unit.Hertz, Unit.THz).ToString("F3");
         }
 
         private static string GetRealFrequencyWithUnit(IExtendedMeasurement measurement)
@@ -2915,7 +2915,7 @@ namespace Ralsanex.FastReporter.Otdr
                 case "m":
                     return Unit.meters;
                 case "mi":
-                    return Unit.miles;
+                    return Unit.Mile;
                 case "ft":
                     return Unit.ft;
                 case "Kft":

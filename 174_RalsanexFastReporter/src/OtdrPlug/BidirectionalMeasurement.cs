@@ -508,7 +508,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                     trace.MinimumFiberSectionLength =
                                         Kernos.Convert.ToUnit(failValue,
                                             (int)ServiceRepository.ApplicationSetting.DistanceUnit,
-                                            (int)DistanceUnitType.Meter);
+                                            (int)Ralsanex.Kernos.Unit.Meter);
                                     MeasurementThresholds[Properties.Resource.MinimumFiberSectionLength] =
                                         thresholdItem;
                                     sectionLengthThresholdItemCollection.Clear();
@@ -540,10 +540,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                         // whatever unit the user sees.
                                         trace.SpanLength.Fail = Kernos.Convert.ToUnit(failValue,
                                             (int)ServiceRepository.ApplicationSetting.DistanceUnit,
-                                            (int)DistanceUnitType.Kilometer);
+                                            (int)Ralsanex.Kernos.Unit.Kilometer);
                                         trace.SpanLength.Warning = Kernos.Convert.ToUnit(warningValue,
                                             (int)ServiceRepository.ApplicationSetting.DistanceUnit,
-                                            (int)DistanceUnitType.Kilometer);
+                                            (int)Ralsanex.Kernos.Unit.Kilometer);
                                     }
 
                                     MeasurementThresholds[Properties.Resource.SpanLength] = thresholdItem;
@@ -726,7 +726,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             var bdrMeasurement =
                 (BidirectionalMeasurement)TestFile.Measurements.Find(measure =>
-                    measure.Direction == MeasurementDirection.Average);
+                    measure.Direction == MeasurementDirection.Bidir);
             if (bdrMeasurement != null)
             {
                 var lpAveTrace = (Measure)bdrMeasurement.MeasurementReaderObject;
@@ -741,7 +741,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private void ReBuildAbTraceOfBdr()
         {
             var abMeasurement = (OtdrMeasurement)TestFile.Measurements.Find(measure =>
-                measure.Direction == MeasurementDirection.A_B);
+                measure.Direction == MeasurementDirection.AB);
             if (abMeasurement != null)
             {
                 var lpNormalTrace = (Trace)abMeasurement.MeasurementReaderObject;
@@ -753,7 +753,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private void ReBuildBaTraceOfBdr()
         {
             var baMeasurement = (OtdrMeasurement)TestFile.Measurements.Find(measure =>
-                measure.Direction == MeasurementDirection.B_A);
+                measure.Direction == MeasurementDirection.BA);
             if (baMeasurement != null)
             {
                 var lpNormalTrace = (Trace)baMeasurement.MeasurementReaderObject;
@@ -779,7 +779,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private SinglePulseTrace GetBaTraceOfBdr()
         {
             var baMeasurement = (OtdrMeasurement)TestFile.Measurements.Find(measure =>
-                measure.Direction == MeasurementDirection.B_A);
+                measure.Direction == MeasurementDirection.BA);
             SinglePulseTrace baTrace = null;
             if (baMeasurement != null)
                 baTrace = (SinglePulseTrace)baMeasurement.MeasurementReaderObject;
@@ -799,7 +799,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private SinglePulseTrace GetAbTraceOfBdr()
         {
             var abMeasurement = (OtdrMeasurement)TestFile.Measurements.Find(measure =>
-                measure.Direction == MeasurementDirection.A_B);
+                measure.Direction == MeasurementDirection.AB);
             SinglePulseTrace abTrace = null;
             if (abMeasurement != null)
                 abTrace = (SinglePulseTrace)abMeasurement.MeasurementReaderObject;
@@ -1655,7 +1655,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             var bidirectionalTrace = (BidirectionalTrace)MeasurementReaderObject;
             SinglePulseTrace trace;
-            if (direction == MeasurementDirection.B_A)
+            if (direction == MeasurementDirection.BA)
                 trace = bidirectionalTrace.TraceBA as SinglePulseTrace;
             else
                 trace = bidirectionalTrace.TraceAB as SinglePulseTrace;
@@ -1693,10 +1693,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 switch (direction)
                 {
-                    case MeasurementDirection.A_B:
+                    case MeasurementDirection.AB:
                         BuildMarkerSummaryInformationForTraceAToB(trace);
                         break;
-                    case MeasurementDirection.B_A:
+                    case MeasurementDirection.BA:
                         BuildMarkerSummaryInformationForTraceBToA(trace);
                         break;
                 }
@@ -1854,7 +1854,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var type = new Field("Type", Ralsanex.FastReporter.Common.Properties.Resources.Type, typeValue);
             var direction = Direction;
             if (trace != null)
-                direction = MeasurementDirection.Average;
+                direction = MeasurementDirection.Bidir;
             var dire = new Field("Direction", Ralsanex.FastReporter.Common.Properties.Resources.Direction,
                 Ralsanex.FastReporter.Common.Utilities.GetDirectionString(direction));
             var filePath = new Field("FullFileName", "FullFileName", TestFile.FileName);
@@ -2086,7 +2086,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             MeasurementEventTableInformation.BuildMeasurementSectionsTableStructure(traceAtoBMeasurementSectionsTable,
                 attenuationAbThresholdItemCollection, sectionLengthAbThresholdItemCollection);
             MeasurementEventTableInformation.FillMeasurementTableForTraces((BidirectionalTrace)trace,
-                MeasurementDirection.A_B,
+                MeasurementDirection.AB,
                 traceAtoBMeasurementEventsTable, traceAtoBMeasurementSectionsTable,
                 traceAtoBMeasurementSubEventsTable, this);
             MeasurementResultData.Add(traceAtoBMeasurementEventsTable);
@@ -2124,7 +2124,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             MeasurementEventTableInformation.BuildMeasurementSectionsTableStructure(traceBtoAMeasurementSectionsTable,
                 attenuationBaThresholdItemCollection, sectionLengthBaThresholdItemCollection);
             MeasurementEventTableInformation.FillMeasurementTableForTraces((BidirectionalTrace)trace,
-                MeasurementDirection.B_A,
+                MeasurementDirection.BA,
                 traceBtoAMeasurementEventsTable, traceBtoAMeasurementSectionsTable,
                 traceBtoAMeasurementSubEventsTable, this);
             MeasurementResultData.Add(traceBtoAMeasurementEventsTable);
@@ -2348,25 +2348,25 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 {
                     trace.PhysicalFiberCharacteristics[0].HelixFactor = Convert.ToDouble(field.Value);
                     UpdateMeasurementAfterHelixFactorOrIorChangeIfOtdr(field.Name);
-                    if (TestFile.Direction == MeasurementDirection.Average)
+                    if (TestFile.Direction == MeasurementDirection.Bidir)
                     {
                         SinglePulseTrace otherTrace = null;
                         BidirectionalMeasurement tempBdr = null;
-                        if (Direction == MeasurementDirection.A_B)
+                        if (Direction == MeasurementDirection.AB)
                         {
                             otherTrace = GetBaTraceOfBdr();
                             otherTrace.PhysicalFiberCharacteristics[0].HelixFactor = Convert.ToDouble(field.Value);
                             tempBdr =
                                 (BidirectionalMeasurement)TestFile.Measurements.Find(measure =>
-                                    measure.Direction == MeasurementDirection.B_A);
+                                    measure.Direction == MeasurementDirection.BA);
                         }
-                        else if (Direction == MeasurementDirection.B_A)
+                        else if (Direction == MeasurementDirection.BA)
                         {
                             otherTrace = GetAbTraceOfBdr();
                             otherTrace.PhysicalFiberCharacteristics[0].HelixFactor = Convert.ToDouble(field.Value);
                             tempBdr =
                                 (BidirectionalMeasurement)TestFile.Measurements.Find(measure =>
-                                    measure.Direction == MeasurementDirection.A_B);
+                                    measure.Direction == MeasurementDirection.AB);
                         }
 
                         UpdateMeasurementAfterHelixFactorOrIorChangeIfBdr();
@@ -2474,25 +2474,25 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 {
                     trace.PhysicalFiberCharacteristics[0].Ior = Convert.ToDouble(field.Value);
                     UpdateMeasurementAfterHelixFactorOrIorChangeIfOtdr(field.Name);
-                    if (TestFile.Direction == MeasurementDirection.Average)
+                    if (TestFile.Direction == MeasurementDirection.Bidir)
                     {
                         SinglePulseTrace otherTrace = null;
                         BidirectionalMeasurement tempBdr = null;
-                        if (Direction == MeasurementDirection.A_B)
+                        if (Direction == MeasurementDirection.AB)
                         {
                             otherTrace = GetBaTraceOfBdr();
                             otherTrace.PhysicalFiberCharacteristics[0].Ior = Convert.ToDouble(field.Value);
                             tempBdr =
                                 (BidirectionalMeasurement)TestFile.Measurements.Find(measure =>
-                                    measure.Direction == MeasurementDirection.B_A);
+                                    measure.Direction == MeasurementDirection.BA);
                         }
-                        else if (Direction == MeasurementDirection.B_A)
+                        else if (Direction == MeasurementDirection.BA)
                         {
                             otherTrace = GetAbTraceOfBdr();
                             otherTrace.PhysicalFiberCharacteristics[0].Ior = Convert.ToDouble(field.Value);
                             tempBdr =
                                 (BidirectionalMeasurement)TestFile.Measurements.Find(measure =>
-                                    measure.Direction == MeasurementDirection.A_B);
+                                    measure.Direction == MeasurementDirection.AB);
                         }
 
                         UpdateMeasurementAfterHelixFactorOrIorChangeIfBdr();
@@ -2634,7 +2634,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private void BuildMarkerSummaryInformationForTraceAToB(BidirectionalTrace trace)
         {
             traceMeasurementsClass = new TraceMeasurements();
-            traceMeasurementsClass.Trace = trace.TraceAB;
+            traceMeasurementsClass.Trace = (SinglePulseTrace)trace.TraceAB;
             otdrMarkerSummaryInfoForBidirectional = new OtdrMarkerSummaryInfo(trace.TraceAB, false);
 
             var groupCollection = new GroupCollection();
@@ -2650,7 +2650,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private void BuildMarkerSummaryInformationForTraceBToA(BidirectionalTrace trace)
         {
             traceMeasurementsClass = new TraceMeasurements();
-            traceMeasurementsClass.Trace = trace.TraceBA;
+            traceMeasurementsClass.Trace = (SinglePulseTrace)trace.TraceBA;
             otdrMarkerSummaryInfoForBidirectional = new OtdrMarkerSummaryInfo(trace.TraceBA, false);
 
             var groupCollection = new GroupCollection();
@@ -2704,10 +2704,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var trace = (Measure)MeasurementReaderObject;
             switch (dir)
             {
-                case MeasurementDirection.A_B:
+                case MeasurementDirection.AB:
                     location = trace.FiberInformation?.LocationA;
                     break;
-                case MeasurementDirection.B_A:
+                case MeasurementDirection.BA:
                     location = trace.FiberInformation?.LocationB;
                     break;
             }
@@ -2753,10 +2753,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 case SinglePulseTrace trace:
                     switch (Direction)
                     {
-                        case MeasurementDirection.A_B:
+                        case MeasurementDirection.AB:
                             info = trace.UnitA;
                             break;
-                        case MeasurementDirection.B_A:
+                        case MeasurementDirection.BA:
                             info = trace.UnitB;
                             break;
                     }
@@ -2765,10 +2765,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 case BidirectionalTrace trace:
                     switch (Direction)
                     {
-                        case MeasurementDirection.A_B:
+                        case MeasurementDirection.AB:
                             info = trace.TraceAB.UnitA;
                             break;
-                        case MeasurementDirection.B_A:
+                        case MeasurementDirection.BA:
                             info = trace.TraceBA.UnitB;
                             break;
                     }

@@ -49,7 +49,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // A single trace from a two-way file is read-only here. Every other case stays
             // editable.
             if (trace is SinglePulseTrace singlePulseTrace &&
-                measurement.TestFile.Direction == MeasurementDirection.BiDirectional)
+                measurement.TestFile.Direction == MeasurementDirection.Bidir)
             {
                 fiberIdField.IsReadOnly = true;
             }
@@ -58,8 +58,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 fiberIdField.IsReadOnly = false;
             }
 
-            if (measurement.Direction == MeasurementDirection.AToB ||
-                measurement.Direction == MeasurementDirection.BToA)
+            if (measurement.Direction == MeasurementDirection.AB ||
+                measurement.Direction == MeasurementDirection.BA)
             {
                 // The one-way branch casts to Trace. A one-way measurement must therefore carry a
                 // Trace-derived reader object.
@@ -67,7 +67,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 fiberIdField.Value = tracefiberId ?? string.Empty;
             }
 
-            if (measurement.Direction == MeasurementDirection.BiDirectional)
+            if (measurement.Direction == MeasurementDirection.Bidir)
             {
                 // The halves start empty so that a null id on either side compares as an empty
                 // string. That keeps Equals safe to call.
@@ -110,7 +110,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             var cableIdField = new Field("Identifiers0", Resources.CABLE_ID);
             if (trace is SinglePulseTrace singlePulseTrace &&
-                measurement.TestFile.Direction == MeasurementDirection.BiDirectional)
+                measurement.TestFile.Direction == MeasurementDirection.Bidir)
             {
                 cableIdField.IsReadOnly = true;
             }
@@ -119,15 +119,15 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 cableIdField.IsReadOnly = false;
             }
 
-            if (measurement.Direction == MeasurementDirection.AToB ||
-                measurement.Direction == MeasurementDirection.BToA)
+            if (measurement.Direction == MeasurementDirection.AB ||
+                measurement.Direction == MeasurementDirection.BA)
             {
                 // The cable id is read from CableInformation, not from FiberInformation.
                 var tracefiberId = ((Trace)trace).CableInformation.Id;
                 cableIdField.Value = tracefiberId ?? string.Empty;
             }
 
-            if (measurement.Direction == MeasurementDirection.BiDirectional)
+            if (measurement.Direction == MeasurementDirection.Bidir)
             {
                 var cableIdAb = string.Empty;
                 var cableIdBa = string.Empty;
@@ -168,7 +168,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             var locationAField = new Field("Identifiers2", Resources.LocationA);
             if (trace is SinglePulseTrace singlePulseTrace &&
-                measurement.TestFile.Direction == MeasurementDirection.BiDirectional)
+                measurement.TestFile.Direction == MeasurementDirection.Bidir)
             {
                 locationAField.IsReadOnly = true;
             }
@@ -177,23 +177,23 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 locationAField.IsReadOnly = false;
             }
 
-            if (measurement.Direction == MeasurementDirection.AToB ||
-                measurement.Direction == MeasurementDirection.BToA)
+            if (measurement.Direction == MeasurementDirection.AB ||
+                measurement.Direction == MeasurementDirection.BA)
             {
                 var tracelocationAField = ((Trace)trace).FiberInformation.LocationA;
                 locationAField.Value = tracelocationAField ?? string.Empty;
             }
 
             // Both locations are made non-null before they are compared.
-            if (measurement.Direction == MeasurementDirection.BiDirectional)
+            if (measurement.Direction == MeasurementDirection.Bidir)
             {
                 var locationABa = ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceBA.FiberInformation
                     .LocationA ?? string.Empty;
                 var locationAAb = ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB.FiberInformation
                     .LocationA ?? string.Empty;
 
-                if (locationAAb.Equals(locationABa) || measurement.Direction == MeasurementDirection.BToA ||
-                    measurement.Direction == MeasurementDirection.AToB)
+                if (locationAAb.Equals(locationABa) || measurement.Direction == MeasurementDirection.BA ||
+                    measurement.Direction == MeasurementDirection.AB)
                 {
                     locationAField.Value = locationAAb;
                 }
@@ -215,7 +215,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             var locationBField = new Field("Identifiers3", Resources.LocationB);
             if (trace is SinglePulseTrace singlePulseTrace &&
-                measurement.TestFile.Direction == MeasurementDirection.BiDirectional)
+                measurement.TestFile.Direction == MeasurementDirection.Bidir)
             {
                 locationBField.IsReadOnly = true;
             }
@@ -224,12 +224,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 locationBField.IsReadOnly = false;
             }
 
-            if (measurement.Direction == MeasurementDirection.AToB ||
-                measurement.Direction == MeasurementDirection.BToA)
+            if (measurement.Direction == MeasurementDirection.AB ||
+                measurement.Direction == MeasurementDirection.BA)
             {
                 locationBField.Value = ((Trace)trace).FiberInformation.LocationB ?? string.Empty;
             }
-            else if (measurement.Direction == MeasurementDirection.BiDirectional)
+            else if (measurement.Direction == MeasurementDirection.Bidir)
             {
                 var locationbAb = ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB.FiberInformation
                     .LocationB;
@@ -237,8 +237,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 var locationbBa = ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceBA.FiberInformation
                     .LocationB;
                 locationbBa = locationbBa ?? string.Empty;
-                if (locationbAb.Equals(locationbBa) || measurement.Direction == MeasurementDirection.BToA ||
-                    measurement.Direction == MeasurementDirection.AToB)
+                if (locationbAb.Equals(locationbBa) || measurement.Direction == MeasurementDirection.BA ||
+                    measurement.Direction == MeasurementDirection.AB)
                 {
                     // The BA value is shown when the halves match. Since both are equal here, that
                     // is the same text as the AB value.
@@ -267,7 +267,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
             if (trace is SinglePulseTrace singlePulseTrace)
             {
-                if (measurement.Direction == MeasurementDirection.AToB)
+                if (measurement.Direction == MeasurementDirection.AB)
                 {
                     // A single trace shows a date for A only when its own direction is AToB,
                     // because its UnitA is the A-end instrument only then.
@@ -276,12 +276,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         var lastCalibrationDate = module7000DInformation.LastCalibrationDate;
                         lastCalibrationDateAField.Value = OtdrBaseFileProcessing.GetDate(lastCalibrationDate);
                         lastCalibrationDateAField.IsValueReal = true;
-                        if (measurement.TestFile.Direction != MeasurementDirection.BiDirectional)
+                        if (measurement.TestFile.Direction != MeasurementDirection.Bidir)
                         {
                             lastCalibrationDateAField.IsReadOnly = true;
                         }
                     }
-                    else if (measurement.TestFile.Direction != MeasurementDirection.BiDirectional)
+                    else if (measurement.TestFile.Direction != MeasurementDirection.Bidir)
                     {
                         // When there is no module date, a one-way file shows today minus one month
                         // with IsValueReal = false, so consumers can tell it is a placeholder. For
@@ -341,7 +341,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 {IsReadOnly = true};
             if (trace is SinglePulseTrace singlePulseTrace)
             {
-                if (measurement.Direction == MeasurementDirection.BToA)
+                if (measurement.Direction == MeasurementDirection.BA)
                 {
                     // A missing unit gives an empty, read-only field instead of a placeholder.
                     if (singlePulseTrace.UnitA != null)
@@ -352,12 +352,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             lastCalibrationDateBField.Value =
                                 OtdrBaseFileProcessing.GetDate(module7000DInformationLastCalibrationDate);
                             lastCalibrationDateBField.IsValueReal = true;
-                            if (measurement.TestFile.Direction != MeasurementDirection.BiDirectional)
+                            if (measurement.TestFile.Direction != MeasurementDirection.Bidir)
                             {
                                 lastCalibrationDateBField.IsReadOnly = true;
                             }
                         }
-                        else if (measurement.TestFile.Direction != MeasurementDirection.BiDirectional)
+                        else if (measurement.TestFile.Direction != MeasurementDirection.Bidir)
                         {
                             lastCalibrationDateBField.Value =
                                 OtdrBaseFileProcessing.GetDate(DateTime.Today.AddMonths(-1));
@@ -514,7 +514,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 // A single trace taken from a two-way file is shown read-only, so edits go through
                 // the combined view, which writes both halves.
-                if (measurement.TestFile.Direction == MeasurementDirection.BiDirectional)
+                if (measurement.TestFile.Direction == MeasurementDirection.Bidir)
                 {
                     commentsField.IsReadOnly = true;
                 }
@@ -618,7 +618,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 if (singlePulseTrace.UnitA != null)
                 {
-                    if (measurement.Direction == MeasurementDirection.BToA)
+                    if (measurement.Direction == MeasurementDirection.BA)
                     {
                         var unitSerialNumberB1 = singlePulseTrace.UnitA.SerialNumber;
                         unitSerialNumberBField.Value = unitSerialNumberB1 ?? string.Empty;
@@ -661,7 +661,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 if (singlePulseTrace.UnitA != null)
                 {
-                    if (measurement.Direction == MeasurementDirection.BToA)
+                    if (measurement.Direction == MeasurementDirection.BA)
                     {
                         var unitModelB1 = singlePulseTrace.UnitA.ModelName;
                         unitModelBField.Value = unitModelB1 ?? string.Empty;
@@ -702,18 +702,18 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var operatorBField = new Field("Operator B", Resources.OperatorB) {IsReadOnly = false};
             // The file-level direction and type are tested first. Only two-way files look at the
             // direction of the measurement itself.
-            if ((measurement.TestFile.Direction == MeasurementDirection.AToB ||
-                 measurement.TestFile.Direction == MeasurementDirection.BToA) ||
+            if ((measurement.TestFile.Direction == MeasurementDirection.AB ||
+                 measurement.TestFile.Direction == MeasurementDirection.BA) ||
                 measurement.TestFile.FileType == "JOB")
             {
                 var operatorB1 = ((SinglePulseTrace)trace).OperatorB;
                 operatorBField.Value = operatorB1 ?? string.Empty;
             }
-            else if (measurement.TestFile.Direction == MeasurementDirection.BiDirectional)
+            else if (measurement.TestFile.Direction == MeasurementDirection.Bidir)
             {
                 switch (measurement.Direction)
                 {
-                    case MeasurementDirection.BiDirectional:
+                    case MeasurementDirection.Bidir:
                         operatorBField.Value = string.Empty;
                         // An operator counts only when that half has job information.
                         var bidirectionalOperatorBAb = ((BidirectionalTrace)trace).TraceAB.JobInformation != null
@@ -738,7 +738,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         }
 
                         break;
-                    case MeasurementDirection.AToB:
+                    case MeasurementDirection.AB:
                         // The one-way views of a two-way file are read-only, so operator edits
                         // come through the combined view, which writes both halves.
                         operatorBField.IsReadOnly = true;
@@ -753,7 +753,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         }
 
                         break;
-                    case MeasurementDirection.BToA:
+                    case MeasurementDirection.BA:
                         operatorBField.IsReadOnly = true;
                         if (((SinglePulseTrace)trace).JobInformation != null)
                         {
@@ -796,7 +796,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var unitModelAField = new Field("Unit model", Resources.UnitModel);
             if (trace is SinglePulseTrace singlePulseTrace)
             {
-                if (measurement.Direction == MeasurementDirection.AToB)
+                if (measurement.Direction == MeasurementDirection.AB)
                 {
 
                     var unitModelA = singlePulseTrace.UnitA?.ModelName;
@@ -833,7 +833,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var unitSerialNumberAField = new Field("Unit Serial Number", Resources.UnitSerialNumber);
             if (trace is SinglePulseTrace singlePulseTrace)
             {
-                if (measurement.Direction == MeasurementDirection.AToB)
+                if (measurement.Direction == MeasurementDirection.AB)
                 {
 
                     var unitSerialNumberAB1 = singlePulseTrace.UnitA?.SerialNumber;
@@ -870,16 +870,16 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 IsReadOnly = false
             };
-            if ((measurement.TestFile.Direction == MeasurementDirection.AToB ||
-                 measurement.TestFile.Direction == MeasurementDirection.BToA) ||
+            if ((measurement.TestFile.Direction == MeasurementDirection.AB ||
+                 measurement.TestFile.Direction == MeasurementDirection.BA) ||
                 measurement.TestFile.FileType == "JOB")
             {
                 var operatorA = ((SinglePulseTrace)trace).OperatorA;
                 operatorAField.Value = operatorA ?? string.Empty;
             }
-            else if (measurement.TestFile.Direction == MeasurementDirection.BiDirectional)
+            else if (measurement.TestFile.Direction == MeasurementDirection.Bidir)
             {
-                if (measurement.Direction == MeasurementDirection.BiDirectional)
+                if (measurement.Direction == MeasurementDirection.Bidir)
                 {
                     operatorAField.Value = string.Empty;
                     var operatorAAb = ((BidirectionalTrace)trace).TraceAB.JobInformation != null
@@ -901,7 +901,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         }
                     }
                 }
-                else if (measurement.Direction == MeasurementDirection.AToB)
+                else if (measurement.Direction == MeasurementDirection.AB)
                 {
                     operatorAField.IsReadOnly = true;
                     if (((SinglePulseTrace)trace).JobInformation != null)
@@ -914,7 +914,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         operatorAField.Value = string.Empty;
                     }
                 }
-                else if (measurement.Direction == MeasurementDirection.BToA)
+                else if (measurement.Direction == MeasurementDirection.BA)
                 {
                     operatorAField.IsReadOnly = true;
                     if (((SinglePulseTrace)trace).JobInformation != null)
@@ -962,7 +962,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var companyField = new Field("Company", Resources.Company) {IsReadOnly = false};
             if (trace is SinglePulseTrace singlePulseTrace)
             {
-                if (measurement.TestFile.Direction == MeasurementDirection.BiDirectional)
+                if (measurement.TestFile.Direction == MeasurementDirection.Bidir)
                 {
                     companyField.IsReadOnly = true;
                 }
@@ -1021,7 +1021,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var customerField = new Field("Customer", Resources.Customer) {IsReadOnly = false};
             if (trace is SinglePulseTrace singlePulseTrace)
             {
-                if (measurement.TestFile.Direction == MeasurementDirection.BiDirectional)
+                if (measurement.TestFile.Direction == MeasurementDirection.Bidir)
                 {
                     customerField.IsReadOnly = true;
                 }
@@ -1081,7 +1081,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var jobId = new Field("Job ID", Resources.JobID) {IsReadOnly = false};
             if (trace is SinglePulseTrace singlePulseTrace)
             {
-                if (measurement.TestFile.Direction == MeasurementDirection.BiDirectional)
+                if (measurement.TestFile.Direction == MeasurementDirection.Bidir)
                 {
                     jobId.IsReadOnly = true;
                 }
@@ -2062,7 +2062,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         // In a "BDR" file, only the item whose own direction is BiDirectional
                         // carries the pair. Writing the id into both TraceAB and TraceBA there
                         // also reaches the one-way views, which read from the same pair.
-                        if (item.Direction == MeasurementDirection.BiDirectional)
+                        if (item.Direction == MeasurementDirection.Bidir)
                         {
                             ((BidirectionalTrace)item.MeasurementReaderObject).TraceAB.FiberInformation.Id =
                                 field.Value.ToString();

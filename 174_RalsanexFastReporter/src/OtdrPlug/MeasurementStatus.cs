@@ -1,5 +1,6 @@
 using Ralsanex.Otdr;
 using System;
+using Convert = System.Convert;
 using System.Data;
 using System.Linq;
 using Ralsanex.FastReporter.Common.Properties;
@@ -176,7 +177,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             {
                                 foreach (DataRow row in detailsTable.Rows)
                                 {
-                                    row[Resource.EventTable_Pass_FailColumn] = GetTraceStatus(measurement, MeasurementDirection.A_B);
+                                    row[Resource.EventTable_Pass_FailColumn] = GetTraceStatus(measurement, MeasurementDirection.AB);
                                 }
                                 break;
                             }
@@ -184,7 +185,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             {
                                 foreach (DataRow row in detailsTable.Rows)
                                 {
-                                    row[Resource.EventTable_Pass_FailColumn] = GetTraceStatus(measurement, MeasurementDirection.B_A);
+                                    row[Resource.EventTable_Pass_FailColumn] = GetTraceStatus(measurement, MeasurementDirection.BA);
                                 }
                                 break;
                             }
@@ -252,7 +253,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             ThresholdItemCollection collections = null;
             switch (direction)
             {
-                case MeasurementDirection.A_B:
+                case MeasurementDirection.AB:
                     trace = (SinglePulseTrace)bidirectionalTrace.TraceAB;
                     // The event check also sets the static singleTrace and the span start and end
                     // positions used further on. For B to A they are set only once that method
@@ -261,7 +262,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     status = GetEventStatusForA_BTrace(measurement);
                     collections = OtdrThresholdOperations.GetMeasurementThresholdAb(measurement);
                     break;
-                case MeasurementDirection.B_A:
+                case MeasurementDirection.BA:
                     trace = (SinglePulseTrace)bidirectionalTrace.TraceBA;
                     status = GetEventStatusForB_ATrace(measurement);
                     collections = OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
@@ -362,7 +363,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private static void FindSpanOrlVerdict(IMeasurement measurement)
         {
             if (measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span ORL"]
-                    .VerdictCalculationWay == VerdictCalculation.Calculate)
+                    .VerdictCalculationWay == VerdictCalculation.Regular)
             {
                 var status = OtdrBaseFileProcessing.GetOrlThresholdVerdict(measurement);
                 SetStatus(status, measurement);
@@ -397,13 +398,13 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             DataRowCollection rows = measurement.MeasurementResultData["Trace A To B Measurement Details Table"].Rows;
 
-            Verdict aToBIndividualStatus = GetTraceStatus(measurement, MeasurementDirection.A_B);
+            Verdict aToBIndividualStatus = GetTraceStatus(measurement, MeasurementDirection.AB);
             foreach (DataRow row in rows)
             {
                 row[Resource.EventTable_Pass_FailColumn] = aToBIndividualStatus ;
             }
 
-            Verdict bToAIndividualStatus = GetTraceStatus(measurement, MeasurementDirection.B_A);
+            Verdict bToAIndividualStatus = GetTraceStatus(measurement, MeasurementDirection.BA);
             foreach (DataRow row in measurement.MeasurementResultData["Trace B To A Measurement Details Table"].Rows)
             {
                 row[Resource.EventTable_Pass_FailColumn] = bToAIndividualStatus;
@@ -430,7 +431,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             singleTrace = (SinglePulseTrace)((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB;
 
             OtdrMeasurement measurementAB = (OtdrMeasurement)measurement.TestFile.Measurements.Find(measure =>
-                measure.Direction == MeasurementDirection.A_B);
+                measure.Direction == MeasurementDirection.AB);
             // The span start and end inclusion flags come from the A to B measurement of the same
             // file when there is one, and otherwise from this measurement.
             OtdrBaseFileProcessing.GetSpanStartEndValues(measurementAB ?? measurement, out var includeSpanStart, out var includeSpanEnd,
@@ -494,7 +495,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     // order-independent.
                     status = EventSectionAttenuationStatus(sectionRows, measurement, eventsRow, status, "Trace A To B Measurement Sections Table");
                     status = GetEventStatus(measurement, eventsRow, status, subEventRows, "Trace A To B Measurement Events Table",
-                        "Trace A To B Measurement Sub Events Table", MeasurementDirection.A_B);
+                        "Trace A To B Measurement Sub Events Table", MeasurementDirection.AB);
                 }
             }
 
@@ -536,7 +537,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         public static Verdict GetEventStatusForB_ATrace(IMeasurement measurement)
         {
             OtdrMeasurement measurementBA = (OtdrMeasurement)measurement.TestFile.Measurements.Find(measure =>
-                measure.Direction == MeasurementDirection.B_A);
+                measure.Direction == MeasurementDirection.BA);
             OtdrBaseFileProcessing.GetSpanStartEndValues(measurementBA ?? measurement, out var includeSpanStart,
                 out var includeSpanEnd, false, false);
             ThresholdItemCollection collections = OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
@@ -588,7 +589,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 {
                     status = EventSectionAttenuationStatus(sectionRows, measurement, eventsRow, status, "Trace B To A Measurement Sections Table");
                     status = GetEventStatus(measurement, eventsRow, status, subEventRows, "Trace B To A Measurement Events Table",
-                        "Trace B To A Measurement Sub Events Table", MeasurementDirection.A_B);
+                        "Trace B To A Measurement Sub Events Table", MeasurementDirection.AB);
                 }
             }
 
@@ -726,7 +727,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 case OtdrEnums.EventTypeName.PossibleEcho:
                 case OtdrEnums.EventTypeName.Echo:
                 case OtdrEnums.EventTypeName.ReflectiveFault:
-                    if (direction == MeasurementDirection.Both_Ends_Combined)
+                    if (direction == MeasurementDirection.Bidir)
                     {
                         eventTableStatus = BidirReflectiveEventLossStatus(measurement, subEventRows, dataRow, eventTableStatus, traceTable);
                     }
@@ -737,7 +738,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     eventTableStatus = EventReflectanceStatus(measurement, subEventRows, dataRow, eventTableStatus, traceTable, subEventTable);
                     break;
                 case OtdrEnums.EventTypeName.Splitter:
-                    eventTableStatus = EventSplitterLossStatus(measurement, subEventRows, dataRow, eventTableStatus, direction == MeasurementDirection.Both_Ends_Combined);
+                    eventTableStatus = EventSplitterLossStatus(measurement, subEventRows, dataRow, eventTableStatus, direction == MeasurementDirection.Bidir);
                     eventTableStatus = EventReflectanceStatus(measurement, subEventRows, dataRow, eventTableStatus, traceTable, subEventTable);
                     break;
                 case OtdrEnums.EventTypeName.Coupler:
@@ -746,7 +747,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     GetEventTableStatus(Verdict.Unknown, ref eventTableStatus);
                     break;
                 default:
-                    if (direction == MeasurementDirection.Both_Ends_Combined)
+                    if (direction == MeasurementDirection.Bidir)
                     {
                         eventTableStatus = BidirEventSpliceLossStatus(measurement, subEventRows, dataRow, eventTableStatus, traceTable);
                     }

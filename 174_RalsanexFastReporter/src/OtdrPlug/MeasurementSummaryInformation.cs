@@ -103,7 +103,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
             // The field stays editable if either the trace permits saving detection thresholds or
             // the file was generated as an iOLM SOR file.
-            if ((permission & TracePermission.SaveEventDetectionThreshold) != TracePermission.SaveEventDetectionThreshold)
+            if ((permission & TracePermission.Analyse) != TracePermission.Analyse)
             {
                 if (!OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(measurement.TestFile))
                 {
@@ -178,7 +178,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 testSettingsRangeValuesList[13],
                 testSettingsRangeValuesList[14]);
 
-            if ((permission & TracePermission.SaveEventDetectionThreshold) != TracePermission.SaveEventDetectionThreshold)
+            if ((permission & TracePermission.Analyse) != TracePermission.Analyse)
             {
                 if (!OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(measurement.TestFile))
                 {
@@ -238,7 +238,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                                                          };
             }
 
-            if ((permission & TracePermission.SaveEventDetectionThreshold) != TracePermission.SaveEventDetectionThreshold)
+            if ((permission & TracePermission.Analyse) != TracePermission.Analyse)
             {
                 if (!OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(measurement.TestFile))
                 {
@@ -273,7 +273,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 testSettingsRangeValuesList[7],
                 testSettingsRangeValuesList[8]);
 
-            if ((permission & TracePermission.SaveOtherPhysicalFiberCharacteristics) != TracePermission.SaveOtherPhysicalFiberCharacteristics)
+            if ((permission & TracePermission.EditIor) != TracePermission.EditIor)
             {
                 if (!OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(measurement.TestFile))
                 {
@@ -308,7 +308,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 testSettingsRangeValuesList[4],
                 testSettingsRangeValuesList[5]);
 
-            if ((permission & TracePermission.SaveBackscatterCoefficient) != TracePermission.SaveBackscatterCoefficient)
+            if ((permission & TracePermission.EditRbs) != TracePermission.EditRbs)
             {
                 if (!OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(measurement.TestFile))
                 {
@@ -345,7 +345,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // Without permission to save fiber characteristics, only iOLM files keep the IOR
             // editable and the add button enabled. With permission, the read-only flag is left at
             // its default.
-            if ((permission & TracePermission.SaveOtherPhysicalFiberCharacteristics) != TracePermission.SaveOtherPhysicalFiberCharacteristics)
+            if ((permission & TracePermission.EditIor) != TracePermission.EditIor)
             {
                 if (!OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(measurement.TestFile))
                 {
@@ -458,7 +458,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             }
             else if (trace is BidirectionalTrace bidirectionalTrace)
             {
-                TraceMeasurement.Trace = bidirectionalTrace.TraceAB;
+                TraceMeasurement.Trace = (SinglePulseTrace)bidirectionalTrace.TraceAB;
                 value = (((SinglePulseTrace)TraceMeasurement.Trace).ConvertSampleIndexToPosition(1) - ((SinglePulseTrace)TraceMeasurement.Trace).ConvertSampleIndexToPosition(0));
             }
 
@@ -466,14 +466,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
             string unit;
             // Resolution is always shown in metres or feet, never in kilometres or miles, even
             // when the report uses those units.
-            if (ServiceRepository.ReportSettings.DistanceUnit == DistanceUnit.Meter || ServiceRepository.ReportSettings.DistanceUnit == DistanceUnit.Km)
+            if (ServiceRepository.ReportSettings.DistanceUnit == Unit.Meter || ServiceRepository.ReportSettings.DistanceUnit == Unit.Kilometer)
             {
                 value = OtdrBaseFileProcessing.TransformValueByMeters(value, Unit.Meter);
                 unit = PreferencesConstants.Meter;
             }
             else
             {
-                value = OtdrBaseFileProcessing.TransformValueByMeters(value, Unit.Foot);
+                value = OtdrBaseFileProcessing.TransformValueByMeters(value, Unit.Feet);
                 unit = PreferencesConstants.Foot;
             }
 
@@ -573,7 +573,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 // These inclusion settings are applied to a local object that is not read again.
                 // The range comes straight from the trace.
-                TraceMeasurements traceMeasurements = new TraceMeasurements { Trace = bidirectionalTrace.TraceAB };
+                TraceMeasurements traceMeasurements = new TraceMeasurements { Trace = (SinglePulseTrace)bidirectionalTrace.TraceAB };
                 if (!OtdrProperties.UseCalculationThresholdsFromFile)
                 {
                     traceMeasurements.IncludeSpanEnd = OtdrProperties.CreateInstance().IncludeSpanEndValues;
@@ -765,7 +765,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 orlValue = "<" + (-orl).ToString("F" + OtdrProperties.OrlPrecisionValue);
 
                 spanOrl = new Field("Span ORL", Resource.SpanORL,
-                    orlValue, PreferencesConstants.dB, OtdrProperties.OrlPrecisionValue, newItemCollection, VerdictCalculation.AbsoluteValue);
+                    orlValue, PreferencesConstants.dB, OtdrProperties.OrlPrecisionValue, newItemCollection, VerdictCalculation.Regular);
             }
             else
             {
@@ -990,14 +990,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
             var resolutionValue = (((SinglePulseTrace)trace.TraceAB).ConvertSampleIndexToPosition(1) - ((SinglePulseTrace)trace.TraceAB).ConvertSampleIndexToPosition(0));
 
             string unit;
-            if (ServiceRepository.ReportSettings.DistanceUnit == DistanceUnit.Meter || ServiceRepository.ReportSettings.DistanceUnit == DistanceUnit.Km)
+            if (ServiceRepository.ReportSettings.DistanceUnit == Unit.Meter || ServiceRepository.ReportSettings.DistanceUnit == Unit.Kilometer)
             {
                 resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.Meter);
                 unit = PreferencesConstants.Meter;
             }
             else
             {
-                resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.Foot);
+                resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.Feet);
                 unit = PreferencesConstants.Foot;
             }
 
@@ -1151,7 +1151,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 orlValue = "<" + (-orl).ToString("F" + OtdrProperties.OrlPrecisionValue);
 
                 spanOrl = new Field("Span ORL", Resource.SpanORL,
-                    orlValue, PreferencesConstants.dB, OtdrProperties.OrlPrecisionValue, newItemCollection, VerdictCalculation.AbsoluteValue);
+                    orlValue, PreferencesConstants.dB, OtdrProperties.OrlPrecisionValue, newItemCollection, VerdictCalculation.Regular);
             }
             else
             {
@@ -1200,7 +1200,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // shared TraceMeasurement.Trace rather than from this trace. It therefore depends on
             // the last assignment to TraceMeasurement.Trace, which buildSpanLengthForTraceAToB
             // makes just before this call.
-            var spanLoss = ((singlePulseTrace.Permissions & TracePermission.SaveEventDetectionThreshold) == TracePermission.SaveEventDetectionThreshold)
+            var spanLoss = ((singlePulseTrace.Permissions & TracePermission.Analyse) == TracePermission.Analyse)
                                    ? TraceMeasurement.Trace.SpansLoss
                                    : singlePulseTrace.SpansLoss;
 
@@ -1215,7 +1215,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             // Points the shared TraceMeasurement at the A-to-B trace. buildSpanLossForTraceAToB
             // relies on this, so span length must be built before span loss.
-            TraceMeasurement.Trace = trace.TraceAB;
+            TraceMeasurement.Trace = (SinglePulseTrace)trace.TraceAB;
             var spanLength = Math.Round(trace.TraceAB.SpansLength, OtdrProperties.DistanceAndLengthPrecisionValue);
 
             spanLength = OtdrBaseFileProcessing.TransformValueByMeters(spanLength, ServiceRepository.ReportSettings.DistanceUnit);
@@ -1366,18 +1366,18 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private static Field buildResolutionForTraceBToA(BidirectionalTrace trace)
         {
             // This sets the shared TraceMeasurement, which later builders may read.
-            TraceMeasurement.Trace = trace.TraceBA;
+            TraceMeasurement.Trace = (SinglePulseTrace)trace.TraceBA;
             var resolutionValue = ((SinglePulseTrace)TraceMeasurement.Trace).ConvertSampleIndexToPosition(1) - ((SinglePulseTrace)TraceMeasurement.Trace).ConvertSampleIndexToPosition(0);
 
             string unit;
-            if (ServiceRepository.ReportSettings.DistanceUnit == DistanceUnit.Meter || ServiceRepository.ReportSettings.DistanceUnit == DistanceUnit.Km)
+            if (ServiceRepository.ReportSettings.DistanceUnit == Unit.Meter || ServiceRepository.ReportSettings.DistanceUnit == Unit.Kilometer)
             {
                 resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.Meter);
                 unit = PreferencesConstants.Meter;
             }
             else
             {
-                resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.Foot);
+                resolutionValue = OtdrBaseFileProcessing.TransformValueByMeters(resolutionValue, Unit.Feet);
                 unit = PreferencesConstants.Foot;
             }
 
@@ -1442,7 +1442,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
         private static Field buildRangeForTraceBToA(BidirectionalTrace trace)
         {
-            TraceMeasurement.Trace = trace.TraceBA;
+            TraceMeasurement.Trace = (SinglePulseTrace)trace.TraceBA;
             var rangeValue = ((SinglePulseTrace)trace.TraceBA).Range;
 
             rangeValue = OtdrBaseFileProcessing.TransformValueByMeters(rangeValue, ServiceRepository.ReportSettings.DistanceUnit);
@@ -1490,7 +1490,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private static Field buildAvgSpliceLossForTraceBToA(BidirectionalTrace trace)
         {
             // This sets the shared TraceMeasurement; the value itself is read from the trace.
-            TraceMeasurement.Trace = trace.TraceBA;
+            TraceMeasurement.Trace = (SinglePulseTrace)trace.TraceBA;
             var averageSpliceLoss = ((SinglePulseTrace)trace.TraceBA).AverageSpliceLoss;
             return new Field("Average splice loss", Resource.Average_Splice_Loss,
                 averageSpliceLoss, PreferencesConstants.dB,
@@ -1517,7 +1517,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 orlValue = "<" + (-orl).ToString("F" + OtdrProperties.OrlPrecisionValue);
 
                 spanOrl = new Field("Span ORL", Resource.SpanORL,
-                    orlValue, PreferencesConstants.dB, OtdrProperties.OrlPrecisionValue, newItemCollection, VerdictCalculation.AbsoluteValue);
+                    orlValue, PreferencesConstants.dB, OtdrProperties.OrlPrecisionValue, newItemCollection, VerdictCalculation.Regular);
             }
             else
             {
@@ -1531,7 +1531,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
         private static Field buildMaxSpliceLossForTraceBToA(BidirectionalTrace trace)
         {
-            TraceMeasurement.Trace = trace.TraceBA;
+            TraceMeasurement.Trace = (SinglePulseTrace)trace.TraceBA;
             var maxSpliceLoss = ((SinglePulseTrace)trace.TraceBA).MaximumSpliceLoss;
             return new Field("Maximum splice loss", Resource.Maximum_Splice_Loss,
                 maxSpliceLoss, PreferencesConstants.dB,

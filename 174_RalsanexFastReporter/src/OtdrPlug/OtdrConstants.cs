@@ -23,6 +23,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
         public const string ORDER = "Order";
         public const string DB = "dB";
+        // Table and column names of the report data set the OTDR Excel reports read (the host fills MatchedFilesDetails).
+        public const string MatchedFilesDetails = "MatchedFilesDetails";
+        public const string MatchID = "MatchID";
+        public const string MeasurementID = "MeasurementID";
+        public const string UniqueID = "UniqueID";
+        public const string SectionNumber = "SectionNumber";
         public const string DB_PER_KM = "dB/km";
         public const string FIBER_ID = "FiberId";
         public const string ONLY_B_A = "OnlyB_A";

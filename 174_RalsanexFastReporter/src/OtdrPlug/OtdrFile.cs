@@ -96,9 +96,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // The SorType custom property is only added for the two SOR format flags. It reads
             // "DORLEREX" only when the VersionedBellcore bit is also set. A competitor SOR with
             // that bit set would still be labelled "DORLEREX".
-            if ((fileFormat & FileFormat.SorDorlerex) == FileFormat.SorDorlerex || (fileFormat & FileFormat.SorCompetitor) == FileFormat.SorCompetitor)
+            if ((fileFormat & FileFormat.Dorlerex) == FileFormat.Dorlerex || (fileFormat & FileFormat.Competitor) == FileFormat.Competitor)
             {
-                this.CustomProperties.Add("SorType", (fileFormat & FileFormat.VersionedBellcore) == FileFormat.VersionedBellcore ? "DORLEREX" :  "Competitor");
+                this.CustomProperties.Add("SorType", (fileFormat & FileFormat.Bellcore200) == FileFormat.Bellcore200 ? "DORLEREX" :  "Competitor");
             }
 
             this.DataReaderObject = otdrDataReaderObject;
@@ -115,7 +115,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // Unidirectional is only a placeholder here. For an OTDR file it is always replaced,
             // and a BDR file overwrites it with Bidirectional. It stays only when FileType matches
             // neither case.
-            var directionFromFile = MeasurementDirection.Unidirectional;
+            var directionFromFile = MeasurementDirection.AB;
 
             switch (this.FileType)
             {
@@ -126,11 +126,11 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         // and GetFileDirection below treats Unidirectional as "ask the caller".
                         // Passing AToB makes that fallback concrete.
                         if (measurementDirection == 
-                            MeasurementDirection.Unidirectional || 
+                            MeasurementDirection.AB || 
                             measurementDirection == 
-                            MeasurementDirection.Bidirectional)
+                            MeasurementDirection.Bidir)
                         {
-                            directionFromFile = MeasurementDirection.AToB;
+                            directionFromFile = MeasurementDirection.AB;
                         }
                         else
                         {
@@ -148,7 +148,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                 case "BDR":
                     {
-                        directionFromFile = MeasurementDirection.Bidirectional;
+                        directionFromFile = MeasurementDirection.Bidir;
                         // A BDR file always holds both directions, so its direction cannot be
                         // changed. IsDirectionChangeSupported defaults to true for every other
                         // file.
@@ -353,7 +353,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         /// </returns>
         private MeasurementDirection GetFileDirection(MeasurementDirection directionFromApplication)
         {
-            var retVal = MeasurementDirection.Unidirectional;
+            var retVal = MeasurementDirection.AB;
 
             switch (this.FileType)
             {
@@ -366,30 +366,30 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         {
                             case LocationsDirection.AToB:
                                 {
-                                    retVal = MeasurementDirection.AToB;
+                                    retVal = MeasurementDirection.AB;
                                     break;
                                 }
 
                             case LocationsDirection.BToA:
                                 {
-                                    retVal = MeasurementDirection.BToA;
+                                    retVal = MeasurementDirection.BA;
                                     break;
                                 }
 
                             case LocationsDirection.Undefined:
                                 {
-                                    retVal = MeasurementDirection.Unidirectional;
+                                    retVal = MeasurementDirection.AB;
                                     break;
                                 }
 
                             default:
                                 {
-                                    retVal = MeasurementDirection.Unidirectional;
+                                    retVal = MeasurementDirection.AB;
                                     break;
                                 }
                         }
 
-                        if (retVal == MeasurementDirection.Unidirectional)
+                        if (retVal == MeasurementDirection.AB)
                         {
                             retVal = directionFromApplication;
                         }
@@ -399,7 +399,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                 case "BDR":
                     {
-                        retVal = MeasurementDirection.Bidirectional;
+                        retVal = MeasurementDirection.Bidir;
                         break;
                     }
             }
@@ -418,13 +418,13 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 switch (this.direction)
                 {
-                    case MeasurementDirection.AToB:
+                    case MeasurementDirection.AB:
                         {
                             trace.FiberInformation.LocationsDirection = LocationsDirection.AToB;
                             break;
                         }
 
-                    case MeasurementDirection.BToA:
+                    case MeasurementDirection.BA:
                         {
                             trace.FiberInformation.LocationsDirection = LocationsDirection.BToA;
                             break;
@@ -528,13 +528,13 @@ namespace Ralsanex.FastReporter.OtdrPlug
             string filenameBeginning = Path.GetFileNameWithoutExtension(this.FileName);
             switch (this.otdrProperties.AutomaticFileMatchingRule)
             {
-                case (int)AutomaticFileMatchingRule.FiberId:
+                case (int)FileMatchingRule.ByInformationPresentInFile:
                 {
                     this.MatchingInformation.Add(CommonResources.FiberId);
                     break;
                 }
 
-                case (int)AutomaticFileMatchingRule.FileName:
+                case (int)FileMatchingRule.ByFileName:
                 { 
                     // Sort the ignored expressions by length
                     ignoredExpressions.Sort(OtdrBaseFileProcessing.CompareByLength);
@@ -598,7 +598,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             OtdrMeasurement measurementA = new OtdrMeasurement(
                                 bidirectionalTrace.TraceAB,
                                 this,
-                                MeasurementDirection.AToB);
+                                MeasurementDirection.AB);
                             this.Measurements.Add(measurementA);
 
                             // for BDR backward compatibility
@@ -610,7 +610,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             OtdrMeasurement measurementB = new OtdrMeasurement(
                                 bidirectionalTrace.TraceBA,
                                 this,
-                                MeasurementDirection.BToA);
+                                MeasurementDirection.BA);
                             this.Measurements.Add(measurementB);
 
                             // The bidirectional measurement gets the file direction, which for BDR
@@ -723,11 +723,11 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 attributes = "SOR iOLM";
             }
-            else if (this.FileFormat.ToString().ToLower().Contains(FileFormat.SorCompetitor.ToString().ToLower()))
+            else if (this.FileFormat.ToString().ToLower().Contains(FileFormat.Competitor.ToString().ToLower()))
             {
                 attributes = "SOR 100";
             }
-            else if (this.FileFormat.ToString().ToLower().Contains(FileFormat.SorDorlerex.ToString().ToLower()))
+            else if (this.FileFormat.ToString().ToLower().Contains(FileFormat.Dorlerex.ToString().ToLower()))
             {
                 attributes = "SOR 200";
             }
@@ -859,7 +859,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             field.DefaultValue = null;
 
             // Update measurement level calibration date a
-            if (this.Direction == MeasurementDirection.Bidirectional)
+            if (this.Direction == MeasurementDirection.Bidir)
             {
                 // Update measurements for A to B
                 IMeasurement abMeasurement = OtdrBaseFileProcessing.GetAbMeasurementFromBdrFile(this);
@@ -934,7 +934,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private void UpdateCalibrationDateB(Field field)
         {
             // Update measurement level calibration date b
-            if (this.Direction == MeasurementDirection.Bidirectional)
+            if (this.Direction == MeasurementDirection.Bidir)
             {
                 // Update measurements for B to A
                 IMeasurement baMeasurement = OtdrBaseFileProcessing.GetBaMeasurementFromBdrFile(this);
@@ -1066,8 +1066,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         // runs once for every sibling that is neither AToB nor BToA.
                         foreach (IMeasurement bdrLinked in measurement.TestFile.Measurements)
                         {
-                            if (bdrLinked.Direction == MeasurementDirection.AToB ||
-                                bdrLinked.Direction == MeasurementDirection.BToA)
+                            if (bdrLinked.Direction == MeasurementDirection.AB ||
+                                bdrLinked.Direction == MeasurementDirection.BA)
                             {
                                 // propagate to child measurements - update their field sets
                                 bdrLinked.MeasurementData[this.commonResourceManager.GetString("Identification")].
@@ -1077,7 +1077,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                 var trace = (Trace)bdrLinked.MeasurementReaderObject;
                                 MeasurementIdentificationInformation.UpdateComment(field, trace);
                             }
-                            else if (measurement.Direction == MeasurementDirection.Bidirectional)
+                            else if (measurement.Direction == MeasurementDirection.Bidir)
                             {
                                 measurement.MeasurementData["Trace A To B Identification"].GroupsList[
                                         this.commonResourceManager.GetString("AdditionalInformation")].Fields[
@@ -1131,7 +1131,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                     case "BDR":
                     {
-                        if (measurement.Direction == MeasurementDirection.Bidirectional)
+                        if (measurement.Direction == MeasurementDirection.Bidir)
                         {
                             measurement.MeasurementData[
                                 "Trace A To B Identification"].GroupsList[
@@ -1154,7 +1154,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             var otdrMatch = new Field("BDR", "BDR");
                             measurement.UpdateMeasurements(otdrMatch);
                         }
-                        else if (measurement.Direction == MeasurementDirection.AToB)
+                        else if (measurement.Direction == MeasurementDirection.AB)
                         {
                             measurement.MeasurementData[this.commonResourceManager.GetString("Identification")].GroupsList[
                                 this.commonResourceManager.GetString("Identifiers")].Fields["Identifiers2"].Value =
@@ -1206,7 +1206,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                     case "BDR":
                     {
-                        if (measurement.Direction == MeasurementDirection.Bidirectional)
+                        if (measurement.Direction == MeasurementDirection.Bidir)
                         {
                             measurement.MeasurementData[
                                 "Trace A To B Identification"].GroupsList[
@@ -1231,7 +1231,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             var otdrMatch = new Field("BDR", "BDR");
                             measurement.UpdateMeasurements(otdrMatch);
                         }
-                        else if (measurement.Direction == MeasurementDirection.AToB)
+                        else if (measurement.Direction == MeasurementDirection.AB)
                         {
                             // updating A to B for unidirectional measurement. 
                             var otdrTrace = (SinglePulseTrace)measurement.MeasurementReaderObject;
@@ -1419,7 +1419,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                     case "BDR":
                         {
-                            if (measurement.Direction == MeasurementDirection.Bidirectional)
+                            if (measurement.Direction == MeasurementDirection.Bidir)
                             {
                                 measurement.MeasurementData[
                                     "Trace B To A Identification"].GroupsList[
@@ -1446,7 +1446,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                 var otdrMatch = new Field("BDR", "BDR");
                                 measurement.UpdateMeasurements(otdrMatch);
                             }
-                            else if (measurement.Direction == MeasurementDirection.AToB)
+                            else if (measurement.Direction == MeasurementDirection.AB)
                             {
                                 measurement.MeasurementData[this.commonResourceManager.GetString("Identification")].GroupsList[
                                         this.commonResourceManager.GetString("Identifiers")].Fields["Identifiers3"].Value =
@@ -1507,7 +1507,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                     case "BDR":
                         {
-                            if (measurement.Direction == MeasurementDirection.Bidirectional)
+                            if (measurement.Direction == MeasurementDirection.Bidir)
                             {
                                 measurement.MeasurementData[
                                         "Trace A To B Identification"].GroupsList[
@@ -1535,7 +1535,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                 var otdrMatch = new Field("BDR", "BDR");
                                 measurement.UpdateMeasurements(otdrMatch);
                             }
-                            else if (measurement.Direction == MeasurementDirection.AToB)
+                            else if (measurement.Direction == MeasurementDirection.AB)
                             {
                                 // updating A to B for unidirectional measurement. 
                                 measurement.MeasurementData[this.commonResourceManager.GetString("Identification")].GroupsList
@@ -1631,7 +1631,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     {
                         // Only the bidirectional measurement writes the fiber ID into both trace
                         // halves. The child measurements got the Identifiers1 field above.
-                        if (measurement.Direction == MeasurementDirection.Bidirectional)
+                        if (measurement.Direction == MeasurementDirection.Bidir)
                         {
                             // update bidirectional record
                             measurement.MeasurementData[
@@ -1739,7 +1739,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                     case "BDR":
                     {
-                        if (measurement.Direction == MeasurementDirection.Bidirectional)
+                        if (measurement.Direction == MeasurementDirection.Bidir)
                         {
                             measurement.MeasurementData[
                                 "Trace A To B Identification"].GroupsList[
@@ -1891,7 +1891,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         public bool IsOptionalSaveSupported { get; set; } = true;
 
         /// <inheritdoc />
-        public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.Medium;
+        public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.SecondPriority;
 
         /// <inheritdoc />
         public Dictionary<int, List<IMeasurement>> LinkedMeasurements { get; set; } = new Dictionary<int, List<IMeasurement>>();
@@ -1948,12 +1948,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (extension != null && extension.Contains(".sor"))
             {
                 fileFormat = strSelectedFilter.Equals("OTDR -Bellcore 1.0 (*.sor)|*.sor")
-                                 ? FileFormat.SorCompetitor | FileFormat.VersionedBellcore
-                                 : FileFormat.SorDorlerex | FileFormat.VersionedBellcore;
+                                 ? FileFormat.Competitor | FileFormat.Bellcore200
+                                 : FileFormat.Dorlerex | FileFormat.Bellcore200;
             }
             else
             {
-                fileFormat = FileFormat.VersionedBellcore;
+                fileFormat = FileFormat.Bellcore200;
             }
             
             OtdrData otdrData = (OtdrData)this.DataReaderObject;

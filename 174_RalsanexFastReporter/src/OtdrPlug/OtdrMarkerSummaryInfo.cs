@@ -38,11 +38,11 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
         private readonly OtdrProperties otdrProperties = OtdrProperties.CreateInstance();
 
-        public OtdrMarkerSummaryInfo(Trace trace, bool isForUpdate)
+        public OtdrMarkerSummaryInfo(Trace trace, bool isForUpdate = false)
         {
             SinglePulseTrace markerTraceOtdr = (SinglePulseTrace)trace;
 
-            TraceMeasurements markerTraceMeasurements = new TraceMeasurements(trace);
+            TraceMeasurements markerTraceMeasurements = new TraceMeasurements((SinglePulseTrace)trace);
             if (!otdrProperties.UseCalculationThresholdsFromFile)
             {
                 markerTraceMeasurements.IncludeSpanEnd = otdrProperties.IncludeSpanEndValues;

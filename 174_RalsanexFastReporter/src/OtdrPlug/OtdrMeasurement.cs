@@ -78,7 +78,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         /// is attached after the trace has been built.
         /// </summary>
         public OtdrMeasurement(Measure trace, ITestFile testFile, MeasurementDirection direction, JobFileData jobFileData)
-            : this(trace, testFile, MeasurementDirection.Bidirectional)
+            : this(trace, testFile, MeasurementDirection.Bidir)
         {
             JobFileDetails = jobFileData;
             CanBeDeleted = false;
@@ -126,8 +126,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 // A tunable source or a Dense trace counts as DWDM. Only a Coarse trace counts as
                 // CWDM. CWDM is checked first below, so a trace never gets both channel naming
                 // paths.
-                IsDwdmMeasure = singlePulseTrace.TunableWavelength || singlePulseTrace.TraceType == OtdrTraceType.Dense;
-                IsCwdmMeasure = singlePulseTrace.TraceType == OtdrTraceType.Coarse;
+                IsDwdmMeasure = singlePulseTrace.TunableWavelength || singlePulseTrace.TraceType == OtdrTraceType.Dwdm;
+                IsCwdmMeasure = singlePulseTrace.TraceType == OtdrTraceType.Cwdm;
                 if (IsCwdmMeasure)
                 {
                     DwdmChannelName = OtdrBaseFileProcessing.GetChannelName(this);
@@ -141,7 +141,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 }
                 // Bidirectional here means "take the direction from the file". If
                 // LocationsDirection is neither A->B nor B->A, Direction keeps its default.
-                if (direction == MeasurementDirection.Bidirectional)
+                if (direction == MeasurementDirection.Bidir)
                 {
                     if (singlePulseTrace.FiberInformation.LocationsDirection == LocationsDirection.LocationAToLocationB)
                     {
@@ -190,7 +190,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         public ThresholdItemCollection InitialMeasurementThresholds { get; private set; } = new ThresholdItemCollection();
         public ThresholdItemCollection CustomThresholds { get; set; } = new ThresholdItemCollection();
         public string MeasurementType { get; set; } = "";
-        public Verdict Status { get; set; } = Verdict.NotSpecified;
+        public Verdict Status { get; set; } = Verdict.Unknown;
         public CustomPropertiesCollection CustomProperties { get; private set; } = new CustomPropertiesCollection();
         public bool SelectMeasurementWithFileSelection { get; set; } = true;
       
@@ -203,7 +203,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 BuildMeasurementData(measurement);
                 // On an averaged file, the joint average measurement depends on this trace, so it
                 // is rebuilt after this one.
-                if (TestFile.Direction == MeasurementDirection.Average)
+                if (TestFile.Direction == MeasurementDirection.Bidir)
                 {
                     ReBuildAverageTrace();
                 }             
@@ -288,7 +288,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
             var trace = (SinglePulseTrace)MeasurementReaderObject;
 
-            if ((trace.Permissions & ProcessingState.IOR) == ProcessingState.IOR || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
+            if ((trace.Permissions & TracePermission.EditIor) == TracePermission.EditIor || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
             {
                 var iorField = new Field("IOR", FactoryTestSettingInformationFromFile.Ior);
                 UpdateIor(iorField);
@@ -297,7 +297,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 UpdateHelixFactor(helixFactorField);                
             }
 
-            if ((trace.Permissions & ProcessingState.Backscatter) == ProcessingState.Backscatter || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
+            if ((trace.Permissions & TracePermission.EditRbs) == TracePermission.EditRbs || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
             {
                 var backscatterField = new Field("Backscatter", FactoryTestSettingInformationFromFile.BackScatter);
                 // Plain assignment is correct here because this is the first setting that can
@@ -305,7 +305,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 updateMeasurements = UpdateBackScatter(backscatterField);
             }
 
-            if ((trace.Permissions & ProcessingState.EventDetection) == ProcessingState.EventDetection || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
+            if ((trace.Permissions & TracePermission.AnalyzeEvents) == TracePermission.AnalyzeEvents || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
             {
                 var spliceLossThresholdField = new Field("Splice loss threshold", FactoryTestSettingInformationFromFile.SpliceLossThreshold);
                 updateMeasurements |= UpdateSpliceLossThreshold(spliceLossThresholdField);
@@ -366,27 +366,27 @@ namespace Ralsanex.FastReporter.OtdrPlug
             string traceWavelength = AxsSummaryInformation.GetWavelengthValue(trace);
             if (!string.IsNullOrEmpty(traceWavelength))
             {
-                if ((trace.Permissions & ProcessingState.IOR) == ProcessingState.IOR || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
+                if ((trace.Permissions & TracePermission.EditIor) == TracePermission.EditIor || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
                 {
                     var iorField = new Field("IOR", AxsSummaryInformation.GetDefaultIorValue(testSettingInformation.FiberSize, traceWavelength));
                     UpdateIor(iorField);
                 }
 
-                if ((trace.Permissions & ProcessingState.Backscatter) == ProcessingState.Backscatter || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
+                if ((trace.Permissions & TracePermission.EditRbs) == TracePermission.EditRbs || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
                 {
                     var backscatterField = new Field("Backscatter", AxsSummaryInformation.GetDefaultBackScatterValue(testSettingInformation.FiberSize, traceWavelength));
                     updateMeasurements = UpdateBackScatter(backscatterField);
                 }
             }
 
-            if ((trace.Permissions & ProcessingState.IOR) == ProcessingState.IOR || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
+            if ((trace.Permissions & TracePermission.EditIor) == TracePermission.EditIor || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
             {
 
                 var helixFactorField = new Field("HelixFactor", psc.HelixFactor);
                 UpdateHelixFactor(helixFactorField);
             }
 
-            if ((trace.Permissions & ProcessingState.EventDetection) == ProcessingState.EventDetection || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
+            if ((trace.Permissions & TracePermission.AnalyzeEvents) == TracePermission.AnalyzeEvents || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
             {
                 var spliceLossThresholdField = new Field("Splice loss threshold", eventDetectionThresholds.SpliceLoss);
                 // The update is called before ||, so the threshold is always applied even when a
@@ -394,7 +394,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 updateMeasurements = UpdateSpliceLossThreshold(spliceLossThresholdField) || updateMeasurements;
             }
 
-            if ((trace.Permissions & ProcessingState.EventDetection) == ProcessingState.EventDetection || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
+            if ((trace.Permissions & TracePermission.AnalyzeEvents) == TracePermission.AnalyzeEvents || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
             {
                 var reflectanceThresholdField = new Field("Reflectance threshold", eventDetectionThresholds.Reflectance);
                 updateMeasurements = UpdateReflectanceThreshold(reflectanceThresholdField) || updateMeasurements;
@@ -407,7 +407,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             splitterLossDetectionValue = new Field("Splitter Detection Threshold Value", 2.5);
             updateMeasurements |= UpdateSplitterDetectionThresholdsValue(splitterLossDetectionValue);
 
-            if ((trace.Permissions & ProcessingState.EventDetection) == ProcessingState.EventDetection || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
+            if ((trace.Permissions & TracePermission.AnalyzeEvents) == TracePermission.AnalyzeEvents || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(TestFile))
             {
                 var endOfFiberThresholdField = new Field("End-of-fiber threshold", AxsSummaryInformation.GetDefaultEndOfFiberValue(trace));
                 updateMeasurements = UpdateEndOfFiberThreshold(endOfFiberThresholdField, true) || updateMeasurements;
@@ -1022,7 +1022,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (MeasurementReaderObject is SinglePulseTrace)
             {
                 MeasurementMarkerSummaryInformation.BuildMarkerMeasurementGroup(otdrMarkerSummaryInfo, (SinglePulseTrace)MeasurementReaderObject);
-                MeasurementMarkerSummaryInformation.BuildManualMeasurementGroup(new TraceMeasurements((Trace)MeasurementReaderObject), otdrMarkerSummaryInfo);
+                MeasurementMarkerSummaryInformation.BuildManualMeasurementGroup(new TraceMeasurements((SinglePulseTrace)MeasurementReaderObject), otdrMarkerSummaryInfo);
             }
             FillMeasurementData();
             BuildEventTable((Trace)MeasurementReaderObject);
@@ -1605,7 +1605,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             // For bidirectional and average files, the direction comes from the trace's
             // LocationsDirection. Otherwise it comes from the file.
-            if (TestFile.Direction == MeasurementDirection.Bidirectional || TestFile.Direction == MeasurementDirection.Average)
+            if (TestFile.Direction == MeasurementDirection.Bidir || TestFile.Direction == MeasurementDirection.Bidir)
             {
                 var singlePulseTrace = measurementReaderObject;
                 if (singlePulseTrace.FiberInformation.LocationsDirection == LocationsDirection.LocationAToLocationB)
@@ -1835,7 +1835,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             }
             else
             {
-                var traceMeasurement = new TraceMeasurements((Trace)measurement.MeasurementReaderObject);
+                var traceMeasurement = new TraceMeasurements((SinglePulseTrace)measurement.MeasurementReaderObject);
                 markerSummaryGroup.Add(MeasurementMarkerSummaryInformation.BuildManualMeasurementGroup(traceMeasurement, otdrMarkerSummaryInfo));
             }
 
@@ -2010,7 +2010,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (field.Name == "IOR" || field.Name == "HelixFactor")
             {
                 Trace trace = (SinglePulseTrace)MeasurementReaderObject;
-                ma.Trace = trace;
+                ma.Trace = (SinglePulseTrace)trace;
                 ((SinglePulseTrace)ma.Trace).RecalculatePositions();
             }
             else
@@ -2336,7 +2336,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // Only the bidirectional measurement whose direction is Average is rebuilt, and
             // nothing happens if there is none.
             var jointMeasurement = (BidirectionalMeasurement)
-                TestFile.Measurements.Find(measure => measure is BidirectionalMeasurement && measure.Direction == MeasurementDirection.Average);
+                TestFile.Measurements.Find(measure => measure is BidirectionalMeasurement && measure.Direction == MeasurementDirection.Bidir);
             if (jointMeasurement != null)
             {
                 Measure measure = (Measure)jointMeasurement.MeasurementReaderObject;

@@ -46,9 +46,9 @@ namespace Ralsanex.FastReporter.OtdrPlug {
          // Setting 0 matches by fiber name, 1 by fiber number; any other value turns automatic
          // matching off.
          current.CurrentMatchingRule = OtdrProperties.CreateInstance().AutomaticFileMatchingRule switch {
-            0 => FileMatchingRule.MatchingByFiberName,
-            1 => FileMatchingRule.MatchingByFiberNumber,
-            _ => FileMatchingRule.NoRule
+            0 => FileMatchingRule.ByInformationPresentInFile,
+            1 => FileMatchingRule.ByInformationPresentInFile,
+            _ => FileMatchingRule.None
          };
       }
 
@@ -89,13 +89,13 @@ namespace Ralsanex.FastReporter.OtdrPlug {
          // once as visible text and once as the match spec.
          string str2 = "(" + str1 + ")|" + str1;
          string key1 = "OTDR A->B " + str2;
-         dictionary.Add(key1, MeasurementDirection.A_B);
+         dictionary.Add(key1, MeasurementDirection.AB);
          // B->A drops *.A_B and also *.trcx, so .trcx traces can be opened only through the A->B
          // filter.
          string str3 = "*.trc,*.trcx,*.sor,*.bdr,*.ftb100,*.ftb300,*.A_B,*.B_A".Replace(",", ";").Replace(";*.A_B", string.Empty).Replace(";*.trcx", string.Empty);
          string str4 = "(" + str3 + ")|" + str3;
          string key2 = "OTDR B->A " + str4;
-         dictionary.Add(key2, MeasurementDirection.B_A);
+         dictionary.Add(key2, MeasurementDirection.BA);
          // InitSupportedMeasurementInfo reads this "OTDR" entry, so this method must run before
          // it.
          supportedFilterIndex.Add("OTDR", dictionary);

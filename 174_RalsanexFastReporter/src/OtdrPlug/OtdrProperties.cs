@@ -163,7 +163,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 			/// </summary>
 			public void InitDefaultGeneralSettings()
 			{
-				EventMatchingMethod = LinkViewData.LinkViewData.MatchingType.Automatic;
+				EventMatchingMethod = LinkViewData.LinkViewData.MatchingType.ByPosition;
 				includeSpanStartValues = true;
 				includeSpanEndValues = true;
 				keepSpanStart = true;
@@ -599,21 +599,21 @@ namespace Ralsanex.FastReporter.OtdrPlug
 					{
 						// Only the Enterprise mode honours a stored "Old" matching method. Every
 						// other mode forces Automatic whatever the XML says.
-						if (ServiceRepository.FeatureController.Mode == ApplicationModes.Enterprise )
+						if (ServiceRepository.FeatureController.Mode == (int)ProductManagement.FeatureController.FeatureMode.FullState )
 						{
-							EventMatchingMethod = eventMatchingMethodNode.InnerText.Trim() ==  LinkViewData.LinkViewData.MatchingType.Old.ToString() 
-								? LinkViewData.LinkViewData.MatchingType.Old
-								: LinkViewData.LinkViewData.MatchingType.Automatic;
+							EventMatchingMethod = eventMatchingMethodNode.InnerText.Trim() ==  LinkViewData.LinkViewData.MatchingType.ByNumber.ToString() 
+								? LinkViewData.LinkViewData.MatchingType.ByNumber
+								: LinkViewData.LinkViewData.MatchingType.ByPosition;
 						}
 						else
 						{
-							EventMatchingMethod = LinkViewData.LinkViewData.MatchingType.Automatic;
+							EventMatchingMethod = LinkViewData.LinkViewData.MatchingType.ByPosition;
 						}
 					}
 				}
 				else
 				{
-					EventMatchingMethod=LinkViewData.LinkViewData.MatchingType.Automatic;
+					EventMatchingMethod=LinkViewData.LinkViewData.MatchingType.ByPosition;
 				}
 			}
 
@@ -621,7 +621,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 			private LinkViewData.LinkViewData.MatchingType BuildEventMatchingMethodFromFactoryDefaultTemplate()
 			{
 				LinkViewData.LinkViewData.MatchingType eventMatchingMethodPosition = 
-				LinkViewData.LinkViewData.MatchingType.Automatic;
+				LinkViewData.LinkViewData.MatchingType.ByPosition;
 				XmlNode eventsNode =
 					otdrProperties.FactoryDefaultProjectSettings.DocumentElement?.SelectSingleNode("OTDR")
 								  ?.SelectSingleNode("EventMatchingMethod");
@@ -629,9 +629,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
 				{
 
 					// Any text other than the exact name "Old" maps to Automatic.
-					eventMatchingMethodPosition = eventsNode.InnerText.Trim() ==  LinkViewData.LinkViewData.MatchingType.Old.ToString() 
-						? LinkViewData.LinkViewData.MatchingType.Old
-						: LinkViewData.LinkViewData.MatchingType.Automatic;
+					eventMatchingMethodPosition = eventsNode.InnerText.Trim() ==  LinkViewData.LinkViewData.MatchingType.ByNumber.ToString() 
+						? LinkViewData.LinkViewData.MatchingType.ByNumber
+						: LinkViewData.LinkViewData.MatchingType.ByPosition;
 				}
 
 				return eventMatchingMethodPosition;
@@ -1288,7 +1288,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 									out rangeWarningValue, out fieldIsApply);
 								var minimumFiberSectionLengthItem = new ThresholdItem(Resource.MinimumFiberSectionLength, string.Empty,
 									fieldIsApply,
-									rangeFailValue, rangeWarningValue, key, ThresholdComparator.LowerthenEqual) { DisplayInGrid = false };
+									rangeFailValue, rangeWarningValue, key, ThresholdComparator.LessThenEqual) { DisplayInGrid = false };
 
 								item.Add(minimumFiberSectionLengthItem);
 							}
@@ -1325,7 +1325,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 								InitSpanLengthFields(failValue, warningValue, isApply, out rangeFailValue,
 									out rangeWarningValue, out fieldIsApply);
 								var spanLengthItem = new ThresholdItem(Resource.SpanLength, string.Empty, fieldIsApply,
-									rangeFailValue, rangeWarningValue, key, ThresholdComparator.LowerthenEqual);
+									rangeFailValue, rangeWarningValue, key, ThresholdComparator.LessThenEqual);
 								item.Add(spanLengthItem);
 							}
 
@@ -1343,7 +1343,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 								InitSpanOrlFields(failValue, warningValue, isApply, out rangeFailValue,
 									out rangeWarningValue, out fieldIsApply);
 								var spanOrlItem = new ThresholdItem(Resource.SpanORL, string.Empty, fieldIsApply,
-									rangeFailValue, rangeWarningValue, key, ThresholdComparator.LowerthenEqual);
+									rangeFailValue, rangeWarningValue, key, ThresholdComparator.LessThenEqual);
 								item.Add(spanOrlItem);
 							}
 
@@ -1444,17 +1444,17 @@ namespace Ralsanex.FastReporter.OtdrPlug
 				// Span lengths are stored in km in the project XML and converted to the current
 				// distance unit for display. For example, 10 km becomes 10000 when the unit is m.
 				// GetNodeValues converts them back to km on save.
-				failValue = Convert.ToUnit(failValue, (int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
-				warningValue = Convert.ToUnit(warningValue, (int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+				failValue = Convert.ToUnit(failValue, (int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+				warningValue = Convert.ToUnit(warningValue, (int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 
 				var maxFailValue = Convert.ToUnit(ValueRange.SpanLengthRange.MaximumFailValue,
-					(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 				var maxWarningValue = Convert.ToUnit(ValueRange.SpanLengthRange.MaximumWarningValue,
-					(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 				var minFailValue = Convert.ToUnit(ValueRange.SpanLengthRange.MinimumFailValue,
-					(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 				var minWarningValue = Convert.ToUnit(ValueRange.SpanLengthRange.MinimumWarningValue,
-					(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 
 
 				rangeFailValue = new RangeField(string.Empty, string.Empty, failValue, distanceUnit,
@@ -1470,17 +1470,17 @@ namespace Ralsanex.FastReporter.OtdrPlug
 				out Field fieldIsApply)
 			{
 				var distanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit.ToString();
-				failValue = Convert.ToUnit(failValue, (int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
-				warningValue = Convert.ToUnit(warningValue, (int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+				failValue = Convert.ToUnit(failValue, (int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+				warningValue = Convert.ToUnit(warningValue, (int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 
 				var maxFailValue = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MaximumFailValue,
-					(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 				var maxWarningValue = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MaximumWarningValue,
-					(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 				var minFailValue = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MinimumFailValue,
-					(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 				var minWarningValue = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MinimumWarningValue,
-					(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+					(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 
 				rangeFailValue = new RangeField(string.Empty, string.Empty, failValue, distanceUnit,
 					(ushort)otdrProperties.DistanceAndLengthPrecisionValue, minFailValue,
@@ -1723,13 +1723,13 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
 							var oldFailValueUnit = FindOldDistanceUnit(oldThreshold.FailValue.Unit);
 							var newFailMin = Convert.ToUnit(ValueRange.SpanLengthRange.MinimumFailValue,
-								(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 							var newFailMax = Convert.ToUnit(ValueRange.SpanLengthRange.MaximumFailValue,
-								(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 							var newWarningMin = Convert.ToUnit(ValueRange.SpanLengthRange.MinimumWarningValue,
-								(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 							var newWarningMax = Convert.ToUnit(ValueRange.SpanLengthRange.MaximumWarningValue,
-								(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 
 							// Goes through ToString and Parse because Value is typed as object.
 							// The old unit is read from the Fail field and reused for Warning.
@@ -1748,7 +1748,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 								defaultSpanLengthIsApplyValue);
 							var spanLengthUpdatedThreshold = new ThresholdItem(Resource.SpanLength, string.Empty,
 								spanLengthIsApplyField, rangeFailField, rangeWarningField, oldThreshold.WaveLength,
-								ThresholdComparator.LowerthenEqual);
+								ThresholdComparator.LessThenEqual);
 
 							if (otdrProperties.ThresholdsList.ContainsKey((double)(oldThreshold.WaveLength.Value)))
 							{
@@ -1779,13 +1779,13 @@ namespace Ralsanex.FastReporter.OtdrPlug
 							var unitName = newUnit.ToString();
 							var oldFailValueUnit = FindOldDistanceUnit(oldThreshold.FailValue.Unit);
 							var minimumFiberSectionLengthFailMin = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MinimumFailValue,
-								(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 							var minimumFiberSectionLengthFailMax = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MaximumFailValue,
-								(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 							var minimumFiberSectionLengthWarningMin = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MinimumWarningValue,
-								(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 							var minimumFiberSectionLengthWarningMax = Convert.ToUnit(ValueRange.MinimumFiberSectionLengthRange.MaximumWarningValue,
-								(int)Unit.KM, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
+								(int)Unit.Kilometer, (int)ServiceRepository.ApplicationSetting.DistanceUnit);
 
 
 							var oldFailValue = Convert.ToUnit(double.Parse(oldThreshold.FailValue.Value.ToString()),
@@ -1803,7 +1803,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 								defaultMinimumFiberSectionLengthIsApplyValue);
 							var minimumFiberSectionLengthUpdatedThreshold = new ThresholdItem(Resource.MinimumFiberSectionLength, string.Empty,
 								minimumFiberSectionLengthIsApplyField, rangeFailField, rangeWarningField, oldThreshold.WaveLength,
-								ThresholdComparator.LowerthenEqual) { DisplayInGrid = false };
+								ThresholdComparator.LessThenEqual) { DisplayInGrid = false };
 
 							if (otdrProperties.ThresholdsList.ContainsKey((double)(oldThreshold.WaveLength.Value)))
 							{
@@ -1876,7 +1876,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 								defaultSpanLengthIsApplyValue);
 							var spanLengthUpdatedThreshold = new ThresholdItem(Resource.SpanLength, string.Empty,
 								spanLengthIsApplyField, rangeFailField, rangeWarningField, oldThreshold.WaveLength,
-								ThresholdComparator.LowerthenEqual);
+								ThresholdComparator.LessThenEqual);
 
 							foreach (ThresholdItem defaultThresholdItem in DefaultThresholdCollection
 								.Clone() as ThresholdItemCollection)
@@ -1927,7 +1927,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 								defaultMinimumFiberSectionLengthIsApplyValue);
 							var minimumFiberSectionLengthUpdatedThreshold = new ThresholdItem(Resource.MinimumFiberSectionLength, string.Empty,
 								minimumFiberSectionLengthIsApplyField, rangeFailField, rangeWarningField, oldThreshold.WaveLength,
-								ThresholdComparator.LowerthenEqual) { DisplayInGrid = false };
+								ThresholdComparator.LessThenEqual) { DisplayInGrid = false };
 
 							foreach (ThresholdItem defaultThresholdItem in DefaultThresholdCollection
 								.Clone() as ThresholdItemCollection)
@@ -1948,14 +1948,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
 			/// </summary>
 			private Unit FindOldDistanceUnit(string oldUnit)
 			{
-				Unit result = Unit.KM;
+				Unit result = Unit.Kilometer;
 				switch (oldUnit)
 				{
 					case "km":
-						result = Unit.KM;
+						result = Unit.Kilometer;
 						break;
 					case "Kft":
-						result = Unit.Kft;
+						result = Unit.Kilofoot;
 						break;
 					case "m":
 						result = Unit.M;
@@ -1964,7 +1964,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 						result = Unit.Mile;
 						break;
 					case "ft":
-						result = Unit.Ft;
+						result = Unit.Feet;
 						break;
 				}
 
@@ -2090,7 +2090,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 											out var spanLengthRangeWarningValue, out var spanLengthIsApply);
 										var spanLengthItem = new ThresholdItem(Resource.SpanLength, string.Empty,
 											spanLengthIsApply,
-											spanLengthRangeFailValue, spanLengthRangeWarningValue, key, ThresholdComparator.LowerthenEqual);
+											spanLengthRangeFailValue, spanLengthRangeWarningValue, key, ThresholdComparator.LessThenEqual);
 										emptyCollection.Add(spanLengthItem);
 										break;
 
@@ -2101,7 +2101,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 										InitSpanOrlFields(failValueSpanOrl, warningValueSpanOrl, isApplyValueSpanOrl, out var spanOrlRangeFailValue,
 											out var spanOrlRangeWarningValue, out var spanOrlIsApply);
 										var spanOrlItem = new ThresholdItem(Resource.SpanORL, string.Empty, spanOrlIsApply,
-											spanOrlRangeFailValue, spanOrlRangeWarningValue, key, ThresholdComparator.LowerthenEqual);
+											spanOrlRangeFailValue, spanOrlRangeWarningValue, key, ThresholdComparator.LessThenEqual);
 										emptyCollection.Add(spanOrlItem);
 										break;
 								}
@@ -3056,8 +3056,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
 					double.TryParse(warningValue, out var minimumFiberSectionLengthWarningValueWithKm);
 					// Converts the displayed value back to km so the stored XML always stays in
 					// km, whatever distance unit is currently selected.
-					minimumFiberSectionLengthFailValueWithKm = Convert.ToUnit(minimumFiberSectionLengthFailValueWithKm, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.KM);
-					minimumFiberSectionLengthWarningValueWithKm = Convert.ToUnit(minimumFiberSectionLengthWarningValueWithKm, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.KM);
+					minimumFiberSectionLengthFailValueWithKm = Convert.ToUnit(minimumFiberSectionLengthFailValueWithKm, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.Kilometer);
+					minimumFiberSectionLengthWarningValueWithKm = Convert.ToUnit(minimumFiberSectionLengthWarningValueWithKm, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.Kilometer);
 					failValue = minimumFiberSectionLengthFailValueWithKm.ToString();
 					warningValue = minimumFiberSectionLengthWarningValueWithKm.ToString();
 					break;
@@ -3069,8 +3069,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
 					// An empty or unparsable value becomes 0 here and is saved as "0".
 					double.TryParse(failValue, out var failValueToUnit);
 					double.TryParse(warningValue, out var warningValueToUnit);
-					failValueToUnit = Convert.ToUnit(failValueToUnit, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.KM);
-					warningValueToUnit = Convert.ToUnit(warningValueToUnit, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.KM);
+					failValueToUnit = Convert.ToUnit(failValueToUnit, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.Kilometer);
+					warningValueToUnit = Convert.ToUnit(warningValueToUnit, (int)ServiceRepository.ApplicationSetting.DistanceUnit, (int)Unit.Kilometer);
 					failValue = failValueToUnit.ToString();
 					warningValue = warningValueToUnit.ToString();
 					break;

@@ -323,7 +323,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table
                             Direction = element.MeasurementPair.PrimaryMeasureDetails.Direction,
                             LinkElement = element.OriginalLinkElement,
                         };
-                        elementInfo.LinkElement.Tag = element.Type.Equals(ElementType.HorizontalSpanStart) ? element.Tag : string.Empty;
+                        elementInfo.LinkElement.Tag = element.Type.Equals(ElementType.Cable) ? element.Tag : string.Empty;
                         
                         string elementTypeForCableView = GetElementTypeForCableView(current, isElementAfterBForCableView);
 

@@ -12,6 +12,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
 		DMBlackBorderAroundFiber = 2,
 		DMDirectionalEdge = 3,
 		DMIlluminatedCore = 4,
-		DMDirtyFiber = 5
+		DMDirtyFiber = 5,
+		GaussianFilter = 6
 	}
 }

@@ -162,15 +162,15 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
 
 					switch (detectedFibers[counterFound].field)
 					{
-						case Models.Field.Left:
+						case Field.Left:
 							fieldOffset = 0;
 							break;
 
-						case Models.Field.Middle:
+						case Field.Middle:
 							fieldOffset = SENSOR_WIDTH / 4;
 							break;
 
-						case Models.Field.Right:
+						case Field.Right:
 							fieldOffset = SENSOR_WIDTH / 2;
 							break;
 
@@ -330,15 +330,15 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
 
 					switch (detectedFibers[counterFound].field)
 					{
-						case Models.Field.Left:
+						case Field.Left:
 							fieldOffset = 0;
 							break;
 
-						case Models.Field.Middle:
+						case Field.Middle:
 							fieldOffset = SENSOR_WIDTH / 4;
 							break;
 
-						case Models.Field.Right:
+						case Field.Right:
 							fieldOffset = SENSOR_WIDTH / 2;
 							break;
 
@@ -472,21 +472,21 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
 
 					switch (detectedFibers[counterFound].field)
 					{
-						case Models.Field.Left:
+						case Field.Left:
 							fieldOffset = 0;
 
 							expFirstField = GetLeftFieldFirstExposureTime();
 							expSecondField = GetLeftFieldSecondExposureTime();
 							break;
 
-						case Models.Field.Middle:
+						case Field.Middle:
 							fieldOffset = SENSOR_WIDTH / 4;
 
 							expFirstField = GetMiddleFieldFirstExposureTime();
 							expSecondField = GetMiddleFieldSecondExposureTime();
 							break;
 
-						case Models.Field.Right:
+						case Field.Right:
 							fieldOffset = SENSOR_WIDTH / 2;
 
 							expFirstField = GetRightFieldFirstExposureTime();
@@ -673,15 +673,15 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
 
 					switch (detectedFibers[counterFound].field)
 					{
-						case Models.Field.Left:
+						case Field.Left:
 							fieldOffset = 0;
 							break;
 
-						case Models.Field.Middle:
+						case Field.Middle:
 							fieldOffset = SENSOR_WIDTH / 4;
 							break;
 
-						case Models.Field.Right:
+						case Field.Right:
 							fieldOffset = SENSOR_WIDTH / 2;
 							break;
 
@@ -779,7 +779,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
 
 			if (detectedPolarityAFlag == true)
 			{
-				return Polarity.NotPresent;
+				return Polarity.Unknown;
 			}
 
 			// Polarity A
@@ -798,7 +798,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
 
 			if (detectedPolarityBFlag == true)
 			{
-				return Polarity.PolarityA;
+				return Polarity.A;
 			}
 
 			// Polarity B
@@ -815,7 +815,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
 
 			if (detectedPolarityCFlag == true)
 			{
-				return Polarity.PolarityB;
+				return Polarity.B;
 			}
 
 			// Polarity C
@@ -832,7 +832,7 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
 
 			if (detectedPolarityDFlag == true)
 			{
-				return Polarity.PolarityC;
+				return Polarity.C;
 			}
 
 			// Polarity D
@@ -849,11 +849,11 @@ namespace Ralsanex.Fip.SignalProcessing.MPOSensorAnalysis
 
 			if (detectedPolarityEFlag == true)
 			{
-				return Polarity.PolarityD;
+				return Polarity.D;
 			}
 
 			// Lit codes that fit no table are also reported as NotPresent.
-			return Polarity.NotPresent;
+			return Polarity.Unknown;
 		}
 
 		/// <summary>

@@ -328,7 +328,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             // Candidate threshold on the LoG magnitude. Low mode uses 491, normal mode 1228, and
             // the new tip mode uses 1228 / 5 = 245 (integer division), overriding both.
             int lap_threshold = 1228;
-            if (sensitivityMode == AnalysisSensitivityMode.Low)
+            if (sensitivityMode == AnalysisSensitivityMode.OutsidePlant)
             {
                 lap_threshold = 491;
             }
@@ -579,7 +579,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
                 // Each mode requires a peak well above the noise, given as a multiple of the
                 // deviation with an absolute floor. It also caps totalDThetaCouples, so that
                 // broad, smeared regions are not taken as lines.
-                if (sensitivityMode == AnalysisSensitivityMode.Low)
+                if (sensitivityMode == AnalysisSensitivityMode.OutsidePlant)
                 {
                     if (newMTPTip)
                     {

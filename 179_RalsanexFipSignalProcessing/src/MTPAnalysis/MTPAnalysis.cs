@@ -130,7 +130,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
 
             if (!claddingProperties.FiberFound)
             {
-                measure.AnalysisSetup.Result.AnalysisError = AnalysisError.FIBER_NOT_FOUND_CLDCNTR;
+                measure.AnalysisSetup.Result.AnalysisError = AnalysisError.BadImage;
                 return;
             }
 
@@ -306,7 +306,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             MTPFindDefects findDefect = new MTPFindDefects(imageProperties, claddingProperties);
             findDefect.setUsableRegionMask(pUsableRegionMask);
             findDefect.setNewMTPTip(thirdMeasurementParameterDecided);
-            if (measure.AnalysisSetup.ConnectorType == ConnectorType.MPO)
+            if (measure.AnalysisSetup.ConnectorType == ConnectorType.MultipleFiber)
             {
                 findDefect.setMPOTransceiver(true);
             }
@@ -350,7 +350,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             }
 
             measure.AnalysisSetup.Result.Pass = analysisCompleteAllPass;
-            measure.AnalysisSetup.Result.AnalysisError = AnalysisError.NONE;
+            measure.AnalysisSetup.Result.AnalysisError = AnalysisError.NoError;
             
             //LIBRARY SPECIFIC-CODE (Always add here)
 

@@ -33,7 +33,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             int centerConnX = claddingProperties.CenterConnX;
             int centerConnY = claddingProperties.CenterConnY;
             double micrometerPerPixel = claddingProperties.MicrometerPerPixel;
-            int distanceSquaredZoneB = claddingProperties.DistanceSquaredZoneB;
+            int distanceSquaredZoneB = (int)claddingProperties.DistanceSquaredZoneB;
 
             MTPDefectMeasurement defMeasure = new MTPDefectMeasurement(imageProperties, claddingProperties);
             return defMeasure.GetDefect(defectPts);
@@ -45,7 +45,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             int centerConnX = claddingProperties.CenterConnX;
             int centerConnY = claddingProperties.CenterConnY;
             double micrometerPerPixel = claddingProperties.MicrometerPerPixel;
-            int distanceSquaredZoneB = claddingProperties.DistanceSquaredZoneB;
+            int distanceSquaredZoneB = (int)claddingProperties.DistanceSquaredZoneB;
 
             MTPDefectMeasurement defMeasure = new MTPDefectMeasurement(imageProperties, claddingProperties);
             return defMeasure.GetSensitiveScratch(scratchPts);
@@ -57,7 +57,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             int centerConnX = claddingProperties.CenterConnX;
             int centerConnY = claddingProperties.CenterConnY;
             double micrometerPerPixel = claddingProperties.MicrometerPerPixel;
-            int distanceSquaredZoneB = claddingProperties.DistanceSquaredZoneB;
+            int distanceSquaredZoneB = (int)claddingProperties.DistanceSquaredZoneB;
 
             MTPDefectMeasurement defMeasure = new MTPDefectMeasurement(imageProperties, claddingProperties);
             return defMeasure.ComputeCoarseScratchParameters(scratchPts);

@@ -94,7 +94,7 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
             else
                 arCoated = false;
 
-            if (setup.ConnectorType == ConnectorType.MPOTransceiver)
+            if (setup.ConnectorType == ConnectorType.MultiFiberStub)
                 isMPOTransceiver = true;
             else
                 isMPOTransceiver = false;
@@ -109,11 +109,11 @@ namespace Ralsanex.Fip.SignalProcessing.MTPAnalysis
 
             // Sub-types other than these three leave the center at (0,0) and the radius at the
             // expected value.
-            if (setup.ConnectorSubType == ConnectorSubType.InatancedMT)
+            if (setup.ConnectorSubType == ConnectorSubType.MpoMtp)
                 HoughTransformFast(ref centerConnX, ref centerConnY, ref radiusConn);
-            else if (setup.ConnectorSubType == ConnectorSubType.MT)
+            else if (setup.ConnectorSubType == ConnectorSubType.MpoMtp)
                 HoughTransformFast(ref centerConnX, ref centerConnY, ref radiusConn);
-            else if (setup.ConnectorSubType == ConnectorSubType.OptiTipMT)
+            else if (setup.ConnectorSubType == ConnectorSubType.Optitip)
                 HoughTransformFastOptiTipMT(ref centerConnX, ref centerConnY, ref radiusConn);
 
             claddingProperties.CenterConnX = centerConnX;

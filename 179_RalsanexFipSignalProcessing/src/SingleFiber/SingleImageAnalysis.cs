@@ -49,7 +49,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
             setup.ScratchColors.PassColor = Color.Blue;
             setup.ScratchColors.FailColor = Color.Orange;
             setup.ScratchColors.DisasterColor = Color.DarkOrange;
-            setup.AnalysisSensitivityMode = AnalysisSensitivityMode.HighSensitivity;
+            setup.AnalysisSensitivityMode = AnalysisSensitivityMode.Manufacturing;
             
             setup.Zones.Add(new Zone());
             setup.Zones[0].ExternalBorderColor = Color.Blue;
@@ -146,14 +146,14 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
             // Keeps a 10-pixel margin on every side out of the analysis.
             imageProperties.setAnalysisBounds(10, ImageWidth - 10, 10, ImageHeight - 10);
             
-            if (setup.ConnectorType == ConnectorType.SFPMODULE)
+            if (setup.ConnectorType == ConnectorType.FiberStub)
             {
                 CmaxV2Measure measure = new CmaxV2Measure();
                 measure.AnalysisSetup = setup;
 
                 // Find center for SFP connectors.
                 SFPFindFiber sfpFindFiber = new SFPFindFiber(imageProperties);
-                sfpFindFiber.FindFiber(measure.AnalysisSetup, out claddingProperties);
+                sfpFindFiber.FindFiber(measure.AnalysisSetup, ref claddingProperties);
                 centerConnX = claddingProperties.CenterConnX;
                 centerConnY = claddingProperties.CenterConnY;
                 radiusConn = claddingProperties.RadiusConn;
@@ -168,7 +168,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
             {
                 int t_before = Environment.TickCount;
                 SingleFiberFinder singleFiberFinder = new SingleFiberFinder(BitMapData, ImageWidth, ImageHeight);
-                singleFiberFinder.QuickFindCladdingAndCenter(setup, out centerConnX, out centerConnY, out radiusConn);
+                singleFiberFinder.QuickFindCladdingAndCenter(setup, ref centerConnX, ref centerConnY, ref radiusConn);
                 int t_after = Environment.TickCount;
 
                 // Calculate microns per pixel using the fiber data.
@@ -210,7 +210,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
             }
 
             // Fix illumination for connector classes with legacy classes.
-            if (setup.Tip == Tip.LC)
+            if (setup.Tip == Tip.FIPT_400_LC)
             {
                 int iterationCount;
 
@@ -220,7 +220,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                 try
                 {
                     illuminationFitting.SolveFit(100);
-                    illuminationFitting.GetCorrectedByteArray(radiusConn, out BitMapData);
+                    illuminationFitting.GetCorrectedByteArray(radiusConn, ref BitMapData);
                 }
                 catch (IlluminationTooSkew)
                 {
@@ -248,14 +248,14 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                     contactIlluminationFitting.GetCorrectedByteArray((int)(((250) / scalingFactor) / 2 + 25), radiusConn, out BitMapData);
                 }
             }
-            else if (setup.Tip == Tip.LCAPC)
+            else if (setup.Tip == Tip.FIPT_400_LC_APC)
             {
                 int iterationCount;
                 CladdingIlluminationFitting illuminationFitting = new CladdingIlluminationFitting(BitMapData, ImageWidth, ImageHeight, centerConnX, centerConnY);
                 try
                 {
                     illuminationFitting.SolveFit(75);
-                    illuminationFitting.GetCorrectedByteArray(radiusConn, out BitMapData);
+                    illuminationFitting.GetCorrectedByteArray(radiusConn, ref BitMapData);
                 }
                 catch (IlluminationTooSkew)
                 {
@@ -318,7 +318,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
 
             int t_before = Environment.TickCount;
             FastMarrHildreth FMHDetector = new FastMarrHildreth(imageProperties, claddingProperties);
-            FMHDetector.ComputeZoneCrossingsFast(out pZoneAnalysisData, out pLoGMatrix);
+            FMHDetector.ComputeZoneCrossingsFast(ref pZoneAnalysisData, ref pLoGMatrix);
             int t_after = Environment.TickCount;
             
             t_before = Environment.TickCount;
@@ -342,7 +342,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
 
             int z;
 
-            if (setup.ConnectorType == ConnectorType.SFPMODULE)
+            if (setup.ConnectorType == ConnectorType.FiberStub)
             {
                 measure.AnalysisSetup.Zones[0].Result = new ZoneAnalysisResult();
                 measure.AnalysisSetup.Zones[1].Result = new ZoneAnalysisResult();
@@ -453,7 +453,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
             t_before = Environment.TickCount;
 
             // Merging nearby imperfections
-            if (setup.ConnectorType != ConnectorType.SFPMODULE)
+            if (setup.ConnectorType != ConnectorType.FiberStub)
             {
                 // SFP connectors skip this merge.
                 defectMerger.Merge(setup, defectFiller);
@@ -697,7 +697,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
         public void ComputeLoGMatrix()
         {
             FastMarrHildreth FMHDetector = new FastMarrHildreth(imageProperties, claddingProperties);
-            FMHDetector.ComputeZoneCrossingsFast(out pZoneAnalysisData, out pLoGMatrix);
+            FMHDetector.ComputeZoneCrossingsFast(ref pZoneAnalysisData, ref pLoGMatrix);
         }
 
         public Int32[] GetLoGMatrix()
@@ -944,7 +944,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
             sideGradients.Sort();
             sideGradients.Reverse();
 
-            if (setup.Tip == Tip.LC)
+            if (setup.Tip == Tip.FIPT_400_LC)
             {
                 // LC tips use a fixed factor of 4.00. That is above the 3.5 cut in block 3, so
                 // small dark defects on LC are always re-measured against the local gradient cell
@@ -1536,7 +1536,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                 isTransformed = true;
             }
 
-            if (setup.ConnectorType == ConnectorType.SFPMODULE)
+            if (setup.ConnectorType == ConnectorType.FiberStub)
             {
                 defectCreator.ReducedSensitivityInCore((int)(setup.Zones[0].ExternalDiameter / claddingProperties.MicrometerPerPixel / 2));
             }
@@ -1682,14 +1682,14 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                                 {
                                     bCondition = true;
                                 }
-                                if (setup.FiberType == FiberType.SINGLE_MODE)
+                                if (setup.FiberType == FiberType.SingleMode)
                                 {
                                     if (defectCreator.IsAllIn25umCore())
                                     {
                                         bCondition = true;
                                     }
                                 }
-                                else if (setup.FiberType == FiberType.MULTIMODE_62 )
+                                else if (setup.FiberType == FiberType.MultipleMode )
                                 {
                                     if (defectCreator.IsAllIn65umCore())
                                     {
@@ -1790,7 +1790,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
             t_Minimum = -19840;
             t_Maximum = 13500;
 
-            if (setup.AnalysisSensitivityMode == AnalysisSensitivityMode.LowSensitivity)
+            if (setup.AnalysisSensitivityMode == AnalysisSensitivityMode.OutsidePlant)
             {
                 t_Minimum = -16000;
                 t_Maximum = 8000;
@@ -1813,7 +1813,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                         int PointX = segmentationZones[l].darkLoGInZoneI;
                         int PointY = segmentationZones[l].darkLoGInZoneJ;
 
-                        if (setup.Tip == Tip.LCAPC)
+                        if (setup.Tip == Tip.FIPT_400_LC_APC)
                         {
                             if (zoneManagement.pReducedSensitivityZone[PointX + PointY * w] != 1)
                             {
@@ -1917,7 +1917,7 @@ namespace Ralsanex.Fip.SignalProcessing.SingleFiber
                             int lastPosition_i = PointX;
                             int lastPosition_j = PointY;
                             whiteConfTest = pGrayScaleBitMap[PointX + PointY * w] - darkConfidenceLimit; //max
-                            if (setup.Tip == Tip.LCAPC)
+                            if (setup.Tip == Tip.FIPT_400_LC_APC)
                             {
                                 if (zoneManagement.pReducedSensitivityZone[PointX + PointY * w] != 1)
                                 {

@@ -159,5 +159,11 @@ namespace Ralsanex.Fip.Models
 
         [Description("1.25 mm LC Male DLX for Ribbon Cables")]
         FIPT_400_DLX,
+
+        [Description("Rotating tip for axial fibres")]
+        TipRotatif,
+
+        [Description("SFP dual multimode tip")]
+        SFP_DUAL_MULTIMODE_TIP,
     }
 }

@@ -148,6 +148,8 @@ namespace Ralsanex.Umm
       // Power meter (absolute power) results of the OLTS and HHDT converters (254).
       PowerMeter,
       // The names the FasTest measure (255) and the Results3930 converters (254) use.
-      FasTestOrl = FasTest, OpticalReturnLoss = ORL, OLTS = InsertionLoss, Power = PM, IL = InsertionLoss
+      FasTestOrl = FasTest, OpticalReturnLoss = ORL, OLTS = InsertionLoss, Power = PM, IL = InsertionLoss,
+      // The OLTS model's (211) manual ORL measurement.
+      Orl = ORL
    }
 }

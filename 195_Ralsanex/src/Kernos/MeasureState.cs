@@ -68,8 +68,10 @@ namespace Ralsanex.Kernos {
 		// Names the OFM model (171) reads from the OLM validators: a threshold violated (a fail), a verdict to be determined,
 		// and the states it tells apart as relevant or irrelevant.
 		Violated = Fail, Tbd = 71, Irrelevant = 72, Relevant = 73,
-		// States of the OTDR/OLM model (175): no state determined yet (to be determined), a transmitter saturated, an
+		// States of the OTDR/OLM model (175): no state determined yet, a transmitter saturated, an
 		// acquisition finished with no data, a pass with a lost light port or with no linearity.
-		NotDetermined = Tbd, FailExceedsTransmitterSaturation = 74, FinishedNoData = 75, PassWithLostLightPort = 76, PassWithNoLinearity = 77
+		NotDetermined = 78, FailExceedsTransmitterSaturation = 74, FinishedNoData = 75, PassWithLostLightPort = 76, PassWithNoLinearity = 77,
+		// States of the OLTS model (211): a measurement loaded or cloned and not validated yet, and a verdict not set.
+		Loaded = 78, NotSet = None
 	}
 }

@@ -30,5 +30,17 @@ namespace Ralsanex.Olm.Cidm
             }
             return opticalMeasurement;
         }
+
+        /// <summary>The measure of an iOLM file's data (its first one), as the iOLM plug-in (167) saves it to JSON.</summary>
+        public static OpticalMeasurement ToOpticalMeasurement(OlmData data)
+        {
+            return ToOpticalMeasurement(data != null && data.OlmMeasures.Count > 0 ? data.OlmMeasures[0] : null);
+        }
+
+        /// <summary>The same as JSON text, the brief the iOLM plug-in (167) uploads to the exchange service.</summary>
+        public static string ToOpticalMeasurementJsonString(OlmData data)
+        {
+            return Newtonsoft.Json.JsonConvert.SerializeObject(ToOpticalMeasurement(data));
+        }
     }
 }

@@ -133,6 +133,28 @@ namespace Ralsanex.Olm.Settings
         public virtual double MaximumSplitterLoss1By64 { get { return double.NaN; } }
         public virtual double MinimumSplitterLoss1By128 { get { return double.NaN; } }
         public virtual double MaximumSplitterLoss1By128 { get { return double.NaN; } }
+        // The fiber attenuation, splitter loss (any ratio and 2xN) and splitter reflectance ranges of the iOLM threshold
+        // editor (167), given by the derived product defaults.
+        public virtual double MinimumFiberAttenuation { get { return double.NaN; } }
+        public virtual double MaximumFiberAttenuation { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss2By2 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss2By2 { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss2By4 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss2By4 { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss2By8 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss2By8 { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss2By16 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss2By16 { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss2By32 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss2By32 { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss2By64 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss2By64 { get { return double.NaN; } }
+        public virtual double MinimumSplitterLoss2By128 { get { return double.NaN; } }
+        public virtual double MaximumSplitterLoss2By128 { get { return double.NaN; } }
+        public virtual double MinimumSplitterReflectance { get { return double.NaN; } }
+        public virtual double MaximumSplitterReflectance { get { return double.NaN; } }
         public virtual double MinimumSpliceLoss { get { return double.NaN; } }
         public virtual double MaximumSpliceLoss { get { return double.NaN; } }
         public virtual double MinimumLaunchFiberLength { get { return double.NaN; } }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Ralsanex.Kernos;
 using Ralsanex.Platform.Definitions;
+using Convert = System.Convert;
 
 namespace Ralsanex.Oltsx.SignalProcessing
 {

@@ -4,8 +4,8 @@ using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using System.IO;
 using Ralsanex.Oltsx.Properties;
-using Ralsanex.Oltsx.Results;
-using Ralsanex.Oltsx.Resources;
+using static Ralsanex.Oltsx.Results;
+using static Ralsanex.Oltsx.Properties.Resources;
 using Ralsanex.Kernos;
 
 namespace Ralsanex.Oltsx.Thresholds

@@ -514,9 +514,14 @@ namespace Ralsanex.Oltsx.Thresholds
             this.wavelength = wavelength;
         }
 
+        public Wavelength Wavelength
+        {
+            get { return wavelength; }
+        }
+
         public string WavelengthText
         {
-            get { return wavelength.ToString("n"); }
+            get { return wavelength.ToString("n", null); }
         }
 
         public double MaxLinkLossValue

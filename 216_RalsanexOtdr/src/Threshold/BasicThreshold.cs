@@ -150,6 +150,7 @@ namespace Ralsanex.Otdr.Threshold
         public NamedThresholdCollection GetNamedSpliceLoss() { return this.NamedSpliceLoss ?? new NamedThresholdCollection(); }
         public NamedThresholdCollection GetNamedCouplerLoss() { return this.NamedCouplerLoss ?? new NamedThresholdCollection(); }
         public NamedThresholdCollection GetNamedSplitterLoss() { return this.NamedSplitterLoss ?? new NamedThresholdCollection(); }
+        public NamedThresholdCollection GetNamedUnbalancedSplitterLoss() { return this.NamedUnbalancedSplitterLoss ?? new NamedThresholdCollection(); }
 
         /// <summary>
         /// Keeps in target the lower of the two limits (the stricter of two maximums); an absent or not applicable limit

@@ -120,6 +120,108 @@ namespace Ralsanex.Otdr.Threshold
         public void ApplyAllSpanLoss(bool applicable) { this.ApplyAll(item => item.SpanLoss, applicable); }
         public void ApplyAllSpanLength(bool applicable) { this.ApplyAll(item => item.SpanLength, applicable); }
         public void ApplyAllSpanOrl(bool applicable) { this.ApplyAll(item => item.SpanOrl, applicable); }
+        public void ApplyAllFirstConnectorLoss(bool applicable) { this.ApplyAll(item => item.FirstConnectorLoss, applicable); }
+        public void ApplyAllLastConnectorLoss(bool applicable) { this.ApplyAll(item => item.LastConnectorLoss, applicable); }
+        public void ApplyAllFirstConnectorReflectance(bool applicable) { this.ApplyAll(item => item.FirstConnectorReflectance, applicable); }
+        public void ApplyAllLastConnectorReflectance(bool applicable) { this.ApplyAll(item => item.LastConnectorReflectance, applicable); }
+        public void ApplyAllSplitterReflectance(bool applicable) { this.ApplyAll(item => item.SplitterReflectance, applicable); }
+
+        // The element thresholds of the iOLM plug-in (167): the loss of every splitter ratio, and the thresholds an
+        // element name (a custom element) carries, turned on or off together.
+        public void ApplyAllSplitterLoss(bool applicable) { this.ApplyAllSplitters(item => item.SplitterTypes, applicable); }
+        public void ApplyAllSplitterTwoByNLoss(bool applicable) { this.ApplyAllSplitters(item => item.TwoByNSplitterTypes, applicable); }
+        public void ApplyAllNamedConnectorLoss(bool applicable) { this.ApplyAllNamed(item => item.NamedConnectorLoss, applicable); }
+        public void ApplyAllNamedReflectance(bool applicable) { this.ApplyAllNamed(item => item.NamedReflectance, applicable); }
+        public void ApplyAllNamedSpliceLoss(bool applicable) { this.ApplyAllNamed(item => item.NamedSpliceLoss, applicable); }
+        public void ApplyAllNamedCouplerLoss(bool applicable) { this.ApplyAllNamed(item => item.NamedCouplerLoss, applicable); }
+        public void ApplyAllNamedCouplerReflectance(bool applicable) { this.ApplyAllNamed(item => item.NamedCouplerReflectance, applicable); }
+        public void ApplyAllNamedSplitterLoss(bool applicable) { this.ApplyAllNamed(item => item.NamedSplitterLoss, applicable); }
+        public void ApplyAllNamedSplitterReflectance(bool applicable) { this.ApplyAllNamed(item => item.NamedSplitterReflectance, applicable); }
+        public void ApplyAllNamedUnbalancedSplitterLoss(bool applicable) { this.ApplyAllNamed(item => item.NamedUnbalancedSplitterLoss, applicable); }
+        public void ApplyAllNamedUnbalancedSplitterReflectance(bool applicable) { this.ApplyAllNamed(item => item.NamedUnbalancedSplitterReflectance, applicable); }
+
+        private void ApplyAllSplitters(Func<BasicThreshold, SplitterThresholdCollection> splitters, bool applicable)
+        {
+            foreach (BasicThreshold item in this.Items)
+            {
+                SplitterThresholdCollection collection = item == null ? null : splitters(item);
+                if (collection == null)
+                    continue;
+                foreach (SplitterThreshold splitter in collection)
+                {
+                    if (splitter != null && splitter.Loss != null)
+                        splitter.Loss.Applicable = applicable;
+                }
+            }
+        }
+
+        private void ApplyAllNamed(Func<BasicThreshold, NamedThresholdCollection> named, bool applicable)
+        {
+            foreach (BasicThreshold item in this.Items)
+            {
+                NamedThresholdCollection collection = item == null ? null : named(item);
+                if (collection == null)
+                    continue;
+                foreach (NamedThreshold threshold in collection)
+                {
+                    if (threshold != null && threshold.Value != null)
+                        threshold.Value.Applicable = applicable;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Whether the element thresholds (connector and splice loss, reflectance) are checked: true when one of them is
+        /// applicable in a set; setting it turns them on or off in every set.
+        /// </summary>
+        public bool ApplyThresholdsOnElementsStatus
+        {
+            get
+            {
+                foreach (BasicThreshold item in this.Items)
+                {
+                    if (item != null && ((item.ConnectorLoss != null && item.ConnectorLoss.Applicable) || (item.SpliceLoss != null && item.SpliceLoss.Applicable) || (item.Reflectance != null && item.Reflectance.Applicable)))
+                        return true;
+                }
+                return false;
+            }
+            set
+            {
+                this.ApplyAllConnectorLoss(value);
+                this.ApplyAllSpliceLoss(value);
+                this.ApplyAllReflectance(value);
+            }
+        }
+
+        /// <summary>Whether the fixed link loss (span loss) is checked; setting it turns it on or off in every set.</summary>
+        public bool FixedLinkLossStatus
+        {
+            get
+            {
+                foreach (BasicThreshold item in this.Items)
+                {
+                    if (item != null && item.SpanLoss != null && item.SpanLoss.Applicable)
+                        return true;
+                }
+                return false;
+            }
+            set { this.ApplyAllSpanLoss(value); }
+        }
+
+        /// <summary>
+        /// The sets of the given fiber kind for each of the wavelengths (m) that has one (see FindByWavelength), once each.
+        /// </summary>
+        public List<BasicThreshold> FindAllSupportedThresholds(FiberTypes fiberTypes, IEnumerable<double> wavelengths)
+        {
+            List<BasicThreshold> found = new List<BasicThreshold>();
+            foreach (double wavelength in wavelengths)
+            {
+                BasicThreshold item = this.FindByWavelength(wavelength, fiberTypes);
+                if (item != null && !found.Contains(item))
+                    found.Add(item);
+            }
+            return found;
+        }
 
         // What the OLM model (207) asks of a threshold collection.
 
@@ -158,6 +260,7 @@ namespace Ralsanex.Otdr.Threshold
                 }
                 return false;
             }
+            set { this.ApplyAll(item => item.DynamicLossBudget, value); }
         }
 
         /// <summary>

@@ -171,5 +171,9 @@ namespace Ralsanex.Kernos
         M0 = Meter, Km5 = Kilometer, Mi5 = Mile, Ft0 = Feet, Kft5 = Kilofoot,
         // The wavelength scan frequency unit of the PMD plug-in (156).
         HERTZ = Hertz,
+        // Names the OLTS model (211) writes in its [Unit(...)] attributes and values: losses and margins in dB, powers in
+        // dBm, wavelengths in nanometers, sizes in micrometers, lengths in meters, kilometers or inches, times of flight in s.
+        DecibelsFull = Decibel, PowerLogDbm = Dbm, nanometer = Nanometer, NominalNanometer = Nanometer, Micrometers = Micrometer,
+        MicroMeter = Micrometer, GeneralDistance = Meter, KiloMeter = Kilometer, Inch = inch, TimeOfFlight = Second,
       }
 }

@@ -603,3 +603,48 @@ int ExitWindowsEx(unsigned flags, unsigned reason)
     errno = ERROR_PRIVILEGE_NOT_HELD;
     return 0;
 }
+
+/* The window menu (064's calibration dialog takes its close command away while a calibration runs): Mono's X11
+   windows have none the program reaches, so a window's menu is a count of its standard items (restore, move, size,
+   minimize, maximize, separator, close), kept per window; RemoveMenu takes one away, a revert puts them back. */
+#define SYSTEM_MENU_ITEMS 7
+#define SYSTEM_MENUS 64
+struct system_menu { void *hwnd; int count; };
+static struct system_menu system_menus[SYSTEM_MENUS];
+
+void *GetSystemMenu(void *hwnd, int revert)
+{
+    int i, free_slot = -1;
+    for (i = 0; i < SYSTEM_MENUS; i++) {
+        if (system_menus[i].hwnd == hwnd && hwnd != NULL)
+            break;
+        if (system_menus[i].hwnd == NULL && free_slot < 0)
+            free_slot = i;
+    }
+    if (i == SYSTEM_MENUS) {
+        if (free_slot < 0 || hwnd == NULL)
+            return NULL;
+        i = free_slot;
+        system_menus[i].hwnd = hwnd;
+        system_menus[i].count = SYSTEM_MENU_ITEMS;
+    }
+    if (revert) {
+        system_menus[i].count = SYSTEM_MENU_ITEMS;
+        return NULL;
+    }
+    return &system_menus[i];
+}
+
+int GetMenuItemCount(void *menu)
+{
+    return menu == NULL ? -1 : ((struct system_menu *)menu)->count;
+}
+
+int RemoveMenu(void *menu, unsigned position, unsigned flags)
+{
+    struct system_menu *m = menu;
+    if (m == NULL || position >= (unsigned)m->count)
+        return 0;
+    m->count--;
+    return 1;
+}

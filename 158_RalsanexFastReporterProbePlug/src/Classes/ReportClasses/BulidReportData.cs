@@ -788,11 +788,11 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
         private string GetConnectorType(ConnectorType connectorType)
         {
             string type = string.Empty;
-            if (connectorType == ConnectorType.SF)
+            if (connectorType == ConnectorType.SingleFiber)
             {
                 type = "(SF) Single-Fiber connector";
             }
-            else if (connectorType == ConnectorType.MF)
+            else if (connectorType == ConnectorType.MultipleFiber)
             {
                 type = "(MF) Multiple-Fiber connector";
             }
@@ -802,29 +802,29 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
         private string GetPolishingType(PolishingType polishingType)
         {
             string type = string.Empty;
-            if (polishingType == PolishingType.Apc)
+            if (polishingType == PolishingType.AnglePhysicalContact)
             {
                 type = "(APC) Angle-polished physical contact";
             }
-            else if (polishingType == PolishingType.Pc)
+            else if (polishingType == PolishingType.PhysicalContact)
             {
                 type = "(PC) Physical contact";
             }
-            else if (polishingType == PolishingType.Upc)
+            else if (polishingType == PolishingType.UltraPhysicalContact)
             {
                 type = "(UPC) Ultra-polished physical contact";
             }
             return type;
         }
 
-        private string GetFiberType(FiberType fiberType)
+        private string GetFiberType(Ralsanex.Fip.Models.FiberType fiberType)
         {
             string type = string.Empty;
-            if (fiberType == FiberType.Sm)
+            if (fiberType == Ralsanex.Fip.Models.FiberType.SingleMode)
             {
                 type = "(SM) Single-Mode fiber";
             }
-            else if (fiberType == FiberType.Mm)
+            else if (fiberType == Ralsanex.Fip.Models.FiberType.MultipleMode)
             {
                 type = "(MM) Multiple-Mode fiber";
             }

@@ -7,6 +7,7 @@ using Ralsanex.FastReporter.ProbePlug.Classes;
 using Ralsanex.FastReporter.ProbePlug.Classes.FIP500;
 using static Ralsanex.FastReporter.ProbePlug.Classes.ProbeFileProcessing;
 using ProbePlugSetting = Ralsanex.FastReporter.ProbePlug.Classes.ProbeFileProcessing.ProbePlugSetting;
+using Verdict = Com.Dorlerex.Models.Core.Verdict;
 using Ralsanex.FastReporter.ProbePlug.Properties;
 using System;
 using System.ComponentModel;
@@ -65,8 +66,8 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.FIP500
             showOverlay = shouldShowOverlay;
 
             lblFiberNumber.Text = $"{Resources.Fiber}: {fiber.FiberNumber}";
-            // A missing result counts as NOT_TESTED, which shows no icon.
-            pbFIberStatus.Image = GetPassFailVerdictImage(fiber.Result?.InspectionVerdict ?? Verdict.NOT_TESTED);
+            // A missing result counts as Untested, which shows no icon.
+            pbFIberStatus.Image = GetPassFailVerdictImage(fiber.Result?.InspectionVerdict ?? Verdict.Untested);
             SetFiberImage(fiber);
 
             FiberNumber = fiber.FiberNumber;
@@ -95,9 +96,9 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.FIP500
         {
             switch (status)
             {
-                case Verdict.PASS:
+                case Verdict.Pass:
                     return Resources.Pass_Glossy_32;
-                case Verdict.FAIL:
+                case Verdict.Fail:
                     return Resources.Fail_Glossy_32;
                 default:
                     return null;

@@ -979,7 +979,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.Pages
             {
                 if (singleMeasureObject.AnalysisSetup is not null && singleMeasureObject.AnalysisSetup.Result is not null)
                 {
-                    if (singleMeasureObject.AnalysisSetup.Result.AnalysisError == AnalysisError.Ok)
+                    if (singleMeasureObject.AnalysisSetup.Result.AnalysisError == AnalysisError.NoError)
                     {
                         List<Zone> zones = singleMeasureObject.AnalysisSetup.Zones;
                         foreach (Zone zone in zones)

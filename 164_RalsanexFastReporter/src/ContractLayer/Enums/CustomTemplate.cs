@@ -16,6 +16,9 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         // Template kinds an Excel template names in its configuration sheet.
         Delay,
         Xt,
-        Vgn
+        Vgn,
+        // The report templates the OTDR Excel reports (174) tell apart.
+        B6YSB100GBITREV, Lannedor, B3WLDISCONIP, Backscatter, THREE_TEMPLATE, TWO_TEMPLATE, ACME, CUSTOMER_B, EI_Customized,
+        EventsCombinedPerFile, EventsPerFileAndMeasurementType, Extended_Customized, MatchListManual, NetworkRecord, RalsanexFtp
     }
 }

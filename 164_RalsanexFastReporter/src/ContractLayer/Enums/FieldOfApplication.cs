@@ -34,6 +34,13 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         PMD = Passive,
         // The field of the OTDR/OLM measurements (175).
         [Description("Optical Fiber")]
-        OpticalFiber = 8
+        OpticalFiber = 8,
+        // The fields of the OTDR measurements (174): PON networks, confirmation tests and transmission experiments.
+        [Description("PON")]
+        Pon = 9,
+        [Description("Confirmation Test")]
+        ConfirmationTest = 10,
+        [Description("Transmission Experiment")]
+        TransmissionExperiment = 11
     }
 }

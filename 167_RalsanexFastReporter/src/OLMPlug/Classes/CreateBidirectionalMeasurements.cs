@@ -11,6 +11,9 @@ using Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport;
 using Ralsanex.FastReporter.OLMPlug.Classes.UI;
 using Ralsanex.Olm;
 using Ralsanex.Olm.SignalProcessing;
+using CustomIDConfigurationCollection = Ralsanex.Kernos.Optical.CustomIDConfigurationCollection;
+using CustomIDCollection = Ralsanex.Kernos.Optical.CustomIDCollection;
+using JobInformation = Ralsanex.Kernos.Optical.JobInformation;
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes
 {
@@ -309,7 +312,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         foreach (IPlugService s in abMeasure.TestFile.Service)
                         {
                             s.FileServices.LoadFile(outputFilePath, MeasurementDirection.Bidir,
-                                out bidirectionalFile);
+                                ref bidirectionalFile);
                         }
                     }
                 }

@@ -22,6 +22,8 @@ using SplitterSequence = Ralsanex.FastReporter.Common.SplitterSequence;
 using FiberType = Ralsanex.Otdr.FiberTypes;
 using Ralsanex.Olm.Topology.Ui;
 
+using FiberCode = Ralsanex.Kernos.Optical.FiberCode;
+using Accuracy = Ralsanex.Otdr.Value.ValueAccuracy;
 namespace Ralsanex.FastReporter.OLMPlug.Classes
 {
     /// <summary>
@@ -376,11 +378,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // against "9 µm".
                     switch (measure.FiberInformation.Code)
                     {
-                        case FiberCode.MM_62_5:
-                        case FiberCode.SM_9:
+                        case FiberCode.MultiMode62_5:
+                        case FiberCode.SingleMode:
                             fiberSizeHelper = "9 µm";
                             break;
-                        case FiberCode.SM_G654:
+                        case FiberCode.G654:
                             fiberSizeHelper = "50 µm";
                             break;
                         default:
@@ -533,12 +535,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             linkDefinitionTableContentList.Add(fiberTypeField);
 
             // Assign default value to Number of connections and splices, if it is null
-            ushort numberOfConnections = olmMeasurement?.NumberOfConnectorsUsedForMaximumLinkLoss ?? 0;
+            ushort numberOfConnections = (ushort)(olmMeasurement?.NumberOfConnectorsUsedForMaximumLinkLoss ?? 0);
             RangeField numberOfConnectionsRangeField = new RangeField("NumberOfConnections", Common.Properties.Resources.NumberOfConnections, numberOfConnections, string.Empty, 0,
                 DefaultValues.MinimumConnectionsCount, DefaultValues.MaximumConnectionsCount, DefaultValues.DefaultConnectionsCount);
             linkDefinitionTableContentList.Add(numberOfConnectionsRangeField);
 
-            ushort numberOfSplices = olmMeasurement?.NumberOfSplicesUsedForMaximumLinkLoss ?? 0;
+            ushort numberOfSplices = (ushort)(olmMeasurement?.NumberOfSplicesUsedForMaximumLinkLoss ?? 0);
             RangeField numberOfSplicesRangeField = new RangeField("NumberOfSplice", Common.Properties.Resources.NumberOfSplice, numberOfSplices, string.Empty, 0,
                 DefaultValues.MinimumSplicesCount, DefaultValues.MaximumSplicesCount, DefaultValues.DefaultSplicesCount);
             linkDefinitionTableContentList.Add(numberOfSplicesRangeField);
@@ -968,7 +970,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     maxValue = Kernos.Convert.ToUnit(5, Unit.Kilometer, distanceUnit);
                 }
                 ushort significantDigits = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance);
-                ushort significantDigitsLink = OtdrOlmSummaryInformation.GetSignificantDigitForMaxLinkLength(launchFiberLength);
+                ushort significantDigitsLink = OtdrOlmConversionHelper.GetSignificantDigitForLinkLength(System.Convert.ToDouble(launchFiberLength));
                 if (!double.IsNaN(olmMeasurement.LaunchFiberLength))
                 {
                     value = OtdrFormatter.CurrentFormatter.FormatDistance(olmMeasurement.LaunchFiberLength, false);
@@ -1017,7 +1019,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
 
                 ushort significantDigits = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance);
-                ushort significantDigitsLink = OtdrOlmSummaryInformation.GetSignificantDigitForMaxLinkLength(launchFiberLength);
+                ushort significantDigitsLink = OtdrOlmConversionHelper.GetSignificantDigitForLinkLength(System.Convert.ToDouble(launchFiberLength));
                 if (!double.IsNaN(areaMeasurement.MeasurementAB.LaunchFiberLength))
                 {
                     value = OtdrFormatter.CurrentFormatter.FormatDistance(areaMeasurement.MeasurementAB.LaunchFiberLength, false);
@@ -1086,7 +1088,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     maxValue = Kernos.Convert.ToUnit(500, Unit.Kilometer, distanceUnit);
                 }
                 ushort significantDigits = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance);
-                ushort significantDigitsLink = OtdrOlmSummaryInformation.GetSignificantDigitForMaxLinkLength(resultinglinkLength);
+                ushort significantDigitsLink = OtdrOlmConversionHelper.GetSignificantDigitForLinkLength(System.Convert.ToDouble(resultinglinkLength));
                 if (!double.IsNaN(olm.ReceiveFiberLength))
                 {
                     value = OtdrFormatter.CurrentFormatter.FormatDistance(olm.ReceiveFiberLength, false);
@@ -1132,7 +1134,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
 
                 ushort significantDigits = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance);
-                ushort significantDigitsLink = OtdrOlmSummaryInformation.GetSignificantDigitForMaxLinkLength(resultinglinkLength);
+                ushort significantDigitsLink = OtdrOlmConversionHelper.GetSignificantDigitForLinkLength(System.Convert.ToDouble(resultinglinkLength));
                 if (!double.IsNaN(areaMeasurement.MeasurementAB.ReceiveFiberLength))
                 {
                     value = OtdrFormatter.CurrentFormatter.FormatDistance(areaMeasurement.MeasurementAB.ReceiveFiberLength, false);
@@ -1183,9 +1185,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                             // codes, and at 850 nm with SM_G654. Otherwise the second
                             // characteristic is used, if present.
                             if (wavelengthFixedValue == 1550
-                                || measure.FiberInformation.Code == FiberCode.MM_62_5
-                                || measure.FiberInformation.Code == FiberCode.SM_9
-                                || (wavelengthFixedValue == 850 && measure.FiberInformation.Code == FiberCode.SM_G654))
+                                || measure.FiberInformation.Code == FiberCode.MultiMode62_5
+                                || measure.FiberInformation.Code == FiberCode.SingleMode
+                                || (wavelengthFixedValue == 850 && measure.FiberInformation.Code == FiberCode.G654))
                             {
 
                                 if (!double.IsNaN(parameters.PhysicalFiberCharacteristics[0].Ior))
@@ -1241,8 +1243,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 // 850.
                 if (isConfig)
                 {
-                    if (((wavelengthFixedValue == 1550 && (measure.FiberInformation.Code == FiberCode.MM_50 || measure.FiberInformation.Code == FiberCode.SM_G654))
-                    || (wavelengthFixedValue == 850 && (measure.FiberInformation.Code == FiberCode.MM_62_5 || measure.FiberInformation.Code == FiberCode.SM_9)))
+                    if (((wavelengthFixedValue == 1550 && (measure.FiberInformation.Code == FiberCode.MultiMode50 || measure.FiberInformation.Code == FiberCode.G654))
+                    || (wavelengthFixedValue == 850 && (measure.FiberInformation.Code == FiberCode.MultiMode62_5 || measure.FiberInformation.Code == FiberCode.SingleMode)))
                         && ior != null)
                     {
                         ior.IsReadOnly = true;
@@ -1393,8 +1395,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         }
                         else
                         {
-                            if ((measure.FiberInformation.Code == FiberCode.MM_62_5 || measure.FiberInformation.Code == FiberCode.SM_9
-                            || measure.FiberInformation.Code == FiberCode.SM_G654)
+                            if ((measure.FiberInformation.Code == FiberCode.MultiMode62_5 || measure.FiberInformation.Code == FiberCode.SingleMode
+                            || measure.FiberInformation.Code == FiberCode.G654)
                             && (otdrParameters.PhysicalFiberCharacteristics.Count > 0)
                             && !double.IsNaN(otdrParameters.PhysicalFiberCharacteristics[0].Rbs))
                             {
@@ -1403,7 +1405,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                 // −91 lies outside both ranges.
                                 backScatter = new RangeField(backscatterValue, backscatterCaption, otdrParameters.PhysicalFiberCharacteristics[0].Rbs, "dB", significant, -76.30, -56.30, -91);
                             }
-                            else if (measure.FiberInformation.Code == FiberCode.MM_50 && otdrParameters.PhysicalFiberCharacteristics.Count > 1
+                            else if (measure.FiberInformation.Code == FiberCode.MultiMode50 && otdrParameters.PhysicalFiberCharacteristics.Count > 1
                                 && !double.IsNaN(otdrParameters.PhysicalFiberCharacteristics[1].Rbs))
                             {
                                 backScatter = new RangeField(backscatterValue, backscatterCaption, otdrParameters.PhysicalFiberCharacteristics[1].Rbs, "dB", significant, -73.10, -53.10, -91);
@@ -1435,8 +1437,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             if (isConfig)
             {
-                if (((wavelengthFixedValue == 1550 && (measure.FiberInformation.Code == FiberCode.MM_50 || measure.FiberInformation.Code == FiberCode.SM_G654))
-                    || (wavelengthFixedValue == 850 && (measure.FiberInformation.Code == FiberCode.MM_62_5 || measure.FiberInformation.Code == FiberCode.SM_9)))
+                if (((wavelengthFixedValue == 1550 && (measure.FiberInformation.Code == FiberCode.MultiMode50 || measure.FiberInformation.Code == FiberCode.G654))
+                    || (wavelengthFixedValue == 850 && (measure.FiberInformation.Code == FiberCode.MultiMode62_5 || measure.FiberInformation.Code == FiberCode.SingleMode)))
                     && backScatter != null)
                 {
                     backScatter.IsReadOnly = true;

@@ -547,8 +547,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                  .SelectMany(thresholdList => thresholdList, (thresholdList, otdrThreshold) => new { thresholdList, otdrThreshold })
                  .Where(a => a.otdrThreshold is not null).Select(a => a.otdrThreshold))
       {
-        BuildWaveLengthSpecificLinkThresholds(otdrThreshold, otdrThreshold.NominalWavelength, measurementThresholds, olmMeasure.IsiCERT);
-        BuildMaxDynamicLoss(olmMeasure, measurementThresholds, otdrThreshold, otdrThreshold.NominalWavelength);
+        BuildWaveLengthSpecificLinkThresholds(otdrThreshold, (int)otdrThreshold.NominalWavelength, measurementThresholds, olmMeasure.IsiCERT);
+        BuildMaxDynamicLoss(olmMeasure, measurementThresholds, otdrThreshold, (int)otdrThreshold.NominalWavelength);
       }
     }
 
@@ -577,7 +577,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // the formatted text is not a plain integer.
             BuildWaveLengthSpecificLinkThresholds(otdrThreshold, Convert.ToInt32(OtdrFormatter.CurrentFormatter.FormatWavelength(otdrThreshold.Wavelength,
               false)), measurementThresholds, olmMeasure.IsiCERT);
-            BuildMaxDynamicLoss(olmMeasure, measurementThresholds, otdrThreshold, otdrThreshold.NominalWavelength);
+            BuildMaxDynamicLoss(olmMeasure, measurementThresholds, otdrThreshold, (int)otdrThreshold.NominalWavelength);
           }
         }
         else if (otdrThreshold.FiberTypes == fiberTypes)
@@ -592,7 +592,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
               BuildWaveLengthSpecificLinkThresholds(otdrThreshold, Convert.ToInt32(OtdrFormatter.CurrentFormatter.FormatWavelength(otdrThreshold.Wavelength,
                 false)), measurementThresholds, olmMeasure.IsiCERT);
-              BuildMaxDynamicLoss(olmMeasure, measurementThresholds, otdrThreshold, otdrThreshold.NominalWavelength);
+              BuildMaxDynamicLoss(olmMeasure, measurementThresholds, otdrThreshold, (int)otdrThreshold.NominalWavelength);
             }
 
           }
@@ -600,7 +600,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
           {
             BuildWaveLengthSpecificLinkThresholds(otdrThreshold, Convert.ToInt32(OtdrFormatter.CurrentFormatter.FormatWavelength(otdrThreshold.Wavelength,
               false)), measurementThresholds, olmMeasure.IsiCERT);
-            BuildMaxDynamicLoss(olmMeasure, measurementThresholds, otdrThreshold, otdrThreshold.NominalWavelength);
+            BuildMaxDynamicLoss(olmMeasure, measurementThresholds, otdrThreshold, (int)otdrThreshold.NominalWavelength);
           }
         }
       }
@@ -774,7 +774,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         return;
       }
       // The cast assumes an OtdrThreshold. Any other BasicThreshold throws InvalidCastException.
-      foreach (var splitterThreshold in ((OtdrThreshold)basicThreshold).SplitterTypes.Where(
+      foreach (var splitterThreshold in ((BasicThreshold)basicThreshold).SplitterTypes.Where(
         splitterThreshold => usedSplitter.Any(l => l == splitterThreshold.Ratio)))
       {
         CreateSplitterThresholdBySplitterRatio(basicThreshold, measurementThresholds, appliedSplitters, isApplied,
@@ -881,20 +881,19 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
     private void BuildUnbalancedSplitterLossThresholds(BasicThreshold basicThreshold, ThresholdItemCollection measurementThresholds, bool isApplied, bool isReflectanceApplied, Kernos.Optical.Measure olmMeasurement, bool isConfig)
     {
       var unbalancedSplitters =GetUnbalancedSplitters(isConfig, olmMeasurement);
-      if (unbalancedSplitters.Count > 0 && basicThreshold?.UnbalancedSplitterTypes is not null && ((OtdrThreshold) basicThreshold).UnbalancedSplitterTypes.Count > 0)
+      if (unbalancedSplitters.Count > 0 && basicThreshold?.UnbalancedSplitterTypes is not null && ((BasicThreshold) basicThreshold).UnbalancedSplitterTypes.Count > 0)
       {
         var dummyValuesForUnbalancedSplitter = AppThresholdHelperClass.CreateInstance()
-          .GetDummyUnbalancedSplitter(((OtdrThreshold)basicThreshold).NominalWavelength, 
+          .GetDummyUnbalancedSplitter(((BasicThreshold)basicThreshold).NominalWavelength, 
             isApplied);
         dummyValuesForUnbalancedSplitter.ThresholdsTypeLoss = "Unbalanced Splitter";
         measurementThresholds.Add(dummyValuesForUnbalancedSplitter);
         // Sorted by tap ratio descending, then by splitter ratio, so rows keep a stable order.
-        foreach (var splitterThreshold in ((OtdrThreshold) basicThreshold).UnbalancedSplitterTypes.ToList()
+        foreach (var splitterThreshold in ((BasicThreshold) basicThreshold).UnbalancedSplitterTypes.ToList()
                    .OrderByDescending(t => t.Ratio).ThenBy(s => s.SplitterRatio))
         {
-          // FirstOrDefault gives null when no range matches the splitter ratio. rangeList is
-          // dereferenced below when a thru or tap value exists.
-          var rangeList = OtdrOlmValueRange.UnbalancedSplitterRange.FirstOrDefault(c => c.SplitterValue == splitterThreshold.SplitterRatio);
+          // The loss range allowed for the splitter's ratio (a ratio with none gives an empty range).
+          var rangeList = OtdrOlmThresholdHelper.GetMaxMinRange(splitterThreshold.SplitterRatio);
           // Non-short-circuit OR. In the config view every configured type is listed. Otherwise
           // only types matching a measured splitter by both ratios are listed.
           if (!(unbalancedSplitters.Any(s => s.SplitterRatio == splitterThreshold.SplitterRatio &&

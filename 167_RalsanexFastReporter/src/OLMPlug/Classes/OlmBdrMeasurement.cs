@@ -21,6 +21,8 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 
+using Convert = System.Convert;
+using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
 namespace Ralsanex.FastReporter.OLMPlug.Classes
 {
     public class OlmBdrMeasurement : IMeasurement, IExtendedMeasurementForCertification
@@ -184,7 +186,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // The threshold table is keyed by the displayed measurement id joined to the file
             // name. It is therefore built only after BuildMeasurementWindow has set
             // MeasurementWindowInfo.
-            MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(olmBidirectionalMeasurement, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, OtdrOlmBaseMeasurement.GetFiberTypes(this, useEnumValueNoneAsNone: true));
+            MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(olmBidirectionalMeasurement, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, OtdrOlmBaseMeasurement.GetFiberTypes(this, isBidir: true));
             if (JobFileDetails != null)
             {
                 JobComments.GetTestFlowCommentFields(JobFileDetails, this);
@@ -398,13 +400,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     }
                 }
 
-                MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(olmBidirectionalMeasurement, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, OtdrOlmBaseMeasurement.GetFiberTypes(this, useEnumValueNoneAsNone: true));
+                MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(olmBidirectionalMeasurement, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, OtdrOlmBaseMeasurement.GetFiberTypes(this, isBidir: true));
             }
             else if (field.Caption.Contains(Ralsanex.FastReporter.iOLM.Properties.Resources.Splitter_Ratio_Stage))
             {
                 OlmBidirectionalMeasurement measureBidirectional = UpdateSplitterStageRatio(field);
                 summaryInformation.GetSummaryGroups().Clear();
-                summaryInformation = new MeasurementSummaryInformation(this, measureBidirectional, isMeasureDataChange: true, IsIcertMeasurement);
+                summaryInformation = new MeasurementSummaryInformation(this, measureBidirectional, false, IsIcertMeasurement);
                 summaryGroups = new Groups(Ralsanex.FastReporter.iOLM.Properties.Resources.Summary, summaryInformation.GetSummaryGroups());
                 MeasurementData[Ralsanex.FastReporter.iOLM.Properties.Resources.Summary] = summaryGroups;
             }
@@ -459,7 +461,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     OriginalBaThreshodsFromFile = olmBidirectionalMeasurement.MeasurementBA.Thresholds.Clone() as Ralsanex.Olm.Thresholds;
                 }
 
-                MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(olmBidirectionalMeasurement, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, OtdrOlmBaseMeasurement.GetFiberTypes(this, useEnumValueNoneAsNone: true));
+                MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(olmBidirectionalMeasurement, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, OtdrOlmBaseMeasurement.GetFiberTypes(this, isBidir: true));
                 summaryInformation.GetSummaryGroups().Clear();
                 summaryInformation = new MeasurementSummaryInformation(this, olmBidirectionalMeasurement, false, IsIcertMeasurement);
                 summaryGroups = new Groups(Ralsanex.FastReporter.iOLM.Properties.Resources.Summary, summaryInformation.GetSummaryGroups());
@@ -495,7 +497,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         CloneUnidirBidirThresholds(olmBidirectionalMeasurement);
                         SetStatus();
                         MeasurementThresholds.Clear();
-                        MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(olmBidirectionalMeasurement, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, OtdrOlmBaseMeasurement.GetFiberTypes(this, useEnumValueNoneAsNone: true));
+                        MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(olmBidirectionalMeasurement, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, OtdrOlmBaseMeasurement.GetFiberTypes(this, isBidir: true));
                         if (OlmProperties.CreateInstance().UseThresholdsFromFile)
                         {
                             OriginalThreshodsFromFile = olmBidirectionalMeasurement.Thresholds.Clone() as Ralsanex.Olm.Thresholds;
@@ -512,7 +514,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         }
                         else
                         {
-                            summaryInformation = new MeasurementSummaryInformation(this, olmBidirectionalMeasurement, isMeasureDataChange: true, IsIcertMeasurement);
+                            summaryInformation = new MeasurementSummaryInformation(this, olmBidirectionalMeasurement, false, IsIcertMeasurement);
                         }
 
                         summaryGroups = new Groups(Ralsanex.FastReporter.iOLM.Properties.Resources.Summary, summaryInformation.GetSummaryGroups());
@@ -562,11 +564,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         break;
                     case "NumberOfConnections":
                         UpdateValuesForNumberOfConnections(field);
-                        MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(olmBidirectionalMeasurement, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, OtdrOlmBaseMeasurement.GetFiberTypes(this, useEnumValueNoneAsNone: true));
+                        MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(olmBidirectionalMeasurement, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, OtdrOlmBaseMeasurement.GetFiberTypes(this, isBidir: true));
                         break;
                     case "NumberOfSplice":
                         UpdateValuesForNumberOfSplices(field);
-                        MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(olmBidirectionalMeasurement, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, OtdrOlmBaseMeasurement.GetFiberTypes(this, useEnumValueNoneAsNone: true));
+                        MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(olmBidirectionalMeasurement, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, OtdrOlmBaseMeasurement.GetFiberTypes(this, isBidir: true));
                         break;
                     case "NumberOfCustom":
                         UpdateNumberOfCustoms(field, olmBidirectionalMeasurement);
@@ -616,8 +618,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                 // Certification information is refreshed for every opened measurement, not only
                 // this one.
-                OlmBaseFileProcessing.UpdateCertificationInformation(BaseServiceRepository.MeasurementSelectionService.OpenedMeasurements);
-                BaseServiceRepository.MeasurementSelectionService.UpdateMeasurementWindowInfo(new List<IMeasurement> { this });
+                OlmBaseFileProcessing.UpdateCertificationInformation(BaseServiceRepository.MeasurementSelectionService.OpenedMeasurements, true);
+                BaseServiceRepository.MeasurementSelectionService.UpdateMeasurementWindowInfo(new List<IMeasurement> { this }, null);
             }
         }
 
@@ -817,7 +819,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 IPartialLoad partialLoad = TestFile as IPartialLoad;
                 try
                 {
-                    partialLoad.LoadRawData();
+                    partialLoad.LoadRawData(true);
                     UpdateMacrobendValuesForBdr(field, olmbdRmeasure);
                     UpdateInfo(analyse: true);
                 }
@@ -872,7 +874,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             }
             else
             {
-                fiberTypes = OtdrOlmBaseMeasurement.GetFiberTypes(this, useEnumValueNoneAsNone: true);
+                fiberTypes = OtdrOlmBaseMeasurement.GetFiberTypes(this, isBidir: true);
             }
 
             MeasurementThresholds = new MeasurementThresholdInformation().BuildThresholdInformation(bdrMeasure, MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName, MeasurementType, fiberTypes);
@@ -1168,7 +1170,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 IPartialLoad partialLoad = TestFile as OlmFile;
                 try
                 {
-                    partialLoad.LoadRawData();
+                    partialLoad.LoadRawData(true);
                     new BidirectionalLinkAnalysis(olmBidirectionalMeasurement).Analyse();
                 }
                 finally
@@ -1227,7 +1229,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             MatchingInfo?.Clear();
             Group group = MeasurementData[Ralsanex.FastReporter.Common.Properties.Resources.Identification].GroupsList[Ralsanex.FastReporter.Common.Properties.Resources.Identifiers];
-            FieldCollection measurementMatchingIdentifiers = BaseServiceRepository.MatchingService?.GetMeasurementMatchingIdentifiers(group.Fields, hasIgnoreCase: true);
+            FieldCollection measurementMatchingIdentifiers = BaseServiceRepository.MatchingService?.GetMeasurementMatchingIdentifiers(group.Fields, true);
             MatchingInfo = measurementMatchingIdentifiers;
             MeasurementWindowInfo.MeasurementsIdFields["Identifiers"].Value = Utilities.GetIdentifiers(this);
             if (TestFile.FileWindowInfo != null && TestFile.FileWindowInfo.PlugSpecificFields != null && TestFile.FileWindowInfo.PlugSpecificFields.Count > 0)
@@ -1469,8 +1471,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // A LossAccuracy of -1 marks the loss as end of data. The same flag is passed
                     // to ValidateLinkLoss, so the value is both shown and judged under that
                     // status.
-                    field = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, (bidirectionalResult.LossAccuracy == -1) ? EventStatus.EndOfData : EventStatus.None, addUnit: true));
-                    field.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkLoss(bidirectionalResult.Loss, bidirectionalResult.LossAccuracy == -1)));
+                    field = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, ((int)bidirectionalResult.LossAccuracy == -1) ? EventStatus.EndOfData : EventStatus.None, withUnit: true));
+                    field.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkLoss(bidirectionalResult.Loss, (int)bidirectionalResult.LossAccuracy == -1)));
                 }
                 else
                 {
@@ -1481,7 +1483,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                 if (!double.IsNaN(bidirectionalResult.Orl))
                 {
-                    field2 = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", OtdrFormatter.CurrentFormatter.FormatOrl(bidirectionalResult.Orl, addUnit: true));
+                    field2 = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", OtdrFormatter.CurrentFormatter.FormatOrl(bidirectionalResult.Orl, withUnit: true));
                     field2.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkOrl(bidirectionalResult.Orl)));
                 }
                 else
@@ -1527,9 +1529,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 Field field2;
                 if (!double.IsNaN(bidirectionalResult.Loss))
                 {
-                    field = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, (bidirectionalResult.LossAccuracy == -1) ? EventStatus.EndOfData : EventStatus.None, addUnit: true));
-                    field2 = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", OtdrFormatter.CurrentFormatter.FormatOrl(bidirectionalResult.Orl, addUnit: true));
-                    field.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkLoss(bidirectionalResult.Loss, bidirectionalResult.LossAccuracy == -1)));
+                    field = new Field($"LinkLoss ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkLoss} ({text})", OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, ((int)bidirectionalResult.LossAccuracy == -1) ? EventStatus.EndOfData : EventStatus.None, withUnit: true));
+                    field2 = new Field($"LinkORL ({text})", $"{Ralsanex.FastReporter.Common.Properties.Resources.LinkOrl} ({text})", OtdrFormatter.CurrentFormatter.FormatOrl(bidirectionalResult.Orl, withUnit: true));
+                    field.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkLoss(bidirectionalResult.Loss, (int)bidirectionalResult.LossAccuracy == -1)));
                     field2.SetVerdict(OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLinkOrl(bidirectionalResult.Orl)));
                 }
                 else
@@ -1748,7 +1750,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         private void BuildThresholdsFromApplication(OlmBidirectionalMeasurement olMmeasure, OlmProperties iOlmProperties)
         {
-            FiberTypes fiberTypes = OtdrOlmBaseMeasurement.GetFiberTypes(this, useEnumValueNoneAsNone: true);
+            FiberTypes fiberTypes = OtdrOlmBaseMeasurement.GetFiberTypes(this, isBidir: true);
             if (fiberTypes == FiberTypes.None)
             {
                 fiberTypes = OlmBaseFileProcessing.GetFiberForNone(this);
@@ -1856,7 +1858,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         private void CreateApplicationThreshold(OlmBidirectionalMeasurement olmMeasure, OlmProperties iOlmProperties)
         {
-            FiberTypes fiberTypes = OtdrOlmBaseMeasurement.GetFiberTypes(this, useEnumValueNoneAsNone: true);
+            FiberTypes fiberTypes = OtdrOlmBaseMeasurement.GetFiberTypes(this, isBidir: true);
             if (fiberTypes == FiberTypes.None)
             {
                 fiberTypes = OlmBaseFileProcessing.GetFiberForNone(this);

@@ -35,6 +35,8 @@ using Ralsanex.FastReporter.iOLM.Properties;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.Helper;
 using Ralsanex.Otdr.Project;
+using Verdict = Ralsanex.FastReporter.ContractLayer.Enums.Verdict;
+using FiberInformation = Ralsanex.Kernos.Optical.FiberInformation;
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes
 {
@@ -477,7 +479,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         var iolmConfigDefaultValues = new DefaultValues();
                         var wavelengths = new List<double>();
 
-                        foreach (OtdrThreshold otdrThreshold in measurementObj.Thresholds.Otdr)
+                        foreach (BasicThreshold otdrThreshold in measurementObj.Thresholds.Otdr)
                         {
                             wavelengths.Add(otdrThreshold.Wavelength);
                             if (!Wavelength.IsSingleMode(otdrThreshold.Wavelength))
@@ -1145,8 +1147,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                         {
                                             olmPhysicalEvent.MultiPulseData = null;
                                             olmPhysicalEvent.PhysicalEvent.Tag = null;
-                                            olmPhysicalEvent.PhysicalEvent.EventBA.Tag = null;
-                                            olmPhysicalEvent.PhysicalEvent.EventAB.Tag = null;
+                                            ((BidirectionalPhysicalEvent)olmPhysicalEvent.PhysicalEvent).EventBA.Tag = null;
+                                            ((BidirectionalPhysicalEvent)olmPhysicalEvent.PhysicalEvent).EventAB.Tag = null;
 
                                         }
                                     }
@@ -1154,8 +1156,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                     {
                                         olmPhysicalEvent.MultiPulseData = null;
                                         olmPhysicalEvent.PhysicalEvent.Tag = null;
-                                        olmPhysicalEvent.PhysicalEvent.EventAB.Tag = null;
-                                        olmPhysicalEvent.PhysicalEvent.EventBA.Tag = null;
+                                        ((BidirectionalPhysicalEvent)olmPhysicalEvent.PhysicalEvent).EventAB.Tag = null;
+                                        ((BidirectionalPhysicalEvent)olmPhysicalEvent.PhysicalEvent).EventBA.Tag = null;
                                     }
                                 }
                                 // The two one-way measurements are cleared only while the file
@@ -1239,8 +1241,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                     {
                                         olmPhysicalEvent.MultiPulseData = null;
                                         olmPhysicalEvent.PhysicalEvent.Tag = null;
-                                        olmPhysicalEvent.PhysicalEvent.EventBA.Tag = null;
-                                        olmPhysicalEvent.PhysicalEvent.EventAB.Tag = null;
+                                        ((BidirectionalPhysicalEvent)olmPhysicalEvent.PhysicalEvent).EventBA.Tag = null;
+                                        ((BidirectionalPhysicalEvent)olmPhysicalEvent.PhysicalEvent).EventAB.Tag = null;
 
                                     }
                                 }
@@ -1248,8 +1250,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                                 {
                                     olmPhysicalEvent.MultiPulseData = null;
                                     olmPhysicalEvent.PhysicalEvent.Tag = null;
-                                    olmPhysicalEvent.PhysicalEvent.EventAB.Tag = null;
-                                    olmPhysicalEvent.PhysicalEvent.EventBA.Tag = null;
+                                    ((BidirectionalPhysicalEvent)olmPhysicalEvent.PhysicalEvent).EventAB.Tag = null;
+                                    ((BidirectionalPhysicalEvent)olmPhysicalEvent.PhysicalEvent).EventBA.Tag = null;
                                 }
                             }
                             foreach (var linkElement in (measurement as Ralsanex.Olm.OlmBidirectionalMeasurement).MeasurementAB.LinkElements)

@@ -180,7 +180,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         measurement.FiberTypes = FiberTypes.SingleMode;
                         DefaultValues values = new DefaultValues();
                         List<double> wavelengths = new List<double>();
-                        foreach (OtdrThreshold threshold in measurement.Thresholds.Otdr)
+                        foreach (BasicThreshold threshold in measurement.Thresholds.Otdr)
                         {
                             wavelengths.Add(threshold.Wavelength);
                             // Splitter thresholds are cleared for wavelengths that are not single

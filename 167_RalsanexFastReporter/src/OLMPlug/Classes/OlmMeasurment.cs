@@ -26,6 +26,8 @@ using CommonResources = Ralsanex.FastReporter.Common.Properties.Resources;
 using WavelengthHelper = Ralsanex.Otdr.Helper.Wavelength;
 using WavelengthValue = Ralsanex.Otdr.Value.Wavelength;
 
+using Convert = System.Convert;
+using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
 namespace Ralsanex.FastReporter.OLMPlug.Classes
 {
     public sealed class OlmMeasurment : OtdrOlmBaseMeasurement, IExtendedMeasurementForCertification
@@ -815,7 +817,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             var partialLoad = TestFile as IPartialLoad;
             try
             {
-                partialLoad?.LoadRawData();
+                partialLoad?.LoadRawData(true);
                 var olmMeasurement = MeasurementReaderObject as OlmMeasurement;
                 if (olmMeasurement != null)
                 {
@@ -853,7 +855,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             var partialLoad = TestFile as IPartialLoad;
             try
             {
-                partialLoad?.LoadRawData();
+                partialLoad?.LoadRawData(true);
                 
                 if (MeasurementReaderObject is OlmMeasurement olmMeasurement)
                 {                    
@@ -1296,7 +1298,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 var partialLoad = TestFile as IPartialLoad;
                 try
                 {
-                    partialLoad?.LoadRawData();
+                    partialLoad?.LoadRawData(true);
                     if (olmMeasure != null)
                     {
                         olmMeasure.MacrobendDetectionThreshold = Convert.ToDouble(field.DisplayValue);
@@ -1755,7 +1757,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 {
                     for (int i = 0; i < measurementThresholds.Otdr.Count; i++)
                     {
-                        FiberTypes fibertype = ((OtdrThreshold)measurementThresholds.Otdr[i]).FiberTypes;
+                        FiberTypes fibertype = ((BasicThreshold)measurementThresholds.Otdr[i]).FiberTypes;
                         if (fibertype == FiberTypes.None || fibertype == FiberTypes.UseTopologyToDefineFiberType)
                         {
                             fibertype = measurementFiberTypes;
@@ -1778,7 +1780,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                             // example 1.55e-06 stored two ways) still count as the same
                             // wavelength.
                             if (OtdrFormatter.CurrentFormatter.FormatWavelength(((OtdrThreshold)measurementThresholds.Otdr[i]).Wavelength) == OtdrFormatter.CurrentFormatter.FormatWavelength(((OtdrThreshold)configThresholds.Otdr[j]).Wavelength)
-                                && fibertype == ((OtdrThreshold)configThresholds.Otdr[j]).FiberTypes && ((OtdrThreshold)measurementThresholds.Otdr[i]).FiberCode == ((OtdrThreshold)configThresholds.Otdr[j]).FiberCode)
+                                && fibertype == ((BasicThreshold)configThresholds.Otdr[j]).FiberTypes && ((BasicThreshold)measurementThresholds.Otdr[i]).FiberCode == ((BasicThreshold)configThresholds.Otdr[j]).FiberCode)
                             {
                                 // Each entry is replaced by a clone, so later edits to the
                                 // measurement's thresholds do not write back into the
@@ -1925,7 +1927,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 var file = TestFile as OlmFile;
                 try
                 {
-                    file?.LoadRawData();
+                    file?.LoadRawData(true);
 
                     LinkAnalysis analysis = new LinkAnalysis(olmMeasure);
                     analysis.Analyse();
@@ -2078,7 +2080,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 try
                 {
-                    partialLoad.LoadRawData();
+                    partialLoad.LoadRawData(true);
 
                     LinkAnalysis analysis = new LinkAnalysis(olmMeasure);
                     Double distanceInMeters = OtdrOlmConversionHelper.TransformValueToMeters(Convert.ToDouble(field.Value), BaseServiceRepository.ApplicationSetting.DistanceUnit);
@@ -2125,7 +2127,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 try
                 {
-                    partialLoad.LoadRawData();
+                    partialLoad.LoadRawData(true);
                     LinkAnalysis analysis = new LinkAnalysis(olmMeasure);
                     Double distanceInMeters = OtdrOlmConversionHelper.TransformValueToMeters(Convert.ToDouble(field.Value), BaseServiceRepository.ApplicationSetting.DistanceUnit);
                     // Bidirectional files keep their receive fiber length.
@@ -2514,8 +2516,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     {
                         // Thresholds whose FiberTypes is None are filled as well, so entries that
                         // were written without a fiber type still receive the application values.
-                        if (((OtdrThreshold) threshold).FiberTypes == fibertype ||
-                            ((OtdrThreshold) threshold).FiberTypes == FiberTypes.None)
+                        if (((BasicThreshold) threshold).FiberTypes == fibertype ||
+                            ((BasicThreshold) threshold).FiberTypes == FiberTypes.None)
                         {
                             thresholdHelper.FillWavelengthDependentApplicationThresholds(iOlmProperties, threshold, MeasurementType, fibertype);
                             thresholdHelper.FilLElementstApplicationThresholds(iOlmProperties, threshold, MeasurementType, fibertype);

@@ -289,7 +289,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     oldUnitType = Unit.Mile;
                     break;
                 case "ft":
-                    oldUnitType = Unit.Foot;
+                    oldUnitType = Unit.Feet;
                     break;
             }
             return oldUnitType;
@@ -947,7 +947,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 // The matching method is read only in Fm mode. In every other mode it is forced to
                 // Near.
-                if (BaseServiceRepository.FeatureController.Mode == ImaggoMode.Fm)
+                if (BaseServiceRepository.FeatureController.Mode == (int)Ralsanex.FastReporter.ProductManagement.FeatureController.FeatureMode.FullState)
                 {
                     XmlNode elementMatchingMethodNode = olmNode.SelectSingleNode("ElementMatchingMethod");
 

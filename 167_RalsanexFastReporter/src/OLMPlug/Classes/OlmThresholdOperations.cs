@@ -400,7 +400,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // threshold whose nominal wavelength matches the grid row.
             if (basicThreshold.MaximumSpanLoss != null)
             {
-                basicThreshold.MaximumSpanLoss.Applicable = thresholdItem.IsApply.Value;
+                basicThreshold.MaximumSpanLoss.Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
                 if (!isApplyChanged && basicThreshold.MaximumSpanLoss.Applicable)
                 {
                     basicThreshold.MaximumSpanLoss.Fail = (double)thresholdItem.FailValue.Value;
@@ -415,7 +415,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 var thresholdValue = new ThresholdValue
                 {
-                    Applicable = thresholdItem.IsApply.Value,
+                    Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value),
                     Fail = (double)thresholdItem.FailValue.Value
                 };
                 basicThreshold.MaximumSpanLoss = thresholdValue;
@@ -426,7 +426,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             if (basicThreshold.FiberSectionAttenuation != null)
             {
-                basicThreshold.FiberSectionAttenuation.Applicable = thresholdItem.IsApply.Value;
+                basicThreshold.FiberSectionAttenuation.Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
                 if (!isApplyChanged && basicThreshold.FiberSectionAttenuation.Applicable)
                 {
                     // The grid shows attenuation per kilometre while the threshold holds it per
@@ -438,7 +438,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 var thresholdValue = new ThresholdValue
                 {
-                    Applicable = thresholdItem.IsApply.Value,
+                    Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value),
                     Fail = (double)thresholdItem.FailValue.Value / NumericalConstants.OneThousand
                 };
                 basicThreshold.FiberSectionAttenuation = thresholdValue;
@@ -455,7 +455,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // unconditionally.
             if (!double.IsNaN(basicThreshold.FiberAttenuationDynamicLossBudget))
             {
-                basicThreshold.IncludeFiberAttenuationInDynamicLossBudget = thresholdItem.IsApply.Value;
+                basicThreshold.IncludeFiberAttenuationInDynamicLossBudget = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
                 if (!isApplyChanged && basicThreshold.IncludeFiberAttenuationInDynamicLossBudget)
                 {
                     basicThreshold.FiberAttenuationDynamicLossBudget = (double)thresholdItem.FailValue.Value / NumericalConstants.OneThousand;
@@ -464,7 +464,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             else
             {
                 basicThreshold.FiberAttenuationDynamicLossBudget = (double)thresholdItem.FailValue.Value / NumericalConstants.OneThousand;
-                basicThreshold.IncludeFiberAttenuationInDynamicLossBudget = thresholdItem.IsApply.Value;
+                basicThreshold.IncludeFiberAttenuationInDynamicLossBudget = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
             }
         }
 
@@ -476,7 +476,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // grid value.
             if (basicThreshold.MinimumSpanLoss != null)
             {
-                basicThreshold.MinimumSpanLoss.Applicable = thresholdItem.IsApply.Value;
+                basicThreshold.MinimumSpanLoss.Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
                 if (!isApplyChanged && basicThreshold.MinimumSpanLoss.Applicable)
                 {
                     basicThreshold.MinimumSpanLoss.Fail = (double)thresholdItem.FailValue.Value;
@@ -492,7 +492,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 var minimumLinkLoss = new ThresholdValue
                 {
-                    Applicable = thresholdItem.IsApply.Value,
+                    Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value),
                     Fail = (double)thresholdItem.FailValue.Value
                 };
                 basicThreshold.MinimumSpanLoss = minimumLinkLoss;
@@ -532,7 +532,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     {
                         if (otdrThreshold.MaximumSpanLength != null)
                         {
-                            otdrThreshold.MaximumSpanLength.Applicable = thresholdItem.IsApply.Value;
+                            otdrThreshold.MaximumSpanLength.Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
                             // The grid value is in the user's distance unit and is stored in
                             // metres.
                             otdrThreshold.MaximumSpanLength.Fail = OtdrOlmConversionHelper.TransformValueToMeters((double)thresholdItem.FailValue.Value,
@@ -542,7 +542,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         {
                             var mnLinkLength = new ThresholdValue
                             {
-                                Applicable = thresholdItem.IsApply.Value,
+                                Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value),
                                 Fail = OtdrOlmConversionHelper.TransformValueToMeters((double)thresholdItem.FailValue.Value,
                                     BaseServiceRepository.ApplicationSetting.DistanceUnit)
                             };
@@ -553,7 +553,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     {
                         if (mmOriginalThresholds.MaximumLinkLength != null && TestConfigurationConverter.UpdateRequired(mmeasurement))
                         {
-                            mmOriginalThresholds.MaximumLinkLength.Applicable = thresholdItem.IsApply.Value;
+                            mmOriginalThresholds.MaximumLinkLength.Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
                             mmOriginalThresholds.MaximumLinkLength.Fail = OtdrOlmConversionHelper.TransformValueToMeters((double)thresholdItem.FailValue.Value,
                                 BaseServiceRepository.ApplicationSetting.DistanceUnit);
                             otdrThreshold.MaximumSpanLength = mmOriginalThresholds.MaximumLinkLength;
@@ -562,7 +562,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         {
                             var mnLinkLength = new ThresholdValue
                             {
-                                Applicable = thresholdItem.IsApply.Value,
+                                Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value),
                                 Fail = OtdrOlmConversionHelper.TransformValueToMeters((double)thresholdItem.FailValue.Value,
                                     BaseServiceRepository.ApplicationSetting.DistanceUnit)
                             };
@@ -576,7 +576,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     {
                         if (otdrThreshold.MinimumSpanLength != null)
                         {
-                            otdrThreshold.MinimumSpanLength.Applicable = thresholdItem.IsApply.Value;
+                            otdrThreshold.MinimumSpanLength.Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
                             otdrThreshold.MinimumSpanLength.Fail = OtdrOlmConversionHelper.TransformValueToMeters((double)thresholdItem.FailValue.Value,
                                 BaseServiceRepository.ApplicationSetting.DistanceUnit);
                         }
@@ -584,7 +584,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         {
                             var minLinkLength = new ThresholdValue
                             {
-                                Applicable = thresholdItem.IsApply.Value,
+                                Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value),
                                 Fail = OtdrOlmConversionHelper.TransformValueToMeters((double)thresholdItem.FailValue.Value,
                                     BaseServiceRepository.ApplicationSetting.DistanceUnit)
                             };
@@ -595,7 +595,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     {
                         if (mmOriginalThresholds.MinimumLinkLength != null && TestConfigurationConverter.UpdateRequired(mmeasurement))
                         {
-                            mmOriginalThresholds.MinimumLinkLength.Applicable = thresholdItem.IsApply.Value;
+                            mmOriginalThresholds.MinimumLinkLength.Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
                             mmOriginalThresholds.MinimumLinkLength.Fail = OtdrOlmConversionHelper.TransformValueToMeters((double)thresholdItem.FailValue.Value,
                                 BaseServiceRepository.ApplicationSetting.DistanceUnit);
                             otdrThreshold.MinimumSpanLength = mmOriginalThresholds.MinimumLinkLength;
@@ -604,7 +604,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         {
                             var minLinkLength = new ThresholdValue
                             {
-                                Applicable = thresholdItem.IsApply.Value,
+                                Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value),
                                 Fail = OtdrOlmConversionHelper.TransformValueToMeters((double)thresholdItem.FailValue.Value,
                                     BaseServiceRepository.ApplicationSetting.DistanceUnit)
                             };
@@ -616,7 +616,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 {
                     if (otdrThreshold.SpanOrl != null)
                     {
-                        otdrThreshold.SpanOrl.Applicable = thresholdItem.IsApply.Value;
+                        otdrThreshold.SpanOrl.Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
                         // ORL is stored as entered, with no unit conversion, on every threshold in
                         // the collection.
                         otdrThreshold.SpanOrl.Fail = (double)thresholdItem.FailValue.Value;
@@ -625,7 +625,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     {
                         var spanOrl = new ThresholdValue
                         {
-                            Applicable = thresholdItem.IsApply.Value,
+                            Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value),
                             Fail = (double)thresholdItem.FailValue.Value
                         };
                         otdrThreshold.SpanOrl = spanOrl;
@@ -647,7 +647,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 if (mmOriginalThresholds.MaximumLinkLength == null)
                     mmOriginalThresholds.MaximumLinkLength = new ThresholdValue();
-                mmOriginalThresholds.MaximumLinkLength.Applicable = thresholdItem.IsApply.Value;
+                mmOriginalThresholds.MaximumLinkLength.Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
                 mmOriginalThresholds.MaximumLinkLength.Fail = OtdrOlmConversionHelper.TransformValueToMeters((double)thresholdItem.FailValue.Value,
                     BaseServiceRepository.ApplicationSetting.DistanceUnit);
             }
@@ -655,7 +655,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 if (mmOriginalThresholds.MinimumLinkLength == null)
                     mmOriginalThresholds.MinimumLinkLength = new ThresholdValue();
-                mmOriginalThresholds.MinimumLinkLength.Applicable = thresholdItem.IsApply.Value;
+                mmOriginalThresholds.MinimumLinkLength.Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
                 mmOriginalThresholds.MinimumLinkLength.Fail = OtdrOlmConversionHelper.TransformValueToMeters((double)thresholdItem.FailValue.Value,
                     BaseServiceRepository.ApplicationSetting.DistanceUnit);
             }
@@ -670,7 +670,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 return new ThresholdValue
                 {
-                    Applicable = thresholdItem.IsApply.Value,
+                    Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value),
                     Fail = (double)thresholdItem.FailValue.Value
                 };
             }
@@ -687,7 +687,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 return new ThresholdValue
                 {
-                    Applicable = thresholdItem.IsApply.Value,
+                    Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value),
                     Fail = m_failValue
                 };
             }
@@ -696,7 +696,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // overriding a user's later choice.
             if (double.IsNaN(thresholdValue.Fail) && !string.IsNullOrEmpty(thresholdItem.FailValue.Value.ToString()) && applyThresholdsOnElementsStatus)
             {
-                thresholdValue.Applicable = thresholdItem.IsApply.Value;
+                thresholdValue.Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value);
             }
             thresholdValue.Fail = m_failValue;
             return thresholdValue;
@@ -994,7 +994,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 {
                     Loss = new ThresholdValue
                     {
-                        Applicable = thresholdItem.IsApply.Value,
+                        Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value),
                         Fail = (double)thresholdItem.FailValue.Value
                     }
                 };
@@ -1020,7 +1020,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 {
                     Loss = new ThresholdValue
                     {
-                        Applicable = thresholdItem.IsApply.Value,
+                        Applicable = System.Convert.ToBoolean(thresholdItem.IsApply.Value),
                         Fail = (double)thresholdItem.FailValue.Value
                     }
                 };

@@ -354,11 +354,11 @@ namespace Ralsanex.FastReporter.iOLM.Classes
         {
             // Only the first frequency is shown. It is converted from hecto-terahertz to terahertz
             // with three decimals.
-            var value = olmMeasure.FrequenciesUsed[0].Value.ToUnit(Unit.HECTOTHZ, Unit.THZ).ToString("F3");
+            var value = olmMeasure.FrequenciesUsed[0].Value.ToUnit(Unit.Hz, Unit.THz).ToString("F3");
 
             return new Field(MP.Resources.Frequency_Text, MP.Resources.Frequency_Value, value)
             {
-                Unit = Unit.THZ.ToString(),
+                Unit = Unit.THz.ToString(),
                 IsReadOnly = true,
                 DisplayIndex = 1
             };

@@ -1252,7 +1252,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                 {
                     // Elements that mark an anomaly start add no loss or reflectance values but
                     // are still counted in the element total.
-                    if ((element.Status & LinkElementStatus.ANOMALYSTART) != LinkElementStatus.ANOMALYSTART)
+                    if ((element.Status & LinkElementStatus.Fault) != LinkElementStatus.Fault)
                     {
                         foreach (OlmPhysicalEvent item in element.PhysicalEvents)
                         {
@@ -1684,7 +1684,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
             if (thresholdsValidator != null && thresholdsValidator.OtdrThresholdsValidator.OtdrThreshold != null)
             {
                 double wavelength = ((OtdrThreshold)thresholdsValidator.OtdrThresholdsValidator.OtdrThreshold).Wavelength;
-                FiberTypes fiberTypes = ((OtdrThreshold)thresholdsValidator.OtdrThresholdsValidator.OtdrThreshold).FiberTypes;
+                FiberTypes fiberTypes = ((BasicThreshold)thresholdsValidator.OtdrThresholdsValidator.OtdrThreshold).FiberTypes;
                 List<Olm.LinkElement> LinkElements = new List<Olm.LinkElement>();
                 CustomElementCollection customElement = new CustomElementCollection();
                 double maximumLinkLength = 0;
@@ -2358,5 +2358,23 @@ namespace Ralsanex.FastReporter.iOLM.Classes
 
         }
         #endregion NetSense
-    }
+    
+        /// <summary>
+        /// The lowest value an unbalanced splitter loss threshold may be set to: the splitter's minimum threshold, lowered to
+        /// the threshold in force when that one is lower, and never below the lowest value the splitter ratio allows.
+        /// </summary>
+        public static double GetUnbalancedSplitterMinThreshold(double minimumThreshold, double currentThreshold, double minAllowedValue)
+        {
+            double minimum = minimumThreshold;
+            if (double.IsNaN(minimum) || (!double.IsNaN(currentThreshold) && currentThreshold < minimum))
+            {
+                minimum = currentThreshold;
+            }
+            if (double.IsNaN(minimum) || minimum < minAllowedValue)
+            {
+                minimum = minAllowedValue;
+            }
+            return minimum;
+        }
+}
 }

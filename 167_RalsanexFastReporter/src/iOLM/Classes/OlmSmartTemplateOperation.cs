@@ -57,7 +57,7 @@ namespace Ralsanex.FastReporter.iOLM.Classes
         internal static LinkViewData.LinkViewData.ElementType GetElementType(LinkElementType linkElementType)
         {
             // This initial value is the fallback for every case the switch does not handle.
-            LinkViewData.LinkViewData.ElementType elementType = LinkViewData.LinkViewData.ElementType.Reflection;
+            LinkViewData.LinkViewData.ElementType elementType = LinkViewData.LinkViewData.ElementType.Reflective;
             switch (linkElementType)
             {
                 case LinkElementType.Connector:
@@ -69,23 +69,23 @@ namespace Ralsanex.FastReporter.iOLM.Classes
                 case LinkElementType.Splice:
                     elementType = LinkViewData.LinkViewData.ElementType.Splice;
                     break;
-                case LinkElementType.Splice:
-                    elementType = LinkViewData.LinkViewData.ElementType.SpliceFusion;
+                case LinkElementType.SpliceFusion:
+                    elementType = LinkViewData.LinkViewData.ElementType.Splice;
                     break;
                 case LinkElementType.SpliceMechanical:
-                    elementType = LinkViewData.LinkViewData.ElementType.SpliceMechanical;
+                    elementType = LinkViewData.LinkViewData.ElementType.Splice;
                     break;
                 case LinkElementType.Reflection:
-                    elementType = LinkViewData.LinkViewData.ElementType.Reflection;
+                    elementType = LinkViewData.LinkViewData.ElementType.Reflective;
                     break;
                 case LinkElementType.BackReflection:
-                    elementType = LinkViewData.LinkViewData.ElementType.BackReflection;
+                    elementType = LinkViewData.LinkViewData.ElementType.Reflective;
                     break;
                 case LinkElementType.Bend:
-                    elementType = LinkViewData.LinkViewData.ElementType.Bend;
+                    elementType = LinkViewData.LinkViewData.ElementType.Macrobend;
                     break;
                 case LinkElementType.FiberFlaw:
-                    elementType = LinkViewData.LinkViewData.ElementType.FiberFlaw;
+                    elementType = LinkViewData.LinkViewData.ElementType.Fault;
                     break;
             }
 

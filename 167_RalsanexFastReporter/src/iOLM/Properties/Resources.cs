@@ -119,6 +119,7 @@ namespace Ralsanex.FastReporter.iOLM.Properties
         public static string Menu_Text_Smart_Template => ResourceManager.GetString("Menu_Text_Smart_Template", resourceCulture);
         public static string Message_AdditionNotAllowed => ResourceManager.GetString("Message_AdditionNotAllowed", resourceCulture);
         public static string Message_Analyzing => ResourceManager.GetString("Message_Analyzing", resourceCulture);
+        public static string Message_ApplyConfiguration_ForCustomElement => ResourceManager.GetString("Message_ApplyConfiguration_ForCustomElement", resourceCulture);
         public static string Message_Errorfor600orMorefiles => ResourceManager.GetString("Message_Errorfor600orMorefiles", resourceCulture);
         public static string Message_FailSaveConfigurationFile => ResourceManager.GetString("Message_FailSaveConfigurationFile", resourceCulture);
         public static string Message_FailToAccessFile => ResourceManager.GetString("Message_FailToAccessFile", resourceCulture);
@@ -126,12 +127,14 @@ namespace Ralsanex.FastReporter.iOLM.Properties
         public static string Message_InsertElementError => ResourceManager.GetString("Message_InsertElementError", resourceCulture);
         public static string Message_InvalidImage => ResourceManager.GetString("Message_InvalidImage", resourceCulture);
         public static string Message_JobValidatorOLMElementInformation => ResourceManager.GetString("Message_JobValidatorOLMElementInformation", resourceCulture);
+        public static string Message_NotValidConfigFile => ResourceManager.GetString("Message_NotValidConfigFile", resourceCulture);
         public static string Message_RawDataNotPresent => ResourceManager.GetString("Message_RawDataNotPresent", resourceCulture);
         public static string Message_RawDataNotPresent_FileName => ResourceManager.GetString("Message_RawDataNotPresent_FileName", resourceCulture);
         public static string Message_readonlyFile => ResourceManager.GetString("Message_readonlyFile", resourceCulture);
         public static string Message_SaveAsFileExist => ResourceManager.GetString("Message_SaveAsFileExist", resourceCulture);
         public static string Message_Smart_Template_Success => ResourceManager.GetString("Message_Smart_Template_Success", resourceCulture);
         public static string Message_UnbalancedSplitter_CanNotBeApplied => ResourceManager.GetString("Message_UnbalancedSplitter_CanNotBeApplied", resourceCulture);
+        public static string Message_WrongFileDelete => ResourceManager.GetString("Message_WrongFileDelete", resourceCulture);
         public static string MessageUnSupporterdFormat => ResourceManager.GetString("MessageUnSupporterdFormat", resourceCulture);
         public static string MessageUnSupporterdImageSize => ResourceManager.GetString("MessageUnSupporterdImageSize", resourceCulture);
         public static string Min => ResourceManager.GetString("Min", resourceCulture);

@@ -256,7 +256,7 @@ namespace Ralsanex.FastReporter.iOLM.Winforms.Classes
                             #endregion
 
                             Field field;
-                            if (applyType == ConfigApplyType.ApplyAllThresholdInFile)
+                            if (applyType == ConfigApplyType.FullFile)
                             {
                                 #region UpdateConfigreation
 
@@ -312,16 +312,16 @@ namespace Ralsanex.FastReporter.iOLM.Winforms.Classes
                                             // multimode measurement's fiber size unchanged.
                                             if (olmConfigData.OlmMeasures[0].OtdrParameters[0]
                                                 .PhysicalFiberCharacteristics[0].FiberCode !=
-                                                FiberCode.Support_Single_mode)
+                                                FiberCode.SingleMode)
                                             {
                                                 if (olmConfigData.OlmMeasures[0].OtdrParameters[0]
                                                     .PhysicalFiberCharacteristics[0].FiberCode ==
-                                                    FiberCode.Support_Multi_mode_62_5um)
+                                                    FiberCode.MultiMode62_5)
                                                     UpdateFiberSizeToTrace("62.5 µm", true,
                                                         selectedMeasurement.MeasurementReaderObject as Measure);
                                                 else if (olmConfigData.OlmMeasures[0].OtdrParameters[0]
                                                              .PhysicalFiberCharacteristics[0].FiberCode ==
-                                                         FiberCode.Support_Multi_mode_50um)
+                                                         FiberCode.MultiMode50)
                                                     UpdateFiberSizeToTrace("50 µm", true,
                                                         selectedMeasurement.MeasurementReaderObject as Measure);
                                             }
@@ -496,11 +496,11 @@ namespace Ralsanex.FastReporter.iOLM.Winforms.Classes
                         if (resetToDefault)
                             otdrParameters.PhysicalFiberCharacteristics[0] = new PhysicalFiberCharacteristics(
                                 otdrParameters.Wavelength,
-                                FiberCode.Support_Single_mode)
+                                FiberCode.SingleMode)
                             {
-                                FiberCode = FiberCode.Support_Single_mode
+                                FiberCode = FiberCode.SingleMode
                             };
-                        otdrParameters.PhysicalFiberCharacteristics[0].FiberCode = FiberCode.Support_Single_mode;
+                        otdrParameters.PhysicalFiberCharacteristics[0].FiberCode = FiberCode.SingleMode;
                         break;
                     }
 
@@ -510,15 +510,15 @@ namespace Ralsanex.FastReporter.iOLM.Winforms.Classes
                         {
                             otdrParameters.PhysicalFiberCharacteristics[0] = new PhysicalFiberCharacteristics(
                                 otdrParameters.Wavelength,
-                                FiberCode.Support_Multi_mode_50um)
+                                FiberCode.MultiMode50)
                             {
-                                FiberCode = FiberCode.Support_Multi_mode_50um
+                                FiberCode = FiberCode.MultiMode50
                             };
-                            olmMeasure.UnitA.FiberCode = FiberCode.Support_Multi_mode_50um;
+                            olmMeasure.UnitA.FiberCode = FiberCode.MultiMode50;
                         }
 
                         otdrParameters.PhysicalFiberCharacteristics[0].FiberCode =
-                            FiberCode.Support_Multi_mode_50um;
+                            FiberCode.MultiMode50;
                         break;
                     }
 
@@ -527,12 +527,12 @@ namespace Ralsanex.FastReporter.iOLM.Winforms.Classes
                         if (resetToDefault)
                             otdrParameters.PhysicalFiberCharacteristics[0] = new PhysicalFiberCharacteristics(
                                 otdrParameters.Wavelength,
-                                FiberCode.Support_Multi_mode_62_5um)
+                                FiberCode.MultiMode62_5)
                             {
-                                FiberCode = FiberCode.Support_Multi_mode_62_5um
+                                FiberCode = FiberCode.MultiMode62_5
                             };
                         otdrParameters.PhysicalFiberCharacteristics[0].FiberCode =
-                            FiberCode.Support_Multi_mode_62_5um;
+                            FiberCode.MultiMode62_5;
                         break;
                     }
                 }
@@ -619,8 +619,8 @@ namespace Ralsanex.FastReporter.iOLM.Winforms.Classes
                 // equality with whether the configuration's fiber types are only those multimode
                 // flags. A configuration whose fiber type is AnyFiber is always accepted, whatever
                 // the measurement holds.
-                if ((olmMeasurement != null && ((olmMeasurement.FiberTypes & (FiberTypes.MultiMode50um_OM2_OM4 | FiberTypes.MultiMode62_5um)) == olmMeasurement.FiberTypes || !IsMultiModeMeasurement(olmMeasurement))) == ((olmConfigMeasure.FiberTypes & (FiberTypes.MultiMode50um_OM2_OM4 | FiberTypes.MultiMode62_5um)) == olmConfigMeasure.FiberTypes) ||
-                    olmConfigMeasure.FiberTypes == FiberTypes.AnyFiber)
+                if ((olmMeasurement != null && ((olmMeasurement.FiberTypes & (FiberTypes.MultiMode50 | FiberTypes.OM1)) == olmMeasurement.FiberTypes || !IsMultiModeMeasurement(olmMeasurement))) == ((olmConfigMeasure.FiberTypes & (FiberTypes.MultiMode50 | FiberTypes.OM1)) == olmConfigMeasure.FiberTypes) ||
+                    olmConfigMeasure.FiberTypes == FiberTypes.None)
                 {
                     // Thresholds names, connector and splice counts and fiber type are copied only
                     // when both the configuration and the measurement are iCERT. In every other
@@ -658,12 +658,12 @@ namespace Ralsanex.FastReporter.iOLM.Winforms.Classes
                 var isValidUnit =
                     (olmBidir != null &&
                      ((olmBidir.MeasurementAB.FiberTypes &
-                       (FiberTypes.MultiMode50um_OM2_OM4 | FiberTypes.MultiMode62_5um)) ==
+                       (FiberTypes.MultiMode50 | FiberTypes.OM1)) ==
                       olmBidir.MeasurementAB.FiberTypes || !IsMultiModeMeasurement(olmBidir))) ==
                     ((olmConfigMeasure.FiberTypes &
-                      (FiberTypes.MultiMode50um_OM2_OM4 | FiberTypes.MultiMode62_5um)) ==
+                      (FiberTypes.MultiMode50 | FiberTypes.OM1)) ==
                      olmConfigMeasure.FiberTypes) ||
-                    olmConfigMeasure.FiberTypes == FiberTypes.AnyFiber;
+                    olmConfigMeasure.FiberTypes == FiberTypes.None;
 
                 if (isValidUnit)
                 {
@@ -703,7 +703,7 @@ namespace Ralsanex.FastReporter.iOLM.Winforms.Classes
         /// </summary>
         private static void SetFiberType(OlmMeasurement olmConfigMeasure, OlmMeasurement olmMeasurement)
         {
-            if (olmConfigMeasure.OtdrParameters[0].PhysicalFiberCharacteristics[0].FiberTypes == FiberTypes.AnyFiber)
+            if (olmConfigMeasure.OtdrParameters[0].PhysicalFiberCharacteristics[0].FiberTypes == FiberTypes.None)
                 olmMeasurement.OtdrParameters[0].PhysicalFiberCharacteristics[0].FiberTypes =
                     olmMeasurement.IsMonoMode ? FiberTypes.SingleMode : FiberTypes.MultiMode;
             else
@@ -772,7 +772,7 @@ namespace Ralsanex.FastReporter.iOLM.Winforms.Classes
                         // Ratios are formatted as "1:N", or "2:N" for 2xN splitters. For example,
                         // a 2xN splitter with a ratio of 32 and a 1xN splitter with a ratio of 8
                         // give "2:32; 1:8". An unknown 2xN ratio is shown as "2:?".
-                        if (linkElement.SplitterRatio == NumberOfSpllitterPorts.Unknown)
+                        if (linkElement.SplitterRatio == 0)
                         {
                             if (linkElement.TwoByNSplitter)
                             {

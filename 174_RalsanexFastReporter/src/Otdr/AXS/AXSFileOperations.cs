@@ -26,7 +26,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
                     OlmMeasurement newOlmData = new OtdrOlmStorage().Otdr.LoadOlmMeasurement(fileName);
                     if (newOlmData == null)
                     {
-                        return LoadFileResult.Error;
+                        return LoadFileResult.RecognizedInvalid;
                     }
                     else
                     {
@@ -37,22 +37,22 @@ namespace Ralsanex.FastReporter.Otdr.AXS
 
                 if (olmData == null)
                 {
-                    return LoadFileResult.Error;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 testFile = new AxsTestFile(olmData, fileName);
 
                 // A file with no measurements counts as an error.
-                return testFile == null || testFile.Measurements.Count == 0 ? LoadFileResult.Error : LoadFileResult.Success;
+                return testFile == null || testFile.Measurements.Count == 0 ? LoadFileResult.RecognizedInvalid : LoadFileResult.Success;
             }
             catch (System.UnauthorizedAccessException)
             {
                 // Access denied is reported as locked, apart from every other failure.
-                return LoadFileResult.Locked;
+                return LoadFileResult.InSufficientRightsToOpen;
             }
             catch
             {
-                return LoadFileResult.Error;
+                return LoadFileResult.RecognizedInvalid;
             }
         }
 

@@ -7,6 +7,7 @@ using Ralsanex.FastReporter.OtdrOlm;
 using Ralsanex.FastReporter.Otdr.Properties;
 using Ralsanex.FastReporter.OtdrOlm.Results;
 using Ralsanex.Otdr.Threshold;
+using OtdrFormatter = Ralsanex.Otdr.OtdrFormatter;
 
 namespace Ralsanex.FastReporter.Otdr.AXS
 {

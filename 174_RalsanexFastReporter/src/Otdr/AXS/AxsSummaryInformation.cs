@@ -267,7 +267,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
                     minLinkLengthSignificantDigit);
                 // Fusion-zone elements count as blind spots. Any of them, an unknown link length,
                 // a loopback extract or an MPO link makes the receive length read-only.
-                List<LinkElement> blindSpots = olmMeasurement.LinkElements.Where(element => element.Type == LinkElementType.FusionZone).ToList();
+                List<LinkElement> blindSpots = olmMeasurement.LinkElements.Where(element => element.Type == LinkElementType.Splice).ToList();
                 if (double.IsNaN(olmMeasurement.LinkLength) || olmMeasurement.LoopbackExtract || olmMeasurement.IsMPO || blindSpots.Count > 0)
                 {
                     receiveFiberLengthField.IsReadOnly = true;
@@ -314,7 +314,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
         {
             // A WDM measurement exposes only its first parameter set, so the 1550 nm search above
             // looks at that single entry.
-            if (olmMeasurement.OtdrTraceType == OtdrTraceType.WDM)
+            if (olmMeasurement.OtdrTraceType == OtdrTraceType.WdmMain)
             {
                 OtdrParametersCollection otdrParameters = new();
                 otdrParameters.Add(olmMeasurement.OtdrParameters[0]);
@@ -333,7 +333,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
 
             RangeField field = GetSpliceLossThresholdRangeField(singlePulseTrace, spliceLossThresholdValue);
             // Without the EventAnalysis permission the threshold is shown but cannot be edited.
-            if ((permissionFlags & TracePermission.EventAnalysis) != TracePermission.EventAnalysis)
+            if ((permissionFlags & TracePermission.AnalyzeEvents) != TracePermission.AnalyzeEvents)
             {
                 field.IsReadOnly = true;
             }
@@ -374,7 +374,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
             TracePermission permissionFlags = singlePulseTrace.Permissions;
 
             RangeField field = GetReflectanceThresholdRangeField(reflectanceThresholdValue);
-            if ((permissionFlags & TracePermission.EventAnalysis) != TracePermission.EventAnalysis)
+            if ((permissionFlags & TracePermission.AnalyzeEvents) != TracePermission.AnalyzeEvents)
             {
                 field.IsReadOnly = true;
             }
@@ -397,7 +397,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
         {
             // Tunable traces are grouped with WDM ones. They use the EndOfFiberWDM slot and a
             // default of 15 dB.
-            bool isWdmMeasurement = (singlePulseTrace.TraceType == OtdrTraceType.Tunable || singlePulseTrace.TraceType == OtdrTraceType.WDM);
+            bool isWdmMeasurement = (singlePulseTrace.TraceType == OtdrTraceType.Tunable || singlePulseTrace.TraceType == OtdrTraceType.WdmMain);
             double endOfFiberThreshold = GetEndOfFiberThresholdValue(singlePulseTrace, isWdmMeasurement);
             RangeField field = GetEndOfFiberThresholdRangeField(singlePulseTrace, endOfFiberThreshold, isWdmMeasurement);
 
@@ -573,7 +573,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
             // The helix factor field is always created read-only. The permission check below can
             // only confirm that, never unlock it.
             RangeField helixFactorField = GetHelixFactorField(physicalFiberCharacteristics.HelixFactor);
-            if ((permissionFlags & TracePermission.AutomaticClassification) != TracePermission.AutomaticClassification)
+            if ((permissionFlags & TracePermission.Analyse) != TracePermission.Analyse)
             {
                 helixFactorField.IsReadOnly = true;
             }
@@ -763,7 +763,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
             }
             else
             {
-                precision = OtdrBaseFileProcessing.TransformValueByMeters(precision, Unit.Foot);
+                precision = OtdrBaseFileProcessing.TransformValueByMeters(precision, Unit.Feet);
                 resolutionUnit = "ft";
             }
 
@@ -918,7 +918,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
 
         private static void UpdateEndOfFiberValue(double fieldValue, SinglePulseTrace singlePulseTrace)
         {
-            bool isWdmMeasurement = (singlePulseTrace.TraceType == OtdrTraceType.Tunable || singlePulseTrace.TraceType == OtdrTraceType.WDM);
+            bool isWdmMeasurement = (singlePulseTrace.TraceType == OtdrTraceType.Tunable || singlePulseTrace.TraceType == OtdrTraceType.WdmMain);
             if (isWdmMeasurement)
             {
                 singlePulseTrace.EventDetectionThresholds.EndOfFiberWDM = fieldValue;
@@ -958,25 +958,25 @@ namespace Ralsanex.FastReporter.Otdr.AXS
 
                 string fiberSize = OtdrOlm.OtdrOlmSummaryInformation.GetFiberSizeValue(olmMeasurement);
 
-                if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.AutomaticClassification) == TracePermission.AutomaticClassification)
+                if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.Analyse) == TracePermission.Analyse)
                 {
                     // These keys match the wavelength strings built by GetWavelengthValue, which
                     // use a non-breaking space before "nm".
                     UpdateIor(new Field("IOR", GetDefaultIorValue(fiberSize, selectedWavelength)), measurementData, olmMeasurement, otdrParameterAndSinglePulseTrace.physicalFiberCharacteristics);
                 }
 
-                if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.Rbs) == TracePermission.Rbs)
+                if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.EditRbs) == TracePermission.EditRbs)
                 {
                     UpdateBackScatter(new Field("Backscatter", GetDefaultBackScatterValue(fiberSize, selectedWavelength)), measurementData, olmMeasurement, otdrParameterAndSinglePulseTrace.physicalFiberCharacteristics);
                 }
             }
 
-            if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.AutomaticClassification) == TracePermission.AutomaticClassification)
+            if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.Analyse) == TracePermission.Analyse)
             {
                 UpdateHelixFactor(new Field("HelixFactor", physicalFiberCharacteristics.HelixFactor), measurementData, otdrParameterAndSinglePulseTrace.physicalFiberCharacteristics);
             }
 
-            if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.EventAnalysis) == TracePermission.EventAnalysis)
+            if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.AnalyzeEvents) == TracePermission.AnalyzeEvents)
             {
                 UpdateSpliceLossThreshold(new Field("Splice loss threshold", eventDetectionThreshold.SpliceLoss), measurementData, olmMeasurement, otdrParameterAndSinglePulseTrace.singlePulseTrace);
                 UpdateReflectanceThreshold(new Field("Reflectance threshold", eventDetectionThreshold.Reflectance), measurementData, olmMeasurement, otdrParameterAndSinglePulseTrace.singlePulseTrace);
@@ -1054,7 +1054,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
 
         internal static double GetDefaultEndOfFiberValue(SinglePulseTrace trace)
         {
-            bool isTotalTrace = trace.TunableWavelength || trace.TraceType == OtdrTraceType.WDM;
+            bool isTotalTrace = trace.TunableWavelength || trace.TraceType == OtdrTraceType.WdmMain;
             bool isOtdrrunIInTrace = trace.TraceType == OtdrTraceType.Tunable;
             return isTotalTrace || isOtdrrunIInTrace ? 15 : 5;
         }
@@ -1064,7 +1064,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
             string wavelengthFieldValue = string.Empty;
             // For tunable or WDM traces, a zero nominal wavelength returns empty, which skips the
             // IOR and backscatter reset.
-            if (singlePulseTrace.TunableWavelength || singlePulseTrace.TraceType == OtdrTraceType.WDM)
+            if (singlePulseTrace.TunableWavelength || singlePulseTrace.TraceType == OtdrTraceType.WdmMain)
             {
                 BasicThreshold threshold = singlePulseTrace.Thresholds;
                 if (threshold.NominalWavelength == 0)
@@ -1090,18 +1090,18 @@ namespace Ralsanex.FastReporter.Otdr.AXS
         {
             // In factory mode, helix factor sits under the same AutomaticClassification permission
             // as IOR.
-            if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.AutomaticClassification) == TracePermission.AutomaticClassification)
+            if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.Analyse) == TracePermission.Analyse)
             {
                 UpdateIor(new Field("IOR", fileTestSettingsInformation.Ior), measurementData, olmMeasurement, otdrParameterAndSinglePulseTrace.physicalFiberCharacteristics);
                 UpdateHelixFactor(new Field("HelixFactor", fileTestSettingsInformation.HelixFactor), measurementData, otdrParameterAndSinglePulseTrace.physicalFiberCharacteristics);
             }
 
-            if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.Rbs) == TracePermission.Rbs)
+            if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.EditRbs) == TracePermission.EditRbs)
             {
                 UpdateBackScatter(new Field("Backscatter", fileTestSettingsInformation.BackScatter), measurementData, olmMeasurement, otdrParameterAndSinglePulseTrace.physicalFiberCharacteristics);
             }
 
-            if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.EventAnalysis) == TracePermission.EventAnalysis)
+            if ((otdrParameterAndSinglePulseTrace.singlePulseTrace.Permissions & TracePermission.AnalyzeEvents) == TracePermission.AnalyzeEvents)
             {
                 UpdateSpliceLossThreshold(new Field("Splice loss threshold", fileTestSettingsInformation.SpliceLossThreshold), measurementData, olmMeasurement, otdrParameterAndSinglePulseTrace.singlePulseTrace);
                 UpdateReflectanceThreshold(new Field("Reflectance threshold", fileTestSettingsInformation.ReflectanceThreshold), measurementData, olmMeasurement, otdrParameterAndSinglePulseTrace.singlePulseTrace);

@@ -78,7 +78,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
         protected override MeasurementDirection	GetFileDirection(OlmData data)
         {
             // Every file is treated as a forward measurement, whatever the data holds.
-            return MeasurementDirection.Forward;
+            return MeasurementDirection.AB;
         }
         #endregion GetFileDirection
 
@@ -136,14 +136,13 @@ namespace Ralsanex.FastReporter.Otdr.AXS
 
         public override Dictionary<string, List<DorlerexExchangeComplementsInfo>> GetBriefJsonData()
         {
-            var converter = new Olm.Cidm.OtdrOlmConverter();
             var olmData = (OlmData)this.DataReaderObject;
             // The JSON string is the dictionary key, with one entry pairing the file name and full
             // path.
             Dictionary<string, List<DorlerexExchangeComplementsInfo>> jsonDataList = new Dictionary<string, List<DorlerexExchangeComplementsInfo>>
             {
                 {
-                    converter.ToOpticalMeasurementJsonString(olmData),
+                    Olm.Cidm.Converter.ToOpticalMeasurementJsonString(olmData),
                     new List<DorlerexExchangeComplementsInfo>
                     {
                         new DorlerexExchangeComplementsInfo(Path.GetFileName(this.FileName), this.FileName, null)

@@ -154,7 +154,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
                 ushort significantDigit = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Reflectance);
                 Field splitterReflectanceApply = new Field(string.Empty, basicThreshold.SplitterReflectance.Applicable, OtdrOlmValueRange.MaximumSplitterReflectanceApplyDefaultValue);
                 RangeField maximumSplitterReflectanceValue = new RangeField(string.Empty, string.Empty, basicThreshold.SplitterReflectance.Fail, "dB", significantDigit, defaultValues.MinimumSplitterReflectance, defaultValues.MaximumSplitterReflectance, defaultValues.DefaultSplitterReflectance);
-                ThresholdItem thresholds = OtdrOlmThresholdInformation.GetThreshold(Resource.MAXIMUM_SPLITTER_REFLECTANCE, string.Empty, splitterReflectanceApply, maximumSplitterReflectanceValue, null, basicThreshold.NominalWavelength, ThresholdComparator.MaximumThreshold, ThresholdType.Upper, false, "Splitter Reflectance", thresholdIdentifier);
+                ThresholdItem thresholds = OtdrOlmThresholdInformation.GetThreshold(Resource.MAXIMUM_SPLITTER_REFLECTANCE, string.Empty, splitterReflectanceApply, maximumSplitterReflectanceValue, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, false, "Splitter Reflectance", thresholdIdentifier);
                 measurementThresholds.Add(thresholds);
             }
             else
@@ -185,7 +185,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
             // The precision is fixed at one digit here, unlike the real row, which follows the
             // current reflectance formatter.
             RangeField maximumSplitterReflectanceValue = new RangeField(string.Empty, string.Empty, failField, double.IsNaN(failValue) ? string.Empty : "dB", 1, defaultValues.MinimumSplitterReflectance, defaultValues.MaximumSplitterReflectance, defaultValues.DefaultSplitterReflectance);
-            ThresholdItem thresholds = OtdrOlmThresholdInformation.GetThreshold(Resource.MAXIMUM_SPLITTER_REFLECTANCE, string.Empty, splitterReflectanceApply, maximumSplitterReflectanceValue, null, basicThreshold.NominalWavelength, ThresholdComparator.MaximumThreshold, ThresholdType.Upper, false, "Splitter Reflectance", thresholdIdentifier);
+            ThresholdItem thresholds = OtdrOlmThresholdInformation.GetThreshold(Resource.MAXIMUM_SPLITTER_REFLECTANCE, string.Empty, splitterReflectanceApply, maximumSplitterReflectanceValue, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, false, "Splitter Reflectance", thresholdIdentifier);
             return thresholds;
         }
 
@@ -263,7 +263,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
 
             // The ratio is shown as "1:N", so a ratio of 32 gives "1:32".
             string splitterRatio = "1:" + splitterThreshold.Ratio;
-            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(string.Format(Resource.MAXIMUM_SPLITTER_LOSS_NEW, splitterRatio), splitterRatio, maximumSplitterLossApply, maximumSplitterLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.MaximumThreshold, ThresholdType.Upper, true, "Splitter Loss", thresholdIdentifier));
+            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(string.Format(Resource.MAXIMUM_SPLITTER_LOSS_NEW, splitterRatio), splitterRatio, maximumSplitterLossApply, maximumSplitterLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, true, "Splitter Loss", thresholdIdentifier));
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
             Field maximumSpliceLossApply;
             RangeField maxSpliceLoss = OtdrOlmThresholdInformation.BuildRangeForMaximumSpliceLoss(basicThreshold, isApplied, out maximumSpliceLossApply, fiberTypes,  defaultValues.DefaultSmSpliceLoss, defaultValues.DefaultMmSpliceLoss, defaultValues.MinimumSpliceLoss, defaultValues.MaximumSpliceLoss);
 
-            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThresholdWithDisplayName(Ralsanex.FastReporter.Common.Properties.Resources.MaximumSpliceLoss, string.Empty, maximumSpliceLossApply, maxSpliceLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.MaximumThreshold, ThresholdType.Upper, true, "Splice Loss", Ralsanex.FastReporter.Common.Properties.Resources.MaximumSpliceLoss, thresholdIdentifier));
+            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThresholdWithDisplayName(Ralsanex.FastReporter.Common.Properties.Resources.MaximumSpliceLoss, string.Empty, maximumSpliceLossApply, maxSpliceLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, true, "Splice Loss", Ralsanex.FastReporter.Common.Properties.Resources.MaximumSpliceLoss, thresholdIdentifier));
         }
 
         /// <summary>
@@ -345,7 +345,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
             Field maximumConnectorLossApply;
             RangeField maxConnectorLoss = OtdrOlmThresholdInformation.BuildRangeForMaximumConnectorLoss(basicThreshold, isApplied, out maximumConnectorLossApply, fiberTypes, defaultValues.DefaultSmConnectorLoss, defaultValues.DefaultMmConnectorLoss, defaultValues.MinimumConnectorLoss, defaultValues.MaximumConnectorLoss);
 
-            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThresholdWithDisplayName(Ralsanex.FastReporter.Common.Properties.Resources.MaximumConnectorLoss, string.Empty, maximumConnectorLossApply, maxConnectorLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.MaximumThreshold, ThresholdType.Upper, true, "Connector Loss", Ralsanex.FastReporter.Common.Properties.Resources.MaximumConnectorLoss, thresholdIdentifier));
+            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThresholdWithDisplayName(Ralsanex.FastReporter.Common.Properties.Resources.MaximumConnectorLoss, string.Empty, maximumConnectorLossApply, maxConnectorLoss, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, true, "Connector Loss", Ralsanex.FastReporter.Common.Properties.Resources.MaximumConnectorLoss, thresholdIdentifier));
         }
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
             Field maximumConnectorReflectanceApply;
             RangeField maxConnectorReflectance = OtdrOlmThresholdInformation.BuildRangeFieldForMaximumConnectorReflectance(basicThreshold, isApplied, out maximumConnectorReflectanceApply, fiberTypes, defaultValues.DefaultSmConnectorReflectance, defaultValues.DefaultMmConnectorReflectance, defaultValues.MinimumConnectorReflectance, defaultValues.MaximumConnectorReflectance);
 
-            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MaximumConnectorReflectance, string.Empty, maximumConnectorReflectanceApply, maxConnectorReflectance, null, basicThreshold.NominalWavelength, ThresholdComparator.MaximumThreshold, ThresholdType.Upper, false, "Connector Reflectance", thresholdIdentifier));
+            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MaximumConnectorReflectance, string.Empty, maximumConnectorReflectanceApply, maxConnectorReflectance, null, basicThreshold.NominalWavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, false, "Connector Reflectance", thresholdIdentifier));
         }
 
         /// <summary>
@@ -455,7 +455,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
                 .Select(a => a.otdrThreshold))
             {
                 // isIcertMeasurement is passed through but has no effect on the rows built.
-                BuildWaveLengthSpecificLinkThresholds(basicThresholds, basicThresholds.NominalWavelength, measurementThresholds, olmMeasure.IsiCERT);
+                BuildWaveLengthSpecificLinkThresholds(basicThresholds, (int)basicThresholds.NominalWavelength, measurementThresholds, olmMeasure.IsiCERT);
             }
         }
 
@@ -499,7 +499,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
             Field maximumLinkLossApply = new Field(string.Empty, basicThreshold.MaximumSpanLoss.Applicable, false);
             RangeField maxLinkLoss = new RangeField(string.Empty, string.Empty, basicThreshold.MaximumSpanLoss.Fail, "dB", significantDigit, defaultValues.MinimumLinkLoss, defaultValues.MaximumLinkLoss, defaultMaximumLinkLoss);
 
-            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MaxLinkLoss, string.Empty, maximumLinkLossApply, maxLinkLoss, null, waveLength, ThresholdComparator.MaximumThreshold, ThresholdType.Upper, true, string.Empty, thresholdIdentifier));
+            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MaxLinkLoss, string.Empty, maximumLinkLossApply, maxLinkLoss, null, waveLength, ThresholdComparator.GreaterThen, ThresholdType.Basic, true, string.Empty, thresholdIdentifier));
         }
 
         /// <summary>
@@ -517,15 +517,15 @@ namespace Ralsanex.FastReporter.Otdr.AXS
                 opmThreshold.MaximumPower = new ThresholdValue
                 {
                     Applicable = false,
-                    Fail = Convert.ToUnit(10, Unit.Decibel, Unit.DecibelMilliWatts)
+                    Fail = Convert.ToUnit(10, Unit.Decibel, Unit.dBm)
                 };
             }
             ushort significantDigit = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Power);
             Field maximumRx1Apply = new Field(string.Empty, opmThreshold.MaximumPower.Applicable, true);
             // The stored fail value is converted back to display units before the row is built.
             // Range -60 to 15 and default 10 are in the same units.
-            RangeField maximumRx1 = new RangeField(string.Empty, string.Empty, Convert.ToUnit(opmThreshold.MaximumPower.Fail, Unit.DecibelMilliWatts, Unit.Decibel), "dBm", significantDigit, -60, 15, 10);
-            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MaximumPower, string.Empty, maximumRx1Apply, maximumRx1, null, wavelength, ThresholdComparator.MaximumThreshold, ThresholdType.Upper, true, string.Empty, thresholdIdentifier));
+            RangeField maximumRx1 = new RangeField(string.Empty, string.Empty, Convert.ToUnit(opmThreshold.MaximumPower.Fail, Unit.dBm, Unit.Decibel), "dBm", significantDigit, -60, 15, 10);
+            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MaximumPower, string.Empty, maximumRx1Apply, maximumRx1, null, wavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, true, string.Empty, thresholdIdentifier));
         }
 
         /// <summary>
@@ -543,15 +543,15 @@ namespace Ralsanex.FastReporter.Otdr.AXS
                 opmThreshold.MinimumPower = new ThresholdValue
                 {
                     Applicable = false,
-                    Fail = Convert.ToUnit(-27, Unit.Decibel, Unit.DecibelMilliWatts)
+                    Fail = Convert.ToUnit(-27, Unit.Decibel, Unit.dBm)
                 };
             }
             ushort significantDigit = OtdrOlmConversionHelper.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Power);
             Field minimumRx1Apply = new Field(string.Empty, opmThreshold.MinimumPower.Applicable, true);
-            RangeField minumumRx1 = new RangeField(string.Empty, string.Empty, Convert.ToUnit(opmThreshold.MinimumPower.Fail, Unit.DecibelMilliWatts, Unit.Decibel), "dBm", significantDigit, -60, 15, -27);
+            RangeField minumumRx1 = new RangeField(string.Empty, string.Empty, Convert.ToUnit(opmThreshold.MinimumPower.Fail, Unit.dBm, Unit.Decibel), "dBm", significantDigit, -60, 15, -27);
             // The minimum power row uses the same maximum comparator and upper type as the maximum
             // power row.
-            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MinimumPower, string.Empty, minimumRx1Apply, minumumRx1, null, wavelength, ThresholdComparator.MaximumThreshold, ThresholdType.Upper, true, string.Empty, thresholdIdentifier));
+            measurementThresholds.Add(OtdrOlmThresholdInformation.GetThreshold(Ralsanex.FastReporter.Common.Properties.Resources.MinimumPower, string.Empty, minimumRx1Apply, minumumRx1, null, wavelength, ThresholdComparator.GreaterThen, ThresholdType.Basic, true, string.Empty, thresholdIdentifier));
         }
         #endregion
     }

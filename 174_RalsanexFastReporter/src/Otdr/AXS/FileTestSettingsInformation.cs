@@ -33,7 +33,7 @@ namespace Ralsanex.FastReporter.Otdr.AXS
             this.MacrobendDetectionThreshold = macrobendDetectionThreshold;
             // CWDM and DWDM transmission traces take the WDM end-of-fiber threshold; every other
             // trace type takes the plain one.
-            this.EndOfFiberThreshold = (singlePulseTrace.TraceType == OtdrTraceType.TransmissionCwdm || singlePulseTrace.TraceType == OtdrTraceType.TransmissionDwdm)
+            this.EndOfFiberThreshold = (singlePulseTrace.TraceType == OtdrTraceType.Cwdm || singlePulseTrace.TraceType == OtdrTraceType.Dwdm)
                 ? singlePulseTrace.EventDetectionThresholds.EndOfFiberWDM : singlePulseTrace.EventDetectionThresholds.EndOfFiber;
             // The fiber size is read from the physical fiber characteristics alone, not from the
             // trace.

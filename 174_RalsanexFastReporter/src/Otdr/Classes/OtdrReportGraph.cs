@@ -50,16 +50,16 @@ namespace Ralsanex.FastReporter.Otdr.Classes
             var x = samples.Item1;
             var y = samples.Item2;
             plot.Add.Scatter(x, y, color: Colors.Black).MarkerStyle = MarkerStyle.None;
-            plot.XAxis.Label.Text = OtdrPlug.ServiceRepository.ReportSettings.DistanceUnit.ToString();
-            plot.YAxis.Label.Text = "dB";
+            plot.Axes.Bottom.Label.Text = OtdrPlug.ServiceRepository.ReportSettings.DistanceUnit.ToString();
+            plot.Axes.Left.Label.Text = "dB";
 
             FontStyle fontStyle = new FontStyle() { Name = "Open Sans", Bold = false };
 
-            plot.XAxis.Label.Font = fontStyle;
-            plot.YAxis.Label.Font = fontStyle;
+            plot.Axes.Bottom.Label.FontName = fontStyle.Name; plot.Axes.Bottom.Label.Bold = fontStyle.Bold;
+            plot.Axes.Left.Label.FontName = fontStyle.Name; plot.Axes.Left.Label.Bold = fontStyle.Bold;
 
-            plot.XAxis.Min = x.Min();
-            plot.XAxis.Max = x.Max();
+            plot.Axes.Bottom.Min = x.Min();
+            plot.Axes.Bottom.Max = x.Max();
             // Events and spans index the reduced samples by dividing their sample index by the
             // same range, so the range passed here must equal the one used to reduce the trace.
             AddEvents(plot, trace, range, y);
@@ -115,7 +115,7 @@ namespace Ralsanex.FastReporter.Otdr.Classes
         private static void DrawSpans(Ralsanex.Otdr.SinglePulseTrace trace, Plot plot, double[] noiseSuppressedSamples, int sampleCount)
         {
             // Half a percent of the axis width, used as the length of the span arrows.
-            var offset = 0.5 * plot.XAxis.Width / 100;
+            var offset = 0.5 * plot.Axes.Bottom.Width / 100;
 
             if (trace.EventTable.SpanStartEvent != null)
             {

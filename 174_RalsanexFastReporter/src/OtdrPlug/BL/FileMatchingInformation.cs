@@ -16,8 +16,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
 
                 // Choosing manual matching is also written into the OTDR properties; other rules
                 // are not written back.
-                if (value == FileMatchingRule.ManualFileMatching)
-                    OtdrProperties.CreateInstance().AutomaticFileMatchingRule = (int)FileMatchingRule.ManualFileMatching;
+                if (value == FileMatchingRule.None)
+                    OtdrProperties.CreateInstance().AutomaticFileMatchingRule = (int)FileMatchingRule.None;
             }
         }
 

@@ -33,7 +33,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 var result = AxsFileOperations.LoadAxsFile(filePath, fileDirection, ref testFile);
                 // On failure the plug service is not attached, so the file is never tied to this
                 // plug-in.
-                if (result != LoadFileResult.fileLoaded)
+                if (result != LoadFileResult.LoadedSuccessfully)
                     return result;
 
                 testFile.Service.Add(PlugService);
@@ -53,7 +53,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
         public LoadFileResult LoadFile(KeyValuePair<Guid, string> filePath, KeyValuePair<Guid, JobFileData> fileToAdd, MeasurementDirection fileDirection,
              ref ITestFile testFile)
         {
-            var loadFileResult = LoadFileResult.fileWasReady;
+            var loadFileResult = LoadFileResult.AlreadyOpened;
             var fileConverter = new Ralsanex.Otdr.FileConverter();
 
             // A missing job file returns fileWasReady, not an error, and testFile is left as it
@@ -69,19 +69,19 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 // The first file builds a new job file from the key and path; later files are
                 // added into the existing testFile.
                 testFile = testFile == null ? new OtdrJobFile(otdrData, fileFormat, filePath.Key, filePath.Value, fileToAdd) : new OtdrJobFile(otdrData, fileFormat, filePath.Key, testFile, fileToAdd);
-                loadFileResult = LoadFileResult.fileLoaded;
+                loadFileResult = LoadFileResult.LoadedSuccessfully;
 
                 return GetLoadFileResult(testFile, loadFileResult);
             }
             catch (Exception)
             {
-                return LoadFileResult.fileLoadingError;
+                return LoadFileResult.RecognizedInvalid;
             }
         }
 
         public LoadFileResult LoadFile(string jobPath, string jobId, string jobName, TestPointInformation testPointInformation, ref ITestFile testFile)
         {
-            return LoadFileResult.fileWasReady;
+            return LoadFileResult.AlreadyOpened;
         }
 
         public void MergeMeasurements(List<IMeasurement> measurements)
@@ -93,7 +93,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
 
         public LoadFileResult LoadOtdrFile(string fileName, MeasurementDirection fileDirection, ref ITestFile testFile, bool isReload = false)
         {
-            var loadFileResult = LoadFileResult.fileWasReady;
+            var loadFileResult = LoadFileResult.AlreadyOpened;
             // Reading runs before the matching rule is set, so a failed read still updates the
             // rule.
             ReadFile(fileName, ref testFile, ref loadFileResult, fileDirection, false, isReload);
@@ -130,7 +130,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 if (isJobValidator &&
                     (fileFormat == Ralsanex.Otdr.FileFormat.SorBidirectional || fileFormat == Ralsanex.Otdr.FileFormat.FtbBidirectional))
                 {
-                    loadFileResult = LoadFileResult.fileLoadingError;
+                    loadFileResult = LoadFileResult.RecognizedInvalid;
                     return;
                 }
 
@@ -144,22 +144,22 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 // fixCursorsNeeded instead of fileLoaded and must reload to have them fixed.
                 if (!isReload && !isJobValidator && ((int)fileFormat & 2) == 2 && otdrData.SinglePulseTraces?.Count > 0 &&
                     new EventAnalysis(otdrData.SinglePulseTraces[0]).IsFixCursorsNeeded)
-                    loadFileResult = LoadFileResult.fixCursorsNeeded;
+                    loadFileResult = LoadFileResult.SorFixCursorNeeded;
             }
             catch (UnauthorizedAccessException)
             {
-                loadFileResult = LoadFileResult.noPermissions;
+                loadFileResult = LoadFileResult.InSufficientRightsToOpen;
             }
             catch (COMException)
             {
-                loadFileResult = LoadFileResult.fileLoadingError;
+                loadFileResult = LoadFileResult.RecognizedInvalid;
             }
             catch (Exception)
             {
                 // A noPermissions result already set is kept, not overwritten by a later generic
                 // failure.
-                if (loadFileResult != LoadFileResult.noPermissions)
-                    loadFileResult = LoadFileResult.fileLoadingError;
+                if (loadFileResult != LoadFileResult.InSufficientRightsToOpen)
+                    loadFileResult = LoadFileResult.RecognizedInvalid;
             }
         }
 
@@ -183,13 +183,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
         private LoadFileResult GetLoadFileResult(ITestFile testFile, LoadFileResult loadFileResult)
         {
             // On 64-bit builds a loading error is reported as a wrong file type.
-            if ((ServiceRepository.FeatureController?.IsFr64Bit ?? false) && loadFileResult == LoadFileResult.fileLoadingError)
-                loadFileResult = LoadFileResult.wrongFileType;
+            if ((ServiceRepository.FeatureController?.IsFr64Bit ?? false) && loadFileResult == LoadFileResult.RecognizedInvalid)
+                loadFileResult = LoadFileResult.UnrecognizedFile;
 
             switch (loadFileResult)
             {
-                case LoadFileResult.fileLoaded:
-                case LoadFileResult.fixCursorsNeeded:
+                case LoadFileResult.LoadedSuccessfully:
+                case LoadFileResult.SorFixCursorNeeded:
                     // A loaded result with no test file is returned unchanged and no service is
                     // attached.
                     if (testFile == null)
@@ -220,10 +220,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 if (testFile.Measurements.Count == 0)
                 {
                     testFile = null;
-                    return LoadFileResult.fileLoadingError;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
-                return LoadFileResult.fileLoaded;
+                return LoadFileResult.LoadedSuccessfully;
             }
 
             if (ServiceRepository.FeatureController.OemId == 1)
@@ -231,20 +231,20 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 if (fileFormat == Ralsanex.Otdr.FileFormat.Unknown)
                 {
                     testFile = null;
-                    return LoadFileResult.fileLoadingError;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 testFile = new OtdrFile(otdrData, fileDirection, filePath, false, fileFormat, "", "");
                 if (testFile.Measurements.Count == 0)
                 {
                     testFile = null;
-                    return LoadFileResult.fileLoadingError;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
-                return LoadFileResult.fileLoaded;
+                return LoadFileResult.LoadedSuccessfully;
             }
 
-            return LoadFileResult.fileWasReady;
+            return LoadFileResult.AlreadyOpened;
         }
     }
 }

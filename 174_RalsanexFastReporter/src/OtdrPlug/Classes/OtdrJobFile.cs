@@ -31,7 +31,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // created there receives it.
             jobFileData = job.Value;
             FileFormat = fileFormat;
-            Direction = MeasurementDirection.BiDirection;
+            Direction = MeasurementDirection.Bidir;
             jobFileData.DataReaderObject = otdrData;
             InitMeasurements(otdrData);
             SetFileStatus();
@@ -77,7 +77,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             {
                 foreach (var trace in from s in otdrData.SinglePulseTraces.ToList() orderby s.ExactWavelength select s)
                 {
-                    var measurement = new OtdrMeasurement(trace, this, MeasurementDirection.OneDirection, jobFileData);
+                    var measurement = new OtdrMeasurement(trace, this, MeasurementDirection.AB, jobFileData);
                     Measurements.Add(measurement);
                     bool flag = false;
                     foreach (KeyValuePair<int, List<IMeasurement>> linkedMeasurement in LinkedMeasurements)

@@ -145,7 +145,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // The first B-to-A measurement in the same test file takes priority. The cast assumes
             // every measurement found with that direction is an OtdrMeasurement, and the cast
             // throws if it is not.
-            OtdrMeasurement firstBaMeasurement = (OtdrMeasurement)measurement.TestFile.Measurements.Find(delegate(IMeasurement measure) { return measure.Direction == MeasurementDirection.Ba; });
+            OtdrMeasurement firstBaMeasurement = (OtdrMeasurement)measurement.TestFile.Measurements.Find(delegate(IMeasurement measure) { return measure.Direction == MeasurementDirection.BA; });
 
             if (firstBaMeasurement != null)
             {
@@ -208,7 +208,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
         /// </summary>
         public static ThresholdItemCollection GetMeasurementThresholdAb(IMeasurement measurement)
         {
-            OtdrMeasurement firstAbMeasurement = (OtdrMeasurement)measurement.TestFile.Measurements.Find(delegate(IMeasurement measure) { return measure.Direction == MeasurementDirection.Ab; });
+            OtdrMeasurement firstAbMeasurement = (OtdrMeasurement)measurement.TestFile.Measurements.Find(delegate(IMeasurement measure) { return measure.Direction == MeasurementDirection.AB; });
             ThresholdItemCollection thresholdItemCollection = null;
 
             if (firstAbMeasurement != null)
@@ -299,7 +299,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
         /// </summary>
         private static void UpdateApplicationThresholds(IMeasurement measurement)
         {
-            if (measurement.Direction == MeasurementDirection.Ab || measurement.Direction == MeasurementDirection.Ba)
+            if (measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.BA)
             {
                 // Single-direction measurements are expected to carry a SinglePulseTrace that
                 // already has thresholds; otherwise the cast or Clone throws.
@@ -310,7 +310,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
                 UpdateFileThreshold(currentTrace, objThresholdItemCollection);
             }
-            else if (measurement.Direction == MeasurementDirection.BiDirectional)
+            else if (measurement.Direction == MeasurementDirection.Bidir)
             {
                 BidirectionalTrace currentBidirecTrace = measurement.MeasurementReaderObject as BidirectionalTrace;
                 if (currentBidirecTrace != null)
@@ -341,7 +341,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
         /// </summary>
         private static void RevertApplicationThresholds(IMeasurement measurement)
         {
-            if (measurement.Direction == MeasurementDirection.Ab || measurement.Direction == MeasurementDirection.Ba)
+            if (measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.BA)
             {
                 SinglePulseTrace currentTrace = (SinglePulseTrace)measurement.MeasurementReaderObject;
 
@@ -364,7 +364,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                     currentTrace.IncludeSpanEnd = ((OtdrMeasurement)measurement).MeasurementSpanEnd;
                 }
             }
-            else if (measurement.Direction == MeasurementDirection.BiDirectional)
+            else if (measurement.Direction == MeasurementDirection.Bidir)
             {
                 BidirectionalTrace currentBidirecTrace = measurement.MeasurementReaderObject as BidirectionalTrace;
 

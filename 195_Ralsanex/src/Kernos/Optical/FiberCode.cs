@@ -54,5 +54,11 @@ namespace Ralsanex.Kernos.Optical
 		Min = Unknown,
 		// The IEC fiber categories the OTDR/OLM summary (175) tells apart by core size.
 		CodeMmTypeIa = 203, CodeMmTypeB = 204, CodeMmTypeIIa = 205, CodeMmTypeIIIa = 206, CodeMmTypeIIIb = 207, CodeMmTypeIVa = 208,
+		// The fiber codes the OTDR core (174) reads from a trace: ITU kinds, graded and step index multimode kinds of 50 and
+		// 62.5 um, single mode kinds and the total wave fiber, each with a code of its own.
+		G656 = 209, totalwave = 210, GRIN_50_125 = 211, StepIndex_Grin_62_5_125 = 212, E9 = 213, GL50um = 214, GL62_5um = 215, M50 = 216,
+		M625 = 217, M625A = 218, M625C = 219, S9 = 220, I652 = 221, mm50XXX = 222,
+		// The fiber code the OLTS model (211) gives the power meter threshold elements it writes.
+		SMF_28_GPO_3 = 300,
 	}
 }

@@ -24,5 +24,7 @@ namespace Ralsanex.Kernos.Optical
 		NotDefined = Unspecified, OneDirection = AToB,
 		// Names the link view data (169) reads and sets: a direction not given, from A, and a trace read from B (backward).
 		NotSpecified = Unspecified, FromAToB = AToB, Backward = BToA, RevertedB = BToA,
+		// A loopback measured from fiber A through a connector to fiber B (the OTDR event table, 174).
+		FiberA_Connector_FiberB = 9,
 	}
 }

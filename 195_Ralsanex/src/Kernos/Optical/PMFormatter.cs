@@ -45,6 +45,12 @@ namespace Ralsanex.Kernos.Optical
 			}
 		}
 
+		/// <summary>Unit distances are shown in (set by the OLTS validator, 211, with the OLTS formatter's).</summary>
+		public Unit DistanceUnit { get; set; } = Unit.Meter;
+
+		/// <summary>Whether a distance is shown in the unit that fits its size (set with DistanceUnit).</summary>
+		public bool AutoFormatDistance { get; set; }
+
 		/// <summary>Resolution of losses, in dB.</summary>
 		public decimal LossResolution
 		{

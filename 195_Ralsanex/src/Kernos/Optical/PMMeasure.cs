@@ -134,6 +134,9 @@ namespace Ralsanex.Kernos.Optical
 		/// <summary>Tone the source was modulated with, in hertz.</summary>
 		public double Tone { get; set; }
 
+		/// <summary>Kind of signal measured (continuous or modulated), as the OLTS model (211) copies it.</summary>
+		public string SignalType { get; set; }
+
 		/// <summary>Shared by the readings taken together (the PON wavelengths of one acquisition).</summary>
 		public Guid Link { get; set; }
 

@@ -15,6 +15,8 @@ namespace Ralsanex.Kernos.Optical
 		Power = AbsolutePower,
 		Loss = InsertionLoss,
 		// The names the Results3930 converters (254) use: a reading against a stored reference is relative.
-		Absolute = AbsolutePower, PowerReferenceEnhanced = RelativePower, Reverse = RelativePower
+		Absolute = AbsolutePower, PowerReferenceEnhanced = RelativePower, Reverse = RelativePower,
+		// The OLTS validator (211) reads a reading in dBm as an absolute power.
+		Dbm = AbsolutePower
 	}
 }

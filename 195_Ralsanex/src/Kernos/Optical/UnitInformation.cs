@@ -88,6 +88,9 @@ namespace Ralsanex.Kernos.Optical {
     // data members
 
     [DataMember(IsRequired = false)]
+    /// <summary>The fiber the unit is connected to (the iOLM configuration dialog, 168, sets it with a fiber core size).</summary>
+    public FiberCode FiberCode { get; set; }
+
     public string ModelName {
       get { return modelName; }
       set {

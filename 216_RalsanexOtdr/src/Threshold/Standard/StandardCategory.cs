@@ -11,5 +11,8 @@ namespace Ralsanex.Otdr.Threshold.Standard
         Cabling = 0,
         Application = 1,
         Manufacturer = 2,
+        // The IEC and induced standards the iOLM plug-in (167) lists apart.
+        Iec = 3,
+        Induced = 4,
     }
 }

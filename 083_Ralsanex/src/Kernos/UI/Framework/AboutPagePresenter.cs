@@ -15,6 +15,8 @@ namespace Ralsanex.Kernos.UI.Framework
         {
             m_view = view;
             m_content = content;
+            // The view is filled as the presenter is made (064's about action only makes it).
+            InitializeAboutPageViewContents();
         }
 
         public void InitializeAboutPageViewContents()
@@ -35,6 +37,7 @@ namespace Ralsanex.Kernos.UI.Framework
             m_view.ProductVendorName = m_content.ProductVendorName;
             m_view.ProductVendorAddress = m_content.ProductVendorAddress;
             m_view.ShowHideViewLicenseAgreement = m_content.ViewLicenseAgreementAction != null;
+            m_view.ViewLicenseAgreement -= new EventHandler(OnViewLicenseAgreement);
             m_view.ViewLicenseAgreement += new EventHandler(OnViewLicenseAgreement);
         }
 

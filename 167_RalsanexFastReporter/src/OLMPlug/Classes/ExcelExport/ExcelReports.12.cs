@@ -217,7 +217,7 @@ public partial class ExcelReports
             drEvent = dataRowArray.Length != 0 ? dataRowArray[0] : dt.NewRow();
         }
         BidirectionalPhysicalEvent physicalEvent1 = physicalEvent.PhysicalEvent as BidirectionalPhysicalEvent;
-        ThresholdsValidator thresholdsValidator = new ThresholdsValidator(olmBdrMeasure.Thresholds, physicalEvent.Wavelength, (Measure)olmBdrMeasure, true);
+        ThresholdsValidator thresholdsValidator = new ThresholdsValidator(olmBdrMeasure.Thresholds, physicalEvent.Wavelength, (OlmBidirectionalMeasurement)olmBdrMeasure, true);
         thresholdsValidator.BidirectionalMeasurement = olmBdrMeasure;
         if (baseLinkElement is SubLinkElement)
         {
@@ -234,9 +234,9 @@ public partial class ExcelReports
         }
         else if (physicalEvent1 != null)
         {
-            AddElementLossReflectanceAbOrBa(physicalEvent, physicalEvent1.EventAB, drEvent, (Measure)olmBdrMeasure, fieldMapping, element, thresholdsValidator, MeasurementDirection.AB, (LinkElement)null);
+            AddElementLossReflectanceAbOrBa(physicalEvent, physicalEvent1.EventAB, drEvent, (OlmBidirectionalMeasurement)olmBdrMeasure, fieldMapping, element, thresholdsValidator, MeasurementDirection.AB, (LinkElement)null);
             BuiltElementInformationSummaryPosition(element, drEvent, fieldMapping, MeasurementDirection.AB, elementNumber);
-            AddElementLossReflectanceAbOrBa(physicalEvent, physicalEvent1.EventBA, drEvent, (Measure)olmBdrMeasure, fieldMapping, element, thresholdsValidator, MeasurementDirection.BA, (LinkElement)null);
+            AddElementLossReflectanceAbOrBa(physicalEvent, physicalEvent1.EventBA, drEvent, (OlmBidirectionalMeasurement)olmBdrMeasure, fieldMapping, element, thresholdsValidator, MeasurementDirection.BA, (LinkElement)null);
             BuiltElementInformationSummaryPosition(element, drEvent, fieldMapping, MeasurementDirection.BA, elementNumber);
         }
         if (!OtdrOlmSummaryInformation.IsLinkStartElement(element))

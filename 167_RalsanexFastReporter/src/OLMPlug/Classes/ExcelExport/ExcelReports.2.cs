@@ -90,7 +90,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 if (key.Direction == MeasurementDirection.AB)
                 {
                   if (field.Key == "LinkLengthAtoB")
-                    this.FillLinkLengthForSummary(measurementReaderObject, dataRow, field.Key);
+                    ExcelReports.FillLinkLengthForSummary(measurementReaderObject, dataRow, field.Key);
                   if (field.Key == "LinkLengthPassFailStatusAtoB")
                   {
                     Verdict status = this.GetLinkLengthStatus(key, measurementReaderObject);
@@ -100,7 +100,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 else if (key.Direction == MeasurementDirection.BA)
                 {
                   if (field.Key == "LinkLengthBtoA")
-                    this.FillLinkLengthForSummary(measurementReaderObject, dataRow, field.Key);
+                    ExcelReports.FillLinkLengthForSummary(measurementReaderObject, dataRow, field.Key);
                   if (field.Key == "LinkLengthPassFailStatusBtoA")
                   {
                     Verdict status = this.GetLinkLengthStatus(key, measurementReaderObject);
@@ -457,8 +457,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
             // The row is added before its MatchID and UniqueID are filled, so those helpers see it
             // in the table.
             dt.Rows.Add(dr);
-            this.FillMatchId(dt, measurement, dr);
-            this.FillUniqueId(dt, measurement, dr);
+            ExcelReports.FillMatchId(dt, measurement, dr);
+            ExcelReports.FillUniqueId(dt, measurement, dr);
           }
           if (testFile != null)
             testFile.RemoveRawData();

@@ -181,7 +181,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
 
                     // shouldExcludeUnknown is true until the link end has been seen, so elements
                     // up to and including the first end element report no unknown type.
-                    string elementTypeForCableView = ElementOperations.GetElementType(linkElement, shouldExcludeUnknown: !shouldFillCableTypeDetails);
+                    string elementTypeForCableView = ElementOperations.GetElementType(linkElement, !shouldFillCableTypeDetails);
                     // skipLink and endLink are carried across iterations by reference, so the span
                     // status of each element depends on the elements already visited; the loop
                     // must walk nodes in list order.

@@ -25,6 +25,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
   using Common.DataCutter.ExportFilters;
   using Common.DataCutter.ExportFilters.Contracts;
   using Microsoft.Extensions.Logging;
+  using MeasureState = Ralsanex.Kernos.MeasureState;
 
   /// <summary>
   /// Class to prepare data to export to excel.
@@ -662,7 +663,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 string uniqueId = this.GetUniqueId(measure);
                 // The unique id is escaped because it sits inside a quoted filter expression for
                 // DataTable.Select.
-                DataRow[] dataRowMatches = reportDataSet.Tables["MatchedFilesDetails"].Select("UniqueID='" + uniqueId.ReplaceEscapeChars() + "'");
+                DataRow[] dataRowMatches = reportDataSet.Tables["MatchedFilesDetails"].Select("UniqueID='" + Utilities.ReplaceEscapeChars(uniqueId) + "'");
                 // A measurement with no matched file rows adds no link rows.
                 if (dataRowMatches.Length != 0)
                 {

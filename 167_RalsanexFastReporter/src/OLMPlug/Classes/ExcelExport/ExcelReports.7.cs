@@ -14,7 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using WF = Ralsanex.FastReporter.OLMPlug.Properties.Resources;
+using WF = Ralsanex.FastReporter.iOLM.Properties.Resources;
 using Ralsanex.FastReporter.iOLM.Properties;
 using Ralsanex.FastReporter.OLMPlug.Entity;
 using Ralsanex.FastReporter.OLMPlug.Classes.Export;
@@ -182,7 +182,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                             // In long form a row is keyed by measurement and wavelength. Otherwise
                             // one row per wavelength is shared by all measurements, and later
                             // measurements update it.
-                            if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.LongForm)
+                            if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SNR)
                                 emptyRows = dt.Select("UniqueID='" + Utilities.ReplaceEscapeChars(uniqueId) + "' and wavelength = '" + OtdrFormatter.CurrentFormatter.FormatWavelength(basicThreshold.Wavelength) + "'");
                             else
                                 emptyRows = dt.Select("Wavelength= '" + OtdrFormatter.CurrentFormatter.FormatWavelength(basicThreshold.Wavelength) + "'");
@@ -203,7 +203,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                             // Update mode is used for every layout except long form; it tells the
                             // helpers to update content already in a shared row rather than assign
                             // it fresh.
-                            bool isUpdateRow = BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.LongForm ? false : true;
+                            bool isUpdateRow = BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SNR ? false : true;
 
                             /// Update non-bidirectional thresholds.
                             BasicThreshold nonBidirectionalThreshold = null;
@@ -298,7 +298,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                         if (basicThreshold != null && wavelengths.Contains(OtdrFormatter.CurrentFormatter.FormatWavelength(basicThreshold.Wavelength)))
                         {
                             DataRow[] emptyRows = null;
-                            if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.LongForm)
+                            if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SNR)
                                 emptyRows = dt.Select("UniqueID='" + Utilities.ReplaceEscapeChars(uniqueId) + "' and wavelength = '" + OtdrFormatter.CurrentFormatter.FormatWavelength(basicThreshold.Wavelength) + "'");
                             else
                                 emptyRows = dt.Select("Wavelength= '" + OtdrFormatter.CurrentFormatter.FormatWavelength(basicThreshold.Wavelength) + "'");
@@ -314,7 +314,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                                 dt.Rows.Add(dr);
                             }
 
-                            bool isUpdateRow = BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.LongForm ? false : true;
+                            bool isUpdateRow = BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SNR ? false : true;
 
                             /// Update non-bidirectional thresholds.
                             BasicThreshold nonBidirectionalThreshold = null;
@@ -394,7 +394,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                         wavelength = OtdrFormatter.CurrentFormatter.FormatWavelength(olmMeasure.OtdrParameters[0].Wavelength);
                     }
                     DataRow[] emptyRows = null;
-                    if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.LongForm)
+                    if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SNR)
                         emptyRows = dt.Select("UniqueID='" + Utilities.ReplaceEscapeChars(uniqueId) + "' and wavelength = '" + wavelength + "'");
                     else
                         emptyRows = dt.Select("Wavelength= '" + wavelength + "'");
@@ -410,7 +410,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                         dt.Rows.Add(dr);
                     }
 
-                    bool isUpdateRow = BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.LongForm ? false : true;
+                    bool isUpdateRow = BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SNR ? false : true;
 
                     AddWavelengthInDependentDataInThresholdsTable(fieldMapping, dr, uniqueId, thresholds,
                         basicThreshold, linkElements, measurement.Direction, isUpdateRow);
@@ -487,7 +487,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
             {
                 double wl = AnalyzedWavelength[i];
                 DataRow[] emptyRows = null;
-                if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.LongForm)
+                if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SNR)
                 {
                     // When the table has a standard-name column, each standard gets its own row
                     // per wavelength. Without that column all standards share the wavelength row.
@@ -536,7 +536,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 // same row.
                 List<ThresholdValue> lstStandardValues1 = standardValues.Where(r =>
                 (((r.FiberTypes & fiberType) == fiberType) && r.Wavelength.IsAny)).ToList();
-                bool isUpdateRow = BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.LongForm ? false : true;
+                bool isUpdateRow = BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SNR ? false : true;
 
                 if (lstStandardValues.Count > 0)
                 {

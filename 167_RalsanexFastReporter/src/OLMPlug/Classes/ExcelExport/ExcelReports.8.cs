@@ -55,7 +55,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                     // In per-event mode each measurement has its own rows, found by UniqueID and
                     // wavelength; otherwise one row per wavelength is shared across measurements
                     // and only updated.
-                    if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.PerEvent)
+                    if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SNR)
                     {
                         // The standard name is part of the key only when the table has that
                         // column, so rows of different standards at the same wavelength are kept
@@ -102,7 +102,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                     }
                     // In shared mode rows are updated rather than overwritten, and they carry no
                     // match id or UniqueID of their own.
-                    bool isUpdateRow = BaseServiceRepository.ReportConfigurations.DisplayThresholds != DisplayThresholdType.PerEvent;
+                    bool isUpdateRow = BaseServiceRepository.ReportConfigurations.DisplayThresholds != DisplayThresholdType.SNR;
                     AddStandardWavelengthDependentDataInThresholdsTable(fieldMapping, drCurrentAuxiliaryThresholds, uniqueId, applicableThresholds, l, isUpdateRow);
                     if (!isUpdateRow)
                     {
@@ -131,7 +131,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
             foreach (double l in olmMeasure.WavelengthsUsed)
             {
                 DataRow[] dr = null;
-                if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.PerEvent)
+                if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SNR)
                 {
                     if (dt.Columns.Contains("ThresholdsStandardName"))
                     {
@@ -170,7 +170,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 // Only thresholds marked for any wavelength are used here.
                 var applicableThresholds = standardValues.Where(r =>
                     (r.FiberTypes & olmMeasure.FiberTypes) == olmMeasure.FiberTypes && r.Wavelength.IsAny).ToList();
-                bool isUpdateRow = BaseServiceRepository.ReportConfigurations.DisplayThresholds != DisplayThresholdType.PerEvent;
+                bool isUpdateRow = BaseServiceRepository.ReportConfigurations.DisplayThresholds != DisplayThresholdType.SNR;
                 AddStandardWavelengthInDependentDataInThresholdsTable(fieldMapping, drCurrentAuxiliaryThresholds, uniqueId, applicableThresholds, l, isUpdateRow);
                 if (!isUpdateRow)
                 {
@@ -230,7 +230,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 }
                 else if (temp.Key == "MaxAttenuationFail")
                 {
-                    var threshold = applicableThresholds.FirstOrDefault(c => c.Kind == ValueKind.FiberAttenuation);
+                    var threshold = applicableThresholds.FirstOrDefault(c => c.Kind == ValueKind.Attenuation);
                     if (threshold != null && threshold.IsEnabled)
                     {
                         // The fail limit is multiplied by 1000 before formatting, so a limit of
@@ -270,7 +270,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 }
                 else if (temp.Key == "ReflectanceFail")
                 {
-                    var threshold = applicableThresholds.FirstOrDefault(c => c.Kind == ValueKind.Reflectance);
+                    var threshold = applicableThresholds.FirstOrDefault(c => c.Kind == ValueKind.ConnectorReflectance);
                     if (threshold != null && threshold.IsEnabled)
                     {
                         AssignOrUpdateDataRowContent(dr, temp.Key, threshold.Fail.ToString("F" + reflectanceSignificantValue), isUpdateRow);
@@ -304,7 +304,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 }
                 else if (temp.Key == "MaxLinkORLFail")
                 {
-                    var threshold = applicableThresholds.FirstOrDefault(c => c.Kind == ValueKind.Orl);
+                    var threshold = applicableThresholds.FirstOrDefault(c => c.Kind == ValueKind.LinkOrl);
                     if (threshold != null && threshold.IsEnabled)
                     {
                         AssignOrUpdateDataRowContent(dr, temp.Key, threshold.Fail.ToString("F" + orlSignificantValue), isUpdateRow);
@@ -314,7 +314,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                 }
                 else if (temp.Key == "MaxLinkLengthFail")
                 {
-                    var threshold = applicableThresholds.FirstOrDefault(c => c.Kind == ValueKind.LinkFiberLength);
+                    var threshold = applicableThresholds.FirstOrDefault(c => c.Kind == ValueKind.LinkLength);
                     if (threshold != null && threshold.IsEnabled)
                     {
                         bool autoFormatUsed = OtdrFormatter.CurrentFormatter.AutoFormatDistance;

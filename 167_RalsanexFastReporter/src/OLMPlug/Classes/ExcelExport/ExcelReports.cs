@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
+using Convert = System.Convert;
 namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
 {
   public partial class ExcelReports
@@ -742,7 +743,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
                   else if (baseLinkElement is SubLinkElement)
                   {
                     // A sub-element is judged against the thresholds of its parent link element.
-                    LinkElement activeLinkElement = this.GetLinkElementFromSubElement(baseLinkElement as SubLinkElement);
+                    LinkElement activeLinkElement = ExcelReports.GetLinkElementFromSubElement(baseLinkElement as SubLinkElement);
                     obj1 = OtdrOlmStatusCalculation.GetVerdictFromMeasureState(thresholdsValidator.ValidateLoss(activeLinkElement, physicalEvent.PhysicalEvent.Loss));
                   }
                 }

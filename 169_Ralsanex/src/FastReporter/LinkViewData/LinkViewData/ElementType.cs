@@ -56,8 +56,6 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         // changes an element's type by (as the OLM model's LinkElementType).
         UNKNOWN = Unknown, CONNECTOR = Connector, MACROBEND = Macrobend, OUT_OF_RANGE = OutOfRange, SPLICE = Splice, SPLITTER = Splitter,
         FiberInReflectionLoss = Connector, GroupLoss = Macrobend, GroupReflectance = Splitter, LocalOpticalReflectance = OutOfRange,
-        LocalReflectance = Splice, Nonreflective = Unknown,
-        // The element that starts a horizontal (cable) span, as the OTDR/OLM element table (175) names it.
-        HorizontalSpanStart = Cable
+        LocalReflectance = Splice, Nonreflective = Unknown
     }
 }

@@ -241,7 +241,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                 // The events are reversed when locations run right to left, so the loop still sees
                 // them in the order the nearest-match search expects.
-                if (otdrTrace.FiberInformation.LocationsDirection == LocationsDirection.RightToLeft)
+                if (otdrTrace.FiberInformation.LocationsDirection == LocationsDirection.BToA)
                     Array.Reverse(events);
 
                 for (int i = 0; i < events.Length; i++)

@@ -17,6 +17,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
     using OtdrBaseFileProcessing = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing;
     using Resource = Ralsanex.FastReporter.Otdr.Properties.Resource;
     using Resources = Ralsanex.FastReporter.Common.Properties.Resources;
+using Convert = System.Convert;
 
     /// <summary>
     /// The class defines the Event Table.
@@ -236,7 +237,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 {
                     if (measurement is OtdrMeasurement || measurement is BidirectionalMeasurement)
                     {
-                        if (measurement.Direction == MeasurementDirection.AToBAndBToA)
+                        if (measurement.Direction == MeasurementDirection.AB_BA)
                         {
                             var measurementDt = (DataTable)measurement.MeasurementResultData["Measurement Details Table"];
                             var subEventsTable = (DataTable)measurement.MeasurementResultData["Measurement Sub Events Table"];
@@ -271,7 +272,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                         }
                         else
                         {
-                            if (measurement.Direction == MeasurementDirection.UnknownFiberAToB || measurement.Direction == MeasurementDirection.UnknownFiberBToA)
+                            if (measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.BA)
                             {
                                 var measurementDt = (DataTable)measurement.MeasurementResultData["Measurement Details Table"];
                                 var sectionsDt = (DataTable)measurement.MeasurementResultData["Measurement Sections Table"];
@@ -280,7 +281,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                 // B to A traces are reverted only when some A to B trace is also
                                 // selected. When they are the only traces, they keep their own
                                 // order.
-                                if (measurement.Direction == MeasurementDirection.UnknownFiberBToA && !this.isOnlyTraceBaSelected)
+                                if (measurement.Direction == MeasurementDirection.BA && !this.isOnlyTraceBaSelected)
                                 {
                                     if (!OtdrEventMatching.IsBARevertSupported(measurement.MeasurementReaderObject))
                                     {
@@ -338,7 +339,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                         if (isRef)
                         {
-                            if (measurement.MeasurementType == "OTDR" && direction == MeasurementDirection.UnknownFiberAToB)
+                            if (measurement.MeasurementType == "OTDR" && direction == MeasurementDirection.AB)
                             {
                                 row[Resources.Identifiers] = row[Resources.Identifiers] + "(Ref)";
                                 break;
@@ -378,7 +379,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             foreach (var measurement in measurementsAfterCreatingBidirectional)
             {
                 // Any one trace that is not B to A makes the selection mixed.
-                if (isOnlyBa && measurement.Direction != MeasurementDirection.UnknownFiberBToA)
+                if (isOnlyBa && measurement.Direction != MeasurementDirection.BA)
                 {
                     isOnlyBa = false;
                 }
@@ -516,7 +517,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                     row[Resources.Identifiers] = measurementTable.Rows[0][Resources.Identifiers];
                     measurementId = Convert.ToInt32(detailsRow["MeasurementID"]);
-                    direction = MeasurementDirection.UnknownFiberAToB;
+                    direction = MeasurementDirection.AB;
                     measurement = (IMeasurement)detailsRow["Measurement_Object"];
 
                     row["MeasurementID"] = i;
@@ -542,7 +543,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                     row[Resources.Identifiers] = measurementTable.Rows[0][Resources.Identifiers];
                     measurementId = Convert.ToInt32(detailsRow["MeasurementID"]);
-                    direction = MeasurementDirection.UnknownFiberBToA;
+                    direction = MeasurementDirection.BA;
                     measurement = (IMeasurement)detailsRow["Measurement_Object"];
                     row["MeasurementID"] = i;
                     row[Resource.EventTable_Pass_FailColumn] = detailsRow[Resource.EventTable_Pass_FailColumn];
@@ -578,7 +579,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 measurement = (IMeasurement)detailsRow["Measurement_Object"];
                 direction = (MeasurementDirection)detailsRow[Resource.EventTable_DirectionColumn];
 
-                if (direction == MeasurementDirection.UnknownFiberBToA)
+                if (direction == MeasurementDirection.BA)
                 {    
                     row["OnlyB_A"] = true;
                 }
@@ -670,24 +671,24 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     // Checks whether this measurement already holds a row with the matched number.
                     // A second event must not merge into a number that is already taken, so it
                     // gets a new number instead.
-                    if (this.DtEvents.Rows.Find(new object[] { eventPositionNumber, i, MeasurementDirection.UnknownFiberAToB, true }) != null)
+                    if (this.DtEvents.Rows.Find(new object[] { eventPositionNumber, i, MeasurementDirection.AB, true }) != null)
                     {
                         isEventAdded = true;
                     }
-                    else if (this.DtEvents.Rows.Find(new object[] { eventPositionNumber, i, MeasurementDirection.Bidirectional, true }) != null)
+                    else if (this.DtEvents.Rows.Find(new object[] { eventPositionNumber, i, MeasurementDirection.Bidir, true }) != null)
                     {
                         isEventAdded = true;
                     }
 
                     if (isMatched && !isEventAdded)
                     {
-                        row = this.ModifyEvent(eventRow, isBidirectional, MeasurementDirection.Bidirectional, i, this.DtEvents, eInfo, false, measurement);
+                        row = this.ModifyEvent(eventRow, isBidirectional, MeasurementDirection.Bidir, i, this.DtEvents, eInfo, false, measurement);
                     }
                     else
                     {
                         if (isDisplay)
                         {
-                            row = this.AddNewEvent(eventRow, isBidirectional, MeasurementDirection.Bidirectional, i, this.DtEvents, measurement, ref eInfo, false);
+                            row = this.AddNewEvent(eventRow, isBidirectional, MeasurementDirection.Bidir, i, this.DtEvents, measurement, ref eInfo, false);
                         }
                         else
                         {
@@ -703,9 +704,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     row["MeasurementID"] = i;
                     row["In Trace"] = true;
                     row["Consider For Selected Same Type"] = true;
-                    row[Resource.EventTable_DirectionColumn] = MeasurementDirection.Bidirectional;
+                    row[Resource.EventTable_DirectionColumn] = MeasurementDirection.Bidir;
 
-                    var existingRow = this.DtEvents.Rows.Find(new object[] { (int)row["EventPosition"], i, MeasurementDirection.Bidirectional, true });
+                    var existingRow = this.DtEvents.Rows.Find(new object[] { (int)row["EventPosition"], i, MeasurementDirection.Bidir, true });
                     bool isEventReplaced = false;
                     if (existingRow != null)
                     {
@@ -732,7 +733,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     {
                         var isSectionRowPresent = this.AddSectionRow(sectionRow, isBidirectional, this.DtSections);
                         isSectionRowPresent["MeasurementID"] = i;
-                        isSectionRowPresent[Resource.EventTable_DirectionColumn] = MeasurementDirection.Bidirectional;
+                        isSectionRowPresent[Resource.EventTable_DirectionColumn] = MeasurementDirection.Bidir;
                         isSectionRowPresent["In Trace"] = true;
                         isSectionRowPresent["isDisplay"] = isDisplay;
                         this.DtSections.Rows.Add(isSectionRowPresent);
@@ -741,7 +742,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     // The combined row is written first, and the A to B and B to A rows are then
                     // built from the same source event. All three share one EventPosition and
                     // differ only in direction.
-                    this.fillA_BEvent(i, sectionTable, isBidirectional, traceAtoBSectionTable, traceAtoBEventTable, measurementId, MeasurementDirection.UnknownFiberAToB, measurement, eventRow, ref eInfo, row);
+                    this.fillA_BEvent(i, sectionTable, isBidirectional, traceAtoBSectionTable, traceAtoBEventTable, measurementId, MeasurementDirection.AB, measurement, eventRow, ref eInfo, row);
 
                     this.fillB_AEvent(
                         i,
@@ -751,7 +752,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                         traceBtoAEventTable,
                         measurementId,
                         maxPosition,
-                        MeasurementDirection.UnknownFiberBToA,
+                        MeasurementDirection.BA,
                         measurement,
                         eventRow,
                         ref eInfo,
@@ -816,7 +817,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         /// <param name="bdrRow">The BDR row.</param>
         private void fillA_BEvent(int i, DataTable sectionTable, bool isBidirectional, DataTable traceAbSectionTable, DataTable traceAbEventTable, int measurementId, MeasurementDirection measurementDirection, IMeasurement measurement, DataRow row, ref EventInfo eInfo, DataRow bdrRow)
         {
-            var existingRow = this.ModifyEvent(row, isBidirectional, MeasurementDirection.Bidirectional, i, this.DtEvents, eInfo, true, measurement);
+            var existingRow = this.ModifyEvent(row, isBidirectional, MeasurementDirection.Bidir, i, this.DtEvents, eInfo, true, measurement);
 
             // Finds the A to B part of the combined event on the A to B trace. When it is missing,
             // the combined row's own A to B values are used, and In Trace is false.
@@ -861,7 +862,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
             existingRow["Consider For Selected Same Type"] = false;
 
-            var oldEventRow = this.DtEvents.Rows.Find(new object[] { (int)existingRow["EventPosition"], i, MeasurementDirection.UnknownFiberAToB, true });
+            var oldEventRow = this.DtEvents.Rows.Find(new object[] { (int)existingRow["EventPosition"], i, MeasurementDirection.AB, true });
             if (oldEventRow != null)
             {
                 this.DtEvents.Rows.Remove(oldEventRow);
@@ -1016,7 +1017,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             ref EventInfo eInfo,
             DataRow bdrRow)
         {
-            var existingRow = this.ModifyEvent(row, isBidirectional, MeasurementDirection.Bidirectional, i, this.DtEvents, eInfo, true, measurement);
+            var existingRow = this.ModifyEvent(row, isBidirectional, MeasurementDirection.Bidir, i, this.DtEvents, eInfo, true, measurement);
 
             var tempTrace = (row["Event_Object"] as BidirectionalPhysicalEvent)?.EventBA as PhysicalEvent;
             var bdrTrace = measurement.MeasurementReaderObject as BidirectionalTrace;
@@ -1065,7 +1066,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             }
 
             existingRow["Consider For Selected Same Type"] = false;
-            var oldEventRow = this.DtEvents.Rows.Find(new object[] { (int)existingRow["EventPosition"], i, MeasurementDirection.UnknownFiberBToA, true });
+            var oldEventRow = this.DtEvents.Rows.Find(new object[] { (int)existingRow["EventPosition"], i, MeasurementDirection.BA, true });
             if (oldEventRow != null)
             {
                 this.DtEvents.Rows.Remove(oldEventRow);
@@ -1146,7 +1147,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         {
             var measurementId = 0;
             var isReferenceMeasurement = false;
-            var measurementDirection = MeasurementDirection.Bidirectional;
+            var measurementDirection = MeasurementDirection.Bidir;
             IMeasurement measurement = null;
             this.FillMeasurementInformation(i, measurementTable, isDisplay, ref measurementId, ref isReferenceMeasurement, ref measurementDirection, ref measurement);
             this.FillSubEventInformation(i, subEventTable, measurement, true);
@@ -1347,13 +1348,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 bool isEventAdded = false;
                 // The duplicate check applies only when matching by position. Index matching
                 // assigns numbers directly.
-                if (this.otdrProperties.EventMatchingMethod == Ralsanex.FastReporter.LinkViewData.LinkViewData.MatchingType.EventPosition)
+                if (this.otdrProperties.EventMatchingMethod == Ralsanex.FastReporter.LinkViewData.LinkViewData.MatchingType.ByPosition)
                 {
                     if (this.DtEvents.Rows.Find(new object[] { eventPositionNumber, i, measurementDirection, true }) != null)
                     {
                         isEventAdded = true;
                     }
-                    else if (this.DtEvents.Rows.Find(new object[] { eventPositionNumber, i, MeasurementDirection.Bidirectional, true }) != null)
+                    else if (this.DtEvents.Rows.Find(new object[] { eventPositionNumber, i, MeasurementDirection.Bidir, true }) != null)
                     {
                         isEventAdded = true;
                     }
@@ -1361,11 +1362,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                 if (isMatched && !isEventAdded)
                 {
-                    displayRow = this.ModifyEvent(row, isBidirectional, MeasurementDirection.Bidirectional, i, this.DtEvents, eInfo, false, measurement);
+                    displayRow = this.ModifyEvent(row, isBidirectional, MeasurementDirection.Bidir, i, this.DtEvents, eInfo, false, measurement);
                 }
                 else
                 {
-                    displayRow = this.AddNewEvent(row, isBidirectional, MeasurementDirection.Bidirectional, i, this.DtEvents, measurement, ref eInfo, isReferenceMeasurement);
+                    displayRow = this.AddNewEvent(row, isBidirectional, MeasurementDirection.Bidir, i, this.DtEvents, measurement, ref eInfo, isReferenceMeasurement);
                 }
 
                 displayRow["isDisplay"] = true;
@@ -1377,7 +1378,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 if (ServiceRepository.MeasurementSelectionService.SelectedMeasurements.Count == 1)
                 {
                     var eInfo = new EventInfo();
-                    displayRow = this.AddNewEvent(row, isBidirectional, MeasurementDirection.Bidirectional, i, this.DtEvents, measurement, ref eInfo, isReferenceMeasurement);
+                    displayRow = this.AddNewEvent(row, isBidirectional, MeasurementDirection.Bidir, i, this.DtEvents, measurement, ref eInfo, isReferenceMeasurement);
                     displayRow["isDisplay"] = true;
                 }
                 else
@@ -1416,7 +1417,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         {
             var measurementId = 0;
             var isReferenceMeasurement = false;
-            var measurementDirection = MeasurementDirection.Bidirectional;
+            var measurementDirection = MeasurementDirection.Bidir;
             IMeasurement measurement = null;
             this.FillMeasurementInformation(i, measurementTable, isDisplay, ref measurementId, ref isReferenceMeasurement, ref measurementDirection, ref measurement);
             this.FillSubEventInformation(i, subEventTable, measurement, false);
@@ -1665,13 +1666,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
             switch (direction)
             {
-                case MeasurementDirection.UnknownFiberAToB:
+                case MeasurementDirection.AB:
                     eventRow[Resource.Position] = row["Position A->B"];
                     break;
-                case MeasurementDirection.UnknownFiberBToA:
+                case MeasurementDirection.BA:
                     eventRow[Resource.Position] = row["Position B->A;"];
                     break;
-                case MeasurementDirection.Bidirectional:
+                case MeasurementDirection.Bidir:
                     eventRow[Resource.Position] = position;
                     break;
             }
@@ -1756,7 +1757,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 {
                     var subEventType = (OtdrEnums.EventTypeName)subEventRow["Type"];
                     if (subEventType == OtdrEnums.EventTypeName.ReflectiveFault
-                        || subEventType == OtdrEnums.EventTypeName.LinearFault
+                        || subEventType == OtdrEnums.EventTypeName.Unknown
                         || subEventType == OtdrEnums.EventTypeName.Echo
                         || subEventType == OtdrEnums.EventTypeName.PossibleEcho)
                     {
@@ -1811,14 +1812,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             eventRow["Event Type"] = row["Event Type"];
             switch (direction)
             {
-                case MeasurementDirection.UnknownFiberAToB:
+                case MeasurementDirection.AB:
                     eventRow[Resource.Position] = row["Position A->B"];
                     break;
-                case MeasurementDirection.UnknownFiberBToA:
+                case MeasurementDirection.BA:
                     eventRow[Resource.Position] = row["Position B->A;"];
                     break;
-                case MeasurementDirection.Bidirectional:
-                case MeasurementDirection.AToBAndBToA:
+                case MeasurementDirection.Bidir:
+                case MeasurementDirection.AB_BA:
                     eventRow[Resource.Position] = position;
                     break;
             }
@@ -1852,7 +1853,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             eInfo.ContainerForReflectiveAndNonReflectiveEvent = containerEvents;
             eInfo.ReflectiveEvents = reflectiveEvents;
             eInfo.NonReflectiveEvents = nonReflectiveEvents;
-            if (this.otdrProperties.EventMatchingMethod == Ralsanex.FastReporter.LinkViewData.LinkViewData.MatchingType.EventPosition)
+            if (this.otdrProperties.EventMatchingMethod == Ralsanex.FastReporter.LinkViewData.LinkViewData.MatchingType.ByPosition)
             {
                 // Position matching: a new position gets the next number. A position already
                 // listed reuses its 1-based index, which may differ from the number first stored
@@ -2736,7 +2737,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         {
             // A B to A trace that will be reverted swaps roles: its span end marks the start in A
             // to B order.
-            if (!this.IsOnlyBaTraceSelected && measurementDirection == MeasurementDirection.UnknownFiberBToA)
+            if (!this.IsOnlyBaTraceSelected && measurementDirection == MeasurementDirection.BA)
             {
                 this.SetSpanStartAndSpanEndBa(measurementRow, eventIndex, eStatus);
                 return;
@@ -2910,7 +2911,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 else
                 {
                     spanStartPosition = OtdrBaseFileProcessing.GetSpanStartEventPosition(this.eventManagement.ReferenceMeasurement);
-                    spanEndPosition = OtdrBaseFileProcessing.GetSpanEndEventPosition(this.eventManagement.ReferenceMeasurement, MeasurementDirection.Bidirectional);
+                    spanEndPosition = OtdrBaseFileProcessing.GetSpanEndEventPosition(this.eventManagement.ReferenceMeasurement, MeasurementDirection.Bidir);
                 }
             }
 
@@ -3057,7 +3058,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                         if (!eInfo.IsSameType || hasReflectance
                             || eventType == OtdrEnums.EventTypeName.PossibleEcho
-                            || eventType == OtdrEnums.EventTypeName.LinearFault
+                            || eventType == OtdrEnums.EventTypeName.Unknown
                             || eventType == OtdrEnums.EventTypeName.Echo
                             || eventType == OtdrEnums.EventTypeName.Splitter
                             || eventType == OtdrEnums.EventTypeName.ReflectiveFault)
@@ -3245,7 +3246,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                     if (measurement1.MeasurementType == "OTDR")
                     {
-                        if (measurement1.Direction == MeasurementDirection.UnknownFiberAToB || measurement1.Direction == MeasurementDirection.UnknownFiberBToA)
+                        if (measurement1.Direction == MeasurementDirection.AB || measurement1.Direction == MeasurementDirection.BA)
                         {
                             for (var macroContent = rowcntr + 1; macroContent < rows.Length; macroContent++)
                             {
@@ -3258,7 +3259,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                 {
                                     if (measurement2.MeasurementType == "OTDR")
                                     {
-                                        if (measurement2.Direction == MeasurementDirection.UnknownFiberAToB || measurement2.Direction == MeasurementDirection.UnknownFiberBToA)
+                                        if (measurement2.Direction == MeasurementDirection.AB || measurement2.Direction == MeasurementDirection.BA)
                                         {
                                             if (measurement2.Direction == measurement1.Direction)
                                             {
@@ -3655,7 +3656,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                 // A bidirectional row takes the overall status, a one-way row
                                 // takes that trace's status, and any other direction keeps its
                                 // value.
-                                row[Resource.EventTable_Pass_FailColumn] = (MeasurementDirection)row[Resource.EventTable_DirectionColumn] == MeasurementDirection.Bidirectional ? iMeasurement.Status : (MeasurementDirection)row[Resource.EventTable_DirectionColumn] == MeasurementDirection.UnknownFiberAToB ? MeasurementStatus.GetTraceStatus(iMeasurement, MeasurementDirection.UnknownFiberAToB) : (MeasurementDirection)row[Resource.EventTable_DirectionColumn] == MeasurementDirection.UnknownFiberBToA ? MeasurementStatus.GetTraceStatus(iMeasurement, MeasurementDirection.UnknownFiberBToA) : (object)row[Resource.EventTable_Pass_FailColumn]; // For pass/fail result
+                                row[Resource.EventTable_Pass_FailColumn] = (MeasurementDirection)row[Resource.EventTable_DirectionColumn] == MeasurementDirection.Bidir ? iMeasurement.Status : (MeasurementDirection)row[Resource.EventTable_DirectionColumn] == MeasurementDirection.AB ? MeasurementStatus.GetTraceStatus(iMeasurement, MeasurementDirection.AB) : (MeasurementDirection)row[Resource.EventTable_DirectionColumn] == MeasurementDirection.BA ? MeasurementStatus.GetTraceStatus(iMeasurement, MeasurementDirection.BA) : (object)row[Resource.EventTable_Pass_FailColumn]; // For pass/fail result
                             }
                         }
                     }
@@ -3669,7 +3670,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         private bool IsCorrectCurrentEventType(OtdrEnums.EventTypeName currentEventType)
         {
             return currentEventType == OtdrEnums.EventTypeName.PossibleEcho ||
-                   currentEventType == OtdrEnums.EventTypeName.LinearFault ||
+                   currentEventType == OtdrEnums.EventTypeName.Unknown ||
                    currentEventType == OtdrEnums.EventTypeName.Splitter ||
                    currentEventType == OtdrEnums.EventTypeName.Echo ||
                    currentEventType == OtdrEnums.EventTypeName.ReflectiveFault;
@@ -3682,7 +3683,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         private bool IsCorrectEventInfo(EventInfo eInfo)
         {
             return eInfo.EventType == OtdrEnums.EventTypeName.PossibleEcho ||
-                   eInfo.EventType == OtdrEnums.EventTypeName.LinearFault ||
+                   eInfo.EventType == OtdrEnums.EventTypeName.Unknown ||
                    eInfo.EventType == OtdrEnums.EventTypeName.Echo ||
                    eInfo.EventType == OtdrEnums.EventTypeName.ReflectiveFault;
         }

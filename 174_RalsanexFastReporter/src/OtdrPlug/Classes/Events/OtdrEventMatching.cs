@@ -78,7 +78,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 {
                     foreach (PhysicalEvent phyEvent in measurement1.PhysicalEvents)
                     {
-                        if (phyEvent.Type == EventType.Merge || phyEvent.Type == EventType.Discontinuity)
+                        if (phyEvent.Type == EventType.Merged || phyEvent.Type == EventType.Fault)
                         {
                             isRevertSupport = false;
                             break;

@@ -41,9 +41,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
         {
             // NO_TEST on either side wins outright, so once any measurement is untested the table
             // status stays NO_TEST whatever follows.
-            if (verdict == Verdict.NO_TEST || eventTableStatus == Verdict.NO_TEST)
+            if (verdict == Verdict.NotTested || eventTableStatus == Verdict.NotTested)
             {
-                eventTableStatus = Verdict.NO_TEST;
+                eventTableStatus = Verdict.NotTested;
                 return;
             }
 
@@ -52,32 +52,32 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             // PASS, then FAIL.
             switch (verdict)
             {
-                case Verdict.PASS:
-                    if (eventTableStatus == Verdict.PASS || eventTableStatus == Verdict.WAIVE)
+                case Verdict.Pass:
+                    if (eventTableStatus == Verdict.Pass || eventTableStatus == Verdict.Warning)
                     {
-                        eventTableStatus = Verdict.PASS;
+                        eventTableStatus = Verdict.Pass;
                         return;
                     }
                     break;
-                case Verdict.FAIL:
-                    if (eventTableStatus == Verdict.FAIL || eventTableStatus == Verdict.PASS || eventTableStatus == Verdict.WAIVE)
+                case Verdict.Fail:
+                    if (eventTableStatus == Verdict.Fail || eventTableStatus == Verdict.Pass || eventTableStatus == Verdict.Warning)
                     {
-                        eventTableStatus = Verdict.FAIL;
+                        eventTableStatus = Verdict.Fail;
                         return;
                     }
                     break;
                 // A WAIVE verdict never overrides a PASS or FAIL status that is already set. It
                 // only keeps a WAIVE status as WAIVE.
-                case Verdict.WAIVE:
-                    if (eventTableStatus == Verdict.WAIVE)
+                case Verdict.Warning:
+                    if (eventTableStatus == Verdict.Warning)
                     {
-                        eventTableStatus = Verdict.WAIVE;
+                        eventTableStatus = Verdict.Warning;
                         return;
                     }
 
-                    if (eventTableStatus == Verdict.PASS)
+                    if (eventTableStatus == Verdict.Pass)
                     {
-                        eventTableStatus = Verdict.PASS;
+                        eventTableStatus = Verdict.Pass;
                         return;
                     }
                     break;
@@ -88,9 +88,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
             // This is reached only when the switch breaks without assigning. A FAIL status is kept
             // as it is, and any other status is left untouched.
-            if (eventTableStatus == Verdict.FAIL)
+            if (eventTableStatus == Verdict.Fail)
             {
-                eventTableStatus = Verdict.FAIL;
+                eventTableStatus = Verdict.Fail;
             }
         }
 
@@ -530,7 +530,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 var sectionCounter = 1;
                 foreach (DataRow row in biDirEventTable.Rows)
                 {
-                    FillEventDataPerRowInExcelTable(dt, eventTableMappingColumns, measurement, row, MeasurementDirection.Bidirectional,
+                    FillEventDataPerRowInExcelTable(dt, eventTableMappingColumns, measurement, row, MeasurementDirection.Bidir,
                                                     sectionCounter, ref cumulativeLoss, ref lossAbForAverage, ref lossBaForAverage);
                     // The filter puts Event ID in brackets because the column name contains a
                     // space. The section table links a section to the event it follows.
@@ -543,7 +543,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     {
                         FillSectionDataPerRowInExcelTable(dt, eventTableMappingColumns, measurement,
                                                           nextSectionArray[0],
-                                                          MeasurementDirection.Bidirectional, sectionCounter,
+                                                          MeasurementDirection.Bidir, sectionCounter,
                                                           ref cumulativeLoss, ref lossAbForAverage, ref lossBaForAverage);
                     }
 
@@ -613,7 +613,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             double lossAbForAverage = double.NaN, lossBaForAverage = double.NaN, sectionLengthAb = double.NaN, sectionLengthBa = double.NaN, attenuationAb = double.NaN, attenuationBa = double.NaN;
             var wavelength = ((IExtendedMeasurement)measurement).MeasurementWavelength;
             var type = measurement.MeasurementType;
-            if (direction == MeasurementDirection.Bidirectional)
+            if (direction == MeasurementDirection.Bidir)
             {
                 // Bidirectional rows hold per-direction values. Those values are NaN for one-way
                 // sections.
@@ -711,8 +711,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         // B-to-A and average columns empty, and the reverse holds for B-to-A.
                         switch (direction)
                         {
-                            case MeasurementDirection.Bidirectional:
-                            case MeasurementDirection.BD:
+                            case MeasurementDirection.Bidir:
                                 switch (item.Key)
                                 {
                                     case "SectionLoss": sectionRow["SectionLoss"] = lossValue; break;

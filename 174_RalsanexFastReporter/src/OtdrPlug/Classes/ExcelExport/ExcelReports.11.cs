@@ -47,7 +47,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             OtdrEnums.EventTypeName eventBA = row.Table.Columns.Contains("Type_B_A") ? (OtdrEnums.EventTypeName)row["Type_B_A"] : eventType;
             // Span_Type is stored in a form that must parse as an EventStatus name or value. A
             // value that does not parse makes Enum.Parse throw.
-            OtdrEnums.EventStatus spanType = (EventStatus)Enum.Parse(typeof(EventStatus), row[Resource.Span_Type].ToString());
+            EventStatus spanType = (EventStatus)Enum.Parse(typeof(EventStatus), row[Resource.Span_Type].ToString());
             double loss;
             string eventName = OtdrBaseFileProcessing.GetEventNameStringWithOutMultiLingual(eventType);
             string eventNameAb = OtdrBaseFileProcessing.GetEventNameStringWithOutMultiLingual(eventAb);
@@ -56,32 +56,32 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             double lossBa = double.NaN;
             double positionAb = double.NaN;
             double positionBa = double.NaN;
-            Ralsanex.FastReporter.ContractLayer.Enums.Verdict lossPassOrFailStatusAb = Ralsanex.FastReporter.ContractLayer.Enums.Verdict.NotAvailable;
-            Ralsanex.FastReporter.ContractLayer.Enums.Verdict lossPassOrFailStatusBa = Ralsanex.FastReporter.ContractLayer.Enums.Verdict.NotAvailable;
-            Ralsanex.FastReporter.ContractLayer.Enums.Verdict lossPassOrFailStatus = Ralsanex.FastReporter.ContractLayer.Enums.Verdict.NotAvailable;
+            Ralsanex.FastReporter.ContractLayer.Enums.Verdict lossPassOrFailStatusAb = Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Unknown;
+            Ralsanex.FastReporter.ContractLayer.Enums.Verdict lossPassOrFailStatusBa = Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Unknown;
+            Ralsanex.FastReporter.ContractLayer.Enums.Verdict lossPassOrFailStatus = Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Unknown;
             double abReflectance = double.NaN;
             double baReflectance = double.NaN;
-            Ralsanex.FastReporter.ContractLayer.Enums.Verdict reflectancePassOrFailStatusAb = Ralsanex.FastReporter.ContractLayer.Enums.Verdict.NotAvailable;
-            Ralsanex.FastReporter.ContractLayer.Enums.Verdict reflectancePassOrFailStatusBa = Ralsanex.FastReporter.ContractLayer.Enums.Verdict.NotAvailable;
-            Ralsanex.FastReporter.ContractLayer.Enums.Verdict reflectancePassOrFailStatus = Ralsanex.FastReporter.ContractLayer.Enums.Verdict.NotAvailable;
+            Ralsanex.FastReporter.ContractLayer.Enums.Verdict reflectancePassOrFailStatusAb = Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Unknown;
+            Ralsanex.FastReporter.ContractLayer.Enums.Verdict reflectancePassOrFailStatusBa = Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Unknown;
+            Ralsanex.FastReporter.ContractLayer.Enums.Verdict reflectancePassOrFailStatus = Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Unknown;
             OtdrBaseFileProcessing.GetSpanStartEndValues(measurement, out bool spanIsStarting, out bool spanIsEnding, true);
             // A span-start flag on the event counts only when the measurement reports its span as
             // starting. A span-end flag counts only when the span is ending. If either flag is set
             // without its matching condition, no verdicts are computed for the A->B or average
             // side.
-            bool isEventStartingForSpan = ((spanType & EventStatus.MultimodeSpanStart) != EventStatus.MultimodeSpanStart || spanIsStarting) &&
-                                            ((spanType & EventStatus.MultimodeSpanEnd) != EventStatus.MultimodeSpanEnd || spanIsEnding);
+            bool isEventStartingForSpan = ((spanType & EventStatus.SpanStart) != EventStatus.SpanStart || spanIsStarting) &&
+                                            ((spanType & EventStatus.SpanEnd) != EventStatus.SpanEnd || spanIsEnding);
             // This mirrors the check above with start and end swapped. It gates the B->A verdicts,
             // so an event flagged as span end is judged in the B->A direction only when the span
             // is starting.
-            bool isEventEndingForSpan = ((spanType & EventStatus.MultimodeSpanEnd) != EventStatus.MultimodeSpanEnd || spanIsStarting) &&
-                                        ((spanType & EventStatus.MultimodeSpanStart) != EventStatus.MultimodeSpanStart || spanIsEnding);
+            bool isEventEndingForSpan = ((spanType & EventStatus.SpanEnd) != EventStatus.SpanEnd || spanIsStarting) &&
+                                        ((spanType & EventStatus.SpanStart) != EventStatus.SpanStart || spanIsEnding);
             string measurementType = measurement.MeasurementType;
             double reflectance = (double)row[Resource.Reflectance];
             // In average mode the row carries both directional values alongside the averaged one.
             // Each direction is judged against its own thresholds, and the averaged loss and
             // reflectance use GetPassFailStatus.
-            if (direction == MeasurementDirection.Average)
+            if (direction == MeasurementDirection.Bidir)
             {
                 loss = (double)row["Avg. Loss"];
                 lossAb = (double)row["LossAToB"];
@@ -97,13 +97,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 // Couplers never get a verdict, so their verdict columns stay NotAvailable.
                 if (eventAb != OtdrEnums.EventTypeName.Coupler && isEventStartingForSpan)
                 {
-                    lossPassOrFailStatusAb = OtdrBaseFileProcessing.GetPassFailStatusForEvent(measurement, wavelength, eventNameAb, true, lossAb, MeasurementDirection.A_B);
-                    reflectancePassOrFailStatusAb = OtdrBaseFileProcessing.GetPassFailStatusForEvent(measurement, wavelength, eventNameAb, false, abReflectance, MeasurementDirection.A_B);
+                    lossPassOrFailStatusAb = OtdrBaseFileProcessing.GetPassFailStatusForEvent(measurement, wavelength, eventNameAb, true, lossAb, MeasurementDirection.AB);
+                    reflectancePassOrFailStatusAb = OtdrBaseFileProcessing.GetPassFailStatusForEvent(measurement, wavelength, eventNameAb, false, abReflectance, MeasurementDirection.AB);
                 }
                 if (eventBA != OtdrEnums.EventTypeName.Coupler && isEventEndingForSpan)
                 {
-                    lossPassOrFailStatusBa = OtdrBaseFileProcessing.GetPassFailStatusForEvent(measurement, wavelength, eventNameBa, true, lossBa, MeasurementDirection.B_A);
-                    reflectancePassOrFailStatusBa = OtdrBaseFileProcessing.GetPassFailStatusForEvent(measurement, wavelength, eventNameBa, false, baReflectance, MeasurementDirection.B_A);
+                    lossPassOrFailStatusBa = OtdrBaseFileProcessing.GetPassFailStatusForEvent(measurement, wavelength, eventNameBa, true, lossBa, MeasurementDirection.BA);
+                    reflectancePassOrFailStatusBa = OtdrBaseFileProcessing.GetPassFailStatusForEvent(measurement, wavelength, eventNameBa, false, baReflectance, MeasurementDirection.BA);
                 }
                 // The averaged verdict uses the combined event type and only the starting-span
                 // condition, not the B->A ending condition.
@@ -159,7 +159,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection direction, ref double cumulativeLoss,
             ref double cumulativeLossAb, ref double cumulativeLossBa, DataRow eventRow, double loss)
         {
-            if (direction == MeasurementDirection.Average || direction == MeasurementDirection.Mixed)
+            if (direction == MeasurementDirection.Bidir || direction == MeasurementDirection.AB_BA_Bidir)
             {
                 if (eventTableMappingColumns.ContainsKey("CumulativeLoss"))
                 {
@@ -182,7 +182,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     eventRow["CumulativeLoss"] = (cumulativeLoss.ToString("F" + otdrProperties.LossPrecisionValue.ToString()));
                 }
             }
-            else if (direction == MeasurementDirection.A_B)
+            else if (direction == MeasurementDirection.AB)
             {
                 if (eventTableMappingColumns.ContainsKey("CumulativeLossAtoB"))
                 {
@@ -200,7 +200,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     eventRow["CumulativeLossAtoB"] = (cumulativeLossAb.ToString("F" + otdrProperties.LossPrecisionValue.ToString()));
                 }
             }
-            else if (direction == MeasurementDirection.B_A)
+            else if (direction == MeasurementDirection.BA)
             {
                 if (eventTableMappingColumns.ContainsKey("CumulativeLossBtoA"))
                 {
@@ -276,8 +276,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 {
                     switch (direction)
                     {
-                        case MeasurementDirection.Average:
-                        case MeasurementDirection.Mixed:
+                        case MeasurementDirection.Bidir:
+                        case MeasurementDirection.AB_BA_Bidir:
                             {
                                 if (keyValuePair.Key == "EventLoss")
                                 {
@@ -379,7 +379,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 }
                             }
                             break;
-                        case MeasurementDirection.A_B:
+                        case MeasurementDirection.AB:
                             {
                                 if (keyValuePair.Key == "EventLossAtoB")
                                 {
@@ -423,7 +423,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 }
                             }
                             break;
-                        case MeasurementDirection.B_A:
+                        case MeasurementDirection.BA:
                             {
                                 if (keyValuePair.Key == "EventLossBtoA")
                                 {
@@ -524,7 +524,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     {
                         // The section ID is the integer value of Average followed by the event
                         // position. The direction of the actual measurement is not used.
-                        string eventSectionText = ((int)MeasurementDirection.Average).ToString();
+                        string eventSectionText = ((int)MeasurementDirection.Bidir).ToString();
                         int eventId = (int)drEvents["EventPosition"];
                         int sectionId = (int)sectionRow["Section ID"];
                         int direction = (int)sectionRow[Resource.EventTable_DirectionColumn];

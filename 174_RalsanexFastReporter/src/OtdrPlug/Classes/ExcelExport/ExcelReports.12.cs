@@ -38,7 +38,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     {
                         var firstAbMeasure= selectedMeasurements.Find(measure =>
                         measure.TestFile.FileName == firstMeasurement.TestFile.FileName
-                        && measure.Direction == MeasurementDirection.Bidirectional);
+                        && measure.Direction == MeasurementDirection.Bidir);
                         if (firstAbMeasure != null)
                         {
                             referenceMeasurement = firstAbMeasure;
@@ -433,8 +433,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     evnt = (PhysicalEvent)dr["Event_Object"];
                 }
                 string eventNo = GetEventNo(eventPosition);
-                ContractLayer.Enums.Verdict einfo = ContractLayer.Enums.Verdict.NA;
-                ContractLayer.Enums.Verdict eoutput = ContractLayer.Enums.Verdict.NA;
+                ContractLayer.Enums.Verdict einfo = ContractLayer.Enums.Verdict.Unknown;
+                ContractLayer.Enums.Verdict eoutput = ContractLayer.Enums.Verdict.Unknown;
                 if (measurement.MeasurementType == "OTDR")
                 {
                     // Merged events, those with sub-events, get a verdict from their whole group,
@@ -521,7 +521,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 cursorPositionB = evntAb.CursorB;
                                 cursorSubPositionA = evntAb.SubCursorA;
                                 cursorSubPositionB = evntAb.SubCursorB;
-                                peakSaturated = ((evntAb.Status & Ralsanex.Otdr.EventStatus.PeakSaturated) == Ralsanex.Otdr.EventStatus.PeakSaturated);
+                                peakSaturated = ((evntAb.Status & Ralsanex.Otdr.EventStatus.Saturated) == Ralsanex.Otdr.EventStatus.Saturated);
                             }
 
                             FillEventDetailsForDirectionAb(
@@ -552,7 +552,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 cursorPositionBBA = evntBa.CursorB;
                                 cursorSubPositionABA = evntBa.SubCursorA;
                                 cursorSubPositionBBA = evntBa.SubCursorB;
-                                peakSaturated = ((evntBa.Status & Ralsanex.Otdr.EventStatus.PeakSaturated) == Ralsanex.Otdr.EventStatus.PeakSaturated);
+                                peakSaturated = ((evntBa.Status & Ralsanex.Otdr.EventStatus.Saturated) == Ralsanex.Otdr.EventStatus.Saturated);
                             }
 
                             // Unlike the OTDR branch, this summary is read without a null check.
@@ -657,7 +657,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         {
                             var physicalEvent = evnt as Ralsanex.Otdr.PhysicalEvent;
                             eventAddedByUser = physicalEvent.Changed;
-                            if ((physicalEvent.Status & Ralsanex.Otdr.EventStatus.AddedByUser) == Ralsanex.Otdr.EventStatus.AddedByUser || (physicalEvent.Status & Ralsanex.Otdr.EventStatus.IsAddedByUser) == Ralsanex.Otdr.EventStatus.IsAddedByUser)
+                            if ((physicalEvent.Status & Ralsanex.Otdr.EventStatus.AddedByUser) == Ralsanex.Otdr.EventStatus.AddedByUser || (physicalEvent.Status & Ralsanex.Otdr.EventStatus.AddedByUser) == Ralsanex.Otdr.EventStatus.AddedByUser)
                             {
                                 if (!eventAddedByUser)
                                 {

@@ -92,7 +92,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         Ralsanex.Otdr.Event physicalEvent = GetPhysicalEventAfterSectionNo(measurementId, eventId, direction);
                         if (physicalEvent == null)
                         {
-                            physicalEvent = GetPhysicalEventAfterSectionNo(measurementId, eventId, MeasurementDirection.Average);
+                            physicalEvent = GetPhysicalEventAfterSectionNo(measurementId, eventId, MeasurementDirection.Bidir);
                         }
                         isEventOutOfSpan = IsEventOutOfSpan(physicalEvent, measurement, direction);
                         if (physicalEvent != null && !isEventOutOfSpan)
@@ -274,7 +274,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 {
                     if (measurement.MeasurementType == "OTDR")
                         cumulativeLength += sectionLength;
-                    else if (direction == MeasurementDirection.AnyDirection || direction == MeasurementDirection.Average)
+                    else if (direction == MeasurementDirection.Unknown || direction == MeasurementDirection.Bidir)
                         cumulativeLength += sectionLength;
 
                     drSectionExcelRow["CumulativeSectionLength"] = cumulativeLength.ToString("F" + otdrProperties.DistanceAndLengthPrecisionValue.ToString());
@@ -289,7 +289,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     {
                         if (measurement.MeasurementType == "OTDR")
                             cumulativeLengthPerMeasurement = cumulativeLengthPerMeasurement + sectionLength;
-                        else if (direction == MeasurementDirection.AnyDirection || direction == MeasurementDirection.Average)
+                        else if (direction == MeasurementDirection.Unknown || direction == MeasurementDirection.Bidir)
                             cumulativeLengthPerMeasurement = cumulativeLengthPerMeasurement + sectionLength;
 
                         drSectionExcelRow["CumulativeSectionLengthPerMeasurement"] = cumulativeLengthPerMeasurement.ToString("F" + otdrProperties.DistanceAndLengthPrecisionValue.ToString());
@@ -337,7 +337,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         {
                             // For non-OTDR data only the AnyDirection row carries the comment, so
                             // it is not repeated on each directional row.
-                            if (direction == MeasurementDirection.AnyDirection)
+                            if (direction == MeasurementDirection.Unknown)
                             {
                                 drSectionExcelRow["SectionComment"] = sectionComment;
                             }
@@ -445,21 +445,21 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             {
                 if (eventTableColumnMapping.Key == "AttenuationPassFailStatus")
                 {
-                    if (direction == MeasurementDirection.A2B || direction == MeasurementDirection.B2A)
+                    if (direction == MeasurementDirection.AB || direction == MeasurementDirection.BA)
                     {
                         drSectionExcelRow["AttenuationPassFailStatus"] = attenuationVerdict.ToString();
                     }
                 }
                 else if (eventTableColumnMapping.Key == "AttenuationAtoBPassFailStatus")
                 {
-                    if (direction == MeasurementDirection.A2B)
+                    if (direction == MeasurementDirection.AB)
                     {
                         drSectionExcelRow["AttenuationAtoBPassFailStatus"] = attenuationVerdict.ToString();
                     }
                 }
                 else if (eventTableColumnMapping.Key == "AttenuationBtoAPassFailStatus")
                 {
-                    if (direction == MeasurementDirection.B2A)
+                    if (direction == MeasurementDirection.BA)
                     {
                         drSectionExcelRow["AttenuationBtoAPassFailStatus"] = attenuationVerdict.ToString();
                     }
@@ -469,21 +469,21 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             {
                 if (eventTableColumnMapping.Key == "AttenuationPassFailStatus")
                 {
-                    if (direction == MeasurementDirection.AnyDirection || direction == MeasurementDirection.Average)
+                    if (direction == MeasurementDirection.Unknown || direction == MeasurementDirection.Bidir)
                     {
                         drSectionExcelRow["AttenuationPassFailStatus"] = attenuationVerdict.ToString();
                     }
                 }
                 else if (eventTableColumnMapping.Key == "AttenuationAtoBPassFailStatus")
                 {
-                    if (direction == MeasurementDirection.A2B)
+                    if (direction == MeasurementDirection.AB)
                     {
                         drSectionExcelRow["AttenuationAtoBPassFailStatus"] = attenuationVerdict.ToString();
                     }
                 }
                 else if (eventTableColumnMapping.Key == "AttenuationBtoAPassFailStatus")
                 {
-                    if (direction == MeasurementDirection.B2A)
+                    if (direction == MeasurementDirection.BA)
                     {
                         drSectionExcelRow["AttenuationBtoAPassFailStatus"] = attenuationVerdict.ToString();
                     }
@@ -609,7 +609,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     {
                         // The event comment is written for every OTDR row. For BDR only the
                         // AnyDirection row gets it, so the comment is not repeated.
-                        if ((measurement.MeasurementType == "BDR" && direction == MeasurementDirection.AnyDirection) || measurement.MeasurementType == "OTDR")
+                        if ((measurement.MeasurementType == "BDR" && direction == MeasurementDirection.Unknown) || measurement.MeasurementType == "OTDR")
                         {
                             drExcel["EventComment"] = comment;
                         }
@@ -897,7 +897,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
         private string GetDirectionValue(MeasurementDirection direction)
         {
             // Average is given its own label here. Every other direction uses its enum name.
-            if (direction == MeasurementDirection.Average)
+            if (direction == MeasurementDirection.Bidir)
             {
                 return "Average";
             }

@@ -251,7 +251,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
         /// </summary>
         private Verdict GetEventVerdict(Verdict lossStatus, Verdict reflectanceStatus)
         {
-            var varedict = Verdict.Undefined;
+            var varedict = Verdict.Unknown;
 
             if (lossStatus == Verdict.Fail || reflectanceStatus == Verdict.Fail)
             {
@@ -396,7 +396,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             }
 
             // Get data rows related to same fiber.
-            var drs = eventFixedColumnTable.Select($@"{ServiceRepository.ResourceManager.GetString("Identifiers")}='{Utilities.ReplaceEscapeChars(mesFiberId ?? string.Empty)}' and [{Resource.EventTable_DirectionColumn}]={(int)MeasurementDirection.Backward} and [{Resource.WaveLength}]<>{wavelength_A}");
+            var drs = eventFixedColumnTable.Select($@"{ServiceRepository.ResourceManager.GetString("Identifiers")}='{Utilities.ReplaceEscapeChars(mesFiberId ?? string.Empty)}' and [{Resource.EventTable_DirectionColumn}]={(int)MeasurementDirection.BA} and [{Resource.WaveLength}]<>{wavelength_A}");
 
             if (drs.Length == 0)
             {
@@ -416,7 +416,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 }
 
                 var eventRow = eventsTable.Select("MeasurementID=" + mesIdB.ToString() +
-                                                   " and [EventPosition]=" + posA + " and [" + Resource.EventTable_DirectionColumn + "]=" + (int)MeasurementDirection.Backward);
+                                                   " and [EventPosition]=" + posA + " and [" + Resource.EventTable_DirectionColumn + "]=" + (int)MeasurementDirection.BA);
                 if (eventRow.Length == 0)
                 {
                     continue;

@@ -104,7 +104,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 // Wavelength is compared as a quoted string here, so
                                 // info.WaveLength has to format the same way as the value stored
                                 // in the Wavelength column.
-                                var matchedRows = dataTable.Select("Wavelength='" + info.WaveLength + "' and FullFileName='" + Utilities.ReplaceEscapeChars(info.FileName) + "'");
+                                var matchedRows = dataTable.Select("Wavelength='" + info.Wavelengths.FirstOrDefault() + "' and FullFileName='" + Utilities.ReplaceEscapeChars(info.FileName) + "'");
                                 if (matchedRows.Length > 0)
                                 {
                                     matchID = System.Convert.ToInt32(matchedRows[0]["MatchID"]);
@@ -116,7 +116,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         }
                         else
                         {
-                            var matchedRows = dataTable.Select("Wavelength='" + info.WaveLength + "' and FullFileName='" + Utilities.ReplaceEscapeChars(info.FileName) + "'");
+                            var matchedRows = dataTable.Select("Wavelength='" + info.Wavelengths.FirstOrDefault() + "' and FullFileName='" + Utilities.ReplaceEscapeChars(info.FileName) + "'");
                             if (matchedRows.Length > 0)
                             {
                                 matchID = System.Convert.ToInt32(matchedRows[0]["MatchID"]);
@@ -133,7 +133,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         DataRow newRow = dataTable.NewRow();
                         newRow["MatchID"] = matchID;
                         newRow["MeasurementOrder"] = msgOrder;
-                        newRow["Wavelength"] = keyvalue.Key.WaveLength;
+                        newRow["Wavelength"] = keyvalue.Key.Wavelengths.FirstOrDefault();
                         newRow["FullFileName"] = keyvalue.Key.FileName;
                         newRow["Identifier"] = identifier;
                         // UniqueID uses the form "file<id>". For example, "a.sor" with ID 3 gives
@@ -151,7 +151,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             // through its BDR row.
             foreach (IMeasurement measure in selectedMeasurements)
             {
-                if (!ServiceRepository.ReportConfigurations.CustomTemplate.Equals(CustomTemplate.B3WLDISCONIP) && measure.Direction == MeasurementDirection.BidirectionalAveraged)
+                if (!ServiceRepository.ReportConfigurations.CustomTemplate.Equals(CustomTemplate.B3WLDISCONIP) && measure.Direction == MeasurementDirection.Bidir)
                 {
                     var matchedRows = dataTable.Select("FullFileName='" + Utilities.ReplaceEscapeChars(measure.TestFile.FileName) + "' and MeasurementType='OTDR'");
                     if (matchedRows.Length > 0)
@@ -230,7 +230,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 List<IMeasurement> selectedMeasurementInListOfMatchingFilenameBDROnes = new List<IMeasurement>();
                 foreach (IMeasurement measurement in selectedMeasurements)
                 {
-                    if (measurement.MeasurementWindowInfo.FullFileName.Value.Equals(fullFileName) && measurement.Direction != MeasurementDirection.BidirectionalAveraged)
+                    if (measurement.MeasurementWindowInfo.FullFileName.Value.Equals(fullFileName) && measurement.Direction != MeasurementDirection.Bidir)
                     {
                         selectedMeasurementInListOfMatchingFilenameBDROnes.Add(measurement);
                     }
@@ -342,7 +342,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 {
                     if (measure is OtdrMeasurement || measure is BidirectionalMeasurement)
                     {
-                        if (measure.Direction == MeasurementDirection.BidirectionalAveraged)
+                        if (measure.Direction == MeasurementDirection.Bidir)
                         {
                             string wavelength = Convert.ToString((measure as IExtendedMeasurement).MeasurementWavelength);
                             string fileName = measure.MeasurementWindowInfo.FullFileName.Value.ToString();
@@ -504,7 +504,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         string fileName = measure.MeasurementWindowInfo.FullFileName.Value.ToString();
                         if (measure is OtdrMeasurement || measure is BidirectionalMeasurement)
                         {
-                            if (measure.Direction == MeasurementDirection.BidirectionalAveraged)
+                            if (measure.Direction == MeasurementDirection.Bidir)
                             {
                                 string wavelength = Convert.ToString((measure as IExtendedMeasurement).MeasurementWavelength);
                                 DataRow[] matchedRows = dataTable.Select("FullFileName='" + Utilities.ReplaceEscapeChars(fileName) + "' and Wavelength=" + wavelength + " and FullFileName not like '%.trc%'");
@@ -728,7 +728,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                     // and "continue" moves on to the next field key.
                                     var thresholdMax1 = allThresholds.FirstOrDefault(threshold => threshold.Name.Equals(fieldMapping[key]) && threshold.WaveLength == wavelength);
 
-                                    if (!(thresholdMax1?.IsApply?.Value ?? false))
+                                    if (!((bool?)thresholdMax1?.IsApply?.Value ?? false))
                                     {
                                         continue;
                                     }

@@ -71,8 +71,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 // Find returns null when the test file has no measurement in that
                                 // direction. The lookup below then throws and the catch leaves the
                                 // cell empty.
-                                var measurementA2B = measurement.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.A2B);
-                                var measurementB2A = measurement.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.B2A);
+                                var measurementA2B = measurement.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.AB);
+                                var measurementB2A = measurement.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.BA);
                                 if (item.Key.Contains("AtoB"))
                                 {
                                     if (identifierColumn[2] == "Name")
@@ -252,7 +252,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                         // name is swapped for the plain summary group, because a
                                         // one-way measurement stores its markers there. The
                                         // continue then moves on to the next mapped field.
-                                        if (measureInfo.Direction == MeasurementDirection.A2B)
+                                        if (measureInfo.Direction == MeasurementDirection.AB)
                                         {
                                             key[0] = Resource.Summary;
                                             UpdateMarkersDataRow(item.Key, key, measureInfo, dr);
@@ -260,7 +260,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                         }
                                         break;
                                     case "Trace B To A Markers Summary":
-                                        if (measureInfo.Direction == MeasurementDirection.B2A)
+                                        if (measureInfo.Direction == MeasurementDirection.BA)
                                         {
                                             key[0] = Resource.Summary;
                                             UpdateMarkersDataRow(item.Key, key, measureInfo, dr);
@@ -272,7 +272,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 // Two-way measurements keep the direction-specific group name
                                 // unchanged. One-way traces in the other direction fall through
                                 // here and leave the cell blank.
-                                if (measureInfo.Direction == MeasurementDirection.Bidirectional)
+                                if (measureInfo.Direction == MeasurementDirection.Bidir)
                                 {
                                     switch (key[0])
                                     {
@@ -485,13 +485,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
                         switch (measurement.Direction)
                         {
-                            case MeasurementDirection.A2B:
+                            case MeasurementDirection.AB:
                                 if (item.Key == "SpanStartReflectanceAtoB" || item.Key == "SpanStartReflectanceAtoBPassFailStatus" || item.Key == "SpanStartLossAtoB" || item.Key == "SpanStartLossAtoBPassFailStatus")
                                 {
                                     FillReflectanceAndLossDataForSpanStartAndSpanEnd(measurement, sourceDataRow, dr, item.Key, showStatus);
                                 }
                                 break;
-                            case MeasurementDirection.B2A:
+                            case MeasurementDirection.BA:
                                 if (!isSpliceisOnlyBa)
                                 {
                                     if (item.Key == "SpanEndReflectanceBtoA" || item.Key == "SpanEndReflectanceBtoAPassFailStatus" || item.Key == "SpanEndLossBtoA" || item.Key == "SpanEndLossBtoAPassFailStatus")
@@ -518,13 +518,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
                         switch (measurement.Direction)
                         {
-                            case MeasurementDirection.A2B:
+                            case MeasurementDirection.AB:
                                 if (item.Key == "SpanEndReflectanceAtoB" || item.Key == "SpanEndReflectanceAtoBPassFailStatus" || item.Key == "SpanEndLossAtoB" || item.Key == "SpanEndLossAtoBPassFailStatus")
                                 {
                                     FillReflectanceAndLossDataForSpanStartAndSpanEnd(measurement, sourceDataRow, dr, item.Key, showStatus);
                                 }
                                 break;
-                            case MeasurementDirection.B2A:
+                            case MeasurementDirection.BA:
                                 if (!isSpliceisOnlyBa)
                                 {
                                     if (item.Key == "SpanStartReflectanceBtoA" || item.Key == "SpanStartReflectanceBtoAPassFailStatus" || item.Key == "SpanStartLossBtoA" || item.Key == "SpanStartLossBtoAPassFailStatus")
@@ -619,7 +619,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     ResultDataColumn eventTableReflectance = (ResultDataColumn)measurement.MeasurementResultData["Measurement Events Table"].Columns[Resource.Reflectance];
                     // NotConfigured stays the result when the column has no thresholds or when the
                     // status is not shown for this span end.
-                    Verdict eventTableRefStatus = Verdict.NotConfigured;
+                    Verdict eventTableRefStatus = Verdict.Unknown;
                     if (eventTableReflectance.ThresholdItems != null)
                     {
                         if (showStatus)
@@ -643,7 +643,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 case "SpanEndLossAtoBPassFailStatus":
                 case "SpanEndLossBtoAPassFailStatus":
                     ResultDataColumn eventTableLoss = (ResultDataColumn)measurement.MeasurementResultData["Measurement Events Table"].Columns[Resource.Loss];
-                    Verdict eventTableLossStatus = Verdict.NotConfigured;
+                    Verdict eventTableLossStatus = Verdict.Unknown;
                     // The Event Type cell must unbox to EventTypeName, and this happens before the
                     // threshold check. A bad value throws even when no verdict is needed.
                     var sourceDataRowEventType = (OtdrEnums.EventTypeName)sourceDataRow["Event Type"];

@@ -53,7 +53,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         }
                         else
                         {
-                            resultA = (eventData.EventAB).Reflectance.ToString($"F{otdrProperties.ReflectancePrecisionValue}");
+                            resultA = ((PhysicalEvent)eventData.EventAB).Reflectance.ToString($"F{otdrProperties.ReflectancePrecisionValue}");
                             resultA = (eventData.EventAB).Status.ToString().Contains(EventStatus.Clipped.ToString()) ? $">{resultA}" : resultA;
                         }
 
@@ -83,7 +83,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         }
                         else
                         {
-                            resultB = (eventData.EventBA).Reflectance.ToString($"F{otdrProperties.ReflectancePrecisionValue}");
+                            resultB = ((PhysicalEvent)eventData.EventBA).Reflectance.ToString($"F{otdrProperties.ReflectancePrecisionValue}");
                             resultB = (eventData.EventBA).Status.ToString().Contains(EventStatus.Clipped.ToString()) ? $">{resultB}" : resultB;
                         }
 
@@ -133,7 +133,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     // The verdict starts at PASS, and the GetEventTableStatus helper updates it
                     // through ref. If no reflectance threshold exists, the destination cell is not
                     // written at all.
-                    var eventStatusRef = Verdict.PASS;
+                    var eventStatusRef = Verdict.Pass;
                     var thresholdReflectance = measurement.MeasurementThresholds[Resource.ReflectanceThreshold];
                     if (thresholdReflectance != null)
                     {
@@ -149,7 +149,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 case "SpanEndLossPassFailStatus":
                     {
                         var lossField = (ResultDataColumn)measurement.MeasurementResultData["Bidirectional Measurement Events Table"].Columns["Avg. Loss"];
-                        var eventStatus = Verdict.PASS;
+                        var eventStatus = Verdict.Pass;
                         // The event type decides which loss threshold applies: reflective events
                         // use the connector loss limit, all others the splice limit.
                         var eventType = (OtdrEnums.EventTypeName)sourceDataRow["Event Type"];
@@ -206,7 +206,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     break;
 
                 case "SpanStartReflectanceAtoBPassFailStatus":
-                    var reflectanceStatus = Verdict.PASS;
+                    var reflectanceStatus = Verdict.Pass;
                     // Both operands are bool, so the non-short-circuit & gives the same result as
                     // &&. When the condition fails, PASS is still written.
                     if ((spanType.Contains("SpanStart") & includeSpanStart))
@@ -227,7 +227,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     break;
 
                 case "SpanEndReflectanceAtoBPassFailStatus":
-                    var reflectanceStatus2 = Verdict.PASS;
+                    var reflectanceStatus2 = Verdict.Pass;
                     if ((spanType.Contains("SpanEnd") & includeSpanEnd))
                     {
                         {
@@ -244,7 +244,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     break;
 
                 case "SpanStartLossAtoBPassFailStatus":
-                    var lossStatus = Verdict.PASS;
+                    var lossStatus = Verdict.Pass;
                     if ((spanType.Contains("SpanStart") & includeSpanStart))
                     {
                         {
@@ -270,7 +270,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
                 case "SpanEndLossAtoBPassFailStatus":
 
-                    var lossStatus2 = Verdict.PASS;
+                    var lossStatus2 = Verdict.Pass;
                     if ((spanType.Contains("SpanEnd") & includeSpanEnd))
                     {
                         {
@@ -320,7 +320,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     break;
 
                 case "SpanStartReflectanceBtoAPassFailStatus":
-                    var reflectanceStatus = Verdict.PASS;
+                    var reflectanceStatus = Verdict.Pass;
 
                     if ((spanType.Contains("SpanEnd") & includeSpanEnd))
                     {
@@ -338,7 +338,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     break;
 
                 case "SpanEndReflectanceBtoAPassFailStatus":
-                    var reflectanceStatus2 = Verdict.PASS;
+                    var reflectanceStatus2 = Verdict.Pass;
 
                     if ((spanType.Contains("SpanStart") & includeSpanStart))
                     {
@@ -356,7 +356,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     break;
 
                 case "SpanStartLossBtoAPassFailStatus":
-                    var lossStatus = Verdict.PASS;
+                    var lossStatus = Verdict.Pass;
                     if ((spanType.Contains("SpanStart") & includeSpanEnd))
                     {
                         {
@@ -374,7 +374,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     break;
 
                 case "SpanEndLossBtoAPassFailStatus":
-                    var lossStatus2 = Verdict.PASS;
+                    var lossStatus2 = Verdict.Pass;
 
                     if ((spanType.Contains("SpanEnd") & includeSpanStart))
                     {
@@ -424,7 +424,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                             // For bidirectional measurements the A-to-B trace pulse is used.
                             // Otherwise the reader object must itself be a SinglePulseTrace, or
                             // the cast throws.
-                            var value = (measurement.Direction == MeasurementDirection.AtoBandBtoA) ? ((SinglePulseTrace)((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB).Pulse : ((SinglePulseTrace)measurement.MeasurementReaderObject).Pulse;
+                            var value = (measurement.Direction == MeasurementDirection.AB_BA) ? ((SinglePulseTrace)((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB).Pulse : ((SinglePulseTrace)measurement.MeasurementReaderObject).Pulse;
                             // Pulse is in seconds, so multiplying by 10^9 gives nanoseconds:
                             // 2.5e-6 s becomes 2500.
                             value *= Math.Pow(10, 9);
@@ -458,7 +458,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
                     case "PulseAtoB":
                         {
-                            var value = (measurement.Direction == MeasurementDirection.AtoBandBtoA) ? ((SinglePulseTrace)((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB).Pulse : ((SinglePulseTrace)measurement.MeasurementReaderObject).Pulse;
+                            var value = (measurement.Direction == MeasurementDirection.AB_BA) ? ((SinglePulseTrace)((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB).Pulse : ((SinglePulseTrace)measurement.MeasurementReaderObject).Pulse;
                             value *= Math.Pow(10, 9);
                             ushort result = 0;
 
@@ -485,7 +485,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
                     case "PulseBtoA":
                         {
-                            var value = (measurement.Direction == MeasurementDirection.AtoBandBtoA) ? ((SinglePulseTrace)((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB).Pulse : ((SinglePulseTrace)measurement.MeasurementReaderObject).Pulse;
+                            var value = (measurement.Direction == MeasurementDirection.AB_BA) ? ((SinglePulseTrace)((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB).Pulse : ((SinglePulseTrace)measurement.MeasurementReaderObject).Pulse;
                             value *= Math.Pow(10, 9);
                             ushort result = 0;
 
@@ -530,12 +530,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                             var duration = TimeSpan.Zero;
                             switch (measurement.Direction)
                             {
-                                case MeasurementDirection.AtoB:
-                                case MeasurementDirection.BtoA:
+                                case MeasurementDirection.AB:
+                                case MeasurementDirection.BA:
                                     duration = ((SinglePulseTrace)(Trace)measurement.MeasurementReaderObject).Duration;
                                     break;
 
-                                case MeasurementDirection.AtoBandBtoA:
+                                case MeasurementDirection.AB_BA:
                                     duration = ((BidirectionalTrace)measurement.MeasurementReaderObject).TraceAB.Duration;
                                     break;
                             }

@@ -185,7 +185,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             {
                 // A non-OTDR measurement taken in both directions is reported as "OTDR";
                 // single-direction measurements keep their own type.
-                if (direction == MeasurementDirection.Bidirectional || direction == MeasurementDirection.Both)
+                if (direction == MeasurementDirection.Bidir || direction == MeasurementDirection.AB_BA)
                     dr["MeasurementType"] = "OTDR";
                 else
                     dr["MeasurementType"] = measure.MeasurementType;
@@ -238,7 +238,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             return wavelength;
         }
 
-        private void FillIdentification(Dictionary<string, string> fieldMapping, DataTable dt, bool isInsertRow)
+        private void FillIdentification(Dictionary<string, string> fieldMapping, DataTable dt, bool isInsertRow = false)
         {
             // This maps a match id to the OTDR measurements already placed in an A to B column. It
             // lives for one call only, so the pairing of short-shot files never carries over
@@ -301,10 +301,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                             .MeasurementData[Resources.Identification]?.GroupsList[Resources.LocationB]?.Fields["Unit Serial Number"].Value;
                                         continue;
                                     case "LocationACalibrationDate":
-                                        dr[fieldMappingValues.Key] = OtdrBaseFileProcessing.GetCalibrationDateString(measurement, MeasurementDirection.AtoB);
+                                        dr[fieldMappingValues.Key] = OtdrBaseFileProcessing.GetCalibrationDateString(measurement, MeasurementDirection.AB);
                                         continue;
                                     case "LocationBCalibrationDate":
-                                        dr[fieldMappingValues.Key] = OtdrBaseFileProcessing.GetCalibrationDateString(measurement, MeasurementDirection.BtoA);
+                                        dr[fieldMappingValues.Key] = OtdrBaseFileProcessing.GetCalibrationDateString(measurement, MeasurementDirection.BA);
                                         continue;
                                     case "TestDate":
                                         dr[fieldMappingValues.Key] = measurement.MeasurementData[Resources.Identification]

@@ -47,7 +47,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                   case "MeasurementPassFailStatus":
                     // A NotApplicable status leaves the cell empty rather than writing the enum
                     // name.
-                    if (measurement.Status != Verdict.NotApplicable)
+                    if (measurement.Status != Verdict.Undetermined)
                     {
                       row[fieldMapping1.Key] = (object) measurement.Status.ToString();
                       continue;
@@ -68,7 +68,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                   case "MaxSpliceLossExcludingSpansAtoB":
                     // A single A-to-B OTDR trace is read directly. Any other measurement is cast
                     // to a bidirectional trace and its A-to-B half is used.
-                    if (measurement.MeasurementType == "OTDR" && measurement.Direction == MeasurementDirection.AtoB)
+                    if (measurement.MeasurementType == "OTDR" && measurement.Direction == MeasurementDirection.AB)
                     {
                       row[fieldMapping1.Key] = (object) OtdrBaseFileProcessing.GetMaxSpliceLossWithSpans((Measure) measurement.MeasurementReaderObject);
                       continue;
@@ -81,7 +81,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                   case "MaxSpliceLossExcludingSpansBtoA":
                     // Mirrors the A-to-B case: a single B-to-A trace is read directly, otherwise
                     // the B-to-A half of the bidirectional trace is used.
-                    if (measurement.MeasurementType == "OTDR" && measurement.Direction == MeasurementDirection.BtoA)
+                    if (measurement.MeasurementType == "OTDR" && measurement.Direction == MeasurementDirection.BA)
                     {
                       row[fieldMapping1.Key] = (object) OtdrBaseFileProcessing.GetMaxSpliceLossWithSpans((Measure) measurement.MeasurementReaderObject);
                       continue;
@@ -140,11 +140,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                   case "NumberOfSplices":
                     // Events of both directions are counted. Non-reflective faults are reported as
                     // splices.
-                    row[fieldMapping1.Key] = (object) OtdrBaseFileProcessing.GetEventCountByType(measurement, MeasurementDirection.Bidirectional, OtdrEnums.EventTypeName.NonReflectiveFault);
+                    row[fieldMapping1.Key] = (object) OtdrBaseFileProcessing.GetEventCountByType(measurement, MeasurementDirection.Bidir, OtdrEnums.EventTypeName.NonReflectiveFault);
                     continue;
                   case "NumberOfConnectors":
                     // Reflective faults are reported as connectors.
-                    row[fieldMapping1.Key] = (object) OtdrBaseFileProcessing.GetEventCountByType(measurement, MeasurementDirection.Bidirectional, OtdrEnums.EventTypeName.ReflectiveFault);
+                    row[fieldMapping1.Key] = (object) OtdrBaseFileProcessing.GetEventCountByType(measurement, MeasurementDirection.Bidir, OtdrEnums.EventTypeName.ReflectiveFault);
                     continue;
                   case "SplitterDetectionThreshold":
                     // The threshold builder takes a list, so the single measurement is wrapped in
@@ -193,7 +193,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                   switch (strArray[0])
                   {
                     case "Trace A To B Summary":
-                      if (measurement.Direction == MeasurementDirection.AtoB)
+                      if (measurement.Direction == MeasurementDirection.AB)
                       {
                         // Single traces keep their values under the plain Summary group, so the
                         // first path segment is renamed before lookup.
@@ -205,7 +205,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                       // single trace, that check leaves the cell empty.
                       break;
                     case "Trace B To A Summary":
-                      if (measurement.Direction == MeasurementDirection.BtoA)
+                      if (measurement.Direction == MeasurementDirection.BA)
                       {
                         strArray[0] = Ralsanex.FastReporter.Otdr.Properties.Resource.Summary;
                         this.UpdateSummaryDataRow(fieldMapping1.Key, strArray, measurement, row);
@@ -215,7 +215,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                   }
                   // A bidirectional measurement keeps the direction-specific group name as written
                   // in the mapping.
-                  if (measurement.Direction == MeasurementDirection.BirectionalTrace)
+                  if (measurement.Direction == MeasurementDirection.Bidir)
                   {
                     string index = strArray[0];
                     if (index == "Trace A To B Summary" || index == "Trace B To A Summary")
@@ -377,7 +377,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
           return;
         dataRow[@var.Key] = (object) PassFailImages.GetPassFailImage(measurement.Status);
       }
-      else if (measurement.Status != Verdict.NotApplicable)
+      else if (measurement.Status != Verdict.Undetermined)
         dataRow[@var.Key] = (object) measurement.Status.ToString();
     }
 
@@ -525,8 +525,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
       IMeasurement measurement,
       DataRow dr)
     {
-      ExcelReports.FillMatchIdForAxs(dt, measurement, dr);
-      this.FillUniqueId(dt, measurement, dr);
+      FillMatchIdForAxs(dt, measurement, dr);
+      FillUniqueId(dt, measurement, dr);
       this.FillDirection(dt, measurement, dr);
       dt.Rows.Add(dr);
     }
@@ -550,7 +550,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
         private object GetFormattedLoopLength(double loopLengthVal)
         {
             Ralsanex.Kernos.Unit distanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
-            double num = Ralsanex.Kernos.Convert.ToUnit(loopLengthVal, Ralsanex.Kernos.Unit.metre, distanceUnit);
+            double num = Ralsanex.Kernos.Convert.ToUnit(loopLengthVal, Ralsanex.Kernos.Unit.Meter, distanceUnit);
             // Uses fixed-point format with the configured precision. For example, with a precision
             // of 2, 1234.567 becomes "1234.57". The text is formatted in the current culture.
             return (object) num.ToString("F" + this.otdrProperties.DistanceAndLengthPrecisionValue.ToString());

@@ -51,7 +51,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         }
 
                         this.FillMatchId(dt, measurement, dr);
-                        this.FillUniqueId(dt, measurement, dr);
+                        FillUniqueId(dt, measurement, dr);
                         this.FillDirection(dt, measurement, dr);
                         dt.Rows.Add(dr);
                     }
@@ -105,7 +105,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                             }
 
                             this.FillMatchId(dt, measurement, dr);
-                            this.FillUniqueId(dt, measurement, dr);
+                            FillUniqueId(dt, measurement, dr);
                             this.FillDirection(dt, measurement, dr);
                             dt.Rows.Add(dr);
                         }
@@ -155,7 +155,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 // bidirectional update then writes the same graph columns again,
                                 // so for the mapped keys its directional images win over the
                                 // single-direction ones.
-                                case MeasurementDirection.BIDIRECTIONAL:
+                                case MeasurementDirection.Bidir:
                                     List<IMeasurement> otdrAb = new List<IMeasurement>();
                                     List<IMeasurement> otdrBa = new List<IMeasurement>();
                                     IMeasurement otdrMeasurementAb = measurement.TestFile.Measurements.Find(m => m.Direction == MeasurementDirection.AB);
@@ -191,7 +191,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                             this.UpdateGraphDataRow(field.Key, measurements, dr, sheetName);
                         }
                         this.FillMatchId(dt, measurement, dr);
-                        this.FillUniqueId(dt, measurement, dr);
+                        FillUniqueId(dt, measurement, dr);
                         this.FillDirection(dt, measurement, dr);
                         dt.Rows.Add(dr);
                     }
@@ -234,7 +234,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         // Each bidirectional measurement adds the AB and BA measurements of its
                         // own test file to the direction lists, so the directional graphs include
                         // them next to any separately matched single-direction files.
-                        List<IMeasurement> otdrBothAbAndBaOfBdr = currentMatchedMeasurements.FindAll(m => m.Direction == MeasurementDirection.BIDIRECTIONAL);
+                        List<IMeasurement> otdrBothAbAndBaOfBdr = currentMatchedMeasurements.FindAll(m => m.Direction == MeasurementDirection.Bidir);
 
                         List<IMeasurement> bothOtdrAbout = new List<IMeasurement>();
                         foreach (IMeasurement bdrMeasurement in otdrBothAbAndBaOfBdr)
@@ -294,7 +294,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         // Match id, unique id and direction come from the first matched
                         // measurement only; the list is known to be non-empty here.
                         this.FillMatchId(dt, currentMatchedMeasurements[0], dr);
-                        this.FillUniqueId(dt, currentMatchedMeasurements[0], dr);
+                        FillUniqueId(dt, currentMatchedMeasurements[0], dr);
                         this.FillDirection(dt, currentMatchedMeasurements[0], dr);
                         dt.Rows.Add(dr);
                     }
@@ -338,7 +338,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     if (this.selectedMeasurements.Count > 0)
                     {
                         this.FillMatchId(dt, this.selectedMeasurements[0], newDr);
-                        this.FillUniqueId(dt, this.selectedMeasurements[0], newDr);
+                        FillUniqueId(dt, this.selectedMeasurements[0], newDr);
                         this.FillDirection(dt, this.selectedMeasurements[0], newDr);
                     }
                 }
@@ -396,7 +396,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                 // The AXS variant of the match id fill is used, and direction is not filled for
                 // these rows.
                 this.FillMatchIdForAxs(dt, measurement, dataRow);
-                this.FillUniqueId(dt, measurement, dataRow);
+                FillUniqueId(dt, measurement, dataRow);
                 dt.Rows.Add(dataRow);
             }
         }
@@ -472,7 +472,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         if (measurements.Count > 0)
                         {
                             List<IMeasurement> otdrAbouts = measurements.FindAll(m => m.Direction == MeasurementDirection.AB);
-                            List<IMeasurement> otdrBothAbAndBaOfBdr = measurements.FindAll(m => m.Direction == MeasurementDirection.BIDIRECTIONAL);
+                            List<IMeasurement> otdrBothAbAndBaOfBdr = measurements.FindAll(m => m.Direction == MeasurementDirection.Bidir);
                             List<IMeasurement> otdrBabouts = measurements.FindAll(m => m.Direction == MeasurementDirection.BA);
                             foreach (KeyValuePair<string, string> field in fieldMapping)
                             {
@@ -527,20 +527,20 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     }
                     else
                     {
-                        dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.GraphFromApplication, MeasurementDirection.BIDIRECTIONAL, sheetName);
+                        dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.GraphFromApplication, MeasurementDirection.Bidir, sheetName);
                     }
                     break;
 
                 case "GraphFullAtoB":
-                    dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.Graph100Percent, MeasurementDirection.BIDIRECTIONAL, sheetName);
+                    dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.Graph100Percent, MeasurementDirection.Bidir, sheetName);
                     break;
 
                 case "GraphSelectedEventFromFileAtoB":
-                    dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.GraphSelectedEventFromFile, MeasurementDirection.BIDIRECTIONAL, sheetName);
+                    dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.GraphSelectedEventFromFile, MeasurementDirection.Bidir, sheetName);
                     break;
 
                 case "GraphZoomFromFileAtoB":
-                    dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.GraphManualZoomFromFile, MeasurementDirection.BIDIRECTIONAL, sheetName);
+                    dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.GraphManualZoomFromFile, MeasurementDirection.Bidir, sheetName);
                     break;
             }
         }
@@ -565,20 +565,20 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     }
                     else
                     {
-                        dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.GraphFromApplication, MeasurementDirection.BIDIRECTIONAL, sheetName);
+                        dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.GraphFromApplication, MeasurementDirection.Bidir, sheetName);
                     }
                     break;
 
                 case "GraphFullBtoA":
-                    dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.Graph100Percent, MeasurementDirection.BIDIRECTIONAL, sheetName);
+                    dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.Graph100Percent, MeasurementDirection.Bidir, sheetName);
                     break;
 
                 case "GraphSelectedEventFromFileBtoA":
-                    dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.GraphSelectedEventFromFile, MeasurementDirection.BIDIRECTIONAL, sheetName);
+                    dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.GraphSelectedEventFromFile, MeasurementDirection.Bidir, sheetName);
                     break;
 
                 case "GraphZoomFromFileBtoA":
-                    dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.GraphManualZoomFromFile, MeasurementDirection.BIDIRECTIONAL, sheetName);
+                    dr[columnName] = (object)this.GetOtdrGraphImage(measurements, ZoomOptions.GraphManualZoomFromFile, MeasurementDirection.Bidir, sheetName);
                     break;
             }
         }
@@ -640,13 +640,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             switch (columnName)
             {
                 case "GraphFromApplication":
-                    return this.GetOtdrGraphImageForSinglePulseTrace((measurements, singlePulseTrace, ZoomOptions.GraphFromApplication, MeasurementDirection.BIDIRECTIONAL), sheetName);
+                    return this.GetOtdrGraphImageForSinglePulseTrace((measurements, singlePulseTrace, ZoomOptions.GraphFromApplication, MeasurementDirection.Bidir), sheetName);
                 case "GraphFull":
-                    return this.GetOtdrGraphImageForSinglePulseTrace((measurements, singlePulseTrace, ZoomOptions.Graph100Percent, MeasurementDirection.BIDIRECTIONAL), sheetName);
+                    return this.GetOtdrGraphImageForSinglePulseTrace((measurements, singlePulseTrace, ZoomOptions.Graph100Percent, MeasurementDirection.Bidir), sheetName);
                 case "GraphWithYSpacing":
                     // Same zoom as "GraphFromApplication"; only the trailing true flag sets this
                     // column apart.
-                    return this.GetOtdrGraphImageForSinglePulseTrace((measurements, singlePulseTrace, ZoomOptions.GraphFromApplication, MeasurementDirection.BIDIRECTIONAL), sheetName, true);
+                    return this.GetOtdrGraphImageForSinglePulseTrace((measurements, singlePulseTrace, ZoomOptions.GraphFromApplication, MeasurementDirection.Bidir), sheetName, true);
                 default:
                     return null;
             }

@@ -32,15 +32,15 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             switch (columnName)
             {
                 case "GraphFromApplication":
-                    dr[columnName] = GetOtdrGraphImage(measurements, Otdr.Interfaces.ZoomOptions.GraphFromApplication, ContractLayer.Enums.MeasurementDirection.Both, sheetName);
+                    dr[columnName] = GetOtdrGraphImage(measurements, Otdr.Interfaces.ZoomOptions.GraphFromApplication, ContractLayer.Enums.MeasurementDirection.AB_BA, sheetName);
                     break;
                 case "GraphFull":
-                    dr[columnName] = GetOtdrGraphImage(measurements, Otdr.Interfaces.ZoomOptions.Graph100Percent, ContractLayer.Enums.MeasurementDirection.Both, sheetName);
+                    dr[columnName] = GetOtdrGraphImage(measurements, Otdr.Interfaces.ZoomOptions.Graph100Percent, ContractLayer.Enums.MeasurementDirection.AB_BA, sheetName);
                     break;
                 case "GraphWithYSpacing":
                     // This case draws selectedMeasurements, not the measurements argument, so the
                     // consolidated graph always covers the whole selection.
-                    dr[columnName] = GetOtdrGraphImage(selectedMeasurements, Otdr.Interfaces.ZoomOptions.Graph100Percent, ContractLayer.Enums.MeasurementDirection.Both, sheetName, showConsolidatedGraph: true);
+                    dr[columnName] = GetOtdrGraphImage(selectedMeasurements, Otdr.Interfaces.ZoomOptions.Graph100Percent, ContractLayer.Enums.MeasurementDirection.AB_BA, sheetName, showConsolidatedGraph: true);
                     break;
                 case "GraphWithYSpacingForOTDRX":
                     // The OTDRX spacing graph is drawn only when every measurement is AXS. The two
@@ -48,19 +48,19 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     // skipped cell keeps its previous value.
                     if (measurements.All(measurement => measurement is Otdr.AXS.AxsMeasurement))
                     {
-                        dr[columnName] = GetOtdrGraphImage(measurements, Otdr.Interfaces.ZoomOptions.Graph100Percent, ContractLayer.Enums.MeasurementDirection.Both, sheetName, showConsolidatedGraph: true, trcxYSpacing: true);
+                        dr[columnName] = GetOtdrGraphImage(measurements, Otdr.Interfaces.ZoomOptions.Graph100Percent, ContractLayer.Enums.MeasurementDirection.AB_BA, sheetName, showConsolidatedGraph: true, trcxYSpacing: true);
                     }
                     break;
                 case "GraphSelectedEventFromFile":
                     if (measurements.TrueForAll(measurement => measurement is Otdr.AXS.AxsMeasurement) == false)
                     {
-                        dr[columnName] = GetOtdrGraphImage(measurements, Otdr.Interfaces.ZoomOptions.GraphSelectedEventFromFile, ContractLayer.Enums.MeasurementDirection.Both, sheetName);
+                        dr[columnName] = GetOtdrGraphImage(measurements, Otdr.Interfaces.ZoomOptions.GraphSelectedEventFromFile, ContractLayer.Enums.MeasurementDirection.AB_BA, sheetName);
                     }
                     break;
                 case "GraphZoomFromFile":
                     if (measurements.TrueForAll(measurement => measurement is Otdr.AXS.AxsMeasurement) == false)
                     {
-                        dr[columnName] = GetOtdrGraphImage(measurements, Otdr.Interfaces.ZoomOptions.GraphManualZoomFromFile, ContractLayer.Enums.MeasurementDirection.Both, sheetName);
+                        dr[columnName] = GetOtdrGraphImage(measurements, Otdr.Interfaces.ZoomOptions.GraphManualZoomFromFile, ContractLayer.Enums.MeasurementDirection.AB_BA, sheetName);
                     }
                     break;
             }
@@ -80,10 +80,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             {
                 switch (direction)
                 {
-                    case MeasurementDirection.Both:
-                        otdrGraph.DrawTrace(measurements, false, zoomOption, entireEventTable, drawBothSides: true, ServiceRepository.ReportConfigurations.DisplayGraphPerMeasurement.Contains(sheetName), showConsolidatedGraph, trcxYSpacing);
+                    case MeasurementDirection.AB_BA:
+                        otdrGraph.DrawTrace(measurements, false, zoomOption, entireEventTable, displayMarkersForReport: true, ServiceRepository.ReportConfigurations.DisplayGraphPerMeasurement.Contains(sheetName), showConsolidatedGraph, trcxYSpacing);
                         break;
-                    case MeasurementDirection.A_B:
+                    case MeasurementDirection.AB:
                         EventTable entireEventTable2;
 
                         ////This condition is applied so that we check for only the first measurement Eventtable for backscatter custom template
@@ -93,7 +93,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                             // first measurement alone, so an empty list throws here. The catch
                             // then turns that into a null image.
                             entireEventTable2 = new EventTable(new() { measurements[0] }, true);
-                            otdrGraph.DrawTrace(measurements, false, zoomOption, entireEventTable2, drawBothSides: false, ServiceRepository.ReportConfigurations.DisplayGraphPerMeasurement.Contains(sheetName));
+                            otdrGraph.DrawTrace(measurements, false, zoomOption, entireEventTable2, displayMarkersForReport: false, ServiceRepository.ReportConfigurations.DisplayGraphPerMeasurement.Contains(sheetName));
                         }
                         else
                         {
@@ -101,14 +101,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         }
 
                         break;
-                    case MeasurementDirection.B_A:
+                    case MeasurementDirection.BA:
                         EventTable entireEventTable3;
 
                         ////This condition is applied so that we check for only the first measurement Eventtable for backscatter custom template
                         if (ServiceRepository.ReportConfigurations.CustomTemplate.Equals(CustomTemplate.Backscatter))
                         {
                             entireEventTable3 = new EventTable(new() { measurements[0] }, true);
-                            otdrGraph.DrawTrace(measurements, false, zoomOption, entireEventTable3, drawBothSides: false, ServiceRepository.ReportConfigurations.DisplayGraphPerMeasurement.Contains(sheetName));
+                            otdrGraph.DrawTrace(measurements, false, zoomOption, entireEventTable3, displayMarkersForReport: false, ServiceRepository.ReportConfigurations.DisplayGraphPerMeasurement.Contains(sheetName));
                         }
                         else
                         {
@@ -155,8 +155,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             switch (measurementPropertiesTuple.Item4)
             {
                 // Only the both-sides case draws. Any other direction gives null.
-                case MeasurementDirection.Both:
-                    otdrSingleDirectionGraph.DrawSinglePulseTrace((measurementPropertiesTuple.Item1, measurementPropertiesTuple.Item2, false, drawBothSides: true, ServiceRepository.ReportConfigurations.DisplayGraphPerMeasurement.Contains(measurementPropertiesTuple.Item5)), measurementPropertiesTuple.Item3, entireEventTable, showYScaling);
+                case MeasurementDirection.AB_BA:
+                    otdrSingleDirectionGraph.DrawSinglePulseTrace((measurementPropertiesTuple.Item1, measurementPropertiesTuple.Item2, false, displayMarkersForReport: true, ServiceRepository.ReportConfigurations.DisplayGraphPerMeasurement.Contains(measurementPropertiesTuple.Item5)), measurementPropertiesTuple.Item3, entireEventTable, showYScaling);
                     break;
                 default:
                     return null;
@@ -315,10 +315,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         // the matching directional child in the same test file when it exists.
                         // Otherwise they are computed from the bidirectional measurement itself.
                         // The direct cast throws if the child found is not an OtdrMeasurement.
-                        var abMeasurement = (OtdrMeasurement)measurement.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.A_B);
+                        var abMeasurement = (OtdrMeasurement)measurement.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.AB);
                         abThresholdsByFiberSection = abMeasurement?.MeasurementThresholds ?? OtdrThresholdOperations.GetMeasurementThresholdAb(measurement);
 
-                        var baMeasurement = (OtdrMeasurement)measurement.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.B_A);
+                        var baMeasurement = (OtdrMeasurement)measurement.TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.BA);
                         baThresholdsByFiberSection = baMeasurement?.MeasurementThresholds ?? OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
                     }
 

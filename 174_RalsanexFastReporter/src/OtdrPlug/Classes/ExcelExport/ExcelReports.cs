@@ -339,8 +339,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
         private void ProcessBidirectionalMeasurements(DataTable matchTable, DataRow wavelengthRow, List<IMeasurement> measurementList, Dictionary<string, List<string>> filenameWavelengthDictionary, IMeasurement selectedMeasure)
         {
-            OtdrMeasurement measureAb = (OtdrMeasurement)selectedMeasure.TestFile.Measurements.Find(m => m.Direction == MeasurementDirection.AToB);
-            OtdrMeasurement measureBa = (OtdrMeasurement)selectedMeasure.TestFile.Measurements.Find(m => m.Direction == MeasurementDirection.BToA);
+            OtdrMeasurement measureAb = (OtdrMeasurement)selectedMeasure.TestFile.Measurements.Find(m => m.Direction == MeasurementDirection.AB);
+            OtdrMeasurement measureBa = (OtdrMeasurement)selectedMeasure.TestFile.Measurements.Find(m => m.Direction == MeasurementDirection.BA);
 
             AddMissingDirectionalRows(matchTable, wavelengthRow, measureAb, "AB");
             AddMissingDirectionalRows(matchTable, wavelengthRow, measureBa, "BA");

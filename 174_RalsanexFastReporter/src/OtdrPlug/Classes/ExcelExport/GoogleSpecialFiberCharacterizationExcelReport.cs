@@ -387,7 +387,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         {
                             // The reference measurement is moved to the front only when it is a
                             // reverse trace; otherwise the order is kept.
-                            if (item.Direction != MeasurementDirection.MdReverse)
+                            if (item.Direction != MeasurementDirection.BA)
                             {
                                 break;
                             }
@@ -644,16 +644,16 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             int status = -1;
             switch (v)
             {
-                case Verdict.PASS:
+                case Verdict.Pass:
                     status = 0;
                     break;
-                case Verdict.PASS_WITH_WARNING:
+                case Verdict.Warning:
                     status = 1;
                     break;
-                case Verdict.FAIL:
+                case Verdict.Fail:
                     status = 2;
                     break;
-                case Verdict.NA:
+                case Verdict.Unknown:
                     status = 3;
                     break;
             }
@@ -947,7 +947,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             // Either span limit may be NaN. The branches below then filter on whichever limit is
             // known.
             double spanStartPosition = OtdrBaseFileProcessing.GetSpanStartEventPosition(measurement);
-            double spanEndPosition = OtdrBaseFileProcessing.GetSpanEndEventPosition(measurement, MeasurementDirection.MdBidirectional);
+            double spanEndPosition = OtdrBaseFileProcessing.GetSpanEndEventPosition(measurement, MeasurementDirection.Bidir);
             string traceFileName = Path.GetFileName(measurement.TestFile.FileName);
 
             if (measurement.TestFile.FileType == "BDR")
@@ -1101,10 +1101,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             double? reflectance = double.NaN;
             double? sectionPosition = double.NaN;
             double? sectionLoss = double.NaN;
-            Verdict? lengthABverdict = Verdict.NA;
-            Verdict? lossverdict = Verdict.NA;
-            Verdict? reflectanceVerdict = Verdict.NA;
-            EventStatus eventStatus = EventStatus.NotDefine;
+            Verdict? lengthABverdict = Verdict.Unknown;
+            Verdict? lossverdict = Verdict.Unknown;
+            Verdict? reflectanceVerdict = Verdict.Unknown;
+            EventStatus eventStatus = EventStatus.Undefined;
             bool addedByUser = false;
 
             double wavelength = (measurement as IExtendedMeasurement).MeasurementWavelength;
@@ -1304,7 +1304,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
 
             // Events flagged as user events or empty are reported as added by the user, even when
             // Changed is false.
-            if ((physicalEvent.Status & EventStatus.UserEvent) == EventStatus.UserEvent || (physicalEvent.Status & EventStatus.Empty) == EventStatus.Empty)
+            if ((physicalEvent.Status & EventStatus.AddedByUser) == EventStatus.AddedByUser || (physicalEvent.Status & EventStatus.None) == EventStatus.None)
             {
                 if (!addedByUser)
                 {
@@ -1457,12 +1457,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             double? bToAPosition = Double.NaN;
             double? eventAvgLoss = Double.NaN;
 
-            Verdict? avgLossVerdict = Verdict.NA;
-            Verdict? aToBLossverdict = Verdict.NA;
-            Verdict? bToALossverdict = Verdict.NA;
-            Verdict? sectionalaToBLossverdict = Verdict.NA;
-            Verdict? sectionalbToALossverdict = Verdict.NA;
-            Verdict? avgAttVerdict = Verdict.NA;
+            Verdict? avgLossVerdict = Verdict.Unknown;
+            Verdict? aToBLossverdict = Verdict.Unknown;
+            Verdict? bToALossverdict = Verdict.Unknown;
+            Verdict? sectionalaToBLossverdict = Verdict.Unknown;
+            Verdict? sectionalbToALossverdict = Verdict.Unknown;
+            Verdict? avgAttVerdict = Verdict.Unknown;
 
             OtdrEnums.EventTypeName eventType = OtdrEnums.EventTypeName.Unknown;
 

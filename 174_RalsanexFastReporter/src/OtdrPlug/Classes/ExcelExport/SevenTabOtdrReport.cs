@@ -309,7 +309,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             MeasurementDirection direction = MeasurementDirection.AB;
             if (isBidir)
             {
-                direction = MeasurementDirection.Avg;
+                direction = MeasurementDirection.Bidir;
             }
             else if (measurementRows.ContainsKey(MeasurementDirection.BA))
             {
@@ -351,7 +351,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     double sectionLength = Ralsanex.FastReporter.Common.Utilities.FormatNumber((double)measurementRow[Resource.Length],
                         otdrProperties.DistanceAndLengthPrecisionValue);
                     string directionString = string.Empty;
-                    Verdict attenuationVarify = Verdict.Below; // default value
+                    Verdict attenuationVarify = Verdict.Pass; // default value
                     string comment = measurementRow[ServiceRepository.ResourceManager.GetString("Comments")]==null?string.Empty:
                         measurementRow[ServiceRepository.ResourceManager.GetString("Comments")].ToString();
                     switch (direc)
@@ -379,7 +379,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 newSectionRow[lengthColumnName] = length;
                             }
                             break;
-                        case MeasurementDirection.Avg:
+                        case MeasurementDirection.Bidir:
                             directionString = "Average";
                             newSectionRow[cumulengthColumnName] = cumLength;
                             newSectionRow[avgColumnName] = attenuation;
@@ -389,7 +389,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                     }
                     // Only sections from span start up to, but not including, span end are
                     // reported, and only when their closing event is in span.
-                    if (attenuationVarify == Verdict.Above 
+                    if (attenuationVarify == Verdict.Fail 
                         && columnNumber<this.spanEndEvent && columnNumber>=this.spanStartEvent 
                         && !this.IsEventOutOfSpan(endPhysicalEvent, measurementId, direc))
                     {
@@ -1177,7 +1177,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         // A span loss verdict of Above adds one row per direction to the span fail
                         // report.
                         if (tempMeasurement.MeasurementData["Trace A To B Summary"].GroupsList[Resource.Results].Fields[
-                                "Span loss"].Verdict == Verdict.Above)
+                                "Span loss"].Verdict == Verdict.Fail)
                         {
                             this.FillSpanLossFailTable(fiberId, wavelength, tempAB, directonString, comment);
                         }
@@ -1195,7 +1195,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         }
                         directonString = "B->A";
                         if ((Verdict)tempMeasurement.MeasurementData["Trace B To A Summary"].GroupsList[Resource.Results].Fields["Span loss"].Verdict
-                            == Verdict.Above)
+                            == Verdict.Fail)
                         {
                             this.FillSpanLossFailTable(fiberId, wavelength, tempBA, directonString, comment);
                         }
@@ -1242,7 +1242,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                         directonString = "B->A";
                     }
                     if ((Verdict)tempMeasurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].Verdict
-                            == Verdict.Above)
+                            == Verdict.Fail)
                     {
                         this.FillSpanLossFailTable(fiberId, wavelength, System.Convert.ToDouble(obj), directonString, comment);
                     }
@@ -1862,7 +1862,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 newSpliceLossRow[locationColumnName] = locationValue;
                             }
                             break;
-                        case MeasurementDirection.Avg:
+                        case MeasurementDirection.Bidir:
                             newSpliceLossRow[avgLossColumnName] = tempLoss;
                             if (newSpliceLossRow[eventTypeColumnName].ToString() == string.Empty)
                             {
@@ -1889,8 +1889,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             const int totalnoofMeasurements = 3;
             if (measurementRows.Keys.Count == totalnoofMeasurements)
             {
-                tempEventtype = (OtdrEnums.EventTypeName)measurementRows[MeasurementDirection.Avg]["Event Type"];
-                columnNumber = (int)measurementRows[MeasurementDirection.Avg]["EventPosition"];
+                tempEventtype = (OtdrEnums.EventTypeName)measurementRows[MeasurementDirection.Bidir]["Event Type"];
+                columnNumber = (int)measurementRows[MeasurementDirection.Bidir]["EventPosition"];
             }
             else if (measurementRows.ContainsKey(MeasurementDirection.AB))
             {
@@ -1985,7 +1985,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
             var direction = MeasurementDirection.AB;
             if (isBiderection)
             {
-                direction = MeasurementDirection.Avg;
+                direction = MeasurementDirection.Bidir;
             }
             else if (measurementRows.ContainsKey(MeasurementDirection.BA))
             {
@@ -2043,8 +2043,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 newSpliceAndReflectanceRow[locationColumnName] = locationValue;
                                 if (!double.IsNaN(tempLoss))
                                 {
-                                    var checkloss = Verdict.Below;
-                                    if (checkloss == Verdict.Above)
+                                    var checkloss = Verdict.Pass;
+                                    if (checkloss == Verdict.Fail)
                                     {
                                         if ((OtdrEnums.EventTypeName)measurementRow["Event Type"] == OtdrEnums.EventTypeName.NonReflectiveFault
                                             || (OtdrEnums.EventTypeName)measurementRow["Event Type"] == OtdrEnums.EventTypeName.PositiveFault)
@@ -2059,7 +2059,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 }
                             }
                             if (!double.IsNaN(reflectance)
-                                && Verdict.Below == Verdict.Above)
+                                && Verdict.Pass == Verdict.Fail)
                             {
                                 this.FillReflectanceFailTable(measurementRow, newSpliceAndReflectanceRow);
                             }
@@ -2077,8 +2077,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 newSpliceAndReflectanceRow[locationColumnName] = locationValue;
                                 if (!double.IsNaN(tempLoss))
                                 {
-                                    var checkloss = Verdict.Below;
-                                    if (checkloss == Verdict.Above)
+                                    var checkloss = Verdict.Pass;
+                                    if (checkloss == Verdict.Fail)
                                     {
                                         if ((OtdrEnums.EventTypeName)measurementRow["Event Type"] == OtdrEnums.EventTypeName.NonReflectiveFault
                                             || (OtdrEnums.EventTypeName)measurementRow["Event Type"] == OtdrEnums.EventTypeName.PositiveFault)
@@ -2093,12 +2093,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                                 }
                             }
                             if (!double.IsNaN(reflectance) 
-                                && Verdict.Below == Verdict.Above)
+                                && Verdict.Pass == Verdict.Fail)
                             {
                                 this.FillReflectanceFailTable(measurementRow, newSpliceAndReflectanceRow);
                             }
                             break;
-                        case MeasurementDirection.Avg:
+                        case MeasurementDirection.Bidir:
                             newSpliceAndReflectanceRow[avgLossColumnName] = tempLoss;
 
                             if (newSpliceAndReflectanceRow[eventTypeColumnName].ToString() == string.Empty)
@@ -2109,8 +2109,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ExcelExport
                             newSpliceAndReflectanceRow[locationColumnName] = locationValue;
                             if (!double.IsNaN(tempLoss))
                             {
-                                var checkloss = Verdict.Below;
-                                if (checkloss == Verdict.Above)
+                                var checkloss = Verdict.Pass;
+                                if (checkloss == Verdict.Fail)
                                 {
                                     if ((OtdrEnums.EventTypeName)measurementRow["Event Type"] == OtdrEnums.EventTypeName.NonReflectiveFault
                                         || (OtdrEnums.EventTypeName)measurementRow["Event Type"] == OtdrEnums.EventTypeName.PositiveFault)

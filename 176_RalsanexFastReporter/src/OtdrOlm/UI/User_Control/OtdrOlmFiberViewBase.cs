@@ -189,7 +189,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             mainPanel.Controls.Add(LinkFiberView);
         }
 
-        protected IElement UpdateLinkView(List<IMeasurement> measurements, int selectedMeasurementIndex, int elementIndex, ISettings olmSettings, IMeasurementSelectionService measurementSelectionService, IOtdrOlmProperties properties, List<IMeasurement> selectedOtdrOlmMeasurements)
+        protected IElement UpdateLinkView(List<IMeasurement> measurements, int selectedMeasurementIndex, int elementIndex, ISettings olmSettings, ContractLayer.Interfaces.IMeasurementSelectionService measurementSelectionService, IOtdrOlmProperties properties, List<IMeasurement> selectedOtdrOlmMeasurements)
         {
             // Clear disposes LinkFiberView, and a disposed control drops out of its parent, so a
             // fresh view is built and added here.
@@ -393,7 +393,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
 
         private void SelectElementsOrSections(List<IElement> elements, bool selectEvent)
         {
-            LinkViewData.ElementNode linkElementNode = TargetMeasurementUtility.TargetMeasurements.LinkViewSpecific.ElementsLinkedList.Head;
+            LinkViewData.LinkViewData.ElementNode linkElementNode = TargetMeasurementUtility.TargetMeasurements.LinkViewSpecific.ElementsLinkedList.Head;
             LinkViewData.ElementList selectedList = null;
             if (selectEvent)
             {
@@ -469,7 +469,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
         }
 
         private static bool IsMatchedNode(List<IElement> events,
-            LinkViewData.ElementNode linkElementNode)
+            LinkViewData.LinkViewData.ElementNode linkElementNode)
         {
             if (linkElementNode == null) return false;
             // Only the node's first element is compared, since the loop returns on its first pass.
@@ -492,7 +492,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 LinkFiberView.HorizintalScrollPosition, LinkFiberView.VerticalScrollPosition, true);
         }
 
-        private void ApplicationSetting_DistanceUnitChanged(object sender, ApplicationSettingEventArgs.SelectedDistanceUnitChangedEventArgs e)
+        private void ApplicationSetting_DistanceUnitChanged(object sender, ContractLayer.ApplicationSettingEventArgs.SelectedDistanceUnitChangedEventArgs e)
         {
             LinkFiberView.DistanceUnit = applicationSettings.DistanceUnit;
         }

@@ -1,0 +1,12 @@
+namespace Ralsanex.FastReporter.ProbePlug.FIPAndOtdrTables
+{
+    /// <summary>
+    /// Columns of the OTDR event table that the probe plug-in fills.
+    /// </summary>
+    public enum OtdrEventInformationTable
+    {
+        FileId,
+        MatchId,
+        MeasurementId,
+    }
+}

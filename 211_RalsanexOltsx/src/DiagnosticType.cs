@@ -1,0 +1,10 @@
+namespace Ralsanex.Oltsx
+{
+    /// <summary>
+    /// Type of a diagnostic.
+    /// </summary>
+    public enum DiagnosticType
+    {
+        Unspecified,
+    }
+}

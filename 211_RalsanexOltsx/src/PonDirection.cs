@@ -1,0 +1,12 @@
+namespace Ralsanex.Oltsx
+{
+    /// <summary>
+    /// Direction of a PON wavelength.
+    /// </summary>
+    public enum PonDirection
+    {
+        Unspecified,
+        Upstream,
+        Downstream,
+    }
+}

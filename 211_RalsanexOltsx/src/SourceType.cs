@@ -1,0 +1,10 @@
+namespace Ralsanex.Oltsx
+{
+    /// <summary>
+    /// Type of a light source (stored as a byte).
+    /// </summary>
+    public enum SourceType
+    {
+        Unknown,
+    }
+}

@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using System.IO;
+using Moq;
+using Ralsanex.Kernos;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Kernos.Trial;
+using Ralsanex.Olm;
+using Ralsanex.Olm.Cuif.ApplicationLayer;
+using Ralsanex.Olm.Cuif.ApplicationLayer.Model;
+using Ralsanex.Olm.Cuif.ApplicationLayer.Presenter;
+using Ralsanex.Olm.Cuif.ApplicationLayer.Properties;
+using Xunit;
+
+namespace Olm.Tests
+{
+    /// <summary>
+    /// 064's settings jobs with the models the application builder registers (the instrument manager and the status strip
+    /// are mocks): the analysis setup and the test configurations it manages in the setup folder, the preferences, and
+    /// the trial gate on the refusing licensing stand-in.
+    /// </summary>
+    public class OlmSettingsTests
+    {
+        private static IWorkContext Context()
+        {
+            IWorkContext workContext = new WorkContext<ServicesFactory>();
+            workContext.Services.RegisterService(Mock.Of<IInstrumentManager>(manager => manager.SupportedWavelengths == new SortedList<double, string>()),
+                typeof(IInstrumentManager), "InstrumentManager");
+            workContext.Services.RegisterService(Mock.Of<IStatusStripMessageService>(), typeof(IStatusStripMessageService), "StatusStripMessage");
+            OLMAppModel appModel = new OLMAppModel(workContext);
+            appModel.OlmData = appModel.DefaultOlmData;
+            workContext.Services.RegisterService(appModel, typeof(IAppModel), "OLMAppModel");
+            OlmAppPreferenceModel preferenceModel = new OlmAppPreferenceModel(workContext);
+            preferenceModel.SetData();
+            workContext.Services.RegisterService(preferenceModel, typeof(IAppPreferenceModel), "OLMAppPrefModel");
+            return workContext;
+        }
+
+        // As the analysis setup's OK saves the test configuration it modifies.
+        private static string SaveSetup(IWorkContext workContext, string name, double ior)
+        {
+            OLMAppModel setup = new OLMAppModel(workContext);
+            setup.OlmData = setup.DefaultOlmData;
+            new TestConfigValidations(workContext, setup);
+            setup.IOR = ior;
+            Assert.True(setup.SaveSetup(name + ".iolmcfg"));
+            return setup.GetSetupPath() + "\\" + name + ".iolmcfg";
+        }
+
+        [Fact]
+        public void AnalysisSetupSavesTheIndexEnteredInTheTestConfiguration()
+        {
+            string file = SaveSetup(Context(), "OlmSettingsTests", 1.4712);
+
+            OlmData saved = OlmStorage.Load(file);
+            File.Delete(file);
+            Assert.Equal(1.4712, saved.OlmMeasures[0].OtdrParameters[0].PhysicalFiberCharacteristics[0].Ior);
+        }
+
+        [Fact]
+        public void ManagedTestConfigurationIsModifiableUntilReadOnlyAndDeleteRemovesIt()
+        {
+            IWorkContext workContext = Context();
+            string file = SaveSetup(workContext, "OlmSettingsManaged", 1.47);
+            TestConfigManageMvpPresenter presenter = new TestConfigManageMvpPresenter();
+            presenter.SetWorkContext(workContext);
+            string message;
+            bool fileNotExists;
+
+            Assert.True(presenter.IsFileWriteAccess("OlmSettingsManaged", out message, out fileNotExists));
+            File.SetAttributes(file, FileAttributes.ReadOnly);
+            Assert.False(presenter.IsFileWriteAccess("OlmSettingsManaged", out message, out fileNotExists));
+            Assert.Equal(Resources.MSG_WRITE_ACCESS_DENIED, message);
+            File.SetAttributes(file, FileAttributes.Normal);
+
+            Assert.True(TestConfigurationListModel.GetInstance(workContext).DeleteFile("OlmSettingsManaged", out message));
+            Assert.False(File.Exists(file));
+        }
+
+        [Fact]
+        public void PreferencesKeepTheIdentificationAndDistanceUnitChosen()
+        {
+            IWorkContext workContext = Context();
+            OlmAppPreferenceModel preferences = (OlmAppPreferenceModel)workContext.Services.GetService<IAppPreferenceModel>();
+            preferences.Company = "ACME";
+            preferences.DistanceUnit = Unit.Feet;
+
+            Assert.True(preferences.SavePreferenceSetup());
+            Settings.Default.Reload();
+            OlmAppPreferenceModel reloaded = new OlmAppPreferenceModel(workContext);
+            reloaded.SetData();
+
+            Assert.Equal("ACME", reloaded.Company);
+            Assert.Equal(Unit.Feet, reloaded.DistanceUnit);
+        }
+
+        [Fact]
+        public void RefusedTrialIsNotOfferedAndTheStartGoesOnUntrialled()
+        {
+            IWorkContext workContext = Context();
+
+            Assert.False(new TrialModeService(workContext).IsAvailable);
+            Assert.False(new TrialModeService(workContext).IsExpired());
+            Assert.False(OlmOptionService.GetInstance(workContext).IsOlmOptionActivated);
+            Assert.True(UIManager.ManageTrial(workContext));
+        }
+    }
+}
