@@ -14,6 +14,9 @@ namespace Com.Dorlerex.Models.Core
         Untested = 6,
         // Inspection verdicts of fibre inspection results (177): referred for cleaning and re-inspection, not inspected.
         Refer = 7,
-        Noinspection = 8
+        Noinspection = 8,
+        // Result statuses of the OPM/PPM1 files as the OLTS file model (173) reads them: all good or passed, failed, not
+        // started or not tested (no verdict yet), not set.
+        All_Good = Pass, Passed = Pass, Failed = Fail, NotStarted = Untested, NotTested = Untested, NotSet = None
     }
 }

@@ -45,7 +45,7 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
 
         /// <summary>
         /// Searches every public constructor of TType. An exact type match returns at once. A
-        /// parameter whose type implements paramType is kept as a fallback, and a later one
+        /// parameter whose type implements paramType, or that paramType implements, is kept as a fallback, and a later one
         /// overrides an earlier one. Empty string means no match.
         /// </summary>
         private static string GetConstructorParamName<TType>(Type paramType) where TType : class
@@ -67,7 +67,9 @@ namespace Ralsanex.Protocol.Application.ModelViewPresenter
                     }
                     // GetInterface finds interfaces only, so a parameter declared as a base class
                     // of paramType is not matched here.
-                    if (pi.ParameterType.GetInterface(paramType.FullName) != null)
+                    // The parameter may also be declared as a base interface of paramType (a model
+                    // provider handed on as the derived provider its publisher registers).
+                    if (pi.ParameterType.GetInterface(paramType.FullName) != null || paramType.GetInterface(pi.ParameterType.FullName) != null)
                     {
                         paramName = pi.Name;
                     }

@@ -1,5 +1,6 @@
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.UI.Framework;
+using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Application.FrameworkTypes;
 
 namespace Ralsanex.Protocol.Application.UI
@@ -9,7 +10,7 @@ namespace Ralsanex.Protocol.Application.UI
     /// height of its configuration when initialized. Its buttons are the ToolBarItemSharedUIItem
     /// items. The configuration's grid cell size is kept but the side bar service takes none.
     /// </summary>
-    public class ToolBarSharedUIItem : SharedUIItem<ToolBarSharedUIItemConfiguration>, IApplicationViewContent
+    public class ToolBarSharedUIItem : SharedUIItem<ToolBarSharedUIItemConfiguration>, IToolBarView
     {
         private readonly ISideBarService m_sideBarService;
         private ToolBarSharedUIItemConfiguration m_configuration = new ToolBarSharedUIItemConfiguration();

@@ -4,7 +4,7 @@ using Ralsanex.FastReporter.Common.Interfaces;
 using Ralsanex.FastReporter.Common.Properties;
 using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.Common.UI.Controls.Services;
-using Ralsanex.FastReporter.Common.Utilities;
+using static Ralsanex.FastReporter.Common.Utilities;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.Olts.OPM;

@@ -165,7 +165,7 @@ namespace Ralsanex.Mxp.Module.Common
 
                 // Throws if the text does not convert to T, for example FormatException for "abc"
                 // as Int64.
-                return (T) Convert.ChangeType(tmp, type);
+                return (T) System.Convert.ChangeType(tmp, type);
             }
 
             return defaultValue;

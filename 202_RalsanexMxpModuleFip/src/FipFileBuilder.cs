@@ -16,6 +16,7 @@ using Ralsanex.Mxp.Module.Fip.Summary;
 using CmaxV2Measure = Ralsanex.Fip.Models.CmaxV2Measure;
 
 using Size = System.Drawing.Size;
+using Constants = Ralsanex.Mxp.Module.Fip.Summary.Constants;
 
 namespace Ralsanex.Mxp.Module.Fip
 {
@@ -279,7 +280,7 @@ namespace Ralsanex.Mxp.Module.Fip
                     {
                         // Only the filtered perimeter image is exported as the connector (Instant)
                         // image; other positions are ignored.
-                        var mfImage = cmaxV2MultiMeasures3Images.MFImages.Find((MFImage x) => x.ImgPosition == ImagePosition.PERIMETER_ANALYZED_FILTERED);
+                        var mfImage = cmaxV2MultiMeasures3Images.MFImages.Find((MFImage x) => x.ImgPosition == ImagePosition.All);
                         if (mfImage != null)
                         {
                             var image3 = new DrawingImage(mfImage.Img);

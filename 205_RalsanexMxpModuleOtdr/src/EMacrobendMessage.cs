@@ -5,6 +5,8 @@ namespace Ralsanex.Mxp.Module.Otdr
     /// </summary>
     public enum EMacrobendMessage
     {
+        None,
+
         MacrobendUnknown,
 
         MacrobendDetected,

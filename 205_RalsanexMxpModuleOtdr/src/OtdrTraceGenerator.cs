@@ -73,7 +73,7 @@ namespace Ralsanex.Mxp.Module.Otdr
 			GenerateTrace(graph, trace, color, true, metadata, ref minX, ref maxX, ref minY, ref maxY);
 			SetGraphTitle(graph, trace);
 
-			if (metadata.TraceDisplayMode == TraceDisplayMode.FullTrace)
+			if (metadata.TraceDisplayMode == ETraceDisplayMode.Complete)
 				SetGraphDisplayRange(graph, minX, maxX, 0, maxY + 2);
 			else
 				SetGraphDisplayRange(graph, Kernos.Convert.ToUnit(trace.SoftwareContext.ManualZoomXMin, (int)Unit.Kilometer, (int)Services.GetDistanceUnit(metadata.DistanceUnit)),
@@ -100,7 +100,7 @@ namespace Ralsanex.Mxp.Module.Otdr
 		/// <param name="color">The color to be applied to the trace.</param>
 		private static void DrawTrace(Graph graph, OtdrMetadata metadata, BidirectionalTrace trace, Color color)
 		{
-			if (trace.TraceAB.Samples == null || trace.TraceBA.Samples == null)
+			if (((SinglePulseTrace)trace.TraceAB).Samples == null || ((SinglePulseTrace)trace.TraceBA).Samples == null)
 				return;
 
 		    double minX = double.NaN , maxX = double.NaN , minY = double.NaN  , maxY = double.NaN;
@@ -108,13 +108,13 @@ namespace Ralsanex.Mxp.Module.Otdr
 			// BA is generated before AB. Each series has to be captured right after it is added,
 			// while it is still the last entry. Because DrawInjectLevel reads Series[0], in the
 			// bidirectional case that index would point at the BA series.
-			GenerateTrace(graph, trace.TraceBA, color, false, metadata, ref minX, ref maxX, ref minY, ref maxY);
+			GenerateTrace(graph, ((SinglePulseTrace)trace.TraceBA), color, false, metadata, ref minX, ref maxX, ref minY, ref maxY);
 			FastLineCustom fastLineBA = (FastLineCustom)graph.Series[graph.Series.Count - 1];
-			GenerateTrace(graph, trace.TraceAB, color, true, metadata, ref minX, ref maxX, ref minY, ref maxY);
+			GenerateTrace(graph, ((SinglePulseTrace)trace.TraceAB), color, true, metadata, ref minX, ref maxX, ref minY, ref maxY);
 			FastLineCustom fastLineAB = (FastLineCustom)graph.Series[graph.Series.Count - 1];
-			SetGraphTitle(graph, trace.TraceAB);
+			SetGraphTitle(graph, ((SinglePulseTrace)trace.TraceAB));
 			
-			if (metadata.TraceDisplayMode == TraceDisplayMode.FullTrace)
+			if (metadata.TraceDisplayMode == ETraceDisplayMode.Complete)
 				SetGraphDisplayRange(graph, minX, maxX, 0, maxY + 2);
 			else
 				SetGraphDisplayRange(graph, Kernos.Convert.ToUnit(trace.TraceAB.SoftwareContext.ManualZoomXMin, (int)Unit.Kilometer, (int)Services.GetDistanceUnit(metadata.DistanceUnit)),
@@ -125,7 +125,7 @@ namespace Ralsanex.Mxp.Module.Otdr
 			GetEventMarks(trace.EventTable, fastLineAB, Services.GetDistanceUnit(metadata.DistanceUnit), true);
 			GetEventMarks(trace.EventTable, fastLineBA, Services.GetDistanceUnit(metadata.DistanceUnit), false);
 			DrawSpans(trace.EventTable, fastLineAB, Services.GetDistanceUnit(metadata.DistanceUnit));
-			DrawMarkers(graph, trace.TraceAB, metadata);
+			DrawMarkers(graph, ((SinglePulseTrace)trace.TraceAB), metadata);
 			SetAxisTitle(graph, Services.GetDistanceUnit(metadata.DistanceUnit));
 		}
 
@@ -149,7 +149,7 @@ namespace Ralsanex.Mxp.Module.Otdr
 			// give a step of 10.
 			int range = singleTrace.Samples.Length / 1024;
 
-			if (metadata.TraceDisplayMode != TraceDisplayMode.FullTrace)
+			if (metadata.TraceDisplayMode != ETraceDisplayMode.Complete)
 			{
 				// In zoom mode the step is based only on the samples that fall inside the zoom
 				// window, so a narrow window keeps more detail. The zoom limits are in kilometres
@@ -369,7 +369,7 @@ namespace Ralsanex.Mxp.Module.Otdr
 			fastLine.InjectionLevel.Color = Color.Lime;
 			fastLine.InjectionLevel.Width = 10;
 
-			TraceMeasurements traceMeasurement = new TraceMeasurements(trace);
+			TraceMeasurements traceMeasurement = new TraceMeasurements((SinglePulseTrace)trace);
 			fastLine.InjectionLevel.Visible = true;
 			fastLine.InjectionLevel.MinValue = traceMeasurement.GetMinimumExpectedInjectionLevel();
 			fastLine.InjectionLevel.MaxValue = traceMeasurement.GetMaximumExpectedInjectionLevel();

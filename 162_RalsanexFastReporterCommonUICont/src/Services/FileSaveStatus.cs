@@ -22,6 +22,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
         DirectoryNotFoundException,
         UnauthorizedAccessException,
         Exception,
-        SaveSuccessfulForUnsupportedExtension
+        SaveSuccessfulForUnsupportedExtension,
+        // The name the OLTS file model (173) checks a save with.
+        Success = Successful
     }
 }

@@ -25,6 +25,26 @@ namespace Ralsanex.FastReporter.ContractLayer
             IsApplied = isApplied;
         }
 
+        /// <summary>
+        /// A custom identifier of a measurement window grid (the OPM/PX files, 173): whether it is read-only, the share
+        /// of the grid's width it takes, the length of text it holds, its place, whether a long text scrolls and whether
+        /// its unit can be chosen.
+        /// </summary>
+        public CustomIdentifierField(string name, string caption, object value, bool isReadOnly, int fieldWidthPercentage, int maxLength, int displayIndex, bool supportsMarqueeScrolling, bool customizeUnitOptions)
+            : this(name, caption, value)
+        {
+            IsReadOnly = isReadOnly;
+            FieldWidthPercentage = fieldWidthPercentage;
+            MaximumSupportedCharacters = maxLength;
+            DisplayIndex = displayIndex;
+            SupportsMarqueeScrolling = supportsMarqueeScrolling;
+            CustomizeUnitOptions = customizeUnitOptions;
+        }
+
+        public int FieldWidthPercentage { get; set; }
+        public bool SupportsMarqueeScrolling { get; set; }
+        public bool CustomizeUnitOptions { get; set; }
+
         public bool AutoIncrement { get; set; }
         public int Start { get; set; }
         public int Stop { get; set; }

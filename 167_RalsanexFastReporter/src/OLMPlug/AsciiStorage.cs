@@ -102,7 +102,7 @@ namespace Ralsanex.FastReporter.OLMPlug
             {
                 if (individualEvent is PhysicalEvent physicalEvent)
                 {
-                    if (physicalEvent.Status.HasFlag(EventCondition.Initial))
+                    if (physicalEvent.Status.HasFlag(EventCondition.SpanStart))
                     {
                         isNewEventFound = true;
                     }

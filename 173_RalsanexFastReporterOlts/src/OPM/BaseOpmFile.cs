@@ -9,6 +9,7 @@ using Ralsanex.FastReporter.ContractLayer.Classes;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.Contracts.Classes;
+using Verdict = Ralsanex.FastReporter.ContractLayer.Enums.Verdict;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -3,7 +3,7 @@
 using Ralsanex.FastReporter.Common;
 using Ralsanex.FastReporter.Common.Classes;
 using Ralsanex.FastReporter.Common.Properties;
-using Ralsanex.FastReporter.Common.Utilities;
+using static Ralsanex.FastReporter.Common.Utilities;
 using Ralsanex.FastReporter.Contracts.Classes;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Classes;
@@ -273,11 +273,11 @@ namespace Ralsanex.FastReporter.Olts.OPM
                     // rebuilt after either operator changes.
                     case "Operator A":
                         measurement.MeasurementData[Resources.Identification].GroupsList[Resources.GeneralIdentification]!.Fields["Operator A"].Value = field.Value;
-                        ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["Operators"] = MeasurementWindowIdentificationInformation.BuildOperatorsField(measurement);
+                        ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["Operators"] = Common.Classes.MeasurementWindowIdentificationInformation.BuildOperatorsField(measurement);
                         break;
                     case "Operator B":
                         measurement.MeasurementData[Resources.Identification].GroupsList[Resources.GeneralIdentification]!.Fields["Operator B"].Value = field.Value;
-                        ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["Operators"] = MeasurementWindowIdentificationInformation.BuildOperatorsField(measurement);
+                        ((DockWindowInfo)measurement.MeasurementWindowInfo).PlugSpecificFields["Operators"] = Common.Classes.MeasurementWindowIdentificationInformation.BuildOperatorsField(measurement);
                         break;
                     case "Comments":
                         measurement.MeasurementData[Resources.Identification].GroupsList[Resources.AdditionalInformation]!.Fields["Comments"].Value = field.Value;

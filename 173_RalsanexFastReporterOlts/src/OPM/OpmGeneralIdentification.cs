@@ -115,7 +115,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
         {
             // The time string follows the configured time format and the show-time-difference
             // setting.
-            var dateTime = Utilities.GetLongTime(opticalMeasurement.TestDateTime, applicationSetting.TimeFormat, showTimeDifference: applicationSetting.ShowTimeDifference);
+            var dateTime = Utilities.GetLongTime(opticalMeasurement.TestDateTime, applicationSetting.TimeFormat, applicationSetting.ShowTimeDifference);
             return new Field("Test time", Common.Properties.Resources.TestTime, dateTime) { IsReadOnly = true };
         }
         #endregion

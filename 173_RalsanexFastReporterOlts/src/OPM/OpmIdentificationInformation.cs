@@ -58,7 +58,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
 
             }
 
-            return new Group(groupName: isLocationAGrid ? Common.Properties.Resources.LocationA : Common.Properties.Resources.LocationB, fields: fieldCollection);
+            return new Group(isLocationAGrid ? Common.Properties.Resources.LocationA : Common.Properties.Resources.LocationB, fieldCollection);
         }
 
         private static Field GetCalibrationDateInfo(OpticalMeasurement opticalMeasurement, bool isLocationAGrid, bool isGridEmpty, bool isBidir)
@@ -79,7 +79,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                 calibrationDate = lastCalibrationDate.ToShortDateString();
             }
 
-            return new Field(name: isLocationAGrid ? "Calibration date A" : "Calibration date B", description: Common.Properties.Resources.LastCalibrationDate)
+            return new Field(isLocationAGrid ? "Calibration date A" : "Calibration date B", Common.Properties.Resources.LastCalibrationDate)
             {
                 Value = !isGridEmpty | isBidir ? calibrationDate.ToString(CultureInfo.InvariantCulture) : string.Empty,
                 IsReadOnly = true

@@ -285,7 +285,7 @@ namespace Ralsanex.FastReporter.Olts.PPM1
                 SetFileStatus(measurement.Status);
             }
 
-            (DataReaderObject as Com.Dorlerex.Models.Core.OpticalMeasurement)!.GlobalVerdict = Status;
+            (DataReaderObject as Com.Dorlerex.Models.Core.OpticalMeasurement)!.GlobalVerdict = OpmFileProcessing.GetGlobalVerdict(Status);
         }
 
         /// <summary>

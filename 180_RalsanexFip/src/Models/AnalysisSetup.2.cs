@@ -46,7 +46,9 @@ namespace Ralsanex.Fip.Models
         Probe430A = 8,
         Probe400D3I = 9,
         Probe430AHCI = 10,
-        Probe430BHCI = 11
+        Probe430BHCI = 11,
+        // A probe of no listed model, as the MXP FIP export (202) tags the measures it converts.
+        INSPECTION = 12
     }
 
     /// <summary>

@@ -150,6 +150,8 @@ namespace Ralsanex.Umm
       // The names the FasTest measure (255) and the Results3930 converters (254) use.
       FasTestOrl = FasTest, OpticalReturnLoss = ORL, OLTS = InsertionLoss, Power = PM, IL = InsertionLoss,
       // The OLTS model's (211) manual ORL measurement.
-      Orl = ORL
+      Orl = ORL,
+      // The OLTS file model's (173) attenuation (insertion loss) measure.
+      Attn = InsertionLoss
    }
 }

@@ -72,6 +72,9 @@ namespace Ralsanex.Kernos {
 		// acquisition finished with no data, a pass with a lost light port or with no linearity.
 		NotDetermined = 78, FailExceedsTransmitterSaturation = 74, FinishedNoData = 75, PassWithLostLightPort = 76, PassWithNoLinearity = 77,
 		// States of the OLTS model (211): a measurement loaded or cloned and not validated yet, and a verdict not set.
-		Loaded = 78, NotSet = None
+		Loaded = 78, NotSet = None,
+		// The MXP export modules read no measure as not applicable (FIP, 202) and a value with no threshold to apply as
+		// not defined (OTDR, 205).
+		NA = NotApplicable, NotDefinedCondition = None
 	}
 }

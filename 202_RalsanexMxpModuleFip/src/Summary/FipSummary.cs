@@ -320,7 +320,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
 
                 // For APC polishing, " APC" is appended to the fiber type. For example, a fiber
                 // type X becomes "X APC".
-                if (fipMeasure.AnalysisSetup().PolishingType.Equals(PolishingType.APC))
+                if (fipMeasure.AnalysisSetup().PolishingType.Equals(PolishingType.AnglePhysicalContact))
                 {
                     AddParameterElement(testParameterNode, string.Format("{0} {1}", fipMeasure.AnalysisSetup().FiberType.ToString(), "APC"), "fiberType");
                 }
@@ -454,7 +454,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
                 // reported only when the connector's configuration includes continuity.
                 BuildFiberResults(testVariableResultsNode,
                         multiMeasures.FiberResults[index], index + 1, multiMeasures.MeasuresInfo[index].Identifier,
-                        multiMeasures.MFImages[0].FocusLikeliness, (multiMeasures.MFConnectorInfo.AnalysisConfiguration & AnalysisConfiguration.Continuity) != 0);
+                        multiMeasures.MFImages[0].FocusLikeliness, (multiMeasures.MFConnectorInfo.AnalysisConfiguration & AnalysisConfiguration.ContinuityAnalysis) != 0);
 
                 BuilAreaResults(testVariableResultsNode, multiMeasures.FiberResults[index], index + 1, true, multiMeasures.AnalysisSetup);
             }
@@ -1640,13 +1640,13 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
 
             public bool IsInspectionTested()
             {
-                return (measure.MFConnectorInfo.AnalysisConfiguration & AnalysisConfiguration.Inspection) !=
+                return (measure.MFConnectorInfo.AnalysisConfiguration & AnalysisConfiguration.InspectionAnalysis) !=
                         AnalysisConfiguration.None;
             }
 
             public bool IsPolarityTested()
             {
-                return (measure.MFConnectorInfo.AnalysisConfiguration & AnalysisConfiguration.Polarity) !=
+                return (measure.MFConnectorInfo.AnalysisConfiguration & AnalysisConfiguration.PolarityAnalysis) !=
                         AnalysisConfiguration.None;
             }
 
@@ -1671,7 +1671,7 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
 
             public bool IsContinuityTested()
             {
-                return (measure.MFConnectorInfo.AnalysisConfiguration & AnalysisConfiguration.Continuity) !=
+                return (measure.MFConnectorInfo.AnalysisConfiguration & AnalysisConfiguration.ContinuityAnalysis) !=
                         AnalysisConfiguration.None;
             }
 
@@ -1682,11 +1682,11 @@ namespace Ralsanex.Mxp.Module.Fip.Summary
 
             public string GetContinuityPassFail()
             {
-                // Continuity fails if any fiber is NotContinuous. Other continuity values,
+                // Continuity fails if any fiber is NoContinuity. Other continuity values,
                 // including an empty result list, count as a pass.
                 foreach (var fiberResult in measure.FiberResults)
                 {
-                    if (fiberResult.Continuity == Continuity.NotContinuous)
+                    if (fiberResult.Continuity == Continuity.NoContinuity)
                     {
                         return Common.Summary.Services.GetStatus(false);
                     }

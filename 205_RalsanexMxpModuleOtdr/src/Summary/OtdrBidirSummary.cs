@@ -81,32 +81,32 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
             // The module serial number is always taken from the A-to-B trace. The B-to-A serial
             // number is written separately under the "-b" field.
             AddTestInfoElement(testInformationNode, "module-serial-number", TestInfoData.GetSerialNumberA(traceBidir.TraceAB));
-            AddTestInfoElement(testInformationNode, "customer-name", TestInfoData.GetCustomerName(traceBidir.TraceAB.JobInformation,traceBidir.TraceBA.JobInformation));
-			AddTestInfoElement(testInformationNode, "job-id", TestInfoData.GetJobId(traceBidir.TraceAB.JobInformation, traceBidir.TraceBA.JobInformation));
-			AddTestInfoElement(testInformationNode, "contractor-name", TestInfoData.GetCompanyName(traceBidir.TraceAB.JobInformation, traceBidir.TraceBA.JobInformation));
+            AddTestInfoElement(testInformationNode, "customer-name", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetCustomerName(traceBidir.TraceAB.JobInformation,traceBidir.TraceBA.JobInformation));
+			AddTestInfoElement(testInformationNode, "job-id", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetJobId(traceBidir.TraceAB.JobInformation, traceBidir.TraceBA.JobInformation));
+			AddTestInfoElement(testInformationNode, "contractor-name", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetCompanyName(traceBidir.TraceAB.JobInformation, traceBidir.TraceBA.JobInformation));
 			// The operator id is always written as the fixed value "0".
 			AddTestInfoElement(testInformationNode, "operator-id", "0");
-			AddTestInfoElement(testInformationNode, "comment", TestInfoData.ConcatInfo(traceBidir.TraceAB.Comment, traceBidir.TraceBA.Comment));
+			AddTestInfoElement(testInformationNode, "comment", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.ConcatInfo(traceBidir.TraceAB.Comment, traceBidir.TraceBA.Comment));
 			AddTestInfoElement(testInformationNode, "file-name", metadata.FileName);
 			// The timestamp element takes two values: the raw timestamp of the bidirectional
 			// trace, and a test date formatted using the metadata.
-			AddTestInfoElement(testInformationNode, "timestamp", TestInfoData.GetTimeStamp(traceBidir.DateTime), TestInfoData.GetTestDate(traceBidir.DateTime, metadata));	
+			AddTestInfoElement(testInformationNode, "timestamp", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetTimeStamp(traceBidir.DateTime), global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetTestDate(traceBidir.DateTime, metadata));	
         }
 
         private void BuildTestJobInfo(XmlNode testInformationNode, BidirectionalTrace traceBidir)
         {
-			AddTestInfoElement(testInformationNode, "operator", TestInfoData.ConcatInfo(traceBidir.TraceAB.OperatorA, traceBidir.TraceBA.OperatorA));
-            AddTestInfoElement(testInformationNode, "operator-b", TestInfoData.ConcatInfo(traceBidir.TraceAB.OperatorB, traceBidir.TraceBA.OperatorB));
+			AddTestInfoElement(testInformationNode, "operator", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.ConcatInfo(traceBidir.TraceAB.OperatorA, traceBidir.TraceBA.OperatorA));
+            AddTestInfoElement(testInformationNode, "operator-b", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.ConcatInfo(traceBidir.TraceAB.OperatorB, traceBidir.TraceBA.OperatorB));
         }
 
         private void BuidTestCableFiberInfo(XmlNode testInformationNode, BidirectionalTrace traceBidir)
         {
-			AddTestInfoElement(testInformationNode, "cable-id", TestInfoData.GetCableId(traceBidir.TraceAB.CableInformation, traceBidir.TraceAB.CustomIDList, traceBidir.TraceBA.CableInformation, traceBidir.TraceBA.CustomIDList));
-			AddTestInfoElement(testInformationNode, "fiber-id", TestInfoData.GetFiberId(traceBidir.TraceAB.FiberInformation, traceBidir.TraceAB.CustomIDList, traceBidir.TraceBA.FiberInformation, traceBidir.TraceBA.CustomIDList));
+			AddTestInfoElement(testInformationNode, "cable-id", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetCableId(traceBidir.TraceAB.CableInformation, traceBidir.TraceAB.CustomIDList, traceBidir.TraceBA.CableInformation, traceBidir.TraceBA.CustomIDList));
+			AddTestInfoElement(testInformationNode, "fiber-id", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetFiberId(traceBidir.TraceAB.FiberInformation, traceBidir.TraceAB.CustomIDList, traceBidir.TraceBA.FiberInformation, traceBidir.TraceBA.CustomIDList));
 			// The final flag picks the side. true gives the A-end location and false gives the
 			// B-end location, from the same four inputs.
-			AddTestInfoElement(testInformationNode, "location", TestInfoData.GetLocation(traceBidir.TraceAB.FiberInformation, traceBidir.TraceAB.CustomIDList, traceBidir.TraceBA.FiberInformation, traceBidir.TraceBA.CustomIDList, true));
-			AddTestInfoElement(testInformationNode, "location-b", TestInfoData.GetLocation(traceBidir.TraceAB.FiberInformation, traceBidir.TraceAB.CustomIDList, traceBidir.TraceBA.FiberInformation, traceBidir.TraceBA.CustomIDList, false));
+			AddTestInfoElement(testInformationNode, "location", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetLocation(traceBidir.TraceAB.FiberInformation, traceBidir.TraceAB.CustomIDList, traceBidir.TraceBA.FiberInformation, traceBidir.TraceBA.CustomIDList, true));
+			AddTestInfoElement(testInformationNode, "location-b", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetLocation(traceBidir.TraceAB.FiberInformation, traceBidir.TraceAB.CustomIDList, traceBidir.TraceBA.FiberInformation, traceBidir.TraceBA.CustomIDList, false));
         }
 
         private void BuildTestInfoEquipment(XmlNode testInformationNode, BidirectionalTrace traceBidir)
@@ -127,7 +127,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
         {
             AddTestInfoElement(testInformationNode, "calibration-date", TestInfoData.GetCalibrationDateTimeSpamp(traceBidir.TraceAB.UnitA), TestInfoData.GetCalibrationDate(traceBidir.TraceAB.UnitA, metadata));
             AddTestInfoElement(testInformationNode, "calibration-date-b", TestInfoData.GetCalibrationDateTimeSpamp(traceBidir.TraceBA.UnitA), TestInfoData.GetCalibrationDate(traceBidir.TraceBA.UnitA, metadata));
-			AddTestInfoElement(testInformationNode, "test-duration", TestInfoData.FormatTimeSpan(traceBidir.Duration));
+			AddTestInfoElement(testInformationNode, "test-duration", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.FormatTimeSpan(traceBidir.Duration));
         }
 
         /// <summary>
@@ -223,10 +223,10 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
 
 			// Span ORL is not merged. Each direction's own SpansOrl array gives a separate value
 			// and status.
-			SpanOrlAnalyzer[] traceBidirAB = traceBidir.TraceAB.SpansOrl;
+			double traceBidirAB = traceBidir.TraceAB.SpansOrl;
 			AddResultElement(fixedResultsNode, ResultsData.GetSpanOrl(traceBidirAB, out statusValue), "aToBSpanOrl", Unit.Db.ToString(), statusValue);
 
-			SpanOrlAnalyzer[] traceBidirBA = traceBidir.TraceBA.SpansOrl;
+			double traceBidirBA = traceBidir.TraceBA.SpansOrl;
 			AddResultElement(fixedResultsNode, ResultsData.GetSpanOrl(traceBidirBA, out statusValue), "bToASpanOrl", Unit.Db.ToString(), statusValue);
 		}
 

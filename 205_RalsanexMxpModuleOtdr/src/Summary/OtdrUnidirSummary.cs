@@ -120,7 +120,7 @@ namespace Ralsanex.Mxp.Module.Otdr.Summary
                 // Macrobend results are recomputed for each trace and can replace the collection
                 // and message fields through ref. This must run before BuildResults, which writes
                 // both fields into the fixed and variable results of the same trace.
-                this.ResultsData.UpdateMacrobendResults(this.OtdrData, trace, ref this.macroBendingEventCollection, ref this.macroBendMessage);
+                ResultsData.UpdateMacrobendResults(this.OtdrData, trace, ref this.macroBendingEventCollection, ref this.macroBendMessage);
                 
                 // The image is looked up by the formatted wavelength of the trace, so it must use
                 // the same wavelength format that keyed the images; no match gives a null image,

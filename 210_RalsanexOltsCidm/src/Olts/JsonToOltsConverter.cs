@@ -2,8 +2,9 @@ using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Oltsx;
 using Ralsanex.Oltsx.Thresholds;
-using OltsStorage.Json;
+using static Ralsanex.Olts.Cidm.OltsStorage.Json;
 using System;
+using Convert = System.Convert;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -589,7 +590,7 @@ namespace Ralsanex.Olts.Cidm.Olts
             return null;
         }
 
-        static private Ralsanex.Oltsx.SourceCollection CreateSourceCollection(Ralsanex.Olts.Cidm.Olts.SourceCollection cidmColl)
+        static private Ralsanex.Oltsx.SourceCollection CreateSourceCollection(Ralsanex.Olts.Cidm.SourceCollection cidmColl)
         {
             var oltsColl = new Ralsanex.Oltsx.SourceCollection();
             foreach (Source cidmSrc in cidmColl)

@@ -109,6 +109,11 @@ namespace Ralsanex.Kernos
         // mean no unit was given.
         meter = Meter, Kilometer = 16003, PicoMeter = 11012, Centimeter = 11002, Feet = 91000, inch = 81000, NauticalMile = Kilofoot, Yard = 101000,
         PulseNanoSecond = 31009, Raw = 132000, Unknown = None, Undefined = None,
+        // Names the MXP and report modules (201-205, 242) write: feet, micrometres, dBm, distances in meters, times in
+        // seconds, wavelengths in nanometers; a power shown in the user's unit (UserDefined) or in none (InvalidResult),
+        // and a linear power in watts.
+        Foot = Feet, KiloFeet = Kilofoot, Micron = Micrometer, DecibelM = Dbm, DistanceMeter = Meter, TimeSecond = Second, WavelengthNanometer = Nanometer,
+        UserDefined = None, InvalidResult = None, Linear = W,
         // Names the reporting program's threshold grid (162) checks a range in: none, and the watt its power limits convert to.
         UNDEFINED = None, WATT = W, WATT_DESCALED = W,
         // Names the OTDR instrument (115), its power meter (131) and the OLM instrument (097) write: lengths in meters,
@@ -175,5 +180,7 @@ namespace Ralsanex.Kernos
         // dBm, wavelengths in nanometers, sizes in micrometers, lengths in meters, kilometers or inches, times of flight in s.
         DecibelsFull = Decibel, PowerLogDbm = Dbm, nanometer = Nanometer, NominalNanometer = Nanometer, Micrometers = Micrometer,
         MicroMeter = Micrometer, GeneralDistance = Meter, KiloMeter = Kilometer, Inch = inch, TimeOfFlight = Second,
+        // and the OLTS exchange model (210): link lengths in meters or kilometers.
+        RelativeEventDistance = Meter, KilometerDistanceUnit = Kilometer,
       }
 }

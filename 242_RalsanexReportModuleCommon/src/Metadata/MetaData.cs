@@ -377,7 +377,7 @@ namespace Ralsanex.Report.Module.Common.Metadata
                     }
                     else
                     {
-                        return (T) Convert.ChangeType(fieldValue, type);
+                        return (T) System.Convert.ChangeType(fieldValue, type);
                     }
                 }
             }

@@ -5,7 +5,7 @@ namespace Ralsanex.Report.Module.Common.Xslt
 	using System.Globalization;
 	using System.IO;
 	using System.Resources;
-	using Ralsanex.Report.Module.Common.Adapters.AssemblyAdapter;
+	using static Ralsanex.Report.Module.Common.Adapters.AssemblyAdapter;
 	using Ralsanex.Report.Module.Common.Metadata;
 	using Ralsanex.Report.Module.Common.Providers;
 	using Ralsanex.Report.Module.Common.XslFo;

@@ -14,6 +14,8 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1.Enums
         Valid,
         Overrange,
         Underrange,
-        Invalid
+        Invalid,
+        // The names the OLTS file model (173) reads a PX reading by: limited high or low, non existing.
+        LimitedHigh = Overrange, LimitedLow = Underrange, NonExisting = Invalid
     }
 }

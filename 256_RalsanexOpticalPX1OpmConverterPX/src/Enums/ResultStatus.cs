@@ -11,6 +11,9 @@ namespace Ralsanex.Optical.PX1OpmConverter.PX1.Enums
         Pass,
         Fail,
         Unknown,
-        Undetermined
+        Undetermined,
+        // Statuses the OLTS file model (173) gives a PX reading with no threshold or no value (not applicable) and a
+        // status not defined; each with a code of its own, as it tells them apart from Undetermined.
+        NotApplicable = 5, NotDefined = 6
     }
 }

@@ -16,6 +16,8 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         // The priority the CD plug-in (155) gives its files, under the names its two file kinds use.
         Higher = FirstPriority, DateModified = FirstPriority, FullFileName = FirstPriority, OrderOpened = FirstPriority,
         // The PMD plug-in's (156), the same for its two file kinds.
-        Direction = FirstPriority, ByIdentifiers = FirstPriority
+        Direction = FirstPriority, ByIdentifiers = FirstPriority,
+        // An OLTS file (173) has no matching priority of its own.
+        None = NoPriority
     }
 }

@@ -25,5 +25,9 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         // A CD 5800 file (155): the delay measured over the loop to the far end and back.
         [Description("")]
         Round_Trip,
+        // Directions of the OLTS/OPM files (173): bidirectional and duplex measurements mixed, one-way measurements
+        // beside bidirectional or duplex ones, duplex measurements, an OPM file measured from location A (its grid A).
+        Mixed, Oneway, Duplex, TxAtIuA,
+        Bidirectional = Bidir, Undefined = Unknown,
     }
 }

@@ -42,6 +42,11 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         NotMonitored,
 
         [Description("Manual")]
-        Manual
+        Manual,
+        // An OPM file (173) with no measurement tested yet.
+        [Description("Not Performed")]
+        NotPerformed,
+        // The names the OLTS/OPM file model (173) gives the PX and PPM1 statuses.
+        Passed = Pass, Failed = Fail, NotDefined = Undetermined
     }
 }

@@ -60,5 +60,7 @@ namespace Ralsanex.Kernos.Optical
 		M625 = 217, M625A = 218, M625C = 219, S9 = 220, I652 = 221, mm50XXX = 222,
 		// The fiber code the OLTS model (211) gives the power meter threshold elements it writes.
 		SMF_28_GPO_3 = 300,
+		// The fiber codes the OLTS exchange model (210) maps to OS1 (FG652, FG662), OM2 (FG851) and OM1 (F1000).
+		FG652 = 301, FG662 = 302, FG851 = 303, F1000 = 304,
 	}
 }

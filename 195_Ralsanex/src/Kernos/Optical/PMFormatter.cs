@@ -143,6 +143,41 @@ namespace Ralsanex.Kernos.Optical
 		}
 
 		/// <summary>
+		/// A power threshold, held in watts, in the power unit: in dBm as FormatThresholdPower does, or in W scaled to
+		/// the first of W, mW, uW, nW, pW it reads at least 1 in (2e-4 gives 200 uW). The unit used is handed back.
+		/// </summary>
+		public string FormatThresholdPower (double threshold, bool withUnit, out Unit unit)
+		{
+			double value = threshold;
+			unit = this.powerUnit;
+			if (this.powerUnit == Unit.dBm)
+			{
+				value = Convert.ToUnit (threshold, Unit.W, Unit.dBm);
+			}
+			else
+			{
+				foreach (Unit scaled in new[] { Unit.W, Unit.mW, Unit.uW, Unit.nW, Unit.pW })
+				{
+					unit = scaled;
+					value = Convert.ToUnit (threshold, Unit.W, scaled);
+					if (Math.Abs (value) >= 1)
+					{
+						break;
+					}
+				}
+			}
+			string text = PMMeasureValue.ToFormattedString (value, this.lossResolution, this.power);
+			return withUnit ? text + " " + Convert.ToString (unit) : text;
+		}
+
+		/// <summary>A reference power, in dBm without the unit (the MXP FIP export, 202, writes it as dBm).</summary>
+		public string FormatLoss (PMMeasureValue reference, DetectorType detectorType)
+		{
+			Unit unit;
+			return this.FormatPower (reference, detectorType, false, Unit.dBm, out unit);
+		}
+
+		/// <summary>
 		/// The loss in dB: 10 log10(reference / loss) for a reading against its reference power,
 		/// or -10 log10(loss) when there is no reference and the loss is a power ratio. For example
 		/// 0.5 mW against 1 mW gives 3.01 dB.
@@ -165,6 +200,12 @@ namespace Ralsanex.Kernos.Optical
 		public string FormatThresholdLoss (double threshold, bool withUnit)
 		{
 			return this.FormatdB (-10 * Math.Log10 (threshold), withUnit);
+		}
+
+		/// <summary>A loss threshold in dB without the unit.</summary>
+		public string FormatThresholdLoss (double threshold)
+		{
+			return this.FormatThresholdLoss (threshold, false);
 		}
 
 		private string FormatdB (double value, bool withUnit)

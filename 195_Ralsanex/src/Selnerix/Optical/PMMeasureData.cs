@@ -21,6 +21,11 @@ namespace Ralsanex.Kernos.Optical {
   [ComVisible(true)]
   public class PMMeasureData
     : Ralsanex.Umm.PM.IPMMeasureData, ISerializable, ICloneable, IComparable, ISerializableInfo {
+    /// <summary>The units a reading's MeasurementUnit is compared with (the OLTS file model, 173): dBm.</summary>
+    public static class MeasureUnit {
+      public const Unit Dbm = Unit.Dbm;
+    }
+
     #region Constructors
 
     /// <summary>

@@ -5,11 +5,11 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
 {
     /// <summary>A title of a graph (the chart's header or an axis title): its text, shown while Active.</summary>
     [CLSCompliant(false)]
-    public class GraphTitle
+    public class AnnotationCustom
     {
         private readonly TextShape shape;
 
-        public GraphTitle(TextShape shape)
+        public AnnotationCustom(TextShape shape)
         {
             this.shape = shape;
         }

@@ -22,9 +22,9 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
         private readonly MiniGraph miniGraph;
         private readonly MagnifyingGlass magnifyingGlass;
         private readonly SeriesUtilities seriesUtilities;
-        private readonly GraphTitle graphicTitle;
-        private readonly GraphTitle leftAxisTitle;
-        private readonly GraphTitle bottomAxisTitle;
+        private readonly AnnotationCustom graphicTitle;
+        private readonly AnnotationCustom leftAxisTitle;
+        private readonly AnnotationCustom bottomAxisTitle;
         private readonly Dictionary<Axis, int> axisMaximumDecimals = new Dictionary<Axis, int>();
         private readonly Dictionary<Axis, bool> axisAutoAdjustValueFormat = new Dictionary<Axis, bool>();
         private Point? zoomStart;
@@ -44,9 +44,9 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             this.spansWhole = new Spans(this.Chart);
             this.miniGraph = new MiniGraph(this, this.Chart);
             this.magnifyingGlass = new MagnifyingGlass(this);
-            this.graphicTitle = new GraphTitle(this.Chart.Header);
-            this.leftAxisTitle = new GraphTitle(this.Chart.Axes.Left.Title);
-            this.bottomAxisTitle = new GraphTitle(this.Chart.Axes.Bottom.Title);
+            this.graphicTitle = new AnnotationCustom(this.Chart.Header);
+            this.leftAxisTitle = new AnnotationCustom(this.Chart.Axes.Left.Title);
+            this.bottomAxisTitle = new AnnotationCustom(this.Chart.Axes.Bottom.Title);
             this.IsMiniGraphNeedRefresh = true;
             this.RefreshDisplayRangeOnSeriesEvents = true;
             this.Chart.ZoomCustom.Zoomed += (sender, e) => this.OnZoomed(e);
@@ -97,17 +97,17 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             get { return this.seriesUtilities; }
         }
 
-        public GraphTitle GraphicTitle
+        public AnnotationCustom GraphicTitle
         {
             get { return this.graphicTitle; }
         }
 
-        public GraphTitle LeftAxisTitle
+        public AnnotationCustom LeftAxisTitle
         {
             get { return this.leftAxisTitle; }
         }
 
-        public GraphTitle BottomAxisTitle
+        public AnnotationCustom BottomAxisTitle
         {
             get { return this.bottomAxisTitle; }
         }

@@ -423,7 +423,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.ExcelExport
     private void FilliOlmThresholdsStatus(Dictionary<string, string> fieldMapping, DataTable dt)
     {
       DataTable table = ExcelReports.reportDataSet.Tables["MatchedFilesDetails"];
-      if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SingleValue)
+      if (BaseServiceRepository.ReportConfigurations.DisplayThresholds == DisplayThresholdType.SNR)
       {
         foreach (IMeasurement selectedMeasurement in this.selectedMeasurements)
         {

@@ -9,7 +9,7 @@ using Ralsanex.FastReporter.LinkViewData.Interfaces;
 using Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table;
 using Ralsanex.FastReporter.OtdrOlm.Enums;
 using Ralsanex.FastReporter.OtdrOlm.Interfaces;
-using Ralsanex.FastReporter.OtdrOlm.OtdrData;
+using Ralsanex.Otdr;
 using Ralsanex.FastReporter.OtdrOlm.Reports;
 using Ralsanex.Olm.UI.LinkView;
 

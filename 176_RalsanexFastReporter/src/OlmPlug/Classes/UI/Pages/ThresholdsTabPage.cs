@@ -12,7 +12,7 @@ using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls;
-using Ralsanex.FastReporter.OLMPlug.Enums;
+using static Ralsanex.FastReporter.OLMPlug.Enums;
 using Ralsanex.FastReporter.OtdrOlm;
 using Ralsanex.FastReporter.OtdrOlm.UI.Interfaces;
 using Ralsanex.FastReporter.OtdrOlm.UI.User_Control;
