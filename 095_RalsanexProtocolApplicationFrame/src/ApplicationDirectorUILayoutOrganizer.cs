@@ -116,13 +116,13 @@ namespace Ralsanex.Protocol.Application.Framework
             RegisterStaticBuilder(m_toolBarPresenterBuilder);
 
             m_saveAndLoadToolBarItemPresenterBuilder =
-                SharedUIItemPresenterBuilderFactory.CreateSharedUIItemPresenterBuilder<SaveLoadToolBarItemPresenter,
-                    IStartStopModelProvider, IToolBarItemView>();
+                SharedUIItemPresenterBuilderFactory.CreateSharedUIItemParametrizedPresenterBuilder<SaveLoadToolBarItemPresenter,
+                    IStartStopModelProvider, ISaveAndLoadFormGetterLayoutParam, IToolBarItemView>();
             RegisterStaticBuilder(m_saveAndLoadToolBarItemPresenterBuilder);
 
             m_generateReportToolbarItemPresenterBuilder =
-                SharedUIItemPresenterBuilderFactory.CreateSharedUIItemPresenterBuilder<ReportToolBarItemPresenter,
-                    IReportToolBarItemModelProvider, IToolBarItemView>();
+                SharedUIItemPresenterBuilderFactory.CreateSharedUIItemParametrizedPresenterBuilder<ReportToolBarItemPresenter,
+                    IReportToolBarItemModelProvider, IGenerateReportFormGetterLayoutParam, IToolBarItemView>();
             RegisterStaticBuilder(m_generateReportToolbarItemPresenterBuilder);
 
             OnAppPreInitialize();

@@ -10,5 +10,8 @@ namespace Ralsanex.Oltsx
         Fail,
         ValueMissing,
         UnderEstimated,
+        // The names the PPM plug-in (154) compares a fiber verdict with.
+        Passed = Pass,
+        Failed = Fail,
     }
 }

@@ -8,5 +8,7 @@ namespace Ralsanex.Oltsx
         Main,
         Remote,
         PonA,
+        // The PPM plug-in (154) validates a power meter measurement from the local unit, the main one.
+        Local = Main,
     }
 }

@@ -136,6 +136,8 @@ namespace Ralsanex.Otdr
         // Names the OLM application (064) reads when it writes a trace file: the span ends, and an echo (a second reflection).
         HasSpanStartEvent = SpanStart, HasSpanEndEvent = SpanEnd, SecondReflexionLoss = Echo,
         // The OFM model (171) reads a reflectance saturated by its echo.
-        EchoSaturated = Saturated
+        EchoSaturated = Saturated,
+        // Names the MXP OTDR export (205) reads: an event of a new measure, and the flags the analysis here never sets.
+        New = Initial, Detectable = None, NoInfoAvailable = None
     }
 }

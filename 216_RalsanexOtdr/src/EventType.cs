@@ -56,5 +56,7 @@ namespace Ralsanex.Otdr
         UnknownEventType = Unknown,
         // An event merged from several (the link view data, 169), with a code of its own.
         Merged = 122,
+        // Names the MXP OTDR export (205) reads: a fiber section and a gain.
+        Fiber = ContinuousFiber, Positive = PositiveSplice,
     }
 }

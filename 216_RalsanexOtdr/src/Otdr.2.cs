@@ -181,6 +181,8 @@ namespace Ralsanex.Otdr
 		// The iOLM test modes the reporting plug-ins (167, 168) tell apart: event (loss) only, power detector, extra fast, OLM 1.5,
 		// CW test and UPC; no loader of the tree sets them.
 		EVENT = 120, Detector = 121, ExFast = 122, OLM15 = 123, CWT = 124, UPC = 125,
+		// The in-field and traveller (test coupon) traces the MXP OTDR export (205) tells apart, with codes of their own.
+		InField = 130, InFieldPSLM = 131, AxisTraveler = 132, PhysicalCouponTraveller = 133,
 	}
 
 	/// <summary>

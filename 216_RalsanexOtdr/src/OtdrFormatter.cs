@@ -356,6 +356,97 @@ namespace Ralsanex.Otdr
             return fiberCode.ToString();
         }
 
+        /// <summary>
+        /// The core diameter of a fiber code in µm (9 for single mode B and C, 50 for multimode B, 62.5 for multimode D,
+        /// 100, and 5 for the 50 and 62.5 µm unknowns), with the unit when <paramref name="withUnit"/>; any other code
+        /// as FormatFiberCode writes it.
+        /// </summary>
+        public string FormatFiberCode(FiberCode fiberCode, bool withUnit)
+        {
+            double value;
+            switch (fiberCode)
+            {
+                case FiberCode.SinglemodeB:
+                case FiberCode.SinglemodeC:
+                    value = 9;
+                    break;
+                case FiberCode.MultimodeB:
+                    value = 50;
+                    break;
+                case FiberCode.MultimodeD:
+                    value = 62.5;
+                    break;
+                case FiberCode.Unknown100:
+                    value = 100;
+                    break;
+                case FiberCode.Unknown50:
+                case FiberCode.Unknown62:
+                    value = 5;
+                    break;
+                default:
+                    return this.FormatFiberCode(fiberCode);
+            }
+            return this.Format(value, fiberCode == FiberCode.MultimodeD ? 1 : 0, string.Empty, withUnit ? "\u00b5m" : null);
+        }
+
+        /// <summary>A wavelength (m) in nm followed by its fiber code in brackets: "1310 nm (9 µm)".</summary>
+        public string FormatWavelengthByFiberCode(double wavelength, FiberCode fiberCode, bool withUnit)
+        {
+            return this.FormatWavelength(wavelength, withUnit) + " (" + this.FormatFiberCode(fiberCode, withUnit) + ")";
+        }
+
+        /// <summary>An exact (tunable source) wavelength (m) in nm with 2 decimals.</summary>
+        public string FormatExactWavelength(double wavelength, bool withUnit)
+        {
+            return this.Format(wavelength * 1e9, 2, string.Empty, withUnit ? "nm" : null);
+        }
+
+        /// <summary>An exact wavelength (m) in nm with 2 decimals followed by its fiber code in brackets.</summary>
+        public string FormatExactWavelengthByFiberCode(double wavelength, FiberCode fiberCode, bool withUnit)
+        {
+            return this.FormatExactWavelength(wavelength, withUnit) + " (" + this.FormatFiberCode(fiberCode, withUnit) + ")";
+        }
+
+        /// <summary>The wavelength of a trace: its exact wavelength for a tunable source, else its nominal one.</summary>
+        public string FormatWavelengthExactOrNot(SinglePulseTrace trace, bool withUnit)
+        {
+            return trace.TunableWavelength ? this.FormatExactWavelength(trace.ExactWavelength, withUnit) : this.FormatWavelength(trace.Wavelength, withUnit);
+        }
+
+        /// <summary>
+        /// The wavelength of a trace after the prefix, with the unit: for a tunable source its channel name, frequency
+        /// and exact wavelength; with a fiber code (not Unknown) the code in brackets.
+        /// </summary>
+        public string FormatWavelength(SinglePulseTrace trace, string prefix, FiberCode fiberCode)
+        {
+            string text = this.FormatWavelengthExactOrNot(trace, true);
+            if (fiberCode != FiberCode.Unknown)
+            {
+                text += " (" + this.FormatFiberCode(fiberCode, true) + ")";
+            }
+            if (trace.TunableWavelength)
+            {
+                text = (string.IsNullOrEmpty(trace.ChannelName) ? string.Empty : trace.ChannelName + " - ") + this.FormatFrequency(trace.ExactFrequency, true) + " - " + text;
+            }
+            return prefix + text;
+        }
+
+        /// <summary>An optical frequency (Hz) in THz with 3 decimals, with the unit when <paramref name="withUnit"/>.</summary>
+        public string FormatFrequency(double frequency, bool withUnit)
+        {
+            return this.Format(frequency / 1e12, 3, string.Empty, withUnit ? "THz" : null);
+        }
+
+        /// <summary>A pulse width (s) in whole ns below one microsecond, else in µs with 1 decimal; the unit used comes back.</summary>
+        public string FormatPulse(double pulse, bool withUnit, out Unit unit)
+        {
+            bool nanoseconds = Math.Abs(pulse) < 1e-6;
+            unit = nanoseconds ? Unit.Nanosecond : Unit.Microsecond;
+            return nanoseconds
+                ? this.Format(pulse * 1e9, 0, string.Empty, withUnit ? "ns" : null)
+                : this.Format(pulse * 1e6, 1, string.Empty, withUnit ? "\u00b5s" : null);
+        }
+
         #endregion
 
         #region Parsing

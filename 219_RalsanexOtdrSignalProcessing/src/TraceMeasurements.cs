@@ -83,6 +83,24 @@ namespace Ralsanex.Otdr.SignalProcessing
         }
 
         /// <summary>The attenuation (dB/m) of the fiber between two positions (m).</summary>
+        /// <summary>The attenuation between two positions, as ComputeSectionAttenuation gives it.</summary>
+        public double ComputeAttenuation(double positionA, double positionB)
+        {
+            return this.ComputeSectionAttenuation(positionA, positionB);
+        }
+
+        /// <summary>The lowest injection level expected for the trace (the exchange model's window, 216's Converter).</summary>
+        public double GetMinimumExpectedInjectionLevel()
+        {
+            return Ralsanex.Otdr.Cidm.Converter.GetMinimumExpectedInjectionLevel(this.Trace);
+        }
+
+        /// <summary>The highest injection level expected for the trace (the exchange model's window, 216's Converter).</summary>
+        public double GetMaximumExpectedInjectionLevel()
+        {
+            return Ralsanex.Otdr.Cidm.Converter.GetMaximumExpectedInjectionLevel(this.Trace);
+        }
+
         public double ComputeSectionAttenuation(double positionA, double positionB)
         {
             double length = positionB - positionA;

@@ -230,7 +230,7 @@ namespace Ralsanex.Report.Module.Fip
             this.Reporter.FieldValue("FipInfoModel", Properties.Resources.FIPINFO_MODEL); // $NON-NLS-1
             this.Reporter.FieldValue("FipInfoSN", Properties.Resources.FIPINFO_SN); // $NON-NLS-1
             this.Reporter.FieldValue("FipInfoFirmware", Properties.Resources.FIPINFO_FIRMWARE); // $NON-NLS-1
-            this.Reporter.FieldValue("DiameterUnit", Ralsanex.Kernos.Convert.ToString(Unit.fiberDiameterMicron)); // $NON-NLS-1
+            this.Reporter.FieldValue("DiameterUnit", Ralsanex.Kernos.Convert.ToString(Unit.Micrometer)); // $NON-NLS-1
             this.Reporter.FieldValue("Zones", Properties.Resources.RESULTS_ZONE); // $NON-NLS-1
             this.Reporter.FieldValue("ZonesDiameter", Properties.Resources.RESULTS_ZONEDIAMETER); // $NON-NLS-1
             this.Reporter.FieldValue("PowerMeterTitle", Properties.Resources.OPM_RESULTS_TITLE); // $NON-NLS-1
@@ -594,7 +594,7 @@ namespace Ralsanex.Report.Module.Fip
             {
                 // Process fiber cladding connector type
                 string cladDiam = string.Empty;
-                cladDiam = string.Format("{0} {1}", measure.AnalysisSetupBase.CladdingSize, Ralsanex.Kernos.Convert.ToString(Unit.fiberDiameterMicron));   // $NON-NLS-1
+                cladDiam = string.Format("{0} {1}", measure.AnalysisSetupBase.CladdingSize, Ralsanex.Kernos.Convert.ToString(Unit.Micrometer));   // $NON-NLS-1
 
                 this.Reporter.FieldValue("ConnectorType", Resources.GetDescription(measure.AnalysisSetupBase.ConnectorType)); // $NON-NLS-1
                 this.Reporter.FieldValue("CladdingDiameterValue", cladDiam); // $NON-NLS-1
@@ -937,7 +937,7 @@ namespace Ralsanex.Report.Module.Fip
 
         /// <summary>
         /// Gives the column header for the identifier field. Default identifier fields use the
-        /// NameID name, and a custom field uses its custom ID name. Single-fiber data gives an
+        /// Frame name, and a custom field uses its custom ID name. Single-fiber data gives an
         /// empty string.
         /// </summary>
         private string GetFiberColumnName(CmaxV2Measure fipMeasure)
@@ -948,7 +948,7 @@ namespace Ralsanex.Report.Module.Fip
             {
                 if (TestInfoData.IsEqualIdentifiersFieldId(multiMeasDatas.IdentifierFieldID))
                 {
-                    value = FipAutoNamingField.NameID.ToString();
+                    value = FipAutoNamingField.Frame.ToString();
                 }
                 else
                 {
@@ -1119,7 +1119,7 @@ namespace Ralsanex.Report.Module.Fip
         /// </summary>
         private Unit GetUnit(Unit measurementUnit)
         {
-            if (this.fipMetadata.PowerUnit != Unit.none)
+            if (this.fipMetadata.PowerUnit != Unit.None)
             {
                 return this.fipMetadata.PowerUnit;
             }
@@ -1187,7 +1187,7 @@ namespace Ralsanex.Report.Module.Fip
         {
             if (opm.MeasurementMode == PMMeasurementMode.Absolute)
             {
-                return this.pmFormatter.FormatPower(opm.Power, detectorType, false, Unit.none, out scaledUnit);
+                return this.pmFormatter.FormatPower(opm.Power, detectorType, false, Unit.None, out scaledUnit);
             }
             else
             {
@@ -1225,7 +1225,7 @@ namespace Ralsanex.Report.Module.Fip
         {
             // Wavelength is stored in meters and shown as truncated whole nanometers in invariant
             // form. Example: 1.55e-6 gives "1550".
-            return ((int)Ralsanex.Kernos.Convert.ToUnit(wavelength, Unit.meter, Unit.nanoMeter)).ToString(CultureInfo.InvariantCulture);
+            return ((int)Ralsanex.Kernos.Convert.ToUnit(wavelength, Unit.meter, Unit.Nanometer)).ToString(CultureInfo.InvariantCulture);
         }
 
         private string GetPowerStatus(PMMeasureData opm)
@@ -1270,7 +1270,7 @@ namespace Ralsanex.Report.Module.Fip
         /// </summary>
         private static string GetSize(Criterion<Defect> crit)
         {
-            int int1Value = (int)Ralsanex.Kernos.Convert.ToUnit(crit.MinimumSize, Unit.meter, Unit.fiberDiameterMicron);
+            int int1Value = (int)Ralsanex.Kernos.Convert.ToUnit(crit.MinimumSize, Unit.meter, Unit.Micrometer);
             string int2Value = string.Empty;
 
             StringBuilder stringb = new StringBuilder();
@@ -1279,7 +1279,7 @@ namespace Ralsanex.Report.Module.Fip
 
             // If criterion, maxSize is infinity
             int2Value = double.IsInfinity(crit.MaximumSize) ? Properties.Resources.SYMBOL_INFINITY :
-                ((int)Ralsanex.Kernos.Convert.ToUnit(crit.MaximumSize, Unit.meter, Unit.fiberDiameterMicron)).ToString();
+                ((int)Ralsanex.Kernos.Convert.ToUnit(crit.MaximumSize, Unit.meter, Unit.Micrometer)).ToString();
             stringb.Append(" ≤ "); // $NON-NLS-1
             stringb.Append(Properties.Resources.size);
             stringb.Append(" < "); // $NON-NLS-1
@@ -1290,7 +1290,7 @@ namespace Ralsanex.Report.Module.Fip
 
         private static string GetSize(Criterion<Scratch> crit)
         {
-            int int1Value = (int)Ralsanex.Kernos.Convert.ToUnit(crit.MinimumSize, Unit.meter, Unit.fiberDiameterMicron);
+            int int1Value = (int)Ralsanex.Kernos.Convert.ToUnit(crit.MinimumSize, Unit.meter, Unit.Micrometer);
             string int2Value = string.Empty;
             StringBuilder stringb = new StringBuilder();
 
@@ -1299,7 +1299,7 @@ namespace Ralsanex.Report.Module.Fip
             // If criterion, maxSize is infinity
             if (!double.IsInfinity(crit.MaximumSize))
             {
-                int2Value = ((int)Ralsanex.Kernos.Convert.ToUnit(crit.MaximumSize, Unit.meter, Unit.fiberDiameterMicron)).ToString();
+                int2Value = ((int)Ralsanex.Kernos.Convert.ToUnit(crit.MaximumSize, Unit.meter, Unit.Micrometer)).ToString();
             }
             else
             {
@@ -1368,7 +1368,7 @@ namespace Ralsanex.Report.Module.Fip
 
             if (!double.IsInfinity(diameter))
             {
-                return Ralsanex.Kernos.Convert.ToUnit(diameter, Unit.meter, Unit.fiberDiameterMicron).ToString(CultureInfo.InvariantCulture);
+                return Ralsanex.Kernos.Convert.ToUnit(diameter, Unit.meter, Unit.Micrometer).ToString(CultureInfo.InvariantCulture);
             }
 
             return diameter.ToString(CultureInfo.InvariantCulture);

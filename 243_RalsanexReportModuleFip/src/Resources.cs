@@ -49,13 +49,13 @@ namespace Ralsanex.Report.Module.Fip
             string imagePath = string.Empty;
             switch (connectorType)
             {
-                case ConnectorType.SF:
+                case ConnectorType.SingleFiber:
                     imagePath = Ralsanex.Report.Module.Fip.Properties.Resources.PARAM_CONNECTORTYPE_SF;
                     break;
-                case ConnectorType.MF:
+                case ConnectorType.MultipleFiber:
                     imagePath = Ralsanex.Report.Module.Fip.Properties.Resources.PARAM_CONNECTORTYPE_MF;
                     break;
-                case ConnectorType.SFP:
+                case ConnectorType.FiberStub:
                     imagePath = Ralsanex.Report.Module.Fip.Properties.Resources.PARAM_CONNECTORTYPE_SFP;
                     break;
             }
@@ -71,10 +71,10 @@ namespace Ralsanex.Report.Module.Fip
             string imagePath = string.Empty;
             switch (fiberType)
             {
-                case FiberType.SM:
+                case FiberType.SingleMode:
                     imagePath = Ralsanex.Report.Module.Fip.Properties.Resources.PARAM_FIBERTYPE_SM;
                     break;
-                case FiberType.MM:
+                case FiberType.MultipleMode:
                     imagePath = Ralsanex.Report.Module.Fip.Properties.Resources.PARAM_FIBERTYPE_MM;
                     break;
             }
@@ -90,13 +90,13 @@ namespace Ralsanex.Report.Module.Fip
             string imagePath = string.Empty;
             switch (polishingType)
             {
-                case PolishingType.APC:
+                case PolishingType.AnglePhysicalContact:
                     imagePath = Ralsanex.Report.Module.Fip.Properties.Resources.PARAM_POLISHINGTYPE_APC;
                     break;
-                case PolishingType.PC:
+                case PolishingType.PhysicalContact:
                     imagePath = Ralsanex.Report.Module.Fip.Properties.Resources.PARAM_POLISHINGTYPE_PC;
                     break;
-                case PolishingType.UPC:
+                case PolishingType.UltraPhysicalContact:
                     imagePath = Ralsanex.Report.Module.Fip.Properties.Resources.PARAM_POLISHINGTYPE_UPC;
                     break;
             }

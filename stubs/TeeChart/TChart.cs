@@ -21,7 +21,7 @@ namespace Steema.TeeChart
         {
             Chart = createChart(this);
             Export = new Export.Exports(Chart);
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
             Chart.AfterDraw += (s, g) => AfterDraw?.Invoke(this, g);
         }
 

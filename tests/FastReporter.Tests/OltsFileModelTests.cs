@@ -25,7 +25,7 @@ namespace FastReporter.Tests
 
         private static OltsMeasurement NewMeasurement()
         {
-            var measurement = new OltsMeasurement { Key = "fiber-7", Length = 1234.5, TestConfiguration = new OltsTestConfiguration() };
+            var measurement = new OltsMeasurement { Key = "fiber-7", Length = 1234.5, TestConfiguration = new OltsTestConfiguration(), WavelengthsUsed = new[] { 1310e-9 } };
             measurement.ABResults.Add(new Results { Wavelength = 1310e-9, Loss = 0.42 });
             return measurement;
         }

@@ -14,7 +14,7 @@ namespace Reports.Tests
 {
     /// <summary>
     /// 202 over 201 and 180: the MXP export of a FIP file written by 180's own storage gives the XML summary, one
-    /// split .cmax2 file per measure.
+    /// split .cmax2 file per measure; measures handed in give their capture images.
     /// </summary>
     public class MxpFipTests
     {
@@ -44,12 +44,27 @@ namespace Reports.Tests
                 summary.Load(stream);
             }
             Assert.Contains("connector_0.cmax2", summary.OuterXml);
+            Assert.Contains("connector_1.cmax2", summary.OuterXml);
             foreach (string split in new[] { "connector_0.cmax2", "connector_1.cmax2" })
             {
                 using (var stream = new MemoryStream(artifacts[split]))
                 {
                     Assert.IsType<CmaxV2Measure>(Assert.Single(FileFactory.CreateReader(stream).Read().Measures));
                 }
+            }
+        }
+
+        [Fact]
+        public void MeasuresHandedInExportTheirCaptureImages()
+        {
+            var data = new OpticalData();
+            data.Measures.Add(new CmaxV2Measure(new Bitmap(64, 48), false));
+            data.Measures.Add(new CmaxV2Measure(new Bitmap(64, 48), false));
+
+            using (var builder = new FipFileBuilder(data, new FipMetadata { FileName = "connector.cmax2" }.AsDictionary()))
+            {
+                Assert.Equal(new[] { "connector_cmax2_Capture_1.png", "connector_cmax2_Capture_2.png" },
+                             builder.MeasureImages.ConvertAll(image => image.FileName).ToArray());
             }
         }
     }

@@ -249,7 +249,7 @@ namespace Ralsanex.Olm.Instrument.Step
             }
             else
             {
-                acqData.GainMode = 1;
+                acqData.GainMode = 2;
             }
 
             acqData.NormalizationGainAppliedForStitch = 1;

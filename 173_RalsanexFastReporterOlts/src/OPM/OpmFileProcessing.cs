@@ -11,6 +11,7 @@ using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.OltsPlug.OPM;
 using Verdict = Ralsanex.FastReporter.ContractLayer.Enums.Verdict;
+using OltsResource = Ralsanex.FastReporter.Olts.Properties.Resource;
 
 namespace Ralsanex.FastReporter.Olts.OPM
 {
@@ -24,6 +25,9 @@ namespace Ralsanex.FastReporter.Olts.OPM
     {
         /// <summary>Name of the OPM standard thresholds file in the predefined thresholds folder.</summary>
         internal const string StandardThresholdsFileName = "OpmStandardThresholds.json";
+
+        /// <summary>The OPM measurements the plug-in's OPM pages and creators work on (set when the selection changes).</summary>
+        public static List<IMeasurement> SelectedOpmMeasurements { get; set; } = new List<IMeasurement>();
 
         /// <summary>The text shown for a file or measurement status.</summary>
         public static string GetStatus(Verdict status)
@@ -55,6 +59,58 @@ namespace Ralsanex.FastReporter.Olts.OPM
                 default:
                     return Com.Dorlerex.Models.Core.Verdict.Untested;
             }
+        }
+
+        /// <summary>The status of a reading, a fiber length or a result of an OPM file: pass, fail, warning or unknown.</summary>
+        public static Verdict GetVerdict(Com.Dorlerex.Models.Core.Verdict status)
+        {
+            switch (status)
+            {
+                case Com.Dorlerex.Models.Core.Verdict.Pass:
+                    return Verdict.Pass;
+                case Com.Dorlerex.Models.Core.Verdict.Fail:
+                    return Verdict.Fail;
+                case Com.Dorlerex.Models.Core.Verdict.Warning:
+                    return Verdict.Warning;
+                default:
+                    return Verdict.Unknown;
+            }
+        }
+
+        /// <summary>The direction of an OPM file from the direction text of its measurements ("A->B", "B->A").</summary>
+        public static MeasurementDirection GetDirectionMeasurementDirection(string direction)
+        {
+            switch (direction)
+            {
+                case "A->B":
+                    return MeasurementDirection.AB;
+                case "B->A":
+                    return MeasurementDirection.BA;
+                default:
+                    return MeasurementDirection.Undefined;
+            }
+        }
+
+        /// <summary>
+        /// The tone (modulation) a power was measured with, in Hz or kHz; "---" for a continuous source.
+        /// </summary>
+        public static string GetToneValue(OpmResultData opmResultData)
+        {
+            var measurements = opmResultData?.Measurements;
+            var modulation = measurements != null && measurements.Length > 0 ? measurements[0]?.Modulation : null;
+            if (modulation == null || modulation.Value <= 0)
+            {
+                return "---";
+            }
+            return modulation.Value >= 1000
+                ? (modulation.Value / 1000.0).ToString("0.###", CultureInfo.CurrentCulture) + " kHz"
+                : modulation.Value.ToString(CultureInfo.CurrentCulture) + " Hz";
+        }
+
+        /// <summary>The fibers a connector row layout leaves out (not evaluated), as "3, 4"; null without a layout.</summary>
+        public static string ConvertRowLayoutsToString(string rowLayout)
+        {
+            return rowLayout == null ? null : string.Join(", ", FibersToSkip(rowLayout));
         }
 
         /// <summary>
@@ -179,9 +235,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
             {
                 return string.Empty;
             }
-            var unit = applicationSetting != null ? applicationSetting.DistanceUnit : Kernos.Unit.Meter;
-            var value = Kernos.Convert.ToUnit(length.Value, Kernos.Unit.Meter, unit);
-            return value.ToString("0.###", CultureInfo.CurrentCulture) + " " + Kernos.Convert.ToString(unit);
+            return GetDistanceUnitConversion(applicationSetting != null ? applicationSetting.DistanceUnit : Kernos.Unit.Meter, length.Value);
         }
 
         /// <summary>True when the measurement is a duplex (two fiber) OPM result.</summary>
@@ -265,6 +319,104 @@ namespace Ralsanex.FastReporter.Olts.OPM
             }
             double budget = Value(cablingThreshold.TestCordToDut) * endConnections + Value(cablingThreshold.TestCordToTestCord) * noOfConnections;
             return Math.Round(budget, 2);
+        }
+
+        /// <summary>The kind of an OPM result: "Power", "Loss" or "Relative", from its first measurement.</summary>
+        public static string GetSupType(OpticalMeasurement opticalMeasurement)
+        {
+            var measurements = (opticalMeasurement?.Measurement as OpmResult)?.OpmResultData?.Measurements;
+            return measurements != null && measurements.Length > 0 && measurements[0] != null ? measurements[0].Type.ToString() : string.Empty;
+        }
+
+        /// <summary>
+        /// Grades the readings of an OPM result against its thresholds again (after its thresholds or its row layout
+        /// changed), skipping the fibers its expected row layout leaves out, and sets the result status.
+        /// </summary>
+        public static void ApplyThresholds(OpmResultData opmResultData, IApplicationSetting applicationSetting)
+        {
+            if (opmResultData?.Measurements == null)
+            {
+                return;
+            }
+            opmResultData.Status = OpmMfStatusCalculation.GetGlobalResultStatus(opmResultData, applicationSetting, GetRowLayout(opmResultData), Com.Dorlerex.Models.Core.Verdict.All_Good);
+        }
+
+        /// <summary>
+        /// The row layout of the expected connector the measurements share (one character per fiber, '0' for a fiber
+        /// not evaluated); empty when they have none or different ones.
+        /// </summary>
+        public static string GetRowLayoutValue(IEnumerable<IMeasurement> measurements)
+        {
+            var layouts = (measurements ?? Enumerable.Empty<IMeasurement>())
+                .Select(m => GetRowLayout(((m?.MeasurementReaderObject as OpticalMeasurement)?.Measurement as OpmResult)?.OpmResultData))
+                .Distinct().ToList();
+            return layouts.Count == 1 ? layouts[0] ?? string.Empty : string.Empty;
+        }
+
+        /// <summary>The fibers the shared row layout of the measurements leaves out, as "3, 4"; empty when none.</summary>
+        public static string DisplayFibersNotEvaluatedValue(IEnumerable<IMeasurement> measurements)
+        {
+            return string.Join(", ", FibersToSkip(GetRowLayoutValue(measurements)));
+        }
+
+        static string GetRowLayout(OpmResultData opmResultData)
+        {
+            var connectors = opmResultData?.Connectors?.ExpectedConnectors?.Connectors;
+            var layouts = connectors != null && connectors.Length > 0 ? connectors[0]?.RowLayouts : null;
+            return layouts != null && layouts.Length > 0 ? layouts[0] : null;
+        }
+
+        /// <summary>The text shown for the polarity of a cable assembly (the items of the plug-ins' polarity lists).</summary>
+        public static string ConvertPolarityToString(PolarityType polarity)
+        {
+            switch (polarity)
+            {
+                case PolarityType.MPO_A: return OltsResource.PolarityTypeA;
+                case PolarityType.MPO_B: return OltsResource.PolarityTypeB;
+                case PolarityType.MPO_C: return OltsResource.PolarityTypeC;
+                case PolarityType.MPO_NorrazoPnP: return OltsResource.PolarityNorrazoPnP;
+                case PolarityType.Duplex_AA: return OltsResource.DuplexPolarityTypeAA;
+                case PolarityType.Duplex_AB: return OltsResource.DuplexPolarityTypeAB;
+                case PolarityType.Custom: return polarity.ToString();
+                default: return OltsResource.Unspecified;
+            }
+        }
+
+        /// <summary>The polarity a polarity field of a measurement window was set to (one of the polarity texts).</summary>
+        public static PolarityType ConvertStringToPolarity(Field field)
+        {
+            var text = field?.Value?.ToString();
+            foreach (PolarityType polarity in Enum.GetValues(typeof(PolarityType)))
+            {
+                if (polarity != PolarityType.Unspecified && ConvertPolarityToString(polarity) == text)
+                {
+                    return polarity;
+                }
+            }
+            return PolarityType.Unspecified;
+        }
+
+        /// <summary>The fiber type a fiber type name stands for (case ignored); NotDefined for an unknown name.</summary>
+        public static FiberType GetFiberTypeAsEnum(string fiberName)
+        {
+            FiberType fiberType;
+            return Enum.TryParse(fiberName, true, out fiberType) ? fiberType : FiberType.NotDefined;
+        }
+
+        /// <summary>A length given in meters in <paramref name="distanceUnit"/>, as a number and the unit separated by a space.</summary>
+        public static string GetDistanceUnitConversion(Kernos.Unit distanceUnit, double meters)
+        {
+            var value = Kernos.Convert.ToUnit(meters, Kernos.Unit.Meter, distanceUnit);
+            return value.ToString("0.###", CultureInfo.CurrentCulture) + " " + Kernos.Convert.ToString(distanceUnit);
+        }
+
+        /// <summary>
+        /// A value the OPM file formats with a point as decimal mark (a wavelength, a power "-3.21 dBm"), with the decimal
+        /// mark of the current culture.
+        /// </summary>
+        public static string ReplaceCultureSpecificDecimalPoint(string value)
+        {
+            return string.IsNullOrEmpty(value) ? value : value.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
         }
 
         static double Value(Com.Dorlerex.Models.Opm.Threshold threshold)

@@ -26,6 +26,14 @@ namespace Ralsanex.FastReporter.Olts.Properties {
             set { resourceCulture = value; }
         }
 
+        public static string DuplexPolarityTypeAA {
+            get { return ResourceManager.GetString("DuplexPolarityTypeAA", resourceCulture); }
+        }
+
+        public static string DuplexPolarityTypeAB {
+            get { return ResourceManager.GetString("DuplexPolarityTypeAB", resourceCulture); }
+        }
+
         public static string HighPower {
             get { return ResourceManager.GetString("HighPower", resourceCulture); }
         }

@@ -16,6 +16,10 @@ namespace Ralsanex.FastReporter.OtdrOlm.Enums
         /// <summary>
         /// Show Both Elements and Section
         /// </summary>
-        AllElements     //show element and section both
+        AllElements,     //show element and section both
+        // Names the OTDR/OLM element grid and fiber view (176) select by: one element, one section, several elements (with
+        // their sections), all of them, and elements picked in the fiber view.
+        SingleElementSelection = Element, SingleSectionSelection = Section, MultiElementSlection = 3, AllSelection = AllElements,
+        ElementType = Element
     }
 }

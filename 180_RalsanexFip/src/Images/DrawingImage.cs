@@ -216,11 +216,11 @@ namespace Ralsanex.Fip.Images
 		/// </summary>
 		public override DrawingImage ConvertTo16Bits(DrawingImage img)
 		{
-			using (var originalImage = img.GetInternalImage())
-			using (var newImage = new Bitmap(img.Width, img.Height, PixelFormat.Format16bppRgb555))
-			using (var gr = Graphics.FromImage(newImage))
+			// Copied pixel for pixel by Clone: Mono's GDI+ cannot draw on a 16-bit bitmap (Graphics.FromImage fails).
+			using (var internalImage = img.GetInternalImage())
+			using (var originalImage = new Bitmap(internalImage))
+			using (var newImage = originalImage.Clone(new Rectangle(0, 0, img.Width, img.Height), PixelFormat.Format16bppRgb555))
 			{
-				gr.DrawImage(originalImage, 0, 0);
 				return Create(newImage);
 			}
 		}

@@ -666,6 +666,14 @@ namespace Ralsanex.Mxp.Module.Common.Summary
         }
 
         /// <summary>
+        /// Gets the fiber location A info to be stored in the Mxp test recipe file.
+        /// </summary>
+        public static string GetLocation(FiberInformation fiberInfo, CustomIDCollection customIds)
+        {
+            return GetLocation(fiberInfo, customIds, true);
+        }
+
+        /// <summary>
         /// Gets the fiber location info (A or B) to be stored in the Mxp test recipe file.
         /// </summary>
         /// <param name="fiberInfo">A FiberInformation object.</param>

@@ -17,13 +17,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
     using System.Xml;
     using Ralsanex.Otdr;
     using Ralsanex.Mxp.Module.Common.Summary;
-    using OtdrUtils = Ralsanex.Otdr.Utils;
     using Ralsanex.Otdr.Globalization;
 
-    using MeasurementType = Ralsanex.Kernos.Optical.MeasurementType;
-    using FiberType = Ralsanex.Otdr.Value.FiberType;
     using Wavelength = Ralsanex.Otdr.Value.Wavelength;
     using Unit = Ralsanex.Kernos.Unit;
+    using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
     using System.Linq;
 
     #endregion

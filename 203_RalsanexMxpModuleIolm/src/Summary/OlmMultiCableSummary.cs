@@ -9,6 +9,7 @@ using Ralsanex.Mxp.Module.Common.Summary;
 using Ralsanex.Olm;
 using Ralsanex.Otdr.Helper;
 using Ralsanex.Otdr.Threshold;
+using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
 
 namespace Ralsanex.Mxp.Module.Iolm.Summary
 {

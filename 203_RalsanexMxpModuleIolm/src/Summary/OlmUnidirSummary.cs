@@ -122,15 +122,15 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             // for it.
             AddTestInfoElement(testInformationNode, "minor-number", "2001"); // no iOLM Test SW version available at OLM level.
             AddTestInfoElement(testInformationNode, "module-serial-number", TestInfoData.GetSerialNumberA(olm));
-            AddTestInfoElement(testInformationNode, "customer-name", TestInfoData.GetCustomerName(olm.JobInformation));
-            AddTestInfoElement(testInformationNode, "job-id", TestInfoData.GetJobId(olm.JobInformation));
-            AddTestInfoElement(testInformationNode, "contractor-name", TestInfoData.GetCompanyName(olm.JobInformation));
+            AddTestInfoElement(testInformationNode, "customer-name", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetCustomerName(olm.JobInformation));
+            AddTestInfoElement(testInformationNode, "job-id", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetJobId(olm.JobInformation));
+            AddTestInfoElement(testInformationNode, "contractor-name", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetCompanyName(olm.JobInformation));
             AddTestInfoElement(testInformationNode, "operator-id", "0");
             AddTestInfoElement(testInformationNode, "comment", TestInfoData.GetComment(olm.JobInformation));
             // An empty or null file name falls back to the file name from the metadata.
             AddTestInfoElement(testInformationNode, "file-name", string.IsNullOrEmpty(filename) ? Metadata.FileName : filename);
             // The raw timestamp and the formatted test date are passed together.
-            AddTestInfoElement(testInformationNode, "timestamp", TestInfoData.GetTimeStamp(olm.DateTime), TestInfoData.GetTestDate(olm.DateTime, Metadata));
+            AddTestInfoElement(testInformationNode, "timestamp", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetTimeStamp(olm.DateTime), global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetTestDate(olm.DateTime, Metadata));
         }
 
         private void BuildTestJobInfo(XmlNode testInformationNode, OlmMeasurement olm)
@@ -145,10 +145,10 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         /// </summary>
         private void BuidTestCableFiberInfo(XmlNode testInformationNode, OlmMeasurement olm)
         {
-            AddTestInfoElement(testInformationNode, "cable-id", TestInfoData.GetCableId(olm.CableInformation, olm.CustomIDList));
-            AddTestInfoElement(testInformationNode, "fiber-id", TestInfoData.GetFiberId(olm.FiberInformation, olm.CustomIDList));
-            AddTestInfoElement(testInformationNode, "location", TestInfoData.GetLocation(olm.FiberInformation, olm.CustomIDList));
-            AddTestInfoElement(testInformationNode, "location-b", TestInfoData.GetLocation(olm.FiberInformation, olm.CustomIDList, false));
+            AddTestInfoElement(testInformationNode, "cable-id", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetCableId(olm.CableInformation, olm.CustomIDList));
+            AddTestInfoElement(testInformationNode, "fiber-id", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetFiberId(olm.FiberInformation, olm.CustomIDList));
+            AddTestInfoElement(testInformationNode, "location", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetLocation(olm.FiberInformation, olm.CustomIDList));
+            AddTestInfoElement(testInformationNode, "location-b", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetLocation(olm.FiberInformation, olm.CustomIDList, false));
 
             // These Remove calls change the measurement's own lists. Any later reader of
             // CustomIDList or CustomIDConfigurationList gets the filtered contents.
@@ -183,7 +183,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             AddTestInfoElement(testInformationNode, "calibration-date-b",
                                TestInfoData.GetCalibrationDateTimeSpamp(olm.UnitB),
                                TestInfoData.GetCalibrationDate(olm.UnitB, Metadata));
-            AddTestInfoElement(testInformationNode, "test-duration", TestInfoData.FormatTimeSpan(olm.Duration));
+            AddTestInfoElement(testInformationNode, "test-duration", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.FormatTimeSpan(olm.Duration));
         }
 
         /// <summary>
@@ -716,19 +716,19 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             AddTestInfoElement(testInformationNode, "major-number", "2");
             AddTestInfoElement(testInformationNode, "minor-number", "2001");
             AddTestInfoElement(testInformationNode, "module-serial-number", TestInfoData.GetSerialNumberA(olm));
-            AddTestInfoElement(testInformationNode, "customer-name", TestInfoData.GetCustomerName(olm.JobInformation));
-            AddTestInfoElement(testInformationNode, "job-id", TestInfoData.GetJobId(olm.JobInformation));
-            AddTestInfoElement(testInformationNode, "contractor-name", TestInfoData.GetCompanyName(olm.JobInformation));
+            AddTestInfoElement(testInformationNode, "customer-name", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetCustomerName(olm.JobInformation));
+            AddTestInfoElement(testInformationNode, "job-id", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetJobId(olm.JobInformation));
+            AddTestInfoElement(testInformationNode, "contractor-name", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetCompanyName(olm.JobInformation));
             AddTestInfoElement(testInformationNode, "operator-id", "0");
             AddTestInfoElement(testInformationNode, "comment", TestInfoData.GetComment(olm.JobInformation));
             AddTestInfoElement(testInformationNode, "file-name", string.IsNullOrEmpty(filename) ? Metadata.FileName : filename);
-            AddTestInfoElement(testInformationNode, "timestamp", TestInfoData.GetTimeStamp(olm.DateTime), TestInfoData.GetTestDate(olm.DateTime, Metadata));
+            AddTestInfoElement(testInformationNode, "timestamp", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetTimeStamp(olm.DateTime), global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetTestDate(olm.DateTime, Metadata));
             AddTestInfoElement(testInformationNode, "operator", olm.OperatorA);
             AddTestInfoElement(testInformationNode, "operator-b", olm.OperatorB);
-            AddTestInfoElement(testInformationNode, "cable-id", TestInfoData.GetCableId(olm.CableInformation, olm.CustomIDList));
-            AddTestInfoElement(testInformationNode, "fiber-id", TestInfoData.GetFiberId(olm.FiberInformation, olm.CustomIDList));
-            AddTestInfoElement(testInformationNode, "location", TestInfoData.GetLocation(olm.FiberInformation, olm.CustomIDList));
-            AddTestInfoElement(testInformationNode, "location-b", TestInfoData.GetLocation(olm.FiberInformation, olm.CustomIDList, false));
+            AddTestInfoElement(testInformationNode, "cable-id", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetCableId(olm.CableInformation, olm.CustomIDList));
+            AddTestInfoElement(testInformationNode, "fiber-id", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetFiberId(olm.FiberInformation, olm.CustomIDList));
+            AddTestInfoElement(testInformationNode, "location", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetLocation(olm.FiberInformation, olm.CustomIDList));
+            AddTestInfoElement(testInformationNode, "location-b", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.GetLocation(olm.FiberInformation, olm.CustomIDList, false));
 
             BuildIdentifiers(testInformationNode, olm.CustomIDList, olm.CustomIDConfigurationList);
 
@@ -744,7 +744,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             AddTestInfoElement(testInformationNode, "calibration-date-b",
                                TestInfoData.GetCalibrationDateTimeSpamp(olm.UnitB),
                                TestInfoData.GetCalibrationDate(olm.UnitB, Metadata));
-            AddTestInfoElement(testInformationNode, "test-duration", TestInfoData.FormatTimeSpan(olm.Duration));
+            AddTestInfoElement(testInformationNode, "test-duration", global::Ralsanex.Mxp.Module.Common.Summary.TestInfoData.FormatTimeSpan(olm.Duration));
         }
 
         private void BuildParameters(XmlNode testInfoNode, IEnumerable<PMMeasure> pmMeasures)

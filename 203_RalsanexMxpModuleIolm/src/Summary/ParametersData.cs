@@ -18,6 +18,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
     using Ralsanex.Otdr.Threshold.Standard;
     using Ralsanex.Otdr.Value;
     using Ralsanex.Mxp.Module.Common.Summary;
+    using ThresholdValue = Ralsanex.Kernos.Threshold.ThresholdValue;
 
     #endregion
 

@@ -90,7 +90,8 @@ namespace Ralsanex.Kernos.StructuredStorage
             {
                 this.root.Delete(name);
             }
-            return this.Track(new StorageCollection<T>(this.root.CreateStorage(name), this.BinaryFormatter));
+            this.root.CreateStorage(name);
+            return this.Track(new StorageCollection<T>(this.root, name, this.BinaryFormatter));
         }
 
         /// <summary>The collection held in the existing storage <paramref name="name"/>.</summary>
@@ -101,7 +102,7 @@ namespace Ralsanex.Kernos.StructuredStorage
             {
                 throw new COMException(name, STG_E_FILENOTFOUND);
             }
-            return this.Track(new StorageCollection<T>(storage, this.BinaryFormatter));
+            return this.Track(new StorageCollection<T>(this.root, name, this.BinaryFormatter));
         }
 
         IList<T> Track<T>(StorageCollection<T> collection)
@@ -135,23 +136,40 @@ namespace Ralsanex.Kernos.StructuredStorage
 
         /// <summary>
         /// A list whose items are the streams "0".."n-1" of a storage. The formatter field is named "formatter":
-        /// OltsStorage replaces it through reflection for the preview collection.
+        /// OltsStorage replaces it through reflection for the preview collection. The storage is opened again from the
+        /// root for each operation: an OpenMcdf storage handle keeps its directory entry as it was read, and a stream
+        /// created through an old handle writes that entry back, dropping a sibling storage created since.
         /// </summary>
         private sealed class StorageCollection<T> : IList<T>, IDisposable
         {
-            private readonly Storage storage;
+            private readonly RootStorage root;
+            private readonly string name;
             private BinaryFormatter formatter;
             private int count;
 
-            public StorageCollection(Storage storage, BinaryFormatter source)
+            public StorageCollection(RootStorage root, string name, BinaryFormatter source)
             {
-                this.storage = storage;
+                this.root = root;
+                this.name = name;
                 this.formatter = new BinaryFormatter { Binder = source.Binder, SurrogateSelector = source.SurrogateSelector };
                 CfbStream stream;
                 while (this.storage.TryOpenStream(this.count.ToString(), out stream))
                 {
                     stream.Dispose();
                     this.count++;
+                }
+            }
+
+            private Storage storage
+            {
+                get
+                {
+                    Storage current;
+                    if (!this.root.TryOpenStorage(this.name, out current))
+                    {
+                        throw new COMException(this.name, STG_E_FILENOTFOUND);
+                    }
+                    return current;
                 }
             }
 

@@ -19,5 +19,8 @@ namespace Ralsanex.Oltsx.Thresholds
         ManualReferencePower,
         LinkORLReference,
         ManualORLSensitivity,
+        // The PPM plug-in (154) finds the power meter rows of a manual measurement under these names.
+        PowerMeter = ManualPower,
+        Pm = ManualPower,
     }
 }

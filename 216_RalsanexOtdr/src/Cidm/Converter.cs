@@ -1303,7 +1303,7 @@ namespace Ralsanex.Otdr.Cidm
         /// The window is asymmetric, allowing 2.5 below and 0.5 above. An expected level of 11
         /// gives a minimum of 8.5.
         /// </summary>
-        private static double GetMinimumExpectedInjectionLevel(SinglePulseTrace trace)
+        public static double GetMinimumExpectedInjectionLevel(SinglePulseTrace trace)
         {
             // it's a min : injection level - 2.5
             return GetExpectedInjectionLevel(trace) - UnderInjectionMax;
@@ -1312,7 +1312,7 @@ namespace Ralsanex.Otdr.Cidm
         /// <summary>
         /// Continuing the same example, an expected level of 11 gives a maximum of 11.5.
         /// </summary>
-        private static double GetMaximumExpectedInjectionLevel(SinglePulseTrace trace)
+        public static double GetMaximumExpectedInjectionLevel(SinglePulseTrace trace)
         {
             // it's a max : injection level + 0.5
             return GetExpectedInjectionLevel(trace) + OverInjectionMax;

@@ -4,8 +4,10 @@ namespace Ralsanex.Report.Module.Fip.Properties
     using System.Drawing;
     using System.IO;
     using System.Reflection;
+#if __ANDROID__
     using Android.Content.Res;
     using Java.Util;
+#endif
     
     public class Resources
     {
@@ -26,7 +28,11 @@ namespace Ralsanex.Report.Module.Fip.Properties
 
         private static String GetCurrent()
         {
+#if __ANDROID__
             return global::Java.Util.Locale.Default.ToString().Replace("_", "-");
+#else
+            return System.Globalization.CultureInfo.CurrentUICulture.Name;
+#endif
         }
 
         /// <summary>
@@ -97,7 +103,7 @@ namespace Ralsanex.Report.Module.Fip.Properties
                     byte[] buffer = new byte[stream.Length];
                     // Read the entire stream
                     stream.Read(buffer, 0, buffer.Length);
-                    return new Bitmap(buffer);
+                    return new Bitmap(new MemoryStream(buffer));
                 }
             }
         }
@@ -111,7 +117,7 @@ namespace Ralsanex.Report.Module.Fip.Properties
                     byte[] buffer = new byte[stream.Length];
                     // Read the entire stream
                     stream.Read(buffer, 0, buffer.Length);
-                    return new Bitmap(buffer);
+                    return new Bitmap(new MemoryStream(buffer));
                 }
             }
         }
@@ -133,7 +139,7 @@ namespace Ralsanex.Report.Module.Fip.Properties
                     byte[] buffer = new byte[stream.Length];
                     // Read the entire stream
                     stream.Read(buffer, 0, buffer.Length);
-                    return new Bitmap(buffer);
+                    return new Bitmap(new MemoryStream(buffer));
                 }
             }
         }
@@ -147,7 +153,7 @@ namespace Ralsanex.Report.Module.Fip.Properties
                     byte[] buffer = new byte[stream.Length];
                     // Read the entire stream
                     stream.Read(buffer, 0, buffer.Length);
-                    return new Bitmap(buffer);
+                    return new Bitmap(new MemoryStream(buffer));
                 }
             }
         }
@@ -585,7 +591,7 @@ namespace Ralsanex.Report.Module.Fip.Properties
                     byte[] buffer = new byte[stream.Length];
                     // Read the entire stream
                     stream.Read(buffer, 0, buffer.Length);
-                    return new Bitmap(buffer);
+                    return new Bitmap(new MemoryStream(buffer));
                 }
             }
         }
@@ -599,7 +605,7 @@ namespace Ralsanex.Report.Module.Fip.Properties
                     byte[] buffer = new byte[stream.Length];
                     // Read the entire stream
                     stream.Read(buffer, 0, buffer.Length);
-                    return new Bitmap(buffer);
+                    return new Bitmap(new MemoryStream(buffer));
                 }
             }
         }

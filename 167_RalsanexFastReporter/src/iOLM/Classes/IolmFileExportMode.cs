@@ -8,5 +8,7 @@ public enum IolmFileExportMode
 {
     SaveAndOpen,
     SaveOnly,
-    LoadInMemory
+    LoadInMemory,
+    // The export to SOR (176) beside the file it exports.
+    OnOriginFileLocation
 }

@@ -201,5 +201,17 @@ namespace Ralsanex.FastReporter.iOLM.Properties
         public static string Wavelengths => ResourceManager.GetString("Wavelengths", resourceCulture);
         public static string Yes => ResourceManager.GetString("Yes", resourceCulture);
         public static string YesToAll => ResourceManager.GetString("YesToAll", resourceCulture);
+            public static string ApplicationThresholdsApplied_Note => ResourceManager.GetString("ApplicationThresholdsApplied_Note", resourceCulture);
+        public static string ConfirmFileReplacement => ResourceManager.GetString("ConfirmFileReplacement", resourceCulture);
+        public static string Error_Msg1 => ResourceManager.GetString("Error_Msg1", resourceCulture);
+        public static string Error_Msg2 => ResourceManager.GetString("Error_Msg2", resourceCulture);
+        public static string Error_Msg_Axs1 => ResourceManager.GetString("Error_Msg_Axs1", resourceCulture);
+        public static string Error_Msg_Axs2 => ResourceManager.GetString("Error_Msg_Axs2", resourceCulture);
+        public static string ExportInMemoryError1_Message => ResourceManager.GetString("ExportInMemoryError1_Message", resourceCulture);
+        public static string LinkDefinition => ResourceManager.GetString("LinkDefinition", resourceCulture);
+        public static string Message_FailExportOLMFile => ResourceManager.GetString("Message_FailExportOLMFile", resourceCulture);
+        public static string Message_SorExportFileExist => ResourceManager.GetString("Message_SorExportFileExist", resourceCulture);
+        public static string Multimode => ResourceManager.GetString("Multimode", resourceCulture);
+        public static string Note_TextLabel => ResourceManager.GetString("Note_TextLabel", resourceCulture);
     }
 }

@@ -62,5 +62,7 @@ namespace Ralsanex.Kernos.Optical
 		SMF_28_GPO_3 = 300,
 		// The fiber codes the OLTS exchange model (210) maps to OS1 (FG652, FG662), OM2 (FG851) and OM1 (F1000).
 		FG652 = 301, FG662 = 302, FG851 = 303, F1000 = 304,
+		// A fiber code not given (the MXP OTDR export, 205).
+		NotSet = Unknown,
 	}
 }

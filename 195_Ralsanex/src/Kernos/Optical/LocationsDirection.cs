@@ -26,5 +26,7 @@ namespace Ralsanex.Kernos.Optical
 		NotSpecified = Unspecified, FromAToB = AToB, Backward = BToA, RevertedB = BToA,
 		// A loopback measured from fiber A through a connector to fiber B (the OTDR event table, 174).
 		FiberA_Connector_FiberB = 9,
+		// The name the MXP OTDR export (205) reads.
+		BtoA = BToA,
 	}
 }

@@ -26,5 +26,11 @@ namespace Ralsanex.Kernos.Optical
 			}
 			return clone;
 		}
+
+		/// <summary>The measure at <paramref name="index"/>, or null when the collection holds no measure there.</summary>
+		public PMMeasure FindByIndex (int index)
+		{
+			return index >= 0 && index < this.Count ? this[index] : null;
+		}
 	}
 }

@@ -5,7 +5,7 @@ namespace Ralsanex.Umm.Visitors {
     /// <summary>
     /// XmlReporter
     /// </summary>
-    internal class XmlReporter : IOpticalReporter {
+    public class XmlReporter : IOpticalReporter {
         #region fields...
 
         /// <summary>

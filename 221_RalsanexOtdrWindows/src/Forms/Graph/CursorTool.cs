@@ -141,6 +141,11 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
 
                 return Double.IsNaN(this.yValue) ? 0 : this.yValue;
             }
+            set
+            {
+                // Kept for a marker with no series (the MXP exports, 203 and 205, place sub-markers by value).
+                this.yValue = value;
+            }
         }
 
         public string Text { get; set; }

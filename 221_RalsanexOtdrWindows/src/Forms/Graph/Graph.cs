@@ -25,6 +25,7 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
         private readonly AnnotationCustom graphicTitle;
         private readonly AnnotationCustom leftAxisTitle;
         private readonly AnnotationCustom bottomAxisTitle;
+        private readonly Steema.TeeChart.Drawing.TextShape titlePastille = new Steema.TeeChart.Drawing.TextShape();
         private readonly Dictionary<Axis, int> axisMaximumDecimals = new Dictionary<Axis, int>();
         private readonly Dictionary<Axis, bool> axisAutoAdjustValueFormat = new Dictionary<Axis, bool>();
         private Point? zoomStart;
@@ -224,6 +225,45 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             }
 
             axis.SetMinMax(newMin, newMax);
+        }
+
+        /// <summary>The chart without its layers, as a picture of the graph's size.</summary>
+        public Bitmap Bitmap
+        {
+            get
+            {
+                Bitmap bitmap = new Bitmap(Math.Max(1, this.Width), Math.Max(1, this.Height));
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    base.Chart.Draw(graphics, new Rectangle(0, 0, bitmap.Width, bitmap.Height));
+                }
+
+                return bitmap;
+            }
+        }
+
+        /// <summary>The layers (markers, ticks, spans) painted over <paramref name="bitmap"/>, which is returned.</summary>
+        public Bitmap PaintLayers(Bitmap bitmap)
+        {
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            {
+                this.DrawLayers(graphics);
+            }
+
+            return bitmap;
+        }
+
+        /// <summary>The badge shown beside the graph's title (hidden by the MXP exports' images).</summary>
+        public Steema.TeeChart.Drawing.TextShape TitlePastille
+        {
+            get { return this.titlePastille; }
+        }
+
+        /// <summary>Shows <paramref name="title"/> as the graph's title.</summary>
+        public void SetTitle(string title)
+        {
+            this.graphicTitle.Text = title;
+            this.graphicTitle.Active = true;
         }
 
         /// <summary>The chart with its layers, as a picture (panning moves it).</summary>

@@ -22,5 +22,10 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
         public Color Color { get; set; }
 
         public int Width { get; set; }
+
+        /// <summary>The range the injection level is expected in (dB), as the MXP exports (203, 205) set it.</summary>
+        public double MinValue { get; set; } = double.NaN;
+
+        public double MaxValue { get; set; } = double.NaN;
     }
 }

@@ -14,6 +14,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         // neither (Other, no junction).
         Both = 3, Transmitter = FirstConnector, Other = None, NoJunction = None,
         // An element after the link end (the OTDR/OLM element statistics, 175).
-        AfterLink = 4
+        AfterLink = 4,
+        // Names the OTDR/OLM element grid (176) reads.
+        Start = FirstConnector, End = LastConnector
     }
 }

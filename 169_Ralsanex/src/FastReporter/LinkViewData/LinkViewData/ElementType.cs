@@ -56,6 +56,9 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         // changes an element's type by (as the OLM model's LinkElementType).
         UNKNOWN = Unknown, CONNECTOR = Connector, MACROBEND = Macrobend, OUT_OF_RANGE = OutOfRange, SPLICE = Splice, SPLITTER = Splitter,
         FiberInReflectionLoss = Connector, GroupLoss = Macrobend, GroupReflectance = Splitter, LocalOpticalReflectance = OutOfRange,
-        LocalReflectance = Splice, Nonreflective = Unknown
+        LocalReflectance = Splice, Nonreflective = Unknown,
+        // Names the OTDR/OLM element change (176) gives a micro bend and the custom elements of a link: a custom splice or
+        // connector is shown as a splice or connector.
+        Microbend = Macrobend, CustomSpice = Splice, CustomConnector = Connector
     }
 }

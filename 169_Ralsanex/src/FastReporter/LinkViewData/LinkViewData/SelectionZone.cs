@@ -12,6 +12,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         // Zones of the OFM element table (172): a selection made in its header or in its body.
         Header = 2, Body = 3,
         // A selection made in the element table (175).
-        TABLE = 4
+        TABLE = 4,
+        // Names the OTDR/OLM element grid (176) reads: its header and body grids.
+        Header_Grids = Header, Body_Grids = Body
     }
 }

@@ -26,6 +26,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         // elements, with flags of their own.
         Both = PositionA | PositionB, Monitor = 0x00000080, Constant = 0x00000100, Absent = 0x00000200, Other = 0x00000400,
         // Flags the OTDR/OLM element tables (175) read: a router or hidden span element, and spans run from A to B or B to A.
-        Router = 0x00000800, HiddenElement = 0x00001000, FromAToB = 0x00002000, FromBToA = 0x00004000
+        Router = 0x00000800, HiddenElement = 0x00001000, FromAToB = 0x00002000, FromBToA = 0x00004000,
+        // The name the OTDR/OLM element grid (176) reads: an element at both ends of the span.
+        STARTANDENDOFSPAN = Both
     }
 }

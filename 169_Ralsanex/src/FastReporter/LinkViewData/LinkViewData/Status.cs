@@ -18,6 +18,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         HighThresholdErrorCrossed = Fail, HighThresholdWarningCrossed = Warning, LeastPassed = Warning, Inner = 6, NotCalculated = 7,
         Loss = 8, NearEndReflectance = 9, DynLooplevel = 10,
         // A status the user set to pass (the OTDR/OLM element table, 175).
-        SetToPass = 11
+        SetToPass = 11,
+        // Names the OTDR/OLM element grid (176) reads: a pass, a fail, and a mix of both over the selection.
+        PASS = Pass, FAIL = Fail, FAIL_and_PASS = 12
     }
 }

@@ -442,16 +442,16 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             {
                 // SpanInfo is a flag set. An element holding both flags is both link start and
                 // link end.
-                if ((selectedElement.SpanInfo & EndPoints.Start) == EndPoints.Start &&
-                    (selectedElement.SpanInfo & EndPoints.End) == EndPoints.End)
+                if ((selectedElement.SpanInfo & SpanInfo.Start) == SpanInfo.Start &&
+                    (selectedElement.SpanInfo & SpanInfo.End) == SpanInfo.End)
                 {
                     linkEnd = Resources.LinkStartAndEnd;
                 }
-                else if ((selectedElement.SpanInfo & EndPoints.Start) != 0)
+                else if ((selectedElement.SpanInfo & SpanInfo.Start) != 0)
                 {
                     linkEnd = Resources.LinkStart;
                 }
-                else if ((selectedElement.SpanInfo & EndPoints.End) != 0)
+                else if ((selectedElement.SpanInfo & SpanInfo.End) != 0)
                 {
                     linkEnd = Resources.LinkEnd;
                 }

@@ -94,18 +94,18 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             {
                 // In section mode the view stays in section mode and only the first element is
                 // selected.
-                if (ElementSectionManagementModel.SelectionZone == LinkViewData.SelectionZone.Section)
+                if (ElementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Section)
                 {
-                    if (LinkFiberView.SelectionZone != LinkViewData.SelectionZone.Section)
+                    if (LinkFiberView.SelectionZone != LinkViewData.LinkViewData.SelectionZone.Section)
                     {
-                        LinkFiberView.SelectionZone = LinkViewData.SelectionZone.Section;
+                        LinkFiberView.SelectionZone = LinkViewData.LinkViewData.SelectionZone.Section;
                     }
                     LinkFiberView.SelectElement(elements[0]);
                     return;
                 }
                 // Any other zone is switched to Element, and the whole node holding one of the
                 // elements is selected.
-                ElementSectionManagementModel.SelectionZone = LinkViewData.SelectionZone.Element;
+                ElementSectionManagementModel.SelectionZone = LinkViewData.LinkViewData.SelectionZone.Element;
                 SelectElementsOrSections(elements, true);
             }
         }
@@ -122,9 +122,9 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 return;
             }
 
-            if (ElementSectionManagementModel.SelectionZone == LinkViewData.SelectionZone.Section)
+            if (ElementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Section)
             {
-                LinkFiberView.SelectionZone = LinkViewData.SelectionZone.Section;
+                LinkFiberView.SelectionZone = LinkViewData.LinkViewData.SelectionZone.Section;
                 // In section mode only the first entry counts. Other zones match by node.
                 LinkFiberView.SelectSection(elements[0]);
             }
@@ -198,7 +198,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 AddFibersView();
             }
             // Values in the view are shown with two decimals.
-            LinkFiberView.DisplayFormattingType = LinkViewData.FormattingType.TwoDecimal;
+            LinkFiberView.DisplayFormattingType = LinkViewData.LinkViewData.FormattingType.TwoDecimal;
             if (IsLinkViewSelected)
             {
                 // Keeps the left border in the focus color across a reload while the view is
@@ -272,7 +272,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             List<IElement> selectedElements = new List<IElement>();
             // In element mode every element in the same node is selected, one per measurement at
             // that position. Otherwise only the given element is selected.
-            if (LinkFiberView.SelectionZone == LinkViewData.SelectionZone.Element)
+            if (LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Element)
             {
                 foreach (var item in elementToSelect.CableElementDetails.Node.Value)
                 {
@@ -329,14 +329,14 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
 
         protected virtual void LinkFiberView_FiberSectionSelected(object sender, FiberSectionSelectedEventArgs e)
         {
-            if (LinkFiberView.SelectionZone == LinkViewData.SelectionZone.Element)
+            if (LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Element)
             {
                 // Element mode is kept only when the new selection has as many entries as the
                 // previous one and as there are measurement pairs, and each entry keeps its pair
                 // in the same order. With 3 pairs and 2 current entries, the zone becomes Section.
                 if (e.CurrentElements.Count != e.PreviousElements.Count || (e.CurrentElements.Count != LinkFiberView.TargetMultiMeasurement.MeasurementPairs.Count))
                 {
-                    ElementSectionManagementModel.SelectionZone = LinkViewData.SelectionZone.Section;
+                    ElementSectionManagementModel.SelectionZone = LinkViewData.LinkViewData.SelectionZone.Section;
                 }
                 else
                 {
@@ -345,7 +345,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                     {
                         if (!e.CurrentElements[i].MeasurementPair.Equals(e.PreviousElements[i].MeasurementPair))
                         {
-                            ElementSectionManagementModel.SelectionZone = LinkViewData.SelectionZone.Section;
+                            ElementSectionManagementModel.SelectionZone = LinkViewData.LinkViewData.SelectionZone.Section;
                             break;
                         }
                     }
@@ -359,14 +359,14 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
 
         protected virtual void LinkFiberView_FiberSelected(FiberSelectedEventArgs eventArgs)
         {
-            LinearViewData.MeasurementPair measurementPairResult =
+            LinkViewData.LinearViewData.MeasurementPair measurementPairResult =
                  TargetMeasurementUtility.TargetMeasurements.MeasurementPairs.Find(
                      result => result.PrimaryMeasurement == eventArgs.Fiber.PrimaryMeasurement);
             if (measurementPairResult == null) return;
             // The position in MeasurementPairs serves as the measurement index. The element picked
             // is the first one, index 0, of that measurement.
             int measurementIndex = TargetMeasurementUtility.TargetMeasurements.MeasurementPairs.IndexOf(measurementPairResult);
-            LinkFiberView.SelectionZone = LinkViewData.SelectionZone.Section;
+            LinkFiberView.SelectionZone = LinkViewData.LinkViewData.SelectionZone.Section;
             var elementToSelect = OtdrOlmElementsOperations.GetSelectedElement(measurementIndex, 0);
             UpdateSelectedElementDetails(elementToSelect);
             LinkFiberView.SelectElement(elementToSelect);
@@ -377,7 +377,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
         {
             // Set first so SelectElementFromGraph takes the element branch instead of the section
             // branch.
-            ElementSectionManagementModel.SelectionZone = LinkViewData.SelectionZone.Element;
+            ElementSectionManagementModel.SelectionZone = LinkViewData.LinkViewData.SelectionZone.Element;
 
             List<IElement> selectedElements =
                 LinkFiberView.TargetMultiMeasurement.LinkViewSpecific.ElementsLinkedList.Head.Value.Select(
@@ -394,7 +394,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
         private void SelectElementsOrSections(List<IElement> elements, bool selectEvent)
         {
             LinkViewData.LinkViewData.ElementNode linkElementNode = TargetMeasurementUtility.TargetMeasurements.LinkViewSpecific.ElementsLinkedList.Head;
-            LinkViewData.ElementList selectedList = null;
+            LinkViewData.LinkViewData.ElementList selectedList = null;
             if (selectEvent)
             {
                 // Walks from the head and stops at the first node that shares an element with the
@@ -439,7 +439,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                                     LinkFiberView.SelectSection(elementList);
                                     return;
                                 }
-                                LinkFiberView.SelectSection(elementList[0], LinkViewData.SelectionZone.Section);
+                                LinkFiberView.SelectSection(elementList[0], LinkViewData.LinkViewData.SelectionZone.Section);
                                 return;
                             }
                         }
@@ -449,9 +449,9 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                             // link element is the first input.
                             foreach (var linkViewElement in elementList)
                             {
-                                if (linkViewElement.OriginalLinkElement.Equals(elements[0]))
+                                if (((IElement)linkViewElement).OriginalLinkElement.Equals(elements[0]))
                                 {
-                                    LinkFiberView.SelectSection(linkViewElement, LinkViewData.SelectionZone.Section);
+                                    LinkFiberView.SelectSection(linkViewElement, LinkViewData.LinkViewData.SelectionZone.Section);
                                     // This stops only the inner search, and the walk goes on
                                     // through later nodes.
                                     break;

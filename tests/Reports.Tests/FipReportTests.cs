@@ -1,0 +1,64 @@
+using System.Drawing;
+using System.IO;
+using Ralsanex.Fip.Models;
+using Ralsanex.Kernos.Optical;
+using Ralsanex.Report.Module.Common.Metadata;
+using Ralsanex.Report.Module.Fip;
+using Xunit;
+
+namespace Reports.Tests
+{
+    /// <summary>
+    /// 243: the HTML and MHTML reports of a FIP measurement made by 180, with its captured image.
+    /// </summary>
+    public class FipReportTests
+    {
+        private static OpticalData Inspection()
+        {
+            var data = new OpticalData();
+            data.Measures.Add(new CmaxV2Measure(new Bitmap(64, 48), false));
+            return data;
+        }
+
+        [Fact]
+        public void AnInspectionGivesAnHtmlReportWithItsImages()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                new HtmlReportFactory(new Ralsanex.Report.Module.Fip.FipMetadata(), new MetaData { MeasurementFile = "connector.cmax2" }, Path.Combine(folder, "connector.pdf")).SaveFile(Inspection());
+
+                string html = File.ReadAllText(Path.Combine(folder, "connector.html"));
+                Assert.Contains("connector.cmax2", html);
+                Assert.Contains("connector_files", html);
+                Assert.True(File.Exists(Path.Combine(folder, "connector_files", "capture0.png")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void AnInspectionGivesAnMhtmlReport()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var factory = new MhtmlReportFactory(new Ralsanex.Report.Module.Fip.FipMetadata(), new MetaData { MeasurementFile = "connector.cmax2" }, Path.Combine(folder, "connector"));
+                factory.SaveFile(Inspection());
+
+                string mht = File.ReadAllText(factory.Filename);
+                Assert.Contains("multipart/related", mht);
+                Assert.Contains("text/html", mht);
+                Assert.Contains("capture0.png", mht);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
