@@ -9,6 +9,10 @@ namespace Com.Dorlerex.Models.Core
         NotDefined = 0,
         Simplex = 1,
         Duplex = 2,
-        Multifiber = 3
+        Multifiber = 3,
+        // The FIP plug-in (158) names the multi-fiber connectors.
+        MPO = Multifiber, MTP = Multifiber,
+        // The FIP plug-in (158).
+        Undefined = NotDefined
     }
 }

@@ -11,6 +11,8 @@ namespace Com.Dorlerex.Models.Core
         BallLensTransceiver = 2,
         OptiTip = 3,
         SN_MT = 4,
-        MDC = 5
+        MDC = 5,
+        // The FIP plug-in (158).
+        Undefined = Unknown
     }
 }

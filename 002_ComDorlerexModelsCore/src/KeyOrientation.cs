@@ -7,6 +7,8 @@ namespace Com.Dorlerex.Models.Core
     {
         None = 0,
         KeyUp,
-        KeyDown
+        KeyDown,
+        // The FIP plug-in (158).
+        Up = KeyUp, Down = KeyDown
     }
 }

@@ -17,6 +17,10 @@ namespace Com.Dorlerex.Models.Core
         Noinspection = 8,
         // Result statuses of the OPM/PPM1 files as the OLTS file model (173) reads them: all good or passed, failed, not
         // started or not tested (no verdict yet), not set.
-        All_Good = Pass, Passed = Pass, Failed = Fail, NotStarted = Untested, NotTested = Untested, NotSet = None
+        All_Good = Pass, Passed = Pass, Failed = Fail, NotStarted = Untested, NotTested = Untested, NotSet = None,
+        // The FIP plug-in (158): a zone skipped, a criterion not decided, a fiber without result (not applicable).
+        Skip = Untested, Undecided = Undetermined, Na = Undetermined,
+        // The PPM/OPM plug-in (154): no verdict available.
+        Unavailable = Unknown
     }
 }

@@ -71,6 +71,7 @@ namespace Ralsanex.Protocol.Application.Core
                 .OrBasedOn(typeof(IDbObjectTextFormatter))
                     .WithService.FromInterface()
                 .OrBasedOn(typeof(IApplicationViewPresenter))
+                    .WithServiceSelf()
                 .Configure(component => component.LifestyleTransient()));
 
 		    // Typed factories from the same assembly are registered before OnApplicationInstall

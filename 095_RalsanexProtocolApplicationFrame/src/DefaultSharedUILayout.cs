@@ -45,6 +45,53 @@ namespace Ralsanex.Protocol.Application.Framework
       private readonly ISharedUILayoutServicesProvider m_servicesProvider;
 
       /// <summary>
+      /// Registers the side-bar, tool-bar, page-folder and status-strip items this layout places,
+      /// each with the builder that creates it and the method above or below that configures it.
+      /// </summary>
+      public DefaultSharedUILayout(ISharedUIItemConfigurationFactory itemConfigurationFactory,
+         ISharedUIItemBuilderFactory itemBuilderFactory, ISharedUILayoutServicesProvider servicesProvider)
+      {
+         m_itemConfigurationFactory = itemConfigurationFactory;
+         m_itemBuilderFactory = itemBuilderFactory;
+         m_servicesProvider = servicesProvider;
+
+         RegisterItem<GlobalStatusIndicatorSharedUIItem, GlobalStatusIndicatorItemConfiguration>(SharedUIItems.GlobalStatusIndicator, CreateGlobalStatusIndicatorItemBuilder, ConfigureGlobalStatusIndicatorItemBuilder);
+         Register<SideBarItemStartStop, StartStopButtonSideBarItemConfiguration>(SharedUIItems.StartStopButton, ConfigureStartStopButtonItemBuilder);
+         Register<PageFolderSharedUIItem, PageFolderSharedUIItemConfiguration>(SharedUIItems.PageFolder, ConfigurePageFolderBuilder);
+         Register<ToolBarSharedUIItem, ToolBarSharedUIItemConfiguration>(SharedUIItems.ToolBar, ConfigureToolBarBuilder);
+         Register<PageFolderItemSharedUIItem, PageFolderItemSharedUIItemConfiguration>(SharedUIItems.SetupPageFolderItem, ConfigureSetupPageFolderItemBuilder);
+         Register<PageFolderItemSharedUIItem, PageFolderItemSharedUIItemConfiguration>(SharedUIItems.ResultPageFolderItem, ConfigureResultPageFolderItemBuilder);
+         Register<PageFolderItemSharedUIItem, PageFolderItemSharedUIItemConfiguration>(SharedUIItems.FunctionPageFolderItem, ConfigureFunctionPageFolderItemBuilder);
+         Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.SaveLoadToolBarItem, ConfigureSaveLoadToolBarItemBuilder);
+         Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.RemoteDiscoveryToolBarItem, ConfigureRemoteDiscoveryToolBarItemBuilder);
+         Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.ReportToolBarItem, ConfigureReportToolBarItemBuilder);
+         Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.ResetToolBarItem, ConfigureResetToolBarItemBuilder);
+         Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.GlobalInjectionToolBarItem, ConfigureGlobalInjectionToolBarItemBuilder);
+         Register<ToolBarItemSharedUIItem, ToolBarItemSharedUIItemConfiguration>(SharedUIItems.LaserToolBarItem, ConfigureLaserToolBarItemBuilder);
+         Register<TestApplicationIndicatorSharedUIItem, ToolStripSharedUIItemConfiguration>(SharedUIItems.TestApplicationIndicator, ConfigureTestApplicationIndicatorBuilder);
+         Register<TransportGeneralStatusIndicatorSharedUIItem, ToolStripSharedUIItemConfiguration>(SharedUIItems.TransportGeneralStatusIndicator, ConfigureGeneralStatusIndicatorBuilder);
+         Register<DatacomGeneralStatusIndicatorSharedUIItem, ToolStripSharedUIItemConfiguration>(SharedUIItems.DatacomGeneralStatusIndicator, ConfigureGeneralStatusIndicatorBuilder);
+         Register<ClockSyncStatusIndicatorSharedUIItem, ToolStripSharedUIItemConfiguration>(SharedUIItems.ClockSyncStatusIndicator, ConfigureClockSyncStatusIndicatorBuilder);
+         Register<ToolStripStatusIndicatorSharedUIItem, ToolStripSharedUIItemConfiguration>(SharedUIItems.OhOverrideStatusIndicator, ConfigureOhOverrideStatusIndicatorBuilder);
+         Register<ToolStripStatusIndicatorSharedUIItem, ToolStripSharedUIItemConfiguration>(SharedUIItems.ErrorAlarmInjectionStatusIndicator, ConfigureErrorAlarmInjectionStatusIndicatorBuilder);
+         Register<DatacomElectricalPerPortStatusIndicatorSharedUIItem, PerPortStatusSharedUIItemConfiguration>(SharedUIItems.Port1DatacomElectricalPortStatusIndicator, ConfigurePort1DatacomElectricalStatusIndicatorBuilder);
+         Register<DatacomOpticalPerPortStatusIndicatorSharedUIItem, PerPortStatusSharedUIItemConfiguration>(SharedUIItems.Port1DatacomOpticalPortStatusIndicator, ConfigurePort1DatacomOpticalStatusIndicatorBuilder);
+         Register<TransportElectricalPerPortStatusIndicatorSharedUIItem, PerPortStatusSharedUIItemConfiguration>(SharedUIItems.Port1TransportElectricalPortStatusIndicator, ConfigurePort1TransportElectricalStatusIndicatorBuilder);
+         Register<TransportOpticalPerPortStatusIndicatorSharedUIItem, PerPortStatusSharedUIItemConfiguration>(SharedUIItems.Port1TransportOpticalPortStatusIndicator, ConfigurePort1TransportOpticalStatusIndicatorBuilder);
+         Register<DatacomElectricalPerPortStatusIndicatorSharedUIItem, PerPortStatusSharedUIItemConfiguration>(SharedUIItems.Port2DatacomElectricalPortStatusIndicator, ConfigurePort2DatacomElectricalStatusIndicatorBuilder);
+         Register<DatacomOpticalPerPortStatusIndicatorSharedUIItem, PerPortStatusSharedUIItemConfiguration>(SharedUIItems.Port2DatacomOpticalPortStatusIndicator, ConfigurePort2DatacomOpticalStatusIndicatorBuilder);
+         Register<TransportElectricalPerPortStatusIndicatorSharedUIItem, PerPortStatusSharedUIItemConfiguration>(SharedUIItems.Port2TransportElectricalPortStatusIndicator, ConfigurePort2TransportElectricalStatusIndicatorBuilder);
+         Register<TransportOpticalPerPortStatusIndicatorSharedUIItem, PerPortStatusSharedUIItemConfiguration>(SharedUIItems.Port2TransportOpticalPortStatusIndicator, ConfigurePort2TransportOpticalStatusIndicatorBuilder);
+      }
+
+      private void Register<TSharedUIItem, TSharedUIItemConfiguration>(ViewID id, SharedUIItemBuilderConfiguratorDelegate<TSharedUIItemConfiguration> configure)
+         where TSharedUIItem : class, ISharedUIItem<TSharedUIItemConfiguration>
+         where TSharedUIItemConfiguration : class, ISharedUIItemConfiguration
+      {
+         RegisterItem<TSharedUIItem, TSharedUIItemConfiguration>(id, m_itemBuilderFactory.CreateSharedUIItemBuilder<TSharedUIItem, TSharedUIItemConfiguration>, configure);
+      }
+
+      /// <summary>
       /// Returns a typed builder for the global status indicator. The main form is fetched first
       /// and its result is not used.
       /// </summary>

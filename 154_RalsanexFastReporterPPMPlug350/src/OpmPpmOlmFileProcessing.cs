@@ -34,6 +34,9 @@ using ReferenceStructure = Ralsanex.FastReporter.ElvoNix.Structures.OpticalPower
 using ThresholdsSettings = Ralsanex.FastReporter.Common.Settings.ThresholdsSettings;
 using UnitRole = Ralsanex.Oltsx.UnitRole;
 using Unit = Ralsanex.Kernos.Unit;
+using LinkElementType = Ralsanex.Olm.LinkElementType;
+using LinkElement = Ralsanex.Olm.LinkElement;
+using LinkElementCollection = Ralsanex.Olm.LinkElementCollection;
 
 namespace Ralsanex.FastReporter.PPMPlug350
 {

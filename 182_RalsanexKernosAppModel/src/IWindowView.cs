@@ -1,3 +1,5 @@
+using System;
+
 namespace Ralsanex.Kernos.AppModel
 {
     /// <summary>
@@ -5,5 +7,9 @@ namespace Ralsanex.Kernos.AppModel
     /// </summary>
     public interface IWindowView
     {
+        // The OLTS animations (212) title their progress window after the owner and hide it on its UI thread.
+        string Title { get; }
+
+        object Invoke(Delegate method, object[] args);
     }
 }

@@ -5,7 +5,6 @@ using System.IO;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Mxp.Module.Common;
 using Ralsanex.Mxp.Module.Common.Artifacts;
-using Ralsanex.Mxp.Module.Common.Helpers;
 using Ralsanex.Mxp.Module.Common.Summary;
 using Ralsanex.Oltsx;
 
@@ -81,6 +80,51 @@ namespace Ralsanex.Mxp.Module.Oltsx
                 return GetEmptySummary(summaryName);
             }
             return new OltsxSummary(summaryName, Metadata, measureColl, splitMeasures, reportMeasureKeys, allIndexedMeasureKeys, activeCert).XmlSummary;
+        }
+
+        /// <summary>
+        /// One OLTS file a reported measure, in report order, when split files are asked for; a duplex measure whose
+        /// fibers are split gets one file a fiber, as OltsxSummary counts them.
+        /// </summary>
+        public override SplitMeasures SplitMeasures
+        {
+            get
+            {
+                if (!Metadata.GenerateSplitMeasures || measureColl == null)
+                {
+                    return null;
+                }
+                var list = new SplitMeasures();
+                bool splitFibers = new OltsxMetadata(Metadata.AsDictionary()).SplitFibers;
+                foreach (Measure measure in measureColl)
+                {
+                    if (reportMeasureKeys != null && !reportMeasureKeys.Contains(measure.GetKey()))
+                    {
+                        continue;
+                    }
+                    var duplex = measure as OltsDuplexMeasurement;
+                    int files = duplex != null && duplex.HiddenFiber == 0 && splitFibers ? 2 : 1;
+                    for (int fiber = 1; fiber <= files; fiber++)
+                    {
+                        var data = new OltsData();
+                        var copy = (Measure)measure.Clone();
+                        if (files == 2)
+                        {
+                            // The file of one fiber hides the other one.
+                            ((OltsDuplexMeasurement)copy).HiddenFiber = fiber == 1 ? 2 : 1;
+                        }
+                        data.Measures.Add(copy);
+                        list.Add(new SplitMeasure
+                                     {
+                                         FileName = ArtifactNameBuilder.GetSplitFileName(list.Count),
+                                         Content = SaveMeasure(data),
+                                         Index = list.Count,
+                                         ImageFilenameList = new List<string>()
+                                     });
+                    }
+                }
+                return list;
+            }
         }
 
         public override MeasureImages MeasureImages

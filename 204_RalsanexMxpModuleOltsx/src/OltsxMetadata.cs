@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using Ralsanex.Kernos;
 using Ralsanex.Mxp.Module.Common;
-using Ralsanex.Mxp.Module.Common.Helpers;
 
 namespace Ralsanex.Mxp.Module.Oltsx
 {

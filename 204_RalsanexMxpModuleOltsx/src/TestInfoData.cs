@@ -41,6 +41,23 @@ namespace Ralsanex.Mxp.Module.Oltsx
             return SummaryTestInfoData.GetModel(olts.UnitB);
         }
 
+        // The common summary fields, as the summary of the common module gives them.
+        internal static string GetCustomerName(JobInformation info) { return SummaryTestInfoData.GetCustomerName(info); }
+
+        internal static string GetCompanyName(JobInformation info) { return SummaryTestInfoData.GetCompanyName(info); }
+
+        internal static string GetJobId(JobInformation info) { return SummaryTestInfoData.GetJobId(info); }
+
+        internal static string GetCableId(CableInformation cableInfo, CustomIDCollection customIds) { return SummaryTestInfoData.GetCableId(cableInfo, customIds); }
+
+        internal static string GetFiberId(FiberInformation fiberInfo, CustomIDCollection customIds) { return SummaryTestInfoData.GetFiberId(fiberInfo, customIds); }
+
+        internal static string GetLocation(FiberInformation fiberInfo, CustomIDCollection customIds, bool isLocationA) { return SummaryTestInfoData.GetLocation(fiberInfo, customIds, isLocationA); }
+
+        internal static string GetTimeStamp(System.DateTime dateTime) { return SummaryTestInfoData.GetTimeStamp(dateTime); }
+
+        internal static string GetTestDate(System.DateTime dateTime, Metadata metadata) { return SummaryTestInfoData.GetTestDate(dateTime, metadata); }
+
         internal static string GetCalibrationDateTimeStamp(UnitInformation unit)
         {
             // Units that are not OltsUnitInformation carry no calibration date here, so both
@@ -63,7 +80,7 @@ namespace Ralsanex.Mxp.Module.Oltsx
             return Services.FormatCalibrationDate(olts.CalibrationDate, metadata);
         }
 
-        internal static string GetPonMode(PonUnitCloserTo mainUnitCloserTo)
+        internal static string GetPonMode(this PonUnitCloserTo mainUnitCloserTo)
         {
             // Values other than Co and Pr, including new ones, are labelled "Unspecified".
             switch (mainUnitCloserTo)
@@ -77,7 +94,7 @@ namespace Ralsanex.Mxp.Module.Oltsx
             }
         }
 
-        internal static string GetConfigurationName(OltsTestConfiguration config)
+        internal static string GetConfigurationName(this OltsTestConfiguration config)
         {
             // A null configuration or a null name both give an empty string, so callers never
             // receive null.

@@ -54,5 +54,7 @@ namespace Ralsanex.Olm
         Complete = Completed, Success = Completed, NotCompleted = NotDone, LiveFiberDetected = LiveFiber, Warning = LiveFiber,
         // Names the OFM model (171) reads: a measurement the user stopped, one ended on a live fiber.
         StoppedByUser = Aborted, LiveFiberNotDetected = LiveFiber,
+        // Names the export to SOR (176) reads: a canceled measurement, one with no fiber detected, one never done.
+        Canceled = Aborted, [EnumMember] NoFiberDetected = 7, None = NotDone,
     }
 }

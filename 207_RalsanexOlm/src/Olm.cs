@@ -192,6 +192,8 @@ namespace Ralsanex.Olm
         // link's range, and the optical network terminal (ONT) at the end of a PON link, with a code of its own. Its element
         // type texts tell a mechanical splice apart from a macrobend, so MechanicalSplice has a code of its own too.
         SplitUnbalanced = Coupler, SplitterUnbalanced = UnbalancedSplitter, LinkElementOutOfRange = OutOfRange, Ont = 313,
+        // Names the OTDR/OLM element change (176) reads: a micro bend and the custom splice and connector of a link.
+        Microbend = MicroBend, CustomSplice = 315, CustomConnector = 316,
     };
 
     /// <summary>

@@ -961,8 +961,9 @@ namespace Ralsanex.Olm.UI.LinkView
                 switch (selectionType)
                 {
                     case Selection.Element:
-                        LinkElementControl le = LinkElementControls[visibleRange.SelectedIndex];
-                        if (le.Selected)
+                        // A link view just reset (a new measurement starts) holds no element left to deselect.
+                        LinkElementControl le = visibleRange.SelectedIndex < LinkElementControls.Count ? LinkElementControls[visibleRange.SelectedIndex] : null;
+                        if (le != null && le.Selected)
                         {
                             le.Selected = false;
                             UpdateSectionDesignBothDirection(visibleRange.SelectedIndex, false);

@@ -7,5 +7,7 @@ namespace Ralsanex.Oltsx
     {
         Common,
         Header,
+        // The colours of the diagnostic lines in the OLTS controls (212).
+        None, Pass, Warning, Fail, Wording,
     }
 }

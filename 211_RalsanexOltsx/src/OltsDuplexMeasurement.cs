@@ -65,6 +65,17 @@ namespace Ralsanex.Oltsx
 			set { this.key = value; }
 		}
 
+		/// <summary>The hidden fiber of the pair, from the fibers' Hidden flags: 0 none, 1 Fiber1, 2 Fiber2.</summary>
+		public int HiddenFiber
+		{
+			get { return this.Fiber1.Hidden ? 1 : this.Fiber2.Hidden ? 2 : 0; }
+			set
+			{
+				this.Fiber1.Hidden = value == 1;
+				this.Fiber2.Hidden = value == 2;
+			}
+		}
+
 		/// <summary>The fiber measured from the main unit.</summary>
 		public OltsMeasurement Fiber1
 		{

@@ -71,6 +71,21 @@ namespace Ralsanex.Oltsx
             return PMFormatter.CurrentFormatter.FormatPower(power, detectorType, true);
         }
 
+        public string FormatOrl(double value)
+        {
+            return FormatOrl(value, false);
+        }
+
+        public string FormatDate(DateTime value)
+        {
+            return value.ToString("d", CultureInfo.CurrentCulture);
+        }
+
+        public string FormatTime(DateTime value, bool withSeconds)
+        {
+            return value.ToString(withSeconds ? "T" : "t", CultureInfo.CurrentCulture);
+        }
+
         public string FormatOrl(double value, bool withUnit)
         {
             return Format(value, this.LossDecimals, this.orl, withUnit ? "dB" : null);
@@ -164,6 +179,7 @@ namespace Ralsanex.Oltsx
                 case Unit.Kilometer: return meters / 1000;
                 case Unit.Feet: return meters / 0.3048;
                 case Unit.Mile: return meters / 1609.344;
+                case Unit.Kilofoot: return meters / 304.8;
                 default: return meters;
             }
         }
@@ -175,6 +191,7 @@ namespace Ralsanex.Oltsx
                 case Unit.Kilometer: return "km";
                 case Unit.Feet: return "ft";
                 case Unit.Mile: return "mi";
+                case Unit.Kilofoot: return "kft";
                 default: return "m";
             }
         }

@@ -8,5 +8,7 @@ namespace Ralsanex.Oltsx
         Unspecified,
         Upstream,
         Downstream,
+        // The name the OLTS MXP summary (204) tests a non-PON wavelength with.
+        None = Unspecified,
     }
 }

@@ -14,5 +14,12 @@ namespace Ralsanex.Oltsx
         NoReference,
         UnidirOneCord,
         UnidirTwoCords,
+        // The link schematic of the OLTS controls (212) boxes the referenced section by these.
+        Before,
+        After,
+        BeforeAndAfter,
+        BetweenEnds,
+        PositionAB,
+        CWdm,
     }
 }

@@ -8,7 +8,7 @@ using Ralsanex.Kernos.UI.WinForms;
 using Ralsanex.Oltsx.Thresholds;
 using Ralsanex.Oltsx.UI.WinForms.Properties;
 
-using ControlExtensions = Ralsanex.Kernos.UI.WinForms.ControlExtensions;
+using ControlExtensions = Ralsanex.Selnerix.UI.WinForms.ControlExtensions;
 using SharedResources = Ralsanex.Oltsx.SharedResources;
 
 namespace Ralsanex.Oltsx.UI.WinForms {
@@ -182,7 +182,7 @@ namespace Ralsanex.Oltsx.UI.WinForms {
         /// OnMouseDown skips empty rectangles.
         /// </summary>
         protected void DrawHeaderIdentifierAndStatus(FiberResults results, Graphics gx, int headerWidth, int dirTextX, int offsetY, bool identifierOnly,
-                                                     ImageGlower diagGlower, Image backImage) {
+                                                     ImageGlower diagGlower = null, Image backImage = null) {
             int rightX = headerWidth - DpiHelper.ScaleY(HeaderItemPadding);
             int imageSize = DpiHelper.ScaleY(StatusIconSize);
             int imageMargin = DpiHelper.ScaleX(HeaderItemPadding);
@@ -279,7 +279,7 @@ namespace Ralsanex.Oltsx.UI.WinForms {
             }
         }
 
-        protected void DrawThresholdMeter(Graphics gx, Rectangle rect, MeterInfo mi, Font font, int clickOffsetY) {
+        protected void DrawThresholdMeter(Graphics gx, Rectangle rect, MeterInfo mi, Font font, int clickOffsetY = 0) {
             if (mi != null) {
                 if (mi.Clickable) {
                     // The registered rectangle is shifted by clickOffsetY into content

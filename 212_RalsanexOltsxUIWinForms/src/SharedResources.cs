@@ -156,5 +156,24 @@ namespace Ralsanex.Oltsx.UI.WinForms
         }
 
         #endregion
+
+        #region Texts of the OLTS model (Ralsanex.Oltsx.SharedResources)
+
+        public static string Main
+        {
+            get { return Ralsanex.Oltsx.SharedResources.Main; }
+        }
+
+        public static string Remote
+        {
+            get { return Ralsanex.Oltsx.SharedResources.Remote; }
+        }
+
+        public static string ListBullet
+        {
+            get { return Ralsanex.Oltsx.SharedResources.ListBullet; }
+        }
+
+        #endregion
     }
 }

@@ -55,6 +55,8 @@ namespace Ralsanex.Otdr
         // The portable Telcordia (SOR 2.0) file the OLM application (064) exports: Bellcore 2.0 with no Dorlerex part.
         SorTelcordiaPortable = Bellcore200,
         // A SOR or FTB file holding both directions of a bidirectional measurement (the OTDR file services, 174).
-        SorBidirectional = 0x10, FtbBidirectional = 0x20
+        SorBidirectional = 0x10, FtbBidirectional = 0x20,
+        // The names the export to SOR (176) saves with: a standard SOR 2.0 file, and one with its Dorlerex table part.
+        Standard = Bellcore200, OtdrRecordStandardWithTableNotationLvl2 = Bellcore
     }
 }

@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
-using Ralsanex.Kernos.Optical.Units.Fis1100;
 using Ralsanex.Mxp.Module.Common;
 using Ralsanex.Mxp.Module.Common.Artifacts;
 using Ralsanex.Mxp.Module.Oltsx;
@@ -17,7 +16,6 @@ using Ralsanex.Oltsx.Thresholds;
 using Ralsanex.Report.Module.Common.Adapters;
 using Ralsanex.Report.Module.Common.Providers;
 using Ralsanex.Report.FoNet;
-using Ralsanex.Mxp.Module.Oltsx.Settings.General;
 using System.Drawing.Text;
 using System.Globalization;
 
@@ -37,7 +35,7 @@ namespace Ralsanex.Report.Module.Oltsx
         #region Constructors
 
         public OltsxReportGenerator(byte[] rawData, Unit distanceUnit, string userFileName)
-            : this(rawData, distanceUnit, Unit.dB, ReportFormat.PDF, userFileName, 0)
+            : this(rawData, distanceUnit, Unit.DecibelsFull, ReportFormat.PDF, userFileName, 0)
         {
         }
 
@@ -71,7 +69,7 @@ namespace Ralsanex.Report.Module.Oltsx
         }
 
         public OltsxReportGenerator(OltsData data, Unit distanceUnit, string userFileName)
-            : this(data, distanceUnit, Unit.dB, ReportFormat.PDF, userFileName, null, null, 0)
+            : this(data, distanceUnit, Unit.DecibelsFull, ReportFormat.PDF, userFileName, null, null, 0)
         {
         }
 
@@ -113,7 +111,7 @@ namespace Ralsanex.Report.Module.Oltsx
                 }
             }
 
-            FileErrorCode result = FileErrorCode.OK;
+            FileErrorCode result = FileErrorCode.NoError;
             if (reportKeys.Count > 0)
             {
                 MemoryUtil.ForceCompaction();
@@ -378,17 +376,17 @@ namespace Ralsanex.Report.Module.Oltsx
             if (thresholds != null)
             {
                 sb.AppendFormat("_{0}:", thresholds.Key);
-                var thresholdValue = thresholds.Values.SelectFirst(ValueKind.PowerMoonlighter, config.FiberTypes);
+                var thresholdValue = thresholds.Values.SelectFirst(ValueKind.LinkLoss, config.FiberTypes);
                 if (thresholdValue != null)
                     sb.AppendFormat("L{0}", thresholdValue.Fail.ToString("F1", CultureInfo.InvariantCulture));
-                thresholdValue = thresholds.Values.SelectFirst(ValueKind.ORL, config.FiberTypes);
+                thresholdValue = thresholds.Values.SelectFirst(ValueKind.LinkOrl, config.FiberTypes);
                 if (thresholdValue != null)
                     sb.AppendFormat("O{0}", thresholdValue.Fail.ToString("F2", CultureInfo.InvariantCulture));
 
                 if (config.CustomFixedLinkLoss)
                 {
                     sb.Append("F");
-                    foreach (var value in thresholds.Values.Where(i => i.IsDefined && i.IsEnabled && !i.Wavelength.IsAny() && i.Kind == ValueKind.FixedPowerMeter && i.FiberTypes.IsOneSet(config.FiberTypes)).OrderBy(i => i.Wavelength))
+                    foreach (var value in thresholds.Values.Where(i => i.IsDefined && i.IsEnabled && !i.Wavelength.IsAny() && i.Kind == ValueKind.LinkLoss && i.FiberTypes.IsOneSet(config.FiberTypes)).OrderBy(i => i.Wavelength))
                     {
                         sb.AppendFormat("W{0}{1}", value.Wavelength.NominalValue.ToString(CultureInfo.InvariantCulture), value.Fail.ToString("F2", CultureInfo.InvariantCulture));
                     }
@@ -396,20 +394,20 @@ namespace Ralsanex.Report.Module.Oltsx
                 if (config.CustomDynamicLinkLoss)
                 {
                     sb.Append("D");
-                    foreach (var value in thresholds.Values.Where(i => i.IsDefined && i.IsEnabled && !i.Wavelength.IsAny() && i.Kind == ValueKind.OverallDynamicPowerMeter && i.FiberTypes.IsOneSet(config.FiberTypes)).OrderBy(i => i.Wavelength))
+                    foreach (var value in thresholds.Values.Where(i => i.IsDefined && i.IsEnabled && !i.Wavelength.IsAny() && i.Kind == ValueKind.Attenuation && i.FiberTypes.IsOneSet(config.FiberTypes)).OrderBy(i => i.Wavelength))
                     {
                         sb.AppendFormat("W{0}{1}", value.Wavelength.NominalValue.ToString(CultureInfo.InvariantCulture), value.Fail.ToString("F5", CultureInfo.InvariantCulture));
                     }
-                    thresholdValue = thresholds.Values.SelectFirst(ValueKind.DistanceAdded, config.FiberTypes);
+                    thresholdValue = thresholds.Values.SelectFirst(ValueKind.DynamicConnectorLoss, config.FiberTypes);
                     if (thresholdValue != null)
                         sb.AppendFormat("C{0}", thresholdValue.Fail.ToString("F2", CultureInfo.InvariantCulture));
-                    thresholdValue = thresholds.Values.SelectFirst(ValueKind.SplicesAdded, config.FiberTypes);
+                    thresholdValue = thresholds.Values.SelectFirst(ValueKind.DynamicSpliceLoss, config.FiberTypes);
                     if (thresholdValue != null)
                         sb.AppendFormat("S{0}", thresholdValue.Fail.ToString("F2", CultureInfo.InvariantCulture));
-                    thresholdValue = thresholds.Values.SelectFirst(ValueKind.MM_BHterAdded_OneWay, config.FiberTypes);
+                    thresholdValue = thresholds.Values.SelectFirst(ValueKind.DynamicFirstConnectorLoss, config.FiberTypes);
                     if (thresholdValue != null)
                         sb.AppendFormat("B{0}", thresholdValue.Fail.ToString("F2", CultureInfo.InvariantCulture));
-                    thresholdValue = thresholds.Values.SelectFirst(ValueKind.MM_BDCterAdded, config.FiberTypes);
+                    thresholdValue = thresholds.Values.SelectFirst(ValueKind.DynamicLastConnectorLoss, config.FiberTypes);
                     if (thresholdValue != null)
                         sb.AppendFormat("E{0}", thresholdValue.Fail.ToString("F2", CultureInfo.InvariantCulture));
                 }
@@ -430,27 +428,27 @@ namespace Ralsanex.Report.Module.Oltsx
             if (thresholds != null)
             {
                 var waves = thresholds.Values.Where(i => i.IsDefined && i.IsEnabled && !i.Wavelength.IsAny() &&
-                                                         (i.Kind == ValueKind.GlobalPowerMeter ||
-                                                          i.Kind == ValueKind.SlopePowerMeter ||
-                                                          i.Kind == ValueKind.SpecificPowerMeter)).Select(i => i.Wavelength).Distinct().OrderBy(w => w);
+                                                         (i.Kind == ValueKind.MinManualPower ||
+                                                          i.Kind == ValueKind.MaxManualPower ||
+                                                          i.Kind == ValueKind.MaxManualLoss)).Select(i => i.Wavelength).Distinct().OrderBy(w => w);
                 double value = 0;
                 foreach (var wave in waves)
                 {
-                    var fiberType = wave.IsMultiMode() ? FiberTypes.Multimode_ALL : FiberTypes.Singlemode_ALL;
+                    var fiberType = wave.IsMultiMode() ? FiberTypes.MultiMode : FiberTypes.SingleMode;
                     sb.AppendFormat("W{0}", wave.NominalValue.ToString(CultureInfo.InvariantCulture));
-                    var threshold = thresholds.Values.SelectFirst(ValueKind.GlobalPowerMeter, fiberType, wave);
+                    var threshold = thresholds.Values.SelectFirst(ValueKind.MinManualPower, fiberType, wave);
                     if (threshold != null)
                     {
                         value = Ralsanex.Kernos.Convert.ToUnit(threshold.Fail, Unit.dBm, Unit.dB);
                         sb.AppendFormat("A{0}", value.ToString("F2", CultureInfo.InvariantCulture));
                     }
-                    threshold = thresholds.Values.SelectFirst(ValueKind.SlopePowerMeter, fiberType, wave);
+                    threshold = thresholds.Values.SelectFirst(ValueKind.MaxManualPower, fiberType, wave);
                     if (threshold != null)
                     {
                         value = Ralsanex.Kernos.Convert.ToUnit(threshold.Fail, Unit.dBm, Unit.dB);
                         sb.AppendFormat("B{0}", value.ToString("F2", CultureInfo.InvariantCulture));
                     }
-                    threshold = thresholds.Values.SelectFirst(ValueKind.SpecificPowerMeter, fiberType, wave);
+                    threshold = thresholds.Values.SelectFirst(ValueKind.MaxManualLoss, fiberType, wave);
                     if (threshold != null)
                     {
                         sb.AppendFormat("C{0}", threshold.Fail.ToString("F2", CultureInfo.InvariantCulture));
@@ -468,12 +466,12 @@ namespace Ralsanex.Report.Module.Oltsx
             if (thresholds != null)
             {
                 var waves = thresholds.Values.Where(i => i.IsDefined && i.IsEnabled && !i.Wavelength.IsAny() &&
-                                                         i.Kind == ValueKind.ORL).Select(i => i.Wavelength).Distinct().OrderBy(w => w);
+                                                         i.Kind == ValueKind.LinkOrl).Select(i => i.Wavelength).Distinct().OrderBy(w => w);
                 foreach (var wave in waves)
                 {
-                    var fiberType = wave.IsMultiMode() ? FiberTypes.Multimode_ALL : FiberTypes.Singlemode_ALL;
+                    var fiberType = wave.IsMultiMode() ? FiberTypes.MultiMode : FiberTypes.SingleMode;
                     sb.AppendFormat("W{0}", wave.NominalValue.ToString(CultureInfo.InvariantCulture));
-                    var threshold = thresholds.Values.SelectFirst(ValueKind.ORL, fiberType, wave);
+                    var threshold = thresholds.Values.SelectFirst(ValueKind.LinkOrl, fiberType, wave);
                     if (threshold != null)
                     {
                         sb.AppendFormat("C{0}", threshold.Fail.ToString("F2", CultureInfo.InvariantCulture));
@@ -524,17 +522,17 @@ namespace Ralsanex.Report.Module.Oltsx
                                };
 
             if(string.Equals(CultureInfo.CurrentUICulture.TwoLetterISOLanguageName, "ru", StringComparison.OrdinalIgnoreCase))
-                metaData.Language = Ralsanex.Report.Module.Common.Metadata.ELanguage.Russian;
+                metaData.Language = Ralsanex.Report.Module.Common.Metadata.ELanguage.ru;
             metaData.FontName = GetFontName(metaData.Language);
             return metaData;
         }
 
         private string GetFontName(Ralsanex.Report.Module.Common.Metadata.ELanguage language)
         {
-            var platformName = Platform.GetModelName();
+            var platformName = Ralsanex.Oltsx.Detection.Platform.GetModelName();
             switch (language)
             {
-                case Ralsanex.Report.Module.Common.Metadata.ELanguage.Japanese:
+                case Ralsanex.Report.Module.Common.Metadata.ELanguage.ja:
                     if (platformName.StartsWith("FTB-1v2", StringComparison.OrdinalIgnoreCase) ||
                         platformName.StartsWith("FTB-2", StringComparison.OrdinalIgnoreCase) ||
                         platformName.StartsWith("FTB-4", StringComparison.OrdinalIgnoreCase) ||
@@ -545,7 +543,7 @@ namespace Ralsanex.Report.Module.Oltsx
                             return GetFontNameFromFile("msgothic.ttc", "MS Gothic");
                         else
                             return "MS Gothic";
-                case Ralsanex.Report.Module.Common.Metadata.ELanguage.Korean:
+                case Ralsanex.Report.Module.Common.Metadata.ELanguage.ko:
                     if (platformName.StartsWith("FTB-1", StringComparison.OrdinalIgnoreCase) ||
                         platformName.StartsWith("FTB-2", StringComparison.OrdinalIgnoreCase) ||
                         platformName.StartsWith("FTB-4", StringComparison.OrdinalIgnoreCase) ||
@@ -553,7 +551,7 @@ namespace Ralsanex.Report.Module.Oltsx
                         return GetFontNameFromFile("batang.ttc", "Batang");
                     else
                         return "Batang";
-                case Ralsanex.Report.Module.Common.Metadata.ELanguage.SchineseSimple:
+                case Ralsanex.Report.Module.Common.Metadata.ELanguage.zhCHS:
                     if (platformName.StartsWith("FTB-1v2", StringComparison.OrdinalIgnoreCase) ||
                         platformName.StartsWith("FTB-2", StringComparison.OrdinalIgnoreCase) ||
                         platformName.StartsWith("FTB-4", StringComparison.OrdinalIgnoreCase))
@@ -566,7 +564,7 @@ namespace Ralsanex.Report.Module.Oltsx
                                 return GetFontNameFromFile("msyh.ttf", "Microsoft YaHei UI");
                             else
                                 return "SimHei";
-                case Ralsanex.Report.Module.Common.Metadata.ELanguage.TchineseTraditional:
+                case Ralsanex.Report.Module.Common.Metadata.ELanguage.zhCHT:
                     if (platformName.StartsWith("FTB-1v2", StringComparison.OrdinalIgnoreCase) ||
                         platformName.StartsWith("FTB-2", StringComparison.OrdinalIgnoreCase) ||
                         platformName.StartsWith("FTB-4", StringComparison.OrdinalIgnoreCase) ||
@@ -601,17 +599,17 @@ namespace Ralsanex.Report.Module.Oltsx
             switch (unit)
             {
                 case Unit.Feet:
-                    return EDistanceUnit.Feet;
+                    return EDistanceUnit.Ft;
                 case Unit.Meter:
-                    return EDistanceUnit.Meter;
-                case Unit.kfeet:
-                    return EDistanceUnit.kFeet;
-                case Unit.kMeter:
-                    return EDistanceUnit.kMeter;
+                    return EDistanceUnit.M;
+                case Unit.Kilofoot:
+                    return EDistanceUnit.Kft;
+                case Unit.Kilometer:
+                    return EDistanceUnit.Km;
                 case Unit.Miles:
-                    return EDistanceUnit.Miles;
+                    return EDistanceUnit.Mi;
                 default:
-                    return EDistanceUnit.Meter;
+                    return EDistanceUnit.M;
             }
         }
 
@@ -620,17 +618,17 @@ namespace Ralsanex.Report.Module.Oltsx
             switch (unit)
             {
                 case Unit.Feet:
-                    return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.Feet;
+                    return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.Ft;
                 case Unit.Meter:
-                    return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.Meter;
-                case Unit.kfeet:
-                    return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.kFeet;
-                case Unit.kMeter:
-                    return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.kMeter;
+                    return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.M;
+                case Unit.Kilofoot:
+                    return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.Kft;
+                case Unit.Kilometer:
+                    return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.Km;
                 case Unit.Miles:
-                    return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.Miles;
+                    return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.Mi;
                 default:
-                    return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.Meter;
+                    return Ralsanex.Report.Module.Common.Metadata.EDistanceUnit.M;
             }
         }
 

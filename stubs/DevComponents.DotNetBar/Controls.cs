@@ -42,7 +42,7 @@ namespace DevComponents.DotNetBar
         public ItemStyle Style { get; } = new ItemStyle();
         public ItemStyle StyleMouseDown { get; } = new ItemStyle();
         public ItemStyle StyleMouseOver { get; } = new ItemStyle();
-        public bool CanvasColor { get; set; }
+        public Color CanvasColor { get; set; }
         public bool DisabledBackColor { get; set; }
     }
 
@@ -160,7 +160,7 @@ namespace DevComponents.DotNetBar.Controls
         public ElementStyle Style { get; set; } = new ElementStyle();
         public ElementStyle StyleMouseDown { get; set; } = new ElementStyle();
         public ElementStyle StyleMouseOver { get; set; } = new ElementStyle();
-        public bool CanvasColor { get; set; }
+        public Color CanvasColor { get; set; }
         public bool DrawTitleBox { get; set; }
         public bool IsShadowEnabled { get; set; }
         public eTitlePosition TitlePosition { get; set; }

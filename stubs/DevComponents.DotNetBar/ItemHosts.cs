@@ -205,7 +205,7 @@ namespace DevComponents.DotNetBar
         public ElementStyle Style { get; set; } = new ElementStyle();
         public ElementStyle StyleMouseDown { get; set; } = new ElementStyle();
         public ElementStyle StyleMouseOver { get; set; } = new ElementStyle();
-        public bool CanvasColor { get; set; }
+        public Color CanvasColor { get; set; }
     }
 }
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using Ralsanex.Olm;
 using Ralsanex.Olm.Instrument;
@@ -55,6 +56,36 @@ namespace Olm.Tests
             finally
             {
                 otdr.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Start on an opened measurement (Data/simulated-link.iolm: an 800 m link with a splice at 300 m), as the window sends
+        /// it: the simulated module measures that link and the sequence completes with its elements, the OTDR connector first.
+        /// </summary>
+        [Fact]
+        public void AMeasurementOfTheSimulatedLinkCompletesWithItsElements()
+        {
+            OlmMeasurement measurement = OlmStorage.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "simulated-link.iolm")).OlmMeasures[0];
+            measurement.WavelengthsUsed = new[] { 1550e-9 };
+            using (OlmInstrument instrument = new OlmInstrument("simulator:FTB-730", null, null))
+            {
+                AcquisitionCompletedEventArgs completed = null;
+                Exception error = null;
+                ManualResetEvent done = new ManualResetEvent(false);
+                instrument.AsyncError += (sender, e) => error = e.Error;
+                instrument.AcquisitionCompleted += (sender, e) => { completed = e; done.Set(); };
+                instrument.StartAcquisition(measurement);
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(240)));
+                Assert.Null(error);
+                Assert.False(completed.Aborted);
+                LinkElementCollection elements = instrument.Measurement.LinkElements;
+                Assert.InRange(elements.Count, 3, 6);
+                Assert.InRange(elements[0].Position, -1, 1);
+                bool splice = false;
+                foreach (LinkElement element in elements)
+                    splice |= Math.Abs(element.Position - 300) < 15;
+                Assert.True(splice);
             }
         }
 

@@ -2,6 +2,7 @@ using System.Linq;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Client.SonetSdh;
 using Ralsanex.Protocol.Client.SonetSdh.Properties;
+using Ralsanex.Protocol.Instrument.DatabaseTypes;
 using Ralsanex.Protocol.Instrument.TFSonetSdhTypes;
 using Xunit;
 
@@ -35,6 +36,30 @@ namespace Protocol.Tests
                     Assert.Equal(LanguageResources.ResourceManager.GetString(prefix + "TxLOP_V5_0x" + ((int)entry.Key).ToString("X2")), entry.Value);
                 }
             }
+        }
+
+        [Fact]
+        public void ScenarioContentTakesTheSetupInTheStatesTheSetupControllerGivesIt()
+        {
+            // 125's setup controller leaves rate and positions in Configuration, the Ho it derives from
+            // the mapping in NotApplicable and an unused Lo in Unknown; the layout needs rate, Ho and
+            // position from that setup (its zoom-in title prints the Ho position).
+            var setup = new DbSonetSdhSetup();
+            setup.Rate.Value = RateType.Oc3;
+            setup.Rate.State = DataState.Configuration;
+            setup.Ho.Value = HoType.Sts1;
+            setup.Ho.State = DataState.NotApplicable;
+            setup.HoPosition.Value = ((ITFSonetSdhHoPositionUtil)new TFSonetSdhHoPositionUtil(RateType.Oc3, HoType.Sts1)).PositionContainer;
+            setup.HoPosition.State = DataState.Configuration;
+            setup.Lo.State = DataState.Unknown;
+            var content = new SonetSdhFeatureAdaptiveContentContainer();
+
+            Assert.True(SonetSdhFeatureAdaptiveContentHelper.OnSonetSdhSetupChanged(setup, content, false));
+            Assert.Equal(SonetSdhMode.Sonet, content.SonetSdhMode);
+            Assert.Equal(RateType.Oc3, content.RateType);
+            Assert.Equal(HoType.Sts1, content.HoType);
+            Assert.Same(setup.HoPosition.Value, content.HoPosition);
+            Assert.Equal(LoType.Disabled, content.LoType);
         }
 
         [Fact]

@@ -31,6 +31,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
     using OltsFile = PPMPlug.OltsFile;
     using OltsxFile = PPMPlug.OltsxFile;
     using Measure = Kernos.Optical.Measure;
+    using Results = PPM350C.DataStorageReader.Results;
 
     /// <summary>
     /// Opens the supported power-meter and loss-test formats, saves them under the same or a new

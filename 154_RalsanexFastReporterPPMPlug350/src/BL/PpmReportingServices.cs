@@ -113,7 +113,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             var testFile = testFiles[0];
             // These file kinds get the power report only when the selected type is Power;
             // otherwise the report path is empty.
-            if (testFile is Olts.BasePxFile || testFile is Olts.PPM1.BasePpm1File)
+            if (testFile is Olts.OPM.BasePxFile || testFile is Olts.PPM1.BasePpm1File)
             {
                 string powerReport = ServiceRepository.MeasurementWindowService.SelectedType == Resource.Power ?
                     "\\English\\OPM\\OPM Power Report.xls" : string.Empty;

@@ -15,6 +15,7 @@ using Ralsanex.FastReporter.PPMPlug350.Properties;
 using Ralsanex.Optical.PX1OpmConverter.PX1;
 
 using Utilities = Ralsanex.FastReporter.Common.Utilities;
+using MeasurementWindowIdentificationInformation = Ralsanex.FastReporter.Common.Classes.MeasurementWindowIdentificationInformation;
 using Resource = Ralsanex.FastReporter.Common.Properties.Resources;
 using Enums = Ralsanex.Optical.PX1OpmConverter.PX1.Enums;
 

@@ -9,8 +9,8 @@ namespace Ralsanex.FastReporter.OLMPlug.BL
     using System.Windows.Forms;
     using Olm;
     using Olm.Cidm;
-    using Olm.OlmStorage;
-    using Olm.OlmStorage.Json;
+    using static Olm.OlmStorage;
+    using static Olm.OlmStorage.Json;
     using Common.UI.Controls.Services;
     using ContractLayer;
     using ContractLayer.Classes;

@@ -12,7 +12,7 @@ using Color = System.Drawing.Color;
 using Image = System.Drawing.Image;
 using Convert = System.Convert;
 using AllowMergingEnum = C1.Win.C1FlexGrid.AllowMergingEnum;
-using RowColCollection = C1.Win.C1FlexGrid.RowColCollection;
+using RowColCollection = C1.Win.C1FlexGrid.RowColCollection<C1.Win.C1FlexGrid.Column>;
 
 namespace Ralsanex.FastReporter.ProbePlug.Classes;
 /// <summary>

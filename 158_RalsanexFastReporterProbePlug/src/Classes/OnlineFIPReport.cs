@@ -75,16 +75,16 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             // Languages not listed keep whatever font the metadata already holds.
             switch (metadata.Language)
             {
-                case ELanguage.English:
-                case ELanguage.German:
-                case ELanguage.French:
-                case ELanguage.Japanese:
-                case ELanguage.Russian:
-                case ELanguage.SimplifiedChinese:
+                case ELanguage.en:
+                case ELanguage.de:
+                case ELanguage.fr:
+                case ELanguage.ja:
+                case ELanguage.ru:
+                case ELanguage.zhCHS:
                     metadata.FontName = "Arial";
                     metadata.SecondFontName = "Segoe UI";
                     break;
-                case ELanguage.TraditionalChinese:
+                case ELanguage.zhCHT:
                 case ELanguage.JapaneseTrioJSRDA:
                 case ELanguage.ChineseJSRDA:
                     metadata.FontName = "Microsoft YaHei UI";
@@ -92,7 +92,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                     break;
                 case ELanguage.US_English:
                     // US English is reported as English, using the same fonts.
-                    metadata.Language = ELanguage.English;
+                    metadata.Language = ELanguage.en;
                     metadata.FontName = "Arial";
                     metadata.SecondFontName = "Segoe UI";
                     break;
@@ -169,13 +169,13 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             // Only the first measure is forced to single-mode connector type.
             if (opticalData is CmaxV2MultiMeasures { Measures.Count: > 0 } && opticalData.Measures[0] is CmaxV2Measure firstMeasure)
             {
-                firstMeasure.AnalysisSetupBase.ConnectorType = ConnectorType.UseSingleMode;
+                firstMeasure.AnalysisSetupBase.ConnectorType = ConnectorType.SingleFiber;
             }
         }
 
         public override void GenerateReport(ITestFile testFile, string filePath, ReportType reportType)
         {
-            if (reportType == ReportType.MHTML)
+            if (reportType == ReportType.Mhtml)
             {
                 try
                 {
@@ -203,7 +203,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             Ralsanex.Mxp.Module.Fip.FipMetadata Data = new()
             {
                 Type = artifact.SelectedArtifact.ToString().ToLower(),
-                DistanceUnit = GetUnit(ServiceRepository.ApplicationSetting.DistanceUnit),
+                DistanceUnit = (Ralsanex.Mxp.Module.Common.EDistanceUnit)GetUnit(ServiceRepository.ApplicationSetting.DistanceUnit),
                 FileName = artifact.Filename,
                 TimeZoneTicks = TimeSpan.Parse("00:00").Ticks,
                 DateFormat = GetDateFormat(),
@@ -269,7 +269,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
         public override void GenerateReport(IMeasurement measurement, string filePath, ReportType reportType)
         {
-            if (reportType != ReportType.MHTML)
+            if (reportType != ReportType.Mhtml)
             {
                 return;
             }

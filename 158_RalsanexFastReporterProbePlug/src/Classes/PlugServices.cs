@@ -681,7 +681,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 FileFactory.CreateWriter(probeOptFile).Save(fullPath);
                 var path = fullPath;
                 ITestFile file = null;
-                FileServices.LoadFile(path, MeasurementDirection.AB, out file);
+                FileServices.LoadFile(path, MeasurementDirection.AB, ref file);
                 if (file != null)
                     fileToOpen.Add(file);
 

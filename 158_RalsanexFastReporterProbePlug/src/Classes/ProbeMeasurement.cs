@@ -44,15 +44,15 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
             if (aMeasure.FiberInformation.Type == "Image")
             {
-                ConnectorType = ConnectorType.FaceImage;
+                ConnectorType = ConnectorType.NotDefined;
             }
             else if (testFile.DataReaderObject is CmaxV2MultiMeasures || MeasurementReaderObject is CmaxV2MultiMeasures3Images)
             {
-                ConnectorType = ConnectorType.MtpMpo;
+                ConnectorType = ConnectorType.MultipleFiber;
             }
             else
             {
-                ConnectorType = ConnectorType.SingleFiberFerrule;
+                ConnectorType = ConnectorType.SingleFiber;
             }
 
             // Measurement data is built before the filter strings and matching identifiers.

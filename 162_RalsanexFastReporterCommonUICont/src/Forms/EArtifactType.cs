@@ -19,7 +19,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
         Cmax,
         Iolm,
         Otdr,
-        biiolm
+        biiolm,
+        // The FIP plug-in (158) names the inspection (cmax) artifact.
+        FIP = Cmax
 
     }
 }

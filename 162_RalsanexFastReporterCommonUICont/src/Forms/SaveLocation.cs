@@ -6,6 +6,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
     public enum SaveLocation
     {
         SourceLocation, 
-        NewLocation
+        NewLocation,
+        // The FIP plug-in (158): each report beside its test file.
+        Tree = SourceLocation
     }
 }

@@ -58,7 +58,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Services
             // Progress runs from 0 to the number of test files. The form is owned by the main form
             // so it stays on top of it while modal.
             ActivityBar activityBard = new ActivityBar(Resources.ReportGeneration, 0, testFiles.Count, mainForm) { Owner = mainForm };
-            activityBard.ProgressBarStyle = Contracts.BaseProgressBarStyle.BlockProgressBar;
+            activityBard.ProgressBarStyle = Ralsanex.FastReporter.Contracts.BaseProgressBarStyle.BlockProgressBar;
             // The whole batch runs in the Shown handler, on the UI thread, once the modal bar is
             // visible. ShowDialog below returns only after the finally block closes the bar.
             activityBard.Shown += (sender, args) =>

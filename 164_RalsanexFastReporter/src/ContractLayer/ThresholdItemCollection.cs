@@ -25,6 +25,32 @@ namespace Ralsanex.FastReporter.ContractLayer
             }
         }
 
+        /// <summary>
+        /// A threshold of the collection by itself (the PPM/OPM plug-in, 154, indexes with the item it iterates): the
+        /// same item, else the one of that name, else null; setting replaces it (or adds it).
+        /// </summary>
+        public ThresholdItem this[ThresholdItem item]
+        {
+            get
+            {
+                if (item == null)
+                {
+                    return null;
+                }
+
+                var index = IndexOf(item);
+                return index != -1 ? this[index] : this[item.Name];
+            }
+            set
+            {
+                var index = item == null ? -1 : IndexOf(item);
+                if (index != -1)
+                    this[index] = value;
+                else
+                    this[item == null ? value?.Name : item.Name] = value;
+            }
+        }
+
         public override Int32 Indexof(String name)
         {
             for (var i = 0; i < Count; i++)

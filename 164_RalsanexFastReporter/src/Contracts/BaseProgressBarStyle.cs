@@ -8,6 +8,8 @@ namespace Ralsanex.FastReporter.Contracts
         Blocks,
         Continuous,
         Marquee,
-        BlockProgressBar
+        BlockProgressBar,
+        // The PPM/OPM plug-in's (154) activity bar: a filled (continuous) bar.
+        Area = Continuous
     }
 }

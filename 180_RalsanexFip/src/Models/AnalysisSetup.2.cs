@@ -48,7 +48,9 @@ namespace Ralsanex.Fip.Models
         Probe430AHCI = 10,
         Probe430BHCI = 11,
         // A probe of no listed model, as the MXP FIP export (202) tags the measures it converts.
-        INSPECTION = 12
+        INSPECTION = 12,
+        // The probe the FIP plug-in (158) names when it converts a cmax (version 1) file.
+        Cmax1 = 13
     }
 
     /// <summary>
@@ -113,7 +115,9 @@ namespace Ralsanex.Fip.Models
     {
         Manufacturing,
         OutsidePlant,
-        Production
+        Production,
+        // The FIP plug-in (158) shows no analysis mode for a factory-calibrated setup.
+        FactoryCalibrated
     }
 
     public enum OpticalAutoNamingField

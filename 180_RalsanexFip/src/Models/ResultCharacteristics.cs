@@ -12,7 +12,9 @@ namespace Ralsanex.Fip.Models
         BadContrastOrBrightness,
         FiberMisaligned,
         LowResolution,
-        UnknownError
+        UnknownError,
+        // The FIP plug-in (158): an analysis without inspection areas, whose pass/fail it does not count.
+        AreasNotDefined
     }
 
     public enum Continuity

@@ -152,6 +152,8 @@ namespace Ralsanex.Umm
       // The OLTS model's (211) manual ORL measurement.
       Orl = ORL,
       // The OLTS file model's (173) attenuation (insertion loss) measure.
-      Attn = InsertionLoss
+      Attn = InsertionLoss,
+      // The PPM/OPM plug-in (154): a power measure taken by meter model (a power meter result).
+      PowerByModel = PowerMeter
    }
 }

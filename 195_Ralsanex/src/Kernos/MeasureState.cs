@@ -75,6 +75,10 @@ namespace Ralsanex.Kernos {
 		Loaded = 78, NotSet = None,
 		// The MXP export modules read no measure as not applicable (FIP, 202) and a value with no threshold to apply as
 		// not defined (OTDR, 205).
-		NA = NotApplicable, NotDefinedCondition = None
+		NA = NotApplicable, NotDefinedCondition = None,
+		// The power checks of the PPM/OPM plug-in (154): above or below the absolute limits (errors) or the standard's (warnings),
+		// a value out of the meter's range.
+		AboveAbsoluteMaximum = ErrorHigh, BelowAbsoluteMinimum = ErrorLow, AboveStandardMaximum = WarningHigh,
+		BelowStandardMinimum = WarningLow, DataOutOfRange = OutOfMeasuredRange
 	}
 }

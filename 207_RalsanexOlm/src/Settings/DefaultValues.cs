@@ -14,6 +14,10 @@ namespace Ralsanex.Olm.Settings
         public const bool DefaultApplyUnidirThreshold = true;
         public const bool DefaultIgnoreUnidirElements = false;
         public const bool DefaultDynamicLinkLossThresholds = false;
+        // The pass/fail options the OLM thresholds page (176) and project properties (157) reset to.
+        public const bool DefaultCustomPassFailThresholds = false;
+        public const bool DefaultFixedLinkLossThresholds = true;
+        public const bool DefaultApplyThresholdsOnElements = true;
         public const FiberTypes DefaultFiberType = FiberTypes.SingleMode;
 
         // Numbers of connections, splices and custom elements counted in the maximum link loss.

@@ -86,10 +86,13 @@ namespace Ralsanex.Oltsx.Thresholds
 			get { return distanceUnit; }
 			set
 			{
-				// Only these five length units are accepted. Any other unit throws and leaves the
-				// previous value in place.
+				// Only these length units are accepted (with the kilometers, miles and kilofeet the MXP and report
+				// modules hand in). Any other unit throws and leaves the previous value in place.
 				switch (value)
 				{
+					case Unit.Kilometer:
+					case Unit.Mile:
+					case Unit.Kilofoot:
 					case Unit.MicroMeter:
 					case Unit.Inch:
 					case Unit.Meter:

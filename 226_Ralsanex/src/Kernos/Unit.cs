@@ -182,5 +182,13 @@ namespace Ralsanex.Kernos
         MicroMeter = Micrometer, GeneralDistance = Meter, KiloMeter = Kilometer, Inch = inch, TimeOfFlight = Second,
         // and the OLTS exchange model (210): link lengths in meters or kilometers.
         RelativeEventDistance = Meter, KilometerDistanceUnit = Kilometer,
+        // The name the OLM thresholds page (176) converts power thresholds to.
+        Milliwatt = MilliWatt,
+        // Names the OLTS MXP summary (204) writes: no unit, losses in dB, powers in dBm, attenuations per km.
+        NA = None, Z382Loss = Decibel, Z382M7Power = Dbm, Z382Distance = Kilometer,
+        // Names the PPM/OPM plug-in (154) uses: powers in dBm (also as a log ratio to 1 mW) or dB, in uW; wavelengths in nm
+        // (also as in vacuum); the linear units it names for linear readings; and the metre squared.
+        DBm = dBm, PowerDbm = dBm, LogarithmicRatioPowerOneMW = dBm, PowerDB = dB, MicroWatt = uW, Microwatt = uW,
+        Nm = Nanometer, NanometerVacuum = Nanometer, MilliAmps = mA, MeterSquared = 14000,
       }
 }

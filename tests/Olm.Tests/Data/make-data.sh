@@ -25,3 +25,15 @@ OlmStorage.Save(data, "$out");
 foreach (LinkElement le in OlmStorage.Load("$out").OlmMeasures[0].LinkElements) { Console.Write("{0,6:F1} m", le.Position); foreach (OlmPhysicalEvent pe in le.PhysicalEvents) Console.Write("  {0:F0} nm loss {1:F2} dB refl {2:F1} dB", pe.Wavelength * 1e9, pe.PhysicalEvent.Loss, pe.PhysicalEvent.Reflectance); Console.WriteLine(); }
 EOF
 ls -l "$out"
+# simulated-link.iolm: the default setup holding only the link the simulator is to measure (097's OlmInstrument simulates
+# the elements of the measurement it is started on): a 0.5 dB splice at 300 m and a reflective fiber end at 800 m, at
+# both wavelengths. Opened in the window and started, it gives a complete measurement on the simulator.
+sim=$(dirname "$out")/simulated-link.iolm
+rm -f "$sim"
+LD_LIBRARY_PATH=$PWD/stubs/native/bin MONO_PATH=$d csharp -r:$d/Ralsanex.Otdr.dll -r:$d/Ralsanex.Olm.dll <<EOF
+using Ralsanex.Otdr; using Ralsanex.Olm;
+var data = OlmStorage.Load("064_RalsanexOlmCuifApplicationLayer/src/Properties/DefaultSetup.iolm"); var measure = data.OlmMeasures[0]; measure.WavelengthsUsed = new[] { 1550e-9, 1310e-9 };
+foreach (var position in new[] { 300.0, 800.0 }) { var element = new LinkElement { Position = position }; foreach (var wavelength in measure.WavelengthsUsed) element.PhysicalEvents.Add(new OlmPhysicalEvent { Wavelength = wavelength, PhysicalEvent = new PhysicalEvent { Position = position, Loss = position < 800 ? 0.5 : 60, Reflectance = position < 800 ? double.NaN : -40 } }); measure.LinkElements.Add(element); }
+OlmStorage.Save(data, "$sim");
+EOF
+ls -l "$sim"

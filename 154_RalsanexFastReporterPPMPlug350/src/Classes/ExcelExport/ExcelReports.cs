@@ -11,6 +11,7 @@ using Ralsanex.Kernos.Optical;
 using Ralsanex.Kernos.Threshold;
 using Ralsanex.PPM350C.DataStorageReader;
 using Ralsanex.Umm;
+using MeasureType = Ralsanex.PPM350C.DataStorageReader.MeasureType;
 
 namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
 {
@@ -433,9 +434,9 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
                                     {
                                         // A PON standard of NotEvaluated is written as empty text.
                                         // Any other value is written as the enum itself.
-                                        dr[pair.Key] = ((Otdr.PowerValue.PmMeasureData)measureData).PonStandard.Equals(Otdr.PowerValue.PonStandard.NotEvaluated)
+                                        dr[pair.Key] = ((Ralsanex.Otdr.PowerValue.PmMeasureData)measureData).PonStandard.Equals(Ralsanex.Otdr.PowerValue.PonStandard.NotEvaluated)
                                             ? (object)string.Empty
-                                            : (((Otdr.PowerValue.PmMeasureData)measureData).PonStandard);
+                                            : (((Ralsanex.Otdr.PowerValue.PmMeasureData)measureData).PonStandard);
                                     }
 
                                     // The UniqueID and MatchID are refreshed for every mapped

@@ -2,7 +2,7 @@ using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Classes;
 using Ralsanex.FastReporter.iOLM.Classes;
 using Ralsanex.FastReporter.iOLM.Properties;
-using Ralsanex.FastReporter.OLMPlug.ServiceRepository;
+using static Ralsanex.FastReporter.OLMPlug.ServiceRepository;
 using System;
 using System.Linq;
 using System.Xml;

@@ -1,7 +1,7 @@
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Classes;
 using Ralsanex.FastReporter.iOLM.Properties;
-using Ralsanex.FastReporter.OLMPlug.ServiceRepository;
+using static Ralsanex.FastReporter.OLMPlug.ServiceRepository;
 using System.Collections.Generic;
 using System.Xml;
 

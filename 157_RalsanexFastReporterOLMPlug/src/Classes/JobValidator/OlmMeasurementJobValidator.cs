@@ -6,7 +6,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
 
   using FastReporter.Common.UI.Controls;
   using HostApplication;
-  using OLMPlug.ServiceRepository;
+  using static OLMPlug.ServiceRepository;
   using OlmPlug;
   using iOLM.Properties;
 

@@ -13,8 +13,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
     using Ralsanex.FastReporter.Common.UI.Controls;
     using Ralsanex.FastReporter.iOLM;
     using Ralsanex.FastReporter.iOLM.Classes;
-    using Ralsanex.FastReporter.OLMPlug.Enums;
-    using Ralsanex.FastReporter.OLMPlug.ServiceRepository;
+    using static Ralsanex.FastReporter.OLMPlug.Enums;
+    using static Ralsanex.FastReporter.OLMPlug.ServiceRepository;
     using Ralsanex.FastReporter.OtdrOlm;
     using Ralsanex.Olm;
     using Ralsanex.Otdr;

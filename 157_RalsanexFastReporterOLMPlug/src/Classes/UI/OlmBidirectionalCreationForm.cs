@@ -18,7 +18,7 @@ using Ralsanex.FastReporter.Contracts;
 using Ralsanex.FastReporter.Contracts.Interfaces;
 using Ralsanex.FastReporter.iOLM.Properties;
 using Ralsanex.FastReporter.OLMPlug.Classes;
-using Ralsanex.FastReporter.OLMPlug.Enums;
+using static Ralsanex.FastReporter.OLMPlug.Enums;
 using Ralsanex.Olm;
 using Settings = Ralsanex.FastReporter.OlmPlug.Properties.Settings;
 using CommonResources = Ralsanex.FastReporter.Common.Properties.Resources;

@@ -13,7 +13,7 @@ using Ralsanex.FastReporter.LinkViewData.LinearViewData;
 using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 using Ralsanex.FastReporter.OLMPlug.Classes;
 using Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable;
-using Ralsanex.FastReporter.OLMPlug.Enums;
+using static Ralsanex.FastReporter.OLMPlug.Enums;
 using static Ralsanex.FastReporter.OLMPlug.ServiceRepository;
 using Ralsanex.FastReporter.OlmPlug.Properties;
 using Ralsanex.FastReporter.OtdrOlm;

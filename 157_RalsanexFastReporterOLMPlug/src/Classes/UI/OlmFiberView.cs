@@ -11,7 +11,7 @@ using Ralsanex.FastReporter.LinkViewData;
 using Ralsanex.FastReporter.LinkViewData.Interfaces;
 using Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable;
 using Ralsanex.FastReporter.OLMPlug.Classes.UI.Feature;
-using Ralsanex.FastReporter.OLMPlug.Enums;
+using static Ralsanex.FastReporter.OLMPlug.Enums;
 using Ralsanex.FastReporter.OlmPlug.Properties;
 using Ralsanex.FastReporter.OlmPlug;
 using Ralsanex.FastReporter.OtdrOlm;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls;
-using Ralsanex.FastReporter.OLMPlug.Enums;
+using static Ralsanex.FastReporter.OLMPlug.Enums;
 using Ralsanex.FastReporter.OtdrOlm;
 using Ralsanex.FastReporter.OtdrOlm.UI.User_Control;
 using Ralsanex.FastReporter.iOLM.Properties;

@@ -19,6 +19,9 @@ using Ralsanex.FastReporter.ProbePlug.Properties;
 using Ralsanex.FastReporter.ProductManagement;
 using Ralsanex.Fip.Models;
 using CommonResources = Ralsanex.FastReporter.Common.Properties.Resources;
+using Zone = Ralsanex.Fip.Models.Zone;
+using Verdict = Ralsanex.FastReporter.ContractLayer.Enums.Verdict;
+using FiberResult = Ralsanex.FastReporter.Probe.FiberResult;
 
 namespace Ralsanex.FastReporter.ProbePlug.Classes.ExcelExport
 {

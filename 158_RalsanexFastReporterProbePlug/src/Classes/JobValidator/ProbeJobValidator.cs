@@ -61,7 +61,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.JobValidator
             this.TestFile = null;
             this.SetDefaultTestEquipmentInformation(false);
             this.SetDefaultTestParameter(false);
-            this.Thresholds.UpdateThresholds();
+            this.Thresholds.UpdateThresholds(this.TestFile);
         }
 
         /// <summary>

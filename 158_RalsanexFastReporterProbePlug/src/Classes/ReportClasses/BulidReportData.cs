@@ -429,7 +429,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
             newRow[ProbeMeasurementTable.FileId.ToString()] = fileId;
             newRow[ProbeMeasurementTable.MeasurementId.ToString()] = measureMentId;
             newRow[ProbeMeasurementTable.Image.ToString()] = capturedImage;
-            newRow["Direction"] = meas.Direction.GetDirectionString();
+            newRow["Direction"] = Ralsanex.FastReporter.Common.Utilities.GetDirectionString(meas.Direction);
             newRow[ProbeMeasurementTable.Overlay.ToString()] = resultImage;
             newRow[ProbeMeasurementTable.ShowImage.ToString()] = ProbeFileProcessing.ProbePlugSetting.ShowOverlay;
             newRow[ProbeMeasurementTable.PassFailStatusIcon.ToString()] = GetPassFailStatus(meas);

@@ -41,6 +41,19 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         [Description("Confirmation Test")]
         ConfirmationTest = 10,
         [Description("Transmission Experiment")]
-        TransmissionExperiment = 11
+        TransmissionExperiment = 11,
+        // The fields of the PPM/OPM plug-in (154): PON power (FTTx, MDU GPON, PPM, OPM on FTTx), a PX file's general
+        // field, data centre links, and network benchmarking.
+        FieldOfApplicationFttx = Fttx, OpmFTTx = Fttx, Ppm = Fttx, MPIGPONMDU = Fttx, General = None,
+        [Description("DataCom")]
+        DataCom = 201,
+        [Description("Benchmarking of network elements")]
+        Benchmarkingofnetworkelements = 202,
+        // The FIP plug-in (158): inspections of fibers, WDM components and amplifiers.
+        Fibers = OpticalFiber,
+        [Description("WDM Components")]
+        Wdm_Components = 203,
+        [Description("Amplifier")]
+        Amplifier = 204
     }
 }

@@ -18,6 +18,14 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         Success = LoadedSuccessfully, SuccessfullyLoaded = LoadedSuccessfully, SuccesswithSecondarydirection = LoadedSuccessfully,
         PartialSuccess = PartiallyLoaded, NotOfInterest = UnrecognizedFile, UnsupportedFile = UnrecognizedFile,
         UndeterminedFailure = InSufficientRightsToOpen, Not64BitSupported = NotSupportedOn64BitBuild,
-        UnauthorizedFileAccess = InSufficientRightsToOpen, UnsupportedLowEndProductFor200100ItemsFile = NotSupportedOn64BitBuild
+        UnauthorizedFileAccess = InSufficientRightsToOpen, UnsupportedLowEndProductFor200100ItemsFile = NotSupportedOn64BitBuild,
+        // The results of the PPM/OPM plug-in (154): a file of another kind (the next reader tries it), a file it failed to
+        // read, one it may not open, one with no measurement, one loaded beside files already open.
+        Skipped = UnrecognizedFile, Error = RecognizedInvalid, Unauthorized = InSufficientRightsToOpen,
+        Empty = RecognizedInvalid, SuccessWithOtherFilesExisting = LoadedSuccessfully,
+        // The results of the FIP plug-in (158): not a file it reads (the next reader tries it), a file it may not open, a
+        // FIP file, a file holding power-meter or OTDR measures beside its inspections, a file with measures left unread.
+        NoFile = UnrecognizedFile, WrongFileType = UnrecognizedFile, AccessDenied = InSufficientRightsToOpen, CorrectFileType = LoadedSuccessfully,
+        PMType = PartiallyLoaded, AtLeastOneMeasurementNotRead = PartiallyLoaded
     }
 }

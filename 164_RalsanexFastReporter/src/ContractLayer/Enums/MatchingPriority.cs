@@ -18,6 +18,8 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         // The PMD plug-in's (156), the same for its two file kinds.
         Direction = FirstPriority, ByIdentifiers = FirstPriority,
         // An OLTS file (173) has no matching priority of its own.
-        None = NoPriority
+        None = NoPriority,
+        // The PPM/OPM plug-in's (154) files have no matching priority of their own (matched by hand, or not at all).
+        Manual = NoPriority, NotSupported = NoPriority, OnlyAngularDegreeMatch = NoPriority
     }
 }

@@ -7,6 +7,8 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
     {
         None,
         Checkout,
-        Download
+        Download,
+        // The names the PPM/OPM plug-in (154) uses: state not known yet, checked out by this user.
+        Unknown = None, CheckOutByMe = Checkout
     }
 }

@@ -27,6 +27,10 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         [Description("Basic")]
         Fail = Basic,
         [Description("Basic")]
-        Absolute = Basic
+        Absolute = Basic,
+        // The PPM/OPM plug-in's (154) power thresholds: standard, lower-limit, signal level, measurement and pass/fail
+        // thresholds are basic ones.
+        Lower = Basic, Measurement = Basic, Normal = Basic, PassFail = Basic, Power = Basic, SignalLevel = Basic,
+        Standard = Basic, Threshold = Basic
     }
 }

@@ -11,6 +11,8 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         LocalTime,
 
         [Description("Universal Time (+GMT)")]
-        UniversalTime
+        UniversalTime,
+        // The names the PPM/OPM plug-in (154) uses.
+        Local = LocalTime, LOCAL = LocalTime, Utc = UniversalTime, UTC = UniversalTime
     }
 }

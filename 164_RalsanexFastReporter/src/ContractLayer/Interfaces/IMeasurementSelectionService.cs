@@ -12,6 +12,6 @@ namespace Ralsanex.FastReporter.ContractLayer.Interfaces
         List<IMeasurement> MeasurementsToRefresh { get; set; }
         List<IMeasurement> OrderedSelectedMeasurements { get; }
         List<IMeasurement> OpenedMeasurements { get; }
-        void UpdateMeasurementWindowInfo(List<IMeasurement> measurements, List<Field> fields);
+        void UpdateMeasurementWindowInfo(List<IMeasurement> measurements, List<Field> fields = null);
     }
 }

@@ -28,5 +28,7 @@ namespace Ralsanex.Kernos.Optical
 		FiberA_Connector_FiberB = 9,
 		// The name the MXP OTDR export (205) reads.
 		BtoA = BToA,
+		// The names the export to SOR (176) reads: the two directions of a loopback.
+		InputOutput = AToB, OutputInput = BToA,
 	}
 }

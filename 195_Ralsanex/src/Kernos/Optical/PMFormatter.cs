@@ -72,6 +72,9 @@ namespace Ralsanex.Kernos.Optical
 			set { this.loss = value ?? CultureInfo.CurrentCulture; }
 		}
 
+		/// <summary>Number format of wavelengths (the PPM/OPM plug-in, 154, reads its decimal digits).</summary>
+		public IFormatProvider Wavelength { get; set; } = (CultureInfo) CultureInfo.CurrentCulture.Clone ();
+
 		/// <summary>
 		/// The reading in <paramref name="overrideUnit"/> when it is given (not Unit.None), else in
 		/// <see cref="PowerUnit"/>; in W the unit is scaled to the reading (mW, uW...). The unit
@@ -145,6 +148,15 @@ namespace Ralsanex.Kernos.Optical
 		/// <summary>
 		/// A power threshold, held in watts, in the power unit: in dBm as FormatThresholdPower does, or in W scaled to
 		/// the first of W, mW, uW, nW, pW it reads at least 1 in (2e-4 gives 200 uW). The unit used is handed back.
+		/// </summary>
+		public string FormatThresholdPower (double threshold, bool withUnit)
+		{
+			Unit unit;
+			return this.FormatThresholdPower (threshold, withUnit, out unit);
+		}
+
+		/// <summary>
+		/// A power threshold, held in watts, in the power unit (see the overload handing the unit back).
 		/// </summary>
 		public string FormatThresholdPower (double threshold, bool withUnit, out Unit unit)
 		{

@@ -21,6 +21,8 @@ namespace Ralsanex.Kernos.Optical
 		// Modes the OLTS file model (173) tells a power meter file by: a continuous power reading, a wavelength reading.
 		ContinuousPower = 3, Wavelength = 4,
 		// The MXP FIP export (202) reads a reading with no mode given, or a continuous-wave one, as an absolute power.
-		NotSpecified = AbsolutePower, CW = AbsolutePower
+		NotSpecified = AbsolutePower, CW = AbsolutePower,
+		// The PPM/OPM plug-in (154): a continuous power reading, a reading taken on an external trigger.
+		Continuous = ContinuousPower, ExternalTrigger = 5
 	}
 }

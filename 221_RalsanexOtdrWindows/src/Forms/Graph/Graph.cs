@@ -116,6 +116,12 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
         /// <summary>When true, panning may take the view beyond the display range (up to DisplayRangePanning).</summary>
         public bool AllowScrollOutside { get; set; }
 
+        /// <summary>Whether a zoom may show less than the full scale (set by the OTDR pages, 152, and the report graph, 176).</summary>
+        public bool AllowZoomSmallerThanFullScale { get; set; }
+
+        /// <summary>Whether a marker is being dragged over the graph (the OTDR pages and the report graph clear it).</summary>
+        public bool MarkerMoving { get; set; }
+
         /// <summary>When true, the display range is rebuilt at the next paint after traces were added or removed.</summary>
         public bool RefreshDisplayRangeOnSeriesEvents { get; set; }
 

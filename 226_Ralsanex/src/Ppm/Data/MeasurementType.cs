@@ -11,5 +11,9 @@ namespace Ralsanex.Ppm.Data
         Undefined = 0,
         Power = 1,
         Loss = 2,
+        // The PPM350D measurement types the PPM/OPM plug-in's configuration editor (154) names: power or loss, each with
+        // reflectance.
+        PowerAndReflectance = 3,
+        LossAndReflectance = 4,
     }
 }

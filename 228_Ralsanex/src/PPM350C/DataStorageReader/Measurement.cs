@@ -10,6 +10,7 @@ namespace Ralsanex.PPM350C.DataStorageReader
 		private Location location = new Location();
 		private Information information = new Information();
 		private List<Measure> measureList = new List<Measure>();
+		private MeterUnit unit = new MeterUnit();
 
 		public Location Location
 		{
@@ -21,6 +22,13 @@ namespace Ralsanex.PPM350C.DataStorageReader
 		{
 			get { return information; }
 			set { information = value; }
+		}
+
+		/// <summary>The meter the test was taken with.</summary>
+		public MeterUnit Unit
+		{
+			get { return unit; }
+			set { unit = value ?? new MeterUnit(); }
 		}
 
 		/// <summary>The measures of the test, one a wavelength.</summary>

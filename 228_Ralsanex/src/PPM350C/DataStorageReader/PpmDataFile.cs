@@ -10,6 +10,9 @@ namespace Ralsanex.PPM350C.DataStorageReader
 	/// </summary>
 	public class PpmDataFile
 	{
+		/// <summary>The tests of the file loaded last (null until one is loaded).</summary>
+		public Results Results { get; private set; }
+
 		public Results LoadData(string fileName)
 		{
 			throw new NotSupportedException("No PPM-350C data file reader here: " + fileName);
@@ -18,6 +21,32 @@ namespace Ralsanex.PPM350C.DataStorageReader
 		public void Save(string fileName, Results results)
 		{
 			throw new NotSupportedException("No PPM-350C data file writer here: " + fileName);
+		}
+	
+		/// <summary>
+		/// Applies a new correction factor (dB) to a measure: the powers move by the difference with the factor applied
+		/// so far. The meter model and the wavelength name the factor table the meter keeps; here the factor is the one
+		/// given.
+		/// </summary>
+		public void UpdateMeasureWithNewCF(Measure measure, float correctionFactor, string model, MeasureWavelength wavelength)
+		{
+			if (measure == null)
+			{
+				throw new ArgumentNullException("measure");
+			}
+
+			float delta = correctionFactor - measure.CorrectionFactor;
+			if (!float.IsNaN(measure.Power))
+			{
+				measure.Power += delta;
+			}
+
+			if (!float.IsNaN(measure.RelativePower))
+			{
+				measure.RelativePower += delta;
+			}
+
+			measure.CorrectionFactor = correctionFactor;
 		}
 	}
 }

@@ -10,12 +10,12 @@ namespace Ralsanex.PPM350C.DataStorageReader
 	{
 		public Results(List<Measurement> ppmList, List<Measurement> opmList)
 		{
-			PpmList = ppmList;
-			OpmList = opmList;
+			PpmList = ppmList as MeasurementCollection<Measurement> ?? new MeasurementCollection<Measurement>(ppmList);
+			OpmList = opmList as MeasurementCollection<Measurement> ?? new MeasurementCollection<Measurement>(opmList);
 		}
 
-		public List<Measurement> PpmList { get; private set; }
+		public MeasurementCollection<Measurement> PpmList { get; private set; }
 
-		public List<Measurement> OpmList { get; private set; }
+		public MeasurementCollection<Measurement> OpmList { get; private set; }
 	}
 }

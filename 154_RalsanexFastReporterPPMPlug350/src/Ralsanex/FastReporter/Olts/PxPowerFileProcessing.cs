@@ -30,9 +30,9 @@ namespace Ralsanex.FastReporter.Olts
             // shows the high- or low-power text, even when it also carries a number.
             switch (reading.Validity)
             {
-                case Optical.PX1OpmConverter.PX1.Enums.ReadingValidity.Overload:
+                case Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingValidity.Overload:
                     return Properties.Resource.HighPower;
-                case Optical.PX1OpmConverter.PX1.Enums.ReadingValidity.Underload:
+                case Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingValidity.Underload:
                     return Properties.Resource.LowPower;
             }
 
@@ -48,7 +48,7 @@ namespace Ralsanex.FastReporter.Olts
             // falls through to the logarithmic text.
             switch (powerUnit)
             {
-                case Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.Linear:
+                case Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.Linear:
                     return OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(reading.Formatted.Linear);
             }
             return OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(reading.Formatted.Log);
@@ -58,7 +58,7 @@ namespace Ralsanex.FastReporter.Olts
         /// Maps the DisplayPowerUnit setting to a reading unit; Source and any unrecognised setting
         /// value both keep the unit the reading was stored in.
         /// </summary>
-        private static Optical.PX1OpmConverter.PX1.Enums.ReadingUnit GetPowerUnit(OpmReading reading)
+        private static Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingUnit GetPowerUnit(OpmReading reading)
         {
             var displayUnit = Ralsanex.FastReporter.PPMPlug350.Properties.Settings.Default.DisplayPowerUnit;
             switch (displayUnit)
@@ -66,9 +66,9 @@ namespace Ralsanex.FastReporter.Olts
                 case (int)Ralsanex.FastReporter.PPMPlug350.DisplayPowerUnitEnum.FromMeasurement:
                     return reading.Unit;
                 case (int)Ralsanex.FastReporter.PPMPlug350.DisplayPowerUnitEnum.Watt:
-                    return Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.Linear;
+                    return Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.Linear;
                 case (int)Ralsanex.FastReporter.PPMPlug350.DisplayPowerUnitEnum.dBm:
-                    return Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.Log;
+                    return Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.Log;
                 default:
                     return reading.Unit;
             }

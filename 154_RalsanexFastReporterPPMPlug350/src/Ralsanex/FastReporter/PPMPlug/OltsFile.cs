@@ -13,7 +13,7 @@ using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.PPMPlug350;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Olts.Cidm;
-using Ralsanex.Olts.Cidm.OltsStorage.Json;
+using static Ralsanex.Olts.Cidm.OltsStorage.Json;
 using Ralsanex.Umm;
 using Ralsanex.Umm.Factory.Loader;
 

@@ -12,7 +12,7 @@ using Ralsanex.FastReporter.LinkViewData.LinkViewData;
 using Ralsanex.FastReporter.OlmPlug.Properties;
 using Ralsanex.FastReporter.OLMPlug.Classes;
 using Ralsanex.FastReporter.OLMPlug.Classes.UI;
-using Ralsanex.FastReporter.OLMPlug.Enums;
+using static Ralsanex.FastReporter.OLMPlug.Enums;
 using Ralsanex.FastReporter.OLMPlug.Interfaces;
 using static Ralsanex.FastReporter.OLMPlug.ServiceRepository;
 using Ralsanex.FastReporter.OtdrOlm;

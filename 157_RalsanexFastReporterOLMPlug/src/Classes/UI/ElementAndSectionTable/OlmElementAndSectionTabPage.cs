@@ -12,7 +12,7 @@ using Ralsanex.FastReporter.iOLM.Classes;
 using Ralsanex.FastReporter.iOLM.Properties;
 using Ralsanex.FastReporter.LinkViewData;
 using Ralsanex.FastReporter.LinkViewData.Interfaces;
-using Ralsanex.FastReporter.OLMPlug.Enums;
+using static Ralsanex.FastReporter.OLMPlug.Enums;
 using Ralsanex.FastReporter.OtdrOlm;
 using Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table;
 using Ralsanex.FastReporter.OtdrOlm.Enums;

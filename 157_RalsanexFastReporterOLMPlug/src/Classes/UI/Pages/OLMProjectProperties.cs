@@ -10,7 +10,7 @@ using Ralsanex.FastReporter.OtdrOlm;
 using Ralsanex.FastReporter.OtdrOlm.UI.User_Control;
 using Ralsanex.FastReporter.OLMPlug.Classes;
 using Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls;
-using Ralsanex.FastReporter.OLMPlug.Enums;
+using static Ralsanex.FastReporter.OLMPlug.Enums;
 using Ralsanex.Kernos;
 using Ralsanex.Olm.Settings;
 using Ralsanex.Otdr;

@@ -1,5 +1,5 @@
 using Ralsanex.FastReporter.Common.UI.Controls;
-using Ralsanex.FastReporter.OLMPlug.ServiceRepository;
+using static Ralsanex.FastReporter.OLMPlug.ServiceRepository;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

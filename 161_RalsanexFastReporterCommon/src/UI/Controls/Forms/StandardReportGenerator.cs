@@ -5,6 +5,7 @@ using Ralsanex.Report.Module.Common.Providers;
 using Ralsanex.Mxp.Module.Common;
 using System.Collections.Generic;
 using System.Globalization;
+using EDistanceUnit = Ralsanex.Report.Module.Common.Metadata.EDistanceUnit;
 
 namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
 {
@@ -17,7 +18,9 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
             Mhtml,
             Xml,
             Txt,
-            Csv
+            Csv,
+            // The names the online report form (162) passes: the default report is the PDF, Html the MHTML one.
+            Default = Pdf, Html = Mhtml, XmlReport = Xml, TxtReport = Txt, CsvReport = Csv
         }
 
         public abstract Dictionary<string, byte[]> GenerateReport(ITestFile testFile);
@@ -37,7 +40,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
         protected ELanguage GetLanguage(IApplicationSetting applicationSetting)
         {
             CultureInfo cultureInfo = GetCultureInfo(applicationSetting);
-            ELanguage eLanguage = ELanguage.EN;
+            ELanguage eLanguage = ELanguage.en;
 
             if (cultureInfo != null)
             {
@@ -46,35 +49,35 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
                 switch (cultureCurrentParent)
                 {
                     case "en":
-                        eLanguage = ELanguage.EN;
+                        eLanguage = ELanguage.en;
                         break;
                     case "fr":
-                        eLanguage = ELanguage.FR;
+                        eLanguage = ELanguage.fr;
                         break;
                     case "ru":
-                        eLanguage = ELanguage.RU;
+                        eLanguage = ELanguage.ru;
                         break;
                     // Both the older and newer names for the Chinese scripts are accepted, because
                     // the parent name differs between them.
                     case "zh-CHS":
                     case "zh-Hans":
-                        eLanguage = ELanguage.ZH_HANS;
+                        eLanguage = ELanguage.zhCHS;
                         break;
                     case "es":
-                        eLanguage = ELanguage.ES;
+                        eLanguage = ELanguage.es;
                         break;
                     case "de":
-                        eLanguage = ELanguage.DE;
+                        eLanguage = ELanguage.de;
                         break;
                     case "it":
-                        eLanguage = ELanguage.IT;
+                        eLanguage = ELanguage.it;
                         break;
                     case "zh-CHT":
                     case "zh-Hant":
-                        eLanguage = ELanguage.ZH_HANT;
+                        eLanguage = ELanguage.zhCHT;
                         break;
                     case "ja":
-                        eLanguage = ELanguage.JA;
+                        eLanguage = ELanguage.ja;
                         break;
                     default:
                         break;
@@ -107,15 +110,16 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
         /// </summary>
         protected EDistanceUnit GetUnit(Unit unit)
         {
-            EDistanceUnit eDistanceUnit = EDistanceUnit.KM;
+            EDistanceUnit eDistanceUnit = EDistanceUnit.Km;
 
             if (unit == Unit.Kilometre)
             {
-                eDistanceUnit = EDistanceUnit.KM;
+                eDistanceUnit = EDistanceUnit.Km;
             }
-            else if (unit == Unit.Yard)
+            // The application's fifth distance unit is kilofeet (Unit.Kilofoot), the report's Kft.
+            else if (unit == Unit.Kilofoot)
             {
-                eDistanceUnit = EDistanceUnit.YD;
+                eDistanceUnit = EDistanceUnit.Kft;
             }
             else if (unit == Unit.Mile)
             {

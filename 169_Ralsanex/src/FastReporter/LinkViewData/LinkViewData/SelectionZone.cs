@@ -14,6 +14,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         // A selection made in the element table (175).
         TABLE = 4,
         // Names the OTDR/OLM element grid (176) reads: its header and body grids.
-        Header_Grids = Header, Body_Grids = Body
+        Header_Grids = Header, Body_Grids = Body,
+        // The zones the OTDR/OLM fiber view (176) selects in: an element or a section of the link.
+        Element = 5, Section = 6
     }
 }

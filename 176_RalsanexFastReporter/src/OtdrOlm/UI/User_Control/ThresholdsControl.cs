@@ -38,6 +38,8 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
         private readonly ThresholdGrid gridElements = NewGrid(true);
         private readonly ThresholdGrid gridPower = NewGrid(true);
         private string fiberTypeSelected;
+        private List<double> selectedWavelengths = new List<double>();
+        private List<double> selectedPowerWavelengths = new List<double>();
         private bool updating;
         private ThresholdsControlState state = new ThresholdsControlState();
         private OlmThresholdsCollection thresholds = new OlmThresholdsCollection();
@@ -163,11 +165,19 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
             }
         }
 
-        /// <summary>Wavelengths selected in the wavelength-dependent and element grids.</summary>
-        public List<double> SelectedWavelengths { get; set; } = new List<double>();
+        /// <summary>Wavelengths selected in the wavelength-dependent and element grids (never null).</summary>
+        public List<double> SelectedWavelengths
+        {
+            get => selectedWavelengths;
+            set => selectedWavelengths = value ?? new List<double>();
+        }
 
-        /// <summary>Wavelengths selected in the power grid.</summary>
-        public List<double> SelectedPowerWavelengths { get; set; } = new List<double>();
+        /// <summary>Wavelengths selected in the power grid (never null).</summary>
+        public List<double> SelectedPowerWavelengths
+        {
+            get => selectedPowerWavelengths;
+            set => selectedPowerWavelengths = value ?? new List<double>();
+        }
 
         /// <summary>Wavelengths that cannot be removed from the grids.</summary>
         public List<double> FixedWavelengths
@@ -254,7 +264,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 }
 
                 var wavelengths = Wavelengths(thresholds.WavelengthDependentLinkThresholds, thresholds.ElementsThresholds);
-                SelectedWavelengths = resetWavelengthSelection || SelectedWavelengths == null
+                SelectedWavelengths = resetWavelengthSelection
                     ? wavelengths
                     : SelectedWavelengths.Where(wavelengths.Contains).ToList();
                 if (SelectedWavelengths.Count == 0)
@@ -263,7 +273,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
                 }
 
                 var powerWavelengths = Wavelengths(thresholds.PowerThresholds);
-                if (SelectedPowerWavelengths == null || SelectedPowerWavelengths.Count == 0 || resetWavelengthSelection)
+                if (SelectedPowerWavelengths.Count == 0 || resetWavelengthSelection)
                 {
                     SelectedPowerWavelengths = powerWavelengths;
                 }

@@ -1515,7 +1515,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.Pages
         {
             // AXS selections use the OTDR summary page; OLM selections use the OLM summary. Only
             // the first selected file decides which.
-            var summaryTabPage = fileWindowServices.SelectedFiles[0] is AxsTestFile ? (ITabPage)resultWindowServices.GetTabPage("Otdr SummaryTabPage") : resultWindowServices.GetTabPage("Summary");
+            var summaryTabPage = fileWindowServices.SelectedFiles[0] is AxsTestFile ? (ITabPage)resultWindowServices.GetTabPage("Otdr SummaryTabPage") : (ITabPage)resultWindowServices.GetTabPage("Summary");
             if (summaryTabPage != null)
             {
                 summaryTabPage.IsUpdateRequired = true;

@@ -1,0 +1,58 @@
+namespace Ralsanex.Oltsx.UI.WinForms
+{
+    /// <summary>
+    /// Animation a StoryBox plays: each value other than None has its Story in StoryRepository.CreateStory.
+    /// The host passes the values to StoryRepository as int.
+    /// </summary>
+    public enum AnimToPlay
+    {
+        None = 0,
+        SxConnTc1Lpbk,
+        SxConnTc2Lpbk,
+        SxInsertTc2Lpbk,
+        SxInsertTc3Lpbk,
+        SxInsertTcLpbk,
+        SxInsertTcRmLpbk,
+        SxConnTc1Tc2ToRm,
+        SxOrlTc1Tc2ToRm,
+        SxOrlTc1Tc3Tc2ToRm,
+        SxMoveTc1Tc2ToRm,
+        SxMoveTc3ToRm,
+        SxConnTc1Tc2Rt2Rm,
+        SxInsertTc2ToRm,
+        SxConnTc1Tc3ToRm,
+        SxConnTc3Tc2Rt2Tc1ToRm,
+        SxInsertTc3ToRm,
+        LinkConnTc1Lpbk,
+        LinkConnTc2Lpbk,
+        LinkInsertTcLpbk,
+        LinkInsertTcRmLpbk,
+        LinkInsertTc2Lpbk,
+        LinkInsertTc3Lpbk,
+        LinkConnTc1Tc2ToRm,
+        LinkConnTc1Tc3ToRm,
+        LinkOrlTc1Tc2ToRm,
+        LinkOrlTc1Tc3Tc2ToRm,
+        SxReadyConnTc1Tc2ToRm,
+        LinkReadyConnTc1Tc2ToRm,
+        SxReadyConnTc1Tc3ToRm,
+        SxReadyInsertTcLpbk,
+        SxReadyInsertTcRmLpbk,
+        LinkReadyInsertTcLpbk,
+        LinkReadyInsertTcRmLpbk,
+        DxConnTc1ToRm,
+        DxInsertTc2ToRm,
+        DxInsertTc3ToRm,
+        DxConnTc1Tc2Rt2Rm,
+        DxConnTc1Tc3Tc2ToRm,
+        DxConnTc3Tc2ToTc1ToRm,
+        DxLinkConnTc1ToRm,
+        DxLinkInsertTc2ToRm,
+        DxLinkInsertTc3ToRm,
+        DxReadyConnTc1Tc2ToRm,
+        DxReadyInsertTc2ToRm,
+        DxReadyConnTc1Tc3ToRm,
+        DxBidirUpper,
+        DxBidirLower,
+    }
+}

@@ -1,0 +1,18 @@
+namespace Ralsanex.PPM350C.DataStorageReader
+{
+	/// <summary>The verdict of a measure against its thresholds; Unused when the measure is not taken.</summary>
+	public enum MeasureStatus
+	{
+		None,
+		Pass,
+		Warning,
+		Fail,
+		Unused,
+		Unknown,
+		// Other names the reporting program (154) gives the verdicts.
+		Passed = Pass,
+		Failed = Fail,
+		Warned = Warning,
+		Undetermined = Unknown
+	}
+}
