@@ -9,10 +9,6 @@ namespace Com.Dorlerex.Models.Core
         NotDefined = 0,
         Simplex = 1,
         Duplex = 2,
-        Multifiber = 3,
-        // The FIP plug-in (158) names the multi-fiber connectors.
-        MPO = Multifiber, MTP = Multifiber,
-        // The FIP plug-in (158).
-        Undefined = NotDefined
+        Multifiber = 3
     }
 }

@@ -16,8 +16,6 @@ namespace Com.Dorlerex.Models.Core
         OM2 = 8,
         OM3 = 9,
         OM4 = 10,
-        OM5 = 11,
-        // The FIP plug-in (158): single-mode OS1/OS2 and the two multimode cores.
-        NSOF = OS1, OSOF = OS2, MM50 = MM_50, MM62_5 = MM_62_5
+        OM5 = 11
     }
 }

@@ -11,8 +11,6 @@ namespace Com.Dorlerex.Models.Core
         BallLensTransceiver = 2,
         OptiTip = 3,
         SN_MT = 4,
-        MDC = 5,
-        // The FIP plug-in (158).
-        Undefined = Unknown
+        MDC = 5
     }
 }

@@ -7,8 +7,6 @@ namespace Com.Dorlerex.Models.Core
     {
         None = 0,
         KeyUp,
-        KeyDown,
-        // The FIP plug-in (158).
-        Up = KeyUp, Down = KeyDown
+        KeyDown
     }
 }

@@ -8,8 +8,6 @@ namespace Com.Dorlerex.Models.Core
         NotDefined = 0,
         APC = 1,
         PC = 2,
-        UPC = 3,
-        // The FIP plug-in (158).
-        Undefined = NotDefined
+        UPC = 3
     }
 }

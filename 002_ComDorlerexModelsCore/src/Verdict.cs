@@ -14,13 +14,6 @@ namespace Com.Dorlerex.Models.Core
         Untested = 6,
         // Inspection verdicts of fibre inspection results (177): referred for cleaning and re-inspection, not inspected.
         Refer = 7,
-        Noinspection = 8,
-        // Result statuses of the OPM/PPM1 files as the OLTS file model (173) reads them: all good or passed, failed, not
-        // started or not tested (no verdict yet), not set.
-        All_Good = Pass, Passed = Pass, Failed = Fail, NotStarted = Untested, NotTested = Untested, NotSet = None,
-        // The FIP plug-in (158): a zone skipped, a criterion not decided, a fiber without result (not applicable).
-        Skip = Untested, Undecided = Undetermined, Na = Undetermined,
-        // The PPM/OPM plug-in (154): no verdict available.
-        Unavailable = Unknown
+        Noinspection = 8
     }
 }

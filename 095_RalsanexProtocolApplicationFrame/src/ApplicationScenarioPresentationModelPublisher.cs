@@ -21,7 +21,8 @@ namespace Ralsanex.Protocol.Application.Framework
         IGlobalInjectionLayerSelectionModelProvider, IGlobalInjectionStripPageModelProvider, IGlobalStatusIndicatorModelProvider,
         IGlobalInjectionStatusIndicatorModelProvider, IGlobalStatusAndPassFailIndicatorModelProvider, IErrorInjectionConfigStripModelProvider,
         IBodyHeaderReportModelProvider, IBodyFooterReportModelProvider, IJobInformationReportModelProvider, ILogoReportModelProvider,
-        IReportDetailsReportModelProvider, ISystemInformationReportSectionModelProvider, ITestApplicationTypeReportModelProvider
+        IReportDetailsReportModelProvider, ISystemInformationReportSectionModelProvider, ITestApplicationTypeReportModelProvider,
+        IReportStructureAdaptiveContentModelProvider
     {
         /// <summary>
         /// Set only for the ScenarioManager family while a test portal is present, and cleared

@@ -10,6 +10,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
   using Classes;
   using Common.Properties;
   using Common.UI.Controls;
+  using TrialStateMessageBox = Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox;
   using ContractLayer;
   using ContractLayer.Enums;
   using ContractLayer.Interfaces;
@@ -313,7 +314,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
       var isApplyField = new Field("Is Apply", isApply, defaultIsApply);
       // Every item compares with LessThan and is absolute. The wavelength 0 marks these items as
       // placeholders until measurement data arrives.
-      return new ThresholdItem(thresholdName, preDefinedThresholdName, isApplyField, failField, warningField, wavelength, ThresholdComparator.LessThan, ThresholdType.Absolute, false, "nm");
+      return new ThresholdItem(thresholdName, preDefinedThresholdName, isApplyField, failField, warningField, wavelength, ThresholdComparator.LessThen, ThresholdType.Absolute, false, "nm");
     }
 
     /// <summary>
@@ -751,7 +752,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     var originalUnit = OpmPpmFileProcessing.GetPowerUnitEnumValue(thresholdItem.FailValue.Unit);
                     // The fail value is kept twice: in dBm for the numeric comparison and in watts
                     // for the linear text. Both come from the unit the user chose in the grid.
-                    failValueDbm = Kernos.Convert.ToUnit(failValue, originalUnit, Unit.LogarithmicRatioPowerOneMW);
+                    failValueDbm = Kernos.Convert.ToUnit(failValue, originalUnit, Unit.dBm);
                     failValueWatt = Kernos.Convert.ToUnit(failValue, originalUnit, Unit.Watt, out newScaledUnit);
                     if (thresholdItem.Name.Equals(Resource.MinimumPower))
                     {
@@ -762,7 +763,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                         opmThreshold.Min = CreateOpmMfPowerThreshold(-45, false, originalUnit);
                       }
 
-                      if (e.FieldChanged == ThresholdItemFieldChanged.FailValue)
+                      if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                       {
                         UpdateOpmMfPowerThreshold(opmThreshold.Min, failValueDbm, failValueWatt, newScaledUnit);
 
@@ -793,7 +794,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                         opmThreshold.Min.Applied = measurement is Ppm1Measurement && !opticalMeasurement.Measurement.SubType.Equals("PX1") && !Ralsanex.FastReporter.Olts.OPM.OpmFileProcessing.GetSupType(opticalMeasurement).Equals("Power");
                         // Default values are always stored in dBm, so they are converted from dBm
                         // no matter which unit the grid currently shows.
-                        var defaultValueWatt = Kernos.Convert.ToUnit(thresholdItem.FailValue.DefaultValue, Unit.LogarithmicRatioPowerOneMW, Unit.Watt, out newScaledUnit);
+                        var defaultValueWatt = Kernos.Convert.ToUnit(thresholdItem.FailValue.DefaultValue, Unit.dBm, Unit.Watt, out newScaledUnit);
                         UpdateOpmMfPowerThreshold(opmThreshold.Min, thresholdItem.FailValue.DefaultValue, defaultValueWatt, newScaledUnit);
                       }
                     }
@@ -805,7 +806,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                         opmThreshold.Max = CreateOpmMfPowerThreshold(10, false, originalUnit);
                       }
 
-                      if (e.FieldChanged == ThresholdItemFieldChanged.FailValue)
+                      if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                       {
                         UpdateOpmMfPowerThreshold(opmThreshold.Max, failValueDbm, failValueWatt, newScaledUnit);
                         // This mirrors the minimum case. When the new maximum falls below an
@@ -831,7 +832,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                         // not. For a Ppm1 measurement that is not PX1 and not of sub type Power,
                         // only the minimum is applied after a reset.
                         opmThreshold.Max.Applied = !(measurement is Ppm1Measurement) || opticalMeasurement.Measurement.SubType.Equals("PX1") || Ralsanex.FastReporter.Olts.OPM.OpmFileProcessing.GetSupType(opticalMeasurement).Equals("Power");
-                        var defaultValueWatt = Kernos.Convert.ToUnit(thresholdItem.FailValue.DefaultValue, Unit.LogarithmicRatioPowerOneMW, Unit.Watt, out newScaledUnit);
+                        var defaultValueWatt = Kernos.Convert.ToUnit(thresholdItem.FailValue.DefaultValue, Unit.dBm, Unit.Watt, out newScaledUnit);
                         UpdateOpmMfPowerThreshold(opmThreshold.Max, thresholdItem.FailValue.DefaultValue, defaultValueWatt, newScaledUnit);
                       }
                     }
@@ -870,7 +871,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
     private static Com.Dorlerex.Models.Opm.Threshold CreateOpmMfPowerThreshold(double failValue, bool isApplied, Unit originalUnit)
     {
       Unit convertedUnit;
-      double failValueInWatts = Kernos.Convert.ToUnit(failValue, Unit.LogarithmicRatioPowerOneMW, originalUnit, out convertedUnit);
+      double failValueInWatts = Kernos.Convert.ToUnit(failValue, Unit.dBm, originalUnit, out convertedUnit);
 
       var temp = new Com.Dorlerex.Models.Opm.Threshold
         {
@@ -922,7 +923,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 thresholdItemList.Add(thresholdItem);
                 switch (e.FieldChanged)
                 {
-                  case ThresholdItemFieldChanged.FailValue:
+                  case ThresholdItemFieldChanged.FailOrFailMin:
                     if (thresholdItem.Name == Resource.MaximumPower)
                     {
                       this.OpmThresholdForMaximumPower(thresholdItem, opmMeasurement, measurement);
@@ -983,7 +984,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
       // against the new value.
       opmMeasurement.Thresholds.Min = new Threshold();
       var unitEnumValue = OpmPpmFileProcessing.GetPowerUnitEnumValue(thresholdItem.FailValue.Unit);
-      var minimumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), unitEnumValue, Unit.LogarithmicRatioPowerOneMW);
+      var minimumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), unitEnumValue, Unit.dBm);
       // The new minimum is accepted as long as it stays below the maximum. An equal or higher
       // value sets both limits to that value.
       if (opmMeasurement.Thresholds.Max == null || minimumPowerInDbm < opmMeasurement.Thresholds.Max.Value)
@@ -1018,7 +1019,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
       // greater than the minimum.
       opmMeasurement.Thresholds.Max = new Threshold();
       var unitEnumValue = OpmPpmFileProcessing.GetPowerUnitEnumValue(thresholdItem.FailValue.Unit);
-      var maximumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), unitEnumValue, Unit.LogarithmicRatioPowerOneMW);
+      var maximumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), unitEnumValue, Unit.dBm);
       if (opmMeasurement.Thresholds.Min == null || maximumPowerInDbm > opmMeasurement.Thresholds.Min.Value)
       {
         SetFormattedValue(opmMeasurement.Thresholds.Max, maximumPowerInDbm, unitEnumValue, thresholdItem);
@@ -1039,7 +1040,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
     private void OpmThresholdsForMinimumPower(ThresholdItem thresholdItem, OpmMeasurement opmMeasurement, IMeasurement measurement)
     {
       var unitEnumValue = OpmPpmFileProcessing.GetPowerUnitEnumValue(thresholdItem.FailValue.Unit);
-      var minimumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), unitEnumValue, Unit.LogarithmicRatioPowerOneMW);
+      var minimumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), unitEnumValue, Unit.dBm);
       // This reads Thresholds.Max while Thresholds itself is not checked for null. The OPM entry
       // must already carry a thresholds object.
       if (opmMeasurement.Thresholds.Max == null || minimumPowerInDbm < opmMeasurement.Thresholds.Max.Value)
@@ -1088,7 +1089,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
     private void OpmThresholdForMaximumPower(ThresholdItem thresholdItem, OpmMeasurement opmMeasurement, IMeasurement measurement)
     {
       var unitEnumValue = OpmPpmFileProcessing.GetPowerUnitEnumValue(thresholdItem.FailValue.Unit);
-      var maximumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), unitEnumValue, Unit.LogarithmicRatioPowerOneMW);
+      var maximumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(thresholdItem.FailValue.Value), unitEnumValue, Unit.dBm);
       // Mirrors the minimum check. The new maximum must be strictly above an existing minimum,
       // otherwise both limits collapse to the same value.
       if (opmMeasurement.Thresholds.Min == null || maximumPowerInDbm > opmMeasurement.Thresholds.Min.Value)
@@ -1214,13 +1215,13 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 {
                   // Restores the fixed defaults: a maximum of 15 dBm and a minimum of -45 dBm,
                   // both applied, on each threshold that already exists.
-                  measureThreshold.MaximumPower.Fail = Kernos.Convert.ToUnit(15d, Unit.LogarithmicRatioPowerOneMW, Unit.DecibelMilliWatt);
+                  measureThreshold.MaximumPower.Fail = Kernos.Convert.ToUnit(15d, Unit.dBm, Unit.DecibelMilliWatt);
                   measureThreshold.MaximumPower.Applicable = true;
                 }
 
                 if (measureThreshold.MinimumPower != null)
                 {
-                  measureThreshold.MinimumPower.Fail = Kernos.Convert.ToUnit(-45d, Unit.LogarithmicRatioPowerOneMW, Unit.DecibelMilliWatt);
+                  measureThreshold.MinimumPower.Fail = Kernos.Convert.ToUnit(-45d, Unit.dBm, Unit.DecibelMilliWatt);
                   measureThreshold.MinimumPower.Applicable = true;
                 }
 
@@ -1396,7 +1397,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
         return;
       }
 
-      if (e.FieldChanged == ThresholdItemFieldChanged.FailValue)
+      if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
       {
         var unitEnumValue = OpmPpmFileProcessing.GetPowerUnitEnumValue(threshold.FailValue.Unit);
         // This converts to watts, so the comparison below is also done in watts.
@@ -1471,7 +1472,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
         return;
       }
 
-      if (e.FieldChanged == ThresholdItemFieldChanged.FailValue)
+      if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
       {
         var unitEnumValue = OpmPpmFileProcessing.GetPowerUnitEnumValue(threshold.FailValue.Unit);
         var minimumPowerInDbm = Kernos.Convert.ToUnit(Convert.ToDouble(threshold.FailValue.Value), unitEnumValue, Unit.Watt);
@@ -1548,7 +1549,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
       Unit unit;
       // Converts a dBm value to watts with automatic scaling. The unit it reports, such as µW, is
       // written into the grid along with the value.
-      newValue = Kernos.Convert.ToUnit(newValue, Unit.LogarithmicRatioPowerOneMW, Unit.Watt, out unit);
+      newValue = Kernos.Convert.ToUnit(newValue, Unit.dBm, Unit.Watt, out unit);
       var unitEnumValue = Kernos.Convert.UnitToString((int)unit);
       foreach (var gridThreshold in from gridThreshold in grdPpmThresholds.ThresholdItems
                                     where gridThreshold.Name == thresholdName

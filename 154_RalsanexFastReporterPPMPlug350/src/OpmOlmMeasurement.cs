@@ -559,7 +559,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // The status is set before BuildMeasurementData because the window's Status field is
             // built from this.Status at that point.
             this.SetStatus(opmOlmMeasure);
-            this.FieldOfApplication = FieldOfApplication.Ppm;
+            this.FieldOfApplication = FieldOfApplication.Fttx;
             this.Direction = testFile.Direction;
             // The order here matters. BuildMeasurementData creates MeasurementWindowInfo, and
             // BuildInitialData reads it through UpdateMatchingIdentifiers. Reversing the two calls
@@ -731,12 +731,12 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // Both items share one identifier: the displayed measurement id followed by the file
             // name.
             maximumPowerThresholdItem.Identifier = this.MeasurementWindowInfo.MeasurementId.DisplayValue + this.TestFile.FileName;
-            maximumPowerThresholdItem.UnitType = UnitType.Standard;
+            maximumPowerThresholdItem.UnitType = UnitType.PowerUnit;
             this.MeasurementThresholds.Add(maximumPowerThresholdItem);
 
             ThresholdItem minimumPowerThresholdItem = this.CreateMinimumPowerThresholdItem(predefinedThresholdName, threshold, wavelength);
             minimumPowerThresholdItem.Identifier = this.MeasurementWindowInfo.MeasurementId.DisplayValue + this.TestFile.FileName;
-            minimumPowerThresholdItem.UnitType = UnitType.Standard;
+            minimumPowerThresholdItem.UnitType = UnitType.PowerUnit;
             this.MeasurementThresholds.Add(minimumPowerThresholdItem);
         }
 
@@ -789,8 +789,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 comparandNumeric,
                 null,
                 wavelength,
-                ThresholdComparator.SmallerThanOrEqual,
-                ThresholdType.Standard,
+                ThresholdComparator.LessThenEqual,
+                ThresholdType.Basic,
                 false,
                 "nm");
         }
@@ -843,8 +843,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 comparandNumeric,
                 null,
                 wavelength,
-                ThresholdComparator.GreaterThanOrEqual,
-                ThresholdType.Standard,
+                ThresholdComparator.GreaterThenEqual,
+                ThresholdType.Basic,
                 false,
                 "nm");
         }

@@ -71,22 +71,22 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // Set status based on the test conditions
             switch (status)
             {
-                case Verdict.PASS:
+                case Verdict.Pass:
                     {
                         return Resource.MeasurementPass; // Passed
                     }
 
-                case Verdict.FAIL:
+                case Verdict.Fail:
                     {
                         return Resource.MeasurementFail; // Failed
                     }
 
-                case Verdict.WARNING:
+                case Verdict.Warning:
                     {
                         return Resource.MeasurementWarnning; // warning
                     }
 
-                case Verdict.UNKNOWN:
+                case Verdict.Unknown:
                     {
                         return Resource.Unknown; // unknown
                     }
@@ -100,44 +100,44 @@ namespace Ralsanex.FastReporter.PPMPlug350
         internal static Verdict GetVerdictFromMeasureState(MeasureState measureState)
         {
             // Measure states not listed below leave the verdict at UNKNOWN.
-            Verdict verdict = Verdict.UNKNOWN;
+            Verdict verdict = Verdict.Unknown;
                     switch (measureState)
                     {
-                        case MeasureState.BelowAbsoluteMinimum:
+                        case MeasureState.ErrorLow:
                             {
-                                verdict = Verdict.FAIL;
+                                verdict = Verdict.Fail;
                                 break;
                             }
 
-                        case MeasureState.AboveAbsoluteMaximum:
+                        case MeasureState.ErrorHigh:
                             {
-                                verdict = Verdict.FAIL;
+                                verdict = Verdict.Fail;
                                 break;
                             }
 
                         // Data out of range gives UNKNOWN, not FAIL, because the reading cannot be
                         // judged.
-                        case MeasureState.DataOutOfRange:
+                        case MeasureState.OutOfMeasuredRange:
                             {
-                                verdict = Verdict.UNKNOWN;
+                                verdict = Verdict.Unknown;
                                 break;
                             }
 
-                        case MeasureState.BelowStandardMinimum:
+                        case MeasureState.WarningLow:
                             {
-                                verdict = Verdict.FAIL;
+                                verdict = Verdict.Fail;
                                 break;
                             }
 
-                        case MeasureState.AboveStandardMaximum:
+                        case MeasureState.WarningHigh:
                             {
-                                verdict = Verdict.FAIL;
+                                verdict = Verdict.Fail;
                                 break;
                             }
 
                         case MeasureState.Passed:
                             {
-                                verdict = Verdict.PASS;
+                                verdict = Verdict.Pass;
                                 break;
                             }
                     }
@@ -557,13 +557,13 @@ namespace Ralsanex.FastReporter.PPMPlug350
             if (pmMeasure != null)
             {
                 if (pmMeasure.MeasureType == Ralsanex.Umm.MeasureType.Power ||
-                   pmMeasure.MeasureType == Ralsanex.Umm.MeasureType.PowerByModel)
+                   pmMeasure.MeasureType == Ralsanex.Umm.MeasureType.PowerMeter)
                 {
                     if (pmMeasure.Measures.Count > 0)
                     {
                         // Continuous mode always counts; external-trigger mode counts only when
                         // the unit is not amperes. An empty measure list never counts.
-                        if (pmMeasure.Measures[0].MeasurementMode == PMMeasurementMode.Continuous ||
+                        if (pmMeasure.Measures[0].MeasurementMode == PMMeasurementMode.ContinuousPower ||
                             (pmMeasure.Measures[0].MeasurementMode == PMMeasurementMode.ExternalTrigger &&
                             pmMeasure.Measures[0].MeasurementUnit != Unit.Ampere))
                         {
@@ -970,28 +970,28 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 // Precedence is FAIL, then WARNING, then PASS, then UNKNOWN. A failure on either
                 // limit fails the reading, and a PASS on one side with UNKNOWN on the other still
                 // gives PASS.
-                if (minVerdict == Verdict.FAIL || maxVerdict == Verdict.FAIL)
+                if (minVerdict == Verdict.Fail || maxVerdict == Verdict.Fail)
                 {
-                    return Verdict.FAIL;
+                    return Verdict.Fail;
                 }
-                else if (minVerdict == Verdict.WARNING || maxVerdict == Verdict.WARNING)
+                else if (minVerdict == Verdict.Warning || maxVerdict == Verdict.Warning)
                 {
-                    return Verdict.WARNING;
+                    return Verdict.Warning;
                 }
-                else if (minVerdict == Verdict.PASS || maxVerdict == Verdict.PASS)
+                else if (minVerdict == Verdict.Pass || maxVerdict == Verdict.Pass)
                 {
-                    return Verdict.PASS;
+                    return Verdict.Pass;
                 }
                 else
                 {
-                    return Verdict.UNKNOWN;
+                    return Verdict.Unknown;
                 }
             }
             else
             {
                 // Without a validator no limits are known, so the verdict is UNKNOWN rather than
                 // PASS.
-                return Verdict.UNKNOWN;
+                return Verdict.Unknown;
             }
         }
 
@@ -1002,10 +1002,10 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // TimeFormat values other than LOCAL and UTC leave the text empty.
             switch (iApplicationSetting.TimeFormat)
             {
-                case Ralsanex.FastReporter.ContractLayer.Enums.TimeFormat.LOCAL:
+                case Ralsanex.FastReporter.ContractLayer.Enums.TimeFormat.LocalTime:
                     GetLocalTimeFormatForPpmFile(window, time, iApplicationSetting, localdateTime, temp);
                     break;
-                case Ralsanex.FastReporter.ContractLayer.Enums.TimeFormat.UTC:
+                case Ralsanex.FastReporter.ContractLayer.Enums.TimeFormat.UniversalTime:
                     GetUniversalTimeFormatForPpmFile(window, time, iApplicationSetting, localdateTime);
                     break;
             }

@@ -128,11 +128,11 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // A TimeFormat that is neither Local nor Utc leaves the output empty.
             switch (iApplicationSetting.TimeFormat)
             {
-                case TimeFormat.Local:
+                case TimeFormat.LocalTime:
                     GetLocalTimeFormatForOpmPpmOlmOlmFile(window, time, iApplicationSetting, localdateTime, temp);
                     break;
 
-                case TimeFormat.Utc:
+                case TimeFormat.UniversalTime:
                     GetUniversalTimeFormatForOpmPpmOlmOlmFile(window, time, iApplicationSetting, localdateTime);
                     break;
             }
@@ -270,11 +270,11 @@ namespace Ralsanex.FastReporter.PPMPlug350
             switch (iApplicationSetting.TimeFormat)
             {
                 // An unrecognised TimeFormat returns an empty string.
-                case TimeFormat.Local:
+                case TimeFormat.LocalTime:
                     date = GetLocalDateFormatForOpmppmOlmFile(dateTime);
                     break;
 
-                case TimeFormat.Utc:
+                case TimeFormat.UniversalTime:
                     date = GetUniversalDateFormatForOpmppmOlmFile(dateTime);
                     break;
             }
@@ -400,7 +400,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // One-way measurements (AtoB or BtoA) are read as OlmMeasurement. Every other
             // direction is treated as bidirectional. The reader object must match the direction,
             // otherwise the cast yields null and the member access throws.
-            if (measurement.TestFile.Direction == MeasurementDirection.AtoB || measurement.TestFile.Direction == MeasurementDirection.BtoA)
+            if (measurement.TestFile.Direction == MeasurementDirection.AB || measurement.TestFile.Direction == MeasurementDirection.BA)
             {
                 linkElements = (measurement.MeasurementReaderObject as OlmMeasurement).LinkElements;
             }
@@ -735,12 +735,12 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 case MeasureStatus.Pass:
                     return Verdict.Pass;
 
-                case MeasureStatus.Undetermined:
+                case MeasureStatus.Unknown:
                 case MeasureStatus.Warning:
-                    return Verdict.NotApplicable;
+                    return Verdict.Undetermined;
 
                 default:
-                    return Verdict.NotApplicable;
+                    return Verdict.Undetermined;
             }
         }
 
@@ -764,7 +764,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                         OltsValidator.CurrentValidator.ValidateMeasure(pmMeasure, true)
                             .Fiber1Results.Rows.Where(row => row.Wavelength.Value == pmMeasureData.Wavelength && row.Group == RowGroup.PowerMeter)
                             .ToList();
-                    Verdict verdict = Verdict.NotApplicable;
+                    Verdict verdict = Verdict.Undetermined;
                     // Fail takes priority: once a row fails, later passes do not change the
                     // verdict. If no row passes or fails, the verdict stays NotApplicable.
                     foreach (FiberResultRow fiberResult in manualVerdict)
@@ -788,7 +788,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 // Without thresholds no verdict can be given.
                 if (pmMeasure.Thresholds == null)
                 {
-                    return Verdict.NotApplicable;
+                    return Verdict.Undetermined;
                 }
 
 
@@ -819,7 +819,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 }
 
                 // Reached when neither check gives Pass, Warning or Fail.
-                return Verdict.NotApplicable;
+                return Verdict.Undetermined;
             }
         }
     }

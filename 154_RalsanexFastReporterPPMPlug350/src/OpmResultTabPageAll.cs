@@ -503,7 +503,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
         || grdOpmResultData.Cols[e.Col].Caption.Equals(global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.ReferencePower + Environment.NewLine + "(" + global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.dBm + ")")
         )
         return;
-      Verdict verdict = Verdict.NotApplicable;
+      Verdict verdict = Verdict.Undetermined;
       if (grdOpmResultData.Cols[e.Col].Caption.Equals(global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.Power) && (grdOpmResultData.Rows[e.Row]["PowerStatus"] != DBNull.Value))
         verdict = (Verdict)Convert.ToInt32(grdOpmResultData.Rows[e.Row]["PowerStatus"]);
       else if (grdOpmResultData.Cols[e.Col].Caption.Equals(global::Ralsanex.FastReporter.PPMPlug350.Properties.Resource.MinPowerReading) && (grdOpmResultData.Rows[e.Row]["MinPowerStatus"] != DBNull.Value))

@@ -120,7 +120,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             measurementThresholdsList.Add(ppmMinPowerThreshold);
 
             var opmMinRelativePowerThreshold = this.CreateMinimumPowerThresholdItem(this.minRelativePower, "",
-                   double.NaN, double.NaN, false, true, PowerUnit.Db.ToString(), 0.0, -45.0);
+                   double.NaN, double.NaN, false, true, PowerUnit.dB.ToString(), 0.0, -45.0);
             measurementsThreshold.Add(ppmMinPowerThreshold);
             measurementsThreshold.Add(opmMinRelativePowerThreshold);
 
@@ -143,8 +143,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
             Field IsApply = new Field("Is Apply", isApply, defaultIsApply);
 
             return new ThresholdItem(thresholdName, preDefinedThresholdName, IsApply
-                , faildBmValue, warningdBmValue, wavelength, ThresholdComparator.LessThan,
-                ThresholdType.Threshold, false, "nm");
+                , faildBmValue, warningdBmValue, wavelength, ThresholdComparator.LessThen,
+                ThresholdType.Basic, false, "nm");
         }
 
         private void BuildEmptyPpmThresholdItems(ThresholdItemCollection forDefaultThresholdItemsList)
@@ -199,7 +199,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // that is not applied.
             ThresholdItem videoMinimumPowerThreshold = new ThresholdItem(Resource.MinimumPower, Resource.None, IsApply
                 , failPowerInVideo, warningPowerInVideo, Convert.ToDouble(wavelength),
-                ThresholdComparator.DoesNotApply, ThresholdType.Threshold, false, Resource.VideoSuffix);
+                ThresholdComparator.None, ThresholdType.Basic, false, Resource.VideoSuffix);
             measurementThresholdsList.Add(videoMinimumPowerThreshold);
         }
 
@@ -214,7 +214,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
             ThresholdItem downstreamMinimumPowerThreshold = new ThresholdItem(Resource.MinimumPower, Resource.None, IsApply
                 , failPowerInDownstream, warningPowerInDownstream, Convert.ToDouble(wavelength),
-                ThresholdComparator.DoesNotApply, ThresholdType.Threshold, false, Resource.DownstreamSuffix);
+                ThresholdComparator.None, ThresholdType.Basic, false, Resource.DownstreamSuffix);
             measurementThresholdsList.Add(downstreamMinimumPowerThreshold);
         }
 
@@ -229,7 +229,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
             ThresholdItem upstreamMinimumPowerThreshold = new ThresholdItem(Resource.MinimumPower, Resource.None, IsApply
                 , failPowerInUpstream, warningPowerInUpstream, Convert.ToDouble(wavelength),
-                ThresholdComparator.DoesNotApply, ThresholdType.Threshold, false, Resource.UpstreamSuffix);
+                ThresholdComparator.None, ThresholdType.Basic, false, Resource.UpstreamSuffix);
             measurementThresholdsList.Add(upstreamMinimumPowerThreshold);
         }
 
@@ -266,7 +266,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
             ThresholdItem videoMaximumPowerThreshold = new ThresholdItem(this.maxRelativePower, Resource.None, IsApply
                 , failPowerInVideo, warningPowerInVideo, Convert.ToDouble(wavelength),
-                ThresholdComparator.DoesNotApply, ThresholdType.Threshold, false, Resource.VideoSuffix);
+                ThresholdComparator.None, ThresholdType.Basic, false, Resource.VideoSuffix);
             measurementThresholdsList.Add(videoMaximumPowerThreshold);
         }
 
@@ -281,7 +281,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
             ThresholdItem downstreamMaximumPowerThreshold = new ThresholdItem(this.maxRelativePower, Resource.None, IsApply
                 , failPowerInDownstream, warningPowerInDownstream, Convert.ToDouble(wavelength),
-                ThresholdComparator.DoesNotApply, ThresholdType.Threshold, false, Resource.DownstreamSuffix);
+                ThresholdComparator.None, ThresholdType.Basic, false, Resource.DownstreamSuffix);
             measurementThresholdsList.Add(downstreamMaximumPowerThreshold);
         }
 
@@ -296,7 +296,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
             ThresholdItem upstreamMaximumPowerThreshold = new ThresholdItem(this.maxRelativePower, Resource.None, IsApply
                 , failPowerInUpstream, warningPowerInUpstream, Convert.ToDouble(wavelength),
-                ThresholdComparator.DoesNotApply, ThresholdType.Threshold, false, Resource.UpstreamSuffix);
+                ThresholdComparator.None, ThresholdType.Basic, false, Resource.UpstreamSuffix);
             measurementThresholdsList.Add(upstreamMaximumPowerThreshold);
         }
 
@@ -331,7 +331,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // OPM rows have no warning field, so it is passed as null.
             ThresholdItem opmThreshold = new ThresholdItem(this.minRelativePower, Resource.None, IsApply
                 , opmMinimumRelativePowerValue, null, threshold.WaveLength,
-                ThresholdComparator.DoesNotApply, ThresholdType.Threshold, false, "nm");
+                ThresholdComparator.None, ThresholdType.Basic, false, "nm");
             measurementThresholdsList.Add(opmThreshold);
         }
 
@@ -343,7 +343,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
             ThresholdItem opmThreshold = new ThresholdItem(Resource.MinimumPower, Resource.None, IsApply
                 , opmMinimumPowerValue, null, threshold.WaveLength,
-                ThresholdComparator.DoesNotApply, ThresholdType.Threshold, false, "nm");
+                ThresholdComparator.None, ThresholdType.Basic, false, "nm");
             measurementThresholdsList.Add(opmThreshold);
         }
 
@@ -1006,7 +1006,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                 // first measure is in dB, and an absolute minimum row only to one
                                 // in dBm, so each kind of limit reaches only the matching
                                 // measurements. Only MeasureList[0] is updated in OPM mode.
-                                if (opmMeasurementData.MeasureList[0].PowerUnit == PowerUnit.Db)
+                                if (opmMeasurementData.MeasureList[0].PowerUnit == PowerUnit.dB)
                                 {
                                     if (threshold.WaveLength == OpmPpmFileProcessing.WavelengthToNanoMeters(opmMeasurementData.MeasureList[0].WavelengthDouble))
                                     {
@@ -1020,7 +1020,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                             }
                             else
                             {
-                                if (opmMeasurementData.MeasureList[0].PowerUnit == PowerUnit.DBm)
+                                if (opmMeasurementData.MeasureList[0].PowerUnit == PowerUnit.dBm)
                                 {
                                     if (threshold.WaveLength == OpmPpmFileProcessing.WavelengthToNanoMeters(opmMeasurementData.MeasureList[0].WavelengthDouble))
                                     {
@@ -1586,7 +1586,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
                 // A measurement in dB enables the relative row and any other unit enables the
                 // absolute row. The loop stops once both are found.
-                if (measurementValue.MeasureList[0].PowerUnit == PowerUnit.Db)
+                if (measurementValue.MeasureList[0].PowerUnit == PowerUnit.dB)
                 {
                     isMinimumRelativePowerActive = true;
                 }
@@ -1608,7 +1608,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             {
                 var measurementValue = measurement.MeasurementReaderObject as Measurement;
 
-                if (measurementValue.MeasureList[0].PowerUnit == PowerUnit.Db)
+                if (measurementValue.MeasureList[0].PowerUnit == PowerUnit.dB)
                 {
                     isMinimumRelativePowerActive = true;
                 }
@@ -1739,7 +1739,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
         {
             if (defaultOpmThresholdItem.FailValue != null)
             {
-                if (OpmPpmFileProcessing.GetPowerUnitEnumValue(defaultOpmThresholdItem.FailValue.Unit) == Unit.DBm)
+                if (OpmPpmFileProcessing.GetPowerUnitEnumValue(defaultOpmThresholdItem.FailValue.Unit) == Unit.dBm)
                 {
                     // A DisplayPowerUnit of 1 makes the conversion run; any other value leaves the
                     // dBm value as it is. The value is converted first and then the unit text is
@@ -1761,7 +1761,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
         {
             if (defaultOpmThresholdItem.WarningValue != null)
             {
-                if (OpmPpmFileProcessing.GetPowerUnitEnumValue(defaultOpmThresholdItem.WarningValue.Unit) == Unit.DBm)
+                if (OpmPpmFileProcessing.GetPowerUnitEnumValue(defaultOpmThresholdItem.WarningValue.Unit) == Unit.dBm)
                 {
                     if (Properties.Settings.Default.DisplayPowerUnit == 1)
                     {
@@ -1999,7 +1999,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                     {
                                         // A change to the value alone does not change the active
                                         // flag; only IsApply or All also writes ActiveMaxPower.
-                                        if (e.FieldChanged == ThresholdItemFieldChanged.FailValue)
+                                        if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                                         {
                                             measureList.Threshold.FailMaxPower = GetFailValueIndBm(item);
                                         }
@@ -2011,8 +2011,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                     }
                                     else
                                     {
-                                        if (e.FieldChanged == ThresholdItemFieldChanged.FailValue ||
-                                            e.FieldChanged == ThresholdItemFieldChanged.WarningValue)
+                                        if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin ||
+                                            e.FieldChanged == ThresholdItemFieldChanged.WarningOrIsApplyMax)
                                         {
                                             measureList.Threshold.FailMinPower = GetFailValueIndBm(item);
                                             measureList.Threshold.WarningMinPower = GetWarningValueIndBm(item);
@@ -2079,9 +2079,9 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                     {
                                         if (relativeItem.Name == Resource.MinimumPower)
                                         {
-                                            if (measureList.PowerUnit == PowerUnit.DBm)
+                                            if (measureList.PowerUnit == PowerUnit.dBm)
                                             {
-                                                if (e.FieldChanged == ThresholdItemFieldChanged.FailValue)
+                                                if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                                                 {
                                                     measureList.Threshold.FailMinPower = GetFailValueIndBm(relativeItem);
                                                 }
@@ -2101,9 +2101,9 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                         }
                                         else // When Relative min Power is selected
                                         {
-                                            if (measureList.PowerUnit == PowerUnit.Db)
+                                            if (measureList.PowerUnit == PowerUnit.dB)
                                             {
-                                                if (e.FieldChanged == ThresholdItemFieldChanged.FailValue)
+                                                if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                                                 {
                                                     measureList.Threshold.FailMinPower = Convert.ToSingle(relativeItem.FailValue.Value);
                                                     measureList.Threshold.ActiveMinPower = true;
@@ -2185,7 +2185,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             if (threshold.FailValue != null && !Double.IsNaN((double)threshold.FailValue.Value)
                                             && !Double.IsInfinity((double)threshold.FailValue.Value))
             {
-                failValueInCerrentSelectedUnit = Convert.ToSingle(Ralsanex.Kernos.Convert.ToUnit((double)threshold.FailValue.Value, OpmPpmFileProcessing.GetPowerUnitEnumValue(threshold.FailValue.Unit), Unit.DBm));
+                failValueInCerrentSelectedUnit = Convert.ToSingle(Ralsanex.Kernos.Convert.ToUnit((double)threshold.FailValue.Value, OpmPpmFileProcessing.GetPowerUnitEnumValue(threshold.FailValue.Unit), Unit.dBm));
             }
 
             return failValueInCerrentSelectedUnit;
@@ -2198,7 +2198,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             if (threshold.WarningValue != null && !Double.IsNaN((double)threshold.WarningValue.Value)
                                                && !Double.IsInfinity((double)threshold.WarningValue.Value))
             {
-                warningValueInCerrentSelectedUnit = Convert.ToSingle(Ralsanex.Kernos.Convert.ToUnit((double)threshold.WarningValue.Value, OpmPpmFileProcessing.GetPowerUnitEnumValue(threshold.WarningValue.Unit), Unit.DBm));
+                warningValueInCerrentSelectedUnit = Convert.ToSingle(Ralsanex.Kernos.Convert.ToUnit((double)threshold.WarningValue.Value, OpmPpmFileProcessing.GetPowerUnitEnumValue(threshold.WarningValue.Unit), Unit.dBm));
             }
 
             return warningValueInCerrentSelectedUnit;

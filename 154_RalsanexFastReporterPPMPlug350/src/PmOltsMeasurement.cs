@@ -47,7 +47,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
         public ThresholdItemCollection CustomThresholds { get; set; } = new ThresholdItemCollection();
 
-        public MeasurementDirection Direction { get; set; } = MeasurementDirection.Bidirectional;
+        public MeasurementDirection Direction { get; set; } = MeasurementDirection.Bidir;
 
         public FieldOfApplication FieldOfApplication { get; set; }
 
@@ -68,7 +68,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
         public MeasurementWindowInfo MeasurementWindowInfo { get; set; }
 
-        public Verdict Status { get; set; } = Verdict.NONE;
+        public Verdict Status { get; set; } = Verdict.None;
         public bool SelectMeasurementWithFileSelection { get; set; } = true;
 
         public CustomPropertiesCollection CustomProperties { get; } = new CustomPropertiesCollection();
@@ -84,7 +84,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             this.FieldOfApplication = FieldOfApplication.DataCom;
             this.FilterInfo = new Dictionary<string, List<string>>();
             this.pmFormatter = OpmPpmOlmFileProcessing.GetPmFormatter();
-            this.Direction = MeasurementDirection.AtoB;
+            this.Direction = MeasurementDirection.AB;
 
             // BuildMeasurementData runs before BuildInitialData. It sets isFiberCommentMerged
             // while building the comment field, and the filter lists it fills are attached to
@@ -351,16 +351,16 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 switch (result.PassFail)
                 {
                     case PassFail.Pass:
-                        this.Status = Verdict.PASSED;
+                        this.Status = Verdict.Pass;
                         measureState = MeasureState.Pass;
                         break;
                     case PassFail.Fail:
-                        this.Status = Verdict.FAILED;
+                        this.Status = Verdict.Fail;
                         measureState = MeasureState.Fail;
                         break;
                     // Any outcome other than Pass or Fail maps to NONE/Unknown.
                     default:
-                        this.Status = Verdict.NONE;
+                        this.Status = Verdict.None;
                         measureState = MeasureState.Unknown;
                         break;
                 }
@@ -379,7 +379,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // Reset first so that a measure with no readable thresholds ends as NONE rather than
             // keeping an earlier verdict. With an empty list, SetVerdict leaves this value in
             // place.
-            this.Status = Verdict.NONE;
+            this.Status = Verdict.None;
             List<Verdict> currentState = new List<Verdict>();
             if (pmMeasure != null)
             {
@@ -449,21 +449,21 @@ namespace Ralsanex.FastReporter.PPMPlug350
         /// </summary>
         private void SetVerdict(List<Verdict> result)
         {
-            if (result.Contains(Verdict.FAILED))
+            if (result.Contains(Verdict.Fail))
             {
-                this.Status = Verdict.FAILED;
+                this.Status = Verdict.Fail;
             }
-            else if (result.Contains(Verdict.UNTESTED))
+            else if (result.Contains(Verdict.NotTested))
             {
-                this.Status = Verdict.UNTESTED;
+                this.Status = Verdict.NotTested;
             }
-            else if (result.Contains(Verdict.PASSED))
+            else if (result.Contains(Verdict.Pass))
             {
-                this.Status = Verdict.PASSED;
+                this.Status = Verdict.Pass;
             }
-            else if (result.Contains(Verdict.NONE))
+            else if (result.Contains(Verdict.None))
             {
-                this.Status = Verdict.NONE;
+                this.Status = Verdict.None;
             }
 
             // The job verdict is always synchronised, including when Status was left unchanged.
@@ -698,7 +698,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 newRow[Resource.Wavelength] = Convert.ToUnit(
                     pMMeasureData.Wavelength,
                     Unit.Nanometer,
-                    Unit.NanometerVacuum);
+                    Unit.Nanometer);
 
                 // If the power cannot be formatted, the power cell stays empty but the row is
                 // still added with its verdict.
@@ -887,7 +887,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 wavelength);
 
             maximumPowerThreshold.Identifier = this.MeasurementWindowInfo.MeasurementId.DisplayValue + this.TestFile.FileName;
-            maximumPowerThreshold.UnitType = UnitType.Opm;
+            maximumPowerThreshold.UnitType = UnitType.PowerUnit;
             this.MeasurementThresholds.Add(maximumPowerThreshold);
 
             ThresholdItem minimumPowerThreshold = this.CreateMinimumPowerThresholdItem(
@@ -896,7 +896,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 wavelength);
 
             minimumPowerThreshold.Identifier = this.MeasurementWindowInfo.MeasurementId.DisplayValue + this.TestFile.FileName;
-            minimumPowerThreshold.UnitType = UnitType.Opm;
+            minimumPowerThreshold.UnitType = UnitType.PowerUnit;
             this.MeasurementThresholds.Add(minimumPowerThreshold);
         }
 
@@ -982,8 +982,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 rangeField,
                 null,
                 wavelength,
-                ThresholdComparator.GreaterThan,
-                ThresholdType.Power,
+                ThresholdComparator.GreaterThen,
+                ThresholdType.Basic,
                 false,
                 "nm");
 
@@ -1071,8 +1071,8 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 recordRangeField,
                 null,
                 wavelength,
-                ThresholdComparator.LessThan,
-                ThresholdType.Power,
+                ThresholdComparator.LessThen,
+                ThresholdType.Basic,
                 false,
                 "nm");
 
@@ -1700,11 +1700,11 @@ namespace Ralsanex.FastReporter.PPMPlug350
                             {
                                 if (resultRow.PassFail == PassFail.Pass)
                                 {
-                                    measurementWinOltsFilterField.SetVerdict(Verdict.PASSED);
+                                    measurementWinOltsFilterField.SetVerdict(Verdict.Pass);
                                 }
                                 else if (resultRow.PassFail == PassFail.Fail)
                                 {
-                                    measurementWinOltsFilterField.SetVerdict(Verdict.FAILED);
+                                    measurementWinOltsFilterField.SetVerdict(Verdict.Fail);
                                 }
                             }
                         }
@@ -2092,11 +2092,11 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     // previous text in place.
                     switch (this.Direction)
                     {
-                        case MeasurementDirection.AtoB:
+                        case MeasurementDirection.AB:
                             this.MeasurementWindowInfo.Direction.Value = "A->B";
                             this.TestFile.FileWindowInfo.Direction.Value = "A->B";
                             break;
-                        case MeasurementDirection.BtoA:
+                        case MeasurementDirection.BA:
                             this.MeasurementWindowInfo.Direction.Value = "B->A";
                             this.TestFile.FileWindowInfo.Direction.Value = "B->A";
                             break;
@@ -2207,7 +2207,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             this.MeasurementWindowInfo.Status.Value = OpmPpmFileProcessing.GetStatus(this.Status);
             // The file status is reset before asking the file to recompute it. Files that do not
             // implement ITestFileStatus therefore show NONE.
-            this.TestFile.Status = Verdict.NONE;
+            this.TestFile.Status = Verdict.None;
             if (this.TestFile is ITestFileStatus)
             {
                 ((ITestFileStatus)this.TestFile).SetFileStatus();

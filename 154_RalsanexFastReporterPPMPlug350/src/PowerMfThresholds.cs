@@ -135,7 +135,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 // must match a Unit member name exactly or Enum.Parse throws.
                 if (thresholdUnit == "µW")
                 {
-                    fromUnit = Unit.Microwatt;
+                    fromUnit = Unit.uW;
                     isUW = true;
                 }
                 else

@@ -82,9 +82,9 @@ using Ralsanex.PPM350C.DataStorageReader;
                 SetFileType();
                 // A bidirectional request is stored as A to B. The shown code keeps no other
                 // bidirectional handling.
-                if (fileDirection == MeasurementDirection.BiDirectional)
+                if (fileDirection == MeasurementDirection.Bidir)
                 {
-                    fileDirection = MeasurementDirection.AToB;
+                    fileDirection = MeasurementDirection.AB;
                 }
                 this.Direction = fileDirection;
                 // InitFileWindowInfo reads Measurements, which is still empty here, so the
@@ -338,7 +338,7 @@ using Ralsanex.PPM350C.DataStorageReader;
             // caller.
             if (measure.Threshold.ActiveMinPower)
             {
-                if (measure.PowerUnit == PowerUnit.Dbm)
+                if (measure.PowerUnit == PowerUnit.dBm)
                 {
                     // In dBm the absolute power is compared. A value equal to FailMinPower passes,
                     // which differs from the inclusive lower bound used for PPM readings.
@@ -352,7 +352,7 @@ using Ralsanex.PPM350C.DataStorageReader;
                     }
                 }
 
-                if (measure.PowerUnit == PowerUnit.Dblo)
+                if (measure.PowerUnit == PowerUnit.dB)
                 {
                     // In relative units the relative power is compared against the same
                     // FailMinPower threshold.
@@ -455,7 +455,7 @@ using Ralsanex.PPM350C.DataStorageReader;
         /// <returns></returns>
         private Verdict GetMeasurementStatus(int measurementIndex)
         {
-            Verdict status = Verdict.NotSet;
+            Verdict status = Verdict.None;
 
             // Scans the readings of one measurement: the first Fail returns Fail at once, Warning
             // overrides any earlier verdict, and Pass only upgrades NotSet. An Unused reading
@@ -484,7 +484,7 @@ using Ralsanex.PPM350C.DataStorageReader;
 
                         break;
                     case MeasureStatus.Unused:
-                        status = Verdict.NotSet;
+                        status = Verdict.None;
                         break;
                 }
             }
@@ -501,7 +501,7 @@ using Ralsanex.PPM350C.DataStorageReader;
             // File-wide verdict over every reading of every measurement: the first Fail returns
             // immediately, Warning outranks Pass, and Unused never lowers an earlier Pass or
             // Warning. If all readings are Unused, or the file has none, the verdict stays NotSet.
-            Verdict status = Verdict.NotSet;
+            Verdict status = Verdict.None;
 
             // For example, readings Pass, Unused, Warning give Warning, and Unused, Pass give
             // Pass.
@@ -538,7 +538,7 @@ using Ralsanex.PPM350C.DataStorageReader;
                                 default:
                                     if (status != Verdict.Pass)
                                     {
-                                        status = Verdict.NotSet;
+                                        status = Verdict.None;
                                     }
 
                                     break;
@@ -672,7 +672,7 @@ using Ralsanex.PPM350C.DataStorageReader;
         /// <value>
         /// The status.
         /// </value>
-        public Verdict Status { get; set; } = Verdict.NotSet;
+        public Verdict Status { get; set; } = Verdict.None;
 
         /// <summary>
         /// Gets or sets the type of the file.
@@ -730,7 +730,7 @@ using Ralsanex.PPM350C.DataStorageReader;
         /// <value>
         /// The matching priority.
         /// </value>
-        public Ralsanex.FastReporter.ContractLayer.Enums.MatchingPriority MatchingPriority { get; set; } = Ralsanex.FastReporter.ContractLayer.Enums.MatchingPriority.NotSupported;
+        public Ralsanex.FastReporter.ContractLayer.Enums.MatchingPriority MatchingPriority { get; set; } = Ralsanex.FastReporter.ContractLayer.Enums.MatchingPriority.NoPriority;
 
         /// <summary>
         /// Gets or sets a value indicating whether this instance is direction change supported.

@@ -95,7 +95,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             Direction = testFile.Direction;
             Status = GetMeasurementStatus(measurement);
             MeasurementReaderObject = measurement;
-            FieldOfApplication = FieldOfApplication.FieldOfApplicationFttx;
+            FieldOfApplication = FieldOfApplication.Fttx;
             BuildMeasurementWindowInfo(measurement);
             BuildFilterInfo();
             BuildMeasurementData();
@@ -163,12 +163,12 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     var direction = (MeasurementDirection)field.Value;
                     TestFile.Direction = direction;
                     Direction = direction;
-                    if (Direction == MeasurementDirection.AtoB)
+                    if (Direction == MeasurementDirection.AB)
                     {
                         MeasurementWindowInfo.Direction.Value = "A->B";
                         TestFile.FileWindowInfo.Direction.Value = "A->B";
                     }
-                    else if (Direction == MeasurementDirection.BtoA)
+                    else if (Direction == MeasurementDirection.BA)
                     {
                         MeasurementWindowInfo.Direction.Value = "B->A";
                         TestFile.FileWindowInfo.Direction.Value = "B->A";
@@ -634,7 +634,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 Field field;
                 // Powers outside the meter range show the localized low/high text instead of a
                 // number.
-                if (measure.PowerStatus == PowerStatus.Ok)
+                if (measure.PowerStatus == PowerStatus.Normal)
                 {
                     // float.Equals treats NaN as equal to NaN, unlike ==, so a missing power value
                     // shows as an empty cell.
@@ -976,7 +976,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                 // The window field key is fixed to the 1310 nm upstream entry,
                                 // whatever the wavelength that matched.
                                 Field upstream = ((DockWindowInfo)ppmMeasurement.MeasurementWindowInfo).PlugSpecificFields["Upstream_1310"];
-                                upstream.Value = measure.PowerStatus == PowerStatus.Ok
+                                upstream.Value = measure.PowerStatus == PowerStatus.Normal
                                     ? OpmPpmFileProcessing.GetPowerWithUnit(measure.Power)
                                     : OpmPpmFileProcessing.GetLowHighPowerMultiLingualString(measure.PowerStatus);
                             }
@@ -989,7 +989,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                 ((PpmDataFile)ppmMeasurement.TestFile.DataReaderObject).UpdateMeasureWithNewCF(measure, correctionFactorValue, measurement.Unit.Model,
                                     wavelength);
                                 Field downstream = ((DockWindowInfo)ppmMeasurement.MeasurementWindowInfo).PlugSpecificFields["Downstream_1490"];
-                                downstream.Value = measure.PowerStatus == PowerStatus.Ok
+                                downstream.Value = measure.PowerStatus == PowerStatus.Normal
                                     ? OpmPpmFileProcessing.GetPowerWithUnit(measure.Power)
                                     : OpmPpmFileProcessing.GetLowHighPowerMultiLingualString(measure.PowerStatus);
                             }
@@ -1002,7 +1002,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                                 ((PpmDataFile)ppmMeasurement.TestFile.DataReaderObject).UpdateMeasureWithNewCF(measure, correctionFactorValue, measurement.Unit.Model,
                                     wavelength);
                                 Field video = ((DockWindowInfo)ppmMeasurement.MeasurementWindowInfo).PlugSpecificFields["Video_1550"];
-                                video.Value = measure.PowerStatus == PowerStatus.Ok
+                                video.Value = measure.PowerStatus == PowerStatus.Normal
                                     ? OpmPpmFileProcessing.GetPowerWithUnit(measure.Power)
                                     : OpmPpmFileProcessing.GetLowHighPowerMultiLingualString(measure.PowerStatus);
                             }
@@ -1026,19 +1026,19 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 var wavelength = OpmPpmFileProcessing.WavelengthToNanoMeters(measure.WavelengthDouble).ToString(CultureInfo.InvariantCulture);
                 if (Constants.Upstream.Contains(wavelength))
                 {
-                    ((DockWindowInfo)ppmMeasurement.MeasurementWindowInfo).PlugSpecificFields["Upstream_" + wavelength].Value = measure.PowerStatus == PowerStatus.Ok
+                    ((DockWindowInfo)ppmMeasurement.MeasurementWindowInfo).PlugSpecificFields["Upstream_" + wavelength].Value = measure.PowerStatus == PowerStatus.Normal
                         ? OpmPpmFileProcessing.GetPowerWithUnit(measure.Power)
                         : OpmPpmFileProcessing.GetLowHighPowerMultiLingualString(measure.PowerStatus);
                 }
                 else if (Constants.Downstream.Contains(wavelength))
                 {
-                    ((DockWindowInfo)ppmMeasurement.MeasurementWindowInfo).PlugSpecificFields["Downstream_" + wavelength].Value = measure.PowerStatus == PowerStatus.Ok
+                    ((DockWindowInfo)ppmMeasurement.MeasurementWindowInfo).PlugSpecificFields["Downstream_" + wavelength].Value = measure.PowerStatus == PowerStatus.Normal
                         ? OpmPpmFileProcessing.GetPowerWithUnit(measure.Power)
                         : OpmPpmFileProcessing.GetLowHighPowerMultiLingualString(measure.PowerStatus);
                 }
                 else if (Constants.Video.Contains(wavelength))
                 {
-                    ((DockWindowInfo)ppmMeasurement.MeasurementWindowInfo).PlugSpecificFields["Video_" + wavelength].Value = measure.PowerStatus == PowerStatus.Ok
+                    ((DockWindowInfo)ppmMeasurement.MeasurementWindowInfo).PlugSpecificFields["Video_" + wavelength].Value = measure.PowerStatus == PowerStatus.Normal
                         ? OpmPpmFileProcessing.GetPowerWithUnit(measure.Power)
                         : OpmPpmFileProcessing.GetLowHighPowerMultiLingualString(measure.PowerStatus);
                 }
@@ -1182,11 +1182,11 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 };
                 Field applyMax = new Field("Is Apply", measure.Threshold.ActiveMaxPower, true);
                 ThresholdItem maxPower = new ThresholdItem(Resource.MaximumPower, thresholdItemPredefinedThresholdName, applyMax, failMax, warningMax,
-                    OpmPpmFileProcessing.WavelengthToNanoMeters(measure.WavelengthDouble), ThresholdComparator.GreaterThan, ThresholdType.Normal, false,
+                    OpmPpmFileProcessing.WavelengthToNanoMeters(measure.WavelengthDouble), ThresholdComparator.GreaterThen, ThresholdType.Basic, false,
                     GetWavelengthSuffix(measure.MeasureType))
                 {
                     Identifier = MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName,
-                    UnitType = UnitType.Power,
+                    UnitType = UnitType.PowerUnit,
                 };
                 MeasurementThresholds.Add(maxPower);
                 failUnitString = string.Empty;
@@ -1205,11 +1205,11 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 };
                 Field applyMin = new Field("Is Apply", measure.Threshold.ActiveMinPower, true);
                 ThresholdItem minPower = new ThresholdItem(Resource.MinimumPower, thresholdItemPredefinedThresholdName, applyMin, failMin, warningMin,
-                    OpmPpmFileProcessing.WavelengthToNanoMeters(measure.WavelengthDouble), ThresholdComparator.LessThanOrEqual, ThresholdType.Normal, false,
+                    OpmPpmFileProcessing.WavelengthToNanoMeters(measure.WavelengthDouble), ThresholdComparator.LessThenEqual, ThresholdType.Basic, false,
                     GetWavelengthSuffix(measure.MeasureType))
                 {
                     Identifier = MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName,
-                    UnitType = UnitType.Power
+                    UnitType = UnitType.PowerUnit
                 };
                 MeasurementThresholds.Add(minPower);
                 if (thresholdItemPredefinedThresholdName == "Custom from file" && CustomThresholds != null)
@@ -1403,7 +1403,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     continue;
                 }
 
-                var powerString = measure.PowerStatus == PowerStatus.Ok ? OpmPpmFileProcessing.GetPowerWithUnit(measure.Power) : OpmPpmFileProcessing.GetLowHighPowerMultiLingualString(measure.PowerStatus);
+                var powerString = measure.PowerStatus == PowerStatus.Normal ? OpmPpmFileProcessing.GetPowerWithUnit(measure.Power) : OpmPpmFileProcessing.GetLowHighPowerMultiLingualString(measure.PowerStatus);
                 switch (measure.MeasureType)
                 {
                     case MeasureType.Upstream:

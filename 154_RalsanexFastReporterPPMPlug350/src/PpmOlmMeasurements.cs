@@ -311,13 +311,13 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // MeasurementWindowInfo must exist before thresholds are built. BuildMeasurementData
             // builds the window first for this reason.
             maximumPowerThreshold.Identifier = MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName;
-            maximumPowerThreshold.UnitType = UnitType.PowerMeasurement;
+            maximumPowerThreshold.UnitType = UnitType.PowerUnit;
             MeasurementThresholds.Add(maximumPowerThreshold);
 
             var minimumPowerThreshold = CreateMinimumPowerThresholdItem(pmFormatter, predefinedThresholdName, threshold,
                 wavelength);
             minimumPowerThreshold.Identifier = MeasurementWindowInfo.MeasurementId.DisplayValue + TestFile.FileName;
-            minimumPowerThreshold.UnitType = UnitType.PowerMeasurement;
+            minimumPowerThreshold.UnitType = UnitType.PowerUnit;
             MeasurementThresholds.Add(minimumPowerThreshold);
         }
 
@@ -366,7 +366,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             var applicability = new Field("Is Apply", isMaximumThresholdApplicable, true);
             // With LessEqual, the measured power passes while it is at or below this maximum.
             var thresholdItem = new ThresholdItem(thresholdItemCaption, predefinedThresholdName, applicability, maxMinPowers, null,
-                wavelength, ThresholdComparator.LessEqual, ThresholdType.Lower, false, "nm");
+                wavelength, ThresholdComparator.LessThenEqual, ThresholdType.Basic, false, "nm");
             // The suffix is only set for the PPM type; other types keep the item's default suffix.
             if (MeasurementType == "PPM")
             {
@@ -418,7 +418,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             var applicability = new Field("Is Apply", isMinimumThresholdApplicable, true);
             // With GreaterEqual, the measured power passes while it is at or above this minimum.
             var thresholdItem = new ThresholdItem(captionMinimumPower, predefinedThresholdName, applicability, maxMinPowers, null,
-                wavelength, ThresholdComparator.GreaterEqual, ThresholdType.Lower, false, "nm");
+                wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Basic, false, "nm");
             if (MeasurementType == "PPM")
             {
                 thresholdItem.WaveLengthSuffix = GetWavelengthSuffix(wavelength);
@@ -540,7 +540,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                     dataRow[Properties.Resource.Power + "_Verdict"] = verdict;
                     // No PON standard is shown as an empty cell rather than the enum name.
                     dataRow[Common.Properties.Resources.Technology] =
-                        measureData.PonStandard == PonStandard.PonStandardNone ?
+                        measureData.PonStandard == PonStandard.None ?
                         string.Empty : measureData.PonStandard.ToString();
                 }
                 ppmResultTable.Rows.Add(dataRow);
@@ -897,12 +897,12 @@ namespace Ralsanex.FastReporter.PPMPlug350
                         Direction = (MeasurementDirection)field.Value;
                         // Only AtoB and BtoA update the window texts; any other value changes the
                         // properties but leaves the displayed text unchanged.
-                        if (Direction == MeasurementDirection.AtoB)
+                        if (Direction == MeasurementDirection.AB)
                         {
                             MeasurementWindowInfo.Direction.Value = "A->B";
                             TestFile.FileWindowInfo.Direction.Value = "A->B";
                         }
-                        else if (Direction == MeasurementDirection.BtoA)
+                        else if (Direction == MeasurementDirection.BA)
                         {
                             MeasurementWindowInfo.Direction.Value = "B->A";
                             TestFile.FileWindowInfo.Direction.Value = "B->A";
@@ -1440,7 +1440,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
 
             // One technology field is added per distinct wavelength, after all power fields. No
             // PON standard gives an empty value, which is left out of the filter.
-            var techologyField = wavelengthPonStandard.Select(wavelengthPonStandard => CreateFieldAndAddFilterString(Common.Properties.Resources.Technology + "_" + wavelengthPonStandard.Key, wavelengthPonStandard.Key + " nm " + Common.Properties.Resources.Technology, wavelengthPonStandard.Value.Equals(PonStandard.PonStandardNone) ? string.Empty : wavelengthPonStandard.Value.ToString()));
+            var techologyField = wavelengthPonStandard.Select(wavelengthPonStandard => CreateFieldAndAddFilterString(Common.Properties.Resources.Technology + "_" + wavelengthPonStandard.Key, wavelengthPonStandard.Key + " nm " + Common.Properties.Resources.Technology, wavelengthPonStandard.Value.Equals(PonStandard.None) ? string.Empty : wavelengthPonStandard.Value.ToString()));
             foreach (var item in techologyField)
             {
                 fields.Add(item);

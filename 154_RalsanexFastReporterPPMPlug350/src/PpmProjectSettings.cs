@@ -192,7 +192,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // The item is keyed to the first entry of Constants.Video, parsed as a number, and
             // compared with LessThan so readings below the limit fail.
             return new ThresholdItem(Resource.MinimumPower, "ONT", isApplyField, failValueField, warningValueField,
-                Convert.ToDouble(Constants.Video[0]), ThresholdComparator.LessThan, ThresholdType.Measurement, false, GetWavelengthSuffix(MeasureType.Video));
+                Convert.ToDouble(Constants.Video[0]), ThresholdComparator.LessThen, ThresholdType.Basic, false, GetWavelengthSuffix(MeasureType.Video));
         }
 
         /// <summary>
@@ -208,7 +208,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             Field isApplyField = new Field("Is Apply", defaultIsApply, true);
 
             return new ThresholdItem(Resource.MaximumPower, "ONT", isApplyField, failValueField, warningValueField,
-                Convert.ToDouble(Constants.Video[0]), ThresholdComparator.GreaterThan, ThresholdType.Measurement, false, GetWavelengthSuffix(MeasureType.Video));
+                Convert.ToDouble(Constants.Video[0]), ThresholdComparator.GreaterThen, ThresholdType.Basic, false, GetWavelengthSuffix(MeasureType.Video));
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             // The OLT items use the downstream wavelength and suffix, while the ONT items use
             // upstream.
             return new ThresholdItem(Resource.MinimumPower, "ONT", isApplyField, failValueField, warningValueField,
-                Convert.ToDouble(Constants.Downstream[0]), ThresholdComparator.LessThan, ThresholdType.Measurement, false, GetWavelengthSuffix(MeasureType.Downstream));
+                Convert.ToDouble(Constants.Downstream[0]), ThresholdComparator.LessThen, ThresholdType.Basic, false, GetWavelengthSuffix(MeasureType.Downstream));
         }
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             Field isApplyField = new Field("Is Apply", defaultIsApply, true);
 
             return new ThresholdItem(Resource.MaximumPower, "ONT", isApplyField, failValueField, warningValueField,
-                Convert.ToDouble(Constants.Downstream[0]), ThresholdComparator.GreaterThan, ThresholdType.Measurement, false, GetWavelengthSuffix(MeasureType.Downstream));
+                Convert.ToDouble(Constants.Downstream[0]), ThresholdComparator.GreaterThen, ThresholdType.Basic, false, GetWavelengthSuffix(MeasureType.Downstream));
         }
 
         /// <summary>
@@ -265,7 +265,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
                 ValueRange.PpmMinimumPower.MaxAllowedValue, 0d);
             var isApplyField = new Field("Is Apply", defaultIsApply, true);
 
-            return new ThresholdItem(Resource.MinimumPower, "ONT", isApplyField, failValueField, warningValueField, Convert.ToDouble(Constants.Upstream[0]), ThresholdComparator.LessThan, ThresholdType.Measurement, false, GetWavelengthSuffix(MeasureType.Upstream));
+            return new ThresholdItem(Resource.MinimumPower, "ONT", isApplyField, failValueField, warningValueField, Convert.ToDouble(Constants.Upstream[0]), ThresholdComparator.LessThen, ThresholdType.Basic, false, GetWavelengthSuffix(MeasureType.Upstream));
         }
 
         /// <summary>
@@ -284,7 +284,7 @@ namespace Ralsanex.FastReporter.PPMPlug350
             Field isApplyField = new Field("Is Apply", defaultIsApply, true);
 
             return new ThresholdItem(Resource.MaximumPower, "ONT", isApplyField, failValueField, warningValueField,
-                Convert.ToDouble(Constants.Upstream[0]), ThresholdComparator.GreaterThan, ThresholdType.Measurement, false, GetWavelengthSuffix(MeasureType.Upstream));
+                Convert.ToDouble(Constants.Upstream[0]), ThresholdComparator.GreaterThen, ThresholdType.Basic, false, GetWavelengthSuffix(MeasureType.Upstream));
         }
 
         /// <summary>

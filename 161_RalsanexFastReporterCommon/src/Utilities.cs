@@ -31,6 +31,13 @@ namespace Ralsanex.FastReporter.Common
     /// </summary>
     public static class Utilities
     {
+        /// <summary>
+        /// The field of application whose support (IApplicationSetting.SupportedFoa) turns on the power meter features
+        /// of the OLTS/OPM files (the PPM/OPM plug-in, 154, names an OLTS file with OPM results "OLTS, OPM" only then):
+        /// the FTTx (PON power) field.
+        /// </summary>
+        public const FieldOfApplication OpticalFeatures = FieldOfApplication.Fttx;
+
         #region Support Methods
 
         /// <summary>

@@ -46,8 +46,8 @@ namespace Ralsanex.Mxp.Module.Oltsx
         {
             get
             {
-                // Reads as Unit.NA when the field has never been set.
-                return GetField(EOltsxMetadataField.FasTesTReferenceUnit, Unit.NA);
+                // Reads as Unit.None when the field has never been set.
+                return GetField(EOltsxMetadataField.FasTesTReferenceUnit, Unit.None);
             }
             set
             {
@@ -99,11 +99,11 @@ namespace Ralsanex.Mxp.Module.Oltsx
                 settings.TryGetValue("fastestreferenceunit", out value);
                 // A null value maps to NA. A non-null value must unbox to Unit, otherwise an
                 // InvalidCastException is thrown.
-                FasTesTReferenceUnit = value != null ? (Unit)value : Unit.NA;
+                FasTesTReferenceUnit = value != null ? (Unit)value : Unit.None;
             }
             else
             {
-                FasTesTReferenceUnit = Unit.NA;
+                FasTesTReferenceUnit = Unit.None;
             }
         }
 

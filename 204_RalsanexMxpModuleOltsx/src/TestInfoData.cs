@@ -85,9 +85,9 @@ namespace Ralsanex.Mxp.Module.Oltsx
             // Values other than Co and Pr, including new ones, are labelled "Unspecified".
             switch (mainUnitCloserTo)
             {
-                case PonUnitCloserTo.Co:
+                case PonUnitCloserTo.CO:
                     return "CO";
-                case PonUnitCloserTo.Pr:
+                case PonUnitCloserTo.Premises:
                     return "Pr";
                 default:
                     return "Unspecified";

@@ -13,7 +13,5 @@ namespace Ralsanex.Oltsx
         // The names the PPM plug-in (154) compares a fiber verdict with.
         Passed = Pass,
         Failed = Fail,
-        // The name the OLTS MXP summary (204) gives a status with no threshold.
-        None = Unknown,
     }
 }

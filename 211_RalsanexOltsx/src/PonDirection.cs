@@ -8,7 +8,5 @@ namespace Ralsanex.Oltsx
         Unspecified,
         Upstream,
         Downstream,
-        // The name the OLTS MXP summary (204) tests a non-PON wavelength with.
-        None = Unspecified,
     }
 }

@@ -8,8 +8,6 @@ namespace Ralsanex.Oltsx
         Unspecified = 0,
         CO,
         Premises,
-        // The names the OLTS MXP summary (204) uses; the main unit at the premises is the B side.
-        None = Unspecified, Co = CO, Pr = Premises, B = Premises,
         // The names of the OLTS controls (212).
         NotSpecified = Unspecified, CentralOffice = CO,
     }

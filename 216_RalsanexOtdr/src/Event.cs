@@ -35,6 +35,7 @@ namespace Ralsanex.Otdr
 
         /// <summary>Free data a caller attaches to the event (the simulator's element tags); not saved.</summary>
         [XmlIgnore]
+        [field: NonSerialized]
         public object Tag { get; set; }
 
         public virtual object Clone()

@@ -30,6 +30,7 @@ namespace Ralsanex.Otdr
     {
         /// <summary>Free data a caller attaches to the sub-event, as to its physical event; not saved.</summary>
         [XmlIgnore]
+        [field: NonSerialized]
         public object Tag { get; set; }
     }
 

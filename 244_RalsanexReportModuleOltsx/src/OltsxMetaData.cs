@@ -10,7 +10,7 @@ namespace Ralsanex.Report.Module.Oltsx
     {
         public Unit FasTesTReferenceUnit
         {
-            get { return GetField("FasTesTReferenceUnit", Unit.NA); }
+            get { return GetField("FasTesTReferenceUnit", Unit.None); }
             set { SetField("FasTesTReferenceUnit", value); }
         }
     }

@@ -45,7 +45,7 @@ namespace DevComponents.DotNetBar
         public bool TabsVisible { get => strip.Visible; set => strip.Visible = value; }
         public Font TabFont { get; set; }
         public Font SelectedTabFont { get; set; }
-        public bool ControlBox { get; set; }
+        public SuperTabControlBox ControlBox { get; } = new SuperTabControlBox();
         public eTabItemColor TabItemColor { get; set; }
         public int SelectedTabIndex
         {

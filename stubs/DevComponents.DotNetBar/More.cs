@@ -196,6 +196,13 @@ namespace DevComponents.DotNetBar
     /// <summary>A system caption item (minimize, maximize, close) of the ribbon's caption.</summary>
     public class SystemCaptionItem : BaseItem { }
 
+    /// <summary>The menu and close boxes at the end of a super tab strip (items the designers name and list).</summary>
+    public class SuperTabControlBox : BaseItem
+    {
+        public BaseItem MenuBox { get; } = new BaseItem();
+        public BaseItem CloseBox { get; } = new BaseItem();
+    }
+
     public partial class SuperTabControl
     {
         public ImageList ImageList { get; set; }

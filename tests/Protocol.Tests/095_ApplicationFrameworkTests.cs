@@ -1,10 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using Castle.Facilities.TypedFactory;
+using Castle.MicroKernel.Registration;
 using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Application.Framework;
 using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Application.Report;
+using Ralsanex.Protocol.Application.UI;
+using Ralsanex.Protocol.CastleWindsorIntegration;
 using Ralsanex.Protocol.Client.Framework;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;
 using Xunit;
@@ -121,6 +126,31 @@ namespace Protocol.Tests
             distribution.Deliver(models.DbShellInitializationSettingsID);
 
             Assert.Equal(new[] { true, false }, asks);
+        }
+
+        private sealed class ReportForm : IGenerateReportFormGetterLayoutParam
+        {
+            public ICloseWorkspaceForm GenerateReportForm { get { return null; } }
+            public UnitPresentationGroupID ReportUnitPresentationGroupID { get { return null; } }
+            public Image ReportToolBarItemIcon { get { return null; } }
+            public string ReportToolBarItemText { get { return "Report"; } }
+        }
+
+        [Fact]
+        public void PageFolderItemLayoutParamFactoryGivesTheReportFormByTypeAndThePagesByName()
+        {
+            var reportForm = new ReportForm();
+            using (var workContext = new WindsorWorkContext(new WindsorWorkContextFactory(), new TypedFactoryFacility()))
+            {
+                workContext.Container.Register(Component.For<IPageFolderItemLayoutParamFactory>().AsFactory(),
+                                               Component.For<PageFolderItemLayoutParam>().Named(ApplicationShellUIInstaller.SETUP_PAGEFOLDER_ITEM_LAYOUTPARAM),
+                                               Component.For<IGenerateReportFormGetterLayoutParam>().Instance(reportForm));
+                var factory = workContext.Container.Resolve<IPageFolderItemLayoutParamFactory>();
+
+                Assert.Same(reportForm, factory.GenerateReportFormLayoutParam);
+                Assert.Same(workContext.Container.Resolve<PageFolderItemLayoutParam>(ApplicationShellUIInstaller.SETUP_PAGEFOLDER_ITEM_LAYOUTPARAM),
+                            factory.GetSetupPageFolderItemLayoutParam());
+            }
         }
     }
 }

@@ -1,3 +1,5 @@
+using Castle.Core;
+using Castle.Facilities.TypedFactory;
 using Castle.MicroKernel;
 using Castle.Windsor;
 using Ralsanex.Kernos.Framework.Core;
@@ -24,6 +26,7 @@ namespace Ralsanex.Protocol.CastleWindsorIntegration
             Guard.ThrowIfParamNull(factory, "factory");
             Parent = parent;
             Container = new WindsorContainer();
+            Container.Kernel.ComponentModelCreated += ResolveByTypeWhereNoComponentHasTheName;
             foreach (var facility in facilities)
             {
                 Container.AddFacility(facility);
@@ -36,6 +39,18 @@ namespace Ralsanex.Protocol.CastleWindsorIntegration
         }
 
         public IWindsorContainer Container { get; private set; }
+
+        /// <summary>
+        /// A typed factory resolves by its return type what no component is named for: a Get... method whose
+        /// name names none, and a property getter (get_..., which the selector reads as a Get... method).
+        /// </summary>
+        private static void ResolveByTypeWhereNoComponentHasTheName(ComponentModel model)
+        {
+            if (model.Implementation == typeof(DefaultTypedFactoryComponentSelector))
+            {
+                model.CustomDependencies["fallbackToResolveByTypeIfNameNotFound"] = true;
+            }
+        }
 
         public IWorkContext Parent { get; private set; }
 

@@ -59,7 +59,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             // Cleared first so that a PPM result from an earlier file can never leak into this
             // load when no PPM parse succeeds.
             this.resultMeasurements = null;
-            LoadFileResult loadFileResult = LoadFileResult.Skipped;
+            LoadFileResult loadFileResult = LoadFileResult.UnrecognizedFile;
             try
             {
                 // The extension only picks the first reader to try. A null path extension or an
@@ -92,18 +92,18 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                 // Skipped and Error both fall through to trying every reader in turn.
                 // Unauthorized, Empty and the success results stop here, so a locked or empty file
                 // is not re-read by the other readers.
-                if (loadFileResult == LoadFileResult.Skipped || loadFileResult == LoadFileResult.Error)
+                if (loadFileResult == LoadFileResult.UnrecognizedFile || loadFileResult == LoadFileResult.RecognizedInvalid)
                 {
                     loadFileResult = this.LoadOtherFiles(filePath, ref testFile, fileDirection);
                 }
             }
             catch (UnauthorizedAccessException)
             {
-                loadFileResult = LoadFileResult.Unauthorized;
+                loadFileResult = LoadFileResult.InSufficientRightsToOpen;
             }
             catch
             {
-                loadFileResult = LoadFileResult.Error;
+                loadFileResult = LoadFileResult.RecognizedInvalid;
             }
             return loadFileResult;
         }
@@ -111,7 +111,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
         public LoadFileResult ReloadFile(string filePath, MeasurementDirection fileDirection, ref ITestFile testFile)
         {
             // It has no meaning with this plugin
-            return LoadFileResult.Skipped;
+            return LoadFileResult.UnrecognizedFile;
         }
 
         private LoadFileResult LoadPxFile(string filePath, MeasurementDirection fileDirection, ref ITestFile testFile)
@@ -131,7 +131,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                 testFile = new PxTestFile(pxData, filePath, fileDirection);
                 if (testFile == null || testFile.Measurements.Count == 0)
                 {
-                    return LoadFileResult.Error;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 testFile.Service.Add(PlugService);
@@ -141,7 +141,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             }
             catch (Exception)
             {
-                return LoadFileResult.Error;
+                return LoadFileResult.RecognizedInvalid;
             }
         }
 
@@ -158,16 +158,16 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             }
             catch (UnauthorizedAccessException)
             {
-                return LoadFileResult.Unauthorized;
+                return LoadFileResult.InSufficientRightsToOpen;
             }
             catch (Exception)
             {
-                return LoadFileResult.Error;
+                return LoadFileResult.RecognizedInvalid;
             }
 
             if (fipData == null)
             {
-                return LoadFileResult.Error;
+                return LoadFileResult.RecognizedInvalid;
             }
 
             bool hasPm = false;
@@ -200,7 +200,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             {
                 // A probe file without any power measurement belongs to another plug-in, so Error
                 // lets the fallback chain continue.
-                return LoadFileResult.Error;
+                return LoadFileResult.RecognizedInvalid;
             }
 
             testFile = testFile != null
@@ -211,7 +211,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             if (testFile.Measurements.Count == 0)
             {
                 testFile = null;
-                return LoadFileResult.Error;
+                return LoadFileResult.RecognizedInvalid;
             }
 
             testFile.Service.Add(PlugService);
@@ -219,7 +219,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             // claim primary ownership, so the plug-in that owns the OSNR data stays primary.
             if (hasOsnr)
             {
-                return LoadFileResult.SuccessWithOtherFilesExisting;
+                return LoadFileResult.LoadedSuccessfully;
             }
 
             testFile.PrimaryPlugService = PlugService;
@@ -230,7 +230,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
         {
             bool fileOtherExists = false;
             bool hasPpm = false;
-            var loadFileResult = LoadFileResult.Error;
+            var loadFileResult = LoadFileResult.RecognizedInvalid;
 
             // The file path to be used is either the regular OLTSX file path, or the path of the
             //  saved iOLTS measurement.
@@ -258,7 +258,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                 {
                     if (oltsData.Measures.Count == 0)
                     {
-                        return LoadFileResult.Empty;
+                        return LoadFileResult.RecognizedInvalid;
                     }
 
                     // Reports whether the file holds power measurements and whether it also holds
@@ -281,7 +281,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
 
                     if (testFile == null || testFile.Measurements.Count == 0)
                     {
-                        loadFileResult = LoadFileResult.Error;
+                        loadFileResult = LoadFileResult.RecognizedInvalid;
                     }
                     else
                     {
@@ -289,7 +289,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                         testFile.PrimaryPlugService = PlugService;
 
                         loadFileResult = (hasPpm || fileOtherExists)
-                            ? LoadFileResult.SuccessWithOtherFilesExisting
+                            ? LoadFileResult.LoadedSuccessfully
                             : LoadFileResult.Success;
                     }
                 }
@@ -351,7 +351,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
 
                           if (fileOtherExists)
                           {
-                            loadFileResult = LoadFileResult.SuccessWithOtherFilesExisting;
+                            loadFileResult = LoadFileResult.LoadedSuccessfully;
                             // When other content exists, the first registered service is made
                             // primary rather than this plug-in.
                             testFile.PrimaryPlugService = testFile.Service[0];
@@ -364,23 +364,23 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                         }
                         else
                         {
-                          loadFileResult = LoadFileResult.Error;
+                          loadFileResult = LoadFileResult.RecognizedInvalid;
                         }
                       }
                     }
                     else
                     {
-                      loadFileResult = LoadFileResult.Error;
+                      loadFileResult = LoadFileResult.RecognizedInvalid;
                     }
                 }
             }
             catch(UnauthorizedAccessException)
             {
-                return LoadFileResult.Unauthorized;
+                return LoadFileResult.InSufficientRightsToOpen;
             }
             catch(Exception)
             {
-                return LoadFileResult.Error;
+                return LoadFileResult.RecognizedInvalid;
             }
 
             return loadFileResult;
@@ -392,19 +392,19 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             // returned Error or Skipped. The chain is PPM, then iOLM, then OLTS, then probe, then
             // PX1. The first reader that claims the file wins.
             var loadResult = this.LoadPpmFile(filePath, ref testFile, fileDirection);
-            if (loadResult == LoadFileResult.Error || loadResult == LoadFileResult.Skipped) // if PPM fails then check OLM
+            if (loadResult == LoadFileResult.RecognizedInvalid || loadResult == LoadFileResult.UnrecognizedFile) // if PPM fails then check OLM
             {
                 loadResult = this.LoadOlmFile(filePath, ref testFile);
             }
-            if (loadResult == LoadFileResult.Error || loadResult == LoadFileResult.Skipped) // if Olm fails then check OLTS
+            if (loadResult == LoadFileResult.RecognizedInvalid || loadResult == LoadFileResult.UnrecognizedFile) // if Olm fails then check OLTS
             {
                 loadResult = this.LoadOltsFile(filePath, ref testFile, fileDirection);
             }
-            if (loadResult == LoadFileResult.Error || loadResult == LoadFileResult.Skipped) // if OLTS fails then check PROBE
+            if (loadResult == LoadFileResult.RecognizedInvalid || loadResult == LoadFileResult.UnrecognizedFile) // if OLTS fails then check PROBE
             {
                 loadResult = this.LoadCMaxFile(filePath, ref testFile, fileDirection);
             }
-            if (loadResult == LoadFileResult.Error || loadResult == LoadFileResult.Skipped) // if PROBE fails then check PX1
+            if (loadResult == LoadFileResult.RecognizedInvalid || loadResult == LoadFileResult.UnrecognizedFile) // if PROBE fails then check PX1
             {
                 loadResult = this.LoadPxFile(filePath, fileDirection, ref testFile);
             }
@@ -419,7 +419,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                 data = (testFile?.DataReaderObject as OpticalMeasurement) ?? OpmFileOperations.FromJsonFile(filePath);
                 if (!OpmFileOperations.ValidateMeasurementTypeSubType(data))
                 {
-                    return LoadFileResult.Error;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 // The result type is chosen by the number of measurements. Fewer than 12 gives a
@@ -431,7 +431,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
 
                 if (testFile == null || testFile.Measurements.Count == 0)
                 {
-                    return LoadFileResult.Error;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 testFile.Service.Add(PlugService);
@@ -441,13 +441,13 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             }
             catch
             {
-                return LoadFileResult.Error;
+                return LoadFileResult.RecognizedInvalid;
             }
         }
 
         private LoadFileResult LoadPpmFile(string filePath, ref ITestFile testFile, MeasurementDirection fileDirection)
         {
-            LoadFileResult result = LoadFileResult.Skipped;
+            LoadFileResult result = LoadFileResult.UnrecognizedFile;
             var dataReader = new PpmDataFile();
             try
             {
@@ -455,11 +455,11 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             }
             catch (UnauthorizedAccessException)
             {
-                result = LoadFileResult.Unauthorized;
+                result = LoadFileResult.InSufficientRightsToOpen;
             }
             catch(Exception)
             {
-                result = LoadFileResult.Error;
+                result = LoadFileResult.RecognizedInvalid;
             }
 
             // Unauthorized or Error from the read is returned only when no results were parsed. A
@@ -494,9 +494,9 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             // chain move on to other readers.
             if (!ServiceRepository.FeatureController.SupportedMeasurements.Contains("iOLM"))
             {
-                return LoadFileResult.Skipped;
+                return LoadFileResult.UnrecognizedFile;
             }
-            var loadFileResult = LoadFileResult.Error;
+            var loadFileResult = LoadFileResult.RecognizedInvalid;
             Olm.OlmData newOlmData = null;
 
             try
@@ -517,11 +517,11 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             }
             catch (UnauthorizedAccessException)
             {
-                loadFileResult = LoadFileResult.Unauthorized;
+                loadFileResult = LoadFileResult.InSufficientRightsToOpen;
             }
             catch (Exception)
             {
-                loadFileResult = LoadFileResult.Error;
+                loadFileResult = LoadFileResult.RecognizedInvalid;
             }
             if (newOlmData != null)
             {
@@ -529,7 +529,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                 // Update with new data
                 if (testFile.Measurements.Count == 0)
                 {
-                    loadFileResult = LoadFileResult.Error;
+                    loadFileResult = LoadFileResult.RecognizedInvalid;
                 }
                 else
                 {
@@ -541,7 +541,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                     // this plug-in does not take the primary role.
                     if (iolmSaved)
                     {
-                        loadFileResult = LoadFileResult.SuccessWithOtherFilesExisting;
+                        loadFileResult = LoadFileResult.LoadedSuccessfully;
                     }
                     else
                     {
@@ -551,9 +551,9 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                     testFile.Service.Add(PlugService);
                 }
             }
-            else if (loadFileResult != LoadFileResult.Unauthorized)
+            else if (loadFileResult != LoadFileResult.InSufficientRightsToOpen)
             {
-                return LoadFileResult.Error;
+                return LoadFileResult.RecognizedInvalid;
             }
             return loadFileResult;
         }
@@ -576,7 +576,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             // path given by the job data.
             if(!Path.GetExtension(filePath.Value).Equals(".tfjob", StringComparison.InvariantCultureIgnoreCase))
             {
-                return LoadFileResult.Skipped;
+                return LoadFileResult.UnrecognizedFile;
             }
 
             return this.LoadOltsFile(filePath.Value, ref testFile, fileDirection, fileToAdd.Value);
@@ -593,7 +593,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
         /// <returns>LoadFileResult with one of the suggested values - Success, Fail, Error, Empty, Canceled, Locked, Skipped.</returns>
         public LoadFileResult LoadFile(string jobPath, string jobId, string jobName, TestPointInformation testPointInformation, ref ITestFile testFile)
         {
-            return LoadFileResult.Skipped;
+            return LoadFileResult.UnrecognizedFile;
         }
         #endregion
 

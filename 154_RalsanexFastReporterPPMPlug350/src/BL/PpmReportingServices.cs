@@ -117,7 +117,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
             {
                 string powerReport = ServiceRepository.MeasurementWindowService.SelectedType == Resource.Power ?
                     "\\English\\OPM\\OPM Power Report.xls" : string.Empty;
-                return new StarterReportDetails(powerReport, StarterReportType.Custom);
+                return new StarterReportDetails(powerReport, StarterReportType.KnownReportFromSystem);
             }
             if (testFile is BaseOpmFile)
             {
@@ -136,13 +136,13 @@ namespace Ralsanex.FastReporter.PPMPlug350.BL
                 }
                 string powerMfReport = ServiceRepository.MeasurementWindowService.SelectedType == "Power MF" ?
                     "\\English\\OPM\\OPM Power MF Report.xls" : string.Empty;
-                return new StarterReportDetails(powerMfReport, StarterReportType.Custom);
+                return new StarterReportDetails(powerMfReport, StarterReportType.KnownReportFromSystem);
             }
             {
                 // Any other file gets the power meter template only when its file type is "OPM",
                 // and the default starter report otherwise.
                 var reportType = testFiles[0].FileType == "OPM" ?
-                    new StarterReportDetails("\\English\\OPM\\Optical Power Meter.xls", StarterReportType.Custom) :
+                    new StarterReportDetails("\\English\\OPM\\Optical Power Meter.xls", StarterReportType.KnownReportFromSystem) :
                     new StarterReportDetails(string.Empty, StarterReportType.Default);
                 return reportType;
             }

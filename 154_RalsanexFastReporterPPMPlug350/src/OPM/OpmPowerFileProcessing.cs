@@ -16,9 +16,9 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
         {
             switch (reading.Validity)
             {
-                case ReadingValidity.HighPower:
+                case ReadingValidity.Overrange:
                     return Olts.Properties.Resource.HighPower;
-                case ReadingValidity.LowPower:
+                case ReadingValidity.Underrange:
                     return Olts.Properties.Resource.LowPower;
                 default:
                     if (!reading.Value.HasValue || double.IsNaN(reading.Value.Value))
@@ -27,7 +27,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
                     }
 
                     // Any unit other than milliwatt uses the log text from the file.
-                    if (GetPowerUnit(reading) != ReadingUnit.MilliWatt)
+                    if (GetPowerUnit(reading) != ReadingUnit.W)
                     {
                         return Olts.OPM.OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(reading.Formatted.Log);
                     }
@@ -57,9 +57,9 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
                 case (int)DisplayPowerUnitEnum.FromMeasurement:
                     return reading.Unit;
                 case (int)DisplayPowerUnitEnum.Watt:
-                    return ReadingUnit.MilliWatt;
+                    return ReadingUnit.W;
                 case (int)DisplayPowerUnitEnum.dBm:
-                    return ReadingUnit.DecibelMilliWatt;
+                    return ReadingUnit.dBm;
             }
 
             return reading.Unit;

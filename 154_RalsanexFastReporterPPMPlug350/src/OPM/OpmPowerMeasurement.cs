@@ -185,7 +185,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
                 case "Direction":
                     // The operands are joined with | and not with &&, so the condition is false
                     // only when the direction is Bidirectional and Unknown at the same time.
-                    if (TestFile.Direction != MeasurementDirection.Bidirectional | TestFile.Direction != MeasurementDirection.Unknown)
+                    if (TestFile.Direction != MeasurementDirection.Bidir | TestFile.Direction != MeasurementDirection.Unknown)
                     {
                         UpdateDirection(field);
                         TestFile.IsModified = true;

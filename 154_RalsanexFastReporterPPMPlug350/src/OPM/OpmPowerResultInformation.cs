@@ -108,7 +108,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
                 // The fibre number goes up even when a fibre has no measured reading, so fibres
                 // keep their places within the group.
                 fiberNumber++;
-                Reading measuredPower = wavelengthMeasurement.Readings.FirstOrDefault((r) => r.Kind == ReadingKind.Measured);
+                Reading measuredPower = wavelengthMeasurement.Readings.FirstOrDefault((r) => r.Kind == ReadingKind.Live);
                 if (measuredPower != null)
                 {
                     // In a duplex measurement only fibres 4 and 12 of each group of twelve get a

@@ -325,7 +325,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
             {
                 Applied = false,
                 Formatted = intensity,
-                Unit = ReadingUnit.DBM
+                Unit = ReadingUnit.dBm
             };
         }
 
@@ -444,10 +444,10 @@ namespace Ralsanex.FastReporter.PPMPlug350.OPM
 
             const string toleranceChangedEventParameterThreshold = "nm";
             return new ThresholdItem(thresholdName, string.Empty, yesNoFieldApply, failField, null,
-                wavelength, ThresholdComparator.LowerThan, ThresholdType.PassFail,
+                wavelength, ThresholdComparator.LessThen, ThresholdType.Basic,
                 false, toleranceChangedEventParameterThreshold)
             {
-                UnitType = UnitType.Pm,
+                UnitType = UnitType.PowerUnit,
                 Identifier = identifier
             };
         }

@@ -213,7 +213,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.PPM1
                 {
                     foreach (Reading reading in measurement.Readings)
                     {
-                        if (reading.Kind == ReadingKind.Power)
+                        if (reading.Kind == ReadingKind.Live)
                         {
                             string fieldKey = measurement.Wavelength.Formatted.Length + "power";
                             string fieldValue = OpmPowerFileProcessing.GetPowerValue(reading);
@@ -264,13 +264,13 @@ namespace Ralsanex.FastReporter.PPMPlug350.PPM1
                 resultRow[Resource.Modulation] = PxFileProcessing.GetPpmModulationValue(opmMeasurement.Modulation);
 
                 Verdict status;
-                resultRow[Common.Properties.Resources.Power] = FillReadingData(opmMeasurement, ReadingKind.Power, out status);
+                resultRow[Common.Properties.Resources.Power] = FillReadingData(opmMeasurement, ReadingKind.Live, out status);
                 resultRow["PowerStatus"] = Ppm1StatusCalculation.ConvertVerdict(status);
 
-                resultRow[Resource.MinPowerReading] = FillReadingData(opmMeasurement, ReadingKind.Minimum, out status);
+                resultRow[Resource.MinPowerReading] = FillReadingData(opmMeasurement, ReadingKind.Min, out status);
                 resultRow["MinPowerStatus"] = Ppm1StatusCalculation.ConvertVerdict(status);
 
-                resultRow[Resource.MaxPowerReading] = FillReadingData(opmMeasurement, ReadingKind.Maximum, out status);
+                resultRow[Resource.MaxPowerReading] = FillReadingData(opmMeasurement, ReadingKind.Max, out status);
                 resultRow["MaxPowerStatus"] = Ppm1StatusCalculation.ConvertVerdict(status);
 
 
@@ -282,9 +282,9 @@ namespace Ralsanex.FastReporter.PPMPlug350.PPM1
 
         private static string FillReadingData(OpmMeasurement opmMeasurement, ReadingKind readingKind, out Verdict status)
         {
-            // A missing reading of the requested kind leaves the status Unavailable and an empty
+            // A missing reading of the requested kind leaves the status Unknown and an empty
             // cell.
-            status = Verdict.Unavailable;
+            status = Verdict.Unknown;
 
             Reading reading = opmMeasurement.Readings.FirstOrDefault(m => m.Kind == readingKind);
 

@@ -32,7 +32,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
 
         public GroupsCollection MeasurementData { get; set; } = new GroupsCollection();
 
-        public FieldOfApplication FieldOfApplication { get; set; } = FieldOfApplication.General;
+        public FieldOfApplication FieldOfApplication { get; set; } = FieldOfApplication.None;
 
         public FieldCollection MatchingInfo { get; set; } = new FieldCollection();
 
@@ -70,7 +70,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
 
             // FilterInfo must exist before BuildMeasurementData runs, because building the power
             // and modulation fields inserts captions into the power filter list.
-            Direction = MeasurementDirection.NotDefined;
+            Direction = MeasurementDirection.Unknown;
             BuildFilterString();
             BuildMeasurementData();
         }
@@ -247,7 +247,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
             {
                 foreach (var opmReading in currentMeasurement.Readings)
                 {
-                    if (opmReading.Kind == Enums.ReadingKind.Nominal)
+                    if (opmReading.Kind == Enums.ReadingKind.Live)
                     {
                         // The key must match the one built in BuildMeasurementWindowPowerFields,
                         // the prefix plus the formatted wavelength, or the lookup will not find
@@ -317,7 +317,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
             {
                 foreach (var measurement in currMeasurment.Readings)
                 {
-                    if (measurement.Kind == Enums.ReadingKind.Nominal)
+                    if (measurement.Kind == Enums.ReadingKind.Live)
                     {
                         // Only nominal readings get a window field; minimum and maximum appear
                         // only in the result table.

@@ -32,13 +32,13 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
                 resultRow[Resource.Technology] = OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(appName);
                 resultRow[Properties.Resource.Modulation] = PxFileProcessing.GetModulationValue(opmData);
 
-                resultRow[Properties.Resource.Power] = FillReadingData(opmMeasurement, Enums.ReadingKind.Nominal, out var nominalStatus);
+                resultRow[Properties.Resource.Power] = FillReadingData(opmMeasurement, Enums.ReadingKind.Live, out var nominalStatus);
                 resultRow["PowerStatus"] = PxFileProcessing.GetVerdict(nominalStatus);
 
-                resultRow[Properties.Resource.MinPowerReading] = FillReadingData(opmMeasurement, Enums.ReadingKind.Minimal, out var minimalStatus);
+                resultRow[Properties.Resource.MinPowerReading] = FillReadingData(opmMeasurement, Enums.ReadingKind.Min, out var minimalStatus);
                 resultRow["MinPowerStatus"] = PxFileProcessing.GetVerdict(minimalStatus);
 
-                resultRow[Properties.Resource.MaxPowerReading] = FillReadingData(opmMeasurement, Enums.ReadingKind.Maximal, out var maximaStatus);
+                resultRow[Properties.Resource.MaxPowerReading] = FillReadingData(opmMeasurement, Enums.ReadingKind.Max, out var maximaStatus);
                 resultRow["MaxPowerStatus"] = PxFileProcessing.GetVerdict(maximaStatus);
 
                 opmResultTable.Rows.Add(resultRow);

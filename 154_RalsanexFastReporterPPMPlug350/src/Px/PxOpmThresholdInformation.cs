@@ -45,7 +45,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
                 var wavelength = System.Convert.ToDouble(opmMeasurement.Wavelength.Formatted.Length.Replace("nm", string.Empty).Trim(), System.Globalization.CultureInfo.InvariantCulture);
 
                 // Get unit from Px opm measurement.
-                var unit = opmMeasurement.Readings.FirstOrDefault().Unit == ReadingUnit.Linear ? Kernos.Unit.MilliAmps : Kernos.Unit.DBM;
+                var unit = opmMeasurement.Readings.FirstOrDefault().Unit == ReadingUnit.W ? Kernos.Unit.mA : Kernos.Unit.DBM;
 
                 formatter.PowerUnit = OpmPpmFileProcessing.GetAppropriateUnitForFormatter(unit);
                 //min defined threshold
@@ -93,7 +93,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
                 // Only the minimum is rounded to two decimals, e.g. -45.678 becomes -45.68; the
                 // maximum is passed unrounded. Its default apply flag is false.
                 var minThresholdItem = CreateMinimumPowerThresholdItem(Resource.MinimumPower, string.Empty,  Math.Round(defaultValue, 2), isApply, false, unitStr, wavelength, -45d, measurement);
-                minThresholdItem.UnitType = UnitType.UMM_PX;
+                minThresholdItem.UnitType = UnitType.PowerUnit;
 
                 //max defined threshold
                 defaultValue = Kernos.Convert.ToUnit(10d, Kernos.Unit.DBM, formatter.PowerUnit, out measuredUnit);
@@ -130,7 +130,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
                 // The maximum defaults to applied, unlike the minimum, and falls back to 10 dBm in
                 // the current unit.
                 var maxThresholdItem = CreateMaximumPowerThresholdItem(Resource.MaximumPower, string.Empty, defaultValue, isApply, true, unitStr, wavelength, 10d, measurement);
-                maxThresholdItem.UnitType = UnitType.UMM_PX;
+                maxThresholdItem.UnitType = UnitType.PowerUnit;
                 // The maximum is added before the minimum, so each wavelength contributes the pair
                 // in that order.
                 thresholdItemCollection.Add(maxThresholdItem);
@@ -155,7 +155,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
             // The identifier joins the measurement id and file name, so every threshold of one
             // test file shares the same identifier.
             return new ThresholdItem(thresholdName, preDefinedThresholdName, isApplyField, minValue, null,
-                wavelength, ThresholdComparator.SmallerLimit, ThresholdType.SignalLevel, false, "nm")
+                wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false, "nm")
             { Identifier = (measurement.MeasurementWindowInfo.MeasurementId.DisplayValue + measurement.TestFile.FileName) };
         }
 
@@ -170,7 +170,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
             var isApplyField = new Field("Is Apply", isApply, defaultIsApply);
 
             return new ThresholdItem(thresholdName, preDefinedThresholdName, isApplyField, maxValue, null,
-                wavelength, ThresholdComparator.SmallerLimit, ThresholdType.SignalLevel, false, "nm")
+                wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false, "nm")
             { Identifier = (measurement.MeasurementWindowInfo.MeasurementId.DisplayValue + measurement.TestFile.FileName) };
         }
     }

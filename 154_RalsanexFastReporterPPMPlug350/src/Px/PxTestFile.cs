@@ -39,7 +39,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Px
         protected override void InitMeasurements(OpmData opmData)
         {
             //Test file contails only OPM global measurement: 
-            if (opmData.Measurements.FirstOrDefault().Type == OpmMeasurementType.Global)
+            if (opmData.Measurements.FirstOrDefault().Type == OpmMeasurementType.Power)
             {
                 // Only the first measurement's type is checked; when it is global, one measurement
                 // covers all wavelengths in the file.

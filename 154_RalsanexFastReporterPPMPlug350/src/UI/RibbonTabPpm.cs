@@ -288,7 +288,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.UI
             };
 
             activityBarProject.Shown += activityBarProject_Shown;
-            activityBarProject.ProgressBarStyle = Ralsanex.FastReporter.Contracts.BaseProgressBarStyle.Area;
+            activityBarProject.ProgressBarStyle = Ralsanex.FastReporter.Contracts.BaseProgressBarStyle.Continuous;
             activityBarProject.IsCancelSupported = false;
             activityBarProject.TopMost = false;
             activityBarProject.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);

@@ -112,7 +112,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
             // Fills the first custom identifier with the cable ID label before the base class
             // builds its data.
-            opticalMeasurement.FillFirstCustomIdentifier(Common.Properties.Resources.CABLE_ID);
+            CustomIdentifier.FillFirstCustomIdentifier(opticalMeasurement, Common.Properties.Resources.CABLE_ID);
             base.BuildMeasurementData();
 
             var fip500SummaryPage = new Groups("ProbeSummaryPage", Fip500SummaryInformation.GetFip500SummaryInformation(this));

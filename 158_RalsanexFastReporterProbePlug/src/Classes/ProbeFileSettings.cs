@@ -29,7 +29,8 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
         private static void InitSupportedMeasurementTypes()
         {
-            ProbeSupportedMeasurement.Add(MeasureType.CH);
+            // The inspection measures (180's CmaxV2Measure) set no measure type of their own: theirs is None.
+            ProbeSupportedMeasurement.Add(MeasureType.None);
         }
 
         #endregion

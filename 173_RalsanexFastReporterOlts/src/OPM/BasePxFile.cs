@@ -46,7 +46,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
 
         public List<IPlugService> Service { get; set; } = new();
 
-        public Verdict Status { get; set; } = Verdict.NotDefined;
+        public Verdict Status { get; set; } = Verdict.Undetermined;
 
         public List<string> MatchingInformation { get; set; } = new();
 
@@ -218,7 +218,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
         {
             // The status starts at NotDefined and is then combined over all measurements. Fail
             // outranks Pass, and Pass outranks NotDefined, so [Pass, Fail, Pass] gives Fail.
-            Status = Verdict.NotDefined;
+            Status = Verdict.Undetermined;
             foreach (IMeasurement measurement in Measurements)
             {
                 SetFileStatus(measurement.Status);
@@ -241,7 +241,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
 
             // NotDefined is set only while no Pass or Fail has been seen, so an earlier verdict is
             // never downgraded.
-            if (currentState == Verdict.NotDefined && Status != Verdict.Fail && Status != Verdict.Pass)
+            if (currentState == Verdict.Undetermined && Status != Verdict.Fail && Status != Verdict.Pass)
             {
                 Status = currentState;
             }

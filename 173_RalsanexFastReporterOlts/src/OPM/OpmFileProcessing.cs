@@ -338,7 +338,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
             {
                 return;
             }
-            opmResultData.Status = OpmMfStatusCalculation.GetGlobalResultStatus(opmResultData, applicationSetting, GetRowLayout(opmResultData), Com.Dorlerex.Models.Core.Verdict.All_Good);
+            opmResultData.Status = OpmMfStatusCalculation.GetGlobalResultStatus(opmResultData, applicationSetting, GetRowLayout(opmResultData), Com.Dorlerex.Models.Core.Verdict.Pass);
         }
 
         /// <summary>
@@ -422,6 +422,132 @@ namespace Ralsanex.FastReporter.Olts.OPM
         static double Value(Com.Dorlerex.Models.Opm.Threshold threshold)
         {
             return threshold?.Value ?? 0;
+        }
+
+        /// <summary>
+        /// Marks a measurement as duplex or not (the custom property IsDuplexMeasurement the pages and reports read),
+        /// after IsDuplexMeasurement. Called by the PPM/OPM plug-in (154) and the OLTS plug-in (153) on their OPM
+        /// measurements.
+        /// </summary>
+        public static void SetIsDuplexMeasurement(IMeasurement measurement)
+        {
+            if (measurement?.CustomProperties == null)
+            {
+                return;
+            }
+
+            measurement.CustomProperties[OltsConstants.IS_DUPLEX_MEASUREMENT] = IsDuplexMeasurement(measurement);
+        }
+
+        /// <summary>
+        /// The worst measured power of an OPM power result at each wavelength, keyed by the formatted wavelength
+        /// ("1310 nm"), in the order the wavelengths first appear: the lowest measured reading of the fibers at that
+        /// wavelength (a fiber with no measured reading is skipped). Empty with no result.
+        /// </summary>
+        public static Dictionary<string, Reading> GetWorstPowerReading(OpticalMeasurement opticalMeasurement)
+        {
+            var worst = new Dictionary<string, Reading>();
+            var measurements = (opticalMeasurement?.Measurement as OpmResult)?.OpmResultData?.Measurements;
+            if (measurements == null)
+            {
+                return worst;
+            }
+
+            foreach (var measurement in measurements)
+            {
+                string key = measurement?.Wavelength?.Formatted?.Length;
+                var reading = measurement?.Readings?.FirstOrDefault(r => r != null && r.Kind == ReadingKind.Live);
+                if (key == null || reading == null)
+                {
+                    continue;
+                }
+
+                Reading current;
+                if (!worst.TryGetValue(key, out current) || IsWorse(reading, current))
+                {
+                    worst[key] = reading;
+                }
+            }
+
+            return worst;
+        }
+
+        static bool IsWorse(Reading candidate, Reading current)
+        {
+            if (!candidate.Value.HasValue)
+            {
+                return false;
+            }
+
+            return !current.Value.HasValue || candidate.Value.Value < current.Value.Value;
+        }
+
+        /// <summary>
+        /// Names the fiber measurements of an OPM result that have no name by their fiber position, per wavelength:
+        /// positions run along the expected connector's row layout, skipping the fibers it leaves out ('0'). Named
+        /// measurements keep their names.
+        /// </summary>
+        public static void UpdateFiberNameForMeasurements(OpmResultData opmResultData)
+        {
+            var measurements = opmResultData?.Measurements;
+            if (measurements == null)
+            {
+                return;
+            }
+
+            var skipped = FibersToSkip(GetRowLayout(opmResultData));
+            foreach (var group in measurements.Where(m => m != null).GroupBy(m => m.Wavelength?.Formatted?.Length ?? string.Empty))
+            {
+                int position = 0;
+                foreach (var measurement in group)
+                {
+                    position++;
+                    while (skipped.Contains(position))
+                    {
+                        position++;
+                    }
+
+                    if (string.IsNullOrEmpty(measurement.Name))
+                    {
+                        measurement.Name = position.ToString(CultureInfo.InvariantCulture);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// A picture of a connector row layout for the reports: one dot a fiber, filled for a fiber evaluated, an empty
+        /// grey ring for one the layout leaves out ('0'). Null with no layout.
+        /// </summary>
+        public static System.Drawing.Image GetFibersNotEvaluatedImage(string rowLayout)
+        {
+            if (string.IsNullOrEmpty(rowLayout))
+            {
+                return null;
+            }
+
+            const int size = 12;
+            var bitmap = new System.Drawing.Bitmap(rowLayout.Length * (size + 2) + 2, size + 4);
+            using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
+            using (var present = new System.Drawing.SolidBrush(System.Drawing.Color.SteelBlue))
+            using (var absent = new System.Drawing.Pen(System.Drawing.Color.Gray))
+            {
+                graphics.Clear(System.Drawing.Color.White);
+                for (int i = 0; i < rowLayout.Length; i++)
+                {
+                    var bounds = new System.Drawing.Rectangle(2 + i * (size + 2), 2, size - 1, size - 1);
+                    if (rowLayout[i] == '0')
+                    {
+                        graphics.DrawEllipse(absent, bounds);
+                    }
+                    else
+                    {
+                        graphics.FillEllipse(present, bounds);
+                    }
+                }
+            }
+
+            return bitmap;
         }
     }
 }

@@ -95,7 +95,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                     // directly, before any threshold comparison.
                     if (networkApplicationThreshold != null && isFaultyReading != false)
                     {
-                        opmMeasurementReading.Status = globalResultStatus = Verdict.NotStarted;
+                        opmMeasurementReading.Status = globalResultStatus = Verdict.Untested;
                     }
                     else if (isStandardThresholdMatch && networkThresholdWavelength != null)
                     {
@@ -103,7 +103,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                         // so it fails rather than being compared.
                         if (isReadingBelowNoiseFloorLimit || isSaturationReading)
                         {
-                            opmMeasurementReading.Status = Verdict.Failed;
+                            opmMeasurementReading.Status = Verdict.Fail;
                         }
                         else
                         {
@@ -112,7 +112,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                             // culture, so "3.21 dB" gives 3.21.
                             opmMeasurementReading.Status = SetWavelengthDependentResultStatusForNetworkApplicationThreshold(Convert.ToDouble(opmMeasurementReading.Formatted.Log.Split(' ')[0], CultureInfo.InvariantCulture), networkThresholdWavelength);
                         }
-                        if (opmMeasurementReading.Status != Verdict.All_Good)
+                        if (opmMeasurementReading.Status != Verdict.Pass)
                         {
                             globalResultStatus = opmMeasurementReading.Status;
                         }
@@ -126,16 +126,16 @@ namespace Ralsanex.FastReporter.Olts.OPM
 
                     else
                     {
-                        globalResultStatus = opmMeasurementReading.Status = Verdict.NotStarted;
+                        globalResultStatus = opmMeasurementReading.Status = Verdict.Untested;
                         if (opmMeasurement.FiberLength != null)
                         {
-                            opmMeasurement.FiberLength.Status = Verdict.NotStarted;
+                            opmMeasurement.FiberLength.Status = Verdict.Untested;
                         }
                     }
                 }
                 // Evaluated after all readings, so a failing fibre length overrides a reading
                 // verdict in the overall result.
-                if (opmMeasurement.FiberLength != null && opmMeasurement.FiberLength.Status != Verdict.All_Good)
+                if (opmMeasurement.FiberLength != null && opmMeasurement.FiberLength.Status != Verdict.Pass)
                 {
                     globalResultStatus = opmMeasurement.FiberLength.Status;
                 }
@@ -179,13 +179,13 @@ namespace Ralsanex.FastReporter.Olts.OPM
                     // checks.
                     if (cablingThresholdWavelength != null && isFaultyReading != false)
                     {
-                        opmMeasurementReading.Status = globalResultStatus = Verdict.NotStarted;
+                        opmMeasurementReading.Status = globalResultStatus = Verdict.Untested;
                     }
                     else
                     {
                         if (isReadingBelowNoiseFloorLimit || isSaturationReading)
                         {
-                            opmMeasurementReading.Status = Verdict.Failed;
+                            opmMeasurementReading.Status = Verdict.Fail;
                         }
                         else if (isStandardThresholdMatch)
                         {
@@ -195,10 +195,10 @@ namespace Ralsanex.FastReporter.Olts.OPM
                         }
                         else
                         {
-                            opmMeasurementReading.Status = Verdict.NotStarted;
+                            opmMeasurementReading.Status = Verdict.Untested;
                         }
 
-                        if (opmMeasurementReading.Status != Verdict.All_Good)
+                        if (opmMeasurementReading.Status != Verdict.Pass)
                         {
                             globalResultStatus = opmMeasurementReading.Status;
                         }
@@ -208,7 +208,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                 // change the overall verdict.
                 if (opmMeasurement.FiberLength != null)
                 {
-                    opmMeasurement.FiberLength.Status = Verdict.NotStarted;
+                    opmMeasurement.FiberLength.Status = Verdict.Untested;
                 }
             }
             return globalResultStatus;
@@ -241,19 +241,19 @@ namespace Ralsanex.FastReporter.Olts.OPM
                         {
                             if (isFaultyReading)
                             {
-                                opmMeasurementReading.Status = globalResultStatus = Verdict.NotStarted;
+                                opmMeasurementReading.Status = globalResultStatus = Verdict.Untested;
                             }
                             else if (isReadingBelowNoiseFloorLimit)
                             {
                                 // Below the noise floor fails only when a minimum limit is
                                 // applied; with no minimum in force the reading cannot be judged
                                 // and is NotStarted.
-                                opmMeasurementReading.Status = opmThresholdWavelength.Min?.Applied == true ? Verdict.Failed : Verdict.NotStarted;
+                                opmMeasurementReading.Status = opmThresholdWavelength.Min?.Applied == true ? Verdict.Fail : Verdict.Untested;
                             }
                             else if (isSaturationReading)
                             {
                                 // A saturated reading fails only when a maximum limit is applied.
-                                opmMeasurementReading.Status = opmThresholdWavelength.Max?.Applied == true ? Verdict.Failed : Verdict.NotStarted;
+                                opmMeasurementReading.Status = opmThresholdWavelength.Max?.Applied == true ? Verdict.Fail : Verdict.Untested;
                             }
                             else
                             {
@@ -262,7 +262,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                                         CultureInfo.InvariantCulture), opmThresholdWavelength);
                             }
 
-                            if (opmMeasurementReading.Status != Verdict.All_Good)
+                            if (opmMeasurementReading.Status != Verdict.Pass)
                             {
                                 globalResultStatus = opmMeasurementReading.Status;
                             }
@@ -271,7 +271,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                         {
                             // A wavelength with no OPM limit makes the reading, and the overall
                             // verdict, NotStarted.
-                            globalResultStatus = opmMeasurementReading.Status = Verdict.NotStarted;
+                            globalResultStatus = opmMeasurementReading.Status = Verdict.Untested;
                         }
                     }
 
@@ -281,7 +281,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                             opmResultData.ThresholdSet.LengthThresholds, applicationSetting);
                     }
 
-                    if (opmMeasurement.FiberLength != null && opmMeasurement.FiberLength.Status != Verdict.All_Good)
+                    if (opmMeasurement.FiberLength != null && opmMeasurement.FiberLength.Status != Verdict.Pass)
                     {
                         globalResultStatus = opmMeasurement.FiberLength.Status;
                     }
@@ -320,13 +320,13 @@ namespace Ralsanex.FastReporter.Olts.OPM
                     {
                         if (isFaultyReading)
                         {
-                            opmMeasurementReading.Status = globalResultStatus = Verdict.NotStarted;
+                            opmMeasurementReading.Status = globalResultStatus = Verdict.Untested;
                             // Skips the overall-verdict update below, which is already NotStarted.
                             continue;
                         }
                         if (isReadingBelowNoiseFloorLimit || isSaturationReading)
                         {
-                            opmMeasurementReading.Status = Verdict.Failed;
+                            opmMeasurementReading.Status = Verdict.Fail;
                         }
                         else
                         {
@@ -336,7 +336,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                                 spliceCount, applicationSetting);
                         }
                     }
-                    if (opmMeasurementReading.Status != Verdict.All_Good)
+                    if (opmMeasurementReading.Status != Verdict.Pass)
                     {
                         globalResultStatus = opmMeasurementReading.Status;
                     }
@@ -347,7 +347,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                         opmResultData.ThresholdSet.LengthThresholds, applicationSetting);
                 }
 
-                if (opmMeasurement.FiberLength != null && opmMeasurement.FiberLength.Status != Verdict.All_Good)
+                if (opmMeasurement.FiberLength != null && opmMeasurement.FiberLength.Status != Verdict.Pass)
                 {
                     globalResultStatus = opmMeasurement.FiberLength.Status;
                 }
@@ -365,15 +365,15 @@ namespace Ralsanex.FastReporter.Olts.OPM
             // true.
             if (opmThresholds?.Max?.Applied != true && opmThresholds?.Min?.Applied != true)
             {
-                return Verdict.NotStarted;
+                return Verdict.Untested;
             }
 
             if ((opmThresholds?.Max?.Applied == true && lossValue > opmThresholds.Max.Value) ||
                 (opmThresholds?.Min?.Applied == true && lossValue < opmThresholds.Min.Value))
             {
-                return Verdict.Failed;
+                return Verdict.Fail;
             }
-            return Verdict.All_Good;
+            return Verdict.Pass;
         }
 
         /// <summary>
@@ -383,15 +383,15 @@ namespace Ralsanex.FastReporter.Olts.OPM
         {
             if (networkApplicationThresholds?.Max?.Applied != true && networkApplicationThresholds?.Min?.Applied != true)
             {
-                return Verdict.NotStarted;
+                return Verdict.Untested;
             }
 
             if ((networkApplicationThresholds?.Max?.Applied == true && lossValue > networkApplicationThresholds.Max.Value) ||
                 (networkApplicationThresholds?.Min?.Applied == true && lossValue < networkApplicationThresholds.Min.Value))
             {
-                return Verdict.Failed;
+                return Verdict.Fail;
             }
-            return Verdict.All_Good;
+            return Verdict.Pass;
         }
 
         /// <summary>
@@ -405,7 +405,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
             double.TryParse(OpmFileProcessing.GetFiberLengthValue(opmMeasurement, applicationSetting).Split(' ')[0], out double fiberActualLength);
             if (lengthThresholds?.Max == null && lengthThresholds?.Min == null)
             {
-                return Verdict.NotStarted;
+                return Verdict.Untested;
             }
 
             // The maximum is checked first, so a length outside both bounds reports Failed from
@@ -414,17 +414,17 @@ namespace Ralsanex.FastReporter.Olts.OPM
                      fiberActualLength > Kernos.Convert.ToUnit(lengthThresholds.Max.Length, Kernos.Unit.Kilometer,
                          applicationSetting.DistanceUnit))
             {
-                return Verdict.Failed;
+                return Verdict.Fail;
             }
 
             if (lengthThresholds.Min != null &&
                 fiberActualLength < Kernos.Convert.ToUnit(lengthThresholds.Min.Length, Kernos.Unit.Kilometer,
                     applicationSetting.DistanceUnit))
             {
-                return Verdict.Failed;
+                return Verdict.Fail;
             }
 
-            return Verdict.All_Good;
+            return Verdict.Pass;
         }
 
         /// <summary>
@@ -457,17 +457,17 @@ namespace Ralsanex.FastReporter.Olts.OPM
 
             if (dynamicLinkLossBudget == null)
             {
-                return Verdict.NotStarted;
+                return Verdict.Untested;
             }
 
             // Loss equal to the budget fails: with a budget of 3.5, a loss of 3.5 fails and 3.49
             // passes.
             if (double.Parse(dynamicLinkLossBudget.ToString()) <= lossValue)
             {
-                return Verdict.Failed;
+                return Verdict.Fail;
             }
 
-            return Verdict.All_Good;
+            return Verdict.Pass;
         }
 
         /// <summary>
@@ -484,16 +484,16 @@ namespace Ralsanex.FastReporter.Olts.OPM
 
             if (dynamicLinkLossBudget == null)
             {
-                return Verdict.NotStarted;
+                return Verdict.Untested;
             }
 
             // Loss equal to the budget fails, as in the dynamic link check.
             if (double.Parse(dynamicLinkLossBudget.ToString()) <= lossValue)
             {
-                return Verdict.Failed;
+                return Verdict.Fail;
             }
 
-            return Verdict.All_Good;
+            return Verdict.Pass;
         }
     }
 }

@@ -36,7 +36,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
                 case ResultStatus.Undetermined:
                 default:
                     {
-                        return Verdict.NotDefined;
+                        return Verdict.Undetermined;
                     }
             }
         }

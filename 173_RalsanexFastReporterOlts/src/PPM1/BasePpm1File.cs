@@ -278,7 +278,7 @@ namespace Ralsanex.FastReporter.Olts.PPM1
         public void SetFileWindowStatus()
         {
             // With no measurements the file ends up Passed.
-            Status = Verdict.Passed;
+            Status = Verdict.Pass;
             // Condition to validate at file level all the measurements and set verdict
             foreach (IMeasurement measurement in Measurements)
             {
@@ -295,15 +295,15 @@ namespace Ralsanex.FastReporter.Olts.PPM1
         /// </summary>
         private void SetFileStatus(Verdict currentState)
         {
-            if (currentState == Verdict.Failed)
+            if (currentState == Verdict.Fail)
             {
                 Status = currentState;
             }
-            else if (Status != Verdict.Failed && currentState == Verdict.Passed)
+            else if (Status != Verdict.Fail && currentState == Verdict.Pass)
             {
                 Status = currentState;
             }
-            else if (currentState == Verdict.NotTested && Status != Verdict.Failed && Status != Verdict.Passed)
+            else if (currentState == Verdict.NotTested && Status != Verdict.Fail && Status != Verdict.Pass)
             {
                 Status = currentState;
             }

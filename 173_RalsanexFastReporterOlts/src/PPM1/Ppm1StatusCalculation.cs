@@ -11,12 +11,12 @@ namespace Ralsanex.FastReporter.Olts.PPM1
         {
             switch (status)
             {
-                case Verdict.Passed:
-                    return ContractLayer.Enums.Verdict.Passed;
-                case Verdict.Failed:
-                    return ContractLayer.Enums.Verdict.Failed;
+                case Verdict.Pass:
+                    return ContractLayer.Enums.Verdict.Pass;
+                case Verdict.Fail:
+                    return ContractLayer.Enums.Verdict.Fail;
                 // NotSet is shown as NotTested, the same as any unknown value.
-                case Verdict.NotTested or Verdict.NotSet:
+                case Verdict.Untested or Verdict.None:
                     return ContractLayer.Enums.Verdict.NotTested;
                 case Verdict.Warning:
                     return ContractLayer.Enums.Verdict.Warning;

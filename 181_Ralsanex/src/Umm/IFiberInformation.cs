@@ -37,6 +37,11 @@ namespace Ralsanex.Umm
       string Ribbon { get; set; }
 
       /// <summary>
+      /// Gets or sets a comment for the fiber (Kernos.Optical.FiberInformation holds it; the PPM/OPM plug-in, 154, reads it).
+      /// </summary>
+      string Comment { get; set; }
+
+      /// <summary>
       /// Gets or sets the fiber code.
       /// </summary>
       FiberCode Code { get; set; }

@@ -144,6 +144,19 @@ namespace Ralsanex.Oltsx.Thresholds
 		/// <param name="unitRole">The role of the unit</param>
 		/// <exception cref="ArgumentNullException">pmMeasure and thresholds can't be null</exception>
 		/// <returns>MeasureResults</returns>
+        public MeasureResults ValidateMeasure(Ralsanex.Kernos.Optical.Measure measure, bool deep)
+        {
+            // A measure validated without a unit role (the PPM/OPM plug-in, 154) is taken from the main (local) unit.
+            return ValidateMeasure(measure, deep, UnitRole.Main, null);
+        }
+
+		/// <summary>
+		/// Validates a Measures and returns a MeasureResults item
+		/// </summary>
+		/// <param name="measure">The Measure to validate</param>
+		/// <param name="deep">Indicates if the deep validation is performed</param>
+		/// <param name="unitRole">The role of the unit</param>
+		/// <returns>MeasureResults</returns>
         public MeasureResults ValidateMeasure(Ralsanex.Kernos.Optical.Measure measure, bool deep, UnitRole unitRole)
         {
             return ValidateMeasure(measure, deep, unitRole, null);

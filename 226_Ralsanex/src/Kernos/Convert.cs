@@ -146,6 +146,8 @@ namespace Ralsanex.Kernos
             // Logarithm
             convertTable[21, 14] = ConvertWattRatioToBels;
             convertTable[14, 21] = ConvertBelsToWattRatio;
+            // A power in watts as decibels against 1 W: the OLTS certification (143) takes a loss as the difference of two.
+            convertTable[13, 14] = ConvertWattRatioToBels;
             convertTable[22, 13] = ConvertdBWsToWatts;
             convertTable[13, 22] = ConvertWattsTodBWs;
             // Overrides the diagonal: a decibel value cannot be rescaled by a plain power of ten,

@@ -113,6 +113,8 @@ namespace Ralsanex.Kernos
         // seconds, wavelengths in nanometers; a power shown in the user's unit (UserDefined) or in none (InvalidResult),
         // and a linear power in watts.
         Foot = Feet, KiloFeet = Kilofoot, Micron = Micrometer, DecibelM = Dbm, DistanceMeter = Meter, TimeSecond = Second, WavelengthNanometer = Nanometer,
+        // The OLTS certification wavelengths (143) give their nominal value in whole nanometers.
+        NanoMeterExSimple = Nanometer,
         UserDefined = None, InvalidResult = None, Linear = W,
         // Names the reporting program's threshold grid (162) checks a range in: none, and the watt its power limits convert to.
         UNDEFINED = None, WATT = W, WATT_DESCALED = W,
@@ -184,8 +186,6 @@ namespace Ralsanex.Kernos
         RelativeEventDistance = Meter, KilometerDistanceUnit = Kilometer,
         // The name the OLM thresholds page (176) converts power thresholds to.
         Milliwatt = MilliWatt,
-        // Names the OLTS MXP summary (204) writes: no unit, losses in dB, powers in dBm, attenuations per km.
-        NA = None, Z382Loss = Decibel, Z382M7Power = Dbm, Z382Distance = Kilometer,
         // Names the PPM/OPM plug-in (154) uses: powers in dBm (also as a log ratio to 1 mW) or dB, in uW; wavelengths in nm
         // (also as in vacuum); the linear units it names for linear readings; and the metre squared.
         DBm = dBm, PowerDbm = dBm, LogarithmicRatioPowerOneMW = dBm, PowerDB = dB, MicroWatt = uW, Microwatt = uW,

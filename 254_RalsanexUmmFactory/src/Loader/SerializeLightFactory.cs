@@ -15,6 +15,18 @@ namespace Ralsanex.Umm.Factory.Loader
 		private Uri uri;
 		private string filePath;
 
+		/// <summary>The file the factory loads or saves (the PPM/OPM plug-in, 154, calls it on the class).</summary>
+		public void SetFilePath(string pFilePath)
+		{
+			((IOpticalFileFactory)this).SetFilePath(pFilePath);
+		}
+
+		/// <summary>Saves a file where SetFilePath points (the PPM/OPM plug-in, 154, calls it on the class).</summary>
+		public bool SaveOpticalFile(IOpticalFile pFile)
+		{
+			return ((IOpticalFileFactory)this).SaveOpticalFile(pFile);
+		}
+
 		void IOpticalFileFactory.SetUri(Uri pUri)
 		{
 			uri = pUri;

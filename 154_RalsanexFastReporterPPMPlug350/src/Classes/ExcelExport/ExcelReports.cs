@@ -263,7 +263,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
                             case "MeasurementPassFailStatus":
                                 // NotApplicable leaves the status cell empty, but the image column
                                 // below still gets an image for it.
-                                if (measurement.Status != Verdict.NotApplicable)
+                                if (measurement.Status != Verdict.Undetermined)
                                     dr[pair.Key] = measurement.Status.ToString();
                                 break;
                             case "PassFailStatusImage":
@@ -434,7 +434,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
                                     {
                                         // A PON standard of NotEvaluated is written as empty text.
                                         // Any other value is written as the enum itself.
-                                        dr[pair.Key] = ((Ralsanex.Otdr.PowerValue.PmMeasureData)measureData).PonStandard.Equals(Ralsanex.Otdr.PowerValue.PonStandard.NotEvaluated)
+                                        dr[pair.Key] = ((Ralsanex.Otdr.PowerValue.PmMeasureData)measureData).PonStandard.Equals(Ralsanex.Otdr.PowerValue.PonStandard.Unknown)
                                             ? (object)string.Empty
                                             : (((Ralsanex.Otdr.PowerValue.PmMeasureData)measureData).PonStandard);
                                     }
@@ -681,7 +681,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
         /// </summary>
         private string GetConvertedValueToDbm(PMMeasure opmMeasure, PMMeasureData measure)
         {
-            pmFormatter.PowerUnit = Kernos.Unit.PowerDbm;
+            pmFormatter.PowerUnit = Kernos.Unit.dBm;
             return pmFormatter.FormatPower(measure.Power, opmMeasure.DetectorType);
         }
 
@@ -718,7 +718,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
                                 // A power status other than OK is shown as the low or high text
                                 // instead of a number. Otherwise the power is printed with three
                                 // decimals, so 12.34567 becomes "12.346".
-                                var powerVal = Measure.PowerStatus != PowerStatus.OK ? OpmPpmFileProcessing.GetLowHighPowerString(Measure.PowerStatus) : power.ToString("F" +
+                                var powerVal = Measure.PowerStatus != PowerStatus.Normal ? OpmPpmFileProcessing.GetLowHighPowerString(Measure.PowerStatus) : power.ToString("F" +
                                                   SIGNIFICANT_DIGIT_VALUE);
 
                                 Verdict powerVerdict = SetPowerThresholdVerdict(Measure);
@@ -737,23 +737,23 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
         /// </summary>
         private static Verdict SetPowerThresholdVerdict(PPM350C.DataStorageReader.Measure measure)
         {
-            Verdict powerVerdict = Verdict.NotApplicable;
+            Verdict powerVerdict = Verdict.Undetermined;
             switch (measure.MeasureStatus)
             {
-                case MeasureStatus.Failed:
+                case MeasureStatus.Fail:
                     powerVerdict = Verdict.Fail;
                     break;
 
-                case MeasureStatus.Passed:
+                case MeasureStatus.Pass:
                     powerVerdict = Verdict.Pass;
                     break;
 
                 case MeasureStatus.Unknown:
-                    powerVerdict = Verdict.NotApplicable;
+                    powerVerdict = Verdict.Undetermined;
                     break;
 
-                case MeasureStatus.Warned:
-                    powerVerdict = Verdict.Warn;
+                case MeasureStatus.Warning:
+                    powerVerdict = Verdict.Warning;
                     break;
             }
             return powerVerdict;
@@ -767,7 +767,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
         private static Verdict SetStatus(PMMeasure opmMeasure)
         {
             List<Verdict> lstVerdicts = new List<Verdict>();
-            Verdict status = Verdict.NotApplicable;
+            Verdict status = Verdict.Undetermined;
             foreach (PMMeasureData measure in opmMeasure.Measures)
             {
                 try
@@ -789,17 +789,17 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
             {
                 status = Verdict.Fail;
             }
-            else if (lstVerdicts.Contains(Verdict.Warn))
+            else if (lstVerdicts.Contains(Verdict.Warning))
             {
-                status = Verdict.Warn;
+                status = Verdict.Warning;
             }
             else if (lstVerdicts.Contains(Verdict.Pass))
             {
                 status = Verdict.Pass;
             }
-            else if (lstVerdicts.Contains(Verdict.NotApplicable))
+            else if (lstVerdicts.Contains(Verdict.Undetermined))
             {
-                status = Verdict.NotApplicable;
+                status = Verdict.Undetermined;
             }
 
             return status;
@@ -813,7 +813,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
         private static Verdict SetStatus(IMeasure measure)
         {
             PMMeasure pmMeasure = measure as PMMeasure;
-            Verdict status = Verdict.NotApplicable;
+            Verdict status = Verdict.Undetermined;
             if (pmMeasure == null)
                 return status;
 
@@ -831,9 +831,9 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
                     {
                         status = Verdict.Fail;
                     }
-                    else if (maxVerdict == Verdict.Warn || minVerdict == Verdict.Warn)
+                    else if (maxVerdict == Verdict.Warning || minVerdict == Verdict.Warning)
                     {
-                        status = Verdict.Warn;
+                        status = Verdict.Warning;
                     }
                     else if (maxVerdict == Verdict.Pass || minVerdict == Verdict.Pass)
                     {

@@ -128,7 +128,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
             // The µW symbol is not an enum name, so it is mapped by hand instead of being parsed.
             if (thresholdsUnit == "µW")
             { // µW issue is there  while compare, we should revert upto all measuremnt 
-                tmpUnit = unit.MicroWatt; isThUnit_microW = true;
+                tmpUnit = unit.uW; isThUnit_microW = true;
             }
             else
             { tmpUnit = (unit)Enum.Parse(typeof(unit), thresholdsUnit); }

@@ -118,11 +118,11 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
 
                 if (thresholdsUnit == "µW")
                 { // µW issue is there  while compare, we should revert upto all measuremnt 
-                    tmpUnit = Kernos.Unit.MicroWatt; isThUnit_microW = true;
+                    tmpUnit = Kernos.Unit.uW; isThUnit_microW = true;
                 }
                 else if (thresholdsUnit == "dB")
                 { // for handheld OPM dB issue dB =>MicroWatt while comparision
-                    tmpUnit = Kernos.Unit.PowerDB; isThUnit_dB = true;
+                    tmpUnit = Kernos.Unit.dB; isThUnit_dB = true;
                 }
                 else
                 { tmpUnit = (Kernos.Unit)Enum.Parse(typeof(Kernos.Unit), thresholdsUnit); }
@@ -159,7 +159,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
 
                 if (thresholdUnit == "µW")
                 { // µW issue is there  while compare, we should revert upto all measuremnt 
-                    tmpUnit = Kernos.Unit.MicroWatt; isThUnit_microW = true;
+                    tmpUnit = Kernos.Unit.uW; isThUnit_microW = true;
                 }
                 else
                 { tmpUnit = (Kernos.Unit)Enum.Parse(typeof(Kernos.Unit), thresholdUnit); }

@@ -90,7 +90,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
 
             if (thresholdsUnit == "µW")
             { // µW issue is there  while compare, we should revert upto all measuremnt 
-                tmpUnit = Kernos.Unit.MicroWatt; isThUnit_microW = true;
+                tmpUnit = Kernos.Unit.uW; isThUnit_microW = true;
             }
             else
             { tmpUnit = (Kernos.Unit)Enum.Parse(typeof(Kernos.Unit), thresholdsUnit); }

@@ -127,7 +127,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.Classes.ExcelExport
 
             if (thresholdsUnit == "µW")
             { // µW issue is there  while compare, we should revert upto all measuremnt 
-                tmpUnit = unit.MicroWatt; isThUnit_microW = true;
+                tmpUnit = unit.uW; isThUnit_microW = true;
             }
             else
             { tmpUnit = (unit)Enum.Parse(typeof(unit), thresholdsUnit); }

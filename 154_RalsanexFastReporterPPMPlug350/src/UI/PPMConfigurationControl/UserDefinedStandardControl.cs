@@ -122,7 +122,7 @@ namespace Ralsanex.FastReporter.PPMPlug350.UI.PPMConfigurationControl
         /// </summary>
         private bool IsUpStremPowerThreshold
         {
-            get { return this.measurementType.Equals(MeasurementType.LossAndReflectance) == false && upstreamStatus.Equals(UpstreamStatus.Unavailable) == false; }
+            get { return this.measurementType.Equals(MeasurementType.LossAndReflectance) == false && upstreamStatus.Equals(UpstreamStatus.Disabled) == false; }
         }
 
         private bool IsDownstremPowerThreshold

@@ -333,5 +333,14 @@ namespace Ralsanex.Kernos.Optical
             get { return locationsDirection; }
             set { locationsDirection = value; }
         }
+
+        /// <summary>Counts of the elements on the fiber that the OLTS certification (143) adds to its loss budget.</summary>
+        public int NumberOfConnectors { get; set; }
+
+        public int NumberOfSplices { get; set; }
+
+        public int NumberOfModules { get; set; }
+
+        public int NumberOfHarnesses { get; set; }
     }
 }

@@ -30,9 +30,9 @@ namespace Ralsanex.FastReporter.Olts
             // shows the high- or low-power text, even when it also carries a number.
             switch (reading.Validity)
             {
-                case Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingValidity.Overload:
+                case Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingValidity.Overrange:
                     return Properties.Resource.HighPower;
-                case Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingValidity.Underload:
+                case Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingValidity.Underrange:
                     return Properties.Resource.LowPower;
             }
 
@@ -48,7 +48,7 @@ namespace Ralsanex.FastReporter.Olts
             // falls through to the logarithmic text.
             switch (powerUnit)
             {
-                case Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.Linear:
+                case Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.W:
                     return OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(reading.Formatted.Linear);
             }
             return OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(reading.Formatted.Log);
@@ -66,9 +66,9 @@ namespace Ralsanex.FastReporter.Olts
                 case (int)Ralsanex.FastReporter.PPMPlug350.DisplayPowerUnitEnum.FromMeasurement:
                     return reading.Unit;
                 case (int)Ralsanex.FastReporter.PPMPlug350.DisplayPowerUnitEnum.Watt:
-                    return Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.Linear;
+                    return Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.W;
                 case (int)Ralsanex.FastReporter.PPMPlug350.DisplayPowerUnitEnum.dBm:
-                    return Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.Log;
+                    return Ralsanex.Optical.PX1OpmConverter.PX1.Enums.ReadingUnit.dBm;
                 default:
                     return reading.Unit;
             }

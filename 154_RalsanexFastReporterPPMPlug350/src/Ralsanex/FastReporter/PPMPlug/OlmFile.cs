@@ -90,7 +90,7 @@ namespace Ralsanex.FastReporter.PPMPlug
         /// <summary>
         /// Gets or sets a value indicating the Matching Priority
         /// </summary>
-        public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.Manual;
+        public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.NoPriority;
 
         /// <summary>
         /// Gets or sets a value indicating if Reverse Direction Matching is supported
@@ -135,7 +135,7 @@ namespace Ralsanex.FastReporter.PPMPlug
         /// <summary>
         /// Gets or sets the status.
         /// </summary>
-        public Verdict Status { get; set; } = Verdict.Untested;
+        public Verdict Status { get; set; } = Verdict.NotTested;
 
         /// <summary>
         /// Gets or sets the save as supported extensions.
@@ -191,11 +191,11 @@ namespace Ralsanex.FastReporter.PPMPlug
                 < OlmPartialLoadSetting.PartialLoadActivationCount);
             // The check-out lookup runs only while the state is still Unknown, so a state the
             // application has already set is kept.
-            if (EcState == ServerState.Unknown)
+            if (EcState == ServerState.None)
             {
                 if (CheckInCheckOutOperations.GetInstance().IsFileCheckOut(FileName))
                 {
-                    EcState = ServerState.CheckOutByMe;
+                    EcState = ServerState.Checkout;
                 }
             }
 
@@ -247,11 +247,11 @@ namespace Ralsanex.FastReporter.PPMPlug
             IsRawDataAvailable = (OlmPartialLoadSetting.PartialLoadActivationCount != 0) &&
                 (ServiceRepository.FilesWindowServices.OpenedFileList.Count(x => x.FileType == "iOLM")
                 < OlmPartialLoadSetting.PartialLoadActivationCount);
-            if (EcState == ServerState.Unknown)
+            if (EcState == ServerState.None)
             {
                 if (CheckInCheckOutOperations.GetInstance().IsFileCheckOut(FileName))
                 {
-                    EcState = ServerState.CheckOutByMe;
+                    EcState = ServerState.Checkout;
                 }
             }
 
@@ -279,7 +279,7 @@ namespace Ralsanex.FastReporter.PPMPlug
         {
             // General is kept only when FileType is not "iOLM". The field initializer sets it to
             // "iOLM", so a direction is normally always derived here.
-            MeasurementDirection optDirection = MeasurementDirection.General;
+            MeasurementDirection optDirection = MeasurementDirection.None;
 
             if (FileType == "iOLM")
             {
@@ -288,7 +288,7 @@ namespace Ralsanex.FastReporter.PPMPlug
                 if(olmData.OlmMeasures.Count > 0)
                 {
                     var measure = olmData.OlmMeasures[0];
-                    optDirection = MeasurementDirection.Uniform;
+                    optDirection = MeasurementDirection.AB;
 
                     if (measure.FiberInformation is not null)
                     {
@@ -296,7 +296,7 @@ namespace Ralsanex.FastReporter.PPMPlug
                         // value stays Uniform.
                         if (measure.FiberInformation.LocationsDirection == LocationsDirection.BtoA)
                         {
-                            optDirection = MeasurementDirection.Reverse;
+                            optDirection = MeasurementDirection.BA;
                         }
                     }
                     else // to prevent null reference
@@ -308,7 +308,7 @@ namespace Ralsanex.FastReporter.PPMPlug
                 }
                 else
                 {
-                    optDirection = MeasurementDirection.Uniform;
+                    optDirection = MeasurementDirection.AB;
                 }
             }
 
@@ -328,7 +328,7 @@ namespace Ralsanex.FastReporter.PPMPlug
             {
                 tempStatus = new Field("Status", 
                     ServiceRepository.CommonResourceManager.GetString("Status"), 
-                    OpmPpmFileProcessing.GetStatus(Verdict.Untested));
+                    OpmPpmFileProcessing.GetStatus(Verdict.NotTested));
             }
             else
             {
@@ -412,7 +412,7 @@ namespace Ralsanex.FastReporter.PPMPlug
                     IsSaveAsSupported = false;
                     MeasurementType = PPMPlug350.Properties.Resource.MeasurementTypePM_Config;
                     FileType = PPMPlug350.Properties.Resource.MeasurementTypeIOLM_Config;
-                    Direction = MeasurementDirection.General;
+                    Direction = MeasurementDirection.None;
 
                     IMeasurement measure = new OpmOlmMeasurement(pmMeasure, olmData.OlmMeasures[0], this);
                     Measurements.Add(measure);
@@ -456,7 +456,7 @@ namespace Ralsanex.FastReporter.PPMPlug
         private void SetFileStatus(Verdict currentState)
         {
             // Failed always wins and overwrites any earlier status.
-            if (currentState == Verdict.Failed)
+            if (currentState == Verdict.Fail)
             {
                 Status = currentState;
                 return;
@@ -465,7 +465,7 @@ namespace Ralsanex.FastReporter.PPMPlug
             // A Passed status can be replaced by any state except Untested, so a file never falls
             // back from Passed to Untested. Example: Passed + Warning gives Warning, but Passed +
             // Untested stays Passed.
-            if (Status == Verdict.Passed && currentState != Verdict.Untested)
+            if (Status == Verdict.Pass && currentState != Verdict.NotTested)
             {
                 Status = currentState;
                 return;
@@ -473,7 +473,7 @@ namespace Ralsanex.FastReporter.PPMPlug
 
             // A status that is neither Failed, Passed nor Untested is never changed here. Callers
             // reset Status to Untested first when they need a fresh verdict.
-            if (Status == Verdict.Untested)
+            if (Status == Verdict.NotTested)
             {
                 Status = currentState;
             }
@@ -596,7 +596,7 @@ namespace Ralsanex.FastReporter.PPMPlug
 
             // Status is reset first, because SetFileStatus only replaces an Untested or Passed
             // value. Without the reset, an earlier Failed would stay.
-            Status = Verdict.Untested;
+            Status = Verdict.NotTested;
             SetFileStatus();
             ((DockWindowInfo)FileWindowInfo).Status.Value = OpmPpmFileProcessing.GetStatus(Status);
             ((DockWindowInfo)FileWindowInfo).Type.Value = GetFileType();
@@ -614,7 +614,7 @@ namespace Ralsanex.FastReporter.PPMPlug
         /// <returns>Returns the direction</returns>
         private MeasurementDirection GetDirection()
         {
-            return MeasurementDirection.Uniform;
+            return MeasurementDirection.AB;
         }
 
         /// <summary>

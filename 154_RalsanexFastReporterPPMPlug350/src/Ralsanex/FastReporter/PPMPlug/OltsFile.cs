@@ -45,7 +45,7 @@ namespace Ralsanex.FastReporter.PPMPlug
 
         public CustomPropertiesCollection CustomProperties { get; } = new CustomPropertiesCollection();
 
-        public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.OnlyAngularDegreeMatch;
+        public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.NoPriority;
 
         /// <summary>
         /// To check whether file supports swap direction or not
@@ -105,7 +105,7 @@ namespace Ralsanex.FastReporter.PPMPlug
         /// <summary>
         /// OLTS file status
         /// </summary>
-        public Verdict Status { set; get; } = Verdict.NA;
+        public Verdict Status { set; get; } = Verdict.Undetermined;
 
         /// <summary>
         /// Saveas supported extentions
@@ -122,7 +122,7 @@ namespace Ralsanex.FastReporter.PPMPlug
             IsReadOnly = Utilities.IsReadOnlyFile(fileName);
             DataReaderObject = oltsOpticalFile;
             measurementWindowServices = ServiceRepository.FastReporterHaService.GetService<IMeasurementWindowServices>();            
-            Direction = MeasurementDirection.Bidirectional;
+            Direction = MeasurementDirection.Bidir;
             
             InitMeasurements(oltsOpticalFile);
             InitFileWindowInfo();
@@ -313,13 +313,13 @@ namespace Ralsanex.FastReporter.PPMPlug
                 return;
             }
 
-            if (Status == Verdict.Pass && currentState != Verdict.NA)
+            if (Status == Verdict.Pass && currentState != Verdict.Undetermined)
             {
                 Status = currentState;
                 return;
             }
 
-            if (Status == Verdict.NA)
+            if (Status == Verdict.Undetermined)
             {
                 Status = currentState;
             }
@@ -441,7 +441,7 @@ namespace Ralsanex.FastReporter.PPMPlug
             // Status is reset to NA before it is rebuilt, because SetFileStatus never moves off a
             // non-Pass verdict. Without the reset, a fail from a deleted reading would stay on the
             // file.
-            Status = Verdict.NA;
+            Status = Verdict.Undetermined;
             SetFileStatus();
             FileWindowInfo.Status.Value = OpmPpmFileProcessing.GetStatus(Status);
             FileWindowInfo.Type.Value = GetFileType();
@@ -453,7 +453,7 @@ namespace Ralsanex.FastReporter.PPMPlug
 
         private MeasurementDirection GetDirection()
         {
-            return MeasurementDirection.Bidirectional;
+            return MeasurementDirection.Bidir;
         }
 
 
@@ -693,7 +693,7 @@ namespace Ralsanex.FastReporter.PPMPlug
         /// </summary>
         void ITestFileStatus.SetFileStatus()
         {
-            Status = Verdict.NA;
+            Status = Verdict.Undetermined;
             foreach (var measurement in Measurements)
             {
                 SetFileStatus(measurement.Status);

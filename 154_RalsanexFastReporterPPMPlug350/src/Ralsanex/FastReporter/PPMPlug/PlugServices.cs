@@ -220,7 +220,7 @@ namespace Ralsanex.FastReporter.PPMPlug
             sb.Append("*.cmax2");
             // Dictionary.Add throws if this runs twice on the same instance, since the key is
             // always the same string.
-            fttxDictionary.Add(sb.ToString(), MeasurementDirection.TwoWays);         
+            fttxDictionary.Add(sb.ToString(), MeasurementDirection.AB_BA);         
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace Ralsanex.FastReporter.PPMPlug
             // Each type info gets its own copy of this list, so changing one does not affect the
             // other.
             List< Ralsanex.FastReporter.ContractLayer.Enums.FieldOfApplication> foa = new List<FieldOfApplication>{Ralsanex.FastReporter.ContractLayer.Enums.FieldOfApplication.Benchmarkingofnetworkelements ,
-                                                                          Ralsanex.FastReporter.ContractLayer.Enums.FieldOfApplication.MPIGPONMDU};
+                                                                          Ralsanex.FastReporter.ContractLayer.Enums.FieldOfApplication.Fttx};
             var supportedInfo = new SupportedMeasurementTypeInfo
                                     {
                                         Name = Resource.OPM_PPM_FULLNAME,

@@ -129,7 +129,7 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.Pages
         {
             // An empty value, or one that does not parse, is left as NotApplicable. That cell
             // keeps its default look.
-            Verdict verdict = Verdict.NotApplicable;
+            Verdict verdict = Verdict.Undetermined;
             string verdictValue = grdOtdrOlmResultTable[e.Row, columnName].ToString();
 
             if (!string.IsNullOrEmpty(verdictValue))

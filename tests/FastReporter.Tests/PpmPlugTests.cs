@@ -1,0 +1,47 @@
+using Com.Dorlerex.Models.Core;
+using Com.Dorlerex.Models.Opm;
+using Ralsanex.FastReporter.Olts.OPM;
+using Xunit;
+
+namespace FastReporter.Tests
+{
+    /// <summary>
+    /// The worst power of an OPM multi-fiber power result (173's OpmFileProcessing), which the PPM/OPM plug-in (154)
+    /// shows per wavelength in its result table and window fields.
+    /// </summary>
+    public class PpmPlugTests
+    {
+        private static OpmMeasurement Fiber(string wavelength, double? measured)
+        {
+            return new OpmMeasurement
+            {
+                Wavelength = new Wavelength { Formatted = new FormattedWavelength { Length = wavelength } },
+                Readings = measured.HasValue
+                    ? new[] { new Reading { Kind = ReadingKind.Max, Value = 5 }, new Reading { Kind = ReadingKind.Live, Value = measured } }
+                    : new Reading[0],
+            };
+        }
+
+        [Fact]
+        public void WorstPowerIsTheLowestMeasuredReadingOfEachWavelength()
+        {
+            var result = new OpmResult
+            {
+                OpmResultData = new OpmResultData
+                {
+                    Measurements = new[]
+                    {
+                        Fiber("1310 nm", -12.5), Fiber("1310 nm", -20.1), Fiber("1550 nm", -8.0), Fiber("1310 nm", null), Fiber("1550 nm", -7.5),
+                    },
+                },
+            };
+
+            var worst = OpmFileProcessing.GetWorstPowerReading(new OpticalMeasurement { Measurement = result });
+
+            Assert.Equal(new[] { "1310 nm", "1550 nm" }, worst.Keys);
+            Assert.Equal(-20.1, worst["1310 nm"].Value);
+            Assert.Equal(-8.0, worst["1550 nm"].Value);
+            Assert.Empty(OpmFileProcessing.GetWorstPowerReading(null));
+        }
+    }
+}
