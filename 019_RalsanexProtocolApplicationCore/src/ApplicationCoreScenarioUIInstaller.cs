@@ -43,6 +43,10 @@ namespace Ralsanex.Protocol.Application.Core
                     Component.For<IErrorInjectionPresenterFactory>().LifeStyle.Singleton.AsFactory()
                 );
 
+            // The factory's presenter takes the scenario organizer's error injection form: registered here
+            // too, since the served Windsor resolves a parent container's component with the parent's services only.
+            wc.Container().Register(Component.For<ErrorInjectionConfigStripPresenter>().LifestyleTransient());
+
             wc.Container().Register
                (
                     Component.For<IApplicationScenarioDeckWorkspaceViewIdAccessor>().ImplementedBy<ApplicationScenarioDeckWorkspaceViewIdAccessor>()

@@ -7,10 +7,12 @@ namespace Ralsanex.Kernos.UI.Plugin
     {
         EAcquisitionModeFromFile,
         EAcquisitionModeTrace,
-        // Modes the power meter plug-in (051) sets and tests.
-        NoTrace,
-        SimulatedTrace,
-        BestMode,
-        Individual
+        // The power meter plug-in's (051) names for a live acquisition: it starts with no trace
+        // opened, refreshes its view in simulated (real-time) mode and takes each individual
+        // measure of its best-mode acquisitions as acquired.
+        NoTrace = EAcquisitionModeTrace,
+        SimulatedTrace = EAcquisitionModeTrace,
+        BestMode = EAcquisitionModeTrace,
+        Individual = EAcquisitionModeTrace
     }
 }

@@ -28,7 +28,8 @@ namespace Ralsanex.Protocol.Application.Framework
                                                         IApplicationWorkspaceFormCreator<ICloseWorkspaceForm>,
                                                         ISaveAndLoadFormGetterLayoutParam,
                                                         IApplicationDefaultScenarioManagerViewIdAccessor,
-                                                        IGenerateReportFormGetterLayoutParam
+                                                        IGenerateReportFormGetterLayoutParam,
+                                                        ISaveAndLoadLayoutParam
     {
         #region HelpIDs
 

@@ -90,6 +90,30 @@ namespace Olm.Tests
         }
 
         /// <summary>
+        /// Start with the window's default setup (no link defined): the simulated module measures its open port, the overview
+        /// finds no end of link (OverviewLength NaN) and the sequence still completes with the program's own result.
+        /// </summary>
+        [Fact]
+        public void AMeasurementWithTheDefaultSetupOnTheOpenPortCompletes()
+        {
+            OlmMeasurement measurement = OlmStorage.Load(Ralsanex.Olm.Cuif.ApplicationLayer.Properties.Resources.DefaultSetup).OlmMeasures[0];
+            measurement.WavelengthsUsed = new[] { 1550e-9 };
+            using (OlmInstrument instrument = new OlmInstrument("simulator:FTB-730", null, null))
+            {
+                AcquisitionCompletedEventArgs completed = null;
+                Exception error = null;
+                ManualResetEvent done = new ManualResetEvent(false);
+                instrument.AsyncError += (sender, e) => error = e.Error;
+                instrument.AcquisitionCompleted += (sender, e) => { completed = e; done.Set(); };
+                instrument.StartAcquisition(measurement);
+                Assert.True(done.WaitOne(TimeSpan.FromSeconds(240)));
+                Assert.Null(error);
+                Assert.False(completed.Aborted);
+                Assert.NotNull(instrument.Measurement);
+            }
+        }
+
+        /// <summary>
         /// Stop during a measurement (the window's Stop button): the sequence ends at its next step and reports the
         /// measurement as aborted.
         /// </summary>

@@ -7,6 +7,7 @@ using Ralsanex.Kernos.Optical;
 using Ralsanex.Kernos.Threshold;
 using Ralsanex.Kernos.UI.Plugin;
 using Ralsanex.Otdr.PowerMeter.Cuif;
+using Ralsanex.Otdr.PowerMeter.Cuif.Model;
 using Xunit;
 
 namespace Olm.Tests
@@ -44,6 +45,23 @@ namespace Olm.Tests
             plug.SetPowerMeterThresholdGroup(saved);
             measurements = plug.GetPowerMeterQuickSaveMeasurements();
             Assert.Equal(MeasureState.Fail, measurements[0].Status);
+        }
+
+        // The power meter tab's live readings: each best-mode acquisition reaches the plug-in's measure model (that
+        // raises the update its view's model adds to the readings shown), and the tab's refresh mode is the live one.
+        [Fact]
+        public void ABestModeReadingReachesTheLivePowerMeterModel()
+        {
+            PMMeasureModel model = new PMMeasureModel();
+            PMMeasure reading = new PMMeasure();
+            bool updated = false;
+            model.PmMeasureUpdated += (sender, e) => updated = true;
+
+            model.SetPmMeasureDataObject(reading, ETraceMode.BestMode);
+
+            Assert.True(updated);
+            Assert.Same(reading, model.OriginalPMMeasure);
+            Assert.Equal(ETraceMode.EAcquisitionModeTrace, ETraceMode.SimulatedTrace);
         }
     }
 }

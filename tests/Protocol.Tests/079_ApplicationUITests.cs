@@ -62,6 +62,30 @@ namespace Protocol.Tests
         }
 
         [Fact]
+        public void ToolBarPlacesItsItemsInTheCellsOfItsConfiguration()
+        {
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            ZoneWorkspaceBuilder primary = new ZoneWorkspaceBuilder(new ViewID(typeof(ZoneWorkspace), 1), false, new FixedSizeFreeFormZoneLayout());
+            using (MainForm form = new MainForm(workContext, primary))
+            {
+                ToolBarSharedUIItem item = new ToolBarSharedUIItem(new SharedUILayoutServicesProvider(workContext, form, null));
+                ((ISharedUIItem<ToolBarSharedUIItemConfiguration>)item).ApplyConfiguration(new ToolBarSharedUIItemConfiguration
+                {
+                    RowCount = 3, ColumnCount = 3, TopPosition = 124, Height = 155, GridCellSize = new Size(40, 64)
+                });
+                ((ISharedUIItem)item).Initialize();
+                // The default layout's Inject button: row 1, column 2.
+                form.Add("Inject", "Inject", new GridPosition(1, 2), null, null);
+
+                Control toolBar = form.Controls.Find("m_toolBar", true)[0];
+                Rectangle bounds = toolBar.Controls[0].Bounds;
+                Assert.Equal(new Size(40, 64), bounds.Size);
+                Assert.Equal(64, bounds.Top);
+                Assert.True(bounds.Right <= toolBar.Width);
+            }
+        }
+
+        [Fact]
         public void ErrorInjectionDeckShowsOneStripAtATimeAndTakesItsSize()
         {
             WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();

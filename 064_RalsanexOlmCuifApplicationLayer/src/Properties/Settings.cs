@@ -98,7 +98,7 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        [global::System.Configuration.DefaultSettingValueAttribute("2")]
         public int FileName_Identifiers_Order {
             get { return ((int)(this["FileName_Identifiers_Order"])); }
             set { this["FileName_Identifiers_Order"] = value; }
@@ -119,21 +119,21 @@ namespace Ralsanex.Olm.Cuif.ApplicationLayer.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
         public bool FileName_JobId_Visible {
             get { return ((bool)(this["FileName_JobId_Visible"])); }
             set { this["FileName_JobId_Visible"] = value; }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("2")]
+        [global::System.Configuration.DefaultSettingValueAttribute("3")]
         public int FileName_Wavelengths_Order {
             get { return ((int)(this["FileName_Wavelengths_Order"])); }
             set { this["FileName_Wavelengths_Order"] = value; }
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
         public bool FileName_Wavelengths_Visible {
             get { return ((bool)(this["FileName_Wavelengths_Visible"])); }
             set { this["FileName_Wavelengths_Visible"] = value; }

@@ -397,7 +397,8 @@ namespace Ralsanex.Olm.Instrument.Step
             // Window is the overview length plus the fibre that 4 dB would cover at typical
             // attenuation. It is then bounded by the end of signal, the memory limit and minrange,
             // in that order, so minrange wins over the memory limit until the final Min.
-            double tw = Measure.OverviewLength + overview / PhysicalFiberCharacteristics.InvariantFiber.TypicalFiberAttenuation;
+            // An overview that found no end of link leaves OverviewLength NaN (open port); the window then rests on the end of signal and minrange.
+            double tw = (double.IsNaN(Measure.OverviewLength) ? 0 : Measure.OverviewLength) + overview / PhysicalFiberCharacteristics.InvariantFiber.TypicalFiberAttenuation;
             tw = PhysicalFiberCharacteristics.InvariantFiber.ConvertDistanceToTimeOfFlight(tw);
             tw = Math.Max(tw, acquisitionContext.LinkOverviewEndOfSignal * 1.1);
             tw = Math.Min(tw, aspec.RangeMemoryLimit);
