@@ -23,6 +23,26 @@ namespace Ralsanex.Compliance.Common
         public ResourceManager ResourceManager => Properties.Resources.ResourceManager;
 
         /// <summary>
+        /// A measure's general identification and custom identifiers against the template's, for the sections the
+        /// template validates (<paramref name="measureBa"/>: the B-to-A measure of a bidirectional file).
+        /// </summary>
+        public List<ValidatorResults> Validate(Measure measure, string fileName, string fileType, Measure measureBa, bool isOlm)
+        {
+            var results = new List<ValidatorResults>();
+            if (complianceTemplate.GeneralIdentification.ToValidate)
+            {
+                results.AddRange(GeneralIdentificationValidator.Validate(complianceTemplate.GeneralIdentification, measure, fileName, fileType));
+            }
+
+            if (complianceTemplate.CustomIdentifiers.ToValidate)
+            {
+                results.AddRange(CustomIdentifiersValidator.Validate(complianceTemplate.CustomIdentifiers, measure, fileName, fileType, isOlm, measureBa));
+            }
+
+            return results;
+        }
+
+        /// <summary>
         /// The job's measurement count and the paths its files' identifiers make, against those the custom identifier
         /// ranges of the template expect.
         /// </summary>

@@ -19,13 +19,13 @@ namespace Ralsanex.Compliance.Common
         }
 
         /// <summary>
-        /// The text of the child element <paramref name="name"/>; trimmed unless <paramref name="trim"/> is false
+        /// The text of the child element <paramref name="name"/>; trimmed unless <paramref name="isTrim"/> is false
         /// (identifier values keep their spaces).
         /// </summary>
-        public static string GetValueFromNode(XmlNode node, string name, bool trim = true)
+        public static string GetValueFromNode(XmlNode node, string name, bool isTrim = true)
         {
             string value = GetNode(node, name)?.InnerText;
-            return trim ? value?.Trim() : value;
+            return isTrim ? value?.Trim() : value;
         }
 
         public static string GetValueFromAttribute(XmlNode node, string name)

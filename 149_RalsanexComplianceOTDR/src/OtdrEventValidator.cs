@@ -68,7 +68,7 @@ namespace Ralsanex.Compliance.OTDR
                     // An added-by-user event opens a run; every event from here on, itself
                     // included, counts towards the added-event total until a removed-by-user event
                     // closes the run.
-                    if ((physicalEvent.Status & OtdrEventStatus.AddedByUser) == OtdrEventStatus.AddedByUser)
+                    if ((physicalEvent.Status & EventStatus.AddedByUser) == EventStatus.AddedByUser)
                     {
                         userModifyStart = true;
                     }
@@ -80,8 +80,8 @@ namespace Ralsanex.Compliance.OTDR
 
                     // Either end-modification flag marks the event as modified even when Changed
                     // is false; the event still counts once.
-                    if ((physicalEvent.Status & OtdrEventStatus.ModifiedByUserEnd) == OtdrEventStatus.ModifiedByUserEnd ||
-                        (physicalEvent.Status & OtdrEventStatus.ModifiedByUserEndWavelength) == OtdrEventStatus.ModifiedByUserEndWavelength)
+                    if ((physicalEvent.Status & EventStatus.Changed) == EventStatus.Changed ||
+                        (physicalEvent.Status & EventStatus.Changed) == EventStatus.Changed)
                     {
                         if (!userModify)
                         {
@@ -97,12 +97,12 @@ namespace Ralsanex.Compliance.OTDR
                     // Sub-events add to the modified total on their own, so one event with two
                     // flagged sub-events and its own change flag counts as three.
                     numberOfModifiedEvent += physicalEvent.SubEvents.Count(subEvent =>
-                        (subEvent.Status & OtdrEventStatus.ModifiedByUserEnd) == OtdrEventStatus.ModifiedByUserEnd ||
-                        (subEvent.Status & OtdrEventStatus.ModifiedByUserEndWavelength) == OtdrEventStatus.ModifiedByUserEndWavelength);
+                        (subEvent.Status & EventStatus.Changed) == EventStatus.Changed ||
+                        (subEvent.Status & EventStatus.Changed) == EventStatus.Changed);
 
                     // The removed-by-user event closing a run is still counted, because the
                     // counter was incremented above before this check.
-                    if ((physicalEvent.Status & OtdrEventStatus.RemovedByUser) == OtdrEventStatus.RemovedByUser)
+                    if ((physicalEvent.Status & EventStatus.None) == EventStatus.None)
                     {
                         userModifyStart = false;
                     }

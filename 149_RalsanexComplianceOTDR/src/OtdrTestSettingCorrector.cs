@@ -135,8 +135,8 @@ namespace Ralsanex.Compliance.OTDR
                         SinglePulseTrace singleTrace = trace as SinglePulseTrace;
                         // WDM end and WDM unidirectional traces keep a separate end-of-fiber
                         // threshold.
-                        if ((singleTrace != null && singleTrace.TraceType == OtdrTraceType.WDMEnd) ||
-                            (singleTrace != null && singleTrace.TraceType == OtdrTraceType.WDMUnidirectional))
+                        if ((singleTrace != null && singleTrace.TraceType == OtdrTraceType.WdmMain) ||
+                            (singleTrace != null && singleTrace.TraceType == OtdrTraceType.Tunable))
                         {
                             trace.EventDetectionThresholds.EndOfFiberWDM = Convert.ToDouble(result.ExpectedValue.Replace("dB", string.Empty).Trim());
                         }

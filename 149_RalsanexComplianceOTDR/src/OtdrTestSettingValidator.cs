@@ -555,7 +555,7 @@ namespace Ralsanex.Compliance.OTDR
         /// </summary>
         private static double GetEndOfFiberValue(SinglePulseTrace trace)
         {
-            if (trace.TraceType == OtdrTraceType.WDM || trace.TraceType == OtdrTraceType.WDM2)
+            if (trace.TraceType == OtdrTraceType.WdmMain || trace.TraceType == OtdrTraceType.Tunable)
             {
                 return trace.EventDetectionThresholds.EndOfFiberWDM;
             }
@@ -588,16 +588,14 @@ namespace Ralsanex.Compliance.OTDR
             {
                 switch (phyicalFiberCharacteristics.FiberCode)
                 {
-                    case FiberCode.IsDefinedA1a:
-                    case FiberCode.IsNotDefinedA1a:
+                    case FiberCode.SingleMode:
                         actualFiberCoreValue = "9 µm";
                         break;
-                    case FiberCode.MultimodeOrCladRadius62_5A1b:
+                    case FiberCode.MultiMode50:
                         actualFiberCoreValue = "50 µm";
                         break;
-                    case FiberCode.A2:
+                    case FiberCode.MultiMode62_5:
                     case FiberCode.B:
-                    case FiberCode.BAndA1aMixed:
                         actualFiberCoreValue = "62.5 µm";
                         break;
                     // Defined but unlisted codes from the fiber characteristics are shown as "9
@@ -614,16 +612,14 @@ namespace Ralsanex.Compliance.OTDR
                 // not interchangeable.
                 switch (((ModuleInformation)singleTrace.UnitA).FiberCode)
                 {
-                    case FiberCode.IsDefinedA1a:
-                    case FiberCode.IsNotDefinedA1a:
+                    case FiberCode.SingleMode:
                         actualFiberCoreValue = "9 µm";
                         break;
-                    case FiberCode.MultimodeOrCladRadius62_5A1b:
+                    case FiberCode.MultiMode50:
                         actualFiberCoreValue = "50 µm";
                         break;
-                    case FiberCode.A2:
+                    case FiberCode.MultiMode62_5:
                     case FiberCode.B:
-                    case FiberCode.BAndA1aMixed:
                         actualFiberCoreValue = "62.5 µm";
                         break;
                     default:

@@ -37,7 +37,7 @@ namespace Ralsanex.Compliance.OTDR
                 switch (result.ExpectedValue)
                 {
                     case "A -> B":
-                        trace.FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.Normal;
+                        trace.FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.AToB;
                         break;
                     case "B -> A":
                         trace.FiberInformation.LocationsDirection = Kernos.Optical.LocationsDirection.Reverse;

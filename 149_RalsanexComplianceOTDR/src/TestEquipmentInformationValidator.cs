@@ -48,7 +48,7 @@ namespace Ralsanex.Compliance.OTDR
                 {
                     switch (otdrData.OtdrTraces[0].FiberInformation.LocationsDirection)
                     {
-                        case LocationsDirection.Normal:
+                        case LocationsDirection.AToB:
                             actualDirection = MeasurementDirection.AB;
                             break;
                         case LocationsDirection.Reverse:

@@ -103,6 +103,10 @@ namespace Ralsanex.Olm
         // duplicated at the A or B end; all bits are taken, so the last three are pairs of flags no element holds together.
         OutOfLink = NotOnLink, VOAMarker = NotOnLink | InternalEvent, LinkElementDuplicateA = NotOnLink | ColocalizedELement,
         LinkElementDuplicateB = NotOnLink | DeviceSplitter,
+        // An element of a fiber common to several links, which the MXP iOLM export (203) leaves out of its first connector
+        // checks; no analysis of the tree marks it, and every bit is named, so it is the value with all bits set, which no
+        // element holds.
+        CommonFiber = ~None,
     };
 
     /// <summary>

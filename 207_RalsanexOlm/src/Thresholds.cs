@@ -296,6 +296,14 @@ namespace Ralsanex.Olm {
     }
     #endregion
 
+    /// <summary>
+    /// The fibre type a measurement of fibre type <paramref name="previousFiberType"/> is judged with at this wavelength: the
+    /// same type, a multi-fibre or unknown one resolved from the wavelength (single mode or multimode).
+    /// </summary>
+    public FiberTypes UpdateOlmMeasurementFiberType(double wavelength, FiberTypes previousFiberType) {
+      return ThresholdsValidator.UpdateOlmMeasurementFiberType(false, this, wavelength, previousFiberType);
+    }
+
     #region Combine
     /// <summary>
     /// Uses the default fibre type, which narrows the OTDR and bidirectional lookups to that type.

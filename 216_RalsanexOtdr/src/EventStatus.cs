@@ -138,6 +138,9 @@ namespace Ralsanex.Otdr
         // The OFM model (171) reads a reflectance saturated by its echo.
         EchoSaturated = Saturated,
         // Names the MXP OTDR export (205) reads: an event of a new measure, and the flags the analysis here never sets.
-        New = Initial, Detectable = None, NoInfoAvailable = None
+        New = Initial, Detectable = None, NoInfoAvailable = None,
+        // The MXP iOLM export (203) marks an event the analysis did not detect; no analysis of the tree marks it, and every
+        // bit is named, so it is the value with all bits set, which no event holds.
+        NotDetected = ~None
     }
 }

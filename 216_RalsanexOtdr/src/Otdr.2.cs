@@ -183,6 +183,9 @@ namespace Ralsanex.Otdr
 		EVENT = 120, Detector = 121, ExFast = 122, OLM15 = 123, CWT = 124, UPC = 125,
 		// The in-field and traveller (test coupon) traces the MXP OTDR export (205) tells apart, with codes of their own.
 		InField = 130, InFieldPSLM = 131, AxisTraveler = 132, PhysicalCouponTraveller = 133,
+		// The iOLM traces the MXP iOLM export (203) tells apart, with codes of their own: a coherent trace (shown by its channel
+		// frequency), a trace at one specific wavelength, and a following trace drawn at its first wavelength only.
+		Coherent = 126, LambdaSpecific = 127, Following = 128,
 	}
 
 	/// <summary>

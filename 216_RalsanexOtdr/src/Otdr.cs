@@ -267,7 +267,9 @@ namespace Ralsanex.Otdr
         MultiMode50 = OM2 | OM3 | OM4 | 0x10000,
         // Kinds the iOLM plug-in (167) names: a fiber kind taken from the link topology, a bidirectional measure, and the
         // PM 1550, non-zero dispersion and TB fibers it lists as not supported.
-        UseTopologyToDefineFiberType = 0x10000, BiDirectional = 0x20000, PM1550 = 0x40000, NZDNVD = 0x80000, TB = 0x100000
+        UseTopologyToDefineFiberType = 0x10000, BiDirectional = 0x20000, PM1550 = 0x40000, NZDNVD = 0x80000, TB = 0x100000,
+        // A fiber type the MXP iOLM export (203) takes from the first wavelength used.
+        Automatic = 0x200000
     }
     /// <summary>
     /// None is the default zero value, so an unset field serializes as None.

@@ -276,6 +276,12 @@ namespace Ralsanex.Otdr
             return prefix + (string.IsNullOrEmpty(channelName) ? text : channelName + " (" + text + ")");
         }
 
+        /// <summary>As above, with the unit, for no particular fiber code.</summary>
+        public string FormatWavelength(string prefix, string channelName, Frequency frequency, double wavelength, WavelengthFormat format)
+        {
+            return this.FormatWavelength(prefix, channelName, (double)frequency, wavelength, format, FiberCode.Unknown, true);
+        }
+
         /// <summary>A propagation delay (s) in ns below one microsecond, else in µs, 3 decimals; the unit used comes back.</summary>
         public string FormatPropagationDelay(double delay, bool withUnit, out Unit unit)
         {
@@ -438,6 +444,12 @@ namespace Ralsanex.Otdr
         }
 
         /// <summary>A pulse width (s) in whole ns below one microsecond, else in µs with 1 decimal; the unit used comes back.</summary>
+        public string FormatPulse(double pulse)
+        {
+            Unit unit;
+            return this.FormatPulse(pulse, false, out unit);
+        }
+
         public string FormatPulse(double pulse, bool withUnit, out Unit unit)
         {
             bool nanoseconds = Math.Abs(pulse) < 1e-6;

@@ -66,5 +66,12 @@ namespace Ralsanex.Compliance.Common.Properties
         public static string Autodoc_Increment_Error => ResourceManager.GetString("Autodoc_Increment_Error", resourceCulture);
         public static string Autodoc_DataType_Error => ResourceManager.GetString("Autodoc_DataType_Error", resourceCulture);
         public static string Autodoc_CharIncrement_Error => ResourceManager.GetString("Autodoc_CharIncrement_Error", resourceCulture);
+        public static string IOR => ResourceManager.GetString("IOR", resourceCulture);
+        public static string Backscatter => ResourceManager.GetString("Backscatter", resourceCulture);
+        public static string HelixFactor => ResourceManager.GetString("HelixFactor", resourceCulture);
+        public static string Splice_Loss_Threshold => ResourceManager.GetString("Splice_Loss_Threshold", resourceCulture);
+        public static string Reflectance_Threshold => ResourceManager.GetString("Reflectance_Threshold", resourceCulture);
+        public static string Splitter_Detection_Threshold => ResourceManager.GetString("Splitter_Detection_Threshold", resourceCulture);
+        public static string End_Of_Fiber_Threshold => ResourceManager.GetString("End_Of_Fiber_Threshold", resourceCulture);
     }
 }

@@ -79,6 +79,8 @@ namespace Ralsanex.Kernos {
 		// The power checks of the PPM/OPM plug-in (154): above or below the absolute limits (errors) or the standard's (warnings),
 		// a value out of the meter's range.
 		AboveAbsoluteMaximum = ErrorHigh, BelowAbsoluteMinimum = ErrorLow, AboveStandardMaximum = WarningHigh,
-		BelowStandardMinimum = WarningLow, DataOutOfRange = OutOfMeasuredRange
+		BelowStandardMinimum = WarningLow, DataOutOfRange = OutOfMeasuredRange,
+		// The MXP iOLM export (203) writes a link result as completed or aborted.
+		Aborted = 79
 	}
 }

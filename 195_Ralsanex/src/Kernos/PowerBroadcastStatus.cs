@@ -5,11 +5,16 @@ namespace Ralsanex.Kernos
     /// </summary>
     public enum PowerBroadcastStatus
     {
+        QuerySuspend = 0x0,
+        QuerySuspendFailed = 0x2,
         Suspend = 0x4,
         PowerSuspend = Suspend,
         Standby = 0x5,
         ResumeCritical = 0x6,
         ResumeSuspend = 0x7,
+        BatteryLow = 0x9,
+        PowerStatusChange = 0xA,
+        OemEvent = 0xB,
         ResumeAutomatic = 0x12,
         // The OLM application's trial check (064) also checks after a resume from a critical suspend.
         OsResume = ResumeCritical

@@ -32,6 +32,9 @@ namespace Ralsanex.Kernos
         /// <summary> The battery's minute and critical reports (no broadcast here gives them). </summary>
         OnBatteryMinute = 4,
         OnBatteryMinuteCritical = 8,
+        // The Catalog platform's power notification (137) also asks for battery and power status changes.
+        Battery = 0x10,
+        Status = 0x20,
         // The notifications the OLM application's trial check (064) subscribes to: suspend, and the resumes.
         OsSuspend = Power, OsResume = Resume, ResumeAutomatic = Resume, ResumeSuspend = Resume
     }

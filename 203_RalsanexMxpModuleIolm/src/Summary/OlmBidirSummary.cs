@@ -67,7 +67,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 if (Metadata.GenerateSplitMeasures && !olmData.HasBidirResult) // this to avoid ugly pdf/TSK which will not be useful when splitting.
                     continue;
 
-                OlmBidirectionalMeasureCollection olmBidirCollection = olmData.OlmBidirectionalMeasures;
+                OlmBidirectionalMeasurementCollection olmBidirCollection = olmData.OlmBidirectionalMeasures;
 
                 if (olmBidirCollection == null)
                     continue;
@@ -230,7 +230,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             {
                 AddParameterElement(testParametersNode,
                     OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, olmBidir.MeasurementAB.ChannelName,
-                    (double)olmBidir.MeasurementAB.FrequenciesUsed[0], olmBidir.MeasurementAB.WavelengthsUsed[0], OtdrFormatter.WavelengthFormat.Default, FiberCode.Unknown, true), "wavelength");
+                    (double)olmBidir.MeasurementAB.FrequenciesUsed[0], olmBidir.MeasurementAB.WavelengthsUsed[0], OtdrFormatter.WavelengthFormat.nm, FiberCode.Unknown, true), "wavelength");
             }
             // Get thresholds
             foreach (string thresholdsName in ParametersData.GetThresholdsName(olmBidir.Thresholds))
@@ -326,7 +326,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
                 // Combined single/multi-mode fiber is resolved per wavelength so the threshold
                 // lookup uses one fiber type. A NaN wavelength keeps the combined type.
-                if (fiberType == Ralsanex.Otdr.FiberTypes.SingleModeAndMultiMode && !double.IsNaN(wavelength))
+                if (fiberType == Ralsanex.Otdr.FiberTypes.Multifiber && !double.IsNaN(wavelength))
                 {
                     fiberType = Ralsanex.Otdr.Helper.Wavelength.IsSingleMode(wavelength) ? Ralsanex.Otdr.FiberTypes.SingleMode : Ralsanex.Otdr.FiberTypes.MultiMode;
                 }
@@ -465,11 +465,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                         // use the standard rounded wavelength.
                         if (olmBidir.MeasurementAB.OtdrTraceType == OtdrTraceType.Coherent)
                         {
-                            AddResultElement(variableGroupNode, OtdrFormatter.CurrentFormatter.FormatExactWavelength(threshold.Wavelength, false), "wavelength", Unit.NanoMeters.ToString());
+                            AddResultElement(variableGroupNode, OtdrFormatter.CurrentFormatter.FormatExactWavelength(threshold.Wavelength, false), "wavelength", Unit.Nanometers.ToString());
                         }
                         else
                         {
-                            AddResultElement(variableGroupNode, Mxp.Module.Common.Summary.Services.GetFormattedWavelength(threshold.Wavelength), "wavelength", Unit.NanoMeters.ToString());
+                            AddResultElement(variableGroupNode, Mxp.Module.Common.Summary.Services.GetFormattedWavelength(threshold.Wavelength), "wavelength", Unit.Nanometers.ToString());
                         }
                         AddResultElement(variableGroupNode, string.Empty, "linkLoss", Unit.NanoDb.ToString());
                     }
@@ -488,11 +488,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                     XmlNode variableGroupNode = GetVariableResultGroupNode(testVariableResultsNode, "linkDetails", id);
                     if (olmBidir.MeasurementAB.OtdrTraceType == OtdrTraceType.Coherent)
                     {
-                        AddResultElement(variableGroupNode, OtdrFormatter.CurrentFormatter.FormatExactWavelength(bidirResult.Wavelength, false), "wavelength", Unit.NanoMeters.ToString());
+                        AddResultElement(variableGroupNode, OtdrFormatter.CurrentFormatter.FormatExactWavelength(bidirResult.Wavelength, false), "wavelength", Unit.Nanometers.ToString());
                     }
                     else
                     {
-                        AddResultElement(variableGroupNode, Mxp.Module.Common.Summary.Services.GetFormattedWavelength(bidirResult.Wavelength), "wavelength", Unit.NanoMeters.ToString());
+                        AddResultElement(variableGroupNode, Mxp.Module.Common.Summary.Services.GetFormattedWavelength(bidirResult.Wavelength), "wavelength", Unit.Nanometers.ToString());
                     }
                     AddResultElement(variableGroupNode, ResultsData.GetLinkLoss(bidirResult.Loss), "linkLoss", Unit.NanoDb.ToString());
                     AddResultElement(variableGroupNode, ResultsData.GetLinkLossStatus(bidirResult.Loss, thresholdValidatorWav), "linkLossStatus");

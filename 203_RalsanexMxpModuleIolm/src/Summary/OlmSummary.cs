@@ -64,7 +64,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             // The formatter is not created here, so the unit and the infinity symbols set below
             // also change it for any other code that uses the same instance.
             pmFormatter = PMFormatter.CurrentFormatter;
-            pmFormatter.PowerUnit = Unit.Decibelmilliwatt;
+            pmFormatter.PowerUnit = Unit.DecibelMilliwatt;
 
             // Casting the power format provider to CultureInfo lets its NumberFormat be edited.
             // From here on, an infinite power is printed as "Low" or "High" rather than the
@@ -303,7 +303,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 double wavelength = (double)testedWavelength;
 
                 // if trace type is MultiWavelength, we must use the wavelength associated to the thresholds
-                if (olm.OtdrTraceType == OtdrTraceType.MultiWavelength && olm.OtdrParameters.Count > 0)
+                if (olm.OtdrTraceType == OtdrTraceType.MWM && olm.OtdrParameters.Count > 0)
                     wavelength = olm.OtdrParameters[0].Wavelength;
 
                 BasicThreshold basicThreshold = ParametersData.GetBasicThreshold(olm, wavelength, certificationName);
@@ -1231,7 +1231,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             OlmMeasurement wavelengthUsedMeasurement = thresholdsValidator.BidirectionalMeasurement != null ? thresholdsValidator.BidirectionalMeasurement.MeasurementAB : thresholdsValidator.Measurement;
             string wavelength = String.Empty;
 
-            if (wavelengthUsedMeasurement.OtdrTraceType == OtdrTraceType.MultiWavelength)
+            if (wavelengthUsedMeasurement.OtdrTraceType == OtdrTraceType.MWM)
                 wavelength = OtdrFormatter.CurrentFormatter.FormatExactWavelength(physicalEvent.Wavelength, false);
             else
                 wavelength = Services.GetFormattedWavelength(physicalEvent.Wavelength);
@@ -1291,7 +1291,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             OlmMeasurement wavelengthUsedMeasurement = thresholdsValidator.BidirectionalMeasurement != null ? thresholdsValidator.BidirectionalMeasurement.MeasurementAB : thresholdsValidator.Measurement;
             string wavelength = String.Empty;
 
-            if (wavelengthUsedMeasurement.OtdrTraceType == OtdrTraceType.MultiWavelength)
+            if (wavelengthUsedMeasurement.OtdrTraceType == OtdrTraceType.MWM)
                 wavelength = OtdrFormatter.CurrentFormatter.FormatExactWavelength(physicalEvent.Wavelength, false);
             else
                 wavelength = Services.GetFormattedWavelength(physicalEvent.Wavelength);
@@ -1358,7 +1358,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             OlmMeasurement wavelengthUsedMeasurement = thresholdsValidator.BidirectionalMeasurement != null ? thresholdsValidator.BidirectionalMeasurement.MeasurementAB : thresholdsValidator.Measurement;
             string wavelength = String.Empty;
 
-            if (wavelengthUsedMeasurement.OtdrTraceType == OtdrTraceType.MultiWavelength)
+            if (wavelengthUsedMeasurement.OtdrTraceType == OtdrTraceType.MWM)
                 wavelength = OtdrFormatter.CurrentFormatter.FormatExactWavelength(physicalEvent.Wavelength, false);
             else
                 wavelength = Services.GetFormattedWavelength(physicalEvent.Wavelength);
@@ -1382,7 +1382,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             {
                 if (wavelengthUsed.Any() && !Double.IsNaN(wavelengthUsed.First()))
                 {
-                    fiberTypes = Otdr.Helper.Wavelength.IsSingleMode(wavelengthUsed.First()) ? FiberTypes.Singlemode : FiberTypes.Multimode;                    
+                    fiberTypes = Otdr.Helper.Wavelength.IsSingleMode(wavelengthUsed.First()) ? FiberTypes.Monomode : FiberTypes.Multimode;                    
                 }
             }
 
@@ -1434,7 +1434,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             
             if (applyThreshold)
             {
-                AddResultElement(testVariableResultNode, GetMinPowerThreshold(opm.Thresholds, opm.Measures[0].Wavelength), "minPowerThreshold", Unit.Decibelmilliwatt.ToString());
+                AddResultElement(testVariableResultNode, GetMinPowerThreshold(opm.Thresholds, opm.Measures[0].Wavelength), "minPowerThreshold", Unit.DecibelMilliwatt.ToString());
             }
 
             applyThreshold = false;
@@ -1448,13 +1448,13 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             
             if (applyThreshold)
             {
-                AddResultElement(testVariableResultNode, GetMaxPowerThreshold(opm.Thresholds, opm.Measures[0].Wavelength), "maxPowerThreshold", Unit.Decibelmilliwatt.ToString());
+                AddResultElement(testVariableResultNode, GetMaxPowerThreshold(opm.Thresholds, opm.Measures[0].Wavelength), "maxPowerThreshold", Unit.DecibelMilliwatt.ToString());
             }
 
             //Add PON name to the test variables for this wavelength.
             AddResultElement(testVariableResultNode, ResultsData.GetPonName(opm), "ponName");
 
-            AddResultElement(testVariableResultNode, GetFormattedPower(opm), "powerAbsolute", Unit.Decibelmilliwatt.ToString(), GetFormattedPowerForReport(opm));            
+            AddResultElement(testVariableResultNode, GetFormattedPower(opm), "powerAbsolute", Unit.DecibelMilliwatt.ToString(), GetFormattedPowerForReport(opm));            
             AddResultElement(testVariableResultNode, GetPowerStatus(opm), "powerAbsoluteStatus");
         }
 

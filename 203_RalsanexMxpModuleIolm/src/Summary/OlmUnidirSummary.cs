@@ -152,9 +152,9 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
             // These Remove calls change the measurement's own lists. Any later reader of
             // CustomIDList or CustomIDConfigurationList gets the filtered contents.
-            olm.CustomIDList.RemoveCustomFileName();
-            olm.CustomIDList.RemoveNoneCustomIdentification();
-            olm.CustomIDConfigurationList.RemoveNoneCustomIdConfig();
+            ParametersData.RemoveCustomFileName(olm.CustomIDList);
+            ParametersData.RemoveNoneCustomIdentification(olm.CustomIDList);
+            ParametersData.RemoveNoneCustomIdConfig(olm.CustomIDConfigurationList);
 
             // The identifier block is written only when custom IDs remain after filtering. The
             // split path calls BuildIdentifiers with no such check.
@@ -244,7 +244,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             {
                 // We have only one wavelength.
                 AddParameterElement(testParametersNode,
-                    OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, olm.ChannelName, olm.FrequenciesUsed[0], olm.WavelengthsUsed[0], OtdrFormatter.WavelengthFormat.Short),
+                    OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, olm.ChannelName, olm.FrequenciesUsed[0], olm.WavelengthsUsed[0], OtdrFormatter.WavelengthFormat.nm),
                                     "wavelength");
             }
 
@@ -334,7 +334,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                     LinkElementCollection expectedLinkElements = GetExpectedLinkElements(olm,
                         TestConfigurationConverter.AreWavelengthsZeroPresent(olm) ? Wavelength.Any.Value : wavelengthToSearchInThresholds);
 
-                    BuildThresholdParameters(testParametersNode, customThreshold, null, olm.GetFilteredLinkElements(), expectedLinkElements, olm.Thresholds);
+                    BuildThresholdParameters(testParametersNode, customThreshold, null, LoopbackHelper.GetFilteredLinkElements(olm), expectedLinkElements, olm.Thresholds);
                 }
             }
         }
@@ -418,7 +418,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
 
             AddResultElement(fixedResultsNode, ResultsData.GetLinkLength(olm.LinkLength, olm.LinkLengthAccuracy), "linkLength", Services.GetDistanceUnit(Metadata.DistanceUnit).ToString());
             AddResultElement(fixedResultsNode, ResultsData.GetLinkLengthStatus(olm.LinkLength, thresholdsValidator), "linkLengthStatus");
-            AddResultElement(fixedResultsNode, ResultsData.GetNumberVisibleElements(olm.GetFilteredLinkElements()).ToString(CultureInfo.InvariantCulture), "elementCount");
+            AddResultElement(fixedResultsNode, ResultsData.GetNumberVisibleElements(LoopbackHelper.GetFilteredLinkElements(olm)).ToString(CultureInfo.InvariantCulture), "elementCount");
             if (pulsesList != null)
             {
                 // Only the first pulse is reported. An empty list gives NaN, and a null list
@@ -538,11 +538,11 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                     }
                     // A state that is neither pass nor fail writes an empty value.
                     string details = string.Empty;
-                    if (certification.Value == MeasureState.PassState)
+                    if (certification.Value == MeasureState.Pass)
                     {
                         details = "true";
                     }
-                    else if (certification.Value == MeasureState.FailState)
+                    else if (certification.Value == MeasureState.Fail)
                     {
                         details = "false";
                     }
@@ -560,7 +560,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
             }
 
             var elementIndex = 0;
-            var filteredLinkElements = olm.GetFilteredLinkElements();
+            var filteredLinkElements = LoopbackHelper.GetFilteredLinkElements(olm);
 
             // An empty element group with index 0 is still written, so the section exists even
             // when there are no visible elements.

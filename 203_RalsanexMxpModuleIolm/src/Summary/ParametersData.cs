@@ -698,7 +698,7 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
         internal static bool IsApplicableOnElements(OlmMeasurement olm, Thresholds thresholds)
         {
             // For events, the splice loss of the first wavelength is used
-            if (olm.OtdrTraceType == OtdrTraceType.Event && olm.OtdrParameters.Count > 0)
+            if (olm.OtdrTraceType == OtdrTraceType.EVENT && olm.OtdrParameters.Count > 0)
             {
                 // Event traces look up the wavelength of the first OTDR parameters first. If that
                 // threshold defines a splice loss, its applicability is the answer and the loop

@@ -284,8 +284,8 @@ namespace Ralsanex.Mxp.Module.Iolm.Summary
                 // In a bidirectional measurement, only the downstream status is reported.
                 if (thresholdsValidator.BidirectionalMeasurement != null)
                     return Services.GetStatus((subElement == null) 
-                        ? thresholdsValidator.FindStatusByDirection(thresholdsValidator.ValidateLossDetails(element, olmPhysicalEvent.PhysicalEvent, olmPhysicalEvent.Wavelength) .States, ThresholdsValidator.BidirMeasurementDirection.Downstream)
-                        : thresholdsValidator.FindStatusByDirection(thresholdsValidator.ValidateSubElementLossDetails(element, subElement, olmPhysicalEvent.PhysicalEvent, olmPhysicalEvent.Wavelength).States, ThresholdsValidator.BidirMeasurementDirection.Downstream));
+                        ? thresholdsValidator.FindStatusByDirection(thresholdsValidator.ValidateLossDetails(element, olmPhysicalEvent.PhysicalEvent, olmPhysicalEvent.Wavelength) .States, ThresholdsValidator.BidirMeasurementDirection.AB)
+                        : thresholdsValidator.FindStatusByDirection(thresholdsValidator.ValidateSubElementLossDetails(element, subElement, olmPhysicalEvent.PhysicalEvent, olmPhysicalEvent.Wavelength).States, ThresholdsValidator.BidirMeasurementDirection.AB));
 
                 return Services.GetStatus((subElement == null)
                     ? thresholdsValidator.ValidateLoss(element, olmPhysicalEvent.PhysicalEvent.Loss)

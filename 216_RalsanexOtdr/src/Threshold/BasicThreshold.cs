@@ -151,6 +151,14 @@ namespace Ralsanex.Otdr.Threshold
         public NamedThresholdCollection GetNamedCouplerLoss() { return this.NamedCouplerLoss ?? new NamedThresholdCollection(); }
         public NamedThresholdCollection GetNamedSplitterLoss() { return this.NamedSplitterLoss ?? new NamedThresholdCollection(); }
         public NamedThresholdCollection GetNamedUnbalancedSplitterLoss() { return this.NamedUnbalancedSplitterLoss ?? new NamedThresholdCollection(); }
+        public ThresholdValue GetFirstConnectorReflectance() { return this.FirstConnectorReflectance; }
+        public ThresholdValue GetLastConnectorReflectance() { return this.LastConnectorReflectance; }
+        public NamedThresholdCollection GetNamedReflectance() { return this.NamedReflectance ?? new NamedThresholdCollection(); }
+        public NamedThresholdCollection GetNamedCouplerReflectance() { return this.NamedCouplerReflectance ?? new NamedThresholdCollection(); }
+        public NamedThresholdCollection GetNamedSplitterReflectance() { return this.NamedSplitterReflectance ?? new NamedThresholdCollection(); }
+        public NamedThresholdCollection GetNamedUnbalancedSplitterReflectance() { return this.NamedUnbalancedSplitterReflectance ?? new NamedThresholdCollection(); }
+        public SplitterThresholdCollection GetSplitterTypes() { return this.SplitterTypes; }
+        public SplitterThresholdCollection GetTwoByNSplitterTypes() { return this.TwoByNSplitterTypes; }
 
         /// <summary>
         /// Keeps in target the lower of the two limits (the stricter of two maximums); an absent or not applicable limit

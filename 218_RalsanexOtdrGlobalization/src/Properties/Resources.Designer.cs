@@ -1115,6 +1115,12 @@ namespace Ralsanex.Otdr.Globalization.Properties {
             }
         }
         
+        public static string CUSTOM_PASS_FAIL_THRESHOLDS {
+            get {
+                return ResourceManager.GetString("CUSTOM_PASS_FAIL_THRESHOLDS", resourceCulture);
+            }
+        }
+        
         public static string CURRENT {
             get {
                 return ResourceManager.GetString("CURRENT", resourceCulture);

@@ -190,5 +190,8 @@ namespace Ralsanex.Kernos
         // (also as in vacuum); the linear units it names for linear readings; and the metre squared.
         DBm = dBm, PowerDbm = dBm, LogarithmicRatioPowerOneMW = dBm, PowerDB = dB, MicroWatt = uW, Microwatt = uW,
         Nm = Nanometer, NanometerVacuum = Nanometer, MilliAmps = mA, MeterSquared = 14000,
+        // The unit the MXP iOLM export (203) writes by name beside a backscatter coefficient (dB for a 1 ns pulse), under a
+        // code of its own (an alternate spelling of nB) so that it prints as itself; nothing converts it.
+        NanoDb = 140000 + 4000 + 9,
       }
 }
