@@ -16,6 +16,9 @@ namespace Com.Dorlerex.Models.Core
         OM2 = 8,
         OM3 = 9,
         OM4 = 10,
-        OM5 = 11
+        OM5 = 11,
+        // The polarization maintaining and mode field diameter fibers the OLTS plug-in (153) leaves out of standard thresholds.
+        PmFiber = 12,
+        MfdFiber = 13
     }
 }

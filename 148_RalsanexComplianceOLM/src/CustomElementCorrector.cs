@@ -61,12 +61,12 @@ namespace Ralsanex.Compliance.OLM
                 var fiberTypes = OlmThresholdCorrector.GetMeasurementFiberType(olmMeasurement);
                 // Wavelength strings must parse as integers, or Convert.ToInt32 throws inside the
                 // predicate.
-                var threshold = thresholds.Otdr.FirstOrDefault(t => ((global::Ralsanex.Otdr.Threshold.OtdrThreshold)t).NominalWavelength == Convert.ToInt32(wavelength) && ((global::Ralsanex.Otdr.Threshold.OtdrThreshold)t).FiberTypes == fiberTypes);
+                var threshold = thresholds.Otdr.FirstOrDefault(t => ((global::Ralsanex.Otdr.Threshold.BasicThreshold)t).NominalWavelength == Convert.ToInt32(wavelength) && ((global::Ralsanex.Otdr.Threshold.BasicThreshold)t).FiberTypes == fiberTypes);
                 if (threshold == null)
                 {
                     // If no threshold matches both wavelength and fibre type, the first threshold
                     // at that wavelength is used regardless of fibre type.
-                    threshold = thresholds.Otdr.FirstOrDefault(t => ((global::Ralsanex.Otdr.Threshold.OtdrThreshold)t).NominalWavelength == Convert.ToInt32(wavelength));
+                    threshold = thresholds.Otdr.FirstOrDefault(t => ((global::Ralsanex.Otdr.Threshold.BasicThreshold)t).NominalWavelength == Convert.ToInt32(wavelength));
                 }
 
                 if (threshold != null)

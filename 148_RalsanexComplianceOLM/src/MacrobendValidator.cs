@@ -53,7 +53,7 @@ namespace Ralsanex.Compliance.OLM
                     {
                         // The marker element itself is counted, because the flag is set before the
                         // count.
-                        if ((linkElement.Status & LinkElementStatus.StartMarker) == LinkElementStatus.StartMarker)
+                        if ((linkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
                         {
                             currentHasMarker = true;
                         }
@@ -69,8 +69,8 @@ namespace Ralsanex.Compliance.OLM
 
                         // The end marker element is counted before the span closes, and an
                         // automatic optical end closes it the same way.
-                        if ((linkElement.Status & LinkElementStatus.EndMarker) == LinkElementStatus.EndMarker ||
-                            (linkElement.Status & LinkElementStatus.AutomaticOpticalEnd) == LinkElementStatus.AutomaticOpticalEnd)
+                        if ((linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd ||
+                            (linkElement.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
                         {
                             currentHasMarker = false;
                         }
@@ -82,7 +82,7 @@ namespace Ralsanex.Compliance.OLM
                     // open or close a span.
                     foreach (SubLinkElement subLinkElement in linkElement.SubLinkElements.Where(subElement => !subElement.Hidden))
                     {
-                        if ((subLinkElement.Status & LinkElementStatus.StartMarker) == LinkElementStatus.StartMarker)
+                        if ((subLinkElement.Status & LinkElementStatus.LinkStart) == LinkElementStatus.LinkStart)
                         {
                             currentHasMarker = true;
                         }
@@ -96,8 +96,8 @@ namespace Ralsanex.Compliance.OLM
                             }
                         }
 
-                        if ((subLinkElement.Status & LinkElementStatus.EndMarker) == LinkElementStatus.EndMarker ||
-                           (subLinkElement.Status & LinkElementStatus.AutomaticOpticalEnd) == LinkElementStatus.AutomaticOpticalEnd)
+                        if ((subLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd ||
+                           (subLinkElement.Status & LinkElementStatus.EndOfFiber) == LinkElementStatus.EndOfFiber)
                         {
                             currentHasMarker = false;
                         }

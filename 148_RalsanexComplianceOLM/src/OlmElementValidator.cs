@@ -67,7 +67,7 @@ namespace Ralsanex.Compliance.OLM
 
                         // Deleted or hidden elements count as modified even when Changed is false,
                         // and this count covers elements outside the span too.
-                        if ((linkElement.Status & LinkElementStatus.DeletedByUser) == LinkElementStatus.DeletedByUser || linkElement.Hidden)
+                        if ((linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink || linkElement.Hidden)
                         {
                             if (!isChangedElement)
                             {
@@ -82,7 +82,7 @@ namespace Ralsanex.Compliance.OLM
 
                         // A bidirectional acceptance end closes the span just as a link end does;
                         // IsLinkEndElement applies the same rule.
-                        if ((linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd || (linkElement.Status & LinkElementStatus.BidirAccEnd) == LinkElementStatus.BidirAccEnd)
+                        if ((linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd || (linkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                         {
                             isBetweenSpan = false;
                         }
@@ -104,7 +104,7 @@ namespace Ralsanex.Compliance.OLM
                                 ++totalElements;
                             }
 
-                            if ((subLinkElement.Status & LinkElementStatus.DeletedByUser) == LinkElementStatus.DeletedByUser || subLinkElement.Hidden)
+                            if ((subLinkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink || subLinkElement.Hidden)
                             {
                                 if (!isElementChanged)
                                 {
@@ -117,7 +117,7 @@ namespace Ralsanex.Compliance.OLM
                                 ++elementModified;
                             }
 
-                            if ((subLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd || (subLinkElement.Status & LinkElementStatus.BidirAccEnd) == LinkElementStatus.BidirAccEnd)
+                            if ((subLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd || (subLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd)
                             {
                                 isBetweenSpan = false;
                             }
@@ -341,7 +341,7 @@ namespace Ralsanex.Compliance.OLM
         private static bool IsLinkEndElement(BaseLinkElement baseLinkElement)
         {
             return (baseLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd ||
-                   (baseLinkElement.Status & LinkElementStatus.BidirAccEnd) == LinkElementStatus.BidirAccEnd;
+                   (baseLinkElement.Status & LinkElementStatus.LinkEnd) == LinkElementStatus.LinkEnd;
         }
 
         private static bool IsLinkStartElement(BaseLinkElement baseLinkElement)

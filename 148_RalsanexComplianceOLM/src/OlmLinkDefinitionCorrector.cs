@@ -120,7 +120,7 @@ namespace Ralsanex.Compliance.OLM
                     string customElementName = result.Parameter.Replace(
                         customElementParameter, string.Empty).Trim();
 
-                    CustomElement matchElement = GetCustomElement(
+                    Olm.CustomElement matchElement = GetCustomElement(
                         measurement.CustomElements, customElementName);
 
                     if (matchElement != null)
@@ -282,11 +282,11 @@ namespace Ralsanex.Compliance.OLM
             }
             else if (fiberTypeString.Contains("OS1"))
             {
-                return FiberTypes.OSX1;
+                return FiberTypes.OS1;
             }
             else if (fiberTypeString.Contains("OS2"))
             {
-                return FiberTypes.OSX2;
+                return FiberTypes.OS2;
             }
             else
             {
@@ -294,14 +294,14 @@ namespace Ralsanex.Compliance.OLM
             }
         }
 
-        private static CustomElement GetCustomElement(CustomElementCollection
+        private static Olm.CustomElement GetCustomElement(CustomElementCollection
             customElements, string elementName)
         {
             // Returns null for a null or empty collection, or when no name matches. The caller
             // treats null as nothing to update.
             if (customElements != null && customElements.Count > 0)
             {
-                foreach (CustomElement customElement in customElements)
+                foreach (Olm.CustomElement customElement in customElements)
                 {
                     if (customElement.Name.Equals(elementName,
                         StringComparison.OrdinalIgnoreCase))

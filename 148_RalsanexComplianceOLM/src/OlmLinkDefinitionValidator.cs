@@ -7,6 +7,7 @@ namespace Ralsanex.Compliance.OLM
     using System.Resources;
     using Ralsanex.Compliance.Common;
     using Ralsanex.Olm;
+    using Settings = Ralsanex.Olm.Settings;
     using Ralsanex.Otdr;
 
     /// <summary>
@@ -702,7 +703,7 @@ namespace Ralsanex.Compliance.OLM
                 // skipped. Entries are joined with " | " in topology order.
                 foreach (LinkElement linkElement in measurement.Topology?.LinkElements)
                 {
-                    if (linkElement.Type == LinkElementType.StandardSplitter)
+                    if (linkElement.Type == LinkElementType.Splitter)
                     {
                         if (!string.IsNullOrEmpty(measuredValue))
                         {

@@ -307,15 +307,15 @@ namespace Ralsanex.Compliance.OLM
             {
                 switch (physicalFiberCharacteristics.FiberCode)
                 {
-                    case FiberCode.SMF_Standard:
-                    case FiberCode.SMF_DispersionShifted:
+                    case FiberCode.SingleMode:
+                    case FiberCode.SingleModeDispersionShiftedFiber:
                         waveLengthCaption = "(1550 nm)";
                         break;
 
-                    case FiberCode.MMF_50_125:
-                    case FiberCode.MMF_62_5_125:
-                    case FiberCode.MMF_100_140:
-                    case FiberCode.MMF_200_230:
+                    case FiberCode.MultiMode50:
+                    case FiberCode.MultiMode62_5:
+                    case FiberCode.MultimodeStepIndex:
+                    case FiberCode.Multimode:
                         waveLengthCaption = "(850 nm)";
                         break;
                     default:
@@ -333,17 +333,17 @@ namespace Ralsanex.Compliance.OLM
             {
                 switch (physicalFiberCharacteristics.FiberCode)
                 {
-                    case FiberCode.SMF_Standard:
-                    case FiberCode.SMF_DispersionShifted:
+                    case FiberCode.SingleMode:
+                    case FiberCode.SingleModeDispersionShiftedFiber:
                         fiberSize = "9 µm";
                         break;
 
-                    case FiberCode.MMF_50_125:
+                    case FiberCode.MultiMode50:
                         fiberSize = "50 µm";
                         break;
-                    case FiberCode.MMF_62_5_125:
-                    case FiberCode.MMF_100_140:
-                    case FiberCode.MMF_200_230:
+                    case FiberCode.MultiMode62_5:
+                    case FiberCode.MultimodeStepIndex:
+                    case FiberCode.Multimode:
                         // The 100/140 and 200/230 fibers are reported as 62.5 µm.
                         fiberSize = "62.5 µm";
                         break;

@@ -17,6 +17,7 @@ using Ralsanex.Kernos;
 using ValidatorResults = Ralsanex.Compliance.Common.ValidatorResults;
 using OlmComplianceResources = Ralsanex.Compliance.OLM.Properties.Resources;
 using OlmComplianceCommonResource = Ralsanex.Compliance.Common.Properties.Resources;
+using ThresholdValue = Ralsanex.Kernos.Threshold.ThresholdValue;
 using Ralsanex.Olm.Settings;
 
 namespace Ralsanex.Compliance.OLM
@@ -147,7 +148,7 @@ namespace Ralsanex.Compliance.OLM
 		        {
 		            // VFL traces record their wavelength in the first OTDR parameter. That value
 		            // is added once per entry of WavelengthsUsed.
-		            if (fileIolmMeasurement.OtdrTraceType == OtdrTraceType.Vfl)
+		            if (fileIolmMeasurement.OtdrTraceType == OtdrTraceType.OpticalLightSourceTraceType)
 		            {
 		                if (fileIolmMeasurement.WavelengthsUsed != null)
 		                {
@@ -278,7 +279,7 @@ namespace Ralsanex.Compliance.OLM
                 var fiberTypes = GetFiberTypes(fileData, isConfig);
                 // For these multimode types 850 and 1300 are removed from the used wavelengths, so
                 // no per-wavelength or link-length check runs for them.
-                if (fiberTypes is FiberTypes.Ofl2000d || fiberTypes is FiberTypes.Ofl1000c)
+                if (fiberTypes is FiberTypes.OS2 || fiberTypes is FiberTypes.OS1)
                 {
                     if (wavelengthsUsed.Count > 0)
                     {
@@ -398,7 +399,7 @@ namespace Ralsanex.Compliance.OLM
                                     // unchanged: 0.00035 dB/m is shown as 0.35 dB/km.
                                     thresholdFromFile = (ThresholdValue) maximumAttenuationFileThreshold.Clone();
 					                thresholdFromFile.Fail *= 1000;
-					                ValidateThresholdItem(fileName, Unit.DbKm, thresholdValidatorResults, customforWavelengthPresent, thresholdFromTemplate, thresholdFromFile, OlmComplianceResources.LinkThresholds, parameter, "F3");
+					                ValidateThresholdItem(fileName, Unit.DBPerKm, thresholdValidatorResults, customforWavelengthPresent, thresholdFromTemplate, thresholdFromFile, OlmComplianceResources.LinkThresholds, parameter, "F3");
 				                }
 
 	                            if (validateFixed)
@@ -420,7 +421,7 @@ namespace Ralsanex.Compliance.OLM
                                         // into the file.
                                         thresholdFromFile = (ThresholdValue)fiberSectionAttriutes.Clone();
 						                thresholdFromFile.Fail *= 1000;
-						                ValidateThresholdItem(fileName, Unit.DbKm, thresholdValidatorResults, customforWavelengthPresent, thresholdFromTemplate, thresholdFromFile,
+						                ValidateThresholdItem(fileName, Unit.DBPerKm, thresholdValidatorResults, customforWavelengthPresent, thresholdFromTemplate, thresholdFromFile,
 							                OlmComplianceResources.ElementThresholds, parameter, "F3");
 					                }
 				                }
@@ -1028,7 +1029,7 @@ namespace Ralsanex.Compliance.OLM
             {
                 // Used wavelengths are held in nm here and converted back to metres for the
                 // repository.
-                if (committee.Standards.Where(std => std.Name == standard && (std.Category == StandardCategory.Otdr || std.Category == StandardCategory.Olts )).Any(item => item.Hidden || !item.Values.IsAnyApplicable(fiberTypeInTemplate, wavelengthsUsed.Select(wavelengthUsed => new Wavelength { Value = wavelengthUsed * Math.Pow(10, -9) }).ToArray(), true)))
+                if (committee.Standards.Where(std => std.Name == standard && (std.Category == StandardCategory.Cabling || std.Category == StandardCategory.Application )).Any(item => item.Hidden || !item.Values.IsAnyApplicable(fiberTypeInTemplate, wavelengthsUsed.Select(wavelengthUsed => new Wavelength { Value = wavelengthUsed * Math.Pow(10, -9) }).ToArray(), true)))
                     isValidStandardFile = false;
             }
             return isValidStandardFile;
@@ -1257,7 +1258,7 @@ namespace Ralsanex.Compliance.OLM
             string autocorrect = isCorrectable ? OlmComplianceCommonResource.Correctable : OlmComplianceCommonResource.Uncorrectable;
             if (thresholdFromTemplate != null)
             {
-                if (unitToConvert == Unit.Db || unitToConvert == Unit.DbKm)
+                if (unitToConvert == Unit.Db || unitToConvert == Unit.DBPerKm)
                 {
                     // Values are rounded before comparing. With 4 digits, 0.30004 and 0.3 count as
                     // equal.
@@ -1298,7 +1299,7 @@ namespace Ralsanex.Compliance.OLM
             {
                 case Unit.Db:
                     return inputValue.ToString(precisionFormat) + " " + newUnit;
-                case Unit.DbKm:
+                case Unit.DBPerKm:
                     return inputValue.ToString(precisionFormat) + " dB/km";
                 default:
                 {
@@ -1349,7 +1350,7 @@ namespace Ralsanex.Compliance.OLM
             if (fileData.OlmMeasures.Count>0)
             {
                 fileThreshold = fileData.OlmMeasures[0].Thresholds;
-                if (fileData.OlmMeasures[0].OtdrTraceType == OtdrTraceType.Vfl)
+                if (fileData.OlmMeasures[0].OtdrTraceType == OtdrTraceType.OpticalLightSourceTraceType)
                     wavelengthUsed.Add(fileData.OlmMeasures[0].OtdrParameters[0].Wavelength);
                 else
                     wavelengthUsed.UnionWith(fileData.OlmMeasures[0].WavelengthsUsed);
@@ -1358,8 +1359,8 @@ namespace Ralsanex.Compliance.OLM
             {
                 fileThreshold = fileData.OlmBidirectionalMeasures[0].Thresholds;
                 // The A-to-B trace alone decides whether the wavelength comes from VFL parameters.
-                if (fileData.OlmBidirectionalMeasures[0].MeasurementAB.OtdrTraceType == OtdrTraceType.Vfl &&
-                    fileData.OlmBidirectionalMeasures[0].MeasurementAB.OtdrTraceType == OtdrTraceType.Vfl)
+                if (fileData.OlmBidirectionalMeasures[0].MeasurementAB.OtdrTraceType == OtdrTraceType.OpticalLightSourceTraceType &&
+                    fileData.OlmBidirectionalMeasures[0].MeasurementAB.OtdrTraceType == OtdrTraceType.OpticalLightSourceTraceType)
                     wavelengthUsed.Add(fileData.OlmBidirectionalMeasures[0].MeasurementAB.OtdrParameters[0].Wavelength);
                 else
                     wavelengthUsed.UnionWith(fileData.OlmBidirectionalMeasures[0].MeasurementAB.WavelengthsUsed);
@@ -1609,20 +1610,20 @@ namespace Ralsanex.Compliance.OLM
         }
 
         /// <summary>
-        /// Unspecified and Ofl850 sets are named by wavelength: 850 and 1300 count as Ofl500a, and
-        /// any other wavelength counts as Ofl1000c.
+        /// Unspecified and None sets are named by wavelength: 850 and 1300 count as OM1, and
+        /// any other wavelength counts as OS1.
         /// </summary>
         private static string GetFiberType(BasicThreshold wavelengthThreshold)
         {
             string fiberType = wavelengthThreshold.FiberTypes.ToString();
             if (wavelengthThreshold.FiberTypes == FiberTypes.Unspecified ||
-                wavelengthThreshold.FiberTypes == FiberTypes.Ofl850)
+                wavelengthThreshold.FiberTypes == FiberTypes.None)
             {
                 if (!(wavelengthThreshold.NominalWavelength == 850 ||
                       wavelengthThreshold.NominalWavelength == 1300))
-                    fiberType = FiberTypes.Ofl1000c.ToString();
+                    fiberType = FiberTypes.OS1.ToString();
                 else
-                    fiberType = FiberTypes.Ofl500a.ToString();
+                    fiberType = FiberTypes.OM1.ToString();
             }
             return fiberType;
         }
@@ -1697,11 +1698,11 @@ namespace Ralsanex.Compliance.OLM
 
         /// <summary>
         /// Picks the fiber type of the file from the first measurement; for a bidirectional one the
-        /// A-to-B direction stands for both. With no measurement the result stays Ofl850.
+        /// A-to-B direction stands for both. With no measurement the result stays None.
         /// </summary>
         private static FiberTypes GetFiberTypes(OlmData fileData, bool isConfig)
         {
-            var fiberType = FiberTypes.Ofl850;
+            var fiberType = FiberTypes.None;
             OlmMeasurement measurement = null;
 			if (fileData.Measures.Count > 0)
 			{
@@ -1718,23 +1719,23 @@ namespace Ralsanex.Compliance.OLM
             if (measurement.OtdrParameters != null && measurement.OtdrParameters.Count > 0)
                 fiberType = measurement.OtdrParameters[0].FirstPhysicalFiberCharacteristics.FiberTypes;
 
-            // Configuration files map to Ofl1000c when not iCERT, or when the stored type is
-            // Ofl850 or Unspecified.
+            // Configuration files map to OS1 when not iCERT, or when the stored type is
+            // None or Unspecified.
             if (isConfig)
             {
-                if (!measurement.IsiCERT || fiberType == FiberTypes.Ofl850 || fiberType == FiberTypes.Unspecified)
-                    fiberType = FiberTypes.Ofl1000c;
+                if (!measurement.IsiCERT || fiberType == FiberTypes.None || fiberType == FiberTypes.Unspecified)
+                    fiberType = FiberTypes.OS1;
             }
             else
             {
-                // Measurement files keep any concrete fiber type. Ofl850 and Unspecified are
+                // Measurement files keep any concrete fiber type. None and Unspecified are
                 // resolved from the mono/multi-mode flags, and stay as they are when neither flag
                 // is set.
-                if (fiberType != FiberTypes.Ofl850 && fiberType != FiberTypes.Unspecified) return fiberType;
+                if (fiberType != FiberTypes.None && fiberType != FiberTypes.Unspecified) return fiberType;
                 if (measurement.IsMonoMode)
-                    fiberType = FiberTypes.Ofl1000c;
+                    fiberType = FiberTypes.OS1;
                 else if (measurement.IsMultiMode)
-                    fiberType = FiberTypes.Ofl500a;
+                    fiberType = FiberTypes.OM1;
             }
             return fiberType;
         }

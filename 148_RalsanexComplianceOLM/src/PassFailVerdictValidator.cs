@@ -10,6 +10,7 @@ using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Kernos.Threshold;
 using Ralsanex.Olm;
+using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
 using Ralsanex.Olm.Settings;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.Threshold;
@@ -139,7 +140,7 @@ namespace Ralsanex.Compliance.OLM
                         var pair = new WavelengthValuePair();
                         pair.Wavelength = wavelength;
                         pair.Value = bidirectionalResult.Loss;
-                        pair.DisplayValue = OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, ((int)bidirectionalResult.LossAccuracy == -1) ? EventStatus.EstimatedEvent : EventStatus.NoneEvent);
+                        pair.DisplayValue = OtdrFormatter.CurrentFormatter.FormatLoss(bidirectionalResult.Loss, ((int)bidirectionalResult.LossAccuracy == -1) ? EventStatus.Estimated : EventStatus.None);
                         wavelengthValuePair.Add(pair);
                     }
                 }
@@ -155,7 +156,7 @@ namespace Ralsanex.Compliance.OLM
                         var pair = new WavelengthValuePair();
                         pair.Wavelength = wavelength;
                         pair.Value = linkResult.Loss;
-                        pair.DisplayValue = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, linkResult.UnderEstimatedLoss ? EventStatus.EstimatedEvent : EventStatus.NoneEvent);
+                        pair.DisplayValue = OtdrFormatter.CurrentFormatter.FormatLoss(linkResult.Loss, linkResult.UnderEstimatedLoss ? EventStatus.Estimated : EventStatus.None);
                         wavelengthValuePair.Add(pair);
                     }
                 }
@@ -458,7 +459,7 @@ namespace Ralsanex.Compliance.OLM
                     {
                         if (linkElement.Hidden)
                             continue;
-                        if (linkElement.Status.HasFlag(LinkElementStatus.Matched))
+                        if (linkElement.Status.HasFlag(LinkElementStatus.LinkStart))
                         {
                             beginCalculateAttenutation = true;
                         }
@@ -470,7 +471,7 @@ namespace Ralsanex.Compliance.OLM
                             elementCount++;
                             doOperationOnLinkElement(wavelengthValuePair, linkElement, thresholds, linkElement, elementCount, fiberTypes, olmMeasurement, olmBidirectionalMeasurement);
                         }
-                        if (linkElement.Status.HasFlag(LinkElementStatus.Terminal) || linkElement.Status.HasFlag(LinkElementStatus.TerminalUE))
+                        if (linkElement.Status.HasFlag(LinkElementStatus.LinkEnd) || linkElement.Status.HasFlag(LinkElementStatus.EndOfFiber))
                         {
                             beginCalculateAttenutation = false;
                         }
@@ -481,7 +482,7 @@ namespace Ralsanex.Compliance.OLM
                         {
                             if (subLinkElement.Hidden)
                                 continue;
-                            if (subLinkElement.Status.HasFlag(LinkElementStatus.Matched))
+                            if (subLinkElement.Status.HasFlag(LinkElementStatus.LinkStart))
                             {
                                 beginCalculateAttenutation = true;
                             }
@@ -490,7 +491,7 @@ namespace Ralsanex.Compliance.OLM
                                 elementCount++;
                                 doOperationOnLinkElement(wavelengthValuePair, subLinkElement, thresholds, linkElement, elementCount, fiberTypes, olmMeasurement, olmBidirectionalMeasurement);
                             }
-                            if (subLinkElement.Status.HasFlag(LinkElementStatus.Terminal) || subLinkElement.Status.HasFlag(LinkElementStatus.TerminalUE))
+                            if (subLinkElement.Status.HasFlag(LinkElementStatus.LinkEnd) || subLinkElement.Status.HasFlag(LinkElementStatus.EndOfFiber))
                             {
                                 beginCalculateAttenutation = false;
                             }
@@ -511,7 +512,7 @@ namespace Ralsanex.Compliance.OLM
         {
             // The terminal flag is kept on each pair so the reflectance and loss lookups can apply
             // the last-connector limits.
-            var terminalFlag = linkElement.Status.HasFlag(LinkElementStatus.Terminal) || linkElement.Status.HasFlag(LinkElementStatus.TerminalUE);
+            var terminalFlag = linkElement.Status.HasFlag(LinkElementStatus.LinkEnd) || linkElement.Status.HasFlag(LinkElementStatus.EndOfFiber);
             foreach (OlmPhysicalEvent olmPhysicalEvent in linkElement.PhysicalEvents)
             {
                 ThresholdsValidator thresholdValidator = null;
@@ -956,7 +957,7 @@ namespace Ralsanex.Compliance.OLM
             List<double> wavelengthsUsed = new List<double>();
             // olmMeasurement is dereferenced without a null check, so Validate needs a measure
             // that resolved to an OlmMeasurement or bidirectional measurement.
-            if (olmMeasurement.OtdrTraceType == OtdrTraceType.MIDTraceCopper)
+            if (olmMeasurement.OtdrTraceType == OtdrTraceType.Tunable)
             {
                 foreach (var usedWavelength in olmMeasurement.WavelengthsUsed)
                 {
@@ -1000,7 +1001,7 @@ namespace Ralsanex.Compliance.OLM
 
         internal static FiberTypes GetFiberTypes(Measure measure, bool isConfig = false)
         {
-            FiberTypes fiberTypes = FiberTypes.Default;
+            FiberTypes fiberTypes = FiberTypes.None;
             OlmMeasurement olmMeasurementAB = null;
             if (measure is OlmBidirectionalMeasurement)
             {
@@ -1021,12 +1022,12 @@ namespace Ralsanex.Compliance.OLM
                 {
                     // Configuration files default to single mode unless the measurement is iCERT
                     // and has a concrete fiber type.
-                    if (!olmMeasurementAB.IsiCERT || (fiberTypes == FiberTypes.Default || fiberTypes == FiberTypes.None))
+                    if (!olmMeasurementAB.IsiCERT || (fiberTypes == FiberTypes.None || fiberTypes == FiberTypes.None))
                     {
                         fiberTypes = FiberTypes.SingleMode;
                     }
                 }
-                else if (fiberTypes == FiberTypes.Default || fiberTypes == FiberTypes.None)
+                else if (fiberTypes == FiberTypes.None || fiberTypes == FiberTypes.None)
                 {
                     if (olmMeasurementAB.IsMonoMode)
                     {
@@ -1050,7 +1051,7 @@ namespace Ralsanex.Compliance.OLM
             {
                 return inputValue.ToString(precisionFormat) + " " + newUnit;
             }
-            if (newUnit == Unit.DecibelPerKilometer)
+            if (newUnit == Unit.DBPerKm)
             {
                 return inputValue.ToString(precisionFormat) + " dB/km";
             }
@@ -1126,7 +1127,7 @@ namespace Ralsanex.Compliance.OLM
             // wavelength is used instead, scaled from metres to nanometres and kept to three
             // decimals.
             double wavelength = Double.Parse(OtdrFormatter.CurrentFormatter.FormatWavelength(waveLength));
-            if (olmMeasurement.OtdrTraceType == OtdrTraceType.MIDTraceCopper)
+            if (olmMeasurement.OtdrTraceType == OtdrTraceType.Tunable)
             {
                 wavelength = System.Convert.ToDouble((olmMeasurement.OtdrParameters[0].Wavelength * Math.Pow(10, 9)).ToString("F3"));
             }

@@ -42,10 +42,10 @@ namespace Ralsanex.Compliance.OLM
                 switch (result.ExpectedValue)
                 {
                     case "A -> B":
-                        measurement.FiberInformation.LocationsDirection = Ralsanex.Kernos.Optical.LocationsDirection.ALocB;
+                        measurement.FiberInformation.LocationsDirection = Ralsanex.Kernos.Optical.LocationsDirection.AToB;
                         break;
                     case "B -> A":
-                        measurement.FiberInformation.LocationsDirection = Ralsanex.Kernos.Optical.LocationsDirection.BLocA;
+                        measurement.FiberInformation.LocationsDirection = Ralsanex.Kernos.Optical.LocationsDirection.BToA;
                         break;
                 }
 

@@ -52,10 +52,10 @@ namespace Ralsanex.Compliance.OLM
                 {
                     switch (fiberInformation.LocationsDirection)
                     {
-                        case Kernos.Optical.LocationsDirection.ALocB:
+                        case Kernos.Optical.LocationsDirection.AToB:
                             actualDirection = MeasurementDirection.AB;
                             break;
-                        case Kernos.Optical.LocationsDirection.BLocA:
+                        case Kernos.Optical.LocationsDirection.BToA:
                             actualDirection = MeasurementDirection.BA;
                             break;
                         default:
@@ -136,7 +136,7 @@ namespace Ralsanex.Compliance.OLM
                 var module = otdrData.OlmMeasures[0].UnitA as Module7000DInformation;
                 // FiberInformation is dereferenced without a null check here, unlike in the
                 // direction check.
-                var moduleLocation = otdrData.OlmMeasures[0].FiberInformation.LocationsDirection == Kernos.Optical.LocationsDirection.BLocA ?
+                var moduleLocation = otdrData.OlmMeasures[0].FiberInformation.LocationsDirection == Kernos.Optical.LocationsDirection.BToA ?
                     resourceManager.GetString("LocationB") : resourceManager.GetString("LocationA");
                 var results = CompareCalibrationDate(expectedValue, fileName, fileType, resourceManager, module, moduleLocation, shouldDateInUtc);
                 if (results != null)

@@ -22,7 +22,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 	internal static class OltsApplicationPreference
 	{
 		private static Unit oltsDistanceUnit = Unit.Kilometer;
-		private static TimeFormat oltsTimeFormat = TimeFormat.International;
+		private static TimeFormat oltsTimeFormat = TimeFormat.LocalTime;
 		private static bool showTimeDiff;
 		private static string disPlayDistanceUnit = string.Empty;
 
@@ -161,7 +161,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 			case Unit.Mile:
 				text = Resource.RT_mi;
 				break;
-			case Unit.KFeet:
+			case Unit.kft:
 				text = Resource.RT_kft;
 				break;
 			case Unit.Meter:

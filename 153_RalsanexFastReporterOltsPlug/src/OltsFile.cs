@@ -35,7 +35,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 
 		private bool containLocationA;
 
-		public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.JobInformation;
+		public MatchingPriority MatchingPriority { get; set; } = MatchingPriority.FirstPriority;
 
 		public IPlugService PrimaryPlugService { get; set; }
 
@@ -791,7 +791,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 			this.IsTextExportSupported = false;
 			this.UpdateSaveSupported();
 			this.UpdateSaveAsSupported();
-			if (this.Direction == MeasurementDirection.BAAB)
+			if (this.Direction == MeasurementDirection.AB_BA)
 			{
 				this.IsDirectionChangeSupported = false;
 			}
@@ -827,7 +827,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 			}
 			this.UpdateSaveSupported();
 			this.UpdateSaveAsSupported();
-			if (this.Direction == MeasurementDirection.BAAB)
+			if (this.Direction == MeasurementDirection.AB_BA)
 			{
 				this.IsDirectionChangeSupported = false;
 			}
@@ -914,7 +914,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 						// OPM readings in normal mode whose unit value is 140001 are listed as
 						// measurements; other PM readings are not listed and only set the OPM or
 						// PPM flags used for the file type.
-						if (pmMeasureData.MeasurementMode == PMMeasurementMode.OPM_NORMAL_MODE && (int)pmMeasureData.MeasurementUnit == 140001)
+						if (pmMeasureData.MeasurementMode == PMMeasurementMode.AbsolutePower && (int)pmMeasureData.MeasurementUnit == 140001)
 						{
 							var opmMeasurement = new OltsMeasurment(measurement, this);
 							this.Measurements.Add(opmMeasurement);
@@ -947,9 +947,9 @@ namespace Ralsanex.FastReporter.OltsPlug
 
 			foreach (var measurement in this.Measurements)
 			{
-				if (measurement.Direction == MeasurementDirection.BAAB)
+				if (measurement.Direction == MeasurementDirection.AB_BA)
 				{
-					measurementDirection = MeasurementDirection.BAAB;
+					measurementDirection = MeasurementDirection.AB_BA;
 					break;
 				}
 				else
@@ -958,7 +958,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 						measurementDirection = measurement.Direction;
 					else if (measurementDirection != measurement.Direction)
 					{
-						measurementDirection = MeasurementDirection.BAAB;
+						measurementDirection = MeasurementDirection.AB_BA;
 						break;
 					}
 				}

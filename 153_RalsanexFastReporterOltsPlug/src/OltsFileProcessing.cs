@@ -17,7 +17,8 @@ using Ralsanex.Kernos.UI.WinForms;
 using Ralsanex.Oltsx;
 using Ralsanex.Oltsx.Thresholds;
 using Ralsanex.Oltsx.UI.WinForms;
-using Measure = Ralsanex.Oltsx.Thresholds.Measure;
+using Measure = Ralsanex.Kernos.Optical.Measure;
+using SharedResources = Ralsanex.Oltsx.SharedResources;
 
 namespace Ralsanex.FastReporter.OltsPlug
 {
@@ -122,26 +123,26 @@ namespace Ralsanex.FastReporter.OltsPlug
 
             switch (fiberEnum)
             {
-                case FiberTypes.Ft50OM1:
+                case FiberTypes.OM1:
                     result = string.Format(Common.Properties.Resources.MultimodeString, "OM1", "62.5 µm");
 
                     break;
-                case FiberTypes.Ft501u33xOM2:
+                case FiberTypes.OM2:
                     result = string.Format(Common.Properties.Resources.MultimodeString, "OM2", "50 µm");
                     break;
-                case FiberTypes.Ft501u30xOM3:
+                case FiberTypes.OM3:
                     result = string.Format(Common.Properties.Resources.MultimodeString, "OM3", "50 µm");
                     break;
-                case FiberTypes.Ft501u30xOM4:
+                case FiberTypes.OM4:
                     result = string.Format(Common.Properties.Resources.MultimodeString, "OM4", "50 µm");
                     break;
-                case FiberTypes.Ft81u3OS1:
+                case FiberTypes.OS1:
                     result = string.Format(Common.Properties.Resources.SinglemodeString, "OS1");
                     break;
-                case FiberTypes.Ft81u5OS2:
+                case FiberTypes.OS2:
                     result = string.Format(Common.Properties.Resources.SinglemodeString, "OS2");
                     break;
-                case FiberTypes.Ft501u31x:
+                case FiberTypes.Unspecified:
                     result = SharedResources.Unspecified;
                     break;
             }
@@ -174,7 +175,7 @@ namespace Ralsanex.FastReporter.OltsPlug
         {
             // Strings that match none of the formatted names, including the one for Unspecified,
             // map to NoFiber.
-            var result = FiberTypes.NoFiber;
+            var result = FiberTypes.None;
             // These are built with the same resource formats as GetFiberTypeAsString, so the two
             // methods round-trip for the six named types.
             var ftOm1 = string.Format(Common.Properties.Resources.MultimodeString, "OM1", "62.5 µm");
@@ -185,27 +186,27 @@ namespace Ralsanex.FastReporter.OltsPlug
             var ftSm2 = string.Format(Common.Properties.Resources.SinglemodeString, "OS2");
             if (ftOm1 == fiberType)
             {
-                result = FiberTypes.Ft50OM1;
+                result = FiberTypes.OM1;
             }
             else if (ftOm2 == fiberType)
             {
-                result = FiberTypes.Ft501u33xOM2;
+                result = FiberTypes.OM2;
             }
             else if (ftOm3 == fiberType)
             {
-                result = FiberTypes.Ft501u30xOM3;
+                result = FiberTypes.OM3;
             }
             else if (ftOm4 == fiberType)
             {
-                result = FiberTypes.Ft501u30xOM4;
+                result = FiberTypes.OM4;
             }
             else if (ftSm1 == fiberType)
             {
-                result = FiberTypes.Ft81u3OS1;
+                result = FiberTypes.OS1;
             }
             else if (ftSm2 == fiberType)
             {
-                result = FiberTypes.Ft81u5OS2;
+                result = FiberTypes.OS2;
             }
 
             return result;
@@ -307,7 +308,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 
         public static Verdict GetPassFailStatus(PassFail pf)
         {
-            var result = Verdict.NotApplicable;
+            var result = Verdict.None;
 
             // A Pass maps to NotApplicable, the same as NoValue. Only Fail and Marginal produce a
             // visible verdict.
@@ -317,16 +318,16 @@ namespace Ralsanex.FastReporter.OltsPlug
                     result = Verdict.Fail;
                     break;
 
-                case PassFail.Marginal:
-                    result = Verdict.Marginal;
+                case PassFail.UnderEstimated:
+                    result = Verdict.Warning;
                     break;
 
-                case PassFail.NoValue:
-                    result = Verdict.NotApplicable;
+                case PassFail.ValueMissing:
+                    result = Verdict.None;
                     break;
 
                 case PassFail.Pass:
-                    result = Verdict.NotApplicable;
+                    result = Verdict.None;
                     break;
             }
 
@@ -347,11 +348,11 @@ namespace Ralsanex.FastReporter.OltsPlug
                 {
                     // Bidirectional results live in separate row groups chosen by the loss
                     // formula. Unidirectional results use the dB limits rows.
-                    resultRow = GetFiberResultRow(results1, waveLength, lossFormula == ValueFormula.DB ? RowGroup.LossDbBidir : RowGroup.LossBidir);
+                    resultRow = GetFiberResultRow(results1, waveLength, lossFormula == ValueFormula.DB ? RowGroup.LinkLoss : RowGroup.LinkLoss);
                 }
                 else
                 {
-                    resultRow = GetFiberResultRow(results1, waveLength, RowGroup.LimitsDb);
+                    resultRow = GetFiberResultRow(results1, waveLength, RowGroup.LinkLoss);
                 }
 
                 if (resultRow != null)
@@ -390,7 +391,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 
             try
             {
-                FiberResultRow resultRow = GetFiberResultRow(results1, waveLength, RowGroup.LimitsOrl);
+                FiberResultRow resultRow = GetFiberResultRow(results1, waveLength, RowGroup.LinkORL);
 
                 if (resultRow != null)
                 {
@@ -429,11 +430,11 @@ namespace Ralsanex.FastReporter.OltsPlug
             ValueFormula lossFormula = results1.LossFormula;
             if (direction == MeasurementDirection.Bidir)
             {
-                resultRow = GetFiberResultRow(results1, waveLength, lossFormula == ValueFormula.DB ? RowGroup.LossDbBidir : RowGroup.LossBidir);
+                resultRow = GetFiberResultRow(results1, waveLength, lossFormula == ValueFormula.DB ? RowGroup.LinkLoss : RowGroup.LinkLoss);
             }
             else
             {
-                resultRow = GetFiberResultRow(results1, waveLength, RowGroup.LimitsDb);
+                resultRow = GetFiberResultRow(results1, waveLength, RowGroup.LinkLoss);
             }
 
             // Only the A-to-B meter info is read here, even for B-to-A or bidirectional requests.
@@ -473,7 +474,7 @@ namespace Ralsanex.FastReporter.OltsPlug
         {
             double value = failValue;
 
-            PMFormatter formatter = PMFormatter.CurrentFormatter;
+            OltsFormatter formatter = OltsFormatter.CurrentFormatter;
             // 10000 and 300000 are passed in base units and converted to the display unit, giving
             // the display maximum and the upper bound of the range. The zero bound is converted
             // the same way.
@@ -758,9 +759,9 @@ namespace Ralsanex.FastReporter.OltsPlug
                         // than OS1, OS2 or exactly both combined, makes the whole list invalid.
                         // Non-OLTSX items are ignored, and an empty list is valid.
                         if (!oltsMeasurement.HasOrlTestingRequestedByUser() ||
-                            (oltsMeasurement.TestConfiguration.FiberTypes != (FiberTypes.Ft81u3OS1 | FiberTypes.Ft81u5OS2) &&
-                             oltsMeasurement.TestConfiguration.FiberTypes != FiberTypes.Ft81u3OS1 &&
-                             oltsMeasurement.TestConfiguration.FiberTypes != FiberTypes.Ft81u5OS2))
+                            (oltsMeasurement.TestConfiguration.FiberTypes != (FiberTypes.OS1 | FiberTypes.OS2) &&
+                             oltsMeasurement.TestConfiguration.FiberTypes != FiberTypes.OS1 &&
+                             oltsMeasurement.TestConfiguration.FiberTypes != FiberTypes.OS2))
                         {
                             retValue = false;
                             break;
@@ -772,7 +773,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             return retValue;
         }
 
-        public static ushort GetSignificantDigitForLinkLength(double value, PMFormatter pmFormatter)
+        public static ushort GetSignificantDigitForLinkLength(double value, OltsFormatter pmFormatter)
         {
             ushort result = 0;
             string decimalSeparator = Application.CurrentCulture.NumberFormat.NumberDecimalSeparator;
@@ -903,7 +904,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             }
             else if (selectedPowerUnit == "dBm")
             {
-                selectedDisplayPowerUnit = Kernos.Unit.Absolute;
+                selectedDisplayPowerUnit = Kernos.Unit.Dbm;
             }
 
             return selectedDisplayPowerUnit;
@@ -950,8 +951,8 @@ namespace Ralsanex.FastReporter.OltsPlug
             if (oltsMeasurement != null)
             {
                 OltsTestConfiguration testConfig = oltsMeasurement.TestConfiguration;
-                ValueKind customDynamicLossKind = ValueKind.DynamicLinkLoss;
-                ValueKind customSpliceLossKind = ValueKind.MaximumSpliceLoss;
+                ValueKind customDynamicLossKind = ValueKind.DynamicLinkLossOffset;
+                ValueKind customSpliceLossKind = ValueKind.SpliceLoss;
                 FiberTypes fiberType = testConfig.FiberTypes;
 
                 // Custom kinds apply only when the thresholds are custom and the test
@@ -968,9 +969,9 @@ namespace Ralsanex.FastReporter.OltsPlug
                 if (fiToFiLossToUse == null)
                 {
                     // We display the static fi to fi loss when there is no value with dynamic loss.
-                    if (customDynamicLossKind == ValueKind.DynamicLinkLoss)
+                    if (customDynamicLossKind == ValueKind.DynamicLinkLossOffset)
                     {
-                        fiToFiLossToUse = thresholds.Values.SelectFirst(ValueKind.ApplicationCategoryMaximumLinkLoss, fiberType, wvl);
+                        fiToFiLossToUse = thresholds.Values.SelectFirst(ValueKind.LinkLoss, fiberType, wvl);
                         if (fiToFiLossToUse != null)
                         {
                             result = fiToFiLossToUse.Fail;
@@ -1039,13 +1040,13 @@ namespace Ralsanex.FastReporter.OltsPlug
                             // second term adds nothing and only the first term counts.
                             if (oltsMeasurement.Reference.RefGrade)
                             {
-                                var refLeadValue = thresholds.Values.SelectFirst(ValueKind.RefLeadLoss, fiberType);
+                                var refLeadValue = thresholds.Values.SelectFirst(ValueKind.ConnectorLossRefToStd, fiberType);
                                 if (refLeadValue != null)
                                 {
                                     refLead = refLeadValue.Fail;
                                 }
 
-                                var refGradeValue = thresholds.Values.SelectFirst(ValueKind.RefGradeLoss, fiberType);
+                                var refGradeValue = thresholds.Values.SelectFirst(ValueKind.ConnectorLossRefToRef, fiberType);
                                 if (refGradeValue != null)
                                 {
                                     refGrade = refGradeValue.Fail;
@@ -1094,7 +1095,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                         // Math.Max keeps a negative constant from pulling the result below zero.
                         if (!(double.IsNaN(result)) && !isDuplex)
                         {
-                            var dynamicLinkLossConstant = thresholds.Values.SelectFirst(ValueKind.DynamicLinkLossConstant, fiberType);
+                            var dynamicLinkLossConstant = thresholds.Values.SelectFirst(ValueKind.DynamicLinkLossOffset, fiberType);
                             if (dynamicLinkLossConstant != null)
                             {
                                 result = Math.Max(0, result + dynamicLinkLossConstant.Fail);

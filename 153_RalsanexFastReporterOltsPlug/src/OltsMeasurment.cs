@@ -24,6 +24,8 @@ using Ralsanex.Umm;
 using Ralsanex.Umm.FasTest;
 using Ralsanex.Umm.Olts;
 using Group = Ralsanex.FastReporter.ContractLayer.Group;
+using Enums = Ralsanex.FastReporter.ContractLayer.Enums;
+using Convert = System.Convert;
 
 namespace Ralsanex.FastReporter.OltsPlug
 {
@@ -151,7 +153,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             FilterInfo = new Dictionary<string, List<string>>();
             DisplayType = Resource.OLTSHeader;
             MeasurementResultData = new ResultDataTableCollection();
-            FieldOfApplication = Enums.FieldOfApplication.Olts;
+            FieldOfApplication = Enums.FieldOfApplication.Certification;
             OltsMeasurementStatistics = new OltsMeasurementStatistics(aMeasure, testFile.FileType);
 
             this.MeasurementType = this.OltsMeasurementStatistics.MeasurementType == OltsMeasurementType.Loss
@@ -212,7 +214,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             foreach (var measureData in aMeasure.MeasureData)
             {
                 var direction = (measureData as IDuplexMeasureDataExtension)?.Direction ?? MeasureDirection.AtoB;
-                var dir = Enums.MeasurementDirection.A_B;
+                var dir = Enums.MeasurementDirection.AB;
                 switch (direction)
                 {
                     // Combined directions are classified by their first leg. AToBandBToA counts as
@@ -220,11 +222,11 @@ namespace Ralsanex.FastReporter.OltsPlug
                     // default.
                     case MeasureDirection.AtoB:
                     case MeasureDirection.AToBandBToA:
-                        dir = Enums.MeasurementDirection.A_B;
+                        dir = Enums.MeasurementDirection.AB;
                         break;
                     case MeasureDirection.BtoA:
                     case MeasureDirection.BToAandAToB:
-                        dir = Enums.MeasurementDirection.B_A;
+                        dir = Enums.MeasurementDirection.BA;
                         break;
                 }
 
@@ -232,7 +234,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                 // A_B entries do not make the measurement bidirectional.
                 if (wavelengths.ContainsKey(measureData.Wavelength) && wavelengths[measureData.Wavelength] != dir)
                 {
-                    Direction = Enums.MeasurementDirection.Both;
+                    Direction = Enums.MeasurementDirection.Bidir;
                     return;
                 }
 
@@ -432,7 +434,7 @@ namespace Ralsanex.FastReporter.OltsPlug
         {
             // The fallback triggers only on an exact empty string. A null B serial number is
             // returned as null.
-            var value = this.Direction == Enums.MeasurementDirection.B_A || this.Direction ==Enums.MeasurementDirection.Both
+            var value = this.Direction == Enums.MeasurementDirection.BA || this.Direction ==Enums.MeasurementDirection.Bidir
                 ? (this.OltsMeasurementStatistics.GeneralInformation.UnitSerialNoB == string.Empty
                 ? this.OltsMeasurementStatistics.GeneralInformation.UnitSerialNoA
                 : this.OltsMeasurementStatistics.GeneralInformation.UnitSerialNoB)
@@ -454,7 +456,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 
         private string GetLocationBUnitModelValue()
         {
-            var value = this.Direction == Enums.MeasurementDirection.B_A || this.Direction == Enums.MeasurementDirection.Both
+            var value = this.Direction == Enums.MeasurementDirection.BA || this.Direction == Enums.MeasurementDirection.Bidir
                 ? (this.OltsMeasurementStatistics.GeneralInformation.UnitModelB == string.Empty
                 ? this.OltsMeasurementStatistics.GeneralInformation.UnitModelA
                 : this.OltsMeasurementStatistics.GeneralInformation.UnitModelB)
@@ -507,7 +509,7 @@ namespace Ralsanex.FastReporter.OltsPlug
         private string GetUnitAModelValue()
         {
             var value = string.Empty;
-            if (this.Direction == Enums.MeasurementDirection.A_B || this.Direction == Enums.MeasurementDirection.Both)
+            if (this.Direction == Enums.MeasurementDirection.AB || this.Direction == Enums.MeasurementDirection.Bidir)
             {
                 value = this.OltsMeasurementStatistics.GeneralInformation.UnitModelA;
             }
@@ -527,7 +529,7 @@ namespace Ralsanex.FastReporter.OltsPlug
         }
         private string GetLocationAUnitSerialNoValue()
         {
-            var value = this.Direction == Enums.MeasurementDirection.A_B || this.Direction == Enums.MeasurementDirection.Both
+            var value = this.Direction == Enums.MeasurementDirection.AB || this.Direction == Enums.MeasurementDirection.Bidir
                 ? this.OltsMeasurementStatistics.GeneralInformation.UnitSerialNoA
                 : string.Empty;
             return value;
@@ -918,7 +920,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                         opmLossFilterString.Insert(opmLossFilterString.IndexOf(Common.Properties.Resources.TestDateTime), fieldCaption);
                     }
                 }
-                else if (Direction == Enums.MeasurementDirection.B_A)
+                else if (Direction == Enums.MeasurementDirection.BA)
                 {
                     if (statistics.IsOrla && !statistics.IsOrlb)
                     {
@@ -995,7 +997,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                 // The average is shown only for bidirectional tests, and also when just one leg
                 // exists. Its verdict comes from LossAverageStatus, which stays None unless both
                 // legs are finite.
-                if (Direction == Enums.MeasurementDirection.Both)
+                if (Direction == Enums.MeasurementDirection.Bidir)
                 {
                     if (statistics.IsLossBA || statistics.IsLossAB)
                     {
@@ -1558,7 +1560,7 @@ namespace Ralsanex.FastReporter.OltsPlug
         private void BuildResultTable()
         {
             BuildOltsTable();
-            if (Direction != Enums.MeasurementDirection.Both)
+            if (Direction != Enums.MeasurementDirection.Bidir)
             {
                 BuildOltsDirectionalTable();
             }
@@ -1619,7 +1621,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                         // For B to A tests the A and B columns are swapped, so the table always
                         // reads from the viewpoint of the measuring end. The A to B data appears
                         // under the B to A headings and vice versa.
-                        case Enums.MeasurementDirection.B_A:
+                        case Enums.MeasurementDirection.BA:
                             {
                                 var row = aOltsResultTable.NewRow();
 
@@ -1631,7 +1633,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                                 row["orlb"] = waveLengthStatistics.OrlAStatus;
                                 row[Resource.RT_WaveLength] = wavelength;
 
-                                var formatter = PMFormatter.CurrentFormatter;
+                                var formatter = OltsFormatter.CurrentFormatter;
 
                                 row["LossABData"] = Math.Round(waveLengthStatistics.LossBA, 2);
                                 row["LossBAData"] = Math.Round(waveLengthStatistics.LossAB, 2);
@@ -1665,7 +1667,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                                 }
                                 else
                                 {
-                                    row[Resource.RT_LossAB] = formatter.FormatThresholdLoss(waveLengthStatistics.LossBA);
+                                    row[Resource.RT_LossAB] = PMFormatter.CurrentFormatter.FormatThresholdLoss(waveLengthStatistics.LossBA);
                                 }
                                 if (double.IsNaN(waveLengthStatistics.RefBA) || double.IsInfinity(waveLengthStatistics.RefBA))
                                 {
@@ -1673,7 +1675,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                                 }
                                 else
                                 {
-                                    row[Resource.RT_RefAB] = formatter.FormatThresholdLoss(waveLengthStatistics.RefBA);
+                                    row[Resource.RT_RefAB] = PMFormatter.CurrentFormatter.FormatThresholdLoss(waveLengthStatistics.RefBA);
                                 }
 
                                 if ((double.IsInfinity(waveLengthStatistics.LossAB) || double.IsInfinity(waveLengthStatistics.LossBA)) || (double.IsNaN(waveLengthStatistics.LossBA) || double.IsNaN(waveLengthStatistics.LossAB)))
@@ -1685,7 +1687,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                                 }
                                 else
                                 {
-                                    row[Resource.RT_Average] = formatter.FormatThresholdLoss(waveLengthStatistics.LossMeasurementWindowAverage);
+                                    row[Resource.RT_Average] = PMFormatter.CurrentFormatter.FormatThresholdLoss(waveLengthStatistics.LossMeasurementWindowAverage);
                                 }
                                 if (double.IsNaN(waveLengthStatistics.OrlB) || double.IsInfinity(waveLengthStatistics.OrlB))
                                 {
@@ -1716,7 +1718,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                                     formatter.DistanceUnit = OltsApplicationPreference.OltsDistanceUnit;
                                     row[string.Format(Resource.RT_FiberLength, OltsApplicationPreference.DisPlayDistanceUnit)] = formatter.FormatDistance(OltsMeasurementStatistics.GeneralInformation.FiberLength, false);
 
-                                    row["FIBERLENGTHDATA"] = Math.Round(OltsApplicationPreference.ApplyDistanceUnit(OltsMeasurementStatistics.GeneralInformation.FiberLength, Unit.Distance_m,
+                                    row["FIBERLENGTHDATA"] = Math.Round(OltsApplicationPreference.ApplyDistanceUnit(OltsMeasurementStatistics.GeneralInformation.FiberLength, Unit.m,
                                                                        OltsApplicationPreference.OltsDistanceUnit), 3);
                                 }
                                 else
@@ -1740,7 +1742,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                                 row["orlb"] = waveLengthStatistics.OrlBStatus;
                                 row[Resource.RT_WaveLength] = wavelength;
 
-                                var formatter = PMFormatter.CurrentFormatter;
+                                var formatter = OltsFormatter.CurrentFormatter;
 
                                 row["LossABData"] = Math.Round(waveLengthStatistics.LossAB, 2);
                                 row["LossBAData"] = Math.Round(waveLengthStatistics.LossBA, 2);
@@ -1770,7 +1772,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                                 }
                                 else
                                 {
-                                    row[Resource.RT_LossBA] = formatter.FormatThresholdLoss(waveLengthStatistics.LossBA);
+                                    row[Resource.RT_LossBA] = PMFormatter.CurrentFormatter.FormatThresholdLoss(waveLengthStatistics.LossBA);
                                 }
                                 if (double.IsNaN(waveLengthStatistics.RefBA) || double.IsInfinity(waveLengthStatistics.RefBA))
                                 {
@@ -1778,7 +1780,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                                 }
                                 else
                                 {
-                                    row[Resource.RT_RefBA] = formatter.FormatThresholdLoss(waveLengthStatistics.RefBA);
+                                    row[Resource.RT_RefBA] = PMFormatter.CurrentFormatter.FormatThresholdLoss(waveLengthStatistics.RefBA);
                                 }
 
                                 if ((double.IsInfinity(waveLengthStatistics.LossAB) || double.IsInfinity(waveLengthStatistics.LossBA)) || (double.IsNaN(waveLengthStatistics.LossBA) || double.IsNaN(waveLengthStatistics.LossAB)))
@@ -1787,7 +1789,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                                 }
                                 else
                                 {
-                                    row[Resource.RT_Average] = formatter.FormatThresholdLoss(waveLengthStatistics.LossMeasurementWindowAverage);
+                                    row[Resource.RT_Average] = PMFormatter.CurrentFormatter.FormatThresholdLoss(waveLengthStatistics.LossMeasurementWindowAverage);
                                 }
                                 if (double.IsNaN(waveLengthStatistics.OrlA) || double.IsInfinity(waveLengthStatistics.OrlA))
                                 {
@@ -1812,7 +1814,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                                     formatter.DistanceUnit = OltsApplicationPreference.OltsDistanceUnit;
                                     row[string.Format(Resource.RT_FiberLength, OltsApplicationPreference.DisPlayDistanceUnit)] = formatter.FormatDistance(OltsMeasurementStatistics.GeneralInformation.FiberLength, false);
 
-                                    row["FIBERLENGTHDATA"] = Math.Round(OltsApplicationPreference.ApplyDistanceUnit(OltsMeasurementStatistics.GeneralInformation.FiberLength, Unit.Distance_m, OltsApplicationPreference.OltsDistanceUnit), 3);
+                                    row["FIBERLENGTHDATA"] = Math.Round(OltsApplicationPreference.ApplyDistanceUnit(OltsMeasurementStatistics.GeneralInformation.FiberLength, Unit.m, OltsApplicationPreference.OltsDistanceUnit), 3);
                                 }
                                 else
                                 {
@@ -1872,7 +1874,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                 row[Resource.RT_WaveLength] = wave;
 
                 var wavelengthStatistic = OltsMeasurementStatistics.WaveLengthStatisticsBank[wave];
-                var formatter = PMFormatter.CurrentFormatter;
+                var formatter = OltsFormatter.CurrentFormatter;
 
                 // Rows without statistics are still added, with only the identifier and wavelength
                 // filled in.
@@ -2069,12 +2071,12 @@ namespace Ralsanex.FastReporter.OltsPlug
 
 				// Only A_B and B_A update the direction text here. Any other value leaves the
 				// previous text in both windows.
-				if (this.Direction == Enums.MeasurementDirection.A_B)
+				if (this.Direction == Enums.MeasurementDirection.AB)
 				{
 					MeasurementWindowInfo.Direction.Value = "A->B";
 					TestFile.FileWindowInfo.Direction.Value = "A->B";
 				}
-				else if (this.Direction == Enums.MeasurementDirection.B_A)
+				else if (this.Direction == Enums.MeasurementDirection.BA)
 				{
 					MeasurementWindowInfo.Direction.Value = "B->A";
 					TestFile.FileWindowInfo.Direction.Value = "B->A";
@@ -2145,15 +2147,15 @@ namespace Ralsanex.FastReporter.OltsPlug
                         // and a loss of 0.2, it also gives MeasureLow.
                         if ((lpt != null && Math.Abs(loss.CorrectedValue) > lpt) || (lft != null && Math.Abs(loss.CorrectedValue) < lft))
                         {
-                            measurementState = Kernos.MeasureState.MeasureLow;
+                            measurementState = Kernos.MeasureState.ErrorLow;
                         }
 						else if (double.IsInfinity(measure.Power.Value))
 						{
-							measurementState = Kernos.MeasureState.MeasureLow;
+							measurementState = Kernos.MeasureState.ErrorLow;
 						}
                         else
                         {
-                            measurementState = Kernos.MeasureState.MeasureOk;
+                            measurementState = Kernos.MeasureState.Ok;
                         }
                     }
                 }
@@ -2167,20 +2169,20 @@ namespace Ralsanex.FastReporter.OltsPlug
                         // reading of -5 is out of range and -10 is OK.
                         if (measure.Power.Value < ppt && measure.Power.Value > pft)
                         {
-                            measurementState = Kernos.MeasureState.MeasureOk;
+                            measurementState = Kernos.MeasureState.Ok;
                         }
                         else
                         {
-                            measurementState = Kernos.MeasureState.MeasureLow;
+                            measurementState = Kernos.MeasureState.ErrorLow;
                         }
                     }
                     else if (ppt != null)
                     {
-                        measurementState = measure.Power.Value < ppt ? Kernos.MeasureState.MeasureOk : Kernos.MeasureState.MeasureLow;
+                        measurementState = measure.Power.Value < ppt ? Kernos.MeasureState.Ok : Kernos.MeasureState.ErrorLow;
                     }
                     else if (pft != null)
                     {
-                        measurementState = measure.Power.Value > pft ? Kernos.MeasureState.MeasureOk : Kernos.MeasureState.MeasureLow;
+                        measurementState = measure.Power.Value > pft ? Kernos.MeasureState.Ok : Kernos.MeasureState.ErrorLow;
                     }
                 }
             }
@@ -2238,13 +2240,13 @@ namespace Ralsanex.FastReporter.OltsPlug
                 this.Status = Enums.Verdict.None;
                 foreach (PMMeasureData item in measure.Measures)
                 {
-                    if (item.MeasureState == Ralsanex.Kernos.MeasureState.MeasureLow ||
-                        item.MeasureState == Ralsanex.Kernos.MeasureState.MeasureHigh)
+                    if (item.MeasureState == Ralsanex.Kernos.MeasureState.ErrorLow ||
+                        item.MeasureState == Ralsanex.Kernos.MeasureState.ErrorHigh)
                     {
                         this.Status = Enums.Verdict.Pass;
                     }
-                    else if (item.MeasureState == Ralsanex.Kernos.MeasureState.MeasureOk ||
-                             item.MeasureState == Ralsanex.Kernos.MeasureState.ThresholdHigh)
+                    else if (item.MeasureState == Ralsanex.Kernos.MeasureState.Ok ||
+                             item.MeasureState == Ralsanex.Kernos.MeasureState.WarningHigh)
                     {
                         this.Status = Enums.Verdict.Fail;
                     }
@@ -2592,7 +2594,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 
                         // Entries with an undefined direction contribute no thresholds and no
                         // empty wavelength set.
-                        if (direction != MeasureDirection.Undefined)
+                        if (direction != MeasureDirection.None)
                         {
                             var wavelength = measureData.Wavelength * Math.Pow(10, 9);
                             var findwavelength = false;

@@ -24,6 +24,7 @@ using Ralsanex.FastReporter.Olts;
 using Ralsanex.Olts.Cidm;
 using Ralsanex.Oltsx.OltsCore;
 using Ralsanex.Oltsx.OltsCore.Enums;
+using Verdict = Ralsanex.FastReporter.ContractLayer.Enums.Verdict;
 
 namespace Ralsanex.FastReporter.OltsPlug
 {
@@ -84,7 +85,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 
         private static void InitSupportedMeasurementTypes()
         {
-            OltsSupportedMeasurement.Add(MeasureType.Loss);
+            OltsSupportedMeasurement.Add(MeasureType.InsertionLoss);
             OltsSupportedMeasurement.Add(MeasureType.Orl);
 
             OltsSupportedMeasurement.Add(MeasureType.Connector);

@@ -21,6 +21,7 @@ using Ralsanex.Umm;
 using Ralsanex.Umm.Olts;
 using OltsPlugProperties = Ralsanex.FastReporter.OltsPlug.Properties.Resource;
 using OpmModel = Com.Dorlerex.Models.Core;
+using Unit = Ralsanex.Kernos.Unit;
 namespace Ralsanex.FastReporter.OltsPlug
 {
     /// <summary>
@@ -581,7 +582,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                 // Ticking Applicable on a row with no limit fills in a default so the check has a
                 // value to test against. ORL gets 50 dB. Loss gets 60 dB and loss per km gets 60
                 // dB/km.
-                if (e.FieldChanged == ThresholdItemFieldChanged.Applicable)
+                if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
                 {
                     if (double.IsNaN(failValue))
                     {
@@ -1043,37 +1044,37 @@ namespace Ralsanex.FastReporter.OltsPlug
             {
                 if (thresholdItem.Name == OltsPlugProperties.MaxLoss)
                 {
-                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.Decibel, "MaximumLoss");
+                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.Loss, "MaximumLoss");
                 }
                 else if (thresholdItem.Name == OltsPlugProperties.MaxLossKm)
                 {
-                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.DecibelPerKilometer, "Attenuation");
+                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.LossPerLength, "Attenuation");
                 }
                 else if (thresholdItem.Name == OltsPlugProperties.ORL)
                 {
-                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.Decibel, "ORL");
+                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.Loss, "ORL");
                 }
             }
             else if (measurement.MeasurementWindowInfo.Type.DisplayValue == OltsPlugProperties.Loss)
             {
                 if (thresholdItem.Name == OltsPlugProperties.MaxLossKm)
                 {
-                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.DecibelPerKilometer, "Attenuation");
+                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.LossPerLength, "Attenuation");
                 }
                 else if (thresholdItem.Name == OltsPlugProperties.MaxLoss || thresholdItem.Name == OltsPlugProperties.MaximumLoss)
                 {
-                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.Decibel, "MaximumLoss");
+                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.Loss, "MaximumLoss");
                 }
                 else if (thresholdItem.Name == OltsPlugProperties.MinimumLoss)
                 {
-                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.Decibel, "MinimumLoss");
+                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.Loss, "MinimumLoss");
                 }
             }
             else if (measurement.MeasurementWindowInfo.Type.DisplayValue == OltsPlugProperties.ORL)
             {
                 if (thresholdItem.Name == OltsPlugProperties.ORL)
                 {
-                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.Decibel, "ORL");
+                    this.BuildNewMeasurementThreshold(thresholdItem, oltsMeasure, waveLength, OltsValueType.Loss, "ORL");
                 }
             }
         }
@@ -1184,7 +1185,7 @@ namespace Ralsanex.FastReporter.OltsPlug
 
             switch (e.FieldChanged)
             {
-                case ThresholdItemFieldChanged.Both:
+                case ThresholdItemFieldChanged.All:
                     oltsThresholdValue.Applicable = isApplicable;
                     // A change to Applicable also rewrites the limit, so a default filled in by
                     // SyncNaNThresholdsNew is stored together with the flag.
@@ -1193,7 +1194,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                 case ThresholdItemFieldChanged.FailValue:
                     oltsThresholdValue.Fail = (int)mUnit == DecibelUnitValue ? MeasureUtils.ConvertdBToWattRatio(-failValue) : failValue;
                     break;
-                case ThresholdItemFieldChanged.Applicable:
+                case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                     oltsThresholdValue.Applicable = isApplicable;
                     oltsThresholdValue.Fail = (int)mUnit == DecibelUnitValue ? MeasureUtils.ConvertdBToWattRatio(-failValue) : failValue;
                     break;

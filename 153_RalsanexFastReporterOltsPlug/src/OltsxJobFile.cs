@@ -43,7 +43,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             // from the status computed just above, so SetFileStatus must run first.
             if (FileWindowInfo == null)
             {
-                bool isModified = OltsProjectPropertiesSetting.GetStatus(Status);
+                var isModified = OltsProjectPropertiesSetting.GetStatus(Status);
                 JobFileFilesWindowInfo.InitFileWindowInfo(this, ServiceRepository.ApplicationSetting, isModified);
             } 
             // Text export is turned off only for files opened by name; the testFile constructor
@@ -154,14 +154,14 @@ namespace Ralsanex.FastReporter.OltsPlug
                         if (!duplexMeasurement.Fiber1.Hidden)
                         {
                             OltsxMeasurement measurement = new OltsxMeasurement(
-                                                                                duplexMeasurement.Fiber1, this, MeasurementDirection.Forward, duplexMeasurement,
+                                                                                duplexMeasurement.Fiber1, this, MeasurementDirection.AB, duplexMeasurement,
                                                                                 DuplexDirection.MainToRemote);
                             Measurements.Add(measurement);
                         }
                         if (!duplexMeasurement.Fiber2.Hidden)
                         {
                             OltsxMeasurement measurement = new OltsxMeasurement(
-                                                                                duplexMeasurement.Fiber2, this, MeasurementDirection.Backward, duplexMeasurement,
+                                                                                duplexMeasurement.Fiber2, this, MeasurementDirection.BA, duplexMeasurement,
                                                                                 DuplexDirection.RemoteToMain);
                             Measurements.Add(measurement);
                         }

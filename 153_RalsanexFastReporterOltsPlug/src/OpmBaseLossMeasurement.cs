@@ -44,7 +44,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             {
                 case "Direction":
                     // this will not apply for merged file
-                    if (TestFile.Direction == MeasurementDirection.Bidirectional || TestFile.Direction == MeasurementDirection.Merged)
+                    if (TestFile.Direction == MeasurementDirection.Bidirectional || TestFile.Direction == MeasurementDirection.AB_BA)
                     {
                         return;
                     }
@@ -124,11 +124,11 @@ namespace Ralsanex.FastReporter.OltsPlug
             // labels as they are.
             switch (Direction)
             {
-                case MeasurementDirection.FromAToB:
+                case MeasurementDirection.AB:
                     MeasurementWindowInfo.Direction.Value = "A->B";
                     TestFile.FileWindowInfo.Direction.Value = "A->B";
                     break;
-                case MeasurementDirection.FromBToA:
+                case MeasurementDirection.BA:
                     MeasurementWindowInfo.Direction.Value = "B->A";
                     TestFile.FileWindowInfo.Direction.Value = "B->A";
                     break;
@@ -178,7 +178,7 @@ namespace Ralsanex.FastReporter.OltsPlug
         protected Field BuildMeasurementWindowStatus()
         {
             // Reset on every call so that a verdict from an earlier build does not carry over.
-            Status = Verdict.NotVerified;
+            Status = Verdict.Unknown;
 
             var opmResultData = (OpmResult)(MeasurementReaderObject as OpticalMeasurement).Measurement;
 
@@ -228,14 +228,14 @@ namespace Ralsanex.FastReporter.OltsPlug
                 // hides a reading warning or a reject. A polarity fail always forces Rejected.
                 if (opmResultData.OpmResultData.Connectors.PolarityStatus == Com.Dorlerex.Models.Core.Verdict.Warning)
                 {
-                    if (Status == Verdict.NotVerified)
+                    if (Status == Verdict.Unknown)
                     {
-                        Status = Verdict.Readwarning;
+                        Status = Verdict.Warning;
                     }
                 }
                 else if (opmResultData.OpmResultData.Connectors.PolarityStatus == Com.Dorlerex.Models.Core.Verdict.Fail)
                 {
-                    Status = Verdict.Readrejected;
+                    Status = Verdict.Fail;
                 }
             }
 
@@ -282,7 +282,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                         continue;
                     }
 
-                    foreach (Reading reading in opmMeasurement.Readings.Where(opmMeasurementReading => opmMeasurementReading.Kind == ReadingKind.Loss))
+                    foreach (Reading reading in opmMeasurement.Readings.Where(opmMeasurementReading => opmMeasurementReading.Kind == ReadingKind.Live))
                     {
                         // Only loss readings are grouped into the MPO and unknown tables.
                         OpmFileProcessing.MpoTableDictionary(opmMeasurement, reading, ref unknownTable, ref mpoTable);
@@ -296,9 +296,9 @@ namespace Ralsanex.FastReporter.OltsPlug
                     // Each entry shows its first loss reading only. The key, with the culture's
                     // decimal point, forms the display name, and the raw key plus "Loss" forms the
                     // field name.
-                    var fieldValue = new Field(mpoValues.Key + "Loss", displayName, OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(measurement.Readings.Where(reading => reading.Kind == ReadingKind.Loss).FirstOrDefault().Formatted.Log));
+                    var fieldValue = new Field(mpoValues.Key + "Loss", displayName, OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(measurement.Readings.Where(reading => reading.Kind == ReadingKind.Live).FirstOrDefault().Formatted.Log));
 
-                    fieldValue.SetVerdict(OpmFileProcessing.GetVerdict(measurement.Readings.Where(reading => reading.Kind == ReadingKind.Loss).FirstOrDefault().Status));
+                    fieldValue.SetVerdict(OpmFileProcessing.GetVerdict(measurement.Readings.Where(reading => reading.Kind == ReadingKind.Live).FirstOrDefault().Status));
                     fieldValue.ShowVerditInMeasurementWindow = true;
 
                     // include this field name in MF filter
@@ -399,17 +399,17 @@ namespace Ralsanex.FastReporter.OltsPlug
         private void SetFileStatus(Verdict currentState)
         {
             // when the currentState is equals to Rejected, set the file status to Rejected
-            if (currentState == Verdict.Readrejected)
+            if (currentState == Verdict.Fail)
             {
                 Status = currentState;
             }
             // when the Status is not Rejected and currentState is equals to Warning, set the file status to Warning
-            else if (Status != Verdict.Readrejected && currentState == Verdict.Readwarning)
+            else if (Status != Verdict.Fail && currentState == Verdict.Warning)
             {
                 Status = currentState;
             }
             // when currentState is equals to NotVerified and the file status is neither Rejected nor Warning, set the file status to NotVerified
-            else if (currentState == Verdict.NotVerified && Status != Verdict.Readrejected && Status != Verdict.Readwarning)
+            else if (currentState == Verdict.Unknown && Status != Verdict.Fail && Status != Verdict.Warning)
             {
                 Status = currentState;
             }

@@ -451,7 +451,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                 // at that wavelength.
                 if (opmBidirReferenceGradeResult.MeasurementAB.Wavelength.Formatted.Length.Equals(key))
                 {
-                    Reading measurementValueAb = opmBidirReferenceGradeResult.MeasurementAB.Readings.FirstOrDefault(reading => (reading.Kind == ReadingKind.Measurement));
+                    Reading measurementValueAb = opmBidirReferenceGradeResult.MeasurementAB.Readings.FirstOrDefault(reading => (reading.Kind == ReadingKind.Live));
                     // Entries with no measurement reading, or with a reading that has no value,
                     // add no row and do not use up a unique fiber id.
                     if (measurementValueAb != null && measurementValueAb.Value != null)
@@ -488,5 +488,105 @@ namespace Ralsanex.FastReporter.OltsPlug
             }
         }
         #endregion
+    
+
+        /// <summary>
+        /// Adds the cable row of a wavelength (flag "C"): the worst A-to-B and B-to-A fibers, their average loss and
+        /// verdicts, the references, length, polarity, reference method, test cords and thresholds of the result.
+        /// </summary>
+        private static void FillCableData(ResultDataTable oltsDirectionalResultTable, string key, OpmBidirResultTableDetails details, IMeasurement measurement, string fileName, OpticalMeasurement opticalMeasurementAB, OpticalMeasurement opticalMeasurementBA)
+        {
+            string wavelengthKey = OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(key).Replace("nm", string.Empty).Trim();
+            if (string.IsNullOrEmpty(wavelengthKey))
+            {
+                return;
+            }
+
+            DataRow newRow = oltsDirectionalResultTable.NewRow();
+            newRow["MpoFlag"] = "C";
+            newRow[Resource.Identifiers] = measurement.MeasurementWindowInfo.MeasurementsIdFields["Identifiers"].DisplayValue;
+            newRow[Resource.RT_WaveLength] = wavelengthKey;
+            FillLossColumns(newRow, details);
+            FillFiberLengthInResultTable(details, newRow);
+            newRow["LengthStatus"] = OpmFileProcessing.GetVerdict(details.MeasurementAB.FiberLength?.Status ?? Com.Dorlerex.Models.Core.Verdict.Unknown);
+
+            var resultAB = (OpmResult)opticalMeasurementAB.Measurement;
+            var connectors = resultAB.OpmResultData.Connectors;
+            if (connectors?.ExpectedConnectors != null)
+            {
+                newRow[Resource.Polarity] = OpmFileProcessing.ConvertPolarityToString(connectors.ExpectedConnectors.PolarityType);
+                newRow["PolarityVerdict"] = OpmFileProcessing.GetVerdict(connectors.PolarityStatus);
+            }
+
+            Reference reference = details.MeasurementAB.Reference;
+            if (reference != null)
+            {
+                newRow[Resource.RT_ReferenceMethod] = OpmFileProcessing.GetReferenceMethodStringForResultTable(reference.Method);
+                newRow[Resource.TestCord] = OpmFileProcessing.GetNbTestCords(reference.ReferenceCordType);
+                newRow[Resource.ReferenceDateTime] = Common.Utilities.GetTime(reference.Timestamp, ServiceRepository.ApplicationSetting.ShowTimeDifference, ServiceRepository.ApplicationSetting.TimeFormat);
+            }
+            newRow[Ralsanex.FastReporter.Common.Properties.Resources.Thresholds] = OpmFileProcessing.GetThresholdTypeWithName(measurement);
+            newRow[Resource.Fiber_Type] = OpmFileProcessing.GetFiberType(resultAB.OpmResultData)?.ToString();
+            newRow[Resource.Measurement_ID] = fileName + "<" + opticalMeasurementAB.MeasurementId + ">" + wavelengthKey;
+            oltsDirectionalResultTable.Rows.Add(newRow);
+        }
+
+        /// <summary>
+        /// Adds the row of one fiber pair (flag "F"): its losses both ways, their average and verdicts, and the
+        /// references of both directions; a fiber the row layout leaves out keeps its values without a verdict.
+        /// </summary>
+        private static void FillFiberTableData(ResultDataTable oltsDirectionalResultTable, OpmBidirResultTableDetails details, string key, int uniqueFiberId, string fileName, OpticalMeasurement opticalMeasurementAB, bool isSkippedFiber, Com.Dorlerex.Models.Core.Verdict averageLossStatus, Reference referenceAB, Reference referenceBA)
+        {
+            string wavelengthKey = OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(key).Replace("nm", string.Empty).Trim();
+            DataRow newRow = oltsDirectionalResultTable.NewRow();
+            newRow["MpoFlag"] = "F";
+            newRow["UniqueFiberID"] = uniqueFiberId + 1;
+            newRow[Resource.FiberID] = string.IsNullOrEmpty(details.MeasurementAB.Name) ? (uniqueFiberId + 1).ToString(System.Globalization.CultureInfo.CurrentCulture) : details.MeasurementAB.Name;
+            newRow[Resource.RT_WaveLength] = wavelengthKey;
+            FillLossColumns(newRow, details);
+            if (isSkippedFiber)
+            {
+                newRow["avgloss"] = OpmFileProcessing.GetVerdict(Com.Dorlerex.Models.Core.Verdict.None);
+                newRow["LossAbVerdict"] = OpmFileProcessing.GetVerdict(Com.Dorlerex.Models.Core.Verdict.None);
+                newRow["LossBaVerdict"] = OpmFileProcessing.GetVerdict(Com.Dorlerex.Models.Core.Verdict.None);
+            }
+            else
+            {
+                newRow["avgloss"] = OpmFileProcessing.GetVerdict(averageLossStatus);
+            }
+            newRow[Ralsanex.FastReporter.Common.Properties.Resources.ReferencePowerAB] = FormatReference(referenceAB);
+            newRow[Ralsanex.FastReporter.Common.Properties.Resources.ReferencePowerBA] = FormatReference(referenceBA);
+            FillFiberLengthInResultTable(details, newRow);
+            newRow[Resource.Measurement_ID] = fileName + "<" + opticalMeasurementAB.MeasurementId + ">" + wavelengthKey;
+            oltsDirectionalResultTable.Rows.Add(newRow);
+        }
+
+        private static void FillLossColumns(DataRow newRow, OpmBidirResultTableDetails details)
+        {
+            var readingAB = details.MeasurementAB?.Readings?.FirstOrDefault(r => r.Kind == ReadingKind.Live);
+            var readingBA = details.MeasurementBA?.Readings?.FirstOrDefault(r => r.Kind == ReadingKind.Live);
+            newRow[Resource.RT_LossAB] = FormatLoss(readingAB);
+            newRow[Resource.RT_LossBA] = FormatLoss(readingBA);
+            newRow["LossAbVerdict"] = OpmFileProcessing.GetVerdict(readingAB?.Status ?? Com.Dorlerex.Models.Core.Verdict.Unknown);
+            newRow["LossBaVerdict"] = OpmFileProcessing.GetVerdict(readingBA?.Status ?? Com.Dorlerex.Models.Core.Verdict.Unknown);
+            newRow[Resource.AverageLossWithUnit] = double.IsNaN(details.AverageLoss) || double.IsInfinity(details.AverageLoss)
+                ? "---"
+                : details.AverageLoss.ToString("0.00", System.Globalization.CultureInfo.CurrentCulture);
+            newRow["avgloss"] = OpmFileProcessing.GetVerdict(details.AverageLossStatus);
+        }
+
+        private static string FormatLoss(Reading reading)
+        {
+            return reading?.Formatted?.Log == null
+                ? "---"
+                : OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(reading.Formatted.Log).Replace("dB", string.Empty).Trim();
+        }
+
+        private static string FormatReference(Reference reference)
+        {
+            return reference?.Value == null || double.IsNaN(reference.Value.Value) || double.IsInfinity(reference.Value.Value)
+                ? "---"
+                : OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(reference.Formatted.Log).Replace("dBm", string.Empty).Trim();
+        }
     }
 }

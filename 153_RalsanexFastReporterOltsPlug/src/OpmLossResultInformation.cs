@@ -13,6 +13,8 @@ using Ralsanex.FastReporter.OltsPlug.Properties;
 using Ralsanex.Optical.PX1OpmConverter.PX1.Enums;
 using SeverityEnum = Ralsanex.FastReporter.ContractLayer.Enums.Severity;
 using Ralsanex.FastReporter.Contracts.Enums;
+using ReadingKind = Com.Dorlerex.Models.Opm.ReadingKind;
+using ResultStatus = Com.Dorlerex.Models.Core.Verdict;
 
 namespace Ralsanex.FastReporter.OltsPlug
 {
@@ -145,7 +147,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                     {
                         // Readings at the meter's floor, formatted as ">-90.00 dB", are left out
                         // entirely and do not advance fiberDataIterator.
-                        if (opmReading.Kind == ReadingKind.Signal && opmReading.Formatted.Log != ">-90.00 dB")
+                        if (opmReading.Kind == ReadingKind.Live && opmReading.Formatted.Log != ">-90.00 dB")
                         {
                             String nanometerValue = measurement.Wavelength.Formatted.Length;
                             String loss = opmReading.Formatted.Log;
@@ -155,7 +157,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                             if (fibersToSkip.Contains(connectorCount))
                             {
                                 // Skip the fiber
-                                resultStatus = ResultStatus.NotDefined;
+                                resultStatus = ResultStatus.None;
                             }
                             else
                             {
@@ -255,7 +257,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             // Cable loss comes from the first Signal reading only. If there is none, null is
             // passed on, and the row depends on how ReplaceCultureSpecificDecimalPoint handles
             // null before Replace is called.
-            newRow[string.Format("{0} ({1})", Properties.Resource.Loss, Properties.Resource.Loss_PowerUnit)] = OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(opmMeasurement.Readings.FirstOrDefault(r => r.Kind == ReadingKind.Signal)?.Formatted.Log).Replace("dB", string.Empty).Trim();
+            newRow[string.Format("{0} ({1})", Properties.Resource.Loss, Properties.Resource.Loss_PowerUnit)] = OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(opmMeasurement.Readings.FirstOrDefault(r => r.Kind == ReadingKind.Live)?.Formatted.Log).Replace("dB", string.Empty).Trim();
 
             Reference reference = opmMeasurement.Reference;
             // Test cord, thresholds, reference time, method, polarity and fiber type are only
@@ -282,7 +284,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                     newRow[Properties.Resource.Polarity] = string.Empty;
                 }
 
-                newRow["PolarityVerdict"] = Ralsanex.FastReporter.Olts.PxFileProcessing.GetVerdict(opticalMeasurementData.OpmResultData.Connectors.PolarityStatus);
+                newRow["PolarityVerdict"] = OpmFileProcessing.GetVerdict(opticalMeasurementData.OpmResultData.Connectors.PolarityStatus);
             }
             else
             {
@@ -308,6 +310,51 @@ namespace Ralsanex.FastReporter.OltsPlug
             newRow[Properties.Resource.FiberID] = Common.Properties.Resources.Cable_Values;
             newRow["Expand"] = "+";
             oltsDirectionalResultTable.Rows.Add(newRow);
+        }
+    
+
+        /// <summary>
+        /// Fills the one-way table: per wavelength of the result, a cable row (the worst fiber, flag "C") followed by
+        /// its fiber rows (flag "F"). Fibers the connector's row layout leaves out take no part in the cable row.
+        /// </summary>
+        private static void FillOltsDirectionalResultTable(ResultDataTable oltsDirectionalResultTable, IMeasurement measurement)
+        {
+            var opticalMeasurement = measurement.MeasurementReaderObject as OpticalMeasurement;
+            var result = opticalMeasurement?.Measurement as OpmResult;
+            if (result?.OpmResultData?.Measurements == null)
+            {
+                return;
+            }
+
+            string fileName = measurement.TestFile.FileName;
+            var fibersToSkip = OpmFileProcessing.FibersToSkip(result.OpmResultData.Connectors?.ExpectedConnectors?.Connectors[0].RowLayouts[0]);
+            var unknownTable = new System.Collections.Generic.Dictionary<string, OpmMeasurement>();
+            var mpoTable = new System.Collections.Generic.Dictionary<string, OpmMeasurement>();
+            int position = 0;
+            foreach (OpmMeasurement opmMeasurement in result.OpmResultData.Measurements)
+            {
+                if (position >= 12)
+                {
+                    position = 0;
+                }
+                position++;
+                if (fibersToSkip.Contains(position))
+                {
+                    continue;
+                }
+                foreach (var reading in opmMeasurement.Readings.Where(r => r.Kind == ReadingKind.Live))
+                {
+                    OpmFileProcessing.MpoTableDictionary(opmMeasurement, reading, ref unknownTable, ref mpoTable);
+                }
+            }
+
+            bool isDuplex = OpmFileProcessing.IsDuplexMeasurement(measurement);
+            foreach (var item in OpmFileProcessing.MpoTable(opticalMeasurement, unknownTable, mpoTable))
+            {
+                var status = item.Value.Readings.FirstOrDefault(r => r.Kind == ReadingKind.Live)?.Status ?? ResultStatus.Unknown;
+                FillCableData(oltsDirectionalResultTable, item.Key, item.Value, result, "C", measurement, status, fileName);
+                FillFiberData(oltsDirectionalResultTable, opticalMeasurement, item.Key, fileName, isDuplex);
+            }
         }
     }
 }

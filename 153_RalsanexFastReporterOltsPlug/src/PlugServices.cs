@@ -14,7 +14,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Resources;
 using System.Xml;
-using static Ralsanex.FastReporter.ContractLayer.ApplicationSettingEventArgs;
+using Ralsanex.FastReporter.ContractLayer.ApplicationSettingEventArgs;
+using ApplicationSettingEventArgs = Ralsanex.FastReporter.ContractLayer.ApplicationSettingEventArgs;
 namespace Ralsanex.FastReporter.OltsPlug
 {
     #region Overview
@@ -216,7 +217,7 @@ namespace Ralsanex.FastReporter.OltsPlug
             // The filter key lists *.dat with a comma, not a semicolon, in its display text; the
             // pattern after the bar separates every extension with a semicolon.
             oltsInfo.SupportedFilterIndex.Add(Ralsanex.FastReporter.OltsPlug.Properties.Resource.OltsFiles + " (*.olts;*.olts2;*.oltsx;*.jolts;*.opm;*.dat,*.cmax2)|*.olts;*.olts2;*.oltsx;*.jolts;*.opm;*.dat;*.cmax2", MeasurementDirection.Bidir);
-            List<FieldOfApplication> fieldOfApplicationsOlts = [FieldOfApplication.Attenuation];
+            List<FieldOfApplication> fieldOfApplicationsOlts = [FieldOfApplication.Certification];
             oltsInfo.SupportedFoa = new List<FieldOfApplication>(fieldOfApplicationsOlts);
             oltsInfo.SupportedMeasurementType = "OLTS";
             SupportedMeasurementInfo.Add(oltsInfo);

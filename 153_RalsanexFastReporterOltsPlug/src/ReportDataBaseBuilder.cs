@@ -1142,7 +1142,7 @@ namespace Ralsanex.FastReporter.OltsPlug
                     measurementList.Add(item);
                 }
             }
-            Verdict status = Verdict.NA;
+            Verdict status = Verdict.None;
 
             foreach (IMeasurement item in measurementList)
             {
@@ -1163,12 +1163,12 @@ namespace Ralsanex.FastReporter.OltsPlug
             {
                 status = currentState; return;
             }
-            else if (status == Verdict.Pass && currentState != Verdict.NA)
+            else if (status == Verdict.Pass && currentState != Verdict.None)
             {
                 status = currentState;
                 return;
             }
-            else if (status == Verdict.NA)
+            else if (status == Verdict.None)
             {
                 status = currentState;
             }
@@ -1260,16 +1260,16 @@ namespace Ralsanex.FastReporter.OltsPlug
             switch (verdict)
             {
                 case Verdict.Pass:
-                    PictureBox pictureBoxPass = new PictureBox(Resource.Pass_Glossy_32);
+                    Common.UI.Controls.CustomPictureBox pictureBoxPass = new Common.UI.Controls.CustomPictureBox(Resource.Pass_Glossy_32);
                     image = ConvertImageIntoByte(pictureBoxPass.GetImage());
                     break;
                 case Verdict.Fail:
-                    PictureBox pictureBoxFail = new PictureBox(Resource.Fail_Glossy_32);
+                    Common.UI.Controls.CustomPictureBox pictureBoxFail = new Common.UI.Controls.CustomPictureBox(Resource.Fail_Glossy_32);
                     image = ConvertImageIntoByte(pictureBoxFail.GetImage());
                     break;
                 case Verdict.Unknown:
                     break;
-                case Verdict.NA:
+                case Verdict.None:
                     break;
                 default:
                     break;

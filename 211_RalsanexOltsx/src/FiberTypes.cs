@@ -19,5 +19,16 @@ namespace Ralsanex.Oltsx
         Undefined = 0x100,
         MultiMode = OM1 | OM2 | OM3 | OM4 | OM5,
         SingleMode = OS1 | OS2,
+        // The fiber and connector kinds of the standards' thresholds that the OLTS plug-in's threshold details (153)
+        // lists by name, and their families.
+        SingleModePC = 0x200,
+        SingleModeUPC = 0x400,
+        SingleModeAPC = 0x800,
+        SingleModeLensed = 0x1000,
+        MultimodePC = 0x2000,
+        MultimodeAPC = 0x4000,
+        SingleModeAll = SingleModePC | SingleModeUPC | SingleModeAPC | SingleModeLensed,
+        MultimodeAll = MultimodePC | MultimodeAPC,
+        JumpersAll = SingleModeAll | MultimodeAll,
     }
 }

@@ -18,5 +18,7 @@ namespace Ralsanex.Oltsx
         SaveUnknownError,
         CopyIoException,
         CopyUnknownError,
+        // A file the loader cannot open (the OLTS plug-in, 153, gives it its own message).
+        OlioOpenFileError,
     }
 }

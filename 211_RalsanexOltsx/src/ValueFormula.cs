@@ -7,5 +7,8 @@ namespace Ralsanex.Oltsx
     {
         Worst,
         Average,
+        // The end-to-end and the dB formulas of the OLTS plug-in's link view and results (153).
+        E2E,
+        DB,
     }
 }

@@ -14,6 +14,17 @@ namespace Ralsanex.Oltsx.UI.WinForms
 
         private readonly List<Bitmap> bitmaps;
 
+        /// <summary>One picture on the info background (the OLTS plug-in's margin bubbles, 153).</summary>
+        public BubbleMarginMeter(Form owner, Point screenPoint, Bitmap bitmap)
+            : this(owner, screenPoint, bitmap, 0, SystemColors.Info)
+        {
+        }
+
+        public BubbleMarginMeter(Form owner, Point screenPoint, Bitmap bitmap, int selected, Color backColor)
+            : this(owner, screenPoint, new List<Bitmap> { bitmap }, selected, backColor)
+        {
+        }
+
         public BubbleMarginMeter(Form owner, Point screenPoint, List<Bitmap> bitmaps, int selected, Color backColor)
         {
             this.bitmaps = bitmaps;

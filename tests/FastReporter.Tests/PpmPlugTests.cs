@@ -43,5 +43,41 @@ namespace FastReporter.Tests
             Assert.Equal(-8.0, worst["1550 nm"].Value);
             Assert.Empty(OpmFileProcessing.GetWorstPowerReading(null));
         }
+
+        private static Ralsanex.Kernos.Optical.OpticalData PowerMeterData(Ralsanex.Kernos.Optical.PMMeasurementMode mode)
+        {
+            var measure = new Ralsanex.Kernos.Optical.PMMeasure();
+            measure.Measures.Add(new Ralsanex.Kernos.Optical.PMMeasureData
+            {
+                Wavelength = 1310e-9,
+                MeasurementMode = mode,
+                Power = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 0.0005 },
+                ReferencePower = new Ralsanex.Kernos.Optical.PMMeasureValue { Value = 0.001 },
+                MeasureState = Ralsanex.Kernos.MeasureState.Fail,
+            });
+            var data = new Ralsanex.Kernos.Optical.OpticalData();
+            data.Measures.Add(measure);
+            return data;
+        }
+
+        [Fact]
+        public void APowerMeterMeasurementIsSentToTheExchangeAsAnOpmPowerOrLossMeasurement()
+        {
+            // 154's OltsFile.GetBriefJsonData converts its data through 210's Converter before the upload.
+            var power = Assert.IsType<Ralsanex.Opm.Cidm.OpmPower.OpmPowerOpticalMeasurement>(
+                Ralsanex.Olts.Cidm.Converter.ToOpticalMeasurementJsonObject(PowerMeterData(Ralsanex.Kernos.Optical.PMMeasurementMode.AbsolutePower)));
+            var reading = Assert.Single(power.Measurement.OpmResults.Results);
+            Assert.Equal("1310", reading.Wavelength);
+            Assert.Equal("-3.01", reading.Power);
+            Assert.Equal("Fail", reading.PowerVerdict);
+            Assert.Equal("Fail", power.GlobalVerdict);
+
+            var loss = Assert.IsType<Ralsanex.Opm.Cidm.OpmLoss.OpmLossOpticalMeasurement>(
+                Ralsanex.Olts.Cidm.Converter.ToOpticalMeasurementJsonObject(PowerMeterData(Ralsanex.Kernos.Optical.PMMeasurementMode.InsertionLoss)));
+            Assert.Equal("0.00", Assert.Single(loss.Measurement.OpmResults.Results).Reference);
+            Assert.Equal("3.01", Assert.Single(loss.LinkResults.Results).Loss);
+
+            Assert.Null(Ralsanex.Olts.Cidm.Converter.ToOpticalMeasurementJsonObject(new Ralsanex.Kernos.Optical.OpticalData()));
+        }
     }
 }

@@ -56,7 +56,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
 
         public LoadFileResult LoadFile(string filePath, MeasurementDirection fileDirection, ref ITestFile testFile)
         {
-            LoadFileResult returnCode = LoadFileResult.Exception;
+            LoadFileResult returnCode = LoadFileResult.RecognizedInvalid;
             string ext = Path.GetExtension(filePath);
             if (ext != null)
             {
@@ -79,7 +79,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
 
             // Only Exception and Failure fall through to the content-based probes below; any other
             // result, including AccessDenied or EmptySinglePmFile, is returned as is.
-            if (returnCode is not (LoadFileResult.Exception or LoadFileResult.Failure))
+            if (returnCode is not (LoadFileResult.RecognizedInvalid or LoadFileResult.RecognizedInvalid))
             {
                 return returnCode;
             }
@@ -91,9 +91,9 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             // In a 64-bit host a .dat probe file that no reader accepts is reported as
             // ProbeAlreadyLoadedIn32Bit rather than a plain failure. The comparison is
             // case-sensitive, so ".DAT" keeps the Failure result.
-            if (ext == ".dat" && ServiceRepository.FeatureController.IsFr64Bit && returnCode == LoadFileResult.Failure)
+            if (ext == ".dat" && ServiceRepository.FeatureController.IsFr64Bit && returnCode == LoadFileResult.RecognizedInvalid)
             {
-                returnCode = LoadFileResult.ProbeAlreadyLoadedIn32Bit;
+                returnCode = LoadFileResult.NotSupportedOn64BitBuild;
             }
 
             return returnCode;
@@ -101,7 +101,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
 
         public LoadFileResult ReloadFile(string filePath, MeasurementDirection fileDirection, ref ITestFile testFile)
         {
-            return LoadFileResult.Exception;
+            return LoadFileResult.RecognizedInvalid;
         }
 
         /// <summary>
@@ -111,11 +111,11 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
         private LoadFileResult LoadOtherFiles(string filePath, ref ITestFile testFile, MeasurementDirection fileDirection)
         {
             LoadFileResult returnCode = LoadCMaxFile(filePath, ref testFile, fileDirection);
-            if (returnCode == LoadFileResult.Failure)
+            if (returnCode == LoadFileResult.RecognizedInvalid)
             {
                 returnCode = LoadPxFile(filePath, fileDirection, ref testFile);
             }
-            if (returnCode == LoadFileResult.Failure)
+            if (returnCode == LoadFileResult.RecognizedInvalid)
             {
                 returnCode = LoadOpmFile(filePath, fileDirection, ref testFile);
             }
@@ -143,7 +143,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                 testFile = new PxTestFile(opmData, filePath, fileDirection);
                 if (testFile == null || testFile.Measurements.Count == 0)
                 {
-                    return LoadFileResult.Failure;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 testFile.Service.Add(PlugService);
@@ -153,7 +153,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             }
             catch
             {
-                return LoadFileResult.Failure;
+                return LoadFileResult.RecognizedInvalid;
             }
         }
 
@@ -169,7 +169,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                 OpticalMeasurement opmData = testFile?.DataReaderObject as OpticalMeasurement ?? OpmFileOperations.FromJsonFile(filePath);
                 if (!OpmFileOperations.ValidateMeasurementTypeSubType(opmData))
                 {
-                    return LoadFileResult.Failure;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 // The size of the result array picks the test file type: fewer than 12 entries
@@ -180,7 +180,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                     : new OpmTestFile(opmData, filePath, fileDirection);
                 if (testFile == null || testFile.Measurements.Count == 0)
                 {
-                    return LoadFileResult.Failure;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 testFile.Service.Add(PlugService);
@@ -190,7 +190,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             }
             catch
             {
-                return LoadFileResult.Failure;
+                return LoadFileResult.RecognizedInvalid;
             }
         }
 
@@ -214,12 +214,12 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             }
             catch (Exception)
             {
-                return LoadFileResult.Failure;
+                return LoadFileResult.RecognizedInvalid;
             }
 
             if (probeData == null)
             {
-                return LoadFileResult.Failure;
+                return LoadFileResult.RecognizedInvalid;
             }
 
             // The file counts as OLTS only when it has power-meter measures and at least one of
@@ -232,7 +232,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
 
             if (!isOlts)
             {
-                return LoadFileResult.Failure;
+                return LoadFileResult.RecognizedInvalid;
             }
 
             testFile = testFile != null
@@ -243,7 +243,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             if (testFile.Measurements.Count == 0)
             {
                 testFile = null;
-                return LoadFileResult.Failure;
+                return LoadFileResult.RecognizedInvalid;
             }
 
             testFile.Service.Add(PlugService);
@@ -252,7 +252,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             // registered as a service but is not made the primary one.
             if (isCmaxV2)
             {
-                return LoadFileResult.OltsxWithPm;
+                return LoadFileResult.PartiallyLoaded;
             }
 
             testFile.PrimaryPlugService = PlugService;
@@ -281,7 +281,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                     // treated as unreadable.
                     if (oltsData.Measures.Count == 0)
                     {
-                        return LoadFileResult.EmptySinglePmFile;
+                        return LoadFileResult.RecognizedInvalid;
                     }
 
                     bool hasPmMeasure = Ralsanex.FastReporter.Olts.OltsFileProcessing.HasPmMeasure(oltsData, out bool _, out bool _);
@@ -291,13 +291,13 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                         : new iOLTSFile(testFile, ServiceRepository.FastReporterHaService);
                     if (testFile == null || testFile.Measurements.Count == 0)
                     {
-                        return LoadFileResult.Failure;
+                        return LoadFileResult.RecognizedInvalid;
                     }
 
                     testFile.Service.Add(PlugService);
                     testFile.PrimaryPlugService = PlugService;
 
-                    return hasPmMeasure ? LoadFileResult.OltsxWithPm : LoadFileResult.Success;
+                    return hasPmMeasure ? LoadFileResult.PartiallyLoaded : LoadFileResult.Success;
                 }
 
                 // If no factory is found for the raw path, the lookup is retried with the file
@@ -315,7 +315,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
 
                 if (optFileFactory == null)
                 {
-                    return LoadFileResult.Failure;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 // IOException is mapped to FileIsInUse, so any I/O failure while reading, not only
@@ -328,11 +328,11 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             }
             catch (IOException)
             {
-                return LoadFileResult.FileIsInUse;
+                return LoadFileResult.InSufficientRightsToOpen;
             }
             catch (Exception)
             {
-                return LoadFileResult.Failure;
+                return LoadFileResult.RecognizedInvalid;
             }
         }
 
@@ -352,13 +352,13 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             if (testFile.Measurements.Count == 0)
             {
                 testFile = null;
-                return LoadFileResult.Failure;
+                return LoadFileResult.RecognizedInvalid;
             }
 
             testFile.Service.Add(PlugService);
             testFile.PrimaryPlugService = PlugService;
 
-            return hasOptiFiberMeasurements ? LoadFileResult.OltsxWithPm : LoadFileResult.Success;
+            return hasOptiFiberMeasurements ? LoadFileResult.PartiallyLoaded : LoadFileResult.Success;
         }
 
         /// <summary>
@@ -379,7 +379,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                 // Job files with power-meter measures are refused here with EmptySinglePmFile.
                 if (oltsData.PMMeasures.Count > 0)
                 {
-                    return LoadFileResult.EmptySinglePmFile;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 if (getDeserialized)
@@ -403,40 +403,40 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                     if (testFile != null && testFile.Measurements.Count == 0)
                     {
                         testFile = null;
-                        return LoadFileResult.Failure;
+                        return LoadFileResult.RecognizedInvalid;
                     }
 
                     // When the count did not change, nothing new was merged. The result is
                     // OltsxWithPm, not Failure, and the existing file is kept.
                     if (testFile != null && testFile.Measurements.Count == oldCount)
                     {
-                        return LoadFileResult.OltsxWithPm;
+                        return LoadFileResult.PartiallyLoaded;
                     }
 
                     // A merge into a file this plug already serves must not add the service a
                     // second time.
                     if (testFile.Service.Contains(PlugService))
                     {
-                        return hasPmMeasure ? LoadFileResult.OltsxWithPm : LoadFileResult.Success;
+                        return hasPmMeasure ? LoadFileResult.PartiallyLoaded : LoadFileResult.Success;
                     }
 
                     testFile.Service.Add(PlugService);
                     testFile.PrimaryPlugService = PlugService;
 
-                    return hasPmMeasure ? LoadFileResult.OltsxWithPm : LoadFileResult.Success;
+                    return hasPmMeasure ? LoadFileResult.PartiallyLoaded : LoadFileResult.Success;
                 }
 
                 // The factory is looked up before the try block, so a lookup that throws escapes
                 // this method rather than being turned into Exception.
                 if (optFileFactory == null)
                 {
-                    return LoadFileResult.Failure;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 IOpticalFile opticalFile = optFileFactory.CreateOpticalFile();
                 if (opticalFile == null || !HasOltsMeasurements(opticalFile))
                 {
-                    return LoadFileResult.Failure;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 bool hasOptiFiberMeasurements = Ralsanex.FastReporter.Olts.OltsFileProcessing.HasPmMeasure(opticalFile, out bool _, out bool _);
@@ -457,20 +457,20 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                 if (testFile.Measurements.Count == 0)
                 {
                     testFile = null;
-                    return LoadFileResult.Failure;
+                    return LoadFileResult.RecognizedInvalid;
                 }
 
                 // As with the OLTSX path, no new measurements after a merge returns OltsxWithPm
                 // and leaves the service list alone.
                 if (testFile.Measurements.Count == oldFileMeasurementsCount)
                 {
-                    return LoadFileResult.OltsxWithPm;
+                    return LoadFileResult.PartiallyLoaded;
                 }
 
                 testFile.Service.Add(PlugService);
                 testFile.PrimaryPlugService = PlugService;
 
-                return hasOptiFiberMeasurements ? LoadFileResult.OltsxWithPm : LoadFileResult.Success;
+                return hasOptiFiberMeasurements ? LoadFileResult.PartiallyLoaded : LoadFileResult.Success;
             }
             catch (UnauthorizedAccessException)
             {
@@ -478,7 +478,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             }
             catch (Exception)
             {
-                return LoadFileResult.Exception;
+                return LoadFileResult.RecognizedInvalid;
             }
         }
 
@@ -511,7 +511,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
 
         public LoadFileResult LoadFile(string jobPath, string jobId, string jobName, TestPointInformation testPointInformation, ref ITestFile testFile)
         {
-            return LoadFileResult.Exception;
+            return LoadFileResult.RecognizedInvalid;
         }
 
         /// <summary>

@@ -63,7 +63,7 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                                          ? @"\English\OPM\OPM Loss Report.xls"
                                          : string.Empty;
 
-                return new StarterReportDetails(newReportFilePath, StarterReportType.None);
+                return new StarterReportDetails(newReportFilePath, StarterReportType.Default);
             }
 
             var isOpmFile = testFiles[0] is BaseOpmFile;
@@ -83,18 +83,18 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
                         ((ISelectionService)ServiceRepository.MeasurementWindowService).SelectedType == "Loss MF" ? "\\English\\OLTS\\OLTS Loss MF Report.xls" : string.Empty;
                 }
 
-                return new StarterReportDetails(selectedTemplateFile, StarterReportType.None);
+                return new StarterReportDetails(selectedTemplateFile, StarterReportType.Default);
             }
 
             // Reached only for files that are neither loss-test application, PPM nor OPM files.
             bool isLoss = ((ISelectionService)ServiceRepository.MeasurementWindowService).SelectedType == "Loss";
             if (isLoss)
-                return new StarterReportDetails("\\English\\OLTS\\Insertion Loss.xls", StarterReportType.None);
+                return new StarterReportDetails("\\English\\OLTS\\Insertion Loss.xls", StarterReportType.Default);
 
             // Any other file type is reported as not supported, with an empty template path.
             var startReportDetails = testFiles[0].FileType == "OLTS"
-                                         ? new StarterReportDetails("\\English\\OLTS\\FasTest.xls", StarterReportType.None)
-                                         : new StarterReportDetails(string.Empty, StarterReportType.NotSupportedFileType);
+                                         ? new StarterReportDetails("\\English\\OLTS\\FasTest.xls", StarterReportType.Default)
+                                         : new StarterReportDetails(string.Empty, StarterReportType.ErrorOccured);
             return startReportDetails;
         }
 
@@ -113,24 +113,24 @@ namespace Ralsanex.FastReporter.OltsPlug.BL
             var forms = files.Count;
 
             if (forms == 1)
-                return new StarterReportDetails(files[0], StarterReportType.FileUsingCommandLine);
+                return new StarterReportDetails(files[0], StarterReportType.Default);
             else if (forms > 1)
             {
                 if (ApplicationReport.MultiReportExist)
-                    return new StarterReportDetails(string.Empty, StarterReportType.MultiReportExists);
+                    return new StarterReportDetails(string.Empty, StarterReportType.ExistingReports);
                 else
-                    return new StarterReportDetails(files.LastOrDefault(), StarterReportType.LastFileSelected);
+                    return new StarterReportDetails(files.LastOrDefault(), StarterReportType.Default);
             }
             else if (forms == 0)
             {
                 if (ApplicationReport.BtnCancelSelected)
-                    return new StarterReportDetails(string.Empty, StarterReportType.BtnCancelSelected);
+                    return new StarterReportDetails(string.Empty, StarterReportType.CancelOperation);
                 else
-                    return new StarterReportDetails(string.Empty, StarterReportType.NoAppropriateReportForMeasurement);
+                    return new StarterReportDetails(string.Empty, StarterReportType.TemplateNotFound);
             }
             // Reached only if the count is negative, which the branches above leave as the
             // fallback.
-            return new StarterReportDetails(string.Empty, StarterReportType.NoAppropriateReportForMeasurement);
+            return new StarterReportDetails(string.Empty, StarterReportType.TemplateNotFound);
         }
         #region OPM Unidirectional Bidirectional Report
         /// <summary>

@@ -21,16 +21,16 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 case FileErrorCode.NoError:
                     return string.Empty;
 
-                case FileErrorCode.BadFeatures:
+                case FileErrorCode.InvalidData:
                     // Only the file name, not the full path, is shown in the message.
                     return string.Format(Resource.InvalidFile, Path.GetFileName(filePath));
-                case FileErrorCode.DiskFull:
+                case FileErrorCode.DiskIsFull:
                     return Resource.DiskFull;
 
-                case FileErrorCode.NetworkPathNotFound:
+                case FileErrorCode.NetworkConnectionProblem:
                     return Resource.NetworkPathNotFound;
 
-                case FileErrorCode.AccessDenied:
+                case FileErrorCode.InsufficientRights:
                     return Resource.FileAccessDenied;
 
                 case FileErrorCode.PathTooLong:
@@ -39,18 +39,18 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 case FileErrorCode.PathNotFound:
                     return Resource.PathNotFound;
 
-                case FileErrorCode.SaveIoError:
+                case FileErrorCode.SaveIoException:
                     return Resource.SaveIoError;
 
-                case FileErrorCode.SaveGenericError:
+                case FileErrorCode.SaveUnknownError:
                     return Resource.SaveGenericError;
 
-                case FileErrorCode.LoadGenericError:
+                case FileErrorCode.LoadIoException:
                     return Resource.LoadGenericError;
 
-                case FileErrorCode.CopyNotDone:
+                case FileErrorCode.CopyUnknownError:
                 // Both codes share the generic copy message.
-                case FileErrorCode.FAW:
+                case FileErrorCode.CopyIoException:
                     return Resource.CopyGenericError;
 
                 case FileErrorCode.OlioOpenFileError:

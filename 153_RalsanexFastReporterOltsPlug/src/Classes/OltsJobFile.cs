@@ -31,7 +31,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             this.SetFileStatus();
             if (this.FileWindowInfo != null && this.FileWindowInfo.Status != null)
             {
-                this.FileWindowInfo.Status.Value = Properties.OltsProjectPropertiesSetting.GetStatus(this.Status);
+                this.FileWindowInfo.Status.Value = OltsProjectPropertiesSetting.GetStatus(this.Status);
             }
         }
 
@@ -47,12 +47,12 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             this.InitMeasurements(opticalFile);
             // Direction is forced to Csv after InitMeasurements, overriding whatever SetDirection
             // derived from the measures.
-            this.Direction = MeasurementDirection.Csv;
+            this.Direction = MeasurementDirection.None;
             this.SetFileStatus();
             if (this.FileWindowInfo == null)
             {
                 // The window info is created only when the base has not already supplied one.
-                JobFileFilesWindowInfo.InitFileWindowInfo(this, ServiceRepository.ApplicationSetting, Properties.OltsProjectPropertiesSetting.GetStatus(this.Status));
+                JobFileFilesWindowInfo.InitFileWindowInfo(this, ServiceRepository.ApplicationSetting, OltsProjectPropertiesSetting.GetStatus(this.Status));
             }
 
             this.IsTextExportSupported = false;
@@ -79,7 +79,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             {
                 foreach (var measure in (data as Umm.IOpticalFile).Measures)
                 {
-                    if (Properties.OltsProjectPropertiesSetting.OltsSupportedMeasurement.Contains(measure.MeasureType))
+                    if (OltsProjectPropertiesSetting.OltsSupportedMeasurement.Contains(measure.MeasureType))
                     {
                         // Only PM measures whose first entry is in link-loss mode with link-loss
                         // units become OltsMeasurment; the rest are skipped.
@@ -87,7 +87,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                         if (item != null && item.Measures.Count > 0)
                         {
                             var measureData = item.Measures[0];
-                            if (measureData.MeasurementMode == Kernos.Optical.PMMeasurementMode.LinkLoss && measureData.MeasurementUnit == Kernos.Optical.PMMeasureUnitType.LinkLoss)
+                            if (measureData.MeasurementMode == Kernos.Optical.PMMeasurementMode.InsertionLoss && measureData.MeasurementUnit == Kernos.Unit.Decibel)
                             {
                                 var oltsMeasurment = new OltsMeasurment(measure, this, this.jobFileData);
                                 this.Measurements.Add(oltsMeasurment);
@@ -122,7 +122,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
         /// </summary>
         private void SetDirection()
         {
-            MeasurementDirection direction = MeasurementDirection.Csv;
+            MeasurementDirection direction = MeasurementDirection.None;
             foreach (IMeasurement measurement in this.Measurements)
             {
                 if (measurement.Direction == MeasurementDirection.Bidirectional)
@@ -132,7 +132,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 }
                 // Csv works as the "nothing chosen yet" marker, so a Csv measurement never fixes
                 // the direction.
-                if (direction == MeasurementDirection.Csv)
+                if (direction == MeasurementDirection.None)
                 {
                     direction = measurement.Direction;
                 }

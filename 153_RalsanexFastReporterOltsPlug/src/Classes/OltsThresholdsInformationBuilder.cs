@@ -39,7 +39,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             double[] wavelengthUsed = measurement.WavelengthsUsed;
             var oltsThresholds = testConfiguration.CustomThresholds;
 
-            var foundValueKindMaxLinkLoss = GetWavelengthDedependentApplicableThresholds(oltsThresholds, ValueKind.MaxLinkLoss, fiberType, wavelengthUsed);
+            var foundValueKindMaxLinkLoss = GetWavelengthDedependentApplicableThresholds(oltsThresholds, ValueKind.LinkLoss, fiberType, wavelengthUsed);
             BuildMaxLinkLossField(wavelengthUsed, foundValueKindMaxLinkLoss, measurementThresholds);
 
             var foundValueKindMinLinkLoss = GetWavelengthDedependentApplicableThresholds(oltsThresholds, ValueKind.MinLinkLoss, fiberType, wavelengthUsed);
@@ -51,16 +51,16 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             var foundValueKindAverageAndWorstLoss = GetWavelengthDedependentApplicableThresholds(oltsThresholds, ValueKind.ConnectorLoss, fiberType, wavelengthUsed);
             BuildMaxDynamicLossField(oltsThresholds, wavelengthUsed, foundValueKindAverageAndWorstLoss, measurementThresholds, measurement);
 
-            var foundValueKindMinLinkORL = GetWavelengthIndependentApplicableThresholds(oltsThresholds, ValueKind.MinLinkORL, fiberType);
+            var foundValueKindMinLinkORL = GetWavelengthIndependentApplicableThresholds(oltsThresholds, ValueKind.LinkOrl, fiberType);
             BuildLinkOrlField(wavelengthUsed, foundValueKindMinLinkORL, measurementThresholds);
 
-            var foundValueKindMaxLinkLength = GetWavelengthIndependentApplicableThresholds(oltsThresholds, ValueKind.MaxLinkLength, fiberType);
+            var foundValueKindMaxLinkLength = GetWavelengthIndependentApplicableThresholds(oltsThresholds, ValueKind.LinkLength, fiberType);
             BuildLinkLength(wavelengthUsed, foundValueKindMaxLinkLength, measurementThresholds);
 
             var foundValueKindSpliceLoss = GetWavelengthIndependentApplicableThresholds(oltsThresholds, ValueKind.SpliceLoss, fiberType);
             BuildSpliceLossField(wavelengthUsed, foundValueKindSpliceLoss, measurementThresholds, measurement.TestConfiguration.ActiveCertification);
 
-            var foundValueKindFiberAttenuation = GetWavelengthDedependentApplicableThresholds(oltsThresholds, ValueKind.FiberAttenuation, fiberType, wavelengthUsed);
+            var foundValueKindFiberAttenuation = GetWavelengthDedependentApplicableThresholds(oltsThresholds, ValueKind.Attenuation, fiberType, wavelengthUsed);
             BuildAttenuationField(wavelengthUsed, foundValueKindFiberAttenuation, measurementThresholds, measurement.TestConfiguration.ActiveCertification);
 
             // ConnectorLoss is looked up a second time here, without the wavelength filter, for
@@ -68,11 +68,11 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             var foundValueKindConnectorLoss = GetWavelengthIndependentApplicableThresholds(oltsThresholds, ValueKind.ConnectorLoss, fiberType);
             BuildConnectorLossField(wavelengthUsed, foundValueKindConnectorLoss, measurementThresholds, ValueKind.ConnectorLoss, measurement.TestConfiguration.ActiveCertification);
 
-            var foundValueKindConnectorLossFirst = GetWavelengthIndependentApplicableThresholds(oltsThresholds, ValueKind.ConnectorLossFirst, fiberType);
-            BuildConnectorLossField(wavelengthUsed, foundValueKindConnectorLossFirst, measurementThresholds, ValueKind.ConnectorLossFirst, measurement.TestConfiguration.ActiveCertification);
+            var foundValueKindConnectorLossFirst = GetWavelengthIndependentApplicableThresholds(oltsThresholds, ValueKind.DynamicFirstConnectorLoss, fiberType);
+            BuildConnectorLossField(wavelengthUsed, foundValueKindConnectorLossFirst, measurementThresholds, ValueKind.DynamicFirstConnectorLoss, measurement.TestConfiguration.ActiveCertification);
 
-            var foundValueKindConnectorLossLast = GetWavelengthIndependentApplicableThresholds(oltsThresholds, ValueKind.ConnectorLossLast, fiberType);
-            BuildConnectorLossField(wavelengthUsed, foundValueKindConnectorLossLast, measurementThresholds, ValueKind.ConnectorLossLast, measurement.TestConfiguration.ActiveCertification);
+            var foundValueKindConnectorLossLast = GetWavelengthIndependentApplicableThresholds(oltsThresholds, ValueKind.DynamicLastConnectorLoss, fiberType);
+            BuildConnectorLossField(wavelengthUsed, foundValueKindConnectorLossLast, measurementThresholds, ValueKind.DynamicLastConnectorLoss, measurement.TestConfiguration.ActiveCertification);
             return measurementThresholds;
         }
 
@@ -156,7 +156,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                         ThresholdItem thresholdItem = new ThresholdItem(Resource.MINIMUM_LINK_ORL,
                             Resource.Custom_File, ap, rangeField, null, null,
-                            ThresholdComparator.LessThan, ThresholdType.GEN)
+                            ThresholdComparator.LessThan, ThresholdType.Basic)
                         {
                             Identifier = thresholdIdentifier
                         };
@@ -179,7 +179,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                 ThresholdItem thresholdItem = new ThresholdItem(Resource.MINIMUM_LINK_ORL,
                     Resource.Custom_File, ap, rangeField, null, null,
-                    ThresholdComparator.LessThan, ThresholdType.GEN)
+                    ThresholdComparator.LessThan, ThresholdType.Basic)
                 {
                     Identifier = thresholdIdentifier
                 };
@@ -194,7 +194,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
         /// <param name="measurementThresholds">The meaasurement thresholds.</param>
         private void BuildLinkLength(double[] wavelengthsUsed, List<ThresholdValue> thresholds, ThresholdItemCollection measurementThresholds)
         {
-            PMFormatter cf = PMFormatter.CurrentFormatter;
+            OltsFormatter cf = OltsFormatter.CurrentFormatter;
             cf.AutoFormatDistance = true;
             cf.DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
 
@@ -233,7 +233,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.MaximumLinkLength,
                         Resource.Custom_File, ap, rangeField, null, null,
-                        ThresholdComparator.LessThan, ThresholdType.GEN)
+                        ThresholdComparator.LessThan, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };
@@ -256,7 +256,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                 ThresholdItem thresholdItem = new ThresholdItem(Resource.MaximumLinkLength,
                     Resource.Custom_File, ap, rangeField, null, null,
-                    ThresholdComparator.LessThan, ThresholdType.GEN)
+                    ThresholdComparator.LessThan, ThresholdType.Basic)
                 {
                     Identifier = thresholdIdentifier
                 };
@@ -297,7 +297,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.MinimumLinkLoss,
                         Resource.Custom_File, ap, rangeField, null,
                         threshold.Wavelength.Value * Math.Pow(10, 9),
-                        ThresholdComparator.LessThan, ThresholdType.GEN)
+                        ThresholdComparator.LessThan, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };
@@ -321,7 +321,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.MinimumLinkLoss,
                         Resource.Custom_File, ap, rangeField, null, wave * Math.Pow(10, 9),
-                        ThresholdComparator.LessThan, ThresholdType.GEN)
+                        ThresholdComparator.LessThan, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };
@@ -348,7 +348,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             oltsValidator.DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
 
             // Validation is used here only for the link length, which GetMaxDynamicLoss needs.
-            MeterInfo info = oltsValidator.ValidateMeasure(measurement.DuplexMeasurement, true, UnitRole.None).LengthInfo;
+            MeterInfo info = oltsValidator.ValidateMeasure(measurement.DuplexMeasurement, true, UnitRole.Main).LengthInfo;
             // The dynamic loss is computed only when custom thresholds, custom dynamic link loss
             // and active certification are all on; otherwise the value is NaN.
             bool calculateAndDisplay = measurement.TestConfiguration.ApplyCustomThresholds &&
@@ -371,7 +371,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                         Field ap = new Field("IsApply", isEnabled, true);
 
                         ThresholdItem thresholdItem = new ThresholdItem(OltsProjectPropertiesSetting.CommonResourceManager.GetString("MaxDynamicLoss"), Resource.Custom_File, ap, rangeField, null,
-                            threshold.Wavelength.Value * Math.Pow(10, 9), ThresholdComparator.LessThan, ThresholdType.GEN)
+                            threshold.Wavelength.Value * Math.Pow(10, 9), ThresholdComparator.LessThan, ThresholdType.Basic)
                         {
                             Identifier = thresholdIdentifier
                         };
@@ -410,7 +410,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.MaximumLinkLoss,
                         Resource.Custom_File, ap, rangeField, null, threshold.Wavelength.Value *
-                        Math.Pow(10, 9), ThresholdComparator.LessThan, ThresholdType.GEN)
+                        Math.Pow(10, 9), ThresholdComparator.LessThan, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };
@@ -431,7 +431,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.MaximumLinkLoss,
                         Resource.Custom_File, ap, rangeField, null, wave * Math.Pow(10, 9),
-                        ThresholdComparator.LessThan, ThresholdType.GEN)
+                        ThresholdComparator.LessThan, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };
@@ -457,11 +457,11 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             {
                 category = Resource.ConnectorLoss;
             }
-            else if (valueType == ValueKind.ConnectorLossFirst)
+            else if (valueType == ValueKind.DynamicFirstConnectorLoss)
             {
                 category = Resource.Connector_First;
             }
-            else if (valueType == ValueKind.ConnectorLossLast)
+            else if (valueType == ValueKind.DynamicLastConnectorLoss)
             {
                 category = Resource.Connector_Last;
             }
@@ -492,7 +492,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                         Field ap = new Field("IsApply", isEnabled, certificationApplied);
 
                         ThresholdItem thresholdItem = new ThresholdItem(category, Resource.Custom_File, ap, rangeField,
-                            null, null, ThresholdComparator.LessThan, ThresholdType.GEN)
+                            null, null, ThresholdComparator.LessThan, ThresholdType.Basic)
                         {
                             Identifier = thresholdIdentifier
                         };
@@ -509,7 +509,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 Field ap = new Field("IsApply", false, true);
 
                 ThresholdItem thresholdItem = new ThresholdItem(category, Resource.Custom_File, ap, rangeField,
-                    null, null, ThresholdComparator.LessThan, ThresholdType.GEN)
+                    null, null, ThresholdComparator.LessThan, ThresholdType.Basic)
                 {
                     Identifier = thresholdIdentifier
                 };
@@ -548,7 +548,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                         Field ap = new Field("IsApply", isEnabled, certificationApplied);
 
                         ThresholdItem thresholdItem = new ThresholdItem(category, Resource.Custom_File, ap,
-                            rangeField, null, null, ThresholdComparator.LessThan, ThresholdType.GEN)
+                            rangeField, null, null, ThresholdComparator.LessThan, ThresholdType.Basic)
                         {
                             Identifier = thresholdIdentifier
                         };
@@ -563,7 +563,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 Field ap = new Field("IsApply", false, true);
 
                 ThresholdItem thresholdItem = new ThresholdItem(category, Resource.Custom_File, ap,
-                    rangeField, null, null, ThresholdComparator.LessThan, ThresholdType.GEN)
+                    rangeField, null, null, ThresholdComparator.LessThan, ThresholdType.Basic)
                 {
                     Identifier = thresholdIdentifier
                 };
@@ -605,7 +605,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.FiberAttenuation,
                         Resource.Custom_File, ap, rangeField, null, threshold.Wavelength.Value *
-                        Math.Pow(10, 9), ThresholdComparator.LessThan, ThresholdType.GEN)
+                        Math.Pow(10, 9), ThresholdComparator.LessThan, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };
@@ -627,7 +627,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                     ThresholdItem thresholdItem = new ThresholdItem(Resource.FiberAttenuation,
                         Resource.Custom_File, ap, rangeField, null, wave * Math.Pow(10, 9),
-                        ThresholdComparator.LessThan, ThresholdType.GEN)
+                        ThresholdComparator.LessThan, ThresholdType.Basic)
                     {
                         Identifier = thresholdIdentifier
                     };

@@ -19,6 +19,7 @@ using Ralsanex.Kernos.Optical;
 using Ralsanex.Oltsx;
 using Ralsanex.Oltsx.Thresholds;
 using OltsResource = Ralsanex.FastReporter.Olts.Properties.Resource;
+using Resources = Ralsanex.FastReporter.Common.Properties.Resources;
 
 namespace Ralsanex.FastReporter.OltsPlug.Classes
 {
@@ -138,7 +139,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             }
 
             this.Direction = direction;
-            this.FieldOfApplication = FieldOfApplication.Olts;
+            this.FieldOfApplication = FieldOfApplication.Certification;
             this.FilterInfo = new Dictionary<string, List<string>>();
             this.AcquisitionDateTime = oltsMeasurement.Date;
             // Status must be set before BuildMeasurementData, because BuildMeasurementWindow turns
@@ -171,7 +172,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
         /// </summary>
         private void GetStatus()
         {
-            var measureResult = OltsValidator.CurrentValidator.ValidateMeasure(this.DuplexMeasurement);
+            var measureResult = OltsValidator.CurrentValidator.ValidateMeasure(this.DuplexMeasurement, true);
             PassFail passFail;
             if (this.DuplexMeasurement is OltsDuplexMeasurement)
             {
@@ -474,7 +475,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             OltsValidator.CurrentValidator.AverageAndWorstLossEnabled = true;
             var olv = OltsValidator.CurrentValidator;
             olv.DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
-            var measureResult = olv.ValidateMeasure(duplexMeasurement);
+            var measureResult = olv.ValidateMeasure(duplexMeasurement, true);
 
             var lengthInfo = measureResult.LengthInfo;
             var fiberResults = measureResult.Fiber1Results;
@@ -492,13 +493,13 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 {
                     foreach (double currentLambdaUsed in olms.WavelengthsUsed)
                     {
-                        this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.LtA, true, "LossAToB",
-                            Resource.A_B_Loss, MeasurementDirection.MainToRemote);
+                        this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.UnidirLinkLoss, true, "LossAToB",
+                            Resource.A_B_Loss, MeasurementDirection.AB);
                         //Add ORL for main to remote direction.
                         if (this.DuplexMeasurement.HasOrlTestingRequestedByUser())
                         {
-                            this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.Orl, true, "ORLA",
-                            Resource.A_Orl, MeasurementDirection.MainToRemote);
+                            this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.LinkORL, true, "ORLA",
+                            Resource.A_Orl, MeasurementDirection.AB);
                         }
                     }
                 }
@@ -515,24 +516,24 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                         // Only the direction used for the verdict differs.
                         if (this.Direction == MeasurementDirection.Bidirectional)
                         {
-                            this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.LtA, false, "LossBToA",
-                                Resource.B_A_Loss, MeasurementDirection.RemoteToMain);
+                            this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.UnidirLinkLoss, false, "LossBToA",
+                                Resource.B_A_Loss, MeasurementDirection.BA);
                             //Add ORL for remote to main direction.
                             if (this.DuplexMeasurement.HasOrlTestingRequestedByUser())
                             {
-                                this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.Orl, false, "ORLB",
-                                    Resource.B_Orl, MeasurementDirection.RemoteToMain);
+                                this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.LinkORL, false, "ORLB",
+                                    Resource.B_Orl, MeasurementDirection.BA);
                             }
                         }
                         else
                         {
-                            this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.LtA, false, "LossBToA",
-                                Resource.B_A_Loss, MeasurementDirection.MainToRemote) ;
+                            this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.UnidirLinkLoss, false, "LossBToA",
+                                Resource.B_A_Loss, MeasurementDirection.AB) ;
                             //Add ORL for remote to main direction.
                             if (this.DuplexMeasurement.HasOrlTestingRequestedByUser())
                             {
-                                this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.Orl, false, "ORLB",
-                                    Resource.B_Orl, MeasurementDirection.MainToRemote);
+                                this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.LinkORL, false, "ORLB",
+                                    Resource.B_Orl, MeasurementDirection.AB);
                             }
                         }
                     }
@@ -548,36 +549,36 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 {
                     if (DuplexMeasurementDirection == DuplexDirection.RemoteToMain)
                     {
-                        this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.LtA, true, "LossAToB",
-                        Resource.A_B_Loss, MeasurementDirection.MainToRemote);
+                        this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.UnidirLinkLoss, true, "LossAToB",
+                        Resource.A_B_Loss, MeasurementDirection.AB);
                         //Add ORL for main to remote direction.
                         if (this.DuplexMeasurement.HasOrlTestingRequestedByUser())
                         {
-                            this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.Orl, true, "ORLA",
-                            Resource.A_Orl, MeasurementDirection.MainToRemote);
+                            this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.LinkORL, true, "ORLA",
+                            Resource.A_Orl, MeasurementDirection.AB);
                         }
                     }
                     else
                     {
-                        this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.LtA, false, "LossBToA",
-                                Resource.B_A_Loss, MeasurementDirection.RemoteToMain);
+                        this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.UnidirLinkLoss, false, "LossBToA",
+                                Resource.B_A_Loss, MeasurementDirection.BA);
                         //Add ORL for remote to main direction.
                         if (this.DuplexMeasurement.HasOrlTestingRequestedByUser())
                         {
-                            this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.Orl, false, "ORLB",
-                                Resource.B_Orl, MeasurementDirection.RemoteToMain);
+                            this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.LinkORL, false, "ORLB",
+                                Resource.B_Orl, MeasurementDirection.BA);
                         }
                     }
                     // Exactly one combined loss column is added per wavelength. The average comes
                     // from RowGroup.Average rows, and the worst from RowGroup.LtB rows.
                     if (this.lossFormula == ValueFormula.Average)
                     {
-                        this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.Average, true, "Average",
+                        this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.AvgLinkLoss, true, "Average",
                             Resource.AverageLoss, MeasurementDirection.Bidirectional);
                     }
                     else
                     {
-                        this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.LtB, true, "Worst",
+                        this.AddField(measurementWinOlmFields, fiberResults, currentLambdaUsed, RowGroup.WorstLinkLoss, true, "Worst",
                             Resource.WorstLoss, MeasurementDirection.Bidirectional);
                     }
                 }
@@ -669,7 +670,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
                 // The verdict lookup uses the whole-nanometre lambda and the measurementDirection
                 // argument, which can differ from the direction of the value read above.
-                if (rowGroup == RowGroup.Orl)
+                if (rowGroup == RowGroup.LinkORL)
                 {
                     passfailStatus = OltsFileProcessing.GetPassFailStatus(OltsFileProcessing.GetLinkOrlStatus(measurementDirection, results1, lambda));
                 }
@@ -685,7 +686,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             measurementWinOlmFields.Add(wavelengthToMeasurementWin);
 
             // ORL captions go only to the ORL filter list; all other groups go to the loss list.
-            if (rowGroup == RowGroup.Orl)
+            if (rowGroup == RowGroup.LinkORL)
             {
                 if (!oltsOrlFilterString.Contains(wavelengthToMeasurementWin.Caption))
                 {
@@ -770,7 +771,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             OltsValidator.CurrentValidator.AverageAndWorstLossEnabled = true;
             var olv = OltsValidator.CurrentValidator;
             olv.DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
-            MeasureResults measureResult = olv.ValidateMeasure(measure);
+            MeasureResults measureResult = olv.ValidateMeasure(measure, true);
 
             return measureResult.LengthInfo.ValueText;
         }
@@ -1041,7 +1042,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
         /// </summary>
         public void UpdateMatchingIdentifiers()
         {
-            CommonIdentification.UpdateMatchingIdentifiers(this, ServiceRepository.MatchingService);
+            CommonIdentification.UpdateMatchingIdentifiers(this, ServiceRepository.MatchingService, false);
         }
 
         /// <summary>
@@ -1067,7 +1068,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             else if (string.Equals(Resources.FiberId, field.Caption, StringComparison.CurrentCultureIgnoreCase) ||
                 field.Caption.ToLower() == "fiber id")
             {
-                CommonIdentification.AssignFiberId(field, this);
+                CommonIdentification.AssignFiberId(field, this, false);
             }
             else if (field.Caption == "Value" || field.Caption == "FieldCaption")
             {

@@ -18,7 +18,9 @@ using Ralsanex.Oltsx;
 using Ralsanex.Oltsx.Thresholds;
 using Ralsanex.Oltsx.UI.UserControls;
 using OltsMeasurement = Ralsanex.Oltsx.OltsMeasurement;
-using PassFail = Ralsanex.Oltsx.Thresholds.PassFail;
+using PassFail = Ralsanex.Oltsx.PassFail;
+using Resources = Ralsanex.FastReporter.Common.Properties.Resources;
+using Convert = System.Convert;
 
 
 namespace Ralsanex.FastReporter.OltsPlug.Classes
@@ -57,7 +59,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
             Measure measureDoup = oltsxMeasurement.DuplexMeasurement;
 
-            var formatter = PMFormatter.CurrentFormatter;
+            var formatter = OltsFormatter.CurrentFormatter;
             // The current formatter is shared. Auto formatting and the application distance unit
             // are set on it before formatting the link length, and they remain set afterwards.
             formatter.AutoFormatDistance = true;
@@ -69,7 +71,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             OltsValidator.CurrentValidator.AverageAndWorstLossEnabled = true;
             var validator = OltsValidator.CurrentValidator;
             validator.DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
-            MeasureResults measureResults = validator.ValidateMeasure(measureDoup, true, Ralsanex.Oltsx.UnitRole.MainRemote);
+            MeasureResults measureResults = validator.ValidateMeasure(measureDoup, true, Ralsanex.Oltsx.UnitRole.Main);
 
             MeterInfo mi = measureResults.LengthInfo;
 
@@ -143,11 +145,11 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
             // For anything other than a MainAndRemote measurement, each wavelength gets a LinkLoss
             // row evaluated as OneWay.
-            if (measurement.Direction != global::Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.MainAndRemote)
+            if (measurement.Direction != global::Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB_BA)
             {
                 foreach (var usedWavelength in legacyOltsMeasurement.WavelengthsUsed)
                 {
-                    AddLossField(results1, ref linkLoss, usedWavelength, RowGroup.LinkLoss, global::Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.OneWay);
+                    AddLossField(results1, ref linkLoss, usedWavelength, RowGroup.LinkLoss, global::Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Oneway);
                 }
                 return new Group("Results", resultTableContentList);
             }
@@ -156,8 +158,8 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             {
                 // For a bidirectional measurement, an Avg formula selects the Average rows. Any
                 // other formula selects the Worst rows.
-                var rowGroup = valueFormula == ValueFormula.Avg ? RowGroup.Average : RowGroup.Worst;
-                AddLossField(results1, ref linkLoss, usedWavelength, rowGroup, global::Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.MainAndRemote);
+                var rowGroup = valueFormula == ValueFormula.Average ? RowGroup.AvgLinkLoss : RowGroup.WorstLinkLoss;
+                AddLossField(results1, ref linkLoss, usedWavelength, rowGroup, global::Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB_BA);
             }
             return new Group("Results", resultTableContentList);
         }
@@ -171,7 +173,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             double usedWavelength, RowGroup rowGroup, global::Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection measurementDirection)
         {
             string strLinkLoss;
-            Verdict linkLossVerdict = Verdict.Blank;
+            Verdict linkLossVerdict = Verdict.Unknown;
 
             // There should be only 1 result per wavelength.
             var resultRows = results1.Rows.Where(row => row.Wavelength.Value == usedWavelength && row.Group == rowGroup).ToList();
@@ -198,12 +200,12 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
             switch (rowGroup)
             {
-                case RowGroup.Average:
+                case RowGroup.AvgLinkLoss:
                     // The value is already formatted to two decimals. The unit is dB.
                     linkLoss = new ContractLayer.Field("Average_" + iWavelength.ToString(),
                         Resource.AverageLoss + " " + strWavelength, strLinkLoss, "dB", 2);
                     break;
-                case RowGroup.Worst:
+                case RowGroup.WorstLinkLoss:
                     linkLoss = new ContractLayer.Field("WorstLoss_" + iWavelength.ToString(),
                         Resource.WorstLoss + " " + strWavelength, strLinkLoss, "dB", 2);
                     break;
@@ -282,14 +284,14 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             bool isWorstLoss = false;
             // isWorstLoss stays false for one-way measurements, so only a bidirectional Worst
             // setting can lock the unidirectional field.
-            if (measurement.Direction == global::Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.MainAndRemote)
+            if (measurement.Direction == global::Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB_BA)
             {
                 // Bidirectional field, only enable for bidirectional measurement
                 testSettingsTableContentList.Add(GetBidirectionalLossField(testConfig, out isWorstLoss));
             }
 
             // Unidirectional field
-            testSettingsTableContentList.Add(CreateUnidirPassFailField(testConfig, isWorstLoss, measurement.Direction == global::Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.MainAndRemote));
+            testSettingsTableContentList.Add(CreateUnidirPassFailField(testConfig, isWorstLoss, measurement.Direction == global::Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB_BA));
             return new Group("TestSettings", testSettingsTableContentList);
 
         }
@@ -326,7 +328,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
             string strValue;
             // Only the Max formula is shown as Worst. Every other formula is shown as Average.
-            if (config.BidirLossFormula == ValueFormula.Max)
+            if (config.BidirLossFormula == ValueFormula.Worst)
             {
                 strValue = Resource.Worst;
                 isWorstLoss = true;

@@ -45,7 +45,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             ReportFormat reportFormat = GetReportFormat(reportType);
             // The cast gives null when the reader object is not OltsData.
             var opSingaForReport = testFile.DataReaderObject as OltsData;
-            FileErrorCode result = new OltsxReportGenerator(opSingaForReport, ServiceRepository.ApplicationSetting.DistanceUnit, OltsFileProcessing.GetSelectedDisplayPowerUnit(OltsFileProcessing.GetReferenceUnit()), reportFormat, Path.GetFileName(testFile.FileName)).GenerateReports(filePath);
+            FileErrorCode result = new OltsxReportGenerator(opSingaForReport, ServiceRepository.ApplicationSetting.DistanceUnit, OltsFileProcessing.GetSelectedDisplayPowerUnit(OltsFileProcessing.GetReferenceUnit()), reportFormat, Path.GetFileName(testFile.FileName), null, null, 0).GenerateReports(filePath);
             // Any error code other than NoError becomes a CustomException with a readable message.
             GetException(filePath, result);
         }
@@ -56,7 +56,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             {
                 // A missing PM measure has its own message instead of the generic text from
                 // AsString.
-                if (errorCode == FileErrorCode.OpticalPMNoMeasures)
+                if (errorCode == FileErrorCode.NoData)
                 {
                     throw new CustomException(Resources.NoDataErrorForPM);
                 }
@@ -71,20 +71,20 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             switch (reportType)
             {
                 case StandardReportGenerator.ReportType.Pdf:
-                    reportFormat = ReportFormat.Pdf;
+                    reportFormat = ReportFormat.PDF;
                     break;
-                case StandardReportGenerator.ReportType.Htm:
-                    reportFormat = ReportFormat.Html;
+                case StandardReportGenerator.ReportType.Xml:
+                    reportFormat = ReportFormat.XML;
                     break;
-                case StandardReportGenerator.ReportType.Tdms:
-                    reportFormat = ReportFormat.Tdms;
+                case StandardReportGenerator.ReportType.Txt:
+                    reportFormat = ReportFormat.TXT;
                     break;
-                case StandardReportGenerator.ReportType.Json:
-                    reportFormat = ReportFormat.Json;
+                case StandardReportGenerator.ReportType.Csv:
+                    reportFormat = ReportFormat.CSV;
                     break;
                 // Unknown report types fall back to PDF.
                 default:
-                    reportFormat = ReportFormat.Pdf;
+                    reportFormat = ReportFormat.PDF;
                     break;
             }
 
@@ -125,7 +125,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                     // the requested extension; e.g. C:\r\x.pdf with identifier T1 gives
                     // C:\r\T1.pdf.
                     string pathName = Path.Combine(folderPath, testFile.TestIdentifierName) + Path.GetExtension(filePath);
-                    FileErrorCode result = new OltsxReportGenerator(lmSingaForReport, ServiceRepository.ApplicationSetting.DistanceUnit, OltsFileProcessing.GetSelectedDisplayPowerUnit(OltsFileProcessing.GetReferenceUnit()), reportFormat, testFile.TestIdentifierName).GenerateReports(pathName);
+                    FileErrorCode result = new OltsxReportGenerator(lmSingaForReport, ServiceRepository.ApplicationSetting.DistanceUnit, OltsFileProcessing.GetSelectedDisplayPowerUnit(OltsFileProcessing.GetReferenceUnit()), reportFormat, testFile.TestIdentifierName, null, null, 0).GenerateReports(pathName);
                     // Errors are reported against the requested path, not the renamed one.
                     GetException(filePath, result);
                 }

@@ -98,7 +98,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 }
 
                 SessionSettings.StandardReportSetting.SupportedFileTypes = supportedType;
-                SessionSettings.StandardReportSetting.LocationSelection = SaveLocation.TheSameAsTestFile;
+                SessionSettings.StandardReportSetting.LocationSelection = SaveLocation.SourceLocation;
             }
 
             return new OnlineReport();

@@ -6,6 +6,8 @@
   using Ralsanex.FastReporter.ContractLayer;
   using Ralsanex.FastReporter.ContractLayer.Interfaces;
   using Ralsanex.FastReporter.OltsPlug.UserInterface.Pages;
+  using Ralsanex.Oltsx;
+  using Ralsanex.Oltsx.Thresholds;
   
   namespace Ralsanex.FastReporter.OltsPlug.Classes
   {

@@ -55,14 +55,14 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                         // give zero, one or two entries.
                         if (!dupMeas.Fiber1.Hidden)
                         {
-                            var fiber1Measurement = new OltsxMeasurement(dupMeas.Fiber1, this, MeasurementDirection.MainToRemote, dupMeas, DuplexDirection.MainToRemote);
+                            var fiber1Measurement = new OltsxMeasurement(dupMeas.Fiber1, this, MeasurementDirection.AB, dupMeas, DuplexDirection.MainToRemote);
                             // Duplex Unidirectional Measurement
                             this.Measurements.Add(fiber1Measurement);
                         }
 
                         if (!dupMeas.Fiber2.Hidden)
                         {
-                            var fiber2Measurement = new OltsxMeasurement(dupMeas.Fiber2, this, MeasurementDirection.RemoteToMain, dupMeas, DuplexDirection.RemoteToMain);
+                            var fiber2Measurement = new OltsxMeasurement(dupMeas.Fiber2, this, MeasurementDirection.BA, dupMeas, DuplexDirection.RemoteToMain);
                             this.Measurements.Add(fiber2Measurement);
                             // Duplex Unidirectional Measurement
                         }
@@ -119,7 +119,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                     PMMeasureData pmmdata = pmm.Measures[0];
                     // Only the first reading decides, and only Average with TransmitReceive
                     // becomes an entry; other PM measures set a flag but add nothing.
-                    if (pmmdata.MeasurementMode == PMMeasurementMode.Average &&
+                    if (pmmdata.MeasurementMode == PMMeasurementMode.AbsolutePower &&
                         pmmdata.MeasurementUnit == PMMeasurementUnit.TransmitReceive)
                     {
                         OltsMeasurment oltsMeasurmentObject = new OltsMeasurment(measure, this);
@@ -143,7 +143,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 			List<IMeasurement> allMeasurements = new List<IMeasurement>();
 			allMeasurements.AddRange(ServiceRepository.MeasurementWindowService.OpenedMeasurements);
 			allMeasurements.AddRange(this.Measurements);
-			OltsFileProcessing.UpdateCertificationInformation(allMeasurements, false);
+			OltsPlug.OltsFileProcessing.UpdateCertificationInformation(allMeasurements, false);
 		}
     }
 }

@@ -226,7 +226,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             Ralsanex.Kernos.Optical.Measure measure1 = oltsxMeasurement.DuplexMeasurement;
             OltsMeasurement measure2 = oltsxMeasurement.MeasurementReaderObject as OltsMeasurement;
 
-            PMFormatter pmFormatter = PMFormatter.CurrentFormatter;
+            OltsFormatter pmFormatter = OltsFormatter.CurrentFormatter;
             // These settings change the shared current formatter, so they also affect any other
             // code that uses it afterwards.
             pmFormatter.AutoFormatDistance = true;
@@ -241,7 +241,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
             // The measure is validated from the remote unit's side. Length, per-fiber results,
             // verdicts and margins for all rows come from this one result.
-            MeasureResults measureResults = tresholdValidator.ValidateMeasure(measure1, true, UnitRole.RemoteUnit);
+            MeasureResults measureResults = tresholdValidator.ValidateMeasure(measure1, true, UnitRole.Remote);
 
             MeterInfo lengthInfo = measureResults.LengthInfo;
             // The length is formatted once and the same text is written to every wavelength row.
@@ -302,11 +302,11 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                     if (measure1.ABResults != null)
                     {
                         FillLossOrlResultsData(dataRowResultTable, waveLength, measure1.BAResults, OltsResultsColumnsName.LossAToB, false);
-                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.LossAToBStatus, MeasurementDirection.Standard, false);
+                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.LossAToBStatus, MeasurementDirection.AB, false);
                         // The ORL columns exist only when ORL testing was requested. When they are
                         // missing, the fill methods return without writing anything.
                         FillLossOrlResultsData(dataRowResultTable, waveLength, measure1.BAResults, OltsResultsColumnsName.Orla, true);
-                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.OrlaStatus, MeasurementDirection.Standard, true);
+                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.OrlaStatus, MeasurementDirection.AB, true);
                     }
                     if (measure1.BAResults != null)
                     {                                                                      
@@ -321,9 +321,9 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                     if (measure1.ABResults != null)
                     {
                         FillLossOrlResultsData(dataRowResultTable, waveLength, measure1.ABResults, OltsResultsColumnsName.LossAToB, false);
-                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.LossAToBStatus, MeasurementDirection.Standard, false);
+                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.LossAToBStatus, MeasurementDirection.AB, false);
                         FillLossOrlResultsData(dataRowResultTable, waveLength, measure1.ABResults, OltsResultsColumnsName.Orla, true);
-                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.OrlaStatus, MeasurementDirection.Standard, true);
+                        FillLossOrlStatusData(dataRowResultTable, waveLength, fiberResult, OltsResultsColumnsName.OrlaStatus, MeasurementDirection.AB, true);
                     }
                     if (measure1.BAResults != null)
                     {
@@ -338,7 +338,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 // split by the AB and BA meter info of its Reference row.
                 if (measure1.Reference != null)
                 {
-                    FillReferenceResultsDataFromResults(fiberResult, MeasurementDirection.Standard, dataRowResultTable, waveLength);
+                    FillReferenceResultsDataFromResults(fiberResult, MeasurementDirection.AB, dataRowResultTable, waveLength);
                     FillReferenceResultsDataFromResults(fiberResult, MeasurementDirection.Reverse, dataRowResultTable, waveLength);
                 }
 
@@ -350,7 +350,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 // single TcVerification column.
                 if (containsDuplexBdr)
                 {
-                    FillTcVerificationLossData(fiberResult, MeasurementDirection.Standard, dataRowResultTable, waveLength, measure1);
+                    FillTcVerificationLossData(fiberResult, MeasurementDirection.AB, dataRowResultTable, waveLength, measure1);
                     FillTcVerificationLossData(fiberResult, MeasurementDirection.Reverse, dataRowResultTable, waveLength, measure1);
                 }
                 else
@@ -383,7 +383,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             IEnumerable<FiberResultRow> fiberResultRows = from r in results1.Rows where r.Wavelength == (Wavelength)usedWavelength select r;
             foreach (FiberResultRow row in fiberResultRows)
             {
-                Verdict verdict  = Verdict.White;
+                Verdict verdict  = Verdict.Unknown;
                 string strValue = "---";
                 // A missing or NaN value shows "---" with a White verdict. The verdict is fetched
                 // only when there is a value to judge.
@@ -396,14 +396,14 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 }  
                 int status = verdict.GetHashCode();
 
-                if (lossFormula == ValueFormula.Average && row.Group == RowGroup.Average)
+                if (lossFormula == ValueFormula.Average && row.Group == RowGroup.AvgLinkLoss)
                 {
                     dataRowResultTable[OltsResultsColumnsName.LossAverage] = strValue;
                     dataRowResultTable[OltsResultsColumnsName.LossAverageStatus] = status;
                     FillLossMargin(results1, dataRowResultTable, waveLength);
                     return;
                 }
-                else if (lossFormula == ValueFormula.Worst && row.Group == RowGroup.Worst)
+                else if (lossFormula == ValueFormula.Worst && row.Group == RowGroup.WorstLinkLoss)
                 {
                     dataRowResultTable[OltsResultsColumnsName.WorstLoss] = strValue;
                     dataRowResultTable[OltsResultsColumnsName.WorstLossStatus] = status;
@@ -471,7 +471,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
         /// </summary>
         private void FillLossOrlStatusData(DataRow dataRowResultTable, int waveLengthUsed, FiberResults results1, string strLossStatusColumnName, MeasurementDirection currentdir, bool isOrl)
         {
-            Verdict lossStatus = Verdict.White;
+            Verdict lossStatus = Verdict.Unknown;
             if (isOrl == true)
                 lossStatus = OltsFileProcessing.GetPassFailStatus(OltsFileProcessing.GetLinkOrlStatus(currentdir, results1, waveLengthUsed));  
             else
@@ -532,13 +532,13 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                     else
                         dataRowResultTable[strLossColumnName] = string.Format("{0:0.00}", result1.Loss);
 
-                    Verdict lossStatus = OltsFileProcessing.GetPassFailStatus(OltsFileProcessing.GetLinkLossStatus(MeasurementDirection.Standard, fiberResult, waveLength));
+                    Verdict lossStatus = OltsFileProcessing.GetPassFailStatus(OltsFileProcessing.GetLinkLossStatus(MeasurementDirection.AB, fiberResult, waveLength));
                     int status = lossStatus.GetHashCode();
                     dataRowResultTable[OltsResultsColumnsName.LossStatus] = status;
 
                     // The margin is asked for in Standard mode here, whereas the bidirectional
                     // table uses Bidirectional mode.
-                    double value = OltsFileProcessing.GetMarginValueStatus(MeasurementDirection.Standard, fiberResult, waveLength);
+                    double value = OltsFileProcessing.GetMarginValueStatus(MeasurementDirection.AB, fiberResult, waveLength);
                     if (double.IsNaN(value) || double.IsInfinity(value))
                         dataRowResultTable[OltsResultsColumnsName.LossMargin] = "---";
                     else
@@ -547,7 +547,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
                 else
                 {
                     dataRowResultTable[strLossColumnName] = "---";
-                    dataRowResultTable[OltsResultsColumnsName.LossStatus] = Verdict.White;
+                    dataRowResultTable[OltsResultsColumnsName.LossStatus] = Verdict.Unknown;
                     dataRowResultTable[OltsResultsColumnsName.LossMargin] = "---";
                 }
                 dataRowResultTable[OltsResultsColumnsName.DiagnosticsResultObject] = fiberResult.DiagnosticLines;          
@@ -565,7 +565,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
         {
             string tcVerificationColumnName = string.Empty;
             string tcVerificationStatusColumnName = string.Empty;
-            if (direction == MeasurementDirection.Standard)
+            if (direction == MeasurementDirection.AB)
             {
                 tcVerificationColumnName = OltsResultsColumnsName.TcVerificationAToB;
                 tcVerificationStatusColumnName = OltsResultsColumnsName.TcVerificationAToBStatus;
@@ -590,10 +590,10 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
 
             // The TCVerification row is used without a null check, so one must exist for every
             // wavelength that is filled.
-            FiberResultRow fiberResultRow = OltsFileProcessing.GetFiberResultRow(results1, waveLength, RowGroup.TCVerification);
+            FiberResultRow fiberResultRow = OltsFileProcessing.GetFiberResultRow(results1, waveLength, RowGroup.TcVerif);
             
             double lossValueTCVerif = double.NaN;
-            PassFail passFailTCVerif = PassFail.WithoutThreshold;
+            PassFail passFailTCVerif = PassFail.Unknown;
             if (direction == MeasurementDirection.Reverse)
             {
                 if (fiberResultRow.BAMeterInfo != null)
@@ -634,7 +634,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             string referenceColumnName = string.Empty;
             string referenceStatusColumnName = string.Empty;
 
-            if (direction == MeasurementDirection.Standard)
+            if (direction == MeasurementDirection.AB)
             {
                 referenceColumnName = OltsResultsColumnsName.RefAToB;
                 referenceStatusColumnName = OltsResultsColumnsName.RefAToBStatus;
@@ -654,7 +654,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes
             if (fiberResultRow != null)
             {                
                 double lossValueTCVerif = double.NaN;
-                PassFail passFailTCVerif = PassFail.WithoutThreshold;
+                PassFail passFailTCVerif = PassFail.Unknown;
                 if (direction == MeasurementDirection.Reverse)
                 {
                     if (fiberResultRow.BAMeterInfo != null)

@@ -7,6 +7,7 @@ using Ralsanex.Oltsx.Thresholds;
 using Ralsanex.Umm;
 using Ralsanex.Umm.Olts;
 using Ralsanex.Umm.PM;
+using MeasureState = Ralsanex.Kernos.MeasureState;
 
 namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
 {
@@ -37,7 +38,7 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
                 if (pmMeasure != null && pmMeasure.Measures.Count > 0)
                 {
                     PMMeasureData measureData = pmMeasure.Measures[0];
-                    if (measureData.MeasurementMode == PMMeasurementMode.Relative && measureData.MeasurementUnit == Kernos.UnitID.Decibel)
+                    if (measureData.MeasurementMode == PMMeasurementMode.RelativePower && measureData.MeasurementUnit == Kernos.Unit.Decibel)
                     {
                         return OltsMeasurementType.Loss;
                     }
@@ -46,7 +47,7 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
                         return OltsMeasurementType.OLTS;
                     }
                 }
-                else if (this.pmMeasure.MeasureType == MeasureType.PM_LOSS)
+                else if (this.pmMeasure.MeasureType == MeasureType.PM)
                 {
                     return OltsMeasurementType.Loss;
                 }
@@ -163,9 +164,9 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
             if (pmMeasure is ManualMeasurement)
             {
                 Kernos.Optical.Measure m = pmMeasure as Kernos.Optical.Measure;
-                MeasureResults tableData = OltsValidator.CurrentValidator.ValidateMeasure(m, true, UnitRole.Source);
+                MeasureResults tableData = OltsValidator.CurrentValidator.ValidateMeasure(m, true, UnitRole.Main);
                 // Rows match only on exact equality of the wavelength in metres.
-                List<FiberResultRow> refData = tableData.Fiber1Results.Rows.Where(row => row.Wavelength.Value == aMeasureData.Wavelength && row.Group == RowGroup.REF).ToList();
+                List<FiberResultRow> refData = tableData.Fiber1Results.Rows.Where(row => row.Wavelength.Value == aMeasureData.Wavelength && row.Group == RowGroup.Reference).ToList();
                 if (refData.Count == 0)
                 {
                     waveLengthStatistics.RefAB = double.NaN;
@@ -180,16 +181,16 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
                         waveLengthStatistics.RefABDisplayValue = row.ABMeterInfo.ValueText.Replace("dBm", string.Empty);
                     }
                 }
-                foreach(FiberResultRow row in tableData.Fiber1Results.Rows.Where(row => row.Wavelength.Value == aMeasureData.Wavelength && row.Group == RowGroup.IL).ToList())
+                foreach(FiberResultRow row in tableData.Fiber1Results.Rows.Where(row => row.Wavelength.Value == aMeasureData.Wavelength && row.Group == RowGroup.LinkLoss).ToList())
                 {
                     waveLengthStatistics.LossABDisplayValue = row.ABMeterInfo.Value.ToString();
                     // Status 0 for Succeeded or Invalid and 1 for Absent or Failed. Other states
                     // keep the previous status, which starts at 3.
-                    if (aPmMeasureData.MeasureState == MeasureState.Succeeded || aPmMeasureData.MeasureState == MeasureState.Invalid)
+                    if (aPmMeasureData.MeasureState == MeasureState.Success || aPmMeasureData.MeasureState == MeasureState.Invalid)
                     {
                         waveLengthStatistics.LossABStatus = 0;
                     }
-                    else if (aPmMeasureData.MeasureState == MeasureState.Absent || aPmMeasureData.MeasureState == MeasureState.Failed)
+                    else if (aPmMeasureData.MeasureState == MeasureState.NoData || aPmMeasureData.MeasureState == MeasureState.Failed)
                     {
                         waveLengthStatistics.LossABStatus = 1;
                     }

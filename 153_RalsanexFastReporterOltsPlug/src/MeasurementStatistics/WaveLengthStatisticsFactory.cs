@@ -32,9 +32,9 @@ namespace Ralsanex.FastReporter.OltsPlug.MeasurementStatistics
                     break;
                 // Reference, OLTS and loss measures all share the PM builder. Its MeasurementType
                 // property then separates Loss from OLTS.
-                case MeasureType.PM_OLTS:
+                case MeasureType.InsertionLoss:
                 case MeasureType.PM_REFERENCE:
-                case MeasureType.PM_LOSS:
+                case MeasureType.PM:
                     waveLengthStatistics = new PmInsertionLossWaveLengthStatistics(aMeasure);
                     break;
                 default:

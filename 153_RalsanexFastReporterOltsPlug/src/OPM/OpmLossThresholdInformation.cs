@@ -16,6 +16,8 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
     using System.Globalization;
     using System.Linq;
     using Convert = System.Convert;
+    using Verdict = Com.Dorlerex.Models.Core.Verdict;
+    using FiberType = Com.Dorlerex.Models.Core.FiberType;
 
     /// <summary>
     /// Static class to retrieve and set loss threshold information from .olts stream reader OPM and OPM MF measurements
@@ -431,7 +433,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
             // The range is 0 to 5 dB/km with two decimals, and the reset value is 1 dB/km.
             var field2 = new RangeField(Properties.Resource.FiberAttenuation, thresholdValue, "dB/km", 2, 0, MaxAttenuationValue, MaxAttenuation);
 
-            var attenuationThreshold = new ThresholdItem(Properties.Resource.FiberAttenuation, string.Empty, field1, field2, null, wavelength, ThresholdComparator.Relative, ThresholdType.Max, false, "nm")
+            var attenuationThreshold = new ThresholdItem(Properties.Resource.FiberAttenuation, string.Empty, field1, field2, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false, "nm")
             {
                 Identifier = identifier,
             };
@@ -603,7 +605,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
         {
             // This changes settings on the shared current formatter, so other users of
             // PMFormatter.CurrentFormatter see the auto format and unit set here.
-            var lengthFormatter = PMFormatter.CurrentFormatter;
+            var lengthFormatter = Ralsanex.Oltsx.OltsFormatter.CurrentFormatter;
             lengthFormatter.AutoFormatDistance = true;
             lengthFormatter.DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
             var convertedValue = Convert.ToDouble(lengthFormatter.FormatDistance(value, false));
@@ -624,7 +626,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
         {
             // Length, splice, connector and test cord items have no wavelength and are labelled as
             // coming from a custom file.
-            return new ThresholdItem(thresholdString, Properties.Resource.Custom_File, applyForMaximumLinkLength, rangeForMaximumLinkLengthFail, null, null, default(ThresholdComparator), ThresholdType.Max, false)
+            return new ThresholdItem(thresholdString, Properties.Resource.Custom_File, applyForMaximumLinkLength, rangeForMaximumLinkLengthFail, null, null, default(ThresholdComparator), ThresholdType.Basic, false)
             {
                 Identifier = identifier,
             };
@@ -703,7 +705,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
         {
             var isApplyField = new Field("IsApply", isApply, defaultIsApply);
             var maxField = new RangeField(failFieldName, failValue, unit, significantDigits, failMinValue, failMaxValue, defaultFailValue);
-            return new ThresholdItem(thresholdName, string.Empty, isApplyField, maxField, null, wavelength, ThresholdComparator.Relative, ThresholdType.Max, false, "nm")
+            return new ThresholdItem(thresholdName, string.Empty, isApplyField, maxField, null, wavelength, ThresholdComparator.LessThen, ThresholdType.Basic, false, "nm")
             {
                 Identifier = identifier,
             };
@@ -716,15 +718,15 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
         internal static void ApplyPolarityThreshold(OpmResultData opmResultData)
         {
             // A missing expected connector set counts as Undefined polarity.
-            PolarityType expected = opmResultData.Connectors.ExpectedConnectors?.PolarityType ?? PolarityType.Undefined;
+            PolarityType expected = opmResultData.Connectors.ExpectedConnectors?.PolarityType ?? PolarityType.Unspecified;
             if (opmResultData.Connectors.ActualConnectors != null)
             {
                 var actual = opmResultData.Connectors.ActualConnectors.PolarityType;
                 // With actual connectors but no expected polarity, the polarity verdict is NA and
                 // the overall status is left untouched.
-                if (expected.Equals(PolarityType.Undefined))
+                if (expected.Equals(PolarityType.Unspecified))
                 {
-                    opmResultData.Connectors.PolarityStatus = Verdict.NA;
+                    opmResultData.Connectors.PolarityStatus = Verdict.None;
                     return;
                 }
 
@@ -740,14 +742,14 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                 opmResultData.Connectors.PolarityStatus = Verdict.Pass;
                 // A polarity pass only raises an NA overall status to Pass. It never overrides an
                 // existing Fail or Pass.
-                if (opmResultData.Status == Verdict.NA)
+                if (opmResultData.Status == Verdict.None)
                 {
                     opmResultData.Status = Verdict.Pass;
                 }
             }
             else
             {
-                opmResultData.Connectors.PolarityStatus = Verdict.NA;
+                opmResultData.Connectors.PolarityStatus = Verdict.None;
             }
         }
 
@@ -774,7 +776,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
             {
                 switch (e.FieldChanged)
                 {
-                    case ThresholdItemFieldChanged.ChangedFailValue:
+                    case ThresholdItemFieldChanged.FailOrFailMin:
                         UpdateOpmLengthThresholdItem(lengthThreshold.Min, failValueInMeter);
                         // Raising the minimum above the maximum drags the maximum up with it, so
                         // Min is never greater than Max. For example, Min 3000 m with Max 2000 m
@@ -784,7 +786,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                             UpdateOpmLengthThresholdItem(lengthThreshold.Max, failValueInMeter);
                         }
                         break;
-                    case ThresholdItemFieldChanged.ChangedIsApply:
+                    case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                         // Turning the minimum on resets it to 0 m, and turning it off removes it.
                         lengthThreshold.Min = isApply ? CreateOpmLengthThresholdItem(DefaultMinimumLinkLength) : null;
                         if (isApply && (lengthThreshold.Max != null && lengthThreshold.Max.Length < DefaultMinimumLinkLength))
@@ -793,7 +795,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                         }
 
                         break;
-                    case ThresholdItemFieldChanged.Revert:
+                    case ThresholdItemFieldChanged.DefaultValue:
                         lengthThreshold.Min = null;
                         break;
                 }
@@ -803,7 +805,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
             {
                 switch (e.FieldChanged)
                 {
-                    case ThresholdItemFieldChanged.ChangedFailValue:
+                    case ThresholdItemFieldChanged.FailOrFailMin:
                         UpdateOpmLengthThresholdItem(lengthThreshold.Max, failValueInMeter);
                         // Lowering the maximum below the minimum pulls the minimum down with it,
                         // keeping Min less than or equal to Max.
@@ -812,7 +814,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                             UpdateOpmLengthThresholdItem(lengthThreshold.Min, failValueInMeter);
                         }
                         break;
-                    case ThresholdItemFieldChanged.ChangedIsApply:
+                    case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                         // Turning the maximum on resets it to 2000 m. If an existing minimum is
                         // larger, the maximum is raised to match that minimum.
                         lengthThreshold.Max = isApply ? CreateOpmLengthThresholdItem(DefaultMaximumLinkLength) : null;
@@ -822,7 +824,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                         }
 
                         break;
-                    case ThresholdItemFieldChanged.Revert:
+                    case ThresholdItemFieldChanged.DefaultValue:
                         lengthThreshold.Max = null;
                         break;
                 }
@@ -897,7 +899,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                 fiberType = opticalMeasurementData.OpmResultData.Connectors.ActualConnectors.Connectors[0]?.FiberType;
             }
 
-            if (fiberType is null or FiberType.Undefined)
+            if (fiberType is null or FiberType.NotDefined)
             {
                 // If no fiber type is known, it is guessed from the first measurement's
                 // wavelength. This assumes at least one measurement exists.
@@ -943,15 +945,15 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                 {
                     switch (e.FieldChanged)
                     {
-                        case ThresholdItemFieldChanged.ChangedFailValue:
+                        case ThresholdItemFieldChanged.FailOrFailMin:
                             OpmPpm1ThresholdInformation.UpdateOpmPpmLossThreshold(dynamicLinkThreshold.SpliceLoss, failValue);
                             break;
-                        case ThresholdItemFieldChanged.ChangedIsApply:
+                        case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                             // Toggling keeps the current value and only flips whether it is
                             // applied. Revert restores the default value and applied state.
                             dynamicLinkThreshold.SpliceLoss = SetThresholdDefaultValue(dynamicLinkThreshold.SpliceLoss, isApply, dynamicLinkThreshold.SpliceLoss?.Value ?? SpliceLossValue);
                             break;
-                        case ThresholdItemFieldChanged.Revert:
+                        case ThresholdItemFieldChanged.DefaultValue:
                             dynamicLinkThreshold.SpliceLoss = SetThresholdDefaultValue(dynamicLinkThreshold.SpliceLoss, true, SpliceLossValue);
                             break;
                     }
@@ -960,13 +962,13 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                 {
                     switch (e.FieldChanged)
                     {
-                        case ThresholdItemFieldChanged.ChangedFailValue:
+                        case ThresholdItemFieldChanged.FailOrFailMin:
                             OpmPpm1ThresholdInformation.UpdateOpmPpmLossThreshold(dynamicLinkThreshold.ConnectorLoss, failValue);
                             break;
-                        case ThresholdItemFieldChanged.ChangedIsApply:
+                        case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                             dynamicLinkThreshold.ConnectorLoss = SetThresholdDefaultValue(dynamicLinkThreshold.ConnectorLoss, isApply, dynamicLinkThreshold.ConnectorLoss?.Value ?? ConnectorLossValue);
                             break;
-                        case ThresholdItemFieldChanged.Revert:
+                        case ThresholdItemFieldChanged.DefaultValue:
                             dynamicLinkThreshold.ConnectorLoss = SetThresholdDefaultValue(dynamicLinkThreshold.ConnectorLoss, true, ConnectorLossValue);
                             break;
                     }
@@ -975,13 +977,13 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                 {
                     switch (e.FieldChanged)
                     {
-                        case ThresholdItemFieldChanged.ChangedFailValue:
+                        case ThresholdItemFieldChanged.FailOrFailMin:
                             OpmPpm1ThresholdInformation.UpdateOpmPpmLossThreshold(dynamicLinkThreshold.FirstConnectorLoss, failValue);
                             break;
-                        case ThresholdItemFieldChanged.ChangedIsApply:
+                        case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                             dynamicLinkThreshold.FirstConnectorLoss = SetThresholdDefaultValue(dynamicLinkThreshold.FirstConnectorLoss, isApply, dynamicLinkThreshold.FirstConnectorLoss?.Value ?? ConnectorLossValue);
                             break;
-                        case ThresholdItemFieldChanged.Revert:
+                        case ThresholdItemFieldChanged.DefaultValue:
                             // Reverting the first or last connector loss leaves it not applied,
                             // matching the defaults used on the radio button change.
                             dynamicLinkThreshold.FirstConnectorLoss = SetThresholdDefaultValue(dynamicLinkThreshold.FirstConnectorLoss, false, ConnectorLossValue);
@@ -992,13 +994,13 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                 {
                     switch (e.FieldChanged)
                     {
-                        case ThresholdItemFieldChanged.ChangedFailValue:
+                        case ThresholdItemFieldChanged.FailOrFailMin:
                             OpmPpm1ThresholdInformation.UpdateOpmPpmLossThreshold(dynamicLinkThreshold.LastConnectorLoss, failValue);
                             break;
-                        case ThresholdItemFieldChanged.ChangedIsApply:
+                        case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                             dynamicLinkThreshold.LastConnectorLoss = SetThresholdDefaultValue(dynamicLinkThreshold.LastConnectorLoss, isApply, dynamicLinkThreshold.LastConnectorLoss?.Value ?? ConnectorLossValue);
                             break;
-                        case ThresholdItemFieldChanged.Revert:
+                        case ThresholdItemFieldChanged.DefaultValue:
                             dynamicLinkThreshold.LastConnectorLoss = SetThresholdDefaultValue(dynamicLinkThreshold.LastConnectorLoss, false, ConnectorLossValue);
                             break;
                     }
@@ -1008,7 +1010,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                     var wavelength = Convert.ToDouble(dynamicLinkThreshold.Wavelength.Formatted.Length.Replace("nm", string.Empty).Trim(), CultureInfo.InvariantCulture);
                     switch (e.FieldChanged)
                     {
-                        case ThresholdItemFieldChanged.ChangedFailValue:
+                        case ThresholdItemFieldChanged.FailOrFailMin:
                             // The continue skips to the next wavelength entry, so only the
                             // matching entry is changed. The comparison is an exact double
                             // equality on the parsed wavelength.
@@ -1022,7 +1024,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
                             dynamicLinkThreshold.Attenuation.Value = failValue;
                             dynamicLinkThreshold.Attenuation.Formatted.Log = $"{failValue} {"dB/km"}";
                             break;
-                        case ThresholdItemFieldChanged.ChangedIsApply:
+                        case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                             if (wavelength != thresholdItem.WaveLength.Value)
                             {
                                 continue;
@@ -1030,7 +1032,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
 
                             dynamicLinkThreshold.Attenuation = SetThresholdDefaultValueForMaxAttenuation(dynamicLinkThreshold.Attenuation, dynamicLinkThreshold.Attenuation?.Value ?? MaxAttenuation, isApply);
                             break;
-                        case ThresholdItemFieldChanged.Revert:
+                        case ThresholdItemFieldChanged.DefaultValue:
                             if (wavelength == thresholdItem.WaveLength.Value)
                             {
                                 dynamicLinkThreshold.Attenuation = SetThresholdDefaultValueForMaxAttenuation(dynamicLinkThreshold.Attenuation, MaxAttenuation, true);

@@ -79,7 +79,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
 
 			foreach (KeyValuePair<string, Verdict> keyValuePair in dict)
 			{
-				resultTableContentList.Add(new Field(keyValuePair.Key, keyValuePair.Value.Equals(Verdict.PASS) ? "P" : "F", keyValuePair.Key) { IsReadOnly = true });
+				resultTableContentList.Add(new Field(keyValuePair.Key, keyValuePair.Value.Equals(Verdict.Pass) ? "P" : "F", keyValuePair.Key) { IsReadOnly = true });
 			}
 
 			return new Group("NetworkApplicationSummary", resultTableContentList);
@@ -89,7 +89,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
 		{
 			// The verdict is not reset per standard or reading, so each standard records the
 			// status of the last reading checked for it.
-			Verdict verdict = Verdict.PASS;
+			Verdict verdict = Verdict.Pass;
 			Dictionary<string, Verdict> standardDictionary = new Dictionary<string, Verdict>();
 
 			OpmFileProcessing.GetHighLowDictionary(opticalMeasurement, out OpmResult opmResultData, out List<KeyValuePair<string, OpmMeasurement>> keyValuePairList);
@@ -109,13 +109,13 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
 							OpmFileProcessing.GetReadingValidity(reading, out bool isOverRange, out bool isUnderRange, out bool isMissingData);
 							if (isMissingData)
 							{
-								verdict = Verdict.MISSING_DATA;
+								verdict = Verdict.Unknown;
 							}
 							else
 							{
 								if (isOverRange || isUnderRange)
 								{
-									verdict = Verdict.OUT_OF_RANGE;
+									verdict = Verdict.Undetermined;
 								}
 								else
 								{
@@ -129,7 +129,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
 									// A non-PASS result from the length thresholds overrides the
 									// wavelength-based verdict for this reading.
 									Verdict statusBasedOnLength= OpmMfStatusCalculation.SetWavelengthIndependentResultStatus(opmResultData.OpmResultData.Measurements[0], standard.LengthThresholds, ServiceRepository.ApplicationSetting);
-									if (opmResultData.OpmResultData.Measurements[0].FiberLength != null && statusBasedOnLength != Verdict.PASS)
+									if (opmResultData.OpmResultData.Measurements[0].FiberLength != null && statusBasedOnLength != Verdict.Pass)
 									{
 										verdict = statusBasedOnLength;
 									}
@@ -154,7 +154,7 @@ namespace Ralsanex.FastReporter.OltsPlug.OPM
 				List<string> fiberTypeList = new List<string>();
 				// An Unknown connector fiber type is replaced by a default derived from the first
 				// wavelength, which requires at least one measurement.
-				string actualFiberType = opticalMeasurementData.OpmResultData.Connectors.ActualConnectors.Connectors[0].FiberType.Equals(FiberType.Unknown) ? OpmFileProcessing.GetDefaultFiberTypeBasedOnWavelength(wavelengthList[0]).ToString() : connectorFiberType;
+				string actualFiberType = opticalMeasurementData.OpmResultData.Connectors.ActualConnectors.Connectors[0].FiberType.Equals(FiberType.NotDefined) ? OpmFileProcessing.GetDefaultFiberTypeBasedOnWavelength(wavelengthList[0]).ToString() : connectorFiberType;
 
 				OpmFileProcessing.GetFiberTypeList(fiberTypeList, actualFiberType);
 				OptionField fiberTypeField = new OptionField(fiberTypeList, "FiberType", resource: Resources.FiberType) { Value = actualFiberType };

@@ -28,7 +28,7 @@ internal class Ppm1LossResultInformation
 			dataRow[Properties.Resource.Modulation] = opmMeasurement.Modulation.GetPpmModulationValue();
 			// A missing reading kind gives null, and the cell is then left empty instead of
 			// failing.
-			Reading lossReading = opmMeasurement.Readings.FirstOrDefault((Reading r) => r.Kind == ReadingKind.Current);
+			Reading lossReading = opmMeasurement.Readings.FirstOrDefault((Reading r) => r.Kind == ReadingKind.Live);
 			FillOpmReadingInformation(lossReading, dataRow, string.Format("{0} ({1})", Properties.Resource.Loss, Properties.Resource.Loss_PowerUnit));
 			Reading minLossReading = opmMeasurement.Readings.FirstOrDefault((Reading r) => r.Kind == ReadingKind.Min);
 			FillOpmReadingInformation(minLossReading, dataRow, string.Format("{0} ({1})", Properties.Resource.RT_MinLoss, Properties.Resource.Loss_PowerUnit));

@@ -15,6 +15,7 @@ using Ralsanex.FastReporter.Olts.PPM1;
 using Ralsanex.FastReporter.OltsPlug.Classes;
 using Ralsanex.FastReporter.OltsPlug.OPM;
 using Resource = Ralsanex.FastReporter.OltsPlug.Properties.Resource;
+using Verdict = Com.Dorlerex.Models.Core.Verdict;
 
 namespace Ralsanex.FastReporter.OltsPlug.PPM1;
 

@@ -18,6 +18,8 @@ namespace Ralsanex.FastReporter.OltsPlug.Px
     using Ralsanex.Optical.PX1OpmConverter.PX1.Enums;
 
     using MIdentification = Ralsanex.FastReporter.Common.Classes.MeasurementWindowIdentificationInformation;
+    using Enums = Ralsanex.FastReporter.ContractLayer.Enums;
+    using Resources = Ralsanex.FastReporter.Common.Properties.Resources;
 
     /// <summary>
     /// Class that extracts required measurements from px files
@@ -67,7 +69,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px
         /// <summary>
         /// Gets or sets the Application Name
         /// </summary>
-        public Enums.FieldOfApplication FieldOfApplication { get; set; } = Enums.FieldOfApplication.OpticalLinkTest;
+        public Enums.FieldOfApplication FieldOfApplication { get; set; } = Enums.FieldOfApplication.Certification;
 
         /// <summary>
         /// Gets or sets type for display in the measurement window. Example : Bidirectional loss
@@ -221,7 +223,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px
                 {
                     // Only the Reference reading of each wavelength gives a loss field;
                     // uncertainty readings are ignored here.
-                    if (reading.Kind == ReadingKind.Reference)
+                    if (reading.Kind == ReadingKind.Live)
                     {
                         string lossCaption = OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(measurement.Wavelength.Formatted.Length) + " " + Resource.Loss;
                         // The field name uses the raw formatted wavelength, while the caption uses

@@ -10,6 +10,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px
     using Ralsanex.FastReporter.OltsPlug.Properties;
     using Ralsanex.Optical.PX1OpmConverter.PX1;
     using Ralsanex.Optical.PX1OpmConverter.PX1.Enums;
+    using Resources = Ralsanex.FastReporter.Common.Properties.Resources;
 
     /// <summary>
     /// Provides result information for Px Dataframes
@@ -50,15 +51,15 @@ namespace Ralsanex.FastReporter.OltsPlug.Px
                 row[Resource.RT_ItuChannel] = OpmFileProcessing.ReplaceCultureSpecificDecimalPoint(ituChannel);
                 row[Resources.Technology] = appName;
                 row[Resource.Modulation] = PxFileProcessing.GetModulationValue(opmData);
-                var refReading = measurements.Readings.FirstOrDefault(r => r.Kind == ReadingKind.Reference);
+                var refReading = measurements.Readings.FirstOrDefault(r => r.Kind == ReadingKind.Live);
                 // A missing reference loss shows "---", while missing min or max uncertainty
                 // readings leave their cells empty.
                 FillOpmReadingInformation(refReading, row, $"{Resource.Loss} ({Resource.Loss_PowerUnit})", "---");
 
-                var minReading = measurements.Readings.FirstOrDefault(r => r.Kind == ReadingKind.UncertaintyNegative);
+                var minReading = measurements.Readings.FirstOrDefault(r => r.Kind == ReadingKind.Min);
                 FillOpmReadingInformation(minReading, row, $"{Resource.RT_MinLoss} ({Resource.Loss_PowerUnit})", string.Empty);
 
-                var maxReading = measurements.Readings.FirstOrDefault(r => r.Kind == ReadingKind.UncertaintyPositive);
+                var maxReading = measurements.Readings.FirstOrDefault(r => r.Kind == ReadingKind.Max);
                 FillOpmReadingInformation(maxReading, row, $"{Resource.RT_MaxLoss} ({Resource.Loss_PowerUnit})", string.Empty);
 
                 // The reference power is written only when it is a finite number; NaN, infinity or

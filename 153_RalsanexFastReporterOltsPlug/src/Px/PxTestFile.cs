@@ -7,6 +7,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px
     using Ralsanex.FastReporter.ContractLayer.Enums;
     using Ralsanex.FastReporter.ContractLayer.Interfaces;
     using Ralsanex.FastReporter.Olts;
+    using Ralsanex.FastReporter.Olts.OPM;
     using Ralsanex.Optical.PX1OpmConverter.PX1;
     using Ralsanex.Optical.PX1OpmConverter.PX1.Enums;
 
@@ -39,7 +40,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px
                 int fiberNumber = 1;
 
                 // We need to make an assumption that all the readings are of the same measurement type
-                if (opmData.Measurements.FirstOrDefault().Type == OpmMeasurementType.Olts)
+                if (opmData.Measurements.FirstOrDefault().Type == OpmMeasurementType.Loss)
                 {
                     IMeasurement bidirectionalLossMeasurement = new PxLossMeasurement(this);
                     // The constructor already set TestFile; this reassigns it through the

@@ -65,8 +65,8 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
                 60, defaultValue);
             Field isApplyMaximumLoss = new Field("IsApply", isApply, defaultIsApply);
             ThresholdItem maximumLossThreshold = new ThresholdItem(thresholdName, preDefinedThresholdName,
-                isApplyMaximumLoss, range, null, wavelength, ThresholdComparator.Between,
-                ThresholdType.Instrument, default(bool), "nm");
+                isApplyMaximumLoss, range, null, wavelength, ThresholdComparator.LessThen,
+                ThresholdType.Basic, default(bool), "nm");
             // The identifier joins the measurement id and file name, so every item from one
             // measurement carries the same identifier.
             maximumLossThreshold.Identifier =
@@ -81,8 +81,8 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
                 60, defaultValue);
             Field isApplyMaximumLoss = new Field("IsApply", isApply, defaultIsApply);
             ThresholdItem maximumLossThreshold = new ThresholdItem(thresholdName, preDefinedThresholdName, isApplyMaximumLoss,
-                range, null, wavelength, ThresholdComparator.Between,
-                ThresholdType.Instrument, default(bool), "nm");
+                range, null, wavelength, ThresholdComparator.LessThen,
+                ThresholdType.Basic, default(bool), "nm");
             maximumLossThreshold.Identifier =
                 measurement.MeasurementWindowInfo.MeasurementId.DisplayValue + measurement.TestFile.FileName;
             return maximumLossThreshold;
@@ -147,7 +147,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
                                 }
                                 measurement.TestFile.IsModified = returnResult = true;
                                 break;
-                            case ThresholdItemFieldChanged.None:
+                            case ThresholdItemFieldChanged.All:
                                 opmMeasurement.Thresholds.Min = null;
                                 measurement.TestFile.IsModified = returnResult = true;
                                 break;
@@ -187,7 +187,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
 
                                 measurement.TestFile.IsModified = returnResult = true;
                                 break;
-                            case ThresholdItemFieldChanged.None:
+                            case ThresholdItemFieldChanged.All:
                                 // Rebuilds the maximum from the IsApply flag and then writes the
                                 // edited fail value into it; this needs isApplyCheck to be true,
                                 // since a null Max cannot be updated.
@@ -209,7 +209,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Px1
             return new Threshold
                 {
                     Value = failValue,
-                    Unit = ReadingUnit.Decibel,
+                    Unit = ReadingUnit.dB,
                     Formatted = GetFormattedValues(failValue),
                 };
         }

@@ -30,7 +30,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
         public static List<IMeasurement> SelectedOpmMeasurements { get; set; } = new List<IMeasurement>();
 
         /// <summary>The text shown for a file or measurement status.</summary>
-        public static string GetStatus(Verdict status)
+        public static string GetStatus(this Verdict status)
         {
             switch (status)
             {
@@ -62,7 +62,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
         }
 
         /// <summary>The status of a reading, a fiber length or a result of an OPM file: pass, fail, warning or unknown.</summary>
-        public static Verdict GetVerdict(Com.Dorlerex.Models.Core.Verdict status)
+        public static Verdict GetVerdict(this Com.Dorlerex.Models.Core.Verdict status)
         {
             switch (status)
             {
@@ -322,7 +322,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
         }
 
         /// <summary>The kind of an OPM result: "Power", "Loss" or "Relative", from its first measurement.</summary>
-        public static string GetSupType(OpticalMeasurement opticalMeasurement)
+        public static string GetSupType(this OpticalMeasurement opticalMeasurement)
         {
             var measurements = (opticalMeasurement?.Measurement as OpmResult)?.OpmResultData?.Measurements;
             return measurements != null && measurements.Length > 0 && measurements[0] != null ? measurements[0].Type.ToString() : string.Empty;
@@ -332,7 +332,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
         /// Grades the readings of an OPM result against its thresholds again (after its thresholds or its row layout
         /// changed), skipping the fibers its expected row layout leaves out, and sets the result status.
         /// </summary>
-        public static void ApplyThresholds(OpmResultData opmResultData, IApplicationSetting applicationSetting)
+        public static void ApplyThresholds(this OpmResultData opmResultData, IApplicationSetting applicationSetting)
         {
             if (opmResultData?.Measurements == null)
             {
@@ -414,7 +414,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
         /// A value the OPM file formats with a point as decimal mark (a wavelength, a power "-3.21 dBm"), with the decimal
         /// mark of the current culture.
         /// </summary>
-        public static string ReplaceCultureSpecificDecimalPoint(string value)
+        public static string ReplaceCultureSpecificDecimalPoint(this string value)
         {
             return string.IsNullOrEmpty(value) ? value : value.Replace(".", CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
         }
@@ -548,6 +548,348 @@ namespace Ralsanex.FastReporter.Olts.OPM
             }
 
             return bitmap;
+        }
+    
+
+        /// <summary>
+        /// Groups the readings of a multi-fiber result by wavelength (the formatted wavelength, "1310 nm"): a fiber
+        /// with a loss value goes to the MPO table, where the worst (highest) loss of the wavelength is kept; a fiber
+        /// without one goes to the unknown table, the first of its wavelength kept.
+        /// </summary>
+        public static void MpoTableDictionary(OpmMeasurement opmMeasurement, Reading reading, ref Dictionary<string, OpmMeasurement> unknownTable, ref Dictionary<string, OpmMeasurement> mpoTable)
+        {
+            string key = opmMeasurement?.Wavelength?.Formatted?.Length;
+            if (key == null || reading == null)
+            {
+                return;
+            }
+
+            if (!reading.Value.HasValue || double.IsNaN(reading.Value.Value))
+            {
+                if (!unknownTable.ContainsKey(key))
+                {
+                    unknownTable[key] = opmMeasurement;
+                }
+                return;
+            }
+
+            OpmMeasurement current;
+            if (!mpoTable.TryGetValue(key, out current) || reading.Value.Value > GetLossValue(current))
+            {
+                mpoTable[key] = opmMeasurement;
+            }
+        }
+
+        /// <summary>
+        /// The worst fiber of each wavelength of a multi-fiber result, in the order of its wavelengths: the one of the
+        /// MPO table, else (no fiber of the wavelength has a loss) the one of the unknown table.
+        /// </summary>
+        public static Dictionary<string, OpmMeasurement> MpoTable(OpticalMeasurement opticalMeasurement, Dictionary<string, OpmMeasurement> unknownTable, Dictionary<string, OpmMeasurement> mpoTable)
+        {
+            var table = new Dictionary<string, OpmMeasurement>();
+            foreach (string key in GetWavelengthKeys(opticalMeasurement).Concat(mpoTable.Keys).Concat(unknownTable.Keys).Distinct())
+            {
+                OpmMeasurement measurement;
+                if (mpoTable.TryGetValue(key, out measurement) || unknownTable.TryGetValue(key, out measurement))
+                {
+                    table[key] = measurement;
+                }
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// The result and, per wavelength in its order, the fiber with the highest loss (the one a standard's verdict
+        /// rests on).
+        /// </summary>
+        public static void GetHighLowDictionary(OpticalMeasurement opticalMeasurement, out OpmResult opmResultData, out List<KeyValuePair<string, OpmMeasurement>> keyValuePairList)
+        {
+            opmResultData = opticalMeasurement?.Measurement as OpmResult;
+            var unknownTable = new Dictionary<string, OpmMeasurement>();
+            var mpoTable = new Dictionary<string, OpmMeasurement>();
+            foreach (OpmMeasurement measurement in opmResultData?.OpmResultData?.Measurements ?? new OpmMeasurement[0])
+            {
+                var reading = measurement?.Readings?.FirstOrDefault(r => r != null && r.Kind == ReadingKind.Live);
+                MpoTableDictionary(measurement, reading, ref unknownTable, ref mpoTable);
+            }
+            keyValuePairList = MpoTable(opticalMeasurement, unknownTable, mpoTable).ToList();
+        }
+
+        /// <summary>
+        /// Pairs the fibers of the A-to-B and B-to-A results of a bidirectional multi-fiber measurement (same position
+        /// and wavelength), with their average loss and the worse verdict of both directions.
+        /// </summary>
+        public static List<OpmBidirResultTableDetails> GetBidirDetailsList(OpmResult resultAB, OpmResult resultBA, IApplicationSetting applicationSetting)
+        {
+            var details = new List<OpmBidirResultTableDetails>();
+            var measurementsAB = resultAB?.OpmResultData?.Measurements ?? new OpmMeasurement[0];
+            var measurementsBA = resultBA?.OpmResultData?.Measurements ?? new OpmMeasurement[0];
+            for (int i = 0; i < measurementsAB.Length && i < measurementsBA.Length; i++)
+            {
+                var readingAB = measurementsAB[i]?.Readings?.FirstOrDefault(r => r != null && r.Kind == ReadingKind.Live);
+                var readingBA = measurementsBA[i]?.Readings?.FirstOrDefault(r => r != null && r.Kind == ReadingKind.Live);
+                double average = readingAB?.Value != null && readingBA?.Value != null
+                    ? (readingAB.Value.Value + readingBA.Value.Value) / 2
+                    : double.NaN;
+                details.Add(new OpmBidirResultTableDetails
+                {
+                    MeasurementAB = measurementsAB[i],
+                    MeasurementBA = measurementsBA[i],
+                    AverageLoss = average,
+                    AverageLossStatus = WorseVerdict(readingAB?.Status ?? Com.Dorlerex.Models.Core.Verdict.Unknown, readingBA?.Status ?? Com.Dorlerex.Models.Core.Verdict.Unknown),
+                });
+            }
+            return details;
+        }
+
+        /// <summary>
+        /// Keeps, per wavelength, the fiber pair with the worst A-to-B loss and the one with the worst B-to-A loss.
+        /// </summary>
+        public static void MpoTableBidirDictionary(OpmBidirResultTableDetails item, ref Dictionary<string, OpmBidirResultTableDetails> storeMpoTableBA, ref Dictionary<string, OpmBidirResultTableDetails> storeMpoTableAB)
+        {
+            string key = item?.MeasurementAB?.Wavelength?.Formatted?.Length;
+            if (key == null)
+            {
+                return;
+            }
+
+            OpmBidirResultTableDetails current;
+            if (!storeMpoTableAB.TryGetValue(key, out current) || GetLossValue(item.MeasurementAB) > GetLossValue(current.MeasurementAB))
+            {
+                storeMpoTableAB[key] = item;
+            }
+            if (!storeMpoTableBA.TryGetValue(key, out current) || GetLossValue(item.MeasurementBA) > GetLossValue(current.MeasurementBA))
+            {
+                storeMpoTableBA[key] = item;
+            }
+        }
+
+        /// <summary>
+        /// Per wavelength of the A-to-B result, in its order: the worst A-to-B fiber, the worst B-to-A fiber, their
+        /// average loss and the worse verdict.
+        /// </summary>
+        public static Dictionary<string, OpmBidirResultTableDetails> MpoBidirTable(OpticalMeasurement opticalMeasurementAB, Dictionary<string, OpmBidirResultTableDetails> storeMpoTableAB, Dictionary<string, OpmBidirResultTableDetails> storeMpoTableBA)
+        {
+            var table = new Dictionary<string, OpmBidirResultTableDetails>();
+            foreach (string key in GetWavelengthKeys(opticalMeasurementAB).Concat(storeMpoTableAB.Keys).Distinct())
+            {
+                OpmBidirResultTableDetails ab, ba;
+                if (!storeMpoTableAB.TryGetValue(key, out ab))
+                {
+                    continue;
+                }
+                storeMpoTableBA.TryGetValue(key, out ba);
+                var measurementBA = ba != null ? ba.MeasurementBA : ab.MeasurementBA;
+                double lossAB = GetLossValue(ab.MeasurementAB);
+                double lossBA = GetLossValue(measurementBA);
+                table[key] = new OpmBidirResultTableDetails
+                {
+                    MeasurementAB = ab.MeasurementAB,
+                    MeasurementBA = measurementBA,
+                    AverageLoss = double.IsNegativeInfinity(lossAB) || double.IsNegativeInfinity(lossBA) ? double.NaN : (lossAB + lossBA) / 2,
+                    AverageLossStatus = WorseVerdict(ab.AverageLossStatus, ba != null ? ba.AverageLossStatus : ab.AverageLossStatus),
+                };
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// The fiber types offered for a result's fiber type: those of its family (single mode or multimode).
+        /// </summary>
+        public static void GetFiberTypeList(List<string> fiberTypeList, string actualFiberType)
+        {
+            fiberTypeList.AddRange(IsMultimode(actualFiberType) ? MultimodeFiberTypes : SingleModeFiberTypes);
+            if (!string.IsNullOrEmpty(actualFiberType) && !fiberTypeList.Contains(actualFiberType))
+            {
+                fiberTypeList.Insert(0, actualFiberType);
+            }
+        }
+
+        /// <summary>
+        /// The fiber types offered for a result without connector information: the family its wavelengths imply.
+        /// </summary>
+        public static List<string> GetFiberTypeBasedOnWavelength(List<string> wavelengthList)
+        {
+            bool multimode = wavelengthList != null && wavelengthList.Any(w => GetDefaultFiberTypeBasedOnWavelength(w) == FiberType.MM);
+            return (multimode ? MultimodeFiberTypes : SingleModeFiberTypes).ToList();
+        }
+
+        /// <summary>The test cords of a reference, as the results table shows them.</summary>
+        public static string GetNbTestCords(ReferenceCordType referenceCordType)
+        {
+            switch (referenceCordType)
+            {
+                case ReferenceCordType.Standard:
+                    return "Standard";
+                case ReferenceCordType.ReferenceGrade:
+                    return "Reference grade";
+                case ReferenceCordType.LowAttenuationGrade:
+                    return "Low attenuation grade";
+                default:
+                    return "---";
+            }
+        }
+
+        /// <summary>The reference method of a result, as the results table shows it.</summary>
+        public static string GetReferenceMethodStringForResultTable(ReferenceMethod referenceMethod)
+        {
+            switch (referenceMethod)
+            {
+                case ReferenceMethod.OneCord:
+                    return Ralsanex.Oltsx.SharedResources.OneCord;
+                case ReferenceMethod.TwoCord:
+                    return Ralsanex.Oltsx.SharedResources.TwoCords;
+                case ReferenceMethod.ThreeCord:
+                    return Ralsanex.Oltsx.SharedResources.ThreeCords;
+                case ReferenceMethod.AdapterCord:
+                    return "Adapter cord";
+                case ReferenceMethod.EquipmentCord:
+                    return "Equipment cord";
+                default:
+                    return "---";
+            }
+        }
+
+        /// <summary>
+        /// The kind and name of the threshold set a measurement was judged against ("Network application: name",
+        /// "Cabling: name", or the name); null when its result has none.
+        /// </summary>
+        public static string GetThresholdTypeWithName(IMeasurement measurement)
+        {
+            var thresholdSet = ((measurement?.MeasurementReaderObject as OpticalMeasurement)?.Measurement as OpmResult)?.OpmResultData?.ThresholdSet;
+            if (thresholdSet == null)
+            {
+                return null;
+            }
+            if (thresholdSet.NetworkAppThresholds != null)
+            {
+                return "Network application: " + thresholdSet.Name;
+            }
+            if (thresholdSet.CablingThresholds != null)
+            {
+                return "Cabling: " + thresholdSet.Name;
+            }
+            return thresholdSet.Name;
+        }
+
+        /// <summary>
+        /// The two measurements a merged (bidirectional or 24-fiber) measurement replaces in the selection.
+        /// </summary>
+        public static List<MeasurementInfo> AddRemoveMeasurement(MatchedFilePair matchedFilePair)
+        {
+            var removed = new List<MeasurementInfo>();
+            foreach (var measurement in new[] { matchedFilePair?.DataAbMeasurement, matchedFilePair?.DataBaMeasurement })
+            {
+                if (measurement?.TestFile == null)
+                {
+                    continue;
+                }
+                removed.Add(new MeasurementInfo(string.Empty, measurement.TestFile.FileName,
+                    Convert.ToInt32(measurement.MeasurementWindowInfo?.MeasurementId?.Value, CultureInfo.InvariantCulture), measurement.MeasurementType));
+            }
+            return removed;
+        }
+
+        /// <summary>
+        /// Puts the files created from matched pairs in the project: the original files are taken out unless they are
+        /// to be kept (and an in-memory file of a pair always is); with nothing created only the view is refreshed.
+        /// </summary>
+        public static void AddOrRemoveFiles(List<MatchedFilePair> matchedFilePairs, bool keepOriginalFilesInProject, IFileWindowServices filesWindowServices,
+                                            IMeasurementWindowServices measurementWindowServices, IHaViewControllerServices haViewControllerServices, List<ITestFile> createdFiles)
+        {
+            var filesToRemove = new List<string>();
+            foreach (MatchedFilePair pair in matchedFilePairs)
+            {
+                if (!keepOriginalFilesInProject)
+                {
+                    foreach (var measurement in new[] { pair.DataAbMeasurement, pair.DataBaMeasurement })
+                    {
+                        if (measurement?.TestFile != null && !filesToRemove.Contains(measurement.TestFile.FileName))
+                        {
+                            filesToRemove.Add(measurement.TestFile.FileName);
+                        }
+                    }
+                }
+                if (pair.InMemoryBdrToRemoveList != null)
+                {
+                    filesToRemove.Add(pair.InMemoryBdrToRemoveList.FileName);
+                }
+            }
+
+            if (createdFiles != null && createdFiles.Count > 0)
+            {
+                filesWindowServices.UpdateFileWindowData(filesToRemove, createdFiles, true, true);
+            }
+            else
+            {
+                haViewControllerServices.Refresh(measurementWindowServices.SelectedMeasurements);
+            }
+        }
+
+        /// <summary>
+        /// Whether a created file is written: always when no file of its name exists; else the user is asked whether
+        /// to replace it, and an answer for all files (Cancel: replace none) holds for the next ones through the
+        /// flags the caller keeps.
+        /// </summary>
+        public static bool ShouldSave(ITestFile testFile, ref bool destructiveMerge, ref bool alreadyInformed)
+        {
+            if (testFile == null || !File.Exists(testFile.FileName))
+            {
+                return true;
+            }
+            if (alreadyInformed)
+            {
+                return destructiveMerge;
+            }
+
+            var answer = System.Windows.Forms.MessageBox.Show(
+                string.Format(CultureInfo.CurrentCulture, "{0} already exists. Do you want to replace it?", Path.GetFileName(testFile.FileName)),
+                System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.YesNoCancel, System.Windows.Forms.MessageBoxIcon.Question);
+            if (answer == System.Windows.Forms.DialogResult.Cancel)
+            {
+                alreadyInformed = true;
+                destructiveMerge = false;
+                return false;
+            }
+            return answer == System.Windows.Forms.DialogResult.Yes;
+        }
+
+        static readonly string[] SingleModeFiberTypes = { FiberType.SM.ToString(), FiberType.OS1.ToString(), FiberType.OS2.ToString() };
+
+        static readonly string[] MultimodeFiberTypes = { FiberType.MM.ToString(), FiberType.MM_50.ToString(), FiberType.MM_62_5.ToString(), FiberType.OM1.ToString(), FiberType.OM2.ToString(), FiberType.OM3.ToString(), FiberType.OM4.ToString(), FiberType.OM5.ToString() };
+
+        static bool IsMultimode(string fiberType)
+        {
+            return MultimodeFiberTypes.Contains(fiberType);
+        }
+
+        static IEnumerable<string> GetWavelengthKeys(OpticalMeasurement opticalMeasurement)
+        {
+            var measurements = (opticalMeasurement?.Measurement as OpmResult)?.OpmResultData?.Measurements ?? new OpmMeasurement[0];
+            return measurements.Select(m => m?.Wavelength?.Formatted?.Length).Where(k => k != null).Distinct();
+        }
+
+        static double GetLossValue(OpmMeasurement measurement)
+        {
+            var value = measurement?.Readings?.FirstOrDefault(r => r != null && r.Kind == ReadingKind.Live)?.Value;
+            return value.HasValue && !double.IsNaN(value.Value) ? value.Value : double.NegativeInfinity;
+        }
+
+        static Com.Dorlerex.Models.Core.Verdict WorseVerdict(Com.Dorlerex.Models.Core.Verdict first, Com.Dorlerex.Models.Core.Verdict second)
+        {
+            if (first == Com.Dorlerex.Models.Core.Verdict.Fail || second == Com.Dorlerex.Models.Core.Verdict.Fail)
+            {
+                return Com.Dorlerex.Models.Core.Verdict.Fail;
+            }
+            if (first == Com.Dorlerex.Models.Core.Verdict.Warning || second == Com.Dorlerex.Models.Core.Verdict.Warning)
+            {
+                return Com.Dorlerex.Models.Core.Verdict.Warning;
+            }
+            if (first == Com.Dorlerex.Models.Core.Verdict.Pass && second == Com.Dorlerex.Models.Core.Verdict.Pass)
+            {
+                return Com.Dorlerex.Models.Core.Verdict.Pass;
+            }
+            return first == Com.Dorlerex.Models.Core.Verdict.Pass ? second : first;
         }
     }
 }

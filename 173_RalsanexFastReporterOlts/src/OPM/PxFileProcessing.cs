@@ -177,7 +177,7 @@ namespace Ralsanex.FastReporter.Olts.OPM
         /// </summary>
         /// <param name="modulation">The modulation.</param>
         /// <returns>Modulation string.</returns>
-        public static string GetPpmModulationValue(int? modulation)
+        public static string GetPpmModulationValue(this int? modulation)
         {
             if (modulation.HasValue)
             {

@@ -7,7 +7,7 @@ namespace Ralsanex.FastReporter.Olts.PPM1
     /// </summary>
     public static class Ppm1StatusCalculation
     {
-        public static ContractLayer.Enums.Verdict ConvertVerdict(Verdict status)
+        public static ContractLayer.Enums.Verdict ConvertVerdict(this Verdict status)
         {
             switch (status)
             {

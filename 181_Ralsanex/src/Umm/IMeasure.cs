@@ -154,6 +154,9 @@ namespace Ralsanex.Umm
       // The OLTS file model's (173) attenuation (insertion loss) measure.
       Attn = InsertionLoss,
       // The PPM/OPM plug-in (154): a power measure taken by meter model (a power meter result).
-      PowerByModel = PowerMeter
+      PowerByModel = PowerMeter,
+      // The measure types the OLTS plug-in (153) accepts beside loss and ORL, and the PM reference it builds
+      // statistics for.
+      Connector = 16, UpstreamLoss, DownstreamLoss, PM_REFERENCE
    }
 }

@@ -81,6 +81,8 @@ namespace Ralsanex.Kernos {
 		AboveAbsoluteMaximum = ErrorHigh, BelowAbsoluteMinimum = ErrorLow, AboveStandardMaximum = WarningHigh,
 		BelowStandardMinimum = WarningLow, DataOutOfRange = OutOfMeasuredRange,
 		// The MXP iOLM export (203) writes a link result as completed or aborted.
-		Aborted = 79
+		Aborted = 79,
+		// The Catalog optical verdicts (140) read a pass with enough margin, a peak out of range (a fail) and an almost pass.
+		PassEnough = 80, PeakOutOfRange = 81, AlmostPass = 82
 	}
 }

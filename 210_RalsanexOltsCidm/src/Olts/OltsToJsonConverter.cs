@@ -64,6 +64,12 @@ namespace Ralsanex.Olts.Cidm.Olts
             new JsonStorage().SaveToFile(filePath, opticalMeasurement, typeof(OltsOpticalMeasurement), true);
         }
 
+        /// <summary>Writes a CIDM optical measurement as JSON to a stream (the OLTS plug-in's .json/.jolts saves, 153).</summary>
+        static public void SaveOpticalMeasurementJson(System.IO.Stream stream, OltsOpticalMeasurement opticalMeasurement)
+        {
+            new JsonStorage().Save(stream, opticalMeasurement, typeof(OltsOpticalMeasurement));
+        }
+
         /// <summary>Converts the acquisition of a bidirectional measure into a CIDM acquisition; null gives null.</summary>
         static internal Acquisition ConvertOltsxAcquisition(Ralsanex.Oltsx.Acquisition acquisition)
         {

@@ -25,5 +25,14 @@ namespace Ralsanex.Oltsx.Thresholds
         DynamicFirstConnectorLoss,
         DynamicLastConnectorLoss,
         MaxManualLoss = 20,
+        // Kinds the OLTS plug-in (153) reads from a standard: custom link and splice losses, reference losses, the
+        // connector and jumper grades and the three-cord loss.
+        CustomDynamicLinkLoss,
+        CustomMaximumSpliceLoss,
+        NoReferenceLoss,
+        DorlerexReferenceLoss,
+        ConnectorGrade,
+        JumperGrade,
+        ThreeCordLoss,
     }
 }

@@ -20,6 +20,7 @@ using Com.Dorlerex.Models.Opm;
 using Ralsanex.Oltsx;
 using Ralsanex.Oltsx.Thresholds;
 using Wavelength = Ralsanex.Oltsx.Wavelength;
+using Resources = Ralsanex.FastReporter.Common.Properties.Resources;
 
 
 namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
@@ -461,11 +462,11 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
 
                         if (reportMeasurement.MeasurementType == "Loss")
                         {
-                            if (variable.Key.Contains("AtoB") && reportMeasurement.Direction == MeasurementDirection.A2B)
+                            if (variable.Key.Contains("AtoB") && reportMeasurement.Direction == MeasurementDirection.AB)
                             {
                                 value = FillCaptionAndValue(identification, reportMeasurement, strings);
                             }
-                            else if (variable.Key.Contains("BtoA") && reportMeasurement.Direction == MeasurementDirection.B2A)
+                            else if (variable.Key.Contains("BtoA") && reportMeasurement.Direction == MeasurementDirection.BA)
                             {
                                 value = FillCaptionAndValue(identification, reportMeasurement, strings);
                             }
@@ -1659,7 +1660,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                             case ExcelColumnName.MeasurementPassFailStatus:
                                 // An Undefined status leaves the text cell empty; the image column
                                 // is still set from the same status.
-                                if (measurement.Status != Verdict.Undefined)
+                                if (measurement.Status != Verdict.Unknown)
                                 {
                                     summaryRow[variable.Key] = measurement.Status.ToString();
                                 }
@@ -2356,7 +2357,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                     }
                     else
                     {
-                        FillTagsForStandards(measurement, waveLength, dr, variable, item.Name, ValueKind.MaximumLinkLoss);
+                        FillTagsForStandards(measurement, waveLength, dr, variable, item.Name, ValueKind.LinkLoss);
                     }
                 }
                 else if (variable.Key.Equals("MinLinkLoss"))
@@ -2367,7 +2368,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                     }
                     else
                     {
-                        FillTagsForStandards(measurement, waveLength, dr, variable, item.Name, ValueKind.MinimumLinkLoss);
+                        FillTagsForStandards(measurement, waveLength, dr, variable, item.Name, ValueKind.MinLinkLoss);
                     }
                 }
                 else if (variable.Key.Equals("ThresholdsStandardName"))
@@ -2406,7 +2407,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                     }
                     else
                     {
-                        FillTagsForStandards(measurement, waveLength, dr, variable, item.Name, ValueKind.ORL, false);
+                        FillTagsForStandards(measurement, waveLength, dr, variable, item.Name, ValueKind.LinkOrl, false);
                     }
 
                 }
@@ -2420,7 +2421,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                         OltsValidator.CurrentValidator.AverageAndWorstLossEnabled = true;
                         OltsValidator validator = OltsValidator.CurrentValidator;
                         validator.DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
-                        MeasureResults results = validator.ValidateMeasure((measurement as OltsxMeasurement).DuplexMeasurement, true, UnitRole.Single);
+                        MeasureResults results = validator.ValidateMeasure((measurement as OltsxMeasurement).DuplexMeasurement, true, UnitRole.Main);
                         var mInfo = results.LengthInfo;
                         var testConfigurations = ((OltsMeasurement)measurement.MeasurementReaderObject).TestConfiguration;
                         var thresholds = testConfigurations.CustomThresholds;
@@ -2451,7 +2452,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                 }
                 else if (variable.Key.Equals("MaxAttenuation"))
                 {
-                    FillTagsForStandards(measurement, waveLength, dr, variable, item.Name, ValueKind.MaximumAttenuation);
+                    FillTagsForStandards(measurement, waveLength, dr, variable, item.Name, ValueKind.Attenuation);
                 }
                 else if (variable.Key.Equals("SpliceLoss"))
                 {
@@ -2464,11 +2465,11 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                 }
                 else if (variable.Key.Equals("ConnectorLoss"))
                 {
-                    FillTagsForStandards(measurement, waveLength, dr, variable, item.Name, ValueKind.ConnectorLoss1, false);
+                    FillTagsForStandards(measurement, waveLength, dr, variable, item.Name, ValueKind.ConnectorLoss, false);
                 }
                 else if (variable.Key.Equals("MaxLinkLength"))
                 {
-                    FillTagsForStandards(measurement, waveLength, dr, variable, item.Name, ValueKind.MaximumLinkLength, false);
+                    FillTagsForStandards(measurement, waveLength, dr, variable, item.Name, ValueKind.LinkLength, false);
                 }
             }
         }
@@ -2530,9 +2531,9 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
             {
                 // A standard that defines a maximum attenuation shows "Dynamic" for minimum and
                 // maximum link loss instead of a fixed limit.
-                if (threshold.Values.Where(t => t.Kind == ValueKind.MaximumAttenuation).ToList().Count > 0)
+                if (threshold.Values.Where(t => t.Kind == ValueKind.Attenuation).ToList().Count > 0)
                 {
-                    if (lossKind == ValueKind.MaximumLinkLoss || lossKind == ValueKind.MinimumLinkLoss)
+                    if (lossKind == ValueKind.LinkLoss || lossKind == ValueKind.MinLinkLoss)
                     {
                         dr[keyvar.Key] = "Dynamic";
                         continue;
@@ -2567,11 +2568,11 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                     {
                         // The first matching value wins. Length and attenuation are formatted and
                         // other kinds are written raw; no matching value gives "---".
-                        if (lossKind == ValueKind.MaximumLinkLength)
+                        if (lossKind == ValueKind.LinkLength)
                         {
                             dr[keyvar.Key] = OltsFileProcessing.GetFormattedLinkLength(thresholds[0].Fail);
                         }
-                        else if (lossKind == ValueKind.MaximumAttenuation)
+                        else if (lossKind == ValueKind.Attenuation)
                         {
                             dr[keyvar.Key] = OltsFileProcessing.GetFormattedAttenuation(thresholds[0].Fail);
                         }
@@ -2770,7 +2771,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
             var strLossValue = string.Empty;
             if (measurementObjectTuple.measurement.MeasurementType.Equals("OLTS"))
             {
-                this.GetAverageWorstLossValueVerdict(waveLength, measurementObjectTuple.objOltsMeasure, ref strLossValue, ref verdictString, RowGroup.WorstLoss, variable.Key);
+                this.GetAverageWorstLossValueVerdict(waveLength, measurementObjectTuple.objOltsMeasure, ref strLossValue, ref verdictString, RowGroup.WorstLinkLoss, variable.Key);
                 dr[variable.Key] = strLossValue;
             }
         }
@@ -2781,7 +2782,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
             var strLossValue = string.Empty;
             if (measurementObjectTuple.measurement.MeasurementType.Equals("OLTS"))
             {
-                this.GetAverageWorstLossValueVerdict(waveLength, measurementObjectTuple.objOltsMeasure, ref strLossValue, ref verdictString, RowGroup.AverageLoss, variable.Key);
+                this.GetAverageWorstLossValueVerdict(waveLength, measurementObjectTuple.objOltsMeasure, ref strLossValue, ref verdictString, RowGroup.AvgLinkLoss, variable.Key);
                 dr[variable.Key] = strLossValue;
             }
         }
@@ -2988,12 +2989,12 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                     string strLossValue = string.Empty;
                     // Average and worst statuses come from a fresh validation and are written to
                     // the row here; the caller then writes the same value again.
-                    this.GetAverageWorstLossValueVerdict(keyValueTuple.waveLength, objOltsMeasure, ref strLossValue, ref keyValueTuple.verdictString, RowGroup.AverageLoss, keyValueTuple.variable.Key);
+                    this.GetAverageWorstLossValueVerdict(keyValueTuple.waveLength, objOltsMeasure, ref strLossValue, ref keyValueTuple.verdictString, RowGroup.AvgLinkLoss, keyValueTuple.variable.Key);
                     dataRowTuple.summaryRow[keyValueTuple.variable.Key] = keyValueTuple.verdictString;
                     break;
                 case ExcelColumnName.LossWorstPassFailStatus:
                     string strWorstLossValue = string.Empty;
-                    this.GetAverageWorstLossValueVerdict(keyValueTuple.waveLength, objOltsMeasure, ref strWorstLossValue, ref keyValueTuple.verdictString, RowGroup.WorstLoss, keyValueTuple.variable.Key);
+                    this.GetAverageWorstLossValueVerdict(keyValueTuple.waveLength, objOltsMeasure, ref strWorstLossValue, ref keyValueTuple.verdictString, RowGroup.WorstLinkLoss, keyValueTuple.variable.Key);
                     dataRowTuple.summaryRow[keyValueTuple.variable.Key] = keyValueTuple.verdictString;
                     break;
                 case ExcelColumnName.LossBidirFromConfigPassFailStatus:
@@ -3047,7 +3048,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
             OltsValidator.CurrentValidator.AverageAndWorstLossEnabled = true;
             OltsValidator validator = OltsValidator.CurrentValidator;
             validator.DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
-            MeasureResults results = validator.ValidateMeasure(objOltsMeasure, true, UnitRole.Single);
+            MeasureResults results = validator.ValidateMeasure(objOltsMeasure, true, UnitRole.Main);
             var results1 = results.Fiber1Results;
             // Result wavelengths are scaled by 10^9 and rounded to match the integer wavelength,
             // e.g. 1.55e-6 gives 1550.
@@ -3064,7 +3065,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
                     strLossValue = $"{fiberResultRows[index: 0].ABMeterInfo.Value:0.00}";
                 }
 
-                var status = Verdict.Undefined;
+                var status = Verdict.Unknown;
                 if (!field.Equals(ExcelColumnName.LossBidirFromConfigPassFailStatus))
                 {
                     status = GetPassFailVerdict(waveLength, rowGroup, results1, status);
@@ -3082,7 +3083,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
 
         private Verdict GetPassFailVerdict(int waveLength, RowGroup rowGroup, FiberResults results1, Verdict lossVerdict)
         {
-            var passFailStatus = PassFail.Undefined;
+            var passFailStatus = PassFail.Unknown;
             var fiberResul = OltsFileProcessing.GetFiberResultRow(results1, waveLength, rowGroup);
             if (fiberResul != null)
             {

@@ -43,7 +43,7 @@ namespace Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport
 
         void FillDataSet()
         {
-            DataTable FibC = reportDataSet.Tables[Ralsanex.FastReporter.OltsPlug.FiberCharacterizationReportDataBase.FiberCharacterizationReport.ToString()];
+            DataTable FibC = reportDataSet.Tables[FiberCharacterizationReportDataBase.FiberCharacterizationReport.ToString()];
             DataTable MatchIDs = reportDataSet.Tables[FiberCharacterizationReportDataBase.MatchIDList.ToString()];
             SortedDictionary<double, WavelengthColumnManagement> fiberWavelengthList = new SortedDictionary<double, WavelengthColumnManagement>();
             // Only this table is checked for null; MatchIDs is read later without a check.

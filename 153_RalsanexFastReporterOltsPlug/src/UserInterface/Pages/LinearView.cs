@@ -77,10 +77,10 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
             }
             // A loss pair is accepted in either order: downstream then upstream (the plain flags),
             // or upstream then downstream (the Y and X flags).
-            var isFirstMeasurement = measurements[0].MeasurementType == Resource.Loss && measurements[0].Direction == MeasurementDirection.Downstream;
-            var isSecondMeasurement = measurements[1]?.MeasurementType == Resource.Loss && measurements[1]?.Direction == MeasurementDirection.Upstream;
-            var isFirstMeasurementY = measurements[0].MeasurementType == Resource.Loss && measurements[0].Direction == MeasurementDirection.Upstream;
-            var isSecondMeasurementX = measurements[1]?.MeasurementType == Resource.Loss && measurements[1]?.Direction == MeasurementDirection.Downstream;
+            var isFirstMeasurement = measurements[0].MeasurementType == Resource.Loss && measurements[0].Direction == MeasurementDirection.AB;
+            var isSecondMeasurement = measurements[1]?.MeasurementType == Resource.Loss && measurements[1]?.Direction == MeasurementDirection.BA;
+            var isFirstMeasurementY = measurements[0].MeasurementType == Resource.Loss && measurements[0].Direction == MeasurementDirection.BA;
+            var isSecondMeasurementX = measurements[1]?.MeasurementType == Resource.Loss && measurements[1]?.Direction == MeasurementDirection.AB;
 
             return IsGraphGenerated(measurements, (isFirstMeasurement, isFirstMeasurementY), (isSecondMeasurement, isSecondMeasurementX));
         }
@@ -100,7 +100,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 {
                     if (((OltsxMeasurement)measurements[0]).DuplexMeasurement.Equals(((OltsxMeasurement)measurements[1]).DuplexMeasurement))
                     {
-                        GenerateGraphAsPerMeasurementCount(measurements, LinkViewDisplay.Together);
+                        GenerateGraphAsPerMeasurementCount(measurements, LinkViewDisplay.All);
                         return true;
                     }
                 }
@@ -108,7 +108,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 {
                     if (((OltsxMeasurement)measurements[0]).DuplexMeasurement.Equals(((OltsxMeasurement)measurements[1]).DuplexMeasurement))
                     {
-                        GenerateGraphAsPerMeasurementCount(measurements, LinkViewDisplay.Piled);
+                        GenerateGraphAsPerMeasurementCount(measurements, LinkViewDisplay.DuplexUnidir);
                         return true;
                     }
                 }
@@ -130,27 +130,27 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         /// </summary>
         private static LinkViewDisplay GetLinkViewDisplay(OltsxMeasurement measurement, bool isDuplex)
         {
-            var display = LinkViewDisplay.X;
+            var display = LinkViewDisplay.Simplex;
             if (isDuplex)
             {
                 if (measurement.MeasurementType == "OLTS")
                 {
                     if (measurement is OltsxMeasurement)
                     {
-                        display = measurement.DuplexMeasurementDirection == DuplexDirection.None ? LinkViewDisplay.X : LinkViewDisplay.Together;
+                        display = measurement.DuplexMeasurementDirection == DuplexDirection.None ? LinkViewDisplay.Simplex : LinkViewDisplay.All;
                     }
                 }
                 else if (measurement.DuplexMeasurement != null)
                 {
-                    display = LinkViewDisplay.Piled;
+                    display = LinkViewDisplay.DuplexUnidir;
                 }
-                else if (measurement.MeasurementType == Resource.Loss && measurement.Direction == MeasurementDirection.Downstream)
+                else if (measurement.MeasurementType == Resource.Loss && measurement.Direction == MeasurementDirection.AB)
                 {
-                    display = LinkViewDisplay.XForLoss;
+                    display = LinkViewDisplay.DuplexUnidirAB;
                 }
-                else if (measurement.MeasurementType == Resource.Loss && measurement.Direction == MeasurementDirection.Upstream)
+                else if (measurement.MeasurementType == Resource.Loss && measurement.Direction == MeasurementDirection.BA)
                 {
-                    display = LinkViewDisplay.YForLoss;
+                    display = LinkViewDisplay.DuplexUnidirBA;
                 }
             }
             else
@@ -165,29 +165,29 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                     {
                         if (otdrMeasurment.DuplexMeasurementDirection == DuplexDirection.MainToRemote)
                         {
-                            display = LinkViewDisplay.DirectionX;
+                            display = LinkViewDisplay.DuplexBidirAB;
                         }
                         else if (otdrMeasurment.DuplexMeasurementDirection == DuplexDirection.RemoteToMain)
                         {
-                            display = LinkViewDisplay.DirectionY;
+                            display = LinkViewDisplay.DuplexBidirBA;
                         }
                         else
                         {
-                            display = LinkViewDisplay.X;
+                            display = LinkViewDisplay.Simplex;
                         }
                     }
                     else
                     {
-                        display = LinkViewDisplay.X;
+                        display = LinkViewDisplay.Simplex;
                     }
                 }
-                else if (measurement.MeasurementType == Resource.Loss && measurement.Direction == MeasurementDirection.Downstream)
+                else if (measurement.MeasurementType == Resource.Loss && measurement.Direction == MeasurementDirection.AB)
                 {
-                    display = LinkViewDisplay.XForLoss;
+                    display = LinkViewDisplay.DuplexUnidirAB;
                 }
-                else if (measurement.MeasurementType == Resource.Loss && measurement.Direction == MeasurementDirection.Upstream)
+                else if (measurement.MeasurementType == Resource.Loss && measurement.Direction == MeasurementDirection.BA)
                 {
-                    display = LinkViewDisplay.YForLoss;
+                    display = LinkViewDisplay.DuplexUnidirBA;
                 }
             }
 
@@ -391,13 +391,13 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
             if (measurement.MeasurementType == "OLTS")
             {
                 if (lossFormula == ValueFormula.E2E)
-                    groupInfo = new RowGroup[] { RowGroup.LossE2E, RowGroup.Length };
+                    groupInfo = new RowGroup[] { RowGroup.LinkLoss, RowGroup.OTDRLength };
                 else
-                    groupInfo = new RowGroup[] { RowGroup.LossBend1300, RowGroup.Length };
+                    groupInfo = new RowGroup[] { RowGroup.LinkLoss, RowGroup.OTDRLength };
             }
             else
             {
-                groupInfo = new RowGroup[] { RowGroup.OpmLossE2E };
+                groupInfo = new RowGroup[] { RowGroup.ManualLoss };
             }
         }
 
@@ -423,13 +423,13 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
             if (measurement.MeasurementType == "OLTS")
             {
                 if (lossFormula == ValueFormula.E2E)
-                    groupInfo = new RowGroup[] { RowGroup.LossE2E, RowGroup.Length };
+                    groupInfo = new RowGroup[] { RowGroup.LinkLoss, RowGroup.OTDRLength };
                 else
-                    groupInfo = new RowGroup[] { RowGroup.LossBend1300, RowGroup.Length };
+                    groupInfo = new RowGroup[] { RowGroup.LinkLoss, RowGroup.OTDRLength };
             }
             else
             {
-                groupInfo = new RowGroup[] { RowGroup.OpmLossE2E };
+                groupInfo = new RowGroup[] { RowGroup.ManualLoss };
             }
         }
 
@@ -500,20 +500,20 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
             // Here the fiber used for the loss formula is chosen by Direction (upstream reads
             // fiber 2), not by duplex direction. For a pair, the first entry decides the formula
             // for both fibers.
-            FiberResults fiber = measurements[0].Direction == MeasurementDirection.Upstream ? measureResultsMain.Fiber2Results : measureResultsMain.Fiber1Results;
+            FiberResults fiber = measurements[0].Direction == MeasurementDirection.BA ? measureResultsMain.Fiber2Results : measureResultsMain.Fiber1Results;
 
             ValueFormula lossFormula = fiber.LossFormula;
             RowGroup[] groupInfo;
             if (measurements[0].MeasurementType == "OLTS")
             {
                 if (lossFormula == ValueFormula.E2E)
-                    groupInfo = new RowGroup[] { RowGroup.LossE2E, RowGroup.Length };
+                    groupInfo = new RowGroup[] { RowGroup.LinkLoss, RowGroup.OTDRLength };
                 else
-                    groupInfo = new RowGroup[] { RowGroup.LossBend1300, RowGroup.Length };
+                    groupInfo = new RowGroup[] { RowGroup.LinkLoss, RowGroup.OTDRLength };
             }
             else
             {
-                groupInfo = new RowGroup[] { RowGroup.OpmLossE2E };
+                groupInfo = new RowGroup[] { RowGroup.ManualLoss };
             }
 
             // Pairs always show both fibers, so both fiber results must be present.
@@ -544,7 +544,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 {
                     // A single loss entry maps upstream to fiber 2 and any other direction to
                     // fiber 1.
-                    if (measurements[0].Direction == MeasurementDirection.Upstream)
+                    if (measurements[0].Direction == MeasurementDirection.BA)
                     {
                         FiberResults filteredResults2 = measureResultsMain.Fiber2Results.FilterByGroups(groupInfo);
                         lv.Results2 = filteredResults2;

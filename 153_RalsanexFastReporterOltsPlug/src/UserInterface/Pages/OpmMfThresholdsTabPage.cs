@@ -26,6 +26,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
     using ApplicationResource = Ralsanex.FastReporter.Olts.Properties.Resource;
     using ComThresholdSet = Com.Dorlerex.Models.Opm.ThresholdSet;
     using Com.Dorlerex.Models.Core;
+    using StandardInfo = Ralsanex.FastReporter.Common.UI.Controls.StandardInfo;
 
     internal sealed partial class OpmMfThresholdsTabPage : TabPage, ITabPage
     {
@@ -1416,12 +1417,12 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                          measurement.MeasurementReaderObject as OpticalMeasurement).Select(opticalMeasurement =>
                          (opticalMeasurement?.Measurement as PdfResult)?.OpmResultData).Where(opmResultData =>
                          opmResultData != null).Where(opmResultData =>
-                         !opmResultData.Measurements[0].Reference.Method.Equals(ReferenceMethod.ExtendedExpOneFiber) &&
-                         !opmResultData.Measurements[0].Reference.Method.Equals(ReferenceMethod.SingleMeterOneFiber) &&
-                         !opmResultData.Measurements[0].Reference.Method.Equals(ReferenceMethod.ExtendedOneFiber)))
+                         !opmResultData.Measurements[0].Reference.Method.Equals(ReferenceMethod.OneCord) &&
+                         !opmResultData.Measurements[0].Reference.Method.Equals(ReferenceMethod.OneCord) &&
+                         !opmResultData.Measurements[0].Reference.Method.Equals(ReferenceMethod.OneCord)))
             {
                 if (opmResultData.Measurements[0].Reference.Method
-                    .Equals(ReferenceMethod.ExpJumpersOnlyReference))
+                    .Equals(ReferenceMethod.ThreeCord))
                 {
                     // Both the first-connector and last-connector rows must be present before
                     // either one is disabled.
@@ -1441,7 +1442,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 }
 
                 if (opmResultData.Measurements[0].Reference.Method
-                    .Equals(ReferenceMethod.SingleJumperReference))
+                    .Equals(ReferenceMethod.TwoCord))
                 {
                     if (thresholdGridWavelengthIndependent.ThresholdItems.Any(a =>
                             a.Name.Equals(Resource.Connector_Last)))
@@ -1466,7 +1467,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                                                     opticalMeasurement?.Measurement as OpmResult))
             {
                 FiberType? fiberType = OpmLossThresholdInformation.GetFiberType(opticalResult);
-                if (fiberType != null && (fiberType == FiberType.SM_Jumper
+                if (fiberType != null && (fiberType == FiberType.SM
                                           || fiberType == FiberType.SM))
                 {
                     sMMSingleThreshold = true;

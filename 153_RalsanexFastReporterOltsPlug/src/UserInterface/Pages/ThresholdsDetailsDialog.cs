@@ -139,11 +139,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                         fiberTypes |= threshold.FiberTypes;
                     }
                 }
-                if (threshold != null && threshold.Kind == ValueKind.MaxLinkLoss)
+                if (threshold != null && threshold.Kind == ValueKind.LinkLoss)
                 {
                     fixedApplied = true;
                 }
-                if (threshold.Kind == ValueKind.FiberAttenuation)
+                if (threshold.Kind == ValueKind.Attenuation)
                 {
                     dynamicApplied = true;
                 }
@@ -286,7 +286,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                     //1. Maximum link loss
                     List<ThresholdValue> foundElementsMaxLLByWavelength =
                         waveLengthDependentThresholds.Where(threshold =>
-                                                                threshold.Kind == ValueKind.MaxLinkLoss &&
+                                                                threshold.Kind == ValueKind.LinkLoss &&
                                                                 ((threshold.Wavelength.Value * Math.Pow(10, 9)) + " nm") ==
                                                                 strWavelength).ToList();
                     if (foundElementsMaxLLByWavelength.Count > 0)
@@ -324,7 +324,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                     //3. Fiber attenuation
                     List<ThresholdValue> foundElementsFiberAttByWavelength =
                         waveLengthDependentThresholds.Where(threshold =>
-                                                                threshold.Kind == ValueKind.FiberAttenuation &&
+                                                                threshold.Kind == ValueKind.Attenuation &&
                                                                 ((threshold.Wavelength.Value * Math.Pow(10, 9)) + " nm") ==
                                                                 strWavelength).ToList();
                     if (foundElementsFiberAttByWavelength.Count > 0)
@@ -342,7 +342,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 //4.Maximum link length
                 List<ThresholdValue> foundElementsMaxLLBySpan =
                         waveLengthInDependentThresholds.Where(threshold =>
-                                                            threshold.Kind == ValueKind.MaxLength).ToList();
+                                                            threshold.Kind == ValueKind.LinkLength).ToList();
                 if (foundElementsMaxLLBySpan.Count > 0)
                 {
                     AddLinkLengthThresholdItem(foundElementsMaxLLBySpan[0].Fail,
@@ -356,7 +356,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                 //5. Minimum link ORL
                 List<ThresholdValue> foundElementsMinLinkORLBySpan =
                         waveLengthInDependentThresholds.Where(threshold =>
-                                                            threshold.Kind == ValueKind.MinLinkOrl).ToList();
+                                                            threshold.Kind == ValueKind.LinkOrl).ToList();
                 if (foundElementsMinLinkORLBySpan.Count > 0)
                 {
                     AddLinkOrlThresholdItem(foundElementsMinLinkORLBySpan[0].Fail, foundElementsMinLinkORLBySpan[0].IsEnabled);
@@ -499,7 +499,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         {
             double maxLinkLengthValue = displayValue;
 
-            PMFormatter pmFormatter = PMFormatter.CurrentFormatter;
+            OltsFormatter pmFormatter = OltsFormatter.CurrentFormatter;
 
             double maxValue = Convert.ToDouble(pmFormatter.FormatDistance(10000,false));
             // The digit count is taken from the raw value, before formatting, and this also

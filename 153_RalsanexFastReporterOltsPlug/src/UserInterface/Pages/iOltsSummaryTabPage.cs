@@ -128,7 +128,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
             this.grdLinkDefinition.GroupNumberFieldsTogether = false;
             this.grdLinkDefinition.Name = "grdLinkDefinition";
             this.grdLinkDefinition.OutOfRangeMessage = "";
-            this.grdLinkDefinition.PassColorStyle = ColorStyle.None;
+            this.grdLinkDefinition.PassColorStyle = ColorStyle.Normal;
             this.grdLinkDefinition.PrefixForValidationMessage = "";
             this.grdLinkDefinition.ShowNotAllowedMessage = true;
             this.grdLinkDefinition.FieldEdited += new UpdatedFieldsEventHandler(this.grdLinkDefinition_FieldEdited);
@@ -141,7 +141,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
             this.grdTestSettings.GroupNumberFieldsTogether = false;
             this.grdTestSettings.Name = "grdTestSettings";
             this.grdTestSettings.OutOfRangeMessage = "";
-            this.grdTestSettings.PassColorStyle = ColorStyle.None;
+            this.grdTestSettings.PassColorStyle = ColorStyle.Normal;
             this.grdTestSettings.PrefixForValidationMessage = "";
             this.grdTestSettings.ShowNotAllowedMessage = true;
             this.grdTestSettings.FieldEdited += new UpdatedFieldsEventHandler(this.GrdTestSettings_FieldEdited);
@@ -154,7 +154,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
             this.grdTestParameter.GroupNumberFieldsTogether = false;
             this.grdTestParameter.Name = "grdTestParameter";
             this.grdTestParameter.OutOfRangeMessage = "";
-            this.grdTestParameter.PassColorStyle = ColorStyle.None;
+            this.grdTestParameter.PassColorStyle = ColorStyle.Normal;
             this.grdTestParameter.PrefixForValidationMessage = "";
             this.grdTestParameter.ShowNotAllowedMessage = true;
             // 
@@ -300,7 +300,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
         private static bool makeReadOnlyIfLiteReporter()
         {
             bool rtnVal = true;
-            if (ServiceRepository.FeatureController.Mode == PreferencesMode.FastReporterLite && ((IMeasurementSelectionService)ServiceRepository.MeasurementWindowService).SelectedMeasurements.Count > 1)
+            if (ServiceRepository.FeatureController.Mode == ProductManagement.FeatureController.ModeType.Lite && ((IMeasurementSelectionService)ServiceRepository.MeasurementWindowService).SelectedMeasurements.Count > 1)
             {
                 rtnVal = false;
             }

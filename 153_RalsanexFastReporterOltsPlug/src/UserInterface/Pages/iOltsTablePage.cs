@@ -562,7 +562,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
             if (this.grdOltsResultTable.Cols.Contains(OltsResultsColumnsName.WaveLength) &&
                     !String.IsNullOrEmpty(this.grdOltsResultTable[e.Row, OltsResultsColumnsName.WaveLength].ToString()))
             {
-                Verdict verdict = Verdict.NotSet;
+                Verdict verdict = Verdict.Unknown;
                 // Code 3 stands for no status and leaves the verdict NotSet. Only 0 means fail and
                 // only 1 means pass.
                 int iResult = 3;
@@ -786,11 +786,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                             // every other value, including a missing column, uses the first fiber.
                             if (strDirectionTest == "R->M")
                             {
-                                fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.Average);
+                                fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.AvgLinkLoss);
                             }
                             else
                             {
-                                fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.Average);
+                                fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.AvgLinkLoss);
                             }
 
                             bubbleBitmap = BubbleCreation.FillThresholdsInfo(fiberResultRow.ABMeterInfo,
@@ -806,11 +806,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                             FiberResultRow fiberResultRow = null;
                             if (strDirectionTest == "R->M")
                             {
-                                fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.Worst);
+                                fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.WorstLinkLoss);
                             }
                             else
                             {
-                                fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.Worst);
+                                fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.WorstLinkLoss);
                             }
 
                             bubbleBitmap = BubbleCreation.FillThresholdsInfo(fiberResultRow.ABMeterInfo,
@@ -823,11 +823,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                         FiberResultRow fiberResultRow;
                         if (strDirectionTest == "R->M")
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.Point);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.UnidirLinkLoss);
                         }
                         else
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.Point);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.UnidirLinkLoss);
                         }
 
                         bubbleBitmap = BubbleCreation.FillThresholdsInfo(fiberResultRow.ABMeterInfo,
@@ -840,11 +840,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
                         if (strDirectionTest == "R->M")
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.Point);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.UnidirLinkLoss);
                         }
                         else
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.Point);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.UnidirLinkLoss);
                         }
 
                         // The B-to-A columns (loss, ORL B) read the BA meter info of the same
@@ -859,11 +859,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
                         if (strDirectionTest == "R->M")
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.Point);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.UnidirLinkLoss);
                         }
                         else
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.Point);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.UnidirLinkLoss);
                         }
 
                         bubbleBitmap = BubbleCreation.FillThresholdsInfo(fiberResultRow.ABMeterInfo,
@@ -880,7 +880,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                         // whatever the test direction.
                         if (!(Double.IsNaN(dRefAToB)) && !(Double.IsInfinity(dRefAToB)))
                         {
-                            bubbleBitmap = BubbleCreation.FillThresholdsInfo(OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.ReferenceResult).ABMeterInfo,
+                            bubbleBitmap = BubbleCreation.FillThresholdsInfo(OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.Reference).ABMeterInfo,
                                 ServiceRepository.HaViewControllerService.MainForm,
                                 false, true);
                         }
@@ -891,7 +891,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
                         if (!(Double.IsNaN(dRefBToA)) && !(Double.IsInfinity(dRefBToA)))
                         {
-                            bubbleBitmap = BubbleCreation.FillThresholdsInfo(OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.ReferenceResult).BAMeterInfo,
+                            bubbleBitmap = BubbleCreation.FillThresholdsInfo(OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.Reference).BAMeterInfo,
                                 ServiceRepository.HaViewControllerService.MainForm,
                                 false, true);
                         }
@@ -901,11 +901,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                         FiberResultRow fiberResultRow = null;
                         if (strDirectionTest == "R->M")
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.ReferenceResult);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.Reference);
                         }
                         else
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.ReferenceResult);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.Reference);
                         }
 
                         bubbleBitmap = BubbleCreation.FillThresholdsInfo(fiberResultRow.ABMeterInfo,
@@ -916,13 +916,13 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                     {
                         // Test cord A-to-B always reads the first fiber and B-to-A always the
                         // second, without the direction check used for the other columns.
-                        bubbleBitmap = BubbleCreation.FillThresholdsInfo(OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.TcResult).ABMeterInfo,
+                        bubbleBitmap = BubbleCreation.FillThresholdsInfo(OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.TcVerif).ABMeterInfo,
                             ServiceRepository.HaViewControllerService.MainForm,
                             false, true);
                     }
                     else if (strCurrentRowColumn == OltsResultsColumnsName.TcVerificationBToA)
                     {
-                        bubbleBitmap = BubbleCreation.FillThresholdsInfo(OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.TcResult).BAMeterInfo,
+                        bubbleBitmap = BubbleCreation.FillThresholdsInfo(OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.TcVerif).BAMeterInfo,
                             ServiceRepository.HaViewControllerService.MainForm,
                             false, true);
                     }
@@ -931,11 +931,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                         FiberResultRow fiberResultRow = null;
                         if (strDirectionTest == "R->M")
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.TcResult);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.TcVerif);
                         }
                         else
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.TcResult);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.TcVerif);
                         }
                         bubbleBitmap = BubbleCreation.FillThresholdsInfo(fiberResultRow.ABMeterInfo,
                             ServiceRepository.HaViewControllerService.MainForm,
@@ -954,11 +954,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
                         FiberResultRow fiberResultRow;
                         if (strDirectionTest == "R->M")
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.Orl);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.LinkORL);
                         }
                         else
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.Orl);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.LinkORL);
                         }
 
                         // The two flags passed with each pop-up differ by column: loss columns
@@ -974,11 +974,11 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
                         if (strDirectionTest == "R->M")
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.Orl);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber2Results, nWaveLength, RowGroup.LinkORL);
                         }
                         else
                         {
-                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.Orl);
+                            fiberResultRow = OltsFileProcessing.GetFiberResultRow(oltsMeasureResults.Fiber1Results, nWaveLength, RowGroup.LinkORL);
                         }
 
                         bubbleBitmap = BubbleCreation.FillThresholdsInfo(fiberResultRow.BAMeterInfo,

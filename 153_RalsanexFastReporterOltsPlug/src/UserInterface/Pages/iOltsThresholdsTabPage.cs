@@ -25,6 +25,8 @@ using Ralsanex.FastReporter.ProductManagement;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Oltsx;
 using Ralsanex.Oltsx.Thresholds;
+using StandardInfo = Ralsanex.FastReporter.Common.UI.Controls.StandardInfo;
+using Wavelength = Ralsanex.Oltsx.Wavelength;
 
 
 #endregion
@@ -114,7 +116,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 		{
 			// In trial mode with several measurements selected, both grids are locked. Otherwise
 			// editing of the wavelength-dependent grid depends on batch processing support.
-			if (ServiceRepository.FeatureController.Mode == Mode.Trial && ServiceRepository.MeasurementWindowService.SelectedMeasurements.Count > 1)
+			if (ServiceRepository.FeatureController.Mode == ProductManagement.FeatureController.Trial && ServiceRepository.MeasurementWindowService.SelectedMeasurements.Count > 1)
 			{
 				thresholdGridWavelengthDependent.AllowEdit = false;
 				thresholdGridWavelengthIndependent.AllowEdit = false;
@@ -990,7 +992,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 				}
 				switch (e.FieldChanged)
 				{
-					case ThresholdItemFieldChanged.KeyDown:
+					case ThresholdItemFieldChanged.All:
 						thresholds.FailValue.Value = threshold.FailValue.Value;
 						thresholds.IsApply.Value = threshold.IsApply.Value;
 						break;
@@ -1119,27 +1121,27 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
 			if (threshold.Name == Resource.MaximumLinkLength)
 			{
-				PMFormatter pmFormatter = PMFormatter.CurrentFormatter;
+				OltsFormatter pmFormatter = OltsFormatter.CurrentFormatter;
 				pmFormatter.AutoFormatDistance = true;
 				pmFormatter.DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
 				// The length is converted from the user's distance unit before it is stored. The
 				// formatter is set to that same unit first so that values shown afterwards use it
 				// too.
 				double fValue = Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(threshold.FailValue.Value), (int)ServiceRepository.ApplicationSetting.DistanceUnit, 10000);
-				GetThresholdForAnyWavelength(measurement, testConfig, isApply, thresholds, fValue, ValueKind.MaximumLength);
+				GetThresholdForAnyWavelength(measurement, testConfig, isApply, thresholds, fValue, ValueKind.LinkLength);
 			}
 			else if (threshold.Name == Resource.MaximumLinkLoss)
 			{
 				if (threshold.WaveLength != null)
 				{
-					GetThresholdForSpecificWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.MaximumLinkLoss, threshold.WaveLength.Value);
+					GetThresholdForSpecificWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.LinkLoss, threshold.WaveLength.Value);
 				}
 			}
 			else if (threshold.Name == Resource.MinimumLinkLoss)
 			{
 				if (threshold.WaveLength != null)
 				{
-					GetThresholdForSpecificWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.MinimumLinkLoss, threshold.WaveLength.Value);
+					GetThresholdForSpecificWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.MinLinkLoss, threshold.WaveLength.Value);
 				}
 			}
 			else if (threshold.Name == Resource.FiberAttenuation)
@@ -1152,28 +1154,28 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
 				if (threshold.WaveLength != null)
 				{
-					GetThresholdForSpecificWavelength(measurement, testConfig, isApply, thresholds, attenuationValue, ValueKind.AttenuationCoefficient, threshold.WaveLength.Value);
+					GetThresholdForSpecificWavelength(measurement, testConfig, isApply, thresholds, attenuationValue, ValueKind.Attenuation, threshold.WaveLength.Value);
 				}
 			}
 			else if (threshold.Name == Resource.SpliceLoss)
 			{
-				GetThresholdForAnyWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.MaximumSpliceLoss);
+				GetThresholdForAnyWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.SpliceLoss);
 			}
 			else if (threshold.Name == Resource.ConnectorLoss)
 			{
-				GetThresholdForAnyWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.MaximumConnectorLoss);
+				GetThresholdForAnyWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.ConnectorLoss);
 			}
 			else if (threshold.Name == Resource.Connector_First)
 			{
-				GetThresholdForAnyWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.HalfMaximumConnectorLoss);
+				GetThresholdForAnyWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.ConnectorLoss);
 			}
 			else if (threshold.Name == Resource.Connector_Last)
 			{
-				GetThresholdForAnyWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.LastHalfMaximumConnectorLoss);
+				GetThresholdForAnyWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.DynamicLastConnectorLoss);
 			}
 			else if (threshold.Name == Resource.MINIMUM_LINK_ORL)
 			{
-				GetThresholdForAnyWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.MinimumORL);
+				GetThresholdForAnyWavelength(measurement, testConfig, isApply, thresholds, failValue, ValueKind.LinkOrl);
 			}
 
 			HashSet<string> validThresholdNames = new HashSet<string> { Resource.MaximumLinkLoss, Resource.MinimumLinkLoss, Resource.ConnectorLoss, Resource.SpliceLoss, Resource.Connector_First, Resource.Connector_Last };
@@ -1289,7 +1291,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 		{
 			// In trial mode with several measurements selected, the change is refused. The page is
 			// reloaded first to undo the checkbox, and then the message is shown.
-			if (ServiceRepository.FeatureController.Mode == Mode.Trial && ServiceRepository.MeasurementWindowService.SelectedMeasurements.Count > 1)
+			if (ServiceRepository.FeatureController.Mode == ProductManagement.FeatureController.Trial && ServiceRepository.MeasurementWindowService.SelectedMeasurements.Count > 1)
 			{
 				var dialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
 				UpdateTabPage(ServiceRepository.MeasurementWindowService.SelectedMeasurements);
@@ -1340,7 +1342,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
 		private void chkDynamic_CheckedChanged(object sender, EventArgs e)
 		{
-			if (ServiceRepository.FeatureController.Mode == Mode.Trial && ServiceRepository.MeasurementWindowService.SelectedMeasurements.Count > 1)
+			if (ServiceRepository.FeatureController.Mode == ProductManagement.FeatureController.Trial && ServiceRepository.MeasurementWindowService.SelectedMeasurements.Count > 1)
 			{
 				var dialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
 				UpdateTabPage(ServiceRepository.MeasurementWindowService.SelectedMeasurements);
@@ -1385,7 +1387,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 
 		private void chk_Custom_CheckedChanged(object sender, EventArgs e)
 		{
-			if (ServiceRepository.FeatureController.Mode == Mode.Trial && ServiceRepository.MeasurementWindowService.SelectedMeasurements.Count > 1)
+			if (ServiceRepository.FeatureController.Mode == ProductManagement.FeatureController.Trial && ServiceRepository.MeasurementWindowService.SelectedMeasurements.Count > 1)
 			{
 				var dialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
 				UpdateTabPage(ServiceRepository.MeasurementWindowService.SelectedMeasurements);
@@ -1432,7 +1434,7 @@ namespace Ralsanex.FastReporter.OltsPlug.UserInterface.Pages
 			List<IMeasurement> selectedMeasurements = ServiceRepository.MeasurementWindowService.SelectedMeasurements;
 			// In trial mode with several measurements selected, the polarity change is refused
 			// before anything is written.
-			if (fastReporterHaServices.GetService<FeatureController>().Mode == Mode.Trial && ServiceRepository.MeasurementWindowService.SelectedMeasurements.Count > 1)
+			if (fastReporterHaServices.GetService<FeatureController>().Mode == ProductManagement.FeatureController.Trial && ServiceRepository.MeasurementWindowService.SelectedMeasurements.Count > 1)
 			{
 				var dialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
 				dialog.ShowMessage();

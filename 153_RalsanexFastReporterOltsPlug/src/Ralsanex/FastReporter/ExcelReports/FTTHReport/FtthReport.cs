@@ -10,7 +10,7 @@ using Ralsanex.FastReporter.OltsPlug;
 using Ralsanex.FastReporter.OltsPlug.Classes;
 using Ralsanex.FastReporter.OltsPlug.Classes.ExcelExport;
 using Ralsanex.FastReporter.OltsPlug.Properties;
-using Ralsanex.FastReporter.OltsPlug.ServiceRepository;
+using static Ralsanex.FastReporter.OltsPlug.ServiceRepository;
 
 namespace Ralsanex.FastReporter.ExcelReports.FTTHReport
 {
@@ -409,7 +409,7 @@ namespace Ralsanex.FastReporter.ExcelReports.FTTHReport
             double thresholdValue = Double.NaN;
             foreach (ThresholdItem thresholdItem in oltsMeasurement.MeasurementThresholds)
             {
-                if (thresholdItem.WaveLength == wavelength && thresholdItem.Name == Resource.Loss && (bool)thresholdItem.IsApply)
+                if (thresholdItem.WaveLength == wavelength && thresholdItem.Name == Resource.Loss && (bool)thresholdItem.IsApply.Value)
                 {
                     double.TryParse(thresholdItem.FailValue.DisplayValue, out thresholdValue);
                     break;
@@ -426,7 +426,7 @@ namespace Ralsanex.FastReporter.ExcelReports.FTTHReport
             double thresholdValue = Double.NaN;
             foreach (ThresholdItem thresholdItem in oltsMeasurement.MeasurementThresholds)
             {
-                if (thresholdItem.WaveLength == wavelength && thresholdItem.Name == Resource.ORL && (bool)thresholdItem.IsApply)
+                if (thresholdItem.WaveLength == wavelength && thresholdItem.Name == Resource.ORL && (bool)thresholdItem.IsApply.Value)
                 {
                     double.TryParse(thresholdItem.FailValue.DisplayValue, out thresholdValue);
                     break;

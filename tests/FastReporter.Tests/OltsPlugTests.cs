@@ -1,0 +1,108 @@
+using System.Collections.Generic;
+using System.Linq;
+using Com.Dorlerex.Models.Core;
+using Com.Dorlerex.Models.Opm;
+using Ralsanex.FastReporter.Olts.OPM;
+using Xunit;
+
+namespace FastReporter.Tests
+{
+    /// <summary>
+    /// The multi-fiber OPM loss rules of the OLTS plug-in (153) on 173's OpmFileProcessing: the worst fiber of each
+    /// wavelength that the measurement window, the one-way results table and the network application verdicts show,
+    /// and the pairing of both directions of a bidirectional measurement.
+    /// </summary>
+    public class OltsPlugTests
+    {
+        private static OpmMeasurement Fiber(string wavelength, double? loss, Verdict status = Verdict.Pass)
+        {
+            return new OpmMeasurement
+            {
+                Wavelength = new Wavelength { Formatted = new FormattedWavelength { Length = wavelength } },
+                Readings = new[] { new Reading { Kind = ReadingKind.Live, Value = loss, Status = status } },
+            };
+        }
+
+        private static OpticalMeasurement Result(params OpmMeasurement[] fibers)
+        {
+            return new OpticalMeasurement { Measurement = new OpmResult { OpmResultData = new OpmResultData { Measurements = fibers } } };
+        }
+
+        [Fact]
+        public void TheWorstFiberOfEachWavelengthIsTheOneWithTheHighestLoss()
+        {
+            var fibers = new[] { Fiber("1310 nm", 0.4), Fiber("1550 nm", 0.9), Fiber("1310 nm", 1.7), Fiber("1310 nm", null), Fiber("1550 nm", 0.2), Fiber("1625 nm", null) };
+
+            OpmFileProcessing.GetHighLowDictionary(Result(fibers), out OpmResult result, out List<KeyValuePair<string, OpmMeasurement>> worst);
+
+            Assert.Same(fibers, result.OpmResultData.Measurements);
+            Assert.Equal(new[] { "1310 nm", "1550 nm", "1625 nm" }, worst.Select(p => p.Key));
+            Assert.Same(fibers[2], worst[0].Value);
+            Assert.Same(fibers[1], worst[1].Value);
+            // A wavelength whose fibers have no loss still gets a row, from its first fiber.
+            Assert.Same(fibers[5], worst[2].Value);
+        }
+
+        [Fact]
+        public void BothDirectionsOfAFiberAreAveragedAndTheWorseVerdictKept()
+        {
+            var ab = (OpmResult)Result(Fiber("1310 nm", 0.6), Fiber("1310 nm", 1.0, Verdict.Fail)).Measurement;
+            var ba = (OpmResult)Result(Fiber("1310 nm", 0.4, Verdict.Warning), Fiber("1310 nm", 0.8)).Measurement;
+
+            var details = OpmFileProcessing.GetBidirDetailsList(ab, ba, null);
+
+            Assert.Equal(2, details.Count);
+            Assert.Equal(0.5, details[0].AverageLoss, 9);
+            Assert.Equal(Verdict.Warning, details[0].AverageLossStatus);
+            Assert.Equal(0.9, details[1].AverageLoss, 9);
+            Assert.Equal(Verdict.Fail, details[1].AverageLossStatus);
+
+            var storeAB = new Dictionary<string, Ralsanex.FastReporter.Olts.OpmBidirResultTableDetails>();
+            var storeBA = new Dictionary<string, Ralsanex.FastReporter.Olts.OpmBidirResultTableDetails>();
+            foreach (var item in details)
+            {
+                OpmFileProcessing.MpoTableBidirDictionary(item, ref storeBA, ref storeAB);
+            }
+            var cable = OpmFileProcessing.MpoBidirTable(new OpticalMeasurement { Measurement = ab }, storeAB, storeBA)["1310 nm"];
+            Assert.Equal(1.0, cable.MeasurementAB.Readings[0].Value);
+            Assert.Equal(0.8, cable.MeasurementBA.Readings[0].Value);
+            Assert.Equal(0.9, cable.AverageLoss, 9);
+        }
+
+        [Fact]
+        public void TheOltsSettingsOfAProjectAreSavedAndReadBack()
+        {
+            var properties = Ralsanex.FastReporter.OltsPlug.OltsProperties.CreateInstance();
+            var maxLoss = new Ralsanex.FastReporter.ContractLayer.ThresholdItem("Max loss", "Custom",
+                new Ralsanex.FastReporter.ContractLayer.Field("IsApply", true, true),
+                new Ralsanex.FastReporter.ContractLayer.RangeField("Max loss", 2.5, "dB", 3, 0, 2.5, 2.5), null, 1310);
+            properties.UseApplicationThreshold = true;
+            properties.ThresholdIdentifier = "Custom";
+            properties.ReferenceUnit = "dBm";
+            properties.ThresholdsList = new Dictionary<double, Ralsanex.FastReporter.ContractLayer.ThresholdItemCollection>
+            {
+                { 1310, new Ralsanex.FastReporter.ContractLayer.ThresholdItemCollection { maxLoss } },
+            };
+            var project = properties.GetOltsProperties();
+            var defaults = properties.FactorydefaultProjectSettings;
+
+            properties.UseApplicationThreshold = false;
+            properties.ReferenceUnit = string.Empty;
+            properties.InitOltsSettings(project, defaults);
+
+            Assert.True(properties.UseApplicationThreshold);
+            Assert.Equal("Custom", properties.ThresholdIdentifier);
+            Assert.Equal("dBm", properties.ReferenceUnit);
+            var item = Assert.Single(properties.ThresholdsList[1310]);
+            Assert.Equal("Max loss", item.Name);
+            Assert.Equal(1310, item.WaveLength);
+            Assert.Equal(true, item.IsApply.Value);
+            Assert.Equal(2.5, System.Convert.ToDouble(item.FailValue.Value));
+
+            // A project without OLTS settings takes those of the default project.
+            properties.InitOltsSettings(new System.Xml.XmlDocument(), defaults);
+            Assert.False(properties.UseApplicationThreshold);
+            Assert.Empty(properties.ThresholdsList);
+        }
+    }
+}
