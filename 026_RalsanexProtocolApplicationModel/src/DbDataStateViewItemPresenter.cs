@@ -73,10 +73,10 @@ namespace Ralsanex.Protocol.Application.ModelServices
                 case DataState.Pending:
                     OnSetupForPendingState();
                     break;
-                case DataState.Readable:
+                case DataState.Readonly:
                     OnSetupForReadOnlyState(dbDataState);
                     break;
-                case DataState.Writable:
+                case DataState.Editable:
                     OnSetupForEditableState(dbDataState);
                     break;
                 default:
@@ -184,7 +184,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         /// </summary>
         protected virtual void OnSetupForReadOnlyState(IDbDataState dbDataState)
         {
-            SetupState(DataState.Readable);
+            SetupState(DataState.Readonly);
         }
         /// <summary>
         /// Called to setup the state of the View Item(s) to Editable.  Inheriting Presenters can implement
@@ -194,7 +194,7 @@ namespace Ralsanex.Protocol.Application.ModelServices
         /// </summary>
         protected virtual void OnSetupForEditableState(IDbDataState dbDataState)
         {
-            SetupState(DataState.Writable);
+            SetupState(DataState.Editable);
         }
     }
 

@@ -120,8 +120,8 @@ namespace Ralsanex.Protocol.Client.DsnPdh
         {
             // The idle binary-format flags are set directly through the processor setters, so they
             // are readable from the start and not tied to any subscription.
-            Model.Ds0IdleBinaryFormat.State = DataState.Readable;
-            Model.E0IdleBinaryFormat.State = DataState.Readable;
+            Model.Ds0IdleBinaryFormat.State = DataState.Readonly;
+            Model.E0IdleBinaryFormat.State = DataState.Readonly;
             Model.ChannelUsage.State = DataState.Connecting;
             Model.State = ObjectState.Readable;
         }

@@ -1161,7 +1161,7 @@ namespace Ralsanex.Protocol.Instrument.TTSonetSdhDsnPdhBert
         {
             m_notificationObject.Topology = TestTopology.Value;
 
-            if (m_testApplicationType == TestApplicationType.SonetSdhBert)
+            if (m_testApplicationType == TestApplicationType.SonetSdhDsnPdhBert)
             {
                 // BothTxRx is kept when both halves, or neither half, carry SONET/SDH. Only a
                 // one-sided presence narrows it.

@@ -150,8 +150,9 @@ namespace Ralsanex.Protocol.Application.Framework
 
             // set workspace title
             SaveAndLoadForm.TitleBarText.Text = LanguageResources.SaveAndLoad;
-            // Fixed size of the save/load dialog's workspace area, in pixels.
-            SaveAndLoadForm.WorkspaceViewSize = new Size(613, 374);
+            // Fixed size of the save/load dialog's workspace area, in pixels: its pages (616 wide) beside the tab
+            // workspace's 120-pixel tab bar.
+            SaveAndLoadForm.WorkspaceViewSize = new Size(733, 374);
             SaveAndLoadForm.WorkspaceRoot.WorkspaceRegistration.Add(m_saveAndLoadTabWorkspaceBuilder,
                                                                     ViewBuildingServices.CreateViewInfo());
             // The last argument of CreateTabViewInfo sets the tab position: 1 for Save/Load and 2

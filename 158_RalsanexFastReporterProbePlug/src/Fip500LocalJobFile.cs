@@ -83,7 +83,7 @@ namespace Ralsanex.FastReporter.ProbePlug
         private void SetFileStatus(Verdict currentState)
         {
             //if undefined (Default - not tested fiber), set the current state.
-            if (Status == Verdict.Undefined)
+            if (Status == Verdict.Undetermined)
             {
                 // The first defined verdict replaces the untested default. An Undefined input
                 // leaves it Undefined.
@@ -91,7 +91,7 @@ namespace Ralsanex.FastReporter.ProbePlug
             }
                 //if the Status was pass previously and the current state is defined, take the current state.
             else if (Status == Verdict.Pass &&
-                     currentState != Verdict.Undefined)
+                     currentState != Verdict.Undetermined)
             {
                 // Any state other than Undefined or Pass (such as Fail) is never overwritten, so a
                 // failure sticks. For example, Pass, Fail, Pass gives Fail.
@@ -110,7 +110,7 @@ namespace Ralsanex.FastReporter.ProbePlug
         public override void SetFileStatus()
         {
             //Set the status to undefined
-            Status = Verdict.Undefined;
+            Status = Verdict.Undetermined;
 
             foreach (IMeasurement measurement in Measurements)
             {

@@ -88,7 +88,7 @@ namespace Ralsanex.FastReporter.ProbePlug
         {
             switch (interfaceType)
             {
-                case InterfaceType.Undefined:
+                case InterfaceType.Unknown:
                     return CommonResources.Unknown;
                 case InterfaceType.Connector:
                     return GetConnectorInterfaceTypeText(claddingSize);
@@ -115,9 +115,9 @@ namespace Ralsanex.FastReporter.ProbePlug
         {
             switch (keyOrientation)
             {
-                case KeyOrientation.Up:
+                case KeyOrientation.KeyUp:
                     return CommonResources.KeyUp;
-                case KeyOrientation.Down:
+                case KeyOrientation.KeyDown:
                     return CommonResources.KeyDown;
                 case KeyOrientation.None:
                     return CommonResources.None;
@@ -156,15 +156,15 @@ namespace Ralsanex.FastReporter.ProbePlug
             {
                 case FiberType.SM:
                     return Resources.fiberTypeSMText;
-                case FiberType.NSOF:
+                case FiberType.OS1:
                     return Resources.OS1_SingleModeFip500;
-                case FiberType.OSOF:
+                case FiberType.OS2:
                     return Resources.OS2_SingleModeFip500;
                 case FiberType.MM:
                     return Resources.MultiModeFip500;
-                case FiberType.MM50:
+                case FiberType.MM_50:
                     return Resources.MM50_MultiModeFip500;
-                case FiberType.MM62_5:
+                case FiberType.MM_62_5:
                     return Resources.MM62_5_MultiModeFip500;
                 default:
                     return fiberType.ToString();
@@ -181,7 +181,7 @@ namespace Ralsanex.FastReporter.ProbePlug
                     return Resources.polishingTypePCText;
                 case Polishing.UPC:
                     return Resources.polishingTypeUPCText;
-                case Polishing.Undefined:
+                case Polishing.NotDefined:
                     return Resources.Not_Defined;
                 default:
                     return polishing.ToString();
@@ -198,7 +198,7 @@ namespace Ralsanex.FastReporter.ProbePlug
                     return Resources.DuplexConnectorFip500;
                 case ConnectorType.Multifiber:
                     return Resources.MultifiberConnectorFip500;
-                case ConnectorType.Undefined:
+                case ConnectorType.NotDefined:
                     return Resources.Not_Defined;
                 default:
                     return connectorType.ToString();

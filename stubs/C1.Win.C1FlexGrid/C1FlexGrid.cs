@@ -519,7 +519,7 @@ namespace C1.Win.C1FlexGrid
             finally { syncing = false; }
             if (show && row1 >= 0) ShowCell(row1, Math.Max(col1, 0));
             if (cursorMoved) { AfterRowColChange?.Invoke(this, args); RowColChange?.Invoke(this, EventArgs.Empty); }
-            SelChange?.Invoke(this, EventArgs.Empty);
+            OnSelChange(EventArgs.Empty);
             AfterSelChange?.Invoke(this, args);
         }
         /// <summary>Puts the view's current cell and selected cells on the grid's (once the view has a window: a
@@ -570,7 +570,7 @@ namespace C1.Win.C1FlexGrid
                 var old = Selection;
                 row = view.CurrentCell.RowIndex; col = view.CurrentCell.ColumnIndex;
                 rowSel = row == minR ? maxR : minR; colSel = col == minC ? maxC : minC;
-                SelChange?.Invoke(this, EventArgs.Empty);
+                OnSelChange(EventArgs.Empty);
                 AfterSelChange?.Invoke(this, new RangeEventArgs(old, Selection));
             }
         }
@@ -900,6 +900,7 @@ namespace C1.Win.C1FlexGrid
 
         /// <summary>Raises OwnerDrawCell; a derived grid may draw here instead.</summary>
         protected virtual void OnOwnerDrawCell(OwnerDrawCellEventArgs e) => OwnerDrawCell?.Invoke(this, e);
+        protected virtual void OnSelChange(EventArgs e) => SelChange?.Invoke(this, e);
 
         /// <summary>Draws a cell's parts: background, border, then image, check box and text per its style.</summary>
         internal void PaintCell(Graphics g, Rectangle bounds, CellStyle style, string text, Image image, CheckEnum check, DrawCellFlags flags)

@@ -36,6 +36,13 @@ namespace DevComponents.DotNetBar
         public bool ContainerControlProcessDialogKey { get; set; }
         public bool DragDropSupport { get; set; }
 
+        // Controls a designer places in the panel itself (job validator tabs of 010, 158) lie above the items' flow.
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control != flow) flow.SendToBack();
+        }
+
         public void BeginUpdate() { layoutSuspended = true; }
         public void EndUpdate() { layoutSuspended = false; RefreshItems(); }
         public void RecalcLayout() => RefreshItems();

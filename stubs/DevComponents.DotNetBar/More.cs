@@ -203,10 +203,15 @@ namespace DevComponents.DotNetBar
         public BaseItem CloseBox { get; } = new BaseItem();
     }
 
-    public partial class SuperTabControl
+    // Designers bracket its initialisation with BeginInit/EndInit (the job validator tabs of 010 and 158).
+    public partial class SuperTabControl : System.ComponentModel.ISupportInitialize
     {
         public ImageList ImageList { get; set; }
         public SuperTabControlPanel SelectedPanel => selected?.AttachedControl as SuperTabControlPanel;
+
+        public void BeginInit() { SuspendLayout(); }
+
+        public void EndInit() { ResumeLayout(); }
     }
 
     public partial class SuperTabControlPanel

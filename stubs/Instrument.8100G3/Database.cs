@@ -3,8 +3,9 @@
 // as a new object of the type the client's database registers under its id. The objects of the framework's test case
 // handler that the instrument itself runs are kept as the framework's own types, written and read with its own
 // formatters: the test injection (start, stop, resets), the test timer (duration, delayed start and stop) and
-// the chronometer, whose running time counts the seconds of the test. A changed object is sent to the client
-// when it is registered for notification.
+// the chronometer, whose running time counts the seconds of the test, and the logger, which records the test's
+// start and stop (its delta holds the records not sent yet). A changed object is sent to the client when it is
+// registered for notification.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -53,9 +54,11 @@ namespace Instrument8100G3
         private readonly DbTestInject m_testInject;
         private readonly DbTestTimerInjection m_timer;
         private readonly DbTestChronometer m_chronometer;
+        private readonly DbTestLoggerCpp m_logger;
+        private readonly DbTestLoggerDeltaCpp m_loggerDelta;
         private readonly Timer m_seconds;
         private IComSerializedDbObjectReceiver m_receiver;
-        private string m_testInjectId, m_timerId, m_chronometerId;
+        private string m_testInjectId, m_timerId, m_chronometerId, m_loggerDeltaId;
         private long m_timerStart;
 
         public Database()
@@ -63,6 +66,8 @@ namespace Instrument8100G3
             m_testInject = (DbTestInject)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "Injection").Object;
             m_timer = (DbTestTimerInjection)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "TestTimerInjection").Object;
             m_chronometer = (DbTestChronometer)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "Statistic").Object;
+            m_logger = (DbTestLoggerCpp)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "Logger").Object;
+            m_loggerDelta = (DbTestLoggerDeltaCpp)TestCaseHandlerObject(TestCaseHandler + NameSeparator + "LoggerDelta").Object;
             m_testInject.RunningStatus.Value = false;
             m_timer.TimerState.Value = DelayedTestActivationTimerState.Neutral;
             m_timer.Duration.Value = TestTimerInjectionPredefinedDuration.UserDefined;
@@ -215,6 +220,7 @@ namespace Instrument8100G3
                     ((DbExpertModeInjection)typed.Object).AnalyzerStatus.Value = BitConverter.ToBoolean(data, 4);
             }
             Notify(commandName);
+            Notify(m_loggerDeltaId);
         }
 
         #endregion
@@ -283,10 +289,13 @@ namespace Instrument8100G3
             m_testInject.RunningStatus.Value = true;
             UpdateOperations();
             ResetChronometer();
+            Log(LoggerEventType.G3TestStarted);
         }
 
         private void StopTest()
         {
+            if (m_testInject.RunningStatus.Value)
+                Log(LoggerEventType.G3TestStopped);
             m_testInject.RunningStatus.Value = false;
             UpdateOperations();
             if (m_timer.TimerState.Value != DelayedTestActivationTimerState.StartTimerStarted)
@@ -299,6 +308,14 @@ namespace Instrument8100G3
             bool running = m_testInject.RunningStatus.Value;
             m_testInject.StartTestOperation.State = running ? DataState.NotAvailable : DataState.Configuration;
             m_testInject.StopTestOperation.State = running ? DataState.Configuration : DataState.NotAvailable;
+        }
+
+        /// <summary>The event, numbered from 1 in the order logged, at this second.</summary>
+        private void Log(LoggerEventType type)
+        {
+            var record = new LogEventContainerCpp { Identifier = (uint)m_logger.CorrelatedRecords.Value.Count + 1, Time = (int)Now, Type = type, G3Type = type };
+            m_logger.CorrelatedRecords.Value.Add(record);
+            m_loggerDelta.DeltaLogRecords.Value.Add(record);
         }
 
         private void ResetChronometer()
@@ -337,6 +354,7 @@ namespace Instrument8100G3
             {
                 Notify(m_testInjectId);
                 Notify(m_timerId);
+                Notify(m_loggerDeltaId);
             }
             Notify(m_chronometerId);
         }
@@ -364,6 +382,7 @@ namespace Instrument8100G3
             if (typed.Object == m_testInject) m_testInjectId = objectID;
             if (typed.Object == m_timer) m_timerId = objectID;
             if (typed.Object == m_chronometer) m_chronometerId = objectID;
+            if (typed.Object == m_loggerDelta) m_loggerDeltaId = objectID;
             return typed;
         }
 
@@ -409,6 +428,8 @@ namespace Instrument8100G3
                 if (typed != null)
                 {
                     bytes = Write(typed, true);
+                    if (typed.Object == m_loggerDelta)
+                        m_loggerDelta.DeltaLogRecords.Value.Clear();
                 }
                 else
                 {

@@ -1,15 +1,21 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Text;
 using Ralsanex.Fip.Models;
 using Ralsanex.Kernos.Optical;
+using Ralsanex.Mxp.Module.Common;
+using Ralsanex.Mxp.Module.Fip;
+using Ralsanex.Report.FoNet;
 using Ralsanex.Report.Module.Common.Metadata;
+using Ralsanex.Report.Module.Common.Providers;
 using Ralsanex.Report.Module.Fip;
 using Xunit;
 
 namespace Reports.Tests
 {
     /// <summary>
-    /// 243: the HTML and MHTML reports of a FIP measurement made by 180, with its captured image.
+    /// 243: the HTML, MHTML and PDF reports of a FIP measurement made by 180, with its captured image.
     /// </summary>
     public class FipReportTests
     {
@@ -59,6 +65,25 @@ namespace Reports.Tests
             {
                 Directory.Delete(folder, true);
             }
+        }
+
+        [Fact]
+        public void AnInspectionSummaryGivesAPdfReport()
+        {
+            Dictionary<string, byte[]> artifacts;
+            using (var aggregator = new ArtifactsAggregator(new FipFileBuilder(Inspection(), new Ralsanex.Mxp.Module.Fip.FipMetadata { FileName = "connector.cmax2" }.AsDictionary())))
+            {
+                artifacts = aggregator.Artifacts;
+            }
+
+            var metadata = new Ralsanex.Report.Module.Fip.FipMetadata { ReportType = "Cmax", MeasurementFile = "connector" };
+            string error;
+            Dictionary<string, byte[]> files = new FipReportBuilder(metadata, new FoNetGenerator()).ProduceReport(new ArtifactsProvider(artifacts), out error);
+
+            Assert.Equal(string.Empty, error);
+            string pdf = Encoding.GetEncoding(28591).GetString(files["connector.pdf"]);
+            Assert.StartsWith("%PDF", pdf);
+            Assert.Contains("connector.cmax2", pdf);
         }
     }
 }

@@ -61,7 +61,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 {
                     // Status is set from the measurement's global verdict before the status field
                     // is built. If DataReaderObject is not an OpticalMeasurement, Status keeps its
-                    // default of Verdict.Undefined.
+                    // default of Verdict.Undetermined.
                     Status = FipStatusCalculation.ConvertVerdict(opticalMeasurement.GlobalVerdict);
                 }
             //set the status field to the correct value
@@ -201,7 +201,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
         /// <summary>
         /// Gets or sets the status.
         /// </summary>
-        public Verdict Status { get; set; } = Verdict.Undefined;
+        public Verdict Status { get; set; } = Verdict.Undetermined;
 
         public int FiberCount { get; set; }
 

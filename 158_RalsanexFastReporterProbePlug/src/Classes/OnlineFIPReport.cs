@@ -111,7 +111,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                     return null;
                 }
 
-                artifact = new Artifact(EArtifactType.FIP, testFile.FileName);
+                artifact = new Artifact(EArtifactType.Cmax, testFile.FileName);
                 var fipSettings = UpdateFipSettings();
                 bool isMpoFormat = false;
                 if (opticalData.Measures != null && opticalData.Measures.Count > 0)
@@ -179,7 +179,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
             {
                 try
                 {
-                    artifact = new Artifact(EArtifactType.FIP, testFile.FileName);
+                    artifact = new Artifact(EArtifactType.Cmax, testFile.FileName);
                     OpticalData opticalData = testFile.DataReaderObject as OpticalData;
                     var fipSettings = UpdateFipSettings();
                     // The output path keeps the input file's name inside the target folder.
@@ -231,7 +231,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                     // original extension, e.g. folder\ID01.ext.
                     string fileName = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(jobFileData.FilePath), jobFileData.TestIdentifierName)
                         + System.IO.Path.GetExtension(jobFileData.FilePath);
-                    artifact = new Artifact(EArtifactType.FIP, fileName);
+                    artifact = new Artifact(EArtifactType.Cmax, fileName);
                     var fipSettings = UpdateFipSettings();
                     bool isMpoFormat = false;
                     // Unlike the file overload, opticalData may be null here and is still passed
@@ -287,7 +287,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 return;
             }
 
-            artifact = new Artifact(EArtifactType.FIP, jobFileData.FilePath);
+            artifact = new Artifact(EArtifactType.Cmax, jobFileData.FilePath);
             OpticalData opticalData = jobFileData.DataReaderObject as OpticalData;
             var fipSettings = UpdateFipSettings();
             // Here filePath is used as the full output path, not as a folder.

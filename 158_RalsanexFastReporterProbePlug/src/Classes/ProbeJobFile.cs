@@ -1343,12 +1343,12 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 Status = currentFileState;
                 return;
             }
-            else if (Status == Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass && currentFileState != Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Undefined)
+            else if (Status == Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass && currentFileState != Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Undetermined)
             {
                 Status = currentFileState;
                 return;
             }
-            else if (Status == Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Undefined)
+            else if (Status == Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Undetermined)
             {
                 Status = currentFileState;
             }
@@ -1365,7 +1365,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                     return resourceManager.GetString("StatusFail");
                 case Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Pass:
                     return resourceManager.GetString("StatusPass");
-                case Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Undefined:
+                case Ralsanex.FastReporter.ContractLayer.Enums.Verdict.Undetermined:
                 default:
                     return resourceManager.GetString("StatusUnknown");
             }

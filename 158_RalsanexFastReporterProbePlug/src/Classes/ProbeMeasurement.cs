@@ -82,7 +82,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 var measure=aMeasure as Ralsanex.Kernos.Optical.Measure;
                 if (measure != null && measure.TestMetadata != null && measure.TestMetadata.FiberInformation!=null)
                 {
-                    Direction = measure.TestMetadata.FiberInformation.LocationsDirection.Equals(LocationsDirection.CrossConnect_7) ?
+                    Direction = measure.TestMetadata.FiberInformation.LocationsDirection.Equals(LocationsDirection.BToA) ?
                                 MeasurementDirection.BtoA : MeasurementDirection.AtoB;
                 }
             }
@@ -280,7 +280,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 }
                 else
                 {
-                    Status = Verdict.VerdictMissing;
+                    Status = Verdict.Unknown;
                 }
             }
             else
@@ -293,7 +293,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
                 }
                 else
                 {
-                    Status = Verdict.VerdictMissing;
+                    Status = Verdict.Unknown;
                 }
             }
 
@@ -310,7 +310,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
         private void SetMeasurementStatus(bool measureStatus)
         {
-            Status = measureStatus ? Verdict.VerdictPass : Verdict.VerdictFail;
+            Status = measureStatus ? Verdict.Pass : Verdict.Fail;
         }
 
         private void UpdateMeasurementWindowInfo()
@@ -424,7 +424,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
         public GroupsCollection MeasurementData { get; set; } = new GroupsCollection();
 
-        public Verdict Status { get; set; } = Verdict.VerdictMissing;
+        public Verdict Status { get; set; } = Verdict.Unknown;
 
         public object MeasurementReaderObject { get; set; }
 

@@ -100,12 +100,12 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes
 
         /// <summary>
         /// The image of a FIP-500 measurement in the view the settings choose (cable/connector overview or MPO);
-        /// other probe measurements show their images in the pages.
+        /// a single-fiber inspection shows its image in the cable/connector view.
         /// </summary>
         public Control GetImage(List<IMeasurement> measurements, bool keepZoomed)
         {
             IMeasurement measurement = measurements.FirstOrDefault();
-            return measurement is Fip500Measurement ? FipImageManagement.GetFip500Image(measurement) : null;
+            return measurement is Fip500Measurement ? FipImageManagement.GetFip500Image(measurement) : UI.CableConnectorView.Show(measurement);
         }
 
         /// <summary>

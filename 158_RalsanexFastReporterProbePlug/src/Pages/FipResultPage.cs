@@ -681,7 +681,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
             var zoneNo = 1;
             foreach (var fipThreshold in ((BaseFipMeasurement)measurement).ZoneThresholds)
             {
-                var verdict = Verdict.Skip;
+                var verdict = Verdict.Untested;
                 var zoneResult = new ZoneResults();
 
                 // A fiber with no zone results shows the zone as Skip, with an empty result.
@@ -795,7 +795,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
                 else
                 {
                     displayZone.Count = "---";
-                    displayZone.DisplayCriteriaStatus = Verdict.Undecided;
+                    displayZone.DisplayCriteriaStatus = Verdict.Undetermined;
                 }
 
                 // With two criteria, the second one goes in the last row of the block, so the two
@@ -852,7 +852,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
                 else
                 {
                     displayZone.Count = "---";
-                    displayZone.DisplayCriteriaStatus = Verdict.Undecided;
+                    displayZone.DisplayCriteriaStatus = Verdict.Undetermined;
                 }
 
                 if (criteriaList.Count == 2)
@@ -880,7 +880,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
                 {
                     Data = string.Empty,
                     Count = string.Empty,
-                    DisplayCriteriaStatus = Verdict.Skip
+                    DisplayCriteriaStatus = Verdict.Untested
                 };
 
                 displayZoneDataList.Add(fip500DisplayZone);
@@ -988,8 +988,8 @@ namespace Ralsanex.FastReporter.ProbePlug.Pages
                         currentCellStyle = FlexGridStyle.GetBottomRowPassStyle(grd);
                     }
                     break;
-                case Verdict.Skip:
-                case Verdict.Undecided:
+                case Verdict.Untested:
+                case Verdict.Undetermined:
                     if (rowEnd > currentRow && currentRow >= rowStart)
                     {
                         currentCellStyle = FlexGridStyle.GetTopBorderStyle(grd);

@@ -19,9 +19,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.Forms
         Cmax,
         Iolm,
         Otdr,
-        biiolm,
-        // The FIP plug-in (158) names the inspection (cmax) artifact.
-        FIP = Cmax
+        biiolm
 
     }
 }

@@ -37,7 +37,12 @@ namespace Ralsanex.Report.Module.Common.Metadata
         zhCHT,
         ko,
         ja,
-        tr
+        tr,
+        // Languages the FIP plug-in's online report (158) picks fonts for: the Japanese and Chinese of the JSRDA variant,
+        // and US English (reported as en).
+        JapaneseTrioJSRDA,
+        ChineseJSRDA,
+        US_English
     }
 
     /// <summary>

@@ -56,8 +56,8 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.FIP500
                 return true;
             }
             return (fipMeasurement.Fibers.Length == 0) && (fipMeasurement.TestConfiguration?.TestSetup?.ExpectedConnector?.Connectors?.Length > 0) 
-                   && ((fipMeasurement.TestConfiguration?.TestSetup?.ExpectedConnector?.Connectors[0]?.ConnectorType == ConnectorType.MPO
-                   || fipMeasurement.TestConfiguration?.TestSetup?.ExpectedConnector?.Connectors[0]?.ConnectorType == ConnectorType.MTP));
+                   && ((fipMeasurement.TestConfiguration?.TestSetup?.ExpectedConnector?.Connectors[0]?.ConnectorType == ConnectorType.Multifiber
+                   || fipMeasurement.TestConfiguration?.TestSetup?.ExpectedConnector?.Connectors[0]?.ConnectorType == ConnectorType.Multifiber));
         }
 
         public static void ClearImages()

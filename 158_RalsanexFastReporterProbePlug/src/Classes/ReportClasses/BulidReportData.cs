@@ -1063,7 +1063,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
                     case Verdict.Pass:
                         switch (status)
                         {
-                            case (int)Verdict.Marginal:
+                            case (int)Verdict.Warning:
                                 passFail = GetWarningIcon();
                                 break;
                             case (int)Verdict.Fail:
@@ -1078,7 +1078,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
                     case Verdict.Fail:
                         passFail = GetPassFailIcon(false);
                         break;
-                    case Verdict.Marginal:
+                    case Verdict.Warning:
                         if (status != (int)Verdict.Fail)
                         {
                             passFail = GetWarningIcon();
@@ -1113,7 +1113,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
                 case Verdict.Pass:
                     passFail = GetPassFailIcon(true);
                     break;
-                case Verdict.Marginal:
+                case Verdict.Warning:
                     passFail = GetWarningIcon();
                     break;
                 case Verdict.Aborted:
@@ -1144,7 +1144,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
                     case Verdict.Pass:
                         switch (status)
                         {
-                            case (int)Verdict.Marginal:
+                            case (int)Verdict.Warning:
                                 break;
                             case (int)Verdict.Fail:
                                 break;
@@ -1156,7 +1156,7 @@ namespace Ralsanex.FastReporter.ProbePlug.Classes.ReportClasses
                     case Verdict.Fail:
                         passFail = (int)verdict;
                         break;
-                    case Verdict.Marginal:
+                    case Verdict.Warning:
                         if (status == (int)Verdict.Fail)
                         {
                             break;

@@ -211,7 +211,7 @@ namespace Ralsanex.FastReporter.ProbePlug.UI.FIP500
 				Size = new Size(32, 32)
 			};
 			// A fiber without a result counts as Na and is shown grey.
-			button.BackColor = GetBackColor(fiber.Result?.InspectionVerdict ?? Verdict.Na);
+			button.BackColor = GetBackColor(fiber.Result?.InspectionVerdict ?? Verdict.Undetermined);
 			button.ForeColor = Color.White;
 			button.TabStop = false;
 			button.Tag = fiber.FiberNumber;
