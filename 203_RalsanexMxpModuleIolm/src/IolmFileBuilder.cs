@@ -364,7 +364,7 @@ namespace Ralsanex.Mxp.Module.Iolm
 
 				// The trace image is rendered here only to learn whether one exists; the name
 				// added must match the one MeasureImages gives the same image.
-				if (this.Metadata.GenerateSecondImage && GetTraceStream(this.OlmFirstLink, Metadata.DistanceUnit, null) != null)
+				if (this.Metadata.GenerateSecondImage && GetTraceStream(this.OlmFirstLink, Metadata.DistanceUnit, new List<double>()) != null)
 				{
 					olmData.ImageFilenameList.Add(this.ArtifactNameBuilder.GetImageName("Trace", this.Metadata.DistanceUnit));
 				}

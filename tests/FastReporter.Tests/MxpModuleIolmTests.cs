@@ -18,7 +18,7 @@ namespace FastReporter.Tests
         public void AnIolmFileExportsItsSummaryWithTheLinkResults()
         {
             byte[] file = File.ReadAllBytes(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm"));
-            var metadata = new IolmMetadata { Type = "iolm", FileName = "link.iolm" };
+            var metadata = new IolmMetadata { Type = "iolm", FileName = "link.iolm", FiberSections = true, GenerateSplitMeasures = false };
 
             Dictionary<string, byte[]> artifacts;
             using (var aggregator = new ArtifactsAggregator(new IolmFileBuilder(file, metadata.AsDictionary())))

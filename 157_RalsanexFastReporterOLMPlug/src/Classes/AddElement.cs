@@ -26,6 +26,7 @@ using Ralsanex.Common;
 using Ralsanex.FastReporter.LinkViewData.LinearViewData;
 using Ralsanex.Otdr;
 using Ralsanex.FastReporter.Common;
+using Trace = System.Diagnostics.Trace;
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes
 {

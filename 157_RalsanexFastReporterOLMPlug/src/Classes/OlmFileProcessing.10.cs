@@ -7,7 +7,7 @@ using Ralsanex.FastReporter.Contracts.Interfaces;
 using Ralsanex.FastReporter.Contracts.RenderingInfo;
 using Ralsanex.FastReporter.LinkViewData.Interfaces;
 using Ralsanex.FastReporter.LinkViewData.PrimitiveDataTypes;
-using Ralsanex.FastReporter.OLMPlug.Classes.LinkView;
+using Ralsanex.Olm.UI.LinkView;
 using Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable;
 using Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table;
 using Ralsanex.Kernos;

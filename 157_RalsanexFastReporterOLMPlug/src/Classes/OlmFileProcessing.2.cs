@@ -22,6 +22,7 @@ using Ralsanex.Olm;
 using static Ralsanex.Otdr.OtdrFormatter;
 using Ralsanex.FastReporter.ContractLayer.ToFileConverter;
 using Ralsanex.Otdr.Threshold;
+using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Ralsanex.Otdr.Threshold.Standard;
 using static Ralsanex.Olm.OlmStorage;

@@ -36,6 +36,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using LinkResult = Ralsanex.Olm.LinkResult;
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes
 {
@@ -104,7 +105,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         }
         #endregion
 
-        public static void ApplicationSetting_FileMatchingIdentifiersChanged(object sender, ApplicationSettingEventArgs.MatchingEventArgs e)
+        public static void ApplicationSetting_FileMatchingIdentifiersChanged(object sender, ContractLayer.ApplicationSettingEventArgs.MatchingEventArgs e)
         {
             if (e.MatchingIdentifiersChanged)
             {

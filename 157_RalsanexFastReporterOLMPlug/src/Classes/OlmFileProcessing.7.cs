@@ -19,6 +19,7 @@ using Field = Ralsanex.FastReporter.ContractLayer.Field;
 using OlmBaseFileProcessing = Ralsanex.FastReporter.iOLM.Classes.OlmBaseFileProcessing;
 using Resources = Ralsanex.FastReporter.iOLM.Properties.Resources;
 using SummaryPage = Ralsanex.FastReporter.OLMPlug.UI.OlmSummaryTabPage;
+using Convert = System.Convert;
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes
 {

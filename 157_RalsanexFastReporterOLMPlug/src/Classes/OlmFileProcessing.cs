@@ -20,6 +20,7 @@ using Ralsanex.Olm;
 using Ralsanex.Otdr;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Umm;
+using LinkResult = Ralsanex.Olm.LinkResult;
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes
 {

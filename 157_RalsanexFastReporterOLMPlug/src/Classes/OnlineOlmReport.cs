@@ -96,8 +96,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
                 case ELanguage.ja:
                 case ELanguage.ko:
-                case ELanguage.zh_Hans:
-                case ELanguage.zh_Hant:
+                case ELanguage.zhCHS:
+                case ELanguage.zhCHT:
                     metadata.FontName = "Microsoft YaHei UI";
                     metadata.SecondFontName = "Segoe UI";
                     break;
@@ -114,7 +114,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             var otdrData = testFile.DataReaderObject as OlmData;
             // Only the exact file type string "iOLM BDR" selects the bidirectional artifact; every
             // other type, including other casing, is treated as iOLM.
-            var artifactType = testFile.FileType == "iOLM BDR" ? EArtifactType.iOLM_BDR : EArtifactType.iOLM;
+            var artifactType = testFile.FileType == "iOLM BDR" ? EArtifactType.biiolm : EArtifactType.Iolm;
             var validator = GetThresholdsValidator(otdrData);
             // The artifact must be set before UpdateOlmSettings and GetMxpOlmMetadata, because
             // both read its selected type and file name.
@@ -176,13 +176,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         public override void GenerateReport(ITestFile testFile, string filePath, ReportType reportType)
         {
-            if (reportType != ReportType.PDF)
+            if (reportType != ReportType.Pdf)
             {
                 return;
             }
 
             var jobfile = testFile;
-            var artifactType = testFile.FileType == "iOLM BDR" ? EArtifactType.iOLM_BDR : EArtifactType.iOLM;
+            var artifactType = testFile.FileType == "iOLM BDR" ? EArtifactType.biiolm : EArtifactType.Iolm;
             artifact = new Artifact(artifactType, jobfile.FileName);
         }
         private MxpIolmMetadata GetMxpOlmMetadata()
@@ -217,7 +217,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             var filePath =
                 Path.Combine(directory, jobFileData.TestIdentifierName) + Path.GetExtension(jobFileData.FilePath);
             var validator = GetThresholdsValidator(otdrData);
-            var artifactType = measurement.MeasurementType == "iOLM BDR" ? EArtifactType.iOLM_BDR : EArtifactType.iOLM;
+            var artifactType = measurement.MeasurementType == "iOLM BDR" ? EArtifactType.biiolm : EArtifactType.Iolm;
             artifact = new Artifact(artifactType, filePath);
 
             var metadata = UpdateOlmSettings();
@@ -252,12 +252,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
         public override void GenerateReport(IMeasurement measurement, string filePath, ReportType reportType)
         {
-            if (reportType != ReportType.PDF)
+            if (reportType != ReportType.Pdf)
             {
                 return;
             }
             var measurementDet = measurement;
-            var artifactType = measurement.MeasurementType == "iOLM BDR" ? EArtifactType.iOLM_BDR : EArtifactType.iOLM;
+            var artifactType = measurement.MeasurementType == "iOLM BDR" ? EArtifactType.biiolm : EArtifactType.Iolm;
             // Unlike the file overload, this uses the job file path rather than a file name.
             artifact = new Artifact(artifactType, measurementDet.JobFileDetails.FilePath);
         }

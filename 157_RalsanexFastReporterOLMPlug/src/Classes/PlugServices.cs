@@ -78,9 +78,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             this.FileServices = new OlmPlug.BL.FileServices(this);
             this.FileMatchingInformation = new OlmPlug.BL.FileMatchingInformation();
             this.ProjectPropertiesServices = new OlmPlug.BL.OlmPlugProjectPropertyServices();
-            this.ExcelReportingServices = new OlmPlug.BL.ReportingServices();
+            this.ExcelReportingServices = new OLMPlug.BL.ReportingServices();
             this.ViewControllerServices = new OlmPlug.ViewControllerServices();
-            this.SaveFileServices = new OlmPlug.BL.SaveFileServices();
+            this.SaveFileServices = new OLMPlug.BL.SaveFileServices();
             this.ReportingServices = new OlmPlug.BL.OlmReportingServices();
         }
 

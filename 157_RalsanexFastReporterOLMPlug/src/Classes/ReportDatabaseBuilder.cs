@@ -31,6 +31,7 @@ using Ralsanex.FastReporter.OtdrOlm;
 using Ralsanex.Otdr.Threshold;
 using Ralsanex.Olm.ServerStubs;
 using Ralsanex.Otdr.ServerStubs;
+using LinkResult = Ralsanex.Olm.LinkResult;
 using Ralsanex.FastReporter.LinkViewData.Interfaces;
 using Ralsanex.Olm.UI.LinkView.LinkViewData;
 using Ralsanex.FastReporter.ContractLayer;
@@ -47,6 +48,8 @@ using OtdrOlmConnectorCombinationsProperties = Ralsanex.FastReporter.ProductMana
 using ConnectorCombConnectorTypes = Ralsanex.FastReporter.ProductManagement.Configurations.OtdrOlmModule.ConnectorTypes;
 using OlmFileProcessing = Ralsanex.FastReporter.OLMPlug.Classes.LinkElementFillingHelpers.OlmFileProcessing;
 using Ralsanex.Report.Module.Iolm;
+using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
+using Convert = System.Convert;
 #endregion
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes

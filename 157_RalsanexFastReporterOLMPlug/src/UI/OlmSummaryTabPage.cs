@@ -24,6 +24,7 @@ using System.Globalization;
 using System.IO;
 using Resources = Ralsanex.FastReporter.iOLM.Properties.Resources;
 using CommonResources = Ralsanex.FastReporter.Common.Properties.Resources;
+using Otdr = Ralsanex.Otdr;
 
 namespace Ralsanex.FastReporter.OLMPlug.UI
 {

@@ -163,10 +163,10 @@ namespace Ralsanex.Mxp.Module.Common.Summary
 
         public static int GetFormattedIntWavelength(double wavelength)
         {
-            // The input is taken as meters and rounded to a whole number of micrometers.
-            var resultInMicrometers = Ralsanex.Kernos.Convert.ToUnit(wavelength, Unit.Meter, Unit.Micrometer);
+            // The input is taken as meters and rounded to a whole number of nanometers.
+            var resultInNanometers = Ralsanex.Kernos.Convert.ToUnit(wavelength, Unit.Meter, Unit.Nanometer);
 
-        	return (int) Math.Round(resultInMicrometers);
+        	return (int) Math.Round(resultInNanometers);
         }
 
 		public static string GetFormattedWavelength(double wavelength)

@@ -19,7 +19,6 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
     using Ralsanex.Olm;
     using Ralsanex.Otdr;
 
-    using Wavelength = OLMPlug.Wavelength;
     using Olm = Ralsanex.Olm;
     using Otdr = Ralsanex.Otdr;
     using Resources = Ralsanex.FastReporter.iOLM.Properties.Resources;

@@ -14,6 +14,7 @@ using Ralsanex.FastReporter.OtdrOlm.UI.User_Control;
 using Ralsanex.Olm.UI.LinkView.LinkViewData;
 using Ralsanex.FastReporter.OLMPlug.Classes;
 using Ralsanex.FastReporter.ContractLayer;
+using Otdr = Ralsanex.Otdr;
 #endregion
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes.UI

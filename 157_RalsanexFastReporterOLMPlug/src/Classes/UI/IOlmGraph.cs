@@ -22,7 +22,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         /// This overload names the measurement explicitly instead of using the current one.
         /// </summary>
         void SelectLinkStartOrEndElementFromGraph(int measureIndex, LinkViewData.LinkViewData.SpanInfo spanInfo);
-        void ScrollFiberIntoView(LinearViewData.MeasurementPair pair);
+        void ScrollFiberIntoView(LinkViewData.LinearViewData.MeasurementPair pair);
 
         void SetSelectionZone(LinkViewData.LinkViewData.SelectionZone zone);
 

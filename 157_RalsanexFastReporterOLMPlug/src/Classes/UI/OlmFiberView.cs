@@ -19,7 +19,9 @@ using Ralsanex.FastReporter.OtdrOlm.Interfaces;
 using Ralsanex.FastReporter.OtdrOlm.UI.User_Control;
 using Ralsanex.Olm.UI.LinkView;
 using Ralsanex.Olm.UI.LinkView.LinkViewData;
-using static Ralsanex.FastReporter.LinkViewData.LinkViewData;
+using LinearViewData = Ralsanex.FastReporter.LinkViewData.LinearViewData;
+using SelectionZone = Ralsanex.FastReporter.LinkViewData.LinkViewData.SelectionZone;
+using SpanInfo = Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo;
 namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 {
     /// <summary>

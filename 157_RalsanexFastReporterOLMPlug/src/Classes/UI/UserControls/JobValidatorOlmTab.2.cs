@@ -17,6 +17,7 @@ using C1.Win.C1FlexGrid;
 using Ralsanex.FastReporter.iOLM.Classes;
 using Ralsanex.FastReporter.iOLM.Properties;
 using UIUserControl = System.Windows.Forms.UserControl;
+using Thresholds = Ralsanex.FastReporter.OLMPlug.Classes.JobValidator.Thresholds;
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
 {
