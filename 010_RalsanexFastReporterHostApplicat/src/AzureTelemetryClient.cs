@@ -109,7 +109,7 @@ namespace Ralsanex.FastReporter.HostApplication
                 // Items are sent after two are buffered. Up to 100000000 bytes, about 100 MB, can
                 // wait on disk in StorageFolder.
                 channel.MaxTelemetryBufferCapacity = 2;
-                channel.MaxTransmissionStorageCapacity = new long?(100000000L);
+                channel.MaxTransmissionStorageCapacity = 100000000L;
                 channel.MaxTransmissionBufferCapacity = 1000;
                 // Developer mode sends each item immediately, and only in Development.
                 channel.DeveloperMode = new bool?(mode == RunningEnvironmentMode.Development);

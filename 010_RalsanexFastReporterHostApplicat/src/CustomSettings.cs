@@ -93,7 +93,7 @@ namespace Ralsanex.FastReporter.HostApplication
 		}
     [UserScopedSetting]
 		[SettingsSerializeAs(SettingsSerializeAs.String)]
-    [DefaultSettingValue("")]
+    // No default value: an empty one makes Mono create an instance, and CultureInfo has no parameterless constructor.
 		public CultureInfo CurrentCultureInfo
 		{
 			get

@@ -205,7 +205,7 @@ namespace Ralsanex.FastReporter.HostApplication
                                     // For the start screen, registration runs in the Shown handler
                                     // so the progress window is visible while it works. ShowDialog
                                     // blocks until that window closes.
-                                    if (CallerScreen == CallerScreen.Frmae)
+                                    if (CallerScreen == CallerScreen.Login)
                                     {
                                         // The local copy ties the handler to this bar even if the
                                         // field is reassigned later.

@@ -655,9 +655,9 @@ namespace Ralsanex.FastReporter.HostApplication
                 return;
             FeatureController controller = fastReporterHaService.GetService<FeatureController>();
             // Pages are selected when exactly one measurement is chosen, or in any product mode
-            // other than FastReporter.
+            // other than the full product.
             bool shouldSelect = (measurementsWindow.SelectedMeasurements.Count == 1) ||
-                                (controller.Mode != FastReporterProductMode.FastReporter);
+                                (controller.Mode != FeatureController.RunningMode.Full);
             IUiPlugService uiPlug = fastReporterHaService.GetService<PluginManager>().GetPlugBySupportedMeasurementType(measurementsWindow.SelectedType);
             ViewController.BuildPages(measurementsWindow.SelectedMeasurements, shouldSelect, resultWindow, uiPlug.ViewControllerServices);
         }

@@ -296,7 +296,7 @@ namespace Ralsanex.FastReporter.HostApplication {
 							if (message != "IncorrectCredentials") {
 								var result = MessageBox.Show(this, message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 							}
-							var loginScreen = new IamLogin(CallerScreen.TestflowFrToolbar);
+							var loginScreen = new IamLogin(CallerScreen.Main);
 							loginScreen.SetInitialData();
 							this.DialogResult = loginScreen.ShowDialog(this);
 							accountCount = loginScreen.AccountCount;

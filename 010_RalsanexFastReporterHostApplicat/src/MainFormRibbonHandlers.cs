@@ -200,7 +200,7 @@ namespace Ralsanex.FastReporter.HostApplication
                 return;
             }
 
-            IamLogin iamLoginForm = new IamLogin(CallerScreen.FastReporter);
+            IamLogin iamLoginForm = new IamLogin(CallerScreen.Main);
             iamLoginForm.SetInitialData();
             DialogResult = iamLoginForm.ShowDialog(this);
             if (DialogResult == DialogResult.OK)
@@ -392,7 +392,7 @@ namespace Ralsanex.FastReporter.HostApplication
 
         void CloudRibbon_EcLoggedIn(object sender, EcLoggedInEventArgs args)
         {
-            if (ECInformation.GetInstance().AuthenticationToken != null)
+            if (GetInstance().AuthenticationToken != null)
             {
                 CloudRibbon.ChangeEcControlsTextIconAndState(true);
             }
@@ -539,7 +539,7 @@ namespace Ralsanex.FastReporter.HostApplication
         {
             ButtonItem button = sender as ButtonItem;
             var files = new[] { button.Tag.ToString() };
-            this.fastReporterHaService.GetService<FileManager>().HandleFileOpen(files, MeasurementDirection.Opposite);
+            this.fastReporterHaService.GetService<FileManager>().HandleFileOpen(files, MeasurementDirection.Unknown);
             fastReporterHaService.GetService<ProjectHandler>().AddFileToMruManager(files.ToList());
 
             EnableDisableFileMenu();

@@ -24,7 +24,11 @@ namespace Ralsanex.FastReporter.HostApplication
 
             FastReporterHaServices services = FastReporterHaServices.CreateInstance();
             services.AddService(INIFileReader.ReadFromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), FeatureFileName)));
-            services.AddService<IApplicationSetting>(new ApplicationSetting());
+            // The measurements window, created before LoadFastReporterHaServices registers the setting under its own type,
+            // already reads it under that type.
+            var setting = new ApplicationSetting();
+            services.AddService<IApplicationSetting>(setting);
+            services.AddService(setting);
 
             var form = new MainForm(args.Length == 1 ? args[0] : string.Empty);
             if (args.Length > 0)

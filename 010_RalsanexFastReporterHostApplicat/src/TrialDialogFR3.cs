@@ -62,9 +62,9 @@ namespace Ralsanex.FastReporter.HostApplication
             Properties.Settings.Default.Save();
             this.IsContinue = true;
 
-            IamLogin dlg = new IamLogin(ContractLayer.Enums.CallerScreen.Frmae);
+            IamLogin dlg = new IamLogin(ContractLayer.Enums.CallerScreen.Login);
             dlg.SetInitialData();
-            dlg.CallerScreen = ContractLayer.Enums.CallerScreen.Frmae;
+            dlg.CallerScreen = ContractLayer.Enums.CallerScreen.Login;
             if (dlg.ShowDialog(this) == DialogResult.OK)
             {
                 this.DialogResult = DialogResult.OK;

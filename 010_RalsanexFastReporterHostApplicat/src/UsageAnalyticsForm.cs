@@ -122,19 +122,19 @@ namespace Ralsanex.FastReporter.HostApplication
                 // entry as KilometerLoss.
                 switch (this.applicationSetting.DistanceUnit)
                 {
-                    case Kernos.Unit.KilometerLoss:
+                    case Kernos.Unit.Kilometer:
                         this.cmbUnitsList.SelectedIndex = 0;
                         break;
-                    case Kernos.Unit.DecibelPerKilometerLoss:
+                    case Kernos.Unit.Kilofoot:
                         this.cmbUnitsList.SelectedIndex = 1;
                         break;
-                    case Kernos.Unit.MilePolarization:
+                    case Kernos.Unit.Mile:
                         this.cmbUnitsList.SelectedIndex = 2;
                         break;
-                    case Kernos.Unit.MeterLoss:
+                    case Kernos.Unit.Meter:
                         this.cmbUnitsList.SelectedIndex = 3;
                         break;
-                    case Kernos.Unit.StatutMileLoss:
+                    case Kernos.Unit.Feet:
                         this.cmbUnitsList.SelectedIndex = 4;
                         break;
                     default:
@@ -220,19 +220,19 @@ namespace Ralsanex.FastReporter.HostApplication
             switch (this.cmbUnitsList.SelectedIndex)
             {
                 case 0:
-                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.KilometerLoss;
+                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.Kilometer;
                     break;
                 case 1:
-                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.DecibelPerKilometerLoss;
+                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.Kilofoot;
                     break;
                 case 2:
-                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.MilePolarization;
+                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.Mile;
                     break;
                 case 3:
-                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.MeterLoss;
+                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.Meter;
                     break;
                 case 4:
-                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.StatutMileLoss;
+                    CustomizationWizardForm.ApplicationSettings.DistanceUnit = Kernos.Unit.Feet;
                     break;
                 default:
                     break;

@@ -46,6 +46,14 @@ namespace Ralsanex.Protocol.Application.Core
             // The factory's presenter takes the scenario organizer's error injection form: registered here
             // too, since the served Windsor resolves a parent container's component with the parent's services only.
             wc.Container().Register(Component.For<ErrorInjectionConfigStripPresenter>().LifestyleTransient());
+            // So are the presenters of that form, which take the scenario's strip size and injection views, and those
+            // of the derived installer's assembly (the scenario's pages take its layout organizer's parameters; a
+            // convention registration would skip them, as the scenario manager has registered them).
+            wc.Container().Register(Component.For<ErrorInjectionConfigFormPresenter>().LifestyleTransient(),
+                Component.For<GlobalInjectionStripPagePresenter>().LifestyleTransient(), Component.For<GlobalInjectionLayerSelectionPresenter>().LifestyleTransient());
+            foreach (System.Type presenter in GetType().Assembly.GetTypes())
+                if (typeof(IApplicationViewPresenter).IsAssignableFrom(presenter) && presenter.IsClass && !presenter.IsAbstract && !presenter.IsGenericTypeDefinition)
+                    wc.Container().Register(Component.For(presenter).LifestyleTransient());
 
             wc.Container().Register
                (

@@ -11,25 +11,47 @@ namespace Ralsanex.Protocol.Application.Core
 {
     /// <summary>
     /// Marshals calls onto the main window's thread. The shell runner hands it the main form
-    /// when the window loads and takes it back when the window closes; until then (or after),
-    /// no invoke is required and calls run on the caller's thread.
+    /// when the window loads and takes it back when the window closes. Before the window loads,
+    /// calls go to the thread that initialized the invoker (the one that builds and runs the main
+    /// form: the start's forms shown on the splash screen's thread connect their models there);
+    /// after it closes, no invoke is required and calls run on the caller's thread.
     /// </summary>
     public sealed class MainUIThreadInvoker : IMainUIThreadInvoker
     {
         private Form m_mainForm;
         private Thread m_mainFormThread;
+        private Control m_startControl;
 
         public void Initialize()
         {
+            m_startControl = new Control();
+            m_startControl.CreateControl();
+            m_mainFormThread = Thread.CurrentThread;
         }
 
         public void Uninitialize()
         {
             m_mainForm = null;
+            DisposeStartControl();
+        }
+
+        private void DisposeStartControl()
+        {
+            if (m_startControl != null)
+            {
+                m_startControl.Dispose();
+                m_startControl = null;
+            }
+        }
+
+        private Control Target
+        {
+            get { return m_mainForm ?? m_startControl; }
         }
 
         public void SetMainForm(Form mainForm)
         {
+            DisposeStartControl();
             m_mainForm = mainForm;
             // Set from the main form's Load, on its thread: while Load runs, Mono's form reports InvokeRequired false to
             // the other threads.
@@ -40,8 +62,8 @@ namespace Ralsanex.Protocol.Application.Core
         {
             get
             {
-                Form mainForm = m_mainForm;
-                return mainForm != null && !mainForm.IsDisposed && (mainForm.InvokeRequired || Thread.CurrentThread != m_mainFormThread);
+                Control target = Target;
+                return target != null && !target.IsDisposed && (target.InvokeRequired || Thread.CurrentThread != m_mainFormThread);
             }
         }
 
@@ -52,7 +74,7 @@ namespace Ralsanex.Protocol.Application.Core
 
         public IAsyncResult BeginInvoke(Delegate method, params object[] args)
         {
-            Form mainForm = m_mainForm;
+            Control mainForm = Target;
             Guard.ThrowIfParamNull(mainForm, "mainForm");
             // On the main form's thread the call runs at once: a listener called back inside its own registration
             // (the test-ready notifier) must have acted before the registration returns.
@@ -66,7 +88,7 @@ namespace Ralsanex.Protocol.Application.Core
         public object EndInvoke(IAsyncResult result)
         {
             var completed = result as Task<object>;
-            return completed != null ? completed.Result : m_mainForm.EndInvoke(result);
+            return completed != null ? completed.Result : Target.EndInvoke(result);
         }
 
         public object Invoke(Delegate method)
@@ -78,7 +100,7 @@ namespace Ralsanex.Protocol.Application.Core
         {
             if (InvokeRequired)
             {
-                return m_mainForm.Invoke(method, args);
+                return Target.Invoke(method, args);
             }
             return method.DynamicInvoke(args);
         }

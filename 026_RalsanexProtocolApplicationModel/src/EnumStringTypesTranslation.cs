@@ -41,11 +41,13 @@ namespace Ralsanex.Protocol.Application.ModelServices
 
         // 019's alarm/error page: upstream only receives, so it injects nothing.
         Upstream = RxOnly,
-        // 018's pattern organisers: both directions coupled; two receive ports, electrical loopback and half open loop are configurations of their own.
+        // 018's pattern organisers: both directions coupled; two receive ports and electrical loopback are configurations
+        // of their own. The pattern publisher makes the round-trip delay IDs in half open loop, the configuration whose
+        // report the pattern report organiser gives a round-trip delay section (both directions coupled).
         BothDirection = BothCoupled,
         DualPortsRx = 4,
         ELB = 5,
-        HalfOpenLoop = 6
+        HalfOpenLoop = BothCoupled
     }
 
     public enum DeliveryRate
@@ -76,7 +78,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
         EveryChange = Instant,
         AlwaysAvailable = Instant,
         OnFrame = Instant,
-        Ft1PeriodTable = OneTickDelayed,
+        // 095's report logo and details presenters order client database models at it.
+        Ft1PeriodTable = Instant,
         LowestPriority = Instant,
         // 116's presenters and controllers: statistics follow the tick; settings, the logger and
         // changes to the shown range ship at once (Normal, the default rate: the logger controller
@@ -175,7 +178,8 @@ namespace Ralsanex.Protocol.Application.ModelServices
         WheneverReceived = Instant,
         Medium = Instant,
         Serial = Instant,
-        Deferred = OneTickDelayed,
+        // 052's test configuration report section orders a client database model (pass/fail verdict settings) at it.
+        Deferred = Instant,
         DueNextDistributionCycle = OneTickDelayed,
         Pretty = OneTickDelayed,
         Slowest = OneTickDelayed,

@@ -49,10 +49,10 @@ namespace Ralsanex.Protocol.Instrument.TFClockSync
 																	new DbExternalTimingStatisticRxBinaryFormatter(primitiveBinaryFormatterFactory, m_statisticID),
 																	new DbExternalTimingStatisticRxTextFormatter(primitiveTextFormatterFactory))));
 
-			SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));	
+			SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));	
 			// The statistic can be loaded but not saved, while the configuration supports full
 			// save and load.
-			SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));	
+			SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));	
 
 
 			var storage = new DbExternalTimingConfigurationRxCtrl(dbCommander, m_configurationID);

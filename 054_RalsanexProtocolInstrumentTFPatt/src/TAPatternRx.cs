@@ -147,23 +147,23 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
                     new DbPatternSignalAutoDetectStatisticRxTextFormatter(textFormatterFactory))));
 
             // Configuration and threshold injection are the only loadable objects here; all
-            // statistics are saveable but not loadable, and nothing is exportable for reporting.
+            // statistics are saveable but not loadable, and all of them are reported.
             base.SetObjectCategory(m_configurationID, new ObjectCategoryContainer(
-                DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+                DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
             base.SetObjectCategory(m_statisticID, new ObjectCategoryContainer(
-                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
             base.SetObjectCategory(m_thresholdStatisticID, new ObjectCategoryContainer(
-                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
             base.SetObjectCategory(m_thresholdInjectionID, new ObjectCategoryContainer(
-                DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+                DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Include));
             base.SetObjectCategory(m_epmsStatisticG821NearID, new ObjectCategoryContainer(
-                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
             base.SetObjectCategory(m_epmsStatisticM2100OosmNearID, new ObjectCategoryContainer(
-                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
             // Categories are set after the formatters are registered for the same ids; keep that
             // order when adding a new object.
             base.SetObjectCategory(m_signalAutoDetectStatisticRxID, new ObjectCategoryContainer(
-                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
 
             // The control objects are built against the commander and their own object id, then
             // wrapped by CreateProxy; callers only ever see the proxy.

@@ -51,9 +51,9 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
             // The statistic can be saved but not loaded back; the injection can be both saved and
             // loaded.
             base.SetObjectCategory(m_statisticID, new ObjectCategoryContainer(
-                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                DbObjectType.Stats, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
             base.SetObjectCategory(m_injectionID, new ObjectCategoryContainer(
-                DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+                DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Include));
 
             // Only the injection has a control operation, exposed through the proxy returned by
             // CreateProxy.

@@ -68,13 +68,13 @@ namespace Ralsanex.Protocol.Instrument.TFPattern
             RegisterObjectAttributes(new DbObjectAttributes(m_thresholdInjectionID, new DbObjectFormatterPair(new DbSdtThresholdInjectionBinaryFormatter(binaryFormatterFactory, m_thresholdInjectionID), new DbSdtThresholdInjectionTextFormatter(textFormatterFactory))));
             RegisterObjectAttributes(new DbObjectAttributes(m_thresholdStatisticID, new DbObjectFormatterPair(new DbSdtThresholdStatisticBinaryFormatter(binaryFormatterFactory, m_thresholdStatisticID), new DbSdtThresholdStatisticTextFormatter(textFormatterFactory))));
 
-            // Configuration is a Set object. Statistics are Status objects that can be saved but
-            // are not reported. Injections are Request objects.
-            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-            SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-            SetObjectCategory(m_thresholdInjectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-            SetObjectCategory(m_thresholdStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            // Configuration is a Set object. Statistics are Status objects that can be saved; all
+            // objects are reported. Injections are Request objects.
+            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_statisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_injectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_thresholdInjectionID, new ObjectCategoryContainer(DbObjectType.Inject, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_thresholdStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
 
             // Controllers are wrapped with CreateProxy, and only the proxies are stored and
             // exposed. The statistic IDs get no controller here.

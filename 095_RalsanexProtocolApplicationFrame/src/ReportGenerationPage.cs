@@ -15,7 +15,8 @@ namespace Ralsanex.Protocol.Application.Framework
     {
         private const int LabelWidth = 160;
         private const int FieldWidth = 260;
-        private const int RowHeight = 30;
+        // The eighteen rows fit the 385-pixel view the organizer gives the report form's workspace.
+        private const int RowHeight = 20;
 
         private readonly XTextBox m_txtJobID = new XTextBox();
         private readonly XTextBox m_txtCircuitID = new XTextBox();
@@ -86,7 +87,7 @@ namespace Ralsanex.Protocol.Application.Framework
 
         private void AddRow(string caption, Control field)
         {
-            Label label = new Label { Text = caption, Location = new Point(8, m_nextTop + 4), Size = new Size(LabelWidth, RowHeight - 6) };
+            Label label = new Label { Text = caption, Location = new Point(8, m_nextTop), Size = new Size(LabelWidth, RowHeight - 2) };
             field.Location = new Point(8 + LabelWidth, m_nextTop);
             field.Size = new Size(FieldWidth, RowHeight - 4);
             Controls.Add(label);

@@ -16,7 +16,7 @@ namespace Ralsanex.Protocol.Client.SonetSdh
    /// <summary>
    /// Builds and arranges the report sections of the SONET/SDH feature.
    /// </summary>
-   public sealed class SonetSdhFeatureReportLayoutOrganizer : ApplicationCoreReportLayoutOrganizer, ISonetSdhFeatureReportLayoutOrganizer
+   public sealed class SonetSdhFeatureReportLayoutOrganizer : ApplicationCoreReportLayoutOrganizer, ISonetSdhFeatureReportLayoutOrganizer, ISonetSdhFeatureReportLayoutParam, ITraceLabelTxLayoutParam, ITraceLabelTxRxLayoutParam
    {
 
       private ViewID m_sectionLineRsMsAlarmsSectionID;

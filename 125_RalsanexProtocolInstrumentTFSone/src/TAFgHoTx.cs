@@ -56,17 +56,17 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
           new DbObjectFormatterPair(new DbPtrStatisticTxBinaryFormatter(primitiveBinaryFormatterFactory, m_ptrAdjStatisticID),
           new DbPtrStatisticTxTextFormatter(primitiveTextFormatterFactory))));
 
-      // The three injection objects are configuration that is neither saved, loaded nor reported.
+      // The three injection objects are configuration that is neither saved nor loaded; they are reported.
       SetObjectCategory(m_injectionID,
-                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
       SetObjectCategory(m_ohInjectionID,
-                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
       SetObjectCategory(m_ptrAdjInjectionID,
-                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
       // Unlike the injection objects, the statistic is class private and must take part in save
       // and load.
       SetObjectCategory(m_ptrAdjStatisticID,
-                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+                        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
 
       // Controllers are wrapped by CreateProxy and only the proxies are kept, so callers never
       // receive the raw controller.

@@ -108,19 +108,19 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             RegisterObjectAttributes(new DbObjectAttributes(m_epmsStatisticG828IsmFarID,   new DbObjectFormatterPair(new DbEpmsStatisticRxBinaryFormatter(primitiveBinaryFormatterFactory, m_epmsStatisticG828IsmFarID), new DbEpmsStatisticRxTextFormatter(primitiveTextFormatterFactory))));
             RegisterObjectAttributes(new DbObjectAttributes(m_epmsStatisticM2101IsmFarID,  new DbObjectFormatterPair(new DbEpmsStatisticRxBinaryFormatter(primitiveBinaryFormatterFactory, m_epmsStatisticM2101IsmFarID), new DbEpmsStatisticRxTextFormatter(primitiveTextFormatterFactory))));
 
-            // Statistics support save and load, but none of them supports reporting.
-            SetObjectCategory(m_statisticID,        new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
-            SetObjectCategory(m_ohStatisticID,      new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            // Statistics support save and load, and all of them are reported.
+            SetObjectCategory(m_statisticID,        new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
+            SetObjectCategory(m_ohStatisticID,      new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
             // Injection is the only control object here, so unlike the statistics it cannot be
             // saved or loaded.
-            SetObjectCategory(m_injectionID,        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Exclude));
-            SetObjectCategory(m_ptrAdjStatisticID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_injectionID,        new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, ReportingCapability.Include));
+            SetObjectCategory(m_ptrAdjStatisticID,  new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));
             // All four combinations (two standards times near and far) get the same category;
             // adding a new combination means adding an ID, a registration and a category line.
-            SetObjectCategory(m_epmsStatisticG828IsmNearID,     new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));            
-            SetObjectCategory(m_epmsStatisticM2101IsmNearID,    new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));            
-            SetObjectCategory(m_epmsStatisticG828IsmFarID,      new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));            
-            SetObjectCategory(m_epmsStatisticM2101IsmFarID,     new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Exclude));            
+            SetObjectCategory(m_epmsStatisticG828IsmNearID,     new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));            
+            SetObjectCategory(m_epmsStatisticM2101IsmNearID,    new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));            
+            SetObjectCategory(m_epmsStatisticG828IsmFarID,      new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));            
+            SetObjectCategory(m_epmsStatisticM2101IsmFarID,     new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, ReportingCapability.Include));            
 
             // ----------------------- factory creation --------------------
             IDbBasePathInjectionRxCtrl      ctrlInjection               = new DbBasePathInjectionRxCtrl(dbCommander, m_injectionID);

@@ -94,37 +94,37 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
             SetObjectCategory(m_msStatisticID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                 Framework.Database.SaveAndLoadCapability.Include,
-                Framework.Database.ReportingCapability.Exclude));
+                Framework.Database.ReportingCapability.Include));
             // The injection object is Active with no save or load capability, matching TALoRx.
             SetObjectCategory(m_msOhInjectionID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Inject,
                 Framework.Database.SaveAndLoadCapability.Exclude,
-                Framework.Database.ReportingCapability.Exclude));
+                Framework.Database.ReportingCapability.Include));
             SetObjectCategory(m_epmsStatisticG826IsmNearID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                 Framework.Database.SaveAndLoadCapability.Include,
-                Framework.Database.ReportingCapability.Exclude));
+                Framework.Database.ReportingCapability.Include));
             SetObjectCategory(m_epmsStatisticM2101IsmNearID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                 Framework.Database.SaveAndLoadCapability.Include,
-                Framework.Database.ReportingCapability.Exclude));
+                Framework.Database.ReportingCapability.Include));
             SetObjectCategory(m_epmsStatisticG826IsmFarID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                 Framework.Database.SaveAndLoadCapability.Include,
-                Framework.Database.ReportingCapability.Exclude));
+                Framework.Database.ReportingCapability.Include));
             SetObjectCategory(m_epmsStatisticM2101IsmFarID,
                 new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                 Framework.Database.SaveAndLoadCapability.Include,
-                Framework.Database.ReportingCapability.Exclude));
+                Framework.Database.ReportingCapability.Include));
 
-            // Per-timeslot categories are set last, using the same Result, Load and no-reporting
+            // Per-timeslot categories are set last, using the same Result, Load and reporting
             // settings as the other statistics.
             for (int i = 0; i < timesots; i++)
             {
                 SetObjectCategory(m_msOhStatisticID[i],
                     new Framework.Database.ObjectCategoryContainer(Framework.Database.DbObjectType.Stats,
                     Framework.Database.SaveAndLoadCapability.Include,
-                    Framework.Database.ReportingCapability.Exclude));
+                    Framework.Database.ReportingCapability.Include));
             }
             // The control works against the injection ID registered above, and callers only ever
             // get the proxy through MsOhInjectionOperation.

@@ -63,13 +63,13 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
 
       #region define ObjectCategories
       SetObjectCategory(m_msInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, 
-        ReportingCapability.Exclude)); 
+        ReportingCapability.Include)); 
       SetObjectCategory(m_msOhGroupInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude,
-        ReportingCapability.Exclude));
+        ReportingCapability.Include));
       // The group statistic is the only Result object here and the only one with save and load;
       // the injection configs are not saved or loaded.
       SetObjectCategory(m_msOhGroupStatisticTxID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,
-        ReportingCapability.Exclude));
+        ReportingCapability.Include));
       #endregion
       
       #region create binary and text formatters, register them for use and create ObjectCategories for MsOh only
@@ -78,7 +78,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
       for (int i = 0; i < timeslots; i++) {
         RegisterObjectAttributes(new DbObjectAttributes(m_msOhInjectionID[i], new DbObjectFormatterPair(new DbMsOhInjectionBinaryFormatter(pbff, m_msOhInjectionID[i]), new DbMsOhInjectionTextFormatter(ptff))));
         SetObjectCategory(m_msOhInjectionID[i], new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude,
-          ReportingCapability.Exclude));  
+          ReportingCapability.Include));  
       }
       #endregion
 

@@ -62,11 +62,11 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
       // Statistics are Results with save and load; only the injection config is a Config without
       // save and load.
       SetObjectCategory(m_rsStatisticID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include, 
-        ReportingCapability.Exclude)); 
+        ReportingCapability.Include)); 
       SetObjectCategory(m_rsInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, 
-        ReportingCapability.Exclude)); 
+        ReportingCapability.Include)); 
       SetObjectCategory(m_epmsStatisticG829IsmNearID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,
-        ReportingCapability.Exclude));
+        ReportingCapability.Include));
       #endregion
       
       #region create binary and text formatters, register them for use and create ObjectCategories for RsOh only
@@ -75,7 +75,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
       for (int i = 0; i < timeslots; i++) {
         RegisterObjectAttributes(new DbObjectAttributes(m_rsOhStatisticID[i], new DbObjectFormatterPair(new DbRsOhStatisticRxBinaryFormatter(pbff, m_rsOhStatisticID[i]), new DbRsOhStatisticRxTextFormatter(ptff))));
         SetObjectCategory(m_rsOhStatisticID[i], new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,
-          ReportingCapability.Exclude));  
+          ReportingCapability.Include));  
       }
       #endregion
 

@@ -62,13 +62,13 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
 
       #region define ObjectCategories
       SetObjectCategory(m_rsInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude, 
-        ReportingCapability.Exclude)); 
+        ReportingCapability.Include)); 
       SetObjectCategory(m_ohGroupInjectionID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude,
-        ReportingCapability.Exclude));
+        ReportingCapability.Include));
       // Only the group statistic is a savable Result; all injection configs are neither saved nor
       // loaded.
       SetObjectCategory(m_rsOhGroupStatisticTxID, new ObjectCategoryContainer(DbObjectType.Stats, SaveAndLoadCapability.Include,
-        ReportingCapability.Exclude));
+        ReportingCapability.Include));
       #endregion
       
       #region create binary and text formatters, register them for use and create ObjectCategories for RsOh only
@@ -77,7 +77,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh {
       for (int i = 0; i < timeslots; i++) {
         RegisterObjectAttributes(new DbObjectAttributes(m_rsOhInjectionID[i], new DbObjectFormatterPair(new DbRsOhInjectionBinaryFormatter(pbff, m_rsOhInjectionID[i]), new DbRsOhInjectionTextFormatter(ptff))));
         SetObjectCategory(m_rsOhInjectionID[i], new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Exclude,
-          ReportingCapability.Exclude));  
+          ReportingCapability.Include));  
       }
       #endregion
 

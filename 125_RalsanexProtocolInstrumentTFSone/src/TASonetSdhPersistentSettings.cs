@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Instrument.TFSonetSdh
                 new DbSonetSdhPersistentSettingsBinaryFormatter(new PrimitiveBinaryFormatterFactory(), m_configurationID),
                 new DbSonetSdhPersistentSettingsTextFormatter(new PrimitiveTextFormatterFactory()))));
 
-            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Exclude));
+            SetObjectCategory(m_configurationID, new ObjectCategoryContainer(DbObjectType.Config, SaveAndLoadCapability.Include, ReportingCapability.Include));
 
             m_ctrlConfiguration = CreateProxy<IDbSonetSdhPersistentSettingsCtrl>(new DbSonetSdhPersistentSettingsCtrl(commander, m_configurationID));
         }

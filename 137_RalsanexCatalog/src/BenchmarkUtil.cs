@@ -104,7 +104,7 @@ namespace Ralsanex.Catalog
         /// </summary>
         /// <param name="testName">Name of the test.</param>
         /// <param name="identifiers">The identifiers to define the specific test is being performed.</param>
-        public static void Start(string testName, String[] identifiers)
+        public static void Start(string testName, params String[] identifiers)
         {
             lock (Sync)
             {

@@ -41,13 +41,13 @@ namespace Ralsanex.Catalog
             {
                 // State is read from the underlying LED each time rather than cached here, so it
                 // always reflects the latest value held below.
-                return this.appLed.State;
+                return (LedState)this.appLed.State;
             }
             set
             {
                 // Setting the state is passed straight through; any rule on allowed transitions
                 // belongs to the underlying LED.
-                this.appLed.State = value;
+                this.appLed.State = (Ralsanex.Kernos.Platform.LedState)value;
             }
         }
 
@@ -59,13 +59,13 @@ namespace Ralsanex.Catalog
         {
             get
             {
-                return this.appLed.Color;
+                return (LedColor)this.appLed.Color;
             }
             set
             {
                 // Color, like State, has no local copy, so a write is visible at once through both
                 // this wrapper and the underlying LED.
-                this.appLed.Color = value;
+                this.appLed.Color = (Ralsanex.Kernos.Platform.LedColor)value;
             }
         }
 

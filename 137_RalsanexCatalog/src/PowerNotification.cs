@@ -274,7 +274,7 @@ namespace Ralsanex.Catalog
                     }
 
                     break;
-                case Kernos.PowerBroadcastStatus.ResumeCriticial:
+                case Kernos.PowerBroadcastStatus.ResumeCritical:
                     if (this.resumeCriticial != null)
                     {
                         this.resumeCriticial(this, EventArgs.Empty);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using MdefsTrial = Ralsanex.Platform.Definitions.Trial;
+using MdefsTrial = Ralsanex.Kernos.Licensing.Trial;
 using MmanageOptions = Ralsanex.Platform.SoftwareOptions;
 
 namespace Ralsanex.Catalog

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Linq;
 
-using Ralsanex.Platform.Definitions.Trial;
+using Ralsanex.Kernos.Licensing.Trial;
 using Ralsanex.Kernos.Platform;
 using Ralsanex.Catalog.Properties;
 

@@ -1,5 +1,5 @@
 using System;
-using MataccessTrial = Ralsanex.Platform.Definitions.Trial;
+using MataccessTrial = Ralsanex.Kernos.Licensing.Trial;
 using MplatformClient = Ralsanex.Platform;
 
 namespace Ralsanex.Catalog

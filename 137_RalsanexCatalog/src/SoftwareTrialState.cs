@@ -1,5 +1,5 @@
 using System;
-using MmandServTrial = Ralsanex.Platform.Definitions.Trial;
+using MmandServTrial = Ralsanex.Kernos.Licensing.Trial;
 
 namespace Ralsanex.Catalog
 {

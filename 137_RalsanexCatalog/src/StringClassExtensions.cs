@@ -7,7 +7,7 @@ namespace Ralsanex.Catalog
         /// <summary>
         /// True for null, for empty text and for text of whitespace only.
         /// </summary>
-        public static bool IsNullOrWhiteSpace(string s)
+        public static bool IsNullOrWhiteSpace(this string s)
         {
             if (s == null)
             {

@@ -4,6 +4,7 @@ namespace Ralsanex.Catalog.Olm
 
   using Ralsanex.Olm;
   using Ralsanex.Kernos.Instrument;
+  using Context = Ralsanex.Catalog.Context;
 
   public abstract class AcquisitionSequence : IDisposable
   {

@@ -51,7 +51,7 @@ namespace Ralsanex.Catalog.Olm
                 this.currentOlmDataMeasurement = value;
                 // Every assignment re-initializes the allowed-splitters service with the new data;
                 // the value must not be null.
-                this.Context.Get<IOlmAllowedSplittersService>().Initialize(this.currentOlmDataMeasurement.OlmData);
+                Context.Get<IOlmAllowedSplittersService>().Initialize(this.currentOlmDataMeasurement.OlmData);
                 this.OnCurrentOlmDataMeasurementChanged();
             }
         }
@@ -207,7 +207,7 @@ namespace Ralsanex.Catalog.Olm
 
             // The session repository must hold at least one custom ID configuration; only the
             // first is used.
-            var repository = this.olmIdentificationSvc.GetRepository(ApplyMode.Session);
+            var repository = this.olmIdentificationSvc.GetRepository(new[] { ApplyMode.Session });
             foreach (var bidirMeasurement in bidirLoopbackMeasurements)
             {
                 // The second link gets the next identifier: the counter is advanced before
@@ -302,7 +302,7 @@ namespace Ralsanex.Catalog.Olm
 
             // With measure info the repository is built for this measurement and preview mode;
             // otherwise the shared session repository is used.
-            var repository = useMeasureInfo ? olmIdentificationSvc.GetRepository(ApplyMode.Filename, this, olmDataMeasurement, this.isForFileNamePreview) : olmIdentificationSvc.GetRepository(ApplyMode.Session);
+            var repository = useMeasureInfo ? olmIdentificationSvc.GetRepository(new[] { ApplyMode.FileName }, this, olmDataMeasurement, this.isForFileNamePreview) : olmIdentificationSvc.GetRepository(new[] { ApplyMode.Session });
             // Fixed link names are used only when the first configuration includes no field in
             // file-name generation.
             if (repository != null && repository.CustomIdConfigurationList != null && repository.CustomIdConfigurationList.Count > 0 && repository.CustomIdConfigurationList[0].AutoNamingCustomIDConfigurations.Where(c => c.IncludeInFileNameGeneration).Count() == 0)

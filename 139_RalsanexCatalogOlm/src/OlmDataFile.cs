@@ -1,6 +1,6 @@
 using Ralsanex.Catalog.Olm;
 using Ralsanex.Otdr;
-using Ralsanex.Otdr.FileConverter;
+using static Ralsanex.Otdr.FileConverter;
 using Ralsanex.Olm;
 
 namespace Ralsanex.Catalog.Olm

@@ -60,7 +60,14 @@ namespace Ralsanex.Catalog.Olm
             LinkRepresentationLink2 = 4,
             LinkRepresentationLink2LaserBottom = 5,
             LinkRepresentationLink1Bidir = 6,
-            LinkRepresentationLink2Bidir = 7
+            LinkRepresentationLink2Bidir = 7,
+            // The steps of a bidirectional loopback: each link in one direction, and the two loopback passes.
+            Link1AB = 8,
+            Link1BA = 9,
+            Link2AB = 10,
+            Link2BA = 11,
+            LoopbackLink1ABLink2BA = 12,
+            LoopbackLink2ABLink1BA = 13
         }
 
         #endregion
@@ -271,7 +278,7 @@ namespace Ralsanex.Catalog.Olm
             get 
             {
                 // Without a first measure, the measurement is reported as incomplete.
-                return FirstMeasure == null ? CompletionStatus.Incomplete : FirstMeasure.CompletionStatus;
+                return FirstMeasure == null ? CompletionStatus.NotDone : FirstMeasure.CompletionStatus;
             }
         }
 

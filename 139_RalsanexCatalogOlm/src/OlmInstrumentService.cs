@@ -12,7 +12,7 @@ using Ralsanex.Otdr;
 using Ralsanex.Otdr.Instrument;
 using Ralsanex.Otdr.Instrument.FF.Models;
 using Ralsanex.Otdr.Instrument.SelfTest;
-using Ralsanex.Otdr.Instrument.SettingsValidator;
+using static Ralsanex.Otdr.Instrument.SettingsValidator;
 using AcquisitionCompletedEventArgs = Ralsanex.Olm.Instrument.AcquisitionCompletedEventArgs;
 using Ralsanex.Otdr.Value;
 
@@ -98,7 +98,7 @@ namespace Ralsanex.Catalog.Olm
             // When the module is already past STATE_INIT, no initialization event will arrive, so
             // completion is signalled here at once. Otherwise instrument_InitializationCompleted
             // signals it later.
-            if (instrument.State != State.STATE_INIT)
+            if (instrument.State != State.Initializing)
             {
                 IsInitializationCompleted = true;
                 FireInitializationCompleted(this);
@@ -311,7 +311,7 @@ namespace Ralsanex.Catalog.Olm
             {
                 if (instrument == null)
                 {
-                    return State.STATE_INVALID;
+                    return State.Invalid;
                 }
                 return instrument.State;
             }
@@ -635,7 +635,7 @@ namespace Ralsanex.Catalog.Olm
             {
                 AcquisitionSequence.Stop();
             }
-            if (instrument.State == State.STATE_BUSY)
+            if (instrument.State == State.Busy)
             {
                 instrument.Stop();
             }
@@ -694,7 +694,7 @@ namespace Ralsanex.Catalog.Olm
                 {
                     foreach (OutputPortInfo outputPortInfo in instrument.Instrument7000.SettingsValidator.OutputPorts)
                     {
-                        if ((!outputPortInfo.LiveFiberTesting) && (outputPortInfo.FiberCode != Kernos.Optical.FiberCode.OM2) && (outputPortInfo.FiberCode != Kernos.Optical.FiberCode.OM3))
+                        if ((!outputPortInfo.LiveFiberTesting) && (outputPortInfo.FiberCode != Kernos.Optical.FiberCode.Om2) && (outputPortInfo.FiberCode != Kernos.Optical.FiberCode.Om3))
                         {
                             return ((GetFilteredOutputWavelengths(outputPortInfo))[0]).Wavelengths;
                         }
@@ -1190,9 +1190,9 @@ namespace Ralsanex.Catalog.Olm
         {
             if (olmTestParametersService.TestParameters.Port != Port.MM)
             {
-                return Kernos.Optical.FiberCode.SM;
+                return Kernos.Optical.FiberCode.SingleMode;
             }
-            return Kernos.Optical.FiberCode.OM2;
+            return Kernos.Optical.FiberCode.Om2;
         }
 
         #endregion Internal
@@ -1745,7 +1745,7 @@ namespace Ralsanex.Catalog.Olm
             {
                 while (acqInProgress)
                 {
-                    if (instrument.State == State.STATE_BUSY)
+                    if (instrument.State == State.Busy)
                     {
                         int temp = CalculatePercentageCompletionOfAcquistion(instrument.AcquisitionTimeElapsed, instrument.AcquisitionTimeRemaining);
                         if (temp > percentAcqCompleted)
@@ -1783,7 +1783,7 @@ namespace Ralsanex.Catalog.Olm
             {
                 while (acqInProgress)
                 {
-                    if (instrument.State == State.STATE_BUSY)
+                    if (instrument.State == State.Busy)
                     {
                         int temp = CalculatePercentageCompletionOfAcquistion(instrument.AcquisitionTimeElapsed, instrument.AcquisitionTimeRemaining);
                         if (temp > percentAcqCompleted)

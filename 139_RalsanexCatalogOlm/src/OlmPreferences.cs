@@ -12,6 +12,7 @@ using Ralsanex.Kernos;
 using Ralsanex.Olm;
 using Ralsanex.Otdr;
 using ISerializationInfo = Ralsanex.Kernos.ISerializationInfo;
+using Convert = System.Convert;
 
 namespace Ralsanex.Catalog.Olm
 {

@@ -20,6 +20,9 @@ namespace Ralsanex.Catalog.Optical
 		/// </summary>
 		Fail = 2,
 
+		// A status that could not be determined because of an error (the iOLM catalog's measurements, 139).
+		Error = 3,
+
 		/// <summary>
 		/// Indicate that the test has not been executed
 		/// </summary>

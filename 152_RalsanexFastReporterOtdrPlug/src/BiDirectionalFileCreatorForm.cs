@@ -16,7 +16,7 @@ using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.OtdrPlug.Supporting_Classes;
 using Ralsanex.FastReporter.OtdrPlug.Classes;
 using Ralsanex.Otdr;
-using Ralsanex.Otdr.FileConverter;
+using static Ralsanex.Otdr.FileConverter;
 using Ralsanex.Otdr.Exceptions;
 using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.FastReporter.Otdr;
@@ -711,7 +711,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 if (otdrDataOut.BidirectionalTraces.Count > 0)
                 {
                     // F0 rounds to whole nanometres, so 1.31e-6 becomes "1310".
-                    string wavelengthAb = (Convert.ToDouble(((SinglePulseTrace)otdrDataOut.BidirectionalTraces[0].TraceAB).Wavelength * Math.Pow(10, 9))).ToString("F0");
+                    string wavelengthAb = (System.Convert.ToDouble(((SinglePulseTrace)otdrDataOut.BidirectionalTraces[0].TraceAB).Wavelength * Math.Pow(10, 9))).ToString("F0");
                     finalizedFileName = fileOut + "_" + wavelengthAb + "." + BiDirectionalFileCreatorObject.FileExtension;
                     this.SaveFile(finalizedFileName, otdrDataOut, biDirectionalFileNameList);
                 }

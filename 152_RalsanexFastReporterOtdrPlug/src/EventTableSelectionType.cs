@@ -6,6 +6,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
 	internal enum EventTableSelectionType
 	{
 		Cell,
-		Column
+		Column,
+		// Nothing selected in the event table (the linear view checks for it).
+		None
 	}
 }

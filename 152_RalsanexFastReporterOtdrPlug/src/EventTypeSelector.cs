@@ -36,7 +36,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             // The trial limit is checked before the change-allowed rule. With more than one
             // selected measurement, the bar closes without changing anything.
-            if (ServiceRepository.FeatureController.Mode == Mode.TRIAL && ((IMeasurementSelectionService)ServiceRepository.MeasurementWindowServices).SelectedMeasurements.Count > 1)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.MODE.TRIAL && ((IMeasurementSelectionService)ServiceRepository.MeasurementWindowServices).SelectedMeasurements.Count > 1)
             {
                 new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
                 Visible = false;

@@ -30,7 +30,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
     /// </summary>
     /// <param name="sender">The source of the event.</param>
     /// <param name="e">A MainMeasurementChangedEventArgs that contains the event data.</param>
-    public delegate void MainMeasurementChangedEventHandler(object sender, MainMeasurementChangedEventArgs e);
+    internal delegate void MainMeasurementChangedEventHandler(object sender, MainMeasurementChangedEventArgs e);
 
     #endregion EventArgs
 
@@ -411,7 +411,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         // Unknown and BDR main directions never allow span changes from the
                         // ribbon.
                         if (measurementManagementModel.MainMeasurement.TraceDirection == FastReporterEnum.MeasurementDirection.Unknown
-                            || measurementManagementModel.MainMeasurement.TraceDirection == FastReporterEnum.MeasurementDirection.BDR)
+                            || measurementManagementModel.MainMeasurement.TraceDirection == FastReporterEnum.MeasurementDirection.Bidir)
                         {
                             PlugServices.OtdrRibbon.ribBtnOTDRSetSpanStart.Enabled = false;
                             PlugServices.OtdrRibbon.ribBtnOTDRSetSpanEnd.Enabled = false;
@@ -445,7 +445,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         }
 
                         //Disable span start and end for BDR backward direction in bidirectional graph.
-                        if (measurementManagementModel.MainMeasurement.TraceDirection == FastReporterEnum.MeasurementDirection.BDR)
+                        if (measurementManagementModel.MainMeasurement.TraceDirection == FastReporterEnum.MeasurementDirection.Bidir)
                         {
                             PlugServices.OtdrRibbon.ribBtnOTDRSetSpanStart.Enabled = false;
                             PlugServices.OtdrRibbon.ribBtnOTDRSetSpanEnd.Enabled = false;
@@ -532,7 +532,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         /// <param name="traceDirection">Trace direction of the main measurement.</param>
         /// <param name="allow">column is set as main measure (true) or not (false)</param>
         /// <param name="setBdrAsMain">BDR measure must set as main measure (true) or not (false)</param>
-        public void SetMainMeasurement(Contractlayer.IMeasurement mainMeasurement, FastReporterEnum.MeasurementDirection traceDirection, bool allow, bool setBdrAsMain)
+        public void SetMainMeasurement(Contractlayer.IMeasurement mainMeasurement, FastReporterEnum.MeasurementDirection traceDirection, bool allow = true, bool setBdrAsMain = false)
         {
             // When the same file and measurement id are already main, the current wavelength is
             // kept rather than looked up again. For a null measurement the wavelength stays empty.
@@ -581,18 +581,18 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         || this.MainMeasurement.TraceMeasurement.MeasurementWindowInfo.MeasurementId.Value != currentMeasurement.TraceMeasurement.MeasurementWindowInfo.MeasurementId.Value
                         || this.MainMeasurement.TraceDirection != traceDirection
                         || this.MainMeasurement.Wavelength != wavelength
-                        || mainMeasurement.TestFile.Direction == Contractlayer.Enums.MeasurementDirection.BDR)
+                        || mainMeasurement.TestFile.Direction == Contractlayer.Enums.MeasurementDirection.Bidir)
                     {
                         // With setBdrAsMain on a BDR file, the file's first non-BDR measurement
                         // becomes main, in AB direction and with an empty wavelength. This happens
                         // only if that measurement is among the selected ones; otherwise the
                         // measurement passed in is used.
                         if (setBdrAsMain && currentMeasurement.TraceMeasurement.TestFile.Direction
-                            == FastReporterEnum.MeasurementDirection.BDR)
+                            == FastReporterEnum.MeasurementDirection.Bidir)
                         {
                             Contractlayer.IMeasurement findMeasurement =
                                 currentMeasurement.TraceMeasurement.TestFile.Measurements.Find(
-                                delegate(Contractlayer.IMeasurement measure) { return measure.Direction != Contractlayer.Enums.MeasurementDirection.BDR; });
+                                delegate(Contractlayer.IMeasurement measure) { return measure.Direction != Contractlayer.Enums.MeasurementDirection.Bidir; });
                             if (findMeasurement != null && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Contains(findMeasurement))
                             {
                                 // traceDirection is overwritten here, so the
@@ -673,7 +673,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         /// </summary>
         /// <param name="measurement">Measurement which will be used as reference measurement.</param>
         /// <param name="raiseEvent">Indicates to raise the ReferenceChangedMeasurement or not.</param>
-        public void SetReferenceMeasurement(Contractlayer.IMeasurement measurement, bool raiseEvent)
+        public void SetReferenceMeasurement(Contractlayer.IMeasurement measurement, bool raiseEvent = true)
         {
             // The view controller mirrors the reference measurement. With raiseEvent false, both
             // are updated silently.
@@ -708,7 +708,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // Span changes from the selection are allowed when events are matched by distance, or
             // when a single cell is selected. Otherwise only a message is shown and false is
             // returned.
-            if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByDistance || this.EventTableSelectionType == EventTableSelectionType.Cell)
+            if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByPosition || this.EventTableSelectionType == EventTableSelectionType.Cell)
             {
                 returnValue = this.SetSpanStartInMeasurement(displayMsgForBdr);
             }
@@ -772,7 +772,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             // GetBdrTraceFromOtdrTrace copies the edited single trace into the
                             // file's bidirectional trace, so the reanalysis below sees the new
                             // spans.
-                            if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.BDR)
+                            if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.Bidir)
                             {
                                 setAnalyzeForBdr = true;
                                 SinglePulseTrace singleTrace = ((SinglePulseTrace)measurement.MeasurementReaderObject);
@@ -851,7 +851,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         public bool SetSpanEnd(bool displayMsgForBdr)
         {
             bool returnValue = false;
-            if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByDistance || this.EventTableSelectionType == EventTableSelectionType.Cell)
+            if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByPosition || this.EventTableSelectionType == EventTableSelectionType.Cell)
             {
                 returnValue = SetSpanEndInMeasurement(displayMsgForBdr);
             }
@@ -913,7 +913,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             result = SetSpanEnd(((PhysicalEvent)pair.Value[0]).Position, measurement);
                         }
 
-                        if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.BDR)
+                        if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.Bidir)
                         {
                             setAnalyzeForBdr = true;
                             SinglePulseTrace singleTrace = ((SinglePulseTrace)measurement.MeasurementReaderObject);
@@ -993,7 +993,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     if (pair.Key.TraceMeasurement.TestFile.FileType == "OTDR")
                     {
                         SetSpanStartEndSame(((PhysicalEvent)pair.Value[0]).Position, pair.Key.TraceMeasurement);
-                        if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.BDR)
+                        if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.Bidir)
                         {
                             SinglePulseTrace singleTrace = ((SinglePulseTrace)measurement.MeasurementReaderObject);
                             BidirectionalTrace bidirTrace = GetBdrTraceFromOtdrTrace(measurement, singleTrace);
@@ -1059,7 +1059,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             bool isiOlmGeneratedSorFile = OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(measurementTrace.TestFile);
             
             // If TracePermissions does not allow editing it and user is not an iOLM user, return.
-            if ((tracePermission & TracePermission.AllowAdd) != TracePermission.AllowAdd && !isiOlmGeneratedSorFile)
+            if ((tracePermission & TracePermission.EditEventTable) != TracePermission.EditEventTable && !isiOlmGeneratedSorFile)
             {
                 string resource = Path.GetFileName(measurementTrace.TestFile.FileName);
                 string message = string.Format(Resource.Message_OperationNotSupport, resource);
@@ -1258,7 +1258,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             bool isiOlmGeneratedSorFile = OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(measurementTrace.TestFile);
 
             // If TracePermissions does not allow editing it and user is not an iOLM user, return.
-            if ((tracePermission & TracePermission.AllowAdd) != TracePermission.AllowAdd && !isiOlmGeneratedSorFile)
+            if ((tracePermission & TracePermission.EditEventTable) != TracePermission.EditEventTable && !isiOlmGeneratedSorFile)
             {
                 string resource = Path.GetFileName(measurementTrace.TestFile.FileName);
                 string message = string.Format(Resource.Message_OperationNotSupport, resource);
@@ -1619,7 +1619,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                             // Applying positions to other measurements requires matching by
                             // distance.
-                            if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByDistance)
+                            if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByPosition)
                             {
                                 this.isApplyEventMarkersPosition = true;
                                 this.ModifyEventMarkersForMultiEvents(cursorAPosition, cursorBPosition, subCursorAPosition, subCursorBPosition);
@@ -1779,7 +1779,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
             TracePermission tracePermission = GetTracePermission(measurement);
             // If TracePermissions does not allow editing it and user is not an iOLM user, return.
-            if ((tracePermission & TracePermission.AllowAdd) != TracePermission.AllowAdd && !isiOlmGeneratedSorFile)
+            if ((tracePermission & TracePermission.EditEventTable) != TracePermission.EditEventTable && !isiOlmGeneratedSorFile)
             {
                     string resource = Path.GetFileName(measurement.TestFile.FileName);
                     string message = string.Format(Resource.Message_OperationNotSupport, resource);
@@ -1995,7 +1995,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
             // Moving markers requires AllowAdd rather than AllowModify, or else an iOLM generated
             // SOR file.
-            if ((((tracePermission) & TracePermission.AllowAdd) == TracePermission.AllowAdd) || isiOlmGeneratedSorFile)
+            if ((((tracePermission) & TracePermission.EditEventTable) == TracePermission.EditEventTable) || isiOlmGeneratedSorFile)
             {
                 SinglePulseTrace singleTrace = GetSinglePulseTrace(measurement, direction);
 
@@ -2063,7 +2063,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                 // For BDR files, the file's bidirectional trace takes the edited single trace and
                 // is reanalysed.
-                if (measurement.TestFile.Direction == Contractlayer.Enums.MeasurementDirection.BDR)
+                if (measurement.TestFile.Direction == Contractlayer.Enums.MeasurementDirection.Bidir)
                 {
                     BidirectionalTrace bidirectionalTrace = GetBdrTraceFromOtdrTrace(measurement, singleTrace);
                     BidirAnalyze(bidirectionalTrace);
@@ -2187,7 +2187,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
             // Only AllowAdd is checked here, with no iOLM exception. Without it the change is
             // dropped with no message.
-            if ((((GetTracePermission(measurement)) & TracePermission.AllowAdd) == TracePermission.AllowAdd))
+            if ((((GetTracePermission(measurement)) & TracePermission.EditEventTable) == TracePermission.EditEventTable))
             {
                 BidirectionalTrace bidirectionalTrace = measurement.MeasurementReaderObject as BidirectionalTrace;
                 BidirectionalAnalysis analysis = new BidirectionalAnalysis();
@@ -2205,7 +2205,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         /// </summary>
         public void AddToOtherMeasurements()
         {
-            if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByDistance)
+            if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByPosition)
             {
                 this.AddToOtherMeasurement();
             }
@@ -2251,7 +2251,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 bool isiOlmGeneratedSorFile = OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(MainMeasurement.TraceMeasurement.TestFile);
 
                 // If TracePermissions does not allow editing it and user is not an iOLM user, return.
-                if ((tracePermission & TracePermission.AllowAdd) != TracePermission.AllowAdd && !isiOlmGeneratedSorFile)
+                if ((tracePermission & TracePermission.EditEventTable) != TracePermission.EditEventTable && !isiOlmGeneratedSorFile)
                 {
                     string resource = Path.GetFileName(MainMeasurement.TraceMeasurement.TestFile.FileName);
                     string message = string.Format(Resource.Message_OperationNotSupport, resource);
@@ -2317,7 +2317,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         tracePermission1 = ((BidirectionalTrace)measurement.TraceMeasurement.MeasurementReaderObject).TraceAB.Permissions;
                     }
                     // If TracePermissions allows editing it or it is an iOLM user, proceed.
-                    if ((tracePermission1 & TracePermission.AllowAdd) == TracePermission.AllowAdd || isiOlmGeneratedSorFile)
+                    if ((tracePermission1 & TracePermission.EditEventTable) == TracePermission.EditEventTable || isiOlmGeneratedSorFile)
                     {
                         bool analyseForBdr = true;
                         BidirectionalTrace traceBidir = null;
@@ -2328,7 +2328,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         if (measure1 is SinglePulseTrace)
                         {
                             singleTrace = (SinglePulseTrace)measurement.TraceMeasurement.MeasurementReaderObject;
-                            if (measurement.TraceMeasurement.TestFile.Direction == Contractlayer.Enums.MeasurementDirection.BDR)
+                            if (measurement.TraceMeasurement.TestFile.Direction == Contractlayer.Enums.MeasurementDirection.Bidir)
                             {
                                 traceBidir = GetBdrTraceFromOtdrTrace(measurement.TraceMeasurement, singleTrace);
                             }
@@ -2554,7 +2554,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             BidirectionalTrace bidirectionalTrace = null;
             foreach (Contractlayer.IMeasurement measure in measurement.TestFile.Measurements)
             {
-                if (measure.Direction == FastReporterEnum.MeasurementDirection.BDR)
+                if (measure.Direction == FastReporterEnum.MeasurementDirection.Bidir)
                 {
                     //To update corresponding Bdr trace.
                     bidirectionalTrace = (BidirectionalTrace)measure.MeasurementReaderObject;
@@ -2585,7 +2585,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         public bool DeleteFromMeasurements(bool raiseDeletedEvent, bool displayMessageForBdr)
         {
             bool returnValue = false;
-            if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByDistance || this.EventTableSelectionType == EventTableSelectionType.Cell)
+            if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByPosition || this.EventTableSelectionType == EventTableSelectionType.Cell)
             {
                 returnValue = this.DeleteEvents(raiseDeletedEvent, displayMessageForBdr);
             }
@@ -2647,7 +2647,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                 bool isiOlmGeneratedSorFile = OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(varFile);
 
                                 // Proceed only if TracePermissions allow deleting or the file is an iOLM generated one.
-                                if ((tracePermission & TracePermission.AllowDelete) == TracePermission.AllowDelete || isiOlmGeneratedSorFile)
+                                if ((tracePermission & TracePermission.DeleteEvent) == TracePermission.DeleteEvent || isiOlmGeneratedSorFile)
                                 {
                                     // The confirmation is asked at most once per call. Cancel only
                                     // means it has not been asked yet. After a No it is not asked
@@ -2672,7 +2672,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                                                 bool analyseForBdr = false;
                                                 BidirectionalTrace bidirTrace = null;
-                                                if (pair.Key.TraceMeasurement.TestFile.Direction == Contractlayer.Enums.MeasurementDirection.BDR)
+                                                if (pair.Key.TraceMeasurement.TestFile.Direction == Contractlayer.Enums.MeasurementDirection.Bidir)
                                                 {
                                                     analyseForBdr = true;
                                                     bidirTrace = GetBdrTraceFromOtdrTrace(pair.Key.TraceMeasurement, varTrace);
@@ -2785,7 +2785,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                                                     if ((pair.Key.TraceDirection == FastReporterEnum.MeasurementDirection.AB)
                                                       || (pair.Key.TraceDirection == FastReporterEnum.MeasurementDirection.Unknown)
-                                                      || (pair.Key.TraceDirection == FastReporterEnum.MeasurementDirection.BDR))
+                                                      || (pair.Key.TraceDirection == FastReporterEnum.MeasurementDirection.Bidir))
                                                     {
                                                         singleTrace = (SinglePulseTrace)bidirTrace.TraceAB;
                                                     }
@@ -3266,7 +3266,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
             // Only BDR files refuse a start equal to the end. Plain OTDR traces may have both at
             // one position.
-            if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.BDR && spanStartPosition == spanEndPosition)
+            if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.Bidir && spanStartPosition == spanEndPosition)
             {
                 MessageBox.Show(ServiceRepository.MainFormService, Resource.Message_SpanCannotBeSameEvent, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -3295,7 +3295,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 spanStartPosition = singleTrace.EventTable.SpanStartEvent.Position;
             }
 
-            if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.BDR && spanStartPosition == spanEndPosition)
+            if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.Bidir && spanStartPosition == spanEndPosition)
             {
                 MessageBox.Show(ServiceRepository.MainFormService, Resource.Message_SpanCannotBeSameEvent, Application.ProductName);
             }
@@ -3352,7 +3352,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     {
                         // Changing spans needs AllowModify, an iOLM generated SOR file, or the
                         // Tleja flag in the file format.
-                        if ((((SinglePulseTrace)trace).Permissions & TracePermission.AllowModify) != TracePermission.AllowModify
+                        if ((((SinglePulseTrace)trace).Permissions & TracePermission.EditEventTable) != TracePermission.EditEventTable
                             && !isiOlmGeneratedSorFile && (tempFileFormat & FileFormat.Tleja) != FileFormat.Tleja)
                         {
                             string resource = Path.GetFileName(traceMeasurement.TestFile.FileName);
@@ -3366,7 +3366,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         var singleTrace = traceMeasurement.MeasurementReaderObject as SinglePulseTrace;
                         if (singleTrace != null)
                         {
-                            if ((singleTrace.Permissions & TracePermission.AllowModify) != TracePermission.AllowModify
+                            if ((singleTrace.Permissions & TracePermission.EditEventTable) != TracePermission.EditEventTable
                                 && !isiOlmGeneratedSorFile && (tempFileFormat & FileFormat.Tleja) != FileFormat.Tleja)
                             {
                                 string resource = Path.GetFileName(traceMeasurement.TestFile.FileName);
@@ -3380,7 +3380,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             var biDirTrace = traceMeasurement.MeasurementReaderObject as BidirectionalTrace;
                             if (biDirTrace != null)
                             {
-                                if ((biDirTrace.TraceAB.Permissions & TracePermission.AllowModify) != TracePermission.AllowModify
+                                if ((biDirTrace.TraceAB.Permissions & TracePermission.EditEventTable) != TracePermission.EditEventTable
                                     && !isiOlmGeneratedSorFile && (tempFileFormat & FileFormat.Tleja) != FileFormat.Tleja)
                                 {
                                     string resource = Path.GetFileName(traceMeasurement.TestFile.FileName);
@@ -3616,7 +3616,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         {
                             // Single traces of BDR files are only written into the bidirectional
                             // trace; no analysis runs for them here.
-                            if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.BDR)
+                            if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.Bidir)
                             {
                                 GetBdrTraceFromOtdrTrace(measurement, singleTrace);
                             }
@@ -3631,7 +3631,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                 {
                                     // Bidirectional readers are reanalysed once for each physical
                                     // event in the list.
-                                    if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.BDR)
+                                    if (measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.Bidir)
                                     {
                                         this.BidirAnalyze(bidirTrace);
                                     }
@@ -3705,13 +3705,13 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 singleTrace = (SinglePulseTrace)spanDistanceDetails.Measurement.MeasurementReaderObject;
 
-                if (spanDistanceDetails.Measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.BDR)
+                if (spanDistanceDetails.Measurement.TestFile.Direction == FastReporterEnum.MeasurementDirection.Bidir)
                 {
                     // For a single trace in a BDR file, both directions are cloned before the
                     // file's bidirectional trace takes this trace in its slot.
                     isBidirSor = true;
                     measurementForBdr = spanDistanceDetails.Measurement.TestFile.Measurements.Find(
-                        delegate(Contractlayer.IMeasurement a) { return a.Direction == FastReporterEnum.MeasurementDirection.BDR; });
+                        delegate(Contractlayer.IMeasurement a) { return a.Direction == FastReporterEnum.MeasurementDirection.Bidir; });
                     bidirTrace = (BidirectionalTrace)measurementForBdr.MeasurementReaderObject;
 
                     if (clonedAbTrace == null)
@@ -3801,7 +3801,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
             try
             {
-                if ((((SinglePulseTrace)spanDistanceDetails.Measurement.MeasurementReaderObject).Permissions & TracePermission.AllowModify) != TracePermission.AllowModify
+                if ((((SinglePulseTrace)spanDistanceDetails.Measurement.MeasurementReaderObject).Permissions & TracePermission.EditEventTable) != TracePermission.EditEventTable
                    && !OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(spanDistanceDetails.Measurement.TestFile))
                 {
                     spanDistanceDetails.IsFileOriginError = true;

@@ -19,6 +19,7 @@ using Ralsanex.FastReporter.Common.UI.Controls.Services;
 using Ralsanex.FastReporter.Common.UI.Controls.SmartTemplateControl;
 using Ralsanex.FastReporter.Complinace.Otdr.Threashold;
 using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.FastReporter.Otdr;
 using Ralsanex.FastReporter.ContractLayer.ApplicationSettingEventArgs;
 using Ralsanex.FastReporter.ContractLayer.Classes;
 using Ralsanex.FastReporter.ContractLayer.Enums;
@@ -793,7 +794,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // exactly two selected files.
             if (ServiceRepository.FeatureController.Mode == (int)FeatureMode.Trial)
             {
-                new TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
+                new Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
                 return;
             }
             if (ServiceRepository.FeatureController.Mode == (int)FeatureMode.Enabled || ((IFilesSelectionService)ServiceRepository.FilesWindowServices).SelectedFiles.Count == 2)
@@ -804,7 +805,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 }
                 // The operation runs only when the matching method is MatchByNumber. Any other
                 // method shows an information message instead.
-                if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.MatchByNumber)
+                if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByNumber)
                 {
                     CreateBidirectionalFiles();
                 }
@@ -881,7 +882,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // Trial mode allows analysis of a single measurement only.
             if (ServiceRepository.FeatureController.Mode == (int)FeatureMode.Trial && MeasurementWindowService.SelectedMeasurements.Count > 1)
             {
-                new TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
+                new Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
                 return;
             }
             // TrueForAll returns true for an empty list, so an empty selection takes the AXS path,
@@ -1234,7 +1235,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 {
                     return;
                 }
-                if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.MatchByNumber)
+                if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByNumber)
                 {
                     ITestFile referenceFile = ((IFilesSelectionService)ServiceRepository.FilesWindowServices).RefrenceFile;
                     // The template is applied only when the reference file is OTDR or BDR. Any
@@ -1253,7 +1254,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             }
             else
             {
-                new TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
+                new Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
             }
         }
 
@@ -1304,7 +1305,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 foreach (SinglePulseTrace singlePulseTrace in ((OtdrData)testFile.DataReaderObject).SinglePulseTraces)
                 {
                     string destfile = string.Format("{0}{1}_{2}{3}", Destpath, DestinationFile,
-                        Convert.ToInt32((((double)singlePulseTrace.Wavelength) * 1000000000) + 0.1), Extension);
+                        System.Convert.ToInt32((((double)singlePulseTrace.Wavelength) * 1000000000) + 0.1), Extension);
                     saveAsFileFullNames.Add(destfile);
                 }
             }
@@ -1583,7 +1584,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // blocked here; when it is present but not activated, the feature is refused.
             if (fr2FcOption != null && !fr2FcOption.IsOptionActivated)
             {
-                new TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FastReporterHaService.GetService<FeatureController>().IstrialExpired).ShowMessage();
+                new Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FastReporterHaService.GetService<FeatureController>().IstrialExpired).ShowMessage();
                 return;
             }
 
@@ -1720,12 +1721,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     }
                 case 1:
                     {
-                        PlugServices.FileMatchingInformation.CurrentMatchingRule = FileMatchingRule.MatchFilesByName;
+                        PlugServices.FileMatchingInformation.CurrentMatchingRule = FileMatchingRule.ByFileName;
                         break;
                     }
                 case 2:
                     {
-                        PlugServices.FileMatchingInformation.CurrentMatchingRule = FileMatchingRule.MatchFilesByFiberID;
+                        PlugServices.FileMatchingInformation.CurrentMatchingRule = FileMatchingRule.ByInformationPresentInFile;
                         break;
                     }
             }
@@ -1745,7 +1746,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     }
                     if (OtdrProperties.AutomaticFileMatchingRule == 1)
                     {
-                        file.Service[0].FileMatchingInformation.CurrentMatchingRule = FileMatchingRule.MatchFilesByName;
+                        file.Service[0].FileMatchingInformation.CurrentMatchingRule = FileMatchingRule.ByFileName;
                         // Ignored expressions are sorted by length and reversed, so the longest
                         // are removed first. Otherwise removing "_A" before "_AB" would leave a
                         // stray "B". This reorders the shared list.
@@ -1760,12 +1761,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     }
                     if (OtdrProperties.AutomaticFileMatchingRule == 2)
                     {
-                        file.Service[0].FileMatchingInformation.CurrentMatchingRule = FileMatchingRule.MatchFilesByFiberID;
+                        file.Service[0].FileMatchingInformation.CurrentMatchingRule = FileMatchingRule.ByInformationPresentInFile;
                     }
                 }
             }
             // Existing matches are dropped for index and name rules. Fiber ID matching keeps them.
-            if (PlugServices.FileMatchingInformation.CurrentMatchingRule != FileMatchingRule.MatchFilesByFiberID)
+            if (PlugServices.FileMatchingInformation.CurrentMatchingRule != FileMatchingRule.ByInformationPresentInFile)
             {
                 ((IMatchingDataService)ServiceRepository.MatchWindowServices).MatchedMeasurements.Clear();
             }
@@ -1932,7 +1933,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 // Bidirectional pairs are rebuilt before the threshold and summary pages read
                 // them.
-                CreateBidirectionalMeasurements.SetSelectedMeasurements(((IMeasurementSelectionService)MeasurementWindowService).SelectedMeasurements, false, true);
+                Supporting_Classes.CreateBidirectionalMeasurements.SetSelectedMeasurements(((IMeasurementSelectionService)MeasurementWindowService).SelectedMeasurements, false, true);
                 var resultWindowServices = ServiceRepository.ResultWindowServices;
                 var otdrThresholdTabPage = (OtdrThresholdTabPage)resultWindowServices.GetTabPage(EnumTabPage.OtdrThreshold.ToNameString());
                 otdrThresholdTabPage?.UpdateTabPage(currentSelectedMeasurement);
@@ -2314,7 +2315,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // analysis.
             if (ServiceRepository.FeatureController.Mode == (int)FeatureMode.Trial && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
             {
-                new TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
+                new Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
                 return;
             }
             if (OtdrGraphFactory.GetInstance().GetGraph(false) is IOtdrGraph otdrGraph)
@@ -2327,7 +2328,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             if (ServiceRepository.FeatureController.Mode == (int)FeatureMode.Trial && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
             {
-                new TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
+                new Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
                 return;
             }
             if (OtdrGraphFactory.GetInstance().GetGraph(false) is IOtdrGraph otdrGraph)
@@ -2357,7 +2358,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 // After pairing, partner measurements that are in the cached selection but not
                 // selected are updated as well, so both directions carry the same thresholds.
-                CreateBidirectionalMeasurements.SetSelectedMeasurements(MeasurementWindowService.SelectedMeasurements, false, false);
+                Supporting_Classes.CreateBidirectionalMeasurements.SetSelectedMeasurements(MeasurementWindowService.SelectedMeasurements, false, false);
                 foreach (IMeasurement measurement in OtdrBaseFileProcessing.SelectedMeasurements)
                 {
                     if (!MeasurementWindowService.SelectedMeasurements.Contains(measurement) && (measurement.TestFile.FileType == EnumReportType.OTDR.ToString() || measurement.TestFile.FileType == EnumReportType.BDR.ToString()))
@@ -2392,7 +2393,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             }
             // Pairs are rebuilt with messages enabled, so pairing problems are reported for span
             // edits.
-            CreateBidirectionalMeasurements.SetSelectedMeasurements(currentMeasurementList, true, false);
+            Supporting_Classes.CreateBidirectionalMeasurements.SetSelectedMeasurements(currentMeasurementList, true, false);
             //To update Summary results when Span and Events results modified.
             resultWindowServices = ServiceRepository.ResultWindowServices;
             var summaryTabPage = (OtdrSummaryTabPage)resultWindowServices.GetTabPage(EnumTabPage.OtdrSummary.ToNameString());
@@ -2841,7 +2842,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 {
                     if (grdOtdrThresholds.ThresholdItems.Count > 0)
                     {
-                        if(grdOtdrThresholds.ThresholdItems.Any(item => item.Name == Otdr.Properties.Resource.FiberSectionAttenuation && !Convert.ToBoolean(item.IsApply.Value)))
+                        if(grdOtdrThresholds.ThresholdItems.Any(item => item.Name == Otdr.Properties.Resource.FiberSectionAttenuation && !System.Convert.ToBoolean(item.IsApply.Value)))
                         {
                             enableFlag = false;
                         }

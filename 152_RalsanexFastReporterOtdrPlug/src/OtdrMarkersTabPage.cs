@@ -41,22 +41,22 @@ namespace Ralsanex.FastReporter.OtdrPlug
         private readonly OtdrGraphicViewContextMenu graph;
         private MeasurementManagementModel measurementManagementModel;
 
-        private readonly System.Windows.Forms.ToolStripMenuItem showManualzone = new System.Windows.Forms.ToolStripMenuItem(Properties.Resource.ShowManualZone);
-        private readonly ToolStripMenuItem addEventWithMarkerA = new ToolStripMenuItem(Properties.Resource.Menu_Text_AddEventwithMarkerA);
-        private readonly ToolStripMenuItem addEventWithAllMarker = new ToolStripMenuItem(Properties.Resource.Menu_Text_AddEventwithAllMarker);
-        private readonly ToolStripMenuItem bringAllMarker = new ToolStripMenuItem(Properties.Resource.BringAllMarkersInCurrentView);
-        private readonly ToolStripMenuItem lockAll = new ToolStripMenuItem(Properties.Resource.Lock_All);
-        private readonly ToolStripMenuItem lockAa = new ToolStripMenuItem(Properties.Resource.Lock_aA);
-        private readonly ToolStripMenuItem lockBb = new ToolStripMenuItem(Properties.Resource.Lock_Bb);
-        private readonly ToolStripMenuItem fourPointEventLoss = new ToolStripMenuItem(Properties.Resource.Four_Point_Event_Loss);
-        private readonly ToolStripMenuItem aBLsaLoss = new ToolStripMenuItem(Properties.Resource.A_B_LSA_Loss);
-        private readonly ToolStripMenuItem twoPointSectionAttenuation = new ToolStripMenuItem(Properties.Resource.Two_Point_Section_Attenuation);
-        private readonly ToolStripMenuItem aBLsaAttenuation = new ToolStripMenuItem(Properties.Resource.A_B_LSA_Attenuation);
-        private readonly ToolStripMenuItem threePointReflectance = new ToolStripMenuItem(Properties.Resource.Three_Point_Reflectance);
-        private readonly ToolStripMenuItem threePointMaximumReflectance = new ToolStripMenuItem(Properties.Resource.Three_Point_Maximum_Reflectance);
-        private readonly ToolStripMenuItem aBOrl = new ToolStripMenuItem(Properties.Resource.A_B_ORL);
+        private readonly System.Windows.Forms.ToolStripMenuItem showManualzone = new System.Windows.Forms.ToolStripMenuItem(Properties.Resources.ShowManualZone);
+        private readonly ToolStripMenuItem addEventWithMarkerA = new ToolStripMenuItem(Otdr.Properties.Resource.Menu_Text_AddEventwithMarkerA);
+        private readonly ToolStripMenuItem addEventWithAllMarker = new ToolStripMenuItem(Otdr.Properties.Resource.Menu_Text_AddEventwithAllMarker);
+        private readonly ToolStripMenuItem bringAllMarker = new ToolStripMenuItem(Otdr.Properties.Resource.BringAllMarkersInCurrentView);
+        private readonly ToolStripMenuItem lockAll = new ToolStripMenuItem(Otdr.Properties.Resource.Lock_All);
+        private readonly ToolStripMenuItem lockAa = new ToolStripMenuItem(Otdr.Properties.Resource.Lock_aA);
+        private readonly ToolStripMenuItem lockBb = new ToolStripMenuItem(Otdr.Properties.Resource.Lock_Bb);
+        private readonly ToolStripMenuItem fourPointEventLoss = new ToolStripMenuItem(Otdr.Properties.Resource.Four_Point_Event_Loss);
+        private readonly ToolStripMenuItem aBLsaLoss = new ToolStripMenuItem(Otdr.Properties.Resource.A_B_LSA_Loss);
+        private readonly ToolStripMenuItem twoPointSectionAttenuation = new ToolStripMenuItem(Otdr.Properties.Resource.Two_Point_Section_Attenuation);
+        private readonly ToolStripMenuItem aBLsaAttenuation = new ToolStripMenuItem(Otdr.Properties.Resource.A_B_LSA_Attenuation);
+        private readonly ToolStripMenuItem threePointReflectance = new ToolStripMenuItem(Otdr.Properties.Resource.Three_Point_Reflectance);
+        private readonly ToolStripMenuItem threePointMaximumReflectance = new ToolStripMenuItem(Otdr.Properties.Resource.Three_Point_Maximum_Reflectance);
+        private readonly ToolStripMenuItem aBOrl = new ToolStripMenuItem(Otdr.Properties.Resource.A_B_ORL);
         private readonly System.Windows.Forms.ToolStripSeparator toolstripseperator = new System.Windows.Forms.ToolStripSeparator();
-        private readonly ToolStripMenuItem markersFromFile = new ToolStripMenuItem(Properties.Resource.Menu_Text_MarkersFromFile);
+        private readonly ToolStripMenuItem markersFromFile = new ToolStripMenuItem(Properties.Resources.Menu_Text_MarkersFromFile);
         #endregion
 
         #region Constructor
@@ -73,9 +73,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // Item names are set to the same resource text that ContextMenuStrip_Opening uses as a
             // key in Items[...]. Changing a name here without changing the lookup makes that
             // lookup fail.
-            markersFromFile.Name = Properties.Resource.Menu_Text_MarkersFromFile;
-            this.addEventWithMarkerA.Name = Properties.Resource.Menu_Text_AddEventwithMarkerA;
-            this.addEventWithAllMarker.Name = Properties.Resource.Menu_Text_AddEventwithAllMarker;
+            markersFromFile.Name = Properties.Resources.Menu_Text_MarkersFromFile;
+            this.addEventWithMarkerA.Name = Otdr.Properties.Resource.Menu_Text_AddEventwithMarkerA;
+            this.addEventWithAllMarker.Name = Otdr.Properties.Resource.Menu_Text_AddEventwithAllMarker;
             this.showManualzone.Click += ShowManualzone_Click;
             // This handler is added after objmanualmeasuremnt_Opening, which InitializeComponent
             // attaches. Handlers run in the order they were added, so items are enabled or
@@ -352,9 +352,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 // separator.
                 if (measurementManagementModel.MainMeasurement.TraceDirection == ((MeasurementDirection)MeasurementDirection.Bidirectional))
                 {
-                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_MarkersFromFile].Visible = false;
-                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_AddEventwithMarkerA].Visible = false;
-                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_AddEventwithAllMarker].Visible = false;
+                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resources.Menu_Text_MarkersFromFile].Visible = false;
+                    grdManualMeasurement.ContextMenuStrip.Items[Otdr.Properties.Resource.Menu_Text_AddEventwithMarkerA].Visible = false;
+                    grdManualMeasurement.ContextMenuStrip.Items[Otdr.Properties.Resource.Menu_Text_AddEventwithAllMarker].Visible = false;
                     // Index 3 is the separator, because it is the fourth item added in
                     // InitializeComponent. Reordering the strip changes what this index hides.
                     grdManualMeasurement.ContextMenuStrip.Items[3].Visible = false;
@@ -364,14 +364,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     // Markers-from-file is offered only for single-direction OTDR measurements.
                     if (measurementManagementModel.MainMeasurement.TraceMeasurement.MeasurementType == "OTDR")
                     {
-                        grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_MarkersFromFile].Visible = true;
+                        grdManualMeasurement.ContextMenuStrip.Items[Properties.Resources.Menu_Text_MarkersFromFile].Visible = true;
                     }
                     else
                     {
-                        grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_MarkersFromFile].Visible = false;
+                        grdManualMeasurement.ContextMenuStrip.Items[Properties.Resources.Menu_Text_MarkersFromFile].Visible = false;
                     }
-                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_AddEventwithMarkerA].Visible = true;
-                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_AddEventwithAllMarker].Visible = true;
+                    grdManualMeasurement.ContextMenuStrip.Items[Otdr.Properties.Resource.Menu_Text_AddEventwithMarkerA].Visible = true;
+                    grdManualMeasurement.ContextMenuStrip.Items[Otdr.Properties.Resource.Menu_Text_AddEventwithAllMarker].Visible = true;
                     grdManualMeasurement.ContextMenuStrip.Items[3].Visible = true;
                 }
                 OtdrFileProcessing.IsMarkerASelected = false;
@@ -379,9 +379,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
             }
             else
             {
-                grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_MarkersFromFile].Visible = false;
-                grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_AddEventwithMarkerA].Visible = false;
-                grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_AddEventwithAllMarker].Visible = false;
+                grdManualMeasurement.ContextMenuStrip.Items[Properties.Resources.Menu_Text_MarkersFromFile].Visible = false;
+                grdManualMeasurement.ContextMenuStrip.Items[Otdr.Properties.Resource.Menu_Text_AddEventwithMarkerA].Visible = false;
+                grdManualMeasurement.ContextMenuStrip.Items[Otdr.Properties.Resource.Menu_Text_AddEventwithAllMarker].Visible = false;
                 grdManualMeasurement.ContextMenuStrip.Items[3].Visible = false;
             }
             if (OtdrFileProcessing.IsAllMarkerSelected)
@@ -390,18 +390,18 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 // marker A branch reads MainMeasurement.TraceDirection.
                 if (measurementManagementModel.MainMeasurement.TraceMeasurement.Direction == (MeasurementDirection)MeasurementDirection.Bidirectional)
                 {
-                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_MarkersFromFile].Visible = false;
-                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_AddEventwithMarkerA].Visible = false;
-                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_AddEventwithAllMarker].Visible = false;
+                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resources.Menu_Text_MarkersFromFile].Visible = false;
+                    grdManualMeasurement.ContextMenuStrip.Items[Otdr.Properties.Resource.Menu_Text_AddEventwithMarkerA].Visible = false;
+                    grdManualMeasurement.ContextMenuStrip.Items[Otdr.Properties.Resource.Menu_Text_AddEventwithAllMarker].Visible = false;
                     grdManualMeasurement.ContextMenuStrip.Items[3].Visible = false;
                 }
                 else
                 {
                     // With all markers selected, add-event-with-marker-A stays hidden and
                     // add-event-with-all-markers is shown.
-                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_MarkersFromFile].Visible = true;
-                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_AddEventwithMarkerA].Visible = false;
-                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resource.Menu_Text_AddEventwithAllMarker].Visible = true;
+                    grdManualMeasurement.ContextMenuStrip.Items[Properties.Resources.Menu_Text_MarkersFromFile].Visible = true;
+                    grdManualMeasurement.ContextMenuStrip.Items[Otdr.Properties.Resource.Menu_Text_AddEventwithMarkerA].Visible = false;
+                    grdManualMeasurement.ContextMenuStrip.Items[Otdr.Properties.Resource.Menu_Text_AddEventwithAllMarker].Visible = true;
                     grdManualMeasurement.ContextMenuStrip.Items[3].Visible = true;
                 }
                 OtdrFileProcessing.IsAllMarkerSelected = false;
@@ -597,7 +597,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // 
             grdManualMeasurement.Name = "grdManualMeasurement";
             grdManualMeasurement.Location = new System.Drawing.Point(321, 35);
-            int CheckBoxColumnLength = Properties.Resource.Three_Point_Maximum_Reflectance.Length;
+            int CheckBoxColumnLength = Otdr.Properties.Resource.Three_Point_Maximum_Reflectance.Length;
             grdManualMeasurement.Size = (CheckBoxColumnLength > 31) ? new System.Drawing.Size(CheckBoxColumnLength * 3 + 355, 128) : new System.Drawing.Size(CheckBoxColumnLength * 3 + 250, 128);
             grdManualMeasurement.Margin = new System.Windows.Forms.Padding(3, 3, 3, 3);
             grdManualMeasurement.Anchor = AnchorStyles.Top | AnchorStyles.Left;
@@ -662,8 +662,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
             this.Controls.Add(grdMarkerPositionValue);
             this.Controls.Add(grdManualMeasurement);
             this.Controls.Add(tabLayoutPanel);
-            this.Name = Properties.Resource.Markers;
-            this.Text = Properties.Resource.MarkersTabText;
+            this.Name = Otdr.Properties.Resource.Markers;
+            this.Text = Otdr.Properties.Resource.MarkersTabText;
             this.Padding = new System.Windows.Forms.Padding(0, 0, 0, 0);
             this.Margin = new System.Windows.Forms.Padding(3, 3, 3, 3);
             this.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)));
@@ -721,8 +721,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     Groups manualMeasurementGroup;
                     GroupCollection manualMeasurementGroupCollection = new GroupCollection();
                     FillMarkersGroups(measurement, markerPositionValueGrpCol, manualMeasurementGroupCollection);
-                    Groups markerPositionValueGroup = new Groups(Properties.Resource.MarkersTabText, markerPositionValueGrpCol);
-                    manualMeasurementGroup = new Groups(Properties.Resource.Manual_Measurement, manualMeasurementGroupCollection);
+                    Groups markerPositionValueGroup = new Groups(Otdr.Properties.Resource.MarkersTabText, markerPositionValueGrpCol);
+                    manualMeasurementGroup = new Groups(Otdr.Properties.Resource.Manual_Measurement, manualMeasurementGroupCollection);
                     SetDataSource(markerPositionValueGroup, manualMeasurementGroup);
 
                     // The refresh is skipped when the grids have not been created, which happens
@@ -755,10 +755,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 grdMarkerPositionValue.ThirdColumnUnit = "dB";
 
                 //Overrode the message details to "Marker" for all field name instead of "Marker to be same like OTDRplug.
-                grdMarkerPositionValue.PrefixForValidationMessage = Properties.Resource.Marker;
+                grdMarkerPositionValue.PrefixForValidationMessage = Properties.Resources.Marker;
                 // Five rows are shown in the marker grid.
                 grdMarkerPositionValue.SetData(markerPositionValueGroup, 5, true, false);
-                grdMarkerPositionValue.SetColumnCaptions(Properties.Resource.Marker, Properties.Resource.Position, Properties.Resource.Value);
+                grdMarkerPositionValue.SetColumnCaptions(Properties.Resources.Marker, Otdr.Properties.Resource.Position, Otdr.Properties.Resource.Value);
                 // The three columns share the width minus 5 pixels. For example, a width of 300
                 // gives 295 / 3 = 98 pixels per column, with the remainder dropped.
                 int columnWidth = grdMarkerPositionValue.Width - 5;
@@ -820,10 +820,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
             GetMarkersInformation(markerMeasurement, markerPositionValueGroupCollection, manualMeasurementCollection, markerGroupName);
             if(!OtdrFileProcessing.OtdrPlugSettings.GraphView)
             {
-                foreach(Field field in markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.MarkersTabText].Fields)
+                foreach(Field field in markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.MarkersTabText].Fields)
                 {
-                    if (field.Caption == Properties.Resource.Marker_Table_Subcursor_A || field.Caption == Properties.Resource.Marker_Table_Subcursor_B
-                        || field.Caption == Properties.Resource.Marker_Table_Cursor_A || field.Caption == Properties.Resource.Marker_Table_Cursor_B)
+                    if (field.Caption == Otdr.Properties.Resource.Marker_Table_Subcursor_A || field.Caption == Otdr.Properties.Resource.Marker_Table_Subcursor_B
+                        || field.Caption == Otdr.Properties.Resource.Marker_Table_Cursor_A || field.Caption == Otdr.Properties.Resource.Marker_Table_Cursor_B)
                     {
                         field.IsReadOnly = true;
                     }
@@ -844,12 +844,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 {
                     if (markerMeasurement.MeasurementData[markerGroupName] != null)
                     {
-                        foreach (Field fld in markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.MarkersTabText].Fields)
+                        foreach (Field fld in markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.MarkersTabText].Fields)
                         {
                             // Sub-cursor A is editable when four-point loss or either three-point
                             // reflectance measurement is enabled. Sub-cursor B is editable only
                             // for four-point loss. Cursors A and B are always editable here.
-                            if (fld.Caption == Properties.Resource.Marker_Table_Subcursor_A)
+                            if (fld.Caption == Otdr.Properties.Resource.Marker_Table_Subcursor_A)
                             {
                                 if (OtdrFileProcessing.OtdrPlugSettings.Fourpt || OtdrFileProcessing.OtdrPlugSettings.ThreePtMaxRefl || OtdrFileProcessing.OtdrPlugSettings.ThreePtRefl)
                                 {
@@ -860,7 +860,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                     fld.IsReadOnly = true;
                                 }
                             }
-                            else if (fld.Caption == Properties.Resource.Marker_Table_Subcursor_B)
+                            else if (fld.Caption == Otdr.Properties.Resource.Marker_Table_Subcursor_B)
                             {
                                 if (OtdrFileProcessing.OtdrPlugSettings.Fourpt)
                                 {
@@ -871,12 +871,12 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                     fld.IsReadOnly = true;
                                 }
                             }
-                            else if (fld.Caption == Properties.Resource.Marker_Table_Cursor_A || fld.Caption == Properties.Resource.Marker_Table_Cursor_B)
+                            else if (fld.Caption == Otdr.Properties.Resource.Marker_Table_Cursor_A || fld.Caption == Otdr.Properties.Resource.Marker_Table_Cursor_B)
                             {
                                 fld.IsReadOnly = false;
                             }
                         }
-                        markerPositionValueGroupCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.MarkersTabText]);
+                        markerPositionValueGroupCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.MarkersTabText]);
 
                         GroupCollection manualGroupCollection = new GroupCollection();
                         FieldCollection manualFieldCollection = new FieldCollection();
@@ -884,49 +884,49 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         // loss, LSA loss, two-point attenuation, LSA attenuation, three-point
                         // reflectance, three-point maximum reflectance, ORL. Each field is added
                         // only if its caption matches at its index and its setting is on.
-                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[0].Caption == Properties.Resource.Four_Point_Event_Loss && OtdrFileProcessing.OtdrPlugSettings.Fourpt)
+                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[0].Caption == Otdr.Properties.Resource.Four_Point_Event_Loss && OtdrFileProcessing.OtdrPlugSettings.Fourpt)
                         {
-                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[0]);
+                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[0]);
                             Group manualGroup = new Group(markerGroupName, manualFieldCollection);
                             manualMeasurementCollection.Add(manualGroup);
                         }
-                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[1].Caption == Properties.Resource.A_B_LSA_Loss && OtdrFileProcessing.OtdrPlugSettings.ABlsaloss)
+                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[1].Caption == Otdr.Properties.Resource.A_B_LSA_Loss && OtdrFileProcessing.OtdrPlugSettings.ABlsaloss)
                         {
-                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[1]);
-                            Group manualGroup = new Group(markerGroupName, manualFieldCollection);
-                            manualMeasurementCollection.Add(manualGroup);
-                        }
-
-                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[2].Caption == Properties.Resource.Two_Point_Section_Attenuation && OtdrFileProcessing.OtdrPlugSettings.TwoptSectAtt)
-                        {
-                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[2]);
-                            Group manualGroup = new Group(markerGroupName, manualFieldCollection);
-                            manualMeasurementCollection.Add(manualGroup);
-                        }
-                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[3].Caption == Properties.Resource.A_B_LSA_Attenuation && OtdrFileProcessing.OtdrPlugSettings.ABlsaAtt)
-                        {
-                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[3]);
+                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[1]);
                             Group manualGroup = new Group(markerGroupName, manualFieldCollection);
                             manualMeasurementCollection.Add(manualGroup);
                         }
 
-                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[4].Caption == Properties.Resource.Three_Point_Reflectance && OtdrFileProcessing.OtdrPlugSettings.ThreePtRefl)
+                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[2].Caption == Otdr.Properties.Resource.Two_Point_Section_Attenuation && OtdrFileProcessing.OtdrPlugSettings.TwoptSectAtt)
                         {
-                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[4]);
+                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[2]);
+                            Group manualGroup = new Group(markerGroupName, manualFieldCollection);
+                            manualMeasurementCollection.Add(manualGroup);
+                        }
+                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[3].Caption == Otdr.Properties.Resource.A_B_LSA_Attenuation && OtdrFileProcessing.OtdrPlugSettings.ABlsaAtt)
+                        {
+                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[3]);
                             Group manualGroup = new Group(markerGroupName, manualFieldCollection);
                             manualMeasurementCollection.Add(manualGroup);
                         }
 
-                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[5].Caption == Properties.Resource.Three_Point_Maximum_Reflectance && OtdrFileProcessing.OtdrPlugSettings.ThreePtMaxRefl)
+                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[4].Caption == Otdr.Properties.Resource.Three_Point_Reflectance && OtdrFileProcessing.OtdrPlugSettings.ThreePtRefl)
                         {
-                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[5]);
+                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[4]);
                             Group manualGroup = new Group(markerGroupName, manualFieldCollection);
                             manualMeasurementCollection.Add(manualGroup);
                         }
 
-                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[6].Caption == Properties.Resource.A_B_ORL && OtdrFileProcessing.OtdrPlugSettings.ABOrl)
+                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[5].Caption == Otdr.Properties.Resource.Three_Point_Maximum_Reflectance && OtdrFileProcessing.OtdrPlugSettings.ThreePtMaxRefl)
                         {
-                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Properties.Resource.Manual_Measurement].Fields[6]);
+                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[5]);
+                            Group manualGroup = new Group(markerGroupName, manualFieldCollection);
+                            manualMeasurementCollection.Add(manualGroup);
+                        }
+
+                        if (markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[6].Caption == Otdr.Properties.Resource.A_B_ORL && OtdrFileProcessing.OtdrPlugSettings.ABOrl)
+                        {
+                            manualFieldCollection.Add(markerMeasurement.MeasurementData[markerGroupName].GroupsList[Otdr.Properties.Resource.Manual_Measurement].Fields[6]);
                             Group manualGroup = new Group(markerGroupName, manualFieldCollection);
                             manualMeasurementCollection.Add(manualGroup);
                         }

@@ -54,7 +54,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
         private double ReferenceWavelength
         {
-            get { return Convert.ToDouble(cmbWavelength.SelectedValue); }
+            get { return System.Convert.ToDouble(cmbWavelength.SelectedValue); }
         }
 
         #endregion Property
@@ -184,14 +184,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         GroupsList[Resource.TestParameter].Fields["Wavelength"];
                 // The summary field stores the wavelength as a whole number of nanometres, matched
                 // below against the scaled combo values.
-                int referenceWavelngth = Convert.ToInt32(refMeasurement.Value);
+                int referenceWavelngth = System.Convert.ToInt32(refMeasurement.Value);
                 int  cmbIndex = 0;
                 foreach (WavelengthItem waveLength in cmbWavelength.Items)
                 {
                     // Combo values are wavelengths in metres while the summary field is in
                     // nanometres. Rounding to 4 places before conversion absorbs floating error,
                     // e.g. 1.55E-06 * 1E9 = 1549.9999... becomes 1550.
-                    if (Convert.ToInt32(Math.Round(waveLength.ItemValue * Math.Pow(10, 9), 4)) == referenceWavelngth)
+                    if (System.Convert.ToInt32(Math.Round(waveLength.ItemValue * Math.Pow(10, 9), 4)) == referenceWavelngth)
                     {
                         cmbWavelength.SelectedIndex = cmbIndex;
                         break;
@@ -257,7 +257,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 // For a bidirectional reference only the measurement in the BDR direction is
                 // looked at for an initial threshold.
-                if (((BidirectionalMeasurement)referenceFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.BDR)).InitialBasicThreshold != null)
+                if (((BidirectionalMeasurement)referenceFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.Bidir)).InitialBasicThreshold != null)
                 {
                     referenceThresholdPresent = true;
                 }
@@ -921,7 +921,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         string referenceMeasureWavelength = (OtdrFileProcessing.MeasurementManagementModel.
                         ReferenceMeasurement.MeasurementData[Resource.Summary].
                         GroupsList[Resource.TestParameter].Fields["Wavelength"].Value).ToString();
-                        int selectedWavelength = Convert.ToInt32(Math.Round((((WavelengthItem)cmbWavelength.SelectedItem).
+                        int selectedWavelength = System.Convert.ToInt32(Math.Round((((WavelengthItem)cmbWavelength.SelectedItem).
                         ItemValue * Math.Pow(10, 9)), 4));
                         // The wavelengths are compared as strings of whole nanometres, and the
                         // reference is switched only when they differ.

@@ -10,7 +10,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Ralsanex.FastReporter.Common.Utilities;
+using static Ralsanex.FastReporter.Common.Utilities;
 using Ralsanex.FastReporter.Contracts;
 using Ralsanex.FastReporter.OtdrPlug.UI;
 using Ralsanex.FastReporter.Otdr;
@@ -29,7 +29,6 @@ using Ralsanex.Otdr.Parsers.api;
 using Ralsanex.Otdr.Parsers.Interfaces;
 using Ralsanex.Olm.Enumerations;
 using Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox;
-using LinkParameter = Ralsanex.Olm.LinkParameter;
 using Path = System.IO.Path;
 
 namespace Ralsanex.FastReporter.OtdrPlug

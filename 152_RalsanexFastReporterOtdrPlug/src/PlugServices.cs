@@ -913,7 +913,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (FastReporterHaServiceProvider.GetService<IOptionServices>().GetOption("FR2-FC").IsOptionActivated)
             {
                 // Loopback is allowed only when events are matched by distance.
-                if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByDistance)
+                if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByPosition)
                 {
                     List<ITestFile> selectedFiles = ServiceRepository.FilesWindowServices.SelectedFiles;
 
@@ -1184,7 +1184,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             if (FastReporterHaServiceProvider.GetService<IOptionServices>().GetOption("FR2-FC").IsOptionActivated)
             {
-                if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByDistance)
+                if (OtdrProperties.CreateInstance().EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByPosition)
                 {
                     List<ITestFile> selectedFiles = ServiceRepository.FilesWindowServices.SelectedFiles;
                     Dictionary<IMeasurement, List<string>> mesurementCollection = new Dictionary<IMeasurement, List<string>>();
@@ -1658,14 +1658,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // found.
             if (linkElement.SubLinkElements == null || linkElement.SubLinkElements.Count == 0)
             {
-                if (!linkElement.Hidden && (((linkElement.Status & Olm.Status.SpanEnd) == Olm.Status.SpanEnd) || ((linkElement.Status & Olm.Status.SpanStartSpanEnd) == Olm.Status.SpanStartSpanEnd)))
+                if (!linkElement.Hidden && (((linkElement.Status & Olm.LinkElementStatus.SpanEnd) == Olm.LinkElementStatus.SpanEnd) || ((linkElement.Status & (Olm.LinkElementStatus.SpanStart | Olm.LinkElementStatus.SpanEnd)) == (Olm.LinkElementStatus.SpanStart | Olm.LinkElementStatus.SpanEnd))))
                 {
                     return linkElement.PhysicalEvents[0].PhysicalEvent.CursorAIndex;
                 }
             }
             else
             {
-                foreach (SubLinkElement subLinkElement in linkElement.SubLinkElements.Where(subElement => !subElement.Hidden).Where(subElement => ((subElement.Status & Olm.Status.SpanEnd) == Olm.Status.SpanEnd) || ((subElement.Status & Olm.Status.SpanStartSpanEnd) == Olm.Status.SpanStartSpanEnd)))
+                foreach (SubLinkElement subLinkElement in linkElement.SubLinkElements.Where(subElement => !subElement.Hidden).Where(subElement => ((subElement.Status & Olm.LinkElementStatus.SpanEnd) == Olm.LinkElementStatus.SpanEnd) || ((subElement.Status & (Olm.LinkElementStatus.SpanStart | Olm.LinkElementStatus.SpanEnd)) == (Olm.LinkElementStatus.SpanStart | Olm.LinkElementStatus.SpanEnd))))
                 {
                     return subLinkElement.PhysicalEvents[0].PhysicalEvent.CursorAIndex;
                 }

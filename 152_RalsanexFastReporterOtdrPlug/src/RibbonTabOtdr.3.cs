@@ -292,7 +292,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             // In basic licence mode, analysing more than one measurement is refused with the
             // activation dialog.
-            if (ServiceRepository.FeatureController.Mode == FeatureControllerModes.BASIC
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ModeType.Basic
                 && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
             {
                 ActivateFeaturesMessageDialog activateTrailMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
@@ -333,7 +333,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
         private void ribBtnOTDRSetSpanStart_Click(object sender, EventArgs e)
         {
-            if (ServiceRepository.FeatureController.Mode == FeatureControllerModes.BASIC
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ModeType.Basic
                 && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
             {
                 ActivateFeaturesMessageDialog activateTrailMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
@@ -347,7 +347,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
         private void ribBtnOTDRSetSpanEnd_Click(object sender, EventArgs e)
         {
-            if (ServiceRepository.FeatureController.Mode == FeatureControllerModes.BASIC
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ModeType.Basic
                 && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
             {
                 ActivateFeaturesMessageDialog activateTrailMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
@@ -427,7 +427,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // linear view deletes the event from the linear view without that limit.
             if (ribBtnOTDRGraphicView.Checked)
             {
-                if (ServiceRepository.FeatureController.Mode == FeatureControllerModes.BASIC
+                if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ModeType.Basic
                 && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
                 {
                     ActivateFeaturesMessageDialog activateTrailMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);

@@ -11,7 +11,7 @@ using Ralsanex.FastReporter.OtdrPlug.Classes.Events;
 using Ralsanex.FastReporter.OtdrPlug.Properties;
 using Ralsanex.FastReporter.OtdrPlug.Tags;
 using Ralsanex.FastReporter.OtdrPlug.UI;
-using Ralsanex.Otdr.FileConverter;
+using static Ralsanex.Otdr.FileConverter;
 using Ralsanex.FastReporter.Product;
 using Ralsanex.FastReporter.OtdrPlug.Utils;
 using Ralsanex.FastReporter.OtdrPlug.ServiceHandler;

@@ -8,6 +8,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
 		PhysicalEvent = 0,
 		SectionEvent,
 		MultiplePhysicalEvent,
-		AllEvents
+		AllEvents,
+		// No event selected (the model and the tool bar check for it).
+		None
 	}
 }

@@ -95,8 +95,8 @@ namespace Ralsanex.FastReporter.OLMPlug {
                 displayDirection = "A->B";
             } else if (dir == MeasurementDirection.BToA) {
                 displayDirection = "B->A";
-            } else if (dir == MeasurementDirection.Both) {
-                displayDirection = MeasurementDirection.Both.ToString();
+            } else if (dir == MeasurementDirection.Bidir) {
+                displayDirection = MeasurementDirection.Bidir.ToString();
             }
 
             return displayDirection;

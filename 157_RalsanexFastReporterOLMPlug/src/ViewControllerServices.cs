@@ -120,7 +120,7 @@ namespace Ralsanex.FastReporter.OlmPlug
 		/// </summary>
 		internal void NewConfigurationMenuItem_Click()
 		{
-			if (ServiceRepository.FeatureController.Mode == DemoMode.Licensed)
+			if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full)
 			{
 				SaveFileDialog saveAsFileDialog = new SaveFileDialog
 				{
@@ -287,7 +287,7 @@ namespace Ralsanex.FastReporter.OlmPlug
 			}
 
 			factory.ClearGraph();
-			elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.ElementSelection, null, null);
+			elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, null, null);
 			OlmBaseFileProcessing.SelectedOlmMeasurements.Clear();
 		}
 
@@ -535,7 +535,7 @@ namespace Ralsanex.FastReporter.OlmPlug
 			{
 				var cableView = graph as OlmCableView;
 				cableView?.CreateLinkView();
-				elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.ElementSelection, null, null);
+				elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, null, null);
 				contextMenu.EnableDisableMenuItems();
 				contextMenu.EnableDisableToolbarButtonsiOlm();
 				if (!stateFlag)
@@ -817,7 +817,7 @@ namespace Ralsanex.FastReporter.OlmPlug
 		public void UpdateMainFormRibbonControls(ArrayList toolStripControls, List<IMeasurement> measurements)
 		{
 			OlmRibbonTab.ShowHideOptions();
-			if (ServiceRepository.FeatureController.Mode != DemoMode.Licensed)
+			if (ServiceRepository.FeatureController.Mode != Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full)
 			{
 				return;
 			}

@@ -8,5 +8,8 @@ namespace Ralsanex.FastReporter.Common.UI.Controls
     public static class AllowedMeasurementType
     {
         public const int Otdr = 1;
+
+        /// <summary>The restricted (lite) product, as the iOLM plug-in (157) sets it: no measurement is edited.</summary>
+        public const int LiteReporter = 0;
     }
 }

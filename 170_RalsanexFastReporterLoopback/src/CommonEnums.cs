@@ -24,7 +24,12 @@ namespace Ralsanex.FastReporter.Loopback
         Unidirectional,
 
         /// <summary>LoopbackCreationType = Bidirectional </summary>
-        Bidirectional
+        Bidirectional,
+
+        // The iOLM plug-in's loopback (157) creates from a raw measurement or from existing files.
+        RawMeasurement,
+
+        ExistingFiles
     }
 
     /// <summary>

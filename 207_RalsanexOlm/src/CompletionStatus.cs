@@ -56,5 +56,7 @@ namespace Ralsanex.Olm
         StoppedByUser = Aborted, LiveFiberNotDetected = LiveFiber,
         // Names the export to SOR (176) reads: a canceled measurement, one with no fiber detected, one never done.
         Canceled = Aborted, [EnumMember] NoFiberDetected = 7, None = NotDone,
+        // A measurement the iOLM catalog's save (139) tells apart: it ended on a reflective event.
+        [EnumMember] ReflectiveEvent = 8,
     }
 }

@@ -198,6 +198,13 @@ namespace Ralsanex.Olm
         SplitUnbalanced = Coupler, SplitterUnbalanced = UnbalancedSplitter, LinkElementOutOfRange = OutOfRange, Ont = 313,
         // Names the OTDR/OLM element change (176) reads: a micro bend and the custom splice and connector of a link.
         Microbend = MicroBend, CustomSplice = 315, CustomConnector = 316,
+        // A custom two-way element of a link, which the iOLM catalog (139) looks for among the named custom elements.
+        Custom_2W = 317,
+        // Element types the iOLM plug-in (157) maps, edits and reads from a job file by name: an additional loss, a demultiplexer,
+        // an FTTx element, a launch patch cord, a module's general splice and inline connector, a patch, the reference overrides
+        // (removing or adding an element), a two-way connector and the user-defined types, each with a code of its own.
+        AdditionalLoss = 500, Demux = 501, FtTx = 502, LaunchPatchcord = 503, ModuleGeneralSplice = 504, ModuleInlineConnector = 505,
+        Patch = 506, ReferenceOverride = 507, ReferenceWarningOverride = 508, TwoWayConnector = 509, User0 = 510, User2 = 511, User5 = 512,
     };
 
     /// <summary>

@@ -186,6 +186,13 @@ namespace Ralsanex.Otdr
 		// The iOLM traces the MXP iOLM export (203) tells apart, with codes of their own: a coherent trace (shown by its channel
 		// frequency), a trace at one specific wavelength, and a following trace drawn at its first wavelength only.
 		Coherent = 126, LambdaSpecific = 127, Following = 128,
+		// The iOLM catalog's traces (139), with codes of their own: a coherent WDL trace shown by its channel frequency, a
+		// fixed continuous source trace, and OTDR traces taken with a light source.
+		CWDL = 134, FixedContinuous = 135, Otdr_And_Ls = 136,
+		// A multimode trace, which the iOLM plug-in's tables (157) tell apart.
+		Multimode = 137,
+		// A trace taken on the live port, which the iOLM instrument service (139) reports with each acquisition update.
+		Live = 137,
 	}
 
 	/// <summary>

@@ -183,7 +183,13 @@ namespace Ralsanex.Otdr
         [EnumMember]
         All = 8,
         [EnumMember]
-        Macrobend_1310_1550 = 9
+        Macrobend_1310_1550 = 9,
+        // The channel filters of the OTDR catalog's channel manager (142, copied in 139): the ITU grid channels, and the
+        // channels of a module that is not tunable.
+        [EnumMember]
+        ITUChannels = 10,
+        [EnumMember]
+        NonTunableChannels = 11
     }
     /// <summary>
     /// An enumerated type describing the type of automatic coupler detection to be used by
@@ -269,7 +275,15 @@ namespace Ralsanex.Otdr
         // PM 1550, non-zero dispersion and TB fibers it lists as not supported.
         UseTopologyToDefineFiberType = 0x10000, BiDirectional = 0x20000, PM1550 = 0x40000, NZDNVD = 0x80000, TB = 0x100000,
         // A fiber type the MXP iOLM export (203) takes from the first wavelength used.
-        Automatic = 0x200000
+        Automatic = 0x200000,
+        // Every single-mode and multimode type: a test configuration of the iOLM catalog (139) meant for any fiber.
+        AllFibers = SingleMode | MultiMode,
+        // Fiber kinds the iOLM plug-in (157) names in its threshold details and debug thresholds: 9 and 100 um multimode,
+        // non-dispersion-shifted and dispersion-shifted single mode, standard and bend-insensitive single mode, and the
+        // optimized and non-optimized angled kinds, each with a bit of its own beside the OS or OM bit of its mode.
+        Mm9 = OM1 | 0x400000, Mm100 = OM1 | 0x800000, SmNdsf = OS1 | 0x1000000, SmDsf = OS2 | 0x1000000,
+        SM_STANDARD = OS1 | 0x2000000, SM_BEND_INSENSITIVE = OS2 | 0x2000000, MM_OPT_ANGBBYEY = OM3 | 0x4000000,
+        MM_NM_ANGBBYEY = OM1 | 0x4000000, MM_OPT_ANGBYEBU = OM4 | 0x4000000, SM_OPT_ANGBYEBU = OS1 | 0x4000000
     }
     /// <summary>
     /// None is the default zero value, so an unset field serializes as None.

@@ -342,6 +342,12 @@ namespace Ralsanex.Otdr
             return (dateTime.Kind == DateTimeKind.Utc ? dateTime.ToLocalTime() : dateTime).ToShortDateString();
         }
 
+        /// <summary>The short date of a date in UTC (a module's calibration date); a local date is turned to UTC first.</summary>
+        public string FormatDateToUtc(DateTime dateTime)
+        {
+            return (dateTime.Kind == DateTimeKind.Local ? dateTime.ToUniversalTime() : dateTime).ToShortDateString();
+        }
+
         /// <summary>The local time of a measurement; a UTC time is shown in local time, with its offset when <paramref name="includeGmt"/>.</summary>
         public string FormatTime(DateTime dateTime, bool includeGmt)
         {

@@ -7,10 +7,12 @@ using DevComponents.DotNetBar;
 
 namespace DevComponents.AdvTree
 {
-    /// <summary>A tree of nodes, shown by a TreeView.</summary>
-    public partial class AdvTree : TreeView
+    /// <summary>A tree of nodes, shown by a TreeView; designers bracket its initialisation with BeginInit/EndInit.</summary>
+    public partial class AdvTree : TreeView, System.ComponentModel.ISupportInitialize
     {
         public AdvTree() { Nodes = new NodeCollection(base.Nodes); }
+        public void BeginInit() { BeginUpdate(); }
+        public void EndInit() { EndUpdate(); }
         public new NodeCollection Nodes { get; }
         public new Node SelectedNode { get => base.SelectedNode as Node; set => base.SelectedNode = value; }
         public NodeConnector NodesConnector { get; set; }

@@ -220,7 +220,7 @@ namespace DevComponents.DotNetBar.Controls
     public partial class ListViewEx : ListView
     {
         public ElementStyle Border { get; set; } = new ElementStyle();
-        public bool DisabledBackColor { get; set; }
+        public Color DisabledBackColor { get; set; }
         public eDotNetBarStyle Style { get; set; }
     }
 }

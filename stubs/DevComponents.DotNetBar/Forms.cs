@@ -167,6 +167,12 @@ namespace DevComponents.DotNetBar
     }
 
     /// <summary>Keeps the dock bars of a form.</summary>
+    /// <summary>The manager's bars, also found by name (null when none has it).</summary>
+    public class BarCollection : List<Bar>
+    {
+        public Bar this[string name] => Find(bar => bar.Name == name);
+    }
+
     public partial class DotNetBarManager : Component
     {
         public delegate void DockTabChangeEventHandler(object sender, DockTabChangeEventArgs e);
@@ -175,7 +181,7 @@ namespace DevComponents.DotNetBar
         public DotNetBarManager() { }
         public DotNetBarManager(IContainer container) { container?.Add(this); }
         public Control ParentForm { get; set; }
-        public List<Bar> Bars { get; } = new List<Bar>();
+        public BarCollection Bars { get; } = new BarCollection();
         public DockSite BottomDockSite { get; set; }
         public DockSite LeftDockSite { get; set; }
         public DockSite RightDockSite { get; set; }

@@ -160,7 +160,7 @@ namespace DevComponents.DotNetBar
         public int Width { get; set; }
         public int Height { get; set; }
         public bool WordWrap { get; set; }
-        public ContentAlignment TextAlignment { get; set; }
+        public StringAlignment TextAlignment { get; set; }
         public StringAlignment TextLineAlignment { get; set; }
         public eBorderType BorderType { get; set; }
         public eBorderSide BorderSide { get; set; }

@@ -1,8 +1,9 @@
 // Stand-in for the 8100G3 instrument's database (part of the device stand-in, see Instrument.cs). It holds the
 // database objects the client writes and hands them back as written; an object read before it is written starts
-// as a new object of the type the client's database registers under its id. The objects of the framework's test case
-// handler that the instrument itself runs are kept as the framework's own types, written and read with its own
-// formatters: the test injection (start, stop, resets), the test timer (duration, delayed start and stop) and
+// as a new object of the type the client's database registers under its id, its tables keyed by an enumeration (such
+// as thresholds and their units) holding an entry for each name. The objects of the framework's test case handler
+// that the instrument itself runs are kept as the framework's own types, written and read with its own formatters:
+// the test injection (start, stop, resets), the test timer (duration, delayed start and stop) and
 // the chronometer, whose running time counts the seconds of the test, and the logger, which records the test's
 // start and stop (its delta holds the records not sent yet). A changed object is sent to the client when it is
 // registered for notification.
@@ -401,10 +402,60 @@ namespace Instrument8100G3
             if (id == null || provider == null)
                 return;
             IDbObjectBinaryFormatter formatter = provider.GetDbObjectManager(id).ObjectAttributes.DbObjectFormatters.BinaryFormatter;
-            byte[] bytes = Write(new Typed { Object = formatter.CreateDbObject(), Formatter = formatter }, true);
+            byte[] bytes = Write(new Typed { Object = (IDbObject)Filled(formatter.CreateDbObject()), Formatter = formatter }, true);
             lock (m_lock)
                 if (!m_held.ContainsKey(objectID))
                     m_held[objectID] = new KeyValuePair<byte[], bool>(bytes, true);
+        }
+
+        /// <summary>
+        /// The object as the instrument holds it: each of its tables keyed by an enumeration (thresholds by
+        /// kind, units by unit) has an entry for every name of the enumeration, a new item of its type.
+        /// </summary>
+        private static object Filled(object value)
+        {
+            if (value == null || value is string || value.GetType().IsPrimitive || value.GetType().IsEnum)
+                return value;
+            var table = value as System.Collections.IDictionary;
+            Type[] types = table == null ? null : DictionaryTypes(value.GetType());
+            if (types != null && types[0].IsEnum && table.Count == 0)
+                foreach (object key in Enum.GetValues(types[0]))
+                    table[key] = New(types[1]);
+            if (table != null)
+            {
+                foreach (object item in table.Values)
+                    Filled(item);
+                return value;
+            }
+            foreach (var property in value.GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+                if (property.GetIndexParameters().Length == 0 && property.CanRead && !property.PropertyType.IsValueType && property.PropertyType != typeof(string)
+                    && property.DeclaringType.Namespace != null && property.DeclaringType.Namespace.StartsWith("Ralsanex", StringComparison.Ordinal))
+                    Filled(property.GetValue(value, null));
+            return value;
+        }
+
+        private static object New(Type type)
+        {
+            if (type.IsValueType)
+                return Activator.CreateInstance(type);
+            if (type == typeof(string) || type.GetConstructor(Type.EmptyTypes) == null)
+                return null;
+            object item = Activator.CreateInstance(type);
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(DbData<>))
+            {
+                Type valueType = type.GetGenericArguments()[0];
+                if (!valueType.IsValueType && valueType != typeof(string) && valueType.GetConstructor(Type.EmptyTypes) != null)
+                    type.GetProperty("Value").SetValue(item, New(valueType), null);
+            }
+            return Filled(item);
+        }
+
+        private static Type[] DictionaryTypes(Type type)
+        {
+            for (; type != null; type = type.BaseType)
+                if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(Dictionary<,>))
+                    return type.GetGenericArguments();
+            return null;
         }
 
         private static string Key(string objectID)

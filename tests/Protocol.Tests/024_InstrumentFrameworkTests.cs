@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using Ralsanex.Kernos.Instrument;
 using Ralsanex.Kernos.Platform.Detection;
@@ -19,6 +20,7 @@ using Ralsanex.Protocol.ModuleCapabilitiesManagerTypes;
 using Ralsanex.Protocol.ModuleDetection81x880;
 using Xunit;
 using IProtocolInstrument = Ralsanex.Protocol.Instrument.FrameworkTypes.Instrument.IProtocolInstrument;
+using Db = Ralsanex.Protocol.Instrument.FrameworkTypes.Database;
 
 // The instrument's power management builds its hidden window on a thread of its own; Mono's GDI+ crashed when a
 // test of another class measured a form's font at the same moment, so the classes run one at a time.
@@ -83,7 +85,7 @@ namespace Protocol.Tests
         }
 
         [Fact]
-        public void DemoMode_StartStop_RunsTheTestOnTheInstrumentAndCountsItsSeconds()
+        public void DemoMode_StartStop_RunsTheTestOnTheInstrumentCountsItsSecondsAndLogsIt()
         {
             using (var instrument = new DemoInstrument())
             {
@@ -92,7 +94,7 @@ namespace Protocol.Tests
                 ITATestCaseHandler handler = portal.TestCaseHandler;
                 var receiver = new Receiver();
                 ObjectShipmentAccountID account = portal.ObjectShipmentManager.OpenAccount(ObjectShipmentConfiguration.InstantDelivery, receiver);
-                portal.ObjectShipmentManager.AddObjectsToShipment(account, new List<IDbObjectID> { handler.TestActivationID, handler.TestChronometerID });
+                portal.ObjectShipmentManager.AddObjectsToShipment(account, new List<IDbObjectID> { handler.TestActivationID, handler.TestChronometerID, handler.TestLoggerID });
 
                 handler.TestActivationCtrl.StartTest();
                 WaitFor(() => receiver.Get<ITestActivation>(handler.TestActivationID) != null && receiver.Get<ITestActivation>(handler.TestActivationID).RunningStatus.Value);
@@ -102,7 +104,11 @@ namespace Protocol.Tests
                 handler.TestActivationCtrl.StopTest();
                 WaitFor(() => !receiver.Get<ITestActivation>(handler.TestActivationID).RunningStatus.Value);
                 Assert.Equal(TestStatus.IdleJobDone, receiver.Get<ITestActivation>(handler.TestActivationID).TestStatus.Value);
-                portal.ObjectShipmentManager.RemoveObjectsFromShipment(account, new List<IDbObjectID> { handler.TestActivationID, handler.TestChronometerID });
+                // The instrument logs the test's start and stop; the test case handler's logger lists them (the Logger page).
+                Func<Db.ITestLogger> logger = () => receiver.Get<Db.ITestLogger>(handler.TestLoggerID);
+                WaitFor(() => logger() != null && logger().LogEvents.Count == 2);
+                Assert.Equal(new[] { Db.LoggerEventType.TestStarted, Db.LoggerEventType.TestStopped }, logger().LogEvents.Values.Select(e => e.EventType).ToArray());
+                portal.ObjectShipmentManager.RemoveObjectsFromShipment(account, new List<IDbObjectID> { handler.TestActivationID, handler.TestChronometerID, handler.TestLoggerID });
                 portal.ObjectShipmentManager.CloseAccount(account);
             }
         }

@@ -899,7 +899,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             // 
             // customAutoIdentiferGrid
             // 
-            this.customAutoIdentiferGrid.AllowedMeasurementEdit = Ralsanex.FastReporter.Common.UI.Controls.CustomIdentifierGrid.MeasurementType.Bidirectional;
+            this.customAutoIdentiferGrid.AllowedMeasurementEdit = 2; // a bidirectional pair
             this.customAutoIdentiferGrid.CustomIdentifiersList = new string[] {
         "None",
         "OLT",
@@ -1157,7 +1157,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             // jvcJobID
             // 
             resources.ApplyResources(this.jvcJobID, "jvcJobID");
-            this.jvcJobID.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Item;
+            this.jvcJobID.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.jvcJobID.CheckBoxControlChecked = true;
             this.jvcJobID.CheckBoxLabelControlSize = new System.Drawing.Size(100, 23);
             this.jvcJobID.CheckBoxLabelControlText = "Job ID:";
@@ -1197,7 +1197,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             // jvcCompany
             // 
             resources.ApplyResources(this.jvcCompany, "jvcCompany");
-            this.jvcCompany.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Item;
+            this.jvcCompany.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.jvcCompany.CheckBoxControlChecked = true;
             this.jvcCompany.CheckBoxLabelControlSize = new System.Drawing.Size(100, 23);
             this.jvcCompany.CheckBoxLabelControlText = "Company:";
@@ -1237,7 +1237,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             // jvcOperatorB
             // 
             resources.ApplyResources(this.jvcOperatorB, "jvcOperatorB");
-            this.jvcOperatorB.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Item;
+            this.jvcOperatorB.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.jvcOperatorB.CheckBoxControlChecked = true;
             this.jvcOperatorB.CheckBoxLabelControlSize = new System.Drawing.Size(100, 23);
             this.jvcOperatorB.CheckBoxLabelControlText = "Operator B:";
@@ -1277,7 +1277,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             // jvcCustomer
             // 
             resources.ApplyResources(this.jvcCustomer, "jvcCustomer");
-            this.jvcCustomer.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Item;
+            this.jvcCustomer.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.jvcCustomer.CheckBoxControlChecked = true;
             this.jvcCustomer.CheckBoxLabelControlSize = new System.Drawing.Size(100, 23);
             this.jvcCustomer.CheckBoxLabelControlText = "Customer:";
@@ -1317,7 +1317,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             // jvcOperatorA
             // 
             resources.ApplyResources(this.jvcOperatorA, "jvcOperatorA");
-            this.jvcOperatorA.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Item;
+            this.jvcOperatorA.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.jvcOperatorA.CheckBoxControlChecked = true;
             this.jvcOperatorA.CheckBoxLabelControlSize = new System.Drawing.Size(100, 23);
             this.jvcOperatorA.CheckBoxLabelControlText = "Operator A:";
@@ -1407,7 +1407,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
             // 
             // jvCommentsCheckBox
             // 
-            this.jvCommentsCheckBox.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Item;
+            this.jvCommentsCheckBox.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.CheckBox;
             this.jvCommentsCheckBox.CheckBoxControlChecked = true;
             this.jvCommentsCheckBox.CheckBoxLabelControlSize = new System.Drawing.Size(100, 23);
             this.jvCommentsCheckBox.CheckBoxLabelControlText = "Comments:";

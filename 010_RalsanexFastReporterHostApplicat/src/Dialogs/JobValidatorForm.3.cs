@@ -722,7 +722,7 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
                 // likewise need at least one measurement.
                 var measurement =
                     otdrReferenceFile.Measurements.Find(
-                        measure => measure.Direction == MeasurementDirection.AVERAGE);
+                        measure => measure.Direction == MeasurementDirection.Bidir);
 
                 // if no average measurement is found, use the first measurement as the default measurement
                 if (measurement == null)

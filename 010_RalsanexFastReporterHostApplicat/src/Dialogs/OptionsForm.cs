@@ -433,10 +433,10 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
                     applicationSetting.DistanceUnit = Unit.Feet;
                     break;
                 case 3:
-                    applicationSetting.DistanceUnit = Unit.CentiMeter;
+                    applicationSetting.DistanceUnit = Unit.Centimeter;
                     break;
                 case 4:
-                    applicationSetting.DistanceUnit = Unit.Milli;
+                    applicationSetting.DistanceUnit = Unit.mm;
                     break;
             }
         }
@@ -461,10 +461,10 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
                     unit = Unit.Feet;
                     break;
                 case 3:
-                    unit = Unit.CentiMeter;
+                    unit = Unit.Centimeter;
                     break;
                 case 4:
-                    unit = Unit.Milli;
+                    unit = Unit.mm;
                     break;
             }
             return unit;
@@ -488,10 +488,10 @@ namespace Ralsanex.FastReporter.HostApplication.Dialogs
                 case Unit.Feet:
                     unit = 2;
                     break;
-                case Unit.CentiMeter:
+                case Unit.Centimeter:
                     unit = 3;
                     break;
-                case Unit.Milli:
+                case Unit.mm:
                     unit = 4;
                     break;
             }

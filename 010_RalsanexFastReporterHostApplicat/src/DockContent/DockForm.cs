@@ -170,7 +170,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                 {
                     // Demo mode or no edit features turns Copy off. If neither case nor the
                     // Copy-flag/Custom case applies, Copy keeps its previous state.
-                    if (faServices.GetService<FeatureController>().Mode == Mode.Demo || editableType == EditableFeatureType.None)
+                    if (faServices.GetService<FeatureController>().Mode == FeatureController.Trial || editableType == EditableFeatureType.None)
                     {
                         mFrom.EnableDisableMenu("Copy", false, "");
                     }

@@ -127,7 +127,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                     if (notReadOnlyFiles != null && notReadOnlyFiles.Count > 0)
                     {
                         // The open is skipped when no file qualifies.
-                        FastReporterHaServices.CreateInstance().GetService<HostApplication.FileOperations.FileManager>().HandleFileOpen(notReadOnlyFiles.ToArray(), MeasurementDirection.Checkout);
+                        FastReporterHaServices.CreateInstance().GetService<HostApplication.FileOperations.FileManager>().HandleFileOpen(notReadOnlyFiles.ToArray(), MeasurementDirection.Unknown);
                     }
                 }
                 lbl1.Visible = false;

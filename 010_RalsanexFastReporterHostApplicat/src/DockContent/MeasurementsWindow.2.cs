@@ -628,7 +628,11 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
         {
             // A width stored for Status in the current filter's column configuration wins.
             // Otherwise it is 80 if any opened measurement failed and 35 if none did. This assumes
-            // a "Status" column exists.
+            // a "Status" column exists: before any measurement is bound (the window's first filter) there is none.
+            if (this.grdMeasurements.Cols["Status"] == null)
+            {
+                return;
+            }
             if (fastReporterHaServices.GetService<ApplicationSetting>().MeasurementWindowContextMenuDictionary.ContainsKey(this.filterType))
             {
                 var columnConfiguration = fastReporterHaServices.GetService<ApplicationSetting>().MeasurementWindowContextMenuDictionary[this.filterType]
@@ -640,12 +644,12 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                 }
                 else
                 {
-                    this.grdMeasurements.Cols["Status"].Width = OpenedMeasurements.Any(a => a.Status.Equals(Verdict.Failed)) ? 80 : 35;
+                    this.grdMeasurements.Cols["Status"].Width = OpenedMeasurements.Any(a => a.Status.Equals(Verdict.Fail)) ? 80 : 35;
                 }
                 return;
             }
 
-            this.grdMeasurements.Cols["Status"].Width = OpenedMeasurements.Any(a => a.Status.Equals(Verdict.Failed)) ? 80 : 35;
+            this.grdMeasurements.Cols["Status"].Width = OpenedMeasurements.Any(a => a.Status.Equals(Verdict.Fail)) ? 80 : 35;
         }
 
         /// <summary>

@@ -753,7 +753,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             if (grdMeasurements.Rows.Selected.Count > 0)
             {
                 SelectedType = string.Empty;
-                FieldOfApplication = FieldOfApplication.Undefined;
+                FieldOfApplication = FieldOfApplication.None;
                 var fieldDifference = false;
                 bool dateDifference = false;
                 bool fiberDifference = false;
@@ -826,13 +826,13 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                         // The first data row sets the field of application; any later row with a
                         // different value sets it back to Undefined and marks the selection as
                         // mixed, which also clears the fiber id.
-                        if (FieldOfApplication == FieldOfApplication.Undefined && !fieldDifference)
+                        if (FieldOfApplication == FieldOfApplication.None && !fieldDifference)
                         {
                             FieldOfApplication = measurement.FieldOfApplication;
                         }
                         else if (FieldOfApplication != measurement.FieldOfApplication)
                         {
-                            FieldOfApplication = FieldOfApplication.Undefined;
+                            FieldOfApplication = FieldOfApplication.None;
                             fieldDifference = true;
                             //Added if Selected measurements contains different field of application then clear the fiber id.
                             SelectedFiberId = string.Empty;

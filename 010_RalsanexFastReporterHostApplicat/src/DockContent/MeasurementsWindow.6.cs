@@ -540,7 +540,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             {
                 if (grdMeasurements.IsCellSelected(args.Row, args.Col))
                 {
-                    if (verdict.Equals(Verdict.Failed.ToString()))
+                    if (verdict.Equals(Verdict.Fail.ToString()))
                     {
                         // Each fill covers one sub-cell strip of height subCellHeight starting at
                         // yLocation, not the whole cell bounds.
@@ -565,7 +565,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                 }
                 else
                 {
-                    if (verdict.Equals(Verdict.Failed.ToString()))
+                    if (verdict.Equals(Verdict.Fail.ToString()))
                     {
                         args.Graphics.FillRectangle(failBackgroundBrush, point.X, yLocation, bounds.Width, subCellHeight);
                         DrawString(args, ref bounds, args.Text, ref yLocation, selectedCellDefaultBrush);

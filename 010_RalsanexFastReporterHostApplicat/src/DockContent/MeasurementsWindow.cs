@@ -146,7 +146,7 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
 
             // No plug registered for the selected type falls back to the first selected
             // measurement's plug; this indexes element 0 and throws when nothing is selected.
-            plugService ??= SelectedMeasurements[0].TestFile.PrimaryPlugService;
+            plugService ??= SelectedMeasurements[0].TestFile.PrimaryPlugService as IUiPlugService;
             plugService?.FileServices.MergeMeasurements(SelectedMeasurements);
         }
 

@@ -47,11 +47,11 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                     // Sorting by the files window re-sorts the measurements window, and the
                     // reverse below; the other window follows the one the user sorted.
                     sortDataObject = haServices.GetService<MeasurementsWindow>();
-                    MatchingSortWay = MatchingDataBy.FilesWindow;
+                    MatchingSortWay = MatchingDataBy.FilesWindowData;
                     break;
                 case ApplySortingBy.MeasurementsWindow:
                     sortDataObject = haServices.GetService<FilesWindow>();
-                    MatchingSortWay = MatchingDataBy.MeasurementsWindow;
+                    MatchingSortWay = MatchingDataBy.MeasurementsWindowData;
                     break;
             }
 

@@ -21,6 +21,7 @@ using Ralsanex.FastReporter.HostApplication.Project_Control;
 using Ralsanex.FastReporter.ProductManagement;
 using FastReporter.BL.Repository;
 using Ralsanex.FastReporter.HostApplication.Properties;
+using TrialStateMessageBox = Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox;
 
 namespace Ralsanex.FastReporter.HostApplication.FC_Project
 {

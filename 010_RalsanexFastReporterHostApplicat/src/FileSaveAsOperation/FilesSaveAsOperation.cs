@@ -194,7 +194,7 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
             try
             {
                 isSuccess = testFile.SaveAsFile(fileName, fileExt,
-                    ref eventResult, ref isOkToAllMessage,
+                    out eventResult, ref isOkToAllMessage,
                     ref isNoToAllMessage);
             }
             catch (Exception exception)

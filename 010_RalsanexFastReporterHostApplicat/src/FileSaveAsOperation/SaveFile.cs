@@ -392,7 +392,7 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
                 case FileSaveStatus.Success:
                     LoadFile(newFile, fileFullName, filesGeneratedFromPlug, fileList);
                     break;
-                case FileSaveStatus.Cancel:
+                case FileSaveStatus.SaveSuccessfulForUnsupportedExtension:
                     break;
 
                 default:
@@ -452,20 +452,20 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
         {
             switch (saveStatus)
             {
-                case FileSaveStatus.DirectoryNotFound:
+                case FileSaveStatus.DirectoryNotFoundException:
                     DisplayDirectoryNotFoundDuringSave(fileFullName);
                     break;
-                case FileSaveStatus.FileNotFound:
+                case FileSaveStatus.FileNotFoundException:
                     DisplayFileNotFoundDuringSave(fileFullName);
                     break;
-                case FileSaveStatus.Failure:
+                case FileSaveStatus.Exception:
                     DisplayNonSpecificMessageDuringSave(fileFullName);
                     break;
-                case FileSaveStatus.OutOfMemory:
+                case FileSaveStatus.IoException:
                     string directoryPath = Path.GetDirectoryName(fileFullName);
                     DisplayDiskFullMessageDuringSave(directoryPath);
                     break;
-                case FileSaveStatus.NoRightAccess:
+                case FileSaveStatus.UnauthorizedAccessException:
                     // A missing file means the directory itself could not be reached; an existing
                     // file is told apart by its read-only attribute.
                     if (File.Exists(fileFullName))
@@ -638,7 +638,7 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
             if (fileFullName.Equals(""))
             {
                 filesGeneratedFromPlug = new List<string>();
-                return FileSaveStatus.Cancel;
+                return FileSaveStatus.SaveSuccessfulForUnsupportedExtension;
             }
 
             FileSaveStatus saveStatus;
@@ -658,10 +658,10 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
                 if (HostApplication.DorlerexExchange.Classes.Export.IsExport)
                 {
                     ExportResultsToJson(newFile, saveOptions, ref inValidFileNameDialogResult, ref filesToSaveOrNot, fileFullName);
-                    return FileSaveStatus.Cancel;
+                    return FileSaveStatus.SaveSuccessfulForUnsupportedExtension;
                 }
 
-                var saveResult = newFile.SaveAsFile(fileFullName, strFilterSelected, ref filesGeneratedFromPlug,
+                var saveResult = newFile.SaveAsFile(fileFullName, strFilterSelected, out filesGeneratedFromPlug,
                                                              ref isOkToAllMessage, ref isNoToAllMessage);
                 var extension = Path.GetExtension(fileFullName);
                 // Only formats that some service of the file can read back count as Success; any
@@ -670,7 +670,7 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
 
                 if (!saveResult)
                 {
-                    return FileSaveStatus.Failure;
+                    return FileSaveStatus.Exception;
                 }
 
                 if (extensionSupportedUsedForImport)
@@ -678,7 +678,7 @@ namespace Ralsanex.FastReporter.HostApplication.FileSaveAsOperation
                     return FileSaveStatus.Success;
                 }
 
-                return FileSaveStatus.Cancel;
+                return FileSaveStatus.SaveSuccessfulForUnsupportedExtension;
             }
             catch (Exception ex)
             {

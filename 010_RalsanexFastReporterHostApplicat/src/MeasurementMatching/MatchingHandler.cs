@@ -37,11 +37,11 @@ namespace Ralsanex.FastReporter.HostApplication.MeasurementMatching {
             // Any rule other than fibre ID or file name falls back to manual matching.
             IFileMatchingRuleUpdate fmr;
             switch (matchingRule) {
-                case FileMatchingRule.MatchMeasurementsByFiberID: {
+                case FileMatchingRule.ByInformationPresentInFile: {
                         fmr = new InformationPresentInFileMatching();
                         break;
                     }
-                case FileMatchingRule.MatchMeasurementByFileName: {
+                case FileMatchingRule.ByFileName: {
                         fmr = new FileNameMatching();
                         break;
                     }
@@ -66,7 +66,7 @@ namespace Ralsanex.FastReporter.HostApplication.MeasurementMatching {
 
             List<IPlugService> service = FastReporterHaServices.CreateInstance().GetService<Ralsanex.FastReporter.HostApplication.PlugOperations.PluginManager>().Plugs;
             foreach (IPlugService p in service) {
-                if (p.FileMatchingInformation.CurrentMatchingRule == FileMatchingRule.MatchMeasurementsManually) {
+                if (p.FileMatchingInformation.CurrentMatchingRule == FileMatchingRule.None) {
                     // Manual matching shows no file name column, so it is dropped if any plug uses
                     // the manual rule.
                     if (FastReporterDataPool.MatchedWindowDataTable.Columns.Contains("FileName")) {
@@ -80,11 +80,11 @@ namespace Ralsanex.FastReporter.HostApplication.MeasurementMatching {
             // MatchMeasurements.
             Dictionary<ITestFile, List<IMeasurement>> measurementsByTestFile = default;
 
-            if (MatchingHandlerBl.MatchingSortWay == MatchingDataBy.ConnectorInidcator) {
+            if (MatchingHandlerBl.MatchingSortWay == MatchingDataBy.Default) {
                 matchableTestFiles = BubbleSortMatchingPriorityComparer.BubbleSortTestFiles(new List<ITestFile>(filesWindow.OpenedFileList));
-            } else if (MatchingHandlerBl.MatchingSortWay == MatchingDataBy.FileNameOrder) {
+            } else if (MatchingHandlerBl.MatchingSortWay == MatchingDataBy.FilesWindowData) {
                 matchableTestFiles = new List<ITestFile>(FastReporterDataPool.GetTestFilesByFilesWindowData());
-            } else if (MatchingHandlerBl.MatchingSortWay == MatchingDataBy.MeasurementWindowOrder) {
+            } else if (MatchingHandlerBl.MatchingSortWay == MatchingDataBy.MeasurementsWindowData) {
                 measurementsByTestFile = FastReporterDataPool.GetTestFileAndItsMeasurementsByMeasurementWindow();
                 matchableTestFiles = new List<ITestFile>(measurementsByTestFile.Keys);
             }

@@ -77,9 +77,9 @@ namespace Ralsanex.FastReporter.HostApplication.PlugOperations
                 FR.PlugOperationServices.FileExtensionDictionary.Clear();
                 this.supportedMeasurements = new Dictionary<SupportedMeasurementTypeInfo, bool>();
 
-                // MeasurementDirection.All is added both before and after the plug-ins load, so it
+                // MeasurementDirection.Unknown (the "all files" filter) is added both before and after the plug-ins load, so it
                 // exists even when no plug-in adds a direction.
-                ViewController.AddMeasurementDirection(MeasurementDirection.All);
+                ViewController.AddMeasurementDirection(MeasurementDirection.Unknown);
                 this.filterString = string.Empty;
 
                 // On the FTB-1 v2 platform a smaller set of plug-ins is loaded, leaving out the CD
@@ -93,7 +93,7 @@ namespace Ralsanex.FastReporter.HostApplication.PlugOperations
                     InitializePlugsForFtb1V2();
                 }
 
-                ViewController.AddMeasurementDirection(MeasurementDirection.All);
+                ViewController.AddMeasurementDirection(MeasurementDirection.Unknown);
                 ViewController.BuildFilterString(this.allTestFiles, this.filterString);
                 // The supported sets are written back, saved and then reloaded so later readers
                 // see the persisted values.

@@ -1080,17 +1080,17 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
 
             switch (generalProjectProperties.MatchingRule)
             {
-                case FileMatchingRule.MatchingWithSuffix:
+                case FileMatchingRule.ByInformationPresentInFile:
                     {
                         xAutoFileMatchingRule.InnerText = "0";
                         break;
                     }
-                case FileMatchingRule.MatchingWithoutSuffix:
+                case FileMatchingRule.ByFileName:
                     {
                         xAutoFileMatchingRule.InnerText = "1";
                         break;
                     }
-                case FileMatchingRule.MatchingWithoutSuffixAndPrefix:
+                case FileMatchingRule.None:
                     {
                         xAutoFileMatchingRule.InnerText = "2";
                         break;

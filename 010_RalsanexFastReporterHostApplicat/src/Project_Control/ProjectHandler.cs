@@ -1019,13 +1019,13 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
             {
                 case Kernos.Unit.Kilometer: unitId = 0;
                     break;
-                case Kernos.Unit.KiloFoot: unitId = 1;
+                case Kernos.Unit.Kilofoot: unitId = 1;
                     break;
-                case Kernos.Unit.KiloMeter: unitId = 2;
+                case Kernos.Unit.Meter: unitId = 2;
                     break;
                 case Kernos.Unit.Mile: unitId = 3;
                     break;
-                case Kernos.Unit.MileFoot: unitId = 4;
+                case Kernos.Unit.Feet: unitId = 4;
                     break;
             }
 
@@ -1079,11 +1079,11 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                         break;
 
                     case 1:
-                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.KiloFoot;//Unit Value 100000
+                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.Kilofoot;//Unit Value 100000
                         break;
 
                     case 2:
-                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.KiloMeter;//Unit Value 95003
+                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.Meter;//Unit Value 95003
                         break;
 
                     case 3:
@@ -1091,7 +1091,7 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
                         break;
 
                     case 4:
-                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.MileFoot;//Unit Value 90000
+                        ((IReportSettings)applicationSetting).DistanceUnit = Kernos.Unit.Feet;//Unit Value 90000
                         break;
                 }
             }
@@ -2138,9 +2138,9 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
         {
             generalProjectProperties.MatchingRule = autoFileMatchingValue switch
             {
-                0 => FileMatchingRule.Event,
-                1 => FileMatchingRule.Seniority,
-                _ => FileMatchingRule.Manual
+                0 => FileMatchingRule.ByInformationPresentInFile,
+                1 => FileMatchingRule.ByFileName,
+                _ => FileMatchingRule.None
             };
         }
 
@@ -2165,9 +2165,9 @@ namespace Ralsanex.FastReporter.HostApplication.Project_Control
         {
             generalProjectProperties.MatchingRuleDefaultValue = autoFileMatchingValue switch
             {
-                0 => FileMatchingRule.Event,
-                1 => FileMatchingRule.Seniority,
-                _ => FileMatchingRule.Manual
+                0 => FileMatchingRule.ByInformationPresentInFile,
+                1 => FileMatchingRule.ByFileName,
+                _ => FileMatchingRule.None
             };
         }
 

@@ -87,7 +87,7 @@ namespace Ralsanex.FastReporter.HostApplication.Properties
 
         internal static string BrowserText => ResourceManager.GetString("BrowserText", resourceCulture);
 
-        internal static string btnDefaultGeneralIdentificationMargin => ResourceManager.GetString("btnDefaultGeneralIdentificationMargin", resourceCulture);
+        internal static global::System.Windows.Forms.Padding btnDefaultGeneralIdentificationMargin => (global::System.Windows.Forms.Padding)ResourceManager.GetObject("btnDefaultGeneralIdentificationMargin", resourceCulture);
 
         internal static string BtoA => ResourceManager.GetString("BtoA", resourceCulture);
 

@@ -111,7 +111,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
 
             catch
             {
-                loadTestFlowFileResult = LoadJobFileResult.UnexpectedError;
+                loadTestFlowFileResult = LoadJobFileResult.ErrorOpeningJob;
             }
             finally
             {
@@ -126,7 +126,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
                 // Cancelling from the dialog overrides any result that was set earlier.
                 if (tFsJobFileLoading.CancelAll)
                 {
-                    loadTestFlowFileResult = LoadJobFileResult.Cancelled;
+                    loadTestFlowFileResult = LoadJobFileResult.CancelDownloadingAllJobs;
                 }
             }
 
@@ -134,7 +134,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
             testFlowGeneralProperties = new List<TestFlowGeneralProperty>(generalProperties);
             // A partial download returns the files obtained so far together with the failed-test
             // info, so the caller can offer a retry.
-            if (loadTestFlowFileResult == LoadJobFileResult.FilesPartiallyOpen)
+            if (loadTestFlowFileResult == LoadJobFileResult.FailedToDownloadSomeTests)
             {
                 downloadSuccess = false;
                 return (fileToAdds, loadTestFlowFileResult, result);
@@ -200,7 +200,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
             }
             catch
             {
-                loadTestFlowFileResult = LoadJobFileResult.UnexpectedError;
+                loadTestFlowFileResult = LoadJobFileResult.ErrorOpeningJob;
                 tFsJobFileLoading.Close();
                 Ralsanex.TestFlow.JobManager.Client.JobManager.Release();
             }
@@ -230,7 +230,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
         {
             if (string.IsNullOrWhiteSpace(jobFilePath))
             {
-                loadTestFlowFileResult = LoadJobFileResult.InvalidFormat;
+                loadTestFlowFileResult = LoadJobFileResult.JobCorrupted;
             }
 
             // A blank path still falls through to ReadAllText, which throws; the exception reaches
@@ -245,14 +245,14 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
             }
             catch
             {
-                loadTestFlowFileResult = LoadJobFileResult.InvalidFormat;
+                loadTestFlowFileResult = LoadJobFileResult.JobCorrupted;
                 tFsJobFileLoading.DoOperation = false;
                 return;
             }
 
             if (testFlowJob == null)
             {
-                loadTestFlowFileResult = LoadJobFileResult.InvalidFormat;
+                loadTestFlowFileResult = LoadJobFileResult.JobCorrupted;
                 tFsJobFileLoading.DoOperation = false;
                 return;
             }
@@ -260,7 +260,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
             // A job file can only be opened under the account it was exported from.
             if (!testFlowJob.AccountName.Equals(Ralsanex.FastReporter.HostApplication.Properties.Settings.Default.TestFlow_LastAccountUsed))
             {
-                loadTestFlowFileResult = LoadJobFileResult.TestFlowAccountMisMatch;
+                loadTestFlowFileResult = LoadJobFileResult.TestFlowAccountAccessDenied;
                 tFsJobFileLoading.DoOperation = false;
                 return;
             }
@@ -270,7 +270,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
             ITestFile testJobFile = VerifyJobIsOpen(new Guid(testFlowJob.JobId));
             if (!shouldRemoveAndReload && testJobFile != null)
             {
-                loadTestFlowFileResult = LoadJobFileResult.AlreadyOpen;
+                loadTestFlowFileResult = LoadJobFileResult.JobAlreadyOpen;
                 tFsJobFileLoading.DoOperation = false;
                 return;
             }
@@ -289,24 +289,24 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
             }
             catch (FormatException)
             {
-                loadTestFlowFileResult = LoadJobFileResult.InvalidFormat;
+                loadTestFlowFileResult = LoadJobFileResult.JobCorrupted;
                 tFsJobFileLoading.DoOperation = false;
             }
             catch (JobMangerInUseException)
             {
-                loadTestFlowFileResult = LoadJobFileResult.AlreadyInUse;
+                loadTestFlowFileResult = LoadJobFileResult.DownloadAlreadyInProgress;
                 tFsJobFileLoading.DoOperation = false;
             }
             catch (SQLiteException)
             {
-                loadTestFlowFileResult = LoadJobFileResult.NoAccess;
+                loadTestFlowFileResult = LoadJobFileResult.TestFlowAccountAccessDenied;
                 tFsJobFileLoading.DoOperation = false;
             }
             catch (NullReferenceException)
             {
                 if (TestFlowUtility.ServerDownFlag)
                 {
-                    loadTestFlowFileResult = LoadJobFileResult.ServerDown;
+                    loadTestFlowFileResult = LoadJobFileResult.TestFlowServerDown;
                     tFsJobFileLoading.DoOperation = false;
                     tFsJobFileLoading.Close();
                     return;
@@ -314,14 +314,14 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
 
                 if (TestFlowConnectionUtility.CheckIfTestFlowServerIsAvailable(true, Settings.Default.TestFlow_IsLogIn))
                 {
-                    loadTestFlowFileResult = LoadJobFileResult.NoAccess;
+                    loadTestFlowFileResult = LoadJobFileResult.TestFlowAccountAccessDenied;
                 }
                 tFsJobFileLoading.DoOperation = false;
                 Ralsanex.TestFlow.JobManager.Client.JobManager.Release(new System.Guid(testFlowJob.JobId));
             }
             catch
             {
-                loadTestFlowFileResult = LoadJobFileResult.UnexpectedError;
+                loadTestFlowFileResult = LoadJobFileResult.ErrorOpeningJob;
                 tFsJobFileLoading.DoOperation = false;
             }
         }
@@ -448,12 +448,12 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
                     // Only tests with an assigned verdict, at least one result and a resolvable
                     // identifier are downloaded; the job file's identifier list, when present,
                     // narrows this further.
-                    tests = mJobManager.Job.Tests.Where(x => !x.Verdict.Equals(TestVerdict.NotAssigned) && x.Results.Any() && !string.IsNullOrEmpty(GetIdentifierForTest(x)));
+                    tests = mJobManager.Job.Tests.Where(x => !x.Verdict.Equals(TestVerdict.NotDone) && x.Results.Any() && !string.IsNullOrEmpty(GetIdentifierForTest(x)));
                     fastReporterHaServices.GetService<MainForm>().IsAllTestDownloaded = true;
                 }
                 else
                 {
-                    tests = mJobManager.Job.Tests.Where(x => testFlowJob.TestIdentifiers.Contains(x.TestIdentifier) && x.Results.Any() && !x.Verdict.Equals(TestVerdict.NotAssigned) && !string.IsNullOrEmpty(GetIdentifierForTest(x)));
+                    tests = mJobManager.Job.Tests.Where(x => testFlowJob.TestIdentifiers.Contains(x.TestIdentifier) && x.Results.Any() && !x.Verdict.Equals(TestVerdict.NotDone) && !string.IsNullOrEmpty(GetIdentifierForTest(x)));
                     fastReporterHaServices.GetService<MainForm>().IsAllTestDownloaded = false;
                 }
 
@@ -484,7 +484,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
                 }
                 else
                 {
-                    loadTestFlowFileResult = LoadJobFileResult.NoTestFound;
+                    loadTestFlowFileResult = LoadJobFileResult.JobContainsNoExecutedTests;
                 }
                 // IsAllTestDownloaded is cleared again when a full-job download had no failures,
                 // which leaves it set only for a full download with failed or unreported tests.
@@ -528,7 +528,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
                                 UniqueIdentifier = generalProperty.ObjectUniqueIdentifier,
                                 DisplayValue = generalProperty.DisplayName == "Operator A" ? string.IsNullOrEmpty(generalProperty.Value) ? operatorName : generalProperty.Value : generalProperty.Value,
                                 IsModified = false,
-                                IsCustom = generalProperty.Category == GeneralPropertyCategory.UserDefined,
+                                IsCustom = generalProperty.Category == GeneralPropertyCategory.Custom,
                                 IsVisible = generalProperty.Visible
                             });
                         }
@@ -537,7 +537,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
             }
             catch
             {
-                loadTestFlowFileResult = LoadJobFileResult.UnexpectedError;
+                loadTestFlowFileResult = LoadJobFileResult.ErrorOpeningJob;
             }
         }
 
@@ -636,7 +636,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
 
             if (failedToDownloadTests?.Count > 0)
             {
-                loadTestFlowFileResult = LoadJobFileResult.FilesPartiallyOpen;
+                loadTestFlowFileResult = LoadJobFileResult.FailedToDownloadSomeTests;
             }
         }
 
@@ -696,7 +696,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
 
         private void DisplayMessageForInternetConnectivity()
         {
-            loadTestFlowFileResult = LoadJobFileResult.NoInternetConnection;
+            loadTestFlowFileResult = LoadJobFileResult.InternetNotAvailable;
             TestFlowUtility.JobManagerInProgress = false;
             downloadTimer.Stop();
             tfDownloadProgress.ShowClosingMessage = false;
@@ -709,7 +709,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
         /// </summary>
         private void JobManager_OnException(object sender, ExceptionEventArgs<Exception> e)
         {
-            if ((e.InnerException as ServerPersistencyException)?.ErrorCode == ServerPersistencyErrorCode.ServerDown)
+            if ((e.InnerException as ServerPersistencyException)?.ErrorCode == ServerPersistencyErrorCode.KafkaDown)
             {
                 TestFlowUtility.ServerDownFlag = true;
             }
@@ -718,7 +718,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
             {
                 if (e.InnerException is ServerPersistencyException persistencyException)
                 {
-                    if (!persistencyException.ErrorCode.Equals(ServerPersistencyErrorCode.NoInternetConnection))
+                    if (!persistencyException.ErrorCode.Equals(ServerPersistencyErrorCode.NetworkException))
                     {
                         mEventWaitHandle.Set();
                     }
@@ -751,7 +751,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
                     return Verdict.Pass;
 
                 default:
-                    return Verdict.Undefined;
+                    return Verdict.Unknown;
             }
         }
 
@@ -766,7 +766,7 @@ namespace Ralsanex.FastReporter.HostApplication.TestFlowJobControl
                     return TestVerdict.Fail;
             }
 
-            return TestVerdict.Undefined;
+            return TestVerdict.NotDone;
         }
 
         #endregion Static Methods

@@ -492,9 +492,9 @@ namespace Ralsanex.FastReporter.HostApplication.UI
             // NoReportGenerated returns silently. Unknown report types show the generic warning.
             switch (report.ReportType)
             {
-                case StarterReportType.NoReportGenerated:
+                case StarterReportType.CancelOperation:
                     return;
-                case StarterReportType.ChmReportGenerated:
+                case StarterReportType.PdfReportGenerated:
                     {
                         // The file is opened, and its folder remembered, only when the report file
                         // exists on disk.
@@ -505,7 +505,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI
                         OnlineApplicationReportTelemetryOperations();
                         break;
                     }
-                case StarterReportType.MultipleStarterReportGenerated:
+                case StarterReportType.MultiplePdfReportGenerated:
                     MessageBox.Show(fastReporterHaService.GetService<MainForm>(),
                                     Resources.MultipleStarterReportGenerated + " " +
                                     Path.GetDirectoryName(report.FilePath), Application.ProductName,
@@ -513,7 +513,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI
                                     MessageBoxDefaultButton.Button1);
                     OnlineApplicationReportTelemetryOperations();
                     break;
-                case StarterReportType.ExcelReport:
+                case StarterReportType.ExcelReportGeneration:
                     GenerateExcelReport(selectedFiles, applicationSetting, report, filePath);
                     OnlineApplicationReportTelemetryOperations();
                     break;

@@ -224,7 +224,7 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
                 fastReporterHaServices.GetService<MeasurementsWindow>().DockWindowContextMenu.Items["tsmiApplySort"].Enabled = false;
                 fastReporterHaServices.GetService<FilesWindow>().SourceModified = false;
                 fastReporterHaServices.GetService<MeasurementsWindow>().SourceModified = false;
-                MatchingHandlerBl.MatchingSortWay = MatchingDataBy.MeasurementTime;
+                MatchingHandlerBl.MatchingSortWay = MatchingDataBy.Default;
 
                 mainForm.EnableDisableMenu("Apply Sort to other Windows", false, string.Empty);
                 mainForm.EnableDisableMenu("Apply Sort to file Windows", false, string.Empty);
@@ -694,7 +694,7 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
             {
                 // Matching is supported when the Datacom400G or the FTTX field of application is
                 // enabled. Once true, the result is never reset by a later entry.
-                if (foaInfo.Key == FieldOfApplication.Datacom400G || foaInfo.Key == FieldOfApplication.FTTX)
+                if (foaInfo.Key == FieldOfApplication.DataCom || foaInfo.Key == FieldOfApplication.Fttx)
                     if (!isMatchingSupported)
                         isMatchingSupported = foaInfo.Value;
             }
@@ -1050,7 +1050,7 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
             bool isFttxFound = false;
             foreach (IMeasurement measurement in fastReporterHaServices.GetService<MeasurementsWindow>().SelectedMeasurements)
             {
-                if (measurement.FieldOfApplication == FieldOfApplication.FTTX)
+                if (measurement.FieldOfApplication == FieldOfApplication.Fttx)
                 {
                     isFttxFound = true;
                     break;
@@ -1234,7 +1234,7 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
             fastReporterHaServices.GetService<IFileWindowServices>().UpdateFileWindowInfo(selectedFiles);
             // Under the file-open-order rule the matched table is kept. The other rules discard it
             // so that matching is rebuilt from the updated data.
-            if (generalProjectProperties.MatchingRule != FileMatchingRule.FileOpenOrder)
+            if (generalProjectProperties.MatchingRule != FileMatchingRule.None)
             {
                 DataPool.MatchedWindowDataTable.Clear();
                 DataPool.MatchedWindowDataTable = new DataTable();
@@ -1908,7 +1908,7 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
             // Maps the newest-first menu position to the oldest-first settings list. tempIndex is
             // always 0, so this yields the last entry. With 4 projects, |4-1-0| = 3.
             return
-                Convert.ToInt32(
+                System.Convert.ToInt32(
                     Math.Abs(Ralsanex.FastReporter.HostApplication.Properties.Settings.Default.MRUProjectsList.Count - 1 - tempIndex));
         }
 
@@ -2056,7 +2056,7 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
             }
         }
 
-        public List<string> ExportReportFromRecentTemplate(List<IMeasurement> measurements, string templatePath, bool reportType, bool isGenerateIndividual, bool isStartReportViewer, bool isIdentifiers, bool isStarterReport, string exportPath)
+        public List<string> ExportReportFromRecentTemplate(List<IMeasurement> measurements, string templatePath, bool reportType, bool isGenerateIndividual, bool isStartReportViewer, bool isIdentifiers, bool isStarterReport = false, string exportPath = "")
         {
             FeatureController featureController = fastReporterHaServices.GetService<FeatureController>();
 
@@ -2133,7 +2133,7 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
             {
                 // Unlike CheckIfMatchingSupported, only Datacom400G counts here, and the last
                 // matching entry wins.
-                if (foaInfo.Key == FieldOfApplication.Datacom400G)
+                if (foaInfo.Key == FieldOfApplication.DataCom)
                     isMatchingSupported = foaInfo.Value;
             }
             if (isMatchingSupported)
@@ -2891,7 +2891,7 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
             }
             // A new selection switches the graph window back to graph mode unless the event asks
             // to keep the zoom. A zoom-preserving refresh therefore stays in web-page mode.
-            if (e.SelectedMeasurements.Count > 0 && !e.KeepZoomed)
+            if (e.SelectedMeasurements.Count > 0 && !e.ContainsSameMeasurements)
             {
                 graphForm.GraphicWindowMode = GraphWindowMode.Graph;
             }
@@ -2956,7 +2956,7 @@ namespace Ralsanex.FastReporter.HostApplication.UIConroller
                 if (restartActivityBar)
                     activityBar = new ActivityBar(Resources.ActivityBarMessage);
                 UpdateToolStrips(iMeasurementWindowServices);
-                UpdateGraph(e.KeepZoomed);
+                UpdateGraph(e.ContainsSameMeasurements);
 
                 // Refresh and MakeDirectionChanges set RetainActiveTab so that a data refresh does
                 // not yank the user away from the ribbon tab they are working in.

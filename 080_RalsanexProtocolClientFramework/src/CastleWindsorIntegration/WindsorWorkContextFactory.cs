@@ -27,7 +27,8 @@ namespace Ralsanex.Protocol.CastleWindsorIntegration
         /// <summary>
         /// Gives the container, for a service it lacks, the one registered through the services of the context or its
         /// parents at the time it is resolved (the host registers its main form, workspace, help and settings services
-        /// there). The host owns those services: the container does not dispose them.
+        /// there), and nothing for a service the container already has (a typed factory asks for it under a name it
+        /// does not know). The host owns those services: the container does not dispose them.
         /// </summary>
         private sealed class RegisteredServiceLoader : ILazyComponentLoader
         {
@@ -51,7 +52,8 @@ namespace Ralsanex.Protocol.CastleWindsorIntegration
                 return Component.For(service)
                                 .Named("Services:" + service.AssemblyQualifiedName)
                                 .UsingFactoryMethod(() => GetServiceMethod.MakeGenericMethod(service).Invoke(m_registered, null), true)
-                                .LifestyleTransient();
+                                .LifestyleTransient()
+                                .OnlyNewServices();
             }
 
             private bool IsRegistered(Type service)

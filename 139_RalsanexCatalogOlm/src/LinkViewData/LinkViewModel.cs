@@ -232,7 +232,7 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
                                                                           olmData.OlmMeasures[0].ChannelName,
                                                                           (double)(olmData.OlmMeasures[0].OtdrTraceType == OtdrTraceType.CWDL ? orderedLinkResult.Frequency : (Frequency)0d),
                                                                           orderedLinkResult.Wavelength,
-                                                                          olmData.OlmMeasures[0].OtdrTraceType == OtdrTraceType.CWDL ? OtdrFormatter.WavelengthFormat.WithFrequency : OtdrFormatter.WavelengthFormat.Default,
+                                                                          olmData.OlmMeasures[0].OtdrTraceType == OtdrTraceType.CWDL ? OtdrFormatter.WavelengthFormat.GHz : OtdrFormatter.WavelengthFormat.nm,
                                                                           FiberCode.Unknown, true)
             };
         }
@@ -309,7 +309,7 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
 
         private string CreateLinkLossValue(BidirectionalResult orderedLinkResult)
         {
-            return OtdrFormatter.CurrentFormatter.FormatLoss(orderedLinkResult.Loss, orderedLinkResult.LossAccuracy == BidirectionalResult.BidirAccuracy.Uncertain ?  EventStatus.Uncertain : EventStatus.None, true);
+            return OtdrFormatter.CurrentFormatter.FormatLoss(orderedLinkResult.Loss, orderedLinkResult.LossAccuracy == ValueAccuracy.Uncertain ?  EventStatus.Uncertain : EventStatus.None, true);
         }
 
         private MeasureState GetPMMeasureState(PMMeasure pmMeasure)

@@ -244,16 +244,16 @@ namespace Ralsanex.Catalog.Olm.Models
 		{
 			get 
 			{
-                receiveFiberCalibration = GetOlmTestFiberCalibration(CalibrationType.Receive);
+                receiveFiberCalibration = GetOlmTestFiberCalibration(CalibrationType.ReceiveFiber);
                 return receiveFiberCalibration;
             }
 			set 
 			{
                 receiveFiberCalibration = value;
-                if (olmTestFiberCalibrationDictionary.ContainsKey(CalibrationType.Receive))
-                { olmTestFiberCalibrationDictionary[CalibrationType.Receive] = receiveFiberCalibration; }
+                if (olmTestFiberCalibrationDictionary.ContainsKey(CalibrationType.ReceiveFiber))
+                { olmTestFiberCalibrationDictionary[CalibrationType.ReceiveFiber] = receiveFiberCalibration; }
                 else
-                { olmTestFiberCalibrationDictionary.Add(CalibrationType.Receive, receiveFiberCalibration); }
+                { olmTestFiberCalibrationDictionary.Add(CalibrationType.ReceiveFiber, receiveFiberCalibration); }
 			}
 		}
 
@@ -310,7 +310,7 @@ namespace Ralsanex.Catalog.Olm.Models
 
             if (AvailableTestFiberTypes.FirstOrDefault(x => x.TestFiberType == TestFiberType.Receive) != null)
             {
-                olmTestFiberCalibrationDictionary.Add(CalibrationType.Receive, new OlmTestFiberCalibration(new TestFiber(), CalibrationType.Receive, FailOnDiagnostic, AvailableTestFiberTypes.First(x => x.TestFiberType == TestFiberType.Receive).FiberEnabled)); 
+                olmTestFiberCalibrationDictionary.Add(CalibrationType.ReceiveFiber, new OlmTestFiberCalibration(new TestFiber(), CalibrationType.ReceiveFiber, FailOnDiagnostic, AvailableTestFiberTypes.First(x => x.TestFiberType == TestFiberType.Receive).FiberEnabled)); 
             }
         }
 

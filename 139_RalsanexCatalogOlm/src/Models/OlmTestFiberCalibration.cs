@@ -166,7 +166,7 @@ namespace Ralsanex.Catalog.Olm.Models
                 }
                 else if (this.TestFiber.Name == TestFiber.ReceiveName)
                 {
-                    return CalibrationType.Receive;
+                    return CalibrationType.ReceiveFiber;
                 }
 
                 return CalibrationType.MandatoryFiber;

@@ -5,7 +5,7 @@ namespace Ralsanex.Catalog.Olm.Services
     using Ralsanex.Catalog.Optical;
     using Ralsanex.Catalog.Optical.Model.TestConfiguration;
     using Ralsanex.Kernos.Optical;
-    using Context = Ralsanex.IoC.Context;
+    using Context = Ralsanex.Catalog.Context;
     using System.Collections.Generic;
     using System;
 

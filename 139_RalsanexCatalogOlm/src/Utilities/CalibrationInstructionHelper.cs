@@ -110,7 +110,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
 						}
 
 						break;
-					case CalibrationType.Receive:
+					case CalibrationType.ReceiveFiber:
 						// The receive fiber attaches to the last enabled fiber before it in the
 						// chain (loop, then launch), and to the port only when neither is enabled.
 						if (olmCalibration.LaunchFiberCalibration != null && olmCalibration.LaunchFiberCalibration.Enabled)
@@ -228,7 +228,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
 					}
 					break;
 
-				case CalibrationType.Receive:
+				case CalibrationType.ReceiveFiber:
 					if (olmCalibration.LaunchFiberCalibration != null && olmCalibration.LaunchFiberCalibration.Enabled)
 					{
 						if (olmCalibration.LoopFiberCalibration != null && olmCalibration.LoopFiberCalibration.Enabled)

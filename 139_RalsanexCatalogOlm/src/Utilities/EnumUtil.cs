@@ -19,7 +19,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
                 case TestFiberType.Loop:
                     return CalibrationType.Loop;
                 case TestFiberType.Receive:
-                    return CalibrationType.Receive;
+                    return CalibrationType.ReceiveFiber;
                 // Any value other than Launch, Loop and Receive, including values added to the
                 // enum later, maps to None.
                 default:

@@ -45,7 +45,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
         /// <returns></returns>
         public static OlmData Load(string location)
         {
-            return Load(location, OlmStorage.PartialMode.None);
+            return Load(location, OlmStorage.PartialMode.Full);
         }
 
         /// <summary>

@@ -13,18 +13,18 @@ namespace Ralsanex.Catalog.Optical.Extensions
         }
 
         /// <summary>
-        /// Matches on the exact display text of Input or Output; any other text, null included,
+        /// Matches on the exact display text of A to B (input) or B to A (output); any other text, null included,
         /// gives None.
         /// </summary>
         public static LocationsDirection AsDirection(this string direction)
         {
-            if (direction == new TraceDirectionItems(LocationsDirection.Input).ToString())
+            if (direction == new TraceDirectionItems(LocationsDirection.AToB).ToString())
             {
-                return LocationsDirection.Input;
+                return LocationsDirection.AToB;
             }
-            else if (direction == new TraceDirectionItems(LocationsDirection.Output).ToString())
+            else if (direction == new TraceDirectionItems(LocationsDirection.BToA).ToString())
             {
-                return LocationsDirection.Output;
+                return LocationsDirection.BToA;
             }
             else
             {

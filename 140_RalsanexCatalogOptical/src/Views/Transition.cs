@@ -7,6 +7,8 @@ namespace Ralsanex.Catalog.Optical.Views
     {
         None,
         LeftToRight,
-        RightToLeft
+        RightToLeft,
+        BackToBeginning,
+        FadeInOut
     }
 }

@@ -203,7 +203,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 			{
 				using (Graphics graphics = Graphics.FromImage(bitmap))
 				{
-					GraphicHelper.Clear(graphics, base.BackColor);
+					Ralsanex.Kernos.UI.WinForms.GraphicHelper.Clear(graphics, base.BackColor);
 					using (Pen pen = new Pen(borderColor))
 					{
 						graphics.DrawRectangle(pen, rectangle.X, rectangle.Y, rectangle.Width - 1, rectangle.Height - 1);

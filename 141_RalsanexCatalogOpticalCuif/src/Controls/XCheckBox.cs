@@ -5,12 +5,12 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
     using System.Windows.Forms;
     using Ralsanex.Kernos.Windows.Controls;
 
-    public sealed class XCheckBox : Control
+    public class XCheckBox : Control
     {
         #region private variables
         private CheckState checkState;
 
-        private static readonly ScaledImages[] s_images;
+        internal static readonly ScaledImages[] s_images;
 
         private bool mouseDown;
 
@@ -348,7 +348,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                 {
                     using (var clipGraphics = Graphics.FromImage(clipImage))
                     {
-                        GraphicHelper.Clear(clipGraphics, BackColor);
+                        Ralsanex.Kernos.UI.WinForms.GraphicHelper.Clear(clipGraphics, BackColor);
                         // The box is centred vertically: in a 20 pixel high control a 13 pixel
                         // image gets y = 10 - 6 = 4, since the integer halves are rounded down.
                         clipGraphics.DrawImage(image, 0, (clipImage.Height / 2) - (image.Height / 2));

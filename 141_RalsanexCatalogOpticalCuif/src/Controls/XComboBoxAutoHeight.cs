@@ -84,14 +84,14 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
 			}
 		}
 
-		[DefaultValue(NavigationStopCriteria.All)]
+		[DefaultValue(NavigationStopCriteria.Always)]
 		public NavigationStopCriteria NavigationStopCriteria
 		{
 			get
 			{
 				if (cboKeypadManager == null)
 				{
-					return NavigationStopCriteria.None;
+					return NavigationStopCriteria.Never;
 				}
 				return cboKeypadManager.NavigationStopCriteria;
 			}

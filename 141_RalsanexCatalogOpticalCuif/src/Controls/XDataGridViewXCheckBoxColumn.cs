@@ -11,11 +11,11 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls {
         /// </summary>
         public static Size CheckBounds {
             get {
-                if (s_scaledImages != null &&
-                    s_scaledImages.Length > 0 &&
-                    s_scaledImages[0] != null &&
-                    s_scaledImages[0].OriginalImage != null) {
-                    return s_scaledImages[0].OriginalImage.Size;
+                if (s_images != null &&
+                    s_images.Length > 0 &&
+                    s_images[0] != null &&
+                    s_images[0].OriginalImage != null) {
+                    return s_images[0].OriginalImage.Size;
                 }
 
                 return new Size(20, 20);

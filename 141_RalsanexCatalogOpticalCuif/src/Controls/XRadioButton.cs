@@ -145,7 +145,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls
                 {
                     using (Graphics g = Graphics.FromImage(bmpBuffer))
                     {
-                        GraphicHelper.Clear(g, BackColor);
+                        Ralsanex.Kernos.UI.WinForms.GraphicHelper.Clear(g, BackColor);
 
                         // Get Image
                         Image bitmap = GetBitmapForCurrentState();

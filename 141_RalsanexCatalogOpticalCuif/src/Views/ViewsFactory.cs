@@ -66,7 +66,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Views
 			// Line breaks in the window title are turned into spaces, so the caption stays on one
 			// line.
 			var caption = service.GetMainForm().Text.Replace(Environment.NewLine, " ");
-			MessageBox.ShowWithKeypadNavigation(message, caption, MessageBoxButtons.OK, icon);
+			Ralsanex.Kernos.UI.Framework.Controls.MessageBox.ShowWithKeypadNavigation(message, caption, MessageBoxButtons.OK, icon);
 		}
 	}
 }

@@ -91,7 +91,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
 		/// <summary>
 		/// Gets the wavelength in meters.
 		/// </summary>
-		[Unit(Unit.UnitAirMeter)]
+		[Unit(Unit.Meter)]
 		public double Wavelength
 		{
 			get
@@ -121,7 +121,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
 		/// <summary>
 		/// Gets the frequency in hertz.
 		/// </summary>
-		[Unit(Unit.UnitAirFrequency)]
+		[Unit(Unit.Hertz)]
 		public double Frequency
 		{
 			get

@@ -204,7 +204,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
             {
                 // A and B sides count as OTDR, and A and B types count as BDR. Other directions
                 // count toward neither.
-                if (measurement.Direction == MeasurementDirection.ASide || measurement.Direction == MeasurementDirection.BSide)
+                if (measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.BA)
                     otdrCount++;
                 else if (measurement.Direction == MeasurementDirection.AType || measurement.Direction == MeasurementDirection.BType)
                     bdrCount++;

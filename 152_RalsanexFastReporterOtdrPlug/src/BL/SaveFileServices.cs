@@ -28,11 +28,12 @@ using Resources = Ralsanex.FastReporter.Common.Properties.Resources;
 using Ralsanex.FastReporter.Otdr.Classes;
 using Ralsanex.FastReporter.OtdrPlug.UI;
 using Ralsanex.FastReporter.Otdr.BL.Model;
+using Ralsanex.FastReporter.Otdr;
 using Ralsanex.FastReporter.Otdr.Properties;
 using Ralsanex.FastReporter.ContractLayer.Components;
 using Ralsanex.FastReporter.Common;
 using Ralsanex.FastReporter.OtdrPlug.Classes.Events;
-using Ralsanex.Otdr.FileConverter;
+using static Ralsanex.Otdr.FileConverter;
 using Ralsanex.Otdr.Cidm.Models;
 using Ralsanex.FastReporter.ContractLayer.Interfaces.Services;
 
@@ -297,7 +298,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 // built, and leaves testFile unassigned.
                 if (isJobValidator && fileFormat is FileFormat.SorV3Windows64 or FileFormat.SorV2Windows64)
                 {
-                    loadFileResult = LoadFileResult.UnSupportedFileType;
+                    loadFileResult = LoadFileResult.UnrecognizedFile;
                     return;
                 }
                 // Cursors are corrected only on reload; a first load keeps the cursors as stored
@@ -333,7 +334,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
             }
             catch (COMException)
             {
-                loadFileResult = LoadFileResult.UnSupportedFileType;
+                loadFileResult = LoadFileResult.UnrecognizedFile;
             }
             catch (Exception)
             {
@@ -341,7 +342,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 // failure reports the file as unsupported.
                 if (loadFileResult != LoadFileResult.AccessDenied)
                 {
-                    loadFileResult = LoadFileResult.UnSupportedFileType;
+                    loadFileResult = LoadFileResult.UnrecognizedFile;
                 }
             }
         }
@@ -439,7 +440,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                         return LoadFileResult.Success;
                     }
                     testFile = null;
-                    return LoadFileResult.UnSupportedFileType;
+                    return LoadFileResult.UnrecognizedFile;
 
                 case (int)OemTypes.NorrazoOtdr:
                     // The Norrazo OEM refuses this output format even though the converter could
@@ -447,7 +448,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                     if (fileFormat == FileFormat.FakeningOutputFormat)
                     {
                         testFile = null;
-                        return LoadFileResult.UnSupportedFileType;
+                        return LoadFileResult.UnrecognizedFile;
                     }
                     testFile = new OtdrFile(otdrData, fileDirection, filePath, false, fileFormat);
                     if (testFile.Measurements.Count != 0)
@@ -455,7 +456,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                         return LoadFileResult.Success;
                     }
                     testFile = null;
-                    return LoadFileResult.UnSupportedFileType;
+                    return LoadFileResult.UnrecognizedFile;
                 default:
                     return LoadFileResult.None;
             }

@@ -792,7 +792,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 
 
                 row["NumberOfEvents"] = ((DockWindowInfo)(measurement.MeasurementWindowInfo)).PlugSpecificFields["Events_Count"].Value;
-                row["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement, MeasurementDirection.AtoBandBtoA, EventTypeName.Splice);
+                row["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement, MeasurementDirection.AB_BA, EventTypeName.Splice);
 
 
                 //Additional information
@@ -1151,7 +1151,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 		/// </summary>
 		private void BuildGeneralInformationBiDir(DataRow row, IMeasurement measurement, string traceDirection, int id) {
 			row["BIDIRTraceID"] = "BDR" + id;
-			MeasurementDirection measurementDirection = MeasurementDirection.AtoBandBtoA;
+			MeasurementDirection measurementDirection = MeasurementDirection.AB_BA;
 			if ( traceDirection == "Trace A To B Identification" ) {
 				row["OtdrTraceABID"] = "BDR" + id;
 				measurementDirection = MeasurementDirection.AtoB;

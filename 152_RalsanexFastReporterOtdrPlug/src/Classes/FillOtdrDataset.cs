@@ -139,8 +139,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
            
             switch (measurement.Direction)
             {
-                    case MeasurementDirection.A:
-                    case MeasurementDirection.B:
+                    case MeasurementDirection.AB:
+                    case MeasurementDirection.BA:
                         measurementId = "OTDR" + id.ToString();
 
                         var otdrMeasurement = measurement as OtdrMeasurement;
@@ -164,8 +164,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
                 switch (measurement.Direction)
                 {
-                    case MeasurementDirection.A:
-                    case MeasurementDirection.B:
+                    case MeasurementDirection.AB:
+                    case MeasurementDirection.BA:
                         // A single-direction row carries its id in OTDRID. A bidirectional row
                         // sets both BIDIRTraceID and OtdrTraceABID to the same "BDR" id and leaves
                         // OTDRID unset.
@@ -224,7 +224,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                         Fields["Operator A"].DisplayValue;
 				// Only direction A fills the A-side unit columns. B and Bidir both fill the B-side
 				// columns from the LocationB group, with the same calibration date helper.
-				if (measurement.Direction == MeasurementDirection.A)
+				if (measurement.Direction == MeasurementDirection.AB)
                 {
                     dr["Model"] =
                         measurement.MeasurementData[
@@ -500,9 +500,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 string locDirection = "A To B";
                 switch (measurement.Direction)
                 {
-                    case MeasurementDirection.A:
-                    case MeasurementDirection.B:
-                        locDirection = measurement.Direction == MeasurementDirection.A ? "A To B" : "B To A";
+                    case MeasurementDirection.AB:
+                    case MeasurementDirection.BA:
+                        locDirection = measurement.Direction == MeasurementDirection.AB ? "A To B" : "B To A";
                         break;
                 }
                 ReportDataBaseBuilder.GetGeneralInfoForRelianceReport(ds, measurement, ServiceRepository.ResourceManager.GetString("Identification"),

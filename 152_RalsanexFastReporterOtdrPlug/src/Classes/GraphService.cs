@@ -38,8 +38,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // units.
             int? distanceRoundingValue = null;
 
-            if (ServiceRepository.ApplicationSetting.DistanceUnit != DistanceUnit.meter &&
-                ServiceRepository.ApplicationSetting.DistanceUnit != DistanceUnit.decimalMeter)
+            if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.meter &&
+                ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.decimalMeter)
             {
                 // Only for units other than meter and decimal meter is the configured precision
                 // passed to the renderer.
@@ -163,8 +163,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // decimal meter.
             int? distanceRoundingValue = null;
 
-            if (ServiceRepository.ApplicationSetting.DistanceUnit != DistanceUnit.meter &&
-                ServiceRepository.ApplicationSetting.DistanceUnit != DistanceUnit.decimalMeter)
+            if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.meter &&
+                ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.decimalMeter)
             {
                 distanceRoundingValue = OtdrProperties.CreateInstance().DistanceAndLengthPrecisionValue;
             }

@@ -107,12 +107,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
         {
             switch (metadata.Language)
             {
-                case ELanguage.SpanishMexico:
+                case ELanguage.es:
                 case ELanguage.SpanishArgentina:
-                case ELanguage.PortugueseBrazil:
-                case ELanguage.FrenchFrance:
+                case ELanguage.ptBR:
+                case ELanguage.fr:
                 case ELanguage.FrenchCanada:
-                case ELanguage.English:
+                case ELanguage.en:
 
                     metadata.FontName = "Segoe UI";
                     metadata.SecondFontName = "Segoe UI";
@@ -124,16 +124,16 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 case ELanguage.Hebrew:
                 case ELanguage.Thai:
                 case ELanguage.Farsi:
-                case ELanguage.Polish:
-                case ELanguage.Russian:
-                case ELanguage.Turkish:
+                case ELanguage.pl:
+                case ELanguage.ru:
+                case ELanguage.tr:
                 case ELanguage.Greek:
 
                     break;
-                case ELanguage.ChineseChina:
-                case ELanguage.ChineseTaiwan:
-                case ELanguage.JapaneseJapan:
-                case ELanguage.Korean:
+                case ELanguage.zhCHS:
+                case ELanguage.zhCHT:
+                case ELanguage.ja:
+                case ELanguage.ko:
 
                     // East Asian scripts use a CJK-capable font for body text while the secondary
                     // font stays on the Latin face.
@@ -171,7 +171,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // with no traces the current time is used.
             timezoneSpan = Services.CurrentTimezoneSpan(dateTime);
 
-            artifact = new Artifact(Ralsanex.FastReporter.Common.UI.Controls.Forms.EArtifactType.Standard,
+            artifact = new Artifact(Ralsanex.FastReporter.Common.UI.Controls.Forms.EArtifactType.Otdr,
                         fileName);
 
             // Markers are computed once and passed to both metadata builders so the report
@@ -244,7 +244,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // The type name is lower-cased here, whereas the report settings keep the original
             // casing of the same value.
             metadata.Type = artifact.SelectedArtifact.ToString().ToLower();
-            metadata.DistanceUnit = GetUnit(ServiceRepository.ApplicationSetting.DistanceUnit);
+            metadata.DistanceUnit = (Ralsanex.Mxp.Module.Common.EDistanceUnit)GetUnit(ServiceRepository.ApplicationSetting.DistanceUnit);
             metadata.FileName = artifact.Filename;
             metadata.TimeZoneTicks = timezoneSpan.Ticks;
             metadata.DateFormat = GetDateFormat();

@@ -11,7 +11,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
     using Ralsanex.FastReporter.OtdrPlug;
     using Ralsanex.FastReporter.OtdrPlug.Classes.Events;
     using Ralsanex.FastReporter.OtdrPlug.Interfaces;
-    using Ralsanex.FastReporter.OtdrPlug.OtdrFileProcessing;
+    using static Ralsanex.FastReporter.OtdrPlug.OtdrFileProcessing;
     using Ralsanex.FastReporter.OtdrPlug.UI;
     using Ralsanex.Kernos.Optical;
     using Ralsanex.Otdr;
@@ -440,7 +440,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 // If the main measurement allows no write and is not an iOLM generated SOR file,
                 // the whole insertion is refused. Only one summary line is produced, for the main
                 // measurement.
-                if ((!traceTypePermission.HasFlag(TracePermission.Write)) && !isiOLMSORFile)
+                if ((!traceTypePermission.HasFlag(TracePermission.Save)) && !isiOLMSORFile)
                 {
                     var fileName = Path.GetFileName(MeasurementManagementModel.MainMeasurement.TraceMeasurement.TestFile.FileName);
                     var operationNotSupport = string.Format(Resource.Message_OperationNotSupport, fileName);
@@ -480,7 +480,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
                     // Targets without write permission that are not iOLM SOR files are skipped
                     // silently, with no summary line.
-                    if (traceTypePermissions.HasFlag(TracePermission.Write) || isiOLMSORFile)
+                    if (traceTypePermissions.HasFlag(TracePermission.Save) || isiOLMSORFile)
                     {
                         BidirectionalTrace bdrTrace = null;
                         var traceMeaObj = (Measure)traceEvent.TraceMeasurement.MeasurementReaderObject;
@@ -720,7 +720,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                     var isiOLMSORFile = OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(ev.Key.TraceMeasurement.TestFile);
                                     // Deleting needs Modify permission, while inserting needs
                                     // Write. iOLM generated SOR files pass both checks.
-                                    if (traceTypePermissions.HasFlag(TracePermission.Modify) || isiOLMSORFile)
+                                    if (traceTypePermissions.HasFlag(TracePermission.EditEventTable) || isiOLMSORFile)
                                     {
                                         if (ev.Key.TraceMeasurement.MeasurementType == "OTDR")
                                         {

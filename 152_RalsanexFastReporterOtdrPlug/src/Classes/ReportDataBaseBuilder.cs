@@ -13,7 +13,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
     using Ralsanex.FastReporter.OtdrPlug.Classes.Events;
     using Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses;
     using Ralsanex.FastReporter.OtdrPlug.Interfaces;
-    using Ralsanex.FastReporter.OtdrPlug.OtdrEnums;
+    using static Ralsanex.FastReporter.OtdrPlug.OtdrEnums;
     using Ralsanex.FastReporter.OtdrPlug.Supporting_Classes;
     using Ralsanex.Kernos;
     using Ralsanex.Kernos.Optical;
@@ -348,7 +348,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 {
                     // Only event table rows whose direction is Both get a bidirectional average
                     // loss and a master table row in this pass.
-                    DataRow[] rows = EntireEventTable.Select("[" + Resource.EventTable_DirectionColumn + "]='" + (int)MeasurementDirection.Both + "'");
+                    DataRow[] rows = EntireEventTable.Select("[" + Resource.EventTable_DirectionColumn + "]='" + (int)MeasurementDirection.AB_BA + "'");
                     if (rows.Length > 0)
                     {
                         foreach (DataRow row in rows)
@@ -375,7 +375,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                     currentTraceId = currentBidirOtdrRecords[0]["TraceID"].ToString();
                                     // The bidirectional id is moved two steps on, for example
                                     // "BDR10004" becomes 10004 + 2 = 10006 and then "BDR10006".
-                                    int towardTraceId = Convert.ToInt32(currentBidirTraceId) + 2;
+                                    int towardTraceId = System.Convert.ToInt32(currentBidirTraceId) + 2;
                                     currentBidirTraceId = "BDR" + towardTraceId.ToString();
 
                                     // Events are looked up by the TraceID found in OtdrEventTable,
@@ -394,7 +394,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                             {
                                                 if (record["Loss"] != DBNull.Value)
                                                 {
-                                                    AverageBiDirAverageLoss = AverageBiDirAverageLoss + Convert.ToDouble(record["Loss"]);
+                                                    AverageBiDirAverageLoss = AverageBiDirAverageLoss + System.Convert.ToDouble(record["Loss"]);
                                                     NoofNonReflectiveEvents++;
                                                 }
                                             }
@@ -402,7 +402,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
                                         // The mean loss of the counted events, for example losses
                                         // 0.2, 0.3 and 0.1 dB give 0.6 / 3 = 0.2 dB.
-                                        CalculateStasticsForBiDirAverageLoss(Convert.ToDouble(AverageBiDirAverageLoss / NoofNonReflectiveEvents));
+                                        CalculateStasticsForBiDirAverageLoss(System.Convert.ToDouble(AverageBiDirAverageLoss / NoofNonReflectiveEvents));
                                     }
 
                                     /*Filling Bidirectional event table*/
@@ -644,7 +644,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                     // The section length is the difference of Position between neighbours. For
                     // example, Position values 0, 1250.5 and 3000 give lengths 1250.5 and 1749.5.
                     // IndexID is the position of the starting event.
-                    rowSection["SectionLength"] = Convert.ToDouble(distinctEvents[index][Resource.Position]) - Convert.ToDouble(distinctEvents[index - 1][Resource.Position]);
+                    rowSection["SectionLength"] = System.Convert.ToDouble(distinctEvents[index][Resource.Position]) - System.Convert.ToDouble(distinctEvents[index - 1][Resource.Position]);
                     ds.Tables["SectionLength4C"].Rows.Add(rowSection);
                 }
             }
@@ -692,11 +692,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                         // The IOR row keeps the highest count among A to B and Both traces, and
                         // among B to A traces when only B to A is selected. Any other trace resets
                         // it to 0, so the order of measurements changes the result.
-                        if (measurement.Direction == MeasurementDirection.AToB || measurement.Direction == MeasurementDirection.Both || (measurement.Direction == MeasurementDirection.BToA && EntireEventTable.IsOnlyBaTraceSelected))
+                        if (measurement.Direction == MeasurementDirection.AToB || measurement.Direction == MeasurementDirection.AB_BA || (measurement.Direction == MeasurementDirection.BToA && EntireEventTable.IsOnlyBaTraceSelected))
                         {
                             if (drReliance[0]["NoofNonReflectiveevents"].ToString() != string.Empty)
                             {
-                                if (Convert.ToInt32(drReliance[0]["NoofNonReflectiveevents"]) < NoofNonReflectiveEvents)
+                                if (System.Convert.ToInt32(drReliance[0]["NoofNonReflectiveevents"]) < NoofNonReflectiveEvents)
                                 {
                                     drReliance[0]["NoofNonReflectiveevents"] = NoofNonReflectiveEvents;
                                 }
@@ -1551,13 +1551,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             if (measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].ThresholdItems != null && measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].ThresholdItems.Count > 0
                 && measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].Value != DBNull.Value)
             {
-                rowOtdrEvent["SpanLengthStatus"] = GetStatusInt(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].ThresholdItems[0].GetVerdict(Convert.ToDouble(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].Value)).ToString());
+                rowOtdrEvent["SpanLengthStatus"] = GetStatusInt(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].ThresholdItems[0].GetVerdict(System.Convert.ToDouble(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].Value)).ToString());
             }
 
             if (measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].ThresholdItems != null && measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].ThresholdItems.Count > 0
                 && measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].Value != null)
             {
-                rowOtdrEvent["SpanLossStatus"] = GetStatusInt(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].ThresholdItems[0].GetVerdict(Convert.ToDouble(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].Value)).ToString());
+                rowOtdrEvent["SpanLossStatus"] = GetStatusInt(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].ThresholdItems[0].GetVerdict(System.Convert.ToDouble(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].Value)).ToString());
             }
 
             if (measurement.Direction == MeasurementDirection.Bidirectional)
@@ -1855,14 +1855,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 }
 
                 ////assigning noofevents
-                if (measurement.Direction == MeasurementDirection.AToB || measurement.Direction == MeasurementDirection.Both || (measurement.Direction == MeasurementDirection.BToA && ReportDataBaseBuilder.EntireEventTable.IsOnlyBaTraceSelected))
+                if (measurement.Direction == MeasurementDirection.AToB || measurement.Direction == MeasurementDirection.AB_BA || (measurement.Direction == MeasurementDirection.BToA && ReportDataBaseBuilder.EntireEventTable.IsOnlyBaTraceSelected))
                 {
                     // An empty cell takes the count directly. Otherwise the higher count wins.
                     if (drReliance[0]["Numberofevents"].ToString() == string.Empty)
                     {
                         drReliance[0]["Numberofevents"] = NoofEvents;
                     }
-                    else if (Convert.ToInt32(drReliance[0]["Numberofevents"]) < NoofEvents)
+                    else if (System.Convert.ToInt32(drReliance[0]["Numberofevents"]) < NoofEvents)
                     {
                         drReliance[0]["Numberofevents"] = NoofEvents;
                     }
@@ -1874,7 +1874,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
                 // The row keeps the longest span length seen for this wavelength. The stored cell
                 // must convert to a number.
-                if (Convert.ToDouble(measurement.MeasurementData[traceDirection].GroupsList[Resource.Results].Fields["Span length"].Value) > Convert.ToDouble(drReliance[0]["SpanLength"]))
+                if (System.Convert.ToDouble(measurement.MeasurementData[traceDirection].GroupsList[Resource.Results].Fields["Span length"].Value) > System.Convert.ToDouble(drReliance[0]["SpanLength"]))
                 {
                     drReliance[0]["SpanLength"] = measurement.MeasurementData[traceDirection].GroupsList[Resource.Results].Fields["Span length"].DisplayValue;
                 }
@@ -1904,7 +1904,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 {
                     // The threshold comes from the summary section, while the value comes from the
                     // given trace direction.
-                    rowOtdr["SpanLengthStatus"] = GetStatusInt(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].ThresholdItems[0].GetVerdict(Convert.ToDouble(measurement.MeasurementData[traceDirection].GroupsList[Resource.Results].Fields["Span length"].Value)).ToString());
+                    rowOtdr["SpanLengthStatus"] = GetStatusInt(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].ThresholdItems[0].GetVerdict(System.Convert.ToDouble(measurement.MeasurementData[traceDirection].GroupsList[Resource.Results].Fields["Span length"].Value)).ToString());
                 }
 
                 AssignNumberOfEventsForRelianceReport(rowOtdr, measurement);
@@ -1927,13 +1927,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
         private static void AssignNumberOfEventsForRelianceReport(DataRow rowReliance, IMeasurement measurement)
         {
             // Same rule as in FillOtdrIorTableRelianceReport, applied to a new row.
-            if (measurement.Direction == MeasurementDirection.AToB || measurement.Direction == MeasurementDirection.Both || (measurement.Direction == MeasurementDirection.BToA && ReportDataBaseBuilder.EntireEventTable.IsOnlyBaTraceSelected))
+            if (measurement.Direction == MeasurementDirection.AToB || measurement.Direction == MeasurementDirection.AB_BA || (measurement.Direction == MeasurementDirection.BToA && ReportDataBaseBuilder.EntireEventTable.IsOnlyBaTraceSelected))
             {
                 if (rowReliance["Numberofevents"].ToString() == string.Empty)
                 {
                     rowReliance["Numberofevents"] = NoofEvents;
                 }
-                else if (Convert.ToInt32(rowReliance["Numberofevents"]) < NoofEvents)
+                else if (System.Convert.ToInt32(rowReliance["Numberofevents"]) < NoofEvents)
                 {
                     rowReliance["Numberofevents"] = NoofEvents;
                 }
@@ -1957,7 +1957,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // NaN and infinite losses are not added to the sum, min or max.
             if (!double.IsNaN((double)measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Average loss"].Value) && !double.IsInfinity((double)measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Average loss"].Value))
             {
-                double loss = Convert.ToDouble(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Average loss"].Value);
+                double loss = System.Convert.ToDouble(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Average loss"].Value);
                 AverageAverageLoss = AverageAverageLoss + loss;
                 // An unset min or max takes the first loss. For example, 0.3, 0.2 and 0.4 give min
                 // 0.2, max 0.4 and sum 0.9.
@@ -2037,7 +2037,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // max 5.1 and sum 9.9.
             if (!double.IsNaN((double)measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].Value) && !double.IsInfinity((double)measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].Value))
             {
-                double spanLoss = Convert.ToDouble(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].Value);
+                double spanLoss = System.Convert.ToDouble(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span loss"].Value);
                 AverageSpanLoss = AverageSpanLoss + spanLoss;
                 if (!double.IsNaN(MinSpanLoss))
                 {
@@ -2079,7 +2079,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             // 1500 and sum 2700.
             if (!double.IsNaN((double)measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].Value) && !double.IsInfinity((double)measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].Value))
             {
-                double spanLenfth = Convert.ToDouble(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].Value);
+                double spanLenfth = System.Convert.ToDouble(measurement.MeasurementData[Resource.Summary].GroupsList[Resource.Results].Fields["Span length"].Value);
                 AverageSpanLength = AverageSpanLength + spanLenfth;
 
                 if (!double.IsNaN(MinSpanLength))

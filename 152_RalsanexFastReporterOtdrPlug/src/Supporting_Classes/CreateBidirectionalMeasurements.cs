@@ -14,7 +14,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
     using Ralsanex.FastReporter.Loopback;
     using Ralsanex.FastReporter.OtdrPlug.Classes;
     using Ralsanex.FastReporter.OtdrPlug.Internal_Classes;
-    using Ralsanex.FastReporter.OtdrPlug.OtdrFileProcessing;
+    using static Ralsanex.FastReporter.OtdrPlug.OtdrFileProcessing;
     using Ralsanex.Kernos.Trace;
     using Ralsanex.Otdr;
     using Ralsanex.Otdr.SignalProcessing;
@@ -135,7 +135,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
                     var isiOlmGeneratedAbFile = OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(measurementAb.TestFile);
                     if (measurementAb.Direction == MeasurementDirection.BA ||
                         measurementAb.Direction == MeasurementDirection.AB ||
-                        measurementAb.TestFile.Direction == MeasurementDirection.BDR)
+                        measurementAb.TestFile.Direction == MeasurementDirection.Bidir)
                     {
                         // The wavelength is stored in metres and converted to nanometres rounded
                         // to 0.1. For example, 1.55e-6 m gives 1550.0.
@@ -154,8 +154,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
                                 // same direction are never combined.
                                 if ((measurementBa.Direction == MeasurementDirection.BA ||
                                      measurementBa.Direction == MeasurementDirection.AB ||
-                                     measurementBa.TestFile.Direction == MeasurementDirection.BDR ||
-                                     measurementAb.TestFile.Direction == MeasurementDirection.BDR ||
+                                     measurementBa.TestFile.Direction == MeasurementDirection.Bidir ||
+                                     measurementAb.TestFile.Direction == MeasurementDirection.Bidir ||
                                      measurementAb.TestFile.FileName == measurementBa.TestFile.FileName) &&
                                     (measurementBa.Direction == MeasurementDirection.BA &&
                                      measurementAb.Direction == MeasurementDirection.AB ||
@@ -233,9 +233,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
                                                         // A pair where either file is already a BDR file is
                                                         // not combined virtually. The break ends the search
                                                         // for this AB.
-                                                        if (measurementBa.TestFile.Direction == MeasurementDirection.BDR ||
+                                                        if (measurementBa.TestFile.Direction == MeasurementDirection.Bidir ||
                                                             measurementAb.TestFile.Direction ==
-                                                            MeasurementDirection.BDR)
+                                                            MeasurementDirection.Bidir)
                                                         {
                                                             break;
                                                         }
@@ -518,7 +518,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
                 {
                     data.BidirectionalTraces.Add(bidir);
                     ITestFile bidirTestFile =
-                                    new OtdrFile(data, MeasurementDirection.BDR, matchFile.OtdrDataAbFile[0].TestFile.FileName, true, FileFormat.Ot400, "", "");
+                                    new OtdrFile(data, MeasurementDirection.Bidir, matchFile.OtdrDataAbFile[0].TestFile.FileName, true, FileFormat.Ot400, "", "");
                     analysedBidirFiles.Add(bidirTestFile);
                 }
 

@@ -61,7 +61,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     this.GetMarkerPositions(out this.previousmarkerBPosition, out this.currentmarkerAPosition);
                     if (Convert.ToDouble(formattedPosition) < this.previousmarkerBPosition || Convert.ToDouble(formattedPosition) > this.currentmarkerAPosition)
                     {
-                        MessageBox.Show(String.Format(Properties.Resource.InvalidRange_Message, "Position", this.previousmarkerBPosition.ToString("F" + this.signiFicantDigit), this.currentmarkerAPosition.ToString("F" + this.signiFicantDigit)), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show(String.Format(Otdr.Properties.Resource.InvalidRange_Message, "Position", this.previousmarkerBPosition.ToString("F" + this.signiFicantDigit), this.currentmarkerAPosition.ToString("F" + this.signiFicantDigit)), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         // btnOk carries DialogResult.OK in the designer, so the click would close
                         // the dialog. Resetting it to None keeps the form open for correction.
                         this.DialogResult = DialogResult.None;
@@ -122,9 +122,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                     // Once "OK to all" is chosen, the notice is not shown for the
                                     // remaining bidirectional measurements. The same variable is
                                     // also passed by ref to AddEvent, which may change it.
-                                    if (defaultSelectedButton != Properties.Resource.OkToAll)
+                                    if (defaultSelectedButton != Otdr.Properties.Resource.OkToAll)
                                     {
-                                    MessageDialog msgDialog = new MessageDialog(SystemIcons.Information, Application.ProductName, Properties.Resource.DisplayMessageForBDRCannotAddEvent, Properties.Resource.OK, new string[] { Properties.Resource.OK, Properties.Resource.OkToAll });
+                                    MessageDialog msgDialog = new MessageDialog(SystemIcons.Information, Application.ProductName, Properties.Resources.DisplayMessageForBDRCannotAddEvent, Otdr.Properties.Resource.OK, new string[] { Otdr.Properties.Resource.OK, Otdr.Properties.Resource.OkToAll });
                                     msgDialog.ShowDialog(this);
                                         defaultSelectedButton = msgDialog.SelectedButtonText;
                                     }
@@ -202,7 +202,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         }
                         else
                         {
-                            MessageDialog msgDialog = new MessageDialog(SystemIcons.Information, Application.ProductName, Properties.Resource.InvalidValue, Properties.Resource.OK, new string[] { Properties.Resource.OK});
+                            MessageDialog msgDialog = new MessageDialog(SystemIcons.Information, Application.ProductName, Otdr.Properties.Resource.InvalidValue, Otdr.Properties.Resource.OK, new string[] { Otdr.Properties.Resource.OK});
                             msgDialog.ShowDialog(this);
                             this.txtPosition.Text = (string)this.txtPosition.Tag;
                         }
@@ -219,7 +219,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // trigger the invalid-value prompt.
                 if (!this.btnCancel.Focused)
                 {
-                    MessageDialog msgDialog = new MessageDialog(SystemIcons.Information, Application.ProductName, Properties.Resource.InvalidValue, Properties.Resource.OK, new string[] { Properties.Resource.OK});
+                    MessageDialog msgDialog = new MessageDialog(SystemIcons.Information, Application.ProductName, Otdr.Properties.Resource.InvalidValue, Otdr.Properties.Resource.OK, new string[] { Otdr.Properties.Resource.OK});
                     msgDialog.ShowDialog(this);
                     this.txtPosition.Text = (string)this.txtPosition.Tag;
                     this.txtPosition.SelectAll();

@@ -284,7 +284,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // The permission comes from the last trace visited before the loop stops, so with
                 // several traces the result reflects the trace reached last, not all of them
                 // together.
-                if (((GetTracePermission(measurement) & TracePermission.Edit) == TracePermission.Edit) ||
+                if (((GetTracePermission(measurement) & TracePermission.EditEventTable) == TracePermission.EditEventTable) ||
                     (isiOlmSorGenerated == true))
                 {
                     permissionToEditFile = true;
@@ -951,7 +951,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                             // dB/km and the section length in metres, e.g. 0.35
                                             // dB/km over a 2500 m section gives 0.35 * 2.5 = 0.875
                                             // dB.
-                                            section.Loss = (Convert.ToDouble(field.Value) * (section.Length / 1000));
+                                            section.Loss = (System.Convert.ToDouble(field.Value) * (section.Length / 1000));
                                             section.Changed = true;
                                         }
                                     }

@@ -5,7 +5,7 @@ using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.Otdr;
 using Ralsanex.FastReporter.OtdrPlug.Classes.Events;
-using Ralsanex.FastReporter.OtdrPlug.UI.Classes;
+using Ralsanex.FastReporter.OtdrPlug.Classes;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.Otdr.Windows.Forms.Graph;

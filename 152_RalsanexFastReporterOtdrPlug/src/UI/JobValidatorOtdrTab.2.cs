@@ -481,7 +481,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         /// the last setting was being unchecked, so the user is told and the box is rechecked, with
         /// ValueModified cleared first.
         /// </summary>
-        private void CheckUncheckValidation(Object sender)
+        private void CheckUncheckValidation(object sender)
         {
             if (this.GetCheckCount(((JobValidatorFieldControl)sender).CheckBoxControlChecked) < 1)
             {

@@ -20,7 +20,6 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 {
     internal partial class JobValidatorOtdrTab : UserControl
     {
-        private JobValidatorFieldControl testSettingSplitterDetection;
 
         /// <summary>
         /// Removing a handler that is not attached does nothing, so this can run more than once.
@@ -233,11 +232,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 {
                     // Helix factor uses a fixed precision of 2. The thresholds use the reflectance
                     // or loss precision from the OTDR properties.
-                    this.UpdateJobValidatorRangeFields(this.testSettingHelix, this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.SelectedFiberCore.HelixFactor, this.GetPrecisionValue(2));
-                    this.UpdateJobValidatorRangeFields(this.testSettingReflectionDetection, this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.SelectedFiberCore.ReflectanceDetectionThreshold, this.GetPrecisionValue(OtdrProperties.CreateInstance().ReflectancePrecisionValue));
-                    this.UpdateJobValidatorRangeFields(this.testSettingSpliceLossDetection, this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.SelectedFiberCore.SpliceLossDetectionThrehold, this.GetPrecisionValue(OtdrProperties.CreateInstance().LossPrecisionValue));
-                    this.UpdateJobValidatorRangeFields(this.testSettingEndOfFiberDetection, this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.SelectedFiberCore.EndOfFiberDetectionThreshold, this.GetPrecisionValue(OtdrProperties.CreateInstance().LossPrecisionValue));
-                    this.UpdateJobValidatorRangeFields(this.testSettingSplitterDetection, this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.SelectedFiberCore.SplitterDetectionThreshold, this.GetPrecisionValue(OtdrProperties.CreateInstance().LossPrecisionValue));
+                    this.UpdateJobValidatorRangeFields(this.testSettingHelix, this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.SelectedFiberCore.HelixFactor, GetPrecisionValue(2));
+                    this.UpdateJobValidatorRangeFields(this.testSettingReflectionDetection, this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.SelectedFiberCore.ReflectanceDetectionThreshold, GetPrecisionValue(OtdrProperties.CreateInstance().ReflectancePrecisionValue));
+                    this.UpdateJobValidatorRangeFields(this.testSettingSpliceLossDetection, this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.SelectedFiberCore.SpliceLossDetectionThrehold, GetPrecisionValue(OtdrProperties.CreateInstance().LossPrecisionValue));
+                    this.UpdateJobValidatorRangeFields(this.testSettingEndOfFiberDetection, this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.SelectedFiberCore.EndOfFiberDetectionThreshold, GetPrecisionValue(OtdrProperties.CreateInstance().LossPrecisionValue));
+                    this.UpdateJobValidatorRangeFields(this.testSettingSplitterDetection, this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.SelectedFiberCore.SplitterDetectionThreshold, GetPrecisionValue(OtdrProperties.CreateInstance().LossPrecisionValue));
                 }
             }
         }

@@ -12,7 +12,7 @@ using Ralsanex.FastReporter.OtdrPlug.JobValidators;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using static Ralsanex.FastReporter.OtdrPlug.UI.CommonConstants;
+using static Ralsanex.FastReporter.Common.UI.Controls.CommonConstants;
 
 namespace Ralsanex.FastReporter.OtdrPlug.UI
 {
@@ -168,7 +168,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         private void IOR_Validated(object sender, EventArgs e)
         {
             // With one wavelength selected, only that wavelength's selected core gets the IOR.
-            if (OtdrJobValidator.SelectedWavelength != Properties.Resource.All)
+            if (OtdrJobValidator.SelectedWavelength != Otdr.Properties.Resource.All)
             {
                 this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.SelectedFiberCore.Ior.DisplayValue = this.testSettingIOR.ComboBoxText;
             }
@@ -283,7 +283,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
         private void BackScatter_Validated(object sender, EventArgs e)
         {
-            if (OtdrJobValidator.SelectedWavelength != Properties.Resource.All)
+            if (OtdrJobValidator.SelectedWavelength != Otdr.Properties.Resource.All)
             {
                 this.OtdrJobValidator.TestSettings.SelectedTestSettingWavelength.SelectedFiberCore.Backscatter.DisplayValue = this.testSettingRBS.ComboBoxText;
             }
@@ -426,7 +426,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             // The grid is refreshed for every changed item except the minimum fiber section
             // length.
-            if (e.ThresholdItems[0].Name != Properties.Resource.MinimumFiberSectionLength)
+            if (e.ThresholdItems[0].Name != Otdr.Properties.Resource.MinimumFiberSectionLength)
             {
                 this.grdThresholds.Refresh();
             }
@@ -528,7 +528,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             if (validationFields < 1)
             {
                 MessageBox.Show(
-                    string.Format(Properties.Resource.Message_JobValidatorOTDREventModifiedValidation),
+                    string.Format(Properties.Resources.Message_JobValidatorOTDREventModifiedValidation),
                     Application.ProductName,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Asterisk);
@@ -609,10 +609,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             // ComboBoxJobSelectedItem is read without a null check here, so a null selection would
             // throw before the ?. in the header line is reached.
-            if (this.wavelengths.ComboBoxJobSelectedItem.ToString() != Properties.Resource.All)
+            if (this.wavelengths.ComboBoxJobSelectedItem.ToString() != Otdr.Properties.Resource.All)
             {
-                this.groupBox1.Text = string.Format(Properties.Resource.OTDR_JobCompliance_Wavelenghts_Header, this.wavelengths.ComboBoxJobSelectedItem?.ToString() + " nm");
-                this.chbTestParameter.Text = string.Format(Properties.Resource.OTDR_JobCompliance_TestParameterHeader, this.wavelengths.ComboBoxJobSelectedItem?.ToString() + " nm");
+                this.groupBox1.Text = string.Format(Otdr.Properties.Resource.OTDR_JobCompliance_Wavelenghts_Header, this.wavelengths.ComboBoxJobSelectedItem?.ToString() + " nm");
+                this.chbTestParameter.Text = string.Format(Otdr.Properties.Resource.OTDR_JobCompliance_TestParameterHeader, this.wavelengths.ComboBoxJobSelectedItem?.ToString() + " nm");
                 OtdrJobValidator.SelectedWavelength = this.wavelengths.ComboBoxJobSelectedItem.ToString();
                 OtdrJobValidator.TestParameters.SelectedTestParameterWavelength = OtdrJobValidator.TestParameters.Wavelenghts.Find(x => x.WavelengthValue == OtdrJobValidator.SelectedWavelength);
                 OtdrJobValidator.TestSettings.SelectedTestSettingWavelength = OtdrJobValidator.TestSettings.Wavelengths.Find(x => x.WavelengthValue == OtdrJobValidator.SelectedWavelength);
@@ -621,9 +621,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             }
             else
             {
-                this.groupBox1.Text = string.Format(Properties.Resource.OTDR_JobCompliance_Wavelenghts_Header, Properties.Resource.All);
-                this.chbTestParameter.Text = string.Format(Properties.Resource.OTDR_JobCompliance_TestParameterHeader, Properties.Resource.All);
-                OtdrJobValidator.SelectedWavelength = Properties.Resource.All;
+                this.groupBox1.Text = string.Format(Otdr.Properties.Resource.OTDR_JobCompliance_Wavelenghts_Header, Otdr.Properties.Resource.All);
+                this.chbTestParameter.Text = string.Format(Otdr.Properties.Resource.OTDR_JobCompliance_TestParameterHeader, Otdr.Properties.Resource.All);
+                OtdrJobValidator.SelectedWavelength = Otdr.Properties.Resource.All;
                 // In "All" mode, index 1 of the combo values is used as the representative
                 // wavelength for the selected objects, which assumes index 0 holds the "All" entry
                 // and at least one wavelength follows. The fields then show the combined values.

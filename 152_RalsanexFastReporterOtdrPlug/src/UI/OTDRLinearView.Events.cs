@@ -64,19 +64,19 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             // Adding is refused under match-by-number unless the zone is Fiber. The test reads the
             // zone saved by the last handler; the next line refreshes it from the view.
-            if (OtdrProperties.CreateInstance().EventMatchingMethod == MatchingType.OriginDistance || selectionZone == SelectionZone.Fiber)
+            if (OtdrProperties.CreateInstance().EventMatchingMethod == MatchingType.OriginDistance || selectionZone == SelectionZone.FiberSection)
             {
                 this.selectionZone = LinkFiberView.SelectionZone;
                 List<IMeasurement> measurementList = new List<IMeasurement>();
 
                 // Let's iterate through each measurement and check whether the SelectedEvent is present in that measurement or not
-                foreach (IMeasurement measurement in OtdrFileProcessing.SelectedMeasurements)
+                foreach (IMeasurement measurement in Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.SelectedMeasurements)
                 {
                     Measure measure = measurement.MeasurementReaderObject as Measure;
                     // In the cable zone, every selected measurement that is present in the view's
                     // pairs is offered. In the fiber zone, only the first single-pulse measurement
                     // of the selection is offered.
-                    if (this.selectionZone == SelectionZone.View)
+                    if (this.selectionZone == SelectionZone.CableSection)
                     {
                         foreach (MeasurementPair measurementPair in LinkFiberView.TargetMultiMeasurement.MeasurementPairs)
                         {
@@ -435,7 +435,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // The Linear view will be selected if user click on the Linear view.
                 ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.Delete, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
                 // In the cable zone, delete is allowed and add-to-other is hidden.
-                if (LinkFiberView.SelectionZone == SelectionZone.View)
+                if (LinkFiberView.SelectionZone == SelectionZone.CableSection)
                 {
                     this.AddToOtherItem.Visible = false;
                     this.DeleteEventItem.Enabled = true;
@@ -526,7 +526,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 PlugServices.OtdrRibbon.ribBtnOTDRSetSpanStart.Enabled = false;
                 PlugServices.OtdrRibbon.ribBtnOTDRSetSpanEnd.Enabled = false;
                 // Add Event is shown but disabled for a bidirectional trace in the fiber zone.
-                if (selectedEvent.MeasurementPair.PrimaryMeasurement is BidirectionalTrace && LinkFiberView.SelectionZone == SelectionZone.Fiber)
+                if (selectedEvent.MeasurementPair.PrimaryMeasurement is BidirectionalTrace && LinkFiberView.SelectionZone == SelectionZone.FiberSection)
                 {
                     this.AddEventItem.Visible = true;
                     this.AddEventItem.Enabled = false;

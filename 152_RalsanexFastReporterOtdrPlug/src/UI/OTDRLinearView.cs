@@ -222,7 +222,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             LinkFiberView.PositionOrDistancePrecision = OtdrProperties.CreateInstance().DistanceAndLengthPrecisionValue;
             // Feet and miles get no fixed distance precision, and null leaves that formatting to
             // LinkFiberView. GetImage applies the same rule to snapshots.
-            if (ServiceRepository.ApplicationSetting.DistanceUnit == DistanceUnit.ft || ServiceRepository.ApplicationSetting.DistanceUnit == DistanceUnit.mi)
+            if (ServiceRepository.ApplicationSetting.DistanceUnit == Ralsanex.Kernos.Unit.ft || ServiceRepository.ApplicationSetting.DistanceUnit == Ralsanex.Kernos.Unit.mi)
             {
                 LinkFiberView.PositionOrDistancePrecision = null;
             }
@@ -279,7 +279,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         /// </summary>
         private void LinkFiberView_CableSummarySelected(EventArgs eventArgs)
         {
-            LinkFiberView.SelectionZone = SelectionZone.View;
+            LinkFiberView.SelectionZone = SelectionZone.CableSection;
 
             List<IEvent> selectedEvent = (from internalRecord in LinkFiberView.TargetMultiMeasurement.LinkViewSpecific.ElementsLinkedList.Head.Value select internalRecord as IEvent).ToList();
             if (selectedEvent.Count > 0)
@@ -315,7 +315,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         /// Handles the LinkViewFiberSelected event of the linkFiberView.
         /// </summary>
         /// <param name="eventArgs">The <see cref="Ralsanex.Olm.UI.LinkView.FiberSelectedEventArgs"/> instance containing the event data.</param>
-        private void linkFiberView_FiberSelected(Olm.UI.LinkView.FiberSelectedEventArgs eventArgs)
+        private void linkFiberView_FiberSelected(Ralsanex.Olm.UI.LinkView.FiberSelectedEventArgs eventArgs)
         {
             IMeasure singleEvent = eventArgs.Fiber.PrimaryMeasurement;
             // Detached so that SelectMainMeasurement and the table update do not raise
@@ -332,7 +332,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             {
                 int measurementIndex = this.targetMeasurements.MeasurementPairs.IndexOf(measurement);
                 // Fiber zone, so the event table receives a single cell.
-                LinkFiberView.SelectionZone = SelectionZone.Fiber;
+                LinkFiberView.SelectionZone = SelectionZone.FiberSection;
                 // Takes element 0 of the chosen measurement. GetSelectedElement falls back to the
                 // first element of the list when that one is missing.
                 IEvent eventForView = GetSelectedElement(measurementIndex, 0);
@@ -401,10 +401,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         // on the view, so cable indices are never used for a single measurement.
                         if (this.targetMeasurements.MeasurementPairs.Count == 1)
                         {
-                            LinkFiberView.SelectionZone = SelectionZone.Fiber;
+                            LinkFiberView.SelectionZone = SelectionZone.FiberSection;
                         }
 
-                        if (LinkFiberView.SelectionZone == SelectionZone.Fiber)
+                        if (LinkFiberView.SelectionZone == SelectionZone.FiberSection)
                         {
                             // The fiber zone compares the element's position within its fiber; the
                             // cable zone compares the position of its cable node. The same index
@@ -469,7 +469,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             if (LinkFiberView.SelectionDetails.SelectionType == Selection.Event)
             {
                 // If event is selected in cable part zone, then allow delete
-                if (selectionZone == SelectionZone.View)
+                if (selectionZone == SelectionZone.CableSection)
                 {
                     this.DeleteEvent();
                 }
@@ -667,7 +667,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // For a BA trace while the event table shows BA reverted (RevertBaSupported and not
             // only BA traces selected), the previous event bounds the search instead of the
             // current one. The same condition sets deltaA to -1 in SelectEventOrSection.
-            if (currEvent.MeasurementPair.PrimaryMeasureDetails.Direction == MeasureDirection.BA)
+            if (currEvent.MeasurementPair.PrimaryMeasureDetails.Direction == Ralsanex.FastReporter.LinkViewData.LinkViewData.MeasureDirection.BA)
             {
                 if (eventTable != null && eventTable.RevertBaSupported && !eventTable.IsOnlyBaTraceSelected)
                 {
@@ -677,7 +677,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             foreach (Event evnt in eventCollection)
             {
-                if (evnt is FiberSection)
+                if (evnt is Ralsanex.Otdr.FiberSection)
                 {
                     selectedEvent = evnt;
                 }
@@ -711,13 +711,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         private void GetSelectedEvents(Event fiberSectionEvent, IMeasure measure, ref Dictionary<MeasurementTrace, List<Event>> selectedMeasurementsEvents)
         {
             // Only the first selected measurement whose reader object equals measure is used.
-            foreach (IMeasurement measurement in OtdrFileProcessing.SelectedMeasurements)
+            foreach (IMeasurement measurement in Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.SelectedMeasurements)
             {
                 if (measurement.MeasurementReaderObject.Equals(measure))
                 {
                     // Bidirectional measurements are keyed with direction BDR; all others use
                     // their own direction.
-                    MeasurementDirection direction = measurement is BidirectionalMeasurement ? MeasurementDirection.BDR : measurement.Direction;
+                    MeasurementDirection direction = measurement is BidirectionalMeasurement ? MeasurementDirection.Bidir : measurement.Direction;
                     MeasurementTrace measurementTrace = new MeasurementTrace(measurement, direction, OtdrFileProcessing.GetWavelengthForMeasurement(measurement));
 
                     List<Event> eventList;
@@ -806,7 +806,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // measurements at that node.
             if (e != null)
             {
-                if (LinkFiberView.SelectionZone == SelectionZone.Fiber)
+                if (LinkFiberView.SelectionZone == SelectionZone.FiberSection)
                 {
                     this.SetSelectedEvents(new List<IEvent> { e }, EventTableSelectionType.Cell);
                 }
@@ -845,13 +845,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 foreach (IEvent e in eventList)
                 {
                     IMeasure measure = e.MeasurementPair.PrimaryMeasurement;
-                    foreach (IMeasurement measurement in OtdrFileProcessing.SelectedMeasurements)
+                    foreach (IMeasurement measurement in Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.SelectedMeasurements)
                     {
                         if ((measurement.MeasurementReaderObject as IMeasure).Equals(measure))
                         {
                             List<Event> eventList1;
 
-                            MeasurementDirection direction = measurement is BidirectionalMeasurement ? MeasurementDirection.BDR : measurement.Direction;
+                            MeasurementDirection direction = measurement is BidirectionalMeasurement ? MeasurementDirection.Bidir : measurement.Direction;
                             MeasurementTrace measurementTrace = new MeasurementTrace(measurement, direction, OtdrFileProcessing.GetWavelengthForMeasurement(measurement));
                             // The table works with trace events, so each link element is mapped
                             // back to its OriginalLinkElement.
@@ -893,7 +893,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             measurementManagement.SelectedEventChanged -= OTDRLinearView_SelectedEventChanged;
             // Column selection is passed on only in the cable zone; the fiber zone always selects
             // single cells.
-            if (LinkFiberView.SelectionZone == SelectionZone.View)
+            if (LinkFiberView.SelectionZone == SelectionZone.CableSection)
             {
                 MeasurementManagementModel.CreateInstance().SetSelectedEvents(selectedMeasurementsEvents, selectionType);
             }
@@ -913,7 +913,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             // The first selected measurement whose reader object equals measure becomes the main
             // measurement, in its own direction. With no match the main measurement is unchanged.
-            foreach (IMeasurement measurement in OtdrFileProcessing.SelectedMeasurements)
+            foreach (IMeasurement measurement in Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.SelectedMeasurements)
             {
                 if (measurement.MeasurementReaderObject.Equals(measure))
                 {
@@ -1144,7 +1144,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
                         if (selectedEvent != null)
                         {
-                            if (LinkFiberView.SelectionZone == SelectionZone.Fiber)
+                            if (LinkFiberView.SelectionZone == SelectionZone.FiberSection)
                             {
                                 eventIndex = selectedEvent.FiberElementDetails.Index;
                                 return;
@@ -1178,9 +1178,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // repeats this condition.
                 if ((measurementManagement.EventTableSelectionType == EventTableSelectionType.None) || (OtdrBaseFileProcessing.SelectedMeasurements.Count == 1) || (measurementManagement.EventTableSelectionType != EventTableSelectionType.Column) || !OtdrFileProcessing.OtdrPlugSettings.DisplayCablePartSection)
                 {
-                    LinkFiberView.SelectionZone = SelectionZone.Fiber;
+                    LinkFiberView.SelectionZone = SelectionZone.FiberSection;
                     // Both the view and the saved zone change, so later redraws stay in Fiber.
-                    selectionZone = SelectionZone.Fiber;
+                    selectionZone = SelectionZone.FiberSection;
 
                     KeyValuePair<MeasurementTrace, List<Event>> pair = selectedMeasurementsEvents.First();
                     IMeasurement otdrMeasurement = pair.Key.TraceMeasurement;
@@ -1232,7 +1232,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                 {
                                     // Reference match: the FiberSection row must be the same
                                     // object that is held in the selection.
-                                    if (eventCollection[i] is FiberSection && eventCollection[i] == pair.Value[0])
+                                    if (eventCollection[i] is Ralsanex.Otdr.FiberSection && eventCollection[i] == pair.Value[0])
                                     {
                                         // For Backward trace, need to decrement the index to get the previous event
                                         this.SelectEventOrSection(eventCollection[i + deltaA], false);
@@ -1250,7 +1250,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 else
                 {
                     // In the cable zone, all selected events together drive a node selection.
-                    LinkFiberView.SelectionZone = SelectionZone.View;
+                    LinkFiberView.SelectionZone = SelectionZone.CableSection;
 
                     List<Ralsanex.Otdr.Event> eventForSectionList = new List<Ralsanex.Otdr.Event>();
 
@@ -1294,7 +1294,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             {
                                 for (int i = 0; i < eventCollection.Count; i++)
                                 {
-                                    if (eventCollection[i] is FiberSection && eventCollection[i] == pair.Value[0])
+                                    if (eventCollection[i] is Ralsanex.Otdr.FiberSection && eventCollection[i] == pair.Value[0])
                                     {
                                         eventForSectionList.Add(eventCollection[i + deltaA]);
                                         break;
@@ -1388,9 +1388,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             {
                 // A bidirectional main measurement shown as its AB or BA trace is switched back to
                 // the combined direction before drawing.
-                if ((measurementManagement.MainMeasurement.TraceMeasurement.Direction == MeasurementDirection.BidirectionalMeasurement) && (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB || measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BA))
+                if ((measurementManagement.MainMeasurement.TraceMeasurement.Direction == MeasurementDirection.Bidir) && (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB || measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BA))
                 {
-                    measurementManagement.SetMainMeasurement(measurementManagement.MainMeasurement.TraceMeasurement, MeasurementDirection.BidirectionalMeasurement, true, false);
+                    measurementManagement.SetMainMeasurement(measurementManagement.MainMeasurement.TraceMeasurement, MeasurementDirection.Bidir, true, false);
                 }
             }
 
@@ -1410,9 +1410,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             }
 
             // If both Cable Part and Optical View are unchecked, then selectioZone should be SelectionZone.Fiber
-            if (LinkFiberView.SelectionZone == SelectionZone.View && !this.DisplayCablePart())
+            if (LinkFiberView.SelectionZone == SelectionZone.CableSection && !this.DisplayCablePart())
             {
-                LinkFiberView.SelectionZone = SelectionZone.Fiber;
+                LinkFiberView.SelectionZone = SelectionZone.FiberSection;
             }
             else
             {
@@ -1475,9 +1475,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     this.GetMeasureAndEventIndex(out measureIndex, out eventIndex);
 
                     LinkFiberView.Clear();
-                    if (LinkFiberView.SelectionZone == SelectionZone.View && !OtdrFileProcessing.OtdrPlugSettings.DisplayCablePartSection)
+                    if (LinkFiberView.SelectionZone == SelectionZone.CableSection && !OtdrFileProcessing.OtdrPlugSettings.DisplayCablePartSection)
                     {
-                        LinkFiberView.SelectionZone = SelectionZone.Fiber;
+                        LinkFiberView.SelectionZone = SelectionZone.FiberSection;
                     }
 
                     this.RedrawLinearView(false, measureIndex, eventIndex);
@@ -1573,7 +1573,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             // Same feet and miles rule as in InitLinkFiberView: no fixed distance precision.
             int? distanceAndLengthPrecisionValue = null;
-            if (ServiceRepository.ApplicationSetting.DistanceUnit != DistanceUnit.ft && ServiceRepository.ApplicationSetting.DistanceUnit != DistanceUnit.mi)
+            if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.ft && ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.mi)
             {
                 distanceAndLengthPrecisionValue = OtdrProperties.CreateInstance().DistanceAndLengthPrecisionValue;
             }
@@ -1758,7 +1758,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                         }
                                         else
                                         {
-                                            LinkFiberView.SelectSection(curLinkElements[0], SelectionZone.Fiber);
+                                            LinkFiberView.SelectSection(curLinkElements[0], SelectionZone.FiberSection);
                                         }
 
                                         break;
@@ -1773,7 +1773,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                     {
                                         if (selectedEvent.OriginalLinkElement.Equals(events[0]))
                                         {
-                                            LinkFiberView.SelectSection(selectedEvent, SelectionZone.Fiber);
+                                            LinkFiberView.SelectSection(selectedEvent, SelectionZone.FiberSection);
                                             break;
                                         }
                                     }
@@ -1880,7 +1880,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             measurementManagement.SelectedEventChanged -= OTDRLinearView_SelectedEventChanged;
 
             // Only the cable zone asks for a global span start.
-            if (selectionZone == SelectionZone.View)
+            if (selectionZone == SelectionZone.CableSection)
             {
                 setGlobally = true;
             }
@@ -1947,7 +1947,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             measurementManagement.SelectedEventChanged -= OTDRLinearView_SelectedEventChanged;
 
-            if (selectionZone == SelectionZone.View)
+            if (selectionZone == SelectionZone.CableSection)
             {
                 setGlobally = true;
             }

@@ -355,7 +355,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             // Ctrl+C copies the graph image to the clipboard only in Advanced mode; every other
             // key, and every other mode, is ignored.
-            if (ServiceRepository.FeatureController.Mode != (short)FastReporterFeatures.Advanced || 
+            if (ServiceRepository.FeatureController.Mode != (short)Ralsanex.FastReporter.ProductManagement.FeatureController.FeatureMode.FullState || 
             e.KeyData != (Keys.Control | Keys.C))
             {
                 return;

@@ -129,7 +129,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             if (refMenu.Text == OtdrResource.Menu_Text_SetAsRefrence)
             {
                 // Trial mode blocks setting a reference but still allows clearing one.
-                if (ServiceRepository.FeatureController.Mode == LicenseMode.Trial)
+                if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.Trial)
                 {
                     new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
                     return;

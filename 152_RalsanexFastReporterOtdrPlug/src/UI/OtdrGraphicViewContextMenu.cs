@@ -4,7 +4,6 @@ using Ralsanex.FastReporter.Otdr;
 using Ralsanex.FastReporter.Otdr.AXS;
 using Ralsanex.FastReporter.Otdr.Properties;
 using Ralsanex.FastReporter.OtdrPlug.Classes;
-using Ralsanex.FastReporter.OtdrPlug.Resources;
 using Ralsanex.FastReporter.OtdrPlug.UI.ElementTable;
 using Ralsanex.Kernos;
 using System.Collections.Generic;
@@ -735,8 +734,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // tab is not shown.
             foreach (var measurement in ServiceRepository.MeasurementWindowServices.SelectedMeasurements)
             {
-                if (measurement.Direction != MeasurementDirection.PositiveDirection &&
-                    measurement.Direction != MeasurementDirection.NegativeDirection)
+                if (measurement.Direction != MeasurementDirection.AB &&
+                    measurement.Direction != MeasurementDirection.BA)
                 {
                     continue;
                 }
@@ -863,7 +862,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             OtdrSingleDirectionGraph.CreateInstance().ContextMenuStrip =
                 OtdrSingleDirectionGraph.CreateInstance().NonEventContextMenuStrip;
-            OtdrSingleDirectionGraph.CreateInstance().SetZoomType(OtdrEnums.ZoomType.Both, true);
+            OtdrSingleDirectionGraph.CreateInstance().SetZoomType(OtdrEnums.ZoomType.HorizontalAndVertical, true);
         }
 
         private void undoZoom_Click(object sender, System.EventArgs e)

@@ -664,7 +664,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 {
                     switch (e.FieldChanged)
                     {
-                        case ThresholdItemFieldChanged.FailFieldChanged:
+                        case ThresholdItemFieldChanged.FailOrFailMin:
                             if (failVal > warningVal)
                             {
                                 // Matches grid items by wavelength and name. Only the first match
@@ -680,7 +680,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             }
                             break;
 
-                        case ThresholdItemFieldChanged.WarningFieldChanged:
+                        case ThresholdItemFieldChanged.WarningOrIsApplyMax:
                             if (warningVal < failVal)
                             {
                                 foreach (ThresholdItem matchItem in gridThresholds.Where(gridThreshold =>
@@ -698,7 +698,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 {
                     switch (e.FieldChanged)
                     {
-                        case ThresholdItemFieldChanged.FailFieldChanged:
+                        case ThresholdItemFieldChanged.FailOrFailMin:
                             if (failVal < warningVal)
                             {
                                 foreach (ThresholdItem matchItem in gridThresholds.Where(gridThreshold =>
@@ -711,7 +711,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             }
                             break;
 
-                        case ThresholdItemFieldChanged.WarningFieldChanged:
+                        case ThresholdItemFieldChanged.WarningOrIsApplyMax:
                             if (warningVal > failVal)
                             {
                                 foreach (ThresholdItem matchItem in gridThresholds.Where(gridThreshold =>
@@ -799,7 +799,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             // The matching method can be edited only in Full mode. Otherwise the group is disabled
             // and keeps the designer default, Position.
-            if (ServiceRepository.FeatureController.Mode == (int)FeatureControlMode.Full)
+            if (ServiceRepository.FeatureController.Mode == (int)Ralsanex.FastReporter.ProductManagement.FeatureController.FeatureMode.FullState)
             {
                 if (otdrProperties.EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.Position)
                 {
@@ -950,7 +950,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             XmlNode eventMatchingMethodNode = (otdrProperties.FactoryDefaultProjectSettings.DocumentElement.SelectSingleNode("OTDR").SelectSingleNode("EventMatchingMethod"));
             if (eventMatchingMethodNode != null)
             {
-                if (eventMatchingMethodNode.InnerText.Trim() == LinkViewData.LinkViewData.MatchingType.Number.ToString())
+                if (eventMatchingMethodNode.InnerText.Trim() == LinkViewData.LinkViewData.MatchingType.ByNumber.ToString())
                 {
                     rbtnMatchByNumber.Checked = true;
                 }
@@ -2048,7 +2048,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
         private void SetEventMatchingMethodValues()
         {
-            otdrProperties.EventMatchingMethod = rbtnMatchByPosition.Checked ? LinkViewData.LinkViewData.MatchingType.Position : LinkViewData.LinkViewData.MatchingType.Number;
+            otdrProperties.EventMatchingMethod = rbtnMatchByPosition.Checked ? LinkViewData.LinkViewData.MatchingType.Position : LinkViewData.LinkViewData.MatchingType.ByNumber;
         }
 
         private void SetFileFormatValues()

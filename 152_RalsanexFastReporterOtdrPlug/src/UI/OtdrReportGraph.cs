@@ -30,10 +30,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         /// <summary>
         /// Only the first four tuple members are passed on, and Y scaling is always drawn off.
         /// </summary>
-        public void DrawSinglePulseTrace((List<IMeasurement> measurements, SinglePulseTrace trace, bool v1, bool v2, bool _) traceProperties, ZoomOptions zoomOption, EventTable entireEventTable, bool showYScaling = false)
+        public void DrawSinglePulseTrace((List<IMeasurement> measurements, SinglePulseTrace singlePulseTrace, bool isContainsSheetName, bool displayMarkersForReport, bool showConsolidatedGraph) traceProperties, ZoomOptions zoomOption, EventTable entireEventTable, bool showYScaling = false)
         {
             otdrSingleDirectionGraph = new OtdrSingleDirectionGraph(true);
-            otdrSingleDirectionGraph.DrawSinglePulseTrace((traceProperties.measurements, traceProperties.trace, traceProperties.v1, traceProperties.v2), zoomOption, entireEventTable, false);
+            otdrSingleDirectionGraph.DrawSinglePulseTrace((traceProperties.measurements, traceProperties.singlePulseTrace, traceProperties.isContainsSheetName, traceProperties.displayMarkersForReport), zoomOption, entireEventTable, false);
         }
 
         public void DrawTrace(List<IMeasurement> measurements, bool v1, ZoomOptions zoomOption, EventTable entireEventTable, bool v2, bool v3, bool showConsolidatedGraph = false, bool trcxYSpacing = false)

@@ -5,7 +5,6 @@ using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Element.TabPages;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.OtdrPlug.Classes;
-using Ralsanex.FastReporter.OtdrPlug.Resources;
 using Ralsanex.FastReporter.OtdrPlug.Supporting_Classes;
 using Ralsanex.FastReporter.OtdrPlug.UI.Elements;
 using Ralsanex.FastReporter.OtdrPlug.UI.Elements.ContextPane;
@@ -22,32 +21,11 @@ using Ralsanex.Report.FoNet;
 using Ralsanex.Report.FoNet.Support;
 using System.Drawing;
 using System.Windows.Forms;
-using OlmLinkValue = Ralsanex.FastReporter.Otdr.OlmLinkValue;
-using TestFile = Ralsanex.FastReporter.ContractLayer.TestFile;
-using Util = Ralsanex.FastReporter.ContractLayer.Util;
 
 namespace Ralsanex.FastReporter.OtdrPlug.UI
 {
     internal partial class OtdrSingleDirectionGraph : UserControl, IEditFeatures, IGraphFeatureService, IOtdrGraph, IGraph
     {
-        private MeasurementManagementModel measurementManagement;
-        private ExtendedGraph graph;
-        private int counterForUpdatingMarkerGrid = 0;
-
-        private bool isMarkerIsSelectedForDragging = false;
-        private bool isMarkerDraggingUsingKeyBoard = false;
-        private bool subMarkerAChanged = false;
-        private bool markerAChanged = false;
-        private bool markerBChanged = false;
-        private bool subMarkerBChanged = false;
-
-        private Point mousePositionOnUpdateValuesInMarkersGrid;
-
-        public double MarkerAPosition
-        {
-            get { return ((ExtendedGraph)splitContainerControlGraph.Panel2.Controls[0]).Markers.MarkerA.XValue; }
-        }
-
         private void LockUnlockMarkersForLoss()
         {
             // The "LockAll ? LockAll : LockaA" form reduces to LockAll || LockaA, the same rule
@@ -888,24 +866,24 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             LockMode lockModeTMP = graph.Markers.MoveMarkerMode;
             if (OtdrFileProcessing.OtdrPlugSettings.LockaA)
             {
-                lockModeTMP |= LockMode.A;
+                lockModeTMP |= LockMode.Aa;
                 // If LockMode.None is a nonzero flag, this removes it whenever a lock is set. If
                 // None is zero, the operation has no effect.
                 lockModeTMP &= ~LockMode.None;
             }
             else
             {
-                lockModeTMP &= ~LockMode.A;
+                lockModeTMP &= ~LockMode.Aa;
             }
 
             if (OtdrFileProcessing.OtdrPlugSettings.LockBb)
             {
                 lockModeTMP &= ~LockMode.None;
-                lockModeTMP |= LockMode.B;
+                lockModeTMP |= LockMode.Bb;
             }
             else
             {
-                lockModeTMP &= ~(LockMode.B);
+                lockModeTMP &= ~(LockMode.Bb);
             }
 
             if (OtdrFileProcessing.OtdrPlugSettings.LockAll)

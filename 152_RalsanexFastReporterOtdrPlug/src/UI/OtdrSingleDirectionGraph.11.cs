@@ -349,7 +349,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 {
                     DrawSpans(singleTrace, fastLine);
                 }
-                DrawInjectLevel(graphPropertiesTuple.measurement, wavelength, MeasurementDirection.Both);
+                DrawInjectLevel(graphPropertiesTuple.measurement, wavelength, MeasurementDirection.AB_BA);
                 if ((OtdrFileProcessing.OtdrPlugSettings.Markers) && (graphPropertiesTuple.displayMarkersForReport))
                 {
                     DrawMarkers(graphPropertiesTuple.measurement, wavelength);

@@ -419,7 +419,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     continue;
                 }
 
-                double num2 = Convert.ToDouble(elementDetails.Position);
+                double num2 = System.Convert.ToDouble(elementDetails.Position);
                 if (num > 0 || elementDetails.IsLinkStartElement)
                 {
                     num++;

@@ -42,7 +42,6 @@ using CommonResource = Ralsanex.FastReporter.OtdrOlm.Properties.Resources;
 using DevComponents.DotNetBar.Controls;
 using Ralsanex.FastReporter.Otdr.Custom;
 using Ralsanex.FastReporter.Common.UI.Utilities.ConstrainedEvents;
-using Ralsanex.Otdr.FileConverter.AXS;
 
 namespace Ralsanex.FastReporter.OtdrPlug.UI
 {
@@ -120,7 +119,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // A single-trace reference is only numbered for the A-to-B view, or for B-to-A
                 // when exactly one measurement is selected. Any other case returns eventId
                 // unchanged.
-                if (direction == MeasurementDirection.BothWaysTrace || (OtdrBaseFileProcessing.SelectedMeasurements != null && (OtdrBaseFileProcessing.SelectedMeasurements.Count == 1 && direction == MeasurementDirection.BtoATrace)))
+                if (direction == MeasurementDirection.BothWaysTrace || (OtdrBaseFileProcessing.SelectedMeasurements != null && (OtdrBaseFileProcessing.SelectedMeasurements.Count == 1 && direction == MeasurementDirection.BA)))
                 {
 
                     if (singleTrace.EventTable.SpanStartEvent != null)
@@ -194,7 +193,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     // Each bidirectional event is resolved to the side that matches the viewed
                     // direction. IsPhysicalEventPresentOnTrace can return null, and such events
                     // are counted but never matched.
-                    if (direction == MeasurementDirection.BtoATrace)
+                    if (direction == MeasurementDirection.BA)
                     {
                         eventBeUsed = BidirectionalAnalysis.IsPhysicalEventPresentOnTrace(traceToBeUsed, (PhysicalEvent)biDirectionalEvent.EventBA);
                     }
@@ -259,7 +258,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     {
                         singleTrace = (SinglePulseTrace)biDirectionalTrace.TraceAB;
                     }
-                    else if (direction == MeasurementDirection.BtoATrace)
+                    else if (direction == MeasurementDirection.BA)
                     {
                         singleTrace = (SinglePulseTrace)biDirectionalTrace.TraceBA;
                     }
@@ -936,10 +935,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             // The element's position is converted with the current culture and rounded to the
             // distance precision before it goes into the tooltip text.
-            double value = Common.Utilities.FormatNumber(Convert.ToDouble(elementDetails.Position), otdrProperties.DistanceAndLengthPrecisionValue);
+            double value = Common.Utilities.FormatNumber(System.Convert.ToDouble(elementDetails.Position), otdrProperties.DistanceAndLengthPrecisionValue);
             // AXS elements carry no comment and are never shown as saturated, so an empty comment
             // and false are passed.
-            string tooltipText = GenerateTextForToolTipForEvent(value, Convert.ToDouble(lossReflectanceDetails.Loss), Convert.ToDouble(lossReflectanceDetails.Reflectance),
+            string tooltipText = GenerateTextForToolTipForEvent(value, System.Convert.ToDouble(lossReflectanceDetails.Loss), System.Convert.ToDouble(lossReflectanceDetails.Reflectance),
                 elementDetails.ElementType, IsReflectiveEvent(elementDetails.ElementType), string.Empty, false);
             ShowToolTipForEvent(tooltipText, e.Location);
         }

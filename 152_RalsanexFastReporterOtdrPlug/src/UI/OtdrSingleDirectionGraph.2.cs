@@ -33,7 +33,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 				this.EnableDisableUndoZoom(false);
 				this.graphBeforeZoom = new Ralsanex.FastReporter.OtdrPlug.Classes.GraphCoordinates();
 			}
-			this.ZoomType = Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomNone;
+			this.ZoomType = Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.None;
 			this.SetCursorToArrow();
 			ServiceRepository.HaViewControllerService.StatusLabel.Text = string.Empty;
 			// A marker repositioning that was paused for zooming is resumed once zoom mode ends.
@@ -75,7 +75,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 			bool result = true;
 			if (this.graph.Series.Count > 0)
 			{
-				if (this.ZoomType == Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomHorizontalVertical)
+				if (this.ZoomType == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.HorizontalAndVertical)
 				{
 					bool flag = false;
 					bool flag2 = false;
@@ -106,16 +106,16 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 					}
 					else if (!flag && flag2)
 					{
-						this.SetZoomType(Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomHorizontal, true);
+						this.SetZoomType(Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Horizontal, true);
 						result = true;
 					}
 					else if (flag && !flag2)
 					{
-						this.SetZoomType(Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomVertical, true);
+						this.SetZoomType(Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Vertical, true);
 						result = true;
 					}
 				}
-				else if (this.ZoomType == Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomHorizontal)
+				else if (this.ZoomType == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Horizontal)
 				{
 					if (this.GraphicCanZoomInHorizontally())
 					{
@@ -129,7 +129,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 						result = false;
 					}
 				}
-				else if (this.ZoomType == Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomVertical && this.graph.Axes.Left.Increment <= 0.02)
+				else if (this.ZoomType == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Vertical && this.graph.Axes.Left.Increment <= 0.02)
 				{
 					result = false;
 				}
@@ -139,7 +139,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 		/// <summary>
 		/// Markers stay disabled for the whole zoom mode; SetZoomNone turns them back on.
 		/// </summary>
-		internal void SetZoomType(Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType zType, bool updateStatusBar)
+		internal void SetZoomType(Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType zType, bool updateStatusBar)
 		{
 			this.graph.Markers.Enabled = false;
 			this.ZoomType = zType;
@@ -153,13 +153,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 				this.isZoomActivatedByKeyBoard = false;
 				switch (this.ZoomType)
 				{
-				case Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomHorizontal:
+				case Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Horizontal:
 					ServiceRepository.HaViewControllerService.StatusLabel.Text = Ralsanex.FastReporter.Otdr.Properties.Resource.Status_Horizontal;
 					break;
-				case Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomVertical:
+				case Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Vertical:
 					ServiceRepository.HaViewControllerService.StatusLabel.Text = Ralsanex.FastReporter.Otdr.Properties.Resource.Status_Vertical;
 					break;
-				case Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomHorizontalVertical:
+				case Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.HorizontalAndVertical:
 					ServiceRepository.HaViewControllerService.StatusLabel.Text = Ralsanex.FastReporter.Otdr.Properties.Resource.Status_HorizontalVertical;
 					break;
 				default:
@@ -172,13 +172,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 				this.isZoomActivatedByKeyBoard = true;
 				switch (this.ZoomType)
 				{
-				case Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomHorizontal:
+				case Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Horizontal:
 					ServiceRepository.HaViewControllerService.StatusLabel.Text = Ralsanex.FastReporter.Otdr.Properties.Resource.Status_Horizontal_Key;
 					break;
-				case Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomVertical:
+				case Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Vertical:
 					ServiceRepository.HaViewControllerService.StatusLabel.Text = Ralsanex.FastReporter.Otdr.Properties.Resource.Status_Vertical_Key;
 					break;
-				case Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomHorizontalVertical:
+				case Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.HorizontalAndVertical:
 					ServiceRepository.HaViewControllerService.StatusLabel.Text = Ralsanex.FastReporter.Otdr.Properties.Resource.Status_HorizontalVertical_Key;
 					break;
 				default:
@@ -192,20 +192,20 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 			{
 				switch (this.ZoomType)
 				{
-				case Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomHorizontal:
+				case Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Horizontal:
 					this.ActivateZooming();
 					break;
-				case Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomVertical:
+				case Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Vertical:
 					this.ActivateZooming();
 					break;
-				case Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomHorizontalVertical:
+				case Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.HorizontalAndVertical:
 					this.ActivateZooming();
 					break;
 				}
 			}
 			// Focus is moved to the graph so that keyboard and mouse input reach it while a zoom
 			// mode is active.
-			if (this.ZoomType != Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomNone)
+			if (this.ZoomType != Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.None)
 			{
 				this.setFocusOnGraphControl();
 			}
@@ -219,7 +219,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 		}
 		private void ActivateZooming()
 		{
-			if (this.ZoomType == Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomVertical)
+			if (this.ZoomType == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Vertical)
 			{
 				if (this.IsCursorWithinGraphAxis())
 				{
@@ -241,7 +241,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 					}
 				}
 			}
-			else if (this.ZoomType == Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomHorizontal)
+			else if (this.ZoomType == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.Horizontal)
 			{
 				if (this.IsCursorWithinGraphAxis())
 				{
@@ -258,7 +258,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 					}
 				}
 			}
-			else if (this.ZoomType == Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomHorizontalVertical)
+			else if (this.ZoomType == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.HorizontalAndVertical)
 			{
 				this.graph.Panning.Allow = Steema.TeeChart.ScrollModes.None;
 				if (this.IsCursorWithinGraphAxis())
@@ -277,7 +277,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 			}
 			// The marker-modification tooltip would otherwise cover the zoom area while a marker
 			// edit is in progress.
-			if (this.ZoomType != Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomNone && this.markerRepositionInProgress)
+			if (this.ZoomType != Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.None && this.markerRepositionInProgress)
 			{
 				this.toolTipForEventMarkerModification.Hide(this.graph);
 			}
@@ -336,7 +336,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 				OtdrGraphicViewContextMenu.GetInstance().MenuAddToOtherMeasurement.Enabled = false;
 			}
 			// Opening the context menu ends any active zoom mode.
-			if (this.ZoomType != Ralsanex.FastReporter.OtdrOlm.OtdrEnums.ZoomType.ZoomNone)
+			if (this.ZoomType != Ralsanex.FastReporter.OtdrPlug.OtdrEnums.ZoomType.None)
 			{
 				this.SetZoomNone();
 			}
@@ -366,7 +366,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 		{
 			Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table.ElementSectionManagementModel elementSectionManagementModel = Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table.ElementSectionManagementModel.CreateInstance();
 			elementSectionManagementModel.IsCableViewOperation = false;
-			elementSectionManagementModel.SelectionDetails = new Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table.SelectionDetails(Ralsanex.FastReporter.OtdrOlm.Enums.ElementTableSelectionType.SingleElement, new System.Collections.Generic.List<Ralsanex.FastReporter.LinkViewData.Interfaces.IElement>
+			elementSectionManagementModel.SelectionDetails = new Ralsanex.FastReporter.OtdrOlm.Element_And_Section_Table.SelectionDetails(Ralsanex.FastReporter.OtdrOlm.Enums.ElementTableSelectionType.Element, new System.Collections.Generic.List<Ralsanex.FastReporter.LinkViewData.Interfaces.IElement>
 			{
 				element
 			}, null);
@@ -503,7 +503,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 						if (measurementDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Any)
 						{
 							Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection traceDirection = this.measurementManagement.MainMeasurement.TraceDirection;
-							measurementDirection = ((traceDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Reverse || traceDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Any) ? Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Forward : this.measurementManagement.MainMeasurement.TraceDirection);
+							measurementDirection = ((traceDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Reverse || traceDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Any) ? Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB : this.measurementManagement.MainMeasurement.TraceDirection);
 						}
 						this.measurementManagement.SetMainMeasurement(this.measurementManagement.MainMeasurement.TraceMeasurement, measurementDirection, false, false);
 						dictionary.Add(this.measurementManagement.MainMeasurement, value);
@@ -591,7 +591,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 			// direction is always Forward.
 			Ralsanex.FastReporter.ContractLayer.IMeasurement measurement = ServiceRepository.MeasurementWindowServices.SelectedMeasurements[0];
 			string wavelengthForMeasurement = OtdrFileProcessing.GetWavelengthForMeasurement(measurement);
-			return new Ralsanex.FastReporter.OtdrPlug.MeasurementTrace(measurement, Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Forward, wavelengthForMeasurement);
+			return new Ralsanex.FastReporter.OtdrPlug.MeasurementTrace(measurement, Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB, wavelengthForMeasurement);
 		}
 	}
 }

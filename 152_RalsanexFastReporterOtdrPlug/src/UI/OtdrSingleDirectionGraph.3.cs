@@ -119,7 +119,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         graph.Cursor = blackHandCursor;
                         if (measurementManagement != null && IsCursorWithinGraphAxis())
                         {
-                            measurementManagement.SetMainMeasurement(measureBlackHand, MeasurementDirection.Forward, wavelengthBlackHand, true, false);
+                            measurementManagement.SetMainMeasurement(measureBlackHand, MeasurementDirection.AB, wavelengthBlackHand, true, false);
                             measurementManagement.SetSelectedEvents(null, EventTableSelectionType.Cell);
                             // Marker groups are rebuilt from the new main trace, because markers
                             // belong to the main measurement.
@@ -362,11 +362,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 {
                     if (measurement.MeasurementType == "OTDR")
                     {
-                        if (measurement.Direction == MeasurementDirection.Forward)
+                        if (measurement.Direction == MeasurementDirection.AB)
                         {
                             yesForwardEvent = true;
                         }
-                        else if (measurement.Direction == MeasurementDirection.Backward)
+                        else if (measurement.Direction == MeasurementDirection.BA)
                         {
                             yesBackwardEvent = true;
                         }
@@ -389,7 +389,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // event.
                 if (measurementManagement.MainMeasurement != null)
                 {
-                    if (measurementManagement.MainMeasurement.TraceMeasurement.Direction == MeasurementDirection.Backward)
+                    if (measurementManagement.MainMeasurement.TraceMeasurement.Direction == MeasurementDirection.BA)
                     {
                         OtdrFileProcessing.IsBlankEventSelected = tickMark.Text == string.Empty;
                     }
@@ -460,8 +460,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             {
                 // The X range is stored in metres, using the unit taken from the axis title. It
                 // can then be converted back into the current application distance unit.
-                xMinimum = graph.Chart.Axes.Bottom.Minimum.TransformValueToMeters(graph.Chart.Axes.Bottom.Title.Text.GetEnumUnit());
-                xMaximum = graph.Chart.Axes.Bottom.Maximum.TransformValueToMeters(graph.Chart.Axes.Bottom.Title.Text.GetEnumUnit());
+                xMinimum = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(graph.Chart.Axes.Bottom.Minimum, Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.GetEnumUnit(graph.Chart.Axes.Bottom.Title.Text));
+                xMaximum = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(graph.Chart.Axes.Bottom.Maximum, Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.GetEnumUnit(graph.Chart.Axes.Bottom.Title.Text));
                 yMinimum = graph.Chart.Axes.Left.Minimum;
                 yMaximum = graph.Chart.Axes.Left.Maximum;
             }
@@ -474,7 +474,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // When we have BDR Simulaneous directional graph, the measurement will have BDS enum value. In the 
                 // current class the direction is forward / backward. But on select of measurement, it binds to BDR
                 // .. To avoid it this is changed to forward 
-                direction = MeasurementDirection.Forward;
+                direction = MeasurementDirection.AB;
             }
             else
             {
@@ -511,7 +511,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             {
                 // The saved view is restored before drawing, so switching the main trace keeps the
                 // user's zoom.
-                graph.Chart.Axes.Bottom.SetMinMax(xMinimum.TransformValueByMeters(ServiceRepository.ApplicationSetting.DistanceUnit), xMaximum.TransformValueByMeters(ServiceRepository.ApplicationSetting.DistanceUnit));
+                graph.Chart.Axes.Bottom.SetMinMax(Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(xMinimum, ServiceRepository.ApplicationSetting.DistanceUnit), Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(xMaximum, ServiceRepository.ApplicationSetting.DistanceUnit));
             }
 
             if (!double.IsNaN(yMinimum) && !double.IsNaN(yMaximum))
@@ -557,7 +557,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         private void Zoom(
             EZoomMode zoomMode,
             Dictionary<MeasurementTrace, List<Event>> selectedEvents,
-            bool canRevertToFull)
+            bool canRevertToFull = true)
         {
             SinglePulseTrace singlepulsetrace = default(SinglePulseTrace);
             DeactivateMakerModification();
@@ -594,7 +594,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                     // So there the proper measurements raw object will be selected mathcing direction of direction variable correcpondingly.
                                     if (direction == MeasurementDirection.BidirectionalSequential)
                                     {
-                                        direction = MeasurementDirection.Forward;
+                                        direction = MeasurementDirection.AB;
                                     }
                                 }
 
@@ -622,11 +622,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                 else if (measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "BDR")
                                 {
                                     BidirectionalTrace bi = (BidirectionalTrace)measurementManagement.MainMeasurement.TraceMeasurement.MeasurementReaderObject;
-                                    if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.Forward || measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BidirectionalSequential)
+                                    if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB || measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BidirectionalSequential)
                                     {
                                         trace = bi.TraceAB;
                                     }
-                                    else if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.Backward)
+                                    else if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BA)
                                     {
                                         trace = bi.TraceBA;
                                     }
@@ -634,7 +634,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                     {
                                         // Simultaneous BDR leaves trace null, so no event zoom
                                         // happens for this entry.
-                                        direction = MeasurementDirection.Forward;
+                                        direction = MeasurementDirection.AB;
                                     }
                                 }
 
@@ -724,8 +724,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             {
                                 // Only the X bounds are converted from metres to the application
                                 // unit. Y stays in dB.
-                                min = min.TransformValueByMeters(applicationUnit);
-                                max = max.TransformValueByMeters(applicationUnit);
+                                min = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(min, applicationUnit);
+                                max = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(max, applicationUnit);
                                 graph.ZoomCustom.ZoomWithValue(min, max, bottom, top);
 
                                 // An empty GraphCoordinates together with disabling undo means
@@ -791,7 +791,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             direction = measurementManagement.MainMeasurement.TraceDirection;
                             if (direction == MeasurementDirection.BidirectionalSequential)
                             {
-                                direction = MeasurementDirection.Forward;
+                                direction = MeasurementDirection.AB;
                             }
                         }
 
@@ -802,11 +802,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         else if (measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "BDR")
                         {
                             BidirectionalTrace bi = (BidirectionalTrace)measurementManagement.MainMeasurement.TraceMeasurement.MeasurementReaderObject;
-                            if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.Forward || measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BidirectionalSequential)
+                            if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB || measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BidirectionalSequential)
                             {
                                 trace = bi.TraceAB;
                             }
-                            else if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.Backward)
+                            else if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BA)
                             {
                                 // trace_other is set only for backward BDR. The mirroring below
                                 // relies on that pairing.
@@ -815,7 +815,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             }
                             else
                             {
-                                direction = MeasurementDirection.Forward;
+                                direction = MeasurementDirection.AB;
                             }
                         }
 
@@ -878,7 +878,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     {
                         isEventSelected = true;
                     }
-                    if (direction == MeasurementDirection.Backward && measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "BDR")
+                    if (direction == MeasurementDirection.BA && measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "BDR")
                     {
                         if (isEventSelected)
                         {
@@ -888,12 +888,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             // This is the sample spacing in metres, found from the positions of
                             // samples 0 and 1.
                             double tmpTraceSample = trace.ConvertSampleIndexToPosition(1) - trace.ConvertSampleIndexToPosition(0);
-                            double tmpTraceUnit = 1d.TransformValueToMeters(applicationUnit);
+                            double tmpTraceUnit = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(1d, applicationUnit);
                             // The excess is how far the last point runs beyond the trace length,
                             // in application units.
                             double _tmpTraceExcess = (OtdrGraphUtilities.GetLastPoint(trace_other, sampleCount) * tmpTraceSample) / tmpTraceUnit - tmpTraceLength;
-                            double calculatedAxisMin = tmpTraceLength + _tmpTraceExcess - max.TransformValueByMeters(applicationUnit);
-                            double calculatedAxisMax = tmpTraceLength + _tmpTraceExcess - min.TransformValueByMeters(applicationUnit);
+                            double calculatedAxisMin = tmpTraceLength + _tmpTraceExcess - Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(max, applicationUnit);
+                            double calculatedAxisMax = tmpTraceLength + _tmpTraceExcess - Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(min, applicationUnit);
                             min = calculatedAxisMin;
                             max = calculatedAxisMax;
                             // With an inverted dB axis, Y is mirrored around the trace maximum.
@@ -909,10 +909,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             }
                         }
                     }
-                    else if (direction == MeasurementDirection.Forward || measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "OTDR")
+                    else if (direction == MeasurementDirection.AB || measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "OTDR")
                     {
-                        min = min.TransformValueByMeters(applicationUnit);
-                        max = max.TransformValueByMeters(applicationUnit);
+                        min = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(min, applicationUnit);
+                        max = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(max, applicationUnit);
                     }
                     graph.ZoomCustom.ZoomWithValue(min, max, bottom, top);
                     this.graph.Chart.Axes.Left.SetMinMax(bottom, top);

@@ -18,6 +18,7 @@ using Ralsanex.FastReporter.OtdrPlug.Interfaces;
 using Ralsanex.FastReporter.OtdrPlug.Properties;
 using Steema.TeeChart;
 using Steema.TeeChart.Styles;
+using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.Kernos;
@@ -67,7 +68,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 OtdrFileProcessing.OtdrPlugSettings.ZoomOption = string.Empty;
         }
         
-        private bool SelectEventsFromFile(IMeasurement measurement, MeasurementDirection measurementDirection, Boolean onReport)
+        private bool SelectEventsFromFile(IMeasurement measurement, MeasurementDirection measurementDirection, Boolean onReport = false)
         {
             bool hasSelectedEvents = false;
             SoftwareContext softwareContext = null;
@@ -214,8 +215,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             // The saved X limits are in meters. They are converted into the application distance
             // unit, because that is the unit the bottom axis is drawn in.
-            double manualZoomXMin = (double)OtdrFileProcessing.TransformValueByMeters(OtdrFileProcessing.TransformValueToMeters(softwareContext.ManualZoomXMin, Unit.Meter), applicationUnit);
-            double manualZoomXMax = (double)OtdrFileProcessing.TransformValueByMeters(OtdrFileProcessing.TransformValueToMeters(softwareContext.ManualZoomXMax, Unit.Meter), applicationUnit);
+            double manualZoomXMin = (double)Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(softwareContext.ManualZoomXMin, Unit.Meter), applicationUnit);
+            double manualZoomXMax = (double)Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(softwareContext.ManualZoomXMax, Unit.Meter), applicationUnit);
             double manualZoomYMin = softwareContext.ManualZoomYMin;
             double manualZoomYMax = softwareContext.ManualZoomYMax;
 
@@ -280,12 +281,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
         private double GetMinimumX()
         {
-            return OtdrFileProcessing.TransformValueToMeters(this.graph.Axes.Bottom.Minimum, OtdrFileProcessing.GetEnumUnit(this.graph.Axes.Bottom.Title.Text));
+            return Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(this.graph.Axes.Bottom.Minimum, Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.GetEnumUnit(this.graph.Axes.Bottom.Title.Text));
         }
 
         private double GetMaximumX()
         {
-            return OtdrFileProcessing.TransformValueToMeters(this.graph.Axes.Bottom.Maximum, OtdrFileProcessing.GetEnumUnit(this.graph.Axes.Bottom.Title.Text));
+            return Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(this.graph.Axes.Bottom.Maximum, Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.GetEnumUnit(this.graph.Axes.Bottom.Title.Text));
         }
 
         private double GetMinimumY()
@@ -310,8 +311,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             {
                 // The bottom axis is read in the unit shown in its title and converted to meters.
                 // This makes the saved limits independent of the unit in force after the redraw.
-                bottomAxesMin = OtdrFileProcessing.TransformValueToMeters(this.graph.Axes.Bottom.Minimum, OtdrFileProcessing.GetEnumUnit(this.graph.Axes.Bottom.Title.Text));
-                bottomAxesMax = OtdrFileProcessing.TransformValueToMeters(this.graph.Axes.Bottom.Maximum, OtdrFileProcessing.GetEnumUnit(this.graph.Axes.Bottom.Title.Text));
+                bottomAxesMin = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(this.graph.Axes.Bottom.Minimum, Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.GetEnumUnit(this.graph.Axes.Bottom.Title.Text));
+                bottomAxesMax = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueToMeters(this.graph.Axes.Bottom.Maximum, Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.GetEnumUnit(this.graph.Axes.Bottom.Title.Text));
                 leftAxesMin = this.graph.Axes.Left.Minimum;
                 leftAxesMax = this.graph.Axes.Left.Maximum;
             }
@@ -330,7 +331,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // Zoom limits were saved in meters before the redraw, so a change of distance unit
                 // during the redraw still restores the same span of fibre. For example, 1000 m to
                 // 3000 m comes back as the matching kilometre or foot values.
-                this.graph.Axes.Bottom.SetMinMax(OtdrFileProcessing.TransformValueByMeters(bottomAxesMin, ServiceRepository.ApplicationSetting.DistanceUnit), OtdrFileProcessing.TransformValueByMeters(bottomAxesMax, ServiceRepository.ApplicationSetting.DistanceUnit));
+                this.graph.Axes.Bottom.SetMinMax(Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(bottomAxesMin, ServiceRepository.ApplicationSetting.DistanceUnit), Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.TransformValueByMeters(bottomAxesMax, ServiceRepository.ApplicationSetting.DistanceUnit));
                 redraw = true;
             }
 
@@ -375,7 +376,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // With draw false the map stays empty after this call.
             this.measurementsWithLine.Clear();
 
-            List<IMeasurement> measurementsWithBidirectionalConversion = OtdrFileProcessing.SelectedMeasurements;
+            List<IMeasurement> measurementsWithBidirectionalConversion = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.SelectedMeasurements;
 
             if (draw)
             {
@@ -418,7 +419,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             IMeasurement mainMeasurement = null;
             string mainMeasurementWavelength = string.Empty;
-            if (OtdrFileProcessing.isOnlyOtdrOrBdrType(ServiceRepository.MeasurementWindowServices.SelectedType))
+            if (Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.isOnlyOtdrOrBdrType(ServiceRepository.MeasurementWindowServices.SelectedType))
             {             
                 if(measurementManagement.MainMeasurement != null)
                 {

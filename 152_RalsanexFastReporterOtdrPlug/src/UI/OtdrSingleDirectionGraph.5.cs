@@ -4,8 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Ralsanex.FastReporter.Application;
 using Ralsanex.FastReporter.Common.UI.Controls;
+using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.OtdrOlm.Element_Link_View;
@@ -74,13 +74,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         HundredPercentZoom();
                         break;
                     case "ButtonA1":
-                        Zoom(Interfaces.EZoomMode.A1, measurementManagement.SelectedEvents);
+                        Zoom(Otdr.Interfaces.EZoomMode.Zoom1, measurementManagement.SelectedEvents);
                         break;
                     case "ButtonA2":
-                        Zoom(Interfaces.EZoomMode.A2, measurementManagement.SelectedEvents);
+                        Zoom(Otdr.Interfaces.EZoomMode.Zoom2, measurementManagement.SelectedEvents);
                         break;
                     case "Button4Markers":
-                        Zoom(Interfaces.EZoomMode.FourMarker, measurementManagement.SelectedEvents);
+                        Zoom(Otdr.Interfaces.EZoomMode.ZoomWith4Markers, measurementManagement.SelectedEvents);
                         break;
                     case "ButtonSelectEventFromFile":
                         // isEvent is cleared while events are loaded from file so a nested call
@@ -163,7 +163,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             if (mainMeasurementTrace != null)
             {
                 // The inject level is drawn after zooming so it is placed on the final axes.
-                DrawInjectLevel(mainMeasurementTrace.TraceMeasurement, mainMeasurementTrace.Wavelength, MeasurementDirection.Both);
+                DrawInjectLevel(mainMeasurementTrace.TraceMeasurement, mainMeasurementTrace.Wavelength, MeasurementDirection.AB_BA);
             }
         }
 
@@ -180,15 +180,15 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     break;
 
                 case "ButtonA1":
-                    Zoom(Interfaces.EZoomMode.A1, measurementManagement.SelectedEvents);
+                    Zoom(Otdr.Interfaces.EZoomMode.Zoom1, measurementManagement.SelectedEvents);
                     break;
 
                 case "ButtonA2":
-                    Zoom(Interfaces.EZoomMode.A2, measurementManagement.SelectedEvents);
+                    Zoom(Otdr.Interfaces.EZoomMode.Zoom2, measurementManagement.SelectedEvents);
                     break;
 
                 case "Button4Markers":
-                    Zoom(Interfaces.EZoomMode.FourMarker, measurementManagement.SelectedEvents);
+                    Zoom(Otdr.Interfaces.EZoomMode.ZoomWith4Markers, measurementManagement.SelectedEvents);
                     break;
 
                 case "ButtonSelectEventFromFile":
@@ -214,7 +214,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             MeasurementTrace mainMeasurementTrace = measurementManagement.MainMeasurement;
             if (mainMeasurementTrace != null)
             {
-                DrawInjectLevel(mainMeasurementTrace.TraceMeasurement, mainMeasurementTrace.Wavelength, MeasurementDirection.Both);
+                DrawInjectLevel(mainMeasurementTrace.TraceMeasurement, mainMeasurementTrace.Wavelength, MeasurementDirection.AB_BA);
             }
         }
 
@@ -372,7 +372,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         {
                             DrawMarkers(mainMeasurement, wavelength);
                         }
-                        DrawInjectLevel(mainMeasurement, wavelength, MeasurementDirection.Both);
+                        DrawInjectLevel(mainMeasurement, wavelength, MeasurementDirection.AB_BA);
                     }
                     // Only reached when fastLines is not null; the last series is colored black
                     // whether or not it was just added.

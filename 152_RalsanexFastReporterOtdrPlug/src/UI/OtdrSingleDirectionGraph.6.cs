@@ -41,7 +41,7 @@ using Ralsanex.Kernos;
 using Ralsanex.Olm;
 
 using Ralsanex.Otdr;
-using Ralsanex.Otdr.FileConverter;
+using static Ralsanex.Otdr.FileConverter;
 using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.Otdr.Windows.Forms.Graph;
 
@@ -49,9 +49,7 @@ using Steema.TeeChart.Styles;
 
 using Axes = Steema.TeeChart.Axes;
 using Convert = Ralsanex.Kernos.Convert;
-using HAlign = Ralsanex.Kernos.Graph.Text.HAlign;
 
-using GridAdvanced = C1Product::C1.Win.C1FlexGrid.BaseAdvanced;
 
 namespace Ralsanex.FastReporter.OtdrPlug.UI
 {

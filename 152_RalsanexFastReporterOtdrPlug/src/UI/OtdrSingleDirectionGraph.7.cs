@@ -78,12 +78,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // Zooming in only happens when zoom is active and the axes are valid. Otherwise
                 // the current range is reapplied unchanged, although graphBeforeZoom has already
                 // been overwritten.
-                if (ZoomType != OtdrEnums.ZoomType.Inactive && IsValidAxesValues())
+                if (ZoomType != OtdrEnums.ZoomType.None && IsValidAxesValues())
                 {
                     double xHalfZoom = (graph.Axes.Bottom.Maximum - graph.Axes.Bottom.Minimum) / scalingFactor;
                     double yHalfZoom = (graph.Axes.Left.Maximum - graph.Axes.Left.Minimum) / scalingFactor;
 
-                    if (ZoomType == OtdrEnums.ZoomType.XAndYAxis || ZoomType == OtdrEnums.ZoomType.XAxis)
+                    if (ZoomType == OtdrEnums.ZoomType.HorizontalAndVertical || ZoomType == OtdrEnums.ZoomType.Horizontal)
                     {
                         // Example: with X from 0 to 100, cursor at 30 and scalingFactor 2,
                         // xHalfZoom is 50. The new range is 30 - 50*30/100 = 15 to 30 + 50*70/100
@@ -92,7 +92,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         defaultXAxisMinimumValue = currentCursorXValue - xHalfZoom * (currentCursorXValue - graph.Axes.Bottom.Minimum) / zoomDifferenceXaxis;
                         defaultXAxisMaximumValue = currentCursorXValue + xHalfZoom * (graph.Axes.Bottom.Maximum - currentCursorXValue) / zoomDifferenceXaxis;
                     }
-                    if (ZoomType == OtdrEnums.ZoomType.XAndYAxis || ZoomType == OtdrEnums.ZoomType.YAxis)
+                    if (ZoomType == OtdrEnums.ZoomType.HorizontalAndVertical || ZoomType == OtdrEnums.ZoomType.Vertical)
                     {
                         defaultYAxisMinimumValue = currentCursorYValue - yHalfZoom * (currentCursorYValue - graph.Axes.Left.Minimum) / zoomDifferenceYaxis;
                         defaultYAxisMaximumValue = currentCursorYValue + yHalfZoom * (graph.Axes.Left.Maximum - currentCursorYValue) / zoomDifferenceYaxis;
@@ -107,7 +107,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     // Zooming out is only tried while the current width is below the full X range
                     // in graphXAxisMinValue/MaxValue. Convert.ToInt32 rounds both widths, so a
                     // window within rounding of the full range is treated as full and left alone.
-                    if (Convert.ToInt32(graph.Axes.Bottom.Maximum - graph.Axes.Bottom.Minimum) < Convert.ToInt32(currentZoomInterval))
+                    if (System.Convert.ToInt32(graph.Axes.Bottom.Maximum - graph.Axes.Bottom.Minimum) < System.Convert.ToInt32(currentZoomInterval))
                     {
                         // Dividing by .5 doubles the width. Example: a 0 to 50 window with the
                         // cursor at 10 becomes 10 - 100*10/50 = -10 to 10 + 100*40/50 = 90, which
@@ -117,7 +117,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         defaultXAxisMaximumValue = currentCursorXValue + xHalfZoom * (graph.Axes.Bottom.Maximum - currentCursorXValue) / zoomDifferenceXaxis;
                         // If doubling would go past the full range, the axis snaps to the full
                         // extent. Otherwise the window could grow without limit.
-                        if (Convert.ToInt32(defaultXAxisMaximumValue - defaultXAxisMinimumValue) > Convert.ToInt32(currentZoomInterval))
+                        if (System.Convert.ToInt32(defaultXAxisMaximumValue - defaultXAxisMinimumValue) > System.Convert.ToInt32(currentZoomInterval))
                         {
                             defaultXAxisMinimumValue = graphXAxisMinValue;
                             defaultXAxisMaximumValue = graphXAxisMaxValue;
@@ -128,12 +128,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 {
                     double currentZoomInterval = graphYAxisMaxValue - graphYAxisMinValue;
                     // Same rule for the Y axis, against graphYAxisMinValue/MaxValue.
-                    if (Convert.ToInt32(graph.Axes.Left.Maximum - graph.Axes.Left.Minimum) < Convert.ToInt32(currentZoomInterval))
+                    if (System.Convert.ToInt32(graph.Axes.Left.Maximum - graph.Axes.Left.Minimum) < System.Convert.ToInt32(currentZoomInterval))
                     {
                         double yHalfZoom = (graph.Axes.Left.Maximum - graph.Axes.Left.Minimum) / .5;
                         defaultYAxisMinimumValue = currentCursorYValue - yHalfZoom * (currentCursorYValue - graph.Axes.Left.Minimum) / zoomDifferenceYaxis;
                         defaultYAxisMaximumValue = currentCursorYValue + yHalfZoom * (graph.Axes.Left.Maximum - currentCursorYValue) / zoomDifferenceYaxis;
-                        if (Convert.ToInt32(defaultYAxisMaximumValue - defaultYAxisMinimumValue) > Convert.ToInt32(currentZoomInterval))
+                        if (System.Convert.ToInt32(defaultYAxisMaximumValue - defaultYAxisMinimumValue) > System.Convert.ToInt32(currentZoomInterval))
                         {
                             defaultYAxisMinimumValue = graphYAxisMinValue;
                             defaultYAxisMaximumValue = graphYAxisMaxValue;
@@ -165,7 +165,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // result is null-conditioned, so the check below then simply fails.
                 FastLineCustom lastFstLine = SeriesCollection[SeriesCollection.Count - 1] as FastLineCustom;
                 IMeasurement measurement = measurementsWithLine.FindMeasurement(lastFstLine)?.Measurement;
-                if (measurement != null && measurement.DisplayType.Equals("BDR") && measurement.Direction == MeasurementDirection.Both)
+                if (measurement != null && measurement.DisplayType.Equals("BDR") && measurement.Direction == MeasurementDirection.AB_BA)
                 {
                     nonFastLineSeries = SeriesCollection.Count;
                 }
@@ -489,7 +489,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             {
                 if (IsCursorWithinGraphAxis())
                 {
-                    if (ZoomType != OtdrEnums.ZoomType.Inactive)
+                    if (ZoomType != OtdrEnums.ZoomType.None)
                     {
                         // A right or middle drag cancels an active zoom mode.
                         if (e.Button == MouseButtons.Right || e.Button == MouseButtons.Middle)
@@ -500,7 +500,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     if (IsCursorWithinGraphAxis())
                     {
                         ActivateZooming();
-                        if (ZoomType == OtdrEnums.ZoomType.Inactive)
+                        if (ZoomType == OtdrEnums.ZoomType.None)
                         {
                             if (this.Cursor != horizontalAndVerticalCursor && this.Cursor != verticalCursor && this.Cursor != horizontalCursor)
                             {
@@ -716,7 +716,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 return;
             }
 
-            if (ZoomType != OtdrEnums.ZoomType.Inactive)
+            if (ZoomType != OtdrEnums.ZoomType.None)
             {
                 if (e.Button == MouseButtons.Left)
                 {
@@ -748,7 +748,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         /// </summary>
         private void graph_MouseWheel(object sender, MouseEventArgs e)
         {
-            if (graph.Focused && (ZoomType != OtdrEnums.ZoomType.Inactive || this.Cursor == horizontalCursor || this.Cursor == verticalCursor || this.Cursor == horizontalAndVerticalCursor))
+            if (graph.Focused && (ZoomType != OtdrEnums.ZoomType.None || this.Cursor == horizontalCursor || this.Cursor == verticalCursor || this.Cursor == horizontalAndVerticalCursor))
             {
                 toolTipForMarkers.Hide(graph);
 
@@ -772,15 +772,15 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             // both axes.
                             if (e.Delta > 0)
                             {
-                                if (ZoomType == OtdrEnums.ZoomType.XAndYAxis)
+                                if (ZoomType == OtdrEnums.ZoomType.HorizontalAndVertical)
                                 {
                                     zoomOnMouseWheel(e, ZoomDirections.Both);
                                 }
-                                else if (ZoomType == OtdrEnums.ZoomType.XAxis)
+                                else if (ZoomType == OtdrEnums.ZoomType.Horizontal)
                                 {
                                     zoomOnMouseWheel(e, ZoomDirections.Horizontal);
                                 }
-                                else if (ZoomType == OtdrEnums.ZoomType.YAxis)
+                                else if (ZoomType == OtdrEnums.ZoomType.Vertical)
                                 {
                                     zoomOnMouseWheel(e, ZoomDirections.Vertical);
                                 }

@@ -1,3 +1,4 @@
+using Ralsanex.FastReporter.ProductManagement;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Text;
@@ -21,16 +22,13 @@ using Ralsanex.Otdr.Windows.Forms.Classes;
 using Ralsanex.Report.Module.Otdr;
 using Ralsanex.Kernos.UI.Plugins;
 using Ralsanex.Controls.Library.Window.FormAndPanel;
-using Metric = Ralsanex.FastReporter.ContractLayer.Metric;
 using Ralsanex.Otdr.Windows.Forms.Actions;
 using Ralsanex.Otdr.Windows.Forms.Actions.Markers;
 using Ralsanex.FastReporter.Otdr;
-using Settings = Ralsanex.FastReporter.Otdr.Properties.Settings;
 using Ralsanex.FastReporter.Otdr.UI;
 using Ralsanex.FastReporter.Otdr.FileProcessing;
 using Ralsanex.FastReporter.OtdrPlug.Classes;
 using Ralsanex.FastReporter.ContractLayer;
-using CommonModel = Ralsanex.FastReporter.Otdr.UI.CommonModel;
 using Ralsanex.FastReporter.Otdr.UI.Utilits;
 using Ralsanex.FastReporter.Otdr.Action;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
@@ -39,7 +37,6 @@ using Ralsanex.FastReporter.Otdr.Utilities;
 using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox;
 using Ralsanex.FastReporter.OtdrOlm.UI.Interfaces;
-using static Ralsanex.FastReporter.Otdr.UI.Utilits.GraphToolHandler;
 
 namespace Ralsanex.FastReporter.OtdrPlug.UI
 {
@@ -112,7 +109,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 }
                 else if (buttonItem.Tag.ToString() == "ButtonHorizontalVerticalZoom")
                 {
-                    ZoomType = OtdrEnums.ZoomType.HorizontalVertical;
+                    ZoomType = OtdrEnums.ZoomType.HorizontalAndVertical;
                     if (OtdrFileProcessing.OtdrPlugSettings.ZoomOption != "ButtonA1" && OtdrFileProcessing.OtdrPlugSettings.ZoomOption != "ButtonA2" && OtdrFileProcessing.OtdrPlugSettings.ZoomOption != "Button4Markers" && OtdrFileProcessing.OtdrPlugSettings.ZoomOption != "ButtonFromFile")
                     {
                         OtdrFileProcessing.OtdrPlugSettings.ZoomOption = "";
@@ -409,7 +406,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         {
                             if (e.Modifiers.ToString().IndexOf("Control") >= 0)
                             {
-                                SetZoomType(OtdrEnums.ZoomType.HorizontalVertical, false);
+                                SetZoomType(OtdrEnums.ZoomType.HorizontalAndVertical, false);
                             }
                         }
                     }
@@ -435,7 +432,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                 }
                                 SetZoomNone();
                                 break;
-                            case OtdrEnums.ZoomType.HorizontalVertical:
+                            case OtdrEnums.ZoomType.HorizontalAndVertical:
                                 if (e.Control == false)
                                 {
                                     SetZoomNone();

@@ -22,7 +22,7 @@ using Ralsanex.FastReporter.Common.UI.EventArgs;
 using Steema.TeeChart.Styles;
 
 using OtdrUIResources = global::Ralsanex.FastReporter.Otdr.Properties.Resource;
-using MeasurementManagementModel = Ralsanex.FastReporter.OtdrPlug.Models.MeasurementManagementModel;
+using MeasurementManagementModel = Ralsanex.FastReporter.OtdrPlug.MeasurementManagementModel;
 
 namespace Ralsanex.FastReporter.OtdrPlug.UI
 {
@@ -401,7 +401,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             if (measurement != null)
             {
-                if (measurement.MeasurementType == "BDR" && direction != MeasurementDirection.Both)
+                if (measurement.MeasurementType == "BDR" && direction != MeasurementDirection.AB_BA)
                 {
                     if (OtdrFileProcessing.OtdrPlugSettings.Markers)
                     {

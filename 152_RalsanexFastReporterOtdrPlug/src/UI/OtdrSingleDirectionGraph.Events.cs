@@ -18,17 +18,18 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
     using Otdr.AXS;
     using Otdr.FileConverter;
     using Otdr.Properties;
-    using Otdr.SignalProcessing;
-    using Otdr.Windows.Forms;
-    using Otdr.Windows.Forms.Export;
-    using Otdr.Windows.Forms.GenericHelpers;
-    using Otdr.Windows.Forms.Graph;
+    using Ralsanex.Otdr.SignalProcessing;
+    using Ralsanex.Otdr.Windows.Forms;
+    using Ralsanex.Otdr.Windows.Forms.Export;
+    using Ralsanex.Otdr.Windows.Forms.GenericHelpers;
+    using Ralsanex.Otdr.Windows.Forms.Graph;
     using OtdrOlm.UI.Interfaces;
     using OtdrPlugin.Supporting_Classes;
     using Plugins;
 
-    using SwCtx = Otdr.SoftwareContext;
-    using OtdrEvent = Otdr.Event;
+    using Ralsanex.Otdr;
+    using SwCtx = Ralsanex.Otdr.SoftwareContext;
+    using OtdrEvent = Ralsanex.Otdr.Event;
     using Point = System.Drawing.Point;
     using Steema.TeeChart.Styles;
     using Supporting_Classes;

@@ -12,8 +12,7 @@ using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.ContractLayer.Enums;
-using static Ralsanex.FastReporter.OtdrPlug.UI.OtdrEnums;
-using ModuleInitializer = Ralsanex.FastReporter.ContractLayer.ModuleInitializer;
+using static Ralsanex.FastReporter.OtdrPlug.OtdrEnums;
 using Ralsanex.FastReporter.OtdrPlug.OtdrHelper.Classes;
 using Ralsanex.FastReporter.OtdrPlug.Classes;
 using System.IO;
@@ -25,7 +24,6 @@ using Ralsanex.FastReporter.Otdr.Properties;
 using Ralsanex.FastReporter.ContractLayer.Tables;
 using Ralsanex.FastReporter.OtdrPlug.Properties;
 using Ralsanex.Kernos.UI.Framework;
-using S = Ralsanex.FastReporter.Otdr.OtdrScale;
 using Steema.TeeChart.Tools;
 using Ralsanex.Otdr.Windows.Forms.Graph.Events;
 using Steema.TeeChart;
@@ -36,9 +34,8 @@ using Unit = Ralsanex.Kernos.Unit;
 using Ralsanex.FastReporter.Otdr;
 using Ralsanex.FastReporter.Otdr.UI;
 using Color = System.Drawing.Color;
-using static Ralsanex.FastReporter.OtdrOlm.OtdrHelper.Classes.OtdrFileProcessing;
+using static Ralsanex.FastReporter.OtdrPlug.OtdrFileProcessing;
 using Point = System.Drawing.Point;
-using FastLine = Ralsanex.Otdr.Windows.Forms.Graph.FastLine;
 using Ralsanex.FastReporter.Otdr.Element_And_Section_Table;
 using Ralsanex.FastReporter.OtdrOlm.UI.Interfaces;
 using Cursor = System.Windows.Forms.Cursor;
@@ -67,7 +64,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         private MeasurementManagementModel measurementManagement;
         private readonly OtdrProperties otdrProperties = OtdrProperties.CreateInstance();
         private Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection direction;
-        internal OtdrEnums.ZoomType ZoomType { get; set; } = OtdrEnums.ZoomType.none;
+        internal OtdrEnums.ZoomType ZoomType { get; set; } = OtdrEnums.ZoomType.None;
         private GraphCoordinates graphBeforeZoom = new GraphCoordinates();
         private readonly ToolTip toolTipForTrace = new ToolTip();
         private int originalLeftLabelFontSize;
@@ -323,7 +320,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         private void graph_MouseDoubleClick(object sender, MouseEventArgs e)
         {
 
-            if (IsCursorWithinGraphAxis() && ZoomType == OtdrEnums.ZoomType.none && !markerRepositionInProgress)
+            if (IsCursorWithinGraphAxis() && ZoomType == OtdrEnums.ZoomType.None && !markerRepositionInProgress)
             {
                 // The last series in the collection is taken as the trace whose tick marks are
                 // tested. This cast throws if the collection is empty or if the last series is not
@@ -361,7 +358,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
         private void graph_LostFocus(object sender, System.EventArgs e)
         {
-            if (ZoomType != ZoomType.none)
+            if (ZoomType != ZoomType.None)
             {
                 this.SetZoomNone();
             }
@@ -455,7 +452,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
         {
 
-            if (OtdrFileProcessing.isOnlyOtdrOrBdrType(ServiceRepository.MeasurementWindowServices.SelectedType))
+            if (Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.isOnlyOtdrOrBdrType(ServiceRepository.MeasurementWindowServices.SelectedType))
             {
                 if (e.Control || e.Shift)
                 {
@@ -528,7 +525,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             {
                                 if (e.Modifiers.ToString().IndexOf("Shift") >= 0)
                                 {
-                                    this.SetZoomType(ZoomType.vertical, false);
+                                    this.SetZoomType(ZoomType.Vertical, false);
                                     this.HideAllToolTips();
                                     graph.ContextMenuStrip = NonEventContextMenuStrip;
                                     return;
@@ -538,7 +535,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             {
                                 if (e.Modifiers.ToString().IndexOf("Alt", StringComparison.OrdinalIgnoreCase) >= 0)
                                 {
-                                    this.SetZoomType(ZoomType.horizontal, false);
+                                    this.SetZoomType(ZoomType.Horizontal, false);
                                     this.HideAllToolTips();
                                     graph.ContextMenuStrip = NonEventContextMenuStrip;
                                     return;
@@ -556,7 +553,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
                             if (modifiers.ToString().IndexOf("Control") >= 0)
                             {
-                                this.SetZoomType(ZoomType.both, false);
+                                this.SetZoomType(ZoomType.HorizontalAndVertical, false);
                                 this.HideAllToolTips();
                                 graph.ContextMenuStrip = NonEventContextMenuStrip;
                                 return;
@@ -612,7 +609,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         /// </summary>
         private OtdrEnums.ZoomType GetZoomType()
         {
-            OtdrEnums.ZoomType zoom = OtdrEnums.ZoomType.none;
+            OtdrEnums.ZoomType zoom = OtdrEnums.ZoomType.None;
             bool hZoom = false;
             bool vZoom = false;
 
@@ -635,19 +632,19 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             if (!hZoom && !vZoom)
             {
 
-                zoom = OtdrEnums.ZoomType.both;
+                zoom = OtdrEnums.ZoomType.HorizontalAndVertical;
             }
             if (hZoom == true && vZoom == true)
             {
-                zoom = OtdrEnums.ZoomType.none;
+                zoom = OtdrEnums.ZoomType.None;
             }
             else if (hZoom == false && vZoom == true)
             {
-                zoom = OtdrEnums.ZoomType.vertical;
+                zoom = OtdrEnums.ZoomType.Vertical;
             }
             else if (hZoom == true)
             {
-                zoom = OtdrEnums.ZoomType.horizontal;
+                zoom = OtdrEnums.ZoomType.Horizontal;
             }
             return zoom;
         }
@@ -706,7 +703,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             // Leaving the control cancels any active zoom mode and panning, so they cannot
             // continue after focus has moved elsewhere.
-            if (ZoomType != ZoomType.none)
+            if (ZoomType != ZoomType.None)
             {
                 this.SetZoomNone();
             }

@@ -404,7 +404,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             // In basic mode with more than one measurement selected, grid editing is blocked and
             // the grid is given the trial state text as its message.
-            if(ServiceRepository.FeatureController.Mode == Mode.Basic && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
+            if(ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ModeType.Basic && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
             {
                 this.grdOtdrThresholds.AllowEdit = false;
                 this.grdOtdrThresholds.EditNotAllowedMessage = ServiceRepository.GetService<ProductManagement.FeatureController>().IstrialExpired.ToString();
@@ -458,10 +458,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             // UpdateTabPage runs BuildEventCalculationData, which unhooks the checkbox handlers,
             // so the reset here does not call this check again.
-            if (ServiceRepository.FeatureController.Mode == Mode.Basic && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ModeType.Basic && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
             {
                 UpdateTabPage(ServiceRepository.MeasurementWindowServices.SelectedMeasurements);
-                var weMessageDialog = new TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FastReporterHaService.GetService<ProductManagement.FeatureController>().IstrialExpired);
+                var weMessageDialog = new Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FastReporterHaService.GetService<ProductManagement.FeatureController>().IstrialExpired);
                 weMessageDialog.ShowMessage();
                 return false;
             }

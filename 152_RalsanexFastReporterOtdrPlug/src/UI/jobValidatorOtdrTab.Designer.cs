@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Ralsanex.FastReporter.Olm.Classes;
 using Ralsanex.FastReporter.Otdr.UI;
 using Ralsanex.FastReporter.Common.Classes;
 using Ralsanex.FastReporter.Common.UI.DataUpdater;

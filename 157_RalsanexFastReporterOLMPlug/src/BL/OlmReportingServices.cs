@@ -78,7 +78,7 @@ namespace Ralsanex.FastReporter.OlmPlug.BL
             // is generated.
             if (selectedTestFiles.Any(testFile => testFile.FileType.Equals(Resources.MeasurementTypeIOLM_Config)))
             {
-                return new StarterReportDetails(string.Empty, StarterReportType.InvalidType);
+                return new StarterReportDetails(string.Empty, StarterReportType.ErrorOccured);
             }
 
             bool isMultipleReport = selectedTestFiles.Count > 1;
@@ -90,25 +90,25 @@ namespace Ralsanex.FastReporter.OlmPlug.BL
             // before the combined-report case, because both have more than one result.
             if (reportSynthesizedList.Count > 1 && ApplicationReport.MultiReportExist)
             {
-                return new StarterReportDetails(string.Empty, StarterReportType.NonCompatibleMultifile);
+                return new StarterReportDetails(string.Empty, StarterReportType.ErrorOccured);
             }
             if (reportSynthesizedList.Count > 1)
             {
                 // With several results, the last path is returned as the combined report.
                 return new StarterReportDetails(reportSynthesizedList.LastOrDefault(),
-                    StarterReportType.CombineProcessFinished);
+                    StarterReportType.MultiplePdfReportGenerated);
             }
             // An empty result counts as a cancel only when the cancel flag was set; otherwise it
             // falls through to NoFileFounded.
             if (reportSynthesizedList.Count == 0 && ApplicationReport.BtnCancelSelected)
             {
-                return new StarterReportDetails(string.Empty, StarterReportType.UserSelectedCancel);
+                return new StarterReportDetails(string.Empty, StarterReportType.CancelOperation);
             }
             if (reportSynthesizedList.Count > 0)
             {
-                return new StarterReportDetails(reportSynthesizedList[0], StarterReportType.ReportCreationFinished);
+                return new StarterReportDetails(reportSynthesizedList[0], StarterReportType.PdfReportGenerated);
             }
-            return new StarterReportDetails(string.Empty, StarterReportType.NoFileFounded);
+            return new StarterReportDetails(string.Empty, StarterReportType.ErrorOccured);
         }
 
         /// <summary>

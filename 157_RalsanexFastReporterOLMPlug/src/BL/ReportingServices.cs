@@ -46,7 +46,7 @@ namespace Ralsanex.FastReporter.OLMPlug.BL
             // A configuration file in the selection makes the whole request InvalidType.
             if (selectedTestFiles.Any(testFile => testFile.FileType.Equals(Resources.MeasurementTypeIOLM_Config)))
             {
-                return new StarterReportDetails(string.Empty, StarterReportType.InvalidType);
+                return new StarterReportDetails(string.Empty, StarterReportType.ErrorOccured);
             }
             bool isMultipleReport = selectedTestFiles.Count > 1;
 
@@ -58,27 +58,27 @@ namespace Ralsanex.FastReporter.OLMPlug.BL
             if (reportSynthesizedList.Count > 1 && ApplicationReport.MultiReportExist)
             {
                 return new StarterReportDetails(string.Empty,
-                    StarterReportType.NonCompatibleMultifile);
+                    StarterReportType.ErrorOccured);
             }
             if (reportSynthesizedList.Count > 1)
             {
                 return new StarterReportDetails(reportSynthesizedList.LastOrDefault(),
-                    StarterReportType.CombineProcessFinished);
+                    StarterReportType.MultiplePdfReportGenerated);
             }
             // An empty result counts as a cancel only when the cancel flag is set; otherwise it
             // returns NoFileFounded.
             if (reportSynthesizedList.Count == 0 && ApplicationReport.BtnCancelSelected)
             {
                 return new StarterReportDetails(string.Empty,
-                    StarterReportType.UserSelectedCancel);
+                    StarterReportType.CancelOperation);
             }
             if (reportSynthesizedList.Count > 0)
             {
                 return new StarterReportDetails(reportSynthesizedList[0],
-                    StarterReportType.ReportCreationFinished);
+                    StarterReportType.PdfReportGenerated);
             }
             return new StarterReportDetails(string.Empty,
-                StarterReportType.NoFileFounded);
+                StarterReportType.ErrorOccured);
         }
 
         public void ReportPreprocessing(List<IMeasurement> selectedMeasurements)

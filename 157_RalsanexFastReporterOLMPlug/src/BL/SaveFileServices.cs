@@ -181,7 +181,7 @@ namespace Ralsanex.FastReporter.OLMPlug.BL
                     // kept.
                     foreach (IPlugService plugService in testFiles[0].Service)
                     {
-                        plugService.FileServices.LoadFile(fileFullName, testFiles[0].Direction, out newTestFile);
+                        plugService.FileServices.LoadFile(fileFullName, testFiles[0].Direction, ref newTestFile);
                     }
 
                     if (newTestFile == null)
@@ -193,7 +193,7 @@ namespace Ralsanex.FastReporter.OLMPlug.BL
 
                     loadedTestFiles.Add(newTestFile);
                     ServiceRepository.FilesWindowServices.UpdateFileWindowData(
-                        loadedTestFilesName, loadedTestFiles);
+                        loadedTestFilesName, loadedTestFiles, false, false);
                 }
             }
             else if (!string.IsNullOrEmpty(errorMessage))

@@ -27,6 +27,7 @@ using Ralsanex.FastReporter.LinkViewData.LinearViewData;
 using Ralsanex.Otdr;
 using Ralsanex.FastReporter.Common;
 using Trace = System.Diagnostics.Trace;
+using SpanInfo = Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo;
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes
 {
@@ -132,7 +133,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
                 //Update the Graph
                 if (graph != null)
-                    graph.UpdateLinkView(OlmFileProcessing.SelectedOlmMeasurements, measureIndex, elementId);
+                    graph.UpdateLinkView(OlmBaseFileProcessing.SelectedOlmMeasurements, measureIndex, elementId);
             }
             catch (Exception)
             { }
@@ -606,7 +607,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             }
             else if (strNewElementType == Ralsanex.FastReporter.iOLM.Properties.Resources.ELEMENTTYPE_MICROBEND)
             {
-                return LinkElementType.MicrobendLossCoeff;
+                return LinkElementType.MicroBend;
             }
             else if (strNewElementType == Ralsanex.FastReporter.iOLM.Properties.Resources.ElementType_Splice)
             {
@@ -800,11 +801,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 // Status is compared as text with Contains, so a combined flag value whose text
                 // includes the marker name still matches.
-                if (linkElement.Status.ToString().Contains(LinkElementStatus.StartMarker.ToString()))
+                if (linkElement.Status.ToString().Contains(LinkElementStatus.LinkStart.ToString()))
                 {
                     startElementPosition = linkElement.Position;
                 }
-                if (linkElement.Status.ToString().Contains(LinkElementStatus.EndMarker.ToString()) || linkElement.Status.ToString().Contains(LinkElementStatus.PastEnd.ToString()))
+                if (linkElement.Status.ToString().Contains(LinkElementStatus.LinkEnd.ToString()) || linkElement.Status.ToString().Contains(LinkElementStatus.NotOnLink.ToString()))
                 {
                     // 0.0 doubles as "not yet set". This keeps the first end/past-end position,
                     // but an end marker at exactly 0.0 would be replaced by a later one.
@@ -846,11 +847,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             //find out start and end element position
             foreach (var linkElement in olmMeas.LinkElements)
             {
-                if (linkElement.Status.ToString().Contains(LinkElementStatus.StartMarker.ToString()))
+                if (linkElement.Status.ToString().Contains(LinkElementStatus.LinkStart.ToString()))
                 {
                     startElementPosition = linkElement.Position;
                 }
-                if (linkElement.Status.ToString().Contains(LinkElementStatus.EndMarker.ToString()) || linkElement.Status.ToString().Contains(LinkElementStatus.PastEnd.ToString()))
+                if (linkElement.Status.ToString().Contains(LinkElementStatus.LinkEnd.ToString()) || linkElement.Status.ToString().Contains(LinkElementStatus.NotOnLink.ToString()))
                 {
                     if (endElementPosition == 0.0)
                     {
@@ -874,7 +875,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 // takes a display-unit value here.
                 if (olmMeas.TestMetadata.FiberInformation != null && olmMeas.TestMetadata.FiberInformation.LocationsDirection == LocationsDirection.BtoA)
                 {
-                    elementPosition = AddElementDecider.GetElementPositionToAdd((IMeasure)olmMeas, Ralsanex.Kernos.Convert.ToUnit(elementPosition, Unit.Centi, ServiceRepository.ApplicationSetting.DistanceUnit), TargetMeasurementUtility.TargetMeasurements);
+                    elementPosition = AddElementDecider.GetElementPositionToAdd((IMeasure)olmMeas, Ralsanex.Kernos.Convert.ToUnit(elementPosition, Ralsanex.Kernos.Unit.Centimeter, ServiceRepository.ApplicationSetting.DistanceUnit), TargetMeasurementUtility.TargetMeasurements);
                 }
 
                 insertElement.Position = elementPosition;
@@ -1105,19 +1106,19 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 if (!(double.IsNaN(prevElement.OriginalLinkElement.Position) || double.IsInfinity(prevElement.OriginalLinkElement.Position)))
                 {
                     BidirectionalLinkAnalysis.GetRevertedLinkElementPosition(prevElement.OriginalLinkElement, prevElement.MeasurementPair.PrimaryMeasureDetails.LinkLength.Value);
-                    elementPrevPosition = Ralsanex.Kernos.Convert.ToUnit(AddElementDecider.GetElementPositionToAdd(prevElement.MeasurementPair.PrimaryMeasurement, prevElement.OriginalLinkElement, TargetMeasurementUtility.TargetMeasurements), Unit.Centi, ServiceRepository.ApplicationSetting.DistanceUnit);
+                    elementPrevPosition = Ralsanex.Kernos.Convert.ToUnit(AddElementDecider.GetElementPositionToAdd(prevElement.MeasurementPair.PrimaryMeasurement, prevElement.OriginalLinkElement, TargetMeasurementUtility.TargetMeasurements), Ralsanex.Kernos.Unit.Centimeter, ServiceRepository.ApplicationSetting.DistanceUnit);
                 }
                 else if (prevElement.IsSubElement)
                 {
                     // A previous sub element with no finite position falls back to the sub element
                     // just before it in its group. GetSubElementIndexInGroup must therefore return
                     // at least 1 here.
-                    elementPrevPosition = Ralsanex.Kernos.Convert.ToUnit(AddElementDecider.GetElementPositionToAdd(prevElement.MeasurementPair.PrimaryMeasurement, prevElement.GroupElement.SubLinkElements[OlmFileProcessing.GetSubElementIndexInGroup(prevElement) - 1], TargetMeasurementUtility.TargetMeasurements), Unit.Centi, ServiceRepository.ApplicationSetting.DistanceUnit);
+                    elementPrevPosition = Ralsanex.Kernos.Convert.ToUnit(AddElementDecider.GetElementPositionToAdd(prevElement.MeasurementPair.PrimaryMeasurement, prevElement.GroupElement.SubLinkElements[OlmFileProcessing.GetSubElementIndexInGroup(prevElement) - 1], TargetMeasurementUtility.TargetMeasurements), Ralsanex.Kernos.Unit.Centimeter, ServiceRepository.ApplicationSetting.DistanceUnit);
                 }
 
                 if (!(double.IsNaN(currentElement.OriginalLinkElement.Position)))
                 {
-                    elementCurPosition = Ralsanex.Kernos.Convert.ToUnit(AddElementDecider.GetElementPositionToAdd(currentElement.MeasurementPair.PrimaryMeasurement, currentElement.OriginalLinkElement, TargetMeasurementUtility.TargetMeasurements), Unit.Centi, ServiceRepository.ApplicationSetting.DistanceUnit);
+                    elementCurPosition = Ralsanex.Kernos.Convert.ToUnit(AddElementDecider.GetElementPositionToAdd(currentElement.MeasurementPair.PrimaryMeasurement, currentElement.OriginalLinkElement, TargetMeasurementUtility.TargetMeasurements), Ralsanex.Kernos.Unit.Centimeter, ServiceRepository.ApplicationSetting.DistanceUnit);
                 }
             }
 
@@ -1442,7 +1443,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // When these elements are shown reverted, before and after in the measurement
                     // are swapped in the view, so the allowed lists are swapped to match what the
                     // user sees.
-                    if (TargetMeasurementUtility.TargetMeasurements != null && element.MeasurementPair.PrimaryMeasureDetails.Direction == LinkViewData.MeasureDirection.AtoB && TargetMeasurementUtility.TargetMeasurements.BALinkElementReverted)
+                    if (TargetMeasurementUtility.TargetMeasurements != null && element.MeasurementPair.PrimaryMeasureDetails.Direction == LinkViewData.LinkViewData.MeasureDirection.AtoB && TargetMeasurementUtility.TargetMeasurements.BALinkElementReverted)
                     {
                         var tempList = allowedElementTypeBeforeCollection.Clone() as SubLinkElementCollection;
                         allowedElementTypeBeforeCollection = (allowedElementTypeAfterCollection.Clone() as SubLinkElementCollection).Clone() as SubLinkElementCollection;
@@ -1609,7 +1610,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
                 else if (TargetMeasurementUtility.TargetMeasurements.BALinkElementReverted)
                 {
-                    Element = this.elementSectionManagementModel.SelectionDetails.SelectedElementList.Find(m => m.MeasurementPair.PrimaryMeasureDetails.Direction == LinkViewData.MeasureDirection.AtoB);
+                    Element = this.elementSectionManagementModel.SelectionDetails.SelectedElementList.Find(m => m.MeasurementPair.PrimaryMeasureDetails.Direction == LinkViewData.LinkViewData.MeasureDirection.AtoB);
                 }
 
                 if (Element != null)
@@ -1617,7 +1618,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // A past-end element cannot take anything after it in view order, and an
                     // out-of-range element takes nothing on either side. An empty allowed list
                     // also closes that side.
-                    if (((changeElement.Status & LinkElementStatus.PastEnd) == LinkElementStatus.PastEnd || changeElement.Type == LinkElementType.OutOfRange)
+                    if (((changeElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink || changeElement.Type == LinkElementType.OutOfRange)
                     || beforeElementList.Count <= 0)
                     {
                         allowAddElementBefore = false;
@@ -1629,7 +1630,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
                 else
                 {
-                    if (((changeElement.Status & LinkElementStatus.PastEnd) == LinkElementStatus.PastEnd || changeElement.Type == LinkElementType.OutOfRange)
+                    if (((changeElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink || changeElement.Type == LinkElementType.OutOfRange)
                     || afterElementList.Count <= 0)
                     {
                         allowAddElementAfter = false;
@@ -1656,7 +1657,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
 
 
-                if (!((linkElement.Status & LinkElementStatus.PastEnd) == LinkElementStatus.PastEnd
+                if (!((linkElement.Status & LinkElementStatus.NotOnLink) == LinkElementStatus.NotOnLink
                     || linkElement.Type == LinkElementType.OutOfRange)
                     && allowedElementTypeAfterCollection.Count > 0)
                 {
@@ -1958,7 +1959,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         private void AssignElementIdForElements(AddSubElementBeforAfter addElementFlag, LocationsDirection measurementDirection, bool revertBaElements)
         {
             IGraph graph = OlmGraphFactory.GetInstance().GetGraph();
-            if ((addElementFlag == AddSubElementBeforAfter.After && (measurementDirection == Ralsanex.Kernos.Optical.LocationsDirection.AtoB || revertBaElements == false))
+            if ((addElementFlag == AddSubElementBeforAfter.After && (measurementDirection == Ralsanex.Kernos.Optical.LocationsDirection.AToB || revertBaElements == false))
                 ||
                 (addElementFlag == AddSubElementBeforAfter.Before && measurementDirection == Ralsanex.Kernos.Optical.LocationsDirection.BtoA && revertBaElements == true))
             {

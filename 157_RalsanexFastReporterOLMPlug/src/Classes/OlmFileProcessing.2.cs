@@ -54,8 +54,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // The formatter is switched to the new unit before any measurement data is rebuilt, so
             // the rebuilt values come out in that unit. AutoFormatDistance is forced on each time
             // the unit changes.
-            OtdrFormatter.CurrentFormatter.DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
-            OtdrFormatter.CurrentFormatter.AutoFormatDistance = true;
+            Ralsanex.Otdr.OtdrFormatter.CurrentFormatter.DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
+            Ralsanex.Otdr.OtdrFormatter.CurrentFormatter.AutoFormatDistance = true;
             OlmProperties.CreateInstance().UpdateThresholdsForDistanceUnitChanged();
             var field = new Field("DISTANCEUNIT", "DISTANCEUNIT");
 
@@ -381,7 +381,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             ushort sigdig = 0;
             var numberDecimalSeparator = Application.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             var splitSeperatorList = new string[] {numberDecimalSeparator};
-            var formattedValue = OtdrFormatter.CurrentFormatter.FormatDistance(value, false).Split(splitSeperatorList,
+            var formattedValue = Ralsanex.Otdr.OtdrFormatter.CurrentFormatter.FormatDistance(value, false).Split(splitSeperatorList,
                                                                                             StringSplitOptions.None);
             if (formattedValue.Length > 1)
             {

@@ -105,11 +105,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         // Otherwise the captured index chooses the measurement.
                         if (elementSectionManagementModel.SelectionZone == Ralsanex.FastReporter.LinkViewData.LinkViewData.SelectionZone.Page)
                         {
-                            if (olmGraph != null) olmGraph.SelectLinkStartOrEndElementFromGraph(Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LinkEnd);
+                            if (olmGraph != null) olmGraph.SelectLinkStartOrEndElementFromGraph(Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionB);
                         }
                         else
                         {
-                            if (olmGraph != null) olmGraph.SelectLinkStartOrEndElementFromGraph(indxSelectedIlluminatorElement, Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LinkEnd);
+                            if (olmGraph != null) olmGraph.SelectLinkStartOrEndElementFromGraph(indxSelectedIlluminatorElement, Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionB);
                         }
                     }
                 }
@@ -155,7 +155,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                             else
                             {
                                 olmTestFile = selectedMeas.TestFile as OlmFile;
-                                olmTestFile.LoadRawData();
+                                olmTestFile.LoadRawData(true);
                             }
                         }
 
@@ -319,11 +319,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         olmGraph = olmGraphFactory.GetGraph() as UI.IOlmGraph;
                         if (elementSectionManagementModel.SelectionZone == Ralsanex.FastReporter.LinkViewData.LinkViewData.SelectionZone.Page)
                         {
-                            if (olmGraph != null) olmGraph.SelectLinkStartOrEndElementFromGraph(Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LinkStart);
+                            if (olmGraph != null) olmGraph.SelectLinkStartOrEndElementFromGraph(Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionA);
                         }
                         else
                         {
-                            if (olmGraph != null) olmGraph.SelectLinkStartOrEndElementFromGraph(indxSelectedIlluminatorElement, Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LinkStart);
+                            if (olmGraph != null) olmGraph.SelectLinkStartOrEndElementFromGraph(indxSelectedIlluminatorElement, Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionA);
                         }
                     }
                 }
@@ -357,7 +357,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         if (selectedMeas.TestFile is OlmFile)
                         {
                             olmTestFile = selectedMeas.TestFile as OlmFile;
-                            olmTestFile.LoadRawData();
+                            olmTestFile.LoadRawData(true);
                         }
                         else if (selectedMeas.TestFile is BaseJobFile)
                         {
@@ -490,7 +490,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             // The fiber view path applies only when the setting is on and more than one
             // measurement is selected. Otherwise the cable element index is used.
-            if (Ralsanex.FastReporter.OlmPlug.Properties.Settings.Default.FiberView && OlmBaseFileProcessing.SelectedOlmMeasurements.Count > 1 && ((UI.OlmFiberView)olmGraph).FibersViewSelectionZone == Ralsanex.FastReporter.LinkViewData.LinkViewData.SelectionZone.Fiber)
+            if (Ralsanex.FastReporter.OlmPlug.Properties.Settings.Default.FiberView && OlmBaseFileProcessing.SelectedOlmMeasurements.Count > 1 && ((UI.OlmFiberView)olmGraph).FibersViewSelectionZone == Ralsanex.FastReporter.LinkViewData.LinkViewData.SelectionZone.FiberSection)
             {
                 try
                 {
@@ -539,7 +539,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             UI.IOlmGraph olmGraph = UI.OlmGraphFactory.GetInstance().GetGraph() as UI.IOlmGraph;
 
-            if (Ralsanex.FastReporter.OlmPlug.Properties.Settings.Default.FiberView && OlmBaseFileProcessing.SelectedOlmMeasurements.Count > 1 && ((UI.OlmFiberView)olmGraph).FibersViewSelectionZone == Ralsanex.FastReporter.LinkViewData.LinkViewData.SelectionZone.Fiber)
+            if (Ralsanex.FastReporter.OlmPlug.Properties.Settings.Default.FiberView && OlmBaseFileProcessing.SelectedOlmMeasurements.Count > 1 && ((UI.OlmFiberView)olmGraph).FibersViewSelectionZone == Ralsanex.FastReporter.LinkViewData.LinkViewData.SelectionZone.FiberSection)
             {
                 try
                 {
@@ -586,14 +586,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     var m = measure as Ralsanex.Olm.OlmMeasurement;
                     // Only the Xpres trace type counts as DWDM. Any other kind of measure returns
                     // false.
-                    isDwdm = m.OtdrTraceType == Ralsanex.Otdr.OtdrTraceType.Xpres;
+                    isDwdm = m.OtdrTraceType == Ralsanex.Otdr.OtdrTraceType.Dwdm;
                 }
                 else if (measure is Ralsanex.Olm.OlmBidirectionalMeasurement)
                 {
                     var bi = measure as Ralsanex.Olm.OlmBidirectionalMeasurement;
                     // A bidirectional measure is DWDM only when both its A-B and B-A parts are
                     // Xpres.
-                    isDwdm = bi.MeasurementAB.OtdrTraceType == Ralsanex.Otdr.OtdrTraceType.Xpres && bi.MeasurementBA.OtdrTraceType == Ralsanex.Otdr.OtdrTraceType.Xpres;
+                    isDwdm = bi.MeasurementAB.OtdrTraceType == Ralsanex.Otdr.OtdrTraceType.Dwdm && bi.MeasurementBA.OtdrTraceType == Ralsanex.Otdr.OtdrTraceType.Dwdm;
                 }
                 
             }

@@ -326,7 +326,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             bool isAllowed = false;
             // A trial licence allows link operations on only one measurement. Selecting more than
             // one shows the activation dialog instead, and the method returns false.
-            if (ServiceRepository.FeatureController.Mode == Mode.TrialVersion && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
             {
                 ActivateFeaturesMessageDialog activateFeaturesMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
                 activateFeaturesMessageDialog.ShowMessage();
@@ -371,7 +371,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // after it closes. The restore runs whether the user pressed OK or cancelled.
                     Dictionary<Measure, LocationsDirection> measureList = GetRevertedMeasuresForFtTx();
                     AddElement addEle = new AddElement();
-                    if (addEle.ShowDialog(ServiceRepository.HaViewControllerService.MainForm) == DialogResult.OK)
+                    if (addEle.ShowDialog(ServiceRepository.HaViewControllerService.MainForm) == System.Windows.Forms.DialogResult.OK)
                     {
                         SetFocusToGraph();
                     }
@@ -502,7 +502,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             // Find returns null when the file holds no measurement with this direction. The same
             // applies to every lookup in this region.
             return measurement.TestFile.Measurements
-                .Find(measure => measure.Direction == MeasurementDirection.AB2_BA2);
+                .Find(measure => measure.Direction == MeasurementDirection.Bidir);
         }
         /// <summary>
         /// GetBdrabMeasuementFromBdrFileSelectedMeasurement
@@ -512,7 +512,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         internal static IMeasurement GetBdrabMeasuementFromBdrFileSelectedMeasurement(IMeasurement measurement)
         {
             return measurement.TestFile.Measurements
-                .Find(measure => measure.Direction == MeasurementDirection.AB2);
+                .Find(measure => measure.Direction == MeasurementDirection.AB);
         }
 
         /// <summary>
@@ -523,7 +523,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         internal static IMeasurement GetBdrbaMeasuementFromBdrFileSelectedMeasurement(IMeasurement measurement)
         {
             return measurement.TestFile.Measurements
-                .Find(measure => measure.Direction == MeasurementDirection.BA2);
+                .Find(measure => measure.Direction == MeasurementDirection.BA);
         }
 
         /// <summary>
@@ -533,7 +533,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// <returns></returns>
         internal static IMeasurement GetAverageMeasurementFromBdrFile(ITestFile file)
         {
-            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.AB2_BA2);
+            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.Bidir);
         }
         /// <summary>
         /// to Getting Ab Measurement From Bdr File
@@ -542,7 +542,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// <returns></returns>
         internal static IMeasurement GetAbMeasurementFromBdrFile(ITestFile file)
         {
-            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.AB2);
+            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.AB);
         }
         /// <summary>
         /// To Getting Ba Measurement From Bdr File
@@ -551,7 +551,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// <returns></returns>
         internal static IMeasurement GetBaMeasurementFromBdrFile(ITestFile file)
         {
-            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.BA2);
+            return file.Measurements.Find(measure => measure.Direction == MeasurementDirection.BA);
         }
 
         #endregion
@@ -681,7 +681,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             // True only when the average (AB2_BA2) direction of a bidirectional file is among the
             // selected measurements.
-            return ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Exists(measure => measure.Direction == MeasurementDirection.AB2_BA2 && (measure.MeasurementType == "iOLM BDR"));
+            return ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Exists(measure => measure.Direction == MeasurementDirection.Bidir && (measure.MeasurementType == "iOLM BDR"));
         }
         #endregion
 
@@ -761,7 +761,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
         internal static void ShowGlobalPassFailStatus(Point p)
         {
-            if (ServiceRepository.FeatureController.Mode == Mode.DemoVersion)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState)
             {
                 var passFailResult = GetPassFailStatus(ServiceRepository.MeasurementWindowServices.SelectedMeasurements);
                 // The internal "CUSTOM" key is replaced by a localized label before display. Its

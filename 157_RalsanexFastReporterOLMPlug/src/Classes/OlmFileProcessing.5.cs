@@ -110,16 +110,16 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         internal static void createBidirFile_Click(object sender, EventArgs e)
         {
-            if (ServiceRepository.FeatureController.Mode == Mxp.Clients.Common.FeatureController.LicenseModeType.Full)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full)
             {
-                if (OlmProperties.CreateInstance().ElementMatchingMethod == LinkViewData.LinkViewData.MatchingType.MatchByDistance)
+                if (OlmProperties.CreateInstance().ElementMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByPosition)
                     CreateBidrectionalFiles();
                 else
                     System.Windows.Forms.MessageBox.Show(ServiceRepository.HaViewControllerService.MainForm, Ralsanex.FastReporter.iOLM.Properties.Resources.Meesage_OperationNotAllowedforMatchByNumber, System.Windows.Forms.Application.ProductName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
             }
             else
             {
-                TrialStateMessageBox.ActivateFeaturesMessageDialog ActivateFeaturesMessageDialog = new TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
+                Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog ActivateFeaturesMessageDialog = new Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
                 ActivateFeaturesMessageDialog.ShowMessage();
             }
         }
@@ -448,7 +448,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             if (BasicModeSettings.OperationAllowedInBasicMode(ServiceRepository.FeatureController, true))
             {
-                if (OlmProperties.CreateInstance().ElementMatchingMethod == LinkViewData.LinkViewData.MatchingType.MatchByDistance)
+                if (OlmProperties.CreateInstance().ElementMatchingMethod == LinkViewData.LinkViewData.MatchingType.ByPosition)
                 {
                 // Holds each measurement whose direction is forced to Tx, mapped to its original
                 // direction, so the direction can be restored afterwards.

@@ -161,10 +161,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             bool measurementAbExists = false, measurementBaExists = false, bothMeasurementsExists = false;
             foreach (IMeasurement measurement in ServiceRepository.MeasurementWindowServices.SelectedMeasurements)
             {
-                if (measurement.Direction == MeasurementDirection.A)
+                if (measurement.Direction == MeasurementDirection.AB)
                     measurementAbExists = true;
 
-                if (measurement.Direction == MeasurementDirection.B)
+                if (measurement.Direction == MeasurementDirection.BA)
                     measurementBaExists = true;
 
                 // Stop as soon as both directions have been seen.
@@ -215,7 +215,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         internal static void ChangeReferenceFile(IMeasurement measurement)
         {
             // In the trial state a dialog is shown and the reference is left unchanged.
-            if (ServiceRepository.FeatureController.Mode == FeatureController.ProductEditionMode.TrialState)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState)
             {
                 Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog dlg = new Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
                 dlg.ShowMessage();
@@ -315,7 +315,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {                
                 // Deletion is offered in the full edition, or when exactly one measurement is
                 // selected. Otherwise nothing is editable.
-                if (ServiceRepository.FeatureController.Mode == FeatureController.ProductEditionMode.Full || 
+                if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full || 
                 ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
                 {
                 ContextMenu.DeleteElementsMenuItem.Enabled = true;
@@ -335,7 +335,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 
                 // Outside the full edition with several measurements selected, editablefeatures
                 // keeps its ChangeColors value.
-                if (ServiceRepository.FeatureController.Mode == FeatureController.ProductEditionMode.Full || ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
+                if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full || ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
                 {
                     editablefeatures = EditableFeatureType.Nothing;
                 }
@@ -504,7 +504,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 // && binds tighter than ||, so AllLinkElementReverted on its own is enough to
                 // mirror the index, even when olmGraph is null. The B-direction case needs a
                 // graph, target measurements and BALinkElementReverted.
-                if (olmGraph != null && TargetMeasurementUtility.TargetMeasurements != null && ((element.MeasurementPair.PrimaryMeasureDetails.Direction == LinkViewData.LinkViewData.MeasureDirection.B)
+                if (olmGraph != null && TargetMeasurementUtility.TargetMeasurements != null && ((element.MeasurementPair.PrimaryMeasureDetails.Direction == LinkViewData.LinkViewData.MeasureDirection.BA)
                         && TargetMeasurementUtility.TargetMeasurements.BALinkElementReverted)
                         || TargetMeasurementUtility.TargetMeasurements.AllLinkElementReverted
                     )
@@ -540,7 +540,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // position is first converted from metres to the application distance unit.
                     if ((olmMeasure.TestMetadata.FiberInformation != null) &&
                         olmMeasure.TestMetadata.FiberInformation.LocationsDirection ==
-                        LocationsDirection.ReverseDirection)
+                        LocationsDirection.BToA)
                     {
                         realElement = realElement.CloneWithoutMeasure() as LinkElement;
                         if (realElement != null)
@@ -645,14 +645,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             switch (state)
             {
                 case MeasureState.Pass:
-                case MeasureState.Valid:
+                case MeasureState.Ok:
                     verdict = Verdict.Pass;
                     break;
                 case MeasureState.Fail:
                 case MeasureState.Invalid:
                     verdict = Verdict.Fail;
                     break;
-                case MeasureState.NotEvaluated:
+                case MeasureState.NotComputed:
                     verdict = Verdict.Unknown;
                     break;
                 case MeasureState.Warning:

@@ -36,14 +36,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 switch (fc.FiberCode)
                 {
-                    case FiberCode.StepIndex_9:
+                    case FiberCode.SingleMode:
                     case FiberCode.Graded_9:
                         fiberSizeValue = "9 µm";
                         break;
-                    case FiberCode.Graded_50:
+                    case FiberCode.MultiMode50:
                         fiberSizeValue = "50 µm";
                         break;
-                    case FiberCode.Graded_62_5:
+                    case FiberCode.MultiMode62_5:
                     case FiberCode.StepIndex_125:
                     case FiberCode.PCF:
                         fiberSizeValue = "62.5 µm";
@@ -64,7 +64,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             // True when the StartOfSpan flag is set, whatever other status flags the element also
             // carries.
-            return (element.Status & ElementStatus.StartOfSpan) != 0;
+            return (element.Status & Ralsanex.Olm.LinkElementStatus.LinkStart) != 0;
         }
 
         internal static void SetAnalysisVersion(OlmBidirectionalMeasurement olMmeasure)
@@ -270,7 +270,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             // Runs even for hidden elements, so a hidden element flagged StartOfSpan still opens
             // the span.
-            if (!spanStartFound && (element.Status & ElementStatus.StartOfSpan) == ElementStatus.StartOfSpan)
+            if (!spanStartFound && (element.Status & Ralsanex.Olm.LinkElementStatus.LinkStart) == Ralsanex.Olm.LinkElementStatus.LinkStart)
             {
                 spanStartFound = true;
             }
@@ -281,7 +281,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 {
                     // An element marked StartOfSlack adds no loss or reflectance values, but it is
                     // still counted below.
-                    if ((element.Status & ElementStatus.StartOfSlack) != ElementStatus.StartOfSlack)
+                    if ((element.Status & Ralsanex.Olm.LinkElementStatus.LoopStart) != Ralsanex.Olm.LinkElementStatus.LoopStart)
                     {
                         foreach (OlmPhysicalEvent events in element.PhysicalEvents)
                         {
@@ -314,7 +314,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             }
 
             // The end flag is only ever set once, so a second EndOfSpan has no effect.
-            if (!spanEndFound && (element.Status & ElementStatus.EndOfSpan) == ElementStatus.EndOfSpan)
+            if (!spanEndFound && (element.Status & Ralsanex.Olm.LinkElementStatus.LinkEnd) == Ralsanex.Olm.LinkElementStatus.LinkEnd)
             {
                 spanEndFound = true;
             }
@@ -326,7 +326,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         internal static FiberTypes GetFiberForNone(IMeasurement measurement)
         {
-            FiberTypes fiberType = FiberTypes.AnyMode;
+            FiberTypes fiberType = FiberTypes.AllFibers;
             OlmMeasurement olmMeasureAB = null;
             if (measurement is OlmBdrMeasurement)
             {
@@ -339,7 +339,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             if (olmMeasureAB.IsMonoMode && olmMeasureAB.IsMultiMode)
             {
-                fiberType = FiberTypes.AnyMode;
+                fiberType = FiberTypes.AllFibers;
             }
             else if (olmMeasureAB.IsMonoMode)
             {
@@ -465,7 +465,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         public static FiberTypes GetFiberTypeAsEnum(string fiberType)
         {
-            FiberTypes fiberTypes = FiberTypes.NotSpecified;
+            FiberTypes fiberTypes = FiberTypes.Unspecified;
             string multi62_5_5 = string.Format(Ralsanex.FastReporter.Common.Properties.Resources.MultimodeString, @"OM1", "62.5 µm");
             string multi50_5 = string.Format(Ralsanex.FastReporter.Common.Properties.Resources.MultimodeString, @"OM2", "50 µm");
             string multi50_OM3 = string.Format(Ralsanex.FastReporter.Common.Properties.Resources.MultimodeString, @"OM3", "50 µm");
@@ -500,7 +500,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             }
             else if (unSpecified.Equals(fiberType))
             {
-                fiberTypes = FiberTypes.AnyMode;
+                fiberTypes = FiberTypes.AllFibers;
             }
 
             return fiberTypes;
@@ -513,7 +513,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         public static bool IsThresholdPresentForWavelengthFiberType(Thresholds thresholds, double wavelength, FiberTypes fibertype)
         {
             bool isPresent = false;
-            foreach (OtdrThreshold td in thresholds.Otdr)
+            foreach (BasicThreshold td in thresholds.Otdr)
             {
                 if (td.Wavelength == wavelength && td.FiberTypes.Equals(fibertype))
                 {
@@ -548,16 +548,16 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 // Without a concrete fiber type, the measurement's own mode decides: single-mode
                 // when IsMonoMode is set, multimode otherwise.
-                case FiberTypes.NotSpecified:
-                case FiberTypes.AnyMode:
+                case FiberTypes.Unspecified:
+                case FiberTypes.AllFibers:
                     {
                         thresholdBasic = thresholds.Otdr.FindAllSupportedThresholds(olmMeasure.IsMonoMode ? FiberTypes.SingleMode : FiberTypes.MultiMode, wavelength);
                         break;
                     }
-                case FiberTypes.AnySMF:
+                case FiberTypes.SingleMode:
                     thresholdBasic = thresholds.Otdr.FindAllSupportedThresholds(FiberTypes.SingleMode, wavelength);
                     break;
-                case FiberTypes.AnyMMF:
+                case FiberTypes.MultiMode:
                     thresholdBasic = thresholds.Otdr.FindAllSupportedThresholds(FiberTypes.MultiMode, wavelength);
                     break;
                 default:
@@ -576,18 +576,18 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             switch (fiberTypes)
             {
-                case FiberTypes.NotSpecified:
-                case FiberTypes.AnyMode:
+                case FiberTypes.Unspecified:
+                case FiberTypes.AllFibers:
                     return new List<BasicThreshold>
                     {
                         olmMeasure.IsMonoMode ? thresholds.Otdr.FindByWavelength(wavelength, FiberTypes.SingleMode): thresholds.Otdr.FindByWavelength(wavelength, FiberTypes.MultiMode)
                     };
-                case FiberTypes.AnySMF:
+                case FiberTypes.SingleMode:
                     return new List<BasicThreshold>
                     {
                         thresholds.Otdr.FindByWavelength(wavelength, FiberTypes.SingleMode)
                     };
-                case FiberTypes.AnyMMF:
+                case FiberTypes.MultiMode:
                     return new List<BasicThreshold>
                     {
                         thresholds.Otdr.FindByWavelength(wavelength, FiberTypes.MultiMode)
@@ -605,7 +605,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         internal static bool IsMultiMode(FiberTypes fiberTypes)
         {
-            return (fiberTypes & FiberTypes.AnyMMF) == fiberTypes;
+            return (fiberTypes & FiberTypes.MultiMode) == fiberTypes;
         }
 
         /// <summary>

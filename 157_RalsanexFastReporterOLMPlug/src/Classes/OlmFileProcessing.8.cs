@@ -47,7 +47,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // values.
                     if (TestConfigurationConverter.UpdateRequired(olmMeasure) && TestConfigurationConverter.AreExtraFiberTypesPresent(olmMeasure))
                     {
-                        TestConfigurationConverter.ConvertConfiguration(olmMeasure, new Settings.DefaultValues(), olmMeasure.WavelengthsUsed.ToList());
+                        TestConfigurationConverter.ConvertConfiguration(olmMeasure, new Ralsanex.Olm.Settings.DefaultValues(), olmMeasure.WavelengthsUsed.ToList());
                     }
                     if (TestConfigurationConverter.UpdateRequired(olmMeasure))
                     {
@@ -74,13 +74,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                             }
                             // This runs even when the fiber section attenuation is null, so every
                             // threshold ends with a non-applicable default value.
-                            thresh.FiberSectionAttenuation = new Ralsanex.Kernos.Threshold.ThresholdValue() { Fail = new Settings.DefaultValues().DefaultFiberAttenuation, Applicable = false };
+                            thresh.FiberSectionAttenuation = new Ralsanex.Kernos.Threshold.ThresholdValue() { Fail = new Ralsanex.Olm.Settings.DefaultValues().DefaultFiberAttenuation, Applicable = false };
                         }
                     }
                     if (TestConfigurationConverter.UpdateRequired(bidirectionalMeasure) && TestConfigurationConverter.AreExtraFiberTypesPresent(bidirectionalMeasure))
                     {
-                        TestConfigurationConverter.ConvertConfiguration(bidirectionalMeasure.MeasurementAB, new Settings.DefaultValues(), bidirectionalMeasure.MeasurementAB.WavelengthsUsed.ToList());
-                        TestConfigurationConverter.ConvertConfiguration(bidirectionalMeasure.MeasurementBA, new Settings.DefaultValues(), bidirectionalMeasure.MeasurementBA.WavelengthsUsed.ToList());
+                        TestConfigurationConverter.ConvertConfiguration(bidirectionalMeasure.MeasurementAB, new Ralsanex.Olm.Settings.DefaultValues(), bidirectionalMeasure.MeasurementAB.WavelengthsUsed.ToList());
+                        TestConfigurationConverter.ConvertConfiguration(bidirectionalMeasure.MeasurementBA, new Ralsanex.Olm.Settings.DefaultValues(), bidirectionalMeasure.MeasurementBA.WavelengthsUsed.ToList());
                         // After conversion the bidirectional thresholds point at the A-to-B
                         // object, so the next span length update runs on that object twice.
                         bidirectionalMeasure.Thresholds = bidirectionalMeasure.MeasurementAB.Thresholds;
@@ -119,7 +119,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             if ((olmMeasure.Thresholds.Otdr != null) && (olmMeasure.Thresholds.Otdr.Count > 0) && !olmMeasure.Thresholds.Otdr[0].IsIncludeFiberAttenuationInDynamicLossBudgetLoaded)
             {
                 TestConfigurationConverter.CopyFiberSectionAttenuationInAttenuationBudget(olmMeasure);
-                TestConfigurationConverter.SetFiberSectionAttenuationtoDefaultValues(olmMeasure, new Settings.DefaultValues());
+                TestConfigurationConverter.SetFiberSectionAttenuationtoDefaultValues(olmMeasure, new Ralsanex.Olm.Settings.DefaultValues());
             }
         }
 #region old stuff no loger in use
@@ -181,7 +181,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// <param name="summaryList"></param>
         private static void ShowSmartTemplateSummary(List<SmartTemplateSummaryDetails> summaryList, bool isOtdrSummary)
         {
-            SmartTemplateControl.SmartTemplateSummary smartTemplateSummary = new SmartTemplateControl.SmartTemplateSummary(summaryList, isOtdrSummary, ServiceRepository.ApplicationSetting.DistanceUnit.ToString());
+            Ralsanex.FastReporter.Common.UI.Controls.SmartTemplateControl.SmartTemplateSummary smartTemplateSummary = new Ralsanex.FastReporter.Common.UI.Controls.SmartTemplateControl.SmartTemplateSummary(summaryList, isOtdrSummary, ServiceRepository.ApplicationSetting.DistanceUnit.ToString());
             smartTemplateSummary.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
         }
 
@@ -295,11 +295,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             // This uses only the first frequency and throws when the list is empty. The value is
             // converted from hertz to terahertz with three decimals.
-            string frequency = Ralsanex.Kernos.Convert.ToUnit(measurement.FrequenciesUsed[0].Value, Ralsanex.Kernos.Unit.LightFrequencyHertz, Kernos.Unit.LightFrequencyTeraHertz).ToString("F3");
+            string frequency = Ralsanex.Kernos.Convert.ToUnit(measurement.FrequenciesUsed[0].Value, Ralsanex.Kernos.Unit.Hz, Kernos.Unit.THz).ToString("F3");
            
             if (!string.IsNullOrEmpty(frequency))
             {
-                return frequency + " " + Ralsanex.Kernos.Unit.LightFrequencyTeraHertz.ToString();
+                return frequency + " " + Ralsanex.Kernos.Unit.THz.ToString();
             }
             return string.Empty;
         }
@@ -308,14 +308,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             //To display the OTDR wavelength value for ex: OTdr channel Name shoud be 1310 nm,Wavelength must be FormatWavelength
             string wavelength = OtdrFormatter.CurrentFormatter.FormatWavelength(measurement.WavelengthsUsed[0]);
-            if (measurement.OtdrTraceType == OtdrTraceType.Conventional)
+            if (measurement.OtdrTraceType == OtdrTraceType.Normal)
             {
                 // For conventional traces the formatted value is replaced by the raw wavelength.
                 // The value is stored in metres, so multiplying by 10^9 gives nanometres, e.g.
                 // 1.31e-6 becomes "1310.000".
                 wavelength = (measurement.WavelengthsUsed[0] * Math.Pow(10, 9)).ToString("F3");
             }
-            wavelength = string.IsNullOrEmpty(wavelength) ? string.Empty : wavelength + " " + Ralsanex.Kernos.Unit.LightWavelengthNanoMeter.ToString();
+            wavelength = string.IsNullOrEmpty(wavelength) ? string.Empty : wavelength + " " + Ralsanex.Kernos.Unit.nm.ToString();
             return wavelength;
         }
 
@@ -330,16 +330,16 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
         public static string GetChannelName(OlmMeasurement measurement)
         {
-            return OtdrFormatter.CurrentFormatter.FormatWavelength(measurement.WavelengthsUsed[0]) + " " + Ralsanex.Kernos.Unit.LightWavelengthNanoMeter.ToString();
+            return OtdrFormatter.CurrentFormatter.FormatWavelength(measurement.WavelengthsUsed[0]) + " " + Ralsanex.Kernos.Unit.nm.ToString();
         }
 
         private static string GetRealFrequencyWithUnit(OlmBidirectionalMeasurement measurement)
         {
-            string frequency = Ralsanex.Kernos.Convert.ToUnit(measurement.MeasurementAB.FrequenciesUsed[0].Value, Ralsanex.Kernos.Unit.LightFrequencyHertz, Kernos.Unit.LightFrequencyTeraHertz).ToString("F3");
+            string frequency = Ralsanex.Kernos.Convert.ToUnit(measurement.MeasurementAB.FrequenciesUsed[0].Value, Ralsanex.Kernos.Unit.Hz, Kernos.Unit.THz).ToString("F3");
 
             if (!string.IsNullOrEmpty(frequency))
             {
-                return frequency + " " + Ralsanex.Kernos.Unit.LightFrequencyTeraHertz.ToString();
+                return frequency + " " + Ralsanex.Kernos.Unit.THz.ToString();
             }
             return string.Empty;
         }
@@ -348,13 +348,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         {
             //To display the OTDR wavelength value for ex: OTdr channel Name shoud be 1310 nm,Wavelength must be FormatWavelength
             string wavelength = OtdrFormatter.CurrentFormatter.FormatWavelength(measurement.MeasurementAB.WavelengthsUsed[0]);
-            if (measurement.MeasurementAB.OtdrTraceType == OtdrTraceType.Conventional)
+            if (measurement.MeasurementAB.OtdrTraceType == OtdrTraceType.Normal)
             {
                 // Here the exact wavelength of the first single-pulse trace is used, not the
                 // nominal wavelength used in the single-direction version.
                 wavelength = (measurement.MeasurementAB.SinglePulseTraces[0].ExactWavelength * Math.Pow(10, 9)).ToString("F3");
             }
-            wavelength = string.IsNullOrEmpty(wavelength) ? string.Empty : wavelength + " " + Ralsanex.Kernos.Unit.LightWavelengthNanoMeter.ToString();
+            wavelength = string.IsNullOrEmpty(wavelength) ? string.Empty : wavelength + " " + Ralsanex.Kernos.Unit.nm.ToString();
             return wavelength;
         }
 
@@ -367,7 +367,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
         public static string GetChannelName(OlmBidirectionalMeasurement measurement)
         {
-            return OtdrFormatter.CurrentFormatter.FormatWavelength(measurement.MeasurementAB.WavelengthsUsed[0]) + " " + Ralsanex.Kernos.Unit.LightWavelengthNanoMeter.ToString();
+            return OtdrFormatter.CurrentFormatter.FormatWavelength(measurement.MeasurementAB.WavelengthsUsed[0]) + " " + Ralsanex.Kernos.Unit.nm.ToString();
         }
 
         //Smart tempalte thresholds are copied among original thresholds when smart template operation is applied
@@ -531,7 +531,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             {
                 foreach (BasicThreshold threshhold in thresholdsBidir)
                 {
-                    if (threshhold.FiberTypes == FiberTypes.Default)
+                    if (threshhold.FiberTypes == FiberTypes.None)
                     {
                         FiberTypes debugThreshhold = FiberTypes.SM_STANDARD | FiberTypes.SM_BEND_INSENSITIVE;
                         // This expects the formatted wavelength to be a whole number and throws

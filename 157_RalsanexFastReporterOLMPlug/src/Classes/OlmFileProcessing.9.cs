@@ -55,12 +55,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
 
                 //Check the  Display setting for Templare operation 
-                using (SmartTemplateControl.SmartTemplateForm smartTemplateForm = new SmartTemplateControl.SmartTemplateForm(smartTemplateSetting, selectedMeasurement.Count, false))
+                using (Ralsanex.FastReporter.Common.UI.Controls.SmartTemplateControl.SmartTemplateForm smartTemplateForm = new Ralsanex.FastReporter.Common.UI.Controls.SmartTemplateControl.SmartTemplateForm(smartTemplateSetting, selectedMeasurement.Count, false))
                 {
                     // The settings object is passed to the form and read back after OK, so the
                     // counts and flags used below are the values the user confirmed, not only the
                     // stored defaults.
-                    if (smartTemplateForm.ShowDialog() == DialogResult.OK)
+                    if (smartTemplateForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                     {
                         // Set before the operation runs, so it is set even when the operation
                         // changes nothing.
@@ -248,7 +248,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     // message with the summary dialog.
                     if (summaryList.Count>0)
                     {
-                        SmartTemplateControl.SmartTemplateSummary frmSummary = new SmartTemplateControl.SmartTemplateSummary(summaryList, false,ServiceRepository.ApplicationSetting.DistanceUnit.ToString());
+                        Ralsanex.FastReporter.Common.UI.Controls.SmartTemplateControl.SmartTemplateSummary frmSummary = new Ralsanex.FastReporter.Common.UI.Controls.SmartTemplateControl.SmartTemplateSummary(summaryList, false,ServiceRepository.ApplicationSetting.DistanceUnit.ToString());
                         frmSummary.ShowDialog(ServiceRepository.HaViewControllerService.MainForm);
                     }
                     else
@@ -645,7 +645,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     case LinkElementType.Connector:
                         elementTypeToAdd = ElementType.Connector;
                         break;
-                    case LinkElementType.Mechanical:
+                    case LinkElementType.MechanicalSplice:
                         elementTypeToAdd = ElementType.Mecanical;
                         break;
                     case LinkElementType.Splice:

@@ -65,7 +65,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 ServiceRepository.MeasurementWindowServices.HideColumn("FTTx");
                 ServiceRepository.IdentifierWindowServices.HideColumn("FTTx");
             }
-            ServiceRepository.HaViewControllerService.UpdateGraph(isFromReferenceFile: false);
+            ServiceRepository.HaViewControllerService.UpdateGraph(false);
         }
 
         private static void OlmFileProcessing_ElementMatchingMethodModified(object sender, EventArgs e)
@@ -102,7 +102,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     OlmMeasurement measurement1 = olmBiMeasurement.MeasurementAB;
                     OlmMeasurement measurement2 = olmBiMeasurement.MeasurementBA;
 
-                    if (olmBiMeasurement.MeasurementAB.OtdrTraceType == OtdrTraceType.Otdr && olmBiMeasurement.MeasurementBA.OtdrTraceType == OtdrTraceType.Otdr)
+                    if (olmBiMeasurement.MeasurementAB.OtdrTraceType == OtdrTraceType.Normal && olmBiMeasurement.MeasurementBA.OtdrTraceType == OtdrTraceType.Normal)
                     {
                         if ((measurement1.OtdrParameters != null) && measurement1.OtdrParameters.Count > 0 &&
                          (measurement2.OtdrParameters != null) && measurement2.OtdrParameters.Count > 0)
@@ -125,7 +125,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 {
                     OlmMeasurement measurement1 = measurement.MeasurementReaderObject as OlmMeasurement;
 
-                    if (measurement1.OtdrTraceType == OtdrTraceType.Otdr)
+                    if (measurement1.OtdrTraceType == OtdrTraceType.Normal)
                     {
                         otdrParametersCollection = measurement1.OtdrParameters;
                     }
@@ -237,7 +237,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 case CompletionStatus.LiveFiberNotDetected:
                     status = iOLM.Properties.Resources.LiveFiberNotDetected;
                     break;
-                case CompletionStatus.Aborted:
+                case CompletionStatus.NotDone:
                     status = iOLM.Properties.Resources.NotCompleted;
                     break;
             }
@@ -577,7 +577,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 case TimeFormat.Local:
                     dateFormat = GetLocalDateFormatForOlmFile(dateTime);
                     break;
-                case TimeFormat.Universal:
+                case TimeFormat.UniversalTime:
                     dateFormat = GetUniversalDateFormatForOlmFile(dateTime);
                     break;
             }
@@ -597,7 +597,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
         /// </summary>
         internal static void ChangeElementType()
         {
-            if (ServiceRepository.FeatureController.Mode == OperationMode.TrialExpired && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
             {
                 ActivateFeaturesMessageDialog activateFeaturesMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
                 activateFeaturesMessageDialog.ShowMessage();
@@ -651,7 +651,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                     verdict = Verdict.Unknown;
                     break;
                 case LinkViewData.LinkViewData.Status.BadQuality:
-                    verdict = Verdict.PassWithWarning;
+                    verdict = Verdict.Warning;
                     break;
                 default:
                     verdict = Verdict.Unknown;
@@ -674,7 +674,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 case MeasureState.Fail:
                     verdict = Verdict.Fail;
                     break;
-                case MeasureState.BadQuality:
+                case MeasureState.BadPerformed:
                     verdict = Verdict.Fail;
                     break;
                 case MeasureState.Incomplete:
@@ -683,10 +683,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 case MeasureState.Pass:
                     verdict = Verdict.Pass;
                     break;
-                case MeasureState.PassWithWarning:
+                case MeasureState.PassWithRisk:
                     verdict = Verdict.Fail;
                     break;
-                case MeasureState.NotAcquired:
+                case MeasureState.NotTested:
                     verdict = Verdict.Fail;
                     break;
                 default:

@@ -190,7 +190,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
             return new MxpIolmMetadata
             {
                 Type = artifact.SelectedArtifact.ToString().ToLower(),
-                DistanceUnit = GetUnit(BaseServiceRepository.ApplicationSetting.DistanceUnit),
+                DistanceUnit = (Ralsanex.Mxp.Module.Common.EDistanceUnit)GetUnit(BaseServiceRepository.ApplicationSetting.DistanceUnit),
                 FileName = artifact.Filename,
                 TimeZoneTicks =  TimeSpan.Parse("00:00").Ticks,
                 DateFormat = GetDateFormat(),

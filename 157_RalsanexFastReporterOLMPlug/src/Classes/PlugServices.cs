@@ -492,7 +492,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
             // The filter string is used as the key, so the same string cannot be added twice to
             // the same info.
-            info.SupportedFilterIndex.Add(InitFilterString(), MeasurementDirection.Non_Directional);
+            info.SupportedFilterIndex.Add(InitFilterString(), MeasurementDirection.None);
 
             info.SupportedMeasurementType = "iOLM";
 
@@ -792,7 +792,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 	        ManualLoopbackProcess<OlmMeasurementCollection> loopbackProcess = new ManualLoopbackProcess<OlmMeasurementCollection>(ServiceRepository.CommonResourceManager, LoopbackCreationType.Unidirectional, extensions);
 	        ProcessBase<OlmMeasurementCollection> process = loopbackProcess;
 	        process.CommonData.KeepOriginalFilesInCurrentProject = OlmProperties.CreateInstance().KeepOriginalFilesInProject;
-	        process.CommonData.AutoDocumentationData.ApplyNewDocumentation = applyNewDocumentation ? DocumentationType.New : DocumentationType.Original;
+	        process.CommonData.AutoDocumentationData.ApplyNewDocumentation = applyNewDocumentation ? DocumentationType.New : DocumentationType.FromFile;
 	        loopbackProcess.PlugSpecificData.CommonData = process.CommonData;
 	        loopbackProcess.CommonData.AutoDocumentationData.IsPairedValueSupported = true;
 	        // The process receives clones in CommonData but is started with the original
@@ -877,7 +877,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 	        ManualLoopbackProcess<OlmBidirectionalMeasurementCollection> loopbackProcess = new ManualLoopbackProcess<OlmBidirectionalMeasurementCollection>(ServiceRepository.CommonResourceManager, LoopbackCreationType.Bidirectional, extensions);
 	        ProcessBase<OlmBidirectionalMeasurementCollection> process = loopbackProcess;
 	        process.CommonData.KeepOriginalFilesInCurrentProject = OlmProperties.CreateInstance().KeepOriginalFilesInProject;
-	        process.CommonData.AutoDocumentationData.ApplyNewDocumentation = applyNewDocumentation ? DocumentationType.New : DocumentationType.Original;
+	        process.CommonData.AutoDocumentationData.ApplyNewDocumentation = applyNewDocumentation ? DocumentationType.New : DocumentationType.FromFile;
 	        loopbackProcess.PlugSpecificData.CommonData = process.CommonData;
 	        // Unlike the unidirectional path, the original measurements are used here without
 	        // cloning.

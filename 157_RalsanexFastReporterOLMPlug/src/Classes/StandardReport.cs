@@ -99,7 +99,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                 }
 
                 SessionSettings.StandardReportSetting.SupportedFileTypes = supportedFileTypes;
-                SessionSettings.StandardReportSetting.LocationSelection = SaveLocation.SameDirectory;
+                SessionSettings.StandardReportSetting.LocationSelection = SaveLocation.SourceLocation;
             }
 
             return new OnlineOlmReport();

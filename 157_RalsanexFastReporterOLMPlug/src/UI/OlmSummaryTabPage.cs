@@ -166,7 +166,7 @@ namespace Ralsanex.FastReporter.OLMPlug.UI
         // 
             // grdResults
             // 
-            this.grdResults.AllowedMeasurementEdit = Ralsanex.FastReporter.Common.UI.Controls.MeasurementType.OtdrOnly;
+            this.grdResults.AllowedMeasurementEdit = Ralsanex.FastReporter.Common.UI.Controls.AllowedMeasurementType.Otdr;
             this.grdResults.EditNotAllowedMessage = "Edit operation is not Allowed";
             resources.ApplyResources(this.grdResults, "grdResults");
             this.grdResults.GroupNumberFieldsTogether = false;
@@ -181,7 +181,7 @@ namespace Ralsanex.FastReporter.OLMPlug.UI
         // 
             // grdTestParameter
             // 
-            this.grdTestParameter.AllowedMeasurementEdit = Ralsanex.FastReporter.Common.UI.Controls.MeasurementType.OtdrOnly;
+            this.grdTestParameter.AllowedMeasurementEdit = Ralsanex.FastReporter.Common.UI.Controls.AllowedMeasurementType.Otdr;
             this.grdTestParameter.EditNotAllowedMessage = "Edit operation is not Allowed";
             resources.ApplyResources(this.grdTestParameter, "grdTestParameter");
             this.grdTestParameter.GroupNumberFieldsTogether = false;
@@ -198,7 +198,7 @@ namespace Ralsanex.FastReporter.OLMPlug.UI
             // 
             // grdTestSettings
             // 
-            this.grdTestSettings.AllowedMeasurementEdit = Ralsanex.FastReporter.Common.UI.Controls.MeasurementType.OtdrOnly;
+            this.grdTestSettings.AllowedMeasurementEdit = Ralsanex.FastReporter.Common.UI.Controls.AllowedMeasurementType.Otdr;
             this.grdTestSettings.EditNotAllowedMessage = "Edit operation is not Allowed";
             resources.ApplyResources(this.grdTestSettings, "grdTestSettings");
             this.grdTestSettings.GroupNumberFieldsTogether = false;
@@ -214,7 +214,7 @@ namespace Ralsanex.FastReporter.OLMPlug.UI
             // 
             // grdLinkDefinition
             // 
-            this.grdLinkDefinition.AllowedMeasurementEdit = Ralsanex.FastReporter.Common.UI.Controls.MeasurementType.OtdrOnly;
+            this.grdLinkDefinition.AllowedMeasurementEdit = Ralsanex.FastReporter.Common.UI.Controls.AllowedMeasurementType.Otdr;
             this.grdLinkDefinition.EditNotAllowedMessage = "Edit operation is not Allowed";
             resources.ApplyResources(this.grdLinkDefinition, "grdLinkDefinition");
             this.grdLinkDefinition.GroupNumberFieldsTogether = false;
@@ -286,7 +286,7 @@ namespace Ralsanex.FastReporter.OLMPlug.UI
 
         // In Lite mode, several measurements cannot be changed at once. The page is rebuilt to
         // undo the checkbox click, and the feature dialog is shown.
-        if (ServiceRepository.FeatureController.Mode == FeatureControllerState.Lite && measurements.Count > 1)
+        if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState && measurements.Count > 1)
         {
             UpdateTabPage(measurements);
             new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired)
@@ -313,10 +313,10 @@ namespace Ralsanex.FastReporter.OLMPlug.UI
     private void InitTabPage()
     {
       grdLinkDefinition.EditNotAllowedMessage = Resources.LiteReporterEdit;
-      grdLinkDefinition.AllowedMeasurementEdit = MeasurementType.LiteReporter;
+      grdLinkDefinition.AllowedMeasurementEdit = AllowedMeasurementType.LiteReporter;
 
       grdTestSettings.EditNotAllowedMessage = fastReporterHaServices.GetService<FeatureController>().IstrialExpired.ToString();
-      grdTestSettings.AllowedMeasurementEdit = MeasurementType.LiteReporter;
+      grdTestSettings.AllowedMeasurementEdit = AllowedMeasurementType.LiteReporter;
 
       grdResults.SetData(resultsGroups, 7, false, false);
 
@@ -362,7 +362,7 @@ namespace Ralsanex.FastReporter.OLMPlug.UI
       if (featureController.BatchProcessing.ContainsKey(ServiceRepository.FastReporterHaService.GetService<IFileWindowServices>().SelectedType))
         allowEdit = featureController.BatchProcessing[
           ServiceRepository.FastReporterHaService.GetService<IFileWindowServices>().SelectedType];
-      if (measurementType == Resources.MeasurementTypeIOLM_Config && ServiceRepository.FeatureController.Mode == FeatureControllerState.Lite)
+      if (measurementType == Resources.MeasurementTypeIOLM_Config && ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState)
         allowEdit = false;
 
       return allowEdit;
@@ -372,7 +372,7 @@ namespace Ralsanex.FastReporter.OLMPlug.UI
     {
       // Read-only is passed as false only in Lite mode with more than one measurement selected.
       // Every other case returns true.
-      return ServiceRepository.FeatureController.Mode != FeatureControllerState.Lite || !(ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1);
+      return ServiceRepository.FeatureController.Mode != Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState || !(ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1);
     }
 
     /// <summary>
@@ -1235,7 +1235,7 @@ namespace Ralsanex.FastReporter.OLMPlug.UI
           // nanometres, for example 1.55E-06 becomes 1550. Only the first OlmMeasurement reader
           // found is examined, because every branch below ends the loop.
           wavelengthsSelected.AddRange(olmMeasurement.WavelengthsUsed.Select(wavelength => Math.Round((wavelength) * Math.Pow(10, 9), 3)));
-          selectWavelengthValue = fiberTrunk_SM = Otdr.Helper.Wavelength.IsSingleMode(olmMeasurement.WavelengthsUsed[0]);
+          selectWavelengthValue = fiberTrunk_SM = Ralsanex.Otdr.Helper.Wavelength.IsSingleMode(olmMeasurement.WavelengthsUsed[0]);
 
           if (!olmMeasurement.LiveFiberTesting)
           {
@@ -1572,7 +1572,7 @@ namespace Ralsanex.FastReporter.OLMPlug.UI
         // Port strings are compared elsewhere as literal text, so they must stay in sync.
         if (olmMeasurement.WavelengthsUsed != null && olmMeasurement.WavelengthsUsed.Length > 0)
           {
-              if (Otdr.Helper.Wavelength.IsSingleMode(olmMeasurement.WavelengthsUsed[0]))
+              if (Ralsanex.Otdr.Helper.Wavelength.IsSingleMode(olmMeasurement.WavelengthsUsed[0]))
               {
                
                   if (olmMeasurement.LiveFiberTesting)

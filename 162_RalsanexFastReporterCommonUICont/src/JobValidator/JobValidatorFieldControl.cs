@@ -70,7 +70,7 @@ namespace Ralsanex.FastReporter.Common.UI.Controls.JobValidator
         /// <summary>
         /// None skips the range checks in IsValidated.
         /// </summary>
-        public enum ValidationType { None, Integer, Double, DoubleWithText, /* the FIP plug-in (158) */ Number = Double }
+        public enum ValidationType { None, Integer, Double, DoubleWithText, /* the FIP plug-in (158) */ Number = Double, /* the iOLM plug-in (157) */ Backscatter = 4 }
         #endregion
       
         #region Label Unit define varibles

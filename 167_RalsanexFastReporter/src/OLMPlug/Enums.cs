@@ -31,7 +31,10 @@ namespace Ralsanex.FastReporter.OLMPlug
         {
             SaveOnDisk,
             VirtualBdr,
-            None
+            None,
+            // The menus the iOLM plug-in's bidirectional creation (157) starts from.
+            CreateBidirMenu,
+            SaveAsMenu
         }
     }
 }

@@ -1,3 +1,6 @@
+// The iOLM plug-in (157) reads and saves the partial load activation count kept in these settings.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Ralsanex.FastReporter.OlmPlug")]
+
 namespace Ralsanex.FastReporter.iOLM.Properties
 {
     /// <summary>
@@ -92,6 +95,15 @@ namespace Ralsanex.FastReporter.iOLM.Properties
         {
             get { return (string)this["ApplyConfigurationImportPath"]; }
             set { this["ApplyConfigurationImportPath"] = value; }
+        }
+
+        /// <summary>How often the iOLM plug-in (157) has offered partial loading of large iOLM files.</summary>
+        [global::System.Configuration.UserScopedSetting]
+        [global::System.Configuration.DefaultSettingValue("0")]
+        public int iOLMFilePartialLoadActivationCount
+        {
+            get { return (int)this["iOLMFilePartialLoadActivationCount"]; }
+            set { this["iOLMFilePartialLoadActivationCount"] = value; }
         }
     }
 }

@@ -13,7 +13,13 @@ namespace Ralsanex.FastReporter.Loopback.Classes
         New,
 
         /// <summary>DocumentationType = FromFile </summary>
-        FromFile
+        FromFile,
+
+        // The documentation the iOLM plug-in's loopback (157) applies: from the analysis, from the user interface, or
+        // user-defined (automatic renaming).
+        AnalysisDocumentation,
+        UIDocumentation,
+        UserDefined
     }
 
     /// <summary>

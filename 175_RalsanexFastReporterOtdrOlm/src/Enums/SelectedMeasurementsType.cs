@@ -19,6 +19,8 @@ namespace Ralsanex.FastReporter.OtdrOlm.Enums
         /// Value to determine if Non-FTTx and FTTx Tx measurements should be selected
         /// Only OC2000 support both Tx measurements in a LinkView
         /// </summary>
-        Both
+        Both,
+        // No selection, which the iOLM plug-in's view menu (157) tells apart.
+        None
     }
 }

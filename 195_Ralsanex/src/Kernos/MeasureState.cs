@@ -83,6 +83,8 @@ namespace Ralsanex.Kernos {
 		// The MXP iOLM export (203) writes a link result as completed or aborted.
 		Aborted = 79,
 		// The Catalog optical verdicts (140) read a pass with enough margin, a peak out of range (a fail) and an almost pass.
-		PassEnough = 80, PeakOutOfRange = 81, AlmostPass = 82
+		PassEnough = 80, PeakOutOfRange = 81, AlmostPass = 82,
+		// The iOLM catalog's link view (139) reads a power meter reading as too low or low, and shows a result not present.
+		TooLow = 83, Low = 84, NotPresent = 85
 	}
 }

@@ -108,6 +108,11 @@ namespace Ralsanex.Olm.Settings
         public double DefaultSplitterLoss2By128 { get; set; }
         public double DefaultCouplerLoss { get; set; }
         public double DefaultCouplerReflectance { get; set; }
+        // The range the iOLM plug-in's job validator (157) accepts for a coupler's loss and reflectance (dB).
+        public double MinimumCouplerLoss { get; } = 0;
+        public double MaximumCouplerLoss { get; } = 10;
+        public double MinimumCouplerReflectance { get; } = -80;
+        public double MaximumCouplerReflectance { get; } = -10;
         public double DefaultSplitterLoss { get; set; }
         public double DefaultUnbalancedSplitterLoss { get; set; }
         public double DefaultUnbalancedSplitterReflectance { get; set; }

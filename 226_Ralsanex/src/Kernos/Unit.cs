@@ -143,7 +143,7 @@ namespace Ralsanex.Kernos
         // from m, None to Giga GHz from Hz) and on seconds (Second to Pico; Micro to Pico is its factor from s to ps, so
         // Micro converts as seconds); its setup file keeps PMD thresholds in ps (PsValue) for a value held in seconds
         // (PsPerKmValue); its length units.
-        Nano = 9, Kilo = 5000 + 3, Giga = 5000 + 9, Micro = 30000 + 7000, Pico = 30000 + 4000 + 12, PsValue = Pico, PsPerKmValue = 30000 + 3000,
+        Nano = 9, Kilo = 5000 + 3, Giga = 5000 + 9, Tera = 5000 + 12, Micro = 30000 + 7000, Pico = 30000 + 4000 + 12, PsValue = Pico, PsPerKmValue = 30000 + 3000,
         feet = 90000 + 2000, kilofeet = 90000 + 7000 + 3, kilometer = 10000 + 7000 + 3,
         // Its ITU grids turn a wavelength of no unit (meters) into a wave frequency in Hz and back.
         Wave = 150000 + 4000,

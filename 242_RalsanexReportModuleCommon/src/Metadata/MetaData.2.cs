@@ -42,7 +42,11 @@ namespace Ralsanex.Report.Module.Common.Metadata
         // and US English (reported as en).
         JapaneseTrioJSRDA,
         ChineseJSRDA,
-        US_English
+        US_English,
+        // Languages the OTDR plug-in's online report (152) picks fonts for that have no member above.
+        SpanishArgentina, FrenchCanada, Arabic, Armenian, Hebrew, Thai, Farsi, Greek,
+        // A language the iOLM plug-in's online report (157) picks the Latin fonts for.
+        mi
     }
 
     /// <summary>

@@ -58,7 +58,7 @@ namespace Ralsanex.FastReporter.HostApplication.AutoDocumentation.Settings
         {
             // A Mixed field of application only raises an error message here. The form below is
             // still shown afterwards.
-            if (iMeasurementWindowServices.FieldOfApplication == ContractLayer.Enums.FieldOfApplication.Mixed)
+            if (iMeasurementWindowServices.FieldOfApplication == ContractLayer.Enums.FieldOfApplication.None)
             {
                 MessageBox.Show(mainForm, Resources.MultipleFieldOfAppSelectErrorMessage, Application.ProductName,
                               MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -81,8 +81,8 @@ namespace Ralsanex.FastReporter.HostApplication.AutoDocumentation.Settings
         {
             // Roundtrip files take their roundtrip measurement. Any other file takes its first
             // measurement, so Measurements must not be empty.
-            var measurement = refFile.Direction == ContractLayer.Enums.MeasurementDirection.Roundtrip ?
-                refFile.Measurements.Find(measurement1 => measurement1.Direction == ContractLayer.Enums.MeasurementDirection.Roundtrip) : refFile.Measurements[0];
+            var measurement = refFile.Direction == ContractLayer.Enums.MeasurementDirection.Round_Trip ?
+                refFile.Measurements.Find(measurement1 => measurement1.Direction == ContractLayer.Enums.MeasurementDirection.Round_Trip) : refFile.Measurements[0];
             // With no measurement data there is nothing to copy, and fieldsToCopy stays as it was.
             if (measurement.MeasurementData.Count < 1)
             {

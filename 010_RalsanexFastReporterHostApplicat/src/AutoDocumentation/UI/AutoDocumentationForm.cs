@@ -999,9 +999,9 @@ namespace Ralsanex.FastReporter.HostApplication.AutoDocumentation.UI
             }
 
             int numberOfFibers = 0;
-            foreach (ITestFile selectedFile in fastReporterHaServices.GetService<IFileWindowServices>().SelectedFiles)
+            foreach (ITestFile file in fastReporterHaServices.GetService<IFileWindowServices>().SelectedFiles)
             {
-                numberOfFibers += selectedFile.FiberCount;
+                numberOfFibers += file.FiberCount;
             }
 
             customAutoIdentiferGrid.FilesCount = numberOfFibers;
@@ -1225,7 +1225,7 @@ namespace Ralsanex.FastReporter.HostApplication.AutoDocumentation.UI
                 keyValuePair.Key.UpdateMeasurements(keyValuePair.Field);
             }
 
-            measurementWindow.UpdateMeasurementWindowInfo(undoMeasurementsList, null);
+            measurementWindow.UpdateMeasurementWindowInfo(undoMeasurementsList, (List<Field>)null);
             fileWindow.UpdateFileWindowInfo(fileWindow.SelectedFiles);
             fastReporterHaServices.GetService<ResultWindow>().FillIdentificationGroups(
                 iMeasurementWindowServices.SelectedMeasurements, true, string.Empty);

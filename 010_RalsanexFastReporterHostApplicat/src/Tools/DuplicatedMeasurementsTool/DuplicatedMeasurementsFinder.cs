@@ -23,7 +23,7 @@ namespace Ralsanex.FastReporter.HostApplication.Tools.DuplicatedMeasurementsTool
             
             // The first measurement's field of application is used as the reference for the whole
             // list; an empty list returns an empty result.
-            FieldOfApplication operationMode = FieldOfApplication.Undefined;
+            FieldOfApplication operationMode = FieldOfApplication.None;
             
             // Avoid searching in a mix of OLTS - OTDR measurements
             bool isAListOfSameFieldApplicationMeasurements = true;

@@ -75,14 +75,14 @@ namespace Ralsanex.FastReporter.HostApplication.Tools.DuplicatedMeasurementsTool
                     row[CommonResources.File] = measurement.TestFile.FileType;
                     string serialNumber;
 
-                    if(measurement.TestFile.Direction == MeasurementDirection.Downstream)
+                    if(measurement.TestFile.Direction == MeasurementDirection.AB)
                     {
                          // Downstream files read the serial number from location A only, and this
                          // line assumes the field exists: a missing field throws here instead of
                          // leaving the cell empty.
                          row[fastReporterHaServices.GetService<ResourceManager>().GetString("UnitSerialNumber")] = ((measurement.MeasurementData[fastReporterHaServices.GetService<ResourceManager>().GetString("Identification")].GroupsList[fastReporterHaServices.GetService<ResourceManager>().GetString("LocationA")].Fields["Unit Serial Number"].Value).ToString());
                     }
-                        if(measurement.TestFile.Direction == MeasurementDirection.Upstream)
+                        if(measurement.TestFile.Direction == MeasurementDirection.BA)
                         {
                         // Upstream files prefer location B and fall back to location A; if neither
                         // has the field, the cell stays empty.

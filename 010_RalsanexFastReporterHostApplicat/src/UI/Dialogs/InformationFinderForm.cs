@@ -62,7 +62,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
 
 		private Button btnSelectMeasurement;
 
-		private ExtendedGrid grdReplace;
+		private Ralsanex.FastReporter.Common.UI.Controls.ExtendedGrid grdReplace;
 
 		private Label lblNoOfRecordsFound;
 
@@ -146,7 +146,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
 			string text = cmbBoxFindIn.SelectedItem.ToString();
 			if (text == Ralsanex.FastReporter.Common.Properties.Resources.GeneralIdentification)
 			{
-				informationFinder.FindInGroup = FindIn.General;
+				informationFinder.FindInGroup = FindIn.GeneralIdentification;
 			}
 			else
 			{
@@ -182,7 +182,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
 				if (text == Ralsanex.FastReporter.Common.Properties.Resources.FindFileName)
 				{
 					IsValidReplaceWith();
-					informationFinder.FindInGroup = FindIn.FindFileName;
+					informationFinder.FindInGroup = FindIn.FileName;
 				}
 			}
 		}
@@ -560,7 +560,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Dialogs
 				{
 					// The file-name search builds its list separately and selects with the
 					// file-name flag. Every other field reuses FindAll in selection mode.
-					if (informationFinder.FindInGroup.Equals(FindIn.FindFileName))
+					if (informationFinder.FindInGroup.Equals(FindIn.FileName))
 					{
 						informationFinder.SetListOfMeasurements(activityBar);
 						CommonMethods.SelectMeasurements(fastReporterHaServices, informationFinder, true);

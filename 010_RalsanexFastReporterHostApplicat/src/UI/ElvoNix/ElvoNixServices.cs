@@ -124,7 +124,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
             var fileListCheckIn = new List<ITestFile>();
             foreach (ITestFile testFile in testFiles)
             {
-                if (testFile.EcState == ServerState.ReadOnly)
+                if (testFile.EcState == ServerState.Checkout)
                 {
                     fileListCheckIn.Add(testFile);
                 }
@@ -347,7 +347,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
             var fileListDiscardCheckOut = new List<ITestFile>();
             foreach (ITestFile testFile in testFiles)
             {
-                if (testFile.EcState == ServerState.ReadOnly)
+                if (testFile.EcState == ServerState.Checkout)
                 {
                     fileListDiscardCheckOut.Add(testFile);
                 }
@@ -560,7 +560,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
                 // earlier get reassigned too.
                 if (filesToCreate.Count > 0)
                 {
-                    FastReporterHaServices.CreateInstance().GetService<FileOperations.FileManager>().HandleFileOpen(filesToCreate.ToArray(), MeasurementDirection.Current);
+                    FastReporterHaServices.CreateInstance().GetService<FileOperations.FileManager>().HandleFileOpen(filesToCreate.ToArray(), MeasurementDirection.Unknown);
                     foreach (var item in DataPool.OpenedFileList)
                     {
                         var fileName = Path.GetFileName(item.Key);
@@ -637,7 +637,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
                     {
                         return;
                     }
-                    FastReporterHaServices.CreateInstance().GetService<FileOperations.FileManager>().HandleFileOpen(selectedFiles, MeasurementDirection.Current);
+                    FastReporterHaServices.CreateInstance().GetService<FileOperations.FileManager>().HandleFileOpen(selectedFiles, MeasurementDirection.Unknown);
 
                     foreach (var item in DataPool.OpenedFileList)
                     {
@@ -773,7 +773,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.ElvoNix
                 }
                 if (listFiles != null && listFiles.Count > 0)
                 {
-                    FastReporterHaServices.CreateInstance().GetService<FileOperations.FileManager>().HandleFileOpen(listFiles.ToArray(), MeasurementDirection.Current);
+                    FastReporterHaServices.CreateInstance().GetService<FileOperations.FileManager>().HandleFileOpen(listFiles.ToArray(), MeasurementDirection.Unknown);
                 }
             }
             else

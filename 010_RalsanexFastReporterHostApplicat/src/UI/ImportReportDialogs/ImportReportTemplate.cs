@@ -11,7 +11,7 @@ using Ralsanex.FastReporter.HostApplication.ReportingServices.UI.ImportReportDia
 using Ralsanex.FastReporter.Common.UI.Controls.Properties;
 using Localization = Ralsanex.FastReporter.Common.Properties.Resources;
 
-namespace Ralsanex.FastReporter.HostApplication.UI.ImportReportDialogs
+namespace Ralsanex.FastReporter.HostApplication
 {
     /// <summary>
     /// Lets the user choose a folder under the report-template path. The choice is kept in the

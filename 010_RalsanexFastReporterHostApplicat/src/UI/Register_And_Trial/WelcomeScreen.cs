@@ -43,7 +43,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.Register_And_Trial
 
         private void SignInTestFlow_Click(object sender, EventArgs e)
         {
-            var login = new IamLogin(CallerScreen.MainForm);
+            var login = new IamLogin(CallerScreen.Main);
             login.SetInitialData();
             if (login.ShowDialog(this) == DialogResult.OK)
             {

@@ -36,8 +36,14 @@ namespace Ralsanex.FastReporter.HostApplication
             CancelButton = btnCancel;
         }
 
-        /// <summary>The account (tenant value) chosen.</summary>
-        internal string SelectedAccountName => tenants.ElementAtOrDefault(cmbAccounts.SelectedIndex)?.Value ?? string.Empty;
+        private string selectedAccountName;
+
+        /// <summary>The account (tenant value) chosen, or the one a silent sign-in set.</summary>
+        internal string SelectedAccountName
+        {
+            get => selectedAccountName ?? tenants.ElementAtOrDefault(cmbAccounts.SelectedIndex)?.Value ?? string.Empty;
+            set => selectedAccountName = value;
+        }
 
         internal void SetInitialData(string userName, string password)
         {

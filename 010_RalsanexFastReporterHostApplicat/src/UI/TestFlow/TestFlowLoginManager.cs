@@ -53,7 +53,7 @@ namespace Ralsanex.FastReporter.HostApplication.UI.TestFlow
             }
             else if (Utilities.IsInternetConnectionAvailable())
             {
-                IamLogin form = new IamLogin(CallerScreen.MainForm) { TopMost = true };
+                IamLogin form = new IamLogin(CallerScreen.Main) { TopMost = true };
                 form.SetInitialData();
                 try
                 {

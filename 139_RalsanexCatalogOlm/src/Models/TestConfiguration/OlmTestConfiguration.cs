@@ -36,6 +36,9 @@ using Ralsanex.Kernos.IO.Translation;
 using System.IO;
 using System.Drawing;
 using Ralsanex.Olm.Instrument;
+using ThresholdValue = Ralsanex.Kernos.Threshold.ThresholdValue;
+using ThresholdsValidator = Ralsanex.Olm.ThresholdsValidator;
+using Context = Ralsanex.Catalog.Context;
 
 #endregion
 
@@ -1046,7 +1049,7 @@ namespace Ralsanex.Catalog.Olm.Models.TestConfiguration
 				}
 
 				var isAnyApplicable = standard.Values.IsAnyApplicable(fiberType, wavelengths.ToArray(), true);
-				if (standard.Category == StandardCategory.CABLING && isAnyApplicable)
+				if (standard.Category == StandardCategory.Cabling && isAnyApplicable)
 				{
 					hasCableStandard = true;
 					break;
@@ -1506,12 +1509,12 @@ namespace Ralsanex.Catalog.Olm.Models.TestConfiguration
 				}
 				else if (!olmTestInstrument.IsMpoCableSupported)
 				{
-					if (!olmTestParametersService.IsLaunchCalibrated || olmTestParametersService.TestParameters.SelectedLaunchTestFiber.FiberLength.DoubleCompareThreeWay(0d) <= 0)
+					if (!olmTestParametersService.IsLaunchCalibrated || Mathematics.DoubleCompareThreeWay(olmTestParametersService.TestParameters.SelectedLaunchTestFiber.FiberLength, 0d) <= 0)
 					{
 						AddIncompatibleStartMessage(Resources.MSG_START_MPO_SWITCH_WITH_NO_CALIBRATED_TEST_FIBER);
 					}
 					else if (olmTestParametersService.TestParameters.SelectedReceiveTestFiber.FiberEnabled
-							 && (!olmTestParametersService.IsReceiveCalibrated || olmTestParametersService.TestParameters.SelectedReceiveTestFiber.FiberLength.DoubleCompareThreeWay(0d) <= 0))
+							 && (!olmTestParametersService.IsReceiveCalibrated || Mathematics.DoubleCompareThreeWay(olmTestParametersService.TestParameters.SelectedReceiveTestFiber.FiberLength, 0d) <= 0))
 					{
 						AddIncompatibleStartMessage(Resources.MSG_START_MPO_SWITCH_WITH_NO_CALIBRATED_TEST_FIBER);
 					}
@@ -2014,7 +2017,7 @@ namespace Ralsanex.Catalog.Olm.Models.TestConfiguration
 			int custIdConfigurationListIndex = 0;
 			var identificationService = Context.Get<IOlmIdentificationService>();
 
-			var filenameConfiguration = identificationService.GetRepository(ApplyMode.FileName);
+			var filenameConfiguration = identificationService.GetRepository(new[] { ApplyMode.FileName });
 			var iterations = filenameConfiguration.CustomIdConfigurationList.Count;
 
 			for (int i = 0; i < iterations && custIdConfigurationListIndex < MeasurementConfigAB.CustomIDConfigurationList.Count; i++)

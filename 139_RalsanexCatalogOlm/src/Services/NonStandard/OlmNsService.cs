@@ -1,4 +1,4 @@
-using Context = Ralsanex.IoC.Context;
+using Context = Ralsanex.Catalog.Context;
 
 namespace Ralsanex.Catalog.Olm.Services.NonStandard
 {

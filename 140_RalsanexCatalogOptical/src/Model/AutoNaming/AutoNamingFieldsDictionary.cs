@@ -116,14 +116,14 @@ namespace Ralsanex.Catalog.Optical.Model.AutoNaming
 		public void AddDirection()
 		{
 			AutoNamingCustomIDConfiguration appliedDirectionConfig =
-				new AutoNamingCustomIDConfiguration(Resources.AutoNamingDirection, false);
+				new AutoNamingCustomIDConfiguration(new CustomIDConfiguration { Name = Resources.AutoNamingDirection }, false);
 			appliedDirectionConfig.ReadOnlyIncrement = true;
 			appliedDirectionConfig.SupportIncrement = false;
 			appliedDirectionConfig.UseComboBoxInValueField = true;
 			appliedDirectionConfig.ValueFieldObjectData = new List<object>();
-			appliedDirectionConfig.ValueFieldObjectData.Add(new TraceDirectionItems(LocationsDirection.A_B));
-			appliedDirectionConfig.ValueFieldObjectData.Add(new TraceDirectionItems(LocationsDirection.B_A));
-			appliedDirectionConfig.CustomIDConfiguration.Value = (new TraceDirectionItems(LocationsDirection.A_B)).ToString();
+			appliedDirectionConfig.ValueFieldObjectData.Add(new TraceDirectionItems(LocationsDirection.AToB));
+			appliedDirectionConfig.ValueFieldObjectData.Add(new TraceDirectionItems(LocationsDirection.BToA));
+			appliedDirectionConfig.CustomIDConfiguration.Value = (new TraceDirectionItems(LocationsDirection.AToB)).ToString();
 			AddConfig(AutoNamingFields.Direction, appliedDirectionConfig);
 		}
 		

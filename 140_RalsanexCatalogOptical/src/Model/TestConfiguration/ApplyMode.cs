@@ -18,6 +18,17 @@ namespace Ralsanex.Catalog.Optical.Model.TestConfiguration
         /// <summary>
         /// Apply settings to both the next launched tests and the existing test results.
         /// </summary>
-        CurrentAndNext = 3
+        CurrentAndNext = 3,
+
+        // The identification repositories of a measurement taken online, of one downloaded from TestFlow, and of the file
+        // name alone (the iOLM catalog, 139).
+        Online = 4,
+
+        Downloaded = 8,
+
+        FileName = 16,
+
+        // The identification repository shared by the measurements of a session (the iOLM catalog, 139).
+        Session = 32
     }
 }

@@ -293,7 +293,7 @@ namespace Ralsanex.Catalog.Optical.Presenters.AutoNaming
       _currentConfigList = e.Configuration;
       // The list Id doubles as the ApplyMode value. LoadModel depends on that same mapping to find
       // the list again.
-      _repository.SelectedMode = (TestConfiguration.ApplyMode)_currentConfigList.Id;
+      _repository.SelectedMode = (Model.TestConfiguration.ApplyMode)_currentConfigList.Id;
 
       UpdateViewMode(false);
     }
@@ -432,7 +432,7 @@ namespace Ralsanex.Catalog.Optical.Presenters.AutoNaming
 
       _currentConfigList.Separator = _currentSeparator.AutoNamingSeparator;
       // The Next mode appends the increment to the value in the preview.
-      var bAppendIncrementToValue = _repository.SelectedMode == TestConfiguration.ApplyMode.Next;
+      var bAppendIncrementToValue = _repository.SelectedMode == Model.TestConfiguration.ApplyMode.Next;
       var oFilenameContext = new FileNameContext { IgnoreSupportIncrement = false, AppendIncrementToValue = bAppendIncrementToValue };
       _view.PreviewText = _autoNamingService.GetNextFileName(_currentConfigList, oFilenameContext);
     }

@@ -125,7 +125,7 @@ namespace Ralsanex.Catalog.Optical.Cuif.Controls.SelectionBar
                 using (var graphics = Graphics.FromImage(bitmap))
                 {
                     //clearing the bitmap of any previous drawing with the same color as the control's background
-                    GraphicHelper.Clear(graphics, BackColor);
+                    Ralsanex.Kernos.UI.WinForms.GraphicHelper.Clear(graphics, BackColor);
 
                     // width of each visible item
                     var itemWidth = ClientSize.Width / visibleItems;

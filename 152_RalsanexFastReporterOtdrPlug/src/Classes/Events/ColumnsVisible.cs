@@ -1,5 +1,5 @@
 using Ralsanex.Kernos.UI.Framework;
-using Ralsanex.FastReporter.OtdrPlug.OtdrFileProcessing;
+using static Ralsanex.FastReporter.OtdrPlug.OtdrFileProcessing;
 
 namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 {

@@ -213,7 +213,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                         {
                             // The one-row reference style is only applied when the reference
                             // file's direction is A.
-                            if (referenceTestFile.Direction == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.A)
+                            if (referenceTestFile.Direction == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB)
                             {
                                 this.CreateReferenceRow();
                             }
@@ -294,7 +294,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         private void SetReferenceMeasurement()
         {
             IMeasurementWindowServices service = ServiceRepository.MeasurementWindowServices;
-            Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection direction = ContractLayer.Enums.MeasurementDirection.A;
+            Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection direction = ContractLayer.Enums.MeasurementDirection.AB;
             // If nothing is selected, no reference is set. SetMainMeasurement below then receives
             // whatever reference the model already holds, possibly null.
             if (service.SelectedMeasurements != null && service.SelectedMeasurements.Count >= 1)
@@ -393,7 +393,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                 // before comparing.
                                 if (OtdrFileProcessing.OtdrPlugSettings.GraphView && key0 == ContractLayer.Enums.MeasurementDirection.NA)
                                 {
-                                    key0 = ContractLayer.Enums.MeasurementDirection.A;
+                                    key0 = ContractLayer.Enums.MeasurementDirection.AB;
                                 }
 
                                 // A row matches on measurement id, file name and direction
@@ -643,7 +643,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             }
             else if (clickedContextMenuItem.Text == Res.Menu_Text_SetAsSpanEnd)
             {
-                if (ServiceRepository.FeatureController.Mode == FileModels.Trial
+                if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.Trial
                     && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
                 {
                     ActivateFeaturesMessageDialog activateFeaturesMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
@@ -679,7 +679,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             }
             else if (clickedContextMenuItem.Text == Res.Menu_Text_AddToOtherMeasurement)
             {
-                if (ServiceRepository.FeatureController.Mode == FileModels.Trial)
+                if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.Trial)
                 {
                     ActivateFeaturesMessageDialog activateFeaturesMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
                     activateFeaturesMessageDialog.ShowMessage();
@@ -691,7 +691,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             }
             else if (clickedContextMenuItem.Text == Res.Menu_Text_Delete)
             {
-                if (ServiceRepository.FeatureController.Mode == FileModels.Trial
+                if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.Trial
                     && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
                 {
                     ActivateFeaturesMessageDialog activateFeaturesMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
@@ -703,7 +703,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             }
             else if (clickedContextMenuItem.Text == Res.Menu_Text_Properties)
             {
-                if (ServiceRepository.FeatureController.Mode == FileModels.Trial
+                if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.Trial
                     && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
                 {
                     ActivateFeaturesMessageDialog activateFeaturesMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
@@ -717,7 +717,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             }
             else if (clickedContextMenuItem.Text == Res.Menu_Text_SetAsRefrence)
             {
-                if (ServiceRepository.FeatureController.Mode == FileModels.Trial)
+                if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.Trial)
                 {
                     ActivateFeaturesMessageDialog activateFeaturesMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
                     activateFeaturesMessageDialog.ShowMessage();
@@ -908,7 +908,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             // Sets span start through the model. If that succeeds, the selection moves to the
             // column of the event now marked as start in the selected rows, and that selection is
             // pushed back to the model.
-            if (ServiceRepository.FeatureController.Mode == FileModels.Trial
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.Trial
                 && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
             {
                 ActivateFeaturesMessageDialog activateFeaturesMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
@@ -947,7 +947,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                             // On a B-direction row the start is flagged as BToAStart, unless the
                             // table shows only B-to-A traces, in which case the ordinary Start
                             // flag is used.
-                            if (direction == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.B
+                            if (direction == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.BA
                                 && !((EventTable)this.DataSource).IsOnlyBaTraceSelected)
                             {
                                 if ((event1.Status & EventStatus.BToAStart) == EventStatus.BToAStart)
@@ -2063,7 +2063,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                         PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled = false;
                         PlugServices.OtdrRibbon.ribBtnOTDRAddToOtherMeasurment.Enabled = false;
                         PlugServices.OtdrRibbon.ribBtnOTDRProperties.Enabled = false;
-                        ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.DeleteEvent, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
+                        ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.Delete, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
 
                         return;
                     }
@@ -2118,7 +2118,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                     PlugServices.OtdrRibbon.ribBtnOTDRAddEventWithAllMarker.Enabled = false;
                                     PlugServices.OtdrRibbon.ribBtnOTDRChangeEventType.Enabled = false;
 
-                                    ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.DeleteEvent, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
+                                    ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.Delete, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
                                 }
                                 else
                                 {
@@ -2133,7 +2133,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                     PlugServices.OtdrRibbon.ribBtnOTDRModifyEventMarker.Enabled = true;
                                     PlugServices.OtdrRibbon.ribBtnOTDRChangeEventType.Enabled = true;
 
-                                    ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.DeleteEvent, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
+                                    ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.Delete, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
                                 }
                             }
                             else
@@ -2148,7 +2148,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                 PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled = true;
                                 PlugServices.OtdrRibbon.ribBtnOTDRModifyEventMarker.Enabled = true;
 
-                                ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.DeleteEvent, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
+                                ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.Delete, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
                             }
 
                             EventGridMenuItems.MenuProperties.Enabled = true;
@@ -2175,7 +2175,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                             PlugServices.OtdrRibbon.ribBtnOTDRModifyEventMarker.Enabled = false;
                             PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled = false;
                             PlugServices.OtdrRibbon.ribBtnOTDRChangeEventType.Enabled = false;
-                            ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.DeleteEvent, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
+                            ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.Delete, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
                         }
                     }
                     else if (ServiceRepository.GetService<ColumnsVisible>().ShowSection && ServiceRepository.GetService<ColumnsVisible>().ShowEvent
@@ -2197,7 +2197,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                         PlugServices.OtdrRibbon.ribBtnOTDRSetSpanStart.Enabled = false;
                         PlugServices.OtdrRibbon.ribBtnOTDRSetSpanEnd.Enabled = false;
                         PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled = true;
-                        ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.DeleteEvent, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
+                        ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.Delete, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
                         PlugServices.OtdrRibbon.ribBtnOTDRProperties.Enabled = true;
                         PlugServices.OtdrRibbon.ribBtnOTDRAddToOtherMeasurment.Enabled = false;
                         PlugServices.OtdrRibbon.ribBtnOTDRModifyEventMarker.Enabled = false;
@@ -2219,7 +2219,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                         // Ribbon_Buttons
                         PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled = true;
-                        ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.DeleteEvent, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
+                        ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.Delete, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
                         PlugServices.OtdrRibbon.ribBtnOTDRProperties.Enabled = true;
                         PlugServices.OtdrRibbon.ribBtnOTDRAutoTemplate.Enabled = OtdrFileProcessing.AllowSmartTemplate;
 
@@ -2237,14 +2237,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     EventGridMenuItems.EventGriContextmenu.Items.Add(EventGridMenuItems.MenuViewFailEvents);
                     // The relative-to-reference toggle is shown in Trial mode when restricted
                     // features are not hidden, and always in Professional mode.
-                    if (!this.isRestrictedFieldApplied && ServiceRepository.FeatureController.Mode == FileModels.Trial)
+                    if (!this.isRestrictedFieldApplied && ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.Trial)
                     {
                         // adding separator to avoid applicaiton exception.
                         EventGridMenuItems.EventGriContextmenu.Items.Add(EventGridMenuItems.ToolStripSeparator3);
                         EventGridMenuItems.EventGriContextmenu.Items.Add(
                             EventGridMenuItems.MenuValueRelativeToReference);
                     }
-                    else if(ServiceRepository.FeatureController.Mode == FileModels.Professional)
+                    else if(ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.RunningMode.Full)
                     {
                         EventGridMenuItems.EventGriContextmenu.Items.Add(EventGridMenuItems.ToolStripSeparator3);
                         EventGridMenuItems.EventGriContextmenu.Items.Add(
@@ -2261,7 +2261,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     PlugServices.OtdrRibbon.ribBtnOTDRSetSpanStart.Enabled = false;
                     PlugServices.OtdrRibbon.ribBtnOTDRSetSpanEnd.Enabled = false;
                     PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled = false;
-                    ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.DeleteEvent, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
+                    ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.Delete, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
                     PlugServices.OtdrRibbon.ribBtnOTDRModifyEventMarker.Enabled = false;
                 }
                 else if (mouseRow >= 5 && mouseCol < FIXED_COLS
@@ -2304,7 +2304,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     PlugServices.OtdrRibbon.ribBtnOTDRSetSpanEnd.Enabled = false;
                     PlugServices.OtdrRibbon.ribBtnOTDRModifyEventMarker.Enabled = false;
                     PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled = false;
-                    ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.DeleteEvent, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
+                    ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.Delete, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
                 }
                 else if (mouseRow < 5 && mouseCol >= FIXED_COLS
                          && eventGird.Cols.Count > eventGird.Col
@@ -2343,7 +2343,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                         // Ribbon_Button
                         PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled = true;
-                        ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.DeleteEvent, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
+                        ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.Delete, PlugServices.OtdrRibbon.ribBtnOTDRDeleteEvent.Enabled);
                         PlugServices.OtdrRibbon.ribBtnOTDRChangeEventType.Enabled = true;
                         PlugServices.OtdrRibbon.ribBtnOTDRAutoTemplate.Enabled = OtdrFileProcessing.AllowSmartTemplate;
 
@@ -2576,7 +2576,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
             if (keyPressed)
             {
-                if (ServiceRepository.FeatureController.Mode == FileModels.Trial
+                if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.Trial
                     && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
                 {
                     ActivateFeaturesMessageDialog activateFeaturesMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
@@ -2639,7 +2639,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             base.OnDoubleClick(e);
             int mouseRow = this.MouseRow;
             int mouseCol = this.MouseCol;
-            if (ServiceRepository.FeatureController.Mode == FileModels.Trial
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.Trial
                 && ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1)
             {
                 ActivateFeaturesMessageDialog activateFeaturesMessageDialog = new ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);

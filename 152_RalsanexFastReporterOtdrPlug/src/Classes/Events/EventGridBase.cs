@@ -7,7 +7,7 @@ using Ralsanex.FastReporter.LinkViewData;
 using Ralsanex.FastReporter.Otdr;
 using Ralsanex.FastReporter.OtdrPlug.Classes;
 using Ralsanex.FastReporter.OtdrPlug.Interfaces;
-using Ralsanex.FastReporter.OtdrPlug.Properties;
+using Resources = Ralsanex.FastReporter.OtdrPlug.Properties.Resources;
 using Ralsanex.FastReporter.ProductManagement;
 using Ralsanex.Otdr;
 using System;
@@ -478,7 +478,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 ThresholdItemCollection thresholdItemCollection = null;
                 if (measurement != null && rowDir != measurement.Direction && rowDir != MeasurementDirection.Bidirectional)
                 {
-                    thresholdItemCollection = rowDir == MeasurementDirection.AE ? OtdrThresholdOperations.GetMeasurementThresholdAb(measurement) : OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
+                    thresholdItemCollection = rowDir == MeasurementDirection.AB ? OtdrThresholdOperations.GetMeasurementThresholdAb(measurement) : OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
                 }
                 else if (measurement != null)
                 {
@@ -621,7 +621,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                     isMatched = WavelengthMatchedWithReferenceMeasure(e.Row, refBdr);
                                 }
 
-                                Verdict attenVerdict = Verdict.Invalid;      //black color;// for invalid mode
+                                Verdict attenVerdict = Verdict.Unknown;      //black color;// for invalid mode
 
                                 tempStr = subCols[i];
 
@@ -713,7 +713,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
             if (measurement != null && rowDir != measurement.Direction && rowDir != MeasurementDirection.Bidirectional)
             {
-                thresholdItemCollection = rowDir == MeasurementDirection.AE ? OtdrThresholdOperations.GetMeasurementThresholdAb(measurement) : OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
+                thresholdItemCollection = rowDir == MeasurementDirection.AB ? OtdrThresholdOperations.GetMeasurementThresholdAb(measurement) : OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
             }
             else if (measurement != null)
             {
@@ -916,7 +916,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             {
                 isMatched = WavelengthMatchedWithReferenceMeasure(e.Row, refBdr);
             }
-            Verdict reflStatus = Verdict.Invalid;  //black color;// for invalid mode
+            Verdict reflStatus = Verdict.Unknown;  //black color;// for invalid mode
             tempStr = subCols[i];
             string resultType = subCols[typePosition];
             // Couplers never get a reflectance verdict and always draw black.
@@ -952,7 +952,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 }
                 else
                 {
-                    Verdict lossStatus = Verdict.Invalid;
+                    Verdict lossStatus = Verdict.Unknown;
                     double current;
                     double.TryParse(subCols[i - 1], out current);
 
@@ -963,7 +963,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     {
                         if (Rows[e.Row].DataSource != null)
                         {
-                            if (rowDir == MeasurementDirection.BiDirFiber || rowDir == MeasurementDirection.Bidirectional)
+                            if (rowDir == MeasurementDirection.Bidir || rowDir == MeasurementDirection.Bidirectional)
                             {
                                 isBidir = true;
                             }
@@ -1062,7 +1062,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 isMatched = WavelengthMatchedWithReferenceMeasure(e.Row, refBdr);
             }
 
-            Verdict lossStatus = Verdict.Invalid;  //black color;// for invalid mode
+            Verdict lossStatus = Verdict.Unknown;  //black color;// for invalid mode
             tempStr = subCols[i];
 
             bool isBidir = false;
@@ -1073,7 +1073,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 {
                     if (Rows[e.Row].DataSource != null)
                     {
-                        if (rowDir == MeasurementDirection.BiDirFiber || rowDir == MeasurementDirection.Bidirectional)
+                        if (rowDir == MeasurementDirection.Bidir || rowDir == MeasurementDirection.Bidirectional)
                         {
                             isBidir = true;
                         }
@@ -1107,7 +1107,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 }
                 else
                 {
-                    Verdict reflStatus = Verdict.Invalid;
+                    Verdict reflStatus = Verdict.Unknown;
                     double current;
                     double.TryParse(subCols[i + 1], out current);
 
@@ -1211,7 +1211,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 string spanInfo = subCols[0];
                 point.X = point.X + 5;
                 subWidth = Convert.ToInt32(widths[i]);
-                if (!((EventTable)table).IsOnlyBaTraceSelected && rowDir == MeasurementDirection.EA)
+                if (!((EventTable)table).IsOnlyBaTraceSelected && rowDir == MeasurementDirection.BA)
                 {
                     if (spanInfo == "SpanEnd")
                     {
@@ -1865,7 +1865,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
             if (Cols.Contains(Otdr.Properties.Resource.EventTable_DirectionColumn))
             {
-                ListDictionary dataMap = new ListDictionary { { MeasurementDirection.AE, Otdr.Properties.Resource.AToBDirection }, { MeasurementDirection.EA, Otdr.Properties.Resource.BToADirection }, { MeasurementDirection.Bidirectional, Otdr.Properties.Resource.Otdr_Average } };
+                ListDictionary dataMap = new ListDictionary { { MeasurementDirection.AB, Otdr.Properties.Resource.AToBDirection }, { MeasurementDirection.BA, Otdr.Properties.Resource.BToADirection }, { MeasurementDirection.Bidirectional, Otdr.Properties.Resource.Otdr_Average } };
                 Cols[Otdr.Properties.Resource.EventTable_DirectionColumn].DataMap = dataMap;
                 Cols[Otdr.Properties.Resource.EventTable_DirectionColumn].Style.TextAlign = TextAlignEnum.CenterCenter;
             }
@@ -2120,7 +2120,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         /// </summary>
         private Verdict GetPassFailStatusForEvent(ThresholdItemCollection thresholds, string eventType, bool isLossValue, double currentValue, bool isBidir)
         {
-            Verdict retValue = Verdict.Invalid;
+            Verdict retValue = Verdict.Unknown;
 
             if (eventType == Otdr.Properties.Resource.Coupler)
             {
@@ -2200,7 +2200,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         /// </summary>
         private Verdict GetPassFailStatusForSection(ThresholdItemCollection thresholds, double currentValue, double length)
         {
-            Verdict retValue = Verdict.Invalid;
+            Verdict retValue = Verdict.Unknown;
 
             if (thresholds != null && length >= Convert.ToDouble(thresholds[Otdr.Properties.Resource.MinimumFiberSectionLength].FailValue.DisplayValue))
             {
@@ -2878,7 +2878,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 // column of the last event and its end flag to the column of the first event,
                 // which is the reverse of the else branch.
                 if (measurement != null && !((EventTable)table).IsOnlyBaTraceSelected &&
-                    (measurement.Direction == MeasurementDirection.EA || rowDir == MeasurementDirection.EA))
+                    (measurement.Direction == MeasurementDirection.BA || rowDir == MeasurementDirection.BA))
                 {
                     //Only checks last and/or first event in selection
                     if (spanEnd || Cols["Event" + startSpan.ToString()] == null || e.Col != Cols["Event" + startSpan.ToString()].Index)
@@ -3147,7 +3147,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                         if (measurement != null && rowDir != measurement.Direction && rowDir != MeasurementDirection.Bidirectional)
                         {
-                            thresholdItemCollection = rowDir == MeasurementDirection.AE ? OtdrThresholdOperations.GetMeasurementThresholdAb(measurement) : OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
+                            thresholdItemCollection = rowDir == MeasurementDirection.AB ? OtdrThresholdOperations.GetMeasurementThresholdAb(measurement) : OtdrThresholdOperations.GetMeasurementThresholdBa(measurement);
                         }
                         else if (measurement != null)
                         {
@@ -3155,7 +3155,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                         }
 
                         //Checking whether the Fail Events is of Bi-Directional or Mono - Directional
-                        if (measurement == null || measurement.Direction != MeasurementDirection.BiDirFiber || OtdrPlugSettings.BiDirectionalDetails || (rowDir != MeasurementDirection.AE && rowDir != MeasurementDirection.EA))
+                        if (measurement == null || measurement.Direction != MeasurementDirection.Bidir || OtdrPlugSettings.BiDirectionalDetails || (rowDir != MeasurementDirection.AB && rowDir != MeasurementDirection.BA))
                         {
                             double length = 0;
                             double.TryParse(((DataRowView)Rows[row].DataSource).Row[Otdr.Properties.Resource.WaveLength].ToString(), out length);
@@ -3165,7 +3165,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                             {
                                 if (Rows[row].DataSource != null)
                                 {
-                                    if (rowDir == MeasurementDirection.BiDirFiber || rowDir == MeasurementDirection.Bidirectional)
+                                    if (rowDir == MeasurementDirection.Bidir || rowDir == MeasurementDirection.Bidirectional)
                                     {
                                         isBidir = true;
                                     }
@@ -3179,8 +3179,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                             foreach (string displayedEventCol in eventColumns)
                             {
-                                Verdict lossStatus = Verdict.Invalid;
-                                Verdict reflStatus = Verdict.Invalid;
+                                Verdict lossStatus = Verdict.Unknown;
+                                Verdict reflStatus = Verdict.Unknown;
                                 int itemNumber;
                                 int.TryParse(displayedEventCol.Replace("Event", string.Empty).Trim(), out itemNumber);
                                 // Only events inside the row's span count. Ends that the span
@@ -3188,7 +3188,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                 // OnOwnerDrawCell.
                                 if (itemNumber >= startSpan && endSpan >= itemNumber)
                                 {
-                                    if (measurement.Direction == MeasurementDirection.EA && !((EventTable)this.DataSource).IsOnlyBaTraceSelected)
+                                    if (measurement.Direction == MeasurementDirection.BA && !((EventTable)this.DataSource).IsOnlyBaTraceSelected)
                                     {
                                         //Only checks last and/or first event in selection
                                         if (itemNumber == endSpan && !spanStart)
@@ -3295,7 +3295,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                     // below.
                                     if (itemNumber >= startSpan && endSpan > itemNumber)
                                     {
-                                        Verdict current = Verdict.Invalid;
+                                        Verdict current = Verdict.Unknown;
                                         string[] columnDataParser = ((object)this[row, displayedSectionCol]).ToString().Trim().Split("|".ToCharArray());
                                         string posValue = string.Empty;
                                         if (columnDataParser.Length > attenuationPosition)
@@ -3320,7 +3320,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                             // fails. Rows with "isDisplay" false are left hidden.
                             if (null != measurement)
                             {
-                                Verdict status = Verdict.Invalid;
+                                Verdict status = Verdict.Unknown;
 
                                 if (measurement.MeasurementType == "OTDR")
                                 {
@@ -3332,11 +3332,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                     {
                                         status = MeasurementStatus.GetBidirectionalEventStatus(measurement);
                                     }
-                                    else if (rowDir == MeasurementDirection.AE)
+                                    else if (rowDir == MeasurementDirection.AB)
                                     {
                                         status = MeasurementStatus.GetEventStatusForA_BTrace(measurement);
                                     }
-                                    else if (rowDir == MeasurementDirection.EA)
+                                    else if (rowDir == MeasurementDirection.BA)
                                     {
                                         status = MeasurementStatus.GetEventStatusForB_ATrace(measurement);
                                     }
@@ -3391,8 +3391,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         /// </summary>
         private bool CheckLossReflForFailParameters(double waveLength, OwnerDrawCellEventArgs e, MeasurementDirection rowDir, ThresholdItemCollection thresholdItemCollection, int typePosition, PhysicalEvent mergedEvent, string[] subCols, int lossPosition, int reflectPosition, bool isStatisticRow)
         {
-            Verdict lossStatus = Verdict.Invalid;
-            Verdict reflStatus = Verdict.Invalid;
+            Verdict lossStatus = Verdict.Unknown;
+            Verdict reflStatus = Verdict.Unknown;
             string posValue = subCols[lossPosition];
             string refValue = subCols[reflectPosition];
             string resultType = subCols[typePosition];
@@ -3406,7 +3406,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
             {
                 if (Rows[e.Row].DataSource != null)
                 {
-                    if (rowDir == MeasurementDirection.BiDirFiber || rowDir == MeasurementDirection.Bidirectional)
+                    if (rowDir == MeasurementDirection.Bidir || rowDir == MeasurementDirection.Bidirectional)
                     {
                         isBidir = true;
                     }

@@ -1,5 +1,5 @@
 using System;
-using Ralsanex.FastReporter.OtdrPlug.OtdrFileProcessing;
+using static Ralsanex.FastReporter.OtdrPlug.OtdrFileProcessing;
 
 namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 {

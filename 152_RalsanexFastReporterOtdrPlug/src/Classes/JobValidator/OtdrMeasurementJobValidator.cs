@@ -8,7 +8,7 @@ using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.Otdr.Properties;
 using Ralsanex.FastReporter.OtdrPlug.BL;
 using Ralsanex.FastReporter.OtdrPlug.Properties;
-using Ralsanex.FastReporter.OtdrPlug.ServiceRepository;
+using static Ralsanex.FastReporter.OtdrPlug.ServiceRepository;
 using Ralsanex.FastReporter.Common.UI.Controls;
 
 namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
@@ -21,7 +21,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
         #region Private Data members
         private readonly ViewControllerServices viewControllerServices;
 
-        private static readonly Object LockingObject = new Object();
+        private static readonly object LockingObject = new object();
 
         private static OtdrMeasurementJobValidator singletonObject;
 
@@ -186,7 +186,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                 // message. The previous reference has already been cleared at this point.
                 if (testFile == null)
                 {
-                    MessageBox.Show(result == LoadFileResult.FormatError   
+                    MessageBox.Show(result == LoadFileResult.RecognizedInvalid   
                         ? string.Format(Resource.Message_UnRecongnizedFile, fileDialog.FileName) 
                         : Resource.Message_UnknownError, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return null;

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Xml;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
-using Ralsanex.FastReporter.OtdrPlug.ServiceRepository;
+using static Ralsanex.FastReporter.OtdrPlug.ServiceRepository;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using System.Globalization;
 
@@ -120,10 +120,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             MeasurementDirection direction = MeasurementDirection.AtoB;
 
             //by default its A->B
-            if (testFile.Direction == MeasurementDirection.BiDirection) 
+            if (testFile.Direction == MeasurementDirection.Bidir) 
             {
                 //its bidir measurement
-                direction = MeasurementDirection.BiDirection;
+                direction = MeasurementDirection.Bidir;
             }
             else if (testFile.Measurements.Count == 1)
             {
@@ -156,7 +156,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             {
                 case MeasurementDirection.BtoA:
                     return "B -> A";
-                case MeasurementDirection.BiDirection:
+                case MeasurementDirection.Bidir:
                     return "Bidir";
                 case MeasurementDirection.AtoB:
                 default:

@@ -270,7 +270,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                     {
                         // This assumes an outward OTDR measurement exists. Without one,
                         // FirstOrDefault returns null and the next line throws.
-                        var measurement = testFile.Measurements.Where(a => a.Direction == MeasurementDirection.Outward).FirstOrDefault();
+                        var measurement = testFile.Measurements.Where(a => a.Direction == MeasurementDirection.AB).FirstOrDefault();
                         string wavelenghtValue = (measurement as OtdrMeasurement).MeasurementWavelength.ToString();
                         var groups = measurement.MeasurementData[Resource.Summary];
                         var groupList = groups.GroupsList[Resource.TestSettings];

@@ -9,7 +9,7 @@ using Ralsanex.FastReporter.Loopback.Interfaces;
 using Ralsanex.FastReporter.Loopback.UI;
 using Ralsanex.FastReporter.ContractLayer.Interfaces;
 using Ralsanex.FastReporter.Otdr.Properties;
-using Ralsanex.Otdr.FileConverter;
+using static Ralsanex.Otdr.FileConverter;
 
 namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 {

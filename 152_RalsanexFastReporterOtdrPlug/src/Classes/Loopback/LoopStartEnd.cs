@@ -402,7 +402,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 		{
 			if (loopBackGraph != null && loopBackGraph.SelectedEvents != null)
 			{
-				if (loopBackGraph.SelectionZone == SelectionZone.Cable)
+				if (loopBackGraph.SelectionZone == SelectionZone.CableSection)
 				{
 					//Loop start and end allow for distinct element
 					bool distinctLoopStart = true;
@@ -513,7 +513,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				 loopBackGraph.PreviousEvents.Count > 0 && loopBackGraph.NextEvents.Count > 0)
 			{
 				//options depends on selection 
-				if (loopBackGraph.SelectionZone == SelectionZone.Cable)
+				if (loopBackGraph.SelectionZone == SelectionZone.CableSection)
 				{
 					//build the eligibility list
 					Dictionary<IEvent, IEvent> eligibileList = GetEligibleEventColloction(loopBackGraph.PreviousEvents, loopBackGraph.NextEvents);
@@ -717,7 +717,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			// The do-while loops read Head without a null check, so the list must contain at least
 			// one node.
 			ElementLinkedList elementsLinkedList = loopBackGraph.TargtetMultiMeasurement.LinkViewSpecific.ElementsLinkedList;
-			if (loopBackGraph.SelectionZone == SelectionZone.Cable)
+			if (loopBackGraph.SelectionZone == SelectionZone.CableSection)
 			{
 				if (loopBackGraph.SelectedEvents != null)
 				{
@@ -880,7 +880,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			// CurrentSelectedEvent must be set when this runs.
 			int selectedPairIndex = loopBackGraph.TargtetMultiMeasurement.MeasurementPairs.IndexOf(loopBackGraph.CurrentSelectedEvent.MeasurementPair);
 			int selectedElementIndex = 0;
-			if (loopBackGraph.SelectionZone == SelectionZone.Cable)
+			if (loopBackGraph.SelectionZone == SelectionZone.CableSection)
 			{
 				selectedElementIndex = loopBackGraph.CurrentSelectedEvent.CableElementDetails.Node.Value.Index;
 			}

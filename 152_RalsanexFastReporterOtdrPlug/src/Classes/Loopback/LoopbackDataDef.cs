@@ -7,7 +7,7 @@ using Ralsanex.FastReporter.Loopback.Classes;
 using Ralsanex.FastReporter.Otdr;
 using Ralsanex.FastReporter.Otdr.AXS;
 using Ralsanex.FastReporter.Otdr.ContractLayer;
-using Ralsanex.FastReporter.OtdrPlug.ServiceRepository;
+using static Ralsanex.FastReporter.OtdrPlug.ServiceRepository;
 using Ralsanex.FastReporter.OtdrPlug.UserControls;
 using Ralsanex.Otdr;
 using Ralsanex.Umm;
@@ -107,10 +107,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             Status status = Status.None;
             switch (verdict)
             {
-                case Verdict.Passed:
+                case Verdict.Pass:
                     status = Status.Pass;
                     break;
-                case Verdict.Failed:
+                case Verdict.Fail:
                     status = Status.Failed;
                     break;
                 case Verdict.Skipped:

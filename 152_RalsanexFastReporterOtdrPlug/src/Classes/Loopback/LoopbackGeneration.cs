@@ -377,7 +377,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             otdrData.BidirectionalTraces.Add(measurement);
 
             string destinationPath = Path.Combine(modelData.CommonData.AutoNamingData.SaveAt, fileName);
-            OtdrFile currentTestFile = new OtdrFile(otdrData, MeasurementDirection.BDR, destinationPath, isBatch: false, fileFormat: FileFormat.Sor);
+            OtdrFile currentTestFile = new OtdrFile(otdrData, MeasurementDirection.Bidir, destinationPath, isBatch: false, fileFormat: FileFormat.Sor);
             IPlugService otdrService = ServiceRepository.GetService<OtdrPlug.PlugServices>();
             currentTestFile.Service.Add(otdrService);
             currentTestFile.PrimaryPlugService = otdrService;
@@ -550,7 +550,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
                     userDefinedMeasure.FiberInformation ??= new FiberInformation();
                     // The working copy is marked A-to-B before analysis; CreateOtdrFiles later
                     // sorts the extracted traces by this direction.
-                    userDefinedMeasure.FiberInformation.LocationsDirection = LocationsDirection.AtoB;
+                    userDefinedMeasure.FiberInformation.LocationsDirection = LocationsDirection.AToB;
 
                     LoopbackEventAnalysis currentLoopAnalysis = new LoopbackEventAnalysis();
                     if (OtdrProperties.CreateInstance().LoopBackMode == LinkViewData.LinkViewData.LoopbackCreationMode.CreateLoopLength)
@@ -624,7 +624,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             {
                 // Traces marked A-to-B go to DestinationFile1 and all others to DestinationFile2,
                 // and each gets the identifiers of its own destination.
-                if (item.FiberInformation.LocationsDirection == LocationsDirection.AtoB)
+                if (item.FiberInformation.LocationsDirection == LocationsDirection.AToB)
                 {
                     aToBTraceCollection.Add(item);
                     this.UpdateIdentifiers(pair.DestinationFile1.Values.First().Identifiers, item);
@@ -728,7 +728,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             MeasurementDirection direction = MeasurementDirection.Unknown;
             // The file direction is taken from the first trace only; a direction other than A-to-B
             // or B-to-A leaves it Unknown.
-            if (otdrTraces[0].FiberInformation.LocationsDirection == LocationsDirection.AtoB)
+            if (otdrTraces[0].FiberInformation.LocationsDirection == LocationsDirection.AToB)
             {
                 direction = MeasurementDirection.AtoB;
             }

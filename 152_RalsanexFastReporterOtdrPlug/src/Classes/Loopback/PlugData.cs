@@ -2,7 +2,7 @@ using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.Loopback.Classes;
 using Ralsanex.FastReporter.Otdr;
 using Ralsanex.FastReporter.Otdr.Properties;
-using Ralsanex.FastReporter.OtdrPlug.ServiceRepository;
+using static Ralsanex.FastReporter.OtdrPlug.ServiceRepository;
 using Ralsanex.FastReporter.Otdr.UserControls;
 using System.Collections.Generic;
 using System.Data;

@@ -9,7 +9,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
     using Ralsanex.FastReporter.Otdr;
     using Ralsanex.FastReporter.Otdr.Properties;
     using Ralsanex.FastReporter.OtdrPlug.Classes.Events;
-    using Ralsanex.FastReporter.OtdrPlug.OtdrEnums;
+    using static Ralsanex.FastReporter.OtdrPlug.OtdrEnums;
 
     /// <summary>The otdr event trace table.</summary>
     internal class FillOtdrEventSectionTable
@@ -198,11 +198,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
 
                 switch (measurement.Direction)
                 {
-                    case MeasurementDirection.TraceAB:
+                    case MeasurementDirection.AB:
                         drArray = EventsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) + "' and [" +
                                                      Resource.EventTable_DirectionColumn + "]= '" + 0 + "'", "EventPosition");
                         break;
-                    case MeasurementDirection.TraceBA:
+                    case MeasurementDirection.BA:
                         drArray = EventsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) + "' and [" +
                                                      Resource.EventTable_DirectionColumn + "]= '" + 1 + "'");
                         break;
@@ -387,8 +387,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                             // Location columns exist only for positions 1 to 20.
                             if (Convert.ToInt32(row["CableReportEventTitleNumber"]) <= 20)
                             {
-                                if (measurement.Direction == MeasurementDirection.TraceAB ||
-                                    measurement.Direction == MeasurementDirection.TraceBA)
+                                if (measurement.Direction == MeasurementDirection.AB ||
+                                    measurement.Direction == MeasurementDirection.BA)
                                 {
                                     // A B-to-A trace fills locations only when it is the only
                                     // trace selected, so that A-to-B values are not overwritten.
@@ -471,8 +471,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         }
 
                         ds.Tables["OtdrSingleTraceEvent"].Rows.Add(row);
-                        if (measurement.Direction == MeasurementDirection.TraceAB ||
-                            measurement.Direction == MeasurementDirection.TraceBA)
+                        if (measurement.Direction == MeasurementDirection.AB ||
+                            measurement.Direction == MeasurementDirection.BA)
                         {
                             counter++;
                         }
@@ -510,8 +510,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         var returnValue2 = 0;
 
                         // Check for the quotient 0 and remainder. and For the thresholf status for both the TRACE measurement OTDR and BDR
-                        if (measurement.Direction == MeasurementDirection.TraceBA ||
-                            measurement.Direction == MeasurementDirection.TraceAB)
+                        if (measurement.Direction == MeasurementDirection.BA ||
+                            measurement.Direction == MeasurementDirection.AB)
                         {
                             // When loopCounter reaches a multiple of the row count, a whole trace
                             // has been written. Its status string is then stored on all of its
@@ -566,8 +566,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     }
                 }
 
-                if ((measurement.TestFile.Direction == MeasurementDirection.TraceAB) ||
-                    (measurement.Direction == MeasurementDirection.TraceBA))
+                if ((measurement.TestFile.Direction == MeasurementDirection.AB) ||
+                    (measurement.Direction == MeasurementDirection.BA))
                 {
                     // The highest event count is shared across measurements. A bidirectional
                     // measurement counts one direction, which is a third of its rows.
@@ -646,10 +646,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         {
                             switch (measurement.Direction)
                             {
-                                case MeasurementDirection.TraceAB:
+                                case MeasurementDirection.AB:
                                     drTemp = EventsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) + "' and [Event ID]= '" + j + "'and [" + Resource.EventTable_DirectionColumn + "]= '" + 0 + "'");
                                     break;
-                                case MeasurementDirection.TraceBA:
+                                case MeasurementDirection.BA:
                                     drTemp = EventsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) + "' and [Event ID]= '" + j + "'and [" + Resource.EventTable_DirectionColumn + "]= '" + 1 + "'");
                                     break;
                                 case MeasurementDirection.TraceAverage:
@@ -722,11 +722,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                 {
                                     switch (measurement.Direction)
                                     {
-                                        case MeasurementDirection.TraceAB:
+                                        case MeasurementDirection.AB:
                                             drTemp1 = SectionsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) +
                                                                            "' and [Event ID]= '" + j + "' and [" + Resource.EventTable_DirectionColumn + "]= '" + 0 + "'");
                                             break;
-                                        case MeasurementDirection.TraceBA:
+                                        case MeasurementDirection.BA:
                                             drTemp1 = SectionsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) +
                                                                            "' and [Event ID]= '" + j + "' and [" + Resource.EventTable_DirectionColumn + "]= '" + 1 + "'");
                                             break;
@@ -837,8 +837,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                     }
                                 }
 
-                                if (measurement.TestFile.Direction == MeasurementDirection.TraceAB ||
-                                    measurement.Direction == MeasurementDirection.TraceBA)
+                                if (measurement.TestFile.Direction == MeasurementDirection.AB ||
+                                    measurement.Direction == MeasurementDirection.BA)
                                 {
                                     counter++;
                                 }
@@ -875,8 +875,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                 j++;
                             }
                         }
-                        else if (measurement.Direction == MeasurementDirection.TraceBA ||
-                                 measurement.Direction == MeasurementDirection.TraceAB)
+                        else if (measurement.Direction == MeasurementDirection.BA ||
+                                 measurement.Direction == MeasurementDirection.AB)
                         {
                             Math.DivRem(loopCounter, drArray.Length, out returnValue3);
                             if (returnValue3 == 0)
@@ -1013,8 +1013,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             var includeSpanEnd = this.otdrProperties.IncludeSpanEndValues;
             OtdrBaseFileProcessing.GetSpanStartEndValues(measurement, out includeSpanStart, out includeSpanEnd, true, false);
 
-            if (measurement.Direction == MeasurementDirection.TraceAB ||
-                measurement.Direction == MeasurementDirection.TraceBA)
+            if (measurement.Direction == MeasurementDirection.AB ||
+                measurement.Direction == MeasurementDirection.BA)
             {
                 if ((dataRow[Resource.Span_Type].ToString().Contains("SpanStart") && !includeSpanStart)
                     || (dataRow[Resource.Span_Type].ToString().Contains("SpanEnd") && !includeSpanEnd))
@@ -1064,8 +1064,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                 if (!(double.IsInfinity((double)dataRowSection[Resource.Attenuation])))
                 {
                     row["Attenuation"] = dataRowSection[Resource.Attenuation];
-                    if (measurement.Direction == MeasurementDirection.TraceAB ||
-                        measurement.Direction == MeasurementDirection.TraceBA)
+                    if (measurement.Direction == MeasurementDirection.AB ||
+                        measurement.Direction == MeasurementDirection.BA)
                     {
                         resultDataColumn = (ResultDataColumn)measurement.MeasurementResultData[sectionTableName].Columns[Resource.Attenuation];
                     }
@@ -1096,8 +1096,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         {
                             if (resultDataColumn.ThresholdItems.Count > 0)
                             {
-                                if (measurement.Direction == MeasurementDirection.TraceAB ||
-                                    measurement.Direction == MeasurementDirection.TraceBA)
+                                if (measurement.Direction == MeasurementDirection.AB ||
+                                    measurement.Direction == MeasurementDirection.BA)
                                 {
                                     if (dataRowSection[Resource.Attenuation] != DBNull.Value)
                                     {
@@ -1318,8 +1318,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             {
                 DataRow[] dr;
                 // Fill span start & span end values for traces
-                if (measurement.Direction == MeasurementDirection.TraceAB ||
-                    measurement.Direction == MeasurementDirection.TraceBA)
+                if (measurement.Direction == MeasurementDirection.AB ||
+                    measurement.Direction == MeasurementDirection.BA)
                 {
                     if (direction != "")
                     {
@@ -1383,7 +1383,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                 {
                     if (!ReportDataBaseBuilder.BiDirectionalVirtualMeasurementsWithOtdr.Contains(measurement))
                     {
-                        if (measurement.Direction == MeasurementDirection.TraceAB)
+                        if (measurement.Direction == MeasurementDirection.AB)
                         {
                             dr = EventsTable.Select("EventPosition= '" + z + "'  and [" + Resource.EventTable_DirectionColumn + "]='" + 0 + "'");
                             if (dr.Length != 0)
@@ -1391,7 +1391,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                 BuildStasticalRowOtdrEventTable(ds, dr, z, out averageLoss, out minLoss, out maxLoss, "EventABLoss");
                             }
                         }
-                        else if (measurement.Direction == MeasurementDirection.TraceBA)
+                        else if (measurement.Direction == MeasurementDirection.BA)
                         {
                             if (ReportDataBaseBuilder.EntireEventTable.IsOnlyBaTraceSelected)
                             {
@@ -1458,8 +1458,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
         /// </summary>
         private void FillOtdrEventTable(DataSet ds, IMeasurement measurement, int otdrId, int measurementId, string direction, DataRow dataRow, DataRow row, DataRow[] drReliance)
         {
-            if (measurement.Direction == MeasurementDirection.TraceAB ||
-                measurement.Direction == MeasurementDirection.TraceBA)
+            if (measurement.Direction == MeasurementDirection.AB ||
+                measurement.Direction == MeasurementDirection.BA)
             {
                 if (!ReportDataBaseBuilder.BiDirectionalVirtualMeasurementsWithOtdr.Contains(measurement))
                 {
@@ -1472,10 +1472,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                             string eventStatus = drTemp[0]["EventStatus" + Convert.ToInt32(row["CableReportEventTitleNumber"])].ToString();
                             switch (measurement.Direction)
                             {
-                                case MeasurementDirection.TraceAB:
+                                case MeasurementDirection.AB:
                                     drTemp[0]["EventABLoss" + Convert.ToInt32(row["CableReportEventTitleNumber"])] = row["Loss"];
                                     break;
-                                case MeasurementDirection.TraceBA:
+                                case MeasurementDirection.BA:
                                     if (ReportDataBaseBuilder.EntireEventTable.IsOnlyBaTraceSelected)
                                     {
                                         drTemp[0]["EventBALoss" + Convert.ToInt32(row["CableReportEventTitleNumber"])] = row["Loss"];
@@ -1551,8 +1551,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
 
                 if (!(double.IsNaN((double)dataRow[Resource.Reflectance])))
                 {
-                    if (measurement.Direction == MeasurementDirection.TraceAB ||
-                        measurement.Direction == MeasurementDirection.TraceBA)
+                    if (measurement.Direction == MeasurementDirection.AB ||
+                        measurement.Direction == MeasurementDirection.BA)
                     {
                         resultDataColumn = (ResultDataColumn)measurement.MeasurementResultData[eventTableName].Columns[Resource.Reflectance];
                     }
@@ -1767,8 +1767,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
 
                 if (!(double.IsNaN((double)dataRow[Resource.Loss])))
                 {
-                    if (measurement.Direction == MeasurementDirection.TraceAB ||
-                        measurement.Direction == MeasurementDirection.TraceBA)
+                    if (measurement.Direction == MeasurementDirection.AB ||
+                        measurement.Direction == MeasurementDirection.BA)
                     {
                         resultDataColumn = (ResultDataColumn)measurement.MeasurementResultData[eventTableName].Columns[Resource.Loss];
                     }

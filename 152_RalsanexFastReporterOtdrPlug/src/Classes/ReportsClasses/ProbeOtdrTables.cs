@@ -8,6 +8,7 @@ using Ralsanex.FastReporter.OtdrPlug.OTDRFIPTemplate;
 using Ralsanex.FastReporter.OtdrPlug.Properties;
 using Ralsanex.FastReporter.OtdrPlug.UI;
 using Ralsanex.Kernos.Optical;
+using Ralsanex.Otdr;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -245,8 +246,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             existingFileRow[OtdrGeneralInformation.Company.ToString()] = GetField(existingFileRow[OtdrGeneralInformation.Company.ToString()].ToString(), MeasurementIdentificationInformation.BuildGeneralInformationCompany(measure, meas).DisplayValue);
             existingFileRow[OtdrGeneralInformation.Customer.ToString()] = GetField(existingFileRow[OtdrGeneralInformation.Customer.ToString()].ToString(), MeasurementIdentificationInformation.BuildGeneralInformationCustomer(measure, meas).DisplayValue);
             existingFileRow[OtdrGeneralInformation.JobId.ToString()] = GetField(existingFileRow[OtdrGeneralInformation.JobId.ToString()].ToString(), MeasurementIdentificationInformation.BuildGeneralInformationJobId(measure, meas).DisplayValue);
-            existingFileRow[OtdrGeneralInformation.OperatorA.ToString()] = GetField(existingFileRow[OtdrGeneralInformation.OperatorA.ToString()].ToString(), otdrMeas.GetOperator(MeasurementDirection.A));
-            existingFileRow[OtdrGeneralInformation.OperatorB.ToString()] = GetField(existingFileRow[OtdrGeneralInformation.OperatorB.ToString()].ToString(), otdrMeas.GetOperator(MeasurementDirection.B));
+            existingFileRow[OtdrGeneralInformation.OperatorA.ToString()] = GetField(existingFileRow[OtdrGeneralInformation.OperatorA.ToString()].ToString(), otdrMeas.GetOperator(MeasurementDirection.AB));
+            existingFileRow[OtdrGeneralInformation.OperatorB.ToString()] = GetField(existingFileRow[OtdrGeneralInformation.OperatorB.ToString()].ToString(), otdrMeas.GetOperator(MeasurementDirection.BA));
             existingFileRow[OtdrGeneralInformation.UnitModel.ToString()] = GetField(existingFileRow[OtdrGeneralInformation.UnitModel.ToString()].ToString(), otdrMeas.GetUnitModel(meas.Direction));
             existingFileRow[OtdrGeneralInformation.UnitSerialNo.ToString()] = GetField(existingFileRow[OtdrGeneralInformation.UnitSerialNo.ToString()].ToString(), otdrMeas.GetUnitSerialNo(meas.Direction));
             existingFileRow[OtdrGeneralInformation.FiberId.ToString()] = GetField(existingFileRow[OtdrGeneralInformation.FiberId.ToString()].ToString(), MeasurementIdentificationInformation.BuildGeneralInformationFiberIdCustomIdentifier(measure, meas).DisplayValue);
@@ -485,7 +486,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             double wavelengthValue = double.Parse(waveLength.ToString());
             // Single-direction traces and bidirectional traces keep their events in different
             // reader objects. Any other direction adds no events.
-            if ((meas.Direction == MeasurementDirection.A) || (meas.Direction == MeasurementDirection.B))
+            if ((meas.Direction == MeasurementDirection.AB) || (meas.Direction == MeasurementDirection.BA))
             {
                 Trace otdrMeasurement = meas.MeasurementReaderObject as Trace;
                 FillEventTable(otdrMeasurement.EventTable, otdrEventTable, wavelengthValue, fileId, measureMentId, matchId, meas);
@@ -520,9 +521,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             double attenuation = double.NaN;
             string eventTypeName = string.Empty;
             string eventNo = string.Empty;
-            Verdict lossStatus = Verdict.NotApplicable;
-            Verdict reflectanceStatus = Verdict.NotApplicable;
-            Verdict attenuationStatus = Verdict.NotApplicable;
+            Verdict lossStatus = Verdict.Undetermined;
+            Verdict reflectanceStatus = Verdict.Undetermined;
+            Verdict attenuationStatus = Verdict.Undetermined;
             int eventNumber = 1;
             bool applyThreshold = true;
             foreach (Event measEvent in iEventCollection)
@@ -536,9 +537,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     // event. Location and applyThreshold are not reset.
                     eventTypeName = string.Empty;
                     eventNo = string.Empty;
-                    lossStatus = Verdict.NotApplicable;
-                    reflectanceStatus = Verdict.NotApplicable;
-                    attenuationStatus = Verdict.NotApplicable;
+                    lossStatus = Verdict.Undetermined;
+                    reflectanceStatus = Verdict.Undetermined;
+                    attenuationStatus = Verdict.Undetermined;
                     loss = double.NaN;
                     reflectance = double.NaN;
                     attenuation = double.NaN;
@@ -629,9 +630,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             double attenuation = double.NaN;
             string eventTypeName = string.Empty;
             string eventNo = string.Empty;
-            Verdict lossStatus = Verdict.NotApplicable;
-            Verdict reflectanceStatus = Verdict.NotApplicable;
-            Verdict attenuationStatus = Verdict.NotApplicable;
+            Verdict lossStatus = Verdict.Undetermined;
+            Verdict reflectanceStatus = Verdict.Undetermined;
+            Verdict attenuationStatus = Verdict.Undetermined;
             int eventNumber = 1;
             bool applyThreshold = true;
             foreach (Event measEvent in iEventCollection)
@@ -644,9 +645,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         continue;
                     eventTypeName = string.Empty;
                     eventNo = string.Empty;
-                    lossStatus = Verdict.NotApplicable;
-                    reflectanceStatus = Verdict.NotApplicable;
-                    attenuationStatus = Verdict.NotApplicable;
+                    lossStatus = Verdict.Undetermined;
+                    reflectanceStatus = Verdict.Undetermined;
+                    attenuationStatus = Verdict.Undetermined;
                     reflectance = double.NaN;
                     loss = double.NaN;
                     attenuation = double.NaN;
@@ -936,8 +937,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         if (earlierStatus1 != (int)Verdict.Fail)
                             passFailIconByte = GetPassFailIcon(verdict);
                         break;
-                    case Verdict.NotApplicable:
-                        if (earlierStatus1 == (int)Verdict.NotApplicable)
+                    case Verdict.Undetermined:
+                        if (earlierStatus1 == (int)Verdict.Undetermined)
                             passFailIconByte = null;
                         break;
                 }
@@ -971,8 +972,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         if (earlierStatus1 != (int)Verdict.Fail)
                             tempResult = (int)verdict;
                         break;
-                    case Verdict.NotApplicable:
-                        if (earlierStatus1 == (int)Verdict.NotApplicable)
+                    case Verdict.Undetermined:
+                        if (earlierStatus1 == (int)Verdict.Undetermined)
                             tempResult = (int)verdict;
                         break;
                 }

@@ -61,7 +61,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI.ElementTable
             {
                 // Context menu items are added only when the selection comes from the grid table,
                 // not from the graph.
-                if (ElementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.ElementGridTable)
+                if (ElementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.TABLE)
                 {
                     OtdrAxsElementGridMenuItems.GetInstance().GetElementColumnMenu();
                     // Span options appear only if every selected element allows them; see
@@ -82,7 +82,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI.ElementTable
                 selectedElements = ElementSectionManagementModel.SelectionDetails.SelectedSectionList;
                 if (selectedElements != null && selectedElements.Count > 0)
                 {
-                    if (ElementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.ElementGridTable)
+                    if (ElementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.TABLE)
                     {
                         OtdrAxsElementGridMenuItems.GetInstance().GetSectionColumnMenu();
                     }

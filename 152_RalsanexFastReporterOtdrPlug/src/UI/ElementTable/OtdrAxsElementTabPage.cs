@@ -107,10 +107,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI.ElementTable
 
             switch (selectionDetails.SelectionType)
             {
-                case ElementTableSelectionType.ElementSelection:
+                case ElementTableSelectionType.Element:
                     selectedMeasure = selectionDetails.SelectedElementList[0].MeasurementPair.PrimaryMeasurement;
                     break;
-                case ElementTableSelectionType.SectionSelection:
+                case ElementTableSelectionType.Section:
                     selectedMeasure = selectionDetails.SelectedSectionList[0].MeasurementPair.PrimaryMeasurement;
                     break;
             }
@@ -134,7 +134,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI.ElementTable
                     if (ele != null && !ele.IsGroupElement)
                     {
                         //this will select elementgrid
-                        elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.ElementSelection, new List<IElement>() { ele.Element }, null);
+                        elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, new List<IElement>() { ele.Element }, null);
                         elementAndSectionGrid.SelectElementCellInGrid(ele.Element, OLMPlug.Enums.SelectionType.FromGraphView);
                         return;
                     }

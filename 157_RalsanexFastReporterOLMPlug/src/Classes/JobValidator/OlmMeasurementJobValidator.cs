@@ -202,12 +202,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
           this.testFile = null;
           // The chosen folder is remembered even when the file then fails to load.
           OlmPlug.Properties.Settings.Default.ValidatorFilePath = Path.GetDirectoryName(ofd.FileName);
-          var result = this.plugService.FileServices.LoadFile(ofd.FileName, MeasurementDirection.OneWay, ref this.testFile);
+          var result = this.plugService.FileServices.LoadFile(ofd.FileName, MeasurementDirection.Oneway, ref this.testFile);
 
           if (this.testFile == null)
           {
             _ = MessageBox.Show(
-                result == LoadFileResult.Unrecognized
+                result == LoadFileResult.UnrecognizedFile
                     ? string.Format(Resources.MessageUnRecongnizedFile, ofd.FileName)
                     : Resources.Message_UnknownError,
                 Application.ProductName,

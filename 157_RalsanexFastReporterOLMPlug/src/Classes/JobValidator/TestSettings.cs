@@ -332,7 +332,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
 
         private double GetFiberCoreSizeValue(string fiberCoreSizeValue)
         {
-            return Ralsanex.Kernos.Convert.ToUnit(System.Convert.ToDouble(fiberCoreSizeValue.Split(' ').ToList().FirstOrDefault()), Unit.Micro, Unit.NoPrefix);
+            return Ralsanex.Kernos.Convert.ToUnit(System.Convert.ToDouble(fiberCoreSizeValue.Split(' ').ToList().FirstOrDefault()), Unit.Micro, Unit.None);
         }
 
         private void AppendBooleanNode(XmlDocument olmDoc, XmlElement testSettingNode, string node, bool value)
@@ -452,8 +452,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
                     }
                 }
 
-                this.Ior.Caption = Ralsanex.FastReporter.iOLM.Properties.Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Ralsanex.Kernos.Convert.ToUnit(wavelength, Unit.Nano, Unit.NoPrefix)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
-                this.Backscatter.Caption = Ralsanex.FastReporter.iOLM.Properties.Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Ralsanex.Kernos.Convert.ToUnit(wavelength, Unit.Nano, Unit.NoPrefix)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                this.Ior.Caption = Ralsanex.FastReporter.iOLM.Properties.Resources.IOR_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Ralsanex.Kernos.Convert.ToUnit(wavelength, Unit.Nano, Unit.None)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
+                this.Backscatter.Caption = Ralsanex.FastReporter.iOLM.Properties.Resources.Backscatter_Caption + " (" + OtdrFormatter.CurrentFormatter.FormatWavelength(Ralsanex.Kernos.Convert.ToUnit(wavelength, Unit.Nano, Unit.None)) + " " + OtdrOlmConstants.WavelengthUnit + ")";
 
                 // Sets the built-in defaults. For an unknown size string, the values stay empty
                 // because the switch below has no default case.

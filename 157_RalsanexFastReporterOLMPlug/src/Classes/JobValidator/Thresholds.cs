@@ -130,7 +130,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.JobValidator
                 this.FiberTypes.Add(Otdr.FiberTypes.OM3.ToString());
                 this.FiberTypes.Add(Otdr.FiberTypes.OM4.ToString());
             }
-            else if (selectedFiberType == Otdr.FiberTypes.BI)
+            else if (selectedFiberType == Otdr.FiberTypes.BiDirectional)
             {
                 this.FiberTypes.Add(Otdr.FiberTypes.OS1.ToString());
                 this.FiberTypes.Add(Otdr.FiberTypes.OS2.ToString());

@@ -45,7 +45,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             if (data.ConfigurationFileApplied)
             {
                 // The loopback configuration is applied before saving so the saved files carry it.
-                new ApplyConfiguration().ApplyConfigurationSelectedMeasurement(bidirMeasurements, ServiceRepository.FastReporterHaService, SessionSettings.LoopbackConfigInformation.FullFileName, false, true, ConfigApplyType.File);
+                new ApplyConfiguration().ApplyConfigurationSelectedMeasurement(bidirMeasurements, ServiceRepository.FastReporterHaService, SessionSettings.LoopbackConfigInformation.FullFileName, false, true, ConfigApplyType.FullFile);
                 foreach (var meas in bidirMeasurements)
                 {
                     if (meas.FileType == "iOLM" || meas.FileType == "iOLM BDR")
@@ -205,7 +205,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                         // result is kept and may be null.
                         foreach (var service in currentOlmFile.Service)
                         {
-                            service.FileServices.LoadFile(currentOlmFile.FileName, currentOlmFile.Direction, out outFile);
+                            service.FileServices.LoadFile(currentOlmFile.FileName, currentOlmFile.Direction, ref outFile);
                         }
                         savedFiles.Add(outFile);
                     }
@@ -216,15 +216,15 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                         ((OlmFile)currentOlmFile).RemoveRawData();
                         // Each kind of error is shown until the user picks OK to All, then that
                         // kind is silenced for the batch.
-                        if (saveStatus == FileSaveStatus.Deleted && fileDeletionError == false)
+                        if (saveStatus == FileSaveStatus.DirectoryNotFoundException && fileDeletionError == false)
                             fileDeletionError = ShowMessageBox(fileCreationMessage);
-                        else if (saveStatus == FileSaveStatus.Readonly && filesWritingError == false)
+                        else if (saveStatus == FileSaveStatus.UnauthorizedAccessException && filesWritingError == false)
                             filesWritingError = ShowMessageBox(fileCreationMessage);
-                        else if (saveStatus == FileSaveStatus.Opened && filesOpenningError == false)
+                        else if (saveStatus == FileSaveStatus.IoException && filesOpenningError == false)
                             filesOpenningError = ShowMessageBox(fileCreationMessage);
-                        else if (saveStatus == FileSaveStatus.FailedTofdifiolm && filesCreationFtdIolmError == false)
+                        else if (saveStatus == FileSaveStatus.FileNotFoundException && filesCreationFtdIolmError == false)
                             filesCreationFtdIolmError = ShowMessageBox(fileCreationMessage);
-                        else if (saveStatus == FileSaveStatus.Failed && fileCreationError == false)
+                        else if (saveStatus == FileSaveStatus.Exception && fileCreationError == false)
                             fileCreationError = ShowMessageBox(fileCreationMessage);
                     }
                 }

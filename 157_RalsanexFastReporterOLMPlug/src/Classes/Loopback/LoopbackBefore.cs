@@ -676,7 +676,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
         {
             if (loopBackGraph != null && loopBackGraph.SelectedElements != null)
             {
-                if (loopBackGraph.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Cable)
+                if (loopBackGraph.SelectionZone == LinkViewData.LinkViewData.SelectionZone.CableSection)
                 {
                     // Start and end stay allowed only if every selected element allows them. A
                     // single element that refuses clears the flag for all.
@@ -699,12 +699,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                             isAllEventMeasurementOfSpecifiedElementOnlyAllowLoopEnd = false;
                         }
 
-                        if ((selectedElement.SpanInfo & ElementSpanInfo.HasCableLoopStart) != ElementSpanInfo.HasCableLoopStart)
+                        if ((selectedElement.SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopA) != Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopA)
                         {
                             isAnyMeasurementOfSpecifiedElementHasLoopStart = true;
                         }
 
-                        if ((selectedElement.SpanInfo & ElementSpanInfo.HasCableLoopEnd) != ElementSpanInfo.HasCableLoopEnd)
+                        if ((selectedElement.SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopB) != Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopB)
                         {
                             isAnyMeasurementOfSpecifiedElementHasLoopEnd = true;
                         }
@@ -742,7 +742,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
         {
             if (loopBackGraph != null && loopBackGraph.SectionDetails != null && loopBackGraph.SectionDetails.PreviousElements != null && loopBackGraph.SectionDetails.CurrentElements != null)
             {
-                if (loopBackGraph.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Cable)
+                if (loopBackGraph.SelectionZone == LinkViewData.LinkViewData.SelectionZone.CableSection)
                 {
                     // Previous and current elements are paired by measurement pair. Only previous
                     // elements that have a partner in the current list take part.
@@ -765,7 +765,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                                 break;
                             }
 
-                            if (isAnyPreviousEventListHasLoopStart && (element.SpanInfo & ElementSpanInfo.HasCableLoopStart) != ElementSpanInfo.HasCableLoopStart)
+                            if (isAnyPreviousEventListHasLoopStart && (element.SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopA) != Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopA)
                             {
                                 isAnyPreviousEventListHasLoopStart = false;
                             }
@@ -781,7 +781,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                                     break;
                                 }
 
-                                if (isAnyCurrentEventListHasLoopEnd && (element.SpanInfo & ElementSpanInfo.HasCableLoopEnd) != ElementSpanInfo.HasCableLoopEnd)
+                                if (isAnyCurrentEventListHasLoopEnd && (element.SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopB) != Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopB)
                                 {
                                     isAnyCurrentEventListHasLoopEnd = false;
                                 }
@@ -815,7 +815,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                             break;
                         }
 
-                        if ((element.SpanInfo & ElementSpanInfo.HasCableLoopStart) == ElementSpanInfo.HasCableLoopStart)
+                        if ((element.SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopA) == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopA)
                         {
                             isAnyPreviousEventListHasLoopStart = true;
                         }
@@ -831,7 +831,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                                 break;
                             }
 
-                            if ((element.SpanInfo & ElementSpanInfo.HasCableLoopEnd) == ElementSpanInfo.HasCableLoopEnd)
+                            if ((element.SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopB) == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopB)
                             {
                                 isAnyCurrentEventListHasLoopEnd = true;
                             }
@@ -856,7 +856,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             bool hasLoopStart = false;
             LinkViewData.LinkViewData.ElementLinkedList elementList = loopBackGraph.TargetMultiMeasurement.LinkViewSpecific.ElementsLinkedList;
 
-            if (loopBackGraph.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Cable)
+            if (loopBackGraph.SelectionZone == LinkViewData.LinkViewData.SelectionZone.CableSection)
             {
                 if (loopBackGraph.SelectedElements != null)
                 {
@@ -890,7 +890,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                     {
                         foreach (IBaseElement element in node.Value)
                         {
-                            if (element.MeasurementPair.Equals(curElement.MeasurementPair) && (element.SpanInfo & ElementSpanInfo.HasCableLoopStart) != ElementSpanInfo.None)
+                            if (element.MeasurementPair.Equals(curElement.MeasurementPair) && (element.SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.LoopA) != Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.None)
                             {
                                 hasLoopStart = true;
                                 break;
@@ -936,7 +936,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                 SetElementLoopEnd(selectedElement);
             }
 
-            UpdateView(LinkViewData.LinkViewData.Selection.Event);
+            UpdateView(LinkViewData.LinkViewData.Selection.LinkElement);
         }
 
         /// <summary>
@@ -949,7 +949,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             int selectedMeasureIndex = loopBackGraph.TargetMultiMeasurement.MeasurementPairs.IndexOf(loopBackGraph.CurrentSelectedElement.MeasurementPair);
             int selectedElementIndex = 0;
 
-            if (loopBackGraph.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Cable)
+            if (loopBackGraph.SelectionZone == LinkViewData.LinkViewData.SelectionZone.CableSection)
             {
                 selectedElementIndex = loopBackGraph.CurrentSelectedElement.CableElementDetails.Node.Value.Index;
             }
@@ -987,7 +987,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                 SetElementLoopStart(selectedElement);
             }
 
-            UpdateView(LinkViewData.LinkViewData.Selection.Event);
+            UpdateView(LinkViewData.LinkViewData.Selection.LinkElement);
         }
 
         /// <summary>
@@ -1182,8 +1182,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                 {
                     // Outside the cable view, a fiber-break event can never be a loop start and a
                     // maximum-distance event can never be a loop end.
-                    status.AllowLoopStart = loopbackLinkAnalysis.CanSetElementAsLoopStart(actualBaseLinkElement) && ((actualBaseLinkElement.Status & Ralsanex.Olm.LinkElementStatus.FiberBreakEvent) != Ralsanex.Olm.LinkElementStatus.FiberBreakEvent);
-                    status.AllowLoopEnd = loopbackLinkAnalysis.CanSetElementAsLoopEnd(actualBaseLinkElement) && ((actualBaseLinkElement.Status & Ralsanex.Olm.LinkElementStatus.MaximumDistanceEvent) != Ralsanex.Olm.LinkElementStatus.MaximumDistanceEvent);
+                    status.AllowLoopStart = loopbackLinkAnalysis.CanSetElementAsLoopStart(actualBaseLinkElement) && ((actualBaseLinkElement.Status & Ralsanex.Olm.LinkElementStatus.EndOfFiber) != Ralsanex.Olm.LinkElementStatus.EndOfFiber);
+                    status.AllowLoopEnd = loopbackLinkAnalysis.CanSetElementAsLoopEnd(actualBaseLinkElement) && ((actualBaseLinkElement.Status & Ralsanex.Olm.LinkElementStatus.NotOnLink) != Ralsanex.Olm.LinkElementStatus.NotOnLink);
                 }
             }
             else if (element.MeasurementPair.PrimaryMeasurement is OlmMeasurement)
@@ -1196,8 +1196,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                 }
                 else
                 {
-                    status.AllowLoopStart = loopbackLinkAnalysis.CanSetElementAsLoopStart(actualBaseLinkElement) && ((actualBaseLinkElement.Status & Ralsanex.Olm.LinkElementStatus.FiberBreakEvent) != Ralsanex.Olm.LinkElementStatus.FiberBreakEvent);
-                    status.AllowLoopEnd = loopbackLinkAnalysis.CanSetElementAsLoopEnd(actualBaseLinkElement) && ((actualBaseLinkElement.Status & Ralsanex.Olm.LinkElementStatus.MaximumDistanceEvent) != Ralsanex.Olm.LinkElementStatus.MaximumDistanceEvent);
+                    status.AllowLoopStart = loopbackLinkAnalysis.CanSetElementAsLoopStart(actualBaseLinkElement) && ((actualBaseLinkElement.Status & Ralsanex.Olm.LinkElementStatus.EndOfFiber) != Ralsanex.Olm.LinkElementStatus.EndOfFiber);
+                    status.AllowLoopEnd = loopbackLinkAnalysis.CanSetElementAsLoopEnd(actualBaseLinkElement) && ((actualBaseLinkElement.Status & Ralsanex.Olm.LinkElementStatus.NotOnLink) != Ralsanex.Olm.LinkElementStatus.NotOnLink);
                 }
             }
 

@@ -50,7 +50,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             Application.DoEvents();
             // Outside Application mode, no file is chosen and an activation message is shown
             // instead.
-            if (ServiceRepository.FeatureController.Mode == FasFeatures.Application)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full)
             {
                 lblStatusMessage.Text = Resources.StatusMessage_ApplyConfigLoadingFiles;
                 Application.DoEvents();

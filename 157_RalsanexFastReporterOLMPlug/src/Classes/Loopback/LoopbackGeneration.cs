@@ -235,7 +235,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             row["Status"] = Verdict.Error;
             row[Resources.Summary] = errorMessage;
             row[ServiceRepository.CommonResourceManager.GetString("DestinationFilename")] = pair.DestinationFile1.Values.First().FileName;
-            row[Resources.DirectionColoumn] = pair.DestinationFile1.Values.First().Direction.DisplayDirectionFromEnum();
+            row[Resources.DirectionColoumn] = LoopbackUtilities.DisplayDirectionFromEnum(pair.DestinationFile1.Values.First().Direction);
 
             var identifiers = pair.DestinationFile1.Values.First().Identifiers;
 
@@ -266,7 +266,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             secondrow["Status"] = Verdict.Error;
             secondrow[Resources.Summary] = errorMessage;
             secondrow[ServiceRepository.CommonResourceManager.GetString("DestinationFilename")] = pair.DestinationFile2.Values.First().FileName;
-            secondrow[Resources.DirectionColoumn] = pair.DestinationFile2.Values.First().Direction.DisplayDirectionFromEnum();
+            secondrow[Resources.DirectionColoumn] = LoopbackUtilities.DisplayDirectionFromEnum(pair.DestinationFile2.Values.First().Direction);
 
             var identifiers2 = pair.DestinationFile2.Values.First().Identifiers;
             if (modelData.SummaryTable.Columns.Contains("IDENTIFIER1"))
@@ -496,7 +496,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             // The file is created in the chosen SaveAt folder under the destination name. Building
             // the OlmFile here does not show any write to disk.
             var targetFileName = Path.Combine(modelData.CommonData.AutoNamingData.SaveAt, fileName);
-            ITestFile olmFile = new OlmFile(bdrData, targetFileName, MeasurementDirection.BiDir, false);
+            ITestFile olmFile = new OlmFile(bdrData, targetFileName, MeasurementDirection.Bidir, false);
             IPlugService plugService = ServiceRepository.GetService<PlugServices>();
             olmFile.Service.Add(plugService);
             olmFile.PrimaryPlugService = plugService;
@@ -645,7 +645,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             {
                 measurementIOlm.FiberInformation = new FiberInformation();
             }
-            measurementIOlm.FiberInformation.LocationsDirection = LocationsDirection.AtoB;
+            measurementIOlm.FiberInformation.LocationsDirection = LocationsDirection.AToB;
 
             OlmMeasurementCollection olmCollection = null;
 
@@ -679,7 +679,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                 {
                     measurementIOlm.FiberInformation = new FiberInformation();
                 }
-                measurementIOlm.FiberInformation.LocationsDirection = LocationsDirection.AtoB;
+                measurementIOlm.FiberInformation.LocationsDirection = LocationsDirection.AToB;
             }
             OlmMeasurementCollection olmCollection = null;
 
@@ -720,7 +720,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                 {
 					VirtualFinder.UpdateCustomIdentifers(pair.DestinationFile1.Values.First().Identifiers, olmMeasurement);
                     
-                    olmTestFile = GenerateiOlmFile(modelData, olmMeasurement, pair.DestinationFile1.Values.First().FileName, MeasurementDirection.Release);
+                    olmTestFile = GenerateiOlmFile(modelData, olmMeasurement, pair.DestinationFile1.Values.First().FileName, MeasurementDirection.AB);
                     FillDataForUnidir(modelData, pair.DestinationFile1.Values.First().FileName, pair.DestinationFile1.Values.First().Identifiers, "A->B");
 
                 }
@@ -728,7 +728,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                 {
 					VirtualFinder.UpdateCustomIdentifers(pair.DestinationFile2.Values.First().Identifiers, olmMeasurement);
 
-                    olmTestFile = GenerateiOlmFile(modelData, olmMeasurement, pair.DestinationFile2.Values.First().FileName, MeasurementDirection.Commission);
+                    olmTestFile = GenerateiOlmFile(modelData, olmMeasurement, pair.DestinationFile2.Values.First().FileName, MeasurementDirection.BA);
                     FillDataForUnidir(modelData, pair.DestinationFile2.Values.First().FileName, pair.DestinationFile2.Values.First().Identifiers, "B->A");
                 }
                 fileList.Add(olmTestFile);
@@ -790,13 +790,13 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
             // FiberInformation must not be null.
             MeasurementDirection measurementDirection = MeasurementDirection.Unknown;
 
-            if (iOlmMeasurement.FiberInformation.LocationsDirection == LocationsDirection.AtoB)
+            if (iOlmMeasurement.FiberInformation.LocationsDirection == LocationsDirection.AToB)
             {
-                measurementDirection = MeasurementDirection.Release;
+                measurementDirection = MeasurementDirection.AB;
             }
             else if(iOlmMeasurement.FiberInformation.LocationsDirection == LocationsDirection.BtoA)
             {
-                measurementDirection = MeasurementDirection.Commission;
+                measurementDirection = MeasurementDirection.BA;
             }
             var olmData = new OlmData();
             

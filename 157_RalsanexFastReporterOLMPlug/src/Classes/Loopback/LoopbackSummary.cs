@@ -104,7 +104,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
 
             this.grpBoxSummary.Text = this.ControlCaption;
 
-            if (this.creationType == LoopbackCreationType.Unidir)
+            if (this.creationType == LoopbackCreationType.Unidirectional)
             {
                 this.grbLoopfileCreationSummary.Text = ServiceRepository.ResourceManager.GetString("UnidirLoopbackSummary");
             }
@@ -121,7 +121,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
 
             this.UpdateUi();
 
-            if (this.creationType == LoopbackCreationType.Unidir)
+            if (this.creationType == LoopbackCreationType.Unidirectional)
             {
                 int summaryMeasurementsLimit = 200;
                 var featureController = ServiceRepository.FastReporterHaService.GetService<FeatureController>();
@@ -285,7 +285,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
                     this.summaryMeasurements.AddRange(file.Measurements);
                 });
 
-                if (this.creationType == LoopbackCreationType.Unidir)
+                if (this.creationType == LoopbackCreationType.Unidirectional)
                 {
                     int summaryMeasurementsLimit = 200;
                     var featureController = ServiceRepository.FastReporterHaService.GetService<FeatureController>();

@@ -17,8 +17,8 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
     /// <summary>
     /// To handle loopback process when we create loopback from OLM
     /// </summary>
-    /// <typeparam name="T"><see cref="ITestFile"/> object</typeparam>
-    internal class ManualLoopbackProcess<T> : ProcessBase<T> where T : ITestFile
+    /// <typeparam name="T">The measurement collection (uni- or bidirectional) the files are made from</typeparam>
+    internal class ManualLoopbackProcess<T> : ProcessBase<T>
     {
         /// <summary>
         /// Plug data

@@ -106,7 +106,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
       // get ToleranceValue in meters and convert to current unit
       Unit userSelectedUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
       // The input is always in metres. With metres selected, the value passes through unchanged.
-      transformedValue = Ralsanex.Kernos.Convert.ToUnit(defaultValue, Unit.mtr, userSelectedUnit);
+      transformedValue = Ralsanex.Kernos.Convert.ToUnit(defaultValue, Unit.m, userSelectedUnit);
       int sigdigit = OlmFileProcessing.GetSigificantDigitForLinkLength(transformedValue);
       // The Tag holds the last accepted text in the user's unit. A failed validation restores the
       // box from it, Leave compares against it, and SaveTolerance compares the new value against
@@ -250,7 +250,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
       Unit userSelectedUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
       // The typed value is in the user's unit, but the project property is stored in metres, so it
       // is converted back before comparing or saving.
-      transformedValue = Ralsanex.Kernos.Convert.ToUnit(newtolerance, userSelectedUnit, Unit.mtr);
+      transformedValue = Ralsanex.Kernos.Convert.ToUnit(newtolerance, userSelectedUnit, Unit.m);
       int sigdigit = OlmFileProcessing.GetSigificantDigitForLinkLength(transformedValue);
       // An unchanged number is only reformatted. Nothing is saved and no listener is notified.
       if (newtolerance != prevtolerance)

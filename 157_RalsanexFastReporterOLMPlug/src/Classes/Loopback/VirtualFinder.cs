@@ -115,7 +115,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.Loopback
           string destinationFileName = pair.DestinationFile1.Values.First().FileName;
           string filepath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), destinationFileName);
 
-          bdrTestFile = new OlmFile(olmData, filepath, MeasurementDirection.TwoWay, false);
+          bdrTestFile = new OlmFile(olmData, filepath, MeasurementDirection.Bidir, false);
         }
       }
       catch (Exception ex)

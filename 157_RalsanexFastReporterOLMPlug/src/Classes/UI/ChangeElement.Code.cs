@@ -218,7 +218,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
             // whole number.
             significantDigit = 0;
             string tempString = string.Empty;
-            tempString = Otdr.OtdrFormatter.CurrentFormatter.FormatDistance(ElementSectionManagementModel.SelectionDetails.SelectedElementList[0].OriginalLinkElement.Position, false);
+            tempString = Ralsanex.Otdr.OtdrFormatter.CurrentFormatter.FormatDistance(ElementSectionManagementModel.SelectionDetails.SelectedElementList[0].OriginalLinkElement.Position, false);
             // The separator comes from the current culture so that a comma separator is counted
             // the same way as a dot.
             if (tempString.Contains(System.Windows.Forms.Application.CurrentCulture.NumberFormat.NumberDecimalSeparator))

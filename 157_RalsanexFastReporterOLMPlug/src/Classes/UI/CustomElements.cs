@@ -461,7 +461,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         {
             // Adding is only possible in full mode. Other modes show the activation dialog
             // instead.
-            if (ServiceRepository.FeatureController.Mode == OperationMode.Full)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full)
             {
                 AddCustomElementForm addElement = new AddCustomElementForm(isJobValidatorOperation);
                 if (addElement.ShowDialog(ServiceRepository.HaViewControllerService.MainForm) == DialogResult.OK)
@@ -629,7 +629,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         private void DeleteCustomElements()
         {
             bool fixedElementSelected = false;
-            if (ServiceRepository.FeatureController.Mode == OperationMode.Full)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full)
             {
                 string deleteMessage = IResources.OLMDelCustomElement_Message;
                 // Row 0 is the header row, so RowSel must be 1 or more for a data row to be
@@ -1161,7 +1161,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         /// <param name="e">validate edit event args</param>
         private void c1FlexGrid1_ValidateEdit(object sender, ValidateEditEventArgs e)
         {
-            if (ServiceRepository.FeatureController.Mode == OperationMode.Full)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full)
             {
                 if (e.Col == 0)
                 {

@@ -77,7 +77,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 ExportMode exportMode = multiSaveAsDialog.GetExportMode();
 
                 //check write permission for the path folder
-                if (Path.GetFullPath(folderPath).HasWritePermissionOnDir() || (exportSelectMode == IolmFileExportMode.ExportAndOpen))
+                if (Ralsanex.FastReporter.Common.UI.Controls.IoHelper.HasWritePermissionOnDir(Path.GetFullPath(folderPath)) || (exportSelectMode == IolmFileExportMode.SaveAndOpen))
                 {
                     //reset back to null for new session
                     filesToOpenForExport.Clear();
@@ -97,7 +97,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                     foreach (ITestFile testFile in testFiles)
                     {
                         //the export files formats are ASCII and SOR
-                        if (exportMode == ExportMode.ASCII)
+                        if (exportMode == ExportMode.Ascii)
                         {
                             SaveInAsciiFormat(testFile, folderPath, ref dialogResult);
                         }
@@ -109,7 +109,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 
                     // Export-and-close also reloads the converted files; export-only never reopens
                     // them.
-                    if (exportSelectMode == IolmFileExportMode.ExportAndClose || exportSelectMode == IolmFileExportMode.ExportAndOpen)
+                    if (exportSelectMode == IolmFileExportMode.SaveOnly || exportSelectMode == IolmFileExportMode.SaveAndOpen)
                     {
                         if (filesToOpenForExport.Count > 0)
                         {
@@ -119,18 +119,18 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                             {
                                 // The file is reopened only if it was really written and its
                                 // folder can still be written to.
-                                if (Path.GetFullPath(filename).HasWritePermissionOnDir() && File.Exists(filename))
+                                if (Ralsanex.FastReporter.Common.UI.Controls.IoHelper.HasWritePermissionOnDir(Path.GetFullPath(filename)) && File.Exists(filename))
                                 {
                                     filesToOpen.Add(filename);
                                 }
                             }
                             if (filesToOpen.Count > 0)
                             {
-                                OLMPlug.ServiceRepository.FilesWindowServices.LoadFiles(filesToOpen.ToArray(), MeasurementDirection.Decide);
+                                OLMPlug.ServiceRepository.FilesWindowServices.LoadFiles(filesToOpen.ToArray(), MeasurementDirection.None);
                             }
                         }
                     }
-                    if (exportSelectMode == IolmFileExportMode.ExportAndOpen)
+                    if (exportSelectMode == IolmFileExportMode.SaveAndOpen)
                     {
                         // The reopened files are marked as held in memory before their files on
                         // disk are deleted below, so they stay usable.

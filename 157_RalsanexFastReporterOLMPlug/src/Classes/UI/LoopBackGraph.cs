@@ -289,7 +289,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                         {
                             // The reader object's direction is kept in step with Direction so that
                             // both report A to Z.
-                            olmMeasurement.FiberInformation.LocationsDirection = Ralsanex.Kernos.Optical.LocationsDirection.FromAEndToZEnd;
+                            olmMeasurement.FiberInformation.LocationsDirection = Ralsanex.Kernos.Optical.LocationsDirection.AToB;
                         }
                     }
                 }

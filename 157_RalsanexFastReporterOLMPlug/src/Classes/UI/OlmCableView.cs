@@ -209,7 +209,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         {
             // Copy is allowed in read-only mode or when exactly one measurement is selected.
             // KeyData must equal Ctrl+C exactly, so Ctrl+Shift+C does nothing.
-            if (ServiceRepository.FeatureController.Mode == Mode.ReadOnly
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState
                 || ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
             {
                 if (e.KeyData == (Keys.C | Keys.Control))
@@ -236,7 +236,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         private void linkView_LinkViewDeleteKeyPressed()
         {
             // Same guard as copy: read-only mode, or exactly one selected measurement.
-            if (ServiceRepository.FeatureController.Mode == Mode.ReadOnly
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState
                 || ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
             {
                 OlmFileProcessing.DeleteElement();
@@ -388,7 +388,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 if (elementToSelect != null)
                 {
                     ElementAndSectionGrid.GetInstance().SelectElementCellInGrid(elementToSelect,
-                        linkCableView.SelectionType == Selection.ELEMENT ? SelectionType.ELEMENT : SelectionType.SECTION);
+                        linkCableView.SelectionType == Selection.LinkElement ? SelectionType.Element : SelectionType.Section);
                 }
                 RegisterEvents();
             }
@@ -574,7 +574,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                             selectedElements.Add(element);
                         }
                         // The model selection lists every element of the chosen node.
-                        elementSectionManagmentModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.ElementNode, selectedElements, null);
+                        elementSectionManagmentModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, selectedElements, null);
                         contextMenu.EnableDisableMenuItems();
                         contextMenu.EnableDisableToolbarButtonsiOlm();
                     }
@@ -598,11 +598,11 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         /// </summary>
         public Image GetImage()
         {
-            Selection selectionType = Selection.ELEMENT;
+            Selection selectionType = Selection.LinkElement;
             int elementIndex;
             if (elementSectionManagmentModel.ElementPair != null)
             {
-                selectionType = Selection.SECTION;
+                selectionType = Selection.LinkSection;
                 elementIndex = ((IBaseElement)elementSectionManagmentModel.ElementPair.CurrentElements[0]).CableElementDetails.Node.Value.Index;
             }
             else
@@ -723,7 +723,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         /// </summary>
         public void Delete()
         {
-            if (ServiceRepository.FeatureController.Mode == Mode.ReadOnly
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState
                 || ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
             {
                 OlmFileProcessing.DeleteElement();
@@ -788,7 +788,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 linkCableView.SelectElement(linkNode.Value[0]);
                 IElement ieleement = linkNode.Value[0] as IElement;
                 UpdateSelectedElementDetails(ieleement);
-                ElementAndSectionGrid.GetInstance().SelectElementCellInGrid(ieleement, linkCableView.SelectionType == Selection.ELEMENT ? SelectionType.ELEMENT : SelectionType.SECTION);
+                ElementAndSectionGrid.GetInstance().SelectElementCellInGrid(ieleement, linkCableView.SelectionType == Selection.LinkElement ? SelectionType.Element : SelectionType.Section);
             }
 
             OlmCommonViewContextMenu.GetOlmGraphInstance().EnableDisableMenuItems();
@@ -838,7 +838,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
             var iElement = baseElement as IElement;
             linkCableView.SelectElement(baseElement);
             UpdateSelectedElementDetails(iElement);
-            ElementAndSectionGrid.GetInstance().SelectElementCellInGrid(iElement, linkCableView.SelectionType == Selection.ELEMENT ? SelectionType.ELEMENT : SelectionType.SECTION);
+            ElementAndSectionGrid.GetInstance().SelectElementCellInGrid(iElement, linkCableView.SelectionType == Selection.LinkElement ? SelectionType.Element : SelectionType.Section);
             OlmCommonViewContextMenu.GetOlmGraphInstance().EnableDisableMenuItems();
             OlmCommonViewContextMenu.GetOlmGraphInstance().EnableDisableToolbarButtonsiOlm();
         }
@@ -855,7 +855,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 selectedElements.Add(element);
             }
 
-            elementSectionManagmentModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.ElementNode, selectedElements, null);
+            elementSectionManagmentModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, selectedElements, null);
         }
 
         protected override void Dispose(bool disposing)

@@ -185,7 +185,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 			{
 				// Trial mode shows the feature activation dialog and does not change the
 				// reference.
-				if (ServiceRepository.FeatureController.Mode == FeatureStatus.TrailMode)
+				if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState)
 				{
 					Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog activateFeaturesMessageDialog = new Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
 					activateFeaturesMessageDialog.ShowMessage();
@@ -282,7 +282,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 				SelectedMeasurementsType selectedMeasuremntType = OtdrOlm.TargetMeasurementUtility.IsFtTxCreationAllowed(OlmBaseFileProcessing.SelectedOlmMeasurements);
 				if (selectedMeasuremntType != SelectedMeasurementsType.None)
 				{
-					if (selectedMeasuremntType == SelectedMeasurementsType.SelectedFilesHasFtTxSupport)
+					if (selectedMeasuremntType == SelectedMeasurementsType.FtTx)
 					{
 						// create targetFtTx measurements.
 						ServiceRepository.HaViewControllerService.UpdateGraph(false);
@@ -488,7 +488,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 		internal void EnableAddElementOption()
 		{
 			//Enables AddElementMenuItem option
-			if (this.elementSectionManagementModel.SelectionDetails.SelectedSectionList != null && this.elementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.SectionSelection)
+			if (this.elementSectionManagementModel.SelectionDetails.SelectedSectionList != null && this.elementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.Section)
 			{
 
 				if (this.elementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Zone1)
@@ -861,7 +861,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 					}
 
 					this.elementSectionManagementModel.ElementPair = new SelectedSectionDetails(currentSelectedElementList, prevSelectedElementList);
-					this.elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.SectionSelection, null, helpElements);
+					this.elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Section, null, helpElements);
 				}
 
 			}
@@ -903,7 +903,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 		/// </summary>
 		private void GetElementsForElementPair(FiberSectionSelectedEventArgs e)
 		{
-			this.elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.SectionSelection, null, new List<IElement>() { e.CurrentElement });
+			this.elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Section, null, new List<IElement>() { e.CurrentElement });
 			List<IElement> currentSelectedElementList = new List<IElement>() { e.CurrentElement };
 			List<IElement> prevSelectedElementList = new List<IElement>() { e.PreviousElement };
 			this.elementSectionManagementModel.ElementPair = new SelectedSectionDetails(currentSelectedElementList, prevSelectedElementList);
@@ -1085,7 +1085,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 				// In full mode, or with a single measurement selected, Save is added to the
 				// editable type. Otherwise the editable type becomes None, and the delete items
 				// keep whatever state they had.
-				if (ServiceRepository.FeatureController.Mode == FeatureStatus.FullMode || ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
+				if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full || ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
 				{
 					DeleteElementsMenuItem.Enabled = true;
 					DeleteElementMenuItem.Enabled = true;
@@ -1101,7 +1101,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 			{
 				DeleteElementMenuItem.Enabled = false;
 				DeleteElementsMenuItem.Enabled = false;
-				editableType = ServiceRepository.FeatureController.Mode == FeatureStatus.FullMode ? EditableFeatureType.Finalize : EditableFeatureType.None;
+				editableType = ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full ? EditableFeatureType.Finalize : EditableFeatureType.None;
 			}
 
 			// this is a variable used to  save the context menu value can be accessed outside the class.
@@ -1151,7 +1151,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 				// the selection details are always replaced.
 				if(this.elementSectionManagementModel.SelectionDetails.SelectedElementList != helpElements)
 				{
-					this.elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.ElementSelection, helpElements, null);
+					this.elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, helpElements, null);
 					if (this.elementSectionManagementModel.IsCableViewOperation == false)
 					{
 						bool unBalanceSplitterSelected = OlmFileProcessing.IsUnbalancedSplitterMeasurementSelected();
@@ -1206,7 +1206,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 
 					if (this.elementSectionManagementModel.SelectionDetails.SelectedElementList != null && this.elementSectionManagementModel.SelectionDetails.SelectedElementList.Count > 0)
 					{
-						this.elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.ElementSelection, new List<IElement>() { e.Element }, null);
+						this.elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, new List<IElement>() { e.Element }, null);
 						if (olmMeasurement?.Topology?.LinkElements?.Count > 0 || CheckIfLastElementIsSplitter(e.Element, olmMeasurement))
 						{
 							AddElementMenuItem.Enabled = false;
@@ -1225,7 +1225,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 					}
 					else
 					{
-						this.elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.ElementSelection, new List<IElement>() { e.Element }, null);
+						this.elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, new List<IElement>() { e.Element }, null);
 						if (olmMeasurement?.Topology?.LinkElements?.Count > 0 || CheckIfLastElementIsSplitter(e.Element, olmMeasurement))
 						{
 							AddElementMenuItem.Enabled = false;
@@ -1537,7 +1537,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 				// Setting the list on the old details and then replacing the details means only
 				// the new SelectionDetails carries the first node's elements.
 				this.elementSectionManagementModel.SelectionDetails.SelectedElementList = elementList;
-				this.elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.ElementSelection, elementList, null);
+				this.elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, elementList, null);
 				this.EnableDisableMenuItems();
 				this.EnableDisableToolbarButtonsiOlm();
 			}
@@ -1552,14 +1552,14 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 			this.SetLinkStartEndEnabled();
 			if (this.elementSectionManagementModel.SelectionDetails.SelectedElementList != null)
 			{
-				if (this.elementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.ElementSelection)
+				if (this.elementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.Element)
 				{
 					// A non-null element list is assumed non-empty here. Add is enabled only when
 					// the first element touches a span boundary, its measurement is not an
 					// unbalanced splitter, and it is not a terminal splitter.
-					if ((this.elementSectionManagementModel.SelectionDetails.SelectedElementList[0].SpanInfo & SpanInfo.HasSpanEnd) == SpanInfo.HasSpanEnd
-						|| (this.elementSectionManagementModel.SelectionDetails.SelectedElementList[0].SpanInfo & SpanInfo.HasSpanStart) == SpanInfo.HasSpanStart
-						|| (this.elementSectionManagementModel.SelectionDetails.SelectedElementList[0].SpanInfo & SpanInfo.HasSpanStartSpanEnd) == SpanInfo.HasSpanStartSpanEnd)
+					if ((this.elementSectionManagementModel.SelectionDetails.SelectedElementList[0].SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB
+						|| (this.elementSectionManagementModel.SelectionDetails.SelectedElementList[0].SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA
+						|| (this.elementSectionManagementModel.SelectionDetails.SelectedElementList[0].SpanInfo & SpanInfo.Both) == SpanInfo.Both)
 					{
 						var olmMeasurement = this.elementSectionManagementModel.SelectionDetails.SelectedElementList[0].MeasurementPair.PrimaryMeasurement as Olm.OlmMeasurement;
 						AddElementMenuItem.Enabled = !(olmMeasurement?.Topology?.LinkElements?.Count > 0) && !CheckIfLastElementIsSplitter(this.elementSectionManagementModel.SelectionDetails.SelectedElementList[0], olmMeasurement);
@@ -1598,7 +1598,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 			// Requires every selected measurement to be OLM and an element selection. Otherwise
 			// the item is disabled.
 			if (OlmBaseFileProcessing.SelectedOlmMeasurements.Count == ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count && this.elementSectionManagementModel.SelectionDetails != null
-				&& this.elementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.ElementSelection)
+				&& this.elementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.Element)
 			{
 				if (this.elementSectionManagementModel.SelectionDetails.SelectedElementList != null && this.elementSectionManagementModel.SelectionDetails.SelectedElementList.Count > 0)
 				{
@@ -1615,9 +1615,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 							bool disablecondition =  CheckForSameLocation(element);
 							if (this.elementSectionManagementModel.IsCableViewOperation == false)
 							{
-								if ((element.SpanInfo & SpanInfo.HasSpanEnd) == SpanInfo.HasSpanEnd
-									|| (element.SpanInfo & SpanInfo.HasSpanStart) == SpanInfo.HasSpanStart
-									|| (element.SpanInfo & SpanInfo.HasSpanStartSpanEnd) == SpanInfo.HasSpanStartSpanEnd)
+								if ((element.SpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB
+									|| (element.SpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA
+									|| (element.SpanInfo & SpanInfo.Both) == SpanInfo.Both)
 								{
 									AddToOtherMeasurements.Enabled = !disablecondition;
 								}
@@ -1634,7 +1634,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 						if (element.CustomElement)
 						{
 							// If the element is unbalanced splitter and license doesnt not support unbalanced splitter disable the menu
-							if (element.Type.Equals(LinkViewData.LinkViewData.ElementType.SplitterUnbalanced) && !AddCustomElementForm.SupportCustomUnbalancedSplitter())
+							if (element.Type.Equals(LinkViewData.LinkViewData.ElementType.UnbalancedSplitter) && !AddCustomElementForm.SupportCustomUnbalancedSplitter())
 							{
 								AddToOtherMeasurements.Enabled = false;
 								return;
@@ -1979,7 +1979,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 			// The span must have a start, an end, or both, and must not be exactly Cablespan3 or
 			// Cablespan1_UnbalancedSplitterSpan. A combined flag value that equals neither of
 			// those still passes.
-			if ((objSpanInfo & SpanInfo.HasSpanEnd) == SpanInfo.HasSpanEnd || (objSpanInfo & SpanInfo.HasSpanStart) == SpanInfo.HasSpanStart || (objSpanInfo & SpanInfo.HasSpanStartSpanEnd) == SpanInfo.HasSpanStartSpanEnd)
+			if ((objSpanInfo & SpanInfo.PositionB) == SpanInfo.PositionB || (objSpanInfo & SpanInfo.PositionA) == SpanInfo.PositionA || (objSpanInfo & SpanInfo.Both) == SpanInfo.Both)
 			{
 
 				if ((objSpanInfo != SpanInfo.Cablespan3) && (objSpanInfo != SpanInfo.Cablespan1_UnbalancedSplitterSpan))

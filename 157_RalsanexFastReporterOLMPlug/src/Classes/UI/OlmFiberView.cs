@@ -164,7 +164,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         protected override void LinkFiberView_LinkViewKeyPressed(LinkViewKeyPressedEventArgs e)
         {
             // no keyboard copy in single measurement mode. 
-            if (ServiceRepository.FeatureController.Mode != EditableFeatureType.Olm)
+            if (ServiceRepository.FeatureController.Mode != Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full)
             {
                 return;
             }
@@ -178,7 +178,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         private void linkFiberView_LinkViewDeleteKeyPressed()
         {
             // single measurement mode can delete with keyboard press, meausurement mode only can deleted with icon.
-            if (ServiceRepository.FeatureController.Mode == EditableFeatureType.Olm || ServiceRepository.MeasurementWindowServices?.SelectedMeasurements?.Count == 1)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full || ServiceRepository.MeasurementWindowServices?.SelectedMeasurements?.Count == 1)
             {
                 OlmFileProcessing.DeleteElement();
             }
@@ -264,8 +264,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 
             if (elementToSelect != null)
             {
-                ElementAndSectionGrid.GetInstance().SelectElementCellInGrid(elementToSelect, LinkFiberView.SelectionDetails.SelectionType == Selection.ElementsViewMin ?
-                    SelectionType.Min : SelectionType.Max);
+                ElementAndSectionGrid.GetInstance().SelectElementCellInGrid(elementToSelect, SelectionType.Element);
             }
         }
 
@@ -331,7 +330,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         {// single measurement mode can delete with keyboard press, meausurement mode only can deleted with icon.
             // Same rule as the delete key handler, but this path does not guard against a null
             // service or list.
-            if (ServiceRepository.FeatureController.Mode == EditableFeatureType.Olm || ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full || ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
             {
                 OlmFileProcessing.DeleteElement();
             }
@@ -433,8 +432,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 LinkFiberView.SelectElementList(elementNode.Value);
                 var e = elementNode.Value[0] as IElement;
                 UpdateSelectedElementDetails(e);
-                ElementAndSectionGrid.GetInstance().SelectElementCellInGrid(e, LinkFiberView.SelectionDetails.SelectionType == Selection.ElementsViewMin ?
-                    SelectionType.Min : SelectionType.Max);
+                ElementAndSectionGrid.GetInstance().SelectElementCellInGrid(e, SelectionType.Element);
 
                 OlmCommonViewContextMenu.GetOlmGraphInstance().EnableDisableMenuItems();
                 OlmCommonViewContextMenu.GetOlmGraphInstance().EnableDisableToolbarButtonsiOlm();
@@ -493,8 +491,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
 
                 LinkFiberView.SelectElement(baseElementToSelect);
                 UpdateSelectedElementDetails(elementToSelect);
-                ElementAndSectionGrid.GetInstance().SelectElementCellInGrid(elementToSelect, LinkFiberView.SelectionDetails.SelectionType == Selection.ElementsViewMin ?
-                    SelectionType.Min : SelectionType.Max);
+                ElementAndSectionGrid.GetInstance().SelectElementCellInGrid(elementToSelect, SelectionType.Element);
 
                 OlmCommonViewContextMenu.GetOlmGraphInstance().EnableDisableMenuItems();
                 OlmCommonViewContextMenu.GetOlmGraphInstance().EnableDisableToolbarButtonsiOlm();

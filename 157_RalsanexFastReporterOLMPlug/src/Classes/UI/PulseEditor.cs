@@ -228,7 +228,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         {
             length = OlmFileProcessing.TransformValueByMeters(length, ServiceRepository.ApplicationSetting.DistanceUnit);
 
-            if (ServiceRepository.ApplicationSetting.DistanceUnit != DistanceTypeWithWires.Feet)
+            if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.Feet)
             {
                 return length.ToString("F" + OlmFileProcessing.GetSignificantDigit(OtdrFormatter.CurrentFormatter.Distance));
             }

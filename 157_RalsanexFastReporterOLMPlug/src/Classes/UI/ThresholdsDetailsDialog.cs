@@ -197,19 +197,19 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
             // Mixed standards (both Mm and Sm bits, or Ma) offer the full fixed list of six
             // concrete types. The && binds tighter than ||, so Ma alone is enough to reach this
             // branch.
-            if ((types & FiberTypes.Mm) == FiberTypes.Mm && (types & FiberTypes.Sm) == FiberTypes.Sm || (types & FiberTypes.Ma) == FiberTypes.Ma)
+            if ((types & FiberTypes.MultiMode) == FiberTypes.MultiMode && (types & FiberTypes.SingleMode) == FiberTypes.SingleMode || (types & FiberTypes.AllFibers) == FiberTypes.AllFibers)
             {
-                string[] all = { FiberTypes.Mm9.ToString(), FiberTypes.Mm50.ToString(), FiberTypes.Mm62_5.ToString(), FiberTypes.Mm100.ToString(), FiberTypes.SmNdsf.ToString(), FiberTypes.SmDsf.ToString() };
+                string[] all = { FiberTypes.Mm9.ToString(), FiberTypes.MultiMode50.ToString(), FiberTypes.OM1.ToString(), FiberTypes.Mm100.ToString(), FiberTypes.SmNdsf.ToString(), FiberTypes.SmDsf.ToString() };
                 fiberTypes.AddRange(all);
             }
             else
             {
-                if ((types & FiberTypes.Mm) == FiberTypes.Mm)
+                if ((types & FiberTypes.MultiMode) == FiberTypes.MultiMode)
                 {
-                    string[] mm = { FiberTypes.Mm9.ToString(), FiberTypes.Mm50.ToString(), FiberTypes.Mm62_5.ToString(), FiberTypes.Mm100.ToString() };
+                    string[] mm = { FiberTypes.Mm9.ToString(), FiberTypes.MultiMode50.ToString(), FiberTypes.OM1.ToString(), FiberTypes.Mm100.ToString() };
                     fiberTypes.AddRange(mm);
                 }
-                else if ((types & FiberTypes.Sm) == FiberTypes.Sm)
+                else if ((types & FiberTypes.SingleMode) == FiberTypes.SingleMode)
                 {
                     string[] sm = { FiberTypes.SmNdsf.ToString(), FiberTypes.SmDsf.ToString() };
                     fiberTypes.AddRange(sm);
@@ -219,7 +219,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
                 // Sm and Ma; Contains keeps the names already added from appearing twice.
                 foreach (FiberTypes ft in Enum.GetValues(typeof(FiberTypes)))
                 {
-                    if (!fiberTypes.Contains(ft.ToString()) && (types & ft) != 0 && ft != FiberTypes.Mm && ft != FiberTypes.Sm && ft != FiberTypes.Ma)
+                    if (!fiberTypes.Contains(ft.ToString()) && (types & ft) != 0 && ft != FiberTypes.MultiMode && ft != FiberTypes.SingleMode && ft != FiberTypes.AllFibers)
                         fiberTypes.Add(ft.ToString());
                 }
 

@@ -54,6 +54,11 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         [Description("WDM Components")]
         Wdm_Components = 203,
         [Description("Amplifier")]
-        Amplifier = 204
+        Amplifier = 204,
+        // The fields the iOLM plug-in (157) supports: wireline and FTA.
+        [Description("Wireline")]
+        Wireline = 205,
+        [Description("FTA")]
+        FTA = 206
     }
 }

@@ -31,6 +31,13 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         // The PPM/OPM plug-in's (154) power thresholds: standard, lower-limit, signal level, measurement and pass/fail
         // thresholds are basic ones.
         Lower = Basic, Measurement = Basic, Normal = Basic, PassFail = Basic, Power = Basic, SignalLevel = Basic,
-        Standard = Basic, Threshold = Basic
+        Standard = Basic, Threshold = Basic,
+        // The iOLM plug-in's (157) job validator thresholds: an interval, a splitter loss, and none.
+        [Description("Interval")]
+        Interval = 100,
+        [Description("Splitter Loss")]
+        SplitterLoss = 101,
+        [Description("None")]
+        None = 102
     }
 }

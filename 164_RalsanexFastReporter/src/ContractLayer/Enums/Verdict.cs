@@ -63,6 +63,11 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         [Description("Error")]
         Error = 206,
         [Description("Aborted")]
-        Aborted = 207
+        Aborted = 207,
+        // The iOLM plug-in's (157) report tables: a status whose threshold is off, and a warning that fails.
+        [Description("Disabled")]
+        Disabled = 208,
+        [Description("Warning Fail")]
+        WarningFail = 209
     }
 }

@@ -24,6 +24,11 @@ namespace Ralsanex.Kernos.Optical
 		// Detectors of the OTDR module's power meter (115's calibration); None and Undefined are no detector.
 		PhotoDiode, Hybrid, Awg,
 		// The PMV converter's (254) user-defined detector; Germanium is its name for Ge.
-		USER1, Germanium = Ge, None = Unknown, Undefined = Unknown
+		USER1,
+		// The iOLM power meter's detector (139's constants): an integrating sphere.
+		IntegratingSphere,
+		// The detector of a power meter the iOLM catalog (139) adds to a test configuration by default: the physical one.
+		Physical,
+		Germanium = Ge, None = Unknown, Undefined = Unknown
 	}
 }

@@ -62,7 +62,11 @@ namespace Ralsanex.Kernos.Optical
 		SMF_28_GPO_3 = 300,
 		// The fiber codes the OLTS exchange model (210) maps to OS1 (FG652, FG662), OM2 (FG851) and OM1 (F1000).
 		FG652 = 301, FG662 = 302, FG851 = 303, F1000 = 304,
+		// The OM3 multimode fiber, which the iOLM instrument service (139) tells apart from OM2 by the output port's fiber.
+		Om3 = 305,
 		// A fiber code not given (the MXP OTDR export, 205).
 		NotSet = Unknown,
+		// Fiber codes the iOLM plug-in (157) gives a core size: 9 um graded index, 125 um step index and plastic-clad silica.
+		Graded_9 = 306, StepIndex_125 = 307, PCF = 308,
 	}
 }

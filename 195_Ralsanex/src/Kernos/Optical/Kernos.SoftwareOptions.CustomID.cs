@@ -247,6 +247,28 @@ namespace Ralsanex.Kernos.Optical
         /// <param name="list">
         /// A list of <see cref="CustomID"/> objects that should be added to the collection
         /// </param>
+        /// <summary>
+        /// True when the other collection holds the same identifiers (name, value and level) in the
+        /// same order.
+        /// </summary>
+        public bool AreEquals(CustomIDCollection other)
+        {
+            if (other == null || other.Count != this.Count)
+            {
+                return false;
+            }
+            for (int i = 0; i < this.Count; i++)
+            {
+                CustomID mine = this[i];
+                CustomID theirs = other[i];
+                if (mine.Name != theirs.Name || mine.Value != theirs.Value || mine.Level != theirs.Level)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
         public CustomIDCollection(IList<CustomID> list) : base(list)
         {
         }

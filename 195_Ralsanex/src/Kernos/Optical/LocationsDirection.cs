@@ -30,5 +30,8 @@ namespace Ralsanex.Kernos.Optical
 		BtoA = BToA,
 		// The names the export to SOR (176) reads: the two directions of a loopback.
 		InputOutput = AToB, OutputInput = BToA,
+		// Directions the iOLM plug-in (157) sets for a while when it adds or reverts link elements: any to any (a measure
+		// already taken), positions by location, and from the transmitter.
+		ANYTOANY = 10, ByLocation = 11, Tx = 12,
 	}
 }

@@ -350,15 +350,15 @@ namespace FastReporter.BL.FindAndReplace
 			switch (findInGroup)
 			{
 				case FindIn.GeneralIdentification:
-				case FindIn.AdditionalInformation:
-				case FindIn.SelectedIdentifiersValue:
+				case FindIn.Comments:
+				case FindIn.IdentifiersValue:
 					selectedFields.Add(false, field.DisplayValue);
 					break;
-				case FindIn.IdentifiersBoth:
+				case FindIn.Identifiers:
 					selectedFields.Add(true, field.Caption);
 					selectedFields.Add(false, field.DisplayValue);
 					break;
-				case FindIn.SelectedIdentifiersName:
+				case FindIn.IdentifiersName:
 					selectedFields.Add(true, field.Caption);
 					break;
 			}
@@ -649,17 +649,17 @@ namespace FastReporter.BL.FindAndReplace
 				num++;
 			dr["Field Name"] = FindInGroup switch
 			{
-				FindIn.SelectedIdentifiersName => string.Format(Resources.Identifiers_No_Name, num.ToString(CultureInfo.InvariantCulture)),
-				FindIn.SelectedIdentifiersValue => string.Format(Resources.Identifiers_No_Value, num.ToString(CultureInfo.InvariantCulture)),
-				FindIn.IdentifiersBoth => readCaption ? string.Format(Resources.Identifiers_No_Name, num.ToString(CultureInfo.InvariantCulture)) : string.Format(Resources.Identifiers_No_Value, num.ToString(CultureInfo.InvariantCulture)),
+				FindIn.IdentifiersName => string.Format(Resources.Identifiers_No_Name, num.ToString(CultureInfo.InvariantCulture)),
+				FindIn.IdentifiersValue => string.Format(Resources.Identifiers_No_Value, num.ToString(CultureInfo.InvariantCulture)),
+				FindIn.Identifiers => readCaption ? string.Format(Resources.Identifiers_No_Name, num.ToString(CultureInfo.InvariantCulture)) : string.Format(Resources.Identifiers_No_Value, num.ToString(CultureInfo.InvariantCulture)),
 				_ => field.Caption
 			};
 
 			dr["Field Value"] = FindInGroup switch
 			{
-				FindIn.SelectedIdentifiersName => oldValue,
-				FindIn.SelectedIdentifiersValue => oldValue,
-				FindIn.IdentifiersBoth => oldValue,
+				FindIn.IdentifiersName => oldValue,
+				FindIn.IdentifiersValue => oldValue,
+				FindIn.Identifiers => oldValue,
 				_ => oldValue
 			};
 		}
@@ -676,16 +676,16 @@ namespace FastReporter.BL.FindAndReplace
 				case FindIn.GeneralIdentification:
 					groupName = Resources.GeneralIdentification;
 					break;
-				case FindIn.AdditionalInformation:
+				case FindIn.Comments:
 					groupName = Resources.AdditionalInformation;
 					break;
-				case FindIn.IdentifiersBoth:
+				case FindIn.Identifiers:
 					groupName = Resources.Identifiers;
 					break;
-				case FindIn.SelectedIdentifiersName:
+				case FindIn.IdentifiersName:
 					groupName = Resources.Identifiers;
 					break;
-				case FindIn.SelectedIdentifiersValue:
+				case FindIn.IdentifiersValue:
 					groupName = Resources.Identifiers;
 					break;
 				default:

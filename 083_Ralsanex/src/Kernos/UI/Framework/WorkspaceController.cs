@@ -54,9 +54,12 @@ namespace Ralsanex.Kernos.UI.Framework
             get { return m_order.AsReadOnly(); }
         }
 
+        /// <summary>
+        /// A copy, as the workspace root's: callers remove views while they walk it.
+        /// </summary>
         public IList<ViewID> GetRegisteredViews()
         {
-            return RegisteredViews;
+            return new List<ViewID>(m_order);
         }
 
         public ViewID SelectedView

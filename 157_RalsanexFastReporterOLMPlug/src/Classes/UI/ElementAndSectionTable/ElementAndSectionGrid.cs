@@ -104,7 +104,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
                 iElements = ElementSectionManagementModel.SelectionDetails.SelectedSectionList;
                 if (iElements != null && iElements.Count > 0)
                 {
-                    SelectElementCellInGrid(ElementSectionManagementModel.SelectionDetails.SelectedSectionList[0], SelectionType.SECTION_SELECTION);
+                    SelectElementCellInGrid(ElementSectionManagementModel.SelectionDetails.SelectedSectionList[0], SelectionType.Section);
                     return;
                 }
             }
@@ -114,7 +114,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
                 iElements = ElementSectionManagementModel.SelectionDetails.SelectedElementList;
                 if (iElements != null && iElements.Count > 0)
                 {
-                    SelectElementCellInGrid(ElementSectionManagementModel.SelectionDetails.SelectedElementList[0], SelectionType.ELEMENT_SELECTION);
+                    SelectElementCellInGrid(ElementSectionManagementModel.SelectionDetails.SelectedElementList[0], SelectionType.Element);
                 }
             }
         }
@@ -355,9 +355,9 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
             {
                 // Setting a reference is blocked in the expired-trial mode and shows the
                 // activation dialog instead. Clearing the reference is not blocked.
-                if (ServiceRepository.FeatureController.Mode == Mode.TrialExpired)
+                if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState)
                 {
-                    var controlDisplayMessage = new TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
+                    var controlDisplayMessage = new Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog(ServiceRepository.FeatureController.IstrialExpired);
                     controlDisplayMessage.ShowMessage();
                     return;
                 }
@@ -662,7 +662,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
         /// </summary>
         protected override void GetDirection(OwnerDrawCellEventArgs e)
         {
-            if (TargetMeasurementUtility.CanCreateFtTx(ServiceRepository.OlmSettings, OlmProperties.CreateInstance()) && TargetMeasurementUtility.IsFtTxCreationAllowed(OlmBaseFileProcessing.SelectedOlmMeasurements) == SelectedMeasurementsType.OnlyOlts)
+            if (TargetMeasurementUtility.CanCreateFtTx(ServiceRepository.OlmSettings, OlmProperties.CreateInstance()) && TargetMeasurementUtility.IsFtTxCreationAllowed(OlmBaseFileProcessing.SelectedOlmMeasurements) == SelectedMeasurementsType.FtTx)
             {
                 e.Text = "OLT -> ONT";
                 return;
@@ -806,7 +806,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
             var graph = OlmGraphFactory.GetInstance().GetGraph() as IOlmGraph;
             var elementSectionManagementModel = OtdrOlm.Element_And_Section_Table.ElementSectionManagementModel.CreateInstance();
             GetRowAndColumnCell(measurementPairs, elementSectionManagementModel, graph, true);
-            SelectNextCell(CellSelection.First);
+            SelectNextCell(CellSelection.NextCellOfTheSelectedCell);
         }
 
         /// <summary>
@@ -977,27 +977,27 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
 
                     if (rowNumberKey.Contains("Loss_Min"))
                     {
-                        FillLossString(e, ref bounds, iOLM.Properties.Resources.Min, ref stringDrawPoint, brush, font);
+                        FillLossString(e, ref bounds, iOLM.Properties.Resources.Min, ref stringDrawPoint, brush, font, false);
                     }
                     else if (rowNumberKey.Contains("Loss_Max"))
                     {
-                        FillLossString(e, ref bounds, iOLM.Properties.Resources.Max, ref stringDrawPoint, brush, font);
+                        FillLossString(e, ref bounds, iOLM.Properties.Resources.Max, ref stringDrawPoint, brush, font, false);
                     }
                     else if (rowNumberKey.Contains("Loss_Avg"))
                     {
-                        FillLossString(e, ref bounds, iOLM.Properties.Resources.Avg, ref stringDrawPoint, brush, font);
+                        FillLossString(e, ref bounds, iOLM.Properties.Resources.Avg, ref stringDrawPoint, brush, font, false);
                     }
                     else if (rowNumberKey.Contains("ReflOrAtt_Min"))
                     {
-                        FillReflOrAttString(e, ref bounds, iOLM.Properties.Resources.Min, ref stringDrawPoint, brush, font);
+                        FillReflOrAttString(e, ref bounds, iOLM.Properties.Resources.Min, ref stringDrawPoint, brush, font, false);
                     }
                     else if (rowNumberKey.Contains("ReflOrAtt_Max"))
                     {
-                        FillReflOrAttString(e, ref bounds, iOLM.Properties.Resources.Max, ref stringDrawPoint, brush, font);
+                        FillReflOrAttString(e, ref bounds, iOLM.Properties.Resources.Max, ref stringDrawPoint, brush, font, false);
                     }
                     else if (rowNumberKey.Contains("ReflOrAtt_Avg"))
                     {
-                        FillReflOrAttString(e, ref bounds, iOLM.Properties.Resources.Avg, ref stringDrawPoint, brush, font);
+                        FillReflOrAttString(e, ref bounds, iOLM.Properties.Resources.Avg, ref stringDrawPoint, brush, font, false);
                     }
                 }
             }

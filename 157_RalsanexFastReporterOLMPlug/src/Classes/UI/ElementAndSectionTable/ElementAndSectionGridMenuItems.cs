@@ -440,7 +440,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
                 // selections leave Add Element as it was. Fiber selections disable it in the
                 // else-if below.
                 if (null != model.SelectionDetails.SelectedElementList && model.SelectionDetails.SelectedElementList.Count > 0 &&
-                    model.SelectionDetails.SelectionType != Enums.ElementTableSelectionType.Section)
+                    model.SelectionDetails.SelectionType != Ralsanex.FastReporter.OtdrOlm.Enums.ElementTableSelectionType.Section)
                 {
                     if (this.graphContextMenu.AddElementCondition(model.SelectionDetails.SelectedElementList[0].SpanInfo))
                     {
@@ -484,7 +484,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
                         this.addElementMenuItem.Enabled = false;
                     }
                 }
-                else if (model.SelectionDetails.SelectionType == Enums.ElementTableSelectionType.Fiber)
+                else if (model.SelectionDetails.SelectionType == Ralsanex.FastReporter.OtdrOlm.Enums.ElementTableSelectionType.Fiber)
                 {
                     this.addElementMenuItem.Enabled = false;
                 }
@@ -586,7 +586,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
         {
             var selectedElementList = ElementSectionManagementModel.CreateInstance().SelectionDetails;
             if (selectedElementList != null
-                && selectedElementList.SelectionType == Enums.ElementTableSelectionType.Section
+                && selectedElementList.SelectionType == Ralsanex.FastReporter.OtdrOlm.Enums.ElementTableSelectionType.Section
                 && selectedElementList.SelectedElementList != null
                 && selectedElementList.SelectedElementList.Count > 0)
             {

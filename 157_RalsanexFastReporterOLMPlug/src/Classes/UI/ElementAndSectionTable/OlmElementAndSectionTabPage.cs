@@ -251,10 +251,10 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
             switch (linkElementType)
             {
                 case LinkElementType.Connector:
-                    elementType = LinkViewData.LinkViewData.ElementType.ExConnector;
+                    elementType = LinkViewData.LinkViewData.ElementType.Connector;
                     break;
                 case LinkElementType.Patch:
-                    elementType = LinkViewData.LinkViewData.ElementType.ExPatch;
+                    elementType = LinkViewData.LinkViewData.ElementType.PatchCord;
                     break;
                 case LinkElementType.Reflective:
                     elementType = LinkViewData.LinkViewData.ElementType.Reflective;
@@ -302,7 +302,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.ElementAndSectionTable
         private static bool CanCreateFttx()
         {
             return TargetMeasurementUtility.CanCreateFtTx(ServiceRepository.OlmSettings, OlmProperties.CreateInstance()) 
-                && TargetMeasurementUtility.IsFtTxCreationAllowed(OlmBaseFileProcessing.SelectedOlmMeasurements) == SelectedMeasurementsType.Fiber;
+                && TargetMeasurementUtility.IsFtTxCreationAllowed(OlmBaseFileProcessing.SelectedOlmMeasurements) == SelectedMeasurementsType.FtTx;
         }
 
         public override void UpdateTabPage(List<IMeasurement> measurements)

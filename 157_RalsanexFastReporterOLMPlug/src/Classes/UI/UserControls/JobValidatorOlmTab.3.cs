@@ -147,16 +147,16 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             {
                 switch (e.FieldChanged)
                 {
-                    case ThresholdItemFieldChanged.Enabled:
+                    case ThresholdItemFieldChanged.IsApplyOrIsApplyMin:
                         // An empty display value falls back to the field's default, so clearing a
                         // cell restores the default instead of storing an empty value.
                         thresholdFromApplication.FailValue.Value = string.IsNullOrEmpty(threshold.FailValue.DisplayValue) ? (object)threshold.FailValue.DefaultValue : (object)threshold.FailValue.Value;
                         thresholdFromApplication.IsApply.Value = threshold.IsApply.Value;
                         break;
-                    case ThresholdItemFieldChanged.Perating:
+                    case ThresholdItemFieldChanged.FailOrFailMin:
                         thresholdFromApplication.FailValue.Value = string.IsNullOrEmpty(threshold.FailValue.DisplayValue) ? (object)threshold.FailValue.DefaultValue : (object)threshold.FailValue.Value;
                         break;
-                    case ThresholdItemFieldChanged.FailField:
+                    case ThresholdItemFieldChanged.WarningOrIsApplyMax:
                         thresholdFromApplication.IsApply.Value = threshold.IsApply.Value;
                         break;
                 }
@@ -201,16 +201,16 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
         {
             if (threshold.Name == thresholdFromApplication.Name && threshold.WaveLength == thresholdFromApplication.WaveLength)
             {
-                if (e.FieldChanged == ThresholdItemFieldChanged.Enabled)
+                if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin)
                 {
                     thresholdFromApplication.FailValue.Value = threshold.FailValue.Value;
                     thresholdFromApplication.IsApply.Value = threshold.IsApply.Value;
                 }
-                else if (e.FieldChanged == ThresholdItemFieldChanged.Perating)
+                else if (e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                 {
                     thresholdFromApplication.FailValue.Value = threshold.FailValue.Value;
                 }
-                else if (e.FieldChanged == ThresholdItemFieldChanged.FailField)
+                else if (e.FieldChanged == ThresholdItemFieldChanged.WarningOrIsApplyMax)
                 {
                     thresholdFromApplication.IsApply.Value = threshold.IsApply.Value;
                 }

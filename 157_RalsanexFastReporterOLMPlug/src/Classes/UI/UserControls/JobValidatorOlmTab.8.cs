@@ -200,7 +200,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             // The display suffix is indented by three spaces so the named row appears nested under
             // its parent in the grid.
             return new ThresholdItem(Resources.UnbalancedLossThreshold + ";" + customElementName, string.Empty, failedField, rangeField, null,
-                                          wavelength, ThresholdComparator.Greater_or_Equal,
+                                          wavelength, ThresholdComparator.GreaterThenEqual,
                                           ThresholdType.Interval, true, "   " + customElementName, "UnbalancedSplitterLoss");
         }
 
@@ -223,7 +223,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
                                                  0d,
                                                  -40d);
             return new ThresholdItem(Resources.UnbalancedThresholdReflectance + ";" + customElementName, string.Empty, failedField, rangeField, null,
-                                          wavelength, ThresholdComparator.Greater_or_Equal, ThresholdType.Interval,
+                                          wavelength, ThresholdComparator.GreaterThenEqual, ThresholdType.Interval,
                                           true, "   " + customElementName, "UnbalancedSplitterReflectance");
         }
 
@@ -278,7 +278,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
 
             // The single-mode thresholds are cloned, and each match is cloned again below, so
             // edits to the returned item never touch the application thresholds.
-            var olmThresholds = OlmProperties.CreateInstance().ApplicationThresholds[FiberTypes.SM.ToString()].Clone() as OlmThresholds;
+            var olmThresholds = OlmProperties.CreateInstance().ApplicationThresholds[FiberTypes.SingleMode.ToString()].Clone() as OlmThresholds;
 
             if (olmThresholds is null)
             {

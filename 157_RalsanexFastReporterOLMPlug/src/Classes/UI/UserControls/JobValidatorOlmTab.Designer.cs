@@ -414,7 +414,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             this.chkBoxNumberOfElements.ComboBoxMinValue = null;
             this.chkBoxNumberOfElements.ComboBoxMultipleValueVisible = true;
             this.chkBoxNumberOfElements.ComboBoxText = "";
-            this.chkBoxNumberOfElements.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.UnsignedIntegerOnly;
+            this.chkBoxNumberOfElements.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Integer;
             this.chkBoxNumberOfElements.ComboTextBoxJobSize = new System.Drawing.Size(125, 23);
             this.chkBoxNumberOfElements.ComboTextBoxJobValues = ((System.Collections.Generic.List<string>)(resources.GetObject("chkBoxNumberOfElements.ComboTextBoxJobValues")));
             this.chkBoxNumberOfElements.ComboTextBoxJobVisible = true;
@@ -495,7 +495,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             // 
             // wavelengths
             // 
-            this.wavelengths.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Label;
+            this.wavelengths.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.TextBox;
             this.wavelengths.CheckBoxControlChecked = true;
             this.wavelengths.CheckBoxLabelControlSize = new System.Drawing.Size(130, 23);
             this.wavelengths.CheckBoxLabelControlText = "Wavelengths:";
@@ -511,7 +511,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             this.wavelengths.ComboBoxMinValue = 0;
             this.wavelengths.ComboBoxMultipleValueVisible = true;
             this.wavelengths.ComboBoxText = "";
-            this.wavelengths.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.UnsignedIntegerOnly;
+            this.wavelengths.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Integer;
             this.wavelengths.ComboTextBoxJobSize = new System.Drawing.Size(150, 23);
             this.wavelengths.ComboTextBoxJobValues = null;
             this.wavelengths.ComboTextBoxJobVisible = true;
@@ -607,7 +607,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             this.LinkDefinitioniCertCheckBox.ComboBoxMinValue = 0;
             this.LinkDefinitioniCertCheckBox.ComboBoxMultipleValueVisible = true;
             this.LinkDefinitioniCertCheckBox.ComboBoxText = "";
-            this.LinkDefinitioniCertCheckBox.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.UnsignedIntegerOnly;
+            this.LinkDefinitioniCertCheckBox.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Integer;
             this.LinkDefinitioniCertCheckBox.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.LinkDefinitioniCertCheckBox.ComboTextBoxJobValues = null;
             this.LinkDefinitioniCertCheckBox.ComboTextBoxJobVisible = false;
@@ -633,7 +633,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             // 
             // LinkDefinitionFiberType
             // 
-            this.LinkDefinitionFiberType.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Label;
+            this.LinkDefinitionFiberType.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.TextBox;
             this.LinkDefinitionFiberType.CheckBoxControlChecked = true;
             this.LinkDefinitionFiberType.CheckBoxLabelControlSize = new System.Drawing.Size(140, 23);
             this.LinkDefinitionFiberType.CheckBoxLabelControlText = "Fiber type:";
@@ -673,7 +673,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             // 
             // LinkDefinitionConnections
             // 
-            this.LinkDefinitionConnections.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Label;
+            this.LinkDefinitionConnections.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.TextBox;
             this.LinkDefinitionConnections.CheckBoxControlChecked = true;
             this.LinkDefinitionConnections.CheckBoxLabelControlSize = new System.Drawing.Size(140, 23);
             this.LinkDefinitionConnections.CheckBoxLabelControlText = "Number of connections:";
@@ -689,7 +689,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             this.LinkDefinitionConnections.ComboBoxMinValue = null;
             this.LinkDefinitionConnections.ComboBoxMultipleValueVisible = true;
             this.LinkDefinitionConnections.ComboBoxText = "";
-            this.LinkDefinitionConnections.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.UnsignedIntegerOnly;
+            this.LinkDefinitionConnections.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Integer;
             this.LinkDefinitionConnections.ComboTextBoxJobSize = new System.Drawing.Size(135, 23);
             this.LinkDefinitionConnections.ComboTextBoxJobValues = null;
             this.LinkDefinitionConnections.ComboTextBoxJobVisible = true;
@@ -714,7 +714,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             // 
             // LinkDefinitionSplices
             // 
-            this.LinkDefinitionSplices.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Label;
+            this.LinkDefinitionSplices.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.TextBox;
             this.LinkDefinitionSplices.CheckBoxControlChecked = true;
             this.LinkDefinitionSplices.CheckBoxLabelControlSize = new System.Drawing.Size(140, 23);
             this.LinkDefinitionSplices.CheckBoxLabelControlText = "Number of splices:";
@@ -730,7 +730,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             this.LinkDefinitionSplices.ComboBoxMinValue = null;
             this.LinkDefinitionSplices.ComboBoxMultipleValueVisible = true;
             this.LinkDefinitionSplices.ComboBoxText = "";
-            this.LinkDefinitionSplices.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.UnsignedIntegerOnly;
+            this.LinkDefinitionSplices.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Integer;
             this.LinkDefinitionSplices.ComboTextBoxJobSize = new System.Drawing.Size(135, 23);
             this.LinkDefinitionSplices.ComboTextBoxJobValues = null;
             this.LinkDefinitionSplices.ComboTextBoxJobVisible = true;
@@ -778,7 +778,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             this.LinkDefinitionCustomElementValue.ComboBoxMinValue = null;
             this.LinkDefinitionCustomElementValue.ComboBoxMultipleValueVisible = true;
             this.LinkDefinitionCustomElementValue.ComboBoxText = "";
-            this.LinkDefinitionCustomElementValue.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.UnsignedIntegerOnly;
+            this.LinkDefinitionCustomElementValue.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Integer;
             this.LinkDefinitionCustomElementValue.ComboTextBoxJobSize = new System.Drawing.Size(135, 23);
             this.LinkDefinitionCustomElementValue.ComboTextBoxJobValues = ((System.Collections.Generic.List<string>)(resources.GetObject("LinkDefinitionCustomElementValue.ComboTextBoxJobValues")));
             this.LinkDefinitionCustomElementValue.ComboTextBoxJobVisible = true;
@@ -868,7 +868,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             this.LinkDefinitionSplitterParameterChb.ComboBoxMinValue = 0;
             this.LinkDefinitionSplitterParameterChb.ComboBoxMultipleValueVisible = true;
             this.LinkDefinitionSplitterParameterChb.ComboBoxText = "";
-            this.LinkDefinitionSplitterParameterChb.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.UnsignedIntegerOnly;
+            this.LinkDefinitionSplitterParameterChb.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Integer;
             this.LinkDefinitionSplitterParameterChb.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.LinkDefinitionSplitterParameterChb.ComboTextBoxJobValues = null;
             this.LinkDefinitionSplitterParameterChb.ComboTextBoxJobVisible = false;
@@ -935,7 +935,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             // 
             // LinkDefinitionSplitterRatio1
             // 
-            this.LinkDefinitionSplitterRatio1.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Label;
+            this.LinkDefinitionSplitterRatio1.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.TextBox;
             this.LinkDefinitionSplitterRatio1.CheckBoxControlChecked = true;
             this.LinkDefinitionSplitterRatio1.CheckBoxLabelControlSize = new System.Drawing.Size(140, 23);
             this.LinkDefinitionSplitterRatio1.CheckBoxLabelControlText = "Splitter ratio stage 1:";
@@ -976,7 +976,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             // 
             // LinkDefinitionSplitterRatio2
             // 
-            this.LinkDefinitionSplitterRatio2.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Label;
+            this.LinkDefinitionSplitterRatio2.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.TextBox;
             this.LinkDefinitionSplitterRatio2.CheckBoxControlChecked = true;
             this.LinkDefinitionSplitterRatio2.CheckBoxLabelControlSize = new System.Drawing.Size(140, 23);
             this.LinkDefinitionSplitterRatio2.CheckBoxLabelControlText = "Splitter ratio stage 2:";
@@ -1017,7 +1017,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             // 
             // LinkDefinitionSplitterRatio3
             // 
-            this.LinkDefinitionSplitterRatio3.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Label;
+            this.LinkDefinitionSplitterRatio3.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.TextBox;
             this.LinkDefinitionSplitterRatio3.CheckBoxControlChecked = true;
             this.LinkDefinitionSplitterRatio3.CheckBoxLabelControlSize = new System.Drawing.Size(140, 23);
             this.LinkDefinitionSplitterRatio3.CheckBoxLabelControlText = "Splitter ratio stage 3:";
@@ -1797,7 +1797,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             // 
             // jvcUnbalancedSplitter
             // 
-            this.jvcUnbalancedSplitter.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Label;
+            this.jvcUnbalancedSplitter.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.TextBox;
             this.jvcUnbalancedSplitter.CheckBoxControlChecked = true;
             this.jvcUnbalancedSplitter.CheckBoxLabelControlSize = new System.Drawing.Size(140, 23);
             this.jvcUnbalancedSplitter.CheckBoxLabelControlText = "Unbalanced splitter:";

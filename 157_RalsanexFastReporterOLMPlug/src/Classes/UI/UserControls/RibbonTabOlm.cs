@@ -283,7 +283,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
 
             // Mirrors the delete state onto the Home tab, so it must run after
             // btnDeleteElement.Enabled has been set.
-            ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.DeleteElement,
+            ServiceRepository.HaViewControllerService.EnableDisableHomeTabControls(HomeTabFeature.Delete,
                                                                                    btnDeleteElement.Enabled);
             this.btnSetAsLinkStart.Enabled = CanSetAsLinkStartEndElement(true, elementSectionManagementModel);
             this.btnSetAsLinkEnd.Enabled = CanSetAsLinkStartEndElement(false, elementSectionManagementModel);
@@ -353,15 +353,15 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
         private void CanAddElement(ElementSectionManagementModel elementSectionManagementModel)
         {
             if (elementSectionManagementModel.SelectionDetails.SelectedElementList != null
-                && elementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.DataTable)
+                && elementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.Element)
             {
                 if (((elementSectionManagementModel.SelectionDetails.SelectedElementList[0].SpanInfo
-                      & Olm.UI.LinkView.LinkViewData.OlmSpanInfo.CABLE_IN) == Olm.UI.LinkView.LinkViewData.OlmSpanInfo.CABLE_IN)
+                      & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.CABLE_IN) == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.CABLE_IN)
                     || ((elementSectionManagementModel.SelectionDetails.SelectedElementList[0].SpanInfo
-                         & Olm.UI.LinkView.LinkViewData.OlmSpanInfo.CABLE_OUT)
-                        == Olm.UI.LinkView.LinkViewData.OlmSpanInfo.CABLE_OUT)
+                         & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.CABLE_OUT)
+                        == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.CABLE_OUT)
                     || ((elementSectionManagementModel.SelectionDetails.SelectedElementList[0].SpanInfo
-                         & Olm.UI.LinkView.LinkViewData.OlmSpanInfo.NO_CABLE) == Olm.UI.LinkView.LinkViewData.OlmSpanInfo.NO_CABLE))
+                         & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.NO_CABLE) == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.NO_CABLE))
                 {
                     btnAddElement.Enabled = OlmCommonViewContextMenu.GetOlmGraphInstance().AddElementMenuItem.Enabled;
                 }
@@ -371,7 +371,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
                 }
             }
             else if (elementSectionManagementModel.SelectionDetails.SelectedSectionList != null
-                     && elementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.SectionTable)
+                     && elementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.Section)
             {
                 btnAddElement.Enabled = OlmCommonViewContextMenu.GetOlmGraphInstance().AddElementMenuItem.Enabled;
             }
@@ -402,7 +402,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
 
             if (elementSectionManagementModel.SelectionDetails.SelectedElementList != null && !AddCustomElementForm.SupportCustomUnbalancedSplitter())
             {
-                if (elementSectionManagementModel.SelectionDetails.SelectedElementList[0].Type.Equals(LinkViewData.ElementType.UnbalancedSplitter))
+                if (elementSectionManagementModel.SelectionDetails.SelectedElementList[0].Type.Equals(LinkViewData.LinkViewData.ElementType.UnbalancedSplitter))
                 {
                     return false;
                 }
@@ -413,7 +413,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
             if (OlmBaseFileProcessing.SelectedOlmMeasurements.Count == ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count)
             {
                 if ((elementSectionManagementModel.SelectionDetails != null)
-                    && (elementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.DataTable)
+                    && (elementSectionManagementModel.SelectionDetails.SelectionType == ElementTableSelectionType.Element)
                     && (elementSectionManagementModel.SelectionDetails.SelectedElementList != null)
                     && (elementSectionManagementModel.SelectionDetails.SelectedElementList.Count > 0))
                 {
@@ -424,7 +424,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
                     }
                     // Launch splice in and out elements are never offered for Add To Other
                     // Measurement.
-                    if ((element != null) && (element.Type != LinkViewData.ElementType.LaunchSpliceIn) && (element.Type != LinkViewData.ElementType.LaunchSpliceOut))
+                    if ((element != null) && (element.Type != LinkViewData.LinkViewData.ElementType.LaunchSpliceIn) && (element.Type != LinkViewData.LinkViewData.ElementType.LaunchSpliceOut))
                     {
                         // If CheckForSameLocation returns true, the option stays disabled in both
                         // cable view and fiber view.
@@ -435,12 +435,12 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI.UserControls
                         // NO_CABLE span flags.
                         if (!elementSectionManagementModel.IsCableViewOperation)
                         {
-                            if (((element.SpanInfo & Olm.UI.LinkView.LinkViewData.OlmSpanInfo.CABLE_IN)
-                                 == Olm.UI.LinkView.LinkViewData.OlmSpanInfo.CABLE_IN)
-                                || ((element.SpanInfo & Olm.UI.LinkView.LinkViewData.OlmSpanInfo.CABLE_OUT)
-                                    == Olm.UI.LinkView.LinkViewData.OlmSpanInfo.CABLE_OUT)
-                                || ((element.SpanInfo & Olm.UI.LinkView.LinkViewData.OlmSpanInfo.NO_CABLE)
-                                    == Olm.UI.LinkView.LinkViewData.OlmSpanInfo.NO_CABLE))
+                            if (((element.SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.CABLE_IN)
+                                 == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.CABLE_IN)
+                                || ((element.SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.CABLE_OUT)
+                                    == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.CABLE_OUT)
+                                || ((element.SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.NO_CABLE)
+                                    == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.NO_CABLE))
                             {
                                 isSupported = !isMoreValue;
                             }

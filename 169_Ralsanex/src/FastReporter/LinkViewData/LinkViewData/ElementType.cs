@@ -59,6 +59,13 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         LocalReflectance = Splice, Nonreflective = Unknown,
         // Names the OTDR/OLM element change (176) gives a micro bend and the custom elements of a link: a custom splice or
         // connector is shown as a splice or connector.
-        Microbend = Macrobend, CustomSpice = Splice, CustomConnector = Connector
+        Microbend = Macrobend, CustomSpice = Splice, CustomConnector = Connector,
+        // Types the iOLM plug-in (157) maps and tests: an additional loss, a cable end, a demultiplexer, an end splitter, an
+        // element added or removed by a reference override, a link end, a mechanical splice, a reference and the user types.
+        // Every bit is taken, so each is a pair of the high flags that no other member combines.
+        AdditionalLoss = Incision | MemoryTap, CableEnd = Incision | OpticalReturnLoss, Demux = Incision | E2000Bend,
+        END_SPLITTER = Incision | PatchCord, ElementAdd = MemoryTap | OpticalReturnLoss, ElementRemove = MemoryTap | E2000Bend,
+        LinkEnd = MemoryTap | PatchCord, Mecanical = OpticalReturnLoss | E2000Bend, Reference = OpticalReturnLoss | PatchCord,
+        User0 = E2000Bend | PatchCord, User2 = Cable | FiberSection, User5 = ELP | FiberSection
     }
 }

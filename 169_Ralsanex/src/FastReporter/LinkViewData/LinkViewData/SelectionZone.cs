@@ -16,6 +16,9 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         // Names the OTDR/OLM element grid (176) reads: its header and body grids.
         Header_Grids = Header, Body_Grids = Body,
         // The zones the OTDR/OLM fiber view (176) selects in: an element or a section of the link.
-        Element = 5, Section = 6
+        Element = 5, Section = 6,
+        // The zones the iOLM plug-in (157) selects in: none, the page, the graph, the first and second zones of its views, the
+        // element selection of the primary view and the fixed column of its element grid.
+        NONE = 7, Page = 8, GraphZone = 9, Zone0 = 10, Zone1 = 11, PrimaryViewElementSelection = 12, FixedColumn = 13
     }
 }

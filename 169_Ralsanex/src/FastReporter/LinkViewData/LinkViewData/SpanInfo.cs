@@ -28,6 +28,13 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         // Flags the OTDR/OLM element tables (175) read: a router or hidden span element, and spans run from A to B or B to A.
         Router = 0x00000800, HiddenElement = 0x00001000, FromAToB = 0x00002000, FromBToA = 0x00004000,
         // The name the OTDR/OLM element grid (176) reads: an element at both ends of the span.
-        STARTANDENDOFSPAN = Both
+        STARTANDENDOFSPAN = Both,
+        // Flags the iOLM plug-in (157) reads: a cable coming in, going out or absent, the third cable span and the first span
+        // of an unbalanced splitter.
+        CABLE_IN = 0x00008000, CABLE_OUT = 0x00010000, NO_CABLE = 0x00020000, Cablespan3 = 0x00040000,
+        Cablespan1_UnbalancedSplitterSpan = 0x00080000,
+        // The first and last spans of a link, which the iOLM plug-in's element addition (157) tests; an element of a
+        // single-span link carries both.
+        FirstSpan = 0x00100000, LastSpan = 0x00200000, FirstLastSpan = FirstSpan | LastSpan
     }
 }

@@ -20,6 +20,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         // A status the user set to pass (the OTDR/OLM element table, 175).
         SetToPass = 11,
         // Names the OTDR/OLM element grid (176) reads: a pass, a fail, and a mix of both over the selection.
-        PASS = Pass, FAIL = Fail, FAIL_and_PASS = 12
+        PASS = Pass, FAIL = Fail, FAIL_and_PASS = 12,
+        // Statuses the iOLM plug-in (157) reads: not verified, bad quality, a loop, and none yet.
+        NotVerified = 13, BadQuality = 14, Loop = 15, Empty = 16
     }
 }

@@ -206,9 +206,9 @@ namespace Ralsanex.Catalog.Otdr.Services
       {        
         filterList.Add(ChannelsFilterType.NonTunableChannels);
         // Macrobend is offered only when more than one channel rounds to 1310 or 1550 nm.
-        if (wavelengthInfo.Channels.Where(c => Math.Round(Ralsanex.Kernos.Convert.ToUnit(c.Wavelength, Unit.Default, Unit.NanoMetric), 0).DoubleCompare(1310) || 
-                                               Math.Round(Ralsanex.Kernos.Convert.ToUnit(c.Wavelength, Unit.Default, Unit.NanoMetric), 0).DoubleCompare(1550)).Count() > 1)
-          filterList.Add(ChannelsFilterType.Macrobend);
+        if (wavelengthInfo.Channels.Where(c => Math.Round(Ralsanex.Kernos.Convert.ToUnit(c.Wavelength, Unit.None, Unit.Nano), 0).DoubleCompare(1310) || 
+                                               Math.Round(Ralsanex.Kernos.Convert.ToUnit(c.Wavelength, Unit.None, Unit.Nano), 0).DoubleCompare(1550)).Count() > 1)
+          filterList.Add(ChannelsFilterType.Macrobend_1310_1550);
       }
 
       // //////////////////////////////////////////////////////////////////////
@@ -222,22 +222,22 @@ namespace Ralsanex.Catalog.Otdr.Services
         // GHz resolution gives the 50, 100 and 200 GHz grids.
         if (Ralsanex.Kernos.Convert.ToUnit(25, Unit.Giga, Unit.Tera).DoubleCompareThreeWay(wavelengthInfo.TunableResolution) >= 0)
         {
-          filterList.Add(ChannelsFilterType.XGHz25);
+          filterList.Add(ChannelsFilterType.Frq_25GHz);
         }
 
         if (Ralsanex.Kernos.Convert.ToUnit(50, Unit.Giga, Unit.Tera).DoubleCompareThreeWay(wavelengthInfo.TunableResolution) >= 0)
         {
-          filterList.Add(ChannelsFilterType.XGHz50);
+          filterList.Add(ChannelsFilterType.Frq_50GHz);
         }
 
         if (Ralsanex.Kernos.Convert.ToUnit(100, Unit.Giga, Unit.Tera).DoubleCompareThreeWay(wavelengthInfo.TunableResolution) >= 0)
         {
-          filterList.Add(ChannelsFilterType.XGHz100);
+          filterList.Add(ChannelsFilterType.Frq_100GHz);
         }
 
         if (Ralsanex.Kernos.Convert.ToUnit(200, Unit.Giga, Unit.Tera).DoubleCompareThreeWay(wavelengthInfo.TunableResolution) >= 0)
         {
-          filterList.Add(ChannelsFilterType.XGHz200);
+          filterList.Add(ChannelsFilterType.Frq_200GHz);
         }
       }
 
@@ -258,7 +258,7 @@ namespace Ralsanex.Catalog.Otdr.Services
     /// <returns>Retourne le premier filtre valide pour trouver le canal sélectionné</returns>
     public ChannelsFilterType GetCompatibleFilterTypeForSpecificChannel(ref List<ChannelsFilterType> filterList, WavelengthInfo wavelengthInfo)
     {
-      ChannelsFilterType initialFilter = ChannelsFilterType.NotDefined;
+      ChannelsFilterType initialFilter = ChannelsFilterType.Unknown;
 
       for (int i = 0; i < filterList.Count; i++)
       {
@@ -281,13 +281,13 @@ namespace Ralsanex.Catalog.Otdr.Services
         // A base of 0 turns off the grid test, so every channel is returned.
         case ChannelsFilterType.NonTunableChannels: return GetChannelsXGHz(wavelengthInfo, 0);
 
-        case ChannelsFilterType.XGHz25: return GetChannelsXGHz(wavelengthInfo, 25);
+        case ChannelsFilterType.Frq_25GHz: return GetChannelsXGHz(wavelengthInfo, 25);
 
-        case ChannelsFilterType.XGHz50: return GetChannelsXGHz(wavelengthInfo, 50);
+        case ChannelsFilterType.Frq_50GHz: return GetChannelsXGHz(wavelengthInfo, 50);
 
-        case ChannelsFilterType.XGHz100: return GetChannelsXGHz(wavelengthInfo, 100);
+        case ChannelsFilterType.Frq_100GHz: return GetChannelsXGHz(wavelengthInfo, 100);
 
-        case ChannelsFilterType.XGHz200: return GetChannelsXGHz(wavelengthInfo, 200);
+        case ChannelsFilterType.Frq_200GHz: return GetChannelsXGHz(wavelengthInfo, 200);
 
         case ChannelsFilterType.Favorites:
           // The selected channel stays in the favourites list only while Favorites is the active
@@ -295,9 +295,9 @@ namespace Ralsanex.Catalog.Otdr.Services
           // vanish.
           return GetChannelsXGHz(wavelengthInfo, Ralsanex.Kernos.Convert.ToUnit(wavelengthInfo.TunableResolution, Unit.Tera, Unit.Giga), true, !deactivateTryToKeepChannel && this.SelectedFilterType == ChannelsFilterType.Favorites);
 
-        case ChannelsFilterType.Macrobend: 
-          return wavelengthInfo.Channels.Where(c => Math.Round(Ralsanex.Kernos.Convert.ToUnit(c.Wavelength, Unit.Default, Unit.NanoMetric), 0).DoubleCompare(1310) ||
-                                               Math.Round(Ralsanex.Kernos.Convert.ToUnit(c.Wavelength, Unit.Default, Unit.NanoMetric), 0).DoubleCompare(1550)).ToList();
+        case ChannelsFilterType.Macrobend_1310_1550: 
+          return wavelengthInfo.Channels.Where(c => Math.Round(Ralsanex.Kernos.Convert.ToUnit(c.Wavelength, Unit.None, Unit.Nano), 0).DoubleCompare(1310) ||
+                                               Math.Round(Ralsanex.Kernos.Convert.ToUnit(c.Wavelength, Unit.None, Unit.Nano), 0).DoubleCompare(1550)).ToList();
 
         // ITUChannels and NotDefined return null here.
         default: return null;
@@ -445,7 +445,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 
     public static Boolean IsFilterTypeUsedToTestMacrobend(ChannelsFilterType channelsFilterType)
     {
-      return channelsFilterType == ChannelsFilterType.Macrobend;
+      return channelsFilterType == ChannelsFilterType.Macrobend_1310_1550;
     }
 
     #endregion

@@ -278,7 +278,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Instrument
         {
           // Both the wavelength and the fiber code must match, so equal wavelengths on different
           // fibers count as different entries.
-          if (this.selectedWavelength.DoubleCompare(this.wavelengths[i].Wavelength) && this.selectedWavelengthFiberCode == this.wavelengths[i].FiberCode)
+          if (Mathematics.DoubleCompare(this.selectedWavelength, this.wavelengths[i].Wavelength) && this.selectedWavelengthFiberCode == this.wavelengths[i].FiberCode)
           {
             return i;
           }

@@ -1,0 +1,13 @@
+using System;
+
+namespace Ralsanex.Otdr.Instrument
+{
+    /// <summary>
+    /// Event arguments of the instrument's "TuningModule" event: the state of the module's tuning
+    /// changed (the OLM and OTDR catalog instrument services pass it on as TuningModuleStateChanged).
+    /// </summary>
+    [Serializable]
+    public class TuningModuleEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,26 @@
+namespace Ralsanex.Catalog.Properties
+{
+    /// <summary>
+    /// The platform-dependent images of this part (PlatformDependentResources125.resx beside this file), read through their
+    /// resource manager; written for the keys the code reads.
+    /// </summary>
+    internal class PlatformDependentResources125
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("Ralsanex.Catalog.Properties.PlatformDependentResources125", typeof(PlatformDependentResources125).Assembly);
+                }
+
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap DorlerexLogo => (global::System.Drawing.Bitmap)ResourceManager.GetObject("DorlerexLogo");
+    }
+}

@@ -1,0 +1,10 @@
+namespace Ralsanex.Report.Module.Otdr
+{
+    /// <summary>
+    /// How the OTDR report draws its traces.
+    /// </summary>
+    public enum ETraceDisplayMode
+    {
+        HighResolution
+    }
+}

@@ -1,0 +1,91 @@
+using System;
+using System.Drawing;
+using Castle.Facilities.TypedFactory;
+using Castle.MicroKernel;
+using Castle.MicroKernel.Registration;
+using Ralsanex.Kernos.Framework.Core;
+using Ralsanex.Protocol.Application.Core;
+using Ralsanex.Protocol.Application.ModelServices;
+using Ralsanex.Protocol.Application.ModelViewPresenter;
+using Ralsanex.Protocol.Application.UI;
+using Ralsanex.Protocol.CastleWindsorIntegration;
+using Ralsanex.Protocol.Client.Framework;
+using Ralsanex.Protocol.Client.Framework.Types;
+using Xunit;
+
+namespace Protocol.Tests
+{
+    /// <summary>
+    /// 019's scenario UI installer as a scenario's presentation is installed under its scenario manager: the presenters
+    /// that the shell and the scenario manager register (in the parent containers) are resolved with the scenario's
+    /// own services, the error injection form's strip size and the scenario organizer's layout parameters.
+    /// </summary>
+    public class ApplicationCoreTests
+    {
+        public interface IScenarioLayoutParam
+        {
+        }
+
+        private sealed class ScenarioLayoutParam : IScenarioLayoutParam
+        {
+        }
+
+        /// <summary>A page presenter of the scenario's assembly that takes its layout organizer's parameter.</summary>
+        public sealed class ScenarioPagePresenter : IApplicationViewPresenter
+        {
+            public ScenarioPagePresenter(IScenarioLayoutParam layoutParam)
+            {
+                LayoutParam = layoutParam;
+            }
+
+            public IScenarioLayoutParam LayoutParam { get; private set; }
+            public void ConnectView() { }
+            public void DisconnectView() { }
+            public void ConnectModels() { }
+            public void DisconnectModels() { }
+            public event EventHandler ViewSynchronizedWithModelsEvent { add { } remove { } }
+        }
+
+        /// <summary>The scenario's organizer parameter and strip size, as 095's scenario installer registers them.</summary>
+        private sealed class ScenarioInstaller : ApplicationCoreScenarioUIInstaller
+        {
+            public ScenarioInstaller() : base(new UnitPresentationGroupID("UI")) { }
+            protected override void InstallApplicationControlFactory(IWorkContext wc) { }
+            protected override void InstallModelPublisher(IWorkContext wc) { }
+
+            protected override void InstallLayoutOrganizer(IWorkContext wc)
+            {
+                wc.Container().Register(Component.For<IScenarioLayoutParam>().ImplementedBy<ScenarioLayoutParam>(),
+                    Component.For<IErrorInjectionConfigCtrlStripSizeSetterParam, IErrorInjectionConfigCtrlStripSizeGetterParam>()
+                        .Instance(new ErrorInjectionConfigCtrlStripSizeSync()));
+            }
+        }
+
+        [Fact]
+        public void ScenarioPresentersTakeTheScenariosStripSizeAndLayoutParameters()
+        {
+            using (var manager = new WindsorWorkContext(new WindsorWorkContextFactory(), new TypedFactoryFacility()))
+            using (var scenario = new WindsorWorkContext(new WindsorWorkContextFactory(), manager, new TypedFactoryFacility()))
+            {
+                // As the shell registers 019's presenters and the scenario manager its assembly's, above the scenario.
+                manager.Container().Register(
+                    Classes.FromAssemblyContaining<ErrorInjectionConfigFormPresenter>().IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().LifestyleTransient(),
+                    Classes.FromAssemblyContaining<ScenarioInstaller>().IncludeNonPublicTypes().BasedOn<IApplicationViewPresenter>().WithServiceSelf().LifestyleTransient());
+                var installer = new ScenarioInstaller();
+                ((IClientInstaller)installer).SetOrganizationId(new OrganizationID(null, "SonetSdhBert"));
+                ((IContextualInstaller)installer).SetWorkContext(scenario);
+                scenario.Container().Install(installer);
+                ((IErrorInjectionConfigCtrlStripSizeSetterParam)scenario.Container().Resolve<IErrorInjectionConfigCtrlStripSizeGetterParam>()).Size = new Size(293, 50);
+
+                Assert.IsType<ScenarioLayoutParam>(scenario.Container().Resolve<ScenarioPagePresenter>().LayoutParam);
+                // The injection form (the strip's expand button) opens at the size of the strip of the alarm page.
+                var view = new ConnectorsTests.Recorder();
+                var form = scenario.Container().Resolve<ErrorInjectionConfigFormPresenter>(new Arguments()
+                    .AddTyped(typeof(IErrorInjectionConfigFormView), ConnectorsTests.Recorder.For<IErrorInjectionConfigFormView>(view))
+                    .AddTyped(typeof(IViewItemPresenterFactory), ConnectorsTests.Recorder.For<IViewItemPresenterFactory>(new ConnectorsTests.Recorder())));
+                ((IApplicationViewPresenter)form).ConnectView();
+                Assert.Equal(new object[] { new Size(293, 50) }, view.ValuesSet("ErrorInjectionCtrlStripSize"));
+            }
+        }
+    }
+}
