@@ -95,14 +95,15 @@ namespace Ralsanex.Protocol.Application.Core
 
 
         /// <summary>
-        /// Data states are set to ReadyToUse and the model to ReadyToEdit before assigning values.
+        /// Data states are set to Editable (the user edits the header, title and logger inclusion) and the model
+        /// to ReadyToEdit before assigning values.
         /// </summary>
         protected override void InitializeModelToDefault()
         {
-            Model.ReportHeader.State = DataState.ReadyToUse;
-            Model.ReportTitle.State = DataState.ReadyToUse;
-            Model.ReportDateTimeInUTCSeconds.State = DataState.ReadyToUse;
-            Model.LoggerInReport.State = DataState.ReadyToUse;
+            Model.ReportHeader.State = DataState.Editable;
+            Model.ReportTitle.State = DataState.Editable;
+            Model.ReportDateTimeInUTCSeconds.State = DataState.Editable;
+            Model.LoggerInReport.State = DataState.Editable;
             Model.State = ObjectState.ReadyToEdit;
 
             Model.LoggerInReport.Value = true;

@@ -15,7 +15,7 @@ namespace Ralsanex.Protocol.Application.Framework
     {
         SaveAndLoad,
         ReportPopups,
-        // Read by ImportAndExportPresenter (the configurations import/export page).
-        Configurations
+        // The name ImportAndExportPresenter reads the save and load dialog's page (its configurations) by.
+        Configurations = SaveAndLoad
     }
 }

@@ -1292,5 +1292,316 @@ namespace Ralsanex.Olm.Instrument
     }
 
 
+
+    #region SFP recommendation, MPO and port selections
+    private AcquisitionContext sfpRecommendationAcquisitionContext;
+    private EventHandler sfpRecommendationAcquisitionStarted;
+    private EventHandler<AcquisitionCompletedEventArgs> sfpRecommendationAcquisitionCompleted;
+    private EventHandler<TuningModuleEventArgs> tuningModule;
+
+    /// <summary>
+    /// Multimode fiber codes: a laser with one of them is on the multimode (MM) dark port.
+    /// </summary>
+    private static readonly Kernos.Optical.FiberCode[] MultimodeFiberCodes =
+    {
+      Kernos.Optical.FiberCode.MultiMode50, Kernos.Optical.FiberCode.MultiMode62_5, Kernos.Optical.FiberCode.Om1,
+      Kernos.Optical.FiberCode.Om2, Kernos.Optical.FiberCode.Om3, Kernos.Optical.FiberCode.Om4,
+      Kernos.Optical.FiberCode.Mmf, Kernos.Optical.FiberCode.Mmf50x2, Kernos.Optical.FiberCode.Mmf62_5x2,
+      Kernos.Optical.FiberCode.Multimode, Kernos.Optical.FiberCode.Multimode50Micron
+    };
+
+    /// <summary>
+    /// The measurement types the instrument offers; the empty one is the standard iOLM measurement.
+    /// </summary>
+    private static readonly string[] MeasurementTypes =
+    {
+      string.Empty, OlmMeasurement.MeasurementTypeLinkMapper, OlmMeasurement.MeasurementTypeFiberRanger,
+      OlmMeasurement.MeasurementTypeFaultFinder, OlmMeasurement.MeasurementTypeUnbalancedSplitters,
+      OlmMeasurement.MeasurementTypeHighDynamicPon, "Fast Medium Range", "Short Link Close Events"
+    };
+
+    /// <summary>
+    /// The measurement types that do not measure through splitters.
+    /// </summary>
+    private static readonly string[] MeasurementTypesWithoutSplitters = { "Fast Medium Range", "Short Link Close Events" };
+
+    /// <summary>
+    /// Gets or sets whether an MPO fiber optic device is used; shared by every instrument.
+    /// </summary>
+    public static bool IsMpoUsed { get; set; }
+
+    /// <summary>
+    /// Gets the pulses [s] the 7000 instrument can acquire with.
+    /// </summary>
+    public double[] Pulses
+    {
+      get { return new System.Collections.Generic.List<double>(instrument7000.SettingsValidator.Pulses).ToArray(); }
+    }
+
+    /// <summary>
+    /// Gets the link reports of the finished calibration (empty until it is done).
+    /// </summary>
+    public LinkReportCollection CalibrationDiagnostics
+    {
+      get
+      {
+        LinkReportCollection linkReports = new LinkReportCollection();
+        lock (SyncRoot)
+        {
+          if (calibrationAcquisitionContext != null && calibrationAcquisitionContext.IsMeasureDone)
+          {
+            lock (calibrationAcquisitionContext.MeasureLock)
+            {
+              foreach (LinkReport linkReport in calibrationAcquisitionContext.Measure.LinkReports)
+                linkReports.Add(linkReport);
+            }
+          }
+        }
+        return linkReports;
+      }
+    }
+
+    /// <summary>
+    /// Starts the OLM acquisition of a measurement whose results the caller keeps: the acquisition
+    /// always measures a cleaned copy, so the measurement handed in is left as it is either way.
+    /// </summary>
+    public void StartAcquisition(OlmMeasurement olmMeasurement, bool keepMeasurementResults)
+    {
+      StartAcquisition(olmMeasurement);
+    }
+
+    /// <summary>
+    /// Gets the test cord length limits that apply to the measurement.
+    /// </summary>
+    public Otdr.TestCordLengthLimitsCollection GetTestCordLengthLimitsCollection(OlmMeasurement olmMeasurement)
+    {
+      if (olmMeasurement == null)
+        throw new ArgumentNullException("olmMeasurement");
+      Otdr.TestCordLengthLimitsCollection limits = new Otdr.TestCordLengthLimitsCollection();
+      limits.Add((Otdr.TestCordLengthLimits)olmMeasurement.TestCordLengthLimits.Clone());
+      return limits;
+    }
+
+    /// <summary>
+    /// Gets the test cord length limits that apply to both directions of the measurement.
+    /// </summary>
+    public Otdr.TestCordLengthLimitsCollection GetTestCordLengthLimitsCollection(OlmBidirectionalMeasurement bidirMeasurement)
+    {
+      if (bidirMeasurement == null)
+        throw new ArgumentNullException("bidirMeasurement");
+      Otdr.TestCordLengthLimitsCollection limits = GetTestCordLengthLimitsCollection(bidirMeasurement.MeasurementAB);
+      foreach (Otdr.TestCordLengthLimits limit in GetTestCordLengthLimitsCollection(bidirMeasurement.MeasurementBA))
+        limits.Add(limit);
+      return limits;
+    }
+
+    /// <summary>
+    /// Gets the wavelengths [m] of the multimode dark port: the unfiltered multimode lasers.
+    /// </summary>
+    public double[] MmDarkPortWavelengths
+    {
+      get
+      {
+        System.Collections.Generic.List<double> wavelengths = new System.Collections.Generic.List<double>();
+        Otdr.Detection.ModuleManifest mm = instrument7000.OtdrModuleManifest;
+        if (mm != null)
+        {
+          foreach (LaserManifest lm in mm.Lasers)
+          {
+            if (!lm.Filtered && Array.IndexOf(MultimodeFiberCodes, lm.FiberCode) >= 0)
+              wavelengths.Add(lm.Wavelength);
+          }
+        }
+        return wavelengths.ToArray();
+      }
+    }
+
+    /// <summary>
+    /// Gets a selection of each multimode dark port wavelength, then one of them all.
+    /// </summary>
+    public WavelengthSelectionCollection MmDarkPortWavelengthsSelections
+    {
+      get
+      {
+        double[] wavelengths = MmDarkPortWavelengths;
+        WavelengthSelectionCollection selections = new WavelengthSelectionCollection();
+        foreach (double wavelength in wavelengths)
+          selections.Add(new WavelengthSelection(new double[] { wavelength }));
+        if (wavelengths.Length > 1)
+          selections.Add(new WavelengthSelection(wavelengths));
+        return selections;
+      }
+    }
+
+    /// <summary>
+    /// Gets the dark port selections, the live port selections and, when both ports have
+    /// wavelengths, one selection of all of them.
+    /// </summary>
+    public WavelengthSelectionCollection DarkPlusLivePortWavelengthsSelections
+    {
+      get
+      {
+        WavelengthSelectionCollection selections = DarkPortWavelengthsSelections;
+        foreach (WavelengthSelection selection in livePortWavelengthsSelections)
+          selections.Add(selection);
+        if (darkPortWavelengths.Length > 0 && livePortWavelengths.Length > 0)
+        {
+          double[] all = new double[darkPortWavelengths.Length + livePortWavelengths.Length];
+          darkPortWavelengths.CopyTo(all, 0);
+          livePortWavelengths.CopyTo(all, darkPortWavelengths.Length);
+          selections.Add(new WavelengthSelection(all));
+        }
+        return selections;
+      }
+    }
+
+    /// <summary>
+    /// Gets the measurement types the instrument offers, each with the port selections it supports.
+    /// </summary>
+    public MeasurementTypeSelectionCollection MeasurementTypeSelections
+    {
+      get
+      {
+        MeasurementTypeSelectionCollection measurementTypeSelections = new MeasurementTypeSelectionCollection();
+        WavelengthSelectionCollection dark = DarkPortWavelengthsSelections;
+        WavelengthSelectionCollection darkPlusLive = DarkPlusLivePortWavelengthsSelections;
+        WavelengthSelectionCollection mmDark = MmDarkPortWavelengthsSelections;
+        foreach (string measurementType in MeasurementTypes)
+        {
+          MeasurementTypeSelection measurementTypeSelection = new MeasurementTypeSelection(measurementType);
+          measurementTypeSelection.DarkPortWavelengthSelections.AddRange(dark);
+          measurementTypeSelection.LivePortWavelengthSelections.AddRange(livePortWavelengthsSelections);
+          measurementTypeSelection.DarkPlusLivePortWavelengthSelections.AddRange(darkPlusLive);
+          measurementTypeSelection.MmDarkPortWavelengthSelections.AddRange(mmDark);
+          measurementTypeSelection.SplittersSupported = Array.IndexOf(MeasurementTypesWithoutSplitters, measurementType) < 0;
+          measurementTypeSelections.Add(measurementTypeSelection);
+        }
+        return measurementTypeSelections;
+      }
+    }
+
+    /// <summary>
+    /// Starts the acquisition that recommends an SFP for the link: a measurement on the
+    /// wavelengths it names (those of the ports), else on the dark port (live port without one).
+    /// </summary>
+    public void StartSfpRecommendationAcquisition(OlmMeasurement olmMeasurement)
+    {
+      lock (SyncRoot)
+      {
+        if (olmMeasurement == null)
+          throw new ArgumentNullException("olmMeasurement");
+
+        ValidateStateBusy();
+        lastAsyncError = null;
+
+        System.Collections.Generic.List<double> wavelengths = new System.Collections.Generic.List<double>();
+        if ((olmMeasurement.WavelengthsUsed != null) && (olmMeasurement.WavelengthsUsed.Length > 0))
+        {
+          foreach (double w in olmMeasurement.WavelengthsUsed)
+          {
+            if (Array.Exists(darkPortWavelengths, d => Math.Abs(w - d) < WavelengthEpsilon) ||
+                Array.Exists(livePortWavelengths, l => Math.Abs(w - l) < WavelengthEpsilon))
+              wavelengths.Add(w);
+          }
+        }
+        else
+        {
+          wavelengths.AddRange(darkPortWavelengths.Length > 0 ? darkPortWavelengths : livePortWavelengths);
+        }
+
+        AcquisitionContext acqContext = new AcquisitionContext(instrument7000, olmMeasurement);
+        try
+        {
+          acqContext.AsyncError += new EventHandler<AsyncErrorEventArgs>(AcqAsyncErrorEvent);
+          acqContext.MeasurementUpdated += new EventHandler(AcqMeasurementUpdated);
+          acqContext.Completed += new EventHandler<AcquisitionCompletedEventArgs>(SfpRecommendationCompletedEvent);
+          acqContext.MeasureDone += new EventHandler(AcqMeasureDone);
+          acqContext.LiveFiberDetected += new EventHandler(AcqLiveFiberDetected);
+          acqContext.Start(new SortWavelengthsForPonStep(wavelengths));
+
+          acquisitionContext = acqContext;
+          sfpRecommendationAcquisitionContext = acqContext;
+
+          asyncEvents.Add<EventArgs>(OnSfpRecommendationAcquisitionStarted, EventArgs.Empty);
+          asyncEvents.Add<StateChangedEventArgs>(OnStateChanged, new StateChangedEventArgs(State.Busy));
+        }
+        catch
+        {
+          acqContext.Stop = true;
+          throw;
+        }
+      }
+    }
+
+    private void SfpRecommendationCompletedEvent(object sender, AcquisitionCompletedEventArgs e)
+    {
+      asyncEvents.Add<AcquisitionCompletedEventArgs>(OnSfpRecommendationAcquisitionCompleted, e);
+    }
+
+    /// <summary>
+    /// Gets the measurement of the SFP recommendation acquisition (a copy while it runs).
+    /// </summary>
+    public OlmMeasurement SfpRecommendationMeasurement
+    {
+      get
+      {
+        lock (SyncRoot)
+        {
+          if (sfpRecommendationAcquisitionContext == null || sfpRecommendationAcquisitionContext.Measure == null)
+            return null;
+          if (sfpRecommendationAcquisitionContext.IsMeasureDone)
+            return sfpRecommendationAcquisitionContext.Measure;
+          lock (sfpRecommendationAcquisitionContext.MeasureLock)
+            return (OlmMeasurement)sfpRecommendationAcquisitionContext.Measure.Clone();
+        }
+      }
+    }
+
+    /// <summary>
+    /// Invoked when an SFP recommendation acquisition has started.
+    /// </summary>
+    public event EventHandler SfpRecommendationAcquisitionStarted
+    {
+      add { lock (SyncRoot) sfpRecommendationAcquisitionStarted += value; }
+      remove { lock (SyncRoot) sfpRecommendationAcquisitionStarted -= value; }
+    }
+
+    protected virtual void OnSfpRecommendationAcquisitionStarted(EventArgs e)
+    {
+      EventHandler localDelegate;
+      lock (SyncRoot)
+        localDelegate = sfpRecommendationAcquisitionStarted;
+      if (localDelegate != null)
+        localDelegate(this, e);
+    }
+
+    /// <summary>
+    /// Invoked when an SFP recommendation acquisition has completed.
+    /// </summary>
+    public event EventHandler<AcquisitionCompletedEventArgs> SfpRecommendationAcquisitionCompleted
+    {
+      add { lock (SyncRoot) sfpRecommendationAcquisitionCompleted += value; }
+      remove { lock (SyncRoot) sfpRecommendationAcquisitionCompleted -= value; }
+    }
+
+    protected virtual void OnSfpRecommendationAcquisitionCompleted(AcquisitionCompletedEventArgs e)
+    {
+      EventHandler<AcquisitionCompletedEventArgs> localDelegate;
+      lock (SyncRoot)
+        localDelegate = sfpRecommendationAcquisitionCompleted;
+      if (localDelegate != null)
+        localDelegate(this, e);
+    }
+
+    /// <summary>
+    /// Invoked when the state of a tuning module changes. The 7000 instrument holds no tuning
+    /// module, so it is not raised.
+    /// </summary>
+    public event EventHandler<TuningModuleEventArgs> TuningModule
+    {
+      add { lock (SyncRoot) tuningModule += value; }
+      remove { lock (SyncRoot) tuningModule -= value; }
+    }
+    #endregion
   }
 }

@@ -896,6 +896,40 @@ namespace Ralsanex.Otdr.Instrument {
                     return laser.Enable;
                 }
             }
+            set {
+                if (simulatorInternal != null) {
+                    simulatorInternal.SourceModeEnabled = value;
+                    return;
+                }
+
+                lock (SyncRoot) {
+                    ValidateState();
+                    var laser = (ILaser2)module;
+                    if (laser.Enable != value) {
+                        laser.Enable = value;
+                        asyncEvents.Add(OnSourceModeChanged, new SourceModeChangedEventArgs(value));
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets the slot number the module manifest gives, or -1 when it gives none.
+        /// </summary>
+        public int SlotNumber {
+            get { return OtdrModuleManifest != null ? OtdrModuleManifest.SlotNumber : -1; }
+        }
+
+        /// <summary>
+        /// Indicates whether a connector saver is fitted on the OTDR port. Neither the module
+        /// interface nor the simulator reports one, so none is present.
+        /// </summary>
+        public bool CheckConnectorSaverPresent() {
+            lock (SyncRoot) {
+                if (simulatorInternal == null)
+                    ValidateState();
+                return false;
+            }
         }
 
         /// <summary>
@@ -2708,6 +2742,10 @@ namespace Ralsanex.Otdr.Instrument {
 
                     validator.AddWavelength(laser.OutputPort, RoundValue(laser.NominalWavelength, WavelengthMatchEpsilon),
                         laser.FiberCode, pulses);
+                    if (laser.PortType == PortType.LiveFiberTesting)
+                        foreach (var outputPort in validator.OutputPorts)
+                            if (outputPort.Number == laser.OutputPort)
+                                outputPort.LiveFiberTesting = true;
                 }
             }
 
@@ -3478,6 +3516,15 @@ namespace Ralsanex.Otdr.Instrument {
                 get {
                     lock (parent.SyncRoot)
                         return sourceModeEnabled;
+                }
+                set {
+                    lock (parent.SyncRoot) {
+                        if (sourceModeEnabled != value) {
+                            sourceModeEnabled = value;
+                            parent.asyncEvents.Add(parent.OnSourceModeChanged,
+                                new SourceModeChangedEventArgs(value));
+                        }
+                    }
                 }
             }
 

@@ -958,6 +958,47 @@ namespace Ralsanex.Otdr.Instrument
                 }
             }
 
+
+            /// <summary>
+            /// Gets or sets the wavelengths [m] this source offers; a fixed source offers its own
+            /// wavelength until a narrower list is set.
+            /// </summary>
+            [XmlIgnore]
+            public double[] Wavelengths
+            {
+                get { return wavelengths ?? new[] { wavelength }; }
+                set { wavelengths = value; }
+            }
+
+            // the wavelengths set in place of the source's own, or null
+            [NonSerialized]
+            private double[] wavelengths;
+
+            /// <summary>
+            /// Gets or sets the lowest frequency of a tunable source.
+            /// </summary>
+            [XmlIgnore]
+            public double MinimumFrequency { get; set; }
+
+            /// <summary>
+            /// Gets or sets the highest frequency of a tunable source.
+            /// </summary>
+            [XmlIgnore]
+            public double MaximumFrequency { get; set; }
+
+            /// <summary>
+            /// Gets or sets the tuning step of a tunable source.
+            /// </summary>
+            [XmlIgnore]
+            public double Resolution { get; set; }
+
+            /// <summary>
+            /// Gets whether the source is tunable: it has a frequency span and a tuning step.
+            /// </summary>
+            public bool IsTunable
+            {
+                get { return MaximumFrequency > MinimumFrequency && Resolution > 0; }
+            }
             #endregion
         }
 
@@ -1086,6 +1127,20 @@ namespace Ralsanex.Otdr.Instrument
                 get { return selected; }
                 set { selected = value; }
             }
+
+            /// <summary>
+            /// Gets the fiber code of the port: that of its first wavelength.
+            /// </summary>
+            public FiberCode FiberCode
+            {
+                get { return wavelengths.Count > 0 ? wavelengths[0].FiberCode : default(FiberCode); }
+            }
+
+            /// <summary>
+            /// Gets or sets whether the port is the filtered live fiber testing port.
+            /// </summary>
+            [XmlIgnore]
+            public bool LiveFiberTesting { get; set; }
 
             /// <summary>
             /// Gets the associated wavelengths.

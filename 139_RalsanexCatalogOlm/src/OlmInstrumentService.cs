@@ -134,15 +134,15 @@ namespace Ralsanex.Catalog.Olm
                 {
                     switch (moduleManifest.Lasers[0].ConnectorType)
                     {
-                        case Ralsanex.Kernos.Optical.ConnectorType.APC:
-                        case Ralsanex.Kernos.Optical.ConnectorType.EUR_SC_APC:
-                        case Ralsanex.Kernos.Optical.ConnectorType.SC_APC:
+                        case Ralsanex.Otdr.ConnectorType.APC:
+                        case Ralsanex.Otdr.ConnectorType.EUR_SC_APC:
+                        case Ralsanex.Otdr.ConnectorType.SC_APC:
                             connectorType = "APC";
                             break;
-                        case Ralsanex.Kernos.Optical.ConnectorType.UPC:
-                        case Ralsanex.Kernos.Optical.ConnectorType.BI_UPC:
-                        case Ralsanex.Kernos.Optical.ConnectorType.RTD_UPC:
-                        case Ralsanex.Kernos.Optical.ConnectorType.UCS_SC_UPC:
+                        case Ralsanex.Otdr.ConnectorType.UPC:
+                        case Ralsanex.Otdr.ConnectorType.BI_UPC:
+                        case Ralsanex.Otdr.ConnectorType.RTD_UPC:
+                        case Ralsanex.Otdr.ConnectorType.UCS_SC_UPC:
                             connectorType = "UPC";
                             break;
                     }
@@ -173,11 +173,11 @@ namespace Ralsanex.Catalog.Olm
             }
             if (string.Equals(connectorTypeValue, "UPC", StringComparison.OrdinalIgnoreCase))
             {
-                selfTestObj.ConnectorType = Ralsanex.Kernos.Optical.ConnectorType.UPC;
+                selfTestObj.ConnectorType = Ralsanex.Otdr.ConnectorType.UPC;
             }
             else
             {
-                selfTestObj.ConnectorType = Ralsanex.Kernos.Optical.ConnectorType.APC;
+                selfTestObj.ConnectorType = Ralsanex.Otdr.ConnectorType.APC;
             }
 
             if (selfTestObj.RunSelfTests())
@@ -214,7 +214,7 @@ namespace Ralsanex.Catalog.Olm
                 selfTestConnectorLossReport.Loss = new Loss(connectorLossResult.Loss, connectorLossResult.LossAccuracy);
                 selfTestConnectorLossReport.StarRatingPercentage = SelfTestBase.ConvertPerformanceToPercent((int)connectorLossResult.TestPerformance);
                 selfTestConnectorLossReport.TestStatus = connectorLossResult.TestStatus;
-                SelfTestConnectorLossReport.FailStatus = connectorLossResult.TestStatusCode == SelfTestStatusCode.STATUS_CODE_FAIL;
+                selfTestConnectorLossReport.FailStatus = connectorLossResult.TestStatusCode == SelfTestStatusCode.STATUS_CODE_FAIL;
                 selfTestConnectorLossReport.DiagnosticMessage = connectorLossResult.TestStatusCodeMessage;
                 selfTestConnectorLossReport.Reflectance = new Reflectance(connectorLossResult.Reflectance, connectorLossResult.ReflectanceAccuracy);
                 selfTestConnectorLossReport.Wavelength = data[0].Settings.Wavelength;

@@ -13,7 +13,7 @@ namespace Ralsanex.Catalog.Otdr
         /// Constructor
         /// </summary>
         /// <param name="applyMode">Apply mode</param>
-        public IdentificationChangedEventArgs(TestConfiguration.ApplyMode applyMode)
+        public IdentificationChangedEventArgs(Ralsanex.Catalog.Optical.Model.TestConfiguration.ApplyMode applyMode)
         {            
             // The setter is private, so the mode is fixed for the life of the arguments.
             this.ApplyMode = applyMode;            
@@ -23,6 +23,6 @@ namespace Ralsanex.Catalog.Otdr
         /// Gets apply mode
         /// </summary>
         [CLSCompliant(false)]
-        public TestConfiguration.ApplyMode ApplyMode { get; private set; }
+        public Ralsanex.Catalog.Optical.Model.TestConfiguration.ApplyMode ApplyMode { get; private set; }
     }    
 }

@@ -324,7 +324,7 @@ namespace Ralsanex.Catalog.Otdr
 
         public override void Save(string filenameToSave)
         {
-            this.Save(filenameToSave, FileFormat.DORLEREX);
+            this.Save(filenameToSave, FileFormat.Dorlerex);
         }
 
         /// <summary>
@@ -336,7 +336,7 @@ namespace Ralsanex.Catalog.Otdr
             if (this.OtdrData == null) // It should never happend
                 throw new InvalidOperationException("There is no OtdrData to save.");
 
-            if (fileFormatToSaveIn != FileFormat.DORLEREX)
+            if (fileFormatToSaveIn != FileFormat.Dorlerex)
                 throw new InvalidOperationException(string.Format("Cannot to save in a file format {0}, it must be DORLEREX.", fileFormatToSaveIn));
 
             if (string.IsNullOrEmpty(filenameToSave))
@@ -399,7 +399,7 @@ namespace Ralsanex.Catalog.Otdr
                 throw new NullReferenceException();
 
             // It shall save in DORLEREX file
-            if (fileFormat != FileFormat.DORLEREX) // It should never happen
+            if (fileFormat != FileFormat.Dorlerex) // It should never happen
                 throw new ArgumentException(string.Format("Cannot to save in a file format {0}, it must be DORLEREX.", fileFormat));
 
             // It must have proper (required) values.
@@ -428,7 +428,7 @@ namespace Ralsanex.Catalog.Otdr
                 throw new NullReferenceException();
 
             // It shall save in DORLEREX file
-            if (fileFormat != FileFormat.DORLEREX) // It should never happend
+            if (fileFormat != FileFormat.Dorlerex) // It should never happend
                 throw new ArgumentException(string.Format("Cannot to save in a file format {0}, it must be DORLEREX.", fileFormat));
 
             // It must have proper (required) values.

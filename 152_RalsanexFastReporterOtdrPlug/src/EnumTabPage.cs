@@ -23,17 +23,4 @@ namespace Ralsanex.FastReporter.OtdrPlug
         [Description("OLM ThresholdTabPage")]
         OlmThreshold
     }
-
-    internal static class EnumTabPageExtensions
-    {
-        /// <summary>
-        /// The TabPageId of the page.
-        /// </summary>
-        internal static string ToNameString(this EnumTabPage tabPage)
-        {
-            var field = typeof(EnumTabPage).GetField(tabPage.ToString());
-            var attributes = (DescriptionAttribute[])field.GetCustomAttributes(typeof(DescriptionAttribute), false);
-            return attributes.Length > 0 ? attributes[0].Description : tabPage.ToString();
-        }
-    }
 }

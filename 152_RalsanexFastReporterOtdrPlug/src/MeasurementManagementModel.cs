@@ -562,7 +562,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         /// <param name="wavelength">Wavelength of the measurement.</param>
         /// <param name="allow">column is set as main measure (true) or not (false)</param>
         /// <param name="setBdrAsMain">BDR measure must set as main measure (true) or not (false)</param>
-        public void SetMainMeasurement(Contractlayer.IMeasurement mainMeasurement, FastReporterEnum.MeasurementDirection traceDirection, string wavelength, bool allow, bool setBdrAsMain)
+        public void SetMainMeasurement(Contractlayer.IMeasurement mainMeasurement, FastReporterEnum.MeasurementDirection traceDirection, string wavelength, bool allow, bool setBdrAsMain = false)
         {
             if (mainMeasurement != null)
             {

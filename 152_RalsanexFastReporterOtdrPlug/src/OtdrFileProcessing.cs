@@ -1207,7 +1207,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 if (otdrData.SinglePulseTraces != null && otdrData.SinglePulseTraces.Count > 0)
                 {
-                    if ((otdrData.SinglePulseTraces[0].Permissions & UmmPermission.Analysis) == UmmPermission.Analysis)
+                    if ((otdrData.SinglePulseTraces[0].Permissions & Ralsanex.Otdr.TracePermission.Analyse) == Ralsanex.Otdr.TracePermission.Analyse)
                     {
                         allowAnalysis = true;
                     }

@@ -18,6 +18,11 @@ namespace Ralsanex.Otdr
             return Mathematics.DoubleCompareThreeWay(value1, value2);
         }
 
+        public static Double RoundValue(this Double value, int numberOfDecimals)
+        {
+            return Mathematics.RoundValue(value, numberOfDecimals);
+        }
+
         public static Boolean ContainsDouble(this Double[] array, Double value)
         {
             return Mathematics.ContainsDouble(array, value);

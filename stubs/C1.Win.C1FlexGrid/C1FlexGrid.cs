@@ -414,6 +414,8 @@ namespace C1.Win.C1FlexGrid
             CellStyle s = fixedCell ? Styles.Fixed : Styles.Normal;
             if (!fixedCell && (row - Rows.Fixed) % 2 == 1 && Styles.Alternate != null && HasOwnBack(Styles.Alternate)) s = Styles.Alternate;
             if (!fixedCell && col < Cols.Count && Cols[col].Style != null) s = Cols[col].Style.Over(s);
+            if (row < Rows.Fixed && col >= 0 && col < Cols.Count && Cols[col].styleFixed != null) s = Cols[col].styleFixed.Over(s);
+            if (col < Cols.Fixed && row >= 0 && row < Rows.Count && Rows[row].styleFixed != null) s = Rows[row].styleFixed.Over(s);
             if (row >= 0 && row < Rows.Count && Rows[row].Style != null) s = Rows[row].Style.Over(s);
             var own = GetCellStyle(row, col);
             if (own != null) s = own.Over(s);

@@ -38,6 +38,10 @@ namespace C1.Win.C1FlexGrid
         public CellStyle StyleNew => style ?? (style = new CellStyle(null, grid?.Styles.Normal));
         // The style the row or column shows with (its own, on the Normal style); a change to it stays.
         public CellStyle StyleDisplay => StyleNew;
+        internal CellStyle styleFixed;
+        // The style the row's or column's fixed (header) cells show with, on the grid's Fixed style; a change to it stays.
+        public CellStyle StyleFixedDisplay => styleFixed ?? (styleFixed = new CellStyle(null, grid?.Styles.Fixed));
+        public TextAlignEnum TextAlignFixed { get => styleFixed?.TextAlign ?? TextAlignEnum.GeneralCenter; set => StyleFixedDisplay.TextAlign = value; }
         public abstract bool Selected { get; set; }
         public bool IsVisible => visible;
     }

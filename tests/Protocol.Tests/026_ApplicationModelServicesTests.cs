@@ -79,5 +79,28 @@ namespace Protocol.Tests
             Assert.Equal(7u, loaded.Pattern.Value);
             Assert.True(completed);
         }
+
+        [Fact]
+        public void AButtonIsShownAndEnabledForAnEditableStateAndDisabledForAReadonlyOne()
+        {
+            // The save and load page's Save and Load buttons: unavailable until a file name is given, then editable.
+            System.Reflection.Assembly core = typeof(Ralsanex.Protocol.Application.Core.MainUIThreadInvoker).Assembly;
+            var helper = (IViewItemPresenterDataStateManagementHelper)System.Activator.CreateInstance(
+                core.GetType("Ralsanex.Protocol.Application.Core.ViewItemPresenterUIDataStateManagementHelper"), true);
+            var blocker = (Ralsanex.Protocol.Application.FrameworkTypes.IUserInputBlocker)System.Activator.CreateInstance(
+                core.GetType("Ralsanex.Protocol.Application.Core.UserInputBlocker"), new object[] { null });
+            using (var button = new Ralsanex.Kernos.Windows.Controls.XButton())
+            {
+                IDbDataButtonViewItemPresenter presenter = new ViewItemPresenterFactory(blocker, helper)
+                    .CreateDbDataButtonViewItemPresenter(new Ralsanex.Protocol.Application.UI.ApplicationUIFactory().CreateXButtonButtonViewItem(button));
+
+                presenter.SetDbData(new DbDataState { State = DataState.Unavailable });
+                Assert.False(button.Visible);
+                presenter.SetDbData(new DbDataState { State = DataState.Editable });
+                Assert.True(button.Visible && button.Enabled);
+                presenter.SetDbData(new DbDataState { State = DataState.Readonly });
+                Assert.True(button.Visible && !button.Enabled);
+            }
+        }
     }
 }

@@ -35,5 +35,31 @@ namespace Protocol.Tests
                 service.Dispose();
             }
         }
+
+        [Fact]
+        public void AWorkspacesViewsAreRemovedWhileItsRegisteredViewsAreWalked()
+        {
+            // As the application core's layout organizer drops the views a deactivated scenario
+            // leaves out (a restore of the defaults deactivates the test application).
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            ViewID tabID = new ViewID(typeof(TabWorkspace), 2);
+            using (Form form = new Form())
+            {
+                PrimaryApplicationWorkspaceService service =
+                    new PrimaryApplicationWorkspaceService(workContext, new ZoneWorkspaceBuilder(new ViewID(typeof(ZoneWorkspace), 2)), form);
+                service.WorkspaceRegistration.Add(new TabWorkspaceBuilder(tabID), new ViewInfo("Pages", string.Empty));
+                service.ViewRegistration.Add(new PageBuilder<Page>(workContext, new ViewID(typeof(Page), 1)), new ViewInfo("A", string.Empty), tabID);
+                service.ViewRegistration.Add(new PageBuilder<Page>(workContext, new ViewID(typeof(Page), 2)), new ViewInfo("B", string.Empty), tabID);
+                IWorkspaceController controller = service.RegisteredWorkspaceProvider.GetController(tabID);
+
+                foreach (ViewID viewID in controller.GetRegisteredViews())
+                {
+                    service.ViewRegistration.Remove(viewID);
+                }
+
+                Assert.Empty(controller.GetRegisteredViews());
+                service.Dispose();
+            }
+        }
     }
 }

@@ -128,6 +128,65 @@ namespace Protocol.Tests
             Assert.Equal(new[] { true, false }, asks);
         }
 
+        private sealed class Files : IImportAndExportModelProvider
+        {
+            public IModelID DriveDetectionModelID { get; set; }
+            public IDbDriveDetectionModelCtrl DriveDetectionModelCtrl { get { return null; } }
+            public IDbUserFileManagementModelCtrl UserFileManagementModelCtrl { get { return null; } }
+            public IModelID UserFileManagementModelID { get; set; }
+        }
+
+        private sealed class Documents : IClientApplicationInfo
+        {
+            public Ralsanex.Kernos.Platform.Detection.PlatformManifest PlatformManifest { get { return null; } }
+            public Ralsanex.Protocol.DetectionTypes.IProtocolProductManifest ProductManifest { get { return null; } }
+            public Ralsanex.Protocol.DetectionTypes.IProtocolApplicationManifest ApplicationManifest { get { return null; } }
+            public List<Ralsanex.Protocol.DetectionTypes.IProtocolModuleManifest> ModuleManifests { get { return null; } }
+            public string ApplicationDataPath { get { return null; } }
+            public string UserDocumentsPath { get; set; }
+            public bool IsDemoModeEnabled { get { return true; } }
+            public bool IsTargetSimulationEnabled { get { return false; } }
+        }
+
+        [Fact]
+        public void SaveAndLoadDialogsImportAndExportPageListsTheSavedConfigurations()
+        {
+            string documents = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "p17f-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(documents, "Configuration"));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(System.IO.Path.Combine(documents, "Configuration"), "Bert_1.cfgt"), "");
+            var files = new Files { DriveDetectionModelID = new Id(), UserFileManagementModelID = new Id() };
+            var flash = new DbDriveDetailsModel();
+            flash.DriveName.Value = "Internal";
+            flash.DriveType.Value = System.IO.DriveType.Fixed;
+            flash.RootDirectoryFullName.Value = "/";
+            var drives = new DbDriveDetectionModel();
+            drives.AvailableDrivesDetails.AvailableList.Add(flash);
+            drives.AvailableDrivesDetails.Value = flash;
+            var changed = new DbUserFileManagementModel();
+            changed.DetailsOfChangedDrive.Value = flash;
+            var distribution = new Distribution(new Dictionary<IModelID, IDbObject>
+            {
+                { files.DriveDetectionModelID, drives }, { files.UserFileManagementModelID, changed }
+            });
+            System.Reflection.Assembly core = typeof(MainUIThreadInvoker).Assembly;
+            var helper = (IViewItemPresenterDataStateManagementHelper)Activator.CreateInstance(
+                core.GetType("Ralsanex.Protocol.Application.Core.ViewItemPresenterUIDataStateManagementHelper"), true);
+            using (var page = new ImportAndExportPage())
+            {
+                page.WrapControlsInViewItems(new ApplicationUIFactory());
+                // As 095's installer registers the save and load dialog's page parameter.
+                Ralsanex.Protocol.Application.ModelViewPresenter.IApplicationViewPresenter presenter = new ImportAndExportPresenter(page, files,
+                    new ImportAndExportLayoutParam(ImportAndExportPageType.SaveAndLoad), distribution,
+                    new ViewItemPresenterFactory(distribution, helper), new Documents { UserDocumentsPath = documents });
+                presenter.ConnectView();
+                presenter.ConnectModels();
+
+                var list = (Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView)page.Controls.Find("m_lstFiles", true)[0];
+                Assert.Equal(1, list.Items.Count);
+            }
+            System.IO.Directory.Delete(documents, true);
+        }
+
         private sealed class ReportForm : IGenerateReportFormGetterLayoutParam
         {
             public ICloseWorkspaceForm GenerateReportForm { get { return null; } }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using Castle.Facilities.TypedFactory;
 using Castle.MicroKernel.Registration;
 using Microsoft.Win32;
 using Ralsanex.Kernos.Framework.Core;
@@ -56,6 +57,37 @@ namespace Protocol.Tests
             host.Dispose();
         }
 
+        public interface IFormParam
+        {
+        }
+
+        public sealed class FormParam : IFormParam
+        {
+        }
+
+        public interface IFormParamFactory
+        {
+            IFormParam FormParam { get; }
+        }
+
+        [Fact]
+        public void ATypedFactoryPropertyGivesItsServiceEachTimeThoughTheHostRegistersItToo()
+        {
+            // As the report's form layout param: the organizer serves it in the unit's container, the host's
+            // services hold it as well, and the tool bar and Stop ask the layout param factory for it again and again.
+            var host = new WindsorWorkContext(new WindsorWorkContextFactory());
+            var unit = new WindsorWorkContext(new WindsorWorkContextFactory(), host, new TypedFactoryFacility());
+            host.Services.RegisterService(new FormParam(), typeof(IFormParam));
+            unit.Container().Register(Component.For<IFormParam>().ImplementedBy<FormParam>(),
+                                      Component.For<IFormParamFactory>().AsFactory());
+            var factory = unit.Container().Resolve<IFormParamFactory>();
+
+            Assert.NotNull(factory.FormParam);
+            Assert.NotNull(factory.FormParam);
+            unit.Dispose();
+            host.Dispose();
+        }
+
         [Fact]
         public void DeliveriesFromOtherThreadsArePostedToTheMainFormWhileItsLoadRuns()
         {
@@ -78,6 +110,32 @@ namespace Protocol.Tests
 
             Assert.True(requiredFromWorker);
             Assert.False(requiredOnMainThread);
+        }
+
+        [Fact]
+        public void BeforeTheMainFormLoadsACallFromAnotherThreadRunsOnTheThreadThatInitializedTheInvoker()
+        {
+            // As the start's restore confirmation, shown on the splash screen's thread, connects its models.
+            var invoker = new MainUIThreadInvoker();
+            invoker.Initialize();
+            Thread ranOn = null;
+            bool required = false;
+            var worker = new Thread(() =>
+            {
+                required = invoker.InvokeRequired;
+                try { invoker.Invoke(new MethodInvoker(() => ranOn = Thread.CurrentThread)); }
+                catch (InvalidOperationException) { }
+            });
+            worker.Start();
+            while (worker.IsAlive)
+            {
+                Application.DoEvents();
+                Thread.Sleep(1);
+            }
+            invoker.Uninitialize();
+
+            Assert.True(required);
+            Assert.Same(Thread.CurrentThread, ranOn);
         }
 
         private const string ProductKey = @"SOFTWARE\Ralsanex\Installed Products\Ralsanex\FTB-1\FTB8xx\1.0";

@@ -278,7 +278,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
                 {
                     // Unidirectional measures take precedence. Only the first measure is exported,
                     // and the direction argument is ignored in that case.
-                    otdrData = olmData.OlmMeasures[0].ConvertToOtdrData(includeReflectionPlateau: true);
+                    otdrData = olmData.OlmMeasures[0].ConvertToOtdrData(true);
 
                     foreach (PMMeasure p in olmData.PMMeasures)
                     {
@@ -315,6 +315,29 @@ namespace Ralsanex.Catalog.Olm.Utilities
         }
 
        
+
+        /// <summary>
+        /// Whether the data holds OTDR traces to export: its first measure, or both directions of
+        /// its first bidirectional measure, completed with reporting traces. Otherwise reason
+        /// names the error type.
+        /// </summary>
+        public static bool ContainsOtdrTraces(OlmData olmData, out String reason)
+        {
+            reason = ERRORTYPE_INSUFFICIENT_OTDR_DATA;
+            if (olmData.OlmMeasures.Count > 0)
+            {
+                reason = GetOlmMeassurmentErrorMessage(olmData.OlmMeasures[0]);
+            }
+            else if (olmData.OlmBidirectionalMeasures.Count > 0)
+            {
+                reason = GetOlmMeassurmentErrorMessage(olmData.OlmBidirectionalMeasures[0].MeasurementAB);
+                if (reason.Length == 0)
+                {
+                    reason = GetOlmMeassurmentErrorMessage(olmData.OlmBidirectionalMeasures[0].MeasurementBA);
+                }
+            }
+            return reason.Length == 0;
+        }
 
         private static String GetOlmMeassurmentErrorMessage(OlmMeasurement olmMeasurement)
         {

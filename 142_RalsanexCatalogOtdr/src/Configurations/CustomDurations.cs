@@ -52,7 +52,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
                 for (int i = 0; i < customDurationListCloned.Count<double>(); i++)
                 {
                     // Convert.ToInt32 rounds half to even, so 2.5 s becomes 2 s.
-                    customDurationList.Add(new CustomDuration(new TimeSpan(0, 0, Convert.ToInt32(customDurationListCloned[i]))));
+                    customDurationList.Add(new CustomDuration(new TimeSpan(0, 0, System.Convert.ToInt32(customDurationListCloned[i]))));
                 }
             }
             catch (SerializationException)
@@ -96,7 +96,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
             // Create List
             for (int i = 0; i < customDurationList.Count; i++)
             {
-                intDurations[i] = Convert.ToInt32(customDurationList[i].Duration.TotalSeconds);
+                intDurations[i] = System.Convert.ToInt32(customDurationList[i].Duration.TotalSeconds);
             }
 
             return intDurations;

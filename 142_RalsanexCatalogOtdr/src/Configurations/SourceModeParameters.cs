@@ -116,7 +116,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
             {
                 // Assumes the current module has a port for SourceLaser; with none, port would be
                 // null and this read would throw.
-                Port port = this.ConfigurationStorageService.MainConfiguration.CurrentModuleConfiguration.Ports.FindByLaser(this.SourceLaser);
+                WavelengthInfo port = this.ConfigurationStorageService.MainConfiguration.CurrentModuleConfiguration.Ports.FindByLaser(this.SourceLaser);
                 return port.SelectedChannel;
             }
 

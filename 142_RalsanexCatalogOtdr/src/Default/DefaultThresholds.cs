@@ -99,14 +99,14 @@ namespace Ralsanex.Catalog.Otdr.Default
             List<double> wavelengths = new List<double>();
             foreach (WavelengthInfo wavelength in wavelengthCollection)
             {
-                var channelsManager = Ralsanex.Catalog.Otdr.Context.Get<ChannelsManagerService>();
+                var channelsManager = Ralsanex.Catalog.Context.Get<ChannelsManagerService>();
                 // Tunable wavelengths are skipped. A fixed wavelength that uses channels adds
                 // every compatible channel wavelength instead of its own.
                 if (!wavelength.IsTunable)
                 {
                     if (wavelength.IsChannelUsed)
                     {
-                        var channels = channelsManager.GetCompatibleChannels(wavelength, Ottdr.ChannelsFilterType.WavelengthAndSameType);
+                        var channels = channelsManager.GetCompatibleChannels(wavelength, Ottdr.ChannelsFilterType.NonTunableChannels);
                         wavelengths.AddRange(channels.Select(c => c.Wavelength));
                     }
                     else

@@ -56,7 +56,7 @@ namespace Ralsanex.Catalog.Otdr.Formatter
 				spt.TunableWavelength ? spt.ChannelName : string.Empty,
 				spt.TunableWavelength ? spt.ExactFrequency : 0,
 				spt.TunableWavelength ? spt.ExactWavelength : spt.Wavelength,
-				spt.TunableWavelength ? OtdrFormatter.WavelengthFormat.Frequency : OtdrFormatter.WavelengthFormat.Wavelength,
+				spt.TunableWavelength ? OtdrFormatter.WavelengthFormat.GHz : OtdrFormatter.WavelengthFormat.nm,
 				fiberCode,
 				true);
 		}
@@ -68,7 +68,7 @@ namespace Ralsanex.Catalog.Otdr.Formatter
 				string.Empty,
 				0,
 				waveInfo.IsChannelUsed ? waveInfo.SelectedChannelWavelength : waveInfo.Wavelength,
-				waveInfo.IsTunable ? OtdrFormatter.WavelengthFormat.Frequency : OtdrFormatter.WavelengthFormat.Wavelength,
+				waveInfo.IsTunable ? OtdrFormatter.WavelengthFormat.GHz : OtdrFormatter.WavelengthFormat.nm,
 				FiberCode.Undefined,
 				true);
 
@@ -82,7 +82,7 @@ namespace Ralsanex.Catalog.Otdr.Formatter
                 useChannelName ? channel.ChannelName : string.Empty,
                 channel.IsFrenquencyMustBeShown ? channel.Frequency : 0,
                 channel.Wavelength,
-                channel.IsFrenquencyMustBeShown ? OtdrFormatter.WavelengthFormat.Frequency : OtdrFormatter.WavelengthFormat.Wavelength,
+                channel.IsFrenquencyMustBeShown ? OtdrFormatter.WavelengthFormat.GHz : OtdrFormatter.WavelengthFormat.nm,
                 FiberCode.Undefined,
                 true);
         }
@@ -102,7 +102,7 @@ namespace Ralsanex.Catalog.Otdr.Formatter
                 string.Empty,
                 0,
                 waveInfo.Wavelength,
-                OtdrFormatter.WavelengthFormat.Wavelength,
+                OtdrFormatter.WavelengthFormat.nm,
                 FiberCode.Undefined,
                 true);
                 string portModeString = GetFormatedPortMode(usedPortMode);

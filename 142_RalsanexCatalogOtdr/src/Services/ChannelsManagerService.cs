@@ -66,7 +66,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 
 			// The count is taken without the selected channel that is not a favorite, so only real
 			// favorites are counted.
-			int compatibleChannelsCount = GetCompatibleChannels(wavelengthInfo, ChannelsFilterType.FrequencyXGhzOnlyFavorite).Count;
+			int compatibleChannelsCount = GetCompatibleChannels(wavelengthInfo, ChannelsFilterType.Favorites).Count;
 			deactivateTryToKeepChannel = false;
 
 			bool favoriteFilterStateMustBeRaised = false;
@@ -101,7 +101,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 			{
 				int decimals = 0;
 
-				double nearestFrequency = Convert.ToUnit(StartFrequencyBaseGHz, Unit.GHZ, Unit.HZ)
+				double nearestFrequency = Convert.ToUnit(StartFrequencyBaseGHz, Unit.GHz, Unit.Hz)
 					+ wavlengthInfo.MinimumFrequency;
 
 				// Aligns the first channel to the resolution grid counted from the base frequency,
@@ -171,14 +171,14 @@ namespace Ralsanex.Catalog.Otdr.Services
 				List<ChannelsFilterType> compatibleFilters = GetCompatibleFilters(wavelengthInfo);
 				if (!compatibleFilters.Contains(ConfigurationCommonService.SelectedChannelsFilterType))
 				{
-					if (!compatibleFilters.Contains(ChannelsFilterType.FrequencyXGhz100))
+					if (!compatibleFilters.Contains(ChannelsFilterType.Frq_100GHz))
 					{
 						// Takes the first entry of the list, so the list must not be empty here.
 						SelectedFilterType = compatibleFilters[0];
 					}
 					else
 					{
-						SelectedFilterType = (ChannelsFilterType.FrequencyXGhz100);
+						SelectedFilterType = (ChannelsFilterType.Frq_100GHz);
 					}
 				}
 
@@ -205,38 +205,38 @@ namespace Ralsanex.Catalog.Otdr.Services
 			List<ChannelsFilterType> results = new List<ChannelsFilterType>();
 			if (!wavelengthInfo.IsTunable)
 			{
-				results.Add(ChannelsFilterType.FixedWavelength);
+				results.Add(ChannelsFilterType.NonTunableChannels);
 				// Macrobend needs more than one channel that rounds to 1310 or 1550 nm.
-				if ((wavelengthInfo.Channels.Where(c => Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.METER, Unit.NM), 0), 1310)
-																	|| (Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.METER, Unit.NM), 0), 1550))
+				if ((wavelengthInfo.Channels.Where(c => Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.METER, Unit.nm), 0), 1310)
+																	|| (Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.METER, Unit.nm), 0), 1550))
 																	)).Count() > 1
 						)
 				{
-					results.Add(ChannelsFilterType.Macrobend);
+					results.Add(ChannelsFilterType.Macrobend_1310_1550);
 				}
 			}
 			if (wavelengthInfo.IsTunable)
 			{
 				// A spacing is offered only when it is no finer than the tunable resolution.
-				if (Otdr.Mathematics.DoubleCompareThreeWay(Convert.ToUnit(25.0, Unit.GHZ, Unit.HZ), ((double)wavelengthInfo.TunableResolution)) >= 0)
-					results.Add(ChannelsFilterType.FrequencyXGhz25);
-				if (Otdr.Mathematics.DoubleCompareThreeWay(Convert.ToUnit(50.0, Unit.GHZ, Unit.HZ), ((double)wavelengthInfo.TunableResolution)) >= 0)
-					results.Add(ChannelsFilterType.FrequencyXGhz50);
-				if (Otdr.Mathematics.DoubleCompareThreeWay(Convert.ToUnit(100.0, Unit.GHZ, Unit.HZ), ((double)wavelengthInfo.TunableResolution)) >= 0)
-					results.Add(ChannelsFilterType.FrequencyXGhz100);
-				if (Otdr.Mathematics.DoubleCompareThreeWay(Convert.ToUnit(200.0, Unit.GHZ, Unit.HZ), ((double)wavelengthInfo.TunableResolution)) >= 0)
-					results.Add(ChannelsFilterType.FrequencyXGhz200);
+				if (Otdr.Mathematics.DoubleCompareThreeWay(Convert.ToUnit(25.0, Unit.GHz, Unit.Hz), ((double)wavelengthInfo.TunableResolution)) >= 0)
+					results.Add(ChannelsFilterType.Frq_25GHz);
+				if (Otdr.Mathematics.DoubleCompareThreeWay(Convert.ToUnit(50.0, Unit.GHz, Unit.Hz), ((double)wavelengthInfo.TunableResolution)) >= 0)
+					results.Add(ChannelsFilterType.Frq_50GHz);
+				if (Otdr.Mathematics.DoubleCompareThreeWay(Convert.ToUnit(100.0, Unit.GHz, Unit.Hz), ((double)wavelengthInfo.TunableResolution)) >= 0)
+					results.Add(ChannelsFilterType.Frq_100GHz);
+				if (Otdr.Mathematics.DoubleCompareThreeWay(Convert.ToUnit(200.0, Unit.GHz, Unit.Hz), ((double)wavelengthInfo.TunableResolution)) >= 0)
+					results.Add(ChannelsFilterType.Frq_200GHz);
 			}
 
 			// The favorite filter is offered only if at least one favorite sits on the resolution
 			// grid.
 			if (GetChannelsXGHz(wavelengthInfo,
 				Convert.ToUnit(wavelengthInfo.TunableResolution,
-				Unit.HZ, Unit.GHZ)
+				Unit.Hz, Unit.GHz)
 				, true
 				, false).Count > 0)
 			{
-				results.Add(ChannelsFilterType.FrequencyXGhzOnlyFavorite);
+				results.Add(ChannelsFilterType.Favorites);
 			}
 			return results;
 		}
@@ -265,31 +265,31 @@ namespace Ralsanex.Catalog.Otdr.Services
 		{
 			switch (filterType)
 			{
-				case ChannelsFilterType.FixedWavelength:
+				case ChannelsFilterType.NonTunableChannels:
 					return GetChannelsXGHz(wavelengthInfo, 0);
 
-				case ChannelsFilterType.FrequencyXGhz25:
+				case ChannelsFilterType.Frq_25GHz:
 					return GetChannelsXGHz(wavelengthInfo, 25);
 
-				case ChannelsFilterType.FrequencyXGhz50:
+				case ChannelsFilterType.Frq_50GHz:
 					return GetChannelsXGHz(wavelengthInfo, 50);
 
-				case ChannelsFilterType.FrequencyXGhz100:
+				case ChannelsFilterType.Frq_100GHz:
 					return GetChannelsXGHz(wavelengthInfo, 100);
 
-				case ChannelsFilterType.FrequencyXGhz200:
+				case ChannelsFilterType.Frq_200GHz:
 					return GetChannelsXGHz(wavelengthInfo, 200);
 
-				case ChannelsFilterType.FrequencyXGhzOnlyFavorite:
+				case ChannelsFilterType.Favorites:
 					// The selected channel is kept in the favorite list only while this filter is
 					// the one selected and no internal lookup has turned that off.
-					return GetChannelsXGHz(wavelengthInfo, Convert.ToUnit(wavelengthInfo.TunableResolution, Unit.HZ, Unit.GHZ)
+					return GetChannelsXGHz(wavelengthInfo, Convert.ToUnit(wavelengthInfo.TunableResolution, Unit.Hz, Unit.GHz)
 					, true
-					, !deactivateTryToKeepChannel && (this.SelectedFilterType == ChannelsFilterType.FrequencyXGhzOnlyFavorite));
+					, !deactivateTryToKeepChannel && (this.SelectedFilterType == ChannelsFilterType.Favorites));
 
-				case ChannelsFilterType.Macrobend:
-					return wavelengthInfo.Channels.Where(c => Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.METER, Unit.NM), 0), 1310)
-															|| (Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.METER, Unit.NM), 0), 1550))
+				case ChannelsFilterType.Macrobend_1310_1550:
+					return wavelengthInfo.Channels.Where(c => Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.METER, Unit.nm), 0), 1310)
+															|| (Otdr.Mathematics.DoubleCompare(Math.Round(Convert.ToUnit(c.Wavelength, Unit.METER, Unit.nm), 0), 1550))
 															).ToList();
 			}
 			// Returns null for any filter type not handled above.
@@ -309,9 +309,9 @@ namespace Ralsanex.Catalog.Otdr.Services
 		{
 			if (!filterList.Contains(preferredFilter))
 			{
-				preferredFilter = Otdr.ChannelsFilterType.FrequencyXGhz100;
+				preferredFilter = Otdr.ChannelsFilterType.Frq_100GHz;
 
-				if (!filterList.Contains(Otdr.ChannelsFilterType.FrequencyXGhz100))
+				if (!filterList.Contains(Otdr.ChannelsFilterType.Frq_100GHz))
 				{
 					preferredFilter = filterList[0];
 				}
@@ -320,12 +320,12 @@ namespace Ralsanex.Catalog.Otdr.Services
 
 			// search for compatible channel => Favorite not used now !!!
 			List<Ralsanex.Catalog.Otdr.Configurations.Channel> tmpList = null;
-			if (preferredFilter == ChannelsFilterType.FrequencyXGhzOnlyFavorite)
+			if (preferredFilter == ChannelsFilterType.Favorites)
 			{
 				// Lists favorites only, without keeping the selected channel.
 				tmpList = GetChannelsXGHz(wavelengthInfo,
 					Convert.ToUnit(wavelengthInfo.TunableResolution,
-					Unit.HZ, Unit.GHZ), true, false);
+					Unit.Hz, Unit.GHz), true, false);
 			}
 			else
 			{
@@ -336,7 +336,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 				// Walks from the last entry down to the first.
 				for (int i = filterList.Count; i-- > 0; )
 				{
-					if (filterList[i] != Otdr.ChannelsFilterType.FrequencyXGhzOnlyFavorite)
+					if (filterList[i] != Otdr.ChannelsFilterType.Favorites)
 					{
 						tmpList = GetCompatibleChannels(wavelengthInfo, filterList[i]);
 						Ralsanex.Catalog.Otdr.Configurations.Channel foundChannel = FindChannel(tmpList, wavelengthToFind);
@@ -387,7 +387,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 				foreach (Ralsanex.Catalog.Otdr.Configurations.Channel channel in wavelengthInfo.Channels)
 				{
 					// (long) +0.1 Else? => Equal to floor() !!!
-					long channelFrequencyBase = ((long)(Convert.ToUnit(channel.Frequency, Unit.HZ, Unit.GHZ) + 0.1));
+					long channelFrequencyBase = ((long)(Convert.ToUnit(channel.Frequency, Unit.Hz, Unit.GHz) + 0.1));
 
 					// frequency - base.In other words, the remainder of frequency divided by base
 					if (FREQUENCYBASE == 0 || ((StartFrequencyBaseGHz + channelFrequencyBase) % FREQUENCYBASE) == 0)
@@ -442,7 +442,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 
 		public static bool IsFilterTypeUsedToTestMacrobend(Otdr.ChannelsFilterType channelsFilterType)
 		{
-			return (channelsFilterType == Otdr.ChannelsFilterType.Macrobend);
+			return (channelsFilterType == Otdr.ChannelsFilterType.Macrobend_1310_1550);
 		}
 	}
 }

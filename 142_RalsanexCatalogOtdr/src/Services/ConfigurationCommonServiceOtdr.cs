@@ -100,7 +100,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 				{
 					// Needs a current module configuration, since the getter above reads it
 					// without a null check.
-					return new WavelengthInfo(SelectedSourceLaser.Wavelength, FiberCode.SMF_Unknown, null);
+					return new WavelengthInfo(SelectedSourceLaser.Wavelength, FiberCode.SingleMode, null);
 				}
 			}
 		}

@@ -9,7 +9,8 @@ using Ralsanex.Catalog.Otdr.Default;
 using Ralsanex.Catalog.Otdr.Configurations;
 using Ralsanex.Otdr.Value;
 using Ralsanex.Otdr.Threshold;
-using AcquisitionParameters = Ralsanex.Otdr.Instrument.AcquisitionParameters;
+using Event = Ralsanex.Catalog.Otdr.Configurations.Event;
+using AcquisitionParameters = Ralsanex.Catalog.OtdrInstrument.AcquisitionParameters;
 using Ralsanex.Catalog.Otdr.Properties;
 using Ralsanex.Catalog.Models;
 using Ralsanex.Otdr;
@@ -183,7 +184,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 
             foreach (BasicThreshold basicThreshold in thresholdConfig.BasicThresholds)
             {
-                nominalWavelengthList.Add(basicThreshold.NominalWavelength);
+                nominalWavelengthList.Add((int)basicThreshold.NominalWavelength);
             }
 
             return nominalWavelengthList;
@@ -523,13 +524,13 @@ namespace Ralsanex.Catalog.Otdr.Services
                 if (MainConfiguration.CurrentModuleConfiguration.SelectedPort != null &&
                     MainConfiguration.CurrentModuleConfiguration.SelectedPort.SelectedWavelengthInfo.IsChannelUsed)
                 {
-                    if (linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.InternalAsNonLinea ||
-                        linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.LaserCleanSectionA ||
-                        linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.LaserCleanStandardScan ||
-                        linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.LineCondition ||
-                        linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.Standard ||
-                        linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.FabProbat ||
-                        linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.ZeroPlusOLM)
+                    if (linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.Frq_25GHz ||
+                        linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.Frq_50GHz ||
+                        linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.Frq_100GHz ||
+                        linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.Frq_200GHz ||
+                        linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.Favorites ||
+                        linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.All ||
+                        linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.ITUChannels)
                     {
                         ChannelsManagerService channelsManager = Context.Get<ChannelsManagerService>();
                         if (channelsManager != null)
@@ -537,7 +538,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                             // For this filter type the first filter that fits the port's
                             // wavelength info is used instead of the requested type. If that list
                             // is empty, the previous SelectedFilterType stays in effect.
-                            if (linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.FabProbat)
+                            if (linkOlmConfiguration.SelectedChannelsFilterType == ChannelsFilterType.All)
                             {
                                 List<ChannelsFilterType> filterTypes = ChannelsManagerService.GetCompatibleFilters(MainConfiguration.CurrentModuleConfiguration.SelectedPort.SelectedWavelengthInfo);
                                 if (filterTypes != null && filterTypes.Count > 0)

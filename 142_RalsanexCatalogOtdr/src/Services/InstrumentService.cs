@@ -29,6 +29,8 @@ using Ralsanex.Catalog.Otdr.Models.Instrument;
 using Ralsanex.Catalog.Otdr.Screens.ScreenGroup.TracesView.FiberContinuityStatus;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr.Value;
+using AutoSettingsEventArgs = Ralsanex.Otdr.Instrument.AutoSettingsEventArgs;
+using LiveFiberDetectedEventArgs = Ralsanex.Catalog.Otdr.Instrument.LiveFiberDetectedEventArgs;
 
 namespace Ralsanex.Catalog.Otdr.Services
 {
@@ -73,7 +75,7 @@ namespace Ralsanex.Catalog.Otdr.Services
         * Multi-Mode is a special condition, because we use an intern fiber code for acquisition MM
         * but in the future, for a regular QUAD, it will be the real fiber core size.
          */
-        private FiberCode internModuleMultimodeFiberCode = FiberCode.FiberCore62dot5um;
+        private FiberCode internModuleMultimodeFiberCode = FiberCode.MultimodeGradeIndex;
 
         // Port number of each wavelength of the merged SM + SM Live port
         private Dictionary<double, int> MergedAcquisitionWavelengths = new Dictionary<double, int>();
@@ -1409,8 +1411,8 @@ namespace Ralsanex.Catalog.Otdr.Services
             // validation.
             return
                 settingsValidator.GetValidPulses(wavelength,
-                                                 fiberCode == FiberCode.FiberCore50um ||
-                                                fiberCode == FiberCode.FiberCore62dot5um
+                                                 fiberCode == FiberCode.Multimode50Micron ||
+                                                fiberCode == FiberCode.MultimodeGradeIndex
                                                     ? internModuleMultimodeFiberCode
                                                     : fiberCode, range);
         }
@@ -1715,8 +1717,8 @@ namespace Ralsanex.Catalog.Otdr.Services
             conf.Pulse = currentWavelength.Pulse;
             // The catalog's 50/62.5 µm codes are translated to the module's real multimode code
             // before being sent.
-            conf.FiberCode = currentWavelength.FiberCode == FiberCode.FiberCore50um ||
-                             currentWavelength.FiberCode == FiberCode.FiberCore62dot5um
+            conf.FiberCode = currentWavelength.FiberCode == FiberCode.Multimode50Micron ||
+                             currentWavelength.FiberCode == FiberCode.MultimodeGradeIndex
                                  ? internModuleMultimodeFiberCode
                                  : currentWavelength.FiberCode;
 
@@ -1764,8 +1766,8 @@ namespace Ralsanex.Catalog.Otdr.Services
             conf.Frequency = currentWavelength.Frequency;
             conf.Range = currentWavelength.Range;
             conf.Pulse = currentWavelength.Pulse;
-            conf.FiberCode = currentWavelength.FiberCode == FiberCode.FiberCore50um ||
-                             currentWavelength.FiberCode == FiberCode.FiberCore62dot5um
+            conf.FiberCode = currentWavelength.FiberCode == FiberCode.Multimode50Micron ||
+                             currentWavelength.FiberCode == FiberCode.MultimodeGradeIndex
                                  ? internModuleMultimodeFiberCode
                                  : currentWavelength.FiberCode;
             conf.EndOfFiberDefinition =
@@ -2009,11 +2011,11 @@ namespace Ralsanex.Catalog.Otdr.Services
                 List<SettingsValidator.OutputPortInfo> outputPorts = this.GetFilteredOutputPorts();
 
                 bool isSequencerAllowed1 = outputPorts.Any(p => (p.FiberCode == FiberCode.SingleMode ||
-                                             p.FiberCode == FiberCode.SingleModeG652)
+                                             p.FiberCode == FiberCode.Smf)
                                             && !p.LiveFiberTesting);
 
                 bool isSequencerAllowed2 = outputPorts.Any(p => (p.FiberCode == FiberCode.SingleMode ||
-                                                                 p.FiberCode == FiberCode.SingleModeG652)
+                                                                 p.FiberCode == FiberCode.Smf)
                                                                 && p.LiveFiberTesting);
 
                 return isSequencerAllowed1 && isSequencerAllowed2;
@@ -2028,8 +2030,8 @@ namespace Ralsanex.Catalog.Otdr.Services
             foreach (SettingsValidator.OutputPortInfo port in settingsValidator.OutputPorts)
             {
                 if (this.QuadOptionStatus ||
-                    port.FiberCode == FiberCode.FiberCore50um ||
-                    port.FiberCode == FiberCode.FiberCore62dot5um)
+                    port.FiberCode == FiberCode.Multimode50Micron ||
+                    port.FiberCode == FiberCode.MultimodeGradeIndex)
                 {
                     filteredOutputPorts.Add(port);
                 }
@@ -2148,11 +2150,11 @@ namespace Ralsanex.Catalog.Otdr.Services
                         // overwritten. ValidPulses and the acquisition start translate 50/62.5 µm
                         // back to this saved value.
                         internModuleMultimodeFiberCode = outputPortModule.FiberCode;
-                        outputPortModule.FiberCode = FiberCode.FiberCore50um;
+                        outputPortModule.FiberCode = FiberCode.Multimode50Micron;
 
                         AddPort(oldPortList, outputPortModule, currentPortMode, ref newSelectedPort, ref isPrefectPortWavelenthFound, null);
 
-                        outputPortModule.FiberCode = FiberCode.FiberCore62dot5um;
+                        outputPortModule.FiberCode = FiberCode.MultimodeGradeIndex;
 
                         AddPort(oldPortList, outputPortModule, currentPortMode, ref newSelectedPort, ref isPrefectPortWavelenthFound, null);
                     }
@@ -2169,7 +2171,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 
                 SettingsValidator.OutputPortInfo SingleModePortModule = new SettingsValidator.OutputPortInfo();
                 SingleModePortModule.Number = -1;
-                SingleModePortModule.FiberCode = FiberCode.SingleModeG652;
+                SingleModePortModule.FiberCode = FiberCode.Smf;
                 var tmpMergedWavelengths = new CMOD.Models.Instrument.WavelengthCollection();
 
                 portSingleMode.Wavelengths.ToList().ForEach(wav =>
@@ -2314,8 +2316,8 @@ namespace Ralsanex.Catalog.Otdr.Services
             // that mode. The same pass records the module's range limits in DefaultRanges.
             foreach (SettingsValidator.OutputPortInfo outputPortModule in GetFilteredOutputPorts())
             {
-                CMOD.Models.Instrument.PortMode _portMode = outputPortModule.FiberCode == FiberCode.FiberCore50um ||
-                outputPortModule.FiberCode == FiberCode.FiberCore62dot5um
+                CMOD.Models.Instrument.PortMode _portMode = outputPortModule.FiberCode == FiberCode.Multimode50Micron ||
+                outputPortModule.FiberCode == FiberCode.MultimodeGradeIndex
                     ? CMOD.Models.Instrument.PortMode.MultiMode
                     : CMOD.Models.Instrument.PortMode.SingleMode;
 
@@ -2426,7 +2428,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                                 // Channel frequencies are compared in vacuum THz with 3 as the
                                 // last DoubleCompare argument, so that small rounding differences
                                 // between the requested and the built channels still match.
-                                if (Mathematics.DoubleCompare(Ralsanex.Kernos.Convert.ToUnit(channels.Frequency, Unit.THz, Unit.THzVac), Ralsanex.Kernos.Convert.ToUnit(freq, Unit.THz, Unit.THzVac), 3))
+                                if (Mathematics.DoubleCompare(Ralsanex.Kernos.Convert.ToUnit(channels.Frequency, Unit.THz, Unit.THz), Ralsanex.Kernos.Convert.ToUnit(freq, Unit.THz, Unit.THz), 3))
                                 {
                                     wavelengthPortFound |= PerfectPortWavelengthFound.PerfectChannel;
                                 }
@@ -2529,8 +2531,8 @@ namespace Ralsanex.Catalog.Otdr.Services
 
                     //gives the pulse that correspond with those range and wavelength possibilities
                     IList<double> validPulse = ValidPulses(newWavelengthInfo.Wavelength,
-                                                    newWavelengthInfo.FiberCode == FiberCode.FiberCore50um ||
-                                                    newWavelengthInfo.FiberCode == FiberCode.FiberCore62dot5um
+                                                    newWavelengthInfo.FiberCode == FiberCode.Multimode50Micron ||
+                                                    newWavelengthInfo.FiberCode == FiberCode.MultimodeGradeIndex
                                                         ? internModuleMultimodeFiberCode
                                                         : newWavelengthInfo.FiberCode,
                                                     stockRange.Range);
@@ -2619,7 +2621,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                     {
                         foreach (CMOD.Configurations.Channel channel in wl.Channels)
                         {
-                            if (Mathematics.DoubleCompare(Ralsanex.Kernos.Convert.ToUnit(channel.Frequency, Unit.THz, Unit.THzVac), (Ralsanex.Kernos.Convert.ToUnit(channelInit, Unit.THz, Unit.THzVac)), 3))
+                            if (Mathematics.DoubleCompare(Ralsanex.Kernos.Convert.ToUnit(channel.Frequency, Unit.THz, Unit.THz), (Ralsanex.Kernos.Convert.ToUnit(channelInit, Unit.THz, Unit.THz)), 3))
                             { // Frequency rounding required
                                 wl.SelectedChannel = channel;
                                 break;

@@ -18,7 +18,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 		private bool showFiberSections;
 
 		private LinkOlmConfiguration.Port selectedPort = Port.SM;
-		private FiberCode selectedFiberCode = FiberCode.SMF_Unknown;
+		private FiberCode selectedFiberCode = FiberCode.SingleMode;
 		private double[] selectedWavelengths;
 
 		private double physicalFiberCharacteristicsWavelength;

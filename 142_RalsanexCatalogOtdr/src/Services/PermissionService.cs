@@ -42,7 +42,7 @@ namespace Ralsanex.Catalog.Otdr.Services
         {
             // A trace counts as limited when it has no unit, an empty model name, or no stored
             // permission bits.
-            return (trace.UnitA == null || string.IsNullOrEmpty(trace.UnitA.ModelName) || trace.Permissions == TracePermission.Nothing) ? true : false;
+            return (trace.UnitA == null || string.IsNullOrEmpty(trace.UnitA.ModelName) || trace.Permissions == TracePermission.None) ? true : false;
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Ralsanex.Catalog.Otdr.Services
         {
             // Differs from the limited test only by requiring a named unit, so a trace with a
             // model name and no permission bits is both limited and IOLM Bellcore.
-            return trace.UnitA != null && !string.IsNullOrEmpty(trace.UnitA.ModelName) && trace.Permissions == TracePermission.Nothing;
+            return trace.UnitA != null && !string.IsNullOrEmpty(trace.UnitA.ModelName) && trace.Permissions == TracePermission.None;
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                 if (trace.EventTable == null || trace.EventTable.Count < 3)
                 {
                     // The file is incorrect
-                    trace.Permissions = TracePermission.Nothing;
+                    trace.Permissions = TracePermission.None;
 
                     // Writes Nothing back into the trace, so later IsLimitedTrace and
                     // IsIOLMBellcoreTrace calls see it changed.
@@ -95,7 +95,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                 if (fiberEvent == null || fiberEvent.CursorAIndex == fiberEvent.CursorBIndex - 1)
                 {
                     //check that 3rd event is fiber and its distance is not 0 (means 2 cursors at same position)
-                    trace.Permissions = TracePermission.Nothing;
+                    trace.Permissions = TracePermission.None;
 
                     return permission;
                 }
@@ -123,17 +123,17 @@ namespace Ralsanex.Catalog.Otdr.Services
             if (trace.Permissions >= 0)
             {
                 // bit 0 : analysis flag
-                if ((trace.Permissions & TracePermission.Analyze) == TracePermission.Analyze) { permission |= OtdrTracePermission.Analyze; } else { permission &= ~OtdrTracePermission.Analyze; }
+                if ((trace.Permissions & TracePermission.Analyse) == TracePermission.Analyse) { permission |= OtdrTracePermission.Analyze; } else { permission &= ~OtdrTracePermission.Analyze; }
                 // bit 1 : edition flag
-                if ((trace.Permissions & TracePermission.Edit) == TracePermission.Edit) { permission |= OtdrTracePermission.EditEvent | OtdrTracePermission.InsertEvent | OtdrTracePermission.BidirectionalManagement | OtdrTracePermission.TemplateManagement | OtdrTracePermission.Macrobend; } else { permission &= ~(OtdrTracePermission.EditEvent | OtdrTracePermission.InsertEvent | OtdrTracePermission.BidirectionalManagement | OtdrTracePermission.TemplateManagement | OtdrTracePermission.Macrobend | OtdrTracePermission.ChangeEventDetectionThresholds); }
+                if ((trace.Permissions & TracePermission.EditEventTable) == TracePermission.EditEventTable) { permission |= OtdrTracePermission.EditEvent | OtdrTracePermission.InsertEvent | OtdrTracePermission.BidirectionalManagement | OtdrTracePermission.TemplateManagement | OtdrTracePermission.Macrobend; } else { permission &= ~(OtdrTracePermission.EditEvent | OtdrTracePermission.InsertEvent | OtdrTracePermission.BidirectionalManagement | OtdrTracePermission.TemplateManagement | OtdrTracePermission.Macrobend | OtdrTracePermission.ChangeEventDetectionThresholds); }
                 // bit 2 : deletion flag
-                if ((trace.Permissions & TracePermission.Delete) == TracePermission.Delete) { permission |= OtdrTracePermission.DeleteEvent; } else { permission &= ~OtdrTracePermission.DeleteEvent; }
+                if ((trace.Permissions & TracePermission.DeleteEvent) == TracePermission.DeleteEvent) { permission |= OtdrTracePermission.DeleteEvent; } else { permission &= ~OtdrTracePermission.DeleteEvent; }
                 // bit 3 : Ior flag
-                if ((trace.Permissions & TracePermission.Ior) == TracePermission.Ior) { permission |= OtdrTracePermission.ChangeIor | OtdrTracePermission.ChangeHelix; } else { permission &= ~(OtdrTracePermission.ChangeIor | OtdrTracePermission.ChangeHelix); }
+                if ((trace.Permissions & TracePermission.EditIor) == TracePermission.EditIor) { permission |= OtdrTracePermission.ChangeIor | OtdrTracePermission.ChangeHelix; } else { permission &= ~(OtdrTracePermission.ChangeIor | OtdrTracePermission.ChangeHelix); }
                 // bit 4 : Rbs flag
-                if ((trace.Permissions & TracePermission.Rbs) == TracePermission.Rbs) { permission |= OtdrTracePermission.ChangeRbs; } else { permission &= ~OtdrTracePermission.ChangeRbs; }
+                if ((trace.Permissions & TracePermission.EditRbs) == TracePermission.EditRbs) { permission |= OtdrTracePermission.ChangeRbs; } else { permission &= ~OtdrTracePermission.ChangeRbs; }
                 // bit 5 : Span flag
-                if ((trace.Permissions & TracePermission.Span) == TracePermission.Span) { permission |= OtdrTracePermission.SpanManagement; } else { permission &= ~OtdrTracePermission.SpanManagement; }
+                if ((trace.Permissions & TracePermission.EditSpans) == TracePermission.EditSpans) { permission |= OtdrTracePermission.SpanManagement; } else { permission &= ~OtdrTracePermission.SpanManagement; }
             }
 
             return permission;

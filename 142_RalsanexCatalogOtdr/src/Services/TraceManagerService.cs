@@ -19,6 +19,8 @@ using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr;
 using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.Otdr.Threshold;
+using Event = Ralsanex.Otdr.Event;
+using General = Ralsanex.Catalog.Otdr.Utilities.General;
 
 namespace Ralsanex.Catalog.Otdr.Services
 {
@@ -236,7 +238,7 @@ namespace Ralsanex.Catalog.Otdr.Services
         /// </summary>
         private void IdentificationService_IdentificationChanged(object sender, IdentificationChangedEventArgs e)
         {
-            if (e.ApplyMode == Optical.Model.TestConfiguration.ApplyMode.OnlyWhenFileIsSavedOrOnlyWhenAllTracesAreSequencedAndAutoSaveActive
+            if (e.ApplyMode == Ralsanex.Catalog.Optical.Model.TestConfiguration.ApplyMode.OnlyWhenFileIsSavedOrOnlyWhenAllTracesAreSequencedAndAutoSaveActive
                 && AcquiringTracesFile != null)
             {
                 SetTraceIdentification(AcquiringTracesFile, e.ApplyMode);
@@ -268,7 +270,7 @@ namespace Ralsanex.Catalog.Otdr.Services
             {
                 OnDirtyFlagChanged();
 
-                SetTraceIdentification(tracesFileConcerned, Optical.Model.TestConfiguration.ApplyMode.OnlyWhenFileIsSaved);
+                SetTraceIdentification(tracesFileConcerned, Ralsanex.Catalog.Optical.Model.TestConfiguration.ApplyMode.OnlyWhenFileIsSaved);
 
                 // Collects the configured threshold for each unordered pair of acquired
                 // wavelengths. Each pair (i<j) matches a threshold in either order, and only the
@@ -707,10 +709,10 @@ namespace Ralsanex.Catalog.Otdr.Services
                         {
                             double minX, maxX, minY, maxY;
                             GetZoomPositionForSpecificEvent(ev, out minX, out maxX, out minY, out maxY);
-                            // The zoom helpers return X in samples, but the context stores
-                            // positions, so X is converted. Y is already in optical power.
-                            newSoftwareContext.ManualZoomXMin = Ralsanex.Kernos.Convert.ToUnit(minX, Unit.Sample, Unit.Position);
-                            newSoftwareContext.ManualZoomXMax = Ralsanex.Kernos.Convert.ToUnit(maxX, Unit.Sample, Unit.Position);
+                            // The zoom helpers return X in meters, as the context stores
+                            // positions; Y is in dB.
+                            newSoftwareContext.ManualZoomXMin = Ralsanex.Kernos.Convert.ToUnit(minX, Unit.Meter, Unit.Meter);
+                            newSoftwareContext.ManualZoomXMax = Ralsanex.Kernos.Convert.ToUnit(maxX, Unit.Meter, Unit.Meter);
                             newSoftwareContext.ManualZoomYMin = minY;
                             newSoftwareContext.ManualZoomYMax = maxY;
 
@@ -814,8 +816,8 @@ namespace Ralsanex.Catalog.Otdr.Services
         /// in samples.
         /// </summary>
         private void GetZoomPositionForSpecificEvent(Event eventToZoomOn,
-                                                     [Unit(Unit.Sample)] out double minX, [Unit(Unit.Sample)] out double maxX,
-                                                     [Unit(Unit.OpticalPower)] out double minY, [Unit(Unit.OpticalPower)]out double maxY)
+                                                     [Unit(Unit.Meter)] out double minX, [Unit(Unit.Meter)] out double maxX,
+                                                     [Unit(Unit.Decibel)] out double minY, [Unit(Unit.Decibel)]out double maxY)
         {
             Measure trace = ActiveTracesFile.ActiveTrace;
 
@@ -854,10 +856,10 @@ namespace Ralsanex.Catalog.Otdr.Services
         /// NaN for all four.
         /// </summary>
         private void GetMarkersPositionForSpecificEvent(Event eventToZoomOn,
-                                                [Unit(Unit.Sample)] out double subMarkerA,
-                                                [Unit(Unit.Sample)] out double markerA,
-                                                [Unit(Unit.Sample)] out double markerB,
-                                                [Unit(Unit.Sample)] out double subMarkerB)
+                                                [Unit(Unit.Meter)] out double subMarkerA,
+                                                [Unit(Unit.Meter)] out double markerA,
+                                                [Unit(Unit.Meter)] out double markerB,
+                                                [Unit(Unit.Meter)] out double subMarkerB)
         {
             subMarkerA = Double.NaN;
             markerA = Double.NaN;
@@ -1067,7 +1069,7 @@ namespace Ralsanex.Catalog.Otdr.Services
         /// Element-by-element comparison in order. A null collection is never equal, even to
         /// another null.
         /// </summary>
-        private bool CompareSubEventCollections(SubEventCollection subEventCollection1, SubEventCollection subEventCollection2)
+        private bool CompareSubEventCollections(List<SubEvent> subEventCollection1, List<SubEvent> subEventCollection2)
         {
             if (subEventCollection1 == null || subEventCollection2 == null || subEventCollection1.Count != subEventCollection2.Count)
             {
@@ -1278,7 +1280,7 @@ namespace Ralsanex.Catalog.Otdr.Services
             if (tfb == null)
                 throw new InvalidOperationException("The active trace file is not a bidirectional measurement.");
 
-            tfb.ExportAB(filename, FileFormat.TelcordiaSR4731);
+            tfb.ExportAB(filename, FileFormat.SorTelcordiaPortable);
         }
 
         public void ExportBA(string filename)
@@ -1288,7 +1290,7 @@ namespace Ralsanex.Catalog.Otdr.Services
             if (tfb == null)
                 throw new InvalidOperationException("The active trace file is not a bidirectional measurement.");
 
-            tfb.ExportBA(filename, FileFormat.TelcordiaSR4731);
+            tfb.ExportBA(filename, FileFormat.SorTelcordiaPortable);
         }
 
         [CLSCompliant(false)]
@@ -1318,13 +1320,13 @@ namespace Ralsanex.Catalog.Otdr.Services
                         if (bidirectionalFiberSection == null)
                             continue;
                         
-                        FiberSection fiberSectionAB = bidirectionalFiberSection.EventAB;
+                        FiberSection fiberSectionAB = (FiberSection)bidirectionalFiberSection.EventAB;
                         if (fiberSectionAB.CursorAIndex == 0 && fiberSectionAB.CursorBIndex == 0)
                         {
                             calculateFromOptimizedRange = true;
                             break;
                         }
-                        FiberSection fiberSectionBA = bidirectionalFiberSection.EventBA;
+                        FiberSection fiberSectionBA = (FiberSection)bidirectionalFiberSection.EventBA;
                         if (fiberSectionBA.CursorAIndex == 0 && fiberSectionBA.CursorBIndex == 0)
                         {
                             calculateFromOptimizedRange = true;
@@ -1338,14 +1340,14 @@ namespace Ralsanex.Catalog.Otdr.Services
                     }
                     else
                     {
-                        PhysicalEvent physicalEventAB = bidirectionalPhysicalEvent.EventAB;
+                        PhysicalEvent physicalEventAB = (PhysicalEvent)bidirectionalPhysicalEvent.EventAB;
                         if (physicalEventAB.CursorAIndex == 0 && physicalEventAB.CursorBIndex == 0 &&
                             physicalEventAB.SubCursorAIndex == 0 && physicalEventAB.SubCursorBIndex == 0)
                         {
                             calculateFromOptimizedRange = true;
                             break;
                         }
-                        PhysicalEvent physicalEventBA = bidirectionalPhysicalEvent.EventBA;
+                        PhysicalEvent physicalEventBA = (PhysicalEvent)bidirectionalPhysicalEvent.EventBA;
                         if (physicalEventBA.CursorAIndex == 0 && physicalEventBA.CursorBIndex == 0 &&
                             physicalEventBA.SubCursorAIndex == 0 && physicalEventBA.SubCursorBIndex == 0)
                         {
@@ -1452,7 +1454,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                         break;
                     }
                 }
-                if (calculateFromOptimizedRange && (singlePulseTraceToUpdate.Permissions & TracePermission.Analyze) == TracePermission.Analyze)
+                if (calculateFromOptimizedRange && (singlePulseTraceToUpdate.Permissions & TracePermission.Analyse) == TracePermission.Analyse)
                 {
                     EventAnalysis eventAnalysis = new EventAnalysis(singlePulseTraceToUpdate);
                     eventAnalysis.Analyse();

@@ -1900,7 +1900,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         IEvent evnt = node.Value[0] as IEvent;
 
                         // If Span is set Fiber Section
-                        if (((evnt as IBaseElement).SpanInfo & MeasurementSpan.MeasurementSpanStart) == MeasurementSpan.MeasurementSpanStart)
+                        if (((evnt as IBaseElement).SpanInfo & Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionA) == Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo.PositionA)
                         {
                             selectedEvent = evnt;
                             break;

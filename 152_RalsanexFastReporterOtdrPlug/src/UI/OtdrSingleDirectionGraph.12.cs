@@ -395,7 +395,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             {
                 mainMeasurement
             };
-            DataTable mergeTable = OtdrOlmElementTable.GetInstance().GetMergeTable(sectionTable: true, elementTable: true, mainMeasurments, mainMeasurments, ServiceRepository.AxsFibersViewSettings, (IMeasurementSelectionService)ServiceRepository.MeasurementWindowServices, otdrProperties, ServiceRepository.FilesWindowServices.RefrenceFile, ServiceRepository.ReportSettings);
+            DataTable mergeTable = OtdrOlmElementTable.GetInstance().GetMergeTable(alwaysGetNew: true, isForReport: true, mainMeasurments, mainMeasurments, ServiceRepository.AxsFibersViewSettings, (IMeasurementSelectionService)ServiceRepository.MeasurementWindowServices, otdrProperties, ServiceRepository.FilesWindowServices.RefrenceFile, ServiceRepository.ReportSettings);
             DataRow dataRow = OtdrGraphUtilities.GetMeasurementRow(mergeTable, mainMeasurement);
             if (dataRow == null)
             {

@@ -116,14 +116,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // select within.
             if (elementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.GraphView)
             {
-                otdrAxsFiberView?.SelectLinkStartOrEndElementFromGraph(isSpanStart == true ? LinkViewData.LinkViewData.SpanInfo.SpanStartElement : LinkViewData.LinkViewData.SpanInfo.SpanEndElement);
+                otdrAxsFiberView?.SelectLinkStartOrEndElementFromGraph(isSpanStart == true ? LinkViewData.LinkViewData.SpanInfo.PositionA : LinkViewData.LinkViewData.SpanInfo.PositionB);
             }
             else
             {
                 // This assumes at least one element is selected; an empty or null list throws
                 // here.
                 int index = TargetMeasurementUtility.TargetMeasurements.MeasurementPairs.IndexOf(elementSectionManagementModel.SelectionDetails.SelectedElementList[0].MeasurementPair);
-                otdrAxsFiberView?.SelectLinkStartOrEndElementFromGraph(index, isSpanStart == true ? LinkViewData.LinkViewData.SpanInfo.SpanStartElement : LinkViewData.LinkViewData.SpanInfo.SpanEndElement);
+                otdrAxsFiberView?.SelectLinkStartOrEndElementFromGraph(index, isSpanStart == true ? LinkViewData.LinkViewData.SpanInfo.PositionA : LinkViewData.LinkViewData.SpanInfo.PositionB);
             }
         }
 

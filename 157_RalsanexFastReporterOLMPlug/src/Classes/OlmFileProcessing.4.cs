@@ -21,6 +21,7 @@ using Ralsanex.Kernos;
 using Ralsanex.Kernos.Optical;
 using Ralsanex.Olm;
 using Ralsanex.Olm.SignalProcessing;
+using BubbleMarginMeter = Ralsanex.Oltsx.UI.WinForms.BubbleMarginMeter;
 
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes
@@ -761,7 +762,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
 
         internal static void ShowGlobalPassFailStatus(Point p)
         {
-            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState)
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full)
             {
                 var passFailResult = GetPassFailStatus(ServiceRepository.MeasurementWindowServices.SelectedMeasurements);
                 // The internal "CUSTOM" key is replaced by a localized label before display. Its

@@ -858,7 +858,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes
                         // threshold that has this wavelength or the "Any" wavelength.
                         BasicThreshold wavelengthIndependentThreshold = wavelengthThresholds.FirstOrDefault(threshold =>
                             Math.Round(threshold.Wavelength, 9) == Math.Round(tempwavelength, 9) || (Wavelength)threshold.Wavelength == Wavelength.Any);
-                        BuildOlmThresholdInformation(dataSet, basicThreshold, basicThreshold.NominalWavelength, measurementId, isFirstWavelength, splitterRatios, thresholdWavelengthCount, customConnectors, customSplices, customCouplers, twoByNSplitterRatios, wavelengthIndependentThreshold);
+                        BuildOlmThresholdInformation(dataSet, basicThreshold, (int)Math.Round(basicThreshold.NominalWavelength), measurementId, isFirstWavelength, splitterRatios, thresholdWavelengthCount, customConnectors, customSplices, customCouplers, twoByNSplitterRatios, wavelengthIndependentThreshold);
                         thresholdWavelengthCount++;
                         if (isFirstWavelength)
                         {

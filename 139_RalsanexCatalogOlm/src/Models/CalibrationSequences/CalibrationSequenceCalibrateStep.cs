@@ -31,7 +31,7 @@ namespace Ralsanex.Catalog.Olm.Models.CalibrationSequences
         
         public Ralsanex.Olm.OlmMeasurement OlmMeasurement { get; protected internal set; }
         
-        public Ralsanex.Catalog.Olm.OlmCalibration OlmCalibration { get; set; }
+        public Ralsanex.Catalog.Olm.Models.OlmCalibration OlmCalibration { get; set; }
         
         public override void Execute()
         {

@@ -144,11 +144,11 @@ namespace Ralsanex.Catalog.Otdr.Models.Identification
                 bool hasFavoriteChannelAndUsed = true;
                 // The automated channel list is used only when the selected wavelength uses
                 // channels, has at least one favorite channel, and the filter type is
-                // ReflexMaxLossSolution.
+                // Favorites.
                 hasFavoriteChannelAndUsed &= configService.MainConfiguration.CurrentModuleConfiguration.SelectedPort.SelectedWavelengthInfo.IsChannelUsed;
                 hasFavoriteChannelAndUsed &= configService.MainConfiguration.CurrentModuleConfiguration.SelectedPort.SelectedWavelengthInfo.Channels.
                     Where(x => x.IsFavorite).ToList().Count > 0;
-                hasFavoriteChannelAndUsed &= configService.MainConfiguration.CurrentModuleConfiguration.ChannelsFilterType == ChannelsFilterType.ReflexMaxLossSolution;
+                hasFavoriteChannelAndUsed &= configService.MainConfiguration.CurrentModuleConfiguration.ChannelsFilterType == ChannelsFilterType.Favorites;
 
                 if (instService.IsChannelUsed)
                 {
@@ -168,7 +168,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Identification
                                 }
                                 // Tunable wavelengths use the CutNmTextIntoParenthesis format and
                                 // all others use Metric, the same rule as in every other branch.
-                                wavelengthTxt += OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, string.Empty, 0, channel.Wavelength, isTunable ? OtdrFormatter.WavelengthFormat.CutNmTextIntoParenthesis : OtdrFormatter.WavelengthFormat.Metric, FiberCode.Unknown, true);
+                                wavelengthTxt += OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, string.Empty, 0, channel.Wavelength, isTunable ? OtdrFormatter.WavelengthFormat.nm : OtdrFormatter.WavelengthFormat.nm, FiberCode.Unknown, true);
                                 if (fillOthers)
                                 {
                                     if (!string.IsNullOrEmpty(pulses)) pulses += "; ";
@@ -185,18 +185,18 @@ namespace Ralsanex.Catalog.Otdr.Models.Identification
                     else
                     {
                         // We need to check to have automatic 1Q for FTB-400 monofiber.
-                        if (configService.MainConfiguration.CurrentModuleConfiguration.ChannelsFilterType == ChannelsFilterType.SrmSolution)
+                        if (configService.MainConfiguration.CurrentModuleConfiguration.ChannelsFilterType == ChannelsFilterType.Macrobend_1310_1550)
                         {
-                            wavelengthTxt += OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, string.Empty, 0, 1.31E-006, wavelengthInfo.IsTunable ? OtdrFormatter.WavelengthFormat.CutNmTextIntoParenthesis : OtdrFormatter.WavelengthFormat.Metric, FiberCode.Unknown, true);
+                            wavelengthTxt += OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, string.Empty, 0, 1.31E-006, wavelengthInfo.IsTunable ? OtdrFormatter.WavelengthFormat.nm : OtdrFormatter.WavelengthFormat.nm, FiberCode.Unknown, true);
                             wavelengthTxt += "; ";
-                            wavelengthTxt += OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, string.Empty, 0, 1.55E-006, wavelengthInfo.IsTunable ? OtdrFormatter.WavelengthFormat.CutNmTextIntoParenthesis : OtdrFormatter.WavelengthFormat.Metric, FiberCode.Unknown, true);
+                            wavelengthTxt += OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, string.Empty, 0, 1.55E-006, wavelengthInfo.IsTunable ? OtdrFormatter.WavelengthFormat.nm : OtdrFormatter.WavelengthFormat.nm, FiberCode.Unknown, true);
                         }
                         else
                         {
                             // Uses the selected channel's wavelength when one is set, and
                             // otherwise the port's selected wavelength.
                             double selectedValue = configService.MainConfiguration.CurrentModuleConfiguration.SelectedPort.SelectedWavelengthOrChannel;
-                            wavelengthTxt = OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, string.Empty, 0, selectedValue, wavelengthInfo.IsTunable ? OtdrFormatter.WavelengthFormat.CutNmTextIntoParenthesis : OtdrFormatter.WavelengthFormat.Metric, FiberCode.Unknown, true);
+                            wavelengthTxt = OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, string.Empty, 0, selectedValue, wavelengthInfo.IsTunable ? OtdrFormatter.WavelengthFormat.nm : OtdrFormatter.WavelengthFormat.nm, FiberCode.Unknown, true);
                         }
 
                         // Pulses and durations
@@ -221,7 +221,7 @@ namespace Ralsanex.Catalog.Otdr.Models.Identification
                             if (!string.IsNullOrEmpty(wavelengthTxt)) wavelengthTxt += "; ";
                             wavelengthTxt += OtdrFormatter.CurrentFormatter.FormatWavelength(string.Empty, string.Empty, 0, wavelengthValue,
                                                                                wavelengthInfo.IsTunable ?
-                                    OtdrFormatter.WavelengthFormat.CutNmTextIntoParenthesis : OtdrFormatter.WavelengthFormat.Metric, FiberCode.Unknown, true);
+                                    OtdrFormatter.WavelengthFormat.nm : OtdrFormatter.WavelengthFormat.nm, FiberCode.Unknown, true);
 
                             // pulses and durations
                             if (fillOthers)

@@ -6,6 +6,7 @@ using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 using Ralsanex.Catalog.Otdr.Configurations;
+using Ralsanex.Kernos;
 
 #endregion
 

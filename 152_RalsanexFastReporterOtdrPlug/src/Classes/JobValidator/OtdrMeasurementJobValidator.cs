@@ -81,7 +81,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             //or on set default method of measurement job validator count.
             //So UI updation is not required. If not called through them then call UI updation.
             if (!isFormClosing)                
-                viewControllerServices.JobValidatorSuperTab.UpdateTab(isModuleInUse: true);
+                viewControllerServices.JobValidatorSuperTab.UpdateTab(isChecked: true);
         }
 
         /// <summary>

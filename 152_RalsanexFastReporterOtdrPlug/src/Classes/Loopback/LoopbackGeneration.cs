@@ -377,7 +377,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             otdrData.BidirectionalTraces.Add(measurement);
 
             string destinationPath = Path.Combine(modelData.CommonData.AutoNamingData.SaveAt, fileName);
-            OtdrFile currentTestFile = new OtdrFile(otdrData, MeasurementDirection.Bidir, destinationPath, isBatch: false, fileFormat: FileFormat.Sor);
+            OtdrFile currentTestFile = new OtdrFile(otdrData, MeasurementDirection.Bidir, destinationPath, isVirtualBdr: false, fileFormat: FileFormat.Sor);
             IPlugService otdrService = ServiceRepository.GetService<OtdrPlug.PlugServices>();
             currentTestFile.Service.Add(otdrService);
             currentTestFile.PrimaryPlugService = otdrService;
@@ -748,7 +748,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             }
 
             string destinationPath = Path.Combine(modelData.CommonData.AutoNamingData.SaveAt, fileName);
-            OtdrFile currentTestFile = new OtdrFile(otdrData, direction, destinationPath, isBatch: false, fileFormat: FileFormat.Sor);
+            OtdrFile currentTestFile = new OtdrFile(otdrData, direction, destinationPath, isVirtualBdr: false, fileFormat: FileFormat.Sor);
             IPlugService otdrService = ServiceRepository.GetService<OtdrPlug.PlugServices>();
             currentTestFile.Service.Add(otdrService);
             currentTestFile.PrimaryPlugService = otdrService;

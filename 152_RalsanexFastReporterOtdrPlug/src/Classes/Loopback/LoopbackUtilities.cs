@@ -23,11 +23,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 
             // Needs an OTDR-only or BDR selection with at least two OTDR files, of which at least
             // two must pass ContainsLoopbackExtract.
-            if (OtdrBaseFileProcessing.isOnlyOtdrOrBdrType(ReadOnlyServiceRepository.MeasurementWindowServices.SelectedType) &&
-                ReadOnlyServiceRepository.FilesWindowServices.SelectedFiles.Count(f => f.FileType == "OTDR") > 1)
+            if (OtdrBaseFileProcessing.isOnlyOtdrOrBdrType(ServiceRepository.MeasurementWindowServices.SelectedType) &&
+                ServiceRepository.FilesWindowServices.SelectedFiles.Count(f => f.FileType == "OTDR") > 1)
             {
                 int count = 0;
-                foreach (ITestFile file in ReadOnlyServiceRepository.FilesWindowServices.SelectedFiles)
+                foreach (ITestFile file in ServiceRepository.FilesWindowServices.SelectedFiles)
                 {
                     if (file.FileType == "OTDR" && ContainsLoopbackExtract(file.Measurements))
                     {
@@ -76,7 +76,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
         {
             bool isCreateUnidirectionalAllowed = false;
 
-            foreach (ITestFile file in ReadOnlyServiceRepository.FilesWindowServices.SelectedFiles)
+            foreach (ITestFile file in ServiceRepository.FilesWindowServices.SelectedFiles)
             {
                 if (file.FileType == "OTDR")
                 {

@@ -1566,7 +1566,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     // Comparing against Math.Round(0, precision) means any value below half a
                     // display step counts as zero. For example, with precision 2, 0.004 rounds to
                     // 0.
-                    if (returnValue == Math.Round(0, this.otdrProperties.ReflectancePrecisionValue))
+                    if (returnValue == Math.Round(0d, this.otdrProperties.ReflectancePrecisionValue))
                     {
                         if (CalculateEventReflectiveStatus(resultDataColumn, dataRow, row, measurement) != 0)
                         {
@@ -1789,7 +1789,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     var returnValue = Math.Round(returnValue1, this.otdrProperties.LossPrecisionValue);
                     row["Loss"] = returnValue;
                     var returnValue2 = 0;
-                    if (returnValue == Math.Round(0, this.otdrProperties.LossPrecisionValue))
+                    if (returnValue == Math.Round(0d, this.otdrProperties.LossPrecisionValue))
                     {
                         if (CalculateEventLossStatus(resultDataColumn, dataRow, row, measurement) != 0)
                         {

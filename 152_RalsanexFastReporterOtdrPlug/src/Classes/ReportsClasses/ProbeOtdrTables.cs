@@ -1,4 +1,5 @@
 using Ralsanex.FastReporter.Common;
+using Ralsanex.FastReporter.Common.UI.Controls;
 using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.Otdr;
@@ -741,7 +742,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
 
         private string GetEventNameString(EventStatus eEventStatus, EventType eEventType)
         {
-            string eventName = OtdrBaseFileProcessing.GetEventName(eEventStatus, eEventType, true);
+            var eventName = OtdrBaseFileProcessing.GetEventName(eEventStatus, eEventType, true);
             return ReportDataBaseBuilder.GetEventNameString(eventName);
         }
 
@@ -1004,7 +1005,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     passFailIconByte = passIcon;
                 else
                 {
-                    PictureBox staturStripItem = new PictureBox(Resources.Pass_Glossy_32);
+                    CustomPictureBox staturStripItem = new CustomPictureBox(Resources.Pass_Glossy_32);
                     passIcon = OtdrFileProcessing.ConvertImageIntoByte(staturStripItem.GetImage());
                     passFailIconByte = passIcon;
                     staturStripItem.Dispose();
@@ -1016,7 +1017,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     passFailIconByte = failIcon;
                 else
                 {
-                    PictureBox staturStripItem = new PictureBox(Resources.Fail_Glossy_32);
+                    CustomPictureBox staturStripItem = new CustomPictureBox(Resources.Fail_Glossy_32);
                     failIcon = OtdrFileProcessing.ConvertImageIntoByte(staturStripItem.GetImage());
                     passFailIconByte = failIcon;
                     staturStripItem.Dispose();
@@ -1028,7 +1029,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                     passFailIconByte = warningIcon;
                 else
                 {
-                    PictureBox staturStripItem = new PictureBox(Resources.Warning_32.ToBitmap());
+                    CustomPictureBox staturStripItem = new CustomPictureBox(Resources.Warning_32.ToBitmap());
                     warningIcon = OtdrFileProcessing.ConvertImageIntoByte(staturStripItem.GetImage());
                     passFailIconByte = warningIcon;
                     staturStripItem.Dispose();

@@ -15,6 +15,7 @@ using Ralsanex.FastReporter.OLMPlug;
 using Ralsanex.Olm;
 using Ralsanex.Kernos;
 using Ralsanex.FastReporter.OlmPlug.Properties;
+using Settings = Ralsanex.FastReporter.OlmPlug.Properties.Settings;
 using Resources = Ralsanex.FastReporter.iOLM.Properties.Resources;
 
 namespace Ralsanex.FastReporter.OLMPlug.Classes.UI

@@ -209,7 +209,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         {
             // Copy is allowed in read-only mode or when exactly one measurement is selected.
             // KeyData must equal Ctrl+C exactly, so Ctrl+Shift+C does nothing.
-            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full
                 || ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
             {
                 if (e.KeyData == (Keys.C | Keys.Control))
@@ -236,7 +236,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         private void linkView_LinkViewDeleteKeyPressed()
         {
             // Same guard as copy: read-only mode, or exactly one selected measurement.
-            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full
                 || ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
             {
                 OlmFileProcessing.DeleteElement();
@@ -723,7 +723,7 @@ namespace Ralsanex.FastReporter.OLMPlug.Classes.UI
         /// </summary>
         public void Delete()
         {
-            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.TrialState
+            if (ServiceRepository.FeatureController.Mode == Ralsanex.FastReporter.ProductManagement.FeatureController.ProductEditionMode.Full
                 || ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count == 1)
             {
                 OlmFileProcessing.DeleteElement();

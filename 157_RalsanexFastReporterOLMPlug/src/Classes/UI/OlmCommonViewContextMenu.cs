@@ -16,6 +16,7 @@ using Ralsanex.FastReporter.OtdrOlm.Enums;
 using Ralsanex.FastReporter.OtdrOlm.UI.Interfaces;
 using Ralsanex.FastReporter.OtdrPlug.UI;
 using Ralsanex.FastReporter.OlmPlug.Properties;
+using Settings = Ralsanex.FastReporter.OlmPlug.Properties.Settings;
 using Resources = Ralsanex.FastReporter.iOLM.Properties.Resources;
 using Ralsanex.Olm.SignalProcessing;
 using Ralsanex.Olm.UI.LinkView;

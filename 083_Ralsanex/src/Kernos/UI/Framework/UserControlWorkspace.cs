@@ -289,6 +289,19 @@ namespace Ralsanex.Kernos.UI.Framework
                 OnHide(view);
                 view.GetControl().Visible = false;
             }
+            else if (IsHandleCreated)
+            {
+                // The view may be the one whose own click asked for the switch (the full status
+                // page): it is hidden now and destroyed once that event has run, unless shown again.
+                view.GetControl().Visible = false;
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    if (m_activeView != view && GetLoadedView(view.ViewID) == view)
+                    {
+                        Close(view);
+                    }
+                });
+            }
             else
             {
                 Close(view);

@@ -70,7 +70,7 @@ namespace Ralsanex.Catalog.OtdrInstrument
         /// <summary>
         /// The unit attribute marks the pulse as a duration expressed as a distance in metres.
         /// </summary>
-        [Unit(Unit.SecondDurationMeter)]
+        [Unit(Unit.Pulse)]
         public double Pulse
         {
             get

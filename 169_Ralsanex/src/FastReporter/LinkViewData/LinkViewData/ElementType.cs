@@ -66,6 +66,8 @@ namespace Ralsanex.FastReporter.LinkViewData.LinkViewData
         AdditionalLoss = Incision | MemoryTap, CableEnd = Incision | OpticalReturnLoss, Demux = Incision | E2000Bend,
         END_SPLITTER = Incision | PatchCord, ElementAdd = MemoryTap | OpticalReturnLoss, ElementRemove = MemoryTap | E2000Bend,
         LinkEnd = MemoryTap | PatchCord, Mecanical = OpticalReturnLoss | E2000Bend, Reference = OpticalReturnLoss | PatchCord,
-        User0 = E2000Bend | PatchCord, User2 = Cable | FiberSection, User5 = ELP | FiberSection
+        User0 = E2000Bend | PatchCord, User2 = Cable | FiberSection, User5 = ELP | FiberSection,
+        // The launch splices in and out of the link, which the iOLM ribbon (157) keeps elements from being added at.
+        LaunchSpliceIn = Cable | Incision, LaunchSpliceOut = Cable | MemoryTap
     }
 }

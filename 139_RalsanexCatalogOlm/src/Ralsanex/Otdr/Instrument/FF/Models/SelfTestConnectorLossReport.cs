@@ -21,6 +21,8 @@ namespace Ralsanex.Otdr.Instrument.FF.Models
 
         public bool FailStatus { get; set; }
 
+        public string TestStatus { get; set; }
+
         public string DiagnosticMessage { get; set; }
 
         public bool LiveFiberDetected { get; set; }
