@@ -42,3 +42,4 @@ namespace Ralsanex.Report.Common { }
 namespace Ralsanex.Report.Module.IOlm { }
 namespace Ralsanex.Report.Module.Iolm { }
 namespace Ralsanex.TestFlow.NG.Optical { }
+namespace Ralsanex.TestFlow.NG.Optical.Plugin { }

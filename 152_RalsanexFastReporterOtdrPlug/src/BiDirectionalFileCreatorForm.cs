@@ -462,7 +462,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 // The cast assumes the first measurement holds a SinglePulseTrace and throws
                 // InvalidCastException otherwise. A pair is allowed when the trace permits
                 // bidirectional generation or the file is an iOLM-generated SOR.
-                if (((SinglePulseTrace)measurements[0].MeasurementReaderObject).Permissions.HasFlag(TracePermissionsEnum.GenerateBidirectionalTrace)
+                if (((SinglePulseTrace)measurements[0].MeasurementReaderObject).Permissions.HasFlag(TracePermission.GenerateBidirectionalTrace)
                     || OtdrFileProcessing.IsiOlmGeneratedSorFile(measurements[0]))
                 {
                     check = true;

@@ -485,7 +485,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 TraceMeasurements traceMeasurement = new TraceMeasurements
                 {
-                    Trace = trace
+                    Trace = (SinglePulseTrace)trace
                 };
                 if (trace.EventTable.SpanStartEvent != null && trace.EventTable.SpanStartEvent.Position == 0)
                 {

@@ -943,9 +943,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
         private static bool IsRevertChangesAllowed(Trace trace)
         {
-            return ((trace.Permissions & FieldPermissions.IsEditable) == FieldPermissions.IsEditable ||
-                    ((trace.Permissions & FieldPermissions.IsErasable) == FieldPermissions.IsErasable) ||
-                    ((trace.Permissions & FieldPermissions.IsPurgable) == FieldPermissions.IsPurgable));
+            return ((trace.Permissions & TracePermission.IsEditable) == TracePermission.IsEditable ||
+                    ((trace.Permissions & TracePermission.IsErasable) == TracePermission.IsErasable) ||
+                    ((trace.Permissions & TracePermission.IsPurgable) == TracePermission.IsPurgable));
         }
 
         private static void btnFactorySettings_Click(object sender, EventArgs e)

@@ -62,7 +62,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     }
                     else if(otdrData.BidirectionalTraces.Count > 0) {
                         foreach (var trace in otdrData.BidirectionalTraces) {
-                            hasTunableWavelength = hasTunableWavelength || trace.TraceAB.TunableWavelength || trace.TraceBA.TunableWavelength;
+                            hasTunableWavelength = hasTunableWavelength || ((SinglePulseTrace)trace.TraceAB).TunableWavelength || ((SinglePulseTrace)trace.TraceBA).TunableWavelength;
                             var wavelengthItem = new WavelengthItem {
                                 ItemValue = trace.Wavelength,
                                 Description = (trace.Wavelength * Math.Pow(10, 9)).ToString("F0") + @" " + Resource.nm

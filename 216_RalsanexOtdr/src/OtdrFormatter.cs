@@ -195,7 +195,31 @@ namespace Ralsanex.Otdr
         {
             Unit unit = this.Distance.Unit;
             double value = double.IsNaN(distance) ? distance : Kernos.Convert.ToUnit(distance, Unit.Meter, unit);
-            int decimals = unit == Unit.Meter || unit == Unit.m || unit == Unit.Feet || unit == Unit.ft ? 2 : 4;
+            int decimals = unit == Unit.Meter || unit == Unit.m || unit == Unit.Feet || unit == Unit.ft ? 2 : DistanceFormatterNumberOfDigit;
+            return this.Format(value, decimals, string.Empty, withUnit ? Kernos.Convert.ToString(unit, true) : null);
+        }
+
+        /// <summary>The decimals distances in km or miles are shown with: 4, or 5 when the OTDR catalog's test configuration asks for them.</summary>
+        public static int DistanceFormatterNumberOfDigit { get; set; } = 4;
+
+        /// <summary>The unit acquisition ranges are shown and typed in: the distance unit.</summary>
+        public Unit RangeUnit
+        {
+            get { return this.Distance.Unit; }
+        }
+
+        /// <summary>An acquisition range (m) in the range unit, as a bare number rounded the standard way.</summary>
+        public string FormatRange(double range)
+        {
+            return this.FormatRange(range, false, Mathematics.RoundType.Standard);
+        }
+
+        /// <summary>An acquisition range (m) in the range unit, rounded to the distance decimals the way asked.</summary>
+        public string FormatRange(double range, bool withUnit, Mathematics.RoundType roundType)
+        {
+            Unit unit = this.RangeUnit;
+            int decimals = unit == Unit.Meter || unit == Unit.m || unit == Unit.Feet || unit == Unit.ft ? 2 : DistanceFormatterNumberOfDigit;
+            double value = double.IsNaN(range) ? range : Mathematics.RoundValue(Kernos.Convert.ToUnit(range, Unit.Meter, unit), decimals, roundType);
             return this.Format(value, decimals, string.Empty, withUnit ? Kernos.Convert.ToString(unit, true) : null);
         }
 
@@ -454,6 +478,12 @@ namespace Ralsanex.Otdr
         {
             Unit unit;
             return this.FormatPulse(pulse, false, out unit);
+        }
+
+        public string FormatPulse(double pulse, bool withUnit)
+        {
+            Unit unit;
+            return this.FormatPulse(pulse, withUnit, out unit);
         }
 
         public string FormatPulse(double pulse, bool withUnit, out Unit unit)

@@ -41,5 +41,48 @@ namespace Ralsanex.Otdr
             }
             return null;
         }
+
+        /// <summary>The index of the trace at the wavelength (m, within 1 nm); -1 when none is.</summary>
+        public int FindIndexByWavelength(double wavelength)
+        {
+            SinglePulseTrace item = this.FindByWavelength(wavelength);
+            return item == null ? -1 : this.IndexOf(item);
+        }
+
+        /// <summary>The trace whose exact (measured) wavelength is the one given (m, within 1 pm); null when none is.</summary>
+        public SinglePulseTrace FindByExactWavelength(double wavelength)
+        {
+            foreach (SinglePulseTrace item in this.Items)
+            {
+                if (item != null && Math.Abs(item.ExactWavelength - wavelength) <= 1e-12)
+                {
+                    return item;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>The index of the trace at the exact wavelength (m, within 1 pm); -1 when none is.</summary>
+        public int FindIndexByExactWavelength(double wavelength)
+        {
+            SinglePulseTrace item = this.FindByExactWavelength(wavelength);
+            return item == null ? -1 : this.IndexOf(item);
+        }
+
+        /// <summary>
+        /// The trace a selected wavelength designates: a tunable trace by its exact wavelength (a channel), else the trace
+        /// at the wavelength; null when none is.
+        /// </summary>
+        public SinglePulseTrace FindBySelectedWavelength(double wavelength)
+        {
+            foreach (SinglePulseTrace item in this.Items)
+            {
+                if (item != null && item.TunableWavelength && Math.Abs(item.ExactWavelength - wavelength) <= 1e-12)
+                {
+                    return item;
+                }
+            }
+            return this.FindByWavelength(wavelength);
+        }
 }
 }

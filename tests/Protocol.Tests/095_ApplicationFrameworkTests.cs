@@ -128,6 +128,38 @@ namespace Protocol.Tests
             Assert.Equal(new[] { true, false }, asks);
         }
 
+        /// <summary>Delivers the connected models when a test asks, after their presenter has connected them.</summary>
+        private sealed class LaterDistribution : IModelDistributionManagerFactory, IModelDistributionManager, IUserInputBlocker
+        {
+            private readonly Dictionary<IModelID, IDbObject> m_models;
+            private readonly Dictionary<IModelID, ModelReceivedHandler> m_receivers = new Dictionary<IModelID, ModelReceivedHandler>();
+            private IModelDistributionNotificationListener m_listener;
+
+            public LaterDistribution(Dictionary<IModelID, IDbObject> models) { m_models = models; }
+
+            public void DeliverAll()
+            {
+                foreach (IModelID id in new List<IModelID>(m_receivers.Keys)) { m_receivers[id](id, m_models[id]); }
+                m_listener.OnAllModelsDeliveredOnce();
+            }
+
+            public IModelDistributionManager CreateModelDistributionManager() { return this; }
+            public void EnableDeliveryNotifications(IModelDistributionNotificationListener listener) { m_listener = listener; }
+            public void BeginConnectModels(Type modelRecipientType) { }
+            public void EndConnectModels() { }
+            public void DisconnectModels() { m_receivers.Clear(); }
+            public void Add(IDistributionDescription description) { m_receivers[description.DeliveryDescription.ModelID] = description.Receiver; }
+            public void Remove(IModelID modelID) { m_receivers.Remove(modelID); }
+            public void ApplyOrderModifications() { }
+            public IList<IModelID> CurrentlyOrderedModels { get { return new List<IModelID>(m_receivers.Keys); } }
+            public void OnReceive(IModelShipment modelShipment) { }
+            public void Dispose() { }
+            public int GetNewId() { return 1; }
+            public void BlockAndWait(int id) { }
+            public void Unblock(int id) { }
+            public void WaitUntilFullyUnblocked() { }
+        }
+
         private sealed class Files : IImportAndExportModelProvider
         {
             public IModelID DriveDetectionModelID { get; set; }
@@ -164,7 +196,7 @@ namespace Protocol.Tests
             drives.AvailableDrivesDetails.Value = flash;
             var changed = new DbUserFileManagementModel();
             changed.DetailsOfChangedDrive.Value = flash;
-            var distribution = new Distribution(new Dictionary<IModelID, IDbObject>
+            var distribution = new LaterDistribution(new Dictionary<IModelID, IDbObject>
             {
                 { files.DriveDetectionModelID, drives }, { files.UserFileManagementModelID, changed }
             });
@@ -180,6 +212,7 @@ namespace Protocol.Tests
                     new ViewItemPresenterFactory(distribution, helper), new Documents { UserDocumentsPath = documents });
                 presenter.ConnectView();
                 presenter.ConnectModels();
+                distribution.DeliverAll();
 
                 var list = (Ralsanex.Kernos.Windows.Controls.XSortableDetailedListView)page.Controls.Find("m_lstFiles", true)[0];
                 Assert.Equal(1, list.Items.Count);

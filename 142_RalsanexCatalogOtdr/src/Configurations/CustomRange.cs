@@ -105,7 +105,7 @@ namespace Ralsanex.Catalog.Otdr.Configurations
             {
                 sFormatedValue = OtdrFormatter.CurrentFormatter.FormatRange(
                                     Ralsanex.Kernos.Convert.ToUnit(dFormatedValue, OtdrFormatter.CurrentFormatter.RangeUnit, Unit.Meter),
-                                    false, Mathematics.RoundType.Near);
+                                    false, Mathematics.RoundType.Standard);
                 isDouble = Mathematics.TryParse(sFormatedValue, out dFormatedValue);
             }
 

@@ -21,6 +21,7 @@ namespace Ralsanex.Catalog.Otdr.Optical
         ModuleSerialNumber,
         ModuleCalibrationDate,
         ModuleModelType,
-        AnalysisSoftwareVersion
+        AnalysisSoftwareVersion,
+        Environment
     }
 }

@@ -815,11 +815,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
                                                     if (ev.Key.TraceDirection == MeasurementDirection.AB || ev.Key.TraceDirection == MeasurementDirection.None || ev.Key.TraceDirection == MeasurementDirection.Link)
                                                     {
-                                                        trace = bdrTrace.TraceAB;
+                                                        trace = (SinglePulseTrace)bdrTrace.TraceAB;
                                                     }
                                                     else if (ev.Key.TraceDirection == MeasurementDirection.BA)
                                                     {
-                                                        trace = bdrTrace.TraceBA;
+                                                        trace = (SinglePulseTrace)bdrTrace.TraceBA;
                                                     }
 
                                                     analysisOperation.Trace = trace;

@@ -175,13 +175,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
                                         // Both traces must either carry the bidirectional
                                         // permission or come from an iOLM-generated file.
                                         // Otherwise control falls through to the error below.
-                                        if ((((SinglePulseTrace)measurementAb.MeasurementReaderObject).Permissions & Trace.TracePermissions.Bidirectional) ==
-                                            Trace.TracePermissions.Bidirectional
+                                        if ((((SinglePulseTrace)measurementAb.MeasurementReaderObject).Permissions & TracePermission.Bidirectional) ==
+                                            TracePermission.Bidirectional
                                             || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(
                                                 measurementAb.TestFile))
                                         {
-                                            if ((((SinglePulseTrace)measurementBa.MeasurementReaderObject).Permissions & Trace.TracePermissions.Bidirectional) ==
-                                                Trace.TracePermissions.Bidirectional
+                                            if ((((SinglePulseTrace)measurementBa.MeasurementReaderObject).Permissions & TracePermission.Bidirectional) ==
+                                                TracePermission.Bidirectional
                                                 || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile
                                                     (measurementBa.TestFile))
                                             {

@@ -63,7 +63,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             double fromEvent = OtdrBaseFileProcessing.TransformValueByMeters(((BidirectionalPhysicalEvent)evt).EventAB.Position, ServiceRepository.ApplicationSetting.DistanceUnit);
                             if (spanStartPosition <= evt.Position && spanEndPosition >= evt.Position)
                             {
-                                if (BidirectionalAnalysis.IsPhysicalEventPresentOnTrace(trace, ((BidirectionalPhysicalEvent)evt).EventAB) != null)
+                                if (BidirectionalAnalysis.IsPhysicalEventPresentOnTrace((SinglePulseTrace)trace, ((BidirectionalPhysicalEvent)evt).EventAB) != null)
                                 {
                                     // Numbered labels appear only for in-span events that the
                                     // trace itself also detected.
@@ -112,8 +112,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         {
                             // The BA position is mirrored onto this trace's axis before unit
                             // conversion, so the mark lines up with the AB-oriented x axis.
-                            double fromEvent = OtdrBaseFileProcessing.TransformValueByMeters(EventAnalysis.ReversePosition(((BidirectionalPhysicalEvent)evt).EventBA.Position, trace), ServiceRepository.ApplicationSetting.DistanceUnit);
-                            if (BidirectionalAnalysis.IsPhysicalEventPresentOnTrace(trace, ((BidirectionalPhysicalEvent)evt).EventBA) != null)
+                            double fromEvent = OtdrBaseFileProcessing.TransformValueByMeters(EventAnalysis.ReversePosition(((BidirectionalPhysicalEvent)evt).EventBA.Position, (SinglePulseTrace)trace), ServiceRepository.ApplicationSetting.DistanceUnit);
+                            if (BidirectionalAnalysis.IsPhysicalEventPresentOnTrace((SinglePulseTrace)trace, ((BidirectionalPhysicalEvent)evt).EventBA) != null)
                             {
                                 if (drawEventNumbers && count > 0)
                                 {

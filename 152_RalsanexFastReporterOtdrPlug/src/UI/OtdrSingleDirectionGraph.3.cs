@@ -624,11 +624,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                     BidirectionalTrace bi = (BidirectionalTrace)measurementManagement.MainMeasurement.TraceMeasurement.MeasurementReaderObject;
                                     if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB || measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BidirectionalSequential)
                                     {
-                                        trace = bi.TraceAB;
+                                        trace = (SinglePulseTrace)bi.TraceAB;
                                     }
                                     else if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BA)
                                     {
-                                        trace = bi.TraceBA;
+                                        trace = (SinglePulseTrace)bi.TraceBA;
                                     }
                                     else
                                     {
@@ -804,14 +804,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             BidirectionalTrace bi = (BidirectionalTrace)measurementManagement.MainMeasurement.TraceMeasurement.MeasurementReaderObject;
                             if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB || measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BidirectionalSequential)
                             {
-                                trace = bi.TraceAB;
+                                trace = (SinglePulseTrace)bi.TraceAB;
                             }
                             else if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BA)
                             {
                                 // trace_other is set only for backward BDR. The mirroring below
                                 // relies on that pairing.
-                                trace_other = bi.TraceBA;
-                                trace = bi.TraceBA;
+                                trace_other = (SinglePulseTrace)bi.TraceBA;
+                                trace = (SinglePulseTrace)bi.TraceBA;
                             }
                             else
                             {

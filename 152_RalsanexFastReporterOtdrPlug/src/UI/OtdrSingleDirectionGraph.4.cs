@@ -482,13 +482,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         else if (measurement.MeasurementType == "BDR")
                         {
                             BidirectionalTrace bidirectionalTrace = (BidirectionalTrace)measurement.MeasurementReaderObject;
-                            double[] sampleForAB = bidirectionalTrace.TraceAB.Samples;
+                            double[] sampleForAB = ((SinglePulseTrace)bidirectionalTrace.TraceAB).Samples;
                             // The B-to-A samples are copied before they are inverted and reversed,
                             // so the trace object's own array is left unchanged. The reversal
                             // makes the B-to-A trace run along the same distance axis as the
                             // A-to-B trace.
-                            double[] sampleForBA = new double[bidirectionalTrace.TraceBA.Samples.Length];
-                            bidirectionalTrace.TraceBA.Samples.CopyTo(sampleForBA, 0);
+                            double[] sampleForBA = new double[((SinglePulseTrace)bidirectionalTrace.TraceBA).Samples.Length];
+                            ((SinglePulseTrace)bidirectionalTrace.TraceBA).Samples.CopyTo(sampleForBA, 0);
 
                             if (OtdrFileProcessing.OtdrPlugSettings.InvertBtoAdBAxis)
                                 sampleForBA = GetInvertedSamplesForTraceBToA(sampleForBA);

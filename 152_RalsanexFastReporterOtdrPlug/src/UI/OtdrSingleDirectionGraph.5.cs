@@ -391,11 +391,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         {
                             double[] samples = null;
                             double[] samples1 = null;
-                            samples = bidirectionalTrace.TraceAB.Samples;
+                            samples = ((SinglePulseTrace)bidirectionalTrace.TraceAB).Samples;
                             // The B-to-A samples are copied before being inverted and reversed so
                             // the trace's own sample array is never changed by drawing.
-                            samples1 = new double[bidirectionalTrace.TraceBA.Samples.Length];
-                            bidirectionalTrace.TraceBA.Samples.CopyTo(samples1, 0);
+                            samples1 = new double[((SinglePulseTrace)bidirectionalTrace.TraceBA).Samples.Length];
+                            ((SinglePulseTrace)bidirectionalTrace.TraceBA).Samples.CopyTo(samples1, 0);
                             if (OtdrFileProcessing.OtdrPlugSettings.InvertBtoAdBAxis)
                             {
                                 samples1 = GetInvertedSamplesForTraceBToA(samples1);
@@ -425,12 +425,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             double[] samples = null;
                             double[] samples1 = null;
 
-                            samples = bidirectionalTrace.TraceBA.Samples;
+                            samples = ((SinglePulseTrace)bidirectionalTrace.TraceBA).Samples;
                             // Same steps as the A-to-B case with the roles swapped: the A-to-B
                             // trace becomes the reversed companion and the B-to-A trace is the
                             // main one.
-                            samples1 = new double[bidirectionalTrace.TraceAB.Samples.Length];
-                            bidirectionalTrace.TraceAB.Samples.CopyTo(samples1, 0);
+                            samples1 = new double[((SinglePulseTrace)bidirectionalTrace.TraceAB).Samples.Length];
+                            ((SinglePulseTrace)bidirectionalTrace.TraceAB).Samples.CopyTo(samples1, 0);
                             if (OtdrFileProcessing.OtdrPlugSettings.InvertBtoAdBAxis)
                             {
                                 samples1 = GetInvertedSamplesForTraceBToA(samples1);
@@ -518,11 +518,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 SinglePulseTrace trace = null;
                 if (measurementDirection == MeasurementDirection.TraceFile)
                 {
-                    trace = bdrTrace.TraceAB;
+                    trace = (SinglePulseTrace)bdrTrace.TraceAB;
                 }
                 else if (measurementDirection == MeasurementDirection.TraceFilePAF)
                 {
-                    trace = bdrTrace.TraceBA;
+                    trace = (SinglePulseTrace)bdrTrace.TraceBA;
                 }
                 if (trace != null)
                 {

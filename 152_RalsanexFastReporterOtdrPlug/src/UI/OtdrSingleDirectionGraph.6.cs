@@ -66,7 +66,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             
             if (measurement.MeasurementType == "OTDR")
             {
-                var traceMeasurements = new TraceMeasurements((Trace)measurement.MeasurementReaderObject);
+                var traceMeasurements = new TraceMeasurements((SinglePulseTrace)measurement.MeasurementReaderObject);
                 var singlePulseTrace = (SinglePulseTrace)measurement.MeasurementReaderObject;
                 var samples = singlePulseTrace.Samples;
 
@@ -116,11 +116,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             else if (measurement.MeasurementType == "BDR")
             {
                 var bidirectionalTrace = (BidirectionalTrace)measurement.MeasurementReaderObject;
-                var traceSamples = bidirectionalTrace.TraceAB.Samples;
+                var traceSamples = ((SinglePulseTrace)bidirectionalTrace.TraceAB).Samples;
                 // TraceBA samples are copied first, so the later Array.Reverse and inversion
                 // change only the copy and never the trace's own sample array.
-                double[] revBidirSamples = new double[bidirectionalTrace.TraceBA.Samples.Length];
-                bidirectionalTrace.TraceBA.Samples.CopyTo(revBidirSamples, 0);
+                double[] revBidirSamples = new double[((SinglePulseTrace)bidirectionalTrace.TraceBA).Samples.Length];
+                ((SinglePulseTrace)bidirectionalTrace.TraceBA).Samples.CopyTo(revBidirSamples, 0);
 
                 //needed as only live trace shown whereas AKA BDR (Trace ABA/BAB)
                 if (measurementManagement.MainMeasurement != null)
@@ -390,7 +390,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     break;
             }
 
-            measurements.Trace = trace;
+            measurements.Trace = (SinglePulseTrace)trace;
             return measurements;
         }
 

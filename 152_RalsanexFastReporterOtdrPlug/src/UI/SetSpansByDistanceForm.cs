@@ -822,7 +822,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // GetAbsoluteLengthForBidirectionalFiles also fills TotalLength through the out field.
             // Lengths are read from the A→B trace only.
             distanceLog.AbsoluteLength = ((BidirectionalMeasurement)measurement)
-                .GetAbsoluteLengthForBidirectionalFiles(selectedMeasurement.TraceAB, measurement,
+                .GetAbsoluteLengthForBidirectionalFiles((SinglePulseTrace)selectedMeasurement.TraceAB, measurement,
                     out distanceLog.TotalLength);
             if (selectedMeasurement.TraceAB.EventTable.LaunchLevelEvent != null)
                 distanceLog.LaunchFiberLength = Math.Abs(OtdrBaseFileProcessing

@@ -108,11 +108,6 @@ namespace Ralsanex.Olm.Settings
         public double DefaultSplitterLoss2By128 { get; set; }
         public double DefaultCouplerLoss { get; set; }
         public double DefaultCouplerReflectance { get; set; }
-        // The range the iOLM plug-in's job validator (157) accepts for a coupler's loss and reflectance (dB).
-        public double MinimumCouplerLoss { get; } = 0;
-        public double MaximumCouplerLoss { get; } = 10;
-        public double MinimumCouplerReflectance { get; } = -80;
-        public double MaximumCouplerReflectance { get; } = -10;
         public double DefaultSplitterLoss { get; set; }
         public double DefaultUnbalancedSplitterLoss { get; set; }
         public double DefaultUnbalancedSplitterReflectance { get; set; }
@@ -127,6 +122,11 @@ namespace Ralsanex.Olm.Settings
         public virtual double MaximumConnectorReflectance { get { return double.NaN; } }
         public virtual double MinimumConnectorLoss { get { return double.NaN; } }
         public virtual double MaximumConnectorLoss { get { return double.NaN; } }
+        // The coupler's loss and reflectance range, which the iOLM plug-in's job validator (157) reads.
+        public virtual double MinimumCouplerLoss { get { return double.NaN; } }
+        public virtual double MaximumCouplerLoss { get { return double.NaN; } }
+        public virtual double MinimumCouplerReflectance { get { return double.NaN; } }
+        public virtual double MaximumCouplerReflectance { get { return double.NaN; } }
         // The splitter loss ranges by ratio (the OTDR/OLM threshold helper, 175), given by the derived product defaults.
         public virtual double MinimumSplitterLoss1By2 { get { return double.NaN; } }
         public virtual double MaximumSplitterLoss1By2 { get { return double.NaN; } }

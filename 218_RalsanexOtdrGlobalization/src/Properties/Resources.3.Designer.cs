@@ -727,6 +727,24 @@ namespace Ralsanex.Otdr.Globalization.Properties {
             }
         }
         
+        public static string MSG_ERROR_WHILE_SAVING {
+            get {
+                return ResourceManager.GetString("MSG_ERROR_WHILE_SAVING", resourceCulture);
+            }
+        }
+        
+        public static string MSG_EXCEPTION_SHOULD_BE_MANAGED_BY_APPLICATION {
+            get {
+                return ResourceManager.GetString("MSG_EXCEPTION_SHOULD_BE_MANAGED_BY_APPLICATION", resourceCulture);
+            }
+        }
+        
+        public static string MSG_FILE_NOT_SAVED_EXCEPTION {
+            get {
+                return ResourceManager.GetString("MSG_FILE_NOT_SAVED_EXCEPTION", resourceCulture);
+            }
+        }
+        
         public static string MSG_ACCESS_DENIED {
             get {
                 return ResourceManager.GetString("MSG_ACCESS_DENIED", resourceCulture);

@@ -29,6 +29,14 @@ namespace Ralsanex.Catalog.Optical.Model.TestConfiguration
         FileName = 16,
 
         // The identification repository shared by the measurements of a session (the iOLM catalog, 139).
-        Session = 32
+        Session = 32,
+
+        // The identification the OTDR catalog (142) names a file with when it is saved, the one it applies when all the
+        // traces of a sequence are acquired and saved automatically, and the one it reads the wavelengths of a test from.
+        OnlyWhenFileIsSaved = 64,
+
+        OnlyWhenFileIsSavedOrOnlyWhenAllTracesAreSequencedAndAutoSaveActive = 128,
+
+        Test = 256
     }
 }

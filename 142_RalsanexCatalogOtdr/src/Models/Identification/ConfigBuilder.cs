@@ -371,10 +371,10 @@ namespace Ralsanex.Catalog.Otdr.Models.Identification
 					switch (autonamingId)
 					{
 						case OtdrAutoNamingFields.Direction:
-						case OtdrAutoNamingFields.Wavelength:
-						case OtdrAutoNamingFields.PulseDuration:
+						case OtdrAutoNamingFields.Wavelengths:
+						case OtdrAutoNamingFields.Pulse:
 						case OtdrAutoNamingFields.Environment:
-						case OtdrAutoNamingFields.SwAndFw:
+						case OtdrAutoNamingFields.AnalysisSoftwareVersion:
 							currentConfig.CustomIDConfiguration.Name = currentConfig.DefaultCustomIDConfiguration.Name;
 							break;
 					}

@@ -330,9 +330,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
                 {
                     bdrMeasurement.Thresholds = thresholds;
                 }
-                else if (bdrMeasurement.TraceAB.Thresholds != null)
+                else if (((SinglePulseTrace)bdrMeasurement.TraceAB).Thresholds != null)
                 {
-                    bdrMeasurement.Thresholds = bdrMeasurement.TraceAB.Thresholds;
+                    bdrMeasurement.Thresholds = ((SinglePulseTrace)bdrMeasurement.TraceAB).Thresholds;
                 }
                 else
                 {
@@ -354,9 +354,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             bdrMeasurement.TraceAB.OperatorA = bdrMeasurement.TraceBA.OperatorA = operatorA;
             bdrMeasurement.TraceAB.Comment = bdrMeasurement.TraceBA.Comment = comment;
             bdrMeasurement.TraceAB.OperatorB = bdrMeasurement.TraceBA.OperatorB = operatorB;
-            if (bdrMeasurement.TraceAB.Thresholds == null)
+            if (((SinglePulseTrace)bdrMeasurement.TraceAB).Thresholds == null)
             {
-                bdrMeasurement.TraceAB.Thresholds = bdrMeasurement.TraceBA.Thresholds = thresholds;
+                ((SinglePulseTrace)bdrMeasurement.TraceAB).Thresholds = ((SinglePulseTrace)bdrMeasurement.TraceBA).Thresholds = thresholds;
             }
         }
 
@@ -406,8 +406,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
                     currentLoopAnalysis.ClearLoopStatusOnAnalysis = true;
                     if (measuredBidir != null)
                     {
-                        measuredBidir.TraceAB.LoopLength = userDefinedLoopLength;
-                        measuredBidir.TraceBA.LoopLength = userDefinedLoopLength;
+                        ((SinglePulseTrace)measuredBidir.TraceAB).LoopLength = userDefinedLoopLength;
+                        ((SinglePulseTrace)measuredBidir.TraceBA).LoopLength = userDefinedLoopLength;
                     }
                 }
                 else
@@ -719,8 +719,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
         private void UpdateIdentifiers(IdentifiersDetails identifiers, BidirectionalTrace measure)
         {
             // Both direction traces get the same identifiers from the one destination file.
-            this.UpdateIdentifiers(identifiers, measure.TraceAB);
-            this.UpdateIdentifiers(identifiers, measure.TraceBA);
+            this.UpdateIdentifiers(identifiers, (SinglePulseTrace)measure.TraceAB);
+            this.UpdateIdentifiers(identifiers, (SinglePulseTrace)measure.TraceBA);
         }
 
         private static ITestFile GenerateOtdrFile(PlugData modelData, List<SinglePulseTrace> otdrTraces, string fileName)

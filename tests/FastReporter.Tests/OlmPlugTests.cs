@@ -1,0 +1,37 @@
+using Ralsanex.FastReporter.ContractLayer.Enums;
+using Ralsanex.FastReporter.OLMPlug.Classes;
+using Ralsanex.Kernos;
+using Ralsanex.Olm;
+using Xunit;
+using IolmResources = Ralsanex.FastReporter.iOLM.Properties.Resources;
+
+namespace FastReporter.Tests
+{
+    /// <summary>
+    /// The rules of the iOLM plug-in (157) that its summary page and reports show: the acquisition status text of a
+    /// measurement and the verdict of a measure state.
+    /// </summary>
+    public class OlmPlugTests
+    {
+        [Fact]
+        public void EachAcquisitionEndHasItsOwnStatusText()
+        {
+            Assert.Equal(IolmResources.Completed, OlmFileProcessing.GetAquisitionStatus(CompletionStatus.Completed));
+            Assert.Equal(IolmResources.StoppedByUser, OlmFileProcessing.GetAquisitionStatus(CompletionStatus.Aborted));
+            Assert.Equal(IolmResources.HardwareError, OlmFileProcessing.GetAquisitionStatus(CompletionStatus.HardwareError));
+            Assert.Equal(IolmResources.NotCompleted, OlmFileProcessing.GetAquisitionStatus(CompletionStatus.NotDone));
+            // A status with no text of its own shows nothing.
+            Assert.Equal(string.Empty, OlmFileProcessing.GetAquisitionStatus(CompletionStatus.InvalidResults));
+        }
+
+        [Fact]
+        public void OnlyAPassingMeasureStatePassesAndDoubtfulOnesFail()
+        {
+            Assert.Equal(Verdict.Pass, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.Pass));
+            Assert.Equal(Verdict.Fail, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.Fail));
+            Assert.Equal(Verdict.Fail, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.PassWithRisk));
+            Assert.Equal(Verdict.Fail, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.NotTested));
+            Assert.Equal(Verdict.Unknown, OlmFileProcessing.GetVerdictFromMeasureState(MeasureState.Incomplete));
+        }
+    }
+}
