@@ -304,7 +304,8 @@ namespace Ralsanex.FastReporter.HostApplication
         }
         private static void SetApplicationCulture(IApplicationSetting applicationSetting)
         {
-            Thread.CurrentThread.CurrentUICulture = applicationSetting.CurrentCultureInfo;
+            // A copy: Mono gives the thread the UI culture as its culture too, whose number format the project settings set.
+            Thread.CurrentThread.CurrentUICulture = (System.Globalization.CultureInfo)applicationSetting.CurrentCultureInfo.Clone();
         }
 
         private void InitFastReporterHaServices()

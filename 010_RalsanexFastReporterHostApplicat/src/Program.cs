@@ -1,6 +1,5 @@
 using System;
 using System.Collections.ObjectModel;
-using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using Ralsanex.FastReporter.ContractLayer;
@@ -22,9 +21,6 @@ namespace Ralsanex.FastReporter.HostApplication
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // A writable copy of the culture for every thread: under Mono a thread whose culture an async continuation
-            // cleared gets a read-only one back, and the project settings set its number separators.
-            CultureInfo.DefaultThreadCurrentCulture = (CultureInfo)CultureInfo.CurrentCulture.Clone();
 
             FastReporterHaServices services = FastReporterHaServices.CreateInstance();
             services.AddService(INIFileReader.ReadFromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), FeatureFileName)));

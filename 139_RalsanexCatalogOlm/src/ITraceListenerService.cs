@@ -19,7 +19,9 @@ namespace Ralsanex.Catalog.Olm
     public enum TraceListenerType
     {
         Text = 0,
-        OutputVisualStudio = 1
+        OutputVisualStudio = 1,
+        // No listener: the service's messages are dropped.
+        Off = 2
     }
     #endregion
 }

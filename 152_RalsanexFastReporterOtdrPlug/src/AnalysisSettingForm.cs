@@ -186,7 +186,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         eventAnalysis.Analyse();
                         // The analysis comment is cleared only on files the processing code
                         // identifies as iOLM-generated.
-                        if (singlePulseTrace.Comment.Contains(Resource.OtdrAnalysisComment) && OtdrFileProcessing.IsiOlmGeneratedSorFile(fileMeasurement.TestFile)) {
+                        if (singlePulseTrace.Comment.Contains(Resource.OtdrAnalysisComment) && Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(fileMeasurement.TestFile)) {
                             singlePulseTrace.Comment = string.Empty;
                         }
                     }

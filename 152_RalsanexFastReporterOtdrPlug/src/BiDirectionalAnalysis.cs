@@ -80,7 +80,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 				// The cast assumes the reader object is a SinglePulseTrace; any other type throws
 				// here.
 				Trace trace = (SinglePulseTrace)matchedFile.OtdrDataAbFile[0].MeasurementReaderObject;
-				if (!((trace.Permissions & TracePermission.Sor) == TracePermission.Sor | isCouponCheck))
+				if (!((trace.Permissions & TracePermission.Save) == TracePermission.Save | isCouponCheck))
 				{
 					matchedFileInfo.Add(matchedFile, matchedFile.OtdrDataAbFile);
 				}

@@ -351,7 +351,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     // All new files are loaded through the first pair's AB file services and
                     // direction. Index 0 exists here because a non-empty name list needs at least
                     // one created pair.
-                    createdBidirectionalMatchFilesPair[0].OtdrDataAbFile[0].TestFile.Service[0].FileServices.LoadFile(biDirectionalFileName, createdBidirectionalMatchFilesPair[0].OtdrDataAbFile[0].TestFile.Direction, out biDirectionalTestFile);
+                    createdBidirectionalMatchFilesPair[0].OtdrDataAbFile[0].TestFile.Service[0].FileServices.LoadFile(biDirectionalFileName, createdBidirectionalMatchFilesPair[0].OtdrDataAbFile[0].TestFile.Direction, ref biDirectionalTestFile);
                     if (biDirectionalTestFile != null)
                     {
                         // The loaded file takes the same service list as the source file, so the
@@ -462,7 +462,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 // The cast assumes the first measurement holds a SinglePulseTrace and throws
                 // InvalidCastException otherwise. A pair is allowed when the trace permits
                 // bidirectional generation or the file is an iOLM-generated SOR.
-                if (((SinglePulseTrace)measurements[0].MeasurementReaderObject).Permissions.HasFlag(TracePermission.GenerateBidirectionalTrace)
+                if (((SinglePulseTrace)measurements[0].MeasurementReaderObject).Permissions.HasFlag(TracePermission.Analyse)
                     || OtdrFileProcessing.IsiOlmGeneratedSorFile(measurements[0]))
                 {
                     check = true;
@@ -755,7 +755,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 try
                 {
                     FileConverter fileConverter = new FileConverter();
-                    fileConverter.Save(otdrData, fileOut, FileFormat.Otdr, true);
+                    fileConverter.Save(otdrData, fileOut, FileFormat.Dorlerex, true);
                     // The name is recorded only after the save returns without an exception.
                     biDirectionalFileNameList.Add(fileOut);
                 }
@@ -791,7 +791,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // StartBiDirectionalAnalysis catches and reports for the pair.
             bidirAnalysis.ThrowOnBuildError = true;
             // Tolerances are taken from both traces.
-            bidirAnalysis.BidirectionalTolerances = new BidirectionalToleranceCollection(BidirCreationService.GetBdrTolerance(traceAb, traceBa));
+            bidirAnalysis.Tolerance = BidirCreationService.GetBdrTolerance(traceAb, traceBa);
             BidirectionalTrace biDirectionalTrace = bidirAnalysis.BuildBidirectionalTrace(traceAb, traceBa);
             return biDirectionalTrace;
         }

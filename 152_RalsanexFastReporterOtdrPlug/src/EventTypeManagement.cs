@@ -54,7 +54,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 			else if (selectedType == Resource.PositiveFault)
 			{
 				ClearEchoAndPossibleEcho(physicalEvent);
-				physicalEvent.Type = EventType.ReflectionPositiveFault;
+				physicalEvent.Type = EventType.PositiveSplice;
 			}
 			else if (selectedType == Resource.ReflectiveFault)
 			{
@@ -93,7 +93,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 			ClearEchoAndPossibleEcho(physicalEvent);
 			// A non-reflective event has no reflectance, so the value is set to NaN.
 			physicalEvent.Reflectance = double.NaN;
-			physicalEvent.Type = EventType.ReflectionNonReflective;
+			physicalEvent.Type = EventType.NegativeSplice;
 		}
 
 		private static void SetEventAsReflective(PhysicalEvent physicalEvent, MeasurementTrace trace)
@@ -101,7 +101,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 			ClearEchoAndPossibleEcho(physicalEvent);
 			// An event that is already saturated keeps its current reflectance and is not
 			// recomputed.
-			if (physicalEvent.Type == EventType.ReflectionSaturated)
+			if (physicalEvent.Type == EventType.Reflection)
 			{
 				return;
 			}
@@ -111,7 +111,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 			{
 				SetReflectance(trace, physicalEvent);
 			}
-			physicalEvent.Type = EventType.ReflectionSaturated;
+			physicalEvent.Type = EventType.Reflection;
 		}
 
 		private static void ClearEchoAndPossibleEcho(PhysicalEvent physicalEvent)
@@ -141,9 +141,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
 			}
 			// An echo must be reflective, so the non-reflective and positive-fault types are
 			// changed to saturated.
-			if (physicalEvent.Type == EventType.ReflectionNonReflective || physicalEvent.Type == EventType.ReflectionPositiveFault)
+			if (physicalEvent.Type == EventType.NegativeSplice || physicalEvent.Type == EventType.PositiveSplice)
 			{
-				physicalEvent.Type = EventType.ReflectionSaturated;
+				physicalEvent.Type = EventType.Reflection;
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 			ClearEchoAndPossibleEcho(physicalEvent);
 			// Reflectance is recomputed unless the event is already saturated, and only then is
 			// the splitter flag added.
-			if (physicalEvent.Type != EventType.ReflectionSaturated)
+			if (physicalEvent.Type != EventType.Reflection)
 			{
 				SetReflectance(trace, physicalEvent);
 			}

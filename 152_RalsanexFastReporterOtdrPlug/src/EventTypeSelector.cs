@@ -191,18 +191,18 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     isEventTypeChangeAllowed = false;
                 }
 
-                if (physicalEventType == OtdrEnums.EventTypeName.LaunchLevelObsoleted || 
-                    physicalEventType == OtdrEnums.EventTypeName.LaunchLevel || 
+                if (physicalEventType == OtdrEnums.EventTypeName.LaunchLevelNonReflective || 
+                    physicalEventType == OtdrEnums.EventTypeName.LaunchLevelReflective || 
                     physicalEventType == OtdrEnums.EventTypeName.EndOfAnalysis || 
-                    physicalEventType == OtdrEnums.EventTypeName.OutOfRange)
+                    physicalEventType == OtdrEnums.EventTypeName.ContinuousFiber)
                 {
                     isEventTypeChangeAllowed = false;
                 }
 
                 // Status is a bit set, so either echo bit marks the event as echo or possible
                 // echo.
-                if ((currentEvent.Status & OtdrEnums.EventStatus.EchoObsoleted) == OtdrEnums.EventStatus.EchoObsoleted ||
-                    (currentEvent.Status & OtdrEnums.EventStatus.Echo) == OtdrEnums.EventStatus.Echo)
+                if ((currentEvent.Status & EventStatus.PossibleEcho) == EventStatus.PossibleEcho ||
+                    (currentEvent.Status & EventStatus.Echo) == EventStatus.Echo)
                 {
                     containsAnyEchoOrPossibleEcho = true;
                 }
@@ -283,35 +283,35 @@ namespace Ralsanex.FastReporter.OtdrPlug
             }
             switch (eventType)
             {
-                case OtdrEnums.EventTypeName.Fault:
+                case OtdrEnums.EventTypeName.NonReflectiveFault:
                     Select(bubbleButtonNonReflective);
                     break;
-                case OtdrEnums.EventTypeName.Reflective:
-                case OtdrEnums.EventTypeName.PossibleReflective:
+                case OtdrEnums.EventTypeName.ReflectiveFault:
+                case OtdrEnums.EventTypeName.PossibleEcho:
                     Select(bubbleButtonReflective);
                     break;
-                case OtdrEnums.EventTypeName.Gain:
+                case OtdrEnums.EventTypeName.PositiveFault:
                     Select(bubbleButtonPositive);
                     break;
                 case OtdrEnums.EventTypeName.Echo:
                     Select(bubbleButtonEcho);
                     break;
-                case OtdrEnums.EventTypeName.ShowAsSplitter:
+                case OtdrEnums.EventTypeName.Splitter:
                     Select(bubbleButtonSplitter);
                     break;
-                case OtdrEnums.EventTypeName.ShowAsCoupler:
+                case OtdrEnums.EventTypeName.Coupler:
                     Select(bubbleButtonCoupler);
                     break;
                 case OtdrEnums.EventTypeName.EndOfAnalysis:
                     bubbleBarMainTab.Buttons.Add(bubbleButtonEndOfAnalysis);
                     Select(bubbleButtonEndOfAnalysis);
                     break;
-                case OtdrEnums.EventTypeName.OutOfRange:
+                case OtdrEnums.EventTypeName.ContinuousFiber:
                     bubbleBarMainTab.Buttons.Add(bubbleButtonOutOfRange);
                     Select(bubbleButtonOutOfRange);
                     break;
-                case OtdrEnums.EventTypeName.LaunchLevel:
-                case OtdrEnums.EventTypeName.LaunchLevelObsoleted:
+                case OtdrEnums.EventTypeName.LaunchLevelReflective:
+                case OtdrEnums.EventTypeName.LaunchLevelNonReflective:
                     bubbleBarMainTab.Buttons.Insert(0, bubbleButtonLaunchLevel);
                     Select(bubbleButtonLaunchLevel);
                     break;

@@ -424,14 +424,14 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         OtdrLinearView otdrLinearView = OtdrGraphFactory.GetInstance().GetGraph(false) as OtdrLinearView;
                         if (otdrLinearView != null)
                         {
-                            if (otdrLinearView.LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.SelectedZone
+                            if (otdrLinearView.LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Element
                             && measurementManagementModel.MainMeasurement.TraceMeasurement is BidirectionalMeasurement)
                             {
                                 PlugServices.OtdrRibbon.ribBtnOTDRSetSpanStart.Enabled = true;
                                 PlugServices.OtdrRibbon.ribBtnOTDRSetSpanEnd.Enabled = true;
                                 return;
                             }
-                            else if (otdrLinearView.LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.UnSelectedZone
+                            else if (otdrLinearView.LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.NONE
                                 && measurementManagementModel.MainMeasurement.TraceMeasurement is BidirectionalMeasurement)
                             {
                                 PlugServices.OtdrRibbon.ribBtnOTDRSetSpanStart.Enabled = false;
@@ -1127,7 +1127,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                             PhysicalEvent eventToInsert = physicalEvent;
                             // The four-cursor event is inserted with type UserMarker.
-                            eventToInsert.Type = EventType.UserMarker;
+                            eventToInsert.Type = EventType.Event;
                             analysis.InsertEvent(eventToInsert, false); //Always insert as finally need a summary analysis over file
 
                             // The inserted event is found again by position: it is the first
@@ -1610,7 +1610,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             // An expired trial stops here after its dialog; the main measurement
                             // has already been changed.
                             if (ServiceRepository.FeatureController.Mode
-                                == Ralsanex.FastReporter.ContractLayer.FeatureControl.FeatureMode.TrialExpired)
+                                == Ralsanex.FastReporter.ProductManagement.FeatureController.TrialMode.Expired)
                             {
                                 new Ralsanex.FastReporter.Common.UI.Controls.TrialStateMessageBox.ActivateFeaturesMessageDialog
                                     (ServiceRepository.FeatureController.IstrialExpired).ShowMessage();
@@ -1854,7 +1854,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     physicalEvent.Status = EventStatus.AddedByUser;
                     
                     PhysicalEvent eventToInsert = physicalEvent;
-                    eventToInsert.Type = EventType.UserMarker;
+                    eventToInsert.Type = EventType.Event;
                     
                     analysis.InsertEvent(eventToInsert, false); // To execution summary analysis after completion.
 
@@ -2267,7 +2267,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
                 // A coupler event can only be added to DWDM or CWDM measurements.
                 if (this.EventToAdd != null
-                    && (((PhysicalEvent)this.EventToAdd).Status & EventStatus.CouplerEvent) == EventStatus.CouplerEvent)
+                    && (((PhysicalEvent)this.EventToAdd).Status & EventStatus.CouplerPort) == EventStatus.CouplerPort)
                 {
                     isCouplerEvent = true;
                 }
@@ -2432,7 +2432,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                     // The Ma flag is dropped and AddedByUser is set. Example: a
                                     // status of Ma plus CouplerEvent becomes CouplerEvent plus
                                     // AddedByUser.
-                                    evtStatus &= ~EventStatus.Ma;
+                                    evtStatus &= ~EventStatus.Manual;
                                     physicalEvent.Status = evtStatus | EventStatus.AddedByUser;
                                     try
                                     {
@@ -2684,8 +2684,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                                 // alone passes this type test, while FiberEnd
                                                 // together with UserMarker does not.
                                                 if ((physicalEvent.Status & EventStatus.FiberEnd) == EventStatus.FiberEnd
-                                                    || (physicalEvent.Status & EventStatus.SpanEvent) == EventStatus.SpanEvent
-                                                    || (physicalEvent.Type & (EventType.FiberEnd | EventType.UserMarker)) == (EventType.FiberEnd | EventType.UserMarker))
+                                                    || (physicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart
+                                                    || (physicalEvent.Type & (EventType.FiberEnd | EventType.Event)) == (EventType.FiberEnd | EventType.Event))
 
                                                 {
                                                     DisplayMessageInDelete(ref errorResult, ref deleteSelectedEvent);
@@ -2797,8 +2797,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                                     analysis.Trace = singleTrace;
 
                                                     if ((physicalEvent.Status & EventStatus.FiberEnd) == EventStatus.FiberEnd
-                                                     || (physicalEvent.Type & (EventType.FiberEnd | EventType.UserMarker)) == (EventType.FiberEnd | EventType.UserMarker)
-                                                     || (physicalEvent.Status & EventStatus.SpanEvent) == EventStatus.SpanEvent)
+                                                     || (physicalEvent.Type & (EventType.FiberEnd | EventType.Event)) == (EventType.FiberEnd | EventType.Event)
+                                                     || (physicalEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
                                                     {
                                                         DisplayMessageInDelete(ref errorResult, ref deleteSelectedEvent);
                                                     }
@@ -3353,7 +3353,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         // Changing spans needs AllowModify, an iOLM generated SOR file, or the
                         // Tleja flag in the file format.
                         if ((((SinglePulseTrace)trace).Permissions & TracePermission.EditEventTable) != TracePermission.EditEventTable
-                            && !isiOlmGeneratedSorFile && (tempFileFormat & FileFormat.Tleja) != FileFormat.Tleja)
+                            && !isiOlmGeneratedSorFile && (tempFileFormat & FileFormat.Competitor) != FileFormat.Competitor)
                         {
                             string resource = Path.GetFileName(traceMeasurement.TestFile.FileName);
                             string message = string.Format(Resource.Message_OperationNotSupport, resource);
@@ -3367,7 +3367,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         if (singleTrace != null)
                         {
                             if ((singleTrace.Permissions & TracePermission.EditEventTable) != TracePermission.EditEventTable
-                                && !isiOlmGeneratedSorFile && (tempFileFormat & FileFormat.Tleja) != FileFormat.Tleja)
+                                && !isiOlmGeneratedSorFile && (tempFileFormat & FileFormat.Competitor) != FileFormat.Competitor)
                             {
                                 string resource = Path.GetFileName(traceMeasurement.TestFile.FileName);
                                 string message = string.Format(Resource.Message_OperationNotSupport, resource);
@@ -3381,7 +3381,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             if (biDirTrace != null)
                             {
                                 if ((biDirTrace.TraceAB.Permissions & TracePermission.EditEventTable) != TracePermission.EditEventTable
-                                    && !isiOlmGeneratedSorFile && (tempFileFormat & FileFormat.Tleja) != FileFormat.Tleja)
+                                    && !isiOlmGeneratedSorFile && (tempFileFormat & FileFormat.Competitor) != FileFormat.Competitor)
                                 {
                                     string resource = Path.GetFileName(traceMeasurement.TestFile.FileName);
                                     string message = string.Format(Resource.Message_OperationNotSupport, resource);
@@ -3964,7 +3964,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         // A failure only sets the matching flag, and retValue stays false.
                         switch (result)
                         {
-                            case EventAnalysis.SetSpansFailResult.Success:
+                            case EventAnalysis.SetSpansFailResult.NoFail:
                                 retValue = true;
                                 break;
                             case EventAnalysis.SetSpansFailResult.FailOnSpanStart:

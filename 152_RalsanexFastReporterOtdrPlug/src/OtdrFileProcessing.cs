@@ -1270,7 +1270,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             bool MergeTraceNotSave = true;
             List<string> saveAsFileFullNames = new List<string>();
-            if (eSaveFormat != FileFormat.MergedTraceFile && eSaveFormat != FileFormat.SplitTraceFile && eSaveFormat != FileFormat.Telcordia)
+            if (eSaveFormat != FileFormat.SorBidirectional && eSaveFormat != FileFormat.FtbBidirectional && eSaveFormat != FileFormat.Bellcore200)
             {
                 saveAsFileFullNames.Add(fullname);
                 return saveAsFileFullNames;
@@ -1279,7 +1279,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // measurements, zero measurements, and every Telcordia save get one name per
             // single-pulse trace.
             int count = testFile.Measurements.Count;
-            if (eSaveFormat == FileFormat.MergedTraceFile || eSaveFormat == FileFormat.SplitTraceFile)
+            if (eSaveFormat == FileFormat.SorBidirectional || eSaveFormat == FileFormat.FtbBidirectional)
             {
                 if (count == 1)
                 {
@@ -1287,7 +1287,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     MergeTraceNotSave = false;
                 }
             }
-            if (eSaveFormat == FileFormat.MergedTraceFile || eSaveFormat == FileFormat.SplitTraceFile)
+            if (eSaveFormat == FileFormat.SorBidirectional || eSaveFormat == FileFormat.FtbBidirectional)
             {
                 if (count >= 2)
                 {
@@ -1341,13 +1341,13 @@ namespace Ralsanex.FastReporter.OtdrPlug
         internal static FileSaveStatus SaveAs(OtdrData otdrData, string fileFullName, out string message)
         {
             message = string.Empty;
-            var result = FileSaveStatus.Other;
+            var result = FileSaveStatus.Exception;
             try
             {
                 if (IoOperations.IsDirectoryExists(fileFullName, out message, out result))
                 {
                     var fileConverter = new FileConverter();
-                    fileConverter.Save(otdrData, fileFullName, FileFormat.ItuT, true);
+                    fileConverter.Save(otdrData, fileFullName, FileFormat.DorlerexBellcore200, true);
                 }
             }
             catch (Exception exception)
@@ -1664,7 +1664,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (!(OtdrProperties.IsEnableSmartTemplate &&
                   ServiceRepository.MeasurementWindowServices.SelectedMeasurements.Count > 1 &&
                   OtdrBaseFileProcessing.isOnlyOtdrOrBdrType(MeasurementWindowService.SelectedType) &&
-                  OtdrProperties.EventMatchingMethod != LinkViewData.LinkViewData.MatchingType.MatchByType))
+                  OtdrProperties.EventMatchingMethod != LinkViewData.LinkViewData.MatchingType.ByNumber))
                 return false;
 
             EventTable eventTable = (EventTable)EventGrid.DataSource;
@@ -1716,7 +1716,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             {
                 case 0:
                     {
-                        PlugServices.FileMatchingInformation.CurrentMatchingRule = FileMatchingRule.MatchFilesByIndex;
+                        PlugServices.FileMatchingInformation.CurrentMatchingRule = FileMatchingRule.ByInformationPresentInFile;
                         break;
                     }
                 case 1:
@@ -1740,7 +1740,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     {
                         // File-level rules are set on the first service of each file. The fiber ID
                         // resource text is stored as that file's matching key.
-                        file.Service[0].FileMatchingInformation.CurrentMatchingRule = FileMatchingRule.MatchFilesByIndex;
+                        file.Service[0].FileMatchingInformation.CurrentMatchingRule = FileMatchingRule.ByInformationPresentInFile;
                         file.MatchingInformation.Add(Common.Properties.Resources.FiberId);
                         continue;
                     }
@@ -2631,7 +2631,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     {
                         if ((MeasurementManagementModel.MainMeasurement.TraceDirection == MeasurementDirection.AB ||
                             MeasurementManagementModel.MainMeasurement.TraceDirection == MeasurementDirection.BA) &&
-                            MeasurementManagementModel.SelectedEventType == EnumSelectedEventType.OtdrEvents && MeasurementManagementModel.SelectedEvents != null && MeasurementManagementModel.SelectedEvents.Count > 0)
+                            MeasurementManagementModel.SelectedEventType == SelectedEventType.PhysicalEvent && MeasurementManagementModel.SelectedEvents != null && MeasurementManagementModel.SelectedEvents.Count > 0)
                         {
                             showMarker = true;
                         }

@@ -413,8 +413,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // Traces without the SetTemplate permission are refused unless the file is an
             // iOLM-generated SOR. One "OK to all" answer silences the notice for the rest of the
             // run through the shared result string.
-            if ((GetTracePermission(currentOtdrData) & TracePermission.SetTemplate)
-                != TracePermission.SetTemplate && !isiOlmSorGenerated)
+            if ((GetTracePermission(currentOtdrData) & TracePermission.EditSpans)
+                != TracePermission.EditSpans && !isiOlmSorGenerated)
             {
                 var message = string.Format(Resource.Message_OperationNotSupport, Path.GetFileName(testFile.FileName));
 
@@ -510,7 +510,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             && !currentTrace.Equals(currentReferenceTrace))
                         {
 
-                            TemplateAnalysis template = new TemplateAnalysis(currentReferenceTrace, currentTrace);
+                            global::Ralsanex.Otdr.SignalProcessing.TemplateAnalysis template = new global::Ralsanex.Otdr.SignalProcessing.TemplateAnalysis(currentReferenceTrace, currentTrace);
 
                             var singlePulse = GetSinglePulseTrace(currentReferenceTrace);
                             string currentWavelength = GetWavelength(currentTrace);
@@ -593,7 +593,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             && eventTable.SpanStartEvent != null && eventTable.SpanEndEvent != null//template have atleast one span
                             && !currentTrace.Equals(currentReferenceTrace))
                         {
-                            TemplateAnalysis template = new TemplateAnalysis(currentReferenceTrace, currentTrace);
+                            global::Ralsanex.Otdr.SignalProcessing.TemplateAnalysis template = new global::Ralsanex.Otdr.SignalProcessing.TemplateAnalysis(currentReferenceTrace, currentTrace);
 
                             var singlePulse = GetSinglePulseTrace(currentReferenceTrace);
                             string currentWavelength = GetWavelength(currentTrace);
@@ -914,7 +914,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 // Permission is taken from the first single-direction trace of the reference file.
                 TracePermission tracePermission = ((SinglePulseTrace)(((OtdrData)referenceFile.DataReaderObject).SinglePulseTraces[0])).Permissions;
                 bool isiOlmSorGenerated = OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(referenceFile);
-                if (((tracePermission & TracePermission.SetTemplate) == TracePermission.SetTemplate) || isiOlmSorGenerated)
+                if (((tracePermission & TracePermission.EditSpans) == TracePermission.EditSpans) || isiOlmSorGenerated)
                 {
                     if (cmbWavelength.SelectedItem != null)
                     {
@@ -950,7 +950,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
         /// <param name="currentIdentifier"></param>
         /// <param name="currentWavelength"></param>
         /// <param name="referenceWavelength"></param>
-        private void StartTemplateAnalysis(TemplateAnalysis template, string referenceIdentifier,
+        private void StartTemplateAnalysis(global::Ralsanex.Otdr.SignalProcessing.TemplateAnalysis template, string referenceIdentifier,
             string currentIdentifier, string currentWavelength, string referenceWavelength)
         {
             template.ApplyRefSpans = TemplateAnalysisObject.ApplyReferenceSpans;
@@ -1186,25 +1186,25 @@ namespace Ralsanex.FastReporter.OtdrPlug
                 switch (((Ralsanex.Otdr.ModuleInformation)singlePulseTrace.UnitA).FiberCode)
                 {
                     case FiberCode.MultiMode50:
-                    case FiberCode.MultiMode62:
+                    case FiberCode.MultiMode62_5:
                         bCurrentIsMultiMode = true;
                         break;
-                    case FiberCode.SingleModeG652:
-                    case FiberCode.SingleModePhysical:
-                    case FiberCode.SingleModeG655:
-                    case FiberCode.SingleModePerformance:
+                    case FiberCode.G652:
+                    case FiberCode.SingleMode:
+                    case FiberCode.G655:
+                    case FiberCode.G657:
                         break;
                 }
                 switch (((Ralsanex.Otdr.ModuleInformation)singlePulseTrace.UnitA).FiberCode)
                 {
                     case FiberCode.MultiMode50:
-                    case FiberCode.MultiMode62:
+                    case FiberCode.MultiMode62_5:
                         bTargetIsMultiMode = true;
                         break;
-                    case FiberCode.SingleModeG652:
-                    case FiberCode.SingleModePhysical:
-                    case FiberCode.SingleModeG655:
-                    case FiberCode.SingleModePerformance:
+                    case FiberCode.G652:
+                    case FiberCode.SingleMode:
+                    case FiberCode.G655:
+                    case FiberCode.G657:
                         break;
                 }
             }

@@ -137,15 +137,15 @@ namespace Ralsanex.FastReporter.OtdrPlug
         {
             if (measurement.Any(axsMeasurement => axsMeasurement is AxsMeasurement))
             {
-                this.grdResults.AutoScroll(ScrollPosition.Right);
-                this.grdTestSettings.AutoScroll(ScrollPosition.Right);
-                this.grdResults.PassColorStyle = ColorStyle.None;
+                this.grdResults.AutoScroll(ScrollPosition.Horizontal);
+                this.grdTestSettings.AutoScroll(ScrollPosition.Horizontal);
+                this.grdResults.PassColorStyle = ColorStyle.Normal;
                 this.chkSplitterthresholds.Visible = false;
                 this.pnlSplitterDetection.Visible = false;
             }
             else
             {
-                this.grdResults.PassColorStyle = ColorStyle.PassOrFailed;
+                this.grdResults.PassColorStyle = ColorStyle.Green;
                 this.chkSplitterthresholds.Visible = true;
                 this.pnlSplitterDetection.Visible = true;
             }
@@ -943,9 +943,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
 
         private static bool IsRevertChangesAllowed(Trace trace)
         {
-            return ((trace.Permissions & TracePermission.IsEditable) == TracePermission.IsEditable ||
-                    ((trace.Permissions & TracePermission.IsErasable) == TracePermission.IsErasable) ||
-                    ((trace.Permissions & TracePermission.IsPurgable) == TracePermission.IsPurgable));
+            return ((trace.Permissions & TracePermission.EditEventTable) == TracePermission.EditEventTable ||
+                    ((trace.Permissions & TracePermission.DeleteEvent) == TracePermission.DeleteEvent) ||
+                    ((trace.Permissions & TracePermission.Annotation) == TracePermission.Annotation));
         }
 
         private static void btnFactorySettings_Click(object sender, EventArgs e)

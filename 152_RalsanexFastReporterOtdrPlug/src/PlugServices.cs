@@ -555,9 +555,9 @@ namespace Ralsanex.FastReporter.OtdrPlug
             // other value falls back to exact string comparison.
             fileMatchingInformation.CurrentMatchingRule = OtdrProperties.CreateInstance().AutomaticFileMatchingRule switch
             {
-                0 => FileMatchingRule.WindowsSorting,
-                1 => FileMatchingRule.AlphaNumericSorting,
-                _ => FileMatchingRule.ExactStringComparison,
+                0 => FileMatchingRule.ByInformationPresentInFile,
+                1 => FileMatchingRule.ByFileName,
+                _ => FileMatchingRule.None,
             };
         }
 
@@ -890,7 +890,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
             if (ServiceRepository.FeatureController.OemId == 1)
             {
                 // SOR200 files are rejected for OEM 1 before any parsing into OtdrFile.
-                if (fileFormat == FileFormat.SOR200) //SOR200 file not allowed for this edition
+                if (fileFormat == FileFormat.Bellcore200) //SOR200 file not allowed for this edition
                 {
                     testFile = null;
                     return;
@@ -992,7 +992,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     process.CommonData.AutoDocumentationData.Identifier3.IsCaptionEditable = process.CommonData.AutoDocumentationData.Identifier4.IsCaptionEditable = identifier2.IsCaptionEditable = identifier1.IsCaptionEditable = true;
                     // Reference documentation is applied when the first collected trace is already
                     // a loopback extract. Otherwise documentation is linked.
-                    process.CommonData.AutoDocumentationData.ApplyNewDocumentation = isAlreadyProcessed ? DocumentationType.Reference : DocumentationType.Link;
+                    process.CommonData.AutoDocumentationData.ApplyNewDocumentation = isAlreadyProcessed ? DocumentationType.FromFile : DocumentationType.New;
                     process.PlugSpecificData.CommonData = process.CommonData;
                     process.CommonData.MeasurementCollection = mesurementCollection;
                     // The process data is given clones, while StartProcess receives the original
@@ -1242,7 +1242,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                     var identifier1 = process.CommonData.AutoDocumentationData.Identifier1;
                     var identifier2 = process.CommonData.AutoDocumentationData.Identifier2;
                     process.CommonData.AutoDocumentationData.Identifier3.IsCaptionEditable = process.CommonData.AutoDocumentationData.Identifier4.IsCaptionEditable = identifier2.IsCaptionEditable = identifier1.IsCaptionEditable = true;
-                    process.CommonData.AutoDocumentationData.ApplyNewDocumentation = isAlreadyProcessed ? DocumentationType.Reference : DocumentationType.Link;
+                    process.CommonData.AutoDocumentationData.ApplyNewDocumentation = isAlreadyProcessed ? DocumentationType.FromFile : DocumentationType.New;
                     process.CommonData.KeepOriginalFilesInCurrentProject = OtdrProperties.CreateInstance().KeepOriginalFilesInProject;
                     // The bidirectional process sorts its results by wavelength and offers the
                     // wavelength checkbox during naming.
@@ -1313,7 +1313,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                             {
                                 // If the new reference is also listed in the main table, it
                                 // becomes the main measurement as well.
-                                measurementModel.SetMainMeasurement(measurementModel.ReferenceMeasurement, MeasurementDirection.Unidirectional, true);
+                                measurementModel.SetMainMeasurement(measurementModel.ReferenceMeasurement, MeasurementDirection.AB, true);
                                 break;
                             }
                         }
@@ -1342,7 +1342,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                         // the chosen row is ignored.
                         if ((measurementModel.MainMeasurement == null) && measurementWindowService.SelectedMeasurements.Count > 0)
                         {
-                            measurementModel.SetMainMeasurement(OtdrBaseFileProcessing.SelectedMeasurements[0], MeasurementDirection.Unidirectional, true);
+                            measurementModel.SetMainMeasurement(OtdrBaseFileProcessing.SelectedMeasurements[0], MeasurementDirection.AB, true);
                             return;
                         }
                         MeasurementTrace mainMeasurement = measurementModel.MainMeasurement;
@@ -1448,7 +1448,7 @@ namespace Ralsanex.FastReporter.OtdrPlug
                                 bool isOlmSorGeneratedFile = OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(ServiceRepository.FilesWindowServices.RefrenceFile);
                                 // The reference stays disabled unless A-scan permission is set.
                                 // iOLM-generated SOR files are exempt from this check.
-                                if ((permission & TracePermission.AscanAllowed) != TracePermission.AscanAllowed && !isOlmSorGeneratedFile)
+                                if ((permission & TracePermission.Analyse) != TracePermission.Analyse && !isOlmSorGeneratedFile)
                                 {
                                     if (toolStripToUpdate.Tag.ToString() == "toolStripMeasurementRef")
                                     {

@@ -56,8 +56,8 @@ namespace Ralsanex.FastReporter.OtdrPlug
             foreach (var measurement in measurements) {
                 var trace = measurement.MeasurementReaderObject as SinglePulseTrace;
                 if (trace == null) continue;
-                if(trace.TraceType == OtdrTraceType.WavelengthDivisionMultiplexing2 ||
-                     trace.TraceType == OtdrTraceType.WavelengthDivisionMultiplexing20) {
+                if(trace.TraceType == OtdrTraceType.Cwdm ||
+                     trace.TraceType == OtdrTraceType.Dwdm) {
                     if (endOfFiberValue >= trace.EventDetectionThresholds.EndOfFiberWDM) continue;
                     endOfFiberValue = trace.EventDetectionThresholds.EndOfFiberWDM;
                 }

@@ -81,6 +81,9 @@ namespace Ralsanex.FastReporter.Common
         public const string IN_MEMORY = ".InMemory";
         public const string PIPE = "|";
         public const string OTDR = "OTDR";
+        // The first two sample indexes and the zero of a length, as the OTDR graph (152) reads them.
+        public const int ZERO = 0;
+        public const int ONE = 1;
         public const string WAVELENGTH_UNIT = "nm";
 
         //Report Constants

@@ -1,6 +1,8 @@
 using CommunityToolkit.Maui;
 using Ralsanex.CalvaVel.App.Configuration;
+#if ANDROID
 using Ralsanex.CalvaVel.App.Platforms.Droid;
+#endif
 using Ralsanex.CalvaVel.App.Services;
 using Microsoft.Extensions.Logging;
 using Microsoft.Maui.Controls.Compatibility.Hosting;
@@ -25,12 +27,15 @@ namespace Ralsanex.CalvaVel.App
                 .UseSkiaSharp()
                 .UseSharpnadoTabs(loggerEnable: false)
                 .UseMauiCompatibility()
+#if ANDROID
                 .ConfigureMauiHandlers((handlers) =>
                 {
                     // Every Shell in the app is rendered by CustomShellRenderer instead of the
                     // default Shell handler.
                     handlers.AddHandler(typeof(Microsoft.Maui.Controls.Shell), typeof(CustomShellRenderer));
-                });
+                })
+#endif
+                ;
             
             builder.Services.AddCalvaVelServices();
             builder.Services.AddCalvaVelPages();

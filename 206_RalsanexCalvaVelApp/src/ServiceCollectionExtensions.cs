@@ -1,6 +1,8 @@
 using CommunityToolkit.Mvvm.Messaging;
 using Ralsanex.CalvaVel.App.Pages;
+#if ANDROID
 using Ralsanex.CalvaVel.App.Platforms.Droid;
+#endif
 using Ralsanex.CalvaVel.App.Platforms.UtilityProvider;
 using Ralsanex.CalvaVel.App.Providers.Authentification;
 using Ralsanex.CalvaVel.App.Providers.OlmProvider;
@@ -95,7 +97,9 @@ namespace Ralsanex.CalvaVel.App
             serviceCollection.AddSingleton<IHelperProvider, HelperProvider>();
             serviceCollection.AddSingleton<IWavelengthsService, WavelengthsService>();
             serviceCollection.AddSingleton<IWebsocketProvider, WebsocketProvider>();
+#if ANDROID
             serviceCollection.AddSingleton<INativeOrientationProvider, PageOrientationHandlerPovider>();
+#endif
 
             // Transient, unlike most view models above. Each resolution starts from a clean state.
             serviceCollection.AddTransient<OpticalTerminalDetailsViewModel>();

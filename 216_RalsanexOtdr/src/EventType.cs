@@ -56,6 +56,13 @@ namespace Ralsanex.Otdr
         UnknownEventType = Unknown,
         // An event merged from several (the link view data, 169), with a code of its own.
         Merged = 122,
+        // The kinds of fiber end the OTDR catalog (142) does not count a receive span back from: an event the light passes
+        // through, and the end of the acquired data.
+        PassThrough = 123,
+        EndOfData = 124,
+        // The event kinds the OTDR plug-in's event grid (152) tells apart in a bidirectional selection: an event of the B to A
+        // trace, and one that is normal from A to B but reflective from B to A.
+        BToA = 125, BToANormalToReflective = 126,
         // Names the MXP OTDR export (205) reads: a fiber section and a gain.
         Fiber = ContinuousFiber, Positive = PositiveSplice,
     }

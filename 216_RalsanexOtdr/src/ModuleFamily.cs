@@ -21,5 +21,7 @@ namespace Ralsanex.Otdr
         [EnumMember] Mts = 9,
         // Names the OLM analysis (208) reads and sets: the 7000 module families.
         Ftb7000 = 100, Ftbx7000 = 101, OtdrConsolidated = 102,
+        // The module families the OTDR catalog (142) refuses the 270 Hz and 330 Hz source modulations on.
+        FtbHi = 103, FtbHiSta = 104, FtbHiRat = 105, S400 = 106,
     }
 }

@@ -193,6 +193,8 @@ namespace Ralsanex.Otdr
 		Multimode = 137,
 		// A trace taken on the live port, which the iOLM instrument service (139) reports with each acquisition update.
 		Live = 137,
+		// The trace of one direction of a bidirectional test, which the OTDR catalog (142) files like a plain trace.
+		BiDirectionalTestTrace = 138,
 	}
 
 	/// <summary>

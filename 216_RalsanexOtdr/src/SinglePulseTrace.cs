@@ -27,7 +27,9 @@ namespace Ralsanex.Otdr
             Thresholds = 0x1,
             IncludeSpanStart = 0x2,
             ReflectiveEndOfFiber = 0x4,
-            EventTable = 0x8
+            EventTable = 0x8,
+            // The span events an older file did not hold (the OTDR catalog, 142, shows them and clears the flag).
+            MissingSpans = 0x10
         }
 
         private AcquisitionDataCollection acquisitionDatas = new AcquisitionDataCollection();

@@ -96,6 +96,21 @@ namespace Ralsanex.Otdr
             set { this.softwareContext = value; }
         }
 
+        /// <summary>
+        /// The version of the analysis that analysed the trace, as its software context records it; null when it records
+        /// none that reads as a version.
+        /// </summary>
+        public Ralsanex.Kernos.AssemblyInformation GetAnalysisVersion()
+        {
+            Version version;
+            if (this.softwareContext == null || !Version.TryParse(this.softwareContext.AnalysisVersion, out version))
+            {
+                return null;
+            }
+
+            return new Ralsanex.Kernos.AssemblyInformation { FileVersion = version, ProductVersion = version };
+        }
+
         /// <summary>The fiber of the first section, else the invariant fiber.</summary>
         [XmlIgnore]
         public PhysicalFiberCharacteristics FirstPhysicalFiberCharacteristics

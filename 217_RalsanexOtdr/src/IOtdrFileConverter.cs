@@ -56,6 +56,8 @@ namespace Ralsanex.Otdr
         SorTelcordiaPortable = Bellcore200,
         // A SOR or FTB file holding both directions of a bidirectional measurement (the OTDR file services, 174).
         SorBidirectional = 0x10, FtbBidirectional = 0x20,
+        // An OTDR file of the OFT kind, which the OTDR catalog (142) refuses to load; no converter here reads one.
+        OFT = 0x40,
         // The names the export to SOR (176) saves with: a standard SOR 2.0 file, and one with its Dorlerex table part.
         Standard = Bellcore200, OtdrRecordStandardWithTableNotationLvl2 = Bellcore
     }

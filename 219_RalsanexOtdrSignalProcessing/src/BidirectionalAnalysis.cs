@@ -53,6 +53,35 @@ namespace Ralsanex.Otdr.SignalProcessing
             return EventAnalysis.ReversePosition(positionBA, trace == null ? null : trace.TraceBA as SinglePulseTrace);
         }
 
+        /// <summary>A position on the A to B trace of the bidirectional trace, measured from B instead (on its B to A trace).</summary>
+        public static double ConvertABPositionToBAPosition(double positionAB, BidirectionalTrace trace)
+        {
+            return EventAnalysis.ReversePosition(positionAB, trace == null ? null : trace.TraceBA as SinglePulseTrace);
+        }
+
+        /// <summary>
+        /// Moves the event of the bidirectional trace to the markers of the modified event: each direction's event is
+        /// measured again on its own trace (positions of the B to A event counted from B), then the bidirectional
+        /// table is built again.
+        /// </summary>
+        public void ModifyBidirEvent(BidirectionalTrace trace, BidirectionalPhysicalEvent eventToModify, BidirectionalPhysicalEvent modifiedEvent, bool fixSubCursor)
+        {
+            if (eventToModify.EventAB is PhysicalEvent eventAB && modifiedEvent.EventAB is PhysicalEvent modifiedAB)
+            {
+                new EventAnalysis(trace.TraceAB).ModifyEvent(eventAB, modifiedAB, fixSubCursor);
+            }
+            if (eventToModify.EventBA is PhysicalEvent eventBA && modifiedEvent.EventBA is PhysicalEvent modifiedBA)
+            {
+                new EventAnalysis(trace.TraceBA).ModifyEvent(eventBA, modifiedBA, fixSubCursor);
+            }
+            this.BidirectionalTrace = trace;
+            if (this.Tolerance <= 0)
+            {
+                this.Tolerance = trace.Tolerance;
+            }
+            this.Analyse();
+        }
+
         /// <summary>
         /// A bidirectional trace of the two traces, analysed. Traces that are not single pulse traces, or (with
         /// CheckCompatiblePulse) of different pulses, are refused: null, or with ThrowOnBuildError a

@@ -45,16 +45,26 @@ namespace Ralsanex.Otdr.SignalProcessing
         {
             SinglePulseTrace singlePulseTrace = this.SinglePulseTrace;
             EventManager manager = new EventManager(singlePulseTrace, new TraceMeasurements(singlePulseTrace));
-            manager.Tolerance = EventMatching.ComputeDefaultTolerance(singlePulseTrace);
+            manager.Tolerance = double.IsNaN(this.EventMatchingTolerance) ? EventMatching.ComputeDefaultTolerance(singlePulseTrace) : this.EventMatchingTolerance;
             return manager;
         }
+
+        /// <summary>
+        /// The distance (m) within which an event to insert or a span position matches an event of the table; NaN (the
+        /// default) takes the trace's default tolerance.
+        /// </summary>
+        public double EventMatchingTolerance { get; set; } = double.NaN;
 
         /// <summary>How a setting of the spans ended.</summary>
         public enum SetSpansFailResult
         {
             NoFail,
             /// <summary>The span start does not stand before the span end.</summary>
-            SpanStartAfterSpanEnd
+            SpanStartAfterSpanEnd,
+            /// <summary>The span start falls outside the trace.</summary>
+            FailOnSpanStart,
+            /// <summary>The span end falls outside the trace.</summary>
+            FailOnSpanEnd
         }
 
         /// <summary>Whether the span start and span end events count in the span loss.</summary>
@@ -87,6 +97,45 @@ namespace Ralsanex.Otdr.SignalProcessing
             }
             this.SetSpans(spanStartPosition, spanEndPosition, false);
             return SetSpansFailResult.NoFail;
+        }
+
+        /// <summary>
+        /// Sets the span start a launch fiber length (m) after the trace's first event and the span end a span length
+        /// after it.
+        /// </summary>
+        public SetSpansFailResult SetSpansWithLaunchAndSpanLength(double launchLength, double spanLength)
+        {
+            return this.SetSpansWithinTrace(launchLength, launchLength + spanLength);
+        }
+
+        /// <summary>
+        /// Sets the span start a launch fiber length (m) after the trace's first event and the span end a receive fiber
+        /// length before its last event.
+        /// </summary>
+        public SetSpansFailResult SetSpansWithLaunchReceive(double launchLength, double receiveLength)
+        {
+            PhysicalEventCollection physicalEvents = this.SinglePulseTrace.PhysicalEvents;
+            double fiberLength = physicalEvents.Count > 0 ? physicalEvents[physicalEvents.Count - 1].Position - physicalEvents[0].Position : 0;
+            return this.SetSpansWithinTrace(launchLength, fiberLength - receiveLength);
+        }
+
+        // Sets the spans at positions counted from the first event when both fall on the trace's samples.
+        private SetSpansFailResult SetSpansWithinTrace(double spanStartPosition, double spanEndPosition)
+        {
+            SinglePulseTrace singlePulseTrace = this.SinglePulseTrace;
+            PhysicalEventCollection physicalEvents = singlePulseTrace.PhysicalEvents;
+            double origin = physicalEvents.Count > 0 ? physicalEvents[0].Position : 0;
+            double first = singlePulseTrace.ConvertSampleIndexToPosition(0) - origin;
+            double last = singlePulseTrace.ConvertSampleIndexToPosition(Math.Max(0, (singlePulseTrace.Samples ?? new double[0]).Length - 1)) - origin;
+            if (spanStartPosition < first || spanStartPosition > last)
+            {
+                return SetSpansFailResult.FailOnSpanStart;
+            }
+            if (spanEndPosition < first || spanEndPosition > last)
+            {
+                return SetSpansFailResult.FailOnSpanEnd;
+            }
+            return this.SetSpans(spanStartPosition, spanEndPosition);
         }
 
         /// <summary>
@@ -335,10 +384,10 @@ namespace Ralsanex.Otdr.SignalProcessing
 
         // The zoom window (x in m, y in dB) around an event of a trace: twice the event's extent (at least ten pulse
         // widths) on each side, the trace's levels there and 2 dB of margin.
-        private static void ZoomAround(SinglePulseTrace trace, double position, double extent, out double minX, out double maxX, out double minY, out double maxY)
+        private static void ZoomAround(SinglePulseTrace trace, double position, double extent, out double minX, out double maxX, out double minY, out double maxY, double level = 1.0)
         {
             double pulseLength = trace.FirstPhysicalFiberCharacteristics.ConvertTimeOfFlightToDistance(trace.Pulse);
-            double margin = Math.Max(2.0 * extent, 10.0 * pulseLength);
+            double margin = Math.Max(2.0 * extent, 10.0 * level * pulseLength);
             minX = position - margin;
             maxX = position + margin;
             LevelRange(trace, minX, maxX, out minY, out maxY);
@@ -382,6 +431,18 @@ namespace Ralsanex.Otdr.SignalProcessing
         public static void GetSinglePulseABZoom(SinglePulseTrace trace, Event zoomEvent, out double minX, out double maxX, out double minY, out double maxY)
         {
             ZoomAround(trace, zoomEvent.Position + ExtentOf(zoomEvent) / 2.0, ExtentOf(zoomEvent), out minX, out maxX, out minY, out maxY);
+        }
+
+        /// <summary>The second zoom level of the A to B trace around the event: a window twice as wide as the first.</summary>
+        public static void GetSinglePulseABLevel2Zoom(SinglePulseTrace trace, Event zoomEvent, out double minX, out double maxX, out double minY, out double maxY)
+        {
+            ZoomAround(trace, zoomEvent.Position + ExtentOf(zoomEvent) / 2.0, 2.0 * ExtentOf(zoomEvent), out minX, out maxX, out minY, out maxY, 2.0);
+        }
+
+        /// <summary>The third zoom level of the A to B trace around the event: a window four times as wide as the first.</summary>
+        public static void GetSinglePulseABLevel3Zoom(SinglePulseTrace trace, Event zoomEvent, out double minX, out double maxX, out double minY, out double maxY)
+        {
+            ZoomAround(trace, zoomEvent.Position + ExtentOf(zoomEvent) / 2.0, 4.0 * ExtentOf(zoomEvent), out minX, out maxX, out minY, out maxY, 4.0);
         }
 
         /// <summary>

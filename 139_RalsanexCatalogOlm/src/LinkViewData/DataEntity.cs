@@ -6,6 +6,7 @@ namespace Ralsanex.Catalog.Olm.LinkViewData
 
     using Ralsanex.Kernos;
     using Ralsanex.Kernos.Instrument;
+    using Convert = System.Convert;
 
     #endregion
 

@@ -5,6 +5,7 @@ using Ralsanex.Catalog.Olm.Models;
 using Ralsanex.Catalog.Olm.Properties;
 using Ralsanex.Olm.Instrument;
 using Ralsanex.Otdr.Globalization.Properties;
+using Resources = Ralsanex.Otdr.Globalization.Properties.Resources;
 
 namespace Ralsanex.Catalog.Olm.Utilities
 {

@@ -1379,7 +1379,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 
                 // When the module is already idle no stop event will come, so the run is completed
                 // directly.
-                if (acquisitionState == AcquisitionState.Off || instrumentState == State.Ready)
+                if (acquisitionState == AcquisitionState.Idle || instrumentState == State.Ready)
                 {
                     OnAcquisitionCompleted();
                     return;
@@ -1458,15 +1458,15 @@ namespace Ralsanex.Catalog.Otdr.Services
                         // empty string.
                         switch (manifest.Lasers[0].ConnectorType)
                         {
-                            case ConnectorType.PcUpc:
-                            case ConnectorType.Ferrule25mmUpc:
-                            case ConnectorType.EpcUPC1550Sp:
-                            case ConnectorType.MpoUpc:
+                            case ConnectorType.UPC:
+                            case ConnectorType.BI_UPC:
+                            case ConnectorType.RTD_UPC:
+                            case ConnectorType.UCS_SC_UPC:
                                 connectorType = "UPC";
                                 break;
-                            case ConnectorType.PcApc:
-                            case ConnectorType.Ferrule25mmApc:
-                            case ConnectorType.MpoApc:
+                            case ConnectorType.APC:
+                            case ConnectorType.EUR_SC_APC:
+                            case ConnectorType.SC_APC:
                                 connectorType = "APC";
                                 break;
                                 //no default
@@ -1485,13 +1485,13 @@ namespace Ralsanex.Catalog.Otdr.Services
         private SelfTestConnectorLossReport selfTestConnectorLossReport;
         public SelfTestConnectorLossReport DoSelfTestConnectorLoss(double? waveLength)
         {
-            SelfTestReport.SaveReport(new SelfTestReport(), Stream.Null, true);
+            SelfTestReport.SaveReport(new SelfTestReport(), Stream.Null);
             selfTestConnectorLossReport = new SelfTestConnectorLossReport();
             var waves = (waveLength == null)
                             ? null
                             : new[] { (double)waveLength };
 
-            var connectorLossTest = new OtdrSelfTest(instrument7000, waves, new[] {SelfTestName.ConnectorLossTest});
+            var connectorLossTest = new OtdrSelfTest(instrument7000, waves, new[] {SelfTestName.ConnectorLoss});
 
             var currentConnectorTypeForCheck = CurrentConnectorTypeForCheck;
             if (string.IsNullOrEmpty(currentConnectorTypeForCheck))
@@ -1502,25 +1502,25 @@ namespace Ralsanex.Catalog.Otdr.Services
             // Anything other than UPC, including an empty value, is tested as APC.
             if (string.Equals(currentConnectorTypeForCheck, "UPC", StringComparison.OrdinalIgnoreCase))
             {
-                connectorLossTest.ConnectorType = ConnectorType.PcUpc;
+                connectorLossTest.ConnectorType = ConnectorType.UPC;
             }
             else
             {
-                connectorLossTest.ConnectorType = ConnectorType.PcApc;
+                connectorLossTest.ConnectorType = ConnectorType.APC;
             }
 
             if (connectorLossTest.RunSelfTests())
             {
                 // This waits until the self test completes. The report is saved before results are
                 // read. First throws if there are no results.
-                connectorLossTest.WaitSelfTestsComplete(0);
+                connectorLossTest.WaitSelfTestsComplete();
 
                 var connectorLossTestReport = connectorLossTest.Report;
                 var resultsCollection = connectorLossTestReport.Data;
                 
                 using (var memoryStream = new MemoryStream())
                 {
-                    SelfTestReport.SaveReport(connectorLossTestReport, memoryStream, true);
+                    SelfTestReport.SaveReport(connectorLossTestReport, memoryStream);
                     selfTestConnectorLossReport.SavedReport = memoryStream.ToArray();
                 }
 
@@ -1546,7 +1546,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                 selfTestConnectorLossReport.Loss = new Loss(results.Loss, results.LossAccuracy);
                 selfTestConnectorLossReport.StarRatingPercentage = SelfTestBase.ConvertPerformanceToPercent((int)results.TestPerformance);
                 selfTestConnectorLossReport.TestStatus = results.TestStatus;
-                selfTestConnectorLossReport.FailStatus = results.TestStatusCode == SelfTestStatusCode.Failed;
+                selfTestConnectorLossReport.FailStatus = results.TestStatusCode == SelfTestStatusCode.STATUS_CODE_FAIL;
                 selfTestConnectorLossReport.DiagnosticMessage = results.TestStatusCodeMessage;
                 selfTestConnectorLossReport.Reflectance = new Reflectance(results.Reflectance, results.ReflectanceAccuracy);
                 selfTestConnectorLossReport.Wavelength = (Wavelength)resultsCollection[0].Settings.Wavelength;
@@ -1580,7 +1580,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 
                 if (linkOlm != null)
                 {
-                    acquisitionState = AcquisitionState.Acquiring;
+                    acquisitionState = AcquisitionState.Otdr;
                     instrumentState = State.Acquiring;
                 }
                 else
@@ -1594,7 +1594,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 
                 // Parameter changes only matter while an acquisition is running. Through LinkOLM
                 // the state is not queried and is always treated as acquiring.
-                if (acquisitionState != AcquisitionState.Off || instrumentState == State.Acquiring)
+                if (acquisitionState != AcquisitionState.Idle || instrumentState == State.Acquiring)
                 {
                     // The queue is rebuilt and its first entry becomes current. The stop below
                     // then leads OtdrAcquisitionCompleted to restart with the new wavelength set.
@@ -1672,7 +1672,7 @@ namespace Ralsanex.Catalog.Otdr.Services
 
             // Setting to intern object value of wavelength and fiber code
             configurationService.MainConfiguration.CurrentModuleConfiguration.SelectedPort.SetSelectedWavelength(
-                currentWavelength.Wavelength, currentWavelength.FiberCode);
+                currentWavelength.Wavelength, currentWavelength.FiberCode, false);
 
             if (!IsFirstConnectorCheckCompleted &&
                 configurationService.MainConfiguration.CurrentModuleConfiguration.ExtendedAcquisitionParameters.FirstConnectorCheck)
@@ -1868,7 +1868,7 @@ namespace Ralsanex.Catalog.Otdr.Services
             conf.AcquisitionTime = new TimeSpan(0, 0, currentWavelength.Time);
             conf.AcquisitionMode = acquisitionMode == CMOD.Configurations.AcquisitionMode.Time
                                        ? Ralsanex.Otdr.Instrument.AcquisitionMode.Time
-                                       : Ralsanex.Otdr.Instrument.AcquisitionMode.Realtime;
+                                       : Ralsanex.Otdr.Instrument.AcquisitionMode.RealTime;
 
             // Detect MPO input port & set up OutputPort on the Configuration7000.OutputPort
             if (linkOlm != null && otdrModuleManifest.MpoConnector && IsRealtime)
@@ -3356,7 +3356,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                     var channelModified = currentWavelength.SelectedChannel;
                     currentWavelength = configurationService.MainConfiguration.CurrentModuleConfiguration.SelectedPort.SelectedWavelengthInfo;
                     //WavelengthInfo of the current wavelength with the same channel
-                    currentWavelength.SetSelectedChannel(channelModified);
+                    currentWavelength.SetSelectedChannel(channelModified, true);
                 }
 
                 currentWavelength.SetRangePulse(dist, e.Pulse);
@@ -3368,7 +3368,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                         .Wavelength,
                     configurationService
                         .MainConfiguration.CurrentModuleConfiguration.SelectedPort.SelectedWavelengthInfo
-                        .FiberCode);
+                        .FiberCode, false);
 
                 StartAcquisition();
             }
@@ -3400,7 +3400,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                         .Wavelength,
                     configurationService
                         .MainConfiguration.CurrentModuleConfiguration.SelectedPort.SelectedWavelengthInfo
-                        .FiberCode);
+                        .FiberCode, false);
 
                 // When settings are not applied per wavelength, one auto-settings result covers
                 // every wavelength that shares a physical port. The port of the current wavelength
@@ -3696,7 +3696,7 @@ namespace Ralsanex.Catalog.Otdr.Services
                 configurationService.MainConfiguration.CurrentModuleConfiguration.SelectedPort.
                                      LastSelectedWavelengthByUser,
                 configurationService.MainConfiguration.CurrentModuleConfiguration.SelectedPort.
-                                     LastSelectedWavelengthFiberCodeByUser);
+                                     LastSelectedWavelengthFiberCodeByUser, false);
 
 
             // In static mode AcquisitionCompleted is raised only after analysis. Removing the

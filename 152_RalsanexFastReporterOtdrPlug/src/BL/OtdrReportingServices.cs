@@ -34,15 +34,15 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
             if (testFiles.All(testFile => testFile.FileType == "BDR"))
             {
                 Ralsanex.FastReporter.OtdrPlug.ServiceRepository.HaViewControllerService.IsVirtualFilesReport = true;
-                return new StarterReportDetails(@"\English\OTDR\OTDR Bidirectional.xls", StarterReportType.IsOtdrTypeReport);
+                return new StarterReportDetails(@"\English\OTDR\OTDR Bidirectional.xls", StarterReportType.ExcelReportGeneration);
             }
             // The checks run in order, so an all-BDR selection never reaches this one. A selection
             // matching none of the three gets an empty OP template.
             if (testFiles.All(testFile => testFile is AxsTestFile))
-                return new StarterReportDetails(@"\English\OTDR\OTDR (TRCx)\OTDR (TRCx).xls", StarterReportType.IsOtdrTypeReport);
+                return new StarterReportDetails(@"\English\OTDR\OTDR (TRCx)\OTDR (TRCx).xls", StarterReportType.ExcelReportGeneration);
             if (testFiles.All(testFile => testFile.FileType == "OTDR"))
                 return GenerateOtdrApplicationReport(reportPath, testFiles);
-            return new StarterReportDetails(string.Empty, StarterReportType.IsOp);
+            return new StarterReportDetails(string.Empty, StarterReportType.ErrorOccured);
         }
 
         private static StarterReportDetails GenerateOtdrApplicationReport(string reportPath, List<ITestFile> otdrTestFiles)
@@ -65,20 +65,20 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
             if (fullReportsList.Count > 1 && ApplicationReport.MultiReportExist)
             {
                 return new StarterReportDetails(string.Empty,
-                    StarterReportType.IsApplicationReportMultiMeasurement);
+                    StarterReportType.MultiplePdfReportGenerated);
             }
             if (fullReportsList.Count > 1)
             {
                 return new StarterReportDetails(fullReportsList.LastOrDefault(),
-                    StarterReportType.IsMultipleApplicationReport);
+                    StarterReportType.ExistingReports);
             }
             if (fullReportsList.Count == 0 && ApplicationReport.BtnCancelSelected)
             {
-                return new StarterReportDetails(string.Empty, StarterReportType.IsCancelApplicationReport);
+                return new StarterReportDetails(string.Empty, StarterReportType.CancelOperation);
             }
             return fullReportsList.Count > 0
-                ? new StarterReportDetails(fullReportsList[0], StarterReportType.IsApplicationReport)
-                : new StarterReportDetails(string.Empty, StarterReportType.IsCancel);
+                ? new StarterReportDetails(fullReportsList[0], StarterReportType.PdfReportGenerated)
+                : new StarterReportDetails(string.Empty, StarterReportType.CancelOperation);
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 // count toward neither.
                 if (measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.BA)
                     otdrCount++;
-                else if (measurement.Direction == MeasurementDirection.AType || measurement.Direction == MeasurementDirection.BType)
+                else if (measurement.Direction == MeasurementDirection.AB_BA || measurement.Direction == MeasurementDirection.Bidir)
                     bdrCount++;
             });
             // The 64-bit build allows 1000 OTDR and 800 BDR measurements. Otherwise the limits are

@@ -132,7 +132,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
         /// </summary>
         public void PerformOnSave()
         {
-            if (ServiceRepository.ResultWindowServices.SelectedTabPage.TabPageId.Equals("Otdr ThresholdTabPage"))
+            if (((ITabPage)ServiceRepository.ResultWindowServices.SelectedTabPage).TabPageId.Equals("Otdr ThresholdTabPage"))
             {
                 var thresholdPage = (OtdrThresholdTabPage)ServiceRepository.ResultWindowServices.GetTabPage("Otdr ThresholdTabPage");
                 thresholdPage?.UpdateTabPage(ServiceRepository.MeasurementWindowServices.SelectedMeasurements);
@@ -296,7 +296,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 var otdrData = new FileConverter().Load(filePath, out var fileFormat);
                 // Job validation refuses the two Windows64 SOR variants before any test file is
                 // built, and leaves testFile unassigned.
-                if (isJobValidator && fileFormat is FileFormat.SorV3Windows64 or FileFormat.SorV2Windows64)
+                if (isJobValidator && fileFormat is FileFormat.Bellcore100 or FileFormat.Bellcore200)
                 {
                     loadFileResult = LoadFileResult.UnrecognizedFile;
                     return;
@@ -318,13 +318,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                     // Bidirectional is a flag bit inside FileFormat, so it is tested by masking
                     // rather than by equality; any format carrying that bit counts as
                     // bidirectional.
-                    var isBiDirectional = ((uint)fileFormat & (uint)FileFormat.Bidirectional) == (uint)FileFormat.Bidirectional;
+                    var isBiDirectional = ((uint)fileFormat & (uint)FileFormat.SorBidirectional) == (uint)FileFormat.SorBidirectional;
 
                     if (isBiDirectional && otdrData.SinglePulseTraces?.Count > 0)
                     {
                         var bdEventAnalyzer = new EventAnalysis(otdrData.SinglePulseTraces[0]);
                         if (bdEventAnalyzer.IsFixCursorsNeeded)
-                            loadFileResult = LoadFileResult.FixCursorsNotNeeded;
+                            loadFileResult = LoadFileResult.SorFixCursorNeeded;
                     }
                 }
             }
@@ -408,7 +408,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
             switch (loadFileResult)
             {
                 case LoadFileResult.Success:
-                case LoadFileResult.FixCursorsNotNeeded:
+                case LoadFileResult.SorFixCursorNeeded:
                     // A successful result with no test file is passed through without registering
                     // this plug service.
                     if (testFile == null) return loadFileResult;
@@ -445,7 +445,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 case (int)OemTypes.NorrazoOtdr:
                     // The Norrazo OEM refuses this output format even though the converter could
                     // read it.
-                    if (fileFormat == FileFormat.FakeningOutputFormat)
+                    if (fileFormat == FileFormat.Competitor)
                     {
                         testFile = null;
                         return LoadFileResult.UnrecognizedFile;
@@ -471,23 +471,23 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
             int fileFilterIndex;
             switch (type)
             {
-                case FileFormat.DorlerexTrc:
+                case FileFormat.Dorlerex:
                     fileFilterIndex = 1;
                     break;
 
-                case FileFormat.SorV3Windows64:
+                case FileFormat.Bellcore100:
                     fileFilterIndex = 3;
                     break;
 
-                case FileFormat.FakeningOutputFormat:
+                case FileFormat.Competitor:
                     fileFilterIndex = 5;
                     break;
                 
-                case FileFormat.SorV3OlmCondense:
+                case FileFormat.DorlerexBellcore100:
                     fileFilterIndex = 2;
                     break;
                 
-                case FileFormat.SorV2OlmCondense:
+                case FileFormat.DorlerexBellcore200:
                     fileFilterIndex = 1;
                     break;
 
@@ -519,7 +519,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                     // The enum name is matched with Contains so that combined flag values, whose
                     // names read as a comma-separated list, are still recognised as Windows64 SOR.
                     // The user can cancel before anything is written.
-                    if (((OtdrFile)testFiles[0]).FileFormat.ToString().Contains(FileFormat.SorV3Windows64.ToString()) || ((OtdrFile)testFiles[0]).FileFormat.ToString().Contains(FileFormat.SorV2Windows64.ToString()))
+                    if (((OtdrFile)testFiles[0]).FileFormat.ToString().Contains(FileFormat.Bellcore100.ToString()) || ((OtdrFile)testFiles[0]).FileFormat.ToString().Contains(FileFormat.Bellcore200.ToString()))
                     {
                         var warningDialog = new MessageDialog(SystemIcons.Warning, Application.ProductName,
                             Resource.Message_DataLostBySavingInDiffFormat, Resource.OK, new[] { Resource.OK, Resource.Cancel });
@@ -654,18 +654,18 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
         {
             // Based on different file format, save file extension get for Sor V3, Sor V2 and Trc file
             // and only affect in SaveAs extenstion.
-            if (format == FileFormat.SorV3Windows64 || format == FileFormat.SorV2Windows64 ||
-                format == FileFormat.SorV3OlmCondense || format == FileFormat.SorV2OlmCondense)
+            if (format == FileFormat.Bellcore100 || format == FileFormat.Bellcore200 ||
+                format == FileFormat.DorlerexBellcore100 || format == FileFormat.DorlerexBellcore200)
             {
                 switch (saveAsFileDialog.FilterIndex)
                 {
                     case 1:
-                        format = FileFormat.SorV2OlmCondense;
+                        format = FileFormat.DorlerexBellcore200;
                         fileExtension = ".sor";
                         break;
 
                     case 2:
-                        format = FileFormat.SorV3OlmCondense;
+                        format = FileFormat.DorlerexBellcore100;
                         fileExtension = ".sor";
                         break;
                 }
@@ -675,17 +675,17 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 switch (saveAsFileDialog.FilterIndex)
                 {
                     case 1:
-                        format = FileFormat.DorlerexTrc;
+                        format = FileFormat.Dorlerex;
                         fileExtension = ".trc";
                         break;
 
                     case 3:
-                        format = FileFormat.SorV3OlmCondense;
+                        format = FileFormat.DorlerexBellcore100;
                         fileExtension = ".sor";
                         break;
 
                     case 2:
-                        format = FileFormat.SorV2OlmCondense;
+                        format = FileFormat.DorlerexBellcore200;
                         fileExtension = ".sor";
                         break;
                 }
@@ -704,7 +704,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
             saveAsFileDialog.Title = Common.Properties.Resources.SaveAs;
             // Chooses the filter list. This flag also makes SetFileExtensionFormat use the
             // two-entry mapping.
-            var isDorlerexSor = ((OtdrFile)testFiles[0]).FileFormat.ToString().Contains(FileFormat.SorV3Windows64.ToString()) || ((OtdrFile)testFiles[0]).FileFormat.ToString().Contains(FileFormat.SorV2Windows64.ToString());
+            var isDorlerexSor = ((OtdrFile)testFiles[0]).FileFormat.ToString().Contains(FileFormat.Bellcore100.ToString()) || ((OtdrFile)testFiles[0]).FileFormat.ToString().Contains(FileFormat.Bellcore200.ToString());
 
 
             // Another OEM id leaves the filter unset.
@@ -852,10 +852,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
             }
             else
             {
-                var format = FileFormat.DorlerexTrc;
+                var format = FileFormat.Dorlerex;
                 if (extension != null && extension.Contains(".sor"))
                 {
-                    format = FileFormat.SorV2OlmCondense;
+                    format = FileFormat.DorlerexBellcore200;
                 }
                 var converter = new FileConverter();
                 converter.Save(otdrData, fileName, format, true);
@@ -914,16 +914,16 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
         {
             switch (saveFormat)
             {
-                case FileFormat.SorV3Windows64:
-                    saveFormat |= FileFormat.SorV3OlmCondense;
+                case FileFormat.Bellcore100:
+                    saveFormat |= FileFormat.DorlerexBellcore100;
                     break;
 
-                case FileFormat.SorV2Windows64:
-                    saveFormat |= FileFormat.SorV2OlmCondense;
+                case FileFormat.Bellcore200:
+                    saveFormat |= FileFormat.DorlerexBellcore200;
                     break;
 
-                case FileFormat.FakeningOutputFormat:
-                    saveFormat |= FileFormat.DorlerexTrc;
+                case FileFormat.Competitor:
+                    saveFormat |= FileFormat.Dorlerex;
                     break;
             }
 

@@ -16,6 +16,7 @@ using Ralsanex.Kernos.Optical;
 using Ralsanex.Otdr;
 using Ralsanex.FastReporter.OtdrPlug.Classes;
 using EventTypeName = Ralsanex.FastReporter.OtdrPlug.OtdrEnums.EventTypeName;
+using PhysicalEventStatus = Ralsanex.Otdr.Measurement.PhysicalEventStatus;
 
 namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 	#region FillBiDirectionalDataset Class Implementation Details
@@ -138,9 +139,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
                 bool flagToShowVisualClue = ServiceRepository.ApplicationSetting.ShowVisualClue; // for ticket id:17325
 				if (measurement.MeasurementResultData[traceDirection].Rows[i]["Event_Object"] is BidirectionalPhysicalEvent) {
 				    BidirectionalPhysicalEvent bidirectionalPhysicalEvent = measurement.MeasurementResultData[traceDirection].Rows[i]["Event_Object"] as BidirectionalPhysicalEvent;
-					if ((((int)bidirectionalPhysicalEvent.Status & ((int)PhysicalEventStatus.Visual)) == (int)PhysicalEventStatus.Visual)
-						|| (((int)bidirectionalPhysicalEvent.Status & (int)PhysicalEventStatus.HasThreshold)== (int)PhysicalEventStatus.HasThreshold)
-						|| (((int)bidirectionalPhysicalEvent.Status & (int)PhysicalEventStatus.SpecialEvent)== (int)PhysicalEventStatus.SpecialEvent)) {
+					if ((((int)bidirectionalPhysicalEvent.Status & ((int)EventStatus.Manual)) == (int)EventStatus.Manual)
+						|| (((int)bidirectionalPhysicalEvent.Status & (int)EventStatus.Changed)== (int)EventStatus.Changed)
+						|| (((int)bidirectionalPhysicalEvent.Status & (int)EventStatus.Added)== (int)EventStatus.Added)) {
                         if (flagToShowVisualClue)
                         {
                             row["IsEventAdded"] = true;
@@ -200,7 +201,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 
 					// This guard keeps the sections table from being read past its end.
 					if (i < measurement.MeasurementResultData[traceDirectionForSection].Rows.Count)
-						SetStatus(row, measurement, i, resultDataColumn, "AttenuationStatus", "Avg.Att. Loss", traceDirectionForSection,EventTypeName.EndIndex, true);
+						SetStatus(row, measurement, i, resultDataColumn, "AttenuationStatus", "Avg.Att. Loss", traceDirectionForSection,EventTypeName.ContinuousFiber, true);
 
 					if (resultDataColumn != null )  {  
 						if (resultDataColumn.ThresholdItems != null) {  
@@ -247,7 +248,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 		/// Warning and 2 for anything else.
 		/// </summary>
 		private void SetStatusAfterCheckingEventType(DataRow row, int value, string column, EventTypeName eventType, bool showPfStatus) {
-			if(eventType == EventTypeName.LaunchPoint || !showPfStatus) {
+			if(eventType == EventTypeName.LaunchLevelReflective || !showPfStatus) {
 				row[column] = 3;
 				return;
 			}
@@ -366,9 +367,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
                 if (measurement.MeasurementResultData[traceDirection].Rows[i]["Event_Object"] is PhysicalEvent)
                 {
                     PhysicalEvent physicalEvent = measurement.MeasurementResultData[traceDirection].Rows[i]["Event_Object"] as PhysicalEvent;
-                    if ((((int)physicalEvent.Status & ((int)PhysicalEventStatus.Visual)) == (int)PhysicalEventStatus.Visual)
-                    || (((int)physicalEvent.Status & (int)PhysicalEventStatus.HasThreshold) == (int)PhysicalEventStatus.HasThreshold)
-                    || (((int)physicalEvent.Status & (int)PhysicalEventStatus.SpecialEvent) == (int)PhysicalEventStatus.SpecialEvent))
+                    if ((((int)physicalEvent.Status & ((int)EventStatus.Manual)) == (int)EventStatus.Manual)
+                    || (((int)physicalEvent.Status & (int)EventStatus.Changed) == (int)EventStatus.Changed)
+                    || (((int)physicalEvent.Status & (int)EventStatus.Added) == (int)EventStatus.Added))
                     {
                         if (flagToShowEventVisualClue)
                         {
@@ -623,14 +624,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 							int status = ReportDataBaseBuilder.GetStatusInt(resultDataColumn.ThresholdItems[0].GetVerdict(attenuation).ToString());
 							// EndIndex is passed as a type that is never LaunchPoint, and
 							// showPfStatus is true, so the computed status is kept unchanged.
-							SetStatusAfterCheckingEventType(row, status, "AttenuationStatus", EventTypeName.EndIndex, true);
+							SetStatusAfterCheckingEventType(row, status, "AttenuationStatus", EventTypeName.ContinuousFiber, true);
 						}
 					}
 					row["Comment"] = sectionRow[ServiceRepository.ResourceManager.GetString("Comments")].ToString();
 				}
 				else {
 					row["EventID"] = i + 1;
-					SetStatusAfterCheckingEventType(row, 0, "AttenuationStatus", EventTypeName.EndIndex, true);
+					SetStatusAfterCheckingEventType(row, 0, "AttenuationStatus", EventTypeName.ContinuousFiber, true);
 				}
 
 				// The table names are returned through the ref parameters only after a row is
@@ -680,7 +681,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 				}
 			}
 			// The launch point and span exclusion override runs last, after any verdict.
-			if ( eventType == EventTypeName.LaunchPoint || !showPfStatus )
+			if ( eventType == EventTypeName.LaunchLevelReflective || !showPfStatus )
 				row[columnInDataSet] = 3;
 		}
 
@@ -701,7 +702,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 				else
 					row[columnInDataSet] = 2;
 			}
-			if ( eventType == EventTypeName.LaunchPoint || !showPfStatus )
+			if ( eventType == EventTypeName.LaunchLevelReflective || !showPfStatus )
 				row[columnInDataSet] = 3;
 		}
 
@@ -792,7 +793,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 
 
                 row["NumberOfEvents"] = ((DockWindowInfo)(measurement.MeasurementWindowInfo)).PlugSpecificFields["Events_Count"].Value;
-                row["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement, MeasurementDirection.AB_BA, EventTypeName.Splice);
+                row["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement, MeasurementDirection.AB_BA, EventTypeName.NonReflectiveFault);
 
 
                 //Additional information
@@ -1036,13 +1037,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes {
 				row["NumberOfEvents"] = OtdrBaseFileProcessing.GetEventCountForMeasurement(measurement, MeasurementDirection.AtoB);
 
 				//Splice
-				row["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement,MeasurementDirection.AtoB, EventTypeName.Splice);
+				row["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement,MeasurementDirection.AtoB, EventTypeName.NonReflectiveFault);
 			}
 			else {
 				row["NumberOfEvents"] = OtdrBaseFileProcessing.GetEventCountForMeasurement(measurement, MeasurementDirection.BtoA);
 
 				//Splice
-				row["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement,MeasurementDirection.BtoA, EventTypeName.Splice);
+				row["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement,MeasurementDirection.BtoA, EventTypeName.NonReflectiveFault);
 			}
 
 			// "<" becomes a leading minus sign, as in the trace summary.

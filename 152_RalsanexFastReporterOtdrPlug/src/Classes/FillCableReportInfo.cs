@@ -821,7 +821,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             {
                 // OneWay and TwoWay files go to the OTDR list and Bidirectional files to the BDR
                 // list. Contains prevents a file from being added twice.
-                if (measurement.Direction == MeasurementDirection.OneWay || measurement.Direction == MeasurementDirection.TwoWay)
+                if (measurement.Direction == MeasurementDirection.AB || measurement.Direction == MeasurementDirection.BA)
                 {
                     if (!otdrFileList.Contains(measurement.TestFile))
                     {

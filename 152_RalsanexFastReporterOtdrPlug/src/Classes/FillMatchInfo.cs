@@ -103,17 +103,17 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
         {
             switch (fiberCode)
             {
-                case FiberCode.Sm9:
+                case FiberCode.FiberB:
                     return "9 micron singlemode";
-                case FiberCode.Mm50:
+                case FiberCode.FiberC:
                     return "50 micron multimode";
-                case FiberCode.Mm625:
+                case FiberCode.FiberD:
                     return "62.5 micron multimode";
-                case FiberCode.Mm100:
+                case FiberCode.Unknown100:
                     return "100 micron multimode";
-                case FiberCode.Mm125:
+                case FiberCode.FiberA:
                     return "125 micron multimode";
-                case FiberCode.Sm5:
+                case FiberCode.FiberE:
                     return "5 micron singlemode";
             }
             // Core types not listed here give an empty name.

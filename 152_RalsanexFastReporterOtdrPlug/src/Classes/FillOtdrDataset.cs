@@ -462,7 +462,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
                 dr["NumberOfSplice"] = OtdrBaseFileProcessing.GetEventCountByType(measurement,
                                                                                   MeasurementDirection.None,
-                                                                                  OtdrEnums.EventTypeName.Splice);
+                                                                                  OtdrEnums.EventTypeName.NonReflectiveFault);
 
                 string matchId = GetMatchId(ds, measurement);
 

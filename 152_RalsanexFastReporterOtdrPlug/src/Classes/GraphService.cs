@@ -39,7 +39,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             int? distanceRoundingValue = null;
 
             if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.meter &&
-                ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.decimalMeter)
+                ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.m)
             {
                 // Only for units other than meter and decimal meter is the configured precision
                 // passed to the renderer.
@@ -47,7 +47,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             }
 
             return LinkFiberView.GetReportImage(GetTargetMultiMeasure(selectedMeasurement), ServiceRepository.ApplicationSetting.DistanceUnit,
-                false, Ralsanex.FastReporter.LinkViewData.LinkViewData.FormattingType.Custom, distanceRoundingValue);
+                false, Ralsanex.FastReporter.LinkViewData.LinkViewData.FormattingType.FormatedOutput, distanceRoundingValue);
         }
 
         /// <summary>
@@ -164,14 +164,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             int? distanceRoundingValue = null;
 
             if (ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.meter &&
-                ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.decimalMeter)
+                ServiceRepository.ApplicationSetting.DistanceUnit != Ralsanex.Kernos.Unit.m)
             {
                 distanceRoundingValue = OtdrProperties.CreateInstance().DistanceAndLengthPrecisionValue;
             }
 
             // Resize the image to the best size according to the total width (fibers number) and the total length (reading points number)
             return Resize(LinkView.GetReportImage(multi, 800, OtdrFormatter.CurrentFormatter.DistanceUnit,
-                Ralsanex.FastReporter.LinkViewData.LinkViewData.FormattingType.Custom, distanceRoundingValue));
+                Ralsanex.FastReporter.LinkViewData.LinkViewData.FormattingType.FormatedOutput, distanceRoundingValue));
         }
 
         /// <summary>
@@ -207,7 +207,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 spanImage = Resources.SpanEnd_16;
             }
 
-            if ((spanType & EventStatus.FusionSplice) == EventStatus.FusionSplice)
+            if ((spanType & EventStatus.CouplerPort) == EventStatus.CouplerPort)
             {
                 // A fusion splice sets the coupler icon, but a splitter flag or any event type
                 // matched below replaces it.

@@ -120,7 +120,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                         //get the file format
                         converter.Load(item.FullFileName, out fileFormat);
                         //check if it's SOR200 file.
-                        if (fileFormat == FileFormat.Sor200)
+                        if (fileFormat == FileFormat.Bellcore200)
                         {
                             try
                             {
@@ -143,7 +143,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                 #endregion
 
                                 PlugServices.DisplayMessageForSor200(otdrInformation);
-                                MeasurementDirection direction = MeasurementDirection.Simplex;
+                                MeasurementDirection direction = MeasurementDirection.Oneway;
 
                                 // The direction comes from the last trace that has fibre
                                 // information; Upstream gives Simplex and Downstream gives Duplex.
@@ -151,9 +151,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                 {
                                     if (trace.FiberInformation != null)
                                     {
-                                        if (trace.FiberInformation.LocationsDirection == Ralsanex.Kernos.Optical.LocationsDirection.Upstream)
-                                            direction = MeasurementDirection.Simplex;
-                                        else if (trace.FiberInformation.LocationsDirection == Ralsanex.Kernos.Optical.LocationsDirection.Downstream)
+                                        if (trace.FiberInformation.LocationsDirection == Ralsanex.Kernos.Optical.LocationsDirection.BToA)
+                                            direction = MeasurementDirection.Oneway;
+                                        else if (trace.FiberInformation.LocationsDirection == Ralsanex.Kernos.Optical.LocationsDirection.AToB)
                                             direction = MeasurementDirection.Duplex;
                                     }
 

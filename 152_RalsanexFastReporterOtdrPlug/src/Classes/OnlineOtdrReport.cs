@@ -249,10 +249,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
             metadata.TimeZoneTicks = timezoneSpan.Ticks;
             metadata.DateFormat = GetDateFormat();
             metadata.TimeFormat = GetTimeFormat();
-            metadata.PulseWidth = Ralsanex.Mxp.Module.Otdr.EPulseWidth.FromPacketsAll;
+            metadata.PulseWidth = Ralsanex.Mxp.Module.Otdr.EPulseWidth.Time;
             // This metadata uses low-resolution traces while the report settings ask for high
             // resolution.
-            metadata.TraceDisplayMode = Ralsanex.Mxp.Module.Otdr.ETraceDisplayMode.LowResolution;
+            metadata.TraceDisplayMode = Ralsanex.Mxp.Module.Otdr.ETraceDisplayMode.Optimum;
             metadata.IncludeMarkers = includeMarker;
             return metadata;
         }

@@ -369,9 +369,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                     if (eventToBeDeleted.Type == EventType.Reflective || eventToBeDeleted.Status != default(EventStatus))
                     {
                         // Mated is counted as Link, so the two statuses add up in one bucket.
-                        if (eventToBeDeleted.Status == EventStatus.Link || eventToBeDeleted.Status == EventStatus.Mated)
+                        if (eventToBeDeleted.Status == EventStatus.Reflective || eventToBeDeleted.Status == EventStatus.CouplerPort)
                         {
-                            MaintainDictionaryAsPerStatus(ref dctEventStatus, EventStatus.Link);
+                            MaintainDictionaryAsPerStatus(ref dctEventStatus, EventStatus.Reflective);
                         }
                         else
                         {
@@ -454,7 +454,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 {
                     // OLReference events are copied only to DWDM or CWDM measurements. Every other
                     // target gets a "must be analyzed" line instead.
-                    if (((PhysicalEvent)MeasurementManagementModel.EventToAdd).Status.HasFlag(EventStatus.OLReference)) //// OLRB Event
+                    if (((PhysicalEvent)MeasurementManagementModel.EventToAdd).Status.HasFlag(EventStatus.LaunchLevel)) //// OLRB Event
                     {
                         isSelectedEventOLRB = true;
                     }
@@ -491,7 +491,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                             singleTrace = (SinglePulseTrace)traceEvent.TraceMeasurement.MeasurementReaderObject;
                             // A single pulse trace inside a link file also needs its bidirectional
                             // trace, so the link can be re-analyzed after the insertion.
-                            if (traceEvent.TraceMeasurement.TestFile.Direction == MeasurementDirection.Link)
+                            if (traceEvent.TraceMeasurement.TestFile.Direction == MeasurementDirection.Bidir)
                             {
                                 bdrTrace = MeasurementManagementModel.GetBdrTraceFromOtdrTrace(traceEvent.TraceMeasurement, singleTrace);
                             }
@@ -732,7 +732,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                                 analysisOperation.Trace = trace;
                                                 bool isBdrTrace = false;
                                                 BidirectionalTrace bdrTrace = null;
-                                                if (ev.Key.TraceMeasurement.TestFile.Direction == MeasurementDirection.Link)
+                                                if (ev.Key.TraceMeasurement.TestFile.Direction == MeasurementDirection.Bidir)
                                                 {
                                                     isBdrTrace = true;
                                                     bdrTrace = MeasurementManagementModel.GetBdrTraceFromOtdrTrace(ev.Key.TraceMeasurement, trace);
@@ -744,7 +744,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                                 // summary line instead.
                                                 if ((selectedEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd ||
                                                     (selectedEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart ||
-                                                    (selectedEvent.Type & (EventType.EquipmentReflection | EventType.EquipmentGain)) == (EventType.EquipmentReflection | EventType.EquipmentGain))
+                                                    (selectedEvent.Type & (EventType.ReflectiveEvent | EventType.ReflectiveEvent)) == (EventType.ReflectiveEvent | EventType.ReflectiveEvent))
                                                 {
                                                     summaryList.Add(GetSummaryDetails(MeasurementManagementModel.EventToAdd.Position, ev.Key, Resource.DeleteAction, Resource.Message_DeleteEventError));
                                                 }
@@ -813,7 +813,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                                     var bdrTrace = (BidirectionalTrace)ev.Key.TraceMeasurement.MeasurementReaderObject;
                                                     SinglePulseTrace trace = null;
 
-                                                    if (ev.Key.TraceDirection == MeasurementDirection.AB || ev.Key.TraceDirection == MeasurementDirection.None || ev.Key.TraceDirection == MeasurementDirection.Link)
+                                                    if (ev.Key.TraceDirection == MeasurementDirection.AB || ev.Key.TraceDirection == MeasurementDirection.None || ev.Key.TraceDirection == MeasurementDirection.Bidir)
                                                     {
                                                         trace = (SinglePulseTrace)bdrTrace.TraceAB;
                                                     }
@@ -824,7 +824,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
 
                                                     analysisOperation.Trace = trace;
 
-                                                    if ((selectedEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd || (selectedEvent.Type & (EventType.EquipmentReflection | EventType.EquipmentGain)) == (EventType.EquipmentReflection | EventType.EquipmentGain) ||
+                                                    if ((selectedEvent.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd || (selectedEvent.Type & (EventType.ReflectiveEvent | EventType.ReflectiveEvent)) == (EventType.ReflectiveEvent | EventType.ReflectiveEvent) ||
                                                         (selectedEvent.Status & EventStatus.SpanStart) == EventStatus.SpanStart)
                                                     {
                                                         summaryList.Add(GetSummaryDetails(MeasurementManagementModel.EventToAdd.Position, ev.Key, Resource.DeleteAction, Resource.Message_DeleteEventError));

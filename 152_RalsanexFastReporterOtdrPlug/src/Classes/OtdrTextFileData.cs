@@ -1717,7 +1717,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                 // Only reflective events give a reflectance value. Non-reflective
                                 // events stay blank.
                                 if (OtdrBaseFileProcessing.IsEventTypeReflectiveOrNonReflective(
-                                    (OtdrEnums.EventTypeName)rows[i - 1]["Event Type"]) == OtdrEnums.EventTypeName.ReflectiveEvent)
+                                    (OtdrEnums.EventTypeName)rows[i - 1]["Event Type"]) == OtdrEnums.EventTypeName.ReflectiveFault)
                                 {
                                     object reflectance = rows[i - 1][Ralsanex.FastReporter.Otdr.Properties.Resource.Reflectance];
                                     if (reflectance != DBNull.Value)
@@ -1751,7 +1751,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                 // Each BDR row is checked for reflectiveness separately, so the
                                 // columns can differ.
                                 if (OtdrBaseFileProcessing.IsEventTypeReflectiveOrNonReflective(
-                                    (OtdrEnums.EventTypeName)requiredRows[2]["Event Type"]) == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.EventTypeName.ReflectiveEvent)
+                                    (OtdrEnums.EventTypeName)requiredRows[2]["Event Type"]) == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.EventTypeName.ReflectiveFault)
                                 {
                                     double forwardValue = (double)requiredRows[2][Ralsanex.FastReporter.Otdr.Properties.Resource.Reflectance];
                                     if (!double.IsNaN(forwardValue))
@@ -1761,7 +1761,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                 }
 
                                 if (OtdrBaseFileProcessing.IsEventTypeReflectiveOrNonReflective(
-                                    (OtdrEnums.EventTypeName)requiredRows[0]["Event Type"]) == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.EventTypeName.ReflectiveEvent)
+                                    (OtdrEnums.EventTypeName)requiredRows[0]["Event Type"]) == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.EventTypeName.ReflectiveFault)
                                 {
                                     double reverseValue = (double)requiredRows[0][Ralsanex.FastReporter.Otdr.Properties.Resource.Reflectance];
                                     if (!double.IsNaN(reverseValue))
@@ -1771,7 +1771,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                                 }
 
                                 if (OtdrBaseFileProcessing.IsEventTypeReflectiveOrNonReflective(
-                                    (OtdrEnums.EventTypeName)requiredRows[1]["Event Type"]) == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.EventTypeName.ReflectiveEvent)
+                                    (OtdrEnums.EventTypeName)requiredRows[1]["Event Type"]) == Ralsanex.FastReporter.OtdrPlug.OtdrEnums.EventTypeName.ReflectiveFault)
                                 {
                                     double averageReflectance = (double)requiredRows[1][Ralsanex.FastReporter.Otdr.Properties.Resource.Reflectance];
                                     if (!double.IsNaN(averageReflectance))

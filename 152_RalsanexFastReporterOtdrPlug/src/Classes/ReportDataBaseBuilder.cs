@@ -1211,19 +1211,19 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 // LaunchDetect shares the name of LaunchLevel, and both mixed reflective types map
                 // to "Reflective". The texts "Positive" and "Non-Reflective" are the ones BuildDb
                 // counts for bidirectional loss.
-                case EventTypeName.LaunchLevel: name = "Launch Level";
+                case EventTypeName.LaunchLevelReflective: name = "Launch Level";
                     break;
-                case EventTypeName.LaunchDetect: name = "Launch Level";
+                case EventTypeName.LaunchLevelNonReflective: name = "Launch Level";
                     break;
-                case EventTypeName.Reflective: name = "Positive";
+                case EventTypeName.PositiveFault: name = "Positive";
                     break;
-                case EventTypeName.NonReflective: name = "Non-Reflective";
+                case EventTypeName.NonReflectiveFault: name = "Non-Reflective";
                     break;
-                case EventTypeName.ReflectiveReflective: name = "Reflective";
+                case EventTypeName.ReflectiveFault: name = "Reflective";
                     break;
-                case EventTypeName.NonReflectiveReflective: name = "Echo";
+                case EventTypeName.Echo: name = "Echo";
                     break;
-                case EventTypeName.ReflectiveNonReflective: name = "Reflective";
+                case EventTypeName.MergedReflective: name = "Reflective";
                     break;
                 case EventTypeName.EndOfAnalysis: name = "End of Analysis";
                     break;
@@ -1232,7 +1232,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes
                 case EventTypeName.Coupler: name = "Coupler";
                     break;
                 // Unlisted types also return an empty string.
-                case EventTypeName.NonDetected: name = string.Empty;
+                case EventTypeName.Unknown: name = string.Empty;
                     break;
             }
 

@@ -19,6 +19,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
     using Ralsanex.Otdr;
     using Ralsanex.Otdr.SignalProcessing;
     using OtdrBaseFileProcessing = Ralsanex.FastReporter.Otdr.OtdrBaseFileProcessing;
+    using MatchedFilePair = Ralsanex.FastReporter.OtdrPlug.MatchedFilePair;
 
     internal static class CreateBidirectionalMeasurements
     {
@@ -175,13 +176,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
                                         // Both traces must either carry the bidirectional
                                         // permission or come from an iOLM-generated file.
                                         // Otherwise control falls through to the error below.
-                                        if ((((SinglePulseTrace)measurementAb.MeasurementReaderObject).Permissions & TracePermission.Bidirectional) ==
-                                            TracePermission.Bidirectional
+                                        if ((((SinglePulseTrace)measurementAb.MeasurementReaderObject).Permissions & TracePermission.Analyse) ==
+                                            TracePermission.Analyse
                                             || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile(
                                                 measurementAb.TestFile))
                                         {
-                                            if ((((SinglePulseTrace)measurementBa.MeasurementReaderObject).Permissions & TracePermission.Bidirectional) ==
-                                                TracePermission.Bidirectional
+                                            if ((((SinglePulseTrace)measurementBa.MeasurementReaderObject).Permissions & TracePermission.Analyse) ==
+                                                TracePermission.Analyse
                                                 || OtdrBaseFileProcessing.IsiOlmGeneratedSorFile
                                                     (measurementBa.TestFile))
                                             {
@@ -291,8 +292,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
                                                             // are passed in as well.
                                                             var fileName = BidirCreationService.GetFileName(forwardFileName, abFileWavelengthInNanoMeter, bidirVirtualMeasurements);
                                                             ITestFile bidirTestFile =
-                                                                new OtdrFile(otdrData, MeasurementDirection.MULTI, fileName, true,
-                                                                    FileFormat.Ot400, forwardFileName, backwardFileName);
+                                                                new OtdrFile(otdrData, MeasurementDirection.Bidir, fileName, true,
+                                                                    FileFormat.Dorlerex, forwardFileName, backwardFileName);
                                                             // Only the bidirectional measurements of the new
                                                             // file join the result. The file's single-direction
                                                             // measurements are not added.
@@ -488,7 +489,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
                                         CheckCompatiblePulse = true,
                                         CheckDifferentIorHelixRbs = true,
                                         ThrowOnBuildError = true,
-                                        BidirectionalTolerances = new BidirectionalToleranceCollection(BidirCreationService.GetBdrTolerance(abTrace, baTrace))
+                                        Tolerance = BidirCreationService.GetBdrTolerance(abTrace, baTrace)
                                     };
                                     // Tolerances are computed from this specific AB and BA trace
                                     // pair before the build.
@@ -518,7 +519,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Supporting_Classes
                 {
                     data.BidirectionalTraces.Add(bidir);
                     ITestFile bidirTestFile =
-                                    new OtdrFile(data, MeasurementDirection.Bidir, matchFile.OtdrDataAbFile[0].TestFile.FileName, true, FileFormat.Ot400, "", "");
+                                    new OtdrFile(data, MeasurementDirection.Bidir, matchFile.OtdrDataAbFile[0].TestFile.FileName, true, FileFormat.Dorlerex, "", "");
                     analysedBidirFiles.Add(bidirTestFile);
                 }
 

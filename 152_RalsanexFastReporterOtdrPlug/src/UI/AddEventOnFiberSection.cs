@@ -312,7 +312,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             {
                 return;
             }
-            else if (otdrLinearView.LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.SplicePanel)
+            else if (otdrLinearView.LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.FiberSection)
             {
                 Measure measure = OtdrLinearView.GetOtdrGraphInstance().PreviousEvent.MeasurementPair.PrimaryMeasurement as Measure;
                 selectedEvent = OtdrEventMatching.GetPhysicalEvent(measure, OtdrLinearView.GetOtdrGraphInstance().SelectedEvent.OriginalLinkElement, eventTable.IsOnlyBaTraceSelected);

@@ -135,7 +135,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // selections never reach the cast.
             bool hasNonBdrOrBellcore100Files = selectedFiles.Any(s => !s.FileType.Equals("BDR"))
                 || selectedFiles.Any(testFile => ((OtdrFile)testFile).FileFormat.ToString().Contains(FileFormat.Bellcore100.ToString())
-                    || ((OtdrFile)testFile).FileFormat.ToString().Contains(FileFormat.Bellcore101.ToString()));
+                    || ((OtdrFile)testFile).FileFormat.ToString().Contains(FileFormat.DorlerexBellcore100.ToString()));
             cmbFileFormat.Items.Clear();
             // OEM ids other than 0 and 1 leave the combo box empty. In that case SelectedItem is
             // null when OK reads it.
@@ -179,23 +179,23 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             FileFormat fileFormat;
             if (selectedFormat == Resource.OtdrDorlerexTrc)
             {
-                fileFormat = FileFormat.Trc;
+                fileFormat = FileFormat.Dorlerex;
             }
             else if (selectedFormat == Resource.OtdrToolbox6)
             {
-                fileFormat = FileFormat.Trc;
+                fileFormat = FileFormat.Dorlerex;
             }
             else if (selectedFormat == Resource.OtdrBellcore1)
             {
-                fileFormat = FileFormat.Bellcore1;
+                fileFormat = FileFormat.DorlerexBellcore100;
             }
             else if (selectedFormat == Resource.OtdrBellcore2)
             {
-                fileFormat = FileFormat.Bellcore2;
+                fileFormat = FileFormat.DorlerexBellcore200;
             }
             else
             {
-                fileFormat = FileFormat.Trc;
+                fileFormat = FileFormat.Dorlerex;
             }
             // The extension runs from just after '*' up to, but not including, the last character.
             // Example: "Foo (*.sor)" has length 11 and '*' at index 5, so length = 11 - 5 - 2 = 4
@@ -289,13 +289,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     }
                     else
                     {
-                        FileFormat fileFormat = FileFormat.Trc;
+                        FileFormat fileFormat = FileFormat.Dorlerex;
                         OtdrFile otdrFile = testFile as OtdrFile;
                         if (otdrFile != null)
                         {
                             fileFormat = otdrFile.FileFormat;
                         }
-                        if (fileFormat.ToString().Contains(FileFormat.Bellcore100.ToString()) || fileFormat.ToString().Contains(FileFormat.Bellcore101.ToString()))
+                        if (fileFormat.ToString().Contains(FileFormat.Bellcore100.ToString()) || fileFormat.ToString().Contains(FileFormat.DorlerexBellcore100.ToString()))
                         {
                             // The Bellcore data-loss warning is asked once per file until the user
                             // picks OK to All, which is remembered in bellcoreDialogResult. Cancel
@@ -330,7 +330,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                         exportToSor.GenerateSor(
                                             txtPath.Text,
                                             (testFile.FileName, testFile.DataReaderObject as OlmData, string.Empty),
-                                            chkAutoload.Checked ? IolmFileExportMode.LoadInApplication : IolmFileExportMode.ExportOnly,
+                                            chkAutoload.Checked ? IolmFileExportMode.SaveAndOpen : IolmFileExportMode.SaveOnly,
                                             ref defaultPath,
                                             canOverwrite);
                                         break;
@@ -620,13 +620,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         private static int FillFileListAndGetBellcoreFilesCount(List<ITestFile> fileList, ITestFile testFile, int bellcore100FilesCount)
         {
             fileList.Add(testFile);
-            FileFormat fileFormat = FileFormat.Trc;
+            FileFormat fileFormat = FileFormat.Dorlerex;
             OtdrFile otdrFile = testFile as OtdrFile;
             if (otdrFile != null)
             {
                 fileFormat = otdrFile.FileFormat;
             }
-            if (fileFormat.ToString().Contains(FileFormat.Bellcore100.ToString()) || fileFormat.ToString().Contains(FileFormat.Bellcore101.ToString()))
+            if (fileFormat.ToString().Contains(FileFormat.Bellcore100.ToString()) || fileFormat.ToString().Contains(FileFormat.DorlerexBellcore100.ToString()))
             {
                 bellcore100FilesCount++;
             }

@@ -248,8 +248,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             var isModified = physicalEvent.Changed;
             // Events with either of these status flags set count as modified even when Changed is
             // false.
-            if (((int)physicalEvent.Status & (int)EventStatus.TransmittedbySXHeadEvent2EndsUp) == (int)EventStatus.TransmittedbySXHeadEvent2EndsUp ||
-                ((int)physicalEvent.Status & (int)EventStatus.UserAddedEvent) == (int)EventStatus.UserAddedEvent)
+            if (((int)physicalEvent.Status & (int)EventStatus.Manual) == (int)EventStatus.Manual ||
+                ((int)physicalEvent.Status & (int)EventStatus.Added) == (int)EventStatus.Added)
             {
                 if (isModified == false)
                     isModified = true;

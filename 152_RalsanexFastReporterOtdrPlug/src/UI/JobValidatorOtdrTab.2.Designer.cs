@@ -274,7 +274,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.chbTestParameterWavelength.ComboBoxMinValue = 0;
             this.chbTestParameterWavelength.ComboBoxMultipleValueVisible = true;
             this.chbTestParameterWavelength.ComboBoxText = "";
-            this.chbTestParameterWavelength.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidValue;
+            this.chbTestParameterWavelength.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.None;
             this.chbTestParameterWavelength.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.chbTestParameterWavelength.ComboTextBoxJobValues = null;
             this.chbTestParameterWavelength.ComboTextBoxJobVisible = false;
@@ -316,7 +316,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.TestParamRange.ComboBoxMinValue = 0;
             this.TestParamRange.ComboBoxMultipleValueVisible = true;
             this.TestParamRange.ComboBoxText = "";
-            this.TestParamRange.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidMinValueOnly;
+            this.TestParamRange.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Double;
             this.TestParamRange.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.TestParamRange.ComboTextBoxJobValues = null;
             this.TestParamRange.ComboTextBoxJobVisible = true;
@@ -359,7 +359,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.TestParamLaunchFiberLength.ComboBoxMinValue = 0;
             this.TestParamLaunchFiberLength.ComboBoxMultipleValueVisible = true;
             this.TestParamLaunchFiberLength.ComboBoxText = "";
-            this.TestParamLaunchFiberLength.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidMinValueOnly;
+            this.TestParamLaunchFiberLength.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Double;
             this.TestParamLaunchFiberLength.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.TestParamLaunchFiberLength.ComboTextBoxJobValues = null;
             this.TestParamLaunchFiberLength.ComboTextBoxJobVisible = true;
@@ -402,7 +402,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.TestParamPulse.ComboBoxMinValue = 0;
             this.TestParamPulse.ComboBoxMultipleValueVisible = true;
             this.TestParamPulse.ComboBoxText = "";
-            this.TestParamPulse.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidMasterValueOnly;
+            this.TestParamPulse.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.DoubleWithText;
             this.TestParamPulse.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.TestParamPulse.ComboTextBoxJobValues = null;
             this.TestParamPulse.ComboTextBoxJobVisible = true;
@@ -445,7 +445,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.TestParamDuration.ComboBoxMinValue = 0;
             this.TestParamDuration.ComboBoxMultipleValueVisible = true;
             this.TestParamDuration.ComboBoxText = "";
-            this.TestParamDuration.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidValue;
+            this.TestParamDuration.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.None;
             this.TestParamDuration.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.TestParamDuration.ComboTextBoxJobValues = null;
             this.TestParamDuration.ComboTextBoxJobVisible = true;
@@ -488,7 +488,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.TestParamReceiveFiberLength.ComboBoxMinValue = 0;
             this.TestParamReceiveFiberLength.ComboBoxMultipleValueVisible = true;
             this.TestParamReceiveFiberLength.ComboBoxText = "";
-            this.TestParamReceiveFiberLength.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidMinValueOnly;
+            this.TestParamReceiveFiberLength.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Double;
             this.TestParamReceiveFiberLength.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.TestParamReceiveFiberLength.ComboTextBoxJobValues = null;
             this.TestParamReceiveFiberLength.ComboTextBoxJobVisible = true;
@@ -595,7 +595,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // wavelengths
             // 
             this.wavelengths.AllowEmptyValue = true;
-            this.wavelengths.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.Label;
+            this.wavelengths.CheckBoxControlCheckBoxStyle = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.CheckBoxStyle.TextBox;
             this.wavelengths.CheckBoxControlChecked = true;
             this.wavelengths.CheckBoxLabelControlSize = new System.Drawing.Size(130, 23);
             this.wavelengths.CheckBoxLabelControlText = "Wavelengths:";
@@ -611,7 +611,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.wavelengths.ComboBoxMinValue = 0;
             this.wavelengths.ComboBoxMultipleValueVisible = false;
             this.wavelengths.ComboBoxText = "";
-            this.wavelengths.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidValue;
+            this.wavelengths.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.None;
             this.wavelengths.ComboTextBoxJobSize = new System.Drawing.Size(120, 25);
             this.wavelengths.ComboTextBoxJobValues = null;
             this.wavelengths.ComboTextBoxJobVisible = true;
@@ -706,7 +706,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.testSettingSplitterDetection.ComboBoxMinValue = 0;
             this.testSettingSplitterDetection.ComboBoxMultipleValueVisible = true;
             this.testSettingSplitterDetection.ComboBoxText = "";
-            this.testSettingSplitterDetection.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidMinValueOnly;
+            this.testSettingSplitterDetection.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Double;
             this.testSettingSplitterDetection.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.testSettingSplitterDetection.ComboTextBoxJobValues = null;
             this.testSettingSplitterDetection.ComboTextBoxJobVisible = true;
@@ -749,7 +749,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.testSettingHelix.ComboBoxMinValue = 0;
             this.testSettingHelix.ComboBoxMultipleValueVisible = true;
             this.testSettingHelix.ComboBoxText = "";
-            this.testSettingHelix.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidMinValueOnly;
+            this.testSettingHelix.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Double;
             this.testSettingHelix.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.testSettingHelix.ComboTextBoxJobValues = null;
             this.testSettingHelix.ComboTextBoxJobVisible = true;
@@ -792,7 +792,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.testSettingSpliceLossDetection.ComboBoxMinValue = 0;
             this.testSettingSpliceLossDetection.ComboBoxMultipleValueVisible = true;
             this.testSettingSpliceLossDetection.ComboBoxText = "";
-            this.testSettingSpliceLossDetection.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidMinValueOnly;
+            this.testSettingSpliceLossDetection.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Double;
             this.testSettingSpliceLossDetection.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.testSettingSpliceLossDetection.ComboTextBoxJobValues = null;
             this.testSettingSpliceLossDetection.ComboTextBoxJobVisible = true;
@@ -835,7 +835,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.testSettingReflectionDetection.ComboBoxMinValue = 0;
             this.testSettingReflectionDetection.ComboBoxMultipleValueVisible = true;
             this.testSettingReflectionDetection.ComboBoxText = "";
-            this.testSettingReflectionDetection.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidMinValueOnly;
+            this.testSettingReflectionDetection.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Double;
             this.testSettingReflectionDetection.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.testSettingReflectionDetection.ComboTextBoxJobValues = null;
             this.testSettingReflectionDetection.ComboTextBoxJobVisible = true;
@@ -878,7 +878,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.testSettingEndOfFiberDetection.ComboBoxMinValue = 0;
             this.testSettingEndOfFiberDetection.ComboBoxMultipleValueVisible = true;
             this.testSettingEndOfFiberDetection.ComboBoxText = "";
-            this.testSettingEndOfFiberDetection.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidMinValueOnly;
+            this.testSettingEndOfFiberDetection.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Double;
             this.testSettingEndOfFiberDetection.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.testSettingEndOfFiberDetection.ComboTextBoxJobValues = null;
             this.testSettingEndOfFiberDetection.ComboTextBoxJobVisible = true;
@@ -947,7 +947,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.testSettngFiberCore.ComboBoxMinValue = 0;
             this.testSettngFiberCore.ComboBoxMultipleValueVisible = true;
             this.testSettngFiberCore.ComboBoxText = "";
-            this.testSettngFiberCore.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidValue;
+            this.testSettngFiberCore.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.None;
             this.testSettngFiberCore.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.testSettngFiberCore.ComboTextBoxJobValues = null;
             this.testSettngFiberCore.ComboTextBoxJobVisible = true;
@@ -991,7 +991,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.testSettingIOR.ComboBoxMinValue = 0;
             this.testSettingIOR.ComboBoxMultipleValueVisible = true;
             this.testSettingIOR.ComboBoxText = "";
-            this.testSettingIOR.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidMinValueOnly;
+            this.testSettingIOR.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Double;
             this.testSettingIOR.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.testSettingIOR.ComboTextBoxJobValues = null;
             this.testSettingIOR.ComboTextBoxJobVisible = true;
@@ -1034,7 +1034,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.testSettingRBS.ComboBoxMinValue = 0;
             this.testSettingRBS.ComboBoxMultipleValueVisible = true;
             this.testSettingRBS.ComboBoxText = "";
-            this.testSettingRBS.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidMinValueOnly;
+            this.testSettingRBS.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Double;
             this.testSettingRBS.ComboTextBoxJobSize = new System.Drawing.Size(100, 23);
             this.testSettingRBS.ComboTextBoxJobValues = null;
             this.testSettingRBS.ComboTextBoxJobVisible = true;
@@ -1401,7 +1401,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.chkNumberOfEventsDifferent.ComboBoxMinValue = null;
             this.chkNumberOfEventsDifferent.ComboBoxMultipleValueVisible = true;
             this.chkNumberOfEventsDifferent.ComboBoxText = "";
-            this.chkNumberOfEventsDifferent.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.InValidValue;
+            this.chkNumberOfEventsDifferent.ComboBoxValidationType = Ralsanex.FastReporter.Common.UI.Controls.JobValidator.JobValidatorFieldControl.ValidationType.Integer;
             this.chkNumberOfEventsDifferent.ComboTextBoxJobSize = new System.Drawing.Size(125, 23);
             this.chkNumberOfEventsDifferent.ComboTextBoxJobValues = ((System.Collections.Generic.List<string>)(resources.GetObject("chkNumberOfEventsDifferent.ComboTextBoxJobValues")));
             this.chkNumberOfEventsDifferent.ComboTextBoxJobVisible = true;

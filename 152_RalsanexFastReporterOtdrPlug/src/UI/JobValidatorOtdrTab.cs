@@ -259,7 +259,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // raised.
                 foreach (var threshold in e.ThresholdItems)
                 {
-                    if (e.FieldChanged == ThresholdItemFieldChanged.OperatorField || e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
+                    if (e.FieldChanged == ThresholdItemFieldChanged.IsApplyOrIsApplyMin || e.FieldChanged == ThresholdItemFieldChanged.FailOrFailMin)
                     {
                         threshold.IsApply.Value = true;
                     }

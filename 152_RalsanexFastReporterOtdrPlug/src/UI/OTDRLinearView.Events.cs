@@ -64,7 +64,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             // Adding is refused under match-by-number unless the zone is Fiber. The test reads the
             // zone saved by the last handler; the next line refreshes it from the view.
-            if (OtdrProperties.CreateInstance().EventMatchingMethod == MatchingType.OriginDistance || selectionZone == SelectionZone.FiberSection)
+            if (OtdrProperties.CreateInstance().EventMatchingMethod == MatchingType.ByNumber || selectionZone == SelectionZone.FiberSection)
             {
                 this.selectionZone = LinkFiberView.SelectionZone;
                 List<IMeasurement> measurementList = new List<IMeasurement>();

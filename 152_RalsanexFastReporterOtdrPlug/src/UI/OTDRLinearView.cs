@@ -212,7 +212,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             {
                 ShowSectionLength = OtdrFileProcessing.OtdrPlugSettings.ViewSectionLength
             };
-            LinkFiberView.DisplayFormattingType = FormattingType.Scientific;
+            LinkFiberView.DisplayFormattingType = FormattingType.SignificantDigit;
 
             // Precision values are read once, here. A later change in OtdrProperties reaches this
             // view only when InitLinkFiberView runs again through AddFibersView.
@@ -466,7 +466,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             selectionZone = LinkFiberView.SelectionZone;
 
             // selecting only events not section
-            if (LinkFiberView.SelectionDetails.SelectionType == Selection.Event)
+            if (LinkFiberView.SelectionDetails.SelectionType == Selection.LinkElement)
             {
                 // If event is selected in cable part zone, then allow delete
                 if (selectionZone == SelectionZone.CableSection)
@@ -1579,7 +1579,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             }
 
             // New instance of targetMeasurements for every snapshot call, hence taking default FormattingType as FormattingType.Scientific
-            return LinkFiberView.GetSnapShotImage(targetMeasurements, ServiceRepository.ApplicationSetting.DistanceUnit, this.Size, LinkFiberView.SelectionDetails, LinkFiberView.HorizintalScrollPosition, LinkFiberView.VerticalScrollPosition, OtdrFileProcessing.OtdrPlugSettings.DisplayCablePartSection, FormattingType.Scientific, distanceAndLengthPrecisionValue);
+            return LinkFiberView.GetSnapShotImage(targetMeasurements, ServiceRepository.ApplicationSetting.DistanceUnit, this.Size, LinkFiberView.SelectionDetails, LinkFiberView.HorizintalScrollPosition, LinkFiberView.VerticalScrollPosition, OtdrFileProcessing.OtdrPlugSettings.DisplayCablePartSection, FormattingType.SignificantDigit, distanceAndLengthPrecisionValue);
         }
 
         /// <summary>

@@ -437,14 +437,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 ElementSectionManagementModel.IsCableViewOperation = true;
                 if (!ReferenceEquals(ElementSectionManagementModel.SelectionDetails.SelectedElementList, elements))
                 {
-                    ElementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.SingleOrMultipleElement, elements, null);
+                    ElementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.MultiElementSlection, elements, null);
                 }
             }
             else if (e.Element != null)
             {
                 ElementSectionManagementModel.IsCableViewOperation = false;
                 ElementSectionManagementModel.SelectionDetails = new SelectionDetails(
-                    ElementTableSelectionType.SingleOrMultipleElement, new List<IElement> { e.Element }, null);
+                    ElementTableSelectionType.MultiElementSlection, new List<IElement> { e.Element }, null);
             }
         }
 
@@ -497,13 +497,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 var prevElements = new List<IElement>(e.PreviousElements);
 
                 ElementSectionManagementModel.ElementPair = new SelectedSectionDetails(currElements, prevElements);
-                ElementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.MultipleSection, null, elements);
+                ElementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Section, null, elements);
             }
             else if (e.CurrentElement != null)
             {
                 // With a single section, the previous element is stored as it is and may be null.
                 ElementSectionManagementModel.SelectionDetails = new SelectionDetails(
-                    ElementTableSelectionType.MultipleSection, null, new List<IElement> { e.CurrentElement });
+                    ElementTableSelectionType.Section, null, new List<IElement> { e.CurrentElement });
                 var currElements = new List<IElement>() { e.CurrentElement };
                 var prevElements = new List<IElement>() { e.PreviousElement };
 

@@ -1142,7 +1142,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                 // displayed, even if the modify button itself stays disabled
                                 // below.
                                 if (OtdrFileProcessing.DisplayMarker() && measurementManagement != null &&
-                                    measurementManagement.SelectedEventType == OtdrEnums.EventType.Marker)
+                                    measurementManagement.SelectedEventType == SelectedEventType.PhysicalEvent)
                                 {
                                     ServiceRepository.GetService<PlugServices>().MenuAddEventWithMarkerA.Enabled = true;
                                     ServiceRepository.GetService<PlugServices>().MenuAddEventWithAllMarker.Enabled = true;

@@ -39,6 +39,7 @@ using Ralsanex.FastReporter.OtdrPlug.Properties;
 using System.Linq.Expressions;
 using Ralsanex.FastReporter.Common;
 using Ralsanex.FastReporter.OtdrOlm.UI;
+using Constants = Ralsanex.FastReporter.Common.Constants;
 
 
 namespace Ralsanex.FastReporter.OtdrPlug.UI
@@ -157,7 +158,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         (measurements.Count == 1 ? Color.Black : GetTraceColorForOtdrGraph(measurement, singlePulseTrace, false));
 
                     var mainMeasurement = MeasurementManagementModel.CreateInstance().MainMeasurement;
-                    if (mainMeasurement.TraceDirection == MeasurementDirection.Axs)
+                    if (mainMeasurement.TraceDirection == MeasurementDirection.AB)
                     {
                         if (measurements.TrueForAll(m => m.MeasurementType == "OTDR"))
                         {
@@ -304,7 +305,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             EventTable eventTable, bool displayMarkersForReport, bool showConsolidatedGraph, bool trcxYSpacing, IMeasurement measurement) graphPropertiesTuple,
             Color traceColor, SinglePulseTrace singleTrace, int measurementCount)
         {
-            DrawSingleTrace(graphPropertiesTuple.zoomOption, graphPropertiesTuple.measurement, traceColor, singleTrace, singleTrace.Samples, MeasurementDirection.DownStream, MeasurementDirection.DownStream);
+            DrawSingleTrace(graphPropertiesTuple.zoomOption, graphPropertiesTuple.measurement, traceColor, singleTrace, singleTrace.Samples, MeasurementDirection.AB, MeasurementDirection.AB);
             string wavelength = OtdrFileProcessing.FormatWavelength(singleTrace);
             if (!measurementsWithLine.Contains(graphPropertiesTuple.measurement, wavelength))
             {
@@ -384,7 +385,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             }
             double[] tempSamples = GetSamples(samples, factor);
 
-            if (this.applicationUnit == Unit.none)
+            if (this.applicationUnit == Unit.None)
             {
                 //if unit not define read from Application setting
                 this.applicationUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
@@ -418,7 +419,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             double startUpstreamPoint = double.NaN;
             double startDownstreamPoint = double.NaN;
             double startXPosition = double.NaN;
-            if (measurementDirection == MeasurementDirection.DownStream)
+            if (measurementDirection == MeasurementDirection.AB)
             {
                 // When there is a span start event, the x axis starts at minus the distance to the
                 // first point, so the span start lands at zero. Without one, the trace starts at
@@ -499,7 +500,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             }
             double[] tempSamples = GetSamples(samples, sampleRange);
             double distanceUnit = 0;
-            if (applicationUnit == Unit.none)
+            if (applicationUnit == Unit.None)
             {
                 //if unit not define read from Application setting
                 applicationUnit = ServiceRepository.ApplicationSetting.DistanceUnit;
@@ -527,7 +528,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             double startUpstreamPoint;
             double startDownstreamPoint;
 
-            if (measurementDirection == MeasurementDirection.DownStream)
+            if (measurementDirection == MeasurementDirection.AB)
             {
                 // Without a span start event, the axis begins at the trace position of sample 0,
                 // converted to display units.

@@ -112,11 +112,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         double ab_zoomEnd;
                         double ab_DbZoomMin;
                         double ab_DbZoomMax;
-                        if (zoomMode == EZoomMode.Zoom)
+                        if (zoomMode == EZoomMode.Zoom1)
                         {
                             EventAnalysis.GetSinglePulseABZoom(singlePulseTrace2, item, out ab_zoomStart, out ab_zoomEnd, out ab_DbZoomMin, out ab_DbZoomMax);
                         }
-                        else if (zoomMode == EZoomMode.Level2Zoom)
+                        else if (zoomMode == EZoomMode.Zoom2)
                         {
                             EventAnalysis.GetSinglePulseABLevel2Zoom(singlePulseTrace2, item, out ab_zoomStart, out ab_zoomEnd, out ab_DbZoomMin, out ab_DbZoomMax);
                         }
@@ -235,7 +235,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             // ABAD and BAAD are drawn like AB. Without a main measurement, AB is assumed.
             direction = measurementManagement.MainMeasurement?.TraceDirection ?? MeasurementDirection.AB;
-            if (direction == MeasurementDirection.ABAD || direction == MeasurementDirection.BAAD)
+            if (direction == MeasurementDirection.AB_BA || direction == MeasurementDirection.AB_BA_Bidir)
             {
                 direction = MeasurementDirection.AB;
             }
@@ -256,7 +256,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // The curve drawn last becomes the one addressed by SeriesCollection[Count - 1].
                 // The series must be read right after each DrawSingleTrace call and before
                 // anything else adds series.
-                DrawSingleTrace(zoomOption, measurement, color, (SinglePulseTrace)bidirectionalTrace.TraceBA, array, MeasurementDirection.BA, MeasurementDirection.ABAD);
+                DrawSingleTrace(zoomOption, measurement, color, (SinglePulseTrace)bidirectionalTrace.TraceBA, array, MeasurementDirection.BA, MeasurementDirection.AB_BA);
                 List<Steema.TeeChart.Styles.Series> list = new List<Steema.TeeChart.Styles.Series>
                 {
                     SeriesCollection[SeriesCollection.Count - 1]
@@ -287,7 +287,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     AddYScalingOffset(measurementCount, fastLineCustom);
                 }
 
-                DrawSingleTrace(zoomOption, measurement, color2, (SinglePulseTrace)bidirectionalTrace.TraceAB, samples, MeasurementDirection.AB, MeasurementDirection.ABAD);
+                DrawSingleTrace(zoomOption, measurement, color2, (SinglePulseTrace)bidirectionalTrace.TraceAB, samples, MeasurementDirection.AB, MeasurementDirection.AB_BA);
                 list.Add(SeriesCollection[SeriesCollection.Count - 1]);
                 mainTraceId = SeriesCollection.Count - 1;
                 string wavelengthForMeasurement = OtdrFileProcessing.GetWavelengthForMeasurement(measurement);
@@ -336,7 +336,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
                 // In BA direction the AB curve is drawn first, in red, with unnumbered marks. The
                 // reversed BA curve then carries the numbers and the spans.
-                DrawSingleTrace(zoomOption, measurement, color4, (SinglePulseTrace)bidirectionalTrace.TraceAB, samples, MeasurementDirection.AB, MeasurementDirection.ABAD);
+                DrawSingleTrace(zoomOption, measurement, color4, (SinglePulseTrace)bidirectionalTrace.TraceAB, samples, MeasurementDirection.AB, MeasurementDirection.AB_BA);
                 mainTraceId = SeriesCollection.Count - 1;
                 FastLineCustom fastLineCustom3 = (FastLineCustom)SeriesCollection[mainTraceId];
                 if (measurementCount == 0)
@@ -356,7 +356,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 }
 
                 Array.Reverse(array);
-                DrawSingleTrace(zoomOption, measurement, color3, (SinglePulseTrace)bidirectionalTrace.TraceBA, array, MeasurementDirection.BA, MeasurementDirection.ABAD);
+                DrawSingleTrace(zoomOption, measurement, color3, (SinglePulseTrace)bidirectionalTrace.TraceBA, array, MeasurementDirection.BA, MeasurementDirection.AB_BA);
                 FastLineCustom fastLineCustom4 = (FastLineCustom)SeriesCollection[mainTraceId];
                 if (measurementCount == 0)
                 {

@@ -119,7 +119,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 // A single-trace reference is only numbered for the A-to-B view, or for B-to-A
                 // when exactly one measurement is selected. Any other case returns eventId
                 // unchanged.
-                if (direction == MeasurementDirection.BothWaysTrace || (OtdrBaseFileProcessing.SelectedMeasurements != null && (OtdrBaseFileProcessing.SelectedMeasurements.Count == 1 && direction == MeasurementDirection.BA)))
+                if (direction == MeasurementDirection.AB || (OtdrBaseFileProcessing.SelectedMeasurements != null && (OtdrBaseFileProcessing.SelectedMeasurements.Count == 1 && direction == MeasurementDirection.BA)))
                 {
 
                     if (singleTrace.EventTable.SpanStartEvent != null)
@@ -166,7 +166,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 PhysicalEvent physicalEventReferece = matchdRow["Event_Object"] as PhysicalEvent;
                 // BothWaysTrace here stands for the A-to-B view, the same as in
                 // DrawBdrSingleDirectionalTrace. Every other direction uses TraceBA.
-                if (direction == MeasurementDirection.BothWaysTrace)
+                if (direction == MeasurementDirection.AB)
                 {
                     traceToBeUsed = (SinglePulseTrace)bidirectionalTrace.TraceAB;
                 }
@@ -254,7 +254,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     // Only two directions produce a trace. Any other value leaves singleTrace
                     // null, and that measurement is skipped while index still advances, so colors
                     // stay tied to list position.
-                    if (direction == MeasurementDirection.BothWaysTrace)
+                    if (direction == MeasurementDirection.AB)
                     {
                         singleTrace = (SinglePulseTrace)biDirectionalTrace.TraceAB;
                     }
@@ -267,7 +267,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     {
                         // The series is always built as BothWaysTrace, while the real direction
                         // goes through separately for zoom lookups in the file.
-                        DrawSingleTrace(zoomOption, measurement, traceColor, singleTrace, singleTrace.Samples, MeasurementDirection.BothWaysTrace, direction);
+                        DrawSingleTrace(zoomOption, measurement, traceColor, singleTrace, singleTrace.Samples, MeasurementDirection.AB, direction);
 
                         string wavelength = OtdrFileProcessing.FormatWavelength(singleTrace);
                         // This registers the newest series against the measurement and wavelength
@@ -287,7 +287,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         // measurement. The other traces are lines only.
                         if (index == 0)
                         {
-                            EventInformation.GetEventMarksForSingleDirectionalTrace(singleTrace.EventTable, MeasurementDirection.BothWaysTrace, currentFastLine, ServiceRepository.ApplicationSetting.ShowVisualClue, true, eventTable, measurements);
+                            EventInformation.GetEventMarksForSingleDirectionalTrace(singleTrace.EventTable, MeasurementDirection.AB, currentFastLine, ServiceRepository.ApplicationSetting.ShowVisualClue, true, eventTable, measurements);
 
                             DrawSpans(singleTrace, currentFastLine);
 
@@ -344,14 +344,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         /// </summary>
         private void DrawSingleTrace(ZoomOptions zoomOption, IMeasurement measurement, Color traceColor, SinglePulseTrace singleTrace, double[] samples, MeasurementDirection direction, MeasurementDirection traceDirection)
         {
-            if (zoomOption == ZoomOptions.Standard)
+            if (zoomOption == ZoomOptions.Graph100Percent)
             {
                 CreateGraphforReport(singleTrace, samples, traceColor, direction);
                 // The 2 dB headroom keeps the highest sample below the top edge.
                 this.graph.Axes.Left.SetMinMax(0, (graphYAxisMaxValue + 2));
                 this.graph.Axes.Bottom.SetMinMax(graphXAxisMinValue, graphXAxisMaxValue);
             }
-            else if (zoomOption == ZoomOptions.Genuine)
+            else if (zoomOption == ZoomOptions.GraphFromApplication)
             {
                 // The Genuine zoom reuses the stored view window only for pure OTDR or BDR
                 // selections with FiberView off. Otherwise the full view is drawn.
@@ -371,7 +371,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     CreateGraphForSingleDirection(singleTrace, samples, traceColor, direction, true);
                 }
             }
-            else if (zoomOption == ZoomOptions.ActualData)
+            else if (zoomOption == ZoomOptions.GraphSelectedEventFromFile)
             {
                 // SelectEventsFromFile returns false when the file gives no event-based zoom,
                 // which sends the trace back to the Standard view.
@@ -386,7 +386,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     CreateGraphForSingleDirection(singleTrace, samples, traceColor, direction, true);
                 }
             }
-            else if (zoomOption == ZoomOptions.FromFile)
+            else if (zoomOption == ZoomOptions.GraphManualZoomFromFile)
             {
                 // ZoomCustomFromFile receives the series direction, while SelectEventsFromFile
                 // above receives the real trace direction.

@@ -500,10 +500,10 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 						Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection measurementDirection = this.measurementManagement.MainMeasurement.TraceMeasurement.Direction;
 						// A direction of Any is resolved to a concrete one: Reverse or Any becomes
 						// Forward, and otherwise the trace direction is kept.
-						if (measurementDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Any)
+						if (measurementDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Bidir)
 						{
 							Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection traceDirection = this.measurementManagement.MainMeasurement.TraceDirection;
-							measurementDirection = ((traceDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Reverse || traceDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Any) ? Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB : this.measurementManagement.MainMeasurement.TraceDirection);
+							measurementDirection = ((traceDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Reverse || traceDirection == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.Bidir) ? Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.AB : this.measurementManagement.MainMeasurement.TraceDirection);
 						}
 						this.measurementManagement.SetMainMeasurement(this.measurementManagement.MainMeasurement.TraceMeasurement, measurementDirection, false, false);
 						dictionary.Add(this.measurementManagement.MainMeasurement, value);

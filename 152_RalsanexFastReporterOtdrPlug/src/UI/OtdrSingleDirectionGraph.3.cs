@@ -40,7 +40,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             // Zoom-panning mode is the click-to-interact mode. In every other zoom mode the press
             // only records the start point and axis range for a rubber-band zoom.
-            if (ZoomType == OtdrEnums.ZoomType.ZoomPanning)
+            if (ZoomType == OtdrEnums.ZoomType.None)
             {
                 // These two flags decide below which context menu the graph shows. They also
                 // decide whether a non-left click drops zoom and panning.
@@ -60,7 +60,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         SetCursorToArrow();
                         // This branch sits inside the zoom-panning check, so the condition is
                         // always false here and SetZoomNone is not reached.
-                        if (ZoomType != OtdrEnums.ZoomType.ZoomPanning)
+                        if (ZoomType != OtdrEnums.ZoomType.None)
                         {
                             SetZoomNone();
                         }
@@ -181,7 +181,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             // Panning starts only on a left press inside the axes on the focused graph. The resize
             // cursors (horizontal, vertical, both) belong to other drags, so they block it.
-            return !isMarkerIsSelectedForDragging && ZoomType == OtdrEnums.ZoomType.ZoomPanning && Cursor != horizontalAndVerticalCursor && Cursor != verticalCursor && Cursor != horizontalCursor && e.Button == MouseButtons.Left && IsCursorWithinGraphAxis() && graph.Focused;
+            return !isMarkerIsSelectedForDragging && ZoomType == OtdrEnums.ZoomType.None && Cursor != horizontalAndVerticalCursor && Cursor != verticalCursor && Cursor != horizontalCursor && e.Button == MouseButtons.Left && IsCursorWithinGraphAxis() && graph.Focused;
         }
 
         private void SetYSpacingForFastLines(bool allowSpacing)
@@ -249,7 +249,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 }
                 // Outside panning mode, releasing the left button finishes a rubber-band zoom. The
                 // 100% flag is cleared so later zooms to events do not reset to full view.
-                if (ZoomType != OtdrEnums.ZoomType.ZoomPanning)
+                if (ZoomType != OtdrEnums.ZoomType.None)
                 {
                     Is100PercentGraph = false;
                     graph.Update();
@@ -259,7 +259,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     // zooms can follow one another.
                     if (controlKeyDown)
                     {
-                        SetZoomType(OtdrEnums.ZoomType.ZoomIn, true);
+                        SetZoomType(OtdrEnums.ZoomType.HorizontalAndVertical, true);
                     }
                     // Marker modification is turned back on after the zoom has been applied, if a
                     // marker move was in progress.
@@ -309,12 +309,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             if (e.Button == MouseButtons.Left || e.Button == MouseButtons.Right
                 || e.Button == MouseButtons.Middle)
             {
-                if (ZoomType != OtdrEnums.ZoomType.ZoomPanning)
+                if (ZoomType != OtdrEnums.ZoomType.None)
                 {
                     SetZoomNone();
                     if (controlKeyDown)
                     {
-                        SetZoomType(OtdrEnums.ZoomType.ZoomIn, false);
+                        SetZoomType(OtdrEnums.ZoomType.HorizontalAndVertical, false);
                     }
                 }
             }
@@ -469,7 +469,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // The first test uses the incoming direction and the second uses the stored field. A
             // sequential BDR event, or a graph already in simultaneous mode, is treated as
             // forward.
-            if (e.TraceDirection == MeasurementDirection.BidirectionalSequential || direction == MeasurementDirection.BidirectionalSimultaneous)
+            if (e.TraceDirection == MeasurementDirection.AB_BA || direction == MeasurementDirection.Bidir)
             {
                 // When we have BDR Simulaneous directional graph, the measurement will have BDS enum value. In the 
                 // current class the direction is forward / backward. But on select of measurement, it binds to BDR
@@ -486,7 +486,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // A simultaneous bidirectional main trace redraws the whole graph. In every other case
             // the existing lines are greyed out and their tick marks, spans and injection levels
             // are removed, leaving only the main trace highlighted.
-            if (mainMeasurement.TraceMeasurement.Direction == MeasurementDirection.BidirectionalSimultaneous)
+            if (mainMeasurement.TraceMeasurement.Direction == MeasurementDirection.Bidir)
             {
                 DrawGraph(true, false);
             }
@@ -592,7 +592,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                     // only forward value as we already have zoom from A to B and in zoom method below we are using direction logic
                                     // So direction will be used as direction logic. And later on uopdadte main meaasurement will be called.
                                     // So there the proper measurements raw object will be selected mathcing direction of direction variable correcpondingly.
-                                    if (direction == MeasurementDirection.BidirectionalSequential)
+                                    if (direction == MeasurementDirection.AB_BA)
                                     {
                                         direction = MeasurementDirection.AB;
                                     }
@@ -622,7 +622,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                 else if (measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "BDR")
                                 {
                                     BidirectionalTrace bi = (BidirectionalTrace)measurementManagement.MainMeasurement.TraceMeasurement.MeasurementReaderObject;
-                                    if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB || measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BidirectionalSequential)
+                                    if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB || measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB_BA)
                                     {
                                         trace = (SinglePulseTrace)bi.TraceAB;
                                     }
@@ -652,14 +652,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                                 isEventSelected = true;
                                                 try
                                                 {
-                                                    if (zoomMode == EZoomMode.Large)
+                                                    if (zoomMode == EZoomMode.Zoom1)
                                                     {
                                                         // Large, Medium and any other mode use the three
                                                         // zoom levels. Each one returns the bounds in
                                                         // metres, with dB bottom and top.
                                                         EventAnalysis.GetSinglePulseABZoom(trace, ts1, out calculatedMinimum, out calculatedMaximum, out calculatedBottom, out calculatedTop);
                                                     }
-                                                    else if (zoomMode == EZoomMode.Medium)
+                                                    else if (zoomMode == EZoomMode.Zoom2)
                                                     {
                                                         EventAnalysis.GetSinglePulseABLevel2Zoom(trace, ts1, out calculatedMinimum, out calculatedMaximum, out calculatedBottom, out calculatedTop);
                                                     }
@@ -789,7 +789,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         if (measurementManagement.MainMeasurement != null)
                         {
                             direction = measurementManagement.MainMeasurement.TraceDirection;
-                            if (direction == MeasurementDirection.BidirectionalSequential)
+                            if (direction == MeasurementDirection.AB_BA)
                             {
                                 direction = MeasurementDirection.AB;
                             }
@@ -802,7 +802,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         else if (measurementManagement.MainMeasurement.TraceMeasurement.MeasurementType == "BDR")
                         {
                             BidirectionalTrace bi = (BidirectionalTrace)measurementManagement.MainMeasurement.TraceMeasurement.MeasurementReaderObject;
-                            if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB || measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.BidirectionalSequential)
+                            if (measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB || measurementManagement.MainMeasurement.TraceDirection == MeasurementDirection.AB_BA)
                             {
                                 trace = (SinglePulseTrace)bi.TraceAB;
                             }
@@ -827,11 +827,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                 {
                                     try
                                     {
-                                        if (zoomMode == EZoomMode.Large)
+                                        if (zoomMode == EZoomMode.Zoom1)
                                         {
                                             EventAnalysis.GetSinglePulseABZoom(trace, ts, out calculatedMinimum, out calculatedMaximum, out calculatedBottom, out calculatedTop);
                                         }
-                                        else if (zoomMode == EZoomMode.Medium)
+                                        else if (zoomMode == EZoomMode.Zoom2)
                                         {
                                             EventAnalysis.GetSinglePulseABLevel2Zoom(trace, ts, out calculatedMinimum, out calculatedMaximum, out calculatedBottom, out calculatedTop);
                                         }

@@ -125,13 +125,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             {
                 // Alternating directions pass false to the report zoom. Every other direction
                 // passes true.
-                if (measurementDirection == MeasurementDirection.AlternatingAB || measurementDirection == MeasurementDirection.AlternatingBA)
+                if (measurementDirection == MeasurementDirection.AB_BA || measurementDirection == MeasurementDirection.AB_BA_Bidir)
                 {
-                    hasSelectedEvents = this.zoomOnReport(EZoomMode.AutomaticZoom, selectedEvents, false);
+                    hasSelectedEvents = this.zoomOnReport(EZoomMode.Zoom1, selectedEvents, false);
                 }
                 else
                 {
-                    hasSelectedEvents = this.zoomOnReport(EZoomMode.AutomaticZoom, selectedEvents, true);
+                    hasSelectedEvents = this.zoomOnReport(EZoomMode.Zoom1, selectedEvents, true);
                 }
             }
             else
@@ -167,7 +167,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         this.measurementManagement.SetSelectedEvents(selectedEvents, EventTableSelectionType.Cell);
                 }
 
-                this.SelectedEventFromFileZoom(EZoomMode.AutomaticZoom, selectedEvents);
+                this.SelectedEventFromFileZoom(EZoomMode.Zoom1, selectedEvents);
             }
 
             this.isEvent = true;
@@ -430,7 +430,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         direction = measurementManagement.MainMeasurement.TraceDirection;
 
                         // An alternating A-to-B main trace is drawn as a plain A-to-B trace.
-                        if (direction == MeasurementDirection.AlternatingAB)
+                        if (direction == MeasurementDirection.AB_BA)
                             direction = MeasurementDirection.AtoB;
                     }
                     else
@@ -443,7 +443,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         direction = measurementsWithBidirectionalConversion[0].Direction;
                         measurementManagement.SetMainMeasurement(mainMeasurement, MeasurementDirection.AtoB, true, false);
 
-                        if (direction == MeasurementDirection.AlternatingAB || direction == MeasurementDirection.AlternatingBA)
+                        if (direction == MeasurementDirection.AB_BA || direction == MeasurementDirection.AB_BA_Bidir)
                             direction = MeasurementDirection.AtoB;
                     }
                 }
@@ -455,7 +455,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     direction = measurementsWithBidirectionalConversion[0].Direction;
                     measurementManagement.SetMainMeasurement(mainMeasurement, MeasurementDirection.AtoB, true, false);
 
-                    if (direction == MeasurementDirection.AlternatingAB || direction == MeasurementDirection.AlternatingBA)
+                    if (direction == MeasurementDirection.AB_BA || direction == MeasurementDirection.AB_BA_Bidir)
                         direction = MeasurementDirection.AtoB;
                 }
 

@@ -310,7 +310,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // With no direction chosen yet, the A-to-B trace is treated as the main one.
             if (direction == MeasurementDirection.None)
             {
-                direction = MeasurementDirection.TraceFile;
+                direction = MeasurementDirection.AB;
             }
             FastLineCustom fastLine = null;
             FastLineCustom fastLine1 = null;
@@ -382,7 +382,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 else if (mainMeasurement.MeasurementType == "BDR")
                 {
                     BidirectionalTrace bidirectionalTrace = (BidirectionalTrace)mainMeasurement.MeasurementReaderObject;
-                    if (direction == MeasurementDirection.TraceFile)
+                    if (direction == MeasurementDirection.AB)
                     {
                         // fastLine1 is colored before any redraw, so a two-way measurement is
                         // expected to have returned at least two lines here.
@@ -404,21 +404,21 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                             // traces share one X axis; inversion, when set, is applied before the
                             // reversal.
                             Array.Reverse(samples1);
-                            CreateGraphForSingleDirection(bidirectionalTrace.TraceBA, samples1, Color.Blue, MeasurementDirection.TraceFilePAF, draw);
+                            CreateGraphForSingleDirection(bidirectionalTrace.TraceBA, samples1, Color.Blue, MeasurementDirection.BA, draw);
                             // CreateGraphForSingleDirection adds its series at the end of the
                             // collection, so the last series is the one just created; this must be
                             // read before the next call adds another.
                             fastLine1 = (FastLineCustom)SeriesCollection[SeriesCollection.Count - 1];
                             // The main direction is drawn last so that it ends up as the final
                             // series, which SetZeroOffset below relies on.
-                            CreateGraphForSingleDirection(bidirectionalTrace.TraceAB, samples, Color.Black, MeasurementDirection.TraceFile, draw);
+                            CreateGraphForSingleDirection(bidirectionalTrace.TraceAB, samples, Color.Black, MeasurementDirection.AB, draw);
                             fastLine = (FastLineCustom)SeriesCollection[SeriesCollection.Count - 1];
-                            GetEventMarks(bidirectionalTrace.EventTable, MeasurementDirection.TraceFilePAF, bidirectionalTrace.TraceBA, false, fastLine1);
+                            GetEventMarks(bidirectionalTrace.EventTable, MeasurementDirection.BA, bidirectionalTrace.TraceBA, false, fastLine1);
                             GetEventMarks(bidirectionalTrace.EventTable, direction, bidirectionalTrace.TraceAB, true, fastLine);
                             DrawSpans(bidirectionalTrace.TraceAB, fastLine);
                         }
                     }
-                    else if (direction == MeasurementDirection.TraceFilePAF)
+                    else if (direction == MeasurementDirection.BA)
                     {
                         if (draw)
                         {
@@ -436,14 +436,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                 samples1 = GetInvertedSamplesForTraceBToA(samples1);
                             }
                             Array.Reverse(samples1);
-                            CreateGraphForSingleDirection(bidirectionalTrace.TraceAB, samples1, Color.Black, MeasurementDirection.TraceFilePAF, draw);
+                            CreateGraphForSingleDirection(bidirectionalTrace.TraceAB, samples1, Color.Black, MeasurementDirection.BA, draw);
                             fastLine1 = (FastLineCustom)SeriesCollection[SeriesCollection.Count - 1];
-                            CreateGraphForSingleDirection(bidirectionalTrace.TraceBA, samples, Color.Blue, MeasurementDirection.TraceFile, draw);
+                            CreateGraphForSingleDirection(bidirectionalTrace.TraceBA, samples, Color.Blue, MeasurementDirection.AB, draw);
                             fastLine = (FastLineCustom)SeriesCollection[SeriesCollection.Count - 1];
                             // Set again after creation so the main B-to-A line stays blue even
                             // when it is drawn with the TraceFile direction.
                             fastLine.Color = Color.Blue;
-                            GetEventMarks(bidirectionalTrace.EventTable, MeasurementDirection.TraceFile, bidirectionalTrace.TraceAB, false, fastLine1);
+                            GetEventMarks(bidirectionalTrace.EventTable, MeasurementDirection.AB, bidirectionalTrace.TraceAB, false, fastLine1);
                             GetEventMarks(bidirectionalTrace.EventTable, direction, bidirectionalTrace.TraceBA, true, fastLine);
                             DrawSpans(bidirectionalTrace.TraceBA, fastLine);
                         }
@@ -452,7 +452,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 OtdrGraphUtilities.SetAxis(graph, applicationUnit);
                 // The zero offset is applied to the last series, which is the main trace in every
                 // branch that draws.
-                graph.SeriesUtilities.SetZeroOffset((FastLineCustom)SeriesCollection[SeriesCollection.Count - 1], false);
+                graph.SeriesUtilities.SetZeroOffset((FastLineCustom)SeriesCollection[SeriesCollection.Count - 1], false, false);
             }
         }
        
@@ -516,11 +516,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             if (measurement.MeasurementReaderObject is BidirectionalTrace bdrTrace)
             {
                 SinglePulseTrace trace = null;
-                if (measurementDirection == MeasurementDirection.TraceFile)
+                if (measurementDirection == MeasurementDirection.AB)
                 {
                     trace = (SinglePulseTrace)bdrTrace.TraceAB;
                 }
-                else if (measurementDirection == MeasurementDirection.TraceFilePAF)
+                else if (measurementDirection == MeasurementDirection.BA)
                 {
                     trace = (SinglePulseTrace)bdrTrace.TraceBA;
                 }
@@ -535,11 +535,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         graph.Axes.Bottom.SetMinMax(OtdrBaseFileProcessing.TransformValueByMeters(otdrSingleDirectionGraph.GraphMinimumX, applicationUnit), OtdrBaseFileProcessing.TransformValueByMeters(otdrSingleDirectionGraph.GraphMaximumX, applicationUnit));
                         // The chosen trace is always drawn with the TraceFile direction, since the
                         // report shows it alone.
-                        CreateGraphForSingleDirection(trace, trace.Samples, Color.Black, MeasurementDirection.TraceFile, true);
+                        CreateGraphForSingleDirection(trace, trace.Samples, Color.Black, MeasurementDirection.AB, true);
                     }
                     else
                     {
-                        CreateGraphforReport(trace, trace.Samples, Color.Black, MeasurementDirection.TraceFile);
+                        CreateGraphforReport(trace, trace.Samples, Color.Black, MeasurementDirection.AB);
                         graph.Axes.Left.SetMinMax(0, graphYAxisMaxValue + 2);
                         graph.Axes.Bottom.SetMinMax(graphXAxisMinValue, graphXAxisMaxValue);                        
                     }
@@ -550,7 +550,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     FastLineCustom fastLine = (FastLineCustom)SeriesCollection[mainTraceId];
                     this.direction = measurementDirection;
                     Ralsanex.FastReporter.OtdrPlug.Classes.Events.EventTable eventTable = (Ralsanex.FastReporter.OtdrPlug.Classes.Events.EventTable)EventGrid.CreateInstance().DataSource;
-                    EventInformation.GetEventMarksForSingleDirectionalTrace(trace.EventTable, MeasurementDirection.TraceFile, fastLine, false, false, eventTable, OtdrBaseFileProcessing.SelectedMeasurements);
+                    EventInformation.GetEventMarksForSingleDirectionalTrace(trace.EventTable, MeasurementDirection.AB, fastLine, false, false, eventTable, OtdrBaseFileProcessing.SelectedMeasurements);
                     DrawSpans(trace, fastLine);
                     OtdrGraphUtilities.SetAxis(graph, applicationUnit);
                     DrawInjectLevel(measurement, string.Empty, measurementDirection);

@@ -107,7 +107,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 DrawSpans(singlePulseTrace, t);
                 // DrawInjectLevel uses the last series in SeriesCollection, so it must run while
                 // the main trace is still the newest series.
-                DrawInjectLevel(measurement, wavelength, MeasurementDirection.Live);
+                DrawInjectLevel(measurement, wavelength, MeasurementDirection.AB);
 
                 if (OtdrFileProcessing.OtdrPlugSettings.Markers)
                     DrawMarkers(measurement, wavelength);
@@ -129,7 +129,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     // those two fall back to AToB.
                     direction = measurementManagement.MainMeasurement.TraceDirection;    //checks for user/default measurement
 
-                    if (direction == MeasurementDirection.Live || direction == MeasurementDirection.PostProcessing)
+                    if (direction == MeasurementDirection.None || direction == MeasurementDirection.Unknown)
                         direction = MeasurementDirection.AToB;
                 }
 

@@ -45,7 +45,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
         {
             // Nothing happens for AXS or BiAxs main measurements. Those directions are handled by
             // the BiAxs branch at the end, or not at all.
-            if (this.measurementManagement.MainMeasurement != null && (this.measurementManagement.MainMeasurement.TraceDirection != MeasurementDirection.BiAxs) && (this.measurementManagement.MainMeasurement.TraceDirection != MeasurementDirection.AXS))
+            if (this.measurementManagement.MainMeasurement != null && (this.measurementManagement.MainMeasurement.TraceDirection != MeasurementDirection.Bidir) && (this.measurementManagement.MainMeasurement.TraceDirection != MeasurementDirection.AB_BA))
             {
                 if (this.measurementManagement.SelectedEvents != null && this.measurementManagement.SelectedEvents.Count >= 1)
                 {
@@ -68,7 +68,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                                 int subMarkerBIndex = 0;
                                 bool markerPositionFound = false;
 
-                                if (this.measurementManagement.SelectedEventType == MeasurementLayerEventType.PhysicalEvents)
+                                if (this.measurementManagement.SelectedEventType == SelectedEventType.PhysicalEvent)
                                 {
                                     PhysicalEvent physicalEvent;
                                     // BDR traces viewed in the BA direction go through the
@@ -271,7 +271,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         }
                     }
                 }
-                else if (this.measurementManagement.MainMeasurement.TraceMeasurement.Direction == MeasurementDirection.BiAxs)
+                else if (this.measurementManagement.MainMeasurement.TraceMeasurement.Direction == MeasurementDirection.Bidir)
                 {
                     // With a BiAxs trace and no selected event, the markers are turned off.
                     graph.Markers.Active = false;
@@ -317,7 +317,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         // BiAxs measurements keep a bidirectional reader, and their zoom is stored
                         // on the AB trace context. All other directions are cast to a single-pulse
                         // trace.
-                        if (source.Direction != MeasurementDirection.BiAxs)
+                        if (source.Direction != MeasurementDirection.Bidir)
                         {
                             otdrSoftwareContext = ((SinglePulseTrace)source.MeasurementReaderObject).SoftwareContext;
                         }

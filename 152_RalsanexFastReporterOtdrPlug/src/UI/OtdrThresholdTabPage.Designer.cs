@@ -174,8 +174,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             this.grbEventCalculationValues.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
-            this.grdOtdrThresholds.MinimumWavelength = Ralsanex.FastReporter.OtdrPlug.Classes.ValueRange.MinimumWavelength;
-            this.grdOtdrThresholds.MaximumWavelength = Ralsanex.FastReporter.OtdrPlug.Classes.ValueRange.MaximumWavelength;
+            this.grdOtdrThresholds.MinimumWavelength = Ralsanex.FastReporter.OtdrPlug.ValueRange.MinimumWavelength;
+            this.grdOtdrThresholds.MaximumWavelength = Ralsanex.FastReporter.OtdrPlug.ValueRange.MaximumWavelength;
             this.grdOtdrThresholds.WavelengthUnit = "nm";
             this.grdOtdrThresholds.OutOfRangeMessage = Ralsanex.FastReporter.Otdr.Properties.Resource.Invalid_ThresholdMessage;
             this.grdOtdrThresholds.DefaultSettingsButtonSize = OtdrPlug.Properties.Resources.ThresholdTab_DefaultButtonSize;

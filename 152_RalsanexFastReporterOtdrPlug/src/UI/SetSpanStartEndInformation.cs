@@ -114,7 +114,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             // When the selection came from the graph the span element is chosen there directly;
             // otherwise the grid's first selected element gives the measurement pair index to
             // select within.
-            if (elementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.GraphView)
+            if (elementSectionManagementModel.SelectionZone == LinkViewData.LinkViewData.SelectionZone.GraphZone)
             {
                 otdrAxsFiberView?.SelectLinkStartOrEndElementFromGraph(isSpanStart == true ? LinkViewData.LinkViewData.SpanInfo.PositionA : LinkViewData.LinkViewData.SpanInfo.PositionB);
             }

@@ -265,14 +265,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     // object, and the branches below read those flags.
                     result = measurementModel.SetSpansByDistance(spanDistanceHelper);
                 }
-                else if (spanDistanceHelper.Measurement.TestFile.Direction == MeasurementDirection.AutomaticAverage)
+                else if (spanDistanceHelper.Measurement.TestFile.Direction == MeasurementDirection.Bidir)
                 {
                     // For an AutomaticAverage file the tolerance comes from the averaged
                     // measurement in the same test file, not from the selected measurement. Find
                     // must return a match here, or the member access fails.
                     var traceTolerance = ((BidirectionalTrace)spanDistanceHelper.Measurement.TestFile.Measurements
                         .Find(a => a.Direction ==
-                                   MeasurementDirection.AutomaticAverage)
+                                   MeasurementDirection.Bidir)
                         .MeasurementReaderObject)
                         .Tolerance;
                     if (!ValidateBdrMeasurement(spanDistanceHelper, traceTolerance, ref isSpanStartEndSameLocationOktAll))

@@ -314,8 +314,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
             testSettingIOR.ComboBoxMinValue = Ralsanex.Otdr.PhysicalFiberCharacteristics.MinimumIor;
             testSettingIOR.ComboBoxMaxValue = Ralsanex.Otdr.PhysicalFiberCharacteristics.MaximumIor;
 
-            testSettingRBS.ComboBoxMinValue = Ralsanex.Otdr.PhysicalFiberCharacteristics.GetMinimumRbs(1310d, Kernos.Optical.FiberCode.Fiber3);
-            testSettingRBS.ComboBoxMaxValue = Ralsanex.Otdr.PhysicalFiberCharacteristics.GetMaximumRbs(1310d, Kernos.Optical.FiberCode.Fiber3);
+            testSettingRBS.ComboBoxMinValue = new Ralsanex.Otdr.PhysicalFiberCharacteristics(1310d, Kernos.Optical.FiberCode.FiberB).GetMinimumRbs(1310d);
+            testSettingRBS.ComboBoxMaxValue = new Ralsanex.Otdr.PhysicalFiberCharacteristics(1310d, Kernos.Optical.FiberCode.FiberB).GetMaximumRbs(1310d);
 
             testSettingHelix.ComboBoxMinValue = Ralsanex.Otdr.PhysicalFiberCharacteristics.MinimumHelixFactor;
             testSettingHelix.ComboBoxMaxValue = Ralsanex.Otdr.PhysicalFiberCharacteristics.MaximumHelixFactor;
@@ -328,8 +328,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
 
             testSettingEndOfFiberDetection.ComboBoxMinValue = Ralsanex.Otdr.EventDetectionThresholds.MinimumEndOfFiber;
             testSettingEndOfFiberDetection.ComboBoxMaxValue = Ralsanex.Otdr.EventDetectionThresholds.MaximumEndOfFiber;
-            testSettingSplitterDetection.ComboBoxMinValue = Ralsanex.Otdr.EventDetectionThresholds.MinimumSplitterDetection;
-            testSettingSplitterDetection.ComboBoxMaxValue = Ralsanex.Otdr.EventDetectionThresholds.MaximumSplitterDetection;
+            testSettingSplitterDetection.ComboBoxMinValue = ValueRange.SplitterDetectionThreshold.MinAllowedValue;
+            testSettingSplitterDetection.ComboBoxMaxValue = ValueRange.SplitterDetectionThreshold.MaxAllowedValue;
         }
 
         private void SetUnitTextByProjectSetting()

@@ -19,7 +19,10 @@ namespace Ralsanex.FastReporter.OtdrPlug
             Horizontal,
             Vertical,
             HorizontalAndVertical,
-            None
+            None,
+            // The zooms the OTDR plug-in's graph (152) applies beside the mouse zooms: on the A1 or A2 markers, on the four
+            // markers, one the user chose, and one on the selected event.
+            A1, A2, FourMarker, User, Event
         }
 
         /// <summary>

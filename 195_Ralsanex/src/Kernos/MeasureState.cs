@@ -85,6 +85,9 @@ namespace Ralsanex.Kernos {
 		// The Catalog optical verdicts (140) read a pass with enough margin, a peak out of range (a fail) and an almost pass.
 		PassEnough = 80, PeakOutOfRange = 81, AlmostPass = 82,
 		// The iOLM catalog's link view (139) reads a power meter reading as too low or low, and shows a result not present.
-		TooLow = 83, Low = 84, NotPresent = 85
+		TooLow = 83, Low = 84, NotPresent = 85,
+		// The OTDR catalog's traces file (142): the state its threshold check starts from (a state can be computed), and a
+		// check that cannot be made.
+		Computable = 86, Unrealizable = 87
 	}
 }

@@ -1,7 +1,7 @@
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.PlatformConfiguration;
 using Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific;
-using Ralsanex.CalvaVel.App.Models.HardwareInfo;
+using static Ralsanex.CalvaVel.App.Models.HardwareInfo;
 using Ralsanex.CalvaVel.App.ViewModels;
 
 namespace Ralsanex.CalvaVel.App.Pages;

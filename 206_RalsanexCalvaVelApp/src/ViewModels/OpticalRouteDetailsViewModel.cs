@@ -18,7 +18,7 @@ using Ralsanex.CalvaVel.App.Services.WavelenghtsService;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Maui.Devices.Sensors;
 using Microsoft.Maui.Storage;
-using Models.HardwareInfo;
+using static Ralsanex.CalvaVel.App.Models.HardwareInfo;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 

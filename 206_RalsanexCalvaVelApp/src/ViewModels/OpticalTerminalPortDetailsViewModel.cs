@@ -6,7 +6,7 @@ using Ralsanex.CalvaVel.App.Messages;
 using Ralsanex.CalvaVel.App.Models;
 using Ralsanex.CalvaVel.App.Models.Enums;
 using Ralsanex.CalvaVel.App.Models.Exceptions;
-using Ralsanex.CalvaVel.App.Models.HardwareInfo;
+using static Ralsanex.CalvaVel.App.Models.HardwareInfo;
 using Ralsanex.CalvaVel.App.Resources;
 using Ralsanex.CalvaVel.App.Services.AuthenticationService;
 using Ralsanex.CalvaVel.App.Services.ConnectivityService;

@@ -740,5 +740,71 @@ namespace Ralsanex.Otdr.Globalization.Properties {
                 return ResourceManager.GetString("MSG_START_TEST_CONFIG_SPLITTER_RATIOS_NOT_COMPATIBLE_WITH_SELECTED_PORT", resourceCulture);
             }
         }
+        
+        public static string MSG_FILES_CORRUPTED_WILL_BE_DELETED {
+            get {
+                return ResourceManager.GetString("MSG_FILES_CORRUPTED_WILL_BE_DELETED", resourceCulture);
+            }
+        }
+        
+        public static string MSG_GOLDEN_CABLE_VERIFICATION {
+            get {
+                return ResourceManager.GetString("MSG_GOLDEN_CABLE_VERIFICATION", resourceCulture);
+            }
+        }
+        
+        public static string MSG_GOLDEN_CABLE_VERIFICATION_NOTE {
+            get {
+                return ResourceManager.GetString("MSG_GOLDEN_CABLE_VERIFICATION_NOTE", resourceCulture);
+            }
+        }
+        
+        public static string MSG_GOLDEN_CABLE_VERIFICATION_SUBTITLE {
+            get {
+                return ResourceManager.GetString("MSG_GOLDEN_CABLE_VERIFICATION_SUBTITLE", resourceCulture);
+            }
+        }
+        
+        public static string MSG_IMPORTANT_JUMPER_LAUNCH_CABLE_CONNECTED {
+            get {
+                return ResourceManager.GetString("MSG_IMPORTANT_JUMPER_LAUNCH_CABLE_CONNECTED", resourceCulture);
+            }
+        }
+        
+        public static string MSG_INCOMPATIBLE_MULTIFIBER_SWITCH_SUBTITLE {
+            get {
+                return ResourceManager.GetString("MSG_INCOMPATIBLE_MULTIFIBER_SWITCH_SUBTITLE", resourceCulture);
+            }
+        }
+        
+        public static string MSG_INCREMENT_BACK_TO_START {
+            get {
+                return ResourceManager.GetString("MSG_INCREMENT_BACK_TO_START", resourceCulture);
+            }
+        }
+        
+        public static string MSG_INCREMENT_BACK_TO_START_SUBTITLE {
+            get {
+                return ResourceManager.GetString("MSG_INCREMENT_BACK_TO_START_SUBTITLE", resourceCulture);
+            }
+        }
+        
+        public static string MSG_MULTIFIBER_SWITCH_NOT_DETECTED_CALIBRATION {
+            get {
+                return ResourceManager.GetString("MSG_MULTIFIBER_SWITCH_NOT_DETECTED_CALIBRATION", resourceCulture);
+            }
+        }
+        
+        public static string MSG_MULTIFIBER_SWITCH_NOT_DETECTED_SUBTITLE {
+            get {
+                return ResourceManager.GetString("MSG_MULTIFIBER_SWITCH_NOT_DETECTED_SUBTITLE", resourceCulture);
+            }
+        }
+        
+        public static string MSG_MULTIFIBER_SWITCH_UISED_NOT_SUPPORTED {
+            get {
+                return ResourceManager.GetString("MSG_MULTIFIBER_SWITCH_UISED_NOT_SUPPORTED", resourceCulture);
+            }
+        }
     }
 }

@@ -193,5 +193,8 @@ namespace Ralsanex.Kernos
         // The unit the MXP iOLM export (203) writes by name beside a backscatter coefficient (dB for a 1 ns pulse), under a
         // code of its own (an alternate spelling of nB) so that it prints as itself; nothing converts it.
         NanoDb = 140000 + 4000 + 9,
+        // The distance units the OTDR catalog (142) offers beside the fiber ones: distances in air (kilometers, miles),
+        // under codes of their own that convert as km and mi.
+        UnitAirKilometer = 10000 + 5000 + 4000 + 3, UnitAirMile = 100000 + 3000,
       }
 }

@@ -365,25 +365,25 @@ namespace Ralsanex.Catalog.Olm.Models.Identification
 
             //Add readonly custom fields
             var locationA_Model = AutoNamingCustomIDConfiguration.CreateReadOnly(Resources.LOCATION_A + " " + Resources.MODEL);
-            configFields.AddAppSpecificConfig((int)OlmAutoNamingField.ModelA, locationA_Model);
+            configFields.AddAppSpecificConfig((int)OlmAutoNamingField.LocationAUnitModel, locationA_Model);
             var locationA_SerialNumber = AutoNamingCustomIDConfiguration.CreateReadOnly(Resources.LOCATION_A + " " + Resources.SERIAL_NUMBER_ABB_10);
-            configFields.AddAppSpecificConfig((int)OlmAutoNamingField.SerialNumberA, locationA_SerialNumber);
+            configFields.AddAppSpecificConfig((int)OlmAutoNamingField.LocationAUnitSerialNumber, locationA_SerialNumber);
             var locationA_CalDate = AutoNamingCustomIDConfiguration.CreateReadOnly(Resources.LOCATION_A + " " + Resources.CALIBRATION_DATE);
-            configFields.AddAppSpecificConfig((int)OlmAutoNamingField.CalibrationDateA, locationA_CalDate);
+            configFields.AddAppSpecificConfig((int)OlmAutoNamingField.LocationAUnitCalibrationDate, locationA_CalDate);
             // Location B instrument fields only exist for a bidir test already taken. The
             // next-test config never has them.
             if (bidir && !next)
             {
                 var locationB_Model = AutoNamingCustomIDConfiguration.CreateReadOnly(Resources.LOCATION_B + " " + Resources.MODEL);
-                configFields.AddAppSpecificConfig((int)OlmAutoNamingField.ModelB, locationB_Model);
+                configFields.AddAppSpecificConfig((int)OlmAutoNamingField.LocationBUnitModel, locationB_Model);
                 var locationB_SerialNumber = AutoNamingCustomIDConfiguration.CreateReadOnly(Resources.LOCATION_B + " " + Resources.SERIAL_NUMBER_ABB_10);
-                configFields.AddAppSpecificConfig((int)OlmAutoNamingField.SerialNumberB, locationB_SerialNumber);
+                configFields.AddAppSpecificConfig((int)OlmAutoNamingField.LocationBUnitSerialNumber, locationB_SerialNumber);
                 var locationB_CalDate = AutoNamingCustomIDConfiguration.CreateReadOnly(Resources.LOCATION_B + " " + Resources.CALIBRATION_DATE);
-                configFields.AddAppSpecificConfig((int)OlmAutoNamingField.CalibrationDateB, locationB_CalDate);
+                configFields.AddAppSpecificConfig((int)OlmAutoNamingField.LocationBUnitCalibrationDate, locationB_CalDate);
             }
 
             var analysisVersion = AutoNamingCustomIDConfiguration.CreateReadOnly(Resources.ANALYSIS_VERSION);
-            configFields.AddAppSpecificConfig((int)OlmAutoNamingField.AnalysisVersion, analysisVersion);
+            configFields.AddAppSpecificConfig((int)OlmAutoNamingField.AnalysisSoftwareVersion, analysisVersion);
 
             return configFields;
         }
@@ -418,9 +418,9 @@ namespace Ralsanex.Catalog.Olm.Models.Identification
                 if (acqConfig.ID >= 100)
                 {
                     var olmAutoNamingField = (OlmAutoNamingField)(acqConfig.ID - 100);
-                    if (olmAutoNamingField is OlmAutoNamingField.ModelA or OlmAutoNamingField.SerialNumberA or OlmAutoNamingField.CalibrationDateA or
-                        OlmAutoNamingField.ModelB or OlmAutoNamingField.SerialNumberB or OlmAutoNamingField.CalibrationDateB
-                        or OlmAutoNamingField.AnalysisVersion or OlmAutoNamingField.Direction)
+                    if (olmAutoNamingField is OlmAutoNamingField.LocationAUnitModel or OlmAutoNamingField.LocationAUnitSerialNumber or OlmAutoNamingField.LocationAUnitCalibrationDate or
+                        OlmAutoNamingField.LocationBUnitModel or OlmAutoNamingField.LocationBUnitSerialNumber or OlmAutoNamingField.LocationBUnitCalibrationDate
+                        or OlmAutoNamingField.AnalysisSoftwareVersion or OlmAutoNamingField.Direction)
                     {
                         acqConfig.CustomIDConfiguration.Name = acqConfig.DefaultCustomIDConfiguration.Name;
                     }

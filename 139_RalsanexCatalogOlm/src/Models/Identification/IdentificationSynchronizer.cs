@@ -318,7 +318,7 @@ namespace Ralsanex.Catalog.Olm.Models.Identification
         private AutoNamingCustomIDConfiguration FindCustomIDConfig(List<AutoNamingCustomIDConfiguration> configList, int customIDNumber)
         {
             // Custom ID n maps to the enum value of CustomId + n before the app-specific lookup.
-            var id = AutoNamingFieldsDictionary.GetAppSpecificFieldId((int) OlmAutoNamingField.CustomId + customIDNumber);
+            var id = AutoNamingFieldsDictionary.GetAppSpecificFieldId((int) OlmAutoNamingField.CustomID + customIDNumber);
             return this.FindConfig(configList, id);
         }
 

@@ -37,6 +37,21 @@ namespace Ralsanex.Catalog.Optical.Model.TestConfiguration
 
         OnlyWhenFileIsSavedOrOnlyWhenAllTracesAreSequencedAndAutoSaveActive = 128,
 
-        Test = 256
+        Test = 256,
+
+        // The identification changes the iOLM catalog (139) tells apart: applied when a result is loaded or by the user,
+        // the modes offered after a test (save, export), and the repositories of the final configuration and of the
+        // configuration set up before a test.
+        Load = 512,
+
+        User = 1024,
+
+        Save = 2048,
+
+        Export = 4096,
+
+        FinalConfiguration = 8192,
+
+        ConfigurationSetup = 16384
     }
 }

@@ -209,7 +209,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     {
                         // Only the first single-pulse trace's permissions are checked, so the file
                         // is accepted or rejected as a whole.
-                        if ((((Ralsanex.Otdr.Trace)((OtdrData)referenceTestFile.DataReaderObject).SinglePulseTraces[0]).Permissions & TracePermission.Reference) == TracePermission.Reference || is6100FSorFile)
+                        if ((((Ralsanex.Otdr.Trace)((OtdrData)referenceTestFile.DataReaderObject).SinglePulseTraces[0]).Permissions & TracePermission.Accept) == TracePermission.Accept || is6100FSorFile)
                         {
                             // The one-row reference style is only applied when the reference
                             // file's direction is A.
@@ -228,7 +228,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                     {
                         // For BDR files, the AB trace of the first bidirectional pair decides
                         // whether the file is accepted.
-                        if (((((OtdrData)referenceTestFile.DataReaderObject).BidirectionalTraces[0].TraceAB.Permissions & TracePermission.Reference) == TracePermission.Reference) || is6100FSorFile)
+                        if (((((OtdrData)referenceTestFile.DataReaderObject).BidirectionalTraces[0].TraceAB.Permissions & TracePermission.Accept) == TracePermission.Accept) || is6100FSorFile)
                         {
                             // With bidirectional details shown, a BDR reference takes three rows
                             // (5 to 7). Otherwise it takes the single row 5.
@@ -391,7 +391,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                 // In graph view the averaged trace is stored with direction NA,
                                 // but its grid row carries direction A, so NA is mapped to A
                                 // before comparing.
-                                if (OtdrFileProcessing.OtdrPlugSettings.GraphView && key0 == ContractLayer.Enums.MeasurementDirection.NA)
+                                if (OtdrFileProcessing.OtdrPlugSettings.GraphView && key0 == ContractLayer.Enums.MeasurementDirection.None)
                                 {
                                     key0 = ContractLayer.Enums.MeasurementDirection.AB;
                                 }
@@ -399,7 +399,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                                 // A row matches on measurement id, file name and direction
                                 // together. Two directions of the same measurement occupy separate
                                 // rows.
-                                if (((Guid)measurementTrace.TraceMeasurement.MeasurementWindowInfo.MeasurementId).Equals((Guid)key[0].TraceMeasurement.MeasurementWindowInfo.MeasurementId)
+                                if (Equals(measurementTrace.TraceMeasurement.MeasurementWindowInfo.MeasurementId.Value, key[0].TraceMeasurement.MeasurementWindowInfo.MeasurementId.Value)
                                     && (measurementTrace.TraceMeasurement.TestFile.FileName == key[0].TraceMeasurement.TestFile.FileName)
                                     && measurementTrace.TraceDirection == key0)
                                 {
@@ -738,7 +738,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 ServiceRepository.HaViewControllerService.ReferenceFileChanged -= this.EventGrid_ReferenceFileChanged;
 
                 // This makes sure that only reference measurements can be selected.
-                var measurementPermission = TracePermission.Normal;
+                var measurementPermission = TracePermission.None;
                 // Pattern matching reads the permissions from either the single-pulse trace or the
                 // AB side of a bidirectional trace. Any other reader type keeps Normal, which
                 // lacks the Reference flag.
@@ -756,7 +756,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 // Choosing the same file again leaves it unchanged.
                 if (ServiceRepository.FilesWindowServices.RefrenceFile == null)
                 {
-                    if ((measurementPermission & TracePermission.Reference) == TracePermission.Reference || is6100SorFIle)
+                    if ((measurementPermission & TracePermission.Accept) == TracePermission.Accept || is6100SorFIle)
                     {
                         ServiceRepository.FilesWindowServices.RefrenceFile = measurement.TestFile;
                     }
@@ -764,13 +764,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                 else if (ServiceRepository.FilesWindowServices.RefrenceFile != null
                          && ServiceRepository.FilesWindowServices.RefrenceFile.FileName != measurement.TestFile.FileName)
                 {
-                    if ((measurementPermission & TracePermission.Reference) == TracePermission.Reference || is6100SorFIle)
+                    if ((measurementPermission & TracePermission.Accept) == TracePermission.Accept || is6100SorFIle)
                     {
                         ServiceRepository.FilesWindowServices.RefrenceFile = measurement.TestFile;
                     }
                 }
 
-                if ((measurementPermission & TracePermission.Reference) == TracePermission.Reference || is6100SorFIle)
+                if ((measurementPermission & TracePermission.Accept) == TracePermission.Accept || is6100SorFIle)
                 {
                     if (measurement.TestFile.FileType == "OTDR")
                     {
@@ -950,7 +950,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                             if (direction == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.BA
                                 && !((EventTable)this.DataSource).IsOnlyBaTraceSelected)
                             {
-                                if ((event1.Status & EventStatus.BToAStart) == EventStatus.BToAStart)
+                                if ((event1.Status & EventStatus.SpanEnd) == EventStatus.SpanEnd)
                                 {
                                     isStartFound = true;
                                 }
@@ -2432,7 +2432,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         private bool CheckIsBidirectionalAverageRow()
         {
             bool isAverageRow = false;
-            if (this.Row == this.RowSel && ((DataRowView)this.Rows[this.Row].DataSource)[Res.EventTable_DirectionColumn] != DBNull.Value && (Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection)((DataRowView)this.Rows[this.Row].DataSource)[Res.EventTable_DirectionColumn] == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.NA)
+            if (this.Row == this.RowSel && ((DataRowView)this.Rows[this.Row].DataSource)[Res.EventTable_DirectionColumn] != DBNull.Value && (Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection)((DataRowView)this.Rows[this.Row].DataSource)[Res.EventTable_DirectionColumn] == Ralsanex.FastReporter.ContractLayer.Enums.MeasurementDirection.None)
             {
                 isAverageRow = true;
             }

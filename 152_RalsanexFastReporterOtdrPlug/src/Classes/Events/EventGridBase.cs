@@ -38,9 +38,9 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
         private ToolTip eventToolTip;
         protected const int TYPE_IMAGE_WIDTH = 50;
 
-        private readonly string launchLevel = OtdrBaseFileProcessing.GetEventNameString(OtdrEnums.EventTypeName.LaunchLevel);
+        private readonly string launchLevel = OtdrBaseFileProcessing.GetEventNameString(OtdrEnums.EventTypeName.LaunchLevelReflective);
         private readonly string echo = OtdrBaseFileProcessing.GetEventNameString(OtdrEnums.EventTypeName.Echo);
-        private readonly string reflective = OtdrBaseFileProcessing.GetEventNameString(OtdrEnums.EventTypeName.Reflective);
+        private readonly string reflective = OtdrBaseFileProcessing.GetEventNameString(OtdrEnums.EventTypeName.ReflectiveFault);
         private const int STATISTIC_ROWS = 3;
         private readonly Cursor editCursor = new Cursor(Resources.EditCursor.GetHicon());
         public Action<int, int, int, int, Color, bool> ShowEventTypeSelector;
@@ -1671,7 +1671,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
                             FillHeader(1, colName, header[1]);
                             // Row 2 shows the event distance only in MergeA_B matching. Otherwise
                             // the row is hidden.
-                            if (this.otdrProperties.EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.MergeA_B)
+                            if (this.otdrProperties.EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.AutoMatchAtoB)
                             {
                                 FillHeader(2, colName, posValue + " " + distanceUnit);
                                 Rows[2].Visible = true;
@@ -2065,7 +2065,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Events
 
                                 FillHeader(0, colName, Otdr.Properties.Resource.Section + " (" + sectionHeader[4] + ")");
 
-                                if (otdrProperties.EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.MergeA_B)
+                                if (otdrProperties.EventMatchingMethod == LinkViewData.LinkViewData.MatchingType.AutoMatchAtoB)
                                 {
                                     FillHeader(1, colName, sectionWidth + " " + distanceUnit);
                                     FillHeader(2, colName, sectionWidth + " " + distanceUnit);

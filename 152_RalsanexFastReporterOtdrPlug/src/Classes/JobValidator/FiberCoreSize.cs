@@ -67,7 +67,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             SpliceLossDetectionThrehold = GetJobValidatorRangeField(SpliceLossDetectionThrehold, eventDetectionValues.SpliceLoss.ToString(GetPrecisionValue(3)), EventDetectionThresholds.MinimumSpliceLoss.ToString(CultureInfo.CurrentCulture), EventDetectionThresholds.MaximumSpliceLoss.ToString(CultureInfo.CurrentCulture));
             ReflectanceDetectionThreshold = GetJobValidatorRangeField(ReflectanceDetectionThreshold, eventDetectionValues.Reflectance.ToString(GetPrecisionValue(1)), EventDetectionThresholds.MinimumReflectance.ToString(CultureInfo.CurrentCulture), EventDetectionThresholds.MaximumReflectance.ToString(CultureInfo.CurrentCulture));
             EndOfFiberDetectionThreshold = GetJobValidatorRangeField(EndOfFiberDetectionThreshold, eventDetectionValues.EndOfFiber.ToString(GetPrecisionValue(3)), EventDetectionThresholds.MinimumEndOfFiber.ToString(CultureInfo.CurrentCulture), EventDetectionThresholds.MaximumEndOfFiber.ToString(CultureInfo.CurrentCulture));
-            SplitterDetectionThreshold = GetJobValidatorRangeField(SplitterDetectionThreshold, eventDetectionValues.SplitterDetectionThreshold.ToString(GetPrecisionValue(3)), EventDetectionThresholds.MinimumSplitterDetection.ToString(CultureInfo.CurrentCulture), EventDetectionThresholds.MaximumSplitterDetection.ToString(CultureInfo.CurrentCulture));
+            SplitterDetectionThreshold = GetJobValidatorRangeField(SplitterDetectionThreshold, eventDetectionValues.SplitterDetectionThreshold.ToString(GetPrecisionValue(3)), ValueRange.SplitterDetectionThreshold.MinAllowedValue.ToString(CultureInfo.CurrentCulture), ValueRange.SplitterDetectionThreshold.MaxAllowedValue.ToString(CultureInfo.CurrentCulture));
         }
 
         /// <summary>
@@ -79,13 +79,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             switch (fiberCoreSizeValue)
             {
                 case "9 µm":
-                    return FiberCode.FG;
+                    return FiberCode.FiberB;
                 case "50 µm":
-                    return (FiberCode.GM);
+                    return (FiberCode.FiberC);
                 case "62.5 µm":
-                    return (FiberCode.MB);
+                    return (FiberCode.FiberD);
                 default:
-                    return FiberCode.FG;
+                    return FiberCode.FiberB;
             }
         }
 
@@ -110,7 +110,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
 
         private double GetFiberCoreSizeValue(string fiberCoreSizeValue)
         {
-            return Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(fiberCoreSizeValue.Split(' ').ToList().FirstOrDefault()), Ralsanex.Kernos.Unit.Micrometre, Ralsanex.Kernos.Unit.Metre);
+            return Ralsanex.Kernos.Convert.ToUnit(Convert.ToDouble(fiberCoreSizeValue.Split(' ').ToList().FirstOrDefault()), Ralsanex.Kernos.Unit.Micrometer, Ralsanex.Kernos.Unit.Metre);
         }
 
         private void AppendNode(XmlDocument otdrDoc, XmlNode parentNode, string childNode, string value)
@@ -192,13 +192,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
                 XmlNode splitterNode = this.fiberCoreNode.SelectSingleNode("SplitterDetectionThreshold");
                 if (splitterNode != null)
                 {
-                    SplitterDetectionThreshold = GetJobValidatorRangeField(SplitterDetectionThreshold, splitterNode.InnerText, EventDetectionThresholds.MinimumSplitterDetection.ToString(CultureInfo.CurrentCulture), EventDetectionThresholds.MaximumSplitterDetection.ToString(CultureInfo.CurrentCulture));
+                    SplitterDetectionThreshold = GetJobValidatorRangeField(SplitterDetectionThreshold, splitterNode.InnerText, ValueRange.SplitterDetectionThreshold.MinAllowedValue.ToString(CultureInfo.CurrentCulture), ValueRange.SplitterDetectionThreshold.MaxAllowedValue.ToString(CultureInfo.CurrentCulture));
                 }
                 else
                 {
                     // Covers saved files that have no SplitterDetectionThreshold element and gives
                     // them a fixed default. The "2.5" text still goes through UpdateToLocalize.
-                    SplitterDetectionThreshold = GetJobValidatorRangeField(SplitterDetectionThreshold, "2.5", EventDetectionThresholds.MinimumSplitterDetection.ToString(CultureInfo.CurrentCulture), EventDetectionThresholds.MaximumSplitterDetection.ToString(CultureInfo.CurrentCulture));
+                    SplitterDetectionThreshold = GetJobValidatorRangeField(SplitterDetectionThreshold, "2.5", ValueRange.SplitterDetectionThreshold.MinAllowedValue.ToString(CultureInfo.CurrentCulture), ValueRange.SplitterDetectionThreshold.MaxAllowedValue.ToString(CultureInfo.CurrentCulture));
                 }
             }
         }
@@ -211,13 +211,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             switch (FiberCoreSizeValue)
             {
                 case "9 µm":
-                    return PhysicalFiberCharacteristics.GetMinimumRbs(wavelength, FiberCode.FG).ToString();
+                    return new PhysicalFiberCharacteristics(wavelength, FiberCode.FiberB).GetMinimumRbs(wavelength).ToString();
                 case "50 µm":
-                    return (PhysicalFiberCharacteristics.GetMinimumRbs(wavelength, FiberCode.GM).ToString());
+                    return (new PhysicalFiberCharacteristics(wavelength, FiberCode.FiberC).GetMinimumRbs(wavelength).ToString());
                 case "62.5 µm":
-                    return (PhysicalFiberCharacteristics.GetMinimumRbs(wavelength, FiberCode.MB).ToString());
+                    return (new PhysicalFiberCharacteristics(wavelength, FiberCode.FiberD).GetMinimumRbs(wavelength).ToString());
                 default:
-                    return (PhysicalFiberCharacteristics.GetMinimumRbs(wavelength, FiberCode.GM).ToString());
+                    return (new PhysicalFiberCharacteristics(wavelength, FiberCode.FiberC).GetMinimumRbs(wavelength).ToString());
 
             }
         }
@@ -229,13 +229,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             switch (FiberCoreSizeValue)
             {
                 case "9 µm":
-                    return PhysicalFiberCharacteristics.GetMaximumRbs(wavelength, FiberCode.FG).ToString();
+                    return new PhysicalFiberCharacteristics(wavelength, FiberCode.FiberB).GetMaximumRbs(wavelength).ToString();
                 case "50 µm":
-                    return (PhysicalFiberCharacteristics.GetMaximumRbs(wavelength, FiberCode.GM).ToString());
+                    return (new PhysicalFiberCharacteristics(wavelength, FiberCode.FiberC).GetMaximumRbs(wavelength).ToString());
                 case "62.5 µm":
-                    return (PhysicalFiberCharacteristics.GetMaximumRbs(wavelength, FiberCode.MB).ToString());
+                    return (new PhysicalFiberCharacteristics(wavelength, FiberCode.FiberD).GetMaximumRbs(wavelength).ToString());
                 default:
-                    return PhysicalFiberCharacteristics.GetMaximumRbs(wavelength, FiberCode.GM).ToString();
+                    return new PhysicalFiberCharacteristics(wavelength, FiberCode.FiberC).GetMaximumRbs(wavelength).ToString();
             }
         }
 

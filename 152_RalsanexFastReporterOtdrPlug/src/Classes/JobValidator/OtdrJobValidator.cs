@@ -60,7 +60,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             }
             else
             {
-                measurement = TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.Combined);
+                measurement = TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.AB_BA);
             }
             EventsInformation.UpdateEventInformation(false, measurement);
         }

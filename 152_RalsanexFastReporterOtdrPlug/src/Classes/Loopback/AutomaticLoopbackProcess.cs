@@ -53,7 +53,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 
                 // For multi-measurement creation the overview is replaced in the same position and
                 // keeps its prerequisites, so the step order does not change.
-                if (PlugSpecificData.CommonData.CreationType == LoopbackCreationType.MultipleMeasurements)
+                if (PlugSpecificData.CommonData.CreationType == LoopbackCreationType.Bidirectional)
                 {
                     int indexOverview = Steps.IndexOf(overview);
 

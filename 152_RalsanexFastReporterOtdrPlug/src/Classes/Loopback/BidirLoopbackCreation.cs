@@ -137,23 +137,23 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 
                         updatedFiles.Add(fileObj);
                     }
-                    else if (saveStatus == FileSaveStatus.InvalidName && invalidName == false)
+                    else if (saveStatus == FileSaveStatus.FileNotFoundException && invalidName == false)
                     {
                         invalidName = ShowMessageBox(saveErrMessage);
                     }
-                    else if (saveStatus == FileSaveStatus.CannotCreateFile && cannotCreateFile == false)
+                    else if (saveStatus == FileSaveStatus.DirectoryNotFoundException && cannotCreateFile == false)
                     {
                         cannotCreateFile = ShowMessageBox(saveErrMessage);
                     }
-                    else if (saveStatus == FileSaveStatus.Failed && failedToSaveFile == false)
+                    else if (saveStatus == FileSaveStatus.IoException && failedToSaveFile == false)
                     {
                         failedToSaveFile = ShowMessageBox(saveErrMessage);
                     }
-                    else if (saveStatus == FileSaveStatus.Warning && warningDuringMerge == false)
+                    else if (saveStatus == FileSaveStatus.Exception && warningDuringMerge == false)
                     {
                         warningDuringMerge = ShowMessageBox(saveErrMessage);
                     }
-                    else if (saveStatus == FileSaveStatus.NameAlreadyExists && yesToAll == false)
+                    else if (saveStatus == FileSaveStatus.UnauthorizedAccessException && yesToAll == false)
                     {
                         yesToAll = ShowMessageBox(saveErrMessage);
                     }

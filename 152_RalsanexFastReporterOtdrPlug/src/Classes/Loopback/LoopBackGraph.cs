@@ -33,7 +33,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				DistanceUnit = ServiceRepository.ApplicationSetting.DistanceUnit
 			};
 
-			LinkFiberView.DisplayFormattingType = LinkViewData.LinkViewData.FormattingType.ChartView;
+			LinkFiberView.DisplayFormattingType = LinkViewData.LinkViewData.FormattingType.Loopback;
 			LinkFiberView.LossPrecision = OtdrProperties.CreateInstance().LossPrecisionValue;
 			LinkFiberView.ReflectancePrecision = OtdrProperties.CreateInstance().ReflectancePrecisionValue;
 			LinkFiberView.AttenuationPrecision = OtdrProperties.CreateInstance().AttenuationPrecisionValue;
@@ -130,13 +130,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			{
 				previousEvents.AddRange(e.PreviousEvents);
 				nextEvents.AddRange(e.CurrentEvents);
-				SelectionZone = LinkViewData.LinkViewData.SelectionZone.Whole;
+				SelectionZone = LinkViewData.LinkViewData.SelectionZone.Section;
 			}
 			else
 			{
 				previousEvents.Add(e.PreviousEvent);
 				nextEvents.Add(e.CurrentEvent);
-				SelectionZone = LinkViewData.LinkViewData.SelectionZone.Circle;
+				SelectionZone = LinkViewData.LinkViewData.SelectionZone.Element;
 			}
 			
 			// Listeners get LinkFiberView and empty arguments, so they must read the selection
@@ -155,12 +155,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			if (e.Event == null)
 			{
 				SelectedEvents.AddRange(e.Events);
-				SelectionZone = LinkViewData.LinkViewData.SelectionZone.Whole;
+				SelectionZone = LinkViewData.LinkViewData.SelectionZone.Section;
 			}
 			else
 			{
 				SelectedEvents.Add(e.Event);
-				SelectionZone = LinkViewData.LinkViewData.SelectionZone.Circle;
+				SelectionZone = LinkViewData.LinkViewData.SelectionZone.Element;
 			}
 
 			if (LinkEventSelected != null)
@@ -179,7 +179,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			previousEvents.Clear();
 			nextEvents.Clear();
 
-			if (LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Whole)
+			if (LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Section)
 			{
 				foreach (IBaseElement eventDetails in LinkFiberView.MainElement.CableElementDetails.Node.Value)
 				{
@@ -234,7 +234,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				{
 					IEvent selectedEvent = LinkFiberView.MainElement as IEvent;
 					SelectedEvents = new List<IEvent>();
-					if (LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Whole)
+					if (LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Section)
 					{
 						foreach (IBaseElement eventDetails in selectedEvent.CableElementDetails.Node.Value)
 						{
@@ -269,7 +269,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				IEvent selectedEvent = LinkFiberView.MainElement as IEvent;
 				SelectedEvents = new List<IEvent>();
 
-				if (LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Whole)
+				if (LinkFiberView.SelectionZone == LinkViewData.LinkViewData.SelectionZone.Section)
 				{
 					foreach (IBaseElement eventDetails in selectedEvent.CableElementDetails.Node.Value)
 					{
@@ -309,7 +309,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			// Counts the pairs whose primary details have LoopStatus LoopFail. For example, 4
 			// pairs with 1 LoopFail give 1. It reads the view's own target measurement, so it must
 			// run after Reset.
-			LoopToIdentifyCount = LinkFiberView.TargetMultiMeasurement.MeasurementPairs.Count(m => m.PrimaryMeasureDetails.LoopStatus == LinkViewData.LinkViewData.Status.LoopFail);
+			LoopToIdentifyCount = LinkFiberView.TargetMultiMeasurement.MeasurementPairs.Count(m => m.PrimaryMeasureDetails.LoopStatus == LinkViewData.LinkViewData.Status.Fail);
 		}
 
 		internal void Clear()

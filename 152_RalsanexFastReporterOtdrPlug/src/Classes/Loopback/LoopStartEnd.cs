@@ -27,6 +27,7 @@ using Ralsanex.Otdr;
 using Ralsanex.Otdr.SignalProcessing;
 using Ralsanex.Otdr.Windows.Forms;
 using Resources = Ralsanex.FastReporter.Otdr.Properties.Resource;
+using SpanInformation = Ralsanex.FastReporter.LinkViewData.LinkViewData.SpanInfo;
 
 namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 {
@@ -168,7 +169,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			dataModel = plugDataModel;
 
 			//if Link2 creation mode
-			if (creationType == LoopbackCreationType.Link2)
+			if (creationType == LoopbackCreationType.Unidirectional)
 			{
 				// Link2 mode starts with the Link1 picture to match rdbLink1, which is checked by
 				// default.
@@ -275,7 +276,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 		private void UpdateLinkView()
 		{
 			//Check created for session or file, check measurements exceeds bound limit
-			if (dataModel.CommonData.CreationType == LoopbackCreationType.Session)
+			if (dataModel.CommonData.CreationType == LoopbackCreationType.Bidirectional)
 			{
 				// Both creation types keep at most 200 measurements. For example, 250 are cut to
 				// 200 and the flag is set, which later triggers the limit message in manual mode.
@@ -319,7 +320,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			}
 
 			//Determing next step should be enabled or not
-			if (creationType == LoopbackCreationType.Link2)
+			if (creationType == LoopbackCreationType.Unidirectional)
 			{
 				if (dataModel.FilesToProcessForLoopback != null && dataModel.FilesToProcessForLoopback.Count > 0)
 				{
@@ -423,13 +424,13 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 						}
 
 						//Processing to decide first event in multidirectional pair
-						if ((evt.SpanInfo & SpanInformation.FirstInMultidirCableOne) != SpanInformation.FirstInMultidirCableOne)
+						if ((evt.SpanInfo & SpanInformation.FirstSpan) != SpanInformation.FirstSpan)
 						{
 							loopStartNotAllowed = true;
 						}
 
 						//Processing to decide last event in second pair
-						if ((evt.SpanInfo & SpanInformation.LastInMultidirCableTwo) != SpanInformation.LastInMultidirCableTwo)
+						if ((evt.SpanInfo & SpanInformation.LastSpan) != SpanInformation.LastSpan)
 						{
 							loopEndNotAllowed = true;
 						}
@@ -537,7 +538,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 							// by then, so the result stays disabled.
 							if (loopStartNotAllowed)
 							{
-								if ((ev.SpanInfo & SpanInformation.FirstInMultidirCableOne) != SpanInformation.FirstInMultidirCableOne)
+								if ((ev.SpanInfo & SpanInformation.FirstSpan) != SpanInformation.FirstSpan)
 								{
 									loopStartNotAllowed = false;
 								}
@@ -555,7 +556,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 								}
 								if (loopEndNotAllowed)
 								{
-									if ((ev.SpanInfo & SpanInformation.LastInMultidirCableTwo) != SpanInformation.LastInMultidirCableTwo)
+									if ((ev.SpanInfo & SpanInformation.LastSpan) != SpanInformation.LastSpan)
 									{
 										loopEndNotAllowed = false;
 									}
@@ -597,7 +598,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 							isLoopStart = false;
 							break;
 						}
-						if ((ev.SpanInfo & SpanInformation.FirstInMultidirCableOne) == SpanInformation.FirstInMultidirCableOne)
+						if ((ev.SpanInfo & SpanInformation.FirstSpan) == SpanInformation.FirstSpan)
 						{
 							loopStartNotAllowed = true;
 						}
@@ -612,7 +613,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 								isLoopEnd = false;
 								break;
 							}
-							if ((ev.SpanInfo & SpanInformation.LastInMultidirCableTwo) == SpanInformation.LastInMultidirCableTwo)
+							if ((ev.SpanInfo & SpanInformation.LastSpan) == SpanInformation.LastSpan)
 							{
 								loopEndNotAllowed = true;
 							}
@@ -684,8 +685,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				}
 				else
 				{
-					status.AllowLoopStart = loopback.CanSetLoopStart(selectedEvent) && (selectedEvent.Status & EventStatus.LoopStartMarked) != EventStatus.LoopStartMarked;
-					status.AllowLoopEnd = loopback.CanSetLoopEnd(selectedEvent) && (selectedEvent.Status & EventStatus.LoopEndMarked) != EventStatus.LoopEndMarked;
+					status.AllowLoopStart = loopback.CanSetLoopStart(selectedEvent) && (selectedEvent.Status & EventStatus.LoopStart) != EventStatus.LoopStart;
+					status.AllowLoopEnd = loopback.CanSetLoopEnd(selectedEvent) && (selectedEvent.Status & EventStatus.LoopEnd) != EventStatus.LoopEnd;
 				}
 			}
 			else if (element.MeasurementPair.PrimaryMeasurement is SinglePulseTrace)
@@ -700,8 +701,8 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				}
 				else
 				{
-					status.AllowLoopStart = loopback.CanSetLoopStart(selectedEvent) && (selectedEvent.Status & EventStatus.LoopStartMarked) != EventStatus.LoopStartMarked;
-					status.AllowLoopEnd = loopback.CanSetLoopEnd(selectedEvent) && (selectedEvent.Status & EventStatus.LoopEndMarked) != EventStatus.LoopEndMarked;
+					status.AllowLoopStart = loopback.CanSetLoopStart(selectedEvent) && (selectedEvent.Status & EventStatus.LoopStart) != EventStatus.LoopStart;
+					status.AllowLoopEnd = loopback.CanSetLoopEnd(selectedEvent) && (selectedEvent.Status & EventStatus.LoopEnd) != EventStatus.LoopEnd;
 				}
 			}
 			return status;
@@ -747,7 +748,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 					{
 						foreach (IBaseElement baseElement in nextNode.Value)
 						{
-							if (baseElement.MeasurementPair.Equals(element.MeasurementPair) && ((baseElement.SpanInfo & SpanInformation.FirstInMultidirCableOne) == SpanInformation.FirstInMultidirCableOne))
+							if (baseElement.MeasurementPair.Equals(element.MeasurementPair) && ((baseElement.SpanInfo & SpanInformation.FirstSpan) == SpanInformation.FirstSpan))
 							{
 								hasLoopStart = true;
 								break;
@@ -777,7 +778,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			{
 				SetElementLoopStart(element);
 			}
-			UpdateView(Selection.Event);
+			UpdateView(Selection.LinkElement);
 		}
 
 		/// <summary>
@@ -791,7 +792,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			{
 				SetElementLoopEnd(element);
 			}
-			UpdateView(Selection.Event);
+			UpdateView(Selection.LinkElement);
 		}
 
 		/// <summary>
@@ -959,7 +960,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				Dictionary<LoopbackMeasurementPair, ErrorMessage> waveLengthMismatch =
 					new Dictionary<LoopbackMeasurementPair, ErrorMessage>();
 
-				if (creationType == LoopbackCreationType.Link2)
+				if (creationType == LoopbackCreationType.Unidirectional)
 				{
 					//Initialize the collection of fiels to be processed for session
 					dataModel.FilesToProcessForLoopback = new Dictionary<LoopbackMeasurementPair, List<ITestFile>>();
@@ -1131,7 +1132,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 					// FTB uses a fixed compact size regardless of the error state.
 					this.MinimumSize = new Size(500, 350);
 					this.Size = new Size(500, 350);
-					if (creationType == LoopbackCreationType.Link2)
+					if (creationType == LoopbackCreationType.Unidirectional)
 					{
 						HideErrorPanelUI();
 					}
@@ -1173,7 +1174,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 						//Session creation next button will be disable till manual
 						//settings unless loop start/end not provided in atleast
 						//one measurment pair
-						if (dataModel.CommonData.CreationType == LoopbackCreationType.Link2)
+						if (dataModel.CommonData.CreationType == LoopbackCreationType.Unidirectional)
 						{
 							NextSupported = false;
 						}
@@ -1219,7 +1220,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				if (selectedMeasurementExceeded)
 				{
 					string message = string.Empty;
-					if (dataModel.CommonData.CreationType == LoopbackCreationType.Session)
+					if (dataModel.CommonData.CreationType == LoopbackCreationType.Bidirectional)
 					{
 						// The 200 shown in the message has to match the cap applied in
 						// UpdateLinkView.
@@ -1248,7 +1249,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			// The column names come from resources. AddRowToErrorTable looks them up again with
 			// the same keys, so the keys must match.
 			DataTable table = new DataTable();
-			if (creationType == LoopbackCreationType.Link2)
+			if (creationType == LoopbackCreationType.Unidirectional)
 			{
 				DataColumn colPairId = new DataColumn(ServiceRepository.ResourceManager.GetString("Pair"), typeof(int));
 				table.Columns.Add(colPairId);
@@ -1271,7 +1272,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 					// Measurement2 rows are only added for Link2, because session pairs reach this
 					// point with only Measurement1 checked.
 					AddRowToErrorTable(table, pair.Key.PairId, pair.Key.Measurement1.Direction, Path.GetFileName(pair.Key.Measurement1.TestFile.FileName), pair.Value.Measurement1Error);
-					if (creationType == LoopbackCreationType.Link2)
+					if (creationType == LoopbackCreationType.Unidirectional)
 					{
 						//No need check null refe with already check in FromLinkedViewFiles()
 						AddRowToErrorTable(table, pair.Key.PairId, pair.Key.Measurement2.Direction, Path.GetFileName(pair.Key.Measurement2.TestFile.FileName), pair.Value.Measurement2Error);
@@ -1304,12 +1305,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			}
 
 			BaseLoopbackGrid loopbackGrid = null;
-			if (creationType == LoopbackCreationType.Link2)
+			if (creationType == LoopbackCreationType.Unidirectional)
 			{
 				loopbackGrid = new BaseLoopbackGrid
 				{
 					Dock = DockStyle.Fill,
-					CreationType = LoopbackCreationType.Link2,
+					CreationType = LoopbackCreationType.Unidirectional,
 					MakeFirstColumnFixed = true
 				};
 				// The view is sorted by the Pair column, and ToTable below copies the rows in that
@@ -1321,7 +1322,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 				loopbackGrid = new BaseLoopbackGrid
 				{
 					Dock = DockStyle.Fill,
-					CreationType = LoopbackCreationType.Session
+					CreationType = LoopbackCreationType.Bidirectional
 				};
 			}
 			loopbackGrid.SetDataSource(table.DefaultView.ToTable());
@@ -1348,7 +1349,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			DataRow row = errorTable.NewRow();
 			// The Pair column exists only for Link2 tables. This condition must stay in step with
 			// the one in FillErrorTable, or the row indexer throws because the column is missing.
-			if (creationType == LoopbackCreationType.Link2)
+			if (creationType == LoopbackCreationType.Unidirectional)
 			{
 				row[ServiceRepository.ResourceManager.GetString("Pair")] = session;
 			}
@@ -1793,7 +1794,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 			{
 				// Link2 pairs come from bidirectional analysis and are rebuilt in full after a
 				// tolerance change. Other creation types only need a redraw.
-				if (creationType == LoopbackCreationType.Link2)
+				if (creationType == LoopbackCreationType.Unidirectional)
 				{
 					Initialize();
 				}

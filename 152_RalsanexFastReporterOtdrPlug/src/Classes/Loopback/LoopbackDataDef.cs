@@ -104,7 +104,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
         /// </summary>
         private static Status GetStatus(Verdict verdict)
         {
-            Status status = Status.None;
+            Status status = Status.Empty;
             switch (verdict)
             {
                 case Verdict.Pass:
@@ -113,11 +113,11 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
                 case Verdict.Fail:
                     status = Status.Failed;
                     break;
-                case Verdict.Skipped:
-                    status = Status.Skipped;
+                case Verdict.NotTested:
+                    status = Status.NotSpecified;
                     break;
                 case Verdict.Error:
-                    status = Status.Error;
+                    status = Status.Fail;
                     break;
             }
 

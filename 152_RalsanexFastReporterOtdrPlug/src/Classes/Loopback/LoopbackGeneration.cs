@@ -44,7 +44,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             this.modelData = plugData;
             plugData.CreateSummaryTableStructure();
 
-            if (creationType == UniDir)
+            if (creationType == LoopbackCreationType.Unidirectional)
             {
                 this.GenerateLoopbackForUniDir();
             }
@@ -251,7 +251,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
                         else
                         {
                             ////if in Loopback properties Generate for 'New With Bidi Loopback' File selected, We populate Bdr XML using 2nd measurement informations.
-                            if (plugData.CommonData.AutoDocumentationData.ApplyNewDocumentation == DocumentationType.LoopbackData)
+                            if (plugData.CommonData.AutoDocumentationData.ApplyNewDocumentation == DocumentationType.AnalysisDocumentation)
                             {
                                 if (pair.Measurement2.MeasurementReaderObject is SinglePulseTrace measurement2Reader)
                                 {
@@ -377,7 +377,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             otdrData.BidirectionalTraces.Add(measurement);
 
             string destinationPath = Path.Combine(modelData.CommonData.AutoNamingData.SaveAt, fileName);
-            OtdrFile currentTestFile = new OtdrFile(otdrData, MeasurementDirection.Bidir, destinationPath, isVirtualBdr: false, fileFormat: FileFormat.Sor);
+            OtdrFile currentTestFile = new OtdrFile(otdrData, MeasurementDirection.Bidir, destinationPath, isVirtualBdr: false, fileFormat: FileFormat.DorlerexBellcore200);
             IPlugService otdrService = ServiceRepository.GetService<OtdrPlug.PlugServices>();
             currentTestFile.Service.Add(otdrService);
             currentTestFile.PrimaryPlugService = otdrService;
@@ -393,7 +393,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 
             LoopbackEventAnalysis currentLoopAnalysis = new LoopbackEventAnalysis();
             double userDefinedLoopLength = OtdrProperties.CreateInstance().LoopLength;
-            if (OtdrProperties.CreateInstance().LoopBackMode == LinkViewData.LinkViewData.LoopbackCreationMode.CreateLoopLength)
+            if (OtdrProperties.CreateInstance().LoopBackMode == LinkViewData.LinkViewData.LoopbackCreationMode.Manual)
             {
                 double spanLength = new BidirectionalTraceMeasurements(measuredBidir).SpanLength;
                 // A user loop length is only accepted when it is shorter than the measured span;
@@ -553,7 +553,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
                     userDefinedMeasure.FiberInformation.LocationsDirection = LocationsDirection.AToB;
 
                     LoopbackEventAnalysis currentLoopAnalysis = new LoopbackEventAnalysis();
-                    if (OtdrProperties.CreateInstance().LoopBackMode == LinkViewData.LinkViewData.LoopbackCreationMode.CreateLoopLength)
+                    if (OtdrProperties.CreateInstance().LoopBackMode == LinkViewData.LinkViewData.LoopbackCreationMode.Manual)
                     {
                         double spanLength = userDefinedMeasure.SpansLength;
                         if (userDefinedLoopLength < spanLength)
@@ -748,7 +748,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             }
 
             string destinationPath = Path.Combine(modelData.CommonData.AutoNamingData.SaveAt, fileName);
-            OtdrFile currentTestFile = new OtdrFile(otdrData, direction, destinationPath, isVirtualBdr: false, fileFormat: FileFormat.Sor);
+            OtdrFile currentTestFile = new OtdrFile(otdrData, direction, destinationPath, isVirtualBdr: false, fileFormat: FileFormat.DorlerexBellcore200);
             IPlugService otdrService = ServiceRepository.GetService<OtdrPlug.PlugServices>();
             currentTestFile.Service.Add(otdrService);
             currentTestFile.PrimaryPlugService = otdrService;

@@ -39,7 +39,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             dataModel = plugDataModel;
             isFtb = PlatformDetectionService.GetInstance().OnPhysicalFtb1;
             grpBoxSummary.Text = this.ControlCaption;
-            if (plugDataModel.CommonData.CreationType == LoopbackCreationType.Virtual)
+            if (plugDataModel.CommonData.CreationType == LoopbackCreationType.Unidirectional)
             {
                 grbLoopfileCreationSummary.Text = ServiceRepository.ResourceManager.GetString("UnidirLoopbackSummary");
             }
@@ -57,7 +57,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             txtFolderPath.Width = pnlFolderPath.Width - txtFolderPath.Location.X - btnExport.Width -
                                   btnSetTolerance.Width - 20;
             UpdateUi();
-            if (plugDataModel.CommonData.CreationType == LoopbackCreationType.Virtual)
+            if (plugDataModel.CommonData.CreationType == LoopbackCreationType.Unidirectional)
             {
                 lblLInkViewMessage.Text = string.Format(Ralsanex.FastReporter.Common.Properties.Resources.MeasurementsLimitInSummary, 200);
             }
@@ -134,7 +134,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
 
                 // Virtual creation keeps every measurement. Other creation types keep only
                 // Bidirectional ones.
-                if (dataModel.CommonData.CreationType == LoopbackCreationType.Virtual)
+                if (dataModel.CommonData.CreationType == LoopbackCreationType.Unidirectional)
                 {
                     fileList.ForEach(file =>
                     {

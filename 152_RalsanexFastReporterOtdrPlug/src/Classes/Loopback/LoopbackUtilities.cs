@@ -160,7 +160,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.Loopback
             }
             // The clone is always labelled AB, and the first measurement of the new file is
             // returned, so at least one trace must have been collected.
-            OtdrFile file1 = new OtdrFile(data, MeasurementDirection.AB, measurement.TestFile.FileName, false, FileFormat.OtdrSor, string.Empty, string.Empty);
+            OtdrFile file1 = new OtdrFile(data, MeasurementDirection.AB, measurement.TestFile.FileName, false, FileFormat.DorlerexBellcore200, string.Empty, string.Empty);
             return file1.Measurements[0];
         }
 

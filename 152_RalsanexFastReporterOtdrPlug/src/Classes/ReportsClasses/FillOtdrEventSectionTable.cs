@@ -206,7 +206,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                         drArray = EventsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) + "' and [" +
                                                      Resource.EventTable_DirectionColumn + "]= '" + 1 + "'");
                         break;
-                    case MeasurementDirection.TraceAverage:
+                    case MeasurementDirection.AB_BA:
                     case MeasurementDirection.Bidirectional:
                         drArray = EventsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) + "' and [" +
                                                      Resource.EventTable_DirectionColumn + "]= '" + 2 + "'");
@@ -652,7 +652,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                 case MeasurementDirection.BA:
                                     drTemp = EventsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) + "' and [Event ID]= '" + j + "'and [" + Resource.EventTable_DirectionColumn + "]= '" + 1 + "'");
                                     break;
-                                case MeasurementDirection.TraceAverage:
+                                case MeasurementDirection.AB_BA:
                                 case MeasurementDirection.Bidirectional:
                                     drTemp = EventsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) + "' and [Event ID]= '" + j + "'and [" + Resource.EventTable_DirectionColumn + "]= '" + 2 + "'");
                                     break;
@@ -730,7 +730,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                             drTemp1 = SectionsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) +
                                                                            "' and [Event ID]= '" + j + "' and [" + Resource.EventTable_DirectionColumn + "]= '" + 1 + "'");
                                             break;
-                                        case MeasurementDirection.TraceAverage:
+                                        case MeasurementDirection.AB_BA:
                                         case MeasurementDirection.Bidirectional:
                                             drTemp1 = SectionsTable.Select("MeasurementID= '" + (measurementId - MeasurementIdOffset) +
                                                                            "' and [Event ID]= '" + j + "' and [" + Resource.EventTable_DirectionColumn + "]= '" + 2 + "'");
@@ -1402,7 +1402,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                 }
                             }
                         }
-                        else if (measurement.Direction == MeasurementDirection.TraceAverage || measurement.Direction == MeasurementDirection.Bidirectional)
+                        else if (measurement.Direction == MeasurementDirection.AB_BA || measurement.Direction == MeasurementDirection.Bidirectional)
                         {
                             dr = EventsTable.Select("EventPosition= '" + z + "'  and [" + Resource.EventTable_DirectionColumn + "]='" + 2 + "'");
                             if (dr.Length != 0)
@@ -1481,7 +1481,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                                         drTemp[0]["EventBALoss" + Convert.ToInt32(row["CableReportEventTitleNumber"])] = row["Loss"];
                                     }
                                     break;
-                                case MeasurementDirection.TraceAverage:
+                                case MeasurementDirection.AB_BA:
                                 case MeasurementDirection.Bidirectional:
                                     drTemp[0]["EventAverage" + Convert.ToInt32(row["CableReportEventTitleNumber"])] = row["Loss"];
                                     break;

@@ -118,7 +118,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                 // rather than an exception.
                 chartGraph = new OtdrSingleDirectionGraph(true);
                 EventTable eventTable = EventGrid.CreateInstance().DataSource as EventTable;
-                chartGraph.DrawTrace(measurements, true, ZoomOptions.ZoomOut, eventTable, true, false, false, false);
+                chartGraph.DrawTrace(measurements, true, ZoomOptions.Graph100Percent, eventTable, true, false, false, false);
             }
             catch
             {

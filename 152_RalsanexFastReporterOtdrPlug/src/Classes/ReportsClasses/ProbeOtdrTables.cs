@@ -711,7 +711,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             string eventNoString = eventNo.ToString();
             if (isEventOutOfSpan)
             {
-                if (((eEventStatus & EventStatus.BeginOfSpan) == EventStatus.BeginOfSpan) || ((eEventStatus & EventStatus.EndOfSpan) == EventStatus.EndOfSpan))
+                if (((eEventStatus & EventStatus.SpanStart) == EventStatus.SpanStart) || ((eEventStatus & EventStatus.EndOfSpan) == EventStatus.EndOfSpan))
                     eventNoString = eventNo.ToString();
                 else
                     eventNoString = string.Empty;
@@ -732,7 +732,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
             if (isEventOutOfSpan == false)
             {
                 if ((((eEventStatus & EventStatus.EndOfSpan) == EventStatus.EndOfSpan && includeSpanEndValues == false))
-                    || ((eEventStatus & EventStatus.BeginOfSpan) == EventStatus.BeginOfSpan && includeSpanStartValues == false))
+                    || ((eEventStatus & EventStatus.SpanStart) == EventStatus.SpanStart && includeSpanStartValues == false))
                     applyThreshold = false;
             }
             else

@@ -99,7 +99,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.ReportsClasses
                 }
 
                 SessionSettings.StandardReportSetting.SupportedFileTypes = supportedFileFormats;
-                SessionSettings.StandardReportSetting.LocationSelection = SaveLocation.DefaultOrCurrentFolder;
+                SessionSettings.StandardReportSetting.LocationSelection = SaveLocation.SourceLocation;
             }
 
             return new OnlineOtdrReport();

@@ -75,7 +75,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI.ElementTable
 
             if (this.elementSectionManagementModel.SelectionDetails.SelectedElementList != null && this.elementSectionManagementModel.SelectionDetails.SelectedElementList.Count > 0)
             {
-                this.elementAndSectionGrid.SelectElementCellInGrid(this.elementSectionManagementModel.SelectionDetails.SelectedElementList[0], OLMPlug.Enums.SelectionType.FromGraphView);
+                this.elementAndSectionGrid.SelectElementCellInGrid(this.elementSectionManagementModel.SelectionDetails.SelectedElementList[0], OLMPlug.Enums.SelectionType.Element);
             }
 
             // The flag is cleared even when setting the data source failed.
@@ -135,7 +135,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI.ElementTable
                     {
                         //this will select elementgrid
                         elementSectionManagementModel.SelectionDetails = new SelectionDetails(ElementTableSelectionType.Element, new List<IElement>() { ele.Element }, null);
-                        elementAndSectionGrid.SelectElementCellInGrid(ele.Element, OLMPlug.Enums.SelectionType.FromGraphView);
+                        elementAndSectionGrid.SelectElementCellInGrid(ele.Element, OLMPlug.Enums.SelectionType.Element);
                         return;
                     }
                 }

@@ -14,6 +14,9 @@ namespace Ralsanex.FastReporter.ContractLayer.Enums
         [Description("Paste")]
         Paste,
         [Description("Delete")]
-        Delete
+        Delete,
+        // The OTDR plug-in (152) also reports its editing, EVAS information, markers, thresholds and view features; the host
+        // has no home tab command for them.
+        Edit, EvasInfo, Markers, Thresholds, View
     }
 }

@@ -354,6 +354,8 @@ namespace Ralsanex.FastReporter.Otdr.Properties
         public static string ViewFailEvents => ResourceManager.GetString("ViewFailEvents", Culture);
         public static string ViewSectionLength => ResourceManager.GetString("ViewSectionLength", Culture);
         public static string VirtualBdrError_Message => ResourceManager.GetString("VirtualBdrError_Message", Culture);
+        public static string VirtualBdrFileOriginErrorMessage => ResourceManager.GetString("VirtualBdrFileOriginErrorMessage", Culture);
+        public static string VirtualBdrFileOriginiOLMErrorMessage => ResourceManager.GetString("VirtualBdrFileOriginiOLMErrorMessage", Culture);
         public static string WaveLength => ResourceManager.GetString("WaveLength", Culture);
         public static string Wavelengthpair => ResourceManager.GetString("Wavelengthpair", Culture);
         public static string Yes => ResourceManager.GetString("Yes", Culture);

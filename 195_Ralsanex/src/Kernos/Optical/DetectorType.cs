@@ -29,6 +29,8 @@ namespace Ralsanex.Kernos.Optical
 		IntegratingSphere,
 		// The detector of a power meter the iOLM catalog (139) adds to a test configuration by default: the physical one.
 		Physical,
+		// The large-area detector of the power meter the OTDR catalog's test configuration (142) measures with.
+		Large,
 		Germanium = Ge, None = Unknown, Undefined = Unknown
 	}
 }

@@ -68,5 +68,7 @@ namespace Ralsanex.Kernos.Optical
 		NotSet = Unknown,
 		// Fiber codes the iOLM plug-in (157) gives a core size: 9 um graded index, 125 um step index and plastic-clad silica.
 		Graded_9 = 306, StepIndex_125 = 307, PCF = 308,
+		// The single-mode port fibers the OTDR catalog (142) tells apart by their connector polish: flat (UPC) or angled (APC).
+		UPC = 309, APC = 310,
 	}
 }

@@ -1,10 +1,12 @@
 using System;
+#if ANDROID
 using Android.Content;
 using Android.Content.Res;
 using Android.Locations;
 using Android.OS;
 using Android.Views.InputMethods;
 using Context = Android.Content.Context;
+#endif
 using Ralsanex.CalvaVel.App.Providers.UtilityProvider;
 using System.Globalization;
 

@@ -1,7 +1,7 @@
 using Ralsanex.CalvaVel.App.Models;
 using Newtonsoft.Json;
 using Ralsanex.CalvaVel.App.Models.Enums;
-using Ralsanex.CalvaVel.App.Models.HardwareInfo;
+using static Ralsanex.CalvaVel.App.Models.HardwareInfo;
 
 namespace Ralsanex.CalvaVel.App.Services.FeederCalibrationService
 {

@@ -4,7 +4,7 @@ using Ralsanex.CalvaVel.App.Exceptions;
 using Ralsanex.CalvaVel.App.Models;
 using Ralsanex.CalvaVel.App.Models.Enums;
 using Ralsanex.CalvaVel.App.Models.Exceptions;
-using Ralsanex.CalvaVel.App.Models.HardwareInfo;
+using static Ralsanex.CalvaVel.App.Models.HardwareInfo;
 using Ralsanex.CalvaVel.App.Models.Http;
 using Ralsanex.CalvaVel.App.Models.Payloads;
 using Ralsanex.CalvaVel.App.Providers.AuthProvider;

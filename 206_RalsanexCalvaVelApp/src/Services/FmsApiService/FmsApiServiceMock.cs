@@ -11,7 +11,7 @@ using Ralsanex.CalvaVel.App.Configuration;
 using Ralsanex.CalvaVel.App.Models;
 using Ralsanex.CalvaVel.App.Models.Exceptions;
 using Ralsanex.CalvaVel.App.Models.Enums;
-using Ralsanex.CalvaVel.App.Models.HardwareInfo;
+using static Ralsanex.CalvaVel.App.Models.HardwareInfo;
 using Ralsanex.CalvaVel.App.Models.Http;
 using Ralsanex.CalvaVel.App.Providers.OlmProvider;
 using Ralsanex.CalvaVel.App.Providers.RequestProvider;

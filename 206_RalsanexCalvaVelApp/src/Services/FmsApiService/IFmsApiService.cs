@@ -1,5 +1,5 @@
 using Ralsanex.CalvaVel.App.Models;
-using Ralsanex.CalvaVel.App.Models.HardwareInfo;
+using static Ralsanex.CalvaVel.App.Models.HardwareInfo;
 namespace Ralsanex.CalvaVel.App.Services.FmsApiService;
 /// <summary>
 /// Calls to the cloud monitoring service. Every method takes the access token first, so a valid

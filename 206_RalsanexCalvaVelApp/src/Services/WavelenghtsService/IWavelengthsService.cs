@@ -1,5 +1,5 @@
 using Ralsanex.CalvaVel.App.Models;
-using Ralsanex.CalvaVel.App.Models.HardwareInfo;
+using static Ralsanex.CalvaVel.App.Models.HardwareInfo;
 
 namespace Ralsanex.CalvaVel.App.Services.WavelenghtsService;
 /// <summary>

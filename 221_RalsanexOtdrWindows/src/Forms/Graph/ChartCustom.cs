@@ -32,6 +32,9 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
         /// <summary>When true, a view at full extent stays so when the display range is rebuilt.</summary>
         public bool ZoomFullExtentOnRefreshDisplayRange { get; set; }
 
+        /// <summary>When false, a rectangle dragged from right to left shows the whole display range (zooms out).</summary>
+        public bool BlockZoomOutFromRightToLeft { get; set; } = true;
+
         /// <summary>The zooms; null for a chart that never zooms (the mini graph's).</summary>
         public ZoomCustom ZoomCustom { get; set; }
 

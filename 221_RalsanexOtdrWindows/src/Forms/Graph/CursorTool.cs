@@ -22,6 +22,14 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             Line,
         }
 
+        /// <summary>The parts of the marker drawn and pressed: its vertical line, its horizontal tick on the trace, or both.</summary>
+        public enum CursorToolStyles
+        {
+            Horizontal,
+            Vertical,
+            Both,
+        }
+
         private readonly Graph graph;
         private Series series;
         private double xValue;
@@ -59,6 +67,8 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
         public event EventHandler<CursorSelectedEventArgs> SelectedChanged;
         public event EventHandler<CursorSelectedEventArgs> CursorSelectedByMouse;
         public event EventHandler MouseUpAfterDragging;
+        /// <summary>Raised at the end of every press on the marker, moved or not.</summary>
+        public event EventHandler MouseUp;
         public event EventHandler<CursorLockCheckEventArgs> LockModeChecking;
         public event EventHandler<CursorChangedEventArgs> Change;
 
@@ -153,6 +163,7 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
         public Color CursorColor { get; set; }
         public bool ShowMarkersTextInBold { get; set; }
         public CursorDrawMode DrawMode { get; set; }
+        public CursorToolStyles CursorToolStyle { get; set; } = CursorToolStyles.Both;
 
         /// <summary>Height of the line, in percent of the chart's height.</summary>
         public int SizeVertical { get; set; }
@@ -230,6 +241,15 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             }
 
             this.graph.InvalidateLayers();
+        }
+
+        /// <summary>
+        /// Moves the marker to newValue (within its limits) as a drag does: through LockModeChecking, so that the markers
+        /// locked to it follow.
+        /// </summary>
+        public void SetValueAndAffectLockedMarker(double newValue)
+        {
+            this.RequestMove(newValue);
         }
 
         /// <summary>Moves the marker by diff along X.</summary>
@@ -340,8 +360,8 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             Rectangle rect = this.GetAxisRect();
             Point position = this.ScreenPosition;
             int top = rect.Bottom - rect.Height * this.SizeVertical / 100;
-            bool onLine = x >= position.X - this.ClickToleranceLeft && x <= position.X + this.ClickToleranceRight && y >= top && y <= rect.Bottom;
-            bool onTick = this.SizeHorizontal > 0 && this.series != null && Math.Abs(x - position.X) <= this.SizeHorizontal / 2 && Math.Abs(y - position.Y) <= 3;
+            bool onLine = this.CursorToolStyle != CursorToolStyles.Horizontal && x >= position.X - this.ClickToleranceLeft && x <= position.X + this.ClickToleranceRight && y >= top && y <= rect.Bottom;
+            bool onTick = this.CursorToolStyle != CursorToolStyles.Vertical && this.SizeHorizontal > 0 && this.series != null && Math.Abs(x - position.X) <= this.SizeHorizontal / 2 && Math.Abs(y - position.Y) <= 3;
             if (onLine && onTick && Math.Abs(y - position.Y) <= 3)
             {
                 return CursorClicked.Both;
@@ -371,6 +391,11 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             if (moved && this.MouseUpAfterDragging != null)
             {
                 this.MouseUpAfterDragging(this, EventArgs.Empty);
+            }
+
+            if (this.MouseUp != null)
+            {
+                this.MouseUp(this, EventArgs.Empty);
             }
         }
 
@@ -402,8 +427,12 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             int top = rect.Bottom - rect.Height * this.SizeVertical / 100;
             using (Pen pen = new Pen(this.CursorColor, this.selected ? 2 : 1))
             {
-                graphics.DrawLine(pen, position.X, top, position.X, rect.Bottom);
-                if (this.SizeHorizontal > 0 && this.series != null && position.Y >= rect.Top && position.Y <= rect.Bottom)
+                if (this.CursorToolStyle != CursorToolStyles.Horizontal)
+                {
+                    graphics.DrawLine(pen, position.X, top, position.X, rect.Bottom);
+                }
+
+                if (this.CursorToolStyle != CursorToolStyles.Vertical && this.SizeHorizontal > 0 && this.series != null && position.Y >= rect.Top && position.Y <= rect.Bottom)
                 {
                     graphics.DrawLine(pen, position.X - this.SizeHorizontal / 2, position.Y, position.X + this.SizeHorizontal / 2, position.Y);
                 }

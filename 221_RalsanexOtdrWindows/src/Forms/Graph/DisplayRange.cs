@@ -27,6 +27,14 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             this.MaxBottom = this.MaxTop = maxBottom;
         }
 
+        /// <summary>Initializes a range of the vertical (left and right) axes alone; the horizontal bounds stay NaN.</summary>
+        public DisplayRange(double minLeft, double maxLeft)
+            : this()
+        {
+            this.MinLeft = this.MinRight = minLeft;
+            this.MaxLeft = this.MaxRight = maxLeft;
+        }
+
         public double MinLeft { get; set; }
         public double MaxLeft { get; set; }
         public double MinRight { get; set; }

@@ -421,7 +421,14 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             base.OnMouseUp(e);
             if (start.HasValue && rectangle.Width > 2 && rectangle.Height > 2)
             {
-                this.ZoomCustom.ZoomWithMouse(rectangle);
+                if (e.X < start.Value.X && !this.Chart.BlockZoomOutFromRightToLeft)
+                {
+                    this.ZoomCustom.ZoomFullExtent();
+                }
+                else
+                {
+                    this.ZoomCustom.ZoomWithMouse(rectangle);
+                }
             }
 
             this.Invalidate();

@@ -85,6 +85,19 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             return series.GetVertAxis.CalcPosValue(y);
         }
 
+        /// <summary>The tick's extent on screen: from its top (yMin) to its foot on the trace (yMax).</summary>
+        public void GetYPosValue(out int yMin, out int yMax)
+        {
+            yMax = this.GetYPosValue();
+            yMin = yMax - TickHeight;
+        }
+
+        /// <summary>True when (x, y) is on the tick or its text, within 3 pixels.</summary>
+        public bool IsTickUnderMouse(int x, int y)
+        {
+            return this.IsTickUnderMouse(x, y, 3);
+        }
+
         /// <summary>True when (x, y) is on the tick or its text, within tolerance pixels.</summary>
         public bool IsTickUnderMouse(int x, int y, int tolerance)
         {

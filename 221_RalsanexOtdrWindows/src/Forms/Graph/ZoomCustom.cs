@@ -117,6 +117,12 @@ namespace Ralsanex.Otdr.Windows.Forms.Graph
             }
         }
 
+        /// <summary>Redraws the chart with its current zoom.</summary>
+        public void Invalidate()
+        {
+            this.chart.Invalidate();
+        }
+
         private void SetAxes(double minX, double maxX, double minY, double maxY)
         {
             this.chart.Axes.Bottom.SetMinMax(minX, maxX);

@@ -1,0 +1,9 @@
+namespace Ralsanex.CalvaVel.App.Models.Enums
+{
+    public enum FeederCalibrationState
+    {
+        Missing,
+        Valid,
+        Expired
+    }
+}

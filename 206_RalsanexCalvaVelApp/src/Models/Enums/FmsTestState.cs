@@ -1,0 +1,10 @@
+namespace Ralsanex.CalvaVel.App.Models.Enums
+{
+    public enum FmsTestState
+    {
+        Waiting,
+        TestSuccess,
+        TestError,
+        Error
+    }
+}

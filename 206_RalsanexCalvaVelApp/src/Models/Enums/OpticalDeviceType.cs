@@ -1,0 +1,7 @@
+namespace Ralsanex.CalvaVel.App.Models.Enums
+{
+    public enum OpticalDeviceType
+    {
+        OpticalTerminal
+    }
+}

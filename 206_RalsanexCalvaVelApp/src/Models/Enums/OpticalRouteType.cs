@@ -1,0 +1,8 @@
+namespace Ralsanex.CalvaVel.App.Models.Enums
+{
+    public enum OpticalRouteType
+    {
+        OpticalRoute,
+        PonOpticalRoute
+    }
+}

@@ -1,0 +1,10 @@
+namespace Ralsanex.CalvaVel.App.Models.Enums
+{
+    public enum ToastMessageType
+    {
+        Info,
+        Success,
+        Warning,
+        Error
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ralsanex.CalvaVel.App.Pages;
+
+public enum PageOrientation
+{
+    Portrait,
+    Landscape
+}
