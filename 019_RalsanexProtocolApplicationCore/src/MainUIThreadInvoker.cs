@@ -80,7 +80,7 @@ namespace Ralsanex.Protocol.Application.Core
             // (the test-ready notifier) must have acted before the registration returns.
             if (!InvokeRequired)
             {
-                return Task.FromResult(method.DynamicInvoke(args));
+                return Task.FromResult(Call(method, args));
             }
             return mainForm.BeginInvoke(method, args);
         }
@@ -101,6 +101,20 @@ namespace Ralsanex.Protocol.Application.Core
             if (InvokeRequired)
             {
                 return Target.Invoke(method, args);
+            }
+            return Call(method, args);
+        }
+
+        /// <summary>
+        /// As a control's Invoke: an EventHandler given no arguments is called with the main form and EventArgs.Empty.
+        /// </summary>
+        private object Call(Delegate method, object[] args)
+        {
+            EventHandler handler = method as EventHandler;
+            if (handler != null && (args == null || args.Length == 0))
+            {
+                handler(Target, EventArgs.Empty);
+                return null;
             }
             return method.DynamicInvoke(args);
         }

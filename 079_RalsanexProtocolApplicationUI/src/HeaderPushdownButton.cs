@@ -893,6 +893,12 @@ namespace Ralsanex.Protocol.Application.UI
         /// </summary>
         public bool PreFilterMessage(ref Message m)
         {
+            // Mono runs the filters in every thread's message loop (the power management pump's too): only the
+            // messages of the thread that created the control count, as where filters are kept per thread.
+            if (!IsHandleCreated || InvokeRequired)
+            {
+                return false;
+            }
             if (!this.IsDisposed)
             {
                 Rectangle clientRect = this.ClientRectangle;

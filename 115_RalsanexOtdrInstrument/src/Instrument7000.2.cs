@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Ralsanex.Otdr.Instrument.Interop;
@@ -34,6 +35,65 @@ namespace Ralsanex.Otdr.Instrument {
                 throw ConvertCOMException(e);
             }
         }
+
+        /// <summary>
+        /// Applies the source configuration (wavelength and modulations) and turns the source on.
+        /// </summary>
+        public void StartSourceMode(Configuration7000 configuration) {
+            CurrentConfiguration = configuration;
+            SourceModeEnabled = true;
+        }
+
+        /// <summary>
+        /// Starts the auto settings: AutoSettingsStarted, then AutoSettingsCompleted with the range,
+        /// pulse and time found.
+        /// </summary>
+        public void StartAutoSettings() {
+            if (simulatorInternal != null) {
+                simulatorInternal.StartAutoSettings();
+                return;
+            }
+
+            try {
+                lock (SyncRoot) {
+                    ValidateStateBusy();
+                    lastAsyncError = null;
+                    ((IAcquisitionControl)module).StartAutoSettings();
+                }
+            } catch (COMException e) {
+                throw ConvertCOMException(e);
+            }
+        }
+
+        /// <summary>
+        /// Starts the check of the first connector: FirstConnectorCheckStarted, then
+        /// FirstConnectorCheckCompleted with its result.
+        /// </summary>
+        public void StartFirstConnectorCheck() {
+            if (simulatorInternal != null) {
+                simulatorInternal.StartFirstConnectorCheck();
+                return;
+            }
+
+            try {
+                lock (SyncRoot) {
+                    ValidateStateBusy();
+                    lastAsyncError = null;
+                    ((IAcquisitionControl)module).StartFirstConnectorCheck();
+                }
+            } catch (COMException e) {
+                throw ConvertCOMException(e);
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the name of the link the simulated module measures (empty when none is set).
+        /// </summary>
+        public string SimulatedLink {
+            get { lock (SyncRoot) return simulatedLink ?? string.Empty; }
+            set { lock (SyncRoot) simulatedLink = value; }
+        }
+        private string simulatedLink;
 
         /// <summary>
         /// The module is initialized: its configuration, the calibration's default one, becomes
@@ -178,6 +238,48 @@ namespace Ralsanex.Otdr.Instrument {
                         parent.lastAsyncError = e;
                         parent.asyncEvents.Add(parent.OnAsyncError, new AsyncErrorEventArgs(e));
                     }
+                }
+            }
+
+            /// <summary>
+            /// Auto settings on the simulated link: the smallest default range that covers twice the link (its last
+            /// event), else the largest, and the current pulse when it is valid at that range, else the smallest valid
+            /// one; the acquisition time is kept.
+            /// </summary>
+            public void StartAutoSettings() {
+                lock (parent.SyncRoot) {
+                    ValidateStateBusy();
+                    var config = parent.currentConfig;
+                    var validator = parent.settingsValidator;
+                    double linkLength = config.PhysicalEvents.Count > 0 ? config.PhysicalEvents[config.PhysicalEvents.Count - 1].Position : 0;
+                    var ranges = new List<double>(validator.DefaultRanges);
+                    ranges.Sort();
+                    double range = config.Range;
+                    if (ranges.Count > 0) {
+                        double covering = ranges.Find(r => r >= 2 * linkLength);
+                        range = covering > 0 ? covering : ranges[ranges.Count - 1];
+                    }
+                    var pulses = validator.GetValidPulses(config.Wavelength, config.FiberCode, range);
+                    double pulse = pulses.Count == 0 || pulses.Contains(config.Pulse) ? config.Pulse : pulses[0];
+                    parent.lastAsyncError = null;
+                    parent.asyncEvents.Add(parent.OnAutoSettingsStarted, EventArgs.Empty);
+                    parent.asyncEvents.Add(parent.OnAutoSettingsCompleted,
+                        new AutoSettingsEventArgs(false, range, pulse, config.AcquisitionTime));
+                }
+            }
+
+            /// <summary>
+            /// The first connector check of the simulated link: it passes when a fiber is connected (the link has
+            /// events) and the first event is not the fiber's end (an open connector).
+            /// </summary>
+            public void StartFirstConnectorCheck() {
+                lock (parent.SyncRoot) {
+                    ValidateStateBusy();
+                    var events = parent.currentConfig.PhysicalEvents;
+                    bool pass = events.Count > 0 && (events[0].Status & EventStatus.EndOfFiber) != EventStatus.EndOfFiber;
+                    parent.lastAsyncError = null;
+                    parent.asyncEvents.Add(parent.OnFirstConnectorCheckStarted, EventArgs.Empty);
+                    parent.asyncEvents.Add(parent.OnFirstConnectorCheckCompleted, new FirstConnectorCheckEventArgs(pass));
                 }
             }
 

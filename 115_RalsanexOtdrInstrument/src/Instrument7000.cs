@@ -529,7 +529,11 @@ namespace Ralsanex.Otdr.Instrument {
                 lock (SyncRoot) {
                     ValidateState();
                     var config = (Configuration7000)value.Clone();
-                    ApplyConfiguration(config, true);
+                    try {
+                        ApplyConfiguration(config, true);
+                    } catch (COMException e) {
+                        throw new OtdrControllerException(e.Message, e);
+                    }
                     currentConfig = config;
                 }
             }

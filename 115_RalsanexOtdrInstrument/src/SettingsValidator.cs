@@ -642,6 +642,73 @@ namespace Ralsanex.Otdr.Instrument
                 minimum = 0;
         }
 
+        /// <summary>
+        /// Gets the minimum and maximum range [m] of all pulses of the given output port's wavelengths.
+        /// </summary>
+        public void GetTotalRangeLimits(int outputPortNumber, out double minimum, out double maximum)
+        {
+            minimum = double.MaxValue;
+            maximum = 0;
+            foreach (OutputPortInfo outputPort in outputPorts)
+            {
+                if (outputPort.Number != outputPortNumber)
+                    continue;
+                foreach (WavelengthInfo wavelength in outputPort.Wavelengths)
+                {
+                    foreach (PulseInfo pulse in wavelength.Pulses)
+                    {
+                        if (minimum > pulse.MinimumRange)
+                            minimum = pulse.MinimumRange;
+                        if (maximum < pulse.MaximumRange)
+                            maximum = pulse.MaximumRange;
+                    }
+                }
+            }
+            if (minimum == double.MaxValue)
+                minimum = 0;
+        }
+
+        /// <summary>
+        /// Gets the pulses [s], sorted, of a wavelength and fiber code (on any output port) whose range
+        /// limits include the given range.
+        /// </summary>
+        public IList<double> GetValidPulses([Unit(Unit.Meter)] double wavelength, FiberCode fiberCode, [Unit(Unit.Meter)] double range)
+        {
+            List<double> pulses = new List<double>();
+            foreach (OutputPortInfo outputPort in outputPorts)
+            {
+                foreach (WavelengthInfo wavelengthInfo in outputPort.Wavelengths)
+                {
+                    if (Math.Abs(wavelengthInfo.Wavelength - wavelength) >= WavelengthMatchEpsilon || wavelengthInfo.FiberCode != fiberCode)
+                        continue;
+                    foreach (PulseInfo pulse in wavelengthInfo.Pulses)
+                    {
+                        if (range >= pulse.MinimumRange && range <= pulse.MaximumRange &&
+                            !pulses.Exists(p => Math.Abs(p - pulse.Pulse) < PulseMatchEpsilon))
+                            pulses.Add(pulse.Pulse);
+                    }
+                }
+            }
+            pulses.Sort();
+            return pulses;
+        }
+
+        /// <summary>
+        /// Gets whether an output port of the module is a multimode port.
+        /// </summary>
+        public bool IsMultiModePresent
+        {
+            get
+            {
+                foreach (OutputPortInfo outputPort in outputPorts)
+                {
+                    if (PhysicalFiberCharacteristics.IsMultiModeFiber(outputPort.FiberCode))
+                        return true;
+                }
+                return false;
+            }
+        }
+
         // gets the minimum and maximum valid range
         internal void GetValidRangeLimits(out double minimum, out double maximum)
         {
@@ -1129,12 +1196,15 @@ namespace Ralsanex.Otdr.Instrument
             }
 
             /// <summary>
-            /// Gets the fiber code of the port: that of its first wavelength.
+            /// Gets or sets the fiber code of the port: the one set, else that of its first wavelength.
             /// </summary>
             public FiberCode FiberCode
             {
-                get { return wavelengths.Count > 0 ? wavelengths[0].FiberCode : default(FiberCode); }
+                get { return fiberCode ?? (wavelengths.Count > 0 ? wavelengths[0].FiberCode : default(FiberCode)); }
+                set { fiberCode = value; }
             }
+            // the fiber code set on the port, which then stands for that of its wavelengths
+            private FiberCode? fiberCode;
 
             /// <summary>
             /// Gets or sets whether the port is the filtered live fiber testing port.

@@ -9,5 +9,7 @@ namespace Ralsanex.Otdr.Instrument
     [Serializable]
     public class TuningModuleEventArgs : EventArgs
     {
+        /// <summary>Gets or sets whether the tuning is completed (false: still tuning).</summary>
+        public bool Completed { get; set; }
     }
 }

@@ -238,8 +238,8 @@ namespace Ralsanex.Catalog.Olm
 		protected override string GetNextFilename(OlmDataMeasurement olmDataMeasurement, bool useMeasureInfo)
         {
             AutoNamingRepository autoNaming = useMeasureInfo
-                ? olmIdentificationSvc.GetRepository(ApplyMode.FinalConfiguration, this, olmDataMeasurement, false)
-                : olmIdentificationSvc.GetRepository(ApplyMode.ConfigurationSetup);
+                ? olmIdentificationSvc.GetRepository(new[] { ApplyMode.FinalConfiguration }, this, olmDataMeasurement, false)
+                : olmIdentificationSvc.GetRepository(new[] { ApplyMode.ConfigurationSetup });
 
 			var nextFilename = olmIdentificationSvc.GetNextFileName(autoNaming.CustomIdConfigurationList[0]);
 			

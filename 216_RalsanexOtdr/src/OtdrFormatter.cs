@@ -381,6 +381,15 @@ namespace Ralsanex.Otdr
             return includeGmt ? localTime.ToLongTimeString() + " GMT" + localTime.ToString("zzz") : localTime.ToLongTimeString();
         }
 
+        /// <summary>An acquisition duration: its hours, minutes and seconds, the larger parts only when not zero ("1 min 30 s").</summary>
+        public string FormatDuration(TimeSpan duration)
+        {
+            string seconds = duration.Seconds.ToString(CultureInfo.InvariantCulture) + " s";
+            if (duration.TotalHours >= 1)
+                return ((int)duration.TotalHours).ToString(CultureInfo.InvariantCulture) + " h " + duration.Minutes.ToString(CultureInfo.InvariantCulture) + " min " + seconds;
+            return duration.Minutes > 0 ? duration.Minutes.ToString(CultureInfo.InvariantCulture) + " min " + seconds : seconds;
+        }
+
         /// <summary>A helix factor in percent, 2 decimals.</summary>
         public string FormatHelixFactor(double helixFactor)
         {

@@ -64,7 +64,9 @@ namespace Ralsanex.Otdr.SignalProcessing
             /// <summary>The span start falls outside the trace.</summary>
             FailOnSpanStart,
             /// <summary>The span end falls outside the trace.</summary>
-            FailOnSpanEnd
+            FailOnSpanEnd,
+            /// <summary>The span start and the span end both fall outside the trace.</summary>
+            BothFailed
         }
 
         /// <summary>Whether the span start and span end events count in the span loss.</summary>
@@ -129,7 +131,7 @@ namespace Ralsanex.Otdr.SignalProcessing
             double last = singlePulseTrace.ConvertSampleIndexToPosition(Math.Max(0, (singlePulseTrace.Samples ?? new double[0]).Length - 1)) - origin;
             if (spanStartPosition < first || spanStartPosition > last)
             {
-                return SetSpansFailResult.FailOnSpanStart;
+                return spanEndPosition < first || spanEndPosition > last ? SetSpansFailResult.BothFailed : SetSpansFailResult.FailOnSpanStart;
             }
             if (spanEndPosition < first || spanEndPosition > last)
             {
@@ -284,6 +286,24 @@ namespace Ralsanex.Otdr.SignalProcessing
             return reversed;
         }
 
+        /// <summary>
+        /// Keeps the coupler port flag on the events within the span only: an event the spans leave outside is no
+        /// longer a coupler port of the link.
+        /// </summary>
+        public void CheckForCouplerPort()
+        {
+            PhysicalEventCollection physicalEvents = this.SinglePulseTrace.PhysicalEvents;
+            PhysicalEvent spanStart = this.SinglePulseTrace.EventTable.SpanStartEvent;
+            PhysicalEvent spanEnd = this.SinglePulseTrace.EventTable.SpanEndEvent;
+            foreach (PhysicalEvent physicalEvent in physicalEvents)
+            {
+                if ((spanStart != null && physicalEvent.Position < spanStart.Position) || (spanEnd != null && physicalEvent.Position > spanEnd.Position))
+                {
+                    physicalEvent.Status &= ~EventStatus.CouplerPort;
+                }
+            }
+        }
+
         /// <summary>Whether the user may delete the event: a physical event that is not a span start or end.</summary>
         public static bool CanDeleteEvent(Event eventToDelete)
         {
@@ -342,7 +362,9 @@ namespace Ralsanex.Otdr.SignalProcessing
 
         /// <summary>
         /// Replaces an event of the table by the modified one, measured on the trace, keeping its span flags;
-        /// throws OverlappingPhysicalEventsException (the table as it was) when another event stands there.
+        /// throws OverlappingPhysicalEventsException (the table as it was) when another event stands there, and
+        /// InvalidSpanPositionException (nothing changed) when a span start would move to or past the span end, or a
+        /// span end to or before the span start.
         /// </summary>
         public PhysicalEvent ModifyEvent(PhysicalEvent eventToModify, PhysicalEvent modifiedEvent, bool fixSubCursor)
         {
@@ -354,6 +376,13 @@ namespace Ralsanex.Otdr.SignalProcessing
             }
             eventToModify = (PhysicalEvent)singlePulseTrace.EventTable[index];
             EventStatus spans = eventToModify.Status & (EventStatus.SpanStart | EventStatus.SpanEnd);
+            PhysicalEvent spanStart = singlePulseTrace.EventTable.SpanStartEvent;
+            PhysicalEvent spanEnd = singlePulseTrace.EventTable.SpanEndEvent;
+            if ((spans == EventStatus.SpanStart && spanEnd != null && modifiedEvent.Position >= spanEnd.Position) ||
+                (spans == EventStatus.SpanEnd && spanStart != null && modifiedEvent.Position <= spanStart.Position))
+            {
+                throw new InvalidSpanPositionException();
+            }
             EventManager manager = this.CreateManager();
             manager.DeleteEvent(index);
             PhysicalEvent inserted = manager.TryInsertEvent(modifiedEvent, fixSubCursor);

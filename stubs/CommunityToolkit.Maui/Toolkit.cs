@@ -149,3 +149,32 @@ namespace CommunityToolkit.Maui.Behaviors
         }
     }
 }
+
+namespace CommunityToolkit.Maui.Converters
+{
+    public enum MultiBindingCondition { None, All, Any, Exact, GreaterThan, LessThan }
+
+    /// <summary>True when the number of true values meets ConditionType (and Count where it applies).</summary>
+    public class VariableMultiValueConverter : IMultiValueConverter
+    {
+        public MultiBindingCondition ConditionType { get; set; }
+        public int Count { get; set; }
+
+        public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
+        {
+            if (values == null) return false;
+            var count = values.Count(v => v is bool b && b);
+            return ConditionType switch
+            {
+                MultiBindingCondition.None => count == 0,
+                MultiBindingCondition.All => count == values.Length,
+                MultiBindingCondition.Any => count > 0,
+                MultiBindingCondition.Exact => count == Count,
+                MultiBindingCondition.GreaterThan => count > Count,
+                _ => count < Count
+            };
+        }
+
+        public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture) => throw new NotSupportedException();
+    }
+}

@@ -43,7 +43,7 @@ namespace DevComponents.DotNetBar
         public ItemStyle StyleMouseDown { get; } = new ItemStyle();
         public ItemStyle StyleMouseOver { get; } = new ItemStyle();
         public Color CanvasColor { get; set; }
-        public bool DisabledBackColor { get; set; }
+        public Color DisabledBackColor { get; set; }
     }
 
     public partial class ListBoxAdv : ListBox

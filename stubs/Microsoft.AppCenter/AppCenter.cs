@@ -8,8 +8,11 @@ namespace Microsoft.AppCenter
 {
     public static class AppCenter
     {
+        public static bool Configured { get; private set; }
+
         public static void Start(string appSecret, params Type[] services)
         {
+            Configured = true;
         }
     }
 }
@@ -31,6 +34,10 @@ namespace Microsoft.AppCenter.Analytics
         public static void TrackEvent(string name)
         {
         }
+
+        public static void TrackEvent(string name, System.Collections.Generic.IDictionary<string, string> properties)
+        {
+        }
     }
 }
 
@@ -38,5 +45,16 @@ namespace Microsoft.AppCenter.Crashes
 {
     public static class Crashes
     {
+        private static bool _enabled = true;
+
+        public static Task SetEnabledAsync(bool enabled)
+        {
+            _enabled = enabled;
+            return Task.CompletedTask;
+        }
+
+        public static void TrackError(Exception exception, System.Collections.Generic.IDictionary<string, string> properties = null)
+        {
+        }
     }
 }

@@ -93,5 +93,20 @@ namespace Otdr.Tests
             analysis.UpdateSpansValues();
             Assert.Equal(sections + trace.PhysicalEvents[1].Loss + trace.EventTable.SpanStartEvent.Loss, trace.SpansLoss, 6);
         }
+
+        [Fact]
+        public void SpansAreSetByLaunchAndSpanLengthWithinTheTrace()
+        {
+            SinglePulseTrace trace = TraceFactory.AnalysedTrace();
+            EventAnalysis analysis = new EventAnalysis(trace);
+            double origin = trace.PhysicalEvents[0].Position;
+
+            Assert.Equal(EventAnalysis.SetSpansFailResult.NoFail, analysis.SetSpansWithLaunchAndSpanLength(1000, 5000));
+            Assert.Equal(origin + 1000, trace.EventTable.SpanStartEvent.Position, 0);
+            Assert.Equal(origin + 6000, trace.EventTable.SpanEndEvent.Position, 0);
+
+            Assert.Equal(EventAnalysis.SetSpansFailResult.FailOnSpanEnd, analysis.SetSpansWithLaunchAndSpanLength(1000, 50000));
+            Assert.Equal(origin + 6000, trace.EventTable.SpanEndEvent.Position, 0);
+        }
     }
 }

@@ -63,6 +63,16 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             };
             DockWindowContextMenu = new ContextMenuStrip();
             DockWindowContextMenu.Items.Add(tsmiSetAsReference);
+            // The direction of the selected files and the sort handed to the measurements window, found by these names.
+            var services = FastReporterHaServices.CreateInstance();
+            var tsmiDirection = new ToolStripMenuItem(Properties.Resources.Direction) { Name = "tsmiDirection", Enabled = false };
+            tsmiDirection.DropDownItems.Add(new ToolStripMenuItem(Properties.Resources.AtoB, null,
+                (s, e) => services.GetService<UIConroller.ViewController>().MakeDirectionChanges(MeasurementDirection.AB)) { Name = "tsmiAtoB" });
+            tsmiDirection.DropDownItems.Add(new ToolStripMenuItem(Properties.Resources.BtoA, null,
+                (s, e) => services.GetService<UIConroller.ViewController>().MakeDirectionChanges(MeasurementDirection.BA)) { Name = "tsmiBtoA" });
+            DockWindowContextMenu.Items.Add(tsmiDirection);
+            DockWindowContextMenu.Items.Add(new ToolStripMenuItem(Properties.Resources.ApplySort, null,
+                (s, e) => services.GetService<SortingDataHandler>().SortData(ApplySortingBy.FilesWindow)) { Name = "tsmiApplySort" });
             grdFiles.ContextMenuStrip = DockWindowContextMenu;
         }
 

@@ -60,7 +60,7 @@ namespace Ralsanex.Protocol.Application.Core.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Accessing {0} {1}.
+        ///   Looks up a localized string similar to Accessing {0}....
         /// </summary>
         public static string Accessing {
             get {

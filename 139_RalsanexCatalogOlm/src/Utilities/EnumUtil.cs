@@ -10,7 +10,7 @@ namespace Ralsanex.Catalog.Olm.Utilities
         /// <summary>
         /// Converts (exactly) <see cref="TestFiberType"/> to <see cref="CalibrationType"/>
         /// </summary>
-        public static CalibrationType TestFiberTypeToCalibrationType(TestFiberType testFiberType)
+        public static CalibrationType TestFiberTypeToCalibrationType(this TestFiberType testFiberType)
         {
             switch (testFiberType)
             {

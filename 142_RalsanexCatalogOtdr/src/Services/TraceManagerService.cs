@@ -1898,13 +1898,13 @@ namespace Ralsanex.Catalog.Otdr.Services
                 {
                     if (launchAndReceiveFibers.LaunchLengthEnable)
                     {
-                        if (ex.SetSpansFailResult == EventAnalysis.SetSpansFailResult.LaunchFailed ||
+                        if (ex.SetSpansFailResult == EventAnalysis.SetSpansFailResult.FailOnSpanStart ||
                             ex.SetSpansFailResult == EventAnalysis.SetSpansFailResult.BothFailed)
                             setSpansSucceeded = false;
                     }
 
                     if (launchAndReceiveFibers.ReceiveLengthEnable &&
-                        (ex.SetSpansFailResult == EventAnalysis.SetSpansFailResult.ReceiveFailed ||
+                        (ex.SetSpansFailResult == EventAnalysis.SetSpansFailResult.FailOnSpanEnd ||
                          ex.SetSpansFailResult == EventAnalysis.SetSpansFailResult.BothFailed))
                         setSpansSucceeded = false;
                 }
@@ -1913,14 +1913,14 @@ namespace Ralsanex.Catalog.Otdr.Services
                 {
                     if (launchAndReceiveFibers.LaunchEventEnable)
                     {
-                        if (ex.SetSpansFailResult == EventAnalysis.SetSpansFailResult.LaunchFailed ||
+                        if (ex.SetSpansFailResult == EventAnalysis.SetSpansFailResult.FailOnSpanStart ||
                             ex.SetSpansFailResult == EventAnalysis.SetSpansFailResult.BothFailed)
                             setSpansSucceeded = false;
                     }
 
                     if (launchAndReceiveFibers.ReceiveEventEnable)
                     {
-                        if (ex.SetSpansFailResult == EventAnalysis.SetSpansFailResult.ReceiveFailed ||
+                        if (ex.SetSpansFailResult == EventAnalysis.SetSpansFailResult.FailOnSpanEnd ||
                             ex.SetSpansFailResult == EventAnalysis.SetSpansFailResult.BothFailed)
                             setSpansSucceeded = false;
                     }

@@ -65,12 +65,12 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
             if (fullReportsList.Count > 1 && ApplicationReport.MultiReportExist)
             {
                 return new StarterReportDetails(string.Empty,
-                    StarterReportType.MultiplePdfReportGenerated);
+                    StarterReportType.ExistingReports);
             }
             if (fullReportsList.Count > 1)
             {
                 return new StarterReportDetails(fullReportsList.LastOrDefault(),
-                    StarterReportType.ExistingReports);
+                    StarterReportType.MultiplePdfReportGenerated);
             }
             if (fullReportsList.Count == 0 && ApplicationReport.BtnCancelSelected)
             {

@@ -445,7 +445,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                 case (int)OemTypes.NorrazoOtdr:
                     // The Norrazo OEM refuses this output format even though the converter could
                     // read it.
-                    if (fileFormat == FileFormat.Competitor)
+                    if (fileFormat == (FileFormat.Bellcore200 | FileFormat.Competitor))
                     {
                         testFile = null;
                         return LoadFileResult.UnrecognizedFile;
@@ -479,7 +479,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                     fileFilterIndex = 3;
                     break;
 
-                case FileFormat.Competitor:
+                case FileFormat.Bellcore200 | FileFormat.Competitor:
                     fileFilterIndex = 5;
                     break;
                 
@@ -922,7 +922,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.BL
                     saveFormat |= FileFormat.DorlerexBellcore200;
                     break;
 
-                case FileFormat.Competitor:
+                case FileFormat.Bellcore200 | FileFormat.Competitor:
                     saveFormat |= FileFormat.Dorlerex;
                     break;
             }

@@ -361,7 +361,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                 return;
             }
 
-            OtdrGraph otdrGraph = OtdrGraphFactory.GetInstance().GetGraph(false);
+            Ralsanex.FastReporter.OtdrOlm.UI.Interfaces.IGraph otdrGraph = OtdrGraphFactory.GetInstance().GetGraph(false);
 
             if (otdrGraph == null)
             {

@@ -512,7 +512,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         continue;
                     }
 
-                    foreach (SubEvent subEvent in (System.Collections.ObjectModel.Collection<Ralsanex.Otdr.SubEvent>)physicalEvent.SubEvents)
+                    foreach (SubEvent subEvent in physicalEvent.SubEvents)
                     {
                         num = OtdrBaseFileProcessing.TransformValueByMeters(subEvent.Position, applicationUnit);
                         TickMark tickMark2 = new TickMark(num, string.Empty, fastLine.Chart, fastLine.TickMarks.AssociatedSeries);

@@ -109,7 +109,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     // sub-event counts as sitting at the main event when the two round to the same
                     // shown value. For example, with precision 3, 1.2344 and 1.2341 both become
                     // 1.234. This path also runs only when the MergeDetails column setting is on.
-                    if (this.ServiceRepository.GetService<ColumnsVisible>().MergeDetails && eventPosition == mergedEventPosition)
+                    if (ServiceRepository.GetService<ColumnsVisible>().MergeDetails && eventPosition == mergedEventPosition)
                     {
                         isMergedTypeEvent = true;
                         // In this branch the main event's loss and reflectance go into the merged

@@ -56,7 +56,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         // click on a marker leaves the flag false, so the general context menu is
                         // restored further down.
                         isMarkerSelected = true;
-                        graph.ContextMenuStrip = this.OtdrMarkersTabPage.GrdManualMeasurement.ContextMenuStrip;
+                        graph.ContextMenuStrip = OtdrMarkersTabPage.GrdManualMeasurement.ContextMenuStrip;
                         SetCursorToArrow();
                         // This branch sits inside the zoom-panning check, so the condition is
                         // always false here and SetZoomNone is not reached.

@@ -249,7 +249,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                     if (trace != null && trace.SoftwareContext == null)
                     {
                         graph.Markers.Active = false;
-                        (PlugServices.OtdrRibbon.ribBarMarker as Ribbon.RibbonBarMarker).Enabled = false;
+                        PlugServices.OtdrRibbon.ribBarMarker.Enabled = false;
                     }
                     else
                     {
@@ -257,7 +257,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         {
                             graph.Markers.Active = true;
 
-                            (PlugServices.OtdrRibbon.ribBarMarker as Ribbon.RibbonBarMarker).Enabled = true;
+                            PlugServices.OtdrRibbon.ribBarMarker.Enabled = true;
 
                             MeasurementTrace activeTrace = MeasurementManagementModel.CreateInstance().MainMeasurement;
                             DrawMarkers(activeTrace.TraceMeasurement, activeTrace.Wavelength);
@@ -266,14 +266,14 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI
                         else
                         {
                             graph.Markers.Active = false;
-                            (PlugServices.OtdrRibbon.ribBarMarker as Ribbon.RibbonBarMarker).Enabled = false;
+                            PlugServices.OtdrRibbon.ribBarMarker.Enabled = false;
                         }
                     }
                 }
                 else
                 {
                     graph.Markers.Active = false;
-                    (PlugServices.OtdrRibbon.ribBarMarker as Ribbon.RibbonBarMarker).Enabled = false;
+                    PlugServices.OtdrRibbon.ribBarMarker.Enabled = false;
                 }
             }
         }

@@ -80,6 +80,21 @@ namespace Ralsanex.FastReporter.ContractLayer
             return null;
         }
 
+        /// <summary>The thresholds of the wavelength (the same items, in a collection of their own).</summary>
+        public ThresholdItemCollection GetThresholdItemCollectionByWaveLength(double waveLength)
+        {
+            var collection = new ThresholdItemCollection();
+            foreach (var item in this)
+            {
+                if (item != null && item.WaveLength == waveLength)
+                {
+                    collection.Add(item);
+                }
+            }
+
+            return collection;
+        }
+
         /// <summary>
         /// A copy holding clones of the thresholds.
         /// </summary>

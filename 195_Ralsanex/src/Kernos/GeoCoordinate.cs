@@ -35,6 +35,14 @@ namespace Ralsanex.Kernos
 		[DataMember(IsRequired = false)]
 		public double VerticalAccuracy { get; set; }
 
+		/// <summary>Heading in degrees from true north, as the position source gives it.</summary>
+		[DataMember(IsRequired = false)]
+		public double Course { get; set; }
+
+		/// <summary>Speed in meters per second.</summary>
+		[DataMember(IsRequired = false)]
+		public double Speed { get; set; }
+
 		public object Clone()
 		{
 			return MemberwiseClone();

@@ -12,8 +12,8 @@ namespace Ralsanex.CalvaVel.App.Configuration
         public string ClientId { get; set; }
         public int DefaultTestTimeoutSeconds { get; set; }
         public bool DiagnosticsEnabled { get; set; }
-        public List<string> GenerateToneDurationOptions { get; set; }
-        public List<string> GenerateToneFrequencyOptions { get; set; }
+        public List<int> GenerateToneDurationOptions { get; set; }
+        public List<int> GenerateToneFrequencyOptions { get; set; }
         public string GetAllOpticalRoutes { get; set; }
         public string GetRemoteTestUnitEndPoint { get; set; }
         public string GetRemoteTestUnitRegistrationEndPoint { get; set; }

@@ -1,6 +1,7 @@
 using Ralsanex.Kernos;
 using Ralsanex.CalvaVel.App.Models.Enums;
 using Ralsanex.Otdr.Value;
+using Convert = Ralsanex.Kernos.Convert;
 using System.Collections.ObjectModel;
 using System.Text;
 

@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using Ralsanex.CalvaVel.App.Models.Enums;
-using Ralsanex.CalvaVel.App.Resources.Strings;
 using Microsoft.Maui.Devices.Sensors;
 
 namespace Ralsanex.CalvaVel.App.Models;

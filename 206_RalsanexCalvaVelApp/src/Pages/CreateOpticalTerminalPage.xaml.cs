@@ -12,6 +12,11 @@ namespace Ralsanex.CalvaVel.App.Pages;
 
 public partial class CreateOpticalTerminalPage : ContentPage
 {
+    private Entry OpticalTerminalNameEntry;
+    private Entry OpticalTerminalPortsEntry;
+    private Grid grid;
+    private ActivityIndicator LoadingCreatePort;
+
     [System.CodeDom.Compiler.GeneratedCode("Microsoft.Maui.Controls.SourceGen", "1.0.0.0")]
     [System.Diagnostics.CodeAnalysis.MemberNotNull(nameof(OpticalTerminalNameEntry))]
     [System.Diagnostics.CodeAnalysis.MemberNotNull(nameof(OpticalTerminalPortsEntry))]

@@ -31,7 +31,7 @@ public partial class OpticalTerminalPortDetailsPage
             { "TestTypeRadioTemplate", testTypeRadioTemplate }
         };
 
-        SetBinding(TitleProperty, "Title");
+        this.SetBinding(TitleProperty, "Title");
         SetDynamicResource(BackgroundColorProperty, "PrimaryPageBackgroundColor");
         Shell.SetNavBarHasShadow(this, false);
 

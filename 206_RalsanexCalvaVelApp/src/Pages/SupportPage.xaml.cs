@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Views;
 using Ralsanex.CalvaVel.App.Resources;
 using Ralsanex.CalvaVel.App.ViewModels;
 using Microsoft.Maui.Controls.PlatformConfiguration;

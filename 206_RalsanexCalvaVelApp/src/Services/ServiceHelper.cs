@@ -13,6 +13,6 @@ public static class ServiceHelper
 #elif IOS || MACCATALYST
 			MauiUIApplicationDelegate.Current.Services;
 #else
-        null;
+        IPlatformApplication.Current?.Services;
 #endif
 }

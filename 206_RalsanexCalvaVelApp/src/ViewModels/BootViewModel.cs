@@ -107,6 +107,11 @@ public class BootViewModel : BaseViewModel
         set => SetProperty(ref isRefreshingToken, value);
     }
 
+    /// <summary>
+    /// True once the boot sequence has started.
+    /// </summary>
+    public bool IsInitected { get; private set; }
+
     public bool AuthenticationNeeded
     {
         get => authenticationNeeded;
@@ -118,6 +123,7 @@ public class BootViewModel : BaseViewModel
     #region Private Methods
     private async Task StartBootSequence()
     {
+        IsInitected = true;
         // A missing preference counts as completed, so only an explicit false or a first launch or
         // update forces the disclosure screen.
         bool permissionDisclosureCompleted = _preferences.Get<bool>(Localization.PREFERENCES_PERMISSION_DISCLOSURE_COMPLETED, true);

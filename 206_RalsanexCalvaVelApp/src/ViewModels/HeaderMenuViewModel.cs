@@ -5,7 +5,6 @@ using Ralsanex.CalvaVel.App.Resources;
 using Ralsanex.CalvaVel.App.Services.AuthenticationService;
 using Ralsanex.CalvaVel.App.Services.ConnectivityService;
 using Ralsanex.CalvaVel.App.Services.EndpointsService;
-using Ralsanex.CalvaVel.App.Utils;
 
 namespace Ralsanex.CalvaVel.App.ViewModels;
 

@@ -294,7 +294,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                 }
                 catch (ResponseApiErrorException responseApiErrorEx)
                 {
-                    _diagnosticsService.TrackError(responseApiErrorEx, new Dictionary<string, string> { { nameof(StartTestAsync), "Exception" } });
+                    _diagnosticsService.TrackError(responseApiErrorEx, new Dictionary<string, string> { { "StartTestAsync", "Exception" } });
 
                     MeasurementErrorMessageKey = responseApiErrorEx.MeasurementError?.ErrorMessageKey;
                     MeasurementErrorMessage = responseApiErrorEx.MeasurementError?.ErrorMessage;
@@ -310,7 +310,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                 }
                 catch (Exception ex)
                 {
-                    _diagnosticsService.TrackError(ex, new Dictionary<string, string> { { nameof(StartTestAsync), "Exception" } });
+                    _diagnosticsService.TrackError(ex, new Dictionary<string, string> { { "StartTestAsync", "Exception" } });
 
                     _notificationService.DisplayToast(Localization.EXCEPTION_GENERAL_MSG, ToastMessageType.Error, 10);
                 }
@@ -387,7 +387,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                 }
                 catch (ResponseApiErrorException responseApiErrorEx)
                 {
-                    _diagnosticsService.TrackError(responseApiErrorEx, new Dictionary<string, string> { { nameof(StartTestAsync), "Exception" } });
+                    _diagnosticsService.TrackError(responseApiErrorEx, new Dictionary<string, string> { { "StartTestAsync", "Exception" } });
 
                     MeasurementErrorMessageKey = responseApiErrorEx.MeasurementError?.ErrorMessageKey;
                     MeasurementErrorMessage = responseApiErrorEx.MeasurementError?.ErrorMessage;
@@ -403,7 +403,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                 }
                 catch (Exception ex)
                 {
-                    _diagnosticsService.TrackError(ex, new Dictionary<string, string> { { nameof(StartTestAsync), "Exception" } });
+                    _diagnosticsService.TrackError(ex, new Dictionary<string, string> { { "StartTestAsync", "Exception" } });
 
                     _notificationService.DisplayToast(Localization.EXCEPTION_GENERAL_MSG, ToastMessageType.Error, 10);
                 }

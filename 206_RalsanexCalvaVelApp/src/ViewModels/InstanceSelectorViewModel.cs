@@ -3,7 +3,6 @@ using System.Windows.Input;
 using CommunityToolkit.Mvvm.Messaging;
 using CommunityToolkit.Mvvm.Messaging.Messages;
 using Ralsanex.CalvaVel.App.Exceptions;
-using Ralsanex.CalvaVel.App.Interfaces;
 using Ralsanex.CalvaVel.App.Messages;
 using Ralsanex.CalvaVel.App.Resources;
 using Ralsanex.CalvaVel.App.Services.AnalyticsService;

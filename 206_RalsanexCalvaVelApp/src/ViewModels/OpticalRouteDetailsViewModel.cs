@@ -6,7 +6,6 @@ using Ralsanex.CalvaVel.App.Messages;
 using Ralsanex.CalvaVel.App.Models;
 using Ralsanex.CalvaVel.App.Models.Enums;
 using Ralsanex.CalvaVel.App.Models.Exceptions;
-using Ralsanex.CalvaVel.App.Models.Kernos;
 using Ralsanex.CalvaVel.App.Resources;
 using Ralsanex.CalvaVel.App.Services.AuthenticationService;
 using Ralsanex.CalvaVel.App.Services.ConnectivityService;
@@ -432,6 +431,7 @@ public class OpticalRouteDetailsViewModel : TestViewModel
                         null,
                         setupId,
                         identifiers: identifiers,
+                        location: await GetLocationAsync(),
                         cancellationToken: TestCancellationTokenSource.Token);
                     // Reads InConflict before it is overwritten. The conflict message therefore
                     // reflects the previous HRD result, and InConflict takes the new one.

@@ -1,7 +1,6 @@
 using Microsoft.Maui.Devices.Sensors;
 using CommunityToolkit.Mvvm.Messaging;
 using Ralsanex.CalvaVel.App.Exceptions;
-using Ralsanex.CalvaVel.App.Helpers;
 using Ralsanex.CalvaVel.App.Messages;
 using Ralsanex.CalvaVel.App.Models;
 using Ralsanex.CalvaVel.App.Models.Enums;
@@ -337,6 +336,14 @@ namespace Ralsanex.CalvaVel.App.ViewModels
             {
                 OpticalTerminalNamePortNumber = $"{OpticalDevicePort.DeviceName}-{OpticalDevicePort.PortNumber}";
             }
+        }
+
+        /// <summary>
+        /// The port handed in by navigation as JSON ("opticalterminalport").
+        /// </summary>
+        public string OpticalDevicePortJson
+        {
+            set => OpticalDevicePort = Newtonsoft.Json.JsonConvert.DeserializeObject<FmsOpticalDevicePort>(Uri.UnescapeDataString(value));
         }
 
         /// <summary>

@@ -74,7 +74,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
         /// <summary>
         /// OpticalRoute detail
         /// </summary>
-        private FmsOpticalRoute route = new FmsOpticalRoute { Type = nameof(PonOpticalRoute) };
+        private FmsOpticalRoute route = new FmsOpticalRoute { Type = nameof(OpticalRouteType.PonOpticalRoute) };
         public FmsOpticalRoute Route
         {
             get => route;

@@ -1,11 +1,9 @@
 using Ralsanex.CalvaVel.App.Configuration;
 using Ralsanex.CalvaVel.App.Constants;
-using Ralsanex.CalvaVel.App.Extensions;
 using Ralsanex.CalvaVel.App.Messages;
 using Ralsanex.CalvaVel.App.Models;
 using Ralsanex.CalvaVel.App.Models.Enums;
 using static Ralsanex.CalvaVel.App.Models.HardwareInfo;
-using Ralsanex.CalvaVel.App.ObjectModel;
 using Ralsanex.CalvaVel.App.Resources;
 using Ralsanex.CalvaVel.App.Services.AuthenticationService;
 using Ralsanex.CalvaVel.App.Services.FmsApiService;
@@ -30,6 +28,10 @@ namespace Ralsanex.CalvaVel.App.ViewModels
         protected readonly INotificationService _notificationService;
         protected readonly IDiagnosticsService _diagnosticsService;
         protected readonly IMessenger WeakReferenceMessenger;
+
+        /// <summary>The same messenger, under the names the derived view models use.</summary>
+        protected IMessenger _messenger => WeakReferenceMessenger;
+        protected IMessenger Messenger => WeakReferenceMessenger;
         protected readonly AppConfiguration _configuration;
         protected readonly IRoutingService _routingService;
         private CancellationTokenSource locationCancellationTokenSource;

@@ -5,7 +5,6 @@ using Ralsanex.CalvaVel.App.Messages;
 using Ralsanex.CalvaVel.App.Models.Enums;
 using Ralsanex.CalvaVel.App.Models.Exceptions;
 using static Ralsanex.CalvaVel.App.Models.HardwareInfo;
-using Ralsanex.CalvaVel.App.ObjectModel;
 using Ralsanex.CalvaVel.App.Resources;
 using Ralsanex.CalvaVel.App.Services.AuthenticationService;
 using Ralsanex.CalvaVel.App.Services.ConnectivityService;
@@ -14,8 +13,6 @@ using Ralsanex.CalvaVel.App.Services.FmsApiService;
 using Ralsanex.CalvaVel.App.Services.NotificationService;
 using Ralsanex.CalvaVel.App.Services.RoutingService;
 using Ralsanex.CalvaVel.App.Services.WavelenghtsService;
-using Ralsanex.CalvaVel.App.Utils;
-using Ralsanex.Otdr.Dtos;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Maui.Devices.Sensors;
 using Microsoft.Maui.Storage;
@@ -148,7 +145,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                 }
                 catch (ResponseApiErrorException ex)
                 {
-                    _diagnosticsService.TrackError(ex, new Dictionary<string, string> { { nameof(StartTestAsync), "Exception" } });
+                    _diagnosticsService.TrackError(ex, new Dictionary<string, string> { { "StartTestAsync", "Exception" } });
                     MeasurementErrorMessageKey = ex.MeasurementError?.ErrorMessageKey;
                     MeasurementErrorMessage = ex.MeasurementError?.ErrorMessage;
                     DisplayMeasurementError = true;
@@ -162,7 +159,7 @@ namespace Ralsanex.CalvaVel.App.ViewModels
                 }
                 catch (Exception ex)
                 {
-                    _diagnosticsService.TrackError(ex, new Dictionary<string, string> { { nameof(StartTestAsync), "Exception" } });
+                    _diagnosticsService.TrackError(ex, new Dictionary<string, string> { { "StartTestAsync", "Exception" } });
                     _notificationService.DisplayToast(Localization.EXCEPTION_GENERAL_MSG, ToastMessageType.Error);
                 }
                 finally

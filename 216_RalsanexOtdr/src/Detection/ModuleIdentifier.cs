@@ -15,6 +15,16 @@ namespace Ralsanex.Otdr.Detection
         /// <summary>The identifier of the OTDR modules' identification EEPROM.</summary>
         private const int OtdrModuleId = 0x4c00;
 
+        /// <summary>
+        /// The manifest of the OTDR module at an address, as the platform detects it with this
+        /// identifier; null when no OTDR module answers there (a simulator address, for one).
+        /// </summary>
+        public static ModuleManifest GetOtdrModuleManifest(object address)
+        {
+            using (var detection = new Ralsanex.Kernos.Platform.Detection.Detection(new Type[] { typeof(ModuleIdentifier) }))
+                return detection.GetModuleManifest(address == null ? null : address.ToString()) as ModuleManifest;
+        }
+
         public override Ralsanex.Kernos.Platform.Detection.ModuleManifest Identify(object moduleAddress, object moduleData)
         {
             IdentificationEeprom eeprom = moduleData as IdentificationEeprom;

@@ -1165,6 +1165,16 @@ namespace Ralsanex.Otdr
 				GetObjectData(new SerializationInfoWrapper(info), context);
 			}
 
+			/// <summary>
+			/// Gets or sets the frequency [Hz] of the channel a tunable module acquires on.
+			/// </summary>
+			public double Frequency { get; set; }
+
+			/// <summary>
+			/// Gets or sets the output port the acquisition uses (1: the MPO input port).
+			/// </summary>
+			public int OutputPort { get; set; }
+
 		}//class Configuration7000
 	}
 }

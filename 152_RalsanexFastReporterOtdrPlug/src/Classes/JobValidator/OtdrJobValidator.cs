@@ -60,7 +60,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.Classes.JobValidator
             }
             else
             {
-                measurement = TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.AB_BA);
+                measurement = TestFile.Measurements.Find(measure => measure.Direction == MeasurementDirection.Bidir);
             }
             EventsInformation.UpdateEventInformation(false, measurement);
         }

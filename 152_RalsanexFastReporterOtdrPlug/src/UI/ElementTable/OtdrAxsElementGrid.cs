@@ -126,7 +126,7 @@ namespace Ralsanex.FastReporter.OtdrPlug.UI.ElementTable
                             {
                                 return;
                             }
-                            MeasurementManagementModel.CreateInstance().SetMainMeasurement(axsMeasurement);
+                            MeasurementManagementModel.CreateInstance().SetMainMeasurement(axsMeasurement, axsMeasurement.Direction);
                             // Only the first AXS measurement found in the selected range becomes
                             // the main measurement.
                             return;

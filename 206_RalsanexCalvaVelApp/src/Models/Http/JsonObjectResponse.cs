@@ -1,4 +1,3 @@
-using Ralsanex.CalvaVel.App.Serialization;
 using System.Diagnostics.CodeAnalysis;
 using System.Net;
 using System.Net.Http.Headers;

@@ -78,13 +78,13 @@ public partial class OpticalTerminalPortView
         // The parameter is the label's CommandParameter, bound to OpticalTerminalName, so the
         // dialog shows the name as it was when tapped.
         object? parameter = ((TappedEventArgs)e).Parameter;
-        string message = $"{Resources.Localization.LABEL_OPTICAL_TERMINAL_NAME} : {parameter}\n";
+        string message = $"{App.Resources.Localization.LABEL_OPTICAL_TERMINAL_NAME} : {parameter}\n";
 
         // Without a current application or main page the alert is silently skipped; the call is
         // not awaited, so the handler returns before the dialog closes.
-        Application.Current?.MainPage?.DisplayAlert(Resources.Localization.TITLE_TERMINAL_PORT_DETAILS,
+        Application.Current?.MainPage?.DisplayAlert(App.Resources.Localization.TITLE_TERMINAL_PORT_DETAILS,
                                                      message,
                                                      null,
-                                                     Resources.Localization.LABEL_CANCEL);
+                                                     App.Resources.Localization.LABEL_CANCEL);
     }
 }

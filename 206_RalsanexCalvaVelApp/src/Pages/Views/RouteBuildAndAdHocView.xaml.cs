@@ -3,7 +3,6 @@ using Ralsanex.CalvaVel.App.Models;
 using Ralsanex.CalvaVel.App.Resources;
 using Ralsanex.CalvaVel.App.Services;
 using Ralsanex.CalvaVel.App.ViewModels;
-using Ralsanex.CalvaVel.App.Widgets;
 
 namespace Ralsanex.CalvaVel.App.Pages.Views;
 

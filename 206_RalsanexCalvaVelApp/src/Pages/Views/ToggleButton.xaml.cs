@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using Ralsanex.CalvaVel.App.Extensions;
 
 namespace Ralsanex.CalvaVel.App.Pages.Views;
 

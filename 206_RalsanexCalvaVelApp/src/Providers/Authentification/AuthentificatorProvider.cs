@@ -3,7 +3,6 @@ using System.Security.Authentication;
 using System.Security.Cryptography;
 using System.Text;
 using Ralsanex.CalvaVel.App.Configuration;
-using Ralsanex.CalvaVel.App.Extensions;
 using Ralsanex.CalvaVel.App.Models;
 using Ralsanex.CalvaVel.App.Models.Http;
 using Ralsanex.CalvaVel.App.Providers.RequestProvider;

@@ -6,6 +6,8 @@ using Ralsanex.Olm;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using GeoCoordinate = Ralsanex.Kernos.GeoCoordinate;
+using Convert = System.Convert;
+using LinkResult = Ralsanex.CalvaVel.App.Models.LinkResult;
 
 namespace Ralsanex.CalvaVel.App.Providers.OlmProvider;
 

@@ -21,11 +21,11 @@ namespace Ralsanex.CalvaVel.App.Resources.Styles
             // Each key holds its own literal. This matches DorlerexDarkBlue, but changing one does
             // not change the other.
             this.Add("NavigationBarColor", Color.FromArgb("#003a63"));
-            this.Add("NavigationTextColor", Colors.White);
-            this.Add("PrimaryTextColor", Colors.White);
+            this.Add("NavigationTextColor", Microsoft.Maui.Graphics.Colors.White);
+            this.Add("PrimaryTextColor", Microsoft.Maui.Graphics.Colors.White);
             this.Add("SecondaryTextColor", Color.FromArgb("#D2D2D2"));
             this.Add("TertiaryTextColor", Color.FromArgb("#0069aa"));
-            this.Add("PrimaryLabelColor", Colors.White);
+            this.Add("PrimaryLabelColor", Microsoft.Maui.Graphics.Colors.White);
             // Eight-digit values are read alpha first (#AARRGGBB). 0x99 is 153 of 255, about 60%
             // opacity; 0x4c on the next line is about 30%, and 0x2d about 18%.
             this.Add("SecondaryLabelColor", Color.FromArgb("#99ebebf5"));
@@ -37,10 +37,10 @@ namespace Ralsanex.CalvaVel.App.Resources.Styles
             this.Add("TertiarySystemFillColor", Color.FromArgb("#3d767680"));
             this.Add("QuaternarySystemFillColor", Color.FromArgb("#2d767680"));
             this.Add("PlaceholderTextColor", Color.FromArgb("#4cebebf5"));
-            this.Add("PrimaryPageBackgroundColor", Colors.Black);
+            this.Add("PrimaryPageBackgroundColor", Microsoft.Maui.Graphics.Colors.Black);
             this.Add("SecondaryPageBackgroundColor", Color.FromArgb("#1c1c1e"));
             this.Add("TertiaryPageBackgroundColor", Color.FromArgb("#2c2c2e"));
-            this.Add("PrimarySystemGroupedBackgroundColor", Colors.Black);
+            this.Add("PrimarySystemGroupedBackgroundColor", Microsoft.Maui.Graphics.Colors.Black);
             this.Add("SecondarySystemGroupedBackgroundColor", Color.FromArgb("#1c1c1e"));
             this.Add("TertiarySystemGroupedBackgroundColor", Color.FromArgb("#2c2c2e"));
             this.Add("PopupBackgroundColor", Color.FromArgb("#2C2C2E"));
@@ -59,7 +59,7 @@ namespace Ralsanex.CalvaVel.App.Resources.Styles
             this.Add("DisabledItemBackgroundColor", Color.FromArgb("#A6A6A6"));
             // Alpha 00 makes this fully transparent, whatever the white RGB channels are.
             this.Add("Transparent", Color.FromArgb("#00FFFFFF"));
-            this.Add("SubHeaderBackgroundColor", Colors.Black);
+            this.Add("SubHeaderBackgroundColor", Microsoft.Maui.Graphics.Colors.Black);
 
             // Each style's setter holds one ImageSource created here, shared by every element that
             // uses the style.

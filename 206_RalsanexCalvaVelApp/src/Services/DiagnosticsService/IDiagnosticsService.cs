@@ -18,7 +18,7 @@ public interface IDiagnosticsService
     /// exceed 125 characters each
     /// </param>
     /// <returns>Void</returns>
-    void TrackError(Exception ex, Dictionary<string, string> parameters);
+    void TrackError(Exception ex, Dictionary<string, string> parameters = null);
     /// <summary>
     /// Turns crash collection on or off
     /// </summary>

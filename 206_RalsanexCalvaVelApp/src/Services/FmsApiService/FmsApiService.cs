@@ -7,14 +7,13 @@ using Ralsanex.CalvaVel.App.Models.Exceptions;
 using static Ralsanex.CalvaVel.App.Models.HardwareInfo;
 using Ralsanex.CalvaVel.App.Models.Http;
 using Ralsanex.CalvaVel.App.Models.Payloads;
-using Ralsanex.CalvaVel.App.Providers.AuthProvider;
+using LinkResult = Ralsanex.CalvaVel.App.Models.Payloads.LinkResult;
 using Ralsanex.CalvaVel.App.Providers.OlmProvider;
 using Ralsanex.CalvaVel.App.Providers.RequestProvider;
 using Ralsanex.CalvaVel.App.Providers.StompProvider;
 using Ralsanex.CalvaVel.App.Providers.WebsocketProvider;
 using Ralsanex.CalvaVel.App.Services.AnalyticsService;
 using Ralsanex.CalvaVel.App.Services.EndpointsService;
-using Ralsanex.CalvaVel.App.Utils;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Maui.Devices.Sensors;
 using Newtonsoft.Json;
@@ -571,7 +570,7 @@ public class FmsApiService : IFmsApiService
                 + endpoint)
             .AuthorizeWithBearer(token);
         requestOptions.SetJsonContent(body);
-        var response = await _requestProvider.PostAsync(requestOptions);
+        var response = await _requestProvider.PostAsync<string>(requestOptions);
 
         // 502 is checked before the general failure branch so that it maps to ConcurrencyException
         // and not to a parsed measurement error.
@@ -1582,7 +1581,7 @@ public class FmsApiService : IFmsApiService
 
         requestOptions.SetJsonContentPatch(body);
 
-        var response = await _requestProvider.PatchAsync(requestOptions);
+        var response = await _requestProvider.PatchAsync<string>(requestOptions);
         // 200 and 204 both count as success.
         if (response != null && response.ResponseMessage is { StatusCode: not (System.Net.HttpStatusCode.OK or System.Net.HttpStatusCode.NoContent) })
         {
@@ -1619,7 +1618,7 @@ public class FmsApiService : IFmsApiService
 
         requestOptions.SetJsonContentPatch(body);
 
-        var response = await _requestProvider.PatchAsync(requestOptions);
+        var response = await _requestProvider.PatchAsync<string>(requestOptions);
         if (response != null && response.ResponseMessage is { StatusCode: not (System.Net.HttpStatusCode.OK or System.Net.HttpStatusCode.NoContent) })
         {
             var data = await response.ResponseMessage.Content.ReadAsStringAsync();
@@ -1647,7 +1646,7 @@ public class FmsApiService : IFmsApiService
 
         requestOptions.SetJsonContentPatch(body);
 
-        var response = await _requestProvider.PatchAsync(requestOptions);
+        var response = await _requestProvider.PatchAsync<string>(requestOptions);
         if (response != null && response.ResponseMessage is { StatusCode: not (System.Net.HttpStatusCode.OK or System.Net.HttpStatusCode.NoContent) })
         {
             var data = await response.ResponseMessage.Content.ReadAsStringAsync();
@@ -1817,7 +1816,7 @@ public class FmsApiService : IFmsApiService
 
         requestOptions.SetJsonContentPatch(body);
 
-        var response = await _requestProvider.PatchAsync(requestOptions);
+        var response = await _requestProvider.PatchAsync<string>(requestOptions);
         // Failure statuses throw; 204 returns true and 200 returns false, so true means the server
         // answered No Content.
         if (response != null && response.ResponseMessage is { StatusCode: not (System.Net.HttpStatusCode.OK or System.Net.HttpStatusCode.NoContent) })

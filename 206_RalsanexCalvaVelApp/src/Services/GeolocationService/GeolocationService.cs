@@ -8,6 +8,8 @@ namespace Ralsanex.CalvaVel.App.Services.GeolocationService
     {
         public bool IsListeningForeground => Geolocation.IsListeningForeground;
 
+        public bool IsEnabled => Geolocation.IsEnabled;
+
         /// <summary>
         /// Handlers are attached straight to the static event, so they stay registered until
         /// removed, whatever the lifetime of this instance.

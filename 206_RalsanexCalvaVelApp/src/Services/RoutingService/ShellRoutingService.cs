@@ -1,3 +1,6 @@
+using Newtonsoft.Json;
+using Ralsanex.CalvaVel.App.Views;
+
 namespace Ralsanex.CalvaVel.App.Services.RoutingService;
 
 [ExcludeFromCodeCoverage]

@@ -155,7 +155,7 @@ namespace Ralsanex.Catalog.Olm.Models.CalibrationSequences.Mpo {
                 steps.Add(receiveStep);
 
                 if (completeStep == null) {
-                    completeStep = new CalibrationSequenceStep(COMPLETE_STEP_DISPLAY_NAME, new MpoCompleteOlmInstruction());
+                    completeStep = new CalibrationSequenceStep(COMPLETE_STEP_DISPLAY_NAME, new MpoCompleteOlmInstruction(), null);
                 }
                 steps.Add(completeStep);
             }
@@ -175,7 +175,7 @@ namespace Ralsanex.Catalog.Olm.Models.CalibrationSequences.Mpo {
                                                                                                     OlmMessage.MessageType.Help),
                                                              WindowButtons.OkRetryCancel);
                 OnMessage(oolmMessageEventArgs);
-                if (oolmMessageEventArgs.MessageBoxResult.WindowResult == WindowResult.RETRY) {
+                if (oolmMessageEventArgs.MessageBoxResult.WindowResult == WindowResult.Retry) {
                     return;
                 }
             }
