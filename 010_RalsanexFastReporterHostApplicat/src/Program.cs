@@ -22,13 +22,21 @@ namespace Ralsanex.FastReporter.HostApplication
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
+            // Each setting read once: Mono's settings provider saves a setting never read as an empty value, which an enum or a
+            // number setting then fails to read back after the first save.
+            foreach (System.Configuration.SettingsProperty property in Properties.Settings.Default.Properties)
+            {
+                _ = Properties.Settings.Default[property.Name];
+            }
+
             FastReporterHaServices services = FastReporterHaServices.CreateInstance();
             services.AddService(INIFileReader.ReadFromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), FeatureFileName)));
             // The measurements window, created before LoadFastReporterHaServices registers the setting under its own type,
-            // already reads it under that type.
+            // already reads it under that type; the plug-ins take it as their report settings when they are created.
             var setting = new ApplicationSetting();
             services.AddService<IApplicationSetting>(setting);
             services.AddService(setting);
+            services.AddService<ContractLayer.Interfaces.IReportSettings>(setting);
 
             var form = new MainForm(args.Length == 1 ? args[0] : string.Empty);
             if (args.Length > 0)

@@ -15,7 +15,10 @@ namespace Ralsanex.Protocol.Client.Telecom
     /// </summary>
     internal sealed class DsnPdhBertCoupledScenarioPresentationModelPublisher : DsnPdhBertScenarioPresentationModelPublisher, IDsnPdhBertCoupledScenarioPresentationModelPublisher,
         // The model providers of its pages, report sections and forms.
-        IDsnPdhBertCoupledScenarioParameterSettingsModelProvider, IDsnPdhBertCoupledSignalStructureAreaModelProvider, IDsnPdhBertCoupledSignalStructureAreaReportModelProvider
+        IDsnPdhBertCoupledScenarioParameterSettingsModelProvider, IDsnPdhBertCoupledSignalStructureAreaModelProvider, IDsnPdhBertCoupledSignalStructureAreaReportModelProvider,
+        ICoupledElectricalTransportPerPortStatusModelProvider, IDsnPdhE4PatternAlarmErrorModelProvider, IDsnPdhE4E3PatternAlarmErrorModelProvider, IDsnPdhE4E3E2E1PatternAlarmErrorModelProvider,
+        IDsnPdhE3PatternAlarmErrorModelProvider, IDsnPdhE3E2E1PatternAlarmErrorModelProvider, IDsnPdhE1PatternAlarmErrorModelProvider, IDsnPdhDs3PatternAlarmErrorModelProvider, IDsnPdhDs1PatternAlarmErrorModelProvider,
+        IDsnPdhDs3Ds1PatternAlarmErrorModelProvider, IDsnPdhDs3E1PatternAlarmErrorModelProvider, IAutoDetectModelProvider
     {
         private readonly IDsnPdhPresentationModelPublisherTxRx m_dsnPdhModelPublisher;
 

@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 	internal class NICSUEmulationScenarioPresentationModelPublisher : ApplicationScenarioPresentationModelPublisher
 		                                                                , INICSUEmulationScenarioPresentationModelPublisher, IDsnPdhBertScenarioAdaptiveContentModelProvider,
         // The model providers of its pages, report sections and forms.
-        INICSUEmulationScenarioParameterSettingsModelProvider, INICSUEmulationSignalStructureAreaModelProvider
+        INICSUEmulationScenarioParameterSettingsModelProvider, INICSUEmulationSignalStructureAreaModelProvider, IDsnPdhDs1AlarmErrorModelProvider, ICoupledElectricalTransportPerPortStatusModelProvider
 	{
 		#region Members
 

@@ -37,7 +37,11 @@ namespace CalvaVelPhone
             var task = body();
             task.ContinueWith(_ => mainThread._queue.CompleteAdding(), TaskScheduler.Default);
             foreach (var (callback, state) in mainThread._queue.GetConsumingEnumerable())
-                callback(state);
+            {
+                // What the app leaves unhandled on its main thread is printed; the phone keeps running.
+                try { callback(state); }
+                catch (Exception ex) { Console.WriteLine($"[phone] unhandled on the main thread: {ex.GetType().Name}: {ex.Message}"); }
+            }
             return task.GetAwaiter().GetResult();
         }
     }
@@ -147,12 +151,14 @@ namespace CalvaVelPhone
         public void RemoveAll() => _store.Clear("securestorage");
     }
 
+    /// <summary>The app's version history: version 1.0, launched before unless CALVAVEL_PHONE_FIRST_LAUNCH is set.</summary>
     public class PhoneVersionTracking : IVersionTracking
     {
+        private static bool First => Environment.GetEnvironmentVariable("CALVAVEL_PHONE_FIRST_LAUNCH") != null;
         public void Track() { }
-        public bool IsFirstLaunchEver => true;
-        public bool IsFirstLaunchForCurrentVersion => true;
-        public bool IsFirstLaunchForCurrentBuild => true;
+        public bool IsFirstLaunchEver => First;
+        public bool IsFirstLaunchForCurrentVersion => First;
+        public bool IsFirstLaunchForCurrentBuild => First;
         public string CurrentVersion => "1.0";
         public string CurrentBuild => "1";
         public string PreviousVersion => null;
@@ -229,11 +235,13 @@ namespace CalvaVelPhone
     /// </summary>
     public class PhoneWebAuthenticator : IWebAuthenticator
     {
-        public async Task<WebAuthenticatorResult> AuthenticateAsync(WebAuthenticatorOptions webAuthenticatorOptions)
+        public Task<WebAuthenticatorResult> AuthenticateAsync(WebAuthenticatorOptions webAuthenticatorOptions) => AuthenticateAsync(webAuthenticatorOptions, default);
+
+        public async Task<WebAuthenticatorResult> AuthenticateAsync(WebAuthenticatorOptions webAuthenticatorOptions, CancellationToken cancellationToken)
         {
             Console.WriteLine($"[browser] {webAuthenticatorOptions.Url.GetLeftPart(UriPartial.Path)}");
             using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
-            var response = await http.GetAsync(webAuthenticatorOptions.Url);
+            var response = await http.GetAsync(webAuthenticatorOptions.Url, cancellationToken);
             var location = response.Headers.Location ?? throw new TaskCanceledException("the sign-in page did not return to the app");
             return new WebAuthenticatorResult(location);
         }
@@ -266,9 +274,27 @@ namespace CalvaVelPhone
             Set(typeof(Browser), "SetDefault", browser);
             Set(typeof(Launcher), "SetDefault", browser);
             DispatcherProvider.SetCurrent(new PhoneDispatcherProvider());
+            Microsoft.Maui.Controls.DependencyService.Register<Microsoft.Maui.Controls.Internals.IFontNamedSizeService, PhoneFontNamedSizes>();
         }
 
         private static void Set(Type type, string method, object value)
             => type.GetMethod(method, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(null, new[] { value });
+    }
+}
+
+namespace CalvaVelPhone
+{
+    /// <summary>The phone's named font sizes, in device-independent units.</summary>
+    public class PhoneFontNamedSizes : Microsoft.Maui.Controls.Internals.IFontNamedSizeService
+    {
+        public double GetNamedSize(Microsoft.Maui.Controls.NamedSize size, Type targetElementType, bool useOldSizes) => size switch
+        {
+            Microsoft.Maui.Controls.NamedSize.Micro => 10,
+            Microsoft.Maui.Controls.NamedSize.Small or Microsoft.Maui.Controls.NamedSize.Caption => 12,
+            Microsoft.Maui.Controls.NamedSize.Medium or Microsoft.Maui.Controls.NamedSize.Body or Microsoft.Maui.Controls.NamedSize.Subtitle => 16,
+            Microsoft.Maui.Controls.NamedSize.Large => 20,
+            Microsoft.Maui.Controls.NamedSize.Title => 24,
+            _ => 14
+        };
     }
 }

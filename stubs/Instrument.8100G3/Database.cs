@@ -127,14 +127,20 @@ namespace Instrument8100G3
         }
 
         /// <summary>
-        /// The objects one after the other in one buffer. An object that the client's database does
-        /// not know either is refused, as the instrument does for an unknown id.
+        /// The objects one after the other in one buffer, with or without states as asked. An object that
+        /// the client's database does not know either is refused, as the instrument does for an unknown id.
         /// </summary>
         public byte[] SerializeObjects(string[] objectIDs, ComSerializationConfiguration serializationConfiguration)
         {
             bool states = serializationConfiguration.IsStatesIncluded;
+            var rewritten = new Dictionary<string, byte[]>();
             foreach (string objectID in objectIDs)
+            {
                 HoldDefault(objectID);
+                byte[] bytes = Rewritten(objectID, states);
+                if (bytes != null)
+                    rewritten[objectID] = bytes;
+            }
             using (var stream = new MemoryStream())
             {
                 lock (m_lock)
@@ -143,9 +149,14 @@ namespace Instrument8100G3
                     {
                         Typed typed = TestCaseHandlerObject(objectID);
                         KeyValuePair<byte[], bool> held;
+                        byte[] bytes;
                         if (typed != null)
                         {
-                            byte[] bytes = Write(typed, states);
+                            bytes = Write(typed, states);
+                            stream.Write(bytes, 0, bytes.Length);
+                        }
+                        else if (rewritten.TryGetValue(objectID, out bytes))
+                        {
                             stream.Write(bytes, 0, bytes.Length);
                         }
                         else if (m_held.TryGetValue(objectID, out held))
@@ -396,16 +407,41 @@ namespace Instrument8100G3
             lock (m_lock)
                 if (TestCaseHandlerObject(objectID) != null || m_held.ContainsKey(objectID))
                     return;
-            var indexer = m_receiver as IDbObjectIndexer;
-            var provider = m_receiver as IObjectProvider;
-            IDbObjectID id = indexer == null ? null : indexer.GetDbObjectIDFromTestRelativeName(objectID);
-            if (id == null || provider == null)
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            if (formatter == null)
                 return;
-            IDbObjectBinaryFormatter formatter = provider.GetDbObjectManager(id).ObjectAttributes.DbObjectFormatters.BinaryFormatter;
             byte[] bytes = Write(new Typed { Object = (IDbObject)Filled(formatter.CreateDbObject()), Formatter = formatter }, true);
             lock (m_lock)
                 if (!m_held.ContainsKey(objectID))
                     m_held[objectID] = new KeyValuePair<byte[], bool>(bytes, true);
+        }
+
+        /// <summary>The formatter of the type that the client's database registers under the id; null if none.</summary>
+        private IDbObjectBinaryFormatter Formatter(string objectID)
+        {
+            var indexer = m_receiver as IDbObjectIndexer;
+            var provider = m_receiver as IObjectProvider;
+            IDbObjectID id = indexer == null ? null : indexer.GetDbObjectIDFromTestRelativeName(objectID);
+            return id == null || provider == null ? null : provider.GetDbObjectManager(id).ObjectAttributes.DbObjectFormatters.BinaryFormatter;
+        }
+
+        /// <summary>
+        /// A held object that the client wrote without states, asked with them (or the reverse), read and
+        /// written again as asked (its states then those of a new object); null when it is held as asked.
+        /// </summary>
+        private byte[] Rewritten(string objectID, bool states)
+        {
+            KeyValuePair<byte[], bool> held;
+            lock (m_lock)
+                if (!m_held.TryGetValue(objectID, out held) || held.Value == states)
+                    return null;
+            IDbObjectBinaryFormatter formatter = Formatter(objectID);
+            if (formatter == null)
+                return null;
+            var typed = new Typed { Object = (IDbObject)Filled(formatter.CreateDbObject()), Formatter = formatter };
+            using (var reader = new DbSerializationBinaryReader(new MemoryStream(held.Key)))
+                formatter.Deserialize(typed.Object, reader, Configuration(held.Value), null);
+            return Write(typed, states);
         }
 
         /// <summary>

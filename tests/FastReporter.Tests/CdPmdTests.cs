@@ -95,6 +95,24 @@ namespace FastReporter.Tests
 
             public void RemoveService<T>() => services.Remove(typeof(T));
 
+            /// <summary>Opens a file the way the host does: the plug-in joined to the services, initialised, its
+            /// measurement types supported, then its file services' LoadFile.</summary>
+            internal static ITestFile Open(IPlugService plug, string path)
+            {
+                var host = new Host();
+                host.AddService(new Ralsanex.FastReporter.ProductManagement.FeatureController());
+                host.AddService(Ralsanex.FastReporter.Common.Properties.Resources.ResourceManager);
+                var settings = host.GetService<IApplicationSetting>();
+                settings.DistanceUnit = Unit.Kilometer;
+                plug.FastReporterHaServiceProvider = host;
+                plug.InitPlug();
+                foreach (var info in plug.SupportedMeasurementInfo)
+                    settings.SupportedMeasurements[info] = true;
+                ITestFile testFile = null;
+                Assert.Equal(LoadFileResult.LoadedSuccessfully, plug.FileServices.LoadFile(path, MeasurementDirection.AB, ref testFile));
+                return testFile;
+            }
+
             public T GetService<T>()
             {
                 if (!services.TryGetValue(typeof(T), out var service) && typeof(T).IsInterface)
@@ -135,6 +153,21 @@ namespace FastReporter.Tests
                     return !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(type) : null;
                 }
             }
+        }
+
+        [Fact]
+        public void ACdFileOpensThroughTheCdPlugIn()
+        {
+            var data = new OpticalData();
+            var measure = new Ralsanex.Otdr.CD.SingleEndedCD { FiberType = FiberType.G652, AnalysisRangeFirstWavelength = 1.5e-6, AnalysisRangeLastWavelength = 1.6e-6 };
+            measure.FiberLength.Value = 25000;
+            data.Measures.Add(measure);
+            Assert.True(CdPmdSaveAsOperations.SaveAsFile(file, out _, data));
+
+            var measurement = Host.Open(new Ralsanex.FastReporter.CDPlug.PlugServices(), file).Measurements[0];
+            measurement.BuildMeasurementData();
+
+            Assert.Equal("CD", measurement.MeasurementType);
         }
 
         [Fact]

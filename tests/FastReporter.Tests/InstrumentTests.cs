@@ -135,5 +135,93 @@ namespace FastReporter.Tests
                 server.ShutdownAsync().Wait();
             }
         }
+
+        private sealed class Standards : StandardsAndThresholds.StandardsAndThresholdsBase
+        {
+            private readonly Dictionary<string, string> standards = new Dictionary<string, string>();
+
+            public override Task<Identifier> AddStandard(JsonItem request, ServerCallContext context)
+            {
+                string id = Newtonsoft.Json.Linq.JObject.Parse(request.Json).Value<string>("name");
+                standards[id] = request.Json;
+                return Task.FromResult(new Identifier { Id = id });
+            }
+
+            public override Task<IdList> GetStandardList(Empty request, ServerCallContext context) => Task.FromResult(new IdList { Identifiers = { standards.Keys } });
+
+            public override Task<JsonItem> GetStandardById(Identifier request, ServerCallContext context) => Task.FromResult(new JsonItem { Json = standards[request.Id] });
+        }
+
+        [Fact]
+        public async Task PassFailCriteriaUploadedToAUnitAreListedAndDownloadedAsTheyWere()
+        {
+            var server = new Server { Services = { StandardsAndThresholds.BindService(new Standards()) }, Ports = { new ServerPort("127.0.0.1", 0, ServerCredentials.Insecure) } };
+            server.Start();
+            string file = Path.Combine(NewFolder(), "tia.json");
+            try
+            {
+                var host = new AutomationHostWrapper(new Host
+                {
+                    Name = "Unit", IpAddresses = new List<string> { "127.0.0.1" },
+                    Services = new List<Service> { new AutomationServiceWrapper(server.Ports.First().BoundPort) { Standards = true }.Service }
+                });
+                using (var operations = new PassFailCriteriaOperations(host))
+                {
+                    const string criteria = "{\"name\":\"TIA-568\",\"maxLoss\":0.75}";
+                    await operations.UploadPassFailCriteria(criteria);
+
+                    var listed = Assert.Single(await operations.GetPassFailCriteriaLis());
+                    Assert.Equal("TIA-568", listed.Name);
+                    await operations.DownloadPassFailCriteria(listed, file);
+                    Assert.Equal(criteria, File.ReadAllText(file));
+                }
+            }
+            finally
+            {
+                server.ShutdownAsync().Wait();
+                Directory.Delete(Path.GetDirectoryName(file), true);
+            }
+        }
+
+        private sealed class Firmware : FirmwareUpdate.FirmwareUpdateBase
+        {
+            private readonly string package;
+
+            public Firmware(string package) => this.package = package;
+
+            public override Task<ProductInformation> GetProductInformation(Empty request, ServerCallContext context) =>
+                Task.FromResult(new ProductInformation { DisplayName = "FTB-1", DisplayVersion = "1.2" });
+
+            public override Task<CheckUpdateResponse> CheckUpdate(UpdateParams request, ServerCallContext context) => Task.FromResult(package == null
+                ? new CheckUpdateResponse { Error = new ErrorHandlingMessage { ErrorCode = ErrorCode.UnitUpdateServerNotFound } }
+                : new CheckUpdateResponse { Error = new ErrorHandlingMessage(), NewVersionInfo = new Dorlerex.Automation.VersionInfo { DisplayVersion = package }, CanBeUpdated = new Version(package) > new Version("1.2") });
+        }
+
+        [Fact]
+        public async Task AUnitOffersItsNewerFirmwareAndAnUpdateServerErrorIsRaised()
+        {
+            async Task<(string, string, string, bool)> Check(string package)
+            {
+                var server = new Server { Services = { FirmwareUpdate.BindService(new Firmware(package)) }, Ports = { new ServerPort("127.0.0.1", 0, ServerCredentials.Insecure) } };
+                server.Start();
+                try
+                {
+                    var host = new AutomationHostWrapper(new Host
+                    {
+                        Name = "Unit", IpAddresses = new List<string> { "127.0.0.1" },
+                        Services = new List<Service> { new AutomationServiceWrapper(server.Ports.First().BoundPort) { FirmwareUpdate = true }.Service }
+                    });
+                    using (var operations = new FirmwareUpdateOperations(host))
+                        return await operations.GetFirmwareUpdateInformation(default);
+                }
+                finally
+                {
+                    server.KillAsync().Wait();
+                }
+            }
+
+            Assert.Equal(("FTB-1", "1.2", "1.3", true), await Check("1.3"));
+            Assert.Contains("UnitUpdateServerNotFound", (await Assert.ThrowsAsync<Exception>(() => Check(null))).Message);
+        }
     }
 }

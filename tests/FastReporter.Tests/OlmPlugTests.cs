@@ -1,3 +1,4 @@
+using Ralsanex.FastReporter.ContractLayer;
 using Ralsanex.FastReporter.ContractLayer.Enums;
 using Ralsanex.FastReporter.OLMPlug.Classes;
 using Ralsanex.Kernos;
@@ -13,6 +14,20 @@ namespace FastReporter.Tests
     /// </summary>
     public class OlmPlugTests
     {
+        /// <summary>The host's iOLM plug-in opens the OLM trial file (Olm.Tests/Data/make-data.sh) with its measurement.</summary>
+        [Fact]
+        public void TheHostsPlugOpensAnIolmFile()
+        {
+            var plug = new PlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+            plug.InitPlug();
+            ITestFile file = null;
+
+            Assert.Equal(LoadFileResult.LoadedSuccessfully, plug.FileServices.LoadFile(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Data", "link.iolm"), MeasurementDirection.None, ref file));
+
+            Assert.Same(plug, file.PrimaryPlugService);
+            Assert.IsType<OlmMeasurement>(Assert.Single(file.Measurements).MeasurementReaderObject);
+        }
+
         [Fact]
         public void EachAcquisitionEndHasItsOwnStatusText()
         {

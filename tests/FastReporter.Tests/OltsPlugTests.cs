@@ -104,5 +104,28 @@ namespace FastReporter.Tests
             Assert.False(properties.UseApplicationThreshold);
             Assert.Empty(properties.ThresholdsList);
         }
+
+        [Fact]
+        public void AnOltsxFileOpensThroughTheOltsPlugInWithItsLoss()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-olts-" + System.Guid.NewGuid().ToString("N") + ".oltsx");
+            var measurement = new Ralsanex.Oltsx.OltsMeasurement { Key = "fiber-7", Length = 1234.5, TestConfiguration = new Ralsanex.Oltsx.OltsTestConfiguration(), Reference = new Ralsanex.Oltsx.Reference(), WavelengthsUsed = new[] { 1310e-9 } };
+            measurement.ABResults.Add(new Ralsanex.Oltsx.Results { Wavelength = 1310e-9, Loss = 0.42 });
+            var data = new Ralsanex.Oltsx.OltsData();
+            data.Measures.Add(measurement);
+            Ralsanex.Oltsx.OltsStorage.Save(data, path);
+            try
+            {
+                var opened = CdPmdTests.Host.Open(new Ralsanex.FastReporter.OltsPlug.PlugServices(), path).Measurements.Single();
+                opened.BuildMeasurementData();
+
+                Assert.Equal("Loss", opened.MeasurementType);
+                Assert.NotEmpty(opened.MeasurementData);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
     }
 }

@@ -79,5 +79,26 @@ namespace FastReporter.Tests
 
             Assert.Null(Ralsanex.Olts.Cidm.Converter.ToOpticalMeasurementJsonObject(new Ralsanex.Kernos.Optical.OpticalData()));
         }
+
+        [Fact]
+        public void AnOpmJsonFileOpensThroughThePpmPlugIn()
+        {
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fr-opm-" + System.Guid.NewGuid().ToString("N") + ".json");
+            var result = new OpmResult { Type = "OPM", SubType = "Power", OpmResultData = new OpmResultData { Measurements = new[] { Fiber("1310 nm", -12.5) } } };
+            foreach (var reading in result.OpmResultData.Measurements[0].Readings)
+                reading.Formatted = new FormattedIntensity { Log = "-12.50" };
+            MeasurementRegistry.Register(typeof(OpmResult), new RegistryEntry { TypeID = "OPM" });
+            OpmFileOperations.ToJsonFile(new OpticalMeasurement { Measurement = result, Hardware = new Hardware() }, path);
+            try
+            {
+                var testFile = CdPmdTests.Host.Open(new Ralsanex.FastReporter.PPMPlug.PlugServices(), path);
+
+                Assert.NotEmpty(testFile.Measurements);
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
+        }
     }
 }

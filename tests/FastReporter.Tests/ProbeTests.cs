@@ -52,5 +52,24 @@ namespace FastReporter.Tests
             ((FipMeasurement)measurement.Measurement).Fibers[1].Result.InspectionVerdict = Com.Dorlerex.Models.Core.Verdict.Unknown;
             Assert.Equal(Com.Dorlerex.Models.Core.Verdict.Pass, FipStatusCalculation.SetMeasurementStatus(measurement));
         }
+
+        [Fact]
+        public void AProbeFileOpensThroughTheProbePlugIn()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "fr-probe-" + Guid.NewGuid().ToString("N") + ".cmax2");
+            try
+            {
+                var measure = new CmaxV2Measure(new Bitmap(32, 32), false);
+                Assert.True(FileOperations.SaveProbeFile(measure.AsOpticalData(), null, path));
+
+                var testFile = CdPmdTests.Host.Open(new Ralsanex.FastReporter.ProbePlug.Classes.PlugServices(), path);
+
+                Assert.Single(testFile.Measurements);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }

@@ -87,5 +87,45 @@ namespace Protocol.Tests
                 Assert.Equal(new object[] { new Size(293, 50) }, view.ValuesSet("ErrorInjectionCtrlStripSize"));
             }
         }
+
+        /// <summary>Runs each model operation at once and reports it successful.</summary>
+        private sealed class ImmediateOperations : Castle.DynamicProxy.IInterceptor
+        {
+            public void Intercept(Castle.DynamicProxy.IInvocation invocation)
+            {
+                if (invocation.Method.Name == "ExecuteOperation")
+                {
+                    ((Delegate)invocation.Arguments[1]).DynamicInvoke(invocation.Arguments[2]);
+                    var result = (ActionExecutionResults)Activator.CreateInstance(invocation.Method.ReturnType);
+                    result.ExecutionSuccessful = true;
+                    invocation.ReturnValue = result;
+                }
+            }
+        }
+
+        [Fact]
+        public void ATemplatesCandidateIsCancelledWithTheInstrumentsOwnObject()
+        {
+            // As Modify structure's Cancel hands back the candidate the client got through its proxies.
+            var generator = new Castle.DynamicProxy.ProxyGenerator();
+            var providerRecorder = new ConnectorsTests.Recorder();
+            providerRecorder.Answers["get_ProxyGenerator"] = generator;
+            var instrumentTemplate = new ConnectorsTests.Recorder();
+            var candidate = generator.CreateInterfaceProxyWithoutTarget<Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.ICtrlTestTemplateSetup>(new ConnectorsTests.Recorder());
+            var interceptor = new TestTemplateInterceptor(
+                generator.CreateInterfaceProxyWithoutTarget<IProxyGeneratorProvider>(providerRecorder),
+                generator.CreateInterfaceProxyWithoutTarget<IInterceptorFactory>(new ConnectorsTests.Recorder()),
+                generator.CreateInterfaceProxyWithoutTarget<IModelOperationEngine>(new ImmediateOperations()));
+            var template = (Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.ICtrlTestTemplateSetup)generator.CreateInterfaceProxyWithTargetInterface(
+                typeof(Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.ICtrlTestTemplateSetup),
+                generator.CreateInterfaceProxyWithoutTarget<Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.ICtrlTestTemplateSetup>(instrumentTemplate),
+                interceptor);
+            var clientCandidate = (Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.ICtrlTestTemplateSetup)generator.CreateInterfaceProxyWithTargetInterface(
+                typeof(Ralsanex.Protocol.Instrument.FrameworkTypes.TestSetup.ICtrlTestTemplateSetup), candidate, new ConnectorsTests.Recorder());
+
+            template.CancelCandidateTest(clientCandidate);
+
+            Assert.Same(candidate, instrumentTemplate.Calls[0].Arguments[0]);
+        }
     }
 }

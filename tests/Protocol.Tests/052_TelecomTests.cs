@@ -39,5 +39,18 @@ namespace Protocol.Tests
                 File.Delete(store);
             }
         }
+
+        [Fact]
+        public void TheCoupledDsnPdhBertPublisherServesTheAutoDetectOfItsGlobalPage()
+        {
+            // As the Global tab's auto-detect control asks the scenario's container for its model provider.
+            using (var container = new Castle.Windsor.WindsorContainer())
+            {
+                container.Register(Ralsanex.Protocol.Application.Core.ApplicationWindsorRegistrationHelper
+                    .RegisterPresentationModelPublisher<Ralsanex.Protocol.Client.Telecom.DsnPdhBertCoupledScenarioPresentationModelPublisher>(default(Ralsanex.Protocol.Application.Core.ApplicationCoreUnitPresentationFamily)));
+
+                Assert.True(container.Kernel.HasComponent(typeof(Ralsanex.Protocol.Client.Telecom.IAutoDetectModelProvider)));
+            }
+        }
     }
 }

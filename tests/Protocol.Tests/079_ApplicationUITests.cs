@@ -124,5 +124,21 @@ namespace Protocol.Tests
                 Assert.Equal(-1, combo.SelectedIndex);
             }
         }
+
+        [Fact]
+        public void AHeaderButtonsMessageFilterIgnoresTheMessagesOfAnotherThread()
+        {
+            // Mono runs every filter in the power management thread's message loop too: the layer buttons of the
+            // Performance tab must not get their windows there (painted on that thread once their page is gone).
+            using (var button = new HeaderPushdownButton())
+            {
+                var message = Message.Create(IntPtr.Zero, 0x200, IntPtr.Zero, IntPtr.Zero);
+                var other = new System.Threading.Thread(() => button.PreFilterMessage(ref message));
+                other.Start();
+                other.Join();
+
+                Assert.False(button.IsHandleCreated);
+            }
+        }
     }
 }

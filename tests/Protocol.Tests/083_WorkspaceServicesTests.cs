@@ -61,5 +61,35 @@ namespace Protocol.Tests
                 service.Dispose();
             }
         }
+
+        [Fact]
+        public void AViewGivingWayIsHiddenAtOnceAndDestroyedOnceTheEventThatSwitchedHasRun()
+        {
+            // As a click on the full global status page loads the scenario deck: the page's own click
+            // handler still runs after the switch, so the page must outlive it.
+            WorkContext<ServicesFactory> workContext = new WorkContext<ServicesFactory>();
+            ViewID first = new ViewID(typeof(Page), 3);
+            using (Form form = new Form())
+            {
+                DeckWorkspaceBuilder deckBuilder = new DeckWorkspaceBuilder(new ViewID(typeof(DeckWorkspace), 3));
+                PrimaryApplicationWorkspaceService service = new PrimaryApplicationWorkspaceService(workContext, deckBuilder, form);
+                service.ViewRegistration.Add(new PageBuilder<Page>(workContext, first), new ViewInfo("A", string.Empty));
+                service.ViewRegistration.Add(new PageBuilder<Page>(workContext, new ViewID(typeof(Page), 4)), new ViewInfo("B", string.Empty));
+                UserControlWorkspace workspace = deckBuilder.CreateView<UserControlWorkspace>();
+                form.Controls.Add(workspace);
+                form.Show();
+                workspace.ShowView(new ViewInfo("Deck", string.Empty));
+                Control page = workspace.GetLoadedView(first).GetControl();
+
+                service.LoadView(new ViewID(typeof(Page), 4));
+                bool hiddenNotDestroyed = !page.Visible && !page.IsDisposed;
+                Application.DoEvents();
+
+                Assert.True(hiddenNotDestroyed);
+                Assert.True(page.IsDisposed);
+                Assert.Null(workspace.GetLoadedView(first));
+                service.Dispose();
+            }
+        }
     }
 }

@@ -75,5 +75,19 @@ namespace Protocol.Tests
             translator.TraceFormat = TraceFormat._64Bytes;
             Assert.Equal("ABC" + new string(' ', 59) + "<cr><lf>", translator.ValueToString(translator.StringToValue("ABC")));
         }
+
+        [Fact]
+        public void TheSonetSdhLayoutOrganizerServesItsPagesLayoutParams()
+        {
+            // As the Performance tab's layer buttons ask the scenario's container for their layout params.
+            using (var container = new Castle.Windsor.WindsorContainer())
+            {
+                container.Register(Ralsanex.Protocol.Application.Core.ApplicationWindsorRegistrationHelper.RegisterLayoutOrganizer<SonetSdhLayoutOrganizer>());
+
+                Assert.True(container.Kernel.HasComponent(typeof(ISectionRsPerformanceMonitoringLayerButtonLayoutParam)));
+                Assert.True(container.Kernel.HasComponent(typeof(ILopPerformanceMonitoringLayerButtonLayoutParam)));
+                Assert.True(container.Kernel.HasComponent(typeof(IPointerAdjustLayoutParam)));
+            }
+        }
     }
 }

@@ -218,5 +218,26 @@ namespace Protocol.Tests
             Assert.Throws<ArgumentException>(() => CreateFromCommandLine("/demo", "/modelname:FTB-860"));
             Assert.Throws<ArgumentException>(() => CreateFromCommandLine("/modelname:FTB-880"));
         }
+
+        [Fact]
+        public void AnEventHandlerInvokedWithNoArgumentsGetsTheMainFormAndEmptyArgs()
+        {
+            // As the Modify Structure form's Cancel and OK queue the candidate test's cancel and apply.
+            var invoker = new MainUIThreadInvoker();
+            invoker.Initialize();
+            object sender = null;
+            EventArgs args = null;
+            try
+            {
+                invoker.EndInvoke(invoker.BeginInvoke(new EventHandler((s, e) => { sender = s; args = e; })));
+            }
+            finally
+            {
+                invoker.Uninitialize();
+            }
+
+            Assert.NotNull(sender);
+            Assert.Same(EventArgs.Empty, args);
+        }
     }
 }

@@ -52,7 +52,10 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             grdFiles.Columns.Add("colFolder", Properties.Resources.Folder);
             grdFiles.Columns[0].FillWeight = 8;
             grdFiles.SelectionChanged += grdFiles_SelectionChanged;
-            Controls.Add(grdFiles);
+            // Held in the container the view controller finds by name to accept dropped files.
+            var filesWindowSplitContainer = new SplitContainer { Name = "filesWindowSplitContainer", Dock = DockStyle.Fill, Panel2Collapsed = true };
+            filesWindowSplitContainer.Panel1.Controls.Add(grdFiles);
+            Controls.Add(filesWindowSplitContainer);
 
             tsmiSetAsReference = new ToolStripMenuItem(Properties.Resources.SetAsReferenceFile) { Name = "tsmiSetAsReference" };
             tsmiSetAsReference.Click += (s, e) =>

@@ -34,9 +34,12 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             lstMeasurements.Columns.Add(Properties.Resources.FileName, 160);
             lstMeasurements.Columns.Add(Properties.Resources.Type, 80);
             lstMeasurements.SelectedIndexChanged += lstMeasurements_SelectedIndexChanged;
-            Controls.Add(lstMeasurements);
-            Controls.Add(new Splitter { Dock = DockStyle.Left });
-            Controls.Add(treeIdentifiers);
+            // Held in the container the view controller finds by name to accept dropped files.
+            var splitContainerIdentifier = new SplitContainer { Name = "splitContainerIdentifier", Dock = DockStyle.Fill, SplitterDistance = 160 };
+            treeIdentifiers.Dock = DockStyle.Fill;
+            splitContainerIdentifier.Panel1.Controls.Add(treeIdentifiers);
+            splitContainerIdentifier.Panel2.Controls.Add(lstMeasurements);
+            Controls.Add(splitContainerIdentifier);
             DockWindowContextMenu = new ContextMenuStrip();
             lstMeasurements.ContextMenuStrip = DockWindowContextMenu;
         }

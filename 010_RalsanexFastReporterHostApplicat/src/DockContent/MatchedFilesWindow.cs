@@ -33,7 +33,10 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect,
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells
             };
-            Controls.Add(grdMatched);
+            // Held in the panel the view controller finds by name to accept dropped files.
+            var tableLayoutPanel = new TableLayoutPanel { Name = "tableLayoutPanel", Dock = DockStyle.Fill, ColumnCount = 1, RowCount = 1 };
+            tableLayoutPanel.Controls.Add(grdMatched, 0, 0);
+            Controls.Add(tableLayoutPanel);
             TsmFile = NewWindowItem("tsmFile", Properties.Resources.Files, () => ViewController().ShowFilesWindow(TsmFile.CheckState));
             TsmMeasure = NewWindowItem("tsmMeasure", Properties.Resources.Measurements, () => ViewController().ShowMeasurementsWindow(TsmMeasure.CheckState));
             TsmIdentifiers = NewWindowItem("tsmIdentifiers", Properties.Resources.Identifiers, () => ViewController().ShowIdentifiersViewWindow(TsmIdentifiers.CheckState));

@@ -41,11 +41,10 @@ namespace Ralsanex.FastReporter.HostApplication.DockContent
             grdIdentification.Columns.Add("colValue", Properties.Resources.Value);
             tabpageIdentification.Controls.Add(grdIdentification);
             resultsTabControl.TabPages.Add(tabpageIdentification);
-            tabLayoutPanel = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1, RowCount = 2 };
-            tabLayoutPanel.RowStyles.Add(new RowStyle(SizeType.AutoSize));
-            tabLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
+            // The tab control is a direct child: the view controller finds it by name to accept dropped files.
+            tabLayoutPanel = new TableLayoutPanel { Dock = DockStyle.Top, AutoSize = true, ColumnCount = 1, RowCount = 1 };
             tabLayoutPanel.Controls.Add(lblMeasurementType, 0, 0);
-            tabLayoutPanel.Controls.Add(resultsTabControl, 0, 1);
+            Controls.Add(resultsTabControl);
             Controls.Add(tabLayoutPanel);
         }
 

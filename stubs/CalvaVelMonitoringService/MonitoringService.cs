@@ -1,0 +1,239 @@
+// Stand-in for the cloud fibre-monitoring service (FMS) that the CalvaVel app (206) calls, with its account catalog
+// and its OpenID Connect sign-in service: a server that commands remote test units is not rebuilt. It listens on the
+// address given (by default http://localhost:45310/, the catalog address of the app's appsettings.json) and answers
+// from what it is sent: the catalog resolves the accounts it holds, sign-in is authorization code + PKCE (the
+// verifier must match the challenge) and hands out bearer tokens that every topology call must carry, and route
+// searches filter the routes of its topology by the text the app sends.
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Web;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace CalvaVelMonitoringService
+{
+    public class Route
+    {
+        public int Id;
+        public string Name;
+        public int RtuId;
+        public string Type;
+    }
+
+    public sealed class MonitoringService : IDisposable
+    {
+        private readonly HttpListener _listener = new();
+        private readonly Dictionary<string, string> _codeChallenges = new();
+        private readonly Dictionary<string, DateTime> _accessTokens = new();
+        private readonly HashSet<string> _refreshTokens = new();
+        private readonly object _lock = new();
+
+        /// <summary>The accounts the catalog resolves (catalog key → instance name).</summary>
+        public Dictionary<string, string> Accounts { get; } = new(StringComparer.OrdinalIgnoreCase) { ["DEMO01"] = "CalvaVel demo" };
+
+        /// <summary>The routes of the topology.</summary>
+        public List<Route> Routes { get; } = new()
+        {
+            new Route { Id = 101, Name = "Feeder Main St 01", RtuId = 7, Type = "PonOpticalRoute" },
+            new Route { Id = 102, Name = "Feeder Main St 02", RtuId = 7, Type = "PonOpticalRoute" },
+            new Route { Id = 201, Name = "Backbone North", RtuId = 8, Type = "OpticalRoute" },
+        };
+
+        public string Prefix { get; }
+
+        public MonitoringService(string prefix = "http://localhost:45310/")
+        {
+            Prefix = prefix;
+            _listener.Prefixes.Add(prefix);
+        }
+
+        public void Start()
+        {
+            _listener.Start();
+            _ = Task.Run(async () =>
+            {
+                while (_listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = await _listener.GetContextAsync(); } catch { return; }
+                    _ = Task.Run(() => Answer(context));
+                }
+            });
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            var request = context.Request;
+            var path = request.Url.AbsolutePath.TrimEnd('/');
+            var query = HttpUtility.ParseQueryString(request.Url.Query);
+            var body = new StreamReader(request.InputStream).ReadToEnd();
+            Console.WriteLine($"[service] {request.HttpMethod} {request.Url.PathAndQuery}");
+            try
+            {
+                if (path.StartsWith("/catalog/"))
+                    Catalog(context, path.Substring("/catalog/".Length));
+                else if (path == "/auth/realms/Fiber/protocol/openid-connect/auth")
+                    Authorize(context, query);
+                else if (path == "/auth/realms/Fiber/protocol/openid-connect/token")
+                    Token(context, HttpUtility.ParseQueryString(body));
+                else if (path == "/auth/realms/Fiber/protocol/openid-connect/logout")
+                    Reply(context, 204, null);
+                else if (!Authorized(request))
+                    Reply(context, 401, null);
+                else if (path == "/auth/realms/Fiber/protocol/openid-connect/userinfo")
+                    Reply(context, 200, new JObject { ["sub"] = Guid.Empty.ToString(), ["name"] = "Field Technician", ["preferred_username"] = "technician" });
+                else if (path == "/api/opticalroutes" && query["search"] != null)
+                    Reply(context, 200, new JObject { ["objects"] = new JArray(Routes.Where(r => r.Name.Contains(query["search"], StringComparison.OrdinalIgnoreCase)).Select(r => new JObject { ["opticalRoute"] = RouteJson(r) })) });
+                else if (path == "/api/opticaldevices" && query["search"] != null)
+                    Reply(context, 200, new JArray(Routes.Select(TerminalJson).Where(t => t["name"].ToString().Contains(query["search"], StringComparison.OrdinalIgnoreCase)).Select(t => new JObject { ["opticalDevice"] = t })));
+                else if (path.StartsWith("/api/opticalroutes/") && int.TryParse(path.Substring("/api/opticalroutes/".Length), out var id) && Routes.Any(r => r.Id == id))
+                    Reply(context, 200, new JObject { ["opticalRoute"] = RouteJson(Routes.First(r => r.Id == id)) });
+                else
+                    Reply(context, 404, null);
+            }
+            catch (Exception ex)
+            {
+                Reply(context, 500, new JObject { ["error"] = ex.Message });
+            }
+        }
+
+        private static JObject RouteJson(Route route) => new()
+        {
+            ["id"] = route.Id,
+            ["name"] = route.Name,
+            ["rtuId"] = route.RtuId,
+            ["type"] = route.Type,
+            ["attachStatus"] = "ATTACHED",
+            ["testSetups"] = new JArray(route.Id * 10),
+            // Each route crosses the first two ports of its own terminal.
+            ["crossedOpticalDevicePorts"] = new JArray(Enumerable.Range(1, 2).Select(n => new JObject
+            {
+                ["id"] = route.Id * 100 + n,
+                ["number"] = n,
+                ["deviceId"] = route.Id * 10,
+                ["deviceName"] = $"Terminal {route.Id}",
+                ["crossingOpticalRoutes"] = new JArray(route.Id),
+                ["isEffective"] = true
+            }))
+        };
+
+        /// <summary>The terminal of a route, holding the ports it crosses.</summary>
+        private static JObject TerminalJson(Route route) => new()
+        {
+            ["id"] = route.Id * 10,
+            ["name"] = $"Terminal {route.Id}",
+            ["type"] = "OpticalTerminal",
+            ["portCount"] = 8
+        };
+
+        private void Catalog(HttpListenerContext context, string key)
+        {
+            if (string.IsNullOrEmpty(context.Request.Headers["x-api-key"]))
+            {
+                Reply(context, 401, null);
+                return;
+            }
+
+            if (!Accounts.TryGetValue(key, out var name))
+            {
+                Reply(context, 404, null);
+                return;
+            }
+
+            Reply(context, 200, new JObject
+            {
+                ["account"] = key.ToUpperInvariant(),
+                ["fms-instance-name"] = name,
+                ["fms-topology-api-url"] = Prefix + "api/",
+                ["fms-authentication-url"] = Prefix,
+                ["fms-results-api-url"] = Prefix + "data/",
+                ["analytics-active"] = false
+            });
+        }
+
+        private void Authorize(HttpListenerContext context, System.Collections.Specialized.NameValueCollection query)
+        {
+            if (query["response_type"] != "code" || query["code_challenge_method"] != "S256" || string.IsNullOrEmpty(query["redirect_uri"]))
+            {
+                Reply(context, 400, null);
+                return;
+            }
+
+            var code = NewToken();
+            lock (_lock) _codeChallenges[code] = query["code_challenge"];
+            context.Response.Redirect($"{query["redirect_uri"]}?code={code}");
+            context.Response.Close();
+        }
+
+        private void Token(HttpListenerContext context, System.Collections.Specialized.NameValueCollection form)
+        {
+            bool granted;
+            lock (_lock)
+            {
+                if (form["grant_type"] == "authorization_code")
+                {
+                    granted = _codeChallenges.Remove(form["code"] ?? "", out var challenge) && challenge == Challenge(form["code_verifier"] ?? "");
+                }
+                else
+                {
+                    granted = form["grant_type"] == "refresh_token" && _refreshTokens.Remove(form["refresh_token"] ?? "");
+                }
+            }
+
+            if (!granted)
+            {
+                Reply(context, 400, new JObject { ["error"] = "invalid_grant" });
+                return;
+            }
+
+            var access = NewToken();
+            var refresh = NewToken();
+            lock (_lock)
+            {
+                _accessTokens[access] = DateTime.UtcNow.AddMinutes(5);
+                _refreshTokens.Add(refresh);
+            }
+
+            Reply(context, 200, new JObject { ["access_token"] = access, ["refresh_token"] = refresh, ["expires_in"] = "300", ["refresh_expires_in"] = "1800", ["token_type"] = "Bearer", ["id_token"] = NewToken() });
+        }
+
+        private bool Authorized(HttpListenerRequest request)
+        {
+            var header = request.Headers["Authorization"] ?? "";
+            var token = header.StartsWith("Bearer ") ? header.Substring(7) : HttpUtility.ParseQueryString(request.Url.Query)["access_token"];
+            lock (_lock) return token != null && _accessTokens.TryGetValue(token, out var expiry) && expiry > DateTime.UtcNow;
+        }
+
+        public static string Challenge(string verifier)
+            => Convert.ToBase64String(SHA256.HashData(Encoding.UTF8.GetBytes(verifier))).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+
+        private static string NewToken() => Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
+
+        private static void Reply(HttpListenerContext context, int status, JToken json)
+        {
+            context.Response.StatusCode = status;
+            if (json != null)
+            {
+                var bytes = Encoding.UTF8.GetBytes(json.ToString(Formatting.None));
+                context.Response.ContentType = "application/json";
+                context.Response.OutputStream.Write(bytes);
+            }
+
+            context.Response.Close();
+        }
+
+        public void Dispose() => _listener.Close();
+    }
+
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            using var service = new MonitoringService(args.FirstOrDefault() ?? "http://localhost:45310/");
+            service.Start();
+            Console.WriteLine($"Listening on {service.Prefix}; Enter stops.");
+            Console.ReadLine();
+        }
+    }
+}

@@ -1,0 +1,204 @@
+// The phone's part of the CalvaVel app: what the absent Android head does (the platform services, MauiProgram's app,
+// its window and its start), then a scripted session through the app's own pages and view models against the
+// monitoring service stand-in, printing what each page shows.
+using System.Windows.Input;
+using CalvaVelMonitoringService;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Maui;
+using Microsoft.Maui.Controls;
+using Ralsanex.CalvaVel.App;
+using Ralsanex.CalvaVel.App.ViewModels;
+using Ralsanex.CalvaVel.App.Views;
+
+namespace CalvaVelPhone
+{
+    /// <summary>The phone's application object: the services of the app it runs.</summary>
+    public class PhoneApplication : IPlatformApplication
+    {
+        public PhoneApplication(MauiApp app) => Services = app.Services;
+
+        public IServiceProvider Services { get; }
+
+        /// <summary>Created on first use, once the phone is the current platform application.</summary>
+        public IApplication Application => application ??= Services.GetRequiredService<IApplication>();
+
+        private IApplication application;
+    }
+
+    /// <summary>The handler of the phone's only window: no screen behind it, only the app's services.</summary>
+    public class PhoneWindowHandler : Microsoft.Maui.Handlers.ElementHandler<IWindow, object>
+    {
+        public PhoneWindowHandler() : base(new PropertyMapper<IWindow, PhoneWindowHandler>()) { }
+
+        protected override object CreatePlatformElement() => new object();
+    }
+
+    public static class Phone
+    {
+        /// <summary>Installs the app afresh and creates it through MauiProgram, as the phone head does.</summary>
+        public static Application Start()
+        {
+            if (Directory.Exists(PhoneFolder.Home))
+                Directory.Delete(PhoneFolder.Home, true);
+            Essentials.Install();
+            var mauiApp = MauiProgram.CreateMauiApp();
+            var platform = new PhoneApplication(mauiApp);
+            IPlatformApplication.Current = platform;
+            var app = (Application)platform.Application;
+            var window = (Window)((IApplication)app).CreateWindow(null);
+            // The window's handler carries the app's services, from which Shell creates the pages of its routes.
+            var handler = new PhoneWindowHandler();
+            handler.SetMauiContext(new MauiContext(platform.Services));
+            window.Handler = handler;
+            typeof(Application).GetMethod("SendStart", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(app, null);
+            return app;
+        }
+
+        public static T Get<T>() => IPlatformApplication.Current.Services.GetRequiredService<T>();
+
+        /// <summary>
+        /// The page on screen. As the Shell renderer does, the phone creates the content of the Shell's current item
+        /// and tells a page newly shown that it appears.
+        /// </summary>
+        public static Page CurrentPage
+        {
+            get
+            {
+                var shell = Shell.Current;
+                var content = shell?.CurrentItem?.CurrentItem?.CurrentItem;
+                if (content != null && shell.Navigation.NavigationStack.Count <= 1 && shell.Navigation.ModalStack.Count == 0)
+                    ((IShellContentController)content).GetOrCreateContent();
+                var page = shell?.CurrentPage ?? Application.Current.Windows[0].Page;
+                if (page != _shown)
+                {
+                    _shown = page;
+                    typeof(Page).GetMethod("SendAppearing", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)?.Invoke(page, null);
+                }
+
+                return page;
+            }
+        }
+
+        private static Page _shown;
+
+        /// <summary>What a page shows: its title, then the texts of its visible labels, entries and buttons.</summary>
+        public static string Describe(Page page)
+        {
+            var lines = new List<string> { $"{page.GetType().Name}: {page.Title}" };
+            void Walk(Element element)
+            {
+                if (element is VisualElement visual && !visual.IsVisible) return;
+                var text = element switch
+                {
+                    Label label => label.Text ?? label.FormattedText?.ToString(),
+                    Entry entry => $"[{entry.Placeholder}: {entry.Text}]",
+                    Button button => $"<{button.Text}>",
+                    _ => null
+                };
+                if (!string.IsNullOrWhiteSpace(text)) lines.Add("  " + text.Trim());
+                // The rows of a list are not children of the page; the phone prints its items.
+                if (element is ItemsView items && items.ItemsSource != null)
+                    foreach (var item in items.ItemsSource) lines.Add("  - " + item);
+                if (element is ListView list && list.ItemsSource != null)
+                    foreach (var item in list.ItemsSource) lines.Add("  - " + item);
+                foreach (var child in ((IElementController)element).LogicalChildren) Walk(child);
+            }
+
+            Walk(page);
+            return string.Join(Environment.NewLine, lines.Distinct());
+        }
+    }
+
+    public static class Program
+    {
+        public static int Main() => MainThread.Run(Session);
+
+        private static void Run(ICommand command, object parameter = null)
+        {
+            if (!command.CanExecute(parameter)) throw new InvalidOperationException("the command is disabled");
+            command.Execute(parameter);
+        }
+
+        /// <summary>Lets the main thread run what the last step started, until the app is quiet.</summary>
+        private static async Task Settle(int milliseconds = 1500) => await Task.Delay(milliseconds);
+
+        private static async Task<int> Session()
+        {
+            if (Environment.GetEnvironmentVariable("CALVAVEL_PHONE_TRACE") == "all")
+                AppDomain.CurrentDomain.FirstChanceException += (_, e) => Console.WriteLine($"[trace] {e.Exception.GetType().Name}: {e.Exception.Message}");
+            using var service = new MonitoringService();
+            service.Start();
+            var failures = 0;
+            async Task Step(string name, Func<Task> step)
+            {
+                Console.WriteLine($"== {name}");
+                try
+                {
+                    await step();
+                    await Settle();
+                    Console.WriteLine(Phone.Describe(Phone.CurrentPage));
+                }
+                catch (Exception ex)
+                {
+                    failures++;
+                    Console.WriteLine($"!! {name}: {ex.GetType().Name}: {ex.Message}"); if (Environment.GetEnvironmentVariable("CALVAVEL_PHONE_TRACE") != null) Console.WriteLine(ex);
+                }
+            }
+
+            await Step("start (boot)", async () => { Phone.Start(); await Task.CompletedTask; });
+            if (IPlatformApplication.Current == null) return 1;
+            var disclosure = Phone.Get<PermissionDisclosureViewModel>();
+            await Step("permission disclosure (shown on a first launch or after an update), its pages", async () =>
+            {
+                await Shell.Current.GoToAsync("permissionDisclosure");
+                // Its last page asks for the location permission, which only a device answers.
+                while (disclosure.CurrentPosition < disclosure.Items.Count - 1)
+                {
+                    Console.WriteLine($"  page {disclosure.CurrentPosition + 1}: {disclosure.Items[disclosure.CurrentPosition].Title}");
+                    Run(disclosure.NextCommand);
+                    await Settle(200);
+                }
+                Console.WriteLine($"  page {disclosure.CurrentPosition + 1}: {disclosure.Items[disclosure.CurrentPosition].Title}");
+                await Shell.Current.GoToAsync("instanceSelector");
+            });
+            var instances = Phone.Get<InstanceSelectorViewModel>();
+            await Step("instance selector: key \"ab\"", async () =>
+            {
+                instances.NewKey.Value = "ab";
+                Run(instances.ValidateNewKeyCommand);
+                Console.WriteLine($"  key valid: {!instances.NewKey.HasError} {instances.NewKey.Error}");
+                await Task.CompletedTask;
+            });
+            await Step("instance selector: key \"DEMO01\", connect", async () =>
+            {
+                instances.NewKey.Value = "DEMO01";
+                Run(instances.ValidateNewKeyCommand);
+                Run(instances.ConnectCommand);
+                await Task.CompletedTask;
+            });
+            await Step("sign in", async () => Run(Phone.Get<BootViewModel>().AuthenticateCommand));
+            var routes = Phone.Get<OpticalRoutesViewModel>();
+            await Step("find a route: \"main\"", async () =>
+            {
+                Run(routes.SearchCommand, "main");
+                await Settle();
+                foreach (var route in routes.OpticalRoutes) Console.WriteLine($"  route {route.Id}: {route.Name}");
+            });
+            await Step("route details", async () => await routes.GoToDetails(routes.OpticalRoutes.First()));
+            var terminals = Phone.Get<OpticalTerminalsViewModel>();
+            await Step("terminal inventory: find \"terminal 10\"", async () =>
+            {
+                await Shell.Current.GoToAsync("//terminals");
+                Run(terminals.SearchCommand, "terminal 10");
+                await Settle();
+                foreach (var terminal in terminals.OpticalTerminals) Console.WriteLine($"  terminal {terminal.Id}: {terminal.Name}, {terminal.PortCount} ports");
+            });
+            await Step("settings", async () => await Shell.Current.GoToAsync("Settings"));
+            await Step("licence agreement", async () => await Shell.Current.GoToAsync("licenseAgreement"));
+            await Step("logout", async () => Run(((MainPageShell)Shell.Current).ExecuteLogout));
+            await Step("sign in again", async () => Run(Phone.Get<BootViewModel>().AuthenticateCommand));
+            Console.WriteLine($"{failures} step(s) failed");
+            return failures == 0 ? 0 : 1;
+        }
+    }
+}

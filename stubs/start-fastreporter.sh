@@ -1,0 +1,23 @@
+#!/usr/bin/env bash
+# Starts the reporting program (010, FastReporter.exe) under Mono in a window (xvfb-run when no DISPLAY is set), after the
+# build. FastReporter3.ini beside the exe holds the product features in trial mode. The TestFlow / Dorlerex Exchange
+# sign-in servers are the stand-in stubs/FastReporter.SignInServer (started here in the background when nothing listens
+# on 127.0.0.1:8719, stopped on exit), which refuses every sign-in. Arguments are handed on (files or a project to open).
+set -euo pipefail
+root="$(cd "$(dirname "$0")/.." && pwd)"
+cd "$root"
+export MONO_IOMAP=all
+export LD_LIBRARY_PATH="$root/stubs/native/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}"
+program="$root/010_RalsanexFastReporterHostApplicat/bin/Debug/net48/FastReporter.exe"
+if ! (exec 3<>/dev/tcp/127.0.0.1/8719) 2>/dev/null; then
+  mono "$root/stubs/FastReporter.SignInServer/bin/Debug/net48/FastReporter.SignInServer.exe" &
+  server=$!
+  trap 'kill $server 2>/dev/null || true' EXIT
+  sleep 1
+fi
+cd "$(dirname "$program")"
+if [ -n "${DISPLAY:-}" ]; then
+  mono "$program" "$@"
+else
+  xvfb-run -a -s "-screen 0 1024x768x24" mono "$program" "$@"
+fi

@@ -1,0 +1,137 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using FastReporter.BL;
+using FastReporter.BL.Classes;
+using Moq;
+using Ralsanex.FastReporter.ContractLayer;
+using Ralsanex.FastReporter.ContractLayer.Enums;
+using Ralsanex.FastReporter.ContractLayer.Interfaces;
+using Ralsanex.FastReporter.OtdrPlug;
+using Ralsanex.FastReporter.ProductManagement;
+using Ralsanex.Otdr;
+using Ralsanex.Otdr.Instrument;
+using Ralsanex.Otdr.SignalProcessing;
+using Xunit;
+
+namespace FastReporter.Tests
+{
+    /// <summary>
+    /// The host's registry as the plug-ins see it after the host's start: the product features (trial), the
+    /// settings, the matching service, and the host's view controller (its main form, graph menu and toolbar).
+    /// </summary>
+    internal static class HostServices
+    {
+        public static IFastReporterServicesProvider Create()
+        {
+            var services = FastReporterServicesBase.CreateInstance();
+            services.AddService(new FeatureController { Mode = (int)FeatureController.FeatureMode.TrialState });
+            var setting = new Mock<IApplicationSetting> { DefaultValue = DefaultValue.Mock };
+            setting.Setup(s => s.DistanceUnit).Returns(Ralsanex.Kernos.Unit.km);
+            services.AddService(setting.Object);
+            services.AddService<IReportSettings>(setting.Object);
+            services.AddService<IMatchingService>(new MatchingService());
+            var view = new Mock<IHaViewControllerServices> { DefaultValue = DefaultValue.Mock };
+            view.Setup(v => v.MainForm).Returns(new Form());
+            view.Setup(v => v.GraphContextMenu).Returns(new ContextMenuStrip());
+            view.As<IMeasurementToolbarService>();
+            services.AddService(view.Object);
+            return services;
+        }
+    }
+
+    /// <summary>
+    /// 174's OTDR plug-in services (the core of 152's PlugServices) as the host calls them: OTDR files of the 7000
+    /// simulator written by 217 (.trc, .sor) opened through FileServices.LoadFile, a bidirectional file created from
+    /// both directions and opened again, and a file that is no trace refused.
+    /// </summary>
+    public class OtdrPlugTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "otdr-plug-" + Guid.NewGuid().ToString("N"));
+        private readonly OtdrPlugServices plug = new OtdrPlugServices { FastReporterHaServiceProvider = HostServices.Create() };
+
+        public OtdrPlugTests()
+        {
+            Directory.CreateDirectory(folder);
+            plug.InitPlug();
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(folder, true);
+        }
+
+        /// <summary>A 1550 nm acquisition of an 800 m fiber with a splice at 300 m, saved by 217 in the given format.</summary>
+        private string Acquire(string name, FileFormat format)
+        {
+            var otdr = new Instrument7000("simulator:FTB-730", null);
+            var config = otdr.OtdrCurrentConfiguration;
+            config.Wavelength = 1550e-9;
+            config.PhysicalEvents.Add(new PhysicalEvent { Position = 300, Loss = 1.2, Reflectance = double.NaN });
+            config.PhysicalEvents.Add(new PhysicalEvent { Position = 800, Loss = 60, Reflectance = -35 });
+            otdr.OtdrCurrentConfiguration = config;
+            var done = new ManualResetEvent(false);
+            otdr.OtdrAcquisitionCompleted += delegate { done.Set(); };
+            otdr.StartOtdrAcquisition();
+            Assert.True(done.WaitOne(60000));
+            var trace = (SinglePulseTrace)otdr.Trace;
+            otdr.Dispose();
+            new EventAnalysis(trace).SetSpans(0, 800, true);
+            trace.Permissions = TracePermission.AnalyzeEvents | TracePermission.DisplayMeasurementData | TracePermission.Save;
+            var data = new OtdrData();
+            data.Measures.Add(trace);
+            string path = Path.Combine(folder, name);
+            new FileConverter().Save(data, path, format, true);
+            return path;
+        }
+
+        private ITestFile Open(string path, MeasurementDirection direction)
+        {
+            ITestFile file = null;
+            Assert.Equal(LoadFileResult.LoadedSuccessfully, plug.FileServices.LoadFile(path, direction, ref file));
+            Assert.Same(plug, file.PrimaryPlugService);
+            return file;
+        }
+
+        [Fact]
+        public void NativeAndSorFilesOpenWithTheirTrace()
+        {
+            var trc = Open(Acquire("link.trc", FileFormat.Dorlerex), MeasurementDirection.None);
+            var sor = Open(Acquire("link.sor", FileFormat.Bellcore), MeasurementDirection.None);
+
+            var trcTrace = (SinglePulseTrace)Assert.Single(trc.Measurements).MeasurementReaderObject;
+            var sorTrace = (SinglePulseTrace)Assert.Single(sor.Measurements).MeasurementReaderObject;
+            Assert.Equal(1550e-9, trcTrace.Wavelength, 12);
+            Assert.Equal(trcTrace.Wavelength, sorTrace.Wavelength, 12);
+            Assert.Contains(trcTrace.PhysicalEvents, e => Math.Abs(e.Position - 300) < 10);
+        }
+
+        [Fact]
+        public void BothDirectionsMakeABidirectionalFileThatOpens()
+        {
+            var ab = Open(Acquire("F1_AB.trc", FileFormat.Dorlerex), MeasurementDirection.AB);
+            var ba = Open(Acquire("F1_BA.trc", FileFormat.Dorlerex), MeasurementDirection.BA);
+
+            var data = BidirCreationService.CreateBidirectionalObject(ab.Measurements[0], ba.Measurements[0], out bool before, out string message);
+            Assert.False(before);
+            Assert.Equal(string.Empty, message);
+            string path = Path.Combine(folder, "F1.bdr");
+            new FileConverter().Save(data, path, FileFormat.Dorlerex, true);
+
+            var bdr = Open(path, MeasurementDirection.None);
+            Assert.IsType<BidirectionalTrace>(bdr.Measurements[0].MeasurementReaderObject);
+        }
+
+        [Fact]
+        public void AFileThatIsNoTraceIsRefused()
+        {
+            string path = Path.Combine(folder, "notes.trc");
+            File.WriteAllText(path, "not a trace");
+            ITestFile file = null;
+
+            Assert.Equal(LoadFileResult.RecognizedInvalid, plug.FileServices.LoadFile(path, MeasurementDirection.None, ref file));
+            Assert.Null(file);
+        }
+    }
+}
