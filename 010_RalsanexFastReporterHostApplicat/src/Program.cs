@@ -22,13 +22,6 @@ namespace Ralsanex.FastReporter.HostApplication
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            // Each setting read once: Mono's settings provider saves a setting never read as an empty value, which an enum or a
-            // number setting then fails to read back after the first save.
-            foreach (System.Configuration.SettingsProperty property in Properties.Settings.Default.Properties)
-            {
-                _ = Properties.Settings.Default[property.Name];
-            }
-
             FastReporterHaServices services = FastReporterHaServices.CreateInstance();
             services.AddService(INIFileReader.ReadFromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), FeatureFileName)));
             // The measurements window, created before LoadFastReporterHaServices registers the setting under its own type,

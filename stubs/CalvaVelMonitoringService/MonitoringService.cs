@@ -3,7 +3,9 @@
 // address given (by default http://localhost:45310/, the catalog address of the app's appsettings.json) and answers
 // from what it is sent: the catalog resolves the accounts it holds, sign-in is authorization code + PKCE (the
 // verifier must match the challenge) and hands out bearer tokens that every topology call must carry, and route
-// searches filter the routes of its topology by the text the app sends.
+// searches filter the routes of its topology by the text the app sends. A test started on a route returns a promise id;
+// its result, read back from the data API by that id, is the measurement of an iOLM file loaded by 207's OlmStorage
+// (link.iolm of tests/Olm.Tests/Data by default), with the route, time and GPS position the app sent.
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -27,7 +29,11 @@ namespace CalvaVelMonitoringService
         private readonly Dictionary<string, string> _codeChallenges = new();
         private readonly Dictionary<string, DateTime> _accessTokens = new();
         private readonly HashSet<string> _refreshTokens = new();
+        private readonly Dictionary<string, JObject> _results = new();
         private readonly object _lock = new();
+
+        /// <summary>The iOLM file whose measurement every test returns.</summary>
+        public string IolmFile { get; set; } = Path.Combine(AppContext.BaseDirectory, "link.iolm");
 
         /// <summary>The accounts the catalog resolves (catalog key → instance name).</summary>
         public Dictionary<string, string> Accounts { get; } = new(StringComparer.OrdinalIgnoreCase) { ["DEMO01"] = "CalvaVel demo" };
@@ -87,6 +93,12 @@ namespace CalvaVelMonitoringService
                     Reply(context, 200, new JObject { ["objects"] = new JArray(Routes.Where(r => r.Name.Contains(query["search"], StringComparison.OrdinalIgnoreCase)).Select(r => new JObject { ["opticalRoute"] = RouteJson(r) })) });
                 else if (path == "/api/opticaldevices" && query["search"] != null)
                     Reply(context, 200, new JArray(Routes.Select(TerminalJson).Where(t => t["name"].ToString().Contains(query["search"], StringComparison.OrdinalIgnoreCase)).Select(t => new JObject { ["opticalDevice"] = t })));
+                else if (request.HttpMethod == "POST" && System.Text.RegularExpressions.Regex.Match(path, @"^/api/rtus/\d+/opticalroutes/(\d+)/tests$") is { Success: true } test)
+                    StartTest(context, test.Groups[1].Value, JObject.Parse(body));
+                else if (request.HttpMethod == "POST" && System.Text.RegularExpressions.Regex.Match(path, @"^/api/tests/opticalroutes/(\d+)/build$") is { Success: true } build && Routes.Any(r => r.Id.ToString() == build.Groups[1].Value))
+                    Build(context, build.Groups[1].Value, JObject.Parse(JObject.Parse(body)["testMetadata"].ToString()));
+                else if (path == "/data" && query["$filter"] != null)
+                    Results(context, query["$filter"]);
                 else if (path.StartsWith("/api/opticalroutes/") && int.TryParse(path.Substring("/api/opticalroutes/".Length), out var id) && Routes.Any(r => r.Id == id))
                     Reply(context, 200, new JObject { ["opticalRoute"] = RouteJson(Routes.First(r => r.Id == id)) });
                 else
@@ -126,6 +138,61 @@ namespace CalvaVelMonitoringService
             ["type"] = "OpticalTerminal",
             ["portCount"] = 8
         };
+
+        /// <summary>Runs the test at once: its result is the file's measurement, for the route, time and place sent.</summary>
+        private void StartTest(HttpListenerContext context, string routeId, JObject body)
+        {
+            var metadata = JObject.Parse(body["testMetadata"]?.ToString() ?? "{}");
+            AppContext.SetSwitch("System.Runtime.Serialization.EnableUnsafeBinaryFormatterSerialization", true);
+            var measure = Ralsanex.Olm.OlmStorage.Load(IolmFile).OlmMeasures[0];
+            var states = measure.GetDetailedStatus().Values;
+            var verdict = states.Any(s => s is Ralsanex.Kernos.MeasureState.Fail or Ralsanex.Kernos.MeasureState.FailWithRisk) ? "Fail"
+                : states.Any(s => s is Ralsanex.Kernos.MeasureState.Pass or Ralsanex.Kernos.MeasureState.PassWithRisk) ? "Pass" : "NoStatus";
+            var promise = Guid.NewGuid().ToString();
+            var result = new JObject
+            {
+                ["resultid"] = Guid.NewGuid().ToString(),
+                ["brief"] = new JObject { ["GlobalVerdict"] = verdict, ["TestDateTime"] = DateTime.UtcNow, ["LinkResults"] = new JObject { ["Length"] = measure.LinkLength } },
+                ["metadata"] = new JObject { ["PromiseId"] = promise, ["AssetId"] = routeId, ["TestCategory"] = metadata["MeasurementType"], ["GeoPosition"] = metadata["GeoPosition"] }
+            };
+            lock (_lock) _results[promise] = result;
+            Console.WriteLine($"[service] test {metadata["MeasurementType"]} on route {routeId} at {metadata["GeoPosition"]?.ToString(Formatting.None)}: {verdict}, {measure.LinkLength} m");
+            context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(promise));
+            context.Response.Close();
+        }
+
+        /// <summary>The tones generated: route, frequency (Hz), duration (s).</summary>
+        public List<(string Route, int Frequency, int Duration)> Tones { get; } = new();
+
+        /// <summary>
+        /// A job on the route's build. Only a tone is answered: the unit sends it at the frequency and for the duration
+        /// of its measurement type ("GenerateTone?frequency=..&amp;duration=.."); nothing is measured.
+        /// </summary>
+        private void Build(HttpListenerContext context, string routeId, JObject metadata)
+        {
+            var type = metadata["measurementType"]?.ToString() ?? "";
+            if (!type.StartsWith("GenerateTone?"))
+            {
+                Reply(context, 400, new JObject { ["error"] = "unsupported measurement type" });
+                return;
+            }
+
+            var parameters = HttpUtility.ParseQueryString(type.Substring(type.IndexOf('?')));
+            lock (_lock) Tones.Add((routeId, int.Parse(parameters["frequency"]), int.Parse(parameters["duration"])));
+            Console.WriteLine($"[service] tone on route {routeId}: {parameters["frequency"]} Hz for {parameters["duration"]} s at {metadata["WavelengthsUsed"]?.ToString(Formatting.None) ?? "the unit's wavelength"}");
+            context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(Guid.NewGuid().ToString()));
+            context.Response.Close();
+        }
+
+        /// <summary>The results whose promise id and route the filter names.</summary>
+        private void Results(HttpListenerContext context, string filter)
+        {
+            var match = System.Text.RegularExpressions.Regex.Match(filter, @"metadata/PromiseId eq '([^']*)' and metadata/AssetId eq (\d+)");
+            JObject result;
+            lock (_lock) _results.TryGetValue(match.Groups[1].Value, out result);
+            var found = result != null && result["metadata"]["AssetId"].ToString() == match.Groups[2].Value;
+            Reply(context, 200, new JObject { ["results"] = found ? new JArray(result) : new JArray() });
+        }
 
         private void Catalog(HttpListenerContext context, string key)
         {

@@ -42,6 +42,11 @@ namespace CalvaVelPhone
                 Directory.Delete(PhoneFolder.Home, true);
             Essentials.Install();
             var mauiApp = MauiProgram.CreateMauiApp();
+            // Building the app makes its IGeolocation, which wraps Geolocation's default, that default: the fix
+            // comes from the phone's own geolocation again, as on a device.
+            typeof(Microsoft.Maui.Devices.Sensors.Geolocation).GetMethod("SetDefault", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, new object[] { new PhoneGeolocation() });
+            // The catalog the app asks is the service stand-in's, at the address the phone is given.
+            mauiApp.Configuration["Settings:ApiCatalogUri"] = ServiceUrl + "catalog/";
             var platform = new PhoneApplication(mauiApp);
             IPlatformApplication.Current = platform;
             var app = (Application)platform.Application;
@@ -53,6 +58,9 @@ namespace CalvaVelPhone
             typeof(Application).GetMethod("SendStart", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.Invoke(app, null);
             return app;
         }
+
+        /// <summary>The service stand-in's address ($CALVAVEL_SERVICE_URL, default http://localhost:45310/).</summary>
+        public static string ServiceUrl => Environment.GetEnvironmentVariable("CALVAVEL_SERVICE_URL") ?? "http://localhost:45310/";
 
         public static T Get<T>() => IPlatformApplication.Current.Services.GetRequiredService<T>();
 
@@ -126,7 +134,7 @@ namespace CalvaVelPhone
         {
             if (Environment.GetEnvironmentVariable("CALVAVEL_PHONE_TRACE") == "all")
                 AppDomain.CurrentDomain.FirstChanceException += (_, e) => Console.WriteLine($"[trace] {e.Exception.GetType().Name}: {e.Exception.Message}");
-            using var service = new MonitoringService();
+            using var service = new MonitoringService(Phone.ServiceUrl);
             service.Start();
             var failures = 0;
             async Task Step(string name, Func<Task> step)
@@ -185,6 +193,22 @@ namespace CalvaVelPhone
                 foreach (var route in routes.OpticalRoutes) Console.WriteLine($"  route {route.Id}: {route.Name}");
             });
             await Step("route details", async () => await routes.GoToDetails(routes.OpticalRoutes.First()));
+            await Step("remote iOLM test on the route, with its GPS fix", async () =>
+            {
+                var details = Phone.Get<OpticalRouteDetailsViewModel>();
+                Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
+                await details.StartTestAsync(details.RouteId, details.TestSetupId, details.RtuId);
+                Console.WriteLine($"  result: {details.TestResult?.GlobalVerdict} at {details.TestResult?.TestTime:u}");
+            });
+            await Step("tone on the route", async () =>
+            {
+                Run(Phone.Get<OpticalRouteDetailsViewModel>().GoToGenerateToneCommand);
+                await Settle();
+                var tone = Phone.Get<GenerateToneViewModel>();
+                Run(tone.GenerateToneCommand);
+                await Settle();
+                Console.WriteLine($"  tones the unit sent: {string.Join(", ", service.Tones)}");
+            });
             var terminals = Phone.Get<OpticalTerminalsViewModel>();
             await Step("terminal inventory: find \"terminal 10\"", async () =>
             {
@@ -193,7 +217,20 @@ namespace CalvaVelPhone
                 await Settle();
                 foreach (var terminal in terminals.OpticalTerminals) Console.WriteLine($"  terminal {terminal.Id}: {terminal.Name}, {terminal.PortCount} ports");
             });
-            await Step("settings", async () => await Shell.Current.GoToAsync("Settings"));
+            await Step("settings: analytics off, then factory reset", async () =>
+            {
+                await Shell.Current.GoToAsync("Settings");
+                var settings = (SettingsViewModel)Phone.CurrentPage.BindingContext;
+                settings.CollectAnalyticsData = false;
+                Console.WriteLine($"  collect analytics: {settings.CollectAnalyticsData}");
+                Run(settings.ResetToFactoryDefaultSettingsCommand);
+                Console.WriteLine($"  after factory reset: {settings.CollectAnalyticsData}");
+            });
+            await Step("support page (from the menu)", async () =>
+            {
+                Shell.Current.CurrentItem = Shell.Current.Items.First(item => item.Title == Ralsanex.CalvaVel.App.Resources.Localization.MENU_SUPPORT);
+                await Task.CompletedTask;
+            });
             await Step("licence agreement", async () => await Shell.Current.GoToAsync("licenseAgreement"));
             await Step("logout", async () => Run(((MainPageShell)Shell.Current).ExecuteLogout));
             await Step("sign in again", async () => Run(Phone.Get<BootViewModel>().AuthenticateCommand));

@@ -1,6 +1,6 @@
 // Stand-in for the 8100G3 instrument's database (part of the device stand-in, see Instrument.cs). It holds the
-// database objects the client writes and hands them back as written; an object read before it is written starts
-// as a new object of the type the client's database registers under its id, its tables keyed by an enumeration (such
+// database objects the client writes and hands them back as written (with or without states as asked); an object
+// read before it is written starts as a new object of the type the client's database registers under its id, its tables keyed by an enumeration (such
 // as thresholds and their units) holding an entry for each name. The objects of the framework's test case handler
 // that the instrument itself runs are kept as the framework's own types, written and read with its own formatters:
 // the test injection (start, stop, resets), the test timer (duration, delayed start and stop) and

@@ -27,7 +27,9 @@ namespace CalvaVelMobile.Tests
                 if (_service == null)
                 {
                     Environment.SetEnvironmentVariable("CALVAVEL_PHONE_HOME", System.IO.Path.Combine(AppContext.BaseDirectory, "phone"));
-                    _service = new MonitoringService();
+                    // Another port than the phone's session, so that both can run at once.
+                    Environment.SetEnvironmentVariable("CALVAVEL_SERVICE_URL", "http://localhost:45311/");
+                    _service = new MonitoringService(Phone.ServiceUrl);
                     _service.Start();
                     Phone.Start();
                 }
@@ -108,6 +110,70 @@ namespace CalvaVelMobile.Tests
             var details = Phone.Get<OpticalRouteDetailsViewModel>();
             Assert.Equal("102", details.RouteId);
             Assert.Equal("1020", details.TestSetupId);
+        });
+
+        [Fact]
+        public void ARemoteIolmTestOnARouteShowsTheServiceResult() => OnPhone(async () =>
+        {
+            await SignIn();
+            var routes = Phone.Get<OpticalRoutesViewModel>();
+            Run(routes.SearchCommand, "backbone");
+            await Until(() => routes.OpticalRoutes.Count == 1);
+            await routes.GoToDetails(routes.OpticalRoutes[0]);
+            await Until(() => Phone.CurrentPage is OpticalRouteDetailsPage);
+            await Settle();
+
+            var details = Phone.Get<OpticalRouteDetailsViewModel>();
+            Run(details.UpdateTestTypeCommand, Ralsanex.CalvaVel.App.Models.Enums.TestType.StandardiOLM);
+            var started = DateTime.UtcNow.AddSeconds(-1);
+            await details.StartTestAsync(details.RouteId, details.TestSetupId, details.RtuId);
+            Assert.NotNull(details.TestResult);
+            Assert.True(details.TestResult.TestTime?.ToUniversalTime() >= started);
+        });
+
+        [Fact]
+        public void AToneIsSentOnTheRouteAtTheChosenFrequency() => OnPhone(async () =>
+        {
+            await SignIn();
+            var routes = Phone.Get<OpticalRoutesViewModel>();
+            Run(routes.SearchCommand, "main st 02");
+            await Until(() => routes.OpticalRoutes.Count == 1);
+            await routes.GoToDetails(routes.OpticalRoutes[0]);
+            await Until(() => Phone.CurrentPage is OpticalRouteDetailsPage);
+            await Settle();
+
+            Run(Phone.Get<OpticalRouteDetailsViewModel>().GoToGenerateToneCommand);
+            await Until(() => Phone.CurrentPage is GenerateTonePage);
+            var tone = Phone.Get<GenerateToneViewModel>();
+            await Until(() => !tone.IsBusy);
+            tone.SelectedFrequencyIndex = 1;
+            Run(tone.GenerateToneCommand);
+            await Until(() => _service.Tones.Count > 0);
+            Assert.Equal(("102", 1000, 60), Assert.Single(_service.Tones));
+            // The page stays while the tone lasts; the other tests need the pages under it.
+            while (Shell.Current.Navigation.ModalStack.Count > 0) await Shell.Current.Navigation.PopModalAsync();
+        });
+
+        [Fact]
+        public void FactoryResetRestoresTheConfiguredAnalytics() => OnPhone(async () =>
+        {
+            await SignIn();
+            await Shell.Current.GoToAsync("Settings");
+            var settings = Assert.IsType<SettingsViewModel>(Phone.CurrentPage.BindingContext);
+            settings.CollectAnalyticsData = false;
+            Run(settings.ResetToFactoryDefaultSettingsCommand);
+            Assert.True(settings.CollectAnalyticsData);
+            Assert.True(Microsoft.Maui.Storage.Preferences.Default.Get(Ralsanex.CalvaVel.App.Resources.Localization.PREFERENCES_COLLECT_ANALYTIC_DATA, false));
+        });
+
+        [Fact]
+        public void TheSupportMenuShowsTheSupportPageWithTheAppVersion() => OnPhone(async () =>
+        {
+            await SignIn();
+            Shell.Current.CurrentItem = Shell.Current.Items.First(item => item.Title == Ralsanex.CalvaVel.App.Resources.Localization.MENU_SUPPORT);
+            await Settle();
+            Assert.IsType<SupportPage>(Phone.CurrentPage);
+            Assert.Contains("1.0", Phone.Describe(Phone.CurrentPage));
         });
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
@@ -104,6 +105,8 @@ namespace FastReporter.Tests
                 host.AddService(Ralsanex.FastReporter.Common.Properties.Resources.ResourceManager);
                 var settings = host.GetService<IApplicationSetting>();
                 settings.DistanceUnit = Unit.Kilometer;
+                // The result window holds no tab page yet.
+                ((Service)RemotingServices.GetRealProxy(host.GetService<Ralsanex.FastReporter.ContractLayer.Interfaces.IResultWindowServices>())).Results["GetTabPage"] = null;
                 plug.FastReporterHaServiceProvider = host;
                 plug.InitPlug();
                 foreach (var info in plug.SupportedMeasurementInfo)
@@ -164,10 +167,12 @@ namespace FastReporter.Tests
             data.Measures.Add(measure);
             Assert.True(CdPmdSaveAsOperations.SaveAsFile(file, out _, data));
 
-            var measurement = Host.Open(new Ralsanex.FastReporter.CDPlug.PlugServices(), file).Measurements[0];
+            var plug = new Ralsanex.FastReporter.CDPlug.PlugServices();
+            var measurement = Host.Open(plug, file).Measurements[0];
             measurement.BuildMeasurementData();
 
             Assert.Equal("CD", measurement.MeasurementType);
+            Assert.Equal(new[] { "Summary", "Thresholds", "Results" }, plug.ViewControllerServices.BuildPages(new List<IMeasurement> { measurement }, null).Select(page => page.Text));
         }
 
         [Fact]

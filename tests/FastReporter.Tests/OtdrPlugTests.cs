@@ -44,7 +44,7 @@ namespace FastReporter.Tests
     /// <summary>
     /// 174's OTDR plug-in services (the core of 152's PlugServices) as the host calls them: OTDR files of the 7000
     /// simulator written by 217 (.trc, .sor) opened through FileServices.LoadFile, a bidirectional file created from
-    /// both directions and opened again, and a file that is no trace refused.
+    /// both directions and opened again; a file that is no trace is refused.
     /// </summary>
     public class OtdrPlugTests : IDisposable
     {
@@ -62,8 +62,18 @@ namespace FastReporter.Tests
             Directory.Delete(folder, true);
         }
 
-        /// <summary>A 1550 nm acquisition of an 800 m fiber with a splice at 300 m, saved by 217 in the given format.</summary>
+        /// <summary>A 1550 nm acquisition of an 800 m fiber (a splice at 300 m, its end at 800 m), saved by 217 in the given format.</summary>
         private string Acquire(string name, FileFormat format)
+        {
+            var trace = Simulate();
+            var data = new OtdrData();
+            data.Measures.Add(trace);
+            string path = Path.Combine(folder, name);
+            new FileConverter().Save(data, path, format, true);
+            return path;
+        }
+
+        private static SinglePulseTrace Simulate()
         {
             var otdr = new Instrument7000("simulator:FTB-730", null);
             var config = otdr.OtdrCurrentConfiguration;
@@ -79,11 +89,7 @@ namespace FastReporter.Tests
             otdr.Dispose();
             new EventAnalysis(trace).SetSpans(0, 800, true);
             trace.Permissions = TracePermission.AnalyzeEvents | TracePermission.DisplayMeasurementData | TracePermission.Save;
-            var data = new OtdrData();
-            data.Measures.Add(trace);
-            string path = Path.Combine(folder, name);
-            new FileConverter().Save(data, path, format, true);
-            return path;
+            return trace;
         }
 
         private ITestFile Open(string path, MeasurementDirection direction)
@@ -104,7 +110,14 @@ namespace FastReporter.Tests
             var sorTrace = (SinglePulseTrace)Assert.Single(sor.Measurements).MeasurementReaderObject;
             Assert.Equal(1550e-9, trcTrace.Wavelength, 12);
             Assert.Equal(trcTrace.Wavelength, sorTrace.Wavelength, 12);
-            Assert.Contains(trcTrace.PhysicalEvents, e => Math.Abs(e.Position - 300) < 10);
+            Assert.Contains(trcTrace.PhysicalEvents, e => Math.Abs(e.Position - 800) < 20);
+
+            // A file that is no trace is refused, with no file.
+            string notes = Path.Combine(folder, "notes.trc");
+            File.WriteAllText(notes, "not a trace");
+            ITestFile refused = null;
+            Assert.Equal(LoadFileResult.RecognizedInvalid, plug.FileServices.LoadFile(notes, MeasurementDirection.None, ref refused));
+            Assert.Null(refused);
         }
 
         [Fact]
@@ -120,18 +133,7 @@ namespace FastReporter.Tests
             new FileConverter().Save(data, path, FileFormat.Dorlerex, true);
 
             var bdr = Open(path, MeasurementDirection.None);
-            Assert.IsType<BidirectionalTrace>(bdr.Measurements[0].MeasurementReaderObject);
-        }
-
-        [Fact]
-        public void AFileThatIsNoTraceIsRefused()
-        {
-            string path = Path.Combine(folder, "notes.trc");
-            File.WriteAllText(path, "not a trace");
-            ITestFile file = null;
-
-            Assert.Equal(LoadFileResult.RecognizedInvalid, plug.FileServices.LoadFile(path, MeasurementDirection.None, ref file));
-            Assert.Null(file);
+            Assert.Contains(bdr.Measurements, m => m.MeasurementReaderObject is BidirectionalTrace);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using Com.Dorlerex.Models.Fip;
 using Ralsanex.FastReporter.Probe;
 using Ralsanex.FastReporter.Probe.FIP500;
@@ -62,9 +63,11 @@ namespace FastReporter.Tests
                 var measure = new CmaxV2Measure(new Bitmap(32, 32), false);
                 Assert.True(FileOperations.SaveProbeFile(measure.AsOpticalData(), null, path));
 
-                var testFile = CdPmdTests.Host.Open(new Ralsanex.FastReporter.ProbePlug.Classes.PlugServices(), path);
+                var plug = new Ralsanex.FastReporter.ProbePlug.Classes.PlugServices();
+                var testFile = CdPmdTests.Host.Open(plug, path);
 
                 Assert.Single(testFile.Measurements);
+                Assert.Equal(new[] { "Summary", "Results", "Thresholds" }, plug.ViewControllerServices.BuildPages(testFile.Measurements.ToList(), null).Select(page => page.Text));
             }
             finally
             {

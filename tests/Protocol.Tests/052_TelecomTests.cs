@@ -52,5 +52,29 @@ namespace Protocol.Tests
                 Assert.True(container.Kernel.HasComponent(typeof(Ralsanex.Protocol.Client.Telecom.IAutoDetectModelProvider)));
             }
         }
+
+        [Fact]
+        public void ChoosingDsnPdhSonetDsnOrNiCsuActivatesAScenarioWhosePublisherServesItsPortStatusAndAlarmPages()
+        {
+            // As a scenario's layout organizer asks its container for the model providers of the shared status
+            // indicator and the alarm/error pages when the test application is chosen.
+            AssertServes<Ralsanex.Protocol.Client.Telecom.DsnPdhBertCoupledScenarioPresentationModelPublisher>(
+                typeof(Ralsanex.Protocol.Client.Telecom.ICoupledElectricalTransportPerPortStatusModelProvider), typeof(Ralsanex.Protocol.Client.Telecom.IDsnPdhDs3PatternAlarmErrorModelProvider));
+            AssertServes<Ralsanex.Protocol.Client.Telecom.SonetDsnCoupledScenarioPresentationModelPublisher>(
+                typeof(Ralsanex.Protocol.Client.Telecom.ICoupledElectricalTransportPerPortStatusModelProvider));
+            AssertServes<Ralsanex.Protocol.Client.Telecom.NICSUEmulationScenarioPresentationModelPublisher>(
+                typeof(Ralsanex.Protocol.Client.Telecom.ICoupledElectricalTransportPerPortStatusModelProvider), typeof(Ralsanex.Protocol.Client.Telecom.IDsnPdhDs1AlarmErrorModelProvider));
+        }
+
+        private static void AssertServes<TPublisher>(params System.Type[] modelProviders) where TPublisher : class, Ralsanex.Protocol.Client.Framework.IModelPublisher
+        {
+            using (var container = new Castle.Windsor.WindsorContainer())
+            {
+                container.Register(Ralsanex.Protocol.Application.Core.ApplicationWindsorRegistrationHelper
+                    .RegisterPresentationModelPublisher<TPublisher>(default(Ralsanex.Protocol.Application.Core.ApplicationCoreUnitPresentationFamily)));
+                foreach (System.Type modelProvider in modelProviders)
+                    Assert.True(container.Kernel.HasComponent(modelProvider), typeof(TPublisher).Name + " serves " + modelProvider.Name);
+            }
+        }
     }
 }
