@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Threading;
-using System.Windows.Forms;
 using FastReporter.BL;
 using FastReporter.BL.Classes;
 using Moq;
@@ -19,7 +18,7 @@ namespace FastReporter.Tests
 {
     /// <summary>
     /// The host's registry as the plug-ins see it after the host's start: the product features (trial), the
-    /// settings, the matching service, and the host's view controller (its main form, graph menu and toolbar).
+    /// settings, the matching service and the host's view controller.
     /// </summary>
     internal static class HostServices
     {
@@ -32,11 +31,7 @@ namespace FastReporter.Tests
             services.AddService(setting.Object);
             services.AddService<IReportSettings>(setting.Object);
             services.AddService<IMatchingService>(new MatchingService());
-            var view = new Mock<IHaViewControllerServices> { DefaultValue = DefaultValue.Mock };
-            view.Setup(v => v.MainForm).Returns(new Form());
-            view.Setup(v => v.GraphContextMenu).Returns(new ContextMenuStrip());
-            view.As<IMeasurementToolbarService>();
-            services.AddService(view.Object);
+            services.AddService(new Mock<IHaViewControllerServices>().Object);
             return services;
         }
     }
