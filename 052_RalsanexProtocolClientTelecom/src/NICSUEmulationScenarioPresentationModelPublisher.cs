@@ -163,6 +163,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			ClockSyncModelPublisher.ExternalTimingRxBrowser = NICSUEmulationFeatureBrowserRx.ExternalTimingRx;
 			ClockSyncModelPublisher.ExternalTimingTxBrowser = NICSUEmulationFeatureBrowserTx.ExternalTimingTx;
 			ClockSyncModelPublisher.TestCaseBrowser = TestPortal.TestCaseHandler;
+			ConnectorModelPublisher.TestCaseHandlerBrowser = TestPortal.TestCaseHandler;
 			// A soft cast: the global injection browser is null when the container does not
 			// provide one.
 			ConnectorModelPublisher.GlobalInjectionModelBrowser = ScenarioManagerModelContainer as IGlobalInjectionModelBrowser;
@@ -214,6 +215,7 @@ namespace Ralsanex.Protocol.Client.Telecom
 			ClockSyncModelPublisher.ExternalTimingRxBrowser = null;
 			ClockSyncModelPublisher.ExternalTimingTxBrowser = null;
 			ClockSyncModelPublisher.TestCaseBrowser = null;
+			ConnectorModelPublisher.TestCaseHandlerBrowser = null;
 			ClockSyncModelPublisher.ClockSyncModelBrowser = null;
 			ConnectorModelPublisher.GlobalInjectionModelBrowser = null;
 			DsnPdhModelPublisher.GlobalInjectionModelBrowser = null;
