@@ -1740,7 +1740,7 @@ namespace Ralsanex.Olm
                 // read, while the setter writes to all entries.
                 if (this.OtdrParameters.Count == 0)
                 {
-                    return FiberTypes.legacy;
+                    return FiberTypes.None;
                 }
 
                 return this.OtdrParameters[0].FirstPhysicalFiberCharacteristics.FiberTypes;
@@ -1766,7 +1766,7 @@ namespace Ralsanex.Olm
                     return !string.IsNullOrEmpty(this.Thresholds.Name) || (this.Thresholds.Names.Length != 0);
                 }
 
-                return (this.Thresholds.Names.Length != 0) || (this.FiberTypes != FiberTypes.legacy) || this.Thresholds.Otdr.DynamicBudgetLossStatus;
+                return (this.Thresholds.Names.Length != 0) || (this.FiberTypes != FiberTypes.None) || this.Thresholds.Otdr.DynamicBudgetLossStatus;
             }
         }
 
@@ -4117,7 +4117,7 @@ namespace Ralsanex.Olm
                 {
                     fiberTypes = this.FiberTypes;
                     // if fibertype is not included, we still need to select correct thresholds
-                    if (fiberTypes == FiberTypes.legacy && !double.IsNaN(singlePulseTrace.Wavelength))
+                    if (fiberTypes == FiberTypes.None && !double.IsNaN(singlePulseTrace.Wavelength))
                     {
                         // fibertype is not included
                         fiberTypes = Ralsanex.Otdr.Helper.Wavelength.IsSingleMode(singlePulseTrace.Wavelength) ? FiberTypes.g652 : FiberTypes.g651;
@@ -5038,7 +5038,7 @@ namespace Ralsanex.Olm
             if (this.thresholds.Otdr.FindByWavelength(Wavelength.Any.Value) != null || this.Thresholds.Names.Length != 0)
             {
                 fiberTypes = this.FiberTypes;
-                if (fiberTypes == FiberTypes.legacy || fiberTypes == FiberTypes.undefined)
+                if (fiberTypes == FiberTypes.None || fiberTypes == FiberTypes.undefined)
                 {
                     // fibertype is not included
                     if (!double.IsNaN((double)wavelengthArray[0]))

@@ -261,14 +261,14 @@ namespace Ralsanex.Otdr
         SingleMode = OS1 + OS2,
         // Fiber types of the OLM model (207), each with a bit of its own beside the OS or OM bits of its mode, so that
         // tests against SingleMode or MultiMode hold for them: the fiber types of its thresholds, the ITU (g652, g651)
-        // and IEC (B1P3, B2P3) kinds, and the markers of an old file (legacy), of no type given (undefined, Ano) and of
-        // an unknown or invalid one.
+        // and IEC (B1P3, B2P3) kinds, and the markers of no type given (undefined, Ano) and of an unknown or invalid
+        // one (an old file without a type is None).
         SmoothDecreasing1310To1550Sm = OS1 | 0x80, Smooth1550Sm = OS2 | 0x80, Smooth1300Mm = OM1 | 0x80, Smooth850Mm = OM2 | 0x80,
         BeamMultiplex850Mmx4 = OM3 | 0x80, Smooth1310Mmx4 = OM4 | 0x80,
         g652 = SingleMode | 0x100, g651 = MultiMode | 0x100, B1P3 = SingleMode | 0x200, B2P3 = MultiMode | 0x200,
         OS1OS2NonZeroDispersion = SingleMode | 0x400, OS1Legacy = OS1 | 0x400, OM1OM2 = OM1 | OM2 | 0x400,
         Monomode = SingleMode | 0x800, Multimode = MultiMode | 0x800, Multifiber = 0x1000, Ano = 0x2000, Invalid = 0x4000, Unknown = 0x8000,
-        legacy = None, undefined = Unspecified,
+        undefined = Unspecified,
         // A multimode fiber of 50 um core, the type the OTDR/OLM model (175) gives a measure with only its multimode flag.
         MultiMode50 = OM2 | OM3 | OM4 | 0x10000,
         // Kinds the iOLM plug-in (167) names: a fiber kind taken from the link topology, a bidirectional measure, and the

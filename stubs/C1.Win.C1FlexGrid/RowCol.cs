@@ -67,7 +67,8 @@ namespace C1.Win.C1FlexGrid
         /// <summary>The row's bottom edge, in pixels from the top of the first row.</summary>
         public int Bottom { get { int y = 0; for (int i = 0; i <= Index; i++) if (grid.Rows[i].Visible) y += grid.Rows[i].HeightDisplay; return y; } }
         public object this[int col] { get => grid.GetData(Index, col); set => grid.SetData(Index, col, value); }
-        public object this[string colName] { get => grid.GetData(Index, colName); set => grid.SetData(Index, grid.Cols.IndexOf(colName), value); }
+        // A column the grid does not hold reads as an empty cell's text (as does a cell range at column -1).
+        public object this[string colName] { get => grid.Cols.IndexOf(colName) < 0 ? "" : grid.GetData(Index, colName); set => grid.SetData(Index, grid.Cols.IndexOf(colName), value); }
         public void Clear(ClearFlags flags) { if ((flags & ClearFlags.Content) != 0) values.Clear(); if ((flags & ClearFlags.Style) != 0) Style = null; }
     }
 
@@ -183,7 +184,7 @@ namespace C1.Win.C1FlexGrid
         /// <summary>The top-left cell's value; setting it sets every cell of the range.</summary>
         public object Data
         {
-            get => grid.GetData(TopRow, LeftCol);
+            get => LeftCol < 0 ? "" : grid.GetData(TopRow, LeftCol);
             set { for (int r = TopRow; r <= BottomRow; r++) for (int c = LeftCol; c <= RightCol; c++) grid.SetData(r, c, value); }
         }
         public string DataDisplay => grid.GetDataDisplay(TopRow, LeftCol);

@@ -477,7 +477,8 @@ namespace Ralsanex.FastReporter.OtdrOlm.UI.User_Control
         private void FillStandards()
         {
             lstStandards.Items.Clear();
-            lstStandards.Items.AddRange(thresholds.StandardsPresentInMeasurements.Cast<object>().ToArray());
+            // The job validator sets no list (null) when no measurement brought standards.
+            lstStandards.Items.AddRange((thresholds.StandardsPresentInMeasurements ?? new List<string>()).Cast<object>().ToArray());
         }
 
         private void FillGrids()
