@@ -5,7 +5,9 @@
 // verifier must match the challenge) and hands out bearer tokens that every topology call must carry, and route
 // searches filter the routes of its topology by the text the app sends. A test started on a route returns a promise id;
 // its result, read back from the data API by that id, is the measurement of an iOLM file loaded by 207's OlmStorage
-// (link.iolm of tests/Olm.Tests/Data by default), with the route, time and GPS position the app sent.
+// (link.iolm of tests/Olm.Tests/Data by default: its verdict, length and loss a wavelength), with the route, time and
+// GPS position the app sent; a feeder calibration is such a test. Terminals the app creates are added to the topology
+// with their ports, and the ports it links to a route (JSON Patch) are crossed by that route from then on.
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
@@ -45,6 +47,10 @@ namespace CalvaVelMonitoringService
             new Route { Id = 102, Name = "Feeder Main St 02", RtuId = 7, Type = "PonOpticalRoute" },
             new Route { Id = 201, Name = "Backbone North", RtuId = 8, Type = "OpticalRoute" },
         };
+
+        /// <summary>The terminals the app created (id, name, port count) and the ports it linked to each route.</summary>
+        public List<(int Id, string Name, int PortCount)> CreatedTerminals { get; } = new();
+        public Dictionary<int, List<JObject>> LinkedPorts { get; } = new();
 
         public string Prefix { get; }
 
@@ -92,11 +98,17 @@ namespace CalvaVelMonitoringService
                 else if (path == "/api/opticalroutes" && query["search"] != null)
                     Reply(context, 200, new JObject { ["objects"] = new JArray(Routes.Where(r => r.Name.Contains(query["search"], StringComparison.OrdinalIgnoreCase)).Select(r => new JObject { ["opticalRoute"] = RouteJson(r) })) });
                 else if (path == "/api/opticaldevices" && query["search"] != null)
-                    Reply(context, 200, new JArray(Routes.Select(TerminalJson).Where(t => t["name"].ToString().Contains(query["search"], StringComparison.OrdinalIgnoreCase)).Select(t => new JObject { ["opticalDevice"] = t })));
+                    Reply(context, 200, new JArray(Terminals().Where(t => t["name"].ToString().Contains(query["search"], StringComparison.OrdinalIgnoreCase)).Select(t => new JObject { ["opticalDevice"] = t })));
                 else if (request.HttpMethod == "POST" && System.Text.RegularExpressions.Regex.Match(path, @"^/api/rtus/\d+/opticalroutes/(\d+)/tests$") is { Success: true } test)
                     StartTest(context, test.Groups[1].Value, JObject.Parse(body));
                 else if (request.HttpMethod == "POST" && System.Text.RegularExpressions.Regex.Match(path, @"^/api/tests/opticalroutes/(\d+)/build$") is { Success: true } build && Routes.Any(r => r.Id.ToString() == build.Groups[1].Value))
                     Build(context, build.Groups[1].Value, JObject.Parse(JObject.Parse(body)["testMetadata"].ToString()));
+                else if (request.HttpMethod == "POST" && path == "/api/opticaldevices")
+                    CreateTerminal(context, JObject.Parse(body));
+                else if (System.Text.RegularExpressions.Regex.Match(path, @"^/api/opticaldevices/(\d+)/ports$") is { Success: true } ports && Terminals().Any(t => (int)t["id"] == int.Parse(ports.Groups[1].Value)))
+                    Reply(context, 200, new JArray(Ports(Terminals().First(t => (int)t["id"] == int.Parse(ports.Groups[1].Value))).Select(p => new JObject { ["devicePort"] = p })));
+                else if (request.HttpMethod == "PATCH" && path.StartsWith("/api/opticalroutes/") && int.TryParse(path.Substring("/api/opticalroutes/".Length), out var linked) && Routes.Any(r => r.Id == linked))
+                    LinkPorts(context, linked, JArray.Parse(body));
                 else if (path == "/data" && query["$filter"] != null)
                     Results(context, query["$filter"]);
                 else if (path.StartsWith("/api/opticalroutes/") && int.TryParse(path.Substring("/api/opticalroutes/".Length), out var id) && Routes.Any(r => r.Id == id))
@@ -110,7 +122,7 @@ namespace CalvaVelMonitoringService
             }
         }
 
-        private static JObject RouteJson(Route route) => new()
+        private JObject RouteJson(Route route) => new()
         {
             ["id"] = route.Id,
             ["name"] = route.Name,
@@ -127,8 +139,73 @@ namespace CalvaVelMonitoringService
                 ["deviceName"] = $"Terminal {route.Id}",
                 ["crossingOpticalRoutes"] = new JArray(route.Id),
                 ["isEffective"] = true
-            }))
+            }).Concat(LinkedPorts.GetValueOrDefault(route.Id) ?? new List<JObject>()))
         };
+
+        /// <summary>All terminals: one a route, then those created.</summary>
+        private List<JObject> Terminals()
+        {
+            lock (_lock)
+                return Routes.Select(TerminalJson).Concat(CreatedTerminals.Select(t => new JObject { ["id"] = t.Id, ["name"] = t.Name, ["type"] = "OpticalTerminal", ["portCount"] = t.PortCount })).ToList();
+        }
+
+        /// <summary>A terminal's ports, numbered from 1, each with the routes linked to it.</summary>
+        private List<JObject> Ports(JObject terminal)
+        {
+            lock (_lock)
+                return Enumerable.Range(1, (int)terminal["portCount"]).Select(n => new JObject
+                {
+                    ["id"] = (int)terminal["id"] * 100 + n,
+                    ["number"] = n,
+                    ["deviceId"] = terminal["id"],
+                    ["crossingOpticalRoutes"] = new JArray(LinkedPorts.Where(l => l.Value.Any(p => (int)p["id"] == (int)terminal["id"] * 100 + n)).Select(l => l.Key)),
+                    ["isEffective"] = true
+                }).ToList();
+        }
+
+        /// <summary>Creates a terminal with the name and port count sent.</summary>
+        private void CreateTerminal(HttpListenerContext context, JObject body)
+        {
+            if (string.IsNullOrWhiteSpace((string)body["name"]) || (int?)body["portCount"] is not > 0)
+            {
+                Reply(context, 400, new JObject { ["error"] = "a terminal needs a name and ports" });
+                return;
+            }
+
+            JObject terminal;
+            lock (_lock)
+            {
+                CreatedTerminals.Add((5001 + CreatedTerminals.Count, (string)body["name"], (int)body["portCount"]));
+                terminal = new JObject { ["id"] = CreatedTerminals[^1].Id, ["name"] = CreatedTerminals[^1].Name, ["type"] = "OpticalTerminal", ["portCount"] = CreatedTerminals[^1].PortCount };
+            }
+
+            Console.WriteLine($"[service] terminal {terminal["id"]} created: {terminal["name"]}, {terminal["portCount"]} ports");
+            Reply(context, 201, new JObject { ["opticalDevice"] = terminal });
+        }
+
+        /// <summary>Applies the JSON Patch "add" operations that append ports to the route's crossed ports.</summary>
+        private void LinkPorts(HttpListenerContext context, int routeId, JArray operations)
+        {
+            if (operations.Any(o => (string)o["op"] != "add" || (string)o["path"] != "/crossedOpticalDevicePorts/-"))
+            {
+                Reply(context, 400, new JObject { ["error"] = "unsupported patch" });
+                return;
+            }
+
+            var terminals = Terminals();
+            lock (_lock)
+            {
+                var linked = LinkedPorts.TryGetValue(routeId, out var list) ? list : LinkedPorts[routeId] = new List<JObject>();
+                foreach (var value in operations.Select(o => o["value"]))
+                {
+                    var terminal = terminals.First(t => (int)t["id"] == (int)value["opticalDeviceId"]);
+                    linked.Add(new JObject { ["id"] = value["id"], ["number"] = value["portNumber"], ["deviceId"] = terminal["id"], ["deviceName"] = terminal["name"], ["crossingOpticalRoutes"] = new JArray(routeId), ["isEffective"] = true });
+                }
+            }
+
+            Console.WriteLine($"[service] route {routeId}: {operations.Count} port(s) linked");
+            Reply(context, 204, null);
+        }
 
         /// <summary>The terminal of a route, holding the ports it crosses.</summary>
         private static JObject TerminalJson(Route route) => new()
@@ -152,7 +229,12 @@ namespace CalvaVelMonitoringService
             var result = new JObject
             {
                 ["resultid"] = Guid.NewGuid().ToString(),
-                ["brief"] = new JObject { ["GlobalVerdict"] = verdict, ["TestDateTime"] = DateTime.UtcNow, ["LinkResults"] = new JObject { ["Length"] = measure.LinkLength } },
+                ["brief"] = new JObject { ["GlobalVerdict"] = verdict, ["TestDateTime"] = DateTime.UtcNow, ["LinkResults"] = new JObject
+                {
+                    ["Length"] = measure.LinkLength,
+                    ["LengthVerdict"] = verdict,
+                    ["Results"] = new JArray(measure.LinkResults.Cast<Ralsanex.Olm.LinkResult>().Select(r => new JObject { ["Wavelength"] = Math.Round(r.Wavelength * 1e9), ["Loss"] = r.Loss.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture), ["Orl"] = r.Orl.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture), ["LossVerdict"] = verdict }))
+                } },
                 ["metadata"] = new JObject { ["PromiseId"] = promise, ["AssetId"] = routeId, ["TestCategory"] = metadata["MeasurementType"], ["GeoPosition"] = metadata["GeoPosition"] }
             };
             lock (_lock) _results[promise] = result;
@@ -165,12 +247,24 @@ namespace CalvaVelMonitoringService
         public List<(string Route, int Frequency, int Duration)> Tones { get; } = new();
 
         /// <summary>
-        /// A job on the route's build. Only a tone is answered: the unit sends it at the frequency and for the duration
+        /// A job on the route's build. A peak reference is refreshed (RLNulling), and a tone is answered: the unit sends it at the frequency and for the duration
         /// of its measurement type ("GenerateTone?frequency=..&amp;duration=.."); nothing is measured.
         /// </summary>
         private void Build(HttpListenerContext context, string routeId, JObject metadata)
         {
             var type = metadata["measurementType"]?.ToString() ?? "";
+            if (type == "RLNulling")
+            {
+                PeakReference(context, routeId, metadata);
+                return;
+            }
+
+            if (type is "AdHocRD" or "AnchorRD")
+            {
+                HrdTest(context, routeId, metadata);
+                return;
+            }
+
             if (!type.StartsWith("GenerateTone?"))
             {
                 Reply(context, 400, new JObject { ["error"] = "unsupported measurement type" });
@@ -181,6 +275,54 @@ namespace CalvaVelMonitoringService
             lock (_lock) Tones.Add((routeId, int.Parse(parameters["frequency"]), int.Parse(parameters["duration"])));
             Console.WriteLine($"[service] tone on route {routeId}: {parameters["frequency"]} Hz for {parameters["duration"]} s at {metadata["WavelengthsUsed"]?.ToString(Formatting.None) ?? "the unit's wavelength"}");
             context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(Guid.NewGuid().ToString()));
+            context.Response.Close();
+        }
+
+        /// <summary>The peak references refreshed: route, port, highest reflectance (dB) of the file's link.</summary>
+        public List<(string Route, string Port, double Reflectance)> PeakReferences { get; } = new();
+
+        /// <summary>Refreshes the port's peak reference: the highest reflectance peak among the file's link elements.</summary>
+        private void PeakReference(HttpListenerContext context, string routeId, JObject metadata)
+        {
+            AppContext.SetSwitch("System.Runtime.Serialization.EnableUnsafeBinaryFormatterSerialization", true);
+            var measure = Ralsanex.Olm.OlmStorage.Load(IolmFile).OlmMeasures[0];
+            var peak = measure.LinkElements.Cast<Ralsanex.Olm.LinkElement>().Select(e => e.HighestReflectance).Where(r => !double.IsNaN(r)).DefaultIfEmpty(double.NaN).Max();
+            var promise = Guid.NewGuid().ToString();
+            lock (_lock)
+            {
+                PeakReferences.Add((routeId, metadata["portId"]?.ToString(), peak));
+                _results[promise] = new JObject
+                {
+                    ["resultid"] = Guid.NewGuid().ToString(),
+                    ["brief"] = new JObject { ["TestDateTime"] = DateTime.UtcNow, ["HighestReflectance"] = peak },
+                    ["metadata"] = new JObject { ["PromiseId"] = promise, ["AssetId"] = routeId, ["PortId"] = metadata["portId"], ["TestCategory"] = "RLNulling", ["GeoPosition"] = metadata["geoPosition"] }
+                };
+            }
+
+            Console.WriteLine($"[service] peak reference on route {routeId}, port {metadata["portId"]}: {peak:0.00} dB at {metadata["geoPosition"]?.ToString(Formatting.None)}");
+            context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(promise));
+            context.Response.Close();
+        }
+
+        /// <summary>An HRD test (ad hoc or anchor): its result carries the file's data as 207's JSON, with its verdict.</summary>
+        private void HrdTest(HttpListenerContext context, string routeId, JObject metadata)
+        {
+            AppContext.SetSwitch("System.Runtime.Serialization.EnableUnsafeBinaryFormatterSerialization", true);
+            var data = Ralsanex.Olm.OlmStorage.Load(IolmFile);
+            var states = data.OlmMeasures[0].GetDetailedStatus().Values;
+            var verdict = states.Any(s => s is Ralsanex.Kernos.MeasureState.Fail or Ralsanex.Kernos.MeasureState.FailWithRisk) ? "Fail"
+                : states.Any(s => s is Ralsanex.Kernos.MeasureState.Pass or Ralsanex.Kernos.MeasureState.PassWithRisk) ? "Pass" : "NoStatus";
+            var promise = Guid.NewGuid().ToString();
+            lock (_lock)
+                _results[promise] = new JObject
+                {
+                    ["resultid"] = Guid.NewGuid().ToString(),
+                    ["brief"] = new JObject { ["GlobalVerdict"] = verdict, ["TestDateTime"] = DateTime.UtcNow },
+                    ["metadata"] = new JObject { ["PromiseId"] = promise, ["AssetId"] = routeId, ["PortId"] = metadata["portId"], ["TestCategory"] = metadata["measurementType"], ["TestType"] = "iOLM", ["TestTime"] = DateTime.UtcNow, ["GeoPosition"] = metadata["geoPosition"] },
+                    ["measurement"] = JToken.Parse(Ralsanex.Olm.OlmStorage.Json.SaveToString(data, typeof(Ralsanex.Olm.OlmData)))
+                };
+            Console.WriteLine($"[service] {metadata["measurementType"]} test on route {routeId}: {verdict}, {data.OlmMeasures[0].LinkElements.Count} link elements");
+            context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(promise));
             context.Response.Close();
         }
 

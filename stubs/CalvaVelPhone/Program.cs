@@ -200,6 +200,24 @@ namespace CalvaVelPhone
                 await details.StartTestAsync(details.RouteId, details.TestSetupId, details.RtuId);
                 Console.WriteLine($"  result: {details.TestResult?.GlobalVerdict} at {details.TestResult?.TestTime:u}");
             });
+            await Step("feeder calibration of the route", async () =>
+            {
+                Run(Phone.Get<OpticalRouteDetailsViewModel>().GoToFeederCalibrationCommand);
+                await Settle();
+                var calibration = Phone.Get<FeederCalibrationViewModel>();
+                Run(calibration.CalibrateCommand);
+                await Settle(3000);
+                Console.WriteLine($"  calibration: {calibration.FeederCalibration?.GlobalVerdict}, {calibration.FeederCalibration?.Length} m, {calibration.FeederCalibration?.Loss} dB at {calibration.FeederCalibration?.Wavelength} nm, {calibration.FeederCalibration?.State}, calibrated {calibration.FeederCalibrated}");
+                await Shell.Current.GoToAsync("..");
+            });
+            await Step("peak reference of the route", async () =>
+            {
+                Run(Phone.Get<OpticalRouteDetailsViewModel>().GoToRefreshCommand);
+                await Settle();
+                Run(Phone.Get<RefreshPeakReferenceViewModel>().RefreshCommand);
+                await Settle(3000);
+                Console.WriteLine($"  peak references the unit took: {string.Join(", ", service.PeakReferences)}");
+            });
             await Step("tone on the route", async () =>
             {
                 Run(Phone.Get<OpticalRouteDetailsViewModel>().GoToGenerateToneCommand);
@@ -216,6 +234,36 @@ namespace CalvaVelPhone
                 Run(terminals.SearchCommand, "terminal 10");
                 await Settle();
                 foreach (var terminal in terminals.OpticalTerminals) Console.WriteLine($"  terminal {terminal.Id}: {terminal.Name}, {terminal.PortCount} ports");
+            });
+            await Step("terminal inventory: create \"Cabinet 7\" with 4 ports, linked to route 102", async () =>
+            {
+                await Shell.Current.GoToAsync("createOpticalTerminal", new Dictionary<string, object> { ["routeId"] = "102", ["routeName"] = "Feeder Main St 02" });
+                var create = Phone.Get<CreateOpticalTerminalViewModel>();
+                create.OpticalTerminalName.Value = "Cabinet 7";
+                Run(create.ValidateTerminalNameCommand);
+                create.OpticalTerminalNumberOfPorts.Value = 4;
+                Run(create.ValidatePortNumberCommand);
+                Run(create.ToggleCheckedForPortCommand, 4);
+                Run(create.CreateOpticalTerminalCommand);
+                await Settle();
+                foreach (var (route, ports) in service.LinkedPorts)
+                    Console.WriteLine($"  route {route} crosses: {string.Join(", ", ports.Select(p => $"{p["deviceName"]} port {p["number"]}"))}");
+            });
+            await Step("link a port of \"Cabinet 7\" to route 101", async () =>
+            {
+                await Shell.Current.GoToAsync("LinkRouteToOpticalTerminal?routename=Feeder%20Main%20St%2001&routeid=101");
+                var link = Phone.Get<LinkRouteToOpticalTerminalViewModel>();
+                Run(link.SearchCommand, "cabinet");
+                await Settle();
+                Run(link.NavigateToTerminalPortSelectionCommand, link.OpticalTerminals.First());
+                await Settle();
+                var selection = (TerminalPortSelectionViewModel)Phone.CurrentPage.BindingContext;
+                foreach (var port in selection.OpticalTerminalDetailPorts) Console.WriteLine($"  port {port.PortNumber}: routes {string.Join(" ", port.Routes ?? new())}");
+                selection.OpticalTerminalDetailPorts.First(p => p.PortNumber == 4).Checked = true;
+                Run(selection.ConfirmSelectionCommand);
+                await Settle();
+                foreach (var (route, ports) in service.LinkedPorts)
+                    Console.WriteLine($"  route {route} crosses: {string.Join(", ", ports.Select(p => $"{p["deviceName"]} port {p["number"]}"))}");
             });
             await Step("settings: analytics off, then factory reset", async () =>
             {

@@ -132,6 +132,52 @@ namespace CalvaVelMobile.Tests
         });
 
         [Fact]
+        public void AFeederCalibrationWithoutPassingVerdictsIsNotKept() => OnPhone(async () =>
+        {
+            await SignIn();
+            var routes = Phone.Get<OpticalRoutesViewModel>();
+            Run(routes.SearchCommand, "main st 01");
+            await Until(() => routes.OpticalRoutes.Count == 1);
+            await routes.GoToDetails(routes.OpticalRoutes[0]);
+            await Until(() => Phone.CurrentPage is OpticalRouteDetailsPage);
+            await Settle();
+
+            Run(Phone.Get<OpticalRouteDetailsViewModel>().GoToFeederCalibrationCommand);
+            await Until(() => Phone.CurrentPage is FeederCalibrationPage);
+            var calibration = Phone.Get<FeederCalibrationViewModel>();
+            Run(calibration.CalibrateCommand);
+            await Until(() => calibration.FeederCalibration?.Length != null);
+            // The file's measurement has no thresholds: its length and loss are shown, the calibration is not kept.
+            Assert.Equal("800", calibration.FeederCalibration.Length);
+            Assert.Equal("1550", calibration.FeederCalibration.Wavelength);
+            Assert.Equal(Ralsanex.CalvaVel.App.Models.Enums.MeasurementStatus.InvalidCalibration, calibration.FeederCalibration.GlobalVerdict);
+            Assert.False(calibration.FeederCalibrated);
+            await Shell.Current.GoToAsync("..");
+        });
+
+        [Fact]
+        public void APeakReferenceIsRefreshedOnTheRouteWithTheGpsFix() => OnPhone(async () =>
+        {
+            await SignIn();
+            var routes = Phone.Get<OpticalRoutesViewModel>();
+            Run(routes.SearchCommand, "backbone");
+            await Until(() => routes.OpticalRoutes.Count == 1);
+            await routes.GoToDetails(routes.OpticalRoutes[0]);
+            await Until(() => Phone.CurrentPage is OpticalRouteDetailsPage);
+            await Settle();
+
+            Run(Phone.Get<OpticalRouteDetailsViewModel>().GoToRefreshCommand);
+            await Until(() => Phone.CurrentPage is RefreshPeakReferencePage);
+            var refresh = Phone.Get<RefreshPeakReferenceViewModel>();
+            Run(refresh.RefreshCommand);
+            await Until(() => _service.PeakReferences.Count > 0 && !refresh.IsBusy);
+            var (route, _, reflectance) = Assert.Single(_service.PeakReferences);
+            Assert.Equal("201", route);
+            Assert.True(reflectance < 0);
+            await Shell.Current.GoToAsync("..");
+        });
+
+        [Fact]
         public void AToneIsSentOnTheRouteAtTheChosenFrequency() => OnPhone(async () =>
         {
             await SignIn();
@@ -152,6 +198,44 @@ namespace CalvaVelMobile.Tests
             Assert.Equal(("102", 1000, 60), Assert.Single(_service.Tones));
             // The page stays while the tone lasts; the other tests need the pages under it.
             while (Shell.Current.Navigation.ModalStack.Count > 0) await Shell.Current.Navigation.PopModalAsync();
+        });
+
+        [Fact]
+        public void ATerminalCreatedForARouteLinksOnlyItsCheckedPorts() => OnPhone(async () =>
+        {
+            await SignIn();
+            await Shell.Current.GoToAsync("createOpticalTerminal", new System.Collections.Generic.Dictionary<string, object> { ["routeId"] = "201", ["routeName"] = "Backbone North" });
+            var create = Phone.Get<CreateOpticalTerminalViewModel>();
+            create.OpticalTerminalName.Value = "Cabinet 9";
+            Run(create.ValidateTerminalNameCommand);
+            create.OpticalTerminalNumberOfPorts.Value = 3;
+            Run(create.ValidatePortNumberCommand);
+            Run(create.ToggleCheckedForPortCommand, 2);
+            Assert.False(create.LinkAllPortsToRoute);
+            Run(create.CreateOpticalTerminalCommand);
+            await Until(() => _service.LinkedPorts.ContainsKey(201));
+            Assert.Equal(("Cabinet 9", 3), _service.CreatedTerminals.Select(t => (t.Name, t.PortCount)).Single());
+            Assert.Equal(new[] { 1, 3 }, _service.LinkedPorts[201].Select(p => (int)p["number"]));
+            await Settle();
+        });
+
+        [Fact]
+        public void APortCheckedOnATerminalIsLinkedToTheRoute() => OnPhone(async () =>
+        {
+            await SignIn();
+            await Shell.Current.GoToAsync("LinkRouteToOpticalTerminal?routename=Feeder%20Main%20St%2002&routeid=102");
+            var link = Phone.Get<LinkRouteToOpticalTerminalViewModel>();
+            Run(link.SearchCommand, "terminal 101");
+            await Until(() => link.OpticalTerminals.Count == 1);
+            Run(link.NavigateToTerminalPortSelectionCommand, link.OpticalTerminals[0]);
+            await Until(() => Phone.CurrentPage.BindingContext is TerminalPortSelectionViewModel { OpticalTerminalDetailPorts.Count: 8 });
+            var selection = (TerminalPortSelectionViewModel)Phone.CurrentPage.BindingContext;
+            selection.OpticalTerminalDetailPorts.First(p => p.PortNumber == 5).Checked = true;
+            Run(selection.ConfirmSelectionCommand);
+            await Until(() => _service.LinkedPorts.ContainsKey(102));
+            var port = Assert.Single(_service.LinkedPorts[102]);
+            Assert.Equal(("Terminal 101", 5), ((string)port["deviceName"], (int)port["number"]));
+            await Settle();
         });
 
         [Fact]
