@@ -28,7 +28,8 @@ namespace Ralsanex.Protocol.Design.DataExtractor
         /// Diagnostic log in the root of the system drive, for example C:\Param.txt. Every lookup
         /// or node miss appends one line to it.
         /// </summary>
-        private static readonly string s_paramFile = Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), "Param.txt");
+        // The system drive's root (Mono's system directory is empty, which has no root: the separator makes it "/").
+        private static readonly string s_paramFile = Path.Combine(Path.GetPathRoot(Path.GetFullPath(Environment.SystemDirectory + Path.DirectorySeparatorChar)), "Param.txt");
         private static readonly object s_synRoot = new object();
         /// <summary>
         /// Volatile so that the double-checked lock in GetInstance never publishes a partly built

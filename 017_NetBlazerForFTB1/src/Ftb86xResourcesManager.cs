@@ -1,5 +1,4 @@
 using Ralsanex.Kernos.Framework.Core;
-using Ralsanex.NetBlazer8xx.Datacom.InstrumentController;
 using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Capability.FrameworkTypes;

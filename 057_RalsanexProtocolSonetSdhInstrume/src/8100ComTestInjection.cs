@@ -7,7 +7,8 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
   
   [ComImport, ComSourceInterfaces(typeof(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents), typeof(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ITestInjectionEvents)), Guid("3253CDE8-3E4E-449B-BCF8-EA27544CB7AE"), ClassInterface(ClassInterfaceType.None)]
   public partial class ComTestInjectionClass : ITestInjection, ComTestInjection, IBaseObjectEvents_Event, ITestInjectionEvents_Event 
-  { 
+  {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate; 
     // ComTestInjection Members
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(1)]
@@ -62,7 +63,13 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
   
   [ComImport, ClassInterface(ClassInterfaceType.None), Guid("5D93FA52-2D5A-47E3-9BD1-9014A1144402"), ComSourceInterfaces(typeof(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents), typeof(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ITestLoggerEvents))]
   public partial class ComTestLoggerClass : ITestLogger, ComTestLogger, IBaseObjectEvents_Event, ITestLoggerEvents_Event 
-  { 
+  {
+      public virtual extern event ITestLoggerEvents_LogCreatedEventHandler LogCreated;
+      public virtual extern event ITestLoggerEvents_LogClearedEventHandler LogCleared;
+      public virtual extern event ITestLoggerEvents_LogRecordUpdatedEventHandler LogRecordUpdated;
+      public virtual extern event ITestLoggerEvents_LogRecordAddedEventHandler LogRecordAdded;
+
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate; 
     // ComTestLogger Members
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(1)]
@@ -144,7 +151,8 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
   
   [ComImport, Guid("D2C9B4CD-96E4-4911-8762-3733EFB076CA"), ComSourceInterfaces(typeof(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents), typeof(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ITestPreferencesEvents)), ClassInterface(ClassInterfaceType.None)]
   public partial class ComTestPreferencesClass : ITestPreferences, ComTestPreferences, IBaseObjectEvents_Event, ITestPreferencesEvents_Event 
-  { 
+  {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate; 
     // ComTestPreferences Members
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(1)]
@@ -224,7 +232,8 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
   
   [ComImport, Guid("E1C2F55D-D07D-4463-802A-1B96011BB121"), ComSourceInterfaces(typeof(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents), typeof(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ITestStatisticEvents)), ClassInterface(ClassInterfaceType.None)]
   public partial class ComTestStatisticClass : ITestStatistic, ComTestStatistic, IBaseObjectEvents_Event, ITestStatisticEvents_Event 
-  { 
+  {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate; 
     // ComTestStatistic Members
     [MethodImpl(MethodImplOptions.InternalCall)]
     [DispId(1)]

@@ -15,6 +15,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport()]
 	public class ComAlarmSummaryClass : IAlarmSummary, ComAlarmSummary, IBaseObjectEvents_Event, IAlarmSummaryEvents_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
 		
 		// Commandes pour les membres "Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IAlarmSummary"
 		

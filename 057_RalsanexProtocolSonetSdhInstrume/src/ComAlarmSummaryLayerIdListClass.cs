@@ -9,6 +9,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 	[ComImport()]
 	public class ComAlarmSummaryLayerIdListClass : IAlarmSummaryLayerIdList, ComAlarmSummaryLayerIdList
 	{
+		public virtual extern int this[[In] int index] { [DispId(0), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		public virtual extern int Count { [DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
 		
 		/// <summary>
 		/// DispId -4 is DISPID_NEWENUM. The custom marshaler turns the server's IEnumVARIANT into

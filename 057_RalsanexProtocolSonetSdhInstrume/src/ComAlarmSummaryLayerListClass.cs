@@ -13,6 +13,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 	[ComImport()]
 	public class ComAlarmSummaryLayerListClass : IAlarmSummaryLayerList, ComAlarmSummaryLayerList
 	{
+		public virtual extern object this[[In] int index] { [DispId(0), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+		public virtual extern int Count { [DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
 		
 		[DispId(-4)]
 		[return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, " +

@@ -17,6 +17,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport()]
 	public class ComBackplaneSynchronizationConfigurationTxClass : IBackplaneSynchronizationConfigurationTx, ComBackplaneSynchronizationConfigurationTx, IBaseObjectEvents_Event, IBackplaneSynchronizationConfigurationTxEvents_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
 		
 		[DispId(1)]
 		public virtual extern EObjectState GetObjectState();

@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs3ConfigurationRxEvents\0\0"), ClassInterface((short) 0), Guid("67344113-C13E-4B54-AB00-3AE62C9B9AFB")]
     public class ComDs3ConfigurationRxClass : IDs3ConfigurationRx, ComDs3ConfigurationRx, IBaseObjectEvents_Event, IDs3ConfigurationRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// Bodies are supplied by the COM runtime; the DispId values must match the type library or
         /// late-bound calls reach the wrong member.
@@ -45,9 +46,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// <summary>
         /// Getter and setter share DispId 0x33, which makes them one COM property, Framing.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), SpecialName, DispId(0x33)]
-        public virtual extern EDs3Framing get_Framing();
-        [SpecialName, DispId(0x33), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern void set_Framing([In] EDs3Framing pFraming);
+        public virtual extern EDs3Framing Framing
+        {
+            get;
+            [param: In] set;
+        }
     }
 }

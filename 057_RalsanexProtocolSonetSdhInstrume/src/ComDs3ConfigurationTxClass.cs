@@ -10,6 +10,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, Guid("CEDCA7E5-E898-4F16-BC2C-03D23541ADB7"), ClassInterface((short) 0), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs3ConfigurationTxEvents\0\0")]
     public class ComDs3ConfigurationTxClass : IDs3ConfigurationTx, ComDs3ConfigurationTx, IBaseObjectEvents_Event, IDs3ConfigurationTxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// DispIds 1 to 5 repeat the base-object layout shared by every class here.
         /// </summary>
@@ -38,9 +39,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// <summary>
         /// get_ and set_ share DispId 0x33, forming the Framing property.
         /// </summary>
-        [DispId(0x33), SpecialName, MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern EDs3Framing get_Framing();
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x33), SpecialName]
-        public virtual extern void set_Framing([In] EDs3Framing pFraming);
+        public virtual extern EDs3Framing Framing
+        {
+            get;
+            [param: In] set;
+        }
     }
 }

@@ -9,6 +9,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, Guid("1A72CEBA-6073-4FD1-BFBE-AB528E4B1ED0"), ClassInterface((short) 0), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs3InjectionEvents\0\0")]
     public class ComDs3InjectionClass : IDs3Injection, ComDs3Injection, IBaseObjectEvents_Event, IDs3InjectionEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// DispIds 1 to 5 are the shared base-object members; the injection members start at 0x19.
         /// </summary>
@@ -35,37 +36,42 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// Each get_/set_ pair that shares a DispId forms one COM property; here
         /// AlarmGenerationStatus switches alarm generation.
         /// </summary>
-        [SpecialName, DispId(0x1a), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern bool get_AlarmGenerationStatus();
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), SpecialName, DispId(0x1a)]
-        public virtual extern void set_AlarmGenerationStatus([In] bool pAlarmGenerationStatus);
+        public virtual extern bool AlarmGenerationStatus
+        {
+            get;
+            [param: In] set;
+        }
         /// <summary>
         /// Switches automated error generation; its rate is AutomatedErrorRate and its continuous
         /// mode is the flag at 0x1c.
         /// </summary>
-        [DispId(0x1b), SpecialName, MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern bool get_AutomatedErrorGenerationStatus();
-        [DispId(0x1b), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), SpecialName]
-        public virtual extern void set_AutomatedErrorGenerationStatus([In] bool pAutomatedErrorGenerationStatus);
-        [DispId(0x1c), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), SpecialName]
-        public virtual extern bool get_AutomatedErrorContinuousModeStatus();
-        [SpecialName, MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1c)]
-        public virtual extern void set_AutomatedErrorContinuousModeStatus([In] bool pAutomatedErrorContinuousModeStatus);
+        public virtual extern bool AutomatedErrorGenerationStatus
+        {
+            get;
+            [param: In] set;
+        }
+        public virtual extern bool AutomatedErrorContinuousModeStatus
+        {
+            get;
+            [param: In] set;
+        }
         /// <summary>
         /// Manual error count is a 32-bit int; the allowed range can be read through
         /// GetMemberMinValue and GetMemberMaxValue.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1d), SpecialName]
-        public virtual extern int get_AmountOfManualErrors();
-        [DispId(0x1d), SpecialName, MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern void set_AmountOfManualErrors([In] int pAmountOfManualErrors);
+        public virtual extern int AmountOfManualErrors
+        {
+            get;
+            [param: In] set;
+        }
         /// <summary>
         /// The rate is a double; DispId 30 is decimal, while its neighbours are written in hex.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), SpecialName, DispId(30)]
-        public virtual extern double get_AutomatedErrorRate();
-        [SpecialName, DispId(30), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern void set_AutomatedErrorRate([In] double pAutomatedErrorRate);
+        public virtual extern double AutomatedErrorRate
+        {
+            get;
+            [param: In] set;
+        }
         /// <summary>
         /// DispId 50 here lists alarm types, unlike the configuration classes, where 50 lists
         /// framings.
@@ -91,9 +97,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// <summary>
         /// AlarmType is a property at DispId 0x36 that takes an EDs3AlarmType.
         /// </summary>
-        [SpecialName, MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x36)]
-        public virtual extern EDs3AlarmType get_AlarmType();
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), SpecialName, DispId(0x36)]
-        public virtual extern void set_AlarmType([In] EDs3AlarmType pAlarmType);
+        public virtual extern EDs3AlarmType AlarmType
+        {
+            get;
+            [param: In] set;
+        }
     }
 }

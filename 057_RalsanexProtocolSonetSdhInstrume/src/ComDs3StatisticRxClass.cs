@@ -9,6 +9,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs3StatisticRxEvents\0\0"), GuidAttribute("60B5061B-8EFF-44D2-8AF3-BA192E3D8ED3"), ClassInterface((short) 0)]
     public class ComDs3StatisticRxClass : IDs3StatisticRx, ComDs3StatisticRx, IBaseObjectEvents_Event, IDs3StatisticRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// DispIds 1 to 5 are the shared base-object members.
         /// </summary>

@@ -10,6 +10,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, ClassInterface((short) 0), Guid("0E817887-2DDE-4E23-A668-F3C0B6514D63"), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IE1ConfigurationRxEvents\0\0")]
     public class ComE1ConfigurationRxClass : IE1ConfigurationRx, ComE1ConfigurationRx, IBaseObjectEvents_Event, IE1ConfigurationRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// DispIds 1 to 5 repeat the base-object layout shared by the DS3 classes.
         /// </summary>
@@ -38,9 +39,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// <summary>
         /// get_ and set_ share DispId 0x33 and form the Framing property.
         /// </summary>
-        [SpecialName, DispId(0x33), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern EE1Framing get_Framing();
-        [DispId(0x33), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), SpecialName]
-        public virtual extern void set_Framing([In] EE1Framing pFraming);
+        public virtual extern EE1Framing Framing
+        {
+            get;
+            [param: In] set;
+        }
     }
 }

@@ -10,6 +10,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IE1ConfigurationTxEvents\0\0"), Guid("50DA7AA0-B208-4977-994D-089B4DC1243D"), ClassInterface((short) 0), ComImport]
     public class ComE1ConfigurationTxClass : IE1ConfigurationTx, ComE1ConfigurationTx, IBaseObjectEvents_Event, IE1ConfigurationTxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// DispIds 1 to 5 are the shared base-object members.
         /// </summary>
@@ -38,9 +39,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// <summary>
         /// get_ and set_ share DispId 0x33, forming the Framing property.
         /// </summary>
-        [DispId(0x33), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), SpecialName]
-        public virtual extern EE1Framing get_Framing();
-        [DispId(0x33), SpecialName, MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        public virtual extern void set_Framing([In] EE1Framing pFraming);
+        public virtual extern EE1Framing Framing
+        {
+            get;
+            [param: In] set;
+        }
     }
 }

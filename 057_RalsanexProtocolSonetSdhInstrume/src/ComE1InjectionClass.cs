@@ -12,6 +12,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, Guid("2D6D904A-81C0-4C88-BDE0-0636EB25CDA8"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces(typeof(IBaseObjectEvents), typeof(IE1InjectionEvents))]
     public class ComE1InjectionClass : IE1Injection, ComE1Injection, IBaseObjectEvents_Event, IE1InjectionEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// Object and member queries take DispIds 1 to 5 in every class here, so these five must
         /// keep the same numbers across all component wrappers.

@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, Guid("0D95FC31-5B39-4EE6-8CC3-40802659E43A"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces(typeof(IBaseObjectEvents), typeof(IE1StatisticRxEvents))]
     public class ComE1StatisticRxClass : IE1StatisticRx, ComE1StatisticRx, IBaseObjectEvents_Event, IE1StatisticRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2)]

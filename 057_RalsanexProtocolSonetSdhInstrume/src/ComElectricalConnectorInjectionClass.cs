@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IElectricalConnectorInjectionEvents\0\0")]
     public class ComElectricalConnectorInjectionClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IElectricalConnectorInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComElectricalConnectorInjection, IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IElectricalConnectorInjectionEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         /// DispIds 1 to 5 are shared by every object wrapper shown here and form the common base
@@ -58,59 +59,44 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// property; SpecialName lets .NET languages expose the pair as a property named after the
         /// part following get_ and set_.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(26)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern bool get_AlarmGenerationStatus();
+        public virtual extern bool AlarmGenerationStatus
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(26)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(26)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(26)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern void set_AlarmGenerationStatus([System.Runtime.InteropServices.InAttribute()] bool pAlarmGenerationStatus);
         
-        [System.Runtime.InteropServices.DispIdAttribute(27)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern bool get_AutomatedErrorGenerationStatus();
+        public virtual extern bool AutomatedErrorGenerationStatus
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(27)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(27)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(27)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern void set_AutomatedErrorGenerationStatus([System.Runtime.InteropServices.InAttribute()] bool pAutomatedErrorGenerationStatus);
         
-        [System.Runtime.InteropServices.DispIdAttribute(28)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern bool get_AutomatedErrorContinuousModeStatus();
+        public virtual extern bool AutomatedErrorContinuousModeStatus
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(28)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(28)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(28)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern void set_AutomatedErrorContinuousModeStatus([System.Runtime.InteropServices.InAttribute()] bool pAutomatedErrorContinuousModeStatus);
         
         /// <summary>
         /// Passed as a 32-bit int, so any count beyond Int32.MaxValue cannot be expressed through
         /// this member.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(29)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern int get_AmountOfManualErrors();
+        public virtual extern int AmountOfManualErrors
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(29)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(29)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(29)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern void set_AmountOfManualErrors([System.Runtime.InteropServices.InAttribute()] int pAmountOfManualErrors);
         
-        [System.Runtime.InteropServices.DispIdAttribute(30)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern double get_AutomatedErrorRate();
+        public virtual extern double AutomatedErrorRate
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(30)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(30)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(30)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern void set_AutomatedErrorRate([System.Runtime.InteropServices.InAttribute()] double pAutomatedErrorRate);
         
         [System.Runtime.InteropServices.DispIdAttribute(50)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -142,14 +128,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// Typed with the receive-side alarm enum, the same one that the Rx statistic class accepts
         /// in GetAlarm, not the Tx alarm enum.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(54)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EElectricalConnAlarmTypeRx get_AlarmType();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EElectricalConnAlarmTypeRx AlarmType
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(54)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(54)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(54)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern void set_AlarmType([System.Runtime.InteropServices.InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EElectricalConnAlarmTypeRx pAlarmType);
     }
 }

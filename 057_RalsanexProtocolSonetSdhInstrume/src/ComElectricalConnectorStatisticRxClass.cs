@@ -10,6 +10,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IElectricalConnectorStatisticRxEvents\0\0")]
     public class ComElectricalConnectorStatisticRxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IElectricalConnectorStatisticRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComElectricalConnectorStatisticRx, IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IElectricalConnectorStatisticRxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -48,57 +49,52 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
         public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComError GetError([System.Runtime.InteropServices.InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EElectricalConnErrorType errorType);
         
-        [System.Runtime.InteropServices.DispIdAttribute(27)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern bool get_InputStatus();
+        public virtual extern bool InputStatus
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(27)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
         /// <summary>
         /// Frequency values come back as VARIANTs, so the managed type of the boxed value is set by
         /// the server, not by this signature; convert before doing arithmetic.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(28)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern object get_Frequency();
+        public virtual extern object Frequency
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(28)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(29)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern object get_NominalFrequency();
+        public virtual extern object NominalFrequency
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(29)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(30)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern object get_FrequencyOffset();
+        public virtual extern object FrequencyOffset
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(30)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(31)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern object get_FrequencyPositiveOffset();
+        public virtual extern object FrequencyPositiveOffset
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(31)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(32)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern object get_FrequencyNegativeOffset();
+        public virtual extern object FrequencyNegativeOffset
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(32)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] get;
+        }
         
         /// <summary>
         /// Unlike the frequency members, power level and amplitude are fixed as double rather than
         /// VARIANT.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(33)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern double get_PowerLevel();
+        public virtual extern double PowerLevel
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(33)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(34)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern double get_Amplitude();
+        public virtual extern double Amplitude
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(34)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
     }
 }

@@ -9,6 +9,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IElectricalConnectorStatisticTxEvents\0\0")]
     public class ComElectricalConnectorStatisticTxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IElectricalConnectorStatisticTx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComElectricalConnectorStatisticTx, IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IElectricalConnectorStatisticTxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -42,9 +43,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// Read-only: only a getter is declared, so the output state cannot be set through this
         /// wrapper.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(26)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern bool get_OutputStatus();
+        public virtual extern bool OutputStatus
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(26)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
     }
 }

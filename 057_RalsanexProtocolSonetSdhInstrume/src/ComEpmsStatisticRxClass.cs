@@ -10,6 +10,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.ComSourceInterfacesAttribute("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IEpmsStatisticRxEvents\0\0")]
     public class ComEpmsStatisticRxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IEpmsStatisticRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComEpmsStatisticRx, IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IEpmsStatisticRxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [System.Runtime.InteropServices.DispIdAttribute(1)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -38,78 +39,76 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// Ec is returned as a VARIANT while most of the second counters are int, so its boxed type
         /// may differ from theirs; check it before comparing or summing.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(25)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern object get_Ec();
+        public virtual extern object Ec
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(25)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] get;
+        }
         
         /// <summary>
         /// Whole-second counters are 32-bit ints; ratios such as Esr, Sesr, Bber and Sepi are
         /// doubles and are not derived on the managed side.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(26)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern int get_Es();
+        public virtual extern int Es
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(26)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(27)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern int get_Ses();
+        public virtual extern int Ses
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(27)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(28)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern int get_Efs();
+        public virtual extern int Efs
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(28)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(29)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern int get_As();
+        public virtual extern int As
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(29)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(30)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern int get_Uas();
+        public virtual extern int Uas
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(30)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(31)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern double get_Esr();
+        public virtual extern double Esr
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(31)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(32)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern double get_Sesr();
+        public virtual extern double Sesr
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(32)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
         /// <summary>
         /// Bbe, like Ec, is a VARIANT and not a fixed integer type.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(33)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern object get_Bbe();
+        public virtual extern object Bbe
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(33)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(34)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern double get_Bber();
+        public virtual extern double Bber
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(34)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(35)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern int get_Sep();
+        public virtual extern int Sep
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(35)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(36)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern double get_Sepi();
+        public virtual extern double Sepi
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(36)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(37)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern int get_Dm();
+        public virtual extern int Dm
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(37)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
     }
 }

@@ -9,34 +9,33 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class ComErrorClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IError, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComError {
         
-        [System.Runtime.InteropServices.DispIdAttribute(1)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState get_CurrentState();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState CurrentState
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(1)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(2)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState get_HistoryState();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState HistoryState
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(2)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(3)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern int get_ErroredSeconds();
+        public virtual extern int ErroredSeconds
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(3)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
         /// <summary>
         /// Count is a VARIANT while ErroredSeconds is an int, so the two must not be assumed to
         /// share a type.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(4)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern object get_Count();
+        public virtual extern object Count
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(4)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Struct)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(5)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern double get_Rate();
+        public virtual extern double Rate
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(5)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
     }
 }

@@ -26,14 +26,14 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// DispId 0 makes this the COM default member, so late-bound callers can index the list
         /// directly; items are returned as plain ints, not as the error type enum.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(0)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern int get_Item([System.Runtime.InteropServices.InAttribute()] int Index);
+        public virtual extern int this[[System.Runtime.InteropServices.InAttribute()] int Index]
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(0)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(1)]
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        public virtual extern int get_Count();
+        public virtual extern int Count
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(1)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
     }
 }

@@ -13,6 +13,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.GuidAttribute("DC340AAB-4525-4B1A-B5B8-14EC65A05783")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class ComExternalTimingConfigurationTxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IExternalTimingConfigurationTx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComExternalTimingConfigurationTx, IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IExternalTimingConfigurationTxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         /// Dispatch IDs 1 to 5 are shared with the other base objects in this library, so

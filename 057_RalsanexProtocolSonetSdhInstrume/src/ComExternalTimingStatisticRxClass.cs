@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.GuidAttribute("E04DB73C-73F3-4119-8EA4-E8C0D68F93AF")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class ComExternalTimingStatisticRxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IExternalTimingStatisticRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComExternalTimingStatisticRx, IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IExternalTimingStatisticRxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         /// DispIds 1 to 5 follow the same shared base-object layout as the other statistic and

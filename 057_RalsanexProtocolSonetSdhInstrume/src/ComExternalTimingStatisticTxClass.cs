@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.GuidAttribute("FB375154-D539-4E68-89F8-EED3F741D933")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class ComExternalTimingStatisticTxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IExternalTimingStatisticTx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComExternalTimingStatisticTx, IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IExternalTimingStatisticTxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         /// DispIds 1 to 5 use the shared base-object layout, so code that works on any base object

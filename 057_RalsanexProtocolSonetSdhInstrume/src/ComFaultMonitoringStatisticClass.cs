@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.GuidAttribute("1B314A8D-DE64-448A-AC34-5BFEB4A66CDF")]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public class ComFaultMonitoringStatisticClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IFaultMonitoringStatistic, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComFaultMonitoringStatistic, IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IFaultMonitoringStatisticEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         /// DispIds 1 to 5 use the shared base-object layout.

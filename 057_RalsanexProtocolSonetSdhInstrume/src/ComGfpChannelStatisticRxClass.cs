@@ -12,6 +12,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [ComSourceInterfacesAttribute(typeof(IBaseObjectEvents), typeof(IGfpChannelStatisticRxEvents))]
     public class ComGfpChannelStatisticRxClass : IGfpChannelStatisticRx, ComGfpChannelStatisticRx, IBaseObjectEvents_Event, IGfpChannelStatisticRxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpChannelStatisticRx.GetObjectState
@@ -73,6 +74,6 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispIdAttribute(27)]
         [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        public virtual extern Ralsanex.Kernos.Instrument.InstrumentDef.Interop.ICounter GetCounter([InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpChannelCounterTypeRx counterType);
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter GetCounter([InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpChannelCounterTypeRx counterType);
     }
 }

@@ -12,6 +12,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [ComSourceInterfacesAttribute(typeof(IBaseObjectEvents), typeof(IGfpChannelStatisticTxEvents))]
     public class ComGfpChannelStatisticTxClass : IGfpChannelStatisticTx, ComGfpChannelStatisticTx, IBaseObjectEvents_Event, IGfpChannelStatisticTxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpChannelStatisticTx.GetObjectState
@@ -57,6 +58,6 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispIdAttribute(25)]
         [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
-        public virtual extern Ralsanex.Kernos.Instrument.InstrumentDef.Interop.ICounter GetCounter([InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpChannelCounterTypeTx counterType);
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter GetCounter([InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpChannelCounterTypeTx counterType);
     }
 }

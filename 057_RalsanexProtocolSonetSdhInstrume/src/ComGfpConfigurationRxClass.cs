@@ -12,6 +12,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [ComSourceInterfacesAttribute(typeof(IBaseObjectEvents), typeof(IGfpConfigurationRxEvents))]
     public class ComGfpConfigurationRxClass : IGfpConfigurationRx, ComGfpConfigurationRx, IBaseObjectEvents_Event, IGfpConfigurationRxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationRx.GetObjectState
@@ -70,33 +71,27 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// <summary>
         ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationRx->CdfUpi.get
         ///</summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispIdAttribute(52)]
-        [SpecialName()]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCdfUpi get_CdfUpi();
-        
         /// <summary>
         ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationRx->CdfUpi.set
         ///</summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispIdAttribute(52)]
-        [SpecialName()]
-        public virtual extern void set_CdfUpi([InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCdfUpi pCdfUpi);
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCdfUpi CdfUpi
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)] [DispIdAttribute(52)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] [DispIdAttribute(52)] [param: InAttribute()] set;
+        }
+        
         
         /// <summary>
         ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationRx->ExtensionMode.get
         ///</summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispIdAttribute(53)]
-        [SpecialName()]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpExi get_ExtensionMode();
-        
         /// <summary>
         ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpConfigurationRx->ExtensionMode.set
         ///</summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispIdAttribute(53)]
-        [SpecialName()]
-        public virtual extern void set_ExtensionMode([InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpExi pExtensionHeaderIdentifier);
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpExi ExtensionMode
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)] [DispIdAttribute(53)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] [DispIdAttribute(53)] [param: InAttribute()] set;
+        }
+        
     }
 }

@@ -12,6 +12,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [ComSourceInterfacesAttribute(typeof(IBaseObjectEvents), typeof(IGfpFAdapterConfigurationTxEvents))]
     public class ComGfpFAdapterConfigurationTxClass : IGfpFAdapterConfigurationTx, ComGfpFAdapterConfigurationTx, IBaseObjectEvents_Event, IGfpFAdapterConfigurationTxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpFAdapterConfigurationTx.GetObjectState
@@ -54,17 +55,14 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// <summary>
         ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpFAdapterConfigurationTx->InternalPacketSize.get
         ///</summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispIdAttribute(50)]
-        [SpecialName()]
-        public virtual extern int get_InternalPacketSize();
-        
         /// <summary>
         ///Methode Ralsanex.Protocol.SonetSdh.Instrument8100.ComGfpFAdapterConfigurationTx->InternalPacketSize.set
         ///</summary>
-        [MethodImpl(MethodImplOptions.InternalCall)]
-        [DispIdAttribute(50)]
-        [SpecialName()]
-        public virtual extern void set_InternalPacketSize([InAttribute()] int pInternalPacketSize);
+        public virtual extern int InternalPacketSize
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)] [DispIdAttribute(50)] get;
+            [MethodImpl(MethodImplOptions.InternalCall)] [DispIdAttribute(50)] [param: InAttribute()] set;
+        }
+        
     }
 }

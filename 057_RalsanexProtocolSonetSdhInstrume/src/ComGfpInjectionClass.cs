@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IGfpInjectionEvents\0\0")]
     [ComImport]
     public class ComGfpInjectionClass : IGfpInjection, ComGfpInjection, IBaseObjectEvents_Event, IGfpInjectionEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// DispIds 1 to 5 form the common base-object block shared by every statistic and injection
         /// class here; 25 upward are specific to GFP injection.

@@ -13,6 +13,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IGfpStatisticRxEvents\0\0")]
     [ComImport]
     public class ComGfpStatisticRxClass : IGfpStatisticRx, ComGfpStatisticRx, IBaseObjectEvents_Event, IGfpStatisticRxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
         public virtual extern EObjectState GetObjectState();

@@ -13,6 +13,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport]
     public class ComHardwareOptionListClass : IHardwareOptionList, ComHardwareOptionList, IEnumerable {
+        public virtual extern object this[[In] int index] { [DispId(0), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        public virtual extern int Count { [DispId(1), MethodImpl(MethodImplOptions.InternalCall)] get; }
+
         /// <summary>
         /// DispId -4 (DISPID_NEWENUM) marshaled to IEnumerator through the custom marshaler.
         /// </summary>

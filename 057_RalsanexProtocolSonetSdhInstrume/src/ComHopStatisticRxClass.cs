@@ -15,6 +15,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComSourceInterfaces(("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IHopStatisticRxEvents\0\0"))]
     [Guid("98A94756-D536-4C7E-ABAC-9E4FDF2D50DB")]
     public class ComHopStatisticRxClass : IHopStatisticRx, ComHopStatisticRx, IBaseObjectEvents_Event, IHopStatisticRxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
 
         #region Methods
 
@@ -70,29 +71,28 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// SpecialName with a get_ prefix exposes this to the interfaces as a property getter
         /// rather than as a plain method.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [DispId(27)]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ETraceFormat get_TraceFormat();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ETraceFormat TraceFormat
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispId(27)] get;
+        }
         
         /// <summary>
         /// BStr marshalling copies the returned COM string into a managed string.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [DispId(28)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_Trace();
+        public virtual extern string Trace
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispId(28)] [return: MarshalAs(UnmanagedType.BStr)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [DispId(29)]
-        public virtual extern bool get_TraceValidityStatus();
+        public virtual extern bool TraceValidityStatus
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispId(29)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [DispId(30)]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPathSignalLabelSdh get_PathSignalLabel();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPathSignalLabelSdh PathSignalLabel
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispId(30)] get;
+        }
         #endregion
 
     }

@@ -12,6 +12,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("06A0110D-F7A7-406A-A99C-C867BF0C9AC3"), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IOpticalConnectorConfigurationTxEvents\0\0")]
     public class ComOpticalConnectorConfigurationTxClass : IOpticalConnectorConfigurationTx, ComOpticalConnectorConfigurationTx, IBaseObjectEvents_Event, IOpticalConnectorConfigurationTxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// Methods are implemented by the COM runtime, so the DispId values must stay as the type
         /// library defines them or late-bound calls reach the wrong member.

@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("E3C14FD4-C00E-4F75-939D-3122757FD052"), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IOpticalConnectorStatisticRxEvents\0\0")]
     public class ComOpticalConnectorStatisticRxClass : IOpticalConnectorStatisticRx, ComOpticalConnectorStatisticRx, IBaseObjectEvents_Event, IOpticalConnectorStatisticRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]

@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IOpticalConnectorStatisticTxEvents\0\0"), Guid("279D6AD1-A068-45AE-A8BA-800794172F80")]
     public class ComOpticalConnectorStatisticTxClass : IOpticalConnectorStatisticTx, ComOpticalConnectorStatisticTx, IBaseObjectEvents_Event, IOpticalConnectorStatisticTxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]

@@ -11,6 +11,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, ClassInterface(ClassInterfaceType.None), Guid("28AE5602-EAB5-404A-B232-E4820337FFA6")]
     public class ComPathSignalLabelListClass : IPathSignalLabelList, ComPathSignalLabelList, IEnumerable
     {
+        public virtual extern int this[[In] int index] { [DispId(0), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern int Count { [DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
         /// <summary>
         /// DispId -4 is DISPID_NEWENUM; the custom marshaler turns the COM IEnumVARIANT into a .NET
         /// IEnumerator so foreach works.

@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IPatternConfigurationRxEvents\0\0"), Guid("7F0246FB-FB0B-4ECE-81D1-CD51DB06AD97")]
     public class ComPatternConfigurationRxClass : IPatternConfigurationRx, ComPatternConfigurationRx, IBaseObjectEvents_Event, IPatternConfigurationRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall), DispId(2)]

@@ -15,6 +15,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.GuidAttribute("66AF96BA-4B33-4696-B676-79B33CAE611E")]
     public class ComPatternConfigurationTxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IPatternConfigurationTx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComPatternConfigurationTx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IPatternConfigurationTxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         #region IPatternConfigurationTx Members
         /// <summary>
@@ -69,37 +70,34 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// The getter and setter share DispId 51 because together they form one COM property;
         /// giving either a different id would split it into two members.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(51)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPattern get_Pattern();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPattern Pattern
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(51)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(51)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(51)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_Pattern([System.Runtime.InteropServices.InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPattern pPattern);
         
         /// <summary>
         /// Getter and setter share DispId 52 as one COM property; the bool crosses as a COM
         /// boolean.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(52)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern bool get_InvertedPatternStatus();
+        public virtual extern bool InvertedPatternStatus
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(52)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(52)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(52)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_InvertedPatternStatus([System.Runtime.InteropServices.InAttribute()] bool pInvertedStatus);
         
         /// <summary>
         /// Getter and setter share DispId 53 as one COM property. The index is a plain int with no
         /// range check on the managed side, so any bounds are enforced only by the native object.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(53)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern int get_CurrentUserPatternIndex();
+        public virtual extern int CurrentUserPatternIndex
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(53)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(53)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(53)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_CurrentUserPatternIndex([System.Runtime.InteropServices.InAttribute()] int pUserPatternIndex);
         #endregion
     }
 }

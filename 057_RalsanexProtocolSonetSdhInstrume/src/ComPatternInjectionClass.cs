@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.GuidAttribute("499FF61A-7AA7-4734-B53B-BF27ADC12864")]
     public class ComPatternInjectionClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IPatternInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComPatternInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IPatternInjectionEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         #region IPatternInjection Members
         /// <summary>
@@ -56,54 +57,49 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// Each getter and setter pair below shares one DispId because COM sees the pair as a
         /// single property; changing only one of them breaks the property.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(26)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern bool get_AlarmGenerationStatus();
+        public virtual extern bool AlarmGenerationStatus
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(26)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(26)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(26)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_AlarmGenerationStatus([System.Runtime.InteropServices.InAttribute()] bool pAlarmGenerationStatus);
         
-        [System.Runtime.InteropServices.DispIdAttribute(27)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern bool get_AutomatedErrorGenerationStatus();
+        public virtual extern bool AutomatedErrorGenerationStatus
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(27)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(27)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(27)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_AutomatedErrorGenerationStatus([System.Runtime.InteropServices.InAttribute()] bool pAutomatedErrorGenerationStatus);
         
-        [System.Runtime.InteropServices.DispIdAttribute(28)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern bool get_AutomatedErrorContinuousModeStatus();
+        public virtual extern bool AutomatedErrorContinuousModeStatus
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(28)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_AutomatedErrorContinuousModeStatus([System.Runtime.InteropServices.InAttribute()] bool pAutomatedErrorContinuousModeStatus);
         
         /// <summary>
         /// The count is a plain int and is not range checked on the managed side, so limits are
         /// left to the native object and can be read through GetMemberMinValue and
         /// GetMemberMaxValue.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(29)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern int get_AmountOfManualErrors();
+        public virtual extern int AmountOfManualErrors
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(29)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_AmountOfManualErrors([System.Runtime.InteropServices.InAttribute()] int pAmountOfManualErrors);
         
         /// <summary>
         /// The rate is passed as a double with no managed validation; its unit and allowed range
         /// are defined by the native object.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(30)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern double get_AutomatedErrorRate();
+        public virtual extern double AutomatedErrorRate
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(30)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_AutomatedErrorRate([System.Runtime.InteropServices.InAttribute()] double pAutomatedErrorRate);
         
         [System.Runtime.InteropServices.DispIdAttribute(50)]
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)]
@@ -139,13 +135,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// Getter and setter share DispId 54 as one COM property; the value is best picked from
         /// GetAvailableAlarmTypes.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(54)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPatternAlarmType get_AlarmType();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPatternAlarmType AlarmType
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(54)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(54)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(54)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_AlarmType([System.Runtime.InteropServices.InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPatternAlarmType pAlarmType);
         #endregion
     }
 }

@@ -34,16 +34,18 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// DispId 0 makes this the COM default member, so script callers can index the list
         /// directly. Items come back as int, and the valid index range is set by the native object.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(0)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern int get_Item([System.Runtime.InteropServices.InAttribute()] int Index);
+        public virtual extern int this[[System.Runtime.InteropServices.InAttribute()] int Index]
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(0)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         
         /// <summary>
         /// The count as reported by the native list; an empty list gives zero.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(1)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern int get_Count();
+        public virtual extern int Count
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(1)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+        }
         #endregion
     }
 }

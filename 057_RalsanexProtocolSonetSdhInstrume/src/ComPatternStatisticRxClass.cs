@@ -13,6 +13,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.GuidAttribute("70B15653-88C4-4F03-A28F-7375DC06B76D")]
     public class ComPatternStatisticRxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IPatternStatisticRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComPatternStatisticRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IPatternStatisticRxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         #region IPatternStatisticRx Members
         /// <summary>

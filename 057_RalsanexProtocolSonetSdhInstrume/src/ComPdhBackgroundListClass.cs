@@ -13,6 +13,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.GuidAttribute("66FA7642-BB14-46B3-B95B-0420009018F8")]
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class ComPdhBackgroundListClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IPdhBackgroundList, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComPdhBackgroundList, System.Collections.IEnumerable {
+        public virtual extern int this[[In] int index] { [DispId(0), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+        public virtual extern int Count { [DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
         
         #region IPdhBackgroundList Members
 

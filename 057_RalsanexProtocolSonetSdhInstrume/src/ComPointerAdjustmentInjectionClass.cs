@@ -13,6 +13,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [System.Runtime.InteropServices.ClassInterfaceAttribute(System.Runtime.InteropServices.ClassInterfaceType.None)]
     [System.Runtime.InteropServices.GuidAttribute("5FAD9366-1207-4485-A804-F3FF009F98E7")]
     public class ComPointerAdjustmentInjectionClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IPointerAdjustmentInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComPointerAdjustmentInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IPointerAdjustmentInjectionEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         #region IPointerAdjustmentInjection Members
         /// <summary>
@@ -69,41 +70,37 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// Each getter and setter pair below shares one DispId because COM treats the pair as one
         /// property; changing one id alone breaks it.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(28)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern int get_PointerIncrementCount();
+        public virtual extern int PointerIncrementCount
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(28)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(28)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_PointerIncrementCount([System.Runtime.InteropServices.InAttribute()] int pPointerIncrementCount);
         
-        [System.Runtime.InteropServices.DispIdAttribute(29)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern int get_PointerDecrementCount();
+        public virtual extern int PointerDecrementCount
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(29)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(29)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_PointerDecrementCount([System.Runtime.InteropServices.InAttribute()] int pPointerDecrementCount);
         
         /// <summary>
         /// The pointer value is a plain int with no managed range check; its limits can be read
         /// through GetMemberMinValue and GetMemberMaxValue.
         /// </summary>
-        [System.Runtime.InteropServices.DispIdAttribute(30)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern int get_NewPointerValue();
+        public virtual extern int NewPointerValue
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(30)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(30)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_NewPointerValue([System.Runtime.InteropServices.InAttribute()] int pNewPointerValue);
         
-        [System.Runtime.InteropServices.DispIdAttribute(31)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern bool get_NewDataFlagStatus();
+        public virtual extern bool NewDataFlagStatus
+        {
+            [System.Runtime.InteropServices.DispIdAttribute(31)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+            [System.Runtime.InteropServices.DispIdAttribute(31)] [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.InteropServices.DispIdAttribute(31)]
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        public virtual extern void set_NewDataFlagStatus([System.Runtime.InteropServices.InAttribute()] bool pNewDataFlagStatus);
         #endregion
     }
 }

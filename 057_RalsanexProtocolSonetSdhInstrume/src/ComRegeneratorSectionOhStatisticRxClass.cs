@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
   [ComImport]
   public class ComRegeneratorSectionOhStatisticRxClass : IRegeneratorSectionOhStatisticRx, ComRegeneratorSectionOhStatisticRx, IBaseObjectEvents_Event, IRegeneratorSectionOhStatisticRxEvents_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
     /// <summary>
     /// Base members keep DispIds 1 to 5 across classes for id-based dispatch.
     /// </summary>

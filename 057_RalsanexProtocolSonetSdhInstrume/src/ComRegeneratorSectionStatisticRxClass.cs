@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
   [ComImport]
   public class ComRegeneratorSectionStatisticRxClass : IRegeneratorSectionStatisticRx, ComRegeneratorSectionStatisticRx, IBaseObjectEvents_Event, IRegeneratorSectionStatisticRxEvents_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
     /// <summary>
     /// Base members keep DispIds 1 to 5 on every class so id-based dispatch stays consistent.
     /// </summary>
@@ -50,21 +51,23 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [DispId(26)]
     [return: MarshalAs(UnmanagedType.Interface)]
     public virtual extern ComError GetError([In] ERegeneratorSectionErrorType errorType);
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [DispId(27)]
-    public virtual extern ETraceFormat get_TraceFormat();
+    public virtual extern ETraceFormat TraceFormat
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(27)] get;
+    }
     /// <summary>
     /// The trace arrives as a BSTR and is copied into a managed string by the marshaler.
     /// </summary>
-    [DispId(28)]
-    [return: MarshalAs(UnmanagedType.BStr)]
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    public virtual extern string get_Trace();
+    public virtual extern string Trace
+    {
+        [DispId(28)] [return: MarshalAs(UnmanagedType.BStr)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get;
+    }
     /// <summary>
     /// Trace validity is read separately, so Trace alone does not show whether the text is usable.
     /// </summary>
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [DispId(29)]
-    public virtual extern bool get_TraceValidityStatus();
+    public virtual extern bool TraceValidityStatus
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(29)] get;
+    }
   }
 }

@@ -13,6 +13,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
   [ComImport]
   public class ComSdhBackgroundListClass : ISdhBackgroundList, ComSdhBackgroundList, System.Collections.IEnumerable
   {
+      public virtual extern int this[[In] int index] { [DispId(0), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+      public virtual extern int Count { [DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
     /// <summary>
     /// DispId -4 must stay, since COM clients and the marshaler find the enumerator only through
     /// that fixed id.

@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
   [ComImport]
   public class ComSdtConfigurationRxClass : ISdtConfigurationRx, ComSdtConfigurationRx, IBaseObjectEvents_Event, ISdtConfigurationRxEvents_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
     /// <summary>
     /// DispIds 1 to 5 are the shared base object members; they must keep these numbers on every
     /// class because late-bound callers dispatch by id.
@@ -43,29 +44,27 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     /// <summary>
     /// Read-only: no setter is declared under DispId 56.
     /// </summary>
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [DispId(56)]
-    [return: MarshalAs(UnmanagedType.BStr)]
-    public virtual extern string get_ActiveDataPath();
+    public virtual extern string ActiveDataPath
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(56)] [return: MarshalAs(UnmanagedType.BStr)] get;
+    }
     /// <summary>
     /// Setter and getter share DispId 54 because COM exposes a property as one id with put and get
     /// forms; both must change together.
     /// </summary>
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [DispId(54)]
-    public virtual extern void set_TestPeriod([In] int pPeriod);
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [DispId(54)]
-    public virtual extern int get_TestPeriod();
+    public virtual extern int TestPeriod
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(54)] get;
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(54)] [param: In] set;
+    }
     /// <summary>
     /// DispId 55 is shared with the getter below; each accessor pair is a single COM property.
     /// </summary>
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [DispId(55)]
-    public virtual extern void set_NoDefectTime([In] int pTime);
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [DispId(55)]
-    public virtual extern int get_NoDefectTime();
+    public virtual extern int NoDefectTime
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(55)] get;
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(55)] [param: In] set;
+    }
     /// <summary>
     /// Returns the set of layers the driver accepts, so Layer is expected to be set from a value in
     /// this list.
@@ -74,12 +73,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [DispId(50)]
     [return: MarshalAs(UnmanagedType.Interface)]
     public virtual extern ComSdtLayerList GetAvailableLayers();
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [DispId(51)]
-    public virtual extern ESdtLayer get_Layer();
-    [DispId(51)]
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    public virtual extern void set_Layer([In] ESdtLayer pLayer);
+    public virtual extern ESdtLayer Layer
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(51)] get;
+        [DispId(51)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set;
+    }
     /// <summary>
     /// The triggers returned here are the values Trigger is expected to take.
     /// </summary>
@@ -87,11 +85,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [DispId(52)]
     [return: MarshalAs(UnmanagedType.Interface)]
     public virtual extern ComSdtTriggerList GetAvailableTriggers();
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [DispId(53)]
-    public virtual extern ESdtTrigger get_Trigger();
-    [DispId(53)]
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    public virtual extern void set_Trigger([In] ESdtTrigger pTrigger);
+    public virtual extern ESdtTrigger Trigger
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(53)] get;
+        [DispId(53)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set;
+    }
   }
 }

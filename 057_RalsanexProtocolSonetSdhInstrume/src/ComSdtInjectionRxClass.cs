@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
   [ComImport]
   public class ComSdtInjectionRxClass : ISdtInjectionRx, ComSdtInjectionRx, IBaseObjectEvents_Event, ISdtinjectionRxEvents_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
     /// <summary>
     /// DispIds 1 to 5 are the shared base members and must not move.
     /// </summary>
@@ -39,11 +40,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     /// Getter and setter share DispId 25 as one COM property; setting it turns the measurement on
     /// or off in the driver.
     /// </summary>
-    [DispId(25)]
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    public virtual extern bool get_MeasurementStatus();
-    [DispId(25)]
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    public virtual extern void set_MeasurementStatus([In] bool pMeasurementStatus);
+    public virtual extern bool MeasurementStatus
+    {
+        [DispId(25)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get;
+        [DispId(25)] [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In] set;
+    }
   }
 }

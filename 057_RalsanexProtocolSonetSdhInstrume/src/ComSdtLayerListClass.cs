@@ -9,6 +9,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
   [ComImport]
   public class ComSdtLayerListClass : ISdtLayerList, ComSdtLayerList, System.Collections.IEnumerable
   {
+      public virtual extern int this[[In] int index] { [DispId(0), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+      public virtual extern int Count { [DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
     /// <summary>
     /// DispId -4 is the COM DISPID_NEWENUM slot; the custom marshaler wraps the native IEnumVARIANT
     /// so foreach works over the list.

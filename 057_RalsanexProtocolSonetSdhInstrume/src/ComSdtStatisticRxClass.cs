@@ -14,6 +14,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
   [ComImport]
   public class ComSdtStatisticRxClass : ISdtStatisticRx, ComSdtStatisticRx, IBaseObjectEvents_Event, ISdtStatisticRxEvents_Event
   {
+    public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
     /// <summary>
     /// Shared base members at DispIds 1 to 5 keep late-bound calls working across all classes.
     /// </summary>
@@ -47,33 +48,33 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     /// Timing values come back as VARIANTs, so the managed type depends on what the driver returns
     /// and callers must cast.
     /// </summary>
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [return: MarshalAs(UnmanagedType.Struct)]
-    [DispId(26)]
-    public virtual extern object get_ShortestTime();
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [return: MarshalAs(UnmanagedType.Struct)]
-    [DispId(27)]
-    public virtual extern object get_LongestTime();
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [DispId(28)]
-    [return: MarshalAs(UnmanagedType.Struct)]
-    public virtual extern object get_LastTime();
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [DispId(29)]
-    [return: MarshalAs(UnmanagedType.Struct)]
-    public virtual extern object get_AverageTime();
+    public virtual extern object ShortestTime
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Struct)] [DispId(26)] get;
+    }
+    public virtual extern object LongestTime
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Struct)] [DispId(27)] get;
+    }
+    public virtual extern object LastTime
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(28)] [return: MarshalAs(UnmanagedType.Struct)] get;
+    }
+    public virtual extern object AverageTime
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [DispId(29)] [return: MarshalAs(UnmanagedType.Struct)] get;
+    }
     /// <summary>
     /// TotalCount is DispId 31 and TotalTime is 30; the ids are bound by number, not by the order
     /// declared here.
     /// </summary>
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [return: MarshalAs(UnmanagedType.Struct)]
-    [DispId(31)]
-    public virtual extern object get_TotalCount();
-    [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-    [return: MarshalAs(UnmanagedType.Struct)]
-    [DispId(30)]
-    public virtual extern object get_TotalTime();
+    public virtual extern object TotalCount
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Struct)] [DispId(31)] get;
+    }
+    public virtual extern object TotalTime
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.Struct)] [DispId(30)] get;
+    }
   }
 }

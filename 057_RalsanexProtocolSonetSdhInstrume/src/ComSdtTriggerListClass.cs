@@ -13,6 +13,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
   [ComImport]
   public class ComSdtTriggerListClass : ISdtTriggerList, ComSdtTriggerList, System.Collections.IEnumerable
   {
+      public virtual extern int this[[In] int index] { [DispId(0), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+      public virtual extern int Count { [DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
     /// <summary>
     /// DispId -4 (DISPID_NEWENUM) exposes the native enumerator; the marshaler turns IEnumVARIANT
     /// into IEnumerator for foreach.

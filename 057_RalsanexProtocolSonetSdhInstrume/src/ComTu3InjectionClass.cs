@@ -12,6 +12,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ITu3InjectionEvents\0\0"), Guid("B8D6FFEE-5FD9-4072-8617-5A0D4624B4FB")]
     public class ComTu3InjectionClass : ITu3Injection, ComTu3Injection, IBaseObjectEvents_Event, ITu3InjectionEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// DispIds 1 to 5 form the shared base-object members and match the same slots on the
         /// receive-side class.

@@ -12,6 +12,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [Guid("B9684469-A260-42FC-9DB8-18D66EC3E2BB"), ComImport, ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ITu3OhInjectionEvents\0\0")]
     public class ComTu3OhInjectionClass : ITu3OhInjection, ComTu3OhInjection, IBaseObjectEvents_Event, ITu3OhInjectionEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// DispIds 1 to 5 are shared by every class here, and the path-specific members start at
         /// 0x19, so the two ranges must not overlap.

@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [Guid("E2BFEF06-4A6E-4835-88BB-11621BBB5694"), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ITu3OhStatisticRxEvents\0\0"), ComImport]
     public class ComTu3OhStatisticRxClass : ITu3OhStatisticRx, ComTu3OhStatisticRx, IBaseObjectEvents_Event, ITu3OhStatisticRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// DispIds 1 to 5 match the other classes, so the shared base interface resolves the same
         /// way on every object.

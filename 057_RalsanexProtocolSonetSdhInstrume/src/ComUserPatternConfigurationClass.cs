@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IUserPatternConfigurationEvents\0\0"), ComImport, ClassInterface(ClassInterfaceType.None), Guid("7D799F7C-A564-4B57-9816-F353B233B7A5")]
     public class ComUserPatternConfigurationClass : IUserPatternConfiguration, ComUserPatternConfiguration, IBaseObjectEvents_Event, IUserPatternConfigurationEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

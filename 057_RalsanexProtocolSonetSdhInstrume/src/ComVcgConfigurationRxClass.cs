@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [Guid("2B3CA05D-1F53-4984-A976-58C7487965D1"), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IVcgConfigurationRxEvents\0\0"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class ComVcgConfigurationRxClass : IVcgConfigurationRx, ComVcgConfigurationRx, IBaseObjectEvents_Event, IVcgConfigurationRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

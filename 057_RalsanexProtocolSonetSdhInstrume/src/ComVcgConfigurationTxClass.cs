@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [Guid("36E4B900-756C-40D9-97A6-410777D0556D"), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IVcgConfigurationTxEvents\0\0"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class ComVcgConfigurationTxClass : IVcgConfigurationTx, ComVcgConfigurationTx, IBaseObjectEvents_Event, IVcgConfigurationTxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [DispId(2), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]

@@ -12,6 +12,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, Guid("3034F643-BE0B-445E-89B9-44060C302791"), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IVcgInjectionRxEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
     public class ComVcgInjectionRxClass : IVcgInjectionRx, ComVcgInjectionRx, IBaseObjectEvents_Event, IVcgInjectionRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// DispIds 1 to 5 are shared by every object class here, so late-bound callers can query
         /// state, limits and members the same way on each.
@@ -46,17 +47,20 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// The getter and setter share one DispId, as a COM property does; giving them different
         /// ids would split the property.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1d), SpecialName]
-        public virtual extern int get_LoaThreshold();
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1d), SpecialName]
-        public virtual extern void set_LoaThreshold([In] int pLoaThreshold);
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(30), SpecialName] [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_ManualDiffDelayReferenceMember();
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(30), SpecialName]
-        public virtual extern void set_ManualDiffDelayReferenceMember([In, MarshalAs(UnmanagedType.BStr)] string pManualDiffDelayReferenceMember);
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1f), SpecialName]
-        public virtual extern bool get_AutomaticDiffDelayReferenceMemberStatus();
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1f), SpecialName]
-        public virtual extern void set_AutomaticDiffDelayReferenceMemberStatus([In] bool pAutomaticDiffDelayReferenceMemberStatus);
+        public virtual extern int LoaThreshold
+        {
+            get;
+            [param: In] set;
+        }
+        public virtual extern string ManualDiffDelayReferenceMember
+        {
+            get;
+            [param: In, MarshalAs(UnmanagedType.BStr)] set;
+        }
+        public virtual extern bool AutomaticDiffDelayReferenceMemberStatus
+        {
+            get;
+            [param: In] set;
+        }
     }
 }

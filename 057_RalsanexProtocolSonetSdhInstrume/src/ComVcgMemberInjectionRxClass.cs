@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, Guid("047BF134-FC92-410D-AFE2-3CE5EC3BA76A"), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IVcgMemberInjectionRxEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
     public class ComVcgMemberInjectionRxClass : IVcgMemberInjectionRx, ComVcgMemberInjectionRx, IBaseObjectEvents_Event, IVcgMemberInjectionRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2)]
@@ -21,16 +22,21 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         public virtual extern object GetMemberMaxValue([In, MarshalAs(UnmanagedType.BStr)] string memberId);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(5)] [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern ComMemberList GetAvailableMembers();
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x19), SpecialName]
-        public virtual extern int get_ExpectedSequenceIndicator();
         /// <summary>
         /// Shares DispId 0x19 with the getter, so together they form one property.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x19), SpecialName]
-        public virtual extern void set_ExpectedSequenceIndicator([In] int pExpectedSequenceIndicator);
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1a), SpecialName] [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_MemberName();
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1b), SpecialName]
-        public virtual extern bool get_ExpectedSequenceIndicatorValidity();
+        public virtual extern int ExpectedSequenceIndicator
+        {
+            get;
+            [param: In] set;
+        }
+        public virtual extern string MemberName
+        {
+            get;
+        }
+        public virtual extern bool ExpectedSequenceIndicatorValidity
+        {
+            get;
+        }
     }
 }

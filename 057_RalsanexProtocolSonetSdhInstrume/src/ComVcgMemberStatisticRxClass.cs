@@ -10,6 +10,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, Guid("79877A13-BA00-4D63-BF9B-E9FD010FC328"), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IVcgMemberStatisticRxEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
     public class ComVcgMemberStatisticRxClass : IVcgMemberStatisticRx, ComVcgMemberStatisticRx, IBaseObjectEvents_Event, IVcgMemberStatisticRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2)]
@@ -29,9 +30,13 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// <summary>
         /// The value comes back as a plain int, and no unit is shown for it here.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1a), SpecialName]
-        public virtual extern int get_DifferentialDelay();
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1b), SpecialName]
-        public virtual extern int get_AcceptedSequenceIndicator();
+        public virtual extern int DifferentialDelay
+        {
+            get;
+        }
+        public virtual extern int AcceptedSequenceIndicator
+        {
+            get;
+        }
     }
 }

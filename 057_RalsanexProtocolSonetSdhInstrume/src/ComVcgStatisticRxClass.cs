@@ -11,6 +11,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, Guid("0E8DE7B0-A736-4D96-994D-9C7D273277D1"), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IVcgStatisticRxEvents\0\0"), ClassInterface(ClassInterfaceType.None)]
     public class ComVcgStatisticRxClass : IVcgStatisticRx, ComVcgStatisticRx, IBaseObjectEvents_Event, IVcgStatisticRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2)]
@@ -27,16 +28,24 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x19)] [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern ComAlarm GetAlarm([In] EVcgAlarmType AlarmType);
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1a), SpecialName]
-        public virtual extern int get_MaximumDifferentialDelay();
+        public virtual extern int MaximumDifferentialDelay
+        {
+            get;
+        }
         /// <summary>
         /// The fastest and slowest members are returned as member name strings, not as objects.
         /// </summary>
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1b), SpecialName] [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_FastestDifferentialDelayMember();
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1c), SpecialName] [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_SlowestDifferentialDelayMember();
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1d), SpecialName] [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_DiffDelayReferenceMember();
+        public virtual extern string FastestDifferentialDelayMember
+        {
+            get;
+        }
+        public virtual extern string SlowestDifferentialDelayMember
+        {
+            get;
+        }
+        public virtual extern string DiffDelayReferenceMember
+        {
+            get;
+        }
     }
 }

@@ -13,6 +13,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [GuidAttribute("0F3841CC-0151-4814-8011-7839BDFC3E5D")]
     public class ComLopInjectionClass : ILopInjection, ComLopInjection, IBaseObjectEvents_Event, ILopInjectionEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// Every member here is declared extern with InternalCall, so the runtime sends the call to
         /// the underlying COM object instead of running managed code. The DispId values must stay
@@ -216,6 +217,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [GuidAttribute("72E07D05-355C-44C9-947C-2D097E347E8D")]
     public class ComLopInjectionRxClass : ILopInjectionRx, ComLopInjectionRx, IBaseObjectEvents_Event, ILopInjectionRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// The first five members repeat the same base DispIds 1 to 5 as the other classes. These
         /// ids must stay aligned with the shared base interface.
@@ -329,6 +331,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     public class ComLopStatisticRxClass : ILopStatisticRx, ComLopStatisticRx, IBaseObjectEvents_Event, ILopStatisticRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(1)]
         public virtual extern EObjectState GetObjectState();
@@ -417,6 +420,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     public class ComLowOrderOhInjectionClass : ILowOrderOhInjection, ComLowOrderOhInjection, IBaseObjectEvents_Event, ILowOrderOhInjectionEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(1)]
         public virtual extern EObjectState GetObjectState();

@@ -8,6 +8,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop{
 	[System.Runtime.InteropServices.ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IE3InjectionEvents\0\0")]
 	public class ComE3InjectionClass : IE3Injection, ComE3Injection, IBaseObjectEvents_Event, IE3InjectionEvents_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
 
 		/// <summary>
 		/// Each class here is a ComImport shell: every extern InternalCall member has no managed
@@ -58,53 +59,48 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop{
 		public virtual extern void SendManualError();
 
 		//// Properties
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(26)]
-		public virtual extern bool get_AlarmGenerationStatus();
 		/// <summary>
 		/// The setter reuses DispId 26 from the getter above. A shared DispId is how late-bound
 		/// clients see the two as one property, so both halves must change together.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(26)]
-		public virtual extern void set_AlarmGenerationStatus([System.Runtime.InteropServices.In] bool pAlarmGenerationStatus);
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(27)]
-		public virtual extern bool get_AutomatedErrorGenerationStatus();
+		public virtual extern bool AlarmGenerationStatus
+		{
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(26)] get;
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(26)] [param: System.Runtime.InteropServices.In] set;
+		}
 		/// <summary>
 		/// Setter half of DispId 27; it must keep the same id as its getter.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(27)]
-		public virtual extern void set_AutomatedErrorGenerationStatus([System.Runtime.InteropServices.In] bool pAutomatedErrorGenerationStatus);
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(28)]
-		public virtual extern bool get_AutomatedErrorContinuousModeStatus();
+		public virtual extern bool AutomatedErrorGenerationStatus
+		{
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(27)] get;
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(27)] [param: System.Runtime.InteropServices.In] set;
+		}
 		/// <summary>
 		/// Setter half of DispId 28; it must keep the same id as its getter.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(28)]
-		public virtual extern void set_AutomatedErrorContinuousModeStatus([System.Runtime.InteropServices.In] bool pAutomatedErrorContinuousModeStatus);
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(29)]
-		public virtual extern int get_AmountOfManualErrors();
+		public virtual extern bool AutomatedErrorContinuousModeStatus
+		{
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(28)] get;
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(28)] [param: System.Runtime.InteropServices.In] set;
+		}
 		/// <summary>
 		/// Setter half of DispId 29. The count crosses as a 32-bit int, so values above
 		/// int.MaxValue cannot be passed.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(29)]
-		public virtual extern void set_AmountOfManualErrors([System.Runtime.InteropServices.In] int pAmountOfManualErrors);
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(30)]
-		public virtual extern double get_AutomatedErrorRate();
+		public virtual extern int AmountOfManualErrors
+		{
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(29)] get;
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(29)] [param: System.Runtime.InteropServices.In] set;
+		}
 		/// <summary>
 		/// Setter half of DispId 30. The rate crosses as a double.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(30)]
-		public virtual extern void set_AutomatedErrorRate([System.Runtime.InteropServices.In] double pAutomatedErrorRate);
+		public virtual extern double AutomatedErrorRate
+		{
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(30)] get;
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(30)] [param: System.Runtime.InteropServices.In] set;
+		}
 
 		//// Methods
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -135,31 +131,30 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop{
 		public virtual extern void SetErrorType([System.Runtime.InteropServices.In] EErrorGenerationMode errorInjectionMode, [System.Runtime.InteropServices.In] EE3ErrorType errorType);
 
 		//// Properties
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(54)]
-		public virtual extern EE3AlarmType get_AlarmType();
 		/// <summary>
 		/// Setter half of DispId 54. It takes an EE3AlarmType, the same enum the receive class uses
 		/// in GetAlarm.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(54)]
-		public virtual extern void set_AlarmType([System.Runtime.InteropServices.In] EE3AlarmType pAlarmType);
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(55)]
-		public virtual extern int get_SpareBitG751();
+		public virtual extern EE3AlarmType AlarmType
+		{
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(54)] get;
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(54)] [param: System.Runtime.InteropServices.In] set;
+		}
 		/// <summary>
 		/// Setter half of DispId 55. The value is an int.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(55)]
-		public virtual extern void set_SpareBitG751([System.Runtime.InteropServices.In] int pSpareBitG751);
+		public virtual extern int SpareBitG751
+		{
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(55)] get;
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(55)] [param: System.Runtime.InteropServices.In] set;
+		}
 		/// <summary>
 		/// The mask is read-only here: there is no setter, unlike SpareBitG751 just above.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(56)]
-		public virtual extern int get_SpareBitG751Mask();
+		public virtual extern int SpareBitG751Mask
+		{
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(56)] get;
+		}
 	}
 
 	// CLSID_E3StatisticRx
@@ -169,6 +164,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop{
 	[System.Runtime.InteropServices.ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IE3StatisticRxEvents\0\0")]
 	public class ComE3StatisticRxClass : IE3StatisticRx, ComE3StatisticRx, IBaseObjectEvents_Event, IE3StatisticRxEvents_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.DispId(1)]
@@ -204,17 +200,19 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop{
 		public virtual extern ComError GetError([System.Runtime.InteropServices.In] EE3ErrorType errorType);
 
 		//// Properties
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(27)]
-		public virtual extern int get_SpareBitG751();
+		public virtual extern int SpareBitG751
+		{
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(27)] get;
+		}
 		/// <summary>
 		/// In this receive class the read-only mask sits at DispId 28, while the injection class
 		/// uses 56 for it. DispIds only have to be unique within one class, so the two numbers are
 		/// not meant to match.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(28)]
-		public virtual extern int get_SpareBitG751Mask();
+		public virtual extern int SpareBitG751Mask
+		{
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(28)] get;
+		}
 	}
 
 	// CLSID_E4ConfigurationRx
@@ -224,6 +222,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop{
 	[System.Runtime.InteropServices.ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IE4ConfigurationRxEvents\0\0")]
 	public class ComE4ConfigurationRxClass : IE4ConfigurationRx, ComE4ConfigurationRx, IBaseObjectEvents_Event, IE4ConfigurationRxEvents_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.DispId(1)]
@@ -251,16 +250,15 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop{
 		public virtual extern ComFramingList GetAvailableFramings();
 
 		//// Properties
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(51)]
-		public virtual extern EE4Framing get_Framing();
 		/// <summary>
 		/// Setter half of DispId 51. It is the same id as the getter, in the same way the transmit
 		/// class pairs its framing members.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(51)]
-		public virtual extern void set_Framing([System.Runtime.InteropServices.In] EE4Framing pFraming);
+		public virtual extern EE4Framing Framing
+		{
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(51)] get;
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(51)] [param: System.Runtime.InteropServices.In] set;
+		}
 	}
 
 	// CLSID_E4ConfigurationTx
@@ -270,6 +268,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop{
 	[System.Runtime.InteropServices.ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IE4ConfigurationTxEvents\0\0")]
 	public class ComE4ConfigurationTxClass : IE4ConfigurationTx, ComE4ConfigurationTx, IBaseObjectEvents_Event, IE4ConfigurationTxEvents_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[System.Runtime.InteropServices.DispId(1)]
@@ -297,14 +296,13 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop{
 		public virtual extern ComFramingList GetAvailableFramings();
 
 		//// Properties
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(51)]
-		public virtual extern EE4Framing get_Framing();
 		/// <summary>
 		/// Setter half of DispId 51, matching the getter above.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		[System.Runtime.InteropServices.DispId(51)]
-		public virtual extern void set_Framing([System.Runtime.InteropServices.In] EE4Framing pFraming);
+		public virtual extern EE4Framing Framing
+		{
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(51)] get;
+		    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispId(51)] [param: System.Runtime.InteropServices.In] set;
+		}
 	}
 }

@@ -9,7 +9,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 	[ComImport]
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[Guid("23DC5B3C-D015-48E7-B8B3-1A48ACBD8CE6")]
-	public interface IBasePathInjection : Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IBaseInjection
+	public interface IBasePathInjection : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseInjection
 	{
 		#region Control methods
 		/// <summary>
@@ -17,10 +17,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		/// clients can call them by the same number whichever interface they hold.
 		/// </summary>
 		[DispId(1)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetObjectState();
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
 
 		[DispId(2)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
 
 		/// <summary>
 		/// Returned as a VARIANT, so the boxed type depends on the member asked for and callers

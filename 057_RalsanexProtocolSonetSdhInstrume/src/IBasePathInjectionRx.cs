@@ -10,7 +10,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 	[ComImport]
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[Guid("F177BBF9-1A3F-45C7-8730-1B08DF2C663A")]
-	public interface IBasePathInjectionRx : Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.IBaseObject
+	public interface IBasePathInjectionRx : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObject
 	{
 		#region Control methods
 		/// <summary>
@@ -18,10 +18,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		/// methods are declared again with the same DispIds.
 		/// </summary>
 		[DispId(1)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetObjectState();
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
 
 		[DispId(2)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
 
 		[DispId(3)]
 		[return: MarshalAs(UnmanagedType.Struct)]

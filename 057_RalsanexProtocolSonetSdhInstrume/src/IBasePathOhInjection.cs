@@ -9,7 +9,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 	[ComImport]
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[Guid("3308A971-2D44-4A9D-A133-746FB54C8472")]
-	public interface IBasePathOhInjection : Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.IBaseObject
+	public interface IBasePathOhInjection : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObject
 	{
 		#region Control methods
 		/// <summary>
@@ -17,10 +17,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		/// query any of them.
 		/// </summary>
 		[DispId(1)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetObjectState();
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
 
 		[DispId(2)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
 
 		[DispId(3)]
 		[return: MarshalAs(UnmanagedType.Struct)]

@@ -10,17 +10,17 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 	[ComImport]
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	[Guid("D30D3E0C-7992-43F9-BDC3-D101CBF3819D")]
-	public interface IBasePathOhStatisticRx : Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.IBaseObject
+	public interface IBasePathOhStatisticRx : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObject
 	{
 		#region Control methods
 		/// <summary>
 		/// Shares DispIds 1 to 5 with the other path interfaces.
 		/// </summary>
 		[DispId(1)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetObjectState();
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
 
 		[DispId(2)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
 
 		[DispId(3)]
 		[return: MarshalAs(UnmanagedType.Struct)]

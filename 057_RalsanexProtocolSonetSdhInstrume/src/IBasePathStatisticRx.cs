@@ -10,14 +10,14 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 	[ComImport]
 	[Guid("7E44FE8C-1206-4E01-ADC8-D46B882E92C8")]
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
-	public interface IBasePathStatisticRx : Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.IBaseObject
+	public interface IBasePathStatisticRx : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObject
 	{
 		#region Control methods
 		[DispId(1)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetObjectState();
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
 
 		[DispId(2)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetMemberState([In, MarshalAs(UnmanagedType.BStr)] string memberId);
 
 		[DispId(3)]
 		[return: MarshalAs(UnmanagedType.Struct)]

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("ED2E20EE-DA42-49EE-9C53-141C7E8AEDFE")]
-    public partial interface IRegeneratorSectionStatisticRx : Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IBaseObject {
+    public partial interface IRegeneratorSectionStatisticRx : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObject {
 
         /// <summary>
         /// Base members are redeclared because a ComImport interface's vtable follows declaration
@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
 
         [DispId(5)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.ComMemberList GetAvailableMembers();
+        Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComMemberList GetAvailableMembers();
 
         /// <summary>
         /// DispIds 6 to 24 are unused here; late-bound calls resolve by these numbers, so they must
@@ -34,11 +34,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// </summary>
         [DispId(25)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.ComAlarm GetAlarm([In] ERegeneratorSectionAlarmType AlarmType);
+        Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComAlarm GetAlarm([In] ERegeneratorSectionAlarmType AlarmType);
 
         [DispId(26)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.ComError GetError([In] ERegeneratorSectionErrorType errorType);
+        Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComError GetError([In] ERegeneratorSectionErrorType errorType);
 
         [DispId(27)]
         ETraceFormat TraceFormat { get; }

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("135F355D-926C-4301-B0C0-554F467784CA")]
-    public partial interface ISdtConfigurationRx : Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IBaseObject {
+    public partial interface ISdtConfigurationRx : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObject {
 
         [DispId(1)]
         EObjectState GetObjectState();
@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
 
         [DispId(5)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.ComMemberList GetAvailableMembers();
+        Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComMemberList GetAvailableMembers();
 
         /// <summary>
         /// Declaration order, not DispId order, fixes the vtable slot, so keep this order even

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("9E9B5EB1-B056-462E-84D1-CA8A2551255D")]
-    public partial interface ISdtInjectionRx : Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IBaseObject {
+    public partial interface ISdtInjectionRx : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObject {
 
         [DispId(1)]
         EObjectState GetObjectState();
@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
 
         [DispId(5)]
         [return: MarshalAs(UnmanagedType.Interface)]
-        Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.ComMemberList GetAvailableMembers();
+        Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComMemberList GetAvailableMembers();
 
         /// <summary>
         /// Setting this property is how the measurement is started from this interface.

@@ -4,18 +4,18 @@ using System.Runtime.CompilerServices;
 namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {	[ComImport]
 	[TypeLibType((short)0x1040)]
 	[Guid("36CA8354-151F-4707-8DA2-4A4A7AF9D5D0")]
-	public interface IVcgMemberStatisticRx : Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IBaseObject {
+	public interface IVcgMemberStatisticRx : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObject {
 		/// <summary>
 		/// DispIds here must match the instrument's type library; late-bound callers find members
 		/// by these numbers, so renumbering breaks them even if the names stay.
 		/// </summary>
 		[DispId(1)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetObjectState();
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
 
 		[DispId(2)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetMemberState([MarshalAs(UnmanagedType.BStr)][In] string memberId);
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetMemberState([MarshalAs(UnmanagedType.BStr)][In] string memberId);
 
 		/// <summary>
 		/// The result is marshalled as a VARIANT, so the caller receives a boxed value whose type
@@ -34,7 +34,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {	[ComImport]
 		[DispId(5)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.ComMemberList GetAvailableMembers();
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComMemberList GetAvailableMembers();
 
 		/// <summary>
 		/// DispIds jump from 5 to 25 but must stay exactly as declared, since dispatch resolves by
@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {	[ComImport]
 		[DispId(25)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.ComAlarm GetAlarm([In] EVcgMemberAlarmType AlarmType);
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComAlarm GetAlarm([In] EVcgMemberAlarmType AlarmType);
 
 		/// <summary>
 		/// Read-only; the instrument computes it and exposes no setter.

@@ -4,18 +4,18 @@ using System.Runtime.CompilerServices;
 namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {	[ComImport]
 	[TypeLibType((short)0x1040)]
 	[Guid("BC434545-ACBB-48A7-AB68-46778F8B769A")]
-	public interface IVcgStatisticRx : Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IBaseObject {
+	public interface IVcgStatisticRx : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObject {
 		/// <summary>
 		/// The shared methods reuse the DispIds of the member interface, but each interface is
 		/// dispatched on its own, so the numbers only need to be unique here.
 		/// </summary>
 		[DispId(1)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetObjectState();
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
 
 		[DispId(2)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EObjectState GetMemberState([MarshalAs(UnmanagedType.BStr)][In] string memberId);
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetMemberState([MarshalAs(UnmanagedType.BStr)][In] string memberId);
 
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[DispId(3)]
@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {	[ComImport]
 		[DispId(5)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.ComMemberList GetAvailableMembers();
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComMemberList GetAvailableMembers();
 
 		/// <summary>
 		/// Takes the group-level alarm enum, not the member-level one; the two are separate types
@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {	[ComImport]
 		[DispId(25)]
 		[MethodImpl(MethodImplOptions.InternalCall)]
 		[return: MarshalAs(UnmanagedType.Interface)]
-		Ralsanex.Kernos.Instrument.InstrumentDef.Interop.ComAlarm GetAlarm([In] EVcgAlarmType AlarmType);
+		Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComAlarm GetAlarm([In] EVcgAlarmType AlarmType);
 
 		[DispId(26)]
 		int MaximumDifferentialDelay

@@ -18,6 +18,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         "col.SonetSdh.Instrument8100.Interop.IHighOrderOhInjectionEvents\0\0")]
     public class ComHighOrderOhInjectionClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IHighOrderOhInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComHighOrderOhInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IHighOrderOhInjectionEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         /// Ids 1 to 5 are the base members that every class in this file repeats with the same
@@ -116,6 +117,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         "col.SonetSdh.Instrument8100.Interop.IHighOrderOhStatisticRxEvents\0\0")]
     public class ComHighOrderOhStatisticRxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IHighOrderOhStatisticRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComHighOrderOhStatisticRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IHighOrderOhStatisticRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1)]
@@ -161,6 +163,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         "col.SonetSdh.Instrument8100.Interop.IHopInjectionEvents\0\0")]
     public class ComHopInjectionClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IHopInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComHopInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IHopInjectionEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1)]
@@ -338,6 +341,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         "col.SonetSdh.Instrument8100.Interop.IHopInjectionRxEvents\0\0")]
     public class ComHopInjectionRxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IHopInjectionRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComHopInjectionRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IHopInjectionRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [System.Runtime.InteropServices.DispIdAttribute(1)]

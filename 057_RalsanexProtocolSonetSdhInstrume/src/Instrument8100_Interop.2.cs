@@ -14,7 +14,17 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComSourceInterfaces(("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IInstrument8100Events\0" + "Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IInstrumentEvents, Ralsanex.Kernos.Instrument.InstrumentDef.Interop, Version=1.0.0.0, Culture=neutral, PublicKeyToken=02be2af3f10d9688\0\0"))]
     [Guid("B878E721-97F6-4701-B525-73CF0CD711AC")]
-    public class ComInstrument8100Class : IInstrument8100, ComInstrument8100, IInstrument8100Events_Event, Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IInstrument, Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IInitializeInstrumentLocation, Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IInitializeInstrument, Ralsanex.Kernos.Instrument.InstrumentDef.Interop.INamedInstrument, Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IMonoModuleInstrument, Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.IIcRemoteServer, Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.IIcScpiModel, IInstrumentEvents_Event {
+    public class ComInstrument8100Class : IInstrument8100, ComInstrument8100, IInstrument8100Events_Event, Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IInstrument, Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IInitializeInstrumentLocation, Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IInitializeInstrument, Ralsanex.Kernos.Instrument.InstrumentDef.Interop.INamedInstrument, Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IMonoModuleInstrument, Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.IIcRemoteServer, Ralsanex.Kernos.Instrument.IcRemoteServerDef.Interop.IIcScpiModel, Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IInstrumentEvents_Event {
+        public virtual extern event IInstrument8100Events_NotifyPwUpUpdateProgressEventHandler NotifyPwUpUpdateProgress;
+        public virtual extern event IInstrument8100Events_NotifyFwUpdateProgressEventHandler NotifyFwUpdateProgress;
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        public virtual extern void add_EvStateChanged(Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IInstrumentEvents_EvStateChangedEventHandler handler);
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_EvStateChanged(Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IInstrumentEvents_EvStateChangedEventHandler handler);
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        public virtual extern void add_EvStateDescriptionChanged(Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IInstrumentEvents_EvStateDescriptionChangedEventHandler handler);
+        [MethodImplAttribute(MethodImplOptions.InternalCall)]
+        public virtual extern void remove_EvStateDescriptionChanged(Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IInstrumentEvents_EvStateDescriptionChangedEventHandler handler);
 
         #region Methods
 
@@ -31,15 +41,15 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// These members carry no DispId and are bound through their interface declarations, so
         /// member order and signatures must match those interfaces.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [return: ComAliasName("Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EInstrumentState")]
-        public virtual extern Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EInstrumentState get_InstrumentState();
+        public virtual extern Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EInstrumentState InstrumentState
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: ComAliasName("Ralsanex.Kernos.Instrument.InstrumentDef.Interop.EInstrumentState")] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_InstrumentStateDescription();
+        public virtual extern string InstrumentStateDescription
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+        }
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void RestoreDefaultConfig();
@@ -54,10 +64,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void Initialize([In()] [MarshalAs(UnmanagedType.BStr)] string bstrInstrumentName, [In()] [MarshalAs(UnmanagedType.BStr)] string SpecificParams);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_InstrumentName();
+        public virtual extern string InstrumentName
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+        }
         
         /// <summary>
         /// The location comes back only through the four out parameters.
@@ -72,61 +82,59 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         extern void Ralsanex.Kernos.Instrument.InstrumentDef.Interop.IMonoModuleInstrument.RestoreDefaultConfig();
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_SerialNumber();
+        public virtual extern string SerialNumber
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern int get_Identifier();
+        public virtual extern int Identifier
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+        }
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         public virtual extern void PrepareForRemoval();
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern bool get_Lights();
+        public virtual extern bool Lights
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [param: In()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern void set_Lights([In()] bool pVal);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_FirmwareVersion();
+        public virtual extern string FirmwareVersion
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_CommandTreeFile();
+        public virtual extern string CommandTreeFile
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_Identification();
+        public virtual extern string Identification
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_Options();
+        public virtual extern string Options
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.BStr)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern bool get_RemoteState();
+        public virtual extern bool RemoteState
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [param: In()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern void set_RemoteState([In()] bool pVal);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern bool get_LockoutState();
+        public virtual extern bool LockoutState
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [param: In()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern void set_LockoutState([In()] bool pVal);
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [return: MarshalAs(UnmanagedType.BStr)]
@@ -156,77 +164,75 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// The status registers are 16-bit values read as short. A bit set at position 15 therefore
         /// reads as a negative number, so treat these values as bit masks.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern short get_OperationCondition();
+        public virtual extern short OperationCondition
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern short get_OperationEvent();
-        
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern short get_OperationEnable();
+        public virtual extern short OperationEvent
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+        }
         
         /// <summary>
         /// Enable, PTransition and NTransition are read-write masks over the Operation register,
         /// while Condition and Event are read-only.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern void set_OperationEnable([In()] short pVal);
+        public virtual extern short OperationEnable
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [param: In()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern short get_OperationPTransition();
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern void set_OperationPTransition([In()] short pVal);
+        public virtual extern short OperationPTransition
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [param: In()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern short get_OperationNTransition();
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern void set_OperationNTransition([In()] short pVal);
+        public virtual extern short OperationNTransition
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [param: In()] set;
+        }
+        
         
         /// <summary>
         /// The Questionable group mirrors the Operation group: three read-only values and three
         /// writable masks.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern short get_QuestionableCondition();
+        public virtual extern short QuestionableCondition
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern short get_QuestionableEvent();
+        public virtual extern short QuestionableEvent
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern short get_QuestionableEnable();
+        public virtual extern short QuestionableEnable
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [param: In()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern void set_QuestionableEnable([In()] short pVal);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern short get_QuestionablePTransition();
+        public virtual extern short QuestionablePTransition
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [param: In()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern void set_QuestionablePTransition([In()] short pVal);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern short get_QuestionableNTransition();
+        public virtual extern short QuestionableNTransition
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [param: In()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        public virtual extern void set_QuestionableNTransition([In()] short pVal);
         #endregion
 
     }
@@ -255,15 +261,15 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// DispId 0 makes Item the default member. Whether the Index is zero- or one-based is
         /// decided by the component.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [DispId(0)]
-        public virtual extern int get_Item([In()] int Index);
+        public virtual extern int this[[In()] int Index]
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispId(0)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [DispId(1)]
-        public virtual extern int get_Count();
+        public virtual extern int Count
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispId(1)] get;
+        }
         #endregion
 
     }
@@ -287,15 +293,15 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
 
         #region Properties
 
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [DispId(0)]
-        public virtual extern int get_Item([In()] int Index);
+        public virtual extern int this[[In()] int Index]
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispId(0)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [DispId(1)]
-        public virtual extern int get_Count();
+        public virtual extern int Count
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispId(1)] get;
+        }
         #endregion
 
     }
@@ -315,15 +321,15 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
 
         #region Properties
 
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [DispId(0)]
-        public virtual extern int get_Item([In()] int Index);
+        public virtual extern int this[[In()] int Index]
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispId(0)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialName()]
-        [DispId(1)]
-        public virtual extern int get_Count();
+        public virtual extern int Count
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispId(1)] get;
+        }
         #endregion
 
     }
@@ -336,6 +342,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("025E1D0D-57B0-41EE-9FBE-29F3A991AE44")]
     public class ComLogRecordListClass : ILogRecordList, ComLogRecordList, System.Collections.IEnumerable {
+        public virtual extern ComLogRecord this[[In] int index] { [DispId(0), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.Interface)] get; }
+        public virtual extern int Count { [DispId(1), MethodImpl(MethodImplOptions.InternalCall)] get; }
+
         
         #region Methods
 

@@ -15,6 +15,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class ComGfpChannelConfigurationRxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IGfpChannelConfigurationRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComGfpChannelConfigurationRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IGfpChannelConfigurationRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// Every member is an InternalCall extern with no managed body. The runtime forwards each
         /// call to the COM object, and a failing HRESULT comes back as an exception rather than a
@@ -61,41 +62,32 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// accessors. The getter and setter must keep the same DispId, or late-bound callers see
         /// two unrelated members.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(50)]
-        public virtual extern int get_Cid();
-
         /// <summary>
         /// The value is passed as a 32-bit int with no range check here. Use GetMemberMinValue and
         /// GetMemberMaxValue to find the accepted range before setting it.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(50)]
-        public virtual extern void set_Cid([global::System.Runtime.InteropServices.InAttribute()] int pCid);
+        public virtual extern int Cid
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(50)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(50)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
+
 
         /// <summary>
         /// The bool is marshaled as a COM VARIANT_BOOL through the interface.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(51)]
-        public virtual extern bool get_ClientDataPfiGenerationStatus();
+        public virtual extern bool ClientDataPfiGenerationStatus
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(51)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(51)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(51)]
-        public virtual extern void set_ClientDataPfiGenerationStatus([global::System.Runtime.InteropServices.InAttribute()] bool pClientDataPfiGenerationStatus);
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(52)]
-        public virtual extern bool get_ClientMgtPfiGenerationStatus();
+        public virtual extern bool ClientMgtPfiGenerationStatus
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(52)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(52)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(52)]
-        public virtual extern void set_ClientMgtPfiGenerationStatus([global::System.Runtime.InteropServices.InAttribute()] bool pClientMgtPfiGenerationStatus);
     }
 }

@@ -13,6 +13,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [global::System.Runtime.InteropServices.GuidAttribute("2B436E5F-26AB-46A4-9D19-C506DCD2F370")]
     public class ComGfpChannelConfigurationTxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IGfpChannelConfigurationTx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComGfpChannelConfigurationTx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IGfpChannelConfigurationTxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// Shared base members, DispIds 1 to 5, appear with identical signatures on every wrapper
         /// in this namespace. Keep them aligned so generic code can query any object the same way.
@@ -55,38 +56,29 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// Accessor pairs share a DispId and together form one property. Changing one DispId
         /// without the other splits the property for IDispatch callers.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(50)]
-        public virtual extern int get_Cid();
-
         /// <summary>
         /// No managed validation is done. Any range enforcement and error reporting happen in the
         /// COM object and surface as a COM exception.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(50)]
-        public virtual extern void set_Cid([global::System.Runtime.InteropServices.InAttribute()] int pCid);
+        public virtual extern int Cid
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(50)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(50)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(51)]
-        public virtual extern bool get_ClientDataPfiGenerationStatus();
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(51)]
-        public virtual extern void set_ClientDataPfiGenerationStatus([global::System.Runtime.InteropServices.InAttribute()] bool pClientDataPfiGenerationStatus);
+        public virtual extern bool ClientDataPfiGenerationStatus
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(51)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(51)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(52)]
-        public virtual extern bool get_ClientMgtPfiGenerationStatus();
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(52)]
-        public virtual extern void set_ClientMgtPfiGenerationStatus([global::System.Runtime.InteropServices.InAttribute()] bool pClientMgtPfiGenerationStatus);
+        public virtual extern bool ClientMgtPfiGenerationStatus
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(52)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(52)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
+
     }
 }

@@ -8,6 +8,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class ComGfpChannelInjectionClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IGfpChannelInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComGfpChannelInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IGfpChannelInjectionEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(1)]
         public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
@@ -31,79 +32,64 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
         public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComMemberList GetAvailableMembers();
 
-        /// <summary>
-        /// Error-injection wrapper for a GFP channel. It is created by the CLSID below and raises
-        /// the injection event interface. DispIds for its own members start at 25, above the shared
-        /// base members 1 to 5.
-        /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(25)]
-        public virtual extern void set_ManualErrorGenerationStatus([global::System.Runtime.InteropServices.InAttribute()] bool pManualErrorGenerationStatus);
 
         /// <summary>
         /// In this class the setter is declared before the getter, unlike the other accessor pairs.
         /// The shared DispId 25 still binds them into one property.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(25)]
-        public virtual extern bool get_ManualErrorGenerationStatus();
-
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(26)]
-        public virtual extern bool get_AutomatedErrorGenerationStatus();
+        /// <summary>
+        /// Error-injection wrapper for a GFP channel. It is created by the CLSID below and raises
+        /// the injection event interface. DispIds for its own members start at 25, above the shared
+        /// base members 1 to 5.
+        /// </summary>
+        public virtual extern bool ManualErrorGenerationStatus
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(25)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(25)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
         /// <summary>
         /// The automated and manual generation flags are separate properties. Any coupling between
         /// them is enforced by the COM object, not here.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(26)]
-        public virtual extern void set_AutomatedErrorGenerationStatus([global::System.Runtime.InteropServices.InAttribute()] bool pAutomatedErrorGenerationStatus);
+        public virtual extern bool AutomatedErrorGenerationStatus
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(26)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(26)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(27)]
-        public virtual extern bool get_AutomatedErrorContinuousModeStatus();
 
         /// <summary>
         /// Continuous mode is a separate flag from the automated generation status itself.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(27)]
-        public virtual extern void set_AutomatedErrorContinuousModeStatus([global::System.Runtime.InteropServices.InAttribute()] bool pAutomatedErrorContinuousModeStatus);
+        public virtual extern bool AutomatedErrorContinuousModeStatus
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(27)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(27)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(28)]
-        public virtual extern int get_AmountOfManualErrors();
 
         /// <summary>
         /// A plain 32-bit count with no check on zero or negative values in this layer. The COM
         /// object accepts or rejects it.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(28)]
-        public virtual extern void set_AmountOfManualErrors([global::System.Runtime.InteropServices.InAttribute()] int pAmountOfManualErrors);
+        public virtual extern int AmountOfManualErrors
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(28)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(28)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(29)]
-        public virtual extern double get_AutomatedErrorRate();
 
         /// <summary>
         /// The rate is passed as a double. The accepted bounds can be read with GetMemberMinValue
         /// and GetMemberMaxValue instead of being hard-coded.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(29)]
-        public virtual extern void set_AutomatedErrorRate([global::System.Runtime.InteropServices.InAttribute()] double pAutomatedErrorRate);
+        public virtual extern double AutomatedErrorRate
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(29)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(29)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
+
 
         /// <summary>
         /// The error type list depends on the generation mode passed in. Query it for the mode you
@@ -139,55 +125,43 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         [return: global::System.Runtime.InteropServices.MarshalAsAttribute(global::System.Runtime.InteropServices.UnmanagedType.Interface)]
         public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComGfpChannelCmfUpiList GetAvailableChannelCmfUpis();
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(34)]
-        public virtual extern bool get_ManagementFrameStatus();
+        public virtual extern bool ManagementFrameStatus
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(34)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(34)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(34)]
-        public virtual extern void set_ManagementFrameStatus([global::System.Runtime.InteropServices.InAttribute()] bool pManagementFrameStatus);
 
         /// <summary>
         /// Enum selection of the management-frame UPI, kept as a property separate from the integer
         /// user-defined value below.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(35)]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpChannelCmfUpi get_ManagementFrameUpiValue();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpChannelCmfUpi ManagementFrameUpiValue
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(35)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(35)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(35)]
-        public virtual extern void set_ManagementFrameUpiValue([global::System.Runtime.InteropServices.InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpChannelCmfUpi pManagementFrameUpiValue);
-
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(36)]
-        public virtual extern int get_ManagementFrameUserDefinedUpiValue();
 
         /// <summary>
         /// Raw integer UPI, passed without range checking here. Read GetMemberMinValue and
         /// GetMemberMaxValue for the allowed bounds.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(36)]
-        public virtual extern void set_ManagementFrameUserDefinedUpiValue([global::System.Runtime.InteropServices.InAttribute()] int pManagementFrameUserDefinedUpiValue);
+        public virtual extern int ManagementFrameUserDefinedUpiValue
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(36)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(36)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(37)]
-        public virtual extern int get_ManagementFrameInterval();
 
         /// <summary>
         /// Interval passed as an int. Its unit and limits are defined by the COM object.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(37)]
-        public virtual extern void set_ManagementFrameInterval([global::System.Runtime.InteropServices.InAttribute()] int pManagementFrameInterval);
+        public virtual extern int ManagementFrameInterval
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(37)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(37)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
+
     }
 }

@@ -12,6 +12,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [global::System.Runtime.InteropServices.ClassInterfaceAttribute(global::System.Runtime.InteropServices.ClassInterfaceType.None)]
     public class ComGfpChannelOhInjectionClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IGfpChannelOhInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComGfpChannelOhInjection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IGfpChannelOhInjectionEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
         [global::System.Runtime.InteropServices.DispIdAttribute(1)]
         public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
@@ -40,77 +41,59 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         /// reported by GetMemberMinValue and GetMemberMaxValue, so check those rather than assuming
         /// a field size.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(25)]
-        public virtual extern int get_Pti();
+        public virtual extern int Pti
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(25)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(25)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(25)]
-        public virtual extern void set_Pti([global::System.Runtime.InteropServices.InAttribute()] int pPti);
 
         /// <summary>
         /// Shares the Pfi name with the configuration classes, but here it is an int override value
         /// and not a generation flag.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(26)]
-        public virtual extern int get_Pfi();
+        public virtual extern int Pfi
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(26)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(26)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(26)]
-        public virtual extern void set_Pfi([global::System.Runtime.InteropServices.InAttribute()] int pPfi);
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(27)]
-        public virtual extern int get_Exi();
+        public virtual extern int Exi
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(27)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(27)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(27)]
-        public virtual extern void set_Exi([global::System.Runtime.InteropServices.InAttribute()] int pExi);
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(28)]
-        public virtual extern int get_Upi();
+        public virtual extern int Upi
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(28)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(28)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(28)]
-        public virtual extern void set_Upi([global::System.Runtime.InteropServices.InAttribute()] int pUpi);
 
         /// <summary>
         /// In this class Cid has DispId 29, not the 50 used by the configuration classes. DispIds
         /// are scoped to each interface and must not be copied between them.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(29)]
-        public virtual extern int get_Cid();
+        public virtual extern int Cid
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(29)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(29)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(29)]
-        public virtual extern void set_Cid([global::System.Runtime.InteropServices.InAttribute()] int pCid);
 
         /// <summary>
         /// Spare is overridable like the other header fields and follows the same unchecked int
         /// contract.
         /// </summary>
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(30)]
-        public virtual extern int get_Spare();
+        public virtual extern int Spare
+        {
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(30)] get;
+            [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [global::System.Runtime.InteropServices.DispIdAttribute(30)] [param: global::System.Runtime.InteropServices.InAttribute()] set;
+        }
 
-        [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [global::System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [global::System.Runtime.InteropServices.DispIdAttribute(30)]
-        public virtual extern void set_Spare([global::System.Runtime.InteropServices.InAttribute()] int pSpare);
 
         /// <summary>
         /// Takes no arguments and returns nothing. It reverts the header overrides to the

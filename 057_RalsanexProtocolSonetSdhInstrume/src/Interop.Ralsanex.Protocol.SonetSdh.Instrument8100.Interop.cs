@@ -16,6 +16,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComImport, ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IMultiplexSectionOhInjectionEvents\0\0"), Guid("1F38F365-43C1-4EE5-84D6-D160DD2D668D")]
     public class ComMultiplexSectionOhInjectionClass : IMultiplexSectionOhInjection, ComMultiplexSectionOhInjection, IBaseObjectEvents_Event, IMultiplexSectionOhInjectionEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         /// <summary>
         /// DispIds 1 to 5 form the common base object block shared by every class in this file, so
         /// late-bound callers can use the same ids on any of them. Numbers in that range must not
@@ -221,6 +222,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IMultiplexSectionOhInjectionRxEvents\0\0"), Guid("5924A175-3C3A-448D-8136-5801B964911F"), ComImport]
     public class ComMultiplexSectionOhInjectionRxClass : IMultiplexSectionOhInjectionRx, ComMultiplexSectionOhInjectionRx, IBaseObjectEvents_Event, IMultiplexSectionOhInjectionRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2)]
@@ -259,6 +261,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ClassInterface(ClassInterfaceType.None), Guid("6CE33CAD-9C71-40C3-8B16-5D71EDA3FC2D"), ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IMultiplexSectionOhStatisticRxEvents\0\0"), ComImport]
     public class ComMultiplexSectionOhStatisticRxClass : IMultiplexSectionOhStatisticRx, ComMultiplexSectionOhStatisticRx, IBaseObjectEvents_Event, IMultiplexSectionOhStatisticRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2)]
@@ -362,6 +365,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     [ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IMultiplexSectionStatisticRxEvents\0\0"), Guid("4DC63FC9-8995-42DF-A9EF-8437C6F5613C"), ClassInterface(ClassInterfaceType.None), ComImport]
     public class ComMultiplexSectionStatisticRxClass : IMultiplexSectionStatisticRx, ComMultiplexSectionStatisticRx, IBaseObjectEvents_Event, IMultiplexSectionStatisticRxEvents_Event
     {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
         public virtual extern EObjectState GetObjectState();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2)]

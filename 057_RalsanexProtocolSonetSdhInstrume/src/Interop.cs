@@ -15,6 +15,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         "\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBackplaneSynchronizationStat" +
         "isticTxEvents\0\0")]
     public class ComBackplaneSynchronizationStatisticTxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBackplaneSynchronizationStatisticTx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComBackplaneSynchronizationStatisticTx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBackplaneSynchronizationStatisticTxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         /// DispIds 1 to 5 form the common base-object contract shared by every configurable wrapper
@@ -77,11 +78,15 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// DispId 0 is the default member, so late-bound callers can index the list directly; the
         /// valid index range follows the COM collection's own convention and is not checked here.
         /// </summary>
-        [DispIdAttribute(0)]
-        public virtual extern int get_Item([In] int Index);
+        public virtual extern int this[[In] int Index]
+        {
+            [DispIdAttribute(0)] get;
+        }
 
-        [DispIdAttribute(1)]
-        public virtual extern int get_Count();
+        public virtual extern int Count
+        {
+            [DispIdAttribute(1)] get;
+        }
     }
     
     /// <summary>
@@ -93,21 +98,25 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComImportAttribute()]
     public class ComDeviceClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDevice, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComDevice {
         
-        [DispIdAttribute(1)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_HostingModuleShortName();
+        public virtual extern string HostingModuleShortName
+        {
+            [DispIdAttribute(1)] [return: MarshalAs(UnmanagedType.BStr)] get;
+        }
 
-        [DispIdAttribute(2)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_PartNumber();
+        public virtual extern string PartNumber
+        {
+            [DispIdAttribute(2)] [return: MarshalAs(UnmanagedType.BStr)] get;
+        }
 
-        [DispIdAttribute(3)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_SerialNumber();
+        public virtual extern string SerialNumber
+        {
+            [DispIdAttribute(3)] [return: MarshalAs(UnmanagedType.BStr)] get;
+        }
 
-        [DispIdAttribute(4)]
-        [return: MarshalAs(UnmanagedType.BStr)]
-        public virtual extern string get_Revision();
+        public virtual extern string Revision
+        {
+            [DispIdAttribute(4)] [return: MarshalAs(UnmanagedType.BStr)] get;
+        }
     }
     
     [GuidAttribute("69C20F94-550C-4EC9-82E7-A193259AB2EC")]
@@ -116,6 +125,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComSourceInterfacesAttribute("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents" +
         "\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs1ConfigurationRxEvents\0\0")]
     public class ComDs1ConfigurationRxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs1ConfigurationRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComDs1ConfigurationRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs1ConfigurationRxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [DispIdAttribute(1)]
         public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
@@ -147,11 +157,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// Getter and setter share DispId 51 because they are the get and put halves of a single
         /// COM property.
         /// </summary>
-        [DispIdAttribute(51)]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EDs1Framing get_Framing();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EDs1Framing Framing
+        {
+            [DispIdAttribute(51)] get;
+            [DispIdAttribute(51)] [param: In] set;
+        }
 
-        [DispIdAttribute(51)]
-        public virtual extern void set_Framing([In] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EDs1Framing pFraming);
     }
     
     [GuidAttribute("15040D01-A3A5-41BF-957B-D86AE76DAFDB")]
@@ -160,6 +171,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComSourceInterfacesAttribute("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents" +
         "\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs1ConfigurationTxEvents\0\0")]
     public class ComDs1ConfigurationTxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs1ConfigurationTx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComDs1ConfigurationTx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs1ConfigurationTxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [DispIdAttribute(1)]
         public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
@@ -187,11 +199,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComFramingList GetAvailableFramings();
 
-        [DispIdAttribute(51)]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EDs1Framing get_Framing();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EDs1Framing Framing
+        {
+            [DispIdAttribute(51)] get;
+            [DispIdAttribute(51)] [param: In] set;
+        }
 
-        [DispIdAttribute(51)]
-        public virtual extern void set_Framing([In] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EDs1Framing pFraming);
     }
     
     [GuidAttribute("D7FFD791-B97B-4EAA-AD0C-57D2A2BB4D0E")]
@@ -200,6 +213,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComSourceInterfacesAttribute("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents" +
         "\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs1InjectionEvents\0\0")]
     public class ComDs1InjectionClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs1Injection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComDs1Injection, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs1InjectionEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [DispIdAttribute(1)]
         public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();
@@ -226,43 +240,48 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [DispIdAttribute(25)]
         public virtual extern void SendManualError();
 
-        [DispIdAttribute(26)]
-        public virtual extern bool get_AlarmGenerationStatus();
+        public virtual extern bool AlarmGenerationStatus
+        {
+            [DispIdAttribute(26)] get;
+            [DispIdAttribute(26)] [param: In] set;
+        }
 
-        [DispIdAttribute(26)]
-        public virtual extern void set_AlarmGenerationStatus([In] bool pAlarmGenerationStatus);
 
-        [DispIdAttribute(27)]
-        public virtual extern bool get_AutomatedErrorGenerationStatus();
+        public virtual extern bool AutomatedErrorGenerationStatus
+        {
+            [DispIdAttribute(27)] get;
+            [DispIdAttribute(27)] [param: In] set;
+        }
 
-        [DispIdAttribute(27)]
-        public virtual extern void set_AutomatedErrorGenerationStatus([In] bool pAutomatedErrorGenerationStatus);
 
-        [DispIdAttribute(28)]
-        public virtual extern bool get_AutomatedErrorContinuousModeStatus();
+        public virtual extern bool AutomatedErrorContinuousModeStatus
+        {
+            [DispIdAttribute(28)] get;
+            [DispIdAttribute(28)] [param: In] set;
+        }
 
-        [DispIdAttribute(28)]
-        public virtual extern void set_AutomatedErrorContinuousModeStatus([In] bool pAutomatedErrorContinuousModeStatus);
 
         /// <summary>
         /// Limits for this count are reported through GetMemberMinValue and GetMemberMaxValue
         /// rather than enforced here.
         /// </summary>
-        [DispIdAttribute(29)]
-        public virtual extern int get_AmountOfManualErrors();
+        public virtual extern int AmountOfManualErrors
+        {
+            [DispIdAttribute(29)] get;
+            [DispIdAttribute(29)] [param: In] set;
+        }
 
-        [DispIdAttribute(29)]
-        public virtual extern void set_AmountOfManualErrors([In] int pAmountOfManualErrors);
 
         /// <summary>
         /// Rate used when automated error generation is on; its allowed range is reported through
         /// GetMemberMinValue and GetMemberMaxValue.
         /// </summary>
-        [DispIdAttribute(30)]
-        public virtual extern double get_AutomatedErrorRate();
+        public virtual extern double AutomatedErrorRate
+        {
+            [DispIdAttribute(30)] get;
+            [DispIdAttribute(30)] [param: In] set;
+        }
 
-        [DispIdAttribute(30)]
-        public virtual extern void set_AutomatedErrorRate([In] double pAutomatedErrorRate);
 
         [DispIdAttribute(50)]
         [return: MarshalAs(UnmanagedType.Interface)]
@@ -289,11 +308,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// <summary>
         /// Alarm injected while AlarmGenerationStatus is on; choose it from GetAvailableAlarmTypes.
         /// </summary>
-        [DispIdAttribute(54)]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EDs1AlarmType get_AlarmType();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EDs1AlarmType AlarmType
+        {
+            [DispIdAttribute(54)] get;
+            [DispIdAttribute(54)] [param: In] set;
+        }
 
-        [DispIdAttribute(54)]
-        public virtual extern void set_AlarmType([In] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EDs1AlarmType pAlarmType);
     }
     
     [GuidAttribute("5B7096EE-61ED-4CF9-AD3C-B1D87421BF91")]
@@ -302,6 +322,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComSourceInterfacesAttribute("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents" +
         "\0Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs1StatisticRxEvents\0\0")]
     public class ComDs1StatisticRxClass : Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs1StatisticRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ComDs1StatisticRx, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents_Event, Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IDs1StatisticRxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [DispIdAttribute(1)]
         public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState GetObjectState();

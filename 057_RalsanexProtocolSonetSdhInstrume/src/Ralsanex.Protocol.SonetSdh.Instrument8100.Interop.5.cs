@@ -62,20 +62,17 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// Framing. Both accessors carry DispId 51 because a dispatch property uses a single id for
         /// reading and writing.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(51)]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EE2Framing get_Framing();
-        
         /// <summary>
         /// The value is passed by value and marked In only, so nothing flows back to the caller.
         /// Whether a framing is accepted is decided natively; GetAvailableFramings lists the
         /// choices offered.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(51)]
-        public virtual extern void set_Framing([System.Runtime.InteropServices.InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EE2Framing pFraming);
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EE2Framing Framing
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(51)] get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(51)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
+        
     }
 
     /// <summary>
@@ -128,67 +125,52 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// Each property below pairs a get_ and set_ accessor under one DispId, from 26 to 30 and
         /// again at 54 and 55. A getter and its setter must keep the same id.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(26)]
-        public virtual extern bool get_AlarmGenerationStatus();
+        public virtual extern bool AlarmGenerationStatus
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(26)] get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(26)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(26)]
-        public virtual extern void set_AlarmGenerationStatus([System.Runtime.InteropServices.InAttribute()] bool pAlarmGenerationStatus);
         
         /// <summary>
         /// Automated error generation has its own on and off flag, DispId 27. It is separate from
         /// the continuous-mode flag, DispId 28, and from the rate, DispId 30.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(27)]
-        public virtual extern bool get_AutomatedErrorGenerationStatus();
+        public virtual extern bool AutomatedErrorGenerationStatus
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(27)] get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(27)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(27)]
-        public virtual extern void set_AutomatedErrorGenerationStatus([System.Runtime.InteropServices.InAttribute()] bool pAutomatedErrorGenerationStatus);
         
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(28)]
-        public virtual extern bool get_AutomatedErrorContinuousModeStatus();
+        public virtual extern bool AutomatedErrorContinuousModeStatus
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(28)] get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(28)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(28)]
-        public virtual extern void set_AutomatedErrorContinuousModeStatus([System.Runtime.InteropServices.InAttribute()] bool pAutomatedErrorContinuousModeStatus);
         
         /// <summary>
         /// AmountOfManualErrors is a 32-bit int, so negative values can be passed across. Its
         /// accepted range can be read through GetMemberMinValue and GetMemberMaxValue.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(29)]
-        public virtual extern int get_AmountOfManualErrors();
+        public virtual extern int AmountOfManualErrors
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(29)] get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(29)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(29)]
-        public virtual extern void set_AmountOfManualErrors([System.Runtime.InteropServices.InAttribute()] int pAmountOfManualErrors);
         
         /// <summary>
         /// The rate is a double. Its valid bounds are reported by GetMemberMinValue and
         /// GetMemberMaxValue rather than enforced here.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(30)]
-        public virtual extern double get_AutomatedErrorRate();
+        public virtual extern double AutomatedErrorRate
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(30)] get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(30)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(30)]
-        public virtual extern void set_AutomatedErrorRate([System.Runtime.InteropServices.InAttribute()] double pAutomatedErrorRate);
         
         [return: System.Runtime.InteropServices.MarshalAsAttribute(System.Runtime.InteropServices.UnmanagedType.Interface)]
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
@@ -225,37 +207,31 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// AlarmType selects which alarm is injected. AlarmGenerationStatus, DispId 26, switches
         /// generation on and off separately.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(54)]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EE2AlarmType get_AlarmType();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EE2AlarmType AlarmType
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(54)] get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(54)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(54)]
-        public virtual extern void set_AlarmType([System.Runtime.InteropServices.InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EE2AlarmType pAlarmType);
         
         /// <summary>
         /// SpareBitG742 is an int that holds bits. SpareBitG742Mask, DispId 56, tells which of
         /// those bits apply.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(55)]
-        public virtual extern int get_SpareBitG742();
+        public virtual extern int SpareBitG742
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(55)] get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(55)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(55)]
-        public virtual extern void set_SpareBitG742([System.Runtime.InteropServices.InAttribute()] int pSpareBitG742);
         
         /// <summary>
         /// Only a getter exists for the mask, so it is read-only from managed code.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(56)]
-        public virtual extern int get_SpareBitG742Mask();
+        public virtual extern int SpareBitG742Mask
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(56)] get;
+        }
     }
 
     /// <summary>
@@ -313,15 +289,15 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// On receive, the spare bits are read-only. DispIds 55 and 56 match the ids of the same
         /// members in the injection class.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(55)]
-        public virtual extern int get_SpareBitG742();
+        public virtual extern int SpareBitG742
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(55)] get;
+        }
         
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(56)]
-        public virtual extern int get_SpareBitG742Mask();
+        public virtual extern int SpareBitG742Mask
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(56)] get;
+        }
     }
 
     /// <summary>
@@ -369,15 +345,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// The Framing property uses DispId 51 for both accessors, and its type is EE3Framing
         /// rather than EE2Framing.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(51)]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EE3Framing get_Framing();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EE3Framing Framing
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(51)] get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(51)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(51)]
-        public virtual extern void set_Framing([System.Runtime.InteropServices.InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EE3Framing pFraming);
     }
 
     /// <summary>
@@ -422,14 +395,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// Transmit and receive framing are separate objects, so setting one does not change the
         /// other as far as these members show.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(51)]
-        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EE3Framing get_Framing();
+        public virtual extern Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EE3Framing Framing
+        {
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(51)] get;
+            [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [System.Runtime.InteropServices.DispIdAttribute(51)] [param: System.Runtime.InteropServices.InAttribute()] set;
+        }
         
-        [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-        [System.Runtime.CompilerServices.SpecialNameAttribute()]
-        [System.Runtime.InteropServices.DispIdAttribute(51)]
-        public virtual extern void set_Framing([System.Runtime.InteropServices.InAttribute()] Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EE3Framing pFraming);
     }
 }

@@ -18,16 +18,18 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		/// <summary>
 		/// Method Item()
 		/// </summary>
-		[DispId(0)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern int get_Item([In()] int Index) ;
+		public virtual extern int this[[In()] int Index]
+		{
+		    [DispId(0)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+		}
 		
 		/// <summary>
 		/// Method Count()
 		/// </summary>
-		[DispId(1)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern int get_Count() ;
+		public virtual extern int Count
+		{
+		    [DispId(1)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+		}
 		
 		/// <summary>
 		/// Method GetEnumerator()
@@ -49,6 +51,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 	[ClassInterface(ClassInterfaceType.None)]
 	public class ComExternalEthernetSignalInterfaceListClass : IExternalEthernetSignalInterfaceList, ComExternalEthernetSignalInterfaceList, System.Collections.IEnumerable
 	{
+		public virtual extern int this[[In] int index] { [DispId(0), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		public virtual extern int Count { [DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
 		
 		/// <summary>
 		/// Method GetEnumerator()
@@ -73,6 +78,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 	[ClassInterface(ClassInterfaceType.None)]
 	public class ComExternalEthernetSignalRateListClass : IExternalEthernetSignalRateList, ComExternalEthernetSignalRateList, System.Collections.IEnumerable
 	{
+		public virtual extern int this[[In] int index] { [DispId(0), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+		public virtual extern int Count { [DispId(1), System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get; }
+
 		
 		/// <summary>
 		/// Method GetEnumerator()
@@ -101,6 +109,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		"onetSdh.Instrument8100.Interop.IExternalEthernetConfigurationTxEvents\0\0")]
 	public class ComExternalEthernetConfigurationTxClass : IExternalEthernetConfigurationTx, ComExternalEthernetConfigurationTx, IBaseObjectEvents_Event, IExternalEthernetConfigurationTxEvents_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
 		
 		/// <summary>
 		/// Method GetObjectState()
@@ -165,16 +174,15 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		/// <summary>
 		/// Method get_SignalInterface
 		/// </summary>
-		[DispId(52)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern EExternalEthernetSignalInterface get_SignalInterface() ;
-		
 		/// <summary>
 		/// Method set_SignalInterface
 		/// </summary>
-		[DispId(52)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern void set_SignalInterface([In()] EExternalEthernetSignalInterface pSignalInterface) ;
+		public virtual extern EExternalEthernetSignalInterface SignalInterface
+		{
+		    [DispId(52)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+		    [DispId(52)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: In()] set;
+		}
+		
 		
 		/// <summary>
 		/// Method get_SignalRate
@@ -182,16 +190,15 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		/// <remarks>
 		/// <p>Returns the transmit signal rate in bit/s.1: External transmit is 100 Mbit/s2: External transmit is 1 Gbit/s</p>
 		/// </remarks>
-		[DispId(53)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern EExternalEthernetSignalRate get_SignalRate() ;
-		
 		/// <summary>
 		/// Method set_SignalRate
 		/// </summary>
-		[DispId(53)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern void set_SignalRate([In()] EExternalEthernetSignalRate pSignalRate) ;
+		public virtual extern EExternalEthernetSignalRate SignalRate
+		{
+		    [DispId(53)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+		    [DispId(53)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: In()] set;
+		}
+		
 	}
 	
 	/// <summary>
@@ -209,6 +216,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		"onetSdh.Instrument8100.Interop.IExternalTimingConfigurationRxEvents\0\0")]
 	public class ComExternalTimingConfigurationRxClass : IExternalTimingConfigurationRx, ComExternalTimingConfigurationRx, IBaseObjectEvents_Event, IExternalTimingConfigurationRxEvents_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
 		
 		/// <summary>
 		/// Method GetObjectState()
@@ -292,58 +300,54 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		/// <summary>
 		/// Method get_Framing
 		/// </summary>
-		[DispId(54)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern EExternalTimingFraming get_Framing() ;
-		
 		/// <summary>
 		/// Method set_Framing
 		/// </summary>
-		[DispId(54)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern void set_Framing([In()] EExternalTimingFraming pFraming) ;
+		public virtual extern EExternalTimingFraming Framing
+		{
+		    [DispId(54)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+		    [DispId(54)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: In()] set;
+		}
+		
 		
 		/// <summary>
 		/// Method get_InterfaceType
 		/// </summary>
-		[DispId(55)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern EExternalTimingInterfaceType get_InterfaceType() ;
-		
 		/// <summary>
 		/// Method set_InterfaceType
 		/// </summary>
-		[DispId(55)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern void set_InterfaceType([In()] EExternalTimingInterfaceType pExternalTimingInterfaceType) ;
+		public virtual extern EExternalTimingInterfaceType InterfaceType
+		{
+		    [DispId(55)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+		    [DispId(55)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: In()] set;
+		}
+		
 		
 		/// <summary>
 		/// Method get_LineCoding
 		/// </summary>
-		[DispId(56)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern ELineCoding get_LineCoding() ;
-		
 		/// <summary>
 		/// Method set_LineCoding
 		/// </summary>
-		[DispId(56)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern void set_LineCoding([In()] ELineCoding pLineCoding) ;
+		public virtual extern ELineCoding LineCoding
+		{
+		    [DispId(56)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+		    [DispId(56)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: In()] set;
+		}
+		
 		
 		/// <summary>
 		/// Method get_TerminationMode
 		/// </summary>
-		[DispId(57)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern ETerminationMode get_TerminationMode() ;
-		
 		/// <summary>
 		/// Method set_TerminationMode
 		/// </summary>
-		[DispId(57)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern void set_TerminationMode([In()] ETerminationMode pTerminationMode) ;
+		public virtual extern ETerminationMode TerminationMode
+		{
+		    [DispId(57)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+		    [DispId(57)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: In()] set;
+		}
+		
 	}
 	
 	/// <summary>
@@ -361,6 +365,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		"onetSdh.Instrument8100.Interop.IExternalEthernetConfigurationRxEvents\0\0")]
 	public class ComExternalEthernetConfigurationRxClass : IExternalEthernetConfigurationRx, ComExternalEthernetConfigurationRx, IBaseObjectEvents_Event, IExternalEthernetConfigurationRxEvents_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
 		
 		/// <summary>
 		/// Method GetObjectState()
@@ -425,16 +430,15 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		/// <summary>
 		/// Method get_SignalInterface
 		/// </summary>
-		[DispId(52)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern EExternalEthernetSignalInterface get_SignalInterface() ;
-		
 		/// <summary>
 		/// Method set_SignalInterface
 		/// </summary>
-		[DispId(52)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern void set_SignalInterface([In()] EExternalEthernetSignalInterface pSignalInterface) ;
+		public virtual extern EExternalEthernetSignalInterface SignalInterface
+		{
+		    [DispId(52)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+		    [DispId(52)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: In()] set;
+		}
+		
 		
 		/// <summary>
 		/// Method get_SignalRate
@@ -442,16 +446,15 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		/// <remarks>
 		/// <p>Returns the transmit signal rate in bit/s.1: External transmit is 100 Mbit/s2: External transmit is 1 Gbit/s</p>
 		/// </remarks>
-		[DispId(53)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern EExternalEthernetSignalRate get_SignalRate() ;
-		
 		/// <summary>
 		/// Method set_SignalRate
 		/// </summary>
-		[DispId(53)]
-		[System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
-		public virtual extern void set_SignalRate([In()] EExternalEthernetSignalRate pSignalRate) ;
+		public virtual extern EExternalEthernetSignalRate SignalRate
+		{
+		    [DispId(53)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] get;
+		    [DispId(53)] [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)] [param: In()] set;
+		}
+		
 	}
 	
 	/// <summary>
@@ -467,6 +470,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		"onetSdh.Instrument8100.Interop.IExternalEthernetStatisticTxEvents\0\0")]
 	public class ComExternalEthernetStatisticTxClass : IExternalEthernetStatisticTx, ComExternalEthernetStatisticTx, IBaseObjectEvents_Event, IExternalEthernetStatisticTxEvents_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
 		
 		/// <summary>
 		/// Method GetObjectState()
@@ -531,6 +535,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
 		"onetSdh.Instrument8100.Interop.IExternalEthernetStatisticRxEvents\0\0")]
 	public class ComExternalEthernetStatisticRxClass : IExternalEthernetStatisticRx, ComExternalEthernetStatisticRx, IBaseObjectEvents_Event, IExternalEthernetStatisticRxEvents_Event
 	{
+		public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
 		
 		/// <summary>
 		/// Method GetObjectState()

@@ -243,6 +243,10 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [DispId(0)]
+        string this[[In] int index] { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(1)]
+        int Count { get; }
     }
 
     /// <summary>
@@ -277,5 +281,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
         [MethodImpl(MethodImplOptions.InternalCall), DispId(-4)]
         [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
         new System.Collections.IEnumerator GetEnumerator();
+        [DispId(0)]
+        object this[[In] int index] { [MethodImpl(MethodImplOptions.InternalCall), DispId(0)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1)]
+        int Count { [MethodImpl(MethodImplOptions.InternalCall), DispId(1)] get; }
     }
 }

@@ -2,7 +2,6 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using Ralsanex.Kernos.Instrument;
-    using Ralsanex.Kernos.Instrument.IcRemote;
     
     
     /// <summary>
@@ -17,6 +16,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         ".Protocol.SonetSdh.Instrument8100.Interop.IE4InjectionEvents\0\0")]
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     public class ComE4InjectionClass : IE4Injection, ComE4Injection, IBaseObjectEvents_Event, IE4InjectionEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         /// DispIds 1 to 5 are the base object members shared with the other wrapper classes in this
@@ -58,59 +58,44 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         /// the accessor picked by invoke kind. Giving them different ids splits the property for
         /// late-bound clients.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(26)]
-        public virtual extern bool get_AlarmGenerationStatus();
+        public virtual extern bool AlarmGenerationStatus
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(26)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(26)] [param: InAttribute()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(26)]
-        public virtual extern void set_AlarmGenerationStatus([InAttribute()] bool pAlarmGenerationStatus);
         
         /// <summary>
         /// Automated injection is switched on and off separately from manual sends. Its rate and
         /// continuous mode are set through DispIds 28 and 30.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(27)]
-        public virtual extern bool get_AutomatedErrorGenerationStatus();
+        public virtual extern bool AutomatedErrorGenerationStatus
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(27)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(27)] [param: InAttribute()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(27)]
-        public virtual extern void set_AutomatedErrorGenerationStatus([InAttribute()] bool pAutomatedErrorGenerationStatus);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(28)]
-        public virtual extern bool get_AutomatedErrorContinuousModeStatus();
+        public virtual extern bool AutomatedErrorContinuousModeStatus
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(28)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(28)] [param: InAttribute()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(28)]
-        public virtual extern void set_AutomatedErrorContinuousModeStatus([InAttribute()] bool pAutomatedErrorContinuousModeStatus);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(29)]
-        public virtual extern int get_AmountOfManualErrors();
+        public virtual extern int AmountOfManualErrors
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(29)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(29)] [param: InAttribute()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(29)]
-        public virtual extern void set_AmountOfManualErrors([InAttribute()] int pAmountOfManualErrors);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(30)]
-        public virtual extern double get_AutomatedErrorRate();
+        public virtual extern double AutomatedErrorRate
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(30)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(30)] [param: InAttribute()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(30)]
-        public virtual extern void set_AutomatedErrorRate([InAttribute()] double pAutomatedErrorRate);
         
         /// <summary>
         /// DispIds 50 and up come from IE4Injection, which is declared IUnknown-based. The numbers
@@ -143,32 +128,26 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [DispIdAttribute(53)]
         public virtual extern void SetErrorType([InAttribute()] EErrorGenerationMode errorInjectionMode, [InAttribute()] EE4ErrorType errorType);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(54)]
-        public virtual extern EE4AlarmType get_AlarmType();
+        public virtual extern EE4AlarmType AlarmType
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(54)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(54)] [param: InAttribute()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(54)]
-        public virtual extern void set_AlarmType([InAttribute()] EE4AlarmType pAlarmType);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(55)]
-        public virtual extern int get_SpareBitG751();
+        public virtual extern int SpareBitG751
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(55)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(55)] [param: InAttribute()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(55)]
-        public virtual extern void set_SpareBitG751([InAttribute()] int pSpareBitG751);
         
         /// <summary>
         /// Read-only; there is no matching setter on DispId 56.
         /// </summary>
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(56)]
-        public virtual extern int get_SpareBitG751Mask();
+        public virtual extern int SpareBitG751Mask
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(56)] get;
+        }
     }
 }

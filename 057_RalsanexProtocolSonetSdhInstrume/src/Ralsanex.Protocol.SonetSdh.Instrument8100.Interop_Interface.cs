@@ -2,7 +2,6 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
     using Ralsanex.Kernos.Instrument;
-    using Ralsanex.Kernos.Instrument.IcRemote;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("InteropClassGenerator", "1.0.0.0")]
@@ -13,57 +12,47 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [DispIdAttribute(25)]
         void SendManualError();
         
-        [DispIdAttribute(26)]
-        [return: MarshalAs(UnmanagedType.VariantBool)]
-        bool get_AlarmGenerationStatus();
+        bool AlarmGenerationStatus
+        {
+            [DispIdAttribute(26)] [return: MarshalAs(UnmanagedType.VariantBool)] get;
+            [DispIdAttribute(26)] [param: InAttribute()] [param: MarshalAs(UnmanagedType.VariantBool)] set;
+        }
         
-        [DispIdAttribute(26)]
-        [param: InAttribute()]
-        [param: MarshalAs(UnmanagedType.VariantBool)]
-        void set_AlarmGenerationStatus([MarshalAs(UnmanagedType.VariantBool)] bool pAlarmGenerationStatus);
         
-        [DispIdAttribute(27)]
-        [return: MarshalAs(UnmanagedType.VariantBool)]
-        bool get_AutomatedErrorGenerationStatus();
+        bool AutomatedErrorGenerationStatus
+        {
+            [DispIdAttribute(27)] [return: MarshalAs(UnmanagedType.VariantBool)] get;
+            [DispIdAttribute(27)] [param: InAttribute()] [param: MarshalAs(UnmanagedType.VariantBool)] set;
+        }
         
-        [DispIdAttribute(27)]
-        [param: InAttribute()]
-        [param: MarshalAs(UnmanagedType.VariantBool)]
-        void set_AutomatedErrorGenerationStatus([MarshalAs(UnmanagedType.VariantBool)] bool pAutomatedErrorGenerationStatus);
         
-        [DispIdAttribute(28)]
-        [return: MarshalAs(UnmanagedType.VariantBool)]
-        bool get_AutomatedErrorContinuousModeStatus();
+        bool AutomatedErrorContinuousModeStatus
+        {
+            [DispIdAttribute(28)] [return: MarshalAs(UnmanagedType.VariantBool)] get;
+            [DispIdAttribute(28)] [param: InAttribute()] [param: MarshalAs(UnmanagedType.VariantBool)] set;
+        }
         
-        [DispIdAttribute(28)]
-        [param: InAttribute()]
-        [param: MarshalAs(UnmanagedType.VariantBool)]
-        void set_AutomatedErrorContinuousModeStatus([MarshalAs(UnmanagedType.VariantBool)] bool pAutomatedErrorContinuousModeStatus);
         
-        [DispIdAttribute(29)]
-        [return: MarshalAs(UnmanagedType.I4)]
-        int get_AmountOfManualErrors();
+        int AmountOfManualErrors
+        {
+            [DispIdAttribute(29)] [return: MarshalAs(UnmanagedType.I4)] get;
+            [DispIdAttribute(29)] [param: InAttribute()] [param: MarshalAs(UnmanagedType.I4)] set;
+        }
         
-        [DispIdAttribute(29)]
-        [param: InAttribute()]
-        [param: MarshalAs(UnmanagedType.I4)]
-        void set_AmountOfManualErrors([MarshalAs(UnmanagedType.I4)] int pAmountOfManualErrors);
         
-        [DispIdAttribute(30)]
-        [return: MarshalAs(UnmanagedType.R8)]
-        double get_AutomatedErrorRate();
+        double AutomatedErrorRate
+        {
+            [DispIdAttribute(30)] [return: MarshalAs(UnmanagedType.R8)] get;
+            [DispIdAttribute(30)] [param: InAttribute()] [param: MarshalAs(UnmanagedType.R8)] set;
+        }
         
-        [DispIdAttribute(30)]
-        [param: InAttribute()]
-        [param: MarshalAs(UnmanagedType.R8)]
-        void set_AutomatedErrorRate([MarshalAs(UnmanagedType.R8)] double pAutomatedErrorRate);
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("InteropClassGenerator", "1.0.0.0")]
     [ComVisibleAttribute(true)]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIUnknown)]
     [GuidAttribute("B9588F54-F703-44B2-B8E5-3DCE4616BFF1")]
-    public interface IE4Injection : IBaseObject {
+    public interface IE4Injection : IBaseInjection {
         
         [DispIdAttribute(50)]
         [return: MarshalAs(UnmanagedType.Interface)]
@@ -79,22 +68,24 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [DispIdAttribute(53)]
         void SetErrorType([InAttribute()] EErrorGenerationMode errorInjectionMode, [InAttribute()] EE4ErrorType errorType);
         
-        [DispIdAttribute(54)]
-        EE4AlarmType get_AlarmType();
+        EE4AlarmType AlarmType
+        {
+            [DispIdAttribute(54)] get;
+            [DispIdAttribute(54)] [param: InAttribute()] set;
+        }
         
-        [DispIdAttribute(54)]
-        [param: InAttribute()]
-        void set_AlarmType([InAttribute()] EE4AlarmType pAlarmType);
         
-        [DispIdAttribute(55)]
-        int get_SpareBitG751();
+        int SpareBitG751
+        {
+            [DispIdAttribute(55)] get;
+            [DispIdAttribute(55)] [param: InAttribute()] set;
+        }
         
-        [DispIdAttribute(55)]
-        [param: InAttribute()]
-        void set_SpareBitG751([InAttribute()] int pSpareBitG751);
         
-        [DispIdAttribute(56)]
-        int get_SpareBitG751Mask();
+        int SpareBitG751Mask
+        {
+            [DispIdAttribute(56)] get;
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("InteropClassGenerator", "1.0.0.0")]
@@ -124,6 +115,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComSourceInterfacesAttribute("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex" +
         ".Protocol.SonetSdh.Instrument8100.Interop.IE4StatisticRxEvents\0\0")]
     public class ComE4StatisticRxClass : IE4StatisticRx, ComE4StatisticRx, IBaseObjectEvents_Event, IE4StatisticRxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(1)]
@@ -158,15 +150,15 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern ComError GetError([InAttribute()] EE4ErrorType errorType);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(27)]
-        public virtual extern int get_SpareBitG751();
+        public virtual extern int SpareBitG751
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(27)] get;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(28)]
-        public virtual extern int get_SpareBitG751Mask();
+        public virtual extern int SpareBitG751Mask
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(28)] get;
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("InteropClassGenerator", "1.0.0.0")]
@@ -189,19 +181,19 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [return: MarshalAs(UnmanagedType.Interface)]
         ComLineCodingList GetAvailableLineCodings();
         
-        [DispIdAttribute(52)]
-        ETerminationMode get_TerminationMode();
+        ETerminationMode TerminationMode
+        {
+            [DispIdAttribute(52)] get;
+            [DispIdAttribute(52)] [param: InAttribute()] set;
+        }
         
-        [DispIdAttribute(52)]
-        [param: InAttribute()]
-        void set_TerminationMode([InAttribute()] ETerminationMode pTerminationMode);
         
-        [DispIdAttribute(53)]
-        ELineCoding get_LineCoding();
+        ELineCoding LineCoding
+        {
+            [DispIdAttribute(53)] get;
+            [DispIdAttribute(53)] [param: InAttribute()] set;
+        }
         
-        [DispIdAttribute(53)]
-        [param: InAttribute()]
-        void set_LineCoding([InAttribute()] ELineCoding pLineCoding);
     }
     
     [ComImportAttribute()]
@@ -211,6 +203,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         ".Protocol.SonetSdh.Instrument8100.Interop.IElectricalConnectorConfigurationRxEve" +
         "nts\0\0")]
     public class ComElectricalConnectorConfigurationRxClass : IElectricalConnectorConfigurationRx, ComElectricalConnectorConfigurationRx, IBaseObjectEvents_Event, IElectricalConnectorConfigurationRxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(1)]
@@ -245,25 +238,19 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern ComLineCodingList GetAvailableLineCodings();
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(52)]
-        public virtual extern ETerminationMode get_TerminationMode();
+        public virtual extern ETerminationMode TerminationMode
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(52)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(52)] [param: InAttribute()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(52)]
-        public virtual extern void set_TerminationMode([InAttribute()] ETerminationMode pTerminationMode);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(53)]
-        public virtual extern ELineCoding get_LineCoding();
+        public virtual extern ELineCoding LineCoding
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(53)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(53)] [param: InAttribute()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(53)]
-        public virtual extern void set_LineCoding([InAttribute()] ELineCoding pLineCoding);
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("InteropClassGenerator", "1.0.0.0")]
@@ -286,19 +273,19 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [return: MarshalAs(UnmanagedType.Interface)]
         ComLineCodingList GetAvailableLineCodings();
         
-        [DispIdAttribute(52)]
-        ELbo get_Lbo();
+        ELbo Lbo
+        {
+            [DispIdAttribute(52)] get;
+            [DispIdAttribute(52)] [param: InAttribute()] set;
+        }
         
-        [DispIdAttribute(52)]
-        [param: InAttribute()]
-        void set_Lbo([InAttribute()] ELbo pLbo);
         
-        [DispIdAttribute(53)]
-        ELineCoding get_LineCoding();
+        ELineCoding LineCoding
+        {
+            [DispIdAttribute(53)] get;
+            [DispIdAttribute(53)] [param: InAttribute()] set;
+        }
         
-        [DispIdAttribute(53)]
-        [param: InAttribute()]
-        void set_LineCoding([InAttribute()] ELineCoding pLineCoding);
     }
     
     [ComImportAttribute()]
@@ -308,6 +295,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [GuidAttribute("D390D258-6293-4E49-8A25-2BFCC3BBDED7")]
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     public class ComElectricalConnectorConfigurationTxClass : IElectricalConnectorConfigurationTx, ComElectricalConnectorConfigurationTx, IBaseObjectEvents_Event, IElectricalConnectorConfigurationTxEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(1)]
@@ -342,25 +330,19 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
         [return: MarshalAs(UnmanagedType.Interface)]
         public virtual extern ComLineCodingList GetAvailableLineCodings();
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(52)]
-        public virtual extern ELbo get_Lbo();
+        public virtual extern ELbo Lbo
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(52)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(52)] [param: InAttribute()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(52)]
-        public virtual extern void set_Lbo([InAttribute()] ELbo pLbo);
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(53)]
-        public virtual extern ELineCoding get_LineCoding();
+        public virtual extern ELineCoding LineCoding
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(53)] get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)] [DispIdAttribute(53)] [param: InAttribute()] set;
+        }
         
-        [MethodImplAttribute(MethodImplOptions.InternalCall)]
-        [SpecialNameAttribute()]
-        [DispIdAttribute(53)]
-        public virtual extern void set_LineCoding([InAttribute()] ELineCoding pLineCoding);
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("InteropClassGenerator", "1.0.0.0")]

@@ -36,15 +36,12 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     /// wiring cannot bind a handler to the callback.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType((short)16)] // FHidden
     public delegate void ITestConfigurationEvents_NodeAddedEventHandler([In] [MarshalAs(UnmanagedType.IDispatch)] object pDataPathList, int layerName);
     
     [ComVisible(false)]
-    [TypeLibType((short)16)] // FHidden
     public delegate void ITestConfigurationEvents_NodeChangedEventHandler([In] [MarshalAs(UnmanagedType.IDispatch)] object pDataPathList, int layerName);
     
     [ComVisible(false)]
-    [TypeLibType((short)16)] // FHidden
     public delegate void ITestConfigurationEvents_NodeRemovedEventHandler([In] [MarshalAs(UnmanagedType.IDispatch)] object pDataPathList, int layerName);
 
     [ComImport()]
@@ -212,14 +209,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
     /// LogRecordUpdated has to go through the sink interface directly.
     /// </summary>
     [ComVisible(false)]
-    [TypeLibType((short)16)] // FHidden
     public delegate void ITestLoggerEvents_LogClearedEventHandler();
 
     [ComVisible(false)]
-    [TypeLibType((short)16)] // FHidden
     public delegate void ITestLoggerEvents_LogCreatedEventHandler();
 
     [ComVisible(false)]
-    [TypeLibType((short)16)] // FHidden
     public delegate void ITestLoggerEvents_LogRecordAddedEventHandler([In] [MarshalAs(UnmanagedType.Interface)] ComLogRecord newLogRecord);
 }

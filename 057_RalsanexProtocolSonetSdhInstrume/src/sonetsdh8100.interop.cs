@@ -135,6 +135,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public class ComSoftwareOptionConfigurationClass : ISoftwareOptionConfiguration, ComSoftwareOptionConfiguration, IBaseObjectEvents_Event, ISoftwareOptionConfigurationEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         /// <summary>
         /// This member group (DispId 1 to 5) has the same ids on every configurable class here, so
@@ -183,6 +184,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public class ComSoftwareOptionListClass : ISoftwareOptionList, ComSoftwareOptionList, IEnumerable {
+        public virtual extern object this[[In] int index] { [DispId(0), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        public virtual extern int Count { [DispId(1), MethodImpl(MethodImplOptions.InternalCall)] get; }
+
         
         /// <summary>
         /// DispId -4 is DISPID_NEWENUM. The custom marshaler turns the returned IEnumVARIANT into
@@ -200,6 +204,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public class ComSoftwareOptionStatisticClass : ISoftwareOptionStatistic, ComSoftwareOptionStatistic, IBaseObjectEvents_Event, ISoftwareOptionStatisticEvents_Event {
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]
@@ -260,6 +265,9 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ClassInterface(ClassInterfaceType.None)]
     [ComImport()]
     public class ComSoftwarePackageListClass : ISoftwarePackageList, ComSoftwarePackageList, IEnumerable {
+        public virtual extern object this[[In] int index] { [DispId(0), MethodImpl(MethodImplOptions.InternalCall)] [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        public virtual extern int Count { [DispId(1), MethodImpl(MethodImplOptions.InternalCall)] get; }
+
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(-4)]
@@ -353,6 +361,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop {
     [ComSourceInterfaces("Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IBaseObjectEvents\0Ralsanex.Protocol" +
         ".SonetSdh.Instrument8100.Interop.ITestConfigurationEvents\0\0")]
     public class ComTestConfigurationClass : ITestConfiguration, ComTestConfiguration, IBaseObjectEvents_Event, ITestConfigurationEvents_Event {
+        public virtual extern event ITestConfigurationEvents_NodeAddedEventHandler NodeAdded;
+        public virtual extern event ITestConfigurationEvents_NodeChangedEventHandler NodeChanged;
+        public virtual extern event ITestConfigurationEvents_NodeRemovedEventHandler NodeRemoved;
+
+        public virtual extern event IBaseObjectEvents_NotifyUpdateEventHandler NotifyUpdate;
         
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1)]

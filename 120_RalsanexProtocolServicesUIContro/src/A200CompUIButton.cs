@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
     {
         #region Componenet Designer OK Members
         private A200CompUILabel m_label = null;
-        private DisplayState m_displayState = DisplayState.Enabled;
+        private DisplayState m_displayState = DisplayState.Editable;
 
         #endregion                    
   
@@ -108,30 +108,30 @@ namespace Ralsanex.Protocol.Services.UI.Controls
                 {
                     switch(value)
                     {
-                        case DisplayState.Enabled:
+                        case DisplayState.Editable:
                             Visible = true;
                             Enabled = true;
                             break;
-                        case DisplayState.Highlighted:
-                        case DisplayState.Selected:
+                        case DisplayState.ReadOnly:
+                        case DisplayState.Unapplicable:
                             Visible = true;
                             Enabled = false;
-                            // Enabled and Visible do not change between Unknown and Highlighted or
-                            // Selected, so the repaint must be requested here.
-                            if(m_displayState == DisplayState.Unknown)
+                            // Enabled and Visible do not change between Pending and ReadOnly or
+                            // Unapplicable, so the repaint must be requested here.
+                            if(m_displayState == DisplayState.Pending)
                             {
                                 this.Invalidate();
                             }
                             break;
-                        case DisplayState.Unknown:
+                        case DisplayState.Pending:
                             Visible = true;
                             Enabled = false;
-                            if(m_displayState == DisplayState.Highlighted || m_displayState == DisplayState.Selected)
+                            if(m_displayState == DisplayState.ReadOnly || m_displayState == DisplayState.Unapplicable)
                             {
                                 this.Invalidate();
                             }
                             break;
-                        case DisplayState.Hidden:
+                        case DisplayState.Unsupported:
                             Visible = false;
                             break;
                         // Other values change nothing on the control but are still stored.

@@ -17,7 +17,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		/// Cached label which is optionally displayed to the left of the control.
 		/// </summary>
 		A200CompUILabel m_label;
-		DisplayState m_displayState = DisplayState.Enabled;
+		DisplayState m_displayState = DisplayState.Editable;
 
 		/// <summary>
 		/// Default constructor
@@ -172,21 +172,21 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 
 					switch (m_displayState)
 					{
-						case DisplayState.Enabled:
+						case DisplayState.Editable:
 							this.Visible = true;
 							this.Enabled = true;
 							break;
 
-						case DisplayState.Disabled:
-						case DisplayState.Disabledv2:
-						case DisplayState.DisabledForce:
+						case DisplayState.Unapplicable:
+						case DisplayState.ReadOnly:
+						case DisplayState.Pending:
 							this.Visible = true;
 							this.Enabled = false;
 							break;
 
-						// Hidden leaves Enabled as it was, so a control that moves from Hidden
-						// back to a Disabled state keeps the correct value.
-						case DisplayState.Hidden:
+						// Unsupported leaves Enabled as it was, so a control that moves from Unsupported
+						// back to a disabled state keeps the correct value.
+						case DisplayState.Unsupported:
 							this.Visible = false;
 							break;
 					}
@@ -206,7 +206,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		protected override void OnCheckedChanged(EventArgs e)
 		{
 			// Allow the event to be raised if the check box is enabled
-			if (this.DisplayState == DisplayState.Enabled)
+			if (this.DisplayState == DisplayState.Editable)
 			{
 				base.OnCheckedChanged(e);
 			}

@@ -17,7 +17,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		/// </summary>
 		private const string PENDING = "--" ;
 
-		private DisplayState			m_displayState = DisplayState.DisplayedEnabled ;
+		private DisplayState			m_displayState = DisplayState.Editable ;
 
 
 
@@ -93,12 +93,12 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 					m_displayState = value ;
 					switch( m_displayState ) 
 					{
-						case DisplayState.DisplayedEnabled:
+						case DisplayState.Editable:
 							Visible = true ;
 							Enabled = true ; 
 							break ;
 
-						case DisplayState.DisplayedUpdated:
+						case DisplayState.ReadOnly:
 							Visible = true ;
 							Enabled = true ;
 							break ;
@@ -111,13 +111,13 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 							Enabled = true ;
 							break ;
 
-						case DisplayState.DisplayedDisabled :
+						case DisplayState.Unapplicable :
 							Visible = true ;
 							Enabled = false ;
 							break ;
 
-						case DisplayState.Hidden :
-							// Hidden changes only visibility; Enabled keeps its previous value.
+						case DisplayState.Unsupported :
+							// Unsupported changes only visibility; Enabled keeps its previous value.
 							Visible = false ;
 							break ;
 					}
@@ -135,9 +135,9 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			}
 			set
 			{
-				// Updates are dropped, not deferred, while Pending or DisplayedDisabled, so a
+				// Updates are dropped, not deferred, while Pending or Unapplicable, so a
 				// value arriving then is lost and must be set again after the state changes.
-				if(DisplayState == DisplayState.Pending || DisplayState == DisplayState.DisplayedDisabled) return;
+				if(DisplayState == DisplayState.Pending || DisplayState == DisplayState.Unapplicable) return;
 				if(base.Text != value)
 				{
 					base.Text = value ;

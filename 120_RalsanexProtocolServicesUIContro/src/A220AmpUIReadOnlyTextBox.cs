@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		/// </summary>
 		private A200CompUILabel m_label;
 
-		private DisplayState m_displayState = DisplayState.Enhanced;
+		private DisplayState m_displayState = DisplayState.Editable;
 
 		#endregion /--/
 
@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			// the designer is not kept.
 			this.Font = RalsanexFont.Tahoma9Regular;
 
-			// Both text box states ReadOnly and Enhanced keep ReadOnly on. The control is never
+			// Both text box states ReadOnly and Editable keep ReadOnly on. The control is never
 			// editable, and TabStop off keeps it out of the tab order.
 			this.ReadOnly = true;
 			this.TabStop = false;
@@ -194,9 +194,9 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 					
 					switch (this.m_displayState)
 					{
-						// Leaving Pending or Inactive does not restore any text. "--" or the blank
+						// Leaving Pending or Unapplicable does not restore any text. "--" or the blank
 						// stays until Text is set again.
-						case DisplayState.Enhanced:
+						case DisplayState.Editable:
 						case DisplayState.ReadOnly:
 							this.Visible = true;
 						    this.Enabled = true;
@@ -213,18 +213,18 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 						    base.Text = PENDING;
 							break;
 
-						// Unlike the separator and group box, Inactive keeps the text box enabled
+						// Unlike the separator and group box, Unapplicable keeps the text box enabled
 						// but blanks it.
-						case DisplayState.Inactive:
+						case DisplayState.Unapplicable:
 							this.Visible = true;
 						    this.Enabled = true;
 						    this.ReadOnly = true;
 						    base.Text = string.Empty;
 							break;
 
-						// Hidden only changes Visible. Enabled and ReadOnly keep their previous
+						// Unsupported only changes Visible. Enabled and ReadOnly keep their previous
 						// values.
-						case DisplayState.Hidden:
+						case DisplayState.Unsupported:
 							this.Visible = false;
 							break;
 
@@ -253,10 +253,10 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 
 	        set
 	        {
-	            // Writes are dropped, not queued, while Pending or Inactive, so the placeholder or
+	            // Writes are dropped, not queued, while Pending or Unapplicable, so the placeholder or
 	            // blank set by DisplayState stays in place. A value written in those states is
 	            // lost, and the caller must set Text again after leaving them.
-	            if (this.DisplayState != DisplayState.Pending && this.DisplayState != DisplayState.Inactive)
+	            if (this.DisplayState != DisplayState.Pending && this.DisplayState != DisplayState.Unapplicable)
 	            {
 	                if (base.Text != value)
 	                {
@@ -278,7 +278,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		public void SetTextInputManager(ITextInputManager inputManager)
 		{
 			Guard.ThrowIfParamNull(inputManager, "inputManager");
-			// Goes through the Text override, so it is ignored while Pending or Inactive. The null
+			// Goes through the Text override, so it is ignored while Pending or Unapplicable. The null
 			// check above runs before any change.
 			Text = string.Empty;
 			base.TextInputManager = inputManager;
@@ -434,14 +434,14 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		}
 
 	    /// <summary>
-	    /// Images are shown only in Enhanced and ReadOnly. The other listed states clear them. A
+	    /// Images are shown only in Editable and ReadOnly. The other listed states clear them. A
 	    /// state or status not listed leaves the current image unchanged.
 	    /// </summary>
 	    public static void SetPassFailResultStatus(DisplayState displaystate, ResultStatus sourceEnum, XAlarmListViewSubItem alarmListSubitem)
         {
             switch (displaystate)
             {
-                case DisplayState.Enhanced:
+                case DisplayState.Editable:
                 case DisplayState.ReadOnly:
                     switch (sourceEnum)
                     {
@@ -459,8 +459,8 @@ namespace Ralsanex.Protocol.Services.UI.Controls
                     }
                     break;
 
-                case DisplayState.Hidden:
-                case DisplayState.Inactive:
+                case DisplayState.Unsupported:
+                case DisplayState.Unapplicable:
                 case DisplayState.Pending:
                     alarmListSubitem.Image = null;
                     break;
@@ -487,7 +487,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		/// </summary>
 		private A200CompUILabel m_label;
 
-		private DisplayState m_displayState = DisplayState.Enhanced;
+		private DisplayState m_displayState = DisplayState.Editable;
 
 		#endregion /--/
 
@@ -642,7 +642,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 					m_displayState = value;
 					switch (m_displayState)
 					{
-						case DisplayState.Enhanced:
+						case DisplayState.Editable:
 							base.Visible = true;
 							base.Enabled = true;
 							break;
@@ -652,21 +652,21 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 							base.Enabled = false;
 							break;
 						case DisplayState.Pending:
-							// Pending and Inactive discard the item list. After leaving them, the
+							// Pending and Unapplicable discard the item list. After leaving them, the
 							// list must be refilled, for example with FillFromList, before an
-							// index or item can be selected. Hidden keeps the items.
+							// index or item can be selected. Unsupported keeps the items.
 							base.Items.Clear();
 							base.Items.Add("--");
 							base.Text = "--";
 							base.Visible = true;
 							base.Enabled = false;
 							break;
-						case DisplayState.Inactive:
+						case DisplayState.Unapplicable:
 							base.Items.Clear();
 							base.Visible = true;
 							base.Enabled = false;
 							break;
-						case DisplayState.Hidden:
+						case DisplayState.Unsupported:
 							base.Visible = false;
 							break;
 
@@ -702,14 +702,14 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		/// </summary>
 		public override int SelectedIndex
 		{
-			// Selection changes are ignored while Pending, Inactive or Hidden. ReadOnly still
+			// Selection changes are ignored while Pending, Unapplicable or Unsupported. ReadOnly still
 			// accepts them.
 			set
 			{
 				//Check for control is inactive or invadlied state then just return
 				if (m_displayState == DisplayState.Pending ||
-					m_displayState == DisplayState.Inactive ||
-					m_displayState == DisplayState.Hidden)
+					m_displayState == DisplayState.Unapplicable ||
+					m_displayState == DisplayState.Unsupported)
 					return;
 
 				//Bug:16247 - Fix applied for IDLOADINGPOP ReadOnlyCombo Box
@@ -735,8 +735,8 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			{
 				//Check for control is inactive or invadlied state then just return
 				if (m_displayState == DisplayState.Pending ||
-					m_displayState == DisplayState.Inactive ||
-					m_displayState == DisplayState.Hidden)
+					m_displayState == DisplayState.Unapplicable ||
+					m_displayState == DisplayState.Unsupported)
 					return;
 
 				//This check is made to only seleect item when the combo
@@ -789,7 +789,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 	{
 		#region --- Data Members
 
-		private DisplayState m_displayState = DisplayState.Enhanced;
+		private DisplayState m_displayState = DisplayState.Editable;
 
 		#endregion /--/
 
@@ -856,20 +856,20 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 					m_displayState = value;
 					switch (m_displayState)
 					{
-						case DisplayState.Enhanced:
+						case DisplayState.Editable:
 						case DisplayState.ReadOnly:
 						case DisplayState.Pending:
 							base.Visible = true;
 							base.Enabled = true;
 							break;
 
-						// Inactive disables the separator. Pending counts as an active state here.
-						case DisplayState.Inactive:
+						// Unapplicable disables the separator. Pending counts as an active state here.
+						case DisplayState.Unapplicable:
 							base.Visible = true;
 							base.Enabled = false;
 							break;
 
-						case DisplayState.Hidden:
+						case DisplayState.Unsupported:
 							base.Visible = false;
 							break;
 
@@ -893,7 +893,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 	{
 		#region --- Data Members
 
-		private DisplayState m_displayState = DisplayState.Enhanced;
+		private DisplayState m_displayState = DisplayState.Editable;
 
 		#endregion /--/
 
@@ -993,7 +993,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 					m_displayState = value;
 					switch (m_displayState)
 					{
-						case DisplayState.Enhanced:
+						case DisplayState.Editable:
 						case DisplayState.ReadOnly:
 						case DisplayState.Pending:
 							base.Visible = true;
@@ -1001,12 +1001,12 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 							break;
 
 						// Disabling the group box also disables every child control.
-						case DisplayState.Inactive:
+						case DisplayState.Unapplicable:
 							base.Visible = true;
 							base.Enabled = false;
 							break;
 
-						case DisplayState.Hidden:
+						case DisplayState.Unsupported:
 							base.Visible = false;
 							break;
 

@@ -4,9 +4,7 @@ using System.Windows.Forms.VisualStyles;
 
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Protocol.Client.Framework;
-using Ralsanex.Protocol.Client.Framework.Compatibility;
 
-using BrushSet = Ralsanex.Protocol.Client.Framework.DisposableCollection<System.Drawing.Brush>;
 
 namespace Ralsanex.Protocol.Services.UI.Controls
 {

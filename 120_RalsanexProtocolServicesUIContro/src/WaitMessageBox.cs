@@ -334,7 +334,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			// Message pumping happens only in async mode. Application.DoEvents can re-enter event
 			// handlers on the calling thread.
 			if (m_performAsycOperation)
-				Application.DoEvents();
+				System.Windows.Forms.Application.DoEvents();
 		}
 	}
 }

@@ -93,31 +93,31 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 
 					switch (m_displayState)
 					{
-						case DisplayState.Normal:
+						case DisplayState.Editable:
 							base.Visible = true;
 							base.Enabled = true;
 							break;
 
-						case DisplayState.Disabled:
+						case DisplayState.ReadOnly:
 							base.Visible = true;
 							base.Enabled = true;
 							break;
 
-						case DisplayState.Bypassed:
+						case DisplayState.Pending:
 							base.Visible = true;
 							base.Enabled = true;
 							break;
 
-						// Hidden keeps the label visible but disabled; only NotConfigured removes
+						// Unapplicable keeps the label visible but disabled; only Unsupported removes
 						// it from view.
-						case DisplayState.Hidden:
+						case DisplayState.Unapplicable:
 							base.Visible = true;
 							base.Enabled = false;
 							break;
 
 						// Enabled is left as it was, so a later move back to a visible state
 						// relies on that case setting it again.
-						case DisplayState.NotConfigured:
+						case DisplayState.Unsupported:
 							base.Visible = false;
 							break;
 
@@ -127,7 +127,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		}
 
 		#region Fields
-		private DisplayState m_displayState = DisplayState.Normal;
+		private DisplayState m_displayState = DisplayState.Editable;
 		#endregion Fields
 	}
 }

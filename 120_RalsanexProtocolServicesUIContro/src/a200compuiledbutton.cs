@@ -54,30 +54,30 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 
 					switch (m_displayState)
 					{
-						case DisplayState.Normal:
+						case DisplayState.Editable:
 							base.Visible = true;
 							base.Enabled = true;
 							break;
 
-						case DisplayState.Disabled:
+						case DisplayState.ReadOnly:
 							base.Visible = true;
 							base.Enabled = false;
 							break;
 
 						// The placeholder is written but not stored, so the next value change
 						// restores the on or off text.
-						case DisplayState.Bypassed:
+						case DisplayState.Pending:
 							this.Text = "--";
 							base.Visible = true;
 							base.Enabled = true;
 							break;
 
-						case DisplayState.Hidden:
+						case DisplayState.Unapplicable:
 							base.Visible = true;
 							base.Enabled = false;
 							break;
 
-						case DisplayState.NotConfigured:
+						case DisplayState.Unsupported:
 							base.Visible = false;
 							break;
 
@@ -124,7 +124,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			base.OnValueChanged(sender, e);
 		}
 		#region Fields
-		private DisplayState m_displayState = DisplayState.Normal;
+		private DisplayState m_displayState = DisplayState.Editable;
 		private string m_ledOffText = null;
 		private string m_ledOnText = null;
 		#endregion Fields

@@ -92,32 +92,32 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 
 					switch (m_displayState)
 					{
-						case DisplayState.Normal:
+						case DisplayState.Editable:
 							base.Visible = true;
 							base.Enabled = true;
 							break;
 
-						case DisplayState.Disabled:
+						case DisplayState.ReadOnly:
 							base.Visible = true;
 							base.Enabled = true;
 							break;
 
-						// Unlike the label, Bypassed hides the indicator entirely rather than
+						// Unlike the label, Pending hides the indicator entirely rather than
 						// showing a placeholder.
-						case DisplayState.Bypassed:
+						case DisplayState.Pending:
 							base.Visible = false;
 							base.Enabled = true;
 							break;
 
 						// The result text is cleared so a stale verdict does not reappear when the
 						// state returns to a visible one.
-						case DisplayState.Hidden:
+						case DisplayState.Unapplicable:
 							base.Visible = false;
 							base.Enabled = false;
 							base.Text = string.Empty;
 							break;
 
-						case DisplayState.NotConfigured:
+						case DisplayState.Unsupported:
 							base.Visible = false;
 							break;
 
@@ -127,7 +127,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		}
 
 		#region Fields
-		private DisplayState m_displayState = DisplayState.Normal;
+		private DisplayState m_displayState = DisplayState.Editable;
 		#endregion Fields
 	}
 }

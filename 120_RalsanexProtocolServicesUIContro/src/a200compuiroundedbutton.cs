@@ -85,33 +85,33 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 					// checked; it is stored only after the switch.
 					switch (value)
 					{
-						case DisplayState.Disabled:
-						case DisplayState.Hidden:
+						case DisplayState.ReadOnly:
+						case DisplayState.Unapplicable:
 							base.Visible = true;
 							base.Enabled = false;
 							// Enabled is already false in both states, so the control would not
 							// repaint by itself; Invalidate redraws the bypassed or disabled look.
-							if (m_displayState == DisplayState.Bypassed)
+							if (m_displayState == DisplayState.Pending)
 							{
 								Invalidate();
 							}
 							break;
 
-						case DisplayState.Bypassed:
+						case DisplayState.Pending:
 							base.Visible = true;
 							base.Enabled = false;
-							if ((m_displayState == DisplayState.Disabled) || (m_displayState == DisplayState.Hidden))
+							if ((m_displayState == DisplayState.ReadOnly) || (m_displayState == DisplayState.Unapplicable))
 							{
 								Invalidate();
 							}
 							break;
 
-						case DisplayState.Normal:
+						case DisplayState.Editable:
 							base.Visible = true;
 							base.Enabled = true;
 							break;
 
-						case DisplayState.NotConfigured:
+						case DisplayState.Unsupported:
 							base.Visible = false;
 							break;
 
@@ -122,7 +122,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		}
 
 		#region Fields
-		private DisplayState m_displayState = DisplayState.Normal;
+		private DisplayState m_displayState = DisplayState.Editable;
 		#endregion Fields
 	}
 }

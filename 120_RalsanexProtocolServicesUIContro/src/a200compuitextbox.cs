@@ -14,7 +14,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 	public class A200CompUITextBox : XTextBox
 	{
 		/// <summary>
-		/// Text shown in Bypassed state in place of a value.
+		/// Text shown in Pending state in place of a value.
 		/// </summary>
 		const string PENDING = "--";
 
@@ -112,39 +112,39 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 				{
 					m_displayState = value;
 
-					// Disabled and Bypassed stay enabled but read-only, so the text can still be
+					// ReadOnly and Pending stay enabled but read-only, so the text can still be
 					// selected and copied but not edited.
 					switch (m_displayState)
 					{
-						case DisplayState.Normal:
+						case DisplayState.Editable:
 							base.Visible = true;
 							base.Enabled = true;
 							base.ReadOnly = false;
 							break;
 
-						case DisplayState.Disabled:
+						case DisplayState.ReadOnly:
 							base.Visible = true;
 							base.Enabled = true;
 							base.ReadOnly = true;
 							break;
 
-						case DisplayState.Bypassed:
+						case DisplayState.Pending:
 							base.Visible = true;
 							base.Enabled = true;
 							base.ReadOnly = true;
 							// base.Text is used because the Text override ignores writes while
-							// Bypassed or Hidden, and the state is already set here.
+							// Pending or Unapplicable, and the state is already set here.
 							base.Text = PENDING;
 							break;
 
-						case DisplayState.Hidden:
+						case DisplayState.Unapplicable:
 							base.Visible = true;
 							base.Enabled = false;
 							base.ReadOnly = true;
 							base.Text = string.Empty;
 							break;
 
-						case DisplayState.NotConfigured:
+						case DisplayState.Unsupported:
 							base.Visible = false;
 							break;
 
@@ -165,9 +165,9 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 			}
 			set
 			{
-				// While Bypassed or Hidden, writes are dropped so the placeholder or blank text
+				// While Pending or Unapplicable, writes are dropped so the placeholder or blank text
 				// stays; callers get no sign the value was ignored.
-				if ((this.DisplayState == DisplayState.Bypassed) || (this.DisplayState == DisplayState.Hidden) || Text == value) { return; }
+				if ((this.DisplayState == DisplayState.Pending) || (this.DisplayState == DisplayState.Unapplicable) || Text == value) { return; }
 
 				if (base.Text != value)
 				{
@@ -179,7 +179,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 		public void SetTextInputManager(ITextInputManager inputManager)
 		{
 			Guard.ThrowIfParamNull(inputManager, "inputManager");
-			// Cleared before the manager is attached; in Bypassed or Hidden state the clear is
+			// Cleared before the manager is attached; in Pending or Unapplicable state the clear is
 			// ignored by the Text override.
 			Text = string.Empty;
 			TextInputManager = inputManager;
@@ -187,7 +187,7 @@ namespace Ralsanex.Protocol.Services.UI.Controls
 
 		#region Fields
 		private A200CompUILabel m_label = null;
-		private DisplayState m_displayState = DisplayState.Normal;
+		private DisplayState m_displayState = DisplayState.Editable;
 		#endregion Fields
 	}
 }

@@ -201,7 +201,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			// m_SepTitle
 			// 
 			this.m_SepTitle.Font = new Font("Tahoma", 9.0f, FontStyle.Bold, GraphicsUnit.Point, 0);
-			this.m_SepTitle.LineType = XLineType.Plain;
+			this.m_SepTitle.LineType = XLineType.LinePlain;
 			this.m_SepTitle.Location = new Point(1, 4);
 			this.m_SepTitle.Name = "m_SepTitle";
 			this.m_SepTitle.PlainLineColor = SystemColors.ControlDarkDark;

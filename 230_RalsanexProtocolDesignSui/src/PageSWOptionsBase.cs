@@ -9,7 +9,7 @@ using Ralsanex.Kernos.UI.Controls.Win;
 
 namespace Ralsanex.Protocol.Design.Sui
 {
-	public class PageSWOptionsBase : PageBase, Ralsanex.Kernos.Globalization.IMultiLanguage
+	public class PageSWOptionsBase : PageBase, IMultiLanguage
 	{
 		protected XButton m_btnLoad;
 		protected Ralsanex.Protocol.Services.Presentation.UI.SuiGroupBox m_gbConfiguration;
@@ -271,7 +271,7 @@ namespace Ralsanex.Protocol.Design.Sui
             // m_txtSoftwareOptionKey
             // 
             this.m_txtSoftwareOptionKey.EditLabel = "";
-            this.m_txtSoftwareOptionKey.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.Numerical;
+            this.m_txtSoftwareOptionKey.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.IntegerValue;
             this.m_txtSoftwareOptionKey.Location = new System.Drawing.Point(10, 40);
             this.m_txtSoftwareOptionKey.MaskFormat = "";
             this.m_txtSoftwareOptionKey.MaskString = "";

@@ -258,7 +258,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			this.m_btnStart.LedOffColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(64)), ((System.Byte)(0)));
 			this.m_btnStart.LedOnColor = System.Drawing.Color.Lime;
 			this.m_btnStart.LedPosition = System.Drawing.ContentAlignment.MiddleRight;
-			this.m_btnStart.LedShape = Ralsanex.Kernos.UI.Controls.Win.XLedShape.RoundedSquare;
+			this.m_btnStart.LedShape = Ralsanex.Selnerix.UI.Controls.Win.XLedShape.LedRectangular;
 			this.m_btnStart.LedSize = new System.Drawing.Size(16, 16);
 			this.m_btnStart.Location = new System.Drawing.Point(16, 176);
 			this.m_btnStart.Name = "m_btnStart";

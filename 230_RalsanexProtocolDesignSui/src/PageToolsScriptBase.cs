@@ -133,7 +133,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			this.m_tabPageEditor = new System.Windows.Forms.TabPage();
 			this.m_pnlScript = new System.Windows.Forms.Panel();
 			this.m_rtxtScript = new System.Windows.Forms.RichTextBox();
-			this.m_keyboard = new Ralsanex.Kernos.UI.VirtualKeyboard.FullUSKeyboard();
+			this.m_keyboard = new Ralsanex.Selnerix.UI.VirtualKeyboard.FullUSKeyboard();
 			this.m_tabPageOutput = new System.Windows.Forms.TabPage();
 			this.m_tbOutput = new System.Windows.Forms.TextBox();
 			this.m_gbFile.SuspendLayout();
@@ -201,7 +201,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			this.m_lbtnPlay.LedOffColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(64)), ((System.Byte)(0)));
 			this.m_lbtnPlay.LedOnColor = System.Drawing.Color.Lime;
 			this.m_lbtnPlay.LedPosition = System.Drawing.ContentAlignment.MiddleRight;
-			this.m_lbtnPlay.LedShape = Ralsanex.Kernos.UI.Controls.Win.XLedShape.Ellipse;
+			this.m_lbtnPlay.LedShape = Ralsanex.Selnerix.UI.Controls.Win.XLedShape.LedElliptical;
 			this.m_lbtnPlay.LedSize = new System.Drawing.Size(14, 14);
 			this.m_lbtnPlay.Location = new System.Drawing.Point(64, 16);
 			this.m_lbtnPlay.Name = "m_lbtnPlay";
@@ -220,7 +220,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			this.m_lbtnRecord.LedOffColor = System.Drawing.Color.FromArgb(((System.Byte)(64)), ((System.Byte)(0)), ((System.Byte)(0)));
 			this.m_lbtnRecord.LedOnColor = System.Drawing.Color.Red;
 			this.m_lbtnRecord.LedPosition = System.Drawing.ContentAlignment.MiddleRight;
-			this.m_lbtnRecord.LedShape = Ralsanex.Kernos.UI.Controls.Win.XLedShape.Ellipse;
+			this.m_lbtnRecord.LedShape = Ralsanex.Selnerix.UI.Controls.Win.XLedShape.LedElliptical;
 			this.m_lbtnRecord.LedSize = new System.Drawing.Size(14, 14);
 			this.m_lbtnRecord.Location = new System.Drawing.Point(12, 16);
 			this.m_lbtnRecord.Name = "m_lbtnRecord";

@@ -137,7 +137,7 @@ namespace Ralsanex.Protocol.Design.Sui
 
             if (baseInstance != null)
             {
-                ProtocolTranslator transl = SuiBase.Instance.ProtocolTranslator;
+                Ralsanex.Kernos.Globalization.Translator transl = SuiBase.Instance.ProtocolTranslator;
 
                 VirtualKbdSettings kbSettings = new VirtualKbdSettings();
 

@@ -239,7 +239,7 @@ namespace Ralsanex.Protocol.Design.Sui {
             // m_tbOperator
             // 
             m_tbOperator.EditLabel = "";
-            m_tbOperator.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.Default;
+            m_tbOperator.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.FullKeyboard;
             m_tbOperator.Location = new System.Drawing.Point(96, 100);
             m_tbOperator.MaskFormat = "";
             m_tbOperator.MaskString = "";
@@ -257,7 +257,7 @@ namespace Ralsanex.Protocol.Design.Sui {
             // m_tbCustomer
             // 
             m_tbCustomer.EditLabel = "";
-            m_tbCustomer.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.Default;
+            m_tbCustomer.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.FullKeyboard;
             m_tbCustomer.Location = new System.Drawing.Point(96, 72);
             m_tbCustomer.MaskFormat = "";
             m_tbCustomer.MaskString = "";
@@ -276,7 +276,7 @@ namespace Ralsanex.Protocol.Design.Sui {
             // 
             m_tbComment.AcceptsReturn = true;
             m_tbComment.EditLabel = "";
-            m_tbComment.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.Default;
+            m_tbComment.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.FullKeyboard;
             m_tbComment.Location = new System.Drawing.Point(96, 128);
             m_tbComment.MaskFormat = "";
             m_tbComment.MaskString = "";
@@ -295,7 +295,7 @@ namespace Ralsanex.Protocol.Design.Sui {
             // m_tbContractor
             // 
             m_tbContractor.EditLabel = "";
-            m_tbContractor.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.Default;
+            m_tbContractor.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.FullKeyboard;
             m_tbContractor.Location = new System.Drawing.Point(96, 44);
             m_tbContractor.MaskFormat = "";
             m_tbContractor.MaskString = "";
@@ -313,7 +313,7 @@ namespace Ralsanex.Protocol.Design.Sui {
             // m_tbJobInfo
             // 
             m_tbJobInfo.EditLabel = "";
-            m_tbJobInfo.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.Default;
+            m_tbJobInfo.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.FullKeyboard;
             m_tbJobInfo.Location = new System.Drawing.Point(96, 16);
             m_tbJobInfo.MaskFormat = "";
             m_tbJobInfo.MaskString = "";
@@ -371,7 +371,7 @@ namespace Ralsanex.Protocol.Design.Sui {
             // m_tbTitle
             // 
             m_tbTitle.EditLabel = "";
-            m_tbTitle.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.Default;
+            m_tbTitle.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.FullKeyboard;
             m_tbTitle.Location = new System.Drawing.Point(92, 20);
             m_tbTitle.MaskFormat = "";
             m_tbTitle.MaskString = "";
@@ -463,7 +463,7 @@ namespace Ralsanex.Protocol.Design.Sui {
             // m_tbSelectedLogo
             // 
             m_tbSelectedLogo.EditLabel = "";
-            m_tbSelectedLogo.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.Default;
+            m_tbSelectedLogo.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.FullKeyboard;
             m_tbSelectedLogo.Location = new System.Drawing.Point(92, 80);
             m_tbSelectedLogo.MaskFormat = "";
             m_tbSelectedLogo.MaskString = "";
@@ -491,7 +491,7 @@ namespace Ralsanex.Protocol.Design.Sui {
             // m_tbHeader
             // 
             m_tbHeader.EditLabel = "";
-            m_tbHeader.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.Default;
+            m_tbHeader.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.FullKeyboard;
             m_tbHeader.Location = new System.Drawing.Point(92, 52);
             m_tbHeader.MaskFormat = "";
             m_tbHeader.MaskString = "";

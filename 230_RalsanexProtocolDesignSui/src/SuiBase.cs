@@ -195,20 +195,20 @@ namespace Ralsanex.Protocol.Design.Sui
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			this.m_bttnMinimize = new Ralsanex.Kernos.UI.Controls.Win.XWindowControl();
-			this.m_bttnCloseApplication = new Ralsanex.Kernos.UI.Controls.Win.XWindowControl();
+			this.m_bttnMinimize = new Ralsanex.Selnerix.UI.Controls.Win.XWindowControl();
+			this.m_bttnCloseApplication = new Ralsanex.Selnerix.UI.Controls.Win.XWindowControl();
 			this.m_mainPanel = new Ralsanex.Kernos.UI.Controls.Win.XPanel();
 			this.m_battery = new Ralsanex.Kernos.UI.Controls.Win.XBattery();
 			this.m_platformTime = new System.Windows.Forms.Label();
 			this.m_toolBar = new Ralsanex.Kernos.UI.Controls.Win.XPanel();
-			this.m_bttnHelp = new Ralsanex.Kernos.UI.Controls.Win.XWindowControl();
-			this.m_tabFolder = new Ralsanex.Kernos.UI.Controls.Win.XTabStrip();
-			this.m_helpResolver = new Ralsanex.Kernos.UI.Controls.Win.HelpResolver(this.components);
+			this.m_bttnHelp = new Ralsanex.Selnerix.UI.Controls.Win.XWindowControl();
+			this.m_tabFolder = new Ralsanex.Selnerix.UI.Controls.Win.XTabStrip();
+			this.m_helpResolver = new Ralsanex.Selnerix.UI.Controls.Win.HelpResolver(this.components);
 			this.SuspendLayout();
 			// 
 			// m_bttnMinimize
 			// 
-			this.m_bttnMinimize.ControlType = Ralsanex.Kernos.UI.Controls.Win.XWindowControlType.Minimize;
+			this.m_bttnMinimize.ControlType = Ralsanex.Selnerix.UI.Controls.Win.XWindowControlType.WCT_Minimize;
 			this.m_bttnMinimize.Location = new System.Drawing.Point(680, 1);
 			this.m_bttnMinimize.Name = "m_bttnMinimize";
 			this.m_bttnMinimize.Size = new System.Drawing.Size(36, 26);
@@ -217,7 +217,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			// 
 			// m_bttnCloseApplication
 			// 
-			this.m_bttnCloseApplication.ControlType = Ralsanex.Kernos.UI.Controls.Win.XWindowControlType.Close;
+			this.m_bttnCloseApplication.ControlType = Ralsanex.Selnerix.UI.Controls.Win.XWindowControlType.WCT_Close;
 			this.m_bttnCloseApplication.Location = new System.Drawing.Point(762, 1);
 			this.m_bttnCloseApplication.Name = "m_bttnCloseApplication";
 			this.m_bttnCloseApplication.Size = new System.Drawing.Size(36, 26);
@@ -276,7 +276,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			// 
 			// m_bttnHelp
 			// 
-			this.m_bttnHelp.ControlType = Ralsanex.Kernos.UI.Controls.Win.XWindowControlType.Help;
+			this.m_bttnHelp.ControlType = Ralsanex.Selnerix.UI.Controls.Win.XWindowControlType.WCT_Help;
 			this.m_bttnHelp.Location = new System.Drawing.Point(721, 1);
 			this.m_bttnHelp.Name = "m_bttnHelp";
 			this.m_bttnHelp.Size = new System.Drawing.Size(36, 26);
@@ -291,7 +291,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			this.m_tabFolder.SelectedTabColor = System.Drawing.Color.LightSteelBlue;
 			this.m_tabFolder.Size = new System.Drawing.Size(443, 29);
 			this.m_tabFolder.TabIndex = 11;
-			this.m_tabFolder.SelectedItemChanged += new Ralsanex.Kernos.UI.Controls.Win.SelectedItemChangedEventHandler(this.m_tabFolder_OnSelectedItemChanged);
+			this.m_tabFolder.SelectedItemChanged += new Ralsanex.Selnerix.UI.Controls.Win.SelectedItemChangedEventHandler(this.m_tabFolder_OnSelectedItemChanged);
 			// 
 			// m_helpResolver
 			// 
@@ -599,6 +599,10 @@ namespace Ralsanex.Protocol.Design.Sui
 			{
 				return m_appStub;
 			}
+			set
+			{
+				m_appStub = value;
+			}
 		}
 		
 		public WindowMaker WindowMaker
@@ -771,13 +775,13 @@ namespace Ralsanex.Protocol.Design.Sui
 		{
 			switch (NewUsageMode)
 			{
-				case EPlatformUsageMode.eCMD_PSEUDO_MODE_OPERATOR_LOCALLY:
+				case EPlatformUsageMode.umPlatformLocal:
 					break;
-				case EPlatformUsageMode.eCMD_PSEUDO_MODE_OPERATOR_REMOTELY:
+				case EPlatformUsageMode.umPlatformRemote:
 					break;
-				case EPlatformUsageMode.eCMD_PSEUDO_MODE_USER_LOCALLY:
+				case EPlatformUsageMode.umPlatformLocalLockout:
 					break;
-				case EPlatformUsageMode.eCMD_PSEUDO_MODE_USER_REMOTELY:
+				case EPlatformUsageMode.umPlatformRemoteLockout:
 					break;
 			}
 		}

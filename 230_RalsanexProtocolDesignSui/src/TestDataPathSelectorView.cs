@@ -4,11 +4,8 @@ using System.Collections;
 using System.ComponentModel; 
 using System.Windows.Forms;
 using System.Xml;
-using Ralsanex.Kernos.Globalization.Gui; 
 using Ralsanex.Kernos.UI.Controls.Win;
-using Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Utility;
 using Ralsanex.Protocol.Services.Presentation;
-using Ralsanex.Protocol.Services.Presentation.UI.GridControl;
 
 namespace Ralsanex.Protocol.Design.Sui {
 	/// <summary>
@@ -70,7 +67,7 @@ namespace Ralsanex.Protocol.Design.Sui {
 			for ( int nIter=0; nIter<MAX_NUMBER_OF_MAPPING_CONTROL; nIter++) {
 				XBean _Bean = new XBean() ;
 				_Bean.BeanColor = Color.SteelBlue ;
-				_Bean.BeanType= XBeanType.Bean ;
+				_Bean.BeanType= XBeanType.GellyBean ;
 				_Bean.GlowColor = Color.Yellow ;
 				_Bean.Location = new Point (0 , 0 ) ;
 				_Bean.Name = "bean" + nIter.ToString() ;
@@ -457,7 +454,7 @@ namespace Ralsanex.Protocol.Design.Sui {
 			this.m_TestInterfaceGrid.BorderColor = System.Drawing.SystemColors.ControlLightLight;
 			this.m_TestInterfaceGrid.CellsGridSize = new System.Drawing.Size(1, 1);
 			this.m_TestInterfaceGrid.CellsSelectedColor = System.Drawing.Color.LightSkyBlue;
-			this.m_TestInterfaceGrid.Direction = CellsDirection.TEST_GRID_DIRECTION_HORIZ;
+			this.m_TestInterfaceGrid.Direction = Ralsanex.Protocol.Services.Presentation.UI.GridControl.CellsDirection.Horizontal;
 			this.m_TestInterfaceGrid.DisplayCells = true;
 			this.m_TestInterfaceGrid.DisplayCellsStrings = true;
 			this.m_TestInterfaceGrid.GridColor = System.Drawing.SystemColors.ControlLightLight;

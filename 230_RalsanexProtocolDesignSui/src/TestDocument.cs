@@ -40,7 +40,27 @@ namespace Ralsanex.Protocol.Design.Sui
     /// <summary>
     /// The change was caused to an action which triggers document clearing.
     /// </summary>
-    TEST_DOCUMENT_CLEAR = 6
+    TEST_DOCUMENT_CLEAR = 6,
+    /// <summary>
+    /// The change was caused by the edition of the document being entered.
+    /// </summary>
+    TEST_DOCUMENT_SYNC_ENTER_EDITION = 7,
+    /// <summary>
+    /// The document is initialized, before any synchronization.
+    /// </summary>
+    TEST_DOCUMENT_SYNC_INIT = 8,
+    /// <summary>
+    /// No synchronization is running.
+    /// </summary>
+    TEST_DOCUMENT_SYNC_IDLE = 9,
+    /// <summary>
+    /// The synchronization failed.
+    /// </summary>
+    TEST_DOCUMENT_SYNC_ERROR = 10,
+    /// <summary>
+    /// The document is ready to be shown.
+    /// </summary>
+    TEST_DOCUMENT_READY = 11
 
   }
 

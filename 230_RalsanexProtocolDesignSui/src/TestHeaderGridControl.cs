@@ -3,8 +3,6 @@ using System.Collections;
 using System.Reflection.Emit;
 
 using Ralsanex.Protocol.Services.Presentation;
-using Ralsanex.Protocol.Services.Types;
-using Ralsanex.Protocol.Services.Types.Grid;
 using Ralsanex.Protocol.Services.Presentation.UI;
 
 
@@ -133,7 +131,7 @@ namespace Ralsanex.Protocol.Design.Sui
 					{
 						// Every cell gets 1 as its second argument and i as its location; a
 						// non-string entry throws on the cast.
-						this.CellsList.Add(new GridCell(i,1, (String)value[i], null, GridCell.TextDirection.Horizontal));
+						this.CellsList.Add(new GridCell(i,1, (String)value[i], null, GridCell.TextDirection.LeftToRight));
 					}
 				}
 				else
@@ -141,7 +139,7 @@ namespace Ralsanex.Protocol.Design.Sui
 					size.Height = value.Count;
 					for (int i=0; i < value.Count; i++)
 					{
-						this.CellsList.Add(new GridCell(i,1, (String)value[i], null, GridCell.TextDirection.Vertical));
+						this.CellsList.Add(new GridCell(i,1, (String)value[i], null, GridCell.TextDirection.TopToBottom));
 					}			
 				}
                 

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Reflection.Emit;
 
 using Ralsanex.Protocol.Services.Presentation;
-using Ralsanex.Protocol.Services.Types;
-using Ralsanex.Protocol.Services.Types.Grid;
 using Ralsanex.Protocol.Services.Presentation.UI;
 
 

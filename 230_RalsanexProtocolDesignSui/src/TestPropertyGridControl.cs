@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.Design.Sui
 						m_textBox.MaxCharCount = 8;
 						m_textBox.EditLabel = m_Label.Text;
 						m_textBox.InputDialogTitle = m_Label.Text;
-						m_textBox.KeyboardType = KeyboardType.ASCII_KEYBOARD;
+						m_textBox.KeyboardType = KeyboardType.FullKeyboard;
 						
 						this.m_Label.Visible = true;
 
@@ -216,7 +216,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			// m_textBox
 			// 
 			this.m_textBox.EditLabel = "";
-			this.m_textBox.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.ASCII_KEYBOARD;
+			this.m_textBox.KeyboardType = Ralsanex.Kernos.UI.VirtualKeyboard.KeyboardType.FullKeyboard;
 			this.m_textBox.Location = new System.Drawing.Point(0, 20);
 			this.m_textBox.MaskFormat = "0.00E-00";
 			this.m_textBox.MaskString = "";
@@ -241,7 +241,7 @@ namespace Ralsanex.Protocol.Design.Sui
 			this.m_btnOnOff.LedOffColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(64)), ((System.Byte)(0)));
 			this.m_btnOnOff.LedOnColor = System.Drawing.Color.Lime;
 			this.m_btnOnOff.LedPosition = System.Drawing.ContentAlignment.MiddleRight;
-			this.m_btnOnOff.LedShape = Ralsanex.Kernos.UI.Controls.Win.XLedShape.Round;
+			this.m_btnOnOff.LedShape = Ralsanex.Selnerix.UI.Controls.Win.XLedShape.LedElliptical;
 			this.m_btnOnOff.LedSize = new System.Drawing.Size(16, 16);
 
 			this.m_btnOnOff.Location = new System.Drawing.Point(26, 8);

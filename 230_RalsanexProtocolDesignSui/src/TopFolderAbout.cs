@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.Design.Sui {
             InitializeComponent();
 
             // Specify the type of Folder
-            m_topFolderType = (uint)FolderManager.FolderType.FOLDER_MANAGER_ABOUT;
+            m_topFolderType = (int)FolderManager.FolderType.FOLDER_MANAGER_ABOUT;
 
             // Affecter la référence du HelpTopicId du Folder Manager
             m_topFolderHelpTopicDisplay = SuiBase.Instance.ProtocolTranslator.GetString("Protocol.HelpTopic.Title.AboutFolder");
@@ -47,7 +47,7 @@ namespace Ralsanex.Protocol.Design.Sui {
             InitializeComponent();
 
             // Specify the type of Folder
-            m_topFolderType = (uint)FolderManager.FolderType.FOLDER_MANAGER_ABOUT;
+            m_topFolderType = (int)FolderManager.FolderType.FOLDER_MANAGER_ABOUT;
 
             // Affecter la référence du HelpTopicId du Folder Manager
             m_topFolderHelpTopicDisplay = SuiBase.Instance.ProtocolTranslator.GetString("Protocol.HelpTopic.Title.AboutFolder");

@@ -1,12 +1,8 @@
 namespace Ralsanex.Protocol.Design.Sui
 {
-    using Ralsanex.Kernos.Plc.PlcManager;
-    using Ralsanex.Kernos.Service;
-    using Ralsanex.Kernos.Services;
     using System.ComponentModel;
     using System.Data;
     using System.Windows.Forms;
-    using Ralsanex.Framework.Common;
     using Ralsanex.Protocol.Services.Persistency;
     using Ralsanex.Kernos.Shell.Configuration;
     using Ralsanex.Protocol.Services.Presentation;

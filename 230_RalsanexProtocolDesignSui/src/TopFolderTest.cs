@@ -5,8 +5,6 @@ namespace Ralsanex.Protocol.Design.Sui {
     using System.Windows.Forms;
     using System.Resources;
     using Ralsanex.Kernos.UI.Controls.Win;
-    using Ralsanex.Kernos.XAppCommonLib.Interop.XAppCommonLibApiWrapper;
-    using Ralsanex.Protocol.Services.Plc.PlcBatteryManagement;
     using Ralsanex.Protocol.Services.Persistency;
 
     /// <summary>
@@ -91,7 +89,7 @@ namespace Ralsanex.Protocol.Design.Sui {
             InitializeComponent();
 
             // Specify the type of Folder
-            this.m_topFolderType = (uint)FolderManager.FolderType.FOLDER_MANAGER_TEST;
+            this.m_topFolderType = (int)FolderManager.FolderType.FOLDER_MANAGER_TEST;
             // The tool panel is brought above the other children so the page folder does not cover
             // it.
             this.m_panelTools.BringToFront();
@@ -123,7 +121,7 @@ namespace Ralsanex.Protocol.Design.Sui {
             InitializeComponent();
 
             // Spécifie le type de dossier pour l'ordre d'affichage
-            this.m_topFolderType = (uint)FolderManager.FolderType.FOLDER_MANAGER_TEST;
+            this.m_topFolderType = (int)FolderManager.FolderType.FOLDER_MANAGER_TEST;
 
             // Indiquer le fichier sauvegardes  du folder lors de la fermeture de la session.             
             this.m_Path= string.Format(SuiBase.Instance.XMLApplicationPath + ".TOPFOLDER[{0}]", this.m_topFolderNumber);             

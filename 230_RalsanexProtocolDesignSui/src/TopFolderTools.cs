@@ -21,7 +21,7 @@ namespace Ralsanex.Protocol.Design.Sui
             InitializeComponent();
 
             // Specify the type of Folder
-            this.m_topFolderType = (uint)FolderManager.FolderType.FOLDER_MANAGER_TOOL;
+            this.m_topFolderType = (int)FolderManager.FolderType.FOLDER_MANAGER_TOOL;
 
             // Affecter la référence du HelpTopicId du Folder Manager
             m_topFolderHelpTopicDisplay = SuiBase.Instance.ProtocolTranslator.GetString("Protocol.HelpTopic.Title.ToolsFolder");
@@ -42,7 +42,7 @@ namespace Ralsanex.Protocol.Design.Sui
             InitializeComponent();
 
             // Specify the type of Folder
-            this.m_topFolderType = (uint)FolderManager.FolderType.FOLDER_MANAGER_TOOL;
+            this.m_topFolderType = (int)FolderManager.FolderType.FOLDER_MANAGER_TOOL;
 
             // Specify the file in which to salve the page configuration
             this.m_Path=SuiBase.Instance.XMLApplicationPath + ".TOPFOLDER_TOOLS";             

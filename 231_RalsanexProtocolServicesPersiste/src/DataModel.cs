@@ -9,8 +9,8 @@ namespace Ralsanex.Protocol.Services.Persistency
 		// Hierarchy navigation
 		public abstract bool	FindNodeFromRoot( string nodeHierarchy );
 		/// <summary>
-		/// Paths are '|' separated and taken relative to the root element, so the root name itself
-		/// is never part of a path.
+		/// Paths are '.' separated and start with the root element's name, with an element's ID in
+		/// brackets, e.g. DOCUMENT.TABLE[1].COLUMN.
 		/// </summary>
 		public abstract bool	AddBranch( string nodeHierarchy, string nodeValue );
 		public abstract string	SaveToString();

@@ -80,8 +80,8 @@ namespace Ralsanex.Protocol.Services.Persistency
 		{
 			bool bResult = false;
 
-			// The path is resolved from the root element, so "DOCUMENT" matches only a child
-			// element with that name, never the root itself.
+			// The path starts at the root element, so "DOCUMENT" is the root itself and every
+			// setting below it is deleted.
 			if ((m_DataModelWriter != null )
 				&& ( m_DataModelWriter.FindNodeFromRoot("DOCUMENT"))
 				&& (m_DataModelWriter.GetNumberOfChildNodes() > 0) )

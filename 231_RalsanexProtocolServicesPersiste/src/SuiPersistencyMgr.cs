@@ -19,7 +19,7 @@ namespace Ralsanex.Protocol.Services.Persistency
 		/// TXT_OUTPUT cannot be tested as a flag.
 		/// </summary>
 		[Flags]
-		public enum OUTPUT_TYPE { TXT_OUTPUT, CSV_OUTPUT, HTML_OUTPUT, PDF_OUTPUT, CFG_OUTPUT};
+		public enum OUTPUT_TYPE { TXT_OUTPUT, CSV_OUTPUT, HTML_OUTPUT, PDF_OUTPUT, CFG_OUTPUT, OUTPUT_TO_FILE = CFG_OUTPUT};
 		protected OUTPUT_TYPE	m_un8OutputType;	// TXT, CSV, HTML, PDF results output
         protected string m_xmlApplicationPath;
 
@@ -62,31 +62,46 @@ namespace Ralsanex.Protocol.Services.Persistency
 			this.m_un8OutputType = nOutput;
 		}
 		/// <summary>
-		/// virtual function to be implemented by implementation
-		/// saves XMLDataModel to file strFileName
+		/// saves XMLDataModel to file strFileName: the container is written into
+		/// an empty data model, which is stored with its checksum
 		/// </summary>
 		/// <param name="strFileName"></param>
 		/// <param name="testDataPath"></param>
-		/// <returns></returns>
+		/// <returns>false when the container could not be serialized</returns>
 		public virtual bool Save(string strFileName, string testDataPath)
 		{
-			string DataModel		= string.Empty;
+			string DataModel		= new XmlDataModel().SaveToString();
 
-			// Base version does no save and returns false; subclasses override it.
-			return false;
+			m_DataModelWriter.LoadFromString(DataModel);
+			if (!fillXMLDataModel())
+			{
+				return false;
+			}
+			ValidFileAccess fileAccess = new ValidFileAccess();
+			fileAccess.Save(strFileName, m_DataModelWriter.SaveToString());
+			return true;
 		}
 		/// <summary>
-		/// virtual function to be implemented by implementation
-		/// reads XMLDataModel from file strFileName
+		/// reads XMLDataModel from file strFileName and restores the container from it;
+		/// a file whose checksum does not match raises IOException
 		/// </summary>
 		/// <param name="strFileName">file to open</param>
 		/// <param name="testDataPath">path for test specific data model</param>
 		/// <param name="nTestNumber">test number of test, </param>
-		/// <returns></returns>
+		/// <returns>the container's result, 0 for an empty file</returns>
 		public virtual ushort Load(string strFileName, string testDataPath, int nTestNumber)
 		{
-			// Base version loads nothing and returns 0.
-			return 0;
+			string strFileContent;
+			ValidFileAccess fileAccess = new ValidFileAccess();
+			fileAccess.FileName = strFileName;
+			fileAccess.SetFileOptions(true, false, false, false);
+			fileAccess.Load(out strFileContent);
+			if (strFileContent == string.Empty)
+			{
+				return 0;
+			}
+			SetXMLDataModel(strFileContent);
+			return restoreXMLDataModel();
 		}
 		/// <summary>
 		/// implementation - specific function.

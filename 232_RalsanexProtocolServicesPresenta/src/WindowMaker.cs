@@ -39,6 +39,36 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 		private bool m_moving;
 		private bool m_onShell;
 
+		/// <summary>
+		/// Draws the shell border and title bar of form and lets it be moved by its title bar
+		/// while no shell hosts it.
+		/// </summary>
+		public WindowMaker(Form form)
+		{
+			m_form = form;
+			m_font = form.Font;
+			m_width = form.Width;
+			m_height = form.Height;
+			m_backColor = form.BackColor;
+			m_titlePosition = TITLE_HEIGHT + TITLE_SPACING;
+			SetShellColor();
+
+			m_form.Paint += new PaintEventHandler(m_form_Paint);
+			m_form.MouseDown += new MouseEventHandler(m_form_MouseDown);
+			m_form.MouseMove += new MouseEventHandler(m_form_MouseMove);
+			m_form.MouseUp += new MouseEventHandler(m_form_MouseUp);
+		}
+
+		private void m_form_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			// A press on the title bar starts a move, unless a shell hosts the window.
+			if (e.Button == MouseButtons.Left && e.Y < TITLE_HEIGHT && m_onShell == false)
+			{
+				m_mouseOrigin = new Point(e.X, e.Y);
+				m_moving = true;
+			}
+		}
+
 		public Size WindowSize
 		{
 			get

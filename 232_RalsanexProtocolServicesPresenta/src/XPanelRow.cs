@@ -41,12 +41,23 @@ namespace Ralsanex.Protocol.Services.Presentation.UI
 		
 		public enum XPanelRowType
 		{
-			NotSet, Header, Detail, 
+			NotSet, Header, Detail, Footer,
 		}
 
 		private event HighlightEventHandler m_highlightOnEvent;
 
 		#endregion
+
+		public XPanelRow(XPanelRowType rowType, XPanelColumnSizeCollection sizes, int indexInList, Control parent)
+		{
+			m_rowType = rowType;
+			m_sizes = sizes;
+			m_iIndexInList = indexInList;
+			m_parent = parent;
+			m_defaultColor = parent.BackColor;
+			m_lightFrontColor = Color.White;
+			m_darkFrontColor = Color.Black;
+		}
 
 		#region Public Properties
 

@@ -554,9 +554,8 @@ namespace Ralsanex.Protocol.Services.Script.Recorder
 				else
 				{
 					RecorderProxy rp = element.Proxy as RecorderProxy;
-					// ReturnValue must be non-null here; a null value throws
-					// NullReferenceException.
-					if(rp != null && element.ReturnValue.GetType()!= typeof(void) && rp.IsGenerationOfReturnVariableRequired(element.MethodName) == true)
+					// A void call returns null and gets no variable.
+					if(rp != null && element.ReturnValue != null && rp.IsGenerationOfReturnVariableRequired(element.MethodName) == true)
 					{
 						CodeVariableDeclarationStatement returnDec = 
 							new CodeVariableDeclarationStatement(element.ReturnValue.GetType(),this.nextParamInputName,methodCall);

@@ -419,7 +419,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			int index3, index4;
 			switch (testMode)
 			{
-				case ETestMode.ETestBidirectional:
+				case ETestMode.TestModeCoupled:
 					index3 = dataPath.IndexOf("Bnc");
 					index4 = dataPath.IndexOf("Bantam");
 					if (index3!=-1)

@@ -344,6 +344,96 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 				throw new NotImplementedException();
 			}
 		}
+		public int SpareBitTs16
+		{
+		    get { throw new NotImplementedException(); }
+		    set { throw new NotImplementedException(); }
+		}
+
+		/// <summary>
+		/// Each mask is read-only and pairs with the spare-bit value property of the same name.
+		/// </summary>
+		public int SpareBitTs16Mask
+		{
+		    get { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSa7
+		{
+		    get { throw new NotImplementedException(); }
+		    set { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSa7Mask
+		{
+		    get { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSi1
+		{
+		    get { throw new NotImplementedException(); }
+		    set { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSi1Mask
+		{
+		    get { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSa5
+		{
+		    get { throw new NotImplementedException(); }
+		    set { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSa5Mask
+		{
+		    get { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSa6
+		{
+		    get { throw new NotImplementedException(); }
+		    set { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSa6Mask
+		{
+		    get { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSi0
+		{
+		    get { throw new NotImplementedException(); }
+		    set { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSi0Mask
+		{
+		    get { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSa4
+		{
+		    get { throw new NotImplementedException(); }
+		    set { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSa4Mask
+		{
+		    get { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSa8
+		{
+		    get { throw new NotImplementedException(); }
+		    set { throw new NotImplementedException(); }
+		}
+
+		public int SpareBitSa8Mask
+		{
+		    get { throw new NotImplementedException(); }
+		}
 		#endregion
 	}
 	#endregion

@@ -52,7 +52,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             get
             {
                 // Builds a new wrapper on each call; optical options get an SfpDeviceList.
-                if (deviceType == EDeviceType.DEVICE_TYPE_OPTICAL)
+                if (deviceType == EDeviceType.ESfpDevice)
                     return new SfpDeviceList(deviceList);
                 else
                     return new DeviceList(deviceList);

@@ -129,9 +129,8 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
                 // enum's default value rather than an exception.
                 if (this.comObject != null)
                 {
-                    // The instrument state comes from the base IInstrument interface, so comObject
-                    // must also implement it or this cast throws.
-                    return ((InstrumentDef.Interop.IInstrument)this.comObject).InstrumentState;
+                    // The instrument state comes from the instrument's own interface.
+                    return this.comObject.InstrumentState;
                 }
 				
 				return default(InstrumentDef.Interop.EInstrumentState);
@@ -431,6 +430,18 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			private InstrumentDef.Interop.IInstrument comObject;
 			private InstrumentDef.Interop.IInstrumentEvents_EvStateChangedEventHandler evStateChangedDelegate;
 
+			public ComInstrumentEvents(Instrument obj, InstrumentDef.Interop.IInstrument comObject)
+			{
+				this.obj = new WeakReference(obj);
+				this.comObject = comObject;
+				InstrumentDef.Interop.IInstrumentEvents_Event instrumentEvents_Event = comObject as InstrumentDef.Interop.IInstrumentEvents_Event;
+				if (instrumentEvents_Event != null)
+				{
+					this.evStateChangedDelegate = new InstrumentDef.Interop.IInstrumentEvents_EvStateChangedEventHandler(this.comObject_EvStateChanged);
+					instrumentEvents_Event.add_EvStateChanged(this.evStateChangedDelegate);
+				}
+			}
+
 			~ComInstrumentEvents()
 			{
 				// The finalizer path does not touch the COM object, because its RCW may already
@@ -454,7 +465,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 					if (instrumentEvents_Event != null &&
 						this.evStateChangedDelegate != null)
 					{
-						instrumentEvents_Event.EvStateChanged -= this.evStateChangedDelegate;
+						instrumentEvents_Event.remove_EvStateChanged(this.evStateChangedDelegate);
 					}
 
 				}
@@ -692,6 +703,20 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			private Instrument8100.Interop.IInstrument8100 comObject;
 			private Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IInstrument8100Events_NotifyFwUpdateProgressEventHandler evNotifyFwUpdateProgressDelegate;
 			private Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IInstrument8100Events_NotifyPwUpUpdateProgressEventHandler evNotifyPwUpUpdateProgressDelegate;
+
+			public ComInstrument8100Events(Instrument obj, Instrument8100.Interop.IInstrument8100 comObject)
+			{
+				this.obj = new WeakReference(obj);
+				this.comObject = comObject;
+				Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IInstrument8100Events_Event instrument8100Events_Event = comObject as Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IInstrument8100Events_Event;
+				if (instrument8100Events_Event != null)
+				{
+					this.evNotifyFwUpdateProgressDelegate = new Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IInstrument8100Events_NotifyFwUpdateProgressEventHandler(this.comObject_NotifyFwUpdateProgress);
+					instrument8100Events_Event.NotifyFwUpdateProgress += this.evNotifyFwUpdateProgressDelegate;
+					this.evNotifyPwUpUpdateProgressDelegate = new Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IInstrument8100Events_NotifyPwUpUpdateProgressEventHandler(this.comObject_NotifyPwUpUpdateProgress);
+					instrument8100Events_Event.NotifyPwUpUpdateProgress += this.evNotifyPwUpUpdateProgressDelegate;
+				}
+			}
 
 			~ComInstrument8100Events()
 			{

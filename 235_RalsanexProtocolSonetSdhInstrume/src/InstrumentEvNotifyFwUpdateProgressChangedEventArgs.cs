@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 	{
 		#region Private fields
 
-		private Interop.EOperationState	m_operationState = Interop.EOperationState.OPERATION_IN_PROGRESS;
+		private Interop.EOperationState	m_operationState = Interop.EOperationState.OperationInProgress;
 		private  int	m_progress = 0;
 		
 		#endregion

@@ -14,7 +14,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
 		#region Private fields
 
-		Interop.EPowerUpOperationState	m_powerUpOperationState = Interop.EPowerUpOperationState.PWUP_OPERATION_SUCCESSFUL;
+		Interop.EPowerUpOperationState	m_powerUpOperationState = Interop.EPowerUpOperationState.PowerUpOperationCompleted;
 
 		#endregion
 

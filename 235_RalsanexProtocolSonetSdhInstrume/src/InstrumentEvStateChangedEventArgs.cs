@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 	{
 		#region Private fields
 
-		private EInstrumentState	m_instrumentState = EInstrumentState.UNKNOWN;
+		private EInstrumentState	m_instrumentState = EInstrumentState.Uninitialized;
 
 		#endregion
 

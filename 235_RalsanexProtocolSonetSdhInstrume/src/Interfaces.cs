@@ -61,13 +61,6 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 	public delegate void E2InjectionNotifyUpdateEventHandler(object sender, E2InjectionEventArgs e);
 	public delegate void E2StatisticRxNotifyUpdateEventHandler(object sender, E2StatisticRxEventArgs e);
 	public delegate void E3ConfigurationRxNotifyUpdateEventHandler(object sender, E3ConfigurationRxEventArgs e);
-	public delegate void E3ConfigurationTxNotifyUpdateEventHandler(object sender, E3ConfigurationTxEventArgs e);
-	public delegate void E3InjectionNotifyUpdateEventHandler(object sender, E3InjectionEventArgs e);
-	public delegate void E3StatisticRxNotifyUpdateEventHandler(object sender, E3StatisticRxEventArgs e);
-	public delegate void E4ConfigurationRxNotifyUpdateEventHandler(object sender, E4ConfigurationRxEventArgs e);
-	public delegate void E4ConfigurationTxNotifyUpdateEventHandler(object sender, E4ConfigurationTxEventArgs e);
-	public delegate void E4InjectionNotifyUpdateEventHandler(object sender, E4InjectionEventArgs e);
-	public delegate void E4StatisticRxNotifyUpdateEventHandler(object sender, E4StatisticRxEventArgs e);
 	/// <summary>
 	/// Only the electrical connector has both a StatisticRx and a StatisticTx handler. The optical
 	/// connector below has StatisticRx and StatisticTx but no ConfigurationRx.
@@ -135,11 +128,6 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 	/// handlers tied to a single object kind.
 	/// </summary>
 	public delegate void LogRecordEventHandler(object sender, LogRecordEventArgs e);
-	public delegate void LopInjectionNotifyUpdateEventHandler(object sender, LopInjectionEventArgs e);
-	public delegate void LopInjectionRxNotifyUpdateEventHandler(object sender, LopInjectionRxEventArgs e);
-	public delegate void LopStatisticRxNotifyUpdateEventHandler(object sender, LopStatisticRxEventArgs e);
-	public delegate void LowOrderOhInjectionNotifyUpdateEventHandler(object sender, LowOrderOhInjectionEventArgs e);
-	public delegate void LowOrderOhStatisticRxNotifyUpdateEventHandler(object sender, LowOrderOhStatisticRxEventArgs e);
 	public delegate void ModuleInventoryNotifyUpdateEventHandler(object sender, ModuleInventoryEventArgs e);
 	/// <summary>
 	/// The multiplex section, regenerator section and Tu3 groups each separate path injection,

@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
             this.field = objectToCopy.Field;
             // Count arrives as an object and is normalized here so that the field is always a
             // long.
-            this.count = Utility.ConvertComCurrencyToInt64IfDecimal(objectToCopy.Count);
+            this.count = Utility.ConvertComCurrencyToInt64(objectToCopy.Count);
             this.rate = objectToCopy.Rate;
             this.identifier = objectToCopy.Identifier;
             this.time = objectToCopy.Time;

@@ -112,6 +112,25 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 		{
 		}
 		#endregion Constructor.
+
+		#region ITestInjection
+		// These arguments carry no test injection object, so its members throw.
+		public void ResetHistories()
+		{
+			throw new NotImplementedException();
+		}
+
+		public void ResetStatistics()
+		{
+			throw new NotImplementedException();
+		}
+
+		public bool RunningStatus
+		{
+			get { throw new NotImplementedException(); }
+			set { throw new NotImplementedException(); }
+		}
+		#endregion ITestInjection
 	}
 	#endregion TestInjectionEventArgs class
 }

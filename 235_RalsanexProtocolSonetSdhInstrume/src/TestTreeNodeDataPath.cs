@@ -7,11 +7,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
    /// <summary>
    /// This class is a .Net copy of COM class ComTestTreeNodeDataPath.
    /// </summary>
-   [MemberNotRecordable("Tester.SonetSdh.TestEquipment.TestTreeNodeDataPath")]
+   [Recordable(false)]
    [Serializable]
    public class TestTreeNodeDataPath : ICloneable, Interop.ComTestTreeNodeDataPath, Interop.ITestTreeNodeDataPath
    {
-      [NotRecordable]
+      [Recordable(false)]
       public object Clone()
       {
          // Passes false because this is a plain .NET object, not a COM wrapper, and
@@ -28,7 +28,6 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
       {
       }
 
-      [NotRecordable]
       public TestTreeNodeDataPath(Interop.ITestTreeNodeDataPath objectToCopy, bool releaseComObject)
       {
          // Both values must be read before the release below, because the wrapper cannot be used
@@ -47,7 +46,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
       private string dataPath;
 
-      [NotRecordable]
+      [Recordable(false)]
       public string DataPath
       {
          get { return dataPath; }
@@ -56,7 +55,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
       private Interop.ETestTreeNodeDirection direction;
 
-      [NotRecordable]
+      [Recordable(false)]
       public Interop.ETestTreeNodeDirection Direction
       {
          get { return direction; }

@@ -7,11 +7,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
    /// <summary>
    /// This class is a .Net copy of COM class ComTestTreeNodeInformation.
    /// </summary>
-   [MemberNotRecordable("Tester.SonetSdh.TestEquipment.TestTreeNodeInformation")]
+   [Recordable(false)]
    [Serializable]
    public class TestTreeNodeInformation : ICloneable, Interop.ComTestTreeNodeInformation, Interop.ITestTreeNodeInformation
    {
-      [NotRecordable]
+      [Recordable(false)]
       public object Clone()
       {
          // Passes false because ReleaseComObject accepts only COM wrappers. The clone shares this
@@ -28,7 +28,6 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
       {
       }
 
-      [NotRecordable]
       public TestTreeNodeInformation(Interop.ITestTreeNodeInformation objectToCopy, bool releaseComObject)
       {
          // Every value must be taken before the release below, because the wrapper cannot be used
@@ -50,7 +49,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
       }
 
       private readonly Interop.ETestTreeNodeType nodeType;
-      [NotRecordable]
+      [Recordable(false)]
       public Interop.ETestTreeNodeType NodeType
       {
          get { return nodeType; }
@@ -58,7 +57,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
       private Interop.ComTestTreeNodePosition m_maxPosition;
 
-      [NotRecordable]
+      [Recordable(false)]
       public Interop.ComTestTreeNodePosition MaxPosition
       {
          get
@@ -73,7 +72,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 
       private Interop.ComTestTreeNodeDataPathList m_dataPathList;
 
-      [NotRecordable]
+      [Recordable(false)]
       public Interop.ComTestTreeNodeDataPathList DatapathList
       {
          get
@@ -87,7 +86,7 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
       }
 
       private readonly Interop.ComTestTreeNodePosition nodePosition;
-      [NotRecordable]
+      [Recordable(false)]
       public Interop.ComTestTreeNodePosition NodePosition
       {
          get { return nodePosition; }

@@ -7,11 +7,11 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
    /// <summary>
    /// This class is a .Net copy of COM class ComTestTreeNodePosition.
    /// </summary>
-   [MemberNotRecordable("Tester.SonetSdh.TestEquipment.TestTreeNodePosition")]
+   [Recordable(false)]
    [Serializable]
    public class TestTreeNodePosition : ICloneable, Interop.ComTestTreeNodePosition, Interop.ITestTreeNodePosition
    {
-      [NotRecordable]
+      [Recordable(false)]
       public object Clone()
       {
          // Passes false because this is a .NET object, and ReleaseComObject throws
@@ -28,7 +28,6 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
       {
       }
 
-      [NotRecordable]
       public TestTreeNodePosition(Interop.ITestTreeNodePosition objectToCopy, bool releaseComObject)
       {
          // All five levels must be read before the release below. The order in which the levels
@@ -52,35 +51,35 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
       /// The level numbers are fixed at construction. A changed position needs a new instance.
       /// </summary>
       private readonly int firstLevelNumber;
-      [NotRecordable]
+      [Recordable(false)]
       public int FirstLevelNumber
       {
          get { return firstLevelNumber; }
       }
 
       private readonly int secondLevelNumber;
-      [NotRecordable]
+      [Recordable(false)]
       public int SecondLevelNumber
       {
          get { return secondLevelNumber; }
       }
 
       private readonly int thirdLevelNumber;
-      [NotRecordable]
+      [Recordable(false)]
       public int ThirdLevelNumber
       {
          get { return thirdLevelNumber; }
       }
 
       private readonly int fourthLevelNumber;
-      [NotRecordable]
+      [Recordable(false)]
       public int FourthLevelNumber
       {
          get { return fourthLevelNumber; }
       }
 
       private readonly int fifthLevelNumber;
-      [NotRecordable]
+      [Recordable(false)]
       public int FifthLevelNumber
       {
          get { return fifthLevelNumber; }

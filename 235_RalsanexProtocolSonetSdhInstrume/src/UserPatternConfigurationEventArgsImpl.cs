@@ -11,6 +11,17 @@ namespace Ralsanex.Protocol.SonetSdh.Instrument8100
 			: base()
 		{
 		}
+
+		// These arguments carry no user pattern configuration object, so its members throw.
+		public int GetUserPattern(int userPatternIndex)
+		{
+			throw new NotImplementedException();
+		}
+
+		public void SetUserPattern(int userPatternIndex, int userPattern)
+		{
+			throw new NotImplementedException();
+		}
 	}
 
 	#region Event support

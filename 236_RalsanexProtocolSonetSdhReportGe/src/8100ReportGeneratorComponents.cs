@@ -524,7 +524,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             hoptable[8].State = statInfo.GetMemberState("AlarmPdi");
 
             // PSD
-            IAlarm alarm9 = statInfo.GetAlarm(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPathAlarmType.PathAlarmTypePsd);
+            IAlarm alarm9 = statInfo.GetAlarm(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPathAlarmType.PathAlarmTypeErdiPsd);
             // For PSD, PCD and PPD the translation key and the member-state name both carry
             // "Erdi", while the enum value does not. Each pair must be changed together.
             hoptable[9][0] = new Report8100TableRowItem(TranslatorManager.GetTranslatorManager().SonetTranslator.GetString(baseId.ToString() + "PathAlarmTypeErdiPsd"));
@@ -533,14 +533,14 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             hoptable[9].State = statInfo.GetMemberState("AlarmErdiPsd");
 
             // PCD
-            IAlarm alarm10 = statInfo.GetAlarm(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPathAlarmType.PathAlarmTypePcd);
+            IAlarm alarm10 = statInfo.GetAlarm(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPathAlarmType.PathAlarmTypeErdiPcd);
             hoptable[10][0] = new Report8100TableRowItem(TranslatorManager.GetTranslatorManager().SonetTranslator.GetString(baseId.ToString() + "PathAlarmTypeErdiPcd"));
             hoptable[10][1] = new Report8100TableRowLedItem(alarm10.HistoryState);
             hoptable[10][2] = new Report8100TableRowItem(alarm10.AlarmedSeconds.ToString());
             hoptable[10].State = statInfo.GetMemberState("AlarmErdiPcd");
 
             // PPD
-            IAlarm alarm11 = statInfo.GetAlarm(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPathAlarmType.PathAlarmTypePpd);
+            IAlarm alarm11 = statInfo.GetAlarm(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EPathAlarmType.PathAlarmTypeErdiPpd);
             hoptable[11][0] = new Report8100TableRowItem(TranslatorManager.GetTranslatorManager().SonetTranslator.GetString(baseId.ToString() + "PathAlarmTypeErdiPpd"));
             hoptable[11][1] = new Report8100TableRowLedItem(alarm11.HistoryState);
             hoptable[11][2] = new Report8100TableRowItem(alarm11.AlarmedSeconds.ToString());

@@ -64,13 +64,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // element name is appended to the base path to locate its counters.
             switch (errorType)
             {
-                case EE1ErrorType.ce1ET_CRC4:
+                case EE1ErrorType.E1ErrorTypeCrc4:
                     typeToQuery = E1_ERROR_CRC4;
                     break;
-                case EE1ErrorType.ce1ET_EBIT:
+                case EE1ErrorType.E1ErrorTypeEBit:
                     typeToQuery = E1_ERROR_EBIT;
                     break;
-                case EE1ErrorType.ce1ET_FAS:
+                case EE1ErrorType.E1ErrorTypeFas:
                     typeToQuery = E1_ERROR_FAS;
                     break;
             }
@@ -88,25 +88,25 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // not be swapped.
             switch (alarmType)
             {
-                case EE1AlarmType.ce1AT_AIS:
+                case EE1AlarmType.E1AlarmTypeAis:
                     typeToQuery = E1_ALARM_AIS;
                     break;
-                case EE1AlarmType.ce1AT_LOF:
+                case EE1AlarmType.E1AlarmTypeLof:
                     typeToQuery = E1_ALARM_LOF;
                     break;
-                case EE1AlarmType.ce1AT_LOS_CRC_MFRAME:
+                case EE1AlarmType.E1AlarmTypeLosCrcMframe:
                     typeToQuery = E1_ALARM_LOS_CRC;
                     break;
-                case EE1AlarmType.ce1AT_LOS_MFRAME:
+                case EE1AlarmType.E1AlarmTypeLosMframe:
                     typeToQuery = E1_ALARM_LOS_MFRAME;
                     break;
-                case EE1AlarmType.ce1AT_RAI:
+                case EE1AlarmType.E1AlarmTypeRai:
                     typeToQuery = E1_ALARM_RAI;
                     break;
-                case EE1AlarmType.ce1AT_RAI_MFRAME:
+                case EE1AlarmType.E1AlarmTypeRaiMframe:
                     typeToQuery = E1_ALARM_RAI_MFRAME;
                     break;
-                case EE1AlarmType.ce1AT_TS16_AIS:
+                case EE1AlarmType.E1AlarmTypeTs16Ais:
                     typeToQuery = E1_ALARM_TS16_AIS;
                     break;
             }
@@ -326,10 +326,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string typeToQuery = "";
             switch (errorInjectionMode)
             {
-                case EErrorGenerationMode.ceEGM_AUTOMATED:
+                case EErrorGenerationMode.ErrorGenerationModeAutomated:
                     typeToQuery = ERROR_GENERATION_MODE_AUTOMATED;
                     break;
-                case EErrorGenerationMode.ceEGM_MANUAL:
+                case EErrorGenerationMode.ErrorGenerationModeManual:
                     typeToQuery = ERROR_GENERATION_MODE_MANUAL;
                     break;
             }
@@ -439,7 +439,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string typeToQuery = "";
             switch (errorType)
             {
-                case EE2ErrorType.ce2ET_FAS:
+                case EE2ErrorType.E2ErrorTypeFas:
                     typeToQuery = E2_ERROR_FAS;
                     break;
             }
@@ -455,13 +455,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string typeToQuery = "";
             switch (alarmType)
             {
-                case EE2AlarmType.ce2AT_AIS:
+                case EE2AlarmType.E2AlarmTypeAis:
                     typeToQuery = E2_ALARM_AIS;
                     break;
-                case EE2AlarmType.ce2AT_LOF:
+                case EE2AlarmType.E2AlarmTypeLof:
                     typeToQuery = E2_ALARM_LOF;
                     break;
-                case EE2AlarmType.ce2AT_RAI:
+                case EE2AlarmType.E2AlarmTypeRai:
                     typeToQuery = E2_ALARM_RAI;
                     break;
             }
@@ -598,10 +598,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string typeToQuery = "";
             switch (errorInjectionMode)
             {
-                case EErrorGenerationMode.ceEGM_AUTOMATED:
+                case EErrorGenerationMode.ErrorGenerationModeAutomated:
                     typeToQuery = ERROR_GENERATION_MODE_AUTOMATED;
                     break;
-                case EErrorGenerationMode.ceEGM_MANUAL:
+                case EErrorGenerationMode.ErrorGenerationModeManual:
                     typeToQuery = ERROR_GENERATION_MODE_MANUAL;
                     break;
             }
@@ -698,7 +698,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string typeToQuery = "";
             switch (errorType)
             {
-                case EE3ErrorType.ce3ET_FAS:
+                case EE3ErrorType.E3ErrorTypeFas:
                     typeToQuery = E3_ERROR_FAS;
                     break;
             }
@@ -716,13 +716,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string typeToQuery = "";
             switch (alarmType)
             {
-                case EE3AlarmType.ce3AT_AIS:
+                case EE3AlarmType.E3AlarmTypeAis:
                     typeToQuery = E3_ALARM_AIS;
                     break;
-                case EE3AlarmType.ce3AT_LOF:
+                case EE3AlarmType.E3AlarmTypeLof:
                     typeToQuery = E3_ALARM_LOF;
                     break;
-                case EE3AlarmType.ce3AT_RAI:
+                case EE3AlarmType.E3AlarmTypeRai:
                     typeToQuery = E3_ALARM_RAI;
                     break;
             }

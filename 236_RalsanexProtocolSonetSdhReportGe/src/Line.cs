@@ -63,78 +63,78 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100 {
             m_b2.Mask = stringFormat;
             // Query values are decimal and are converted into the chosen base, padded to _length
             // digits.
-            m_b2.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteB2), SuiConversion.BaseDecimal, base8100, _length);
+            m_b2.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteB2), SuiConversion.BaseDecimal, base8100, _length);
             m_b2.State = query.GetMemberState("OhByteB2");
 
             m_d10.Mask = stringFormat;
-            m_d10.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteD10), SuiConversion.BaseDecimal, base8100, _length);
+            m_d10.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteD10), SuiConversion.BaseDecimal, base8100, _length);
             m_d10.State = query.GetMemberState("OhByteD10");
 
             m_d11.Mask = stringFormat;
-            m_d11.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteD11), SuiConversion.BaseDecimal, base8100, _length);
+            m_d11.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteD11), SuiConversion.BaseDecimal, base8100, _length);
             m_d11.State = query.GetMemberState("OhByteD11");
 
             m_d12.Mask = stringFormat;
-            m_d12.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteD12), SuiConversion.BaseDecimal, base8100, _length);
+            m_d12.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteD12), SuiConversion.BaseDecimal, base8100, _length);
             m_d12.State = query.GetMemberState("OhByteD12");
 
             m_d4.Mask = stringFormat;
-            m_d4.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteD4), SuiConversion.BaseDecimal, base8100, _length);
+            m_d4.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteD4), SuiConversion.BaseDecimal, base8100, _length);
             m_d4.State = query.GetMemberState("OhByteD4");
 
             m_d5.Mask = stringFormat;
-            m_d5.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteD5), SuiConversion.BaseDecimal, base8100, _length);
+            m_d5.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteD5), SuiConversion.BaseDecimal, base8100, _length);
             m_d5.State = query.GetMemberState("OhByteD5");
 
             m_d6.Mask = stringFormat;
-            m_d6.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteD6), SuiConversion.BaseDecimal, base8100, _length);
+            m_d6.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteD6), SuiConversion.BaseDecimal, base8100, _length);
             m_d6.State = query.GetMemberState("OhByteD6");
 
             m_d7.Mask = stringFormat;
-            m_d7.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteD7), SuiConversion.BaseDecimal, base8100, _length);
+            m_d7.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteD7), SuiConversion.BaseDecimal, base8100, _length);
             m_d7.State = query.GetMemberState("OhByteD7");
 
             m_d8.Mask = stringFormat;
-            m_d8.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteD8), SuiConversion.BaseDecimal, base8100, _length);
+            m_d8.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteD8), SuiConversion.BaseDecimal, base8100, _length);
             m_d8.State = query.GetMemberState("OhByteD8");
 
             m_d9.Mask = stringFormat;
-            m_d9.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteD9), SuiConversion.BaseDecimal, base8100, _length);
+            m_d9.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteD9), SuiConversion.BaseDecimal, base8100, _length);
             m_d9.State = query.GetMemberState("OhByteD9");
 
             m_e2.Mask = stringFormat;
-            m_e2.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteE2), SuiConversion.BaseDecimal, base8100, _length);
+            m_e2.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteE2), SuiConversion.BaseDecimal, base8100, _length);
             m_e2.State = query.GetMemberState("OhByteE2");
 
             m_h1.Mask = stringFormat;
-            m_h1.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteH1), SuiConversion.BaseDecimal, base8100, _length);
+            m_h1.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteH1), SuiConversion.BaseDecimal, base8100, _length);
             m_h1.State = query.GetMemberState("OhByteH1");
             
             m_h2.Mask = stringFormat;
-            m_h2.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteH2), SuiConversion.BaseDecimal, base8100, _length);
+            m_h2.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteH2), SuiConversion.BaseDecimal, base8100, _length);
             m_h2.State = query.GetMemberState("OhByteH2");
             
             m_h3.Mask = stringFormat;
-            m_h3.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteH3), SuiConversion.BaseDecimal, base8100, _length);
+            m_h3.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteH3), SuiConversion.BaseDecimal, base8100, _length);
             m_h3.State = query.GetMemberState("OhByteH3");
 
             m_k1.Mask = stringFormat;
-            m_k1.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteK1), SuiConversion.BaseDecimal, base8100, _length);
+            m_k1.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteK1), SuiConversion.BaseDecimal, base8100, _length);
             m_k1.State = query.GetMemberState("OhByteK1");
 
             m_k2.Mask = stringFormat;
-            m_k2.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteK2), SuiConversion.BaseDecimal, base8100, _length);
+            m_k2.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteK2), SuiConversion.BaseDecimal, base8100, _length);
             m_k2.State = query.GetMemberState("OhByteK2");
 
             // The m0 field shows the combined Z2/M0/M1 byte, and its state is read under that
             // combined member name.
             m_m0.Mask = stringFormat;
-            m_m0.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteZ2M0M1), SuiConversion.BaseDecimal, base8100, _length);
+            m_m0.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteZ2M0M1), SuiConversion.BaseDecimal, base8100, _length);
             m_m0.State = query.GetMemberState("OhByteZ2M0M1");
 
             // The m1 field is not used here. m_s1 shows the combined Z1/S1 byte.
             m_s1.Mask = stringFormat;
-            m_s1.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.EMultiplexSectionOhByteZ1S1), SuiConversion.BaseDecimal, base8100, _length);
+            m_s1.Text = SuiConversion.ConvertBase(query.GetOhByte(EMultiplexSectionOhByte.MultSectionOhByteZ1S1), SuiConversion.BaseDecimal, base8100, _length);
             m_s1.State = query.GetMemberState("OhByteZ1S1");
 
 			// SS bits are only filled for timeslot 1. In other timeslots m_ssBit keeps whatever

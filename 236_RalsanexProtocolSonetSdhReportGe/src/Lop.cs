@@ -69,13 +69,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100 {
 			// For any trace format other than 16 or 64 bytes, the received message row stays
 			// empty.
 			switch(lopStatisticRx.TraceFormat) {
-				case ETraceFormat.ETraceAscii16ForJ0J2:
+				case ETraceFormat.TraceFormat16Byte:
 					TraceFormatInfo tf16 = new TraceFormatInfo(TraceFormatInfo.TraceFormat.TraceFormat16);
 					// The 16-byte trace gets a leading space before formatting. The 64-byte case
 					// below does not get one.
 					receivedTrace = String.Format(tf16, "{0}", " " + lopStatisticRx.Trace);
 					break;
-				case ETraceFormat.ETraceAscii64:
+				case ETraceFormat.TraceFormat64Byte:
 					TraceFormatInfo tf64 = new TraceFormatInfo(TraceFormatInfo.TraceFormat.TraceFormat64);
 					receivedTrace = String.Format(tf64, "{0}", lopStatisticRx.Trace);
 					break;
@@ -95,7 +95,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100 {
 			ComponentLopInjectionRx[3][1] = new Report8100TableRowItem(lopInjectionRx.GetExpectedTrace(lopInjectionRx.ExpectedTraceFormat));
 			// The row state must come from the member that matches the format shown. Any format
 			// other than 16 uses the 64-byte member's state.
-			if (lopInjectionRx.ExpectedTraceFormat == ETraceFormat.ETraceAscii16ForJ0J2) {
+			if (lopInjectionRx.ExpectedTraceFormat == ETraceFormat.TraceFormat16Byte) {
 				ComponentLopInjectionRx[3].State = lopInjectionRx.GetMemberState("ExpectedTrace16");
 			} else {
 				ComponentLopInjectionRx[3].State = lopInjectionRx.GetMemberState("ExpectedTrace64");
@@ -144,54 +144,54 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100 {
 			if (!DataPathBuilder.IsSdh(XPath)) {
 				alarmPrefix.Append("Sonet.");
 			}
-			IAlarm alarmAis = lopStatisticRx.GetAlarm(ELopAlarmType.ELopAlarmTypeAis);
+			IAlarm alarmAis = lopStatisticRx.GetAlarm(ELopAlarmType.LopAlarmTypeAis);
 			ComponentLopStatisticRxAlarm[1][0] = new Report8100TableRowItem(domainTranslator.GetString(alarmPrefix.ToString() + "LopAlarmTypeAis"));
 			ComponentLopStatisticRxAlarm[1][1] = new Report8100TableRowLedItem(alarmAis.HistoryState);
 			ComponentLopStatisticRxAlarm[1][2] = new Report8100TableRowItem(alarmAis.AlarmedSeconds.ToString());
 			// Row states are looked up by member name strings. These names differ from the enum
 			// names, so both must be kept in sync with the query.
 			ComponentLopStatisticRxAlarm[1].State = lopStatisticRx.GetMemberState("AlarmAis");
-			IAlarm alarmLop = lopStatisticRx.GetAlarm(ELopAlarmType.ELopAlarmTypeLop);
+			IAlarm alarmLop = lopStatisticRx.GetAlarm(ELopAlarmType.LopAlarmTypeLop);
 			ComponentLopStatisticRxAlarm[2][0] = new Report8100TableRowItem(domainTranslator.GetString(alarmPrefix.ToString() + "LopAlarmTypeLop"));
 			ComponentLopStatisticRxAlarm[2][1] = new Report8100TableRowLedItem(alarmLop.HistoryState);
 			ComponentLopStatisticRxAlarm[2][2] = new Report8100TableRowItem(alarmLop.AlarmedSeconds.ToString());
 			ComponentLopStatisticRxAlarm[2].State = lopStatisticRx.GetMemberState("AlarmLop");
-			IAlarm alarmRdi = lopStatisticRx.GetAlarm(ELopAlarmType.ELopAlarmTypeRdi);
+			IAlarm alarmRdi = lopStatisticRx.GetAlarm(ELopAlarmType.LopAlarmTypeRdi);
 			ComponentLopStatisticRxAlarm[3][0] = new Report8100TableRowItem(domainTranslator.GetString(alarmPrefix.ToString() + "LopAlarmTypeRdi"));
 			ComponentLopStatisticRxAlarm[3][1] = new Report8100TableRowLedItem(alarmRdi.HistoryState);
 			ComponentLopStatisticRxAlarm[3][2] = new Report8100TableRowItem(alarmRdi.AlarmedSeconds.ToString());
 			ComponentLopStatisticRxAlarm[3].State = lopStatisticRx.GetMemberState("AlarmRdi");
-			IAlarm alarmRfi = lopStatisticRx.GetAlarm(ELopAlarmType.ELopAlarmTypeRfi);
+			IAlarm alarmRfi = lopStatisticRx.GetAlarm(ELopAlarmType.LopAlarmTypeRfi);
 			ComponentLopStatisticRxAlarm[4][0] = new Report8100TableRowItem(domainTranslator.GetString(alarmPrefix.ToString() + "LopAlarmTypeRfi"));
 			ComponentLopStatisticRxAlarm[4][1] = new Report8100TableRowLedItem(alarmRfi.HistoryState);
 			ComponentLopStatisticRxAlarm[4][2] = new Report8100TableRowItem(alarmRfi.AlarmedSeconds.ToString());
 			ComponentLopStatisticRxAlarm[4].State = lopStatisticRx.GetMemberState("AlarmRfi");
-			IAlarm alarmTim = lopStatisticRx.GetAlarm(ELopAlarmType.ELopAlarmTypeTim);
+			IAlarm alarmTim = lopStatisticRx.GetAlarm(ELopAlarmType.LopAlarmTypeTim);
 			ComponentLopStatisticRxAlarm[5][0] = new Report8100TableRowItem(domainTranslator.GetString(alarmPrefix.ToString() + "LopAlarmTypeTim"));
 			ComponentLopStatisticRxAlarm[5][1] = new Report8100TableRowLedItem(alarmTim.HistoryState);
 			ComponentLopStatisticRxAlarm[5][2] = new Report8100TableRowItem(alarmTim.AlarmedSeconds.ToString());
 			ComponentLopStatisticRxAlarm[5].State = lopStatisticRx.GetMemberState("AlarmTim");
-			IAlarm alarmPlm = lopStatisticRx.GetAlarm(ELopAlarmType.ELopAlarmTypePlm);
+			IAlarm alarmPlm = lopStatisticRx.GetAlarm(ELopAlarmType.LopAlarmTypePlm);
 			ComponentLopStatisticRxAlarm[6][0] = new Report8100TableRowItem(domainTranslator.GetString(alarmPrefix.ToString() + "LopAlarmTypePlm"));
 			ComponentLopStatisticRxAlarm[6][1] = new Report8100TableRowLedItem(alarmPlm.HistoryState);
 			ComponentLopStatisticRxAlarm[6][2] = new Report8100TableRowItem(alarmPlm.AlarmedSeconds.ToString());
 			ComponentLopStatisticRxAlarm[6].State = lopStatisticRx.GetMemberState("AlarmPlm");
-			IAlarm alarmUneq = lopStatisticRx.GetAlarm(ELopAlarmType.ELopAlarmTypeUneq);
+			IAlarm alarmUneq = lopStatisticRx.GetAlarm(ELopAlarmType.LopAlarmTypeUneq);
 			ComponentLopStatisticRxAlarm[7][0] = new Report8100TableRowItem(domainTranslator.GetString(alarmPrefix.ToString() + "LopAlarmTypeUneq"));
 			ComponentLopStatisticRxAlarm[7][1] = new Report8100TableRowLedItem(alarmUneq.HistoryState);
 			ComponentLopStatisticRxAlarm[7][2] = new Report8100TableRowItem(alarmUneq.AlarmedSeconds.ToString());
 			ComponentLopStatisticRxAlarm[7].State = lopStatisticRx.GetMemberState("AlarmUneq");
-			IAlarm alarmErdiVsd = lopStatisticRx.GetAlarm(ELopAlarmType.ELopAlarmTypeErdi_VSD);
+			IAlarm alarmErdiVsd = lopStatisticRx.GetAlarm(ELopAlarmType.LopAlarmTypeErdiVsd);
 			ComponentLopStatisticRxAlarm[8][0] = new Report8100TableRowItem(domainTranslator.GetString(alarmPrefix.ToString() + "LopAlarmTypeErdiVsd"));
 			ComponentLopStatisticRxAlarm[8][1] = new Report8100TableRowLedItem(alarmErdiVsd.HistoryState);
 			ComponentLopStatisticRxAlarm[8][2] = new Report8100TableRowItem(alarmErdiVsd.AlarmedSeconds.ToString());
 			ComponentLopStatisticRxAlarm[8].State = lopStatisticRx.GetMemberState("AlarmErdiVsd");
-			IAlarm alarmErdiVcd = lopStatisticRx.GetAlarm(ELopAlarmType.ELopAlarmTypeErdi_VCD);
+			IAlarm alarmErdiVcd = lopStatisticRx.GetAlarm(ELopAlarmType.LopAlarmTypeErdiVcd);
 			ComponentLopStatisticRxAlarm[9][0] = new Report8100TableRowItem(domainTranslator.GetString(alarmPrefix.ToString() + "LopAlarmTypeErdiVcd"));
 			ComponentLopStatisticRxAlarm[9][1] = new Report8100TableRowLedItem(alarmErdiVcd.HistoryState);
 			ComponentLopStatisticRxAlarm[9][2] = new Report8100TableRowItem(alarmErdiVcd.AlarmedSeconds.ToString());
 			ComponentLopStatisticRxAlarm[9].State = lopStatisticRx.GetMemberState("AlarmErdiVcd");
-			IAlarm alarmErdiVpd = lopStatisticRx.GetAlarm(ELopAlarmType.ELopAlarmTypeErdi_VPD);
+			IAlarm alarmErdiVpd = lopStatisticRx.GetAlarm(ELopAlarmType.LopAlarmTypeErdiVpd);
 			ComponentLopStatisticRxAlarm[10][0] = new Report8100TableRowItem(domainTranslator.GetString(alarmPrefix.ToString() + "LopAlarmTypeErdiVpd"));
 			ComponentLopStatisticRxAlarm[10][1] = new Report8100TableRowLedItem(alarmErdiVpd.HistoryState);
 			ComponentLopStatisticRxAlarm[10][2] = new Report8100TableRowItem(alarmErdiVpd.AlarmedSeconds.ToString());
@@ -231,7 +231,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100 {
 			if (!DataPathBuilder.IsSdh(XPath)) {
 				errorPrefix.Append("Sonet.");
 			}
-			IError errorBip	= lopStatisticRx.GetError(ELopErrorType.ELopErrorTypeBip);
+			IError errorBip	= lopStatisticRx.GetError(ELopErrorType.LopErrorTypeBip);
 			ComponentLopStatisticRxError[1][0] = new Report8100TableRowItem(domainTranslator.GetString(errorPrefix.ToString() + "LopErrorTypeBip"));
 			ComponentLopStatisticRxError[1][1] = new Report8100TableRowLedItem(errorBip.HistoryState);
 			ComponentLopStatisticRxError[1][2] = new Report8100TableRowItem(errorBip.ErroredSeconds.ToString());
@@ -242,7 +242,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100 {
 			// The BIP row takes its state from the "ErrorBip2" member, not from a name built from
 			// the enum.
 			ComponentLopStatisticRxError[1].State = lopStatisticRx.GetMemberState("ErrorBip2");
-			IError errorRei	= lopStatisticRx.GetError(ELopErrorType.ELopErrorTypeRei);
+			IError errorRei	= lopStatisticRx.GetError(ELopErrorType.LopErrorTypeRei);
 			ComponentLopStatisticRxError[2][0] = new Report8100TableRowItem(domainTranslator.GetString(errorPrefix.ToString() + "LopErrorTypeRei"));
 			ComponentLopStatisticRxError[2][1] = new Report8100TableRowLedItem(errorRei.HistoryState);
 			ComponentLopStatisticRxError[2][2] = new Report8100TableRowItem(errorRei.ErroredSeconds.ToString());
@@ -312,14 +312,14 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100 {
 			// The message cell and state are set only for 16- or 64-byte formats. For any other
 			// format, row 3 has a label but no value.
 			switch(traceFormat) {
-				case ETraceFormat.ETraceAscii16ForJ0J2:
+				case ETraceFormat.TraceFormat16Byte:
 					// As on the receive side, the 16-byte trace gets a leading space before
 					// formatting.
-					ComponentLopInjectionTx[3][1] = new Report8100TableRowItem(String.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.TraceFormat16), "{0}", " " + query.GetTrace(ETraceFormat.ETraceAscii16ForJ0J2)));
+					ComponentLopInjectionTx[3][1] = new Report8100TableRowItem(String.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.TraceFormat16), "{0}", " " + query.GetTrace(ETraceFormat.TraceFormat16Byte)));
 					ComponentLopInjectionTx[3].State = query.GetMemberState("Trace16");
 					break;
-				case ETraceFormat.ETraceAscii64:
-					ComponentLopInjectionTx[3][1] = new Report8100TableRowItem(String.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.TraceFormat64), "{0}", query.GetTrace(ETraceFormat.ETraceAscii64)));
+				case ETraceFormat.TraceFormat64Byte:
+					ComponentLopInjectionTx[3][1] = new Report8100TableRowItem(String.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.TraceFormat64), "{0}", query.GetTrace(ETraceFormat.TraceFormat64Byte)));
 					ComponentLopInjectionTx[3].State = query.GetMemberState("Trace64");
 					break;
 			}

@@ -74,80 +74,80 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             String level = "";
 		switch (layerId) {
 			// Physical.
-		case EAlarmSummaryLayer.PhysicalLos:
+		case EAlarmSummaryLayer.AlarmSummaryLayerPhysLOS:
 			level = ALARM_PHYSICAL_LOS;
 			break;
-		case EAlarmSummaryLayer.PhysicalFrequency:
+		case EAlarmSummaryLayer.AlarmSummaryLayerPhysFreq:
 			level = ALARM_PHYSICAL_FREQ;
 			break;
 
 			// Section line.
-		case EAlarmSummaryLayer.SectionRs:
+		case EAlarmSummaryLayer.AlarmSummaryLayerSectionRs:
 			level = ALARM_SECTION_RS;
 			break;
-		case EAlarmSummaryLayer.LineMs:
+		case EAlarmSummaryLayer.AlarmSummaryLayerLineMs:
 			level = ALARM_LINE_MS;
 			break;
-		case EAlarmSummaryLayer.Hop:
+		case EAlarmSummaryLayer.AlarmSummaryLayerHop:
 			level = ALARM_HOP;
 			break;
-		case EAlarmSummaryLayer.Lop:
+		case EAlarmSummaryLayer.AlarmSummaryLayerLop:
 			level = ALARM_LOP;
 			break;
-		case EAlarmSummaryLayer.Tcm:
+		case EAlarmSummaryLayer.AlarmSummaryLayerTcm:
 			level = ALARM_TCM;
 			break;
-		case EAlarmSummaryLayer.Vcat:
+		case EAlarmSummaryLayer.AlarmSummaryLayerVcat:
 			level = ALARM_VCAT;
 			break;
-		case EAlarmSummaryLayer.Gfp:
+		case EAlarmSummaryLayer.AlarmSummaryLayerGfp:
 			level = ALARM_GFP;
 			break;
-		case EAlarmSummaryLayer.Laps:
+		case EAlarmSummaryLayer.AlarmSummaryLayerLaps:
 			level = ALARM_LAPS;
 			break;
-		case EAlarmSummaryLayer.Ds1:
+		case EAlarmSummaryLayer.AlarmSummaryLayerDs1:
 			level = ALARM_DS1;
 			break;
-		case EAlarmSummaryLayer.Ds3:
+		case EAlarmSummaryLayer.AlarmSummaryLayerDs3:
 			level = ALARM_DS3;
 			break;
-		case EAlarmSummaryLayer.E1:
+		case EAlarmSummaryLayer.AlarmSummaryLayerE1:
 			level = ALARM_E1;
 			break;
-		case EAlarmSummaryLayer.E2:
+		case EAlarmSummaryLayer.AlarmSummaryLayerE2:
 			level = ALARM_E2;
 			break;
-		case EAlarmSummaryLayer.E3:
+		case EAlarmSummaryLayer.AlarmSummaryLayerE3:
 			level = ALARM_E3;
 			break;
-		case EAlarmSummaryLayer.E4:
+		case EAlarmSummaryLayer.AlarmSummaryLayerE4:
 			level = ALARM_E4;
 			break;
 
 			// Optical.
-		case EAlarmSummaryLayer.Otu:
+		case EAlarmSummaryLayer.AlarmSummaryLayerOtu:
 			level = ALARM_OTU;
 			break;
-		case EAlarmSummaryLayer.Odu:
+		case EAlarmSummaryLayer.AlarmSummaryLayerOdu:
 			level = ALARM_ODU;
 			break;
-		case EAlarmSummaryLayer.Opu:
+		case EAlarmSummaryLayer.AlarmSummaryLayerOpu:
 			level = ALARM_OPU;
 			break;
 
-		case EAlarmSummaryLayer.LinkLoss:
+		case EAlarmSummaryLayer.AlarmSummaryLayerLinkLoss:
 			level = ALARM_LINK_LOSS;
 			break;
 
 			// Pattern.
-		case EAlarmSummaryLayer.PatternLss:
+		case EAlarmSummaryLayer.AlarmSummaryLayerPatternLSS:
 			level = ALARM_PATTERN_LSS;
 			break;
-		case EAlarmSummaryLayer.PatternBer:
+		case EAlarmSummaryLayer.AlarmSummaryLayerPatternBer:
 			level = ALARM_PATTERN_BER;
 			break;
-        case EAlarmSummaryLayer.PhysicalErrors:
+        case EAlarmSummaryLayer.AlarmSummaryLayerPhysicalErrors:
             level = ALARM_PHYSICAL_ERRORS;
             break;
 		default:

@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // returned alarm reads from the "/Statistic" node itself.
             switch (alarmType)
             {
-                case EBackplaneSynchronizationAlarmTypeTx.AlarmLocType:
+                case EBackplaneSynchronizationAlarmTypeTx.BckSyncAlarmTypeTxLoc:
                     AlarmxPath = BACKPLANE_SYNC_ALARMLOC;
                     break;
             }

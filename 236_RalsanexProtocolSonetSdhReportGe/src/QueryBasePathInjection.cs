@@ -41,10 +41,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // XPath plus VALUE directly.
             switch (errorInjectionMode)
             {
-                case EErrorGenerationMode.AutomatedError:
+                case EErrorGenerationMode.ErrorGenerationModeAutomated:
                     ErrorTypexPath = ERROR_GENERATION_MODE_AUTOMATED;
                     break;
-                case EErrorGenerationMode.ManualError:
+                case EErrorGenerationMode.ErrorGenerationModeManual:
                     ErrorTypexPath = ERROR_GENERATION_MODE_MANUAL;
                     break;
             }
@@ -90,10 +90,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string TracexPath = "";
             switch (traceFormat)
             {
-                case ETraceFormat.Trace16Byte:
+                case ETraceFormat.TraceFormat16Byte:
                     TracexPath = TRACE_FORMAT_16Byte;
                     break;
-                case ETraceFormat.Trace64Byte:
+                case ETraceFormat.TraceFormat64Byte:
                     TracexPath = TRACE_FORMAT_64Byte;
                     break;
             }

@@ -87,10 +87,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string TracexPath = "";
             switch (traceFormat)
             {
-                case ETraceFormat.Trace16Byte:
+                case ETraceFormat.TraceFormat16Byte:
                     TracexPath = TRACE_FORMAT_16Byte;
                     break;
-                case ETraceFormat.Trace64Byte:
+                case ETraceFormat.TraceFormat64Byte:
                     TracexPath = TRACE_FORMAT_64Byte;
                     break;
             }

@@ -38,31 +38,31 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // EPathOhByte value needs a case added in both places.
             switch (ohByte)
             {
-                case EPathOhByte.B3:
+                case EPathOhByte.PathOhByteB3:
                     ohBytexPath = OH_BYTE_B3;
                     break;
-                case EPathOhByte.C2:
+                case EPathOhByte.PathOhByteC2:
                     ohBytexPath = OH_BYTE_C2;
                     break;
-                case EPathOhByte.F2:
+                case EPathOhByte.PathOhByteF2:
                     ohBytexPath = OH_BYTE_F2;
                     break;
-                case EPathOhByte.G1:
+                case EPathOhByte.PathOhByteG1:
                     ohBytexPath = OH_BYTE_G1;
                     break;
-                case EPathOhByte.H4:
+                case EPathOhByte.PathOhByteH4:
                     ohBytexPath = OH_BYTE_H4;
                     break;
-                case EPathOhByte.J1:
+                case EPathOhByte.PathOhByteJ1:
                     ohBytexPath = OH_BYTE_J1;
                     break;
-                case EPathOhByte.Z3F3:
+                case EPathOhByte.PathOhByteZ3F3:
                     ohBytexPath = OH_BYTE_Z3F3;
                     break;
-                case EPathOhByte.Z4K3:
+                case EPathOhByte.PathOhByteZ4K3:
                     ohBytexPath = OH_BYTE_Z4K3;
                     break;
-                case EPathOhByte.Z5N1:
+                case EPathOhByte.PathOhByteZ5N1:
                     ohBytexPath = OH_BYTE_Z5N1;
                     break;
             }

@@ -48,10 +48,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string ComErrorxPath = "";
             switch (errorType)
             {
-                case EPathErrorType.B3:
+                case EPathErrorType.PathErrorTypeB3:
                     ComErrorxPath = PATH_ERROR_B3;
                     break;
-                case EPathErrorType.Rei:
+                case EPathErrorType.PathErrorTypeRei:
                     ComErrorxPath = PATH_ERROR_REI;
                     break;
             }
@@ -66,37 +66,37 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string AlarmxPath = "";
             switch (alarmType)
             {
-                case EPathAlarmType.Ais:
+                case EPathAlarmType.PathAlarmTypeAis:
                     AlarmxPath = PATH_ALARM_AIS;
                     break;
-                case EPathAlarmType.ErdiPcd:
+                case EPathAlarmType.PathAlarmTypeErdiPcd:
                     AlarmxPath = PATH_ALARM_ERDI_PCD;
                     break;
-                case EPathAlarmType.ErdiPpd:
+                case EPathAlarmType.PathAlarmTypeErdiPpd:
                     AlarmxPath = PATH_ALARM_ERDI_PPD;
                     break;
-                case EPathAlarmType.ErdiPsd:
+                case EPathAlarmType.PathAlarmTypeErdiPsd:
                     AlarmxPath = PATH_ALARM_ERDI_PSD;
                     break;
-                case EPathAlarmType.Lom:
+                case EPathAlarmType.PathAlarmTypeLom:
                     AlarmxPath = PATH_ALARM_LOM;
                     break;
-                case EPathAlarmType.Lop:
+                case EPathAlarmType.PathAlarmTypeLop:
                     AlarmxPath = PATH_ALARM_LOP;
                     break;
-                case EPathAlarmType.Pdi:
+                case EPathAlarmType.PathAlarmTypePdi:
                     AlarmxPath = PATH_ALARM_Pdi;
                     break;
-                case EPathAlarmType.Plm:
+                case EPathAlarmType.PathAlarmTypePlm:
                     AlarmxPath = PATH_ALARM_Plm;
                     break;
-                case EPathAlarmType.Rdi:
+                case EPathAlarmType.PathAlarmTypeRdi:
                     AlarmxPath = PATH_ALARM_RDI;
                     break;
-                case EPathAlarmType.Tim:
+                case EPathAlarmType.PathAlarmTypeTim:
                     AlarmxPath = PATH_ALARM_TIM;
                     break;
-                case EPathAlarmType.Uneq:
+                case EPathAlarmType.PathAlarmTypeUneq:
                     AlarmxPath = PATH_ALARM_UNEQ;
                     break;
             }

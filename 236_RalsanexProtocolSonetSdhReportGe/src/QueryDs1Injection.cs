@@ -58,10 +58,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string errorTypeKey = "";
             switch (errorInjectionMode)
             {
-                case EErrorGenerationMode.E_ERROR_GENERATION_MODE_AUTOMATED:
+                case EErrorGenerationMode.ErrorGenerationModeAutomated:
                     errorTypeKey = ERROR_GENERATION_MODE_AUTOMATED;
                     break;
-                case EErrorGenerationMode.E_ERROR_GENERATION_MODE_MANUAL:
+                case EErrorGenerationMode.ErrorGenerationModeManual:
                     errorTypeKey = ERROR_GENERATION_MODE_MANUAL;
                     break;
             }

@@ -49,10 +49,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
             switch (errorType)
             {
-                case EDs1ErrorType.E_DS1_ERROR_TYPE_CRC:
+                case EDs1ErrorType.Ds1ErrorTypeCrc6:
                     errorTypeKey = DS1_ERROR_CRC6;
                     break;
-                case EDs1ErrorType.E_DS1_ERROR_TYPE_FBIT:
+                case EDs1ErrorType.Ds1ErrorTypeFBit:
                     errorTypeKey = DS1_ERROR_FBIT;
                     break;
             }
@@ -70,13 +70,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
             switch (alarmType)
             {
-                case EDs1AlarmType.E_DS1_ALARM_TYPE_AIS:
+                case EDs1AlarmType.Ds1AlarmTypeAis:
                     alarmTypeKey = DS1_ALARM_AIS;
                     break;
-                case EDs1AlarmType.E_DS1_ALARM_TYPE_OOF:
+                case EDs1AlarmType.Ds1AlarmTypeOof:
                     alarmTypeKey = DS1_ALARM_OOF;
                     break;
-                case EDs1AlarmType.E_DS1_ALARM_TYPE_RAI:
+                case EDs1AlarmType.Ds1AlarmTypeRai:
                     alarmTypeKey = DS1_ALARM_RAI;
                     break;
             }

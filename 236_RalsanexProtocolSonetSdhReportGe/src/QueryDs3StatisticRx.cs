@@ -52,16 +52,16 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
             switch (errorType)
             {
-                case EDs3ErrorType.E_DS3_ERROR_TYPE_CBIT:
+                case EDs3ErrorType.Ds3ErrorTypeCBit:
                     errorTypeKey = DS3_ERROR_CBIT;
                     break;
-                case EDs3ErrorType.E_DS3_ERROR_TYPE_FBIT:
+                case EDs3ErrorType.Ds3ErrorTypeFBit:
                     errorTypeKey = DS3_ERROR_FBIT;
                     break;
-                case EDs3ErrorType.E_DS3_ERROR_TYPE_FEBE:
+                case EDs3ErrorType.Ds3ErrorTypeFebe:
                     errorTypeKey = DS3_ERROR_FEBE;
                     break;
-                case EDs3ErrorType.E_DS3_ERROR_TYPE_PBIT:
+                case EDs3ErrorType.Ds3ErrorTypePBit:
                     errorTypeKey = DS3_ERROR_PBIT;
                     break;
             }
@@ -82,16 +82,16 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
             switch (alarmType)
             {
-                case EDs3AlarmType.E_DS3_ALARM_TYPE_AIS:
+                case EDs3AlarmType.Ds3AlarmTypeAis:
                     alarmTypeKey = DS3_ALARM_AIS;
                     break;
-                case EDs3AlarmType.E_DS3_ALARM_TYPE_IDLE:
+                case EDs3AlarmType.Ds3AlarmTypeIdle:
                     alarmTypeKey = DS3_ALARM_IDLE;
                     break;
-                case EDs3AlarmType.E_DS3_ALARM_TYPE_OOF:
+                case EDs3AlarmType.Ds3AlarmTypeOof:
                     alarmTypeKey = DS3_ALARM_OOf;
                     break;
-                case EDs3AlarmType.E_DS3_ALARM_TYPE_RDI:
+                case EDs3AlarmType.Ds3AlarmTypeRai:
                     alarmTypeKey = DS3_ALARM_RDI;
                     break;
             }

@@ -68,10 +68,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string setmode = "";
             switch (errorInjectionMode)
             {
-                case EErrorGenerationMode.E_ERROR_GENERATION_MODE_AUTOMATED:
+                case EErrorGenerationMode.ErrorGenerationModeAutomated:
                     setmode = ERROR_GENERATION_MODE_AUTOMATED;
                     break;
-                case EErrorGenerationMode.E_ERROR_GENERATION_MODE_MANUAL:
+                case EErrorGenerationMode.ErrorGenerationModeManual:
                     setmode = ERROR_GENERATION_MODE_MANUAL;
                     break;
             }

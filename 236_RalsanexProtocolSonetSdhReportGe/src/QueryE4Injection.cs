@@ -35,10 +35,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // types are stored under separate elements.
             switch (errorInjectionMode)
             {
-                case EErrorGenerationMode.eAutomatedErrorGenMode:
+                case EErrorGenerationMode.ErrorGenerationModeAutomated:
                     path = ERROR_GENERATION_MODE_AUTOMATED;
                     break;
-                case EErrorGenerationMode.eManualErrorGenMode:
+                case EErrorGenerationMode.ErrorGenerationModeManual:
                     path = ERROR_GENERATION_MODE_MANUAL;
                     break;
             }

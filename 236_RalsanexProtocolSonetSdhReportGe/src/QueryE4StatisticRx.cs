@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // "/ErrorFas".
             switch (errorType)
             {
-                case EE4ErrorType.FAS:
+                case EE4ErrorType.E4ErrorTypeFas:
                     errorpath = E4_ERROR_FAS;
                     break;
             }
@@ -65,13 +65,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // plus that element name.
             switch (alarmType)
             {
-                case EE4AlarmType.eAlarmAis:
+                case EE4AlarmType.E4AlarmTypeAis:
                     name = E4_ALARM_AIS;
                     break;
-                case EE4AlarmType.eAlarmLof:
+                case EE4AlarmType.E4AlarmTypeLof:
                     name = E4_ALARM_LOF;
                     break;
-                case EE4AlarmType.eAlarmRai:
+                case EE4AlarmType.E4AlarmTypeRai:
                     name = E4_ALARM_RAI;
                     break;
             }

@@ -29,10 +29,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // picks which one is read.
             switch (errorInjectionMode)
             {
-                case EErrorGenerationMode.eAutomatedErrorGenMode:
+                case EErrorGenerationMode.ErrorGenerationModeAutomated:
                     path = ERROR_GENERATION_MODE_AUTOMATED;
                     break;
-                case EErrorGenerationMode.eManualErrorGenMode:
+                case EErrorGenerationMode.ErrorGenerationModeManual:
                     path = ERROR_GENERATION_MODE_MANUAL;
                     break;
             }

@@ -47,10 +47,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // beneath it.
             switch (errorType)
             {
-                case EElectricalConnErrorType.eErrorBpv:
+                case EElectricalConnErrorType.ElectConnErrorTypeCv:
                     errorpath = ERROR_BPV;
                     break;
-                case EElectricalConnErrorType.eErrorExz:
+                case EElectricalConnErrorType.ElectConnErrorTypeExz:
                     errorpath = ERROR_EXZ;
                     break;
             }
@@ -98,10 +98,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // this object's path.
             switch (alarmType)
             {
-                case EElectricalConnAlarmTypeRx.eAlarmFrequency:
+                case EElectricalConnAlarmTypeRx.ElectConnAlarmTypeRxFrequency:
                     path = ALARM_FREQ;
                     break;
-                case EElectricalConnAlarmTypeRx.eAlarmLos:
+                case EElectricalConnAlarmTypeRx.ElectConnAlarmTypeRxLos:
                     path = ALARM_LOS;
                     break;
             }

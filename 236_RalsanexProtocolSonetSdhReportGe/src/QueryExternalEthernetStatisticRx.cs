@@ -28,7 +28,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string strAlarm = "";
             switch(alarmType)
             {
-                case EExternalEthernetAlarmTypeRx.eEEAR_LinkLoss:
+                case EExternalEthernetAlarmTypeRx.ExternalEthernetAlarmTypeRxLinkLoss:
                     strAlarm = ALARM_LINK_LOSS;
                     break;
             }            

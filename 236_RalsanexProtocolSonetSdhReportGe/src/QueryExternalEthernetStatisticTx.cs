@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string strAlarm = "";
             switch(alarmType)
             {
-                case EExternalEthernetAlarmTypeTx.eEEAT_LinkLoss:
+                case EExternalEthernetAlarmTypeTx.ExternalEthernetAlarmTypeTxLinkLoss:
                     strAlarm = ALARM_LINK_LOSS;
                     break;
             }

@@ -37,16 +37,16 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string strAlarm = "";
             switch(alarmType)
             {
-                case EExternalTimingAlarmTypeRx.eETAR_AIS:
+                case EExternalTimingAlarmTypeRx.ExtTimingAlarmTypeRxAis:
                     strAlarm = ALARM_AIS;
                     break;
-                case EExternalTimingAlarmTypeRx.eETAR_Frequency:
+                case EExternalTimingAlarmTypeRx.ExtTimingAlarmTypeRxFrequency:
                     strAlarm = ALARM_FREQUENCY;
                     break;
-                case EExternalTimingAlarmTypeRx.eETAR_LOF:
+                case EExternalTimingAlarmTypeRx.ExtTimingAlarmTypeRxLof:
                     strAlarm = ALARM_LOF;
                     break;
-                case EExternalTimingAlarmTypeRx.eETAR_LOS:
+                case EExternalTimingAlarmTypeRx.ExtTimingAlarmTypeRxLos:
                     strAlarm = ALARM_LOS;
                     break;
             }            

@@ -31,7 +31,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string strAlarm = "";
             switch(alarmType)
             {
-                case EExternalTimingAlarmTypeTx.eETAT_LOC:
+                case EExternalTimingAlarmTypeTx.ExtTimingAlarmTypeTxLoc:
                     strAlarm = ALARM_LOC;
                     break;
             }            

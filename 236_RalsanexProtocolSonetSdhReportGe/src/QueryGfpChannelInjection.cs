@@ -1,7 +1,7 @@
 using System.Xml;
 
 using Instrument        = Ralsanex.Protocol.SonetSdh.Instrument8100.Interop;
-using QueryBaseObject   = Ralsanex.Protocol.Design.ReportGenerator.QueryBaseObject;
+using QueryBaseObject   = Ralsanex.Protocol.SonetSdh.ReportGenerator8100.QueryBaseObject;
 
 namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 {
@@ -66,10 +66,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // XPath + VALUE directly, which is the injection node itself.
             switch (errorGenerationMode)
             {
-                case Instrument.EErrorGenerationMode.eErrorGenerationModeAutomated:
+                case Instrument.EErrorGenerationMode.ErrorGenerationModeAutomated:
                     errorPath = ERROR_GENERATION_MODE_AUTOMATED;
                     break;
-                case Instrument.EErrorGenerationMode.eErrorGenerationModeManual:
+                case Instrument.EErrorGenerationMode.ErrorGenerationModeManual:
                     errorPath = ERROR_GENERATION_MODE_MANUAL;
                     break;
             }

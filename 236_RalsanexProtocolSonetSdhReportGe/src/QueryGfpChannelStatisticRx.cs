@@ -1,7 +1,7 @@
 using System.Xml;
 
 using Instrument            = Ralsanex.Protocol.SonetSdh.Instrument8100.Interop;
-using QueryBaseObject       = Ralsanex.Protocol.Design.ReportGenerator.QueryBaseObject;
+using QueryBaseObject       = Ralsanex.Protocol.SonetSdh.ReportGenerator8100.QueryBaseObject;
 
 namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 {
@@ -34,13 +34,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // Statistic node itself, and no exception is raised.
             switch(errorType)
             {
-                case Instrument.EGfpChannelErrorTypeRx.eGfpChannelErrorTypeRxEHecCorrectable:
+                case Instrument.EGfpChannelErrorTypeRx.GfpChannelErrorTypeRxEHecCorrectable:
                     errorPath = "/ErrorEHecCorrectable";
                     break;
-                case Instrument.EGfpChannelErrorTypeRx.eGfpChannelErrorTypeRxPFcs:
+                case Instrument.EGfpChannelErrorTypeRx.GfpChannelErrorTypeRxFcs:
                     errorPath = "/ErrorPFcs";
                     break;
-                case Instrument.EGfpChannelErrorTypeRx.eGfpChannelErrorTypeRxTHecCorrectable:
+                case Instrument.EGfpChannelErrorTypeRx.GfpChannelErrorTypeRxTHecCorrectable:
                     errorPath = "/ErrorTHecCorrectable";
                     break;                
             }
@@ -57,10 +57,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string alarmPath = "";
             switch(alarmType)
             {
-                case Instrument.EGfpChannelAlarmTypeRx.eGfpChannelAlarmTypeRxLocs:
+                case Instrument.EGfpChannelAlarmTypeRx.GfpChannelAlarmTypeRxLocs:
                     alarmPath = "/AlarmLocs";
                     break;
-                case Instrument.EGfpChannelAlarmTypeRx.eGfpChannelAlarmTypeRxReservedCmf:
+                case Instrument.EGfpChannelAlarmTypeRx.GfpChannelAlarmTypeRxReservedCmf:
                     alarmPath = "/AlarmReservedCmf";
                     break;                
             }
@@ -77,28 +77,28 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string counterPath = "";
             switch(counterType)
             {
-                case Instrument.EGfpChannelCounterTypeRx.eGfpChannelCounterTypeRxClientDataByte:
+                case Instrument.EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxClientDataByte:
                     counterPath = "/CounterClientDataByte";
                     break;
-                case Instrument.EGfpChannelCounterTypeRx.eGfpChannelCounterTypeRxClientDataFrame:
+                case Instrument.EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxClientDataFrame:
                     counterPath = "/CounterClientDataFrame";
                     break;
-                case Instrument.EGfpChannelCounterTypeRx.eGfpChannelCounterTypeRxClientMgtByte:
+                case Instrument.EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxClientMgtByte:
                     counterPath = "/CounterClientMgtByte";
                     break;
-                case Instrument.EGfpChannelCounterTypeRx.eGfpChannelCounterTypeRxClientMgtFrame:
+                case Instrument.EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxClientMgtFrame:
                     counterPath = "/CounterClientMgtFrame";
                     break;
-                case Instrument.EGfpChannelCounterTypeRx.eGfpChannelCounterTypeRxDataByte:
+                case Instrument.EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxDataByte:
                     counterPath = "/CounterDataByte";
                     break;
-                case Instrument.EGfpChannelCounterTypeRx.eGfpChannelCounterTypeRxPfiMismatch:
+                case Instrument.EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxPfiMismatch:
                     counterPath = "/CounterPfiMismatch";
                     break;
-                case Instrument.EGfpChannelCounterTypeRx.eGfpChannelCounterTypeRxReservedPtiByte:
+                case Instrument.EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxReservedPtiByte:
                     counterPath = "/CounterReservedPtiByte";
                     break;
-                case Instrument.EGfpChannelCounterTypeRx.eGfpChannelCounterTypeRxReservedPtiFrame:
+                case Instrument.EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxReservedPtiFrame:
                     counterPath = "/CounterReservedPtiFrame";
                     break;                
             }

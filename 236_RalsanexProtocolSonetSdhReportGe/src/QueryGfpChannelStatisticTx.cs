@@ -1,7 +1,7 @@
 using System.Xml;
 
 using Instrument            = Ralsanex.Protocol.SonetSdh.Instrument8100.Interop;
-using QueryBaseObject       = Ralsanex.Protocol.Design.ReportGenerator.QueryBaseObject;
+using QueryBaseObject       = Ralsanex.Protocol.SonetSdh.ReportGenerator8100.QueryBaseObject;
 
 namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 {
@@ -34,19 +34,19 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string counterPath = "";
             switch(counterType)
             {
-                case Instrument.EGfpChannelCounterTypeTx.eGfpChannelCounterTypeTxClientDataByte:
+                case Instrument.EGfpChannelCounterTypeTx.GfpChannelCounterTypeTxClientDataByte:
                     counterPath = COUNTER_CLIENT_DATA_BYTE;
                     break;
-                case Instrument.EGfpChannelCounterTypeTx.eGfpChannelCounterTypeTxClientDataFrame:
+                case Instrument.EGfpChannelCounterTypeTx.GfpChannelCounterTypeTxClientDataFrame:
                     counterPath = COUNTER_CLIENT_DATA_FRAME;
                     break;
-                case Instrument.EGfpChannelCounterTypeTx.eGfpChannelCounterTypeTxClientMgtByte:
+                case Instrument.EGfpChannelCounterTypeTx.GfpChannelCounterTypeTxClientMgtByte:
                     counterPath = COUNTER_CLIENT_MGT_BYTE;
                     break;
-                case Instrument.EGfpChannelCounterTypeTx.eGfpChannelCounterTypeTxClientMgtFrame:
+                case Instrument.EGfpChannelCounterTypeTx.GfpChannelCounterTypeTxClientMgtFrame:
                     counterPath = COUNTER_CLIENT_MGT_FRAME;
                     break;
-                case Instrument.EGfpChannelCounterTypeTx.eGfpChannelCounterTypeTxDataByte:
+                case Instrument.EGfpChannelCounterTypeTx.GfpChannelCounterTypeTxDataByte:
                     counterPath = COUNTER_DATA_BYTE;
                     break;                
             }

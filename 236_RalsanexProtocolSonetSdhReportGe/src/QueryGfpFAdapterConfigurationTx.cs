@@ -1,7 +1,7 @@
 using System.Xml;
 
 using Instrument        = Ralsanex.Protocol.SonetSdh.Instrument8100.Interop;
-using QueryBaseObject   = Ralsanex.Protocol.Design.ReportGenerator.QueryBaseObject;
+using QueryBaseObject   = Ralsanex.Protocol.SonetSdh.ReportGenerator8100.QueryBaseObject;
 
 namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 {

@@ -1,7 +1,7 @@
 using System.Xml;
 
 using Instrument        = Ralsanex.Protocol.SonetSdh.Instrument8100.Interop;
-using QueryBaseObject   = Ralsanex.Protocol.Design.ReportGenerator.QueryBaseObject;
+using QueryBaseObject   = Ralsanex.Protocol.SonetSdh.ReportGenerator8100.QueryBaseObject;
 
 namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 {
@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // Statistic node rather than failing.
             switch (counterType)
             {
-                case Instrument.EGfpFAdapterCounterTypeTx.eGfpFAdapterCounterTypeTxDiscardedPacket:
+                case Instrument.EGfpFAdapterCounterTypeTx.GfpFAdapterCountTypeTxDiscardedPacket:
                     counterPath = COUNTER_DISCARDED_PACKET;
                     break;
             }

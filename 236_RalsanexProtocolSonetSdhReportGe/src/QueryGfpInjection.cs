@@ -1,7 +1,7 @@
 using System.Xml;
 
 using Instrument        = Ralsanex.Protocol.SonetSdh.Instrument8100.Interop;
-using QueryBaseInjection  = Ralsanex.Protocol.Design.ReportGenerator.QueryBaseInjection;
+using QueryBaseInjection  = Ralsanex.Protocol.SonetSdh.ReportGenerator8100.QueryBaseInjection;
 
 namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 {
@@ -41,10 +41,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string errorPath = "";
             switch (errorGenerationMode)
             {
-                case Instrument.EErrorGenerationMode.eErrorGenerationModeAutomated:
+                case Instrument.EErrorGenerationMode.ErrorGenerationModeAutomated:
                     errorPath = ERROR_GENERATION_MODE_AUTOMATED;
                     break;
-                case Instrument.EErrorGenerationMode.eErrorGenerationModeManual:
+                case Instrument.EErrorGenerationMode.ErrorGenerationModeManual:
                     errorPath = ERROR_GENERATION_MODE_MANUAL;
                     break;
             }

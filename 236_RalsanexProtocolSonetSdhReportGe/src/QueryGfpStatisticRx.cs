@@ -60,16 +60,16 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
          switch (errorType)
          {
-            case EGfpErrorTypeRx.EGfpErrorTypeRx_ChecUncorrectable:
+            case EGfpErrorTypeRx.GfpErrorTypeRxCHecUncorrectable:
                errorName = ERROR_CHEC_UNCORRECTABLE;
                break;
-            case EGfpErrorTypeRx.EGfpErrorTypeRx_ChecCorrectable:
+            case EGfpErrorTypeRx.GfpErrorTypeRxCHecCorrectable:
                errorName = ERROR_CHEC_CORRECTABLE;
                break;
-            case EGfpErrorTypeRx.EGfpErrorTypeRx_EhecUncorrectable:
+            case EGfpErrorTypeRx.GfpErrorTypeRxEHecUncorrectable:
                errorName = ERROR_EHEC_UNCORRECTABLE;
                break;
-            case EGfpErrorTypeRx.EGfpErrorTypeRx_THecUncorrectable:
+            case EGfpErrorTypeRx.GfpErrorTypeRxTHecUncorrectable:
                errorName = ERROR_THEC_UNCORRECTABLE;
                break;
          }    // switch
@@ -88,7 +88,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
          switch (alarmType)
          {
-            case EGfpAlarmTypeRx.EGfpAlarmTypeRx_Lfd:
+            case EGfpAlarmTypeRx.GfpAlarmTypeRxLfd:
                alarmName = ALARM_LFD;
                break;
          }    // switch
@@ -106,52 +106,52 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
          switch (counterType)
          {
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_TotalFrame:
+            case EGfpCounterTypeRx.GfpCounterTypeRxTotalFrame:
                counterName = COUNTER_TOTAL_FRAME;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_TotalByte:
+            case EGfpCounterTypeRx.GfpCounterTypeRxTotalByte:
                counterName = COUNTER_TOTAL_BYTE;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_IdleFrame:
+            case EGfpCounterTypeRx.GfpCounterTypeRxIdleFrame:
                counterName = COUNTER_IDLE_FRAME;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_ReservedControlFrame:
+            case EGfpCounterTypeRx.GfpCounterTypeRxReservedControlFrame:
                counterName = COUNTER_RESERVED_CONTROL_FRAME;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_InvalidFrame:
+            case EGfpCounterTypeRx.GfpCounterTypeRxInvalidFrame:
                counterName = COUNTER_INVALID_FRAME;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_ClientDataFrame:
+            case EGfpCounterTypeRx.GfpCounterTypeRxClientDataFrame:
                counterName = COUNTER_CLIENT_DATE_FRAME;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_ClientDataByte:
+            case EGfpCounterTypeRx.GfpCounterTypeRxClientDataByte:
                counterName = COUNTER_CLIENT_DATE_BYTE;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_DataByte:
+            case EGfpCounterTypeRx.GfpCounterTypeRxDataByte:
                counterName = COUNTER_DATE_BYTE;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_ClientMgtFrame:
+            case EGfpCounterTypeRx.GfpCounterTypeRxClientMgtFrame:
                counterName = COUNTER_CLIENT_MGT_FRAME;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_ClientMgtByte:
+            case EGfpCounterTypeRx.GfpCounterTypeRxClientMgtByte:
                counterName = COUNTER_CLIENT_MGT_BYTE;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_ReservedPtiFrame:
+            case EGfpCounterTypeRx.GfpCounterTypeRxReservedPtiFrame:
                counterName = COUNTER_RESERVED_PTI_FRAME;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_ReservedPtiByte:
+            case EGfpCounterTypeRx.GfpCounterTypeRxReservedPtiByte:
                counterName = COUNTER_RESERVED_PTI_BYTE;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_ReservedUpiMismatch:
+            case EGfpCounterTypeRx.GfpCounterTypeRxUpiMismatch:
                counterName = COUNTER_RESERVED_UPI_MISMATCH;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_ReservedExiMismatch:
+            case EGfpCounterTypeRx.GfpCounterTypeRxExiMismatch:
                counterName = COUNTER_RESERVED_EXI_MISMATCH;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_ReservedCidMismatch:
+            case EGfpCounterTypeRx.GfpCounterTypeRxCidMismatch:
                counterName = COUNTER_RESERVED_CID_MISMATCH;
                break;
-            case EGfpCounterTypeRx.EGfpCounterTypeRx_ReservedDiscardedFrame:
+            case EGfpCounterTypeRx.GfpCounterTypeRxDiscardedFrame:
                counterName = COUNTER_RESERVED_DISCARDED_FRAME;
                break;
          }    // switch

@@ -47,28 +47,28 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
          string counterName = "";
          switch (counterType)
          {
-            case EGfpCounterTypeTx.EGfpCounterTypeTx_TotalFrame:
+            case EGfpCounterTypeTx.GfpCounterTypeTxTotalFrame:
                counterName = COUNTER_TOTAL_FRAME;
                break;
-            case EGfpCounterTypeTx.EGfpCounterTypeTx_TotalByte:
+            case EGfpCounterTypeTx.GfpCounterTypeTxTotalByte:
                counterName = COUNTER_TOTAL_BYTE;
                break;
-            case EGfpCounterTypeTx.EGfpCounterTypeTx_IdleFrame:
+            case EGfpCounterTypeTx.GfpCounterTypeTxIdleFrame:
                counterName = COUNTER_IDLE_FRAME;
                break;
-            case EGfpCounterTypeTx.EGfpCounterTypeTx_ClientDataFrame:
+            case EGfpCounterTypeTx.GfpCounterTypeTxClientDataFrame:
                counterName = COUNTER_CLIENT_DATE_FRAME;
                break;
-            case EGfpCounterTypeTx.EGfpCounterTypeTx_ClientDataByte:
+            case EGfpCounterTypeTx.GfpCounterTypeTxClientDataByte:
                counterName = COUNTER_CLIENT_DATE_BYTE;
                break;
-            case EGfpCounterTypeTx.EGfpCounterTypeTx_DataByte:
+            case EGfpCounterTypeTx.GfpCounterTypeTxDataByte:
                counterName = COUNTER_DATE_BYTE;
                break;
-            case EGfpCounterTypeTx.EGfpCounterTypeTx_ClientMgtFrame:
+            case EGfpCounterTypeTx.GfpCounterTypeTxClientMgtFrame:
                counterName = COUNTER_CLIENT_MGT_FRAME;
                break;
-            case EGfpCounterTypeTx.EGfpCounterTypeTx_ClientMgtByte:
+            case EGfpCounterTypeTx.GfpCounterTypeTxClientMgtByte:
                counterName = COUNTER_CLIENT_MGT_BYTE;
                break;
          }     // switch

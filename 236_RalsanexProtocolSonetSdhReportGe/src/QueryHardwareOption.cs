@@ -59,7 +59,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
          {
             // SFP devices get a list type of their own. Every other device type falls through to
             // the generic QueryDeviceList.
-            if (DeviceType == EDeviceType.EDeviceType_Sfp)
+            if (DeviceType == EDeviceType.ESfpDevice)
             {
                // DeviceType is read again from the XML each time this property is read.
                return new QuerySfpDeviceList (InputData, XPath);

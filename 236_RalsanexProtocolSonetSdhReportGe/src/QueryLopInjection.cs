@@ -41,10 +41,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		    // query runs against XPath + VALUE directly.
 		    switch (errorInjectionMode)
 		    {
-			    case EErrorGenerationMode.egmAutomatic:
+			    case EErrorGenerationMode.ErrorGenerationModeAutomated:
 				    queryXPath = ERROR_GENERATION_MODE_AUTOMATED;
 				    break;
-			    case EErrorGenerationMode.egmManual:
+			    case EErrorGenerationMode.ErrorGenerationModeManual:
 				    queryXPath = ERROR_GENERATION_MODE_MANUAL;
 				    break;
 		    }
@@ -119,10 +119,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		    // back to XPath + VALUE.
 		    switch (traceFormat)
 		    {
-			    case ETraceFormat.tf16Byte:
+			    case ETraceFormat.TraceFormat16Byte:
 				    queryXPath = TRACE_FORMAT_16Byte;
 				    break;
-			    case ETraceFormat.tf64Byte:
+			    case ETraceFormat.TraceFormat64Byte:
 				    queryXPath = TRACE_FORMAT_64Byte;
 				    break;
 		    }

@@ -101,11 +101,11 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			string queryXPath = "";
 			switch (traceFormat)
 			{
-				case ETraceFormat.tf16Byte:
+				case ETraceFormat.TraceFormat16Byte:
 					queryXPath = TRACE_FORMAT_16Byte;
 					break;
 
-				case ETraceFormat.tf64Byte:
+				case ETraceFormat.TraceFormat64Byte:
 					queryXPath = TRACE_FORMAT_64Byte;
 					break;
 			}

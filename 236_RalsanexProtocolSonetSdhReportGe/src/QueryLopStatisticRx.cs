@@ -50,11 +50,11 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		    // Only BIP and REI have nodes. Other error types pass an empty sub-path to QueryError.
 		    switch (errorType)
 		    {
-			    case ELopErrorType.letBip:
+			    case ELopErrorType.LopErrorTypeBip:
 				    queryXPath = ERROR_BIP;
 				    break;
 
-			    case ELopErrorType.letRei:
+			    case ELopErrorType.LopErrorTypeRei:
 				    queryXPath = ERROR_REI;
 				    break;
 		    }
@@ -75,43 +75,43 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		    // An alarm type not listed leaves the sub-path empty before QueryAlarm is built.
 		    switch (alarmType)
 		    {  
-		        case ELopAlarmType.lpatAis:
+		        case ELopAlarmType.LopAlarmTypeAis:
 			        queryXPath = ALARM_AIS;
 			        break;
 
-		        case ELopAlarmType.lpatErdiC:
+		        case ELopAlarmType.LopAlarmTypeErdiVcd:
 			        queryXPath = ALARM_ERDI_VCD;
 			        break;
 
-		        case ELopAlarmType.lpatErdiP:
+		        case ELopAlarmType.LopAlarmTypeErdiVpd:
 			        queryXPath = ALARM_ERDI_VPD;
 			        break;
 
-		        case ELopAlarmType.lpatErdiS:
+		        case ELopAlarmType.LopAlarmTypeErdiVsd:
 			        queryXPath = ALARM_ERDI_VSD;
 			        break;
 
-		        case ELopAlarmType.lpatLop:
+		        case ELopAlarmType.LopAlarmTypeLop:
 			        queryXPath = ALARM_LOP;
 			        break;
 
-		        case ELopAlarmType.lpatPlm:
+		        case ELopAlarmType.LopAlarmTypePlm:
 			        queryXPath = ALARM_PLM;
 			        break;
 
-		        case ELopAlarmType.lpatRdi:
+		        case ELopAlarmType.LopAlarmTypeRdi:
 			        queryXPath = ALARM_RDI;
 			        break;
 
-		        case ELopAlarmType.lpatRfi:
+		        case ELopAlarmType.LopAlarmTypeRfi:
 			        queryXPath = ALARM_RFI;
 			        break;
 
-		        case ELopAlarmType.lpatTim:
+		        case ELopAlarmType.LopAlarmTypeTim:
 			        queryXPath = ALARM_TIM;
 			        break;
 
-		        case ELopAlarmType.lpatUneq:
+		        case ELopAlarmType.LopAlarmTypeUneq:
 			        queryXPath = ALARM_UNEQ;
 			        break;
 

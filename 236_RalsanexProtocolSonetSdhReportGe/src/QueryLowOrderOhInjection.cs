@@ -51,19 +51,19 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			switch (ohByte)
 			{
     
-				case ELowOrderOhByte.loohJ2:
+				case ELowOrderOhByte.LowOrderOhByteJ2:
 					queryXPath = OHBYTE_J2;
 					break;
 
-				case ELowOrderOhByte.loohV5:
+				case ELowOrderOhByte.LowOrderOhByteV5:
 					queryXPath = OHBYTE_V5;
 					break;
 
-				case ELowOrderOhByte.loohZ6N2:
+				case ELowOrderOhByte.LowOrderOhByteZ6N2:
 					queryXPath = OHBYTE_Z6N2;
 					break;
 
-                case ELowOrderOhByte.loohZ7Z4:
+                case ELowOrderOhByte.LowOrderOhByteZ7Z4:
 					queryXPath = OHBYTE_Z7Z4;
 					break;
 			}

@@ -34,11 +34,11 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			int value;
 			switch (errorInjectionMode)
 			{
-				case EErrorGenerationMode.egmAutomatic:
+				case EErrorGenerationMode.ErrorGenerationModeAutomated:
 					queryXPath = ERROR_GENERATION_MODE_AUTOMATED;
 					break;
 
-				case EErrorGenerationMode.egmManual:
+				case EErrorGenerationMode.ErrorGenerationModeManual:
 					queryXPath = ERROR_GENERATION_MODE_MANUAL;
 					break;
 			}

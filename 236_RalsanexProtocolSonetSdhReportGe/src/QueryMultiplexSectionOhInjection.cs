@@ -105,58 +105,58 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 		
 			switch (ohByte)
 			{
-				case EMultiplexSectionOhByte.BYTE_B2:
+				case EMultiplexSectionOhByte.MultSectionOhByteB2:
 					ohByteString = OH_BYTE_B2;
 				break;
-				case EMultiplexSectionOhByte.BYTE_D10:
+				case EMultiplexSectionOhByte.MultSectionOhByteD10:
 					ohByteString = OH_BYTE_D10;
 				break;
-				case EMultiplexSectionOhByte.BYTE_D11:
+				case EMultiplexSectionOhByte.MultSectionOhByteD11:
 					ohByteString = OH_BYTE_D11;
 				break;
-				case EMultiplexSectionOhByte.BYTE_D12:
+				case EMultiplexSectionOhByte.MultSectionOhByteD12:
 					ohByteString = OH_BYTE_D12;
 				break;
-				case EMultiplexSectionOhByte.BYTE_D4:
+				case EMultiplexSectionOhByte.MultSectionOhByteD4:
 					ohByteString = OH_BYTE_D4;
 				break;
-				case EMultiplexSectionOhByte.BYTE_D5:
+				case EMultiplexSectionOhByte.MultSectionOhByteD5:
 					ohByteString = OH_BYTE_D5;
 				break;
-				case EMultiplexSectionOhByte.BYTE_D6:
+				case EMultiplexSectionOhByte.MultSectionOhByteD6:
 					ohByteString = OH_BYTE_D6;
 				break;
-				case EMultiplexSectionOhByte.BYTE_D7:
+				case EMultiplexSectionOhByte.MultSectionOhByteD7:
 					ohByteString = OH_BYTE_D7;
 				break;
-				case EMultiplexSectionOhByte.BYTE_D8:
+				case EMultiplexSectionOhByte.MultSectionOhByteD8:
 					ohByteString = OH_BYTE_D8;
 				break;
-				case EMultiplexSectionOhByte.BYTE_D9:
+				case EMultiplexSectionOhByte.MultSectionOhByteD9:
 					ohByteString = OH_BYTE_D9;
 				break;
-				case EMultiplexSectionOhByte.BYTE_E2:
+				case EMultiplexSectionOhByte.MultSectionOhByteE2:
 					ohByteString = OH_BYTE_E2;
 				break;
-				case EMultiplexSectionOhByte.BYTE_H1:
+				case EMultiplexSectionOhByte.MultSectionOhByteH1:
 					ohByteString = OH_BYTE_H1;
 				break;
-				case EMultiplexSectionOhByte.BYTE_H2:
+				case EMultiplexSectionOhByte.MultSectionOhByteH2:
 					ohByteString = OH_BYTE_H2;
 				break;
-				case EMultiplexSectionOhByte.BYTE_H3:
+				case EMultiplexSectionOhByte.MultSectionOhByteH3:
 					ohByteString = OH_BYTE_H3;
 				break;
-				case EMultiplexSectionOhByte.BYTE_K1:
+				case EMultiplexSectionOhByte.MultSectionOhByteK1:
 					ohByteString = OH_BYTE_K1;
 				break;
-				case EMultiplexSectionOhByte.BYTE_K2:
+				case EMultiplexSectionOhByte.MultSectionOhByteK2:
 					ohByteString = OH_BYTE_K2;
 				break;
-				case EMultiplexSectionOhByte.BYTE_Z1_S1:
+				case EMultiplexSectionOhByte.MultSectionOhByteZ1S1:
 					ohByteString = OH_BYTE_Z1S1;
 				break;
-				case EMultiplexSectionOhByte.BYTE_Z2_M0_M1:
+				case EMultiplexSectionOhByte.MultSectionOhByteZ2M0M1:
 					ohByteString = OH_BYTE_Z2M0M1;
 				break;
 			}

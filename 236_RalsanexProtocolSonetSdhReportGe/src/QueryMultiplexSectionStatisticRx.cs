@@ -26,10 +26,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string strErrorPath = "";
             switch (errorType)
             {
-                case EMultiplexSectionErrorType.B2:
+                case EMultiplexSectionErrorType.MultSectionErrorTypeB2:
                     strErrorPath = ERROR_B2;
                     break;
-                case EMultiplexSectionErrorType.REI:
+                case EMultiplexSectionErrorType.MultSectionErrorTypeRei:
                     strErrorPath = ERROR_REI;
                     break;
                 default:
@@ -50,10 +50,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string strAlarmPath = "";
             switch (alarmType)
             {
-                case EMultiplexSectionAlarmType.AIS:
+                case EMultiplexSectionAlarmType.MultSectionAlarmTypeAis:
                     strAlarmPath = ALARM_AIS;
                     break;
-                case EMultiplexSectionAlarmType.RDI:
+                case EMultiplexSectionAlarmType.MultSectionAlarmTypeRdi:
                     strAlarmPath = ALARM_RDI;
                     break;
                 default:

@@ -37,10 +37,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string strAlarmPath = "";
             switch (alarmType)
             {
-                case EOpticalConnAlarmTypeRx.FREQUENCY:
+                case EOpticalConnAlarmTypeRx.OptConnAlarmTypeRxFrequency:
                     strAlarmPath = ALARM_FREQUENCY;
                     break;
-                case EOpticalConnAlarmTypeRx.LOS:
+                case EOpticalConnAlarmTypeRx.OptConnAlarmTypeRxLos:
                     strAlarmPath = ALARM_LOS;
                     break;
                 default:

@@ -30,10 +30,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string strErrorGenerationPath = "";
             switch (errorInjectionMode)
             {
-                case EErrorGenerationMode.Automated:
+                case EErrorGenerationMode.ErrorGenerationModeAutomated:
                     strErrorGenerationPath = ERROR_GENERATION_MODE_AUTOMATED;
                     break;
-                case EErrorGenerationMode.Manual:
+                case EErrorGenerationMode.ErrorGenerationModeManual:
                     strErrorGenerationPath = ERROR_GENERATION_MODE_MANUAL;
                     break;
             }

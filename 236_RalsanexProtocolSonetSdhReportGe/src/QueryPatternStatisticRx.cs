@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string strErrorPath = "";
             switch (errorType)
             {
-                case EPatternErrorType.Bit:
+                case EPatternErrorType.PatternErrorTypeBitError:
                     strErrorPath = ERROR_BIT;
                     break;
                 default:
@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string strAlarmPath = "";
             switch (alarmType)
             {
-                case EPatternAlarmType.Lss:
+                case EPatternAlarmType.PatternAlarmTypeLss:
                     strAlarmPath = ALARM_LSS;
                     break;
                 default:

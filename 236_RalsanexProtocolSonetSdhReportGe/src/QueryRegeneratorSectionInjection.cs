@@ -40,9 +40,9 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // mode decides which one is read.
             switch (errorInjectionMode)
             {
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EErrorGenerationMode.Automatic:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EErrorGenerationMode.ErrorGenerationModeAutomated:
                     errorGenerationMode = ERROR_GENERATION_MODE_AUTOMATED; break;
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EErrorGenerationMode.Manual:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EErrorGenerationMode.ErrorGenerationModeManual:
                     errorGenerationMode = ERROR_GENERATION_MODE_MANUAL; break;
             }
             // The stored value is converted as an ERegeneratorSectionErrorType and then cast, so

@@ -33,23 +33,23 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // node's name.
             switch (ohByte)
             {
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.A1:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.RegSectionOhByteA1:
                     ohByteOfInterest = OH_BYTE_A1; break;
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.A2:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.RegSectionOhByteA2:
                     ohByteOfInterest = OH_BYTE_A2; break;
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.B1:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.RegSectionOhByteB1:
                     ohByteOfInterest = OH_BYTE_B1; break;
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.D1:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.RegSectionOhByteD1:
                     ohByteOfInterest = OH_BYTE_D1; break;
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.D2:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.RegSectionOhByteD2:
                     ohByteOfInterest = OH_BYTE_D2; break;
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.D3:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.RegSectionOhByteD3:
                     ohByteOfInterest = OH_BYTE_D3; break;
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.E1:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.RegSectionOhByteE1:
                     ohByteOfInterest = OH_BYTE_E1; break;
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.F1:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.RegSectionOhByteF1:
                     ohByteOfInterest = OH_BYTE_F1; break;
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.J0Z0:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionOhByte.RegSectionOhByteJ0Z0:
                     ohByteOfInterest = OH_BYTE_J0Z0; break;
             }
             // The byte is returned as an int parsed from the stored text.

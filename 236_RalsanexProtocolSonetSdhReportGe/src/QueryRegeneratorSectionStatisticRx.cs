@@ -38,7 +38,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // QueryError is still created.
             switch (errorType)
             {
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionErrorType.ErrorB1:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionErrorType.RegSectionErrorTypeB1:
                     checkForError = ERROR_B1; break;
             }
 
@@ -54,11 +54,11 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // that is selected.
             switch (alarmType)
             {
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionAlarmType.Lof:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionAlarmType.RegSectionAlarmTypeLof:
                     checkForAlarm = ALARM_LOF; break;
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionAlarmType.Sef:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionAlarmType.RegSectionAlarmTypeSef:
                     checkForAlarm = ALARM_SEF; break;
-                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionAlarmType.Tim:
+                case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ERegeneratorSectionAlarmType.RegSectionAlarmTypeTim:
                     checkForAlarm = ALARM_TIM; break;
             }
             return new QueryAlarm(InputData, XPath, checkForAlarm);

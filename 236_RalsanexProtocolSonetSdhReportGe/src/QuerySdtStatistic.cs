@@ -132,7 +132,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             string sdtAlarmTypeOfInterest = string.Empty;
             switch (sdtAlarm)
             {
-                case ESdtAlarmType.ServiceDisruption:
+                case ESdtAlarmType.SdtAlarmTypeSd:
                     sdtAlarmTypeOfInterest = string.Concat(ALARM_SERVICE_DISRUPTION); break;
             }
 

@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			string alarmName="";
 			switch (alarmType)
 			{
-				case ETestAlarms.ALARM_LOCATION: 
+				case ETestAlarms.TestAlarmLoc: 
 					alarmName=TEST_ALARM;
 					break;
 			}

@@ -24,19 +24,19 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// the statistic node itself.
 			switch (alarmType) 
 			{
-				case EVcgMemberAlarmType.evmatMemberLom:
+				case EVcgMemberAlarmType.VcgMemberAlarmTypeLom:
 					alarmPath.Append("AlarmLom");
 					break;
-				case EVcgMemberAlarmType.evmatMemberOom1:
+				case EVcgMemberAlarmType.VcgMemberAlarmTypeOom1:
 					alarmPath.Append("AlarmOom1");
 					break;
-				case EVcgMemberAlarmType.evmatMemberOom2:
+				case EVcgMemberAlarmType.VcgMemberAlarmTypeOom2:
 					alarmPath.Append("AlarmOom2");
 					break;
-				case EVcgMemberAlarmType.evmatMemberSqm:
+				case EVcgMemberAlarmType.VcgMemberAlarmTypeSqm:
 					alarmPath.Append("AlarmSqm");
 					break;
-				case EVcgMemberAlarmType.evmatMemberPath:
+				case EVcgMemberAlarmType.VcgMemberAlarmTypePathAlarmSummary:
 					alarmPath.Append("AlarmPathSummary");
 					break;
 			}

@@ -35,22 +35,22 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// alarms use the plain node names.
 			switch (alarmType) 
 			{
-				case EVcgAlarmType.evatLoa:
+				case EVcgAlarmType.VcgAlarmTypeLoa:
 					alarmXmlPath = "/AlarmLoa";
 					break;
-				case EVcgAlarmType.evatLom:
+				case EVcgAlarmType.VcgAlarmTypeLomSummary:
 					alarmXmlPath = "/AlarmLomSummary";
 					break;
-				case EVcgAlarmType.evatOom1:
+				case EVcgAlarmType.VcgAlarmTypeOom1Summary:
 					alarmXmlPath = "/AlarmOom1Summary";
 					break;
-				case EVcgAlarmType.evatOom2:
+				case EVcgAlarmType.VcgAlarmTypeOom2Summary:
 					alarmXmlPath = "/AlarmOom2Summary";
 					break;
-				case EVcgAlarmType.evatPath:
+				case EVcgAlarmType.VcgAlarmTypePathAlarmSummary:
 					alarmXmlPath = "/AlarmPathSummary";
 					break;
-				case EVcgAlarmType.evatSqm:
+				case EVcgAlarmType.VcgAlarmTypeSqmSummary:
 					alarmXmlPath = "/AlarmSqmSummary";
 					break;
 			}

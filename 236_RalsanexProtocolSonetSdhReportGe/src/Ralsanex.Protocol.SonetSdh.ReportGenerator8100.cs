@@ -47,17 +47,17 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// Any alarm state outside these three cases leaves Text unchanged.
 			switch (state)
 			{
-				case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState.EAlarmStateAbsent :
+				case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState.AlarmStateAbsent :
 				{
 					Text = applicationTranslator.GetString("Protocol.State.Led.AlarmStateAbsent");
 					break;
 				}
-				case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState.EAlarmStateInactive :
+				case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState.AlarmStateInactive :
 				{
 					Text = applicationTranslator.GetString("Protocol.State.Led.AlarmStateInactive");
 					break;
 				}
-				case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState.EAlarmStatePresent :
+				case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState.AlarmStatePresent :
 				{
 					Text = applicationTranslator.GetString("Protocol.State.Led.AlarmStatePresent");
 					break;
@@ -215,7 +215,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 						{
 							// An alarm only has a final duration once it has gone absent; while it
 							// is still present or inactive the duration is shown as pending.
-							if (aQuery.Status == Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState.EAlarmStateAbsent)
+							if (aQuery.Status == Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState.AlarmStateAbsent)
 							{
 								aTable_Events[i][4] = new Report8100TableRowItem(string.Format(new DurationFormatInfo(), "{0}", aQuery.Duration));
 							}
@@ -229,12 +229,12 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 							break;
 						}
                     
-						case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ELogRecordType.ELogRecordTypeError:
+						case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ELogRecordType.ELogRecordTypeCounter:
 						{
 							// An error record shows duration, count and rate only after it has
 							// ended; until then only the pending marker is shown and count and
 							// rate stay blank.
-							if (aQuery.Status == Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState.EAlarmStateAbsent)
+							if (aQuery.Status == Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EAlarmState.AlarmStateAbsent)
 							{
 								aTable_Events[i][4] = new Report8100TableRowItem(string.Format(new DurationFormatInfo(), "{0}", aQuery.Duration));
 								aTable_Events[i][5] = new Report8100TableRowItem(string.Format(new CountFormatInfo(applicationTranslator), "{0}", aQuery.Count));
@@ -251,7 +251,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
                     
 						// State changes have no duration, count or rate, so all three cells are
 						// blank.
-						case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ELogRecordType.ELogRecordTypeStateChange:
+						case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ELogRecordType.ELogRecordTypeInstant:
 						{
 							aTable_Events[i][4] = new Report8100TableRowItem(string.Empty);
 							aTable_Events[i][5] = new Report8100TableRowItem(string.Empty);
@@ -262,7 +262,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
                 
 					// Only rows filled without a query failure are marked running; a row whose
 					// record fails stays in its default state.
-					aTable_Events[i].State = EObjectState.EObjectStateRunning;
+					aTable_Events[i].State = EObjectState.ObjectStatePending;
 				}
 				catch (QueryException)
 				{
@@ -394,7 +394,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			
 			// Only the loss of clock alarm is reported; its cell shows the history state and the
 			// count of alarmed seconds.
-			IAlarm alarm = query.GetAlarm(ETestAlarms.ETestAlarmLoc);
+			IAlarm alarm = query.GetAlarm(ETestAlarms.TestAlarmLoc);
 			aTable[1][0] = new Report8100TableRowItem(sonetSdhTranslator.GetString("SonetSdh.OpticalPort.Alarms.Loc"));
 			aTable[1][1] = new Report8100TableRowLedItem(alarm.HistoryState);
 			aTable[1][2] = new Report8100TableRowItem(Convert.ToString(alarm.AlarmedSeconds));
@@ -580,14 +580,14 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// 64-byte trace is shown as ASCII. Any other format leaves the received message empty.
 			switch (queryStatistic.TraceFormat)
 			{
-				case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ETraceFormat.ETraceFormat16 :
+				case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ETraceFormat.TraceFormat16Byte :
 				{
-					receivedMessage = string.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.HexadecimalShortForm), "{0}", " " + queryStatistic.Trace);
+					receivedMessage = string.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.Format16), "{0}", " " + queryStatistic.Trace);
 					break;
 				}
-				case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ETraceFormat.ETraceFormat64 :
+				case Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ETraceFormat.TraceFormat64Byte :
 				{
-					receivedMessage = string.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.StringAscii), "{0}", queryStatistic.Trace);
+					receivedMessage = string.Format(new TraceFormatInfo(TraceFormatInfo.TraceFormat.Format64), "{0}", queryStatistic.Trace);
 					break;
 				}
 			}
@@ -606,7 +606,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// The expected message is read in the expected format, and the row state comes from
 			// the member that matches that format.
 			aTable[3][1] = new Report8100TableRowItem(queryInjection.GetExpectedTrace(queryInjection.ExpectedTraceFormat));
-			if (queryInjection.ExpectedTraceFormat == Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ETraceFormat.ETraceFormat16) aTable[3].State = queryInjection.GetMemberState("ExpectedTrace16");
+			if (queryInjection.ExpectedTraceFormat == Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ETraceFormat.TraceFormat16Byte) aTable[3].State = queryInjection.GetMemberState("ExpectedTrace16");
 			else aTable[3].State = queryInjection.GetMemberState("ExpectedTrace64");
 
 			string key = string.Empty;

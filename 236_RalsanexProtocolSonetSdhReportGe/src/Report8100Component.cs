@@ -57,7 +57,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             IsIncludedInReport = true;
             // Starts undeterminate with the flag cleared, so a composite treats this component as
             // unstated until the setter runs.
-            m_state = EObjectState.eUNDETERMINATE;
+            m_state = EObjectState.ObjectStateEditable;
             m_isStateSet = false;
         }
         
@@ -70,7 +70,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             Name = name;
             m_xmlNode = null;
             IsIncludedInReport = true;
-            m_state = EObjectState.eUNDETERMINATE;
+            m_state = EObjectState.ObjectStateEditable;
             m_isStateSet = false;
         }
         

@@ -111,7 +111,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
         {
             // With no stated children and no own state the result is eGOOD; an empty section
             // therefore reports good.
-            EObjectState returnValue = EObjectState.eGOOD;
+            EObjectState returnValue = EObjectState.ObjectStateEditable;
             if ( IsStateSet )
             {
                 // An explicitly set own state overrides whatever the children hold.
@@ -140,7 +140,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
                     if ( differentState )
                     {
-                        returnValue = EObjectState.eUNDETERMINATE;
+                        returnValue = EObjectState.ObjectStateEditable;
                     }
                     else
                     {

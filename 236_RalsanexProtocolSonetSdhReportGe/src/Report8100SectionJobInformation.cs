@@ -39,9 +39,9 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             m_comment = new Report8100Line();
 			m_jobInfo = new Report8100Table(5, 2, true, false);
 
-			m_fileName.State = EObjectState.EOS_OFF;
-			m_comment.State = EObjectState.EOS_OFF;
-			m_jobInfo.State = EObjectState.EOS_OFF;
+			m_fileName.State = EObjectState.ObjectStateReadOnly;
+			m_comment.State = EObjectState.ObjectStateReadOnly;
+			m_jobInfo.State = EObjectState.ObjectStateReadOnly;
 
             Translator localTranslator = TranslatorManager.GetTranslatorManager().PresentationTranslator;
 
@@ -55,14 +55,14 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			m_jobInfo[3].SetRow(localTranslator.GetString("Protocol.ReportGenerator.ReportDate"));
 			m_jobInfo[4].SetRow(localTranslator.GetString("Protocol.ReportGenerator.JobInformation.OperatorName"));
 
-			m_fileName.State = EObjectState.EOS_OFF;
-			m_comment.State = EObjectState.EOS_OFF;
+			m_fileName.State = EObjectState.ObjectStateReadOnly;
+			m_comment.State = EObjectState.ObjectStateReadOnly;
 
-			m_jobInfo[0].State = EObjectState.EOS_OFF;
-			m_jobInfo[1].State = EObjectState.EOS_OFF;
-			m_jobInfo[2].State = EObjectState.EOS_OFF;
-			m_jobInfo[3].State = EObjectState.EOS_OFF;
-			m_jobInfo[4].State = EObjectState.EOS_OFF;
+			m_jobInfo[0].State = EObjectState.ObjectStateReadOnly;
+			m_jobInfo[1].State = EObjectState.ObjectStateReadOnly;
+			m_jobInfo[2].State = EObjectState.ObjectStateReadOnly;
+			m_jobInfo[3].State = EObjectState.ObjectStateReadOnly;
+			m_jobInfo[4].State = EObjectState.ObjectStateReadOnly;
 			
 			AddComponent(m_jobInfo);
 			AddComponent(m_fileName);

@@ -236,9 +236,9 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 				SetAutoCompositeState();
 
 				// Generate the node to represent this component
-				if (State != EObjectState.EOS_DISABLED)
+				if (State != EObjectState.ObjectStateUnsupported)
 				{
-					if (State != EObjectState.EOS_ERROR)
+					if (State != EObjectState.ObjectStateUnapplicable)
 					{
 						// Generate the root Node of this component
 						m_xmlNode = CreateNode(outputDocument, Name);
@@ -268,7 +268,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 					{
 						Translator lTranslator = TranslatorManager.GetTranslatorManager().PresentationTranslator;
 						Report8100LineValue errText = new Report8100LineValue(lTranslator.GetString("Protocol.ReportGenerator.TableUnapplicable"));
-						errText.State = EObjectState.EOS_OFF;
+						errText.State = EObjectState.ObjectStateReadOnly;
 						m_xmlNode = CreateNode(outputDocument, errText.Name);
 						if (m_xmlNode != null)
 						{

@@ -32,12 +32,12 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
             // The layer objects are dereferenced below without null checks, so every layer must be
             // present in the input data.
-            IAlarmSummaryLayer alarmSummaryDs1Layer = (IAlarmSummaryLayer)query.GetAlarmSummaryLayer(EAlarmSummaryLayer.eALARMSUMMARY_LAYER_DS1);
-            IAlarmSummaryLayer alarmSummaryDs3Layer = (IAlarmSummaryLayer)query.GetAlarmSummaryLayer(EAlarmSummaryLayer.eALARMSUMMARY_LAYER_DS3);
-            IAlarmSummaryLayer alarmSummaryE1Layer = (IAlarmSummaryLayer)query.GetAlarmSummaryLayer(EAlarmSummaryLayer.eALARMSUMMARY_LAYER_E1);
-            IAlarmSummaryLayer alarmSummaryE2Layer = (IAlarmSummaryLayer)query.GetAlarmSummaryLayer(EAlarmSummaryLayer.eALARMSUMMARY_LAYER_E2);
-            IAlarmSummaryLayer alarmSummaryE3Layer = (IAlarmSummaryLayer)query.GetAlarmSummaryLayer(EAlarmSummaryLayer.eALARMSUMMARY_LAYER_E3);
-            IAlarmSummaryLayer alarmSummaryE4Layer = (IAlarmSummaryLayer)query.GetAlarmSummaryLayer(EAlarmSummaryLayer.eALARMSUMMARY_LAYER_E4);
+            IAlarmSummaryLayer alarmSummaryDs1Layer = (IAlarmSummaryLayer)query.GetAlarmSummaryLayer(EAlarmSummaryLayer.AlarmSummaryLayerDs1);
+            IAlarmSummaryLayer alarmSummaryDs3Layer = (IAlarmSummaryLayer)query.GetAlarmSummaryLayer(EAlarmSummaryLayer.AlarmSummaryLayerDs3);
+            IAlarmSummaryLayer alarmSummaryE1Layer = (IAlarmSummaryLayer)query.GetAlarmSummaryLayer(EAlarmSummaryLayer.AlarmSummaryLayerE1);
+            IAlarmSummaryLayer alarmSummaryE2Layer = (IAlarmSummaryLayer)query.GetAlarmSummaryLayer(EAlarmSummaryLayer.AlarmSummaryLayerE2);
+            IAlarmSummaryLayer alarmSummaryE3Layer = (IAlarmSummaryLayer)query.GetAlarmSummaryLayer(EAlarmSummaryLayer.AlarmSummaryLayerE3);
+            IAlarmSummaryLayer alarmSummaryE4Layer = (IAlarmSummaryLayer)query.GetAlarmSummaryLayer(EAlarmSummaryLayer.AlarmSummaryLayerE4);
 
             alarmSummaryDsnPdhTable[ 1 ][ 0 ] = new Report8100TableRowItem( protocolManager.GetString( "SonetSdh.AlarmSummary.Ds1" ) );
             alarmSummaryDsnPdhTable[ 1 ][ 1 ] = new Report8100TableRowLedItem( alarmSummaryDs1Layer.History );

@@ -31,10 +31,10 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             alarmSummaryNextGenerationTable[0][1] = new Report8100TableRowItem( manager.GetString( "Protocol.Statistics.H" ) );
 
             
-            IAlarmSummaryLayer gfpLayerHistory = ( IAlarmSummaryLayer ) query.GetAlarmSummaryLayer ( EAlarmSummaryLayer.eALARMSUMMARY_LAYER_GFP ) ;
-            IAlarmSummaryLayer vcatHistory = ( IAlarmSummaryLayer ) query.GetAlarmSummaryLayer ( EAlarmSummaryLayer.eALARMSUMMARY_LAYER_VCAT) ;
+            IAlarmSummaryLayer gfpLayerHistory = ( IAlarmSummaryLayer ) query.GetAlarmSummaryLayer ( EAlarmSummaryLayer.AlarmSummaryLayerGfp ) ;
+            IAlarmSummaryLayer vcatHistory = ( IAlarmSummaryLayer ) query.GetAlarmSummaryLayer ( EAlarmSummaryLayer.AlarmSummaryLayerVcat) ;
             // This layer feeds the row labelled with the GFP client link-loss alarm text.
-            IAlarmSummaryLayer lcasClientLinkLossHistory = ( IAlarmSummaryLayer ) query.GetAlarmSummaryLayer ( EAlarmSummaryLayer.eALARMSUMMARY_LAYER_LCASCLIENT_HISTORY_LINKLOSS ); 
+            IAlarmSummaryLayer lcasClientLinkLossHistory = ( IAlarmSummaryLayer ) query.GetAlarmSummaryLayer ( EAlarmSummaryLayer.AlarmSummaryLayerLinkLoss ); 
 
 
             alarmSummaryNextGenerationTable[ 1 ][ 0 ] = new Report8100TableRowItem( protocolManager.GetString( "SonetSdh.NodeName.TestTreeNodeTypeGfp" ) );

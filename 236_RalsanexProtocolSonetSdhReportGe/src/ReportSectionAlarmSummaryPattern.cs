@@ -27,8 +27,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             alarmSummaryPatternTable[0][0] = new Report8100TableRowItem( manager.GetString( "Protocol.Common.Alarm" ) );
             alarmSummaryPatternTable[0][1] = new Report8100TableRowItem( manager.GetString( "Protocol.Statistics.H" ) );
 
-            IAlarmSummaryLayer alarmSummaryPatternBerLayer = ( IAlarmSummaryLayer ) query.GetAlarmSummaryLayer( EAlarmSummaryLayer.eALARMSUMMARY_LAYER_PATTERN_BER );
-            IAlarmSummaryLayer alarmSummaryPatternLssLayer = ( IAlarmSummaryLayer ) query.GetAlarmSummaryLayer( EAlarmSummaryLayer.eALARMSUMMARY_LAYER_PATTERN_LSS );
+            IAlarmSummaryLayer alarmSummaryPatternBerLayer = ( IAlarmSummaryLayer ) query.GetAlarmSummaryLayer( EAlarmSummaryLayer.AlarmSummaryLayerPatternBer );
+            IAlarmSummaryLayer alarmSummaryPatternLssLayer = ( IAlarmSummaryLayer ) query.GetAlarmSummaryLayer( EAlarmSummaryLayer.AlarmSummaryLayerPatternLSS );
 
             // The labels come from the presentation translator, not the SONET translator used by
             // the other boxes.

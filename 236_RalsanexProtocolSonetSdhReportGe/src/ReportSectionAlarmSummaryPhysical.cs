@@ -29,9 +29,9 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             alarmSummaryPhysicalTable[0][0] = new Report8100TableRowItem( manager.GetString( "Protocol.Common.Alarm" ) );
             alarmSummaryPhysicalTable[0][1] = new Report8100TableRowItem( manager.GetString( "Protocol.Statistics.H" ) );
 
-            IAlarmSummaryLayer losLayerHistory = ( IAlarmSummaryLayer ) queryAlarmSummary.GetAlarmSummaryLayer ( EAlarmSummaryLayer.eALARMSUMMARY_LAYER_PHY_LOS ) ;
-            IAlarmSummaryLayer frequencyLayerHistory = ( IAlarmSummaryLayer ) queryAlarmSummary.GetAlarmSummaryLayer ( EAlarmSummaryLayer.eALARMSUMMARY_LAYER_FREQUENCY ) ;
-            IAlarmSummaryLayer physicalErrorsHistory = ( IAlarmSummaryLayer )queryAlarmSummary.GetAlarmSummaryLayer(EAlarmSummaryLayer.eALARMSUMMARY_LAYER_PHY_ERRORS);
+            IAlarmSummaryLayer losLayerHistory = ( IAlarmSummaryLayer ) queryAlarmSummary.GetAlarmSummaryLayer ( EAlarmSummaryLayer.AlarmSummaryLayerPhysLOS ) ;
+            IAlarmSummaryLayer frequencyLayerHistory = ( IAlarmSummaryLayer ) queryAlarmSummary.GetAlarmSummaryLayer ( EAlarmSummaryLayer.AlarmSummaryLayerPhysFreq ) ;
+            IAlarmSummaryLayer physicalErrorsHistory = ( IAlarmSummaryLayer )queryAlarmSummary.GetAlarmSummaryLayer(EAlarmSummaryLayer.AlarmSummaryLayerPhysicalErrors);
 
             alarmSummaryPhysicalTable[ 1 ][ 0 ] = new Report8100TableRowItem( protocolManager.GetString( "SonetSdh.Alarms.ClockSync.Los" ) );
             alarmSummaryPhysicalTable[ 1 ][ 1 ] = new Report8100TableRowLedItem( losLayerHistory.History );
@@ -43,7 +43,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
             // LOC comes from the test statistics query, unlike the other rows, so its state also
             // comes from that query.
-            IAlarm locAlarm = queryTestStatistic.GetAlarm( ETestAlarms.eTEST_ALARM_LOC );
+            IAlarm locAlarm = queryTestStatistic.GetAlarm( ETestAlarms.TestAlarmLoc );
 
             alarmSummaryPhysicalTable[ 3 ][ 0 ] = new Report8100TableRowItem( protocolManager.GetString( "SonetSdh.Alarms.ClockSync.Loc" ) );
             alarmSummaryPhysicalTable[ 3 ][ 1 ] = new Report8100TableRowLedItem( locAlarm.HistoryState );

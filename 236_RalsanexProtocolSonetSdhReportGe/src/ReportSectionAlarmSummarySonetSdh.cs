@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
                 alarmSummarySonetSdhTable[1][0] = new Report8100TableRowItem(protocolManager.GetString("SonetSdh.AlarmSummary.Section"));
             }
 
-            IAlarmSummaryLayer sectionLayerHistory = (IAlarmSummaryLayer)queryAlarmSummary.GetAlarmSummaryLayer(EAlarmSummaryLayer.eALARMSUMMARY_LAYER_SECTION_RS);
+            IAlarmSummaryLayer sectionLayerHistory = (IAlarmSummaryLayer)queryAlarmSummary.GetAlarmSummaryLayer(EAlarmSummaryLayer.AlarmSummaryLayerSectionRs);
 
             alarmSummarySonetSdhTable[1][1] = new Report8100TableRowLedItem(sectionLayerHistory.History);
             // The query layer and state member stay the same whichever label was chosen.
@@ -65,18 +65,18 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             {
                 alarmSummarySonetSdhTable[2][0] = new Report8100TableRowItem(protocolManager.GetString("SonetSdh.AlarmSummary.Line"));
             }
-            IAlarmSummaryLayer lineLayerHistory = (IAlarmSummaryLayer)queryAlarmSummary.GetAlarmSummaryLayer(EAlarmSummaryLayer.eALARMSUMMARY_LAYER_LINE_MS);
+            IAlarmSummaryLayer lineLayerHistory = (IAlarmSummaryLayer)queryAlarmSummary.GetAlarmSummaryLayer(EAlarmSummaryLayer.AlarmSummaryLayerLineMs);
 
             alarmSummarySonetSdhTable[2][1] = new Report8100TableRowLedItem(lineLayerHistory.History);
             alarmSummarySonetSdhTable[2].State = queryAlarmSummary.GetMemberState("LineMs");
 
-            IAlarmSummaryLayer hopLayerHistory = (IAlarmSummaryLayer)queryAlarmSummary.GetAlarmSummaryLayer(EAlarmSummaryLayer.eALARMSUMMARY_LAYER_HOP);
+            IAlarmSummaryLayer hopLayerHistory = (IAlarmSummaryLayer)queryAlarmSummary.GetAlarmSummaryLayer(EAlarmSummaryLayer.AlarmSummaryLayerHop);
 
             alarmSummarySonetSdhTable[3][0] = new Report8100TableRowItem(protocolManager.GetString("SonetSdh.AlarmSummary.Hop"));
             alarmSummarySonetSdhTable[3][1] = new Report8100TableRowLedItem(hopLayerHistory.History);
             alarmSummarySonetSdhTable[3].State = queryAlarmSummary.GetMemberState("Hop");
 
-            IAlarmSummaryLayer lopLayerHistory = (IAlarmSummaryLayer)queryAlarmSummary.GetAlarmSummaryLayer(EAlarmSummaryLayer.eALARMSUMMARY_LAYER_LOP);
+            IAlarmSummaryLayer lopLayerHistory = (IAlarmSummaryLayer)queryAlarmSummary.GetAlarmSummaryLayer(EAlarmSummaryLayer.AlarmSummaryLayerLop);
 
             alarmSummarySonetSdhTable[4][0] = new Report8100TableRowItem(protocolManager.GetString("SonetSdh.AlarmSummary.Lop"));
             alarmSummarySonetSdhTable[4][1] = new Report8100TableRowLedItem(lopLayerHistory.History);

@@ -41,8 +41,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			
             // The error type is read twice, once for its enum type and once for its numeric value,
             // which the lookup joins to the "SonetSdh.Errors.Ds1" key prefix.
-            String ErrorType = StringManipulations.GetStringFromEnumValue(q.GetErrorType(EErrorGenerationMode.kAutomatedErrorGenerationMode).GetType(),
-                (long)q.GetErrorType(EErrorGenerationMode.kAutomatedErrorGenerationMode), sonetTranslator, "SonetSdh.Errors.Ds1");
+            String ErrorType = StringManipulations.GetStringFromEnumValue(q.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated).GetType(),
+                (long)q.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated), sonetTranslator, "SonetSdh.Errors.Ds1");
 			m_type.Text = ErrorType;
 			m_type.State = q.GetMemberState("AutomatedErrorType");
 			

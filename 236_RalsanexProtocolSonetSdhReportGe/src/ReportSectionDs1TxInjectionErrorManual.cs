@@ -38,8 +38,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             QueryDs1Injection q = new QueryDs1Injection(InputData, XPath);
  
             // This is the manual mode, so it reads the manual error type, not the automated one.
-            String ErrorType = StringManipulations.GetStringFromEnumValue(q.GetErrorType(EErrorGenerationMode.kManualErrorGenerationMode).GetType(),
-                (long)q.GetErrorType(EErrorGenerationMode.kManualErrorGenerationMode), sonetTranslator, "SonetSdh.Errors.Ds1");
+            String ErrorType = StringManipulations.GetStringFromEnumValue(q.GetErrorType(EErrorGenerationMode.ErrorGenerationModeManual).GetType(),
+                (long)q.GetErrorType(EErrorGenerationMode.ErrorGenerationModeManual), sonetTranslator, "SonetSdh.Errors.Ds1");
             m_type.Text = ErrorType;
             m_type.State = q.GetMemberState("ManualErrorType");
 

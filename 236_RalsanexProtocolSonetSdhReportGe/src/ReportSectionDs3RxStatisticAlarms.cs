@@ -3,6 +3,7 @@ using System.Text;
 using System.Xml;
 using Ralsanex.Kernos.Globalization;
 using Ralsanex.Protocol.Services.Presentation;
+using Ralsanex.Protocol.SonetSdh.Instrument8100.Interop;
 
 namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 {
@@ -38,7 +39,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			IAlarm alarm;
 			
 			//fill OOF value
-			alarm = q.GetAlarm(EDs3AlarmType.kOofAlarm);
+			alarm = q.GetAlarm(EDs3AlarmType.Ds3AlarmTypeOof);
 			Tableau[1][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.Ds3.Ds3AlarmTypeOof"));
 			// The LED shows the history state, that is whether the alarm occurred during the
 			// measurement.
@@ -48,7 +49,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			Tableau[1].State = q.GetMemberState("AlarmOof");
 
 			//fill RAI value
-			alarm = q.GetAlarm(EDs3AlarmType.kRaiAlarm);
+			alarm = q.GetAlarm(EDs3AlarmType.Ds3AlarmTypeRai);
 			Tableau[2][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.Ds3.Ds3AlarmTypeRai"));
             Tableau[2][1] = new Report8100TableRowLedItem(alarm.HistoryState);
 			Tableau[2][2] = new Report8100TableRowItem(alarm.AlarmedSeconds.ToString());
@@ -57,14 +58,14 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			Tableau[2].State = q.GetMemberState("AlarmRdi");
 			
 			//fill AIS value
-			alarm = q.GetAlarm(EDs3AlarmType.kAisAlarm);
+			alarm = q.GetAlarm(EDs3AlarmType.Ds3AlarmTypeAis);
 			Tableau[3][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.Ds3.Ds3AlarmTypeAis"));
 			Tableau[3][1] = new Report8100TableRowLedItem(alarm.HistoryState);
 			Tableau[3][2] = new Report8100TableRowItem(alarm.AlarmedSeconds.ToString());
 			Tableau[3].State = q.GetMemberState("AlarmAis");
 
 			//fill Idle value
-			alarm = q.GetAlarm(EDs3AlarmType.kIdleAlarm);
+			alarm = q.GetAlarm(EDs3AlarmType.Ds3AlarmTypeIdle);
 			Tableau[4][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.Ds3.Ds3AlarmTypeIdle"));
 			Tableau[4][1] = new Report8100TableRowLedItem(alarm.HistoryState);
 			Tableau[4][2] = new Report8100TableRowItem(alarm.AlarmedSeconds.ToString());

@@ -3,6 +3,7 @@ using System.Text;
 using System.Xml;
 using Ralsanex.Kernos.Globalization;
 using Ralsanex.Protocol.Services.Presentation;
+using Ralsanex.Protocol.SonetSdh.Instrument8100.Interop;
 
 namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 {
@@ -51,7 +52,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			IError error;
 			
 			//fill CBIT value
-			error = q.GetError(EDs3ErrorType.kErrorCBit);
+			error = q.GetError(EDs3ErrorType.Ds3ErrorTypeCBit);
 			// The data rows index columns 0 to 4 directly; these must stay in step with the
 			// c_arrayColumn constants.
 			Tableau[1][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.Ds3.Ds3ErrorTypeCBit"));
@@ -67,7 +68,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			Tableau[1].State = q.GetMemberState("ErrorCBit");
 			
 			//fill FBIT value
-			error = q.GetError(EDs3ErrorType.kErrorFBit);
+			error = q.GetError(EDs3ErrorType.Ds3ErrorTypeFBit);
 			Tableau[2][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.Ds3.Ds3ErrorTypeFBit"));
 			Tableau[2][1] = new Report8100TableRowLedItem(error.HistoryState);
 			Tableau[2][2] = new Report8100TableRowItem(error.ErroredSeconds.ToString());
@@ -76,7 +77,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			Tableau[2].State = q.GetMemberState("ErrorFBit");
 
 			//fill PBIT value
-			error = q.GetError(EDs3ErrorType.kErrorPBit);
+			error = q.GetError(EDs3ErrorType.Ds3ErrorTypePBit);
 			Tableau[3][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.Ds3.Ds3ErrorTypePBit"));
 			Tableau[3][1] = new Report8100TableRowLedItem(error.HistoryState);
 			Tableau[3][2] = new Report8100TableRowItem(error.ErroredSeconds.ToString());
@@ -85,7 +86,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			Tableau[3].State = q.GetMemberState("ErrorPBit");
 
             //fill FEBE value
-            error = q.GetError(EDs3ErrorType.kErrorFEBE);
+            error = q.GetError(EDs3ErrorType.Ds3ErrorTypeFebe);
 			Tableau[4][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.Ds3.Ds3ErrorTypeFebe"));
 			Tableau[4][1] = new Report8100TableRowLedItem(error.HistoryState);
 			Tableau[4][2] = new Report8100TableRowItem(error.ErroredSeconds.ToString());

@@ -39,8 +39,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			
             // The automated error type is read twice, once for its enum type and once for its
             // value, and looked up under "SonetSdh.Errors.Ds3".
-            String ErrorType = StringManipulations.GetStringFromEnumValue(q.GetErrorType(EErrorGenerationMode.kAutomatedErrorGenerationMode).GetType(),
-                (long)q.GetErrorType(EErrorGenerationMode.kAutomatedErrorGenerationMode), sonetTranslator, "SonetSdh.Errors.Ds3");
+            String ErrorType = StringManipulations.GetStringFromEnumValue(q.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated).GetType(),
+                (long)q.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated), sonetTranslator, "SonetSdh.Errors.Ds3");
 			
 			m_type.Text = ErrorType;
 			m_type.State = q.GetMemberState("AutomatedErrorType");

@@ -35,8 +35,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             QueryDs3Injection q = new QueryDs3Injection(InputData, XPath);
 
             // This is the manual mode, so it reads the manual error type.
-            String ErrorType = StringManipulations.GetStringFromEnumValue(q.GetErrorType(EErrorGenerationMode.kManualErrorGenerationMode).GetType(),
-                (long)q.GetErrorType(EErrorGenerationMode.kManualErrorGenerationMode), sonetTranslator, "SonetSdh.Errors.Ds3");
+            String ErrorType = StringManipulations.GetStringFromEnumValue(q.GetErrorType(EErrorGenerationMode.ErrorGenerationModeManual).GetType(),
+                (long)q.GetErrorType(EErrorGenerationMode.ErrorGenerationModeManual), sonetTranslator, "SonetSdh.Errors.Ds3");
             m_type.Text = ErrorType;
             m_type.State = q.GetMemberState("ManualErrorType");
 

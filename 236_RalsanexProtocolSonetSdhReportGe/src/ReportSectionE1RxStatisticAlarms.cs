@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			
 			// Each row's alarm type, label key and member-state name must all refer to the same
 			// alarm. A mismatch would show one alarm's figures under another's name.
-			IAlarm alarm = querySR.GetAlarm(EE1AlarmType.e1AtkAlarmTypeLOF);
+			IAlarm alarm = querySR.GetAlarm(EE1AlarmType.E1AlarmTypeLof);
 
 			layout[1][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E1.E1AlarmTypeLof"));
 			// The history state is drawn as an LED item, not as text.
@@ -49,7 +49,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// Picto report
 			layout[1].State = querySR.GetMemberState("AlarmLof");
 
-			IAlarm alarm2 = querySR.GetAlarm(EE1AlarmType.e1AtkAlarmTypeRAI);
+			IAlarm alarm2 = querySR.GetAlarm(EE1AlarmType.E1AlarmTypeRai);
 			layout[2][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E1.E1AlarmTypeRai"));
 			layout[2][1] = new Report8100TableRowLedItem(alarm2.HistoryState);
 			layout[2][2] = new Report8100TableRowItem(alarm2.AlarmedSeconds.ToString());
@@ -57,7 +57,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// Picto report
 			layout[2].State = querySR.GetMemberState("AlarmRai");
 
-			IAlarm alarm3 = querySR.GetAlarm(EE1AlarmType.e1AtkAlarmTypeAIS);
+			IAlarm alarm3 = querySR.GetAlarm(EE1AlarmType.E1AlarmTypeAis);
 			layout[3][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E1.E1AlarmTypeAis"));
 			layout[3][1] = new Report8100TableRowLedItem(alarm3.HistoryState);
 			layout[3][2] = new Report8100TableRowItem(alarm3.AlarmedSeconds.ToString());
@@ -68,7 +68,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			#region Special Case for TS16 AIS
 			// Rows four to seven cover the TS16 and multi-frame alarms. They follow the same
 			// pattern as the rows above, with their own keys.
-			IAlarm alarm4 = querySR.GetAlarm(EE1AlarmType.e1AtkAlarmTypeTS16AIS);
+			IAlarm alarm4 = querySR.GetAlarm(EE1AlarmType.E1AlarmTypeTs16Ais);
 			layout[4][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E1.E1AlarmTypeTs16Ais"));
 			layout[4][1] = new Report8100TableRowLedItem(alarm4.HistoryState);
 			layout[4][2] = new Report8100TableRowItem(alarm4.AlarmedSeconds.ToString());
@@ -78,7 +78,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			#endregion
 
 			#region Special Case for RAI Multi-Frame
-			IAlarm alarm5 = querySR.GetAlarm(EE1AlarmType.e1AtkAlarmTypeRAIMF);
+			IAlarm alarm5 = querySR.GetAlarm(EE1AlarmType.E1AlarmTypeRaiMframe);
 			layout[5][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E1.E1AlarmTypeRaiMframe"));
 			layout[5][1] = new Report8100TableRowLedItem(alarm5.HistoryState);
 			layout[5][2] = new Report8100TableRowItem(alarm5.AlarmedSeconds.ToString());
@@ -88,7 +88,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			#endregion
 
 			#region Spacial Case for LOS Multi-Frame
-			IAlarm alarm6 = querySR.GetAlarm(EE1AlarmType.e1AtkAlarmTypeLOSMF);
+			IAlarm alarm6 = querySR.GetAlarm(EE1AlarmType.E1AlarmTypeLosMframe);
 			layout[6][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E1.E1AlarmTypeLosMframe"));
 			layout[6][1] = new Report8100TableRowLedItem(alarm6.HistoryState);
 			layout[6][2] = new Report8100TableRowItem(alarm6.AlarmedSeconds.ToString());
@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			#endregion
 
 			#region Special Case LOS CRC Multi-Frame
-			IAlarm alarm7 = querySR.GetAlarm(EE1AlarmType.e1AtkAlarmTypeLOSMFCRC);
+			IAlarm alarm7 = querySR.GetAlarm(EE1AlarmType.E1AlarmTypeLosCrcMframe);
 			layout[7][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E1.E1AlarmTypeLosCrcMframe"));
 			layout[7][1] = new Report8100TableRowLedItem(alarm7.HistoryState);
 			layout[7][2] = new Report8100TableRowItem(alarm7.AlarmedSeconds.ToString());

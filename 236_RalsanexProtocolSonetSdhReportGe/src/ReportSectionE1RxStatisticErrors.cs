@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			layout[0][3] = new Report8100TableRowItem(pTranslator.GetString("Protocol.Statistics.Count"));
 			layout[0][4] = new Report8100TableRowItem(pTranslator.GetString("Protocol.Common.Rate"));
 
-			IError error1 = querySR.GetError(EE1ErrorType.e1AtkErrorTypeFAS);
+			IError error1 = querySR.GetError(EE1ErrorType.E1ErrorTypeFas);
 
 			layout[1][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.E1.E1ErrorTypeFas"));		
 			layout[1][1] = new Report8100TableRowLedItem(error1.HistoryState);
@@ -55,7 +55,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// Picto report
 			layout[1].State = querySR.GetMemberState("ErrorFas");
 
-			IError error2 = querySR.GetError(EE1ErrorType.e1AtkErrorTypeCRC4);
+			IError error2 = querySR.GetError(EE1ErrorType.E1ErrorTypeCrc4);
 
 			layout[2][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.E1.E1ErrorTypeCrc4"));		
 			layout[2][1] = new Report8100TableRowLedItem(error2.HistoryState);		
@@ -66,7 +66,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// Picto report
 			layout[2].State = querySR.GetMemberState("ErrorCrc4");
 
-			IError error3 = querySR.GetError(EE1ErrorType.e1AtkErrorTypeEBit);
+			IError error3 = querySR.GetError(EE1ErrorType.E1ErrorTypeEBit);
 
 			layout[3][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.E1.E1ErrorTypeEBit"));		
 			layout[3][1] = new Report8100TableRowLedItem(error3.HistoryState);		

@@ -36,8 +36,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
 			// The error type is read for the automatic generation mode. It is converted through
 			// the "SonetSdh.Errors.E1" key prefix.
-			string type = StringManipulations.GetStringFromEnumValue(queryAtk.GetErrorType(EErrorGenerationMode.e1AtkErrorGenerationModeAutomatic).GetType(), 
-				(long)queryAtk.GetErrorType(EErrorGenerationMode.e1AtkErrorGenerationModeAutomatic), 
+			string type = StringManipulations.GetStringFromEnumValue(queryAtk.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated).GetType(), 
+				(long)queryAtk.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated), 
 				sonetTranslator, "SonetSdh.Errors.E1");
 			
 			m_type.Text = type;

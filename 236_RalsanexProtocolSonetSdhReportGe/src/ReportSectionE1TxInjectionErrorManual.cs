@@ -35,8 +35,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
 			// The error type is read for the manual generation mode, so this shows the manual
 			// setting rather than the automatic one.
-			string type = StringManipulations.GetStringFromEnumValue(queryAtk.GetErrorType(EErrorGenerationMode.e1AtkErrorGenerationModeManual1).GetType(), 
-				(long)queryAtk.GetErrorType(EErrorGenerationMode.e1AtkErrorGenerationModeManual1), 
+			string type = StringManipulations.GetStringFromEnumValue(queryAtk.GetErrorType(EErrorGenerationMode.ErrorGenerationModeManual).GetType(), 
+				(long)queryAtk.GetErrorType(EErrorGenerationMode.ErrorGenerationModeManual), 
 				sonetTranslator, "SonetSdh.Errors.E1");
 
 			m_type.Text = type;

@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
 			// The alarm type, label key and member-state name in each row must all refer to the
 			// same alarm.
-			IAlarm alarm = querySR.GetAlarm(EE2AlarmType.e2AtkAlarmTypeLOF);
+			IAlarm alarm = querySR.GetAlarm(EE2AlarmType.E2AlarmTypeLof);
 
 			layout[1][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E2.E2AlarmTypeLof"));
 			layout[1][1] = new Report8100TableRowLedItem(alarm.HistoryState);
@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// Picto report
 			layout[1].State = querySR.GetMemberState("AlarmLof");
 
-			IAlarm alarm2 = querySR.GetAlarm(EE2AlarmType.e2AtkAlarmTypeRAI);
+			IAlarm alarm2 = querySR.GetAlarm(EE2AlarmType.E2AlarmTypeRai);
 			layout[2][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E2.E2AlarmTypeRai"));
 			layout[2][1] = new Report8100TableRowLedItem(alarm2.HistoryState);
 			layout[2][2] = new Report8100TableRowItem(alarm2.AlarmedSeconds.ToString());
@@ -56,7 +56,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// Picto report
 			layout[2].State = querySR.GetMemberState("AlarmRai");
 
-			IAlarm alarm3 = querySR.GetAlarm(EE2AlarmType.e2AtkAlarmTypeAIS);
+			IAlarm alarm3 = querySR.GetAlarm(EE2AlarmType.E2AlarmTypeAis);
 			layout[3][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E2.E2AlarmTypeAis"));
 			layout[3][1] = new Report8100TableRowLedItem(alarm3.HistoryState);
 			layout[3][2] = new Report8100TableRowItem(alarm3.AlarmedSeconds.ToString());

@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			layout[0][3] = new Report8100TableRowItem(pTranslator.GetString("Protocol.Statistics.Count"));
 			layout[0][4] = new Report8100TableRowItem(pTranslator.GetString("Protocol.Common.Rate"));
 
-			IError error = querySR.GetError(EE2ErrorType.e2AtkErrorTypeFAS);
+			IError error = querySR.GetError(EE2ErrorType.E2ErrorTypeFas);
 
 			layout[1][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.E2.E2ErrorTypeFas"));		
 			layout[1][1] = new Report8100TableRowLedItem(error.HistoryState);

@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             QueryE2Injection query = new QueryE2Injection(InputData, XPath);
             // Multiple mode picks the automatic error type; the single-mode type belongs to the
             // manual section.
-            string errorType = StringManipulations.GetStringFromEnumValue(query.GetErrorType(EErrorGenerationMode.eErrorGenerationModeMultiple).GetType(), (int)query.GetErrorType(EErrorGenerationMode.eErrorGenerationModeMultiple), sonetTranslator, "SonetSdh.Errors.E2");
+            string errorType = StringManipulations.GetStringFromEnumValue(query.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated).GetType(), (int)query.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated), sonetTranslator, "SonetSdh.Errors.E2");
             this.m_type.Text = errorType;
             this.m_type.State = query.GetMemberState("AutomatedErrorType");
             // The rate uses the transmit exponential format, which is a different format from the

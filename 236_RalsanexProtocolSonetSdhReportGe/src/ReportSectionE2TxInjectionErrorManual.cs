@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             QueryE2Injection query = new QueryE2Injection(InputData, XPath);
             // Single mode picks the manual error type; its state is still read from the
             // "ManualErrorType" member.
-            string errorType = StringManipulations.GetStringFromEnumValue(query.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.eErrorGenerationModeSingle).GetType(), (int)query.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.eErrorGenerationModeSingle), sonetTranslator, "SonetSdh.Errors.E2");
+            string errorType = StringManipulations.GetStringFromEnumValue(query.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.ErrorGenerationModeManual).GetType(), (int)query.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.ErrorGenerationModeManual), sonetTranslator, "SonetSdh.Errors.E2");
             m_type.Text = errorType;
             m_type.State = query.GetMemberState("ManualErrorType");
             m_amount.Text = query.AmountOfManualErrors.ToString();

@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             tableAlarms[0][1] = new Report8100TableRowItem(translator.GetString("Protocol.Statistics.H"));
             tableAlarms[0][2] = new Report8100TableRowItem(translator.GetString("Protocol.Statistics.Seconds"));
 
-            IAlarm Lof = query.GetAlarm(EE3AlarmType.eE3AlarmTypeLof);
+            IAlarm Lof = query.GetAlarm(EE3AlarmType.E3AlarmTypeLof);
             tableAlarms[1][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E3.E3AlarmTypeLof"));
             // The history state is drawn as an LED item, not as text.
             tableAlarms[1][1] = new Report8100TableRowLedItem(Lof.HistoryState);
@@ -37,14 +37,14 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // The row state key "AlarmLof" must match the member name the query uses.
             tableAlarms[1].State = query.GetMemberState("AlarmLof");
 
-            IAlarm rai = query.GetAlarm(EE3AlarmType.eE3AlarmTypeRai);
+            IAlarm rai = query.GetAlarm(EE3AlarmType.E3AlarmTypeRai);
             tableAlarms[2][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E3.E3AlarmTypeRai"));
             tableAlarms[2][1] = new Report8100TableRowLedItem(rai.HistoryState);
             tableAlarms[2][2] = new Report8100TableRowItem(rai.AlarmedSeconds.ToString());
             tableAlarms[2].State = query.GetMemberState("AlarmRai");
 
 
-            IAlarm Ais = query.GetAlarm(EE3AlarmType.eE3AlarmTypeAis);
+            IAlarm Ais = query.GetAlarm(EE3AlarmType.E3AlarmTypeAis);
             tableAlarms[3][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.E3.E3AlarmTypeAis"));
             tableAlarms[3][1] = new Report8100TableRowLedItem(Ais.HistoryState);
             tableAlarms[3][2] = new Report8100TableRowItem(Ais.AlarmedSeconds.ToString());

@@ -32,7 +32,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             tableErrors[0][2] = new Report8100TableRowItem(translator.GetString("Protocol.Statistics.Seconds"));
             tableErrors[0][3] = new Report8100TableRowItem(translator.GetString("Protocol.Statistics.Count"));
             tableErrors[0][4] = new Report8100TableRowItem(translator.GetString("Protocol.Common.Rate"));
-            IError fas = query.GetError(EE3ErrorType.eE3ErrorTypeFas);
+            IError fas = query.GetError(EE3ErrorType.E3ErrorTypeFas);
             tableErrors[1][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.E3.E3ErrorTypeFas"));
             tableErrors[1][1] = new Report8100TableRowLedItem(fas.HistoryState);
             tableErrors[1][2] = new Report8100TableRowItem(fas.ErroredSeconds.ToString());

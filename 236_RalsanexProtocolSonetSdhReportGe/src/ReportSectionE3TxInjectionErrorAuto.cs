@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             QueryE3Injection query = new QueryE3Injection(InputData, XPath);
             // Multiple mode selects the automatic error type, and its label comes from the
             // "SonetSdh.Errors.E3" prefix.
-            string errorType = StringManipulations.GetStringFromEnumValue(query.GetErrorType(EErrorGenerationMode.eErrorGenerationModeMultiple).GetType(), (int)query.GetErrorType(EErrorGenerationMode.eErrorGenerationModeMultiple), sonetTranslator, "SonetSdh.Errors.E3");
+            string errorType = StringManipulations.GetStringFromEnumValue(query.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated).GetType(), (int)query.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated), sonetTranslator, "SonetSdh.Errors.E3");
             this.m_type.Text = errorType;
             this.m_type.State = query.GetMemberState("AutomatedErrorType");
             // The rate is printed with the transmit exponential format.

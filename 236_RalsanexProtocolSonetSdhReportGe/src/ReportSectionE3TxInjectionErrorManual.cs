@@ -22,7 +22,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             Translator sonetTranslator = TranslatorManager.GetTranslatorManager().SonetTranslator;
             QueryE3Injection query = new QueryE3Injection(InputData, XPath);
             // Single mode selects the manual error type under the "SonetSdh.Errors.E3" prefix.
-            string errorType = StringManipulations.GetStringFromEnumValue(query.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.eErrorGenerationModeSingle).GetType(), (int)query.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.eErrorGenerationModeSingle), sonetTranslator, "SonetSdh.Errors.E3");
+            string errorType = StringManipulations.GetStringFromEnumValue(query.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.ErrorGenerationModeManual).GetType(), (int)query.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.ErrorGenerationModeManual), sonetTranslator, "SonetSdh.Errors.E3");
             m_type.Text = errorType;
             m_type.State = query.GetMemberState("ManualErrorType");
             // The amount is printed with plain ToString, with no count formatting.

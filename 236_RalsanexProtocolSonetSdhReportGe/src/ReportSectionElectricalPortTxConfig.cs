@@ -105,7 +105,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       dataTable[0][1] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Value"));
       // The error type is read for automatic mode only. The manual section asks the same query
       // with egmManual, and the two modes can hold different types.
-      EElectricalConnErrorType errorType = queryElectricalConnectorInjection.GetErrorType(EErrorGenerationMode.egmAutomatic);
+      EElectricalConnErrorType errorType = queryElectricalConnectorInjection.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated);
       string errorTypeAsString = StringManipulations.GetStringFromEnumValue(errorType.GetType(), (int)errorType, sonetTranslator,
             "SonetSdh.Errors.ElectricalPort");
       dataTable[1][0] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Type"));
@@ -143,7 +143,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       dataTable[0][0] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Item"));
       dataTable[0][1] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Value"));
 
-      EElectricalConnErrorType errorType = queryElectricalConnectorInjection.GetErrorType(EErrorGenerationMode.egmManual);
+      EElectricalConnErrorType errorType = queryElectricalConnectorInjection.GetErrorType(EErrorGenerationMode.ErrorGenerationModeManual);
       string errorTypeAsString = StringManipulations.GetStringFromEnumValue(errorType.GetType(), (int)errorType, sonetTranslator,
             "SonetSdh.Errors.ElectricalPort");
       dataTable[1][0] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Type"));

@@ -93,13 +93,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
       // GetAlarm returns an IAlarm object that is used right away. If no alarm object is returned,
       // the next lines would throw while the report is being built.
-      IAlarm alarmLocs = queryGfpChannelStatisticRx.GetAlarm(EGfpChannelAlarmTypeRx.gctLOCS);
+      IAlarm alarmLocs = queryGfpChannelStatisticRx.GetAlarm(EGfpChannelAlarmTypeRx.GfpChannelAlarmTypeRxLocs);
       dataTable[1][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.Gfp.Channel.LOCS"));
       dataTable[1][1] = new Report8100TableRowLedItem(alarmLocs.HistoryState);
       dataTable[1][2] = new Report8100TableRowItem(alarmLocs.AlarmedSeconds.ToString());
       dataTable[1].State = queryGfpChannelStatisticRx.GetMemberState(/*ClassPropertyName*/"AlarmLocs");
 
-      IAlarm alarmReservedCmf = queryGfpChannelStatisticRx.GetAlarm(EGfpChannelAlarmTypeRx.gctReservedCmf);
+      IAlarm alarmReservedCmf = queryGfpChannelStatisticRx.GetAlarm(EGfpChannelAlarmTypeRx.GfpChannelAlarmTypeRxReservedCmf);
       dataTable[2][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Alarms.Gfp.Channel.OtherCMF"));
       // The reserved-CMF alarm gets a blank in the history column, because no LED is shown for it;
       // only its seconds are reported.
@@ -136,7 +136,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       dataTable[0][3] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Statistics.Count"));
       dataTable[0][4] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Rate"));
 
-      IError errorEHecCorrectable = queryGfpChannelStatisticRx.GetError(EGfpChannelErrorTypeRx.gcetEHecCorrectables);
+      IError errorEHecCorrectable = queryGfpChannelStatisticRx.GetError(EGfpChannelErrorTypeRx.GfpChannelErrorTypeRxEHecCorrectable);
       dataTable[1][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.Gfp.Channel.EhecCorr"));
       dataTable[1][1] = new Report8100TableRowLedItem(errorEHecCorrectable.HistoryState);
       dataTable[1][2] = new Report8100TableRowItem(errorEHecCorrectable.ErroredSeconds.ToString());
@@ -149,7 +149,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
       // Uncorrectable eHEC is a general framing error, not a channel error. That is why it uses
       // queryGfpStatisticRx and the EGfpErrorTypeRx enum.
-      IError errorEHecUncorrectable = queryGfpStatisticRx.GetError(EGfpErrorTypeRx.gctErrorGfpEHecUncorrectables);
+      IError errorEHecUncorrectable = queryGfpStatisticRx.GetError(EGfpErrorTypeRx.GfpErrorTypeRxEHecUncorrectable);
       dataTable[2][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.Gfp.Channel.EhecUncorr"));
       dataTable[2][1] = new Report8100TableRowLedItem(errorEHecUncorrectable.HistoryState);
       dataTable[2][2] = new Report8100TableRowItem(errorEHecUncorrectable.ErroredSeconds.ToString());
@@ -160,7 +160,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       // not the channel query used on the rows around it.
       dataTable[2].State = queryGfpStatisticRx.GetMemberState(/*ClassPropertyName*/"ErrorEHecUncorrectable");
 
-      IError errorTHecCorrectable = queryGfpChannelStatisticRx.GetError(EGfpChannelErrorTypeRx.gcetTHecCorrectables);
+      IError errorTHecCorrectable = queryGfpChannelStatisticRx.GetError(EGfpChannelErrorTypeRx.GfpChannelErrorTypeRxTHecCorrectable);
       dataTable[3][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.Gfp.Channel.ThecCorr"));
       dataTable[3][1] = new Report8100TableRowLedItem(errorTHecCorrectable.HistoryState);
       dataTable[3][2] = new Report8100TableRowItem(errorTHecCorrectable.ErroredSeconds.ToString());
@@ -169,7 +169,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       dataTable[3][4] = new Report8100TableRowItem(errorTHecCorrectable.Rate.ToString(StringManipulations.ExponentialFormatRx));
       dataTable[3].State = queryGfpChannelStatisticRx.GetMemberState(/*ClassPropertyName*/"ErrorTHecCorrectable");
 
-      IError errorTHecUncorrectable = queryGfpStatisticRx.GetError(EGfpErrorTypeRx.gctErrorGfpTHecUncorrectables);
+      IError errorTHecUncorrectable = queryGfpStatisticRx.GetError(EGfpErrorTypeRx.GfpErrorTypeRxTHecUncorrectable);
       dataTable[4][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.Gfp.Channel.ThecUncorr"));
       dataTable[4][1] = new Report8100TableRowLedItem(errorTHecUncorrectable.HistoryState);
       dataTable[4][2] = new Report8100TableRowItem(errorTHecUncorrectable.ErroredSeconds.ToString());
@@ -178,7 +178,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       dataTable[4][4] = new Report8100TableRowItem(errorTHecUncorrectable.Rate.ToString(StringManipulations.ExponentialFormatRx));
       dataTable[4].State = queryGfpStatisticRx.GetMemberState(/*ClassPropertyName*/"ErrorTHecUncorrectable");
 
-      IError errorPfcs = queryGfpChannelStatisticRx.GetError(EGfpChannelErrorTypeRx.gcetPFcses);
+      IError errorPfcs = queryGfpChannelStatisticRx.GetError(EGfpChannelErrorTypeRx.GfpChannelErrorTypeRxFcs);
       dataTable[5][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.Gfp.Channel.Pfcs"));
       dataTable[5][1] = new Report8100TableRowLedItem(errorPfcs.HistoryState);
       dataTable[5][2] = new Report8100TableRowItem(errorPfcs.ErroredSeconds.ToString());

@@ -94,18 +94,18 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       // Total count uses the translator's count format; rate uses the exponential format for
       // last-second values.
       m_bytesCount.Text = string.Format(new CountFormatInfo(translator), "{0}", counter.TotalCount);
-      m_bytesRate.Text = counter.LastSecondCount.ToString(StringManipulations.ExponentialFormatRxGfp);
+      m_bytesRate.Text = ((System.Int64)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
       // State is set only on the count cell; the rate cell keeps its default state.
       m_bytesCount.State = xmlInputData.GetMemberState("CounterClientDataByte");
 
       counter = xmlInputData.GetCounter(EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxClientDataFrame);
       m_framesCount.Text = string.Format(new CountFormatInfo(translator), "{0}", counter.TotalCount);
-      m_framesRate.Text = counter.LastSecondCount.ToString(StringManipulations.ExponentialFormatRxGfp);
+      m_framesRate.Text = ((System.Int64)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
       m_framesCount.State = xmlInputData.GetMemberState("CounterClientDataFrame");
 
       counter = xmlInputData.GetCounter(EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxDataByte);
       m_payloadBytesCount.Text = string.Format(new CountFormatInfo(translator), "{0}", counter.TotalCount);
-      m_payloadBytesRate.Text = counter.LastSecondCount.ToString(StringManipulations.ExponentialFormatRxGfp);
+      m_payloadBytesRate.Text = ((System.Int64)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
       m_payloadBytesCount.State = xmlInputData.GetMemberState("CounterDataByte");
     }
   }

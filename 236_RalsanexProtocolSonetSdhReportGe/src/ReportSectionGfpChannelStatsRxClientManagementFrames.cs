@@ -80,13 +80,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       // Bytes are filled before frames, but each value goes to its own fixed cell, so the order
       // does not affect the table.
       m_bytesCount.Text = string.Format(new CountFormatInfo(translator), "{0}", counter.TotalCount);
-      m_bytesRate.Text = counter.LastSecondCount.ToString(StringManipulations.ExponentialFormatRxGfp);
+      m_bytesRate.Text = ((System.Int64)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
       // State marks only the count cell; the rate cell keeps its default.
       m_bytesCount.State = xmlInputData.GetMemberState("CounterClientMgtByte");
 
       counter = xmlInputData.GetCounter(EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxClientMgtFrame);
       m_framesCount.Text = string.Format(new CountFormatInfo(translator), "{0}", counter.TotalCount);
-      m_framesRate.Text = counter.LastSecondCount.ToString(StringManipulations.ExponentialFormatRxGfp);
+      m_framesRate.Text = ((System.Int64)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
       m_framesCount.State = xmlInputData.GetMemberState("CounterClientMgtFrame");
     }
   }

@@ -20,7 +20,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       Title = sonetSdhTranslator.GetString("SonetSdh.Gfp.Traffic.PfiMismatch");
 
       QueryGfpChannelStatisticRx xmlInputData = new QueryGfpChannelStatisticRx(inputData, xPath);
-      ICounter counter = xmlInputData.GetCounter(EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxMismatch);
+      ICounter counter = xmlInputData.GetCounter(EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxPfiMismatch);
 
       // Two rows by two columns: header and mismatch count.
       Report8100Table statCounterTable = new Report8100Table(2, 2, false, true);

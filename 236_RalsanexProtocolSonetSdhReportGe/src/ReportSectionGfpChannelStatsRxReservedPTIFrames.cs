@@ -20,11 +20,11 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       Title = sonetSdhTranslator.GetString("SonetSdh.Gfp.ReservedPtiFrames");
 
       QueryGfpChannelStatisticRx xmlInputData = new QueryGfpChannelStatisticRx(inputData, xPath);
-      ICounter counter = xmlInputData.GetCounter(EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxRsvdPtiFrame);
+      ICounter counter = xmlInputData.GetCounter(EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxReservedPtiFrame);
 
       // The rate string is formatted before the table is built; str is reused for the bytes row
       // below.
-      string str = counter.LastSecondCount.ToString(StringManipulations.ExponentialFormatRxGfp);
+      string str = ((System.Int64)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
 
       Report8100Table statCounterTable = new Report8100Table(3, 3, false, true);
 
@@ -39,8 +39,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       statCounterTable[1].State = xmlInputData.GetMemberState("CounterReservedPtiFrame");
 
       // The counter variable is reassigned, so the frames row must be complete before this line.
-      counter = xmlInputData.GetCounter(EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxRsvdPtiByte);
-      str = counter.LastSecondCount.ToString(StringManipulations.ExponentialFormatRxGfp);
+      counter = xmlInputData.GetCounter(EGfpChannelCounterTypeRx.GfpChannelCounterTypeRxReservedPtiByte);
+      str = ((System.Int64)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
 
       statCounterTable[2][0] = new Report8100TableRowItem(presenstationTranslator.GetString("Protocol.Common.Bytes"));
       statCounterTable[2][1] = new Report8100TableRowItem(string.Format(new CountFormatInfo(presenstationTranslator), "{0}", counter.TotalCount ));

@@ -30,17 +30,17 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       counter = xmlInputData.GetCounter(EGfpChannelCounterTypeTx.GfpChannelCounterTypeTxClientDataByte);
       m_bytesCount.Text = string.Format(new CountFormatInfo(translator), "{0}", counter.TotalCount);
       // The same exponential rate format as the receive side is applied here.
-      m_bytesRate.Text = counter.LastSecondCount.ToString(StringManipulations.ExponentialFormatRxGfp);
+      m_bytesRate.Text = ((System.Int64)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
       m_bytesCount.State = xmlInputData.GetMemberState("CounterClientDataByte");
 
       counter = xmlInputData.GetCounter(EGfpChannelCounterTypeTx.GfpChannelCounterTypeTxClientDataFrame);
       m_framesCount.Text = string.Format(new CountFormatInfo(translator), "{0}", counter.TotalCount);
-      m_framesRate.Text = counter.LastSecondCount.ToString(StringManipulations.ExponentialFormatRxGfp);
+      m_framesRate.Text = ((System.Int64)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
       m_framesCount.State = xmlInputData.GetMemberState("CounterClientDataFrame");
 
       counter = xmlInputData.GetCounter(EGfpChannelCounterTypeTx.GfpChannelCounterTypeTxDataByte);
       m_payloadBytesCount.Text = string.Format(new CountFormatInfo(translator), "{0}", counter.TotalCount);
-      m_payloadBytesRate.Text = counter.LastSecondCount.ToString(StringManipulations.ExponentialFormatRxGfp);
+      m_payloadBytesRate.Text = ((System.Int64)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
       m_payloadBytesCount.State = xmlInputData.GetMemberState("CounterDataByte");
     }
   }

@@ -29,12 +29,12 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       counter = xmlInputData.GetCounter(EGfpChannelCounterTypeTx.GfpChannelCounterTypeTxClientMgtByte);
       m_bytesCount.Text = string.Format(new CountFormatInfo(translator), "{0}", counter.TotalCount);
       // Rates use the same exponential format as the receive side.
-      m_bytesRate.Text = counter.LastSecondCount.ToString(StringManipulations.ExponentialFormatRxGfp);
+      m_bytesRate.Text = ((System.Int64)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
       m_bytesCount.State = xmlInputData.GetMemberState("CounterClientMgtByte");
 
       counter = xmlInputData.GetCounter(EGfpChannelCounterTypeTx.GfpChannelCounterTypeTxClientMgtFrame);
       m_framesCount.Text = string.Format(new CountFormatInfo(translator), "{0}", counter.TotalCount);
-      m_framesRate.Text = counter.LastSecondCount.ToString(StringManipulations.ExponentialFormatRxGfp);
+      m_framesRate.Text = ((System.Int64)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
       m_framesCount.State = xmlInputData.GetMemberState("CounterClientMgtFrame");
     }
   }

@@ -137,8 +137,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
       // GetErrorType is called twice, once for the enum type and once for the value. Both calls
       // must use the same mode, or the name and the number could come from different settings.
-      string gctmErrorTypeAsString = StringManipulations.GetStringFromEnumValue(queryGfpChannelInjection.GetErrorType(EErrorGenerationMode.egmAutomatic).GetType(),
-            (int)queryGfpChannelInjection.GetErrorType(EErrorGenerationMode.egmAutomatic), sonetTranslator,
+      string gctmErrorTypeAsString = StringManipulations.GetStringFromEnumValue(queryGfpChannelInjection.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated).GetType(),
+            (int)queryGfpChannelInjection.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated), sonetTranslator,
             "SonetSdh.Errors.Channel");
       dataTable[1][0] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Type"));
       dataTable[1][1] = new Report8100TableRowItem(gctmErrorTypeAsString);
@@ -182,8 +182,8 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
       // The manual mode is queried here. The result is kept apart from the automatic type that the
       // sibling section reads from the same query.
-      string errorTypeAsString = StringManipulations.GetStringFromEnumValue(queryGfpChannelInjection.GetErrorType(EErrorGenerationMode.egmManual).GetType(),
-            (int)queryGfpChannelInjection.GetErrorType(EErrorGenerationMode.egmManual), sonetTranslator,
+      string errorTypeAsString = StringManipulations.GetStringFromEnumValue(queryGfpChannelInjection.GetErrorType(EErrorGenerationMode.ErrorGenerationModeManual).GetType(),
+            (int)queryGfpChannelInjection.GetErrorType(EErrorGenerationMode.ErrorGenerationModeManual), sonetTranslator,
             "SonetSdh.Errors.Channel");
       dataTable[1][0] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Type"));
       dataTable[1][1] = new Report8100TableRowItem(errorTypeAsString);

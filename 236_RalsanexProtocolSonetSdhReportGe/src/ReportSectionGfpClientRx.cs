@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       AddComponent(c2);
       ReportSectionGfpClientRxExternalEthernetStatistic c3 = new ReportSectionGfpClientRxExternalEthernetStatistic(inputData, XPath);
       // only add external ethernet record if existing
-      if (c3.State != EObjectState.ObjectStateAbsent)
+      if (c3.State != EObjectState.ObjectStateUnsupported)
         AddComponent(c3);
     }
   }

@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       }
       else
       {
-        this.State = EObjectState.ObjectStateAbsent;
+        this.State = EObjectState.ObjectStateUnsupported;
       }
     }
   }

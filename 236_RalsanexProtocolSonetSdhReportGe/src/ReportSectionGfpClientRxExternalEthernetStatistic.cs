@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
         statTable[0][1] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Statistics.H"));
         statTable[0][2] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Statistics.Seconds"));
 
-        IAlarm alarm = (IAlarm)xmlInputData.GetAlarm(EExternalEthernetAlarmTypeRx.ExternalEthernetAlarmTypeRxGfpLinkLoss);
+        IAlarm alarm = (IAlarm)xmlInputData.GetAlarm(EExternalEthernetAlarmTypeRx.ExternalEthernetAlarmTypeRxLinkLoss);
         statTable[1][0] = new Report8100TableRowItem(sonetSdhTranslator.GetString("SonetSdh.Alarms.Gfp.Client.AlarmTypeGfpLinkLoss"));
         // History state is shown as a LED cell; alarmed seconds are shown as plain text.
         statTable[1][1] = new Report8100TableRowLedItem(alarm.HistoryState);
@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       }
       else
       {
-          this.State = EObjectState.ObjectStateAbsent;
+          this.State = EObjectState.ObjectStateUnsupported;
       }
     }
   }

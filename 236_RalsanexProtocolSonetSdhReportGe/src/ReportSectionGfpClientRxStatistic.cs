@@ -25,7 +25,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       Report8100Table statTable = new Report8100Table(2, 2, false, true);
       statTable[0][0] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Item"));
       statTable[0][1] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Value"));
-      ICounter counter = (ICounter)xmlInputData.GetCounter(EGfpFAdapterCounterTypeRx.GfpFAdapterCounterTypeRxDiscardedFrames);
+      ICounter counter = (ICounter)xmlInputData.GetCounter(EGfpFAdapterCounterTypeRx.GfpFAdapterCountTypeRxDiscardedFrame);
       statTable[1][0] = new Report8100TableRowItem(sonetSdhTranslator.GetString("SonetSdh.Gfp.DiscardedFrames"));
       // Plain ToString here, not the count format used in the channel tables, so digit grouping
       // may differ.

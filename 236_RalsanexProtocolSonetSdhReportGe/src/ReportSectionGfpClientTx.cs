@@ -24,11 +24,11 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
       ReportSectionGfpClientTxExternelEthenetConfiguration c1 = new ReportSectionGfpClientTxExternelEthenetConfiguration(inputData, XPath);
       ReportSectionGfpClientTxPatternConfiguration c2 = new ReportSectionGfpClientTxPatternConfiguration(inputData, XPath);
       ReportSectionGfpClientTxFAdapterStatistic c3 = new ReportSectionGfpClientTxFAdapterStatistic(inputData, XPath);
-      if (c1.State != EObjectState.ObjectStateAbsent)
+      if (c1.State != EObjectState.ObjectStateUnsupported)
         AddComponent(c1);
-      if (c2.State != EObjectState.ObjectStateAbsent)
+      if (c2.State != EObjectState.ObjectStateUnsupported)
         AddComponent(c2);
-      if (c3.State != EObjectState.ObjectStateAbsent)
+      if (c3.State != EObjectState.ObjectStateUnsupported)
         AddComponent(c3);
     }
   }

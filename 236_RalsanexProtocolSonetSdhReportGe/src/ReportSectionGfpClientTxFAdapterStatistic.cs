@@ -22,9 +22,9 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// object state is none. In that case its state is set to none, so the caller can tell
 			// the section holds nothing.
 			if ( ( fadapterStats.isInXmlData()==false ) || 
-				( fadapterStats.GetObjectState() == Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState.eOS_None ) )
+				( fadapterStats.GetObjectState() == Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState.ObjectStateUnsupported ) )
 			{
-				State = Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState.eOS_None;
+				State = Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState.ObjectStateUnsupported;
 				// If there is no data we are done
 				return;
 			}
@@ -35,7 +35,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			fadapterTable[0][0] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Common.Item") );
 			fadapterTable[0][1] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Common.Value") );
 			//***
-			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter discardedPacketCounter = fadapterStats.GetCounter( Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpFAdapterCounterTypeTx.eGCTypeTx_DiscardedPacket );
+			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter discardedPacketCounter = fadapterStats.GetCounter( Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpFAdapterCounterTypeTx.GfpFAdapterCountTypeTxDiscardedPacket );
 			fadapterTable[1][0] = new Report8100TableRowItem( sonetTranslator.GetString( "SonetSdh.Gfp.Client.DiscardedPackets" ) );
 			// The total count is printed with a plain ToString, unlike the receive counters, which
 			// go through CountFormatInfo.

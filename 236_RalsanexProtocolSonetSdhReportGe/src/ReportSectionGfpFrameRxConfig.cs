@@ -40,7 +40,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			gfpConfiguration[3][0] = new Report8100TableRowItem( sonetTranslator.GetString( "SonetSdh.Gfp.Frames.Delta" ) );
 			gfpConfiguration[3][1] = new Report8100TableRowItem( decreasingFrames );
 			// This row is marked not applicable because its value never comes from the input data.
-			gfpConfiguration[3].State = Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState.eOS_NotApplicable;
+			gfpConfiguration[3].State = Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EObjectState.ObjectStateUnapplicable;
 			//***
 			AddComponent( gfpConfiguration );
 		}

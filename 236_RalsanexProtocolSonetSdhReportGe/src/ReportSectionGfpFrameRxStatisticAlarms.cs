@@ -26,7 +26,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			gfpFrameAlarmTable[0][2] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Statistics.Seconds") );
 
 			// LFD is the only receive alarm listed. The table has 2 rows, a header and this one.
-			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IAlarm lfdGfpalarm = gfpFrameStats.GetAlarm(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpAlarmTypeRx.eGPAlarmTypeRx_LFD);
+			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IAlarm lfdGfpalarm = gfpFrameStats.GetAlarm(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpAlarmTypeRx.GfpAlarmTypeRxLfd);
 			//***
 			gfpFrameAlarmTable[1][0] = new Report8100TableRowItem( sonetTranslator.GetString("SonetSdh.Gfp.Lfd") );
 			// The history column shows an LED item built from HistoryState rather than text.

@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			gfpFrameErrorTable[0][3] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Statistics.Count") );
 			gfpFrameErrorTable[0][4] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Common.Rate") );
 
-			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IError chec_corr_gfpError = gfpFrameStats.GetError(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpErrorTypeRx.eGErTypeRx_CHEC_CORR);
+			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IError chec_corr_gfpError = gfpFrameStats.GetError(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpErrorTypeRx.GfpErrorTypeRxCHecCorrectable);
 			//***
 			gfpFrameErrorTable[1][0] = new Report8100TableRowItem( sonetTranslator.GetString("SonetSdh.Errors.Gfp.Channel.ChecCorr") );
 			gfpFrameErrorTable[1][1] = new Report8100TableRowLedItem( chec_corr_gfpError.HistoryState );
@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// The state keys spell "CHec", which must match the members exposed by the query.
 			gfpFrameErrorTable[1].State = gfpFrameStats.GetMemberState("ErrorCHecCorrectable");
 			//***
-			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IError chec_uncorr_gfpError = gfpFrameStats.GetError(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpErrorTypeRx.eGErTypeRx_CHEC_UNCORR);
+			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.IError chec_uncorr_gfpError = gfpFrameStats.GetError(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpErrorTypeRx.GfpErrorTypeRxCHecUncorrectable);
 			//***
 			gfpFrameErrorTable[2][0] = new Report8100TableRowItem( sonetTranslator.GetString("SonetSdh.Errors.Gfp.Channel.ChecUncorr") );
 			gfpFrameErrorTable[2][1] = new Report8100TableRowLedItem( chec_uncorr_gfpError.HistoryState );

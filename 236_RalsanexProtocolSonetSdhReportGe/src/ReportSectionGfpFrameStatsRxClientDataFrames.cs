@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			QueryGfpStatisticRx gfpFrameStats = new QueryGfpStatisticRx( InputData, XPath );
 			Ralsanex.Kernos.Globalization.Translator presentationTranslator = TranslatorManager.GetTranslatorManager().PresentationTranslator;
 
-			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterClientDataByte = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.eGCTypeRx_ClientDataByteCount);
+			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterClientDataByte = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.GfpCounterTypeRxClientDataByte);
 			m_bytesCount.Text = string.Format( new Ralsanex.Protocol.Services.Presentation.CountFormatInfo(presentationTranslator), "{0}", counterClientDataByte.TotalCount );
 			// LastSecondCount is cast to Int64 before formatting, so ExponentialFormatRxGfp is
 			// applied to an integer.
@@ -32,13 +32,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// Only the count fields get a state. The matching rate fields are left without one.
 			m_bytesCount.State = gfpFrameStats.GetMemberState("CounterClientDataByte");
 			//***
-			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterClientDataFrame = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.eGCTypeRx_ClientDataFrameCount);
+			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterClientDataFrame = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.GfpCounterTypeRxClientDataFrame);
 			//***
 			m_framesCount.Text = string.Format( new Ralsanex.Protocol.Services.Presentation.CountFormatInfo(presentationTranslator), "{0}", counterClientDataFrame.TotalCount );
 			m_framesRate.Text = ((System.Int64)counterClientDataFrame.LastSecondCount).ToString( Ralsanex.Protocol.Services.Presentation.StringManipulations.ExponentialFormatRxGfp );
 			m_framesCount.State = gfpFrameStats.GetMemberState("CounterClientDataFrame");
 			//***
-			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterDataByte = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.eGCTypeRx_DataByteCount);
+			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterDataByte = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.GfpCounterTypeRxDataByte);
 			//***
 			m_payloadBytesCount.Text = string.Format( new Ralsanex.Protocol.Services.Presentation.CountFormatInfo(presentationTranslator), "{0}", counterDataByte.TotalCount );
 			// Payload bytes come from the DataByteCount counter, not from the client data byte

@@ -23,7 +23,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			Ralsanex.Kernos.Globalization.Translator presentationTranslator = TranslatorManager.GetTranslatorManager().PresentationTranslator;
 
 			//***********//
-			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterClientMgtByte = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.eGCTypeRx_ClientMgtByteCount);
+			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterClientMgtByte = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.GfpCounterTypeRxClientMgtByte);
 			m_bytesCount.Text = string.Format( new Ralsanex.Protocol.Services.Presentation.CountFormatInfo(presentationTranslator), "{0}", counterClientMgtByte.TotalCount );
 			// The rate is the last second's count cast to Int64, so it is a per-second figure
 			// rather than an average.
@@ -31,7 +31,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// The state is set on the count field only, keyed "CounterClientMgtByte".
 			m_bytesCount.State = gfpFrameStats.GetMemberState("CounterClientMgtByte");
 			//***********//
-			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterClientMgtFrame = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.eGCTypeRx_ClientMgtFrameCount);
+			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterClientMgtFrame = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.GfpCounterTypeRxClientMgtFrame);
 			m_framesCount.Text = string.Format( new Ralsanex.Protocol.Services.Presentation.CountFormatInfo(presentationTranslator), "{0}", counterClientMgtFrame.TotalCount );
 			m_framesRate.Text = ((System.Int64)counterClientMgtFrame.LastSecondCount).ToString( Ralsanex.Protocol.Services.Presentation.StringManipulations.ExponentialFormatRxGfp );
 			m_framesCount.State = gfpFrameStats.GetMemberState("CounterClientMgtFrame");

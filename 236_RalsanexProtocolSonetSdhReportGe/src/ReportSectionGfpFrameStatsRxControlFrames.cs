@@ -23,14 +23,14 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			gfpFrameControlFrames[0][0] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Common.Item") );
 			gfpFrameControlFrames[0][1] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Statistics.Count") );
 
-			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterIdleFrame = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.eGCTypeRx_IdleFrameCount);
+			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterIdleFrame = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.GfpCounterTypeRxIdleFrame);
 			gfpFrameControlFrames[1][0] = new Report8100TableRowItem( sonetTranslator.GetString("SonetSdh.Gfp.Frames.IdleFrames") );
 			// Counts are formatted with CountFormatInfo, the same way as the other receive
 			// counters.
 			gfpFrameControlFrames[1][1] = new Report8100TableRowItem( string.Format( new Ralsanex.Protocol.Services.Presentation.CountFormatInfo(presentationTranslator), "{0}", counterIdleFrame.TotalCount ) );
 			gfpFrameControlFrames[1].State = gfpFrameStats.GetMemberState("CounterIdleFrame");
 			//***
-			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterReservedControlFrame = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.eGCTypeRx_ReservedControlFrameCount );
+			Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.ICounter counterReservedControlFrame = gfpFrameStats.GetCounter(Ralsanex.Protocol.SonetSdh.Instrument8100.Interop.EGfpCounterTypeRx.GfpCounterTypeRxReservedControlFrame );
 			gfpFrameControlFrames[2][0] = new Report8100TableRowItem( sonetTranslator.GetString("SonetSdh.Gfp.Reserved") );
 			gfpFrameControlFrames[2][1] = new Report8100TableRowItem( string.Format( new Ralsanex.Protocol.Services.Presentation.CountFormatInfo(presentationTranslator), "{0}", counterReservedControlFrame.TotalCount ) );
 			// The state key "CounterReservedControlFrame" must match the query member name.

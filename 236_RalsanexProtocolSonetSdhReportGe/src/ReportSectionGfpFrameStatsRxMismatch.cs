@@ -33,7 +33,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
             // Each row takes its count from one receive counter and its status from a separately
             // named member, so the enum value and the member name must be changed together.
-            ICounter counter = query.GetCounter(EGfpCounterTypeRx.eGfpPktRxEXIMismatch);
+            ICounter counter = query.GetCounter(EGfpCounterTypeRx.GfpCounterTypeRxExiMismatch);
             table[1][0] = new Report8100TableRowItem(sonetTrsl.GetString("SonetSdh.Gfp.Exi"));
             // The count is formatted through CountFormatInfo built on the presentation translator,
             // so the digits follow the report language.
@@ -41,12 +41,12 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             // The status is attached to the whole row, not to a single cell.
             table[1].State = query.GetMemberState("CounterExiMismatch");
 
-            counter = query.GetCounter(EGfpCounterTypeRx.eGfpPktRxUPIMismatch);
+            counter = query.GetCounter(EGfpCounterTypeRx.GfpCounterTypeRxUpiMismatch);
             table[2][0] = new Report8100TableRowItem(sonetTrsl.GetString("SonetSdh.Gfp.Upi"));
             table[2][1] = new Report8100TableRowItem(string.Format(new CountFormatInfo(presTrsl), "{0}", counter.TotalCount));
             table[2].State = query.GetMemberState("CounterUpiMismatch");
 
-            counter = query.GetCounter(EGfpCounterTypeRx.eGfpPktRxCIDMismatch);
+            counter = query.GetCounter(EGfpCounterTypeRx.GfpCounterTypeRxCidMismatch);
             table[3][0] = new Report8100TableRowItem(sonetTrsl.GetString("SonetSdh.Gfp.Cid"));
             table[3][1] = new Report8100TableRowItem(string.Format(new CountFormatInfo(presTrsl), "{0}", counter.TotalCount));
             table[3].State = query.GetMemberState("CounterCidMismatch");

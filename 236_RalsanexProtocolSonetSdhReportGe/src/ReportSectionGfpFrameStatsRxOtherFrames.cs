@@ -30,14 +30,14 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
             // Only the total count is shown here, with no rate column, so the table has two
             // columns.
-            ICounter counter = query.GetCounter(EGfpCounterTypeRx.eGfpPktRxInvalidFrames);
+            ICounter counter = query.GetCounter(EGfpCounterTypeRx.GfpCounterTypeRxInvalidFrame);
             table[1][0] = new Report8100TableRowItem(sonetTrsl.GetString("SonetSdh.Gfp.Frames.InvalidFrames"));
             table[1][1] = new Report8100TableRowItem(string.Format(new CountFormatInfo(presTrsl), "{0}", counter.TotalCount));
             // The state key is in the singular ("Frame") while the label key is in the plural, and
             // the two must not be aligned by name.
             table[1].State = query.GetMemberState("CounterInvalidFrame");
 
-            counter = query.GetCounter(EGfpCounterTypeRx.eGfpPktRxDiscardedFrames);
+            counter = query.GetCounter(EGfpCounterTypeRx.GfpCounterTypeRxDiscardedFrame);
             table[2][0] = new Report8100TableRowItem(sonetTrsl.GetString("SonetSdh.Gfp.Frames.DiscardedFrames"));
             table[2][1] = new Report8100TableRowItem(string.Format(new CountFormatInfo(presTrsl), "{0}", counter.TotalCount));
             table[2].State = query.GetMemberState("CounterDiscardedFrame");

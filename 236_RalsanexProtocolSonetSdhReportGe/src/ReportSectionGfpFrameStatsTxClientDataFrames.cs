@@ -24,20 +24,20 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
             Kernos.Globalization.Translator presTrsl = TranslatorManager.GetTranslatorManager().PresentationTranslator;
 
-            ICounter counter = statTx.GetCounter(EGfpCounterTypeTx.eGfpPktTxClientDataBytes);
+            ICounter counter = statTx.GetCounter(EGfpCounterTypeTx.GfpCounterTypeTxClientDataByte);
             this.m_bytesCount.Text = string.Format(new CountFormatInfo(presTrsl), "{0}", counter.TotalCount);
             // Only the count cell gets a status; the rate cell next to it is left without one.
             this.m_bytesRate.Text = ((long)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
             this.m_bytesCount.State = statTx.GetMemberState("CounterClientDataByte");
 
-            counter = statTx.GetCounter(EGfpCounterTypeTx.eGfpPktTxClientDataFrames);
+            counter = statTx.GetCounter(EGfpCounterTypeTx.GfpCounterTypeTxClientDataFrame);
             this.m_framesCount.Text = string.Format(new CountFormatInfo(presTrsl), "{0}", counter.TotalCount);
             this.m_framesRate.Text = ((long)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
             this.m_framesCount.State = statTx.GetMemberState("CounterClientDataFrame");
 
             // The payload byte row uses the state key "CounterDataByte", which is not named after
             // its counter enum.
-            counter = statTx.GetCounter(EGfpCounterTypeTx.eGfpPktTxPayloadBytes);
+            counter = statTx.GetCounter(EGfpCounterTypeTx.GfpCounterTypeTxDataByte);
             this.m_payloadBytesCount.Text = string.Format(new CountFormatInfo(presTrsl), "{0}", counter.TotalCount);
             this.m_payloadBytesRate.Text = ((long)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
             this.m_payloadBytesCount.State = statTx.GetMemberState("CounterDataByte");

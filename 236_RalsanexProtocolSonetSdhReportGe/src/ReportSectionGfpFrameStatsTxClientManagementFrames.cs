@@ -24,12 +24,12 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
             Kernos.Globalization.Translator presTrsl = TranslatorManager.GetTranslatorManager().PresentationTranslator;
 
-            ICounter counter = statTx.GetCounter(EGfpCounterTypeTx.eGfpPktTxClientMgmtBytes);
+            ICounter counter = statTx.GetCounter(EGfpCounterTypeTx.GfpCounterTypeTxClientMgtByte);
             this.m_bytesCount.Text = string.Format(new CountFormatInfo(presTrsl), "{0}", counter.TotalCount);
             this.m_bytesRate.Text = ((long)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
             this.m_bytesCount.State = statTx.GetMemberState("CounterClientMgtByte");
 
-            counter = statTx.GetCounter(EGfpCounterTypeTx.eGfpPktTxClientMgmtFrames);
+            counter = statTx.GetCounter(EGfpCounterTypeTx.GfpCounterTypeTxClientMgtFrame);
             this.m_framesCount.Text = string.Format(new CountFormatInfo(presTrsl), "{0}", counter.TotalCount);
             this.m_framesRate.Text = ((long)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp);
             this.m_framesCount.State = statTx.GetMemberState("CounterClientMgtFrame");

@@ -27,7 +27,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             table[0][0] = new Report8100TableRowItem(presTrsl.GetString("Protocol.Common.Item"));
             table[0][1] = new Report8100TableRowItem(presTrsl.GetString("Protocol.Statistics.Count"));
             
-            ICounter counter = statTx.GetCounter(EGfpCounterTypeTx.eGfpPktTxIdleFrames);
+            ICounter counter = statTx.GetCounter(EGfpCounterTypeTx.GfpCounterTypeTxIdleFrame);
             table[1][0] = new Report8100TableRowItem(sonetTrsl.GetString("SonetSdh.Gfp.Frames.IdleFrames"));
             table[1][1] = new Report8100TableRowItem(string.Format(new CountFormatInfo(presTrsl), "{0}", counter.TotalCount));
             table[1].State = statTx.GetMemberState("CounterIdleFrame");

@@ -29,7 +29,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             table[0][1] = new Report8100TableRowItem(presTrsl.GetString("Protocol.Statistics.Count"));
             table[0][2] = new Report8100TableRowItem(presTrsl.GetString("Protocol.Common.Rate"));
 
-            ICounter counter = query.GetCounter(EGfpCounterTypeTx.eGfpPktTxTotalFrames);
+            ICounter counter = query.GetCounter(EGfpCounterTypeTx.GfpCounterTypeTxTotalFrame);
             table[1][0] = new Report8100TableRowItem(presTrsl.GetString("Protocol.Common.Frames"));
             table[1][1] = new Report8100TableRowItem(string.Format(new CountFormatInfo(presTrsl), "{0}", counter.TotalCount));
             // The rate is cast to long and shown with the exponential format named for receive,
@@ -37,7 +37,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
             table[1][2] = new Report8100TableRowItem(((long)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp));
             table[1].State = query.GetMemberState("CounterTotalFrame");
 
-            counter = query.GetCounter(EGfpCounterTypeTx.eGfpPktTxTotalBytes);
+            counter = query.GetCounter(EGfpCounterTypeTx.GfpCounterTypeTxTotalByte);
             table[2][0] = new Report8100TableRowItem(presTrsl.GetString("Protocol.Common.Bytes"));
             table[2][1] = new Report8100TableRowItem(string.Format(new CountFormatInfo(presTrsl), "{0}", counter.TotalCount));
             table[2][2] = new Report8100TableRowItem(((long)counter.LastSecondCount).ToString(StringManipulations.ExponentialFormatRxGfp));

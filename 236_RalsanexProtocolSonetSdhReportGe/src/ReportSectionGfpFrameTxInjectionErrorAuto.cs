@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			gfpFrameInjectionTable[0][0] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Common.Item") );
 			gfpFrameInjectionTable[0][1] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Common.Value") );
 			//***
-			string errorType =  Ralsanex.Protocol.Services.Presentation.StringManipulations.GetStringFromEnumValue( gfpFrameInjectionAuto.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.eGenerationMode_AUTO).GetType(), (long)gfpFrameInjectionAuto.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.eGenerationMode_AUTO), sonetTranslator, "SonetSdh.Errors.Gfp.Frames" );
+			string errorType =  Ralsanex.Protocol.Services.Presentation.StringManipulations.GetStringFromEnumValue( gfpFrameInjectionAuto.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.ErrorGenerationModeAutomated).GetType(), (long)gfpFrameInjectionAuto.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.ErrorGenerationModeAutomated), sonetTranslator, "SonetSdh.Errors.Gfp.Frames" );
 			gfpFrameInjectionTable[1][0] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Common.Type") );
 			gfpFrameInjectionTable[1][1] = new Report8100TableRowItem( errorType );
 			gfpFrameInjectionTable[1].State = gfpFrameInjectionAuto.GetMemberState("AutomatedErrorType");

@@ -24,7 +24,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			gfpFrameInjectionTable[0][0] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Common.Item") );
 			gfpFrameInjectionTable[0][1] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Common.Value") );
 			//***
-			string errorType = Ralsanex.Protocol.Services.Presentation.StringManipulations.GetStringFromEnumValue( gfpFrameInjectionManual.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.eGenerationMode_MANUAL).GetType(), (long)gfpFrameInjectionManual.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.eGenerationMode_MANUAL), sonetTranslator, "SonetSdh.Errors.Gfp.Frames" );
+			string errorType = Ralsanex.Protocol.Services.Presentation.StringManipulations.GetStringFromEnumValue( gfpFrameInjectionManual.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.ErrorGenerationModeManual).GetType(), (long)gfpFrameInjectionManual.GetErrorType(Instrument8100.Interop.EErrorGenerationMode.ErrorGenerationModeManual), sonetTranslator, "SonetSdh.Errors.Gfp.Frames" );
 			gfpFrameInjectionTable[1][0] = new Report8100TableRowItem( presentationTranslator.GetString("Protocol.Common.Type") );
 			gfpFrameInjectionTable[1][1] = new Report8100TableRowItem( errorType );
 			gfpFrameInjectionTable[1].State = gfpFrameInjectionManual.GetMemberState("ManualErrorType");

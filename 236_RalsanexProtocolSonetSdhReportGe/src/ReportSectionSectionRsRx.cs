@@ -59,14 +59,14 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// The text stays empty for any other format, so that row shows an empty value.
 			switch (receivedTraceFormat) 
 			{
-				case ETraceFormat.evtfHex: // hexadecimal
-                    TraceFormatInfo traceFormat = new TraceFormatInfo(TraceFormatInfo.TraceFormat.ASCII16);
+				case ETraceFormat.TraceFormat16Byte: // hexadecimal
+                    TraceFormatInfo traceFormat = new TraceFormatInfo(TraceFormatInfo.TraceFormat.Format16);
                     // The hex trace gets a leading space before formatting; the Tx page does the
                     // same for its hex trace.
                     receivedTrace = string.Format(traceFormat, "{0}", " " + statisticRx.Trace);
 					break;
-				case ETraceFormat.evtfAscii64:    // ascii
-					TraceFormatInfo traceFormat64 = new TraceFormatInfo(TraceFormatInfo.TraceFormat.ASCII64);
+				case ETraceFormat.TraceFormat64Byte:    // ascii
+					TraceFormatInfo traceFormat64 = new TraceFormatInfo(TraceFormatInfo.TraceFormat.Format64);
                     receivedTrace = string.Format(traceFormat64, "{0}", statisticRx.Trace);
                     break;
 			}
@@ -90,7 +90,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
 			// The state node must match the trace that is shown: ExpectedTrace16 for hex,
 			// ExpectedTrace64 for all other formats.
-			if (injectionRx.ExpectedTraceFormat == ETraceFormat.evtfHex) // hexadecimal
+			if (injectionRx.ExpectedTraceFormat == ETraceFormat.TraceFormat16Byte) // hexadecimal
 			{
 				table[3].State = injectionRx.GetMemberState("ExpectedTrace16");
 			} 
@@ -152,7 +152,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
 
 			// Analysing SEF alarms
-			IAlarm     alarmSef       = statisticRx.GetAlarm (ERegeneratorSectionAlarmType.strsatSef);
+			IAlarm     alarmSef       = statisticRx.GetAlarm (ERegeneratorSectionAlarmType.RegSectionAlarmTypeSef);
 
 			table[1][0] = new Report8100TableRowItem(sonetTranslator.GetString(section.ToString() + "RegSectionAlarmTypeSef"));
 			table[1][1] = new Report8100TableRowLedItem(alarmSef.HistoryState);
@@ -160,7 +160,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			table[1].State = statisticRx.GetMemberState("AlarmSef");
 
 			// Analysing LOF alarms
-			IAlarm     alarmLof       = statisticRx.GetAlarm (ERegeneratorSectionAlarmType.strsatLof);
+			IAlarm     alarmLof       = statisticRx.GetAlarm (ERegeneratorSectionAlarmType.RegSectionAlarmTypeLof);
 
 			table[2][0] = new Report8100TableRowItem(sonetTranslator.GetString(section.ToString() + "RegSectionAlarmTypeLof"));
 			table[2][1] = new Report8100TableRowLedItem(alarmLof.HistoryState);
@@ -168,7 +168,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			table[2].State = statisticRx.GetMemberState("AlarmLof");
 
 			// Analysing TIM alarms
-			IAlarm     alarmTim       = statisticRx.GetAlarm (ERegeneratorSectionAlarmType.strsatTim);
+			IAlarm     alarmTim       = statisticRx.GetAlarm (ERegeneratorSectionAlarmType.RegSectionAlarmTypeTim);
 
 			table[3][0] = new Report8100TableRowItem(sonetTranslator.GetString(section.ToString() + "RegSectionAlarmTypeTim"));
 			table[3][1] = new Report8100TableRowLedItem(alarmTim.HistoryState);
@@ -203,7 +203,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			table[0][4] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Rate"));
 
 			// Analysing B1 errors
-			IError     errorB1       = statisticRx.GetError (ERegeneratorSectionErrorType.strsetB1);
+			IError     errorB1       = statisticRx.GetError (ERegeneratorSectionErrorType.RegSectionErrorTypeB1);
 
 			table[1][0] = new Report8100TableRowItem(sonetTranslator.GetString("SonetSdh.Errors.RegeneratorSection.RegSectionErrorTypeB1"));
 			table[1][1] = new Report8100TableRowLedItem(errorB1.HistoryState);

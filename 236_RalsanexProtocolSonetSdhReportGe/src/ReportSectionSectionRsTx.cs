@@ -70,16 +70,16 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			// For any other format, row 3 is left with only its label and keeps its default state.
 			switch (traceFormat) 
 			{
-				case ETraceFormat.evtfHex: // hexadecimal
-                    TraceFormatInfo traceFormat16 = new TraceFormatInfo(TraceFormatInfo.TraceFormat.ASCII16);
+				case ETraceFormat.TraceFormat16Byte: // hexadecimal
+                    TraceFormatInfo traceFormat16 = new TraceFormatInfo(TraceFormatInfo.TraceFormat.Format16);
                     // The Trace16 or Trace64 state node is chosen to match the format of the trace
                     // that is shown.
-                    table[3][1] = new Report8100TableRowItem(string.Format(traceFormat16, "{0}", " " + injection.GetTrace(ETraceFormat.evtfHex)));
+                    table[3][1] = new Report8100TableRowItem(string.Format(traceFormat16, "{0}", " " + injection.GetTrace(ETraceFormat.TraceFormat16Byte)));
 					table[3].State = injection.GetMemberState("Trace16");
 					break;
-				case ETraceFormat.evtfAscii64: 
-                    TraceFormatInfo traceFormat64 = new TraceFormatInfo(TraceFormatInfo.TraceFormat.ASCII64);
-                    table[3][1] = new Report8100TableRowItem(string.Format(traceFormat64, "{0}", injection.GetTrace(ETraceFormat.evtfAscii64)));
+				case ETraceFormat.TraceFormat64Byte: 
+                    TraceFormatInfo traceFormat64 = new TraceFormatInfo(TraceFormatInfo.TraceFormat.Format64);
+                    table[3][1] = new Report8100TableRowItem(string.Format(traceFormat64, "{0}", injection.GetTrace(ETraceFormat.TraceFormat64Byte)));
                     table[3].State = injection.GetMemberState("Trace64");
 					break;
 			}
@@ -151,7 +151,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			table[0][1] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Value"));
 
 			// Analysing error type
-			string    errorTypeSz    = StringManipulations.GetStringFromEnumValue (injection.GetErrorType(EErrorGenerationMode.errgmAutomatically).GetType (), (long)injection.GetErrorType(EErrorGenerationMode.errgmAutomatically), sonetTranslator , "SonetSdh.Errors.RegeneratorSection");
+			string    errorTypeSz    = StringManipulations.GetStringFromEnumValue (injection.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated).GetType (), (long)injection.GetErrorType(EErrorGenerationMode.ErrorGenerationModeAutomated), sonetTranslator , "SonetSdh.Errors.RegeneratorSection");
 			table[1][0] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Type"));
 			table[1][1] = new Report8100TableRowItem(errorTypeSz);
 			table[1].State = injection.GetMemberState("AutomatedErrorType");
@@ -195,7 +195,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			table[0][1] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Value"));
 
 			// Analysing error type
-			string errorTypeSz = StringManipulations.GetStringFromEnumValue (injection.GetErrorType (EErrorGenerationMode.errgmManually).GetType (), (long)injection.GetErrorType (EErrorGenerationMode.errgmManually), sonetTranslator , "SonetSdh.Errors.RegeneratorSection");
+			string errorTypeSz = StringManipulations.GetStringFromEnumValue (injection.GetErrorType (EErrorGenerationMode.ErrorGenerationModeManual).GetType (), (long)injection.GetErrorType (EErrorGenerationMode.ErrorGenerationModeManual), sonetTranslator , "SonetSdh.Errors.RegeneratorSection");
 			table[1][0] = new Report8100TableRowItem(presentationTranslator.GetString("Protocol.Common.Type"));
 			table[1][1] = new Report8100TableRowItem(errorTypeSz);
 			table[1].State = injection.GetMemberState("ManualErrorType");

@@ -76,13 +76,13 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
 				Report8100TableRow newMemberRow = new Report8100TableRow(12);
 				newMemberRow[0]  = new Report8100TableRowItem( vcgQueryInjection.MemberName );
-				newMemberRow[0].State = EObjectState.OBJECT_STATE_READONLY;
+				newMemberRow[0].State = EObjectState.ObjectStateReadOnly;
 				newMemberRow[1]  = new Report8100TableRowItem( vcgQueryInjection.ExpectedSequenceIndicator.ToString() );
 				newMemberRow[1].State = vcgQueryInjection.GetMemberState("ExpectedSequenceIndicator");
 				newMemberRow[2]  = new Report8100TableRowItem( vcgQueryStatistic.AcceptedSequenceIndicator.ToString() );
 				newMemberRow[2].State = vcgQueryStatistic.GetMemberState("AcceptedSequenceIndicator");
 				
-				alarm = vcgQueryStatistic.GetAlarm( EVcgMemberAlarmType.VCG_MEMBER_ALARM_LOM );
+				alarm = vcgQueryStatistic.GetAlarm( EVcgMemberAlarmType.VcgMemberAlarmTypeLom );
 				// The history state is shown, not the current one, translated through the
 				// "Protocol.State.Led" resource prefix.
 				newMemberRow[3]  = new Report8100TableRowItem( StringManipulations.GetStringFromEnumValue(typeof(EAlarmState), (long)alarm.HistoryState, presentationTranslator, "Protocol.State.Led") );
@@ -92,19 +92,19 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 				// same state.
 				newMemberRow[4].State = newMemberRow[3].State;
 				
-				alarm = vcgQueryStatistic.GetAlarm( EVcgMemberAlarmType.VCG_MEMBER_ALARM_OOM1 );
+				alarm = vcgQueryStatistic.GetAlarm( EVcgMemberAlarmType.VcgMemberAlarmTypeOom1 );
 				newMemberRow[5]  = new Report8100TableRowItem( StringManipulations.GetStringFromEnumValue(typeof(EAlarmState), (long)alarm.HistoryState, presentationTranslator, "Protocol.State.Led") );
 				newMemberRow[5].State = vcgQueryStatistic.GetMemberState("AlarmOom1");
 				newMemberRow[6]	 = new Report8100TableRowItem( alarm.AlarmedSeconds.ToString() );
 				newMemberRow[6].State = newMemberRow[5].State;
 				
-				alarm = vcgQueryStatistic.GetAlarm( EVcgMemberAlarmType.VCG_MEMBER_ALARM_OOM2 );
+				alarm = vcgQueryStatistic.GetAlarm( EVcgMemberAlarmType.VcgMemberAlarmTypeOom2 );
 				newMemberRow[7]  = new Report8100TableRowItem( StringManipulations.GetStringFromEnumValue(typeof(EAlarmState), (long)alarm.HistoryState, presentationTranslator, "Protocol.State.Led") );
 				newMemberRow[7].State = vcgQueryStatistic.GetMemberState("AlarmOom2");
 				newMemberRow[8]	 = new Report8100TableRowItem( alarm.AlarmedSeconds.ToString() );
 				newMemberRow[8].State = newMemberRow[7].State;
 				
-				alarm = vcgQueryStatistic.GetAlarm( EVcgMemberAlarmType.VCG_MEMBER_ALARM_SQM );
+				alarm = vcgQueryStatistic.GetAlarm( EVcgMemberAlarmType.VcgMemberAlarmTypeSqm );
 				newMemberRow[9]  = new Report8100TableRowItem( StringManipulations.GetStringFromEnumValue(typeof(EAlarmState), (long)alarm.HistoryState, presentationTranslator, "Protocol.State.Led") );
 				newMemberRow[9].State = vcgQueryStatistic.GetMemberState("AlarmSqm");
 				newMemberRow[10]	 = new Report8100TableRowItem( alarm.AlarmedSeconds.ToString() );
@@ -112,7 +112,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 				
 				// The path summary alarm gets no seconds column, which is why the row has 12 cells
 				// and not 13.
-				alarm = vcgQueryStatistic.GetAlarm( EVcgMemberAlarmType.VCG_MEMBER_ALARM_PATH_SUMMARY );
+				alarm = vcgQueryStatistic.GetAlarm( EVcgMemberAlarmType.VcgMemberAlarmTypePathAlarmSummary );
 				newMemberRow[11] = new Report8100TableRowItem( StringManipulations.GetStringFromEnumValue(typeof(EAlarmState), (long)alarm.HistoryState, presentationTranslator, "Protocol.State.Led") );
 				newMemberRow[11].State = vcgQueryStatistic.GetMemberState("AlarmPathSummary");
 

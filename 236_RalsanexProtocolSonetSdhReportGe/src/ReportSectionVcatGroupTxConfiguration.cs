@@ -44,7 +44,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 			configurationTable[1][1] = new Report8100TableRowItem( string.Format(vcatGroupTypeString, vcgQueryConfig.GroupSize) );
 			// Group type and size row is always read-only, whereas the LCAS row takes its state
 			// from the query.
-			configurationTable[1].State = EObjectState.OBJECT_STATE_READONLY;
+			configurationTable[1].State = EObjectState.ObjectStateReadOnly;
 			
 			configurationTable[2][0] = new Report8100TableRowItem ( sonetTranslator.GetString("SonetSdh.Vcat.Group.EnableLcas") );
 			// LCAS status is shown as a check box rather than text.

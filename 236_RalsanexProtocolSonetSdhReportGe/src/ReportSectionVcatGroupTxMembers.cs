@@ -66,7 +66,7 @@ namespace Ralsanex.Protocol.SonetSdh.ReportGenerator8100
 
 				Report8100TableRow newMemberRow = new Report8100TableRow(4);
 				newMemberRow[0]  = new Report8100TableRowItem( vcgQueryInjection.MemberName );
-				newMemberRow[0].State = EObjectState.OBJECT_STATE_READONLY;
+				newMemberRow[0].State = EObjectState.ObjectStateReadOnly;
 				newMemberRow[1]  = new Report8100TableRowItem( vcgQueryInjection.SequenceIndicator.ToString() );
 				newMemberRow[1].State = vcgQueryInjection.GetMemberState("SequenceIndicator");
 				

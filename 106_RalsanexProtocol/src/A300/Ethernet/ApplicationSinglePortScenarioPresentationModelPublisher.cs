@@ -7,7 +7,6 @@ using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Pcs.Instrument;
 using Ralsanex.Protocol.TestCaseHandler.Instrument;
 using Ralsanex.Protocol.Application.Core;
-using Ralsanex.Protocol.Font.Presentation;
 using Ralsanex.Protocol.InterfaceSetup.Instrument;
 
 namespace Ralsanex.Protocol.A300.Ethernet

@@ -3,7 +3,6 @@ using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Client.Framework;
 using Ralsanex.Protocol.Client.Framework.Types;
-using Ralsanex.Protocol.Design.Action;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Report;

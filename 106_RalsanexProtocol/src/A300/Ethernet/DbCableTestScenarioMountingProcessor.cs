@@ -7,6 +7,7 @@ using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
+using Ralsanex.Protocol.Application.Core;
 using DialogResult = System.Windows.Forms.DialogResult;
 using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
 using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;

@@ -5,6 +5,7 @@ using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Client.Framework.Types;
 using Ralsanex.Protocol.Instrument.Interop;
 using System.Diagnostics;
+using Ralsanex.Protocol.Application.Core;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {

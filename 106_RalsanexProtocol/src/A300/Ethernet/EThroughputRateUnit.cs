@@ -1,5 +1,4 @@
 using System;
-using Ralsanex.Protocol.Application.UI.Selection;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {

@@ -3,7 +3,6 @@ namespace Ralsanex.Protocol.A300.Ethernet
     using System;
     using System.Collections.Generic;
     using Ralsanex.Kernos.Framework.Core;
-    using Ralsanex.Kernos.Platform.Instrument;
     using Ralsanex.Protocol.Application.Core;
     using Ralsanex.Protocol.Client.Framework;
     using Ralsanex.Protocol.Client.Framework.Types;
@@ -20,14 +19,11 @@ namespace Ralsanex.Protocol.A300.Ethernet
     using Ralsanex.Protocol.Instrument.Interop;
     using Ralsanex.Protocol.InterfaceSetup.Instrument;
     using Ralsanex.Protocol.Logger.Presentation;
-    using Ralsanex.Protocol.Loopback.Presentation;
-    using Ralsanex.Protocol.Loopback.UI;
     using Ralsanex.Protocol.Mac.Presentation;
     using Ralsanex.Protocol.ModuleInventory.Presentation;
     using Ralsanex.Protocol.Optical.Instrument;
     using Ralsanex.Protocol.Optical.Presentation;
     using Ralsanex.Protocol.Ping.Presentation;
-    using Ralsanex.Protocol.Pip.Presentation;
     using Ralsanex.Protocol.Port.Presentation;
     using Ralsanex.Protocol.Rsc.Presentation;
     using Ralsanex.Protocol.Stream.Instrument;

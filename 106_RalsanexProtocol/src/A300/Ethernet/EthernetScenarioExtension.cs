@@ -17,7 +17,7 @@ using Ralsanex.Protocol.ReportGeneration.UI;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {
-	[CoverageExcluded]
+	[CoverageExclude]
 	internal sealed class EthernetScenarioExtension : ScenarioExtension
 	{
 		/// <seealso cref="ApplicationExtension.CreateApplicationExtensionID"/>

@@ -1,5 +1,4 @@
 using System;
-using Ralsanex.Kernos.Analysis.Types;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.Platform;
 using Ralsanex.Protocol.Application.Core;
@@ -8,12 +7,10 @@ using Ralsanex.Protocol.Client.Framework.Types;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Report;
-using Ralsanex.Product86x.Instrument.ProductManager.Interop;
 using Ralsanex.Product86x.Instrument.ProductManager;
 using Ralsanex.Protocol.ModuleInventory.Presentation;
 using Ralsanex.Protocol.Ping.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.Instrument.Presentation;
 using Ralsanex.Protocol.TestCaseHandler.Instrument;
 using Ralsanex.Protocol.TestCaseHandler.Presentation;
 using Ralsanex.Protocol.ExpertMode.Instrument;

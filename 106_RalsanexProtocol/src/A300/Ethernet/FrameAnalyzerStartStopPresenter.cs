@@ -10,6 +10,7 @@ using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Design.Presentation;
+using Ralsanex.Protocol.Application.Core;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {

@@ -2,8 +2,8 @@ using System;
 using System.Collections.ObjectModel;
 
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {

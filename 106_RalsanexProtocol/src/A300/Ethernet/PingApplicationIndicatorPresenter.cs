@@ -12,7 +12,6 @@ using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Protocol.Application.UI;
-using Ralsanex.Protocol.Services.UI.Controls.Presentation;
 
 
 namespace Ralsanex.Protocol.A300.Ethernet

@@ -6,7 +6,6 @@ using Ralsanex.Protocol.Client.Framework;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Application.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.Instrument8500G2axs.Interop;
 using Ralsanex.Product86x.Instrument.ProductManager;
 
 namespace Ralsanex.Protocol.A300.Ethernet

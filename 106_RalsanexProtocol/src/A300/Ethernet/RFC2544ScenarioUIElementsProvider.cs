@@ -3,7 +3,7 @@ using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Instrument.Interop;
 using System;
 using System.Collections.Generic;

@@ -4,6 +4,7 @@ using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Protocol.Application.UI;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Ethernet.Framework;
+using Ralsanex.Protocol.Application.Core;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {

@@ -2,7 +2,6 @@ namespace Ralsanex.Protocol.A300.Ethernet
 {
     using System.Collections.Generic;
     using Ralsanex.Protocol.Application.Framework;
-    using Ralsanex.Protocol.Application.Framework.Ftb1;
     using Ralsanex.Protocol.Client.Framework;
     using Ralsanex.Protocol.Client.Framework.Types;
 

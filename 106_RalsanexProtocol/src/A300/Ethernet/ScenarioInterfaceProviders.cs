@@ -4,6 +4,7 @@ using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Application.Framework;
 using Ralsanex.Protocol.Application.Core;
+using IStartStopModelProvider = Ralsanex.Protocol.Ethernet.Framework.IStartStopModelProvider;
 using Ralsanex.Protocol.Ethernet.Framework;
 
 

@@ -11,7 +11,7 @@ namespace Ralsanex.Protocol.A300.Ethernet
     /// <summary>
     /// This class installs all the Windsor components specific to the Smart Loopback feature.
     /// </summary>
-    [CoverageExclude("Installers", "Scenario installers")]
+    [CoverageExclude]
     internal sealed class SmartLoopbackScenarioInstaller : CompatibleAppScenarioInstaller
     {
         protected override void OnInstallClientModel(IWorkContext wc)

@@ -10,6 +10,7 @@ using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.TestCaseHandler.Instrument;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Protocol.Application.Core;
+using IStartStopModelProvider = Ralsanex.Protocol.Ethernet.Framework.IStartStopModelProvider;
 
 namespace Ralsanex.Protocol.A300.Ethernet
 {

@@ -6,7 +6,6 @@ using Ralsanex.Protocol.A300.Ethernet.Features.ModuleInventory;
 using Ralsanex.Protocol.A300.Ethernet.Features.Port;
 using Ralsanex.Protocol.A300.Ethernet.Features.ThroughMode;
 using Ralsanex.Protocol.Application.ModelViewPresenter;
-using Ralsanex.Protocol.Application.Framework.Ftb1;
 using Ralsanex.Protocol.Client.Framework;
 using Ralsanex.Protocol.Client.Framework.Types;
 using Ralsanex.Protocol.Design.Presentation;

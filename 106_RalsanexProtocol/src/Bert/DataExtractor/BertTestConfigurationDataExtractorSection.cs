@@ -1,7 +1,7 @@
 namespace Ralsanex.Protocol.Bert.DataExtractor
 {
     using Ralsanex.Protocol.Design.Presentation;
-    using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+    using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
     using Ralsanex.Protocol.Pattern.Presentation;
     using Ralsanex.Protocol.Port.Presentation;
     using Ralsanex.Protocol.Rsc.Presentation;
@@ -11,7 +11,6 @@ namespace Ralsanex.Protocol.Bert.DataExtractor
     using Ralsanex.Protocol.Design.DataExtractor;
     using Ralsanex.Protocol.A300.Ethernet;
     using Ralsanex.Protocol.InterfaceSetup.DataExtractor;
-    using Ralsanex.Protocol.CoreBert.DataExtractor;
 
     /// <summary>
     /// Fills the test summary with the stream, pattern, address and remote-unit settings of a BERT

@@ -16,7 +16,6 @@ using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.TestCaseHandler.DataExtractor;
 using Ralsanex.Protocol.TestCaseHandler.Report;
 using Ralsanex.Protocol.A300.Ethernet;
-using Ralsanex.Protocol.Wis.DataExtractor;
 using Ralsanex.Protocol.Wis.Report;
 using Ralsanex.Protocol.Ethernet.Framework;
 

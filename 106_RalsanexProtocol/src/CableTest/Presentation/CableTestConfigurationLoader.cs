@@ -1,6 +1,5 @@
 namespace Ralsanex.Protocol.CableTest.Presentation
 {
-    using Design.Presentation.CF.ErrorHandling;
     using Design.Presentation;
     using Design.Instrument;
 

@@ -1,6 +1,6 @@
+using Ralsanex.Protocol.Instrument.Interop;
 namespace Ralsanex.Protocol.CableTest.Presentation
 {
-    using Instrument.Interop;
     using Ethernet.Framework;
     using CableTest.Instrument;
     using Design.Instrument;

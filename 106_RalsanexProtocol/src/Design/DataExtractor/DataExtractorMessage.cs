@@ -4,7 +4,6 @@ using Ralsanex.Protocol.Services.UI.Controls;
 using System.Windows.Forms;
 using Ralsanex.Protocol.Design.Presentation;
 using System.Globalization;
-using Ralsanex.Protocol.Design.WizardStep;
 
 namespace Ralsanex.Protocol.Design.DataExtractor
 {

@@ -3,7 +3,7 @@ namespace Ralsanex.Protocol.Design.Presentation
     /// <summary>
     /// Describes the data behind a model element that represents an Alarm.
     /// </summary>
-    public class AlarmModelElement : ModelElement, IAlarmModelElement
+    public class AlarmModelElement : ModelElement, IAlarmModelElement, IAlarmModelElementTyped
     {
         #region Constructors
         /// <summary>

@@ -3,7 +3,7 @@ namespace Ralsanex.Protocol.Design.Presentation
     /// <summary>
     /// Describes the data associatd with a model element that displays Error information.
     /// </summary>
-    public class BitErrorModelElement : ModelElement, IErrorModelElement
+    public class BitErrorModelElement : ModelElement, IErrorModelElement, IErrorModelElementTyped
     {
         #region Constructors
         /// <summary>

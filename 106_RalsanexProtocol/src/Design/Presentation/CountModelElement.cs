@@ -3,7 +3,7 @@ namespace Ralsanex.Protocol.Design.Presentation
     /// <summary>
     /// Describes the data associated with a model element that displays Count information.
     /// </summary>
-    public class CountModelElement : ModelElement, ICounterModelElement
+    public class CountModelElement : ModelElement, ICounterModelElement, ICountModelElementTyped
     {
         #region Constructors
         /// <summary>

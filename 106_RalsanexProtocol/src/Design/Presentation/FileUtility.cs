@@ -10,19 +10,17 @@ namespace Ralsanex.Protocol.Design.Presentation
 
     using Ralsanex.Kernos.Framework.Core;
     using Ralsanex.Kernos.UI.Framework.Controls;
-    using Ralsanex.Protocol.Application.DbTblSoftwareApplicationSettingsMgr.Ethernet;
     using Ralsanex.Protocol.Application.FrameworkTypes;
     using Ralsanex.Protocol.Application.UIActivityIndicator;
     using Ralsanex.Protocol.CastleWindsorIntegration;
     using Ralsanex.Protocol.DetectionTypes;
-    using Ralsanex.Protocol.Design.Presenter;
     using Ralsanex.Protocol.Ethernet.Framework;
     using Ralsanex.Protocol.Instrument.FrameworkTypes.BaseApplication;
-    using Ralsanex.Protocol.Instrument8500G2axs.Interop;
 
     using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
     using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;
     using MessageBoxIcon = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon;
+    using Action = System.Action;
 
     public class FileUtility : IDisposable
     {

@@ -1,4 +1,4 @@
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 
 namespace Ralsanex.Protocol.Design.Presentation
 {

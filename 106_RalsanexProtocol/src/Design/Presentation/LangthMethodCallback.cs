@@ -1,4 +1,4 @@
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 
 namespace Ralsanex.Protocol.Design.Presentation
 {

@@ -7,7 +7,7 @@ namespace Ralsanex.Protocol.Design.Presentation
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
-    [global::Ralsanex.Protocol.StringTable.Annotations.StringTableAttribute("AlarmsAndErrors.Ethernet")]
+    [global::Ralsanex.Protocol.Design.Presentation.StringTableAttribute("AlarmsAndErrors.Ethernet")]
     public class LanguageAlarmsAndErrors_Ethernet
     {
 

@@ -13,7 +13,7 @@ namespace Ralsanex.Protocol.Design.Presentation {
 	// with the /str option, or rebuild your VS project.
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
 	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-	[global::Ralsanex.Kernos.Windows.Controls.StringTable("Application")]
+	[global::Ralsanex.Protocol.Design.Presentation.StringTableAttribute("Application")]
 	public class LanguageApplication {
 		
 		/// <summary>

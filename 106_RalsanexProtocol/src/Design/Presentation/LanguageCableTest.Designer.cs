@@ -10,7 +10,7 @@ namespace Ralsanex.Protocol.Design.Presentation
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::Ralsanex.Kernos.Framework.Core.StringTableAttribute("CableTest")]
+    [global::Ralsanex.Protocol.Design.Presentation.StringTableAttribute("CableTest")]
     public class LanguageCableTest
     {
         private static global::System.Resources.ResourceManager resourceMan;

@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Design.Presentation {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::Ralsanex.Kernos.Translation.StringTableAttribute("Design.Ethernet")]
+    [global::Ralsanex.Protocol.Design.Presentation.StringTableAttribute("Design.Ethernet")]
     public partial class LanguageDesign_Ethernet {
         
         private static global::System.Resources.ResourceManager resourceMan;

@@ -9,7 +9,7 @@ namespace Ralsanex.Protocol.Design.Presentation {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::Ralsanex.Protocol.Instrument.FntLocalization.Stringtable.StringTableAttribute("InterfaceSetup")]
+    [global::Ralsanex.Protocol.Design.Presentation.StringTableAttribute("InterfaceSetup")]
     public class LanguageInterfaceSetup {
         
         private static global::System.Resources.ResourceManager resourceMan;

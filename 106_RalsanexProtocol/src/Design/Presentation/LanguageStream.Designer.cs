@@ -12,7 +12,7 @@ namespace Ralsanex.Protocol.Design.Presentation {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::Ralsanex.Kernos.UI.Framework.Controls.StringTableAttribute("Stream")]
+    [global::Ralsanex.Protocol.Design.Presentation.StringTableAttribute("Stream")]
     public class LanguageStream {
 
         private static global::System.Resources.ResourceManager resourceMan;

@@ -13,7 +13,7 @@ namespace Ralsanex.Protocol.Design.Presentation {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [Ralsanex.Protocol.Xml.StringTableAttribute("TestCaseHandler")]
+    [global::Ralsanex.Protocol.Design.Presentation.StringTableAttribute("TestCaseHandler")]
     public class LanguageTestCaseHandler {
         
         private static global::System.Resources.ResourceManager resourceMan;

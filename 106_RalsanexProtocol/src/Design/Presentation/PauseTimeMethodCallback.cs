@@ -1,5 +1,5 @@
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 
 namespace Ralsanex.Protocol.Design.Presentation
 {

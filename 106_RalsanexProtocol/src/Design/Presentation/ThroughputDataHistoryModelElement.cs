@@ -1,5 +1,4 @@
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiWrapper;
 using Ralsanex.Protocol.Instrument.Interop;
 
 namespace Ralsanex.Protocol.Design.Presentation

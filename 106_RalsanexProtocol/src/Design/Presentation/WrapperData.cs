@@ -3,7 +3,6 @@ using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Instrument;
 
-using Ralsanex.Protocol.Design.Business;
 
 namespace Ralsanex.Protocol.Design.Presentation
 {

@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Properties;
 
 namespace Ralsanex.Protocol.Design.Report
 {

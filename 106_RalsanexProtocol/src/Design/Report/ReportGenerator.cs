@@ -16,7 +16,6 @@ using Ralsanex.Protocol.Logger.DataExtractor;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.TestCaseHandler.Report;
 using Ralsanex.Protocol.Wis.Report;
-using Ralsanex.Protocol.Wis.DataExtractor;
 using Ralsanex.Protocol.TestCaseHandler.DataExtractor;
 using Ralsanex.Protocol.Logger.Report;
 

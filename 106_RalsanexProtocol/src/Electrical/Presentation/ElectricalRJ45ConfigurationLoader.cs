@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Ethernet.Framework;
-using Ralsanex.Protocol.Instrument.Universal;
 
 namespace Ralsanex.Protocol.Electrical.Presentation
 {

@@ -1,9 +1,6 @@
-using Ralsanex.Protocol.Design.Eventing;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.DetectionTypes;
-using Ralsanex.Protocol.EtherSam.Eventing;
 using Ralsanex.Protocol.EtherSam.Presentation;
-using Ralsanex.Protocol.EtherSam.TestCaseHandler;
 using Ralsanex.Protocol.Ethersam.DataExtractor;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Port.Presentation;

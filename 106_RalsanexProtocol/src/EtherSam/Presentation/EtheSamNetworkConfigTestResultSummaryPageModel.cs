@@ -3,7 +3,6 @@ using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
 using System.Collections.ObjectModel;
-using Kernos.Platform;
 using Ralsanex.Protocol.Design.Instrument.ObjectDelivery;
 using Ralsanex.Protocol.Sat.Instrument;
 using Ralsanex.Protocol.Instrument.Interop;

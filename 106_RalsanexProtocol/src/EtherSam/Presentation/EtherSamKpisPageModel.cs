@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Design.Instrument;
-using Ralsanex.Protocol.Instrument.InformationModel.HostService.GeneratedCode;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Services.UI.Controls;
 using System.Collections.ObjectModel;

@@ -24,8 +24,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
         private readonly ValueModelElement<ResultStatus> m_countOutOfSequenceVerdict;
         private readonly ValueModelElement<ResultStatus> m_rateOutOfSequenceVerdict;
 
-        private readonly ErrorModelElement m_frameLoss;
-        private readonly ErrorModelElement m_outOfSequence;
+        private readonly BitErrorModelElement m_frameLoss;
+        private readonly BitErrorModelElement m_outOfSequence;
         private readonly ValueModelElement<TrafficGenThresholdUnit> m_frameLossPassFailVerdictUnit;
         private readonly ValueModelElement<TrafficGenThresholdUnit> m_outOfSequencePassFailVerdictUnit;
         private readonly DoubleModelElement m_frameLossThreshold;
@@ -53,8 +53,8 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
             m_txFrameCount = new Int64ModelElement(true, m_cloneAccessKey);
             m_tbRxFrameCountLtoR = new Int64ModelElement(true, m_cloneAccessKey);
 
-            m_frameLoss = new ErrorModelElement(true, m_cloneAccessKey);
-            m_outOfSequence = new ErrorModelElement(true, m_cloneAccessKey);
+            m_frameLoss = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_outOfSequence = new BitErrorModelElement(true, m_cloneAccessKey);
             m_countFrameLossVerdict = new ValueModelElement<ResultStatus>(true, m_cloneAccessKey);
             m_rateFrameLossVerdict = new ValueModelElement<ResultStatus>(true, m_cloneAccessKey);
             m_countOutOfSequenceVerdict = new ValueModelElement<ResultStatus>(true, m_cloneAccessKey);

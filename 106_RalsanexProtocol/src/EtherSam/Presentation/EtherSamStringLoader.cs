@@ -1,7 +1,6 @@
 using System;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.PropertyModel;
 
 namespace Ralsanex.Protocol.EtherSam.Presentation
 {

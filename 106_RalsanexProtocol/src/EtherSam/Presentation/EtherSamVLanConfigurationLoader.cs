@@ -1,6 +1,5 @@
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.PropertyModel;
 using Ralsanex.Kernos.Framework.Core;
 
 

@@ -2,7 +2,7 @@ namespace Ralsanex.Protocol.EtherSam.Presentation
 {
 	using Design.Instrument;
 	using Design.Presentation;
-	using Design.Presentation.SuiConversion;
+	using static Design.Presentation.SuiConversion;
 	using Design.UI;
 	using Instrument.Interop;
 	using Services.UI.Controls;

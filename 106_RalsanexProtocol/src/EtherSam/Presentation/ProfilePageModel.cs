@@ -9,13 +9,10 @@ using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
-using Ralsanex.Protocol.EtherSam.Destinations.Wrappers;
 using Ralsanex.Protocol.EtherSam.Presentation;
 
-using Ralsanex.Protocol.Design.Services;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.Stream.Framework;
 using Ralsanex.Protocol.Stream.Presentation;
 
 #endregion

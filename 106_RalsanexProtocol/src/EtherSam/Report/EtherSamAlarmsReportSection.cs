@@ -6,7 +6,6 @@ using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.EtherSam.Presentation;
-using Ralsanex.Protocol.Presentation.Error;
 using Ralsanex.Protocol.TrafficAnalyzer.Presentation;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Services.UI.Controls;

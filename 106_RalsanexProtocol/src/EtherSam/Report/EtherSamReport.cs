@@ -14,7 +14,6 @@ using Ralsanex.Protocol.TestCaseHandler.Report;
 using Ralsanex.Protocol.EtherSam.DataExtractor;
 using Ralsanex.Protocol.TestCaseHandler.DataExtractor;
 using Ralsanex.Protocol.Logger.DataExtractor;
-using Ralsanex.Protocol.Wis.DataExtractor;
 
 namespace Ralsanex.Protocol.EtherSam.Report
 {

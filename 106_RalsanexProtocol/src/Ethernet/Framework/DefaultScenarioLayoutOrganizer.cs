@@ -161,6 +161,13 @@ namespace Ralsanex.Protocol.Ethernet.Framework
       /// while the port page is registered.
       /// </summary>
       public ViewID DefaultConfigPageID { get { return PortPageID; } }
+      /// <summary>
+      /// The report form that the start/stop presenter opens on stop, as the page folder item layout parameter factory holds it.
+      /// </summary>
+      public IGenerateReportFormGetterLayoutParam GenerateReportFormLayoutParam
+      {
+         get { return m_pageFolderItemLayoutParamFactory.GenerateReportFormLayoutParam; }
+      }
       public bool ShouldAddNetworkPage { get; set; }
       public IProtocolPageBuilder NetworkPageBuilder
       {

@@ -1,7 +1,5 @@
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Ethernet.Instrument;
-using Ralsanex.Protocol.Ethernet.Presentation;
 
 
 namespace Ralsanex.Protocol.ExpertMode.Presentation

@@ -1,4 +1,3 @@
-using Ralsanex.Kernos.Platform.Collections;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;

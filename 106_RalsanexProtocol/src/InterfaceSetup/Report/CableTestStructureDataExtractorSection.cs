@@ -1,9 +1,7 @@
 namespace Ralsanex.Protocol.InterfaceSetup.Report
 {
-    using Instrument.Interop;
     using Port.Presentation;
     using Design.DataExtractor;
-    using Design.DataExtractor.ObjNode;
     using Design.Presentation;
 
     /// <summary>

@@ -3,12 +3,10 @@ using System.Text;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Report;
-using Ralsanex.Protocol.Ethernet.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.Wis.Presentation;
 using Microsoft.Win32;
-using LanguageApplicationFramework = Ralsanex.Protocol.Design.Presentation.LanguageApplicationFramework;
 using LanguageVlan = Ralsanex.Protocol.Design.Presentation.LanguageVlan;
 
 namespace Ralsanex.Protocol.InterfaceSetup.Report

@@ -17,15 +17,15 @@ namespace Ralsanex.Protocol.Mac.Presentation
     {
         #region Private fields
 
-        private readonly ErrorModelElement m_collision;
-        private readonly ErrorModelElement m_lateCollision;
-        private readonly ErrorModelElement m_excessiveCollision;
+        private readonly BitErrorModelElement m_collision;
+        private readonly BitErrorModelElement m_lateCollision;
+        private readonly BitErrorModelElement m_excessiveCollision;
 
-        private readonly ErrorModelElement m_alignment;
-        private readonly ErrorModelElement m_fcs;
-        private readonly ErrorModelElement m_jabber;
-        private readonly ErrorModelElement m_runt;
-        private readonly ErrorModelElement m_undersize;
+        private readonly BitErrorModelElement m_alignment;
+        private readonly BitErrorModelElement m_fcs;
+        private readonly BitErrorModelElement m_jabber;
+        private readonly BitErrorModelElement m_runt;
+        private readonly BitErrorModelElement m_undersize;
 
         private readonly DoubleModelElement m_utilization;
         private readonly DoubleModelElement m_utilizationTx;
@@ -46,7 +46,7 @@ namespace Ralsanex.Protocol.Mac.Presentation
         private readonly Int64ModelElement m_txNUnicastFrameCount;
         private readonly Int64ModelElement m_rxNUnicastFrameCount;
 
-        private readonly ErrorModelElement m_pause;
+        private readonly BitErrorModelElement m_pause;
         private readonly CountModelElement m_macCounterFramesLess64Octets;
         private readonly CountModelElement m_macCounterFrames64Octets;
         private readonly CountModelElement m_macCounterFrames65to127Octets;
@@ -83,15 +83,15 @@ namespace Ralsanex.Protocol.Mac.Presentation
         {
             // Every element is given m_cloneAccessKey so that it reads through the same clone
             // access key as the clone lookups in this class.
-            m_collision = new ErrorModelElement(true, m_cloneAccessKey);
-            m_lateCollision = new ErrorModelElement(true, m_cloneAccessKey);
-            m_excessiveCollision = new ErrorModelElement(true, m_cloneAccessKey);
+            m_collision = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_lateCollision = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_excessiveCollision = new BitErrorModelElement(true, m_cloneAccessKey);
 
-            m_alignment = new ErrorModelElement(true, m_cloneAccessKey);
-            m_fcs = new ErrorModelElement(true, m_cloneAccessKey);
-            m_jabber = new ErrorModelElement(true, m_cloneAccessKey);
-            m_runt = new ErrorModelElement(true, m_cloneAccessKey);
-            m_undersize = new ErrorModelElement(true, m_cloneAccessKey);
+            m_alignment = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_fcs = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_jabber = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_runt = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_undersize = new BitErrorModelElement(true, m_cloneAccessKey);
 
             m_utilization = new DoubleModelElement(true, m_cloneAccessKey);
             m_utilizationTx = new DoubleModelElement(true, m_cloneAccessKey);
@@ -116,7 +116,7 @@ namespace Ralsanex.Protocol.Mac.Presentation
             m_txBroadcastFrameCount = new Int64ModelElement(true, m_cloneAccessKey);
             m_txNUnicastFrameCount = new Int64ModelElement(true, m_cloneAccessKey);
             m_txUnicastFrameCount = new Int64ModelElement(true, m_cloneAccessKey);
-            m_pause = new ErrorModelElement(true, m_cloneAccessKey);
+            m_pause = new BitErrorModelElement(true, m_cloneAccessKey);
             m_macCounterFramesLess64Octets = new CountModelElement(true, m_cloneAccessKey);
             m_macCounterFrames64Octets = new CountModelElement(true, m_cloneAccessKey);
             m_macCounterFrames65to127Octets = new CountModelElement(true, m_cloneAccessKey);

@@ -14,8 +14,8 @@ namespace Ralsanex.Protocol.Pattern.Presentation
     /// </summary>
     public class PatternMismatchPageModel : InstrumentPageModel<IPatternMismatchStringLoader, IPatternInterfaceLoader>
     {
-        private ErrorModelElement m_mismatch0;
-        private ErrorModelElement m_mismatch1;
+        private BitErrorModelElement m_mismatch0;
+        private BitErrorModelElement m_mismatch1;
 
         public PatternMismatchPageModel(IExceptionObserver exceptionObserver, 
             PageModelID pageModelID, 
@@ -26,8 +26,8 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         {
             // Both elements share the clone access key, so their reads go through the same cloned
             // statistics.
-            m_mismatch0 = new ErrorModelElement(true, m_cloneAccessKey);
-            m_mismatch1 = new ErrorModelElement(true, m_cloneAccessKey);
+            m_mismatch0 = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_mismatch1 = new BitErrorModelElement(true, m_cloneAccessKey);
             // A null loader leaves the count formatters at their defaults.
             if (null != configurationLoader)
             {

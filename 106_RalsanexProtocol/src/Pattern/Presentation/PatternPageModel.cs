@@ -1,7 +1,6 @@
 namespace Ralsanex.Protocol.Pattern.Presentation
 {
     using Ralsanex.Protocol.Capability.FrameworkTypes;
-    using Ralsanex.Protocol.Design.FrameworkTypes;
     using Ralsanex.Protocol.Design.Instrument;
     using Ralsanex.Protocol.Design.Presentation;
     using Ralsanex.Protocol.Design.UI;
@@ -27,8 +26,8 @@ namespace Ralsanex.Protocol.Pattern.Presentation
         private AlarmModelElement m_alarmPatternLoss;
         private ActionModelElement m_sendManualError;
         private ValueModelElement<ResultStatus> m_bitErrorVerdict;
-        private ErrorModelElement m_mismatch0;
-        private ErrorModelElement m_mismatch1;
+        private BitErrorModelElement m_mismatch0;
+        private BitErrorModelElement m_mismatch1;
         private AlarmModelElement m_noTraffic;
 
         public PatternPageModel(IExceptionObserver exceptionObserver, PageModelID pageModelID,
@@ -51,8 +50,8 @@ namespace Ralsanex.Protocol.Pattern.Presentation
             this.m_alarmPatternLoss = new AlarmModelElement(true, this.m_cloneAccessKey);
             this.m_sendManualError = new ActionModelElement(true, this.m_cloneAccessKey);
             this.m_bitErrorVerdict = new ValueModelElement<ResultStatus>(true, this.m_cloneAccessKey);
-            this.m_mismatch0 = new ErrorModelElement(true, this.m_cloneAccessKey);
-            this.m_mismatch1 = new ErrorModelElement(true, this.m_cloneAccessKey);
+            this.m_mismatch0 = new BitErrorModelElement(true, this.m_cloneAccessKey);
+            this.m_mismatch1 = new BitErrorModelElement(true, this.m_cloneAccessKey);
             this.m_noTraffic = new AlarmModelElement(true, this.m_cloneAccessKey);
 
             // The configuration loader is optional. When it is null, the elements keep their

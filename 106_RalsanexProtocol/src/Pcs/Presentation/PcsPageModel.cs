@@ -16,9 +16,9 @@ namespace Ralsanex.Protocol.Pcs.Presentation
 
         private readonly AlarmModelElement m_alarmLocalFault;
         private readonly AlarmModelElement m_alarmRemoteFault;
-        private readonly ErrorModelElement m_blockError;
+        private readonly BitErrorModelElement m_blockError;
         private readonly AlarmModelElement m_linkDown;
-        private readonly ErrorModelElement m_symbol;
+        private readonly BitErrorModelElement m_symbol;
         #endregion
 
         #region Constructor
@@ -31,8 +31,8 @@ namespace Ralsanex.Protocol.Pcs.Presentation
             m_linkDown = new AlarmModelElement(true, m_cloneAccessKey);
             m_alarmLocalFault = new AlarmModelElement(true, m_cloneAccessKey);
             m_alarmRemoteFault = new AlarmModelElement(true, m_cloneAccessKey);
-            m_symbol = new ErrorModelElement(true, m_cloneAccessKey);
-            m_blockError = new ErrorModelElement(true, m_cloneAccessKey);
+            m_symbol = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_blockError = new BitErrorModelElement(true, m_cloneAccessKey);
 
             if (configurationLoader != null)
                 configurationLoader.LoadConfiguration(this);

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.SpecialValues;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.Instrument.Values;
 using Ralsanex.Protocol.Services.UI.Controls;
 
 namespace Ralsanex.Protocol.Port.Presentation

@@ -1,16 +1,13 @@
 using System.Windows.Forms;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.Windows.Controls;
-using Ralsanex.Protocol.Port.Presentation.Properties;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.EthernetPort;
 using Ralsanex.Protocol.DetectionTypes;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Kernos.Platform;
 using Ralsanex.Protocol.Application.UI;
 using Eth1000 = Ralsanex.Protocol.Instrument._8510G2axs.Interop.SetupEthernet1000BaseT;
-using EthFiber = Ralsanex.Protocol.Instrument._8510G2axs.Interop.SetupEthernetFiber;
 
 namespace Ralsanex.Protocol.Port.Presentation
 {

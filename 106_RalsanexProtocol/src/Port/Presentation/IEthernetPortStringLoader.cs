@@ -1,8 +1,6 @@
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Source.Presentation;
 using Ralsanex.Protocol.Ping.Presentation;
-using Ralsanex.Protocol.Design.Presentation.EthernetPort;
 using Ralsanex.Protocol.Instrument.Interop;
 
 namespace Ralsanex.Protocol.Port.Presentation

@@ -22,6 +22,7 @@ using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.DetectionTypes;
 using Ralsanex.Protocol.Services.UI.Controls;
+using Ralsanex.Protocol.Application.Core;
 using ReportStrings = Ralsanex.Protocol.Design.Presentation.LanguageReportGeneration;
 using CommonStrings = Ralsanex.Protocol.Design.Presentation.LanguageDesign;
 using SaveMedia = Ralsanex.Protocol.Design.Presentation.LanguageReportGeneration;

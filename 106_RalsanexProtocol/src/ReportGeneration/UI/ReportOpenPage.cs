@@ -15,6 +15,7 @@ using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Protocol.Application.UIActivityIndicator;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.UI.Framework;
+using Ralsanex.Protocol.Application.Core;
 
 namespace Ralsanex.Protocol.ReportGeneration.UI
 {

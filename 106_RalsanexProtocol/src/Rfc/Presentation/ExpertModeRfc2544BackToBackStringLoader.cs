@@ -1,5 +1,5 @@
-using Ralsanex.Protocol.Ethernet.Presentation;
 using System;
+using Ralsanex.Protocol.Design.Presentation;
 
 namespace Ralsanex.Protocol.Rfc.Presentation
 {

@@ -1,12 +1,9 @@
 using Ralsanex.Kernos.Platform;
-using Ralsanex.Protocol.Application.FrameworkTypes.Instrument;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
 using Ralsanex.Protocol.Ethernet.Framework;
-using Ralsanex.Protocol.Ethernet.Instrument;
-using Ralsanex.Protocol.Ethernet.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Rfc.Instrument;
 using MPIO = Ralsanex.Protocol.Instrument.Interop;

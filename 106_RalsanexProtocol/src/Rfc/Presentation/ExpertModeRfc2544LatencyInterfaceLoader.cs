@@ -5,9 +5,8 @@ using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Ethernet.Framework;
-using Ralsanex.Protocol.Ethernet.Presentation.Framework;
 using Ralsanex.Protocol.Application.Framework;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 
 namespace Ralsanex.Protocol.Rfc.Presentation
 {

@@ -2,16 +2,13 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 {
     using System;
     using Ralsanex.Kernos.Platform;
-    using Ralsanex.Protocol.Application.Framework.Ftb1;
-    using Ralsanex.Protocol.Comparers;
     using Ralsanex.Protocol.Design.Instrument;
     using Ralsanex.Protocol.Design.Presentation;
     using Ralsanex.Protocol.Design.Presentation.CF;
-    using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+    using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
     using Ralsanex.Protocol.Design.UI;
     using Ralsanex.Protocol.ExpertMode.Presentation;
     using Ralsanex.Protocol.Instrument.Interop;
-    using Ralsanex.Protocol.Instruments;
     using Ralsanex.Protocol.Services.UI.Controls;
 
     /// <summary>

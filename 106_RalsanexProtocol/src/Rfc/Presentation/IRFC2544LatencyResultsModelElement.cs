@@ -1,6 +1,6 @@
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 
 namespace Ralsanex.Protocol.Rfc.Presentation
 {

@@ -1,7 +1,6 @@
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
-using Ralsanex.Protocol.Design.Presentation.Rfc;
 using Ralsanex.Protocol.Instrument.Interop;
 
 namespace Ralsanex.Protocol.Rfc.Presentation

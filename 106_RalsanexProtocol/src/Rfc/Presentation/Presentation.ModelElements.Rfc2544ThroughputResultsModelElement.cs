@@ -1,7 +1,7 @@
 using System;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Instrument.Interop;
 
 namespace Ralsanex.Protocol.Rfc.Presentation

@@ -1,25 +1,12 @@
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.A300.Ethernet;
-using Ralsanex.Protocol.A300.Ethernet.Instrument.TestPackage;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
-using Ralsanex.Protocol.Design.Presentation.UI;
-using Ralsanex.Protocol.A300.Ethernet.Framework.ModelElementExclusion;
-using Ralsanex.Protocol.Design.Instrument.IXML.V2_5_0;
-using Ralsanex.Protocol.Services.IXML;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.StatisticMetadata;
-using Ralsanex.Protocol.Design.Tools;
-using Ralsanex.Protocol.Capability.InstrumentServices;
-using Ralsanex.Protocol.Capability.AppRes;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.TestSetup;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Kernos.UI.Framework.Controls;
-using Ralsanex.Kernos.Windows.Controls.FlashScreen;
-using Ralsanex.Protocol.Design.Instrument.GPIB;
-using Ralsanex.Protocol.Design.Presentation.UI.TestConfigPages.Settings;
 
 
 

@@ -1,7 +1,7 @@
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Rfc.Instrument;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Design.Presentation.CF;
 

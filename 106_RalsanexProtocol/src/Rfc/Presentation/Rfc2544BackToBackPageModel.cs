@@ -1,11 +1,8 @@
 using System;
-using Ralsanex.Protocol.Core;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.RfcAdapter.SuiConversion;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.Rfc2544;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Rfc.Instrument;

@@ -2,7 +2,7 @@ using System;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Services.UI.Controls;
 using System.Collections;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Rfc.Presentation;
 using Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544;
 

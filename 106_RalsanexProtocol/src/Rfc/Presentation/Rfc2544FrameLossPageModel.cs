@@ -4,7 +4,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
     using Ralsanex.Kernos.Framework.Core;
     using Ralsanex.Protocol.Design.Instrument;
     using Ralsanex.Protocol.Design.Presentation;
-    using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+    using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
     using Ralsanex.Protocol.Design.UI;
     using Ralsanex.Protocol.Instrument.Interop;
     using CF = Ralsanex.Protocol.Client.Framework;

@@ -3,11 +3,10 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Services.UI;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Rfc.Presentation;
-using Ralsanex.Protocol.Design.Presentation.Helpers;
 using Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544;
 
 namespace Ralsanex.Protocol.Rfc.Presentation

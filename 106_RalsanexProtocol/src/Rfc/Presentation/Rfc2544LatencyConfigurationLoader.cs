@@ -2,7 +2,6 @@ using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Kernos.Framework.Core;
-using Ralsanex.Protocol.Design.Presentation.BasicDataType;
 
 namespace Ralsanex.Protocol.Rfc.Presentation
 {

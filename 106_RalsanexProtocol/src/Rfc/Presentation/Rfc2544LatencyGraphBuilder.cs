@@ -2,12 +2,10 @@ using System;
 using System.Collections;
 using Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544;
 using Ralsanex.Protocol.A300.Ethernet;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.UI;
 using Ralsanex.Protocol.Design.Presentation.CF;
 using Ralsanex.Protocol.Capability;
-using Ralsanex.Protocol.Capability.AppRes;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Kernos.UI.Framework.Controls;
 

@@ -5,22 +5,15 @@ namespace Ralsanex.Protocol.Rfc.Presentation
     using System.Runtime.InteropServices;
 
     using Ralsanex.Kernos.Framework.Core;
-    using Ralsanex.Protocol.Capability.FrameworkTypes.Ethernet;
     using Ralsanex.Protocol.Design.Instrument;
     using Ralsanex.Protocol.Design.Presentation;
     using Ralsanex.Protocol.Design.Presentation.CF;
-    using Ralsanex.Protocol.Design.Presentation.Canonical.AppController;
-    using Ralsanex.Protocol.Design.Presentation.Canonical.AppController.ApplicationState;
-    using Ralsanex.Protocol.Design.Presentation.Canonical.AppController.ApplicationPresenter;
-    using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+    using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
     using Ralsanex.Protocol.Design.UI;
     using Ralsanex.Protocol.DetectionTypes;
     using Ralsanex.Protocol.Instrument.Interop;
     using Ralsanex.Protocol.Rfc.Instrument;
-    using Ralsanex.Protocol.Services.Instrument;
     using Ralsanex.Protocol.Services.UI.Controls;
-    using Ralsanex.Protocol.Services.UI.Framework;
-    using Ralsanex.Protocol.Services.UI.Framework.Types;
 
     /// <summary>
     /// Time and trials.

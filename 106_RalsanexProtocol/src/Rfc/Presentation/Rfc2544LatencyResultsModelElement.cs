@@ -2,7 +2,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
 {
     using Ralsanex.Kernos.Framework.Core;
     using Ralsanex.Protocol.Design.Presentation;
-    using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+    using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
     using Ralsanex.Protocol.Instrument.Interop;
     using Ralsanex.Protocol.Services.UI.Controls;
 

@@ -2,19 +2,18 @@ using System;
 using Ralsanex.Protocol.Application.Core;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Application.ModelViewPresenter;
-using Ralsanex.Protocol.Client.Framework.Types.ErrorHandling;
 using Ralsanex.Protocol.Design.DataExtractor;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
-using Ralsanex.Protocol.Design.Presentation.Rfc;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Rfc.Instrument;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.Windows.Controls;
+using Ralsanex.Protocol.UI.Presentation.Ethernet.Rfc;
 
 namespace Ralsanex.Protocol.Rfc.Presentation
 {	
@@ -30,7 +29,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// </summary>
         private class RFC2544Int32ModelElement : Design.Presentation.Int32ModelElement
         {
-            public RFC2544Int32ModelElement(bool supportsUpdateFromRemote, IAccessKey key, 
+            public RFC2544Int32ModelElement(bool supportsUpdateFromRemote, SharedAccessKey key, 
                 Rfc2544FlowDirection flowDirection, Rfc2544UserFrameSize frameSizeIndex)
                 : base(supportsUpdateFromRemote, key)
             {
@@ -50,7 +49,7 @@ namespace Ralsanex.Protocol.Rfc.Presentation
         /// </summary>
         private class Rfc2544ThroughputResultsModelElement : Rfc2544ResultsModelElementCommon<IRFC2544ThroughputResult>
         {
-            public Rfc2544ThroughputResultsModelElement(bool supportsUpdateFromRemote, IAccessKey key, RfcDisplayedResults rfcDisplayedResults)
+            public Rfc2544ThroughputResultsModelElement(bool supportsUpdateFromRemote, SharedAccessKey key, RfcDisplayedResults rfcDisplayedResults)
                 : base(supportsUpdateFromRemote, key, rfcDisplayedResults)
             {
             }

@@ -1,9 +1,9 @@
+using Ralsanex.Protocol.Application.Core;
 namespace Ralsanex.Protocol.SaveAndLoad.UI
 {
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using Ralsanex.Kernos.Serialisation;
     using Ralsanex.Kernos.UI.Framework.Controls;
     using Ralsanex.Kernos.Windows.Controls;
     using Ralsanex.Protocol.Application.UIActivityIndicator;
@@ -12,7 +12,6 @@ namespace Ralsanex.Protocol.SaveAndLoad.UI
     using Ralsanex.Protocol.Design.Presentation;
     using Ralsanex.Protocol.Design.Presentation.CF;
     using Ralsanex.Protocol.Design.UI;
-    using Ralsanex.Protocol.Design.Utilities;
     using MessageBox = Ralsanex.Kernos.UI.Framework.Controls.MessageBox;
     using MessageBoxButtons = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxButtons;
     using MessageBoxIcon = Ralsanex.Kernos.UI.Framework.Controls.MessageBoxIcon;

@@ -5,7 +5,6 @@ using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.UI.Framework;
 
 using Ralsanex.Protocol.Design.UI;
-using Ralsanex.Protocol.Design.UI.PanelControls;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Application.ModelServices;

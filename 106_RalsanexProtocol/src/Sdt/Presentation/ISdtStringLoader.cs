@@ -1,5 +1,5 @@
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 
 namespace Ralsanex.Protocol.Sdt.Presentation
 {

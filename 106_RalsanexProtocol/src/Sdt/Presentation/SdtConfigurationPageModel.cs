@@ -6,7 +6,6 @@ using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.Ethernet.Instrument.Interop;
 
 namespace Ralsanex.Protocol.Sdt.Presentation
 {

@@ -1,7 +1,6 @@
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Ethernet.Instrument.Interop;
 
 
 namespace Ralsanex.Protocol.Sdt.Presentation

@@ -1,9 +1,10 @@
+using Ralsanex.Protocol.UI.Presentation.Ethernet.Rfc;
 namespace Ralsanex.Protocol.Services.UI
 {
     using Ralsanex.Kernos.UI.Framework.TextInput;
     using Ralsanex.Protocol.Design.Presentation;
-    using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
-    using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+    using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+    using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
     using Ralsanex.Protocol.ExpertMode.Presentation;
     using Ralsanex.Protocol.Instrument.Interop;
     using Ralsanex.Protocol.Rfc.Presentation;

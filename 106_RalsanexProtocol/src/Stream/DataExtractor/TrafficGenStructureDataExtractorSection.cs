@@ -2,7 +2,6 @@
 
 using Ralsanex.Protocol.Design.DataExtractor;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Instrument.DetectionTypes;
 using Ralsanex.Protocol.InterfaceSetup.DataExtractor;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Stream.Presentation;

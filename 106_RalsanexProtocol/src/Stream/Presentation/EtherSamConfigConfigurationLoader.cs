@@ -1,22 +1,10 @@
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Kernos.Framework.Core;
-using Ralsanex.Protocol.Design.Instrument.HostService.GeneratedCode;
-using Ralsanex.Protocol.Instrument.FrameworkTypes.Standards;
 using Ralsanex.Protocol.EtherSam.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.Instrument.FrameworkTypes.Standards.Ethernet;
 using Ralsanex.Protocol.Application.FrameworkTypes;
-using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing;
-using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Streams;
-using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Builders;
-using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Presentation;
-using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Units;
-using Ralsanex.Protocol.Instrument.FrameworkTypes.Standards.Ip;
 using Ralsanex.Protocol.Design.UI;
-using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Impairments;
-using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Builders.Information;
-using Ralsanex.Protocol.Instrument.DatabaseTypes.Framing.Builders.Policing;
 
 namespace Ralsanex.Protocol.Stream.Presentation
 {

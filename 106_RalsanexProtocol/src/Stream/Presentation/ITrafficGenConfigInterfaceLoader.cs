@@ -5,21 +5,11 @@ using Ralsanex.Protocol.Instrument.Interop;
 namespace Ralsanex.Protocol.Stream.Presentation
 {
     /// <summary>
-    /// Loader for traffic generator configuration, built over a ProtocolInstrument. Only the stream
-    /// injection object can be requested per stream; all other objects are single instances.
+    /// Loader for traffic generator configuration, built over a ProtocolInstrument (its members are declared
+    /// in TrafficGenConfigInterfaceLoader.cs).
     /// </summary>
-    public interface ITrafficGenConfigInterfaceLoader : IInterfaceLoader<ProtocolInstrument>
+    public partial interface ITrafficGenConfigInterfaceLoader : IInterfaceLoader<ProtocolInstrument>
     {
-        ITrafficStreamInjection TrafficStreamInjectionStreamInstance(ETrafficStreamIdentifier streamNumber);
-        ITrafficStreamInjection TrafficStreamInjectionInstance { get; }
-        ITrafficStreamPayloadInjection TrafficStreamPayloadInjectionInstance { get; }
-        IStreamControllerInjection StreamControllerInjectionInstance { get; }
-        IStreamControllerStatisticTx StreamControllerStatisticTxInstance { get; }
-        ITrafficStreamStatisticTx TrafficStreamStatisticTxInstance { get; }
-        IStreamThresholdInjection StreamThresholdInjectionInstance { get; }
-        IStreamControllerThresholdInjection StreamControllerThresholdInjectionInstance { get; }
-        IExpertModeInjection ExpertModeInjectionInstance { get; }
-        ITrafficStreamInjectionRx TrafficStreamInjectionRxInstance { get; }
         int NumberOfStream { get; }
     }
 }

@@ -5,14 +5,12 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading;
 
-using Ralsanex.Protocol.Design.Common;
 using Ralsanex.Protocol.Design.Presentation;
 
 using System.Linq.Expressions;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos;
 using Ralsanex.Protocol.Design.Instrument;
-using Ralsanex.Protocol.Design.PlugIn;
 using Ralsanex.Protocol.Design.DataExtractor;
 using Ralsanex.Protocol.Instrument.Interop;
 

@@ -3,10 +3,8 @@ using System;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Design.Instrument;
-using Ralsanex.Protocol.Instrument.ProductManager;
 using Ralsanex.Protocol.Stream.Instrument;
 using Ralsanex.Protocol.ExpertMode.Instrument;
-using Ralsanex.Protocol.Ethernet.Instrument;
 using Ralsanex.Protocol.Instrument.Interop;
 
 namespace Ralsanex.Protocol.Stream.Presentation
@@ -15,7 +13,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
     /// Gives the page access to the instrument interfaces that the loader acquires. Each property
     /// returns null before the interfaces are acquired and after they are released.
     /// </summary>
-    public interface ITrafficGenConfigInterfaceLoader
+    public partial interface ITrafficGenConfigInterfaceLoader
     {
         /// <summary>
         /// Return Array Traffic Stream Injection.

@@ -1,7 +1,6 @@
 using System;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.BitRate;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.ExpertMode.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;

@@ -1,7 +1,5 @@
 using Ralsanex.Kernos.Framework.Core;
-using Ralsanex.Protocol.Design.Common;
 using Ralsanex.Protocol.Design.Instrument;
-using Ralsanex.Protocol.Design.PlugIn;
 using Ralsanex.Protocol.Design.Presentation;
 using Diag = System.Diagnostics;
 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Rfc.Presentation;
 using Ralsanex.Kernos.Framework.Core;

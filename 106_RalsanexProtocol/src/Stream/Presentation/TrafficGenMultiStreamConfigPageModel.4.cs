@@ -1,13 +1,10 @@
 namespace Ralsanex.Protocol.Stream.Presentation
 {
 	using System;
-	using Ralsanex.Protocol.Design.Business;
-	using Ralsanex.Protocol.Design.Internal;
 	using Ralsanex.Protocol.Design.Presentation;
-	using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+	using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 	using Ralsanex.Protocol.DetectionTypes;
 	using Ralsanex.Protocol.Instrument.Interop;
-	using Ralsanex.Protocol.ModelViewPresenter;
 	using Ralsanex.Protocol.Services.UI.Controls;
 
 	/// <summary>

@@ -3,11 +3,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.Properties;
 using Ralsanex.Protocol.Services.Presentation;
-using Ralsanex.Protocol.Side.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
-using VC = Ralsanex.Protocol.Design.Presentation.ValueChangeReason;
 
 namespace Ralsanex.Protocol.Stream.Presentation
 {

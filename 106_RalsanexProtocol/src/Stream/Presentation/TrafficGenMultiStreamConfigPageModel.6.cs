@@ -5,7 +5,7 @@ using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Client.Framework;
 using Ralsanex.Protocol.Design.DataExtractor;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Services.UI.Controls;
 using VlanPriority = Ralsanex.Protocol.Design.Presentation.SuiConversion.VlanPriority;

@@ -1,7 +1,4 @@
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Ethernet.Framework.Types;
-using Ralsanex.Protocol.EthernetTyped.Model;
-using Ralsanex.Protocol.EthernetTyped.Presentation;
 
 namespace Ralsanex.Protocol.Stream.Presentation
 {

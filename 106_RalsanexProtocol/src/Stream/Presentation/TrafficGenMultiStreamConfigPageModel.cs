@@ -20,8 +20,8 @@ namespace Ralsanex.Protocol.Stream.Presentation
 
             // Single-value elements take a leading true plus the shared clone access key. Every
             // element, single or multi-stream, is built with the same m_cloneAccessKey.
-            m_shapingMode = new Design.Presentation.ListValueModelElement<Instrument.Interop.ETrafficStreamShapingMode>(true, m_cloneAccessKey);
-            m_throughputCriteria = new Design.Presentation.ListValueModelElement<Instrument.Interop.ETrafficStreamThroughputCriteria>(true, m_cloneAccessKey);
+            m_shapingMode = new Design.Presentation.ListValueModelElement<Ralsanex.Protocol.Instrument.Interop.ETrafficStreamShapingMode>(true, m_cloneAccessKey);
+            m_throughputCriteria = new Design.Presentation.ListValueModelElement<Ralsanex.Protocol.Instrument.Interop.ETrafficStreamThroughputCriteria>(true, m_cloneAccessKey);
             m_throughputPassFailVerdictStatus = new Design.Presentation.BoolModelElement(true, m_cloneAccessKey);
             m_burstDutyCycle = new Design.Presentation.Int32ModelElement(true, m_cloneAccessKey);
             m_burstTime = new Design.Presentation.Int32ModelElement(true, m_cloneAccessKey);
@@ -57,13 +57,13 @@ namespace Ralsanex.Protocol.Stream.Presentation
             m_outOfSequencePassFailVerdictUnit = new Design.Presentation.ValueModelElement<TrafficGenThresholdUnit>(true, m_cloneAccessKey);
             m_outOfSequencePassFailVerdictStatus = new Design.Presentation.BoolModelElement(true, m_cloneAccessKey);
             m_frameLossPassFailVerdictStatus = new Design.Presentation.BoolModelElement(true, m_cloneAccessKey);
-            m_frameLossPassFailVerdict = new Design.Presentation.ListValueModelElement<Instrument.Interop.EStreamControllerSequenceCriteria>(true, m_cloneAccessKey);
-            m_outOfSequencePassFailVerdict = new Design.Presentation.ListValueModelElement<Instrument.Interop.EStreamControllerSequenceCriteria>(true, m_cloneAccessKey);
-            m_jitterPackets = new Design.Presentation.ListValueModelElement<Instrument.Interop.ETrafficStreamJitterPacket>(true, m_cloneAccessKey);
+            m_frameLossPassFailVerdict = new Design.Presentation.ListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EStreamControllerSequenceCriteria>(true, m_cloneAccessKey);
+            m_outOfSequencePassFailVerdict = new Design.Presentation.ListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EStreamControllerSequenceCriteria>(true, m_cloneAccessKey);
+            m_jitterPackets = new Design.Presentation.ListValueModelElement<Ralsanex.Protocol.Instrument.Interop.ETrafficStreamJitterPacket>(true, m_cloneAccessKey);
             m_throughputPassFailVerdictUnit = new Design.Presentation.ValueModelElement<TrafficGenThresholdUnit>(true, m_cloneAccessKey);
             m_copyBackground = new Design.Presentation.ActionModelElement(true, m_cloneAccessKey);
             // Stream identifier list exposed through the Stream property.
-            m_stream = new Design.Presentation.ListValueModelElement<Instrument.Interop.ETrafficStreamIdentifier>(true, m_cloneAccessKey);
+            m_stream = new Design.Presentation.ListValueModelElement<Ralsanex.Protocol.Instrument.Interop.ETrafficStreamIdentifier>(true, m_cloneAccessKey);
 
             //Multistream 
             m_ipLayerStatus = new MultiStreamBoolModelElement(m_cloneAccessKey);
@@ -77,9 +77,9 @@ namespace Ralsanex.Protocol.Stream.Presentation
             // These are distinct from m_ipV6LinkAddressStatus, m_ipV6GlobalAddressStatus and
             // m_ipV6DefaultGatewayStatus at 97 to 99. Only those three back the public status
             // properties.
-            m_IpV6LinkAddressStatus = new MultiStreamRangeValueModelElement<Instrument.Interop.EIpv6AddressState>(m_cloneAccessKey);
-            m_IpV6GlobalAddressStatus = new MultiStreamRangeValueModelElement<Instrument.Interop.EIpv6AddressState>(m_cloneAccessKey);
-            m_IpV6DefaultGatewayStatus = new MultiStreamRangeValueModelElement<Instrument.Interop.EIpv6NeighborState>(m_cloneAccessKey);
+            m_IpV6LinkAddressStatus = new MultiStreamRangeValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6AddressState>(m_cloneAccessKey);
+            m_IpV6GlobalAddressStatus = new MultiStreamRangeValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6AddressState>(m_cloneAccessKey);
+            m_IpV6DefaultGatewayStatus = new MultiStreamRangeValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6NeighborState>(m_cloneAccessKey);
             m_tosDsStatus = new MultiStreamBoolModelElement(m_cloneAccessKey);
             // A multi-stream element holding a string, read through ResolveMacAddressState. It has
             // no range view, unlike most string-valued elements here.
@@ -92,15 +92,15 @@ namespace Ralsanex.Protocol.Stream.Presentation
             // always read the same stored value.
             m_tosDsValue = new MultiStreamInt32ModelElement(m_cloneAccessKey);
             m_vlanStatus = new MultiStreamBoolModelElement(m_cloneAccessKey);
-            m_stackedVlan = new MultiStreamListValueModelElement<Instrument.Interop.EStackedVlan>(m_cloneAccessKey);
+            m_stackedVlan = new MultiStreamListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EStackedVlan>(m_cloneAccessKey);
             m_vlan1Id = new MultiStreamInt32ModelElement(m_cloneAccessKey);
             m_vlan2Id = new MultiStreamInt32ModelElement(m_cloneAccessKey);
             // VLAN priority uses a presentation enum from SuiConversion rather than an interop
             // enum, unlike the VLAN types at 75 and 76.
             m_vlan1Priority = new MultiStreamListValueModelElement<Design.Presentation.SuiConversion.VlanPriority>(m_cloneAccessKey);
             m_vlan2Priority = new MultiStreamListValueModelElement<Design.Presentation.SuiConversion.VlanPriority>(m_cloneAccessKey);
-            m_vlan1Type = new MultiStreamListValueModelElement<Instrument.Interop.EVlanTypes>(m_cloneAccessKey);
-            m_vlan2Type = new MultiStreamListValueModelElement<Instrument.Interop.EVlanTypes>(m_cloneAccessKey);
+            m_vlan1Type = new MultiStreamListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EVlanTypes>(m_cloneAccessKey);
+            m_vlan2Type = new MultiStreamListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EVlanTypes>(m_cloneAccessKey);
             m_vlan1EligibleBitStatus = new MultiStreamBoolModelElement(m_cloneAccessKey);
             m_vlan2EligibleBitStatus = new MultiStreamBoolModelElement(m_cloneAccessKey);
             m_ipAddress = new MultiStreamRangeValueModelElement<String>(m_cloneAccessKey);
@@ -113,8 +113,8 @@ namespace Ralsanex.Protocol.Stream.Presentation
             m_ipv6LinkAddress = new MultiStreamRangeValueModelElement<String>(m_cloneAccessKey);
             m_ipv6GlobalAddress = new MultiStreamRangeValueModelElement<String>(m_cloneAccessKey);
             m_ipv6PrefixMask = new MultiStreamRangeValueModelElement<String>(m_cloneAccessKey);
-            m_globalMode = new MultiStreamListValueModelElement<Instrument.Interop.EIpv6GlobalAddressMode>(m_cloneAccessKey);
-            m_linkLocalMode = new MultiStreamListValueModelElement<Instrument.Interop.EIpv6LinkLocalAddressMode>(m_cloneAccessKey); 
+            m_globalMode = new MultiStreamListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6GlobalAddressMode>(m_cloneAccessKey);
+            m_linkLocalMode = new MultiStreamListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6LinkLocalAddressMode>(m_cloneAccessKey); 
             m_interfaceIdStatus = new MultiStreamBoolModelElement(m_cloneAccessKey);
             // This instance is returned by both DefaultGatewayAddress and
             // IpV6DefaultGatewayAddress, so the two properties are aliases.
@@ -122,12 +122,12 @@ namespace Ralsanex.Protocol.Stream.Presentation
             m_flowLabel = new MultiStreamInt32ModelElement(m_cloneAccessKey);
             m_hopLimit = new MultiStreamInt32ModelElement(m_cloneAccessKey);
             m_destinationIpV6Address = new MultiStreamRangeValueModelElement<String>(m_cloneAccessKey);
-            m_defaultGatewayAddressMode = new MultiStreamListValueModelElement<Instrument.Interop.EIpv6DefaultGatewayAddressMode>(m_cloneAccessKey);
+            m_defaultGatewayAddressMode = new MultiStreamListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6DefaultGatewayAddressMode>(m_cloneAccessKey);
             // These three back LinkAddressStatus, GlobalAddressStatus and
             // DefaultGatewayAddressStatus. They are value elements without a range view.
-            m_ipV6LinkAddressStatus = new MultiStreamValueModelElement<Instrument.Interop.EIpv6AddressState>(m_cloneAccessKey);
-            m_ipV6GlobalAddressStatus = new MultiStreamValueModelElement<Instrument.Interop.EIpv6AddressState>(m_cloneAccessKey);
-            m_ipV6DefaultGatewayStatus = new MultiStreamValueModelElement<Instrument.Interop.EIpv6NeighborState>(m_cloneAccessKey);
+            m_ipV6LinkAddressStatus = new MultiStreamValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6AddressState>(m_cloneAccessKey);
+            m_ipV6GlobalAddressStatus = new MultiStreamValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6AddressState>(m_cloneAccessKey);
+            m_ipV6DefaultGatewayStatus = new MultiStreamValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6NeighborState>(m_cloneAccessKey);
 
             // The loader runs last, after every element exists, because it receives this instance
             // and may reach any element through the public properties. A null loader is allowed:
@@ -154,7 +154,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         #region Property Stream
 
         //TrafficGen -> TrafficGenConfigPageModel.Load
-        public Design.Presentation.IListValueModelElementTyped<Instrument.Interop.ETrafficStreamIdentifier> Stream { get { return m_stream; } }
+        public Design.Presentation.IListValueModelElementTyped<Ralsanex.Protocol.Instrument.Interop.ETrafficStreamIdentifier> Stream { get { return m_stream; } }
 
         #endregion
 
@@ -168,13 +168,13 @@ namespace Ralsanex.Protocol.Stream.Presentation
         #region Property IPV6 Status
 
         //TrafficGen -> TrafficGenConfigPageModel.Load
-        public Design.Presentation.IValueModelElement<Instrument.Interop.EIpv6AddressState> LinkAddressStatus { get { return m_ipV6LinkAddressStatus; } }
+        public Design.Presentation.IValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6AddressState> LinkAddressStatus { get { return m_ipV6LinkAddressStatus; } }
 
         //TrafficGen -> TrafficGenConfigPageModel.Load
-        public Design.Presentation.IValueModelElement<Instrument.Interop.EIpv6AddressState> GlobalAddressStatus { get { return m_ipV6GlobalAddressStatus; } }
+        public Design.Presentation.IValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6AddressState> GlobalAddressStatus { get { return m_ipV6GlobalAddressStatus; } }
 
         //TrafficGen -> TrafficGenConfigPageModel.Load
-        public Design.Presentation.IValueModelElement<Instrument.Interop.EIpv6NeighborState> DefaultGatewayAddressStatus { get { return m_ipV6DefaultGatewayStatus; } }
+        public Design.Presentation.IValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6NeighborState> DefaultGatewayAddressStatus { get { return m_ipV6DefaultGatewayStatus; } }
 
         #endregion
 
@@ -503,7 +503,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         private readonly Design.Presentation.Int32ModelElement m_burstDutyCycle;
         private readonly Design.Presentation.Int32ModelElement m_burstTime;
         private readonly Design.Presentation.ActionModelElement m_copyBackground;
-        private readonly MultiStreamListValueModelElement<Instrument.Interop.EIpv6DefaultGatewayAddressMode> m_defaultGatewayAddressMode;
+        private readonly MultiStreamListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6DefaultGatewayAddressMode> m_defaultGatewayAddressMode;
         private readonly MultiStreamRangeValueModelElement<String> m_destinationIpAddress;
         private readonly MultiStreamRangeValueModelElement<String> m_destinationIpV6Address;
         private readonly MultiStreamRangeValueModelElement<String> m_destinationMacAddress;
@@ -512,12 +512,12 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// <summary>
         /// Capitalized field, distinct from m_ipV6LinkAddressStatus at 477.
         /// </summary>
-        private readonly MultiStreamValueModelElement<Instrument.Interop.EIpv6AddressState> m_IpV6LinkAddressStatus;
-        private readonly MultiStreamValueModelElement<Instrument.Interop.EIpv6AddressState> m_IpV6GlobalAddressStatus;
-        private readonly MultiStreamValueModelElement<Instrument.Interop.EIpv6NeighborState> m_IpV6DefaultGatewayStatus;
+        private readonly MultiStreamValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6AddressState> m_IpV6LinkAddressStatus;
+        private readonly MultiStreamValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6AddressState> m_IpV6GlobalAddressStatus;
+        private readonly MultiStreamValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6NeighborState> m_IpV6DefaultGatewayStatus;
         private readonly MultiStreamInt32ModelElement m_destinationUdpPort;
         private readonly MultiStreamInt32ModelElement m_flowLabel;
-        private readonly Design.Presentation.ListValueModelElement<Instrument.Interop.EStreamControllerSequenceCriteria> m_frameLossPassFailVerdict;
+        private readonly Design.Presentation.ListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EStreamControllerSequenceCriteria> m_frameLossPassFailVerdict;
         private readonly Design.Presentation.BoolModelElement m_frameLossPassFailVerdictStatus;
         private readonly Design.Presentation.ValueModelElement<TrafficGenThresholdUnit> m_frameLossPassFailVerdictUnit;
         private readonly Design.Presentation.DoubleModelElement m_frameLossThreshold;
@@ -525,7 +525,7 @@ namespace Ralsanex.Protocol.Stream.Presentation
         private readonly MultiStreamBoolModelElement m_frameTransmission;
         private readonly MultiStreamRangeValueModelElement<String> m_gatewayAddress;
         private readonly MultiStreamBoolModelElement m_gatewayStatus;
-        private readonly MultiStreamListValueModelElement<Instrument.Interop.EIpv6GlobalAddressMode> m_globalMode;
+        private readonly MultiStreamListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6GlobalAddressMode> m_globalMode;
         private readonly MultiStreamInt32ModelElement m_hopLimit;
         private readonly MultiStreamBoolModelElement m_interfaceIdStatus;
         private readonly MultiStreamRangeValueModelElement<String> m_ipAddress;
@@ -537,29 +537,29 @@ namespace Ralsanex.Protocol.Stream.Presentation
         /// <summary>
         /// Backs DefaultGatewayAddressStatus.
         /// </summary>
-        private readonly MultiStreamValueModelElement<Instrument.Interop.EIpv6NeighborState>  m_ipV6DefaultGatewayStatus;
+        private readonly MultiStreamValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6NeighborState>  m_ipV6DefaultGatewayStatus;
         private readonly MultiStreamRangeValueModelElement<String> m_ipv6GlobalAddress;
         /// <summary>
         /// Backs GlobalAddressStatus.
         /// </summary>
-        private readonly MultiStreamValueModelElement<Instrument.Interop.EIpv6AddressState> m_ipV6GlobalAddressStatus;
+        private readonly MultiStreamValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6AddressState> m_ipV6GlobalAddressStatus;
         private readonly MultiStreamBoolModelElement m_ipV6LayerStatus;
         private readonly MultiStreamRangeValueModelElement<String> m_ipv6LinkAddress;
         /// <summary>
         /// Backs LinkAddressStatus.
         /// </summary>
-        private readonly MultiStreamValueModelElement<Instrument.Interop.EIpv6AddressState> m_ipV6LinkAddressStatus;
+        private readonly MultiStreamValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6AddressState> m_ipV6LinkAddressStatus;
         private readonly MultiStreamRangeValueModelElement<String> m_ipv6PrefixMask;
-        private readonly Design.Presentation.ListValueModelElement<Instrument.Interop.ETrafficStreamJitterPacket> m_jitterPackets;
+        private readonly Design.Presentation.ListValueModelElement<Ralsanex.Protocol.Instrument.Interop.ETrafficStreamJitterPacket> m_jitterPackets;
         private readonly Design.Presentation.BoolModelElement m_jitterPassFailVerdictStatus;
         private readonly Design.Presentation.BoolModelElement m_jitterStatus;
         private readonly Design.Presentation.DoubleModelElement m_jitterThreshold;
         private readonly Design.Presentation.BoolModelElement m_latencyPassFailVerdictStatus;
         private readonly Design.Presentation.BoolModelElement m_latencyStatus;
         private readonly Design.Presentation.DoubleModelElement m_latencyThreshold;
-        private readonly MultiStreamListValueModelElement<Instrument.Interop.EIpv6LinkLocalAddressMode> m_linkLocalMode;
+        private readonly MultiStreamListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EIpv6LinkLocalAddressMode> m_linkLocalMode;
         private readonly Design.Presentation.BandwidthModelElement m_maxTransmitRate;
-        private readonly Design.Presentation.ListValueModelElement<Instrument.Interop.EStreamControllerSequenceCriteria> m_outOfSequencePassFailVerdict;
+        private readonly Design.Presentation.ListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EStreamControllerSequenceCriteria> m_outOfSequencePassFailVerdict;
         private readonly Design.Presentation.BoolModelElement m_outOfSequencePassFailVerdictStatus;
         private readonly Design.Presentation.ValueModelElement<TrafficGenThresholdUnit> m_outOfSequencePassFailVerdictUnit;
         private readonly Design.Presentation.DoubleModelElement m_outOfSequenceThreshold;
@@ -569,19 +569,19 @@ namespace Ralsanex.Protocol.Stream.Presentation
         private readonly MultiStreamBoolModelElement m_resolveMacAddressStatus;
         private readonly Design.Presentation.ActionModelElement m_restoreDefaults;
         private readonly Design.Presentation.BoolModelElement m_sequenceTrackingStatus;
-        private readonly Design.Presentation.ListValueModelElement<Instrument.Interop.ETrafficStreamShapingMode> m_shapingMode;
+        private readonly Design.Presentation.ListValueModelElement<Ralsanex.Protocol.Instrument.Interop.ETrafficStreamShapingMode> m_shapingMode;
         private readonly MultiStreamRangeValueModelElement<String> m_sourceMacAddress;
         private readonly MultiStreamInt32ModelElement m_sourceUdpPort;
-        private readonly MultiStreamListValueModelElement<Instrument.Interop.EStackedVlan> m_stackedVlan;
+        private readonly MultiStreamListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EStackedVlan> m_stackedVlan;
         private readonly Design.Presentation.Int32ModelElement m_stepTime;
-        private readonly Design.Presentation.ListValueModelElement<Instrument.Interop.ETrafficStreamIdentifier> m_stream;
+        private readonly Design.Presentation.ListValueModelElement<Ralsanex.Protocol.Instrument.Interop.ETrafficStreamIdentifier> m_stream;
         private readonly MultiStreamRangeValueModelElement<String> m_subnetMask;
         /// <summary>
         /// Same type as m_thresholdMin; the two are kept as separate instances.
         /// </summary>
         private readonly Rfc.Presentation.Rfc2544ThresholdInjectionModelElement m_thresholdMax;
         private readonly Rfc.Presentation.Rfc2544ThresholdInjectionModelElement m_thresholdMin;
-        private readonly Design.Presentation.ListValueModelElement<Instrument.Interop.ETrafficStreamThroughputCriteria> m_throughputCriteria;
+        private readonly Design.Presentation.ListValueModelElement<Ralsanex.Protocol.Instrument.Interop.ETrafficStreamThroughputCriteria> m_throughputCriteria;
         private readonly Design.Presentation.BoolModelElement m_throughputPassFailVerdictStatus;
         private readonly Design.Presentation.ValueModelElement<TrafficGenThresholdUnit> m_throughputPassFailVerdictUnit;
         /// <summary>
@@ -601,11 +601,11 @@ namespace Ralsanex.Protocol.Stream.Presentation
         private readonly MultiStreamBoolModelElement m_vlan1EligibleBitStatus;
         private readonly MultiStreamInt32ModelElement m_vlan1Id;
         private readonly MultiStreamListValueModelElement<Design.Presentation.SuiConversion.VlanPriority> m_vlan1Priority;
-        private readonly MultiStreamListValueModelElement<Instrument.Interop.EVlanTypes> m_vlan1Type;
+        private readonly MultiStreamListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EVlanTypes> m_vlan1Type;
         private readonly MultiStreamBoolModelElement m_vlan2EligibleBitStatus;
         private readonly MultiStreamInt32ModelElement m_vlan2Id;
         private readonly MultiStreamListValueModelElement<Design.Presentation.SuiConversion.VlanPriority> m_vlan2Priority;
-        private readonly MultiStreamListValueModelElement<Instrument.Interop.EVlanTypes> m_vlan2Type;
+        private readonly MultiStreamListValueModelElement<Ralsanex.Protocol.Instrument.Interop.EVlanTypes> m_vlan2Type;
         private readonly MultiStreamBoolModelElement m_vlanStatus;
 
         #endregion

@@ -5,7 +5,6 @@ using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
-using Ralsanex.Protocol.Design.UI.ViewDelegates;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Services.UI.Controls;
 

@@ -4,7 +4,6 @@ using Ralsanex.Protocol.A300.Ethernet;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
 using Ralsanex.Protocol.Design.Report;
-using Ralsanex.Protocol.Design.Report.FileFormats.FileFormat;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Logger.DataExtractor;

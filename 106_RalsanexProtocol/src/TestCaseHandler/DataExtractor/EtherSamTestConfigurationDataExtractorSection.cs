@@ -1,5 +1,4 @@
 using Ralsanex.Protocol.A300.Ethernet;
-using Ralsanex.Protocol.Capability.Interop;
 using Ralsanex.Protocol.Design.DataExtractor;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
@@ -9,7 +8,6 @@ using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.Rsc.Presentation;
 using Ralsanex.Protocol.Stream.Presentation;
-using Ralsanex.Protocol.Supervisor.Interop;
 using Ralsanex.Protocol.InterfaceSetup.DataExtractor;
 
 namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor

@@ -2,7 +2,6 @@ using System;
 using Ralsanex.Protocol.Design.DataExtractor;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.InterfaceSetup.DataExtractor;
-using Ralsanex.Protocol.InterfaceSetup.Metadata;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.Rfc.Presentation;
 using Ralsanex.Protocol.Rsc.Presentation;

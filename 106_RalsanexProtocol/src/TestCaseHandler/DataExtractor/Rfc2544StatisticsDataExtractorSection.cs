@@ -4,7 +4,7 @@ using Ralsanex.Protocol.A300.Ethernet;
 using Ralsanex.Protocol.Design.DataExtractor;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.Rfc.Presentation;
 

@@ -1,7 +1,7 @@
 using System;
 using Ralsanex.Protocol.A300.Ethernet;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Design.DataExtractor;
 using Ralsanex.Protocol.Rfc.Presentation;
 using PortPM = Ralsanex.Protocol.Port.Presentation;
@@ -333,7 +333,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
         /// default double formatting, so a fractional value such as 12.5 may use a comma as the
         /// decimal separator.
         /// </summary>
-        private string GetThresholdInMbps(Instrument.Interop.ESpeed speedVal, double percentVal)
+        private string GetThresholdInMbps(Ralsanex.Protocol.Instrument.Interop.ESpeed speedVal, double percentVal)
         {
             double threshold;
 
@@ -341,19 +341,19 @@ namespace Ralsanex.Protocol.TestCaseHandler.DataExtractor
             {
                 // eSpeed10M is scaled by 100, not 10. eSpeed10Mbps is the member that uses 10, so
                 // these two members are not interchangeable.
-                case Instrument.Interop.ESpeed.eSpeed10M:
+                case Ralsanex.Protocol.Instrument.Interop.ESpeed.eSpeed10M:
                     threshold = (100 * percentVal) / 100;
                     break;
-                case Instrument.Interop.ESpeed.eSpeed10G:
+                case Ralsanex.Protocol.Instrument.Interop.ESpeed.eSpeed10G:
                     threshold = (10000 * percentVal) / 100;
                     break;
-                case Instrument.Interop.ESpeed.eSpeed10Mbps:
+                case Ralsanex.Protocol.Instrument.Interop.ESpeed.eSpeed10Mbps:
                     threshold = (10 * percentVal) / 100;
                     break;
-                case Instrument.Interop.ESpeed.eSpeed1Gbps:
+                case Ralsanex.Protocol.Instrument.Interop.ESpeed.eSpeed1Gbps:
                     threshold = (1000 * percentVal) / 100;
                     break;
-                case Instrument.Interop.ESpeed.eSpeed1G:
+                case Ralsanex.Protocol.Instrument.Interop.ESpeed.eSpeed1G:
                     threshold = (1000 * percentVal) / 100;
                     break;
                 // Any speed not listed falls through unchanged, so the returned value is still the

@@ -5,7 +5,6 @@ using Ralsanex.Protocol.Pcs.Presentation;
 using Ralsanex.Protocol.Electrical.Presentation;
 using Ralsanex.Protocol.Optical.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.Gtf.Presentation;
 using Ralsanex.Protocol.Wis.Presentation;
 using Ralsanex.Protocol.Pattern.Presentation;
 using Ralsanex.Protocol.Port.Presentation;

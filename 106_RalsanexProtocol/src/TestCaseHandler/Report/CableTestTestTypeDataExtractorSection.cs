@@ -2,12 +2,10 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
 {
     using System;
     using Design.DataExtractor;
-    using Design.DataExtractor.ObjNode;
     using Design.Presentation;
-    using Design.Presentation.SuiConversion;
+    using static Design.Presentation.SuiConversion;
     using Design.Presentation.CF;
     using CableTest.Presentation;
-    using Ralsanex.Protocol.Design.Presentation.CF.Logging;
 
     /// <summary>
     /// Writes the cable test thresholds (wiring standard, length unit, delays and length) into the

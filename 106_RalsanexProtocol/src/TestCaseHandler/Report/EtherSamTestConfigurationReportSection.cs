@@ -1,15 +1,12 @@
 namespace Ralsanex.Protocol.TestCaseHandler.Report
 {
     using System;
-    using Ralsanex.Kernos.Framework.CollectionManagement;
-    using Ralsanex.Protocol.CommonServices.Presentation;
     using Ralsanex.Protocol.Design.Presentation;
-    using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+    using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
     using Ralsanex.Protocol.Design.Report;
     using Ralsanex.Protocol.EtherSam.Presentation;
     using Ralsanex.Protocol.ExpertMode.Presentation;
     using Ralsanex.Protocol.InterfaceSetup.Report;
-    using Ralsanex.Protocol.PanelCommunication.Presentation;
     using Ralsanex.Protocol.Port.Presentation;
     using Ralsanex.Protocol.Rsc.Presentation;
     using Ralsanex.Protocol.A300.Ethernet;

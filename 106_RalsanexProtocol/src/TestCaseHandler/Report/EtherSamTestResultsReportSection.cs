@@ -12,7 +12,6 @@ using Ralsanex.Protocol.Services.UI.Controls;
 
 using Ralsanex.Protocol.Design.Report;
 using BandwidthRateUnit = Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit;
-using Ralsanex.Protocol.Services.UI.Framework;
 using Ralsanex.Protocol.A300.Ethernet;
 using IExFrameworkPageModel = Ralsanex.Protocol.Design.Presentation.IPageModel;
 using PortSpeed = Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed;

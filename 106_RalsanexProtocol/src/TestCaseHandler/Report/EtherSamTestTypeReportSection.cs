@@ -3,12 +3,6 @@ using Ralsanex.Protocol.Design;
 using Ralsanex.Protocol.Design.DataExtractor;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Report;
-using Ralsanex.Protocol.Design.Report.Component;
-using Ralsanex.Protocol.Design.Report.ResultStorage;
-using Ralsanex.Protocol.Design.Report.ResultStorage.Database;
-using Ralsanex.Protocol.Design.Report.ResultStorage.HttpServer;
-using Ralsanex.Protocol.Design.Report.ResultStorage.LocalFile;
-using Ralsanex.Protocol.Design.Report.Storage;
 
 namespace Ralsanex.Protocol.TestCaseHandler.Report
 {

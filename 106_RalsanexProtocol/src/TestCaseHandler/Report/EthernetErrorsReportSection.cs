@@ -8,10 +8,8 @@ using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Instrument.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Mac.Presentation;
-using Ralsanex.Protocol.Model.Presentation;
 using Ralsanex.Protocol.Pcs.Presentation;
 using Ralsanex.Protocol.Wis.Presentation;
-using ibex10;
 
 namespace Ralsanex.Protocol.TestCaseHandler.Report
 {

@@ -3,7 +3,6 @@ using Ralsanex.Protocol.Design.DataExtractor;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Ping.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.UI.DataExtractor;
 
 namespace Ralsanex.Protocol.TestCaseHandler.Report
 {

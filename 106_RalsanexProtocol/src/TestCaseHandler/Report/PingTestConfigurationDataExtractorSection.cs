@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.UI.DataExtractor;
 using Ralsanex.Protocol.Design.DataExtractor;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.Ping.Presentation;

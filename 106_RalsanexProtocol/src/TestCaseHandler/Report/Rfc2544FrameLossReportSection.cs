@@ -3,7 +3,7 @@ namespace Ralsanex.Protocol.TestCaseHandler.Report
     using Ralsanex.Protocol.A300.Ethernet;
     using Ralsanex.Protocol.Design.Presentation;
     using Ralsanex.Protocol.Design.Presentation.CF;
-    using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+    using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
     using Ralsanex.Protocol.Design.Report;
     using Ralsanex.Protocol.Instrument.Interop;
     using Ralsanex.Protocol.Port.Presentation;

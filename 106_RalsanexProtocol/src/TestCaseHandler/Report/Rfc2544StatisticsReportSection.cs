@@ -3,15 +3,13 @@ using System.Text;
 using Ralsanex.Protocol.Design.Report;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.A300.Ethernet;
-using Ralsanex.Protocol.A300.Ethernet.ProtocolValueModel;
 using Ralsanex.Protocol.Design.Presentation.CF;
 using Ralsanex.Protocol.Rfc.Presentation;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.Rfc.SuiConversion;
 
 namespace Ralsanex.Protocol.TestCaseHandler.Report
 {

@@ -3,7 +3,6 @@ using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Report;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Instrument.Interop;
-using Pm = Ralsanex.Protocol.Pmt.Presentation;
 using Ralsanex.Protocol.InterfaceSetup.Report;
 using Ralsanex.Protocol.Stream.Presentation;
 using Ralsanex.Protocol.Port.Presentation;

@@ -5,7 +5,6 @@ using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Rsc.Presentation;
 using Ralsanex.Protocol.Stream.Presentation;
 using Ralsanex.Protocol.Port.Presentation;
-using Ralsanex.Protocol.Port.Interop;
 using Ralsanex.Protocol.A300.Ethernet;
 
 namespace Ralsanex.Protocol.TestCaseHandler.Report

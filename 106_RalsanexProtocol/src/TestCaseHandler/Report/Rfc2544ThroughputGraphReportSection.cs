@@ -2,7 +2,7 @@ using Ralsanex.Protocol.Design.Report;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Rfc.Presentation;
 using Ralsanex.Protocol.Port.Presentation;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.A300.Ethernet;
 
 namespace Ralsanex.Protocol.TestCaseHandler.Report

@@ -8,7 +8,6 @@ using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
 using Ralsanex.Protocol.Design.Report;
-using Ralsanex.Protocol.Design.Report.Ethernet;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.Rfc.Presentation;

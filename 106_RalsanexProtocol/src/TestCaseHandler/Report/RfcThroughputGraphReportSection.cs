@@ -6,10 +6,10 @@ using System.Windows.Forms;
 using Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Report;
-using Ralsanex.Protocol.Rfc.Common;
 using Ralsanex.Protocol.Rfc.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
 using System.IO;
+using Ralsanex.Protocol.A300.Ethernet;
 
 namespace Ralsanex.Protocol.TestCaseHandler.Report
 {

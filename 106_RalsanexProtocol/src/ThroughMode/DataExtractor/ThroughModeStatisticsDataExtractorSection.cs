@@ -7,7 +7,6 @@ using Ralsanex.Protocol.Design.DataExtractor;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
 using System.Windows.Forms;
-using MofComponents;
 using Ralsanex.Protocol.Port.Presentation;
 
 namespace Ralsanex.Protocol.ThroughMode.DataExtractor

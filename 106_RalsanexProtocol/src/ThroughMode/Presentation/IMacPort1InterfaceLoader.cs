@@ -1,6 +1,6 @@
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
-using Ralsanex.Protocol.Design.Presentation.StringLoader;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.StringLoader;
 using Ralsanex.Protocol.Instrument.Interop;
 
 namespace Ralsanex.Protocol.ThroughMode.Presentation

@@ -1,5 +1,5 @@
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.StringLoader;
+using static Ralsanex.Protocol.Design.Presentation.StringLoader;
 using Ralsanex.Protocol.Instrument.Interop;
 
 namespace Ralsanex.Protocol.ThroughMode.Presentation

@@ -1,14 +1,9 @@
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Connection;
 using Ralsanex.Kernos.Framework.Core;
-using Ralsanex.Protocol.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Design.Instrument;
-using Ralsanex.Protocol.Validation;
 using Ralsanex.Protocol.Instrument;
-using Ralsanex.Kernos.UI.Framework.Controls.IDToControl;
-using Ralsanex.Kernos.UI.Framework.Content;
 
 
 namespace Ralsanex.Protocol.ThroughMode.Presentation

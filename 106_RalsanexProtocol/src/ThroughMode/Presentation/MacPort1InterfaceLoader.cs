@@ -1,6 +1,6 @@
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Design.Instrument;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Mac.Instrument;

@@ -20,11 +20,11 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         /// getters are rebound, in OnInitialize.
         /// </summary>
         readonly Int64ModelElement          m_abortFramesRxCount;
-        readonly ErrorModelElement          m_alignment;
+        readonly BitErrorModelElement          m_alignment;
         readonly DoubleModelElement         m_bandwidth;
-        readonly ErrorModelElement          m_fcs;
+        readonly BitErrorModelElement          m_fcs;
         readonly Int64ModelElement          m_frameRate;
-        readonly ErrorModelElement          m_jabber;
+        readonly BitErrorModelElement          m_jabber;
         readonly CountModelElement m_macCounterFrames1024to1518Octets;
         readonly CountModelElement m_macCounterFrames128to255Octets;
         readonly CountModelElement m_macCounterFrames1519toMaxOctets;
@@ -35,9 +35,9 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         readonly CountModelElement m_macCounterFramesLess64Octets;
         readonly CountModelElement m_macCounterFramesTotalOctets;
         readonly PauseTimeModelElement      m_maximumPauseTime;
-        readonly ErrorModelElement          m_pause;
+        readonly BitErrorModelElement          m_pause;
         readonly Int64ModelElement          m_pauseFramesRxCount;
-        readonly ErrorModelElement          m_runt;
+        readonly BitErrorModelElement          m_runt;
         readonly Int64ModelElement          m_rxBroadcastFrameCount;
         readonly Int64ModelElement          m_rxFrameCount;
         readonly Int64ModelElement          m_rxMulticastFrameCount;
@@ -48,7 +48,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         readonly Int64ModelElement          m_totalRxCount;
         readonly DoubleModelElement         m_totalRXRateMbps;
         readonly DoubleModelElement         m_totalRXRatePercent;
-        readonly ErrorModelElement          m_undersize;
+        readonly BitErrorModelElement          m_undersize;
         readonly DoubleModelElement         m_utilization;
         readonly DoubleModelElement         m_utilizationBps;
         readonly DataHistoryModelElement m_utilizationDataHistoryInBps;
@@ -75,11 +75,11 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
 
             // Every element is created with m_cloneAccessKey, which ties its reads to this model's
             // clone access.
-            m_alignment = new ErrorModelElement(true, m_cloneAccessKey);
-            m_fcs = new ErrorModelElement(true, m_cloneAccessKey);
-            m_jabber = new ErrorModelElement(true, m_cloneAccessKey);
-            m_runt = new ErrorModelElement(true, m_cloneAccessKey);
-            m_undersize = new ErrorModelElement(true, m_cloneAccessKey);
+            m_alignment = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_fcs = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_jabber = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_runt = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_undersize = new BitErrorModelElement(true, m_cloneAccessKey);
 
             m_utilization = new DoubleModelElement(true, m_cloneAccessKey);
             m_utilizationBps = new DoubleModelElement(true, m_cloneAccessKey);
@@ -98,7 +98,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
             m_rxNUnicastFrameCount = new Int64ModelElement(true, m_cloneAccessKey);
             m_rxUnicastFrameCount = new Int64ModelElement(true, m_cloneAccessKey);
 
-            m_pause = new ErrorModelElement(true, m_cloneAccessKey);
+            m_pause = new BitErrorModelElement(true, m_cloneAccessKey);
 
             m_macCounterFramesLess64Octets = new CountModelElement(true, m_cloneAccessKey);
             m_macCounterFrames64Octets = new CountModelElement(true, m_cloneAccessKey);

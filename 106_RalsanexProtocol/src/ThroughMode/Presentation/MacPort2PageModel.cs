@@ -14,11 +14,11 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
     {
         #region Member Data
 
-        private readonly ErrorModelElement m_alignment;
-        private readonly ErrorModelElement m_fcs;
-        private readonly ErrorModelElement m_jabber;
-        private readonly ErrorModelElement m_runt;
-        private readonly ErrorModelElement m_undersize;
+        private readonly BitErrorModelElement m_alignment;
+        private readonly BitErrorModelElement m_fcs;
+        private readonly BitErrorModelElement m_jabber;
+        private readonly BitErrorModelElement m_runt;
+        private readonly BitErrorModelElement m_undersize;
         private readonly DoubleModelElement m_utilization;
         private readonly DoubleModelElement m_utilizationBps;
         private readonly DoubleModelElement m_bandwidth;
@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         private readonly Int64ModelElement m_rxMulticastFrameCount;
         private readonly Int64ModelElement m_rxNUnicastFrameCount;
         private readonly Int64ModelElement m_rxUnicastFrameCount;
-        private readonly ErrorModelElement m_pause;
+        private readonly BitErrorModelElement m_pause;
         private readonly CountModelElement m_macCounterFramesLess64Octets;
         private readonly CountModelElement m_macCounterFrames64Octets;
         private readonly CountModelElement m_macCounterFrames65to127Octets;
@@ -65,11 +65,11 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
         {
             // Each element shares m_cloneAccessKey, so it reads the same cloned statistics
             // snapshot as the getters.
-            m_alignment = new ErrorModelElement(true, m_cloneAccessKey);
-            m_fcs = new ErrorModelElement(true, m_cloneAccessKey);
-            m_jabber = new ErrorModelElement(true, m_cloneAccessKey);
-            m_runt = new ErrorModelElement(true, m_cloneAccessKey);
-            m_undersize = new ErrorModelElement(true, m_cloneAccessKey);
+            m_alignment = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_fcs = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_jabber = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_runt = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_undersize = new BitErrorModelElement(true, m_cloneAccessKey);
             m_utilization = new DoubleModelElement(true, m_cloneAccessKey);
             m_utilizationBps = new DoubleModelElement(true, m_cloneAccessKey);
             m_bandwidth = new DoubleModelElement(true, m_cloneAccessKey);
@@ -84,7 +84,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
             m_rxMulticastFrameCount = new Int64ModelElement(true, m_cloneAccessKey);
             m_rxNUnicastFrameCount = new Int64ModelElement(true, m_cloneAccessKey);
             m_rxUnicastFrameCount = new Int64ModelElement(true, m_cloneAccessKey);
-            m_pause = new ErrorModelElement(true, m_cloneAccessKey);
+            m_pause = new BitErrorModelElement(true, m_cloneAccessKey);
             m_macCounterFramesLess64Octets = new CountModelElement(true, m_cloneAccessKey);
             m_macCounterFrames64Octets = new CountModelElement(true, m_cloneAccessKey);
             m_macCounterFrames65to127Octets = new CountModelElement(true, m_cloneAccessKey);

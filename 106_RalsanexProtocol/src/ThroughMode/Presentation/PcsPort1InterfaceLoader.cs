@@ -3,6 +3,7 @@ using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Pcs.Instrument;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.TestManager.Instrument.Ethernet;
+using Ralsanex.Protocol.Ethernet.Framework;
 
 namespace Ralsanex.Protocol.ThroughMode.Presentation
 {

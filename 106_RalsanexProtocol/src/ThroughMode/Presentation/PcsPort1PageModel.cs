@@ -14,7 +14,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
     public class PcsPort1PageModel : InstrumentPageModel<IThroughModeStringLoader, IPcsPort1InterfaceLoader>
     {
         private readonly AlarmModelElement m_linkDown;
-        private readonly ErrorModelElement m_symbol;
+        private readonly BitErrorModelElement m_symbol;
 
         private SimplifiedTestConfiguration m_simplifiedTestConfig;
         private EPortId m_portId;
@@ -30,7 +30,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
             // Both elements get the clone access key so their getters can read the cloned
             // statistics registered by this page.
             m_linkDown = new AlarmModelElement(true, m_cloneAccessKey);
-            m_symbol = new ErrorModelElement(true, m_cloneAccessKey);
+            m_symbol = new BitErrorModelElement(true, m_cloneAccessKey);
             #endregion            
 
             // A null loader is allowed and simply skips configuration.

@@ -1,7 +1,6 @@
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.Properties;
 
 namespace Ralsanex.Protocol.ThroughMode.Presentation
 {

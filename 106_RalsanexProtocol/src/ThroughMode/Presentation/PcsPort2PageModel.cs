@@ -3,7 +3,6 @@ using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.CommonTypes.Instrument;
 using Ralsanex.Protocol.TestManager.Instrument.Ethernet;
 
 namespace Ralsanex.Protocol.ThroughMode.Presentation
@@ -15,7 +14,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
     public class PcsPort2PageModel : InstrumentPageModel<IThroughModeStringLoader, IPcsPort2InterfaceLoader>
     {
         private readonly AlarmModelElement m_linkDown;
-        private readonly ErrorModelElement m_symbol;
+        private readonly BitErrorModelElement m_symbol;
          
         private EPortId m_portId;
         private SimplifiedTestConfiguration m_simplifiedTestConfig;
@@ -31,7 +30,7 @@ namespace Ralsanex.Protocol.ThroughMode.Presentation
             // Both elements share the page's clone access key, which ties them to the clones this
             // page registers.
             m_linkDown = new AlarmModelElement(true, m_cloneAccessKey);
-            m_symbol = new ErrorModelElement(true, m_cloneAccessKey);
+            m_symbol = new BitErrorModelElement(true, m_cloneAccessKey);
             #endregion            
 
             if (configurationLoader != null)

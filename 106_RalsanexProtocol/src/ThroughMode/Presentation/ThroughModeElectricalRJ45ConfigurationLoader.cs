@@ -1,4 +1,3 @@
-using Ralsanex.Protocol.Properties;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;

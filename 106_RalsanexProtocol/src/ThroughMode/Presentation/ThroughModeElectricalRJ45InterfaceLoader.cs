@@ -1,10 +1,9 @@
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Instrument;
-using Ralsanex.Protocol.Connections.Instrument;
 using Ralsanex.Protocol.Electrical.Instrument;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.TestManager.Instrument.Ethernet;
-using Ralsanex.Protocol.CommonTypes.Instrument;
+using Ralsanex.Protocol.Ethernet.Framework;
 
 namespace Ralsanex.Protocol.ThroughMode.Presentation
 {

@@ -3,9 +3,7 @@ using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
-using Ralsanex.Protocol.Services.UI.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.Services.Framework;
 using Ralsanex.Protocol.TestManager.Instrument.Ethernet;
 namespace Ralsanex.Protocol.ThroughMode.Presentation
 {

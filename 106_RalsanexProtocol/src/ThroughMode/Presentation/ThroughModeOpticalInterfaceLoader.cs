@@ -3,7 +3,6 @@ using Ralsanex.Protocol.Capability.FrameworkTypes;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Optical.Instrument;
-using Ralsanex.Protocol.Services.Framework;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.TestManager.Instrument.Ethernet;
 

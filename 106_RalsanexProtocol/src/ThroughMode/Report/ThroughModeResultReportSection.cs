@@ -6,11 +6,11 @@ using Ralsanex.Protocol.ThroughMode.Presentation;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.TestCaseHandler.Presentation;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Design.Presentation.CF;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 
 
 namespace Ralsanex.Protocol.ThroughMode.Report

@@ -1,4 +1,3 @@
-using Ralsanex.Protocol.Application.UILibraries;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 

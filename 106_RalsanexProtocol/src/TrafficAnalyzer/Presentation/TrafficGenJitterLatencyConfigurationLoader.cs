@@ -1,12 +1,10 @@
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Application.ModelViewPresenter;
 using Ralsanex.Protocol.Application.UIActivityIndicator;
-using Ralsanex.Protocol.Application.UILibraries;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.Jitter.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
 
 namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation

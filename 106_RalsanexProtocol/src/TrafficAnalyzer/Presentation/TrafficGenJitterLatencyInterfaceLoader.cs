@@ -1,9 +1,7 @@
 using Ralsanex.Protocol.Stream.Instrument;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.Capability.Interop;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.DisplayConfiguration.Interop;
 using Ralsanex.Protocol.Ethernet.Framework;
 
 namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation

@@ -37,9 +37,9 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 
         private readonly ValueModelElement<ResultStatus> m_maximumLatencyVerdict;
 
-        private readonly ErrorModelElement m_frameLoss;
+        private readonly BitErrorModelElement m_frameLoss;
 
-        private readonly ErrorModelElement m_outOfSequence;
+        private readonly BitErrorModelElement m_outOfSequence;
 
         private readonly ValueModelElement<ResultStatus> m_countFrameLossVerdict;
 
@@ -84,8 +84,8 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
             m_latency = new DataHistoryModelElement(m_cloneAccessKey);
             m_maximumJitterVerdict = new ValueModelElement<ResultStatus>(true, m_cloneAccessKey);
             m_maximumLatencyVerdict = new ValueModelElement<ResultStatus>(true, m_cloneAccessKey);
-            m_frameLoss = new ErrorModelElement(true, m_cloneAccessKey);
-            m_outOfSequence = new ErrorModelElement(true, m_cloneAccessKey);
+            m_frameLoss = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_outOfSequence = new BitErrorModelElement(true, m_cloneAccessKey);
             m_countFrameLossVerdict = new ValueModelElement<ResultStatus>(true, m_cloneAccessKey);
             m_rateFrameLossVerdict = new ValueModelElement<ResultStatus>(true, m_cloneAccessKey);
             m_countOutOfSequenceVerdict = new ValueModelElement<ResultStatus>(true, m_cloneAccessKey);

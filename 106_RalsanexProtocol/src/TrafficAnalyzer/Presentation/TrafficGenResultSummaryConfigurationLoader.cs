@@ -5,12 +5,9 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
     using Ralsanex.Protocol.Design.Presentation;
     using Ralsanex.Protocol.Instrument.Interop;
     using Ralsanex.Protocol.Stream.Instrument;
-    using Ralsanex.Protocol.Stream.FrameworkTypes;
-    using Ralsanex.Protocol.Detection.Presentation;
     using Ralsanex.Protocol.DetectionTypes;
     using Ralsanex.Protocol.Instrument.FrameworkTypes;
     using Ralsanex.Protocol.TrafficAnalyzer.Presentation;
-    using Ralsanex.Protocol.Design.FrameworkTypes;
 
     /// <summary>
     /// A class to load the configuration of the traffic generation result summary page

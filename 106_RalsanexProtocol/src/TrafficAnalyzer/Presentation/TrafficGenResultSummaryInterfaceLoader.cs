@@ -1,10 +1,9 @@
+using Ralsanex.Protocol.Instrument.Interop;
 namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
 {
     using Ralsanex.Protocol.Design.Instrument;
     using Ralsanex.Protocol.Design.Presentation;
     using Ralsanex.Protocol.Ethernet.Framework;
-    using Ralsanex.Protocol.Ethernet.Instrument;
-    using Ralsanex.Protocol.Stream.FrameworkTypes;
     using Ralsanex.Protocol.TestCaseHandler.Instrument;
     using Ralsanex.Protocol.Stream.Instrument;
     using Ralsanex.Protocol.ExpertMode.Instrument;

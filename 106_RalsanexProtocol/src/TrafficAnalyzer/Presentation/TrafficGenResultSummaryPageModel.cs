@@ -6,14 +6,11 @@ using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Design.Instrument;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Stream.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.TrafficAnalyzer.Presentation.Controls;
 using Ralsanex.Kernos.Framework.Core;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
-using Ralsanex.Protocol.ExpertMode.Presentation.DataAccess;
-using Ralsanex.Protocol.Ethernet.Presentation;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Rfc.Presentation;
 
 namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation 
@@ -29,9 +26,9 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
         private readonly DoubleModelElement m_totalRXRateMbps;
         private readonly DoubleModelElement m_totalRXRatePercent;
         private readonly DoubleModelElement m_currentJitter;
-        private readonly ErrorModelElement m_frameLoss;
-        private readonly ErrorModelElement m_outOfSequence;
-        private readonly ErrorModelElement m_pause;
+        private readonly BitErrorModelElement m_frameLoss;
+        private readonly BitErrorModelElement m_outOfSequence;
+        private readonly BitErrorModelElement m_pause;
         private readonly BoolModelElement m_currentLatencyValidity;
         private readonly DoubleModelElement m_currentThroughput;
         private readonly DoubleModelElement m_currentLatency;
@@ -76,9 +73,9 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
             this.m_totalRXRateMbps = new DoubleModelElement(true, m_cloneAccessKey);
             this.m_totalRXRatePercent = new DoubleModelElement(true, m_cloneAccessKey);
             this.m_currentJitter = new DoubleModelElement(true, m_cloneAccessKey);
-            this.m_frameLoss = new ErrorModelElement(true, m_cloneAccessKey);
-            this.m_outOfSequence = new ErrorModelElement(true, m_cloneAccessKey);
-            this.m_pause = new ErrorModelElement(true, m_cloneAccessKey);
+            this.m_frameLoss = new BitErrorModelElement(true, m_cloneAccessKey);
+            this.m_outOfSequence = new BitErrorModelElement(true, m_cloneAccessKey);
+            this.m_pause = new BitErrorModelElement(true, m_cloneAccessKey);
             this.m_currentLatencyValidity = new BoolModelElement(true, m_cloneAccessKey);
             this.m_currentThroughput = new DoubleModelElement(true, m_cloneAccessKey);
             this.m_currentLatency = new DoubleModelElement(true, m_cloneAccessKey);

@@ -8,8 +8,6 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation
     using Ralsanex.Protocol.Design.Instrument;
     using Ralsanex.Protocol.Design.Presentation;
     using Ralsanex.Protocol.Ethernet.Framework;
-    using Ralsanex.Protocol.Ethernet.Instrument;
-    using Ralsanex.Protocol.Stream.FrameworkTypes;
     using Ralsanex.Protocol.TrafficAnalyzer.Presentation;
 
     /// <summary>

@@ -24,8 +24,8 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 				// receives this fully built model and may set values on them.
 				m_rxFrameCount = new Int64ModelElement(true, m_cloneAccessKey);
 				m_txFrameCount = new Int64ModelElement(true, m_cloneAccessKey);
-				m_frameLoss = new ErrorModelElement(true, m_cloneAccessKey);
-				m_outOfSequence = new ErrorModelElement(true, m_cloneAccessKey);
+				m_frameLoss = new BitErrorModelElement(true, m_cloneAccessKey);
+				m_outOfSequence = new BitErrorModelElement(true, m_cloneAccessKey);
 				m_countFrameLossVerdict = new ValueModelElement<ResultStatus>(true, m_cloneAccessKey);
 				m_rateFrameLossVerdict = new ValueModelElement<ResultStatus>(true, m_cloneAccessKey);
 				m_countOutOfSequenceVerdict = new ValueModelElement<ResultStatus>(true, m_cloneAccessKey);
@@ -104,10 +104,10 @@ namespace Ralsanex.Protocol.TrafficAnalyzer.Presentation {
 		#region ---Private Fields---
 		private readonly ValueModelElement<ResultStatus> m_countFrameLossVerdict;
 		private readonly ValueModelElement<ResultStatus> m_countOutOfSequenceVerdict;
-		private readonly ErrorModelElement m_frameLoss;
+		private readonly BitErrorModelElement m_frameLoss;
 		private readonly ValueModelElement<TrafficGenThresholdUnit> m_frameLossPassFailVerdictUnit;
 		private readonly DoubleModelElement m_frameLossThreshold;
-		private readonly ErrorModelElement m_outOfSequence;
+		private readonly BitErrorModelElement m_outOfSequence;
 		private readonly ValueModelElement<TrafficGenThresholdUnit> m_outOfSequencePassFailVerdictUnit;
 		private readonly DoubleModelElement m_outOfSequenceThreshold;
 		private readonly ValueModelElement<ResultStatus> m_rateFrameLossVerdict;

@@ -12,10 +12,8 @@ using Ralsanex.Protocol.TestCaseHandler.Presentation;
 using Ralsanex.Protocol.TrafficAnalyzer.Presentation;
 using Ralsanex.Protocol.A300.Ethernet;
 using Ralsanex.Protocol.ExpertMode.Presentation;
-using Ralsanex.Protocol.TrafficAnalyzer.Report.Exporter;
 using Ralsanex.Product86x.Instrument.ProductManager;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.Services.UI.Controls.TrafficAnalyzer;
 
 namespace Ralsanex.Protocol.TrafficAnalyzer.Report
 {

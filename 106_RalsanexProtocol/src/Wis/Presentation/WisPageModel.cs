@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
+using JetBrains.Annotations;
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
@@ -28,11 +29,11 @@ namespace Ralsanex.Protocol.Wis.Presentation
         private readonly AlarmModelElement m_alarmUneqP;
         private readonly AlarmModelElement m_alarmErdiP;
         private readonly AlarmModelElement m_alarmLinkWis;
-        private readonly ErrorModelElement m_errorB1;
-        private readonly ErrorModelElement m_errorB2;
-        private readonly ErrorModelElement m_errorB3;
-        private readonly ErrorModelElement m_errorReil;
-        private readonly ErrorModelElement m_errorReiP;
+        private readonly BitErrorModelElement m_errorB1;
+        private readonly BitErrorModelElement m_errorB2;
+        private readonly BitErrorModelElement m_errorB3;
+        private readonly BitErrorModelElement m_errorReil;
+        private readonly BitErrorModelElement m_errorReiP;
 
         private ListValueModelElement<EPathSignalLabel> m_pathSignalLabel;
 
@@ -73,11 +74,11 @@ namespace Ralsanex.Protocol.Wis.Presentation
             m_alarmUneqP = new AlarmModelElement(true, m_cloneAccessKey);
             m_alarmErdiP = new AlarmModelElement(true, m_cloneAccessKey);
             m_alarmLinkWis = new AlarmModelElement(true, m_cloneAccessKey);
-            m_errorB1 = new ErrorModelElement(true, m_cloneAccessKey);
-            m_errorB2 = new ErrorModelElement(true, m_cloneAccessKey);
-            m_errorB3 = new ErrorModelElement(true, m_cloneAccessKey);
-            m_errorReil = new ErrorModelElement(true, m_cloneAccessKey);
-            m_errorReiP = new ErrorModelElement(true, m_cloneAccessKey);
+            m_errorB1 = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_errorB2 = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_errorB3 = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_errorReil = new BitErrorModelElement(true, m_cloneAccessKey);
+            m_errorReiP = new BitErrorModelElement(true, m_cloneAccessKey);
             m_plmUneqMonitoringStatus = new BoolModelElement(true, m_cloneAccessKey);
 
             m_pathSignalLabel = new ListValueModelElement<EPathSignalLabel>(true, m_cloneAccessKey);

@@ -1,5 +1,4 @@
 using System.Diagnostics.CodeAnalysis;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiWrapper;
 
 namespace Ralsanex.Protocol.Design.Presentation.Ethernet
 {

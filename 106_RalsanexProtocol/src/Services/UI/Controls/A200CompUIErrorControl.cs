@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Protocol.Design.Presentation;
 using System.Drawing;
+using Ralsanex.Kernos.UI.Controls.Win;
 
 namespace Ralsanex.Protocol.Services.UI.Controls
 {

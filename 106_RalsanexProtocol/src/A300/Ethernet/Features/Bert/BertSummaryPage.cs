@@ -39,7 +39,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
         /// Cached copy of the scenario's current port speed; only refreshed in UpdatePortSpeed, so
         /// rate conversions use the speed seen at the last refresh.
         /// </summary>
-        private Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed portSpeed;
+        private Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet.PortSpeed portSpeed;
         private IGlobalizationServices m_globalizationServices;
         private IScenarioUIElementsProvider m_scenarioUIElementsProvider;
         private AlarmListViewItem m_errorBitError;
@@ -422,19 +422,19 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             
             switch (m_scenarioUIElementsProvider.CurrentRateUnit)
             {
-                case Design.Presentation.SuiConversion.BandwidthRateUnit.Percent:
+                case Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Percent:
                     m_txtRxRate.Text = m_sdtStatisticsPageModel.Utilization.Value;
                     break;
-                case Design.Presentation.SuiConversion.BandwidthRateUnit.Mbps:
-                    var mbps = Design.Presentation.SuiConversion.ConvertBitpsToBandwidthRateUnit(
+                case Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Mbps:
+                    var mbps = Ralsanex.Protocol.Design.Presentation.SuiConversion.ConvertBitpsToBandwidthRateUnit(
                         m_sdtStatisticsPageModel.UtilizationBpsTyped.Value,
-                        Design.Presentation.SuiConversion.BandwidthRateUnit.Mbps);
+                        Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Mbps);
                     m_txtRxRate.Text = doubleFormatter.GetString(mbps);
                     break;
-                case Design.Presentation.SuiConversion.BandwidthRateUnit.Gbps:
-                    var gbps = Design.Presentation.SuiConversion.ConvertBitpsToBandwidthRateUnit(
+                case Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Gbps:
+                    var gbps = Ralsanex.Protocol.Design.Presentation.SuiConversion.ConvertBitpsToBandwidthRateUnit(
                         m_sdtStatisticsPageModel.UtilizationBpsTyped.Value,
-                        Design.Presentation.SuiConversion.BandwidthRateUnit.Gbps);
+                        Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Gbps);
                     m_txtRxRate.Text = doubleFormatter.GetString(gbps);
                     break;
             }
@@ -567,10 +567,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
                 switch (injectionThresholdUnit)
                 {
                     case Ralsanex.Protocol.Instrument.Interop.EThresholdUnit.eThresUnitMegaBps:
-                        m_scenarioUIElementsProvider.CurrentRateUnit = Design.Presentation.SuiConversion.BandwidthRateUnit.Mbps;
+                        m_scenarioUIElementsProvider.CurrentRateUnit = Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Mbps;
                         break;
                     case Ralsanex.Protocol.Instrument.Interop.EThresholdUnit.eThresUnitPercent:
-                        m_scenarioUIElementsProvider.CurrentRateUnit = Design.Presentation.SuiConversion.BandwidthRateUnit.Percent;
+                        m_scenarioUIElementsProvider.CurrentRateUnit = Ralsanex.Protocol.Design.Presentation.SuiConversion.BandwidthRateUnit.Percent;
                         break;
                 }  
             }
@@ -642,7 +642,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
                 virtualKeyboardFactory.CreateFloatTextInputManager(
                     MaskStrings.FloatMask3Decimal,
                     m_sdtConfigurationPageModel.TransmitRate.GetMin(portSpeed,
-                                                                    Design.Presentation.
+                                                                    Ralsanex.Protocol.Design.Presentation.
                                                                         SuiConversion.
                                                                         BandwidthRateUnit.
                                                                         Percent),
@@ -740,7 +740,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Bert
             {
                 m_transmitRateSettings.Settings.MinValue =
                     m_sdtConfigurationPageModel.TransmitRate.GetMin(portSpeed,
-                                                                    Design.Presentation.
+                                                                    Ralsanex.Protocol.Design.Presentation.
                                                                         SuiConversion.
                                                                         BandwidthRateUnit.
                                                                         Percent);

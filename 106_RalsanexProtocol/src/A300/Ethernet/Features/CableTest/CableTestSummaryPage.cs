@@ -7,7 +7,7 @@ using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.CableTest.Presentation;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.TestCaseHandler.Presentation;
 using Ralsanex.Protocol.ExpertMode.Presentation;
 using System.Drawing;

@@ -11,7 +11,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
     using Ralsanex.Protocol.EtherSam.Presentation;
     using Ralsanex.Protocol.Services.UI.Controls;
     using Ralsanex.Protocol.Stream.UI;
-    using Ralsanex.Protocol.Stream.UI.Sui;
     using Ralsanex.Kernos.Windows.Controls;
     using Ralsanex.Protocol.Application.UIActivityIndicator;
 

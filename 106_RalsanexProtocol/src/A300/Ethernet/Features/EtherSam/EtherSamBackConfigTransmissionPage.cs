@@ -2,25 +2,21 @@ using System;
 
 using System.Drawing;
 using System.Windows.Forms;
-using Ralsanex.Protocol.Capability.EtherSam.Interop;
 
 using Ralsanex.Protocol.Design.DataExtractor;
 
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
-using Ralsanex.Protocol.Design.RetailServer;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.EtherSam.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Services.UI;
 using Ralsanex.Kernos.UI.Framework.TextInput;
-using Ralsanex.Kernos.Framework.Core.Equipment;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.Design.Presentation.Protocols.Ethernet;
 using Ralsanex.Protocol.Port.Presentation;
 
 

@@ -14,7 +14,6 @@ using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Stream.Presentation;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Kernos.UI.Framework.TextInput;
-using Ralsanex.Protocol.A300.Ethernet.Features.EtherSam.UI;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
 {

@@ -13,7 +13,6 @@ using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.EtherSam.Presentation;
 using Ralsanex.Protocol.ExpertMode.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.IServiceProxy.Instrument;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.TestCaseHandler.Presentation;
 

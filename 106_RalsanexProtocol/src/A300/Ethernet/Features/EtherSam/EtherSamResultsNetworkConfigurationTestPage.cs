@@ -12,7 +12,6 @@ using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
 
 using Ralsanex.Protocol.EtherSam.Presentation;
-using Ralsanex.Protocol.A300.Ethernet.Features.EtherSam.UI;
 using Ralsanex.Protocol.ExpertMode.Presentation;
 using Ralsanex.Protocol.TestCaseHandler.Presentation;
 

@@ -12,11 +12,7 @@ using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Stream.Presentation;
 using Ralsanex.Protocol.TestCaseHandler.Presentation;
 using Ralsanex.Protocol.A300.Ethernet.Properties;
-using Ralsanex.Protocol.Homepage.Presentation;
-using Ralsanex.Protocol.Instrument.Interop_Helper;
 using Ralsanex.Kernos.Windows.Controls;
-using Ralsanex.Kernos.Platform.Interfaces;
-using Ralsanex.Protocol.A300.Ethernet.Features.EtherSamHelpers;
 using Ralsanex.Protocol.CastleWindsorIntegration;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Product86x.Instrument;
-using Ralsanex.Protocol.A300.Ethernet.Controls;
-using Ralsanex.Protocol.A300.Ethernet.Features.EtherSam.UI;
 using Ralsanex.Protocol.A300.Ethernet.Properties;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;

@@ -14,9 +14,8 @@ using Ralsanex.Protocol.EtherSam.Presentation;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Design.Presentation.CF;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Kernos.UI.Automation;
-using Ralsanex.Kernos.Framework.Core.Threading;
 using Ralsanex.Protocol.DetectionTypes;
 using Ralsanex.Protocol.Design.UI;
  

@@ -3,7 +3,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
     using global::System;
     using global::System.ComponentModel;
     using global::System.Windows.Forms;
-    using Ralsanex.Kernos.Framework.Collections.ConstrainedList;
     using Ralsanex.Kernos.UI.Automation;
     using Ralsanex.Kernos.UI.Framework.Controls;
     using Ralsanex.Kernos.UI.Framework.TextInput;
@@ -13,7 +12,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.EtherSam
     using Ralsanex.Protocol.Design.UI;
     using Ralsanex.Protocol.DetectionTypes;
     using Ralsanex.Protocol.EtherSam.Presentation;
-    using Ralsanex.Protocol.EtherSam.UI.Converters;
     using Ralsanex.Protocol.Instrument.Interop;
     using Ralsanex.Protocol.Services.UI;
     using Ralsanex.Protocol.Services.UI.Controls;

@@ -1,8 +1,7 @@
 using System;
-using Ralsanex.Kernos.Framework.Manager;
 using Ralsanex.Kernos.UI.Framework.TextInput;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.EtherSam.Presentation;
 using Ralsanex.Protocol.Instrument.Interop;

@@ -1,9 +1,6 @@
 using Ralsanex.Kernos.UI.Framework;
-using Ralsanex.Protocol.Design.ModelViewPresenterUI;
-using Ralsanex.Protocol.Design.ModelViewPresenterUI.UiElements;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
-using Ralsanex.Protocol.Framework;
 using Ralsanex.Protocol.Rfc.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.CastleWindsorIntegration;
@@ -17,7 +14,6 @@ using Ralsanex.Protocol.Application.UI;
 using Ralsanex.Protocol.Client.Framework;
 using Ralsanex.Protocol.Design;
 using Ralsanex.Kernos.UI.Framework.TextInput;
-using Ralsanex.Protocol.Presentation;
 using Ralsanex.Protocol.DetectionTypes;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544

@@ -10,26 +10,21 @@ using Ralsanex.Kernos.UI.Framework.TextInput;
 using Ralsanex.Kernos.UI.Framework.Controls;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544;
-using Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544.Generated;
-using Ralsanex.Protocol.Application.Core.Gui;
 using Ralsanex.Protocol.Application.FrameworkTypes;
 using Ralsanex.Protocol.Application.ModelServices;
 using Ralsanex.Protocol.Application.ModelViewPresenter;
 using Ralsanex.Protocol.Application.UI;
 using Ralsanex.Protocol.Capability.FrameworkTypes;
 using Ralsanex.Protocol.Client.Framework.Types;
-using Ralsanex.Protocol.Design.AutomationControl;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
 using Ralsanex.Protocol.Design.UI;
-using Ralsanex.Protocol.Design.UI.Display;
 using Ralsanex.Protocol.DetectionTypes;
 using Ralsanex.Protocol.Instrument.DatabaseTypes;
 using Ralsanex.Protocol.Services.UI.Controls;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544
 {
-    [ToolboxItem(false)]
     public partial class Rfc2544ConfigSubtestPage : ProtocolPage
     {
         #region SetVirtualKeyboard

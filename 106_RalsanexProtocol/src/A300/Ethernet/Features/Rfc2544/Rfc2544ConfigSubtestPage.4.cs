@@ -1,18 +1,10 @@
-using Ralsanex.Kernos.UI.Framework.SubtestActionToolbar;
 using Ralsanex.Protocol.Services.UI;
 using System.Windows.Forms;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Rfc.Presentation;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Rfc.Presentation.Mapper;
-using Ralsanex.Protocol.Rfc.Presentation.Command;
-using Ralsanex.Protocol.PrsServices.UI.Controls.Menu.ContextMenu;
-using Ralsanex.Protocol.PrsServices.UI.Controls.VirtualKeyboard;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
-using Ralsanex.Protocol.Design.Presentation.Menu.ContextMenu;
 using Ralsanex.Protocol.Port.Presentation;
-using Ralsanex.Protocol.Port.UI;
-using Ralsanex.Protocol.PrsServices.UI.Controls.VirtualNumericalKeyboard;
 
 //RFCUTUI_PLACE_NEW_USINGS_HERE
 

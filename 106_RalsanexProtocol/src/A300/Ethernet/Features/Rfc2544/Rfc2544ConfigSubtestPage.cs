@@ -4,13 +4,13 @@ using System.Windows.Forms;
 using Ralsanex.Kernos.UI.Automation;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.Rfc.Presentation;
 using Ralsanex.Protocol.Services.UI;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Kernos.UI.Framework.TextInput;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544 {

@@ -1,6 +1,5 @@
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.UI;
-using Ralsanex.Protocol.Design.UI.DataBinding;
 using Ralsanex.Protocol.Port.Presentation;
 using Ralsanex.Protocol.Mac.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
@@ -8,7 +7,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using Ralsanex.Protocol.TestCaseHandler.Presentation;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Kernos.UI.Automation;
 using Ralsanex.Protocol.Ethernet.Framework;
 

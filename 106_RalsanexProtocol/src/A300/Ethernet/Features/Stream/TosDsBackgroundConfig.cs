@@ -7,7 +7,7 @@ using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Services.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;

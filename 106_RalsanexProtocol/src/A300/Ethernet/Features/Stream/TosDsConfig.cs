@@ -8,7 +8,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream
     using Ralsanex.Kernos.UI.Framework;
     using Ralsanex.Protocol.Design.Presentation;
     using Ralsanex.Protocol.Design.Presentation.CF;
-    using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+    using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
     using Ralsanex.Protocol.Design.UI;
     using Ralsanex.Protocol.Services.UI.Controls;
     using Ralsanex.Protocol.Stream.Presentation;

@@ -1,15 +1,13 @@
 using Ralsanex.Kernos.Framework.Core;
 using Ralsanex.Kernos.UI.Framework.TextInput;
 using Ralsanex.Kernos.Windows.Controls;
-using Ralsanex.Protocol.A300.Ethernet.Features.Stream.PresentationLoaders;
 using Ralsanex.Protocol.Design.Presentation;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Ethernet.Framework;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Port.Presentation;
-using Ralsanex.Protocol.Product86x.Framework;
 using Ralsanex.Protocol.Services.UI;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Stream.Presentation;

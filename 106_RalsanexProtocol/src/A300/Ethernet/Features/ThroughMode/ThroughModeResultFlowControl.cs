@@ -3,7 +3,6 @@ using System;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
 using Ralsanex.Protocol.ThroughMode.Presentation;
-using Ralsanex.Protocol.Instrument.A850.Presentation;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Kernos.UI.Automation;
 using Ralsanex.Protocol.Design.Presentation.CF;

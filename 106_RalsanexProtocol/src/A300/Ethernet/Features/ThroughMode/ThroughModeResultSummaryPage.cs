@@ -6,7 +6,7 @@ using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Protocol.Design;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 using Ralsanex.Protocol.Design.UI;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Port.Presentation;

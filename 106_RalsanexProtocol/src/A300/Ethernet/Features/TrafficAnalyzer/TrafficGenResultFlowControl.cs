@@ -12,7 +12,7 @@ using Ralsanex.Protocol.Application.UI;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Mac.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Design.UI;
 using DisplayState = Ralsanex.Protocol.Services.UI.Controls.DisplayState;
 using Ralsanex.Protocol.Design.Presentation.CF;

@@ -6,18 +6,18 @@ using System.Windows.Forms;
 namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
 {
     [ToolboxItem(false)]
-    public class TrafficGenResultSequencePage : Design.UI.ProtocolPage
+    public class TrafficGenResultSequencePage : Ralsanex.Protocol.Design.UI.ProtocolPage
     {
         private const long MAX_OOSEQ_RANGE = 9999999999;
         private readonly Services.UI.Controls.AlarmListViewItem m_errorFLoss;
         private readonly Services.UI.Controls.AlarmListViewItem m_errorOOSeq;
         private readonly Services.UI.PresetRates m_thresholdPresets = new Services.UI.PresetRates();
-        private readonly Design.Presentation.DoubleFormatter m_doubleFormatter = new Design.Presentation.DoubleFormatter(3, true);
+        private readonly Ralsanex.Protocol.Design.Presentation.DoubleFormatter m_doubleFormatter = new Ralsanex.Protocol.Design.Presentation.DoubleFormatter(3, true);
 
         private Protocol.TrafficAnalyzer.Presentation.TrafficGenJitterLatencyPageModel m_trafficGenJitterLatencyPageModel;
         private Protocol.TrafficAnalyzer.Presentation.TrafficGenSequencePageModel m_trafficGenSequencePageModel;
         private Services.UI.VirtualKBValidator m_virtualKbValidator;
-        private Design.Presentation.IGlobalizationServices m_globalization;
+        private Ralsanex.Protocol.Design.Presentation.IGlobalizationServices m_globalization;
 
         /// <summary>
         ///   Required designer variable.
@@ -187,13 +187,13 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
         private void setTrafficGenSequenceControls()
         {
           // Out-Of-Sequence
-          Design.Presentation.IErrorModelElement outOfSequence = m_trafficGenSequencePageModel.OutOfSequence;
+          Ralsanex.Protocol.Design.Presentation.IErrorModelElement outOfSequence = m_trafficGenSequencePageModel.OutOfSequence;
           m_errorOOSeq.FillControl(outOfSequence);
           Services.UI.Controls.DisplayState outOfSequenceState = outOfSequence.DisplayState;
           if (outOfSequenceState == Services.UI.Controls.DisplayState.Enabled ||
               outOfSequenceState == Services.UI.Controls.DisplayState.Disabled)
           {
-              m_errorOOSeq.SubItems[0].Text = ((Design.Presentation.IAlarmModelElement)outOfSequence).Seconds;
+              m_errorOOSeq.SubItems[0].Text = ((Ralsanex.Protocol.Design.Presentation.IAlarmModelElement)outOfSequence).Seconds;
               m_errorOOSeq.SubItems[1].Text = (Convert.ToInt64(outOfSequence.CountInDouble) < MAX_OOSEQ_RANGE)
                                               ? outOfSequence.CountInDouble
                                               : MAX_OOSEQ_RANGE.ToString();
@@ -212,7 +212,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           if (frameLossState == Services.UI.Controls.DisplayState.Enabled ||
               frameLossState == Services.UI.Controls.DisplayState.Disabled)
           {
-              m_errorFLoss.SubItems[0].Text = ((Design.Presentation.IAlarmModelElement)m_trafficGenSequencePageModel.FrameLoss).Seconds;
+              m_errorFLoss.SubItems[0].Text = ((Ralsanex.Protocol.Design.Presentation.IAlarmModelElement)m_trafficGenSequencePageModel.FrameLoss).Seconds;
               if (Convert.ToInt64(m_trafficGenSequencePageModel.FrameLoss.CountInDouble) < MAX_OOSEQ_RANGE)
                 m_errorFLoss.SubItems[1].Text = m_trafficGenSequencePageModel.FrameLoss.CountInDouble;
               else
@@ -391,8 +391,8 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
         /// </summary>
         private void SetVirtualKeyboard()
         {
-            Design.Presentation.IRangeValueModelElement<string> outOfSequenceThreshold = m_trafficGenSequencePageModel.OutOfSequenceThreshold;
-            Design.Presentation.IRangeValueModelElement<string> frameLossThreshold = m_trafficGenSequencePageModel.FrameLossThreshold;
+            Ralsanex.Protocol.Design.Presentation.IRangeValueModelElement<string> outOfSequenceThreshold = m_trafficGenSequencePageModel.OutOfSequenceThreshold;
+            Ralsanex.Protocol.Design.Presentation.IRangeValueModelElement<string> frameLossThreshold = m_trafficGenSequencePageModel.FrameLossThreshold;
             Kernos.UI.Framework.TextInput.VirtualKeyboardFactory textInputFactory = new Kernos.UI.Framework.TextInput.VirtualKeyboardFactory();
             if (m_trafficGenSequencePageModel.OutOfSequenceThresholdUnitTyped.Value == Stream.Presentation.TrafficGenThresholdUnit.ThresholdUnitRate)
             {
@@ -470,10 +470,10 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
 
       private void GetPageModels()
       {
-          m_trafficGenSequencePageModel = (Protocol.TrafficAnalyzer.Presentation.TrafficGenSequencePageModel)PageModelProvider.GetPageModel(new Design.Presentation.PageModelID(
+          m_trafficGenSequencePageModel = (Protocol.TrafficAnalyzer.Presentation.TrafficGenSequencePageModel)PageModelProvider.GetPageModel(new Ralsanex.Protocol.Design.Presentation.PageModelID(
               typeof(Protocol.TrafficAnalyzer.Presentation.TrafficGenSequencePageModel), 1));
           m_trafficGenJitterLatencyPageModel = (Protocol.TrafficAnalyzer.Presentation.TrafficGenJitterLatencyPageModel)PageModelProvider.GetPageModel(
-                                               new Design.Presentation.PageModelID(
+                                               new Ralsanex.Protocol.Design.Presentation.PageModelID(
                                                    typeof(Protocol.TrafficAnalyzer.Presentation.TrafficGenJitterLatencyPageModel),
                                                    1));
         
@@ -501,7 +501,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
           GetPageModels();
           RequestPageModels();
           m_virtualKbValidator = new Services.UI.VirtualKBValidator(this.ClientExceptionHandler);
-          m_globalization = WorkContext.Services.GetService<Design.Presentation.IGlobalizationServices>();
+          m_globalization = WorkContext.Services.GetService<Ralsanex.Protocol.Design.Presentation.IGlobalizationServices>();
           base.OnInitializeView();
           SetVirtualKeyboard();
           UpdateTextControls();

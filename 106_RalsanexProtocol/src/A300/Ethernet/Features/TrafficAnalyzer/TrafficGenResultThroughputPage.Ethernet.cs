@@ -159,7 +159,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
             }
         }
 
-        private void UpdateTrafficGenThroughputControls(ReadOnlyCollection<Design.Presentation.TableRowDoubleModelelement> rows)
+        private void UpdateTrafficGenThroughputControls(ReadOnlyCollection<Ralsanex.Protocol.Design.Presentation.TableRowDoubleModelelement> rows)
         {
             int numRows = rows.Count;
 
@@ -241,7 +241,7 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.TrafficAnalyzer
         }
         private void setTrafficGenThroughputControls()
         {
-            ReadOnlyCollection<Design.Presentation.TableRowDoubleModelelement> tableRows;
+            ReadOnlyCollection<Ralsanex.Protocol.Design.Presentation.TableRowDoubleModelelement> tableRows;
             switch (m_currentRateUnit)
             {
                 case SuiConversion.BandwidthRateUnit.Percent:

@@ -7,7 +7,6 @@ using System.Resources;
 using Ralsanex.Kernos.UI;
 using Ralsanex.Kernos.UI.Framework;
 using Ralsanex.Kernos.UI.Framework.Controls;
-using Ralsanex.Kernos.Windows.Forms;
 using Ralsanex.Kernos.Framework.Core;
 
 using Ralsanex.Protocol.Application.Core;
@@ -17,12 +16,9 @@ using Ralsanex.Protocol.Design.Presentation;
 
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Wis.Presentation;
-using Ralsanex.Protocol.Wis.UI;
 using Ralsanex.Protocol.Instrument.Interop;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Wis.Instrument;
-using Ralsanex.Protocol.Framework;
-using Ralsanex.Protocol.Framework.Core;
 
 namespace Ralsanex.Protocol.A300.Ethernet.Features.Wis
 {

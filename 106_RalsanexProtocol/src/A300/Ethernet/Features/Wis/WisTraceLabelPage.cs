@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Ralsanex.Kernos.UI.Framework.Controls.Automation;
 using Ralsanex.Kernos.Windows.Controls;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.ModelCommon.Presentation;
 using Ralsanex.Protocol.Services.UI.Controls;
 using Ralsanex.Protocol.Wis.Presentation;
 using Ralsanex.Protocol.Design.Presentation;

@@ -4,20 +4,14 @@ using System.Text;
 using Ralsanex.Protocol.A300.Ethernet.Features.Rfc2544;
 using Ralsanex.Protocol.A300.Ethernet;
 using Ralsanex.Protocol.Instrument.Interop;
-using Ralsanex.Protocol.Capability.AppRes;
 using Ralsanex.Protocol.Instrument;
 using Ralsanex.Protocol.UI.Presentation.Ethernet;
-using Ralsanex.Protocol.Instrument.Presentation;
 using Ralsanex.Protocol.Design.Instrument;
 using Ralsanex.Protocol.Design.Presentation;
 using Ralsanex.Protocol.Design.Presentation.CF;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.StatisticMetadata;
-using Ralsanex.Protocol.Capability.InstrumentServices;
-using Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
-using Ralsanex.Protocol.Design.Presentation.Tests.Ethernet.Rfc2544;
+using static Ralsanex.Protocol.Design.Presentation.Ethernet.SuiConversionEthernet;
 using Ralsanex.Protocol.Design.Presentation.Ethernet;
-using Ralsanex.Protocol.Design.Presentation.SuiConversion;
-using Ralsanex.Protocol.Design.Presentation.HorizontalTable;
+using static Ralsanex.Protocol.Design.Presentation.SuiConversion;
 
 namespace Ralsanex.Protocol.UI.Presentation.Ethernet.Rfc
 {

@@ -12,7 +12,7 @@ namespace Ralsanex.Kernos.Windows.Controls
     /// IAvsControlRegistrationEntry.
     /// </summary>
     [ToolboxItem(true)]
-    public class XLinkLabel : LinkLabel, IAvsLabel
+    public class XLinkLabel : LinkLabel, IAvsLabel, IAvsControlRegistrationEntry
     {
         private bool m_drawCustomBorder;
         private AvsControlID m_avsControlID;

@@ -9,7 +9,6 @@ namespace Ralsanex.Protocol.A300.Ethernet.Features.Stream.UI
 	using Ralsanex.Kernos.UI.Framework.TextInput;
 	using Ralsanex.Kernos.Windows.Controls;
 	using Ralsanex.Protocol.Design.Presentation;
-	using Ralsanex.Protocol.Design.ServiceLocation;
 	using Ralsanex.Protocol.Design.UI;
 	using Ralsanex.Protocol.DetectionTypes;
 	using Ralsanex.Protocol.Instrument.Interop;

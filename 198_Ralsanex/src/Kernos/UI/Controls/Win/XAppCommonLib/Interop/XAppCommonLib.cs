@@ -194,7 +194,7 @@ namespace Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop
     [ComSourceInterfaces("Ralsanex.Kernos.UI.Controls.Win.XAppCommonLib.Interop.__OpenSaveDlg\0\0")]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("1B93EF3E-72C9-4382-AC23-60BD26177D33")]
-    public class OpenSaveDlgClass : _OpenSaveDlg, OpenSaveDlg, __OpenSaveDlg_Event, Ralsanex.Kernos.UI.WinSubHook.Interop.iSubclass, Ralsanex.Kernos.UI.WinSubHook.Interop.iHook, _ITranslationItem
+    public partial class OpenSaveDlgClass : _OpenSaveDlg, OpenSaveDlg, __OpenSaveDlg_Event, Ralsanex.Kernos.UI.WinSubHook.Interop.iSubclass, Ralsanex.Kernos.UI.WinSubHook.Interop.iHook, _ITranslationItem
     {
         /// <summary>
         /// Unlike properties, methods carry DispIds in a different numeric range. The values must

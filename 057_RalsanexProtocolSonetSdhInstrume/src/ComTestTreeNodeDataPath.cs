@@ -1,0 +1,11 @@
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [ComImport, Guid("AE09037A-A59B-562B-A552-18CA7A573530"), CoClass(typeof(ComTestTreeNodeDataPathClass))]
+    public interface ComTestTreeNodeDataPath : ITestTreeNodeDataPath
+    {
+    }
+}

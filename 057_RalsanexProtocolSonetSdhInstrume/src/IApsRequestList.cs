@@ -1,0 +1,20 @@
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.InteropServices.CustomMarshalers;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [ComImport, Guid("41BADA70-F9C3-5DA9-9E05-FEB3D80C338A"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
+    public interface IApsRequestList : System.Collections.IEnumerable
+    {
+        [DispId(-4)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, " + "CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f1" + "1d50a3a")]
+        new System.Collections.IEnumerator GetEnumerator();
+        [DispId(0)]
+        int this[[In()] int Index] { get; }
+        [DispId(1)]
+        int Count { get; }
+    }
+}

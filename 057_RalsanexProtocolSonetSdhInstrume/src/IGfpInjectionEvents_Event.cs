@@ -1,0 +1,11 @@
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface IGfpInjectionEvents_Event
+    {
+    }
+}

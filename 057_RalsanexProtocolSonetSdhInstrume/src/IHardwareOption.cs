@@ -1,0 +1,17 @@
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [ComImport, Guid("CC2C38F6-9C45-50D0-861E-1F769C2E14B7"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
+    public interface IHardwareOption
+    {
+        [DispId(1)]
+        EDeviceType DeviceType { get; }
+        [DispId(2)]
+        string DeviceName { [return: MarshalAs(UnmanagedType.BStr)] get; }
+        [DispId(3)]
+        IDeviceList DeviceList { [return: MarshalAs(UnmanagedType.Interface)] get; }
+    }
+}

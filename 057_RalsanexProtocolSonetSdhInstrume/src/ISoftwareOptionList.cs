@@ -1,0 +1,20 @@
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
+{
+    using System;
+    using System.Collections;
+    using System.Runtime.InteropServices.CustomMarshalers;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [ComImport, Guid("C1AEC97C-F0E4-5E97-8045-E31B5F3866AF"), TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FDual)]
+    public interface ISoftwareOptionList : System.Collections.IEnumerable
+    {
+        [DispId(-4)]
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        new IEnumerator GetEnumerator();
+        [DispId(0)]
+        object this[[In] int index] { [return: MarshalAs(UnmanagedType.IDispatch)] get; }
+        [DispId(1)]
+        int Count { get; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface ITestConfigurationEvents_Event
+    {
+        event ITestConfigurationEvents_NodeAddedEventHandler NodeAdded;
+        event ITestConfigurationEvents_NodeChangedEventHandler NodeChanged;
+        event ITestConfigurationEvents_NodeRemovedEventHandler NodeRemoved;
+    }
+}

@@ -1,0 +1,15 @@
+using Ralsanex.Protocol.Application.Core;
+using Ralsanex.Protocol.Ethernet.Framework;
+using Ralsanex.Protocol.EtherSam.Presentation;
+
+namespace Ralsanex.Protocol.A300.Ethernet
+{
+    /// <summary>
+    /// Models of the EtherSAM scenario (EtherSamScenarioModelPublisher) that its layout organizer and pages read.
+    /// </summary>
+    internal interface IEtherSamScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
+        IEtherSamStartStopModelProvider, ILaserToolBarItemModelProvider
+    {
+        ProfilePageModel ProfilePageModelLR { get; }
+    }
+}

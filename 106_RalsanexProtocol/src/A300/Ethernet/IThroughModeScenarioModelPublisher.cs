@@ -1,0 +1,14 @@
+using Ralsanex.Protocol.Application.Core;
+using Ralsanex.Protocol.Ethernet.Framework;
+
+namespace Ralsanex.Protocol.A300.Ethernet
+{
+    /// <summary>
+    /// Models of the through mode scenario (ThroughModeScenarioModelPublisher) that its layout organizer and pages read.
+    /// </summary>
+    internal interface IThroughModeScenarioModelPublisher : ICompatibleAppScenarioPresentationModelPublisher, IProtocolInstrumentBasedScenarioModelProvider, IRemoteSystemControlSettingsModelProvider,
+        IThroughModeStartStopModelProvider, IThroughModeLaserToolBarItemModelProvider, IResetToolBarItemModelProvider,
+        IThroughModeDatacomElectricalDualPortStatusIndicatorModelProvider, IThroughModeDatacomOpticalDualPortStatusIndicatorModelProvider
+    {
+    }
+}

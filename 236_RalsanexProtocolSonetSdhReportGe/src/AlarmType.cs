@@ -1,0 +1,7 @@
+namespace Ralsanex.Protocol.SonetSdh.Instrument8100.Interop
+{
+	// Declared nowhere; named only by a using alias of 8100ReportGeneratorComponents.cs, which takes none of its values.
+	public enum AlarmType
+	{
+	}
+}
