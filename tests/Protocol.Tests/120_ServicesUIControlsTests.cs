@@ -26,5 +26,22 @@ namespace Protocol.Tests
                 Assert.False(textBox.ReadOnly);
             }
         }
+
+        [Fact]
+        public void AMeterValueOutsideTheWarnBandIsOverTheThresholdAndANegativeOneIsNoValue()
+        {
+            // As the traffic generation results page sets its latency gauge: 0..80 under the threshold, -1 before results.
+            using (var meter = new AnalogMeter { MinValue = 0, MaxValue = 100, LowWarnValue = 0, HighWarnValue = 80 })
+            {
+                meter.Value = 50;
+                Assert.False(meter.IsOverThreshold);
+                Assert.Equal(0.5, meter.Ratio);
+                meter.Value = 90;
+                Assert.True(meter.IsOverThreshold);
+                meter.Value = -1;
+                Assert.False(meter.HasValue);
+                Assert.False(meter.IsOverThreshold);
+            }
+        }
     }
 }

@@ -44,6 +44,7 @@ namespace Sui.Tests
 			}
 			finally
 			{
+				ScriptRecorder.StopRecorder();
 				InstrumentInterface.Release(injection);
 				unit.Dispose();
 			}

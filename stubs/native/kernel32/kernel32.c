@@ -792,3 +792,49 @@ uint32_t SetThreadExecutionState(uint32_t flags)
     execution_state = flags;
     return previous;
 }
+
+/*
+ * The time stamps of the Ethernet test summary (015): the UTC time as a SYSTEMTIME, and a SYSTEMTIME as a FILETIME
+ * (100 ns intervals since 1601-01-01 UTC).
+ */
+typedef struct { uint16_t year, month, day_of_week, day, hour, minute, second, milliseconds; } SYSTEMTIME;
+typedef struct { uint32_t low, high; } FILETIME;
+
+void GetSystemTime(SYSTEMTIME *time_out)
+{
+    struct timespec now;
+    struct tm utc;
+    clock_gettime(CLOCK_REALTIME, &now);
+    gmtime_r(&now.tv_sec, &utc);
+    time_out->year = (uint16_t)(utc.tm_year + 1900);
+    time_out->month = (uint16_t)(utc.tm_mon + 1);
+    time_out->day_of_week = (uint16_t)utc.tm_wday;
+    time_out->day = (uint16_t)utc.tm_mday;
+    time_out->hour = (uint16_t)utc.tm_hour;
+    time_out->minute = (uint16_t)utc.tm_min;
+    time_out->second = (uint16_t)utc.tm_sec;
+    time_out->milliseconds = (uint16_t)(now.tv_nsec / 1000000);
+}
+
+int SystemTimeToFileTime(const SYSTEMTIME *time_in, FILETIME *file_time)
+{
+    struct tm utc = { 0 };
+    int64_t seconds;
+    uint64_t intervals;
+    if (time_in->month < 1 || time_in->month > 12 || time_in->day < 1 || time_in->day > 31 || time_in->year < 1601
+        || time_in->hour > 23 || time_in->minute > 59 || time_in->second > 59 || time_in->milliseconds > 999) {
+        errno = ERROR_INVALID_PARAMETER;
+        return 0;
+    }
+    utc.tm_year = time_in->year - 1900;
+    utc.tm_mon = time_in->month - 1;
+    utc.tm_mday = time_in->day;
+    utc.tm_hour = time_in->hour;
+    utc.tm_min = time_in->minute;
+    utc.tm_sec = time_in->second;
+    seconds = (int64_t)timegm(&utc) + 11644473600LL;
+    intervals = (uint64_t)seconds * 10000000ULL + (uint64_t)time_in->milliseconds * 10000ULL;
+    file_time->low = (uint32_t)intervals;
+    file_time->high = (uint32_t)(intervals >> 32);
+    return 1;
+}

@@ -61,3 +61,15 @@ uintptr_t SHGetFileInfoW(const WCHAR *path, uint32_t file_attributes, SHFILEINFO
             | (i > 4 && strcasecmp(narrow + i - 4, ".lnk") == 0 ? SFGAO_LINK : 0);
     return 1;
 }
+
+/* The PCA operator form's icon (101): the icons of an executable are Win32 resources, which a Mono program's
+   file does not hold here; none is extracted (0), and the form keeps its own icon. */
+int ExtractIconExA(const char *file, int index, void **large, void **small, unsigned int count)
+{
+    return 0;
+}
+
+int ExtractIconEx(const char *file, int index, void **large, void **small, unsigned int count)
+{
+    return ExtractIconExA(file, index, large, small, count);
+}
